@@ -1,0 +1,23 @@
+namespace Lanlavik.CFGIP.Common.Updater
+{
+	/// <summary>
+	/// Mode d'utilisation du mise à jour.
+	/// </summary>
+	public enum UpdaterMode
+	{
+		/// <summary>
+		/// En mode standard.
+		/// </summary>
+		Standard,
+
+		/// <summary>
+		/// En mode fermeture.
+		/// </summary>
+		Close,
+		
+		/// <summary>
+		/// Mode Test, avec arrêt à la dernière étape des mises à jour pour voir s'il n'y pas d'erreur remontées
+		/// </summary>
+		Test
+	}
+}

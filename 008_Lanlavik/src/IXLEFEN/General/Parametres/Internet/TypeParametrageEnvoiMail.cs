@@ -1,0 +1,11 @@
+namespace Lanlavik.IXLEFEN.General.Parametres.Internet
+{
+	/// <summary>
+	/// Selects the general or the notification mail settings.
+	/// </summary>
+	internal enum TypeParametrageEnvoiMail
+	{
+		General,
+		Notification
+	}
+}

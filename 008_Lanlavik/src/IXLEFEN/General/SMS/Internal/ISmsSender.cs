@@ -1,0 +1,14 @@
+using Lanlavik.Data;
+using Lanlavik.IXLEFEN.General.Sms;
+
+namespace Lanlavik.IXLEFEN.General.SMS.Internal
+{
+    /// <summary> Envoi des SMS</summary>
+    public interface ISmsSender
+    {
+        /// <summary>
+        /// Returns the business result of sending one SMS.
+        /// </summary>
+        BusinessResult EnvoiSms(EntiteSms sms);
+    }
+}

@@ -1,0 +1,10 @@
+namespace Lanlavik.CFGIP.General.Tiers.Partenaires
+{
+    /// <summary>
+    /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
+    /// IPartenaireService.
+    /// </summary>
+    public class PartenaireServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.Partenaires.IPartenaireService>
+    {
+    }
+}

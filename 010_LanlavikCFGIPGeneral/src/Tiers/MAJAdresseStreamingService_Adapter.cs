@@ -1,0 +1,54 @@
+using IW.ServiceModel.Nuage.Annotations;
+using Lanlavik.ServiceModel;
+using Lanlavik.ServiceModel.Runtime;
+using Lanlavik.ServiceModel.Runtime.Proxies;
+using Lanlavik.ServiceModel.Sessions;
+using Lanlavik.ServiceModel.Streaming;
+using Lanlavik.ServiceModel.Streaming.Responses;
+using System;
+
+namespace Lanlavik.CFGIP.General.Tiers
+{
+	/// <summary>
+	/// Opposite direction to the client adapter: implements the WCF interface and forwards to an
+	/// inner IMAJAdresseStreamingService. It uses the same retry and BeforeCall/AfterCall wrapping.
+	/// </summary>
+	public class MAJAdresseStreamingService_Adapter : StandardServiceStubBase<IMAJAdresseStreamingService>, IMAJAdresseStreamingServiceDynamic_ForWCF
+	{
+		public virtual ResponseBase MettreAJourAdressesParFichierStreaming(MajAdresseTiersStreamParameters streamFichier)
+		{
+			Int32 __retryingCall;
+			
+			this.BeforeCall("MettreAJourAdressesParFichierStreaming");
+			try
+			{
+				__retryingCall = 0;
+				while (true)
+				{
+					try
+					{
+						// A retry calls the inner implementation again with the same
+						// streamFichier.
+						return base.InnerInterface.MettreAJourAdressesParFichierStreaming(streamFichier);
+					}
+					catch (Exception __exUtilisateur_console2)
+					{
+						if (OnExceptionCall(__exUtilisateur_console2, __retryingCall))
+						{
+							__retryingCall++;
+							continue;
+						}
+						else
+						{
+							throw;
+						}
+					}
+				}
+			}
+			finally
+			{
+				this.AfterCall("MettreAJourAdressesParFichierStreaming");
+			}
+		}
+	}
+}

@@ -1,0 +1,47 @@
+using Lanlavik.Data;
+
+namespace Lanlavik.CFGIP.General.Parametres.Tiers
+{
+    /// <summary>
+    /// Catégories de tiers
+    /// </summary>
+    [EnumDescription("CFGIP.General.Tiers.EnumRoleTiers")]
+    public enum EnumRoleTiers
+    {
+        /// <summary>
+        /// Tous les tiers
+        /// </summary>
+        [EnumValueDescription("Tous", "0")]
+        Tous = 0,
+
+        /// <summary>
+        /// Tiers de la catégorie client
+        /// </summary>
+        [EnumValueDescription("Client", "1")]
+        Client = 1,
+
+        /// <summary>
+        /// Tiers de la catégorie coopérateur
+        /// </summary>
+        [EnumValueDescription("Cooperateur", "2")]
+        Cooperateur = 2,
+
+        /// <summary>
+        /// Tiers de la catégorie fournisseur
+        /// </summary>
+        [EnumValueDescription("Fournisseur", "3")]
+        Fournisseur = 3,
+
+        /// <summary>
+        /// Tiers de la catégorie partenaire
+        /// </summary>
+        [EnumValueDescription("Partenaire", "4")]
+        Partenaire = 4,
+
+        /// <summary>
+        /// Tiers de la catégorie salarié
+        /// </summary>
+        [EnumValueDescription("Salarie", "5")]
+        Salarie = 5
+    }
+}

@@ -1,0 +1,53 @@
+using Lanlavik.Data;
+
+namespace Lanlavik.CFGIP.General.Parametres.Tiers
+{
+    /// <summary>
+    /// Format EDI
+    /// </summary>
+    [EnumDescription("CFGIP.General.Parametres.Tiers.Convention.FormatEDI")]
+    public enum FormatEDI
+    {
+        /// <summary>
+        /// Format EDI TDFC
+        /// </summary>
+        [EnumValueDescription("TDFC", 0)]
+        TDFC = 0,
+
+        /// <summary>
+        /// Format EDI TVA
+        /// </summary>
+        [EnumValueDescription("TVA", 1)]
+        TVA = 1,
+
+        /// <summary>
+        /// Format EDI DRP
+        /// </summary>
+        [EnumValueDescription("DRP", 2)]
+        DRP = 2,
+
+        /// <summary>
+        /// Format EDI Paiement
+        /// </summary>
+        [EnumValueDescription("Paiement", 3)]
+        Paiement = 3,
+
+        /// <summary>
+        /// Format EDI CFONB
+        /// </summary>
+        [EnumValueDescription("CFONB", 4)]
+        CFONB = 4,
+
+        /// <summary>
+        /// Format EDI REQUETE
+        /// </summary>
+        [EnumValueDescription("REQUETE", 5)]
+        Requete = 5,
+
+        /// <summary>
+        /// Format EDI PART
+        /// </summary>
+        [EnumValueDescription("PART", 6)]
+        PART = 6
+    }
+}

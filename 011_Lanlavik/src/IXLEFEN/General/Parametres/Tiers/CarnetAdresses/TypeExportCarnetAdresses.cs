@@ -1,0 +1,18 @@
+using Lanlavik.Data;
+using System;
+
+namespace Lanlavik.IXLEFEN.General.Parametres.Tiers.CarnetAdresses
+{
+    /// <summary>
+    /// Type d'export du carnet d'adresses
+    /// </summary>
+    [EnumDescription("IXLEFEN.General.Parametres.Tiers.CarnetAdresses.TypeExportCarnetAdresses" )]
+    public enum TypeExportCarnetAdresses
+    {
+        /// <summary>
+        /// CSV
+        /// </summary>
+        [EnumValueDescription("CSV", "CSV")]
+        CSV = 0,
+    }
+}

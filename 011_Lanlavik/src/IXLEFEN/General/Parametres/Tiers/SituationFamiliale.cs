@@ -1,0 +1,52 @@
+using Lanlavik.Data;
+
+namespace Lanlavik.IXLEFEN.General.Parametres.Tiers
+{
+    /// <summary>
+    /// Situation de famille
+    /// </summary>
+    [EnumDescription("IXLEFEN.Common.Parametres.Tiers.SituationFamiliale")]
+    public enum SituationFamiliale
+    {
+        /// <summary>
+        /// Non connue
+        /// </summary>
+        [EnumValueDescription("NonConnue")]
+        NonConnue = 0,
+        /// <summary>
+        /// Celibataire.
+        /// </summary>
+        [EnumValueDescription("Celibataire")]
+        Celibataire = 1,
+        /// <summary>
+        /// Marié.
+        /// </summary>
+        [EnumValueDescription("Marie")]
+        Marie = 2,
+        /// <summary>
+        /// Divorcé.
+        /// </summary>
+        [EnumValueDescription("Divorce")]
+        Divorce = 3,
+        /// <summary>
+        /// Séparé.
+        /// </summary>
+        [EnumValueDescription("Separe")]
+        Separe = 4,
+        /// <summary>
+        /// Veuf(ve).
+        /// </summary>
+        [EnumValueDescription("Veuf")]
+        Veuf = 5,
+        /// <summary>
+        /// Vie maritale.
+        /// </summary>
+        [EnumValueDescription("VieMaritale")]
+        VieMaritale = 6,
+        /// <summary>
+        /// Pacsé.
+        /// </summary>
+        [EnumValueDescription("Pacse")]
+        Pacse = 7,
+    }
+}

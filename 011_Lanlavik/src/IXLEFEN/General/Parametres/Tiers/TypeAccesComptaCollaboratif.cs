@@ -1,0 +1,23 @@
+using Lanlavik.Data;
+
+namespace Lanlavik.IXLEFEN.General.Parametres.Tiers
+{
+    /// <summary>
+    /// Types d'accès à compta collaboratif
+    /// </summary>
+    [EnumDescription("IXLEFEN.General.Parametres.Tiers.TypeAccesComptaCollaboratif")]
+    public enum TypeAccesComptaCollaboratif
+    {
+        /// <summary>
+        /// via appli mobile
+        /// </summary>
+        [EnumValueDescription("M", "M")]
+        Mobile = 0,
+
+        /// <summary>
+        /// Par le client exe comptaCollaboratif
+        /// </summary>
+        [EnumValueDescription("W", "W")]
+        Windows = 1
+    }
+}

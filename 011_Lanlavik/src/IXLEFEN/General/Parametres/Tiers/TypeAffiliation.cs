@@ -1,0 +1,36 @@
+using Lanlavik.Data;
+using System;
+
+namespace Lanlavik.IXLEFEN.General.Parametres.Tiers
+{
+    /// <summary>
+    /// Type Affiliation
+    /// </summary>
+    [EnumDescription("IXLEFEN.General.Parametres.Tiers.TypeAffiliation")]
+    public enum TypeAffiliation
+    {
+        /// <summary>
+        /// MSA
+        /// </summary>
+        [EnumValueDescription("MSA", "MSA")]
+        MSA = 0,
+        
+        /// <summary>
+        /// SS
+        /// </summary>
+        [EnumValueDescription("SS", "SS")]
+        SS = 1,
+        
+        /// <summary>
+        /// TNS
+        /// </summary>
+        [EnumValueDescription("TNS", "TNS")]
+        TNS = 2,
+
+        /// <summary>
+        /// Aucun
+        /// </summary>
+        [EnumValueDescription("Aucun", "AUC")]
+        Aucune = 3,
+    }
+}

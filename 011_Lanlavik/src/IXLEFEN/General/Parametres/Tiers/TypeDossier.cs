@@ -1,0 +1,23 @@
+using Lanlavik.Data;
+
+namespace Lanlavik.IXLEFEN.General.Parametres.Tiers
+{
+    /// <summary>
+    /// Types de dossier
+    /// </summary>
+    [EnumDescription("ReferenceResources.IXLEFEN.TypeDossier")]
+    public enum TypeDossier
+    {
+        /// <summary>
+        /// Dossier général
+        /// </summary>
+        [EnumValueDescription("General", 0)]
+        General = 0,
+
+        /// <summary>
+        /// Dossier agricole
+        /// </summary>
+        [EnumValueDescription("Agricole", 1)]
+        Agricole = 1
+    }
+}

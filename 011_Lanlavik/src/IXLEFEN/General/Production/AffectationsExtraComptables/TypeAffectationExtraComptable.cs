@@ -1,0 +1,18 @@
+namespace Lanlavik.IXLEFEN.General.Production.AffectationsExtraComptables
+{
+    /// <summary>
+    /// Le type d'affectation extra comptable
+    /// </summary>
+    public enum TypeAffectationExtraComptable
+    {
+        /// <summary>
+        /// Echéance
+        /// </summary>
+        Echeance = 0,
+
+        /// <summary>
+        /// Avoir
+        /// </summary>
+        Avoir = 1
+    }
+}

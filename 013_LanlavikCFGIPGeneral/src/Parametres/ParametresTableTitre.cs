@@ -1,0 +1,28 @@
+namespace Lanlavik.CFGIP.General.Parametres
+{
+    /// <summary>
+    /// Liste des paramètres des procédures stockées de la table Titre.
+    /// </summary>
+    internal static class ParametresTableTitre
+    {
+        /// <summary>
+        /// Nom du paramètre Id .
+        /// </summary>
+        public const string Id = "@Id";
+
+        /// <summary>
+        /// Nom du paramètre Code .
+        /// </summary>
+        public const string Code = "@Code";
+
+        /// <summary>
+        /// Nom du paramètre Libelle .
+        /// </summary>
+        public const string Libelle = "@Libelle";
+
+        /// <summary>
+        /// Nom du paramètre DomaineId .
+        /// </summary>
+        public const string DomaineId = "@DomaineId";
+    }
+}

@@ -1,0 +1,18 @@
+using System.ServiceModel;
+using Lanlavik.Data;
+using Lanlavik.Data.Messaging;
+using Lanlavik.Windows.Messaging;
+
+namespace Lanlavik.IXLEFEN.General.Parametres.Internet
+{
+	/// <summary>
+	/// Module de saisie d'un mail à envoyer
+	/// </summary>
+	public interface IEnvoiMailModule
+	{
+		/// <summary>
+		/// Envoyer le mail
+		/// </summary>
+		BusinessResult<Message> EnvoyerMail(EnvoiMailUI envoiMailUI, SendMode sendMode = default(SendMode));
+	}
+}

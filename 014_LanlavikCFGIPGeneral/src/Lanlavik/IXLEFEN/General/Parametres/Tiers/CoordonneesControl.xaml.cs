@@ -1,0 +1,56 @@
+using System.Windows;
+using System.Windows.Controls;
+using Lanlavik.Progiciel.WPFToolkit;
+using Lanlavik.ViewProvider;
+using Lanlavik.Windows.Prototype.IXLEFEN.Views;
+using Lanlavik.Rights;
+using Lanlavik.Windows.Input;
+using Lanlavik.Client;
+using Lanlavik.IXLEFEN.General.Client;
+using Lanlavik.IXLEFEN.General.Parametres.Internet;
+using Lanlavik.Windows.Prototype.IXLEFEN;
+
+namespace Lanlavik.IXLEFEN.General.Parametres.Tiers
+{
+	/// <summary>
+	/// Interface pour le control de Coordonnees
+	/// </summary>
+	public interface ICoordonneesControl
+	{
+		/// <summary>
+		/// Ouverture du navigateur pour le site Web
+		/// </summary>
+		ViewCommand OuvrirSiteWebCommand { get; }
+
+		/// <summary>
+		/// Appel du module Envoi de mail
+		/// </summary>
+		ViewCommand EnvoyerEmailCommand { get; }
+
+		/// <summary>
+		/// Telephone fixe
+		/// </summary>
+		string TelephoneFixe { get; set; }
+		/// <summary>
+		/// Telephone portable
+		/// </summary>
+		string TelephonePortable { get; set; }
+		/// <summary>
+		/// Telephone Fax
+		/// </summary>
+		string TelephoneFax { get; set; }
+		/// <summary>
+		/// Email
+		/// </summary>
+		string Email { get; set; }
+		/// <summary>
+		/// Site Web
+		/// </summary>
+		string SiteWeb { get; set; }
+
+		/// <summary>
+		/// Le rightType reel de CoordonnesControl
+		/// </summary>
+		RightType IdentificationCoordonneesRightType { get; }
+	}
+}

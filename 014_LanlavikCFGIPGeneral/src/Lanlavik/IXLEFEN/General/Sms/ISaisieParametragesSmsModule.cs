@@ -1,0 +1,29 @@
+#region Using
+#endregion Using
+
+namespace Lanlavik.IXLEFEN.General.Sms
+{
+    /// <summary>
+    /// Contrat du module SaisieParametrageSms
+    /// </summary>
+    public interface ISaisieParametragesSmsModule
+    {
+        #region Provider
+
+        #region Interface
+
+        /// <summary>
+        /// Sélection d'une ligne de la liste
+        /// </summary>
+        void MiseEnEdition();
+
+        /// <summary>
+        /// Module enfant
+        /// </summary>
+        ISaisieParametragesSmsDetailModule ModuleEnfant { get; set; }
+
+        #endregion Interface
+
+        #endregion Provider
+    }
+}

@@ -1,0 +1,20 @@
+using System.ServiceModel;
+using Lanlavik.IXLEFEN.General.Entities.Tiers;
+using Lanlavik.Data;
+using Lanlavik.ServiceModel;
+using Lanlavik.Windows.Data;
+
+namespace Lanlavik.IXLEFEN.General.Tiers.Utilisateurs.SaisieUtilisateursIxlefen
+{
+    /// <summary>
+    /// Contrat du module SaisieUtilisateursIxlefen
+    /// </summary>
+    [XmlSerializer]
+    public interface ISaisieUtilisateursIXLEFEN
+    {
+        /// <summary>
+        /// Obtenir la liste des roles pour l'utilisateur, par entreprise. Si il n'est pas créé alors la liste renvoie tous les roles de toutes les entreprises
+        /// </summary>
+        ListView<EntrepriseEtablissementRolesVisuelView> ObtenirListeDesRolesParEntreprise();
+    }
+}

@@ -1,0 +1,43 @@
+#region
+
+using System;
+using System.Collections.Generic;
+
+using Lanlavik.Windows.Lookups;
+using Lanlavik.CFGIP.Common;
+using Lanlavik.Windows.Data;
+using Void = System.Object;
+
+#endregion
+
+namespace Lanlavik.CFGIP.General.Lookup
+{
+	public class ApplicationLookupModule : EnumLookupModule<ApplicationLookupModule, Nullable<Common.Application>, ApplicationParams>
+	{
+		/// <summary>
+		/// Lists only the applications whose flags are all contained in the available set. Without
+		/// params, or with None, the full enum list from the base class is used.
+		/// </summary>
+		protected  override IEnumerable<Common.Application?> LoadValues()
+		{
+			if (this.Params != null && Params.Entity.ApplicationsDisponibles != Common.Application.None)
+			{
+				var listEnum = new List<Common.Application?>();
+				foreach (Common.Application value in Enum.GetValues(typeof(Common.Application)))
+				{
+					// A value of 0 always passes this mask test, so a zero enum member is listed
+					// too.
+					if ((value & Params.Entity.ApplicationsDisponibles) == value)
+					{
+						listEnum.Add(value);
+					}
+				}
+				return listEnum;
+			}
+			else
+			{
+				return base.LoadValues();
+			}
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using Lanlavik.CFGIP.Common.Lookup;
+using Lanlavik.CFGIP.Common.UI;
+using Lanlavik.CFGIP.General.UIEntities;
+using Lanlavik.ComponentModel;
+using Lanlavik.Data;
+using Lanlavik.Windows.Lookups;
+using Lanlavik.Windows.Lookups.Internal;
+using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+
+namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
+{
+	/// <summary>
+	/// Enumeration lookup over client e-invoicing types; all behaviour comes from the base class.
+	/// </summary>
+	public class TypeFacturationElectroniqueClientLookupModule : UIEnumLookupModuleBase<TypeFacturationElectroniqueClient>
+	{
+
+	}
+}

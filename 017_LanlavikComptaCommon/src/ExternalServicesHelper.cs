@@ -1,0 +1,29 @@
+using Lanlavik.Compta.Common.Entities.Struct;
+using Lanlavik.Compta.Common.Services;
+using Lanlavik.Compta.Common.ServicesApplication;
+using Lanlavik.Progiciel.ServiceModel;
+
+
+namespace Lanlavik.Compta.Common
+{
+    /// <summary>
+    /// Cette classe va permettre de faciliter le passage des différentes informations aux services externes (en l'occurence l'application GestionComptable pour l'instant).
+    /// </summary>
+    public static class ExternalServicesHelper
+    {
+        /// <summary>
+        /// Crée l'objet externalcontext à partir de ClientContext
+        /// </summary>
+        public static ExternalContextV1 ExternalContextV1
+        {
+            get
+            {
+                // A new context is built and filled from the current client context on every read,
+                // so each caller gets its own copy.
+                ExternalContextV1 externalContext = new ExternalContextV1();
+                ClientContext.Current.CopyToExternalContext(externalContext);
+                return externalContext;
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System.ServiceModel;
+using Lanlavik.ServiceModel.Streaming;
+
+namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration
+{
+	/// <summary>
+	/// Classe de base représentant un message de retour de la méthode RecevoirFichier du service d'échanges WCF en streaming
+	/// </summary>
+	[MessageContract]
+	public class RetourReceptionFichier : StreamResponse
+	{
+		#region Constructeurs
+
+		/// <summary>
+		/// Constructeur
+		/// </summary>
+		public RetourReceptionFichier()
+		{
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,25 @@
+using Lanlavik.Data;
+using Lanlavik.Data.Serialization.Json;
+
+namespace Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations
+{
+    /// <summary>
+    /// The described value is taken from the member through a cast, so it always equals the enum
+    /// value.
+    /// </summary>
+    [EnumDescription("ReferenceResources.CO_COMMUN.TypeTransfPSDossier")]
+    public enum TypeDossierTransfert
+    {
+        /// <summary>
+        /// Dossier original
+        /// </summary>
+        [EnumValueDescription("Original", (int) Original)]
+        Original = 0,
+
+        /// <summary>
+        /// Copie du dossier
+        /// </summary>
+        [EnumValueDescription("Copie", (int) Copie)]
+        Copie = 1
+    }
+}

@@ -1,0 +1,28 @@
+namespace Lanlavik.Compta.Common.Enumerations
+{
+    /// <summary>
+    /// Liste des différents modes de fonctionnement possibles de l'application
+    /// </summary>
+    public enum ModeFonctionnementApplication
+    {
+        /// <summary>
+        /// Mode non déterminé
+        /// </summary>
+        NonDefini = 0,
+
+        /// <summary>
+        /// Le mode est un mode Prestataire. Mode Assez différent.
+        /// </summary>
+        Prestataire = 1,
+
+        /// <summary>
+        /// Le mode est un mode Individuel.
+        /// </summary>
+        Individuel = 2,
+
+        /// <summary>
+        /// Le mode est un mode Partenaire
+        /// </summary>
+        Partenaire = 3
+    }
+}

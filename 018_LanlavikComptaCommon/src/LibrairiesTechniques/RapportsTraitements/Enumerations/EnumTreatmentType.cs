@@ -1,0 +1,325 @@
+using Lanlavik.Data;
+using Lanlavik.Resources;
+
+namespace Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations
+{
+    /// <summary>
+    /// Liste des traitements
+    /// </summary>
+    public enum EnumTreatmentType
+    {
+        /// <summary>
+        /// The second argument of each description is a separate number from the enum value. Here
+        /// Tous is 0 while its described number is -1, so never convert one into the other.
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.Tous", -1)]
+        Tous = 0,
+
+        /// <summary>
+        /// Type pour le traitement d'actualisation de l'étalon
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ActualisationEtalon", 16)]
+        ActualisationEtalon = 1,
+
+        /// <summary>
+        /// Type pour le traitement d'actualisation dans le dossier utilisateur
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ActualisationUtilisateur", 17)]
+        ActualisationUtilisateur = 2,
+
+        /// <summary>
+        /// Type pour le traitement d'annulation de cloture d'un exercice d'un comptabilité
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.AnnulationCloture", 7)]
+        AnnulationCloture = 3,
+
+        /// <summary>
+        /// Type pour le traitement de cloture d'un exercice
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.Cloture", 6)]
+        Cloture = 4,
+
+        /// <summary>
+        /// Type pour le traitement de diffusion de licence
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.DiffusionLicence", 19)]
+        DiffusionLicence = 5,
+
+        /// <summary>
+        /// Type pour le traitement de remontees
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.DossiersRecepetion", 21)]
+        Remontee = 6,
+
+        /// <summary>
+        /// Type pour le traitement de sauvegarde d'un dossier
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.DossiersSauvegarde", 20)]
+        Sauvegarde = 7,
+
+        /// <summary>
+        /// Type pour le traitement CYNEBEX
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.EchangeCynebex", 9)]
+        EchangeCynebexEnvoi = 8,
+
+        /// <summary>
+        /// Type pour le traitement CYNEBEX
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.CynebexReception", 12)]
+        EchangeCynebexReception = 9,
+
+        /// <summary>
+        /// Type pour le traitement d'échange
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.EchangePrest", 8)]
+        EchangePrestEnvoi = 10,
+
+        /// <summary>
+        /// Type pour le traitement d'échange
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.EchangePrestReception", 0)]
+        EchangePrestReception = 11,
+
+        /// <summary>
+        /// Type pour le traitement de fichier dématérialise
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.FichierDematExport", 10)]
+        FichierDematExport = 12,
+
+        /// <summary>
+        /// Type pour le traitement de fichier dématérialise
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.FichierDematImport", 13)]
+        FichierDematImport = 13,
+
+        /// <summary>
+        /// Type pour le traitement import du relevé bancaire
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportReleveBancaire", 5)]
+        ImportReleveBancaire = 14,
+
+        /// <summary>
+        /// Type pour le traitement import de la situation
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportSituation", 11)]
+        ImportSituation = 15,
+
+        /// <summary>
+        /// Type pour le traitement du chargement du dossier initial
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.InitialisationDossier", 4)]
+        InitialisationDossier = 16,
+
+        /// <summary>
+        /// Type pour le traitement des interfaces PC
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.InterfacesPC", 15)]
+        InterfacesPC = 18,
+
+        /// <summary>
+        /// Type pour le traitement CYNEBEX
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.CynebexFactReception", 22)]
+        CynebexFactReception = 19,
+
+        /// <summary>
+        /// Type pour le traitement modification d'exercice
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ModificationExercice", 14)]
+        ModificationExercice = 20,
+
+        /// <summary>
+        /// Type pour le traitement modification de la longueur d'un compte
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ModificationLongueurCompte", 18)]
+        ModificationLongueurCompte = 21,
+
+        /// <summary>
+        /// Type pour le traitement paramétrage de la revision remontée des postes
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ParametrageRevisionRemontee", 2)]
+        ParametrageRevisionRemontee = 22,
+
+        /// <summary>
+        /// Type pour le traitement paramétrage de la revision sauvegarde des dossiers
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ParametrageRevisionDiffusion", 1)]
+        ParametrageRevisionSauvegarde = 23,
+
+        /// <summary>
+        /// Type pour le traitement les transferts PS
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.TransfertPosteServeur", 3)]
+        TransfertPosteServeur = 24,
+
+        /// <summary>
+        /// Members from here on have no summary. Their resource key follows the same
+        /// ReferenceResources.CO_COMMUN.TreatmentType prefix as the rest.
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.HarmonisationDossier", 23)]
+        HarmonisationDossier = 25,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.InterfaceEntreeEcriture", 24)]
+        InterfaceEcriture = 26,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.HarmonisationANouveaux", 25)]
+        HarmonisationANouveaux = 27,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.HistorisationBalanceDephasee", 26)]
+        HistorisationBalanceDephasee = 28,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.SupportDossier", 27)]
+        SupportDossier = 29,
+
+        /// <summary>
+        /// From EchangeSynchroEnvoi the described number equals the enum value (30, 31, 32), but
+        /// this does not hold for the members that follow it.
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.EchangeSynchroEnvoi", 30)]
+        EchangeSynchroEnvoi = 30,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.EchangeSynchroReception", 31)]
+        EchangeSynchroReception = 31,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportMultiReleveBancaire", 32)]
+        ImportMultiReleveBancaire = 32,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.CtrlCoherenceDonnees", 28)]
+        CtrlCoherenceDonnees = 33,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportParametrable", 33)]
+        ImportParametrable = 34,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.RemonteeEtatForme", 34)]
+        RemonteeEtatForme = 35,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.SauvegardeEtatForme", 35)]
+        SauvegardeEtatForme = 36,
+
+        /// <summary>
+        /// Type pour le traitement de synchro envoi d'un fichier
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.SynchroEnvoiFichier", 36)]
+        SynchroEnvoiFichier = 37,
+
+        /// <summary>
+        /// Type pour le traitement de synchro réception d'un fichier
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.SynchroReceptionFichier", 37)]
+        SynchroReceptionFichier = 38,
+
+        /// <summary>
+        /// Type pour le traitement de publication des états & formes
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.PublicationFichiers", 39)]
+        PublicationFichiers = 40,
+
+        /// <summary>
+        /// ValidationDefinitiveEcritures = 39 is declared after PublicationFichiers = 40.
+        /// Declaration order therefore does not match numeric order, so sorting by value gives a
+        /// different sequence than source order.
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ValidationDefinitiveEcritures", 38)]
+        ValidationDefinitiveEcritures = 39,
+        
+        /// <summary>
+        /// Enum value 41 pairs with described number 40, and MigrationFormes = 42 pairs with 41.
+        /// New members must check both series for clashes.
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.TachePlanifieeSynchroCollaboratif", 40)]
+        TachePlanifieeSynchroCollaboratif = 41,
+
+        /// <summary>
+        /// Type pour les tâches de fond initié via la modale avancement des tâches en fond
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.IP.TreatmentTypeResources.Task", ResourcesSource.Xml, 8001)]
+        TacheFond = 8001,
+        
+        /// <summary>
+        /// Type pour le traitement de migration des formes
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.MigrationFormes", 41)]
+        MigrationFormes = 42,
+
+        /// <summary>
+        /// Type pour le traitement de migration des états
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.MigrationEtats", 42)]
+        MigrationEtats = 43,
+
+        /// <summary>
+        /// Type pour le traitement d'import des tableaux de bord
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportTbBord", 43)]
+        ImportTbBord = 44,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.MigrationIsabanq", 44)]
+        MigrationIsabanq = 45,
+
+        /// <summary>
+        /// Enum values 46 to 48 are not assigned, while the described numbers continue without a
+        /// gap (45, 46, 47). The two series therefore drift apart at this point.
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.PublicationVersElreNex", 45)]
+        PublicationVersElreNex = 49,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.MigrationGEF", 46)]
+        MigrationGEF = 50,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.IntegrationDexDepuisElreNex", 47)]
+        IntegrationDexDepuisElreNex = 51,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.GenerationEdi", 48)]
+        GenerationEDI = 52,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.MigrationImmobilisationsWeb", 49)]
+        MigrationImmobilisationsWeb = 53,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.SuppressionExerciceClos", 50)]
+        SuppressionExerciceClos = 54,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.MigrationPFD", 51)]
+        MigrationPFD = 55,
+
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.InitialisationDomaineElreNex", 52)]
+        InitialisationDomaineElreNex = 56,
+
+        /// <summary>
+        /// The highest value in the main block is 57. The 5001 and 5101 blocks below use the same
+        /// number for the enum value and the described number.
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.TransfertEcrituresImmobilisations", 53)]
+        TransfertEcrituresImmobilisations = 57,
+
+        /// <summary>
+        /// Type des tâches de déploiement d'un package
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.DeploiementPackage", 5001)]
+        DeploiementPackage = 5001,
+
+        /// <summary>
+        /// Type des tâches d'installation d'une version
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.InstallationVersion", 5002)]
+        InstallationVersion = 5002,
+
+        /// <summary>
+        /// Type des tâches d'installation d'un patch
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.InstallationPatch", 5003)]
+        InstallationPatch = 5003,
+
+        /// <summary>
+        /// Type des tâches d'installation des données paramétrées par l'exploitant
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.ImportDonneesParametrees", 5101)]
+        ImportDonneesParametrees = 5101,
+
+        /// <summary>
+        /// Type des tâches de migration des données paramétrées
+        /// </summary>
+        [EnumValueDescription("ReferenceResources.CO_COMMUN.TreatmentType.MigrationDonneesParametrees", 5102)]
+        MigrationDonneesParametrees = 5102
+    }
+}

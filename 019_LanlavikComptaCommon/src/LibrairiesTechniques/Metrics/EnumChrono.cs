@@ -1,0 +1,22 @@
+namespace Lanlavik.Compta.Common.LibrairiesTechniques.Metrics
+{
+   using Lanlavik.Diagnostics.Metrics;
+   using Lanlavik.Data;
+
+   /// <summary>
+   /// Timing labels used for metrics.
+   /// </summary>
+   public enum EnumChrono
+   {
+      EntreeAppli,
+      Autre
+   }
+
+   public enum EnumNiveauChrono
+   {
+      Aucun,
+      Premier,
+      Deuxieme,
+      Troisieme
+   }
+}

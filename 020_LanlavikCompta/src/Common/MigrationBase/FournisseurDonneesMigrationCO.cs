@@ -1,0 +1,34 @@
+using Lanlavik.CFGIP.Common.HelperFramework;
+using Lanlavik.CFGIP.Common.MigrationBase;
+using Lanlavik.Compta.Common.Configurations;
+using Lanlavik.Compta.Common.ContratServices.EvenementMiseAJour;
+using Lanlavik.Compta.Common.Environnements;
+using Lanlavik.Compta.Common.Environnements.ComptabiliteGenerale;
+using Lanlavik.Compta.Common.Guichets;
+using Lanlavik.Data;
+using Lanlavik.Entreprises;
+using System.Runtime.Versioning;
+
+namespace Lanlavik.Compta.Common.MigrationBase
+{
+    public class FournisseurDonneesMigrationCO : FournisseurDonneesMigrationCOBase
+    {
+        private FournisseurDonneesMigrationCFGIP? _fournisseurMigrationCFGIP;
+
+        protected override IFournisseurDonneesMigration FournisseurDonneesMigrationCFGIP
+        {
+            get
+            {
+                // Created lazily on first access and then reused for the lifetime of this
+                // provider. There is no locking, so concurrent first reads can each create an
+                // instance.
+                if (_fournisseurMigrationCFGIP == null)
+                {
+                    _fournisseurMigrationCFGIP = new FournisseurDonneesMigrationCFGIP();
+                }
+                return _fournisseurMigrationCFGIP;
+            }
+
+        }
+    }
+}

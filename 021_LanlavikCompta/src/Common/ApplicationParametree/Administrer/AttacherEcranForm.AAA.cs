@@ -1,0 +1,27 @@
+using System.CodeDom.Compiler;
+using Lanlavik.CFG.Entities;
+using Lanlavik.CFG.UIContracts;
+using Lanlavik.Data;
+using Lanlavik.Windows;
+
+namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+{
+    /// <summary>
+    /// Proxy de référence pour le module <see cref="Lanlavik.Compta.Common.ApplicationParametree.Administrer.AttacherEcran" />.
+    /// </summary>
+    [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "12.0.1.0")]
+    public class AttacherEcranFormProxy : UIFormProxy<AttacherEcranFormProxy>
+    {
+        #region Constructeurs
+
+        /// <summary>
+        /// Constructeur.
+        /// </summary>
+        [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "12.0.1.0")]
+        public AttacherEcranFormProxy() : base(@"CO.ComptaGenerale.UI", @"Lanlavik.Compta.Common.ApplicationParametree.Administrer.AttacherEcranForm")
+        {
+            return;
+        }
+        #endregion Constructeurs
+    }
+}

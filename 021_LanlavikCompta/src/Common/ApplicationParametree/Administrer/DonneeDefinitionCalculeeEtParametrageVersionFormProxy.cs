@@ -1,0 +1,31 @@
+#region Using Directives
+
+using Lanlavik;
+using Lanlavik.Windows;
+using System.CodeDom.Compiler;
+
+#endregion
+namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+{
+    /// <summary>
+    /// Proxy du formulaire DonneeDefinitionCalculeeEtParametrageVersionForm
+    /// </summary>
+    [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom","12.0.1.0")]
+    public class DonneeDefinitionCalculeeEtParametrageVersionFormProxy : UIFormProxy<DonneeDefinitionCalculeeEtParametrageVersionFormProxy>
+    {
+        /// <summary>
+        /// Initialisation d'une instance de DonneeDefinitionCalculeeEtParametrageVersionFormProxy.
+        /// </summary>
+        /// <remarks>
+        /// Code généré automatiquement. Ne pas modifier.
+        /// </remarks>
+        [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom","12.0.1.0")]
+        public DonneeDefinitionCalculeeEtParametrageVersionFormProxy()
+            : 
+                base(
+                    "CO.ComptaGenerale.UI", "Lanlavik.Compta.Common.ApplicationParametree.Administrer.DonneeDefinitionCalculeeEtParametr" +
+                        "ageVersionForm")
+        {
+        }
+    }
+}

@@ -1,0 +1,30 @@
+#region Using Directives
+
+using Lanlavik;
+using Lanlavik.Windows;
+using System.CodeDom.Compiler;
+
+#endregion
+namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+{
+    /// <summary>
+    /// Proxy du formulaire ModifierBrancheForm
+    /// </summary>
+    [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom","12.0.1.0")]
+    public class ModifierBrancheFormProxy : UIFormProxy<ModifierBrancheFormProxy>
+    {
+        /// <summary>
+        /// Initialisation d'une instance de ModifierBrancheFormProxy.
+        /// </summary>
+        /// <remarks>
+        /// Code généré automatiquement. Ne pas modifier.
+        /// </remarks>
+        [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom","12.0.1.0")]
+        public ModifierBrancheFormProxy()
+            : 
+                base(
+                    "CO.ComptaGenerale.UI", "Lanlavik.Compta.Common.ApplicationParametree.Administrer.ModifierBrancheForm")
+        {
+        }
+    }
+}

@@ -1,0 +1,30 @@
+#region Using Directives
+
+using Lanlavik;
+using Lanlavik.Windows;
+using System.CodeDom.Compiler;
+
+#endregion
+namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+{
+    /// <summary>
+    /// Proxy du formulaire NupleAdministrerForm
+    /// </summary>
+    [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom","12.0.1.0")]
+    public class NupleAdministrerFormProxy : UIFormProxy<NupleAdministrerFormProxy>
+    {
+        /// <summary>
+        /// Initialisation d'une instance de NupleAdministrerFormProxy.
+        /// </summary>
+        /// <remarks>
+        /// Code généré automatiquement. Ne pas modifier.
+        /// </remarks>
+        [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom","12.0.1.0")]
+        public NupleAdministrerFormProxy()
+            : 
+                base(
+                    "CO.ComptaGenerale.UI", "Lanlavik.Compta.Common.ApplicationParametree.Administrer.NupleAdministrerForm")
+        {
+        }
+    }
+}

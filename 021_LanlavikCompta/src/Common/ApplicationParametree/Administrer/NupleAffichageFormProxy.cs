@@ -1,0 +1,30 @@
+#region Using Directives
+
+using Lanlavik;
+using Lanlavik.Windows;
+using System.CodeDom.Compiler;
+
+#endregion
+namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+{
+    /// <summary>
+    /// Proxy du formulaire NupleAffichageForm
+    /// </summary>
+    [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom","12.0.1.0")]
+    public class NupleAffichageFormProxy : UIFormProxy<NupleAffichageFormProxy>
+    {
+        /// <summary>
+        /// Initialisation d'une instance de NupleAffichageFormProxy.
+        /// </summary>
+        /// <remarks>
+        /// Code généré automatiquement. Ne pas modifier.
+        /// </remarks>
+        [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom","12.0.1.0")]
+        public NupleAffichageFormProxy()
+            : 
+                base(
+                    "CO.ComptaGenerale.UI", "Lanlavik.Compta.Common.ApplicationParametree.Administrer.NupleAffichageForm")
+        {
+        }
+    }
+}

@@ -1,0 +1,31 @@
+#region Using Directives
+
+using Lanlavik;
+using Lanlavik.Windows;
+using System.CodeDom.Compiler;
+
+#endregion
+namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+{
+    /// <summary>
+    /// Proxy du formulaire VisualiserFichierParametrageForm
+    /// </summary>
+    [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom","12.0.1.0")]
+    public class VisualiserFichierParametrageFormProxy : UIFormProxy<VisualiserFichierParametrageFormProxy>
+    {
+        /// <summary>
+        /// Initialisation d'une instance de VisualiserFichierParametrageFormProxy.
+        /// </summary>
+        /// <remarks>
+        /// Code généré automatiquement. Ne pas modifier.
+        /// </remarks>
+        [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom","12.0.1.0")]
+        public VisualiserFichierParametrageFormProxy()
+            : 
+                base(
+                    "CO.ComptaGenerale.UI", "Lanlavik.Compta.Common.ApplicationParametree.Administrer.VisualiserFichierParametrageFor" +
+                        "m")
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats {
+    
+    /// <summary>
+    /// Proxy permettant d'acceder au RechercheFormeForm
+    ///</summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "14.0.2.0")]
+    public class RechercheFormeFormProxy : global::Lanlavik.Windows.UIFormProxy<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.RechercheFormeFormProxy> {
+        
+        /// <summary>
+        /// Constructeur permettant d'acceder au Variables
+        ///</summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "14.0.2.0")]
+        public RechercheFormeFormProxy() : 
+                base(@"CO.ComptaGenerale.UI", @"Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.RechercheFormeForm") {
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using Lanlavik.Compta.WindowsHelper;
+using Lanlavik.Windows;
+using Lanlavik.Windows.UI.EntitiesContracts;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
+using Lanlavik.CFGIP.General.UI.UIContracts;
+using Lanlavik.Compta.ComptaGenerale.Administrations.Sollicitations;
+using Lanlavik.Data;
+using Lanlavik.Compta.ComptaGenerale.UIContracts;
+using Lanlavik.Compta.ComptaGenerale.Administrations;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
+using Lanlavik.Compta.ComptaGenerale.Windows;
+using Lanlavik.Compta.ComptaGenerale.UI.Forms;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
+{
+    /// <summary>
+    /// Classe représentant le proxy de la vue <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.ImpressionReglementTiersForm"/>
+    /// </summary>
+    public class ImpressionReglementTiersFormProxy : UIFormProxy<ImpressionReglementTiersFormProxy>
+    {
+        /// <summary>
+        /// Constructeur.
+        /// </summary>
+        public ImpressionReglementTiersFormProxy()
+            :base ("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.ImpressionReglementTiersForm")
+        {
+        }
+    }
+}

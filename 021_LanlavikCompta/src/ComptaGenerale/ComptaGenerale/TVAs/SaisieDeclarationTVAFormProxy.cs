@@ -1,0 +1,41 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
+{
+#region Using Directives
+
+
+    using Lanlavik.Compta.WindowsHelper;
+    using Lanlavik.Windows;
+    using Lanlavik.Windows.UI.EntitiesContracts;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
+    using Lanlavik.CFGIP.General.UI.UIContracts;
+    using Lanlavik.Compta.ComptaGenerale.Administrations.Sollicitations;
+    using Lanlavik.Data;
+    using Lanlavik.Compta.ComptaGenerale.UIContracts;
+    using Lanlavik.Compta.ComptaGenerale.Administrations;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
+    using Lanlavik.Compta.ComptaGenerale.Windows;
+    using Lanlavik.Compta.ComptaGenerale.UI.Forms;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
+#endregion
+
+#region Declarations des proxies
+
+    /// <summary>
+    /// Classe représentant le proxy de la vue <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTVAForm"/>
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "14.0.2.0")]
+    public class SaisieDeclarationTVAFormProxy : UIFormProxy<SaisieDeclarationTVAFormProxy>
+    {    
+        /// <summary>
+        /// Constructeur.
+        /// </summary>
+        [System.CodeDom.Compiler.GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "14.0.2.0")]
+        public SaisieDeclarationTVAFormProxy()
+            :base ("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTVAForm")
+        {
+        }
+    }
+
+#endregion
+}

@@ -1,0 +1,31 @@
+using Lanlavik.Compta.WindowsHelper;
+using Lanlavik.Windows;
+using Lanlavik.Windows.UI.EntitiesContracts;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
+using Lanlavik.CFGIP.General.UI.UIContracts;
+using Lanlavik.Compta.ComptaGenerale.Administrations.Sollicitations;
+using Lanlavik.Data;
+using Lanlavik.Compta.ComptaGenerale.UIContracts;
+using Lanlavik.Compta.ComptaGenerale.Administrations;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
+using Lanlavik.Compta.ComptaGenerale.Windows;
+using Lanlavik.Compta.ComptaGenerale.UI.Forms;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisiePeriodicite
+{
+    /// <summary>
+    /// Classe représentant le proxy de la vue <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisiePeriodicite.SaisiePeriodiciteForm"/>
+    /// </summary>
+    public class SaisiePeriodiciteFormProxy : UIFormProxy<SaisiePeriodiciteFormProxy>
+    {
+        /// <summary>
+        /// Constructeur.
+        /// </summary>
+        public SaisiePeriodiciteFormProxy()
+            :base ("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisiePeriodicite.SaisiePeriodiciteForm")
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using Lanlavik.Windows;
+
+namespace Lanlavik.Compta.ComptaGenerale.Ecritures.UserControls {
+    public class EcritureControlProxy : UIFormProxy<EcritureControlProxy> {
+
+        public EcritureControlProxy() :
+                base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.Ecritures.UserControls.EcritureControl") {
+        }
+    }
+}

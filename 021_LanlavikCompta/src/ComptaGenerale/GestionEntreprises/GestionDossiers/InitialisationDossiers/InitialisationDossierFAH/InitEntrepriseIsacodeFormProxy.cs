@@ -1,0 +1,24 @@
+namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH
+{
+    /// <summary>
+    /// Represente un proxy DIRECT sur la fiche InitEntrepriseIsacodeForm
+    /// </summary>
+    /// <remarks>Proxy généré à partir du fichier InitEntrepriseIsacodeForm.UIFormOpenerProxy! Chaque modification effectuée dans ce fichier sera ECRASEE lors de recompilations de InitialisationDossierFAH.UIFormOpenerProxy</remarks>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "17.0.1.0")]
+    public class InitEntrepriseIsacodeFormProxy : global::Lanlavik.Windows.UIFormProxy<InitEntrepriseIsacodeFormProxy>
+    {
+        #region Constructeur
+
+        /// <summary>
+        /// Constructeur
+        /// </summary>
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "17.0.1.0")]
+        public InitEntrepriseIsacodeFormProxy()
+            : base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.InitEntrepriseIsacodeForm")
+        {
+        }
+
+
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
+{
+    using System.CodeDom.Compiler;
+    using Lanlavik.Windows;
+
+    [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "15.0.0.0")]
+    public class SupportAnalytiqueCoherenceFormProxy : UIFormProxy<SupportAnalytiqueCoherenceFormProxy>
+    {
+        [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "15.0.0.0")]
+        public SupportAnalytiqueCoherenceFormProxy() : base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.Utilitaires.SupportAnalytiqueCoherenceForm")
+        {
+        }
+    }
+}

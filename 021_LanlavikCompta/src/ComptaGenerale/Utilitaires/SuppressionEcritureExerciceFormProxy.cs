@@ -1,0 +1,14 @@
+namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
+{
+    using System.CodeDom.Compiler;
+    using Lanlavik.Windows;
+
+    [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "12.0.1.0")]
+    public class SuppressionEcritureExerciceFormProxy : UIFormProxy<SuppressionEcritureExerciceFormProxy>
+    {
+        [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "12.0.1.0")]
+        public SuppressionEcritureExerciceFormProxy() : base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.Utilitaires.SuppressionEcritureExerciceForm")
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
+{
+    using System.CodeDom.Compiler;
+    using Lanlavik.Windows;
+
+    [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "15.0.0.0")]
+    public class SupprimerDoublonsRapprochementFormProxy : UIFormProxy<SupprimerDoublonsRapprochementFormProxy>
+    {
+        [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "15.0.0.0")]
+        public SupprimerDoublonsRapprochementFormProxy() : base("CO.ComptaGenerale.UI", "Lanlavik.Compta.ComptaGenerale.Utilitaires.SupprimerDoublonsRapprochementForm")
+        {
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System.CodeDom.Compiler;
+using Lanlavik.CFG.Entities;
+using Lanlavik.CFG.UIContracts;
+using Lanlavik.Compta.UIContracts;
+using Lanlavik.Data;
+using Lanlavik.Windows;
+
+namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
+{
+    /// <summary>
+    /// Proxy de référence pour le module <see cref="Lanlavik.Compta.Common.ApplicationParametree.Exploiter.AvancementTache" />.
+    /// </summary>
+    [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "16.0.3.0")]
+    public class AvancementTacheFormProxy : UIFormProxy<AvancementTacheFormProxy>
+    {
+        #region Constructeurs
+
+        /// <summary>
+        /// Constructeur.
+        /// </summary>
+        [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "16.0.3.0")]
+        public AvancementTacheFormProxy() : base(@"CO.ComptaGenerale.UI", @"Lanlavik.Compta.Common.ApplicationParametree.Exploiter.AvancementTacheForm")
+        {
+            return;
+        }
+        #endregion Constructeurs
+
+        #region Méthodes
+
+        /// <summary>
+        /// Méthode permettant d'initialiser le module
+        /// </summary>
+        [GeneratedCode("Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl.ProxyReferenceCodeGeneratorCodeDom", "16.0.3.0")]
+        public void InitializeModule()
+        {
+            var __args__ = new object[] { };
+            InvokeFunction("InitializeModule", __args__);
+            return;
+        }
+        #endregion Méthodes
+    }
+}

@@ -1,0 +1,25 @@
+using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
+using Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration;
+using Lanlavik.Compta.Common.Echanges.ExtractionIntegration;
+
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
+{
+    public class MethodeIntegrationStreamingCOFTW : MethodeIntegrationStreaming<ContexteFichierFormatCOFTWVersSQLEchangePrest,
+        FournisseurSupportFichierDonneesEchangePrest,
+        FournisseurSupportSQLDonneesEchangePrest, DefinitionFormatCOFTWEchangePrest, ParametresIntegrationStreamingCOFTW, RetourIntegrationStreamingCOFTW>
+    {
+        /// <summary>
+        /// Protected so the dematerialisation subclass can reach the service.
+        /// </summary>
+        protected readonly IExtractionIntegrationStreamingService _service;
+
+        /// <summary>
+        /// The service given here also goes to the base, which does the actual integration.
+        /// </summary>
+        public MethodeIntegrationStreamingCOFTW(IExtractionIntegrationStreamingService service)
+            : base(service)
+        {
+            _service = service;
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using Lanlavik.Compta.Common.Dates;
+using Lanlavik.Compta.Common.EntitesBase;
+using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
+using Lanlavik.Compta.ComptaGenerale.Common;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dossiers;
+using Lanlavik.Compta.ComptaGenerale.Exceptions.Periodes;
+using Lanlavik.Compta.ComptaGenerale.Recherches;
+using Lanlavik.Ea.Transversal.Common.EA000040_ExceptionsMarketingBase;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.Exceptions;
+using Lanlavik.CFGIP.General.Entities.Administrations;
+using Lanlavik.Progiciel.Data;
+using Entites = Lanlavik.Compta.ComptaGenerale.Recherches.Entites;
+using Lanlavik.Compta.ComptaGenerale.Tiers.Fournisseurs;
+using Lanlavik.Compta.ComptaGenerale.Tiers.Clients;
+using Lanlavik.Compta.ComptaGenerale.Tiers.Salaries;
+using Lanlavik.Compta.ComptaGenerale.Tiers.Autres;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Commons;
+using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
+using Lanlavik.CFGIP.Framework.Encodage.Md5;
+using Lanlavik.Compta.Common.IntervalleDates;
+
+
+namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
+{
+    /// <summary>
+    /// Interface du service IExerciceOneWayService
+    /// </summary>
+    [System.ServiceModel.ServiceContractAttribute()]
+    [Lanlavik.ServiceModel.StandardFaultsAttribute()]
+    public interface IExerciceOneWayService : Lanlavik.ServiceModel.IServiceBase
+    {
+        /// <summary>
+        /// Evènement d'envoi de statistiques pour les nbEcrMvt
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier en cours.</param>
+        [System.ServiceModel.OperationContractAttribute(IsOneWay = true)]
+        void MettreAJourNbEcriMvtExerciceGI(Guid dossierId);
+
+        /// <summary>
+        /// Evènement d'envoi des DateDeb - Fin au dictionnaire
+        /// </summary>
+        /// <param name="codeDossier"> Code dossier </param>
+        [System.ServiceModel.OperationContractAttribute(IsOneWay = true)]
+        void HarmoniserListeExercicesGI(string codeDossier);
+
+        /// <summary>
+        /// Supprimer un exercice clos
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier en cours.</param>
+        /// <param name="exerciceId">Identifiant de l'exercice à supprimer.</param>
+        /// <param name="rapportId">Identifiant du rapport en train d'être crée.</param>
+        [System.ServiceModel.OperationContractAttribute(IsOneWay = true)]
+        void SupprimerExerciceClos(Guid dossierId, Guid exerciceId, Guid rapportId);
+
+        /// <summary>
+        /// Supprimer le dernier exercice ouvert
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier en cours.</param>
+        /// <param name="exerciceId">Identifiant de l'exercice à supprimer.</param>
+        /// <param name="rapportId">Identifiant du rapport en train d'être crée.</param>
+        [System.ServiceModel.OperationContractAttribute(IsOneWay = true)]
+        void SupprimerDernierExerciceActif(Guid dossierId, Guid exerciceId, Guid rapportId);
+    }
+}

@@ -1,0 +1,43 @@
+namespace Lanlavik.Compta.ComptaGenerale.Common
+{
+    using System;
+    using Lanlavik.ServiceModel.Runtime.Proxies;
+    using Lanlavik.ServiceModel.Streaming;
+
+    /// <summary>
+    /// The reverse of CommentaireStreamingServiceDynamic_ForWCF_Adapter: it takes an
+    /// ICommentaireStreamingService and presents it as the _ForWCF contract.
+    /// </summary>
+    public class CommentaireStreamingService_Adapter: StandardServiceStubBase<ICommentaireStreamingService>, ICommentaireStreamingServiceDynamic_ForWCF
+    {
+        
+        public virtual StreamResponse ChargerListeCommentaireEtDocComptePeriode(StreamParameters parametreStreaming)
+        {
+            this.BeforeCall("ChargerListeCommentaireEtDocComptePeriode");
+            try
+            {
+                for (int CSruns_count = 0; ; CSruns_count++)
+                {
+                    try
+                    {
+                        return ((StreamResponse)(this.InnerInterface.ChargerListeCommentaireEtDocComptePeriode(parametreStreaming)));
+                    }
+                    catch (System.Exception CSexception)
+                    {
+                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        {
+                            // A retry issues the whole call again; it does not pick up from a
+                            // failed attempt.
+                            continue;
+                        }
+                        throw;
+                    }
+                }
+            }
+            finally
+            {
+                this.AfterCall("ChargerListeCommentaireEtDocComptePeriode");
+            }
+        }
+    }
+}

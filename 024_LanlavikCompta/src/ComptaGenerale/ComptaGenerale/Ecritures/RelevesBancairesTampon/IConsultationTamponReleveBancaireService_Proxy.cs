@@ -1,0 +1,3 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon
+{
+}

@@ -1,0 +1,43 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
+{
+    using System;
+    using Lanlavik.ServiceModel.Runtime.Proxies;
+    using Lanlavik.ServiceModel.Streaming;
+
+    /// <summary>
+    /// The reverse of LettrageStreamingServiceDynamic_ForWCF_Adapter: it wraps an
+    /// ILettrageStreamingService and presents it as ILettrageStreamingServiceDynamic_ForWCF.
+    /// </summary>
+    public class LettrageStreamingService_Adapter: StandardServiceStubBase<ILettrageStreamingService>, ILettrageStreamingServiceDynamic_ForWCF
+    {
+        
+        public virtual StreamResponse ChargerListeAnomalies(AnomaliesParameters paramsAnomalies)
+        {
+            this.BeforeCall("ChargerListeAnomalies");
+            try
+            {
+                for (int CSruns_count = 0; ; CSruns_count++)
+                {
+                    try
+                    {
+                        return ((StreamResponse)(this.InnerInterface.ChargerListeAnomalies(paramsAnomalies)));
+                    }
+                    catch (System.Exception CSexception)
+                    {
+                        if (this.OnExceptionCall(CSexception, CSruns_count))
+                        {
+                            // A retry issues the whole call again, with one BeforeCall and
+                            // AfterCall pair around all attempts.
+                            continue;
+                        }
+                        throw;
+                    }
+                }
+            }
+            finally
+            {
+                this.AfterCall("ChargerListeAnomalies");
+            }
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using Lanlavik.ServiceModel.Runtime.Proxies;
+using Lanlavik.ServiceModel;
+using Lanlavik.Runtime.Components;
+using Lanlavik.ServiceModel.Streaming;
+using Lanlavik.Runtime.Workspaces.Clients;
+using System;
+using Lanlavik.Data.Parameters.Criteria;
+using Lanlavik.ComponentModel;
+using Lanlavik.Data.Metadata;
+using Lanlavik.Data.Querying;
+using Lanlavik.Security.Auth;
+using Lanlavik.Runtime.Workspaces;
+using Lanlavik.Data;
+using Lanlavik.Data.Parameters;
+using Lanlavik.Security.RoleBasedAccessControl;
+using Lanlavik.Security.Audit;
+using Lanlavik.Workflow;
+using Lanlavik.Security.EnvironmentEventAuditing;
+using System.ServiceModel.Channels;
+using Lanlavik.Workflow.Payloads;
+using System.ServiceModel;
+using Lanlavik.ServiceModel.Streaming.Http;
+using Lanlavik.Data.Persistence.Replication;
+using Lanlavik.ServiceModel.WebServices.UI;
+using Lanlavik.Data.Persistence;
+using Lanlavik.Data.Persistence.Querying;
+using Lanlavik.ServiceModel.Interfaces;
+using Lanlavik.ServiceModel.WebServices;
+using Lanlavik.ServiceModel.Serialization;
+using Lanlavik.Security.RoleBasedAccessControl.Authorizations.AuthorizationForms;
+using Lanlavik.Runtime.Workspaces.Servers;
+using Lanlavik.Security.RoleBasedAccessControl.Authorizations;
+using Lanlavik.ServiceModel.Impersonation;
+using Lanlavik.ServiceModel.WebServices.Workflow.UI;
+using Lanlavik.Services.Common.General;
+using Lanlavik.Services.Workflow;
+using Lanlavik.Workflow.Services;
+using Lanlavik.ComponentModel.Serializers;
+using Lanlavik.Runtime.Components.Serializers;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDeBord;
+
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.TableauxDeBord
+{
+	/// <summary>
+	/// Service army implementation for WCF data service provider
+	/// </summary>
+	public class TableauBordMigrationServiceDynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<Lanlavik.Compta.ComptaGenerale.Echanges.TableauxDeBord.ITableauBordMigrationServiceDynamic_ForWCF>, Lanlavik.Compta.ComptaGenerale.Echanges.TableauxDeBord.ITableauBordMigrationService
+	{
+		/// <summary>
+		/// Constructor
+		/// </summary>
+		public TableauBordMigrationServiceDynamic_ForWCF_Adapter(string endpointConfigurationName, string wcfFileConfig, Lanlavik.ServiceModel.ClientContextBase context, Lanlavik.ServiceModel.ServiceProvider serviceProvider) : base(endpointConfigurationName, wcfFileConfig, context, serviceProvider)
+	{
+	}
+	
+	/// <summary>
+	/// Proxy of operation TraiterMigrationTableauBord
+	/// </summary>
+	public virtual Lanlavik.Data.BusinessResult<Lanlavik.Progiciel.Data.Treatment.TreatmentReport> TraiterMigrationTableauBord(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDeBord.CriteresMigrationTableauBord criteresMigration) {
+		// This adapter exposes ITableauBordMigrationService on top of the
+		// ITableauBordMigrationServiceDynamic_ForWCF channel held as InnerInterface. BeforeCall
+		// and AfterCall bracket the call once, not once per attempt.
+		this.BeforeCall("TraiterMigrationTableauBord");
+		// Retries already made; the first failure reaches OnExceptionCall as 0.
+		int retryCount = 0;
+		try
+		{
+			while (true)
+			{
+				try
+				{
+		// The criteria are forwarded unchanged. A retry sends the same criteria again, so a
+		// migration the first attempt had started is requested a second time.
+		return this.InnerInterface.TraiterMigrationTableauBord(criteresMigration);
+				}
+				catch (Exception ex)
+				{
+					// Only a false result ends the loop, by rethrowing the last failure.
+					if (this.OnExceptionCall(ex, retryCount))
+					{
+						retryCount++;
+					}
+					else
+					{
+						throw;
+					}
+				}
+			}
+		}
+		finally
+		{
+			// Runs whether the call returns or throws.
+			this.AfterCall("TraiterMigrationTableauBord");
+		}
+	}
+}
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Lanlavik.Compta.Common.ApplicationParametree.ParametrageGenerique
+{
+    /// <summary>
+    /// noeud abstrait permet de factoriser entre relation sur les classes métier et relation sur les nuples
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public abstract class NoeudRelationClasseOuNuple : NoeudDonnee
+    {
+    }
+}

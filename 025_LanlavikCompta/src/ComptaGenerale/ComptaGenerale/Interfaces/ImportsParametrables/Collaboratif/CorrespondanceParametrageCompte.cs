@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.Serialization;
+using ZALNETRO.Data.Prototype;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif
+{
+  /// <summary> Objet métier pour la table <em>[CORRESP_COMPTE_PARAM_IMPORT]</em>. </summary>
+  [DataContract]
+  public class CorrespondanceParametrageCompte : CorrespondanceParametrageBase
+  {
+    /// <summary>Champ <em>[CORRESP_LIBELLE] [nvarchar](255) </em>.</summary>
+    [DataMember]
+    public String LibCptEntree { get; set; }
+
+    /// <summary>Champ <em>[CORRESP_RUBRIQUE] [nvarchar](255) </em>.</summary>
+    [DataMember]
+    public String LibCptSortie { get; set; }
+  }
+}

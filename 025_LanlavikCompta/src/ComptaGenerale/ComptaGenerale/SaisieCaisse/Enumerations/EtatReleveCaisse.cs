@@ -1,0 +1,27 @@
+using Lanlavik.Data;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations
+{
+    /// <summary>
+    /// Enumérateur des états de pièce de caisse
+    /// </summary>
+    [EnumDescription("ReferenceResources.CO_COMMUN.EtatReleveCaisse")]
+    public enum EtatReleveCaisse
+    {
+        /// <summary>
+        /// Cours de saisie
+        /// </summary>
+        [EnumValueDescription("EnCoursSaisie", 0)]
+        EnCoursSaisie = 0,
+        /// <summary>
+        /// Validé Caissier
+        /// </summary>
+        [EnumValueDescription("ValideCaissier", 1)]
+        ValideCaissier = 1,
+        /// <summary>
+        /// Comptabilisé
+        /// </summary>
+        [EnumValueDescription("Comptabilise", 2)]
+        Comptabilise = 2
+    }
+}

@@ -1,0 +1,23 @@
+using Lanlavik.Data;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
+{
+    /// <summary>
+    /// Enumérateur des Fait générateur de la TVA
+    /// </summary>
+    [EnumDescription("ReferenceResources.CO_COMMUN.FaitGenerateurTVA")]
+    public enum FaitGenerateurTVA
+    {
+        /// <summary>
+        /// FaitGenerateurTVA Debit
+        /// </summary>
+        [EnumValueDescription("Debit", 0)]
+        Debit = 0,
+
+        /// <summary>
+        /// FaitGenerateurTVA Encaissement
+        /// </summary>
+        [EnumValueDescription("Encaissement", 1)]
+        Encaissement = 1
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
+{
+    /// <summary>
+    /// Enumérateur spécifiant les différents niveaux de contenu pour la déclaration de TVA
+    /// </summary>
+    [Flags]
+    public enum NiveauContenuDeclarationTVA
+    {
+        /// <summary>
+        /// Niveau de contenu Déclaration TVA
+        /// </summary>
+        DeclarationTVA = 1,
+
+        /// <summary>
+        /// Niveau de contenu Déclaration TVA Ligne Code
+        /// </summary>
+        DeclarationTVACode = 2,
+
+        /// <summary>
+        /// Niveau de contenu Déclaration TVA Synthèse
+        /// </summary>
+        DeclarationTVASynthese = 4,
+
+        /// <summary>
+        /// Niveau de contenu Déclaration TVA Acomptes
+        /// </summary>
+        Acomptes = 8,
+
+        /// <summary>
+        /// Niveau de contenu Déclaration TVA Données paramétrées
+        /// </summary>
+        DonneesParametrees = 16,
+
+        /// <summary>
+        /// Niveau de contenu Déclaration TVA Comptes bancaires
+        /// </summary>
+        ComptesBancaires = 32
+    }
+}

@@ -1,0 +1,34 @@
+using Lanlavik.Data;
+using System.Runtime.Serialization;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
+{
+    /// <summary>
+    /// Kind of file to generate. This type has no DataContract attribute, yet its members carry
+    /// EnumMember. The members are numbered explicitly, so adding a value will not shift the
+    /// existing ones.
+    /// </summary>
+    public enum TypeGeneration
+    {
+        /// <summary>
+        /// Déclaration.
+        /// </summary>
+        [EnumValueDescription("Déclaration", 0)]
+        [EnumMember]
+        Declaration = 0,
+
+        /// <summary>
+        /// Remboursement.
+        /// </summary>
+        [EnumValueDescription("Remboursement", 1)]
+        [EnumMember]
+        Remboursement = 1,
+
+        /// <summary>
+        /// Acompte.
+        /// </summary>
+        [EnumValueDescription("Acompte", 2)]
+        [EnumMember]
+        Acompte = 2,
+    }
+}

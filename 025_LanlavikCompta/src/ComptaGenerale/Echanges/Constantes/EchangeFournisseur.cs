@@ -1,0 +1,55 @@
+using System;
+using System.Data;
+
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.Constantes
+{
+    /// <summary>
+    /// Classe de constantes de la table EchangeFournisseur,
+    /// le nom des colonnes de la table est le même que le nom des propriétés de l'objet EchangeFournisseur
+    /// </summary>
+    public class EchangeFournisseur
+    {
+        /// <summary>
+        /// Nom de la table
+        /// </summary>
+        public virtual string NomTable { get { return "Fournisseur"; } }
+
+        /// <summary>
+        /// Nom de la table liens comptes
+        /// </summary>
+        public virtual string NomTableLiensComptes { get { return "LiensComptesFournisseur"; } }
+        /// <summary>
+        /// Nom du conteneur dans le FluxComptable
+        /// </summary>
+        public virtual string NomConteneur { get { return "Tiers"; } }
+        /// <summary>
+        /// Nom de l'entité
+        /// </summary>
+        public virtual string NomEntite { get { return "EntiteFournisseur"; } }
+
+        /// <summary>
+        /// Id du tiers
+        /// </summary>
+        public virtual DataColumn TiersId { get { return new DataColumn("TiersId", typeof(System.Guid)); } }
+        /// <summary>
+        /// Code
+        /// </summary>
+        public virtual DataColumn Code { get { return new DataColumn("Code", typeof(System.String)); } }
+        /// <summary>
+        /// Reference
+        /// </summary>
+        public virtual DataColumn Reference { get { return new DataColumn("Reference", typeof(System.String)); } }
+        /// <summary>
+        /// Numero de compte
+        /// </summary>
+        public virtual DataColumn NumeroCompte { get { return new DataColumn("NumeroCompte", typeof(System.String)); } }
+        /// <summary>
+        /// Type perimetre origine
+        /// </summary>
+        public virtual DataColumn TypePerimetreOrigine { get { return new DataColumn("TypePerimetreOrigine", typeof(System.Int32)); } }
+        /// <summary>
+        /// Profession
+        /// </summary>
+        public virtual DataColumn Profession { get { return new DataColumn("Profession", typeof(System.String)); } }
+    }
+}

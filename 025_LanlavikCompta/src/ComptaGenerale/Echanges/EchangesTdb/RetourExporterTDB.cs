@@ -1,0 +1,19 @@
+using Lanlavik.ServiceModel.Streaming;
+using System;
+using System.ServiceModel;
+
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesTdb
+{
+	/// <summary>
+	/// Représente le retour de l'exportation de tableaux de bord.
+	/// </summary>
+	[MessageContract]
+	public class RetourExporterTDB : StreamResponse
+	{
+		/// <summary>
+		/// Identifiant du rapport de traitement.
+		/// </summary>
+		[MessageHeader]
+		public Guid IdRapportTraitement { get; set; }
+	}
+}

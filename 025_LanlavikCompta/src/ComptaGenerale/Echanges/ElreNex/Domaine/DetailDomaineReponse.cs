@@ -1,0 +1,16 @@
+using Newtonsoft.Json;
+
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
+{
+    public class DetailDomaineReponse
+    {
+        /// <summary>
+        /// Nests the raw domain info together with the admin flag.
+        /// </summary>
+        [JsonProperty(PropertyName = "domainInfo")]
+        public InfosDomaineReponse InfosDomaine { get; set; }
+
+        [JsonProperty(PropertyName = "hasAdmin")]
+        public bool PossedeUtilisateurAdmin { get; set; }
+    }
+}

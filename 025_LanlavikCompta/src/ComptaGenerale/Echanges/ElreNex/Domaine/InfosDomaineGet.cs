@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
+{
+    /// <summary>
+    /// Reply listing domains under the lowercase "value" key.
+    /// </summary>
+    public class InfosDomaineGet : ElreNexResponseBase
+    {
+        [JsonProperty(PropertyName = "value")]
+        public List<DetailDomaineReponse> ListeDetailDomaineReponse { get; set; }
+    }
+}

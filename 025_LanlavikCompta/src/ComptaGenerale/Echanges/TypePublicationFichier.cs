@@ -1,0 +1,40 @@
+using Lanlavik.Base.DataStructures;
+using Lanlavik.Base.Extensions;
+using Lanlavik.Base.Exceptions;
+using Lanlavik.Data;
+using Lanlavik.Reporting;
+using Lanlavik.Reporting.CommonBinding;
+using Lanlavik.Base.Helpers;
+using FloLib = engine.OFE.FolderLib;
+using Lanlavik.Base.Utils;
+using FSoLib = engine.OFE.FileLib;
+
+namespace Lanlavik.Compta.ComptaGenerale.Echanges
+{
+    /// <summary>
+    /// Enumération représentant les différents types de publication lors de la sauvegarde
+    /// </summary>
+    public enum TypePublicationFichier
+    {
+        /// <summary>
+        /// Aucune publication
+        /// </summary>
+        Aucune,
+        /// <summary>
+        /// Publication sur la plateforme A2
+        /// </summary>
+        Plateforme,
+        /// <summary>
+        /// Publication sur la base collaborative interne
+        /// </summary>
+        BaseCollaborative,
+        /// <summary>
+        /// Publication dans la base de production du dossier
+        /// </summary>
+        BaseProduction,
+        /// <summary>
+        /// Publication dans le répertoire de transfert TPS
+        /// </summary>
+        RepertoireTPS 
+    }
+}

@@ -1,0 +1,29 @@
+namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
+{
+    using Data;
+
+    /// <summary>
+    /// Etat de l'exercice
+    /// </summary>
+    [EnumDescription("ReferenceResources.CO_COMMUN.EtatExercice")]
+    public enum EtatExercice
+    {
+        /// <summary>
+        /// Exercice en cours
+        /// </summary>
+        [EnumValueDescription("Actif", (uint)0)]
+        Actif = 0,
+
+        /// <summary>
+        /// Exercice clos
+        /// </summary>
+        [EnumValueDescription("Clos", (uint)1)]
+        Clos = 1,
+
+        /// <summary>
+        /// Exercice supprimé
+        /// </summary>
+        [EnumValueDescription("Supprime", (uint)2)]
+        Supprime = 2,
+    }
+}

@@ -1,0 +1,47 @@
+namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
+{
+    using global::Lanlavik.Data;
+
+    /// <summary>
+    /// Pour le filtre des exercices.
+    /// </summary>
+    [EnumDescription("ComptaGenerale.Periodes.FiltreEtatExercice")]
+    public enum FiltreEtatExercice
+    {
+        /// <summary>
+        /// Les exercices ouverts.
+        /// </summary>
+        [EnumValueDescription("Ouvert", (uint)FiltreEtatExercice.Ouvert)]
+        Ouvert,
+
+        /// <summary>
+        /// Les exercices clos.
+        /// </summary>
+        [EnumValueDescription("Clos", (uint)FiltreEtatExercice.Clos)]
+        Clos,
+
+        /// <summary>
+        /// Exercices clos et (provisoires ou d'essais).
+        /// </summary>
+        [EnumValueDescription("ClosEtProvisoire", (uint)FiltreEtatExercice.ClosEtProvisoire)]
+        ClosEtProvisoire,
+
+        /// <summary>
+        /// Exercices non archivés.
+        /// </summary>
+        [EnumValueDescription("NonArchive", (uint)FiltreEtatExercice.NonArchive)]
+        NonArchive,
+
+        /// <summary>
+        /// Exercices clos et non archivés
+        /// </summary>
+        [EnumValueDescription("ClosNonArchive", (uint)FiltreEtatExercice.ClosNonArchive)]
+        ClosNonArchive,
+
+        /// <summary>
+        /// Exercices archivé.
+        /// </summary>
+        [EnumValueDescription("Archive", (uint)FiltreEtatExercice.Archive)]
+        Archive,
+    }
+}

@@ -1,0 +1,19 @@
+namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
+{
+    /// <summary>
+    /// Défini les contenus associés à la période (valeur de références, présence d'un visa et ...).
+    /// </summary>
+    [System.Flags]
+    public enum NiveauContenuPeriode
+    {
+        /// <summary>
+        /// Zero means base information only, and it is always present; a test with
+        /// HasFlag(InfoBase) is true for any value.
+        /// </summary>
+        InfoBase = 0,
+        /// <summary>
+        /// InfoVisa adds visa information on top of the base level.
+        /// </summary>
+        InfoVisa = 1 << 0,
+    }
+}

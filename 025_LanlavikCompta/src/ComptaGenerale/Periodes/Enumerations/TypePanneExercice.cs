@@ -1,0 +1,38 @@
+namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
+{
+    /// <summary>
+    /// Défini le type de panne engendré par les actions spéciales sur l'exercice.
+    /// </summary>
+    public enum TypePanneExercice
+    {
+        /// <summary>
+        /// Panne de migration(s) engendrée(s) par la création de l'exercice.
+        /// </summary>
+        CreationExercice,
+
+        /// <summary>
+        /// Panne de migration(s) engendrée(s) par la modification de l'exercice.
+        /// </summary>
+        ModificationExercice,
+
+        /// <summary>
+        /// Panne de migration(s) engendrée(s) par la suppression du dernier exercice.
+        /// </summary>
+        SuppressionDernierExercice,
+
+        /// <summary>
+        /// Panne de migration(s) engendrée(s) par la suppression du premier exercice clos.
+        /// </summary>
+        SuppressionPremierExerciceClos,
+
+        /// <summary>
+        /// Panne de migration(s) engendrée(s) par l'annulation de la cloture provisoire.
+        /// </summary>
+        AnnulationClotureProvisoire,
+
+        /// <summary>
+        /// Panne de migration(s) engendrée(s) par la création de l'exercice antérieur.
+        /// </summary>
+        CreationExerciceAnterieur,
+    }
+}

@@ -1,0 +1,53 @@
+namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
+{
+    using Data;
+
+    /// <summary>
+    /// Type de période.
+    /// </summary>
+    [EnumDescription("ReferenceResources.CO_COMMUN.TypePerioTrv")]
+    public enum TypePeriodeTravail
+    {
+        /// <summary>
+        /// Période de l'exercice N.
+        /// </summary>
+        [EnumValueDescription("P", (uint)TypePeriodeTravail.P)]
+        P = 1,
+
+        /// <summary>
+        /// Période de l'exercice N-1.
+        /// </summary>
+        [EnumValueDescription("PMoins1", (uint)TypePeriodeTravail.PMoins1)]
+        PMoins1 = 2,
+
+        /// <summary>
+        /// Période de l'exercice N-2.
+        /// </summary>
+        [EnumValueDescription("PMoins2", (uint)TypePeriodeTravail.PMoins2)]
+        PMoins2 = 3,
+
+        /// <summary>
+        /// Période de l'exercice N-3.
+        /// </summary>
+        [EnumValueDescription("PMoins3", (uint)TypePeriodeTravail.PMoins3)]
+        PMoins3 = 4,
+
+        /// <summary>
+        /// Période de l'exercice N-4.
+        /// </summary>
+        [EnumValueDescription("PMoins4", (uint)TypePeriodeTravail.PMoins4)]
+        PMoins4 = 5,
+
+        /// <summary>
+        /// Période de l'exercice N-5.
+        /// </summary>
+        [EnumValueDescription("PMoins5", (uint)TypePeriodeTravail.PMoins5)]
+        PMoins5 = 6,
+
+        /// <summary>
+        /// Période de l'exercice N+1.
+        /// </summary>
+        [EnumValueDescription("PPlus1", (uint)TypePeriodeTravail.PPlus1)]
+        PPlus1 = 0,
+    }
+}

@@ -1,0 +1,36 @@
+// Description     : Enumeration des types d'etat des demandes d'edition.
+
+using System.Runtime.Serialization;
+using Lanlavik.Data;
+
+namespace Lanlavik.Compta.ComptaGenerale.Production
+{
+    /// <summary>
+    /// Enumeration des types d'etat des demandes d'edition.
+    /// </summary>
+    [DataContract]
+    [EnumDescription("EtatDemande")]
+    public enum EtatDemande
+    {
+        /// <summary>
+        /// Demande non traité.
+        /// </summary>
+        [EnumValueDescription("NonTraite", 0)]
+        [EnumMember]
+        NonTraite = 0,
+
+        /// <summary>
+        /// Demande traité avec succès.
+        /// </summary>
+        [EnumValueDescription("TaiteAvecSucces", 1)]
+        [EnumMember]
+        TraiteAvecSucces = 1,
+
+        /// <summary>
+        /// Demande en erreur.
+        /// </summary>
+        [EnumValueDescription("EnErreur", 2)]
+        [EnumMember]
+        EnErreur = 2,
+    }
+}

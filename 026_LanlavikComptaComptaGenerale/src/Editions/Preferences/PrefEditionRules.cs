@@ -1,0 +1,19 @@
+using Lanlavik.Compta.ComptaGenerale.Editions.Preference;
+
+namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
+{
+    /// <summary>
+    /// Preferences des editions
+    /// </summary>
+    public class PrefEditionRules : ComptaGenerale.Preferences.PreferenceRulesBase<TypeParametrageEdition>
+    {
+        #region Constructeurs
+        /// <summary>
+        /// Constructeur par defaut
+        /// </summary>
+        public PrefEditionRules()
+        {
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,16 @@
+using Lanlavik.Data;
+using Lanlavik.Compta.Common.Rules;
+using Lanlavik.Compta.Common;
+using Lanlavik.Compta.ComptaGenerale.Preferences;
+using Lanlavik.Compta.ComptaGenerale.Contract;
+using ZALNETRO.Data;
+
+namespace Lanlavik.Compta.ComptaGenerale.Immobilisation
+{
+  /// <summary>
+  /// Règles métier associées à la classe CaracteristiquesImmo
+  /// </summary>
+  public class CaracteristiquesImmoRules
+  {
+  }
+}

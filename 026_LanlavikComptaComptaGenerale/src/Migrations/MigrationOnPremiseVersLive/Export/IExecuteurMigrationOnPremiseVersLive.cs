@@ -1,0 +1,26 @@
+using Lanlavik.Data;
+
+
+namespace Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive.Export
+{
+    /// <summary>
+    /// Représente la tâche à réaliser pour exporter les données d'une base OnPremise vers le Cloud avec PFI
+    /// </summary>
+    public interface IExecuteurMigrationOnPremiseVersLive
+    {
+        /// <summary>
+        /// Fournit l'ordre de priorité de l'exécuteur
+        /// </summary>
+        int Ordre { get;  }
+
+        /// <summary>
+        /// Réalise la migration de données du type associé à l'exécuteur
+        /// </summary>
+        BusinessResult ExecuterTraitement(ResultatExportDonneesVersPFI resultatExportDonneesVersPFI);
+
+        /// <summary>
+        /// Annule le traitement
+        /// </summary>
+        BusinessResult AnnulerTraitement();
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Journaux
+{
+    /// <summary>
+    /// Contexte de la fenêtre du virement de Mvts sur journal
+    /// </summary>
+    public class VirmtMvtSurJournalUIContexte
+    {
+        /// <summary>
+        /// Clef du contexte
+        /// </summary>
+        [Lanlavik.Data.Key]
+        public Guid Key { get; set; }
+
+        /// <summary>
+        /// ID de l'exercice
+        /// </summary>
+        public Guid ExerciceId { get; set; }
+
+        /// <summary>
+        /// ID du journal destination, c'est le journal à valider pour finaliser le virement depuis l'écran virement de Mvts
+        /// </summary>
+        public Guid JournalId { get; set; }
+
+        /// <summary>
+        /// ID du dossier contenant les 2 journaux
+        /// </summary>
+        public Guid DossierId { get; set; }
+
+        /// <summary>
+        /// liste des id des mvts à virer
+        /// </summary>
+        public List<EcritureLegerePourVrmt> ListeEcritureId { get; set; }
+
+    }
+}

@@ -1,0 +1,57 @@
+using Lanlavik.Data;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
+{
+    /// <summary>
+    /// Enumération "Mode d'affichage"
+    /// </summary>
+    public enum ModeAffichageSaisieEcriture
+    {
+        /// <summary>
+        /// Affichage classique avec pièce en cours en édition et historique des pièces saisies de récap.      
+        /// </summary>
+        SaisieClassique = 0,
+        /// <summary>
+        /// Mode duplication, pas d'affichage de pièce en cours mais d'historique des pièces saisies de récap.     
+        /// </summary>
+        Duplication = 1,
+        /// <summary>
+        /// Mode consultation d'une pièce en particulier, pas d'affichage d'historique ni de pièce en cours.      
+        /// </summary>
+        Visionneuse = 2,
+        /// <summary>
+        /// Mode modification d'une pièce en particulier, pas d'affichage d'historique ni de pièce en cours.     
+        /// </summary>
+        Modification = 3,
+        /// <summary>
+        /// Mode saisie d'un modèle d'écriture, pas d'affichage d'historique ni de pièce en cours.
+        /// </summary>
+        Modele = 4,
+        /// <summary>
+        /// Saisie en mode document
+        /// </summary>
+        SaisieDocument = 5
+    }
+    
+    /// <summary>
+    /// Purge modes for bank statements: between two dates, either validated lines or all lines;
+    /// closed exercises; or before a date.
+    /// </summary>
+    public enum ModeEpurationReleveBancaire
+    {
+        ValideesEntreDates = 0,
+        TotaleEntreDates = 1,
+        ExercicesClos = 2,
+        DateAnterieure = 3
+        
+    }
+
+    /// <summary>
+    /// The default 0 is entry on a voucher.
+    /// </summary>
+    public enum TypeSaisieEcriture
+    {
+        SaisieSurPiece = 0,
+        SaisiePourModele = 1
+    }
+}

@@ -1,0 +1,11 @@
+namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.InitialisationDossiers.Enumerations
+{
+	/// <summary>
+	/// Whether a new company file starts from a base file or from a template.
+	/// </summary>
+	public enum ModeInitialisationDossier
+	{
+		DossierBase,
+		Modele
+	}
+}

@@ -1,0 +1,122 @@
+using System;
+
+namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations
+{
+	/// <summary>
+	/// Enumération desApp de notifications
+	/// </summary>
+	[Flags]
+	public enum TypeMessageNotification
+	{
+		/// <summary>
+		/// None
+		/// </summary>
+		None = 0,
+
+		/// <summary>
+		/// Cas des ecritures
+		/// </summary>
+		Ecriture = 1,
+
+		/// <summary>
+		/// Pointage bancaire
+		/// </summary>
+		PointageBanque = 2,
+
+		/// <summary>
+		/// Pointage TVA
+		/// </summary>
+		PointageTVA = 4,
+
+		/// <summary>
+		/// Lettrage comptable
+		/// </summary>
+		Lettrage = 8,
+
+		/// <summary>
+		/// Evenement de revision
+		/// </summary>
+		Visa = 16,
+
+		/// <summary>
+		/// Evenement de revision
+		/// </summary>
+		CommentaireBalance = 32,
+
+		/// <summary>
+		/// Caracteristique des déclarations TVA
+		/// </summary>
+		CaracteristiqueDeclTVA = 64,
+
+		/// <summary>
+		/// Changment annee par défaut
+		/// </summary>
+		ExerciceParDefaut = 128,
+
+		/// <summary>
+		/// Axes analytiques
+		/// </summary>
+		Analytique = 256,
+
+		/// <summary>
+		/// Evenement sur la balance de revision 
+		/// </summary>
+		BalanceRevision = 512,
+
+		/// <summary>
+		/// Evenement champ de gestion dans le paramétrage modèle d'écriture
+		/// </summary>
+		ModeleEcriture = 1024,
+
+		/// <summary>
+		/// Evenement tiers
+		/// </summary>
+		Tiers = 2048,
+
+		/// <summary>
+		/// Evenement paramètrage relevé de banque
+		/// </summary>
+		ParamRB = 4096,
+
+		/// <summary>
+		/// Evenement BrameRio
+		/// </summary>
+		Bramerio = 8192,
+
+		/// <summary>
+		///  Evenement Forme
+		/// </summary>
+		Forme = 16384,
+
+		/// <summary>
+		///  Modif de parameteres (table STD etc)
+		/// </summary>
+		ModificationParametrage = 32768,
+
+		/// <summary>
+		///  Mise à jour du contexte Bramerio
+		/// </summary>
+		ActuContexteBramerio = 65536,
+
+		/// <summary>
+		///  Suppression d'exercice clos
+		/// </summary>
+		SuppressionExerciceClos = 131072
+	}
+
+	/// <summary>
+	/// Type d'urgence de l'envoi de notification
+	/// </summary>
+	public enum TypeUrgenceMessageNotification
+	{
+		/// <summary>
+		/// Aucune urgence spécifiée
+		/// </summary>
+		None,
+
+		/// <summary>
+		/// Immédia d'envoyer la notification
+		/// </summary>
+		Immediat
+	}
+}

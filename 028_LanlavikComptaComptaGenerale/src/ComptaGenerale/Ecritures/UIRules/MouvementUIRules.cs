@@ -1,0 +1,12 @@
+using Lanlavik.Data;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
+{
+    /// <remarks>
+    /// "thematique" : Ecriture,
+    /// "description" : Rules.
+    /// </remarks>
+    public class MouvementUIRules
+    {
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using Lanlavik.EInvoicing.UI.Properties;
+using Lanlavik.EInvoicing.UIEntities.GestionAbonnements.RattachementUtilisateur;
+using Lanlavik.Windows;
+using Lanlavik.Windows.Data;
+using Lanlavik.Windows.UI.Test;
+using Lanlavik.Windows.Unity;
+using Lanlavik.Progiciel.Windows;
+using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Windows.Host;
+
+namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur
+{
+  /// <summary>
+  /// Logique d'interaction pour RattachementUtilisateurForm.xaml
+  /// </summary>
+  public partial class RattachementUtilisateurForm : UIForm
+	{
+    ///<summary>
+    /// Initializes module.
+    ///</summary>
+    void InitializeModule()
+    {
+      // -- Initialisation of specific module
+      InternalModule = UIModuleFactory.CreateModule<RattachementUtilisateurModule>();
+    }
+    
+    
+    ///<summary>
+    /// module containing entity
+    ///</summary>
+    public RattachementUtilisateurModule Module
+    {
+      get
+      {
+        return (RattachementUtilisateurModule)InternalModule;
+      }
+    }
+		/// <summary>
+		/// The module must exist before subscribing to its event, so InitializeModule has to run
+		/// before the handler is attached.
+		/// </summary>
+		public RattachementUtilisateurForm()
+    {
+      this.InitializeComponent();
+      InitializeModule();
+			Module.ActionChanged += new EventHandler<EventArgs>(Module_ActionChanged);
+			this.DialogButtonClick += new Windows.Host.DialogHostButtonClickEventHandler(this.RattachementUtilisateurForm_DialogButtonClick);
+		}
+
+		/// <summary>
+		/// OK saves only when no edit is in progress; Cancel discards only an edit that is in
+		/// progress.
+		/// </summary>
+		private void RattachementUtilisateurForm_DialogButtonClick(object sender, Windows.Host.DialogHostButtonClickEventArgs e)
+		{
+			if (e.Action == DialogHostFlags.OK && !Module.CurrentItem.IsEditing)
+			{
+				Module.CurrentItem.BeginEdit();
+				// The email is cleared inside the edit that is then saved.
+				Module.CurrentItem.EmailUtilisateur = "";
+				Module.Manager.SaveExecutedDefault(this);
+			}
+			else if (e.Action == DialogHostFlags.Cancel && Module.CurrentItem.IsEditing)
+			{
+				Module.CancelEdit();
+			}
+		}
+
+		private void Module_ActionChanged(object sender, EventArgs e)
+		{
+			// Creation shows the "create and add" label; every other action shows "add".
+			if (Module.CurrentItem.Action == TypeAction.Creation)
+			{
+				DialogButtonAjouter.Content = ApplicationResources.Instance.GetString("EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.CreerEtAjouter");
+			}
+			else
+			{
+				DialogButtonAjouter.Content = ApplicationResources.Instance.GetString("EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.Ajouter");
+			}
+		}
+
+		/// <summary>
+		/// infosRattachement stays null unless the dialog closes with OK.
+		/// </summary>
+		public DialogResult ShowDialog(out RattachementUtilisateurUI infosRattachement)
+		{
+			infosRattachement = null;
+			// The dialog is shown modally and its result is returned unchanged.
+			var result = this.ShowDialog(true);
+			if (result == DialogResult.OK)
+			{
+				infosRattachement = Module.CurrentItem.Entity;
+			}
+			return result;
+		}
+	}
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Windows;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Controls;
+using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Progiciel.ApplicationParametre;
+using Lanlavik.Windows.Lookups;
+using Lanlavik.Windows.Lookups.Data;
+using Lanlavik.Data;
+using Lanlavik.Progiciel.CommonService.Client;
+using Lanlavik.CFGIP.General.Contracts;
+using Lanlavik.CFGIP.Common.Contracts;
+using Lanlavik.Compta.Arrondis;
+using Lanlavik.CFGIP.Common;
+using Lanlavik.CFGIP.General;
+using Lanlavik.CFGIP.General.Rules;
+using Lanlavik.Compta.Supports;
+using Lanlavik.CFGIP.General.Clients;
+using Lanlavik.CFGIP.General.Parametres.Exploitation;
+using Lanlavik.CFGIP.General.Parametres.Exploitation.Rules;
+using Lanlavik.CFGIP.Common.Data;
+using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
+using Lanlavik.Compta.Common.ApplicationParametree.Droits;
+using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Versions;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
+using Lanlavik.Compta.Common.Entities;
+using Lanlavik.Data.PropertyDescription;
+using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
+using System.Windows.Forms;
+using Lanlavik.Compta.Common.ApplicationParametree.Pere;
+using Lanlavik.CFGIP.General.Entities;
+using Lanlavik.Compta.Common.Ressources;
+using Lanlavik.CFGIP.General.Common.Ressources;
+
+namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+{
+    public partial class ListeVersionsModule : UIListModule<UILivraisonVersion, UILivraisonVersionView>, INotificationModule
+    {
+    }
+
+    /// <summary>
+    /// Parameters for loading versionable content: the selected perimeter plus the perimeters the
+    /// user is allowed to see.
+    /// </summary>
+    public class ParamChargerListeContenuVersionnable
+    {
+        /// <summary>
+        /// Perimeter whose versionable content is loaded.
+        /// </summary>
+        public Guid PerimetreId { get; set; }
+        /// <summary>
+        /// Perimeters the load may cover; callers should set it, because it is not initialised here
+        /// and stays null.
+        /// </summary>
+        public IEnumerable<Guid> ListePerimetreAutoriseId { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using System.Text;
+using Lanlavik.Windows;
+using Lanlavik.Windows.Data;
+using Lanlavik.Transformer.Paml.Designer.Model;
+using Lanlavik.Windows.MetaModel.Documentation;
+using CO.Common.Rules.Res;
+using Lanlavik.Data;
+using Lanlavik.Windows.Transformer.Paml.Designer;
+using Lanlavik.Windows.Transformer.Paml.Designer.PropertyDescription;
+
+namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+{
+    /// <summary>
+    /// Boolean editor for the auto-update attribute. The documentation key is fixed and does not
+    /// follow the attribute's Name.
+    /// </summary>
+    public class MiseAJourAutoAttributeView : BoolAttributeView
+    {
+        public string Documentation
+        {
+            get
+            {
+                return ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.BrameRioSchema.MiseAJourAutoAttributeDocumentation");
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+{
+	/// <summary>
+	/// Input for the value editor, built from the selected list.
+	/// </summary>
+	public class ParamModifierValeurNupleForm	
+	{	
+		public Nuple NupleSelectionne { get; set; }
+		public string PerimetreLibelle { get; set; }
+	}	
+}	

@@ -1,0 +1,7 @@
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
+{
+    /// <summary>
+    /// Lookup pour l'énumération GroupeTypeElement. Utilise EnumWrappedLookupModule.
+    /// </summary>
+    public class EnumGroupeTypeElementLookupModule : EnumWrappedLookupModule<EnumGroupeTypeElement> { }
+}

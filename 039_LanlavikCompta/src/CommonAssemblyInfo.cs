@@ -1,0 +1,22 @@
+using System;
+using System.Reflection;
+using System.Resources;
+using System.Security;
+using System.Runtime.InteropServices;
+
+[assembly: AssemblyProduct ("Lanlavik")]
+[assembly: AssemblyCompany ("Lanlavik")]
+[assembly: AssemblyTrademark("")]
+[assembly: AssemblyConfiguration("")]
+[assembly: AssemblyCulture("")]
+
+[assembly: CLSCompliant(false)]
+
+[assembly: NeutralResourcesLanguage("fr-FR", UltimateResourceFallbackLocation.Satellite)]
+
+[assembly: AllowPartiallyTrustedCallers]
+[assembly: AssemblyKeyFile(@"..\..\..\Ressources\ressources-NonPartagees\lanlavik-applications.snk")]
+[assembly: ComVisible(false)]
+
+[assembly: AssemblyVersion("25.20.9.0")]
+[assembly: AssemblyFileVersion("25.20.9.0")]

@@ -1,0 +1,48 @@
+namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat
+{
+    using System;
+    using System.CodeDom.Compiler;
+
+    using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat;
+
+    using Lanlavik.Data.AdvancedFilter;
+
+    using Lanlavik.Windows.Data;
+    using Lanlavik.Windows.Data.PropertyDescription;
+
+    public class FilterGroupView : EntityViewBase<FilterGroup>
+    {
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityInstanceProperty<FilterGroup, FilterGroupView> FilterGroupViewInstance;
+
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityValueProperty<FilterGroup, FilterGroupView, Guid> IdProperty;
+
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityListProperty<FilterGroup, FilterGroupView, FilterElement, FilterElementView> FiltersProperty;
+
+        static FilterGroupView()
+        {
+            FilterGroupViewInstance = new EntityInstanceProperty<FilterGroup, FilterGroupView>();
+            IdProperty = new EntityValueProperty<FilterGroup, FilterGroupView, Guid>("Id");
+            FiltersProperty = new EntityListProperty<FilterGroup, FilterGroupView, FilterElement, FilterElementView>("Filters");
+        }
+
+        public FilterGroupView()
+        {
+        }
+
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public Guid Id
+        {
+            get { return GetValue<Guid>(IdProperty); }
+            set { SetValue<Guid>(IdProperty, value); }
+        }
+
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public ListView<FilterElementView> Filters
+        {
+            get { return GetValue<ListView<FilterElementView>>(FiltersProperty); }
+        }
+    }
+}

@@ -1,0 +1,84 @@
+using Lanlavik.Compta.ComptaGenerale.Contracts;
+using Lanlavik.Progiciel.Data.Treatment;
+using Lanlavik.Progiciel.ServiceModel;
+using Lanlavik.Progiciel.Windows;
+using Lanlavik.ServiceModel;
+using Lanlavik.Windows;
+using Lanlavik.Windows.Data;
+using System.ComponentModel.Composition;
+using Lanlavik.CFGIP.UIProgicielContrats.Dossiers;
+using Lanlavik.Progiciel.Data.Macros.Variables;
+using Lanlavik.Compta.ComptaGenerale.UIRules;
+using Lanlavik.Compta.ComptaGenerale.Editions.Exceptions;
+using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
+using Lanlavik.Compta.Common;
+using Lanlavik.Data;
+using Lanlavik.Compta.ComptaGenerale.Editions;
+using Lanlavik.Compta.ComptaGenerale.UIEntities;
+using Lanlavik.Windows.Display;
+using Lanlavik.Progiciel.Windows.Controls.Treatment;
+using Lanlavik.ComponentModel;
+using Lanlavik.Compta.ComptaGenerale.Contracts.Data.DataProviders.DTO;
+using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
+
+namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
+{
+#region UIForm
+
+/// <summary>
+/// Classe UIForm  export / import de toutes les formes de remontees de sauvegarde du generateur d'états 
+/// </summary>
+[UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.ActionTreatment, @"Demande une action utilisateur")]
+public partial class RemonteeSauvegardeGEForm : UIForm 
+{
+
+		#region Module
+
+		/// <summary>
+		/// Initialise le module associé à la traduction de l'UIForm
+		/// </summary>
+		private void InitializeModule()
+		{			
+			
+			//Création et association du module de la form
+            this.InternalModule = UIModuleFactory.CreateModule<RemonteeSauvegardeGEModule>();
+		}
+		#endregion
+#region Propriétés
+
+		/// <summary>
+		/// Obtient le module associé au form
+		/// </summary>
+		public RemonteeSauvegardeGEModule Module
+		{
+			// The cast holds because InitializeModule always creates a RemonteeSauvegardeGEModule
+			// in the constructor.
+			get
+			{
+			  return (RemonteeSauvegardeGEModule)this.InternalModule;
+			}
+		}
+
+			
+	
+#endregion
+
+		/// <summary>
+		/// Constructeur de la classe
+		/// </summary>
+		public RemonteeSauvegardeGEForm()
+		{
+			// Appel à la méthode retournée la createur Xaml
+            InitializeComponent();
+			
+			// Initialisation du module
+			InitializeModule();
+
+		}
+
+
+	}
+
+#endregion
+	
+}

@@ -1,0 +1,26 @@
+using System.Windows.Controls;
+using Lanlavik.Windows.Controls;
+using Lanlavik.Windows;
+using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Entities;
+using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Forms;
+using Lanlavik.Windows.Binding;
+using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.BULL;
+
+namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIControls
+{
+    /// <summary>
+    /// Interaction logic for SaisieFormeVersionClasseMetierControl.xaml
+    /// </summary>
+    public partial class SaisieFormeVersionClasseMetierControl : UIControl
+    {
+        /// <summary>
+        /// Lists the business classes of a report form version, with add and remove buttons and two
+        /// iterable flags per class.
+        /// </summary>
+        public SaisieFormeVersionClasseMetierControl()
+        {
+            InitializeComponent();
+        }
+
+    }
+}

@@ -1,0 +1,30 @@
+using System.Windows;
+using System.Windows.Controls;
+using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.BULL;
+using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.DAL;
+using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Entities;
+using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.Common;
+using Lanlavik.Compta.ComptaGenerale.Common.UIControls;
+using Lanlavik.Windows;
+using Lanlavik.Windows.Controls;
+using Lanlavik.Windows.Validation;
+
+namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIControls
+{
+    /// <summary>
+    /// Interaction logic for SaisieFormeVersionControl.xaml
+    /// </summary>
+    public partial class SaisieFormeVersionControl : UIControl
+    {
+        
+        /// <summary>
+        /// Edits one report form version: number, label, status, last change, business classes,
+        /// header and footer options, summary flag, functional module, two images and language.
+        /// </summary>
+        public SaisieFormeVersionControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA
+{
+    using Lanlavik.Compta.ComptaGenerale.UIEntities;
+    using Lanlavik.Windows.Data;
+    using Lanlavik.Windows.Data.PropertyDescription;
+    using CodeDom = System.CodeDom;
+
+    public partial class FormulaireAcompteTVAView : EntityViewBase<FormulaireAcompteTVA>
+    {
+    }
+}

@@ -1,0 +1,99 @@
+namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail
+{
+	using System;
+	using Lanlavik.Base.ExceptionManagement;
+	using Lanlavik.Base.ExceptionManagement.Exceptions;
+	using Lanlavik.Base.ExceptionManagement.Handling;
+	using Lanlavik.Base.Remote.Contract;
+	using Lanlavik.Base.UIContracts;
+	using Lanlavik.Data;
+	using Lanlavik.Data.AdvancedFilter;
+	using Lanlavik.Data.Attributes;
+	using Lanlavik.Data.EventEngine;
+	using Lanlavik.Data.SafeCollections;
+	using Lanlavik.Windows;
+	using Lanlavik.Windows.Data;
+	using Lanlavik.Windows.Data.PropertyDescription;
+	using Lanlavik.Windows.Data.Provider;
+	using Lanlavik.Windows.ExtensionMethods;
+	
+	public class FilterElementView : EntityViewBase<FilterElement>
+	{
+		///<summary>
+		///Propriété d'instance
+		///</summary>
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+		public static readonly EntityInstanceProperty<FilterElement, FilterElementView> FilterElementViewInstance = new EntityInstanceProperty<FilterElement, FilterElementView>();
+
+		///<summary>
+		///Propritété de liaison
+		///</summary>
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+		public static readonly EntityValueProperty<FilterElement, FilterElementView, System.Guid> IdProperty = new EntityValueProperty<FilterElement, FilterElementView, System.Guid>("Id");
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+		public System.Guid Id
+		{
+			get
+			{
+					return GetValue(IdProperty);
+				
+			}
+			set
+			{
+					SetValue(IdProperty, value);
+				
+			}
+		}
+		
+		///<summary>
+		///Propritété de liaison
+		///</summary>
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+		public static readonly EntityReferenceProperty<FilterElement, FilterElementView, Filter, FilterView> FilterProperty = new EntityReferenceProperty<FilterElement, FilterElementView, Filter, FilterView>("Filter");
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+		public FilterView Filter
+		{
+			get
+			{
+					return GetValue(FilterProperty);
+				
+			}
+		}
+		
+		///<summary>
+		///Propritété de liaison
+		///</summary>
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+		public static readonly EntityReferenceProperty<FilterElement, FilterElementView, FilterGroup, FilterGroupView> GroupProperty = new EntityReferenceProperty<FilterElement, FilterElementView, FilterGroup, FilterGroupView>("Group");
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+		public FilterGroupView Group
+		{
+			get
+			{
+					return GetValue(GroupProperty);
+				
+			}
+		}
+		
+		///<summary>
+		///Propritété de liaison
+		///</summary>
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+		public static readonly EntityValueProperty<FilterElement, FilterElementView, System.Nullable<Operator>> OperatorProperty = new EntityValueProperty<FilterElement, FilterElementView, System.Nullable<Operator>>("Operator");
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+		public System.Nullable<Operator> Operator
+		{
+			get
+			{
+					return GetValue(OperatorProperty);
+				
+			}
+			set
+			{
+					SetValue(OperatorProperty, value);
+				
+			}
+		}
+		
+	}
+}

@@ -1,0 +1,64 @@
+namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail
+{
+	using System;
+	using Lanlavik.Base.ExceptionManagement;
+	using Lanlavik.Base.ExceptionManagement.Exceptions;
+	using Lanlavik.Base.ExceptionManagement.Handling;
+	using Lanlavik.Base.Remote.Contract;
+	using Lanlavik.Base.UIContracts;
+	using Lanlavik.Data;
+	using Lanlavik.Data.AdvancedFilter;
+	using Lanlavik.Data.Attributes;
+	using Lanlavik.Data.EventEngine;
+	using Lanlavik.Data.SafeCollections;
+	using Lanlavik.Windows;
+	using Lanlavik.Windows.Data;
+	using Lanlavik.Windows.Data.PropertyDescription;
+	using Lanlavik.Windows.Data.Provider;
+	using Lanlavik.Windows.ExtensionMethods;
+	
+	public class FilterGroupView : EntityViewBase<FilterGroup>
+	{
+		///<summary>
+		///Propriété d'instance
+		///</summary>
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+		public static readonly EntityInstanceProperty<FilterGroup, FilterGroupView> FilterGroupViewInstance = new EntityInstanceProperty<FilterGroup, FilterGroupView>();
+
+		///<summary>
+		///Propritété de liaison
+		///</summary>
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+		public static readonly EntityValueProperty<FilterGroup, FilterGroupView, System.Guid> IdProperty = new EntityValueProperty<FilterGroup, FilterGroupView, System.Guid>("Id");
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+		public System.Guid Id
+		{
+			get
+			{
+					return GetValue(IdProperty);
+				
+			}
+			set
+			{
+					SetValue(IdProperty, value);
+				
+			}
+		}
+		
+		///<summary>
+		///Propritété de liaison
+		///</summary>
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+		public static readonly EntityListProperty<FilterGroup, FilterGroupView, FilterElement, FilterElementView> FiltersProperty = new EntityListProperty<FilterGroup, FilterGroupView, FilterElement, FilterElementView>("Filters");
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+		public Lanlavik.Windows.Data.ListView<FilterElementView> Filters
+		{
+			get
+			{
+					return GetValue(FiltersProperty);
+				
+			}
+		}
+		
+	}
+}

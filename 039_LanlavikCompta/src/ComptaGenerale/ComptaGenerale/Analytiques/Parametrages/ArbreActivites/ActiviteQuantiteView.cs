@@ -1,0 +1,264 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Windows.Data.Validation;
+using Lanlavik.Windows.Dialogs;
+using Lanlavik.Windows.Controls;
+using Lanlavik.Windows.Controls.MasterView;
+using Lanlavik.Windows.Themes;
+using Lanlavik.Gateway.ManagedWindowsCE;
+using Lanlavik.Windows.Data.LightMasterView;
+using Lanlavik.Gateway.ManagedWindowsCE.Database;
+using Lanlavik.Windows.Data.DefaultValues;
+using Lanlavik.Windows.Core.Reporting;
+using GD.Application.EntitiesV2_20.Securite;
+using GD.Application.EntitiesV2_20.Environnement;
+using CFGIP.General.Client.Migration;
+using CFGIP.General.Client;
+using CFGIP.General.UI;
+using CFGIP.General.UI.Validation;
+using GD.Application.EntitiesV2_20;
+using IW.Inscription.Client.Accesses.Users;
+using CFGIP.Common.Client.Inscription.Accesses.Users;
+using IW.Inscription.Client.Accesses.Schemas;
+using CO.Common.Client;
+using IP.Windows.Controls;
+using IW.Inscription.Client.Accesses.Infrastructure;
+using IW.Inscription.Client.Accesses.Rights;
+using IW.Inscription.Client.Accesses.Roles;
+using CFGIP.General.Client.Accesses.Accounts;
+using IW.Messages;
+using IP;
+using Lanlavik.Framework;
+using CO.Common.Client.Core;
+using CO.Common.Client.Core.Navigation;
+using CO.Common.UI;
+using CO.Common.UI.ForfeitTree;
+using CO.Common.UI.Parameters;
+using Lanlavik.Windows.Data.Parameters;
+using Lanlavik.Windows.Data.Profiles;
+using CO.Plateforme.Accesseurs.Gabarits;
+using CO.Plateforme.Accesseurs.Gabarits.Vues;
+using IW.MetadataComponent;
+using CO.ComptaGenerale.UIEntities;
+using CO.ComptaGenerale.Contracts;
+using CO.ComptaGenerale.UIRules;
+using IP.Contracts;
+using CO.Common.Entities;
+using CO.ComptaGenerale.Entities;
+using GI.ExternalEntities.Comptabilite;
+using CO.Common.UIContracts.Collections;
+using CO.Common.UIContracts.ComponentModel;
+using ILoader = Lanlavik.Windows.Data.ViewInterfaces.ILoader;
+using IEntityView = Lanlavik.Windows.Data.ViewInterfaces.IEntityView;
+using IEntityViewProperty = Lanlavik.Windows.Data.ViewInterfaces.IEntityViewProperty;
+using IEntityViewErrorList = Lanlavik.Windows.Data.ViewInterfaces.IEntityViewErrorList;
+using IDataView = Lanlavik.Windows.Data.ViewInterfaces.IDataView;
+using IDataViewProperty = Lanlavik.Windows.Data.ViewInterfaces.IDataViewProperty;
+using IDataViewErrorList = Lanlavik.Windows.Data.ViewInterfaces.IDataViewErrorList;
+using IDataViewCollection = Lanlavik.Windows.Data.ViewInterfaces.IDataViewCollection;
+using IEntityViewDataView = Lanlavik.Windows.Data.ViewInterfaces.IEntityViewDataView;
+using IMainWindow = Lanlavik.Windows.Controls.MasterView.IMainWindow;
+using ISubWindow = Lanlavik.Windows.Controls.MasterView.ISubWindow;
+using v10 = Lanlavik.Windows.Controls;
+using v20 = Lanlavik.Gateway.ManagedWindowsCE;
+using v30 = Lanlavik.Gateway.ManagedWindowsCE.Database;
+using v40 = Lanlavik.Windows.Themes;
+using v50 = Lanlavik.Windows.Dialogs;
+using OfflineAccounts = IW.Inscription.Client.Accesses.Accounts.OfflineAccounts;
+using LoginResult = IW.Inscription.Client.Accesses.Accounts.LoginResult;
+using Lanlavik.Windows.Data.LightMasterView.Configuration;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites
+{
+    /// <summary>
+    /// Generated E-View for Entity <see cref="ActiviteQuantite"/>.
+    /// </summary>
+    /// <remarks>Generated file</remarks>
+    public class ActiviteQuantiteView : EntityViewBase<ActiviteQuantite>
+    {
+        #region VIEW INSTANCE
+
+        /// <summary>
+        /// Describes the extra information about the instance of the entity view depending on the instance in the <see cref="ActiviteQuantiteView"/>.
+        /// </summary>
+        /// <value>Property Descriptor</value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityInstanceProperty<ActiviteQuantite, ActiviteQuantiteView> ActiviteQuantiteViewInstance = new EntityInstanceProperty<ActiviteQuantite, ActiviteQuantiteView>();
+
+        #endregion
+
+	
+        #region PROPERTIES
+
+        #region DOMAIN PROPERTIES
+
+        /// <summary>
+        /// Describes the "ExerciceId" field.
+        /// </summary>
+        /// <value>Property Descriptor</value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Guid> ExerciceIdProperty = new EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Guid>("ExerciceId");
+
+        /// <summary>
+        /// Gets or sets the value in the "ExerciceId" field.
+        /// </summary>
+        /// <value>
+        /// The field value.
+        /// </value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public Guid ExerciceId
+        {
+            get { return GetValue<Guid>(ExerciceIdProperty); }
+            set { SetValue<Guid>(ExerciceIdProperty, value); }
+        }
+
+        /// <summary>
+        /// Describes the "ActiviteId" field.
+        /// </summary>
+        /// <value>Property Descriptor</value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Guid> ActiviteIdProperty = new EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Guid>("ActiviteId");
+
+        /// <summary>
+        /// Gets or sets the value in the "ActiviteId" field.
+        /// </summary>
+        /// <value>
+        /// The field value.
+        /// </value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public Guid ActiviteId
+        {
+            get { return GetValue<Guid>(ActiviteIdProperty); }
+            set { SetValue<Guid>(ActiviteIdProperty, value); }
+        }
+
+        /// <summary>
+        /// Describes the "QuantiteId" field.
+        /// </summary>
+        /// <value>Property Descriptor</value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Guid> QuantiteIdProperty = new EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Guid>("QuantiteId");
+
+        /// <summary>
+        /// Gets or sets the value in the "QuantiteId" field.
+        /// </summary>
+        /// <value>
+        /// The field value.
+        /// </value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public Guid QuantiteId
+        {
+            get { return GetValue<Guid>(QuantiteIdProperty); }
+            set { SetValue<Guid>(QuantiteIdProperty, value); }
+        }
+
+        /// <summary>
+        /// Describes the "AxeId" field.
+        /// </summary>
+        /// <value>Property Descriptor</value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Guid> AxeIdProperty = new EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Guid>("AxeId");
+
+        /// <summary>
+        /// Gets or sets the value in the "AxeId" field.
+        /// </summary>
+        /// <value>
+        /// The field value.
+        /// </value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public Guid AxeId
+        {
+            get { return GetValue<Guid>(AxeIdProperty); }
+            set { SetValue<Guid>(AxeIdProperty, value); }
+        }
+
+        /// <summary>
+        /// Describes the "EstCumulAutoSousActivite" field.
+        /// </summary>
+        /// <value>Property Descriptor</value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Boolean?> EstCumulAutoSousActiviteProperty = new EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Boolean?>("EstCumulAutoSousActivite");
+
+        /// <summary>
+        /// Gets or sets the value in the "EstCumulAutoSousActivite" field.
+        /// </summary>
+        /// <value>
+        /// The field value.
+        /// </value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public Boolean? EstCumulAutoSousActivite
+        {
+            get { return GetValue<Boolean?>(EstCumulAutoSousActiviteProperty); }
+            set { SetValue<Boolean?>(EstCumulAutoSousActiviteProperty, value); }
+        }
+
+        /// <summary>
+        /// Describes the "Ordre" field.
+        /// </summary>
+        /// <value>Property Descriptor</value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Int32?> OrdreProperty = new EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Int32?>("Ordre");
+
+        /// <summary>
+        /// Gets or sets the value in the "Ordre" field.
+        /// </summary>
+        /// <value>
+        /// The field value.
+        /// </value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public Int32? Ordre
+        {
+            get { return GetValue<Int32?>(OrdreProperty); }
+            set { SetValue<Int32?>(OrdreProperty, value); }
+        }
+
+        /// <summary>
+        /// Describes the "DossierId" field.
+        /// </summary>
+        /// <value>Property Descriptor</value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Guid> DossierIdProperty = new EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Guid>("DossierId");
+
+        /// <summary>
+        /// Gets or sets the value in the "DossierId" field.
+        /// </summary>
+        /// <value>
+        /// The field value.
+        /// </value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public Guid DossierId
+        {
+            get { return GetValue<Guid>(DossierIdProperty); }
+            set { SetValue<Guid>(DossierIdProperty, value); }
+        }
+
+        /// <summary>
+        /// Describes the "Valeur" field.
+        /// </summary>
+        /// <value>Property Descriptor</value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Decimal?> ValeurProperty = new EntityValueProperty<ActiviteQuantite, ActiviteQuantiteView, Decimal?>("Valeur");
+
+        /// <summary>
+        /// Gets or sets the value in the "Valeur" field.
+        /// </summary>
+        /// <value>
+        /// The field value.
+        /// </value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public Decimal? Valeur
+        {
+            get { return GetValue<Decimal?>(ValeurProperty); }
+            set { SetValue<Decimal?>(ValeurProperty, value); }
+        }
+        #endregion
+        #endregion
+        #region HIDDEN AND DEFAULT REGION
+        #endregion
+    }
+}

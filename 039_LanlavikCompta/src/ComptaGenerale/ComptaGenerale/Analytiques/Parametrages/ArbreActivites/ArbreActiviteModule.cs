@@ -1,0 +1,132 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using Lanlavik.Gateway.ManagedWindowsCE;
+using Lanlavik.Gateway.ManagedWindowsCE.Database;
+using Lanlavik.Windows.Controls;
+using Lanlavik.Windows.Controls.Charts;
+using Lanlavik.Windows.Core.Reporting;
+using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.DefaultValues;
+using Lanlavik.Windows.Data.LightMasterView;
+using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Windows.Data.Validation;
+using Lanlavik.Windows.Dialogs;
+using Lanlavik.Windows.Themes;
+using GD.Application.EntitiesV2_20.Environnement;
+using GD.Application.EntitiesV2_20.Securite;
+using IP.Windows.Controls;
+using CO.Common.Client;
+using CFGIP.General.Client.Migration;
+using CFGIP.General.Client;
+using CFGIP.General.UI;
+using CFGIP.General.UI.Validation;
+using CO.Common.Client.Core;
+using CO.Common.Client.Core.Navigation;
+using CO.Common.UI;
+using CO.Common.UI.Consolidation;
+using CO.Common.UI.Editor;
+using CO.Common.UI.ForfeitTree;
+using CO.Common.UI.Parameters;
+using Lanlavik.Framework.EntitiesV2_19.Environnement;
+using Lanlavik.Windows.Data.Parameters;
+using Lanlavik.Windows.Data.Profiles;
+using CO.Common.Client.Excel;
+using CO.Common.UI.PluginCharge;
+using CO.Common.UI.Quantites;
+using IW.Inscription.Client.Accesses.Users;
+using CFGIP.Common.Client.Inscription.Accesses.Users;
+using IW.Inscription.Client.Accesses.Schemas;
+using IW.Inscription.Client.Accesses.Infrastructure;
+using IW.Inscription.Client.Accesses.Rights;
+using IW.Inscription.Client.Accesses.Roles;
+using CFGIP.General.Client.Accesses.Accounts;
+using IW.Messages;
+using Lanlavik.Framework;
+using Lanlavik.Framework.Profiles;
+using CO.Plateforme.Accesseurs.Gabarits;
+using CO.Plateforme.Accesseurs.Gabarits.Vues;
+using IW.MetadataComponent;
+using IP.Contracts;
+using CO.Common.Entities.Utilisateurs;
+using CO.ComptaGenerale.Entities;
+using CO.Common.Entities;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views;
+using CO.Common.UI.ForfeitTree.Archived;
+using v10 = Lanlavik.Windows.Controls;
+using v20 = Lanlavik.Gateway.ManagedWindowsCE;
+using v30 = Lanlavik.Gateway.ManagedWindowsCE.Database;
+using v40 = Lanlavik.Windows.Themes;
+using v50 = Lanlavik.Windows.Dialogs;
+using ILoader = Lanlavik.Windows.Data.ViewInterfaces.ILoader;
+using IEntityView = Lanlavik.Windows.Data.ViewInterfaces.IEntityView;
+using IEntityViewProperty = Lanlavik.Windows.Data.ViewInterfaces.IEntityViewProperty;
+using IEntityViewErrorList = Lanlavik.Windows.Data.ViewInterfaces.IEntityViewErrorList;
+using IDataView = Lanlavik.Windows.Data.ViewInterfaces.IDataView;
+using IDataViewProperty = Lanlavik.Windows.Data.ViewInterfaces.IDataViewProperty;
+using IDataViewErrorList = Lanlavik.Windows.Data.ViewInterfaces.IDataViewErrorList;
+using IDataViewCollection = Lanlavik.Windows.Data.ViewInterfaces.IDataViewCollection;
+using IEntityViewDataView = Lanlavik.Windows.Data.ViewInterfaces.IEntityViewDataView;
+using IMainWindow = Lanlavik.Windows.Controls.MasterView.IMainWindow;
+using ISubWindow = Lanlavik.Windows.Controls.MasterView.ISubWindow;
+using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites
+{
+    /// <summary>
+    /// Tree module for activities, pairing NoeudActivite entities with their NoeudActiviteView
+    /// views.
+    /// </summary>
+    public class ArbreActiviteModule : ArbreModuleBase<ArbreActiviteModule, NoeudActivite, NoeudActiviteView>
+    {
+
+        public ArbreActiviteModule() : base()
+        {
+            // The handler is attached to the static view-instance descriptor, so it fires for
+            // every NoeudActiviteView initialized while this module is alive, and each module
+            // instance adds one more subscription.
+            NoeudActiviteView.NoeudActiviteViewInstance.Initialized += new EventHandler<EntityInstancePropertyInitializedEventArgs<NoeudActivite, NoeudActiviteView>>(NoeudActiviteViewInstance_Initialized);
+        }
+
+        void NoeudActiviteViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<NoeudActivite, NoeudActiviteView> e)
+        {
+            // A duplicated node keeps the expansion state it was copied with; only nodes created
+            // any other way are forced open.
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Duplication)
+                return;
+
+            // New nodes start expanded so the tree shows all levels by default.
+            e.EntityView.EstNoeudDeveloppe = true;
+        }
+
+        #region Surcharges
+
+        /// <summary>
+        /// Rebuilds the displayed tree from the given activities, replacing what ChargerArbre
+        /// previously held.
+        /// </summary>
+        public virtual void RafraichirArbre(IEnumerable<IActivite> listeActivites)
+        {
+            var arbreActivite = ArbreActiviteRules.ContruireArbre(listeActivites);
+            // Only the children of the built root are loaded, so the root itself never appears as
+            // a node in the module.
+            this.ChargerArbre(arbreActivite.Root.ListeNoeudEnfant);
+        }
+
+        /// <summary>
+        /// Returns a tree built from the nodes currently held by the module, including unsaved
+        /// edits to them.
+        /// </summary>
+        public ArbreActivite DonnerArbre()
+        {
+            // The cast requires CurrentEntities to be a List of NoeudActivite at run time; any
+            // other collection type throws InvalidCastException here.
+            return ArbreActiviteRules.InitialiserArbre((List<NoeudActivite>)this.CurrentEntities);
+        }
+        #endregion
+
+    }
+}

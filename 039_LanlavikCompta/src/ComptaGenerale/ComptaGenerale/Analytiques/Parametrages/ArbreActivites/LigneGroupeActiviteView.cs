@@ -1,0 +1,179 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Windows.Data.Validation;
+using Lanlavik.Windows.Dialogs;
+using Lanlavik.Windows.Controls;
+using Lanlavik.Windows.Controls.MasterView;
+using Lanlavik.Windows.Themes;
+using Lanlavik.Gateway.ManagedWindowsCE;
+using Lanlavik.Windows.Data.LightMasterView;
+using Lanlavik.Gateway.ManagedWindowsCE.Database;
+using Lanlavik.Windows.Data.DefaultValues;
+using Lanlavik.Windows.Core.Reporting;
+using GD.Application.EntitiesV2_20.Securite;
+using GD.Application.EntitiesV2_20.Environnement;
+using CFGIP.General.Client.Migration;
+using CFGIP.General.Client;
+using CFGIP.General.UI;
+using CFGIP.General.UI.Validation;
+using GD.Application.EntitiesV2_20;
+using IW.Inscription.Client.Accesses.Users;
+using CFGIP.Common.Client.Inscription.Accesses.Users;
+using IW.Inscription.Client.Accesses.Schemas;
+using CO.Common.Client;
+using IP.Windows.Controls;
+using IW.Inscription.Client.Accesses.Infrastructure;
+using IW.Inscription.Client.Accesses.Rights;
+using IW.Inscription.Client.Accesses.Roles;
+using CFGIP.General.Client.Accesses.Accounts;
+using IW.Messages;
+using IP;
+using Lanlavik.Framework;
+using CO.Common.Client.Core;
+using CO.Common.Client.Core.Navigation;
+using CO.Common.UI;
+using CO.Common.UI.ForfeitTree;
+using CO.Common.UI.Parameters;
+using Lanlavik.Windows.Data.Parameters;
+using Lanlavik.Windows.Data.Profiles;
+using CO.Plateforme.Accesseurs.Gabarits;
+using CO.Plateforme.Accesseurs.Gabarits.Vues;
+using IW.MetadataComponent;
+using CO.ComptaGenerale.UIEntities;
+using CO.ComptaGenerale.Contracts;
+using CO.ComptaGenerale.UIRules;
+using IP.Contracts;
+using CO.Common.Entities;
+using CO.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views;
+using GI.ExternalEntities.Comptabilite;
+using v10 = Lanlavik.Windows.Controls;
+using v20 = Lanlavik.Gateway.ManagedWindowsCE;
+using v30 = Lanlavik.Gateway.ManagedWindowsCE.Database;
+using v40 = Lanlavik.Windows.Themes;
+using v50 = Lanlavik.Windows.Dialogs;
+using ILoader = Lanlavik.Windows.Data.ViewInterfaces.ILoader;
+using IEntityView = Lanlavik.Windows.Data.ViewInterfaces.IEntityView;
+using IEntityViewProperty = Lanlavik.Windows.Data.ViewInterfaces.IEntityViewProperty;
+using IEntityViewErrorList = Lanlavik.Windows.Data.ViewInterfaces.IEntityViewErrorList;
+using IDataView = Lanlavik.Windows.Data.ViewInterfaces.IDataView;
+using IDataViewProperty = Lanlavik.Windows.Data.ViewInterfaces.IDataViewProperty;
+using IDataViewErrorList = Lanlavik.Windows.Data.ViewInterfaces.IDataViewErrorList;
+using IDataViewCollection = Lanlavik.Windows.Data.ViewInterfaces.IDataViewCollection;
+using IEntityViewDataView = Lanlavik.Windows.Data.ViewInterfaces.IEntityViewDataView;
+using IMainWindow = Lanlavik.Windows.Controls.MasterView.IMainWindow;
+using ISubWindow = Lanlavik.Windows.Controls.MasterView.ISubWindow;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites
+{
+    /// <summary>
+    /// Generated E-View for Entity <see cref="LigneGroupeActivite"/>.
+    /// </summary>
+    /// <remarks>Generated file</remarks>
+    public class LigneGroupeActiviteView : EntityViewBase<LigneGroupeActivite>
+    {
+        #region VIEW INSTANCE
+
+        /// <summary>
+        /// Describes the extra information about the instance of the entity view depending on the instance in the <see cref="LigneGroupeActiviteView"/>.
+        /// </summary>
+        /// <value>Property Descriptor</value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityInstanceProperty<LigneGroupeActivite, LigneGroupeActiviteView> LigneGroupeActiviteViewInstance = new EntityInstanceProperty<LigneGroupeActivite, LigneGroupeActiviteView>();
+
+        #endregion
+
+	
+        #region PROPERTIES
+
+        #region DOMAIN PROPERTIES
+
+        /// <summary>
+        /// Describes the "ActiviteId" field.
+        /// </summary>
+        /// <value>Property Descriptor</value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityValueProperty<LigneGroupeActivite, LigneGroupeActiviteView, Nullable<Guid>> ActiviteIdProperty = new EntityValueProperty<LigneGroupeActivite, LigneGroupeActiviteView, Nullable<Guid>>("ActiviteId");
+
+        /// <summary>
+        /// Gets or sets the value in the "ActiviteId" field.
+        /// </summary>
+        /// <value>
+        /// The field value.
+        /// </value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public Nullable<Guid> ActiviteId
+        {
+            get { return GetValue<Nullable<Guid>>(ActiviteIdProperty); }
+            set { SetValue<Nullable<Guid>>(ActiviteIdProperty, value); }
+        }
+
+        /// <summary>
+        /// Describes the "Pourcentage" field.
+        /// </summary>
+        /// <value>Property Descriptor</value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityValueProperty<LigneGroupeActivite, LigneGroupeActiviteView, Nullable<Decimal>> PourcentageProperty = new EntityValueProperty<LigneGroupeActivite, LigneGroupeActiviteView, Nullable<Decimal>>("Pourcentage");
+
+        /// <summary>
+        /// Gets or sets the value in the "Pourcentage" field.
+        /// </summary>
+        /// <value>
+        /// The field value.
+        /// </value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public Nullable<Decimal> Pourcentage
+        {
+            get { return GetValue<Nullable<Decimal>>(PourcentageProperty); }
+            set { SetValue<Nullable<Decimal>>(PourcentageProperty, value); }
+        }
+
+        /// <summary>
+        /// Describes the "Ordre" field.
+        /// </summary>
+        /// <value>Property Descriptor</value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityValueProperty<LigneGroupeActivite, LigneGroupeActiviteView, Nullable<Int32>> OrdreProperty = new EntityValueProperty<LigneGroupeActivite, LigneGroupeActiviteView, Nullable<Int32>>("Ordre");
+
+        /// <summary>
+        /// Gets or sets the value in the "Ordre" field.
+        /// </summary>
+        /// <value>
+        /// The field value.
+        /// </value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public Nullable<Int32> Ordre
+        {
+            get { return GetValue<Nullable<Int32>>(OrdreProperty); }
+            set { SetValue<Nullable<Int32>>(OrdreProperty, value); }
+        }
+
+        /// <summary>
+        /// Describes the "RadicalCodeActivite" field.
+        /// </summary>
+        /// <value>Property Descriptor</value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public static readonly EntityReferenceProperty<LigneGroupeActivite, LigneGroupeActiviteView, CodeActivite, CodeActiviteView> RadicalCodeActiviteProperty = new EntityReferenceProperty<LigneGroupeActivite, LigneGroupeActiviteView, CodeActivite, CodeActiviteView>("RadicalCodeActivite");
+
+        /// <summary>
+        /// Gets the value in the "RadicalCodeActivite" field.
+        /// </summary>
+        /// <value>
+        /// The field value.
+        /// </value>
+        [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+        public CodeActiviteView RadicalCodeActivite
+        {
+            get { return GetValue<CodeActiviteView>(RadicalCodeActiviteProperty); }
+        }
+        #endregion
+        #endregion
+        #region HIDDEN AND DEFAULT REGION
+        #endregion
+    }
+}

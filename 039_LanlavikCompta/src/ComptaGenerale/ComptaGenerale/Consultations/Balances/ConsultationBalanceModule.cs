@@ -1,0 +1,186 @@
+using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Droits;
+using Lanlavik.Compta.ComptaGenerale.Administrations.Droits;
+using Lanlavik.Compta.ComptaGenerale.Administrations.Parametres;
+using Lanlavik.Compta.ComptaGenerale.Applications;
+using Lanlavik.Compta.ComptaGenerale.Bareme;
+using Lanlavik.Compta.ComptaGenerale.BudgetPrevisionnel.BudgetPrevisionnels.Budgets.BudgetConfigFormule;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.BalancesAChMrG;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.Calculateurs;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Partage;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Echanges.ImportExportDonnees;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Impressions.Etats;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LotsDocumentsDossier;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Manipulations.ManipDossier.OuvertureCloture;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Manipulations.ManipDossier.Renumerotation;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Transactions.RechercheRapprochement;
+using Lanlavik.Compta.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Entities.Contexteurs;
+using Lanlavik.Compta.ComptaGenerale.LotsDocumentsDossier;
+using Lanlavik.Compta.ComptaGenerale.Modules;
+using Lanlavik.Compta.ComptaGenerale.Notifications;
+using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
+using Lanlavik.Compta.ComptaGenerale.Services.Applications;
+using Lanlavik.Compta.ComptaGenerale.Services.Collaboratif.Droits;
+using Lanlavik.Compta.ComptaGenerale.Services.ComptaGenerale.Transactions;
+using Lanlavik.Compta.ComptaGenerale.Services.Plateforme.Pointage;
+using Lanlavik.Compta.ComptaGenerale.Transactions;
+using Lanlavik.Compta.ComptaGenerale.Transactions.Imputations.Imputation;
+using Lanlavik.Compta.ComptaGenerale.Transactions.Montants.CalculAffectationLigne;
+using Lanlavik.Compta.ComptaGenerale.Transactions.Montants.CalculEclatementAffectation;
+using Lanlavik.Compta.ComptaGenerale.Transverses.Permissions.Plateforme;
+using Lanlavik.Compta.ComptaGenerale.Transverses.Rapprochements.AgregationMO;
+using Lanlavik.Compta.ComptaGenerale.Transverses.Rapprochements.ConsultationRapprochement;
+using Lanlavik.Compta.ComptaGenerale.Transverses.Rapprochements.DocumentsGED;
+using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
+using Lanlavik.Compta.ComptaGenerale.UI.ComptaGenerale.GED;
+using Lanlavik.CFGIP.Common.Modules;
+using Lanlavik.CFGIP.Common.UI.Dialogs;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
+using CfgIpCommonEntities = Lanlavik.CFGIP.Common.Entities;
+using Lanlavik.Compta.Common.Contextes;
+using Lanlavik.Compta.Common.Entities;
+using Lanlavik.Compta.Common.UI;
+using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance;
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using Lanlavik.Compta.ComptaGenerale.Client.UIContexts;
+using Lanlavik.Compta.ComptaGenerale.GP;
+using Lanlavik.Windows;
+using Lanlavik.Compta.ComptaGenerale.Abonnements.Imixmail;
+using Lanlavik.Compta.Common.Collaboratif;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.MenusContextuels;
+using Lanlavik.Compta.ComptaGenerale.BudgetPrevisionnel.BudgetPrevisionnels.Budgets;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.OrdresPaiement;
+using Lanlavik.Data.ViewModel;
+using Lanlavik.Compta.ComptaGenerale.Entities.Annotations;
+using Lanlavik.Compta.ComptaGenerale.FonctionsVerrouillage;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.OD;
+using Lanlavik.Compta.ComptaGenerale.Client.Helpers;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
+{
+    #region ConsultationBalanceModule
+
+    /// <summary>
+    /// Module de la consultation de balance
+    /// </summary>
+    public partial class ConsultationBalanceModule :
+        CFGIPItemAvecFiltreModule<ConsultationBalanceUI, ConsultationBalanceUIView, CriteresConsultationBalanceUI, CriteresConsultationBalanceUIView>,
+        IContexteInitialiseur<ContexteInformationBal>,
+        ISelectionPeriodeTravail,
+        IVueModule,
+        INotificationModule,
+        IConsultationBalanceModule,
+        ICtrlCommentaire
+    {
+        #region Membres
+
+        /// <summary>
+        /// indique si on applique le filtre dans EnOuverture
+        /// </summary>
+        private bool _estAppliquerFiltreAppelant = false;
+
+        /// <summary>
+        /// flag qui permet de calculer les droits collaboratifs une seule fois.
+        /// </summary>
+        private static bool _flagDroitSaisieCollaboratif = false;
+
+        /// <summary>
+        /// Droit de saisie collaboratif sur l'ensemble du dossier ?
+        /// </summary>
+        private static bool _estDroitSaisieCollaboratif = false;
+
+        /// <summary>
+        /// Permet de savoir si il est possible de manipuler les documents compta
+        /// </summary>
+        private bool? _estPossibleManipulerDocumentCompte = null; 
+
+        #endregion Membres
+
+        #region Evenements
+        /// <summary>
+        /// Raised when an account's comment changes, carrying the balance line whose comment
+        /// changed.
+        /// </summary>
+        public event EventHandler<Lanlavik.Windows.Data.PropertyDescription.CurrentItemChangeEventArgs<CompteConsultationBalanceUIView>> CommentaireCompteChanged;
+
+        #endregion Evenements
+
+        #region Accesseurs Implémentation ConsultationBalanceModule
+
+        /// <summary>
+        /// Indique si on applique le filtre dans EnOuverture
+        /// </summary>
+        public bool EstAppliquerFiltreAppelant
+        {
+            // Read when the module opens to decide whether the caller's filter is applied; it has
+            // to be set before opening to take effect.
+            get { return this._estAppliquerFiltreAppelant; }
+            set { this._estAppliquerFiltreAppelant = value; }
+        }
+        /// <summary>
+        /// Indique si on a les droits de saisie collaboratif sur cette fenetre.
+        /// </summary>
+        public static bool EstDroitSaisieCollaboratif
+        {
+            get
+            {
+                // The check runs once per process, not per instance: the flags are static, so
+                // every module shares the first successful result until the application restarts.
+                if (!_flagDroitSaisieCollaboratif)
+                {
+                    // Rights are loaded for the dossier and user current at first read; a later
+                    // change of dossier or user in the default context is not picked up while the
+                    // flag is set.
+                    BusinessResult<List<Fonctionnalite>> listeFonctionnalite = ServiceProviderHelper<IDroitCollaboratifService>.Instance.ChargerListeDroitActifUtilisateurDossierCourant(UIContext.DefaultContext.DossierId, UIContext.DefaultContext.UtilisateurId, true);
+                    if (listeFonctionnalite.IsSuccess)
+                    {
+                        // The flag is set only on success, so after a failed load the next read
+                        // retries the service and shows the violations again; until then the
+                        // property returns false.
+                        _flagDroitSaisieCollaboratif = true;
+                        _estDroitSaisieCollaboratif = DroitCollaboratifRules.VerifierDroitSaisieIW(listeFonctionnalite.Value);
+                    }
+                    else
+                    {
+                        // Violations are shown with false as the second argument, and the getter
+                        // still returns the default false, so a failed load denies shared entry
+                        // rather than granting it.
+                        UIBusinessResultHelper.ShowViolations(listeFonctionnalite, false);
+                    }
+                }
+
+                return _estDroitSaisieCollaboratif;
+            }
+        }
+
+        /// <summary>
+        /// Permet de savoir si il est possible de manipuler les documents compta ou pas (selon le mode ouverture)
+        /// </summary>
+        public bool EstPossibleManipulerDocumentCompte
+        {
+            get
+            {
+                // Null means not yet computed; the result is cached per module instance, so the
+                // operating mode is read on first access only and later mode changes do not affect
+                // this instance.
+                if (!_estPossibleManipulerDocumentCompte.HasValue)
+                {
+                    // The operating mode decides whether accounting documents can be handled, with
+                    // false passed as the second argument.
+                    _estPossibleManipulerDocumentCompte = DocumentRules.EstPossibleManipulerDocumentCompte(ApplicationHelper.ModeFonctionnement, false);
+                }
+                // Value cannot throw here because the branch above always assigns the nullable
+                // before it is read.
+                return _estPossibleManipulerDocumentCompte.Value;
+            }
+        }
+        #endregion Accesseurs Implémentation ConsultationBalanceModule        
+    }
+
+    #endregion ConsultationBalanceModule
+}

@@ -1,0 +1,38 @@
+using System.Windows;
+using System.Windows.Controls;
+using Lanlavik.Compta.Common;
+using Lanlavik.Compta.Common.UI;
+using Lanlavik.Compta.Common.UIContracts;
+using Lanlavik.Compta.ComptaGenerale;
+using Lanlavik.Compta.ComptaGenerale.Consultations.Entities;
+using Lanlavik.Compta.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.UIEntities;
+using Lanlavik.Compta.ComptaGenerale.Plateforme;
+using Lanlavik.Compta.Plateforme;
+using Lanlavik.Windows;
+using Lanlavik.Windows.Controls;
+using Lanlavik.Compta.Plateforme.Accesseurs;
+using Lanlavik.CFGIP.General.UIEntities;
+
+using Lanlavik.Compta.ComptaGenerale.Consultations;
+using Lanlavik.Compta.ComptaGenerale.Consultations.UIControls;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls
+{
+    /// <summary>
+    /// Interaction logic for FiltresConsultationGLControl.xaml
+    /// </summary>
+    public partial class FiltresConsultationGLControl : UIControl
+    {
+        /// <summary>
+        /// Code-behind for the filter panel; the tabs, buttons and date text blocks are declared
+        /// only in the XAML, and this constructor attaches no handlers to them.
+        /// </summary>
+        public FiltresConsultationGLControl()
+        {
+            // Must run before any named element such as xTBlkDateDebut or xBtnAppliquer is
+            // accessed, since those fields stay null until the XAML is loaded.
+            this.InitializeComponent();
+        }
+    }
+}

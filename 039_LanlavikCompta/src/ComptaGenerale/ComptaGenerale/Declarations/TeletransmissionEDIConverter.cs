@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using CO.EDI.SOAPContracts.WCF;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
+{
+    /// <summary>
+    /// Maps the filing request DTOs from the SOAP service onto the UI models.
+    /// </summary>
+    public static class TeletransmissionEDIConverter
+    {
+        public static DemandeGenerationEDIUI DemandePourLiasseSOAPDTOToDemandeGenerationEDIUI(DemandePourLiasseSOAPDTO demandeSOAP)
+        {
+            // Per-recipient requests are not carried over; the list starts empty and must be
+            // filled separately through the per-recipient conversion.
+            return new DemandeGenerationEDIUI(demandeSOAP.Id, demandeSOAP.DossierId, demandeSOAP.Liasse, EtatGenerationEDISOAPDTOVersEtatGenerationEDIUI(demandeSOAP.EtatGenerationEdi), demandeSOAP.DateDerniereMiseAJour, demandeSOAP.TreatmentReportId, new List<DemandeGenerationEDIParDestinataireUI>(), demandeSOAP.Millesime, demandeSOAP.PeriodeId);
+        }
+
+        public static DemandeGenerationEDIParDestinataireUI ConvertirDemandePourDestinataireSOAPDTOEnDemandeGenerationEDIParDestinataireUI(DemandePourDestinataireSOAPDTO demandeSOAPDTO)
+        {
+            return new DemandeGenerationEDIParDestinataireUI()
+            {
+                CodeDestinataire = demandeSOAPDTO.CodeDestinataire,
+                DateDerniereMiseAJour = demandeSOAPDTO.DateDerniereMiseAJour,
+                Id = demandeSOAPDTO.Id,
+                EtatGeneration = EtatGenerationEDISOAPDTOVersEtatGenerationEDIUI(demandeSOAPDTO.EtatGenerationEdi),
+                ReferenceId = demandeSOAPDTO.ReferenceId,
+                DemandeParenteId= demandeSOAPDTO.DemandeParenteId
+            };
+        }
+
+        /// <summary>
+        /// An unknown or future DTO state falls back to AGenerer instead of throwing, so it is
+        /// shown as still to be generated.
+        /// </summary>
+        public static EtatGenerationEDIUI EtatGenerationEDISOAPDTOVersEtatGenerationEDIUI(EtatGenerationEDISOAPDTO etatGenerationEDISOAPDTO)
+        {
+            return etatGenerationEDISOAPDTO switch
+            {
+                EtatGenerationEDISOAPDTO.AGenerer => EtatGenerationEDIUI.AGenerer,
+                EtatGenerationEDISOAPDTO.EnCours => EtatGenerationEDIUI.EnCours,
+                EtatGenerationEDISOAPDTO.EnErreur => EtatGenerationEDIUI.EnErreur,
+                EtatGenerationEDISOAPDTO.Genere => EtatGenerationEDIUI.Genere,
+                EtatGenerationEDISOAPDTO.Transmis => EtatGenerationEDIUI.Transmis,
+                EtatGenerationEDISOAPDTO.Telecharge => EtatGenerationEDIUI.Telecharge,
+                _ => EtatGenerationEDIUI.AGenerer,
+            };
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
+{
+    using System.Collections.Generic;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Base;
+    using Lanlavik.Windows.Lookups;
+    using Lanlavik.Windows.Properties;
+
+    /// <summary>
+    /// Paramètres du lookup TypeOperation.
+    /// </summary>
+    public class TypeOperationLookupParam
+    {
+        /// <summary>
+        /// Liste des formats de relevé bancaire.
+        /// </summary>
+        public List<TypeFormatReleveBancaire> ListeTypeFormat { get; set; }
+    }
+}

@@ -1,0 +1,33 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes
+{
+    using System;
+    using System.Collections.Generic;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
+    using Lanlavik.Windows.Lookups;
+
+    public class TypeCompteFiltreLookupModule : EnumLookupModule<TypeCompteFiltreLookupModule, TypeCompte, TypeCompteFiltreLookupParams>
+    {
+        protected override IEnumerable<TypeCompte> LoadValues()
+        {
+            foreach (TypeCompte typeCompte in Enum.GetValues(typeof(TypeCompte)))
+            {
+                // When Params, its Entity or TypeCompteACacher is missing, nothing is yielded, so
+                // the lookup shows an empty list rather than every type.
+                if (this.Params != null && this.Params.Entity != null)
+                {
+                    if (this.Params.Entity.TypeCompteACacher.HasValue)
+                    {
+                        // Only the single hidden type is skipped. The rest keep the enum's
+                        // declaration order.
+                        if (typeCompte != this.Params.Entity.TypeCompteACacher.Value)
+                        {
+                            yield return typeCompte;
+                        }
+                    }
+                }
+            }
+            yield break;
+        }
+    }
+
+}

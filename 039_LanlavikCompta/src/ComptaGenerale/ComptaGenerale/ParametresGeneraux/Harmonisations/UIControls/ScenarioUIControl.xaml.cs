@@ -1,0 +1,26 @@
+using Lanlavik.Windows;
+using Lanlavik.Compta.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Client;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.UIControls
+{
+    /// <summary>
+    /// Interaction logic for ScenarioUIControl.xaml
+    /// </summary>
+    public partial class ScenarioUIControl : UIControl
+    {
+        #region Constructeurs
+
+        /// <summary>
+        /// Constructeur
+        /// </summary>
+        public ScenarioUIControl()
+        {
+            // The three text boxes for code, label and reference exist only after
+            // InitializeComponent, so any setup must follow this call.
+            InitializeComponent();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,32 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+using Lanlavik.Compta.Common.UI.UIEntities;
+using Lanlavik.Compta.ComptaGenerale.Entities;
+using Lanlavik.Framework.Prototype.Webservice.ExternalComponentsProxies;
+using Lanlavik.Framework.Prototype.Webservice.ExternalContracts;
+using Lanlavik.Compta.Common.Rules;
+using Lanlavik.Windows;
+using Lanlavik.Windows.Controls;
+using Lanlavik.Compta.Plateforme.Accesseurs.Accesseur;
+using Lanlavik.Compta.ComptaGenerale.UIEntities;
+using Lanlavik.Compta.ComptaGenerale.Client;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIControls
+{
+    /// <summary>
+    /// Composant graphique de la fiche de Filtre de la fonction de lettrage.
+    /// </summary>
+    public partial class FiltreLettrageUIControl : UIControl 
+    {
+        /// <summary>
+        /// Initialise une nouvelle instance de la classe <see cref="FiltreLettrageUIControl"/>.
+        /// </summary>
+        public FiltreLettrageUIControl()
+        {
+            // The XAML declares no child elements, so after loading, this filter panel shows
+            // nothing and exposes no named fields to code.
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,94 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media.Animation;
+using System.Windows.Controls.Primitives;
+using IO = System.IO;
+using IW.Localization;
+using Lanlavik.Remoting;
+using Lanlavik.Remoting.Support;
+using IW.Remoting;
+using Lanlavik.Windows;
+using Lanlavik.Windows.Controls;
+using Lanlavik.Windows.Converters;
+using GD.Application.RemotingContracts;
+using ZALNETRO.Data.Common;
+using CFGIP.General.Entities;
+using CO.Common.Entities;
+using CO.Common.UI.Toolbars;
+using IW.Framework;
+using Lanlavik.WPFToolkit;
+using CO.ComptaGenerale.Entities;
+using CO.ComptaGenerale.UIEntities;
+using CO.ComptaGenerale.UIContracts;
+using CO.ComptaGenerale.Rules;
+using CO.ComptaGenerale.UIRules;
+using CO.ComptaGenerale.Client.Properties;
+using Lanlavik.WPFVisifire.Charts;
+using CO.Common.Accessors;
+using CO.MoteurComptable.Entities;
+using CO.MoteurComptable.Contracts;
+using CO.Res.Unlocalized;
+using IW.Windows.Prototype;
+using ZALNETRO.Data;
+using CO.Common.UIContracts;
+using CO.Common.UI;
+using IW.ServiceModel;
+using CO.Plateforme.Accesseurs;
+using CO.ComptaGenerale.UIContracts;
+using CO.ComptaGenerale.UIRules;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIControls
+{
+    public partial class ConsultationReglementTiersUIControl : UIControl
+    {
+
+        #region Constructeur
+
+        /// <summary>
+        /// Grid of settlement entries for customer and supplier accounts. The only behaviour here
+        /// is relaying a row double-click to whoever subscribed to the ledger event.
+        /// </summary>
+        public ConsultationReglementTiersUIControl()
+        {
+            // Must run before any named element is used, since it loads the markup that creates
+            // the grid and wires its double-click handler.
+            InitializeComponent();
+        }
+
+        #endregion
+
+        #region Propriétés
+
+        #endregion
+
+        #region Evènements
+
+        /// <summary>
+        /// Raised with empty EventArgs, so a subscriber has to read the selected row from the grid
+        /// itself. With no subscriber a double-click does nothing.
+        /// </summary>
+        public event EventHandler<EventArgs> OnDemandeAfficherGrandLivreEvent;
+
+        #endregion
+
+        #region Autres méthodes
+
+        /// <summary>
+        /// Wired in the markup. Renaming this method or the grid breaks that binding.
+        /// </summary>
+        private void xReglementsTiersDataGrid_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            //Provoque l'affichage du grand livre correspondant à la ligne sélectionnée
+            if (OnDemandeAfficherGrandLivreEvent != null)
+            {
+                // Fires for any double-click on the grid, including headers or empty space, so a
+                // subscriber may find no row selected.
+                OnDemandeAfficherGrandLivreEvent(this, new EventArgs());
+            }
+        }
+        #endregion
+    }
+
+}

@@ -1,0 +1,278 @@
+using System;
+using Lanlavik.CFGIP.Common.Enumerations;
+using Lanlavik.CFGIP.Common.Modules;
+using Lanlavik.CFGIP.General.Contexts;
+using Lanlavik.CFGIP.General.Data;
+using Lanlavik.CFGIP.General.Modules;
+using Lanlavik.CFGIP.Structures;
+using Lanlavik.CFGIP.Structures.Enumerations;
+using Lanlavik.ComponentModel;
+using Lanlavik.Compta.Common.Constants.TypeBranche;
+using Lanlavik.Compta.Common.Constants.TypeBranche.NewBrancheAnomalieAgregee;
+using Lanlavik.Compta.Common.Constants.TypeBranche.NewBrancheCycle;
+using Lanlavik.Compta.Common.Constants.TypeBranche.NewBrancheDossier;
+using Lanlavik.Compta.Common.Enumerations;
+using Lanlavik.Compta.Common.Extensions;
+using Lanlavik.Compta.Common.Extensions.Collections;
+using Lanlavik.Compta.Common.Modules.Branches;
+using Lanlavik.Compta.Common.Modules.Branches.ExportValidationAnomalies;
+using Lanlavik.Compta.Common.Modules.Contextes;
+using Lanlavik.Compta.Common.Notifications.Entities;
+using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Evaluations;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Exports.ExportRapport;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Exports.RapportValidation;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIEntities;
+using Lanlavik.Compta.ComptaGenerale.Consultations;
+using Lanlavik.Compta.ComptaGenerale.Generique.Renvois.Revisions.AnomaliesAgregees;
+using Lanlavik.Compta.ComptaGenerale.Generique.Renvois.Revisions.CompteSimule;
+using Lanlavik.Compta.ComptaGenerale.Generique.Renvois.Revisions.DossierControle;
+using Lanlavik.Compta.ComptaGenerale.Generique.Renvois.Revisions.InterventionsComptables;
+using Lanlavik.Compta.ComptaGenerale.Generique.Repositories;
+using Lanlavik.Compta.ComptaGenerale.Generique.UIRules.ModalWindows.Compte;
+using Lanlavik.Compta.ComptaGenerale.Generique.UIRules.Revisions.AnomaliesAgregees;
+using Lanlavik.Compta.ComptaGenerale.Generique.UIRules.Revisions.DossierControle;
+using Lanlavik.Compta.ComptaGenerale.Generique.Views;
+using Lanlavik.Compta.ComptaGenerale.Invoquants;
+using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
+using Lanlavik.Compta.ComptaGenerale.Periodes;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
+using Lanlavik.Compta.ComptaGenerale.Periodes.UIRules.Dialog;
+using Lanlavik.Compta.ComptaGenerale.Plateforme;
+using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
+using Lanlavik.Windows.Prototype.ModelView.Commands;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle;
+using Lanlavik.Compta.Common.Contextes;
+using Lanlavik.Compta.Common.Data;
+using Lanlavik.Compta.Common.Data.Http;
+using Lanlavik.Compta.Common.Entities;
+using Lanlavik.Compta.ComptaGenerale.Contrats.Revisions;
+using Lanlavik.Compta.ComptaGenerale.ServiceModel.MWC.Revisions;
+using IW.Common;
+using IW.Common.Orm;
+using ZALNETRO.Data;
+using IW.DataContracts.GenericTypes;
+using IW.Reporting.Data;
+using IW.Windows;
+using PropertyChanged;
+using CO.Generique.Constants.Weblink;
+using CO.Plateforme.Accesseurs;
+using Lanlavik.Compta.ComptaGenerale.Revisions.Data;
+using Lanlavik.Compta.ComptaGenerale.Contrats.EvaluationActivite;
+using CO.Generique.Constants.Attributs.Revisions.DossierControl;
+using Lanlavik.Compta.Common.Modules.Exports.EditionWord.FromFrames;
+using CFGIP.General.Constants.Commun;
+using Lanlavik.Compta.ComptaGenerale.UIRules.ComptaGenerale.Consultations;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
+{
+    /// <summary>
+    /// Module 'DossierAudit'
+    /// </summary>
+    public partial class ConsultationDossierControleModule :
+        CFGIPListAvecFiltreModule<DossierControleBrancheUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle.DossierControleBrancheUIView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle.CriteresDossierControle, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle.CriteresDossierControleView>,
+        IPerioBrancheManager<DossierControleBrancheUI>, IFournisseurUtilisateur, IInfoBrancheConsultation, IFournisseurCommentairesCompteUI, INotificationModule, IContexteInitialiseur<ContexteInformationRevision>, IVueModule
+    {
+        #region Méthodes
+
+        #region Méthodes publiques
+
+        #region CFGIP
+
+        public DossierControleBrancheUIView DonnerDernierEnfantView(Guid idFonctionnel)
+        {
+            // The branch is looked up twice, once for the check and once for the value; both calls
+            // must return the same branch for the id. Throws if no branch exists for
+            // idFonctionnel.
+            if (this.DonnerBranche(idFonctionnel).IdFonctionnelDernierEnfant.HasValue)
+            {
+                return this.DonnerBrancheView(this.DonnerBranche(idFonctionnel).IdFonctionnelDernierEnfant.Value);
+            }
+
+            // No last child recorded means no view to return; callers must handle null.
+            return null;
+        }
+
+        /// <summary>
+        /// Méthode permettant de donner la branche précédente d'une branche donnée
+        /// </summary>
+        /// <param name="element"> la branche dont on veut la branche précédente</param>
+        /// <returns></returns>
+        public DossierControleBrancheUI DonnerBranchePrecedent(DossierControleBrancheUI element)
+        {
+            // IsNullOrEmpty also rejects an empty Guid, so only a real id is passed to
+            // DonnerBranche.
+            if (!element.IdFonctionnelPrecedent.IsNullOrEmpty())
+            {
+                return this.DonnerBranche(element.IdFonctionnelPrecedent.Value);
+            }
+
+            // The first branch, with no previous id, returns null.
+            return null;
+        }
+
+        /// <summary>
+        /// Méthode permettant de savoir si une branche du DC est visée<br/>
+        /// Utilise le dico des progTrvPerioBrancheIntervCpt chargés au préalable<br/>
+        /// </summary>
+        /// <param name="element"></param>
+        /// <returns></returns>
+        public Boolean GetEstViseListeProgTrvPerioBrancheIntervCpt(DossierControleBrancheUI element)
+        {
+            // A branch with a null or empty work item list counts as signed off, since the method
+            // then falls through to true.
+            if (element.ListeProgTrvPerioBrancheIntervCpt != null && element.ListeProgTrvPerioBrancheIntervCpt.HasElement())
+            {
+                foreach (var st in element.ListeProgTrvPerioBrancheIntervCpt)
+                {
+                    Boolean visee;
+                    // Work items missing from the dictionary are ignored and do not block the
+                    // sign-off; only an entry explicitly stored as false does. The dictionary must
+                    // be loaded before this call or every branch reads as signed off.
+                    if (this.DicoProgTrvPerioBrancheIntervCptIdVise.TryGetValue(st.Id, out visee))
+                    {
+                        // One unsigned item is enough, so the loop stops at the first false. For
+                        // example, items valued true, false, true give false after the second
+                        // item.
+                        if (visee == false)
+                        {
+                            // Un élément n'est pas visé, la branche n'est pas visée
+                            return false;
+                        }
+                    }
+                }
+            }
+
+            // Reached when no known item is unsigned, including when the list is empty.
+            return true;
+        }
+
+        /// <summary>
+        /// Méthode permettant de donner un texte à mettre en infobulle pour une branche du dossier de controle
+        /// </summary>
+        /// <param name="idFonctionnelBranche">Idenfifiant fonctionnel de la branche dont on souhaite le texte d'infobulle</param>
+        /// <returns></returns>
+        public String DonneLibelleInfobulleVisa(Guid idFonctionnelBranche)
+        {
+            // An unknown id yields a null view and the method returns null without building a
+            // tooltip.
+            DossierControleBrancheUIView element = this.DonnerBrancheView(idFonctionnelBranche);
+
+            if (element != null)
+            {
+                DossierControleBrancheUIView brancheVisa = null;
+
+                // The sign-off shown depends on the branch level: a mission shows its own, a cycle
+                // falls back to its parent cycle, and lower levels look at the chapter first, then
+                // the cycle. Other branch types leave brancheVisa null and it is passed on as
+                // null.
+                switch (element.BrancheType)
+                {
+                    case ProgTrvBrancheType.Mission:
+                        brancheVisa = element;
+
+                        break;
+                    case ProgTrvBrancheType.Cycle:
+
+                        if (element.EtatSuperVisa.HasValue)
+                        {
+                            // Branche visée
+                            brancheVisa = element;
+                        }
+                        else
+                        {
+                            // Branche non visée, on affiche le visa de la branche cycle directement supérieure
+                            brancheVisa = this.DonnerBrancheView(element.IdFonctionnelCycle.Value);
+                        }
+
+                        break;
+                    case ProgTrvBrancheType.Compilation:
+                    case ProgTrvBrancheType.SousChapitre:
+                    case ProgTrvBrancheType.Chapitre:
+                    case ProgTrvBrancheType.AnomalieAgregee:
+                    case ProgTrvBrancheType.CompteSimule:
+
+                        // Value is read without a check, so every branch of these types is
+                        // expected to carry a chapter id; a null id throws
+                        // InvalidOperationException. The chapter view is then dereferenced, so the
+                        // lookup must find it.
+                        brancheVisa = this.DonnerBrancheView(element.IdFonctionnelChapitre.Value);
+                        // si la branche chapitre n'est pas visée on regarde le visa sur le cycle
+                        if (!brancheVisa.EtatSuperVisa.HasValue)
+                        {
+                            // Second fallback: when the chapter has no EtatSuperVisa either, the
+                            // cycle's sign-off is used, even if the cycle itself has none.
+                            brancheVisa = this.DonnerBrancheView(element.IdFonctionnelCycle.Value);
+                        }
+
+                        break;
+                }
+
+                // The rules receive both the branch itself and the branch whose sign-off is shown,
+                // which may differ.
+                return ConsultationDossierControlUIRules.DonneLibelleInfobulleVisa(element, brancheVisa);
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Appel au DataProvider pour recherche les périodes hors situaiton d'un exercice
+        /// <param name="dossierId">L'Id du dossier</param>
+        /// <param name="exerciceId">L'id de l'exercice</param>
+        /// </summary>
+        public Data.BusinessResult<Periode> ChargerPeriodeExerciceHorsSituation(Guid dossierId, Guid exerciceId)
+        {
+            // Periods belonging to interim statements are excluded by the data provider, not here.
+            return this.PeriodeDataProvider.ChargerPeriodeExerciceHorsSituation(dossierId, exerciceId);
+        }
+
+        public Data.BusinessResult<PeriodeTravail> ChargerPeriodeTravail(Guid dossierId, TypePeriodeTravail typePeriodeTravail)
+        {
+            // A provider instance is obtained on each call through its description rather than
+            // held in a field.
+            return this.InstanceFor<PeriodeTravailDataProvider>(PeriodeTravailDataProvider.Description).DonnerPeriodeTravail(dossierId, typePeriodeTravail);
+        }
+        #endregion
+
+        /// <summary>
+        /// Charge la période travail choisie en fonction de son Id
+        /// </summary>
+        /// <param name="dossierId">L'Id du dossier lié à la période recherchée</param>
+        /// <param name="periodeId">L'Id de la période</param>
+        /// <returns>renvoi une erreur ou une liste de périodes</returns>
+        public Data.BusinessResult<Periode> ChargerPeriodeParId(Guid dossierId, Guid periodeId)
+        {
+            return this.PeriodeDataProvider.ChargerPeriodeParId(dossierId, periodeId);
+        }
+
+        /// <summary>
+        /// Charge la période travail choisie en fonction de sa date de fin.
+        /// </summary>
+        /// <param name="dossierId">L'id du dossier.</param>
+        /// <param name="dateFin">La date de fin de la période recherchée.</param>
+        /// <returns>renvoi une erreur ou une liste de périodes</returns>
+        public Data.BusinessResult<Periode> ChargerPeriodeParDtFin(Guid dossierId, DateTime dateFin)
+        {
+            return this.PeriodeDataProvider.ChargerPeriodeParDtFin(dossierId, dateFin);
+        }
+
+        /// <summary>
+        /// Retourne la période travail P - 1
+        /// </summary>
+        /// <returns></returns>
+        public PeriodeTravail DonnerPeriodePmoins1()
+        {
+            // Find returns null when the working period list has no P-1 entry, and only the first
+            // match is returned if several exist. It throws if ListePeriodeTravail itself is null.
+            return this.Filtres.ListePeriodeTravail.Find(x => x.TypePeriodeTravail == TypePeriodeTravail.PeriodePmoins1);
+        }
+        #endregion
+
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
+{
+    /// <summary>
+    /// Parts of the lease adapter whose data is refreshed lazily.
+    /// </summary>
+    public enum EnumDataLazyRefresh { Synthese, Cloture }
+}

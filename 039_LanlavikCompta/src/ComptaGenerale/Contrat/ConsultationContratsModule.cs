@@ -1,0 +1,707 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Windows;
+using Lanlavik.Compta.ComptaGenerale.Common;
+using Lanlavik.Compta.ComptaGenerale.Common.DataProviders;
+using Lanlavik.Compta.ComptaGenerale.Common.Entities;
+using Lanlavik.Compta.ComptaGenerale.Common.Services;
+using Lanlavik.Compta.ComptaGenerale.Common.UI.Controls;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences.DataProviders;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Journaux.DataProviders;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FE.DonneesIntrastat.DataProviders;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrage.Parametres;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
+using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat;
+using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel;
+using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.Repositories;
+using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats;
+using Lanlavik.Compta.ComptaGenerale.Contrat.DataProviders;
+using Lanlavik.Compta.ComptaGenerale.Contrat.Entities;
+using Lanlavik.Compta.ComptaGenerale.Contrat.Entities.Requests;
+using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
+using Lanlavik.Compta.ComptaGenerale.Periodes;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UI.Controls.Selecteurs;
+using Lanlavik.Compta.ComptaGenerale.Sections;
+using Lanlavik.Compta.ComptaGenerale.Tiers;
+using Lanlavik.Compta.ComptaGenerale.Tiers.DataProviders;
+using Lanlavik.Compta.ComptaGenerale.UIEntities;
+using Lanlavik.Data;
+using Lanlavik.Data.FormatState;
+using Lanlavik.Data.BulkOperation;
+using Lanlavik.General.Config.UI;
+using Lanlavik.General.Config.UI.Controls;
+using Lanlavik.General.Entities;
+using Lanlavik.MWC;
+using Lanlavik.Reporting.Windows.ReportViewer;
+using Lanlavik.Res;
+using Lanlavik.Windows;
+using Lanlavik.Windows.Common.Controls;
+using Lanlavik.Windows.Controls.Message;
+using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.Internal;
+using Lanlavik.Windows.Data.Internal.DataBinding;
+using Lanlavik.Windows.Data.Internal.DependencyPropertyDescription;
+using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Windows.Input;
+using Lanlavik.Windows.UI.Common;
+using Lanlavik.Compta.ComptaGenerale.Common.Entities.Visas;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrage.Entities;
+using Lanlavik.Windows.UI.Controls;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
+using Lanlavik.Compta.ComptaGenerale.Helpers.GED;
+using Lanlavik.Compta.ComptaGenerale.Helpers.NumeroServiceExterne;
+using System.Runtime.Remoting;
+using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Plateforme.Entities;
+using Lanlavik.KI;
+using Lanlavik.Compta.ComptaGenerale.Common.Services.Preferences;
+using Lanlavik.Compta.ComptaGenerale.ValeursAnalytiques.DataProviders;
+using Lanlavik.Reporting;
+using Lanlavik.Compta.ComptaGenerale.Common.Entities.Pdc;
+using Lanlavik.Compta.ComptaGenerale.Common.Entities.Pdi;
+using Lanlavik.Data.Internal;
+
+namespace Lanlavik.Compta.ComptaGenerale.Contrat
+{
+    /// <summary>
+    /// Module Contrats (consultation)
+    /// </summary>
+    public partial class ConsultationContratsModule
+        : UICustomModule<RacineConsultationContratVisuel>, IDisposable, INotificationModule
+    {
+        #region Propriétés
+
+        #region ViewInstanceProperty
+
+        /// <summary>
+        /// Identifies <see cref="RacineConsultationContratVisuelViewInstance" />.
+        /// </summary>
+        public static readonly EntityInstanceProperty<RacineConsultationContratVisuel, ConsultationContratsModule> RacineConsultationContratVisuelViewInstance = new EntityInstanceProperty<RacineConsultationContratVisuel, ConsultationContratsModule>();
+
+        #endregion
+
+        #region EntityPropertyDescription
+
+        /// <summary>
+        /// Identifies <see cref="Contrats" />.
+        /// </summary>
+        public static readonly EntityListProperty<RacineConsultationContratVisuel, ConsultationContratsModule, ContratConsultationContratVisuel, ContratConsultationContratVisuelView> ContratsProperty = new EntityListProperty<RacineConsultationContratVisuel, ConsultationContratsModule, ContratConsultationContratVisuel, ContratConsultationContratVisuelView>("Contrats");
+
+        /// <summary>
+        /// Identifies <see cref="SituationsCharges" />.
+        /// </summary>
+        public static readonly EntityListProperty<RacineConsultationContratVisuel, ConsultationContratsModule, SituationChargesConsultationContratVisuel, SituationChargesConsultationContratVisuelView> SituationsChargesProperty = new EntityListProperty<RacineConsultationContratVisuel, ConsultationContratsModule, SituationChargesConsultationContratVisuel, SituationChargesConsultationContratVisuelView>("SituationsCharges");
+
+        /// <summary>
+        /// Identifies <see cref="Filtre" />.
+        /// </summary>
+        public static readonly EntityReferenceProperty<RacineConsultationContratVisuel, ConsultationContratsModule, FiltresConsultationContrat, FiltresConsultationContratView> FiltreProperty = new EntityReferenceProperty<RacineConsultationContratVisuel, ConsultationContratsModule, FiltresConsultationContrat, FiltresConsultationContratView>("Filtre");
+
+        /// <summary>
+        /// Identifies <see cref="LignesCloture" />.
+        /// </summary>
+        public static readonly EntityListProperty<RacineConsultationContratVisuel, ConsultationContratsModule, LigneClotureConsultationContratVisuel, LigneClotureConsultationContratVisuelView> LignesClotureProperty = new EntityListProperty<RacineConsultationContratVisuel, ConsultationContratsModule, LigneClotureConsultationContratVisuel, LigneClotureConsultationContratVisuelView>("LignesCloture");
+
+        /// <summary>
+        /// Identifies the Radicaux list. The string passed to the constructor must match the
+        /// accessor name "Radicaux", because the binding resolves the property by that name.
+        /// </summary>
+        public static readonly EntityListProperty<RacineConsultationContratVisuel, ConsultationContratsModule, RadicalConsultationContratVisuel, RadicalConsultationContratVisuelView> RadicauxProperty = new EntityListProperty<RacineConsultationContratVisuel, ConsultationContratsModule, RadicalConsultationContratVisuel, RadicalConsultationContratVisuelView>("Radicaux");
+
+        #endregion
+
+        #region ViewCommandProperty
+
+        /// <summary>
+        /// Identifies <see cref="LancerContratAjoutSituationCommand" />.
+        /// </summary>
+        public static readonly ViewCommandProperty<ConsultationContratsModule> LancerContratAjoutSituationCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("LancerContratAjoutSituationCommand", LancerContratAjoutSituationCommandProperty_Execute);
+
+        /// <summary>
+        /// Identifies <see cref="PassageEcrituresLoyersContratCommand" />.
+        /// </summary>
+        public static readonly ViewCommandProperty<ConsultationContratsModule> PassageEcrituresLoyersContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("PassageEcrituresLoyersContratCommand", PassageEcrituresLoyersContratCommandProperty_Execute, PassageEcrituresLoyersContratCommandProperty_CanExecute, CanExecuteTrigger.ActiveViewChanged);
+        /// <summary>
+        /// Identifies <see cref="PassageEcrituresCompletContratCommand" />.
+        /// </summary>
+        public static readonly ViewCommandProperty<ConsultationContratsModule> PassageEcrituresCompletContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("PassageEcrituresCompletContratCommand", PassageEcrituresCompletContratCommandProperty_Execute, PassageEcrituresCompletContratCommandProperty_CanExecute, CanExecuteTrigger.ActiveViewChanged);
+        /// <summary>
+        /// Identifies <see cref="SupprimerEcrituresLoyersContratCommand" />.
+        /// </summary>
+        public static readonly ViewCommandProperty<ConsultationContratsModule> SupprimerEcrituresLoyersContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("SupprimerEcrituresLoyersContratCommand", SupprimerEcrituresLoyersContratCommandProperty_Execute, SupprimerEcrituresLoyersContratCommandProperty_CanExecute, CanExecuteTrigger.ActiveViewChanged);
+        /// <summary>
+        /// Identifies <see cref="SupprimerEcrituresOdClotureEtRetraitementContratCommand" />.
+        /// </summary>
+        public static readonly ViewCommandProperty<ConsultationContratsModule> SupprimerEcrituresOdClotureEtRetraitementContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("SupprimerEcrituresOdClotureEtRetraitementContratCommand", SupprimerEcrituresOdClotureEtRetraitementContratCommandProperty_Execute, SupprimerEcrituresOdClotureEtRetraitementContratCommandProperty_CanExecute, CanExecuteTrigger.ActiveViewChanged);
+        /// <summary>
+        /// Identifies the ControleDesEcartsCommand command. Its CanExecute is reevaluated each time
+        /// the active view changes, so it must give an answer for whichever view is active,
+        /// including one with no selection.
+        /// </summary>
+        public static readonly ViewCommandProperty<ConsultationContratsModule> ControleDesEcartsCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("ControleDesEcartsCommand", ControleDesEcartsCommandProperty_Execute, ControleDesEcartsCommandProperty_CanExecute, CanExecuteTrigger.ActiveViewChanged);
+
+        /// <summary>
+        /// Identifies <see cref="ViserDeviserModuleCommand" />.
+        /// </summary>
+        public static readonly ViewCommandProperty<ConsultationContratsModule> ViserDeviserModuleCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("ViserDeviserModuleCommand", ViserDeviserModuleCommandProperty_Execute, ViserDeviserModuleCommandProperty_CanExecute, CanExecuteTrigger.ActiveViewChanged);
+
+        /// <summary>
+        /// Identifies <see cref="PreferencesContratCommand" />.
+        /// </summary>
+        public static readonly ViewCommandProperty<ConsultationContratsModule> PreferencesContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("PreferencesContratCommand", PreferencesContratCommandProperty_Execute, PreferencesContratCommandProperty_CanExecute, CanExecuteTrigger.ActiveViewChanged);
+
+        #region Saisie situation
+
+        /// <summary>
+        /// Identifies <see cref="SaisieSituationCommand" />.
+        /// </summary>
+        public static readonly ViewCommandProperty<ConsultationContratsModule> SaisieSituationCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("SaisieSituationCommand", SaisieSituationCommandProperty_Execute);
+
+        #endregion
+
+        #endregion
+
+        #region ViewValue
+        /// <summary>
+        /// Format state held by the module for the whole screen, as distinct from the per-tab State
+        /// fields.
+        /// </summary>
+        private MainFormatState _mainFormatState;
+
+        /// <summary>
+        /// Identifies <see cref="IsRechargerOngletSynthese" />.
+        /// </summary>
+        public static readonly ViewValueProperty<RacineConsultationContratVisuel, ConsultationContratsModule, bool> IsRechargerOngletSyntheseProperty = new ViewValueProperty<RacineConsultationContratVisuel, ConsultationContratsModule, Boolean>("IsRechargerOngletSynthese");
+
+        /// <summary>
+        /// Identifies <see cref="Commentaire" />.
+        /// </summary>
+        public static readonly EntityValueProperty<RacineConsultationContratVisuel, ConsultationContratsModule, string> CommentaireProperty = new EntityValueProperty<RacineConsultationContratVisuel, ConsultationContratsModule, String>("Commentaire");
+
+        /// <summary>
+        /// Identifies <see cref="IsRechargerOngletCloture" />.
+        /// </summary>
+        public static readonly ViewValueProperty<RacineConsultationContratVisuel, ConsultationContratsModule, bool> IsRechargerOngletClotureProperty = new ViewValueProperty<RacineConsultationContratVisuel, ConsultationContratsModule, Boolean>("IsRechargerOngletCloture");
+
+        /// <summary>
+        /// Tracks which tab is current. It starts at EXECUTING rather than at a tab value, so code
+        /// reading it before the first tab switch sees that state, not a tab.
+        /// </summary>
+        private EnumIndexCourant _enumIndexOngletCourant = EnumIndexCourant.EXECUTING;
+        /// <summary>
+        /// Identifies <see cref="ExerciceId" />.
+        /// </summary>
+        public static readonly ViewValueProperty<ConsultationContratsModule, System.Guid> ExerciceIdProperty = new ViewValueProperty<ConsultationContratsModule, System.Guid>("ExerciceId");
+
+        /// <summary>
+        /// Identifies <see cref="ExerciceAnalytiqueId" />.
+        /// </summary>
+        public static readonly ViewValueProperty<ConsultationContratsModule, System.Guid> ExerciceAnalytiqueIdProperty = new ViewValueProperty<ConsultationContratsModule, System.Guid>("ExerciceAnalytiqueId");
+
+        /// <summary>
+        /// Identifies <see cref="AxeId" />.
+        /// </summary>
+        public static readonly ViewValueProperty<ConsultationContratsModule, System.Guid> AxeIdProperty = new ViewValueProperty<ConsultationContratsModule, System.Guid>("AxeId");
+        private CO_PrefAnalytique _prefsAnalytiques;
+
+        /// <summary>
+        /// Remembers which save action is pending, so that later steps of the save act on the same
+        /// choice.
+        /// </summary>
+        private EnumActionSauvegarder _actionSauvegarde;
+
+        /// <summary>
+        /// The exercise currently selected. This is kept alongside ExerciceId, so the two must be
+        /// updated together to stay consistent.
+        /// </summary>
+        private Exercice _exerciceSelection;
+        #endregion
+
+        #region Focus
+        /// <summary>
+        /// Saved form state of the summary tab, kept apart from the list and closing tab states so
+        /// that each tab restores its own layout.
+        /// </summary>
+        private State _stateFormStateGereOngletSynthese;
+
+        #endregion
+
+        #region Focus
+
+        private bool _isPreferencePrestationsAnnexesExpand;
+
+        #endregion
+
+        #region Focus
+        /// <summary>
+        /// Saved form state of the list tab, separate from the summary and closing tab states.
+        /// </summary>
+        private State _stateFormStateGereOngletListe;
+        #endregion
+
+        #region Zoom
+
+        /// <summary>
+        /// The list and closing tabs each keep their own mode, and both start in ModeNormal.
+        /// Switching one tab's mode must not change the other tab's mode.
+        /// </summary>
+        private EnumModeFonctionnementOnglet _modeFonctionnementOngletListe = EnumModeFonctionnementOnglet.ModeNormal;
+        private EnumModeFonctionnementOnglet _modeFonctionnementOngletCloture = EnumModeFonctionnementOnglet.ModeNormal;
+
+        #endregion
+
+        #region Edition
+        /// <summary>
+        /// Identifies <see cref="NombreElementsSelectionnesOngletListe" />.
+        /// </summary>
+        public static readonly ViewValueProperty<RacineConsultationContratVisuel, ConsultationContratsModule, int> NombreElementsSelectionnesOngletListeProperty = new ViewValueProperty<RacineConsultationContratVisuel, ConsultationContratsModule, int>("NombreElementsSelectionnesOngletListe");
+
+        /// <summary>
+        /// Identifies <see cref="NombreElementsSelectionnesOngletCloture" />.
+        /// </summary>
+        public static readonly ViewValueProperty<RacineConsultationContratVisuel, ConsultationContratsModule, int> NombreElementsSelectionnesOngletClotureProperty = new ViewValueProperty<RacineConsultationContratVisuel, ConsultationContratsModule, int>("NombreElementsSelectionnesOngletCloture");
+
+        /// <summary>
+        /// Saved form state of the closing tab, separate from the summary and list tab states.
+        /// </summary>
+        private State _stateFormStateGereOngletCloture;
+
+        #endregion
+
+        #region EntityContext
+
+        private EntityLocalUIContext _entityContext;
+
+        /// <summary>
+        /// Flag raised when a refresh is triggered by a data entry, letting refresh code tell that
+        /// case apart from a user-requested reload.
+        /// </summary>
+        private bool _rafraichissementSuiteSaisie;
+
+        #endregion
+
+        private GedInteropServiceSender _serviceGEDInteropVisu;
+
+        /// <summary>
+        /// Identifies <see cref="EtatVisaModule" />.
+        /// </summary>
+        public static readonly ViewValueProperty<RacineConsultationContratVisuel, ConsultationContratsModule, EnumTypeVisa> EtatVisaModuleProperty = new ViewValueProperty<RacineConsultationContratVisuel, ConsultationContratsModule, EnumTypeVisa>("EtatVisaModule");
+
+        /// <summary>
+        /// Set once the module has been disposed. It lets disposal work run only one time and lets
+        /// later calls detect a disposed instance.
+        /// </summary>
+        private bool _disposed;
+
+        private NotificationManager _notificationManager;
+
+        #endregion
+
+        /// <summary>
+        /// This runs once, before the first use of the type. Any other static hook added here is
+        /// shared by all instances and is never detached when one module is disposed.
+        /// </summary>
+        static ConsultationContratsModule()
+        {
+            // The handler is attached once per type in the static constructor, not per instance,
+            // so it runs for the SituationsCharges list of every open module. It must therefore
+            // work only from the arguments it receives and never from instance fields of one
+            // particular module.
+            SituationsChargesProperty.PreviewFilter += SituationsChargesProperty_PreviewFilter;
+        }
+
+        #region Accesseurs
+
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.Contrats" /> list.
+        /// </summary>
+        public ListView<ContratConsultationContratVisuelView> Contrats
+        {
+            get
+            {
+                // The list is resolved through the binder on each get rather than cached, so
+                // callers always see the list bound to the current context.
+                return GetList((P, C) => P.WithView(ContratsProperty, C));
+            }
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.SituationsCharges" /> list.
+        /// </summary>
+        public ListView<SituationChargesConsultationContratVisuelView> SituationsCharges
+        {
+            get
+            {
+                return GetList((P, C) => P.WithView(SituationsChargesProperty, C));
+            }
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.Filtre" /> view.
+        /// </summary>
+        public FiltresConsultationContratView Filtre
+        {
+            get
+            {
+                return GetItem((P, C) => P.WithView(FiltreProperty, C));
+            }
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.LignesCloture" /> list.
+        /// </summary>
+        public ListView<LigneClotureConsultationContratVisuelView> LignesCloture
+        {
+            get
+            {
+                return GetList((P, C) => P.WithView(LignesClotureProperty, C));
+            }
+        }
+
+        /// <summary>
+        /// Exposes the Radicaux list through the same binder lookup as the other lists. It is
+        /// backed by RadicauxProperty.
+        /// </summary>
+        public ListView<RadicalConsultationContratVisuelView> Radicaux
+        {
+            get
+            {
+                return GetList((P, C) => P.WithView(RadicauxProperty, C));
+            }
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.LancerContratAjoutSituationCommand"/> command.
+        /// </summary>
+        public ViewCommand LancerContratAjoutSituationCommand
+        {
+            get
+            {
+                // Commands are obtained through GetSafeCommand on each access, bound to the
+                // current command context, instead of being stored in fields.
+                return Commands.GetSafeCommand((Binder, CommandContext) => Binder.WithViewCommand(LancerContratAjoutSituationCommandProperty, CommandContext));
+            }
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.PassageEcrituresLoyersContratCommand"/> command.
+        /// </summary>
+        public ViewCommand PassageEcrituresLoyersContratCommand
+        {
+            get
+            {
+                return Commands.GetSafeCommand((Binder, CommandContext) => Binder.WithViewCommand(PassageEcrituresLoyersContratCommandProperty, CommandContext));
+            }
+        }
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.PassageEcrituresCompletContratCommand"/> command.
+        /// </summary>
+        public ViewCommand PassageEcrituresCompletContratCommand
+        {
+            get
+            {
+                return Commands.GetSafeCommand((Binder, CommandContext) => Binder.WithViewCommand(PassageEcrituresCompletContratCommandProperty, CommandContext));
+            }
+        }
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.SupprimerEcrituresLoyersContratCommand"/> command.
+        /// </summary>
+        public ViewCommand SupprimerEcrituresLoyersContratCommand
+        {
+            get
+            {
+                return Commands.GetSafeCommand((Binder, CommandContext) => Binder.WithViewCommand(SupprimerEcrituresLoyersContratCommandProperty, CommandContext));
+            }
+        }
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.SupprimerEcrituresOdClotureEtRetraitementContratCommand"/> command.
+        /// </summary>
+        public ViewCommand SupprimerEcrituresOdClotureEtRetraitementContratCommand
+        {
+            get
+            {
+                return Commands.GetSafeCommand((Binder, CommandContext) => Binder.WithViewCommand(SupprimerEcrituresOdClotureEtRetraitementContratCommandProperty, CommandContext));
+            }
+        }
+        /// <summary>
+        /// Exposes the ControleDesEcarts command. It is enabled according to
+        /// ControleDesEcartsCommandProperty_CanExecute for the active view.
+        /// </summary>
+        public ViewCommand ControleDesEcartsCommand
+        {
+            get
+            {
+                return Commands.GetSafeCommand((Binder, CommandContext) => Binder.WithViewCommand(ControleDesEcartsCommandProperty, CommandContext));
+            }
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.ViserDeviserModuleCommand"/> command.
+        /// </summary>
+        public ViewCommand ViserDeviserModuleCommand
+        {
+            get
+            {
+                return Commands.GetSafeCommand((Binder, CommandContext) => Binder.WithViewCommand(ViserDeviserModuleCommandProperty, CommandContext));
+            }
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.PreferencesContratCommand"/> command.
+        /// </summary>
+        public ViewCommand PreferencesContratCommand
+        {
+            get
+            {
+                return Commands.GetSafeCommand((Binder, CommandContext) => Binder.WithViewCommand(PreferencesContratCommandProperty, CommandContext));
+            }
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.SaisieSituationCommand"/> command.
+        /// </summary>
+        public ViewCommand SaisieSituationCommand
+        {
+            get
+            {
+                return Commands.GetSafeCommand((Binder, CommandContext) => Binder.WithViewCommand(SaisieSituationCommandProperty, CommandContext));
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the <see cref="ConsultationContratsModule.IsRechargerOngletSynthese" /> property value.
+        /// </summary>
+        public Boolean IsRechargerOngletSynthese
+        {
+            get
+            {
+                return GetValue<Boolean>(IsRechargerOngletSyntheseProperty);
+            }
+            set
+            {
+                SetValue<Boolean>(IsRechargerOngletSyntheseProperty, value);
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the <see cref="ConsultationContratsModule.Commentaire" /> property value.
+        /// </summary>
+        public String Commentaire
+        {
+            get
+            {
+                return GetValue<String>(CommentaireProperty);
+            }
+            set
+            {
+                SetValue<String>(CommentaireProperty, value);
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the <see cref="ConsultationContratsModule.IsRechargerOngletCloture" /> property value.
+        /// </summary>
+        public Boolean IsRechargerOngletCloture
+        {
+            get
+            {
+                return GetValue<Boolean>(IsRechargerOngletClotureProperty);
+            }
+            set
+            {
+                SetValue<Boolean>(IsRechargerOngletClotureProperty, value);
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the <see cref="ConsultationContratsModule.ExerciceId" /> property value.
+        /// </summary>
+        public System.Guid ExerciceId
+        {
+            get
+            {
+                return GetValue<System.Guid>(ExerciceIdProperty);
+            }
+            set
+            {
+                SetValue<System.Guid>(ExerciceIdProperty, value);
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the <see cref="ConsultationContratsModule.ExerciceAnalytiqueId" /> property value.
+        /// </summary>
+        public System.Guid ExerciceAnalytiqueId
+        {
+            get
+            {
+                return GetValue<System.Guid>(ExerciceAnalytiqueIdProperty);
+            }
+            set
+            {
+                SetValue<System.Guid>(ExerciceAnalytiqueIdProperty, value);
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the <see cref="ConsultationContratsModule.AxeId" /> property value.
+        /// </summary>
+        public System.Guid AxeId
+        {
+            get
+            {
+                return GetValue<System.Guid>(AxeIdProperty);
+            }
+            set
+            {
+                SetValue<System.Guid>(AxeIdProperty, value);
+            }
+        }
+        #region Edition
+
+        /// <summary>
+        /// Gets or sets the <see cref="ConsultationContratsModule.NombreElementsSelectionnesOngletListe" /> property value.
+        /// </summary>
+        public int NombreElementsSelectionnesOngletListe
+        {
+            get
+            {
+                return GetValue<int>(NombreElementsSelectionnesOngletListeProperty);
+            }
+            set
+            {
+                SetValue<int>(NombreElementsSelectionnesOngletListeProperty, value);
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the <see cref="ConsultationContratsModule.NombreElementsSelectionnesOngletCloture" /> property value.
+        /// </summary>
+        public int NombreElementsSelectionnesOngletCloture
+        {
+            get
+            {
+                return GetValue<int>(NombreElementsSelectionnesOngletClotureProperty);
+            }
+            set
+            {
+                SetValue<int>(NombreElementsSelectionnesOngletClotureProperty, value);
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the <see cref="ConsultationContratsModule.EtatVisaModule" /> property value.
+        /// </summary>
+        public EnumTypeVisa EtatVisaModule
+        {
+            get
+            {
+                return GetValue<EnumTypeVisa>(EtatVisaModuleProperty);
+            }
+            set
+            {
+                SetValue<EnumTypeVisa>(EtatVisaModuleProperty, value);
+            }
+        }
+
+        #endregion
+
+        #region DataProviders
+
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.CompteContratDataProvider" /> data provider.
+        /// </summary>
+        public CompteContratDataProvider CompteContratDataProvider
+        {
+            get
+            {
+                // Each data provider is resolved by its Description on every access through
+                // InstanceFor, so no provider reference is held by the module itself.
+                return InstanceFor<CompteContratDataProvider>(CompteContratDataProvider.Description);
+            }
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.TVADataProvider" /> data provider.
+        /// </summary>
+        public TVADataProvider TVADataProvider
+        {
+            get
+            {
+                return InstanceFor<TVADataProvider>(TVADataProvider.Description);
+            }
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.RadicalContratProvider" /> data provider.
+        /// </summary>
+        public RadicalContratConsultationDataProvider RadicalContratProvider
+        {
+            get
+            {
+                return InstanceFor<RadicalContratConsultationDataProvider>(RadicalContratConsultationDataProvider.Description);
+            }
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.ExerciceProvider" /> data provider.
+        /// </summary>
+        public ExerciceDataProvider ExerciceProvider
+        {
+            get
+            {
+                return InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description);
+            }
+        }
+
+        /// <summary>
+        /// Gets the <see cref="ConsultationContratsModule.PeriodeProvider" /> data provider.
+        /// </summary>
+        public PeriodeDataProvider PeriodeProvider
+        {
+            get
+            {
+                return InstanceFor<PeriodeDataProvider>(PeriodeDataProvider.Description);
+            }
+        }
+
+        ///<summary>
+        /// Gets the <see cref="ConsultationContratsModule.DossierProvider" /> data provider.
+        ///</summary>
+        public ContextDossierCourant DossierProvider
+        {
+            get
+            {
+                // The current folder context is obtained as a data provider through the same
+                // InstanceFor lookup as the other providers.
+                return InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description);
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Short form: the key is looked up under the
+        /// "ComptaGenerale.Contrat.ConsultationContratsForm" prefix. For example, "Titre" becomes
+        /// "ComptaGenerale.Contrat.ConsultationContratsForm.Titre".
+        /// </summary>
+        public static string GetResource(string nomRessourceCourt)
+        {
+            return ConsultationContratsModule.GetResource("ComptaGenerale.Contrat.ConsultationContratsForm", nomRessourceCourt);
+        }
+        /// <summary>
+        /// The key is the namespace path and the short name joined by a single dot, with no
+        /// trimming. A trailing dot on cheminNamespace or a leading dot on nomRessourceCourt yields
+        /// a doubled dot and a different key.
+        /// </summary>
+        public static string GetResource(string cheminNamespace, string nomRessourceCourt)
+        {
+            return ApplicationResources.Instance.GetString(cheminNamespace + "." + nomRessourceCourt);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Windows;
+using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
+using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel;
+using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Windows.Data;
+using Lanlavik.Windows.MWC.RemotingContracts;
+using Lanlavik.Windows;
+using Lanlavik.Compta.MoteurComptable.Contrat;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
+using Lanlavik.Compta.ComptaGenerale.FinalisationDocument.Parametrage;
+using Lanlavik.Compta.ComptaGenerale.FichesTiers.Parametrage.SaisieMandat;
+using Lanlavik.Compta.ComptaGenerale.PiecesComptables.Saisie;
+#if IW5
+#else
+using Lanlavik.Remoting;
+#endif
+using Lanlavik.Windows.Presentation;
+using Lanlavik.Compta.ComptaGenerale.Reporting;
+using Lanlavik.Windows.UI.Export;
+using Lanlavik.Windows.UI;
+
+namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
+{
+    /// <remarks>
+    /// Entité associée: CO.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel.ContratSaisieVisuel
+    /// </remarks> 
+    public partial class ContratSaisieVisuelView : EntityViewBase<ContratSaisieVisuel>, IGedInterop
+    {
+        #region Variables
+
+        String _resourceCommentaires = "";
+        #endregion
+
+        #region Constructor
+        static ContratSaisieVisuelView()
+        {
+            IntialiserEvenementsGlobaux();
+            IntialiserNullables();
+            InitialiserRulesSaisie();
+            IntialiserEvenementsProperty();
+            IntialiserEvenementsLookups();
+        }
+
+        public ContratSaisieVisuelView()
+        {
+        }
+        #endregion
+
+        #region Initialisation
+
+        private static void IntialiserEvenementsGlobaux()
+        {
+            ContratSaisieVisuelViewInstance.Initialized += new EventHandler<EntityInstancePropertyInitializedEventArgs<ContratSaisieVisuel, ContratSaisieVisuelView>>(ContratSaisieVisuelViewInstance_Initialized);          
+            ContratSaisieVisuelViewInstance.SetDefaultValues += new EventHandler<EntityInstancePropertySetDefaultValuesEventArgs<ContratSaisieVisuel, ContratSaisieVisuelView>>(ContratSaisieVisuelViewInstance_SetDefaultValues);
+            ContratSaisieVisuelViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<ContratSaisieVisuel, ContratSaisieVisuelView>>(ContratSaisieVisuelViewInstance_Validating);
+        }
+
+        private static void IntialiserNullables()
+        {
+            TypeContratProperty.IsNullable = false;
+            PeriodiciteProperty.IsNullable = false;      
+        }
+        #endregion
+    }
+
+}

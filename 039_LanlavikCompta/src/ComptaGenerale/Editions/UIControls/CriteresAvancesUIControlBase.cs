@@ -1,0 +1,55 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
+using Lanlavik.Data;
+using Lanlavik.ComponentModel;
+using Lanlavik.Windows;
+using Lanlavik.Compta.ComptaGenerale.Editions.UIRules;
+using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
+using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
+using Lanlavik.Compta.Common.DonneeParametrees;
+using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
+using Lanlavik.Compta.Common.Interfaces;
+using Lanlavik.Compta.ComptaGenerale.Enumerations;
+using Lanlavik.Compta.Contracts;
+using Lanlavik.Compta.Common.Commandes;
+using Lanlavik.Compta.ComptaGenerale.Administrations.Specificites;
+using Lanlavik.Compta.ComptaGenerale.Administrations.Editions.ExportEDI;
+using Lanlavik.Compta.ComptaGenerale.Entites.Exploitant.AdministrationCompta.GenerateurEtats.Conditions;
+using Lanlavik.Compta.ComptaGenerale.Administrations.GestionEditions;
+using Lanlavik.Compta.ComptaGenerale.Administrations.GE_Controle;
+using Lanlavik.Compta.Common.Editions;
+using Lanlavik.Compta.Common.DonneesUI.Criteres;
+using Lanlavik.Compta.Common.Codifications;
+using Lanlavik.CFGIP.General.Entities.Ressources.CodeLibelles;
+using Lanlavik.Compta.ComptaGenerale.Administrations.GestionSessionModule;
+using Lanlavik.CFGIP.General.Production.Devises;
+using Lanlavik.Compta.Common;
+using Lanlavik.Compta.Management;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
+using Lanlavik.Compta.Common.Util;
+using Lanlavik.Compta.ComptaGenerale.RendererEdition;
+using Lanlavik.Progiciel.ServiceModelLight;
+using Lanlavik.Compta.Common.Formats;
+using System.Diagnostics.CodeAnalysis;
+
+namespace Lanlavik.Compta.ComptaGenerale.Editions.UIControls
+{
+  /// <summary>
+  /// Common base for the advanced-criteria controls of a print screen. It holds the report type and
+  /// the layout type these controls work on.
+  /// </summary>
+  public class CriteresAvancesUIControlBase : UIControl
+  {
+    /// <summary>
+    /// Type de l'état
+    /// </summary>
+    public TypeEtat TypeEtat { get; set; }
+
+    /// <summary>
+    /// Type de la forme
+    /// </summary>
+    public TypeForme TypeForme { get; set; }
+  }
+}

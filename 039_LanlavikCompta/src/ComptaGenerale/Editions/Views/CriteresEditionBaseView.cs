@@ -1,0 +1,11 @@
+using Lanlavik.Plateforme.ComptaGenerale.Accesseurs;
+
+namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
+{
+	/// <summary>
+	/// Constantes de tous les critères éditions
+    /// </summary>
+    public static class CriteresEditionBaseView
+    {	
+	}
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using Lanlavik.Compta.ComptaGenerale.Emprunt.Liste;
+
+namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Lookups
+{
+    /// <summary>
+    /// Orders loans by account, then realisation date, then order number, then loan number; account
+    /// and number compare ignoring case.
+    /// </summary>
+    public class EmpruntComparer : IComparer<EmpruntPourListeVisuel>
+    {
+        public int Compare(EmpruntPourListeVisuel x, EmpruntPourListeVisuel y)
+        {
+            if (string.Equals(x.Cpt, y.Cpt))
+            {
+                if (DateHelper.IsEqualTo(x.DateRealisation, y.DateRealisation))
+                {
+                    if (x.NumeroOrdre == y.NumeroOrdre)
+                    {
+                        // A null number sorts before any non-null number; two nulls are equal.
+                        if (x.Numero == null && y.Numero == null)
+                        {
+                            return 0;
+                        }
+
+                        if (x.Numero == null)
+                        {
+                            return -1;
+                        }
+
+                        if (y.Numero == null)
+                        {
+                            return 1;
+                        }
+
+                        return x.Numero.CompareTo(y.Numero, StringComparison.OrdinalIgnoreCase);
+                    }
+                    else if (x.NumeroOrdre > y.NumeroOrdre)
+                    {
+                        return 1;
+                    }
+                    else
+                    {
+                        return -1;
+                    }
+                }
+                else
+                {
+                    // Dates differ here, so both are read through Value; a null date on either
+                    // side throws.
+                    if (DateHelper.IsGreaterThan(x.DateRealisation.Value, y.DateRealisation.Value))
+                    {
+                        return 1;
+                    }
+                    else
+                    {
+                        return -1;
+                    }
+                }
+            }
+            else
+            {
+                return string.Compare(x.Cpt, y.Cpt, StringComparison.OrdinalIgnoreCase);
+            }
+        }
+    }
+}

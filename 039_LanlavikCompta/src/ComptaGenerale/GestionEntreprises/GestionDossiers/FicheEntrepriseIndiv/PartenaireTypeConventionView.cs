@@ -1,0 +1,106 @@
+using System;
+using Lanlavik.Windows.Prototype.Controls;
+using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Windows.UIRules;
+using Lanlavik.Windows.Routing;
+using Lanlavik.Compta;
+using Lanlavik.Compta.UIEntities;
+using Lanlavik.Compta.UIRules;
+using Lanlavik.Configurator.UIEntities;
+using Lanlavik.Configurator.UIRules;
+using Lanlavik.CFGIP.UIEntities;
+using Lanlavik.CFGIP.UIRules;
+using Lanlavik.CFGIP.UIRules.Common.ViewIntegration;
+using Lanlavik.CFGIP.General.Parametres.GestionDesEditions;
+using Lanlavik.CFGIP.General.Paie;
+using Lanlavik.CFGIP.General.Paie.Communs;
+using Lanlavik.CFGIP.General.Parametres;
+using Lanlavik.CFGIP.General.Parametres.AssociationPartenaire;
+using Lanlavik.CFGIP.General.Parametres.BanqueEtablissement;
+using Lanlavik.CFGIP.General.Parametres.Comptabilite;
+using Lanlavik.CFGIP.General.Parametres.FormuleDeCalcul;
+using Lanlavik.CFGIP.General.Parametres.PeriodesLegales;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Parametres.TrankIT;
+using Lanlavik.CFGIP.General.Tiers.Clients;
+using Lanlavik.CFGIP.General.Entites;
+using Lanlavik.CFGIP.General.Entites.Tiers;
+using Lanlavik.Windows.Annotations;
+using Lanlavik.CFGIP.General.Tiers.Partenaires;
+namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntrepriseIndiv
+{
+	
+		
+		public class PartenaireTypeConventionView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTypeConvention>
+		{
+		
+			#region Instance property
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTypeConvention, PartenaireTypeConventionView> PartenaireTypeConventionViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTypeConvention, PartenaireTypeConventionView>();
+			#endregion
+			
+			#region Entity properties
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTypeConvention, PartenaireTypeConventionView, System.Guid> TypeConventionIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTypeConvention, PartenaireTypeConventionView, System.Guid>("TypeConventionId");
+
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTypeConvention, PartenaireTypeConventionView, System.Nullable<System.DateTime>> DateDebutProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTypeConvention, PartenaireTypeConventionView, System.Nullable<System.DateTime>>("DateDebut");
+
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTypeConvention, PartenaireTypeConventionView, System.Nullable<System.DateTime>> DateFinProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTypeConvention, PartenaireTypeConventionView, System.Nullable<System.DateTime>>("DateFin");
+
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTypeConvention, PartenaireTypeConventionView, System.Guid> PartenaireIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTypeConvention, PartenaireTypeConventionView, System.Guid>("PartenaireId");
+			#endregion
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public System.Guid TypeConventionId
+			{
+				get
+				{
+					return base.GetValue<System.Guid>(TypeConventionIdProperty);
+				}
+				set
+				{
+					base.SetValue<System.Guid>(TypeConventionIdProperty, value);
+				}
+			}
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public System.Nullable<System.DateTime> DateDebut
+			{
+				get
+				{
+					return base.GetValue<System.Nullable<System.DateTime>>(DateDebutProperty);
+				}
+				set
+				{
+					base.SetValue<System.Nullable<System.DateTime>>(DateDebutProperty, value);
+				}
+			}
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public System.Nullable<System.DateTime> DateFin
+			{
+				get
+				{
+					return base.GetValue<System.Nullable<System.DateTime>>(DateFinProperty);
+				}
+				set
+				{
+					base.SetValue<System.Nullable<System.DateTime>>(DateFinProperty, value);
+				}
+			}
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public System.Guid PartenaireId
+			{
+				get
+				{
+					return base.GetValue<System.Guid>(PartenaireIdProperty);
+				}
+				set
+				{
+					base.SetValue<System.Guid>(PartenaireIdProperty, value);
+				}
+			}
+		}
+	
+}

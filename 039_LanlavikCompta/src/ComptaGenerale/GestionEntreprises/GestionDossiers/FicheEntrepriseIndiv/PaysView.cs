@@ -1,0 +1,106 @@
+using System;
+using Lanlavik.Windows.Prototype.Controls;
+using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Windows.UIRules;
+using Lanlavik.Windows.Routing;
+using Lanlavik.Compta;
+using Lanlavik.Compta.UIEntities;
+using Lanlavik.Compta.UIRules;
+using Lanlavik.Configurator.UIEntities;
+using Lanlavik.Configurator.UIRules;
+using Lanlavik.CFGIP.UIEntities;
+using Lanlavik.CFGIP.UIRules;
+using Lanlavik.CFGIP.UIRules.Common.ViewIntegration;
+using Lanlavik.CFGIP.General.Parametres.GestionDesEditions;
+using Lanlavik.CFGIP.General.Paie;
+using Lanlavik.CFGIP.General.Paie.Communs;
+using Lanlavik.CFGIP.General.Parametres;
+using Lanlavik.CFGIP.General.Parametres.AssociationPartenaire;
+using Lanlavik.CFGIP.General.Parametres.BanqueEtablissement;
+using Lanlavik.CFGIP.General.Parametres.Comptabilite;
+using Lanlavik.CFGIP.General.Parametres.FormuleDeCalcul;
+using Lanlavik.CFGIP.General.Parametres.PeriodesLegales;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Parametres.TrankIT;
+using Lanlavik.CFGIP.General.Tiers.Clients;
+using Lanlavik.CFGIP.General.Entites;
+using Lanlavik.CFGIP.General.Entites.Tiers;
+using Lanlavik.Windows.Annotations;
+using Lanlavik.CFGIP.General.Entites.Parametres.Tiers;
+namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntrepriseIndiv
+{
+	
+		
+		public class PaysView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.CFGIP.General.Parametres.Tiers.Pays>
+		{
+		
+			#region Instance property
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.CFGIP.General.Parametres.Tiers.Pays, PaysView> PaysViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.CFGIP.General.Parametres.Tiers.Pays, PaysView>();
+			#endregion
+			
+			#region Entity properties
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Parametres.Tiers.Pays, PaysView, string> IdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Parametres.Tiers.Pays, PaysView, string>("Id");
+
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Parametres.Tiers.Pays, PaysView, string> LibelleProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Parametres.Tiers.Pays, PaysView, string>("Libelle");
+
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Parametres.Tiers.Pays, PaysView, string> CodeIsoAlpha3Property = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Parametres.Tiers.Pays, PaysView, string>("CodeIsoAlpha3");
+
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Parametres.Tiers.Pays, PaysView, System.Nullable<short>> CodeIsoNumProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Parametres.Tiers.Pays, PaysView, System.Nullable<short>>("CodeIsoNum");
+			#endregion
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public string Id
+			{
+				get
+				{
+					return base.GetValue<string>(IdProperty);
+				}
+				set
+				{
+					base.SetValue<string>(IdProperty, value);
+				}
+			}
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public string Libelle
+			{
+				get
+				{
+					return base.GetValue<string>(LibelleProperty);
+				}
+				set
+				{
+					base.SetValue<string>(LibelleProperty, value);
+				}
+			}
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public string CodeIsoAlpha3
+			{
+				get
+				{
+					return base.GetValue<string>(CodeIsoAlpha3Property);
+				}
+				set
+				{
+					base.SetValue<string>(CodeIsoAlpha3Property, value);
+				}
+			}
+			[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
+			public System.Nullable<short> CodeIsoNum
+			{
+				get
+				{
+					return base.GetValue<System.Nullable<short>>(CodeIsoNumProperty);
+				}
+				set
+				{
+					base.SetValue<System.Nullable<short>>(CodeIsoNumProperty, value);
+				}
+			}
+		}
+	
+}

@@ -1,0 +1,71 @@
+using Lanlavik.Compta.Common;
+using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
+using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
+using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
+using Lanlavik.Compta.Common.Interop;
+using Lanlavik.Data;
+
+namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitements
+{
+    /// <summary>
+    /// Classe de traitement qui active ou non la sychro cynebex sur la base de la vérification
+    /// que la base était cynebex et qu'elle ne l'est plus ou que la base n'était pas cynebex et qu'elle l'est maintenant.
+    /// </summary>
+    public class TraitementEntreeDossierCynebex
+        : TraitementOrdonneBase<DefinitionTraitementOrdonneApresChoixDossier>
+    {
+        /// <summary>
+        /// Initialise une nouvelle instance de <see cref="TraitementEntreeDossierCynebex"/>
+        /// </summary>
+        /// <param name="definition">Définition du traitement ordonné.</param>
+        /// <param name="notifiable">Notifiable.</param>
+        /// <param name="comportementEnCasErreur">Comportement en cas d'erreur.</param>
+        public TraitementEntreeDossierCynebex(DefinitionTraitementOrdonneApresChoixDossier definition,
+            NotifiableTraitementsOrdonnes notifiable, TypeComportementEnErreur comportementEnCasErreur)
+            : base(definition, notifiable, comportementEnCasErreur)
+        {
+        }
+
+        /// <summary>
+        /// Message affiché dans le journal
+        /// </summary>
+        protected override string MessageTraitement
+        {
+            get { return ApplicationResources.Instance.GetString("ComptaGenerale.Transverses.TraitementsOrdonnes.LibelleTraitementFinInitialisationContexteDossierDelphi"); }
+        }
+
+        /// <summary>
+        /// Détermine si le traitement doit être exécuté ou non.
+        /// </summary>
+        public override bool NeedExecute
+        {
+            get
+            {
+                // Runs only with interop allowed and a dossier set.
+                return ApplicationHelper.EstInteropAutorise && !GuidHelper.IsNullOrEmpty(Definition.DossierId);
+            }
+        }
+
+        /// <summary>
+        /// Méthode qui execute le traitement ordonné en lui même.
+        /// </summary>
+        /// <returns>Résultat de l'execution.</returns>
+        protected override BusinessResult ExecuteInterne()
+        {
+            BusinessResult br = new BusinessResult();
+
+            // Interop is checked again at run time, since the setting can change between the
+            // NeedExecute check and execution.
+            if (ApplicationHelper.EstInteropAutorise)
+            {
+                using (EntreeAppliInteropService serviceInterop = new EntreeAppliInteropService())
+                {
+                    // The service is created and disposed for this one call.
+                    br.Merge(serviceInterop.TraitementEntreeDossierCynebex(Definition.TypeEntreeDossier));
+                }
+            }
+
+            return br;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Runtime.Serialization;
+using Lanlavik.Data;
+
+namespace Lanlavik.GI.External.GestionInterne.Parametres.Clients
+{
+  [DataContract]
+  public class MotifEntreeV1
+  {
+    #region Membres Motif d'entrée
+
+    /// <summary>
+    /// Id is the key; serialized under the single letters A to C.
+    /// </summary>
+    [DataMember(Name="A")]
+    [Key]
+    public Guid Id { get; set; }
+
+    [DataMember(Name="B")]
+    public string Code { get; set; }
+
+    [DataMember(Name="C")]
+    public string Libelle { get; set; }
+    #endregion
+  }
+}

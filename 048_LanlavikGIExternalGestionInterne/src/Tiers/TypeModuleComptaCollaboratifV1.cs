@@ -1,0 +1,55 @@
+using Lanlavik.Data;
+
+namespace Lanlavik.GI.External.GestionInterne.Tiers
+{
+  /// <summary>
+  /// Module optionnel lié à l'outil compta collaborative.
+  /// </summary>
+  public enum TypeModuleComptaCollaboratifV1
+  {
+    /// <summary>
+    /// Outil collaboratif désactivé.
+    /// </summary>
+    Aucun,
+    /// <summary>
+    /// Module de saisie des caisses.
+    /// </summary>
+    [EnumValueDescription("CAISSE")]
+    Caisse,
+    /// <summary>
+    /// Module de saisie des opérations bancaires.
+    /// </summary>
+    [EnumValueDescription("QUALIBANQ")]
+    QualificationReleveBancaire,
+    /// <summary>
+    /// Module de consultation des comptes 70, 61, 60.
+    /// </summary>
+    [EnumValueDescription("CONSULTWEB")]
+    ConsultationTableauBord,
+    /// <summary>
+    /// Module de consultation des tiers 40
+    /// </summary>
+    [EnumValueDescription("SAISIEWEB")]
+    GestionAchatsVentesTresorerie,
+    /// <summary>
+    /// Module de déclaration de la TVA.
+    /// </summary>
+    [EnumValueDescription("TVAWEB")]
+    DeclarationTVA,
+    /// <summary>
+    /// Module de règlements fournisseurs.
+    /// </summary>
+    [EnumValueDescription("REGFRAVANCEWEB")]
+    ReglementsFournisseursAuto,
+    /// <summary>
+    /// Module de choix des imports.
+    /// </summary>
+    [EnumValueDescription("INTERFPARAMWEB")]
+    ImportsParametrables,
+    /// <summary>
+    /// Module du plan analytique.
+    /// </summary>
+    [EnumValueDescription("ANALYTIQUE")]
+    Analytique
+  }
+}

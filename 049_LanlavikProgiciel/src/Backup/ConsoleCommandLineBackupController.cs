@@ -1,0 +1,9 @@
+namespace Lanlavik.Progiciel.Backup
+{
+    /// <summary>
+    /// Console command line backup controller.
+    /// </summary>
+    public class ConsoleCommandLineBackupController : CommandLineBackupController
+    {
+    }
+}

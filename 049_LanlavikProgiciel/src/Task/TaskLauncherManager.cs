@@ -1,0 +1,51 @@
+namespace Lanlavik.Progiciel.Task
+{
+    using System;
+    using System.Collections.Generic;
+
+    using Lanlavik.Data;
+    using Lanlavik.Data.Task;
+    using Lanlavik.Diagnostics;
+    using Lanlavik.Progiciel.Domain;
+    using Lanlavik.ServiceModel;
+
+    public static class TaskLauncherManager
+    {
+        private static Type _lastExceptionType;
+
+        public static IEnumerable<QueueTask> ExecuteQueueTasks(GetQueueTasksToExecuteParameters execParams)
+        {
+            // The empty list is the fallback returned when the service call throws.
+            BusinessResult<IEnumerable<QueueTask>> br = new BusinessResult<IEnumerable<QueueTask>>();
+            br.Value = new List<QueueTask>();
+
+            Trace.IsEnabled = Trace.CurrentTraceLevel >= TraceLevel.Debug;
+
+            try
+            {
+                // Appel de la méthode métier
+                br = ServiceProviderHelper<ITaskManagerService>.Instance.GetQueueTasksToExecute(execParams);
+            }
+            catch (Exception ex)
+            {
+                // Consecutive failures of the same exception type are logged only once.
+                if (_lastExceptionType == null ||
+                    _lastExceptionType != ex.GetType())
+                {
+                    _lastExceptionType = ex.GetType();
+                    Trace.IsEnabled = true;
+                    Trace.Write(ex, TraceLevel.Error);
+                }
+            }
+            finally
+            {
+                Trace.IsEnabled = true;
+            }
+
+            _lastExceptionType = null;
+
+            // If the service returns null, reading br.Value throws here outside the try block.
+            return br.Value;
+        }
+    }
+}

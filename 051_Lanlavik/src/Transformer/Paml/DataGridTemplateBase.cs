@@ -1,0 +1,14 @@
+using System.Xml;
+using Lanlavik.Transformer.Base;
+
+namespace Lanlavik.Transformer.Paml
+{
+    /// <summary>
+    /// Template de base d’un élément de type data grid.
+    /// </summary>
+    /// <typeparam name="TTransformer">Type du transformer.</typeparam>
+    public abstract class DataGridTemplateBase<TTransformer> : PamlElementTemplateBase<TTransformer>
+        where TTransformer : Transformer<TTransformer, XmlNode>
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Lanlavik.Transformer.Paml.Designer.Model
+{
+    public class LabelInputSettingElement : InputSettingBaseType, IInputSettingElement
+    {
+        public LabelInputSettingElement()
+            : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Lanlavik.Transformer.Paml.Designer.Model
+{
+    public class SearchControl_ContextMenuElement : ElementBase
+    {
+        public SearchControl_ContextMenuElement()
+        {
+        }
+    }
+}

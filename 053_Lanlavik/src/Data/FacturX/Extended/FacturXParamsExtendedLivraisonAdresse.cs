@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+using Lanlavik.Data.FacturX.Extended.Enums;
+
+namespace Lanlavik.Data.FacturX.Extended
+{
+    /// <summary>
+    /// Delivery address. Three free address lines plus a country and any subdivisions.
+    /// </summary>
+    [DataContract]
+    public class FacturXParamsExtendedLivraisonAdresse
+    {
+        [DataMember]
+        public string CodePostal { get; set; }
+
+        [DataMember]
+        public string Adresse1 { get; set; }
+
+        [DataMember]
+        public string Adresse2 { get; set; }
+
+        [DataMember]
+        public string Adresse3 { get; set; }
+
+        [DataMember]
+        public string Localite { get; set; }
+
+        [DataMember]
+        public IdentifiantPays? CodePays { get; set; }
+
+        [DataMember]
+        public IList<FacturXParamsExtendedLivraisonAdresseSubdivisionPays> SubdivisionPays { get; set; }
+
+    }
+}

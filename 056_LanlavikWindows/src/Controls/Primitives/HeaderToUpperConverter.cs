@@ -1,0 +1,39 @@
+using System;
+using System.Windows;
+using System.Windows.Data;
+
+namespace Lanlavik.Windows.Controls.Primitives
+{
+	public class HeaderToUpperConverter : IMultiValueConverter
+	{
+		#region IMultiValueConverter Members
+
+		/// <summary>
+		/// values[0] is the header text and values[1] is the uppercase flag. values[1] must be a
+		/// boxed bool, or the unboxing cast throws.
+		/// </summary>
+		public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+		{
+			if (values == null || values.Length == 0)
+				return DependencyProperty.UnsetValue;
+			// With only the text bound, it is passed through unchanged.
+			if (values.Length == 1)
+				return values[0];
+
+			string text = values[0] as string;
+			bool shouldBuildCapital = (bool)values[1];
+
+			if (text != null && shouldBuildCapital)
+				return text.ToUpper(culture);
+
+			return values[0];
+		}
+
+		public object[] ConvertBack(object value, Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
+		{
+			return new object[] { Binding.DoNothing };
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,291 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Data;
+using System.Windows.Automation;
+using System.Windows.Input;
+using System.Windows.Controls.Primitives;
+using Microsoft.Windows.Controls.Ribbon;
+
+using Lanlavik.Windows.Commands;
+using Lanlavik.Windows.Controls;
+using Lanlavik.Windows.Input.Primitives;
+
+namespace Lanlavik.Windows.Input
+{
+    /// <summary>
+    /// Represents a tool bar button action.
+    /// </summary>
+    public class ToolBarButtonAction : ToolBarControlActionBase, IMinimizedToolBarControlAction
+    {
+        #region Properties
+
+        // Utilisé pour résoudre le mécanisme de binding dans les menu GO
+        internal static readonly DependencyProperty MinimizedRibbonButtonProperty =
+            DependencyProperty.Register("MinimizedRibbonButton", typeof(RibbonButton), typeof(ToolBarButtonAction),
+                new UIPropertyMetadata(null));
+
+        internal RibbonButton MinimizedRibbonButton
+        {
+            get { return (RibbonButton)GetValue(MinimizedRibbonButtonProperty); }
+            set { SetValue(MinimizedRibbonButtonProperty, value); }
+        }
+
+        #endregion Properties
+
+        #region Methods (Overrides)
+
+        internal override Type GetRibbonElementType()
+        {
+            return typeof(ExtendedRibbonButton);
+        }
+
+        internal override void InitializeRibbonElement(FrameworkElement element)
+        {
+            if (element == null) throw new ArgumentNullException("element");
+            var rb = element as RibbonButton;
+            if (rb == null) throw new ArgumentException("element should be of type RibbonButton");
+
+            base.InitializeRibbonElement(element);
+            // Keeps keyboard focus away from the ribbon button when it is clicked.
+            rb.Focusable = false;
+
+            Binding commandBinding = null;
+
+
+            // The multibinding resolves the command; if it yields null, a fallback command bound
+            // to this action is set so handlers can still attach.
+            rb.SetBinding(ButtonBase.CommandProperty, GetMultiBindingForRibbonCommand(rb));
+            if (rb.Command == null)
+            {
+                rb.Command = new ExtendedRibbonCommand(this);
+            }
+
+            var rc = rb.Command as ExtendedRibbonCommand;
+            InitializeToolTip(rb, rc);
+
+            // The button passes itself as parameter and target, then the target is rebound two-way
+            // to this action's CommandTarget, overriding the local value.
+            rb.CommandParameter = rb;
+            rb.CommandTarget = rb;
+            commandBinding = new Binding("CommandTarget");
+            commandBinding.Source = this;
+            commandBinding.Mode = BindingMode.TwoWay;
+            rb.SetBinding(ButtonBase.CommandTargetProperty, commandBinding);
+        }
+
+        internal override void SetCommandTarget()
+        {
+            if (Mode == ToolBarMode.Normal)
+            {
+                base.SetCommandTarget();
+            }
+            else
+            {
+                // In minimized mode the command target is taken from the shared minimized button
+                // rather than the normal visuals, so it must exist before the mode switches.
+                SetCommandTarget(MinimizedRibbonButton);
+            }
+        }
+
+
+        #endregion Methods (Overrides)
+
+        #region Explicit interfaces members
+
+        FrameworkElement IMinimizedToolBarControlAction.GetMinimizedRibbonControl()
+        {
+            if (MinimizedRibbonButton == null)
+            {
+                // Built lazily once and reused on later calls; the command, parameter and target
+                // bindings are attached only at creation.
+                MinimizedRibbonButton = new ExtendedRibbonButton();
+                // Le tooltip programmatique n'est pas ajouté au bouton de la vue réduite.
+                // En effet, si on le faisait, il y aurait un comportement erroné: sélection d'un bouton puis survol du bouton minimisé
+                // entraîne la présence du tooltip programmatique, donc si l'action a été changée, il y a un comportement erroné
+                // de type "affichage de l'ancien tooltip": situation gérée par GetTooltipFromCommand qui est appelé lors
+                // de la surcharge de toutes les tooltips du ribbon
+                Binding commandBinding = new Binding("Command");
+                // Throws if VisualList is empty; the minimized button follows the command of the
+                // first visual, so it must be created after the ribbon element has been built.
+                commandBinding.Source = this.VisualList.First();
+                commandBinding.Mode = BindingMode.OneWay;
+                MinimizedRibbonButton.SetBinding(ButtonBase.CommandProperty, commandBinding);
+                commandBinding = new Binding("CommandParameter");
+                commandBinding.Source = this;
+                commandBinding.Mode = BindingMode.TwoWay;
+                MinimizedRibbonButton.SetBinding(ButtonBase.CommandParameterProperty, commandBinding);
+                commandBinding = new Binding("CommandTarget");
+                commandBinding.Source = this;
+                commandBinding.Mode = BindingMode.TwoWay;
+                MinimizedRibbonButton.SetBinding(ButtonBase.CommandTargetProperty, commandBinding);
+            }
+            return MinimizedRibbonButton;
+        }
+
+        #endregion
+
+        #region Commands
+
+        internal override void AddCommandEventHandlers(FrameworkElement element,
+            CanExecuteRoutedEventHandler canExecuteHandler,
+            ExecutedRoutedEventHandler executedHandler)
+        {
+            RibbonButton rb = element as RibbonButton;
+
+            if (rb != null)
+            {
+                // Handlers attach only to an ExtendedRibbonCommand; any other command silently
+                // receives none.
+                var rc = rb.Command as ExtendedRibbonCommand;
+                if (rc != null)
+                {
+                    if (canExecuteHandler != null)
+                        rc.CanExecute += canExecuteHandler;
+                    if (executedHandler != null)
+                        rc.Executed += executedHandler;
+                }
+            }
+        }
+
+        internal override void RemoveCommandEventHandlers(FrameworkElement element,
+            CanExecuteRoutedEventHandler canExecuteHandler,
+            ExecutedRoutedEventHandler executedHandler)
+        {
+            RibbonButton rb = element as RibbonButton;
+            if (rb != null)
+            {
+                var rc = rb.Command as ExtendedRibbonCommand;
+                if (rc != null)
+                {
+                    if (canExecuteHandler != null)
+                        rc.CanExecute -= canExecuteHandler;
+                    if (executedHandler != null)
+                        rc.Executed -= executedHandler;
+                }
+                // The command is cleared even when it is not an ExtendedRibbonCommand, so the
+                // button is left without a command after removal.
+                rb.Command = null;
+            }
+        }
+
+        #endregion Commands
+
+        #region Events
+
+        internal event CanExecuteRoutedEventHandler CanExecute
+        {
+            add
+            {
+                // Only visuals present at subscription time get the handler; elements added later
+                // are not covered.
+                foreach (FrameworkElement element in VisualList)
+                {
+                    AddCommandEventHandlers(element, value, null);
+                }
+            }
+            remove
+            {
+                foreach (FrameworkElement element in VisualList)
+                {
+                    RemoveCommandEventHandlers(element, value, null);
+                }
+            }
+        }
+
+        internal event ExecutedRoutedEventHandler Executed
+        {
+            add
+            {
+                foreach (FrameworkElement element in VisualList)
+                {
+                    AddCommandEventHandlers(element, null, value);
+                }
+            }
+            remove
+            {
+                foreach (FrameworkElement element in VisualList)
+                {
+                    RemoveCommandEventHandlers(element, null, value);
+                }
+            }
+        }
+
+        #endregion Events
+
+        #region Methods (Overrides)
+
+        /// <summary>
+        /// Refreshes the state of the tool bar and all its inner controls and actions.
+        /// </summary>
+        public override void Refresh()
+        {
+            // Base refresh runs before command bindings are re-evaluated.
+            base.Refresh();
+            PartialRefresh();
+        }
+
+        /// <summary>
+        /// Base mode switch runs first so the command target is chosen for the new mode.
+        /// </summary>
+        internal override void SetMode(ToolBarMode mode)
+        {
+            base.SetMode(mode);
+            PartialSetMode(mode);
+        }
+
+        private void PartialSetMode(ToolBarMode mode)
+        {
+            this.SetCommandTarget();
+        }
+
+        private void PartialRefresh()
+        {
+            foreach (FrameworkElement element in VisualList)
+            {
+                MultiBindingExpression expr =
+                    BindingOperations.GetMultiBindingExpression(element, ButtonBase.CommandProperty);
+                if (expr != null)
+                {
+                    // Forces the multibinding to re-evaluate so the command follows any change in
+                    // its sources.
+                    expr.UpdateTarget();
+                }
+            }
+        }
+        #endregion Methods (Overrides)
+
+        #region TRACE
+
+        /// <summary>
+        /// Called just after executing a command.
+        /// Enregistrer l'exécution de la commande à la fin car elle peut être génératrice de synchro
+        /// </summary>
+        protected override void OnAfterExecute()
+        {
+            // Recording is done last, after the base work for the executed command.
+            base.OnAfterExecute();
+
+            // Activation tracing
+            if (RibbonHelper.ActivateTracing)
+            {
+                // Recording happens only when the parent is a ToolBarControlActionSource;
+                // otherwise nothing is logged.
+                ToolBarControlActionSource tcas = Parent as ToolBarControlActionSource;
+                if (tcas != null) RibbonHelper.RecordExecutedAction(tcas.ToolBarActionId);
+            }
+        }
+        #endregion
+
+        #region IDisposable Members
+
+        /// <summary>
+        /// Finalize the object.
+        /// </summary>
+        protected internal override void DoFinalize()
+        {
+            base.DoFinalize();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,9 @@
+namespace Lanlavik.Windows.Lookups
+{
+  /// <summary>
+  /// Paramètres vides utilisés par défaut pour les recherches.
+  /// </summary>
+  public class LookupParamsEmpty
+  {
+  }
+}

@@ -1,0 +1,60 @@
+using ZALNETRO.Framework.Trace;
+using System.Linq.Expressions;
+using System.Resources;
+using System.Windows;
+using System.Xml.Schema;
+using System.Windows.Controls;
+using System.ComponentModel;
+using Lanlavik.Data;
+using Lanlavik.Transformer.Paml.Designer.Impl;
+using Lanlavik.Transformer.Paml.Designer.Model;
+using Lanlavik.Transformer.Paml.Designer.Updates.Extensions;
+using Lanlavik.Windows.AppModel;
+using Lanlavik.Windows.AppModel.Common;
+using Lanlavik.Windows.InteractivItems;
+using Lanlavik.Windows.Themes;
+using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Converters;
+using Lanlavik.Windows.Input;
+using Lanlavik.Windows.SearchArea;
+using Lanlavik.XmlTools;
+using ZALNETRO.Base.NotifyTouch;
+using ZALNETRO.Framework.Application;
+using ZALNETRO.Framework.ModuleContextSwitching;
+using ZALNETRO.Framework.NotifyTouch;
+using ZALNETRO.Framework.Service.Contracts;
+using ZALNETRO.ServiceModel.MWC;
+
+namespace Lanlavik.Windows.Transformer.Paml.Designer
+{
+    /// <summary>
+    /// <see cref="RoutedEventArgs"/> contenant les informations sur le noeud ou l'attribut à masquer.
+    /// </summary>
+    public class FilterElementOrAttributeEventArgs : RoutedEventArgs
+    {
+        /// <summary>
+        /// Defaults to true so that nodes and attributes stay visible unless a handler explicitly
+        /// hides them.
+        /// </summary>
+        private bool _showNodeOrAttribute = true;
+
+        /// <summary>
+        /// Obtient ou défini la valeur de l'élément à restreindre.
+        /// </summary>
+        public string NodeName { get; set; }
+
+        /// <summary>
+        /// Obtient ou défini la valeur de l'attribut à restreindre.
+        /// </summary>
+        public string AttributeName { get; set; }
+
+        /// <summary>
+        /// Obtient ou défini si le noeud ou l'attribut doit être affiché.
+        /// </summary>
+        public bool ShowNodeOrAttribute 
+        {
+            get { return _showNodeOrAttribute; }
+            set { _showNodeOrAttribute = value; }
+        }
+    }
+}

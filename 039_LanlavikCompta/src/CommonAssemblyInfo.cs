@@ -15,7 +15,6 @@ using System.Runtime.InteropServices;
 [assembly: NeutralResourcesLanguage("fr-FR", UltimateResourceFallbackLocation.Satellite)]
 
 [assembly: AllowPartiallyTrustedCallers]
-[assembly: AssemblyKeyFile(@"..\..\..\Ressources\ressources-NonPartagees\lanlavik-applications.snk")]
 [assembly: ComVisible(false)]
 
 [assembly: AssemblyVersion("25.20.9.0")]

@@ -100,11 +100,11 @@ namespace Lanlavik.Windows.Office
 					// different privilege levels.
 					if (!string.IsNullOrEmpty(ex.Message) && ex.Message.Contains("0x800401E3"))
 					{
-						result.AddError(BusinessErrorKinds.Message.MapiSendError, ResourceTypes.Windows, "Messaging.Common.MAPISendDifferentPrivilegeLevelsError", ex.Message);
+						result.AddError(BusinessErrorKinds.Message.MapiSendError, ResourceTypes.Framework, "Messaging.Common.MAPISendDifferentPrivilegeLevelsError", ex.Message);
 					}
 					else
 					{
-						result.AddError(BusinessErrorKinds.Message.MapiSendError, ResourceTypes.Windows, "Messaging.Common.MAPISendError", ex.Message);
+						result.AddError(BusinessErrorKinds.Message.MapiSendError, ResourceTypes.Framework, "Messaging.Common.MAPISendError", ex.Message);
 					}
 				}
 			}
@@ -123,7 +123,7 @@ namespace Lanlavik.Windows.Office
 				}
 				catch
 				{
-					result.AddError(BusinessErrorKinds.Message.MapiSendError, ResourceTypes.Windows, "Messaging.Common.MAPIMessagingClientError");
+					result.AddError(BusinessErrorKinds.Message.MapiSendError, ResourceTypes.Framework, "Messaging.Common.MAPIMessagingClientError");
 				}
 			}
 
@@ -144,13 +144,13 @@ namespace Lanlavik.Windows.Office
 					// caller.
 					if (string.IsNullOrEmpty((string)msg.Subject))
 					{
-						result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Windows, "Messaging.Common.OutlookTitleError");
+						result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Framework, "Messaging.Common.OutlookTitleError");
 					}
 				}
 			}
 			catch (ArgumentException ex)
 			{
-				result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Windows, "Messaging.Common.OutlookTitleException", ex.Message);
+				result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Framework, "Messaging.Common.OutlookTitleException", ex.Message);
 				Trace.Write(ex);
 			}
 
@@ -170,7 +170,7 @@ namespace Lanlavik.Windows.Office
 					var strHtmlContent = (string)HandleImageTagsInHtmlMailContent(msg, mailContent.ContentHtml);
 					if (string.IsNullOrEmpty(strHtmlContent))
 					{
-						result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Windows, "Messaging.Common.OutlookHTMLContentError");
+						result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Framework, "Messaging.Common.OutlookHTMLContentError");
 						return result;
 					}
 
@@ -182,12 +182,12 @@ namespace Lanlavik.Windows.Office
 
 					if (string.IsNullOrEmpty((string)msg.HTMLBody))
 					{
-						result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Windows, "Messaging.Common.OutlookHTMLContentError");
+						result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Framework, "Messaging.Common.OutlookHTMLContentError");
 					}
 				}
 				catch (ArgumentException ex)
 				{
-					result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Windows, "Messaging.Common.OutlookHTMLContentException", ex.Message);
+					result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Framework, "Messaging.Common.OutlookHTMLContentException", ex.Message);
 					Trace.Write(ex);
 				}
 			}
@@ -198,12 +198,12 @@ namespace Lanlavik.Windows.Office
 					msg.Body = mailContent.ContentText;
 					if (string.IsNullOrEmpty((string)msg.Body))
 					{
-						result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Windows, "Messaging.Common.OutlookContentError");
+						result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Framework, "Messaging.Common.OutlookContentError");
 					}
 				}
 				catch (ArgumentException ex)
 				{
-					result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Windows, "Messaging.Common.OutlookContentException", ex.Message);
+					result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Framework, "Messaging.Common.OutlookContentException", ex.Message);
 					Trace.Write(ex);
 				}
 			}
@@ -311,7 +311,7 @@ namespace Lanlavik.Windows.Office
 			}
 			catch (COMException)
 			{
-				result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Windows, "Messaging.Common.OutlookSendError");
+				result.AddError(BusinessErrorKinds.Message.OutlookSendError, ResourceTypes.Framework, "Messaging.Common.OutlookSendError");
 			}
 
 			return result;

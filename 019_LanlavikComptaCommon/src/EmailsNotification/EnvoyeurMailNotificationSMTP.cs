@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.Common.EmailsNotification
                {
                   businessResult.AddError(
                      BusinessErrorKinds.Message.SmtpSendError,
-                     ResourceTypes.Common,
+                     ResourceTypes.Framework,
                      "Messaging.Common.SMTPSendBadResult",
                      response.AllResponses != null ? response.AllResponses.ErrorCount() : -1);
                }

@@ -157,7 +157,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			if (compteContrat.IndexOf(radical, StringComparison.OrdinalIgnoreCase) != 0)
 			{
 				string nomFichierRes = GetKeyResource("CompteContratHorsRadical");
-				result.Violations.Add(BusinessErrorKindsCompta.Contrats.CompteContratHorsRadical, BusinessViolationLevel.RedLabel, nomFichierRes, compteContrat, radical);
+				result.Violations.Add(BusinessErrorKindsCompta.Contrats.CompteContratHorsRadical, BusinessViolationLevel.Error, nomFichierRes, compteContrat, radical);
 			}
 			return result;
 		}
@@ -170,7 +170,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		/// <param name="br">BusinessResult</param>
 		public static void VerifierCompteContrat(CompteContrat compteContrat, ref BusinessResult br)
 		{
-			if (compteContrat == null) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.CompteContratNonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.CompteContratNonRenseigne); }
+			if (compteContrat == null) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.CompteContratNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.CompteContratNonRenseigne); }
 		}
 
 		/// <summary>
@@ -198,7 +198,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 				// ids, so going from a value to null also counts as a change.
 				if (compteContrat != null && !estCreation && (estClosExerciceCreation || existeVisaEntite || existeVisaModule) && !GuidHelper.IsEqual(ancienRadical, nouveauRadical))
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ChangementRadicalCompteContratSurClotureVisaNonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ChangementRadicalCompteContratSurClotureVisaNonRenseigne);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ChangementRadicalCompteContratSurClotureVisaNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.ChangementRadicalCompteContratSurClotureVisaNonRenseigne);
 				}
 			}
 		}
@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		/// <param name="br">BusinessResult</param>
 		public static void VerifierTypeContrat(EnumTypeContrat? typeContrat, ref BusinessResult br)
 		{
-			if (!typeContrat.HasValue) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.TypeContratNonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.TypeContratNonRenseigne); }
+			if (!typeContrat.HasValue) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.TypeContratNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.TypeContratNonRenseigne); }
 		}
 		/// <summary>
 		/// Ajouter une violation si 
@@ -221,7 +221,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		/// <param name="br">BusinessResult</param>
 		public static void VerifierTypeBien(EnumTypeBienContrat? typeBien, ref BusinessResult br)
 		{
-			if (!typeBien.HasValue) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.TypeBienNonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.TypeBienNonRenseigne); }
+			if (!typeBien.HasValue) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.TypeBienNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.TypeBienNonRenseigne); }
 		}
 		/// <summary>
 		/// Sont considérés bornes :
@@ -238,13 +238,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			// Without a realisation date, the comparisons below are skipped because they would
 			// have nothing to compare.
-			if (!dateRealisation.HasValue) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRealisationNonRenseignee, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateRealisationNonRenseignee); return; }
+			if (!dateRealisation.HasValue) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRealisationNonRenseignee, BusinessViolationLevel.Error, ContratsErrorsCodes.DateRealisationNonRenseignee); return; }
 
 			// The date checks below do not return early, so one call can add several violations.
-			if (datePremiereFacture.HasValue && dateRealisation.Value.IsGreaterThan(datePremiereFacture.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRealisationSuperieureDatePremiereFacture, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateRealisationSuperieureDatePremiereFacture); }
-			if (datePremiereEcheance.HasValue && dateRealisation.Value.IsGreaterThan(datePremiereEcheance.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRealisationSuperieureDatePremiereEcheance, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateRealisationSuperieureDatePremiereEcheance); }
+			if (datePremiereFacture.HasValue && dateRealisation.Value.IsGreaterThan(datePremiereFacture.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRealisationSuperieureDatePremiereFacture, BusinessViolationLevel.Error, ContratsErrorsCodes.DateRealisationSuperieureDatePremiereFacture); }
+			if (datePremiereEcheance.HasValue && dateRealisation.Value.IsGreaterThan(datePremiereEcheance.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRealisationSuperieureDatePremiereEcheance, BusinessViolationLevel.Error, ContratsErrorsCodes.DateRealisationSuperieureDatePremiereEcheance); }
 			// Simulations may be realised after the file's last year end. Real contracts may not.
-			if (!simulation && dateRealisation.Value.IsGreaterThan(dateFinDernierExerciceDossier)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRealisationSuperieureDateDernierExerciceDossier, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateRealisationSuperieureDateDernierExerciceDossier); }
+			if (!simulation && dateRealisation.Value.IsGreaterThan(dateFinDernierExerciceDossier)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRealisationSuperieureDateDernierExerciceDossier, BusinessViolationLevel.Error, ContratsErrorsCodes.DateRealisationSuperieureDateDernierExerciceDossier); }
 		}
 		/// <summary>
 		/// Sont considérés bornes :
@@ -261,7 +261,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			if (dateRealisation == null)
 			{
 				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRealisationNonRenseignee,
-							BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateRealisationNonRenseignee);
+							BusinessViolationLevel.Error, ContratsErrorsCodes.DateRealisationNonRenseignee);
 				return;
 			}
 			// Same simulation exemption as in VerifierDateRealisation.
@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				BusinessResultHelperCompta.AddViolation(ref br,
 								BusinessErrorKindsCompta.Contrats.DateRealisationSuperieureDateDernierExerciceDossier,
-													BusinessViolationLevel.RedLabel, 
+													BusinessViolationLevel.Error, 
 													ContratsErrorsCodes.DateRealisationSuperieureDateDernierExerciceDossier);
 			}
             // A realisation on or before the last module sign-off date is refused, so a new
@@ -277,7 +277,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             if (dateRealisation.Value.IsLessThanOrEqualTo(dateDernierVisaModule))
             {
                 BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRealisationInferieureDateFinDernierExerciceVisaModule,
-                                                        BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateRealisationInferieureDateFinDernierExerciceVisaModule);
+                                                        BusinessViolationLevel.Error, ContratsErrorsCodes.DateRealisationInferieureDateFinDernierExerciceVisaModule);
             }
 		}
 
@@ -292,7 +292,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (libelle.Length > LibelleLongueurMaxi)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.LibelleLongueurMaxi, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.LibelleLongueurMaxi);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.LibelleLongueurMaxi, BusinessViolationLevel.Error, ContratsErrorsCodes.LibelleLongueurMaxi);
 				}
 			}
 		}
@@ -307,7 +307,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (numeroContrat.Length > NumeroContratLongueurMaxi)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NumeroContratLongueurMaxi, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.NumeroContratLongueurMaxi);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NumeroContratLongueurMaxi, BusinessViolationLevel.Error, ContratsErrorsCodes.NumeroContratLongueurMaxi);
 				}
 			}
 		}
@@ -323,7 +323,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (groupe.Length > GroupeLongueurMaxi)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.GroupeLongueurMaxi, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.GroupeLongueurMaxi);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.GroupeLongueurMaxi, BusinessViolationLevel.Error, ContratsErrorsCodes.GroupeLongueurMaxi);
 				}
 			}
 		}
@@ -338,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (etablissement.Length > EtablissementLongueurMaxi)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.EtablissementLongueurMaxi, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.EtablissementLongueurMaxi);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.EtablissementLongueurMaxi, BusinessViolationLevel.Error, ContratsErrorsCodes.EtablissementLongueurMaxi);
 				}
 			}
 		}
@@ -353,7 +353,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (organismeLoueur.Length > OrganismeLoueurLongueurMaxi)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.OrganismeLoueurLongueurMaxi, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.OrganismeLoueurLongueurMaxi);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.OrganismeLoueurLongueurMaxi, BusinessViolationLevel.Error, ContratsErrorsCodes.OrganismeLoueurLongueurMaxi);
 				}
 			}
 		}
@@ -368,11 +368,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 				// even though the minimum constant is 0.
 				if (numeroOrdre <= NumeroOrdreValeurMini)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NumeroOrdreHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.NumeroOrdreNegatif);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NumeroOrdreHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.NumeroOrdreNegatif);
 				}
 				else if (numeroOrdre > NumeroOrdreValeurMaxi)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NumeroOrdreHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.NumeroOrdreHorsBornes);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NumeroOrdreHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.NumeroOrdreHorsBornes);
 				}
 			}
 		}
@@ -387,11 +387,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             {
                 if (montantOrigine < 0)
                 {
-                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantOrigineHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.MontantOriginePositif);
+                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantOrigineHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.MontantOriginePositif);
                 }
                 else if (montantOrigine > MontantOrigineValeurMaxi)
                 {
-                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantOrigineHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.MontantOrigineInferieurValeurMaxi);
+                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantOrigineHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.MontantOrigineInferieurValeurMaxi);
                 }
             }
 		}
@@ -406,11 +406,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			// VAT is optional.
 			if (montantTVA < 0)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantTVAHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.MontantTVANegatif);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantTVAHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.MontantTVANegatif);
 			}
 			else if (montantTVA > MontantTVAValeurMaxi)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantTVAHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.MontantTVASuperieurValeurMaxi);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantTVAHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.MontantTVASuperieurValeurMaxi);
 			}
 		}
 		/// <summary>
@@ -421,7 +421,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		/// <param name="br">BusinessResult</param>
 		public static void VerifierPeriodicite(EnumPeriodiciteContrat? periodicite, ref BusinessResult br)
 		{
-			if (!periodicite.HasValue) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.PeriodiciteNonRenseignee, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.PeriodiciteNonRenseigne); }
+			if (!periodicite.HasValue) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.PeriodiciteNonRenseignee, BusinessViolationLevel.Error, ContratsErrorsCodes.PeriodiciteNonRenseigne); }
 
 
 		}
@@ -436,14 +436,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			if (!nombrePeriodes.HasValue)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NombrePeriodesNonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.NombrePeriodesRenseigne);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NombrePeriodesNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.NombrePeriodesRenseigne);
 				return;
 			}
 			// The bounds are inclusive: 1 and 999 are valid. The limit of 999 also matches the
 			// three-digit input length.
 			if (nombrePeriodes < NombrePeriodesValeurMini || nombrePeriodes > NombrePeriodesValeurMaxi)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NombrePeriodesHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.NombrePeriodesBornes);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NombrePeriodesHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.NombrePeriodesBornes);
 			}
 
 
@@ -459,7 +459,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		public static void VerifierModalites(int nombreModalites, ref BusinessResult br)
 		{			
 			// At least one payment terms entry is required. Zero or a negative count is refused.
-			if (nombreModalites <= 0) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NombreModaliteInvalide, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ModalitesNombreInsuffisant); }
+			if (nombreModalites <= 0) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NombreModaliteInvalide, BusinessViolationLevel.Error, ContratsErrorsCodes.ModalitesNombreInsuffisant); }
 		}
 		/// <summary>
 		/// Ajouter une violation si 
@@ -472,7 +472,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			if (!datePremiereFacture.HasValue)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DatePremiereFactureNonRenseignee, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DatePremierFactureRenseigne);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DatePremiereFactureNonRenseignee, BusinessViolationLevel.Error, ContratsErrorsCodes.DatePremierFactureRenseigne);
 				return;
 			}
 		}
@@ -487,14 +487,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			if (!dateDebutPremierePeriodeLoyer.HasValue)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateDebutPremierePeriodeLoyerNonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateDebutPremierePeriodeLoyerRenseigne);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateDebutPremierePeriodeLoyerNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.DateDebutPremierePeriodeLoyerRenseigne);
 				return;
 			}
 			// The first rent period may start on the realisation date but not before it. The check
 			// is skipped when there is no realisation date.
 			if (dateRealisation.HasValue && DateHelper.IsLessThan(dateDebutPremierePeriodeLoyer, dateRealisation))
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateDebutPremierePeriodeLoyerInferieureDateRealisation, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateDebutPremierePeriodeLoyerInferieureDateRealisation);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateDebutPremierePeriodeLoyerInferieureDateRealisation, BusinessViolationLevel.Error, ContratsErrorsCodes.DateDebutPremierePeriodeLoyerInferieureDateRealisation);
 			}
 		}
 		/// <summary>
@@ -523,17 +523,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 				// and the checks below still run.
 				if (dateResiliation.HasValue)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationEtDateLeveeOptionRenseignees, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateResiliationEtDateLeveeOptionRenseignees);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationEtDateLeveeOptionRenseignees, BusinessViolationLevel.Error, ContratsErrorsCodes.DateResiliationEtDateLeveeOptionRenseignees);
 				}
 				// A missing realisation date is reported as an option date before realisation. An
 				// option date cannot be accepted without one.
-				if (!dateRealisation.HasValue || dateRachat.IsLessThan(dateRealisation.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRachatInferieureDateRealisation, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateRachatSuperieurDateRealisation); }
+				if (!dateRealisation.HasValue || dateRachat.IsLessThan(dateRealisation.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRachatInferieureDateRealisation, BusinessViolationLevel.Error, ContratsErrorsCodes.DateRachatSuperieurDateRealisation); }
 				// The option date may not fall before the last posted instalment, sign-off or
 				// closed year. A date equal to any of these is accepted.
-				if (dateDernierEcheanceComptabilisee.HasValue && dateRachat.Value.IsLessThan(dateDernierEcheanceComptabilisee.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRachatSuperieurDateDerniereEcheanceComptabilisee, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateRachatSuperieurDateDerniereEcheanceComptabilisee); }
-				if (dateDernierVisaEntite.HasValue && dateRachat.Value.IsLessThan(dateDernierVisaEntite.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRachatInferieureDateDernierExerciceVise, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateRachatInferieureDateDernierVisa); }
-				if (dateDernierVisaModule.HasValue && dateRachat.Value.IsLessThan(dateDernierVisaModule.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRachatInferieureDateDernierExerciceVise, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateRachatInferieureDateDernierVisa); }
-				if (dateFinDernierExerciceClos.HasValue && dateRachat.Value.IsLessThan(dateFinDernierExerciceClos.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRachatInferieureDateDernierExerciceVise, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateRachatInferieureDateDernierExerciceClos); }
+				if (dateDernierEcheanceComptabilisee.HasValue && dateRachat.Value.IsLessThan(dateDernierEcheanceComptabilisee.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRachatSuperieurDateDerniereEcheanceComptabilisee, BusinessViolationLevel.Error, ContratsErrorsCodes.DateRachatSuperieurDateDerniereEcheanceComptabilisee); }
+				if (dateDernierVisaEntite.HasValue && dateRachat.Value.IsLessThan(dateDernierVisaEntite.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRachatInferieureDateDernierExerciceVise, BusinessViolationLevel.Error, ContratsErrorsCodes.DateRachatInferieureDateDernierVisa); }
+				if (dateDernierVisaModule.HasValue && dateRachat.Value.IsLessThan(dateDernierVisaModule.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRachatInferieureDateDernierExerciceVise, BusinessViolationLevel.Error, ContratsErrorsCodes.DateRachatInferieureDateDernierVisa); }
+				if (dateFinDernierExerciceClos.HasValue && dateRachat.Value.IsLessThan(dateFinDernierExerciceClos.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRachatInferieureDateDernierExerciceVise, BusinessViolationLevel.Error, ContratsErrorsCodes.DateRachatInferieureDateDernierExerciceClos); }
 			}
 		}
 		/// <summary>
@@ -549,7 +549,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				// Acquisition may be on the realisation date but not before it. A missing
 				// realisation date is reported as a violation.
-				if (!dateRealisation.HasValue || dateAcquisition.IsLessThan(dateRealisation.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateAcquisitionInferieureDateOrigine, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateAcquisitionSuperieureEgaleDateOrigine); }
+				if (!dateRealisation.HasValue || dateAcquisition.IsLessThan(dateRealisation.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateAcquisitionInferieureDateOrigine, BusinessViolationLevel.Error, ContratsErrorsCodes.DateAcquisitionSuperieureEgaleDateOrigine); }
 			}
 		}
 		/// <summary>
@@ -566,8 +566,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				// The two tests are independent, so a start date earlier than both dates gives two
 				// violations.
-				if (!dateRealisation.HasValue || dateDebutAmortissement.IsLessThan(dateRealisation.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateDebutAmortissementInferieurDateRealisation, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateDebutAmortissementSuperieureEgaleDateOrigine); }
-				if (!dateAcquisition.HasValue || dateDebutAmortissement.IsLessThan(dateAcquisition.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateDebutAmortissementInferieurDateAcquisition, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateDebutAmortissementSuperieureEgaleDateAcquisition); }
+				if (!dateRealisation.HasValue || dateDebutAmortissement.IsLessThan(dateRealisation.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateDebutAmortissementInferieurDateRealisation, BusinessViolationLevel.Error, ContratsErrorsCodes.DateDebutAmortissementSuperieureEgaleDateOrigine); }
+				if (!dateAcquisition.HasValue || dateDebutAmortissement.IsLessThan(dateAcquisition.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateDebutAmortissementInferieurDateAcquisition, BusinessViolationLevel.Error, ContratsErrorsCodes.DateDebutAmortissementSuperieureEgaleDateAcquisition); }
 			}
 		}
 
@@ -581,18 +581,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			if (!montantAmortissement.HasValue && estAmortissable)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantAmortissementNonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.MontantAmortissementRenseigne);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantAmortissementNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.MontantAmortissementRenseigne);
 				return;
 			}
 			// A null amount on a non-depreciable contract reaches this point. It adds no
 			// violation, for the same lifted-comparison reason.
 			if (montantAmortissement < 0)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantAmortissementHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ValeurAAmortirPositif);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantAmortissementHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.ValeurAAmortirPositif);
 			}
 			else if (montantAmortissement > MontantAmortissementValeurMaxi)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantAmortissementHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ValeurAAmortirBornes);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantAmortissementHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.ValeurAAmortirBornes);
 			}
 		}
 		/// <summary>
@@ -605,13 +605,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			if (nombreAnneesAmortissement == null && estAmortissable)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NombreAnneesAmortissementNonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.NombreAnneesAmortissementRenseigne);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NombreAnneesAmortissementNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.NombreAnneesAmortissementRenseigne);
 				return;
 			}
 			if (nombreAnneesAmortissement != null)
 			{
 				if (nombreAnneesAmortissement < NombreAnneesAmortissementValeurMini || nombreAnneesAmortissement > NombreAnneesAmortissementValeurMaxi)
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NombreAnneesAmortissementHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.NombreAnneesAmortissementBornes);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NombreAnneesAmortissementHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.NombreAnneesAmortissementBornes);
 			}
 		}
 		/// <summary>
@@ -624,13 +624,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			if (nombreMoisAmortissement == null && estAmortissable)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NombreMoisAmortissementNonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.NombreMoisAmortissementRenseigne);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NombreMoisAmortissementNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.NombreMoisAmortissementRenseigne);
 				return;
 			}
 			if (nombreMoisAmortissement != null)
 			{
 				if (nombreMoisAmortissement < NombreMoisAmortissementValeurMini || nombreMoisAmortissement > NombreMoisAmortissementValeurMaxi)
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NombreMoisAmortissementHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.NombreMoisAmortissementBornes);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NombreMoisAmortissementHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.NombreMoisAmortissementBornes);
 			}
 		}
 		/// <summary>
@@ -643,13 +643,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			if (tauxAmortissement == null && estAmortissable)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.TauxAmortissementNonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.TauxAmortissementRenseigne);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.TauxAmortissementNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.TauxAmortissementRenseigne);
 				return;
 			}
 			// A null rate on a non-depreciable contract passes both bounds. The upper bound is the
 			// integer 100 cast to decimal, so 100 itself is allowed.
 			if (tauxAmortissement < TauxAmortissementValeurMini || tauxAmortissement > (decimal)TauxAmortissementValeurMaxi)
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.TauxAmortissementHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.TauxAmortissementBornes);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.TauxAmortissementHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.TauxAmortissementBornes);
 		}
 		/// <summary>
 		/// Vérifie le montant d'amortissement antérieur et met a jour les violations si necessaire
@@ -664,18 +664,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			// that is present is still bounded even when the box is not ticked.
 			if (montantAmortissementAnterieur == null && amortissementAnterieur)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantAmortissementAnterieurNonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.MontantAmortissementAnterieurRenseigne);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantAmortissementAnterieurNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.MontantAmortissementAnterieurRenseigne);
 				return;
 			}
 			// Only the first failing bound is reported, because each branch returns.
 			if (montantAmortissementAnterieur < 0)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantAmortissementAnterieurHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.MontantAmortissementAnterieurPositif);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantAmortissementAnterieurHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.MontantAmortissementAnterieurPositif);
 				return;
 			}
 			else if (montantAmortissementAnterieur > MontantAmortissementValeurMaxi)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantAmortissementAnterieurHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.MontantAmortissementAnterieurBornes);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantAmortissementAnterieurHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.MontantAmortissementAnterieurBornes);
 				return;
 			}
 			
@@ -683,7 +683,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			// check is skipped when that amount is missing.
 			if (montantAmortissement != null && montantAmortissementAnterieur > montantAmortissement)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantAmortissementAnterieurSuperieurMontantAmortissement, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.MontantAmortissementAnterieurInferieurEgalMontantAmortissement);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MontantAmortissementAnterieurSuperieurMontantAmortissement, BusinessViolationLevel.Error, ContratsErrorsCodes.MontantAmortissementAnterieurInferieurEgalMontantAmortissement);
 				return;
 			}
 		}
@@ -704,13 +704,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 				// rent capping or the vehicle tax applies. It is optional for other goods.
 				if (typeBien == EnumTypeBienContrat.VP && (plafonnementDeductabiliteLoyers || assujettiTVTS))
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DatePremiereMiseCirculationNonRenseignee, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DatePremiereMiseCirculationNonRenseignee);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DatePremiereMiseCirculationNonRenseignee, BusinessViolationLevel.Error, ContratsErrorsCodes.DatePremiereMiseCirculationNonRenseignee);
 					return;
 				}
 			}
 			else if (dateDebutAmortissement.HasValue && datePremiereMiseCirculation.IsGreaterThan(dateDebutAmortissement))
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DatePremiereMiseCirculationSuperieureDateDebutAmortissement, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DatePremiereMiseCirculationInferieureEgaleDateDebutAmortissement);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DatePremiereMiseCirculationSuperieureDateDebutAmortissement, BusinessViolationLevel.Error, ContratsErrorsCodes.DatePremiereMiseCirculationInferieureEgaleDateDebutAmortissement);
 			}
 		}
 		/// <summary>
@@ -726,7 +726,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (typeBien == EnumTypeBienContrat.VP && assujettiTVTS)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateImmatriculationNonRenseignee, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateImmatriculationNonRenseignee);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateImmatriculationNonRenseignee, BusinessViolationLevel.Error, ContratsErrorsCodes.DateImmatriculationNonRenseignee);
 				}
 			}
 		}
@@ -743,14 +743,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (typeBien == EnumTypeBienContrat.VP && assujettiTVTS)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ImmatriculationNonRenseignee, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ImmatriculationNonRenseignee);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ImmatriculationNonRenseignee, BusinessViolationLevel.Error, ContratsErrorsCodes.ImmatriculationNonRenseignee);
 					return;
 				}
 			}
 			else
 			{
 				if (immatriculation.Length < 0 || immatriculation.Length > ImmatriculationLongueurMaxi)
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ImmatriculationLongueurMaxi, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ImmatriculationTropLongue);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ImmatriculationLongueurMaxi, BusinessViolationLevel.Error, ContratsErrorsCodes.ImmatriculationTropLongue);
 			}
 		}
 
@@ -770,7 +770,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (typeBien == EnumTypeBienContrat.VP && (plafonnementDeductabiliteLoyers || assujettiTVTS))
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NiveauCO2NonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.NiveauCO2NonRenseigne);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NiveauCO2NonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.NiveauCO2NonRenseigne);
 					return;
 				}
 			}
@@ -778,12 +778,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (niveauCO2 < 0)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NiveauCO2EmisHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.NiveauCO2EmisPositif);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NiveauCO2EmisHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.NiveauCO2EmisPositif);
 					return;
 				}
 				else if (niveauCO2 > NiveauCO2ValeurMaxi)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NiveauCO2EmisHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.NiveauCO2EmisBornes);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NiveauCO2EmisHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.NiveauCO2EmisBornes);
 					return;
 				}
 			}
@@ -802,7 +802,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (plafondAmortissement < 0)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.PlafondAmortissementRetenuHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.PlafondAmortissementRetenuPositif);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.PlafondAmortissementRetenuHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.PlafondAmortissementRetenuPositif);
 					return;
 				}
 			}
@@ -810,7 +810,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (plafondAmortissement > MontantPlafondAmortissementValeurMaxi)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.PlafondAmortissementRetenuHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.PlafondAmortissementRetenuBornes);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.PlafondAmortissementRetenuHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.PlafondAmortissementRetenuBornes);
 					return;
 				}
 			}
@@ -832,7 +832,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (typeBien == EnumTypeBienContrat.VP && (assujettiTVTS || plafonnementDeductibiliteLoyers))
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.PuissanceFiscaleNonRenseignee, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.PuissanceFiscaleNonRenseignee);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.PuissanceFiscaleNonRenseignee, BusinessViolationLevel.Error, ContratsErrorsCodes.PuissanceFiscaleNonRenseignee);
 					return;
 				}
 			}
@@ -840,12 +840,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (puissanceFiscale < 0)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.PuissanceFiscaleHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.PuissanceFiscalePositif);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.PuissanceFiscaleHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.PuissanceFiscalePositif);
 					return;
 				}
 				else if (puissanceFiscale > PuissanceFiscaleValeurMaxi)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.PuissanceFiscaleHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.PuissanceFiscaleBornes);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.PuissanceFiscaleHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.PuissanceFiscaleBornes);
 					return;
 				}
 			}
@@ -864,12 +864,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 				// must lie within 0–100 inclusive.
 				if (saisieCoefficient)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.CoefficientSIGNonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.CoefficientSIGNonRenseigne);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.CoefficientSIGNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.CoefficientSIGNonRenseigne);
 					return;
 				}
 			}
 			else if (coefficientSIG < CoefficientSIGValeurMini || coefficientSIG > CoefficientSIGValeurMaxi)
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.CoefficientSIGHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.CoefficientSIGHorsBornes);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.CoefficientSIGHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.CoefficientSIGHorsBornes);
 		}
 
 		/// <summary>
@@ -883,12 +883,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (montantRachat < 0)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ValeurRachatNegatif, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ValeurRachatPositif);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ValeurRachatNegatif, BusinessViolationLevel.Error, ContratsErrorsCodes.ValeurRachatPositif);
 					return;
 				}
 				else if (montantRachat > MontantRachatValeurMaxi)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ValeurRachatHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ValeurRachatValeurMaxi);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ValeurRachatHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.ValeurRachatValeurMaxi);
 					return;
 				}
 			}
@@ -935,15 +935,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 				// contract with both dates gets the same error from each check.
 				if (dateRachat != null)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationEtDateLeveeOptionRenseignees, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateResiliationEtDateLeveeOptionRenseignees);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationEtDateLeveeOptionRenseignees, BusinessViolationLevel.Error, ContratsErrorsCodes.DateResiliationEtDateLeveeOptionRenseignees);
 				}
 				// As for the option date, a missing realisation date is reported as an early
 				// termination.
-				if (!dateRealisation.HasValue || dateResiliation.IsLessThan(dateRealisation.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationSuperieurDateRealisation, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateResiliationSuperieurDateRealisation); }
-				if (dateDernierEcheanceComptabilisee.HasValue && dateResiliation.Value.IsLessThan(dateDernierEcheanceComptabilisee.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationSuperieurDateDerniereEcheanceComptabilisee, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateResiliationSuperieurDateDerniereEcheanceComptabilisee); }
-				if (dateDernierVisaEntite.HasValue && dateResiliation.Value.IsLessThan(dateDernierVisaEntite.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationInferieureDateDernierExerciceVise, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateResiliationInferieureDateDernierVisa); }
-				if (dateDernierVisaModule.HasValue && dateResiliation.Value.IsLessThan(dateDernierVisaModule.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationInferieureDateDernierExerciceVise, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateResiliationInferieureDateDernierVisa); }
-				if (dateFinDernierExerciceClos.HasValue && dateResiliation.Value.IsLessThan(dateFinDernierExerciceClos.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationInferieureDateDernierExerciceVise, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateResiliationInferieureDateDernierExerciceClos); }
+				if (!dateRealisation.HasValue || dateResiliation.IsLessThan(dateRealisation.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationSuperieurDateRealisation, BusinessViolationLevel.Error, ContratsErrorsCodes.DateResiliationSuperieurDateRealisation); }
+				if (dateDernierEcheanceComptabilisee.HasValue && dateResiliation.Value.IsLessThan(dateDernierEcheanceComptabilisee.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationSuperieurDateDerniereEcheanceComptabilisee, BusinessViolationLevel.Error, ContratsErrorsCodes.DateResiliationSuperieurDateDerniereEcheanceComptabilisee); }
+				if (dateDernierVisaEntite.HasValue && dateResiliation.Value.IsLessThan(dateDernierVisaEntite.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationInferieureDateDernierExerciceVise, BusinessViolationLevel.Error, ContratsErrorsCodes.DateResiliationInferieureDateDernierVisa); }
+				if (dateDernierVisaModule.HasValue && dateResiliation.Value.IsLessThan(dateDernierVisaModule.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationInferieureDateDernierExerciceVise, BusinessViolationLevel.Error, ContratsErrorsCodes.DateResiliationInferieureDateDernierVisa); }
+				if (dateFinDernierExerciceClos.HasValue && dateResiliation.Value.IsLessThan(dateFinDernierExerciceClos.Value)) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationInferieureDateDernierExerciceVise, BusinessViolationLevel.Error, ContratsErrorsCodes.DateResiliationInferieureDateDernierExerciceClos); }
 			}
 		}
 
@@ -960,7 +960,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			if (!dateResiliation.HasValue)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationNulle, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateResiliationNulle);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationNulle, BusinessViolationLevel.Error, ContratsErrorsCodes.DateResiliationNulle);
 				return;
 			}
 
@@ -985,7 +985,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
 			if (!dateRachat.HasValue)
 			{
-				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateLeveeOptionNulle, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateLeveeOptionNulle);
+				BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateLeveeOptionNulle, BusinessViolationLevel.Error, ContratsErrorsCodes.DateLeveeOptionNulle);
 				return;
 			}
 			// The last invoice date is passed in the slot for the last posted instalment. The
@@ -1004,12 +1004,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (valeurLocative < 0)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ValeurLocativeHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ValeurLocativePositif);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ValeurLocativeHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.ValeurLocativePositif);
 					return;
 				}
 				else if (valeurLocative > MontantValeurLocativeValeurMaxi)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ValeurLocativeHorsBornes, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ValeurLocativeBornes);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ValeurLocativeHorsBornes, BusinessViolationLevel.Error, ContratsErrorsCodes.ValeurLocativeBornes);
 					return;
 				}
 			}
@@ -1027,14 +1027,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (typeBien == EnumTypeBienContrat.VP && assujettiTVTS)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.TypeCarrosserieNonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.TypeCarrosserieNonRenseigne);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.TypeCarrosserieNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.TypeCarrosserieNonRenseigne);
 					return;
 				}
 			}
 			else
 			{
 				if (typeCarrosserie.Length < 0 || typeCarrosserie.Length > TypeCarrosserieLongueurMaxi)
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.TypeCarrosserieLongueurMaxi, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.TypeCarrosserieLongueurMaxi);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.TypeCarrosserieLongueurMaxi, BusinessViolationLevel.Error, ContratsErrorsCodes.TypeCarrosserieLongueurMaxi);
 			}
 		}
 		/// <summary>
@@ -1050,14 +1050,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (typeBien == EnumTypeBienContrat.VP && assujettiTVTS)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.GenreNonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.GenreNonRenseigne);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.GenreNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.GenreNonRenseigne);
 					return;
 				}
 			}
 			else
 			{
 				if (genre.Length < 0 || genre.Length > GenreLongueurMaxi)
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.GenreLongueurMaxi, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.GenreLongueurMaxi);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.GenreLongueurMaxi, BusinessViolationLevel.Error, ContratsErrorsCodes.GenreLongueurMaxi);
 			}
 		}
 		/// <summary>
@@ -1073,7 +1073,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (typeBien == EnumTypeBienContrat.VP && assujettiTVTS)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.SourceEnergieNonRenseignee, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.SourceEnergieNonRenseignee);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.SourceEnergieNonRenseignee, BusinessViolationLevel.Error, ContratsErrorsCodes.SourceEnergieNonRenseignee);
 				}
 			}
 		}
@@ -1088,7 +1088,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (marque.Length < 0 || marque.Length > MarqueLongueurMaxi)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MarqueLongueurMaxi, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.MarqueLongueurMaxi);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.MarqueLongueurMaxi, BusinessViolationLevel.Error, ContratsErrorsCodes.MarqueLongueurMaxi);
 				}
 			}
 		}
@@ -1103,7 +1103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				if (denominationCommerciale.Length < 0 || denominationCommerciale.Length > DesignationCommercialeLongueurMaxi)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DenominationCommercialeLongueurMaxi, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DenominationCommercialeLongueurMaxi);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DenominationCommercialeLongueurMaxi, BusinessViolationLevel.Error, ContratsErrorsCodes.DenominationCommercialeLongueurMaxi);
 				}
 			}
 		}
@@ -1145,12 +1145,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			if (provenance == EnumProvenanceContrat.Moulinettes)
 			{
 				temp = !exerciceMoulinetteClos;
-				if (exerciceMoulinetteClos) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ModificationContratExerciceMoulinetteClos, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ModificationContratExerciceMoulinetteClos); }
+				if (exerciceMoulinetteClos) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ModificationContratExerciceMoulinetteClos, BusinessViolationLevel.Error, ContratsErrorsCodes.ModificationContratExerciceMoulinetteClos); }
 			}
 			else
 			{
 				temp = !exerciceCreationClos;
-				if (exerciceCreationClos) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ModificationContratExerciceCreationClos, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ModificationContratExerciceCreationClos); }
+				if (exerciceCreationClos) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ModificationContratExerciceCreationClos, BusinessViolationLevel.Error, ContratsErrorsCodes.ModificationContratExerciceCreationClos); }
 			}
 
 			// Sign-offs are checked only when the year test passed. So a closed year reports its
@@ -1160,8 +1160,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 				// Both sign-off flags are reported separately when both are set. The result is
 				// true only when there is neither.
 				temp = !visaEntite && !visaModule;
-				if (visaEntite) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ModificationContratViseEntite, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ModificationContratViseEntite); }
-				if (visaModule) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ModificationContratViseModule, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ModificationContratViseModule); }
+				if (visaEntite) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ModificationContratViseEntite, BusinessViolationLevel.Error, ContratsErrorsCodes.ModificationContratViseEntite); }
+				if (visaModule) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ModificationContratViseModule, BusinessViolationLevel.Error, ContratsErrorsCodes.ModificationContratViseModule); }
 			}
 
 			return temp;
@@ -1198,20 +1198,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			if (provenance == EnumProvenanceContrat.Moulinettes)
 			{
 				temp = !exerciceMoulinetteClos;
-				if (exerciceMoulinetteClos) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.SuppressionContratExerciceMoulinetteClos, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.SuppressionContratExerciceMoulinetteClos); }
+				if (exerciceMoulinetteClos) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.SuppressionContratExerciceMoulinetteClos, BusinessViolationLevel.Error, ContratsErrorsCodes.SuppressionContratExerciceMoulinetteClos); }
 			}
 			else
 			{
 				temp = !exerciceCreationClos;
-				if (exerciceCreationClos) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.SuppressionContratExerciceCreationClos, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.SuppressionContratExerciceCreationClos); }
+				if (exerciceCreationClos) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.SuppressionContratExerciceCreationClos, BusinessViolationLevel.Error, ContratsErrorsCodes.SuppressionContratExerciceCreationClos); }
 			}
 
 			// As for modification, a closed year hides the sign-off violations.
 			if (temp)
 			{
 				temp = !visaEntite && !visaModule;
-				if (visaEntite) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.SuppressionContratViseEntite, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.SuppressionContratViseEntite); }
-				if (visaModule) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.SuppressionContratViseModule, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.SuppressionContratViseModule); }
+				if (visaEntite) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.SuppressionContratViseEntite, BusinessViolationLevel.Error, ContratsErrorsCodes.SuppressionContratViseEntite); }
+				if (visaModule) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.SuppressionContratViseModule, BusinessViolationLevel.Error, ContratsErrorsCodes.SuppressionContratViseModule); }
 			}
 
 			return temp;
@@ -1375,7 +1375,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		public static bool VerifierContratVehicule(EnumTypeBienContrat typeBien, BusinessResult br)
 		{
 			// br must be non-null, because violations are added to it directly.
-			if (typeBien != EnumTypeBienContrat.VP && typeBien != EnumTypeBienContrat.VU) { br.Violations.Add(BusinessErrorKindsCompta.Contrats.TypeBienContratVehiculeIncorrect, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.TypeBienContratVehiculeIncorrect); }
+			if (typeBien != EnumTypeBienContrat.VP && typeBien != EnumTypeBienContrat.VU) { br.Violations.Add(BusinessErrorKindsCompta.Contrats.TypeBienContratVehiculeIncorrect, BusinessViolationLevel.Error, ContratsErrorsCodes.TypeBienContratVehiculeIncorrect); }
 			return false;
 		}
 
@@ -1389,7 +1389,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		/// </remarks>
 		public static bool VerifierContratNonVehicule(EnumTypeBienContrat typeBien, BusinessResult br)
 		{
-			if (typeBien == EnumTypeBienContrat.VP || typeBien == EnumTypeBienContrat.VU) { br.Violations.Add(BusinessErrorKindsCompta.Contrats.TypeBienContratNonVehiculeIncorrect, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.TypeBienContratNonVehiculeIncorrect); }
+			if (typeBien == EnumTypeBienContrat.VP || typeBien == EnumTypeBienContrat.VU) { br.Violations.Add(BusinessErrorKindsCompta.Contrats.TypeBienContratNonVehiculeIncorrect, BusinessViolationLevel.Error, ContratsErrorsCodes.TypeBienContratNonVehiculeIncorrect); }
 			return false;
 		}
 
@@ -1464,8 +1464,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		{
 			// Each sign-off type is tested on its own, so both placed gives two violations.
 			BusinessResult result = new BusinessResult();
-			if (enumTypeVisaModule == EnumTypeVisa.Pose) { result.Violations.Add(BusinessErrorKindsCompta.Contrats.RachatImpossible, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.RachatImpossibleVisaModulePose); }
-			if (enumTypeVisaEntite == EnumTypeVisa.Pose) { result.Violations.Add(BusinessErrorKindsCompta.Contrats.RachatImpossible, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.RachatImpossibleVisaEntitePose); }
+			if (enumTypeVisaModule == EnumTypeVisa.Pose) { result.Violations.Add(BusinessErrorKindsCompta.Contrats.RachatImpossible, BusinessViolationLevel.Error, ContratsErrorsCodes.RachatImpossibleVisaModulePose); }
+			if (enumTypeVisaEntite == EnumTypeVisa.Pose) { result.Violations.Add(BusinessErrorKindsCompta.Contrats.RachatImpossible, BusinessViolationLevel.Error, ContratsErrorsCodes.RachatImpossibleVisaEntitePose); }
 			return result;
 		}
 		/// <summary>
@@ -1477,8 +1477,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		public static BusinessResult VerifierAnnulationRachatPossible(EnumTypeVisa enumTypeVisaModule, EnumTypeVisa enumTypeVisaEntite)
 		{
 			BusinessResult result = new BusinessResult();
-			if (enumTypeVisaModule == EnumTypeVisa.Pose) { result.Violations.Add(BusinessErrorKindsCompta.Contrats.AnnulationRachatImpossible, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.AnnulationRachatImpossibleVisaModulePose); }
-			if (enumTypeVisaEntite == EnumTypeVisa.Pose) { result.Violations.Add(BusinessErrorKindsCompta.Contrats.AnnulationRachatImpossible, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.AnnulationRachatImpossibleVisaEntitePose); }
+			if (enumTypeVisaModule == EnumTypeVisa.Pose) { result.Violations.Add(BusinessErrorKindsCompta.Contrats.AnnulationRachatImpossible, BusinessViolationLevel.Error, ContratsErrorsCodes.AnnulationRachatImpossibleVisaModulePose); }
+			if (enumTypeVisaEntite == EnumTypeVisa.Pose) { result.Violations.Add(BusinessErrorKindsCompta.Contrats.AnnulationRachatImpossible, BusinessViolationLevel.Error, ContratsErrorsCodes.AnnulationRachatImpossibleVisaEntitePose); }
 
 			return result;
 		}
@@ -1493,8 +1493,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		public static BusinessResult VerifierResiliationPossible(EnumTypeVisa enumTypeVisaModule, EnumTypeVisa enumTypeVisaEntite)
 		{
 			BusinessResult result = new BusinessResult();
-			if (enumTypeVisaModule == EnumTypeVisa.Pose) { result.Violations.Add(BusinessErrorKindsCompta.Contrats.ResiliationImpossible, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ResiliationImpossibleVisaModulePose); }
-			if (enumTypeVisaEntite == EnumTypeVisa.Pose) { result.Violations.Add(BusinessErrorKindsCompta.Contrats.ResiliationImpossible, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ResiliationImpossibleVisaEntitePose); }
+			if (enumTypeVisaModule == EnumTypeVisa.Pose) { result.Violations.Add(BusinessErrorKindsCompta.Contrats.ResiliationImpossible, BusinessViolationLevel.Error, ContratsErrorsCodes.ResiliationImpossibleVisaModulePose); }
+			if (enumTypeVisaEntite == EnumTypeVisa.Pose) { result.Violations.Add(BusinessErrorKindsCompta.Contrats.ResiliationImpossible, BusinessViolationLevel.Error, ContratsErrorsCodes.ResiliationImpossibleVisaEntitePose); }
 
 			return result;
 		}
@@ -1620,7 +1620,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			// realisation date is reported here and then stops the lookup through the success test
 			// below.
 			if (dateRealisation == null || DateHelper.IsEqualTo(dateRealisation, refDateMinimum))
-			{ BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRealisationNonRenseignee, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DateRealisationNonRenseignee); }
+			{ BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateRealisationNonRenseignee, BusinessViolationLevel.Error, ContratsErrorsCodes.DateRealisationNonRenseignee); }
 
 			// The first registration date is required only for realisations before the cut-over
 			// year. From then on, every table row accepts any registration date, or only a lower
@@ -1628,10 +1628,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			if (DateHelper.IsLessThan(dateRealisation, new DateTime(2017, 1, 1)))
 			{
 				if (datePremiereMiseCirculation == null || DateHelper.IsEqualTo(datePremiereMiseCirculation, refDateMinimum))
-				{ BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DatePremiereMiseCirculationNonRenseignee, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.DatePremiereMiseCirculationNonRenseignee); }
+				{ BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DatePremiereMiseCirculationNonRenseignee, BusinessViolationLevel.Error, ContratsErrorsCodes.DatePremiereMiseCirculationNonRenseignee); }
 			}
 
-			if (niveauEmissionCO2 == null) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NiveauCO2NonRenseigne, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.NiveauCO2NonRenseigne); }
+			if (niveauEmissionCO2 == null) { BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.NiveauCO2NonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.NiveauCO2NonRenseigne); }
 
 			// Returns null as soon as br is not a success. This includes violations the caller
 			// placed in br before this call, not only the missing-data checks just made.
@@ -2503,7 +2503,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			if (!VerifierCoherenceDateModification(contratBdd, contratVisuel))
 			{
 				br.EntitiesRef[contratVisuel].Violations
-					.Add(BusinessErrorKindsCompta.Contrats.ContratModifieDepuisDernierChargement, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ContratModifieDepuisDernierChargementPourModification);
+					.Add(BusinessErrorKindsCompta.Contrats.ContratModifieDepuisDernierChargement, BusinessViolationLevel.Error, ContratsErrorsCodes.ContratModifieDepuisDernierChargementPourModification);
 			}
 		}
 
@@ -2525,13 +2525,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 				if (!valid)
 				{
 					br.EntitiesRef[contratVisuel].Violations
-						.Add(BusinessErrorKindsCompta.Contrats.ContratModifieDepuisDernierChargement, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ContratModifieDepuisDernierChargementPourVisa);
+						.Add(BusinessErrorKindsCompta.Contrats.ContratModifieDepuisDernierChargement, BusinessViolationLevel.Error, ContratsErrorsCodes.ContratModifieDepuisDernierChargementPourVisa);
 				}
 			}
 			else
 			{
 				br.EntitiesRef[contratVisuel].Violations
-						.Add(BusinessErrorKindsCompta.Contrats.ContratSupprimeDepuisDernierChargement, BusinessViolationLevel.RedLabel, ContratsErrorsCodes.ContratSupprimeDepuisDernierChargement);
+						.Add(BusinessErrorKindsCompta.Contrats.ContratSupprimeDepuisDernierChargement, BusinessViolationLevel.Error, ContratsErrorsCodes.ContratSupprimeDepuisDernierChargement);
 			}
 
 			return valid;

@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 // when the origin date is missing.
                 if (dateFact1 < dateOrigine)
                 {
-                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DatePremiereFactureInferieureDateRealisation, BusinessViolationLevel.errorLevel, ContratsErrorsCodes.DatePremiereFactureInferieureDateRealisation);
+                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DatePremiereFactureInferieureDateRealisation, BusinessViolationLevel.Error, ContratsErrorsCodes.DatePremiereFactureInferieureDateRealisation);
                 }
             }
 
@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             {
                 if (dateOrigine == null || (dateResiliation < dateOrigine.Value))
                 {
-                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationSuperieurDateRealisation, BusinessViolationLevel.errorLevel, ContratsErrorsCodes.DateResiliationSuperieurDateRealisation);
+                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateResiliationSuperieurDateRealisation, BusinessViolationLevel.Error, ContratsErrorsCodes.DateResiliationSuperieurDateRealisation);
                 }
             }
 
@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             // without a description fails at this point.
             if (contrat.Description.CompteContratId.IsNullOrEmpty())
             {
-                BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.CompteContratInexistant, BusinessViolationLevel.errorLevel, ContratsErrorsCodes.CompteContratInexistant);
+                BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.CompteContratInexistant, BusinessViolationLevel.Error, ContratsErrorsCodes.CompteContratInexistant);
             }
 
             DateTime? datePaiement = null;
@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                     {
                         if (dateOrigine == null || (datePaiement < dateOrigine.Value))
                         {
-                            BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ModalitePaiement.ModalitePaiementDatePaiementSuperieurDateRealisation, BusinessViolationLevel.errorLevel, ModalitePaiementErrorsCodes.DatePaiementSuperieurDateRealisation);
+                            BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ModalitePaiement.ModalitePaiementDatePaiementSuperieurDateRealisation, BusinessViolationLevel.Error, ModalitePaiementErrorsCodes.DatePaiementSuperieurDateRealisation);
                         }
                     }
                 }
@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             {
                 if (dateOrigine == null || dateAcquisition < dateOrigine.Value)
                 {
-                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateAcquisitionInferieureDateOrigine, BusinessViolationLevel.errorLevel, ContratsErrorsCodes.DateAcquisitionImmoSuperieureEgaleDateOrigine);
+                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateAcquisitionInferieureDateOrigine, BusinessViolationLevel.Error, ContratsErrorsCodes.DateAcquisitionImmoSuperieureEgaleDateOrigine);
                 }
             }
 
@@ -122,7 +122,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             {
                 if (dateOrigine == null || dateAmortissement < dateOrigine.Value)
                 {
-                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateDebutAmortissementInferieurDateRealisation, BusinessViolationLevel.errorLevel, ContratsErrorsCodes.DateDebutAmortissementSuperieureEgaleDateOrigine);
+                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.DateDebutAmortissementInferieurDateRealisation, BusinessViolationLevel.Error, ContratsErrorsCodes.DateDebutAmortissementSuperieureEgaleDateOrigine);
                 }
             }
 
@@ -152,7 +152,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 // have a value.
                 if (montantAmortir > montantAmortissement)
                 {
-                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsMoteurComptable.Immobilisation.MontantAmortirInferieurSommeAmortissements, BusinessViolationLevel.errorLevel, ImmobilisationErrorsCodes.MontantAmortirInferieurSommeAmortissements, montantAmortir, montantAmortissement);
+                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsMoteurComptable.Immobilisation.MontantAmortirInferieurSommeAmortissements, BusinessViolationLevel.Error, ImmobilisationErrorsCodes.MontantAmortirInferieurSommeAmortissements, montantAmortir, montantAmortissement);
                 }
             }
         }

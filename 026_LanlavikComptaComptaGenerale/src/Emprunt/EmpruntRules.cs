@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 			//le nombre d'échéances doit être supérieur à zéro
 			if (nbEcheances <= 0)
 			{
-				br.Violations.Add(BusinessErrorKindsCompta.Emprunts.EcheancierNonCalcule, BusinessViolationLevel.BusError, EmpruntsErrorsCodes.EcheancierNonCalcule);
+				br.Violations.Add(BusinessErrorKindsCompta.Emprunts.EcheancierNonCalcule, BusinessViolationLevel.Error, EmpruntsErrorsCodes.EcheancierNonCalcule);
 				// Stop here, because checking the final capital means nothing until a schedule has
 				// been computed.
 				return;
@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 			//le capital final d'échéancier doit obligatoirement être zero lors de l'enregistrement
 			if (capitalFinalEcheancier != 0)
 			{
-				br.Violations.Add(BusinessErrorKindsCompta.Emprunts.EcheancierCapitalFinalEcheancierDifferentZero, BusinessViolationLevel.BusError, EmpruntsErrorsCodes.EcheancierCapitalFinalEcheancierDifferentZero);
+				br.Violations.Add(BusinessErrorKindsCompta.Emprunts.EcheancierCapitalFinalEcheancierDifferentZero, BusinessViolationLevel.Error, EmpruntsErrorsCodes.EcheancierCapitalFinalEcheancierDifferentZero);
 			}
 		}
 
@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				resultatVerification = !exerciceMoulinetteClos;
 				if (exerciceMoulinetteClos)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Emprunts.SuppressionEmpruntExerciceMoulinetteClos, BusinessViolationLevel.BusError, EmpruntsErrorsCodes.SuppressionEmpruntExerciceMoulinetteClos);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Emprunts.SuppressionEmpruntExerciceMoulinetteClos, BusinessViolationLevel.Error, EmpruntsErrorsCodes.SuppressionEmpruntExerciceMoulinetteClos);
 				}
 			}
 			else
@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				resultatVerification = !exerciceCreationClos;
 				if (exerciceCreationClos)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Emprunts.SuppressionEmpruntExerciceCreationClos, BusinessViolationLevel.BusError, EmpruntsErrorsCodes.SuppressionEmpruntExerciceCreationClos);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Emprunts.SuppressionEmpruntExerciceCreationClos, BusinessViolationLevel.Error, EmpruntsErrorsCodes.SuppressionEmpruntExerciceCreationClos);
 				}
 			}
 
@@ -92,11 +92,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				resultatVerification = !visaEntite && !visaModule;
 				if (visaEntite)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Emprunts.SuppressionEmpruntViseEntite, BusinessViolationLevel.BusError, EmpruntsErrorsCodes.SuppressionEmpruntViseEntite);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Emprunts.SuppressionEmpruntViseEntite, BusinessViolationLevel.Error, EmpruntsErrorsCodes.SuppressionEmpruntViseEntite);
 				}
 				if (visaModule)
 				{
-					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Emprunts.SuppressionEmpruntViseModule, BusinessViolationLevel.BusError, EmpruntsErrorsCodes.SuppressionEmpruntViseModule);
+					BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Emprunts.SuppressionEmpruntViseModule, BusinessViolationLevel.Error, EmpruntsErrorsCodes.SuppressionEmpruntViseModule);
 				}
 			}
 			return resultatVerification;
@@ -183,12 +183,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				resultatVerification = VerifierCoherenceDateModification(empruntBdd, empruntVisuel);
 				if (!resultatVerification)
 				{
-					br.EntitiesRef[empruntVisuel].Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntModifieDepuisDernierChargement, BusinessViolationLevel.BusError, EmpruntsErrorsCodes.EmpruntModifieDepuisDernierChargementPourVisa);
+					br.EntitiesRef[empruntVisuel].Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntModifieDepuisDernierChargement, BusinessViolationLevel.Error, EmpruntsErrorsCodes.EmpruntModifieDepuisDernierChargementPourVisa);
 				}
 			}
 			else
 			{
-				br.EntitiesRef[empruntVisuel].Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntSupprimeDepuisDernierChargement, BusinessViolationLevel.BusError, EmpruntsErrorsCodes.EmpruntSupprimeDepuisDernierChargement);
+				br.EntitiesRef[empruntVisuel].Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntSupprimeDepuisDernierChargement, BusinessViolationLevel.Error, EmpruntsErrorsCodes.EmpruntSupprimeDepuisDernierChargement);
 			}
 			return resultatVerification;
 		}
@@ -205,7 +205,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 			// so no violation is raised for it.
 			if (!VerifierCoherenceDateModification(empruntBdd, empruntVisuel))
 			{
-				br.EntitiesRef[empruntVisuel].Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntModifieDepuisDernierChargement, BusinessViolationLevel.BusError, EmpruntsErrorsCodes.EmpruntModifieDepuisDernierChargementPourModification);
+				br.EntitiesRef[empruntVisuel].Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntModifieDepuisDernierChargement, BusinessViolationLevel.Error, EmpruntsErrorsCodes.EmpruntModifieDepuisDernierChargementPourModification);
 			}
 		}
 

@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 			//Vérification compte d'emprunt
 			if (emprunt.Description.CompteEmpruntId.IsNullOrEmpty())
 			{
-				br.Violations.Add(BusinessErrorKindsCompta.Emprunts.CompteEmpruntInexistant, BusinessViolationLevel.BusError, EmpruntsErrorsCodes.CompteEmpruntInexistant);
+				br.Violations.Add(BusinessErrorKindsCompta.Emprunts.CompteEmpruntInexistant, BusinessViolationLevel.Error, EmpruntsErrorsCodes.CompteEmpruntInexistant);
 			}
 			BusinessResult subBr;
 			//vérification de la date de première échéance du capital
@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 			//Vérification taux interet
 			if (criteres.TauxInterets == null || criteres.TauxInterets.Count <= 0 || !criteres.TauxInterets[0].TauxSimpleComptable.Taux.HasValue)
 			{
-				br.Violations.Add(BusinessErrorKindsCompta.Common.ImportsTauxInteretInexistant, BusinessViolationLevel.BusError, ImportErrorsCodes.TauxInteretAbsent);
+				br.Violations.Add(BusinessErrorKindsCompta.Common.ImportsTauxInteretInexistant, BusinessViolationLevel.Error, ImportErrorsCodes.TauxInteretAbsent);
 			}
 			else
 			{

@@ -197,7 +197,7 @@ namespace Lanlavik.Progiciel.Authentication
                 TraceLevel.Warning);
             result.AddError(
                 FrameworkBusinessErrorKinds.AuthenticationRef.IncoherentStateInSuccessfullAuthentication,
-                ResourceTypes.ApplicationResources,
+                ResourceTypes.Framework,
                 "Authentication.Errors.IncoherentStateInSuccessfullAuthentication");
         }
 
@@ -206,7 +206,7 @@ namespace Lanlavik.Progiciel.Authentication
             Trace.WriteLine("Pas de jeton trouvé pour faire un rafraichissement.", TraceLevel.Warning);
             result.AddError(
                 FrameworkBusinessErrorKinds.AuthenticationRef.NoTokenFoundForRefresh,
-                ResourceTypes.ApplicationResources,
+                ResourceTypes.Framework,
                 "Authentication.Errors.NoTokenFoundForRefresh");
         }
 
@@ -215,7 +215,7 @@ namespace Lanlavik.Progiciel.Authentication
             Trace.WriteLine("Pas d’authentification préalable pour faire un rafraichissement.", TraceLevel.Warning);
             result.AddError(
                 FrameworkBusinessErrorKinds.AuthenticationRef.InvalidContexteForRefresh,
-                ResourceTypes.ApplicationResources,
+                ResourceTypes.Framework,
                 "Authentication.Errors.InvalidContexteForRefresh");
         }
     }

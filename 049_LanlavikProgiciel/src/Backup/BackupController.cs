@@ -185,7 +185,7 @@ namespace Lanlavik.Progiciel.Backup
                     {
                         result.Violations.Add(BusinessErrorKinds.BackupServices.BackupToRestoreInvalidateError,
                                                               BusinessViolationLevel.Error,
-                                                              ResourceTypes.Resource, "Backup.Common.LocationForBackupSearchMustExistError");
+                                                              ResourceTypes.Framework, "Backup.Common.LocationForBackupSearchMustExistError");
                     }
                     break;
                 case BackupLocationKind.Edid:
@@ -206,13 +206,13 @@ namespace Lanlavik.Progiciel.Backup
                     {
                         result.Violations.Add(BusinessErrorKinds.BackupServices.SettingsErrorsBase,
                                                               BusinessViolationLevel.Error,
-                                                              ResourceTypes.Resource, "Backup.Common.InvalidPathErrorMessage");
+                                                              ResourceTypes.Framework, "Backup.Common.InvalidPathErrorMessage");
                     }
                     break;
                 default:
                     result.Violations.Add(BusinessErrorKinds.BackupServices.SettingsErrorsBase,
                                                               BusinessViolationLevel.Error,
-                                                              ResourceTypes.Resource, "Backup.Common.InvalidPathErrorMessage");
+                                                              ResourceTypes.Framework, "Backup.Common.InvalidPathErrorMessage");
                     break;
             }
 
@@ -247,7 +247,7 @@ namespace Lanlavik.Progiciel.Backup
                     if (freeSpace <= (estimatedSize.Value * 1.10))
                     {
                         result.Violations.Add(BusinessErrorKinds.BackupServices.WorkingFreeSpaceError,
-                            BusinessViolationLevel.Error, ResourceTypes.Resource, "Backup.Common.NotEnoughSpaceOnMediumErrorMessage");
+                            BusinessViolationLevel.Error, ResourceTypes.Framework, "Backup.Common.NotEnoughSpaceOnMediumErrorMessage");
                     }
                 }
             }
@@ -267,7 +267,7 @@ namespace Lanlavik.Progiciel.Backup
             {
                 result.Violations.Add(BusinessErrorKinds.BackupServices.SettingsErrorsBase,
                     BusinessViolationLevel.Error,
-                    ResourceTypes.Resource, "Backup.Common.InvalidBackupFileNameErrorMessage");
+                    ResourceTypes.Framework, "Backup.Common.InvalidBackupFileNameErrorMessage");
             }
             else
             {
@@ -336,13 +336,13 @@ namespace Lanlavik.Progiciel.Backup
                         {
                             result.Violations.Add(BusinessErrorKinds.BackupServices.SettingsErrorsBase,
                                           BusinessViolationLevel.Error,
-                                          ResourceTypes.Resource, "Backup.Common.InvalidPathErrorMessage");
+                                          ResourceTypes.Framework, "Backup.Common.InvalidPathErrorMessage");
                         }
                         break;
                     default:
                         result.Violations.Add(BusinessErrorKinds.BackupServices.SettingsErrorsBase,
                                           BusinessViolationLevel.Error,
-                                          ResourceTypes.Resource, "Backup.Common.InvalidPathErrorMessage");
+                                          ResourceTypes.Framework, "Backup.Common.InvalidPathErrorMessage");
                         break;
                 }
 
@@ -359,13 +359,13 @@ namespace Lanlavik.Progiciel.Backup
                     {
                         result.Violations.Add(BusinessErrorKinds.BackupServices.BackupRestoreErrorsBase,
                                           BusinessViolationLevel.Error,
-                                          ResourceTypes.Resource, "Backup.Common.InvalidPathErrorMessage");
+                                          ResourceTypes.Framework, "Backup.Common.InvalidPathErrorMessage");
                     }
                     else if (result != null && result.IsSuccess && LocationKind == BackupLocationKind.Local && args.BackupFileInfo == null)
                     {
                         result.Violations.Add(BusinessErrorKinds.BackupServices.BackupRestoreErrorsBase,
                                           BusinessViolationLevel.Error,
-                                          ResourceTypes.Resource, "Backup.Common.InvalidPathErrorMessage");
+                                          ResourceTypes.Framework, "Backup.Common.InvalidPathErrorMessage");
                     }
 
                     // Database name and data source for a new domain come from the backup's own
@@ -397,14 +397,14 @@ namespace Lanlavik.Progiciel.Backup
                             {
                                 result.Violations.Add(BusinessErrorKinds.BackupServices.BackupRestoreErrorsBase,
                                                       BusinessViolationLevel.Error,
-                                                      ResourceTypes.Resource, "Backup.RestorationForm.NewDataSetLabelError");
+                                                      ResourceTypes.Framework, "Backup.RestorationForm.NewDataSetLabelError");
                             }
 
                             if (dataProvider.ExistDataBase(String.Empty, backupDescription.IdDomain, backupDescription.BaseVersion, NewDataSetLabel))
                             {
                                 result.Violations.Add(BusinessErrorKinds.BackupServices.BackupRestoreErrorsBase,
                                                       BusinessViolationLevel.Error,
-                                                      ResourceTypes.Resource, "Backup.RestorationForm.NewDataSetLabelError");
+                                                      ResourceTypes.Framework, "Backup.RestorationForm.NewDataSetLabelError");
                             }
 
                             // Here a failure is raised as an exception instead of being returned,
@@ -470,20 +470,20 @@ namespace Lanlavik.Progiciel.Backup
                             // first of them is used.
                             if (backupsCount > 1)
                             {
-                                br.Violations.Add(BusinessErrorKinds.BackupServices.RestoreArgsIncorrect, BusinessViolationLevel.Warning, ResourceTypes.Resource, "Backup.Common.ManyBackupForRestoringFund", backupsCount);
+                                br.Violations.Add(BusinessErrorKinds.BackupServices.RestoreArgsIncorrect, BusinessViolationLevel.Warning, ResourceTypes.Framework, "Backup.Common.ManyBackupForRestoringFund", backupsCount);
                             }
                             return allBackups.NotFilteredPackages.First();
                         }
                         else if (allBackups.Count > 0)
                         {
-                            br.Violations.Add(BusinessErrorKinds.BackupServices.RestoreArgsIncorrect, BusinessViolationLevel.Error, ResourceTypes.Resource, allBackups.AllPackages.Select(package => package.FilterResult).Aggregate((i, j) => i + Environment.NewLine + j), backupsCount);
+                            br.Violations.Add(BusinessErrorKinds.BackupServices.RestoreArgsIncorrect, BusinessViolationLevel.Error, ResourceTypes.Framework, allBackups.AllPackages.Select(package => package.FilterResult).Aggregate((i, j) => i + Environment.NewLine + j), backupsCount);
                         }
                     }
                 }
             }
             else
             {
-                br.Violations.Add(BusinessErrorKinds.BackupServices.RestoreArgsIncorrect, BusinessViolationLevel.Error, ResourceTypes.Resource, "Backup.Common.InvalidPathErrorMessage");
+                br.Violations.Add(BusinessErrorKinds.BackupServices.RestoreArgsIncorrect, BusinessViolationLevel.Error, ResourceTypes.Framework, "Backup.Common.InvalidPathErrorMessage");
             }
 
             // Null means no usable package; the reason, if any, is in br.
@@ -512,7 +512,7 @@ namespace Lanlavik.Progiciel.Backup
             {
                 result.Violations.Add(BusinessErrorKinds.BackupServices.NoDataSourceToRestoreError,
                                                               BusinessViolationLevel.Error,
-                                                              ResourceTypes.Resource, "Backup.Common.NoInstanceSqlToRestoreBaseError");
+                                                              ResourceTypes.Framework, "Backup.Common.NoInstanceSqlToRestoreBaseError");
             }
 
             if (result.IsSuccess)
@@ -555,7 +555,7 @@ namespace Lanlavik.Progiciel.Backup
                     {
                         result.Violations.Add(BusinessErrorKinds.BackupServices.BackupRestoreErrorsBase,
                                               BusinessViolationLevel.Error,
-                                              ResourceTypes.Resource, "Backup.Common.RestoreArgsDataSourceUnknownError", DataSourceOfNewDomain);
+                                              ResourceTypes.Framework, "Backup.Common.RestoreArgsDataSourceUnknownError", DataSourceOfNewDomain);
                     }
                 }
             }

@@ -135,7 +135,7 @@ namespace Lanlavik.Progiciel.Backup
                         // "ABC" name the same data set.
                         if (!CurrentClientContext.DataSetLabel.Equals(backupDescrRoot.BaseLabel, StringComparison.InvariantCultureIgnoreCase))
                         {
-                            br.Violations.Add(BusinessErrorKinds.BackupServices.DataBaseControlError, BusinessViolationLevel.Error, ResourceTypes.BackupRestoreErrorsLibrary, "Backup.ServerErrors.ControlBeforeRestoreDataSetLabelDif");
+                            br.Violations.Add(BusinessErrorKinds.BackupServices.DataBaseControlError, BusinessViolationLevel.Error, ResourceTypes.Framework, "Backup.ServerErrors.ControlBeforeRestoreDataSetLabelDif");
                         }
                     }
                     else if (restArgs.RestoreNewDomain)
@@ -144,7 +144,7 @@ namespace Lanlavik.Progiciel.Backup
                         {
                             if (restArgs.NewDataSetLabel == null)
                             {
-                                br.Violations.Add(BusinessErrorKinds.BackupServices.RestoreArgsIncorrect, BusinessViolationLevel.Error, ResourceTypes.BackupRestoreErrorsLibrary, "Backup.ServerErrors.NewDomainToRestoreIsKnown", backupDescrRoot.IdDomain);
+                                br.Violations.Add(BusinessErrorKinds.BackupServices.RestoreArgsIncorrect, BusinessViolationLevel.Error, ResourceTypes.Framework, "Backup.ServerErrors.NewDomainToRestoreIsKnown", backupDescrRoot.IdDomain);
                             }
 
                             // The label is upper-cased with the invariant culture before the
@@ -157,7 +157,7 @@ namespace Lanlavik.Progiciel.Backup
                             {
                                 if (!BackupDescriptionHelper.AuthorizedCharsDataSetLabel.Contains(chr))
                                 {
-                                    br.Violations.Add(BusinessErrorKinds.BackupServices.RestoreArgsIncorrect, BusinessViolationLevel.Error, ResourceTypes.BackupRestoreErrorsLibrary, "Backup.ServerErrors.ControlBeforeRestoreDataSetLabelWrong", backupDescrRoot.IdDomain);
+                                    br.Violations.Add(BusinessErrorKinds.BackupServices.RestoreArgsIncorrect, BusinessViolationLevel.Error, ResourceTypes.Framework, "Backup.ServerErrors.ControlBeforeRestoreDataSetLabelWrong", backupDescrRoot.IdDomain);
                                     break;
                                 }
                             }
@@ -172,7 +172,7 @@ namespace Lanlavik.Progiciel.Backup
                             // different name than the one restored.
                             if (ExistDataBase(string.Empty, backupDescrRoot.IdDomain, backupDescrRoot.BaseVersion, restArgs.NewDataSetLabel))
                             {
-                                br.Violations.Add(BusinessErrorKinds.BackupServices.BackupRestoreErrorsBase, BusinessViolationLevel.Error, ResourceTypes.BackupRestoreErrorsLibrary, "Backup.RestorationForm.NewDataSetLabelError");
+                                br.Violations.Add(BusinessErrorKinds.BackupServices.BackupRestoreErrorsBase, BusinessViolationLevel.Error, ResourceTypes.Framework, "Backup.RestorationForm.NewDataSetLabelError");
                             }
                         }
                         else if (restArgs.NewDataSetLabel != null)
@@ -196,7 +196,7 @@ namespace Lanlavik.Progiciel.Backup
                 // new domain, or when restArgs is null, the exception leaves br as it was.
                 if (restArgs != null && !restArgs.RestoreNewDomain)
                 {
-                    br.Violations.Add(BusinessErrorKinds.DatabaseRef.AccessorProcessCreateError, BusinessViolationLevel.Error, ResourceTypes.BackupRestoreErrorsLibrary, "Errors.ProcessUncreated", idProcess);
+                    br.Violations.Add(BusinessErrorKinds.DatabaseRef.AccessorProcessCreateError, BusinessViolationLevel.Error, ResourceTypes.Framework, "Errors.ProcessUncreated", idProcess);
                 }
             }
 
@@ -398,7 +398,7 @@ namespace Lanlavik.Progiciel.Backup
             br = new BusinessResult();
             if (description == null)
             {
-                br.Violations.Add(BusinessErrorKinds.BackupServices.GenerateArgsIncorrect, BusinessViolationLevel.Error, ResourceTypes.BackupRestoreErrorsLibrary, "Backup.ServerErrors.GenerateArgsError", "An size needed cann't be evaluated wihtout a description of the backup to generate.");
+                br.Violations.Add(BusinessErrorKinds.BackupServices.GenerateArgsIncorrect, BusinessViolationLevel.Error, ResourceTypes.Framework, "Backup.ServerErrors.GenerateArgsError", "An size needed cann't be evaluated wihtout a description of the backup to generate.");
                 // A missing description gives -1 rather than null, so callers can tell an argument
                 // error apart from a service that returned no estimate.
                 return -1L;

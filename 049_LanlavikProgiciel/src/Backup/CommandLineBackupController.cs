@@ -233,8 +233,8 @@ namespace Lanlavik.Progiciel.Backup
                         if (!Directory.Exists(CommandLineParameters.Default.Backup.LocationPath))
                         {
                             br.Violations.Add(BusinessErrorKinds.BackupServices.BackupToRestoreInvalidateError,
-                                              BusinessViolationLevel.Critical,
-                                              ResourceTypes.BusinessResources,
+                                              BusinessViolationLevel.Error,
+                                              ResourceTypes.Framework,
                                               "Backup.Common.LocationForBackupSearchMustExistError");
                         }
                         else
@@ -345,8 +345,8 @@ namespace Lanlavik.Progiciel.Backup
                 Environment.ExitCode = (int)clbe.CodeError;
                 LogException(clbe);
                 br.Violations.Add(BusinessErrorKinds.BackupServices.BackupRestoreErrorsBase,
-                                  BusinessViolationLevel.Critical,
-                                  ResourceTypes.BusinessResources,
+                                  BusinessViolationLevel.Error,
+                                  ResourceTypes.Framework,
                                   "Backup.Common.CmdLineRestoreArgsError",
                                   string.IsNullOrEmpty(clbe.ExplainedError) ? clbe.Message : clbe.ExplainedError);
             }
@@ -355,7 +355,7 @@ namespace Lanlavik.Progiciel.Backup
                 // The data base is not available                
                 LogException(pee);
                 br.Violations.Add(BusinessErrorKinds.BackupServices.BackupRestoreErrorsBase,
-                                  BusinessViolationLevel.Critical, ResourceTypes.BusinessResources,
+                                  BusinessViolationLevel.Error, ResourceTypes.Framework,
                                   "Backup.Common.CmdLineRestoreArgsError", pee.Message);
             }
 
@@ -599,16 +599,16 @@ namespace Lanlavik.Progiciel.Backup
                         if (CommandLineParameters.Default.RestoreBackup.NewDataSetLabel == null)
                         {
                             br.Violations.Add(BusinessErrorKinds.BackupServices.BackupRestoreErrorsBase,
-                                              BusinessViolationLevel.Critical,
-                                              ResourceTypes.BusinessResources,
+                                              BusinessViolationLevel.Error,
+                                              ResourceTypes.Framework,
                                               "Backup.RestorationForm.NewDataSetLabelError");
                         }
                         else if (DataProvider.ExistDataBase(string.Empty, backupDescription.IdDomain,
                                        backupDescription.BaseVersion, CommandLineParameters.Default.RestoreBackup.NewDataSetLabel))
                         {
                             br.Violations.Add(BusinessErrorKinds.BackupServices.BackupRestoreErrorsBase,
-                                              BusinessViolationLevel.Critical,
-                                              ResourceTypes.BusinessResources,
+                                              BusinessViolationLevel.Error,
+                                              ResourceTypes.Framework,
                                               "Backup.RestorationForm.NewDataSetLabelError");
                         }
 
@@ -634,7 +634,7 @@ namespace Lanlavik.Progiciel.Backup
                 if (br.IsSuccess)
                 {
                     br.Violations.Add(BusinessErrorKinds.BackupServices.BackupRestoreErrorsBase,
-                                       BusinessViolationLevel.Critical, ResourceTypes.BusinessResources,
+                                       BusinessViolationLevel.Error, ResourceTypes.Framework,
                                        "Backup.Common.CmdLineRestoreArgsError",
                                        string.IsNullOrEmpty(clbe.ExplainedError) ? clbe.Message : clbe.ExplainedError);
                 }
@@ -647,7 +647,7 @@ namespace Lanlavik.Progiciel.Backup
                 if (br.IsSuccess)
                 {
                     br.Violations.Add(BusinessErrorKinds.BackupServices.BackupRestoreErrorsBase,
-                                       BusinessViolationLevel.Critical, ResourceTypes.BusinessResources,
+                                       BusinessViolationLevel.Error, ResourceTypes.Framework,
                                        "Backup.Common.CmdLineRestoreArgsError", pee.Message);
                 }
 
@@ -758,8 +758,8 @@ namespace Lanlavik.Progiciel.Backup
             if (brInstanceSql == null || (bre.IsSuccess && brInstanceSql.Value.Count() == 0))
             {
                 bre.Violations.Add(BusinessErrorKinds.BackupServices.NoDataSourceToRestoreError,
-                                 BusinessViolationLevel.Critical,
-                                 ResourceTypes.BusinessResources,
+                                 BusinessViolationLevel.Error,
+                                 ResourceTypes.Framework,
                                  "Backup.Common.NoInstanceSqlToRestoreBaseError");
             }
 
@@ -799,8 +799,8 @@ namespace Lanlavik.Progiciel.Backup
                 else
                 {
                     bre.Violations.Add(BusinessErrorKinds.BackupServices.BackupRestoreErrorsBase,
-                                       BusinessViolationLevel.Critical,
-                                       ResourceTypes.BusinessResources,
+                                       BusinessViolationLevel.Error,
+                                       ResourceTypes.Framework,
                                        "Backup.Common.RestoreArgsDataSourceUnknownError", dataSourceCmdLg);
                 }
             }

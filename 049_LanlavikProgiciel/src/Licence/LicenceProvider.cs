@@ -172,7 +172,7 @@ namespace Lanlavik.Progiciel.Licence
                                 throw new ArgumentNullException("br");
                             }
 
-                            br.AddError(FrameworkBusinessErrorKinds.ProtectionRef.RefusedTermsOfUse, ResourceTypes.Presentation, "Licence.Licence.RefusedTermsOfUse");
+                            br.AddError(FrameworkBusinessErrorKinds.ProtectionRef.RefusedTermsOfUse, ResourceTypes.Framework, "Licence.Licence.RefusedTermsOfUse");
 
                             return null;
                         }
@@ -353,7 +353,7 @@ namespace Lanlavik.Progiciel.Licence
                 catch(LicenceFormatException e)
                 {
                     Diagnostics.Trace.Write(e);
-                    br.AddWarning(FrameworkBusinessErrorKinds.ProtectionRef.LicenceReadError, ResourceTypes.Presentation, "Licence.Licence.InvalidLicenceFormat");
+                    br.AddWarning(FrameworkBusinessErrorKinds.ProtectionRef.LicenceReadError, ResourceTypes.Framework, "Licence.Licence.InvalidLicenceFormat");
                     return null;
                 }
             }
@@ -375,7 +375,7 @@ namespace Lanlavik.Progiciel.Licence
             catch(LicenceFormatException e)
             {
                 Diagnostics.Trace.Write(e);
-                br.AddWarning(FrameworkBusinessErrorKinds.ProtectionRef.LicenceReadError, ResourceTypes.Presentation, "Licence.Licence.FormatLicenceException");
+                br.AddWarning(FrameworkBusinessErrorKinds.ProtectionRef.LicenceReadError, ResourceTypes.Framework, "Licence.Licence.FormatLicenceException");
                 return null;
             }
         }

@@ -1043,7 +1043,7 @@ namespace Lanlavik.Progiciel.Startup
             {
                 ClearDomainInContext();
 
-                businessResult.Violations.Add(Data.FrameworkBusinessErrorKinds.DomainRef.StartupCanceled, BusinessViolationLevel.NotSet);
+                businessResult.Violations.Add(Data.FrameworkBusinessErrorKinds.DomainRef.StartupCanceled, BusinessViolationLevel.Error);
 
                 return null;
             }

@@ -514,7 +514,7 @@ namespace Lanlavik.Windows.Controls
                     // loop before the collection change can invalidate the enumerator.
                     foreach (BusinessViolation violation in view.PropertiesViolations[sourcePropertyName])
                     {
-                        if (violation.Level == BusinessViolationLevel.Technical)
+                        if (violation.Level == BusinessViolationLevel.Error)
                         {
                             // Save and clear error
                             BindingHelper.SaveDataOnBindingExpression(new BindingExpression[] { bindingInError });

@@ -19,9 +19,9 @@ namespace Lanlavik.Windows.Controls
                 Lanlavik.Data.BusinessViolationLevel testLevelResult = ValidationManager.GetErrorViolationLevel(uiElement).Value;
                 switch (testLevelResult)
                 {
-                    case Lanlavik.Data.BusinessViolationLevel.NoError:
+                    case Lanlavik.Data.BusinessViolationLevel.Warning:
                         return false;
-                    case Lanlavik.Data.BusinessViolationLevel.IsError:
+                    case Lanlavik.Data.BusinessViolationLevel.Error:
                         return true;
                     default:
                         // Any other level is rejected rather than mapped to a boolean.

@@ -430,7 +430,7 @@ namespace Lanlavik.Windows.Controls
             if (!AzureAuthenticationHelper.IsInitialized)
             {
                 // On souhaite que le message soit affiché directement: pas de ValuesProvider. Donc "//"
-                res.AddError(BusinessErrorKinds.AzureAuthentificationHelperErrors.AzureAuthentificationNotInitialized, ResourceTypes.AppResources, "//Microsoft.AzureAuthentication.AzureAuthenticationNotInitialized");
+                res.AddError(BusinessErrorKinds.AzureAuthentificationHelperErrors.AzureAuthentificationNotInitialized, ResourceTypes.Framework, "//Microsoft.AzureAuthentication.AzureAuthenticationNotInitialized");
             }
             else
             {

@@ -240,7 +240,7 @@ namespace Lanlavik.Windows.Data
 						case MessageBoxResult.Yes:
 							// Navigation is allowed only if the save succeeds and neither the item
 							// nor its properties have violations at any level above None.
-							canNavigate = Manager.SaveExecutedDefault(this) && HasViolation(BusinessViolationLevel.None) == false && HasPropertiesViolation(BusinessViolationLevel.None) == false;
+							canNavigate = Manager.SaveExecutedDefault(this) && HasViolation(BusinessViolationLevel.Error) == false && HasPropertiesViolation(BusinessViolationLevel.Error) == false;
 							break;
 						default:
 							canNavigate = false;

@@ -102,7 +102,7 @@ namespace Lanlavik.Windows.IO
 					case System.Windows.MessageBoxResult.No:
 						// Declining the proposed name is reported as a RenameCanceled error rather
 						// than a null value.
-						result.AddError(BusinessErrorKinds.IORef.RenameCanceled, ResourceTypes.Default, "IO.FileInfoHelper.RenameCanceled");
+						result.AddError(BusinessErrorKinds.IORef.RenameCanceled, ResourceTypes.Framework, "IO.FileInfoHelper.RenameCanceled");
 						break;
 					case System.Windows.MessageBoxResult.OK:
 					case System.Windows.MessageBoxResult.Cancel:

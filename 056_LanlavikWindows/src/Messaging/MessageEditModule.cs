@@ -433,7 +433,7 @@ namespace Lanlavik.Windows.Messaging
 			                                                                                        {
 			                                                                                            string fileName = tooLargeFiles.ElementAt(0);
 			                                                                                            result.AddError(BusinessErrorKinds.Message.SizeFileTooLarge,
-			                                                                                                ResourceTypes.Message,
+			                                                                                                ResourceTypes.Framework,
 			                                                                                                "Messaging.MessageEditForm.SimpleMailAttachmentError",
 			                                                                                                fileName);
                                                                                             } 
@@ -456,7 +456,7 @@ namespace Lanlavik.Windows.Messaging
 			                                                                                            }
 			                                                                                            fileList += "\"";
 			                                                                                            result.AddError(BusinessErrorKinds.Message.SizeFileTooLarge,
-			                                                                                                ResourceTypes.Message,
+			                                                                                                ResourceTypes.Framework,
 			                                                                                                "Messaging.MessageEditForm.MailAttachmentError", fileList);
 			                                                                                        }
 			                                                                                    }
@@ -568,7 +568,7 @@ namespace Lanlavik.Windows.Messaging
 										else
 										{
                                         e.EntityView.CheckBusinessError(BusinessErrorKinds.Message.DeleteModelNotPossible,
-                                        ResourceTypes.Message,
+                                        ResourceTypes.Framework,
                                         "Messaging.MessageModelForm.DeleteModelNotPossible");
                                     }
 									}
@@ -954,11 +954,11 @@ namespace Lanlavik.Windows.Messaging
             // Both limits are compared in megabytes.
             if (fileSize > UIMessageManager.AttachmentMaxSize)
             {
-                result.AddError(BusinessErrorKinds.Message.SizeFileTooLarge, ResourceTypes.Message, "Messaging.MessageEditForm.SizeFileTooLarge");
+                result.AddError(BusinessErrorKinds.Message.SizeFileTooLarge, ResourceTypes.Framework, "Messaging.MessageEditForm.SizeFileTooLarge");
             }
             else if (fileSize + totalSize > UIMessageManager.AllAttachmentsMaxSize)
             {
-                result.AddError(BusinessErrorKinds.Message.TotalSizeFilesTooLarge, ResourceTypes.Message, "Messaging.MessageEditForm.TotalSizeFileTooLarge");
+                result.AddError(BusinessErrorKinds.Message.TotalSizeFilesTooLarge, ResourceTypes.Framework, "Messaging.MessageEditForm.TotalSizeFileTooLarge");
             }
             else
             {

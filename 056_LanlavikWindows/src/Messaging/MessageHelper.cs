@@ -111,7 +111,7 @@ namespace Lanlavik.Windows.Messaging
                 }
                 // This single error replaces the per-address format errors, so the whole list
                 // shows up in one message.
-                mainEmailsCheckBr.AddError(BusinessErrorKinds.Rule.EmailFormat, ResourceTypes.IWText, "Messaging.MessageEditForm.FormatEmailIncorrect", errorEmails);
+                mainEmailsCheckBr.AddError(BusinessErrorKinds.Rule.EmailFormat, ResourceTypes.Framework, "Messaging.MessageEditForm.FormatEmailIncorrect", errorEmails);
             }
             return mainEmailsCheckBr;
         }

@@ -51,7 +51,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
             if (!checkEmailResult.IsSuccess)
             {
                 br.AddError(() => identification.Email, BusinessErrorKinds.Rule.EmailFormat,
-                    ResourceTypes.FwkResource,
+                    ResourceTypes.Framework,
                     "Errors.FormatEmailIncorrect");
             }
             return br;

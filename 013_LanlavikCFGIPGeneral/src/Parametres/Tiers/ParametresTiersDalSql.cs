@@ -1376,7 +1376,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                             // A fonction still in use is reported with a Fatal violation carrying
                             // its code, so the result stops being a success as well as returning
                             // true.
-                            resultat.Violations.Add(BusinessErrorKindsCFGIP.ErreurValidation, BusinessViolationLevel.Fatal, "CFGIP.General.Parametres.Tiers.ParametresTiers.FonctionEstUtilisee", new object[] { fonction.Code });
+                            resultat.Violations.Add(BusinessErrorKindsCFGIP.ErreurValidation, BusinessViolationLevel.Error, "CFGIP.General.Parametres.Tiers.ParametresTiers.FonctionEstUtilisee", new object[] { fonction.Code });
                         }
                         else
                         {
@@ -1405,7 +1405,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                             {
                                 // Une association entreprise utilise cette fonction
                                 resultat.Value = true;
-                                resultat.Violations.Add(BusinessErrorKindsCFGIP.ErreurValidation, BusinessViolationLevel.Fatal, "CFGIP.General.Parametres.Tiers.ParametresTiers.FonctionEstUtilisee", new object[] { fonction.Code });
+                                resultat.Violations.Add(BusinessErrorKindsCFGIP.ErreurValidation, BusinessViolationLevel.Error, "CFGIP.General.Parametres.Tiers.ParametresTiers.FonctionEstUtilisee", new object[] { fonction.Code });
                             }
                             else
                             {

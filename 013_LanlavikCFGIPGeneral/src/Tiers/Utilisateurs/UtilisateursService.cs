@@ -406,7 +406,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
             // no application list.
             BusinessResult<Guid> idUtilisateur = new UtilisateursService().LireUtilisateurIdPourTiersId(personnePhysiqueId);
             br.Merge(idUtilisateur);
-            if (br.IsFailed)
+            if (!br.IsSuccess)
             {
                 return br;
             }
@@ -449,7 +449,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
             BusinessResult br = new BusinessResult();
             BusinessResult<Guid> idUtilisateur = new UtilisateursService().LireUtilisateurIdPourTiersId(personnePhysiqueId);            
             br.Merge(idUtilisateur);
-            if (br.IsFailed)
+            if (!br.IsSuccess)
             {
                 return br;
             }
@@ -543,7 +543,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                     // untouched.
                     foreach (Collaborateur collaborateurASupprimer in listeSupprimerCollaborateur)
                     {
-                        if (br.IsFailed)
+                        if (!br.IsSuccess)
                         {
                             break;
                         }
@@ -582,7 +582,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
 
                     foreach (Utilisateur utilisateur in listeAjouterUtilisateur)
                     {
-                        if (br.IsFailed)
+                        if (!br.IsSuccess)
                         {
                             break;
                         }
@@ -605,7 +605,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                     }
                     foreach (Collaborateur collaborateurAModifier in listeModifierCollaborateur)
                     {
-                        if (br.IsFailed)
+                        if (!br.IsSuccess)
                         {
                             break;
                         }

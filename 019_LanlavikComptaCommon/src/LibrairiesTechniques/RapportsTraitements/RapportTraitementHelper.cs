@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements
             {
                 // Warning only when there is no critical violation and at least one information
                 // violation; other violation mixes count as error.
-                if (!br.HasViolations(BusinessViolationLevel.Critical) && br.HasViolations(BusinessViolationLevel.Information))
+                if (!br.HasViolations(BusinessViolationLevel.Error) && br.HasViolations(BusinessViolationLevel.Warning))
                 {
                     stateValue = TreatmentState.Warning;
                 }

@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.Common.Interop
                 {
                     // Any exception becomes a fatal violation, so the native caller receives a
                     // message rather than an exception.
-                    BusinessResultHelperCompta.AddViolation(ref result, BusinessErrorKindsCompta.Common.ErreurInattendue, BusinessViolationLevel.Fatal, cpe.Message);
+                    BusinessResultHelperCompta.AddViolation(ref result, BusinessErrorKindsCompta.Common.ErreurInattendue, BusinessViolationLevel.Error, cpe.Message);
                 }
                 if (result.HasViolations())
                 {
@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.Common.Interop
                 // An existing task is reported as an error rather than overwritten.
                 if (WindowTaskManager.ExistWindowsTask(IW_SAVEALLBDD))
                 {
-                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Common.ErreurTachePlanifieeDejaExistante, BusinessViolationLevel.Fatal, CommonErrorsCodes.ErreurTachePlanifieeDejaExistante);
+                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Common.ErreurTachePlanifieeDejaExistante, BusinessViolationLevel.Error, CommonErrorsCodes.ErreurTachePlanifieeDejaExistante);
                     return;
                 }
                 //récupérer le chemin d'installation de IM.Application
@@ -125,13 +125,13 @@ namespace Lanlavik.Compta.Common.Interop
                 // to a physical path.
                 if (imApplicationPath.IndexOf("\\\\") == 0)
                 {
-                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Common.ErreurInstallUNC, BusinessViolationLevel.Fatal, CommonErrorsCodes.ErreurInstallUNC);
+                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Common.ErreurInstallUNC, BusinessViolationLevel.Error, CommonErrorsCodes.ErreurInstallUNC);
                     return;
                 }
                 imApplicationPath = PathUtils.GetPhysicalPath(imApplicationPath);
                 if (!System.IO.Directory.Exists(imApplicationPath))
                 {
-                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Common.ErreurCheminInstallIMAppliNonTrouve, BusinessViolationLevel.Fatal, CommonErrorsCodes.ErreurCheminInstallIMAppliNonTrouve);
+                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Common.ErreurCheminInstallIMAppliNonTrouve, BusinessViolationLevel.Error, CommonErrorsCodes.ErreurCheminInstallIMAppliNonTrouve);
                     return;
                 }
 
@@ -144,7 +144,7 @@ namespace Lanlavik.Compta.Common.Interop
                 // A quote or a space would break the quoted /tr argument passed to schtasks.
                 if (String.IsNullOrEmpty(serverHost) || serverHost.IndexOfAny(new[] { '"', ' ' }) >= 0)
                 {
-                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Common.ErreurInstanceSQLNonTrouvee, BusinessViolationLevel.Fatal, CommonErrorsCodes.ErreurInstanceSQLNonTrouvee);
+                    BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Common.ErreurInstanceSQLNonTrouvee, BusinessViolationLevel.Error, CommonErrorsCodes.ErreurInstanceSQLNonTrouvee);
                     return;
                 }
 
@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.Common.Interop
             } 
             catch (Exception cpe)
             {
-                BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Common.ErreurInattendue, BusinessViolationLevel.Fatal, cpe.Message);
+                BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Common.ErreurInattendue, BusinessViolationLevel.Error, cpe.Message);
             }
         }
     }

@@ -207,7 +207,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
                 // "PeriodeId" notice.
                 investmentGrantImportRequest.ListDocument.Where(d => GuidHelper.IsNullOrEmpty(d.PeriodId)).ForEach(d =>
                 {
-                    br.Violations.Add(COBusinessErrorKinds.DonneNonExportable, BusinessViolationLevel.Info,
+                    br.Violations.Add(COBusinessErrorKinds.DonneNonExportable, BusinessViolationLevel.Warning,
                         ApplicationResources.Instance.GetString(@"MigrationsVersWeb.MigrationSubventionsVersWeb.MessageInformationSubventionNonIntegree",
                             MigrationVersWebHelper.ObtenirIdentifiantMetierSubvention(investmentGrantImportRequest), "PeriodeId"));
                 });
@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
 
                 investmentGrantImportRequest.ListDocument.Where(d => EnumerableHelper.IsNullOrEmpty(d.ReferenceId)).ForEach(d =>
                 {
-                    br.Violations.Add(COBusinessErrorKinds.DonneNonExportable, BusinessViolationLevel.Info,
+                    br.Violations.Add(COBusinessErrorKinds.DonneNonExportable, BusinessViolationLevel.Warning,
                         ApplicationResources.Instance.GetString(@"MigrationsVersWeb.MigrationSubventionsVersWeb.MessageInformationSubventionNonIntegree",
                             MigrationVersWebHelper.ObtenirIdentifiantMetierSubvention(investmentGrantImportRequest), "ReferenceId"));
                 });
@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
 
                 investmentGrantImportRequest.ListDocument.Where(d => EnumerableHelper.IsNullOrEmpty(d.Filename)).ForEach(d =>
                 {
-                    br.Violations.Add(COBusinessErrorKinds.DonneNonExportable, BusinessViolationLevel.Info,
+                    br.Violations.Add(COBusinessErrorKinds.DonneNonExportable, BusinessViolationLevel.Warning,
                         ApplicationResources.Instance.GetString(@"MigrationsVersWeb.MigrationSubventionsVersWeb.MessageInformationSubventionNonIntegree",
                             MigrationVersWebHelper.ObtenirIdentifiantMetierSubvention(investmentGrantImportRequest), "NomFichier"));
                 });
@@ -549,7 +549,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
                     // therefore reported exactly once, under the first check it fails.
                     fa.ListeDocument.Where(d => GuidHelper.IsNullOrEmpty(d.PeriodeId)).ForEach(d =>
                     {
-                        br.Violations.Add(COBusinessErrorKinds.DonneNonExportable, BusinessViolationLevel.Info,
+                        br.Violations.Add(COBusinessErrorKinds.DonneNonExportable, BusinessViolationLevel.Warning,
                             ApplicationResources.Instance.GetString(@"MigrationsVersWeb.MigrationImmobilisationsVersWeb.MessageInformationImmobilisationNonIntegree",
                                 MigrationVersWebHelper.ObtenirIdentifiantMetierImmobilisation(fa), "PeriodeId"));
                     });
@@ -558,7 +558,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
 
                     fa.ListeDocument.Where(d => EnumerableHelper.IsNullOrEmpty(d.ReferenceId)).ForEach(d =>
                     {
-                        br.Violations.Add(COBusinessErrorKinds.DonneNonExportable, BusinessViolationLevel.Info,
+                        br.Violations.Add(COBusinessErrorKinds.DonneNonExportable, BusinessViolationLevel.Warning,
                             ApplicationResources.Instance.GetString(@"MigrationsVersWeb.MigrationImmobilisationsVersWeb.MessageInformationImmobilisationNonIntegree",
                                 MigrationVersWebHelper.ObtenirIdentifiantMetierImmobilisation(fa), "ReferenceId"));
                     });
@@ -567,7 +567,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
 
                     fa.ListeDocument.Where(d => EnumerableHelper.IsNullOrEmpty(d.NomFichier)).ForEach(d =>
                     {
-                        br.Violations.Add(COBusinessErrorKinds.DonneNonExportable, BusinessViolationLevel.Info,
+                        br.Violations.Add(COBusinessErrorKinds.DonneNonExportable, BusinessViolationLevel.Warning,
                             ApplicationResources.Instance.GetString(@"MigrationsVersWeb.MigrationImmobilisationsVersWeb.MessageInformationImmobilisationNonIntegree",
                                 MigrationVersWebHelper.ObtenirIdentifiantMetierImmobilisation(fa), "NomFichier"));
                     });

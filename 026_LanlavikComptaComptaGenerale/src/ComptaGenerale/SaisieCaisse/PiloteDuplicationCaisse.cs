@@ -905,7 +905,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             // S'il y a des éléments non gérés, ajouter un message en plus.
             if (result.HasViolations(BusinessViolationLevel.Error))
             {
-                result.Violations.Insert(0, new Lanlavik.Data.Internal.BusinessViolation(COBusinessErrorKinds.DonneeIntrouvable, "Collaboratif.SaisieCaisse.PiloteDuplicationCaisse.ParametrageNonDuplique", null, null, BusinessViolationLevel.Error, Data.Internal.ResourceTypes.None, _parametrage.Libelle));
+                result.Violations.Insert(0, new Lanlavik.Data.Internal.BusinessViolation(COBusinessErrorKinds.DonneeIntrouvable, "Collaboratif.SaisieCaisse.PiloteDuplicationCaisse.ParametrageNonDuplique", null, null, BusinessViolationLevel.Error, Data.Internal.ResourceTypes.Default, _parametrage.Libelle));
             }
 
             return result;

@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Mails
                     {
                         r.AddError(
                             BusinessErrorKinds.Message.SmtpSendError,
-                            ResourceTypes.Messaging,
+                            ResourceTypes.Framework,
                             "Messaging.Common.SMTPSendBadResult",
                             messageResult.AllResponses != null ? SendMessageResultExtension.ErrorCount(messageResult.AllResponses) : -1);
                     }

@@ -447,7 +447,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                             echeanceTexte = GetResource("Remboursees");
                         }
 
-                        br.Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntAjustementEcartTropImportant, BusinessViolationLevel.Blocking, EmpruntsErrorsCodes.EmpruntAjustementEcartTropImportant, ecart.ToStringMontantFormate(nbDecimales).Trim(), echeanceTexte);
+                        br.Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntAjustementEcartTropImportant, BusinessViolationLevel.Error, EmpruntsErrorsCodes.EmpruntAjustementEcartTropImportant, ecart.ToStringMontantFormate(nbDecimales).Trim(), echeanceTexte);
                         return;
                     }
                 }

@@ -204,7 +204,7 @@ namespace Lanlavik.Progiciel.Licence.InternalProtection
         private static BusinessResult CreateBusinessResult(BusinessViolationLevel level, int errorKind, string messageId, params object[] messageArgs)
         {
             BusinessResult br = new BusinessResult();
-            br.Violations.Add(errorKind, level, Lanlavik.Data.Internal.ResourceTypes.Resx, messageId, messageArgs);
+            br.Violations.Add(errorKind, level, Lanlavik.Data.Internal.ResourceTypes.Framework, messageId, messageArgs);
             return br;
         }
 
@@ -252,7 +252,7 @@ namespace Lanlavik.Progiciel.Licence.InternalProtection
             machineId = Guid.Empty;
             if (!IsRegisteredEmployeeMachine(out string assemblyVersion))
             {
-                br = CreateBusinessResult(BusinessViolationLevel.Stop, FrameworkBusinessErrorKinds.ProtectionRef.InternalLicenceRef.NotRegisteredEmployeeComputer, "Licence.InternalProtection.InternalLicence.NotRegisteredEmployeeMachineError");
+                br = CreateBusinessResult(BusinessViolationLevel.Error, FrameworkBusinessErrorKinds.ProtectionRef.InternalLicenceRef.NotRegisteredEmployeeComputer, "Licence.InternalProtection.InternalLicence.NotRegisteredEmployeeMachineError");
                 return false;
             }
             var signingPublicKey = GetSigningPublicKey(assemblyVersion, out int errorKind, out string errorMsg);
@@ -260,7 +260,7 @@ namespace Lanlavik.Progiciel.Licence.InternalProtection
             {
                 if (errorKind != 0)
                 {
-                    br = CreateBusinessResult(BusinessViolationLevel.Stop, FrameworkBusinessErrorKinds.ProtectionRef.InternalLicenceRef.GetSigningPublicKeyError, "Licence.InternalProtection.InternalLicence.GetSigningPublicKeyWarning", errorKind, errorMsg);
+                    br = CreateBusinessResult(BusinessViolationLevel.Error, FrameworkBusinessErrorKinds.ProtectionRef.InternalLicenceRef.GetSigningPublicKeyError, "Licence.InternalProtection.InternalLicence.GetSigningPublicKeyWarning", errorKind, errorMsg);
                 }
                 else
                 {
@@ -338,7 +338,7 @@ namespace Lanlavik.Progiciel.Licence.InternalProtection
                             // stored licence must not be used on another machine.
                             if (licence.MachineId != machineId)
                             {
-                                br = MergeBusinessResult(br, CreateBusinessResult(BusinessViolationLevel.Stop, FrameworkBusinessErrorKinds.ProtectionRef.InternalLicenceRef.MismatchComputerId, "Licence.InternalProtection.InternalLicence.NoInternalLicenceWarning"));
+                                br = MergeBusinessResult(br, CreateBusinessResult(BusinessViolationLevel.Error, FrameworkBusinessErrorKinds.ProtectionRef.InternalLicenceRef.MismatchComputerId, "Licence.InternalProtection.InternalLicence.NoInternalLicenceWarning"));
                                 return false;
                             }
                         }
@@ -357,7 +357,7 @@ namespace Lanlavik.Progiciel.Licence.InternalProtection
                     { // case with License file empty.
                         if (errorKind != 0)
                         {
-                            br = MergeBusinessResult(br, CreateBusinessResult(BusinessViolationLevel.Stop, FrameworkBusinessErrorKinds.ProtectionRef.InternalLicenceRef.GetInternalLicenceError, "Licence.InternalProtection.InternalLicence.GetInternalLicenceWarning", errorKind, errorMsg));
+                            br = MergeBusinessResult(br, CreateBusinessResult(BusinessViolationLevel.Error, FrameworkBusinessErrorKinds.ProtectionRef.InternalLicenceRef.GetInternalLicenceError, "Licence.InternalProtection.InternalLicence.GetInternalLicenceWarning", errorKind, errorMsg));
                         }
                         else
                         {
@@ -381,12 +381,12 @@ namespace Lanlavik.Progiciel.Licence.InternalProtection
                 {
                     if (response.SqlServerDateTimeNow.Date > licence.LockingDate.Value.Date)
                     {
-                        br = MergeBusinessResult(br, CreateBusinessResult(BusinessViolationLevel.Stop, FrameworkBusinessErrorKinds.ProtectionRef.InternalLicenceRef.BlockingDateExceeded, "Licence.InternalProtection.InternalLicence.BlockingDateExceededWarning"));
+                        br = MergeBusinessResult(br, CreateBusinessResult(BusinessViolationLevel.Error, FrameworkBusinessErrorKinds.ProtectionRef.InternalLicenceRef.BlockingDateExceeded, "Licence.InternalProtection.InternalLicence.BlockingDateExceededWarning"));
                         return false;
                     }
                     else
                     {
-                        br = MergeBusinessResult(br, CreateBusinessResult(BusinessViolationLevel.Stop, FrameworkBusinessErrorKinds.ProtectionRef.InternalLicenceRef.BlockingDateIsNear, "Licence.InternalProtection.InternalLicence.BlockingDateIsNearWarning"));
+                        br = MergeBusinessResult(br, CreateBusinessResult(BusinessViolationLevel.Error, FrameworkBusinessErrorKinds.ProtectionRef.InternalLicenceRef.BlockingDateIsNear, "Licence.InternalProtection.InternalLicence.BlockingDateIsNearWarning"));
                     }
                 }
 

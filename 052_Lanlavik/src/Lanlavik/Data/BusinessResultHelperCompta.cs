@@ -300,7 +300,7 @@ namespace Lanlavik.Data
                         targetBr.EntitiesRef[targetEntity].PropertiesRef[targetProperty].Violations.Add(error.ErrorKind,
                                                                                                          error.Level,
                                                                                                          error.IdResource,
-                                                                                                         new[] { error.Parameters });
+                                                                                                         new[] { error.Arguments });
                     }
 
                     foreach (var entityRef in sourceBr.EntitiesRef)
@@ -349,7 +349,7 @@ namespace Lanlavik.Data
                     {
                         // Only the source's global violations are moved to the entity; its own
                         // entity entries are not carried over here.
-                        targetBr.EntitiesRef[targetEntity].Violations.Add(error.ErrorKind, error.Level, error.IdResource, new[] { error.Parameters });
+                        targetBr.EntitiesRef[targetEntity].Violations.Add(error.ErrorKind, error.Level, error.IdResource, new[] { error.Arguments });
                     }
 
                     if (clearSourceBr)

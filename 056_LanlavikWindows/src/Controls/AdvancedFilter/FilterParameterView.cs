@@ -322,7 +322,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                     var filterField = filterParameter.Module.InstanceFor<FilterFieldBusinessDataProvider>(FilterFieldBusinessDataProvider.DefaultDescription).GetFilterFieldFromId(filterParameter.FilterFieldId);
 
                     // Si la liste des valeurs est vide alors on retourne une erreur
-                    e.EntityView.CheckBusinessError(() => e.EntityView.ValueList, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Client, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
+                    e.EntityView.CheckBusinessError(() => e.EntityView.ValueList, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
                     // Handled stops the single-value check below from adding a second error for
                     // the same line.
                     e.Handled = true;
@@ -769,31 +769,31 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
             // Si Valeur = null alors on retourne une erreur
             if (e.EntityView.ValueDateRightType == RightType.Writable)
             {
-                e.EntityView.CheckBusinessError(() => e.EntityView.ValueDate, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Client, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
+                e.EntityView.CheckBusinessError(() => e.EntityView.ValueDate, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
             }
             else if (e.EntityView.ValueBooleanRightType == RightType.Writable)
             {
-                e.EntityView.CheckBusinessError(() => e.EntityView.ValueBoolean, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Client, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
+                e.EntityView.CheckBusinessError(() => e.EntityView.ValueBoolean, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
             }
             else if (e.EntityView.ValueTypeDecimalRightType == RightType.Writable)
             {
-                e.EntityView.CheckBusinessError(() => e.EntityView.ValueTypeDecimal, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Client, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
+                e.EntityView.CheckBusinessError(() => e.EntityView.ValueTypeDecimal, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
             }
             else if (e.EntityView.ValueTypeIntegerRightType == RightType.Writable)
             {
-                e.EntityView.CheckBusinessError(() => e.EntityView.ValueTypeInteger, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Client, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
+                e.EntityView.CheckBusinessError(() => e.EntityView.ValueTypeInteger, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
             }
             else if (e.EntityView.ValueStringRightType == RightType.Writable)
             {
-                e.EntityView.CheckBusinessError(() => e.EntityView.ValueString, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Client, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
+                e.EntityView.CheckBusinessError(() => e.EntityView.ValueString, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
             }
             else if (e.EntityView.ValueLookupRightType == RightType.Writable)
             {
-                e.EntityView.CheckBusinessError(() => e.EntityView.ValueLookup, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Client, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
+                e.EntityView.CheckBusinessError(() => e.EntityView.ValueLookup, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
             }
             else if (e.EntityView.ValueTimeRightType == RightType.Writable)
             {
-                e.EntityView.CheckBusinessError(() => e.EntityView.ValueTime, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Client, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
+                e.EntityView.CheckBusinessError(() => e.EntityView.ValueTime, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
             }
         }
 

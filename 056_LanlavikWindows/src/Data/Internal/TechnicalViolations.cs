@@ -47,7 +47,7 @@ namespace Lanlavik.Windows.Data.Internal
         /// map.
         /// </summary>
         public TechnicalViolationOnListViewChildren(IOwnedBindableObjectBase childSourceInError, String propertyName)
-            : base(-1, TechnicalMessage, null, childSourceInError.OwnerPropertyName, BusinessViolationLevel.Error, ResourceTypes.InternalMessage)
+            : base(-1, TechnicalMessage, null, childSourceInError.OwnerPropertyName, BusinessViolationLevel.Error, ResourceTypes.Framework)
         {
             this.AddChildrenInViolation(childSourceInError, propertyName);
         }

@@ -78,7 +78,7 @@ namespace Lanlavik.Windows.DocumentManagement.Attachment
                 // settings.
                 if (string.IsNullOrWhiteSpace(e.ProposedValue))
                 {
-                    e.BusinessResult.AddError(BusinessErrorKinds.IORef.SafeFileNameEmpty, Lanlavik.Data.Internal.ResourceTypes.TextResource, "IO.FileInfoHelper.SafeFileNameEmpty");
+                    e.BusinessResult.AddError(BusinessErrorKinds.IORef.SafeFileNameEmpty, Lanlavik.Data.Internal.ResourceTypes.Framework, "IO.FileInfoHelper.SafeFileNameEmpty");
                 }
             };
         }

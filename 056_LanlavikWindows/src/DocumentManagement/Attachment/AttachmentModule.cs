@@ -231,7 +231,7 @@ namespace Lanlavik.Windows.DocumentManagement.Attachment
             // checked only when that first test passes.
             if (e.EntityView.IsRecordable)
             {
-                e.BusinessResult.AddError(DocumentManagementRef.OnGoingChanges, ResourceTypes.Local, "DocumentManagement.Attachment.AttachmentForm.OnGoingChangesError");
+                e.BusinessResult.AddError(DocumentManagementRef.OnGoingChanges, ResourceTypes.Framework, "DocumentManagement.Attachment.AttachmentForm.OnGoingChangesError");
             }
 
             if (e.BusinessResult.IsSuccess)

@@ -38,7 +38,7 @@ namespace Lanlavik.Windows.DocumentManagement.Pdf
             // The method never throws for a missing implementation; it always returns a result
             // that carries one error, and callers must inspect it.
             BusinessResult result = new BusinessResult();
-            result.AddError(BusinessErrorKinds.DocumentManagementRef.GDPicturePdfNotImplemented, Lanlavik.Data.Internal.ResourceTypes.Message, "DocumentManagement.GDPicturePdf.GDPicturePdfNotImplemented");
+            result.AddError(BusinessErrorKinds.DocumentManagementRef.GDPicturePdfNotImplemented, Lanlavik.Data.Internal.ResourceTypes.Framework, "DocumentManagement.GDPicturePdf.GDPicturePdfNotImplemented");
             return result;
         }
 

@@ -58,23 +58,23 @@ namespace Lanlavik.Windows.DocumentManagement.Scanner
 
             if (!SetEnableDuplex(ScannerConfiguration.DefaultContext.Quality.EnableDuplex))
             {
-                result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.CommonResources, "DocumentManagement.Scanner.Quality_EnableDuplexUnavailable");
+                result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.Framework, "DocumentManagement.Scanner.Quality_EnableDuplexUnavailable");
             }
             if (!SetPixelType(ScannerConfiguration.DefaultContext.Quality.PixelType))
             {
-                result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.CommonResources, "DocumentManagement.Scanner.Quality_PixelTypeUnavailable");
+                result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.Framework, "DocumentManagement.Scanner.Quality_PixelTypeUnavailable");
             }
             if (!SetResolution(ScannerConfiguration.DefaultContext.Quality.Resolution))
             {
-                result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.CommonResources, "DocumentManagement.Scanner.Quality_ResolutionUnavailable");
+                result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.Framework, "DocumentManagement.Scanner.Quality_ResolutionUnavailable");
             }
             if (!SetShowAdvancedProperties(ScannerConfiguration.DefaultContext.Source.ShowAdvancedProperties))
             {
-                result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.CommonResources, "DocumentManagement.Scanner.Source_ShowAdvancedPropertiesUnavailable");
+                result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.Framework, "DocumentManagement.Scanner.Source_ShowAdvancedPropertiesUnavailable");
             }
             if (!SetShowGauge(ScannerConfiguration.DefaultContext.Source.ShowGauge))
             {
-                result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.CommonResources, "DocumentManagement.Scanner.Source_ShowGaugeUnavailable");
+                result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.Framework, "DocumentManagement.Scanner.Source_ShowGaugeUnavailable");
             }
 
             // The driver decides which extra settings are applied. Any driver other than Twain or
@@ -85,24 +85,24 @@ namespace Lanlavik.Windows.DocumentManagement.Scanner
                     // Seul le driver TWAIN autorise l'application des paramètres ci-dessous (ImageProcessing)
                     if (!SetAutoBrightness(ScannerConfiguration.DefaultContext.TWAIN.AutoBrightness))
                     {
-                        result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.CommonResources, "DocumentManagement.Scanner.TWAIN_AutoBrightnessUnavailable");
+                        result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.Framework, "DocumentManagement.Scanner.TWAIN_AutoBrightnessUnavailable");
                     }
                     if (!SetAutoDeskew(ScannerConfiguration.DefaultContext.TWAIN.AutoDeskew))
                     {
-                        result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.CommonResources, "DocumentManagement.Scanner.TWAIN_AutoDeskewUnavailable");
+                        result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.Framework, "DocumentManagement.Scanner.TWAIN_AutoDeskewUnavailable");
                     }
                     if (!SetAutoDiscardBlankPages(ScannerConfiguration.DefaultContext.TWAIN.AutoDiscardBlankPages))
                     {
-                        result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.CommonResources, "DocumentManagement.Scanner.TWAIN_AutoDiscardBlankPagesUnavailable");
+                        result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.Framework, "DocumentManagement.Scanner.TWAIN_AutoDiscardBlankPagesUnavailable");
                     }
 
                     if (!SetAutoFeed(ScannerConfiguration.DefaultContext.TWAIN.AutoFeed))
                     {
-                        result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.CommonResources, "DocumentManagement.Scanner.TWAIN_AutoFeedUnavailable");
+                        result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.Framework, "DocumentManagement.Scanner.TWAIN_AutoFeedUnavailable");
                     }
                     if (!SetAutoScan(ScannerConfiguration.DefaultContext.TWAIN.AutoScan))
                     {
-                        result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.CommonResources, "DocumentManagement.Scanner.TWAIN_AutoScanUnavailable");
+                        result.AddWarning(BusinessErrorKinds.DocumentManagementRef.ScannerPropertyUnavailable, ResourceTypes.Framework, "DocumentManagement.Scanner.TWAIN_AutoScanUnavailable");
                     }
 
                     // Auto-split is an error when it is requested together with
@@ -112,7 +112,7 @@ namespace Lanlavik.Windows.DocumentManagement.Scanner
                     // hold, and a false return is an error even when splitting is off.
                     if ((ScannerConfiguration.DefaultContext.TWAIN.AutoSplitPages && (ScannerConfiguration.DefaultContext.Source.ShowAdvancedProperties || !(SetAutoFeed(true) && SetAutoScan(true)))) || !SetAutoSplitPages(ScannerConfiguration.DefaultContext.TWAIN.AutoSplitPages))
                     {
-                        result.AddError(BusinessErrorKinds.DocumentManagementRef.ScannerAutoSplitPagesUnavailable, ResourceTypes.CommonResources, "DocumentManagement.Scanner.TWAIN_AutoSplitPagesUnavailable");
+                        result.AddError(BusinessErrorKinds.DocumentManagementRef.ScannerAutoSplitPagesUnavailable, ResourceTypes.Framework, "DocumentManagement.Scanner.TWAIN_AutoSplitPagesUnavailable");
                     }
                     break;
 
@@ -177,7 +177,7 @@ namespace Lanlavik.Windows.DocumentManagement.Scanner
             // resets it.
             if (InAcquiring)
             {
-                result.AddError(BusinessErrorKinds.DocumentManagementRef.ScannerAlreadyInUse, ResourceTypes.CommonResources, "DocumentManagement.Scanner.ScannerAlreadyInUse");
+                result.AddError(BusinessErrorKinds.DocumentManagementRef.ScannerAlreadyInUse, ResourceTypes.Framework, "DocumentManagement.Scanner.ScannerAlreadyInUse");
                 return result;
             }
             List<string> allFileNames = new List<string>();
@@ -246,7 +246,7 @@ namespace Lanlavik.Windows.DocumentManagement.Scanner
                                         result.Clear(BusinessErrorKinds.DocumentManagementRef.ScannerNoPaperInFeeder);
                                         if (allFileNames.Count == 0)
                                         {
-                                            result.AddError(BusinessErrorKinds.DocumentManagementRef.ScannerNoDocumentGenerated, ResourceTypes.CommonResources, "DocumentManagement.Scanner.NoDocumentGenerated");
+                                            result.AddError(BusinessErrorKinds.DocumentManagementRef.ScannerNoDocumentGenerated, ResourceTypes.Framework, "DocumentManagement.Scanner.NoDocumentGenerated");
                                         }
                                         resume = false;
                                     }

@@ -36,7 +36,7 @@ namespace Lanlavik.Windows.DocumentManagement.Scanner
         private static BusinessResult CheckConfiguration()
         {
             BusinessResult result = new BusinessResult();
-            result.AddError(BusinessErrorKinds.DocumentManagementRef.ScannerNotImplemented, ResourceTypes.CommonResources, "DocumentManagement.Scanner.ScannerNotImplemented");
+            result.AddError(BusinessErrorKinds.DocumentManagementRef.ScannerNotImplemented, ResourceTypes.Framework, "DocumentManagement.Scanner.ScannerNotImplemented");
             return result;
         }
 
@@ -44,7 +44,7 @@ namespace Lanlavik.Windows.DocumentManagement.Scanner
         {
             // Value is never assigned on this error-only result.
             BusinessResult<IEnumerable<string>> result = new BusinessResult<IEnumerable<string>>();
-            result.AddError(BusinessErrorKinds.DocumentManagementRef.ScannerNotImplemented, ResourceTypes.CommonResources, "DocumentManagement.Scanner.ScannerNotImplemented");
+            result.AddError(BusinessErrorKinds.DocumentManagementRef.ScannerNotImplemented, ResourceTypes.Framework, "DocumentManagement.Scanner.ScannerNotImplemented");
             return result;
         }
         #endregion

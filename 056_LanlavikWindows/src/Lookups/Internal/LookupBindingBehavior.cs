@@ -191,7 +191,7 @@ namespace Lanlavik.Windows.Lookups.Internal
                             Controls.Lookup.CommitSelectionCommand.Execute(lookup);
                             // Business violations after the commit make the caller refuse the
                             // update, and no change notification is queued.
-                            if (lookup.GetViolationsCount(BusinessViolationLevel.Business) > 0)
+                            if (lookup.GetViolationsCount(BusinessViolationLevel.Error) > 0)
                             {
                                 return false;
                             }
@@ -260,7 +260,7 @@ namespace Lanlavik.Windows.Lookups.Internal
                 Controls.Lookup lk = sender as Controls.Lookup;
                 if (lk != null && (lk.SelectionProperty != null))
                 {
-                    if (lk.GetViolationsCount(BusinessViolationLevel.Business) == 0)
+                    if (lk.GetViolationsCount(BusinessViolationLevel.Error) == 0)
                     {
                         System.Windows.Data.BindingExpression bindingExpression = System.Windows.Data.BindingOperations.GetBindingExpression(lk, lk.SelectionProperty);
                         if (bindingExpression != null)

@@ -52,12 +52,12 @@ namespace Lanlavik.Windows.Lookups.Managers
                     Lookup lookup = this.Control as Lookup;
                     if (lookup != null)
                     {
-                        strictViolationsCountBefore = lookup.GetViolationsCount(BusinessViolationLevel.RaiseError);
+                        strictViolationsCountBefore = lookup.GetViolationsCount(BusinessViolationLevel.Error);
                     }
                     Module.OnCommiting();
                     if(lookup != null)
                     {
-                        int strictViolationsCountAfter = lookup.GetViolationsCount(BusinessViolationLevel.RaiseError);
+                        int strictViolationsCountAfter = lookup.GetViolationsCount(BusinessViolationLevel.Error);
                         // Uses |= so a cancel already set by another handler is kept. Example: 1
                         // strict error before and 2 after cancels; 2 before and 2 after leaves
                         // e.Cancel as it was.

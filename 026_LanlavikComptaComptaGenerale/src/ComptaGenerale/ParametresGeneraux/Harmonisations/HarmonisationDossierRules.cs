@@ -197,7 +197,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 		{
 			// Only level-1 violations can be blocking. The same SQL error kind at any other level
 			// is ignored.
-			if(violation.Level == BusinessViolationLevel.Level1)
+			if(violation.Level == BusinessViolationLevel.Error)
 			{
 				// Error kinds from both families count. The second family has no unique-index kind
 				// in this list.

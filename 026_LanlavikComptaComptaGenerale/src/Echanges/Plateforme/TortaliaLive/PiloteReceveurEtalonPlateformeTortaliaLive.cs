@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.TortaliaLive
 
             // Returning early on an empty list avoids a useless filtering pass and keeps the value
             // as an empty list rather than null.
-            if (result.IsNotSuccess || result.Value.Any().Not())
+            if (!result.IsSuccess || result.Value.Any().Not())
             {
                 return result;
             }
@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.TortaliaLive
                 var resultatRecevoirEtalon = RecevoirEtalon(token, codeEtalon);
                 resultat.Merge(resultatRecevoirEtalon);
 
-                if (resultatRecevoirEtalon.IsNotSuccess)
+                if (!resultatRecevoirEtalon.IsSuccess)
                 {
                     // Stops at the first failed reference; files already queued for earlier codes
                     // stay in _listeFichiers.

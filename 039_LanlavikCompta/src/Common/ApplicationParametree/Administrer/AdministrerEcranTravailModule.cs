@@ -1010,13 +1010,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (!DesignerPamlModule.Validate())
                 {
-                    bResult.EntitiesRef[this.Entity.CurrentItem.ParamEcranTravail].PropertiesRef[EcranTravailParametreView.DescriptionXMLProperty.Name].Violations.Add(BusinessErrorKindsApplicationParametree.PamlFaux, BusinessViolationLevel.SevereError, BusinessErrorResApplicationParametree.ParamEcranTravail.PamlFaux);
+                    bResult.EntitiesRef[this.Entity.CurrentItem.ParamEcranTravail].PropertiesRef[EcranTravailParametreView.DescriptionXMLProperty.Name].Violations.Add(BusinessErrorKindsApplicationParametree.PamlFaux, BusinessViolationLevel.Error, BusinessErrorResApplicationParametree.ParamEcranTravail.PamlFaux);
                 }
                 else
                 {
                     if (!this.DesignerPamlModule.Manager.SaveExecutedDefault(this.DesignerPamlModule))
                     {
-                        bResult.EntitiesRef[this.Entity.CurrentItem.ParamEcranTravail].PropertiesRef[EcranTravailParametreView.DescriptionXMLProperty.Name].Violations.Add(BusinessErrorKindsApplicationParametree.PamlFaux, BusinessViolationLevel.SevereError, BusinessErrorResApplicationParametree.ParamEcranTravail.PamlFaux);
+                        bResult.EntitiesRef[this.Entity.CurrentItem.ParamEcranTravail].PropertiesRef[EcranTravailParametreView.DescriptionXMLProperty.Name].Violations.Add(BusinessErrorKindsApplicationParametree.PamlFaux, BusinessViolationLevel.Error, BusinessErrorResApplicationParametree.ParamEcranTravail.PamlFaux);
                     }
                     else
                     {
@@ -1046,8 +1046,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             }
             catch (Exception ex)
             {
-                bResult.EntitiesRef[this.Entity.CurrentItem.ParamEcranTravail].PropertiesRef[EcranTravailParametreView.DescriptionXMLProperty.Name].Violations.Add(BusinessErrorKindsApplicationParametree.PamlFaux, BusinessViolationLevel.SevereError, ex.Message);
-                bResult.EntitiesRef[this.Entity.CurrentItem.ParamEcranTravail].PropertiesRef[EcranTravailParametreView.DescriptionXMLProperty.Name].Violations.Add(BusinessErrorKindsApplicationParametree.PamlFaux, BusinessViolationLevel.SevereError, BusinessErrorResApplicationParametree.ParamEcranTravail.PamlFaux);
+                bResult.EntitiesRef[this.Entity.CurrentItem.ParamEcranTravail].PropertiesRef[EcranTravailParametreView.DescriptionXMLProperty.Name].Violations.Add(BusinessErrorKindsApplicationParametree.PamlFaux, BusinessViolationLevel.Error, ex.Message);
+                bResult.EntitiesRef[this.Entity.CurrentItem.ParamEcranTravail].PropertiesRef[EcranTravailParametreView.DescriptionXMLProperty.Name].Violations.Add(BusinessErrorKindsApplicationParametree.PamlFaux, BusinessViolationLevel.Error, BusinessErrorResApplicationParametree.ParamEcranTravail.PamlFaux);
                 return bResult;
             }
         }

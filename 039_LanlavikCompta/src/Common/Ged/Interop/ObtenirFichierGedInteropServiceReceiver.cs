@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.Common.Ged.Interop
             // These GED errors are downgraded to Information before returning to Delphi, so a
             // missing section, document or reception location does not surface as a hard error;
             // any other violation keeps its level.
-            BusinessResult brToReturn = br.ChangeLevelForDelphi(BusinessViolationLevel.Information, new List<int>() {
+            BusinessResult brToReturn = br.ChangeLevelForDelphi(BusinessViolationLevel.Warning, new List<int>() {
                 BusinessErrorKindsCompta.Ged.CheminSectionNonValide,
                 BusinessErrorKindsCompta.Ged.SectionExistePas,
                 BusinessErrorKindsCompta.Ged.EmplacementFichierPourReceptionVide,

@@ -97,7 +97,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.RulesVisuel
             if (!isSimulation && dateFin > dateFinDernierExercice)
             {
                 br.Violations.Add(BusinessErrorKindsCompta.Contrats.DateRealisationSuperieureDateDernierExerciceDossier,
-                      BusinessViolationLevel.Functional,
+                      BusinessViolationLevel.Error,
                                   ApplicationResources.Instance.GetString("ComptaGenerale.Common.ConsultationModuleErrors.DateFinSuperieureDateDernierExerciceDossier")
                                   + " " + dateFinDernierExercice.ToShortDateString());
             }
@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.RulesVisuel
                 // Both directions use the same error kind; only the message key tells which field
                 // was edited.
                 businessResult.Violations.Add(BusinessErrorKindsCompta.Contrats.DateDebutSuperieurDateFin,
-                    BusinessViolationLevel.Functional,
+                    BusinessViolationLevel.Error,
                     keyRessource);
             }
 
@@ -194,7 +194,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.RulesVisuel
 
                 businessResult = new BusinessResult();
                 businessResult.Violations.Add(BusinessErrorKindsCompta.Contrats.CompteDebutSuperieurCompteFin,
-                    BusinessViolationLevel.Functional,
+                    BusinessViolationLevel.Error,
                     keyRessource);
             }
 

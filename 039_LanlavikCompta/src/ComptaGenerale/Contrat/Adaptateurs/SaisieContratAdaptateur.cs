@@ -213,13 +213,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			if (!contratVisuel.DateRealisation.HasValue)
 			{
 				BusinessResultHelperCompta.AddViolation(ref br, contratVisuel, ContratSaisieVisuel.Propriete.DateRealisation,
-					BusinessErrorKindsCompta.Contrats.DateRealisationNonRenseignee, BusinessViolationLevel.Important, ContratsErrorsCodes.DateRealisationNonRenseignee);
+					BusinessErrorKindsCompta.Contrats.DateRealisationNonRenseignee, BusinessViolationLevel.Error, ContratsErrorsCodes.DateRealisationNonRenseignee);
 				return null;
 			}
 			if (!contratVisuel.TypeContrat.HasValue)
 			{
 				BusinessResultHelperCompta.AddViolation(ref br, contratVisuel, ContratSaisieVisuel.Propriete.TypeContrat,
-					BusinessErrorKindsCompta.Contrats.TypeContratNonRenseigne, BusinessViolationLevel.Important, ContratsErrorsCodes.TypeContratNonRenseigne);
+					BusinessErrorKindsCompta.Contrats.TypeContratNonRenseigne, BusinessViolationLevel.Error, ContratsErrorsCodes.TypeContratNonRenseigne);
 				return null;
 			}
 			
@@ -510,13 +510,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			if (!modaliteVisuel.DatePaiement.HasValue)
 			{
 				BusinessResultHelperCompta.AddViolation(ref br, modaliteVisuel, ModalitePaiementLoyerVisuel.Propriete.DatePaiement,
-					BusinessErrorKindsCompta.Contrats.ModalitePaiement.ModalitePaiementDatePaiementNonRenseigne, BusinessViolationLevel.Important, ModalitePaiementErrorsCodes.DatePaiementNonRenseigne);
+					BusinessErrorKindsCompta.Contrats.ModalitePaiement.ModalitePaiementDatePaiementNonRenseigne, BusinessViolationLevel.Error, ModalitePaiementErrorsCodes.DatePaiementNonRenseigne);
 				return null;
 			}
 			if (!modaliteVisuel.Montant.HasValue)
 			{
 				BusinessResultHelperCompta.AddViolation(ref br, modaliteVisuel, ModalitePaiementLoyerVisuel.Propriete.Montant,
-					BusinessErrorKindsCompta.Contrats.ModalitePaiement.ModalitePaiementMontantLoyerNonRenseigne, BusinessViolationLevel.Important, ModalitePaiementErrorsCodes.MontantLoyerNonRenseigne);
+					BusinessErrorKindsCompta.Contrats.ModalitePaiement.ModalitePaiementMontantLoyerNonRenseigne, BusinessViolationLevel.Error, ModalitePaiementErrorsCodes.MontantLoyerNonRenseigne);
 				return null;
 			}
 
@@ -803,7 +803,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 				!contratVisuel.DateRealisation.HasValue)
 			{
 				BusinessResultHelperCompta.AddViolation(ref br, contratVisuel, ContratSaisieVisuel.Propriete.DateRealisation,
-					BusinessErrorKindsCompta.Contrats.DateRealisationNonRenseignee, BusinessViolationLevel.Important, ContratsErrorsCodes.DateRealisationNonRenseignee);
+					BusinessErrorKindsCompta.Contrats.DateRealisationNonRenseignee, BusinessViolationLevel.Error, ContratsErrorsCodes.DateRealisationNonRenseignee);
 				return null;
 			}
 
@@ -1807,7 +1807,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			EcheanceContratRules.VerifierDateFinPeriode(echeance.DateFinPeriode, dateRealisationContrat, ref brTemporaire);
 			BusinessResultHelperCompta.MergeViolations(ref br, ref brTemporaire, echeance, EcheanceContratVisuel.Propriete.DateFinPeriode, true);
 
-			EcheanceContratRules.VerifierDateDebutEtFinPeriode(echeance.DateDebutPeriode, echeance.DateFinPeriode, BusinessViolationLevel.Important, ref brTemporaire);
+			EcheanceContratRules.VerifierDateDebutEtFinPeriode(echeance.DateDebutPeriode, echeance.DateFinPeriode, BusinessViolationLevel.Error, ref brTemporaire);
 			BusinessResultHelperCompta.MergeViolations(ref br, ref brTemporaire, echeance, EcheanceContratVisuel.Propriete.DateFinPeriode, true);
 
 			EcheanceContratRules.VerifierMontantLoyer(echeance.MontantLoyer, ref brTemporaire);

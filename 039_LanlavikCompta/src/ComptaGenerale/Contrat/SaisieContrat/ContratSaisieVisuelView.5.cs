@@ -397,7 +397,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 					// case.
 					e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[CompteContratIdProperty.Name].Violations.Add(
 							BusinessErrorKindsCompta.Contrats.CompteContratInexistant,
-							BusinessViolationLevel.Exception,
+							BusinessViolationLevel.Error,
 							ContratsErrorsCodes.CompteContratInexistant);
 				}
 				else

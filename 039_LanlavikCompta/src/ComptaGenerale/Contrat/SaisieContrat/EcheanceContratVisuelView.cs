@@ -268,7 +268,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             {
                 // The range check is reported at the Brisage level while a date is being typed,
                 // whereas Verifier reports the same check at the Alerte level.
-                EcheanceContratRules.VerifierDateDebutEtFinPeriode(e.ProposedValue, EcheanceContratVisuelView.DateFinPeriode, BusinessViolationLevel.Brisage, ref result);
+                EcheanceContratRules.VerifierDateDebutEtFinPeriode(e.ProposedValue, EcheanceContratVisuelView.DateFinPeriode, BusinessViolationLevel.Error, ref result);
                 e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty);
             }
         }
@@ -307,7 +307,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             {
                 // The range check compares the stored start date with the proposed end date,
                 // because the end date is not yet stored while Changing runs.
-                EcheanceContratRules.VerifierDateDebutEtFinPeriode(EcheanceContratVisuelView.DateDebutPeriode, e.ProposedValue, BusinessViolationLevel.Brisage, ref result);
+                EcheanceContratRules.VerifierDateDebutEtFinPeriode(EcheanceContratVisuelView.DateDebutPeriode, e.ProposedValue, BusinessViolationLevel.Error, ref result);
                 // The range violation is attached to the start date, not to the end date being
                 // edited.
                 e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty);
@@ -679,7 +679,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 
             // The range check is reported at the Alerte level here and is attached to the end
             // date.
-            EcheanceContratRules.VerifierDateDebutEtFinPeriode(DateDebutPeriode, DateFinPeriode, BusinessViolationLevel.Alerte, ref result);
+            EcheanceContratRules.VerifierDateDebutEtFinPeriode(DateDebutPeriode, DateFinPeriode, BusinessViolationLevel.Warning, ref result);
             ViewHelper.MergeViolations(ref br, ref result, this, DateFinPeriodeProperty, true);
 
             EcheanceContratRules.VerifierMontantLoyer(MontantLoyer, ref result);

@@ -899,7 +899,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                         {
                             br = new BusinessResult();
                             br.Violations.Add(BusinessErrorKindsCompta.Emprunts.ProvenanceInconnue,
-                                              BusinessViolationLevel.UserError,
+                                              BusinessViolationLevel.Error,
                                               EmpruntsErrorsCodes.ProvenanceInconnue);
                             break;
                         }
@@ -910,7 +910,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                 {
                     br = new BusinessResult();
                     br.Violations.Add(BusinessErrorKindsCompta.Emprunts.NiveauInconnu,
-                                      BusinessViolationLevel.UserError,
+                                      BusinessViolationLevel.Error,
                                       EmpruntsErrorsCodes.NiveauInconnu);
                     break;
                 }
@@ -954,7 +954,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                         {
                             br = new BusinessResult();
                             br.Violations.Add(BusinessErrorKindsCompta.Emprunts.ProvenanceInconnue,
-                                              BusinessViolationLevel.UserError,
+                                              BusinessViolationLevel.Error,
                                               EmpruntsErrorsCodes.ProvenanceInconnue);
                             break;
                         }
@@ -964,7 +964,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                 {
                     br = new BusinessResult();
                     br.Violations.Add(BusinessErrorKindsCompta.Emprunts.NiveauInconnu,
-                                      BusinessViolationLevel.UserError,
+                                      BusinessViolationLevel.Error,
                                       EmpruntsErrorsCodes.NiveauInconnu);
                     break;
                 }

@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             // this one passed, so at most one kind of violation is reported.
             if (exercice != null && ExerciceRules.EstExerciceClosOuArchive(exercice))
             {
-                businessResult.Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntVisaModuleExerciceClos, BusinessViolationLevel.ForbidSaving, EmpruntsErrorsCodes.EmpruntVisaModuleExerciceClos);
+                businessResult.Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntVisaModuleExerciceClos, BusinessViolationLevel.Error, EmpruntsErrorsCodes.EmpruntVisaModuleExerciceClos);
             }
 
             if (businessResult.IsSuccess)
@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                     exercice is not null && !DateHelper.IsEqualTo(filtre.DateFin, exercice.DtFin, DateComparisonType.Day) ||
                     filtre.StadeRemboursement != EnumStadeRemboursementEmprunt.Tous)
                 {
-                    businessResult.Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntVisaModuleDonneesFiltrees, BusinessViolationLevel.ForbidSaving, EmpruntsErrorsCodes.EmpruntVisaModuleDonneesFiltrees);
+                    businessResult.Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntVisaModuleDonneesFiltrees, BusinessViolationLevel.Error, EmpruntsErrorsCodes.EmpruntVisaModuleDonneesFiltrees);
                 }
 
                 if (businessResult.IsSuccess)
@@ -205,7 +205,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                     // is no stamp.
                     if (businessResult.IsSuccess && dernierVisaModule != null && DateHelper.IsGreaterThan(dernierVisaModule.DateReference, filtre.DateFin, DateComparisonType.Day))
                     {
-                        businessResult.Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntVisaModuleExistePlusRecent, BusinessViolationLevel.ForbidSaving, EmpruntsErrorsCodes.EmpruntVisaModuleExistePlusRecent);
+                        businessResult.Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntVisaModuleExistePlusRecent, BusinessViolationLevel.Error, EmpruntsErrorsCodes.EmpruntVisaModuleExistePlusRecent);
                     }
                 }
             }

@@ -56,11 +56,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders
                 // An account longer than the file's account size is rejected. The else-if means a
                 // null account is checked only in the second branch, and only one violation is
                 // ever added.
-                br.Violations.Add(BusinessErrorKindsCompta.Common.CompteSuperieurTailleDossier, BusinessViolationLevel.BusinessValidation, ConsultationModuleCodes.CompteSuperieurTailleDossier, tailleNumeroCompte);
+                br.Violations.Add(BusinessErrorKindsCompta.Common.CompteSuperieurTailleDossier, BusinessViolationLevel.Error, ConsultationModuleCodes.CompteSuperieurTailleDossier, tailleNumeroCompte);
             }
             else if (compte == null || compte.Length == 0)
             {
-                br.Violations.Add(BusinessErrorKindsCompta.Common.CompteVide, BusinessViolationLevel.BusinessValidation, ConsultationModuleCodes.CompteInferieur1Caractere);
+                br.Violations.Add(BusinessErrorKindsCompta.Common.CompteVide, BusinessViolationLevel.Error, ConsultationModuleCodes.CompteInferieur1Caractere);
             }
             // Any violation stops the method here, which also guarantees that compte is not null
             // and not empty before string.Copy.

@@ -126,7 +126,7 @@ namespace Lanlavik.GI.GestionInterne.Production
             {
                 state = EntiteTreatmentState.Erreur;
             }
-            if (br.HasViolations(BusinessViolationLevel.ExpectingConfirmation))
+            if (br.HasViolations(BusinessViolationLevel.Warning))
             {
                 state = EntiteTreatmentState.EnAttenteConfirmation;
             }

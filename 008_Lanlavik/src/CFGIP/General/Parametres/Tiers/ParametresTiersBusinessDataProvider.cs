@@ -263,7 +263,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             {
                 // The Id is passed as the message argument so the localized text can name the
                 // missing code.
-                businessResult.Violations.Add(BusinessErrorKindsCFGIP.APE2Inexistant, BusinessViolationLevel.Blocking, ApplicationResources.Instance.GetString("CFGIP.Common.Parametres.Msg.APE2Inexistant"), ape2.Id);
+                businessResult.Violations.Add(BusinessErrorKindsCFGIP.APE2Inexistant, BusinessViolationLevel.Error, ApplicationResources.Instance.GetString("CFGIP.Common.Parametres.Msg.APE2Inexistant"), ape2.Id);
                 return null;
             }
             return res;
@@ -341,7 +341,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             // and is not resolved through ApplicationResources here.
             if (!br.IsSuccess || (br.IsSuccess && br.Value == null))
             {
-                br.Violations.Add(BusinessErrorKindsCFGIP.CategorieRevenuInexistante, BusinessViolationLevel.Blocking, "CFGIP.Common.Parametres.Msg.CategorieRevenuInexistante", categorieRevenu.Id);
+                br.Violations.Add(BusinessErrorKindsCFGIP.CategorieRevenuInexistante, BusinessViolationLevel.Error, "CFGIP.Common.Parametres.Msg.CategorieRevenuInexistante", categorieRevenu.Id);
             }
             return br;
         }
@@ -417,7 +417,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             // message argument is the resource key itself.
             if (!br.IsSuccess || (br.IsSuccess && br.Value == null))
             {
-                br.Violations.Add(BusinessErrorKindsCFGIP.RegimeFiscalInexistant, BusinessViolationLevel.Blocking, "CFGIP.Common.Parametres.Msg.RegimeFiscalInexistant", regimeFiscal.Id);
+                br.Violations.Add(BusinessErrorKindsCFGIP.RegimeFiscalInexistant, BusinessViolationLevel.Error, "CFGIP.Common.Parametres.Msg.RegimeFiscalInexistant", regimeFiscal.Id);
             }
             return br;
         }
@@ -494,7 +494,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 {
                     // The message is built inline in the current culture rather than from
                     // resources, with the Code as the only detail.
-                    br.Violations.Add(BusinessErrorKindsCFGIP.ErreurValidation, BusinessViolationLevel.Blocking, string.Format(CultureInfo.CurrentCulture, "Regime fiscal inexistant : {0}", regimeFiscalTVA.Code));
+                    br.Violations.Add(BusinessErrorKindsCFGIP.ErreurValidation, BusinessViolationLevel.Error, string.Format(CultureInfo.CurrentCulture, "Regime fiscal inexistant : {0}", regimeFiscalTVA.Code));
                 }
                 else
                 {
@@ -564,7 +564,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             CPF res;
             if (!CPFCache.TryGetByTechnicalKey(cpf.Id, out res))
             {
-                businessResult.Violations.Add(BusinessErrorKindsCFGIP.CPFInexistant, BusinessViolationLevel.Blocking, ApplicationResources.Instance.GetString("CFGIP.Common.Parametres.Msg.CPFInexistant"), cpf.Id);
+                businessResult.Violations.Add(BusinessErrorKindsCFGIP.CPFInexistant, BusinessViolationLevel.Error, ApplicationResources.Instance.GetString("CFGIP.Common.Parametres.Msg.CPFInexistant"), cpf.Id);
                 return null;
             }
             return res;
@@ -719,7 +719,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 }
                 else
                 {
-                    br.Violations.Add(BusinessErrorKindsCFGIP.NAFUInexistant, BusinessViolationLevel.Blocking, ApplicationResources.Instance.GetString("CFGIP.Common.Parametres.Msg.NAFUInexistant"), nafu.Code);
+                    br.Violations.Add(BusinessErrorKindsCFGIP.NAFUInexistant, BusinessViolationLevel.Error, ApplicationResources.Instance.GetString("CFGIP.Common.Parametres.Msg.NAFUInexistant"), nafu.Code);
                 }
             }
             return br;
@@ -783,7 +783,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 else
                 {
                     // The lookup is by Id, but the violation message reports the argument's Code.
-                    br.Violations.Add(BusinessErrorKindsCFGIP.FonctionInterlocuteurInexistante, BusinessViolationLevel.Blocking, ApplicationResources.Instance.GetString("CFGIP.General.Parametres.tiers.ParametresTiers.FonctionInterlocuteurInexistante"), fonction.Code);
+                    br.Violations.Add(BusinessErrorKindsCFGIP.FonctionInterlocuteurInexistante, BusinessViolationLevel.Error, ApplicationResources.Instance.GetString("CFGIP.General.Parametres.tiers.ParametresTiers.FonctionInterlocuteurInexistante"), fonction.Code);
                 }
             }
             return br;
@@ -850,7 +850,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             // is resolved from resources, unlike the income category and tax regime lookups.
             if (!br.IsSuccess || (br.IsSuccess && br.Value == null))
             {
-                br.Violations.Add(BusinessErrorKindsCFGIP.CategorieJuridiqueInexistante, BusinessViolationLevel.Blocking, ApplicationResources.Instance.GetString("CFGIP.Common.Parametres.Msg.CategorieJuridiqueInexistante"), categorieJuridique.CodeInsee);
+                br.Violations.Add(BusinessErrorKindsCFGIP.CategorieJuridiqueInexistante, BusinessViolationLevel.Error, ApplicationResources.Instance.GetString("CFGIP.Common.Parametres.Msg.CategorieJuridiqueInexistante"), categorieJuridique.CodeInsee);
             }
             return br;
         }
@@ -933,7 +933,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 // placeholder Activite created above is overwritten by the out parameter.
                 if (!ActiviteCache.TryGetByTechnicalKey(activite.Id, out result))
                 {
-                    br.Violations.Add(BusinessErrorKindsCFGIP.ErreurValidation, BusinessViolationLevel.Blocking, string.Format(CultureInfo.CurrentCulture, "Activité inexistante : {0}", activite.Id.ToString()));
+                    br.Violations.Add(BusinessErrorKindsCFGIP.ErreurValidation, BusinessViolationLevel.Error, string.Format(CultureInfo.CurrentCulture, "Activité inexistante : {0}", activite.Id.ToString()));
                 }
                 else
                 {
@@ -1017,7 +1017,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             {
                 // The message text comes from the TypeComptaClientInexistant resource, while the
                 // error kind is CategorieServiceInexistante.
-                bs.Violations.Add(BusinessErrorKindsCFGIP.CategorieServiceInexistante, BusinessViolationLevel.Blocking, ApplicationResources.Instance.GetString("CFGIP.Common.Parametres.Msg.TypeComptaClientInexistant"), categorieService.Id);
+                bs.Violations.Add(BusinessErrorKindsCFGIP.CategorieServiceInexistante, BusinessViolationLevel.Error, ApplicationResources.Instance.GetString("CFGIP.Common.Parametres.Msg.TypeComptaClientInexistant"), categorieService.Id);
             }
             // The result always carries the lookup value, null when not found, and then takes the
             // accumulated violations.
@@ -1086,7 +1086,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             }
             else
             {
-                bs.Violations.Add(BusinessErrorKindsCFGIP.ErreurValidation, BusinessViolationLevel.Blocking, string.Format(CultureInfo.CurrentCulture, "type convention inexistante : {0}", codeConvention.ToString()));
+                bs.Violations.Add(BusinessErrorKindsCFGIP.ErreurValidation, BusinessViolationLevel.Error, string.Format(CultureInfo.CurrentCulture, "type convention inexistante : {0}", codeConvention.ToString()));
             }
             return bs;
         }
@@ -1105,7 +1105,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             }
             else
             {
-                bs.Violations.Add(BusinessErrorKindsCFGIP.ErreurValidation, BusinessViolationLevel.Blocking, string.Format(CultureInfo.CurrentCulture, "type convention inexistante : {0}", typeConventionId.ToString()));
+                bs.Violations.Add(BusinessErrorKindsCFGIP.ErreurValidation, BusinessViolationLevel.Error, string.Format(CultureInfo.CurrentCulture, "type convention inexistante : {0}", typeConventionId.ToString()));
             }
             return bs;
         }

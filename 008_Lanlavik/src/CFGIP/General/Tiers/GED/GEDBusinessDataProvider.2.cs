@@ -465,7 +465,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
             {
                 this._operationContextGedCourant = this.DonneOperationContextGedParDefaut(businessResult);
             }
-            if (businessResult.IsFailure || Lanlavik.CFGIP.General.Tiers.GED.OperationContextGEDHelper.IsNullOrEmpty(this.OperationContextGedCourant))
+            if (!businessResult.IsSuccess || Lanlavik.CFGIP.General.Tiers.GED.OperationContextGEDHelper.IsNullOrEmpty(this.OperationContextGedCourant))
             {
                 return false;
             }
@@ -636,13 +636,13 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                 }
                 operationContextGed = this.OperationContextGedCourant;
             }
-            if (businessResult.IsFailure || operationContextGed == null)
+            if (!businessResult.IsSuccess || operationContextGed == null)
             {
                 return false;
             }
             // Changement de base -> test de l'exe, si KO, arrêt demande AC + revient avec bon fichier
             businessResult.Merge(this.TryChangeConfig(operationContextGed));
-            if (businessResult.IsFailure)
+            if (!businessResult.IsSuccess)
             {
                 return false;
             }
@@ -758,7 +758,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                         businessResult.Merge(this.EnregistrerDossierClient(dossierClient, idContexte));
                         // The first failing dossier stops the loop. Dossiers already queued are
                         // still flushed when the block is disposed.
-                        if (businessResult.IsFailure)
+                        if (!businessResult.IsSuccess)
                         {
                             break;
                         }
@@ -821,7 +821,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
             BusinessResult<bool> acquittement = AssocierDossierAUtilisateur(utilisateur, listeDossiers);
 
             businessResult.Merge(acquittement);
-            if (businessResult.IsFailure)
+            if (!businessResult.IsSuccess)
             {
                 return businessResult;
             }
@@ -849,7 +849,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
             BusinessResult<bool> acquittement = AssocierDossierAUtilisateur(utilisateur, listeDossiers);
 
             businessResult.Merge(acquittement);
-            if (businessResult.IsFailure)
+            if (!businessResult.IsSuccess)
             {
                 return businessResult;
             }
@@ -1311,7 +1311,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
             // All ids are aligned with a single fetch of the user list before the deferred saves
             // start.
             businessResult.Merge(MiseEnPhaseIdentifiantUtilisateurGEDAvecGED(listeUtilisateurGED, typeUtilisateur));
-            if (businessResult.IsFailure)
+            if (!businessResult.IsSuccess)
             {
                 return businessResult;
             }
@@ -1338,7 +1338,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                             wait.Status = labelIterationMasse + String.Format(" ({0:0.0}%)", ((double)compteurWait) / nombreIteration * 100);
                         }
                         businessResult.Merge(this.EnregistrerUtilisateur(utilisateurGED, typeUtilisateur));
-                        if (businessResult.IsFailure)
+                        if (!businessResult.IsSuccess)
                         {
                             break;
                         }
@@ -1346,7 +1346,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                         {
                             businessResult.Merge(this.AjouterCategorieCollaAUtilisateur(utilisateurGED));
                         }
-                        if (businessResult.IsFailure)
+                        if (!businessResult.IsSuccess)
                         {
                             break;
                         }
@@ -1377,7 +1377,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
             }
             // Only internal users are looked up, so external users keep their local ids.
             businessResult.Merge(MiseEnPhaseIdentifiantUtilisateurGEDAvecGED(listeUtilisateurGED, RemotingTypeAcces.Interne));
-            if (businessResult.IsFailure)
+            if (!businessResult.IsSuccess)
             {
                 return businessResult;
             }
@@ -1500,7 +1500,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                 }
                 BusinessResult<Dictionary<String, ParametrageRemotingEntity>> resultatDossierRemoting = this.ObtenirDossiersV2_20();
                 businessResult.Merge(resultatDossierRemoting);
-                if (resultatDossierRemoting.IsFailure)
+                if (!resultatDossierRemoting.IsSuccess)
                 {
                     return businessResult;
                 }
@@ -1512,7 +1512,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                 }
                 BusinessResult<Dictionary<String, RemotingUtilisateur>> resultatUtilisateurRemoting = this.ObtenirUtilisateursV2_20(Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.PersonneInterne);
                 businessResult.Merge(resultatUtilisateurRemoting);
-                if (resultatUtilisateurRemoting.IsFailure)
+                if (!resultatUtilisateurRemoting.IsSuccess)
                 {
                     return businessResult;
                 }

@@ -115,7 +115,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 // partner is reported against that id while Value stays null.
                 lBR.EntitiesRef[idPartenaire].Violations.Add(
                     BusinessErrorKindsCFGIP.ErreurValidation,
-                    BusinessViolationLevel.Fatal,
+                    BusinessViolationLevel.Error,
                     "CFGIP.General.Tiers.Partenaires.Msg.PartenaireInexistant",
                     idPartenaire);
             }

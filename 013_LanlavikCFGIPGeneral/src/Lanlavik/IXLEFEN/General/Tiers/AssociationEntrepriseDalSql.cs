@@ -38,14 +38,14 @@ namespace Lanlavik.IXLEFEN.General.Tiers
             using (IXLEFENMarshaler marshaler = new IXLEFENMarshaler(connexion, result))
             {
                 // ExecReader returns false on failure, in which case the result carries the error
-                // and MainResult stays unset.
+                // and Value stays unset.
                 if (marshaler.ExecReader("ASSOCIATION_ENTREPRISE_LIRE", tiersId, enterpriseId))
                 {
-                    // Every row overwrites MainResult, so if the procedure returned several rows
-                    // only the last one would be kept; an empty read leaves MainResult unset.
+                    // Every row overwrites Value, so if the procedure returned several rows
+                    // only the last one would be kept; an empty read leaves Value unset.
                     while (marshaler.DataReader.Read())
                     {
-                        result.MainResult = AssociationEntrepriseTiers.FromDataReader(marshaler.DataReader);
+                        result.Value = AssociationEntrepriseTiers.FromDataReader(marshaler.DataReader);
                     }
                 }
             }
@@ -59,7 +59,7 @@ namespace Lanlavik.IXLEFEN.General.Tiers
         /// <returns>Objet métier</returns>
         public static BusinessResult<List<AssociationEntrepriseTiers>> LireAssociationEnterpriseTiers(Guid entrepriseId,ConnectBase connexion)
         {
-            BusinessResult<List<AssociationEntrepriseTiers>> result = new BusinessResult<List<AssociationEntrepriseTiers>>();
+            BusinessResult<List<AssociationEntrepriseTiers>> result = new BusinessResult<List<AssociationEntrepriseTiers>> { Value = new List<AssociationEntrepriseTiers>() };
 
             using (IXLEFENMarshaler marshaler = new IXLEFENMarshaler(connexion, result))
             {
@@ -69,9 +69,9 @@ namespace Lanlavik.IXLEFEN.General.Tiers
                     // empty list.
                     while (marshaler.DataReader.Read())
                     {
-                        // Adding directly to MainResult relies on the generic result creating its
-                        // list up front.
-                        result.MainResult.Add(AssociationEntrepriseTiers.FromDataReader(marshaler.DataReader));
+                        // Adding directly to Value relies on the list created with the
+                        // result.
+                        result.Value.Add(AssociationEntrepriseTiers.FromDataReader(marshaler.DataReader));
                     }
                 }
             }
@@ -175,7 +175,7 @@ namespace Lanlavik.IXLEFEN.General.Tiers
         /// <returns></returns>
         public static BusinessResult<List<TiersCarnetAdresses>> LireListeAssocie(ConnectBase connexion, CriteresListeCarnetAdresses criteresListeCarnetAdresses = null)
         {
-            BusinessResult<List<TiersCarnetAdresses>> result = new BusinessResult<List<TiersCarnetAdresses>>();
+            BusinessResult<List<TiersCarnetAdresses>> result = new BusinessResult<List<TiersCarnetAdresses>> { Value = new List<TiersCarnetAdresses>() };
 
             using (IXLEFENMarshaler marshaler = new IXLEFENMarshaler(connexion, result))
             {
@@ -188,7 +188,7 @@ namespace Lanlavik.IXLEFEN.General.Tiers
                         // The column names are handed over in a fixed order matching what
                         // FromDataRecord expects: company title, name, first name, postcode and
                         // town, then the same five for a natural person.
-                        result.MainResult.Add(new TiersCarnetAdresses().FromDataRecord(marshaler.DataReader, ChampsRenommes.Entreprise_Titre,
+                        result.Value.Add(new TiersCarnetAdresses().FromDataRecord(marshaler.DataReader, ChampsRenommes.Entreprise_Titre,
                                                                                              ChampsRenommes.Entreprise_Nom, ChampsRenommes.Entreprise_Prenom,
                                                                                              ChampsRenommes.Entreprise_CodePostal, ChampsRenommes.Entreprise_Ville,
                                                                                              ChampsRenommes.PersonnePhysique_Titre, ChampsRenommes.PersonnePhysique_Nom,
@@ -219,7 +219,7 @@ namespace Lanlavik.IXLEFEN.General.Tiers
         /// <returns></returns>
         public static BusinessResult<List<AssociationEntrepriseTiersTypeConvention>> LireListeTypeConvention(ConnectBase connexion, AssociationEntrepriseTiers associationEntrepriseTiers)
         {
-            BusinessResult<List<AssociationEntrepriseTiersTypeConvention>> result = new BusinessResult<List<AssociationEntrepriseTiersTypeConvention>>();
+            BusinessResult<List<AssociationEntrepriseTiersTypeConvention>> result = new BusinessResult<List<AssociationEntrepriseTiersTypeConvention>> { Value = new List<AssociationEntrepriseTiersTypeConvention>() };
 
             using (IXLEFENMarshaler marshaler = new IXLEFENMarshaler(connexion, result))
             {
@@ -229,7 +229,7 @@ namespace Lanlavik.IXLEFEN.General.Tiers
                 {
                     while (marshaler.DataReader.Read())
                     {
-                        result.MainResult.Add(AssociationEntrepriseTiersTypeConvention.FromDataReader(marshaler.DataReader));
+                        result.Value.Add(AssociationEntrepriseTiersTypeConvention.FromDataReader(marshaler.DataReader));
                     }
                 }
             }

@@ -78,7 +78,7 @@ namespace Lanlavik.Compta.Common.Ged
                 // entry, which the comparison below would otherwise do.
                 if (listeTypeEtatInterop == null || listeTypeEtatInterop.Count() == 0)
                 {
-                    br.Violations.Add(BusinessErrorKindsCompta.Ged.ParamGedAucunTypeEtatTrouve, BusinessViolationLevel.Blocking, BusinessErrorResCompta.Ged.ParamGedAucunTypeEtatTrouve);
+                    br.Violations.Add(BusinessErrorKindsCompta.Ged.ParamGedAucunTypeEtatTrouve, BusinessViolationLevel.Error, BusinessErrorResCompta.Ged.ParamGedAucunTypeEtatTrouve);
                 }
                 else
                 {
@@ -357,7 +357,7 @@ namespace Lanlavik.Compta.Common.Ged
             {
                 if (listePlaquetteInterop == null || listePlaquetteInterop.Count() == 0)
                 {
-                    br.Violations.Add(BusinessErrorKindsCompta.Ged.ParamGedAucunePlaquetteEtatTrouve, BusinessViolationLevel.Blocking, BusinessErrorResCompta.Ged.ParamGedAucunePlaquetteEtatTrouve);
+                    br.Violations.Add(BusinessErrorKindsCompta.Ged.ParamGedAucunePlaquetteEtatTrouve, BusinessViolationLevel.Error, BusinessErrorResCompta.Ged.ParamGedAucunePlaquetteEtatTrouve);
                 }
                 else
                 {

@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                         if (resultatComptesSansMasque.Value == null)
                         {
                             // la ligne n'est pas valide et on propose un message pour la correspondance exclue
-                            if (resultatComptesSansMasque.HasViolations(BusinessViolationLevel.Message) && !listeCorrespondancesExclues.Contains(correspondanceComptes, this._correspondanceComparer))
+                            if (resultatComptesSansMasque.HasViolations(BusinessViolationLevel.Warning) && !listeCorrespondancesExclues.Contains(correspondanceComptes, this._correspondanceComparer))
                             {
                                 resultat.Merge(resultatComptesSansMasque);
                                 listeCorrespondancesExclues.Add(correspondanceComptes);
@@ -263,7 +263,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                     if (resultatComptesSansMasque.Value == null)
                     {
                         // la ligne n'est pas valide et on propose un message pour chaque correspondance exclue issue du masque
-                        if (resultatComptesSansMasque.HasViolations(BusinessViolationLevel.Message) && !listeCorrespondancesExclues.Contains(correspondanceComptesSansMasque, this._correspondanceComparer))
+                        if (resultatComptesSansMasque.HasViolations(BusinessViolationLevel.Warning) && !listeCorrespondancesExclues.Contains(correspondanceComptesSansMasque, this._correspondanceComparer))
                         {
                             resultat.Merge(resultatComptesSansMasque);
                             listeCorrespondancesExclues.Add(correspondanceComptesSansMasque);

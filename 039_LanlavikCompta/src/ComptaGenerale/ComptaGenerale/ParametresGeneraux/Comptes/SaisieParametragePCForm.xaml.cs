@@ -410,7 +410,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             // A delete only counts as done when the base call, the command result and both
             // violation checks at error level all agree; any other outcome is treated as a failed
             // delete.
-            if (deleted && e.Success && !Module.HasViolation(BusinessViolationLevel.Erreur) && !Module.HasPropertiesViolation(BusinessViolationLevel.Erreur))
+            if (deleted && e.Success && !Module.HasViolation(BusinessViolationLevel.Error) && !Module.HasPropertiesViolation(BusinessViolationLevel.Error))
             {
                 // After a real delete the screen moves to the account that followed the removed
                 // one; when there was none, for example the last account was deleted, it falls

@@ -247,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             if (String.IsNullOrWhiteSpace(e.EntityView.CodeBanque))
             {
-                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[CodeBanqueProperty.Name].Violations.Add(COBusinessErrorKinds.DonneeObligatoire, BusinessViolationLevel.Erreur, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.ErreurCoordonneeBancaireEtablissementObligatoire");
+                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[CodeBanqueProperty.Name].Violations.Add(COBusinessErrorKinds.DonneeObligatoire, BusinessViolationLevel.Error, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.ErreurCoordonneeBancaireEtablissementObligatoire");
             }
         }
 
@@ -255,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             if (String.IsNullOrWhiteSpace(e.EntityView.CodeGuichet))
             {
-                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[CodeGuichetProperty.Name].Violations.Add(COBusinessErrorKinds.DonneeObligatoire, BusinessViolationLevel.Erreur, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.ErreurCoordonneeBancaireGuichetObligatoire");
+                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[CodeGuichetProperty.Name].Violations.Add(COBusinessErrorKinds.DonneeObligatoire, BusinessViolationLevel.Error, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.ErreurCoordonneeBancaireGuichetObligatoire");
             }
         }
 
@@ -263,7 +263,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             if (String.IsNullOrWhiteSpace(e.EntityView.NumeroCompte))
             {
-                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[NumeroCompteProperty.Name].Violations.Add(COBusinessErrorKinds.DonneeObligatoire, BusinessViolationLevel.Erreur, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.ErreurCoordonneeBancaireCompteObligatoire");
+                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[NumeroCompteProperty.Name].Violations.Add(COBusinessErrorKinds.DonneeObligatoire, BusinessViolationLevel.Error, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.ErreurCoordonneeBancaireCompteObligatoire");
             }
         }
 
@@ -271,7 +271,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             if (String.IsNullOrWhiteSpace(e.EntityView.CleRib))
             {
-                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[CleRibProperty.Name].Violations.Add(COBusinessErrorKinds.DonneeObligatoire, BusinessViolationLevel.Erreur, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.ErreurCoordonneeBancaireCleRibVide");
+                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[CleRibProperty.Name].Violations.Add(COBusinessErrorKinds.DonneeObligatoire, BusinessViolationLevel.Error, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.ErreurCoordonneeBancaireCleRibVide");
             }
         }
 
@@ -279,16 +279,16 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             if (String.IsNullOrWhiteSpace(e.EntityView.Iban))
             {
-                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[IbanProperty.Name].Violations.Add(COBusinessErrorKinds.DonneeObligatoire, BusinessViolationLevel.Erreur, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.ErreurCoordonneeBancaireIbanObligatoire");
+                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[IbanProperty.Name].Violations.Add(COBusinessErrorKinds.DonneeObligatoire, BusinessViolationLevel.Error, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.ErreurCoordonneeBancaireIbanObligatoire");
             }
             else
             {
                 BusinessResult brIban = new BusinessResult();
                 PrelevementSEPARules.ValidationIBAN(PrelevementSEPARules.NetoyageIBAN(e.EntityView.Iban), brIban);
-                if (brIban.HasViolations(BusinessViolationLevel.Erreur))
+                if (brIban.HasViolations(BusinessViolationLevel.Error))
                 {
                     foreach (var item in brIban.Violations)
-                        e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[IbanProperty.Name].Violations.Add(COBusinessErrorKinds.DonneeObligatoire, BusinessViolationLevel.Erreur, item.Message);
+                        e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[IbanProperty.Name].Violations.Add(COBusinessErrorKinds.DonneeObligatoire, BusinessViolationLevel.Error, item.Message);
                 }
 
                 brIban.Violations.Clear();
@@ -300,7 +300,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             if (String.IsNullOrWhiteSpace(e.EntityView.CodeBic))
             {
-                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[CodeBicProperty.Name].Violations.Add(COBusinessErrorKinds.DonneeObligatoire, BusinessViolationLevel.Erreur, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.ErreurCoordonneeBancaireBicObligatoire");
+                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[CodeBicProperty.Name].Violations.Add(COBusinessErrorKinds.DonneeObligatoire, BusinessViolationLevel.Error, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.ErreurCoordonneeBancaireBicObligatoire");
             }
         }
         

@@ -242,7 +242,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
             if (!string.IsNullOrEmpty(e.ProposedValue))
             {
                 BusinessResult localBusinessResult;
-                BusinessHelper.CheckEmail(e.ProposedValue, out localBusinessResult, BusinessViolationLevel.Failure, false);
+                BusinessHelper.CheckEmail(e.ProposedValue, out localBusinessResult, BusinessViolationLevel.Error, false);
                 e.BusinessResult.Merge(localBusinessResult);
             }
         }

@@ -141,7 +141,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.SelectionPerio
 				else
 				{
 					//erreur exercice non trouvé
-					resultato.Violations.Add(BusinessErrorKindsCompta.PeriodesTravail.ErreurPeriodeTravailDateExo, Lanlavik.Data.BusinessViolationLevel.Blocking, BusinessErrorResCompta.PeriodesTravail.DateDoitAppartenirExoExistant, date.ToShortDateString());
+					resultato.Violations.Add(BusinessErrorKindsCompta.PeriodesTravail.ErreurPeriodeTravailDateExo, Lanlavik.Data.BusinessViolationLevel.Error, BusinessErrorResCompta.PeriodesTravail.DateDoitAppartenirExoExistant, date.ToShortDateString());
 				}
 			}
 			return resultato;

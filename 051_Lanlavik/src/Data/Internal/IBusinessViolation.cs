@@ -1,0 +1,10 @@
+namespace Lanlavik.Data.Internal
+{
+    /// <summary>
+    /// Accès interne au rendu d'une violation.
+    /// </summary>
+    internal interface IBusinessViolation
+    {
+        void SetUIViolationRender(ShowTypes showType);
+    }
+}

@@ -212,7 +212,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 		/// this label as well. If the getter ever reads another property, that property must be
 		/// added to this list or the label can go stale.
 		/// </summary>
-		[DependOn(new string[] { "Etat" })]
+		[DependOn("Etat")]
 		public string LibelleEtat
 		{
 			get

@@ -488,7 +488,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
         /// <summary>
         /// Retourne le droit de modification applicable au tableau.
         /// </summary>
-        [DependOn(new object[] { "EstTableauEnModification" })]
+        [DependOn("EstTableauEnModification")]
         public RightType DroitModificationTableau
         {
             get

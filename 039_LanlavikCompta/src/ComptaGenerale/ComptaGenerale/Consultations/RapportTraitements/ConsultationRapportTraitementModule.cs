@@ -959,7 +959,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 				if (businessResultpreference.Value != null)
 				{
 					// A stored value that does not parse leaves the default in place.
-					EnumHelper.Parse(businessResultpreference.Value.DelaiPurgeRapportTraitement, ref typePrefGeneraleDelaiPurgeRapportTraitement);
+					EnumHelper.Parse(businessResultpreference.Value.DelaiPurgeRapportTraitement, out typePrefGeneraleDelaiPurgeRapportTraitement);
 				}
 			}
 			return typePrefGeneraleDelaiPurgeRapportTraitement;

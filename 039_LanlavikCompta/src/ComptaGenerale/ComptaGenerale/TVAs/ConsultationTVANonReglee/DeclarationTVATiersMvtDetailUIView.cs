@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
             }
         }
 
-        [DependOn("ModeTraitementEncais", "EstLettragePosterieurDeclTva")]
+        [DependOn("ModeTraitementEncais"), DependOn("EstLettragePosterieurDeclTva")]
         public SolidColorBrush CouleurCodeLettrage
         {
             get
@@ -139,7 +139,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
             }
         }
 
-        [DependOn("ModeTraitementEncais", "EstLigneRepartie")]
+        [DependOn("ModeTraitementEncais"), DependOn("EstLigneRepartie")]
         public RightType CodeTVARightType
         {
             get
@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
             }
         }
 
-        [DependOn("ModeTraitementEncais", "EstLigneRepartie", "TVAId")]
+        [DependOn("ModeTraitementEncais"), DependOn("EstLigneRepartie"), DependOn("TVAId")]
         public RightType TauxTVARightType
         {
             get
@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
             }
         }
 
-        [DependOn("ModeTraitementEncais", "EstLigneRepartie", "TVAId")]
+        [DependOn("ModeTraitementEncais"), DependOn("EstLigneRepartie"), DependOn("TVAId")]
         public RightType MontantRightType
         {
             get
@@ -265,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
             }
         }
 
-        [DependOn("ModeTraitementEncais", "EstLigneRepartie")]
+        [DependOn("ModeTraitementEncais"), DependOn("EstLigneRepartie")]
         public RightType MontantAutreRightType
         {
             get

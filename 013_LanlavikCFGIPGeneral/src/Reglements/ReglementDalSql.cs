@@ -540,7 +540,7 @@ namespace Lanlavik.CFGIP.General.Reglements
                 }
                 if (filtre.ReglementEtBordereauFiltre == ReglementEtBordereauFiltre.ReglementNonRattacheBordereau)
                 {
-                    queryFiltreReglementD2 = new StringBuilder(WhereQueryHelper.AddIsNullConditionToWhereClause(queryFiltreReglementD2.ToString(), DbDescription.CFGIP.VueReglement.BordereauId, Operateur.And));
+                    queryFiltreReglementD2 = new StringBuilder(WhereQueryHelper.AddIsNullConditionToWhereClause(queryFiltreReglementD2.ToString(), DbDescription.CFGIP.VueReglement.BordereauId, Operateur.AND));
                 }
                 if (filtre.ReglementEtBordereauFiltre == ReglementEtBordereauFiltre.ReglementRattacheBordereau)
                 {

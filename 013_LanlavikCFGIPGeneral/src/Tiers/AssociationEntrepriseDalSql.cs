@@ -116,7 +116,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                     clauseWhere = WhereQueryHelper.AddConditionToWhereClause(clauseWhere, newCond);
                     // The null test is joined with OR inside the open parenthesis, which gives
                     // (DateSortie <= today OR DateSortie IS NULL).
-                    clauseWhere = WhereQueryHelper.AddIsNullConditionToWhereClause(clauseWhere, DbDescription.CFGIP.VueAssociationEntrepriseV2.DateSortie, Lanlavik.Data.Operateur.Or);
+                    clauseWhere = WhereQueryHelper.AddIsNullConditionToWhereClause(clauseWhere, DbDescription.CFGIP.VueAssociationEntrepriseV2.DateSortie, Lanlavik.Data.Operateur.OR);
                     // On ferme la parenthèse précédemment ouverte
                     clauseWhere = new System.Text.StringBuilder(clauseWhere).Append(")").ToString();
                 }
@@ -132,18 +132,18 @@ namespace Lanlavik.CFGIP.General.Tiers
                     // Every name test reuses the same parameter, so a single value set below feeds
                     // all five comparisons.
                     newCond = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Denomination, SQLComparisonOperator.Like, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
-                    clauseWhere = WhereQueryHelper.AddConditionToWhereClause(clauseWhere, newCond, Data.Operateur.Or);
+                    clauseWhere = WhereQueryHelper.AddConditionToWhereClause(clauseWhere, newCond, Data.Operateur.OR);
 
                     newCond = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePersonnePhysiqueDescriptionV2.NomUsage, SQLComparisonOperator.Like, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
-                    clauseWhere = WhereQueryHelper.AddConditionToWhereClause(clauseWhere, newCond, Data.Operateur.Or);
+                    clauseWhere = WhereQueryHelper.AddConditionToWhereClause(clauseWhere, newCond, Data.Operateur.OR);
 
                     newCond = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePersonnePhysiqueV2.Prenom, SQLComparisonOperator.Like, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
-                    clauseWhere = WhereQueryHelper.AddConditionToWhereClause(clauseWhere, newCond, Data.Operateur.Or);
+                    clauseWhere = WhereQueryHelper.AddConditionToWhereClause(clauseWhere, newCond, Data.Operateur.OR);
 
                     // The last test closes the parenthesis opened for the first one; adding a test
                     // after it would fall outside the OR group.
                     newCond = new System.Text.StringBuilder(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Prenom, SQLComparisonOperator.Like, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName)).Append(")").ToString();
-                    clauseWhere = WhereQueryHelper.AddConditionToWhereClause(clauseWhere, newCond, Data.Operateur.Or);
+                    clauseWhere = WhereQueryHelper.AddConditionToWhereClause(clauseWhere, newCond, Data.Operateur.OR);
                     // The value is wrapped in percent signs for a contains search, so "dup"
                     // matches "Dupont" and "Ledupuis". The parameter is set here and only when the
                     // filter applies, so the query never names a parameter that has no value.
@@ -170,7 +170,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 
                     // This closes the parenthesis opened for the landline test.
                     newCond = new System.Text.StringBuilder(WhereQueryHelper.CreateParamConditionForLike(DbDescription.CFGIP.VueCoordonnees.TelephonePortable, criteresListeCarnetAdresses.Telephone)).Append(")").ToString();
-                    clauseWhere = WhereQueryHelper.AddConditionToWhereClause(clauseWhere, newCond.ToString(), Data.Operateur.Or);
+                    clauseWhere = WhereQueryHelper.AddConditionToWhereClause(clauseWhere, newCond.ToString(), Data.Operateur.OR);
                 }
             }
 

@@ -705,21 +705,21 @@ namespace Lanlavik.CFGIP.General.Tiers
 
 					// VueEntrepriseDescription.Denomination
 					String denomination = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Denomination, SQLComparisonOperator.LIKE, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
-					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, denomination, Operateur.OU);
+					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, denomination, Operateur.OR);
 					// FIN Critère Personne Morale
 
 					// DEBUT Critère Personne Physique
 					// VueEntrepriseDescription.Nom = NomUsage
 					String nom = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePersonnePhysiqueDescriptionV2.NomUsage, SQLComparisonOperator.LIKE, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
-					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, nom, Operateur.OU);
+					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, nom, Operateur.OR);
 
 					// VueEntrepriseDescription.Prenom
 					String prenom = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePersonnePhysiqueV2.Prenom, SQLComparisonOperator.LIKE, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
-					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, prenom, Operateur.OU);
+					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, prenom, Operateur.OR);
 
 					StringBuilder lstPersonnePhysique = new StringBuilder(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Prenom, SQLComparisonOperator.LIKE, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName))
 						.Append(")");
-					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, lstPersonnePhysique.ToString(), Operateur.OU);
+					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, lstPersonnePhysique.ToString(), Operateur.OR);
 					// FIN Critère Personne Physique
 
 					commande.SetParam(DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName, "%" + criteresListeCarnetAdresses.Nom + "%");
@@ -741,7 +741,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, grpCritTel.ToString());
 
 					StringBuilder telephonePortable = new StringBuilder(WhereQueryHelper.CreateParamConditionForLike(DbDescription.CFGIP.VueCoordonnees.TelephonePortable, criteresListeCarnetAdresses.Telephone)).Append(")");
-					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, telephonePortable.ToString(), Operateur.OU);
+					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, telephonePortable.ToString(), Operateur.OR);
 				}
 			}
 			// The filters are added to the text already held by the command. The command text must

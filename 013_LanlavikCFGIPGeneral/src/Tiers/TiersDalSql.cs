@@ -947,16 +947,16 @@ namespace Lanlavik.CFGIP.General.Tiers
                 requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhere);
 
                 string clauseWhere2 = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Denomination, SQLComparisonOperator.LikeCaseInsensitive, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
-                requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhere2, Operateur.LogicalOr);
+                requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhere2, Operateur.OR);
 
                 string clauseWhere3 = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePersonnePhysiqueDescriptionV2.NomUsage, SQLComparisonOperator.LikeCaseInsensitive, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
-                requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhere3, Operateur.LogicalOr);
+                requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhere3, Operateur.OR);
 
                 string clauseWhere4 = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePersonnePhysiqueV2.Prenom, SQLComparisonOperator.LikeCaseInsensitive, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
-                requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhere4, Operateur.LogicalOr);
+                requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhere4, Operateur.OR);
 
                 string clauseWhereq = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Prenom, SQLComparisonOperator.LikeCaseInsensitive, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
-                requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhereq + ")", Operateur.LogicalOr);
+                requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhereq + ")", Operateur.OR);
                 // One parameter is shared by all five name conditions; the value is wrapped in %
                 // so it matches anywhere in the field.
                 commande.SetParam(DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName, "%" + criteresListeCarnetAdresses.Nom + "%");
@@ -970,7 +970,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhere);
 
                 string clauseWhereq = WhereQueryHelper.CreateParamConditionForLike(DbDescription.CFGIP.VueCoordonnees.TelephonePortable, criteresListeCarnetAdresses.Telephone);
-                requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhereq + ")", Operateur.LogicalOr);
+                requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhereq + ")", Operateur.OR);
             }
 
             if (!string.IsNullOrEmpty(criteresListeCarnetAdresses.Email))

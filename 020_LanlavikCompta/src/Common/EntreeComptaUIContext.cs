@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.Common
 
             // Violations are displayed, but a failed lookup leaves the previous identifiers
             // unchanged.
-            result.ShowViolations(false);
+            Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(result, false);
 
             if (result.IsSuccess && result.Value != null)
             {

@@ -371,14 +371,14 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                 if (!GuidHelper.IsNullOrEmpty(filtre.AvoirId))
                 {
                     where = WhereQueryHelper.AddConditionToWhereClause(where,
-                        WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueOperationAvoir.AvoirId, SQLComparisonOperator.Equal, DbDescription.CFGIP.VueOperationAvoir.AvoirId.ParameterName), Operateur.And);
+                        WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueOperationAvoir.AvoirId, SQLComparisonOperator.Equal, DbDescription.CFGIP.VueOperationAvoir.AvoirId.ParameterName), Operateur.AND);
                 }
 
 
                 if (filtre.ListeRemboursementId.Count == 1)
                 {
                     where = WhereQueryHelper.AddConditionToWhereClause(where,
-                        WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueOperationAvoirRemboursement.OperationAvoirId, SQLComparisonOperator.Equal, DbDescription.CFGIP.VueOperationAvoirRemboursement.OperationAvoirId.ParameterName), Operateur.And);
+                        WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueOperationAvoirRemboursement.OperationAvoirId, SQLComparisonOperator.Equal, DbDescription.CFGIP.VueOperationAvoirRemboursement.OperationAvoirId.ParameterName), Operateur.AND);
                 }
 
                 if (EstActivationFiltrageEtatRemboursement(filtre))
@@ -400,13 +400,13 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                         if (EstFiltrageSurEstAnnulation(filtre))
                         {
                             where = WhereQueryHelper.AddConditionToWhereClause(where,
-                                WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueOperationAvoirRemboursement.EstAnnulation, SQLComparisonOperator.Equal, DbDescription.CFGIP.VueOperationAvoirRemboursement.EstAnnulation.ParameterName), Operateur.And);
+                                WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueOperationAvoirRemboursement.EstAnnulation, SQLComparisonOperator.Equal, DbDescription.CFGIP.VueOperationAvoirRemboursement.EstAnnulation.ParameterName), Operateur.AND);
                         }
 
                         if (EstFiltrageSurSigneMontant(filtre))
                         {
                             where = WhereQueryHelper.AddConditionToWhereClause(where,
-                                WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueOperationAvoir.Montant, filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.AnnulationActifActifPositif) ? SQLComparisonOperator.GreaterThan : SQLComparisonOperator.LessThan, DbDescription.CFGIP.VueOperationAvoir.Montant.ParameterName), Operateur.And);
+                                WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueOperationAvoir.Montant, filtre.EtatAnnulation.HasFlag(EnumOperationAvoirAnnulationFiltre.AnnulationActifActifPositif) ? SQLComparisonOperator.GreaterThan : SQLComparisonOperator.LessThan, DbDescription.CFGIP.VueOperationAvoir.Montant.ParameterName), Operateur.AND);
                         }
                     }
                 }

@@ -40,7 +40,7 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
             string where = WhereQueryHelper.CreateParamConditionWhereClause(DbDescription.CFGIP.VueMouvementFacture.Socie);
             if (string.IsNullOrEmpty(numeroDocumentContrepartie))
             {
-                where = WhereQueryHelper.AddIsNullConditionToWhereClause(where, DbDescription.CFGIP.VueMouvementFacture.DocenContp, Operateur.And);
+                where = WhereQueryHelper.AddIsNullConditionToWhereClause(where, DbDescription.CFGIP.VueMouvementFacture.DocenContp, Operateur.AND);
             }
             else
             {
@@ -48,7 +48,7 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
             }
             if (!typeDocumentContrepartie.HasValue)
             {
-                where = WhereQueryHelper.AddIsNullConditionToWhereClause(where, DbDescription.CFGIP.VueMouvementFacture.TypDocContp, Operateur.And);
+                where = WhereQueryHelper.AddIsNullConditionToWhereClause(where, DbDescription.CFGIP.VueMouvementFacture.TypDocContp, Operateur.AND);
             }
             else
             {
@@ -56,7 +56,7 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
             }
             if (!natureMouvement.HasValue)
             {
-                where = WhereQueryHelper.AddIsNullConditionToWhereClause(where, DbDescription.CFGIP.VueMouvementFacture.NatMvtFa, Operateur.And);
+                where = WhereQueryHelper.AddIsNullConditionToWhereClause(where, DbDescription.CFGIP.VueMouvementFacture.NatMvtFa, Operateur.AND);
             }
             else
             {
@@ -64,7 +64,7 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
             }
             if (!numeroEcheance.HasValue)
             {
-                where = WhereQueryHelper.AddIsNullConditionToWhereClause(where, DbDescription.CFGIP.VueMouvementFacture.NrEch, Operateur.And);
+                where = WhereQueryHelper.AddIsNullConditionToWhereClause(where, DbDescription.CFGIP.VueMouvementFacture.NrEch, Operateur.AND);
             }
             else
             {
@@ -193,7 +193,7 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
             // The OR joins the two advance columns, for example Avanc = 12 OR AvancContp = 12.
             // There is no other condition in this query, so no company filter applies.
             string whereCommand = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueMouvementFacture.AvancContp,SQLComparisonOperator.Equal ,DbDescription.CFGIP.VueMouvementFacture.AvancContp.ParameterName);
-            where = WhereQueryHelper.AddConditionToWhereClause(where, whereCommand, Operateur.Or);
+            where = WhereQueryHelper.AddConditionToWhereClause(where, whereCommand, Operateur.OR);
 
             using (CFGIPDataAccessSession openSession = new CFGIPDataAccessSession(toReturn))
             {
@@ -234,8 +234,8 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
             // The two document tests are combined with OR first and then added to the company
             // condition with AND. This gives Socie = @x AND (DocEn = @d OR DocenContp = @d).
             // Building them in the other order would let the OR escape the company filter.
-            whereCommand = WhereQueryHelper.AddConditionToWhereClause(whereCommand, whereCommand2, Operateur.Or);
-            where = WhereQueryHelper.AddConditionToWhereClause(where, whereCommand, Operateur.And);
+            whereCommand = WhereQueryHelper.AddConditionToWhereClause(whereCommand, whereCommand2, Operateur.OR);
+            where = WhereQueryHelper.AddConditionToWhereClause(where, whereCommand, Operateur.AND);
 
             using (CFGIPDataAccessSession openSession = new CFGIPDataAccessSession(toReturn))
             {

@@ -114,7 +114,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                     string whereClauseCommune = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueAdresse.Commune,
                                                                                       ZALNETRO.Data.SqlClient.SQLComparisonOperator.ContainsInStart,
                                                                                       DbDescription.CFGIP.VueAdresse.Commune.ParameterName);
-                    whereClauseCPVille = WhereQueryHelper.AddConditionToWhereClause(whereClauseCPVille, whereClauseCommune, Operateur.Or);
+                    whereClauseCPVille = WhereQueryHelper.AddConditionToWhereClause(whereClauseCPVille, whereClauseCommune, Operateur.OR);
                     whereConditionsList.Add(whereClauseCPVille);
                     // The same text is matched against both postal code and town, with wildcards
                     // added on each side; for "75" the parameters hold "%75%".
@@ -131,7 +131,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                     string whereClauseNom = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Nom,
                                                                         ZALNETRO.Data.SqlClient.SQLComparisonOperator.ContainsInStart,
                                                                         DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
-                    whereClauseDenomination = WhereQueryHelper.AddConditionToWhereClause(whereClauseDenomination, whereClauseNom, Operateur.Or);
+                    whereClauseDenomination = WhereQueryHelper.AddConditionToWhereClause(whereClauseDenomination, whereClauseNom, Operateur.OR);
                     whereConditionsList.Add(whereClauseDenomination);
                     // Company name and person surname share one search text, so a single input
                     // finds both legal entities and individuals.
@@ -143,7 +143,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 if (!string.IsNullOrEmpty(criteres.Telephone))
                 {
                     string whereClauseTelephonePerso = WhereQueryHelper.CreateParamConditionForLike(DbDescription.CFGIP.VueCoordonnees.TelephoneFixe, criteres.Telephone);
-                    whereClauseTelephonePerso = WhereQueryHelper.AddConditionToWhereClause(whereClauseTelephonePerso, WhereQueryHelper.CreateParamConditionForLike(DbDescription.CFGIP.VueCoordonnees.TelephonePortable, criteres.Telephone), Operateur.Or);
+                    whereClauseTelephonePerso = WhereQueryHelper.AddConditionToWhereClause(whereClauseTelephonePerso, WhereQueryHelper.CreateParamConditionForLike(DbDescription.CFGIP.VueCoordonnees.TelephonePortable, criteres.Telephone), Operateur.OR);
                     whereConditionsList.Add(whereClauseTelephonePerso);
                 }
 
@@ -151,7 +151,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 if (!string.IsNullOrEmpty(criteres.EMail))
                 {
                     string whereClauseMailPerso = WhereQueryHelper.CreateParamConditionForLike(DbDescription.CFGIP.VueCoordonnees.Email, criteres.EMail);
-                    whereClauseMailPerso = WhereQueryHelper.AddConditionToWhereClause(whereClauseMailPerso, WhereQueryHelper.CreateParamConditionForLike(DbDescription.CFGIP.VueCoordonnees.TelephonePortable, criteres.EMail), Operateur.Or);
+                    whereClauseMailPerso = WhereQueryHelper.AddConditionToWhereClause(whereClauseMailPerso, WhereQueryHelper.CreateParamConditionForLike(DbDescription.CFGIP.VueCoordonnees.TelephonePortable, criteres.EMail), Operateur.OR);
                     whereConditionsList.Add(whereClauseMailPerso);
                 }
 
@@ -184,7 +184,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                                                                                                        ZALNETRO.Data.SqlClient.SQLComparisonOperator.Equal,
                                                                                                        DbDescription.CFGIP.VuePartenaire.VisibleDansLesListes.ParameterName));
                     whereClauseMontrerDansListe = string.Format(CultureInfo.InvariantCulture,
-                                                                WhereQueryHelper.AddIsNullConditionToWhereClause(whereClauseMontrerDansListe, DbDescription.CFGIP.VuePartenaire.VisibleDansLesListes, Operateur.Or));
+                                                                WhereQueryHelper.AddIsNullConditionToWhereClause(whereClauseMontrerDansListe, DbDescription.CFGIP.VuePartenaire.VisibleDansLesListes, Operateur.OR));
                     whereClauseMontrerDansListe += string.Format(CultureInfo.InvariantCulture, " ) ");
                     whereConditionsList.Add(whereClauseMontrerDansListe);
                     // One parameter is set for the equality test; the IS NULL test needs no

@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 
             retour.Merge(resultatChampsAutorises);
 
-            if (resultatChampsAutorises.IsSuccess())
+            if (resultatChampsAutorises.IsSuccess)
             {
                 // Filled by DonnerValeurReference and needed by the final check; it is only read
                 // when that call succeeds.
@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 
                 retour.Merge(resultatValeurReference);
 
-                if (resultatValeurReference.IsSuccess())
+                if (resultatValeurReference.IsSuccess)
                 {
                     retour.Value = FiltreEvolueComptaRules.EstFiltreVerifie(
                         conditions: filtre.AssistantCondition,

@@ -503,13 +503,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             // Contrôle de l'écriture basique
             BusinessResult resControlerEcriModifBasique = ControlerModificationEcriBasique(representationEcriture, fournisseur, ContexteControle.Modification);
-            resultat.MergeViolations(resControlerEcriModifBasique, representationEcriture, "DatePiece");
+            BusinessResultHelperCompta.MergeViolations(resultat, resControlerEcriModifBasique, representationEcriture, "DatePiece");
 
             // Contrôle de l'écriture avancé
             if (resultat.IsSuccess)
             {
                 BusinessResult resControlerEcriModifAvance = ControlerModificationEcriAvance(representationEcriture, fournisseur, ContexteControle.Modification);
-                resultat.MergeViolations(resControlerEcriModifAvance, representationEcriture, "DatePiece");
+                BusinessResultHelperCompta.MergeViolations(resultat, resControlerEcriModifAvance, representationEcriture, "DatePiece");
             }
 
             #endregion Contrôles Ecriture
@@ -526,7 +526,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // merged.
                     if (resControlerMvt.HasViolations(BusinessErrorKindsCompta.Common.DonneeIncorrecte))
                     {
-                        resultat.MergeViolations(resControlerMvt, representationEcriture, "DatePiece");
+                        BusinessResultHelperCompta.MergeViolations(resultat, resControlerMvt, representationEcriture, "DatePiece");
                         break;
                     }
                 }

@@ -410,7 +410,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.TVAs
 
             // Acces a l'ensemble des informations de tva a controler
             var wCtrlTVABase = WCtrlTVABaseInterne(parametres.CodeTva, parametres.Socie, parametres.CtrleAutoModif, out tvaDossier, out tvaEtalon, out dossier);
-            result.MergeSimpleBusinessResultV2(wCtrlTVABase);
+            ExternalServicesHelper.MergeSimpleBusinessResultV2(result, wCtrlTVABase);
 
             // A zero base-check return stops the full check; only a non-zero value goes on to the
             // year and rule checks.

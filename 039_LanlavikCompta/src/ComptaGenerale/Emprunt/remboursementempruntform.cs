@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 						BusinessErrorKindsCompta.Emprunts.EmpruntNonSelectionne,
 						BusinessViolationLevel.Error,
 						EmpruntsErrorsCodes.EmpruntNonSelectionne);
-					businessResult.ShowViolations();
+					Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(businessResult);
 					e.DialogResult = DialogResult.Cancel;
 					return;
 				}
@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                             BusinessErrorKindsCompta.Emprunts.EcheanceNonSelectionnee,
                             BusinessViolationLevel.Error,
                             EmpruntsErrorsCodes.EcheanceNonSelectionnee);
-                        businessResult.ShowViolations();
+                        Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(businessResult);
                         e.DialogResult = DialogResult.Cancel;
                         return;
                     }
@@ -158,7 +158,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                                 BusinessErrorKindsCompta.Emprunts.EmpruntRemboursementGlobal,
                                 BusinessViolationLevel.Error,
                                 EmpruntsErrorsCodes.EmpruntRemboursementGlobal);
-                            businessResult.ShowViolations();
+                            Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(businessResult);
                             e.DialogResult = DialogResult.Cancel;
                             return;
                         }
@@ -170,7 +170,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                                     BusinessErrorKindsCompta.Emprunts.DatePieceAvantDateRealisation,
                                     BusinessViolationLevel.Error,
                                     EmpruntsErrorsCodes.DatePieceAvantDateRealisation);
-                                businessResult.ShowViolations();
+                                Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(businessResult);
                                 e.DialogResult = DialogResult.Cancel;
                                 return;
                             }
@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                                         BusinessErrorKindsCompta.Emprunts.EcartTropImportant,
                                         BusinessViolationLevel.Error,
                                         EmpruntsErrorsCodes.EcartTropImportant);
-                                    businessResult.ShowViolations();
+                                    Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(businessResult);
                                     e.DialogResult = DialogResult.Cancel;
                                     return;
                                 }
@@ -196,7 +196,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                                                                                                                                               out businessResult);
                                 if (businessResult.HasViolations())
                                 {
-                                    businessResult.ShowViolations();
+                                    Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(businessResult);
                                     e.DialogResult = DialogResult.Cancel;
                                     return;
                                 }
@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                                 VisaModule dernierVisaModule = ServiceProviderHelper<IVisaEmpruntService>.Instance.ChargerDernierVisaModule(EntreeComptaUIContext.DefaultContext.DossierId, out businessResult);
                                 if (businessResult.HasViolations())
                                 {
-                                    businessResult.ShowViolations();
+                                    Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(businessResult);
                                     e.DialogResult = DialogResult.Cancel;
                                     return;
                                 }
@@ -230,7 +230,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
                                 if (dernierExoClosBR.HasViolations())
                                 {
-                                    dernierExoClosBR.ShowViolations();
+                                    Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(dernierExoClosBR);
                                     e.DialogResult = DialogResult.Cancel;
                                     return;
                                 }
@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                                 BusinessResult<Exercice> exerciceEmprunt = this.Module.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExercice(EntreeComptaUIContext.DefaultContext.DossierId, this.Module.CurrentEntity.Emprunt.ExerciceId);
                                 if (exerciceEmprunt.HasViolations())
                                 {
-                                    exerciceEmprunt.ShowViolations();
+                                    Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(exerciceEmprunt);
                                     e.DialogResult = DialogResult.Cancel;
                                     return;
                                 }
@@ -260,7 +260,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                                     exerciceEmprunt = this.Module.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExercice(EntreeComptaUIContext.DefaultContext.DossierId, contexteDossierCourant.IdentifiantExerciceMoulinetteEmpruntContrat.Value);
                                     if (exerciceEmprunt.HasViolations())
                                     {
-                                        exerciceEmprunt.ShowViolations();
+                                        Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(exerciceEmprunt);
                                         e.DialogResult = DialogResult.Cancel;
                                         return;
                                     }
@@ -283,7 +283,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
                                 if (businessResult.HasViolations())
                                 {
-                                    businessResult.ShowViolations();
+                                    Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(businessResult);
                                     e.DialogResult = DialogResult.Cancel;
                                     return;
                                 }
@@ -311,7 +311,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                                             BusinessErrorKindsCompta.Emprunts.EcheanceNonModifiable,
                                             BusinessViolationLevel.Error,
                                             EmpruntsErrorsCodes.EcheanceNonModifiable);
-                                        businessResult.ShowViolations();
+                                        Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(businessResult);
                                         e.DialogResult = DialogResult.Cancel;
                                         return;
                                     }
@@ -432,7 +432,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                                     .EnregistrerEmpruntAvecObjet(this.Module.CurrentEntity.Emprunt, null, null, currentEntity.Emprunt.CriteresCalculEcheancier.CriteresSimples.DateRealisation, EnumCriteresEtendueEmprunt.TousCriteres, out businessResult);
                                 if (businessResult.HasViolations())
                                 {
-                                    businessResult.ShowViolations();
+                                    Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(businessResult);
                                     e.DialogResult = DialogResult.Cancel;
                                     return;
                                 }

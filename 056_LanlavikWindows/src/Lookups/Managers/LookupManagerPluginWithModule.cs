@@ -573,7 +573,7 @@ namespace Lanlavik.Windows.Lookups.Managers
                 var viol = newBr.EntitiesRef[viewOrCell].PropertiesRef[this.SelectionProperty.Name].Violations;
                 foreach (var v in br.AllViolations())
                 {
-                    viol.Add(v.ErrorKind, v.Level, v.Message, v.Parameters);
+                    viol.Add(v.ErrorKind, v.Level, v.Message, v.Arguments);
                 }
 
                 br = newBr;

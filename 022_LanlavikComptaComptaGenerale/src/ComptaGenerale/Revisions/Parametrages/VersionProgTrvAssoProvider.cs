@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages
                 result.Value = VersionPrgTrvCache.Values.ToList();
             }
 
-            if (result.IsSuccess() && result.Value != null)
+            if (result.IsSuccess && result.Value != null)
             {
                 var assosFiltrees = new List<VersionPrgTrvAsso>();
                 foreach (var asso in result.Value)
@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages
                         var filtreResult = FiltreEvolueComptaUIHelper.EstFiltreVerifie(asso.ConditionAffichageCaracteristiques, this, param);
                         result.Merge(filtreResult);
 
-                        if (!filtreResult.IsSuccess())
+                        if (!filtreResult.IsSuccess)
                             break;
 
                         if (filtreResult.Value)

@@ -132,7 +132,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			// again.
 			if (!_listeParamEcran.Result.Value.IsSuccess)
 			{
-				_listeParamEcran.Result.Value.ShowViolations();
+				Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(_listeParamEcran.Result.Value);
 			}
 			else
 			{

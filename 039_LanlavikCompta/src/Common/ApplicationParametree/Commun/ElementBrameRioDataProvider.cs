@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             }
             else if (!_obtentionListeCompletion.Result.IsSuccess)
             {
-                _obtentionListeCompletion.Result.ShowViolations(false);
+                Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(_obtentionListeCompletion.Result, false);
             }
             else if (_obtentionListeCompletion.Result.Value != null)
             {

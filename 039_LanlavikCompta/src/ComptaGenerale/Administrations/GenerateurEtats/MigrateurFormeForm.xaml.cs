@@ -274,7 +274,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 							// Abort keeps the dialog open so the user can correct the choice
 							// instead of closing on an error.
 							e.DialogResult = Lanlavik.Windows.DialogResult.Abort;
-							br.ShowViolations(false);
+							Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(br, false);
 							VerifierSiExecuterMigrationFormes = false;
 						}
 						else
@@ -301,7 +301,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 						else
 						{
 							e.DialogResult = Lanlavik.Windows.DialogResult.Abort;
-							br.ShowViolations(false);
+							Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(br, false);
 							VerifierSiExecuterMigrationFormes = false;
 						}
 					}
@@ -390,7 +390,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 											"{0}.PerimetreFormeNonSelectionne", MigrateurFormeForm.RESXMIGRATEURFORMEFORM);
 				// The violations are shown here, so the caller only checks IsSuccess and does not
 				// show them again.
-				br.ShowViolations(false);
+				Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(br, false);
 			}
 			return br;
 		}

@@ -343,7 +343,7 @@ public partial class SaisieReleveBancaireModule : ReleveBancaireModuleBase, IFou
 			GererMouvementEtContrepartie(mouvements, mouvementsIntervalle27_28, mouvementsIntervalle62, ecritureCourante);
 			// Duplicate warnings are removed so the same message built for several postings is
 			// shown only once.
-			result.ClearDuplicatesWarnings();
+			Lanlavik.Data.BusinessResultHelperCompta.ClearDuplicatesWarnings(ref result);
 			
 			CheckBusinessResult(result);
 			// If the template parameters are found incorrect, the built postings are dropped and

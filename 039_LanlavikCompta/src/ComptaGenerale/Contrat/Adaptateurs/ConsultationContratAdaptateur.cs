@@ -804,7 +804,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
             // if the load fails, so that it is retried next time.
             bool isCharger = !contrat.IsDetailSyntheseCharge;
 
-            if (!br.IsSuccess())
+            if (!br.IsSuccess)
             {
                 return;
             }
@@ -821,7 +821,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
                     out reportBr);
                 br.Merge(reportBr);
 
-                contrat.IsDetailSyntheseCharge = br.IsSuccess();
+                contrat.IsDetailSyntheseCharge = br.IsSuccess;
                 contrat.DateModifEcheancier = dateDernierEcheancierGeneree;
             }
         }
@@ -1402,7 +1402,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
             //Charger le detail pour un contrat.
             ChargerDetailSyntheseConsultationContratVisuel(racine.Filtre, contratVisuel, idExercice, isForcerRechargementEcheancier, br);
 
-            if (!br.IsSuccess())
+            if (!br.IsSuccess)
             {
                 return;
             }

@@ -324,7 +324,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			// provider's result. Callers must treat null as failure.
 			CompteContrat compteContrat = this.CompteContratDataProvider.KeyToEntity(selection.Contrat.CompteContratId, out br);
 
-			if (compteContrat == null || !br.IsSuccess())
+			if (compteContrat == null || !br.IsSuccess)
 			{
 				return null;
 			}
@@ -345,7 +345,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			InfoAlimentationMouvement ecrituretLoyer = new InfoAlimentationMouvement();
 			ecrituretLoyer.Compte = compteContrat.CompteContratComptable;
 			ecrituretLoyer.LibelleCompte = this.GetLibelleCompte(contexte, compteContrat.CompteContratComptable, ref br);
-			if (!br.IsSuccess())
+			if (!br.IsSuccess)
 			{
 				return null;
 			}
@@ -393,7 +393,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 					InfoAlimentationMouvement ecritureChgAssurance = new InfoAlimentationMouvement();
 					ecritureChgAssurance.Compte = compteContrat.CompteChgeAssurance;
 					ecritureChgAssurance.LibelleCompte = this.GetLibelleCompte(contexte, compteContrat.CompteChgeAssurance, ref br);
-					if (!br.IsSuccess())
+					if (!br.IsSuccess)
 					{
 						return null;
 					}
@@ -416,7 +416,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 					InfoAlimentationMouvement ecritureChgPrestation = new InfoAlimentationMouvement();
 					ecritureChgPrestation.Compte = compteContrat.CompteChgePrestationAnnexe;
 					ecritureChgPrestation.LibelleCompte = this.GetLibelleCompte(contexte, compteContrat.CompteChgePrestationAnnexe, ref br);
-					if (!br.IsSuccess())
+					if (!br.IsSuccess)
 					{
 						return null;
 					}

@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty);
 
             // Vérifier les dates de fin de période si la date de début est correcte
-            if (result.IsSuccess())
+            if (result.IsSuccess)
             {
                 // The range check is reported at the Brisage level while a date is being typed,
                 // whereas Verifier reports the same check at the Alerte level.
@@ -303,7 +303,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateFinPeriodeProperty);
 
             // Vérifier les dates de début de période si la date de fin est correcte
-            if (result.IsSuccess())
+            if (result.IsSuccess)
             {
                 // The range check compares the stored start date with the proposed end date,
                 // because the end date is not yet stored while Changing runs.

@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.Preferences
             else
             {
                 // On a failed load the errors are shown and full permission is kept.
-                brPrefGenerale.ShowViolations(false);
+                Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(brPrefGenerale, false);
             }
 
             return rightType;

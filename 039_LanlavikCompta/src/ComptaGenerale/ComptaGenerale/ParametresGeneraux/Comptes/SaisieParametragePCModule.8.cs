@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			// Only the case where the lookup by code fails with exactly one violation, and that
 			// violation is 11000030, is let through; any other failure is reported and the
 			// association is abandoned.
-			if (!resultat.IsSuccess && (!resultat.Violations.Count.Equals(1) || !resultat.Violations.AllViolations(11000030).Count.Equals(1)))
+			if (!resultat.IsSuccess && (!resultat.Violations.Count.Equals(1) || !resultat.AllViolations(11000030).Count.Equals(1)))
 			{
 				CheckBusinessResult(resultat);
 				return;

@@ -84,7 +84,7 @@ public partial class SaisieInitEmplacementDossierForm : UIForm
         // on ne veut que l'ensemble des entreprises ayant un PartiePrestataire non null et un état du dossier à Actif 
         // (dossier actif sur le serveur central), car on cherche les dossiers origine à initialiser en déplaçant l'emplacement. 
         List<EmplacementDossierUI> listeDossiersATransferer = new List<EmplacementDossierUI>();
-        BusinessResult<List<EntiteChoixEntreprise>> busResultDossier = BusinessResult<List<EntiteChoixEntreprise>>.Instance;
+        BusinessResult<List<EntiteChoixEntreprise>> busResultDossier = new BusinessResult<List<EntiteChoixEntreprise>>();
         ChoixEntrepriseFiltre filtre = new ChoixEntrepriseFiltre();
         filtre.TypeDossierACharger = TypeDossierChoixEntreprise.Prestataire;
         // ZZ dossiers are kept visible in the query but are dropped again in the loop below by

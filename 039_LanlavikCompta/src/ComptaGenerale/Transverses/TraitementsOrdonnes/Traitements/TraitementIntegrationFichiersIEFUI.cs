@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
       if (!Definition.EstTraitementSilencieux)
       {
         //On affiche les violations s'il y'en a
-        resultat.ShowViolations();
+        Lanlavik.Windows.Data.UIBusinessResultHelper.ShowViolations(resultat);
       }
       // The same result is returned whether or not the violations were shown, so a silent run
       // still passes its violations to the caller.

@@ -592,7 +592,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             // it.
             e.BusinessResult = result;
 
-            if (result.IsSuccess())
+            if (result.IsSuccess)
             {
                 Guid dossierId = result.Value;
 

@@ -51,10 +51,10 @@ namespace Lanlavik.CFGIP.Common {
 					dataSource = null;
 				    
 					// STEP 1 : prepare parameters
-				    SingleChannelCallParameter p_basename = new SingleChannelCallParameter(baseName, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@None);
+				    SingleChannelCallParameter p_basename = new SingleChannelCallParameter(baseName, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 					// The Out modifier makes the remote call fill this parameter's Value, which is
 					// copied back below. Parameter objects are rebuilt on every attempt.
-					SingleChannelCallParameter p_dataSource = new SingleChannelCallParameter(dataSource, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@Out);
+					SingleChannelCallParameter p_dataSource = new SingleChannelCallParameter(dataSource, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
 	
 					// STEP 2 : call method. 
 					object innerReturnValue = CallMethod(typeof(Lanlavik.CFGIP.Common.IDataSourceResolverService), "FindDataSource", p_basename, p_dataSource);
@@ -106,7 +106,7 @@ namespace Lanlavik.CFGIP.Common {
                 
 				    
 					// STEP 1 : prepare parameters
-				    SingleChannelCallParameter p_basename = new SingleChannelCallParameter(baseName, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@None);
+				    SingleChannelCallParameter p_basename = new SingleChannelCallParameter(baseName, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 	
 					// STEP 2 : call method. 
 					object innerReturnValue = CallMethod(typeof(Lanlavik.CFGIP.Common.IDataSourceResolverService), "FindAndDefineDataSource", p_basename);
@@ -679,7 +679,7 @@ namespace Lanlavik.CFGIP.Common {
                 
 				    
 					// STEP 1 : prepare parameters
-				    SingleChannelCallParameter p_estMigration = new SingleChannelCallParameter(estMigration, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@None);
+				    SingleChannelCallParameter p_estMigration = new SingleChannelCallParameter(estMigration, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 	
 					// STEP 2 : call method. 
 					object innerReturnValue = CallMethod(typeof(Lanlavik.CFGIP.Common.IDomaineService), "InitialiserDomaine", p_estMigration);
@@ -717,7 +717,7 @@ namespace Lanlavik.CFGIP.Common {
                 
 				    
 					// STEP 1 : prepare parameters
-				    SingleChannelCallParameter p_cheminBaseParadox = new SingleChannelCallParameter(cheminBaseParadox, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@None);
+				    SingleChannelCallParameter p_cheminBaseParadox = new SingleChannelCallParameter(cheminBaseParadox, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 	
 					// STEP 2 : call method. 
 					object innerReturnValue = CallMethod(typeof(Lanlavik.CFGIP.Common.IDomaineService), "DonnerInformationsDomaine", p_cheminBaseParadox);
@@ -755,7 +755,7 @@ namespace Lanlavik.CFGIP.Common {
                 
 				    
 					// STEP 1 : prepare parameters
-				    SingleChannelCallParameter p_infosDomaines = new SingleChannelCallParameter(infosDomaines, typeof(List<ObtenirDescriptionBaseParameters>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@None);
+				    SingleChannelCallParameter p_infosDomaines = new SingleChannelCallParameter(infosDomaines, typeof(List<ObtenirDescriptionBaseParameters>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 	
 					// STEP 2 : call method. 
 					object innerReturnValue = CallMethod(typeof(Lanlavik.CFGIP.Common.IDomaineService), "DonnerCustomLabelDomaine", p_infosDomaines);
@@ -793,11 +793,11 @@ namespace Lanlavik.CFGIP.Common {
                 
 				    
 					// STEP 1 : prepare parameters
-				    SingleChannelCallParameter p_domaineId = new SingleChannelCallParameter(domaineId, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@None);
+				    SingleChannelCallParameter p_domaineId = new SingleChannelCallParameter(domaineId, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 				    // The parameter objects carry only a value, a type and a modifier, with no
 				    // name. They must stay in the same order as the interface method's parameters:
 				    // domaineId, then dataBase.
-				    SingleChannelCallParameter p_databaseAlias = new SingleChannelCallParameter(dataBase, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@None);
+				    SingleChannelCallParameter p_databaseAlias = new SingleChannelCallParameter(dataBase, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 	
 					// STEP 2 : call method. 
 					object innerReturnValue = CallMethod(typeof(Lanlavik.CFGIP.Common.IDomaineService), "EstLicenceDomaineCompatible", p_domaineId, p_databaseAlias);
@@ -835,7 +835,7 @@ namespace Lanlavik.CFGIP.Common {
                 
 				    
 					// STEP 1 : prepare parameters
-				    SingleChannelCallParameter p_nomLicence = new SingleChannelCallParameter(nomLicence, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@None);
+				    SingleChannelCallParameter p_nomLicence = new SingleChannelCallParameter(nomLicence, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 	
 					// STEP 2 : call method. 
 					CallMethod(typeof(Lanlavik.CFGIP.Common.IDomaineService), "AjouterTableExport", p_nomLicence);

@@ -63,8 +63,8 @@ namespace Lanlavik.CFGIP.Common {
                         // Each argument is wrapped with its declared type next to its value, so a
                         // null libelleBase still carries typeof(string). The wrappers are rebuilt
                         // on every attempt from the same arguments.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _scc_libelleBase = new Lanlavik.ServiceModel.SingleChannelCallParameter(libelleBase, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Unspecified);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _scc_nomLogiqueBaseCourante = new Lanlavik.ServiceModel.SingleChannelCallParameter(nomLogiqueBaseCourante, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Unspecified);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _scc_libelleBase = new Lanlavik.ServiceModel.SingleChannelCallParameter(libelleBase, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _scc_nomLogiqueBaseCourante = new Lanlavik.ServiceModel.SingleChannelCallParameter(nomLogiqueBaseCourante, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         System.Type invokationTargetInstance = typeof(Lanlavik.CFGIP.Common.IGestionBase);
                         // The string literal names the member on IGestionBase that CallMethod
                         // targets. It and the BeforeCall/AfterCall names must follow the interface
@@ -204,7 +204,7 @@ namespace Lanlavik.CFGIP.Common {
                         // Every attempt wraps the same Stream instance. This method never rewinds
                         // it, so a retry sends the stream from wherever the previous attempt left
                         // its position.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _scc_fichierIxmStream = new Lanlavik.ServiceModel.SingleChannelCallParameter(fichierIxmStream, typeof(System.IO.Stream), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Unspecified);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _scc_fichierIxmStream = new Lanlavik.ServiceModel.SingleChannelCallParameter(fichierIxmStream, typeof(System.IO.Stream), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         System.Type invokationTargetInstance = typeof(Lanlavik.CFGIP.Common.IImportDonneesXMLService);
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(invokationTargetInstance, "TraitementFichiers", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         _scc_fichierIxmStream})));
@@ -346,7 +346,7 @@ namespace Lanlavik.CFGIP.Common {
                     try {
                         // The declared type is the parameter type, not parametre.GetType(), so a
                         // null argument still has a type on the call.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _scc_parametre = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(Lanlavik.CFGIP.Common.ParametreEnregistreLogoStreaming), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Unspecified);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _scc_parametre = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(Lanlavik.CFGIP.Common.ParametreEnregistreLogoStreaming), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         System.Type invokationTargetInstance = typeof(Lanlavik.CFGIP.Common.ILogoService);
                         return ((Lanlavik.CFGIP.Common.StreamingSQL.ResponseSendFileStream)(this.CallMethod(invokationTargetInstance, "EnregistrerLogo", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         _scc_parametre})));
@@ -369,7 +369,7 @@ namespace Lanlavik.CFGIP.Common {
                 int num = 0;
                 for (; ; num = (num + 1)) {
                     try {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _scc_parametre = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(Lanlavik.CFGIP.Common.ParametreLireLogoStreaming), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Unspecified);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _scc_parametre = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(Lanlavik.CFGIP.Common.ParametreLireLogoStreaming), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         System.Type invokationTargetInstance = typeof(Lanlavik.CFGIP.Common.ILogoService);
                         return ((Lanlavik.CFGIP.Common.LogoStreaming)(this.CallMethod(invokationTargetInstance, "LireLogo", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         _scc_parametre})));

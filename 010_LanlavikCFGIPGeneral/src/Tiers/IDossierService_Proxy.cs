@@ -73,8 +73,8 @@ namespace Lanlavik.CFGIP.General.Tiers
                         businessResult = default(Lanlavik.Data.BusinessResult);
                         // NONE marks an input-only argument. OUT marks the slot whose Value is
                         // read back after the call.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_dossier = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossier, typeof(Dossier), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.NONE);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_businessResult = new Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.OUT);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_dossier = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossier, typeof(Dossier), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_businessResult = new Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         // Parameters are passed in the order of the IDossierService signature,
                         // dossier first and then businessResult. Keep that order if the signature
                         // changes.
@@ -115,8 +115,8 @@ namespace Lanlavik.CFGIP.General.Tiers
                     try
                     {
                         businessResult = default(Lanlavik.Data.BusinessResult);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_dossier = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossier, typeof(Dossier), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.NONE);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_businessResult = new Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.OUT);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_dossier = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossier, typeof(Dossier), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_businessResult = new Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         // Out handling is the same as in EnregistreDossier. A retry sends the
                         // delete again with the same dossier.
                         this.CallMethod(typeof(IDossierService), "SupprimeDossier"
@@ -154,8 +154,8 @@ namespace Lanlavik.CFGIP.General.Tiers
                     try
                     {
                         businessResult = default(Lanlavik.Data.BusinessResult);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_codeDossier = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.NONE);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_businessResult = new Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.OUT);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_codeDossier = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_businessResult = new Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         // retVal is held in a local because the out value must be copied back
                         // before returning.
                         object retVal = this.CallMethod(typeof(IDossierService), "CodeDossierExiste"
@@ -195,8 +195,8 @@ namespace Lanlavik.CFGIP.General.Tiers
                     try
                     {
                         businessResult = default(Lanlavik.Data.BusinessResult);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_idDossier = new Lanlavik.ServiceModel.SingleChannelCallParameter(idDossier, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.NONE);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_businessResult = new Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.OUT);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_idDossier = new Lanlavik.ServiceModel.SingleChannelCallParameter(idDossier, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_businessResult = new Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         object retVal = this.CallMethod(typeof(IDossierService), "LireDossier"
                                     , parameterOf_idDossier
                                     , parameterOf_businessResult
@@ -233,7 +233,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_codeDossier = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.NONE);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_codeDossier = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The name literal, together with typeof(IDossierService), identifies the
                         // member. It stays identical to the declared name, spelling included.
                         return ((Lanlavik.Data.BusinessResult<Dossier>)(this.CallMethod(typeof(IDossierService), "LireDosssierParCode", parameterOf_codeDossier)));
@@ -265,7 +265,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_idEntreprise = new Lanlavik.ServiceModel.SingleChannelCallParameter(idEntreprise, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.NONE);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_idEntreprise = new Lanlavik.ServiceModel.SingleChannelCallParameter(idEntreprise, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IDossierService), "EstEntrepriseFacturante", parameterOf_idEntreprise)));
                     }
                     catch(System.Exception ex)
@@ -295,9 +295,9 @@ namespace Lanlavik.CFGIP.General.Tiers
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_nouveauCodeDossier = new Lanlavik.ServiceModel.SingleChannelCallParameter(nouveauCodeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.NONE);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_ancienCodeDossier = new Lanlavik.ServiceModel.SingleChannelCallParameter(ancienCodeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.NONE);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_entrepriseId = new Lanlavik.ServiceModel.SingleChannelCallParameter(entrepriseId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.NONE);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_nouveauCodeDossier = new Lanlavik.ServiceModel.SingleChannelCallParameter(nouveauCodeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_ancienCodeDossier = new Lanlavik.ServiceModel.SingleChannelCallParameter(ancienCodeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_entrepriseId = new Lanlavik.ServiceModel.SingleChannelCallParameter(entrepriseId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // There are three input-only parameters, in signature order: new code, old
                         // code, then the enterprise id. Swapping the two strings would not be
                         // caught by the compiler, since both are string.
@@ -334,11 +334,11 @@ namespace Lanlavik.CFGIP.General.Tiers
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_entrepriseId = new Lanlavik.ServiceModel.SingleChannelCallParameter(entrepriseId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.NONE);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_entrepriseId = new Lanlavik.ServiceModel.SingleChannelCallParameter(entrepriseId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Unlike the out members, businessResult is marked NONE and never read
                         // back. The caller's reference is sent as input and is not replaced
                         // afterwards.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_businessResult = new Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.NONE);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameterOf_businessResult = new Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((string)(this.CallMethod(typeof(IDossierService), "DonneCodeDossier"
                                         , parameterOf_entrepriseId
                                         , parameterOf_businessResult

@@ -35,7 +35,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                     {
                         businessResult = null;
                         global::Lanlavik.ServiceModel.SingleChannelCallParameter param = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(personnePhysique, typeof(global::Lanlavik.CFGIP.General.Tiers.PersonnePhysique), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(global::Lanlavik.Data.BusinessResult), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.OutThenIn);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(global::Lanlavik.Data.BusinessResult), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         this.CallMethod(typeof(global::Lanlavik.CFGIP.General.Tiers.IPersonnePhysiqueService), "EnregistrerPersonnePhysique", param, param0);
                         businessResult = ((global::Lanlavik.Data.BusinessResult)(param0.Value));
                         break;
@@ -71,7 +71,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                     {
                         businessResult = null;
                         global::Lanlavik.ServiceModel.SingleChannelCallParameter param = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(personnePhysique, typeof(global::Lanlavik.CFGIP.General.Tiers.PersonnePhysique), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(global::Lanlavik.Data.BusinessResult), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.OutThenIn);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(global::Lanlavik.Data.BusinessResult), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         this.CallMethod(typeof(global::Lanlavik.CFGIP.General.Tiers.IPersonnePhysiqueService), "SupprimerPhotoPersonnePhysique", param, param0);
                         businessResult = ((global::Lanlavik.Data.BusinessResult)(param0.Value));
                         break;

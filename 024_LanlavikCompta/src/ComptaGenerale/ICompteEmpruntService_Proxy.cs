@@ -33,13 +33,13 @@ comptesSupprimes=false;
 businessResult=null;
 // Each value carries its declared type because a null string or an empty Nullable has no runtime
 // type of its own.
-SingleChannelCallParameter _criteresEtendue_Parameter=new SingleChannelCallParameter(criteresEtendue,typeof(EnumCriteresEtendueCompteEmprunt),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _dossierId_Parameter=new SingleChannelCallParameter(dossierId,typeof(System.Guid),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _typeDossierCode_Parameter=new SingleChannelCallParameter(typeDossierCode,typeof(string),SingleChannelCallParameterModifier.none);
+SingleChannelCallParameter _criteresEtendue_Parameter=new SingleChannelCallParameter(criteresEtendue,typeof(EnumCriteresEtendueCompteEmprunt),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _dossierId_Parameter=new SingleChannelCallParameter(dossierId,typeof(System.Guid),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _typeDossierCode_Parameter=new SingleChannelCallParameter(typeDossierCode,typeof(string),SingleChannelCallParameterModifier.None);
 // In an @out slot, the false placed here only fills the slot. The service's value is read back
 // from the same object after the call.
-SingleChannelCallParameter _comptesSupprimes_Parameter=new SingleChannelCallParameter(comptesSupprimes,typeof(bool),SingleChannelCallParameterModifier.@out);
-SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.@out);
+SingleChannelCallParameter _comptesSupprimes_Parameter=new SingleChannelCallParameter(comptesSupprimes,typeof(bool),SingleChannelCallParameterModifier.Out);
+SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.Out);
 // The name string and the order of this array must match the ICompteEmpruntService method. The
 // call is matched by name and position, so a rename or reordering fails at run time, not at
 // compile time.
@@ -61,9 +61,9 @@ this.BeforeCall("ChargerListeCompteEmprunt");
 try{
 int _nbTry=0;while(true){try{
 businessResult=null;
-SingleChannelCallParameter _criteresEtendue_Parameter=new SingleChannelCallParameter(criteresEtendue,typeof(EnumCriteresEtendueCompteEmprunt),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _dossierId_Parameter=new SingleChannelCallParameter(dossierId,typeof(System.Guid),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.@out);
+SingleChannelCallParameter _criteresEtendue_Parameter=new SingleChannelCallParameter(criteresEtendue,typeof(EnumCriteresEtendueCompteEmprunt),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _dossierId_Parameter=new SingleChannelCallParameter(dossierId,typeof(System.Guid),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.Out);
 object retVal=CallMethod(typeof(ICompteEmpruntService),"ChargerListeCompteEmprunt",new SingleChannelCallParameter[]{_criteresEtendue_Parameter,_dossierId_Parameter,_businessResult_Parameter});
 businessResult=(Lanlavik.Data.BusinessResult)_businessResult_Parameter.Value;
 return (System.Collections.Generic.List<CompteEmprunt>)retVal; } catch(System.Exception _ex){ if(this.OnExceptionCall(_ex,_nbTry)){ _nbTry++; }else{ throw; } } }
@@ -76,10 +76,10 @@ this.BeforeCall("ChargerCompteEmprunt");
 try{
 int _nbTry=0;while(true){try{
 businessResult=null;
-SingleChannelCallParameter _criteresEtendue_Parameter=new SingleChannelCallParameter(criteresEtendue,typeof(EnumCriteresEtendueCompteEmprunt),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _idCompteEmprunt_Parameter=new SingleChannelCallParameter(idCompteEmprunt,typeof(System.Guid),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _dossierId_Parameter=new SingleChannelCallParameter(dossierId,typeof(System.Guid),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.@out);
+SingleChannelCallParameter _criteresEtendue_Parameter=new SingleChannelCallParameter(criteresEtendue,typeof(EnumCriteresEtendueCompteEmprunt),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _idCompteEmprunt_Parameter=new SingleChannelCallParameter(idCompteEmprunt,typeof(System.Guid),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _dossierId_Parameter=new SingleChannelCallParameter(dossierId,typeof(System.Guid),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.Out);
 object retVal=CallMethod(typeof(ICompteEmpruntService),"ChargerCompteEmprunt",new SingleChannelCallParameter[]{_criteresEtendue_Parameter,_idCompteEmprunt_Parameter,_dossierId_Parameter,_businessResult_Parameter});
 businessResult=(Lanlavik.Data.BusinessResult)_businessResult_Parameter.Value;
 return (CompteEmprunt)retVal; } catch(System.Exception _ex){ if(this.OnExceptionCall(_ex,_nbTry)){ _nbTry++; }else{ throw; } } }
@@ -95,9 +95,9 @@ this.BeforeCall("EnregistrerCompteEmprunt");
 try{
 int _nbTry=0;while(true){try{
 businessResult=null;
-SingleChannelCallParameter _compteEmprunt_Parameter=new SingleChannelCallParameter(compteEmprunt,typeof(CompteEmprunt),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _criteresEtendue_Parameter=new SingleChannelCallParameter(criteresEtendue,typeof(EnumCriteresEtendueCompteEmprunt),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.@out);
+SingleChannelCallParameter _compteEmprunt_Parameter=new SingleChannelCallParameter(compteEmprunt,typeof(CompteEmprunt),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _criteresEtendue_Parameter=new SingleChannelCallParameter(criteresEtendue,typeof(EnumCriteresEtendueCompteEmprunt),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.Out);
 object retVal=CallMethod(typeof(ICompteEmpruntService),"EnregistrerCompteEmprunt",new SingleChannelCallParameter[]{_compteEmprunt_Parameter,_criteresEtendue_Parameter,_businessResult_Parameter});
 businessResult=(Lanlavik.Data.BusinessResult)_businessResult_Parameter.Value;
 return (CompteEmprunt)retVal; } catch(System.Exception _ex){ if(this.OnExceptionCall(_ex,_nbTry)){ _nbTry++; }else{ throw; } } }
@@ -113,9 +113,9 @@ this.BeforeCall("SupprimerCompteEmprunt");
 try{
 int _nbTry=0;while(true){try{
 businessResult=null;
-SingleChannelCallParameter _idCompteEmprunt_Parameter=new SingleChannelCallParameter(idCompteEmprunt,typeof(System.Guid),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _dossierId_Parameter=new SingleChannelCallParameter(dossierId,typeof(System.Guid),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.@out);
+SingleChannelCallParameter _idCompteEmprunt_Parameter=new SingleChannelCallParameter(idCompteEmprunt,typeof(System.Guid),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _dossierId_Parameter=new SingleChannelCallParameter(dossierId,typeof(System.Guid),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.Out);
 // No return value is cast here, so businessResult is the only result read back.
 CallMethod(typeof(ICompteEmpruntService),"SupprimerCompteEmprunt",new SingleChannelCallParameter[]{_idCompteEmprunt_Parameter,_dossierId_Parameter,_businessResult_Parameter});
 businessResult=(Lanlavik.Data.BusinessResult)_businessResult_Parameter.Value;
@@ -131,9 +131,9 @@ this.BeforeCall("ObtenirCompteEmpruntAPartirCompteComptaGenerale");
 try{
 int _nbTry=0;while(true){try{
 br=null;
-SingleChannelCallParameter _dossierId_Parameter=new SingleChannelCallParameter(dossierId,typeof(System.Guid),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _compteComptaGenerale_Parameter=new SingleChannelCallParameter(compteComptaGenerale,typeof(string),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _br_Parameter=new SingleChannelCallParameter(br,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.@out);
+SingleChannelCallParameter _dossierId_Parameter=new SingleChannelCallParameter(dossierId,typeof(System.Guid),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _compteComptaGenerale_Parameter=new SingleChannelCallParameter(compteComptaGenerale,typeof(string),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _br_Parameter=new SingleChannelCallParameter(br,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.Out);
 object retVal=CallMethod(typeof(ICompteEmpruntService),"ObtenirCompteEmpruntAPartirCompteComptaGenerale",new SingleChannelCallParameter[]{_dossierId_Parameter,_compteComptaGenerale_Parameter,_br_Parameter});
 br=(Lanlavik.Data.BusinessResult)_br_Parameter.Value;
 // Unboxing a null result to Guid throws NullReferenceException, which reaches OnExceptionCall just
@@ -148,15 +148,15 @@ this.BeforeCall("ChargerListeCompteEmpruntComplet");
 try{
 int _nbTry=0;while(true){try{
 businessResult=null;
-SingleChannelCallParameter _criteresEtendue_Parameter=new SingleChannelCallParameter(criteresEtendue,typeof(EnumCriteresEtendueCompteEmprunt),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _idTiersEntreprise_Parameter=new SingleChannelCallParameter(idTiersEntreprise,typeof(System.Guid),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _idEtalon_Parameter=new SingleChannelCallParameter(idEtalon,typeof(System.Guid),SingleChannelCallParameterModifier.none);
+SingleChannelCallParameter _criteresEtendue_Parameter=new SingleChannelCallParameter(criteresEtendue,typeof(EnumCriteresEtendueCompteEmprunt),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _idTiersEntreprise_Parameter=new SingleChannelCallParameter(idTiersEntreprise,typeof(System.Guid),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _idEtalon_Parameter=new SingleChannelCallParameter(idEtalon,typeof(System.Guid),SingleChannelCallParameterModifier.None);
 // typeof(Nullable<int>) is given because a boxed Nullable<int> becomes either null or a plain int,
 // losing its nullable type.
-SingleChannelCallParameter _domaineEtalonId_Parameter=new SingleChannelCallParameter(domaineEtalonId,typeof(System.Nullable<int>),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _typeDossierCode_Parameter=new SingleChannelCallParameter(typeDossierCode,typeof(string),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _tailleCompte_Parameter=new SingleChannelCallParameter(tailleCompte,typeof(int),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.@out);
+SingleChannelCallParameter _domaineEtalonId_Parameter=new SingleChannelCallParameter(domaineEtalonId,typeof(System.Nullable<int>),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _typeDossierCode_Parameter=new SingleChannelCallParameter(typeDossierCode,typeof(string),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _tailleCompte_Parameter=new SingleChannelCallParameter(tailleCompte,typeof(int),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.Out);
 object retVal=CallMethod(typeof(ICompteEmpruntService),"ChargerListeCompteEmpruntComplet",new SingleChannelCallParameter[]{_criteresEtendue_Parameter,_idTiersEntreprise_Parameter,_idEtalon_Parameter,_domaineEtalonId_Parameter,_typeDossierCode_Parameter,_tailleCompte_Parameter,_businessResult_Parameter});
 businessResult=(Lanlavik.Data.BusinessResult)_businessResult_Parameter.Value;
 return (System.Collections.Generic.List<CompteEmprunt>)retVal; } catch(System.Exception _ex){ if(this.OnExceptionCall(_ex,_nbTry)){ _nbTry++; }else{ throw; } } }
@@ -176,16 +176,16 @@ listRadicalDossier=null;
 listRadicalEtalon=null;
 listRadicalStandard=null;
 businessResult=null;
-SingleChannelCallParameter _criteresEtendue_Parameter=new SingleChannelCallParameter(criteresEtendue,typeof(EnumCriteresEtendueCompteEmprunt),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _idTiersEntreprise_Parameter=new SingleChannelCallParameter(idTiersEntreprise,typeof(System.Guid),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _idEtalon_Parameter=new SingleChannelCallParameter(idEtalon,typeof(System.Guid),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _domaineEtalonId_Parameter=new SingleChannelCallParameter(domaineEtalonId,typeof(System.Nullable<int>),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _typeDossierCode_Parameter=new SingleChannelCallParameter(typeDossierCode,typeof(string),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _tailleCompte_Parameter=new SingleChannelCallParameter(tailleCompte,typeof(int),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _listRadicalDossier_Parameter=new SingleChannelCallParameter(listRadicalDossier,typeof(System.Collections.Generic.List<RadicalEmprunt>),SingleChannelCallParameterModifier.@out);
-SingleChannelCallParameter _listRadicalEtalon_Parameter=new SingleChannelCallParameter(listRadicalEtalon,typeof(System.Collections.Generic.List<RadicalEmpruntEtalon>),SingleChannelCallParameterModifier.@out);
-SingleChannelCallParameter _listRadicalStandard_Parameter=new SingleChannelCallParameter(listRadicalStandard,typeof(System.Collections.Generic.List<RadicalEmpruntStandard>),SingleChannelCallParameterModifier.@out);
-SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.@out);
+SingleChannelCallParameter _criteresEtendue_Parameter=new SingleChannelCallParameter(criteresEtendue,typeof(EnumCriteresEtendueCompteEmprunt),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _idTiersEntreprise_Parameter=new SingleChannelCallParameter(idTiersEntreprise,typeof(System.Guid),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _idEtalon_Parameter=new SingleChannelCallParameter(idEtalon,typeof(System.Guid),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _domaineEtalonId_Parameter=new SingleChannelCallParameter(domaineEtalonId,typeof(System.Nullable<int>),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _typeDossierCode_Parameter=new SingleChannelCallParameter(typeDossierCode,typeof(string),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _tailleCompte_Parameter=new SingleChannelCallParameter(tailleCompte,typeof(int),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _listRadicalDossier_Parameter=new SingleChannelCallParameter(listRadicalDossier,typeof(System.Collections.Generic.List<RadicalEmprunt>),SingleChannelCallParameterModifier.Out);
+SingleChannelCallParameter _listRadicalEtalon_Parameter=new SingleChannelCallParameter(listRadicalEtalon,typeof(System.Collections.Generic.List<RadicalEmpruntEtalon>),SingleChannelCallParameterModifier.Out);
+SingleChannelCallParameter _listRadicalStandard_Parameter=new SingleChannelCallParameter(listRadicalStandard,typeof(System.Collections.Generic.List<RadicalEmpruntStandard>),SingleChannelCallParameterModifier.Out);
+SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.Out);
 // The four @out slots follow the in slots in the same order as the interface signature. Each is
 // read back by position from its own parameter object.
 object retVal=CallMethod(typeof(ICompteEmpruntService),"ChargerListeCompteEmpruntCompletAvecRetourRadicaux",new SingleChannelCallParameter[]{_criteresEtendue_Parameter,_idTiersEntreprise_Parameter,_idEtalon_Parameter,_domaineEtalonId_Parameter,_typeDossierCode_Parameter,_tailleCompte_Parameter,_listRadicalDossier_Parameter,_listRadicalEtalon_Parameter,_listRadicalStandard_Parameter,_businessResult_Parameter});

@@ -23,9 +23,9 @@ int _nbTry=0;while(true){try{
 // Assigned here because it is read into the parameter object below. The service's value then
 // replaces this null in the @out slot.
 businessResult=null;
-SingleChannelCallParameter _infoCloture_Parameter=new SingleChannelCallParameter(infoCloture,typeof(Lanlavik.Compta.ComptaGenerale.Emprunt.InfoClotureEmprunt),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _criteresEtendue_Parameter=new SingleChannelCallParameter(criteresEtendue,typeof(Lanlavik.Compta.ComptaGenerale.Emprunt.ClotureEmprunt.EnumCriteresEtendueInfoClotureEmprunt),SingleChannelCallParameterModifier.none);
-SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.@out);
+SingleChannelCallParameter _infoCloture_Parameter=new SingleChannelCallParameter(infoCloture,typeof(Lanlavik.Compta.ComptaGenerale.Emprunt.InfoClotureEmprunt),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _criteresEtendue_Parameter=new SingleChannelCallParameter(criteresEtendue,typeof(Lanlavik.Compta.ComptaGenerale.Emprunt.ClotureEmprunt.EnumCriteresEtendueInfoClotureEmprunt),SingleChannelCallParameterModifier.None);
+SingleChannelCallParameter _businessResult_Parameter=new SingleChannelCallParameter(businessResult,typeof(Lanlavik.Data.BusinessResult),SingleChannelCallParameterModifier.Out);
 // The name string and argument order must match
 // IInfoClotureEmpruntService.EnregistrerInfoClotureEmprunt, since nothing checks them at compile
 // time.

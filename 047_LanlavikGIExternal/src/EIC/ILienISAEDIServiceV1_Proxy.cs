@@ -105,7 +105,7 @@ namespace Lanlavik.GI.External.EIC
 					try {
 						// Rebuilt on each attempt; the parameter carries its declared contract
 						// type, not one taken from the value.
-						Lanlavik.ServiceModel.SingleChannelCallParameter contextParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+						Lanlavik.ServiceModel.SingleChannelCallParameter contextParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 						// The member is named by string, so this literal must match the contract;
 						// the cast is inside the try, so a cast failure also reaches
 						// OnExceptionCall.

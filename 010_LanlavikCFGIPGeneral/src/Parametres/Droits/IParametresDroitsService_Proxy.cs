@@ -44,10 +44,10 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                     // compile. Because it sits inside the loop, it also resets the value on each
                     // attempt, so if CallMethod throws, businessResult stays null for the caller.
                     businessResult = null;
-                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.Default);
-                    // The value passed here is always null. The OutParam flag marks it as filled
+                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.None);
+                    // The value passed here is always null. The Out flag marks it as filled
                     // by the call, and it is read back through Value afterwards.
-                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.Out);
                     // The array is positional and follows the parameter order of the method, with
                     // the out parameter last, and the name string matches the method name. Keep
                     // both in step with the method signature.
@@ -92,10 +92,10 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                 try
                 {
                     businessResult = null;
-                    SingleChannelCallParameter ParameterrolesAjoutes = new SingleChannelCallParameter(rolesAjoutes, typeof(List<Role>), TypeEnum.Default);
-                    SingleChannelCallParameter ParameterrolesModifies = new SingleChannelCallParameter(rolesModifies, typeof(List<Role>), TypeEnum.Default);
-                    SingleChannelCallParameter ParameteridRolesSupprimes = new SingleChannelCallParameter(idRolesSupprimes, typeof(List<Guid>), TypeEnum.Default);
-                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter ParameterrolesAjoutes = new SingleChannelCallParameter(rolesAjoutes, typeof(List<Role>), TypeEnum.None);
+                    SingleChannelCallParameter ParameterrolesModifies = new SingleChannelCallParameter(rolesModifies, typeof(List<Role>), TypeEnum.None);
+                    SingleChannelCallParameter ParameteridRolesSupprimes = new SingleChannelCallParameter(idRolesSupprimes, typeof(List<Guid>), TypeEnum.None);
+                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.Out);
                     // The service returns nothing for this call, so only the out BusinessResult is
                     // read back.
                     this.CallMethod(typeof(IParametresDroitsService), "EnregistrerListeRoles", new SingleChannelCallParameter[] {ParameterrolesAjoutes, ParameterrolesModifies, ParameteridRolesSupprimes, ParameterbusinessResult});
@@ -129,8 +129,8 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                 try
                 {
                     br = null;
-                    SingleChannelCallParameter Parameterrole = new SingleChannelCallParameter(role, typeof(Role), TypeEnum.Default);
-                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter Parameterrole = new SingleChannelCallParameter(role, typeof(Role), TypeEnum.None);
+                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.Out);
                     this.CallMethod(typeof(IParametresDroitsService), "VerifierUtilisationRole", new SingleChannelCallParameter[] {Parameterrole, Parameterbr});
                     br = (BusinessResult)Parameterbr.Value;
                     return;
@@ -163,9 +163,9 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                 try
                 {
                     businessResult = null;
-                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.Default);
-                    SingleChannelCallParameter ParametercriteresEtendue = new SingleChannelCallParameter(criteresEtendue, typeof(CriteresEtendueFonctionnalite), TypeEnum.Default);
-                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.None);
+                    SingleChannelCallParameter ParametercriteresEtendue = new SingleChannelCallParameter(criteresEtendue, typeof(CriteresEtendueFonctionnalite), TypeEnum.None);
+                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.Out);
                     object returnValue = this.CallMethod(typeof(IParametresDroitsService), "LireArbreFonctionnalites", new SingleChannelCallParameter[] {ParameterapplicationsConcernees, ParametercriteresEtendue, ParameterbusinessResult});
                     businessResult = (BusinessResult)ParameterbusinessResult.Value;
                     return (List<Fonctionnalite>)returnValue;
@@ -198,9 +198,9 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                 try
                 {
                     businessResult = null;
-                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.Default);
-                    SingleChannelCallParameter ParametercriteresEtendue = new SingleChannelCallParameter(criteresEtendue, typeof(CriteresEtendueFonctionnalite), TypeEnum.Default);
-                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.None);
+                    SingleChannelCallParameter ParametercriteresEtendue = new SingleChannelCallParameter(criteresEtendue, typeof(CriteresEtendueFonctionnalite), TypeEnum.None);
+                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.Out);
                     object returnValue = this.CallMethod(typeof(IParametresDroitsService), "LireArbreFonctionnalitesActives", new SingleChannelCallParameter[] {ParameterapplicationsConcernees, ParametercriteresEtendue, ParameterbusinessResult});
                     businessResult = (BusinessResult)ParameterbusinessResult.Value;
                     return (List<Fonctionnalite>)returnValue;
@@ -232,14 +232,14 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                 try
                 {
                     businessResult = null;
-                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.Default);
-                    SingleChannelCallParameter ParameterloginUtilisateur = new SingleChannelCallParameter(loginUtilisateur, typeof(string), TypeEnum.Default);
+                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.None);
+                    SingleChannelCallParameter ParameterloginUtilisateur = new SingleChannelCallParameter(loginUtilisateur, typeof(string), TypeEnum.None);
                     // Boxing a Guid? without a value gives null, so in that case the declared
                     // typeof(Guid?) is the only type the parameter carries. Passing typeof for
                     // every parameter keeps the type known whatever the value.
-                    SingleChannelCallParameter ParameteridEntreprise = new SingleChannelCallParameter(idEntreprise, typeof(Guid?), TypeEnum.Default);
-                    SingleChannelCallParameter ParametercriteresEtendue = new SingleChannelCallParameter(criteresEtendue, typeof(CriteresEtendueFonctionnalite), TypeEnum.Default);
-                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter ParameteridEntreprise = new SingleChannelCallParameter(idEntreprise, typeof(Guid?), TypeEnum.None);
+                    SingleChannelCallParameter ParametercriteresEtendue = new SingleChannelCallParameter(criteresEtendue, typeof(CriteresEtendueFonctionnalite), TypeEnum.None);
+                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.Out);
                     object returnValue = this.CallMethod(typeof(IParametresDroitsService), "LireListeFonctionnalitesDroitsUtilisateur", new SingleChannelCallParameter[] {ParameterapplicationsConcernees, ParameterloginUtilisateur, ParameteridEntreprise, ParametercriteresEtendue, ParameterbusinessResult});
                     businessResult = (BusinessResult)ParameterbusinessResult.Value;
                     return (List<Fonctionnalite>)returnValue;
@@ -275,11 +275,11 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                     businessResult = null;
                     // Order matches the method signature: deletions, additions, application,
                     // activation flag, then the out result.
-                    SingleChannelCallParameter ParameterdroitsSupprimes = new SingleChannelCallParameter(droitsSupprimes, typeof(List<Droit>), TypeEnum.Default);
-                    SingleChannelCallParameter ParameterdroitsAjoutes = new SingleChannelCallParameter(droitsAjoutes, typeof(List<Droit>), TypeEnum.Default);
-                    SingleChannelCallParameter ParameterapplicationId = new SingleChannelCallParameter(applicationId, typeof(Application), TypeEnum.Default);
-                    SingleChannelCallParameter ParameteretatActivationGestionDroits = new SingleChannelCallParameter(etatActivationGestionDroits, typeof(bool), TypeEnum.Default);
-                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter ParameterdroitsSupprimes = new SingleChannelCallParameter(droitsSupprimes, typeof(List<Droit>), TypeEnum.None);
+                    SingleChannelCallParameter ParameterdroitsAjoutes = new SingleChannelCallParameter(droitsAjoutes, typeof(List<Droit>), TypeEnum.None);
+                    SingleChannelCallParameter ParameterapplicationId = new SingleChannelCallParameter(applicationId, typeof(Application), TypeEnum.None);
+                    SingleChannelCallParameter ParameteretatActivationGestionDroits = new SingleChannelCallParameter(etatActivationGestionDroits, typeof(bool), TypeEnum.None);
+                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.Out);
                     this.CallMethod(typeof(IParametresDroitsService), "EnregistrerListeDroits", new SingleChannelCallParameter[] {ParameterdroitsSupprimes, ParameterdroitsAjoutes, ParameterapplicationId, ParameteretatActivationGestionDroits, ParameterbusinessResult});
                     businessResult = (BusinessResult)ParameterbusinessResult.Value;
                     return;
@@ -312,8 +312,8 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                 try
                 {
                     businessResult = null;
-                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.Default);
-                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.None);
+                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.Out);
                     object returnValue = this.CallMethod(typeof(IParametresDroitsService), "LireListeDroits", new SingleChannelCallParameter[] {ParameterapplicationsConcernees, ParameterbusinessResult});
                     businessResult = (BusinessResult)ParameterbusinessResult.Value;
                     return (List<Droit>)returnValue;
@@ -345,10 +345,10 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                 try
                 {
                     br = null;
-                    SingleChannelCallParameter ParameterapplicationsConcernee = new SingleChannelCallParameter(applicationsConcernee, typeof(Application), TypeEnum.Default);
-                    SingleChannelCallParameter ParametercodeModuleApplicatif = new SingleChannelCallParameter(codeModuleApplicatif, typeof(string), TypeEnum.Default);
-                    SingleChannelCallParameter ParametercodeFonctionnalite = new SingleChannelCallParameter(codeFonctionnalite, typeof(string), TypeEnum.Default);
-                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter ParameterapplicationsConcernee = new SingleChannelCallParameter(applicationsConcernee, typeof(Application), TypeEnum.None);
+                    SingleChannelCallParameter ParametercodeModuleApplicatif = new SingleChannelCallParameter(codeModuleApplicatif, typeof(string), TypeEnum.None);
+                    SingleChannelCallParameter ParametercodeFonctionnalite = new SingleChannelCallParameter(codeFonctionnalite, typeof(string), TypeEnum.None);
+                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.Out);
                     object returnValue = this.CallMethod(typeof(IParametresDroitsService), "LireRolesLieAFonctionnalite", new SingleChannelCallParameter[] {ParameterapplicationsConcernee, ParametercodeModuleApplicatif, ParametercodeFonctionnalite, Parameterbr});
                     br = (BusinessResult)Parameterbr.Value;
                     return (List<Guid>)returnValue;
@@ -381,8 +381,8 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                 try
                 {
                     br = null;
-                    SingleChannelCallParameter ParameterlisteRecopieDroits = new SingleChannelCallParameter(listeRecopieDroits, typeof(List<RecopieDroits>), TypeEnum.Default);
-                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter ParameterlisteRecopieDroits = new SingleChannelCallParameter(listeRecopieDroits, typeof(List<RecopieDroits>), TypeEnum.None);
+                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.Out);
                     this.CallMethod(typeof(IParametresDroitsService), "CopierDroits", new SingleChannelCallParameter[] {ParameterlisteRecopieDroits, Parameterbr});
                     br = (BusinessResult)Parameterbr.Value;
                     return;
@@ -415,8 +415,8 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                 try
                 {
                     br = null;
-                    SingleChannelCallParameter ParameterapplicationConcernee = new SingleChannelCallParameter(applicationConcernee, typeof(Application), TypeEnum.Default);
-                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter ParameterapplicationConcernee = new SingleChannelCallParameter(applicationConcernee, typeof(Application), TypeEnum.None);
+                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.Out);
                     object returnValue = this.CallMethod(typeof(IParametresDroitsService), "GestionDesDroitsActivee", new SingleChannelCallParameter[] {ParameterapplicationConcernee, Parameterbr});
                     br = (BusinessResult)Parameterbr.Value;
                     // Unboxing a null returnValue to bool throws NullReferenceException. Like any
@@ -452,8 +452,8 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                 try
                 {
                     br = null;
-                    SingleChannelCallParameter Parameterdroit = new SingleChannelCallParameter(droit, typeof(Droit), TypeEnum.Default);
-                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter Parameterdroit = new SingleChannelCallParameter(droit, typeof(Droit), TypeEnum.None);
+                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.Out);
                     object returnValue = this.CallMethod(typeof(IParametresDroitsService), "DroitLieAUnUtilisateur", new SingleChannelCallParameter[] {Parameterdroit, Parameterbr});
                     br = (BusinessResult)Parameterbr.Value;
                     return (bool)returnValue;
@@ -486,8 +486,8 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                 try
                 {
                     br = null;
-                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.Default);
-                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.None);
+                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.Out);
                     this.CallMethod(typeof(IParametresDroitsService), "MiseEnCoherenceDroits", new SingleChannelCallParameter[] {ParameterapplicationsConcernees, Parameterbr});
                     br = (BusinessResult)Parameterbr.Value;
                     return;
@@ -521,7 +521,7 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
             {
                 try
                 {
-                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.Default);
+                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.None);
                     return (BusinessResult<List<ModuleApplicatif>>)this.CallMethod(typeof(IParametresDroitsService), "LireListeModules", new SingleChannelCallParameter[] {ParameterapplicationsConcernees});
                 }
                 catch (Exception ex)
@@ -550,7 +550,7 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
             {
                 try
                 {
-                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.Default);
+                    SingleChannelCallParameter ParameterapplicationsConcernees = new SingleChannelCallParameter(applicationsConcernees, typeof(Application), TypeEnum.None);
                     return (BusinessResult<List<ModuleApplicatif>>)this.CallMethod(typeof(IParametresDroitsService), "LireListeTousModules", new SingleChannelCallParameter[] {ParameterapplicationsConcernees});
                 }
                 catch (Exception ex)
@@ -580,9 +580,9 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                 try
                 {
                     br = null;
-                    SingleChannelCallParameter ParameterloginUtilisateur = new SingleChannelCallParameter(loginUtilisateur, typeof(string), TypeEnum.Default);
-                    SingleChannelCallParameter Parameterdroit = new SingleChannelCallParameter(droit, typeof(Droit), TypeEnum.Default);
-                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter ParameterloginUtilisateur = new SingleChannelCallParameter(loginUtilisateur, typeof(string), TypeEnum.None);
+                    SingleChannelCallParameter Parameterdroit = new SingleChannelCallParameter(droit, typeof(Droit), TypeEnum.None);
+                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.Out);
                     object returnValue = this.CallMethod(typeof(IParametresDroitsService), "UtilisateurEstLieAuDroit", new SingleChannelCallParameter[] {ParameterloginUtilisateur, Parameterdroit, Parameterbr});
                     br = (BusinessResult)Parameterbr.Value;
                     return (bool)returnValue;
@@ -614,9 +614,9 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                 try
                 {
                     br = null;
-                    SingleChannelCallParameter ParametercodeUtilisateur = new SingleChannelCallParameter(codeUtilisateur, typeof(string), TypeEnum.Default);
-                    SingleChannelCallParameter Parameterapplication = new SingleChannelCallParameter(application, typeof(Application), TypeEnum.Default);
-                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter ParametercodeUtilisateur = new SingleChannelCallParameter(codeUtilisateur, typeof(string), TypeEnum.None);
+                    SingleChannelCallParameter Parameterapplication = new SingleChannelCallParameter(application, typeof(Application), TypeEnum.None);
+                    SingleChannelCallParameter Parameterbr = new SingleChannelCallParameter(br, typeof(BusinessResult), TypeEnum.Out);
                     object returnValue = this.CallMethod(typeof(IParametresDroitsService), "UtilisateurEstLieApplication", new SingleChannelCallParameter[] {ParametercodeUtilisateur, Parameterapplication, Parameterbr});
                     br = (BusinessResult)Parameterbr.Value;
                     return (bool)returnValue;
@@ -648,8 +648,8 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
                 try
                 {
                     businessResult = null;
-                    SingleChannelCallParameter ParameterlisteRoleId = new SingleChannelCallParameter(listeRoleId, typeof(List<Guid>), TypeEnum.Default);
-                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.OutParam);
+                    SingleChannelCallParameter ParameterlisteRoleId = new SingleChannelCallParameter(listeRoleId, typeof(List<Guid>), TypeEnum.None);
+                    SingleChannelCallParameter ParameterbusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), TypeEnum.Out);
                     object returnValue = this.CallMethod(typeof(IParametresDroitsService), "ExisteUtilisateurAutreIndivAyantRoles", new SingleChannelCallParameter[] {ParameterlisteRoleId, ParameterbusinessResult});
                     businessResult = (BusinessResult)ParameterbusinessResult.Value;
                     return (bool)returnValue;
@@ -682,7 +682,7 @@ public class IParametresDroitsService_Proxy : SingleChannelProxyBase, IParametre
             {
                 try
                 {
-                    SingleChannelCallParameter ParameterlisteRoleId = new SingleChannelCallParameter(listeRoleId, typeof(List<Guid>), TypeEnum.Default);
+                    SingleChannelCallParameter ParameterlisteRoleId = new SingleChannelCallParameter(listeRoleId, typeof(List<Guid>), TypeEnum.None);
                     return (BusinessResult<bool>)this.CallMethod(typeof(IParametresDroitsService), "ExisteUtilisateurAyantRoles", new SingleChannelCallParameter[] {ParameterlisteRoleId});
                 }
                 catch (Exception ex)

@@ -169,7 +169,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
                         idSuivant = default(global::System.Nullable<global::System.Guid>);
                         // idAPartirDe may be null and is sent as it is. The proxy does not check
                         // it.
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter idAPartirDeParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(idAPartirDe, typeof(global::System.Nullable<global::System.Guid>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter idAPartirDeParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(idAPartirDe, typeof(global::System.Nullable<global::System.Guid>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         global::Lanlavik.ServiceModel.SingleChannelCallParameter idSuivantParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(idSuivant, typeof(global::System.Nullable<global::System.Guid>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         object proxyOnCallMethodReturn = this.CallMethod(typeof(IParametresTiersService), "LireListeCommunes", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     idAPartirDeParameter,
@@ -205,7 +205,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
                         businessResult = default(Lanlavik.Data.BusinessResult);
                         // The type is stated with typeof instead of read from the argument, so it
                         // is known even when filtre is null.
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter filtreParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(filtre, typeof(global::Lanlavik.Progiciel.Data.PostalAddress.City), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter filtreParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(filtre, typeof(global::Lanlavik.Progiciel.Data.PostalAddress.City), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         global::Lanlavik.ServiceModel.SingleChannelCallParameter businessResultParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(global::Lanlavik.Data.BusinessResult), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         object proxyOnCallMethodReturn = this.CallMethod(typeof(IParametresTiersService), "LireCommune", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     filtreParameter,
@@ -346,9 +346,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
                 for (;;) {
                     try {
                         businessResult = default(Lanlavik.Data.BusinessResult);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeTitresAjoutesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeTitresAjoutes, typeof(global::System.Collections.Generic.List<Titre>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeTitresModifiesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeTitresModifies, typeof(global::System.Collections.Generic.List<Titre>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeTitresSupprimesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeTitresSupprimes, typeof(global::System.Collections.Generic.List<Titre>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeTitresAjoutesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeTitresAjoutes, typeof(global::System.Collections.Generic.List<Titre>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeTitresModifiesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeTitresModifies, typeof(global::System.Collections.Generic.List<Titre>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeTitresSupprimesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeTitresSupprimes, typeof(global::System.Collections.Generic.List<Titre>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         global::Lanlavik.ServiceModel.SingleChannelCallParameter businessResultParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(global::Lanlavik.Data.BusinessResult), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         // The operation returns nothing. Its outcome is known only through
                         // businessResult.
@@ -384,7 +384,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
                 for (;;) {
                     try {
                         businessResult = default(Lanlavik.Data.BusinessResult);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter titreParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(titre, typeof(Titre), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter titreParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(titre, typeof(Titre), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         global::Lanlavik.ServiceModel.SingleChannelCallParameter businessResultParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(global::Lanlavik.Data.BusinessResult), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         object proxyOnCallMethodReturn = this.CallMethod(typeof(IParametresTiersService), "TitreEstUtilise", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     titreParameter,
@@ -474,9 +474,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
                 for (;;) {
                     try {
                         businessResult = default(Lanlavik.Data.BusinessResult);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeFonctionsAjouteesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeFonctionsAjoutees, typeof(global::System.Collections.Generic.List<FonctionInterlocuteur>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeFonctionsModifieesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeFonctionsModifiees, typeof(global::System.Collections.Generic.List<FonctionInterlocuteur>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeFonctionsSupprimeesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeFonctionsSupprimees, typeof(global::System.Collections.Generic.List<FonctionInterlocuteur>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeFonctionsAjouteesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeFonctionsAjoutees, typeof(global::System.Collections.Generic.List<FonctionInterlocuteur>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeFonctionsModifieesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeFonctionsModifiees, typeof(global::System.Collections.Generic.List<FonctionInterlocuteur>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeFonctionsSupprimeesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeFonctionsSupprimees, typeof(global::System.Collections.Generic.List<FonctionInterlocuteur>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         global::Lanlavik.ServiceModel.SingleChannelCallParameter businessResultParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(global::Lanlavik.Data.BusinessResult), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         // The operation returns nothing. Its outcome is known only through
                         // businessResult.
@@ -512,7 +512,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
                 for (;;) {
                     try {
                         businessResult = default(Lanlavik.Data.BusinessResult);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter fonctionParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(fonction, typeof(FonctionInterlocuteur), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter fonctionParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(fonction, typeof(FonctionInterlocuteur), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         global::Lanlavik.ServiceModel.SingleChannelCallParameter businessResultParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(global::Lanlavik.Data.BusinessResult), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         object proxyOnCallMethodReturn = this.CallMethod(typeof(IParametresTiersService), "FonctionEstUtilise", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     fonctionParameter,
@@ -569,7 +569,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
                 for (;;) {
                     try {
                         // typeof(string) keeps the parameter type known when code is null.
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter codeParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(code, typeof(string), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter codeParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(code, typeof(string), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult<CategorieJuridique>)(this.CallMethod(typeof(IParametresTiersService), "LireCategorieJuridique", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     codeParameter})));
                     }
@@ -650,9 +650,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
                         // The declared IList type is given with typeof instead of being taken from
                         // the argument, so it stays the same whatever list implementation or null
                         // the caller passes.
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeCategorieServiceAjoutesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeCategorieServiceAjoutes, typeof(global::System.Collections.Generic.IList<CategorieService>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeCategorieServiceModifiesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeCategorieServiceModifies, typeof(global::System.Collections.Generic.IList<CategorieService>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeIdCategorieServiceSupprimesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeIdCategorieServiceSupprimes, typeof(global::System.Collections.Generic.IList<System.Guid>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeCategorieServiceAjoutesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeCategorieServiceAjoutes, typeof(global::System.Collections.Generic.IList<CategorieService>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeCategorieServiceModifiesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeCategorieServiceModifies, typeof(global::System.Collections.Generic.IList<CategorieService>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeIdCategorieServiceSupprimesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeIdCategorieServiceSupprimes, typeof(global::System.Collections.Generic.IList<System.Guid>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IParametresTiersService), "EnregistrerListeCategorieService", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     listeCategorieServiceAjoutesParameter,
                                     listeCategorieServiceModifiesParameter,
@@ -681,7 +681,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
             try {
                 for (;;) {
                     try {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter idParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(id, typeof(System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter idParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(id, typeof(System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IParametresTiersService), "CategorieServiceEstUtilise", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     idParameter})));
                     }
@@ -733,7 +733,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
             try {
                 for (;;) {
                     try {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter idActiviteParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(idActivite, typeof(System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter idActiviteParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(idActivite, typeof(System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IParametresTiersService), "VerifieUtilisationActivite", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     idActiviteParameter})));
                     }
@@ -760,9 +760,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
             try {
                 for (;;) {
                     try {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeActivitesAjoutesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeActivitesAjoutes, typeof(global::System.Collections.Generic.IList<Activite>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeActivitesModifiesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeActivitesModifies, typeof(global::System.Collections.Generic.IList<Activite>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeActivitesSupprimesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeActivitesSupprimes, typeof(global::System.Collections.Generic.IList<System.Guid>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeActivitesAjoutesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeActivitesAjoutes, typeof(global::System.Collections.Generic.IList<Activite>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeActivitesModifiesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeActivitesModifies, typeof(global::System.Collections.Generic.IList<Activite>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeActivitesSupprimesParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeActivitesSupprimes, typeof(global::System.Collections.Generic.IList<System.Guid>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IParametresTiersService), "EnregistrerListeActivites", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     listeActivitesAjoutesParameter,
                                     listeActivitesModifiesParameter,
@@ -791,7 +791,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
             try {
                 for (;;) {
                     try {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter titreParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(titre, typeof(Titre), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter titreParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(titre, typeof(Titre), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult<Titre>)(this.CallMethod(typeof(IParametresTiersService), "LireTitre", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     titreParameter})));
                     }
@@ -818,8 +818,8 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
             try {
                 for (;;) {
                     try {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter domaineIdParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter dossierIdParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter domaineIdParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter dossierIdParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IParametresTiersService), "ChargerDossierEstLieElreNex", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     domaineIdParameter,
                                     dossierIdParameter})));
@@ -847,8 +847,8 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
             try {
                 for (;;) {
                     try {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter domaineIdParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter dossierIdParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter domaineIdParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter dossierIdParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult<int>)(this.CallMethod(typeof(IParametresTiersService), "ChargerTypeFacturationElectroniqueClient", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     domaineIdParameter,
                                     dossierIdParameter})));
@@ -876,7 +876,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
             try {
                 for (;;) {
                     try {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter typeConventionIdParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(typeConventionId, typeof(System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter typeConventionIdParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(typeConventionId, typeof(System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IParametresTiersService), "SupprimerTypeConvention", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     typeConventionIdParameter})));
                     }
@@ -903,7 +903,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
             try {
                 for (;;) {
                     try {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter typeConventionIdParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(typeConventionId, typeof(System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter typeConventionIdParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(typeConventionId, typeof(System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IParametresTiersService), "EstTypeConventionSupprimable", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     typeConventionIdParameter})));
                     }
@@ -930,7 +930,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
             try {
                 for (;;) {
                     try {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter typeConventionParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(typeConvention, typeof(TypeConvention), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter typeConventionParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(typeConvention, typeof(TypeConvention), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult<TypeConvention>)(this.CallMethod(typeof(IParametresTiersService), "LireTypeConvention", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     typeConventionParameter})));
                     }
@@ -956,7 +956,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
             try {
                 for (;;) {
                     try {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter filtreParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(filtre, typeof(FiltreTypeConvention), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter filtreParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(filtre, typeof(FiltreTypeConvention), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult<global::System.Collections.Generic.List<TypeConvention>>)(this.CallMethod(typeof(IParametresTiersService), "LireListeTypeConvention", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     filtreParameter})));
                     }
@@ -983,7 +983,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
             try {
                 for (;;) {
                     try {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeTypeConventionParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeTypeConvention, typeof(global::System.Collections.Generic.IEnumerable<TypeConvention>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeTypeConventionParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeTypeConvention, typeof(global::System.Collections.Generic.IEnumerable<TypeConvention>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IParametresTiersService), "AjouterTypeConvention", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     listeTypeConventionParameter})));
                     }
@@ -1014,7 +1014,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
                 {
                     try
                     {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeTypeConventionParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeTypeConvention, typeof(global::System.Collections.Generic.IEnumerable<TypeConvention>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeTypeConventionParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeTypeConvention, typeof(global::System.Collections.Generic.IEnumerable<TypeConvention>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IParametresTiersService), "ModifierTypeConvention", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     listeTypeConventionParameter})));
                     }
@@ -1044,9 +1044,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
             try {
                 for (;;) {
                     try {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeAjoutParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeAjout, typeof(global::System.Collections.Generic.IEnumerable<TypeConvention>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeModifParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeModif, typeof(global::System.Collections.Generic.IEnumerable<TypeConvention>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeSupprParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeSuppr, typeof(global::System.Collections.Generic.IEnumerable<System.Guid>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeAjoutParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeAjout, typeof(global::System.Collections.Generic.IEnumerable<TypeConvention>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeModifParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeModif, typeof(global::System.Collections.Generic.IEnumerable<TypeConvention>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter listeSupprParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeSuppr, typeof(global::System.Collections.Generic.IEnumerable<System.Guid>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IParametresTiersService), "EnregistrerTypeConvention", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     listeAjoutParameter,
                                     listeModifParameter,
@@ -1075,7 +1075,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
             try {
                 for (;;) {
                     try {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter codeParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(code, typeof(string), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter codeParameter = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(code, typeof(string), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((global::Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IParametresTiersService), "ExisteCodeTypeConvention", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     codeParameter})));
                     }

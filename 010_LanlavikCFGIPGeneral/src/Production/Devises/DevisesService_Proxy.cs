@@ -104,7 +104,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[1];
                          // The declared type is given explicitly rather than read from the value,
                          // so a null idDevise still carries its type.
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.Devise>)(this.CallMethod(typeof(IDevisesService), "LireDevise", parameters)));
                     }
                     catch (System.Exception exception)
@@ -141,7 +141,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[1];
                          // The parameter type follows the interface signature, IList of String,
                          // not whatever list class the caller passed.
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Collections.Generic.IList<System.String>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Collections.Generic.IList<System.String>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Devise>>)(this.CallMethod(typeof(IDevisesService), "LireListeDevise", parameters)));
                     }
                     catch (System.Exception exception)
@@ -178,10 +178,10 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          // signature: idDevise first, then idEntreprise.
                          object[] inValues = new object[] { idDevise, idEntreprise};
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[2];
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          // A Guid is a value type, so it is boxed into inValues and this argument
                          // can never be null.
-                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>)(this.CallMethod(typeof(IDevisesService), "LireDeviseEntreprise", parameters)));
                     }
                     catch (System.Exception exception)
@@ -218,8 +218,8 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[2];
                          // Two independent lists, each typed from the signature. Nothing here
                          // checks that either is non-null or that they have matching lengths.
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Collections.Generic.IList<System.String>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
-                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Collections.Generic.IList<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Collections.Generic.IList<System.String>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Collections.Generic.IList<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>>)(this.CallMethod(typeof(IDevisesService), "LireListeDeviseEntreprise", parameters)));
                     }
                     catch (System.Exception exception)
@@ -254,7 +254,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                     {
                          object[] inValues = new object[] { idEntreprise};
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[1];
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>>)(this.CallMethod(typeof(IDevisesService), "LireToutesDeviseEntreprise", parameters)));
                     }
                     catch (System.Exception exception)
@@ -295,9 +295,9 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          // earlier failed attempt already took effect on the server.
                          object[] inValues = new object[] { listeDeviseEntrepriseAjoutee, listeDeviseEntrepriseModifiee, listeDeviseEntrepriseSupprimee};
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[3];
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
-                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
-                         parameters[2] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[2], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[2] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[2], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          // The non-generic BusinessResult carries no payload, only the outcome.
                          return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IDevisesService), "EnregistreDeviseEntreprise", parameters)));
                     }
@@ -337,9 +337,9 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                     {
                          object[] inValues = new object[] { listeDeviseEntrepriseAjoutee, listeDeviseEntrepriseModifiee, listeDeviseEntrepriseSupprimee};
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[3];
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
-                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
-                         parameters[2] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[2], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[2] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[2], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IDevisesService), "EnregistreDevisesEntreprisePourTouteEntreprises", parameters)));
                     }
                     catch (System.Exception exception)
@@ -374,7 +374,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                     {
                          object[] inValues = new object[] { deviseDepart};
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[1];
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.TauxConversion>>)(this.CallMethod(typeof(IDevisesService), "LireListeTauxConversion", parameters)));
                     }
                     catch (System.Exception exception)
@@ -411,8 +411,8 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          // compiles and is sent as given.
                          object[] inValues = new object[] { deviseDepart, deviseArrivee};
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[2];
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
-                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.TauxConversion>)(this.CallMethod(typeof(IDevisesService), "LireTauxConversion", parameters)));
                     }
                     catch (System.Exception exception)
@@ -451,13 +451,13 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                     {
                          object[] inValues = new object[] { deviseDepart, deviseArrivee, dateReference, typeTaux};
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[4];
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
-                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          // The DateTime is sent as given; its Kind is not adjusted here.
-                         parameters[2] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[2], typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[2] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[2], typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          // The enum is passed with its own enum type, not its underlying integer
                          // type.
-                         parameters[3] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[3], typeof(Lanlavik.CFGIP.General.Entities.TypeTauxConversion), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[3] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[3], typeof(Lanlavik.CFGIP.General.Entities.TypeTauxConversion), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.TauxBancaireFiscal>)(this.CallMethod(typeof(IDevisesService), "LireTauxConversionApplicable", parameters)));
                     }
                     catch (System.Exception exception)
@@ -492,8 +492,8 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                     {
                          object[] inValues = new object[] { idDevise, idEntreprise};
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[2];
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
-                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          return ((Lanlavik.Data.BusinessResult<System.Boolean>)(this.CallMethod(typeof(IDevisesService), "ExisteDeviseEntreprise", parameters)));
                     }
                     catch (System.Exception exception)
@@ -650,7 +650,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[1];
                          // Typed as ImportTauxBancaireFiscalStreamParameters, so a null argument
                          // still carries its declared type.
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(ImportTauxBancaireFiscalStreamParameters), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(ImportTauxBancaireFiscalStreamParameters), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          // The result is cast to ResponseBase inside the try, so a wrong result
                          // type also goes through OnExceptionCall.
                          return ((Lanlavik.ServiceModel.Streaming.ResponseBase)(this.CallMethod(typeof(IDevisesStreamingService), "EnregistrerTauxConversion", parameters)));

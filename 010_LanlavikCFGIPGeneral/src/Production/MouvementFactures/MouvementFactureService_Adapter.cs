@@ -221,7 +221,7 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[1];
                          // The declared type is Int32, matching the signature; the value is boxed
                          // and never null.
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Int32), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Int32), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.MouvementFacture>>)(this.CallMethod(typeof(IMouvementFactureService), "LireListeMouvementsAvance", parameters)));
                     }
                     catch (System.Exception exception)
@@ -258,8 +258,8 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
                          // The parameter order must follow the interface signature:
                          // numeroDocument, then codeSociete.
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[2];
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
-                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          // The cast happens inside the try, so a result of the wrong type is also
                          // handed to OnExceptionCall.
                          return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.MouvementFacture>>)(this.CallMethod(typeof(IMouvementFactureService), "LireListeMouvementsDuDocument", parameters)));

@@ -47,12 +47,12 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                         // The wrappers are rebuilt on every attempt, so a retry never reuses the
                         // previous attempt's wrapper or its read-back Value. The type is passed
                         // explicitly because a null argument carries no runtime type.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplicationsConcernees = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(applicationsConcernees)), typeof(Lanlavik.CFGIP.Common.Application), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramcriteres = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(criteres)), typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.ContenuUtilisateur), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplicationsConcernees = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(applicationsConcernees)), typeof(Lanlavik.CFGIP.Common.Application), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramcriteres = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(criteres)), typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.ContenuUtilisateur), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Marked Out. Its starting value is always null here, and the result is
                         // read back from Value after the call.
                         Lanlavik.ServiceModel.SingleChannelCallParameter parambusinessResult = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(businessResult)), typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramfiltreSurUtilisateursInterne = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(filtreSurUtilisateursInterne)), typeof(System.Boolean), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramfiltreSurUtilisateursInterne = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(filtreSurUtilisateursInterne)), typeof(System.Boolean), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The operation name is a plain string that the compiler does not check
                         // against IUtilisateursService. It must stay in step with the method name
                         // and with the BeforeCall and AfterCall strings. Wrappers are passed in
@@ -105,13 +105,13 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                         // Must be assigned before the Out wrapper reads it. It is reset on each
                         // attempt, as in LireListeUtilisateurs.
                         businessResult = null;
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateursAjoutes = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateursAjoutes)), typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateursModifies = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateursModifies)), typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateursAjoutes = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateursAjoutes)), typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateursModifies = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateursModifies)), typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Deletions are passed as ids only, unlike
                         // EnregistrerUtilisateurAvecCollaborateur, which takes full user objects.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramidUtilisateursSupprimes = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(idUtilisateursSupprimes)), typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplicationConcernee = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(applicationConcernee)), typeof(Lanlavik.CFGIP.Common.Application), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramcriteres = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(criteres)), typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.ContenuUtilisateur), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramidUtilisateursSupprimes = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(idUtilisateursSupprimes)), typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplicationConcernee = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(applicationConcernee)), typeof(Lanlavik.CFGIP.Common.Application), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramcriteres = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(criteres)), typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.ContenuUtilisateur), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter parambusinessResult = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(businessResult)), typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         // A retry sends all three lists again in one call with the same arguments.
                         // The whole save is repeated from the start, never resumed part way.
@@ -155,8 +155,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                         // Assigned before the Out wrapper reads it. After a failed attempt, this
                         // also clears the value seen by the caller.
                         br = null;
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateurId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateurId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parammotDePasseCrypte = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(motDePasseCrypte)), typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateurId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateurId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parammotDePasseCrypte = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(motDePasseCrypte)), typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter parambr = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(br)), typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "ModifierMotDePasseUtilisateur", paramutilisateurId, parammotDePasseCrypte, parambr);
                         br = ((Lanlavik.Data.BusinessResult)(parambr.Value));
@@ -195,7 +195,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                     {
                         // Same reset rule as the other out-based methods.
                         br = null;
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramdicUtiMotDePasse = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(dicUtiMotDePasse)), typeof(System.Collections.Generic.Dictionary<System.Guid, string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramdicUtiMotDePasse = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(dicUtiMotDePasse)), typeof(System.Collections.Generic.Dictionary<System.Guid, string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter parambr = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(br)), typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         // A retry resends the whole dictionary.
                         this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "ModifierMotDePasseUtilisateurs", paramdicUtiMotDePasse, parambr);
@@ -235,7 +235,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                     {
                         // Each user id maps to one IdentificationUtilisateur, and the dictionary
                         // is sent whole.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramdicoUtilIdentification = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(dicoUtilIdentification)), typeof(System.Collections.Generic.Dictionary<System.Guid, Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentificationUtilisateur>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramdicoUtilIdentification = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(dicoUtilIdentification)), typeof(System.Collections.Generic.Dictionary<System.Guid, Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentificationUtilisateur>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "MettreAJourMotDePasseUtilisateurs", paramdicoUtilIdentification);
                         return ((Lanlavik.Data.BusinessResult)(returnValue));
                     }
@@ -271,7 +271,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                     try
                     {
                         // typeof(string) carries the type even when login is null.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramlogin = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(login)), typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramlogin = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(login)), typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "ChargerIdentifiantsUtilisateurAuthentifie", paramlogin);
                         return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentifiantsUtilisateurAuthentifie>)(returnValue));
                     }
@@ -306,7 +306,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramidUtilisateur = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(idUtilisateur)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramidUtilisateur = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(idUtilisateur)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "RecupereIdentifiantCollaborateurPourUnUtilisateur", paramidUtilisateur);
                         return ((Lanlavik.Data.BusinessResult<System.Guid>)(returnValue));
                     }
@@ -341,7 +341,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplicationsConcernees = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(applicationsConcernees)), typeof(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.Common.Application>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplicationsConcernees = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(applicationsConcernees)), typeof(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.Common.Application>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "ObtenirNombreUtilisateurs", paramapplicationsConcernees);
                         return ((Lanlavik.Data.BusinessResult<System.Int32>)(returnValue));
                     }
@@ -376,14 +376,14 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplicationsConcernees = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(applicationsConcernees)), typeof(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.Common.Application>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplicationsConcernees = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(applicationsConcernees)), typeof(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.Common.Application>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Boxing a Nullable<bool> with no value yields a null reference. The
                         // declared typeof(Nullable<bool>) is then the only type information the
                         // wrapper carries.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramestConsultationSeule = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(estConsultationSeule)), typeof(System.Nullable<System.Boolean>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramestConsultationSeule = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(estConsultationSeule)), typeof(System.Nullable<System.Boolean>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The exclusion list is passed as given. An empty list and a null list are
                         // sent as different values.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramlisteCodeUtilisateurAExclure = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(listeCodeUtilisateurAExclure)), typeof(System.Collections.Generic.List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramlisteCodeUtilisateurAExclure = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(listeCodeUtilisateurAExclure)), typeof(System.Collections.Generic.List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "ObtenirNbUtilisateursFiltres", paramapplicationsConcernees, paramestConsultationSeule, paramlisteCodeUtilisateurAExclure);
                         return ((Lanlavik.Data.BusinessResult<System.Int32>)(returnValue));
                     }
@@ -418,7 +418,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateurId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateurId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateurId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateurId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "EstUtilisateurEnConsultationSeule", paramutilisateurId);
                         return ((Lanlavik.Data.BusinessResult<System.Boolean>)(returnValue));
                     }
@@ -453,7 +453,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramtiersId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(tiersId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramtiersId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(tiersId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "LireUtilisateurIdPourTiersId", paramtiersId);
                         return ((Lanlavik.Data.BusinessResult<System.Guid>)(returnValue));
                     }
@@ -488,7 +488,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramlisteTiersId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(listeTiersId)), typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramlisteTiersId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(listeTiersId)), typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "LireListeUtilisateurIdPourTiersId", paramlisteTiersId);
                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<System.Guid, System.Guid>>)(returnValue));
                     }
@@ -525,8 +525,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                     {
                         // Wrapper order must match the declaration: tiersId first, then
                         // utilisateurId.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramtiersId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(tiersId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateurId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateurId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramtiersId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(tiersId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateurId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateurId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // A retry sends the same link request again.
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "AjouteLienUtilisateurTiers", paramtiersId, paramutilisateurId);
                         return ((Lanlavik.Data.BusinessResult)(returnValue));
@@ -562,7 +562,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateurId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateurId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateurId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateurId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "SupprimeLienUtilisateurTiers", paramutilisateurId);
                         return ((Lanlavik.Data.BusinessResult)(returnValue));
                     }
@@ -597,7 +597,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramcode = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(code)), typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramcode = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(code)), typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "CodeUtilisateurExiste", paramcode);
                         return ((Lanlavik.Data.BusinessResult<System.Boolean>)(returnValue));
                     }
@@ -632,9 +632,9 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parampersonnePhysiqueId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(personnePhysiqueId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parampersonnePhysiqueId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(personnePhysiqueId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // A null password is sent as a null value declared as string.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parammotDePasseCrypte = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(motDePasseCrypte)), typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parammotDePasseCrypte = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(motDePasseCrypte)), typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "ModifierMotDePasseUtilisateurPourPersonnePhysique", parampersonnePhysiqueId, parammotDePasseCrypte);
                         return ((Lanlavik.Data.BusinessResult)(returnValue));
                     }
@@ -669,7 +669,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parampersonnePhysiqueId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(personnePhysiqueId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parampersonnePhysiqueId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(personnePhysiqueId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "ObtenirApplicationsUtilisateurPourPersonnePhysique", parampersonnePhysiqueId);
                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.Common.Application>>)(returnValue));
                     }
@@ -704,8 +704,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateurId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateurId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramcontenuACharger = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(contenuACharger)), typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.ContenuUtilisateur), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateurId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateurId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramcontenuACharger = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(contenuACharger)), typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.ContenuUtilisateur), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "LireUtilisateur", paramutilisateurId, paramcontenuACharger);
                         return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur>)(returnValue));
                     }
@@ -740,9 +740,9 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateurId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateurId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplicationsConcernees = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(applicationsConcernees)), typeof(Lanlavik.CFGIP.Common.Application), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramcontenuACharger = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(contenuACharger)), typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.ContenuUtilisateur), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateurId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateurId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplicationsConcernees = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(applicationsConcernees)), typeof(Lanlavik.CFGIP.Common.Application), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramcontenuACharger = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(contenuACharger)), typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.ContenuUtilisateur), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "LireUtilisateurApplication", paramutilisateurId, paramapplicationsConcernees, paramcontenuACharger);
                         return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur>)(returnValue));
                     }
@@ -777,11 +777,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramlisteAjouterUtilisateur = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(listeAjouterUtilisateur)), typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramlisteModifierUtilisateur = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(listeModifierUtilisateur)), typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramlisteSupprimerUtilisateur = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(listeSupprimerUtilisateur)), typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramcontenuUtilisateur = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(contenuUtilisateur)), typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.ContenuUtilisateur), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplication = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(application)), typeof(Lanlavik.CFGIP.Common.Application), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramlisteAjouterUtilisateur = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(listeAjouterUtilisateur)), typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramlisteModifierUtilisateur = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(listeModifierUtilisateur)), typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramlisteSupprimerUtilisateur = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(listeSupprimerUtilisateur)), typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramcontenuUtilisateur = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(contenuUtilisateur)), typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.ContenuUtilisateur), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplication = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(application)), typeof(Lanlavik.CFGIP.Common.Application), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // A retry resends all three lists. The five wrappers follow the
                         // declaration order, and the application goes last here, unlike
                         // EnregistrerListeUtilisateurs.
@@ -819,7 +819,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateurTechnique = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateurTechnique)), typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramutilisateurTechnique = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(utilisateurTechnique)), typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "EnregistrerUtilisateurTechniqueInvoiceSync", paramutilisateurTechnique);
                         return ((Lanlavik.Data.BusinessResult)(returnValue));
                     }
@@ -888,7 +888,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramemail = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(email)), typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramemail = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(email)), typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "VerifieUniciteMailUtilisateur", paramemail);
                         return ((Lanlavik.Data.BusinessResult)(returnValue));
                     }
@@ -923,7 +923,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplicationsConcernees = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(applicationsConcernees)), typeof(Lanlavik.CFGIP.Common.Application), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplicationsConcernees = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(applicationsConcernees)), typeof(Lanlavik.CFGIP.Common.Application), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Must name LireListeEntreprisesSimples. A copied string from the sibling
                         // method would still compile.
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "LireListeEntreprisesSimples", paramapplicationsConcernees);
@@ -960,7 +960,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplicationsConcernees = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(applicationsConcernees)), typeof(Lanlavik.CFGIP.Common.Application), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramapplicationsConcernees = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(applicationsConcernees)), typeof(Lanlavik.CFGIP.Common.Application), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Must name LireListeEntreprisesEtablissementsSimples, matching the
                         // BeforeCall and AfterCall strings.
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "LireListeEntreprisesEtablissementsSimples", paramapplicationsConcernees);
@@ -998,8 +998,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                     try
                     {
                         // Wrapper order must stay userId first, then objectId, as declared.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramuserId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(userId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter paramobjectId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(objectId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramuserId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(userId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter paramobjectId = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(objectId)), typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         object returnValue = this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Utilisateurs.IUtilisateursService), "MettreAJourObjectId", paramuserId, paramobjectId);
                         return ((Lanlavik.Data.BusinessResult)(returnValue));
                     }

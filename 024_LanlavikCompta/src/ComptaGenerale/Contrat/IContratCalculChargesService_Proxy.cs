@@ -57,22 +57,22 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                         // Each value is sent with its declared type so that null arguments can
                         // still be described. The types given here must match the service contract
                         // signature.
-                        dossierIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        idExerciceParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(idExercice, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
+                        dossierIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        idExerciceParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(idExercice, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // A null Nullable<int> boxes to a null reference, so its type cannot be
                         // read from the value. typeof(Nullable<int>) is what still marks it as an
                         // int?.
-                        domaineIdEtalonParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineIdEtalon, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        etalonEmpruntContratIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(etalonEmpruntContratId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
+                        domaineIdEtalonParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineIdEtalon, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        etalonEmpruntContratIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(etalonEmpruntContratId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // A null typeDossier is sent as a null with type string, for the same
                         // reason as the nullable above.
-                        typeDossierParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        dossierGereTVAParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierGereTVA, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        nbDecimalesArrondiMontantParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(nbDecimalesArrondiMontant, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        tailleCompteParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleCompte, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        preferenceContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(preferenceContrat, typeof(Lanlavik.Compta.ComptaGenerale.Contrat.Preferences.CO_PrefContrat), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        dateDebutParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        dateFinParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
+                        typeDossierParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        dossierGereTVAParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierGereTVA, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        nbDecimalesArrondiMontantParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(nbDecimalesArrondiMontant, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        tailleCompteParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleCompte, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        preferenceContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(preferenceContrat, typeof(Lanlavik.Compta.ComptaGenerale.Contrat.Preferences.CO_PrefContrat), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        dateDebutParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        dateFinParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // The array order must follow the parameter order of the contract method,
                         // and the string must equal the contract method name. The parameter
                         // objects carry no names, so swapping two Guid or two int entries would
@@ -140,21 +140,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                         Lanlavik.ServiceModel.SingleChannelCallParameter filtreParameter;
                         Lanlavik.ServiceModel.SingleChannelCallParameter listeMetierParameter;
                         Lanlavik.ServiceModel.SingleChannelCallParameter brParameter;
-                        dossierIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        idExerciceParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(idExercice, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        domaineIdEtalonParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineIdEtalon, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        idEtalonEmpruntContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(idEtalonEmpruntContrat, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        typeDossierParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        dossierGereTVAParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierGereTVA, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        nbDecimalesArrondiMontantParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(nbDecimalesArrondiMontant, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        tailleCompteParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleCompte, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        preferenceContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(preferenceContrat, typeof(Lanlavik.Compta.ComptaGenerale.Contrat.Preferences.CO_PrefContrat), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        filtreParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtre, typeof(FiltresConsultationContrat), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
+                        dossierIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        idExerciceParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(idExercice, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        domaineIdEtalonParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineIdEtalon, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        idEtalonEmpruntContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(idEtalonEmpruntContrat, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        typeDossierParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        dossierGereTVAParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierGereTVA, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        nbDecimalesArrondiMontantParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(nbDecimalesArrondiMontant, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        tailleCompteParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleCompte, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        preferenceContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(preferenceContrat, typeof(Lanlavik.Compta.ComptaGenerale.Contrat.Preferences.CO_PrefContrat), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        filtreParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtre, typeof(FiltresConsultationContrat), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // Output parameters are built with the current null value only to take
                         // their slot in the array. The service's value is read back from Value
                         // after the call.
-                        listeMetierParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeMetier, typeof(System.Collections.Generic.List<Contrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Output);
-                        brParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(br, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Output);
+                        listeMetierParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeMetier, typeof(System.Collections.Generic.List<Contrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
+                        brParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(br, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         // The out values are available only after CallMethod returns. They are
                         // copied into the out arguments before the result is returned.
                         object returnValue = (System.Collections.Generic.List<LigneClotureContrat>)this.CallMethod(typeof(IContratCalculChargesService), "ObtenirDonneeCloturePourEdition", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {dossierIdParameter, idExerciceParameter, domaineIdEtalonParameter, idEtalonEmpruntContratParameter, typeDossierParameter, dossierGereTVAParameter, nbDecimalesArrondiMontantParameter, tailleCompteParameter, preferenceContratParameter, filtreParameter, listeMetierParameter, brParameter});
@@ -212,20 +212,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                         Lanlavik.ServiceModel.SingleChannelCallParameter listeDatesDebutExercicesParameter;
                         Lanlavik.ServiceModel.SingleChannelCallParameter listesDatesDebutAnterieuresParameter;
                         Lanlavik.ServiceModel.SingleChannelCallParameter brParameter;
-                        dossierIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        idExerciceParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(idExercice, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        domaineIdEtalonParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineIdEtalon, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        etalonEmpruntContratIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(etalonEmpruntContratId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        typeDossierParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        dossierGereTVAParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierGereTVA, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        nbDecimalesArrondiMontantParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(nbDecimalesArrondiMontant, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        tailleCompteParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleCompte, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        preferenceContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(preferenceContrat, typeof(Lanlavik.Compta.ComptaGenerale.Contrat.Preferences.CO_PrefContrat), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
+                        dossierIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        idExerciceParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(idExercice, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        domaineIdEtalonParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineIdEtalon, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        etalonEmpruntContratIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(etalonEmpruntContratId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        typeDossierParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        dossierGereTVAParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierGereTVA, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        nbDecimalesArrondiMontantParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(nbDecimalesArrondiMontant, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        tailleCompteParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleCompte, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        preferenceContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(preferenceContrat, typeof(Lanlavik.Compta.ComptaGenerale.Contrat.Preferences.CO_PrefContrat), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // Both date lists are input only. The proxy reads nothing back from these
                         // two parameters after the call.
-                        listeDatesDebutExercicesParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDatesDebutExercices, typeof(System.Collections.Generic.List<System.DateTime>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        listesDatesDebutAnterieuresParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listesDatesDebutAnterieures, typeof(System.Collections.Generic.List<System.DateTime>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        brParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(br, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Output);
+                        listeDatesDebutExercicesParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDatesDebutExercices, typeof(System.Collections.Generic.List<System.DateTime>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        listesDatesDebutAnterieuresParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listesDatesDebutAnterieures, typeof(System.Collections.Generic.List<System.DateTime>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        brParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(br, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         // The cast is inside the try, so a result of another type throws
                         // InvalidCastException and reaches OnExceptionCall like any other failure.
                         // A null result passes the cast.
@@ -287,20 +287,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                         Lanlavik.ServiceModel.SingleChannelCallParameter listeCumulsParameter;
                         Lanlavik.ServiceModel.SingleChannelCallParameter listeInfoClotureParameter;
                         Lanlavik.ServiceModel.SingleChannelCallParameter brParameter;
-                        dossierIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        idExerciceParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(idExercice, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        domaineIdEtalonParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineIdEtalon, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        etalonEmpruntContratIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(etalonEmpruntContratId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        typeDossierParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        dossierGereTVAParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierGereTVA, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        nbDecimalesArrondiMontantParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(nbDecimalesArrondiMontant, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        tailleCompteParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleCompte, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        preferenceContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(preferenceContrat, typeof(Lanlavik.Compta.ComptaGenerale.Contrat.Preferences.CO_PrefContrat), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        filtreParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtre, typeof(FiltresConsultationContrat), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        listeMetierParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeMetier, typeof(System.Collections.Generic.List<Contrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Output);
-                        listeCumulsParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCumuls, typeof(System.Collections.Generic.List<CalculContrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Output);
-                        listeInfoClotureParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeInfoCloture, typeof(System.Collections.Generic.List<InfoClotureContrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Output);
-                        brParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(br, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Output);
+                        dossierIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        idExerciceParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(idExercice, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        domaineIdEtalonParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineIdEtalon, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        etalonEmpruntContratIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(etalonEmpruntContratId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        typeDossierParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeDossier, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        dossierGereTVAParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierGereTVA, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        nbDecimalesArrondiMontantParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(nbDecimalesArrondiMontant, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        tailleCompteParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleCompte, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        preferenceContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(preferenceContrat, typeof(Lanlavik.Compta.ComptaGenerale.Contrat.Preferences.CO_PrefContrat), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        filtreParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtre, typeof(FiltresConsultationContrat), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        listeMetierParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeMetier, typeof(System.Collections.Generic.List<Contrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
+                        listeCumulsParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCumuls, typeof(System.Collections.Generic.List<CalculContrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
+                        listeInfoClotureParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeInfoCloture, typeof(System.Collections.Generic.List<InfoClotureContrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
+                        brParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(br, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         // CallMethod's result is not used, since the operation returns nothing.
                         // Only the Output parameters carry data back.
                         this.CallMethod(typeof(IContratCalculChargesService), "CalculerChargesEdition", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {dossierIdParameter, idExerciceParameter, domaineIdEtalonParameter, etalonEmpruntContratIdParameter, typeDossierParameter, dossierGereTVAParameter, nbDecimalesArrondiMontantParameter, tailleCompteParameter, preferenceContratParameter, filtreParameter, listeMetierParameter, listeCumulsParameter, listeInfoClotureParameter, brParameter});
@@ -362,22 +362,22 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                         Lanlavik.ServiceModel.SingleChannelCallParameter infoClotureContratInParameter;
                         Lanlavik.ServiceModel.SingleChannelCallParameter infoClotureContratOutParameter;
                         Lanlavik.ServiceModel.SingleChannelCallParameter estDossierReelSimplifieParameter;
-                        dossierIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        dossierGereTVAParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierGereTVA, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        nbDecimalesArrondiMontantParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(nbDecimalesArrondiMontant, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        tailleCompteParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleCompte, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        preferenceContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(preferenceContrat, typeof(Lanlavik.Compta.ComptaGenerale.Contrat.Preferences.CO_PrefContrat), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        dateDebutExoParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebutExo, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        dateFinExoParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFinExo, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        listeContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeContrat, typeof(System.Collections.Generic.List<Contrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        listeCalculContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCalculContrat, typeof(System.Collections.Generic.List<CalculContrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        listeCompteContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCompteContrat, typeof(System.Collections.Generic.List<CompteContrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        infoClotureContratInParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(infoClotureContratIn, typeof(System.Collections.Generic.List<InfoClotureContrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
+                        dossierIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        dossierGereTVAParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierGereTVA, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        nbDecimalesArrondiMontantParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(nbDecimalesArrondiMontant, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        tailleCompteParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleCompte, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        preferenceContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(preferenceContrat, typeof(Lanlavik.Compta.ComptaGenerale.Contrat.Preferences.CO_PrefContrat), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        dateDebutExoParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebutExo, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        dateFinExoParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFinExo, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        listeContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeContrat, typeof(System.Collections.Generic.List<Contrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        listeCalculContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCalculContrat, typeof(System.Collections.Generic.List<CalculContrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        listeCompteContratParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCompteContrat, typeof(System.Collections.Generic.List<CompteContrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        infoClotureContratInParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(infoClotureContratIn, typeof(System.Collections.Generic.List<InfoClotureContrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // This Output slot sits between two inputs because the array follows the
                         // signature, where estDossierReelSimplifie comes after the out parameter.
                         // It must stay at this position in the array.
-                        infoClotureContratOutParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(infoClotureContratOut, typeof(System.Collections.Generic.List<InfoClotureContrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Output);
-                        estDossierReelSimplifieParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(estDossierReelSimplifie, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
+                        infoClotureContratOutParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(infoClotureContratOut, typeof(System.Collections.Generic.List<InfoClotureContrat>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
+                        estDossierReelSimplifieParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(estDossierReelSimplifie, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         Lanlavik.Data.BusinessResult<System.Collections.Generic.List<LigneClotureContrat>> returnValue = (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<LigneClotureContrat>>)this.CallMethod(typeof(IContratCalculChargesService), "CalculerChargesContrat", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {dossierIdParameter, dossierGereTVAParameter, nbDecimalesArrondiMontantParameter, tailleCompteParameter, preferenceContratParameter, dateDebutExoParameter, dateFinExoParameter, listeContratParameter, listeCalculContratParameter, listeCompteContratParameter, infoClotureContratInParameter, infoClotureContratOutParameter, estDossierReelSimplifieParameter});
                         // Read only after a successful call. The return value holds the charge
                         // lines, and this carries the closing info sent back by the service.
@@ -423,9 +423,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                         Lanlavik.ServiceModel.SingleChannelCallParameter dossierIdParameter;
                         Lanlavik.ServiceModel.SingleChannelCallParameter dateReferenceParameter;
                         Lanlavik.ServiceModel.SingleChannelCallParameter brParameter;
-                        dossierIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        dateReferenceParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateReference, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
-                        brParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(br, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Output);
+                        dossierIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        dateReferenceParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateReference, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        brParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(br, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
                         // Unboxing to bool throws on a null or non-bool result. Being inside the
                         // try, that exception goes through OnExceptionCall like a transport
                         // failure.
@@ -467,7 +467,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                     try
                     {
                         Lanlavik.ServiceModel.SingleChannelCallParameter dossierIdParameter;
-                        dossierIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Input);
+                        dossierIdParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // A null result passes this cast unchanged, and checking for it is left to
                         // the caller.
                         Lanlavik.Data.BusinessResult<bool> returnValue = (Lanlavik.Data.BusinessResult<bool>)this.CallMethod(typeof(IContratCalculChargesService), "EstCalculCcaCapPreLoyerSeulement", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {dossierIdParameter});

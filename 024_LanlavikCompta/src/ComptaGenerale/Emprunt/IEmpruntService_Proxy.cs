@@ -57,8 +57,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 						// variable assigned before it can be read on the next line, and the reset
 						// keeps a failed attempt's result from being carried into a retry.
 						businessResult = null;
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _numeroParam = new SingleChannelCallParameter(numero, typeof(string), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _numeroParam = new SingleChannelCallParameter(numero, typeof(string), SingleChannelCallParameterModifier.None);
 						// The out value itself is only a null placeholder. The Out modifier marks
 						// this slot as one the call fills, and the result is read from the
 						// parameter object, not from this variable.
@@ -126,13 +126,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						businessResult = null;
-						SingleChannelCallParameter _empruntParam = new SingleChannelCallParameter(emprunt, typeof(Emprunt), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _empruntParam = new SingleChannelCallParameter(emprunt, typeof(Emprunt), SingleChannelCallParameterModifier.None);
 						// idExercice is described as Nullable<Guid>, so a missing exercice is sent
 						// as null and is not replaced by a default Guid.
-						SingleChannelCallParameter _idExerciceParam = new SingleChannelCallParameter(idExercice, typeof(Nullable<Guid>), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _objetParam = new SingleChannelCallParameter(objet, typeof(ObjetEmprunt), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _dateRealisationParam = new SingleChannelCallParameter(dateRealisation, typeof(DateTime), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _criteresEtendueParam = new SingleChannelCallParameter(criteresEtendue, typeof(EnumCriteresEtendueEmprunt), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _idExerciceParam = new SingleChannelCallParameter(idExercice, typeof(Nullable<Guid>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _objetParam = new SingleChannelCallParameter(objet, typeof(ObjetEmprunt), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _dateRealisationParam = new SingleChannelCallParameter(dateRealisation, typeof(DateTime), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _criteresEtendueParam = new SingleChannelCallParameter(criteresEtendue, typeof(EnumCriteresEtendueEmprunt), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _businessResultParam = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						// The saved Emprunt comes back as the return value, separate from the
 						// emprunt argument that was sent.
@@ -179,8 +179,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						listeBr = null;
-						SingleChannelCallParameter _empruntsParam = new SingleChannelCallParameter(emprunts, typeof(List<Emprunt>), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _infoClotureEmpruntsParam = new SingleChannelCallParameter(infoClotureEmprunts, typeof(List<InfoClotureEmprunt>), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _empruntsParam = new SingleChannelCallParameter(emprunts, typeof(List<Emprunt>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _infoClotureEmpruntsParam = new SingleChannelCallParameter(infoClotureEmprunts, typeof(List<InfoClotureEmprunt>), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _listeBrParam = new SingleChannelCallParameter(listeBr, typeof(Dictionary<Guid, BusinessResult>), SingleChannelCallParameterModifier.Out);
 						// The result of CallMethod is discarded because the service method returns
 						// void.
@@ -229,8 +229,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						businessResult = null;
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _empruntIdParam = new SingleChannelCallParameter(empruntId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _empruntIdParam = new SingleChannelCallParameter(empruntId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _businessResultParam = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						this.CallMethod(typeof(IEmpruntService), "SupprimerEmprunt", new SingleChannelCallParameter[] { _dossierIdParam, _empruntIdParam, _businessResultParam });
 						businessResult = (BusinessResult)_businessResultParam.Value;
@@ -273,7 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						br = null;
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						// Only dossierId goes in; the number comes back as the return value and br
 						// as an out value.
@@ -321,7 +321,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						br = null;
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						// A null result gives a Nullable<DateTime> with no value and does not
 						// throw.
@@ -366,7 +366,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						br = null;
-						SingleChannelCallParameter _idCompteEmpruntParam = new SingleChannelCallParameter(idCompteEmprunt, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _idCompteEmpruntParam = new SingleChannelCallParameter(idCompteEmprunt, typeof(Guid), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						// Only the account id is sent here, with no dossier id.
 						object __cr = this.CallMethod(typeof(IEmpruntService), "EstCompteEmpruntLieAEmprunt", new SingleChannelCallParameter[] { _idCompteEmpruntParam, _brParam });
@@ -415,10 +415,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						br = null;
-						SingleChannelCallParameter _idEmpruntParam = new SingleChannelCallParameter(idEmprunt, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _idExerciceParam = new SingleChannelCallParameter(idExercice, typeof(Nullable<Guid>), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _criteresEtendueParam = new SingleChannelCallParameter(criteresEtendue, typeof(EnumCriteresEtendueEmprunt), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _idEmpruntParam = new SingleChannelCallParameter(idEmprunt, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _idExerciceParam = new SingleChannelCallParameter(idExercice, typeof(Nullable<Guid>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _criteresEtendueParam = new SingleChannelCallParameter(criteresEtendue, typeof(EnumCriteresEtendueEmprunt), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						// The parameters must keep the order idEmprunt, dossierId, idExercice,
 						// criteresEtendue. Swapping the first two Guids would pass the signature
@@ -477,10 +477,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 						br = null;
 						// The first four descriptors are inputs and the last four are outputs, in
 						// the order the contract declares them.
-						SingleChannelCallParameter _idEmpruntParam = new SingleChannelCallParameter(idEmprunt, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _idExerciceParam = new SingleChannelCallParameter(idExercice, typeof(Nullable<Guid>), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _criteresEtendueParam = new SingleChannelCallParameter(criteresEtendue, typeof(EnumCriteresEtendueEmprunt), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _idEmpruntParam = new SingleChannelCallParameter(idEmprunt, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _idExerciceParam = new SingleChannelCallParameter(idExercice, typeof(Nullable<Guid>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _criteresEtendueParam = new SingleChannelCallParameter(criteresEtendue, typeof(EnumCriteresEtendueEmprunt), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _empruntParam = new SingleChannelCallParameter(emprunt, typeof(Emprunt), SingleChannelCallParameterModifier.Out);
 						SingleChannelCallParameter _visaEmpruntParam = new SingleChannelCallParameter(visaEmprunt, typeof(VisaEntite), SingleChannelCallParameterModifier.Out);
 						SingleChannelCallParameter _visaModuleParam = new SingleChannelCallParameter(visaModule, typeof(VisaModule), SingleChannelCallParameterModifier.Out);
@@ -533,9 +533,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						br = null;
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _idExerciceParam = new SingleChannelCallParameter(idExercice, typeof(Nullable<Guid>), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _criteresEtendueParam = new SingleChannelCallParameter(criteresEtendue, typeof(EnumCriteresEtendueEmprunt), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _idExerciceParam = new SingleChannelCallParameter(idExercice, typeof(Nullable<Guid>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _criteresEtendueParam = new SingleChannelCallParameter(criteresEtendue, typeof(EnumCriteresEtendueEmprunt), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						// A null list result casts to null without throwing, because List is a
 						// reference type.
@@ -581,8 +581,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						br = null;
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _criteresEtendueParam = new SingleChannelCallParameter(criteresEtendue, typeof(EnumCriteresEtendueEmprunt), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _criteresEtendueParam = new SingleChannelCallParameter(criteresEtendue, typeof(EnumCriteresEtendueEmprunt), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						// There is no exercice parameter here, unlike ChargerListeEmprunt. The
 						// two-input signature must match the remote declaration.
@@ -627,7 +627,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						br = null;
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						// A null list is returned to the caller as null.
 						object __cr = this.CallMethod(typeof(IEmpruntService), "ChargerListeObjet", new SingleChannelCallParameter[] { _dossierIdParam, _brParam });
@@ -676,12 +676,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 						br = null;
 						// dossierId and empruntId are both Guid, so their order is not checked by
 						// the typeof signature. Keep them in contract order.
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _empruntIdParam = new SingleChannelCallParameter(empruntId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _empruntIdParam = new SingleChannelCallParameter(empruntId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// domaineId is described as int, so a change to its declared type on the
 						// service side breaks the lookup.
-						SingleChannelCallParameter _domaineIdParam = new SingleChannelCallParameter(domaineId, typeof(int), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _numeroEmpruntParam = new SingleChannelCallParameter(numeroEmprunt, typeof(string), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _domaineIdParam = new SingleChannelCallParameter(domaineId, typeof(int), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _numeroEmpruntParam = new SingleChannelCallParameter(numeroEmprunt, typeof(string), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						object __cr = this.CallMethod(typeof(IEmpruntService), "NumeroEmpruntExiste", new SingleChannelCallParameter[] { _dossierIdParam, _empruntIdParam, _domaineIdParam, _numeroEmpruntParam, _brParam });
 						br = (BusinessResult)_brParam.Value;
@@ -727,7 +727,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						br = null;
-						SingleChannelCallParameter _donneesCapitalRestantDuParam = new SingleChannelCallParameter(donneesCapitalRestantDu, typeof(DonneesCapitalRestantDuSaisiEmprunt), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _donneesCapitalRestantDuParam = new SingleChannelCallParameter(donneesCapitalRestantDu, typeof(DonneesCapitalRestantDuSaisiEmprunt), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						this.CallMethod(typeof(IEmpruntService), "EnregistrerDonneesCapitalRestantDuSaisiEmprunt", new SingleChannelCallParameter[] { _donneesCapitalRestantDuParam, _brParam });
 						br = (BusinessResult)_brParam.Value;
@@ -774,9 +774,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 						br = null;
 						// numero and compte are both strings, and swapping them would still match
 						// the signature.
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _numeroParam = new SingleChannelCallParameter(numero, typeof(string), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _compteParam = new SingleChannelCallParameter(compte, typeof(string), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _numeroParam = new SingleChannelCallParameter(numero, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _compteParam = new SingleChannelCallParameter(compte, typeof(string), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						object __cr = this.CallMethod(typeof(IEmpruntService), "ObtenirIdEmpruntParDefautPourRemboursement", new SingleChannelCallParameter[] { _dossierIdParam, _numeroParam, _compteParam, _brParam });
 						br = (BusinessResult)_brParam.Value;
@@ -824,13 +824,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						br = null;
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// Here idExercice is a plain Guid, whereas ChargerEmprunt and
 						// ChargerListeEmprunt use Nullable<Guid>. The descriptor type must match
 						// this method's declaration for the signature lookup to succeed.
-						SingleChannelCallParameter _idExerciceParam = new SingleChannelCallParameter(idExercice, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _numeroParam = new SingleChannelCallParameter(numero, typeof(string), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _criteresEtendueParam = new SingleChannelCallParameter(criteresEtendue, typeof(EnumCriteresEtendueEmprunt), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _idExerciceParam = new SingleChannelCallParameter(idExercice, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _numeroParam = new SingleChannelCallParameter(numero, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _criteresEtendueParam = new SingleChannelCallParameter(criteresEtendue, typeof(EnumCriteresEtendueEmprunt), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						object __cr = this.CallMethod(typeof(IEmpruntService), "ChargerEmpruntParNumero", new SingleChannelCallParameter[] { _dossierIdParam, _idExerciceParam, _numeroParam, _criteresEtendueParam, _brParam });
 						br = (BusinessResult)_brParam.Value;
@@ -881,7 +881,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 						simulationAssocie = false;
 						gestionAssocie = false;
 						br = null;
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _simulationEntrepriseParam = new SingleChannelCallParameter(simulationEntreprise, typeof(bool), SingleChannelCallParameterModifier.Out);
 						SingleChannelCallParameter _simulationAssocieParam = new SingleChannelCallParameter(simulationAssocie, typeof(bool), SingleChannelCallParameterModifier.Out);
 						SingleChannelCallParameter _gestionAssocieParam = new SingleChannelCallParameter(gestionAssocie, typeof(bool), SingleChannelCallParameterModifier.Out);
@@ -936,14 +936,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				{
 					try
 					{
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _listeIdEmpruntsParam = new SingleChannelCallParameter(listeIdEmprunts, typeof(HashSet<Guid>), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _dateReferenceParam = new SingleChannelCallParameter(dateReference, typeof(DateTime), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _listeIdEmpruntsParam = new SingleChannelCallParameter(listeIdEmprunts, typeof(HashSet<Guid>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _dateReferenceParam = new SingleChannelCallParameter(dateReference, typeof(DateTime), SingleChannelCallParameterModifier.None);
 						// This is the only method here whose BusinessResult is an ordinary
 						// argument and not an out value. It is sent with the call as the caller's
 						// instance. Nothing is read back from its parameter afterwards, so this
 						// proxy never reassigns the caller's reference.
-						SingleChannelCallParameter _businessResultParam = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _businessResultParam = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), SingleChannelCallParameterModifier.None);
 						// The unboxing cast is inside the try. If the call yields null, the cast
 						// throws NullReferenceException, the catch passes it to OnExceptionCall,
 						// and that can lead to a full resend.
@@ -986,9 +986,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						br = null;
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// The account is sent as a string, exactly as the caller gives it.
-						SingleChannelCallParameter _compteComptaGeneraleParam = new SingleChannelCallParameter(compteComptaGenerale, typeof(string), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _compteComptaGeneraleParam = new SingleChannelCallParameter(compteComptaGenerale, typeof(string), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						object __cr = this.CallMethod(typeof(IEmpruntService), "ObtenirIdCompteEmpruntAPartirCompteComptaGenerale", new SingleChannelCallParameter[] { _dossierIdParam, _compteComptaGeneraleParam, _brParam });
 						br = (BusinessResult)_brParam.Value;
@@ -1038,10 +1038,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 						br = null;
 						// The three DateTime parameters share one type, so their order matters but
 						// the signature lookup cannot check it.
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _dateDebutExoNParam = new SingleChannelCallParameter(dateDebutExoN, typeof(DateTime), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _dateFinExoNParam = new SingleChannelCallParameter(dateFinExoN, typeof(DateTime), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _dateDateExoNPlus14Param = new SingleChannelCallParameter(dateDateExoNPlus14, typeof(DateTime), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _dateDebutExoNParam = new SingleChannelCallParameter(dateDebutExoN, typeof(DateTime), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _dateFinExoNParam = new SingleChannelCallParameter(dateFinExoN, typeof(DateTime), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _dateDateExoNPlus14Param = new SingleChannelCallParameter(dateDateExoNPlus14, typeof(DateTime), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						// The descriptors must stay in the order dossierId, dateDebutExoN,
 						// dateFinExoN, dateDateExoNPlus14.
@@ -1087,10 +1087,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						br = null;
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// The dates go as one DateTime[] argument, and the descriptor type must be
 						// the array type.
-						SingleChannelCallParameter _datesDebutExerciceParam = new SingleChannelCallParameter(datesDebutExercice, typeof(DateTime[]), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _datesDebutExerciceParam = new SingleChannelCallParameter(datesDebutExercice, typeof(DateTime[]), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						object __cr = this.CallMethod(typeof(IEmpruntService), "ObtenirCumulsEcheancesParExercice", new SingleChannelCallParameter[] { _dossierIdParam, _datesDebutExerciceParam, _brParam });
 						br = (BusinessResult)_brParam.Value;
@@ -1135,11 +1135,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						br = null;
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// dateDebut and dateFin are both DateTime. Swapping them still matches the
 						// signature.
-						SingleChannelCallParameter _dateDebutParam = new SingleChannelCallParameter(dateDebut, typeof(DateTime), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _dateFinParam = new SingleChannelCallParameter(dateFin, typeof(DateTime), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dateDebutParam = new SingleChannelCallParameter(dateDebut, typeof(DateTime), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _dateFinParam = new SingleChannelCallParameter(dateFin, typeof(DateTime), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						object __cr = this.CallMethod(typeof(IEmpruntService), "ChargerListeEmpruntPourPassageEcritures", new SingleChannelCallParameter[] { _dossierIdParam, _dateDebutParam, _dateFinParam, _brParam });
 						br = (BusinessResult)_brParam.Value;
@@ -1183,10 +1183,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					try
 					{
 						br = null;
-						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dossierIdParam = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// The stage is sent as its enum type, which must match the remote
 						// declaration.
-						SingleChannelCallParameter _stadeRemboursementParam = new SingleChannelCallParameter(stadeRemboursement, typeof(EnumStadeRemboursementEmprunt), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _stadeRemboursementParam = new SingleChannelCallParameter(stadeRemboursement, typeof(EnumStadeRemboursementEmprunt), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter _brParam = new SingleChannelCallParameter(br, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 						object __cr = this.CallMethod(typeof(IEmpruntService), "ChargerListeEmpruntStadeRemboursement", new SingleChannelCallParameter[] { _dossierIdParam, _stadeRemboursementParam, _brParam });
 						br = (BusinessResult)_brParam.Value;
@@ -1229,10 +1229,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				{
 					try
 					{
-						SingleChannelCallParameter _idDossierParam = new SingleChannelCallParameter(idDossier, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _idDossierParam = new SingleChannelCallParameter(idDossier, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// The two dates share a type, so their order must follow the contract.
-						SingleChannelCallParameter _dateDebutParam = new SingleChannelCallParameter(dateDebut, typeof(DateTime), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _dateFinParam = new SingleChannelCallParameter(dateFin, typeof(DateTime), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _dateDebutParam = new SingleChannelCallParameter(dateDebut, typeof(DateTime), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _dateFinParam = new SingleChannelCallParameter(dateFin, typeof(DateTime), SingleChannelCallParameterModifier.None);
 						// The result is the return value itself, with no out parameter. A null
 						// result casts to a null reference here without throwing.
 						BusinessResult<bool> __cr = (BusinessResult<bool>)this.CallMethod(typeof(IEmpruntService), "VerifierPresenceEchsPrevues", new SingleChannelCallParameter[] { _idDossierParam, _dateDebutParam, _dateFinParam });
@@ -1278,8 +1278,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					{
 						// contexte and idConcept are the only inputs. No out parameters are used
 						// by the preference methods.
-						SingleChannelCallParameter _contexteParam = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _contexteParam = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// This overload is sent to the remote name
 						// "ChargerAggregatPreferenceValeurContexte", but BeforeCall and AfterCall
 						// still receive the plain interface name. The service finds the method by
@@ -1318,11 +1318,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				{
 					try
 					{
-						SingleChannelCallParameter _contexteParam = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _contexteParam = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// The descriptor type must stay Nullable<int> to match the declared remote
 						// parameter.
-						SingleChannelCallParameter _idMasqueParam = new SingleChannelCallParameter(idMasque, typeof(Nullable<int>), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _idMasqueParam = new SingleChannelCallParameter(idMasque, typeof(Nullable<int>), SingleChannelCallParameterModifier.None);
 						// The idMasque overload goes to
 						// "ChargerAggregatPreferenceValeurContexteMasque". If this name were
 						// swapped with the one in the two-argument overload, three parameters
@@ -1360,7 +1360,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				{
 					try
 					{
-						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// The four ChargerSynthesePreferenceValeur overloads get a suffix that
 						// follows their parameters: none, "Masque", "Contexte" and
 						// "ContexteMasque". This one takes only idConcept, so it keeps the bare
@@ -1398,8 +1398,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				{
 					try
 					{
-						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _idMasqueParam = new SingleChannelCallParameter(idMasque, typeof(Nullable<int>), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _idMasqueParam = new SingleChannelCallParameter(idMasque, typeof(Nullable<int>), SingleChannelCallParameterModifier.None);
 						// The idMasque-only overload uses the "Masque" suffix.
 						BusinessResult<CO_PrefEmprunt> __cr = (BusinessResult<CO_PrefEmprunt>)this.CallMethod(typeof(IEmpruntService), "ChargerSynthesePreferenceValeurMasque", new SingleChannelCallParameter[] { _idConceptParam, _idMasqueParam });
 						return __cr;
@@ -1434,8 +1434,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				{
 					try
 					{
-						SingleChannelCallParameter _contexteParam = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _contexteParam = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// The overload with contexte and no idMasque uses the "Contexte" suffix.
 						BusinessResult<CO_PrefEmprunt> __cr = (BusinessResult<CO_PrefEmprunt>)this.CallMethod(typeof(IEmpruntService), "ChargerSynthesePreferenceValeurContexte", new SingleChannelCallParameter[] { _contexteParam, _idConceptParam });
 						return __cr;
@@ -1470,9 +1470,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				{
 					try
 					{
-						SingleChannelCallParameter _contexteParam = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _idMasqueParam = new SingleChannelCallParameter(idMasque, typeof(Nullable<int>), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _contexteParam = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _idMasqueParam = new SingleChannelCallParameter(idMasque, typeof(Nullable<int>), SingleChannelCallParameterModifier.None);
 						// The overload with contexte and idMasque uses "ContexteMasque". This
 						// string must stay aligned with the three descriptors above it.
 						BusinessResult<CO_PrefEmprunt> __cr = (BusinessResult<CO_PrefEmprunt>)this.CallMethod(typeof(IEmpruntService), "ChargerSynthesePreferenceValeurContexteMasque", new SingleChannelCallParameter[] { _contexteParam, _idConceptParam, _idMasqueParam });
@@ -1511,9 +1511,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 					{
 						// entite is the last argument, after contexte and idConcept, as in the
 						// remote declaration.
-						SingleChannelCallParameter _contexteParam = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _entiteParam = new SingleChannelCallParameter(entite, typeof(CO_PrefEmprunt), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _contexteParam = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _entiteParam = new SingleChannelCallParameter(entite, typeof(CO_PrefEmprunt), SingleChannelCallParameterModifier.None);
 						// The overload without idMasque keeps the bare remote name.
 						BusinessResult __cr = (BusinessResult)this.CallMethod(typeof(IEmpruntService), "EnregistrerPreferenceValeur", new SingleChannelCallParameter[] { _contexteParam, _idConceptParam, _entiteParam });
 						return __cr;
@@ -1548,12 +1548,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				{
 					try
 					{
-						SingleChannelCallParameter _contexteParam = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _contexteParam = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.None);
 						// idMasque sits between idConcept and entite, and this order must match
 						// the remote "Masque" method.
-						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _idMasqueParam = new SingleChannelCallParameter(idMasque, typeof(Nullable<int>), SingleChannelCallParameterModifier.Undefined);
-						SingleChannelCallParameter _entiteParam = new SingleChannelCallParameter(entite, typeof(CO_PrefEmprunt), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _idConceptParam = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _idMasqueParam = new SingleChannelCallParameter(idMasque, typeof(Nullable<int>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter _entiteParam = new SingleChannelCallParameter(entite, typeof(CO_PrefEmprunt), SingleChannelCallParameterModifier.None);
 						// The overload carrying idMasque is sent to
 						// "EnregistrerPreferenceValeurMasque". Tracing still uses
 						// "EnregistrerPreferenceValeur".
@@ -1595,7 +1595,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				{
 					try
 					{
-						SingleChannelCallParameter _idCategorieParam = new SingleChannelCallParameter(idCategorie, typeof(Guid), SingleChannelCallParameterModifier.Undefined);
+						SingleChannelCallParameter _idCategorieParam = new SingleChannelCallParameter(idCategorie, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// The remote name here is the interface name unchanged, because this
 						// interface has only one overload.
 						BusinessResult<List<PreferenceCompta<PrefEmprunt>>> __cr = (BusinessResult<List<PreferenceCompta<PrefEmprunt>>>)this.CallMethod(typeof(IEmpruntService), "ChargerListePreferenceCompta", new SingleChannelCallParameter[] { _idCategorieParam });

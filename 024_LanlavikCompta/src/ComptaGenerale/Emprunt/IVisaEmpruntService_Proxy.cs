@@ -44,9 +44,9 @@ public class IVisaEmpruntService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.S
 					// into the call parameter. Setting it to null also clears any value left by a
 					// failed attempt.
 					businessResult = null;
-					_paramIdEntite = new SingleChannelCallParameter(idEntite, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
-					_paramDateReference = new SingleChannelCallParameter(dateReference, typeof(System.DateTime), SingleChannelCallParameterModifier.Default);
-					_paramDossierId = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
+					_paramIdEntite = new SingleChannelCallParameter(idEntite, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+					_paramDateReference = new SingleChannelCallParameter(dateReference, typeof(System.DateTime), SingleChannelCallParameterModifier.None);
+					_paramDossierId = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
 					// The type is given explicitly because the value here is always null and
 					// carries no type of its own. Out asks the channel to send a value back in
 					// this slot.
@@ -86,8 +86,8 @@ public class IVisaEmpruntService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.S
 			{
 				try { 
 					businessResult = null;
-					_paramIdEntite = new SingleChannelCallParameter(idEntite, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
-					_paramDossierId = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
+					_paramIdEntite = new SingleChannelCallParameter(idEntite, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+					_paramDossierId = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
 					_paramBusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 					object _returnedValueAsObject = this.CallMethod(typeof(IVisaEmpruntService), "ChargerDernierVisaEmprunt", new SingleChannelCallParameter[] {
 				_paramIdEntite, _paramDossierId, _paramBusinessResult});
@@ -117,8 +117,8 @@ public class IVisaEmpruntService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.S
 				try { 
 					// The declared type is passed even when the list is null, so the channel still
 					// knows which type belongs in this slot.
-					_paramListEmprunt = new SingleChannelCallParameter(listEmprunt, typeof(List<Emprunt>), SingleChannelCallParameterModifier.Default);
-					_paramVisaTravail = new SingleChannelCallParameter(visaTravail, typeof(VisaEntite), SingleChannelCallParameterModifier.Default);
+					_paramListEmprunt = new SingleChannelCallParameter(listEmprunt, typeof(List<Emprunt>), SingleChannelCallParameterModifier.None);
+					_paramVisaTravail = new SingleChannelCallParameter(visaTravail, typeof(VisaEntite), SingleChannelCallParameterModifier.None);
 					_returnedValue = (Lanlavik.Data.BusinessResult<EnregistrementListeVisaEntite>)this.CallMethod(typeof(IVisaEmpruntService), "EnregistrerListeVisaEmprunt", new SingleChannelCallParameter[] {
 				_paramListEmprunt, _paramVisaTravail});
 					break;
@@ -144,11 +144,11 @@ public class IVisaEmpruntService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.S
 			for (;;)
 			{
 				try { 
-					_paramListEmprunt = new SingleChannelCallParameter(listEmprunt, typeof(List<Emprunt>), SingleChannelCallParameterModifier.Default);
+					_paramListEmprunt = new SingleChannelCallParameter(listEmprunt, typeof(List<Emprunt>), SingleChannelCallParameterModifier.None);
 					// This uses the declared interface type rather than the runtime type of
 					// whatever collection the caller passes.
-					_paramListInfoClotureEmprunt = new SingleChannelCallParameter(listInfoClotureEmprunt, typeof(IEnumerable<InfoClotureEmprunt>), SingleChannelCallParameterModifier.Default);
-					_paramVisaModule = new SingleChannelCallParameter(visaModule, typeof(VisaModule), SingleChannelCallParameterModifier.Default);
+					_paramListInfoClotureEmprunt = new SingleChannelCallParameter(listInfoClotureEmprunt, typeof(IEnumerable<InfoClotureEmprunt>), SingleChannelCallParameterModifier.None);
+					_paramVisaModule = new SingleChannelCallParameter(visaModule, typeof(VisaModule), SingleChannelCallParameterModifier.None);
 					_returnedValue = (Lanlavik.Data.BusinessResult<EnregistrementVisaModule>)this.CallMethod(typeof(IVisaEmpruntService), "EnregistrerVisaModuleEmprunt", new SingleChannelCallParameter[] {
 				_paramListEmprunt, _paramListInfoClotureEmprunt, _paramVisaModule});
 					break;
@@ -170,10 +170,10 @@ public class IVisaEmpruntService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.S
 			for (;;)
 			{
 				try { 
-					SingleChannelCallParameter _paramVisa = new SingleChannelCallParameter(visa, typeof(VisaModule), SingleChannelCallParameterModifier.Default);
-					// This parameter is sent with Default, not Out. The service receives
+					SingleChannelCallParameter _paramVisa = new SingleChannelCallParameter(visa, typeof(VisaModule), SingleChannelCallParameterModifier.None);
+					// This parameter is sent with None, not Out. The service receives
 					// businessResult as input, and the proxy reads nothing back from this slot.
-					SingleChannelCallParameter _paramBusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), SingleChannelCallParameterModifier.Default);
+					SingleChannelCallParameter _paramBusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), SingleChannelCallParameterModifier.None);
 					this.CallMethod(typeof(IVisaEmpruntService), "EnregistrerVisaModuleSeulEmprunt", new SingleChannelCallParameter[] {
 				_paramVisa, _paramBusinessResult});
 					break;
@@ -198,8 +198,8 @@ public class IVisaEmpruntService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.S
 			{
 				try { 
 					businessResult = null;
-					_paramDateReference = new SingleChannelCallParameter(dateReference, typeof(System.DateTime), SingleChannelCallParameterModifier.Default);
-					_paramDossierId = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
+					_paramDateReference = new SingleChannelCallParameter(dateReference, typeof(System.DateTime), SingleChannelCallParameterModifier.None);
+					_paramDossierId = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
 					_paramBusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 					object _returnedValueAsObject = this.CallMethod(typeof(IVisaEmpruntService), "ChargerVisaModuleEmprunt", new SingleChannelCallParameter[] {
 				_paramDateReference, _paramDossierId, _paramBusinessResult});
@@ -227,8 +227,8 @@ public class IVisaEmpruntService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.S
 			for (;;)
 			{
 				try { 
-					_paramEmprunt = new SingleChannelCallParameter(emprunt, typeof(Emprunt), SingleChannelCallParameterModifier.Default);
-					_paramVisaTravail = new SingleChannelCallParameter(visaTravail, typeof(VisaEntite), SingleChannelCallParameterModifier.Default);
+					_paramEmprunt = new SingleChannelCallParameter(emprunt, typeof(Emprunt), SingleChannelCallParameterModifier.None);
+					_paramVisaTravail = new SingleChannelCallParameter(visaTravail, typeof(VisaEntite), SingleChannelCallParameterModifier.None);
 					_returnedValue = (Lanlavik.Data.BusinessResult<EnregistrementVisaEntite>)this.CallMethod(typeof(IVisaEmpruntService), "EnregistrerVisaEmprunt", new SingleChannelCallParameter[] {
 				_paramEmprunt, _paramVisaTravail});
 					break;
@@ -254,7 +254,7 @@ public class IVisaEmpruntService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.S
 			{
 				try { 
 					businessResult = null;
-					_paramDossierId = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
+					_paramDossierId = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
 					_paramBusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 					object _returnedValueAsObject = this.CallMethod(typeof(IVisaEmpruntService), "ChargerDernierVisaModule", new SingleChannelCallParameter[] {
 				_paramDossierId, _paramBusinessResult});
@@ -281,7 +281,7 @@ public class IVisaEmpruntService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.S
 			for (;;)
 			{
 				try { 
-					_paramDossierId = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
+					_paramDossierId = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
 					// The CallMethod result is cast directly. A null reply casts to null without
 					// error.
 					_returnedValue = (BusinessResult)this.CallMethod(typeof(IVisaEmpruntService), "AnnulerTousLesVisaModuleEmprunt", new SingleChannelCallParameter[] {
@@ -308,7 +308,7 @@ public class IVisaEmpruntService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.S
 					// Cleared on each attempt for the same reason as in the load methods. On
 					// success it holds whatever the channel returned in the Out slot.
 					businessResult = null;
-					SingleChannelCallParameter _paramVisaModule = new SingleChannelCallParameter(visaModule, typeof(VisaModule), SingleChannelCallParameterModifier.Default);
+					SingleChannelCallParameter _paramVisaModule = new SingleChannelCallParameter(visaModule, typeof(VisaModule), SingleChannelCallParameterModifier.None);
 					SingleChannelCallParameter _paramBusinessResult = new SingleChannelCallParameter(businessResult, typeof(BusinessResult), SingleChannelCallParameterModifier.Out);
 					this.CallMethod(typeof(IVisaEmpruntService), "EnregistrerCommentaireVisaModuleEmprunt", new SingleChannelCallParameter[] {
 				_paramVisaModule, _paramBusinessResult});

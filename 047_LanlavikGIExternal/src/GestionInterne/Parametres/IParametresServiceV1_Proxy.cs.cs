@@ -32,7 +32,7 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
                     {
                         // The parameter is rebuilt on every attempt. Passing the declared type
                         // with the value keeps the type known even when context is null.
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         // The contract type and the operation name string together pick the remote
                         // operation. Renaming the method does not change this string. The cast is
@@ -81,7 +81,7 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
                 {
                     try
                     {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         return (Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Parametres.ParametresNotificationV1>)this.CallMethod(typeof(global::Lanlavik.GI.External.GestionInterne.Parametres.IParametresServiceV1), "LireParametresNotifications", inParam0);
                     }
@@ -118,7 +118,7 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
                 {
                     try
                     {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         return (Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Parametres.ParametresNotificationV2>)this.CallMethod(typeof(global::Lanlavik.GI.External.GestionInterne.Parametres.IParametresServiceV1), "LireParametresNotificationsV2", inParam0);
                     }
@@ -154,7 +154,7 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
                 {
                     try
                     {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         return (Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.IEnumerable<Lanlavik.GI.External.GestionInterne.Parametres.GroupeV1>>)this.CallMethod(typeof(global::Lanlavik.GI.External.GestionInterne.Parametres.IParametresServiceV1), "LireListeGroupes", inParam0);
                     }
@@ -190,7 +190,7 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
                 {
                     try
                     {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         return (Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.IEnumerable<Lanlavik.GI.External.GestionInterne.Parametres.SecteurV1>>)this.CallMethod(typeof(global::Lanlavik.GI.External.GestionInterne.Parametres.IParametresServiceV1), "LireListeSecteurs", inParam0);
                     }
@@ -227,11 +227,11 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
                 {
                     try
                     {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // inParam1 has to follow inParam0 in the CallMethod argument list,
                         // matching the order of the operation's parameters: context first, then
                         // the version.
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam1 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(giVersion, typeof(global::System.Version), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam1 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(giVersion, typeof(global::System.Version), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         return (Lanlavik.Data.SimpleBusinessResultV2<bool>)this.CallMethod(typeof(global::Lanlavik.GI.External.GestionInterne.Parametres.IParametresServiceV1), "DoitMoulinerGI", inParam0, inParam1);
                     }
@@ -264,7 +264,7 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
                 {
                     try
                     {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         return (Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Parametres.PreferencesGeneralesV1>)this.CallMethod(typeof(global::Lanlavik.GI.External.GestionInterne.Parametres.IParametresServiceV1), "LirePreferencesGenerales", inParam0);
                     }
@@ -300,7 +300,7 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
                 {
                     try
                     {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         return (Lanlavik.Data.SimpleBusinessResultV2<string>)this.CallMethod(typeof(global::Lanlavik.GI.External.GestionInterne.Parametres.IParametresServiceV1), "LireServeurIntegration", inParam0);
                     }
@@ -333,7 +333,7 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
                 {
                     try
                     {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         return (Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Parametres.PreferencesV1>)this.CallMethod(typeof(global::Lanlavik.GI.External.GestionInterne.Parametres.IParametresServiceV1), "LirePreferencesSynchronisationBase", inParam0);
                     }
@@ -370,8 +370,8 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
                 {
                     try
                     {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam1 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(preferencesV1, typeof(global::Lanlavik.GI.External.GestionInterne.Parametres.PreferencesV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam1 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(preferencesV1, typeof(global::Lanlavik.GI.External.GestionInterne.Parametres.PreferencesV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         return (Lanlavik.Data.SimpleBusinessResultV2)this.CallMethod(typeof(global::Lanlavik.GI.External.GestionInterne.Parametres.IParametresServiceV1), "EnregistrerPreferencesSynchronisationBase", inParam0, inParam1);
                     }

@@ -27,7 +27,7 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
                 {
                     try
                     {
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(global::Lanlavik.Progiciel.ServiceModel.ExternalContextV1), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         // typeof(IParametresServiceV2) is the only thing in this call that
                         // separates it from the V1 operation with the same name.

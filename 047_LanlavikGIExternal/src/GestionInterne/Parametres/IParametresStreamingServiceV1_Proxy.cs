@@ -27,7 +27,7 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
                     {
                         // The wrapper is rebuilt on each attempt, but it always wraps the same
                         // streamFichierPic object.
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(streamFichierPic, typeof(global::Lanlavik.GI.External.Streaming.StreamParametersGIExterne), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(streamFichierPic, typeof(global::Lanlavik.GI.External.Streaming.StreamParametersGIExterne), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         // The operation name string must match the name in
                         // IParametresStreamingServiceV1, and the result is cast to
@@ -68,7 +68,7 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres
                     {
                         // A new wrapper is built on each attempt around the same streamFichierGvu
                         // object.
-                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(streamFichierGvu, typeof(global::Lanlavik.GI.External.Streaming.StreamParametersGIExterne), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        global::Lanlavik.ServiceModel.SingleChannelCallParameter inParam0 = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(streamFichierGvu, typeof(global::Lanlavik.GI.External.Streaming.StreamParametersGIExterne), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         return (Lanlavik.GI.External.Streaming.ResponseGIBaseExterne)this.CallMethod(typeof(global::Lanlavik.GI.External.GestionInterne.Parametres.IParametresStreamingServiceV1), "ImporterFichierGVU", inParam0);
                     }

@@ -141,7 +141,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
                     try {
                         Lanlavik.ServiceModel.SingleChannelCallParameter pp0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(
                                 criteresListeCarnetAdresses,typeof(Lanlavik.CFGIP.General.Parametres.Tiers.CriteresListeCarnetAdresses),
-                                Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                                Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         // The method is named by string and looked up on ICarnetAdressesService,
                         // so the name must match the interface member exactly or the call fails at
@@ -173,7 +173,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
                     try {
                         Lanlavik.ServiceModel.SingleChannelCallParameter pp0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(
                                 criteresListeCarnetAdresses,typeof(Lanlavik.CFGIP.General.Parametres.Tiers.CriteresListeCarnetAdresses),
-                                Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                                Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         return (Lanlavik.Data.BusinessResult<System.Int32>)CallMethod(
                             typeof(ICarnetAdressesService), "LireNombresAppelsServices", pp0
@@ -202,10 +202,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
                     try {
                         Lanlavik.ServiceModel.SingleChannelCallParameter pp0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(
                                 criteresListeCarnetAdresses,typeof(Lanlavik.CFGIP.General.Parametres.Tiers.CriteresListeCarnetAdresses),
-                                Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                                Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter pp1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(
                                 idAPartirDe,typeof(System.Guid),
-                                Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                                Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // C# requires an out parameter to be assigned before use; the default Guid
                         // also serves as the placeholder value passed in pp2, which is marked Out
                         // so the call fills it.

@@ -22,11 +22,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     try
                     {
                         Lanlavik.ServiceModel.SingleChannelCallParameter listePerimetreIdCallParameter =
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listePerimetreId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listePerimetreId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter perimetreVersionIdCallParameter =
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter versionIdCallParameter =
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)versionId, typeof(System.Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)versionId, typeof(System.Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<AutoInstanciation>>)this.CallMethod(typeof(IAutoInstanciationService),
                                 "ObtenirListeAutoInstanciation", listePerimetreIdCallParameter, perimetreVersionIdCallParameter, versionIdCallParameter);
                     }
@@ -59,21 +59,21 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     try
                     {
                         Lanlavik.ServiceModel.SingleChannelCallParameter listeAutoInstanciationAAjouterCallParameter =
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listeAutoInstanciationAAjouter, typeof(System.Collections.Generic.IList<AutoInstanciation>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listeAutoInstanciationAAjouter, typeof(System.Collections.Generic.IList<AutoInstanciation>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter listeAutoInstanciationAModifierCallParameter =
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listeAutoInstanciationAModifier, typeof(System.Collections.Generic.IList<AutoInstanciation>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listeAutoInstanciationAModifier, typeof(System.Collections.Generic.IList<AutoInstanciation>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter listeAutoInstanciationASupprimerCallParameter =
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listeAutoInstanciationASupprimer, typeof(System.Collections.Generic.IList<AutoInstanciation>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listeAutoInstanciationASupprimer, typeof(System.Collections.Generic.IList<AutoInstanciation>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter listeParamAutoInstanciationAAjouterCallParameter =
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listeParamAutoInstanciationAAjouter, typeof(System.Collections.Generic.IList<ParamAutoInstanciation>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listeParamAutoInstanciationAAjouter, typeof(System.Collections.Generic.IList<ParamAutoInstanciation>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter listeParamAutoInstanciationAModifierCallParameter =
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listeParamAutoInstanciationAModifier, typeof(System.Collections.Generic.IList<ParamAutoInstanciation>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listeParamAutoInstanciationAModifier, typeof(System.Collections.Generic.IList<ParamAutoInstanciation>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter listeParamAutoInstanciationASupprimerCallParameter =
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listeParamAutoInstanciationASupprimer, typeof(System.Collections.Generic.IList<ParamAutoInstanciation>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listeParamAutoInstanciationASupprimer, typeof(System.Collections.Generic.IList<ParamAutoInstanciation>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter listePerimetreIdCallParameter =
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listePerimetreId, typeof(System.Collections.Generic.IEnumerable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)listePerimetreId, typeof(System.Collections.Generic.IEnumerable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter perimetreVersionIdCallParameter =
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return (Lanlavik.Data.BusinessResult)this.CallMethod(typeof(IAutoInstanciationService),
                                 "EnregistrerListeAutoInstanciation", listeAutoInstanciationAAjouterCallParameter, listeAutoInstanciationAModifierCallParameter, listeAutoInstanciationASupprimerCallParameter, listeParamAutoInstanciationAAjouterCallParameter, listeParamAutoInstanciationAModifierCallParameter, listeParamAutoInstanciationASupprimerCallParameter, listePerimetreIdCallParameter, perimetreVersionIdCallParameter);
                     }
@@ -106,11 +106,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     try
                     {
                         Lanlavik.ServiceModel.SingleChannelCallParameter classeMetierIdCallParameter =
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)classeMetierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)classeMetierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter perimetreVersionIdCallParameter =
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter versionIdCallParameter =
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)versionId, typeof(System.Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)versionId, typeof(System.Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return (Lanlavik.Data.BusinessResult<bool>)this.CallMethod(typeof(IAutoInstanciationService),
                                 "VerifierClasseMetierUtiliseeDansAutoInstanciation", classeMetierIdCallParameter, perimetreVersionIdCallParameter, versionIdCallParameter);
                     }

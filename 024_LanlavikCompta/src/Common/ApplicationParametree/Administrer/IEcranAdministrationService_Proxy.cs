@@ -39,12 +39,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 						// Each argument carries its declared type, which a null argument could not
 						// supply from GetType. The order param to param6 follows the parameter
 						// list of the contract method.
-						SingleChannelCallParameter param = new SingleChannelCallParameter(listeEcranAjoute, typeof(IList<ParamEcran>), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(listeEcranModifie, typeof(IList<ParamEcran>), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param3 = new SingleChannelCallParameter(listeEcranSupprime, typeof(IList<ParamEcran>), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param4 = new SingleChannelCallParameter(ensembleFormule, typeof(InformationFormulePourModificationEcran), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param5 = new SingleChannelCallParameter(listePerimetreId, typeof(IEnumerable<Guid>), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param6 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param = new SingleChannelCallParameter(listeEcranAjoute, typeof(IList<ParamEcran>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(listeEcranModifie, typeof(IList<ParamEcran>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param3 = new SingleChannelCallParameter(listeEcranSupprime, typeof(IList<ParamEcran>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param4 = new SingleChannelCallParameter(ensembleFormule, typeof(InformationFormulePourModificationEcran), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param5 = new SingleChannelCallParameter(listePerimetreId, typeof(IEnumerable<Guid>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param6 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// The member is looked up by this string on IEcranAdministrationService,
 						// so a rename of the interface method is not caught by the compiler here.
 						// The cast requires the reply to be a BusinessResult.
@@ -85,12 +85,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					try
 					{
-						SingleChannelCallParameter param = new SingleChannelCallParameter(ecranId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(listePerimetreId, typeof(List<Guid>), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param3 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param = new SingleChannelCallParameter(ecranId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(listePerimetreId, typeof(List<Guid>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param3 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// A null versionId is still sent with typeof(Guid?), so the service
 						// receives a nullable Guid rather than an untyped null.
-						SingleChannelCallParameter param4 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param4 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.None);
 						result = (BusinessResult<List<ElementGrilleEcran>>)CallMethod(typeof(IEcranAdministrationService), "ObtenirListeElementGrilleEcran", param, param2, param3, param4);
 						break;
 					}
@@ -122,9 +122,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					try
 					{
-						SingleChannelCallParameter param = new SingleChannelCallParameter(listePerimetreId, typeof(List<Guid>), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param3 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param = new SingleChannelCallParameter(listePerimetreId, typeof(List<Guid>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param3 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.None);
 						result = (BusinessResult<List<ParamEcran>>)CallMethod(typeof(IEcranAdministrationService), "ObtenirListeParamEcranSelonPerimetre", param, param2, param3);
 						break;
 					}
@@ -156,12 +156,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					try
 					{
-						SingleChannelCallParameter param = new SingleChannelCallParameter(donneeId, typeof(Guid), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param = new SingleChannelCallParameter(donneeId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// donneeCodeMetier may be null; its declared type string travels with it.
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(donneeCodeMetier, typeof(string), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param3 = new SingleChannelCallParameter(listePerimetreId, typeof(List<Guid>), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param4 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param5 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(donneeCodeMetier, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param3 = new SingleChannelCallParameter(listePerimetreId, typeof(List<Guid>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param4 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param5 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.None);
 						result = (BusinessResult<ParamEcran>)CallMethod(typeof(IEcranAdministrationService), "ObtenirPremierParamEcranUtilisantDonneeDansFormuleExtraction", param, param2, param3, param4, param5);
 						break;
 					}
@@ -197,8 +197,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					try
 					{
-						SingleChannelCallParameter param = new SingleChannelCallParameter(ecranId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param = new SingleChannelCallParameter(ecranId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						result = (BusinessResult<List<ParamRegleReaffectationCascade>>)CallMethod(typeof(IEcranAdministrationService), "ObtenirListeParamRegleReaffectationCascade", param, param2);
 						break;
 					}
@@ -230,14 +230,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					try
 					{
-						SingleChannelCallParameter param = new SingleChannelCallParameter(code, typeof(string), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(titre, typeof(string), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param = new SingleChannelCallParameter(code, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(titre, typeof(string), SingleChannelCallParameterModifier.None);
 						// perimetreId, ecranId and perimetreIdActif are all Guid. Swapping two of
 						// them compiles and is sent without error, so keep param3 to param5 in
 						// signature order.
-						SingleChannelCallParameter param3 = new SingleChannelCallParameter(perimetreId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param4 = new SingleChannelCallParameter(ecranId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param5 = new SingleChannelCallParameter(perimetreIdActif, typeof(Guid), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param3 = new SingleChannelCallParameter(perimetreId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param4 = new SingleChannelCallParameter(ecranId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param5 = new SingleChannelCallParameter(perimetreIdActif, typeof(Guid), SingleChannelCallParameterModifier.None);
 						result = (BusinessResult)CallMethod(typeof(IEcranAdministrationService), "VerifierUnicite", param, param2, param3, param4, param5);
 						break;
 					}
@@ -273,9 +273,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 					{
 						// The declared type IEnumerable<Guid> is sent, not the runtime type of the
 						// sequence.
-						SingleChannelCallParameter param = new SingleChannelCallParameter(listeEcranId, typeof(IEnumerable<Guid>), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param3 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param = new SingleChannelCallParameter(listeEcranId, typeof(IEnumerable<Guid>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param3 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.None);
 						result = (BusinessResult<List<Guid>>)CallMethod(typeof(IEcranAdministrationService), "ObtenirListeEcranUtilise", param, param2, param3);
 						break;
 					}
@@ -309,10 +309,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 					{
 						// The whole EnsembleListesReglesOrigineDeclenchement is one parameter, so
 						// every retry sends all its lists again.
-						SingleChannelCallParameter param = new SingleChannelCallParameter(listesPourMAJOrigineDeclenchement, typeof(EnsembleListesReglesOrigineDeclenchement), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(listePerimetreId, typeof(IEnumerable<Guid>), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param3 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param4 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param = new SingleChannelCallParameter(listesPourMAJOrigineDeclenchement, typeof(EnsembleListesReglesOrigineDeclenchement), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(listePerimetreId, typeof(IEnumerable<Guid>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param3 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param4 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.None);
 						result = (BusinessResult)CallMethod(typeof(IEcranAdministrationService), "EnregistrerListeParamRegleSuppressionReaffectation", param, param2, param3, param4);
 						break;
 					}
@@ -346,9 +346,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					try
 					{
-						SingleChannelCallParameter param = new SingleChannelCallParameter(ecranId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param3 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param = new SingleChannelCallParameter(ecranId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param3 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.None);
 						result = (BusinessResult<List<RelationClasseMetierFiltree>>)CallMethod(typeof(IEcranAdministrationService), "ObtenirListeRelationClasseMetierFiltreePourEcranId", param, param2, param3);
 						break;
 					}
@@ -380,9 +380,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					try
 					{
-						SingleChannelCallParameter param = new SingleChannelCallParameter(ecranId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param3 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param = new SingleChannelCallParameter(ecranId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param3 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.None);
 						result = (BusinessResult<List<RelationClasseMetierTriee>>)CallMethod(typeof(IEcranAdministrationService), "ObtenirListeRelationClasseMetierTrieePourEcranId", param, param2, param3);
 						break;
 					}
@@ -414,9 +414,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					try
 					{
-						SingleChannelCallParameter param = new SingleChannelCallParameter(ecranId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param3 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param = new SingleChannelCallParameter(ecranId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param3 = new SingleChannelCallParameter(versionId, typeof(Guid?), SingleChannelCallParameterModifier.None);
 						result = (BusinessResult<List<ParamRegleValidation>>)CallMethod(typeof(IEcranAdministrationService), "ObtenirListeRegleValidationPourEcranId", param, param2, param3);
 						break;
 					}

@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     try
                     {
                         Lanlavik.ServiceModel.SingleChannelCallParameter parametresCallParameter = 
-                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)parametres, typeof(ParametreObtenirParamBranche), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                            new Lanlavik.ServiceModel.SingleChannelCallParameter((object)parametres, typeof(ParametreObtenirParamBranche), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return (Lanlavik.ServiceModel.Streaming.StreamResponse)this.CallMethod(typeof(IArbreAdministrationStreamingService),
                                 "ObtenirListeParamBranche", parametresCallParameter);
                     }

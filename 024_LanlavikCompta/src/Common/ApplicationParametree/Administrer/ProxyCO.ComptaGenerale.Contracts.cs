@@ -48,11 +48,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 					{
 						// The parameters are rebuilt inside the try on every attempt, so each
 						// retry sends the same argument values again.
-						Lanlavik.ServiceModel.SingleChannelCallParameter menuId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(menuId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.IN);
-						Lanlavik.ServiceModel.SingleChannelCallParameter listeContenuMenuAjout_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeContenuMenuAjout, typeof(System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamArbre>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.IN);
-						Lanlavik.ServiceModel.SingleChannelCallParameter listeContenuMenuModif_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeContenuMenuModif, typeof(System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamArbre>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.IN);
-						Lanlavik.ServiceModel.SingleChannelCallParameter listeContenuMenuSuppression_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeContenuMenuSuppression, typeof(System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamArbre>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.IN);
-						Lanlavik.ServiceModel.SingleChannelCallParameter perimetreVersionId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.IN);
+						Lanlavik.ServiceModel.SingleChannelCallParameter menuId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(menuId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter listeContenuMenuAjout_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeContenuMenuAjout, typeof(System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamArbre>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter listeContenuMenuModif_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeContenuMenuModif, typeof(System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamArbre>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter listeContenuMenuSuppression_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeContenuMenuSuppression, typeof(System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamArbre>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter perimetreVersionId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						// The operation is named by a string, so renaming the interface member
 						// does not update this call. The cast is inside the try, so a result of
 						// another type raises InvalidCastException, which also goes through
@@ -125,13 +125,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter menuId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(menuId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.IN);
-						Lanlavik.ServiceModel.SingleChannelCallParameter listePerimetre_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePerimetre, typeof(System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.VuePerimetre>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.IN);
-						Lanlavik.ServiceModel.SingleChannelCallParameter perimetreVersionId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.IN);
+						Lanlavik.ServiceModel.SingleChannelCallParameter menuId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(menuId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter listePerimetre_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePerimetre, typeof(System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.VuePerimetre>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter perimetreVersionId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						// The declared type is passed separately because boxing a Guid? loses it.
 						// A null versionId boxes to a null reference, and a set one boxes to a
 						// plain Guid, so neither value alone carries System.Nullable<System.Guid>.
-						Lanlavik.ServiceModel.SingleChannelCallParameter versionId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(versionId, typeof(System.Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.IN);
+						Lanlavik.ServiceModel.SingleChannelCallParameter versionId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(versionId, typeof(System.Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						var result = (Lanlavik.Data.BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamMenu>) this.CallMethod(typeof(Lanlavik.Compta.Common.ApplicationParametree.Administrer.IMenuAdministrationService), "ObtenirParametrageMenu", menuId_SingleChannelProxyParameter, listePerimetre_SingleChannelProxyParameter, perimetreVersionId_SingleChannelProxyParameter, versionId_SingleChannelProxyParameter);
 						return result;
 					}
@@ -359,8 +359,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 					{
 						// typeof(String) is given explicitly because a null ecranId or
 						// utilisateurId has no runtime type to read.
-						Lanlavik.ServiceModel.SingleChannelCallParameter ecranId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecranId, typeof(String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.IN);
-						Lanlavik.ServiceModel.SingleChannelCallParameter utilisateurId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(utilisateurId, typeof(String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.IN);
+						Lanlavik.ServiceModel.SingleChannelCallParameter ecranId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecranId, typeof(String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter utilisateurId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(utilisateurId, typeof(String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						var result = (Lanlavik.Data.BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Administrer.FiltreAutoInstanciation>) this.CallMethod(typeof(Lanlavik.Compta.Common.ApplicationParametree.Administrer.IFiltreAutoInstanciationService), "ObtenirDernierFiltre", ecranId_SingleChannelProxyParameter, utilisateurId_SingleChannelProxyParameter);
 						return result;
 					}
@@ -393,11 +393,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter ecranId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecranId, typeof(String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.IN);
-						Lanlavik.ServiceModel.SingleChannelCallParameter utilisateurId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(utilisateurId, typeof(String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.IN);
+						Lanlavik.ServiceModel.SingleChannelCallParameter ecranId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecranId, typeof(String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter utilisateurId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(utilisateurId, typeof(String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						// The declared type is passed so that a null filtre can still be described
 						// to CallMethod.
-						Lanlavik.ServiceModel.SingleChannelCallParameter filtre_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtre, typeof(Lanlavik.Compta.Common.ApplicationParametree.Administrer.FiltreAutoInstanciation), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.IN);
+						Lanlavik.ServiceModel.SingleChannelCallParameter filtre_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtre, typeof(Lanlavik.Compta.Common.ApplicationParametree.Administrer.FiltreAutoInstanciation), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						var result = (Lanlavik.Data.BusinessResult) this.CallMethod(typeof(Lanlavik.Compta.Common.ApplicationParametree.Administrer.IFiltreAutoInstanciationService), "EnregistrerFiltre", ecranId_SingleChannelProxyParameter, utilisateurId_SingleChannelProxyParameter, filtre_SingleChannelProxyParameter);
 						return result;
 					}

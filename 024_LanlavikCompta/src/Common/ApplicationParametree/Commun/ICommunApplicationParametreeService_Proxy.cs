@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 {				
 					// The parameter is built inside the try, so each attempt wraps the same
 					// perimetreId anew.
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 					// The operation is named by a string together with the contract type. The
 					// compiler does not tie this string to the interface member, so renaming one
 					// requires renaming the other. The cast also sits inside the try, so a result
@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 {				
 					// The int goes to the service unchanged; 0 and negative values are not
 					// filtered here.
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 					// The result value is a nullable Guid, so a successful result may still carry
 					// no identifier. Callers must check HasValue before using it.
 					return ((Lanlavik.Data.BusinessResult<System.Nullable<System.Guid>>)(this.CallMethod(typeof(ICommunApplicationParametreeService), "ObtenirPerimetreIdPourDomaineId", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 try
                 {				
 					// The int domaineId is sent as is; this proxy does no range check.
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 					return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.VuePerimetre>>)(this.CallMethod(typeof(ICommunApplicationParametreeService), "ObtenirListePerimetreAutorisePourDomaineId", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
 								methodCallParam3})));
                 }
@@ -200,7 +200,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 {				
 					// The declared type is passed next to the value because a null version has no
 					// runtime type to read it from.
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(version, typeof(Lanlavik.Compta.Common.ApplicationParametree.Commun.VersionParametrage), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(version, typeof(Lanlavik.Compta.Common.ApplicationParametree.Commun.VersionParametrage), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 					return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(ICommunApplicationParametreeService), "AjouterVersion", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
 								methodCallParam3})));
                 }
@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 					// The declared type is IEnumerable<Guid>, matching the contract signature
 					// rather than the runtime collection the caller passes. If the interface
 					// parameter type changes, this typeof must change with it.
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePerimetreId, typeof(System.Collections.Generic.IEnumerable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePerimetreId, typeof(System.Collections.Generic.IEnumerable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 					return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.VersionParametrage>>)(this.CallMethod(typeof(ICommunApplicationParametreeService), "ObtenirListeVersionPourPerimetre", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
 								methodCallParam3})));
                 }
@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 {				
 					// A single scope id is sent here, unlike the list taken by
 					// ObtenirListeVersionPourPerimetre.
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 					return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.VersionParametrage>>)(this.CallMethod(typeof(ICommunApplicationParametreeService), "ObtenirListeVersionActivePourPerimetre", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
 								methodCallParam3})));
                 }
@@ -305,9 +305,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             Label_RetryInnerCall:
                 try
                 {					
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(elementVersionneId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);					
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeElement, typeof(Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeElement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);					
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(elementVersionneId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);					
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeElement, typeof(Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeElement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);					
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 					// The array order must follow the contract's parameter order: element id,
 					// element type, then scope id. The two Guids share a type, so swapping them
 					// would compile and run without any error.
@@ -348,10 +348,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             Label_RetryInnerCall:
                 try
                 {					
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(elementVersionneId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);					
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(elementVersionneId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);					
 					// The enum value travels with its own enum type. A value outside the declared
 					// members still passes through this proxy unchanged.
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeElement, typeof(Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeElement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeElement, typeof(Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeElement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 					// BusinessResult<System.Boolean> is the same type as the declared
 					// BusinessResult<bool>, so this cast matches the return type.
 					return ((Lanlavik.Data.BusinessResult<System.Boolean>)(this.CallMethod(typeof(ICommunApplicationParametreeService), "VerifierLivraisonPourElementVersionne", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -390,8 +390,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             Label_RetryInnerCall:
                 try
                 {					
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);					
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(processusId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);					
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(processusId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 					// Both arguments are Guids: scope id first, then process id. Reversing them
 					// would compile and go unnoticed.
 					return ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Commun.VersionParametrage>)(this.CallMethod(typeof(ICommunApplicationParametreeService), "ObtenirVersionLivreeActive", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -432,7 +432,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 					// This operation takes List<Guid>, unlike the IEnumerable<Guid> of
 					// ObtenirListeVersionPourPerimetre. Each typeof must follow its own contract
 					// signature.
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePerimetreId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePerimetreId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 					return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.EnteteVersionParametrage>>)(this.CallMethod(typeof(ICommunApplicationParametreeService), "ObtenirListeEnteteVersionParametrage", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
 								methodCallParam3})));
                 }
@@ -469,8 +469,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 {					
 					// libelle may be null; the explicit string type lets it travel without a
 					// runtime type.
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(libelle, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);					
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePerimetreId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(libelle, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);					
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePerimetreId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 					// The order is label first, then the scope list, as in the method signature.
 					return ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Commun.EnteteVersionParametrage>)(this.CallMethod(typeof(ICommunApplicationParametreeService), "ObtenirEnteteVersionParametrageParLibelle", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
 								methodCallParam3,
@@ -511,7 +511,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 {				
 					// A null header still carries its declared type. Like AjouterVersion, this
 					// write is resent on every retry that OnExceptionCall allows.
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(entete, typeof(Lanlavik.Compta.Common.ApplicationParametree.Commun.EnteteVersionParametrage), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(entete, typeof(Lanlavik.Compta.Common.ApplicationParametree.Commun.EnteteVersionParametrage), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 					return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(ICommunApplicationParametreeService), "AjouterEnteteVersionParametrage", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
 								methodCallParam3})));
                 }
@@ -582,11 +582,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             Label_RetryInnerCall:
                 try
                 {					
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeElementFormule, typeof(Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeCompletion), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);					
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePerimetreId, typeof(System.Collections.Generic.IEnumerable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);					
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);					
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(estPourAdministration, typeof(System.Boolean), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);					
-					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam7 = new Lanlavik.ServiceModel.SingleChannelCallParameter(utiliserVersionTest, typeof(System.Boolean), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeElementFormule, typeof(Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeCompletion), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);					
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePerimetreId, typeof(System.Collections.Generic.IEnumerable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);					
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);					
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(estPourAdministration, typeof(System.Boolean), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);					
+					Lanlavik.ServiceModel.SingleChannelCallParameter methodCallParam7 = new Lanlavik.ServiceModel.SingleChannelCallParameter(utiliserVersionTest, typeof(System.Boolean), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 					// The order must be completion type, scope list, scope-version id,
 					// estPourAdministration, then utiliserVersionTest. A mix-up between the two
 					// bools, or a cast to a differently keyed dictionary, shows up only at run

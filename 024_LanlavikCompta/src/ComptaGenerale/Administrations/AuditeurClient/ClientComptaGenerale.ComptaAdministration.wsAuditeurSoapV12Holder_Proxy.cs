@@ -503,7 +503,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
                     {
                         // Built anew on each attempt, always around the same request object,
                         // marked as an in parameter of type AuditeInsertRequest.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter requestDelegateParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(AuditeInsertRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@in);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter requestDelegateParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(AuditeInsertRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // The operation is looked up by this string together with
                         // typeof(wsAuditeurSoapV12). A name that no longer matches a member of
                         // that interface is not caught at compile time. The cast is inside the
@@ -546,7 +546,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter requestDelegateParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(AuditeInsertRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@in);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter requestDelegateParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(AuditeInsertRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // The async operation is named with its Async suffix and cast to the task
                         // type. Only a synchronous throw from CallMethod or from the cast is
                         // retried; a fault inside the returned task is not.
@@ -584,7 +584,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter requestDelegateParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(GetAuditeurPourUnCodeUnProduitEtSesClientsRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@in);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter requestDelegateParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(GetAuditeurPourUnCodeUnProduitEtSesClientsRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // Same lookup by name and interface type as AuditeInsert. A result of
                         // another type fails the cast inside the try and goes through
                         // OnExceptionCall.
@@ -622,7 +622,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter requestDelegateParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(GetAuditeurPourUnCodeUnProduitEtSesClientsRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@in);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter requestDelegateParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(GetAuditeurPourUnCodeUnProduitEtSesClientsRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // Only a synchronous throw from CallMethod or from the cast reaches the
                         // retry logic; the returned task is passed back untouched.
                         System.Threading.Tasks.Task<GetAuditeurPourUnCodeUnProduitEtSesClientsResponse> objRes = ((System.Threading.Tasks.Task<GetAuditeurPourUnCodeUnProduitEtSesClientsResponse>)(this.CallMethod(typeof(wsAuditeurSoapV12), "GetAuditeurPourUnCodeUnProduitEtSesClientsAsync", requestDelegateParam)));
@@ -659,7 +659,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter requestDelegateParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(GetAuditeurRecupereDossierRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@in);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter requestDelegateParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(GetAuditeurRecupereDossierRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // Same lookup by name and interface type as AuditeInsert. A null result is
                         // returned as null.
                         GetAuditeurRecupereDossierResponse objRes = ((GetAuditeurRecupereDossierResponse)(this.CallMethod(typeof(wsAuditeurSoapV12), "GetAuditeurRecupereDossier", requestDelegateParam)));
@@ -696,7 +696,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter requestDelegateParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(GetAuditeurRecupereDossierRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.@in);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter requestDelegateParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(GetAuditeurRecupereDossierRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // As with the other async operations, a fault that happens inside the task
                         // after it is returned bypasses OnExceptionCall.
                         System.Threading.Tasks.Task<GetAuditeurRecupereDossierResponse> objRes = ((System.Threading.Tasks.Task<GetAuditeurRecupereDossierResponse>)(this.CallMethod(typeof(wsAuditeurSoapV12), "GetAuditeurRecupereDossierAsync", requestDelegateParam)));

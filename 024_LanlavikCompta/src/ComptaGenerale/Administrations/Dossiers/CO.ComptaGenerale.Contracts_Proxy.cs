@@ -173,10 +173,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers {
                     try {
                         // The parameter objects are created inside the retry try block, so each
                         // attempt builds them again from the method's arguments.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter deviseAConvertirParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(deviseAConvertir, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Local);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter deviseBaseParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(deviseBase, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Local);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter dateReferenceParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateReference, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Local);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter typeTauxParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeTaux, typeof(Lanlavik.CFGIP.General.Production.Devises.TypeTauxConversion), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Local);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter deviseAConvertirParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(deviseAConvertir, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter deviseBaseParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(deviseBase, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter dateReferenceParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateReference, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter typeTauxParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeTaux, typeof(Lanlavik.CFGIP.General.Production.Devises.TypeTauxConversion), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The operation is found by the contract type and the name string. The
                         // string, and the order and declared types of the parameters, must
                         // therefore match the IDeviseService member, and a renamed member is not
@@ -220,8 +220,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers {
                         estDeviseUtiliseeParMvt = false;
                         // Local marks an input sent as it is. idDevise and dossierId go out
                         // unchanged on every attempt.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter idDeviseParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(idDevise, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Local);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter dossierIdParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Local);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter idDeviseParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(idDevise, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter dossierIdParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Out marks a parameter that the channel fills in. The value it starts
                         // with is the false assigned above.
                         Lanlavik.ServiceModel.SingleChannelCallParameter estDeviseUtiliseParCpteParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(estDeviseUtiliseParCpte, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
@@ -295,10 +295,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers {
             try {
                 for (; (true == true); count = (count + 1)) {
                     try {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter deviseArriveeParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(deviseArrivee, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Local);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter deviseBaseParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(deviseBase, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Local);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter dateReferenceParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateReference, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Local);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter typeTauxParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeTaux, typeof(Lanlavik.CFGIP.General.Production.Devises.TypeTauxConversion), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Local);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter deviseArriveeParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(deviseArrivee, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter deviseBaseParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(deviseBase, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter dateReferenceParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateReference, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter typeTauxParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeTaux, typeof(Lanlavik.CFGIP.General.Production.Devises.TypeTauxConversion), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The lookup rule above applies here too. The name string, the parameter
                         // order and the declared types must match
                         // IDeviseService.ChargerTauxChangeParDefautValide, and the object result
@@ -462,7 +462,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers {
                     try {
                         // The declared type given here has to match the contract parameter type,
                         // because the operation is resolved by name rather than by a typed call.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parametreParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.DossierStreamParameter), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Local);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parametreParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.DossierStreamParameter), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The result comes back as object and is cast to StreamResponse. A failing
                         // cast is handled by OnExceptionCall like any other failure inside the
                         // try.

@@ -46,8 +46,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 					{
 						// The call parameter is rebuilt inside the loop, so every attempt wraps
 						// the same parametre anew. It is described by the declared type rather
-						// than parametre.GetType(), and marked Const.
-						Lanlavik.ServiceModel.SingleChannelCallParameter parametreParameter_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(ParamFeuilTrvStreamingParametre), SingleChannelCallParameterModifier.Const);
+						// than parametre.GetType(), and marked In.
+						Lanlavik.ServiceModel.SingleChannelCallParameter parametreParameter_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(ParamFeuilTrvStreamingParametre), SingleChannelCallParameterModifier.In);
 						// The operation is named by string, so renaming the contract member
 						// requires changing this string too. The cast is inside the try. A result
 						// of another type raises InvalidCastException, which then goes through
@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter parametreParameter_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(ParamFeuilTrvStreamingParametre), SingleChannelCallParameterModifier.Const);
+						Lanlavik.ServiceModel.SingleChannelCallParameter parametreParameter_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(ParamFeuilTrvStreamingParametre), SingleChannelCallParameterModifier.In);
 						return (Lanlavik.ServiceModel.Streaming.StreamResponse)CallMethod(typeof(IParamFeuilTrvStreamingService), "DupliquerFeuilleTravail", parametreParameter_);
 					}
 					catch (Exception Ex_)
@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter parametreParameter_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(ParamFeuilTrvStreamingParametre), SingleChannelCallParameterModifier.Const);
+						Lanlavik.ServiceModel.SingleChannelCallParameter parametreParameter_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(ParamFeuilTrvStreamingParametre), SingleChannelCallParameterModifier.In);
 						return (Lanlavik.ServiceModel.Streaming.StreamResponse)CallMethod(typeof(IParamFeuilTrvStreamingService), "ChargerFeuilTrvVersionTableur", parametreParameter_);
 					}
 					catch (Exception Ex_)
@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter parametreParameter_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(EntetePiedPageParameterStreaming), SingleChannelCallParameterModifier.Const);
+						Lanlavik.ServiceModel.SingleChannelCallParameter parametreParameter_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(EntetePiedPageParameterStreaming), SingleChannelCallParameterModifier.In);
 						return (Lanlavik.ServiceModel.Streaming.StreamResponse)CallMethod(typeof(IParamFeuilTrvStreamingService), "ChargerEnteteEtPiedPageImpressionClasseur", parametreParameter_);
 					}
 					catch (Exception Ex_)
@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter parametreParameter_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(Lanlavik.ServiceModel.Streaming.StreamParameters), SingleChannelCallParameterModifier.Const);
+						Lanlavik.ServiceModel.SingleChannelCallParameter parametreParameter_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(Lanlavik.ServiceModel.Streaming.StreamParameters), SingleChannelCallParameterModifier.In);
 						// Save operations cast to ResponseBase, while load operations cast to
 						// StreamResponse. Each cast must match the contract return type.
 						return (Lanlavik.ServiceModel.Streaming.ResponseBase)CallMethod(typeof(IParamFeuilTrvStreamingService), "AjouterTableur", parametreParameter_);
@@ -192,7 +192,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter parametreParameter_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(Lanlavik.ServiceModel.Streaming.StreamParameters), SingleChannelCallParameterModifier.Const);
+						Lanlavik.ServiceModel.SingleChannelCallParameter parametreParameter_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametre, typeof(Lanlavik.ServiceModel.Streaming.StreamParameters), SingleChannelCallParameterModifier.In);
 						return (Lanlavik.ServiceModel.Streaming.ResponseBase)CallMethod(typeof(IParamFeuilTrvStreamingService), "EnregistrerClasseurAvecDicos", parametreParameter_);
 					}
 					catch (Exception Ex_)
@@ -221,7 +221,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 					{
 						// The local takes its name from paramStream. Only the parameter name
 						// differs from the other save operations.
-						Lanlavik.ServiceModel.SingleChannelCallParameter paramStreamParameter_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(paramStream, typeof(Lanlavik.ServiceModel.Streaming.StreamParameters), SingleChannelCallParameterModifier.Const);
+						Lanlavik.ServiceModel.SingleChannelCallParameter paramStreamParameter_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(paramStream, typeof(Lanlavik.ServiceModel.Streaming.StreamParameters), SingleChannelCallParameterModifier.In);
 						return (Lanlavik.ServiceModel.Streaming.ResponseBase)CallMethod(typeof(IParamFeuilTrvStreamingService), "EnregistrerFeuilTrvAvecActivation", paramStreamParameter_);
 					}
 					catch (Exception Ex_)

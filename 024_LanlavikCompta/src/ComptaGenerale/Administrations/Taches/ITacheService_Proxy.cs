@@ -406,9 +406,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches
                         // arguments afresh. Each wrapper pairs a value with its declared parameter
                         // type, so a null clientId still travels as typeof(string). No modifier is
                         // set because none of these parameters is ref or out.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter ___domaineId = new Lanlavik.ServiceModel.SingleChannelCallParameter(@domaineId, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter ___utilisateurId = new Lanlavik.ServiceModel.SingleChannelCallParameter(@utilisateurId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter ___clientId = new Lanlavik.ServiceModel.SingleChannelCallParameter(@clientId, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter ___domaineId = new Lanlavik.ServiceModel.SingleChannelCallParameter(@domaineId, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter ___utilisateurId = new Lanlavik.ServiceModel.SingleChannelCallParameter(@utilisateurId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter ___clientId = new Lanlavik.ServiceModel.SingleChannelCallParameter(@clientId, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The call is made by name, so the method name string and the order of the
                         // array must match the ITacheService signature. The cast is inside the
                         // try, so an InvalidCastException from an unexpected result type also goes
@@ -446,7 +446,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches
                     {
                         // A null tache is still sent, typed as TachePlanifiee, because nothing
                         // here rejects it.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter ___tache = new Lanlavik.ServiceModel.SingleChannelCallParameter(@tache, typeof(TachePlanifiee), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter ___tache = new Lanlavik.ServiceModel.SingleChannelCallParameter(@tache, typeof(TachePlanifiee), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The cast targets the non-generic BusinessResult, matching the
                         // interface's return type for this method.
                         return (Lanlavik.Data.BusinessResult)this.CallMethod(typeof(ITacheService), "AjouterTachePlanifiee", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { ___tache });
@@ -480,7 +480,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter ___tache = new Lanlavik.ServiceModel.SingleChannelCallParameter(@tache, typeof(TachePlanifiee), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter ___tache = new Lanlavik.ServiceModel.SingleChannelCallParameter(@tache, typeof(TachePlanifiee), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return (Lanlavik.Data.BusinessResult)this.CallMethod(typeof(ITacheService), "ModifierTachePlanifiee", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { ___tache });
                     }
                     catch (System.Exception ex)
@@ -514,7 +514,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches
                     {
                         // The Guid is a value type, so an empty Guid is sent as is rather than as
                         // null.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter ___tachePlanifieeId = new Lanlavik.ServiceModel.SingleChannelCallParameter(@tachePlanifieeId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter ___tachePlanifieeId = new Lanlavik.ServiceModel.SingleChannelCallParameter(@tachePlanifieeId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return (Lanlavik.Data.BusinessResult)this.CallMethod(typeof(ITacheService), "SupprimerTachePlanifiee", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { ___tachePlanifieeId });
                     }
                     catch (System.Exception ex)
@@ -548,7 +548,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches
                     {
                         // A null parametres is sent typed as AjouterTacheFileParameters, because
                         // nothing here rejects it.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter ___parametres = new Lanlavik.ServiceModel.SingleChannelCallParameter(@parametres, typeof(AjouterTacheFileParameters), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter ___parametres = new Lanlavik.ServiceModel.SingleChannelCallParameter(@parametres, typeof(AjouterTacheFileParameters), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The result is cast to BusinessResult<System.Guid>. A different result
                         // type throws inside the try and is handed to OnExceptionCall like any
                         // other failure.

@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                         // The parameter is built inside the try, so each attempt sends a fresh
                         // wrapper. The declared type is given explicitly rather than taken from
                         // the value, so it stays known even when the value is null.
-                        SingleChannelCallParameter idDossier_Parm = new SingleChannelCallParameter(idDossier, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
+                        SingleChannelCallParameter idDossier_Parm = new SingleChannelCallParameter(idDossier, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         // The cast sits inside the try. A reply of an unexpected type therefore
                         // raises InvalidCastException, which goes through the same retry decision
                         // as a transport error.
@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                 int hopIndex = 0;
                 for (; true; hopIndex = (hopIndex + 1)) {
                     try {
-                        SingleChannelCallParameter idDossier_Parm = new SingleChannelCallParameter(idDossier, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
+                        SingleChannelCallParameter idDossier_Parm = new SingleChannelCallParameter(idDossier, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleDescription>> ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleDescription>>)(this.CallMethod(typeof(IModeleEcritureService), "ChargerListeModelesAvecEcriture", idDossier_Parm)));
                         return ret;
                     }
@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                 int hopIndex = 0;
                 for (; true; hopIndex = (hopIndex + 1)) {
                     try {
-                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
+                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleDescription>> ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleDescription>>)(this.CallMethod(typeof(IModeleEcritureService), "ChargerListeModeleEcritureDescriptionEtalon", dossierId_Parm)));
                         return ret;
                     }
@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                 int hopIndex = 0;
                 for (; true; hopIndex = (hopIndex + 1)) {
                     try {
-                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
+                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleEtalon>> ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureModeleEtalon>>)(this.CallMethod(typeof(IModeleEcritureService), "ChargerListeModeleEcritureEtalon", dossierId_Parm)));
                         return ret;
                     }
@@ -168,10 +168,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                 int hopIndex = 0;
                 for (; true; hopIndex = (hopIndex + 1)) {
                     try {
-                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter modelesAjoutes_Parm = new SingleChannelCallParameter(modelesAjoutes, typeof(System.Collections.Generic.List<EcritureModeleDescription>), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter modelesModifies_Parm = new SingleChannelCallParameter(modelesModifies, typeof(System.Collections.Generic.List<EcritureModeleDescription>), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter modelesSupprimes_Parm = new SingleChannelCallParameter(modelesSupprimes, typeof(System.Collections.Generic.List<EcritureModeleDescription>), SingleChannelCallParameterModifier.Normal);
+                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter modelesAjoutes_Parm = new SingleChannelCallParameter(modelesAjoutes, typeof(System.Collections.Generic.List<EcritureModeleDescription>), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter modelesModifies_Parm = new SingleChannelCallParameter(modelesModifies, typeof(System.Collections.Generic.List<EcritureModeleDescription>), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter modelesSupprimes_Parm = new SingleChannelCallParameter(modelesSupprimes, typeof(System.Collections.Generic.List<EcritureModeleDescription>), SingleChannelCallParameterModifier.None);
                         // The three lists share one type, so only their order tells them apart.
                         // The order must stay added, modified, removed, as in the signature.
                         Lanlavik.Data.BusinessResult ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IModeleEcritureService), "EnregistrerModificationsModeleEcritureDescription", dossierId_Parm, modelesAjoutes_Parm, modelesModifies_Parm, modelesSupprimes_Parm)));
@@ -202,10 +202,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                 int hopIndex = 0;
                 for (; true; hopIndex = (hopIndex + 1)) {
                     try {
-                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter exerciceId_Parm = new SingleChannelCallParameter(exerciceId, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter entiteEtalon_Parm = new SingleChannelCallParameter(entiteEtalon, typeof(EcritureModeleEtalon), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter tailleNumeroCompteDossier_Parm = new SingleChannelCallParameter(tailleNumeroCompteDossier, typeof(int), SingleChannelCallParameterModifier.Normal);
+                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter exerciceId_Parm = new SingleChannelCallParameter(exerciceId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter entiteEtalon_Parm = new SingleChannelCallParameter(entiteEtalon, typeof(EcritureModeleEtalon), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter tailleNumeroCompteDossier_Parm = new SingleChannelCallParameter(tailleNumeroCompteDossier, typeof(int), SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations.ResultatCreation> ret = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations.ResultatCreation>)(this.CallMethod(typeof(IModeleEcritureService), "PreparerUtilisationModeleEtalon", dossierId_Parm, exerciceId_Parm, entiteEtalon_Parm, tailleNumeroCompteDossier_Parm)));
                         return ret;
                     }
@@ -235,11 +235,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                 int hopIndex = 0;
                 for (; true; hopIndex = (hopIndex + 1)) {
                     try {
-                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter exerciceId_Parm = new SingleChannelCallParameter(exerciceId, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter entiteEtalon_Parm = new SingleChannelCallParameter(entiteEtalon, typeof(EcritureModeleEtalon), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter modeleDescIdARemplacer_Parm = new SingleChannelCallParameter(modeleDescIdARemplacer, typeof(System.Nullable<System.Guid>), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter tailleNumeroCompteDossier_Parm = new SingleChannelCallParameter(tailleNumeroCompteDossier, typeof(int), SingleChannelCallParameterModifier.Normal);
+                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter exerciceId_Parm = new SingleChannelCallParameter(exerciceId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter entiteEtalon_Parm = new SingleChannelCallParameter(entiteEtalon, typeof(EcritureModeleEtalon), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter modeleDescIdARemplacer_Parm = new SingleChannelCallParameter(modeleDescIdARemplacer, typeof(System.Nullable<System.Guid>), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter tailleNumeroCompteDossier_Parm = new SingleChannelCallParameter(tailleNumeroCompteDossier, typeof(int), SingleChannelCallParameterModifier.None);
                         // The argument order must match the signature. The two Guid arguments
                         // dossierId and exerciceId share a type and are distinguished only by
                         // position.
@@ -267,7 +267,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                 int hopIndex = 0;
                 for (; true; hopIndex = (hopIndex + 1)) {
                     try {
-                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
+                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult<bool> ret = ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IModeleEcritureService), "ExisteModeleEcritureEtalon", dossierId_Parm)));
                         return ret;
                     }
@@ -296,9 +296,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                 int hopIndex = 0;
                 for (; true; hopIndex = (hopIndex + 1)) {
                     try {
-                        SingleChannelCallParameter idDossier_Parm = new SingleChannelCallParameter(idDossier, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter modeleId_Parm = new SingleChannelCallParameter(modeleId, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter modeleCode_Parm = new SingleChannelCallParameter(modeleCode, typeof(string), SingleChannelCallParameterModifier.Normal);
+                        SingleChannelCallParameter idDossier_Parm = new SingleChannelCallParameter(idDossier, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter modeleId_Parm = new SingleChannelCallParameter(modeleId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter modeleCode_Parm = new SingleChannelCallParameter(modeleCode, typeof(string), SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult<bool> ret = ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IModeleEcritureService), "ExisteModeleEcritureDescription", idDossier_Parm, modeleId_Parm, modeleCode_Parm)));
                         return ret;
                     }
@@ -328,9 +328,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                 int hopIndex = 0;
                 for (; true; hopIndex = (hopIndex + 1)) {
                     try {
-                        SingleChannelCallParameter idDossier_Parm = new SingleChannelCallParameter(idDossier, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter idDescription_Parm = new SingleChannelCallParameter(idDescription, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter domaineId_Parm = new SingleChannelCallParameter(domaineId, typeof(System.Nullable<int>), SingleChannelCallParameterModifier.Normal);
+                        SingleChannelCallParameter idDossier_Parm = new SingleChannelCallParameter(idDossier, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter idDescription_Parm = new SingleChannelCallParameter(idDescription, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter domaineId_Parm = new SingleChannelCallParameter(domaineId, typeof(System.Nullable<int>), SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult<EcritureModele> ret = ((Lanlavik.Data.BusinessResult<EcritureModele>)(this.CallMethod(typeof(IModeleEcritureService), "ChargerEcritureModele", idDossier_Parm, idDescription_Parm, domaineId_Parm)));
                         return ret;
                     }
@@ -359,9 +359,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                 int hopIndex = 0;
                 for (; true; hopIndex = (hopIndex + 1)) {
                     try {
-                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter modeleDescId_Parm = new SingleChannelCallParameter(modeleDescId, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter lazy_Parm = new SingleChannelCallParameter(lazy, typeof(bool), SingleChannelCallParameterModifier.Normal);
+                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter modeleDescId_Parm = new SingleChannelCallParameter(modeleDescId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter lazy_Parm = new SingleChannelCallParameter(lazy, typeof(bool), SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult<EcritureModeleDescription> ret = ((Lanlavik.Data.BusinessResult<EcritureModeleDescription>)(this.CallMethod(typeof(IModeleEcritureService), "ChargerModeleEcritureDescription", dossierId_Parm, modeleDescId_Parm, lazy_Parm)));
                         return ret;
                     }
@@ -390,10 +390,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                 int hopIndex = 0;
                 for (; true; hopIndex = (hopIndex + 1)) {
                     try {
-                        SingleChannelCallParameter domaineId_Parm = new SingleChannelCallParameter(domaineId, typeof(int), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter modeleDescId_Parm = new SingleChannelCallParameter(modeleDescId, typeof(System.Guid), SingleChannelCallParameterModifier.Normal);
-                        SingleChannelCallParameter lazy_Parm = new SingleChannelCallParameter(lazy, typeof(bool), SingleChannelCallParameterModifier.Normal);
+                        SingleChannelCallParameter domaineId_Parm = new SingleChannelCallParameter(domaineId, typeof(int), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter dossierId_Parm = new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter modeleDescId_Parm = new SingleChannelCallParameter(modeleDescId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter lazy_Parm = new SingleChannelCallParameter(lazy, typeof(bool), SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult<EcritureModeleDescription> ret = ((Lanlavik.Data.BusinessResult<EcritureModeleDescription>)(this.CallMethod(typeof(IModeleEcritureService), "ChargerModeleEcritureDescriptionSuivantDomaine", domaineId_Parm, dossierId_Parm, modeleDescId_Parm, lazy_Parm)));
                         return ret;
                     }
@@ -580,7 +580,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                     try {
                         // The parameter is rebuilt on every attempt. Its declared type is passed
                         // explicitly, so a null parametre still carries its type.
-                        SingleChannelCallParameter parametre_Parm = new SingleChannelCallParameter(parametre, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.StatistiquesEcritureStreamParameters), SingleChannelCallParameterModifier.Normal);
+                        SingleChannelCallParameter parametre_Parm = new SingleChannelCallParameter(parametre, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.StatistiquesEcritureStreamParameters), SingleChannelCallParameterModifier.None);
                         // The cast is inside the try, so a reply that is not a StreamResponse is
                         // handled by the same retry decision. The response is returned as soon as
                         // it arrives, and reading its stream happens after AfterCall.
@@ -613,7 +613,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                     try {
                         // This is the same pattern for the fiscal-year statistics. Only the
                         // parameter type and the operation name differ from the method above.
-                        SingleChannelCallParameter parametre_Parm = new SingleChannelCallParameter(parametre, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.StatistiquesEcritureExerciceStreamParameters), SingleChannelCallParameterModifier.Normal);
+                        SingleChannelCallParameter parametre_Parm = new SingleChannelCallParameter(parametre, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.StatistiquesEcritureExerciceStreamParameters), SingleChannelCallParameterModifier.None);
                         global::Lanlavik.ServiceModel.Streaming.StreamResponse ret = ((global::Lanlavik.ServiceModel.Streaming.StreamResponse)(this.CallMethod(typeof(IStatistiquesEcrituresStreamingService), "ChargerStatistiquesExercice", parametre_Parm)));
                         return ret;
                     }

@@ -69,10 +69,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         // reference each time, so a retry carries whatever state that object holds
                         // at that moment. The type comes from typeof rather than from the value,
                         // so a null argument still carries its declared type.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecriture, typeof(Ecriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuEcriture, typeof(NiveauContenuEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuMouvement, typeof(NiveauContenuMouvement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecriture, typeof(Ecriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuEcriture, typeof(NiveauContenuEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuMouvement, typeof(NiveauContenuMouvement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The string, not the C# method name, names the operation handed to
                         // CallMethod, so renaming this method leaves the call unchanged. The array
                         // order must follow the method's parameter order. The cast sits inside the
@@ -132,11 +132,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         // Takes no content levels, unlike the other overload: appelant comes
                         // second here, and numeroOrdre is third.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecriture, typeof(Ecriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecriture, typeof(Ecriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // numeroOrdre exists only in this overload. Its position in the array must
                         // stay third to match the signature.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(numeroOrdre, typeof(NumeroOrdreEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(numeroOrdre, typeof(NumeroOrdreEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The operation name differs from the method name so that this overload
                         // and the four-argument one reach distinct operations. Aligning the two
                         // strings would route both overloads to one operation.
@@ -187,16 +187,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecriture, typeof(Ecriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecriture, typeof(Ecriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // infosAnnexe sits between ecriture and the content levels. A parameter
                         // block copied from AjouterEcriture would shift every later position by
                         // one.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(infosAnnexe, typeof(SaisieEcrituresInfosAnnexes), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuEcriture, typeof(NiveauContenuEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuMouvement, typeof(NiveauContenuMouvement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(infosAnnexe, typeof(SaisieEcrituresInfosAnnexes), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuEcriture, typeof(NiveauContenuEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuMouvement, typeof(NiveauContenuMouvement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // appelant is fifth here, against fourth in AjouterEcriture; the array
                         // must follow this signature.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<System.DateTime>)(this.CallMethod(typeof(IEcritureService), "AjouterEcritureAvecInfosAnnexes", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -246,13 +246,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         // No check is made on the list: a null list goes out as null with its
                         // declared List<Ecriture> type, and an empty list goes out as it is.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeEcriture, typeof(System.Collections.Generic.List<Ecriture>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuEcriture, typeof(NiveauContenuEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuMouvement, typeof(NiveauContenuMouvement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeEcriture, typeof(System.Collections.Generic.List<Ecriture>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuEcriture, typeof(NiveauContenuEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuMouvement, typeof(NiveauContenuMouvement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // A bool is a value type, so this argument is never null; false is sent
                         // when the caller passes false.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(estSynchro, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(estSynchro, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<System.DateTime>)(this.CallMethod(typeof(IEcritureService), "AjouterListeEcriture", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -300,8 +300,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         // The list is sent as one argument; an empty or null list is passed
                         // through unchanged.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeEcriture, typeof(System.Collections.Generic.List<Ecriture>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeEcriture, typeof(System.Collections.Generic.List<Ecriture>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<int>)(this.CallMethod(typeof(IEcritureService), "AjouterListeEcriturePourDuplication", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2})));
@@ -350,18 +350,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         // The ecriture reference is shared with the caller, so changes made to it
                         // between attempts are carried by the next attempt.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecriture, typeof(Ecriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecriture, typeof(Ecriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // parameter2 and parameter3 are both List<Mouvement>. Swapping them still
                         // compiles and passes the same declared type, so only their position tells
                         // added movements from modified ones.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeMouvementAjoutes, typeof(System.Collections.Generic.List<Mouvement>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeMouvementModifies, typeof(System.Collections.Generic.List<Mouvement>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeMouvementAjoutes, typeof(System.Collections.Generic.List<Mouvement>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeMouvementModifies, typeof(System.Collections.Generic.List<Mouvement>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Deleted movements travel as bare Guids, not as Mouvement objects; the
                         // declared type is List<Guid>.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeMouvementIdSupprimes, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuEcriture, typeof(NiveauContenuEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuMouvement, typeof(NiveauContenuMouvement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter7 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeMouvementIdSupprimes, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuEcriture, typeof(NiveauContenuEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuMouvement, typeof(NiveauContenuMouvement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter7 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The result type is RetourModifierEcriture, not the DateTime the add
                         // methods return, so a caller switching from add to modify must change how
                         // it reads the result.
@@ -415,9 +415,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         // dossierId is first and ecritureId second; the array must keep that
                         // order.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Returns the non-generic BusinessResult, so there is no value to read
                         // beyond the outcome.
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "SupprimerEcriture", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -464,11 +464,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The declared type is List<Guid>, the same as the deleted movement ids in
                         // ModifierEcriture.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeEcritureId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeEcritureId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<int>)(this.CallMethod(typeof(IEcritureService), "SupprimerListeEcritureSupprimable", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -510,7 +510,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         // A null ecriSupprimee is passed through with its declared type; no check
                         // is made here.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecriSupprimee, typeof(EcritureSupprimee), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecriSupprimee, typeof(EcritureSupprimee), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "AjouterEcriSupprimee", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1})));
                         return ret;
@@ -554,12 +554,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtreEcriture, typeof(FiltreEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuEcriture, typeof(NiveauContenuEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuMouvement, typeof(NiveauContenuMouvement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtreEcriture, typeof(FiltreEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuEcriture, typeof(NiveauContenuEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuMouvement, typeof(NiveauContenuMouvement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // ecritureContexteReprise is sent as it is; a null value goes out with its
                         // declared type.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureContexteReprise, typeof(EcritureContexteReprise), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureContexteReprise, typeof(EcritureContexteReprise), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The operation name matches the method name here, unlike
                         // ChargerListeEcritureV2, which has its own name rather than being an
                         // overload.
@@ -611,13 +611,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtreEcriture, typeof(FiltreEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuEcriture, typeof(NiveauContenuEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuMouvement, typeof(NiveauContenuMouvement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureContexteReprise, typeof(EcritureContexteReprise), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtreEcriture, typeof(FiltreEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuEcriture, typeof(NiveauContenuEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuMouvement, typeof(NiveauContenuMouvement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureContexteReprise, typeof(EcritureContexteReprise), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // appelant is appended last; the first four positions match
                         // ChargerListeEcriture exactly.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.PaginatedBusinessResult<EcritureContexteReprise, System.Collections.Generic.List<Ecriture>>)(this.CallMethod(typeof(IEcritureService), "ChargerListeEcritureV2", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -665,11 +665,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The ids come after dossierId; an empty or null list is sent unchanged.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeEcritureId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuEcriture, typeof(NiveauContenuEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuMouvement, typeof(NiveauContenuMouvement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeEcritureId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuEcriture, typeof(NiveauContenuEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(niveauContenuMouvement, typeof(NiveauContenuMouvement), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Ecriture>>)(this.CallMethod(typeof(IEcritureService), "ChargerListeEcritures", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -714,7 +714,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     try
                     {
                         // The filter is sent as given; its required dates are not checked here.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtre, typeof(FiltreSuppressionPrealableEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtre, typeof(FiltreSuppressionPrealableEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<System.Guid>>)(this.CallMethod(typeof(IEcritureService), "ChargerListeEcritureId", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1})));
                         return ret;
@@ -760,9 +760,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         // The same three ids in the same order recur in
                         // DonnerDatePieceDerniereEcriture, ChargerCptContrepartieIdDerniereEcriJnl
                         // and the two ChargerLibelle methods.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(journalId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(journalId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The piece number travels as a string, not a number.
                         var ret = ((Lanlavik.Data.BusinessResult<string>)(this.CallMethod(typeof(IEcritureService), "DonnerDernierNoPieceJournal", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
@@ -807,8 +807,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<string>)(this.CallMethod(typeof(IEcritureService), "DonnerDernierNoPieceExercice", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2})));
@@ -853,11 +853,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(utilisateurId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(utilisateurId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // masque is an enum and so is never null.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(masque, typeof(MasqueSaisieEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(masque, typeof(MasqueSaisieEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<Nullable<System.Guid>>)(this.CallMethod(typeof(IEcritureService), "DonnerDernierJournalPourMasque", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -908,17 +908,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // When journalId has no value, the only type information for it is the
                         // typeof(Nullable<Guid>) passed beside it.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(journalId, typeof(Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(journalId, typeof(Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Passing Guid.Empty here marks a new entry, as the documentation above
                         // says. A real id lets the check skip that entry's own number.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // A null noPiece is sent as null with its declared string type; nothing
                         // here trims or checks it.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(noPiece, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(noPiece, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IEcritureService), "ControlerUniciteNoPiece", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -961,9 +961,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(journalId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(journalId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // A success may still carry no date, so callers must check HasValue before
                         // reading it.
                         var ret = ((Lanlavik.Data.BusinessResult<Nullable<System.DateTime>>)(this.CallMethod(typeof(IEcritureService), "DonnerDatePieceDerniereEcriture", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -1009,9 +1009,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(journalId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(journalId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<Nullable<System.Guid>>)(this.CallMethod(typeof(IEcritureService), "ChargerCptContrepartieIdDerniereEcriJnl", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -1051,8 +1051,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The declared result type must match the one in the signature exactly, or
                         // the cast throws and goes through OnExceptionCall.
                         var ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.Periode>>)(this.CallMethod(typeof(IEcritureService), "ChargerListePeriode", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -1097,8 +1097,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idUtilisateur, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idUtilisateur, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The result is a nullable MasqueSaisieEcriture, so a success may carry no
                         // default mask.
                         var ret = ((Lanlavik.Data.BusinessResult<Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture>>)(this.CallMethod(typeof(IEcritureService), "DonneSaisieParDefaut", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -1143,8 +1143,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IEcritureService), "ControlerEcritureLettree", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2})));
@@ -1188,8 +1188,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Returns movement ids only, as List<Guid>.
                         var ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<System.Guid>>)(this.CallMethod(typeof(IEcritureService), "DonnerListeMvtLettreEcri", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
@@ -1233,8 +1233,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // "DonnerListeMvtPointeEcri" must stay distinct from
                         // "DonnerListeMvtLettreEcri".
                         var ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<System.Guid>>)(this.CallMethod(typeof(IEcritureService), "DonnerListeMvtPointeEcri", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -1279,8 +1279,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IEcritureService), "EcritureContientMvtPointeOuVentileStock", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2})));
@@ -1325,9 +1325,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(journalId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(journalId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Keep "ParNoPiece" in the operation name; without it, the call reaches
                         // ChargerLibelleDerniereEcriJnl.
                         var ret = ((Lanlavik.Data.BusinessResult<string>)(this.CallMethod(typeof(IEcritureService), "ChargerLibelleDerniereEcriJnlParNoPiece", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -1374,9 +1374,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(journalId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(journalId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<string>)(this.CallMethod(typeof(IEcritureService), "ChargerLibelleDerniereEcriJnl", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -1419,10 +1419,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // A null dernierNumeroPiece is sent as null; nothing here checks it.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dernierNumeroPiece, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dernierNumeroPiece, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "ModifierDernierNoPieceExercice", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -1466,10 +1466,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The typeof must stay IList<Mouvement> to match the signature, even when
                         // a List is passed in.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeMvtExtraComptable, typeof(System.Collections.Generic.IList<Mouvement>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeMvtExtraComptable, typeof(System.Collections.Generic.IList<Mouvement>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "SauverDonneesExtraComptable", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2})));
@@ -1518,19 +1518,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The order is comptes, journaux, TVA, activites, quantites; only this
                         // position keeps the string lists apart.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listecodesComptes, typeof(System.Collections.Generic.List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCodesJournaux, typeof(System.Collections.Generic.List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCodesTVA, typeof(System.Collections.Generic.List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listecodesComptes, typeof(System.Collections.Generic.List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCodesJournaux, typeof(System.Collections.Generic.List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCodesTVA, typeof(System.Collections.Generic.List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The activity codes are List<CodeActivite>, the only list here that is
                         // not string-typed.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCodesActivites, typeof(System.Collections.Generic.List<CodeActivite>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter7 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCodesQuantites, typeof(System.Collections.Generic.List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCodesActivites, typeof(System.Collections.Generic.List<CodeActivite>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter7 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCodesQuantites, typeof(System.Collections.Generic.List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // tailleNoCompteDossier is an int sent last; no range check is made here.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter8 = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleNoCompteDossier, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter8 = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleNoCompteDossier, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The result is a ResultatCreation inside BusinessResult.
                         var ret = ((Lanlavik.Data.BusinessResult<ResultatCreation>)(this.CallMethod(typeof(IEcritureService), "CreerElementsLiesParCode", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
@@ -1576,10 +1576,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // A null filter is passed through with its declared FiltreEchangesPrest
                         // type.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtreEchangesPrest, typeof(FiltreEchangesPrest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtreEchangesPrest, typeof(FiltreEchangesPrest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IEcritureService), "ExisteEcriturePourDossierIntervalleDate", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2})));
@@ -1622,8 +1622,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<StatJournal>>)(this.CallMethod(typeof(IEcritureService), "DonnerStatJournal", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2})));
@@ -1662,10 +1662,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(periodeId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(periodeId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The account ids are a List<Guid>; an empty list is sent as it is.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCompteId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCompteId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The result maps each Guid key to a list of CptPerioVisa. The declared
                         // type in the cast must match the signature exactly.
                         var ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<System.Guid, System.Collections.Generic.List<CptPerioVisa>>>)(this.CallMethod(typeof(IEcritureService), "ChargerDicoListeVisaPrListeCpt", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -1707,13 +1707,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // dateDebut comes before dateFin and compteDebut before compteFin.
                         // Swapping either pair compiles, and no order check is made here.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compteDebut, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compteFin, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compteDebut, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compteFin, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // "VerrouillerMouvements" must not be confused with
                         // "DeverrouillerMouvements", which has the same arguments.
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "VerrouillerMouvements", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -1757,12 +1757,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The range arguments keep the same order as in VerrouillerMouvements.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compteDebut, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compteFin, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compteDebut, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compteFin, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "DeverrouillerMouvements", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -1811,13 +1811,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The dates come before the journal list. An empty listeJournauxId is sent
                         // as it is.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeJournauxId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeJournauxId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<EcritureNonValidable>>)(this.CallMethod(typeof(IEcritureService), "ChargerListeEcrituresNonValidable", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -1866,11 +1866,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeJournauxId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeJournauxId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The cast must name EcritureNonValidable; a bool here would fail the cast
                         // at run time.
                         var ret = ((Lanlavik.Data.BusinessResult<EcritureNonValidable>)(this.CallMethod(typeof(IEcritureService), "ExisteEcritureNonValidable", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -1915,14 +1915,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeJournauxId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeJournauxId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Only the position of these two bools tells them apart.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelDepuisCloture, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter7 = new Lanlavik.ServiceModel.SingleChannelCallParameter(doitControlerEtatExoNMoinsUn, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(appelDepuisCloture, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter7 = new Lanlavik.ServiceModel.SingleChannelCallParameter(doitControlerEtatExoNMoinsUn, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "ValiderEcritures", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -1968,9 +1968,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // dateDeclaration is a plain DateTime and is never null.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDeclaration, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDeclaration, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "ValiderEcrituresDeclaration", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2})));
@@ -2017,16 +2017,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // listeJournalId comes second here, before the dates, unlike
                         // ValiderEcritures, where the journal list follows the dates.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeJournalId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebutEcriture, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFinEcriture, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeJournalId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebutEcriture, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFinEcriture, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // When dateDebutSaisie or dateFinSaisie has no value, the
                         // typeof(Nullable<DateTime>) beside it is the only type information sent.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebutSaisie, typeof(Nullable<System.DateTime>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFinSaisie, typeof(Nullable<System.DateTime>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebutSaisie, typeof(Nullable<System.DateTime>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFinSaisie, typeof(Nullable<System.DateTime>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "ReinitialiserEcritures", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -2073,8 +2073,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<int[]>)(this.CallMethod(typeof(IEcritureService), "DonnerNombreEcritureEtMouvementExercice", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2})));
@@ -2117,8 +2117,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePeriodeId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePeriodeId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<System.Guid, int[]>>)(this.CallMethod(typeof(IEcritureService), "DonnerNombreEcritureEtMouvementPourListePeriode", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2})));
@@ -2171,19 +2171,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     try
                     {
                         // firstKey is first, before dossierId, unlike every other method here.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(firstKey, typeof(AffAnaMvtPourInterop), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(firstKey, typeof(AffAnaMvtPourInterop), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // compteDebut precedes compteFin and dateDebut precedes dateFin; both
                         // pairs can be swapped without a compile error.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compteDebut, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compteFin, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter7 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compteDebut, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compteFin, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter7 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // nbLignesARamener and tailleCompte are both int; only their order
                         // separates them.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter8 = new Lanlavik.ServiceModel.SingleChannelCallParameter(nbLignesARamener, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter9 = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleCompte, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter8 = new Lanlavik.ServiceModel.SingleChannelCallParameter(nbLignesARamener, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter9 = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleCompte, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.PaginatedBusinessResult<AffAnaMvtPourInterop, System.Collections.Generic.List<AffAnaMvtPourInterop>>)(this.CallMethod(typeof(IEcritureService), "ChargerListeMvtAffAnaParPage", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -2229,11 +2229,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // compteId is second. Passing an exercice id in this position compiles,
                         // since all three are Guid.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compteId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exoId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compteId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exoId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "SupprimerEcheancesMvt", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -2277,10 +2277,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecriture, typeof(Ecriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeMouvementModifies, typeof(System.Collections.Generic.List<Mouvement>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecriture, typeof(Ecriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeMouvementModifies, typeof(System.Collections.Generic.List<Mouvement>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The typeof must stay short to match the declared parameter.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleNumeroCompte, typeof(short), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(tailleNumeroCompte, typeof(short), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Returns a DateTime, as the add methods do, not the
                         // RetourModifierEcriture of ModifierEcriture.
                         var ret = ((Lanlavik.Data.BusinessResult<System.DateTime>)(this.CallMethod(typeof(IEcritureService), "ModifierEcritureInfosExtraComptable", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -2328,12 +2328,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ExerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(CompteId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ExerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(CompteId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // nbLibelleMax is sent as given; zero or a negative count is not checked
                         // here.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(nbLibelleMax, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(nbLibelleMax, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<string>>)(this.CallMethod(typeof(IEcritureService), "ChargerListeLibelleMvtPourCptId", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -2381,15 +2381,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateDebut, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFin, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // When filtreEcritureValidee has no value, that means no validation
                         // filter, as the documentation says.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtreEcritureValidee, typeof(Nullable<bool>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtreEcritureValidee, typeof(Nullable<bool>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // A null list is sent as null, which the documentation reads as no filter.
                         // That is distinct from an empty list.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtreListeProvenanceEcriture, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ProvenanceEcriture>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtreListeProvenanceEcriture, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ProvenanceEcriture>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IEcritureService), "ExisteEcritureDansIntervalle", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -2434,7 +2434,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         // The definition reference is resent on each retry as it stands at that
                         // moment.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(definition, typeof(DefinitionFormatCOFTWEchangePrest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(definition, typeof(DefinitionFormatCOFTWEchangePrest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "IncrementerNumeroTransfert", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1})));
                         return ret;
@@ -2481,17 +2481,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFinPeriodeSuppression, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFinPeriodeSuppression, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // When exerciceId has no value, typeof(Nullable<Guid>) is its only type
                         // information.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(estPeriodeSuppressionSituation, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(estPeriodeSuppressionSituation, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The provenance and classe lists have different element types, so
                         // swapping them would not compile.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeProvenanceEcriture, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ProvenanceEcriture>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(moduleAppelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter7 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeClasseEcriture, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ClasseEcriture>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeProvenanceEcriture, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ProvenanceEcriture>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(moduleAppelant, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter7 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeClasseEcriture, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ClasseEcriture>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "SupprimerListeEcritureModule", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -2546,22 +2546,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(traitementId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeAppelant, typeof(TypeAppelantEchange), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(traitementId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeAppelant, typeof(TypeAppelantEchange), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // utilisateur is a plain string and is not checked here.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(utilisateur, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtre, typeof(FiltreSuppressionPrealableEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(estVersionPrestataire, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(utilisateur, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(filtre, typeof(FiltreSuppressionPrealableEcriture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(estVersionPrestataire, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The Exo1 and Exo2 flags are both bool; they must stay sixth and seventh
                         // in that order.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(estRecuperationEcriANouveauExtournesExo1Coche, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter7 = new Lanlavik.ServiceModel.SingleChannelCallParameter(estRecuperationEcriANouveauExtournesExo2Coche, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter6 = new Lanlavik.ServiceModel.SingleChannelCallParameter(estRecuperationEcriANouveauExtournesExo1Coche, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter7 = new Lanlavik.ServiceModel.SingleChannelCallParameter(estRecuperationEcriANouveauExtournesExo2Coche, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The selected declarations are a List<DeclarationTVAEchangesPrest>; an
                         // empty list is sent as it is.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter8 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDeclarationTvaSelectionnees, typeof(System.Collections.Generic.List<DeclarationTVAEchangesPrest>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter8 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDeclarationTvaSelectionnees, typeof(System.Collections.Generic.List<DeclarationTVAEchangesPrest>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // estAlimentationTableEcriSup comes last, after the declaration list, not
                         // with the other bools.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter9 = new Lanlavik.ServiceModel.SingleChannelCallParameter(estAlimentationTableEcriSup, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter9 = new Lanlavik.ServiceModel.SingleChannelCallParameter(estAlimentationTableEcriSup, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "SupprimerListeEcritureAvecControle", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -2611,8 +2611,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(ecritureId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Returns a bool, as the documentation says.
                         var ret = ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IEcritureService), "LeverPanneEcriture", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
@@ -2655,7 +2655,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IEcritureService), "LeverPannesEcriture", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1})));
                         return ret;
@@ -2695,7 +2695,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<int>)(this.CallMethod(typeof(IEcritureService), "EstEcriturePanneALever", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1})));
                         return ret;
@@ -2736,9 +2736,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // When exerciceId has no value, only typeof(Nullable<Guid>) describes it.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<int>)(this.CallMethod(typeof(IEcritureService), "EstEcriturePanneExiste", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2})));
@@ -2780,8 +2780,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceANId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceANId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<System.Guid>)(this.CallMethod(typeof(IEcritureService), "DonnerIdEcritureANouveauPourHarmoCompteTiers", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2})));
@@ -2826,12 +2826,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(journalId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compte, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(journalId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(compte, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // collaId is a Guid sent last; swapping it with journalId compiles.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(collaId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter5 = new Lanlavik.ServiceModel.SingleChannelCallParameter(collaId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The declared result is bool[]; reading an index beyond the array's
                         // length throws.
                         var ret = ((Lanlavik.Data.BusinessResult<bool[]>)(this.CallMethod(typeof(IEcritureService), "ControlerCompteAutoriseEnSaisie", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -2876,8 +2876,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The "Contexte" suffix keeps this overload separate from the one with
                         // idMasque.
                         var ret = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<CO_PrefEcritureDossier>>)(this.CallMethod(typeof(IEcritureService), "ChargerAggregatPreferenceValeurContexte", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -2918,11 +2918,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // idMasque is a nullable int; when it has no value, typeof(Nullable<int>)
                         // is its only type information.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<CO_PrefEcritureDossier>>)(this.CallMethod(typeof(IEcritureService), "ChargerAggregatPreferenceValeurContexteMasque", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -2965,7 +2965,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // With no contexte and no idMasque, the operation name carries no suffix.
                         var ret = ((Lanlavik.Data.BusinessResult<CO_PrefEcritureDossier>)(this.CallMethod(typeof(IEcritureService), "ChargerSynthesePreferenceValeur", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1})));
@@ -3006,8 +3006,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The suffix must match the arguments sent; calling the plain operation
                         // with two parameters would not reach this overload.
                         var ret = ((Lanlavik.Data.BusinessResult<CO_PrefEcritureDossier>)(this.CallMethod(typeof(IEcritureService), "ChargerSynthesePreferenceValeurMasque", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -3048,8 +3048,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // "Contexte" here and "Masque" in the previous overload both take two
                         // arguments; only the name separates them.
                         var ret = ((Lanlavik.Data.BusinessResult<CO_PrefEcritureDossier>)(this.CallMethod(typeof(IEcritureService), "ChargerSynthesePreferenceValeurContexte", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -3093,10 +3093,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // idMasque comes last here, after idConcept.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult<CO_PrefEcritureDossier>)(this.CallMethod(typeof(IEcritureService), "ChargerSynthesePreferenceValeurContexteMasque", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -3137,10 +3137,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // entite is the last argument, and a null entite is passed through.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(CO_PrefEcritureDossier), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(CO_PrefEcritureDossier), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "EnregistrerPreferenceValeur", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -3181,12 +3181,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // When idMasque has no value, typeof(Nullable<int>) is its only type
                         // information.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(CO_PrefEcritureDossier), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter4 = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(CO_PrefEcritureDossier), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         var ret = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IEcritureService), "EnregistrerPreferenceValeurMasque", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         parameter1,
                                         parameter2,
@@ -3229,7 +3229,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idCategorie, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Undefined);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idCategorie, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The result is a list of
                         // PreferenceCompta<TypeSaisieEcrituresPrefDossier>. The generic argument
                         // in the cast must match the interface's type argument.

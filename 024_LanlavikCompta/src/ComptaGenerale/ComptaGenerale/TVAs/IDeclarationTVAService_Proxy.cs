@@ -1613,8 +1613,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 						// These two wrappers use Output instead of None. They start out holding
 						// the nulls set above, CallMethod fills their Value, and that Value is
 						// read only after the call returns.
-						global::Lanlavik.ServiceModel.SingleChannelCallParameter _parwrap_declarationTvaId = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTvaId, typeof(System.Nullable<global::System.Guid>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Output);
-						global::Lanlavik.ServiceModel.SingleChannelCallParameter _parwrap_nvDateReference = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(nvDateReference, typeof(System.Nullable<global::System.DateTime>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Output);
+						global::Lanlavik.ServiceModel.SingleChannelCallParameter _parwrap_declarationTvaId = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTvaId, typeof(System.Nullable<global::System.Guid>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
+						global::Lanlavik.ServiceModel.SingleChannelCallParameter _parwrap_nvDateReference = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(nvDateReference, typeof(System.Nullable<global::System.DateTime>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
 						// The result is kept in returnedObj instead of being returned at once.
 						// Both out arguments have to be copied from their wrappers first, and C#
 						// requires them to be assigned before any normal return.

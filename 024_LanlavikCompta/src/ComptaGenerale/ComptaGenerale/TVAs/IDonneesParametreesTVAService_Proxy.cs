@@ -79,7 +79,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA>)CallMethod(typeof(IDonneesParametreesTVAService), "ChargerClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1 });
                         break;
                     }
@@ -117,8 +117,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeExpression, typeof(List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeExpression, typeof(List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult<List<KeyValuePair<string, object>>>)CallMethod(typeof(IDonneesParametreesTVAService), "ChargerDonneesClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1, p2 });
                         break;
                     }
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult)CallMethod(typeof(IDonneesParametreesTVAService), "EnregistrerClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1 });
                         break;
                     }
@@ -193,8 +193,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDonnees, typeof(List<KeyValuePair<string, object>>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDonnees, typeof(List<KeyValuePair<string, object>>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult)CallMethod(typeof(IDonneesParametreesTVAService), "EnregistrerDonneesClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1, p2 });
                         break;
                     }
@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult)CallMethod(typeof(IDonneesParametreesTVAService), "SupprimerClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1 });
                         break;
                     }

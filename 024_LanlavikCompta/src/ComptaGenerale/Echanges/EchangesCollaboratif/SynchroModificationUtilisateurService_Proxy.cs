@@ -101,9 +101,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif {
                         // Entries follow the signature's order and carry their declared type, so a
                         // null value still has a type.
                         Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
-                                new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), SingleChannelCallParameterModifier.none),
-                                new Lanlavik.ServiceModel.SingleChannelCallParameter(utilisateurId, typeof(System.Guid), SingleChannelCallParameterModifier.none),
-                                new Lanlavik.ServiceModel.SingleChannelCallParameter(typesDonneesModifiees, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Enumerations.TypeDonneeModifieeUtilisateur), SingleChannelCallParameterModifier.none)};
+                                new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), SingleChannelCallParameterModifier.None),
+                                new Lanlavik.ServiceModel.SingleChannelCallParameter(utilisateurId, typeof(System.Guid), SingleChannelCallParameterModifier.None),
+                                new Lanlavik.ServiceModel.SingleChannelCallParameter(typesDonneesModifiees, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Enumerations.TypeDonneeModifieeUtilisateur), SingleChannelCallParameterModifier.None)};
                         // The name string must stay equal to the interface method name. The cast
                         // is inside the try, so a result of the wrong type raises
                         // InvalidCastException, which also goes through OnExceptionCall.
@@ -129,7 +129,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif {
                 for (; ; num++) {
                     try {
                         Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
-                                new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), SingleChannelCallParameterModifier.none)};
+                                new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), SingleChannelCallParameterModifier.None)};
                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<System.Guid, Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Enumerations.TypeDonneeModifieeUtilisateur>>)(this.CallMethod(typeof(ISynchroModificationUtilisateurService), "LireListeModificationsUtilisateurs", parameters)));
                     }
                     catch (System.Exception ex) {
@@ -155,8 +155,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif {
                 for (; ; num++) {
                     try {
                         Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
-                                new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), SingleChannelCallParameterModifier.none),
-                                new Lanlavik.ServiceModel.SingleChannelCallParameter(listeUtilisateursId, typeof(System.Collections.Generic.List<System.Guid>), SingleChannelCallParameterModifier.none)};
+                                new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), SingleChannelCallParameterModifier.None),
+                                new Lanlavik.ServiceModel.SingleChannelCallParameter(listeUtilisateursId, typeof(System.Collections.Generic.List<System.Guid>), SingleChannelCallParameterModifier.None)};
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(ISynchroModificationUtilisateurService), "SupprimerFlagsModificationsUtilisateurs", parameters)));
                     }
                     catch (System.Exception ex) {

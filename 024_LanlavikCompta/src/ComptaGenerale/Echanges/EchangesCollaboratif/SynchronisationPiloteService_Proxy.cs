@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif {
                         // The declared type ContexteSynchronisation travels with the value, so a
                         // null contexte still carries its type.
                         Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
-                                new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContexteSynchronisation), SingleChannelCallParameterModifier.none)};
+                                new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContexteSynchronisation), SingleChannelCallParameterModifier.None)};
                         // The string must match the interface method name, and a mismatch only
                         // shows when the call runs. The cast is inside the try, so a wrong result
                         // type reaches OnExceptionCall like any other failure.
@@ -200,7 +200,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif {
                 for (; ; num++) {
                     try {
                         Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
-                                new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContexteSynchronisation), SingleChannelCallParameterModifier.none)};
+                                new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContexteSynchronisation), SingleChannelCallParameterModifier.None)};
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(ISynchronisationPiloteService), "SynchroniserDonneesHorsDossier", parameters)));
                     }
                     catch (System.Exception ex) {
@@ -223,7 +223,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif {
                 for (; ; num++) {
                     try {
                         Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
-                                new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContexteSynchronisation), SingleChannelCallParameterModifier.none)};
+                                new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContexteSynchronisation), SingleChannelCallParameterModifier.None)};
                         // The three proxy methods differ only in their name strings. A copy made
                         // to add another method must change the BeforeCall, AfterCall and
                         // CallMethod strings together.

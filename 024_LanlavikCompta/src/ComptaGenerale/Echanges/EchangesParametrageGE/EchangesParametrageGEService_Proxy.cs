@@ -138,8 +138,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesParametrageGE {
                         // The typeof for contexte must repeat the signature's type argument order
                         // exactly, SQL then file. The restore method below uses file then SQL.
                         Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
-                                new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.ContexteEchangeBasique<Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.FournisseurSupportSQLEchangeBasique, Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.FournisseurSupportFichierEchangeBasique, DefinitionEchangeParametrageGE>), SingleChannelCallParameterModifier.none),
-                                new Lanlavik.ServiceModel.SingleChannelCallParameter(identifiantTraitement, typeof(System.Guid), SingleChannelCallParameterModifier.none)};
+                                new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.ContexteEchangeBasique<Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.FournisseurSupportSQLEchangeBasique, Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.FournisseurSupportFichierEchangeBasique, DefinitionEchangeParametrageGE>), SingleChannelCallParameterModifier.None),
+                                new Lanlavik.ServiceModel.SingleChannelCallParameter(identifiantTraitement, typeof(System.Guid), SingleChannelCallParameterModifier.None)};
                         // The name string must equal the interface method name. The cast sits
                         // inside the try, so an unexpected result type raises
                         // InvalidCastException, which is also handed to OnExceptionCall.
@@ -168,8 +168,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesParametrageGE {
                         // file-then-SQL context type. identifiantTraitement goes second, matching
                         // the signature.
                         Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
-                                new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.ContexteEchangeBasique<Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.FournisseurSupportFichierEchangeBasique, Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.FournisseurSupportSQLEchangeBasique, DefinitionEchangeParametrageGE>), SingleChannelCallParameterModifier.none),
-                                new Lanlavik.ServiceModel.SingleChannelCallParameter(identifiantTraitement, typeof(System.Guid), SingleChannelCallParameterModifier.none)};
+                                new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.ContexteEchangeBasique<Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.FournisseurSupportFichierEchangeBasique, Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.FournisseurSupportSQLEchangeBasique, DefinitionEchangeParametrageGE>), SingleChannelCallParameterModifier.None),
+                                new Lanlavik.ServiceModel.SingleChannelCallParameter(identifiantTraitement, typeof(System.Guid), SingleChannelCallParameterModifier.None)};
                         return ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.ParametreRetourEchangeBasique>)(this.CallMethod(typeof(IEchangesParametrageGEService), "RemonterSauvegardeEchangesParametrageGE", parameters)));
                     }
                     catch (System.Exception ex) {

@@ -289,7 +289,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
                         // given explicitly as the contract's parameter type, so it does not depend
                         // on the argument's runtime type and is still known when
                         // parametresIntegration is null.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_parametresIntegration = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametresIntegration, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresIntegrationStreamingEP13), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_parametresIntegration = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametresIntegration, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresIntegrationStreamingEP13), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The operation is named by a string, so renaming the interface member
                         // does not update it and the compiler cannot check it. The cast runs
                         // inside the try, so an InvalidCastException from an unexpected reply also
@@ -329,7 +329,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_parametresExtraction = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametresExtraction, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresExtractionStreamingEP13), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_parametresExtraction = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametresExtraction, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresExtractionStreamingEP13), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The operation name string must match the contract member. A reply of
                         // another type fails the cast inside the try and goes to OnExceptionCall.
                         Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.RetourExtractionStreamingEP __result =(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.RetourExtractionStreamingEP) CallMethod(typeof(IExtractionIntegrationStreamingService), "ExtractionEchangePrestataireV13" , __parameter_parametresExtraction);
@@ -362,7 +362,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_parametresIntegration = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametresIntegration, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresIntegrationStreamingCOFTW), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_parametresIntegration = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametresIntegration, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresIntegrationStreamingCOFTW), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The COFTW integration operations share their parameter and result types,
                         // so only this string selects the server operation.
                         Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.RetourIntegrationStreamingCOFTW __result =(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.RetourIntegrationStreamingCOFTW) CallMethod(typeof(IExtractionIntegrationStreamingService), "IntegrationEchangePrestataireCOFTW" , __parameter_parametresIntegration);
@@ -395,7 +395,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_parametresExtraction = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametresExtraction, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresExtractionStreamingCOFTW), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_parametresExtraction = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametresExtraction, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresExtractionStreamingCOFTW), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // ExtractionEchangePrestataireCOFTW,
                         // ExtractionEchangePrestataireCOFTWDemat and
                         // ExtractionEchangePrestataireCOFTWConsolidation share their parameter and
@@ -430,7 +430,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_parametresIntegration = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametresIntegration, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresIntegrationStreamingCOFTW), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_parametresIntegration = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametresIntegration, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresIntegrationStreamingCOFTW), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Same types as IntegrationEchangePrestataireCOFTW. Nothing but this
                         // string makes it reach the Demat operation.
                         Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.RetourIntegrationStreamingCOFTW __result =(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.RetourIntegrationStreamingCOFTW) CallMethod(typeof(IExtractionIntegrationStreamingService), "IntegrationEchangePrestataireCOFTWDemat" , __parameter_parametresIntegration);
@@ -463,7 +463,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_parametresExtraction = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametresExtraction, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresExtractionStreamingCOFTW), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_parametresExtraction = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametresExtraction, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresExtractionStreamingCOFTW), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Same types as ExtractionEchangePrestataireCOFTW. Nothing but this string
                         // makes it reach the Demat operation.
                         Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.RetourExtractionStreamingCOFTW __result =(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.RetourExtractionStreamingCOFTW) CallMethod(typeof(IExtractionIntegrationStreamingService), "ExtractionEchangePrestataireCOFTWDemat" , __parameter_parametresExtraction);
@@ -496,7 +496,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_parametresExtraction = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametresExtraction, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresExtractionStreamingCOFTW), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_parametresExtraction = new Lanlavik.ServiceModel.SingleChannelCallParameter(parametresExtraction, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresExtractionStreamingCOFTW), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // Same types as ExtractionEchangePrestataireCOFTW. Nothing but this string
                         // makes it reach the Consolidation operation.
                         Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.RetourExtractionStreamingCOFTW __result =(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.RetourExtractionStreamingCOFTW) CallMethod(typeof(IExtractionIntegrationStreamingService), "ExtractionEchangePrestataireCOFTWConsolidation" , __parameter_parametresExtraction);

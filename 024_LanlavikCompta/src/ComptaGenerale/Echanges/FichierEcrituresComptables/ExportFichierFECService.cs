@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables
                     {
                         // Rebuilt on every attempt. Its type is given explicitly, so a null param
                         // still carries its type.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_param = new Lanlavik.ServiceModel.SingleChannelCallParameter(param, typeof(ExportFichierFECParam), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter __parameter_param = new Lanlavik.ServiceModel.SingleChannelCallParameter(param, typeof(ExportFichierFECParam), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The operation string must match the contract member. A failed cast is
                         // thrown inside the try and so also reaches OnExceptionCall.
                         Lanlavik.Data.BusinessResult< ExportFichierFECQuestion > __result =(Lanlavik.Data.BusinessResult< ExportFichierFECQuestion >) CallMethod(typeof(IExportFichierFECService), "TraitementExportFEC" , __parameter_param);

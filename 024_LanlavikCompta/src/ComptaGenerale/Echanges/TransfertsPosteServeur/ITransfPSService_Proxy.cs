@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 						// Parameters are rebuilt on every attempt, so each retry sends the same
 						// argument values again. The declared type is given explicitly because a
 						// null argument carries no runtime type for the call to match on.
-						SingleChannelCallParameter rapportTransfertDossier2 = new SingleChannelCallParameter(rapportTransfertDossier, typeof(RapportTransfertDossier), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter rapportTransfertDossier2 = new SingleChannelCallParameter(rapportTransfertDossier, typeof(RapportTransfertDossier), SingleChannelCallParameterModifier.None);
 						// The method name and the order of the parameter array must match the
 						// ITransfPSService member. The cast is inside the inner try, so a reply of
 						// another type raises InvalidCastException there, and OnExceptionCall
@@ -93,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter rapport2 = new SingleChannelCallParameter(rapport, typeof(RapportTransfertDossier), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter rapport2 = new SingleChannelCallParameter(rapport, typeof(RapportTransfertDossier), SingleChannelCallParameterModifier.None);
 						// The object returned by CallMethod is discarded. The caller learns of a
 						// failure only through an exception that OnExceptionCall did not accept.
 						base.CallMethod(typeof(ITransfPSService), "SupprimeResultatTraitement", new SingleChannelCallParameter[]
@@ -126,8 +126,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter codeDossier2 = new SingleChannelCallParameter(codeDossier, typeof(string), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter typeEmplacement2 = new SingleChannelCallParameter(typeEmplacement, typeof(TypeEmplacement), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter codeDossier2 = new SingleChannelCallParameter(codeDossier, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter typeEmplacement2 = new SingleChannelCallParameter(typeEmplacement, typeof(TypeEmplacement), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<CaracteristiquesServeur>)base.CallMethod(typeof(ITransfPSService), "FournirEmplacementDossier", new SingleChannelCallParameter[]
 						{
 							codeDossier2,
@@ -161,9 +161,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter codeCollaborateur2 = new SingleChannelCallParameter(codeCollaborateur, typeof(string), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter codesDossier2 = new SingleChannelCallParameter(codesDossier, typeof(List<string>), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter typeEmplacement2 = new SingleChannelCallParameter(typeEmplacement, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypeEmplacement), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter codeCollaborateur2 = new SingleChannelCallParameter(codeCollaborateur, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter codesDossier2 = new SingleChannelCallParameter(codesDossier, typeof(List<string>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter typeEmplacement2 = new SingleChannelCallParameter(typeEmplacement, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypeEmplacement), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<Dictionary<string, CaracteristiquesServeur>>)base.CallMethod(typeof(ITransfPSService), "FournirServeursAffectationDossiers", new SingleChannelCallParameter[]
 						{
 							codeCollaborateur2,
@@ -197,8 +197,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter idTransfert2 = new SingleChannelCallParameter(idTransfert, typeof(string), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter emplacementDossier2 = new SingleChannelCallParameter(emplacementDossier, typeof(EmplacementDossier), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter idTransfert2 = new SingleChannelCallParameter(idTransfert, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter emplacementDossier2 = new SingleChannelCallParameter(emplacementDossier, typeof(EmplacementDossier), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "MajEmplacementDossier", new SingleChannelCallParameter[]
 						{
 							idTransfert2,
@@ -228,7 +228,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter rapportTransfDossier2 = new SingleChannelCallParameter(rapportTransfDossier, typeof(RapportTransfertDossier), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter rapportTransfDossier2 = new SingleChannelCallParameter(rapportTransfDossier, typeof(RapportTransfertDossier), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "MajHistoriqueTransfert", new SingleChannelCallParameter[]
 						{
 							rapportTransfDossier2
@@ -248,7 +248,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 		}
 
 		/// <summary>
-		/// A member with one out parameter. The value travels as a ByRef parameter and is read back
+		/// A member with one out parameter. The value travels as an Out parameter and is read back
 		/// after the call.
 		/// </summary>
 		public virtual BusinessResult<string> ObtientNomEtTypePosteCourant(out TypePoste typePoste)
@@ -265,9 +265,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 						// attempt never leaves a value behind. It also satisfies the out rule,
 						// because the method returns normally only after the break.
 						typePoste = default(Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypePoste);
-						// ByRef lets the call write the server's value back into typePoste2.Value.
+						// Out lets the call write the server's value back into typePoste2.Value.
 						// The proxy reads that value only after CallMethod returns.
-						SingleChannelCallParameter typePoste2 = new SingleChannelCallParameter(typePoste, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypePoste), SingleChannelCallParameterModifier.ByRef);
+						SingleChannelCallParameter typePoste2 = new SingleChannelCallParameter(typePoste, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypePoste), SingleChannelCallParameterModifier.Out);
 						BusinessResult<string> businessResult = (BusinessResult<string>)base.CallMethod(typeof(ITransfPSService), "ObtientNomEtTypePosteCourant", new SingleChannelCallParameter[]
 						{
 							typePoste2
@@ -304,7 +304,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter listeMisesAJour2 = new SingleChannelCallParameter(listeMisesAJour, typeof(List<MiseAJour>), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter listeMisesAJour2 = new SingleChannelCallParameter(listeMisesAJour, typeof(List<MiseAJour>), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "ModifierListeMiseAJour", new SingleChannelCallParameter[]
 						{
 							listeMisesAJour2
@@ -333,7 +333,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter miseAJour2 = new SingleChannelCallParameter(miseAJour, typeof(MiseAJour), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter miseAJour2 = new SingleChannelCallParameter(miseAJour, typeof(MiseAJour), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "FinReceptionMiseAJour", new SingleChannelCallParameter[]
 						{
 							miseAJour2
@@ -365,13 +365,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter nomServeur2 = new SingleChannelCallParameter(nomServeur, typeof(string), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter codeSite2 = new SingleChannelCallParameter(codeSite, typeof(string), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter codeColla2 = new SingleChannelCallParameter(codeColla, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter nomServeur2 = new SingleChannelCallParameter(nomServeur, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter codeSite2 = new SingleChannelCallParameter(codeSite, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter codeColla2 = new SingleChannelCallParameter(codeColla, typeof(string), SingleChannelCallParameterModifier.None);
 						// Boxing a ContexteTypeServeur? gives either null or the bare enum, never
 						// a boxed nullable. typeof(ContexteTypeServeur?) is therefore the only
 						// place where the nullable parameter type is kept.
-						SingleChannelCallParameter typeServeur2 = new SingleChannelCallParameter(typeServeur, typeof(ContexteTypeServeur?), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter typeServeur2 = new SingleChannelCallParameter(typeServeur, typeof(ContexteTypeServeur?), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<ServeurTransfert>)base.CallMethod(typeof(ITransfPSService), "FournirCaracteristiquesServeur", new SingleChannelCallParameter[]
 						{
 							nomServeur2,
@@ -436,13 +436,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter filtre2 = new SingleChannelCallParameter(filtre, typeof(FiltreTransfPSDossier), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter dossierPresent2 = new SingleChannelCallParameter(dossierPresent, typeof(bool), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter infosDemandesTravaux2 = new SingleChannelCallParameter(infosDemandesTravaux, typeof(bool), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter infosEmplacement2 = new SingleChannelCallParameter(infosEmplacement, typeof(bool), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter infosSiteAffect2 = new SingleChannelCallParameter(infosSiteAffect, typeof(bool), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter chargerDateDerniereModification2 = new SingleChannelCallParameter(chargerDateDerniereModification, typeof(bool), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter chargerDateDernierEnvoiOriginal2 = new SingleChannelCallParameter(chargerDateDernierEnvoiOriginal, typeof(bool), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter filtre2 = new SingleChannelCallParameter(filtre, typeof(FiltreTransfPSDossier), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter dossierPresent2 = new SingleChannelCallParameter(dossierPresent, typeof(bool), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter infosDemandesTravaux2 = new SingleChannelCallParameter(infosDemandesTravaux, typeof(bool), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter infosEmplacement2 = new SingleChannelCallParameter(infosEmplacement, typeof(bool), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter infosSiteAffect2 = new SingleChannelCallParameter(infosSiteAffect, typeof(bool), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter chargerDateDerniereModification2 = new SingleChannelCallParameter(chargerDateDerniereModification, typeof(bool), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter chargerDateDernierEnvoiOriginal2 = new SingleChannelCallParameter(chargerDateDernierEnvoiOriginal, typeof(bool), SingleChannelCallParameterModifier.None);
 						// Six bools follow the filter. Only their position in this array links
 						// each one to the server's parameter, so swapping two of them would still
 						// compile and run.
@@ -480,7 +480,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter nomServeur2 = new SingleChannelCallParameter(nomServeur, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter nomServeur2 = new SingleChannelCallParameter(nomServeur, typeof(string), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "VerifierExistenceServeurParametre", new SingleChannelCallParameter[]
 						{
 							nomServeur2
@@ -509,7 +509,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter histoMiseAJour2 = new SingleChannelCallParameter(histoMiseAJour, typeof(HistoMiseAJour), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter histoMiseAJour2 = new SingleChannelCallParameter(histoMiseAJour, typeof(HistoMiseAJour), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "MajHistoriqueMiseAJour", new SingleChannelCallParameter[]
 						{
 							histoMiseAJour2
@@ -541,14 +541,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter nomPosteSource2 = new SingleChannelCallParameter(nomPosteSource, typeof(string), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter nomPosteDestination2 = new SingleChannelCallParameter(nomPosteDestination, typeof(string), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter typePosteDestination2 = new SingleChannelCallParameter(typePosteDestination, typeof(TypePoste), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter typeMiseAJour2 = new SingleChannelCallParameter(typeMiseAJour, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypeMiseAJour), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter listeDossiers2 = new SingleChannelCallParameter(listeDossiers, typeof(List<string>), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter listeCollaborateurs2 = new SingleChannelCallParameter(listeCollaborateurs, typeof(List<string>), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter liensSiteServeur2 = new SingleChannelCallParameter(liensSiteServeur, typeof(List<LienSiteServeur>), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter modeStockageCollaborateur2 = new SingleChannelCallParameter(modeStockageCollaborateur, typeof(ModeStockageCollab), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter nomPosteSource2 = new SingleChannelCallParameter(nomPosteSource, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter nomPosteDestination2 = new SingleChannelCallParameter(nomPosteDestination, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter typePosteDestination2 = new SingleChannelCallParameter(typePosteDestination, typeof(TypePoste), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter typeMiseAJour2 = new SingleChannelCallParameter(typeMiseAJour, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypeMiseAJour), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter listeDossiers2 = new SingleChannelCallParameter(listeDossiers, typeof(List<string>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter listeCollaborateurs2 = new SingleChannelCallParameter(listeCollaborateurs, typeof(List<string>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter liensSiteServeur2 = new SingleChannelCallParameter(liensSiteServeur, typeof(List<LienSiteServeur>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter modeStockageCollaborateur2 = new SingleChannelCallParameter(modeStockageCollaborateur, typeof(ModeStockageCollab), SingleChannelCallParameterModifier.None);
 						// There are eight parameters, and their positions must match the interface
 						// member exactly. The two string lists and liensSiteServeur are passed
 						// without any null or empty check in the proxy.
@@ -590,15 +590,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter nomPosteSource2 = new SingleChannelCallParameter(nomPosteSource, typeof(string), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter nomPosteDestination2 = new SingleChannelCallParameter(nomPosteDestination, typeof(string), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter typePosteDestination2 = new SingleChannelCallParameter(typePosteDestination, typeof(TypePoste), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter typeMiseAJour2 = new SingleChannelCallParameter(typeMiseAJour, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypeMiseAJour), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter listeDossiers2 = new SingleChannelCallParameter(listeDossiers, typeof(List<string>), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter listeCollaborateurs2 = new SingleChannelCallParameter(listeCollaborateurs, typeof(List<string>), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter liensSiteServeur2 = new SingleChannelCallParameter(liensSiteServeur, typeof(List<LienSiteServeur>), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter modeStockageCollaborateur2 = new SingleChannelCallParameter(modeStockageCollaborateur, typeof(ModeStockageCollab), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter modeTransfert2 = new SingleChannelCallParameter(modeTransfert, typeof(ModeTransfertAgence), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter nomPosteSource2 = new SingleChannelCallParameter(nomPosteSource, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter nomPosteDestination2 = new SingleChannelCallParameter(nomPosteDestination, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter typePosteDestination2 = new SingleChannelCallParameter(typePosteDestination, typeof(TypePoste), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter typeMiseAJour2 = new SingleChannelCallParameter(typeMiseAJour, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypeMiseAJour), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter listeDossiers2 = new SingleChannelCallParameter(listeDossiers, typeof(List<string>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter listeCollaborateurs2 = new SingleChannelCallParameter(listeCollaborateurs, typeof(List<string>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter liensSiteServeur2 = new SingleChannelCallParameter(liensSiteServeur, typeof(List<LienSiteServeur>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter modeStockageCollaborateur2 = new SingleChannelCallParameter(modeStockageCollaborateur, typeof(ModeStockageCollab), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter modeTransfert2 = new SingleChannelCallParameter(modeTransfert, typeof(ModeTransfertAgence), SingleChannelCallParameterModifier.None);
 						// The same eight parameters as FournirListeMisesAJour, in the same order,
 						// with modeTransfert appended last.
 						result = ((BusinessResult<List<MiseAJour>>)base.CallMethod(typeof(ITransfPSService), "FournirListeMisesAJourModeTransfer", new SingleChannelCallParameter[]
@@ -637,7 +637,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter idTransfert2 = new SingleChannelCallParameter(idTransfert, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter idTransfert2 = new SingleChannelCallParameter(idTransfert, typeof(string), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<bool>)base.CallMethod(typeof(ITransfPSService), "EstTerminePreparationDossier", new SingleChannelCallParameter[]
 						{
 							idTransfert2
@@ -670,8 +670,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter listeCodeDossier2 = new SingleChannelCallParameter(listeCodeDossier, typeof(List<string>), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter typeEmplacement2 = new SingleChannelCallParameter(typeEmplacement, typeof(TypeEmplacement), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter listeCodeDossier2 = new SingleChannelCallParameter(listeCodeDossier, typeof(List<string>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter typeEmplacement2 = new SingleChannelCallParameter(typeEmplacement, typeof(TypeEmplacement), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<Dictionary<string, CaracteristiquesServeur>>)base.CallMethod(typeof(ITransfPSService), "FournirListeEmplacementDossier", new SingleChannelCallParameter[]
 						{
 							listeCodeDossier2,
@@ -726,7 +726,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter idTransfert2 = new SingleChannelCallParameter(idTransfert, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter idTransfert2 = new SingleChannelCallParameter(idTransfert, typeof(string), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "SuppressionPaquetTransfert", new SingleChannelCallParameter[]
 						{
 							idTransfert2
@@ -755,7 +755,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter idTransfert2 = new SingleChannelCallParameter(idTransfert, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter idTransfert2 = new SingleChannelCallParameter(idTransfert, typeof(string), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<RapportTransfertDossier>)base.CallMethod(typeof(ITransfPSService), "ChargeRapportDeTraitement", new SingleChannelCallParameter[]
 						{
 							idTransfert2
@@ -784,7 +784,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter listeCodeDossier2 = new SingleChannelCallParameter(listeCodeDossier, typeof(List<string>), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter listeCodeDossier2 = new SingleChannelCallParameter(listeCodeDossier, typeof(List<string>), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<List<DossierTransfert>>)base.CallMethod(typeof(ITransfPSService), "ChargerListeDossierTransfert", new SingleChannelCallParameter[]
 						{
 							listeCodeDossier2
@@ -813,7 +813,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter listeDossierTransfert2 = new SingleChannelCallParameter(listeDossierTransfert, typeof(List<DossierTransfert>), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter listeDossierTransfert2 = new SingleChannelCallParameter(listeDossierTransfert, typeof(List<DossierTransfert>), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "EnregistrerListeDossierTransfert", new SingleChannelCallParameter[]
 						{
 							listeDossierTransfert2
@@ -842,14 +842,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter rapport2 = new SingleChannelCallParameter(rapport, typeof(RapportTransfertDossier), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter typePoste2 = new SingleChannelCallParameter(typePoste, typeof(TypePoste), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter rapport2 = new SingleChannelCallParameter(rapport, typeof(RapportTransfertDossier), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter typePoste2 = new SingleChannelCallParameter(typePoste, typeof(TypePoste), SingleChannelCallParameterModifier.None);
 						// A BusinessResult from an earlier step is itself sent as an argument, by
 						// value, like the report.
-						SingleChannelCallParameter brIntegrationDossier2 = new SingleChannelCallParameter(brIntegrationDossier, typeof(BusinessResult), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter envoiDossierDemandePoste2 = new SingleChannelCallParameter(envoiDossierDemandePoste, typeof(bool), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter envoiDossierDemandeBureau2 = new SingleChannelCallParameter(envoiDossierDemandeBureau, typeof(bool), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter envoiDossierDemandeAtelier2 = new SingleChannelCallParameter(envoiDossierDemandeAtelier, typeof(bool), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter brIntegrationDossier2 = new SingleChannelCallParameter(brIntegrationDossier, typeof(BusinessResult), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter envoiDossierDemandePoste2 = new SingleChannelCallParameter(envoiDossierDemandePoste, typeof(bool), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter envoiDossierDemandeBureau2 = new SingleChannelCallParameter(envoiDossierDemandeBureau, typeof(bool), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter envoiDossierDemandeAtelier2 = new SingleChannelCallParameter(envoiDossierDemandeAtelier, typeof(bool), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "FinDeReceptionDossier", new SingleChannelCallParameter[]
 						{
 							rapport2,
@@ -886,8 +886,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter dossiers2 = new SingleChannelCallParameter(dossiers, typeof(List<string>), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter typeEmplacement2 = new SingleChannelCallParameter(typeEmplacement, typeof(TypeEmplacement), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter dossiers2 = new SingleChannelCallParameter(dossiers, typeof(List<string>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter typeEmplacement2 = new SingleChannelCallParameter(typeEmplacement, typeof(TypeEmplacement), SingleChannelCallParameterModifier.None);
 						// The reply is a list of BusinessResult values, not a BusinessResult that
 						// wraps a list, and the cast follows that shape. A null reply is returned
 						// as null.
@@ -920,7 +920,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter dossierTransfert2 = new SingleChannelCallParameter(dossierTransfert, typeof(DossierTransfert), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter dossierTransfert2 = new SingleChannelCallParameter(dossierTransfert, typeof(DossierTransfert), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "EnregistrerDossierTransfert", new SingleChannelCallParameter[]
 						{
 							dossierTransfert2
@@ -949,7 +949,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter codeDossier2 = new SingleChannelCallParameter(codeDossier, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter codeDossier2 = new SingleChannelCallParameter(codeDossier, typeof(string), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<DossierTransfert>)base.CallMethod(typeof(ITransfPSService), "ChargerDossierTransfert", new SingleChannelCallParameter[]
 						{
 							codeDossier2
@@ -978,7 +978,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter codeDossier2 = new SingleChannelCallParameter(codeDossier, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter codeDossier2 = new SingleChannelCallParameter(codeDossier, typeof(string), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "SupprimerDossierTransfert", new SingleChannelCallParameter[]
 						{
 							codeDossier2
@@ -1007,7 +1007,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter rapport2 = new SingleChannelCallParameter(rapport, typeof(RapportTransfertMAJ), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter rapport2 = new SingleChannelCallParameter(rapport, typeof(RapportTransfertMAJ), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "MajHistoriqueTransfertMAJ", new SingleChannelCallParameter[]
 						{
 							rapport2
@@ -1044,16 +1044,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 						// from the same state as the first attempt.
 						rapportPourMiseAJourEmplacement = null;
 						rapportPourIntegrationDossier = null;
-						SingleChannelCallParameter codeDossier2 = new SingleChannelCallParameter(codeDossier, typeof(string), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter rapportPourMiseAJourEmplacement2 = new SingleChannelCallParameter(rapportPourMiseAJourEmplacement, typeof(RapportTransfertDossier), SingleChannelCallParameterModifier.ByRef);
-						SingleChannelCallParameter rapportPourIntegrationDossier2 = new SingleChannelCallParameter(rapportPourIntegrationDossier, typeof(RapportTransfertDossier), SingleChannelCallParameterModifier.ByRef);
+						SingleChannelCallParameter codeDossier2 = new SingleChannelCallParameter(codeDossier, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter rapportPourMiseAJourEmplacement2 = new SingleChannelCallParameter(rapportPourMiseAJourEmplacement, typeof(RapportTransfertDossier), SingleChannelCallParameterModifier.Out);
+						SingleChannelCallParameter rapportPourIntegrationDossier2 = new SingleChannelCallParameter(rapportPourIntegrationDossier, typeof(RapportTransfertDossier), SingleChannelCallParameterModifier.Out);
 						BusinessResult<bool> businessResult = (BusinessResult<bool>)base.CallMethod(typeof(ITransfPSService), "ExisteAnomaliesTransfertPS", new SingleChannelCallParameter[]
 						{
 							codeDossier2,
 							rapportPourMiseAJourEmplacement2,
 							rapportPourIntegrationDossier2
 						});
-						// The two ByRef values are copied back only after the call returned. If an
+						// The two Out values are copied back only after the call returned. If an
 						// attempt throws, the out parameters stay null for that attempt.
 						rapportPourMiseAJourEmplacement = (RapportTransfertDossier)rapportPourMiseAJourEmplacement2.Value;
 						rapportPourIntegrationDossier = (RapportTransfertDossier)rapportPourIntegrationDossier2.Value;
@@ -1085,7 +1085,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter sousRepertoireIntegrationAuto2 = new SingleChannelCallParameter(sousRepertoireIntegrationAuto, typeof(bool), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter sousRepertoireIntegrationAuto2 = new SingleChannelCallParameter(sousRepertoireIntegrationAuto, typeof(bool), SingleChannelCallParameterModifier.None);
 						// This member replies with a bare string, not a BusinessResult. The cast
 						// is to string, and a null reply is returned as null.
 						result = (string)base.CallMethod(typeof(ITransfPSService), "ObtientRepertoireLocalDeSauvegarde", new SingleChannelCallParameter[]
@@ -1116,7 +1116,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter codeDossier2 = new SingleChannelCallParameter(codeDossier, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter codeDossier2 = new SingleChannelCallParameter(codeDossier, typeof(string), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<string>)base.CallMethod(typeof(ITransfPSService), "ObtientRepertoireLocalDossier", new SingleChannelCallParameter[]
 						{
 							codeDossier2
@@ -1145,7 +1145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter miseAJour2 = new SingleChannelCallParameter(miseAJour, typeof(MiseAJour), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter miseAJour2 = new SingleChannelCallParameter(miseAJour, typeof(MiseAJour), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "CreationMiseAJour", new SingleChannelCallParameter[]
 						{
 							miseAJour2
@@ -1174,7 +1174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter miseAJour2 = new SingleChannelCallParameter(miseAJour, typeof(MiseAJour), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter miseAJour2 = new SingleChannelCallParameter(miseAJour, typeof(MiseAJour), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "ModifierMiseAJour", new SingleChannelCallParameter[]
 						{
 							miseAJour2
@@ -1207,8 +1207,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter listeModif2 = new SingleChannelCallParameter(listeModif, typeof(List<string>), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter listeSupp2 = new SingleChannelCallParameter(listeSupp, typeof(List<string>), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter listeModif2 = new SingleChannelCallParameter(listeModif, typeof(List<string>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter listeSupp2 = new SingleChannelCallParameter(listeSupp, typeof(List<string>), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "ModifierListeMiseAJourApresSuppression", new SingleChannelCallParameter[]
 						{
 							listeModif2,
@@ -1238,7 +1238,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter id2 = new SingleChannelCallParameter(id, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter id2 = new SingleChannelCallParameter(id, typeof(string), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<MiseAJour>)base.CallMethod(typeof(ITransfPSService), "ChargerMiseAJour", new SingleChannelCallParameter[]
 						{
 							id2
@@ -1267,7 +1267,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter filtre2 = new SingleChannelCallParameter(filtre, typeof(FiltreMiseAjour), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter filtre2 = new SingleChannelCallParameter(filtre, typeof(FiltreMiseAjour), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<List<MiseAJour>>)base.CallMethod(typeof(ITransfPSService), "ChargerListeMiseAJourParFiltre", new SingleChannelCallParameter[]
 						{
 							filtre2
@@ -1296,7 +1296,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter listeId2 = new SingleChannelCallParameter(listeId, typeof(List<string>), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter listeId2 = new SingleChannelCallParameter(listeId, typeof(List<string>), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<List<MiseAJour>>)base.CallMethod(typeof(ITransfPSService), "ChargerListeMiseAJour", new SingleChannelCallParameter[]
 						{
 							listeId2
@@ -1328,8 +1328,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter codesDossier2 = new SingleChannelCallParameter(codesDossier, typeof(string), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter estEtalon2 = new SingleChannelCallParameter(estEtalon, typeof(bool), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter codesDossier2 = new SingleChannelCallParameter(codesDossier, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter estEtalon2 = new SingleChannelCallParameter(estEtalon, typeof(bool), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<InformationDossierBase>)base.CallMethod(typeof(ITransfPSService), "ChargerInformationDossierBase", new SingleChannelCallParameter[]
 						{
 							codesDossier2,
@@ -1390,8 +1390,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 						// The out value is reset on every attempt, for the same reason as in the
 						// other out members.
 						libelleDossier = null;
-						SingleChannelCallParameter codeDossier2 = new SingleChannelCallParameter(codeDossier, typeof(string), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter libelleDossier2 = new SingleChannelCallParameter(libelleDossier, typeof(string), SingleChannelCallParameterModifier.ByRef);
+						SingleChannelCallParameter codeDossier2 = new SingleChannelCallParameter(codeDossier, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter libelleDossier2 = new SingleChannelCallParameter(libelleDossier, typeof(string), SingleChannelCallParameterModifier.Out);
 						BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> businessResult = ((BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier>)base.CallMethod(typeof(ITransfPSService), "ChargerDossier", new SingleChannelCallParameter[]
 						{
 							codeDossier2,
@@ -1427,10 +1427,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter codeDossier2 = new SingleChannelCallParameter(codeDossier, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter codeDossier2 = new SingleChannelCallParameter(codeDossier, typeof(string), SingleChannelCallParameterModifier.None);
 						// etatDossier is an enum from the Common namespace. The declared type has
 						// to be that exact enum for the call to match the interface member.
-						SingleChannelCallParameter etatDossier2 = new SingleChannelCallParameter(etatDossier, typeof(Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter etatDossier2 = new SingleChannelCallParameter(etatDossier, typeof(Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "ModifieEtatDossier", new SingleChannelCallParameter[]
 						{
 							codeDossier2,
@@ -1463,11 +1463,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter filtre2 = new SingleChannelCallParameter(filtre, typeof(FiltreTransfPSDossier), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter dossierPresent2 = new SingleChannelCallParameter(dossierPresent, typeof(bool), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter infosDemandesTravaux2 = new SingleChannelCallParameter(infosDemandesTravaux, typeof(bool), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter infosEmplacement2 = new SingleChannelCallParameter(infosEmplacement, typeof(bool), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter infosSiteAffect2 = new SingleChannelCallParameter(infosSiteAffect, typeof(bool), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter filtre2 = new SingleChannelCallParameter(filtre, typeof(FiltreTransfPSDossier), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter dossierPresent2 = new SingleChannelCallParameter(dossierPresent, typeof(bool), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter infosDemandesTravaux2 = new SingleChannelCallParameter(infosDemandesTravaux, typeof(bool), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter infosEmplacement2 = new SingleChannelCallParameter(infosEmplacement, typeof(bool), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter infosSiteAffect2 = new SingleChannelCallParameter(infosSiteAffect, typeof(bool), SingleChannelCallParameterModifier.None);
 						// The same positional rule applies to the four bools here.
 						result = ((BusinessResult<List<InformationDossierServeur>>)base.CallMethod(typeof(ITransfPSService), "ObtenirListeInformationDossierServeur", new SingleChannelCallParameter[]
 						{
@@ -1501,7 +1501,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter filtre2 = new SingleChannelCallParameter(filtre, typeof(FiltreTransfPSDossier), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter filtre2 = new SingleChannelCallParameter(filtre, typeof(FiltreTransfPSDossier), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<List<InformationDossierLocal>>)base.CallMethod(typeof(ITransfPSService), "ObtenirListeInformationDossierLocal", new SingleChannelCallParameter[]
 						{
 							filtre2
@@ -1530,7 +1530,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter entreprises2 = new SingleChannelCallParameter(entreprises, typeof(List<ClientChoixEntrepriseV1>), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter entreprises2 = new SingleChannelCallParameter(entreprises, typeof(List<ClientChoixEntrepriseV1>), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<List<ClientChoixEntrepriseV1>>)base.CallMethod(typeof(ITransfPSService), "FiltrerListeDossierParVersion", new SingleChannelCallParameter[]
 						{
 							entreprises2
@@ -1559,7 +1559,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter nomServeur2 = new SingleChannelCallParameter(nomServeur, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter nomServeur2 = new SingleChannelCallParameter(nomServeur, typeof(string), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<List<string>>)base.CallMethod(typeof(ITransfPSService), "ObtenirListeDossierPourNomServeur", new SingleChannelCallParameter[]
 						{
 							nomServeur2
@@ -1588,7 +1588,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter nomServeur2 = new SingleChannelCallParameter(nomServeur, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter nomServeur2 = new SingleChannelCallParameter(nomServeur, typeof(string), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<List<string>>)base.CallMethod(typeof(ITransfPSService), "ObtenirListeCollaPourNomServeur", new SingleChannelCallParameter[]
 						{
 							nomServeur2
@@ -1617,7 +1617,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter serveur2 = new SingleChannelCallParameter(serveur, typeof(ServeurTransfert), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter serveur2 = new SingleChannelCallParameter(serveur, typeof(ServeurTransfert), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "VerifierExistenceServeur", new SingleChannelCallParameter[]
 						{
 							serveur2
@@ -1646,7 +1646,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter idMiseAJour2 = new SingleChannelCallParameter(idMiseAJour, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter idMiseAJour2 = new SingleChannelCallParameter(idMiseAJour, typeof(string), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<List<HistoMiseAJour>>)base.CallMethod(typeof(ITransfPSService), "ChargerListeHistoriqueMiseAJour", new SingleChannelCallParameter[]
 						{
 							idMiseAJour2
@@ -1675,10 +1675,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter id2 = new SingleChannelCallParameter(id, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter id2 = new SingleChannelCallParameter(id, typeof(string), SingleChannelCallParameterModifier.None);
 						// DateTime is a value type, so it is copied into the parameter as it is,
 						// together with its Kind.
-						SingleChannelCallParameter dateTransfert2 = new SingleChannelCallParameter(dateTransfert, typeof(DateTime), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter dateTransfert2 = new SingleChannelCallParameter(dateTransfert, typeof(DateTime), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<HistoMiseAJour>)base.CallMethod(typeof(ITransfPSService), "ChargerHistoriqueMiseAJour", new SingleChannelCallParameter[]
 						{
 							id2,
@@ -1708,8 +1708,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter listeCodeDossier2 = new SingleChannelCallParameter(listeCodeDossier, typeof(List<string>), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter comment2 = new SingleChannelCallParameter(comment, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter listeCodeDossier2 = new SingleChannelCallParameter(listeCodeDossier, typeof(List<string>), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter comment2 = new SingleChannelCallParameter(comment, typeof(string), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<Dictionary<string, RapportTransfertDossier>>)base.CallMethod(typeof(ITransfPSService), "DonnerListeDernierRapportTraitement", new SingleChannelCallParameter[]
 						{
 							listeCodeDossier2,
@@ -1739,7 +1739,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter idMiseAJour2 = new SingleChannelCallParameter(idMiseAJour, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter idMiseAJour2 = new SingleChannelCallParameter(idMiseAJour, typeof(string), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult)base.CallMethod(typeof(ITransfPSService), "SupprimerMiseAJour", new SingleChannelCallParameter[]
 						{
 							idMiseAJour2
@@ -1770,8 +1770,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter cheminMiseAjour2 = new SingleChannelCallParameter(cheminMiseAjour, typeof(string), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter nomFichier2 = new SingleChannelCallParameter(nomFichier, typeof(string), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter cheminMiseAjour2 = new SingleChannelCallParameter(cheminMiseAjour, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter nomFichier2 = new SingleChannelCallParameter(nomFichier, typeof(string), SingleChannelCallParameterModifier.None);
 						// The reply is discarded here too. Since there is no return value, success
 						// shows only as the absence of an exception.
 						base.CallMethod(typeof(ITransfPSService), "SupprimerPhysiquementMiseAJour", new SingleChannelCallParameter[]
@@ -1837,7 +1837,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 						// The declared type is IEnumerable<string>, not the runtime type of
 						// codeDossiers, so the call matches the interface signature whatever
 						// collection the caller passes. The proxy does not check it for null.
-						SingleChannelCallParameter codeDossiers2 = new SingleChannelCallParameter(codeDossiers, typeof(IEnumerable<string>), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter codeDossiers2 = new SingleChannelCallParameter(codeDossiers, typeof(IEnumerable<string>), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<Dictionary<string, EmplacementDossier>>)base.CallMethod(typeof(ITransfPSService), "ChargerCorrespDossierEmplacementDossier", new SingleChannelCallParameter[]
 						{
 							codeDossiers2
@@ -1871,7 +1871,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 					{
 						// Declared as IEnumerable<string> to match the interface member, whatever
 						// concrete collection is passed in.
-						SingleChannelCallParameter codesDossiers2 = new SingleChannelCallParameter(codesDossiers, typeof(IEnumerable<string>), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter codesDossiers2 = new SingleChannelCallParameter(codesDossiers, typeof(IEnumerable<string>), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<Dictionary<string, DateTime>>)base.CallMethod(typeof(ITransfPSService), "ObtientdateDernierTransfertOriginal", new SingleChannelCallParameter[]
 						{
 							codesDossiers2
@@ -1904,10 +1904,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 				{
 					try
 					{
-						SingleChannelCallParameter serveur2 = new SingleChannelCallParameter(serveur, typeof(ServeurTransfert), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter nomPosteAppelant2 = new SingleChannelCallParameter(nomPosteAppelant, typeof(string), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter miseAJourAIntegrer2 = new SingleChannelCallParameter(miseAJourAIntegrer, typeof(MiseAJour), SingleChannelCallParameterModifier.ByVal);
-						SingleChannelCallParameter modeStockageCollab2 = new SingleChannelCallParameter(modeStockageCollab, typeof(ModeStockageCollab), SingleChannelCallParameterModifier.ByVal);
+						SingleChannelCallParameter serveur2 = new SingleChannelCallParameter(serveur, typeof(ServeurTransfert), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter nomPosteAppelant2 = new SingleChannelCallParameter(nomPosteAppelant, typeof(string), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter miseAJourAIntegrer2 = new SingleChannelCallParameter(miseAJourAIntegrer, typeof(MiseAJour), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter modeStockageCollab2 = new SingleChannelCallParameter(modeStockageCollab, typeof(ModeStockageCollab), SingleChannelCallParameterModifier.None);
 						result = ((BusinessResult<HistoMiseAJour>)base.CallMethod(typeof(ITransfPSService), "IntegrationMiseAJour", new SingleChannelCallParameter[]
 						{
 							serveur2,

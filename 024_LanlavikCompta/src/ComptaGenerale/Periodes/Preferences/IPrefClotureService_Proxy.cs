@@ -36,8 +36,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 					{
 						// Parameters are rebuilt on every attempt. They are passed by position, so
 						// their order must match the remote operation's parameters.
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						// The cast is inside the try. A reply of another type raises
 						// InvalidCastException and goes through the same retry decision.
 						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture>>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerAggregatPreferenceValeurContexte", _param0, _param1);
@@ -75,11 +75,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						// The type is given explicitly because a null idMasque boxes to a null
 						// reference, which carries no runtime type.
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture>>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerAggregatPreferenceValeurContexteMasque", _param0, _param1, _param2);
 					}
 					catch (System.Exception _ex)
@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerSynthesePreferenceValeur", _param0);
 					}
 					catch (System.Exception _ex)
@@ -141,8 +141,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerSynthesePreferenceValeurMasque", _param0, _param1);
 					}
 					catch (System.Exception _ex)
@@ -173,8 +173,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerSynthesePreferenceValeurContexte", _param0, _param1);
 					}
 					catch (System.Exception _ex)
@@ -207,9 +207,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerSynthesePreferenceValeurContexteMasque", _param0, _param1, _param2);
 					}
 					catch (System.Exception _ex)
@@ -241,9 +241,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						return (Lanlavik.Data.BusinessResult)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "EnregistrerPreferenceValeur", _param0, _param1, _param2);
 					}
 					catch (System.Exception _ex)
@@ -275,10 +275,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						return (Lanlavik.Data.BusinessResult)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "EnregistrerPreferenceValeurMasque", _param0, _param1, _param2, _param3);
 					}
 					catch (System.Exception _ex)
@@ -309,7 +309,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 				{
 					try
 					{
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idCategorie, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.in_);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idCategorie, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Preferences.PreferenceCompta<Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.TypePrefCloture>>>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerListePreferenceCompta", _param0);
 					}
 					catch (System.Exception _ex)

@@ -422,8 +422,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions {
                         // The parameters are rebuilt on every attempt. Each value is sent with its
                         // declared type, so the type is still known when style is null and the
                         // value alone carries none.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(style, typeof(StyleImpression), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(style, typeof(StyleImpression), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The cast is inside the try. An InvalidCastException from a result of
                         // another type therefore reaches OnExceptionCall like any other failure
                         // and may be retried.
@@ -455,11 +455,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions {
                 ; (true == true); 
                 ) {
                     try {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(style, typeof(StyleImpression), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(style, typeof(StyleImpression), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // domainId is sent as a third parameter declared as int. It is not merged
                         // into the style or the file identifier.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(domainId, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(domainId, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The domain overload is sent under the operation name
                         // EnregistrerModifierStyleDomaine, not EnregistrerModifierStyle.
                         // CallMethod identifies the operation by this string, and the two
@@ -490,8 +490,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions {
                 ; (true == true); 
                 ) {
                     try {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeStyle, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeStyle, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IStyleImpressionService), "SupprimerStyle", param0, param1)));
                     }
                     catch (System.Exception exception) {
@@ -517,8 +517,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions {
                 ; (true == true); 
                 ) {
                     try {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeStyle, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeStyle, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((Lanlavik.Data.BusinessResult<StyleImpression>)(this.CallMethod(typeof(IStyleImpressionService), "ObtenirStyleParCode", param0, param1)));
                     }
                     catch (System.Exception exception) {
@@ -544,7 +544,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions {
                 ; (true == true); 
                 ) {
                     try {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // This cast must name exactly the list type the operation returns.
                         // Otherwise every attempt fails the cast, and the outcome is decided by
                         // OnExceptionCall.
@@ -573,8 +573,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions {
                 ; (true == true); 
                 ) {
                     try {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeStyle, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeStyle, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IStyleImpressionService), "StyleExisteEtalon", param0, param1)));
                     }
                     catch (System.Exception exception) {
@@ -600,7 +600,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions {
                 ; (true == true); 
                 ) {
                     try {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Default);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         return ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IStyleImpressionService), "EstPrefObligatoireSurEtalons", param0)));
                     }
                     catch (System.Exception exception) {

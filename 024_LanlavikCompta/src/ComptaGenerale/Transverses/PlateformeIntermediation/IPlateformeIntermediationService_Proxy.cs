@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.PlateformeIntermediation
                         // Rebuilt on every attempt. The declared type is passed with the value
                         // because a null accesPI cast to object carries no runtime type. ___In
                         // marks it as an input only.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter ARG_PARAM_accesPI = new Lanlavik.ServiceModel.SingleChannelCallParameter((object)(accesPI), typeof(Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.AccesExterne), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.___In);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter ARG_PARAM_accesPI = new Lanlavik.ServiceModel.SingleChannelCallParameter((object)(accesPI), typeof(Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.AccesExterne), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // The operation is identified by the interface type and this name string,
                         // so renaming the method does not rename the call. If the result is of
                         // another type, the cast throws inside the try and is handled like any
@@ -79,7 +79,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.PlateformeIntermediation
             try {
                 while (true) {
                     try {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter     ARG_PARAM_domaineId = new Lanlavik.ServiceModel.SingleChannelCallParameter((object)(domaineId), typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.___In);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter     ARG_PARAM_domaineId = new Lanlavik.ServiceModel.SingleChannelCallParameter((object)(domaineId), typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IPlateformeIntermediationService), "DesactiverClePI", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                             ARG_PARAM_domaineId})));
                     }
@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.PlateformeIntermediation
             try {
                 while (true) {
                     try {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter     ARG_PARAM_domaineId = new Lanlavik.ServiceModel.SingleChannelCallParameter((object)(domaineId), typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.___In);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter     ARG_PARAM_domaineId = new Lanlavik.ServiceModel.SingleChannelCallParameter((object)(domaineId), typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         return ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.AccesExterne>)(this.CallMethod(typeof(IPlateformeIntermediationService), "ObtenirAccesExterneChiffrePourUnDomaine", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                             ARG_PARAM_domaineId})));
                     }
@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.PlateformeIntermediation
             try {
                 while (true) {
                     try {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter     ARG_PARAM_domaineId = new Lanlavik.ServiceModel.SingleChannelCallParameter((object)(domaineId), typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.___In);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter     ARG_PARAM_domaineId = new Lanlavik.ServiceModel.SingleChannelCallParameter((object)(domaineId), typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         return ((Lanlavik.Data.BusinessResult<byte[]>)(this.CallMethod(typeof(IPlateformeIntermediationService), "ObtenirSecret", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                             ARG_PARAM_domaineId})));
                     }
@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.PlateformeIntermediation
             try {
                 while (true) {
                     try {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter     ARG_PARAM_domaineId = new Lanlavik.ServiceModel.SingleChannelCallParameter((object)(domaineId), typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.___In);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter     ARG_PARAM_domaineId = new Lanlavik.ServiceModel.SingleChannelCallParameter((object)(domaineId), typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         return ((Lanlavik.Data.BusinessResult<bool>)(this.CallMethod(typeof(IPlateformeIntermediationService), "CleExiste", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                             ARG_PARAM_domaineId})));
                     }

@@ -33,7 +33,7 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres.Sites
         {
           try
           {
-            var parameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+            var parameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             // A result of another type fails this cast inside the try, so it reaches
             // OnExceptionCall and may be retried like any other failure.
             var returnValue = (Lanlavik.Data.SimpleBusinessResultV2<List<SiteV2>>)this.CallMethod(typeof(ISitesServiceV2), "LireListeSites", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
@@ -71,10 +71,10 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres.Sites
         {
           try
           {
-            var parameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+            var parameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             // Each parameter carries its declared type beside the value, and both are rebuilt on
             // every attempt.
-            var parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeSiteV2, typeof(List<SiteV2>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.none);
+            var parameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeSiteV2, typeof(List<SiteV2>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             var returnValue = (Lanlavik.Data.SimpleBusinessResultV2)this.CallMethod(typeof(ISitesServiceV2), "EnregistreListeSites", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
             parameter0,
             parameter1});

@@ -38,11 +38,11 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients
                     try
                     {
                         // Construction des paramètres
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // CallMethod receives the parameters in this order, which matches the
                         // method's own parameter order. The declared type comes from typeof, not
                         // from the value.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idClient, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idClient, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 
                         // Appel (rel. à _relativeVirtualPath)
                         Lanlavik.Data.SimpleBusinessResultV2 _result = ((Lanlavik.Data.SimpleBusinessResultV2)(this.CallMethod(typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.IClientsServiceV1), "SupprimerClient", _callParameter0, _callParameter1)));
@@ -90,10 +90,10 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients
                     try
                     {
                         // Construction des paramètres
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // A null codeCategorieRevenu is passed on as is and is still declared as
                         // String.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeCategorieRevenu, typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeCategorieRevenu, typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 
                         // Appel (rel. à _relativeVirtualPath)
                         Lanlavik.Data.SimpleBusinessResultV2<System.String> _result = ((Lanlavik.Data.SimpleBusinessResultV2<System.String>)(this.CallMethod(typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.IClientsServiceV1), "LireCodeDossierInitialisationPourCategorieRevenu", _callParameter0, _callParameter1)));
@@ -131,8 +131,8 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients
                     try
                     {
                         // Construction des paramètres
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(criteres, typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.CriteresListeCarnetAdressesV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(criteres, typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.CriteresListeCarnetAdressesV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 
                         // Appel (rel. à _relativeVirtualPath)
                         Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.TiersCarnetAdressesV1>> _result = ((Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.TiersCarnetAdressesV1>>)(this.CallMethod(typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.IClientsServiceV1), "LireCarnetAdresses", _callParameter0, _callParameter1)));
@@ -173,12 +173,12 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients
                     {
                         // Construction des paramètres
                         idSuivant = default(System.Guid);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(criteres, typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.CriteresListeCarnetAdressesV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idAPartirDe, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
-                        // Marked OutParameter, and its Value is read back after the call. The
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(criteres, typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.CriteresListeCarnetAdressesV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idAPartirDe, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        // Marked Out, and its Value is read back after the call. The
                         // value given here is only the reset default.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idSuivant, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.OutParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idSuivant, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
 
                         // Appel (rel. à _relativeVirtualPath)
                         Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.TiersCarnetAdressesV1>> _result = ((Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.TiersCarnetAdressesV1>>)(this.CallMethod(typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.IClientsServiceV1), "LireCarnetAdressesParBloc", _callParameter0, _callParameter1, _callParameter2, _callParameter3)));
@@ -224,11 +224,11 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients
                     {
                         // Construction des paramètres
                         idSuivant = default(System.Nullable<System.Guid>);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // idAPartirDe may be null. It is declared as Nullable<Guid> whatever its
                         // value.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idAPartirDe, typeof(System.Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idSuivant, typeof(System.Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.OutParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idAPartirDe, typeof(System.Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idSuivant, typeof(System.Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
 
                         // Appel (rel. à _relativeVirtualPath)
                         Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.ClientV1>> _result = ((Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.ClientV1>>)(this.CallMethod(typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.IClientsServiceV1), "LireListeClientsParBloc", _callParameter0, _callParameter1, _callParameter2)));
@@ -269,8 +269,8 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients
                     try
                     {
                         // Construction des paramètres
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idClient, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idClient, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 
                         // Appel (rel. à _relativeVirtualPath)
                         Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Tiers.SocieteV1> _result = ((Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Tiers.SocieteV1>)(this.CallMethod(typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.IClientsServiceV1), "LireSocieteParDefautPourClient", _callParameter0, _callParameter1)));
@@ -311,11 +311,11 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients
                     try
                     {
                         // Construction des paramètres
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idClient, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idClient, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // dateFinExercice is passed as given, with its Kind. No conversion is done
                         // here.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFinExercice, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(dateFinExercice, typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 
                         // Appel (rel. à _relativeVirtualPath)
                         Lanlavik.Data.SimpleBusinessResultV2 _result = ((Lanlavik.Data.SimpleBusinessResultV2)(this.CallMethod(typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.IClientsServiceV1), "CalculNumeroAttestation", _callParameter0, _callParameter1, _callParameter2)));
@@ -353,10 +353,10 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients
                     try
                     {
                         // Construction des paramètres
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // The argument is named clientId here and idClient elsewhere. Its name is
                         // not passed to CallMethod; only its value, type and position are.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(clientId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(clientId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 
                         // Appel (rel. à _relativeVirtualPath)
                         Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Tiers.Clients.ClientV3> _result = ((Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Tiers.Clients.ClientV3>)(this.CallMethod(typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.IClientsServiceV1), "LireClient", _callParameter0, _callParameter1)));
@@ -397,10 +397,10 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients
                     try
                     {
                         // Construction des paramètres
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // The declared type is IList<String> whatever list class the caller
                         // passes. A null list is passed on as is.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeClients, typeof(System.Collections.Generic.IList<System.String>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeClients, typeof(System.Collections.Generic.IList<System.String>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 
                         // Appel (rel. à _relativeVirtualPath)
                         Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.ClientRapportTraitementV1>> _result = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.ClientRapportTraitementV1>>)(this.CallMethod(typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.IClientsServiceV1), "LireListeClientsRapportTraitement", _callParameter0, _callParameter1)));

@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDe
 						// Parameters are rebuilt on every attempt. The declared type comes from
 						// typeof rather than from the value, so it stays Indicateur even when
 						// indicateur is null.
-						SingleChannelCallParameter param0 = new SingleChannelCallParameter(indicateur, typeof(Indicateur), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param0 = new SingleChannelCallParameter(indicateur, typeof(Indicateur), SingleChannelCallParameterModifier.None);
 						// The operation is named by string next to typeof(IIndicateurService).
 						// Renaming the contract method means updating this string too. The cast is
 						// inside the try, so a result of the wrong type raises
@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDe
 				{
 					try
 					{
-						SingleChannelCallParameter param0 = new SingleChannelCallParameter(indicateur, typeof(Indicateur), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param0 = new SingleChannelCallParameter(indicateur, typeof(Indicateur), SingleChannelCallParameterModifier.None);
 						return (global::Lanlavik.Data.BusinessResult)CallMethod(typeof(IIndicateurService), "ModifierIndicateur", param0);
 					}
 					catch (Exception exception)
@@ -126,8 +126,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDe
 						// Parameters are passed positionally and must follow the contract
 						// signature: domaineId first, then indicateurId. Both are value types, so
 						// neither can be null.
-						SingleChannelCallParameter param0 = new SingleChannelCallParameter(domaineId, typeof(Int32), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param1 = new SingleChannelCallParameter(indicateurId, typeof(Guid), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param0 = new SingleChannelCallParameter(domaineId, typeof(Int32), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param1 = new SingleChannelCallParameter(indicateurId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						return (global::Lanlavik.Data.BusinessResult)CallMethod(typeof(IIndicateurService), "SupprimerIndicateur", param0, param1);
 					}
 					catch (Exception exception)
@@ -158,11 +158,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDe
 				{
 					try
 					{
-						SingleChannelCallParameter param0 = new SingleChannelCallParameter(domaineId, typeof(Int32), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param1 = new SingleChannelCallParameter(indicateurId, typeof(Guid), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param0 = new SingleChannelCallParameter(domaineId, typeof(Int32), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param1 = new SingleChannelCallParameter(indicateurId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						// The enum travels with its own declared type, so the service receives a
 						// NiveauContenuIndicateur and not a bare integer.
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(niveauContenu, typeof(NiveauContenuIndicateur), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(niveauContenu, typeof(NiveauContenuIndicateur), SingleChannelCallParameterModifier.None);
 						return (global::Lanlavik.Data.BusinessResult<Indicateur>)CallMethod(typeof(IIndicateurService), "ChargerIndicateurParId", param0, param1, param2);
 					}
 					catch (Exception exception)
@@ -195,9 +195,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDe
 					{
 						// code is a String and may be null. typeof(String) still gives the
 						// parameter its type in that case.
-						SingleChannelCallParameter param0 = new SingleChannelCallParameter(code, typeof(String), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param1 = new SingleChannelCallParameter(perimetreId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(niveauContenu, typeof(NiveauContenuIndicateur), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param0 = new SingleChannelCallParameter(code, typeof(String), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param1 = new SingleChannelCallParameter(perimetreId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(niveauContenu, typeof(NiveauContenuIndicateur), SingleChannelCallParameterModifier.None);
 						return (global::Lanlavik.Data.BusinessResult<Indicateur>)CallMethod(typeof(IIndicateurService), "ChargerIndicateurParCodePerimetre", param0, param1, param2);
 					}
 					catch (Exception exception)
@@ -230,8 +230,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDe
 					{
 						// filtre may be null, and it is passed as is. Nothing here supplies a
 						// default filter.
-						SingleChannelCallParameter param0 = new SingleChannelCallParameter(filtre, typeof(FiltreIndicateur), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param1 = new SingleChannelCallParameter(niveauContenu, typeof(NiveauContenuIndicateur), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param0 = new SingleChannelCallParameter(filtre, typeof(FiltreIndicateur), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param1 = new SingleChannelCallParameter(niveauContenu, typeof(NiveauContenuIndicateur), SingleChannelCallParameterModifier.None);
 						return (global::Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Indicateur>>)CallMethod(typeof(IIndicateurService), "ChargerListeIndicateur", param0, param1);
 					}
 					catch (Exception exception)
@@ -264,10 +264,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDe
 					{
 						// Four parameters in signature order: indicateur, modeValidation,
 						// dossierId, domaineCourant.
-						SingleChannelCallParameter param0 = new SingleChannelCallParameter(indicateur, typeof(Indicateur), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param1 = new SingleChannelCallParameter(modeValidation, typeof(TypeValidation), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param3 = new SingleChannelCallParameter(domaineCourant, typeof(Int32), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param0 = new SingleChannelCallParameter(indicateur, typeof(Indicateur), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param1 = new SingleChannelCallParameter(modeValidation, typeof(TypeValidation), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param3 = new SingleChannelCallParameter(domaineCourant, typeof(Int32), SingleChannelCallParameterModifier.None);
 						return (global::Lanlavik.Data.BusinessResult)CallMethod(typeof(IIndicateurService), "ValiderIndicateur", param0, param1, param2, param3);
 					}
 					catch (Exception exception)
@@ -298,7 +298,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDe
 				{
 					try
 					{
-						SingleChannelCallParameter param0 = new SingleChannelCallParameter(paramDuplication, typeof(ParamDuplicationIndicateur), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param0 = new SingleChannelCallParameter(paramDuplication, typeof(ParamDuplicationIndicateur), SingleChannelCallParameterModifier.None);
 						return (global::Lanlavik.Data.BusinessResult<Guid>)CallMethod(typeof(IIndicateurService), "DupliquerIndicateur", param0);
 					}
 					catch (Exception exception)
@@ -332,14 +332,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDe
 						// Six parameters in signature order. The two Guids, perimetreIdIndicateur
 						// and dossierId, sit next to each other, so swapping them would still
 						// compile.
-						SingleChannelCallParameter param0 = new SingleChannelCallParameter(codeIndicateur, typeof(String), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param1 = new SingleChannelCallParameter(perimetreIdIndicateur, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param2 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param3 = new SingleChannelCallParameter(domaineIdDossier, typeof(Int32), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param0 = new SingleChannelCallParameter(codeIndicateur, typeof(String), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param1 = new SingleChannelCallParameter(perimetreIdIndicateur, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param2 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param3 = new SingleChannelCallParameter(domaineIdDossier, typeof(Int32), SingleChannelCallParameterModifier.None);
 						// Nothing here checks that dateDebut comes before dateFin or adjusts
 						// either date. Both are sent exactly as given.
-						SingleChannelCallParameter param4 = new SingleChannelCallParameter(dateDebut, typeof(DateTime), SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter param5 = new SingleChannelCallParameter(dateFin, typeof(DateTime), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param4 = new SingleChannelCallParameter(dateDebut, typeof(DateTime), SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter param5 = new SingleChannelCallParameter(dateFin, typeof(DateTime), SingleChannelCallParameterModifier.None);
 						return (global::Lanlavik.Data.BusinessResult<System.Collections.Generic.List<ValeurIndicateurMois>>)CallMethod(typeof(IIndicateurService), "ObtenirListeValeursIndicateurSaisie", param0, param1, param2, param3, param4, param5);
 					}
 					catch (Exception exception)
@@ -372,7 +372,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDe
 					{
 						// The whole list goes as one parameter. An empty or null list still makes
 						// the remote call.
-						SingleChannelCallParameter param0 = new SingleChannelCallParameter(listeValeurIndMois, typeof(System.Collections.Generic.List<ValeurIndicateurMois>), SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter param0 = new SingleChannelCallParameter(listeValeurIndMois, typeof(System.Collections.Generic.List<ValeurIndicateurMois>), SingleChannelCallParameterModifier.None);
 						return (global::Lanlavik.Data.BusinessResult)CallMethod(typeof(IIndicateurService), "EnregistrerListeValeurIndicateurMois", param0);
 					}
 					catch (Exception exception)

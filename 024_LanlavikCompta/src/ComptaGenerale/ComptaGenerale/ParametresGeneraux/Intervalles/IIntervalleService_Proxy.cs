@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
 					{
 						// Created inside the try, so it is wrapped again on every attempt.
 						SingleChannelCallParameter dossierId__1 = 
-							new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
+							new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
 						// The cast is inside the try. An unexpected result type raises
 						// InvalidCastException, which OnExceptionCall sees and may retry.
 						return (Lanlavik.Data.BusinessResult<List<IntervalleCompte>>)CallMethod(typeof(IIntervalleService), "ChargerListeIntervCptDossier", 
@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
 					try
 					{
 						SingleChannelCallParameter dossierId__1 = 
-							new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
+							new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
 						return (Lanlavik.Data.BusinessResult<List<IntervalleCompte>>)CallMethod(typeof(IIntervalleService), "ChargerListeIntervCptEtalon", 
 							dossierId__1);
 					}
@@ -112,9 +112,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
 					try
 					{
 						SingleChannelCallParameter dossierId__1 = 
-							new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
+							new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter code__2 = 
-							new SingleChannelCallParameter(code, typeof(System.Int16), SingleChannelCallParameterModifier.Default);
+							new SingleChannelCallParameter(code, typeof(System.Int16), SingleChannelCallParameterModifier.None);
 						return (Lanlavik.Data.BusinessResult<IntervalleCompte>)CallMethod(typeof(IIntervalleService), "ChargerIntervalleCompteParCode", 
 							dossierId__1, 
 							code__2);
@@ -149,11 +149,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
 						// The declared type is Nullable<int> because a null domaineId boxes to a
 						// plain null reference, which carries no type of its own.
 						SingleChannelCallParameter domaineId__1 = 
-							new SingleChannelCallParameter(domaineId, typeof(System.Nullable<int>), SingleChannelCallParameterModifier.Default);
+							new SingleChannelCallParameter(domaineId, typeof(System.Nullable<int>), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter dossierId__2 = 
-							new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
+							new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter listeCode__3 = 
-							new SingleChannelCallParameter(listeCode, typeof(List<System.Int16>), SingleChannelCallParameterModifier.Default);
+							new SingleChannelCallParameter(listeCode, typeof(List<System.Int16>), SingleChannelCallParameterModifier.None);
 						// Arguments go in the order of the contract signature: domaineId,
 						// dossierId, listeCode. Only values and types are passed, not names, so
 						// position is what identifies each one.
@@ -191,7 +191,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
 					{
 						// A retry wraps and sends the same intervallesCompte instance again.
 						SingleChannelCallParameter intervallesCompte__1 = 
-							new SingleChannelCallParameter(intervallesCompte, typeof(IntervalleCompte), SingleChannelCallParameterModifier.Default);
+							new SingleChannelCallParameter(intervallesCompte, typeof(IntervalleCompte), SingleChannelCallParameterModifier.None);
 						return (Lanlavik.Data.BusinessResult)CallMethod(typeof(IIntervalleService), "ModifierIntervalleCompte", 
 							intervallesCompte__1);
 					}
@@ -227,9 +227,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
 					try
 					{
 						SingleChannelCallParameter dossierId__1 = 
-							new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
+							new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter code__2 = 
-							new SingleChannelCallParameter(code, typeof(System.Int16), SingleChannelCallParameterModifier.Default);
+							new SingleChannelCallParameter(code, typeof(System.Int16), SingleChannelCallParameterModifier.None);
 						return (Lanlavik.Data.BusinessResult)CallMethod(typeof(IIntervalleService), "EffacerIntervalleCompte", 
 							dossierId__1, 
 							code__2);

@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Regle
 					{
 						// Built inside the try, so each retry wraps the argument afresh.
 						SingleChannelCallParameter dossierId__1 = 
-							new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
+							new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
 						// The cast sits inside the try. A result of another type raises
 						// InvalidCastException, which also reaches OnExceptionCall and may be
 						// retried.
@@ -78,9 +78,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Regle
 					try
 					{
 						SingleChannelCallParameter dossierId__1 = 
-							new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
+							new SingleChannelCallParameter(dossierId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter modeReglementId__2 = 
-							new SingleChannelCallParameter(modeReglementId, typeof(System.Guid), SingleChannelCallParameterModifier.Default);
+							new SingleChannelCallParameter(modeReglementId, typeof(System.Guid), SingleChannelCallParameterModifier.None);
 						// Both ids have the Guid type and no names are passed, so only their
 						// position tells them apart.
 						return (Lanlavik.Data.BusinessResult<ModeReglementCO>)CallMethod(typeof(IModeReglementService), "ChargerModeReglementParId", 

@@ -56,8 +56,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 						// explicitly because a null Nullable<Int32> boxes to a null reference and
 						// a non-null one boxes to a plain Int32, so the boxed value alone cannot
 						// carry the declared type.
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(domaineId, typeof(System.Nullable<Int32>), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(domaineId, typeof(System.Nullable<Int32>), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
               	 		// The array order must match the server operation's parameter order. The
               	 		// cast sits inside the try, so an InvalidCastException from an unexpected
               	 		// return type is also handed to OnExceptionCall.
@@ -102,8 +102,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(listeTvaId, typeof(IEnumerable<Guid>), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(listeTvaId, typeof(IEnumerable<Guid>), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<List<TVA>> returnValue = (BusinessResult<List<TVA>>)base.CallMethod(typeof(ITVAService), "ChargerListeTVAParId", new SingleChannelCallParameter[] {parameter_1, parameter_2});
 						return returnValue;
 					}
@@ -139,9 +139,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(exerciceId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(listeTvaId, typeof(IEnumerable<Guid>), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(exerciceId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(listeTvaId, typeof(IEnumerable<Guid>), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<List<TVA>> returnValue = (BusinessResult<List<TVA>>)base.CallMethod(typeof(ITVAService), "ChargerListeTVAParIdSelonExo", new SingleChannelCallParameter[] {parameter_1, parameter_2, parameter_3});
 						return returnValue;
 					}
@@ -177,10 +177,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(domaineId, typeof(System.Nullable<Int32>), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(exerciceId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_4 = new SingleChannelCallParameter(listeEtatExercice, typeof(List<EtatExercice>), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(domaineId, typeof(System.Nullable<Int32>), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(exerciceId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_4 = new SingleChannelCallParameter(listeEtatExercice, typeof(List<EtatExercice>), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<List<TVA>> returnValue = (BusinessResult<List<TVA>>)base.CallMethod(typeof(ITVAService), "ChargerListeTVASelonEtatExo", new SingleChannelCallParameter[] {parameter_1, parameter_2, parameter_3, parameter_4});
 						return returnValue;
 					}
@@ -217,9 +217,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(tvaAjoutees, typeof(List<TVA>), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(tvaModifiees, typeof(List<TVA>), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(tvaSupprimees, typeof(List<TVA>), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(tvaAjoutees, typeof(List<TVA>), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(tvaModifiees, typeof(List<TVA>), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(tvaSupprimees, typeof(List<TVA>), SingleChannelCallParameterModifier.None);
               	 		BusinessResult returnValue = (BusinessResult)base.CallMethod(typeof(ITVAService), "EnregistrerListeTVA", new SingleChannelCallParameter[] {parameter_1, parameter_2, parameter_3});
 						return returnValue;
 					}
@@ -255,8 +255,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(tvaId, typeof(Guid), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(tvaId, typeof(Guid), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<TVA> returnValue = (BusinessResult<TVA>)base.CallMethod(typeof(ITVAService), "ChargerTvaParId", new SingleChannelCallParameter[] {parameter_1, parameter_2});
 						return returnValue;
 					}
@@ -292,9 +292,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierEtalonId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(domaineEtalonId, typeof(int), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(tvaEtalonId, typeof(Guid), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierEtalonId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(domaineEtalonId, typeof(int), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(tvaEtalonId, typeof(Guid), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<TVA> returnValue = (BusinessResult<TVA>)base.CallMethod(typeof(ITVAService), "ChargerTVADepuisEtalonParId", new SingleChannelCallParameter[] {parameter_1, parameter_2, parameter_3});
 						return returnValue;
 					}
@@ -330,8 +330,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(codeTVA, typeof(string), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(codeTVA, typeof(string), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<TVA> returnValue = (BusinessResult<TVA>)base.CallMethod(typeof(ITVAService), "ChargerTvaParCode1", new SingleChannelCallParameter[] {parameter_1, parameter_2});
 						return returnValue;
 					}
@@ -367,9 +367,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(domaineId, typeof(int), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(codeTVA, typeof(string), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(domaineId, typeof(int), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(codeTVA, typeof(string), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<TVA> returnValue = (BusinessResult<TVA>)base.CallMethod(typeof(ITVAService), "ChargerTvaParCode2", new SingleChannelCallParameter[] {parameter_1, parameter_2, parameter_3});
 						return returnValue;
 					}
@@ -405,7 +405,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(tva, typeof(TVA), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(tva, typeof(TVA), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<bool> returnValue = (BusinessResult<bool>)base.CallMethod(typeof(ITVAService), "EstSupprimableCodeTVA", new SingleChannelCallParameter[] {parameter_1});
 						return returnValue;
 					}
@@ -440,8 +440,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(tva, typeof(TVA), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(exoDefautId, typeof(Guid), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(tva, typeof(TVA), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(exoDefautId, typeof(Guid), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<bool> returnValue = (BusinessResult<bool>)base.CallMethod(typeof(ITVAService), "EstModifiableCodeTVA", new SingleChannelCallParameter[] {parameter_1, parameter_2});
 						return returnValue;
 					}
@@ -476,7 +476,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(tva, typeof(TVA), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(tva, typeof(TVA), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<bool> returnValue = (BusinessResult<bool>)base.CallMethod(typeof(ITVAService), "EstCodeTVAParDefautDeCompte", new SingleChannelCallParameter[] {parameter_1});
 						return returnValue;
 					}
@@ -511,7 +511,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<List<TVAEtalon>> returnValue = (BusinessResult<List<TVAEtalon>>)base.CallMethod(typeof(ITVAService), "ChargerListeTvaEtalon", new SingleChannelCallParameter[] {parameter_1});
 						return returnValue;
 					}
@@ -548,12 +548,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierCibleId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(exerciceId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(tvaEtalonId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_4 = new SingleChannelCallParameter(dossierEtalonId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_5 = new SingleChannelCallParameter(domaineEtalonId, typeof(int), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_6 = new SingleChannelCallParameter(tailleNumeroCompteDossier, typeof(int), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierCibleId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(exerciceId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(tvaEtalonId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_4 = new SingleChannelCallParameter(dossierEtalonId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_5 = new SingleChannelCallParameter(domaineEtalonId, typeof(int), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_6 = new SingleChannelCallParameter(tailleNumeroCompteDossier, typeof(int), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<ResultatCreation> returnValue = (BusinessResult<ResultatCreation>)base.CallMethod(typeof(ITVAService), "CreerTvaDepuisEtalon", new SingleChannelCallParameter[] {parameter_1, parameter_2, parameter_3, parameter_4, parameter_5, parameter_6});
 						return returnValue;
 					}
@@ -589,12 +589,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierCibleId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(exerciceId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(codeTva, typeof(string), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_4 = new SingleChannelCallParameter(dossierEtalonParDefautId, typeof(System.Nullable<Guid>), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_5 = new SingleChannelCallParameter(domaineEtalonParDefautId, typeof(System.Nullable<Int32>), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_6 = new SingleChannelCallParameter(tailleNumeroCompteDossier, typeof(int), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierCibleId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(exerciceId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(codeTva, typeof(string), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_4 = new SingleChannelCallParameter(dossierEtalonParDefautId, typeof(System.Nullable<Guid>), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_5 = new SingleChannelCallParameter(domaineEtalonParDefautId, typeof(System.Nullable<Int32>), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_6 = new SingleChannelCallParameter(tailleNumeroCompteDossier, typeof(int), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<ResultatCreation> returnValue = (BusinessResult<ResultatCreation>)base.CallMethod(typeof(ITVAService), "CreerTvaDepuisEtalonParCode", new SingleChannelCallParameter[] {parameter_1, parameter_2, parameter_3, parameter_4, parameter_5, parameter_6});
 						return returnValue;
 					}
@@ -629,8 +629,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierEtalonId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(compteTvaId, typeof(Guid), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierEtalonId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(compteTvaId, typeof(Guid), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<string> returnValue = (BusinessResult<string>)base.CallMethod(typeof(ITVAService), "ObtenirCptAssocieTvaEtalon", new SingleChannelCallParameter[] {parameter_1, parameter_2});
 						return returnValue;
 					}
@@ -666,9 +666,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(tvaId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(tvaAutoLiquidationId, typeof(Guid), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(tvaId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(tvaAutoLiquidationId, typeof(Guid), SingleChannelCallParameterModifier.None);
               	 		BusinessResult returnValue = (BusinessResult)base.CallMethod(typeof(ITVAService), "MettreAJourTVAAutoLiquidation", new SingleChannelCallParameter[] {parameter_1, parameter_2, parameter_3});
 						return returnValue;
 					}
@@ -704,10 +704,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(exerciceId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(codeTVA, typeof(string), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_4 = new SingleChannelCallParameter(tailleNoCompte, typeof(int), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(exerciceId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(codeTVA, typeof(string), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_4 = new SingleChannelCallParameter(tailleNoCompte, typeof(int), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<TVA> returnValue = (BusinessResult<TVA>)base.CallMethod(typeof(ITVAService), "CreerTVAExoPourAffectationDepuisEtalon", new SingleChannelCallParameter[] {parameter_1, parameter_2, parameter_3, parameter_4});
 						return returnValue;
 					}
@@ -744,9 +744,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(codeTVA, typeof(string), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(exerciceId, typeof(Guid), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(dossierId, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(codeTVA, typeof(string), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(exerciceId, typeof(Guid), SingleChannelCallParameterModifier.None);
               	 		BusinessResult returnValue = (BusinessResult)base.CallMethod(typeof(ITVAService), "NettoyerTVA", new SingleChannelCallParameter[] {parameter_1, parameter_2, parameter_3});
 						return returnValue;
 					}
@@ -782,8 +782,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<AggregatPreferenceValeur<CO_PrefTVA>> returnValue = (BusinessResult<AggregatPreferenceValeur<CO_PrefTVA>>)base.CallMethod(typeof(ITVAService), "ChargerAggregatPreferenceValeurContexte", new SingleChannelCallParameter[] {parameter_1, parameter_2});
 						return returnValue;
 					}
@@ -819,9 +819,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(idMasque, typeof(System.Nullable<Int32>), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(idMasque, typeof(System.Nullable<Int32>), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<AggregatPreferenceValeur<CO_PrefTVA>> returnValue = (BusinessResult<AggregatPreferenceValeur<CO_PrefTVA>>)base.CallMethod(typeof(ITVAService), "ChargerAggregatPreferenceValeurContexteMasque", new SingleChannelCallParameter[] {parameter_1, parameter_2, parameter_3});
 						return returnValue;
 					}
@@ -858,7 +858,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<CO_PrefTVA> returnValue = (BusinessResult<CO_PrefTVA>)base.CallMethod(typeof(ITVAService), "ChargerSynthesePreferenceValeur", new SingleChannelCallParameter[] {parameter_1});
 						return returnValue;
 					}
@@ -893,8 +893,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(idMasque, typeof(System.Nullable<Int32>), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(idMasque, typeof(System.Nullable<Int32>), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<CO_PrefTVA> returnValue = (BusinessResult<CO_PrefTVA>)base.CallMethod(typeof(ITVAService), "ChargerSynthesePreferenceValeurMasque", new SingleChannelCallParameter[] {parameter_1, parameter_2});
 						return returnValue;
 					}
@@ -929,8 +929,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<CO_PrefTVA> returnValue = (BusinessResult<CO_PrefTVA>)base.CallMethod(typeof(ITVAService), "ChargerSynthesePreferenceValeurContexte", new SingleChannelCallParameter[] {parameter_1, parameter_2});
 						return returnValue;
 					}
@@ -966,9 +966,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(idMasque, typeof(System.Nullable<Int32>), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(idMasque, typeof(System.Nullable<Int32>), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<CO_PrefTVA> returnValue = (BusinessResult<CO_PrefTVA>)base.CallMethod(typeof(ITVAService), "ChargerSynthesePreferenceValeurContexteMasque", new SingleChannelCallParameter[] {parameter_1, parameter_2, parameter_3});
 						return returnValue;
 					}
@@ -1003,9 +1003,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(entite, typeof(CO_PrefTVA), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(entite, typeof(CO_PrefTVA), SingleChannelCallParameterModifier.None);
               	 		BusinessResult returnValue = (BusinessResult)base.CallMethod(typeof(ITVAService), "EnregistrerPreferenceValeur", new SingleChannelCallParameter[] {parameter_1, parameter_2, parameter_3});
 						return returnValue;
 					}
@@ -1041,10 +1041,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(idMasque, typeof(System.Nullable<Int32>), SingleChannelCallParameterModifier.Default);
-              	 		SingleChannelCallParameter parameter_4 = new SingleChannelCallParameter(entite, typeof(CO_PrefTVA), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(contexte, typeof(ContextePreference), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_2 = new SingleChannelCallParameter(idConcept, typeof(Guid), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_3 = new SingleChannelCallParameter(idMasque, typeof(System.Nullable<Int32>), SingleChannelCallParameterModifier.None);
+              	 		SingleChannelCallParameter parameter_4 = new SingleChannelCallParameter(entite, typeof(CO_PrefTVA), SingleChannelCallParameterModifier.None);
               	 		BusinessResult returnValue = (BusinessResult)base.CallMethod(typeof(ITVAService), "EnregistrerPreferenceValeurMasque", new SingleChannelCallParameter[] {parameter_1, parameter_2, parameter_3, parameter_4});
 						return returnValue;
 					}
@@ -1080,7 +1080,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 				{
 					try
 					{
-						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(idCategorie, typeof(Guid), SingleChannelCallParameterModifier.Default);
+						SingleChannelCallParameter parameter_1 = new SingleChannelCallParameter(idCategorie, typeof(Guid), SingleChannelCallParameterModifier.None);
               	 		BusinessResult<List<PreferenceCompta<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeParametrageTVA>>> returnValue = (BusinessResult<List<PreferenceCompta<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeParametrageTVA>>>)base.CallMethod(typeof(ITVAService), "ChargerListePreferenceCompta", new SingleChannelCallParameter[] {parameter_1});
 						return returnValue;
 					}

@@ -37,11 +37,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 						// signature. The operation name is a plain string and must match the
 						// method name exactly, since the compiler does not check it after a
 						// rename.
-						SingleChannelCallParameter __callParameter_1 = new SingleChannelCallParameter(filtre, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.FiltreDonneeDefinitionParametrageDossier),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_2 = new SingleChannelCallParameter(surchargeDossierAutorisee, typeof(Boolean),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_3 = new SingleChannelCallParameter(listePerimetreId, typeof(List<Guid>),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_4 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_5 = new SingleChannelCallParameter(utiliserVersionTest, typeof(Boolean),SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter __callParameter_1 = new SingleChannelCallParameter(filtre, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.FiltreDonneeDefinitionParametrageDossier),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_2 = new SingleChannelCallParameter(surchargeDossierAutorisee, typeof(Boolean),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_3 = new SingleChannelCallParameter(listePerimetreId, typeof(List<Guid>),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_4 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_5 = new SingleChannelCallParameter(utiliserVersionTest, typeof(Boolean),SingleChannelCallParameterModifier.None);
 						// The cast goes through object so it compiles whatever static type
 						// CallMethod returns. It sits inside the try, so a result of another type
 						// raises InvalidCastException. That exception goes to OnExceptionCall like
@@ -83,16 +83,16 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				{
 					try
 					{
-						SingleChannelCallParameter __callParameter_1 = new SingleChannelCallParameter(filtre, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.FiltreDonneeDefinitionParametrageDossier),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_2 = new SingleChannelCallParameter(surchargeDossierAutorisee, typeof(Boolean),SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter __callParameter_1 = new SingleChannelCallParameter(filtre, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.FiltreDonneeDefinitionParametrageDossier),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_2 = new SingleChannelCallParameter(surchargeDossierAutorisee, typeof(Boolean),SingleChannelCallParameterModifier.None);
 						// Declared as Guid? so that null is a valid value in this position.
-						SingleChannelCallParameter __callParameter_3 = new SingleChannelCallParameter(donneeDefinitionIdDebut, typeof(Guid?),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_4 = new SingleChannelCallParameter(nombreElement, typeof(Int32),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_5 = new SingleChannelCallParameter(listePerimetreId, typeof(List<Guid>),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_6 = new SingleChannelCallParameter(domaineId, typeof(Int32),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_7 = new SingleChannelCallParameter(listeDossierEtEtalonId, typeof(IEnumerable<Guid>),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_8 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_9 = new SingleChannelCallParameter(utiliserVersionTest, typeof(Boolean),SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter __callParameter_3 = new SingleChannelCallParameter(donneeDefinitionIdDebut, typeof(Guid?),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_4 = new SingleChannelCallParameter(nombreElement, typeof(Int32),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_5 = new SingleChannelCallParameter(listePerimetreId, typeof(List<Guid>),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_6 = new SingleChannelCallParameter(domaineId, typeof(Int32),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_7 = new SingleChannelCallParameter(listeDossierEtEtalonId, typeof(IEnumerable<Guid>),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_8 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_9 = new SingleChannelCallParameter(utiliserVersionTest, typeof(Boolean),SingleChannelCallParameterModifier.None);
 						return (BusinessResult<List<DonneeDefinitionParametrageDossier>>)(object)CallMethod(typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.IParametrageDossierService), "ObtenirListeDonneeDefinitionParametrageDossierParPage", __callParameter_1,__callParameter_2,__callParameter_3,__callParameter_4,__callParameter_5,__callParameter_6,__callParameter_7,__callParameter_8,__callParameter_9);
 					}
 					catch (Exception exception)
@@ -121,11 +121,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				{
 					try
 					{
-						SingleChannelCallParameter __callParameter_1 = new SingleChannelCallParameter(listeDonneeDefinitionId, typeof(IEnumerable<Guid>),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_2 = new SingleChannelCallParameter(domaineId, typeof(Int32),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_3 = new SingleChannelCallParameter(listeDossierEtEtalonId, typeof(IEnumerable<Guid>),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_4 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_5 = new SingleChannelCallParameter(utiliserVersionTest, typeof(Boolean),SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter __callParameter_1 = new SingleChannelCallParameter(listeDonneeDefinitionId, typeof(IEnumerable<Guid>),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_2 = new SingleChannelCallParameter(domaineId, typeof(Int32),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_3 = new SingleChannelCallParameter(listeDossierEtEtalonId, typeof(IEnumerable<Guid>),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_4 = new SingleChannelCallParameter(perimetreVersionId, typeof(Guid),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_5 = new SingleChannelCallParameter(utiliserVersionTest, typeof(Boolean),SingleChannelCallParameterModifier.None);
 						return (BusinessResult<List<DonneeCalculeeParametrageDossier>>)(object)CallMethod(typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.IParametrageDossierService), "ObtenirListeDonneeCalculeeParametrageDossier", __callParameter_1,__callParameter_2,__callParameter_3,__callParameter_4,__callParameter_5);
 					}
 					catch (Exception exception)
@@ -154,10 +154,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				{
 					try
 					{
-						SingleChannelCallParameter __callParameter_1 = new SingleChannelCallParameter(listeAjout, typeof(IList<DonneeCalculeeParametrageDossier>),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_2 = new SingleChannelCallParameter(listeModification, typeof(IList<DonneeCalculeeParametrageDossier>),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_3 = new SingleChannelCallParameter(listeSuppression, typeof(IList<DonneeCalculeeParametrageDossier>),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_4 = new SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Compta.Common.Exploitation.ContextePourFormuleOuValeur),SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter __callParameter_1 = new SingleChannelCallParameter(listeAjout, typeof(IList<DonneeCalculeeParametrageDossier>),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_2 = new SingleChannelCallParameter(listeModification, typeof(IList<DonneeCalculeeParametrageDossier>),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_3 = new SingleChannelCallParameter(listeSuppression, typeof(IList<DonneeCalculeeParametrageDossier>),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_4 = new SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Compta.Common.Exploitation.ContextePourFormuleOuValeur),SingleChannelCallParameterModifier.None);
 						// Each retry allowed by OnExceptionCall sends the add, modify and delete
 						// lists again in full, together with the context.
 						return (BusinessResult)(object)CallMethod(typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.IParametrageDossierService), "EnregistrerListeParametrageDossier", __callParameter_1,__callParameter_2,__callParameter_3,__callParameter_4);
@@ -280,7 +280,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				{
 					try
 					{
-						SingleChannelCallParameter __callParameter_1 = new SingleChannelCallParameter(parametres, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ParametreObtenirBranche),SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter __callParameter_1 = new SingleChannelCallParameter(parametres, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ParametreObtenirBranche),SingleChannelCallParameterModifier.None);
 						return (StreamResponse)(object)CallMethod(typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.IArbreUtilisationStreamingService), "ObtenirListeBranche", __callParameter_1);
 					}
 					catch (Exception exception)
@@ -383,8 +383,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				{
 					try
 					{
-						SingleChannelCallParameter __callParameter_1 = new SingleChannelCallParameter(listId, typeof(String),SingleChannelCallParameterModifier.none);
-						SingleChannelCallParameter __callParameter_2 = new SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Compta.Common.Exploitation.ContextePourFormuleOuValeur),SingleChannelCallParameterModifier.none);
+						SingleChannelCallParameter __callParameter_1 = new SingleChannelCallParameter(listId, typeof(String),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_2 = new SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Compta.Common.Exploitation.ContextePourFormuleOuValeur),SingleChannelCallParameterModifier.None);
 						return (BusinessResult<NupleAffichagePourUtilisation>)(object)CallMethod(typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.INuplePourUtilisationService), "ObtenirNupleAffichagePourUtilisation", __callParameter_1,__callParameter_2);
 					}
 					catch (Exception exception)

@@ -32,10 +32,10 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients.InformationClient
                     try
                     {
                         // Construction des paramètres
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(context, typeof(Lanlavik.Progiciel.ServiceModel.ExternalContextV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // A null informationClient is sent as is. Its declared type comes from
                         // typeof, not from the value.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(informationClient, typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.InformationClient.InformationClientV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.InParameter);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter _callParameter1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(informationClient, typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.InformationClient.InformationClientV1), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 
                         // Appel (rel. à _relativeVirtualPath)
                         Lanlavik.Data.SimpleBusinessResultV2 _result = ((Lanlavik.Data.SimpleBusinessResultV2)(this.CallMethod(typeof(Lanlavik.GI.External.GestionInterne.Tiers.Clients.InformationClient.IInformationClientServiceV1), "MettreAJourInformationsClient", _callParameter0, _callParameter1)));

@@ -45,10 +45,10 @@ try
             // Parameters are rebuilt on every attempt from the same argument values. The type is
             // given explicitly instead of being read from the value, so a null contexte still
             // carries its declared type.
-            singleChannelCallParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContexteFichierFormatCSVVersSQLInterfacesPC), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Standard);
+            singleChannelCallParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContexteFichierFormatCSVVersSQLInterfacesPC), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             // The array order below must match the operation's parameter order, because each
             // parameter carries a value, a type and a modifier but no name.
-            singleChannelCallParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(identifiantTraitement, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Standard);
+            singleChannelCallParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(identifiantTraitement, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             // The cast sits inside the try, so a result of an unexpected type raises
             // InvalidCastException, which goes to OnExceptionCall like any other failure and may
             // be retried. The operation is found by a plain string at run time, so renaming the
@@ -99,8 +99,8 @@ try
     {
         try
         {
-            singleChannelCallParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContexteSQLVersFichierFormatCSVInterfacesPC), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Standard);
-            singleChannelCallParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(identifiantTraitement, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Standard);
+            singleChannelCallParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(ContexteSQLVersFichierFormatCSVInterfacesPC), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+            singleChannelCallParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(identifiantTraitement, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             return (Lanlavik.Data.BusinessResult)CallMethod(typeof(IInterfacesPCService), "EnvoyerInterfacesPC", new SingleChannelCallParameter[]
             {
                 singleChannelCallParameter,
@@ -405,10 +405,10 @@ try
     {
         try
         {
-            singleChannelCallParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Standard);
+            singleChannelCallParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             // domaineId is boxed into the parameter. Its place after dossierId follows the method
             // signature.
-            singleChannelCallParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Standard);
+            singleChannelCallParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             // The generic argument of the cast must match the service result exactly. A
             // BusinessResult carrying any other list type fails here and enters the retry path.
             return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>>)CallMethod(typeof(ICaisseParametrageModeReglementService), "ChargerListeParametresModeReglement", new SingleChannelCallParameter[]
@@ -446,9 +446,9 @@ try
     {
         try
         {
-            singleChannelCallParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeParametresAAjouter, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Standard);
-            singleChannelCallParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeParametresAModifier, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Standard);
-            singleChannelCallParameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeParametresASupprimer, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Standard);
+            singleChannelCallParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeParametresAAjouter, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+            singleChannelCallParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeParametresAModifier, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+            singleChannelCallParameter3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeParametresASupprimer, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             // All three parameters have the same type, so the compiler would not catch a change in
             // their order. A swap would send additions as modifications or deletions.
             return (Lanlavik.Data.BusinessResult)CallMethod(typeof(ICaisseParametrageModeReglementService), "EnregistrerParametresModeReglement", new SingleChannelCallParameter[]
@@ -485,7 +485,7 @@ try
     {
         try
         {
-            singleChannelCallParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(modeReglement, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Standard);
+            singleChannelCallParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(modeReglement, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             // Here the generic type is bool. The returned object must be a BusinessResult<bool>,
             // not the non-generic BusinessResult.
             return (Lanlavik.Data.BusinessResult<bool>)CallMethod(typeof(ICaisseParametrageModeReglementService), "EstModeReglementUtilise", new SingleChannelCallParameter[]
@@ -521,8 +521,8 @@ try
     {
         try
         {
-            singleChannelCallParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierEtalonRecepteur, typeof(Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.DossierEtalon), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Standard);
-            singleChannelCallParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeParametresId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Standard);
+            singleChannelCallParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierEtalonRecepteur, typeof(Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.DossierEtalon), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+            singleChannelCallParameter2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeParametresId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             // The identifier list is sent as a List<Guid>. Its contents are passed as given, with
             // no check for duplicates or emptiness.
             return (Lanlavik.Data.BusinessResult)CallMethod(typeof(ICaisseParametrageModeReglementService), "CopierParametresModeReglement", new SingleChannelCallParameter[]

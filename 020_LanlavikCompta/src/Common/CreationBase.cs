@@ -57,9 +57,9 @@ namespace Lanlavik.Compta.Common
             }
             if (businessResult.IsSuccess)
             {
-                // The physical folder is blanked for a non-standard configuration or a dedicated
+                // The physical folder is blanked for a non-local configuration or a dedicated
                 // server, leaving the service to pick the location.
-                if (Lanlavik.ServiceModel.ServiceProvider.Instance.CurrentConfigurationType != Lanlavik.ServiceModel.Configuration.ConfigurationType.Standard || instanceEnCours.Value)
+                if (Lanlavik.ServiceModel.ServiceProvider.Instance.CurrentConfigurationType != Lanlavik.ServiceModel.Configuration.ConfigurationType.Local || instanceEnCours.Value)
                     repertoireBDDBasePhysique = string.Empty;
                 var repertoireBDDZZ = Path.Combine(RepertoireBDD, "BZZ.GIW");
                 // Maj BdD ZZ avec la BdD backup du dossier Exemple

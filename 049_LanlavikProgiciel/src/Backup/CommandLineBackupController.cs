@@ -507,7 +507,7 @@ namespace Lanlavik.Progiciel.Backup
                         // recorded server location.
                         if ((bklSelected == null || bklSelected.Count < 1)
                             && locationToSaveKind == BackupLocationKind.Server 
-                            && ServiceProvider.Instance.CurrentConfigurationType == Lanlavik.ServiceModel.Configuration.ConfigurationType.ClientServer)
+                            && ServiceProvider.Instance.CurrentConfigurationType == Lanlavik.ServiceModel.Configuration.ConfigurationType.Reseau)
                         {
                             BackupLocation blServer = DataProvider.GetBackupLocationServer(ref br);
                             if (br.IsSuccess && blServer != null)

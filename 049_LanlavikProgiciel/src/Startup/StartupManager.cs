@@ -272,7 +272,7 @@ namespace Lanlavik.Progiciel.Startup
                     // Recovery applies only to a remote configuration whose server endpoint was
                     // not found, wrapped as the inner exception. Every other exception reaches the
                     // bare throw below with its original stack trace.
-                    if (Lanlavik.ServiceModel.ServiceProvider.Instance.CurrentConfigurationType == Lanlavik.ServiceModel.Configuration.ConfigurationType.Remote
+                    if (Lanlavik.ServiceModel.ServiceProvider.Instance.CurrentConfigurationType == Lanlavik.ServiceModel.Configuration.ConfigurationType.Reseau
                         && ex.InnerException != null && ex.InnerException is System.ServiceModel.EndpointNotFoundException)
                     {
                         BusinessResult checkDeploymentBr = new BusinessResult();
@@ -578,7 +578,7 @@ namespace Lanlavik.Progiciel.Startup
                     var checkApp = !string.Equals(notificationMode, "Server", StringComparison.OrdinalIgnoreCase)
                         && !string.Equals(notificationMode, "None", StringComparison.OrdinalIgnoreCase);
 
-                    bool isClient = Lanlavik.ServiceModel.ServiceProvider.Instance.CurrentConfigurationType == Lanlavik.ServiceModel.Configuration.ConfigurationType.Remote;
+                    bool isClient = Lanlavik.ServiceModel.ServiceProvider.Instance.CurrentConfigurationType == Lanlavik.ServiceModel.Configuration.ConfigurationType.Reseau;
 
                     if (checkApp && SetupProvider.CheckAndPrepareAvailableUpdates(ApplicationInfoProvider.ApplicationInfo,
                         isClient ? Deployment.UpdateKindFiltersV1.LocalServicesSetups : Deployment.UpdateKindFiltersV1.LocalSetups, out checkDeploymentBr))

@@ -13,6 +13,10 @@ namespace Lanlavik.ServiceModel.Configuration
 		/// </summary>
 		Local,
 		/// <summary>
+		/// Poste client central autonome (configuration cliente du transfert poste/serveur)
+		/// </summary>
+		Standalone,
+		/// <summary>
 		/// Services consommés sur un serveur du réseau local
 		/// </summary>
 		Reseau,

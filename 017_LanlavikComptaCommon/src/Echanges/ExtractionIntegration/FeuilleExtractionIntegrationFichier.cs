@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration
             {
                 // Any configuration other than PasService counts as remote. It is read on every
                 // access, so it follows the current configuration.
-                return ServiceProvider.Instance.CurrentConfigurationType != ServiceProvider.ServiceConfigurationType.PasService;
+                return ServiceProvider.Instance.CurrentConfigurationType != Lanlavik.ServiceModel.Configuration.ConfigurationType.Local;
             }
         }
         #endregion

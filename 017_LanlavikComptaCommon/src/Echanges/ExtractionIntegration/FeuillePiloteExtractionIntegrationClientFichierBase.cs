@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration
         /// configuration changes do not affect this pilot, unlike EstServiceDistant in
         /// FeuilleExtractionIntegrationFichier.
         /// </summary>
-        private readonly bool _estServiceDistant = ServiceProvider.Instance.CurrentConfigurationType != ServiceProvider.ServiceConfigurationType.PasService;
+        private readonly bool _estServiceDistant = ServiceProvider.Instance.CurrentConfigurationType != Lanlavik.ServiceModel.Configuration.ConfigurationType.Local;
 
         /// <summary>
         /// Constructeur.

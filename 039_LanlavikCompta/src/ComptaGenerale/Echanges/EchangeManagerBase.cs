@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             get
             {
                 // Si une interconnexion est existante
-                return ServiceProvider.Instance.CurrentConfigurationType != ServiceConfigurationType.Local;
+                return ServiceProvider.Instance.CurrentConfigurationType != Lanlavik.ServiceModel.Configuration.ConfigurationType.Local;
             }
         }
 

@@ -2,8 +2,10 @@ using System;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Transactions;
 
 using Lanlavik.Progiciel.ServiceModel;
+using Lanlavik.ServiceModel.Transactions;
 
 namespace Lanlavik.ServiceModel
 {
@@ -37,9 +39,14 @@ namespace Lanlavik.ServiceModel
 			MethodInfo methode = (MethodInfo)appel.MethodBase;
 			object[] arguments = appel.Args;
 			ServiceContext precedent = ServiceContext.BeginCall(_serviceProvider.ClientContext);
+			TransactionScope transaction = TransactionAttribute.CreateScope(MethodeImplementation(methode));
 			try
 			{
 				object retour = methode.Invoke(_implementation, arguments);
+				if (transaction != null)
+				{
+					transaction.Complete();
+				}
 				return new ReturnMessage(retour, arguments, arguments.Length, appel.LogicalCallContext, appel);
 			}
 			catch (TargetInvocationException ex)
@@ -48,8 +55,19 @@ namespace Lanlavik.ServiceModel
 			}
 			finally
 			{
+				if (transaction != null)
+				{
+					transaction.Dispose();
+				}
 				ServiceContext.EndCall(precedent);
 			}
+		}
+
+		private MethodInfo MethodeImplementation(MethodInfo methodeContrat)
+		{
+			InterfaceMapping correspondance = _implementation.GetType().GetInterfaceMap(methodeContrat.DeclaringType);
+			int index = Array.IndexOf(correspondance.InterfaceMethods, methodeContrat);
+			return index < 0 ? null : correspondance.TargetMethods[index];
 		}
 	}
 }

@@ -308,7 +308,9 @@ namespace Lanlavik.ServiceModel
 		/// </summary>
 		internal static object CreateImplementation(Type contractType)
 		{
-			Type implementationType = TrouverType(contractType, t => !IsSubclassOfGeneric(t, typeof(ProxyBase<>)) && t.GetConstructor(Type.EmptyTypes) != null);
+			Func<Type, bool> implementation = t => !IsSubclassOfGeneric(t, typeof(ProxyBase<>)) && t.GetConstructor(Type.EmptyTypes) != null;
+			Type implementationType = TrouverType(contractType, t => implementation(t) && typeof(ServiceBase).IsAssignableFrom(t))
+				?? TrouverType(contractType, implementation);
 			if (implementationType == null)
 			{
 				throw new ImplementationNotExistException(string.Format("Aucune implémentation du contrat {0} n'est chargée.", contractType.FullName));

@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Linq;
 using System.ServiceModel;
+using System.Transactions;
 
 using Lanlavik.Progiciel.ServiceModel;
+using Lanlavik.ServiceModel.Transactions;
 
 namespace Lanlavik.ServiceModel.Runtime.Proxies
 {
@@ -14,7 +18,7 @@ namespace Lanlavik.ServiceModel.Runtime.Proxies
 	public abstract class StandardServiceStubBase<T> : ProxyBase<T> where T : class
 	{
 		[ThreadStatic]
-		private static Stack<ServiceContext> _contextesPrecedents;
+		private static Stack<Appel> _appels;
 
 		private T _innerInterface;
 
@@ -35,27 +39,46 @@ namespace Lanlavik.ServiceModel.Runtime.Proxies
 		}
 
 		/// <summary>
-		/// Ouvre le contexte de service de l'opération à partir du contexte client reçu avec la requête
+		/// Ouvre le contexte de service de l'opération à partir du contexte client reçu avec la requête,
+		/// et sa portée de transaction si l'implémentation en demande une
 		/// </summary>
 		/// <param name="methodName">Nom de l'opération</param>
 		public override void BeforeCall(string methodName)
 		{
-			if (_contextesPrecedents == null)
+			if (_appels == null)
 			{
-				_contextesPrecedents = new Stack<ServiceContext>();
+				_appels = new Stack<Appel>();
 			}
-			_contextesPrecedents.Push(ServiceContext.BeginCall(ContextHeaders.Read(OperationContext.Current)));
+			ServiceContext precedent = ServiceContext.BeginCall(ContextHeaders.Read(OperationContext.Current));
+			MethodInfo methode = InnerInterface.GetType().GetMethods().FirstOrDefault(m => m.Name == methodName);
+			_appels.Push(new Appel { ContextePrecedent = precedent, Transaction = TransactionAttribute.CreateScope(methode) });
 		}
 
 		/// <summary>
-		/// Referme le contexte de service de l'opération
+		/// Referme la portée de transaction (validée si l'opération a réussi) et le contexte de service de l'opération
 		/// </summary>
 		/// <param name="methodName">Nom de l'opération</param>
 		public override void AfterCall(string methodName)
 		{
-			if (_contextesPrecedents != null && _contextesPrecedents.Count > 0)
+			if (_appels == null || _appels.Count == 0)
 			{
-				ServiceContext.EndCall(_contextesPrecedents.Pop());
+				return;
+			}
+			Appel appel = _appels.Pop();
+			try
+			{
+				if (appel.Transaction != null)
+				{
+					if (!appel.EnEchec)
+					{
+						appel.Transaction.Complete();
+					}
+					appel.Transaction.Dispose();
+				}
+			}
+			finally
+			{
+				ServiceContext.EndCall(appel.ContextePrecedent);
 			}
 		}
 
@@ -64,8 +87,19 @@ namespace Lanlavik.ServiceModel.Runtime.Proxies
 		/// </summary>
 		public override bool OnExceptionCall(Exception exception, int numTry)
 		{
+			if (_appels != null && _appels.Count > 0)
+			{
+				_appels.Peek().EnEchec = true;
+			}
 			System.Diagnostics.Trace.TraceError("[{0}] {1}", typeof(T).Name, exception);
 			return false;
+		}
+
+		private sealed class Appel
+		{
+			public ServiceContext ContextePrecedent;
+			public TransactionScope Transaction;
+			public bool EnEchec;
 		}
 	}
 }

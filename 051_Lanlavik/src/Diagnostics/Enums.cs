@@ -13,7 +13,19 @@ namespace Lanlavik.Diagnostics
         Silent = 1,
         DialogBoxForEndpointNotFound = 2,
         ApplicationContinuedAfterDialogBox = 3,
-        ApplicationTerminatedAfterDialogBox = 4
+        ApplicationTerminatedAfterDialogBox = 4,
+        NotSet = Unknown,
+        ExceptionUserImpactUnknown = Unknown,
+        Unexpected = Unknown,
+        DataIntegrityImpaired = Unknown,
+        None = Silent,
+        NONE = Silent,
+        Nothing = Silent,
+        NoImpact = Silent,
+        NoInformationNeeded = Silent,
+        Masked = Silent,
+        UserAction = ApplicationContinuedAfterDialogBox,
+        Report = ApplicationContinuedAfterDialogBox
     }
 
     /// <summary>
@@ -40,7 +52,18 @@ namespace Lanlavik.Diagnostics
     {
         Error = 0,
         Warning = 1,
-        Verbose = 2
+        Verbose = 2,
+        FATAL = Error,
+        Fatal = Error,
+        Critical = Error,
+        Critic = Error,
+        MsgError = Error,
+        Information = Verbose,
+        Info = Verbose,
+        Debug = Verbose,
+        Printable = Verbose,
+        EntryPoint = Verbose,
+        Silence = Verbose
     }
 
     /// <summary>

@@ -1,0 +1,59 @@
+namespace Lanlavik
+{
+    /// <summary>
+    /// Type de compte de messagerie utilisé pour l'envoi des courriels.
+    /// </summary>
+    public enum AccountType
+    {
+        /// <summary>
+        /// Client de messagerie du poste (MAPI).
+        /// </summary>
+        Standard,
+        /// <summary>
+        /// Serveur SMTP.
+        /// </summary>
+        Smtp,
+        /// <summary>
+        /// Compte POP3 (envoi par son serveur SMTP).
+        /// </summary>
+        POP3,
+        /// <summary>
+        /// Messagerie en ligne.
+        /// </summary>
+        Cloud,
+        /// <summary>
+        /// Adresse de messagerie libre accès.
+        /// </summary>
+        LibreAccess,
+        /// <summary>
+        /// Boîte aux lettres partagée.
+        /// </summary>
+        SharedMailBox,
+        /// <summary>
+        /// Compte de carte de crédit (relevés OFX).
+        /// </summary>
+        CC,
+
+        #region Synonymes de Standard
+
+        MAPI = Standard,
+        Mapi = Standard,
+        Client = Standard,
+        Classic = Standard,
+        MessagingClient = Standard,
+
+        #endregion
+
+        #region Synonymes de Smtp
+
+        SMTP = Smtp,
+
+        #endregion
+
+        #region Synonymes de Cloud
+
+        Mws = Cloud,
+
+        #endregion
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Configuration;
+
+namespace Lanlavik.Configuration
+{
+	/// <summary>
+	/// Section Diagnostic du fichier Parameter.Setup.config.
+	/// </summary>
+	[SettingsGroupName("Diagnostic")]
+	[SettingsProvider(typeof(SetupParametersProvider))]
+	public class SetupDiagnosticSection : ParameterSectionBase
+	{
+		public SetupDiagnosticSection()
+		{
+		}
+
+		public SetupDiagnosticSection(ParameterSectionBase owner)
+			: base(owner)
+		{
+		}
+
+		/// <summary>
+		/// Niveau de trace.
+		/// </summary>
+		[SettingValue]
+		public string TraceLevel
+		{
+			get { return (string)this["TraceLevel"]; }
+			set { this["TraceLevel"] = value; }
+		}
+	}
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Configuration;
+using System.IO;
+using System.Xml;
+
+namespace Lanlavik.Configuration
+{
+	/// <summary>
+	/// Fournisseur des <see cref="SetupParameters"/> : lit le fichier Parameter.Setup.config du
+	/// répertoire <see cref="SetupInformations.SetupConfigDirectory"/>, où chaque section est un
+	/// élément portant des lignes <c>&lt;add key="..." value="..." /&gt;</c> :
+	/// <code>
+	/// &lt;configuration&gt;
+	///   &lt;Client&gt;
+	///     &lt;add key="ApplicationParamsDirectoryPath" value="C:\Parametres" /&gt;
+	///   &lt;/Client&gt;
+	/// &lt;/configuration&gt;
+	/// </code>
+	/// Un paramètre absent du fichier (ou un fichier absent) garde sa valeur par défaut.
+	/// </summary>
+	public class SetupParametersProvider : SettingsProvider
+	{
+		/// <summary>
+		/// Nom du fichier des paramètres d'installation.
+		/// </summary>
+		public const string FileName = "Parameter.Setup.config";
+
+		private string _applicationName;
+
+		public override string ApplicationName
+		{
+			get { return _applicationName ?? CommandLineHelper.ExeName; }
+			set { _applicationName = value; }
+		}
+
+		public override void Initialize(string name, NameValueCollection config)
+		{
+			base.Initialize(String.IsNullOrEmpty(name) ? GetType().Name : name, config);
+		}
+
+		/// <summary>
+		/// Chemin du fichier des paramètres d'installation.
+		/// </summary>
+		public static string FilePath
+		{
+			get { return Path.Combine(SetupInformations.SetupConfigDirectory ?? String.Empty, FileName); }
+		}
+
+		public override SettingsPropertyValueCollection GetPropertyValues(SettingsContext context, SettingsPropertyCollection collection)
+		{
+			SettingsPropertyValueCollection values = new SettingsPropertyValueCollection();
+			string groupName = context == null ? null : context["GroupName"] as string;
+			XmlElement section = LoadSection(groupName);
+
+			foreach (SettingsProperty property in collection)
+			{
+				SettingsPropertyValue value = new SettingsPropertyValue(property);
+				XmlElement entry = section == null ? null
+					: section.SelectSingleNode(String.Format("add[@key='{0}']", property.Name)) as XmlElement;
+				if (entry != null && entry.HasAttribute("value"))
+				{
+					Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+					string text = entry.GetAttribute("value");
+					value.PropertyValue = type == typeof(string) ? text
+						: text.Length == 0 ? null
+						: TypeDescriptor.GetConverter(type).ConvertFromInvariantString(text);
+					value.IsDirty = false;
+				}
+				values.Add(value);
+			}
+			return values;
+		}
+
+		public override void SetPropertyValues(SettingsContext context, SettingsPropertyValueCollection collection)
+		{
+			// Les paramètres d'installation sont écrits par l'installation, jamais par le programme.
+		}
+
+		private static XmlElement LoadSection(string groupName)
+		{
+			string path = FilePath;
+			if (String.IsNullOrEmpty(groupName) || !File.Exists(path)) return null;
+
+			XmlDocument document = new XmlDocument();
+			document.Load(path);
+			return document.DocumentElement == null ? null : document.DocumentElement[groupName];
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Lanlavik.Tools.IP.GC {
+
+	[GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+	[SerializableAttribute()]
+	[DebuggerStepThroughAttribute()]
+	[DesignerCategoryAttribute("code")]
+	[XmlTypeAttribute(Namespace="urn:un:unece:uncefact:data:standard:UnqualifiedDataType:100")]
+	public partial class CodeType {
+		
+		private string listIDField;
+		
+		private string listVersionIDField;
+		
+		private string valueField;
+		
+		[XmlAttributeAttribute(DataType="token")]
+		public string listID {
+			get {
+				return this.listIDField;
+			}
+			set {
+				this.listIDField = value;
+			}
+		}
+		
+		[XmlAttributeAttribute(DataType="token")]
+		public string listVersionID {
+			get {
+				return this.listVersionIDField;
+			}
+			set {
+				this.listVersionIDField = value;
+			}
+		}
+		
+		[XmlTextAttribute()]
+		public string Value {
+			get {
+				return this.valueField;
+			}
+			set {
+				this.valueField = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,38 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Lanlavik.Tools.IP.GC {
+
+	[GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+	[SerializableAttribute()]
+	[DebuggerStepThroughAttribute()]
+	[DesignerCategoryAttribute("code")]
+	[XmlTypeAttribute(Namespace="urn:un:unece:uncefact:data:standard:ReusableAggregateBusinessInformationEntity:100")]
+	public partial class ExchangedDocumentContextType {
+		
+		private DocumentContextParameterType businessProcessSpecifiedDocumentContextParameterField;
+		
+		private DocumentContextParameterType guidelineSpecifiedDocumentContextParameterField;
+		
+		public DocumentContextParameterType BusinessProcessSpecifiedDocumentContextParameter {
+			get {
+				return this.businessProcessSpecifiedDocumentContextParameterField;
+			}
+			set {
+				this.businessProcessSpecifiedDocumentContextParameterField = value;
+			}
+		}
+		
+		public DocumentContextParameterType GuidelineSpecifiedDocumentContextParameter {
+			get {
+				return this.guidelineSpecifiedDocumentContextParameterField;
+			}
+			set {
+				this.guidelineSpecifiedDocumentContextParameterField = value;
+			}
+		}
+	}
+}

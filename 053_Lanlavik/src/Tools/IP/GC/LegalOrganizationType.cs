@@ -1,0 +1,38 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Lanlavik.Tools.IP.GC {
+
+	[GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+	[SerializableAttribute()]
+	[DebuggerStepThroughAttribute()]
+	[DesignerCategoryAttribute("code")]
+	[XmlTypeAttribute(Namespace="urn:un:unece:uncefact:data:standard:ReusableAggregateBusinessInformationEntity:100")]
+	public partial class LegalOrganizationType {
+		
+		private IDType idField;
+		
+		private TextType tradingBusinessNameField;
+		
+		public IDType ID {
+			get {
+				return this.idField;
+			}
+			set {
+				this.idField = value;
+			}
+		}
+		
+		public TextType TradingBusinessName {
+			get {
+				return this.tradingBusinessNameField;
+			}
+			set {
+				this.tradingBusinessNameField = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Lanlavik.Tools.IP.GC {
+
+	[GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+	[SerializableAttribute()]
+	[XmlTypeAttribute(Namespace="urn:un:unece:uncefact:data:standard:QualifiedDataType:100")]
+	public enum TaxTypeCodeContentType {
+		
+		VAT,
+	}
+}

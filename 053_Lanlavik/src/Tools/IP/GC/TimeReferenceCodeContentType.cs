@@ -1,0 +1,23 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Lanlavik.Tools.IP.GC {
+
+	[GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+	[SerializableAttribute()]
+	[XmlTypeAttribute(Namespace="urn:un:unece:uncefact:data:standard:QualifiedDataType:100")]
+	public enum TimeReferenceCodeContentType {
+		
+		[XmlEnumAttribute("5")]
+		Item5,
+		
+		[XmlEnumAttribute("29")]
+		Item29,
+		
+		[XmlEnumAttribute("72")]
+		Item72,
+	}
+}

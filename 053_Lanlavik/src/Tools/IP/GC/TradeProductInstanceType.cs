@@ -1,0 +1,38 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Lanlavik.Tools.IP.GC {
+
+	[GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+	[SerializableAttribute()]
+	[DebuggerStepThroughAttribute()]
+	[DesignerCategoryAttribute("code")]
+	[XmlTypeAttribute(Namespace="urn:un:unece:uncefact:data:standard:ReusableAggregateBusinessInformationEntity:100")]
+	public partial class TradeProductInstanceType {
+		
+		private IDType batchIDField;
+		
+		private IDType serialIDField;
+		
+		public IDType BatchID {
+			get {
+				return this.batchIDField;
+			}
+			set {
+				this.batchIDField = value;
+			}
+		}
+		
+		public IDType SerialID {
+			get {
+				return this.serialIDField;
+			}
+			set {
+				this.serialIDField = value;
+			}
+		}
+	}
+}

@@ -6,8 +6,8 @@ using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 using DataEx=Lanlavik.Data.Legacy.DataEx;
 using IwErrors=Lanlavik.Data.Legacy.BusinessResultDescs;
-using IP;
-using IP.Common;
+using Lanlavik;
+using Lanlavik.Common;
 
 
 namespace Lanlavik.CFGIP.Common

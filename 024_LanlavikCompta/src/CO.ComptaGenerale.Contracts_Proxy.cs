@@ -3,12 +3,12 @@
 /// TableauBordMigrationSoapV1Dynamic_ForWCF inner interface. Every operation runs BeforeCall,
 /// retries through OnExceptionCall, and ends with AfterCall.
 /// </summary>
-public class TableauBordMigrationSoapV1Dynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<TableauBordMigrationSoapV1Dynamic_ForWCF>, CO.ComptaGenerale.Contracts.TableauBordMigrationSoapV1 {
+public class TableauBordMigrationSoapV1Dynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<TableauBordMigrationSoapV1Dynamic_ForWCF>, Lanlavik.Compta.ComptaGenerale.Contracts.TableauBordMigrationSoapV1 {
     public TableauBordMigrationSoapV1Dynamic_ForWCF_Adapter(string endpointConfigurationName, string wcfFileConfig, Lanlavik.ServiceModel.ClientContextBase context, Lanlavik.ServiceModel.ServiceProvider serviceProvider) : 
             base(endpointConfigurationName, wcfFileConfig, context, serviceProvider) {
     }
     
-    public virtual CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse ObtenirListeIndicateurPartages(CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest request) {
+    public virtual Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse ObtenirListeIndicateurPartages(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest request) {
         // BeforeCall sits outside the try block. If it throws, AfterCall is not run for this call.
         this.BeforeCall("ObtenirListeIndicateurPartages");
         // Counts the retries already granted. It is 0 when the first failure is reported, 1 after
@@ -44,7 +44,7 @@ public class TableauBordMigrationSoapV1Dynamic_ForWCF_Adapter : Lanlavik.Service
     /// Retries here cover only exceptions thrown while the Task is being obtained. A Task that
     /// faults later is returned as is and is never retried.
     /// </summary>
-    public virtual System.Threading.Tasks.Task<CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse> ObtenirListeIndicateurPartagesAsync(CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest request) {
+    public virtual System.Threading.Tasks.Task<Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse> ObtenirListeIndicateurPartagesAsync(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest request) {
         this.BeforeCall("ObtenirListeIndicateurPartagesAsync");
         int callCounter = 0;
         try {
@@ -71,7 +71,7 @@ public class TableauBordMigrationSoapV1Dynamic_ForWCF_Adapter : Lanlavik.Service
     /// <summary>
     /// Same retry and hook pattern as ObtenirListeIndicateurPartages.
     /// </summary>
-    public virtual CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse ObtenirListeIndicateurDossier(CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest request) {
+    public virtual Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse ObtenirListeIndicateurDossier(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest request) {
         this.BeforeCall("ObtenirListeIndicateurDossier");
         int callCounter = 0;
         try {
@@ -97,7 +97,7 @@ public class TableauBordMigrationSoapV1Dynamic_ForWCF_Adapter : Lanlavik.Service
     /// Same as ObtenirListeIndicateurPartagesAsync: only a synchronous throw is retried, and
     /// AfterCall runs once the Task is handed back.
     /// </summary>
-    public virtual System.Threading.Tasks.Task<CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse> ObtenirListeIndicateurDossierAsync(CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest request) {
+    public virtual System.Threading.Tasks.Task<Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse> ObtenirListeIndicateurDossierAsync(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest request) {
         this.BeforeCall("ObtenirListeIndicateurDossierAsync");
         int callCounter = 0;
         try {
@@ -122,7 +122,7 @@ public class TableauBordMigrationSoapV1Dynamic_ForWCF_Adapter : Lanlavik.Service
     /// <summary>
     /// Same retry and hook pattern as ObtenirListeIndicateurPartages.
     /// </summary>
-    public virtual CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse ObtenirListeDonneeSaisieDossier(CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest request) {
+    public virtual Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse ObtenirListeDonneeSaisieDossier(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest request) {
         this.BeforeCall("ObtenirListeDonneeSaisieDossier");
         int callCounter = 0;
         try {
@@ -148,7 +148,7 @@ public class TableauBordMigrationSoapV1Dynamic_ForWCF_Adapter : Lanlavik.Service
     /// Same as ObtenirListeIndicateurPartagesAsync: only a synchronous throw is retried, and
     /// AfterCall runs once the Task is handed back.
     /// </summary>
-    public virtual System.Threading.Tasks.Task<CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse> ObtenirListeDonneeSaisieDossierAsync(CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest request) {
+    public virtual System.Threading.Tasks.Task<Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse> ObtenirListeDonneeSaisieDossierAsync(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest request) {
         this.BeforeCall("ObtenirListeDonneeSaisieDossierAsync");
         int callCounter = 0;
         try {
@@ -174,13 +174,13 @@ public class TableauBordMigrationSoapV1Dynamic_ForWCF_Adapter : Lanlavik.Service
 /// Reverse direction: exposes TableauBordMigrationSoapV1Dynamic_ForWCF on top of a
 /// TableauBordMigrationSoapV1 inner interface, with the same hooks and retry loop.
 /// </summary>
-public class TableauBordMigrationSoapV1_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<CO.ComptaGenerale.Contracts.TableauBordMigrationSoapV1>, TableauBordMigrationSoapV1Dynamic_ForWCF {
+public class TableauBordMigrationSoapV1_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.Compta.ComptaGenerale.Contracts.TableauBordMigrationSoapV1>, TableauBordMigrationSoapV1Dynamic_ForWCF {
     
     /// <summary>
     /// Hook names passed to BeforeCall and AfterCall match the method name, Async suffix included,
     /// so hooks can tell sync and async calls apart.
     /// </summary>
-    public virtual CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse ObtenirListeIndicateurPartages(CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest request) {
+    public virtual Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse ObtenirListeIndicateurPartages(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest request) {
         this.BeforeCall("ObtenirListeIndicateurPartages");
         int callCounter = 0;
         try {
@@ -208,7 +208,7 @@ public class TableauBordMigrationSoapV1_Adapter : Lanlavik.ServiceModel.Runtime.
     /// Only an exception thrown before the Task is returned reaches this catch. A later fault stays
     /// inside the Task.
     /// </summary>
-    public virtual System.Threading.Tasks.Task<CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse> ObtenirListeIndicateurPartagesAsync(CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest request) {
+    public virtual System.Threading.Tasks.Task<Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse> ObtenirListeIndicateurPartagesAsync(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest request) {
         this.BeforeCall("ObtenirListeIndicateurPartagesAsync");
         int callCounter = 0;
         try {
@@ -234,7 +234,7 @@ public class TableauBordMigrationSoapV1_Adapter : Lanlavik.ServiceModel.Runtime.
     /// <summary>
     /// Same retry and hook pattern as ObtenirListeIndicateurPartages above.
     /// </summary>
-    public virtual CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse ObtenirListeIndicateurDossier(CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest request) {
+    public virtual Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse ObtenirListeIndicateurDossier(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest request) {
         this.BeforeCall("ObtenirListeIndicateurDossier");
         int callCounter = 0;
         try {
@@ -259,7 +259,7 @@ public class TableauBordMigrationSoapV1_Adapter : Lanlavik.ServiceModel.Runtime.
     /// <summary>
     /// Same async caveat as ObtenirListeIndicateurPartagesAsync above.
     /// </summary>
-    public virtual System.Threading.Tasks.Task<CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse> ObtenirListeIndicateurDossierAsync(CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest request) {
+    public virtual System.Threading.Tasks.Task<Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse> ObtenirListeIndicateurDossierAsync(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest request) {
         this.BeforeCall("ObtenirListeIndicateurDossierAsync");
         int callCounter = 0;
         try {
@@ -284,7 +284,7 @@ public class TableauBordMigrationSoapV1_Adapter : Lanlavik.ServiceModel.Runtime.
     /// <summary>
     /// Same retry and hook pattern as ObtenirListeIndicateurPartages above.
     /// </summary>
-    public virtual CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse ObtenirListeDonneeSaisieDossier(CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest request) {
+    public virtual Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse ObtenirListeDonneeSaisieDossier(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest request) {
         this.BeforeCall("ObtenirListeDonneeSaisieDossier");
         int callCounter = 0;
         try {
@@ -309,7 +309,7 @@ public class TableauBordMigrationSoapV1_Adapter : Lanlavik.ServiceModel.Runtime.
     /// <summary>
     /// Same async caveat as ObtenirListeIndicateurPartagesAsync above.
     /// </summary>
-    public virtual System.Threading.Tasks.Task<CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse> ObtenirListeDonneeSaisieDossierAsync(CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest request) {
+    public virtual System.Threading.Tasks.Task<Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse> ObtenirListeDonneeSaisieDossierAsync(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest request) {
         this.BeforeCall("ObtenirListeDonneeSaisieDossierAsync");
         int callCounter = 0;
         try {
@@ -335,13 +335,13 @@ public class TableauBordMigrationSoapV1_Adapter : Lanlavik.ServiceModel.Runtime.
 /// Implements the contract by naming each operation as a string for SingleChannelCaller. There is
 /// no typed inner interface here, so those strings must match the contract's method names exactly.
 /// </summary>
-public class TableauBordMigrationSoapV1_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.SingleChannelProxyBase, CO.ComptaGenerale.Contracts.TableauBordMigrationSoapV1 {
+public class TableauBordMigrationSoapV1_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.SingleChannelProxyBase, Lanlavik.Compta.ComptaGenerale.Contracts.TableauBordMigrationSoapV1 {
     
     public TableauBordMigrationSoapV1_Proxy(Lanlavik.ServiceModel.SingleChannelCaller caller, Lanlavik.ServiceModel.ServiceProvider serviceProvider, Lanlavik.ServiceModel.ClientContextBase clientContext) : 
             base(caller, serviceProvider, clientContext) {
     }
     
-    public virtual CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse ObtenirListeIndicateurPartages(CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest request) {
+    public virtual Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse ObtenirListeIndicateurPartages(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest request) {
         this.BeforeCall("ObtenirListeIndicateurPartages");
         int callCounter = 0;
         try {
@@ -350,11 +350,11 @@ public class TableauBordMigrationSoapV1_Proxy : Lanlavik.ServiceModel.Runtime.Pr
                     // The parameter wrapper is rebuilt on each attempt around the same request
                     // object. Its declared type is given explicitly rather than read from the
                     // request.
-                    Lanlavik.ServiceModel.SingleChannelCallParameter parameterobject_Internal = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                    Lanlavik.ServiceModel.SingleChannelCallParameter parameterobject_Internal = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                     // The cast sits inside the try block. A result of another type raises
                     // InvalidCastException, which goes through OnExceptionCall like any other
                     // failure and may be retried.
-                    return ((CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse)(this.CallMethod(typeof(CO.ComptaGenerale.Contracts.TableauBordMigrationSoapV1), "ObtenirListeIndicateurPartages", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                    return ((Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Contracts.TableauBordMigrationSoapV1), "ObtenirListeIndicateurPartages", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                 parameterobject_Internal})));
                 }
                 catch (System.Exception ex) {
@@ -376,16 +376,16 @@ public class TableauBordMigrationSoapV1_Proxy : Lanlavik.ServiceModel.Runtime.Pr
     /// The operation name carries the Async suffix, so CallMethod is expected to hand back a Task,
     /// which is cast below.
     /// </summary>
-    public virtual System.Threading.Tasks.Task<CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse> ObtenirListeIndicateurPartagesAsync(CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest request) {
+    public virtual System.Threading.Tasks.Task<Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse> ObtenirListeIndicateurPartagesAsync(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest request) {
         this.BeforeCall("ObtenirListeIndicateurPartagesAsync");
         int callCounter = 0;
         try {
             while (true) {
                 try {
-                    Lanlavik.ServiceModel.SingleChannelCallParameter parameterobject_Internal = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                    Lanlavik.ServiceModel.SingleChannelCallParameter parameterobject_Internal = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                     // Only a synchronous throw from CallMethod or from the cast is retried. A Task
                     // that faults later is returned unchanged.
-                    return ((System.Threading.Tasks.Task<CO.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse>)(this.CallMethod(typeof(CO.ComptaGenerale.Contracts.TableauBordMigrationSoapV1), "ObtenirListeIndicateurPartagesAsync", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                    return ((System.Threading.Tasks.Task<Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurPartagesResponse>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Contracts.TableauBordMigrationSoapV1), "ObtenirListeIndicateurPartagesAsync", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                 parameterobject_Internal})));
                 }
                 catch (System.Exception ex) {
@@ -407,16 +407,16 @@ public class TableauBordMigrationSoapV1_Proxy : Lanlavik.ServiceModel.Runtime.Pr
     /// Same pattern as ObtenirListeIndicateurPartages: the operation name and the cast must match
     /// the contract method.
     /// </summary>
-    public virtual CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse ObtenirListeIndicateurDossier(CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest request) {
+    public virtual Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse ObtenirListeIndicateurDossier(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest request) {
         this.BeforeCall("ObtenirListeIndicateurDossier");
         int callCounter = 0;
         try {
             while (true) {
                 try {
-                    Lanlavik.ServiceModel.SingleChannelCallParameter parameterobject_Internal = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                    Lanlavik.ServiceModel.SingleChannelCallParameter parameterobject_Internal = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                     // A wrong name or response type surfaces as an exception passed to
                     // OnExceptionCall.
-                    return ((CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse)(this.CallMethod(typeof(CO.ComptaGenerale.Contracts.TableauBordMigrationSoapV1), "ObtenirListeIndicateurDossier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                    return ((Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Contracts.TableauBordMigrationSoapV1), "ObtenirListeIndicateurDossier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                 parameterobject_Internal})));
                 }
                 catch (System.Exception ex) {
@@ -436,16 +436,16 @@ public class TableauBordMigrationSoapV1_Proxy : Lanlavik.ServiceModel.Runtime.Pr
     /// <summary>
     /// Same async caveat as ObtenirListeIndicateurPartagesAsync: retries stop once the Task exists.
     /// </summary>
-    public virtual System.Threading.Tasks.Task<CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse> ObtenirListeIndicateurDossierAsync(CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest request) {
+    public virtual System.Threading.Tasks.Task<Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse> ObtenirListeIndicateurDossierAsync(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest request) {
         this.BeforeCall("ObtenirListeIndicateurDossierAsync");
         int callCounter = 0;
         try {
             while (true) {
                 try {
-                    Lanlavik.ServiceModel.SingleChannelCallParameter parameterobject_Internal = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                    Lanlavik.ServiceModel.SingleChannelCallParameter parameterobject_Internal = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                     // The cast targets Task of the response type. Any other returned type is
                     // treated as a failed attempt.
-                    return ((System.Threading.Tasks.Task<CO.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse>)(this.CallMethod(typeof(CO.ComptaGenerale.Contracts.TableauBordMigrationSoapV1), "ObtenirListeIndicateurDossierAsync", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                    return ((System.Threading.Tasks.Task<Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeIndicateurDossierResponse>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Contracts.TableauBordMigrationSoapV1), "ObtenirListeIndicateurDossierAsync", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                 parameterobject_Internal})));
                 }
                 catch (System.Exception ex) {
@@ -466,16 +466,16 @@ public class TableauBordMigrationSoapV1_Proxy : Lanlavik.ServiceModel.Runtime.Pr
     /// Same pattern as ObtenirListeIndicateurPartages: the operation name and the cast must match
     /// the contract method.
     /// </summary>
-    public virtual CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse ObtenirListeDonneeSaisieDossier(CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest request) {
+    public virtual Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse ObtenirListeDonneeSaisieDossier(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest request) {
         this.BeforeCall("ObtenirListeDonneeSaisieDossier");
         int callCounter = 0;
         try {
             while (true) {
                 try {
-                    Lanlavik.ServiceModel.SingleChannelCallParameter parameterobject_Internal = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                    Lanlavik.ServiceModel.SingleChannelCallParameter parameterobject_Internal = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                     // A wrong name or response type surfaces as an exception passed to
                     // OnExceptionCall.
-                    return ((CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse)(this.CallMethod(typeof(CO.ComptaGenerale.Contracts.TableauBordMigrationSoapV1), "ObtenirListeDonneeSaisieDossier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                    return ((Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Contracts.TableauBordMigrationSoapV1), "ObtenirListeDonneeSaisieDossier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                 parameterobject_Internal})));
                 }
                 catch (System.Exception ex) {
@@ -495,16 +495,16 @@ public class TableauBordMigrationSoapV1_Proxy : Lanlavik.ServiceModel.Runtime.Pr
     /// <summary>
     /// Same async caveat as ObtenirListeIndicateurPartagesAsync: retries stop once the Task exists.
     /// </summary>
-    public virtual System.Threading.Tasks.Task<CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse> ObtenirListeDonneeSaisieDossierAsync(CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest request) {
+    public virtual System.Threading.Tasks.Task<Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse> ObtenirListeDonneeSaisieDossierAsync(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest request) {
         this.BeforeCall("ObtenirListeDonneeSaisieDossierAsync");
         int callCounter = 0;
         try {
             while (true) {
                 try {
-                    Lanlavik.ServiceModel.SingleChannelCallParameter parameterobject_Internal = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                    Lanlavik.ServiceModel.SingleChannelCallParameter parameterobject_Internal = new Lanlavik.ServiceModel.SingleChannelCallParameter(request, typeof(Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierRequest), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                     // The cast targets Task of the response type. Any other returned type is
                     // treated as a failed attempt.
-                    return ((System.Threading.Tasks.Task<CO.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse>)(this.CallMethod(typeof(CO.ComptaGenerale.Contracts.TableauBordMigrationSoapV1), "ObtenirListeDonneeSaisieDossierAsync", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                    return ((System.Threading.Tasks.Task<Lanlavik.Compta.ComptaGenerale.Entities.ObtenirListeDonneeSaisieDossierResponse>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Contracts.TableauBordMigrationSoapV1), "ObtenirListeDonneeSaisieDossierAsync", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                 parameterobject_Internal})));
                 }
                 catch (System.Exception ex) {

@@ -1,5 +1,5 @@
 using System;
-using IW.Wait;
+using Lanlavik.Wait;
 
 namespace Lanlavik
 {

@@ -3,7 +3,7 @@ using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.Toolbox.Entite;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using IP.Data;
+using Lanlavik.Data;
 
 namespace Lanlavik.CFGIP.General.Tiers
 {

@@ -2,7 +2,7 @@ using System;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.CFGIP.Toolbox.Entite;
-using IP.Data;
+using Lanlavik.Data;
 
 namespace Lanlavik.CFGIP.General.Tiers
 {

@@ -1,12 +1,12 @@
 using System;
 using System.ServiceModel;
-using IW.ServiceModel.Proxies;
+using Lanlavik.ServiceModel.Proxies;
 using System.ServiceModel.Activation;
 using System.Collections.Generic;
 using System.ServiceModel.Channels;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.CFGIP.General.Tiers.Partenaires;
-using IW.ServiceModel;
+using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 
 namespace Lanlavik.CFGIP.General.Tiers {

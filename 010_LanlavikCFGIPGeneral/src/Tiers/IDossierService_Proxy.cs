@@ -5,7 +5,7 @@ using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Technical.Configuration;
 using System.Security;
-using IP.Data;
+using Lanlavik.Data;
 
 namespace Lanlavik.CFGIP.General.Tiers
 {

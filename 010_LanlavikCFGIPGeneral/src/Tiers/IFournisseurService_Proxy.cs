@@ -1,4 +1,4 @@
-using IW.ServiceModel.Nuage.Annotations;
+using Lanlavik.ServiceModel.Nuage.Annotations;
 using Lanlavik.CFGIP.General.Entities.Notifications;
 using Lanlavik.CFGIP.General.Tiers.Fournisseurs;
 using Lanlavik.Data;

@@ -1,4 +1,4 @@
-using IW.ServiceModel.Nuage.Annotations;
+using Lanlavik.ServiceModel.Nuage.Annotations;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;

@@ -1,4 +1,4 @@
-using IW.ServiceModel.Nuage.Annotations;
+using Lanlavik.ServiceModel.Nuage.Annotations;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

@@ -15,7 +15,7 @@ using Lanlavik.Progiciel.Data;
 using Lanlavik.Progiciel.Data.Domain;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Security;
-using ZALNETRO.Data.SqlClient;
+using Lanlavik.Data.SqlClient;
 
 namespace Lanlavik.CFGIP.General.Annuaire
 {

@@ -3,7 +3,7 @@ namespace Lanlavik.CFGIP.General.Reglements
     using System;
     using System.Collections.Generic;
     using System.Text;
-    using ZALNETRO.Data.SqlClient;
+    using Lanlavik.Data.SqlClient;
     using Lanlavik.CFGIP.Common.DbDescription;
     using Lanlavik.Progiciel.Data.SqlClient;
     using Lanlavik.Progiciel.ServiceModel;

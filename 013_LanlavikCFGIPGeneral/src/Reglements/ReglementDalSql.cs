@@ -10,8 +10,8 @@ using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.Progiciel.ServiceModel;
 
-using JoinType = ZALNETRO.Data.SqlClient.JoinType;
-using SQLComparisonOperator = ZALNETRO.Data.SqlClient.SQLComparisonOperator;
+using JoinType = Lanlavik.Data.SqlClient.JoinType;
+using SQLComparisonOperator = Lanlavik.Data.SqlClient.SQLComparisonOperator;
 
 namespace Lanlavik.CFGIP.General.Reglements
 {

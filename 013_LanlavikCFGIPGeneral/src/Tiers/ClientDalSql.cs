@@ -13,7 +13,7 @@ using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.CFGIP.General.Sessions;
 using Lanlavik.CFGIP.General.Parametres;
 using Lanlavik.Progiciel.ServiceModel;
-using ZALNETRO.Data.SqlClient;
+using Lanlavik.Data.SqlClient;
 
 namespace Lanlavik.CFGIP.General.Tiers
 {

@@ -9,7 +9,7 @@ using Lanlavik.CFGIP.General.Rules.Tiers;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.Progiciel.ServiceModel;
-using ZALNETRO.Data.SqlClient;
+using Lanlavik.Data.SqlClient;
 
 namespace Lanlavik.CFGIP.General.Tiers
 {

@@ -9,7 +9,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     using Lanlavik.Data;
     using Lanlavik.Data.SqlClient;
     using Lanlavik.CFGIP.Common.DbDescription;
-    using ZALNETRO.Data.SqlClient;
+    using Lanlavik.Data.SqlClient;
     using Lanlavik.CFGIP.Common;
     using Microsoft.SqlServer.Server;
     using Lanlavik.CFGIP.General.Parametres.Tiers;

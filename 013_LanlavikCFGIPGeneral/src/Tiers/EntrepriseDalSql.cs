@@ -17,7 +17,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
     using System.Globalization;
     using System.Linq;
     using System.ServiceModel;
-    using JoinType = ZALNETRO.Data.SqlClient.JoinType;
+    using JoinType = Lanlavik.Data.SqlClient.JoinType;
 
     /// <summary>
     /// Data access for companies in SQL Server. Every query and procedure call is scoped to the

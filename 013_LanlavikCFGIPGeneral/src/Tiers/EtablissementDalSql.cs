@@ -6,11 +6,11 @@ namespace Lanlavik.CFGIP.General.Tiers
 	using System.Data.SqlClient;
 	using System.Linq;
 	using System.Transactions;
-	using IW.ServiceModel;
-	using IW.ServiceModel.MWC;
+	using Lanlavik.ServiceModel;
+	using Lanlavik.ServiceModel.MWC;
 	using ZALNETRO.Data;
-	using ZALNETRO.Data.MWC;
-	using ZALNETRO.Data.SqlClient;
+	using Lanlavik.Data.MWC;
+	using Lanlavik.Data.SqlClient;
 	using Lanlavik.CFGIP.Common;
 	using Lanlavik.CFGIP.Common.DbDescription;
 	using Lanlavik.CFGIP.General.Parametres.Tiers;

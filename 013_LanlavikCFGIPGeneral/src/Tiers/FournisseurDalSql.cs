@@ -2,7 +2,7 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.Progiciel.ServiceModel;
-using ZALNETRO.Data.SqlClient;
+using Lanlavik.Data.SqlClient;
 using Microsoft.SqlServer.Server;
 using System;
 using System.Collections.Generic;
@@ -407,7 +407,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                    vueFournisseurCompte.FournisseurTiersId
                 });
 
-            commandText = JoinQueryHelper.AddJoinToQuery(commandText, ZALNETRO.Data.SqlClient.JoinType.Inner, vueFournisseur,
+            commandText = JoinQueryHelper.AddJoinToQuery(commandText, Lanlavik.Data.SqlClient.JoinType.Inner, vueFournisseur,
                                                               new List<DataAccessFieldDescription>() { vueFournisseurCompte.DomaineId, vueFournisseurCompte.FournisseurTiersId },
                                                               new List<DataAccessFieldDescription>() { vueFournisseur.DomaineId, vueFournisseur.TiersId });
 
@@ -794,7 +794,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             List<DataAccessFieldDescription> fldVueFournisseurJoin = new List<DataAccessFieldDescription>() { DbDescription.DbDescription.CFGIP.VueFournisseur.DomaineId, DbDescription.DbDescription.CFGIP.VueFournisseur.TiersId };
             // The join to VueFournisseur is what makes the PerimetreId condition in the where
             // clause usable, because the link view itself carries no perimeter.
-            commandText = JoinQueryHelper.AddJoinToQuery(commandText, ZALNETRO.Data.SqlClient.JoinType.Inner, DbDescription.DbDescription.CFGIP.VueFournisseur,
+            commandText = JoinQueryHelper.AddJoinToQuery(commandText, Lanlavik.Data.SqlClient.JoinType.Inner, DbDescription.DbDescription.CFGIP.VueFournisseur,
                                                           fldFusionJoin, fldVueFournisseurJoin);
 
             // StringBuilder is turned into text by the concatenation. The closing ")" ends the IN

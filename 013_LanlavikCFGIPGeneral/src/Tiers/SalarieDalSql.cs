@@ -10,7 +10,7 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.Progiciel.ServiceModel;
-using JoinType = ZALNETRO.Data.SqlClient.JoinType;
+using JoinType = Lanlavik.Data.SqlClient.JoinType;
 
 namespace Lanlavik.CFGIP.General.Tiers
 {

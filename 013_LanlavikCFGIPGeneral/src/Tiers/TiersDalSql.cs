@@ -12,7 +12,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 using System.Transactions;
-using ZALNETRO.Data.SqlClient;
+using Lanlavik.Data.SqlClient;
 using Microsoft.SqlServer.Server;
 using System.Data;
 using System.Data.SqlClient;

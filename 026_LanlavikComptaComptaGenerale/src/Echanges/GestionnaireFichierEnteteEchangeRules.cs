@@ -21,7 +21,7 @@ using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using ZALNETRO.Data;
 using Lanlavik.Compta.Common.Serialization;
-using IW.Extensions;
+using Lanlavik.Extensions;
 using Lanlavik.Security.Cryptography;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;

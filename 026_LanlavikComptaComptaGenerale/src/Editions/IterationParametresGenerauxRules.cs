@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CO.Common.Rules.ParamGeneraux;
+using Lanlavik.Compta.Common.Rules.ParamGeneraux;
 using Lanlavik.CFGIP.General.Core;
 using Lanlavik.CFGIP.General.Parametrages.InterruptionJournee;
 using Lanlavik.CFGIP.General.Production.Civilites;

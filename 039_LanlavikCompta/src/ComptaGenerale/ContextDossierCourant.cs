@@ -1,4 +1,4 @@
-using CO.Plateforme.Accesseurs;
+using Lanlavik.Compta.Plateforme.Accesseurs;
 using Lanlavik.CFGIP.Common.Devises;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Production.Devises;

@@ -7,9 +7,9 @@ using System.Linq;
 using System.Text;
 using Lanlavik.Data.SqlClient;
 using System.Data.Common;
-using IW.Base.Configuration;
-using ZALNETRO.Data.SqlClient;
-using ZALNETRO.Data.SqlClient.Prototype.Instructions;
+using Lanlavik.Base.Configuration;
+using Lanlavik.Data.SqlClient;
+using Lanlavik.Data.SqlClient.Prototype.Instructions;
 using Lanlavik.Progiciel.Data;
 
 namespace Lanlavik.Data

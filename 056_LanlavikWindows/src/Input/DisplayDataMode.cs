@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Input;
 using System.Windows.Media;
 
-using ZALNETRO.Utils;
+using Lanlavik.Utils;
 
 namespace Lanlavik.Windows.Input
 {

@@ -2,7 +2,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows.Media;
 
-using ZALNETRO.Utils;
+using Lanlavik.Utils;
 
 namespace Lanlavik.Windows.Input
 {

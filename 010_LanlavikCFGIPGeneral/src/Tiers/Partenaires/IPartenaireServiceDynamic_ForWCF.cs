@@ -1,5 +1,5 @@
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires {
-    using ZALNETRO.Data.MWC;
+    using Lanlavik.Data.MWC;
     using Lanlavik.CFGIP.Common;
     using Lanlavik.CFGIP.Common.Entities;
     using Lanlavik.CFGIP.General.Parametres.Tiers;

@@ -14,7 +14,7 @@ using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.Progiciel.ServiceModel;
-using ZALNETRO.Data.SqlClient;
+using Lanlavik.Data.SqlClient;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers
 {

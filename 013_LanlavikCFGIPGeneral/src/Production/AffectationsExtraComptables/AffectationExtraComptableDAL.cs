@@ -5,7 +5,7 @@ namespace Lanlavik.CFGIP.General.Production.AffectationsExtraComptables
     using Lanlavik.Data;
     using Lanlavik.Data.SqlClient;
     using Lanlavik.Progiciel.ServiceModel;
-    using ZALNETRO.Data.SqlClient;
+    using Lanlavik.Data.SqlClient;
     using System;
     using System.Collections.Generic;
     using System.Text;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using ZALNETRO.Data.SqlClient;
+using Lanlavik.Data.SqlClient;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.Data;

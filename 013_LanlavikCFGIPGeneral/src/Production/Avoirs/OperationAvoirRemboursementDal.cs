@@ -6,7 +6,7 @@ using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.Progiciel.Data.SqlClient;
 using Lanlavik.Progiciel.ServiceModel;
-using ZALNETRO.Data.SqlClient;
+using Lanlavik.Data.SqlClient;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;

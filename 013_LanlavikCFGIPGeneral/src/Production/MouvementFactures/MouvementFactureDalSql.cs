@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 
-using ZALNETRO.Data.SqlClient;
+using Lanlavik.Data.SqlClient;
 using Microsoft.SqlServer.Server;
 
 namespace Lanlavik.CFGIP.General.Production.MouvementFactures

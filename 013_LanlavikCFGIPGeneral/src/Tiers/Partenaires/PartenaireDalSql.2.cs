@@ -7,7 +7,7 @@ using Lanlavik.CFGIP.General.Rules.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
-using ZALNETRO.Data.SqlClient;
+using Lanlavik.Data.SqlClient;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;

@@ -3,7 +3,7 @@ using System.Linq;
 using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
-using ZALNETRO.Data.SqlClient;
+using Lanlavik.Data.SqlClient;
 
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 {

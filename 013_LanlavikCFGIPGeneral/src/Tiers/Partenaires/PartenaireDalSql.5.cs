@@ -31,7 +31,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 
             // Domaine
             whereConditionsList.Add(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePartenaire.DomaineId,
-                                                                          ZALNETRO.Data.SqlClient.SQLComparisonOperator.Equal,
+                                                                          Lanlavik.Data.SqlClient.SQLComparisonOperator.Equal,
                                                                           DbDescription.CFGIP.VuePartenaire.DomaineId.ParameterName));
             cmd.SetParam(DbDescription.CFGIP.VuePartenaire.DomaineId, ServiceContext.Current.DomainId);
 
@@ -49,7 +49,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                     // Left outer joins keep partners that have no row in the partner-client views;
                     // the filter on TiersId added below then limits the result to rows linked to
                     // the requested client.
-                    localCommandText = JoinQueryHelper.AddJoinToQuery(localCommandText, ZALNETRO.Data.SqlClient.JoinType.LeftOuterJoin, DbDescription.CFGIP.VuePartenaireTiers,
+                    localCommandText = JoinQueryHelper.AddJoinToQuery(localCommandText, Lanlavik.Data.SqlClient.JoinType.LeftOuterJoin, DbDescription.CFGIP.VuePartenaireTiers,
                                                                                     new List<DataAccessFieldDescription>()
                                                                                                 {
                                                                                                     DbDescription.CFGIP.VuePartenaireTiers.DomaineId,
@@ -63,7 +63,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                     // The CEC and OGA views are joined on domain, partner and client together, so
                     // each partner row picks up at most the client-specific details for that same
                     // client.
-                    localCommandText = JoinQueryHelper.AddJoinToQuery(localCommandText, ZALNETRO.Data.SqlClient.JoinType.LeftOuterJoin, DbDescription.CFGIP.VuePartenaireTiersCEC,
+                    localCommandText = JoinQueryHelper.AddJoinToQuery(localCommandText, Lanlavik.Data.SqlClient.JoinType.LeftOuterJoin, DbDescription.CFGIP.VuePartenaireTiersCEC,
                                                                                     new List<DataAccessFieldDescription>()
                                                                                                 {
                                                                                                     DbDescription.CFGIP.VuePartenaireTiersCEC.DomaineId,
@@ -76,7 +76,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                                                                                                     DbDescription.CFGIP.VuePartenaireTiers.PartenaireEntrepriseTiersId,
                                                                                                     DbDescription.CFGIP.VuePartenaireTiers.TiersId
                                                                                                 });
-                    localCommandText = JoinQueryHelper.AddJoinToQuery(localCommandText, ZALNETRO.Data.SqlClient.JoinType.LeftOuterJoin, DbDescription.CFGIP.VuePartenaireTiersOGA,
+                    localCommandText = JoinQueryHelper.AddJoinToQuery(localCommandText, Lanlavik.Data.SqlClient.JoinType.LeftOuterJoin, DbDescription.CFGIP.VuePartenaireTiersOGA,
                                                                                     new List<DataAccessFieldDescription>()
                                                                                                 {
                                                                                                     DbDescription.CFGIP.VuePartenaireTiersOGA.DomaineId,
@@ -93,7 +93,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                     // This condition references VuePartenaireTiers, which exists in the query only
                     // because of the join above; it must stay inside this branch.
                     whereConditionsList.Add(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePartenaireTiers.TiersId,
-                                                                                ZALNETRO.Data.SqlClient.SQLComparisonOperator.Equal,
+                                                                                Lanlavik.Data.SqlClient.SQLComparisonOperator.Equal,
                                      DbDescription.CFGIP.VuePartenaireTiers.TiersId.ParameterName));
                     cmd.SetParam(DbDescription.CFGIP.VuePartenaireTiers.TiersId, criteres.IdClient);
                 }
@@ -109,10 +109,10 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 if (!string.IsNullOrEmpty(criteres.CPVille))
                 {
                     string whereClauseCPVille = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueAdresse.CodePostal,
-                                                                                      ZALNETRO.Data.SqlClient.SQLComparisonOperator.ContainsInStart,
+                                                                                      Lanlavik.Data.SqlClient.SQLComparisonOperator.ContainsInStart,
                                                                                       DbDescription.CFGIP.VueAdresse.CodePostal.ParameterName);
                     string whereClauseCommune = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueAdresse.Commune,
-                                                                                      ZALNETRO.Data.SqlClient.SQLComparisonOperator.ContainsInStart,
+                                                                                      Lanlavik.Data.SqlClient.SQLComparisonOperator.ContainsInStart,
                                                                                       DbDescription.CFGIP.VueAdresse.Commune.ParameterName);
                     whereClauseCPVille = WhereQueryHelper.AddConditionToWhereClause(whereClauseCPVille, whereClauseCommune, Operateur.Or);
                     whereConditionsList.Add(whereClauseCPVille);
@@ -126,10 +126,10 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 if (!string.IsNullOrEmpty(criteres.Denomination))
                 {
                     string whereClauseDenomination = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Denomination,
-                                                                        ZALNETRO.Data.SqlClient.SQLComparisonOperator.ContainsInStart,
+                                                                        Lanlavik.Data.SqlClient.SQLComparisonOperator.ContainsInStart,
                                                                         DbDescription.CFGIP.VueEntrepriseDescription.Denomination.ParameterName);
                     string whereClauseNom = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Nom,
-                                                                        ZALNETRO.Data.SqlClient.SQLComparisonOperator.ContainsInStart,
+                                                                        Lanlavik.Data.SqlClient.SQLComparisonOperator.ContainsInStart,
                                                                         DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
                     whereClauseDenomination = WhereQueryHelper.AddConditionToWhereClause(whereClauseDenomination, whereClauseNom, Operateur.Or);
                     whereConditionsList.Add(whereClauseDenomination);
@@ -159,7 +159,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 if (criteres.TypePartenaire.HasValue)
                 {
                     whereConditionsList.Add(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePartenaire.TypePartenaireId,
-                                                                                  ZALNETRO.Data.SqlClient.SQLComparisonOperator.Equal,
+                                                                                  Lanlavik.Data.SqlClient.SQLComparisonOperator.Equal,
                                                                                   DbDescription.CFGIP.VuePartenaire.TypePartenaireId.ParameterName));
                     cmd.SetParam(DbDescription.CFGIP.VuePartenaire.TypePartenaireId, criteres.TypePartenaire);
                 }
@@ -169,7 +169,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 if (criteres.MontrerDansListes.HasValue && !criteres.MontrerDansListes.Value)
                 {
                     whereConditionsList.Add(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePartenaire.VisibleDansLesListes,
-                                                                                  ZALNETRO.Data.SqlClient.SQLComparisonOperator.Equal,
+                                                                                  Lanlavik.Data.SqlClient.SQLComparisonOperator.Equal,
                                                                                   DbDescription.CFGIP.VuePartenaire.VisibleDansLesListes.ParameterName));
                     cmd.SetParam(DbDescription.CFGIP.VuePartenaire.VisibleDansLesListes, criteres.MontrerDansListes.Value);
                 }
@@ -181,7 +181,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                     string whereClauseMontrerDansListe = string.Format(CultureInfo.InvariantCulture, " ( ");
                     whereClauseMontrerDansListe += string.Format(CultureInfo.InvariantCulture,
                                                                  WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePartenaire.VisibleDansLesListes,
-                                                                                                       ZALNETRO.Data.SqlClient.SQLComparisonOperator.Equal,
+                                                                                                       Lanlavik.Data.SqlClient.SQLComparisonOperator.Equal,
                                                                                                        DbDescription.CFGIP.VuePartenaire.VisibleDansLesListes.ParameterName));
                     whereClauseMontrerDansListe = string.Format(CultureInfo.InvariantCulture,
                                                                 WhereQueryHelper.AddIsNullConditionToWhereClause(whereClauseMontrerDansListe, DbDescription.CFGIP.VuePartenaire.VisibleDansLesListes, Operateur.Or));

@@ -12,7 +12,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 	using System.Data.SqlClient;
 	using System.Globalization;
 	using System.Text;
-	using ZALNETRO.Data.SqlClient;
+	using Lanlavik.Data.SqlClient;
 
 	internal static partial class PartenaireDalSql
 	{

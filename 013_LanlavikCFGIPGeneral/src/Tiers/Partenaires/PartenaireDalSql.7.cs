@@ -8,8 +8,8 @@ using Lanlavik.Data.SqlClient;
 using Lanlavik.Progiciel.ServiceModel;
 using DbDesc = Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP;
 using Jointure = Lanlavik.Data.JoinQueryHelper;
-using JoinType = ZALNETRO.Data.SqlClient.JoinType;
-using SQLComparisonOperator = ZALNETRO.Data.SqlClient.SQLComparisonOperator;
+using JoinType = Lanlavik.Data.SqlClient.JoinType;
+using SQLComparisonOperator = Lanlavik.Data.SqlClient.SQLComparisonOperator;
 
 #pragma warning disable SA1601
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires

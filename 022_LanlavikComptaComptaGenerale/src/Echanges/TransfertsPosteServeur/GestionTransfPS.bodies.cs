@@ -6,8 +6,8 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 
-using IW.MWC.RT.Services;
-using IW.ServiceModel.Streaming;
+using Lanlavik.MWC.RT.Services;
+using Lanlavik.ServiceModel.Streaming;
 
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur;

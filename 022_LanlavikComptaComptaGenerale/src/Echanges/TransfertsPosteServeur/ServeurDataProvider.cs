@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
     using Lanlavik.ServiceModel;
     using System;
     using System.Collections.Generic;
-    using CO.ComptaGenerale.Rules;
+    using Lanlavik.Compta.ComptaGenerale.Rules;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 
     /// <summary>

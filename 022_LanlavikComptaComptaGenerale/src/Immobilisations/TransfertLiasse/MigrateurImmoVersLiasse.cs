@@ -2,7 +2,7 @@ using Lanlavik.Compta.ComptaGenerale.Migrations.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using CO.FixedAssets.Domain.Export.ObjectValues;
+using Lanlavik.Compta.FixedAssets.Domain.Export.ObjectValues;
 using System;
 using System.Collections.Generic;
 

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
-using CO.FixedAssets.Domain.Import.AggregateRoot;
-using CO.FixedAssets.WebAPI.Domain.Requests;
+using Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot;
+using Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Data;
@@ -28,7 +28,7 @@ using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Mwc;
-using DocumentImportRequest = CO.FixedAssets.Domain.Import.AggregateRoot.FixedAssetDocumentImport;
+using DocumentImportRequest = Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.FixedAssetDocumentImport;
 using EnumFileMode = Lanlavik.Compta.ComptaGenerale.Common.EnumModeStockageFichier;
 
 namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
         /// <param name="listeSubvention">liste des subventions</param>
         /// <param name="apiConnectManager">gestionnaiere de connexion</param>
         /// <param name="dossier">dossier</param>
-        private static BusinessResult EnvoyerListeSubvention(BusinessResult<TreatmentReport> brRetour, List<CO.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest> listeSubvention, IApiConnectManager apiConnectManager, Dossier dossier)
+        private static BusinessResult EnvoyerListeSubvention(BusinessResult<TreatmentReport> brRetour, List<Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest> listeSubvention, IApiConnectManager apiConnectManager, Dossier dossier)
         {
             BusinessResult brRetourEnvoyerSubvention = new BusinessResult();
             if (EnumerableHelper.IsNotNullOrEmpty(listeSubvention))
@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
         /// <param name="dossier">dossier</param>
         /// <param name="listeSubvention">liste des subventions</param>
         /// <returns>br conetnant des violations eventuelles</returns>
-        private static BusinessResult EnvoyerSubventions(IApiConnectManager apiConnectManager, Dossier dossier, List<CO.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest> listeSubvention)
+        private static BusinessResult EnvoyerSubventions(IApiConnectManager apiConnectManager, Dossier dossier, List<Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest> listeSubvention)
         {
             BusinessResult brEnvoyerSubvention = new BusinessResult();
             var parametreStreaming = new ParametreImmobilisationMigration()
@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
         /// <param name="dossier">dossier</param>
         /// <param name="listeSubvention">liste des subventions</param>
         /// <returns>br contenant des violations eventuelles</returns>
-        private static BusinessResult EnvoyerSubventionVersWeb(IApiConnectManager apiConnectManager, Dossier dossier, List<CO.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest> listeSubvention)
+        private static BusinessResult EnvoyerSubventionVersWeb(IApiConnectManager apiConnectManager, Dossier dossier, List<Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest> listeSubvention)
         {
             BusinessResult brMigrationSubventionsVersWeb = new BusinessResult();
 
@@ -197,7 +197,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
         /// </summary>
         /// <param name="listeSubvention"> liste des subvention </param>
         /// <returns>br contenant des violations eventuelles</returns>
-        private static BusinessResult GarderUniquementDocumentsSubventionValides(List<CO.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest> listeSubvention)
+        private static BusinessResult GarderUniquementDocumentsSubventionValides(List<Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest> listeSubvention)
         {
             var br = new BusinessResult();
             foreach (var investmentGrantImportRequest in listeSubvention)
@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
         /// </summary>
         /// <param name="dossier">dossier</param>
         /// <param name="listeSubvention">liste des subventions</param>
-        private static BusinessResult MettreAJourReferencesDocumentsSubvention(Dossier dossier, List<CO.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest> listeSubvention)
+        private static BusinessResult MettreAJourReferencesDocumentsSubvention(Dossier dossier, List<Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest> listeSubvention)
         {
             BusinessResult br = new BusinessResult();
 
@@ -273,7 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
         /// </summary>
         /// <param name="listeSubvention">liste des subventions</param>
         /// <param name="immo">immobilisation migrée</param>
-        private static void MettreAJourReferencesDocumentsSubvention(List<CO.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest> listeSubvention, ImmobilisationMigration immo)
+        private static void MettreAJourReferencesDocumentsSubvention(List<Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest> listeSubvention, ImmobilisationMigration immo)
         {
             if (immo.ListeDocument.IsNotNullOrEmpty())
             {
@@ -304,7 +304,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
         /// </summary>
         /// <param name="dossier">dossier</param>
         /// <param name="listeSubvention">liste des subvention</param>
-        private static List<ImmobilisationMigration> ConvertirListeSubventionImportVersListeSubventionMigration(Dossier dossier, List<CO.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest> listeSubvention)
+        private static List<ImmobilisationMigration> ConvertirListeSubventionImportVersListeSubventionMigration(Dossier dossier, List<Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest> listeSubvention)
         {
             var listeSubventionMigration = new List<ImmobilisationMigration>();
             if (listeSubvention.IsNotNullOrEmpty())
@@ -322,7 +322,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
         /// </summary>
         /// <param name="dossier">dossier</param>
         /// <param name="suvention">subvention</param>
-        private static ImmobilisationMigration ConvertirInvestmentGrantImportVersImmobilisationMigration(Dossier dossier, CO.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest suvention)
+        private static ImmobilisationMigration ConvertirInvestmentGrantImportVersImmobilisationMigration(Dossier dossier, Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1.InvestmentGrantImportRequest suvention)
         {
             // OrderNumber is expected as "ordre-subdivision": "12-A" gives NumeroOrdre 12 and
             // Subdivision "A", "12" gives an empty Subdivision, and a non-numeric first part gives
@@ -715,7 +715,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
         /// </summary>
         /// <param name="dossier">dossier</param>
         /// <param name="listeFixedAssetDocumentImport">liste des documents importés</param>
-        private static List<Document> ConvertirListeFixedAssetDocumentImportVersListeDocument(Dossier dossier, List<CO.FixedAssets.WebAPI.Domain.Requests.V1.DocumentImportRequest> listeFixedAssetDocumentImport)
+        private static List<Document> ConvertirListeFixedAssetDocumentImportVersListeDocument(Dossier dossier, List<Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1.DocumentImportRequest> listeFixedAssetDocumentImport)
         {
             var listeDocument= new List<Document>();
             if(listeFixedAssetDocumentImport.IsNotNullOrEmpty())
@@ -733,7 +733,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations
         /// </summary>
         /// <param name="dossier">dossier</param>
         /// <param name="documentImport">document importé</param>
-        private static Document ConvertirFixedAssetDocumentImportVersDocument(Dossier dossier, CO.FixedAssets.WebAPI.Domain.Requests.V1.DocumentImportRequest documentImport)
+        private static Document ConvertirFixedAssetDocumentImportVersDocument(Dossier dossier, Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1.DocumentImportRequest documentImport)
         {
             // Used for grant documents. It maps the same fields as the asset overload below, taken
             // from that request's own property names.

@@ -2,7 +2,7 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ApiConnect;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Authentification;
 using Lanlavik.Data;
-using CO.Authenticate.Api.WebApiClient.Services;
+using Lanlavik.Compta.Authenticate.Api.WebApiClient.Services;
 using Lanlavik.ServiceModel;
 using System;
 using System.Threading.Tasks;

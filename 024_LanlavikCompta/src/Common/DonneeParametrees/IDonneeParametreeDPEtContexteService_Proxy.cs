@@ -1,5 +1,5 @@
 using System;
-using IW.ServiceModel.MWC;
+using Lanlavik.ServiceModel.MWC;
 using System.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.Data.DynamicProvider;
@@ -12,7 +12,7 @@ using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel.Runtime.ChannelCreation;
 using Lanlavik.Linq.Query.DataContainer;
 using Lanlavik.Linq.Query.DataContainer.Expressions;
-using CO.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;

@@ -1,5 +1,5 @@
 using System;
-using IW.ServiceModel.MWC;
+using Lanlavik.ServiceModel.MWC;
 using System.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
@@ -11,7 +11,7 @@ using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel.Runtime.ChannelCreation;
 using Lanlavik.Linq.Query.DataContainer;
 using Lanlavik.Linq.Query.DataContainer.Expressions;
-using CO.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Compta.Common.Contexte;
 

@@ -1,12 +1,12 @@
 using System;
-using IW.ServiceModel.MWC;
+using Lanlavik.ServiceModel.MWC;
 using System.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel.Runtime.ChannelCreation;
 using Lanlavik.Data;
 using Lanlavik.Plateforme.Common;
-using CO.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Compta.Common.Contexte;
 

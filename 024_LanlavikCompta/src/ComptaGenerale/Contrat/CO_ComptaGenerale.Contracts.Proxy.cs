@@ -7,8 +7,8 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.ConnaissanceHistori
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Utilisateur;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.TransfertFactures;
-using CO.ComptaGenerale.Entities.WorkWithDataObject;
-using CO.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Entities.WorkWithDataObject;
+using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.TransfertEcritures.Entite;
 using Lanlavik.Compta.ComptaGenerale.Compta.Echeancier;

@@ -1,4 +1,4 @@
-using IP.Data;
+using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.TiersCommerciaux;
 using Lanlavik.Compta.ComptaGenerale.Commun;

@@ -10,7 +10,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Data;
-using CO.MoteurComptable.Entities.Contrats.SessionsCompta.MessageCompta;
+using Lanlavik.Compta.MoteurComptable.Entities.Contrats.SessionsCompta.MessageCompta;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -28,7 +28,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Descriptifs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Descriptifs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using ComptaGenerale.CO.ComptaGenerale.ComptaGenerale.Ecritures.Exceptions;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Exceptions;
 
 
 

@@ -10,8 +10,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
     using Data;
     using Data.Transfer;
 
-    using ComptaGenerale.Echanges.Constantes;
-    using ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau;
+    using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
+    using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau;
 
     public static class EchangeTiersRules
     {

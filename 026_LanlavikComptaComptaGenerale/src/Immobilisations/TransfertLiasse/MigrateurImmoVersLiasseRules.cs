@@ -1,5 +1,5 @@
-using CO.FixedAssets.Domain.Export.ObjectValues;
-using CO.FixedAssets.WebAPI.Domain.FixedAssets;
+using Lanlavik.Compta.FixedAssets.Domain.Export.ObjectValues;
+using Lanlavik.Compta.FixedAssets.WebAPI.Domain.FixedAssets;
 using Lanlavik.Compta.ComptaGenerale.Migrations.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.Migrations.Immobilisations.TransfertLiasse;
 using Lanlavik.Data;

@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Connecteur
     using System.Net.Http;
     using System.Text;
     using System.Threading.Tasks;
-    using CO.Framework.Configuration.Domain.Settings.WebAPI;
+    using Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI;
 
     public class ConnecteurComptaWeb : IConnecteurComptaWeb, System.IDisposable
     {

@@ -1,4 +1,4 @@
-using CO.Framework.Domain.ObjectValues;
+using Lanlavik.Compta.Framework.Domain.ObjectValues;
 using Lanlavik.Data;
 using System.Collections.Concurrent;
 using System.Text;
@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Connecteur
         /// The bag gives no order guarantee, so the line order of the messages may differ from the
         /// order in which they were added.
         /// </summary>
-        static string GetErrorMessage(ConcurrentBag<CO.Framework.Domain.ObjectValues.TaskError> taskErrors)
+        static string GetErrorMessage(ConcurrentBag<Lanlavik.Compta.Framework.Domain.ObjectValues.TaskError> taskErrors)
         {
             StringBuilder stringBuilder = new StringBuilder();
             foreach (var taskError in taskErrors)

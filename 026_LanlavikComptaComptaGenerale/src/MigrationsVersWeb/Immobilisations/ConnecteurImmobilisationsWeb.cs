@@ -1,6 +1,6 @@
-using CO.FixedAssets.Domain.Export.ObjectValues;
-using CO.FixedAssets.Domain.Import.AggregateRoot;
-using CO.FixedAssets.WebAPI.Client.Services;
+using Lanlavik.Compta.FixedAssets.Domain.Export.ObjectValues;
+using Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot;
+using Lanlavik.Compta.FixedAssets.WebAPI.Client.Services;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.Result;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Connecteur;
@@ -31,7 +31,7 @@ public class ConnecteurImmobilisationsWeb : IConnecteurImmobilisationsWeb
     private static readonly string urlAccountingBalance = "accounting-balance";
 
     private readonly IConnecteurComptaWeb _connecteurComptaWeb;
-    private readonly IFournisseurConfigHttpClientComptaWeb<CO.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> _fournisseurConfigImmobilisationWeb;
+    private readonly IFournisseurConfigHttpClientComptaWeb<Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> _fournisseurConfigImmobilisationWeb;
     private readonly FixedAssetsWebApiClient fixedAssetsWebApiClient;
     public ConnecteurImmobilisationsWeb(string token, string tenantId, Lanlavik.Progiciel.Data.Licence.InstalledLicence installedLicence)
     {
@@ -51,7 +51,7 @@ public class ConnecteurImmobilisationsWeb : IConnecteurImmobilisationsWeb
     /// <param name="tenantId">id du tenant</param>
     /// <param name="connecteurComptaWeb">connecteur compta web</param>
     /// <param name="fournisseurAdresseComptaWeb">Fournisseur d'A.P.I Web</param>
-    public ConnecteurImmobilisationsWeb(string token, string tenantId, IConnecteurComptaWeb connecteurComptaWeb, IFournisseurConfigHttpClientComptaWeb<CO.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> fournisseurAdresseComptaWeb)
+    public ConnecteurImmobilisationsWeb(string token, string tenantId, IConnecteurComptaWeb connecteurComptaWeb, IFournisseurConfigHttpClientComptaWeb<Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> fournisseurAdresseComptaWeb)
     {
         // The given provider is used as is and no tenant or token is added here, so the caller
         // must have set them already.

@@ -11,11 +11,11 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 /// HTTP configuration for the fixed-asset service. The area is "fixed-assets", and its address can
 /// be overridden by settings.
 /// </summary>
-public class FournisseurConfigHttpClientImmobilisationWeb : FournisseurConfigHttpClientBase, IFournisseurConfigHttpClientComptaWeb<CO.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings>, IFournisseurConfigHttpComptaWeb
+public class FournisseurConfigHttpClientImmobilisationWeb : FournisseurConfigHttpClientBase, IFournisseurConfigHttpClientComptaWeb<Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings>, IFournisseurConfigHttpComptaWeb
 {
     public string Adresse => Configuration.ProvideBaseUrl();
 
-    protected override Dictionary<EnvironnementSystemInformation, CO.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> Configurations
+    protected override Dictionary<EnvironnementSystemInformation, Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> Configurations
     {
         get
         {
@@ -23,7 +23,7 @@ public class FournisseurConfigHttpClientImmobilisationWeb : FournisseurConfigHtt
             // entry is never replaced. It points to http on localhost, port 5000, version 1.
             if (!base.Configurations.ContainsKey(EnvironnementSystemInformation.Debug))
             {
-                base.Configurations.Add(EnvironnementSystemInformation.Debug, new CO.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings { Version = 1, Scheme = "http", Host = "localhost", Port = 5000 });
+                base.Configurations.Add(EnvironnementSystemInformation.Debug, new Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings { Version = 1, Scheme = "http", Host = "localhost", Port = 5000 });
             }
 
 

@@ -1,5 +1,5 @@
-using CO.FixedAssets.WebAPI.Client.Services;
-using CO.FixedAssets.WebAPI.Client.Settings;
+using Lanlavik.Compta.FixedAssets.WebAPI.Client.Services;
+using Lanlavik.Compta.FixedAssets.WebAPI.Client.Settings;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ConfigHttp;
 using Lanlavik.Progiciel.Data.Licence;
 
@@ -39,7 +39,7 @@ public static class HttpClientImmobilisationsWebFactory
     /// Copies the provider's configuration as it stands when called. Tenant and token have to be
     /// added beforehand.
     /// </summary>
-    public static FixedAssetsWebApiClient CreerClient(ConfigHttp.IFournisseurConfigHttpClientComptaWeb<CO.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> fournisseurConfigHttpClientImmobilisationWeb)
+    public static FixedAssetsWebApiClient CreerClient(ConfigHttp.IFournisseurConfigHttpClientComptaWeb<Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> fournisseurConfigHttpClientImmobilisationWeb)
     {
         var fixedAssetsWebApiSettings = new FixedAssetsWebApiClientSettings
         {

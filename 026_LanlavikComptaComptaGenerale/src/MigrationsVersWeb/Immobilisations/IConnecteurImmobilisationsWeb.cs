@@ -1,5 +1,5 @@
-using CO.FixedAssets.Domain.Export.ObjectValues;
-using CO.FixedAssets.Domain.Import.AggregateRoot;
+using Lanlavik.Compta.FixedAssets.Domain.Export.ObjectValues;
+using Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot;
 using Lanlavik.Data;
 
 using System;

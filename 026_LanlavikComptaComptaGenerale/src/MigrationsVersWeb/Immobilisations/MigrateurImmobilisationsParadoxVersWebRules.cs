@@ -10,8 +10,8 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.MigrationsVersWeb.Immobilisations.Interop;
 using Lanlavik.Data;
-using CO.FixedAssets.Domain.Import.AggregateRoot;
-using CO.FixedAssets.Domain.Import.Enums;
+using Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot;
+using Lanlavik.Compta.FixedAssets.Domain.Import.Enums;
 
 namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
 {

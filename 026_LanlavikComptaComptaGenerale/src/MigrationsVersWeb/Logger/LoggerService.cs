@@ -1,4 +1,4 @@
-using CO.Framework.Concepts.Logging;
+using Lanlavik.Compta.Framework.Concepts.Logging;
 using Lanlavik.Diagnostics;
 using System;
 

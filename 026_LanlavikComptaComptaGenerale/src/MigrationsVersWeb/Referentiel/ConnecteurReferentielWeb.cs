@@ -9,7 +9,7 @@ using Lanlavik.Progiciel.Data.Licence;
 using System.Threading.Tasks;
 using Lanlavik.Data;
 using System;
-using CO.AccountingFile.WebAPI.Domain.Requests.V1;
+using Lanlavik.Compta.AccountingFile.WebAPI.Domain.Requests.V1;
 using System.Globalization;
 using Newtonsoft.Json;
 
@@ -26,9 +26,9 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
         /// </summary>
         const string urlAccoutingFileLegacy = "accounting-files/legacy/";
         readonly IConnecteurComptaWeb _connecteurComptaWeb;
-        readonly IFournisseurConfigHttpClientComptaWeb<CO.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> _fournisseurAdresseReferentielWeb;
+        readonly IFournisseurConfigHttpClientComptaWeb<Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> _fournisseurAdresseReferentielWeb;
         readonly IApiConnectManager _apiConnectManager;
-        readonly CO.AccountingFile.WebAPI.Client.Services.IAccountingFileWebApiClient _accountingFileWebApiClient;
+        readonly Lanlavik.Compta.AccountingFile.WebAPI.Client.Services.IAccountingFileWebApiClient _accountingFileWebApiClient;
 
         /// <summary>
         /// The tenant is set only when the context already has an accounting file id. Before
@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
         /// This constructor does not create the typed accounting-file client. Only the methods that
         /// use the generic connector are available with it.
         /// </summary>
-        public ConnecteurReferentielWeb(IFournisseurConfigHttpClientComptaWeb<CO.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> fournisseurAdresseComptaWeb, IConnecteurComptaWeb connecteurComptaWeb, IApiConnectManager apiConnectManager)
+        public ConnecteurReferentielWeb(IFournisseurConfigHttpClientComptaWeb<Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> fournisseurAdresseComptaWeb, IConnecteurComptaWeb connecteurComptaWeb, IApiConnectManager apiConnectManager)
         {
             this._fournisseurAdresseReferentielWeb = fournisseurAdresseComptaWeb;
             this._connecteurComptaWeb = connecteurComptaWeb;

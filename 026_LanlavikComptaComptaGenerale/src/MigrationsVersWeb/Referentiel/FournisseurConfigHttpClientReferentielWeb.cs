@@ -11,7 +11,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
     /// Configuration for the reference-data service. It adds a local Debug entry and allows the
     /// address, version and headers to be overridden by settings.
     /// </summary>
-    public class FournisseurConfigHttpClientReferentielWeb : FournisseurConfigHttpClientBase, IFournisseurConfigHttpClientComptaWeb<CO.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings>
+    public class FournisseurConfigHttpClientReferentielWeb : FournisseurConfigHttpClientBase, IFournisseurConfigHttpClientComptaWeb<Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings>
     {
         public FournisseurConfigHttpClientReferentielWeb(InstalledLicence installedLicence) : base(installedLicence)
         {
@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
         /// <summary>
         /// Récupère la configuration importante
         /// </summary>
-        protected override Dictionary<EnvironnementSystemInformation, CO.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> Configurations
+        protected override Dictionary<EnvironnementSystemInformation, Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> Configurations
         {
             // Adds the Debug entry on first read. The key check keeps later reads from adding it
             // twice, which would throw.
@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
             {
                 if (!base.Configurations.ContainsKey(EnvironnementSystemInformation.Debug))
                 {
-                    base.Configurations.Add(EnvironnementSystemInformation.Debug, new CO.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings()
+                    base.Configurations.Add(EnvironnementSystemInformation.Debug, new Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings()
                     {
                         Version = 1,
                         Scheme = "http",

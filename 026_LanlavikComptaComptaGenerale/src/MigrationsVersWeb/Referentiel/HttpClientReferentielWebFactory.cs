@@ -1,5 +1,5 @@
-using CO.AccountingFile.WebAPI.Client;
-using CO.AccountingFile.WebAPI.Client.Services;
+using Lanlavik.Compta.AccountingFile.WebAPI.Client;
+using Lanlavik.Compta.AccountingFile.WebAPI.Client.Services;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ConfigHttp;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Logger;
 using Lanlavik.Progiciel.Data.Licence;
@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
         /// </summary>
         /// <param name="accountingFileFournisseurConfigHttpClient">Fournisseur de configuration http pour le référentiel web</param>
         /// <returns></returns>
-        public static AccountingFileWebApiClient CreerClient(IFournisseurConfigHttpClientComptaWeb<CO.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> accountingFileFournisseurConfigHttpClient)
+        public static AccountingFileWebApiClient CreerClient(IFournisseurConfigHttpClientComptaWeb<Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> accountingFileFournisseurConfigHttpClient)
         {
             // Each call creates a new client with its own logger. Nothing is shared between
             // clients.

@@ -1,4 +1,4 @@
-using CO.FixedAssets.WebAPI.Domain.Requests.V1;
+using Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1;
 using Lanlavik.Data;
 using System;
 using System.Threading.Tasks;

@@ -1,6 +1,6 @@
-using CO.FixedAssets.WebAPI.Client.Exceptions;
-using CO.FixedAssets.WebAPI.Client.Services;
-using CO.FixedAssets.WebAPI.Domain.Requests.V1;
+using Lanlavik.Compta.FixedAssets.WebAPI.Client.Exceptions;
+using Lanlavik.Compta.FixedAssets.WebAPI.Client.Services;
+using Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ConfigHttp;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Connecteur;
@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Subventions
     /// </summary>
     public class ConnecteurSubventionsWeb : IConnecteurSubventionsWeb
     {
-        readonly IFournisseurConfigHttpClientComptaWeb<CO.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> _fournisseurConfigImmobilisationWeb;
+        readonly IFournisseurConfigHttpClientComptaWeb<Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> _fournisseurConfigImmobilisationWeb;
         readonly FixedAssetsWebApiClient fixedAssetsWebApiClient;
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Subventions
         /// Uses the given configuration provider as it is. Tenant and authorization headers must
         /// already be set on it.
         /// </summary>
-        public ConnecteurSubventionsWeb(IFournisseurConfigHttpClientComptaWeb<CO.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> fournisseurAdresseComptaWeb)
+        public ConnecteurSubventionsWeb(IFournisseurConfigHttpClientComptaWeb<Lanlavik.Compta.Framework.Configuration.Domain.Settings.WebAPI.WebApiClientSettings> fournisseurAdresseComptaWeb)
         {
             _fournisseurConfigImmobilisationWeb = fournisseurAdresseComptaWeb;
 
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Subventions
                 // call surfaces here and is handled by the catch below.
                 Task.Run(async () =>
                 {
-                    CO.Framework.Domain.ObjectValues.TaskResult importInvestmentGrant = await fixedAssetsWebApiClient.SetImportInvestmentGrant(request);
+                    Lanlavik.Compta.Framework.Domain.ObjectValues.TaskResult importInvestmentGrant = await fixedAssetsWebApiClient.SetImportInvestmentGrant(request);
                     brRetour.Merge(importInvestmentGrant.ToBusinessResult());
                 }).GetAwaiter().GetResult();
             }

@@ -1,4 +1,4 @@
-using CO.FixedAssets.WebAPI.Domain.Requests.V1;
+using Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1;
 using Lanlavik.Data;
 using System.Collections.Generic;
 using System.Threading.Tasks;

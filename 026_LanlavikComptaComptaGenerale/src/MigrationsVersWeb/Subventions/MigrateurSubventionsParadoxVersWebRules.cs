@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using CO.FixedAssets.Domain.Import.AggregateRoot;
-using CO.FixedAssets.WebAPI.Domain.Enums.V1;
-using CO.FixedAssets.WebAPI.Domain.Requests.V1;
+using Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot;
+using Lanlavik.Compta.FixedAssets.WebAPI.Domain.Enums.V1;
+using Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1;
 
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;

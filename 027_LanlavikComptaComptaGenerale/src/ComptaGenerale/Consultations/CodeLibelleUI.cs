@@ -1,5 +1,5 @@
-using IW;
-using ZALNETRO.Data.Model;
+using Lanlavik;
+using Lanlavik.Data.Model;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations

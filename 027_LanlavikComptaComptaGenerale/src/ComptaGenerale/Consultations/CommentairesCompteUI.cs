@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ZALNETRO.Data.Model;
+using Lanlavik.Data.Model;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 

@@ -1,7 +1,7 @@
-using IW;
+using Lanlavik;
 using System;
 using System.Collections.Generic;
-using ZALNETRO.Data.Model;
+using Lanlavik.Data.Model;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Stocks;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;

@@ -1,6 +1,6 @@
 using System;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
-using IP.Data;
+using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 {

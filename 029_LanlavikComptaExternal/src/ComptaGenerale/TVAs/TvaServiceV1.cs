@@ -13,7 +13,7 @@ using Lanlavik.Compta.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Regies.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Journaux;
-using IW;
+using Lanlavik;
 using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.TVAs;

@@ -1,5 +1,5 @@
 using System;
-using CO.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Windows;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;

@@ -1,7 +1,7 @@
 using CFGIP.Common.Framework;
 using CFGIP.General.Framework;
-using CO.Common.Entities;
-using IP.Windows;
+using Lanlavik.Compta.Common.Entities;
+using Lanlavik.Windows;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using CO.Common.Entities;
+using Lanlavik.Compta.Common.Entities;
 using Lanlavik;
 using Lanlavik.ApplicationServices.IdentifiantsComptabilite.Entities;
 using Lanlavik.Collections;

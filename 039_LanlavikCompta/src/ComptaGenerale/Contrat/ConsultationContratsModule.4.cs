@@ -43,7 +43,7 @@ using Lanlavik.Telephones;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Controls;
-using IW.Common.Interop.Unlocalized.FunctionFactory.Internal;
+using Lanlavik.Common.Interop.Unlocalized.FunctionFactory.Internal;
 using Lanlavik.Compta.ComptaGenerale.Common.RulesVisuel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat

@@ -1,4 +1,4 @@
-using IP.ServiceModel.MWC;
+using Lanlavik.ServiceModel.MWC;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs
 {

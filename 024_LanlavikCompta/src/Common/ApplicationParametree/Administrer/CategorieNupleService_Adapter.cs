@@ -13,11 +13,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 	/// BeforeCall, then the inner call retried for as long as OnExceptionCall allows, then
 	/// AfterCall.
 	/// </summary>
-	public class CategorieNupleService_Adapter : StandardServiceStubBase<ICategorieNupleService>, CO.ComptaGenerale.Contracts.ICategorieNupleServiceDynamic_ForWCF
+	public class CategorieNupleService_Adapter : StandardServiceStubBase<ICategorieNupleService>, Lanlavik.Compta.Common.ApplicationParametree.Administrer.ICategorieNupleServiceDynamic_ForWCF
 	{
 #region Methods
 
-		public virtual BusinessResult<System.Boolean> EnregistrerListeContenuMenuCategorie(IList<CO.ComptaGenerale.Entities.ContenuMenuCategorie> listeContenuMenuCategorieAjout, IList<CO.ComptaGenerale.Entities.ContenuMenuCategorie> listeContenuMenuCategorieModif, IList<CO.ComptaGenerale.Entities.ContenuMenuCategorie> listeContenuMenuCategorieSupp, IList<CO.ComptaGenerale.Entities.CategorieNuple> listeCategorieModif, System.Guid perimetreVersionId)
+		public virtual BusinessResult<System.Boolean> EnregistrerListeContenuMenuCategorie(IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuMenuCategorie> listeContenuMenuCategorieAjout, IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuMenuCategorie> listeContenuMenuCategorieModif, IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuMenuCategorie> listeContenuMenuCategorieSupp, IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.CategorieNuple> listeCategorieModif, System.Guid perimetreVersionId)
 		{
 			// BeforeCall sits outside the try, so if it throws, AfterCall is not run for this
 			// call.
@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <summary>
 		/// Same retry pattern. Only the last attempt's result reaches the caller.
 		/// </summary>
-		public virtual BusinessResult AjouterPreferenceAffichage(CO.ComptaGenerale.Entities.PreferenceAffichageCategorie preferenceAffichageCategorie)
+		public virtual BusinessResult AjouterPreferenceAffichage(Lanlavik.Compta.Common.ApplicationParametree.Administrer.PreferenceAffichageCategorie preferenceAffichageCategorie)
 		{
 			BeforeCall("AjouterPreferenceAffichage");
 			try
@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			}
 		}
 		
-		public virtual BusinessResult ModifierPreferenceAffichageCategorie(CO.ComptaGenerale.Entities.PreferenceAffichageCategorie preferenceAffichageCategorie)
+		public virtual BusinessResult ModifierPreferenceAffichageCategorie(Lanlavik.Compta.Common.ApplicationParametree.Administrer.PreferenceAffichageCategorie preferenceAffichageCategorie)
 		{
 			BeforeCall("ModifierPreferenceAffichageCategorie");
 			try
@@ -126,7 +126,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <summary>
 		/// A null versionId is forwarded unchanged to the inner implementation.
 		/// </summary>
-		public virtual BusinessResult<List<CO.ComptaGenerale.Entities.ContenuMenuCategorie>> ObtenirListeContenuMenuCategorie(List<System.Guid> listePerimetreAutorise, System.Guid perimetreVersionId, Nullable<System.Guid> versionId, String utilisateurId)
+		public virtual BusinessResult<List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuMenuCategorie>> ObtenirListeContenuMenuCategorie(List<System.Guid> listePerimetreAutorise, System.Guid perimetreVersionId, Nullable<System.Guid> versionId, String utilisateurId)
 		{
 			BeforeCall("ObtenirListeContenuMenuCategorie");
 			try
@@ -161,7 +161,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// Same pattern. A failure that OnExceptionCall declines goes to the caller as the original
 		/// exception.
 		/// </summary>
-		public virtual BusinessResult<CO.ComptaGenerale.Entities.PreferenceAffichageCategorie> ObtenirPreferenceAffichage(String utilisateurId)
+		public virtual BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Administrer.PreferenceAffichageCategorie> ObtenirPreferenceAffichage(String utilisateurId)
 		{
 			BeforeCall("ObtenirPreferenceAffichage");
 			try
@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <summary>
 		/// The whole list is sent again on every retry.
 		/// </summary>
-		public virtual BusinessResult EnregistrerEtatCategorie(System.Collections.Generic.List<CO.ComptaGenerale.Entities.EtatCategorie> listeEtatCategorie)
+		public virtual BusinessResult EnregistrerEtatCategorie(System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.EtatCategorie> listeEtatCategorie)
 		{
 			BeforeCall("EnregistrerEtatCategorie");
 			try
@@ -229,7 +229,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <summary>
 		/// Same pattern as the other reads. A null versionId is passed through as is.
 		/// </summary>
-		public virtual BusinessResult<List<CO.ComptaGenerale.Entities.CategorieSimplifie>> ObtenirListeCategorieSimplifie(List<System.Guid> listePerimetreId, System.Guid perimetreVersionId, Nullable<System.Guid> versionId)
+		public virtual BusinessResult<List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.CategorieSimplifie>> ObtenirListeCategorieSimplifie(List<System.Guid> listePerimetreId, System.Guid perimetreVersionId, Nullable<System.Guid> versionId)
 		{
 			BeforeCall("ObtenirListeCategorieSimplifie");
 			try

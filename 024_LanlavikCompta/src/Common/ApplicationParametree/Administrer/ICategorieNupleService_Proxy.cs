@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
 #region Methods
 
-		public virtual BusinessResult<System.Boolean> EnregistrerListeContenuMenuCategorie(IList<CO.ComptaGenerale.Entities.ContenuMenuCategorie> listeContenuMenuCategorieAjout, IList<CO.ComptaGenerale.Entities.ContenuMenuCategorie> listeContenuMenuCategorieModif, IList<CO.ComptaGenerale.Entities.ContenuMenuCategorie> listeContenuMenuCategorieSupp, IList<CO.ComptaGenerale.Entities.CategorieNuple> listeCategorieModif, System.Guid perimetreVersionId)
+		public virtual BusinessResult<System.Boolean> EnregistrerListeContenuMenuCategorie(IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuMenuCategorie> listeContenuMenuCategorieAjout, IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuMenuCategorie> listeContenuMenuCategorieModif, IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuMenuCategorie> listeContenuMenuCategorieSupp, IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.CategorieNuple> listeCategorieModif, System.Guid perimetreVersionId)
 		{
 			// BeforeCall is outside the try, so AfterCall only runs once BeforeCall has succeeded.
 			BeforeCall("EnregistrerListeContenuMenuCategorie");
@@ -44,10 +44,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 						// Parameters are rebuilt on every attempt because they are created inside
 						// the retried block. The declared type travels with each value because a
 						// null list carries no runtime type.
-						var parameter0 = new SingleChannelCallParameter(listeContenuMenuCategorieAjout, typeof(IList<CO.ComptaGenerale.Entities.ContenuMenuCategorie>));
-						var parameter1 = new SingleChannelCallParameter(listeContenuMenuCategorieModif, typeof(IList<CO.ComptaGenerale.Entities.ContenuMenuCategorie>));
-						var parameter2 = new SingleChannelCallParameter(listeContenuMenuCategorieSupp, typeof(IList<CO.ComptaGenerale.Entities.ContenuMenuCategorie>));
-						var parameter3 = new SingleChannelCallParameter(listeCategorieModif, typeof(IList<CO.ComptaGenerale.Entities.CategorieNuple>));
+						var parameter0 = new SingleChannelCallParameter(listeContenuMenuCategorieAjout, typeof(IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuMenuCategorie>));
+						var parameter1 = new SingleChannelCallParameter(listeContenuMenuCategorieModif, typeof(IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuMenuCategorie>));
+						var parameter2 = new SingleChannelCallParameter(listeContenuMenuCategorieSupp, typeof(IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuMenuCategorie>));
+						var parameter3 = new SingleChannelCallParameter(listeCategorieModif, typeof(IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.CategorieNuple>));
 						var parameter4 = new SingleChannelCallParameter(perimetreVersionId, typeof(System.Guid));
 						// The operation name string and the parameter order follow the
 						// ICategorieNupleService signature and must be kept in step with it. The
@@ -79,7 +79,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			}
 		}
 		
-		public virtual BusinessResult AjouterPreferenceAffichage(CO.ComptaGenerale.Entities.PreferenceAffichageCategorie preferenceAffichageCategorie)
+		public virtual BusinessResult AjouterPreferenceAffichage(Lanlavik.Compta.Common.ApplicationParametree.Administrer.PreferenceAffichageCategorie preferenceAffichageCategorie)
 		{
 			BeforeCall("AjouterPreferenceAffichage");
 			try
@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					try
 					{
-						var parameter0 = new SingleChannelCallParameter(preferenceAffichageCategorie, typeof(CO.ComptaGenerale.Entities.PreferenceAffichageCategorie));
+						var parameter0 = new SingleChannelCallParameter(preferenceAffichageCategorie, typeof(Lanlavik.Compta.Common.ApplicationParametree.Administrer.PreferenceAffichageCategorie));
 						// Non-generic BusinessResult: the operation returns no value beyond the
 						// result itself.
 						return (BusinessResult)((object)CallMethod(typeof(ICategorieNupleService), "AjouterPreferenceAffichage", parameter0));
@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			}
 		}
 		
-		public virtual BusinessResult ModifierPreferenceAffichageCategorie(CO.ComptaGenerale.Entities.PreferenceAffichageCategorie preferenceAffichageCategorie)
+		public virtual BusinessResult ModifierPreferenceAffichageCategorie(Lanlavik.Compta.Common.ApplicationParametree.Administrer.PreferenceAffichageCategorie preferenceAffichageCategorie)
 		{
 			BeforeCall("ModifierPreferenceAffichageCategorie");
 			try
@@ -123,7 +123,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					try
 					{
-						var parameter0 = new SingleChannelCallParameter(preferenceAffichageCategorie, typeof(CO.ComptaGenerale.Entities.PreferenceAffichageCategorie));
+						var parameter0 = new SingleChannelCallParameter(preferenceAffichageCategorie, typeof(Lanlavik.Compta.Common.ApplicationParametree.Administrer.PreferenceAffichageCategorie));
 						// The name string must match this operation, not
 						// AjouterPreferenceAffichage, even though the parameter list is identical.
 						return (BusinessResult)((object)CallMethod(typeof(ICategorieNupleService), "ModifierPreferenceAffichageCategorie", parameter0));
@@ -147,7 +147,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			}
 		}
 		
-		public virtual BusinessResult<List<CO.ComptaGenerale.Entities.ContenuMenuCategorie>> ObtenirListeContenuMenuCategorie(List<System.Guid> listePerimetreAutorise, System.Guid perimetreVersionId, Nullable<System.Guid> versionId, String utilisateurId)
+		public virtual BusinessResult<List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuMenuCategorie>> ObtenirListeContenuMenuCategorie(List<System.Guid> listePerimetreAutorise, System.Guid perimetreVersionId, Nullable<System.Guid> versionId, String utilisateurId)
 		{
 			BeforeCall("ObtenirListeContenuMenuCategorie");
 			try
@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 						// utilisateurId may be null. Its type is given explicitly for the same
 						// reason.
 						var parameter3 = new SingleChannelCallParameter(utilisateurId, typeof(String));
-						return (BusinessResult<List<CO.ComptaGenerale.Entities.ContenuMenuCategorie>>)((object)CallMethod(typeof(ICategorieNupleService), "ObtenirListeContenuMenuCategorie", parameter0, parameter1, parameter2, parameter3));
+						return (BusinessResult<List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuMenuCategorie>>)((object)CallMethod(typeof(ICategorieNupleService), "ObtenirListeContenuMenuCategorie", parameter0, parameter1, parameter2, parameter3));
 					}
 					catch (Exception ex)
 					{
@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			}
 		}
 		
-		public virtual BusinessResult<CO.ComptaGenerale.Entities.PreferenceAffichageCategorie> ObtenirPreferenceAffichage(String utilisateurId)
+		public virtual BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Administrer.PreferenceAffichageCategorie> ObtenirPreferenceAffichage(String utilisateurId)
 		{
 			BeforeCall("ObtenirPreferenceAffichage");
 			try
@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 						var parameter0 = new SingleChannelCallParameter(utilisateurId, typeof(String));
 						// A cast failure here is handled by OnExceptionCall and may be retried
 						// like any other exception.
-						return (BusinessResult<CO.ComptaGenerale.Entities.PreferenceAffichageCategorie>)((object)CallMethod(typeof(ICategorieNupleService), "ObtenirPreferenceAffichage", parameter0));
+						return (BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Administrer.PreferenceAffichageCategorie>)((object)CallMethod(typeof(ICategorieNupleService), "ObtenirPreferenceAffichage", parameter0));
 					}
 					catch (Exception ex)
 					{
@@ -220,7 +220,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			}
 		}
 		
-		public virtual BusinessResult EnregistrerEtatCategorie(System.Collections.Generic.List<CO.ComptaGenerale.Entities.EtatCategorie> listeEtatCategorie)
+		public virtual BusinessResult EnregistrerEtatCategorie(System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.EtatCategorie> listeEtatCategorie)
 		{
 			BeforeCall("EnregistrerEtatCategorie");
 			try
@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 					try
 					{
 						// The whole list is packed again on each retry.
-						var parameter0 = new SingleChannelCallParameter(listeEtatCategorie, typeof(System.Collections.Generic.List<CO.ComptaGenerale.Entities.EtatCategorie>));
+						var parameter0 = new SingleChannelCallParameter(listeEtatCategorie, typeof(System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.EtatCategorie>));
 						return (BusinessResult)((object)CallMethod(typeof(ICategorieNupleService), "EnregistrerEtatCategorie", parameter0));
 					}
 					catch (Exception ex)
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			}
 		}
 		
-		public virtual BusinessResult<List<CO.ComptaGenerale.Entities.CategorieSimplifie>> ObtenirListeCategorieSimplifie(List<System.Guid> listePerimetreId, System.Guid perimetreVersionId, Nullable<System.Guid> versionId)
+		public virtual BusinessResult<List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.CategorieSimplifie>> ObtenirListeCategorieSimplifie(List<System.Guid> listePerimetreId, System.Guid perimetreVersionId, Nullable<System.Guid> versionId)
 		{
 			BeforeCall("ObtenirListeCategorieSimplifie");
 			try
@@ -268,7 +268,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 						// Same reasoning as the other read: a null versionId is typed only through
 						// this declared type.
 						var parameter2 = new SingleChannelCallParameter(versionId, typeof(Nullable<System.Guid>));
-						return (BusinessResult<List<CO.ComptaGenerale.Entities.CategorieSimplifie>>)((object)CallMethod(typeof(ICategorieNupleService), "ObtenirListeCategorieSimplifie", parameter0, parameter1, parameter2));
+						return (BusinessResult<List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.CategorieSimplifie>>)((object)CallMethod(typeof(ICategorieNupleService), "ObtenirListeCategorieSimplifie", parameter0, parameter1, parameter2));
 					}
 					catch (Exception ex)
 					{

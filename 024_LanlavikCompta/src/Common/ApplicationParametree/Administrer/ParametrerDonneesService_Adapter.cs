@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     using System;
     using System.Collections.Generic;
-    using ZALNETRO.Data.Common;
+    using Lanlavik.Data.Common;
     using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Entities;
     using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Parameters;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;

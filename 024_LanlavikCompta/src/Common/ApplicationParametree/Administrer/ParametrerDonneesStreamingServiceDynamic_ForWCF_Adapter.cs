@@ -7,7 +7,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
   using Lanlavik.ServiceModel.Runtime.Proxies;
   using Lanlavik.ServiceModel.Streaming;
   using Lanlavik.Windows.MicroKernel;
-  using IW.Messages;
+  using Lanlavik.Messages;
 
   /// <summary>
   /// Exposes IParametrerDonneesStreamingService to callers and forwards each call through the

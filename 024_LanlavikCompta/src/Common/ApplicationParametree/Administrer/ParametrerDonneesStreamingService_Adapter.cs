@@ -7,7 +7,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
   using Lanlavik.ServiceModel.Runtime.Proxies;
   using Lanlavik.ServiceModel.Streaming;
   using Lanlavik.Windows.MicroKernel;
-  using IW.Messages;
+  using Lanlavik.Messages;
 
   /// <summary>
   /// Implements the dynamic WCF contract by forwarding to the plain service interface. This is the

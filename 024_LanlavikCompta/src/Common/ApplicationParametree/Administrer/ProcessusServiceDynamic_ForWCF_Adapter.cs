@@ -10,7 +10,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
   using Lanlavik.ServiceModel;
   using Lanlavik.ServiceModel.Runtime.Proxies;
   using Lanlavik.Windows.MicroKernel;
-  using IW.Messages;
+  using Lanlavik.Messages;
 
   /// <summary>
   /// Exposes IProcessusService to callers and forwards every call through the dynamic WCF contract

@@ -10,7 +10,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
   using Lanlavik.ServiceModel;
   using Lanlavik.ServiceModel.Runtime.Proxies;
   using Lanlavik.Windows.MicroKernel;
-  using IW.Messages;
+  using Lanlavik.Messages;
 
   /// <summary>
   /// Implements the dynamic WCF contract by forwarding each call to the IProcessusService held by

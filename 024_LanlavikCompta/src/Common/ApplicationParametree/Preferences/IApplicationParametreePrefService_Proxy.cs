@@ -1,5 +1,5 @@
 using System;
-using IW.ServiceModel.MWC;
+using Lanlavik.ServiceModel.MWC;
 using System.ServiceModel;
 using System.Collections.Generic;
 using Lanlavik.Data;

@@ -6,7 +6,7 @@ using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel.Runtime.ClientRuntime;
 using Lanlavik.Data;
-using ZALNETRO.Data.Entities.Framework;
+using Lanlavik.Data.Entities.Framework;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using System.Collections.Generic;
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats

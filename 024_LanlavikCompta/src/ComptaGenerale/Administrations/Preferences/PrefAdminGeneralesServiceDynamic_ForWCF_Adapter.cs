@@ -5,7 +5,7 @@ using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.Data;
 using CO_PrefAdminGenerales = Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using CO.Common.Entities;
+using Lanlavik.Compta.Common.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
 {

@@ -7,7 +7,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using System.Collections.Generic;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
-    using CO.Common.Entities;
+    using Lanlavik.Compta.Common.Entities;
     
     /// <summary>
     /// Service side of the bridge. It implements the WCF contract and forwards each call to

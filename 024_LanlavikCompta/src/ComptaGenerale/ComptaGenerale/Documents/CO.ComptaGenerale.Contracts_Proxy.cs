@@ -9,8 +9,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using Lanlavik.ServiceModel.Runtime.Session;
-    using IW;
-    using IW.Base;
+    using Lanlavik;
+    using Lanlavik.Base;
     using System;
     using System.Collections.Generic;
     using System.CodeDom.Compiler;

@@ -11,7 +11,7 @@ using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
-using IP.Data;
+using Lanlavik.Data;
 
 
 namespace   Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions

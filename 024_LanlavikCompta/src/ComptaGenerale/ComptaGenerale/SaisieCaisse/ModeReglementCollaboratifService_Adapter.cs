@@ -3,9 +3,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
     using System;
     using System.Collections.Generic;
     using System.ServiceModel;
-    using CO.Common.Entities;
-    using CO.ComptaGenerale.Contracts;
-    using CO.ComptaGenerale.Entities.MagasinEcran;
+    using Lanlavik.Compta.Common.Entities;
+    using Lanlavik.Compta.ComptaGenerale.Contracts;
+    using Lanlavik.Compta.ComptaGenerale.Entities.MagasinEcran;
     using Lanlavik.Base.TypesComplexes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.FichesPermanente;

@@ -7,7 +7,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.Preferences
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Proxies;
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using ImmobilisationsEnumerations = ComptaGenerale.Immobilisations.Enumerations;
+    using ImmobilisationsEnumerations = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Immobilisations.Enumerations;
 
     /// <summary>
     /// Décrit le proxy du service

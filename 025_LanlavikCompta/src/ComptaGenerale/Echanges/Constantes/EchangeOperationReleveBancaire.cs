@@ -1,4 +1,4 @@
-using IW.ServiceModel;
+using Lanlavik.ServiceModel;
 using System.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.Constantes

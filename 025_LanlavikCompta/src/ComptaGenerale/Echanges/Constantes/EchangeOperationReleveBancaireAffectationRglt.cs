@@ -2,7 +2,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Constantes
 {
     using System.Data;
 
-    using IW.ServiceModel;
+    using Lanlavik.ServiceModel;
 
     /// <summary>
     /// Links a bank statement operation to a movement of an entry. The columns give the entry by

@@ -2,7 +2,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Constantes
 {
     using System.Data;
 
-    using IW.ServiceModel;
+    using Lanlavik.ServiceModel;
 
     /// <summary>
     /// Links a bank statement operation to an entry. The entry is given both by the composite

@@ -1,5 +1,5 @@
 using System.Data;
-using IW.ServiceModel;
+using Lanlavik.ServiceModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.Constantes
 {

@@ -1,5 +1,5 @@
 using ZALNETRO.Data;
-using IP.Data;
+using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
-using ZALNETRO.Data.Model;
+using Lanlavik.Data.Model;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 {

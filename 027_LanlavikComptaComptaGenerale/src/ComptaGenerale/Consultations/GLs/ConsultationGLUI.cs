@@ -1,5 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages;
-using ZALNETRO.Data.Model;
+using Lanlavik.Data.Model;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;

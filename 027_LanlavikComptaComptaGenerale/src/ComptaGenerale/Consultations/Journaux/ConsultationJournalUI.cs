@@ -1,4 +1,4 @@
-using ZALNETRO.Data.Model;
+using Lanlavik.Data.Model;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;

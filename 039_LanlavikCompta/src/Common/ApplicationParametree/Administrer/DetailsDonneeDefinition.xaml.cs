@@ -1,4 +1,4 @@
-using CO.ComptaGenerale.UIEntities;
+using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using System.Windows;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

@@ -1,4 +1,4 @@
-using CO.ComptaGenerale.UIEntities;
+using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,7 +6,7 @@ using Lanlavik.Data;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.ServiceModel;
 using Lanlavik.Tasks.ServiceModel.Impl;
-using IP.Windows;
+using Lanlavik.Windows;
 using Lanlavik.Windows;
 using System.Globalization;
 

@@ -1,4 +1,4 @@
-using CO.ComptaGenerale;
+using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows;
 using System.Collections.Generic;

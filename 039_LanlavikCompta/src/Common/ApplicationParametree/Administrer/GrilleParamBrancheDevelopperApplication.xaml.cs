@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using CO.Common.Entities;
+using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

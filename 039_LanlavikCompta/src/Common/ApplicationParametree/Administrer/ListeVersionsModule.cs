@@ -8,7 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
-using IW.Windows;
+using Lanlavik.Windows;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.Compta.Common;

@@ -1,5 +1,5 @@
 using Lanlavik.Transformer.Paml.Designer.Model;
-using CO.Common.Rules.Res;
+using Lanlavik.Compta.Common.Rules.Res;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

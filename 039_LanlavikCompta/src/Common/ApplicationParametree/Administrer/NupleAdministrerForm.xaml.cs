@@ -4,9 +4,9 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.ContractsWrappers;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.ComponentModel;
-using CO.Common.Client;
-using CO.ComptaGenerale.Contracts;
-using CO.Common.UIContracts;
+using Lanlavik.Compta.Common.Client;
+using Lanlavik.Compta.ComptaGenerale.Contracts;
+using Lanlavik.Compta.Common.UIContracts;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -3,12 +3,12 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using CO.ComptaGenerale.UIEntities;
+using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Compta.Common.ApplicationParametree;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using CO.Plateforme.Client;
+using Lanlavik.Compta.Plateforme.Client;
 using Lanlavik.Tasks.ServiceModel.Impl;
-using IP.Windows;
+using Lanlavik.Windows;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

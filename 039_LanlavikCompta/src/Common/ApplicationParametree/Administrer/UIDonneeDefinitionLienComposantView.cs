@@ -1,15 +1,15 @@
 #region using Directives
 
 using System;
-using IW.Windows;
-using IW.Domain;
+using Lanlavik.Windows;
+using Lanlavik.Domain;
 using ZALNETRO.Data;
-using IW.Domain.Rules;
-using IW.Windows.Data;
-using IW.Windows.Data.Accessors;
-using IW.Windows.Controls;
-using IW.Diagnostics;
-using IW.Templates;
+using Lanlavik.Domain.Rules;
+using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.Accessors;
+using Lanlavik.Windows.Controls;
+using Lanlavik.Diagnostics;
+using Lanlavik.Templates;
 using GI.ExternalEntities.Entities;
 using GI.ExternalEntities.Activity;
 using Lanlavik.Windows.Data;

@@ -10,10 +10,10 @@ namespace Lanlavik.Compta.Common.Ged.SaisieParametrageGed
 	using Lanlavik.Windows.Licensing;
 	using Lanlavik.Windows.Controls;
 	using System.Windows.Controls.Primitives;
-	using IW.Framework;
+	using Lanlavik.Framework;
 	using ZALNETRO.Data;
-	using IW.Windows;
-	using IW.Framework.Windows;
+	using Lanlavik.Windows;
+	using Lanlavik.Framework.Windows;
 	using System.Linq.Expressions;
 	
 	using Lanlavik.Windows.Extensions;

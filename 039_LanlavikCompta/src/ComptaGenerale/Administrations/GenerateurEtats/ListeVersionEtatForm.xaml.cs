@@ -6,8 +6,8 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Data.PropertyDescription;
-using CO.ComptaGenerale.Entities.UIEntities.BureauComportement;
-using CO.ComptaGenerale.UIEntities;
+using Lanlavik.Compta.ComptaGenerale.Entities.UIEntities.BureauComportement;
+using Lanlavik.Compta.ComptaGenerale.UIEntities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 {

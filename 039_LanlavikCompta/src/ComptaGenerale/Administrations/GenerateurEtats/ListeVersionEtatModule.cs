@@ -11,16 +11,16 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationForme;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ListeVersionEtat;
-using CO.ComptaGenerale.Contracts;
+using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.ServiceModel;
-using CO.ComptaGenerale.Administrations.GenerateurEtats.ConsultationForme;
-using CO.ComptaGenerale.Entities.MetierGeneration.Com.Lanlavik.Compta.ComptaGenerale.Rapport.Domain;
-using CO.Common.Entities.MetierCommunGenerationC.Com.Lanlavik.Co.Common.Entity.Entries.Validation;
-using CO.ComptaGenerale.Entities.MetierGeneration.Com.Lanlavik.Compta.ComptaGenerale.Generateur.GestionAffichageEtats;
+using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationForme;
+using Lanlavik.Compta.ComptaGenerale.Entities.MetierGeneration.Com.Lanlavik.Compta.ComptaGenerale.Rapport.Domain;
+using Lanlavik.Compta.Common.Entities.MetierCommunGenerationC.Com.Lanlavik.Co.Common.Entity.Entries.Validation;
+using Lanlavik.Compta.ComptaGenerale.Entities.MetierGeneration.Com.Lanlavik.Compta.ComptaGenerale.Generateur.GestionAffichageEtats;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.SauvegardeGeEntete.LesListbox;
 using System.Data;
 using System.Data.Common;
-using ZALNETRO.Data.Common;
+using Lanlavik.Data.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationForme.IdemSansLogiqueConsult;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using ZALNETRO.Data;
-using IW.ExternalObjects.Lookup;
-using IW.Foundation.Diagnostics;
+using Lanlavik.ExternalObjects.Lookup;
+using Lanlavik.Foundation.Diagnostics;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.Interfaces;
 using Lanlavik.Compta.Common.Utilitaires;
@@ -40,8 +40,8 @@ using static Lanlavik.Compta.UIEntities.ComptaGenerale.Administrations.Dossiers.
 using Lanlavik.Compta.Common.UI;
 using Lanlavik.Compta.UIEntities.ComptaGenerale.Administrations.Revisions;
 using Lanlavik.Compta.UIEntities.ComptaGenerale.Administrations.Dossiers.Comptabilite.DictionnairesComptabilite;
-using ZALNETRO.Data.DataFilters;
-using ZALNETRO.Data.Tools;
+using Lanlavik.Data.DataFilters;
+using Lanlavik.Data.Tools;
 using Lanlavik.Compta.Common.Collections;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using CO.EDI.SOAPContracts.WCF;
+using Lanlavik.Compta.EDI.SOAPContracts.WCF;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
 {

@@ -36,7 +36,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using CO.EDI.SOAPContracts.WCF;
+using Lanlavik.Compta.EDI.SOAPContracts.WCF;
 using System.Runtime.Serialization;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations

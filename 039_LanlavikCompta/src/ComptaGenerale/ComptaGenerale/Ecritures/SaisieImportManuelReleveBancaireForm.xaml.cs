@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieImportManuelReleveBancaire;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-    using CO.ComptaGenerale.Client.Client;
+    using Lanlavik.Compta.ComptaGenerale.Client.Client;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.Import;
     using System.IO;
     using System;

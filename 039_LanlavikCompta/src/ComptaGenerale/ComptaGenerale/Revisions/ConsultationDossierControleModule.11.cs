@@ -1,9 +1,9 @@
-using IW;
-using IW.Base;
-using IW.Client;
+using Lanlavik;
+using Lanlavik.Base;
+using Lanlavik.Client;
 using ZALNETRO.Data;
-using ZALNETRO.Data.IO;
-using IW.Windows;
+using Lanlavik.Data.IO;
+using Lanlavik.Windows;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.CFGIP.Common.UIEntities;

@@ -28,7 +28,7 @@ using Lanlavik.Compta.ComptaGenerale.Contrat.Lookups;
 using Lanlavik.Compta.ComptaGenerale.Common.Liste.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Common.Lookups;
 using Lanlavik.Windows.Lookups;
-using IW.Reporting;
+using Lanlavik.Reporting;
 using System.Linq;
 using System.ComponentModel;
 using Lanlavik.Compta.Common;
@@ -36,7 +36,7 @@ using Lanlavik.Compta.ComptaGenerale.Common.Liste;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Windows.UIElements;
-using ZALNETRO.Data.RuleModel;
+using Lanlavik.Data.RuleModel;
 
 #endregion
 

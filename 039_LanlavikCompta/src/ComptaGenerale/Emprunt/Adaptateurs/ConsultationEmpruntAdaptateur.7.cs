@@ -2,9 +2,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
 {
     using Commun;
     using ComptaGenerale;
-    using ComptaGenerale.Ecritures.Cumul;
-    using ComptaGenerale.Ecritures.Logique;
-    using ComptaGenerale.Periodes.Exercices;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Cumul;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Logique;
+    using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using DataProviders;
     using Lanlavik;
     using Lanlavik.Compta.Common;

@@ -502,7 +502,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
             // the property field, which must already be assigned here. Two different lookup
             // modules are used: the loan account lookup for Compte, and the account-interval
             // lookup for the bank account.
-            Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes.CompteIntervalleLookupModule.LookupEvents[CompteBanqueProperty].Initialize += EmpruntConsultationVisuelView_Lookup_CompteBanqueInitialize;
+            Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes.CompteIntervalleLookupModule.LookupEvents[CompteBanqueProperty].Initialize += EmpruntConsultationVisuelView_Lookup_CompteBanqueInitialize;
 
             // Defines the "MaxLength: property of the input properties
             LibelleProperty.MaxLength = ComptaRules.LibelleCourtLongueurMaximale;

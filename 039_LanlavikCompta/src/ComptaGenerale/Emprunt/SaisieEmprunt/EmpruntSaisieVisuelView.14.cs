@@ -1,7 +1,7 @@
 using System;
 using System.Linq.Expressions;
 using System.Windows;
-using IWPF = IW.WPFToolkit;
+using IWPF = Lanlavik.WPFToolkit;
 using CVSetBases = Lanlavik.Compta.ComptaGenerale.SetsBasesComptable.Compatibilite;
 using Lanlavik.Compta.ComptaGenerale.SetsBasesComptable.Entities;
 using Lanlavik.Data;

@@ -33,7 +33,7 @@ using Lanlavik.Windows.Dialog;
 using Lanlavik.Windows.Dialogs;
 using Lanlavik.Windows.Dialogs.MessageSheets;
 using Lanlavik.Windows.Edit;
-using IW.Windows.Prototype;
+using Lanlavik.Windows.Prototype;
 using System;
 using System.Text;
 using System.Windows;

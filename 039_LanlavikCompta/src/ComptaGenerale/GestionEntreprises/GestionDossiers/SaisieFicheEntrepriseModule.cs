@@ -21,20 +21,20 @@ using Lanlavik.Compta.ComptaGenerale.Resources.Unlocalized;
 
 using Lanlavik.Windows.Data.Internal.Builders;
 using Lanlavik.Windows.Navigation;
-using CO.ComptaGenerale.Contracts;
-using CO.Common.Contracts;
-using CO.Common.UIContracts;
+using Lanlavik.Compta.ComptaGenerale.Contracts;
+using Lanlavik.Compta.Common.Contracts;
+using Lanlavik.Compta.Common.UIContracts;
 using CFGIP.General.Entities;
 using CFGIP.General.Contracts;
-using CO.MoteurComptable.Entities;
+using Lanlavik.Compta.MoteurComptable.Entities;
 using CFGIP.General.UIEntities;
-using CO.Common.Rules;
+using Lanlavik.Compta.Common.Rules;
 using CFGIP.General.UI;
-using CO.ComptaGenerale.UserControls;
+using Lanlavik.Compta.ComptaGenerale.UserControls;
 using CFGIP.General.Rules;
-using CO.ComptaGenerale.Entities;
-using CO.ComptaGenerale.Client;
-using CO.Plateforme.Accesseurs;
+using Lanlavik.Compta.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Client;
+using Lanlavik.Compta.Plateforme.Accesseurs;
 
 using EntrepriseUI = Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise.EntrepriseUI;
 

@@ -155,11 +155,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.SaisieImmobilisationWeb
 			
 			// A throwaway import object used only so the consolidation task can derive the
 			// property type from the account number.
-			var fixedAssetImport = new CO.FixedAssets.Domain.Import.AggregateRoot.FixedAssetImport()
+			var fixedAssetImport = new Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.FixedAssetImport()
 			{
 				AccountNumber = _parametrageSaisieImmobilisation.Compte,
 			};
-			var consolidateTask = new CO.FixedAssets.Application.Import.Tasks.ConsolidateFixedAssetImportPropertyTypeForNewFixedAsset(_parametrageSaisieImmobilisation.Compte);
+			var consolidateTask = new Lanlavik.Compta.FixedAssets.Application.Import.Tasks.ConsolidateFixedAssetImportPropertyTypeForNewFixedAsset(_parametrageSaisieImmobilisation.Compte);
 			consolidateTask.Execute(fixedAssetImport, new System.Threading.CancellationTokenSource().Token);
 
 			// Depends on the task setting Type on the object passed in.

@@ -27,7 +27,7 @@ using Lanlavik.MWC.MainMenuBuilder.MainMenuFunction;
 using Lanlavik.MWC.MVVM;
 using Lanlavik.MWC.MVVM.MainWindowConfiguration;
 using Lanlavik.MWC.MVVM.ProgressBar;
-using IP.Dictionnaire.Entities;
+using Lanlavik.Dictionnaire.Entities;
 using GI.Entities.ExternalEntities.Revenus;
 using Lanlavik.Entities;
 using Lanlavik.Compta.Irp.Fonctionnalites;

@@ -1,6 +1,6 @@
 using Lanlavik.Data;
 
-namespace ZALNETRO.Data.SqlClient
+namespace Lanlavik.Data.SqlClient
 {
     /// <summary>
     /// Each member carries its SQL keyword with surrounding spaces, so the text can be concatenated

@@ -1,6 +1,6 @@
 using Lanlavik.Data;
 
-namespace ZALNETRO.Data.SqlClient
+namespace Lanlavik.Data.SqlClient
 {
     /// <summary>
     /// The second attribute argument is the SQL text emitted for each operator; Null and NotNull

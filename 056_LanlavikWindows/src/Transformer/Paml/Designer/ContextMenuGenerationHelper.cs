@@ -1,4 +1,4 @@
-using ZALNETRO.Framework.Trace;
+using Lanlavik.Framework.Trace;
 using Lanlavik.Windows.Data.Internal;
 using System;
 using System.Linq;
@@ -22,8 +22,8 @@ using Lanlavik.Windows.Converters;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.SearchArea;
 using Lanlavik.XmlTools;
-using ZALNETRO.Base.NotifyTouch;
-using ZALNETRO.Framework.Application;
+using Lanlavik.Base.NotifyTouch;
+using Lanlavik.Framework.Application;
 
 namespace Lanlavik.Windows.Transformer.Paml.Designer
 {

@@ -1,4 +1,4 @@
-using ZALNETRO.Framework.Trace;
+using Lanlavik.Framework.Trace;
 using System.Linq.Expressions;
 using System.Resources;
 using System.Windows;
@@ -18,12 +18,12 @@ using Lanlavik.Windows.Converters;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.SearchArea;
 using Lanlavik.XmlTools;
-using ZALNETRO.Base.NotifyTouch;
-using ZALNETRO.Framework.Application;
-using ZALNETRO.Framework.ModuleContextSwitching;
-using ZALNETRO.Framework.NotifyTouch;
-using ZALNETRO.Framework.Service.Contracts;
-using ZALNETRO.ServiceModel.MWC;
+using Lanlavik.Base.NotifyTouch;
+using Lanlavik.Framework.Application;
+using Lanlavik.Framework.ModuleContextSwitching;
+using Lanlavik.Framework.NotifyTouch;
+using Lanlavik.Framework.Service.Contracts;
+using Lanlavik.ServiceModel.MWC;
 
 namespace Lanlavik.Windows.Transformer.Paml.Designer
 {

@@ -1,4 +1,4 @@
-using ZALNETRO.Framework.Trace;
+using Lanlavik.Framework.Trace;
 using Lanlavik.Windows.Data.Internal;
 using System;
 using System.Collections.Generic;

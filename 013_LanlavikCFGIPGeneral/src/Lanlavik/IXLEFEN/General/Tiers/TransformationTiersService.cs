@@ -1,4 +1,4 @@
-using ZALNETRO.Data.MWC;
+using Lanlavik.Data.MWC;
 
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

@@ -11,9 +11,9 @@ using System.Diagnostics.CodeAnalysis;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;
-using CO.Common.Entities;
+using Lanlavik.Compta.Common.Entities;
 using System.Collections.Generic;
-using CO.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDeBord
 {

@@ -1,9 +1,9 @@
 using System;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
-using CO.Common.Entities;
+using Lanlavik.Compta.Common.Entities;
 using System.Collections.Generic;
-using CO.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDeBord
 {

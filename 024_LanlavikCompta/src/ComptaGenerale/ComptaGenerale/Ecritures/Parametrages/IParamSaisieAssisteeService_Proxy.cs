@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         /// <param name="domaineStandardId">Identifiant du domaine pour la récupération dans le dossier standard.</param>
         /// <returns>Une Liste des paraétrage charger.</returns>
         
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<ParamSaisieAssisteeCompte>> ChargerListeParamSaisieAssisteeCompte(System.Nullable<System.Guid> dossierEntrepriseId, System.Nullable<System.Guid> dossierEtalonId, System.Nullable<int> domaineEtalonId, System.Nullable<System.Guid> dossierStandardId, System.Nullable<int> domaineStandardId)
         {
             // Runs once per call, before the first attempt and outside the try. If this hook
@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         /// <param name="domaineStandardId">Identifiant du domaine pour la récupération dans le dossier standard.</param>
         /// <returns>Une Liste des paraétrage charger.</returns>
         
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<ParamSaisieAssisteeJournaux>> ChargerListeParamSaisieAssisteeJournaux(System.Nullable<System.Guid> dossierEntrepriseId, System.Nullable<System.Guid> dossierEtalonId, System.Nullable<int> domaineEtalonId, System.Nullable<System.Guid> dossierStandardId, System.Nullable<int> domaineStandardId)
         {
             // Same shape as the accounts load: one BeforeCall/AfterCall pair per call, with
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         /// <param name="ListeEntiteSupprime">Liste des enregistrements à supprimer.</param>
         /// <returns>contient le résultat de l’enregistrement concernant l’entité.</returns>
         
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult EnregistrerListeParamSaisieAssiteeCompte(System.Guid dossierId, System.Collections.Generic.List<ParamSaisieAssisteeCompte> ListeEntiteAjoute, System.Collections.Generic.List<ParamSaisieAssisteeCompte> ListeEntiteModifie, System.Collections.Generic.List<ParamSaisieAssisteeCompte> ListeEntiteSupprime)
         {
             // Sends the added, modified and deleted account settings together in one remote call.
@@ -210,7 +210,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         /// <param name="ListeEntiteSupprime">Liste des enregistrements à supprimer.</param>
         /// <returns>contient le résultat de l’enregistrement concernant l’entité.</returns>
         
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult EnregistrerListeParamSaisieAssiteeJournaux(System.Guid dossierId, System.Collections.Generic.List<ParamSaisieAssisteeJournaux> ListeEntiteAjoute, System.Collections.Generic.List<ParamSaisieAssisteeJournaux> ListeEntiteModifie, System.Collections.Generic.List<ParamSaisieAssisteeJournaux> ListeEntiteSupprime)
         {
             // Journal counterpart of the accounts save, with the same hooks and retry loop.
@@ -260,7 +260,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         /// <param name="domaineStandardId">Identifiant du domaine pour la récupération dans le dossier standard.</param>
         /// <returns>Liste d'AgregatParamCompte.</returns>
         
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<AgregatParamCompte>> ChargerListeAgregatParamCompte(System.Nullable<System.Guid> dossierEntrepriseId, System.Nullable<System.Guid> dossierEtalonId, System.Nullable<int> domaineEtalonId, System.Nullable<System.Guid> dossierStandardId, System.Nullable<int> domaineStandardId)
         {
             // Loads account aggregates with the same five optional identifiers as the settings
@@ -311,7 +311,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         /// <param name="domaineStandardId">Identifiant du domaine pour la récupération dans le dossier standard.</param>
         /// <returns>Une liste d'agrégats  AgregatParamJournaux.</returns>
         
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<AgregatParamJournaux>> ChargerListeAgregatParamJournaux(System.Nullable<System.Guid> dossierEntrepriseId, System.Nullable<System.Guid> dossierEtalonId, System.Nullable<int> domaineEtalonId, System.Nullable<System.Guid> dossierStandardId, System.Nullable<int> domaineStandardId)
         {
             // Journal counterpart of the account aggregate load.

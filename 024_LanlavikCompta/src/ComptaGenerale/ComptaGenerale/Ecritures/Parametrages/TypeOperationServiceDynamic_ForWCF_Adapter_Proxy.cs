@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         /// This adapter is built over the _ForWCF contract and exposed as ITypeOperationService.
         /// Callers of the plain interface reach it through InnerInterface.
         /// </summary>
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<TypeOperation>> ChargerListeTypesOperation()
         {
             // Called once per call. The hook is not repeated for retried attempts.
@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         /// </summary>
         /// <returns>Liste des types d'opération.</returns>
         
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<TypeOperation>> ChargerListeTypesOperation()
         {
             // Single-channel proxy for the same contract. The call goes through CallMethod, not

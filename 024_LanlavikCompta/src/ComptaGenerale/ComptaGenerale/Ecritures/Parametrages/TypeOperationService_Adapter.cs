@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         /// </summary>
         /// <returns>Liste des types d'opération.</returns>
         
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<TypeOperation>> ChargerListeTypesOperation()
         {
             // Works in the opposite direction to TypeOperationServiceDynamic_ForWCF_Adapter. It

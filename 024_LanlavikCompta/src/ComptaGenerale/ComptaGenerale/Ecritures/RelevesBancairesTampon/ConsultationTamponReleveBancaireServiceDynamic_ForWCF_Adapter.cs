@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         /// IConsultationTamponReleveBancaireService. Each method forwards to InnerInterface, with
         /// one hook pair per call and retries granted by OnExceptionCall.
         /// </summary>
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.PaginatedBusinessResult<System.Nullable<long>, System.Collections.Generic.List<ReleveBancaireTamponConsultation>> ChargerListeReleveBancaireEnAttente(FiltreReleveBancaireTampon filtreReleveBancaireTampon, System.Nullable<long> clePagination)
         {
             // Called once per call, outside the try, so a failing hook stops the call before any
@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         /// Lists the pending operations for one bank account. compteBancaireId is required, while
         /// the filter and the key are forwarded as given.
         /// </summary>
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.PaginatedBusinessResult<System.Nullable<long>, System.Collections.Generic.List<ReleveBancaireOperationTamponConsultation>> ChargerListeOperationReleveBancaireTampon(System.Guid compteBancaireId, FiltreReleveBancaireTampon filtreReleveBancaireTampon, System.Nullable<long> clePagination)
         {
             BeforeCall("ChargerListeOperationReleveBancaireTampon");
@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         /// Takes no arguments. The count comes back wrapped in a BusinessResult, not as a bare
         /// number.
         /// </summary>
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult<NombreLignesTamponOperationReleveBancaire> CompterOperationReleveBancaireTampon()
         {
             BeforeCall("CompterOperationReleveBancaireTampon");
@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         /// <summary>
         /// Deletes pending statements for a list of bank accounts in one call.
         /// </summary>
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult SupprimerListeReleveBancaireTampon(System.Collections.Generic.List<System.Guid> listeCompteBancaireId, FiltreReleveBancaireTampon filtre)
         {
             BeforeCall("SupprimerListeReleveBancaireTampon");
@@ -175,7 +175,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         /// <summary>
         /// Purges pending statement lines of one domain relative to dateReference.
         /// </summary>
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult EpurerTamponOperationReleveBancaire(int domaineId, System.DateTime dateReference)
         {
             BeforeCall("EpurerTamponOperationReleveBancaire");

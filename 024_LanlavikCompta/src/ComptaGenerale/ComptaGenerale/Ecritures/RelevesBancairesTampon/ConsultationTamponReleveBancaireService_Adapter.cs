@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         /// <param name="clePagination">clé de pagination</param>
         /// <returns>un résultat paginé avec la liste des relevés bancaires du tampon</returns>
         
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.PaginatedBusinessResult<System.Nullable<long>, System.Collections.Generic.List<ReleveBancaireTamponConsultation>> ChargerListeReleveBancaireEnAttente(FiltreReleveBancaireTampon filtreReleveBancaireTampon, System.Nullable<long> clePagination)
         {
             // Works in the opposite direction to the _ForWCF adapter. It wraps an
@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         /// <param name="clePagination">clé de pagination</param>
         /// <returns>un résultat paginé avec la liste des opérations des relevés bancaires du tampon</returns>
         
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.PaginatedBusinessResult<System.Nullable<long>, System.Collections.Generic.List<ReleveBancaireOperationTamponConsultation>> ChargerListeOperationReleveBancaireTampon(System.Guid compteBancaireId, FiltreReleveBancaireTampon filtreReleveBancaireTampon, System.Nullable<long> clePagination)
         {
             BeforeCall("ChargerListeOperationReleveBancaireTampon");
@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         /// </summary>
         /// <returns>le nombre d'opérations du tampon qui relèvent de la recherche faite dans la consultation trouvées pour le critère.</returns>
         
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult<NombreLignesTamponOperationReleveBancaire> CompterOperationReleveBancaireTampon()
         {
             BeforeCall("CompterOperationReleveBancaireTampon");
@@ -142,7 +142,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         /// <param name="filtre">critères de sélection</param>
         /// <returns>résultat de l'enregistrement</returns>
         
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult SupprimerListeReleveBancaireTampon(System.Collections.Generic.List<System.Guid> listeCompteBancaireId, FiltreReleveBancaireTampon filtre)
         {
             BeforeCall("SupprimerListeReleveBancaireTampon");
@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         /// <param name="dateReference">date avant laquelle tous les relevés intégrés doivent être retirés du tampon</param>
         /// <returns>le résultat de l'opération (succès/échec)</returns>
         
-        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(CO.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
+        [Lanlavik.Util.Diagnostics.AssemblyTraceMethod(Lanlavik.Compta.Plateforme.Accesseurs.TraceLog.NIV_APPLI)]
         public virtual Lanlavik.Data.BusinessResult EpurerTamponOperationReleveBancaire(int domaineId, System.DateTime dateReference)
         {
             BeforeCall("EpurerTamponOperationReleveBancaire");

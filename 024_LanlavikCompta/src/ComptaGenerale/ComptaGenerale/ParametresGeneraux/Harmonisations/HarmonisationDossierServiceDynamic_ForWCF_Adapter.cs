@@ -5,7 +5,7 @@ using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 
-using CO.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Entities;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using CO.ComptaGenerale.Accesseurs;
-using CO.ComptaGenerale.Contracts;
-using CO.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Accesseurs;
+using Lanlavik.Compta.ComptaGenerale.Contracts;
+using Lanlavik.Compta.ComptaGenerale.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles
 {

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using IIntervalleService = CO.ComptaGenerale.Contracts.IIntervalleService;
-using CO.ComptaGenerale.Entities;
+using IIntervalleService = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.IIntervalleService;
+using Lanlavik.Compta.ComptaGenerale.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles
 {

@@ -5,8 +5,8 @@ using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 
-using CO.ComptaGenerale.Entities;
-using CO.Common.Entities;
+using Lanlavik.Compta.ComptaGenerale.Entities;
+using Lanlavik.Compta.Common.Entities;
 using System.Collections.Generic;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques

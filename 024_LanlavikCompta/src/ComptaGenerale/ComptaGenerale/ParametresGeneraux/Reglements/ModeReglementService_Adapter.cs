@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using IModeReglementService = CO.ComptaGenerale.Contracts.IModeReglementService;
-using CO.ComptaGenerale.Entities;
+using IModeReglementService = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements.IModeReglementService;
+using Lanlavik.Compta.ComptaGenerale.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements
 {

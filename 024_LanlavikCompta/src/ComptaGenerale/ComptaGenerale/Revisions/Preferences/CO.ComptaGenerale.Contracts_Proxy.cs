@@ -1,13 +1,13 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
     using Lanlavik.Data.Base.SrvBLToolkit;
     using Lanlavik.Data;
-    using IW.Library.DataAccess;
+    using Lanlavik.Library.DataAccess;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
     using System.Collections.Generic;
     using System.Collections;
     using Lanlavik.ComptaGenerale.Accesseurs;
-    using IW.ServiceModel.MWC;
+    using Lanlavik.ServiceModel.MWC;
     using Lanlavik.ServiceModel;
 
     /// <summary>
@@ -435,7 +435,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
     using Lanlavik.Data.Base.SrvBLToolkit;
     using Lanlavik.Data;
-    using IW.Library.DataAccess;
+    using Lanlavik.Library.DataAccess;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages;
     using System.Collections;
@@ -443,7 +443,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
     using System.Collections.Generic;
     using Lanlavik.Compta.ComptaGenerale;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
-    using IW.ServiceModel.MWC;
+    using Lanlavik.ServiceModel.MWC;
     using Lanlavik.ServiceModel;
     
     /// <summary>

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences 
 {
 	using System;
-	using IW.ServiceModel.Framework.Session;
+	using Lanlavik.ServiceModel.Framework.Session;
 	using System.ServiceModel;
 	using Lanlavik.Compta.ComptaGenerale.Preferences;
 	using Lanlavik.ServiceModel.Runtime.Proxies;

@@ -7,7 +7,7 @@ using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel.Framework;
-using IW.MWC;
+using Lanlavik.MWC;
 using Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables;
 
 namespace Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables

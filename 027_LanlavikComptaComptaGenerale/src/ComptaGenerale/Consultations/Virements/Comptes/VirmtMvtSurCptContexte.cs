@@ -1,5 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using ZALNETRO.Data.Model;
+using Lanlavik.Data.Model;
 using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes.Enumerations;

@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using IW.Entities;
+using Lanlavik.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIEntities.Previews;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;

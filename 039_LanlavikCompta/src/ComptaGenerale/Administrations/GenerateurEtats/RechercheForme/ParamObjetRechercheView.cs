@@ -4,9 +4,9 @@ using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Lanlavik.Framework.Front.TaskContext;
 using ZALNETRO.Data;
-using ZALNETRO.Data.Streaming;
+using Lanlavik.Data.Streaming;
 using GD.ApplicationGateway.Remotings;
-using IW;
+using Lanlavik;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
@@ -14,8 +14,8 @@ using Lanlavik.Windows.Data.Validation;
 using Lanlavik.Framework.Front.Common;
 using Lanlavik.Tasks.Foundation;
 using Lanlavik.Tasks.Foundation.Controls;
-using IW.Framework.Front.Common;
-using CO.ComptaGenerale.UIEntities;
+using Lanlavik.Framework.Front.Common;
+using Lanlavik.Compta.ComptaGenerale.UIEntities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.RechercheForme 
 {

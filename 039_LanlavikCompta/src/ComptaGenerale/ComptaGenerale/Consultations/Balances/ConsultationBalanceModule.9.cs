@@ -32,7 +32,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Donne
 using Lanlavik.Compta.ComptaGenerale.Transverses.Constructeurs.Commandes;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Constructeurs;
 using Lanlavik.Compta.ComptaGenerale.CO.Contracts.BalanceStreaming;
-using ComptaGenerale.CodeDouble;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.CodeDouble;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.ExceptionsPersonnalisees;
 using Lanlavik.Compta.ComptaGenerale.Utils;
 using Lanlavik.Compta.ComptaGenerale.Dictionnaires.ComptaGenerale;

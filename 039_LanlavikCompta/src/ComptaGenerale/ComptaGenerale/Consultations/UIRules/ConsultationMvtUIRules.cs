@@ -1,6 +1,6 @@
 #region Usings
 
-using CO.Common.Accesseurs.Exceptions;
+using Lanlavik.Compta.Common.Accesseurs.Exceptions;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;

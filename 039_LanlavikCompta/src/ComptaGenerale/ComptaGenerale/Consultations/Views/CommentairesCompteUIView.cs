@@ -9,7 +9,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using CO.Plateforme.Accesseurs;
+using Lanlavik.Compta.Plateforme.Accesseurs;
 using Lanlavik;
 using Lanlavik.Data;
 using Lanlavik.Data.FormatState;

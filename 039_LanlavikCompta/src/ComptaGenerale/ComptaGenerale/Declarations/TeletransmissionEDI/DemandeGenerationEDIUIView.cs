@@ -111,11 +111,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Teletransmi
         public void RafraichirDemande()
         {
 
-            var dt = ServiceProviderHelper<CO.EDI.SOAPContracts.WCF.IEDISOAPContract>.Instance.ObtenirDemandePourLiasse(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, this.CodeLiasse, this.Millesime, this.PeriodeId);
+            var dt = ServiceProviderHelper<Lanlavik.Compta.EDI.SOAPContracts.WCF.IEDISOAPContract>.Instance.ObtenirDemandePourLiasse(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, this.CodeLiasse, this.Millesime, this.PeriodeId);
 
             if (this.CheckBusinessResult(dt) && dt.Value != null)
             {
-                this.SetValueWithoutEdit(EtatGenerationProperty, CO.EDI.ComptaGenerale.UIRules.TeletransmissionEDIConverter.EtatGenerationEDISOAPDTOVersEtatGenerationEDIUI(dt.Value.EtatGenerationEdi));
+                this.SetValueWithoutEdit(EtatGenerationProperty, Lanlavik.Compta.EDI.ComptaGenerale.UIRules.TeletransmissionEDIConverter.EtatGenerationEDISOAPDTOVersEtatGenerationEDIUI(dt.Value.EtatGenerationEdi));
                 this.SetValueWithoutEdit(DateDerniereMiseAJourProperty, dt.Value.DateDerniereMiseAJour);
             }
 

@@ -1,23 +1,23 @@
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using System.Windows;
-using CO.ComptaGenerale.Accesseurs;
-using CO.Common.Client;
+using Lanlavik.Compta.ComptaGenerale.Accesseurs;
+using Lanlavik.Compta.Common.Client;
 using Lanlavik.Windows.Data;
 using System.Windows.Controls;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.XmlForWpf;
-using IP.Client;
-using CO.ComptaGenerale.Accesseurs.Session;
+using Lanlavik.Client;
+using Lanlavik.Compta.ComptaGenerale.Accesseurs.Session;
 using Lanlavik.Progiciel.Contract;
 using Lanlavik.Progiciel.Windows;
-using CO.ComptaGenerale.UIEntities;
-using CO.ComptaGenerale.UIEntities.Session;
-using CO.ComptaGenerale.Operations.SyncAssisteeJournauxMasque;
-using CO.ComptaGenerale.Operations.SaisieAssisteeJournauxEtalon;
+using Lanlavik.Compta.ComptaGenerale.UIEntities;
+using Lanlavik.Compta.ComptaGenerale.UIEntities.Session;
+using Lanlavik.Compta.ComptaGenerale.Operations.SyncAssisteeJournauxMasque;
+using Lanlavik.Compta.ComptaGenerale.Operations.SaisieAssisteeJournauxEtalon;
 using Lanlavik.Progiciel.Entities;
-using CO.Common.Entities;
-using IP.Entities;
+using Lanlavik.Compta.Common.Entities;
+using Lanlavik.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
 {

@@ -3,12 +3,12 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.PropertyRules;
 
-using CO.ComptaGenerale.Client.Ecritures;
-using CO.ComptaGenerale.Client;
-using CO.ComptaGenerale.Client.Referentiels;
-using CO.ComptaGenerale.Entities;
-using CO.ComptaGenerale.Entities.Ecritures;
-using CO.ComptaGenerale.Entities.Referentiels;
+using Lanlavik.Compta.ComptaGenerale.Client.Ecritures;
+using Lanlavik.Compta.ComptaGenerale.Client;
+using Lanlavik.Compta.ComptaGenerale.Client.Referentiels;
+using Lanlavik.Compta.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Entities.Ecritures;
+using Lanlavik.Compta.ComptaGenerale.Entities.Referentiels;
 using System.Windows.Controls;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;

@@ -14,7 +14,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Data;
 using Lanlavik.Rights;
-using IW.WPFToolkit.HelperFramework.BusyIndicator;
+using Lanlavik.WPFToolkit.HelperFramework.BusyIndicator;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 {

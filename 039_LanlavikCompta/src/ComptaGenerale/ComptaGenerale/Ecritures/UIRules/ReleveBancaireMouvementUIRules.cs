@@ -3,39 +3,39 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using CO.Common.Entities;
-using CO.ComptaGenerale.Entities;
-using CO.ComptaGenerale.Contracts;
-using CO.ComptaGenerale.UIContracts;
+using Lanlavik.Compta.Common.Entities;
+using Lanlavik.Compta.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Contracts;
+using Lanlavik.Compta.ComptaGenerale.UIContracts;
 
-using IW.Windows;
-using IW.Common.Service;
-using IW.Common.Type;
-using IW.Errors;
-using IW.Windows.PF;
-using CO.ComptaGenerale.UIEntities;
-using CO.Common.UIContracts;
+using Lanlavik.Windows;
+using Lanlavik.Common.Service;
+using Lanlavik.Common.Type;
+using Lanlavik.Errors;
+using Lanlavik.Windows.PF;
+using Lanlavik.Compta.ComptaGenerale.UIEntities;
+using Lanlavik.Compta.Common.UIContracts;
 using ZALNETRO.Data;
-using IW.Reporting.Windows.Common;
-using IW.Reporting.Windows;
-using IW.Windows.UIEntities;
-using IW.Entities;
+using Lanlavik.Reporting.Windows.Common;
+using Lanlavik.Reporting.Windows;
+using Lanlavik.Windows.UIEntities;
+using Lanlavik.Entities;
 using GI.ExternalContracts;
 using GI.ExternalEntities;
-using IW.Windows.Converters;
-using IW.Controls;
-using IW.Internationalization.Windows;
-using IW.Type;
-using IP.Windows;
-using IW.Entrypoint.Windows;
-using IW.Reporting;
-using ZALNETRO.Data.Common;
-using IW.External;
-using IW.Entrypoint;
-using CO.Common.UI;
-using CO.Resources.Unlocalized;
+using Lanlavik.Windows.Converters;
+using Lanlavik.Controls;
+using Lanlavik.Internationalization.Windows;
+using Lanlavik.Type;
+using Lanlavik.Windows;
+using Lanlavik.Entrypoint.Windows;
+using Lanlavik.Reporting;
+using Lanlavik.Data.Common;
+using Lanlavik.External;
+using Lanlavik.Entrypoint;
+using Lanlavik.Compta.Common.UI;
+using Lanlavik.Compta.Resources.Unlocalized;
 
-using IPReporting = IW.Reporting; 
+using IPReporting = Lanlavik.Reporting; 
 #endregion
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules

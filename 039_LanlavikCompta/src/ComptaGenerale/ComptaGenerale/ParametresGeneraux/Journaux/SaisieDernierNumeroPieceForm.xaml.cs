@@ -4,7 +4,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.SaisieDernierNumeroPiece;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
-using CO.Localization;
+using Lanlavik.Localization;
 using Lanlavik.Compta.Common.Administrations.Dossiers;
 using Lanlavik.Data;
 using Lanlavik.Windows;

@@ -8,7 +8,7 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.UI;
 using Lanlavik.Compta.Common.UI;
 using Lanlavik.Progiciel.Windows.Localization;
-using CO.Localization;
+using Lanlavik.Localization;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux
 {

@@ -1,7 +1,7 @@
 using System.Reflection;
 
-using IW.MWC;
-using IW.ServiceModel.MWC;
+using Lanlavik.MWC;
+using Lanlavik.ServiceModel.MWC;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences.SaisieDeviseDossier;
 using Lanlavik.Progiciel.Windows;

@@ -59,7 +59,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
 
             // Subscribing here means every libellé lookup opened from the entry label column gets
             // the current file id before it runs.
-            ComptaGenerale.Ecritures.Listes.LibellePieceLookupModule.LookupEvents[EcartLettrageEcritureUIView.LibellePieceProperty].Initialize += this.SaisieEcartLettrageModule_Initialize;
+            Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes.LibellePieceLookupModule.LookupEvents[EcartLettrageEcritureUIView.LibellePieceProperty].Initialize += this.SaisieEcartLettrageModule_Initialize;
         }
 
         private void SaisieEcartLettrageModule_Initialize(object sender, InitializeLookupModuleEventArgs<ComptaGenerale.Ecritures.Listes.LibellePieceLookupParam> e)

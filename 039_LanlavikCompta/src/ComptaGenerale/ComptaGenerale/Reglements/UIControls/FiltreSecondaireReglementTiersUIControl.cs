@@ -3,14 +3,14 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 
 using Lanlavik.Windows;
-using IW.Windows;
-using IW.Windows.Prototype;
+using Lanlavik.Windows;
+using Lanlavik.Windows.Prototype;
 using ZALNETRO.Data;
-using IW.Localization;
-using IW.Framework;
-using IW.Framework.Windows.Presentation;
-using IW.Base;
-using CO.Common.UIRules;
+using Lanlavik.Localization;
+using Lanlavik.Framework;
+using Lanlavik.Framework.Windows.Presentation;
+using Lanlavik.Base;
+using Lanlavik.Compta.Common.UIRules;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIControls
 {

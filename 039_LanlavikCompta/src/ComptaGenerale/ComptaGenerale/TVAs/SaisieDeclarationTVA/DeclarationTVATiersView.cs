@@ -1,9 +1,9 @@
 using System;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
-using CO.ComptaGenerale.Entities;
+using Lanlavik.Compta.ComptaGenerale.Entities;
 using CO.Res.Unlocalized;
-using CO.MoteurComptable.Entities;
+using Lanlavik.Compta.MoteurComptable.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTVA
 {

@@ -23,7 +23,7 @@ using Fre = Lanlavik.Resources.Unlocalised.FrameworkMessages;
 using _Obj = GoldParser.IW.Generic.Objets;
 using _App = GoldParser.IW.Generic.Objets;
 using GoldParser.IW.Generic.Objets;
-using IW;
+using Lanlavik;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise;

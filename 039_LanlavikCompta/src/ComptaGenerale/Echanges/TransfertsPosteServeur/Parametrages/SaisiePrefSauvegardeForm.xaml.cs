@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using IW;
+using Lanlavik;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise;
@@ -14,7 +14,7 @@ using Lanlavik.Resources.Unlocalised;
 using GoldParser.IW.Generic.Objets;
 using _Obj = GoldParser.IW.Generic.Objets;
 using _App = GoldParser.IW.Generic.Objets;
-using _ImG = IW.Generic.Objets;
+using _ImG = Lanlavik.Generic.Objets;
 using Lanlavik.Windows.Data.Report;
 using Lanlavik.Windows.Data.Storage;
 using Lanlavik.ServiceModel;
@@ -22,7 +22,7 @@ using Lanlavik.ServiceModel;
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages
 {
     using Lanlavik.Progiciel.Windows;
-    using IW;
+    using Lanlavik;
 
     /// <summary>
     /// Interaction logic for SaisiePrefSauvegardeForm.xaml

@@ -1,4 +1,4 @@
-using ZALNETRO.Data.Prototype;
+using Lanlavik.Data.Prototype;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.Serialization;
-using ZALNETRO.Data.Prototype;
+using Lanlavik.Data.Prototype;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif
 {

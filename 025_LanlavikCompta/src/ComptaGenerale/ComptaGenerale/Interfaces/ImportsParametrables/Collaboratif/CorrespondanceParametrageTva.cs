@@ -1,5 +1,5 @@
 using System.Runtime.Serialization;
-using ZALNETRO.Data.Prototype;
+using Lanlavik.Data.Prototype;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif
 {

@@ -1,6 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using ZALNETRO.Data;
-using IW.ServiceModel;
+using Lanlavik.ServiceModel;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Preferences
 {

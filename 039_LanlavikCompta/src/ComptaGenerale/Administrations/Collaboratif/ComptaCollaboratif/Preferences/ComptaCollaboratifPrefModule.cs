@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using CO.ComptaGenerale.UIEntities;
+using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage;
 using Lanlavik.Windows.Data.PropertyDescription;
@@ -11,7 +11,7 @@ using Lanlavik.Data;
 using Lanlavik.Compta.Common;
 using Lanlavik.ComponentModel;
 using Lanlavik.NET.ComponentModel.ObjectInstances;
-using CO.ComptaGenerale.Contracts;
+using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;
 using Lanlavik.Windows.Lookups;
@@ -27,7 +27,7 @@ using Lanlavik.NET.Utils;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage.Internal;
-using CO.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Rules;
+using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Rules;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences
 {

@@ -1,8 +1,8 @@
-using IW.Base;
+using Lanlavik.Base;
 using System;
 using System.CodeDom.Compiler;
 using System.Xml.Serialization;
-using IW.Windows;
+using Lanlavik.Windows;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data;

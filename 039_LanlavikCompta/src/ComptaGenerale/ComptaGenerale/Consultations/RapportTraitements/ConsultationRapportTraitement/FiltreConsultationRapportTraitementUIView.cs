@@ -37,20 +37,20 @@ using Lanlavik.Windows.Workspaces;
 using Lanlavik.Windows.Utility;
 using Lanlavik.Windows.Messaging;
 
-using IW.Windows.Utility;
-using IW.Windows.Controls;
-using IW.Windows.Controls.Editor;
-using IW.Windows.Controls.Primitives;
-using IW.Windows.Controls.DataFilter;
-using IW.Windows.Controls.Primitives.Markup;
-using IW.Windows.Commands;
-using IW.Windows.Data;
-using IW.Windows.Data.Primitives.Utility;
-using IW.Windows.Server;
-using IW.Windows.Server.UI;
-using IW.Windows.Wizard.Controls;
-using IW.Windows.Prototype.Controls.Base;
-using IW.Windows.Prototype.Controls.Navigation;
+using Lanlavik.Windows.Utility;
+using Lanlavik.Windows.Controls;
+using Lanlavik.Windows.Controls.Editor;
+using Lanlavik.Windows.Controls.Primitives;
+using Lanlavik.Windows.Controls.DataFilter;
+using Lanlavik.Windows.Controls.Primitives.Markup;
+using Lanlavik.Windows.Commands;
+using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.Primitives.Utility;
+using Lanlavik.Windows.Server;
+using Lanlavik.Windows.Server.UI;
+using Lanlavik.Windows.Wizard.Controls;
+using Lanlavik.Windows.Prototype.Controls.Base;
+using Lanlavik.Windows.Prototype.Controls.Navigation;
 
 using ComptaGeneraleUI = Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 

@@ -9,7 +9,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Rubrique;
 using Lanlavik.Windows.Data.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ModesReglement;
 using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Echeances;
-using CO.MoteurComptable.Entities;
+using Lanlavik.Compta.MoteurComptable.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ExerciceNormalise;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Client;

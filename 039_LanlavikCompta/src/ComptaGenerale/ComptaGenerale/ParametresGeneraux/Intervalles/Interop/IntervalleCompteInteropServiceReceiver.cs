@@ -19,7 +19,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences;
-using CO.Localization;
+using Lanlavik.Localization;
 using Lanlavik.Compta.Common.Administrations.Dossiers;
 using Lanlavik.Compta.Common.Administrations.Dossiers;
 using Lanlavik.Runtime.InteropServices.Serialization;

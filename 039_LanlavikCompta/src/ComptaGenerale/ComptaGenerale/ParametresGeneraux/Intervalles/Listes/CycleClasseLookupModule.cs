@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CO.ComptaGenerale.UI.Intervalles.Listes;
+using Lanlavik.Compta.ComptaGenerale.UI.Intervalles.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.Views;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.ExtensionMethods;

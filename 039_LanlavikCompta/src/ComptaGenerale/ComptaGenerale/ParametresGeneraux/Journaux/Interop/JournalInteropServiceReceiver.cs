@@ -8,7 +8,7 @@ using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows;
 using Lanlavik.Compta.Common;
-using CO.Common.Client;
+using Lanlavik.Compta.Common.Client;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Codes;

@@ -1,9 +1,9 @@
 using Acme.Compta;
 using Acme.Compta.ComptaGenerale;
-using Acme.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif;
-using Acme.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
-using Acme.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Factories;
-using Acme.Data;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Factories;
+using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -156,7 +156,7 @@ namespace Acme.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrab
             listeAttributsAlimentable = ImportLigneInfoStructureesProprietes;
         }
 
-        public void ModifierColonnesObligatoiresSelonTypeInterface(Acme.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.InterfaceDossier interfaceDossier)
+        public void ModifierColonnesObligatoiresSelonTypeInterface(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.InterfaceDossier interfaceDossier)
         {
             List<TypeCol> typeColonnes = new List<TypeCol>();
 

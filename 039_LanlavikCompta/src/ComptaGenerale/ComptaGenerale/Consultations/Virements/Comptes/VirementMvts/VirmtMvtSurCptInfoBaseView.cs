@@ -1,6 +1,6 @@
 using System;
 
-using CO.Identification;
+using Lanlavik.Compta.Identification;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.OperatingSystem;

@@ -1,5 +1,5 @@
 using System;
-using CO.Identification;
+using Lanlavik.Compta.Identification;
 using Lanlavik.Framework;
 using Lanlavik.Framework.Business;
 using Lanlavik.Framework.Business.Entities;

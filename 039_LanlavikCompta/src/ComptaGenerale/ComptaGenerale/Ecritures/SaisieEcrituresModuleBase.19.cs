@@ -38,7 +38,6 @@ using Lanlavik.Rights;
 using Lanlavik.Rights.Client;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Status;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus;
-using Microsoft.GoldParser.Semantic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus.ContextualModeScreen;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresDossier;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;

@@ -91,7 +91,7 @@ namespace Lanlavik.Windows
             };
 
             // print
-            if (printDialog == null || (printDialog.ShowDialog() == DialogResult.OK))
+            if (printDialog == null || (printDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK))
                 printDoc.Print();
         }
     }

@@ -32,6 +32,16 @@ namespace Lanlavik.Windows.Input
     /// - The source need to be enabled.
     /// </remarks>
     /// <seealso cref="CommandManager.RequerySuggested"/>
-    Automatic = 2
+    Automatic = 2,
+
+    /// <summary>
+    /// The command can always be executed: nothing triggers a new evaluation.
+    /// </summary>
+    Always = 3,
+
+    /// <summary>
+    /// Like <see cref="Explicit"/>, and triggered again when a foreign key property of the view changes.
+    /// </summary>
+    ForeignKeyProperties = 4
   }
 }

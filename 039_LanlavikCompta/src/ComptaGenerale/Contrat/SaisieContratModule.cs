@@ -1244,15 +1244,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                     case EnumSaisieContratModesSaisie.CreationMono:
                         // Precedent is always present; Rafraichir only in modification mode, and
                         // Nouveau never.
-                        return NavigatorButtons.Precedent | NavigatorButtons.Enregistrer;
+                        return NavigatorButtons.Previous | NavigatorButtons.Post;
                     case EnumSaisieContratModesSaisie.CreationMulti:
-                        return NavigatorButtons.Precedent | NavigatorButtons.Enregistrer;
+                        return NavigatorButtons.Previous | NavigatorButtons.Post;
                     case EnumSaisieContratModesSaisie.Modification:
-                        return NavigatorButtons.Precedent | NavigatorButtons.Enregistrer | NavigatorButtons.Rafraichir;
+                        return NavigatorButtons.Previous | NavigatorButtons.Post | NavigatorButtons.Refresh;
                     // NonDefini, the value set by OnInitialized, offers only Precedent.
                     case EnumSaisieContratModesSaisie.NonDefini:
                     default:
-                        return NavigatorButtons.Precedent;
+                        return NavigatorButtons.Previous;
                 }
             }
         }

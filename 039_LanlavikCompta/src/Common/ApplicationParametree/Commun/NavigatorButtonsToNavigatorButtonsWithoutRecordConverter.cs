@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 if (Enum.TryParse(values[0] as string, out ByNavigatorButtons) is false)
                 {
                     // An unreadable value falls back to All before the reduction below.
-                    ByNavigatorButtons = NavigatorButtons.All;
+                    ByNavigatorButtons = NavigatorButtons.AllButtons;
                 }
             }
 

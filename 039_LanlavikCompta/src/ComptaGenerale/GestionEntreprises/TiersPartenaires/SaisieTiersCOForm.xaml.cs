@@ -62,12 +62,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 		private NavigatorButtons BoutonsNavigateurSaisieTiers()
 		{
 			NavigatorButtons boutonsNavigateurSaisie = NavigatorButtons.EnregistrerFermer
-																 | NavigatorButtons.Supprimer
+																 | NavigatorButtons.Delete
 																 | NavigatorButtons.Dupliquer;
 			// New is offered only when the form is not shown as a dialog.
 			if (IsDialogShowing == false)
 			{
-				boutonsNavigateurSaisie = boutonsNavigateurSaisie | NavigatorButtons.Nouveau;
+				boutonsNavigateurSaisie = boutonsNavigateurSaisie | NavigatorButtons.Append;
 			}
 			return boutonsNavigateurSaisie;
 		}

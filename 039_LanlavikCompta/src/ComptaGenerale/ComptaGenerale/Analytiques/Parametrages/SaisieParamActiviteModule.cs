@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
                 if (ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.FonctionnementAgent ||
                     !ApplicationHelper.EstModeFAH)
                 {
-                    return NavigatorButtons.All;
+                    return NavigatorButtons.AllButtons;
                 }
                 return NavigatorButtons.Delete;
             }

@@ -376,7 +376,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         private static NavigatorButtons BoutonsNavigateurBase
         {
             get
-            { return NavigatorButtons.New | NavigatorButtons.Search | NavigatorButtons.Refresh; }
+            { return NavigatorButtons.Append | NavigatorButtons.Search | NavigatorButtons.Refresh; }
         }
 
         /// <summary>
@@ -385,7 +385,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         private static NavigatorButtons BoutonsNavigateurMaj
         {
             get
-            { return NavigatorButtons.Save | NavigatorButtons.Cancel; }
+            { return NavigatorButtons.Post | NavigatorButtons.Cancel; }
         }
 
         /// <summary>

@@ -247,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
                 NavigatorButtons navigatorButtons = NavigatorButtons.Customization;
                 if (!ApplicationHelper.EstModeFAH)
                 {
-                    navigatorButtons = navigatorButtons | NavigatorButtons.Save;
+                    navigatorButtons = navigatorButtons | NavigatorButtons.Post;
                 }
                 return navigatorButtons;
             }

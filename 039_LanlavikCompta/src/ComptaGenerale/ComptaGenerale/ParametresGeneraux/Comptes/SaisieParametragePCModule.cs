@@ -761,7 +761,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 // Save and Cancel are shown unless both conditions hold at once: archive viewing
                 // and FAH mode. Archive viewing alone, outside FAH mode, still shows Save.
                 return ( ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.VisualisationArchive
-                        || !ApplicationHelper.EstModeFAH ) ? NavigatorButtons.Save | NavigatorButtons.Cancel
+                        || !ApplicationHelper.EstModeFAH ) ? NavigatorButtons.Post | NavigatorButtons.Cancel
                             : NavigatorButtons.Cancel;
             }
         }

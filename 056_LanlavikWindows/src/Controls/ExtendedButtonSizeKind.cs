@@ -1,0 +1,14 @@
+namespace Lanlavik.Windows.Controls
+{
+    /// <summary>
+    /// Taille d'un bouton étendu.
+    /// </summary>
+    public enum ExtendedButtonSizeKind
+    {
+        Normal,
+        Small,
+        SmallButton,
+        Big,
+        DatagridRow
+    }
+}

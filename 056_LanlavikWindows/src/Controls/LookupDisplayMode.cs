@@ -1,0 +1,21 @@
+namespace Lanlavik.Windows.Controls
+{
+    /// <summary>
+    /// Mode d'affichage d'un lookup.
+    /// </summary>
+    public enum LookupDisplayMode
+    {
+        Default,
+        AutoComplete,
+        Custom,
+        Date,
+        Editable,
+        Image,
+        ImageOnly,
+        InForm,
+        LookupButton,
+        ReadOnly,
+        TextBox,
+        TextOnly
+    }
+}

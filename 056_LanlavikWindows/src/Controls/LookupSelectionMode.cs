@@ -1,0 +1,12 @@
+namespace Lanlavik.Windows.Controls
+{
+    /// <summary>
+    /// Mode de sélection d'un lookup.
+    /// </summary>
+    public enum LookupSelectionMode
+    {
+        Auto,
+        Single,
+        Extended
+    }
+}

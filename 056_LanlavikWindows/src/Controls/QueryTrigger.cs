@@ -1,0 +1,13 @@
+namespace Lanlavik.Windows.Controls
+{
+    /// <summary>
+    /// Déclencheur d'une recherche.
+    /// </summary>
+    public enum QueryTrigger
+    {
+        LostFocus,
+        OptionChanged,
+        ButtonClicked,
+        OnActionButtonClick
+    }
+}

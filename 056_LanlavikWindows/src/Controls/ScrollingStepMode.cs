@@ -1,0 +1,12 @@
+namespace Lanlavik.Windows.Controls
+{
+    /// <summary>
+    /// Pas de défilement d'une grille.
+    /// </summary>
+    public enum ScrollingStepMode
+    {
+        Normal,
+        Stairs,
+        PowerOfTwo
+    }
+}

@@ -1,0 +1,14 @@
+namespace Lanlavik.Windows.Controls
+{
+    /// <summary>
+    /// Sélecteur d'un permutateur d'éléments.
+    /// </summary>
+    public enum SwapperSelector
+    {
+        DefaultSelector,
+        Primary,
+        Secondary,
+        Current,
+        DocumentArea
+    }
+}

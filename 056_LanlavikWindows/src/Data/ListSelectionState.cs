@@ -1,0 +1,16 @@
+namespace Lanlavik.Windows.Data
+{
+    /// <summary>
+    /// État de la sélection d'une liste.
+    /// </summary>
+    public enum ListSelectionState
+    {
+        None,
+        Single,
+        Multiple,
+        AnyItems,
+        Many,
+        MultipleItemsSelected,
+        MultipleSelection
+    }
+}

@@ -1,0 +1,17 @@
+namespace Lanlavik.Windows.Data.PropertyDescription
+{
+    /// <summary>
+    /// État des mises à jour en attente d'une vue.
+    /// </summary>
+    public enum UpdatesPendingState
+    {
+        None,
+        Added,
+        Insert,
+        Updated,
+        Update,
+        PendingUpdate,
+        Deleted,
+        Committed
+    }
+}

@@ -675,7 +675,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls
 			// This runs while the selection is still changing, so IndexOngletPartenaire already
 			// holds the value for the target tab before its content is shown. The tab control's
 			// SelectedIndex is bound to this same property in the markup.
-			IndexOngletPartenaire = e.TargetTabItem.Nb;
+			IndexOngletPartenaire = xDetailPartenaire.Items.IndexOf(e.TargetTabItem);
 		}
 
 		#endregion

@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                 {
                     // Applies the switch to the target tab only once pending changes were saved or
                     // discarded.
-                    xParametrageStdExtendedTabControl.SelectedIndex = e.TargetTabItem.Nb;
+                    xParametrageStdExtendedTabControl.SelectedIndex = xParametrageStdExtendedTabControl.Items.IndexOf(e.TargetTabItem);
                 }
             }
             else

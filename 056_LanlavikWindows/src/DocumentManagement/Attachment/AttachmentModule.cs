@@ -1,5 +1,5 @@
 using Lanlavik.Data;
-using Lanlavik.Data.BusinessErrorKinds;
+using static Lanlavik.Data.BusinessErrorKinds;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.IO;

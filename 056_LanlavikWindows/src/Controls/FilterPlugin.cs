@@ -848,7 +848,7 @@ namespace Lanlavik.Windows.Controls
                 par.Criteria = inText;
                 // When the manager is open the operator is forced to starts-with. Otherwise the
                 // plugin's default operator applies. The same rule is used in CreateFilterParam.
-                par.Operator = lookup.Manager.IsOpened ? OperatorType.IsTheChainStartingWith : Owner.DefaultOperator;
+                par.Operator = lookup.Manager.IsOpened ? OperatorType.StartWith : Owner.DefaultOperator;
                 par.Paths = Owner.GetDefaultPaths();
                 par.Orientation = Owner.Orientation;
                 par.ShouldInitialize = true;
@@ -872,7 +872,7 @@ namespace Lanlavik.Windows.Controls
                 QueryFilterParams par = new QueryFilterParams();
 
                 par.Criteria = inText;
-                par.Operator = lookup.Manager.IsOpened ? OperatorType.IsTheChainStartingWith : Owner.DefaultOperator;
+                par.Operator = lookup.Manager.IsOpened ? OperatorType.StartWith : Owner.DefaultOperator;
                 par.Paths = Owner.GetDefaultPaths();
                 par.CountMax = countMax;
 
@@ -1298,7 +1298,7 @@ namespace Lanlavik.Windows.Controls
                 // The completed value is taken from the first grid row after the refresh done by
                 // the InnerPredicate setter. This is only done for starts-with searches, where the
                 // first match can extend the typed text.
-                if (e.WithAutoCompletion == true && control.Operator == OperatorType.IsTheChainStartingWith &&
+                if (e.WithAutoCompletion == true && control.Operator == OperatorType.StartWith &&
                     control.AttachedDataGrid.Items != null && control.AttachedDataGrid.Items.Count > 0)
                 {
                     e.CompletedValue = Convert.ToString(QueryHelper.GetQueryMatchValue(control.AttachedDataGrid.Items[0], filterParams), CultureInfo.CurrentCulture);

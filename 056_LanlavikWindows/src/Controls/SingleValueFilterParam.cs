@@ -220,7 +220,7 @@ namespace Lanlavik.Windows.Controls
                     {
                         Filter = new Filter
                         {
-                            Criterion = Criterion.EQUAL,
+                            Criterion = Criterion.Equal,
                             FilterFieldId = Path
                         }
                     };
@@ -239,7 +239,7 @@ namespace Lanlavik.Windows.Controls
                                         Criterion = Criterion.GREATER_THAN_EQUAL,
                                         FilterFieldId = Path
                                     },
-                                    Operator = Lanlavik.Data.AdvancedFilter.Operator.AND
+                                    Operator = Lanlavik.Data.AdvancedFilter.Operator.And
                                 },
                                 new FilterElement()
                                 {

@@ -77,9 +77,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 			else if (string.Equals(operateur_comparaison, "2", StringComparison.Ordinal))
 				return Criterion.NotEqual;
 			else if (string.Equals(operateur_comparaison, "3", StringComparison.Ordinal))
-				return Criterion.IsIn;
+				return Criterion.In;
 			else if (string.Equals(operateur_comparaison, "4", StringComparison.Ordinal))
-				return Criterion.IsNull;
+				return Criterion.Null;
 			else
 				throw new NotSupportedException("Conversion des Condition - Opérateur non prévue (" + operateur_comparaison + ")");
 		}
@@ -181,7 +181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 
 			// An empty item in an IsIn list, as in "A,,B", means "or no value". It becomes IsIn on
 			// A and B plus a separate IsNull on the same field.
-			if (filter.Criterion == Criterion.IsIn)
+			if (filter.Criterion == Criterion.In)
 			{
 				bool valeurVide = false;
 				foreach (var valeur in valeurs)
@@ -197,7 +197,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 				{
 					autreFilter = new Filter();
 					autreFilter.FilterFieldId = filter.FilterFieldId;
-					autreFilter.Criterion = Criterion.IsNull;
+					autreFilter.Criterion = Criterion.Null;
 				}
 			}
 			else
@@ -205,7 +205,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 				// Only IsIn uses ValueList. The other comparisons get an empty list, and IsNull
 				// also keeps Value unset.
 				filter.ValueList = new List<EntityKey>();
-				if (filter.Criterion != Criterion.IsNull)
+				if (filter.Criterion != Criterion.Null)
 				{
 					// For Equal and NotEqual the whole values token is one value, commas included.
 					filter.Value = DonnerValeur(typeCritere, filter.FilterFieldId, listeValeurs);
@@ -226,7 +226,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 					{
 						//cas avec les 2 critère de la modif des valeurs videsphydelique
 
-						if (listeFiltre[i].Group.Filters[0].Filter.Criterion == Criterion.IsIn && listeFiltre[i].Group.Filters[1].Filter.Criterion == Criterion.IsNull && string.Equals(listeFiltre[i].Group.Filters[0].Filter.FilterFieldId, listeFiltre[i].Group.Filters[1].Filter.FilterFieldId))
+						if (listeFiltre[i].Group.Filters[0].Filter.Criterion == Criterion.In && listeFiltre[i].Group.Filters[1].Filter.Criterion == Criterion.Null && string.Equals(listeFiltre[i].Group.Filters[0].Filter.FilterFieldId, listeFiltre[i].Group.Filters[1].Filter.FilterFieldId))
 							continue;
 						else
 						{

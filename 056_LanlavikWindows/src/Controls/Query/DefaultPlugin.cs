@@ -112,7 +112,7 @@ namespace Lanlavik.Windows.Controls.Query
 				       {
 				       	Criteria = inText,
 					 	Operator = OperatorType.EqualNonCaseSensitiveWithoutAccent,
-						Orientation = SearchOrientation.Start,
+						Orientation = SearchOrientation.StartAtBeginning,
 						Paths = Owner.GetDefaultPaths(),
 						ShouldInitialize = true
 				       };

@@ -66,7 +66,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
                     QuerySearchParams param = new QuerySearchParams
                         {
                             Criteria = searchControl.Criteria, 
-                            Orientation = e.SearchOrientation ?? SearchOrientation.None
+                            Orientation = e.SearchOrientation ?? SearchOrientation.StartAtBeginning
                         };
                     // With an empty list the current selection is kept; otherwise it becomes the
                     // match, or null when nothing matches.

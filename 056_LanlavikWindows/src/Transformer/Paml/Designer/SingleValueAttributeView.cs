@@ -379,7 +379,7 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
                     // Filtering matches by prefix and completes the input as the user types.
                     var filterPlugin = new FilterPlugin
                     {
-                        DefaultOperator = OperatorType.StartsWith,
+                        DefaultOperator = OperatorType.StartWith,
                         AutoCompletion = true
                     };
                     lookupKind.Plugins.Add(filterPlugin);

@@ -91,16 +91,13 @@ namespace Lanlavik.Data
             }
 
             string resourceId = GetResourceId(value);
+            EnumValueDescriptionAttribute description;
+            bool fromFramework = TryGetAttribute(value, out description) && description.ResourcesSource == Lanlavik.Resources.ResourcesSource.Framework;
             EnumDescriptionAttribute enumDescription = (EnumDescriptionAttribute)Attribute.GetCustomAttribute(boxed.GetType(), typeof(EnumDescriptionAttribute), false);
             string key = enumDescription == null || string.IsNullOrEmpty(enumDescription.ResourcePrefix)
                 ? resourceId
                 : enumDescription.ResourcePrefix + "." + resourceId;
-            return GetApplicationString(key);
-        }
-
-        private static string GetApplicationString(string key)
-        {
-            return key;
+            return fromFramework ? FrameworkResources.Instance.GetString(key) : ApplicationResources.Instance.GetString(key);
         }
 
         #endregion

@@ -1,4 +1,5 @@
 using System;
+using Lanlavik.Resources;
 
 namespace Lanlavik.Data
 {
@@ -35,6 +36,18 @@ namespace Lanlavik.Data
             _dataValue = dataValue;
         }
 
+        public EnumValueDescriptionAttribute(string resourceId, ResourcesSource resourcesSource, long dataValue)
+            : this(resourceId, dataValue)
+        {
+            ResourcesSource = resourcesSource;
+        }
+
+        public EnumValueDescriptionAttribute(string resourceId, ResourcesSource resourcesSource, string dataValue)
+            : this(resourceId, dataValue)
+        {
+            ResourcesSource = resourcesSource;
+        }
+
         /// <summary>
         /// Clé de la ressource, sans le préfixe de l'énumération.
         /// </summary>
@@ -50,6 +63,11 @@ namespace Lanlavik.Data
         {
             get { return _dataValue; }
         }
+
+        /// <summary>
+        /// Ressources qui portent le libellé ; celles de l'application par défaut.
+        /// </summary>
+        public ResourcesSource ResourcesSource { get; private set; } = ResourcesSource.Application;
 
         /// <summary>
         /// Indique si la valeur est proposée dans les listes de choix.

@@ -127,7 +127,7 @@ namespace Lanlavik.Data
 
         public int GetValues(object[] values)
         {
-            int count = Math.Min(values.Length, FieldCount);
+            int count = System.Math.Min(values.Length, FieldCount);
             for (int i = 0; i < count; i++)
             {
                 values[i] = GetValue(i) ?? DBNull.Value;
@@ -158,7 +158,7 @@ namespace Lanlavik.Data
             {
                 return bytes.Length;
             }
-            int count = (int)Math.Max(0, Math.Min(length, bytes.Length - fieldOffset));
+            int count = (int)System.Math.Max(0, System.Math.Min(length, bytes.Length - fieldOffset));
             Array.Copy(bytes, fieldOffset, buffer, bufferoffset, count);
             return count;
         }
@@ -175,7 +175,7 @@ namespace Lanlavik.Data
             {
                 return chars.Length;
             }
-            int count = (int)Math.Max(0, Math.Min(length, chars.Length - fieldoffset));
+            int count = (int)System.Math.Max(0, System.Math.Min(length, chars.Length - fieldoffset));
             Array.Copy(chars, fieldoffset, buffer, bufferoffset, count);
             return count;
         }
@@ -237,7 +237,7 @@ namespace Lanlavik.Data
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         protected virtual void Dispose(bool disposing)

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using Lanlavik.Resources;
 
 namespace Lanlavik.Data.Internal
 {
@@ -145,7 +146,10 @@ namespace Lanlavik.Data.Internal
 
         private string GetResourceString(string idResource)
         {
-            return idResource;
+            // Une clé absente des ressources est rendue telle quelle, ce qui permet aussi de passer un
+            // message déjà rédigé.
+            ResourceHelper resources = _resourceType == ResourceTypes.Framework ? FrameworkResources.Instance : ApplicationResources.Instance;
+            return resources.GetString(idResource);
         }
 
         public override string ToString()

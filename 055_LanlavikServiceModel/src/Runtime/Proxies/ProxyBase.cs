@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ServiceModel;
 
 using Lanlavik.ServiceModel.Configuration;
@@ -110,13 +111,25 @@ namespace Lanlavik.ServiceModel.Runtime.Proxies
 			}
 			else
 			{
-				refaire = (exception is CommunicationException || exception is TimeoutException) && numTry < ServiceProvider.GlobalMaxRetryCount;
+				// Un dépassement de délai n'est refait que pour une opération qui le permet : le service a pu l'exécuter.
+				refaire = numTry < ServiceProvider.GlobalMaxRetryCount
+					&& (exception is TimeoutException ? OperationRefaisableSurDelai() : exception is CommunicationException);
 			}
 			if (refaire)
 			{
 				ResetChannel();
 			}
 			return refaire;
+		}
+
+		private bool OperationRefaisableSurDelai()
+		{
+			if (_appels == null || _appels.Count == 0)
+			{
+				return false;
+			}
+			string operation = _appels.Peek().MethodName;
+			return GetType().GetMethods().Any(m => m.Name == operation && m.IsDefined(typeof(RetryOnRemoteTimeoutAttribute), true));
 		}
 
 		/// <summary>

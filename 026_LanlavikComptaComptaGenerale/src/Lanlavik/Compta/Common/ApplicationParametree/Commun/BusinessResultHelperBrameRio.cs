@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             return response;
         }
 
-        public static BusinessResult<T> ToBusinessResult<T>(StreamResponse streamResponse) where T : class
+        public static BusinessResult<T> ToBusinessResult<T>(this StreamResponse streamResponse) where T : class
         {
             var resultBr = new BusinessResult<T>();
             // The response is disposed when this returns, so its stream cannot be read again

@@ -8,6 +8,7 @@ using System.ServiceModel;
 using System.ServiceModel.Configuration;
 using System.Threading;
 
+using Lanlavik.Configuration;
 using Lanlavik.ServiceModel.Activation;
 using Lanlavik.ServiceModel.Configuration;
 using Lanlavik.ServiceModel.Runtime.Proxies;
@@ -595,9 +596,17 @@ namespace Lanlavik.ServiceModel
 
 		#endregion
 
+		/// <summary>
+		/// Crée le fournisseur principal sur la configuration cliente par défaut du paramétrage d'installation ;
+		/// sans type de configuration renseigné, les services sont ceux du processus.
+		/// </summary>
 		private static ServiceProvider CreerFournisseurPrincipal()
 		{
-			return new ServiceProvider(null, ConfigurationType.Local, Lanlavik.Progiciel.ServiceModel.ClientContext.Current, false);
+			SetupServiceSection parametres = SetupParameters.Default.Service;
+			ConfigurationType type = string.IsNullOrEmpty(parametres.DefaultConsumeConfigurationType)
+				? ConfigurationType.Local
+				: (ConfigurationType)Enum.Parse(typeof(ConfigurationType), parametres.DefaultConsumeConfigurationType, true);
+			return new ServiceProvider(parametres.DefaultConsumeConfigurationName, type, Lanlavik.Progiciel.ServiceModel.ClientContext.Current, false);
 		}
 
 		/// <summary>

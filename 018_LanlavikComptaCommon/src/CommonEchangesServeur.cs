@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel;
 using System.Xml.Serialization;
-using Lanlavik.Prototype;
 
 namespace Lanlavik.Compta.Common
 {

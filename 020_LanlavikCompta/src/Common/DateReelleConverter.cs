@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Data;
 using System.Globalization;
-using Lanlavik.BusinessDataLinks;
 namespace Lanlavik.Compta.Common
 {
     [ValueConversion(typeof(DateTime), typeof(string))]

@@ -16,7 +16,6 @@ using Lanlavik.Windows.Input;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Host;
 
-using Lanlavik.Prototype;
 
 namespace Lanlavik.Compta.Menus
 {

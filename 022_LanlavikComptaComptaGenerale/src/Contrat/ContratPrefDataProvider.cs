@@ -1,4 +1,4 @@
-using Lanlavik.Base.ComponentModel;
+using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Preferences;
 using Lanlavik.ServiceModel;

@@ -3,7 +3,6 @@ using System.Configuration;
 using System.Globalization;
 using Lanlavik.Configuration;
 using Lanlavik.IO;
-using Lanlavik.Settings;
 
 namespace Lanlavik.Progiciel.Configuration
 {

@@ -1,4 +1,3 @@
-using Lanlavik.Framework.Mscorlib;
 using System;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;

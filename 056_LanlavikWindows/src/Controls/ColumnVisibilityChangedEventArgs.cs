@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Lanlavik.Windows.Themes;
-using Lanlavik.WindowsAPICodePack;
 using Microsoft.Windows.Controls;
 
 namespace Lanlavik.Windows.Controls

@@ -2,7 +2,6 @@ namespace Lanlavik.Windows.Input
 {
   using System;
 
-  using Lanlavik.Utilities;
 
   /// <summary>
   /// Checkable element

@@ -1,7 +1,5 @@
 namespace Lanlavik.Windows.Lookups
 {
-  using Lanlavik.Technical;
-  using Lanlavik.Utilities;
 
   /// <summary>
   /// Levels of the lookup user interface

@@ -1,6 +1,6 @@
 using System;
 
-using Lanlavik.Framework.ServiceModel;
+using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.Common.LibrairiesTechniques.Metrics
 {
-   using Lanlavik.Diagnostics.Metrics;
    using Lanlavik.Data;
 
    /// <summary>

@@ -1,6 +1,4 @@
-using Lanlavik.Architecture;
 using Lanlavik.ComponentModel;
-using Lanlavik.ComponentModel.Executables;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.Menus;
 

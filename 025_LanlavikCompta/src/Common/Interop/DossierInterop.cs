@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Lanlavik.Global.Common.EntiteInterop3;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.Common.Interop

@@ -1,4 +1,3 @@
-using Lanlavik.Help.Validations;
 using System.Runtime.Serialization;
 
 namespace Lanlavik.Compta.ComptaGenerale.Production

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Interop;
 using Lanlavik.Data;
-using Lanlavik.Prototype.Common;
 using Lanlavik.Windows.Prototype;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop

@@ -1,4 +1,3 @@
-using Lanlavik.Attributes;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Preferences

@@ -1,5 +1,3 @@
-using Lanlavik.ApplicationClient.ClientClasses;
-using Lanlavik.Attributes;
 using Lanlavik.Compta.Common;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.General.Common;
 using Lanlavik.Data.Transfer;
 
 

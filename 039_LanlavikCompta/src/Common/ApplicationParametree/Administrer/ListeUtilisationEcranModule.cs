@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.Rights;
-using Lanlavik.Rights.Client;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Lanlavik.ComponentModel.Parameters;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 

@@ -1,4 +1,3 @@
-using Lanlavik.ComponentModel.Parameters;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
 using System;

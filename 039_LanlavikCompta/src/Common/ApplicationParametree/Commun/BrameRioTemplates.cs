@@ -1,5 +1,4 @@
 using Lanlavik.Transformer.Paml;
-using Lanlavik.Transformer.Prelude;
 using Lanlavik.Windows.Transformer.Paml;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun

@@ -4,7 +4,7 @@ using Lanlavik.Windows.Rights;
 using System;
 using System.ComponentModel;
 using Lanlavik.Rights;
-using Lanlavik.Base.Resources;
+using Lanlavik.Resources;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

@@ -1,4 +1,3 @@
-using Lanlavik.Plateforme.ComptaGenerale.Accesseurs;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
 {

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using Lanlavik;
 using System.Xml.Serialization;
 using System.Dynamic;
-using IP = Lanlavik.Plateforme.CFGIP;
+using IP = Lanlavik.CFGIP;
 
 
 

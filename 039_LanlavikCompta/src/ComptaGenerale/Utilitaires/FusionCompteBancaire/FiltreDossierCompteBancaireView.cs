@@ -1,7 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Windows.Markup;
-using Lanlavik.Date;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;

@@ -1,7 +1,5 @@
 using System;
-using Lanlavik.Transformer.Paml.Designer.Helper;
 using Lanlavik.Transformer.Paml.Designer.Model;
-using Lanlavik.Transformer.Paml.Designer.ViewModel;
 using Lanlavik.Windows.Input;
 
 namespace Lanlavik.Windows.Transformer.Paml.Designer

@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows;
-using Lanlavik.Framework.Business;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Compta.ComptaGenerale;

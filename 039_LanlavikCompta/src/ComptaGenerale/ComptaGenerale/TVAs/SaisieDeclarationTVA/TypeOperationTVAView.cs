@@ -1,7 +1,4 @@
 using System;
-using Lanlavik.Framework.Localization;
-using Lanlavik.Framework;
-using Lanlavik.Framework.ExceptionManagement;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

@@ -1,7 +1,6 @@
 using System.CodeDom.Compiler;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Objects;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 

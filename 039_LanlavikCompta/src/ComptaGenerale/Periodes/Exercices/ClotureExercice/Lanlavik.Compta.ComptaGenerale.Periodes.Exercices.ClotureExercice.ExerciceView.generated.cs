@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ClotureExercice
     using System;
     using System.CodeDom.Compiler;
     using System.Diagnostics.CodeAnalysis;
-    using Lanlavik.Common;
     using Lanlavik.Data;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;

@@ -1,7 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
 using Lanlavik.Data;
-using Lanlavik.Globalization;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;

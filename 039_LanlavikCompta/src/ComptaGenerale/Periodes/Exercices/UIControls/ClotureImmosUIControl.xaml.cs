@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
-using Lanlavik.Common.UI.EntityViews.Base.Views;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views;
 using Lanlavik.Windows;
 

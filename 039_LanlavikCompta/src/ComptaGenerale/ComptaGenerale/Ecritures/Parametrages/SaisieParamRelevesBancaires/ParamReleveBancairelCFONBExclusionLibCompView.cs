@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.General;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 

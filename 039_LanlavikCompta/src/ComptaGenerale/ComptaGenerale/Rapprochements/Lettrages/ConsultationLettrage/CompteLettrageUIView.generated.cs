@@ -1,9 +1,7 @@
 using System;
 using System.Resources;
 using Lanlavik.Data;
-using Lanlavik.Res.Unlocalized;
 using Lanlavik.Rights;
-using Lanlavik.Utilities;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -17,24 +17,24 @@ using Lanlavik.Compta.Comptabilisation.Entities.Themes;
 using Lanlavik.ComptaGenerale.CommonLibrairie;
 using Lanlavik.ComptaGenerale.MvtCumulsService.Entities;
 using Lanlavik.ComptaGenerale.MvtCumulsService.Entities.Referentiels;
-using IP.GI.Services.ListeConso.Entities;
+using Lanlavik.GI.Services.ListeConso.Entities;
 using Lanlavik.Compta.ComptaGenerale.ExportFEC.Fichier;
 using Lanlavik.Compta.ComptaGenerale.ExportFEC.Verificateur;
 using Lanlavik.Compta.ComptaGenerale.ExportFEC.FactoryEntites;
 using Lanlavik.Compta.ComptaGenerale.ExportFEC.Entities;
 using Lanlavik.Compta.ComptaGenerale.ExportFEC.Export;
-using IP.GI.IP_ComptaConso.Entities.ListeConso;
-using IP.GI.IP_ComptaConso.Entities;
+using Lanlavik.GI.IP_ComptaConso.Entities.ListeConso;
+using Lanlavik.GI.IP_ComptaConso.Entities;
 using Lanlavik.Compta.ComptaGenerale.ExportFEC.ModelesDonnees;
 using Lanlavik.Compta.Common.Entities.Images;
 using Lanlavik.Compta.Common.Entities.ImportExport;
 using Lanlavik.ComptaGenerale.MvtCumulsService.DataAccess.RessourcesMouvements;
 using Lanlavik.Compta.Common.Entities.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Service.Tom900.Services;
-using IP.GI.IP_ComptaConso.OA.Requests;
-using IP.GI.IP_ComptaConso.Entities.PrestationsJournalieres;
+using Lanlavik.GI.IP_ComptaConso.OA.Requests;
+using Lanlavik.GI.IP_ComptaConso.Entities.PrestationsJournalieres;
 using TimeRecorder;
-using IP.GI.IP_ComptaConso.OA.BusinessAccess;
+using Lanlavik.GI.IP_ComptaConso.OA.BusinessAccess;
 using Lanlavik.Compta.ComptaGenerale.Exports.Entities;
 using Lanlavik.Compta.ComptaGenerale.ExportFEC.Controleur;
 using System.ServiceModel;
@@ -79,7 +79,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA>)CallMethod(typeof(IDonneesParametreesTVAService), "ChargerClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1 });
                         break;
                     }
@@ -117,8 +117,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeExpression, typeof(List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeExpression, typeof(List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult<List<KeyValuePair<string, object>>>)CallMethod(typeof(IDonneesParametreesTVAService), "ChargerDonneesClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1, p2 });
                         break;
                     }
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult)CallMethod(typeof(IDonneesParametreesTVAService), "EnregistrerClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1 });
                         break;
                     }
@@ -193,8 +193,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDonnees, typeof(List<KeyValuePair<string, object>>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDonnees, typeof(List<KeyValuePair<string, object>>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult)CallMethod(typeof(IDonneesParametreesTVAService), "EnregistrerDonneesClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1, p2 });
                         break;
                     }
@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Normal);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult)CallMethod(typeof(IDonneesParametreesTVAService), "SupprimerClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1 });
                         break;
                     }

@@ -38,7 +38,7 @@ namespace Lanlavik.EInvoicing.UI
         /// </summary>
         public DialogResult OuvrirSelectionUtilisateurs(out ParamCreationUtilisateurs paramCreation)
         {
-            DialogResult res = ShowDialog(Lanlavik.Windows.Host.DialogHostButton.OkCancel);
+            DialogResult res = ShowDialog(Lanlavik.Windows.Host.DialogHostButton.OKCancel);
             // The copy is taken whatever the dialog result, so on Cancel the caller still gets the
             // current entity; check res before using it. Copying detaches the result from the
             // module's entity.

@@ -28,7 +28,7 @@ using System.Windows.Controls;using System.Windows.Data;namespace Lanlavik.Compt
     private void ValiderCommand_Executed(object sender)
     {
       this.EstValide = true;
-      this.DialogResult = DialogResult.Ok;
+      this.DialogResult = DialogResult.OK;
     }
 
     /// <summary>

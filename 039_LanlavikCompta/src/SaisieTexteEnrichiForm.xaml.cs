@@ -58,7 +58,7 @@ using System;using Lanlavik.Compta.Common.ApplicationParametree.Commun;using Sys
     {
       if (Valider())
       {
-        this.DialogResult = DialogResult.Ok;
+        this.DialogResult = DialogResult.OK;
       }
     }
 

@@ -73,7 +73,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
             var reponse = new ReponseBaseMigration();
             reponse.Action = ActionBaseMigration.NonRetenu;
             reponse.SaisieAnnulee = true;
-            if (this.ShowDialog(param) == DialogResult.Ok)
+            if (this.ShowDialog(param) == DialogResult.OK)
             {
                 reponse.SaisieAnnulee = false;
                 // Only the first item marked Creer is used. With none, an Ok answer stays

@@ -112,7 +112,7 @@ namespace Lanlavik.CFGIP.General.Sms
             this.Module.CurrentEntity.Destinataires = this.Module.InstanceFor<DestinataireSmsBusinessDataProvider>().DonneDestinataires().Select(d => d.Id).ToList();
 
             // Puis on charge la fenêtre
-            if (ShowDialog() == DialogResult.Ok)
+            if (ShowDialog() == DialogResult.OK)
             {
                 // Value stays null unless the dialog ends with Ok, which callers read as
                 // cancelled.

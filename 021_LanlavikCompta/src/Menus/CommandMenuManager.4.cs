@@ -953,7 +953,7 @@ namespace Lanlavik.Compta.Menus
         {
             // The form is shown as a dialog with only an Ok button, so it offers no cancel path
             // from this host.
-            UIFormProxy<SaisieLibelleEditionFormProxy>.Instance.ShowDialog(DialogHostButton.Ok);
+            UIFormProxy<SaisieLibelleEditionFormProxy>.Instance.ShowDialog(DialogHostButton.OK);
         }
 
         private static void ParametrageSvgParamGenerauxCommand_Execute()

@@ -117,7 +117,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements
                 // confirms and the details are not null.
                 var retour = utilisateurForm.ShowDialog(out infosRattachement);
                 //Si on valide l'ajout d'un utilisateur existant
-                if (retour == DialogResult.Ok && infosRattachement != null)
+                if (retour == DialogResult.OK && infosRattachement != null)
                 {
                     //On vérifie la connexion à internet (Au cas.... mais normalement nécessaire si on a le bouton ajouter d'accessible, et donc presence du service cecurity)
                     if (!InternetConnection.CheckInternetConnection())

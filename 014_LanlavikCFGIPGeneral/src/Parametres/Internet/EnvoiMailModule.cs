@@ -499,7 +499,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
 
             // Recipients are changed only when the dialog returns Ok; cancelling leaves the three
             // lists as they were.
-            if (SaisieCarnetAdressesFormProxy.Instance.ShowModale(saisieCarnetAdresses, out cca) == DialogResult.Ok)
+            if (SaisieCarnetAdressesFormProxy.Instance.ShowModale(saisieCarnetAdresses, out cca) == DialogResult.OK)
             {
                 //On nettoie les lignes des différents destinataires
                 e.To.Clear();

@@ -42,7 +42,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers {
         /// returns null, so callers must handle null as a cancel.
         /// </summary>
         public string DonneSiren(){
-            if(ShowDialog() == Windows.DialogResult.Ok){
+            if(ShowDialog() == Windows.DialogResult.OK){
                 return Module.CurrentEntity.Siren;
             }
 

@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.Common.Ged
             Module.InitialiserContexte(documentContexte, filtre);
 
             // Affiche la fenetre.
-            if (ShowDialog(Lanlavik.Windows.Host.DialogHostButton.Ok | Lanlavik.Windows.Host.DialogHostButton.Cancel) == DialogResult.Ok)
+            if (ShowDialog(Lanlavik.Windows.Host.DialogHostButton.OK | Lanlavik.Windows.Host.DialogHostButton.Cancel) == DialogResult.OK)
             {
                 // Cancelling returns the caller's own document unchanged, so only an OK with no
                 // current row yields null, despite what the summary says.

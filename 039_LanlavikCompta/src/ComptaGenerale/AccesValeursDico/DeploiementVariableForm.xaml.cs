@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
 
 			// Only a confirmed dialog writes back; on any other result the caller's object keeps
 			// its values.
-			if (retour == DialogResult.Ok)
+			if (retour == DialogResult.OK)
 			{
 				// Ligne and Colonne are read with .Value, so both must hold a value when the
 				// dialog is confirmed.

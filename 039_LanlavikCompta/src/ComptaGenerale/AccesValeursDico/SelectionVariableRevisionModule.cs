@@ -192,7 +192,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
             // column are copied back only on Ok.
             DeploiementVariableUI deploiementVariable = (DeploiementVariableUI)e.EntityView.CurrentItem.Variable.DeploiementVariable.UpdatedEntity;
 
-            if (DeploiementVariableFormProxy.Instance.OuvrirModale(deploiementVariable) == Lanlavik.Windows.DialogResult.Ok)
+            if (DeploiementVariableFormProxy.Instance.OuvrirModale(deploiementVariable) == Lanlavik.Windows.DialogResult.OK)
             {
                 e.EntityView.CurrentItem.Variable.DeploiementVariable.Colonne = deploiementVariable.Colonne;
                 e.EntityView.CurrentItem.Variable.DeploiementVariable.Ligne = deploiementVariable.Ligne;

@@ -660,7 +660,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 							Commentaire = Commentaire
 						};
 
-						if (UIFormProxy<CommentaireFormProxy>.Instance.ShowModalWithButtonOKActivated(commentaireVisuel, RightType.Update) == DialogResult.Ok)
+						if (UIFormProxy<CommentaireFormProxy>.Instance.ShowModalWithButtonOKActivated(commentaireVisuel, RightType.Update) == DialogResult.OK)
 						{
 							Commentaire = commentaireVisuel.Commentaire;
 

@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             if (this.Module.CurrentEntity != null && this.Module.CurrentEntity.DateRachat.HasValue)
                 this.Module.BeginEdit();
 
-            DialogResult dlgResult = this.ShowDialog(DialogHostButton.OkCancel);
+            DialogResult dlgResult = this.ShowDialog(DialogHostButton.OKCancel);
             if (dlgResult == DialogResult.OK)
             {
                 // Reassigning the parameter has no effect for the caller, since it is passed by

@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             if (this.Module.CurrentEntity != null && this.Module.CurrentEntity.DateResiliation.HasValue)
                 this.Module.BeginEdit();
 
-            DialogResult dlgResult = this.ShowDialog(DialogHostButton.OkCancel);
+            DialogResult dlgResult = this.ShowDialog(DialogHostButton.OKCancel);
             // Runs for every dialog result, but the parameter is by value, so the caller sees no
             // change through it.
             contratResiliation = this.Module.CurrentEntity;

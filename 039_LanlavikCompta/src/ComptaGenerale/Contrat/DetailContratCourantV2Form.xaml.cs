@@ -76,8 +76,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
       // Afficher la boite de dialogue.
       this.ShowDialog(DialogHostButton.CloseButton);
 
-      // Retourner DialogResult.Ok après dans le flows la validation automatique
-      return Lanlavik.Windows.DialogResult.Ok;
+      // Retourner DialogResult.OK après dans le flows la validation automatique
+      return Lanlavik.Windows.DialogResult.OK;
     }
   }
 }

@@ -59,7 +59,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
             this.Module.Afficher(ecriture);
 
-            DialogResult resultat = this.ShowDialog(DialogHostButton.OkCancel);
+            DialogResult resultat = this.ShowDialog(DialogHostButton.OKCancel);
 
             if (resultat == DialogResult.OK)
                 ecritureSortie = this.Module.EcritureSortie;

@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			// bound.
 			Module.Parametres = parametresEntree;
 			Module.CurrentEntity = recalculEcheancierContratSaisieVisuel;
-			var result = ShowDialog(DialogHostButton.OkCancel);
+			var result = ShowDialog(DialogHostButton.OKCancel);
 			parametresEntree.DateCalcul = recalculEcheancierContratSaisieVisuel.Date;
 			return result;
 		}

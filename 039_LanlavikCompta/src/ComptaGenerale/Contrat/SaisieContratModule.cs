@@ -864,7 +864,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             this.CurrentItem.NettoyerEcheances();
             // The form closes with Ok only when the save succeeded.
             if (this.Manager.SaveExecutedDefault(this))
-                this.RaiseClose(DialogResult.Ok);
+                this.RaiseClose(DialogResult.OK);
         }
 
         #endregion
@@ -1799,7 +1799,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             InvaliderCaches();
 
             // A deleted contract cannot stay on screen, so the form closes with Ok.
-            RaiseClose(Windows.DialogResult.Ok);
+            RaiseClose(Windows.DialogResult.OK);
         }
 
         /// <summary>
@@ -2211,7 +2211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                     this.InterviewverVisuelContrat.LancerRecalculEcheancier(dateRecalculSelectionnee, out dialogResult);
                     // Closing the dialog without Ok leaves the schedule untouched. The caller
                     // RafraichirEcheancier has already run NettoyerEcheances.
-                    if (dialogResult != DialogResult.Ok)
+                    if (dialogResult != DialogResult.OK)
                         return;
                     dateRecalcul = dateRecalculSelectionnee.DateCalcul;
                 }

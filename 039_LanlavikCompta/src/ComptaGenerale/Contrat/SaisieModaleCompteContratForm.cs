@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             // window close skips validation.
             e.Cancel = false;
 
-            if ((this.DialogResult == Lanlavik.Windows.DialogResult.Ok) //sur le OK
+            if ((this.DialogResult == Lanlavik.Windows.DialogResult.OK) //sur le OK
                     && (!Module.Validate(System.Globalization.CultureInfo.CurrentUICulture)))
             {
                 // Cancelling keeps the dialog open so the user can correct the entry instead of
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
             Lanlavik.Windows.DialogResult dialogResult = ShowDialog(Lanlavik.Windows.Host.DialogHostButton.CancelOk);
 
-            if (dialogResult == Lanlavik.Windows.DialogResult.Ok)
+            if (dialogResult == Lanlavik.Windows.DialogResult.OK)
             {
                 // Returns the edited entity itself, not a copy, so the caller's entree object
                 // carries the same changes.

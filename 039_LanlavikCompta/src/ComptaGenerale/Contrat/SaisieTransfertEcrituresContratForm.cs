@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
             // Posting runs on OK before the dialog closes; a failed transfer leaves the window
             // open.
-            if ((e.DialogResult == DialogResult.Ok) && (!Module.TransfertEcrituresContrat()))
+            if ((e.DialogResult == DialogResult.OK) && (!Module.TransfertEcrituresContrat()))
             {
                 // None cancels the close so the user can change the journals and retry.
                 e.DialogResult = DialogResult.None;
@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             Module.ChargerInformationsDernieresEcrituresPassees();
             Module.ChargerPreferences();
             // Blocks until the dialog closes; OK is returned only after a successful transfer.
-            return this.ShowDialog(DialogHostButton.OkCancel);
+            return this.ShowDialog(DialogHostButton.OKCancel);
          }
 
         #endregion

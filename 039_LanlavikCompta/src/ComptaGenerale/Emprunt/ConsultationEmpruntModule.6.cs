@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
                 // The cached situation date is only invalidated when the dialog returns Ok. A
                 // cancel keeps the cached value.
-                if (UIFormProxy<SelectionPeriodesTravailFormProxy>.Instance.ShowDialog() == DialogResult.Ok)
+                if (UIFormProxy<SelectionPeriodesTravailFormProxy>.Instance.ShowDialog() == DialogResult.OK)
                 {
                     // On réinitialise les données en cache (elles sont obsolètes)
                     e.EntityView.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).InvaliderDateSituation();
@@ -646,7 +646,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             CommentaireVisuel commentaire = new CommentaireVisuel { Commentaire = VisaModule.Commentaire };
             // Only an Ok result saves. The comment is first applied to the displayed visa module
             // and then stored at the loan module level using the filter end date as the reference.
-            if (UIFormProxy<CommentaireFormProxy>.Instance.ShowModal(commentaire, viseeMode) == DialogResult.Ok)
+            if (UIFormProxy<CommentaireFormProxy>.Instance.ShowModal(commentaire, viseeMode) == DialogResult.OK)
             {
                 VisaModule.BeginEdit();
                 VisaModule.Commentaire = commentaire.Commentaire;

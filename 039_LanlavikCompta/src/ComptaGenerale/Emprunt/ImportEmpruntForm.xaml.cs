@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             Lanlavik.Data.BusinessResult result = new Lanlavik.Data.BusinessResult();
             e.Cancel = false;
             // Only an Ok close runs the import; any other close is let through without checks.
-            if (this.DialogResult == Lanlavik.Windows.DialogResult.Ok)
+            if (this.DialogResult == Lanlavik.Windows.DialogResult.OK)
             {
                 // Runs the import and collects any business violations into result.
                 this.Module.CurrentItem.Execute(result);

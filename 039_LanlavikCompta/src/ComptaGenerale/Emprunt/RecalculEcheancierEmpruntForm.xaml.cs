@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             // When the result is Ok, Cancel is forced back to false, so closing goes ahead even if
             // an earlier Closing handler set it. Any other result leaves Cancel as it was.
-            if (this.DialogResult == DialogResult.Ok)
+            if (this.DialogResult == DialogResult.OK)
             {
                 e.Cancel = false;
             }

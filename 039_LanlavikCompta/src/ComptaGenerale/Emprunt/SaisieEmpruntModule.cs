@@ -1154,7 +1154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 // The flag is reset once the dialog closes, whether or not the user confirmed.
                 this.CurrentItem.RecalculEcheancierNecessaire = false;
 
-                if (chose == DialogResult.Ok)
+                if (chose == DialogResult.OK)
                 #endregion OpenWindow
                 {
                     DateTime? datePremiereEcheanceNormale = null;
@@ -1289,7 +1289,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
                     InterviewverVisuelEmprunt.LancerReportEchanceExecute(ref dateEcheance, ref dateReport, out action);
 
-                    if (action == DialogResult.Ok)
+                    if (action == DialogResult.OK)
                     {
                         EcheancierComptaRules.VerifierDateReport(
                             dateReport,
@@ -1393,7 +1393,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
                     InterviewverVisuelEmprunt.LancerRemboursementParAnticipationExecute(ref dateDebutEcheancier, ref MontantCapital, out action);
 
-                    if (action == DialogResult.Ok)
+                    if (action == DialogResult.OK)
                     {
                         // Vérifier s'il y a des échéances non modifiables dans l'exercice de création.
                         DateTime? datePremiereEcheanceNormale = null;
@@ -1557,7 +1557,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                         out echeances,
                         out action);
 
-                    if (action == DialogResult.Ok)
+                    if (action == DialogResult.OK)
                     {
                         // The split instalments must add up to the capital, interest, insurance
                         // and other charges of the original. The Value calls throw when one of

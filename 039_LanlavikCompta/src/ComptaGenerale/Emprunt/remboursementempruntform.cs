@@ -490,7 +490,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 		    DialogResult dr = ShowDialog(DialogHostButton.OK | DialogHostButton.Cancel);
 
             // sortie is filled only on OK. Every other result leaves it null.
-            if (dr == DialogResult.Ok)
+            if (dr == DialogResult.OK)
             {
                 string numPiece = string.Empty;
                 if (this.Module.CurrentEntity.Emprunt.Description.Numero != null)

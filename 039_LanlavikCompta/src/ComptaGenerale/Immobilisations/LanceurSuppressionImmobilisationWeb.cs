@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations
                 {
                     new DialogButtonDescription()
                     {
-                        Button = DialogHostFlags.Ok,
+                        Button = DialogHostFlags.OK,
                         IsDefault = true
                     },
                     new DialogButtonDescription()

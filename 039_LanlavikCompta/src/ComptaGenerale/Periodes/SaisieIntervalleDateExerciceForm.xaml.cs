@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
         {
             // Null on Cancel and also when no current item exists, so callers must treat null as
             // "no interval" whatever button was used.
-            if (this.ShowDialog(parametres, DialogHostButton.OKCancel) == DialogResult.Ok && this.Module != null && this.Module.CurrentItem != null)
+            if (this.ShowDialog(parametres, DialogHostButton.OKCancel) == DialogResult.OK && this.Module != null && this.Module.CurrentItem != null)
             {
                 return this.Module.CurrentEntity;
             }

@@ -1457,7 +1457,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
             object sender,
             ViewCommandExecutedEventArgs<PreferenceModuleBase<TPreferenceValeur, TPreferenceDataProvider, TPreferenceAttribut, TPreferenceEnum, TIdentifiant>> e)
         {
-            SaisieStyleImpressionFormProxy.Instance.ShowDialog(DialogHostButton.Ok);
+            SaisieStyleImpressionFormProxy.Instance.ShowDialog(DialogHostButton.OK);
         }
 
         #endregion

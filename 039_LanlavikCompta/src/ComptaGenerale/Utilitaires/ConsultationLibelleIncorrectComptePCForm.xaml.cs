@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
         /// <param name="e">The <see cref="DialogHostButtonClickEventArgs"/> instance containing the event data.</param>
         private void CorrectionLibelle_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {
-            if (e.Action == DialogHostFlags.Ok)
+            if (e.Action == DialogHostFlags.OK)
             {
                 Module.LancerCorrectionLibelle();
             }

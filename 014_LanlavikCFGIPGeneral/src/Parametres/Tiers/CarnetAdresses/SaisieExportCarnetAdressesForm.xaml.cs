@@ -59,7 +59,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
             // validation will require a name.
             Module.CurrentItem.FichierExport = cheminDefaut;
 
-            DialogResult dr = base.ShowDialog(DialogHostButton.OkCancel);
+            DialogResult dr = base.ShowDialog(DialogHostButton.OKCancel);
             // Returned on Cancel as well, so callers must check the dialog result before using the
             // options.
             choixOptionsExport = this.Module.CurrentEntity;

@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             // An unknown identifier gets a new function registered with the requested right, and
             // the method returns straight away, so the update path below only runs for functions
             // that already exist.
-            if (!FunctionManager.Instance.ContainFunction(aIdentifiantFonction))
+            if (!FunctionManager.Instance.ContainFunctionById(aIdentifiantFonction))
             {
                 functionMetier = new Function();
                 functionMetier.Id = aIdentifiantFonction;
@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         {
             // Returns null for an unknown identifier, which lets callers tell a missing function
             // apart from one set to No.
-            if (!FunctionManager.Instance.ContainFunction(aIdentifiantFonction))
+            if (!FunctionManager.Instance.ContainFunctionById(aIdentifiantFonction))
             {
                 return null;
             }

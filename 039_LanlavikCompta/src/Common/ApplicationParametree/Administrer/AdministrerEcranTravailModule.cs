@@ -189,7 +189,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // and shows the errors.
                 if(e.EntityView.Manager.SaveExecutedDefault(e.EntityView))
                 {
-                    UIManager.DefaultPresenter.CurrentForm.DialogResult = Windows.DialogResult.Ok;
+                    UIManager.DefaultPresenter.CurrentForm.DialogResult = Windows.DialogResult.OK;
                 }
 			});
 

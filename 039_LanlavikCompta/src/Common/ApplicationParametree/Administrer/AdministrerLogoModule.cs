@@ -386,7 +386,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 #endregion
 
                 // Closes the current form with Ok.
-                UIManager.DefaultPresenter.CurrentForm.DialogResult = Lanlavik.Windows.DialogResult.Ok;
+                UIManager.DefaultPresenter.CurrentForm.DialogResult = Lanlavik.Windows.DialogResult.OK;
             }
         }
 

@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			// that handler leaves Success true.
 			if (e.EntityView.Manager.SaveExecutedDefault(e.EntityView))
 			{
-				UIManager.DefaultPresenter.CurrentForm.DialogResult = DialogResult.Ok;
+				UIManager.DefaultPresenter.CurrentForm.DialogResult = DialogResult.OK;
 			}
 		}
 

@@ -216,11 +216,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 DonneeDefinitionView currentItem = e.EntityView.CurrentItems.CurrentItem.DonneeDefinition;
                 if (currentItem.EstCalculee.GetValueOrDefault(false))
                 {
-                    UIFormProxy<DonneeDefinitionCalculeeEtParametrageVersionFormProxy>.Instance.ShowDialog(currentItem.Id, DialogHostButton.Ok | DialogHostButton.Cancel);
+                    UIFormProxy<DonneeDefinitionCalculeeEtParametrageVersionFormProxy>.Instance.ShowDialog(currentItem.Id, DialogHostButton.OK | DialogHostButton.Cancel);
                 }
                 else
                 {
-                    UIFormProxy<DonneeDefinitionSaisieEtParametrageVersionFormProxy>.Instance.ShowDialog(currentItem.Id, DialogHostButton.Ok | DialogHostButton.Cancel);
+                    UIFormProxy<DonneeDefinitionSaisieEtParametrageVersionFormProxy>.Instance.ShowDialog(currentItem.Id, DialogHostButton.OK | DialogHostButton.Cancel);
                 }
             }
         }

@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				IdSelectionne = e.EntityView.CurrentItems.CurrentItem?.Id
 			};
 			uINotifier.Notify(obj);
-			UIManager.DefaultPresenter.CurrentForm.DialogResult = Lanlavik.Windows.DialogResult.Ok;
+			UIManager.DefaultPresenter.CurrentForm.DialogResult = Lanlavik.Windows.DialogResult.OK;
 		}
 
 		public ViewCommand AnnulerCommand => GetValue(AnnulerCommandProperty);

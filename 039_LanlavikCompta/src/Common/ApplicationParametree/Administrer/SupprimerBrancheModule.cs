@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			{
 				// The caller is informed before the form's DialogResult closes it.
 				e.EntityView._actionRetour(true);
-				Lanlavik.Windows.Host.UIManager.DefaultPresenter.CurrentForm.DialogResult = Lanlavik.Windows.DialogResult.Ok;
+				Lanlavik.Windows.Host.UIManager.DefaultPresenter.CurrentForm.DialogResult = Lanlavik.Windows.DialogResult.OK;
 			}
 		}
 

@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             // The dialog offers OK and Cancel. By the parameter's own description, ActionRetour
             // runs on OK.
-            AssistantSaisieFormuleFormProxy.Instance.ShowDialog(parametres, DialogHostButton.OkCancel);
+            AssistantSaisieFormuleFormProxy.Instance.ShowDialog(parametres, DialogHostButton.OKCancel);
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // Cancel are shown.
             DefaultDialogHostButton = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Hebergement && ApplicationHelper.EstModeFAH
                 ? DialogHostButton.Cancel
-                : DialogHostButton.Ok | DialogHostButton.Cancel;
+                : DialogHostButton.OK | DialogHostButton.Cancel;
         }
 
         public MAJEtalonGroupeModule Module

@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         {
             // The list passed in reaches the module through ParamChanged, which loads it before
             // the dialog appears.
-            DialogResult retour = ShowDialog(listeLienDossierACharger, DialogHostButton.OkCancel);
+            DialogResult retour = ShowDialog(listeLienDossierACharger, DialogHostButton.OKCancel);
             // The output is read from the module whatever the dialog result, so callers must check
             // the result before trusting edits.
             listeLienDossier = Module.ListeLienDossierEtalon;

@@ -34,7 +34,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             // The context must be loaded before the modal opens. The buttons' enablement depends
             // on the source status.
             this.Module.InitialiserContexte(listeEtat, statutVersionEtat);
-            return this.ShowDialog(Lanlavik.Windows.Host.DialogHostButton.Ok);
+            return this.ShowDialog(Lanlavik.Windows.Host.DialogHostButton.OK);
         }
     }
 }

@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 				this.Module.Initialise(param);
 				// Null is returned on cancel, or when the module holds no current item, so callers
 				// must treat null as "nothing to save".
-				if (this.ShowDialog() == Lanlavik.Windows.DialogResult.Ok
+				if (this.ShowDialog() == Lanlavik.Windows.DialogResult.OK
 					&& this.Module != null
 					&& this.Module.CurrentItem != null)
 				{

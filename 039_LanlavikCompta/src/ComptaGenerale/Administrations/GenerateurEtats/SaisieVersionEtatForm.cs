@@ -60,7 +60,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         public Tuple<ParamVersionEtat,string> OuvrirModale(string codeEtat, string libelleEtat, List<ParamVersionEtat> listeVersion, string noVersionModele)
         {
             this.Module.InitialiserContexte(codeEtat, libelleEtat, listeVersion,noVersionModele);
-            if (this.ShowDialog(Windows.Host.DialogHostButton.OkCancel) == DialogResult.OK)
+            if (this.ShowDialog(Windows.Host.DialogHostButton.OKCancel) == DialogResult.OK)
             {
                 // Returns the edited item and the model number; on cancel the caller gets null.
                 return new Tuple<ParamVersionEtat, string>(Module.UpdatingEntity.CurrentItem, this.Module.NoVersionModele);

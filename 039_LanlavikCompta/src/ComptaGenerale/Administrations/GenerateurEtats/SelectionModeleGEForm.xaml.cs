@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             // Enter triggers it.
             this.SpecificButtonDescriptions.Add(new DialogButtonDescription()
             {
-                Button = DialogHostFlags.Ok,
+                Button = DialogHostFlags.OK,
                 Content = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.GenerateurEtats.SelectionModeleGEForm.BtnOuvrirModele"),
                 IsCancel = false,
                 IsDefault = true,
@@ -66,13 +66,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
         private void SelectionModeleGEForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {
-            if (e.Action == DialogHostFlags.Ok)
+            if (e.Action == DialogHostFlags.OK)
             {
                 // Ok closes the dialog only when a row is selected, so the caller can rely on
                 // CurrentItem being set after Ok.
                 if (this.Module.CurrentItems != null && this.Module.CurrentItems.CurrentItem != null)
                 {
-                    e.DialogResult = Lanlavik.Windows.DialogResult.Ok;
+                    e.DialogResult = Lanlavik.Windows.DialogResult.OK;
                 }
                 else
                 {
@@ -97,7 +97,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
                 // Opens with the buttons described in CreationSpecificButtons, so the handler
                 // guards the selected row.
-                if (this.ShowDialog(DialogHostButton.Custom1) == Lanlavik.Windows.DialogResult.Ok)
+                if (this.ShowDialog(DialogHostButton.Custom1) == Lanlavik.Windows.DialogResult.OK)
                 {
                     // The full model is fetched again by the selected row's code, within the
                     // current domain.

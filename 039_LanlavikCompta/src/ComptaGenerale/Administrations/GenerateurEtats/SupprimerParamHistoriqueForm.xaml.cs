@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
             // Only Ok returns the chosen scope; Cancel or closing the window falls through to
             // Guid.Empty.
-            if (this.ShowDialog(DialogHostButton.Ok | DialogHostButton.Cancel) == Lanlavik.Windows.DialogResult.Ok)
+            if (this.ShowDialog(DialogHostButton.OK | DialogHostButton.Cancel) == Lanlavik.Windows.DialogResult.OK)
             {
                 return this.PerimetreId;
             }

@@ -34,7 +34,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             // list is for viewing.
             Module.InitialiserContexte(listeOrphelins);
 
-            return ShowDialog(Windows.Host.DialogHostButton.Ok);
+            return ShowDialog(Windows.Host.DialogHostButton.OK);
         }
 
         public AffichageCompteOrphelinForm()

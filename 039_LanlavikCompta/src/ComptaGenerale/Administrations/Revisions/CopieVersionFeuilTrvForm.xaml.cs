@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             // default version number read the worksheet.
             Module.InitialiserContexte(feuille, versionACopierId);
             
-            DialogResult dialogresult = ShowDialog(Windows.Host.DialogHostButton.OkCancel); 
+            DialogResult dialogresult = ShowDialog(Windows.Host.DialogHostButton.OKCancel); 
 
             // Read whatever the dialog result; stays null unless a save succeeded, so callers
             // should check for Ok before using it.

@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             
             // On Cancel, or with no creationInfos, the caller's object is left untouched. It is
             // filled in place, which is why it is a parameter and not a return value.
-            if (dialogResult == DialogResult.Ok && creationInfos != null)
+            if (dialogResult == DialogResult.OK && creationInfos != null)
             {
                 // on récupére les valeurs saisi par l'utilisateur dans le form de création de branche
                 creationInfos.Code = Module.CurrentEntity.Code;

@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
       // Afficher la page
       DialogResult result = ShowDialog();
       // Codes are read only on Ok; any other result returns null in the out parameter.
-      if (result == DialogResult.Ok)
+      if (result == DialogResult.OK)
       {
         // Si le résultat est OK, retournez la liste des codes dictionnaires sélectionnés
         listeCodeDictionnaires = this.Module.ObtenirCodeDictionnairesSaisis();

@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
       this.Module.InitialiserContexte(feuilTrvADupliquer);
 
       // Afficher la page
-      DialogResult retour = ShowDialog(DialogHostButton.OkCancel);
+      DialogResult retour = ShowDialog(DialogHostButton.OKCancel);
       // FeuilleAAjouter is only set by a successful save, so after a cancel it still holds any
       // earlier value or null.
       feuilTrvAAjouter = this.Module.FeuilleAAjouter;

@@ -283,7 +283,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.UIControls
         void _buttonJoker_Click(object sender, RoutedEventArgs e)
         {
             // A confirmed dialog with nothing selected leaves the path unchanged.
-            if (this.Helper.ShowDialog() == DialogResult.Ok && this.Helper.SelectedKeys.Count > 0)
+            if (this.Helper.ShowDialog() == DialogResult.OK && this.Helper.SelectedKeys.Count > 0)
             {
                 // Raised before the path changes so the binding behaviour can start editing the
                 // bound source first.

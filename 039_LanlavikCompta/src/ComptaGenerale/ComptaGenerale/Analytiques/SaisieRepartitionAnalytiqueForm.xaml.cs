@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {
 
 			// Cancel returns null rather than an empty list, so callers can tell "no change" from
 			// "all lines removed".
-			if ((ShowDialog(ctx, DialogHostButton.OkCancel)) == DialogResult.Cancel) {
+			if ((ShowDialog(ctx, DialogHostButton.OKCancel)) == DialogResult.Cancel) {
 				return null;
 			}
 

@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
         /// </summary>
         private void SuppressionActivitesNonUtiliseesForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {
-            if (e.Action == DialogHostFlags.Ok)
+            if (e.Action == DialogHostFlags.OK)
             {
                 BusinessResult result = new BusinessResult();
                 // A null or empty ID skips the load and records a mandatory-field error against

@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // This is set before the dialog is shown so the item knows where the add came from
             // while it is being edited.
             Module.CurrentItem.AjoutDepuisSaisie = ajoutDepuisSaisie;
-		    if (ShowDialog() == DialogResult.Ok)
+		    if (ShowDialog() == DialogResult.OK)
 			{
 			    // A linked entry is attached only after OK, so cancelling leaves it untouched.
 			    // DisposeEcritureLiee is set before EcritureLiee.

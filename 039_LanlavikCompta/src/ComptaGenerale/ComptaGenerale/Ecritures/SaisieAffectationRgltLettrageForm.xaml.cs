@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
             Lanlavik.Windows.Host.DialogHostButton defBtn = Windows.Host.DialogHostButton.Validate|Windows.Host.DialogHostButton.Cancel;
             if (param != null && param.affectationExistante != null)
             {
-                defBtn = Windows.Host.DialogHostButton.Ok;
+                defBtn = Windows.Host.DialogHostButton.OK;
             }
             // This call blocks until the dialog closes. The returned value is whatever ParamRetour
             // holds, possibly unset when the user did not validate.

@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			// this module's context.
 			ModeleEcriLookupModule.LookupEvents[lookupHelper].Initialize += e.EntityView.SaisieEcrituresModuleBase_Initialize;
 
-			if (lookupHelper.ShowDialog() == DialogResult.Ok)
+			if (lookupHelper.ShowDialog() == DialogResult.OK)
 			{
 				// Single selection is set above, so at most one key comes back; with no key
 				// FirstOrDefault yields Guid.Empty.

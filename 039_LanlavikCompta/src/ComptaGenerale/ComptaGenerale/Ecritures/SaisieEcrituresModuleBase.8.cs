@@ -407,7 +407,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 				formParam.QualifiantMvt = e.EntityView.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.QualifiantMouvement;
 				// The qualifier is only changed when the dialog is confirmed; editing starts first
 				// so the change can be cancelled with the line.
-				if (ChoixQualifiantMouvementFormProxy.Instance.ShowDialog(formParam) == DialogResult.Ok)
+				if (ChoixQualifiantMouvementFormProxy.Instance.ShowDialog(formParam) == DialogResult.OK)
 				{
 					e.EntityView.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.BeginEdit();
 					e.EntityView.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.QualifiantMouvement = formParam.QualifiantMvt;

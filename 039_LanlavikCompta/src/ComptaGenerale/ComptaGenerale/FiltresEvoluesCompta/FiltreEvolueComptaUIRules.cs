@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 
             // In EstModeFAH the chosen variable is ignored and an empty successful result is
             // returned, so callers must check Value for null.
-            if ((resFentetreChoixVariable == DialogResult.Ok) && !ApplicationHelper.EstModeFAH)
+            if ((resFentetreChoixVariable == DialogResult.OK) && !ApplicationHelper.EstModeFAH)
             {
                 List<String> listeReference = new List<String>();
                 listeReference.Add(paramAcces.Variable);
@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
                 //On initialise les paramètres du lookup
                 SelectionElementParametrableLookupModule.LookupEvents[fenetre].Initialize += FiltreEvolueComptaUIRules_Initialize;
 
-                if (fenetre.ShowDialog() == DialogResult.Ok && fenetre.SelectedKeys.Count > 0)
+                if (fenetre.ShowDialog() == DialogResult.OK && fenetre.SelectedKeys.Count > 0)
                 {
                     String kind = (String)fenetre.SelectedKeys[0];
 

@@ -57,7 +57,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 
         private void SaisieDonneeParametreeForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {
-            if (e.DialogResult == DialogResult.Ok)
+            if (e.DialogResult == DialogResult.OK)
             {
                 if (CheminDonneeParametree.IsNullOrEmpty())
                 {
@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
         {
             // Returns null on Cancel or close, so callers must treat null as "nothing entered",
             // not as an empty path.
-            return (this.ShowDialog(DialogHostButton.OkCancel) == DialogResult.Ok) ? this.CheminDonneeParametree : null;
+            return (this.ShowDialog(DialogHostButton.OKCancel) == DialogResult.OK) ? this.CheminDonneeParametree : null;
         }
     }
 }

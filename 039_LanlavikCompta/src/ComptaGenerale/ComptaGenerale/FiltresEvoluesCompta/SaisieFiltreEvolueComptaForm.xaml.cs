@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
                 DialogResult dialogResultSaisieUtilisateur = this.ShowDialog(contexteInformationFiltreEvolueCompta);
                 // Ok with no change is reported as Cancel with a null entry, so callers only
                 // receive a filter when something was actually changed.
-                if (dialogResultSaisieUtilisateur == DialogResult.Ok && this.Module.PossedeModification)
+                if (dialogResultSaisieUtilisateur == DialogResult.OK && this.Module.PossedeModification)
                 {
                     saisieUtilisateur = this.Module.SaisieUtilisateur;
                     return dialogResultSaisieUtilisateur;

@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 		private void AnnulationReglementsForm_Closed(object sender, EventArgs e)
 		{
 			//on effectue l'action dans la fermeture de la form pour éviter le "cropping" des messages
-			if (DialogResult == Lanlavik.Windows.DialogResult.Ok)
+			if (DialogResult == Lanlavik.Windows.DialogResult.OK)
 			{
 				// Cancellation runs after the form closes so that its messages are not cut off. If
 				// nothing was cancelled, the result becomes Cancel so the caller does not treat it

@@ -503,7 +503,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 // question.
                 BrancheSpecifiqueDossierUI brancheSpecifique = e.EntityView.ConstruireBrancheSpeciqueDossierUICreee(branche, ProgTrvBrancheType.QuestionHorsProgTrv);
 
-                if (UIFormProxy<GestionQuestionHorsProgTrvFormProxy>.Instance.OuvrirModaleCreationQuestion(brancheSpecifique) == DialogResult.Ok)
+                if (UIFormProxy<GestionQuestionHorsProgTrvFormProxy>.Instance.OuvrirModaleCreationQuestion(brancheSpecifique) == DialogResult.OK)
                 {
                     //le rafraichissement total se fait pour calculer l'indexation.
                     e.EntityView.ActualiserDossierControle(false, false);

@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                         // The Key set here is replaced by the out parameter when the dialog
                         // returns.
                         var infosCommunesFT = new InfosCommunesFeuilTrvEtDossierControle { Key = Guid.NewGuid() };
-                        if (UIFormProxy<GestionFeuilTrvDossierFormProxy>.Instance.OuvrirModalModification(brancheCourante, out infosCommunesFT) == DialogResult.Ok)
+                        if (UIFormProxy<GestionFeuilTrvDossierFormProxy>.Instance.OuvrirModalModification(brancheCourante, out infosCommunesFT) == DialogResult.OK)
                         {
                             // The code and label are captured before the dialog values are written
                             // back into the view, so the test below can compare old values with
@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         private void AjouterFeuilTrvDossier()
         {
             Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.ModeAjoutFeuilTrv modeAjout;
-            if (UIFormProxy<SelectionModeAjoutFeuilTrvDossierFormProxy>.Instance.OuvrirModale(out modeAjout) == DialogResult.Ok)
+            if (UIFormProxy<SelectionModeAjoutFeuilTrvDossierFormProxy>.Instance.OuvrirModale(out modeAjout) == DialogResult.OK)
             {
                 if (modeAjout == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.ModeAjoutFeuilTrv.ParSelectionFeuilExistante)
                     this.ChercherFeuilTrvExistante();
@@ -196,7 +196,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             };
             DialogResult resultat = UIFormProxy<GestionFeuilTrvDossierFormProxy>.Instance.OuvrirModalAjout(brancheEdite);
             
-            if ( resultat == DialogResult.Ok)
+            if ( resultat == DialogResult.OK)
             {
                 // The tree is reloaded only when the add dialog is confirmed.
                 this.ActualiserDossierControle(false);
@@ -217,7 +217,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             // dialog shows.
             Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Listes.FeuilleTravailLookupModule.LookupEvents[lookupHelper].Initialize += this.LookupEventsManager_Initialize;
             DialogResult result = lookupHelper.ShowDialog();
-            if (result == DialogResult.Ok)
+            if (result == DialogResult.OK)
             {
                 // The lookup is single-selection, so the first selected key is the chosen sheet.
                 Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.FeuilleTravail feuilTrvSelectionne = this.InstanceFor<ParamFeuilTrvDataProvider>(ParamFeuilTrvDataProvider.Description).GuidToFeuilleTravail((Guid)lookupHelper.SelectedKeys[0]);

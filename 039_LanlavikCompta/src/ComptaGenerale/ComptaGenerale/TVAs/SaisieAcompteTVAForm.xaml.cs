@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
     private void CreationSpecificButtons()
     {
-      this.SpecificButtonDescriptions.Add(new DialogButtonDescription { Button = DialogHostFlags.Ok });
+      this.SpecificButtonDescriptions.Add(new DialogButtonDescription { Button = DialogHostFlags.OK });
       this.SpecificButtonDescriptions.Add(new DialogButtonDescription { Button = DialogHostFlags.Cancel });
     }
 
@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
     {
       switch (e.Action)
       {
-        case DialogHostFlags.Ok:
+        case DialogHostFlags.OK:
           // A failed save marks the click as handled, so the dialog stays open and the user can
           // correct the entry.
           if (!this.Module.Manager.SaveExecutedDefault(this.Module))

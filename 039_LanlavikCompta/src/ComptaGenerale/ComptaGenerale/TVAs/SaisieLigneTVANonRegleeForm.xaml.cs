@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 (
                     new DialogButtonDescription()
                     {
-                        Button = DialogHostFlags.Ok,
+                        Button = DialogHostFlags.OK,
                         IsCancel = false
                     }
                 );
@@ -145,7 +145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         e.DialogResult = Lanlavik.Windows.DialogResult.No;
                     }
                     break;
-                case DialogHostFlags.Ok:
+                case DialogHostFlags.OK:
                     // OK is mapped to Abort here, so a caller of AfficherModale cannot read a Yes
                     // from this button as a deleted split.
                     e.DialogResult = Lanlavik.Windows.DialogResult.Abort;

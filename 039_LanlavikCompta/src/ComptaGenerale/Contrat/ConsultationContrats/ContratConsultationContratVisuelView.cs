@@ -1322,7 +1322,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
             DateTime? derniereDateFacture = ServiceProviderHelper<IContratService>.Instance.ObtenirDerniereDateFactureComptabilisee(this.ContratId, EntreeComptaUIContext.DefaultContext.DossierId, out br);
             // Nothing is done if reading the last booked invoice date fails, or if the user does
             // not confirm. That date and the completion date are passed to the dialog as bounds.
-            if (!br.HasViolations() && InterviewverVisuelContrat.LancerLeveeOptionContratExecute(ref dateRachat, ref montantRachat, derniereDateFacture, this.DateRealisation) == DialogResult.Ok)
+            if (!br.HasViolations() && InterviewverVisuelContrat.LancerLeveeOptionContratExecute(ref dateRachat, ref montantRachat, derniereDateFacture, this.DateRealisation) == DialogResult.OK)
             {
                 // Pending edits are saved and the module switches to read mode before the contract
                 // is updated, so the update works from saved data.
@@ -1455,7 +1455,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
             // As for the buy-out, a failed read of the last booked invoice date or an unconfirmed
             // dialog leaves the contract untouched.
             DateTime? derniereDateFacture = ServiceProviderHelper<IContratService>.Instance.ObtenirDerniereDateFactureComptabilisee(this.ContratId, EntreeComptaUIContext.DefaultContext.DossierId, out br);
-            if (!br.HasViolations() && InterviewverVisuelContrat.LancerResiliationContratExecute(ref dateResiliation, this.DateRealisation, derniereDateFacture) == DialogResult.Ok)
+            if (!br.HasViolations() && InterviewverVisuelContrat.LancerResiliationContratExecute(ref dateResiliation, this.DateRealisation, derniereDateFacture) == DialogResult.OK)
             {
                 // Pending edits are saved and the module switches to read mode before the
                 // termination is recorded.

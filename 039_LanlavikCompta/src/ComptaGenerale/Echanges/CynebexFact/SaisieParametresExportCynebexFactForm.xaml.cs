@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.CynebexFact
 		private void SaisieParametresExportCynebexFact_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
 		{
 			// Any action other than OK closes without validating the dates.
-			if (e.Action != DialogHostFlags.Ok)
+			if (e.Action != DialogHostFlags.OK)
 			{
 				EmpecherFermeture = false;
 				return;
@@ -268,7 +268,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.CynebexFact
 
 			// Only an OK result fills Value; any other outcome returns an error of kind Empty so
 			// callers can tell a cancellation apart from a value.
-			if (this.ShowDialog() == DialogResult.Ok)
+			if (this.ShowDialog() == DialogResult.OK)
 			{
 				resultat.Value = new ParametresExportCynebexFact();
 				resultat.Value.DateDebut = this.DateDebut;

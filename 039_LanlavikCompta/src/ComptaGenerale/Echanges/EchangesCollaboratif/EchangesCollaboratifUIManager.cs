@@ -518,7 +518,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
             // SelectedKeys is cast straight to a list. The next check skips both a cancelled
             // dialog and an empty selection.
             var uiList = (System.Collections.Generic.List<NiveauContenuSynchronisation>)uiHelper.SelectedKeys;
-            if (result == DialogResult.Ok && !uiList.IsNullOrEmpty())
+            if (result == DialogResult.OK && !uiList.IsNullOrEmpty())
             {
                 // The user must confirm with OK. Cancel leaves everything unchanged.
                 if (DialogBox.Warning("ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifMessages.ConfirmationRepublierConceptsHorsDossier", System.Windows.MessageBoxButton.OKCancel) == System.Windows.MessageBoxResult.OK)

@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
         /// </summary>
         private void ReceptionCynebexFactDatesForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {
-            if (e.Action == DialogHostFlags.Ok)
+            if (e.Action == DialogHostFlags.OK)
             {
                 if (Validerdates())
                 {
@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
         public ParamDatesReceptionCynebexFact OuvrirFenetre()
         {
             Lanlavik.Windows.DialogResult dialogResult = this.ShowDialog();
-            if (dialogResult == Lanlavik.Windows.DialogResult.Ok)
+            if (dialogResult == Lanlavik.Windows.DialogResult.OK)
             {
                 return new ParamDatesReceptionCynebexFact { DateDebut = this.DateDebut, DateFin = this.DateFin, RecupererTout = this.RecupererTout };
             }

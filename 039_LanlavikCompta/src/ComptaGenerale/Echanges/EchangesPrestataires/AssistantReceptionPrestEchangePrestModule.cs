@@ -390,7 +390,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 
         private void OuvrirLookupHelperJournal()
         {
-            if (DialogResult.Ok == LookupHelperJournal.ShowDialog())
+            if (DialogResult.OK == LookupHelperJournal.ShowDialog())
             {
                 // When SelectedKeys is not a List<JournalEchangesPrest>, the 'as' cast yields null
                 // and the criteria step will then report that no journal is selected.

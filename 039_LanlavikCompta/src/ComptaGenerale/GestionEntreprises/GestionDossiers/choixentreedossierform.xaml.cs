@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers {
 
             this.InitializeModule();
 
-            this.DefaultResult = DialogHostFlags.Ok;
+            this.DefaultResult = DialogHostFlags.OK;
 
             // Lets the module trigger Ok through the same command as the button and the Enter key.
             this.Module.SimuleClicOk += this.Module_SimuleClicOk;
@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers {
         private void Module_SimuleClicOk(object sender, EventArgs e) => UICommands.Ok.Execute(null, this);
 
         private void CreationBoutonsSpecifiques(){
-            this.SpecificButtonDescriptions.Add( new DialogButtonDescription{ Button = DialogHostFlags.Ok } );
+            this.SpecificButtonDescriptions.Add( new DialogButtonDescription{ Button = DialogHostFlags.OK } );
             this.SpecificButtonDescriptions.Add( new DialogButtonDescription{ Button = DialogHostFlags.Cancel } );
             // The Create button exists only in single-accounting GC mode: in FAH mode it follows
             // the auxiliary GC licence, otherwise it is hidden on a GC database.
@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers {
 
                         break;
 
-                    case DialogResult.Ok:
+                    case DialogResult.OK:
                         COMetricHelper.Start(EnumChrono.TotalConnexion);
                         // Item1 says whether to show the list again and Item2 is the action
                         // returned to the caller; both are taken only on success, otherwise the

@@ -1635,7 +1635,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 
             try
             {
-                if( paramLookupCompte.ShowDialog() == DialogResult.Ok &&
+                if( paramLookupCompte.ShowDialog() == DialogResult.OK &&
                     paramLookupCompte.SelectedKeys.Count > 0 )
                 {
                     Guid moduleId;
@@ -1709,7 +1709,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
             // on the display period.
             if (this.CurrentItem.ListeInfoComptable != null && this.CurrentItem.ListeInfoComptable.Count > 0 && this.CurrentItem.ListeInfoComptable.CurrentItem.EstPresentSurExoAffichageLien )
             {
-                if( Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePCFormProxy.Instance.ShowDialog( this.CurrentItem.ListeInfoComptable.CurrentItem.NumeroCompte ) == DialogResult.Ok )
+                if( Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePCFormProxy.Instance.ShowDialog( this.CurrentItem.ListeInfoComptable.CurrentItem.NumeroCompte ) == DialogResult.OK )
                 {
                     result.Merge(RafraichirCompteComptaCourant());
                 }

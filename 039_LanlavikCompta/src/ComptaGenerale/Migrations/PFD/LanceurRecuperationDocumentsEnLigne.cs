@@ -154,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.PFD
                     filtreLookup.Params.ListeAExclure = listeIdDossierAExclure;
                 };
             
-            if (helper.ShowDialog() == DialogResult.Ok)
+            if (helper.ShowDialog() == DialogResult.OK)
             {
                 return helper.SelectedKeys.Cast<Guid>().ToList();
             }

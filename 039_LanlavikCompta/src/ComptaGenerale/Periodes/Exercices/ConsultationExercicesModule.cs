@@ -657,7 +657,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 		
 		private static void VerrouillerMouvementsCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationExercicesModule> e) {
 			ParametreVerrouillageMouvementsEtValidationEcritures parametre = e.EntityView.InitialiserVerrouillageMouvementsOuValidationEcritures();
-			UIFormProxy<VerrouillageMouvementsFormProxy>.Instance.ShowDialog(parametre, Windows.Host.DialogHostButton.Ok | Windows.Host.DialogHostButton.Cancel);
+			UIFormProxy<VerrouillageMouvementsFormProxy>.Instance.ShowDialog(parametre, Windows.Host.DialogHostButton.OK | Windows.Host.DialogHostButton.Cancel);
 			
 			// The sync request is sent only when the dialog has set
 			// AfficherSynchroApresValidation.
@@ -680,7 +680,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 			// The same dialog serves both validation and the monthly close. This flag picks the
 			// validation mode.
 			parametre.AppelValidationEcritures = true;
-			UIFormProxy<ArreteEtValidationEcrituresFormProxy>.Instance.ShowDialog(parametre, Windows.Host.DialogHostButton.Ok | Windows.Host.DialogHostButton.Cancel);
+			UIFormProxy<ArreteEtValidationEcrituresFormProxy>.Instance.ShowDialog(parametre, Windows.Host.DialogHostButton.OK | Windows.Host.DialogHostButton.Cancel);
 
 			if (parametre.AfficherSynchroApresValidation)
 			{
@@ -701,7 +701,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 			// Selects the monthly close mode in the shared dialog. No sync is requested
 			// afterwards.
 			parametre.AppelArreteMensuel = true;
-			UIFormProxy<ArreteEtValidationEcrituresFormProxy>.Instance.ShowDialog(parametre, Windows.Host.DialogHostButton.Ok | Windows.Host.DialogHostButton.Cancel);
+			UIFormProxy<ArreteEtValidationEcrituresFormProxy>.Instance.ShowDialog(parametre, Windows.Host.DialogHostButton.OK | Windows.Host.DialogHostButton.Cancel);
 		}
 
 		/// <summary>
@@ -885,7 +885,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 		
 			// Passes the selected year to the carry-forward dialog. The CanExecute check has
 			// already ensured that a following year exists.
-			UIFormProxy<ReportValeursFormProxy>.Instance.ShowDialog(new ParametreReportValeurs { DossierId = e.EntityView.DossierId, ExerciceId = e.EntityView.CurrentItems.CurrentItem.Exercice.Id }, Windows.Host.DialogHostButton.Ok | Windows.Host.DialogHostButton.Cancel);
+			UIFormProxy<ReportValeursFormProxy>.Instance.ShowDialog(new ParametreReportValeurs { DossierId = e.EntityView.DossierId, ExerciceId = e.EntityView.CurrentItems.CurrentItem.Exercice.Id }, Windows.Host.DialogHostButton.OK | Windows.Host.DialogHostButton.Cancel);
 		}
 
 		/// <summary>

@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
             // Only an OK result returns the created year; cancel or close gives null, so callers
             // must handle null.
-            if (ShowDialog(contexte).Equals(DialogResult.Ok))
+            if (ShowDialog(contexte).Equals(DialogResult.OK))
             {
                 // Reads the module's current item after the dialog closes, so it reflects the last
                 // saved state.

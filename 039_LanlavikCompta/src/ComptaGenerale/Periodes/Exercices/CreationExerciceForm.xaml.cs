@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     /// </summary>
     public new Exercice AfficherModale(Guid dossierId)
     {
-      if (base.ShowDialog(dossierId, DialogHostButton.OkCancel) == Windows.DialogResult.Cancel)
+      if (base.ShowDialog(dossierId, DialogHostButton.OKCancel) == Windows.DialogResult.Cancel)
       {
         return null;
       }

@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
         /// </summary>
         public void AfficherModaleSelectionDossiers()
         {
-            if (this.ShowDialog(DialogHostButton.OkCancel) == DialogResult.OK)
+            if (this.ShowDialog(DialogHostButton.OKCancel) == DialogResult.OK)
             {
                 BusinessResult result = new BusinessResult();
                 using (SauvegardeLotDossierInterop interop = new SauvegardeLotDossierInterop())

@@ -112,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.SortieApplication
             // EstBoutonQuitterDefaut.
             SpecificButtonDescriptions.Add(new DialogButtonDescription()
             {
-                Button = DialogHostFlags.Ok,
+                Button = DialogHostFlags.OK,
                 Content = ApplicationResources.Instance.GetString("ComptaGenerale.Transverses.SortieApplication.SortieApplicationForm.BtnSauverQuitter"),
                 IsCancel = false,
                 IsDefault = !SortieApplication.EstBoutonQuitterDefaut,

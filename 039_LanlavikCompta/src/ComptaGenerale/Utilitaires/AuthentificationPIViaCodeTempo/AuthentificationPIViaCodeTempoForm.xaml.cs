@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.AuthentificationPIViaCodeTe
         {
             // Only OK triggers authentication, and Help opens the online help. Any other action is
             // left to the dialog host.
-            if (e.Action == DialogHostFlags.Ok)
+            if (e.Action == DialogHostFlags.OK)
             {
                 var br = AuthentificationPIViaCodeTempo();
                 if (br.IsSuccess)

@@ -57,7 +57,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.FusionCompteBancaire {
 			Guid? compteBancaireId = null;
 			// Merging runs only after the dialog closes with Ok, which the module lets through
 			// only once the user confirms.
-			if (ShowDialog(fusionDossierCompteBancaireUI) == DialogResult.Ok) {
+			if (ShowDialog(fusionDossierCompteBancaireUI) == DialogResult.OK) {
 			compteBancaireId = Module.FusionnerComptesBancaires();
 			}
 			return compteBancaireId;

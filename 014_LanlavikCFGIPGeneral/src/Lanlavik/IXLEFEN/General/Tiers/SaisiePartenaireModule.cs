@@ -301,7 +301,7 @@ namespace Lanlavik.IXLEFEN.General.Tiers
             LookupHelper lookup = new LookupHelper();
             lookup.KindId = "IXLEFEN.General.JokersEDI";
             lookup.IsMultiSelection = false;
-            if (lookup.ShowDialog() == Lanlavik.Windows.DialogResult.Ok)
+            if (lookup.ShowDialog() == Lanlavik.Windows.DialogResult.OK)
             {
                 var keys = lookup.SelectedKeys as IList<string>;
                 if (e.EntityView != null && e.EntityView.CurrentItems != null && e.EntityView.CurrentItems.CurrentItem != null && e.EntityView.CurrentItems.CurrentItem.Partenaire != null && keys.Count > 0)

@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		private static void DupliquerFormulaireTVACommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<SaisieParametrageStandardTVAModule> e)
 		{
 			var ui = new FormulaireTVAModaleUI();
-			if (AjoutFormulaireTVAFormProxy.Instance.ShowDialog(ui, DialogHostButton.OkCancel) == DialogResult.Ok)
+			if (AjoutFormulaireTVAFormProxy.Instance.ShowDialog(ui, DialogHostButton.OKCancel) == DialogResult.OK)
 			{
 				// The source form is reread by its code instead of taken from the view, so the
 				// copy is built from stored data and ignores unsaved edits in the grid.

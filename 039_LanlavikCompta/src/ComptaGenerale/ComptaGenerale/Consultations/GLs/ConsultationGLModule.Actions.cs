@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 					// The dialog receives the dates of all the account's reconciliations in
 					// ascending order. DateRapprochement.Value throws if any of them is null.
 					if (Lanlavik.Windows.UIFormProxy<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages.SaisieRapprochementFormProxy>.Instance.OuvrirSaisieRapprochement
-						(rapprochement, resultat.Value.OrderBy(r => r.DateRapprochement.Value).Select(r => r.DateRapprochement.Value).ToList(), out modifRapprochement) == Lanlavik.Windows.DialogResult.Ok
+						(rapprochement, resultat.Value.OrderBy(r => r.DateRapprochement.Value).Select(r => r.DateRapprochement.Value).ToList(), out modifRapprochement) == Lanlavik.Windows.DialogResult.OK
 						&& modifRapprochement != null)
 					{
 						// The dialog returns a separate object, so its id, dossier and account are

@@ -288,7 +288,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 
                     // Closing the date dialog without OK cancels the global switch, so
                     // reconciliation is never started without a date.
-                    if (resultat != IW.DialogResult.Ok)
+                    if (resultat != IW.DialogResult.OK)
                     {
                         e.CancelValue = true;
                         return;
@@ -392,7 +392,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         /// <param name="mouvementPointe">mouvement pointé</param>
         private void TraiterMvtApresSelectionP(ICVC.LigneConsultationMvtUIView mouvementPointe)
         {
-            IW.DialogResult resultat = IW.DialogResult.Ok;
+            IW.DialogResult resultat = IW.DialogResult.OK;
 
             // Si pointage n'est pas en cours et n'est pas en mode consultation, on demande si on active le pointage
             if (PointageUIManager.EstPointageEnCours == false && PointageUIManager.EstConsultationPointage == false)
@@ -436,7 +436,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 mouvementPointe.CompteurCouleurDatePointage++;
             }
 
-            if (resultat == IW.DialogResult.Ok)
+            if (resultat == IW.DialogResult.OK)
             {
                 AfficherPanelPointage();
                 PointageUIManager.AjouterLigneSelectionnee(mouvementPointe.Id, mouvementPointe.RapprochementId, mouvementPointe.DatePointage);

@@ -2925,7 +2925,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             // below, so the duplication never goes ahead without a piece date.
             DialogResult dialogResult = UIFormProxy<SaisieDatePieceDuplicationFormProxy>.Instance.AfficherDialog(e.DatePieceIni, out datePiece);
 
-            e.Continuer = (dialogResult == DialogResult.Ok);
+            e.Continuer = (dialogResult == DialogResult.OK);
             if (datePiece.HasValue)
             {
                 e.DatePiece = datePiece.Value;

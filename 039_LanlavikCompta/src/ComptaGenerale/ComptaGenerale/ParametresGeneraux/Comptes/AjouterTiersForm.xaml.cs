@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             // nothing.
             ModeCreationOuAssociation? resultat = null;
 
-            if (ShowDialog() == DialogResult.Ok)
+            if (ShowDialog() == DialogResult.OK)
             {
                 // The chosen mode is read from the item the module added when it was initialised.
                 resultat = Module.CurrentItem.ModeAjoutTiers;

@@ -217,7 +217,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             // back only when the dialog ends with Ok, so a cancel leaves the account as it was.
             paramSaisieLibelleMultilinguePCUI.ListeLibelleTraduit = e.EntityView.CurrentEntity.SaisieCompte.Compte.ListeLibelleTraduit;
 
-            if (SaisieLibelleMultilinguePCFormProxy.Instance.ShowDialog(paramSaisieLibelleMultilinguePCUI) == DialogResult.Ok)
+            if (SaisieLibelleMultilinguePCFormProxy.Instance.ShowDialog(paramSaisieLibelleMultilinguePCUI) == DialogResult.OK)
             {
                 e.EntityView.CurrentEntity.SaisieCompte.Compte.ListeLibelleTraduit = paramSaisieLibelleMultilinguePCUI.ListeLibelleTraduit;
             }

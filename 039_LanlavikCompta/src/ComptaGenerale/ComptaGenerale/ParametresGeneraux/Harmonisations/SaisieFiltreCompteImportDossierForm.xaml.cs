@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             Module.Initialiser(filtreCompteImportDossier);
 
             // Affiche le formulaire modalement
-            if (ShowDialog(DialogHostButton.OkCancel) == DialogResult.OK)
+            if (ShowDialog(DialogHostButton.OKCancel) == DialogResult.OK)
             {
                 // Validation runs only after OK; a filter that fails validation gives null, the
                 // same result as Cancel.

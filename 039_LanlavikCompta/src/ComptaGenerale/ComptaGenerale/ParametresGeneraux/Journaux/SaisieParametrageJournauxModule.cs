@@ -96,7 +96,7 @@ private static void ModifierDernierNumPieceCommunCommandProperty_Execute(object 
 	var userResult = UIFormProxy<SaisieDernierNumeroPieceFormProxy>.Instance.OuvrirSaisieDernierNumeroPiece(out dernierNumeroPiece);
 	// The shared document number is updated in the view only when the dialog closes with OK. The
 	// new value is saved with the journals and not right away.
-	if (userResult == Windows.DialogResult.Ok)
+	if (userResult == Windows.DialogResult.OK)
 	{
 		// On met à jour la vue
 		e.EntityView.DernierNumeroPieceCommun = dernierNumeroPiece;

@@ -583,7 +583,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             // current file from the choices.
             ChoixEntrepriseLookupModule.LookupEvents[helper].Initialize += SaisieLibelleAutomatiqueModuleBase_InitializeLookupEntreprise;
 
-            if (helper.ShowDialog() == DialogResult.Ok)
+            if (helper.ShowDialog() == DialogResult.OK)
             {
                 // With multi-selection off, Single expects exactly one key. It throws if the
                 // dialog returns OK with zero keys or with several.
@@ -629,7 +629,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             LibelleAutomatiqueLookupModule
                 .LookupEvents[helper].Initialize += SaisieLibelleAutomatiqueModuleBase_InitializeLookupLibelles;
 
-            if (helper.ShowDialog() == DialogResult.Ok)
+            if (helper.ShowDialog() == DialogResult.OK)
             {
                 return (List<Guid>)helper.SelectedKeys;
             }

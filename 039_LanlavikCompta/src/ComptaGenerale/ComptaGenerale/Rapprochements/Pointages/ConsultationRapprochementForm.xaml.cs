@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
 			this.Module.InitialiserContexte(monContexte);
 			DialogResult dr = this.ShowDialog();
 			rapprochement = new Rapprochement();
-			if (dr.Equals(DialogResult.Ok) && this.Module.CurrentItems.CurrentItem != null)
+			if (dr.Equals(DialogResult.OK) && this.Module.CurrentItems.CurrentItem != null)
 			{
 				rapprochement = (Rapprochement)this.Module.CurrentItems.CurrentItem.Entity;
 			}

@@ -271,7 +271,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
                     e.EntityView.CurrentEntities.OrderBy(r => r.DateRapprochement.Value).Select(r => r.DateRapprochement.Value).ToList(), out rapprochementCree);
 
             //S'il est link à une nouvelle information de rapprochement
-            if (resultatDialog == DialogResult.Ok)
+            if (resultatDialog == DialogResult.OK)
             {
                 //MAJ des infos de view
                 rapprochementCree.Id = Guid.NewGuid();
@@ -290,7 +290,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
                 if (e.EntityView.Manager.SaveExecutedDefault(sender))
                 {
                     UIManager.Instance.CurrentForm.Close();
-                    UIManager.Instance.CurrentForm.DialogResult = DialogResult.Ok;
+                    UIManager.Instance.CurrentForm.DialogResult = DialogResult.OK;
                 }
             }
         }
@@ -392,7 +392,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
             var resultat = UIFormProxy<SaisieRapprochementFormProxy>.Instance.OuvrirSaisieRapprochement(e.EntityView.CurrentItems.CurrentItem.Entity,
                                     e.EntityView.CurrentEntities.OrderBy(r => r.DateRapprochement.Value).Select(r => r.DateRapprochement.Value).ToList(), out rapprochementSaisi);
 
-            if (resultat == DialogResult.Ok && rapprochementSaisi != null)
+            if (resultat == DialogResult.OK && rapprochementSaisi != null)
             {
                 // The entry dialog returns a new object, so the id of the edited statement is
                 // copied back to keep the same row and server record.

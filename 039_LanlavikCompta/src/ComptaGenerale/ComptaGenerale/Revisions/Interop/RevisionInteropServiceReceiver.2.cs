@@ -844,7 +844,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 				}
 			}
 
-			if (UIFormProxy<DictionnairesACalculerFormProxy>.Instance.OuvrirDictionnairesACalculer(listeInit, out listeTriee) == DialogResult.Ok)
+			if (UIFormProxy<DictionnairesACalculerFormProxy>.Instance.OuvrirDictionnairesACalculer(listeInit, out listeTriee) == DialogResult.OK)
 			{
 				// The returned list is sorted before the comparison, while the initial list is
 				// not. An unsorted initial list can therefore count as changed even when the same

@@ -380,7 +380,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
                 FeuilTrvToutesVersionsLookupModule.LookupEvents[helper].Initialize += LookupEventsManager_Initialize;
             }
 
-            if (helper.ShowDialog() == DialogResult.Ok)
+            if (helper.ShowDialog() == DialogResult.OK)
             {
                 // Single selection, so only the first key is read. The version key holds
                 // domaineId, feuilleId and versionId, and the casts assume those types.
@@ -479,7 +479,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 
             PeriodeLookupModule.LookupEvents[helperPeriode].Initialize += LookupEventsManager_InitializeLookupPeriode;
 
-            if (helperPeriode.ShowDialog() == DialogResult.Ok)
+            if (helperPeriode.ShowDialog() == DialogResult.OK)
             {
                 // The chosen period is kept in a field, because the worksheet lookup initializer
                 // reads it when the second dialog opens.
@@ -498,7 +498,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
                 {
                     FeuilTrvDossierLookupModule.LookupEvents[helper].Initialize += LookupEventsManager_InitializeLookupFeuilTrvDossier;
 
-                    if (helper.ShowDialog() == DialogResult.Ok)
+                    if (helper.ShowDialog() == DialogResult.OK)
                     {
                         Guid feuilleId = (Guid)((EntityKey)helper.SelectedKeys[0])["feuilleId"];
                         // periodeId comes from the selected worksheet key and goes into the

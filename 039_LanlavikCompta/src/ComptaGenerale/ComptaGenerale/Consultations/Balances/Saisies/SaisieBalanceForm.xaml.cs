@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
             };
 
             // The window opens as a modal dialog with OK and Cancel buttons.
-            this.ShowDialog(new ContexteSaisieBalance(param), DialogHostButton.OkCancel);
+            this.ShowDialog(new ContexteSaisieBalance(param), DialogHostButton.OKCancel);
         }
     }
 }

@@ -427,7 +427,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
 				// afterwards, so repeated imports do not stack handlers.
 				PeriodeLookupModule.LookupEvents[helperPeriode].Initialize += e.EntityView.SaisieBalanceModule_Initialize_Periode;
 
-				if (helperPeriode.ShowDialog() == Lanlavik.Windows.DialogResult.Ok && helperPeriode.SelectedKeys.Count > 0)
+				if (helperPeriode.ShowDialog() == Lanlavik.Windows.DialogResult.OK && helperPeriode.SelectedKeys.Count > 0)
 				{
 					// Single selection, so only the first selected key is used, parsed as the
 					// period identifier.

@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
 
                 // If the user cancels or picks nothing, PeriodeId stays empty and the entry window
                 // still opens with it.
-                if (helper.ShowDialog() == Lanlavik.Windows.DialogResult.Ok && helper.SelectedKeys.Count > 0)
+                if (helper.ShowDialog() == Lanlavik.Windows.DialogResult.OK && helper.SelectedKeys.Count > 0)
                 {
                     // Only the first key is used, since multi-selection is turned off.
                     param.PeriodeId = System.Guid.Parse(helper.SelectedKeys[0].ToString());
@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
             }
 
             // The context carries the statement mode and the chosen period to the entry control.
-            this.ShowDialog(new ContexteSaisieBalance(param), DialogHostButton.OkCancel);
+            this.ShowDialog(new ContexteSaisieBalance(param), DialogHostButton.OKCancel);
         }
 
         /// <summary>

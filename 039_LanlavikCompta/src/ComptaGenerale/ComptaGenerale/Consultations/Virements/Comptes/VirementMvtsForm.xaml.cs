@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
         /// Méthode de surcharge de l'ouverture en modale de la form
         /// </summary>
         /// <param name="contexte">contexte du formulaire</param>
-        /// <returns>If the user clicked the Ok button, the <see cref="F:Lanlavik.Windows.DialogResult.Ok" /> value, otherwise the value <see cref="F:Lanlavik.Windows.DialogResult.Cancel" />.</returns>
+        /// <returns>If the user clicked the Ok button, the <see cref="F:Lanlavik.Windows.DialogResult.OK" /> value, otherwise the value <see cref="F:Lanlavik.Windows.DialogResult.Cancel" />.</returns>
         public new DialogResult OuvrirModale(object contexte)
         {
             // A contexte of any other type is passed as null. If the check fails, the dialog is

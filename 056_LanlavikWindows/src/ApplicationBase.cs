@@ -298,7 +298,7 @@ namespace Lanlavik.Windows
 		protected virtual void Initialize(out bool silentMode)
 		{
 			silentMode = false;
-			ConfigureApplicationScopedObjectContext(ComponentModel.ObjectContext.ThreadStaticApplicationContext);
+			ConfigureApplicationScopedObjectContext(Lanlavik.ComponentModel.ObjectContext.ThreadStaticApplicationContext);
             ConfigureDependencyInjections();
 		}
 

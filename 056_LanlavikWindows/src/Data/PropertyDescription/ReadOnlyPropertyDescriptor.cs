@@ -50,14 +50,14 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             {
                 // The event is built lazily and only assigned when it did not exist, so later
                 // subscriptions add handlers to the same routed event instance.
-                Internal.ViewEvent<LoadingOnVisibleEventArgs<TEntityView>> viewEvent = _loadingValueOnVisible ?? new Internal.ViewEvent<LoadingOnVisibleEventArgs<TEntityView>>(ComponentModel.RoutingStrategy.Bubble, Internal.TargetTypeViewEvent.EventStatic | Internal.TargetTypeViewEvent.InstanceView, typeof(ReadOnlyPropertyDescriptor<TEntity, TEntityView, TPropertyValue>), "LoadingValueOnVisible");
-                ComponentModel.WeakEventHelper.Add(ref viewEvent, value);
+                Internal.ViewEvent<LoadingOnVisibleEventArgs<TEntityView>> viewEvent = _loadingValueOnVisible ?? new Internal.ViewEvent<LoadingOnVisibleEventArgs<TEntityView>>(Lanlavik.ComponentModel.RoutingStrategy.Bubble, Internal.TargetTypeViewEvent.EventStatic | Internal.TargetTypeViewEvent.InstanceView, typeof(ReadOnlyPropertyDescriptor<TEntity, TEntityView, TPropertyValue>), "LoadingValueOnVisible");
+                Lanlavik.ComponentModel.WeakEventHelper.Add(ref viewEvent, value);
                 if (_loadingValueOnVisible == null)
                     _loadingValueOnVisible = viewEvent;
             }
             remove
             {
-                ComponentModel.WeakEventHelper.Remove(ref _loadingValueOnVisible, value);
+                Lanlavik.ComponentModel.WeakEventHelper.Remove(ref _loadingValueOnVisible, value);
             }
         }
 

@@ -59,14 +59,14 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             {
                 // The event is built lazily with this descriptor as its owner and reused for later
                 // subscriptions.
-                Internal.ViewEvent<UpdatablePropertyChangingEventArgs<TEntity, TEntityView, TPropertyValue>> viewEvent = _changing ?? new Internal.ViewEvent<UpdatablePropertyChangingEventArgs<TEntity, TEntityView, TPropertyValue>>(ComponentModel.RoutingStrategy.Bubble, Internal.TargetTypeViewEvent.EventStatic | Internal.TargetTypeViewEvent.InstanceView, this, "Changing");
-                ComponentModel.WeakEventHelper.Add(ref viewEvent, value);
+                Internal.ViewEvent<UpdatablePropertyChangingEventArgs<TEntity, TEntityView, TPropertyValue>> viewEvent = _changing ?? new Internal.ViewEvent<UpdatablePropertyChangingEventArgs<TEntity, TEntityView, TPropertyValue>>(Lanlavik.ComponentModel.RoutingStrategy.Bubble, Internal.TargetTypeViewEvent.EventStatic | Internal.TargetTypeViewEvent.InstanceView, this, "Changing");
+                Lanlavik.ComponentModel.WeakEventHelper.Add(ref viewEvent, value);
                 if (_changing == null)
                     _changing = viewEvent;
             }
             remove
             {
-                ComponentModel.WeakEventHelper.Remove(ref _changing, value);
+                Lanlavik.ComponentModel.WeakEventHelper.Remove(ref _changing, value);
             }
         }
 
@@ -116,14 +116,14 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         {
             add
             {
-                Internal.ViewEvent<UpdatablePropertyChangedEventArgs<TEntity, TEntityView, TPropertyValue>> viewEvent = _changed ?? new Internal.ViewEvent<UpdatablePropertyChangedEventArgs<TEntity, TEntityView, TPropertyValue>>(ComponentModel.RoutingStrategy.Bubble, Internal.TargetTypeViewEvent.EventStatic | Internal.TargetTypeViewEvent.InstanceView, this, "Changed");
-                ComponentModel.WeakEventHelper.Add(ref viewEvent, value);
+                Internal.ViewEvent<UpdatablePropertyChangedEventArgs<TEntity, TEntityView, TPropertyValue>> viewEvent = _changed ?? new Internal.ViewEvent<UpdatablePropertyChangedEventArgs<TEntity, TEntityView, TPropertyValue>>(Lanlavik.ComponentModel.RoutingStrategy.Bubble, Internal.TargetTypeViewEvent.EventStatic | Internal.TargetTypeViewEvent.InstanceView, this, "Changed");
+                Lanlavik.ComponentModel.WeakEventHelper.Add(ref viewEvent, value);
                 if (_changed == null)
                     _changed = viewEvent;
             }
             remove
             {
-                ComponentModel.WeakEventHelper.Remove(ref _changed, value);
+                Lanlavik.ComponentModel.WeakEventHelper.Remove(ref _changed, value);
             }
         }
 

@@ -36,7 +36,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
 	/// <summary>
 	/// Module camebox dynamique sur l'activité
 	/// </summary>
-	public partial class ActiviteAdvancedFilterLookupModule : UICustomLookupModule<ActiviteAdvancedFilterLookupModule, global::Lanlavik.CFGIP.General.Parametres.Tiers.Activite, EntityViewBase<global::Lanlavik.CFGIP.General.Parametres.Tiers.Activite>, EntityKey, Lanlavik.Windows.Lookups.Internal.LookupParamsEmpty>
+	public partial class ActiviteAdvancedFilterLookupModule : UICustomLookupModule<ActiviteAdvancedFilterLookupModule, global::Lanlavik.CFGIP.General.Parametres.Tiers.Activite, EntityViewBase<global::Lanlavik.CFGIP.General.Parametres.Tiers.Activite>, EntityKey, Lanlavik.Windows.Lookups.LookupParamsEmpty>
 	{
 		// refCodePartialMethodHookAttribut#0 - Customize class
 		#region Constantes

@@ -35,7 +35,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
 	/// <summary>
 	/// Module camebox dynamique sur l'entité CategorieJuridique
 	/// </summary>
-	public partial class CategorieJuridiqueAdvancedFilterLookupModule : UICustomLookupModule<CategorieJuridiqueAdvancedFilterLookupModule, global::Lanlavik.CFGIP.General.Parametres.Tiers.CategorieJuridique, CategorieJuridiqueView, EntityKey, Lanlavik.Windows.Lookups.Internal.LookupParamsEmpty>
+	public partial class CategorieJuridiqueAdvancedFilterLookupModule : UICustomLookupModule<CategorieJuridiqueAdvancedFilterLookupModule, global::Lanlavik.CFGIP.General.Parametres.Tiers.CategorieJuridique, CategorieJuridiqueView, EntityKey, Lanlavik.Windows.Lookups.LookupParamsEmpty>
 	{
 		// refCodePartialMethodHookAttribut#0 - Customize class
 		#region Constantes

@@ -35,7 +35,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
 	/// <summary>
 	/// Module camebox dynamique sur la catégorie de revenu
 	/// </summary>
-	public partial class CategorieRevenuAdvancedFilterLookupModule : UICustomLookupModule<CategorieRevenuAdvancedFilterLookupModule, global::Lanlavik.CFGIP.General.Parametres.Tiers.CategorieRevenu, CategorieRevenuView, EntityKey, Lanlavik.Windows.Lookups.Internal.LookupParamsEmpty>
+	public partial class CategorieRevenuAdvancedFilterLookupModule : UICustomLookupModule<CategorieRevenuAdvancedFilterLookupModule, global::Lanlavik.CFGIP.General.Parametres.Tiers.CategorieRevenu, CategorieRevenuView, EntityKey, Lanlavik.Windows.Lookups.LookupParamsEmpty>
 	{
 		// refCodePartialMethodHookAttribut#0 - Customize class
 		#region Constantes

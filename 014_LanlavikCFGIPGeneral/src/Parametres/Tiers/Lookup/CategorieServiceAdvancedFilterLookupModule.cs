@@ -35,7 +35,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
 	/// <summary>
 	/// Module camebox dynamique sur la catégorie de service
 	/// </summary>
-	public partial class CategorieServiceAdvancedFilterLookupModule : UICustomLookupModule<CategorieServiceAdvancedFilterLookupModule, global::Lanlavik.CFGIP.General.Parametres.Tiers.CategorieService, global::Lanlavik.CFGIP.General.Parametres.Tiers.SaisieCategoriesServices.CategorieServiceView, EntityKey, Lanlavik.Windows.Lookups.Internal.LookupParamsEmpty>
+	public partial class CategorieServiceAdvancedFilterLookupModule : UICustomLookupModule<CategorieServiceAdvancedFilterLookupModule, global::Lanlavik.CFGIP.General.Parametres.Tiers.CategorieService, global::Lanlavik.CFGIP.General.Parametres.Tiers.SaisieCategoriesServices.CategorieServiceView, EntityKey, Lanlavik.Windows.Lookups.LookupParamsEmpty>
 	{
 		// refCodePartialMethodHookAttribut#0 - Customize class
 		#region Constantes

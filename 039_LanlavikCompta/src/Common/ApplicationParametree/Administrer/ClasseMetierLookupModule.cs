@@ -10,6 +10,7 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
+using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;

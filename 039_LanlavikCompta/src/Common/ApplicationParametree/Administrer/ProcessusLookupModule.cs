@@ -3,6 +3,7 @@ using System.Linq;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
+using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;

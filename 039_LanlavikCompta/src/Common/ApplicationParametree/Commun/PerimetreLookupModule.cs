@@ -1,6 +1,7 @@
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Windows;
+using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 using System;
 using System.Collections.Generic;

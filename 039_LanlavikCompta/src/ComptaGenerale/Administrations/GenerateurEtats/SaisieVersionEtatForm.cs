@@ -2,6 +2,7 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ListeVersio
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Listes;
 using Lanlavik.Data;
 using Lanlavik.Windows;
+using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 using System;
 using System.Collections.Generic;

@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.PFD
         private static void RecupererDocumentsEnLigneDossierCommand_Execute(object parameter)
         {
 
-            Dossier dossierCourant = new ObjectContext().InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant;
+            Dossier dossierCourant = new Lanlavik.ComponentModel.ObjectContext().InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant;
             // Without a current company there is nothing to recover, so the user is warned and no
             // migration starts.
             if (dossierCourant == null)
@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.PFD
         {
             List<Guid> idDossiersSansDocumentsEnLigne = new();
             PrefGeneraleDataProvider prefGeneraleDataProvider =
-                new ObjectContext().InstanceFor<PrefGeneraleDataProvider>(
+                new Lanlavik.ComponentModel.ObjectContext().InstanceFor<PrefGeneraleDataProvider>(
                     PrefGeneraleDataProvider.Description
                 );
             BusinessResult<List<Dossier>> resultChargerDossier =

@@ -4,7 +4,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Listes
     using Lanlavik.Windows.Input;
     using Lanlavik.Windows.Lookups;
 
-    public class BacImprimanteLookupModule : UIValueLookupModule<BacImprimanteLookupModule, string, Lanlavik.Windows.Lookups.Internal.LookupParamsEmpty>
+    public class BacImprimanteLookupModule : UIValueLookupModule<BacImprimanteLookupModule, string, Lanlavik.Windows.Lookups.LookupParamsEmpty>
     {
         protected override IEnumerable<string> LoadValues()
         {

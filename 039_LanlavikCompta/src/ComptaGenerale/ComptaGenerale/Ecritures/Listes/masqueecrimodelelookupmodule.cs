@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes
     /// <summary>
     /// Lookup module pour le type enum MasqueSaisieEcriture
     /// </summary>
-    public class MasqueEcriModeleLookupModule : Lanlavik.Windows.Lookups.EnumLookupModule<MasqueEcriModeleLookupModule, MasqueSaisieEcriture, Lanlavik.Windows.Lookups.Internal.LookupParamsEmpty>
+    public class MasqueEcriModeleLookupModule : Lanlavik.Windows.Lookups.EnumLookupModule<MasqueEcriModeleLookupModule, MasqueSaisieEcriture, Lanlavik.Windows.Lookups.LookupParamsEmpty>
     {
         /// <summary>
         /// Méthode permettant de charger les éléments de la collection à l'aide de la méthode ChargerListeMasquesAccessibles.

@@ -1,5 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.Data;
+using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 using System;
 using System.Collections.Generic;

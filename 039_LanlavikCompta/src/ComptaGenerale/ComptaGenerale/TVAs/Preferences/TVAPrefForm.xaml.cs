@@ -4,6 +4,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 
 	using Lanlavik.Compta.ComptaGenerale.Preferences;
 	using Lanlavik.Windows;
+	using Lanlavik.Windows.Data;
 
 	/// <summary>
 	/// Logique d'interaction pour TVAPrefForm.xaml

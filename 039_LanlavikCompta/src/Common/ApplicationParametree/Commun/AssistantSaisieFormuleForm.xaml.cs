@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             });
 
             UIFormatStateManager.SetFormatStateContext(this, e.MainFormatState);
-            FormatStateManager.RefreshFormatState(FormatStateRefreshLevel.Full);
+            FormatStateManager.RefreshFormatState(FormatStateRefreshLevel.RefreshWithOutReLoadFormat);
         }
 
 

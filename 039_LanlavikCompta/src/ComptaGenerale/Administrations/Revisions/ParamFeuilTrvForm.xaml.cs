@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             FormatStateManager.ApplyDefaultFormat();
             // The layout is refreshed at dock level after the default format is applied, so the
             // restored layout shows without reopening the form.
-            RefreshFormat(FormatStateRefreshLevel.DockLayout);
+            RefreshFormat(FormatStateRefreshLevel.RefreshWithOutReLoadFormat);
         }
         #endregion
     }

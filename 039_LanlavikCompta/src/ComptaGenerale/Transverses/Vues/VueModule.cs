@@ -940,7 +940,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
                     // The context is set before a full refresh, so the refresh applies the new
                     // state.
                     UIFormatStateManager.SetFormatStateContext(UIFormMetier, mf);
-                    UIFormMetier.FormatStateManager.RefreshFormatState(FormatStateRefreshLevel.Full);
+                    UIFormMetier.FormatStateManager.RefreshFormatState(FormatStateRefreshLevel.RefreshWithOutReLoadFormat);
                 }
             }
         }

@@ -524,7 +524,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             // format-state context is being initialised.
             if (!States.IsActive(EtatInitialiserContexteFormatState) && AppliquerVisibiliteColonnes())
             {
-                UIFormMetier.FormatStateManager.RefreshFormatState(FormatStateRefreshLevel.EntireDisplay);
+                UIFormMetier.FormatStateManager.RefreshFormatState(FormatStateRefreshLevel.RefreshWithOutReLoadFormat);
             }
 
             MiseAJourFiltreSecondaire();

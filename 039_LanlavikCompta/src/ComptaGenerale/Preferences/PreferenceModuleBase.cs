@@ -1223,7 +1223,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
         /// <param name="preferenceEnum">L'enum défini dans le domaine ex : PrefGeneraleAcces</param>
         /// <param name="cellule">La cellule pour la préférence concernée</param>
         /// <returns>Le lookupKindBase</returns>
-        public virtual Lanlavik.Windows.Lookups.Internal.LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, TPreferenceEnum preferenceEnum, DynamicCell cellule)
+        public virtual Lanlavik.Windows.Lookups.LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, TPreferenceEnum preferenceEnum, DynamicCell cellule)
         {
             switch (typeDonnee)
             {

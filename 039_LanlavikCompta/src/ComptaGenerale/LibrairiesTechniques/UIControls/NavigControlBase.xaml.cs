@@ -83,14 +83,14 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.UIControls
         /// <summary>
         /// Property : Type LookupKind permet de gèrer l'interrogation des données (list de l'entité indiquée)
         /// </summary>
-        public Lanlavik.Windows.Lookups.Internal.LookupKindBase LookupKind
+        public Lanlavik.Windows.Lookups.LookupKindBase LookupKind
         {
-            get { return (Lanlavik.Windows.Lookups.Internal.LookupKindBase)GetValue(LookupKindProperty); }
+            get { return (Lanlavik.Windows.Lookups.LookupKindBase)GetValue(LookupKindProperty); }
             set { SetValue(LookupKindProperty, value); }
         }
         // Using a DependencyProperty as the backing store for LookupKind.  This enables animation, styling, binding, etc...
         public static readonly DependencyProperty LookupKindProperty
-          = DependencyProperty.Register("LookupKind", typeof(Lanlavik.Windows.Lookups.Internal.LookupKindBase), typeof(NavigControlBase),
+          = DependencyProperty.Register("LookupKind", typeof(Lanlavik.Windows.Lookups.LookupKindBase), typeof(NavigControlBase),
           new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault)); 
         #endregion
 

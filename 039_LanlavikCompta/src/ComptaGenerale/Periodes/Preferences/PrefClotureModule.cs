@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
         #endregion
 
         #region Gestion du lookup
-        public override Lanlavik.Windows.Lookups.Internal.LookupKindBase ObtenirLookupKindDepuisTypeDonnee(Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations.TypeDonneePreference typeDonnee, TypePrefCloture preferenceEnum, Lanlavik.Windows.Data.DynamicCell cellule)
+        public override Lanlavik.Windows.Lookups.LookupKindBase ObtenirLookupKindDepuisTypeDonnee(Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations.TypeDonneePreference typeDonnee, TypePrefCloture preferenceEnum, Lanlavik.Windows.Data.DynamicCell cellule)
         {
             switch ((typeDonnee))
             {
@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
                     CompteIntervalleLookupModule.LookupEvents[cellule].Initialize += LookupCompte_Initialize;
                     return Lanlavik.Windows.Lookups.LookupKinds.LookupKindsManager.GetKind("CO.Comptes.CompteIntervalleLookupKind");
                 case Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations.TypeDonneePreference.JournalIntervalle:
-                    Lanlavik.Windows.Lookups.Internal.LookupKindBase journalIntervalleLookup = LookupKindsManager.GetKind("CO.Journaux.JournalIntervalleLookupKind");
+                    Lanlavik.Windows.Lookups.LookupKindBase journalIntervalleLookup = LookupKindsManager.GetKind("CO.Journaux.JournalIntervalleLookupKind");
                     // Each closing journal gets its own initializer so the picker is limited to
                     // the matching entry class.
                     if (preferenceEnum == TypePrefCloture.JournalSpecial)

@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 	using Lanlavik.Windows.Lookups.ExternalLookupKinds;
 	using Lanlavik.Windows.Lookups.LookupKinds;
 
-	using LookupKindBase = Lanlavik.Windows.Lookups.Internal.LookupKindBase;
+	using LookupKindBase = Lanlavik.Windows.Lookups.LookupKindBase;
 
 	/// <summary>
 	/// Classe de module de paramétrage des préférences EDI

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Input;
 using System.Windows.Media;
 
-using Lanlavik.Utils;
+using Lanlavik.Resources;
 
 namespace Lanlavik.Windows.Input
 {

@@ -2,7 +2,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows.Media;
 
-using Lanlavik.Utils;
+using Lanlavik.Resources;
 
 namespace Lanlavik.Windows.Input
 {

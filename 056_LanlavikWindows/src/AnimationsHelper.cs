@@ -75,7 +75,7 @@ namespace Lanlavik.Windows
         {
             // Animations stay on only in Normal render mode; any other mode turns them off for all
             // registered elements.
-            _applicationHasAnimations = VisualModeExtension.Mode == VisualRenderMode.Normal;
+            _applicationHasAnimations = VisualModeExtension.Mode == Controls.Primitives.VisualMode.Normal;
             UpdateTargetAndCleanRefs();
         }
 

@@ -157,7 +157,7 @@ namespace Lanlavik.Windows
                 FormatStateBehaviorBase formatState = GetFormatStateBehavior(child2);
                 // Content controls without their own behavior are looked into recursively for
                 // formatted children; all others are kept as they are.
-                if (child2 is ContentControl && formatState == null)
+                if (child2 is System.Windows.Controls.ContentControl && formatState == null)
                 {
                     foreach (DependencyObject d in new VisualTreeChildren(child2))
                     {

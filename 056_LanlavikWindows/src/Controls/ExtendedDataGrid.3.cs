@@ -216,7 +216,7 @@ namespace Lanlavik.Windows.Controls
                         // The event is associated at the correct Source
                         newArgs.Source = e.OriginalSource;
                         // For Old Event, pass the real DataGrid instance in parameter source instead of System.Object
-                        Lanlavik.Windows.Data.RoutedEventArgsHelper.SetOverrideSource(newArgs, dataGrid);
+                        Lanlavik.Windows.RoutedEventArgsHelper.SetOverrideSource(newArgs, dataGrid);
                         // Invokes all subscribers of OldEventArgs
                         dataGrid.MouseDoubleClick(dataGrid, newArgs);
                     }

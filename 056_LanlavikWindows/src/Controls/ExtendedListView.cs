@@ -36,7 +36,7 @@ namespace Lanlavik.Windows.Controls
             Type ownerType = typeof(ExtendedListView);
             // Selection follows the collection's current item by default for every instance of
             // this type.
-            Selector.IsSynchronizedWithCurrentItemProperty.OverrideMetadata(ownerType, new FrameworkPropertyMetadata(true));
+            System.Windows.Controls.Primitives.Selector.IsSynchronizedWithCurrentItemProperty.OverrideMetadata(ownerType, new FrameworkPropertyMetadata(true));
         }
 
         #endregion Constructor
@@ -61,7 +61,7 @@ namespace Lanlavik.Windows.Controls
         {
             // An item counts as rightmost when it is last in the list or nothing can take focus to
             // its right.
-            return (ItemContainerGenerator.IndexFromContainer(container) == ((CollectionView)Items).Count - 1
+            return (ItemContainerGenerator.IndexFromContainer(container) == ((System.Windows.Data.CollectionView)Items).Count - 1
                 || container.PredictFocus(FocusNavigationDirection.Right) == null);
         }
 

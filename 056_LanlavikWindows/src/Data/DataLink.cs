@@ -1,6 +1,7 @@
 namespace Lanlavik.Windows.Data
 {
   using Lanlavik.Windows.Controls;
+  using Lanlavik.Windows.Controls.Internal;
   using Lanlavik.Windows.Data.PropertyDescription;
   using System;
   using System.Windows.Controls;

@@ -664,7 +664,7 @@ namespace Lanlavik.Windows.Data
 					{
 						if (!String.IsNullOrEmpty(warningException.Message))
 						{
-							Lanlavik.Windows.Data.PropertyDescription.DialogBox.Warning(warningException.Message);
+							Lanlavik.Windows.DialogBox.Warning(warningException.Message);
 						}
 
 						_appendExecuting = false; //On ne veut pas qu'un append soit exécuté dan ce cas là.

@@ -11,7 +11,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Action = Lanlavik.Windows.Input.Action;
 using Cursors = System.Windows.Input.Cursors;
-using MessageBox = Lanlavik.Windows.Controls.MessageBox;
 
 namespace Lanlavik.Windows.Host
 {

@@ -42,14 +42,6 @@ using Lanlavik.Windows.Utils;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Rules;
 using Lanlavik.Res.Unlocalized;
 
-using WinCombobox = Lanlavik.Windows.Controls.Combobox;
-using WinButton = Lanlavik.Windows.Controls.Button;
-using WinToggleButton = Lanlavik.Windows.Controls.ToggleButton;
-using WinLabel = Lanlavik.Windows.Controls.Label;
-using WinCheckBox = Lanlavik.Windows.Controls.CheckBox;
-using WinDatePicker = Lanlavik.Windows.Controls.DatePicker;
-using WinRadioButton = Lanlavik.Windows.Controls.RadioButton;
-using WinTextBox = Lanlavik.Windows.Controls.TextBox;
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Services;

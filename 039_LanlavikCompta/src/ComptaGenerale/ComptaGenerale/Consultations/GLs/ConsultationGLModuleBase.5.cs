@@ -57,12 +57,10 @@ using Lanlavik.Data.Processing;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.Contexts;
-using LanlavikColors = Lanlavik.Windows.Controls.Configuration.Lanlavik.Colors;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Contracts;
 using Lanlavik.Windows.Data.ManagerOptions;
 using Lanlavik.Windows.Data.PropertyDescription;
-using LanlavikConfiguration = Lanlavik.Windows.Controls.Configuration;
 #endregion
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs

@@ -58,7 +58,7 @@ namespace Lanlavik.Windows.Controls
             e.Accept = e.EntityView.Entity.CanDisplay && !e.EntityView.Entity.IsRightTypeNone;
         }
 
-        private static void SubColumnsProperty_Created(object sender, PropertyDescription.ListPropertyEventArgs<ColumnDatasView> e)
+        private static void SubColumnsProperty_Created(object sender, Data.PropertyDescription.ListPropertyEventArgs<ColumnDatasView> e)
         {
             // Sub columns appear in their on-screen order, not their definition order.
             e.ListView.SortDescriptions.Add(new SortDescription(VisualOrderProperty.Name, ListSortDirection.Ascending));

@@ -41,7 +41,7 @@ namespace Lanlavik.Windows.Controls
         /// <summary>
         /// Affiche la boîte de dialogue.
         /// </summary>
-        public DialogResult ShowDialog()
+        public System.Windows.Forms.DialogResult ShowDialog()
         {
             return _dialog.ShowDialog();
         }

@@ -37,7 +37,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnCurrentItemChange(
             Data.ListView<PrimitiveView<TPrimitive>> sender, 
-            Data.CurrentItemChangeEventArgs<PrimitiveView<TPrimitive>> e)
+            CurrentItemChangeEventArgs<PrimitiveView<TPrimitive>> e)
         {
             // Every list event of this descriptor is passed to the shared handler on
             // DynamicView.ListsPrimitiveProperty. Subscribers attached there therefore see the
@@ -49,7 +49,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnPreviewCurrentItemChange(
             Data.ListView<PrimitiveView<TPrimitive>> sender,
-            Data.PreviewCurrentItemChangeEventArgs<PrimitiveView<TPrimitive>> e)
+            PreviewCurrentItemChangeEventArgs<PrimitiveView<TPrimitive>> e)
         {
             // The preview handler is called before the current item changes. Any cancellation it
             // records in e is seen by the caller only because the same args object is passed on
@@ -61,7 +61,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnPreviewAddItem(
             Data.ListView<PrimitiveView<TPrimitive>> sender, 
-            Data.PreviewAddItemEventArgs<PrimitiveView<TPrimitive>> e)
+            PreviewAddItemEventArgs<PrimitiveView<TPrimitive>> e)
         {
             // The same args instance is forwarded, so a veto set by the shared handler reaches the
             // list view that raised the event.
@@ -72,7 +72,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnAddItem(
             Data.ListView<PrimitiveView<TPrimitive>> sender, 
-            Data.AddItemEventArgs<PrimitiveView<TPrimitive>> e)
+            AddItemEventArgs<PrimitiveView<TPrimitive>> e)
         {
             // Add notifications are forwarded without filtering. Handlers must use sender to tell
             // which property's list raised them.
@@ -83,7 +83,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnPreviewDeleteItems(
             Data.ListView<PrimitiveView<TPrimitive>> sender, 
-            Data.PreviewDeleteItemsEventArgs<PrimitiveView<TPrimitive>> e)
+            PreviewDeleteItemsEventArgs<PrimitiveView<TPrimitive>> e)
         {
             // The preview of a delete goes to the shared handler, which can stop the items from
             // being removed through e.
@@ -94,7 +94,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnDeleteItems(
             Data.ListView<PrimitiveView<TPrimitive>> sender, 
-            Data.DeleteItemsEventArgs<PrimitiveView<TPrimitive>> e)
+            DeleteItemsEventArgs<PrimitiveView<TPrimitive>> e)
         {
             // This is raised after the items are gone. The shared handler receives the same sender
             // and args.
@@ -105,7 +105,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnPreviewInsertItem(
             Data.ListView<PrimitiveView<TPrimitive>> sender, 
-            Data.PreviewInsertItemEventArgs<PrimitiveView<TPrimitive>> e)
+            PreviewInsertItemEventArgs<PrimitiveView<TPrimitive>> e)
         {
             ((IListPropertyDescriptorInternal<PrimitiveView<TPrimitive>>)DynamicView.ListsPrimitiveProperty).OnPreviewInsertItem(sender, e);
         }
@@ -114,7 +114,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnInsertItem(
             Data.ListView<PrimitiveView<TPrimitive>> sender, 
-            Data.InsertItemEventArgs<PrimitiveView<TPrimitive>> e)
+            InsertItemEventArgs<PrimitiveView<TPrimitive>> e)
         {
             // The insert preview above goes through an interface cast because that member is
             // reached through IListPropertyDescriptorInternal. The completed insert is forwarded
@@ -143,7 +143,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnCancelRequestMessage(
             Data.ListView<PrimitiveView<TPrimitive>> sender, 
-            Data.CancelRequestMessageEventArgs<PrimitiveView<TPrimitive>> e)
+            CancelRequestMessageEventArgs<PrimitiveView<TPrimitive>> e)
         {
             // Cancel request messages are forwarded so that one shared handler can answer them for
             // all primitive lists.
@@ -154,7 +154,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         void IListPropertyDescriptorInternal<PrimitiveView<TPrimitive>>.OnCreated(
             Data.ListView<PrimitiveView<TPrimitive>> sender, 
-            Data.ListPropertyEventArgs<PrimitiveView<TPrimitive>> e)
+            ListPropertyEventArgs<PrimitiveView<TPrimitive>> e)
         {
             // This is an explicit interface implementation, so it can be reached only through
             // IListPropertyDescriptorInternal.
@@ -165,7 +165,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnDeleteRequestMessage(
             Data.ListView<PrimitiveView<TPrimitive>> sender, 
-            Data.DeleteRequestMessageEventArgs<PrimitiveView<TPrimitive>> e)
+            DeleteRequestMessageEventArgs<PrimitiveView<TPrimitive>> e)
         {
             // Delete request messages go to the shared handler, which can supply or change the
             // message in e.
@@ -187,7 +187,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         void IListPropertyDescriptorInternal<PrimitiveView<TPrimitive>>.OnManageSelectedItems(
             Data.ListView<PrimitiveView<TPrimitive>> sender,
-            Data.SelectedItemsWeakEventArgs<PrimitiveView<TPrimitive>> e)
+            SelectedItemsWeakEventArgs<PrimitiveView<TPrimitive>> e)
         {
             // Selection management is handled centrally by the shared primitive list descriptor.
             DynamicView.ListsPrimitiveProperty.OnManageSelectedItems(sender, e);

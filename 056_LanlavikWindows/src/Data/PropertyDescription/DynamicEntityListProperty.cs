@@ -27,7 +27,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnCurrentItemChange(
             Data.ListView<DynamicView> sender, 
-            Data.CurrentItemChangeEventArgs<DynamicView> e)
+            CurrentItemChangeEventArgs<DynamicView> e)
         {
             ((IListPropertyDescriptorInternal<DynamicView>)DynamicView.ListsProperty).OnCurrentItemChange(sender, e);
         }
@@ -36,7 +36,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnPreviewCurrentItemChange(
             Data.ListView<DynamicView> sender,
-            Data.PreviewCurrentItemChangeEventArgs<DynamicView> e)
+            PreviewCurrentItemChangeEventArgs<DynamicView> e)
         {
             ((IListPropertyDescriptorInternal<DynamicView>)DynamicView.ListsProperty).OnPreviewCurrentItemChange(sender, e);
         }
@@ -45,7 +45,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnPreviewAddItem(
             Data.ListView<DynamicView> sender, 
-            Data.PreviewAddItemEventArgs<DynamicView> e)
+            PreviewAddItemEventArgs<DynamicView> e)
         {
             ((IListPropertyDescriptorInternal<DynamicView>)DynamicView.ListsProperty).OnPreviewAddItem(sender, e);
         }
@@ -54,7 +54,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnAddItem(
             Data.ListView<DynamicView> sender, 
-            Data.AddItemEventArgs<DynamicView> e)
+            AddItemEventArgs<DynamicView> e)
         {
             ((IListPropertyDescriptorInternal<DynamicView>)DynamicView.ListsProperty).OnAddItem(sender, e);
         }
@@ -63,7 +63,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnPreviewInsertItem(
             Data.ListView<DynamicView> sender, 
-            Data.PreviewInsertItemEventArgs<DynamicView> e)
+            PreviewInsertItemEventArgs<DynamicView> e)
         {
             ((IListPropertyDescriptorInternal<DynamicView>)DynamicView.ListsProperty).OnPreviewInsertItem(sender, e);
         }
@@ -72,7 +72,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnInsertItem(
             Data.ListView<DynamicView> sender, 
-            Data.InsertItemEventArgs<DynamicView> e)
+            InsertItemEventArgs<DynamicView> e)
         {
             ((IListPropertyDescriptorInternal<DynamicView>)DynamicView.ListsProperty).OnInsertItem(sender, e);
         }
@@ -81,7 +81,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnPreviewDeleteItems(
             Data.ListView<DynamicView> sender, 
-            Data.PreviewDeleteItemsEventArgs<DynamicView> e)
+            PreviewDeleteItemsEventArgs<DynamicView> e)
         {
             ((IListPropertyDescriptorInternal<DynamicView>)DynamicView.ListsProperty).OnPreviewDeleteItems(sender, e);
         }
@@ -90,7 +90,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnDeleteItems(
             Data.ListView<DynamicView> sender, 
-            Data.DeleteItemsEventArgs<DynamicView> e)
+            DeleteItemsEventArgs<DynamicView> e)
         {
             ((IListPropertyDescriptorInternal<DynamicView>)DynamicView.ListsProperty).OnDeleteItems(sender, e);
         }
@@ -99,7 +99,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnCancelRequestMessage(
             Data.ListView<DynamicView> sender, 
-            Data.CancelRequestMessageEventArgs<DynamicView> e)
+            CancelRequestMessageEventArgs<DynamicView> e)
         {
             ((IListPropertyDescriptorInternal<DynamicView>)DynamicView.ListsProperty).OnCancelRequestMessage(sender, e);
         }
@@ -108,7 +108,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         void IListPropertyDescriptorInternal<DynamicView>.OnCreated(
             Data.ListView<DynamicView> sender, 
-            Data.ListPropertyEventArgs<DynamicView> e)
+            ListPropertyEventArgs<DynamicView> e)
         {
             ((IListPropertyDescriptorInternal<DynamicView>)DynamicView.ListsProperty).OnCreated(sender, e);
         }
@@ -117,7 +117,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnDeleteRequestMessage(
             Data.ListView<DynamicView> sender, 
-            Data.DeleteRequestMessageEventArgs<DynamicView> e)
+            DeleteRequestMessageEventArgs<DynamicView> e)
         {
             ((IListPropertyDescriptorInternal<DynamicView>)DynamicView.ListsProperty).OnDeleteRequestMessage(sender, e);
         }
@@ -155,7 +155,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         void IListPropertyDescriptorInternal<DynamicView>.OnManageSelectedItems(
             Data.ListView<DynamicView> sender,
-            Data.SelectedItemsWeakEventArgs<DynamicView> e)
+            SelectedItemsWeakEventArgs<DynamicView> e)
         {
             ((IListPropertyDescriptorInternal<DynamicView>)DynamicView.ListsProperty).OnManageSelectedItems(sender, e);
         }

@@ -35,6 +35,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
 using Lanlavik.Compta.ComptaGenerale.Metier.TVAsBase;
 using Lanlavik.Compta.Common.ApplicationParametree.ParametresGeneraux.Exercices;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
+using PropertyDescription = Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {

@@ -13,6 +13,7 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;
+using PropertyDescription = Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes

@@ -57,17 +57,6 @@ using v20 = Lanlavik.Gateway.ManagedWindowsCE;
 using v30 = Lanlavik.Gateway.ManagedWindowsCE.Database;
 using v40 = Lanlavik.Windows.Themes;
 using v50 = Lanlavik.Windows.Dialogs;
-using ILoader = Lanlavik.Windows.Data.ViewInterfaces.ILoader;
-using IEntityView = Lanlavik.Windows.Data.ViewInterfaces.IEntityView;
-using IEntityViewProperty = Lanlavik.Windows.Data.ViewInterfaces.IEntityViewProperty;
-using IEntityViewErrorList = Lanlavik.Windows.Data.ViewInterfaces.IEntityViewErrorList;
-using IDataView = Lanlavik.Windows.Data.ViewInterfaces.IDataView;
-using IDataViewProperty = Lanlavik.Windows.Data.ViewInterfaces.IDataViewProperty;
-using IDataViewErrorList = Lanlavik.Windows.Data.ViewInterfaces.IDataViewErrorList;
-using IDataViewCollection = Lanlavik.Windows.Data.ViewInterfaces.IDataViewCollection;
-using IEntityViewDataView = Lanlavik.Windows.Data.ViewInterfaces.IEntityViewDataView;
-using IMainWindow = Lanlavik.Windows.Controls.MasterView.IMainWindow;
-using ISubWindow = Lanlavik.Windows.Controls.MasterView.ISubWindow;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites
 {

@@ -16,6 +16,7 @@ using Lanlavik.General.UI.Localization;
 using Lanlavik.Services.GI.MWC.Client;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
+using PropertyDescription = Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Messages;
 using Lanlavik.Windows.ViewsManagement;
 using Lanlavik.Windows.Visual;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 
 using Microsoft.Windows.Controls;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 using System.Collections.Specialized;
 
 using Lanlavik.Data.Expressions;

@@ -22,7 +22,7 @@ namespace Lanlavik.Windows.Controls
 		/// <summary>
 		/// Ref alloc of singleton ValidationScopeManager
 		/// </summary>
-		[ThreadStatic]
+		[System.ThreadStatic]
 		private static ValidationScopeManager _instance;
 
 		/// <summary>

@@ -8,7 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
     [SettingsGroupName("Default")]
 	public class ParametersEchangesPrestataires : ParameterSectionBase
 	{
-		[System.Threading.ThreadStatic]
+		[System.ThreadStatic]
 		private static ParametersEchangesPrestataires defaultInstance;
 
 		private ParameterPropertyInfo _repertoireEchangePrestProperty;

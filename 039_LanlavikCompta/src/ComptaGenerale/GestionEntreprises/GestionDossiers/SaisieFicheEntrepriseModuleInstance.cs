@@ -73,7 +73,7 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Services.UI;
 using Microsoft.Win32;
 using System.ServiceModel;
-using IMessageContract = System.ServiceModel.IExtensibleDataObject;
+using IMessageContract = System.Runtime.Serialization.IExtensibleDataObject;
 using System.Windows.Controls;
 using Lanlavik.CO.Common.Client.FichesEntreprise;
 using Lanlavik.CO.Common.ExtensibilityTools;

@@ -232,7 +232,7 @@ namespace Lanlavik.CFGIP.General.Reglements
                 returnFieldPart.Append("FROM " + DbDescription.CFGIP.VueBordereauReglement.SqlName);
 
                 // Construction de la jointure sur les 2 champs communs portant la foreign key
-                string joinQueryPart = JoinQueryHelper.AddJoinToQuery(returnFieldPart.ToString(), JoinType.Left, DbDescription.CFGIP.VueReglement, new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueReglement.DomaineId, DbDescription.CFGIP.VueReglement.BordereauId }, new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueBordereauReglement.DomaineId, DbDescription.CFGIP.VueBordereauReglement.Id });
+                string joinQueryPart = JoinQueryHelper.AddJoinToQuery(returnFieldPart.ToString(), JoinType.LeftJoin, DbDescription.CFGIP.VueReglement, new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueReglement.DomaineId, DbDescription.CFGIP.VueReglement.BordereauId }, new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueBordereauReglement.DomaineId, DbDescription.CFGIP.VueBordereauReglement.Id });
 
                 // Clause where spécifiant les 2 conditions '='
                 StringBuilder whereQueryPart = new StringBuilder(WhereQueryHelper.AddParamConditionToWhereClause(string.Empty, DbDescription.CFGIP.VueBordereauReglement.DomaineId));

@@ -516,12 +516,12 @@ namespace Lanlavik.CFGIP.General.Reglements
                 if (filtre.DateDebut != null)
                 {
                     queryFiltreReglementD2.Append(" AND ");
-                    queryFiltreReglementD2.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueReglement.Date, SQLComparisonOperator.SuperierOuEgal, DATEDEBUT));
+                    queryFiltreReglementD2.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueReglement.Date, SQLComparisonOperator.GreaterThanOrEqualTo, DATEDEBUT));
                 }
                 if (filtre.DateFin != null)
                 {
                     queryFiltreReglementD2.Append(" AND ");
-                    queryFiltreReglementD2.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueReglement.Date, SQLComparisonOperator.InferieurOuEgal, DATEFIN));
+                    queryFiltreReglementD2.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueReglement.Date, SQLComparisonOperator.LessThanOrEqualTo, DATEFIN));
                 }
                 if (!filtre.ModeReglementId.IsNullOrEmpty())
                 {
@@ -548,7 +548,7 @@ namespace Lanlavik.CFGIP.General.Reglements
                 }
                 if (!string.IsNullOrEmpty(filtre.LibelleTiersPayeurContient))
                 {
-                    queryFiltreReglementD2 = new StringBuilder(WhereQueryHelper.AddParamConditionToWhereClause(queryFiltreReglementD2.ToString(), DbDescription.CFGIP.VueReglement.LibelleTiersPayeur, SQLComparisonOperator.Contains));
+                    queryFiltreReglementD2 = new StringBuilder(WhereQueryHelper.AddParamConditionToWhereClause(queryFiltreReglementD2.ToString(), DbDescription.CFGIP.VueReglement.LibelleTiersPayeur, SQLComparisonOperator.Like));
                 }
                 // NonPersonnalise adds no condition. Any other value compares EstComptabilise with
                 // the value bound below.

@@ -112,7 +112,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 if (!criteresListeCarnetAdresses.VoirTiers)
                 {
                     // Ajout du filtre sur la date de sortie des associés
-                    string newCond = new System.Text.StringBuilder("(").Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueAssociationEntrepriseV2.DateSortie, Data.SqlClient.SQLComparisonOperator.LessThanOrEqualsTo, "CONVERT(date,GETDATE())")).ToString();
+                    string newCond = new System.Text.StringBuilder("(").Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueAssociationEntrepriseV2.DateSortie, Data.SqlClient.SQLComparisonOperator.LessThanOrEqualTo, "CONVERT(date,GETDATE())")).ToString();
                     clauseWhere = WhereQueryHelper.AddConditionToWhereClause(clauseWhere, newCond);
                     // The null test is joined with OR inside the open parenthesis, which gives
                     // (DateSortie <= today OR DateSortie IS NULL).

@@ -191,7 +191,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 			string sql = SelectQueryHelper.CreateSelectClause(DbDescription.CFGIP.VueClient.TiersId, DbDescription.CFGIP.VueClient.Code, DbDescription.CFGIP.VueClient.VisibleDansLesListes,
 				DbDescription.CFGIP.VueClient.NumeroCompte, DbDescription.CFGIP.VueClient.ARelancer, DbDescription.CFGIP.VueClient.PerimetreId);
 			sql = SelectQueryHelper.AddFromClauseToSelectClause(sql, DbDescription.CFGIP.VueClient);
-			sql = JoinQueryHelper.AddJoinToQuery(sql, JoinType.INNER, DbDescription.CFGIP.VueClientCompte, new List<DataAccessFieldDescription>() { DbDescription.CFGIP.VueClient.DomaineId, DbDescription.CFGIP.VueClient.TiersId }, new List<DataAccessFieldDescription>() { DbDescription.CFGIP.VueClientCompte.DomaineId, DbDescription.CFGIP.VueClientCompte.ClientTiersId });
+			sql = JoinQueryHelper.AddJoinToQuery(sql, JoinType.InnerJoin, DbDescription.CFGIP.VueClientCompte, new List<DataAccessFieldDescription>() { DbDescription.CFGIP.VueClient.DomaineId, DbDescription.CFGIP.VueClient.TiersId }, new List<DataAccessFieldDescription>() { DbDescription.CFGIP.VueClientCompte.DomaineId, DbDescription.CFGIP.VueClientCompte.ClientTiersId });
 			// The three parameters set below must match these three conditions by name.
 			string whereQueryHelper = WhereQueryHelper.CreateParamConditionWhereClause(DbDescription.CFGIP.VueClient.DomaineId, DbDescription.CFGIP.VueClientCompte.NumeroCompte, DbDescription.CFGIP.VueClient.PerimetreId);
 			sql += whereQueryHelper;
@@ -700,24 +700,24 @@ namespace Lanlavik.CFGIP.General.Tiers
 				{
 					// DEBUT Critère Personne Morale
 					StringBuilder grpCritPersMorale = new StringBuilder("(")
-						.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Nom, SQLComparisonOperator.LIKE, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName));
+						.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Nom, SQLComparisonOperator.Like, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName));
 					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, grpCritPersMorale.ToString());
 
 					// VueEntrepriseDescription.Denomination
-					String denomination = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Denomination, SQLComparisonOperator.LIKE, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
+					String denomination = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Denomination, SQLComparisonOperator.Like, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
 					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, denomination, Operateur.OU);
 					// FIN Critère Personne Morale
 
 					// DEBUT Critère Personne Physique
 					// VueEntrepriseDescription.Nom = NomUsage
-					String nom = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePersonnePhysiqueDescriptionV2.NomUsage, SQLComparisonOperator.LIKE, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
+					String nom = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePersonnePhysiqueDescriptionV2.NomUsage, SQLComparisonOperator.Like, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
 					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, nom, Operateur.OU);
 
 					// VueEntrepriseDescription.Prenom
-					String prenom = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePersonnePhysiqueV2.Prenom, SQLComparisonOperator.LIKE, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
+					String prenom = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePersonnePhysiqueV2.Prenom, SQLComparisonOperator.Like, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
 					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, prenom, Operateur.OU);
 
-					StringBuilder lstPersonnePhysique = new StringBuilder(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Prenom, SQLComparisonOperator.LIKE, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName))
+					StringBuilder lstPersonnePhysique = new StringBuilder(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Prenom, SQLComparisonOperator.Like, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName))
 						.Append(")");
 					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, lstPersonnePhysique.ToString(), Operateur.OU);
 					// FIN Critère Personne Physique
@@ -728,7 +728,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 
 				if (!String.IsNullOrEmpty(criteresListeCarnetAdresses.Email))
 				{
-					String email = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueCoordonnees.Email, SQLComparisonOperator.LIKE, DbDescription.CFGIP.VueCoordonnees.Email.ParameterName);
+					String email = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueCoordonnees.Email, SQLComparisonOperator.Like, DbDescription.CFGIP.VueCoordonnees.Email.ParameterName);
 					whereClause = WhereQueryHelper.AddConditionToWhereClause(whereClause, email);
 					commande.SetParam(DbDescription.CFGIP.VueCoordonnees.Email.ParameterName, "%" + criteresListeCarnetAdresses.Email + "%");
 				}
@@ -1175,7 +1175,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 				DbDescription.CFGIP.VueClient.TiersId
 			};
 			// INNER JOIN T_Clie_ClientView ON DomaineId = DomaineId AND TiersId = TiersId 
-			commandText2 = JoinQueryHelper.AddJoinToQuery(commandText2, JoinType.INNER, DbDescription.CFGIP.VueClient, leftColumns, rightColumns);
+			commandText2 = JoinQueryHelper.AddJoinToQuery(commandText2, JoinType.InnerJoin, DbDescription.CFGIP.VueClient, leftColumns, rightColumns);
 
 			// DELETE ... IN (SELECT ClientTiersId FROM T_Clie_ClientCompteView INNER JOIN T_Clie_ClientView ... WHERE DomaineId = ... AND NumeroCompte = ... AND PerimetreId = ...)
 			return sb + commandText2 + commandText + ")";
@@ -1989,7 +1989,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 			string sqlJointureVueCARIdCUR =
 			JoinQueryHelper.AddJoinToQuery(
 				SelectQueryHelper.CreateSelectQuery(vueClientCompteCfgip, vueClientCompteCfgip.ClientTiersId),
-				JoinType.INNER, vueClientCfgip,
+				JoinType.InnerJoin, vueClientCfgip,
 				new List<DataAccessFieldDescription>()
 				{
 					vueClientCompteCfgip.DomaineId,

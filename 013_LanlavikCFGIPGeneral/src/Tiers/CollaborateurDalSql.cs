@@ -311,7 +311,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                                                                 Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VueCollaborateur.EmailExpediteurNom.SqlName,
                                                                 Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VueCollaborateur.EmailExpediteurTelephone.SqlName,
                                                                 Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VueCollaborateur.PerimetreId.SqlName),
-                             Lanlavik.Data.SqlClient.JoinType.LEFT,
+                             Lanlavik.Data.SqlClient.JoinType.LeftJoin,
                              Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueV2,
                              new List<Lanlavik.Data.SqlClient.DataAccessFieldDescription>() {
                                     Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VueCollaborateur.DomaineId, Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VueCollaborateur.Id
@@ -324,7 +324,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                     // The second join is keyed on VuePersonnePhysiqueV2, so it depends on the
                     // first join having been added before it.
                     requete = Lanlavik.Data.JoinQueryHelper.AddJoinToQuery(requete,
-                        Lanlavik.Data.SqlClient.JoinType.LEFT,
+                        Lanlavik.Data.SqlClient.JoinType.LeftJoin,
                         Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueUtilisateur,
                         new List<Lanlavik.Data.SqlClient.DataAccessFieldDescription>() {
                              Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueV2.DomaineId,
@@ -458,7 +458,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             string requete = Lanlavik.Data.JoinQueryHelper.AddJoinToQuery(
                 Lanlavik.Data.SelectQueryHelper.CreateSelectQuery(Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VueCollaborateur,
                     liste.ToArray()),
-                Lanlavik.Data.SqlClient.JoinType.INNER,
+                Lanlavik.Data.SqlClient.JoinType.InnerJoin,
                 Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueUtilisateur,
                 new List<Lanlavik.Data.SqlClient.DataAccessFieldDescription>()
                 {
@@ -761,7 +761,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                             Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueV2.Prenom,
                             Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueDescriptionV2.NomUsage,
                             Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VueCollaborateur.Id),
-                            Lanlavik.Data.SqlClient.JoinType.LEFT,
+                            Lanlavik.Data.SqlClient.JoinType.LeftJoin,
                             Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueV2,
                             new List<Lanlavik.Data.SqlClient.DataAccessFieldDescription>() {
                                     Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueV2.DomaineId,
@@ -773,7 +773,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                             });
 
                         sqlSelectListeCollaborateursV2 = Lanlavik.Data.JoinQueryHelper.AddJoinToQuery(sqlSelectListeCollaborateursV2,
-                                                                     Lanlavik.Data.SqlClient.JoinType.LEFT,
+                                                                     Lanlavik.Data.SqlClient.JoinType.LeftJoin,
                                                                      Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueDescriptionV2,
                                                                      new List<Lanlavik.Data.SqlClient.DataAccessFieldDescription>() {
                                                                             Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueV2.DomaineId,
@@ -788,7 +788,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                         // VuePersonnePhysiqueUtilisateur, so a collaborator without a linked user
                         // is left out of the list.
                         sqlSelectListeCollaborateursV2 = Lanlavik.Data.JoinQueryHelper.AddJoinToQuery(sqlSelectListeCollaborateursV2,
-                                                                     Lanlavik.Data.SqlClient.JoinType.INNER,
+                                                                     Lanlavik.Data.SqlClient.JoinType.InnerJoin,
                                                                      Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueUtilisateur,
                                                                      new List<Lanlavik.Data.SqlClient.DataAccessFieldDescription>() {
                                                                              Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueV2.DomaineId,

@@ -113,7 +113,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             whereClause = WhereQueryHelper.AddIsNotNullConditionToWhereClause(whereClause, DbDescription.VueCoordonnees.Email);
             // Together with the IS NOT NULL test, this drops contacts whose e-mail is empty, so
             // every returned entry has an address to send to.
-            whereClause = WhereQueryHelper.AddParamConditionToWhereClause(whereClause, DbDescription.VueCoordonnees.Email, SQLComparisonOperator.Different, "''");
+            whereClause = WhereQueryHelper.AddParamConditionToWhereClause(whereClause, DbDescription.VueCoordonnees.Email, SQLComparisonOperator.NotEqualTo, "''");
 
             sql += whereClause;
 

@@ -289,7 +289,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             CFGIPVueCooperateur cooperateur = DbDescription.CFGIP.VueCooperateur;
             string query = JoinQueryHelper.AddJoinToQuery(
                     SelectQueryHelper.CreateSelectQuery(compte, compte.CooperateurTiersId),
-                    JoinType.Inner,
+                    JoinType.InnerJoin,
                     cooperateur,
                     new List<DataAccessFieldDescription> { compte.DomaineId, compte.CooperateurTiersId },
                     new List<DataAccessFieldDescription> { cooperateur.DomaineId, cooperateur.TiersId });
@@ -367,7 +367,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             // Ajout de la Jointure
             query = JoinQueryHelper.AddJoinToQuery(
                query,
-               JoinType.Inner,
+               JoinType.InnerJoin,
                DbDescription.CFGIP.VueCooperateurCompte,
                new List<DataAccessFieldDescription>
                    {
@@ -875,7 +875,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             var ld = new List<DataAccessFieldDescription>() { DbDescription.CFGIP.VueCooperateurCompte.DomaineId, DbDescription.CFGIP.VueCooperateurCompte.CooperateurTiersId };
             var lf = new List<DataAccessFieldDescription>() { DbDescription.CFGIP.VueCooperateur.DomaineId, DbDescription.CFGIP.VueCooperateur.TiersId };
 
-            subQuery = JoinQueryHelper.AddJoinToQuery(subQuery, JoinType.Inner, DbDescription.CFGIP.VueCooperateur, ld, lf);
+            subQuery = JoinQueryHelper.AddJoinToQuery(subQuery, JoinType.InnerJoin, DbDescription.CFGIP.VueCooperateur, ld, lf);
             
             // The account number is tested twice: once on the deleted rows and once inside the
             // sub-select. Both use the single @NumeroCompte parameter. The sub-select joins the

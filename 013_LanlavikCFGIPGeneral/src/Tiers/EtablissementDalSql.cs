@@ -195,7 +195,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 
 			// All joins are left joins, so an establishment with no description, distribution,
 			// address or contact row is still returned, with those columns null.
-			requete = JoinQueryHelper.AddJoinToQuery(requete, JoinType.Left, DbDescription.CFGIP.VueEtablissementDescriptionV2,
+			requete = JoinQueryHelper.AddJoinToQuery(requete, JoinType.LeftJoin, DbDescription.CFGIP.VueEtablissementDescriptionV2,
 				new List<DataAccessFieldDescription>()
 				{
 					DbDescription.CFGIP.VueEtablissementDescriptionV2.DomaineId,
@@ -209,7 +209,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 
 			// An establishment linked to several companies through this view yields one row per
 			// link; readers of a single id keep only the first row.
-			requete = JoinQueryHelper.AddJoinToQuery(requete, JoinType.Left, DbDescription.CFGIP.VueRepartitionEtablissementV2,
+			requete = JoinQueryHelper.AddJoinToQuery(requete, JoinType.LeftJoin, DbDescription.CFGIP.VueRepartitionEtablissementV2,
 				new List<DataAccessFieldDescription>()
 				{
 					DbDescription.CFGIP.VueRepartitionEtablissementV2.DomaineId,
@@ -224,7 +224,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 			// The address view is joined twice under two aliases, once for the main address and
 			// once for the correspondence address; the renamed columns in the select list keep the
 			// two sets apart.
-			requete = JoinQueryHelper.AddJoinToQuery(requete, JoinType.Left, DbDescription.CFGIP.VueAdresse, VuesRenommes.Vue_Adresse_SiegeSocial,
+			requete = JoinQueryHelper.AddJoinToQuery(requete, JoinType.LeftJoin, DbDescription.CFGIP.VueAdresse, VuesRenommes.Vue_Adresse_SiegeSocial,
 				new List<DataAccessFieldDescription>()
 				{
 					DbDescription.CFGIP.VueAdresse.DomaineId,
@@ -236,7 +236,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 					DbDescription.CFGIP.VueEtablissementDescriptionV2.AdresseId
 				});
 
-			requete = JoinQueryHelper.AddJoinToQuery(requete, JoinType.Left, DbDescription.CFGIP.VueAdresse, VuesRenommes.Vue_Adresse_Correspondance,
+			requete = JoinQueryHelper.AddJoinToQuery(requete, JoinType.LeftJoin, DbDescription.CFGIP.VueAdresse, VuesRenommes.Vue_Adresse_Correspondance,
 				new List<DataAccessFieldDescription>()
 				{
 					DbDescription.CFGIP.VueAdresse.DomaineId,
@@ -248,7 +248,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 					DbDescription.CFGIP.VueEtablissementDescriptionV2.CorrespondanceId
 				});
 
-			requete = JoinQueryHelper.AddJoinToQuery(requete, JoinType.Left, DbDescription.CFGIP.VueCoordonnees,
+			requete = JoinQueryHelper.AddJoinToQuery(requete, JoinType.LeftJoin, DbDescription.CFGIP.VueCoordonnees,
 				new List<DataAccessFieldDescription>()
 				{
 					DbDescription.CFGIP.VueCoordonnees.DomaineId,
@@ -715,7 +715,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 
 			String requete = SelectQueryHelper.CreateSelectQuery(DbDescription.CFGIP.VueEtablissement, DbDescription.CFGIP.VueEtablissement.Id);
 
-			requete = JoinQueryHelper.AddJoinToQuery(requete, JoinType.Left
+			requete = JoinQueryHelper.AddJoinToQuery(requete, JoinType.LeftJoin
 				, DbDescription.CFGIP.VueRepartitionEtablissementV2
 				, champsAccesReparitionEtablissement.ToArray()
 				, champsAccesEtablissement.ToArray());

@@ -106,7 +106,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 
             // The inner join keeps only suppliers linked to the requested account number.
             // Suppliers without that link are excluded.
-            select = JoinQueryHelper.AddJoinToQuery(select, JoinType.Inner, DbDescription.DbDescription.CFGIP.VueFournisseurCompte,
+            select = JoinQueryHelper.AddJoinToQuery(select, JoinType.InnerJoin, DbDescription.DbDescription.CFGIP.VueFournisseurCompte,
                    new List<DataAccessFieldDescription>() { DbDescription.DbDescription.CFGIP.VueFournisseur.DomaineId, DbDescription.DbDescription.CFGIP.VueFournisseur.TiersId },
                    new List<DataAccessFieldDescription>() { DbDescription.DbDescription.CFGIP.VueFournisseurCompte.DomaineId, DbDescription.DbDescription.CFGIP.VueFournisseurCompte.FournisseurTiersId });
 
@@ -407,7 +407,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                    vueFournisseurCompte.FournisseurTiersId
                 });
 
-            commandText = JoinQueryHelper.AddJoinToQuery(commandText, Lanlavik.Data.SqlClient.JoinType.Inner, vueFournisseur,
+            commandText = JoinQueryHelper.AddJoinToQuery(commandText, Lanlavik.Data.SqlClient.JoinType.InnerJoin, vueFournisseur,
                                                               new List<DataAccessFieldDescription>() { vueFournisseurCompte.DomaineId, vueFournisseurCompte.FournisseurTiersId },
                                                               new List<DataAccessFieldDescription>() { vueFournisseur.DomaineId, vueFournisseur.TiersId });
 
@@ -794,7 +794,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             List<DataAccessFieldDescription> fldVueFournisseurJoin = new List<DataAccessFieldDescription>() { DbDescription.DbDescription.CFGIP.VueFournisseur.DomaineId, DbDescription.DbDescription.CFGIP.VueFournisseur.TiersId };
             // The join to VueFournisseur is what makes the PerimetreId condition in the where
             // clause usable, because the link view itself carries no perimeter.
-            commandText = JoinQueryHelper.AddJoinToQuery(commandText, Lanlavik.Data.SqlClient.JoinType.Inner, DbDescription.DbDescription.CFGIP.VueFournisseur,
+            commandText = JoinQueryHelper.AddJoinToQuery(commandText, Lanlavik.Data.SqlClient.JoinType.InnerJoin, DbDescription.DbDescription.CFGIP.VueFournisseur,
                                                           fldFusionJoin, fldVueFournisseurJoin);
 
             // StringBuilder is turned into text by the concatenation. The closing ")" ends the IN

@@ -943,19 +943,19 @@ namespace Lanlavik.CFGIP.General.Tiers
                 // The opening parenthesis here and the closing one added with the last condition
                 // group the five OR'ed name tests so they are AND'ed as a whole with the rest of
                 // the WHERE.
-                string clauseWhere = "(" + WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Nom, SQLComparisonOperator.LikeCaseInsensitive, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
+                string clauseWhere = "(" + WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Nom, SQLComparisonOperator.Like, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
                 requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhere);
 
-                string clauseWhere2 = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Denomination, SQLComparisonOperator.LikeCaseInsensitive, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
+                string clauseWhere2 = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Denomination, SQLComparisonOperator.Like, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
                 requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhere2, Operateur.LogicalOr);
 
-                string clauseWhere3 = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePersonnePhysiqueDescriptionV2.NomUsage, SQLComparisonOperator.LikeCaseInsensitive, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
+                string clauseWhere3 = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePersonnePhysiqueDescriptionV2.NomUsage, SQLComparisonOperator.Like, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
                 requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhere3, Operateur.LogicalOr);
 
-                string clauseWhere4 = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePersonnePhysiqueV2.Prenom, SQLComparisonOperator.LikeCaseInsensitive, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
+                string clauseWhere4 = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VuePersonnePhysiqueV2.Prenom, SQLComparisonOperator.Like, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
                 requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhere4, Operateur.LogicalOr);
 
-                string clauseWhereq = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Prenom, SQLComparisonOperator.LikeCaseInsensitive, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
+                string clauseWhereq = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Prenom, SQLComparisonOperator.Like, DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
                 requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhereq + ")", Operateur.LogicalOr);
                 // One parameter is shared by all five name conditions; the value is wrapped in %
                 // so it matches anywhere in the field.
@@ -975,7 +975,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 
             if (!string.IsNullOrEmpty(criteresListeCarnetAdresses.Email))
             {
-                string clauseWhere = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueCoordonnees.Email, SQLComparisonOperator.LikeCaseInsensitive, DbDescription.CFGIP.VueCoordonnees.Email.ParameterName);
+                string clauseWhere = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueCoordonnees.Email, SQLComparisonOperator.Like, DbDescription.CFGIP.VueCoordonnees.Email.ParameterName);
                 requeteSql = WhereQueryHelper.AddConditionToWhereClause(requeteSql, clauseWhere);
                 commande.SetParam(DbDescription.CFGIP.VueCoordonnees.Email.ParameterName, "%" + criteresListeCarnetAdresses.Email + "%");
             }

@@ -59,7 +59,7 @@ namespace Lanlavik.Data
 				// Each field adds an equality on its parameter, combined by WhereQueryHelper.
 				foreach (DataAccessFieldDescription field in fields)
 				{
-					whereClause = WhereQueryHelper.AddParamConditionToWhereClause(whereClause, field, Lanlavik.Data.SqlClient.SQLComparisonOperator.EqualTo);
+					whereClause = WhereQueryHelper.AddParamConditionToWhereClause(whereClause, field, Lanlavik.Data.SqlClient.SQLComparisonOperator.Equal);
 				}
 
 				query.Append(whereClause);

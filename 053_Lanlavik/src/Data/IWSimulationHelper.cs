@@ -640,9 +640,9 @@ AND Object_ID = Object_ID(@fullTableName)";
             }
 
             setClauseBuilder.Append(field.SqlName);
-            // The equality text comes from SQLComparisonOperator.EqualTo, so any spacing around it
+            // The equality text comes from SQLComparisonOperator.Equal, so any spacing around it
             // is set there.
-            setClauseBuilder.Append(SQLComparisonOperator.EqualTo.GetDataValue());
+            setClauseBuilder.Append(SQLComparisonOperator.Equal.GetDataValue());
             setClauseBuilder.Append(value);
 
             return setClauseBuilder.ToString();

@@ -25,7 +25,7 @@ namespace Lanlavik.Data
             {
                 throw new ArgumentNullException("field", "Paramètre de DataAccessFieldDescription invalide.");
             }
-            return CreateParamConditionWhereClause(field, SQLComparisonOperator.EqualTo);
+            return CreateParamConditionWhereClause(field, SQLComparisonOperator.Equal);
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Lanlavik.Data
             {
                 throw new ArgumentNullException("whereClause", "Le paramètre de la clause where est invalide.");
             }
-            return AddParamConditionToWhereClause(whereClause, field, SQLComparisonOperator.EqualTo);
+            return AddParamConditionToWhereClause(whereClause, field, SQLComparisonOperator.Equal);
         }
 
         /// <summary>
@@ -313,7 +313,7 @@ namespace Lanlavik.Data
             {
                 throw new ArgumentNullException("field", "Paramètre de DataAccessFieldDescription invalide.");
             }
-            return CreateParamConditionWhereClause(field, prefixeTableAliasName, SQLComparisonOperator.EqualTo);
+            return CreateParamConditionWhereClause(field, prefixeTableAliasName, SQLComparisonOperator.Equal);
         }
 
         /// <summary>
@@ -349,7 +349,7 @@ namespace Lanlavik.Data
             {
                 throw new ArgumentNullException("whereClause", "Le paramètre de la clause where est invalide.");
             }
-            return AddParamConditionToWhereClause(whereClause, field, prefixeTableAliasName, SQLComparisonOperator.EqualTo);
+            return AddParamConditionToWhereClause(whereClause, field, prefixeTableAliasName, SQLComparisonOperator.Equal);
         }
 
         /// <summary>

@@ -2567,13 +2567,13 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                     // A start filter keeps conventions starting on or after the given date; an end
                     // filter also keeps conventions with no end date.
                     conditions.Append(" AND ");
-                    conditions.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueTypeConvention.DateDebut, SQLComparisonOperator.GreaterOrEquals, DbDescription.CFGIP.VueTypeConvention.DateDebut.ParameterName));
+                    conditions.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueTypeConvention.DateDebut, SQLComparisonOperator.GreaterThanOrEqualTo, DbDescription.CFGIP.VueTypeConvention.DateDebut.ParameterName));
                 }
 
                 if (filtre.DateFin.HasValue)
                 {
                     conditions.Append(" AND (");
-                    conditions.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueTypeConvention.DateFin, SQLComparisonOperator.LessOrEquals, DbDescription.CFGIP.VueTypeConvention.DateFin.ParameterName));
+                    conditions.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueTypeConvention.DateFin, SQLComparisonOperator.LessThanOrEqualTo, DbDescription.CFGIP.VueTypeConvention.DateFin.ParameterName));
                     conditions.Append(" OR ");
                     conditions.Append(DbDescription.CFGIP.VueTypeConvention.DateFin.SqlName + " IS NULL");
                     conditions.Append(" ) ");

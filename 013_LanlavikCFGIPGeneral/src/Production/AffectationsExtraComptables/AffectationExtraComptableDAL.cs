@@ -124,7 +124,7 @@ namespace Lanlavik.CFGIP.General.Production.AffectationsExtraComptables
                 // The domain condition comes first and the id condition is ANDed onto it. Both
                 // parameter names must match the ones set below.
                 string text = WhereQueryHelper.AddParamConditionToWhereClause(string.Empty, DbDescription.CFGIP.VueOperationAvoirExtraComptable.DomaineId);
-                text = WhereQueryHelper.AddConditionToWhereClause(text, WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueOperationAvoirExtraComptable.OperationAvoirId, SQLComparisonOperator.Equals, DbDescription.CFGIP.VueOperationAvoirExtraComptable.OperationAvoirId.ParameterName), Operateur.And);
+                text = WhereQueryHelper.AddConditionToWhereClause(text, WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueOperationAvoirExtraComptable.OperationAvoirId, SQLComparisonOperator.Equal, DbDescription.CFGIP.VueOperationAvoirExtraComptable.OperationAvoirId.ParameterName), Operateur.And);
                 using (DataAccessCommand dataAccessCommand = cFGIPDataAccessSession.CreateSqlCommand(command + " " + text))
                 {
                     dataAccessCommand.SetParam(DbDescription.CFGIP.VueOperationAvoirExtraComptable.DomaineId, ServiceContext.Current.DomainId);
@@ -188,7 +188,7 @@ namespace Lanlavik.CFGIP.General.Production.AffectationsExtraComptables
                     DbDescription.CFGIP.VueAffectationExtraComptable.AffectationId
                 });
                 string text = WhereQueryHelper.AddParamConditionToWhereClause(string.Empty, DbDescription.CFGIP.VueAffectationExtraComptable.DomaineId);
-                text = WhereQueryHelper.AddConditionToWhereClause(text, WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueAffectationExtraComptable.AffectationId, SQLComparisonOperator.Equals, DbDescription.CFGIP.VueAffectationExtraComptable.AffectationId.ParameterName), Operateur.And);
+                text = WhereQueryHelper.AddConditionToWhereClause(text, WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueAffectationExtraComptable.AffectationId, SQLComparisonOperator.Equal, DbDescription.CFGIP.VueAffectationExtraComptable.AffectationId.ParameterName), Operateur.And);
                 using (DataAccessCommand dataAccessCommand = cFGIPDataAccessSession.CreateSqlCommand(command + " " + text))
                 {
                     dataAccessCommand.SetParam(DbDescription.CFGIP.VueAffectationExtraComptable.DomaineId, ServiceContext.Current.DomainId);
@@ -235,7 +235,7 @@ namespace Lanlavik.CFGIP.General.Production.AffectationsExtraComptables
                 stringBuilder.Append(DbDescription.CFGIP.VueAffectation.Id.SqlName);
                 stringBuilder.AppendLine(" FROM " + DbDescription.CFGIP.VueAffectation.SqlName);
                 string text = WhereQueryHelper.AddParamConditionToWhereClause(string.Empty, DbDescription.CFGIP.VueAffectation.DomaineId);
-                text = WhereQueryHelper.AddConditionToWhereClause(text, WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueAffectation.Id, SQLComparisonOperator.Equals, DbDescription.CFGIP.VueAffectation.Id.ParameterName), Operateur.And);
+                text = WhereQueryHelper.AddConditionToWhereClause(text, WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueAffectation.Id, SQLComparisonOperator.Equal, DbDescription.CFGIP.VueAffectation.Id.ParameterName), Operateur.And);
                 // No space is added between the FROM line and the WHERE text. This relies on the
                 // AppendLine line break above.
                 using (DataAccessCommand dataAccessCommand = cFGIPDataAccessSession.CreateSqlCommand(stringBuilder + text))
@@ -270,7 +270,7 @@ namespace Lanlavik.CFGIP.General.Production.AffectationsExtraComptables
                 stringBuilder.Append(DbDescription.CFGIP.VueOperationAvoir.Id.SqlName);
                 stringBuilder.AppendLine(" FROM " + DbDescription.CFGIP.VueOperationAvoir.SqlName);
                 string text = WhereQueryHelper.AddParamConditionToWhereClause(string.Empty, DbDescription.CFGIP.VueOperationAvoir.DomaineId);
-                text = WhereQueryHelper.AddConditionToWhereClause(text, WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueOperationAvoir.Id, SQLComparisonOperator.Equals, DbDescription.CFGIP.VueOperationAvoir.Id.ParameterName), Operateur.And);
+                text = WhereQueryHelper.AddConditionToWhereClause(text, WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueOperationAvoir.Id, SQLComparisonOperator.Equal, DbDescription.CFGIP.VueOperationAvoir.Id.ParameterName), Operateur.And);
                 using (DataAccessCommand dataAccessCommand = cFGIPDataAccessSession.CreateSqlCommand(stringBuilder + text))
                 {
                     dataAccessCommand.SetParam(DbDescription.CFGIP.VueOperationAvoir.DomaineId, ServiceContext.Current.DomainId);

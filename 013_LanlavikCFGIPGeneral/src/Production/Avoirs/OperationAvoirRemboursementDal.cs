@@ -344,7 +344,7 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                 // The inner join requires every refund to have its credit note operation in the
                 // same domain. The date, amount and credit note id are read from that operation.
                 string joins =
-                    JoinQueryHelper.AddJoinToQuery(full, JoinType.Inner
+                    JoinQueryHelper.AddJoinToQuery(full, JoinType.InnerJoin
                 , DbDescription.CFGIP.VueOperationAvoir
                 , new List<DataAccessFieldDescription>() { DbDescription.CFGIP.VueOperationAvoir.DomaineId, DbDescription.CFGIP.VueOperationAvoir.Id }
                 , new List<DataAccessFieldDescription>() { DbDescription.CFGIP.VueOperationAvoirRemboursement.DomaineId, DbDescription.CFGIP.VueOperationAvoirRemboursement.OperationAvoirId });

@@ -132,7 +132,7 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                 fromQuery.AppendLine(" FROM " + DbDescription.CFGIP.VueTransactionAvoir.SqlName);
                 string fullQuery =
                     JoinQueryHelper.AddJoinToQuery(selectQuery.ToString() + fromQuery,
-                                                   JoinType.LeftOuter,
+                                                   JoinType.LeftOuterJoin,
                                                    DbDescription.CFGIP.VueAffectationAvoir,
                                                    new List<DataAccessFieldDescription>
                                                     {
@@ -146,7 +146,7 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                                                     }
                                                   );
                 fullQuery = JoinQueryHelper.AddJoinToQuery(fullQuery.ToString(),
-                                                           JoinType.LeftOuter,
+                                                           JoinType.LeftOuterJoin,
                                                            DbDescription.CFGIP.VueAffectation,
                                                             new List<DataAccessFieldDescription>
                                                             {
@@ -163,7 +163,7 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                     .AddParamConditionToWhereClause(string.Empty, DbDescription.CFGIP.VueTransactionAvoir.DomaineId));
                 whereQuery.Append(" AND ");
                 whereQuery.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueTransactionAvoir.Id,
-                    SQLComparisonOperator.Equals, DbDescription.CFGIP.VueTransactionAvoir.Id.ParameterName));
+                    SQLComparisonOperator.Equal, DbDescription.CFGIP.VueTransactionAvoir.Id.ParameterName));
 
                 using (DataAccessCommand command = session.CreateSqlCommand(string.Empty))
                 {
@@ -540,7 +540,7 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                     .AddParamConditionToWhereClause(string.Empty, DbDescription.CFGIP.VueTransactionAvoir.DomaineId));
                 whereQuery.Append(" AND ");
                 whereQuery.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueTransactionAvoir.Id,
-                    SQLComparisonOperator.Equals, DbDescription.CFGIP.VueTransactionAvoir.Id.ParameterName));
+                    SQLComparisonOperator.Equal, DbDescription.CFGIP.VueTransactionAvoir.Id.ParameterName));
 
                 using (DataAccessCommand command = session.CreateSqlCommand(selectQuery.ToString() + whereQuery.ToString()))
                 {
@@ -582,9 +582,9 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                                                                                                          DbDescription.CFGIP.AffectationAvoir.DomaineId));
 
                 whereQuery.Append(" AND (");
-                whereQuery.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.AffectationAvoir.TransactionAvoirId, SQLComparisonOperator.Equals, "@transactionAnnulee"));
+                whereQuery.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.AffectationAvoir.TransactionAvoirId, SQLComparisonOperator.Equal, "@transactionAnnulee"));
                 whereQuery.Append(" OR ");
-                whereQuery.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.AffectationAvoir.TransactionAvoirId, SQLComparisonOperator.Equals, "@transactionAnnulation"));
+                whereQuery.Append(WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.AffectationAvoir.TransactionAvoirId, SQLComparisonOperator.Equal, "@transactionAnnulation"));
                 // The parentheses keep the OR inside the domain filter. Without them, rows of the
                 // other transaction from any domain would also be updated.
                 whereQuery.Append(')');

@@ -109,56 +109,56 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 			string partenaire = SelectQueryHelper.CreateSelectQuery(DbDescription.CFGIP.VuePartenaire, champs.ToArray());
             // Every join matches on DomaineId as well as the key, so rows from different domains
             // are never combined.
-            string partenaireEntreprise = JoinQueryHelper.AddJoinToQuery(partenaire, JoinType.Inner, DbDescription.CFGIP.VueEntrepriseV2,
+            string partenaireEntreprise = JoinQueryHelper.AddJoinToQuery(partenaire, JoinType.InnerJoin, DbDescription.CFGIP.VueEntrepriseV2,
                 new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueEntrepriseV2.DomaineId, DbDescription.CFGIP.VueEntrepriseV2.TiersId },
                 new List<DataAccessFieldDescription> { DbDescription.CFGIP.VuePartenaire.DomaineId, DbDescription.CFGIP.VuePartenaire.EntrepriseTiersId });
             // Matching ADate to DerniereDescriptionADate keeps only the latest description of the
             // company, so a company with several dated descriptions still gives one description
             // per row.
-            string partenaireEntrepriseDescription = JoinQueryHelper.AddJoinToQuery(partenaireEntreprise, JoinType.Inner, DbDescription.CFGIP.VueEntrepriseDescription,
+            string partenaireEntrepriseDescription = JoinQueryHelper.AddJoinToQuery(partenaireEntreprise, JoinType.InnerJoin, DbDescription.CFGIP.VueEntrepriseDescription,
                 new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueEntrepriseDescription.DomaineId, DbDescription.CFGIP.VueEntrepriseDescription.EntrepriseTiersId, DbDescription.CFGIP.VueEntrepriseDescription.ADate },
                 new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueEntrepriseV2.DomaineId, DbDescription.CFGIP.VueEntrepriseV2.DerniereDescriptionEntrepriseId, DbDescription.CFGIP.VueEntrepriseV2.DerniereDescriptionADate });
 			// Inner join: a partner with no establishment is dropped. A partner linked to several
 			// establishments yields one row per establishment.
-			string partenaireRepartitionsEtablissement = JoinQueryHelper.AddJoinToQuery(partenaireEntrepriseDescription, JoinType.Inner, DbDescription.CFGIP.VueRepartitionEtablissementV2,
+			string partenaireRepartitionsEtablissement = JoinQueryHelper.AddJoinToQuery(partenaireEntrepriseDescription, JoinType.InnerJoin, DbDescription.CFGIP.VueRepartitionEtablissementV2,
                new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueRepartitionEtablissementV2.DomaineId, DbDescription.CFGIP.VueRepartitionEtablissementV2.EntrepriseTiersId }, 
                new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueEntrepriseV2.DomaineId, DbDescription.CFGIP.VueEntrepriseV2.TiersId }
             );
-            string partenaireEtablissement = JoinQueryHelper.AddJoinToQuery(partenaireRepartitionsEtablissement, JoinType.Inner, DbDescription.CFGIP.VueEtablissement,
+            string partenaireEtablissement = JoinQueryHelper.AddJoinToQuery(partenaireRepartitionsEtablissement, JoinType.InnerJoin, DbDescription.CFGIP.VueEtablissement,
                  new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueEtablissement.DomaineId, DbDescription.CFGIP.VueEtablissement.Id }, 
                  new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueRepartitionEtablissementV2.DomaineId, DbDescription.CFGIP.VueRepartitionEtablissementV2.EtablissementId } 
             );
             // The address is the head office taken from the description's SiegeSocialId, not the
             // establishment's own address. A description without a matching address drops the
             // partner.
-            string partenaireAdresse = JoinQueryHelper.AddJoinToQuery(partenaireEtablissement, JoinType.Inner, DbDescription.CFGIP.VueAdresse,
+            string partenaireAdresse = JoinQueryHelper.AddJoinToQuery(partenaireEtablissement, JoinType.InnerJoin, DbDescription.CFGIP.VueAdresse,
 					new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueAdresse.DomaineId, DbDescription.CFGIP.VueAdresse.Id },
                     new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueEntrepriseDescription.DomaineId, DbDescription.CFGIP.VueEntrepriseDescription.SiegeSocialId }
                 );
 			// Coordinates are reached through the tiers record, so a tiers without CoordonneesId,
 			// or one whose coordinates row is missing, removes the partner from the result.
-			string partenaireTiers = JoinQueryHelper.AddJoinToQuery(partenaireAdresse, JoinType.Inner, DbDescription.CFGIP.VueTiers,
+			string partenaireTiers = JoinQueryHelper.AddJoinToQuery(partenaireAdresse, JoinType.InnerJoin, DbDescription.CFGIP.VueTiers,
 					new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueTiers.DomaineId, DbDescription.CFGIP.VueTiers.Id },
                     new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueEntrepriseV2.DomaineId, DbDescription.CFGIP.VueEntrepriseV2.TiersId }
                 );
-			string partenaireCoordonnees = JoinQueryHelper.AddJoinToQuery(partenaireTiers, JoinType.Inner, DbDescription.CFGIP.VueCoordonnees,
+			string partenaireCoordonnees = JoinQueryHelper.AddJoinToQuery(partenaireTiers, JoinType.InnerJoin, DbDescription.CFGIP.VueCoordonnees,
 					new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueCoordonnees.DomaineId, DbDescription.CFGIP.VueCoordonnees.Id },
                     new List<DataAccessFieldDescription> { DbDescription.CFGIP.VueTiers.DomaineId, DbDescription.CFGIP.VueTiers.CoordonneesId }
                 );
 			// The role tables below are left joins, so a partner that is not a bank, CEC, EDI or
 			// OGA partner is kept and those columns come back null.
-			string partenaireBanque = JoinQueryHelper.AddJoinToQuery(partenaireCoordonnees, JoinType.Left, DbDescription.CFGIP.VuePartenaireBanque,
+			string partenaireBanque = JoinQueryHelper.AddJoinToQuery(partenaireCoordonnees, JoinType.LeftJoin, DbDescription.CFGIP.VuePartenaireBanque,
 					new List<DataAccessFieldDescription> { DbDescription.CFGIP.VuePartenaireBanque.DomaineId, DbDescription.CFGIP.VuePartenaireBanque.PartenaireEntrepriseTiersId },
                     new List<DataAccessFieldDescription> { DbDescription.CFGIP.VuePartenaire.DomaineId, DbDescription.CFGIP.VuePartenaire.EntrepriseTiersId });
-			string partenaireCec = JoinQueryHelper.AddJoinToQuery(partenaireBanque, JoinType.Left, DbDescription.CFGIP.VuePartenaireCEC,
+			string partenaireCec = JoinQueryHelper.AddJoinToQuery(partenaireBanque, JoinType.LeftJoin, DbDescription.CFGIP.VuePartenaireCEC,
 					new List<DataAccessFieldDescription> { DbDescription.CFGIP.VuePartenaireCEC.DomaineId, DbDescription.CFGIP.VuePartenaireCEC.PartenaireEntrepriseTiersId },
                     new List<DataAccessFieldDescription> { DbDescription.CFGIP.VuePartenaire.DomaineId, DbDescription.CFGIP.VuePartenaire.EntrepriseTiersId });
-			string partenaireEdi = JoinQueryHelper.AddJoinToQuery(partenaireCec, JoinType.Left, DbDescription.CFGIP.VuePartenaireEDI,
+			string partenaireEdi = JoinQueryHelper.AddJoinToQuery(partenaireCec, JoinType.LeftJoin, DbDescription.CFGIP.VuePartenaireEDI,
 					new List<DataAccessFieldDescription> { DbDescription.CFGIP.VuePartenaireEDI.DomaineId, DbDescription.CFGIP.VuePartenaireEDI.PartenaireEntrepriseTiersId },
                     new List<DataAccessFieldDescription> { DbDescription.CFGIP.VuePartenaire.DomaineId, DbDescription.CFGIP.VuePartenaire.EntrepriseTiersId });
             // The last left join returns the finished query. A new role view would be joined the
             // same way, on DomaineId plus PartenaireEntrepriseTiersId.
-            return JoinQueryHelper.AddJoinToQuery(partenaireEdi, JoinType.Left, DbDescription.CFGIP.VuePartenaireOGA,
+            return JoinQueryHelper.AddJoinToQuery(partenaireEdi, JoinType.LeftJoin, DbDescription.CFGIP.VuePartenaireOGA,
 					new List<DataAccessFieldDescription> { DbDescription.CFGIP.VuePartenaireOGA.DomaineId, DbDescription.CFGIP.VuePartenaireOGA.PartenaireEntrepriseTiersId },
                     new List<DataAccessFieldDescription> { DbDescription.CFGIP.VuePartenaire.DomaineId, DbDescription.CFGIP.VuePartenaire.EntrepriseTiersId });
 		}

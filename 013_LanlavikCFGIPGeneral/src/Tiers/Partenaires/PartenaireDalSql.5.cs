@@ -109,10 +109,10 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 if (!string.IsNullOrEmpty(criteres.CPVille))
                 {
                     string whereClauseCPVille = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueAdresse.CodePostal,
-                                                                                      Lanlavik.Data.SqlClient.SQLComparisonOperator.ContainsInStart,
+                                                                                      Lanlavik.Data.SqlClient.SQLComparisonOperator.Like,
                                                                                       DbDescription.CFGIP.VueAdresse.CodePostal.ParameterName);
                     string whereClauseCommune = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueAdresse.Commune,
-                                                                                      Lanlavik.Data.SqlClient.SQLComparisonOperator.ContainsInStart,
+                                                                                      Lanlavik.Data.SqlClient.SQLComparisonOperator.Like,
                                                                                       DbDescription.CFGIP.VueAdresse.Commune.ParameterName);
                     whereClauseCPVille = WhereQueryHelper.AddConditionToWhereClause(whereClauseCPVille, whereClauseCommune, Operateur.Or);
                     whereConditionsList.Add(whereClauseCPVille);
@@ -126,10 +126,10 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 if (!string.IsNullOrEmpty(criteres.Denomination))
                 {
                     string whereClauseDenomination = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Denomination,
-                                                                        Lanlavik.Data.SqlClient.SQLComparisonOperator.ContainsInStart,
+                                                                        Lanlavik.Data.SqlClient.SQLComparisonOperator.Like,
                                                                         DbDescription.CFGIP.VueEntrepriseDescription.Denomination.ParameterName);
                     string whereClauseNom = WhereQueryHelper.CreateParamCondition(DbDescription.CFGIP.VueEntrepriseDescription.Nom,
-                                                                        Lanlavik.Data.SqlClient.SQLComparisonOperator.ContainsInStart,
+                                                                        Lanlavik.Data.SqlClient.SQLComparisonOperator.Like,
                                                                         DbDescription.CFGIP.VueEntrepriseDescription.Nom.ParameterName);
                     whereClauseDenomination = WhereQueryHelper.AddConditionToWhereClause(whereClauseDenomination, whereClauseNom, Operateur.Or);
                     whereConditionsList.Add(whereClauseDenomination);

@@ -338,7 +338,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 whereClause = WhereQueryHelper.AddParamConditionToWhereClause(
                     whereClause,
                     DbDesc.VuePartenaire.Code,
-                    SQLComparisonOperator.NotEqual);
+                    SQLComparisonOperator.NotEqualTo);
 
                 if (uniquementCEC)
                 {

@@ -512,7 +512,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 
             // Jointures.
             sql = JoinQueryHelper.AddJoinToQuery(sql,
-                                                 Lanlavik.Data.SqlClient.JoinType.Inner,
+                                                 Lanlavik.Data.SqlClient.JoinType.InnerJoin,
                                                  DbDescription.CFGIP.VuePartenaireTiers,
                                                  new List<DataAccessFieldDescription>() { DbDescription.CFGIP.VuePartenaireTiers.DomaineId,
                                                                                           DbDescription.CFGIP.VuePartenaireTiers.PartenaireEntrepriseTiersId,
@@ -611,11 +611,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
             // The two inner joins keep only conventions whose type exists and has at least one
             // format row; a type with several formats could yield the same convention once per
             // format before the FormatEDIId filter narrows it.
-            sql = JoinQueryHelper.AddJoinToQuery(sql, Lanlavik.Data.SqlClient.JoinType.Inner, DbDescription.CFGIP.VueTypeConvention, null,
+            sql = JoinQueryHelper.AddJoinToQuery(sql, Lanlavik.Data.SqlClient.JoinType.InnerJoin, DbDescription.CFGIP.VueTypeConvention, null,
                         new DataAccessFieldDescription[] { DbDescription.CFGIP.VueConvention.TypeConventionId },
                         new DataAccessFieldDescription[] { DbDescription.CFGIP.VueTypeConvention.Id });
 
-            sql = JoinQueryHelper.AddJoinToQuery(sql, Lanlavik.Data.SqlClient.JoinType.Inner, DbDescription.CFGIP.VueTypeConventionFormat, null,
+            sql = JoinQueryHelper.AddJoinToQuery(sql, Lanlavik.Data.SqlClient.JoinType.InnerJoin, DbDescription.CFGIP.VueTypeConventionFormat, null,
                         new DataAccessFieldDescription[] { DbDescription.CFGIP.VueTypeConvention.Id },
                         new DataAccessFieldDescription[] { DbDescription.CFGIP.VueTypeConventionFormat.TypeConventionId });
 

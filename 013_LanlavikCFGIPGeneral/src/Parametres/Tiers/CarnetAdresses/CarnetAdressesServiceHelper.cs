@@ -235,7 +235,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
             // Together with the IS NOT NULL condition above, this also drops rows whose email is
             // an empty string, so only tiers with a non-empty email are returned. The value is
             // passed as a literal quoted empty string and not as a named parameter value.
-            whereClause = WhereQueryHelper.AddParamConditionToWhereClause(whereClause, DbDescription.DbDescription.CFGIP.VueCoordonnees.Email, SQLComparisonOperator.DifferentOf, "''");
+            whereClause = WhereQueryHelper.AddParamConditionToWhereClause(whereClause, DbDescription.DbDescription.CFGIP.VueCoordonnees.Email, SQLComparisonOperator.NotEqualTo, "''");
 
             // The where clause is appended last, after all joins, so its conditions can refer to
             // any joined view.

@@ -12,7 +12,7 @@ namespace Lanlavik.Data.SqlClient
         /// =
         /// </summary>
         [EnumValueDescriptionAttribute("", "=")]
-        EqualTo,
+        Equal,
 
         /// <summary>
         /// &gt;

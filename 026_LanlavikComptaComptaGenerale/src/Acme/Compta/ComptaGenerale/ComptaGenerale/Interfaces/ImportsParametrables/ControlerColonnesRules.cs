@@ -1,5 +1,5 @@
-using Acme.Compta;
-using Acme.Compta.ComptaGenerale;
+using Lanlavik.Compta;
+using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Factories;
@@ -11,7 +11,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 
-namespace Acme.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables
 {
     public class ControlerColonnesRules : IControlerColonnesRules
     {

@@ -1,5 +1,5 @@
 using System;
-using Lanlavik.Wait;
+using Lanlavik;
 
 namespace Lanlavik
 {

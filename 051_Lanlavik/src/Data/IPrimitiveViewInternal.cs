@@ -1,0 +1,10 @@
+namespace Lanlavik.Data
+{
+    /// <summary>
+    /// Vue d'une valeur primitive.
+    /// </summary>
+    public interface IPrimitiveViewInternal
+    {
+        object Value { get; }
+    }
+}

@@ -18,7 +18,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
     /// <summary>
     /// classe d'accés à la BDD pour les partenaires
     /// </summary>
-    internal static class PartenaireDalSql
+    internal static partial class PartenaireDalSql
     {
         /// <summary>
         /// Créer la source de données en appelant la procédure spécifiée.    

@@ -7,7 +7,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using System.Xml.Serialization;
 using Lanlavik.Windows.DataProvider.Internal;
 
-[assembly:System.Runtime.InteropServices.ComVisibleAttribute(false)]
 namespace Lanlavik.CFGIP.General.Sms.SaisieParametrageAllMySms
 {
 	public class ParametrageAllMySmsView : EntityViewBase<ParametrageAllMySms>

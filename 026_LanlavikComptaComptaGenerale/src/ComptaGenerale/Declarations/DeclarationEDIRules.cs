@@ -2,7 +2,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI.Enumeration
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
 {
-    public static class DeclarationEDIRules
+    public static partial class DeclarationEDIRules
     {
         /// <summary>
         /// The OGA check runs after the DGFIP check and overrides it. For example, "DGFIP-OGA" is

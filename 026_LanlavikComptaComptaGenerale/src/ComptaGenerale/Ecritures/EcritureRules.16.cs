@@ -14,20 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     public partial class EcritureRules
     {
         /// <summary>
-        /// Gets the mouvement rules.
-        /// </summary>
-        /// <value>The mouvement rules.</value>
-        protected virtual MouvementRules MouvementRules
-        {
-            get
-            {
-                // A new instance is built on every read, so no state is shared between calls. A
-                // derived class can override this property to supply other line rules.
-                return new MouvementRules();
-            }
-        }
 
-        /// <summary>
         /// Maps an exchange document type back to the internal type.
         /// </summary>
         private static TypeDocument? TypeDocumentV1VersTypeDocument(ExternalTypeDocumentV1? typeV1)

@@ -27,8 +27,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             SuppressionMouvement
         }
 
-        protected SoldeMouvement SoldeMouvement { get; }
-        private readonly SoldeMouvement _soldeMouvementParDefaut = new SoldeMouvement();
+        private readonly
+ SoldeMouvement _soldeMouvementParDefaut = new SoldeMouvement();
 
         public EcritureRules()
         {

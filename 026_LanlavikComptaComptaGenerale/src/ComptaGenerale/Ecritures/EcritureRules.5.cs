@@ -22,13 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 	public partial class EcritureRules
 	{
 		/// <summary>
-		/// Va cherhcer une instance de la règle MouvementRules.
-		/// On peut cependant spécialiser cette méthode pour remplacer l'instance MouvementRules utilisée.
-		/// </summary>
-		/// <returns>Une règle MouvementRules</returns>
-		protected virtual MouvementRules MouvementRules => DonnerInstanceMouvementRules();
 
-		/// <summary>
 		/// Contrôle si on a le droit de modifier/supprimer un mvt si il contient des échances liées à des réglements fournisseur
 		/// </summary>
 		/// <param name="representationMvt">Le mouvement en cours de modif/suppr</param>

@@ -15,17 +15,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     /// </summary>
     public partial class EcritureRules
     {
-        #region Properties
-        /// <summary>
-        /// Membre qui fait référence aux règles d'un mouvement
-        /// </summary>
-        protected virtual MouvementRules MouvementRules
-        {
-            get;
-        }
-        #endregion Properties
-
         #region Methods Statiques
+
         /// <summary>
         /// Détermine si un compte se trouve dans la liste d'intervalles correspondant à celui passé en paramètre.
         /// </summary>

@@ -34,20 +34,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 	{
 
 
-        #region Références aux sous-règles métier
-
-        /// <summary>
-        /// Resolved on every access from ReglesMvt; the as-cast yields null when the movement rules
-        /// are of another type, and the TVA checks below dereference it without testing.
-        /// </summary>
-        public SaisieEcrituresMvtRulesBase SaisieEcrituresMvtRulesBase
-        {
-            get { return ReglesMvt.EcrituresMvtRules as SaisieEcrituresMvtRulesBase; }
-        }
-
-        #endregion
-
         #region Contrôles spécifiques
+
 
 		public virtual BusinessResult ControlerProvenanceCompte(bool estCompteGC, string numeroCompte, short tailleNoCompte)
         {

@@ -11,7 +11,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
     /// <summary>
     /// Classe de gestion des règles de transfert poste serveur
     /// </summary>
-    public static class TransfertPSRules
+    public static partial class TransfertPSRules
     {
         /// <summary>
         /// Nom du dossier de transfert du programme de Transfert

@@ -12,7 +12,7 @@ using Lanlavik.Compta.ComptaGenerale.Editions.Preference;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 {
-    public static class TransfertPSRules
+    public static partial class TransfertPSRules
     {
         private const string BaliseParamImport = "paramImport";
         private const string BaliseParamTps = "paramTps";

@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
     /// <summary>
     /// Règles métiers des déclarations EDI
     /// </summary>
-    public static class DeclarationEDIRules
+    public static partial class DeclarationEDIRules
     {
         /// <summary>
         /// Convertit une déclaration métier en déclaration UI.

@@ -17,12 +17,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     /// Edit module for data definitions; on demand it refreshes the readable expressions of the
     /// selected items' formulas from their dependencies.
     /// </summary>
-    public class DonneeDefinitionCreerModifierModule : UIListModule<DonneeDefinition, DonneeDefinitionView>
+    public partial class DonneeDefinitionCreerModifierModule : UIListModule<DonneeDefinition, DonneeDefinitionView>
     {
-        private bool _rechargerFormule;
-        private NotificationManager _notificationManager;
-
         /// <summary>
+
         /// Does nothing unless _rechargerFormule is set.
         /// </summary>
         public void VerifierRechargementParametrage()

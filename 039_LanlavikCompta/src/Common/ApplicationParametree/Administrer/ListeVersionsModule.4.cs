@@ -14,9 +14,8 @@ using Lanlavik.Windows.Lookups;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
-    public class ListeVersionsModule : UIListModule<UILivraisonVersion, UILivraisonVersionView>, INotificationModule
+    public partial class ListeVersionsModule : UIListModule<UILivraisonVersion, UILivraisonVersionView>, INotificationModule
     {
-        private const string _imageVersionActive = "IconeValiderVert";
 
         #region IListeModule Members
 

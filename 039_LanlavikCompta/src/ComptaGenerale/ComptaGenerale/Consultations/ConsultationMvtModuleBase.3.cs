@@ -29,14 +29,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
     {
         #region Commandes
 
-        static partial void AfficherPeriodeSuivanteCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
+        static void AfficherPeriodeSuivanteCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
         {
             // Moving forward is allowed only when a period exists after the current consultation
             // end date.
             e.CanExecute = e.EntityView.ExistePeriodeSuivante(e.EntityView.DateFinConsultation);
         }
 
-        static partial void AfficherPeriodeSuivanteCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
+        static void AfficherPeriodeSuivanteCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
         {
             // Appends the next period to the loaded lines, tagged as a new-period load.
             e.EntityView.AjouterPeriode(TypeChargementConsultationMvt.NouvellePeriode, false);
@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 
         public ViewCommand AfficherPeriodeConsultationSeuleCommand { get { return GetValue(AfficherPeriodeConsultationSeuleCommandProperty); } }
 
-        static partial void AfficherPeriodeConsultationSeuleCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
+        static void AfficherPeriodeConsultationSeuleCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
         {
             // Returns to the originally consulted period, discarding any periods added by stepping
             // forward.
@@ -59,7 +59,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         /// <summary>
         /// Test de l'état active/inactive de la commande "Nouvelle Emprunt"
         /// </summary>
-        static partial void OuvrirSaisieEmpruntCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
+        static void OuvrirSaisieEmpruntCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
         {
             // More than one selected line disables the command outright, so the loop below only
             // ever sees zero or one line.
@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         /// <summary>
         /// Ouvre la fenêtre de saisie d'un emprunt.
         /// </summary>
-        static partial void OuvrirSaisieEmpruntCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
+        static void OuvrirSaisieEmpruntCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
         {
             // When the screen is hosted by an external application, the command does nothing, even
             // if CanExecute enabled it.
@@ -137,7 +137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         /// <summary>
         /// Test de l'état active/inactive de la commande "Saisie Remboursement Emprunt"
         /// </summary>
-        static partial void OuvrirRembEmpruntCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
+        static void OuvrirRembEmpruntCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
         {
             // More than one selected line disables the command outright, so the loop below only
             // ever sees zero or one line.
@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         /// <summary>
         /// Ouvre la fenêtre de remboursement de l'emprunt sélectionné.
         /// </summary>
-        static partial void OuvrirRembEmpruntCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
+        static void OuvrirRembEmpruntCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
         {
             if (!e.EntityView.ParametrageVisuel.EstDepuisApplicationExterne.GetValueOrDefault())
             {
@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         /// <summary>
         /// Test de l'état active/inactive de la commande "Saisie Remboursement Contrat"
         /// </summary>
-        static partial void OuvrirRembContratCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
+        static void OuvrirRembContratCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
         {
             // More than one selected line disables the command outright, so the loop below only
             // ever sees zero or one line.
@@ -242,7 +242,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         /// <summary>
         /// Ouvre la fenêtre de remboursement du contrat sélectionné.
         /// </summary>
-        static partial void OuvrirRembContratCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
+        static void OuvrirRembContratCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
         {
             // This command has no external-application check, so it also runs when hosted
             // externally.
@@ -279,7 +279,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         /// <summary>
         /// Test de l'état active/inactive de la commande "Nouvelle Immobilisation"
         /// </summary>
-        static partial void OuvrirSaisieImmoCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
+        static void OuvrirSaisieImmoCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
         {
             // Disabled by default so that every early exit, and a failed check below, leaves the
             // command off.

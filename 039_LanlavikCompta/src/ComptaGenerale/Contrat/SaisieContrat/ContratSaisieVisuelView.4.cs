@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
         /// <summary>
         /// Initialise les différents événements de type Property du view.
         /// </summary>
-        static partial void IntialiserEvenementsProperty()
+        static void IntialiserEvenementsProperty()
         {
             // Both the handlers and the property descriptors are static, so one registration
             // serves every instance of the view. This method must run only once per type: a second

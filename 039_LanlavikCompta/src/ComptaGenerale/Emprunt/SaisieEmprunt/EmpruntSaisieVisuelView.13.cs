@@ -9,7 +9,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             global::Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces.IEmpruntVisaExercice
     {
         #region Evénements
-        static partial void PeriodiciteAutresFraisProperty_Changed(object sender, global::Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<global::Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel.EmpruntSaisieVisuel, EmpruntSaisieVisuelView, global::System.Nullable<global::Lanlavik.Compta.MoteurComptable.Emprunt.EnumPeriodiciteEmprunt>> e)
+        static void PeriodiciteAutresFraisProperty_Changed(object sender, global::Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<global::Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel.EmpruntSaisieVisuel, EmpruntSaisieVisuelView, global::System.Nullable<global::Lanlavik.Compta.MoteurComptable.Emprunt.EnumPeriodiciteEmprunt>> e)
         {
             // A null frequency skips the payment-day adjustment, but the schedule is still marked
             // for recalculation below.
@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             // Any change of fee frequency affects the schedule, whether or not a value is set.
             e.EntityView.RecalculEcheancierNecessaire = true;
         }
-        static partial void TauxAutresFraisProperty_PreviewDeleteItems(object sender, global::Lanlavik.Windows.Data.PropertyDescription.PreviewDeleteItemsEventArgs<TauxEtenduSaisieVisuelView> e)
+        static void TauxAutresFraisProperty_PreviewDeleteItems(object sender, global::Lanlavik.Windows.Data.PropertyDescription.PreviewDeleteItemsEventArgs<TauxEtenduSaisieVisuelView> e)
         {
             // All deleted rates share the same parent view, so flagging the parent of the first
             // row is enough. With an empty list nothing is flagged.
@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 (e.DeleteItems[0].ParentView as EmpruntSaisieVisuelView).RecalculEcheancierNecessaire = true;
             }
         }
-        static partial void BaseCalculAutresFraisProperty_Changed(object sender, global::Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<global::Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel.EmpruntSaisieVisuel, EmpruntSaisieVisuelView, global::Lanlavik.Compta.MoteurComptable.Emprunt.EnumBaseCalculEmprunt> e)
+        static void BaseCalculAutresFraisProperty_Changed(object sender, global::Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<global::Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel.EmpruntSaisieVisuel, EmpruntSaisieVisuelView, global::Lanlavik.Compta.MoteurComptable.Emprunt.EnumBaseCalculEmprunt> e)
         {
             e.EntityView.RecalculEcheancierNecessaire = true;
         }

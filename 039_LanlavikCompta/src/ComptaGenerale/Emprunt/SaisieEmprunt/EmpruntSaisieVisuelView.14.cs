@@ -108,15 +108,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             get { return GEDHelper.ObtenirRepertoire(); }
         }
         //Propriété permettant de forcer la propriété booléenne ChangementGED qui permet à la copie d'indiquer si il y a un changement par rapport à l'original
-        private Property<bool> ChangementGEDProperty = RegisterProperty<bool>("ChangementGED");
         public bool ChangementGED
         {
             get { return GetValue(ChangementGEDProperty); }
             set { SetValue(ChangementGEDProperty, value); }
         }
         //Gedinterop
-        private GedInteropEntityCollectionContainer _gedDocuments;
         /// <summary>
+
         /// Conteneur de liste de documents permettant d’acceder à la collection des documents binding au document GED.
         /// Attention: indiquer si la vue est une copie ou non.
         /// </summary>

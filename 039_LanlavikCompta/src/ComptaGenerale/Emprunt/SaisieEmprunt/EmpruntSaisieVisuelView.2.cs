@@ -103,8 +103,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             get { return Module.InstanceFor<RadicalEmpruntDataProvider>(RadicalEmpruntDataProvider.DefaultDescription); }
         }
 
-        private CompteDataProvider _compteDataProvider = null;
-
         public CompteDataProvider CompteDataProvider
         {
             get
@@ -117,7 +115,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             }
         }
 
-        bool _premiereSaisieCompteEmprunt = false;
         public bool PremiereSaisieCompteEmprunt
         {
             get { return _premiereSaisieCompteEmprunt; }
@@ -370,7 +367,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             }
         }
 
-        private bool? _estExerciceCreationClos = null;
         /// <summary>
         /// Retourne Vrai si l'exercice de création est clos ou archivé
         /// </summary>
@@ -411,8 +407,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             return exerciceCreation;
         }
 
-        private bool? _estExerciceMoulinetteClos = null;
         /// <summary>
+
         /// Retourne Vrai si l'exercice contrat de création est clos ou archivé
         /// </summary>
         public bool? EstExerciceMoulinetteClos

@@ -33,8 +33,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
   public partial class SaisieFicheEntrepriseModule : UIItemModule<EntrepriseUI, EntrepriseUIView>
   {
 
-    public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> OuvrirSiteWebCommandProperty;
-
     /// <summary>
     /// CanExecute is re-evaluated when the website text changes or another partner row becomes
     /// current.
@@ -65,7 +63,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     }
     #region OuvrirSaisiePartenairesCommand
 
-    public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> OuvrirSaisiePartenairesCommandProperty;
     public ViewCommand OuvrirSaisiePartenairesCommand => this.GetValue(OuvrirSaisiePartenairesCommandProperty);
 
     private static void OuvrirSaisiePartenairesCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<SaisieFicheEntrepriseModule> e)
@@ -79,7 +76,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 
     public event EventHandler<ImprimerGridEventArgs> ImprimerAssociesEvent;
 
-    public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> ImprimerAssociesCommandProperty;
     public ViewCommand ImprimerAssociesCommand => this.GetValue(ImprimerAssociesCommandProperty);
 
     private static void ImprimerAssociesCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<SaisieFicheEntrepriseModule> e)
@@ -105,7 +101,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 
     public event EventHandler<ImprimerGridEventArgs> ImprimerEvent;
 
-    public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> ImprimerInterlocuteursCommandProperty;
     public ViewCommand ImprimerInterlocuteursCommand => this.GetValue(ImprimerInterlocuteursCommandProperty);
 
     private static void ImprimerInterlocuteursCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<SaisieFicheEntrepriseModule> e)
@@ -129,8 +124,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     #endregion
 
     #region SupprimerLienPartenaireCommand
-
-    public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> SupprimerLienPartenaireCommandProperty;
 
     /// <summary>
     /// Re-evaluated when the number of linked partners changes, so the command turns off once the
@@ -185,8 +178,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     #endregion
 
     #region AjoutLienPartenaireCommand
-
-    public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> AjoutLienPartenaireCommandProperty;
 
     public ViewCommand AjoutLienPartenaireCommand => this.GetValue(AjoutLienPartenaireCommandProperty);
 
@@ -373,8 +364,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     #endregion
 
     #region AjoutConventionCommand
-
-    public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> AjoutConventionCommandProperty;
 
     /// <summary>
     /// Re-evaluated on each change of current partner; whether it is enabled depends only on the

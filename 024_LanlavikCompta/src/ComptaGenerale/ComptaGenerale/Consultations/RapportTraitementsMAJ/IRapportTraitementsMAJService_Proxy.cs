@@ -10,6 +10,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 	/// Client side over a single channel for the report files. Each method wraps its arguments and
 	/// calls the operation by interface type and method name through CallMethod.
 	/// </summary>
+	[System.Diagnostics.DebuggerStepThrough]
 	public class IRapportTraitementsMAJService_Proxy : SingleChannelProxyBase, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitementsMAJ.IRapportTraitementsMAJService 
 	{
 

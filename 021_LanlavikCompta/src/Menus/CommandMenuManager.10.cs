@@ -964,12 +964,6 @@ namespace Lanlavik.Compta.Menus
         #region ParamCaisseModeReglementCommand
 
         /// <summary>
-        /// The backing field is declared here, beside its property, and starts as null so that the
-        /// first read creates the command.
-        /// </summary>
-        private static ICommand _ParamCaisseModeReglementCommand = null;
-
-        /// <summary>
         /// Déclaration de la commande ParamCaisseModeReglementCommand
         /// </summary>
         public static ICommand ParamCaisseModeReglementCommand

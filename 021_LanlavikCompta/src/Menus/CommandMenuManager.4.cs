@@ -77,7 +77,6 @@ namespace Lanlavik.Compta.Menus
         /// on the getters only being read from the UI thread. Two threads reading at once could
         /// each build a command and keep different instances.
         /// </summary>
-        private static ICommand _importAutreLogicielParametrageCommand;
         public static ICommand ImportAutreLogicielParametrageCommand
         {
             get
@@ -105,7 +104,6 @@ namespace Lanlavik.Compta.Menus
         /// </summary>
         public static ICommand RemonterModeleIPACommand { get; set; }
 
-        private static ICommand _importFacturesCommand;
         public static ICommand ImportFacturesCommand
         {
             get
@@ -123,7 +121,6 @@ namespace Lanlavik.Compta.Menus
             }
         }
 
-        private static ICommand _importEcrituresTortaliaCommand;
         public static ICommand ImportEcrituresTortaliaCommand
         {
             get
@@ -146,7 +143,6 @@ namespace Lanlavik.Compta.Menus
         /// Unlike most commands here, this one opens its form with ShowDialog, so the menu action
         /// blocks until the dialog closes.
         /// </summary>
-        private static ICommand _interfaceScanFactCommand;
         public static ICommand InterfaceScanFactCommand
         {
             get
@@ -168,7 +164,6 @@ namespace Lanlavik.Compta.Menus
         /// This opens the form with ShowModal rather than Show or ShowDialog. The open mode is kept
         /// per command and must not be made uniform.
         /// </summary>
-        private static ICommand _interfaceYoozCommand;
         public static ICommand InterfaceYoozCommand
         {
             get
@@ -192,7 +187,6 @@ namespace Lanlavik.Compta.Menus
         /// This shares the legacy action "miDematExpert" with EICDematExpertIntegrationDEXCommand.
         /// Only this one goes through the rights check, and it passes an empty argument.
         /// </summary>
-        private static ICommand _eICDematExpertCommand;
         public static ICommand EICDematExpertCommand
         {
             get
@@ -214,7 +208,6 @@ namespace Lanlavik.Compta.Menus
         /// This runs the same legacy action as EICDematExpertCommand but with argument "1" and
         /// without the rights check. The argument is what tells the two entry points apart.
         /// </summary>
-        private static ICommand _eICDematExpertIntegrationDEXCommand;
         public static ICommand EICDematExpertIntegrationDEXCommand
         {
             get
@@ -232,7 +225,6 @@ namespace Lanlavik.Compta.Menus
             }
         }
 
-        private static ICommand _eICTVSExpertCommand;
         public static ICommand EICTVSExpertCommand
         {
             get
@@ -254,7 +246,6 @@ namespace Lanlavik.Compta.Menus
         /// This command is rights-gated through AppelCommandeSiAutorise using the CotTNS link
         /// right, so a user without that right never reaches the legacy action.
         /// </summary>
-        private static ICommand _eICCotTNSCommand;
         public static ICommand EICCotTNSCommand
         {
             get
@@ -273,7 +264,6 @@ namespace Lanlavik.Compta.Menus
         }
 
 
-        private static ICommand _consultationPlusValuesImmobilisationCommand;
         public static ICommand ConsultationPlusValuesImmobilisationCommand
         {
             get
@@ -291,7 +281,6 @@ namespace Lanlavik.Compta.Menus
             }
         }
 
-        private static ICommand _reglementsFournisseursCommand;
         public static ICommand ReglementsFournisseursCommand
         {
             get
@@ -314,7 +303,6 @@ namespace Lanlavik.Compta.Menus
         /// same ConsultationLettrageFormProxy instance. Any difference between the three must come
         /// from inside that form, because nothing here tells them apart.
         /// </summary>
-        private static ICommand _lettrageAutomatiqueCommand;
         public static ICommand LettrageAutomatiqueCommand
         {
             get
@@ -332,7 +320,6 @@ namespace Lanlavik.Compta.Menus
             }
         }
 
-        private static ICommand _delettrageCommand;
         public static ICommand DelettrageCommand
         {
             get
@@ -350,7 +337,6 @@ namespace Lanlavik.Compta.Menus
             }
         }
 
-        private static ICommand _anomalieDeLettrageCommand;
         public static ICommand AnomalieDeLettrageCommand
         {
             get
@@ -372,7 +358,6 @@ namespace Lanlavik.Compta.Menus
         /// The right is checked every time this runs, not once when the command is created. That
         /// way a change to the user's rights takes effect without restarting.
         /// </summary>
-        private static ICommand _calculEtDeclarationCommand;
         public static ICommand CalculEtDeclarationCommand
         {
             get
@@ -396,7 +381,6 @@ namespace Lanlavik.Compta.Menus
         /// </summary>
         public static ICommand ControleTVACommand { get; set; }
 
-        private static ICommand _parametrageTVASTDCommand;
         public static ICommand ParametrageTVASTDCommand
         {
             get
@@ -414,7 +398,6 @@ namespace Lanlavik.Compta.Menus
             }
         }
 
-        private static ICommand _parametrageCodeTVACommand;
         public static ICommand ParametrageCodeTVACommand
         {
             get
@@ -436,7 +419,6 @@ namespace Lanlavik.Compta.Menus
         /// The four commands from here onward call *_Execute methods rather than *Executed. Keep
         /// that naming when editing the lambdas, or the wrong handler will be picked.
         /// </summary>
-        private static ICommand _ParametrageApplicationGeneraleCommand;
         public static ICommand ParametrageApplicationGeneraleCommand
         {
             get
@@ -454,7 +436,6 @@ namespace Lanlavik.Compta.Menus
             }
         }
 
-        private static ICommand _ParametrageLibelleEditionCommand;
         public static ICommand ParametrageLibelleEditionCommand
         {
             get
@@ -472,7 +453,6 @@ namespace Lanlavik.Compta.Menus
             }
         }
 
-        private static ICommand _ParametrageSvgParamGenerauxCommand;
         public static ICommand ParametrageSvgParamGenerauxCommand
         {
             get
@@ -490,7 +470,6 @@ namespace Lanlavik.Compta.Menus
             }
         }
 
-        private static ICommand _IntegrationAutreLogicielCommand;
         public static ICommand IntegrationAutreLogicielCommand
         {
             get
@@ -508,7 +487,6 @@ namespace Lanlavik.Compta.Menus
             }
         }
 
-        private static ICommand _parametrageIntervalleCompteCommand;
         public static ICommand ParametrageIntervalleCompteCommand
         {
             get
@@ -526,7 +504,6 @@ namespace Lanlavik.Compta.Menus
             }
         }
 
-		private static ICommand _parametrageCynebexComptaCommand;
 		public static ICommand ParametrageCynebexComptaCommand
 		{
 			get
@@ -548,7 +525,6 @@ namespace Lanlavik.Compta.Menus
         /// What this command does depends on the collaborative right. It is named separately from
         /// ParametrageCynebexComptaCommand even though both can end up in the same legacy action.
         /// </summary>
-        private static ICommand _parametrageTortaLiaCollaboratifRubanCommand;
         public static ICommand ParametrageTortaLiaCollaboratifRubanCommand
         {
             get
@@ -566,7 +542,6 @@ namespace Lanlavik.Compta.Menus
 
         }
 
-		private static ICommand _parametrageCynebexSynchroCommand;
 		public static ICommand ParametrageCynebexSynchroCommand
 		{
 			get
@@ -589,7 +564,6 @@ namespace Lanlavik.Compta.Menus
         /// </summary>
         public static ICommand ParametrageCynebexPubliDossiersEtalonsCommand { get; set; }
 
-        private static ICommand _parametrageCynebexSynchroIndivCommand;
         public static ICommand ParametrageCynebexSynchroIndivCommand
         {
             get
@@ -617,7 +591,6 @@ namespace Lanlavik.Compta.Menus
 
         public static ICommand ModifConnexionServicesCommand { get; set; }
 
-		private static ICommand _parametrageServeursCommand;
 		public static ICommand ParametrageServeursCommand
 		{
 			get
@@ -635,7 +608,6 @@ namespace Lanlavik.Compta.Menus
 			}
 		}
 
-		private static ICommand _initEmplacementDossierCommand;
 		public static ICommand InitEmplacementDossierCommand
 		{
 			get
@@ -653,7 +625,6 @@ namespace Lanlavik.Compta.Menus
 			}
 		}
 
-		private static ICommand _modifStatutDossierCommand;
 		public static ICommand ModifStatutDossierCommand
 		{
 			get
@@ -685,7 +656,6 @@ namespace Lanlavik.Compta.Menus
 
 		public static ICommand TransfPSEnvoyerMiseAJourCommand { get; set; }
 
-		private static ICommand _resultatsComptablesCommand;
 		public static ICommand ResultatsComptablesCommand
 		{
 			get
@@ -706,7 +676,6 @@ namespace Lanlavik.Compta.Menus
 		/// <summary>
 		/// The name does not match the handler: this runs the legacy action "miSuiviTiers".
 		/// </summary>
-		private static ICommand _tableauxDeBordCommand;
 		public static ICommand TableauxDeBordCommand
 		{
 			get
@@ -724,7 +693,6 @@ namespace Lanlavik.Compta.Menus
 			}
 		}
 
-		private static ICommand _dateValidationTdbCommand;
 		public static ICommand DateValidationTdbCommand
 		{
 			get
@@ -742,7 +710,6 @@ namespace Lanlavik.Compta.Menus
 			}
 		}
 
-		private static ICommand _previsionsTresorerieCommand;
 		public static ICommand PrevisionsTresorerieCommand
 		{
 			get
@@ -760,7 +727,6 @@ namespace Lanlavik.Compta.Menus
 			}
 		}
 
-		private static ICommand _saisiePrevisionsBudgetairesCommand;
 		public static ICommand SaisiePrevisionsBudgetairesCommand
 		{
 			get
@@ -778,7 +744,6 @@ namespace Lanlavik.Compta.Menus
 			}
 		}
 
-		private static ICommand _editionsPrevisionsBudgetairesCommand;
 		public static ICommand EditionsPrevisionsBudgetairesCommand
 		{
 			get
@@ -796,7 +761,6 @@ namespace Lanlavik.Compta.Menus
 			}
 		}
 
-		private static ICommand _stockageSituationsCommand;
 		public static ICommand StockageSituationsCommand
 		{
 			get
@@ -814,7 +778,6 @@ namespace Lanlavik.Compta.Menus
 			}
 		}
 
-		private static ICommand _suppressionEcrituresSituationsCommand;
 		public static ICommand SuppressionEcrituresSituationsCommand
 		{
 			get

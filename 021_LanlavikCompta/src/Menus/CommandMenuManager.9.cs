@@ -25,7 +25,6 @@ namespace Lanlavik.Compta.Menus
         /// </summary>
         public static ICommand GenerationANDernierExerciceClosCommand { get; set; }
         
-        private static IUIRelayCommand _supprDonneesModulesCommand;
         /// <summary>
         /// Every command below follows one pattern: it is created on first access and the same
         /// instance is returned afterwards, so bindings and callers share a single object. The
@@ -56,7 +55,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("SupprDonneesModules", "");
         }
 
-        private static IUIRelayCommand _regenererCleAuthenCommand;
         public static ICommand RegenererCleAuthenCommand
         {
             get
@@ -78,7 +76,6 @@ namespace Lanlavik.Compta.Menus
             ModifierIdentificationPlateformeFormProxy.Instance.ShowDialog();
         }
         
-        private static IUIRelayCommand _regenererCleSsoBSDCommand;
         public static ICommand RegenererCleSsoBSDCommand
         {
             get
@@ -105,7 +102,6 @@ namespace Lanlavik.Compta.Menus
             }
         }
 
-        private static IUIRelayCommand _passerImmoMixteEnFiscalGestionCommand;
         public static ICommand PasserImmoMixteEnFiscalGestionCommand
         {
             get
@@ -125,7 +121,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("PasserImmoMixteEnFiscalGestion", "");
         }
 
-        private static IUIRelayCommand _nombreDeJoursCalculCommand;
         public static ICommand NombreDeJoursCalculCommand
         {
             get
@@ -145,7 +140,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("NombreDeJoursCalcul", "");
         }
 
-        private static IUIRelayCommand _controleTemoinAmortissementCommand;
         public static ICommand ControleTemoinAmortissementCommand
         {
             get
@@ -165,7 +159,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("ControleTemoinAmortissement", "");
         }
 
-        private static IUIRelayCommand _regenererAmortissementsGestionCommand;
         public static ICommand RegenererAmortissementsGestionCommand
         {
             get
@@ -185,7 +178,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("RegenererAmortissementsGestion", "");
         }
 
-        private static IUIRelayCommand _suppressionImmoClotureeCommand;
         public static ICommand SuppressionImmoClotureeCommand
         {
             get
@@ -208,7 +200,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("SuppressionImmobCloturee", "");
         } 
 
-        private static IUIRelayCommand _genererAmortissementsAnterieursCommand;
         public static ICommand GenererAmortissementsAnterieursCommand
         {
             get
@@ -228,7 +219,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("GenererAmortissementsAnterieurs", "");
         }
         
-        private static IUIRelayCommand _recalculAmortissementsEcartsAnterieursCommand;
         public static ICommand RecalculAmortissementsEcartsAnterieursCommand
         {
             get
@@ -250,7 +240,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("RecalculerAmortissementsEcartsAnterieurs", "");
         }
 
-        private static IUIRelayCommand _verifierCoherenceDonneesImmoCommand;
         public static ICommand VerifierCoherenceDonneesImmoCommand
         {
             get
@@ -272,7 +261,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("VerifierCohérenceDonneesImmobilisations", "");
         }
 
-        private static IUIRelayCommand _controleAmortissementsExoEnCoursCommand;
         public static ICommand ControleAmortissementsExoEnCoursCommand
         {
             get
@@ -292,7 +280,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("ControleAmortissementsExoEnCours", "");
         }
 
-        private static IUIRelayCommand _mAJValeurResiduelleEnImmoCommand;
         public static ICommand MAJValeurResiduelleEnImmoCommand
         {
             get
@@ -312,7 +299,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("MajValeurResiduelleEnImmo", "");
         }
         
-        private static IUIRelayCommand _copieDonneesFiscalesImmoMixtes2ndContexteCommand;
         public static ICommand CopieDonneesFiscalesImmoMixtes2ndContexteCommand
         {
             get
@@ -332,7 +318,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("CopieDonneesFiscalesImmoMixtes2ndContexte", "");
         }
 
-        private static IUIRelayCommand _mAJTypeAmortissementFiscalEnMixteCommand;
         public static ICommand MAJTypeAmortissementFiscalEnMixteCommand
         {
             get
@@ -354,7 +339,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("MajAmortissementFiscalEnMixte", "");
         }
 
-        private static IUIRelayCommand _mAJTypeAmortissementFiscalGestionEnMixteCommand;
         public static ICommand MAJTypeAmortissementFiscalGestionEnMixteCommand
         {
             get
@@ -375,7 +359,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("MajAmortissementFiscalGestionEnMixte", "");
         }
 
-        private static IUIRelayCommand _majNoNationalCommand;
         public static ICommand MajNoNationalCommand
         {
             get
@@ -395,7 +378,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("MajNoNational", "");
         }
 
-        private static IUIRelayCommand _supprimerEmpruntClosCommand;
         public static ICommand SupprimerEmpruntClosCommand
         {
             get
@@ -416,7 +398,6 @@ namespace Lanlavik.Compta.Menus
             SuppressionEmpruntFormProxy.Instance.ShowDialog();
         }
 
-        private static IUIRelayCommand _supprimerContratClosCommand;
         public static ICommand SupprimerContratClosCommand
         {
             get
@@ -445,7 +426,6 @@ namespace Lanlavik.Compta.Menus
         public static ICommand AnnulerVisaExoEmpruntCommand { get; set; }
         public static ICommand AnnulerVisaExoContratCommand { get; set; }
 
-        private static IUIRelayCommand _outilsParametrageIsareviseCommand;
         public static ICommand OutilsParametrageIsareviseCommand
         {
             get
@@ -465,7 +445,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("OutilsParametrageIsarevise", "");
         }
 
-        private static IUIRelayCommand _outilsDossierIsareviseCommand;
         public static ICommand OutilsDossierIsareviseCommand
         {
             get
@@ -485,7 +464,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("OutilsDossierIsarevise", "");
         }
 
-        private static IUIRelayCommand _outilDomaineREVBellatroReviseCommand;
         public static ICommand OutilDomaineREVBellatroReviseCommand
         {
             get
@@ -507,7 +485,6 @@ namespace Lanlavik.Compta.Menus
             ModificationDomaineFichierREVFormProxy.Instance.ShowDialog();
         }
 
-        private static IUIRelayCommand _supprCptNonUtilisesCommand;
         public static ICommand SupprCptNonUtilisesCommand
         {
             get
@@ -528,7 +505,6 @@ namespace Lanlavik.Compta.Menus
             SuppressionComptesNonUtilisesFormProxy.Instance.ShowDialog();
         }
 
-        private static IUIRelayCommand _supprActiNonUtiliseesCommand;
         public static ICommand SupprActiNonUtiliseesCommand
         {
             get
@@ -549,7 +525,6 @@ namespace Lanlavik.Compta.Menus
             SuppressionActivitesNonUtiliseesFormProxy.Instance.ShowDialog();
         }
 
-        private static IUIRelayCommand _moulinetteLotDossierCommand;
         public static ICommand MoulinetteLotDossierCommand
         {
             get
@@ -579,7 +554,6 @@ namespace Lanlavik.Compta.Menus
             }
         }
         
-        private static IUIRelayCommand _SauvegardeLotDossierCommand;
         public static ICommand SauvegardeLotDossierCommand
         {
             get
@@ -607,7 +581,6 @@ namespace Lanlavik.Compta.Menus
         /// </summary>
         public static ICommand OuvrirPublicationTortaliaLiveCommand { get; set; }
 
-        private static IUIRelayCommand _remonteeLotDossierSansFicheClientCommand;
         public static ICommand RemonteeLotDossierSansFicheClientCommand
         {
             get
@@ -629,7 +602,6 @@ namespace Lanlavik.Compta.Menus
             RemonterLotDossiersFormProxy.Instance.AfficherModaleSelectionDossiers();
         }
 
-        private static IUIRelayCommand _defusionDossierGCCommand;
         public static ICommand DefusionDossierGCCommand
         {
             get
@@ -650,7 +622,6 @@ namespace Lanlavik.Compta.Menus
             DefusionDossierGCFormProxy.Instance.ShowDialog();
         }
 
-        private static IUIRelayCommand _RenumerotationDossierCommand;
         public static ICommand RenumerotationDossierCommand
         {
             get
@@ -695,7 +666,6 @@ namespace Lanlavik.Compta.Menus
             return estTortaliaLive;
         }
 
-        private static IUIRelayCommand _RetaillageCompteCommand;
         public static ICommand RetaillageCompteCommand
         {
             get
@@ -716,7 +686,6 @@ namespace Lanlavik.Compta.Menus
             RetaillerComptesFormProxy.Instance.ShowDialog();
         }
 
-        private static IUIRelayCommand _SupprimerLesPannesCommand;
         public static ICommand SupprimerLesPannesCommand
         {
             get
@@ -736,7 +705,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("SupprimerLesPannes", "");
         }
 
-        private static IUIRelayCommand _PurgeGEDossierInexistantCommand;
         public static ICommand PurgeGEDossierInexistantCommand
         {
             get
@@ -757,7 +725,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("PurgeGEDossierInexistantDossier", "");
         }
         
-        private static IUIRelayCommand _PurgeGEValeurVideCommand;
         public static ICommand PurgeGEValeurVideCommand
         {
             get
@@ -777,7 +744,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("PurgeGEValeurVideDossier", "");
         }
         
-        private static IUIRelayCommand _GenererTableVideCommand;
         public static ICommand GenererTableVideCommand
         {
             get
@@ -798,7 +764,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("GenererTableParadox", "");
         }
 
-        private static IUIRelayCommand _VerifBackupSQLCommand;
         public static ICommand VerifBackupSQLCommand
         {
             get
@@ -818,7 +783,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("VerifBackupSQL", "");
         }
          
-        private static IUIRelayCommand _duplicationDossierCommand;
         public static ICommand DuplicationDossierCommand
         {
             get
@@ -838,7 +802,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("DuplicationDossier", "");
         }
         
-        private static IUIRelayCommand _duplicationMultipleDossierCommand;
         public static ICommand DuplicationMultipleDossierCommand
         {
             get
@@ -856,7 +819,6 @@ namespace Lanlavik.Compta.Menus
             MenuDelphi.Executer("DuplicationMultipleDossier", "");
         }
 
-        private static IUIRelayCommand _majParRequeteSQLCommand;
         public static ICommand MajParRequeteSQLCommand
         {
             get

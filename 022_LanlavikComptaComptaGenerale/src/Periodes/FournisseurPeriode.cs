@@ -1,6 +1,7 @@
 using System;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.ComponentModel;
+using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes
@@ -26,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
 
 	    public BusinessResult<Periode> ChargerPeriodeParId(Guid dossierId, Guid periodeId)
 	    {
-	        throw new NotSupportedException();
+	        return ServiceProviderHelper<IPeriodeService>.Instance.ChargerPeriodeParId(dossierId, periodeId);
 	    }
 	}
 }

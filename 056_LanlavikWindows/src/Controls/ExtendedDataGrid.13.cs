@@ -914,7 +914,6 @@ namespace Lanlavik.Windows.Controls
             }
         }
 
-        Action _settingAction;
         private Action SettingAction
         {
             get
@@ -934,7 +933,6 @@ namespace Lanlavik.Windows.Controls
             }
         }
 
-        Action _captionAction;
         private Action CaptionAction
         {
             get
@@ -987,7 +985,6 @@ namespace Lanlavik.Windows.Controls
         #endregion
 
 
-        Action _clearUserFiltersAction;
         private Action ClearUserFiltersAction
         {
             get

@@ -15,6 +15,11 @@ namespace Lanlavik.Windows.Messaging
         public Message Message { get; set; }
 
         /// <summary>
+        /// Paramétrage du compte de messagerie utilisé pour l'envoi.
+        /// </summary>
+        public MessagingParameter MessagingAccountParameter { get; set; }
+
+        /// <summary>
         /// Type de contenu Html, Texte.
         /// </summary>
         public MessageContentFormat ContentFormat { get; set; }

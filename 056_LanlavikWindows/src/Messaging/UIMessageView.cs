@@ -9,21 +9,6 @@ using Lanlavik.Messaging;
 
 namespace Lanlavik.Windows.Messaging
 {
-    /// <summary>
-    /// Cette classe permet de définir le contexte de l'interface
-    /// </summary>
-    internal class UIMessage
-    {
-        /// <summary>
-        /// The UI-side model holds the message, the sending setting and the format, kept apart from
-        /// the stored message.
-        /// </summary>
-        public Lanlavik.Data.Messaging.Message Message { get; set; }
-        public Lanlavik.Data.Messaging.MessagingParameter MessagingAccountParameter { get; set; }
-        public MessageContentFormat ContentFormat { get; set; }
-        public string LastMessageModelLabel { get; set; }
-    }
-
     internal class UIMessageView : EntityViewBase<UIMessage>
     {
         #region Membres

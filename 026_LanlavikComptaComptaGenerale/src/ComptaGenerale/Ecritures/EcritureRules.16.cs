@@ -14,7 +14,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     public partial class EcritureRules
     {
         /// <summary>
-
         /// Maps an exchange document type back to the internal type.
         /// </summary>
         private static TypeDocument? TypeDocumentV1VersTypeDocument(ExternalTypeDocumentV1? typeV1)

@@ -27,8 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             SuppressionMouvement
         }
 
-        private readonly
- SoldeMouvement _soldeMouvementParDefaut = new SoldeMouvement();
+        private readonly SoldeMouvement _soldeMouvementParDefaut = new SoldeMouvement();
 
         public EcritureRules()
         {

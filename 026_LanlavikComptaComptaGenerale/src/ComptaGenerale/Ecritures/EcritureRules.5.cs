@@ -22,7 +22,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 	public partial class EcritureRules
 	{
 		/// <summary>
-
 		/// Contrôle si on a le droit de modifier/supprimer un mvt si il contient des échances liées à des réglements fournisseur
 		/// </summary>
 		/// <param name="representationMvt">Le mouvement en cours de modif/suppr</param>

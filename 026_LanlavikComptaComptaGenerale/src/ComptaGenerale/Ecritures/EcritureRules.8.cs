@@ -16,7 +16,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     public partial class EcritureRules
     {
         #region Methods Statiques
-
         /// <summary>
         /// Détermine si un compte se trouve dans la liste d'intervalles correspondant à celui passé en paramètre.
         /// </summary>

@@ -36,7 +36,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         #region Contrôles spécifiques
 
-
 		public virtual BusinessResult ControlerProvenanceCompte(bool estCompteGC, string numeroCompte, short tailleNoCompte)
         {
             BusinessResult result = new BusinessResult();

@@ -20,7 +20,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     public partial class DonneeDefinitionCreerModifierModule : UIListModule<DonneeDefinition, DonneeDefinitionView>
     {
         /// <summary>
-
         /// Does nothing unless _rechargerFormule is set.
         /// </summary>
         public void VerifierRechargementParametrage()

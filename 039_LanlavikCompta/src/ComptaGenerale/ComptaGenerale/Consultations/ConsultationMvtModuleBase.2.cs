@@ -67,8 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 	/// <summary>
 	/// Module encapsulant la logique de consultation des mouvements ecritures comptables avec possibilite de filtrage sur les paramètres de chargement et/ou d'affichage.
 	/// </summary>
-	public abstract partial class
- ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView> :
+	public abstract partial class ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView> :
 		CFGIPItemAvecFiltreModule<TEntity, TEntityView, TFilterEntity, TFilterEntityView>,
 		IVueModule,
 		INotificationModule

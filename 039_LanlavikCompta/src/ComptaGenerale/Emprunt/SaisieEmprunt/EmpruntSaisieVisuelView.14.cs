@@ -115,7 +115,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
         }
         //Gedinterop
         /// <summary>
-
         /// Conteneur de liste de documents permettant d’acceder à la collection des documents binding au document GED.
         /// Attention: indiquer si la vue est une copie ou non.
         /// </summary>

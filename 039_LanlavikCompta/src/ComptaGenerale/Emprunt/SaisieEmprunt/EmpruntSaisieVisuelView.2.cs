@@ -408,7 +408,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
         }
 
         /// <summary>
-
         /// Retourne Vrai si l'exercice contrat de création est clos ou archivé
         /// </summary>
         public bool? EstExerciceMoulinetteClos

@@ -14,7 +14,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
     {
         // ReSharper disable once FieldCanBeMadeReadOnly.Local
         private bool _premiereSaisieCompteEmprunt = true;
-
         private string _numeroCompteAttenteParDefaut = "";
 
         #region Constructors

@@ -778,11 +778,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         #region GrilleFocus
 
         /// <summary>
-        /// Gestion du focus des colonnes.
-        /// </summary>
-        public static readonly ViewValueProperty<SaisieReleveBancaireModule, NomColonneFocus> ColonneFocusProperty = new ViewValueProperty<SaisieReleveBancaireModule, NomColonneFocus>();
-
-        /// <summary>
         /// Événement de changement du focus de la grille.
         /// </summary>
         public event EventHandler<FocusGrilleEventArgs> FocusGrilleChange;

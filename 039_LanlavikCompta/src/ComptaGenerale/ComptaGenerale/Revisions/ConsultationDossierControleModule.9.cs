@@ -64,77 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                                                             IContexteInitialiseur<ContexteInformationRevision>,
                                                             IVueModule
     {
-        #region Fields
-        
-        private const String NomFormatStateDossierControle = "xDataGridDossierControle";
-        private const String NomFormatStateCommentaire = "xCommentaireRevisionControl";
-
-        private bool casSuppressionIgnorerCtrlCommentaireValidateView = false;
-        private static readonly DateTime DateCreationFictive = new DateTime(9999, 12, 31);
-
-        #endregion
-
         #region Propriétes
-
-        public IPW.UIForm UIFormMetier { get; set; }
-
-        /// <summary>
-        /// This read depends on DernierFiltreApplique being set, since it dereferences it.
-        /// </summary>
-        private Guid _dernierPeriodeIdApplique { get { return DernierFiltreApplique.PeriodeId; } }
-
-		/// <summary>
-		/// Data provider pour les périodes
-		/// </summary>
-		public Lanlavik.Compta.ComptaGenerale.Periodes.PeriodeDataProvider PeriodeDataProvider { get; private set; }
-
-        /// <summary>
-        /// Indique si la consultation est modifiable
-        /// </summary>
-        public bool EstConsultationModifiable { get; set; }
-
-        /// <summary>
-        /// Both the dossier-specific question mode and the toolbar right must hold.
-        /// </summary>
-        public bool EstAjoutQuestionSpecifiqueDossierAutorise
-        {
-            get
-            {
-                return Lanlavik.Compta.Common.UIContextInformation.UIContextInformation.Instance.EstDossierQuestionSpecifique
-                    && AuthorizationTransverseHelper.EstToolBarItemEnabled(
-                                FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.ConsultationDossierControleAjoutQuestionSpecifiqueDossier));
-            }
-        }
-
-        /// <summary>
-        /// Management also requires that the dossier is not a real dossier.
-        /// </summary>
-        public bool EstGestionQuestionSpecifiqueDossierAutorisee
-        {
-            get
-            {
-                return Lanlavik.Compta.Common.UIContextInformation.UIContextInformation.Instance.EstDossierQuestionSpecifique
-                    && AuthorizationTransverseHelper.EstToolBarItemEnabled(
-                                FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.ConsultationDossierControleSuppressionQuestionSpécifiqueDossier))
-                    && !this.EstDossierReal;
-            }
-        }
-
-        public bool EstDuplicationFeuilDossierAutorise
-        {
-            get
-            {
-                return AuthorizationTransverseHelper.EstToolBarItemEnabled(FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.DossierReel.DossierReelDuplication));
-            }
-        }
-
-        public bool EstAjoutFeuilDossierAutorise
-        {
-            get
-            {
-                return AuthorizationTransverseHelper.EstToolBarItemEnabled(FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.DossierReel.DossierReelAjoutFeuilDossier));
-            }
-        }
 
         /// <summary>
         /// La suppression d'un point dans le tableau des résultats .
@@ -316,10 +246,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             
         }
 
-		public static readonly ViewBase<ListOfEntities<DossierControleBrancheUI>>.ViewCommandProperty<ConsultationDossierControleModule> OuvrirCommentairePMoins1CommandProperty =
-			(ViewBase<ListOfEntities<DossierControleBrancheUI>>.ViewCommandProperty<ConsultationDossierControleModule>)ViewBase<ListOfEntities<DossierControleBrancheUI>>.ViewCommandProperty<ConsultationDossierControleModule>.Register<ConsultationDossierControleModule>(
-				"OuvrirCommentairePMoins1Command", typeof(ViewCommand), typeof(ConsultationDossierControleModule), OuvrirCommentairePMoins1CommandProperty_Execute);
-
 		public ViewCommand OuvrirCommentairePMoins1Command
 		{
 			get { return this.GetValue(OuvrirCommentairePMoins1CommandProperty); }
@@ -329,10 +255,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 		{
 			e.EntityView.OuvrirModaleCommentairePeriode(e.EntityView.CurrentItems.CurrentItem, false);
 		}
-
-		public static readonly ViewBase<ListOfEntities<DossierControleBrancheUI>>.ViewCommandProperty<ConsultationDossierControleModule> OuvrirCommentaireExerciceCommandProperty =
-		   (ViewBase<ListOfEntities<DossierControleBrancheUI>>.ViewCommandProperty<ConsultationDossierControleModule>)ViewBase<ListOfEntities<DossierControleBrancheUI>>.ViewCommandProperty<ConsultationDossierControleModule>.Register<ConsultationDossierControleModule>(
-				"OuvrirCommentaireExerciceCommand", typeof(ViewCommand), typeof(ConsultationDossierControleModule), OuvrirCommentaireExerciceCommandProperty_Execute);
 
 		public ViewCommand OuvrirCommentaireExerciceCommand
 		{

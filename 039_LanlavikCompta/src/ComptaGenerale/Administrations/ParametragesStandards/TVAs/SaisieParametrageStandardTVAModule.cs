@@ -59,19 +59,5 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		/// </summary>
 		public string CodeFormulaireVVP { get { return CodeFormulaireVVPProperty.Get(this); } set { CodeFormulaireVVPProperty.Set(this, value); } }
 
-		/// <summary>
-		/// Only a getter is exposed: the command object comes from the descriptor for this instance
-		/// and cannot be replaced from outside.
-		/// </summary>
-		public ViewCommand MonterRubriqueCommand { get { return MonterRubriqueCommandProperty.GetCommand(this); } }
-
-		public ViewCommand DescendreRubriqueCommand { get { return DescendreRubriqueCommandProperty.GetCommand(this); } }
-
-		public ViewCommand MonterLigneCommand { get { return MonterLigneCommandProperty.GetCommand(this); } }
-
-		public ViewCommand DescendreLigneCommand { get { return DescendreLigneCommandProperty.GetCommand(this); } }
-
-		public ViewCommand DupliquerFormulaireTVACommand { get { return DupliquerFormulaireTVACommandProperty.GetCommand(this); } }
-
 	 }
 }

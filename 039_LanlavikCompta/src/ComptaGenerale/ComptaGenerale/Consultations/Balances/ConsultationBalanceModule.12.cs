@@ -46,19 +46,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
     /// </summary>
     public partial class ConsultationBalanceModule
     {
-        #region Propriétés
-
-        ///<summary>
-        /// Donner ou modifier la valeur de InfobulleDateFinPeriodePPlus1
-        ///</summary>
-        public string InfobulleDateFinPeriodePPlus1
-        {
-            get;
-            set;
-        }
-
-        #endregion
-
         #region Méthodes de la classe/instance
         private void ValoriserDateFinPeriode()
         {

@@ -77,30 +77,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         IConsultationBalanceModule,
         ICtrlCommentaire
     {
-        #region Membres
-
-        /// <summary>
-        /// indique si on applique le filtre dans EnOuverture
-        /// </summary>
-        private bool _estAppliquerFiltreAppelant = false;
-
-        /// <summary>
-        /// flag qui permet de calculer les droits collaboratifs une seule fois.
-        /// </summary>
-        private static bool _flagDroitSaisieCollaboratif = false;
-
-        /// <summary>
-        /// Droit de saisie collaboratif sur l'ensemble du dossier ?
-        /// </summary>
-        private static bool _estDroitSaisieCollaboratif = false;
-
-        /// <summary>
-        /// Permet de savoir si il est possible de manipuler les documents compta
-        /// </summary>
-        private bool? _estPossibleManipulerDocumentCompte = null; 
-
-        #endregion Membres
-
         #region Evenements
         /// <summary>
         /// Raised when an account's comment changes, carrying the balance line whose comment

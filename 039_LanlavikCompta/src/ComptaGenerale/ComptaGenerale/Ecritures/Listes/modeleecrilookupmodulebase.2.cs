@@ -14,8 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes
     /// <summary>
     /// Base gènérique du lookup module des modèles d'écriture
     /// </summary>
-    public abstract class ModeleEcriLookupModuleBase<TModule, TKey> : UILookupModuleBase<TModule, EcritureModeleDescription, EcritureModeleDescriptionView, TKey, ModeleEcriLookupParams, EntityViewBase<ModeleEcriLookupParams>>
-        where TModule : ModeleEcriLookupModuleBase<TModule, TKey>
+    public abstract partial class ModeleEcriLookupModuleBase<TSelf, TKey>
     {
         #region Override
 

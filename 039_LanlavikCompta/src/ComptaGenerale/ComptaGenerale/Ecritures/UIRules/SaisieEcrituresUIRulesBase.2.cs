@@ -18,17 +18,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 	/// <summary>
 	/// Classe de base du UIRules de Saisie Ecritures.
 	/// </summary>
-    public abstract class SaisieEcrituresUIRulesBase : EcritureUIRules
+    public abstract partial class SaisieEcrituresUIRulesBase : EcritureUIRules
     {
-        #region Proprietees
-
-        /// <summary>
-        /// Retourne les EcritureRules
-        /// </summary>
-        public EcritureRules EcritureRules { get { return EcritureRules.Instance; } }
-
-        #endregion
-
         #region Methodes internes
 
         /// <summary>

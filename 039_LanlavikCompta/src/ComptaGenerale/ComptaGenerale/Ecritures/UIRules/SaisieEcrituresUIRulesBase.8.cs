@@ -14,11 +14,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
     public abstract partial class SaisieEcrituresUIRulesBase : EcritureUIRules
     {
         /// <summary>
-        /// Accès aux règles sur les écritures.
-        /// </summary>
-        public EcritureRules EcritureRules { get; }
-
-        /// <summary>
         /// Groups the pre-tax lines that have a VAT code and a rate, keyed by code plus rate.
         /// Groups that already have a summary line come first, in summary-line order; the remaining
         /// groups follow. Returns an empty list when no pre-tax line qualifies.

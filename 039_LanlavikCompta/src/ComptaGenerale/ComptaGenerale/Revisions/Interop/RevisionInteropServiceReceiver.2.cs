@@ -750,45 +750,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 		}
 
 		/// <summary>
-		/// Charger le programme de travail de la période
-		/// </summary>
-		/// <param name="dossierId">Dossier Id</param>
-		/// <param name="periodeId">Période Id</param>
-		/// <param name="contenurFT">Contenu à récupérer</param>
-		/// <returns>Programme de travail</returns>
-		private static BusinessResult<ProgTrvPerio> ChargerProgTrvPerio(Guid dossierId, Guid periodeId, NiveauContenuFeuilTrvDossier contenurFT)
-		{
-			BusinessResult<ProgTrvPerio> brPTPBFeuilTrv = new BusinessResult<ProgTrvPerio>();
-			var parametresStreaming = new ProgTrvPerioStreamParameter()
-			{
-				DossierId = dossierId,
-				PeriodeId = periodeId,
-				NiveauContenuFeuilTrvDossier = contenurFT
-			};
-
-			IRevisionStreamingService proxyService = ServiceProviderHelper<IRevisionStreamingService>.Instance;
-			try
-			{
-				using (var stream = proxyService.ChargerProgTrvPerioFeuilTrv(parametresStreaming))
-				{
-					//gestion de retour du BR avec propagation d'erreur
-					brPTPBFeuilTrv.Merge(stream.Br);
-
-					if (brPTPBFeuilTrv.IsSuccess)
-					{
-						var dataContract = new DataContractSerializer(typeof(ProgTrvPerio));
-						brPTPBFeuilTrv.Value = (ProgTrvPerio)dataContract.ReadObject(stream.Stream);
-					}
-				}
-				return brPTPBFeuilTrv;
-			}
-			finally
-			{
-				ServiceStreamingHelper.LibererServiceStreaming(proxyService);
-			}
-		}
-
-		/// <summary>
 		/// Evaluer si le dossier est un dossier de test
 		/// </summary>
 		/// <param name="dossierId">Dossier Id</param>

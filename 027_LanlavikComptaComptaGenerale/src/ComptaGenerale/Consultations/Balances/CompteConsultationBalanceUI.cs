@@ -4,7 +4,7 @@ using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 using System;
 using System.Collections.Generic;
 
-namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance
 {
     /// <summary>
     /// Définit les informations de balance affichées par compte.

@@ -2,7 +2,7 @@ using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
 
-namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance
 {
     /// <summary>
     /// Résultat d'une consultation de balance comptable.

@@ -5,7 +5,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using ZALNETRO.Data.Model;
 
-namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance
 {
     /// <summary>
     /// Critères de la consultation de balance

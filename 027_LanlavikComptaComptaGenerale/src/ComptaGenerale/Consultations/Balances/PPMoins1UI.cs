@@ -1,7 +1,7 @@
 using Lanlavik.Data;
 using System;
 
-namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance
 {
     /// <summary>
     /// Variation bounds between P and P-1, by amount, by percentage and per quantity; null means

@@ -10,8 +10,8 @@ using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.Progiciel.ServiceModel;
 
-using JoinType = ZALNETRO.Data.SqlClient.JoinType;
-using SQLComparisonOperator = ZALNETRO.Data.SqlClient.SQLComparisonOperator;
+using JoinType = Lanlavik.Data.SqlClient.JoinType;
+using SQLComparisonOperator = Lanlavik.Data.SqlClient.SQLComparisonOperator;
 
 namespace Lanlavik.CFGIP.General.Reglements
 {
@@ -540,7 +540,7 @@ namespace Lanlavik.CFGIP.General.Reglements
                 }
                 if (filtre.ReglementEtBordereauFiltre == ReglementEtBordereauFiltre.ReglementNonRattacheBordereau)
                 {
-                    queryFiltreReglementD2 = new StringBuilder(WhereQueryHelper.AddIsNullConditionToWhereClause(queryFiltreReglementD2.ToString(), DbDescription.CFGIP.VueReglement.BordereauId, Operateur.And));
+                    queryFiltreReglementD2 = new StringBuilder(WhereQueryHelper.AddIsNullConditionToWhereClause(queryFiltreReglementD2.ToString(), DbDescription.CFGIP.VueReglement.BordereauId, Operateur.AND));
                 }
                 if (filtre.ReglementEtBordereauFiltre == ReglementEtBordereauFiltre.ReglementRattacheBordereau)
                 {

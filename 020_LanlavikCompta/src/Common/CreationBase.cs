@@ -3,7 +3,7 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.Compta.Common.IncorporationsLorsResultats;
 using Lanlavik.ServiceModel.File;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.Compta.Common.StreamingSQL;
+using Lanlavik.CFGIP.Common.StreamingSQL;
 using System.IO;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;

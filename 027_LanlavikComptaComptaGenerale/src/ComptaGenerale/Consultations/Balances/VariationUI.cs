@@ -1,7 +1,7 @@
 using Lanlavik.Data;
 using System;
 
-namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance
 {
     /// <summary>
     /// Interface permettant la modification des <see cref="CompteConsultationBalanceUI"/>

@@ -90,7 +90,7 @@ namespace Lanlavik.Progiciel.Deployment.Patch
 					}
 					// Any other type throws even when the attribute is present. A missing optional
 					// attribute still returns default without this check.
-					throw new PatchLogger.PatchOperationException(ResourceHelper.GetString("TypeNotSupported"), "TypeNotSupported");
+					throw new Utils.PatchLogger.PatchOperationException(ResourceHelper.GetString("TypeNotSupported"), "TypeNotSupported");
 				}
 			}
 			return default(TType);

@@ -1106,14 +1106,14 @@ namespace Lanlavik.Progiciel.Deployment
         private static int GetLocalServiceRevision()
         {
             int localDbRevision = 0;
-            TryGetLocalServiceAttributeValue<int>(LayerDescription.RevisionAttribute, ref localDbRevision, AttributeRequirement.Mandatory);
+            TryGetLocalServiceAttributeValue<int>(LayerDescription.RevisionAttribute, ref localDbRevision, AttributeRequirement.ValueRequired);
             return localDbRevision;
         }
 
         private static int GetLocalServiceLastCompatibilityBreakingServicesRevision()
         {
             int localBreakingServiceRevision = 0;
-            TryGetLocalServiceAttributeValue<int>(LayerDescription.LastCompatibilityBreakingServicesRevisionAttribute, ref localBreakingServiceRevision, AttributeRequirement.Mandatory);
+            TryGetLocalServiceAttributeValue<int>(LayerDescription.LastCompatibilityBreakingServicesRevisionAttribute, ref localBreakingServiceRevision, AttributeRequirement.ValueRequired);
             return localBreakingServiceRevision;
         }
 

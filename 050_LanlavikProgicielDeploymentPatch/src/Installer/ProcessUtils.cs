@@ -8,9 +8,7 @@ using System.ServiceProcess;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Lanlavik.Progiciel.Deployment.Model;
 using Lanlavik.Progiciel.Deployment.Patch.Utils.MaintenanceService;
-using Lanlavik.Progiciel.Deployment.Patch.Utils.Xml;
 
 namespace Lanlavik.Progiciel.Deployment.Patch.Installer;
 

@@ -6,10 +6,7 @@ using System.ServiceProcess;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Lanlavik.Progiciel.Deployment.Model;
-using Lanlavik.Progiciel.Deployment.Patch.Model;
 using Lanlavik.Progiciel.Deployment.Patch.Utils.MaintenanceService;
-using Lanlavik.Progiciel.Deployment.Patch.Utils.Xml;
 
 namespace Lanlavik.Progiciel.Deployment.Patch.Installer;
 

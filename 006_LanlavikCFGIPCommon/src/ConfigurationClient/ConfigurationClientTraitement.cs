@@ -480,7 +480,7 @@ namespace Lanlavik.CFGIP.Common.ConfigurationClient
                     {
                         ConfigurationClientByCodeInfoProvider clientByCodeInfoProvider = new ConfigurationClientByCodeInfoProvider(domaine, libelleJeuDonneeTrouve, login, password);
 
-                        switch (Application.Current.BuildStartupManager(StartupMode.ByCode, clientByCodeInfoProvider).Startup(out startupResult, out userInfo))
+                        switch (Application.Current.BuildStartupManager(StartupMode.ByCodeMode, clientByCodeInfoProvider).Startup(out startupResult, out userInfo))
                         {
                             case StartedResult.FailedByUserDataError:
                                 reconnexionReussie = false;

@@ -24,6 +24,7 @@ using Lanlavik.Data.Package;
 using Lanlavik.Diagnostics;
 using Lanlavik.IO;
 using Lanlavik.Progiciel.Deployment;
+using Lanlavik.Progiciel.Deployment.Patch.Utils;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Updater

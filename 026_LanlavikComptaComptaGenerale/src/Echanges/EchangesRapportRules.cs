@@ -277,7 +277,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             {
                 // When the load fails or finds nothing, the result reports Erreur so that callers
                 // do not treat a missing report as a success.
-                resultatCloture.Value = TreatmentState.Erreur;
+                resultatCloture.Value = TreatmentState.Error;
             }
 
             return resultatCloture;
@@ -308,7 +308,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 treatmentType.Id = (short)typeRapport.GetNumericValue();
                 // Each write also carries a state, Successful or Erreur, taken from traitementOk,
                 // along with the executing assembly's version.
-                TreatmentReport rapport = new TreatmentReport { DomainId = domaineId, TreatmentState = traitementOk ? TreatmentState.Successful : TreatmentState.Erreur, TreatmentType = treatmentType, Id = rapportId, Comment = (contenu + Environment.NewLine).ToCharArray(), VersionApplication = Assembly.GetExecutingAssembly().GetName().Version.ToString() };
+                TreatmentReport rapport = new TreatmentReport { DomainId = domaineId, TreatmentState = traitementOk ? TreatmentState.Successful : TreatmentState.Error, TreatmentType = treatmentType, Id = rapportId, Comment = (contenu + Environment.NewLine).ToCharArray(), VersionApplication = Assembly.GetExecutingAssembly().GetName().Version.ToString() };
                 result.Merge(fournisseur.EcrireListeRapportTraitement(new List<TreatmentReport> { rapport }));
             }
 
@@ -344,14 +344,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 {
                     case TreatmentState.Inconnu:
                     case TreatmentState.Successful:
-                        TreatmentState etat = traitementOk ? TreatmentState.Successful : TreatmentState.Erreur;
+                        TreatmentState etat = traitementOk ? TreatmentState.Successful : TreatmentState.Error;
                         RapportTraitementHelper.ModifierEtat(resultChargement.Value, etat);
                         BusinessResult resultEnregistrement = fournisseur.EnregistrerListeRapportTraitement(new List<TreatmentReport> { resultChargement.Value });
                         resultat.Merge(resultEnregistrement);
                         break;
-                    case TreatmentState.Erreur:
-                    case TreatmentState.Avertissement:
-                    case TreatmentState.EnCours:
+                    case TreatmentState.Error:
+                    case TreatmentState.Warning:
+                    case TreatmentState.InProgress:
                         break;
                     // Any state value outside the listed cases throws instead of being silently
                     // ignored.

@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements
                 Title = titre,
                 ComputerName = nomOrdinateur,
                 StartDate = DateTime.Now,
-                TreatmentState = TreatmentState.Encours,
+                TreatmentState = TreatmentState.InProgress,
                 Id = rapportId,
                 FunctionalId = idFonctionnel,
                 VersionApplication = COVersionHelper.ObtenirVersionTortaliaFormatee()
@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements
                 {
                     // An error state is final here: later results cannot downgrade it to warning
                     // or success.
-                    if (rapportTraitement.TreatmentState != TreatmentState.Erreur)
+                    if (rapportTraitement.TreatmentState != TreatmentState.Error)
                     {
                         if (br.HasViolations())
                         {
@@ -139,12 +139,12 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements
                             }
                             else
                             {
-                                rapportTraitement.TreatmentState = TreatmentState.Erreur;
+                                rapportTraitement.TreatmentState = TreatmentState.Error;
                             }
                         }
                         else
                         {
-                            rapportTraitement.TreatmentState = TreatmentState.Succes;
+                            rapportTraitement.TreatmentState = TreatmentState.Success;
                         }
                     }
                 }
@@ -156,7 +156,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements
             Requires.NotNull(br, nameof(br));
 
             // Error is the fallback for any combination not matched below.
-            TreatmentState stateValue = TreatmentState.Erreur;
+            TreatmentState stateValue = TreatmentState.Error;
 
             if (br.HasViolations())
             {
@@ -168,12 +168,12 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements
                 }
                 else
                 {
-                    stateValue = TreatmentState.Erreur;
+                    stateValue = TreatmentState.Error;
                 }
             }
             else
             {
-                stateValue = TreatmentState.Succes;
+                stateValue = TreatmentState.Success;
             }
 
             return stateValue;
@@ -191,13 +191,13 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements
             switch (rapportTraitement.TreatmentState)
             {
                 // A report still in progress counts as OK.
-                case TreatmentState.Encours:
-                case TreatmentState.Succes:
+                case TreatmentState.InProgress:
+                case TreatmentState.Success:
                 case TreatmentState.Warning:
                     traitementValide = true;
                     break;
-                case TreatmentState.Erreur:
-                case TreatmentState.Annule:
+                case TreatmentState.Error:
+                case TreatmentState.Canceled:
                     traitementValide = false;
                     break;
                 default:
@@ -220,19 +220,19 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements
             // Encours, Warning only Erreur; Erreur and Annule never change.
             switch (rapportTraitement.TreatmentState)
             {
-                case TreatmentState.Encours:
+                case TreatmentState.InProgress:
                     rapportTraitement.TreatmentState = nouvelEtatTraitement;
 
                     break;
-                case TreatmentState.Succes:
-                    if (nouvelEtatTraitement != TreatmentState.Encours)
+                case TreatmentState.Success:
+                    if (nouvelEtatTraitement != TreatmentState.InProgress)
                     {
                         rapportTraitement.TreatmentState = nouvelEtatTraitement;
                     }
 
                     break;
                 case TreatmentState.Warning:
-                    if (nouvelEtatTraitement == TreatmentState.Erreur)
+                    if (nouvelEtatTraitement == TreatmentState.Error)
                     {
                         rapportTraitement.TreatmentState = nouvelEtatTraitement;
                     }
@@ -241,8 +241,8 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements
                 default:
                     // Unlisted states throw, the same rule as in EstTraitementOk.
                     throw new InvalidOperationException(string.Format("{0} not exist", rapportTraitement.TreatmentState));
-                case TreatmentState.Erreur:
-                case TreatmentState.Annule:
+                case TreatmentState.Error:
+                case TreatmentState.Canceled:
                     break;
             }
         }

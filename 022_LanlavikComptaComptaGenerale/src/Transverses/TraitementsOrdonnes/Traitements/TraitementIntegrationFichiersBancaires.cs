@@ -401,9 +401,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
         {
             BusinessResult<TreatmentReport> br = new BusinessResult<TreatmentReport>();
             var filter = new Progiciel.Data.Treatment.TreatmentReportFilter();
-            filter.FiltersValues.Add(TreatmentReportProperty.FunctionalId, idFonctionnel);
+            filter.FiltersValues.Add(TreatmentReportProperty.IdFonctionnel, idFonctionnel);
             filter.DomainId = ClientContext.Current.DomainId;
-            filter.FiltersValues.Add(TreatmentReportProperty.Type, (short)Data.EnumHelper.GetNumericValue(typeTraitement));
+            filter.FiltersValues.Add(TreatmentReportProperty.TreatmentTypeId, (short)Data.EnumHelper.GetNumericValue(typeTraitement));
             var parameters = new Progiciel.Treatment.TreatmentReportParameters();
             parameters.TreatmentReportFilter = filter;
             using (var resultat = ServiceProviderHelper<ITreatmentReportService>.Instance.LoadByQuery(parameters))

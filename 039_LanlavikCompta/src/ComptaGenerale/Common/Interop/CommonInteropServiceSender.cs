@@ -292,7 +292,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
                 if (lRapportMigration.Avertissements)
                     lRapportTraitement.TreatmentState = TreatmentState.WithWarning;
                 else
-                    lRapportTraitement.TreatmentState = TreatmentState.Succes;
+                    lRapportTraitement.TreatmentState = TreatmentState.Success;
                
                 // The report text is stored as a character array because Comment takes that type.
                 lRapportTraitement.Comment = lRapportMigration.ContenuRapport.ToCharArray();

@@ -27,7 +27,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             SuppressionMouvement
         }
 
-        protected SoldeMouvement SoldeMouvement { get; }
         private readonly SoldeMouvement _soldeMouvementParDefaut = new SoldeMouvement();
 
         public EcritureRules()

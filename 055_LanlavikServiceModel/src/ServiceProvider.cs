@@ -39,6 +39,7 @@ namespace Lanlavik.ServiceModel
 		private static ServiceProvider _threadInstance;
 
 		private static int _globalMaxRetryCount = 2;
+		private static int _globalCallCounter;
 
 		private readonly object _verrou = new object();
 		private readonly Dictionary<Type, object> _services = new Dictionary<Type, object>();
@@ -130,6 +131,14 @@ namespace Lanlavik.ServiceModel
 		{
 			get { return _globalMaxRetryCount; }
 			set { _globalMaxRetryCount = value < 0 ? 0 : value; }
+		}
+
+		/// <summary>
+		/// Nombre d'appels de service passés depuis le démarrage du processus, tous fournisseurs confondus
+		/// </summary>
+		public static int GlobalCallCounter
+		{
+			get { return Volatile.Read(ref _globalCallCounter); }
 		}
 
 		/// <summary>
@@ -560,6 +569,7 @@ namespace Lanlavik.ServiceModel
 			{
 				Thread.Sleep(LatencyTime);
 			}
+			Interlocked.Increment(ref _globalCallCounter);
 			CallDescription description = new CallDescription(Interlocked.Increment(ref _numCall), serviceName, methodName, new ServiceEndpointInformation(address));
 			foreach (IServiceProviderCallEvents evenements in CallEvents)
 			{

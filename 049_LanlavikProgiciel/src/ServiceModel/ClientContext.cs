@@ -3,6 +3,7 @@ namespace Lanlavik.Progiciel.ServiceModel
     using System.Runtime.Serialization;
     using System.Threading;
 
+    using Lanlavik.Configuration;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Description;
 
@@ -17,6 +18,9 @@ namespace Lanlavik.Progiciel.ServiceModel
 
         [IgnoreDataMember]
         private int _ownerThreadId = Thread.CurrentThread.ManagedThreadId;
+
+        [DataMember(Name = "RadicalApplication")]
+        private string _radicalApplication;
 
         /// <summary>
         /// Contexte client de l'application, créé au premier accès par le thread qui en devient propriétaire
@@ -58,6 +62,29 @@ namespace Lanlavik.Progiciel.ServiceModel
         /// </summary>
         [DataMember]
         public bool IsEmploye { get; set; }
+
+        /// <summary>
+        /// Radical de l'application cliente ; à défaut celui du paramétrage d'installation du poste
+        /// </summary>
+        public string RadicalApplication
+        {
+            get { return _radicalApplication ?? SetupParameters.Default.Client.RadicalApplication; }
+            set { _radicalApplication = value; }
+        }
+
+        /// <summary>
+        /// Recopie les données de ce contexte, radical de l'application compris, dans un contexte externe
+        /// </summary>
+        /// <param name="externalContext">Contexte externe à renseigner</param>
+        public override void CopyToExternalContext(ExternalContextBase externalContext)
+        {
+            base.CopyToExternalContext(externalContext);
+            ExternalContextV1 contexteV1 = externalContext as ExternalContextV1;
+            if (contexteV1 != null)
+            {
+                contexteV1.RadicalApplication = RadicalApplication;
+            }
+        }
 
         /// <summary>
         /// Renvoie une copie indépendante du contexte

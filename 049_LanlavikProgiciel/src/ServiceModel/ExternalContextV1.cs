@@ -11,5 +11,10 @@ namespace Lanlavik.Progiciel.ServiceModel
     [DataContract(Namespace = ContextBase.ContextNamespace)]
     public class ExternalContextV1 : ExternalContextBase
     {
+        /// <summary>
+        /// Radical de l'application appelante
+        /// </summary>
+        [DataMember]
+        public string RadicalApplication { get; set; }
     }
 }

@@ -90,5 +90,32 @@ namespace Lanlavik.ServiceModel.Runtime.Proxies
 				}
 			}
 		}
+
+		/// <summary>
+		/// Ferme proprement le canal courant ; le suivant est ouvert au prochain appel
+		/// </summary>
+		protected override void CloseChannel()
+		{
+			lock (_verrou)
+			{
+				if (_channel != null)
+				{
+					ICommunicationObject canal = (ICommunicationObject)_channel;
+					_channel = null;
+					try
+					{
+						canal.Close();
+					}
+					catch (CommunicationException)
+					{
+						canal.Abort();
+					}
+					catch (TimeoutException)
+					{
+						canal.Abort();
+					}
+				}
+			}
+		}
 	}
 }

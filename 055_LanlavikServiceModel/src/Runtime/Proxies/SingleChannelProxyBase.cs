@@ -61,5 +61,13 @@ namespace Lanlavik.ServiceModel.Runtime.Proxies
 		{
 			_caller.ResetChannel();
 		}
+
+		/// <summary>
+		/// Ferme proprement le canal unique ; le suivant est ouvert au prochain appel
+		/// </summary>
+		protected override void CloseChannel()
+		{
+			_caller.Dispose();
+		}
 	}
 }

@@ -5,7 +5,6 @@ namespace Lanlavik.Progiciel
     using Lanlavik.Progiciel.Data.Authentication;
     using Lanlavik.Progiciel.Data.Documents.PlatformAddress;
     using Lanlavik.Progiciel.Data.Documents.ViewerAddress;
-    using Lanlavik.Progiciel.ServiceModel.Security;
     using Lanlavik.Progiciel.Startup;
 
     /// <summary>

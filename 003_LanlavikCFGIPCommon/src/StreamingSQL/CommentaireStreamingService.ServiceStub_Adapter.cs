@@ -12,8 +12,6 @@ namespace Lanlavik.CFGIP.Common.StreamingSQL
 	using Lanlavik.ServiceModel;
 	using Lanlavik.ServiceModel.Streaming;
 	using Lanlavik.ServiceModel.Description;
-	using Lanlavik.ServiceModel.Messaging;
-	using Lanlavik.ServiceModel.IO;
 	using ZALNETRO.Data;
 	using Lanlavik.CFGIP.Common;
 	using Lanlavik.ServiceModel.Runtime.Proxies;

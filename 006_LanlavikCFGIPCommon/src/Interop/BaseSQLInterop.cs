@@ -14,7 +14,6 @@ using Lanlavik.CFGIP.Common.Sauvegarde;
 using Lanlavik.Data;
 using Lanlavik.GC.GestCom;
 using System.Threading;
-using Lanlavik.ServiceModel.Proxying;
 using Lanlavik.Runtime.InteropServices;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.CFGIP.Common.MigrationBase;

@@ -499,7 +499,7 @@ namespace Lanlavik.CFGIP.General.Production
 		/// There are no parameters. The whole meta-table list is returned in one reply.
 		/// </summary>
 		[global::System.ServiceModel.OperationContractAttribute()]
-		Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.ServiceModel.Executor.MetaTable>> LireListeMetaTable();
+		Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.MetaTable>> LireListeMetaTable();
 		
 	}
 }

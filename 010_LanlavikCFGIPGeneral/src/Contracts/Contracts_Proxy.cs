@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Runtime.Versioning;
 using Lanlavik.CFGIP.General.Tiers;
 
 namespace Lanlavik.CFGIP.General.Contracts

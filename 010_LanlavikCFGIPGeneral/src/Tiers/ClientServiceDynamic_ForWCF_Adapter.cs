@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using Lanlavik.ServiceModel.Proxies;
 using System.ServiceModel.Activation;
 using System.Collections.Generic;
 using System.ServiceModel.Channels;

@@ -6,7 +6,6 @@ namespace Lanlavik.CFGIP.General.Tiers
 
     using Lanlavik.ServiceModel;    
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.ServiceModel.Runtime.Proxies.SoapContract.MessageContracts;
     
     /// <summary>
     /// Client proxy for IClientService. Every method uses one pattern: BeforeCall, a retry loop

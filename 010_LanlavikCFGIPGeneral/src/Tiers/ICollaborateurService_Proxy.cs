@@ -7,7 +7,6 @@ namespace Lanlavik.CFGIP.General.Tiers
 
     using Lanlavik.ServiceModel;    
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.ServiceModel.Runtime.Proxies.SoapContract.MessageContracts;
     using Lanlavik.Data;
     
     /// <summary>

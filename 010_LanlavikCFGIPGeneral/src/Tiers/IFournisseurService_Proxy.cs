@@ -1,11 +1,9 @@
-using Lanlavik.ServiceModel.Nuage.Annotations;
 using Lanlavik.CFGIP.General.Entities.Notifications;
 using Lanlavik.CFGIP.General.Tiers.Fournisseurs;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Sessions;
 using System;
 using System.Collections.Generic;
 

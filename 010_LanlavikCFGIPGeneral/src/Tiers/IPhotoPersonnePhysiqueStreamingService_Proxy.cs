@@ -5,7 +5,6 @@ namespace Lanlavik.CFGIP.General.Tiers
     using System.Xml.Serialization;
     using System.ServiceModel;
     using Lanlavik.ServiceModel;
-    using Lanlavik.ServiceModel.Proxies;
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using Lanlavik.CFGIP.Common.StreamingSQL;
     using Lanlavik.ServiceModel.Streaming;

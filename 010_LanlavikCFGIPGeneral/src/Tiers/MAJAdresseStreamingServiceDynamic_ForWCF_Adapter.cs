@@ -1,10 +1,7 @@
-using Lanlavik.ServiceModel.Nuage.Annotations;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Sessions;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.ServiceModel.Streaming.Responses;
 using System;
 
 namespace Lanlavik.CFGIP.General.Tiers

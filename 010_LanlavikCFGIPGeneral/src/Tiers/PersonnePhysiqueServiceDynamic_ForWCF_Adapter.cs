@@ -1,10 +1,8 @@
-using Lanlavik.ServiceModel.Nuage.Annotations;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Sessions;
 using System;
 using System.Collections.Generic;
 

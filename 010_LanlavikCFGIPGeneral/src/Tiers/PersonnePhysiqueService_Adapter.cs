@@ -5,7 +5,6 @@ namespace Lanlavik.CFGIP.General.Tiers
     using System.Collections.Generic;
     using System.Xml.Serialization;
     using System.ServiceModel;
-    using Lanlavik.ServiceModel.Proxies;
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using Lanlavik.Data;
     using System;

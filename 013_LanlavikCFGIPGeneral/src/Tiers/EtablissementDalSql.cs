@@ -7,7 +7,6 @@ namespace Lanlavik.CFGIP.General.Tiers
 	using System.Linq;
 	using System.Transactions;
 	using Lanlavik.ServiceModel;
-	using Lanlavik.ServiceModel.MWC;
 	using ZALNETRO.Data;
 	using Lanlavik.Data.MWC;
 	using Lanlavik.Data.SqlClient;

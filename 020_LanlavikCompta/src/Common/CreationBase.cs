@@ -1,7 +1,6 @@
 using Lanlavik.Progiciel.Data.Licence;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Compta.Common.IncorporationsLorsResultats;
-using Lanlavik.ServiceModel.File;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.CFGIP.Common.StreamingSQL;
 using System.IO;

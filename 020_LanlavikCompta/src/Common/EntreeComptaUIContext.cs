@@ -3,7 +3,6 @@ using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Data;
 using Lanlavik.GI.External.GestionInterne.Tiers.Collaborateurs;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Progiciel.ServiceModel.Diagnostics;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

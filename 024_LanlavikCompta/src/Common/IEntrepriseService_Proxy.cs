@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.Entreprises;
 using Lanlavik.Compta.Common.Parametre;
-using Lanlavik.ServiceModel.SOAFramework;
 using System.Xml.Serialization;
 using System.ServiceModel;
 using Lanlavik.Localize;
@@ -12,13 +11,10 @@ using Lanlavik.Compta.Common.Core;
 using Lanlavik.Compta.Common.Localisation;
 using Lanlavik.Compta.Common.Translation;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Runtime.Communication;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using System.ServiceModel.Channels;
 using System.ServiceModel;
 using System.ServiceModel.Description;
-using Lanlavik.ServiceModel.Runtime.Communication;
-using Lanlavik.ServiceModel.SOAFramework;
 using Lanlavik.Compta.Common;
 
 

@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Client;
-using Lanlavik.ServiceModel.Client.WCF;
-using Lanlavik.ServiceModel.Runtime.Client;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Client.WCF.ServiceProxyService;
 #pragma warning disable
 namespace Lanlavik.Compta.ComptaGenerale{
 namespace Emprunt{

@@ -3,10 +3,6 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Client;
-using Lanlavik.ServiceModel.Client.WCF;
-using Lanlavik.ServiceModel.Runtime.Client;
-using Lanlavik.ServiceModel.Client.WCF.ServiceProxyService;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.General;
 namespace Lanlavik.Compta.ComptaGenerale{

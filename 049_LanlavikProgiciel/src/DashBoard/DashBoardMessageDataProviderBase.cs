@@ -9,7 +9,6 @@ using Lanlavik.Data.Deployment;
 using Lanlavik.Deployment;
 using Lanlavik.Logging;
 using Lanlavik.Progiciel.Data.DashBoard;
-using Lanlavik.Progiciel.ServiceModel.Configuration;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Services.Management;

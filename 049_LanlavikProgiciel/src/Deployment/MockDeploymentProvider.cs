@@ -4,8 +4,6 @@ using Lanlavik.Data.Deployment;
 using Lanlavik.Deployment;
 using Lanlavik.Diagnostics;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Progiciel.ServiceModel.Client;
-using Lanlavik.Progiciel.ServiceModel.Configuration;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.IO.Compression;

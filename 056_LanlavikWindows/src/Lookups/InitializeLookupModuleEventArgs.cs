@@ -13,7 +13,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Data.Query;
 using System.Windows.Automation;
 using Lanlavik.Workflow.Services;
-using Lanlavik.ServiceModel.Workflow;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Lookups.Internal;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework;
-using Lanlavik.ServiceModel.Contract;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 

@@ -13,9 +13,6 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.ServiceModel.Runtime.LogicalChannels.RequestReply.Concurrent;
-    using Lanlavik.ServiceModel.Runtime.LogicalChannels.RequestReply;
-    using Lanlavik.ServiceModel.Runtime.LogicalChannels.Streaming;
     using Lanlavik.FrameworkStudio.Runtime.LogicalChannels.Streaming.NetTcp;
     
     /// <summary>

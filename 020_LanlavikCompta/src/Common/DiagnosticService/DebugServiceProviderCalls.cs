@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Threading;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Configuration;
-using Lanlavik.ServiceModel.MWC;
 using Lanlavik.Windows;
 using System.ServiceModel;
 using System.ServiceModel.Description;

@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
         {
             // The payment service serves both the supplier-payment preference values and their
             // management.
-            get { return ServiceProvider.ServiceProviderHelper<IReglementService>.Instance; }
+            get { return Lanlavik.ServiceModel.ServiceProviderHelper<IReglementService>.Instance; }
         }
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
         /// </summary>
         protected override IPreferenceComptaService<TypeParametrageRgltFrs> ServicePreferenceCompta
         {
-            get { return ServiceProvider.ServiceProviderHelper<IReglementService>.Instance; }
+            get { return Lanlavik.ServiceModel.ServiceProviderHelper<IReglementService>.Instance; }
         }
 
         protected override PreferenceRulesBase<TypeParametrageRgltFrs> PreferenceRules

@@ -22,21 +22,17 @@ using Lanlavik.Compta.TransfertPosteServeur.Shared.Server;
 using Lanlavik.Compta.TransfertPosteServeur.Shared.Server.Metadata;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Contracts;
-using Lanlavik.ServiceModel.Contracts.Client;
 using Lanlavik.ServiceModel.Description;
 using Lanlavik.IO;
 using Lanlavik.Reflection;
 using Lanlavik.Text;
 using Lanlavik.Extensions;
 using Generic = System.Collections.Generic;
-using Lanlavik.ServiceModel.Helpers;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Compta.Comptabilise;
 using Lanlavik.Compta.Echanges.ExportComptabilise;
 using Lanlavik.Data.Extensions;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Progiciel.ServiceModel.Extensions;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Entities;
 
 #pragma warning disable 1591

@@ -60,7 +60,6 @@ using Lanlavik.Progiciel.Helpers;
 using Lanlavik.Progiciel.Parallelisme;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Utilitaires.Services;
-using Lanlavik.ServiceModel.Channels.Contract;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;

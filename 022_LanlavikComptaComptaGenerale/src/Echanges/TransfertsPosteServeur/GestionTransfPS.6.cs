@@ -25,7 +25,6 @@ using Lanlavik.IO.Helpers;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Description;
-using Lanlavik.ServiceModel.Helpers;
 using Lanlavik.ServiceModel.Streaming;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur

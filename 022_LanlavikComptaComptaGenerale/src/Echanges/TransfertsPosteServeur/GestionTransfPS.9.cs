@@ -34,8 +34,6 @@ using Lanlavik.Diagnostics;
 using Lanlavik.Diagnostics.Scope;
 using Lanlavik.IO;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Contracts;
-using Lanlavik.ServiceModel.Utilities;
 using Lanlavik.Utilities.Security;
 using Lanlavik.WebServices.Contracts;
 using Lanlavik.Windows.Tools.Messages;

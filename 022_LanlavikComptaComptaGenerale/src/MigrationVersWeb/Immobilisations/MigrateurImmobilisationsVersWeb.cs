@@ -27,7 +27,6 @@ using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Mwc;
 using DocumentImportRequest = Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.FixedAssetDocumentImport;
 using EnumFileMode = Lanlavik.Compta.ComptaGenerale.Common.EnumModeStockageFichier;
 

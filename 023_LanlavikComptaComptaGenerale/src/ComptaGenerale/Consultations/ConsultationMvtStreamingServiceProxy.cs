@@ -1,4 +1,3 @@
-using Lanlavik.ServiceModel.MWC;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 {

@@ -19,7 +19,6 @@ using Lanlavik.Compta.ComptaGenerale.Tiers.Autres;
 using Lanlavik.Compta.ComptaGenerale.Employes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Commons;
 using Lanlavik.Compta.ComptaGenerale.PlansComptables;
-using Lanlavik.ServiceModelPFD;
 using Lanlavik.Compta.ComptaGenerale.FichiersCommuns;
 using Lanlavik.Compta.ComptaGenerale.Stocks.BilanStock.Commons;
 using Lanlavik.Compta.Common.IntervalleDates;

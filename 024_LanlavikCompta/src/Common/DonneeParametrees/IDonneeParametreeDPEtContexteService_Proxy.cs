@@ -1,15 +1,12 @@
 using System;
-using Lanlavik.ServiceModel.MWC;
 using System.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.Data.DynamicProvider;
 using Lanlavik.Plateforme.Common;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework;
-using Lanlavik.ServiceModel.Metadata;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Runtime.ChannelCreation;
 using Lanlavik.Linq.Query.DataContainer;
 using Lanlavik.Linq.Query.DataContainer.Expressions;
 using Lanlavik.Compta.ComptaGenerale.Entities;

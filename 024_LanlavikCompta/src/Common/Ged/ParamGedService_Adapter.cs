@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common;
-using Lanlavik.ServiceModel.Client;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 
 

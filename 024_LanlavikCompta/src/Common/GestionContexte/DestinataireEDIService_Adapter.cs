@@ -1,9 +1,7 @@
 using System;
-using Lanlavik.ServiceModel.MWC;
 using System.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Runtime.ChannelCreation;
 using Lanlavik.Data;
 using Lanlavik.Plateforme.Common;
 using Lanlavik.Compta.ComptaGenerale.Entities;

@@ -3,11 +3,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat {
     using System.ServiceModel;
     using System.CodeDom.Compiler;
     using Lanlavik.ServiceModel;
-    using Lanlavik.ServiceModel.Design;
     using System.Security.Principal;
     using System.Security.AccessControl;
     using Lanlavik.Data;
-    using Lanlavik.ServiceModel.Attributes;
     using Lanlavik.Compta.ComptaGenerale.Common.Visa;
     using Lanlavik.Compta.ComptaGenerale.Communs;
     using Lanlavik.Data.Criteria;

@@ -6,7 +6,6 @@ using System;
 using Lanlavik.Compta.ComptaGenerale.Contrat.DataContract;
 using Data = Lanlavik.Data;
 using System.ServiceModel;
-using Lanlavik.ServiceModel.Runtime.Proxies.Operations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {

@@ -8,7 +8,6 @@ using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.ServiceModel.MWC;
 using System.ServiceModel;
 
 namespace Lanlavik.Compta.External.Administrations.Licence

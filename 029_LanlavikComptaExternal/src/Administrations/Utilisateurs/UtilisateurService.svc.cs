@@ -9,7 +9,6 @@ using Lanlavik.Compta.External.Common;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.MWC;
 
 namespace Lanlavik.Compta.External.Administrations.Utilisateurs
 {

@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.Sauvegarde;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Stream;
 using System.IO;
 using Lanlavik.CFGIP.General.Tiers;
 

@@ -26,7 +26,6 @@ using Lanlavik.Compta.Common.DataContracts.Ged;
 using Lanlavik.Windows.Controls;
 using System.Windows;
 using System.Windows.Threading;
-using Lanlavik.ServiceModel.Dossiers.DataContracts;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.Common.DataProviders;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Views;

@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Framework.Contracts;
 using Lanlavik.ServiceModel.Framework;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;

@@ -7,8 +7,6 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
   using Lanlavik.Data.EventArgs;
   using Lanlavik.Progiciel.ServiceModel;
   using Lanlavik.ServiceModel;
-  using Lanlavik.ServiceModel.Contracts.ActAs;
-  using Lanlavik.ServiceModel.Contracts.Security;
   using Lanlavik.ServiceModel.Runtime.Proxies;
 
   /// <summary>

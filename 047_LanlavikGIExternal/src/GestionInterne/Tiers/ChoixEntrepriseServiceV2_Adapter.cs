@@ -6,8 +6,6 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
   using Lanlavik.Data;
   using Lanlavik.Data.EventArgs;
   using Lanlavik.Progiciel.ServiceModel;
-  using Lanlavik.ServiceModel.Contracts.ActAs;
-  using Lanlavik.ServiceModel.Contracts.Security;
   using Lanlavik.ServiceModel.Runtime.Proxies;
 
   /// <summary>

@@ -102,13 +102,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         public BusinessResult<bool> EstSupprimableCodeTVA(TVA tva)
         {
             //Appel du service ITVAServices.EstSupprimableCodeTVA.
-            return ServiceProvider.ServiceProviderHelper<ITVAService>.Instance.EstSupprimableCodeTVA(tva);
+            return Lanlavik.ServiceModel.ServiceProviderHelper<ITVAService>.Instance.EstSupprimableCodeTVA(tva);
         }
 
         public BusinessResult<bool> EstModifiableCodeTVA(TVA tva, Guid exoDefautId)
         {
             //Appel du service ITVAServices.EstModifiableCodeTVA.
-            return ServiceProvider.ServiceProviderHelper<ITVAService>.Instance.EstModifiableCodeTVA(tva, exoDefautId);
+            return Lanlavik.ServiceModel.ServiceProviderHelper<ITVAService>.Instance.EstModifiableCodeTVA(tva, exoDefautId);
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 
         public BusinessResult<IntervalleCompte> ChargerIntervalleCompteParCode(Guid dossierId, short code)
         {
-            return Lanlavik.Compta.ComptaGenerale.ServiceProvider.ServiceProviderHelper<IIntervalleService>.Instance.ChargerIntervalleCompteParCode(dossierId, code);
+            return Lanlavik.ServiceModel.ServiceProviderHelper<IIntervalleService>.Instance.ChargerIntervalleCompteParCode(dossierId, code);
         }
 
         /// <summary>

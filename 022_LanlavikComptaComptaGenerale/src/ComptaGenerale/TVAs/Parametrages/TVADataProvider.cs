@@ -89,10 +89,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         static BusinessResult<List<TVA>> ChargerListeTVAEntrepriseParalleleQueryCache(ParalleleCallBackEventArgs<TVAQueryCache> e)
         {
             // MàJ de la configuration courante des ServiceProvider
-            ServiceProvider.ServiceProvider.Instance.ChangeConfigWithCurrentConfigOfMainSingleton();
+            Lanlavik.ServiceModel.ServiceProvider.Instance.ChangeConfigWithCurrentConfigOfMainSingleton();
             // The service-provider config is copied from the main singleton first because this
             // callback may run on a cache worker thread that has not picked it up.
-            return ServiceProvider.ServiceProviderHelper<ITVAService>.Instance.ChargerListeTVA(e.Parameter.DomaineId, e.Parameter.DossierId);
+            return Lanlavik.ServiceModel.ServiceProviderHelper<ITVAService>.Instance.ChargerListeTVA(e.Parameter.DomaineId, e.Parameter.DossierId);
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
                     //Si la TVA n'est pas dans la liste sur le cache.
                     if (resultat.Value == null)
                     {
-                        BusinessResult<TVA> resultatSansCache = ServiceProvider.ServiceProviderHelper<ITVAService>.Instance.ChargerTvaParId(dossierId, tvaId);
+                        BusinessResult<TVA> resultatSansCache = Lanlavik.ServiceModel.ServiceProviderHelper<ITVAService>.Instance.ChargerTvaParId(dossierId, tvaId);
                         resultat.Merge(resultatSansCache);
                         if (resultat.IsSuccess && resultatSansCache.Value != null)
                         {
@@ -323,8 +323,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         static BusinessResult<List<TVAEtalon>> ChargerListeTvaEtalonParalleleFullCache(ParalleleCallBackEventArgs<Guid> e)
         {
             // MàJ de la configuration courante des ServiceProvider
-            ServiceProvider.ServiceProvider.Instance.ChangeConfigWithCurrentConfigOfMainSingleton();
-            return ServiceProvider.ServiceProviderHelper<ITVAService>.Instance.ChargerListeTvaEtalon(e.Parameter);
+            Lanlavik.ServiceModel.ServiceProvider.Instance.ChangeConfigWithCurrentConfigOfMainSingleton();
+            return Lanlavik.ServiceModel.ServiceProviderHelper<ITVAService>.Instance.ChargerListeTvaEtalon(e.Parameter);
         }
 
         /// <summary>
@@ -347,7 +347,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
             //On rempli le cache si celui-ci est obsolète.
             if (ParalleleFullCacheTVAEtalon.State == AsyncCacheState.Obsolete)
             {
-                resultat = ServiceProvider.ServiceProviderHelper<ITVAService>.Instance.ChargerListeTvaEtalon(dossierId);
+                resultat = Lanlavik.ServiceModel.ServiceProviderHelper<ITVAService>.Instance.ChargerListeTvaEtalon(dossierId);
 
                 if (resultat.IsSuccess && resultat.Value != null)
                 {
@@ -431,7 +431,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
             {
                 // Ajouter une nlle tva + bon compte
                 BusinessResult<ResultatCreation> resultatCreationTVA;
-                resultatCreationTVA = ServiceProvider.ServiceProviderHelper<ITVAService>.Instance.CreerTvaDepuisEtalonParCode(dossierId, exerciceId, codeTVA, null, null, tailleNoCompte);
+                resultatCreationTVA = Lanlavik.ServiceModel.ServiceProviderHelper<ITVAService>.Instance.CreerTvaDepuisEtalonParCode(dossierId, exerciceId, codeTVA, null, null, tailleNoCompte);
                 result.Merge(resultatCreationTVA);
                 if (result.IsSuccess)
                 {

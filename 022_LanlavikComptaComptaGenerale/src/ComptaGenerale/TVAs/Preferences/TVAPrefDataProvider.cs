@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences
         {
             // The VAT service serves both the preference values and the preference management for
             // VAT settings.
-            get { return ServiceProvider.ServiceProviderHelper<ITVAService>.Instance; }
+            get { return Lanlavik.ServiceModel.ServiceProviderHelper<ITVAService>.Instance; }
         }
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences
         /// </summary>
         protected override IPreferenceComptaService<TypeParametrageTVA> ServicePreferenceCompta
         {
-            get { return ServiceProvider.ServiceProviderHelper<ITVAService>.Instance; }
+            get { return Lanlavik.ServiceModel.ServiceProviderHelper<ITVAService>.Instance; }
         }
 
         protected override PreferenceRulesBase<TypeParametrageTVA> PreferenceRules

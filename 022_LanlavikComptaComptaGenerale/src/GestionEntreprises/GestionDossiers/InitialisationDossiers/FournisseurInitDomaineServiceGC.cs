@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.External;
 using Lanlavik.Progiciel.ServiceModel;
 
 using GCIDService = Lanlavik.GC.External.GestionCom.IInitialisationDomaineServiceV1;

@@ -9,7 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
     using Lanlavik.Compta.ComptaGenerale.Migrations;
     using Lanlavik.Data;
     using Lanlavik.Progiciel.ServiceModel;
-    using Lanlavik.Progiciel.ServiceModel.Environnements;
 
     /// <summary>
     /// Définit le traitement de migration des données dossier.

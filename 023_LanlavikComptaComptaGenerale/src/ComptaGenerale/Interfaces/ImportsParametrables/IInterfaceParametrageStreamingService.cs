@@ -1,5 +1,4 @@
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Client.Contract;
 using System.ServiceModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables

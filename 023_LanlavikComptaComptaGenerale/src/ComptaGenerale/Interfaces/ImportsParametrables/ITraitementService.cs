@@ -1,6 +1,5 @@
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Client.Contract;
 using System.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif;
 

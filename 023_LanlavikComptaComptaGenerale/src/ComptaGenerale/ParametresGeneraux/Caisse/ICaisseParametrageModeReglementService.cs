@@ -1,7 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Client.Contract;
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;

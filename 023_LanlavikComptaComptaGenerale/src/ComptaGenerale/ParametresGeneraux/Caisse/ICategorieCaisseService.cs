@@ -1,6 +1,5 @@
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Client.Contract;
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;

@@ -9,7 +9,6 @@ using Lanlavik.Data.Streaming;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.ComponentModel;
 using System.ServiceModel.Configuration;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer 

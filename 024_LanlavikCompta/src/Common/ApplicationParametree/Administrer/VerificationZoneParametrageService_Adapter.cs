@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Endpoint;
-using Lanlavik.ServiceModel.Data;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

@@ -7,8 +7,6 @@ using System.ServiceModel.Description;
 
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Runtime.Adapters;
-using Lanlavik.ServiceModel.ConfigurationModelisation;
 using Lanlavik.Data;
 
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.ServiceModel.Exceptions;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Endpoint;
-using Lanlavik.ServiceModel.Data;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun

@@ -6,8 +6,6 @@ using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Endpoint;
-using Lanlavik.ServiceModel.Data;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

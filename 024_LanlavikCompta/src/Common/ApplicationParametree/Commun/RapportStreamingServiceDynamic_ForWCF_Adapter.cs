@@ -2,8 +2,6 @@ using System;
 using System.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Endpoint;
-using Lanlavik.ServiceModel.Data;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun

@@ -3,8 +3,6 @@ using System.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Endpoint;
-using Lanlavik.ServiceModel.Data;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

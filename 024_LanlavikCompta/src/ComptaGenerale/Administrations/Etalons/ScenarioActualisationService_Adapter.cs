@@ -1,7 +1,6 @@
 using system = global::System;
 using csharpSec = Lanlavik.CSharp.Security;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.MWC;
 using Lanlavik.ServiceModel.Framework;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons

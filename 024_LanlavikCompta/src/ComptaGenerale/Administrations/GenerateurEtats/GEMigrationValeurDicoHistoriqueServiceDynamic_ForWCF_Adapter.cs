@@ -4,7 +4,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Runtime.ClientRuntime;
 using Lanlavik.Data;
 using Lanlavik.Data.Entities.Framework;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;

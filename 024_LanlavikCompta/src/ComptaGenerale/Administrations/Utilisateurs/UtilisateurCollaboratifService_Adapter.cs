@@ -1,8 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs
 {
     using Lanlavik.ServiceModel;
-    using Lanlavik.ServiceModel.Proxies;
-    using Lanlavik.ServiceModel.Proxies.Configuration;
     using System;
     
     

@@ -14,9 +14,6 @@ using Lanlavik.Data;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
-using Lanlavik.ServiceModel.Services;
-using Lanlavik.ServiceModel.Runtime.Mappers;
-using Lanlavik.ServiceModel.Runtime.Handler;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 
 

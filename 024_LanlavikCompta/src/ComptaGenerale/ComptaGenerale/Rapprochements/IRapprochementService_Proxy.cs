@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
   using Lanlavik.Contracts.BusinessRules;
   using Lanlavik.Data;
   using Lanlavik.ServiceModel;
-  using Lanlavik.ServiceModel.Proxies;
   using Lanlavik.ServiceModel.Runtime.Proxies;
   
   

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Data.Common;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Runtime.Proxies.ProxyBuild;
-using Lanlavik.ServiceModel.Dynamic;
 using FeuilTrvIdentifiant = System.Collections.Generic.KeyValuePair<System.Guid, System.Guid>;
 using Lanlavik.Data;
 

@@ -13,7 +13,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
     using Lanlavik.Data;
     using Lanlavik.ExternalEntities.Entities;
     using Lanlavik.ServiceModel;
-    using Lanlavik.ServiceModel.Attributes;
     using Lanlavik.ServiceModel.Runtime.Proxies;
 
     /// <summary>

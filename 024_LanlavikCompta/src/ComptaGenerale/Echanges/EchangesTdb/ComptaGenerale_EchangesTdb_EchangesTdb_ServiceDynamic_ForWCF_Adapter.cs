@@ -2,9 +2,7 @@ using System;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.ServiceModel.Runtime.CoreImplementation;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Runtime.StreamingHelpers;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesTdb
 {

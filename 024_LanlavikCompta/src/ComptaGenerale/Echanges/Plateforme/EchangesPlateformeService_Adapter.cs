@@ -3,8 +3,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using System.ServiceModel;
-using Lanlavik.ServiceModel.Management;
-using Lanlavik.ServiceModel.Transport;
 using Lanlavik.ServiceModel.Security;
 using System.Collections.Generic;
 

@@ -2,8 +2,6 @@ using System;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using System.ServiceModel;
-using Lanlavik.ServiceModel.Management;
-using Lanlavik.ServiceModel.Transport;
 using Lanlavik.ServiceModel.Security;
 using System.Collections.Generic;
 

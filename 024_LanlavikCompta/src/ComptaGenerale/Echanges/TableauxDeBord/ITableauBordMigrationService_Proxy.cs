@@ -21,8 +21,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TableauxDeBord
 	using Lanlavik.ComponentModel;
 	using Lanlavik.Data.Treatment;
 	using Lanlavik.ServiceModel.Streaming;
-	using Lanlavik.ServiceModel.Streaming.Http;
-	using Lanlavik.ServiceModel.Interfaces;
 	using Lanlavik.Runtime.Workspaces.Clients;
 	using Lanlavik.Security.EnvironmentEventAuditing;
 	using Lanlavik.Data.Persistence.Replication;

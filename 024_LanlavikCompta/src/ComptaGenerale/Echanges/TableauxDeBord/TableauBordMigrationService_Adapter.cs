@@ -20,8 +20,6 @@ using Lanlavik.Runtime.Components;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data.Treatment;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.ServiceModel.Streaming.Http;
-using Lanlavik.ServiceModel.Interfaces;
 using Lanlavik.Runtime.Workspaces.Clients;
 using Lanlavik.Security.EnvironmentEventAuditing;
 using Lanlavik.Data.Persistence.Replication;

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
     using System.ServiceModel;
     using System.IdentityModel.Tokens;
     using System.Xml.Serialization;
-    using Lanlavik.ServiceModel.Core.Proxies;
     using Lanlavik.ServiceModel.Framework;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime.Proxies;

@@ -14,9 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrage
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.GI.External.GestionInterne.Tiers;
-using SC_BR = Lanlavik.ServiceModel.Data.ST_BusinessResult;
-using SC_BRMO = Lanlavik.ServiceModel.Data.ST_BusinessResultMetaObject;
-using SC_MD = Lanlavik.ServiceModel.Data.ST_MetaData;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 {

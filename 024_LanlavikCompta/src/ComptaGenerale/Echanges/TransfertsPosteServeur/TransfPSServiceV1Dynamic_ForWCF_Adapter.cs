@@ -6,7 +6,6 @@ using System.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Helpers;
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 {
     /// <summary>

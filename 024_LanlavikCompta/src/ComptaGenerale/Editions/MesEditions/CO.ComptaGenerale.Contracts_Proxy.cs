@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework;
-using Lanlavik.ServiceModel.Framework.FaultContracts;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.CarnetAdresses;
 using StandardServiceStubBase05cd72b130814ac383606ba379db5fde_Lanlavik_Compta_ComptaGenerale_Editions_MesEditions_IMesEditionsService_ = Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.IMesEditionsService>;

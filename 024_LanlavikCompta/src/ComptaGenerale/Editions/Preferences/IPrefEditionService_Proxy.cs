@@ -6,11 +6,8 @@ using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Editions.Preference;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Internal;
-using Lanlavik.ServiceModel.Logger;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Configuration;
-using Lanlavik.ServiceModel.Client;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences

@@ -4,7 +4,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using System;
 using System.Collections.Generic;
-using LanlavikProxyAttribute = Lanlavik.ServiceModel.ProxyAttribute;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.CarnetAdresses
 {

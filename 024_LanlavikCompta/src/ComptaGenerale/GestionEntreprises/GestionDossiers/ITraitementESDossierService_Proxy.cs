@@ -2,7 +2,6 @@ using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using System;
-using LanlavikProxyAttribute = Lanlavik.ServiceModel.ProxyAttribute;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 {

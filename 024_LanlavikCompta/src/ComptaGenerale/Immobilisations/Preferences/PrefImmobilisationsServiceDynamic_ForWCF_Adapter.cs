@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.Preferences
     using Lanlavik.Compta.ComptaGenerale.Preferences;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;
-    using Lanlavik.ServiceModel.Proxies;
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using ImmobilisationsEnumerations = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Immobilisations.Enumerations;
 

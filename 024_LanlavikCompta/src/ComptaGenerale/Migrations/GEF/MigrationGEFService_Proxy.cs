@@ -1,7 +1,6 @@
 using System;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Permissions;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.Data;
 

@@ -9,12 +9,7 @@ using Lanlavik.Data;
 using Lanlavik.DataAccess;
 using Lanlavik.DataAccess.Common;
 using Lanlavik.Remoting;
-using Lanlavik.ServiceModel.MWC;
-using Lanlavik.ServiceModel.MWC.Behaviors;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Runtime.Proxies.Behaviors;
-using Lanlavik.ServiceModel.Runtime.Serialization;
-using Lanlavik.ServiceModel.Serialization;
 using Lanlavik.Base.MWC;
 
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;

@@ -11,7 +11,6 @@ using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Runtime.Serializers;
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 {
     /// <summary>

@@ -6,7 +6,6 @@ using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System.ServiceModel.Channels;
-using Lanlavik.ServiceModel.ServiceProcess.Runtime.Packets;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 {

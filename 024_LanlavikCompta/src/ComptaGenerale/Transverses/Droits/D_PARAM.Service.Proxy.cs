@@ -6,10 +6,7 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
-using Lanlavik.ServiceModel.Runtime.Interception;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.ServiceProcess.Runtime.Data;
-using Lanlavik.ServiceModel.ServiceProcess.Runtime.Packets;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 {

@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.ServiceProcess.Runtime.Packets;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 {

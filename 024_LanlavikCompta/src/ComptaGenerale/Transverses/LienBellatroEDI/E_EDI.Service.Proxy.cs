@@ -3,10 +3,7 @@ using System.ServiceModel.Channels;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
-using Lanlavik.ServiceModel.Runtime.Interception;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.ServiceProcess.Runtime.Data;
-using Lanlavik.ServiceModel.ServiceProcess.Runtime.Packets;
 using Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI

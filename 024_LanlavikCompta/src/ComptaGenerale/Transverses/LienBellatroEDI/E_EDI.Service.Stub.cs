@@ -2,7 +2,6 @@ using System;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.ServiceProcess.Runtime.Packets;
 using Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI

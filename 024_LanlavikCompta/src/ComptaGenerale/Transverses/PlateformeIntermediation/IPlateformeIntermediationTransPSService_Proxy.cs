@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.PlateformeIntermediation
     using System.ServiceModel.Configuration;
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.ServiceModel.Runtime.Tracing;
     using Lanlavik.ServiceModel.Framework;
     
     

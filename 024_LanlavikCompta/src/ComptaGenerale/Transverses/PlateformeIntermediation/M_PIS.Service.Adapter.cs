@@ -3,7 +3,6 @@ using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System.ServiceModel.Channels;
-using Lanlavik.ServiceModel.ServiceProcess.Runtime.Packets;
 using Lanlavik.Compta.ComptaGenerale.Transverses.PlateformeIntermediation;
 using Lanlavik.Compta.Plateforme.Accesseurs.Transverses;
 

@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     using Lanlavik.CFGIP.Common.Extensions;
     using Lanlavik.CFGIP.Common.Helper;
     using Lanlavik.CFGIP.Data;
-    using Lanlavik.ServiceModel.ErrorHandling;
     using System.Xml.Serialization;
 
     public class ContexteTraitementESDossier

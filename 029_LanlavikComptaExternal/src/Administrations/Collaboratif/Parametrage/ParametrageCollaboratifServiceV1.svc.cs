@@ -4,7 +4,6 @@ using Lanlavik.Compta.External.Administrations.Security;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.MWC;
 using Lanlavik.Compta.External.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Domaine;

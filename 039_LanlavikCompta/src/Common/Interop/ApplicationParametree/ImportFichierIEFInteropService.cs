@@ -7,8 +7,6 @@ using Lanlavik.IO.Ionic.Zip;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Services;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.CorporateFramework;
-using Lanlavik.ServiceModel.Presentation;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Ux.Services;
 using System;

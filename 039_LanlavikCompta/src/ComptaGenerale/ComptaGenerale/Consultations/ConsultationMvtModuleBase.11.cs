@@ -24,7 +24,6 @@ using Lanlavik.Compta.Common.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Parametres;
 using Lanlavik.Data;
 using Lanlavik.Data.FormatState;
-using Lanlavik.ServiceModel.MWC.Contract.Exceptions;
 using Lanlavik.Windows.Core;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;

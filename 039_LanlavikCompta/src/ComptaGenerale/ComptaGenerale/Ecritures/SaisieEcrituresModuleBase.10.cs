@@ -13,7 +13,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Framework;
 using Lanlavik.Messaging;
-using Lanlavik.ServiceModel.ExceptionHandling;
 using Lanlavik.ServiceModel;
 using Lanlavik.UI;
 using Lanlavik.Windows.Data;

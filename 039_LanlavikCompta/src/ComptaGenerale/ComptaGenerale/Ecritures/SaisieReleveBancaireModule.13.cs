@@ -53,7 +53,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Periodes2.Loading.MultiDossier;
 using Lanlavik.Data.Totalization;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Pointages;
 using Lanlavik.Windows.TraitementRapport.Application;
-using Lanlavik.Progiciel.ServiceModel.Loading.Constants;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.ModeReglementSepaLoading;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.CashPool;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;

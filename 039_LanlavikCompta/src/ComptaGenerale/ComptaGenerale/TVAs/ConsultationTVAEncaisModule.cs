@@ -25,7 +25,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.ServiceModel.DataProvider;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,7 +9,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Editor;
-using Lanlavik.ServiceModel.MWC;
 using Lanlavik.Compta.UIRules;
 using Lanlavik.Compta.Common.UI;
 using Lanlavik.Compta.ComptaGenerale.UIRules;

@@ -30,7 +30,6 @@ using Lanlavik.Compta.Management;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.Common.Util;
 using Lanlavik.Compta.ComptaGenerale.RendererEdition;
-using Lanlavik.Progiciel.ServiceModelLight;
 using Lanlavik.Compta.Common.Formats;
 using System.Diagnostics.CodeAnalysis;
 

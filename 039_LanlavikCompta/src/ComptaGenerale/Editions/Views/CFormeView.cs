@@ -15,7 +15,6 @@ using Lanlavik.Windows.Errors;
 using Lanlavik.Windows.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.ExternalContracts;
-using Lanlavik.ServiceModel.Proxy;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
 {

@@ -124,7 +124,6 @@ using Lanlavik.Windows.Prototype.Interfaces;
 using Lanlavik.CO.Common.Client.Services.Fonctionnels;
 using Lanlavik.ServiceModel;
 using GI.Applications.Contracts.Data.RemotingContractsV2_01;
-using Lanlavik.ServiceModel.MWC;
 using Lanlavik.MWC;
 using Lanlavik.CFGIP.General.UOC.Raison;
 using Lanlavik.CFGIP.General.ListesMetiers.ContextesUtilisation;

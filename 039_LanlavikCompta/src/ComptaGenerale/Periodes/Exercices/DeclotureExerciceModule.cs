@@ -39,7 +39,6 @@ using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.ServiceModel.ClientFault;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Progiciel.ServiceModel;

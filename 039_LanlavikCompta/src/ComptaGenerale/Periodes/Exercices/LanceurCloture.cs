@@ -13,7 +13,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     using Lanlavik.Compta.Plateforme.Exceptions;
     using Lanlavik.Data;
     using Lanlavik.Diagnostics;
-    using Lanlavik.ServiceModel.ClientFault;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Input;

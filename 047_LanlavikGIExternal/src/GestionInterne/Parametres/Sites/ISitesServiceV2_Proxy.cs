@@ -7,7 +7,6 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres.Sites
   using Lanlavik.Data.EventArgs;
   using Lanlavik.Progiciel.ServiceModel;
   using Lanlavik.ServiceModel;
-  using Lanlavik.ServiceModel.Runtime.Caching;
   using Lanlavik.ServiceModel.Runtime.Proxies;
 
   /// <summary>

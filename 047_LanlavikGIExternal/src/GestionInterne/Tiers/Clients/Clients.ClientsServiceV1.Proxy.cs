@@ -9,7 +9,6 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Clients
 
 	using Lanlavik.ServiceModel;
 	using Lanlavik.ServiceModel.Runtime.Proxies;
-	using Lanlavik.ServiceModel.Runtime.Attributes;
 
 	using Lanlavik.Data;
 	using Lanlavik.Progiciel.ServiceModel;

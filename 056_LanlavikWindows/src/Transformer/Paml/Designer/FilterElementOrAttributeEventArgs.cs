@@ -23,7 +23,6 @@ using Lanlavik.Framework.Application;
 using Lanlavik.Framework.ModuleContextSwitching;
 using Lanlavik.Framework.NotifyTouch;
 using Lanlavik.Framework.Service.Contracts;
-using Lanlavik.ServiceModel.MWC;
 
 namespace Lanlavik.Windows.Transformer.Paml.Designer
 {

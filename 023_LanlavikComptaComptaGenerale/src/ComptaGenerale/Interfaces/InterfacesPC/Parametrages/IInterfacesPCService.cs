@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Client.Contract;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.Parametrages
 {

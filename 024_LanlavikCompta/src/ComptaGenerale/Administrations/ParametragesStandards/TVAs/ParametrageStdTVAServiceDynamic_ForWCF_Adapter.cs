@@ -4,7 +4,6 @@ using System.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Util;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.Compta.ComptaGenerale.Contracts;
 

@@ -7,7 +7,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Runtime.Wcf.Client;
 using Lanlavik.ServiceModel.Security;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages

@@ -3,8 +3,6 @@
 using System;
 using System.Collections.Generic;
 
-using Lanlavik.ServiceModel.Formatters;
-using Lanlavik.ServiceModel.Router;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 
 

@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Formatters;
-using Lanlavik.ServiceModel.Messages;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 
 

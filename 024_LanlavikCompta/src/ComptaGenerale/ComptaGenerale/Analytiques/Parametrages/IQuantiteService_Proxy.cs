@@ -6,11 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     using CFGIP.General;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime;
-    using Lanlavik.ServiceModel.Runtime.Session;
-    using Lanlavik.ServiceModel.SessionPersistence;
-    using Lanlavik.ServiceModel.Runtime.Service;
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.ServiceModel.Runtime.Configuration;
     using Lanlavik.Framework.Entities;
     using Lanlavik.Data;
     using ZALNETRO.Data;

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
-using Lanlavik.ServiceModel.Formatters;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 
 

@@ -7,7 +7,6 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumeratio
 using System.Collections.ObjectModel;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.AutomaticProxyCodeGeneration;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements
 {

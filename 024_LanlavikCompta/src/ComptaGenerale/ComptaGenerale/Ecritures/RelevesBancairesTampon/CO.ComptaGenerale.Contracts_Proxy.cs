@@ -7,7 +7,6 @@ using System.ServiceModel.Channels;
 
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Adapters;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using System.ServiceModel.Description;
 

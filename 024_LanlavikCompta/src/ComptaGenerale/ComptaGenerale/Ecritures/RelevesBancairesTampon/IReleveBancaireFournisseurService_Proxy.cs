@@ -5,7 +5,6 @@ using System.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
-using Lanlavik.ServiceModel.Runtime.Validation.Client;
 using Lanlavik.ServiceModel.Framework;
 
 using Lanlavik.Data;

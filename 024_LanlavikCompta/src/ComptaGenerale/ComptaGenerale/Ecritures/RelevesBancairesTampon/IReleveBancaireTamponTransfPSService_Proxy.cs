@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
-using Lanlavik.ServiceModel.Proxies;
-using Lanlavik.ServiceModel.Contract;
-using Lanlavik.ServiceModel.Runtime.Context;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon
 {

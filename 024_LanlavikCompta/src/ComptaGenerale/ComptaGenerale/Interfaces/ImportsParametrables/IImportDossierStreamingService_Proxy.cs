@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
     using System.ServiceModel;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Streaming;
-    using Lanlavik.ServiceModel.Internal;
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel.Runtime.Proxies;
 

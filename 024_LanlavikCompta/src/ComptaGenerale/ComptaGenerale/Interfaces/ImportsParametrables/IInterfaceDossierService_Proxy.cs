@@ -11,7 +11,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.Collaboratif;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif;
     using Lanlavik.ServiceModel;
-    using Lanlavik.ServiceModel.Data;
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.Collaboratif.Enumerations;
     /// <summary>

@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.ServiceModel.Contract;
 
     /// <summary>
     /// Client proxy for ICategorieCaisseService. Each call goes through the channel caller given to

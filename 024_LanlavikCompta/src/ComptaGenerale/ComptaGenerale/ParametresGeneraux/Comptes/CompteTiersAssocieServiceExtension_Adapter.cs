@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 {
     using System;
     using System.Collections.Generic;
-    using Lanlavik.ServiceModel.Contract;
     using Lanlavik.ServiceModel.Runtime.Proxies;
 
     /// <summary>

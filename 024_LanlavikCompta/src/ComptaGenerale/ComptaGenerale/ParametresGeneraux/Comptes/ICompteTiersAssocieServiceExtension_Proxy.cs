@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.ServiceModel.Contract;
 
     /// <summary>
     /// Client proxy for ICompteTiersAssocieServiceExtension. Calls go through the channel caller,

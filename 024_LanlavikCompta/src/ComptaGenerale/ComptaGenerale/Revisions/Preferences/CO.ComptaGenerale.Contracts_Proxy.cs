@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
     using System.Collections.Generic;
     using System.Collections;
     using Lanlavik.ComptaGenerale.Accesseurs;
-    using Lanlavik.ServiceModel.MWC;
     using Lanlavik.ServiceModel;
 
     /// <summary>
@@ -443,7 +442,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
     using System.Collections.Generic;
     using Lanlavik.Compta.ComptaGenerale;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
-    using Lanlavik.ServiceModel.MWC;
     using Lanlavik.ServiceModel;
     
     /// <summary>

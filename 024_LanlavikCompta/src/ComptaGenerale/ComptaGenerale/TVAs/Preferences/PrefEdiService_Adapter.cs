@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences 
 {
 	using System;
-	using Lanlavik.ServiceModel.Framework.Session;
 	using System.ServiceModel;
 	using Lanlavik.Compta.ComptaGenerale.Preferences;
 	using Lanlavik.ServiceModel.Runtime.Proxies;

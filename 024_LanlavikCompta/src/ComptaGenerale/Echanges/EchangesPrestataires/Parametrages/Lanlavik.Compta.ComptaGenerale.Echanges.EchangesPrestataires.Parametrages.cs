@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Lanlavik.Data;
-using Lanlavik.ServiceModel.Dynamic;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.ServiceModel.Runtime.Proxies.Descriptors;
-using Lanlavik.ServiceModel.Runtime.Proxies.Descriptors.Container;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages {

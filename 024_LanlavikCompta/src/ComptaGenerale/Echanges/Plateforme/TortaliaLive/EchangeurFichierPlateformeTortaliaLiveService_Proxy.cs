@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Configuration;
-using Lanlavik.ServiceModel.Configuration.Parametres;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers;

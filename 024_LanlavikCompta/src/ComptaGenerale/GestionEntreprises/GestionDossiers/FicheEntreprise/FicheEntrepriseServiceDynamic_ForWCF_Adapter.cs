@@ -9,7 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
     using Lanlavik.DataAccess.Data.Sorting;
     using Lanlavik.DataAccess.Data.FieldSelecting;
     using Lanlavik.Base;
-    using Lanlavik.ServiceModel.Runtime.ErrorHandling;
 
     // Defines a service's proxy based on a channel adapter to WCF
     public class FicheEntrepriseServiceDynamic_ForWCF_Adapter: Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<IFicheEntrepriseServiceDynamic_ForWCF>, IFicheEntrepriseService

@@ -9,7 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
     using Lanlavik.DataAccess.Data.Sorting;
     using Lanlavik.DataAccess.Data.FieldSelecting;
     using Lanlavik.Base;
-    using Lanlavik.ServiceModel.Runtime.ErrorHandling;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 
     // Defines a service's stub based on the service's WCF interface.

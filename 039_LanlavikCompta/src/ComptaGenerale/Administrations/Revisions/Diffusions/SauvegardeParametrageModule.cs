@@ -40,7 +40,6 @@ using Lanlavik.Progiciel.Windows.Input;
 using Lanlavik.Progiciel.Windows.WizardFeatures;
 using Lanlavik.IO.Ionic.Zip;
 using Lanlavik.Progiciel.Treatment;
-using Lanlavik.ServiceModel.Questionaries;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
 {

@@ -15,7 +15,6 @@ using Lanlavik.Contracts;
 using Lanlavik.ExternalContracts;
 using Lanlavik.Contracts.MWC;
 using Lanlavik.ExternalContracts.MWC;
-using Lanlavik.ServiceModel.MWC;
 using Lanlavik.MWC;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.ComponentModel;

@@ -1,7 +1,6 @@
 using System.Reflection;
 
 using Lanlavik.MWC;
-using Lanlavik.ServiceModel.MWC;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences.SaisieDeviseDossier;
 using Lanlavik.Progiciel.Windows;

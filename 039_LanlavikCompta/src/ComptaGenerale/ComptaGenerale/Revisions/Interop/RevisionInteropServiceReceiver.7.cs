@@ -30,7 +30,6 @@ using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Throttling;
 using Lanlavik.Compta.ComptaGenerale.Rules;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Compta.Common.UIRules;

@@ -142,11 +142,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Windows.Input.Commands;
     using Lanlavik.ExchangeReportingBO;
     using System.Reflection;
-    using Lanlavik.ServiceModel.UI;
     using Lanlavik.Compta.ComptaGenerale.UIEntities.Dossiers.CommonTiers;
     using Lanlavik.ComponentModel.Messaging;
     using Lanlavik.MWC;
-    using Lanlavik.ServiceModel.UI;
     #endregion
     
     public class EntrepriseUIView : global::Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise.EntrepriseUI>

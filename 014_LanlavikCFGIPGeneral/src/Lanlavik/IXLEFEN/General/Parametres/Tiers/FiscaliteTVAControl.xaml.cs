@@ -7,7 +7,6 @@ using Lanlavik.Windows.Prototype.IXLEFEN.Views;
 using Lanlavik.Windows.Prototype.IXLEFEN.Views.SaisieClient;
 using Lanlavik.Progiciel;
 using Lanlavik.Progiciel.WPFToolkit;
-using Lanlavik.ServiceModel.MWC;
 using Lanlavik.Progiciel.Common.Entities;
 using static Lanlavik.IXLEFEN.General.Parametres.Tiers.Lookup.ConstantesNAFU;
 using Lanlavik.IXLEFEN.General.Parametres.Tiers.Lookup;

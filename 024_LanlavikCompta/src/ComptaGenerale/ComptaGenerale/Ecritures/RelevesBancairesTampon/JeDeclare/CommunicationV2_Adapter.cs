@@ -4,8 +4,6 @@ using System.Threading.Tasks;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.JeDeclare;
 
-using Lanlavik.ServiceModel.Communication.ClientServices.Accessors;
-using Lanlavik.ServiceModel.Runtime.Context;
 #pragma warning disable 1591
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.JeDeclare

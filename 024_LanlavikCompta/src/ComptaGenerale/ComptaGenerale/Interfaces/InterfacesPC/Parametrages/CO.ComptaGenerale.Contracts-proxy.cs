@@ -7,12 +7,9 @@ using Lanlavik.Data;
 using Lanlavik.Data.Repositories;
 using Lanlavik.Framework.Common;
 using Lanlavik.ServiceModel;
-using Lanlavik.ServiceModel.Client;
-using Lanlavik.ServiceModel.Installation;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel.Framework;
 using Lanlavik.ServiceModel.Runtime;
-using Lanlavik.ServiceModel.Framework.Accesseurs;
 
 using Lanlavik.Common.ComptaGenerale.Entities;
 

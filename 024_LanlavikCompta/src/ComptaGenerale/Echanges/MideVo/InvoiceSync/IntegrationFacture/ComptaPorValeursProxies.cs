@@ -6,9 +6,6 @@ using System.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using System.ServiceModel.Description;
 using System.ServiceModel.Channels;
-using Lanlavik.ServiceModel.Runtime.Communication;
-using Lanlavik.ServiceModel.Runtime.FaultHandling;
-using Lanlavik.ServiceModel.Runtime.IndividualizedAccount;
 
 #pragma warning disable 1591
 

@@ -4,8 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.Cy
     using Lanlavik.ServiceModel.Framework;
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.ServiceModel.Runtime.Proxies.Internals;
-    using Lanlavik.ServiceModel.Runtime.Channels.Transactions;
     using System;
     using System.ServiceModel;
     using global::System.Threading.Tasks;
@@ -496,8 +494,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.Cy
     using Lanlavik.ServiceModel.Framework;
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.ServiceModel.Runtime.Proxies.Internals;
-    using Lanlavik.ServiceModel.Runtime.Channels.Transactions;
     using System;
     using System.ServiceModel;
     using global::System.Threading.Tasks;

@@ -3,7 +3,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using System;
 using System.Collections.Generic;
-using LanlavikProxyAttribute = Lanlavik.ServiceModel.ProxyAttribute;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.TortaliaLive;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH

@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
     using Lanlavik.DataAccess.Data.Sorting;
     using Lanlavik.DataAccess.Data.FieldSelecting;
     using Lanlavik.Base;
-    using Lanlavik.ServiceModel.Runtime.ErrorHandling;
 
     // Defines a service's proxy. Here, its purpose is to have a single channel.
     public class IParametrageMailInitialisationDossierService_Proxy:Lanlavik.ServiceModel.Runtime.Proxies.SingleChannelProxyBase, IParametrageMailInitialisationDossierService

@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
     using Lanlavik.DataAccess.Data.Sorting;
     using Lanlavik.DataAccess.Data.FieldSelecting;
     using Lanlavik.Base;
-    using Lanlavik.ServiceModel.Runtime.ErrorHandling;
 
     // Defines a service's proxy based on a channel adapter to WCF
     public class ParametrageMailInitialisationDossierServiceDynamic_ForWCF_Adapter: Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<IParametrageMailInitialisationDossierServiceDynamic_ForWCF>, IParametrageMailInitialisationDossierService

@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
     using Lanlavik.DataAccess.Data.Sorting;
     using Lanlavik.DataAccess.Data.FieldSelecting;
     using Lanlavik.Base;
-    using Lanlavik.ServiceModel.Runtime.ErrorHandling;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers;
 
     // Defines a service's stub based on the service's WCF interface.

@@ -27,7 +27,7 @@ namespace Lanlavik
             Dispose(true);
             // Suppressing finalization after cleanup keeps the finalizer from running
             // Dispose(false) later.
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         private void Dispose(bool disposing)

@@ -44,7 +44,7 @@ namespace Lanlavik
             Dispose(true);
             // Finalization is suppressed only after real cleanup. An instance never released to 0
             // is finalized with Dispose(false), which skips DisposeManagedResources.
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         // Do not make this method virtual.

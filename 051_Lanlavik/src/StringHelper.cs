@@ -68,7 +68,7 @@ namespace Lanlavik
         /// <summary>
         /// Ajoute un message à la suite des précédents, sur une nouvelle ligne.
         /// </summary>
-        public static void AppendMessage(StringBuilder builder, string message)
+        public static void AppendMessage(this StringBuilder builder, string message)
         {
             if (builder == null) throw new ArgumentNullException("builder");
             if (String.IsNullOrEmpty(message)) return;

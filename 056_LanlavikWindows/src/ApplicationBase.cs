@@ -576,9 +576,9 @@ namespace Lanlavik.Windows
 		{
 			// The second collection reclaims objects whose finalizers ran during
 			// WaitForPendingFinalizers.
-			GC.Collect();
-			GC.WaitForPendingFinalizers();
-			GC.Collect();
+			System.GC.Collect();
+			System.GC.WaitForPendingFinalizers();
+			System.GC.Collect();
 		}
 
 		#region Close
@@ -1050,7 +1050,7 @@ namespace Lanlavik.Windows
 		public void Dispose()
 		{
 			Dispose(true);
-			GC.SuppressFinalize(this);
+			System.GC.SuppressFinalize(this);
 		}
 		#endregion Implémentation de IDisposable
 

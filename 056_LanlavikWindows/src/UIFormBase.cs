@@ -2019,7 +2019,7 @@ namespace Lanlavik.Windows
 		public void Dispose()
 		{
 			Dispose(true);
-			GC.SuppressFinalize(this);
+			System.GC.SuppressFinalize(this);
 		}
 
 		~UIFormBase()

@@ -175,7 +175,7 @@ namespace Lanlavik.CFGIP.Common.Executable
             Dispose(true);
             // No finalizer is shown; this follows the standard dispose pattern for derived
             // classes.
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         /// <summary>

@@ -253,7 +253,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
 		public void Dispose()
 		{
 			Dispose(true);
-			GC.SuppressFinalize(this);
+			System.GC.SuppressFinalize(this);
 		}
 
 		#endregion

@@ -122,7 +122,7 @@ namespace Lanlavik.BackgroundTask
                 }
                 _timer = null;
             }
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         public void Dispose()

@@ -34,7 +34,8 @@ namespace Lanlavik.ComponentModel
         /// Starts at 1; zero names no strategy.
         /// </summary>
         Bubble = 1,
-        Tunnel = 2
+        Tunnel = 2,
+        Direct = 3
     }
 
     public enum UIFormProxyOpenerCategory

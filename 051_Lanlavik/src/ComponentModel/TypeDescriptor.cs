@@ -1,6 +1,5 @@
 using Lanlavik.Diagnostics;
 using Lanlavik.Reflection;
-using Lanlavik.Reflection.Analyser;
 using Lanlavik.Reflection.Specific;
 using System;
 using System.Collections.Generic;

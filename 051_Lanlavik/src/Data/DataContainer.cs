@@ -227,7 +227,7 @@ namespace Lanlavik.Data
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         private void Dispose(bool disposing)

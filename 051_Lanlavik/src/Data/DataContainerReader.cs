@@ -279,7 +279,7 @@ namespace Lanlavik.Data
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         void Dispose(bool disposing)

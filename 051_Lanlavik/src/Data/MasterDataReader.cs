@@ -157,7 +157,7 @@ namespace Lanlavik.Data
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         #endregion

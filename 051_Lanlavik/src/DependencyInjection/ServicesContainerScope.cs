@@ -36,7 +36,7 @@ namespace Lanlavik.DependencyInjection
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         protected virtual void Dispose(bool dispose)

@@ -4068,7 +4068,7 @@ namespace Lanlavik.Windows.Data
                         disposable.Dispose();
                     }
 
-                    GC.SuppressFinalize(this);
+                    System.GC.SuppressFinalize(this);
                 }
 
                 object IEnumerator.Current
@@ -4150,7 +4150,7 @@ namespace Lanlavik.Windows.Data
                         disposable.Dispose();
                     }
 
-                    GC.SuppressFinalize(this);
+                    System.GC.SuppressFinalize(this);
                 }
 
                 object IEnumerator.Current

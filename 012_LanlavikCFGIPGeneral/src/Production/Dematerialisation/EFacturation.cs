@@ -432,7 +432,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation
         {
             Dispose(disposing: true);
             // This class has no finalizer. The call matters only for a derived type that adds one.
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
         #endregion IDispose
     }

@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Connecteur
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
         #endregion
 

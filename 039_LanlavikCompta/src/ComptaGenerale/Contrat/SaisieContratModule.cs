@@ -727,7 +727,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         /// <summary>

@@ -270,7 +270,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             // Dispose(bool) is virtual, so a derived class releasing its own resources must call
             // the base to dispose the notifier.
             this.Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         #endregion

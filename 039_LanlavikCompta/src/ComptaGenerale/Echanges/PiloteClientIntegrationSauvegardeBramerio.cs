@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
         {
             Dispose(true);
             // Once Dispose has run, the finalizer has nothing left to do.
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         /// <inheritdoc />

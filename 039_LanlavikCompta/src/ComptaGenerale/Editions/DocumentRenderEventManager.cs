@@ -265,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         #endregion Méthodes privées

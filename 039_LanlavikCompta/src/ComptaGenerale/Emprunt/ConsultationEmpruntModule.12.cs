@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         /// <summary>

@@ -140,7 +140,7 @@ namespace Lanlavik.Data.Transfer
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
     }
 }

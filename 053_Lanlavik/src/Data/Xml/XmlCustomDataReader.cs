@@ -38,7 +38,7 @@ namespace Lanlavik.Data.Xml
             this.Dispose(true);
             // Stops the finalizer from running after an explicit Dispose, which has already
             // released the inner reader.
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         /// <summary>

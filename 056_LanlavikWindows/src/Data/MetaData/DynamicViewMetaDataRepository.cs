@@ -213,7 +213,7 @@ namespace Lanlavik.Windows.Data.MetaData
 						// field is writable.
 						Func<object, object> getter = inputPropertyDescriptor.GetValue;
 						Action<object, object> setter = entityPropertyInfo.CanWrite ? inputPropertyDescriptor.SetValue : null;
-						dynamicMetadata.RegisterFastPropertyDescriptorOnWrapped(new Lanlavik.ComponentModel.FastPropertyDescriptor(entityPropertyInfo, Lanlavik.ComponentModel.MemberType.Property, getter, setter, false));
+						dynamicMetadata.RegisterFastPropertyDescriptorOnWrapped(new Lanlavik.ComponentModel.FastPropertyDescriptor(entityPropertyInfo, Lanlavik.ComponentModel.MemberType.Value, getter, setter, false));
 					}
 					else
 					{
@@ -240,7 +240,7 @@ namespace Lanlavik.Windows.Data.MetaData
 						// through the descriptor.
 						Func<object, object> getter = viewPropertyInfo.GetValue;
 						Action<object, object> setter = viewPropertyInfo.CanWrite ? inputPropertyDescriptor.SetValue : null;
-						dynamicMetadata.RegisterFastPropertyDescriptorOnWrapper(new Lanlavik.ComponentModel.FastPropertyDescriptor(viewPropertyInfo, Lanlavik.ComponentModel.MemberType.Property, getter, setter, false));
+						dynamicMetadata.RegisterFastPropertyDescriptorOnWrapper(new Lanlavik.ComponentModel.FastPropertyDescriptor(viewPropertyInfo, Lanlavik.ComponentModel.MemberType.Value, getter, setter, false));
 					}
 
 					// Every field is registered for notifications, whichever branch built it.

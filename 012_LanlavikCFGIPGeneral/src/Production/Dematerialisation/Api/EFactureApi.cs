@@ -585,7 +585,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
         {
             // Ne changez pas ce code. Placez le code de nettoyage dans la méthode 'Dispose(bool disposing)'
             this.Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         #endregion

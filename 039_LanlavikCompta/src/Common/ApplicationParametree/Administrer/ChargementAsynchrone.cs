@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // Disposing before the delay has elapsed stops the timer, so the load does not start.
             // It does not stop a load already running through _doWork.
             Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         /// <summary>

@@ -952,7 +952,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         protected virtual void Dispose(bool disposing)

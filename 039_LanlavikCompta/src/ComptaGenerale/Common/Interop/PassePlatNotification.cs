@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
     }
 }

@@ -227,7 +227,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         {
             this.Dispose(true);
             // The finalizer has nothing left to do once Dispose has run, so it is suppressed.
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         /// <inheritdoc/>

@@ -77,7 +77,7 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
 
         /// <summary>

@@ -120,7 +120,7 @@ namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique
         public void Dispose()
         {
             Dispose(true);
-            GC.SuppressFinalize(this);
+            System.GC.SuppressFinalize(this);
         }
     }
 }

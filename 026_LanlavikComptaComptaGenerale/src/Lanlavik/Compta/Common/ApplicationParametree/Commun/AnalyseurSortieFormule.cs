@@ -582,7 +582,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             public void Dispose()
             {
                 Dispose(disposing: true);
-                GC.SuppressFinalize(this);
+                System.GC.SuppressFinalize(this);
             }
 
             protected virtual void Dispose(bool disposing)

@@ -2488,7 +2488,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			public void Dispose()
 			{
 				Dispose(true);
-				GC.SuppressFinalize(this);
+				System.GC.SuppressFinalize(this);
 			}
 		}
 

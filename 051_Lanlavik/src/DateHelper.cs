@@ -183,14 +183,14 @@ namespace Lanlavik
         /// <summary>
         /// Compare si une date estPlus Grande que Une autre Date
         /// </summary>
-        static public bool IsGreaterThan(this DateTime date1, DateTime? date2, DateComparisonType comparisonType)
+        static public bool IsGreaterThan(this DateTime date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)
         {
             return ((DateTime?)date1).IsGreaterThan(date2, comparisonType);
         }
         /// <summary>
         /// Compare si une date est Plus Grande que Une Autre Date
         /// </summary>
-        static public bool IsGreaterThan(this DateTime? date1, DateTime? date2, DateComparisonType comparisonType)
+        static public bool IsGreaterThan(this DateTime? date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)
         {
             // If either date is null the result is false; the other ordering comparisons behave
             // the same way.
@@ -217,7 +217,7 @@ namespace Lanlavik
         /// <summary>
         /// Compare si une date est Plus Grande ou Egal que Une Autre Date
         /// </summary>
-        static public bool IsGreaterThanOrEqualTo(this DateTime date1, DateTime? date2, DateComparisonType comparisonType)
+        static public bool IsGreaterThanOrEqualTo(this DateTime date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)
         {
             return ((DateTime?)date1).IsGreaterThanOrEqualTo(date2, comparisonType);
         }
@@ -225,7 +225,7 @@ namespace Lanlavik
         /// <summary>
         /// Compare si une date est Plus Grande ou Egal que Une Autre Date
         /// </summary>
-        static public bool IsGreaterThanOrEqualTo(this DateTime? date1, DateTime? date2, DateComparisonType comparisonType)
+        static public bool IsGreaterThanOrEqualTo(this DateTime? date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)
         {
             if (date1 != null && date2 != null)
             {
@@ -245,14 +245,14 @@ namespace Lanlavik
         /// <summary>
         /// Compare si une date est Plus Petite que Une Autre Date
         /// </summary>
-        static public bool IsLessThan(this DateTime date1, DateTime? date2, DateComparisonType comparisonType)
+        static public bool IsLessThan(this DateTime date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)
         {
             return ((DateTime?)date1).IsLessThan(date2, comparisonType);
         }
         /// <summary>
         /// Compare si une date est Plus Petite que Une Autre Date
         /// </summary>
-        static public bool IsLessThan(this DateTime? date1, DateTime? date2, DateComparisonType comparisonType)
+        static public bool IsLessThan(this DateTime? date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)
         {
             if (date1 != null && date2 != null)
             {
@@ -273,7 +273,7 @@ namespace Lanlavik
         /// <summary>
         /// Compare si une date est Plus Petite ou Egal que Une Autre Date
         /// </summary>
-        static public bool IsLessThanOrEqualTo(this DateTime date1, DateTime? date2, DateComparisonType comparisonType)
+        static public bool IsLessThanOrEqualTo(this DateTime date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)
         {
             return ((DateTime?)date1).IsLessThanOrEqualTo(date2, comparisonType);
         }
@@ -281,7 +281,7 @@ namespace Lanlavik
         /// <summary>
         /// Compare si une date est Plus Petite ou Egal que Une Autre Date
         /// </summary>
-        static public bool IsLessThanOrEqualTo(this DateTime? date1, DateTime? date2, DateComparisonType comparisonType)
+        static public bool IsLessThanOrEqualTo(this DateTime? date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)
         {
             if (date1 != null && date2 != null)
             {
@@ -302,14 +302,14 @@ namespace Lanlavik
         /// <summary>
         /// Compare si la date est Egale a Une Autre Date
         /// </summary>
-        static public bool IsEqualTo(this DateTime date1, DateTime? date2, DateComparisonType comparisonType)
+        static public bool IsEqualTo(this DateTime date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)
         {
             return ((DateTime?)date1).IsEqualTo(date2, comparisonType);
         }
         /// <summary>
         /// Compare si la date est Egale a Une Autre Date
         /// </summary>
-        static public bool IsEqualTo(this DateTime? date1, DateTime? date2, DateComparisonType comparisonType)
+        static public bool IsEqualTo(this DateTime? date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)
         {
             if (date1 != null && date2 != null)
             {
@@ -335,14 +335,14 @@ namespace Lanlavik
         /// <summary>
         /// Compare si une date est Compris entre celle passer en parametre
         /// </summary>
-        static public bool IsBetween(this DateTime dateToCompare, DateTime? date1, DateTime? date2, DateComparisonType comparisonType)
+        static public bool IsBetween(this DateTime dateToCompare, DateTime? date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)
         {
             return ((DateTime?)dateToCompare).IsBetween(date1, date2, comparisonType);
         }
         /// <summary>
         /// Compare si une date est Compris entre celle passer en parametre
         /// </summary>
-        static public bool IsBetween(this DateTime? dateToCompare, DateTime? date1, DateTime? date2, DateComparisonType comparisonType)
+        static public bool IsBetween(this DateTime? dateToCompare, DateTime? date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)
         {
             // Any null argument gives false. The bounds may come in either order and are
             // inclusive.
@@ -386,7 +386,7 @@ namespace Lanlavik
         /// Compare 2 dates
         /// </summary>
         /// <returns>Si date1 avant date2 :-1, si Egal :0 sinon : 1</returns>
-        static public int ComparesDates(this DateTime date1, DateTime? date2, DateComparisonType comparisonType)
+        static public int ComparesDates(this DateTime date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)
         {
             return ((DateTime?)date1).ComparesDates(date2, comparisonType);
         }
@@ -394,7 +394,7 @@ namespace Lanlavik
         /// Compare 2 dates
         /// </summary>
         /// <returns>Si date1 avant date2 :-1, si Egal :0 sinon : 1</returns>
-        static public int ComparesDates(this DateTime? date1, DateTime? date2, DateComparisonType comparisonType)
+        static public int ComparesDates(this DateTime? date1, DateTime? date2, DateComparisonType comparisonType = DateComparisonType.DateAndTime)
         {
             // Both dates are required. The result is 1, -1 or 0 under the same comparison type.
             if (date1 == null)

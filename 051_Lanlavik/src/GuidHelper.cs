@@ -15,7 +15,7 @@ namespace Lanlavik
         /// Permet de savoir si 2 Guid nullables sont identiques (null est considéré comme Guid.Empty)
         /// </summary>
         /// <returns>Resultat de la comparaison</returns>
-        public static bool IsEqual(Guid? value1, Guid? value2)
+        public static bool IsEqual(this Guid? value1, Guid? value2)
         {
             // GetValueOrDefault turns null into Guid.Empty, so IsEqual(null, Guid.Empty) is true
             // and two nulls are equal.
@@ -26,7 +26,7 @@ namespace Lanlavik
         /// Permet de savoir si 2 Guid sont identiques
         /// </summary>
         /// <returns>Resultat de la comparaison</returns>
-        public static bool IsEqual(Guid value1, Guid value2)
+        public static bool IsEqual(this Guid value1, Guid value2)
         {
             return value1.Equals(value2);
         }
@@ -35,7 +35,7 @@ namespace Lanlavik
         /// Permet de savoir si 2 Guid dont le second est nullable sont égaux
         /// </summary>
         /// <returns>Resultat de la comparaison</returns>
-        public static bool IsEqual(Guid value1, Guid? value2)
+        public static bool IsEqual(this Guid value1, Guid? value2)
         {
             // A null second value counts as Guid.Empty, so IsEqual(Guid.Empty, null) is true.
             return value1.Equals(value2.GetValueOrDefault());
@@ -45,7 +45,7 @@ namespace Lanlavik
         /// Permet de savoir si 2 Guid dont le premier est nullable sont égaux
         /// </summary>
         /// <returns>Resultat de la comparaison</returns>
-        public static bool IsEqual(Guid? value1, Guid value2)
+        public static bool IsEqual(this Guid? value1, Guid value2)
         {
             return value1.GetValueOrDefault().Equals(value2);
         }

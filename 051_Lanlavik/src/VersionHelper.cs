@@ -35,7 +35,7 @@ namespace Lanlavik
         /// Si positif, this est postérieur à version.
         /// </para>
         /// </returns>    
-        public static int CompareTo( Version valueOne, Version valueTwo, int level )
+        public static int CompareTo( this Version valueOne, Version valueTwo, int level )
         {
             // A null version sorts before any non-null one, and two nulls are equal.
             if( ( valueOne == null ) && ( valueTwo == null ) )

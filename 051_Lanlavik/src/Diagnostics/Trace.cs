@@ -119,6 +119,17 @@ namespace Lanlavik.Diagnostics
         }
 
         /// <summary>
+        /// Trace une exception avec une information complémentaire, son niveau et son effet sur l'utilisateur.
+        /// </summary>
+        public static void Write(Exception exception, string information, TraceLevel traceLevel, ExceptionUserImpact userImpact)
+        {
+            if (exception == null) return;
+            TraceExceptionParameters parameters = new TraceExceptionParameters(information: information, traceLevel: traceLevel);
+            parameters.SetProperty("UserImpact", userImpact.ToString());
+            _manager.TrackException(exception, parameters);
+        }
+
+        /// <summary>
         /// Trace une ligne au niveau Error.
         /// </summary>
         public static void WriteLine(string message)

@@ -134,6 +134,55 @@ namespace Lanlavik.Security.Cryptography
         /// <exception cref="System.ObjectDisposedException">L'objet EncryptString à été supprimé par une autre opération que le garbage collector.</exception>
         /// <remarks>Le résultat obtenu est une chaine d'octets encodés en base 64. Pour la convertir en tableau d'octets, utiliser Convert.FromBase64String.</remarks>
         /// <returns>Chaine chiffrée encodée en base 64.</returns>
+        /// <summary>
+        /// Chiffre avec la clé commune ; <paramref name="callerName"/> désigne l'appelant dans la
+        /// trace d'un échec.
+        /// </summary>
+        public static string EncryptString(string textToCrypt, string callerName)
+        {
+            return TraceFailure(() => EncryptString(textToCrypt), "EncryptString", callerName);
+        }
+
+        /// <summary>
+        /// Chiffre avec la clé et le vecteur donnés ; <paramref name="callerName"/> désigne l'appelant
+        /// dans la trace d'un échec.
+        /// </summary>
+        public static string EncryptString(string textToCrypt, string secretKey, string initialisationVector, string callerName)
+        {
+            return TraceFailure(() => EncryptString(textToCrypt, secretKey, initialisationVector), "EncryptString", callerName);
+        }
+
+        /// <summary>
+        /// Déchiffre avec la clé commune ; <paramref name="callerName"/> désigne l'appelant dans la
+        /// trace d'un échec.
+        /// </summary>
+        public static string DecryptString(string textToDecrypt, string callerName)
+        {
+            return TraceFailure(() => DecryptString(textToDecrypt), "DecryptString", callerName);
+        }
+
+        /// <summary>
+        /// Déchiffre avec la clé et le vecteur donnés ; <paramref name="callerName"/> désigne
+        /// l'appelant dans la trace d'un échec.
+        /// </summary>
+        public static string DecryptString(string textToDecrypt, string secretKey, string initialisationVector, string callerName)
+        {
+            return TraceFailure(() => DecryptString(textToDecrypt, secretKey, initialisationVector), "DecryptString", callerName);
+        }
+
+        private static string TraceFailure(Func<string> operation, string operationName, string callerName)
+        {
+            try
+            {
+                return operation();
+            }
+            catch (Exception exception) when (exception is CryptographicException || exception is FormatException)
+            {
+                Lanlavik.Diagnostics.Trace.Write(exception, "SymetricCryptography." + operationName + " (" + callerName + ")");
+                throw;
+            }
+        }
+
         public static string EncryptString(string textToCrypt, byte[] secretKey, out byte[] initialisationVector)
         {
             Requires.NotNull(textToCrypt, nameof(textToCrypt));

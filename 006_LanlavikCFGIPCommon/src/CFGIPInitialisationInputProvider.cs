@@ -258,7 +258,7 @@ namespace Lanlavik.CFGIP.Common
 							newDialog.SpecificButtonDescriptions.Add(
 								new DialogButtonDescription
 								{
-									Button = DialogHostFlags.UserButton1,
+									Button = DialogHostFlags.Custom1,
 									Content = ApplicationResources.Instance.GetString("CFGIP.MigrationDeBase.AccesDossiersDejaConvertis"),
 									IsCancel = true,
 									IsDefault = true,

@@ -148,7 +148,7 @@ namespace Lanlavik.CFGIP.General.Sms
         public static readonly ViewCommandProperty<SaisieParametrageSmsModule> OuvrirSiteWebCommandProperty =
             new ViewCommandProperty<SaisieParametrageSmsModule>(
                 "OuvrirSiteWebCommand",
-                OuvrirSiteWebCommandProperty_Executed, OuvrirSiteWebCommandProperty_CanExecute, CanExecuteTrigger.SelectionChanged);
+                OuvrirSiteWebCommandProperty_Executed, OuvrirSiteWebCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// The command is enabled only for providers that have a known website, so "no provider"

@@ -845,7 +845,7 @@ namespace Lanlavik.Compta.Menus
         private static void PreferenceInternetCommandExecuted()
         {
             // The dialog shows only a Close button.
-            UIFormProxy<SaisiePreferenceInternetFormProxy>.Instance.ShowDialog(DialogHostButton.Close);
+            UIFormProxy<SaisiePreferenceInternetFormProxy>.Instance.ShowDialog(DialogHostButton.Cancel);
         }
 
         #endregion

@@ -850,7 +850,7 @@ namespace Lanlavik.Compta.Menus
         private static void InformationsParametragesCommandExecuted()
         {
             // Modal dialog offering only a Close button.
-            InformationsParametragesActifsFormProxy.Instance.ShowDialog(DialogHostButton.Fermer);
+            InformationsParametragesActifsFormProxy.Instance.ShowDialog(DialogHostButton.Cancel);
         }
         public static ICommand AProposCommand
         {

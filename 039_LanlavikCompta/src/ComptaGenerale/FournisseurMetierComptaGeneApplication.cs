@@ -580,7 +580,7 @@ namespace Lanlavik.Compta.ComptaGenerale
         private static bool LancerFeneteSauvegarde(Dossier dossier, CO_PrefSvg pref)
         {
             bool isContinuerFermerApp = true;
-            DialogResult dialogResult = new SortieApplicationForm(dossier).ShowDialog(DialogHostButton.Close);
+            DialogResult dialogResult = new SortieApplicationForm(dossier).ShowDialog(DialogHostButton.Cancel);
             switch (dialogResult)
             {
                 case DialogResult.Cancel:

@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale
 
             // The dialog is modal, so Enregistrement below always sees the date as the user left
             // it.
-            DialogResult result = ShowDialog(Lanlavik.Windows.Host.DialogHostButton.OkOrCancel);
+            DialogResult result = ShowDialog(Lanlavik.Windows.Host.DialogHostButton.OKCancel);
 
             // With no current item nothing was loaded, so nothing is saved even when the user
             // clicked OK.

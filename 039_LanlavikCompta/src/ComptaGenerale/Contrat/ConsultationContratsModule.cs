@@ -123,35 +123,35 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         /// <summary>
         /// Identifies <see cref="PassageEcrituresLoyersContratCommand" />.
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationContratsModule> PassageEcrituresLoyersContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("PassageEcrituresLoyersContratCommand", PassageEcrituresLoyersContratCommandProperty_Execute, PassageEcrituresLoyersContratCommandProperty_CanExecute, CanExecuteTrigger.ActiveViewChanged);
+        public static readonly ViewCommandProperty<ConsultationContratsModule> PassageEcrituresLoyersContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("PassageEcrituresLoyersContratCommand", PassageEcrituresLoyersContratCommandProperty_Execute, PassageEcrituresLoyersContratCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
         /// <summary>
         /// Identifies <see cref="PassageEcrituresCompletContratCommand" />.
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationContratsModule> PassageEcrituresCompletContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("PassageEcrituresCompletContratCommand", PassageEcrituresCompletContratCommandProperty_Execute, PassageEcrituresCompletContratCommandProperty_CanExecute, CanExecuteTrigger.ActiveViewChanged);
+        public static readonly ViewCommandProperty<ConsultationContratsModule> PassageEcrituresCompletContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("PassageEcrituresCompletContratCommand", PassageEcrituresCompletContratCommandProperty_Execute, PassageEcrituresCompletContratCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
         /// <summary>
         /// Identifies <see cref="SupprimerEcrituresLoyersContratCommand" />.
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationContratsModule> SupprimerEcrituresLoyersContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("SupprimerEcrituresLoyersContratCommand", SupprimerEcrituresLoyersContratCommandProperty_Execute, SupprimerEcrituresLoyersContratCommandProperty_CanExecute, CanExecuteTrigger.ActiveViewChanged);
+        public static readonly ViewCommandProperty<ConsultationContratsModule> SupprimerEcrituresLoyersContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("SupprimerEcrituresLoyersContratCommand", SupprimerEcrituresLoyersContratCommandProperty_Execute, SupprimerEcrituresLoyersContratCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
         /// <summary>
         /// Identifies <see cref="SupprimerEcrituresOdClotureEtRetraitementContratCommand" />.
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationContratsModule> SupprimerEcrituresOdClotureEtRetraitementContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("SupprimerEcrituresOdClotureEtRetraitementContratCommand", SupprimerEcrituresOdClotureEtRetraitementContratCommandProperty_Execute, SupprimerEcrituresOdClotureEtRetraitementContratCommandProperty_CanExecute, CanExecuteTrigger.ActiveViewChanged);
+        public static readonly ViewCommandProperty<ConsultationContratsModule> SupprimerEcrituresOdClotureEtRetraitementContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("SupprimerEcrituresOdClotureEtRetraitementContratCommand", SupprimerEcrituresOdClotureEtRetraitementContratCommandProperty_Execute, SupprimerEcrituresOdClotureEtRetraitementContratCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
         /// <summary>
         /// Identifies the ControleDesEcartsCommand command. Its CanExecute is reevaluated each time
         /// the active view changes, so it must give an answer for whichever view is active,
         /// including one with no selection.
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationContratsModule> ControleDesEcartsCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("ControleDesEcartsCommand", ControleDesEcartsCommandProperty_Execute, ControleDesEcartsCommandProperty_CanExecute, CanExecuteTrigger.ActiveViewChanged);
+        public static readonly ViewCommandProperty<ConsultationContratsModule> ControleDesEcartsCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("ControleDesEcartsCommand", ControleDesEcartsCommandProperty_Execute, ControleDesEcartsCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// Identifies <see cref="ViserDeviserModuleCommand" />.
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationContratsModule> ViserDeviserModuleCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("ViserDeviserModuleCommand", ViserDeviserModuleCommandProperty_Execute, ViserDeviserModuleCommandProperty_CanExecute, CanExecuteTrigger.ActiveViewChanged);
+        public static readonly ViewCommandProperty<ConsultationContratsModule> ViserDeviserModuleCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("ViserDeviserModuleCommand", ViserDeviserModuleCommandProperty_Execute, ViserDeviserModuleCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// Identifies <see cref="PreferencesContratCommand" />.
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationContratsModule> PreferencesContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("PreferencesContratCommand", PreferencesContratCommandProperty_Execute, PreferencesContratCommandProperty_CanExecute, CanExecuteTrigger.ActiveViewChanged);
+        public static readonly ViewCommandProperty<ConsultationContratsModule> PreferencesContratCommandProperty = new ViewCommandProperty<ConsultationContratsModule>("PreferencesContratCommand", PreferencesContratCommandProperty_Execute, PreferencesContratCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         #region Saisie situation
 

@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
       this.Module.BeginEdit();
 
       // Afficher la boite de dialogue.
-      this.ShowDialog(DialogHostButton.CloseButton);
+      this.ShowDialog(DialogHostButton.Cancel);
 
       // Retourner DialogResult.OK après dans le flows la validation automatique
       return Lanlavik.Windows.DialogResult.OK;

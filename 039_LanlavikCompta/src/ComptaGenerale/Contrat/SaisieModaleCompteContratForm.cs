@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 }
             }
 
-            Lanlavik.Windows.DialogResult dialogResult = ShowDialog(Lanlavik.Windows.Host.DialogHostButton.CancelOk);
+            Lanlavik.Windows.DialogResult dialogResult = ShowDialog(Lanlavik.Windows.Host.DialogHostButton.OKCancel);
 
             if (dialogResult == Lanlavik.Windows.DialogResult.OK)
             {

@@ -408,7 +408,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
 
             // The dialog offers both Validate and Cancel. Its result is not read here, and this
             // command does not reload ListeIdEtatForme afterwards.
-            MoteurImpression.CompositionEtatFormeFormProxy.Instance.ShowDialog(resultat, DialogHostButton.Validate | DialogHostButton.Cancel);
+            MoteurImpression.CompositionEtatFormeFormProxy.Instance.ShowDialog(resultat, DialogHostButton.OK | DialogHostButton.Cancel);
         }
         #endregion Event
 

@@ -107,52 +107,52 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// <summary>
         /// Gets the RubanContextuelSaisieEmpruntMultiCommand property (in this module it gets the view's RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelSaisieEmpruntMultiCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelSaisieEmpruntMultiCommand", RubanContextuelSaisieEmpruntMultiCommandProperty_Execute, RubanContextuelSaisieEmpruntMultiCommandProperty_CanExecute, CanExecuteTrigger.CommandInvalidation);
+        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelSaisieEmpruntMultiCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelSaisieEmpruntMultiCommand", RubanContextuelSaisieEmpruntMultiCommandProperty_Execute, RubanContextuelSaisieEmpruntMultiCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
  
         /// <summary>
         /// Gets the RubanContextuelPassageEcrituresEmpruntCommand property (in this module it gets the view's RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelPassageEcrituresEmpruntCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelPassageEcrituresEmpruntCommand", RubanContextuelPassageEcrituresEmpruntCommandProperty_Execute, RubanContextuelPassageEcrituresEmpruntCommandProperty_CanExecute, CanExecuteTrigger.CommandInvalidation);
+        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelPassageEcrituresEmpruntCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelPassageEcrituresEmpruntCommand", RubanContextuelPassageEcrituresEmpruntCommandProperty_Execute, RubanContextuelPassageEcrituresEmpruntCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
  
         /// <summary>
         /// Gets the RubanContextuelAnnulerEcrituresEmpruntCommand property (in this module it gets the view's RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelAnnulerEcrituresEmpruntCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelAnnulerEcrituresEmpruntCommand", RubanContextuelAnnulerEcrituresEmpruntCommandProperty_Execute, RubanContextuelAnnulerEcrituresEmpruntCommandProperty_CanExecute, CanExecuteTrigger.CommandInvalidation);
+        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelAnnulerEcrituresEmpruntCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelAnnulerEcrituresEmpruntCommand", RubanContextuelAnnulerEcrituresEmpruntCommandProperty_Execute, RubanContextuelAnnulerEcrituresEmpruntCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
  
         /// <summary>
         /// Gets the RubanContextuelSaisieRemboursementsEmpruntCommand property (in this module it gets the view's RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelSaisieRemboursementsEmpruntCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelSaisieRemboursementsEmpruntCommand", RubanContextuelSaisieRemboursementsEmpruntCommandProperty_Execute, RubanContextuelSaisieRemboursementsEmpruntCommandProperty_CanExecute, CanExecuteTrigger.CommandInvalidation);
+        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelSaisieRemboursementsEmpruntCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelSaisieRemboursementsEmpruntCommand", RubanContextuelSaisieRemboursementsEmpruntCommandProperty_Execute, RubanContextuelSaisieRemboursementsEmpruntCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
  
         /// <summary>
         /// Gets the RubanContextuelAnnulerRemboursementsEmpruntCommand property (in this module it gets the view's RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelAnnulerRemboursementsEmpruntCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelAnnulerRemboursementsEmpruntCommand", RubanContextuelAnnulerRemboursementsEmpruntCommandProperty_Execute, RubanContextuelAnnulerRemboursementsEmpruntCommandProperty_CanExecute, CanExecuteTrigger.CommandInvalidation);
+        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelAnnulerRemboursementsEmpruntCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelAnnulerRemboursementsEmpruntCommand", RubanContextuelAnnulerRemboursementsEmpruntCommandProperty_Execute, RubanContextuelAnnulerRemboursementsEmpruntCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
  
         /// <summary>
         /// Gets the RubanContextuelControlesEcartsEmpruntCommand property (in this module it gets the view's RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelControlesEcartsEmpruntCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelControlesEcartsEmpruntCommand", RubanContextuelControlesEcartsEmpruntCommandProperty_Execute, RubanContextuelControlesEcartsEmpruntCommandProperty_CanExecute, CanExecuteTrigger.CommandInvalidation);
+        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelControlesEcartsEmpruntCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelControlesEcartsEmpruntCommand", RubanContextuelControlesEcartsEmpruntCommandProperty_Execute, RubanContextuelControlesEcartsEmpruntCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
  
         /// <summary>
         /// Gets the RubanContextuelViserDeviserModuleCommand property (in this module it gets the view's RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelViserDeviserModuleCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelViserDeviserModuleCommand", RubanContextuelViserDeviserModuleCommandProperty_Execute, RubanContextuelViserDeviserModuleCommandProperty_CanExecute, CanExecuteTrigger.CommandInvalidation);
+        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelViserDeviserModuleCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelViserDeviserModuleCommand", RubanContextuelViserDeviserModuleCommandProperty_Execute, RubanContextuelViserDeviserModuleCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
  
         /// <summary>
         /// Gets the RubanContextuelPreferencesComptaCommand property (in this module it gets the view's RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelPreferencesComptaCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelPreferencesComptaCommand", RubanContextuelPreferencesComptaCommandProperty_Execute, RubanContextuelPreferencesComptaCommandProperty_CanExecute, CanExecuteTrigger.CommandInvalidation);
+        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelPreferencesComptaCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelPreferencesComptaCommand", RubanContextuelPreferencesComptaCommandProperty_Execute, RubanContextuelPreferencesComptaCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
  
         /// <summary>
         /// Gets the RubanContextuelPlanComptableEmpruntCommand property (in this module it gets the view's RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelPlanComptableEmpruntCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelPlanComptableEmpruntCommand", RubanContextuelPlanComptableEmpruntCommandProperty_Execute, RubanContextuelPlanComptableEmpruntCommandProperty_CanExecute, CanExecuteTrigger.CommandInvalidation);
+        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelPlanComptableEmpruntCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelPlanComptableEmpruntCommand", RubanContextuelPlanComptableEmpruntCommandProperty_Execute, RubanContextuelPlanComptableEmpruntCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
  
         /// <summary>
         /// Gets the RubanContextuelSaisieDatesSituationsCommand property (in this module it gets the view's RoutedCommand assigned to the module proxy).
         /// </summary>
-        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelSaisieDatesSituationsCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelSaisieDatesSituationsCommand", RubanContextuelSaisieDatesSituationsCommandProperty_Execute, RubanContextuelSaisieDatesSituationsCommandProperty_CanExecute, CanExecuteTrigger.CommandInvalidation);
+        public static readonly ViewCommandProperty<ConsultationEmpruntModule> RubanContextuelSaisieDatesSituationsCommandProperty = new ViewCommandProperty<ConsultationEmpruntModule>("RubanContextuelSaisieDatesSituationsCommand", RubanContextuelSaisieDatesSituationsCommandProperty_Execute, RubanContextuelSaisieDatesSituationsCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
         #endregion
 
         #region View Properties

@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             }
 
             // Affiche le Dialogue ne redimentionnable modale et Valider ou Cancel
-            DialogResult result = this.ShowDialog(DialogHostButton.OKandCancel);
+            DialogResult result = this.ShowDialog(DialogHostButton.OKCancel);
             // Any result other than OK, including Cancel, leaves sortie null.
             if (result == DialogResult.OK)
             {

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations
         {
             // Returns whatever Mail_Click set; closing by the Close button gives a value other
             // than Yes.
-            DialogResult dialogResult = ShowDialog(DialogHostButton.Close);
+            DialogResult dialogResult = ShowDialog(DialogHostButton.Cancel);
             return dialogResult; 
         }
         

@@ -1416,7 +1416,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
             object sender,
             ViewCommandExecutedEventArgs<PreferenceModuleBase<TPreferenceValeur, TPreferenceDataProvider, TPreferenceAttribut, TPreferenceEnum, TIdentifiant>> e)
         {
-            AidePlanificationTachesFormProxy.Instance.ShowDialog(DialogHostButton.Close);
+            AidePlanificationTachesFormProxy.Instance.ShowDialog(DialogHostButton.Cancel);
         }
 
         /// <summary>

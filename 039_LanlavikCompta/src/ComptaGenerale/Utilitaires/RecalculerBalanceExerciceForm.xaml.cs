@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
         {
             // Only acceptance of the dialog starts the recomputation; any other action closes it
             // without calling the service.
-            if (e.Action == DialogHostFlags.Accepted)
+            if (e.Action == DialogHostFlags.OK)
             {
                 Module.RecalculerBalanceExercice();
             }

@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 			// The dialog closes as accepted only when the save succeeds; on failure it stays open
 			// with the edits.
 			if (e.EntityView.Manager.SaveExecutedDefault(e.EntityView)) {
-				UIManager.DefaultPresenter.CurrentForm.DialogResult = DialogResult.Accepted;
+				UIManager.DefaultPresenter.CurrentForm.DialogResult = DialogResult.OK;
 			}
 		}
 		
@@ -273,7 +273,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 		/// </summary>
 		public static readonly ViewCommandProperty<AdministrerMenuModule> AnnulerCommandProperty = new ViewCommandProperty<AdministrerMenuModule>("AnnulerCommand", AnnulerCommandProperty_Execute);
 		private static void AnnulerCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<AdministrerMenuModule> e) {
-			UIManager.DefaultPresenter.CurrentForm.DialogResult = DialogResult.Cancelled;
+			UIManager.DefaultPresenter.CurrentForm.DialogResult = DialogResult.Cancel;
 		}
 		
 		/// <summary>

@@ -78,7 +78,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Descripteur de la commande ModifierEcranTravailCommand
         /// </summary>
         public static readonly ViewCommandProperty<DevelopperApplicationModule> ModifierEcranTravailCommandProperty =
-            new ViewCommandProperty<DevelopperApplicationModule>("ModifierEcranTravailCommand", ModifierEcranTravailCommandProperty_Execute, ModifierEcranTravailCommandProperty_CanExecute, CanExecuteTrigger.PropertyChanged);
+            new ViewCommandProperty<DevelopperApplicationModule>("ModifierEcranTravailCommand", ModifierEcranTravailCommandProperty_Execute, ModifierEcranTravailCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// Descripteur de la commande VisualiserEcranCommand
@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Descripteur de la commande ModifierAttachementEcranPourPlusieursArbresCommand
         /// </summary>
         public static readonly ViewCommandProperty<DevelopperApplicationModule> ModifierAttachementEcranPourPlusieursArbresCommandProperty =
-            new ViewCommandProperty<DevelopperApplicationModule>("ModifierAttachementEcranPourPlusieursArbresCommand", ModifierAttachementEcranPourPlusieursArbresCommandProperty_Execute, ModifierAttachementEcranPourPlusieursArbresCommandProperty_CanExecute, CanExecuteTrigger.RequerySuggested);
+            new ViewCommandProperty<DevelopperApplicationModule>("ModifierAttachementEcranPourPlusieursArbresCommand", ModifierAttachementEcranPourPlusieursArbresCommandProperty_Execute, ModifierAttachementEcranPourPlusieursArbresCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// Descripteur de la commande VersionCommand
@@ -1223,7 +1223,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 MenuId = e.EntityView.MenuIdEnCours,
                 ArbreId = e.EntityView.ArbreIdEnCours
-            }, DialogHostButton.Close);
+            }, DialogHostButton.Cancel);
         }
 
         /// <summary>

@@ -287,11 +287,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				DonneeDefinitionView doneeModifiee = e.EntityView.CurrentItems.CurrentItem; // /!\ Le SaveExecutedDefault() peut changer l'entité courante
 				if (doneeModifiee.EstCalculee == true)
 				{
-                    UIFormProxy<DonneeDefinitionCalculeeEtParametrageVersionFormProxy>.Instance.ShowDialog(doneeModifiee.Id, DialogHostButton.Close);
+                    UIFormProxy<DonneeDefinitionCalculeeEtParametrageVersionFormProxy>.Instance.ShowDialog(doneeModifiee.Id, DialogHostButton.Cancel);
                 }
 				else
 				{
-                    UIFormProxy<DonneeDefinitionSaisieEtParametrageVersionFormProxy>.Instance.ShowDialog(doneeModifiee.Id, DialogHostButton.Close);
+                    UIFormProxy<DonneeDefinitionSaisieEtParametrageVersionFormProxy>.Instance.ShowDialog(doneeModifiee.Id, DialogHostButton.Cancel);
                 }
 			}
 		}

@@ -344,11 +344,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
             if (e.EntityView.DonneeSource.DonneeDefinition.EstCalculee)
             {
-                UIFormProxy<DonneeDefinitionCalculeeEtParametrageVersionFormProxy>.Instance.ShowDialog(e.EntityView.DonneeSource.DonneeDefinition.Id, DialogHostButton.Close);
+                UIFormProxy<DonneeDefinitionCalculeeEtParametrageVersionFormProxy>.Instance.ShowDialog(e.EntityView.DonneeSource.DonneeDefinition.Id, DialogHostButton.Cancel);
             }
             else
             {
-                UIFormProxy<DonneeDefinitionSaisieEtParametrageVersionFormProxy>.Instance.ShowDialog(e.EntityView.DonneeSource.DonneeDefinition.Id, DialogHostButton.Close);
+                UIFormProxy<DonneeDefinitionSaisieEtParametrageVersionFormProxy>.Instance.ShowDialog(e.EntityView.DonneeSource.DonneeDefinition.Id, DialogHostButton.Cancel);
             }
 		}
 

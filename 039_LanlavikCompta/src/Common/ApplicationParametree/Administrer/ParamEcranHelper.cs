@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                      };
 
                      // afficher le form
-                     modalForm.ShowDialog(form, DialogHostButton.Close);
+                     modalForm.ShowDialog(form, DialogHostButton.Cancel);
                   }
                   break;
 

@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             ListeGroupeTypeElementProperty = new ViewValueProperty<RechercherParametrageModule, List<EnumGroupeTypeElement>>("ListeGroupeTypeElement", new List<EnumGroupeTypeElement>());
 
             //Lance la recherche avec le texte indiqué.
-            LancerRechercheCommandProperty = new ViewCommandProperty<RechercherParametrageModule>("LancerRechercheCommand", LancerRechercheCommandProperty_Execute, LancerRechercheCommandProperty_CanExecute, CanExecuteTrigger.PropertyChanged);
+            LancerRechercheCommandProperty = new ViewCommandProperty<RechercherParametrageModule>("LancerRechercheCommand", LancerRechercheCommandProperty_Execute, LancerRechercheCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
             //lance la recherche avec le texte de l'élment sélectionné.
             LancerRechercheElementSelectionneCommandProperty = new ViewCommandProperty<RechercherParametrageModule>("LancerRechercheElementSelectionneCommand", LancerRechercheElementSelectionneCommandProperty_Execute);

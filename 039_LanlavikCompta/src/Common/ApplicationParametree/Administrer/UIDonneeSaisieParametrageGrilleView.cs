@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
       // bool pour remettre à jour la date a la fin de la saisie lorsqu'il n'y a pas de dates supérieures/inférieures
       var nouvellePeriode = parametres.ListeDonneeDateApplication.Count <= 1;
-      DateApplicationDonneeSaisieFormProxy.Instance.ShowDialog(parametres, DialogHostButton.Validation);
+      DateApplicationDonneeSaisieFormProxy.Instance.ShowDialog(parametres, DialogHostButton.OK);
 
       // declenchement réaffichelage infobulle date d'application
       if (nouvellePeriode == true)

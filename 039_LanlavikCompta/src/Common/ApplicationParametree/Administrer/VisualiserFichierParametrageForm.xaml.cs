@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private void VisualiserFichierParametrageForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {
             // SI c'est la validation si on is fournit la fct callback
-            if (e.Action == DialogHostFlags.Validate && Module.FournitListeVersionId != null)
+            if (e.Action == DialogHostFlags.OK && Module.FournitListeVersionId != null)
             {
                 // RECUPERER les idVersions à consigner;
                 Module.FournitListeVersionId(Module.CurrentItem.Conteneur.ListeConteneurVersion.SelectedItems.Select(c => c.Version.Id).ToList());

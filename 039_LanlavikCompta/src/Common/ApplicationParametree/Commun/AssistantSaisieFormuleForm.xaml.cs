@@ -97,7 +97,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // does nothing.
             if (e.Key == Key.H && e.KeyboardDevice.Modifiers == ModifierKeys.Control)
             {
-                AideParseurFormuleProxy.Instance.ShowDialog(DialogHostButton.Close);
+                AideParseurFormuleProxy.Instance.ShowDialog(DialogHostButton.Cancel);
                 e.Handled = true;
             }
             else if (e.Key == Key.F9 && !Module.EstEnConsultation)

@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 
         private void ActualiseDossierAvecScenarioActualisationPersoForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {
-            if (e.Action == DialogHostFlags.Validate)
+            if (e.Action == DialogHostFlags.OK)
             {
                 // An invalid scenario skips execution without changing DialogResult, so the dialog
                 // still closes as validated.

@@ -54,12 +54,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         /// <summary>
         /// Commande de montée d'un lien dossier etalon
         /// </summary>
-        public static readonly ViewCommandProperty<SaisieLienDossierEtalonModule> MonterDossierEtalonCommandProperty = new ViewCommandProperty<SaisieLienDossierEtalonModule>("MonterDossierEtalonCommand", MonterDossierEtalonCommandProperty_Execute, MonterDossierEtalonCommandProperty_CanExecute, CanExecuteTrigger.PropertyChanged);
+        public static readonly ViewCommandProperty<SaisieLienDossierEtalonModule> MonterDossierEtalonCommandProperty = new ViewCommandProperty<SaisieLienDossierEtalonModule>("MonterDossierEtalonCommand", MonterDossierEtalonCommandProperty_Execute, MonterDossierEtalonCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// Commande de descente d'un lien dossier etalon
         /// </summary>
-        public static readonly ViewCommandProperty<SaisieLienDossierEtalonModule> DescendreDossierEtalonCommandProperty = new ViewCommandProperty<SaisieLienDossierEtalonModule>("DescendreDossierEtalonCommand", DescendreDossierEtalonCommandProperty_Execute, DescendreDossierEtalonCommandProperty_CanExecute, CanExecuteTrigger.PropertyChanged);
+        public static readonly ViewCommandProperty<SaisieLienDossierEtalonModule> DescendreDossierEtalonCommandProperty = new ViewCommandProperty<SaisieLienDossierEtalonModule>("DescendreDossierEtalonCommand", DescendreDossierEtalonCommandProperty_Execute, DescendreDossierEtalonCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
         #endregion
 
         #region Constructeur

@@ -710,7 +710,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             
             if (e.EntityView.CheckBusinessResult(brLanceRechercheUtilisationForme) && brLanceRechercheUtilisationForme.Value != null)
             {
-                UIFormProxy<RechercheFormeFormProxy>.Instance.ShowDialog(brLanceRechercheUtilisationForme.Value, DialogHostButton.Close);
+                UIFormProxy<RechercheFormeFormProxy>.Instance.ShowDialog(brLanceRechercheUtilisationForme.Value, DialogHostButton.Cancel);
             }
         } 
         #endregion

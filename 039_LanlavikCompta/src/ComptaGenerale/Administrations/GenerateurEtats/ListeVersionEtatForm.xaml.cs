@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 		public bool OuvrirModale(ParamEtat etat)
 		{
 			Module.InitialiserContexte(etat);
-			ShowDialog(DialogHostButton.Exit);
+			ShowDialog(DialogHostButton.Cancel);
 			return Module.EstListeVersionModifiee;
 		}
 	}

@@ -250,7 +250,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			// Starts empty so that, if no radio button is checked, its Value stays null and the
 			// dictionary migration receives no forms.
 			BusinessResult<RetourMigrationForme> brRetourMigrationForme = new BusinessResult<RetourMigrationForme>();
-			if (e.Action == DialogHostFlags.ButtonOk)
+			if (e.Action == DialogHostFlags.OK)
 			{
 				Wait.ShowWaitStatus();
 				bool VerifierSiExecuterMigrationFormes = true;

@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             // The context must be loaded before the dialog opens, so the grid and the commands'
             // CanExecute see the right status from the start.
             Module.InitialiserContexte(listeForme, statutVersionForme);
-            return base.ShowDialog(DialogHostButton.Quit);
+            return base.ShowDialog(DialogHostButton.Cancel);
         }
         #endregion
     }

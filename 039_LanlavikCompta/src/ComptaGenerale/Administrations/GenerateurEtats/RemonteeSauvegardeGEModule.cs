@@ -408,8 +408,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 // The button named "Oui" is mapped to OK, but choosing it removes the item from
                 // the restore list.
                 DialogButtonDescription buttonOui = new DialogButtonDescription { Button = DialogHostFlags.OK, IsDefault = true };
-                DialogButtonDescription buttonOuiPourTous = new DialogButtonDescription { Button = DialogHostFlags.CustomizationButton1, Content = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.GenerateurEtats.RemonteeSauvegardeGEForm.LibelleBtnOuiPourTous"), Icon = null, WindowDialogResult = true };
-                DialogButtonDescription buttonNonPourTous = new DialogButtonDescription { Button = DialogHostFlags.CustomizationButton2 };
+                DialogButtonDescription buttonOuiPourTous = new DialogButtonDescription { Button = DialogHostFlags.Custom1, Content = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.GenerateurEtats.RemonteeSauvegardeGEForm.LibelleBtnOuiPourTous"), Icon = null, WindowDialogResult = true };
+                DialogButtonDescription buttonNonPourTous = new DialogButtonDescription { Button = DialogHostFlags.Custom2 };
                 DialogButtonDescription buttonNon = new DialogButtonDescription { Button = DialogHostFlags.Cancel, IsCancel = true };
 
                 foreach (ParamEtat etat in etatsFormesPlusRecents.ListeEtat)

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         /// </summary>
         public bool AfficherModale()
         {
-            this.ShowDialog(DialogHostButton.Close);
+            this.ShowDialog(DialogHostButton.Cancel);
             // Returns true only when business class iteration is chosen. An unset radio button
             // counts as false, and so does closing the dialog.
             return x_IterationClasseMetierRadioButton.IsChecked.HasValue ? x_IterationClasseMetierRadioButton.IsChecked.Value : false;

@@ -506,7 +506,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         }
         FeuilleTravail feuilleAAjouter;
         if (UIFormProxy<DuplicationFeuilTrvFormProxy>.Instance.ShowDialogAvecPassageDeParametre(e.EntityView.CurrentItems.SelectedItems.First().Entity,
-          out feuilleAAjouter) == DialogResult.Valid && feuilleAAjouter != null)
+          out feuilleAAjouter) == DialogResult.OK && feuilleAAjouter != null)
         {
           e.EntityView.CurrentEntities.Add(feuilleAAjouter);
           e.EntityView.Refresh();
@@ -604,7 +604,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             CopieVersionFeuilTrvUI infoCopieVersionFeuilTrvUI = new CopieVersionFeuilTrvUI();
 
             if (UIFormProxy<CopieVersionFeuilTrvFormProxy>.Instance.ShowDialogAvecPassageDeParametre(e.EntityView.CurrentItems.CurrentItem.UpdatingEntity,
-              e.EntityView.CurrentItems.CurrentItem.ListeVersion.CurrentItem.Id, out infoCopieVersionFeuilTrvUI) == DialogResult.Valid)
+              e.EntityView.CurrentItems.CurrentItem.ListeVersion.CurrentItem.Id, out infoCopieVersionFeuilTrvUI) == DialogResult.OK)
             {
               VersionFeuilTrv versionSource;
 
@@ -936,7 +936,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
           _helper.SelectedKeys = selectedItems;
         }
 
-        if (_helper.ShowDialog() == DialogResult.Valid)
+        if (_helper.ShowDialog() == DialogResult.OK)
         {
           FormeInterop forme;
           // In single-selection mode, a Valid result is expected to carry exactly one key.
@@ -977,7 +977,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
       {
         return;
       }
-      if (UIFormProxy<CreationFeuilTrvFormProxy>.Instance.ShowModal(out nouvelleFeuille) == DialogResult.Valid)
+      if (UIFormProxy<CreationFeuilTrvFormProxy>.Instance.ShowModal(out nouvelleFeuille) == DialogResult.OK)
       {
         FeuilTrvRules.CompleterFeuilleACreer(nouvelleFeuille);
 

@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Aides.DemandeEvolution
             }
             else
             {
-                UIFormProxy<SaisiePreferenceStructureAgricoleFormProxy>.Instance.ShowDialog(DialogHostButton.Close);
+                UIFormProxy<SaisiePreferenceStructureAgricoleFormProxy>.Instance.ShowDialog(DialogHostButton.Cancel);
             }
         }
 

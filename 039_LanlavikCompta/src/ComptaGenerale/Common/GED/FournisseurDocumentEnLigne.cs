@@ -419,14 +419,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.GED
             // the option that does not overwrite anything. Cancel is the escape button.
             DialogButtonDescription boutonRemplacer = new DialogButtonDescription
             {
-                Button = DialogHostFlags.HasOk,
+                Button = DialogHostFlags.OK,
                 WindowDialogResult = true,
                 Content = ApplicationResources.Instance.GetString("ComptaGenerale.Common.Ged.RemplacerFichierDuMemeNomBtnEcraserFichierExistant")
             };
 
             DialogButtonDescription boutonRenommer = new DialogButtonDescription
             {
-                Button = DialogHostFlags.HasYes,
+                Button = DialogHostFlags.Yes,
                 WindowDialogResult = true,
                 IsDefault = true,
                 Content = ApplicationResources.Instance.GetString("ComptaGenerale.Common.Ged.RemplacerFichierDuMemeNomBtnRenommerFichiers")
@@ -434,7 +434,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.GED
 
             DialogButtonDescription boutonAnnuler = new DialogButtonDescription
             {
-                Button = DialogHostFlags.HasCancel,
+                Button = DialogHostFlags.Cancel,
                 IsCancel = true,
             };
 
@@ -447,14 +447,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.GED
             // the default and maps to the timestamped upload in the tray duplicate handling.
             DialogButtonDescription boutonRemplacer = new DialogButtonDescription
             {
-                Button = DialogHostFlags.HasOk,
+                Button = DialogHostFlags.OK,
                 WindowDialogResult = true,
                 Content = ApplicationResources.Instance.GetString("ComptaGenerale.Common.Ged.MessageDoublonDocumentBannetteBtnReutiliser")
             };
 
             DialogButtonDescription boutonRenommer = new DialogButtonDescription
             {
-                Button = DialogHostFlags.HasYes,
+                Button = DialogHostFlags.Yes,
                 WindowDialogResult = true,
                 IsDefault = true,
                 Content = ApplicationResources.Instance.GetString("ComptaGenerale.Common.Ged.MessageDoublonDocumentBannetteBtnConserver")
@@ -462,7 +462,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.GED
 
             DialogButtonDescription boutonAnnuler = new DialogButtonDescription
             {
-                Button = DialogHostFlags.HasCancel,
+                Button = DialogHostFlags.Cancel,
                 IsCancel = true,
             };
 

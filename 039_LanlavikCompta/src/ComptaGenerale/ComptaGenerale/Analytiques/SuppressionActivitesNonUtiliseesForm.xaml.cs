@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             Periodes.Listes.ExerciceLookupModule.LookupEvents[this.xExerciceLookup].Initialize += this.SuppressionActivitesNonUtiliseesForm_Initialize;
             // Outside the AppPorte mode the dialog shows the Occurrence buttons; in that mode it
             // shows only an OK button.
-            this.DefaultDialogHostButton = ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.AppPorte ? DialogHostButton.Occurrence : DialogHostButton.OkOnly;
+            this.DefaultDialogHostButton = ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.AppPorte ? DialogHostButton.Occurrence : DialogHostButton.OK;
         }
 
         private void SuppressionActivitesNonUtiliseesForm_Initialize(object sender, InitializeLookupModuleEventArgs<Periodes.Exercices.FiltreExercice> e)

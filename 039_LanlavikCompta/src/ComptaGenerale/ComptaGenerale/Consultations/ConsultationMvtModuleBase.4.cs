@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 
                     // Incoming messages are processed only after the dialog is validated, so a
                     // cancelled transfer leaves the view as it was.
-                    if (VirementMvtsFormProxy.Instance.OuvrirModale(contexte).Equals(DialogResult.Valider))
+                    if (VirementMvtsFormProxy.Instance.OuvrirModale(contexte).Equals(DialogResult.OK))
                     {
                         e.EntityView.TraiterMessagesRecus();
                     }

@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 		}
 		static void ConsulterNombreDoublonCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<DoublonEcritureModule> e)
 		{
-			UIFormProxy<NombreEcritureDoublonFormProxy>.Instance.ShowDialog(e.EntityView, DialogHostButton.Close);
+			UIFormProxy<NombreEcritureDoublonFormProxy>.Instance.ShowDialog(e.EntityView, DialogHostButton.Cancel);
 		}
 		public static readonly ViewBase<ItemOfEntity<DossierEcritureDoublonUI>>.ViewCommandProperty<DoublonEcritureModule> ReinitialiserNumeroVersionDestinataireCommandProperty = new ViewBase<ItemOfEntity<DossierEcritureDoublonUI>>.ViewCommandProperty<DoublonEcritureModule>("ReinitialiserNumeroVersionDestinataireCommand", ReinitialiserNumeroVersionDestinataireCommandProperty_Execute);
 		public ViewCommand ReinitialiserNumeroVersionDestinataireCommand

@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         {
             // Only Validate stores a return value. Cancel or Ok close the dialog without setting
             // ParamRetour here.
-            if (e.Action == Windows.Host.DialogHostFlags.Validate)
+            if (e.Action == Windows.Host.DialogHostFlags.OK)
             {
                 // The result is captured before CancelEdit, so it reflects the user's edits rather
                 // than reverted values.
@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         {
             // A new allocation offers Validate and Cancel. An existing allocation gets only Ok,
             // which leaves the dialog as consultation only.
-            Lanlavik.Windows.Host.DialogHostButton defBtn = Windows.Host.DialogHostButton.Validate|Windows.Host.DialogHostButton.Cancel;
+            Lanlavik.Windows.Host.DialogHostButton defBtn = Windows.Host.DialogHostButton.OK|Windows.Host.DialogHostButton.Cancel;
             if (param != null && param.affectationExistante != null)
             {
                 defBtn = Windows.Host.DialogHostButton.OK;

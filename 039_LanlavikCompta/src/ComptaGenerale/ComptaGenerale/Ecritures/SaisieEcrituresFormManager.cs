@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // Viewing mode offers only a Close button, since there is nothing to confirm.
                     if (contexteSaisie.ModeAffichage == ModeAffichageSaisieEcriture.Visualisation)
                     {
-                        boutons = DialogHostButton.Close;
+                        boutons = DialogHostButton.Cancel;
                     }
                     // The dialog is modal: the cached entry is invalidated only after it closes,
                     // so the next load reads fresh data.

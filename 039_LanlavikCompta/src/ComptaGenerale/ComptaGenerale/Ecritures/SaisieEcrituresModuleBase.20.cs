@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
     /// <summary>Liste de commandes de la vue "DesactiverValidationAutoCommand".</summary>
     public static readonly ViewCommandProperty<SaisieEcrituresModuleBase> DesactiverValidationAutoCommandProperty =
-      new ViewCommandProperty<SaisieEcrituresModuleBase>("DesactiverValidationAutoCommand", DesactiverValidationAutoCommandProperty_Execute, DesactiverValidationAutoCommandProperty_CanExecute, CanExecuteTrigger.PropertyChanged, new ExtendedKeyGesture(Key.F12));
+      new ViewCommandProperty<SaisieEcrituresModuleBase>("DesactiverValidationAutoCommand", DesactiverValidationAutoCommandProperty_Execute, DesactiverValidationAutoCommandProperty_CanExecute, CanExecuteTrigger.Explicit, new ExtendedKeyGesture(Key.F12));
 
     /// <summary>Liste de commandes de la vue "SupprimerEcritureCommand".</summary>
     public static readonly ViewCommandProperty<SaisieEcrituresModuleBase> SupprimerEcritureCommandProperty =
@@ -119,31 +119,31 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
     /// <summary>Liste de commandes de la vue "AffecterReglementCommand".</summary>
     public static readonly ViewCommandProperty<SaisieEcrituresModuleBase> AffecterReglementCommandProperty =
-      new ViewCommandProperty<SaisieEcrituresModuleBase>("AffecterReglementCommand", AffecterReglementCommandProperty_Execute, AffecterReglementCommandProperty_CanExecute, CanExecuteTrigger.PropertyChanged);
+      new ViewCommandProperty<SaisieEcrituresModuleBase>("AffecterReglementCommand", AffecterReglementCommandProperty_Execute, AffecterReglementCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
     /// <summary>Liste de commandes de la vue "EcheancesCommand".</summary>
     public static readonly ViewCommandProperty<SaisieEcrituresModuleBase> EcheancesCommandProperty =
-      new ViewCommandProperty<SaisieEcrituresModuleBase>("EcheancesCommand", EcheancesCommandProperty_Execute, EcheancesCommandProperty_CanExecute, CanExecuteTrigger.PropertyChanged, new ExtendedKeyGesture(Key.F10, ModifierKeys.Control));
+      new ViewCommandProperty<SaisieEcrituresModuleBase>("EcheancesCommand", EcheancesCommandProperty_Execute, EcheancesCommandProperty_CanExecute, CanExecuteTrigger.Explicit, new ExtendedKeyGesture(Key.F10, ModifierKeys.Control));
 
     /// <summary>Liste de commandes de la vue "SaisieEmpruntCommand".</summary>
     public static readonly ViewCommandProperty<SaisieEcrituresModuleBase> SaisieEmpruntCommandProperty =
-        new ViewCommandProperty<SaisieEcrituresModuleBase>("SaisieEmpruntCommand", SaisieEmpruntCommandProperty_Execute, SaisieEmpruntCommandProperty_CanExecute, CanExecuteTrigger.PropertyChanged);
+        new ViewCommandProperty<SaisieEcrituresModuleBase>("SaisieEmpruntCommand", SaisieEmpruntCommandProperty_Execute, SaisieEmpruntCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
     /// <summary>Liste de commandes de la vue "RembourserEmpruntCommand".</summary>
     public static readonly ViewCommandProperty<SaisieEcrituresModuleBase> RembourserEmpruntCommandProperty =
-        new ViewCommandProperty<SaisieEcrituresModuleBase>("RembourserEmpruntCommand", RembourserEmpruntCommandProperty_Execute, RembourserEmpruntCommandProperty_CanExecute, CanExecuteTrigger.PropertyChanged);
+        new ViewCommandProperty<SaisieEcrituresModuleBase>("RembourserEmpruntCommand", RembourserEmpruntCommandProperty_Execute, RembourserEmpruntCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
     /// <summary>Liste de commandes de la vue "RembourserContratCommand".</summary>
     public static readonly ViewCommandProperty<SaisieEcrituresModuleBase> RembourserContratCommandProperty =
-        new ViewCommandProperty<SaisieEcrituresModuleBase>("RembourserContratCommand", RembourserContratCommandProperty_Execute, RembourserContratCommandProperty_CanExecute, CanExecuteTrigger.PropertyChanged);
+        new ViewCommandProperty<SaisieEcrituresModuleBase>("RembourserContratCommand", RembourserContratCommandProperty_Execute, RembourserContratCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
     /// <summary>Liste de commandes de la vue "SaisirRepartitionAnalytiqueCommand".</summary>
     public static readonly ViewCommandProperty<SaisieEcrituresModuleBase> SaisirRepartitionAnalytiqueCommandProperty =
-      new ViewCommandProperty<SaisieEcrituresModuleBase>("SaisirRepartitionAnalytiqueCommand", SaisirRepartitionAnalytiqueCommandProperty_Execute, SaisirRepartitionAnalytiqueCommandProperty_CanExecute, CanExecuteTrigger.PropertyChanged, new ExtendedKeyGesture(Key.F8));
+      new ViewCommandProperty<SaisieEcrituresModuleBase>("SaisirRepartitionAnalytiqueCommand", SaisirRepartitionAnalytiqueCommandProperty_Execute, SaisirRepartitionAnalytiqueCommandProperty_CanExecute, CanExecuteTrigger.Explicit, new ExtendedKeyGesture(Key.F8));
 
     /// <summary>Liste de commandes de la vue "ChargesPriveCommand".</summary>
     public static readonly ViewCommandProperty<SaisieEcrituresModuleBase> ChargesPriveCommandProperty =
-      new ViewCommandProperty<SaisieEcrituresModuleBase>("ChargesPriveCommand", ChargesPriveCommandProperty_Execute, ChargesPriveCommandProperty_CanExecute, CanExecuteTrigger.PropertyChanged, new ExtendedKeyGesture(Key.F9, ModifierKeys.Control));
+      new ViewCommandProperty<SaisieEcrituresModuleBase>("ChargesPriveCommand", ChargesPriveCommandProperty_Execute, ChargesPriveCommandProperty_CanExecute, CanExecuteTrigger.Explicit, new ExtendedKeyGesture(Key.F9, ModifierKeys.Control));
 
     /// <summary>Liste de commandes de la vue "CreerModeleEcritureCommand".</summary>
     public static readonly ViewCommandProperty<SaisieEcrituresModuleBase> CreerModeleEcritureCommandProperty =
@@ -214,7 +214,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
     /// <summary>Liste de commandes de la vue "TransfertLibelleAutoCommand".</summary>
     public static readonly ViewCommandProperty<SaisieEcrituresModuleBase> TransfertLibelleAutoCommandProperty =
-      new ViewCommandProperty<SaisieEcrituresModuleBase>("TransfertLibelleAutoCommand", TransfertLibelleAutoCommandProperty_Execute, TransfertLibelleAutoCommandProperty_CanExecute, CanExecuteTrigger.PropertyChanged, new ExtendedKeyGesture(Key.F11, ModifierKeys.Control));
+      new ViewCommandProperty<SaisieEcrituresModuleBase>("TransfertLibelleAutoCommand", TransfertLibelleAutoCommandProperty_Execute, TransfertLibelleAutoCommandProperty_CanExecute, CanExecuteTrigger.Explicit, new ExtendedKeyGesture(Key.F11, ModifierKeys.Control));
 
     /// <summary>Etat de recopie des propriétés conformément aux préférences utilisateur</summary>
     public static readonly ViewValueProperty<SaisieEcrituresModuleBase, State> RecopieVersLeBasPropEtatProperty =

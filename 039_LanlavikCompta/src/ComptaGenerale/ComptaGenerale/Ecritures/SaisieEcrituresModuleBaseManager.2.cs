@@ -271,7 +271,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     param.PrecisionDevise = e.EntityView.CurrentItems.CurrentItem.PrecisionDevise;
 
                     //Ouverture de l'écran des échéances mvt
-                    if (UIFormProxy<SaisieEcheanceMouvementFormProxy>.Instance.ShowModal(param) == DialogResult.Success)
+                    if (UIFormProxy<SaisieEcheanceMouvementFormProxy>.Instance.ShowModal(param) == DialogResult.OK)
                     {
                         mouvementUICourant.ListeEcheanceMouvement = param.ListeEcheanceMvtUI;
                         // The entry-level due date is recomputed from the line before anything is

@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 "GenererNoPieceCommand",
                 GenererNoPieceCommandProperty_Execute,
                 GenererNoPieceCommandProperty_CanExecute,
-                CanExecuteTrigger.CurrentItemChanged,
+                CanExecuteTrigger.Explicit,
                 new ExtendedKeyGesture(Key.F12, ModifierKeys.Control));
 
             DetecterDoublonsCommandProperty = new ViewCommandProperty<SaisieReleveBancaireModule>(
@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 "GenererEcritureCommand",
                 GenererEcritureCommandProperty_Execute,
                 GenererEcritureCommandProperty_CanExecute,
-                CanExecuteTrigger.SelectionChanged);
+                CanExecuteTrigger.Explicit);
 
             EstGenerationRealiseeProperty =
                 new ViewValueProperty<SaisieReleveBancaireModule, bool>("EstGenerationRealisee");
@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 "ValiderOperationCommand",
                 ValiderOperationCommandProperty_Execute,
                 ValiderOperationCommandProperty_CanExecute,
-                CanExecuteTrigger.CurrentItemChanged,
+                CanExecuteTrigger.Explicit,
                 new ExtendedKeyGesture(Key.M, ModifierKeys.Control));
 
             DevaliderOperationCommandProperty = new ViewCommandProperty<SaisieReleveBancaireModule>(
@@ -97,7 +97,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 "EclaterOperationCommand",
                 EclaterOperationCommandProperty_Execute,
                 EclaterOperationCommandProperty_CanExecute,
-                CanExecuteTrigger.SelectionChanged,
+                CanExecuteTrigger.Explicit,
                 new ExtendedKeyGesture(Key.E, ModifierKeys.Control));
 
             OuvrirGrandLivreCommandProperty = new ViewCommandProperty<SaisieReleveBancaireModule>(
@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 "RenvoiAuCollaboratifCommand",
                 RenvoiAuCollaboratifCommandProperty_Execute,
                 RenvoiAuCollaboratifCommandProperty_CanExecute,
-                CanExecuteTrigger.SelectionChanged);
+                CanExecuteTrigger.Explicit);
 
             RecupererLignesCollaboratifCommandProperty = new ViewCommandProperty<SaisieReleveBancaireModule>(
                 "RecupererLignesCollaboratifCommand",
@@ -145,7 +145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 "UtiliserModeleEcritureCommand",
                 UtiliserModeleEcritureCommandProperty_Execute,
                 UtiliserModeleEcritureCommandProperty_CanExecute,
-                CanExecuteTrigger.SelectionChanged);
+                CanExecuteTrigger.Explicit);
 
             ChangerDossierCommandProperty = new ViewCommandProperty<SaisieReleveBancaireModule>(
                 "ChangerDossierCommand",

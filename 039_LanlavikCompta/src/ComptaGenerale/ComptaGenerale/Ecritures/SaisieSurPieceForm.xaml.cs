@@ -531,19 +531,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
 		private void SaisieSurPieceForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
 		{
-			if (e.Action == DialogHostFlags.ActionCustome1)
+			if (e.Action == DialogHostFlags.Custom1)
 			{
 				this.Module.DupliquerEcritureCommand.Execute(this);
 			}
-			else if (e.Action == DialogHostFlags.ActionCustome2)
+			else if (e.Action == DialogHostFlags.Custom2)
 			{
 				this.Module.CreerModeleEcritureCommand.Execute(this);
 			}
-			else if (e.Action == DialogHostFlags.ActionCustome3)
+			else if (e.Action == DialogHostFlags.Custom3)
 			{
 				this.Module.ImprimerEcritureCommand.Execute(this);
 			}
-			else if (e.Action == DialogHostFlags.ActionCustome4)
+			else if (e.Action == DialogHostFlags.Custom4)
 			{
 				this.Module.ModifierEcritureCommand.Execute(this);
 			}
@@ -569,7 +569,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 					{
 						// When editing a voucher, the default dialog result becomes the action
 						// that saves the change (ActionCustome4, handled in DialogButtonClick).
-						this.DefaultResult = DialogHostFlags.ActionCustome4;
+						this.DefaultResult = DialogHostFlags.Custom4;
 					}
 
 					this.InitialiserSaisieSurPieceModule(contexte);

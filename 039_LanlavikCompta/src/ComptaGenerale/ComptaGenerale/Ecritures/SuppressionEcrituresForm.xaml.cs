@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         private void SuppressionEcrituresForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {
-            if (e.Action == DialogHostFlags.AcceptButton)
+            if (e.Action == DialogHostFlags.OK)
             {
                 e.DialogResult = Windows.DialogResult.OK;
                 if (this.Module.Manager.SaveExecutedDefault(this.Module))

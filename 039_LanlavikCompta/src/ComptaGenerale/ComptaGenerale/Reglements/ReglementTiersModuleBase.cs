@@ -1673,7 +1673,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 					// handled; LettreTraite has none and reaches this throw.
 					throw new EnumException(typeImpression);
 			}
-			UIFormProxy<ImpressionReglementTiersFormProxy>.Instance.ShowDialog(new ContexteInformationBase<ParamImpressionReglementTiersUI>(donnees), DialogHostButton.Close);
+			UIFormProxy<ImpressionReglementTiersFormProxy>.Instance.ShowDialog(new ContexteInformationBase<ParamImpressionReglementTiersUI>(donnees), DialogHostButton.Cancel);
 		}
 
 		/// <summary>

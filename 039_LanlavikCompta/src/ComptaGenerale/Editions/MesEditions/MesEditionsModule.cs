@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
             RegisterCommand("PersonnaliserListeCommand",
                 PersonnaliserListeCommandProperty_Execute,
                 PersonnaliserListeCommandProperty_CanExecute,
-                CanExecuteTrigger.DependencyProperty);
+                CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// La commande pour annuler la personnalisation en cours
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
            RegisterCommand("AnnulerPersonnalisationCommand",
                AnnulerPersonnalisationCommandProperty_Execute,
                AnnulerPersonnalisationCommandProperty_CanExecute,
-               CanExecuteTrigger.DependencyProperty);
+               CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// La commande pour ajouter un sous chapitre
@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
             RegisterCommand("AjouterChapitreCommand",
                 AjouterChapitreCommandProperty_Execute,
                 AjouterChapitreCommandProperty_CanExecute,
-                CanExecuteTrigger.DependencyProperty);
+                CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// La commande pour ajouter une édition
@@ -173,7 +173,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
             RegisterCommand("AjouterEditionCommand",
                 AjouterEditionCommandProperty_Execute,
                 AjouterEditionCommandProperty_CanExecute,
-                CanExecuteTrigger.DependencyProperty);
+                CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// La commande pour monter un chapitre ou une édition
@@ -182,7 +182,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
             RegisterCommand("MonterCommand",
                 MonterCommandProperty_Execute,
                 MonterCommandProperty_CanExecute,
-                CanExecuteTrigger.DependencyProperty);
+                CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// La commande pour descendre un chapitre ou une édition
@@ -191,7 +191,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
             RegisterCommand("DescendreCommand",
                 DescendreCommandProperty_Execute,
                 DescendreCommandProperty_CanExecute,
-                CanExecuteTrigger.DependencyProperty);
+                CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// La commande pour supprimer un chapitre ou une édition
@@ -200,7 +200,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
             RegisterCommand("SupprimerCommand",
                 SupprimerCommandProperty_Execute,
                 SupprimerCommandProperty_CanExecute,
-                CanExecuteTrigger.DependencyProperty);
+                CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// La commande pour modifier un chapitre ou une édition
@@ -209,7 +209,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
             RegisterCommand("ModifierCommand",
                 ModifierCommandProperty_Execute,
                 ModifierCommandProperty_CanExecute,
-                CanExecuteTrigger.DependencyProperty);
+                CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// La commande pour dupliquer le paramétrage comptable associé au dossier
@@ -218,7 +218,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
            RegisterCommand("DupliquerParametrageComptableCommand",
                DupliquerParametrageComptableCommandProperty_Execute,
                DupliquerParametrageComptableCommandProperty_CanExecute,
-               CanExecuteTrigger.DependencyProperty);
+               CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// La commande pour dupliquer le paramétrage comptable provenant d'un autre dossier
@@ -227,7 +227,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
            RegisterCommand("CopieAutreDossierCommand",
                CopieAutreDossierCommandProperty_Execute,
                CopieAutreDossierCommandProperty_CanExecute,
-               CanExecuteTrigger.DependencyProperty);
+               CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// La commande pour changer de paramétrage
@@ -249,7 +249,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
          RegisterCommand("LookupPeriodeCommand",
              LookupPeriodeCommandProperty_Execute,
              LookupPeriodeCommandeProperty_CanExecute,
-             CanExecuteTrigger.DependencyProperty);
+             CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// La commande pour sauvegarder les modifications apportées aux critères

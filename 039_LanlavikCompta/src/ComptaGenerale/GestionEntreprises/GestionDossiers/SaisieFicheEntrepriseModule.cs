@@ -179,49 +179,49 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// AjouterAssocieCommandProperty
         /// </summary>
         public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> AjouterAssocieCommandProperty
-            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("AjouterAssocieCommand", AjouterAssocieCommandProperty_Executed, AjouterAssocieCommandProperty_CanExecute, CanExecuteTrigger.ValueChanged);
+            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("AjouterAssocieCommand", AjouterAssocieCommandProperty_Executed, AjouterAssocieCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// SupprimerAssocieCommandProperty
         /// </summary>
         public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> SupprimerAssocieCommandProperty
-            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("SupprimerAssocieCommand", SupprimerAssocieCommandProperty_Executed, SupprimerAssocieCommandProperty_CanExecute, CanExecuteTrigger.ValueChanged);
+            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("SupprimerAssocieCommand", SupprimerAssocieCommandProperty_Executed, SupprimerAssocieCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// AjouterParticipationCommandProperty
         /// </summary>
         public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> AjouterParticipationCommandProperty
-            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("AjouterParticipationCommand", AjouterParticipationCommandProperty_Executed, AjouterParticipationCommandProperty_CanExecute, CanExecuteTrigger.ValueChanged);
+            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("AjouterParticipationCommand", AjouterParticipationCommandProperty_Executed, AjouterParticipationCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// SupprimerParticipationCommandProperty
         /// </summary>
         public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> SupprimerParticipationCommandProperty
-            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("SupprimerParticipationCommand", SupprimerParticipationCommandProperty_Executed, SupprimerParticipationCommandProperty_CanExecute, CanExecuteTrigger.ValueChanged);
+            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("SupprimerParticipationCommand", SupprimerParticipationCommandProperty_Executed, SupprimerParticipationCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// EnvoyerEmailAssocieCommandProperty
         /// </summary>
         public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> EnvoyerEmailAssocieCommandProperty
-            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("EnvoyerEmailAssocieCommand", EnvoyerEmailAssocieCommandProperty_Executed, EnvoyerEmailAssocieCommandProperty_CanExecuted, CanExecuteTrigger.ValueChanged);
+            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("EnvoyerEmailAssocieCommand", EnvoyerEmailAssocieCommandProperty_Executed, EnvoyerEmailAssocieCommandProperty_CanExecuted, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// EnvoyerEmailInterlocuteurCommandProperty
         /// </summary>
         public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> EnvoyerEmailInterlocuteurCommandProperty
-            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("EnvoyerEmailInterlocuteurCommand", EnvoyerEmailInterlocuteurCommandProperty_Executed, EnvoyerEmailInterlocuteurCommandProperty_CanExecuted, CanExecuteTrigger.ValueChanged);
+            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("EnvoyerEmailInterlocuteurCommand", EnvoyerEmailInterlocuteurCommandProperty_Executed, EnvoyerEmailInterlocuteurCommandProperty_CanExecuted, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// EnvoyerEmailPartenaireCommandProperty
         /// </summary>
         public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> EnvoyerEmailPartenaireCommandProperty
-            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("EnvoyerEmailPartenaireCommand", EnvoyerEmailPartenaireCommandProperty_Executed, EnvoyerEmailPartenaireCommandProperty_CanExecuted, CanExecuteTrigger.ValueChanged);
+            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("EnvoyerEmailPartenaireCommand", EnvoyerEmailPartenaireCommandProperty_Executed, EnvoyerEmailPartenaireCommandProperty_CanExecuted, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// OuvrirSiteWebCommandProperty
         /// </summary>
         public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> OuvrirSiteWebCommandProperty
-            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("OuvrirSiteWebCommand", OuvrirSiteWebCommandProperty_Executed, OuvrirSiteWebCommandProperty_CanExecute, CanExecuteTrigger.ValueChanged);
+            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("OuvrirSiteWebCommand", OuvrirSiteWebCommandProperty_Executed, OuvrirSiteWebCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// OuvrirSaisiePartenairesCommandProperty
@@ -263,7 +263,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// ModifierImageEntrepriseCommandProperty
         /// </summary>
         public static readonly ViewCommandProperty<SaisieFicheEntrepriseModule> ModifierImageEntrepriseCommandProperty
-            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("ModifierImageEntrepriseCommand", ModifierImageEntrepriseCommandProperty_Execute, ModifierImageEntrepriseCommandProperty_CanExecute, CanExecuteTrigger.ValueChanged);
+            = new ViewCommandProperty<SaisieFicheEntrepriseModule>("ModifierImageEntrepriseCommand", ModifierImageEntrepriseCommandProperty_Execute, ModifierImageEntrepriseCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// ImprimerParticipationsCommandProperty

@@ -261,7 +261,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
             DialogButtonDescription btnNo = new DialogButtonDescription()
             {
-                Button = DialogHostFlags.NoButton
+                Button = DialogHostFlags.No
             };
             lstButton.Add(btnNo);
 
@@ -280,7 +280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 DialogButtonDescription btnCancel = new DialogButtonDescription()
                 {
-                    Button = DialogHostFlags.CancelButton
+                    Button = DialogHostFlags.Cancel
                 };
                 lstButton.Add(btnCancel);
             }

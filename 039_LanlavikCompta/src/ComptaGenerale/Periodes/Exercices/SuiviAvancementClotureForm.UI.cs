@@ -115,7 +115,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         private void SuiviAvancementClotureForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {
             //On détecte uniquement le renvoi de OK sortant de la fenêtre pour pouvoir la fermer
-            if (e.Action == DialogHostFlags.ButtonOK)
+            if (e.Action == DialogHostFlags.OK)
             {
                 // Only the OK action closes the window, and that close still goes through
                 // OnClosing, so it is refused until the work has ended.

@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             List<DialogButtonDescription> listeBouton = new List<DialogButtonDescription>();
             DialogButtonDescription boutonPourFermerFenetre = new DialogButtonDescription()
             {
-                Button = DialogHostFlags.Close
+                Button = DialogHostFlags.Cancel
             };
 
             listeBouton.Add(boutonPourFermerFenetre);

@@ -112,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
             if (lectureSeule)
             {
                 // In read-only mode only a Close button is offered.
-                dialogResult = this.ShowDialog(paramFournitParApellant, DialogHostButton.Close);
+                dialogResult = this.ShowDialog(paramFournitParApellant, DialogHostButton.Cancel);
             }
             else
             {

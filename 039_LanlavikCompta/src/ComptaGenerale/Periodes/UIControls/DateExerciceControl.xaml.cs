@@ -513,7 +513,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.UIControls
 
 			// The dialog opens whatever the parse result was. Cancelling, or validating with
 			// nothing selected, leaves both dates untouched.
-			if (_lookupHelperExercice.ShowDialog() == DialogResult.Validate && _lookupHelperExercice.SelectedKeys.Count > 0)
+			if (_lookupHelperExercice.ShowDialog() == DialogResult.OK && _lookupHelperExercice.SelectedKeys.Count > 0)
 			{
 				// SelectedKeys is cast to List<Guid>, so this path assumes the helper hands back
 				// that concrete type.

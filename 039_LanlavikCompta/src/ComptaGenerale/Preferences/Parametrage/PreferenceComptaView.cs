@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage
       CommandeDePreferenceCommandProperty =
         new ViewCommandProperty<PreferenceComptaView<TPreferenceEnum>>("CommandeDePreferenceCommand",
           CommandeDePreferenceCommandProperty_Execute, CommandeDePreferenceCommandProperty_CanExecute,
-          CanExecuteTrigger.EntityViewInstance, new ExtendedKeyGesture(System.Windows.Input.Key.F4));
+          CanExecuteTrigger.Explicit, new ExtendedKeyGesture(System.Windows.Input.Key.F4));
 
     public static readonly EntityInstanceProperty<PreferenceCompta<TPreferenceEnum>, PreferenceComptaView<TPreferenceEnum>>
       PreferenceComptaViewInstance =

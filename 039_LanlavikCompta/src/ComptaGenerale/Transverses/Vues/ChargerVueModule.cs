@@ -555,7 +555,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
            "DefinirParDefautCommand",
             DefinirParDefautCommandProperty_Execute,
             DefinirParDefautCommandProperty_CanExecute,
-            CanExecuteTrigger.SelectionChanged);
+            CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// Description de la proprete <see cref="RetablirParDefautCommandProperty"/>

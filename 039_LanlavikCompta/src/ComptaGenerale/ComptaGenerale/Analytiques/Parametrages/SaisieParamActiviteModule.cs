@@ -511,9 +511,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             ContexteSaisieDuplicationDecoupe ctx = new ContexteSaisieDuplicationDecoupe(param);
 
             // Appel du masque
-            DialogResult drWind = SaisieDuplicationDecoupeFormProxy.Instance.ShowDialog(ctx, DialogHostButton.WindowCancelButton);
+            DialogResult drWind = SaisieDuplicationDecoupeFormProxy.Instance.ShowDialog(ctx, DialogHostButton.Cancel);
 
-            if (drWind == DialogResult.WindowOK)
+            if (drWind == DialogResult.OK)
             {
                 e.EntityView.CheckBusinessResult(e.EntityView.ChargerListeActivite());
             }

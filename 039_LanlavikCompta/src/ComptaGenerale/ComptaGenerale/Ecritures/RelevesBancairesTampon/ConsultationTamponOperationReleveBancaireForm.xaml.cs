@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
 			this.Module.InitialiserContexte(compteBancaireId, numeroCompteBancaire, filtre);
 
 			// The dialog only offers a Close button.
-			return (DialogResult)this.ShowDialog(DialogHostButton.Close);
+			return (DialogResult)this.ShowDialog(DialogHostButton.Cancel);
 		}
 	}
 }

@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             (
                 new DialogButtonDescription
                 {
-                    Button = DialogHostFlags.ButtonOK,
+                    Button = DialogHostFlags.OK,
                     Content = Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.HarmoniserDossierForm.LancerTraitement"),
                     IsCancel = false,
                     IsDefault = true,
@@ -137,7 +137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             this.SpecificButtonDescriptions.Add(
                 new DialogButtonDescription
                 {
-                    Button = DialogHostFlags.ButtonCancel,
+                    Button = DialogHostFlags.Cancel,
                     IsCancel = true                    
                 }
             );
@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// <remarks>Module : HarmoniserDossierModule, Entité courante : ScenarioHarmonisation</remarks>
         private void HarmoniserDossierForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {
-            if (e.Action == DialogHostFlags.ButtonOK)
+            if (e.Action == DialogHostFlags.OK)
             {
                 Module.HarmoniserListeDossier();
             }

@@ -91,9 +91,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
             DialogResult dialogResult = this.ShowDialog(categorie);
 
-            // The edited category is returned only on Save. On any other result the caller gets
+            // The edited category is returned only on OK. On any other result the caller gets
             // null, even though the object may already have been changed in place.
-            if (dialogResult == DialogResult.Save)
+            if (dialogResult == DialogResult.OK)
             {
                 return categorie;
             }

@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
             // Only an Ok result yields a name; any other close returns null, which callers must
             // treat as "no change" rather than "no icon".
-            if (ShowDialog() == DialogResult.IsOk)
+            if (ShowDialog() == DialogResult.OK)
             {
                 return Module.NomIconeSelectionne;
             }

@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             // The handler is attached on every call, so repeated calls would run Close more than
             // once per click.
             DialogButtonClick += ConsultationLettrageForm_DialogButtonClick;
-            ShowDialog(DialogHostButton.Close);
+            ShowDialog(DialogHostButton.Cancel);
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         /// <param name="e">Evénement DialogButtonClick</param>
         private void ConsultationLettrageForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {
-            if (e.Action==DialogHostFlags.Close)
+            if (e.Action==DialogHostFlags.Cancel)
             {
                 Close();
             }
@@ -137,7 +137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         {
             SpecificButtonDescriptions.Add(new DialogButtonDescription
                                            {
-                                               Button = DialogHostFlags.Close,
+                                               Button = DialogHostFlags.Cancel,
                                                Content = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages.ConsultationLettrageForm.BtnFermer"),
                                                IsCancel = false,
                                                IsDefault = false,

@@ -45,7 +45,7 @@ public partial class ConsultationRapportTransfPSForm : UIForm
       // A Close button returns DialogResult true. IsCancel is false, so Escape is not bound to it.
       SpecificButtonDescriptions.Add(new DialogButtonDescription
                                        {
-                                         Button = DialogHostFlags.Close,
+                                         Button = DialogHostFlags.Cancel,
                                          IsCancel = false,
                                          WindowDialogResult = true
                                        });

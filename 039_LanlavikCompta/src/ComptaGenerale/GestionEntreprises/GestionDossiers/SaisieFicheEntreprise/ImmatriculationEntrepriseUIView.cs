@@ -333,7 +333,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// <summary>
         /// Propriété commande permettant de verifier le numero de TVA intracommunautaire
         /// </summary>
-        public static readonly ViewCommandProperty<ImmatriculationEntrepriseUIView> VerifierNumeroTVACommandProperty = new ViewCommandProperty<ImmatriculationEntrepriseUIView>("VerifierNumeroTVACommand", VerifierNumeroTVACommandProperty_Execute, VerifierNumeroTVACommandProperty_CanExecute, CanExecuteTrigger.PropertyChange);
+        public static readonly ViewCommandProperty<ImmatriculationEntrepriseUIView> VerifierNumeroTVACommandProperty = new ViewCommandProperty<ImmatriculationEntrepriseUIView>("VerifierNumeroTVACommand", VerifierNumeroTVACommandProperty_Execute, VerifierNumeroTVACommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// Propriété commande permettant de verifier le numero de TVA intracommunautaire

@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements
       // The copy handler is attached only while the modal dialog is shown and detached once it
       // closes, so repeated calls never stack handlers.
       DataObject.AddCopyingHandler(xTexte, OnCopy);
-      this.ShowDialog(DialogHostButton.Close);
+      this.ShowDialog(DialogHostButton.Cancel);
       DataObject.RemoveCopyingHandler(xTexte, OnCopy);
     }
 

@@ -4,7 +4,6 @@ using System.CodeDom.Compiler;
 
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using IWDesigner = Lanlavik.Windows.Designer;
 
 using Lanlavik.Compta.Primitives.Entities;
 using Lanlavik.Compta.Applications.Entities;

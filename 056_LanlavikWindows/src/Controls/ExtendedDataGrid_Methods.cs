@@ -47,7 +47,6 @@ using Lanlavik.Windows.Rights;
 using Lanlavik.Rights;
 
 using System.Windows.Interop;
-using Native = Lanlavik.Windows.Native;
 
 namespace Lanlavik.Windows.Controls
 {

@@ -470,7 +470,7 @@ namespace Lanlavik.Windows.Controls
                 if (_disbleErrorToolTip == true)
                 {
                     _disbleErrorToolTip = !_disbleErrorToolTip;
-                    Lanlavik.Windows.Validation.ErrorToolTip.EnableToolTip();
+                    Lanlavik.Windows.Controls.ErrorToolTip.EnableToolTip();
                 }
             }
 
@@ -479,7 +479,7 @@ namespace Lanlavik.Windows.Controls
                 if (_disbleErrorToolTip == false)
                 {
                     _disbleErrorToolTip = !_disbleErrorToolTip;
-                    Lanlavik.Windows.Validation.ErrorToolTip.DisableToolTip();
+                    Lanlavik.Windows.Controls.ErrorToolTip.DisableToolTip();
                 }
             }
         }

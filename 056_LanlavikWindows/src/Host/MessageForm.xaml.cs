@@ -10,7 +10,7 @@ namespace Lanlavik.Windows.Host
 	/// <summary>
 	/// Description résumée pour MessageForm.
 	/// </summary>
-    public partial class MessageForm : Lanlavik.Windows.Host.UIFormBase, IClipboardContentProducer
+    public partial class MessageForm : Lanlavik.Windows.UIFormBase, IClipboardContentProducer
 	{
         /// <summary>
         /// The form binds to itself, so the Msg binding in the XAML reads this instance.

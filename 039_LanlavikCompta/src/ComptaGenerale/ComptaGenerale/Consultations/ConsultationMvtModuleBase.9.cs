@@ -44,7 +44,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Contracts.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.UIRules.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using ColumnSortPayload = Lanlavik.Windows.Payloads.ColumnSortPayload;
 using Lanlavik.Compta.ComptaGenerale.ModuleHelpers.Ecritures;
 using Lanlavik.Compta.Common.Library.NotificationDonneeObsolete;
 using Lanlavik.Compta.ComptaGenerale.Common.Converters;

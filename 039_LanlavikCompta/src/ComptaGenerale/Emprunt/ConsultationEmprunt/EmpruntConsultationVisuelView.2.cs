@@ -10,7 +10,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
 	using Lanlavik.Windows.Data.PropertyDescription;
 	using Lanlavik.Windows.Data.PropertyDescription.Attributes;
 	using Lanlavik.Windows.Data.Rules;
-	using IWComponents = Lanlavik.Windows.Components;
 	using Lanlavik.Compta.MoteurComptable.Emprunt;
 
 	/// <summary>

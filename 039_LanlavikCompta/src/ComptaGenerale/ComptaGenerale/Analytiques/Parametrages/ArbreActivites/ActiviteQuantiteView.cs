@@ -68,7 +68,6 @@ using v10 = Lanlavik.Windows.Controls;
 using v20 = Lanlavik.Gateway.ManagedWindowsCE;
 using v30 = Lanlavik.Gateway.ManagedWindowsCE.Database;
 using v40 = Lanlavik.Windows.Themes;
-using v50 = Lanlavik.Windows.Dialogs;
 using OfflineAccounts = Lanlavik.Inscription.Client.Accesses.Accounts.OfflineAccounts;
 using LoginResult = Lanlavik.Inscription.Client.Accesses.Accounts.LoginResult;
 using Lanlavik.Windows.Data.LightMasterView.Configuration;

@@ -56,7 +56,6 @@ using v10 = Lanlavik.Windows.Controls;
 using v20 = Lanlavik.Gateway.ManagedWindowsCE;
 using v30 = Lanlavik.Gateway.ManagedWindowsCE.Database;
 using v40 = Lanlavik.Windows.Themes;
-using v50 = Lanlavik.Windows.Dialogs;
 using ILoader = Lanlavik.Windows.Data.ViewInterfaces.ILoader;
 using IEntityView = Lanlavik.Windows.Data.ViewInterfaces.IEntityView;
 using IEntityViewProperty = Lanlavik.Windows.Data.ViewInterfaces.IEntityViewProperty;

@@ -10,8 +10,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Resources.Constantes;
 using Lanlavik.Windows.UIFramework;
 
-using Grid = Lanlavik.Windows.UIFramework.Controls.Grid;
-using TabControl = Lanlavik.Windows.UIFramework.Controls.TabControl;
 
 #endregion
 

@@ -24,7 +24,7 @@ namespace Lanlavik.Windows.Data
         private string _title;
         private DynamicCellOverrideRightTypePropertyDescriptor _cellOverrideRightTypeProperty;
         private TReferenceObject _referenceObject;
-        private LookupKindBase _lookupKind;
+        private Lanlavik.Windows.Lookups.LookupKindBase _lookupKind;
         private LookupEventsProvider _internalProvider;
 
         protected abstract object GetValue();
@@ -253,7 +253,7 @@ namespace Lanlavik.Windows.Data
             return GetValue();
         }
 
-        public LookupKindBase LookupKind
+        public Lanlavik.Windows.Lookups.LookupKindBase LookupKind
         {
             get { return _lookupKind; }
             set

@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
         /// <param name="preferenceEnum">L'enum de la préférence en cours</param>
         /// <param name="cellule">La cellule</param>
         /// <returns>Le LookupKindBase identifiant le bon lookup à afficher</returns>
-        LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, TPreferenceEnum preferenceEnum, DynamicCell cellule);
+        Lanlavik.Windows.Lookups.LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, TPreferenceEnum preferenceEnum, DynamicCell cellule);
 
         /// <summary>
         /// Builder pour identifier le DynamicDataType à partir du type de donnée.

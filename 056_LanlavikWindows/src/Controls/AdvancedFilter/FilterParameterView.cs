@@ -484,12 +484,12 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
         /// <summary>
         ///   La description de la propriété <c>LookupKind</c>.
         /// </summary>
-        public static readonly ViewValueProperty<Filter, FilterParameterView, LookupKindBase> LookupKindProperty = new ViewValueProperty<Filter, FilterParameterView, LookupKindBase>("LookupKind");
+        public static readonly ViewValueProperty<Filter, FilterParameterView, Lanlavik.Windows.Lookups.LookupKindBase> LookupKindProperty = new ViewValueProperty<Filter, FilterParameterView, Lanlavik.Windows.Lookups.LookupKindBase>("LookupKind");
 
         /// <summary>
         ///   Obtient le <see cref="LookupKindBase"/> associée à la valeur
         /// </summary>
-        public LookupKindBase LookupKind
+        public Lanlavik.Windows.Lookups.LookupKindBase LookupKind
         {
             get { return GetValue(LookupKindProperty); }
             set { SetValue(LookupKindProperty, value); }

@@ -41,9 +41,9 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
 
         public bool ToBeDefined { get => GetValue(ToBeDefinedProperty); set => SetValue(ToBeDefinedProperty, value); }
 
-        public static readonly ViewValueProperty<Filter, FilterView, LookupKindBase> LookupKindProperty = new ViewValueProperty<Filter, FilterView, LookupKindBase>("LookupKind");
+        public static readonly ViewValueProperty<Filter, FilterView, Lanlavik.Windows.Lookups.LookupKindBase> LookupKindProperty = new ViewValueProperty<Filter, FilterView, Lanlavik.Windows.Lookups.LookupKindBase>("LookupKind");
 
-        public LookupKindBase LookupKind { get => GetValue(LookupKindProperty); set => SetValue(LookupKindProperty, value); }
+        public Lanlavik.Windows.Lookups.LookupKindBase LookupKind { get => GetValue(LookupKindProperty); set => SetValue(LookupKindProperty, value); }
 
         public static readonly ViewBase<Filter>.ViewValueProperty<FilterView, decimal?> ValueTimeProperty = new ViewBase<Filter>.ViewValueProperty<FilterView, decimal?>("ValueTime", ViewPropertyOptions.NeedEdit);
 

@@ -320,9 +320,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preference
         }
 
         /// <inheritdoc />
-        public override LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, TypeParametrageEdition preferenceEnum, DynamicCell cellule)
+        public override Lanlavik.Windows.Lookups.LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, TypeParametrageEdition preferenceEnum, DynamicCell cellule)
         {
-            LookupKindBase result;
+            Lanlavik.Windows.Lookups.LookupKindBase result;
 
             switch (typeDonnee)
             {

@@ -74,10 +74,10 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 
 			// Registering
 			TraceHelper.RegisterDescriptor(
-				typeof(LookupKindBase),
+				typeof(Lanlavik.Windows.Lookups.LookupKindBase),
 				(anObject, traceHelper) =>
 				{
-					var lookup = (LookupKindBase) anObject;
+					var lookup = (Lanlavik.Windows.Lookups.LookupKindBase) anObject;
 
 					return string.Format(
 						CultureInfo.CurrentCulture,

@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences
 
 		}
 
-		public override LookupKindBase ObtenirLookupKindDepuisTypeDonnee(Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations.TypeDonneePreference typeDonnee, TypePrefAnalytique preferenceEnum, DynamicCell cellule)
+		public override Lanlavik.Windows.Lookups.LookupKindBase ObtenirLookupKindDepuisTypeDonnee(Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations.TypeDonneePreference typeDonnee, TypePrefAnalytique preferenceEnum, DynamicCell cellule)
 		{
 			switch (typeDonnee)
 			{

@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIControls
         /// <param name="codeActiviteBinding">Binding réalisé sur CodeActivite</param>
         /// <param name="activiteIdBinding">Binding réalisé sur ActiviteId</param>
         /// <returns>Kind</returns>
-        public static LookupKindBase GetLookupKind(Binding codeActiviteBinding, Binding activiteIdBinding)
+        public static Lanlavik.Windows.Lookups.LookupKindBase GetLookupKind(Binding codeActiviteBinding, Binding activiteIdBinding)
         {
             LookupHelper lookup = LookupHelper.CreateHelper();
 

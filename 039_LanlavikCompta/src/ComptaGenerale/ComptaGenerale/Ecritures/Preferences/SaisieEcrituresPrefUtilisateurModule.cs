@@ -162,9 +162,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
          return dataType;
       }
 
-      public override LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, SaisieEcrituresPrefUtilisateur preferenceEnum, Lanlavik.Windows.Data.DynamicCell cellule)
+      public override Lanlavik.Windows.Lookups.LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, SaisieEcrituresPrefUtilisateur preferenceEnum, Lanlavik.Windows.Data.DynamicCell cellule)
       {
-         LookupKindBase kind;
+         Lanlavik.Windows.Lookups.LookupKindBase kind;
          switch (typeDonnee)
          {
             case TypeDonneePreference.Compte:

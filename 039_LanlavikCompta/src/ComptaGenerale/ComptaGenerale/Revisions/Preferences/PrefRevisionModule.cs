@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences
         /// These overrides only defer to the base; they keep the hook where revision-specific
         /// lookups or types could be mapped.
         /// </summary>
-        public override LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, TypeParametragePrefRevision preferenceEnum, DynamicCell cellule)
+        public override Lanlavik.Windows.Lookups.LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, TypeParametragePrefRevision preferenceEnum, DynamicCell cellule)
         {
             return base.ObtenirLookupKindDepuisTypeDonnee(typeDonnee, preferenceEnum, cellule);
         }

@@ -90,9 +90,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
         /// <param name="preferenceEnum">La valeur énuméré du paramétrage préférence concernée.</param>
         /// <param name="cellule">La cellule réalisant le paramétrage.</param>
         /// <returns>LookupKindBase associé.</returns>
-        public override LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, PrefSauvegarde preferenceEnum, DynamicCell cellule)
+        public override Lanlavik.Windows.Lookups.LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, PrefSauvegarde preferenceEnum, DynamicCell cellule)
         {
-            LookupKindBase lookupKindBase;
+            Lanlavik.Windows.Lookups.LookupKindBase lookupKindBase;
             switch (typeDonnee)
             {
                 case TypeDonneePreference.TypeDossierSvg:

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Lookups.Internal.LookupKinds;
 
 namespace Lanlavik.Windows.Lookups

@@ -4,7 +4,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     /// Carries the view being shown and the name of the property to load to LoadingValueOnVisible
     /// handlers.
     /// </summary>
-    public class LoadingOnVisibleEventArgs<TEntityView> : ComponentModel.WeakEventArgs
+    public class LoadingOnVisibleEventArgs<TEntityView> : Lanlavik.ComponentModel.WeakEventArgs
     {
         private TEntityView _parentView;
         public TEntityView ParentView

@@ -65,7 +65,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         /// Casts the weak-event arguments, so callers must pass a LoadingOnVisibleEventArgs of the
         /// matching view type or the cast throws.
         /// </summary>
-        void IReadOnlyPropertyDescriptorInternal.OnLoadingValueOnVisible(object sender, ComponentModel.WeakEventArgs e)
+        void IReadOnlyPropertyDescriptorInternal.OnLoadingValueOnVisible(object sender, Lanlavik.ComponentModel.WeakEventArgs e)
         {
             this.OnLoadingValueOnVisible(sender, (LoadingOnVisibleEventArgs<TEntityView>)e);
         }

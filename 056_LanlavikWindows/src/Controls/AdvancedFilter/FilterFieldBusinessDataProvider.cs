@@ -26,8 +26,8 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
         /// Property descriptors that map each view property by name onto the FilterField entity;
         /// each string must match an entity member name.
         /// </summary>
-        public static readonly PropertyDescription.EntityInstanceProperty<FilterField, FilterFieldView> FilterFieldViewInstanceProperty
-                    = new PropertyDescription.EntityInstanceProperty<FilterField, FilterFieldView>();
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<FilterField, FilterFieldView> FilterFieldViewInstanceProperty
+                    = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<FilterField, FilterFieldView>();
 
         public static readonly PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> LabelProperty
                     = new PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("Label");

@@ -8,7 +8,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Presentation;
 using Lanlavik.Windows.Extensions;
-using GroupBox = Lanlavik.Windows.Presentation.GroupBox;
 using IW = Lanlavik.Windows;
 using IWC = Lanlavik.Windows.Controls;
 using IWData = Lanlavik.Windows.Data;

@@ -67,7 +67,7 @@ public class InfosChangementMotDePasseView : EntityViewBase<InfosChangementMotDe
 
     private static void InfosChangementMotDePasseViewInstance_Initialized(object? sender, EntityInstancePropertyInitializedEventArgs<InfosChangementMotDePasse, InfosChangementMotDePasseView> e)
     {
-        if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetContext)
+        if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
         {
             return;
         }

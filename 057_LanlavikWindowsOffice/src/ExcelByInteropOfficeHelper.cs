@@ -109,7 +109,7 @@ namespace Lanlavik.Windows.Office
                     // Text-typed columns get the "@" text format before the paste, so values such
                     // as leading-zero codes keep their digits; the number-as-text error check is
                     // switched off to hide the warning marks this would cause.
-                    if (column is ExtendedDataGridTextColumn textColumn && textColumn.TextType == TextType.Text)
+                    if (column is ExtendedDataGridTextColumn textColumn && textColumn.TextType == TextType.String)
                     {
                         ((Range)worksheet.UsedRange.EntireColumn[columnIndex, Type.Missing]).NumberFormat = "@";
                         worksheet.Application.ErrorCheckingOptions.NumberAsText = false;

@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale
 
             // Forbidding the minus sign at input level keeps a negative value from being typed
             // even before the minimum is checked.
-            property.FilterCharMode = FilterCharMode.Forbidden;
+            property.FilterCharMode = FilterCharMode.Unauthorized;
             property.FilterChar = "-";
         }
 

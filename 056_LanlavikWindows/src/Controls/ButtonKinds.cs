@@ -10,12 +10,8 @@ namespace Lanlavik.Windows.Controls
     {
         None = 0,
         List = 0x1,
-        ListButton = 0x2,
-        Complement = 0x4,
-        SpinButtons = 0x8,
-        AlwaysClear = 0x10,
-        Edit = 0x20,
-        Ellipse = 0x40,
-        Search = 0x80
+        Complement = 0x2,
+        SpinButtons = 0x4,
+        AlwaysClear = 0x8
     }
 }

@@ -5,43 +5,17 @@ namespace Lanlavik.Windows.Controls
     /// </summary>
     public enum DataInformationBlockDisplayMode
     {
+        /// <summary>
+        /// Le bandeau d'information n'est pas affiché.
+        /// </summary>
         None,
+        /// <summary>
+        /// Le bandeau d'information est affiché en information (filtres modifiés à réappliquer).
+        /// </summary>
         Information,
-        Visible,
-        CanBeExpanded,
-        Type1,
-        Type2,
-        Collapsed,
-        FiltreEnModification,
-        Hidden,
-        ChangementFiltres,
-        DataAndInformation,
-        Disabled,
-        Error,
-        ErrorMessage,
-        FilterWaitForApply,
-        Notify,
-        Show,
-        ShowRed,
-        Warning,
-        Authoring,
-        DataOnly,
-        FilterChange,
-        Furtif,
-        Hide,
-        ObsoleteData,
-        AllErrors,
-        AucunAffichage,
-        CompleteView,
-        Draft,
-        Editable,
-        FilterApplied,
-        FilterModified,
-        Gone,
-        HideVisual,
-        Info,
-        Normal,
-        NoMessage,
-        Outdated
+        /// <summary>
+        /// Le bandeau signale que les données affichées sont obsolètes.
+        /// </summary>
+        ObsoleteData
     }
 }

@@ -5,25 +5,13 @@ namespace Lanlavik.Windows.Controls
     /// </summary>
     public enum FilterCharMode
     {
+        /// <summary>
+        /// Seuls les caractères de FilterChar peuvent être saisis.
+        /// </summary>
         Authorized,
-        Unauthorized,
-        Accept,
-        AcceptOnly,
-        AllowFromList,
-        AllowOnly,
-        AllowedChars,
-        AuthorizedChars,
-        Default,
-        Exclude,
-        Filter,
-        Forbidden,
-        Ignore,
-        Include,
-        Inclusive,
-        Keep,
-        OnLoseFocus,
-        Replace,
-        Standard,
-        Trim
+        /// <summary>
+        /// Les caractères de FilterChar ne peuvent pas être saisis.
+        /// </summary>
+        Unauthorized
     }
 }

@@ -9,13 +9,9 @@ namespace Lanlavik.Windows.Controls
         AutoComplete,
         Custom,
         Date,
-        Editable,
         Image,
         ImageOnly,
         InForm,
-        LookupButton,
-        ReadOnly,
-        TextBox,
         TextOnly
     }
 }

@@ -12,9 +12,6 @@ namespace Lanlavik.Windows.Controls
         OnlyKnownValue = 0x1,
         AllowUnknownValue = 0x2,
         AddUnknownValue = 0x4,
-        Lookup = 0x8,
-        ComboBoxAndButton = 0x10,
-        ComboBoxOnly = 0x20,
-        NoKeyProposal = 0x40
+        NoKeyProposal = 0x8
     }
 }

@@ -11,7 +11,6 @@ namespace Lanlavik.Windows.Controls
         Double,
         Integer,
         Date,
-        Text,
         Time
     }
 }

@@ -7,10 +7,6 @@ namespace Lanlavik.Windows.Data
     {
         None,
         Single,
-        Multiple,
-        AnyItems,
-        Many,
-        MultipleItemsSelected,
-        MultipleSelection
+        Multiple
     }
 }

@@ -56,7 +56,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase.SaisieMigrationDeBases
 		/// <param name="e">Paramètres passés au gestionnaire de l'événement.</param>
 		private static void BaseMigrationViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<BaseMigration, BaseMigrationView> e)
 		{
-			if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.NewViewEditing)
+			if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Load)
             return;			
 			
 		  if(e.EntityView.DejaConvertie == true)

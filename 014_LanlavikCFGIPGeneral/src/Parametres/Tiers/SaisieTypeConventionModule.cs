@@ -205,12 +205,12 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
 
     private void ListeTypeFluxProperty_ItemsChanged(object sender, PrimitiveItemsChangedEventArgs<TypeFlux> e)
     {
-      // Type2 marks the filter as changed and not applied; Type1 marks it as applied.
-      FiltreNotification = DataInformationBlockDisplayMode.Type2;
+      // Information marks the filter as changed and not applied; None marks it as applied.
+      FiltreNotification = DataInformationBlockDisplayMode.Information;
     }
     private void ListeFormatEDIProperty_ItemsChanged(object sender, PrimitiveItemsChangedEventArgs<FormatEDI> e)
     {
-      FiltreNotification = DataInformationBlockDisplayMode.Type2;
+      FiltreNotification = DataInformationBlockDisplayMode.Information;
     }
     #endregion
 
@@ -218,11 +218,11 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
 
     private void DateFinProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltreTypeConvention, FiltreTypeConventionView, DateTime?> e)
     {
-      FiltreNotification = DataInformationBlockDisplayMode.Type2;
+      FiltreNotification = DataInformationBlockDisplayMode.Information;
     }
     private void DateDebutProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<FiltreTypeConvention, FiltreTypeConventionView, DateTime?> e)
     {
-      FiltreNotification = DataInformationBlockDisplayMode.Type2;
+      FiltreNotification = DataInformationBlockDisplayMode.Information;
     }
 
     public static readonly ViewValueProperty<SaisieTypeConventionModule, DataInformationBlockDisplayMode> FiltreNotificationProperty = new ViewValueProperty<SaisieTypeConventionModule, DataInformationBlockDisplayMode>("FiltreNotification");
@@ -267,9 +267,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
     {
       // An applied filter is marked as changed, because clearing it does not reload the list; the
       // list stays as it is until the filter is applied again.
-      if (e.EntityView.FiltreNotification.HasFlag(DataInformationBlockDisplayMode.Type1))
+      if (e.EntityView.FiltreNotification.HasFlag(DataInformationBlockDisplayMode.None))
       {
-        e.EntityView.FiltreNotification = DataInformationBlockDisplayMode.Type2;
+        e.EntityView.FiltreNotification = DataInformationBlockDisplayMode.Information;
       }
 
       // New empty lists replace the old ones, so the filter lists are never left null.
@@ -297,7 +297,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
       // UpdatingEntity is the entity being edited in the filter, so unsaved filter entries are
       // used.
       e.EntityView.ChargerListeTypeConvention(e.EntityView.Filtres.UpdatingEntity);
-      e.EntityView.FiltreNotification = DataInformationBlockDisplayMode.Type1;
+      e.EntityView.FiltreNotification = DataInformationBlockDisplayMode.None;
     }
     #endregion
 

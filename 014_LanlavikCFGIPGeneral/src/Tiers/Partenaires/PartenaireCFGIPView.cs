@@ -223,7 +223,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 
             PartenaireCFGIPViewInstance.Initialized += (sender, e) =>
             {
-                if (e.Trigger == EntityInstancePropertyInitializedTrigger.Persistence)
+                if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
                 {
                     return;
                 }

@@ -645,16 +645,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             BusinessResult br = new BusinessResult();
             this.NiveauCompteEnCreation = this.NiveauCompteEnCreationParDefaut;
 
-            // Any state other than Update or Insert is treated as a delete.
+            // Any state other than Updated or Added is treated as a delete.
             switch (this.CurrentItems.CurrentItem.UpdatesPendingState)
             {
                 //Mise à jour
-                case UpdatesPendingState.Update:
+                case UpdatesPendingState.Updated:
                     this.ModifieCompteOuRadical(ref br);
                     break;
                 
                 //Nouveau compte
-                case UpdatesPendingState.Insert:
+                case UpdatesPendingState.Added:
                     this.AjoutCompteOuRadical(ref br);
                     break;
                 

@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
         {		
 		
 			// On ne fait le traitement lorsque l'on crée le edittedItem (progressif)
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Progressive) return;
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load) return;
 
 			// Every non-progressive initialisation puts all sections and modes back to visible and
 			// editable, and the mode back to Partiel. The rules below then only need to take

@@ -64,8 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             try
             {
                 InitializeComponent();
-                // Full navigator minus Print and Find.
-                xSEC.xNavigateurGeneral.Buttons = NavigatorButtons.Full & ~NavigatorButtons.Print & ~NavigatorButtons.Find;
+                xSEC.xNavigateurGeneral.Buttons = NavigatorButtons.AllButtonsForDataGrid;
 
                 this.Closed += this.SaisieEmpruntForm_Closed;
                 this.Closing += this.ModificationEmpruntForm_Closing; ;

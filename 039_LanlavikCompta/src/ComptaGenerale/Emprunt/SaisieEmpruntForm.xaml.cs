@@ -531,7 +531,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 #region Initialisation du visuel et ouverture fenêtre
 
                 InitialiserVisuelEtDonnees(exerciceConsultation);
-                xSEC.xNavigateurGeneral.Buttons = NavigatorButtons.Append | NavigatorButtons.Reset;
+                xSEC.xNavigateurGeneral.Buttons = NavigatorButtons.Append | NavigatorButtons.Cancel;
                 // The handlers are attached here rather than in InitialiserVisuelEtDonnees, so
                 // rebuilding the window for the next loan does not attach them again.
                 Closed += new EventHandler(SaisieEmpruntForm_Closed);
@@ -626,7 +626,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                     Module.SuccesEnregistrement = false;
 
                     // On enlève les boutons de navigation
-                    xSEC.xNavigateurGeneral.Buttons = NavigatorButtons.Append | NavigatorButtons.Reset;
+                    xSEC.xNavigateurGeneral.Buttons = NavigatorButtons.Append | NavigatorButtons.Cancel;
 
                     return dr;
                 }

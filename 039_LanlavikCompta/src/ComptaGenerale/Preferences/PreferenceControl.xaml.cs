@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
                             ExtendedTextBox safeTextBox = new ExtendedTextBox();
                             safeTextBox.SetBinding(TextBox.TextProperty, boundPropertyBinding);
 
-                            safeTextBox.ButtonKinds = ButtonKinds.Ellipse;
+                            safeTextBox.ButtonKinds = ButtonKinds.Complement;
                             // The ellipsis button runs the command supplied by the row, so every
                             // preference can attach its own action.
                             safeTextBox.ComplementCommand = preferenceItem.CommandeDePreferenceCommand;

@@ -567,7 +567,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
 
         private void PreferenceModuleBaseInstanceInitialized(object sender, EntityInstancePropertyInitializedEventArgs<ListOfEntities<PreferenceCompta<TPreferenceEnum>>, PreferenceModuleBase<TPreferenceValeur, TPreferenceDataProvider, TPreferenceAttribut, TPreferenceEnum, TIdentifiant>> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Viewer)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }
@@ -663,7 +663,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
         #region PreferenceComptaView
         private void PreferenceComptaViewInstanceInitialized(object sender, EntityInstancePropertyInitializedEventArgs<PreferenceCompta<TPreferenceEnum>, PreferenceComptaView<TPreferenceEnum>> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Viewer)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

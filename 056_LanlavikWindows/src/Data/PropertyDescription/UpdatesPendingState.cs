@@ -7,11 +7,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     {
         None,
         Added,
-        Insert,
         Updated,
-        Update,
-        PendingUpdate,
-        Deleted,
-        Committed
+        Deleted
     }
 }

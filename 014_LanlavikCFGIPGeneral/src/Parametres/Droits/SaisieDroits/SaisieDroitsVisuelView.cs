@@ -26,7 +26,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits
 
 		private static void SaisieDroitsVisuelViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<T, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.SaisieDroitsVisuelView<T>> e)
 		{
-			if(e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.EmptyInstance)
+			if(e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Load)
 				return;
 
 			e.EntityView.RoleTous = e.EntityView.Droits.Count == e.EntityView.Droits.Count(d => d.EstActif.HasValue && d.EstActif.Value);

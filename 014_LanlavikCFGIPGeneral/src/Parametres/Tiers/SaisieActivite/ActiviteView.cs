@@ -69,7 +69,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieActivite
             CodeProperty.MaxLength = 5;
             LibelleProperty.MaxLength = 30;
             CodeProperty.FilterChar = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ_+-";
-            CodeProperty.FilterCharMode = FilterCharMode.AcceptOnly;
+            CodeProperty.FilterCharMode = FilterCharMode.Authorized;
             ActiviteViewInstance.SetDefaultValues += new EventHandler<EntityInstancePropertySetDefaultValuesEventArgs<Activite, ActiviteView>>(ActiviteViewInstance_SetDefaultValues);
             ActiviteViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<Activite, ActiviteView>>(ActiviteViewInstance_Validating);
         }

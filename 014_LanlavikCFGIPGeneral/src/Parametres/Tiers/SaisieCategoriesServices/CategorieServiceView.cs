@@ -54,7 +54,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieCategoriesServices {// "
             LibelleProperty.MaxLength = 30;
  
             CodeProperty.FilterChar = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ_+-";
-            CodeProperty.FilterCharMode = FilterCharMode.AllowOnly;
+            CodeProperty.FilterCharMode = FilterCharMode.Authorized;
 
 			CategorieServiceViewInstance.Validating += CategorieServiceViewInstance_Validating;
 			CategorieServiceViewInstance.SetDefaultValues += CategorieServiceViewInstance_SetDefaultValues;

@@ -84,7 +84,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTitre
             LibelleListeProperty.MaxLength = 5;
             
             CodeProperty.FilterChar = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ_ + -";
-            CodeProperty.FilterCharMode = FilterCharMode.AcceptOnly;
+            CodeProperty.FilterCharMode = FilterCharMode.Authorized;
 
             TitreViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<Titre, TitreView>>(TitreViewInstance_Validating);
             CodeProperty.Changing += new EventHandler<UpdatablePropertyChangingEventArgs<Titre, TitreView, string>>(CodeProperty_Changing);

@@ -54,7 +54,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
             CodeProperty.Changing += CodeProperty_Changing;
             CodeProperty.MaxLength = 10;
             CodeProperty.CharacterCasing = System.Windows.Controls.CharacterCasing.Upper;
-            CodeProperty.FilterCharMode = FilterCharMode.Accept;
+            CodeProperty.FilterCharMode = FilterCharMode.Authorized;
             CodeProperty.FilterChar = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ_+-";
 
             LibelleProperty.MaxLength = 30;

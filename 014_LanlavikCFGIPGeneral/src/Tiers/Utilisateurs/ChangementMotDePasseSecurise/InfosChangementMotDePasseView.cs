@@ -84,7 +84,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.ChangementMotDePasseSecurise
         private static void InfosChangementMotDePasseViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<InfosChangementMotDePasse, InfosChangementMotDePasseView> e)
         {
             // When a view being updated is restored, the right type it already holds is kept.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.RestoreUpdatingView)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
             {
                 return;
             }

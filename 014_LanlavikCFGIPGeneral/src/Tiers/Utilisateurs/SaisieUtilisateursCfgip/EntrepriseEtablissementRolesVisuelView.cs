@@ -65,7 +65,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
         /// <param name="e">EntrepriseEtablissementRolesVisuelViewInstance initialized event argument.</param>
         private static void EntrepriseEtablissementRolesVisuelViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<EntrepriseEtablissementRolesVisuel, EntrepriseEtablissementRolesVisuelView> e)
         {
-            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Updated)
+            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
 
             if (!e.EntityView.ListeRoles.Any(r => r.EstModifiable == Rights.RightType.ReadingWriting && r.EstActif.HasValue && !r.EstActif.Value))

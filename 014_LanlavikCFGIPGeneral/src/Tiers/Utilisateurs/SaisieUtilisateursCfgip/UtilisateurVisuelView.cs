@@ -132,12 +132,12 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 		/// </summary>
 		private void RoleEntrepriseEtablissementVisuelViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<RoleEntrepriseEtablissementVisuel, RoleEntrepriseEtablissementVisuelView> e)
 		{
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Copy)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				return;
 			}
 
-			if (e.Trigger != EntityInstancePropertyInitializedTrigger.New)
+			if (e.Trigger != EntityInstancePropertyInitializedTrigger.Cancel)
 			{
 				if (Utilisateur.Roles.Any(r => GuidHelper.IsEqual(r, e.EntityView.UpdatingEntity.Id)))
 				{

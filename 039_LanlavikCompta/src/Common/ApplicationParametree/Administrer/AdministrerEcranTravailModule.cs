@@ -731,7 +731,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			// Values pushed by the module itself through SetValueWithoutEdit are skipped. Without
 			// this, the designer would be reloaded from its own output after every save.
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValueWithoutEdit)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				return; // on ignore les changements opérés par le module lui-même
 			}

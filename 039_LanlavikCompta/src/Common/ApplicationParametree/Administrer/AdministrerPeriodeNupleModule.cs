@@ -378,7 +378,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // Rows added by the user are skipped; their dates are set through the property
             // handlers instead.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.AddItem) return;
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load) return;
             int index = CurrentItems.IndexOf(e.EntityView);
             e.EntityView.DateFinApplication = null;
             // The first period shows no start date and its start can be edited; later periods show

@@ -304,7 +304,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private void AutoInstanciationViewInstance_Initialized(object? sender, EntityInstancePropertyInitializedEventArgs<AutoInstanciation, AutoInstanciationView> e)
         {
             //Ignorer l'événemnt si c'est le chargement des lookups car les valeurs nécessaires au calcul des dates ne sont pas encore renseignées.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.LookupInitialization)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 // During lookup initialisation the start dates are not yet filled in, so end dates
                 // cannot be worked out.
@@ -679,7 +679,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // The change only updates the pending filter. The warning stays visible until the
             // filter is applied.
             Filtre.ListeActionDeclenchement = e.CurrentValue;
-            AffichageAvertissementFiltre = DataInformationBlockDisplayMode.Show;
+            AffichageAvertissementFiltre = DataInformationBlockDisplayMode.Information;
         }
 
         /// <summary>
@@ -691,7 +691,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // The change only updates the pending filter, as for the trigger list.
             Filtre.ListeClasseMetierId = e.CurrentValue;
-            AffichageAvertissementFiltre = DataInformationBlockDisplayMode.Show;
+            AffichageAvertissementFiltre = DataInformationBlockDisplayMode.Information;
         }
         #endregion
 
@@ -1065,7 +1065,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             }
 
             // The warning is hidden even when the filter was not applied.
-            AffichageAvertissementFiltre = DataInformationBlockDisplayMode.Hidden;
+            AffichageAvertissementFiltre = DataInformationBlockDisplayMode.None;
         }
 
         /// <summary>

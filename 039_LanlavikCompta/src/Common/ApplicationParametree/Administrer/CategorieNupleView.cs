@@ -238,7 +238,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <param name="e"></param>
         static void CategorieNupleViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<CategorieNuple, CategorieNupleView> e)
         {
-            if (e.Trigger != Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.InitializeList)
+            if (e.Trigger != Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 //initialisation de la variable pour la liaison au tv
                 if (e.EntityView.EstDepliee.HasValue)

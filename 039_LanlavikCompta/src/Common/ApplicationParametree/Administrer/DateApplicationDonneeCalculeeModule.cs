@@ -256,7 +256,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // Initialisation triggered by the parent entity is ignored; only rows initialised on
             // their own get their dates and rights set.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.ParentEntity)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -376,7 +376,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // Rows created from data are initialised once after loading. Only rows created in the
             // grid are handled here.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.FromData)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

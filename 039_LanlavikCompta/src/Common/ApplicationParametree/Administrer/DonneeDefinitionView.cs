@@ -223,7 +223,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <param name="e">Arguments de l'événement.</param>
         private static void DonneeDefinitionViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<DonneeDefinition, DonneeDefinitionView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.LoadRoot)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -60,10 +60,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         static LivrerVersionsModule()
         {
-            // Characters that are invalid in a file name are replaced as the name is typed, so the
+            // Characters that are invalid in a file name are refused as the name is typed, so the
             // later Path.Combine gets a usable name.
             PackagerView.NomFichierProperty.FilterChar = new string(Path.GetInvalidFileNameChars());
-            PackagerView.NomFichierProperty.FilterCharMode = FilterCharMode.Replace;
+            PackagerView.NomFichierProperty.FilterCharMode = FilterCharMode.Unauthorized;
         }
 
         private void Manager_SaveExecuted(object sender, ExecutedEventArgs e)

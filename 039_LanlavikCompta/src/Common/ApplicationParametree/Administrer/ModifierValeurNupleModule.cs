@@ -349,7 +349,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // This check guards the whole if/else that follows, so the chart selection is not
             // redone when only the current item changes.
-            if(e.Trigger != Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.CurrentChanged)
+            if(e.Trigger != Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
             if (EstPlanComptableAgricole)
             {
                 e.EntityView.InfosPlanComptableSelectionne = e.EntityView.InfosAgricole;
@@ -487,7 +487,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         private void UIInstanceNupleValeurViewInstance_Initialized(Object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<UIInstanceNupleValeur, UIInstanceNupleValeurView> e)
         {
-            if (e.Trigger != Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.CurrentChanged)
+            if (e.Trigger != Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 if (!e.EntityView.IsAdding)
                 {

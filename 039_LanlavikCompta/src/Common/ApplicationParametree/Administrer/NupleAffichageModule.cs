@@ -325,7 +325,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			// Rows attached during a load are skipped here. Manager_LoadExecuted recomputes the
 			// whole list after LoadFrom.
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Attach)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
 			{
 				return;
 			}

@@ -194,7 +194,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		
 		private static void ParamArbreViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ParamArbre, ParamArbreView> e)
 		{
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.LoadFromService)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
 			{
 				return;
 			}

@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
 		private static void ParamBrancheViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ParamBranche, ParamBrancheView> e)
 		{
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Init)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				// 
 				// Il s'agit de l'initialisation de l'instance dans le constructeur du EntityModelFactory.

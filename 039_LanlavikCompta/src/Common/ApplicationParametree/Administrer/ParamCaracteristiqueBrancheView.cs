@@ -336,12 +336,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         }
 		/// <summary>
-		/// A Reset trigger skips the work so that the names and dates already being edited are not
+		/// A Cancel trigger skips the work so that the names and dates already being edited are not
 		/// overwritten. Every other trigger recomputes the current scope and the display names.
 		/// </summary>
 		private void ParamCaracteristiqueBrancheViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ParamCaracteristiqueBranche, ParamCaracteristiqueBrancheView> e)
 		{
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Reset)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
 			{
 				return;
 			}

@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         private static void ParamEcranInfoViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ParamEcranInfo, ParamEcranInfoView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Clone)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
             e.EntityView.ChargerFichierLogo();
         }

@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             object sender,
             EntityInstancePropertyInitializedEventArgs<ParamEcranTravail, ParamEcranTravailView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Clone)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
 
             e.EntityView.EstPeriodesAnterieuresPresentees = e.EntityView.NombrePeriodesAnterieuresPresentees.HasValue;

@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         
         private static void ParamMenuViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<ParamMenu, ParamMenuView> e)
         {
-            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.FromQueryResult)
+            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

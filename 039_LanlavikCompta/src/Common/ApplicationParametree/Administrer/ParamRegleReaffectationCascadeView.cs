@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         private void ParamRegleReaffectationCascadeViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ParamRegleReaffectationCascade, ParamRegleReaffectationCascadeView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Duplication)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
             VerifierFormuleReference(e.EntityView?.UpdatingEntity?.DonneeFormuleSourceEvenement, ClasseMetierId);
         }

@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         private static void RelationClasseMetierViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<RelationClasseMetier, RelationClasseMetierView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityArrived)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
                 return;
 
             if (e.EntityView.UpdatesPendingState == UpdatesPendingState.Updated)

@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         private static void RelationNupleViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<RelationNuple, RelationNupleView> e)
         {            
-            if (e.Trigger != EntityInstancePropertyInitializedTrigger.Clone)
+            if (e.Trigger != EntityInstancePropertyInitializedTrigger.SetValues)
             {                
                 if (!e.EntityView.ListeParametrageNuple.IsNullOrEmpty())
                 {

@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		private static void UIDonneeDefinitionViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<UIDonneeDefinition, UIDonneeDefinitionView> e)
 		{
 			// Lorsque l'initialisation ne s'effectue pas à la création d'une nouvelle donnée.
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.LoadEntitiesComplete)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
 			{
 				return;
 			}

@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 // the selection is written back to the source.
                 PamlHelper.WriteProperty(Transformer, Lookup.SelectedKeyProperty.Name, "{i:DataLink " + valueNode.Attributes["Path"].Value + ",Mode=TwoWay}");
             }
-            PamlHelper.WriteProperty(Transformer, Lookup.InputModeProperty.Name, LookupInputMode.Lookup.ToString());
+            PamlHelper.WriteProperty(Transformer, Lookup.InputModeProperty.Name, LookupInputMode.Auto.ToString());
             // Must run while the element is still open, so the filter attributes are added to this
             // Lookup.
             RenseignerFiltreCompte(node);
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 // because the binding is applied per row.
                 PamlHelper.WriteProperty(Transformer, "SelectedKeyBinding", "{i:DataLink " + valueNode.Attributes["Path"].Value + ",Mode=TwoWay}");
             }
-            PamlHelper.WriteProperty(Transformer, ExtendedDataGridLookupColumn.InputModeProperty.Name, LookupInputMode.Lookup.ToString());
+            PamlHelper.WriteProperty(Transformer, ExtendedDataGridLookupColumn.InputModeProperty.Name, LookupInputMode.Auto.ToString());
             RenseignerFiltreCompte(node);
             WriteInputColumnProperties(node, parentNode);
             PamlHelper.WriteEndElement(this.Transformer);

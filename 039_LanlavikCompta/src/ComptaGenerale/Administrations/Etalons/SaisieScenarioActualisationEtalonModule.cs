@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         private void ScenarioActualisationUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ScenarioActualisationUI, SaisieScenarioActualisationEtalon.ScenarioActualisationUIView> e)
         {
             // Uniquement sur l'action ajout
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.DependencyPropertyChanged)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 // Recalculations caused by a dependency property change are ignored. Only a real
                 // initialisation of the view should move focus and reset the filter.

@@ -103,9 +103,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
 		/// <param name="e">Argument de l'événement</param>
 		private void ParametreActualisationViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ParametreActualisation, ParametreActualisationView> e)
         {
-            // Rows created by Add keep their default selection; only rows coming from existing
+            // Rows at their first load keep their default selection; only rows coming from existing
             // data are matched against the loaded scenario.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Add)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -2164,17 +2164,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             {
                 switch (BandeauInformationDisplayMode)
                 {
-                    case DataInformationBlockDisplayMode.Outdated:
+                    case DataInformationBlockDisplayMode.ObsoleteData:
                         {
                             // Message : "Les données sont obsolètes. Utilisez le bouton (Actualiser) pour afficher les données à jour"
                             return ApplicationResources.Instance.GetString("ComptaGenerale.Common.Messages.LibelleNotificationDonneesObsoletes");
                         }
-                    case DataInformationBlockDisplayMode.FilterModified:
+                    case DataInformationBlockDisplayMode.Information:
                         {
                             // Modification de filtres : message : "Attention, vous avez modifié les filtres, veuillez réappliquer"
                             return ApplicationResources.Instance.GetString("ComptaGenerale.Common.Messages.LibelleNotificationFiltreEnModification");
                         }
-                    case DataInformationBlockDisplayMode.NoMessage:
+                    case DataInformationBlockDisplayMode.None:
                         {
                             return string.Empty;
                         }

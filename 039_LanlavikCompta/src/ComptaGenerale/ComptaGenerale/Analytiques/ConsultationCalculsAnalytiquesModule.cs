@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
         (object sender, EntityInstancePropertyInitializedEventArgs<LigneCalculAnalytique, LigneCalculAnalytiqueView> e)
         {
             // Empêche capture à blanc du clic de changement de colonne (évite règles d'arrière plan)
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SortingChanged)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
 
             // Précharge le compte s'il est absent.

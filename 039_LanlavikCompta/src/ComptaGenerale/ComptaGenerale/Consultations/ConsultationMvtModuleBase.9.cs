@@ -126,9 +126,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 		{
 			// The mode is set only on change, which avoids raising a redundant property
 			// notification.
-			if (this.BandeauInformationDisplayMode != DataInformationBlockDisplayMode.FiltreEnModification)
+			if (this.BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Information)
 			{
-				this.BandeauInformationDisplayMode = DataInformationBlockDisplayMode.FiltreEnModification;
+				this.BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Information;
 			}
 		}
 
@@ -144,7 +144,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 		{
 			// Only the filter-editing banner is cleared. A stale-data banner shown in the meantime
 			// is kept.
-			if (this.BandeauInformationDisplayMode == DataInformationBlockDisplayMode.FiltreEnModification)
+			if (this.BandeauInformationDisplayMode == DataInformationBlockDisplayMode.Information)
 			{
 				this.BandeauInformationDisplayMode = DataInformationBlockDisplayMode.None;
 			}
@@ -176,7 +176,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 					case DataInformationBlockDisplayMode.ObsoleteData:
 						return ApplicationResources.Instance.GetString("ComptaGenerale.Common.Messages.LibelleNotificationDonneesObsoletes");
 
-					case DataInformationBlockDisplayMode.FiltreEnModification:
+					case DataInformationBlockDisplayMode.Information:
 						return ApplicationResources.Instance.GetString("ComptaGenerale.Common.Messages.LibelleNotificationFiltreEnModification");
 					
 					case DataInformationBlockDisplayMode.None:

@@ -187,7 +187,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         private void EcritureUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<EcritureUI, EcritureUIView> e)
         {
             // Rights are not recomputed right after a save has been accepted.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.AfterSaveAccepted)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }
@@ -427,7 +427,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         private void EcriUiInfosReleveBancaireViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<EcriUiInfosReleveBancaire, EcriUiInfosReleveBancaireView> e)
         {
             // Nothing is reset right after a save has been accepted.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.AfterSaveAccepted)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

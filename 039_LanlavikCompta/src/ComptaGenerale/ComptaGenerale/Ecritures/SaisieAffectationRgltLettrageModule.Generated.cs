@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // Reloading must not redo the automatic selection, which would override what the user
             // has ticked.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.OnLoaded)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // Rows that have just been added are skipped. Only rows that are loaded or otherwise
             // initialised get the amount format, which depends on the currency precision held by
             // the parameters.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityAdded)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
                 return;
 
             e.EntityView.FormatMontant = this.FormatMontants;

@@ -347,7 +347,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             get
             {
                 // The apply-filter button is only available while the filter warning is visible.
-                return this.AfficherAvertissementFiltres == DataInformationBlockDisplayMode.Visible ? RightType.Available : RightType.Disabled;
+                return this.AfficherAvertissementFiltres == DataInformationBlockDisplayMode.Information ? RightType.Available : RightType.Disabled;
             }
         }
 

@@ -412,7 +412,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <param name="e"></param>
         private void EcritureUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<EcritureUI, EcritureUIView> e)
         {
-            if(e.Trigger == EntityInstancePropertyInitializedTrigger.EditCancel)
+            if(e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
             {
                 return;
             }

@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         private void MvtRepartitionMaitreViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<MvtRepartitionMaitre, MvtRepartitionMaitreView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Duplicate)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // All setup is done on the first trigger only, so it runs once and the service calls
             // are not repeated once the instance is done.
-            if (Parameter.Trigger == EntityInstancePropertyInitializedTrigger.Done)
+            if (Parameter.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }
@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                && !(this.States!.IsActive(InitialisationModule)))
             {
                 //avertissement des filtres affiché après une modif de la date des filtres seulement si l'initialisation est terminée
-                this.AfficherAvertissementFiltres = DataInformationBlockDisplayMode.CanBeExpanded;
+                this.AfficherAvertissementFiltres = DataInformationBlockDisplayMode.Information;
             }
         }
 
@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                && !(this.States!.IsActive(InitialisationModule)))
             {
                 //avertissement des filtres affiché après une modif de la date des filtres seulement si l'initialisation est terminée
-                this.AfficherAvertissementFiltres = DataInformationBlockDisplayMode.CanBeExpanded;
+                this.AfficherAvertissementFiltres = DataInformationBlockDisplayMode.Information;
             }
         }
 
@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                && !(this.States!.IsActive(InitialisationModule)))
             {
                 //avertissement des filtres affiché après une modif du filtre seulement si l'initialisation est terminée
-                this.AfficherAvertissementFiltres = DataInformationBlockDisplayMode.CanBeExpanded;
+                this.AfficherAvertissementFiltres = DataInformationBlockDisplayMode.Information;
             }
         }
 
@@ -188,7 +188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                && !(this.States!.IsActive(InitialisationModule)))
             {
                 //avertissement des filtres affiché après une modif du filtre seulement si l'initialisation est terminée
-                this.AfficherAvertissementFiltres = DataInformationBlockDisplayMode.CanBeExpanded;
+                this.AfficherAvertissementFiltres = DataInformationBlockDisplayMode.Information;
             }
         }
 
@@ -198,7 +198,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                && !(this.States!.IsActive(InitialisationModule)))
             {
                 //avertissement des filtres affiché après une modif du filtre seulement si l'initialisation est terminée
-                this.AfficherAvertissementFiltres = DataInformationBlockDisplayMode.CanBeExpanded;
+                this.AfficherAvertissementFiltres = DataInformationBlockDisplayMode.Information;
             }
         }
 
@@ -247,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                && !(this.States!.IsActive(InitialisationModule)))
             {
                 //avertissement des filtres affiché après une modif du filtre seulement si l'initialisation est terminée
-                this.AfficherAvertissementFiltres = DataInformationBlockDisplayMode.CanBeExpanded;
+                this.AfficherAvertissementFiltres = DataInformationBlockDisplayMode.Information;
             }
         }
 

@@ -395,7 +395,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     e.CanExecute = false;
                 }
-                else if (e.EntityView.CurrentItems.SelectionState == ListSelectionState.MultipleSelection)
+                else if (e.EntityView.CurrentItems.SelectionState == ListSelectionState.Multiple)
                 {
                     e.CanExecute = false;
                 }

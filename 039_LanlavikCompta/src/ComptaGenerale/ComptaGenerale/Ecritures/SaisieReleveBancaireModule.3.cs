@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 		{
 			// Detection is only allowed when the filter warning is hidden, so the search runs over
 			// the whole list rather than a filtered subset.
-			e.CanExecute = e.EntityView.AfficherAvertissementFiltres == DataInformationBlockDisplayMode.HideVisual;
+			e.CanExecute = e.EntityView.AfficherAvertissementFiltres == DataInformationBlockDisplayMode.None;
 		}
 
 		/// <summary>

@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     }
                     // The check runs even on failure so that the date error gets shown.
                     e.EntityView.CheckBusinessResult((BusinessResult)result);
-                    e.EntityView.AfficherAvertissementFiltres = DataInformationBlockDisplayMode.Draft;
+                    e.EntityView.AfficherAvertissementFiltres = DataInformationBlockDisplayMode.None;
                     e.EntityView.EstFiltreDeplie = false;
                 }
             }

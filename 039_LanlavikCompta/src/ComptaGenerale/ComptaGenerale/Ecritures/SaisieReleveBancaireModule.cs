@@ -246,7 +246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             }
             // The command is also disabled while the filter warning is shown. The DependOn
             // attribute makes the state re-evaluate when that warning changes.
-            e.CanExecute = e.CanExecute && (e.EntityView.AfficherAvertissementFiltres == DataInformationBlockDisplayMode.Hidden);
+            e.CanExecute = e.CanExecute && (e.EntityView.AfficherAvertissementFiltres == DataInformationBlockDisplayMode.None);
         }
        
         #endregion commande ReconnaissanceAutomatique

@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// </summary>
         void EcriUiInfosReleveBancaireViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<EcriUiInfosReleveBancaire, SaisieEcritures.EcriUiInfosReleveBancaireView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Duplicate)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

@@ -1352,9 +1352,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     // The label field becomes a lookup button only for accounts that manage a list
                     // of labels.
-                    return CurrentItems.CurrentItem.ListeMouvement.CurrentItem.EstGestionListeLibelleCompte ? LookupDisplayMode.LookupButton : LookupDisplayMode.TextBox;
+                    return CurrentItems.CurrentItem.ListeMouvement.CurrentItem.EstGestionListeLibelleCompte ? LookupDisplayMode.Default : LookupDisplayMode.TextOnly;
                 }
-                return LookupDisplayMode.TextBox;
+                return LookupDisplayMode.TextOnly;
             }
         }
         #endregion

@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // Only the trigger before initialising records the initial fiscal year; the
             // after-initialising call returns at once.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.AfterInitializing)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

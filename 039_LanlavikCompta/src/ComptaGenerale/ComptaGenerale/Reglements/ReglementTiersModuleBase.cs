@@ -1290,9 +1290,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 
 		private void Manager_SaveExecuted(object sender, ExecutedEventArgs e)
 		{
-			// Only rows in PendingUpdate are sent; rows that were never committed with EndEdit are
+			// Only rows in Updated are sent; rows that were never committed with EndEdit are
 			// not saved.
-			var echeancesAEnregistrer = CurrentItem.ListeEcheances.Where(ech => ech.UpdatesPendingState == UpdatesPendingState.PendingUpdate).Select(ech => ech.UpdatingEntity);
+			var echeancesAEnregistrer = CurrentItem.ListeEcheances.Where(ech => ech.UpdatesPendingState == UpdatesPendingState.Updated).Select(ech => ech.UpdatingEntity);
 			var echeancesEntity = ReglementTiersUITransformation.TransformerListReglementTiersUIEnEcheances(echeancesAEnregistrer, DossierId);
 
 			var business = ServiceProviderHelper<IReglementService>.Instance.EnregistrerEcheancesReglement(echeancesEntity);

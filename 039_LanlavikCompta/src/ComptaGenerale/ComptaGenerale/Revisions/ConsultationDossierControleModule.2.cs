@@ -620,7 +620,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         public void ChangerCycle(Guid? cycleId)
         {
             //On actualise la liste si le bandeau est visible
-            if (BandeauInformationDisplayMode == DataInformationBlockDisplayMode.Visible)
+            if (BandeauInformationDisplayMode == DataInformationBlockDisplayMode.Information)
             {
                 AppliquerFiltre();
             }

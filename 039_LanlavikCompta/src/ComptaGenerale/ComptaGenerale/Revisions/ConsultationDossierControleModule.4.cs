@@ -394,9 +394,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             // The display mode is written only when it changes, so no change notification is
             // raised for nothing.
-            if (BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Notify)
+            if (BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Information)
             {
-                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Notify;
+                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Information;
             }
         }
 
@@ -405,10 +405,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         /// </summary>
         public void AnnulerNotificationFiltreEnModification()
         {
-            // Only the Notify mode is reset to Info; any other mode is left untouched.
-            if (BandeauInformationDisplayMode == DataInformationBlockDisplayMode.Notify)
+            // Only the Information mode is reset to None; any other mode is left untouched.
+            if (BandeauInformationDisplayMode == DataInformationBlockDisplayMode.Information)
             {
-                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Info;
+                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.None;
             }
         }
 

@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             // Initialisation triggered by binding a data list is ignored, so sorts, groupings and
             // lookups are set up only once per view instance and not added again on each rebind.
-            if (e.Trigger == PropertyDescription.EntityInstancePropertyInitializedTrigger.BoundDataList)
+            if (e.Trigger == PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
 
             InitialiserTris(e.EntityView);
@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
         void DeclarationTVASyntheseUIViewInstance_Initialized(object sender, PropertyDescription.EntityInstancePropertyInitializedEventArgs<DeclarationTVASyntheseUI, DeclarationTVASyntheseUIView> e)
         {
-            if (e.Trigger == PropertyDescription.EntityInstancePropertyInitializedTrigger.BoundDataList)
+            if (e.Trigger == PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
 
             // Uses the dossier of the current return, so a summary line must only be initialised

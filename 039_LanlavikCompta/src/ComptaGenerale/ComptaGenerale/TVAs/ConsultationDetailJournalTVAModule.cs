@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         private void ConsultationDetailJournalTVAUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ConsultationDetailJournalTVAUI, ConsultationDetailJournalTVA.ConsultationDetailJournalTVAUIView> e)
         {
             // Initialization work is skipped when the instance is being cleared.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Clear)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
             {
                 //Pas de gestion à faire lors du Clear
                 return;
@@ -141,7 +141,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
         private void MouvementDetailJournalTVAViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<MouvementDetailJournalTVA, ConsultationDetailJournalTVA.MouvementDetailJournalTVAView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Clear)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
             {
                 //Pas de gestion à faire lors du Clear
                 return;

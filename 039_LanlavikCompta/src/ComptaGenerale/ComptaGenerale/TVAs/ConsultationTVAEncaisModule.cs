@@ -272,7 +272,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
         private void LigneCompteNonAffecteViewInstance_Initialized(Object sender, EntityInstancePropertyInitializedEventArgs<LigneCompteNonAffecte, LigneCompteNonAffecteView> e)
         {
             // On ne pas refaire le chargement des comptes et des sens saisie de compte si l'imformation existe déjà
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.CreateInstance)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }
@@ -339,7 +339,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
         private void DeclarationTVATiersUIViewInstance_Initialized(Object sender, EntityInstancePropertyInitializedEventArgs<DeclarationTVATiersUI, Views.DeclarationTVATiersUIView> e)
         {
             // On ne pas refaire le chargement des comptes et des sens saisie de compte si l'imformation existe déjà
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.CreateInstance)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

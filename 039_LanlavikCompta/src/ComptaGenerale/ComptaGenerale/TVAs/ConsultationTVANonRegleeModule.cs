@@ -255,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             // Clones skip this step, so no database reads happen during a reset; the Compte field
             // is filled only for real loads.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cloning)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 //Empêche les consultations en base lors de la réinitialisation 
                 return;
@@ -489,7 +489,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         private void DeclarationTVATiersMvtDetailUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<DeclarationTVATiersMvtDetailUI, DeclarationTVATiersMvtDetailUIView> e)
         {
             // Clones keep the lettrage flag they already have, so nothing is recomputed for them.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cloning)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 // Empêche les consultations en base lors de la réinitialisation 
                 return;

@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 		{
 			// Re-initialisation caused only by a data provider change is skipped, which avoids
 			// reloading the account on that path.
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.DataProviderChanged)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				return;
 			}

@@ -496,9 +496,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
         private void DeclarationTVAViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<DeclarationTVA, DeclarationTVAView> e)
         {
-            // Refresh triggers are ignored; the previous return's mode and state are set only on
+            // SetValues triggers are ignored; the previous return's mode and state are set only on
             // the first initialisation of a view.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Refresh)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

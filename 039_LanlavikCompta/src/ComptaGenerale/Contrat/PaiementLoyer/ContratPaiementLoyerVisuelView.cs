@@ -378,7 +378,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.PaiementLoyer
             // stays in place. First-time initialisation still resolves it.
             // InitialiserExerciceCreation only loads when ExerciceCreation is null, so this guard
             // keeps an existing value from being reloaded.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Refreshed) return;
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues) return;
             e.EntityView.InitialiserExerciceCreation();
         }
     }

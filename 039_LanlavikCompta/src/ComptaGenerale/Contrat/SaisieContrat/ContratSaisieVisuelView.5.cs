@@ -67,9 +67,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 		{
             #region Verrouillage de la view
 
-            // Nothing is initialised at the BeforeViewOpen trigger; the work below runs only on
+            // Nothing is initialised at the Load trigger; the work below runs only on
             // the later triggers.
-            if (e.Trigger == Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.BeforeViewOpen)
+            if (e.Trigger == Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Load)
                 return;
 
             #endregion

@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
         {
             // A row rebuilt from serialization skips the recalculation here, so MontantTotal is
             // not refreshed at that point.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Serialization)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -399,7 +399,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             // This returns early only for a new instance. For every other trigger, the initial
             // fiscal year is reset to the file's default year.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.NewInstance)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.SaisieParamPublicationFichiers
         #region
         private static void OnInitializedHandler(object sender, EntityInstancePropertyInitializedEventArgs<ParamPublicationFichierUI,ParamPublicationFichierUIView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.RefreshPropertyValue)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

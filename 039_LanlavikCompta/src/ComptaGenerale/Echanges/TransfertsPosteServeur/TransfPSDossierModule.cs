@@ -925,7 +925,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
         {
             // Instances created for a lookup skip full initialisation, so no rights checks or
             // service calls run for them.
-            if (e.Trigger != EntityInstancePropertyInitializedTrigger.Lookup)
+            if (e.Trigger != EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 e.EntityView.InitialiserModule();
             }

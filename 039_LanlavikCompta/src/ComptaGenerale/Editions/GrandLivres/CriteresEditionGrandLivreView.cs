@@ -144,10 +144,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.GrandLivres
             // view.
             CriteresEditionGrandLivreViewInstance.Initialized += CriteresEditionGrandLivreViewInstance_Initialized;
             
-            // Journal codes keep only the characters allowed by JournalRules. Keep mode means
+            // Journal codes keep only the characters allowed by JournalRules. Authorized mode means
             // those characters are retained and all others are dropped as the user types.
             JournalMiniProperty.FilterChar = JournalRules.CaracteresAlphaNumeriques;
-            JournalMiniProperty.FilterCharMode = FilterCharMode.Keep;
+            JournalMiniProperty.FilterCharMode = FilterCharMode.Authorized;
             // Forced to upper case, so a typed code matches the stored form. This also makes the
             // case-insensitive comparison in ValidateInternal consistent with what is displayed.
             JournalMiniProperty.CharacterCasing = CharacterCasing.Upper;
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.GrandLivres
             // The maximum bound gets the same filter, casing and length as the minimum, so the two
             // bounds stay comparable.
             JournalMaxiProperty.FilterChar = JournalRules.CaracteresAlphaNumeriques;
-            JournalMaxiProperty.FilterCharMode = FilterCharMode.Keep;
+            JournalMaxiProperty.FilterCharMode = FilterCharMode.Authorized;
             JournalMaxiProperty.CharacterCasing = CharacterCasing.Upper;
             JournalMaxiProperty.MaxLength = JournalRules.CodeLongueurMaximale;
             // Both document number bounds share the maximum length allowed for a document number
@@ -232,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.GrandLivres
         {
             // A brand-new view is skipped. Its visibility and right keep whatever value they
             // already have until the related properties change.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.NewView)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -426,7 +426,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
         /// </summary>
         private void MesEditionsEtatViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<MesEditionsEtat, MesEditionsEtatView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Copy)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }
@@ -490,7 +490,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
         /// </summary>
         private void MesEditionsNoeudArbreUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<MesEditionsNoeudArbreUI, MesEditionsNoeudArbreUIView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Copy)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

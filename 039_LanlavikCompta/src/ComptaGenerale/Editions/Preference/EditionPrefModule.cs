@@ -240,7 +240,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preference
         private void PreferenceComptaViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<PreferenceCompta<TypeParametrageEdition>, PreferenceComptaView<TypeParametrageEdition>> e)
         {
             // Si l'évenement est associé à la création évenementielle d'une nouvelle instance qui est traitée unitairement, on n'a aucun traitement à opérer
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.StructuredCreation)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
                 return;
 
             if (e.EntityView != null)

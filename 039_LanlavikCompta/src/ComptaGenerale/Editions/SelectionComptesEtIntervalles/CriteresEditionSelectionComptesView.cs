@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles
     {
       // A cloned instance already carries padded accounts, so padding is skipped to leave the
       // copied values as they are.
-      if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Cloned)
+      if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
         return;
 
       var tailleNumeroCompte = ContextDossierCourantHelper.Instance.TailleNumeroCompte;

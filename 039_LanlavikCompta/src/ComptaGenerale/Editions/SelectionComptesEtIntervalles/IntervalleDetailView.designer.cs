@@ -23,10 +23,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles
 			CompteDebutProperty.MaxLength = (global::System.Int32)Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.CompteRules.NumeroLongueurMaximale;
 			CompteFinProperty.MaxLength = (global::System.Int32)Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.CompteRules.NumeroLongueurMaximale;
 			CompteDebutProperty.FilterChar = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.CompteRules.CaracteresAutorisesCompte;
-			CompteDebutProperty.FilterCharMode = Lanlavik.Windows.Controls.FilterCharMode.Inclusive;
+			CompteDebutProperty.FilterCharMode = Lanlavik.Windows.Controls.FilterCharMode.Authorized;
 			CompteDebutProperty.CharacterCasing = System.Windows.Controls.CharacterCasing.Upper;
 			CompteFinProperty.FilterChar = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.CompteRules.CaracteresAutorisesCompte;
-			CompteFinProperty.FilterCharMode = Lanlavik.Windows.Controls.FilterCharMode.Inclusive;
+			CompteFinProperty.FilterCharMode = Lanlavik.Windows.Controls.FilterCharMode.Authorized;
 			CompteFinProperty.CharacterCasing = System.Windows.Controls.CharacterCasing.Upper;
 			CompteDebutProperty.Changed += new System.EventHandler<Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.IntervalleDetail,IntervalleDetailView,string>>(CompteDebutProperty_Changed);
 			CompteFinProperty.Changed += new System.EventHandler<Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.IntervalleDetail,IntervalleDetailView,string>>(CompteFinProperty_Changed);

@@ -71,10 +71,10 @@ public class CriteresEditionSuiviDesTiersView : CriteresEditionBaseView<Criteres
         CompteDebutProperty.MaxLength = (int)CompteRules.NumeroLongueurMaximale;
         CompteFinProperty.MaxLength = (int)CompteRules.NumeroLongueurMaximale;
         CompteDebutProperty.FilterChar = CompteRules.CaracteresAutorisesCompte;
-        CompteDebutProperty.FilterCharMode = FilterCharMode.AllowFromList;
+        CompteDebutProperty.FilterCharMode = FilterCharMode.Authorized;
         CompteDebutProperty.CharacterCasing = CharacterCasing.Upper;
         CompteFinProperty.FilterChar = CompteRules.CaracteresAutorisesCompte;
-        CompteFinProperty.FilterCharMode = FilterCharMode.AllowFromList;
+        CompteFinProperty.FilterCharMode = FilterCharMode.Authorized;
         CompteFinProperty.CharacterCasing = CharacterCasing.Upper;
         CompteDebutProperty.Changed += CompteDebutProperty_Changed;
         CompteFinProperty.Changed += CompteFinProperty_Changed;

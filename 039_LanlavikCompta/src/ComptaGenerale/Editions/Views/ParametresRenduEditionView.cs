@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
         {
             // When initialization comes from assigning cleaned values, the quality right is left
             // unchanged, keeping any value set before.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityAssignCleanedValues)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

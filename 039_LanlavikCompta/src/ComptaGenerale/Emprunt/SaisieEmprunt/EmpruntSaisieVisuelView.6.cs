@@ -140,7 +140,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
 
         private static void EmpruntSaisieVisuelViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<EmpruntSaisieVisuel, EmpruntSaisieVisuelView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SubPropertyInitialized)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -81,12 +81,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
         #endregion
 
         /// <summary>
-        /// Unspecialized initialisations leave the stored right untouched; any other trigger resets
+        /// SetValues initialisations leave the stored right untouched; any other trigger resets
         /// the row to Update.
         /// </summary>
         private static void TauxSaisieVisuelViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<TauxSaisieVisuel, TauxSaisieVisuelView> e)
         {
-            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Unspecialized)
+            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // properties; none is detached in the code shown.
             Manager.PreviewCommandExecuted += Manager_PreviewCommandExecuted;
             Manager.RefreshExecuted += Manager_RefreshExecuted;
-            AfficherAvertissementFiltres = DataInformationBlockDisplayMode.Disabled;
+            AfficherAvertissementFiltres = DataInformationBlockDisplayMode.None;
             ChoixEntrepriseFiltreView.CodePostalProperty.Changed += CodePostalProperty_Changed;
             ChoixEntrepriseFiltreView.CodeProperty.Changed += CodeProperty_Changed;
             ChoixEntrepriseFiltreView.CollaRespProperty.Changed += CollaRespProperty_Changed;
@@ -375,7 +375,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// </summary>
         private void AfficherAvertissementFiltreModifie()
         {
-            AfficherAvertissementFiltres = DataInformationBlockDisplayMode.AllErrors;
+            AfficherAvertissementFiltres = DataInformationBlockDisplayMode.Information;
         }
 
         #region Traitement demande mode utilisateur
@@ -661,7 +661,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // Loading the saved filters has fired the Changed handlers, which turned on the
             // "filters modified" warning; it is turned off again because the list already matches
             // those filters.
-            AfficherAvertissementFiltres = DataInformationBlockDisplayMode.Disabled;
+            AfficherAvertissementFiltres = DataInformationBlockDisplayMode.None;
 
             // Sélectionner le dossier passé en paramètre, ou à défaut le dernier dossier ouvert
             if (parametres != null && !string.IsNullOrEmpty(parametres.CodeDossier))
@@ -713,7 +713,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             var entreprises = ChargerListeFiltree();
             CurrentEntities.LoadFrom(entreprises);
             // Once the list matches the filters, the "filters modified" warning is cleared.
-            AfficherAvertissementFiltres = DataInformationBlockDisplayMode.Disabled;
+            AfficherAvertissementFiltres = DataInformationBlockDisplayMode.None;
         }
 
         /// <summary>
@@ -1073,7 +1073,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         {
             // Correction VSTS 306113 : En cas d'initialisation forcée
             // Lors de l'erreur data BR, on perd le contexte de la session et lors de l'appel suivant, l'instance est forcée 
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.ForcedInitialized)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

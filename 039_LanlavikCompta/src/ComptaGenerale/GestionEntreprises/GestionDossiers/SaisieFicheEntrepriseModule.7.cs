@@ -46,10 +46,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 
         private static void SaisieFicheEntrepriseModuleInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ItemOfEntity<EntrepriseUI>, SaisieFicheEntrepriseModule> e)
         {
-			// A Copy-triggered initialization leaves the displayed panel and the filters as they
+			// A SetValues-triggered initialization leaves the displayed panel and the filters as they
 			// are; every other trigger restores the saved node and resets both "present only"
 			// filters to show everything.
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Copy)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 				return;
 			// Le noeud courant etait deja sauvegarde dans le variable épheméral avant le changement d'instance
 			e.EntityView.ChangerVisibiliteControl(e.EntityView._noeudCourantSav);

@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 
 		private NavigatorButtons BoutonsNavigateurSaisieTiers()
 		{
-			NavigatorButtons boutonsNavigateurSaisie = NavigatorButtons.EnregistrerFermer
+			NavigatorButtons boutonsNavigateurSaisie = NavigatorButtons.Post
 																 | NavigatorButtons.Delete
 																 | NavigatorButtons.Dupliquer;
 			// New is offered only when the form is not shown as a dialog.

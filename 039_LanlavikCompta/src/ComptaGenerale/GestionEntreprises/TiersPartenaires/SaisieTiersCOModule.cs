@@ -425,7 +425,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
         {
             // A refresh does not re-evaluate the modification right; only other initialisation
             // triggers do.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Refresh)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

@@ -349,7 +349,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
         {
             // The filter-changed banner is hidden before reloading, because the grid will then
             // match the filter again. Any later filter edit shows the banner again.
-            this.BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Hidden;
+            this.BandeauInformationDisplayMode = DataInformationBlockDisplayMode.None;
 
             // The wait status is always turned off in finally, even when loading throws.
             Wait.EnableWaitStatus();
@@ -378,9 +378,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 
         public void AfficherNotificationFiltreEnModification()
         {
-            if (this.BandeauInformationDisplayMode != DataInformationBlockDisplayMode.FilterChange)
+            if (this.BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Information)
             {
-                this.BandeauInformationDisplayMode = DataInformationBlockDisplayMode.FilterChange;
+                this.BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Information;
             }
         }
 

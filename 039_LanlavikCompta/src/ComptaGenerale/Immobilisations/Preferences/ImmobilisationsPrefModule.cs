@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.Preferences
         private void PreferenceComptaViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<PreferenceCompta<TypeParametrageImmobilisations>, PreferenceComptaView<TypeParametrageImmobilisations>> e)
         {
             // il faut recalculer la valeur lors de chaque nouveau chargement du dossier car la valeur est gerée par le serveur
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Temporary)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
 
             // Only the web-activation setting gets its accessibility recomputed; other rows keep

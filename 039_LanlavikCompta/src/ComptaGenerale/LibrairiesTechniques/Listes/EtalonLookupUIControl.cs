@@ -227,7 +227,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Listes
             {
                 // Expects a bool from Params.IsModifying. The information message shows while the
                 // parameters are being modified.
-                return (bool)value ? DataInformationBlockDisplayMode.Show : DataInformationBlockDisplayMode.Hide;
+                return (bool)value ? DataInformationBlockDisplayMode.Information : DataInformationBlockDisplayMode.None;
             }
 
             /// <see cref="IValueConverter.ConvertBack"/>

@@ -97,7 +97,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules
         /// </summary>
         protected override void ReinitialiserFiltre()
         {
-            BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Visible;
+            BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Information;
         }
 
         #region VueModule
@@ -261,9 +261,9 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules
         /// </summary>
         protected void AfficherNotificationFiltreEnModification()
         {
-            if(BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Visible)
+            if(BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Information)
             {
-                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Visible;
+                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Information;
             }
         }
 

@@ -90,9 +90,9 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules
             // no last-applied filter exists.
             this.MemoriserDernierFiltreApplique();
 
-            // The banner moves to FilterApplied before the load, even if the load is later
+            // The banner moves to None before the load, even if the load is later
             // abandoned because pending edits were not saved.
-            this.BandeauInformationDisplayMode = Windows.Controls.DataInformationBlockDisplayMode.FilterApplied;
+            this.BandeauInformationDisplayMode = Windows.Controls.DataInformationBlockDisplayMode.None;
 
             this.ChargerDonnees();
         }
@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules
         protected override void ReinitialiserFiltre()
         {
             // Only the banner state changes; no data is reloaded until the filter is applied.
-            this.BandeauInformationDisplayMode = Windows.Controls.DataInformationBlockDisplayMode.FilterWaitForApply;
+            this.BandeauInformationDisplayMode = Windows.Controls.DataInformationBlockDisplayMode.Information;
         }
 
         #endregion
@@ -267,9 +267,9 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules
         {
             // The value is written only when it differs, which avoids raising a change for every
             // keystroke in the filter.
-            if (this.BandeauInformationDisplayMode != Windows.Controls.DataInformationBlockDisplayMode.FilterWaitForApply)
+            if (this.BandeauInformationDisplayMode != Windows.Controls.DataInformationBlockDisplayMode.Information)
             {
-                this.BandeauInformationDisplayMode = Windows.Controls.DataInformationBlockDisplayMode.FilterWaitForApply;
+                this.BandeauInformationDisplayMode = Windows.Controls.DataInformationBlockDisplayMode.Information;
             }
         }
 

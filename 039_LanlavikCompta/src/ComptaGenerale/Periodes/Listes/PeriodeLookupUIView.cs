@@ -20,11 +20,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Listes
         }
 
         /// <summary>
-        /// On a Reset trigger the label is not recomputed, so it keeps its last value.
+        /// On a Cancel trigger the label is not recomputed, so it keeps its last value.
         /// </summary>
         private void PeriodeLookupUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<PeriodeLookupUI, PeriodeLookupUIView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Reset)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
             {
                 return;
             }

@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.UIControls
 		/// <summary>
 		/// Bouttons à afficher sur le controle date
 		/// </summary>
-		public static readonly DependencyProperty DateButtonKindsProperty = DependencyProperty.Register("DateButtonKinds", typeof(ButtonKinds), typeof(DateExerciceControl), new PropertyMetadata(ButtonKinds.AlwaysClear | ButtonKinds.ListButton));
+		public static readonly DependencyProperty DateButtonKindsProperty = DependencyProperty.Register("DateButtonKinds", typeof(ButtonKinds), typeof(DateExerciceControl), new PropertyMetadata(ButtonKinds.AlwaysClear | ButtonKinds.List));
 		/// <summary>
 		/// Visibilité de la dtDeb
 		/// </summary>
@@ -628,11 +628,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.UIControls
 			// DateButtonKinds are lost whenever this flag changes.
 			if ((bool)e.NewValue == true)
 			{
-				ctrl.DateButtonKinds = ButtonKinds.AlwaysClear | ButtonKinds.ListButton | ButtonKinds.SpinButtons;
+				ctrl.DateButtonKinds = ButtonKinds.AlwaysClear | ButtonKinds.List | ButtonKinds.SpinButtons;
 			}
 			else
 			{
-				ctrl.DateButtonKinds = ButtonKinds.AlwaysClear | ButtonKinds.ListButton;
+				ctrl.DateButtonKinds = ButtonKinds.AlwaysClear | ButtonKinds.List;
 			}
 		}
 

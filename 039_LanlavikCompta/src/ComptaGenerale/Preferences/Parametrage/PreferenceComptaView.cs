@@ -275,8 +275,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage
       EntityInstancePropertyInitializedEventArgs<PreferenceComptaValeurObligatoire, PreferenceComptaValeurObligatoireView
       > e)
     {
-      // On DataReset the displayed value is not rebuilt from Valeur.
-      if (e.Trigger == EntityInstancePropertyInitializedTrigger.DataReset)
+      // On Cancel the displayed value is not rebuilt from Valeur.
+      if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
       {
         return;
       }
@@ -289,7 +289,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage
     private void PreferenceComptaValeurViewInstanceInitialized(object sender,
       EntityInstancePropertyInitializedEventArgs<PreferenceComptaValeur, PreferenceComptaValeurView> e)
     {
-      if (e.Trigger == EntityInstancePropertyInitializedTrigger.DataReset)
+      if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
       {
         return;
       }

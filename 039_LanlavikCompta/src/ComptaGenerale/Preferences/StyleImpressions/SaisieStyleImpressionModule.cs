@@ -201,9 +201,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
 
 		private void StyleImpressionViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions.StyleImpression, StyleImpressionView> e)
 		{
-            // The New trigger is ignored here; the defaults are applied on the later
+            // The Load trigger is ignored here; the defaults are applied on the later
             // initialisation, where the code is still blank.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.New)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

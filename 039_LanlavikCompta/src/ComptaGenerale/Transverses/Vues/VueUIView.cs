@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 		/// </summary>
 		private static void VueUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<VueUI, VueUIView> e)
 		{
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Refresh)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 				return;
 
 			e.EntityView.EstCourante = false;

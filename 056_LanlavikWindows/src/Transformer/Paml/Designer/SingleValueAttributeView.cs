@@ -367,7 +367,7 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
                     var lookupKind = new UILookupKind
                     {
                         DefaultIsVirtualizing = false,
-                        DefaultInputMode = IsRestrictedValue ? LookupInputMode.ComboBoxOnly : LookupInputMode.ComboBoxAndButton,
+                        DefaultInputMode = IsRestrictedValue ? LookupInputMode.OnlyKnownValue : LookupInputMode.AllowUnknownValue,
                         DefaultDisplayMode = LookupDisplayMode.Default,
                         DefaultFilterCharMode = FilterCharMode.Authorized,
                         Description = "LookupKind for Value of type : " + typeof(TValue).Name,

@@ -258,7 +258,7 @@ namespace Lanlavik.IXLEFEN.General.Tiers
                 e.EntityView.CurrentItems.Refresh();
                 // Marks the filter as applied. Any later change to a filter field switches the
                 // notification back to Editable through FiltreModifie.
-                e.EntityView.FiltreNotification = DataInformationBlockDisplayMode.Information;
+                e.EntityView.FiltreNotification = DataInformationBlockDisplayMode.None;
             }
         }
 
@@ -597,7 +597,7 @@ namespace Lanlavik.IXLEFEN.General.Tiers
 
         private void FiltreModifie()
         {
-            FiltreNotification = DataInformationBlockDisplayMode.Editable;
+            FiltreNotification = DataInformationBlockDisplayMode.Information;
         }
 
         /// <summary>

@@ -19,12 +19,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
         {
             // A value pushed by a method call must not touch the selection the user made, so this
             // trigger exits before any change.
-            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.MethodSetValue)
+            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
 
             // Only a reset clears the selection; any trigger other than these two leaves the flag
             // untouched.
-            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Reset)
+            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Cancel)
                 e.EntityView.EstSelectionne = false;
         }
 

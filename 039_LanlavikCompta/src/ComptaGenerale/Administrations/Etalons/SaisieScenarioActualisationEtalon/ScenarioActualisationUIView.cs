@@ -428,7 +428,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
         void ParametreActualisationViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ParametreActualisation, ParametreActualisationView> e)
         {
             // si on est dans le cadre d'une instanciation du modèle
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityViewClone)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }
@@ -452,7 +452,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
         void ConceptActualisationUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ConceptActualisationUI, ConceptActualisationUIView> e)
         {
             // si on est dans le cadre d'une instanciation du modèle
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityViewClone)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }
@@ -495,7 +495,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
         void ScenarioActualisationModeReglementUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ScenarioActualisationModeReglementUI, ScenarioActualisationModeReglementUIView> e)
         {
             // si on est dans le cadre d'une instanciation du modèle
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityViewClone)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }
@@ -518,7 +518,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
         void ScenarioActualisationCaisseCatApportSortieUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ScenarioActualisationCaisseCatApportSortieUI, ScenarioActualisationCaisseCatApportSortieUIView> e)
         {
             // si on est dans le cadre d'une instanciation du modèle
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityViewClone)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }
@@ -534,7 +534,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
         void ScenarioActualisationCaisseCatDepenseUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ScenarioActualisationCaisseCatDepenseUI, ScenarioActualisationCaisseCatDepenseUIView> e)
         {
             // si on est dans le cadre d'une instanciation du modèle
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityViewClone)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }
@@ -555,7 +555,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
         void ScenarioActualisationCategorieUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ScenarioActualisationCategorieUI, ScenarioActualisationCategorieUIView> e)
         {
             // si on est dans le cadre d'une instanciation du modèle
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityViewClone)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }
@@ -579,7 +579,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
         void ScenarioActualisationFavoriUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ScenarioActualisationFavoriUI, ScenarioActualisationFavoriUIView> e)
         {
             // si on est dans le cadre d'une instanciation du modèle
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityViewClone)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }
@@ -659,7 +659,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
         static void ScenarioActualisationUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ScenarioActualisationUI, ScenarioActualisationUIView> e)
         {
             // si on est dans le cadre d'une instanciation du modèle
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityViewClone)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

@@ -173,7 +173,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
 		{
 			// A refresh keeps the boxes as the user left them; rebuilding them from the list here
 			// would discard unsaved ticks.
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Refresh)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				return;
 			}

@@ -219,7 +219,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusi
         private static void HistoEtatSvgGEViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<HistoEtatSvgGE, HistoEtatSvgGEView> e)
         {
 			// Dans le cas d'un Refresh, ne pas ré-exécuter le code de cette méthode.
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Refreshed)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				return;
 			}

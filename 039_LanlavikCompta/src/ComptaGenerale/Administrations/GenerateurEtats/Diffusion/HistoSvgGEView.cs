@@ -288,7 +288,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusi
 
         private static void HistoSvgGEViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.HistoSvgGE, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.HistoSvgGEView> e)
         {
-            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.RefreshOnEntityPropertyValueChanged)
+            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

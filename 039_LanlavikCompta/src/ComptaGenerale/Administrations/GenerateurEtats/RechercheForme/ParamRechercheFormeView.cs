@@ -78,7 +78,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Recherc
 
         static void ParamRechercheFormeViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ParamRechercheForme, ParamRechercheFormeView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.ViewCreation)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.ParametrerS
 
         private void ScenarioActuPrefUtilUIViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<ScenarioActuPrefUtilUI, ScenarioActuPrefUtilUIView> e)
         {
-            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SelfInitialized)
+            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Load)
                 return;
 
             e.EntityView.ListeParametreSaisieEcriture.SortDescriptions.Clear();

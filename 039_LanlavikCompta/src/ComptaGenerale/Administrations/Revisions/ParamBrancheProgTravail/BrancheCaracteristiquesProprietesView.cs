@@ -104,7 +104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
 		static void BrancheCaracteristiquesProprietesViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<BrancheCaracteristiquesProprietes, BrancheCaracteristiquesProprietesView> e)
 		{
 
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Reset)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
 				return;
 
 			if (!string.IsNullOrEmpty(e.EntityView.Couleur))

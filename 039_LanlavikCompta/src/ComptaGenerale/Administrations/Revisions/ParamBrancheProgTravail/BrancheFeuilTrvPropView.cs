@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
 
 		private void BrancheFeuilTrvPropViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<BrancheFeuilTrvProp, BrancheFeuilTrvPropView> e)
 			{
-			if (e.Trigger==EntityInstancePropertyInitializedTrigger.InitialUpdateOnSynchro)
+			if (e.Trigger==EntityInstancePropertyInitializedTrigger.SetValues)
 				{
 				return;
 				}

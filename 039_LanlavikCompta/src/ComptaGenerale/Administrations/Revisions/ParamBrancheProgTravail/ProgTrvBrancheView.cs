@@ -144,7 +144,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
         /// <param name="e">EntityInstancePropertyInitializedEventArgs</param>
         private static void ProgTrvBrancheViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ProgTrvBranche, ProgTrvBrancheView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.NewEntity)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamProgTrav
         
         private void ProprietesVersionProgTravailViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ProprietesVersionProgTravail, ProprietesVersionProgTravailView> e)
         {
-            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.InitializeValue)
+            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Load)
             {
  				return;
 			}

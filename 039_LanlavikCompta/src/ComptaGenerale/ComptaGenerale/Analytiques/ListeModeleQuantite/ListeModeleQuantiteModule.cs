@@ -119,7 +119,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.ListeModeleQ
         {
             // Views rebuilt by network deserialization are left as they came; only views created
             // any other way are marked expanded here.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.NetDeserialization)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
 			{
 				return;
 			}

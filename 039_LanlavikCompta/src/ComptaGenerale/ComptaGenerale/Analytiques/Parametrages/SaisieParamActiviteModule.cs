@@ -597,23 +597,23 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             // never show the block.
             get
             {
-                DataInformationBlockDisplayMode messageDisplayMode = DataInformationBlockDisplayMode.Collapsed;
+                DataInformationBlockDisplayMode messageDisplayMode = DataInformationBlockDisplayMode.None;
 
                 // Suppression
-                if (messageDisplayMode == DataInformationBlockDisplayMode.Collapsed)
+                if (messageDisplayMode == DataInformationBlockDisplayMode.None)
                 {
                     if (!this.DeletedEntities.IsEmpty())
                     {
-                        messageDisplayMode = DataInformationBlockDisplayMode.Visible;
+                        messageDisplayMode = DataInformationBlockDisplayMode.Information;
                     }
                 }
 
                 // Ajout
-                if (messageDisplayMode == DataInformationBlockDisplayMode.Collapsed)
+                if (messageDisplayMode == DataInformationBlockDisplayMode.None)
                 {
                     if (!this.AddedEntities.IsEmpty())
                     {
-                        messageDisplayMode = DataInformationBlockDisplayMode.Visible;
+                        messageDisplayMode = DataInformationBlockDisplayMode.Information;
                     }
                 }
 

@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepart
 
         private void LigneAffectationAnalytiqueViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<LigneAffectationAnalytique, LigneAffectationAnalytiqueView> e)
         {
-            if (e.Trigger != EntityInstancePropertyInitializedTrigger.ViewReset)
+            if (e.Trigger != EntityInstancePropertyInitializedTrigger.Cancel)
             {
                 e.EntityView.FormatPourcentage = FormatsHelper.FormatTextPourcentage;
             }

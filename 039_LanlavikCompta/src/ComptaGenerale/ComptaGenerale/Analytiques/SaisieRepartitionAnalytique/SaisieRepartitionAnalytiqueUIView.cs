@@ -418,7 +418,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepart
         private void SaisieRepartitionAnalytiqueUIViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<SaisieRepartitionAnalytiqueUI, SaisieRepartitionAnalytiqueUIView> e)
         {
             int pourcentageInitial = 100;
-            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Edit)
+            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

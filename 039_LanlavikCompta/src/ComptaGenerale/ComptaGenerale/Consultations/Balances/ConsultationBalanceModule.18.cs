@@ -220,7 +220,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             get
             {
                 // si le datagride n'est pas en multi-selection
-                if (this.CurrentItem.Comptes.SelectionState != ListSelectionState.MultipleItemsSelected)
+                if (this.CurrentItem.Comptes.SelectionState != ListSelectionState.Multiple)
                 {
                     // on declare que ce n est pas une multi-selection
                     this.EstMultiSelection = false;
@@ -236,7 +236,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 }
                 else
                 {
-                    // Only ListSelectionState.MultipleItemsSelected counts as multi-selection. A
+                    // Only ListSelectionState.Multiple counts as multi-selection. A
                     // single selection and an empty selection both fall in the branch above.
                     this.EstMultiSelection = true;
                     return System.Windows.Visibility.Visible;

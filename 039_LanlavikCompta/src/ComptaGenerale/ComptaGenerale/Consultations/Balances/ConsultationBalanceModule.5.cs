@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 		/// </summary>
 		public void AfficherNotificationFiltreEnModification()
 		{
-			this.BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Authoring;
+			this.BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Information;
 		}
 
 		/// <summary>
@@ -201,9 +201,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 		/// </summary>
 		public void AnnulerNotificationFiltreEnModification()
 		{
-			// Only the Authoring mode is cleared; any other display mode is left as it is.
-			if (this.BandeauInformationDisplayMode == DataInformationBlockDisplayMode.Authoring)
-				this.BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Hide;
+			// Only the Information mode is cleared; any other display mode is left as it is.
+			if (this.BandeauInformationDisplayMode == DataInformationBlockDisplayMode.Information)
+				this.BandeauInformationDisplayMode = DataInformationBlockDisplayMode.None;
 		}
 		#endregion
 

@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         {
             // A cloned filter keeps the visibility it was copied with; recomputing it here would
             // reset the copy from its stock-management flag.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Clone)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

@@ -822,7 +822,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
             {
 
                 // The selection total row appears only for a multiple selection.
-                if (this.CurrentItem.ListeMvt.SelectionState != ListSelectionState.Many)
+                if (this.CurrentItem.ListeMvt.SelectionState != ListSelectionState.Multiple)
                     return Visibility.Collapsed;
                 else
                     return Visibility.Visible;

@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 		{
 			// Property-access initialisation must not reset the defaults, or reading the filter
 			// would overwrite what the user typed.
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.PropertyAccess)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				return;
 			}
@@ -201,7 +201,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 		{
 			// Same guard as the filter initialiser: only a real creation copies the multi-dossier
 			// flag onto the row view.
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.PropertyAccess)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				return;
 			}
@@ -1025,7 +1025,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 		{
             // A filter counts as applied only when the "filter changed" banner is hidden and at
             // least one row is loaded.
-            if (this.Filtres != null && BandeauInformationDisplayMode == DataInformationBlockDisplayMode.DataOnly && CurrentEntities.Count != 0)
+            if (this.Filtres != null && BandeauInformationDisplayMode == DataInformationBlockDisplayMode.None && CurrentEntities.Count != 0)
 			{
 				return true;
 			}
@@ -1175,9 +1175,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 		public void AfficherNotificationFiltreEnModification()
 		{
 			// Only written when it changes, to avoid raising change notices on every filter edit.
-			if (BandeauInformationDisplayMode != DataInformationBlockDisplayMode.DataAndInformation)
+			if (BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Information)
 			{
-				BandeauInformationDisplayMode = Lanlavik.Windows.Controls.DataInformationBlockDisplayMode.DataAndInformation;
+				BandeauInformationDisplayMode = Lanlavik.Windows.Controls.DataInformationBlockDisplayMode.Information;
 			}
 		}
 		#endregion
@@ -1188,10 +1188,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 		/// </summary>
 		public void AnnulerNotificationFiltreEnModification()
 		{
-			// Only leaves DataAndInformation; other modes are left as they are.
-			if (BandeauInformationDisplayMode == DataInformationBlockDisplayMode.DataAndInformation)
+			// Only leaves Information; other modes are left as they are.
+			if (BandeauInformationDisplayMode == DataInformationBlockDisplayMode.Information)
 			{
-				BandeauInformationDisplayMode = Lanlavik.Windows.Controls.DataInformationBlockDisplayMode.DataOnly;
+				BandeauInformationDisplayMode = Lanlavik.Windows.Controls.DataInformationBlockDisplayMode.None;
 			}
 		}
 		#endregion

@@ -1606,7 +1606,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheE
         protected override void InternalTraiterMessagesRecus()
         {
             // Any received message switches the information banner to its complete view.
-            this.BandeauInformationDisplayMode = Windows.Controls.DataInformationBlockDisplayMode.CompleteView;
+            this.BandeauInformationDisplayMode = Windows.Controls.DataInformationBlockDisplayMode.ObsoleteData;
         }
         #endregion
     }

@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         /// <param name="e">Les données de l'évènement.</param>
         void CommentaireRevisionViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<CommentaireRevision, CommentaireRevisionView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityChanged)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
 
             if (e.EntityView.TypePointEnSuspens != null)

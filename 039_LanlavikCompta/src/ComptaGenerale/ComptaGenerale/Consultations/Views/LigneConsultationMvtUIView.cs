@@ -727,7 +727,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
 
     private static void LigneConsultationMvtUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<LigneConsultationMvtUI, LigneConsultationMvtUIView> e)
     {
-      if (e.Trigger != EntityInstancePropertyInitializedTrigger.NewEntity)
+      if (e.Trigger != EntityInstancePropertyInitializedTrigger.Load)
       {
         // le 1er changement incrémente de 1 (inutile)
         e.EntityView.CompteurCouleurDatePointage += 1;

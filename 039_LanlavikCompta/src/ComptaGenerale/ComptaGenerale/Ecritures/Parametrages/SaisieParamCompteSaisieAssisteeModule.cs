@@ -115,7 +115,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         {
             // Accessibility is not recomputed for the temporary instance built while a delete is
             // previewed.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.PreviewDelete)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
             {
                 return;
             }

@@ -351,21 +351,21 @@ public class ConsultationTamponReleveBancaireModule : UIListModule<ReleveBancair
     }
 
     /// <summary>
-    /// The Error display mode is used as the "filter changed, not applied" banner. The check avoids
+    /// The Information display mode is used as the "filter changed, not applied" banner. The check avoids
     /// setting the same value twice.
     /// </summary>
     public void AfficherNotificationFiltreEnModification()
     {
-        if (BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Error)
+        if (BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Information)
         {
-            BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Error;
+            BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Information;
         }
     }
 
     public void AnnulerNotificationFiltreEnModification()
     {
-        // Only the Error mode is cleared, so any other display mode set elsewhere stays as it is.
-        if (BandeauInformationDisplayMode == DataInformationBlockDisplayMode.Error)
+        // Only the Information mode is cleared, so any other display mode set elsewhere stays as it is.
+        if (BandeauInformationDisplayMode == DataInformationBlockDisplayMode.Information)
         {
             BandeauInformationDisplayMode = DataInformationBlockDisplayMode.None;
         }

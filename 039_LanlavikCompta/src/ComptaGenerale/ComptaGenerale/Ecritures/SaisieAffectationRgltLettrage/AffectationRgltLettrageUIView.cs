@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieAffectat
 		private void AffectationRgltLettrageUIViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<AffectationRgltLettrageUI, AffectationRgltLettrageUIView> e)
 		{
 			//ne pas déclencher le code d'initialisation si la donnée provient d'un bon métier
-			if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.BusinessObjectInitialized)
+			if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Load)
 			{ return; }
 
 			//Initialisation des données totalisées

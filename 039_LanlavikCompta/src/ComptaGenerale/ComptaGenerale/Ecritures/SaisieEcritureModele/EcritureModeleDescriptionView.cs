@@ -379,7 +379,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                return (this.AjoutDepuisSaisie) ? ButtonKinds.Search : ButtonKinds.None;
+                return (this.AjoutDepuisSaisie) ? ButtonKinds.Complement : ButtonKinds.None;
             }
         }
 

@@ -104,7 +104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             // Only the first initialization reapplies the format; re-initializations caused by a
             // property change skip it, so the shared metadata is not rewritten on every edit.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.PropertyChanged) return;
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues) return;
 
             // The format settings live on the static property, so every view shares them; the last
             // call wins for all instances.

@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         private void MouvementUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<MouvementUI, MouvementUIView> e)
         {
             // A cloned line keeps the amount format of its source, so it is not recomputed here.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityCreatedByClone)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

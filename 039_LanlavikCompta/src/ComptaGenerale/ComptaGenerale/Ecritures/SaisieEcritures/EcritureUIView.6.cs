@@ -537,7 +537,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             // Loading details must not reset the entry, so only other triggers run the reset
             // below.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.LoadDetail)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

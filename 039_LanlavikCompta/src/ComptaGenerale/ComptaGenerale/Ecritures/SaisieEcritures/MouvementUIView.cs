@@ -304,7 +304,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         }
 
         private static void MouvementUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<MouvementUI, MouvementUIView> e) {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityView) return;
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues) return;
             e.EntityView._estMontantModifie = false;
             e.EntityView.OuvrirAffectationAnalytiqueFinLigne = false;
         }
@@ -428,7 +428,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                     Lanlavik.Data.BusinessResult<bool> bo = this.MouvementStrategieBase.DonnerDroitsBoutonSaisieEmprunt(this.DossierId, this.ExerciceId, this.CompteId, this.Numero, this.MontantCredit, this.ObtenirDeviseIdEcriture());
                     CheckBusinessResult(bo);
                     if (bo.Value) {
-                        complementButtonKindsEmprunt = Lanlavik.Windows.Controls.ButtonKinds.Edit;
+                        complementButtonKindsEmprunt = Lanlavik.Windows.Controls.ButtonKinds.Complement;
                     }
                 }
                 return complementButtonKindsEmprunt;

@@ -30,7 +30,7 @@ public class MvtUiInfosReleveBancaireView : Lanlavik.Windows.Data.EntityViewBase
 
 	private static void MvtUiInfosReleveBancaireViewInstance_Initialized(Object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures.MvtUiInfosReleveBancaire,MvtUiInfosReleveBancaireView> e) {
 		// Rien à l'initialisation d'un détail
-		if (e.Trigger == EntityInstancePropertyInitializedTrigger.elementAdded)
+		if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
 			return;
 	
 		e.EntityView.LibelleRightType = RightType.ReadWrite;

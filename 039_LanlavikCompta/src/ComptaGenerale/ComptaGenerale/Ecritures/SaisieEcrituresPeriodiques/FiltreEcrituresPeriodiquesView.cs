@@ -57,17 +57,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
 		
 		private void AfficherModeleNonPeriodiqueProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<FiltreEcrituresPeriodiques, FiltreEcrituresPeriodiquesView, System.Nullable<bool>> e)
 		{
-			FiltreNotification = DataInformationBlockDisplayMode.ErrorMessage;
+			FiltreNotification = DataInformationBlockDisplayMode.Information;
 		}
 		
 		private void DateFinEchProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<FiltreEcrituresPeriodiques, FiltreEcrituresPeriodiquesView, System.Nullable<System.DateTime>> e)
 		{
-			FiltreNotification = DataInformationBlockDisplayMode.ErrorMessage;
+			FiltreNotification = DataInformationBlockDisplayMode.Information;
 		}
 		
 		private void DateDebutEchProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<FiltreEcrituresPeriodiques, FiltreEcrituresPeriodiquesView, System.Nullable<System.DateTime>> e)
 		{
-			FiltreNotification = DataInformationBlockDisplayMode.ErrorMessage;
+			FiltreNotification = DataInformationBlockDisplayMode.Information;
 		}
 		
 		private void DateFinEchProperty_Changing(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<FiltreEcrituresPeriodiques, FiltreEcrituresPeriodiquesView, System.Nullable<System.DateTime>> e)

@@ -145,7 +145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepar
 
 		private void MvtRepartitionDetailViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<MvtRepartitionDetail, MvtRepartitionDetailView> e)
 		{
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Loaded)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
 			{
 				return;
 			}

@@ -54,9 +54,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         private static void SupprimerLibelleCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<SaisieLibelleMultilinguePCModule> e)
         {
             e.CanExecute = false;
-            // Deletion is allowed only while some rows are selected; the DependOn attribute makes
+            // Deletion is allowed only while a single row is selected; the DependOn attribute makes
             // the command re-evaluate when selection changes.
-            if (e.EntityView.CurrentItems.SelectionState == Windows.Data.ListSelectionState.AnyItems)
+            if (e.EntityView.CurrentItems.SelectionState == Windows.Data.ListSelectionState.Single)
                 e.CanExecute = true;
         }
 

@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             // Y = _(Collection)EnumProviderDescriptor
             // Z = Initialized
             // T = SaisieCompte
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.ItemInitialized) return;
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load) return;
 
             // New-account listeners are notified only while adding. Editing an existing account
             // does not raise the event.
@@ -281,7 +281,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             // Y = _(Collection)EnumProviderDescriptor
             // Z = Initialized
             // T = SaisieParametragePCModule
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.ItemInitialized) return;
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load) return;
             // The account number is read before InitialiserParametragePCCompteUI may replace
             // CurrentEntity. It stays null when any link in the chain is missing.
             string compte = null;

@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             // shown while filter values were being edited.
             base.AppliquerFiltre();
             //Affecter la valeur normal au bandeau.
-            BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Normal;
+            BandeauInformationDisplayMode = DataInformationBlockDisplayMode.None;
             // The finally block turns the wait status off even when loading throws.
             Wait.EnableWaitStatus();
             try
@@ -386,11 +386,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         public void AfficherNotificationFiltreEnModification()
         {
             //Regle : Si la valeur n'est pas modifiée, c'est pas la peine de rafficher le bandeau.
-            if (this.BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Furtif)
+            if (this.BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Information)
             {
                 // The mode is only set when it changes, so the banner is not shown again on every
                 // keystroke.
-                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Furtif;
+                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Information;
             }
         }
 

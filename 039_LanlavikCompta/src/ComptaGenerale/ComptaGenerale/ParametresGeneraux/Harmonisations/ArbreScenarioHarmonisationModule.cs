@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         {
             // Nodes fetched from storage keep their expansion state; only nodes created another
             // way open their branch.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Fetched)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -361,7 +361,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
         private void PreferenceComptaViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<PreferenceCompta<TypeParametragePrefGenerale>, PreferenceComptaView<TypeParametragePrefGenerale>> e)
         {
             // Locks are set only on the first initialisation, not again when a value changes.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Changed)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

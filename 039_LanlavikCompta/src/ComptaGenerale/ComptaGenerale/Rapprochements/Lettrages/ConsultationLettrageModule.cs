@@ -137,9 +137,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         /// </summary>
         public void AfficherNotificationFiltreEnModification()
         {
-            if (BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Warning)
+            if (BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Information)
             {
-                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Warning;
+                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Information;
             }               
         }
 
@@ -148,9 +148,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         /// </summary>
         public void AnnulerNotificationFiltreEnModification()
         {
-            if (BandeauInformationDisplayMode == DataInformationBlockDisplayMode.Warning)
+            if (BandeauInformationDisplayMode == DataInformationBlockDisplayMode.Information)
             {
-                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Gone;
+                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.None;
             }
         }
         #endregion
@@ -488,7 +488,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         {
             // A refresh keeps the screen state, and only the first initialization sets the
             // defaults.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Refresh)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

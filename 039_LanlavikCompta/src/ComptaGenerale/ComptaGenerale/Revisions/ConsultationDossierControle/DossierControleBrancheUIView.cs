@@ -534,7 +534,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
         private void DossierControleBrancheUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<DossierControleBrancheUI, DossierControleBrancheUIView> e)
         {
             // On ne fait ces controles que si on voit la branche.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Inheritance)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
 
             if (e.EntityView.BrancheType == ProgTrvBrancheType.Cycle ||

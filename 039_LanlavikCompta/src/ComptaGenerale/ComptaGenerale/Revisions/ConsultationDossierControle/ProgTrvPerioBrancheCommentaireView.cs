@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 
 		private void ProgTrvPerioBrancheCommentaireViewInstance_Initialized(object sender, Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<Entities.Revisions.ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView> e)
 		{
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.ViewPropertyGetter)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				return;
 			}

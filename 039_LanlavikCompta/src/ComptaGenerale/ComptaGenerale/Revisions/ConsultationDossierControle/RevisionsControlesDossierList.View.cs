@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 		private void ProgTrvPerioBrancheViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<ProgTrvPerioBranche, ProgTrvPerioBrancheView> e)
 		{
 			// Si c'est une liste vide
-			if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.EmptyList)
+			if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Load)
 				return;
 
 			e.EntityView.StatutBranche = RevisionsRules.ObtenirImageStatutBrancheProgTrvPerio(e.EntityView.Entity);

@@ -39,7 +39,7 @@ namespace  Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANon
       }
 
       private void DeclarationTVATiersMvtDetailUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<DeclarationTVATiersMvtDetailUI, DeclarationTVATiersMvtDetailUIView> e) {
-         if (e.Trigger == EntityInstancePropertyInitializedTrigger.ParentEntityLoaded) {
+         if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load) {
             return;
          }
 

@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         {
             // Rows created from scratch have no rate type yet, so only loaded rows get an active
             // rate.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.OnCreateNew)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }
@@ -310,10 +310,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         public void AfficherNotificationFiltreEnModification()
         {
             // The check avoids setting the value again when the banner is already shown.
-            if (BandeauInformationDisplayMode != DataInformationBlockDisplayMode.ChangementFiltres)
+            if (BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Information)
             {
                 //affichage de la bandeau pour mettre  à jour les filtres
-                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.ChangementFiltres;
+                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Information;
             }
         }
 
@@ -323,9 +323,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         public void AnnulerNotificationFiltreEnModification()
         {
             // Only the "filters changed" banner is hidden. Any other banner mode is left as it is.
-            if (BandeauInformationDisplayMode == DataInformationBlockDisplayMode.ChangementFiltres)
+            if (BandeauInformationDisplayMode == DataInformationBlockDisplayMode.Information)
             {
-                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.AucunAffichage;
+                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.None;
             }
         }
 
@@ -453,11 +453,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
                 //Hors mode administration le bouton de supression et d'ajout n'est pas visible -> en mode administration il est visible
                 if (ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Administration)
                 {
-                    return NavigatorButtons.SaveAndCancel;
+                    return NavigatorButtons.Post | NavigatorButtons.Cancel;
                 }
                 else
                 {
-                    return NavigatorButtons.Default;
+                    return NavigatorButtons.AllButtons;
                 }
             }
         }

@@ -410,7 +410,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieAcompteTVA
         private static void AcompteTVAViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<AcompteTVA,
             AcompteTVAView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetEntity)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

@@ -1112,7 +1112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTV
             object sender,
             EntityInstancePropertyInitializedEventArgs<DeclarationTVA, DeclarationTVAView> e)
         {
-            if(e.Trigger == EntityInstancePropertyInitializedTrigger.CopyNotOwned)
+            if(e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 //En mode multi dossier, l'inputView créée doit pouvoir avoir des données initiales du dossier principal.
                 return;

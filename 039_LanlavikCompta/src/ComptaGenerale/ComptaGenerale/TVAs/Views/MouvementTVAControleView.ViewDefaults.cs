@@ -20,9 +20,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
             Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs
                 <MouvementTVAControle, MouvementTVAControleView> e)
         {
-            // When the trigger is Buttons, nothing is reloaded, so Compte, Journal and
+            // When the trigger is SetValues, nothing is reloaded, so Compte, Journal and
             // LibelleCompte keep whatever values they already had.
-            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Buttons)
+            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

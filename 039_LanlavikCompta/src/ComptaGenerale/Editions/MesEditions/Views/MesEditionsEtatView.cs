@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.Views
         /// </summary>
         private static void MesEditionsEtatViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<MesEditionsEtat, MesEditionsEtatView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.MwcInitialization)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -227,7 +227,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         
         private static void AssocieAdresseUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<AssocieAdresseUI, AssocieAdresseUIView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.ProviderAddingNew)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
                 return;
 
             e.EntityView.BeginAggregateBusinessResult();

@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
 		private static void AssocieComplementsUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<AssocieComplementsUI, AssocieComplementsUIView> e)
 		{
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityChanged) return;
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues) return;
 
 			if (!String.IsNullOrEmpty(e.EntityView.CommuneNaissance))
 			{ 

@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// </summary>
         private static void AssocieImmatriculationUIViewInstance_Initialized(object sender, PropertyDescription.EntityInstancePropertyInitializedEventArgs<AssocieImmatriculationUI, AssocieImmatriculationUIView> e)
         {
-            if (e.Trigger == PropertyDescription.EntityInstancePropertyInitializedTrigger.InstanceChanged)
+            if (e.Trigger == PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

@@ -119,7 +119,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// <param name="e">Parametres de l'evenement</param>
         private void CoordonneeBancaireViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<CoordonneeBancaire, CoordonneeBancaireView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SaveChanges)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

@@ -149,10 +149,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 			TelephonePortableProperty.FilterChar = "0123456789";
 
 			EmailProperty.MaxLength = 90;
-			// The email filter is applied when focus is lost rather than on each keystroke.
+			// The separator ';' cannot be typed in the email.
 			string valeurCaractereFiltrageEmailEnregistre = ";";
 			EmailProperty.FilterChar = valeurCaractereFiltrageEmailEnregistre;
-			EmailProperty.FilterCharMode = Lanlavik.Windows.Controls.FilterCharMode.OnLoseFocus;
+			EmailProperty.FilterCharMode = Lanlavik.Windows.Controls.FilterCharMode.Unauthorized;
 
 			FaxProperty.MaxLength = 15;
 			FaxProperty.FilterChar = "0123456789";

@@ -478,9 +478,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// </summary>
         private static void FiscaliteEntrepriseUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<FiscaliteEntrepriseUI, FiscaliteEntrepriseUIView> e)
         {
-            // On a Reset the decote label is not rebuilt, and it keeps whatever text the earlier
+            // On a Cancel the decote label is not rebuilt, and it keeps whatever text the earlier
             // initialisation set.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Reset)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
             {
                 return;
             }

@@ -238,7 +238,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         private void EntrepriseViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ImmatriculationEntrepriseUI, ImmatriculationEntrepriseUIView> e)
         {
             //pas de calcul du Siret si le callback est sur la LoadCommand
-            if (e.Trigger != EntityInstancePropertyInitializedTrigger.LoadCommand)
+            if (e.Trigger != EntityInstancePropertyInitializedTrigger.Load)
             {
                 //récuperer le Siret du Siren et du Nic
                 Siret = EntrepriseRules.DonnerSiret(Siren, CodeNic);

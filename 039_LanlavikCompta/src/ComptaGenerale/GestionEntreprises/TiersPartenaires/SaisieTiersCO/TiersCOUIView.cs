@@ -535,7 +535,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 		}
 
 		/// <summary>
-		/// The lookup is read-only for a French address and editable for any other country,
+		/// The lookup offers its list for a French address and free text for any other country,
 		/// including an empty one.
 		/// </summary>
 		[DependOn("Adresse.Pays")]
@@ -545,10 +545,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			{
 				if (string.Equals(Adresse.Pays, EnumHelper.GetDataValue(Progiciel.Data.PostalAddress.TargetCountries.France), StringComparison.OrdinalIgnoreCase))
 				{
-					return LookupDisplayMode.ReadOnly;
+					return LookupDisplayMode.Default;
 				}
 
-				return LookupDisplayMode.Editable;
+				return LookupDisplayMode.TextOnly;
 			}
 			set
 			{

@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.AnnulationArreteJour
 		
 		private void AnnulationArreteJournauxUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<AnnulationArreteJournauxUI, AnnulationArreteJournauxUIView> e)
 		{
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Clone)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				// Aucune action lorsque l'on est en mode clone.
 				return;

@@ -347,7 +347,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ClotureExercice
 		#region Event Handlers
 												private void ExerciceViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<Exercice, ExerciceView> e)
             {
-                if (e.Trigger == EntityInstancePropertyInitializedTrigger.ParentEntityInstanceSet)
+                if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
                     return;
                
 								if (e.EntityView.EtatExerciceId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Ouvert && e.EntityView.EstClosProvisoire.Value)

@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 
 		private void AffectationResultatUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<AffectationResultatUI, AffectationResultatUIView> e)
 		{
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Span)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 				return;
 
 			BusinessResult<bool> result = ServiceProviderHelper<IClotureService>.Instance.ResultatNecessiteFiscalGestion

@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 
         private void ArreteEtValidationEcrituresUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ArreteEtValidationEcrituresUI, ArreteEtValidationEcrituresUIView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.EntityViewRestored)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cancel)
             {
                 return;
             }

@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 		private void GenererExtournesUIViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.GenererExtournesUI, Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views.GenererExtournesUIView> e)
 		{
 			// la recherche de proposition uniquement sur l'initialisation
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.PropertyValueChanged)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				return;
 			}

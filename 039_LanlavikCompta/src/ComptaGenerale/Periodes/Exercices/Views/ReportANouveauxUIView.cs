@@ -178,9 +178,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 
       private void ReportANouveauxUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ReportANouveauxUI, ReportANouveauxUIView> e)
       {
-         // A plain SetValue re-initialisation skips the complementary-journal lookup; only other
+         // A SetValues re-initialisation skips the complementary-journal lookup; only other
          // triggers query the provider again.
-         if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValue)
+         if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             return;
 
          InitialiserJournalEcritureANComplementVVP();

@@ -119,9 +119,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.SaisieCptTransfExt
                 // FilterChar is set on the static property definitions, so the value applies to
                 // every row, not only this one.
                 AncienCompteProperty.FilterChar = "";
-                AncienCompteProperty.FilterCharMode = FilterCharMode.Exclude;
+                AncienCompteProperty.FilterCharMode = FilterCharMode.Unauthorized;
                 NouveauCompteProperty.FilterChar = "";
-                NouveauCompteProperty.FilterCharMode = FilterCharMode.Exclude;
+                NouveauCompteProperty.FilterCharMode = FilterCharMode.Unauthorized;
                 // The lookup gets its folder and financial year when it initializes, not when the
                 // cell is built.
                 CompteIntervalleLookupModule.LookupEvents[cell].Initialize +=this.CptTransfExtourneView_Initialize;
@@ -131,9 +131,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.SaisieCptTransfExt
             {
                 // In prefix mode there is no lookup kind, so the cell is edited as plain text.
                 AncienCompteProperty.FilterChar = "0123456789";
-                AncienCompteProperty.FilterCharMode = FilterCharMode.Exclude;
+                AncienCompteProperty.FilterCharMode = FilterCharMode.Authorized;
                 NouveauCompteProperty.FilterChar = "0123456789";
-                NouveauCompteProperty.FilterCharMode = FilterCharMode.Exclude;
+                NouveauCompteProperty.FilterCharMode = FilterCharMode.Authorized;
             }
 
             return cell;

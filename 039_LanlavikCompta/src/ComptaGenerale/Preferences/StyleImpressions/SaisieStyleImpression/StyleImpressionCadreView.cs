@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions.SaisieStyl
         /// <param name="e">Les param&egrave;tres de l'&eacute;v&egrave;nement.</param>
         private void StyleImpressionCadreViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<StyleImpressionCadre, StyleImpressionCadreView> e)
         {
-            if (e.Trigger != EntityInstancePropertyInitializedTrigger.CopyFromView)
+            if (e.Trigger != EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 LookUpRightTypeEstParam = (this.EstParamForme == true) ? RightType.ReadOnly : RightType.ReadWrite;
 

@@ -45,9 +45,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions.SaisieStyl
 		{
 			#region Pas D'initialisateur
 
-			// With SkipSetup the shapes are not copied from the referenced documents, so both
+			// With SetValues the shapes are not copied from the referenced documents, so both
 			// identification shapes keep whatever value they already had.
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SkipSetup)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 				return;
 
 			#endregion

@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions.SaisieStyl
 		static StyleImpressionView()
 		{
 			CodeProperty.FilterChar = StyleImpressionUIRules.CaracteresAutorisesCodeStyle;
-			CodeProperty.FilterCharMode = FilterCharMode.Forbidden;
+			CodeProperty.FilterCharMode = FilterCharMode.Authorized;
 			CodeProperty.CharacterCasing = System.Windows.Controls.CharacterCasing.Upper;
 			CodeProperty.MaxLength = 20;
 			LibelleProperty.MaxLength = 50;

@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
         {
             // Cloned instances are skipped. Only freshly initialised views get their
             // default-account accessibility computed here.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Clone)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

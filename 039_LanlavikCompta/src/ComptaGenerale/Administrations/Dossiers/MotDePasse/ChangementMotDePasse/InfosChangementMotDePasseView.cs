@@ -104,7 +104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.MotDePasse.Cha
         private static void InfosChangementMotDePasseViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<InfosChangementMotDePasse, InfosChangementMotDePasseView> e)
         {
             // Lors d'une désérialisation, on initialisera le RightType dans le deserialization callback du module.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Deserialized)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 // Returning here means the ReadWrite default below is never written over a
                 // deserialized view.

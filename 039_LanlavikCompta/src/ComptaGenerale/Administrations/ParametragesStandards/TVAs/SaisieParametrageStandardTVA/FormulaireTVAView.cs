@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 			// enter two codes that differ only by case or spaces. The code holds at most 10
 			// characters.
 			CodeProperty.FilterChar = " ";
-			CodeProperty.FilterCharMode = Lanlavik.Windows.Controls.FilterCharMode.Trim;
+			CodeProperty.FilterCharMode = Lanlavik.Windows.Controls.FilterCharMode.Unauthorized;
 			CodeProperty.MaxLength = 10;
 			// The label holds at most 50 characters.
 			LibelleProperty.MaxLength = 50;
@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		{
 			// An end-of-edit pass is skipped. Only the other triggers rebuild the report keys from
 			// the stored code, property and type strings.
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.EndEdit)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 				return;
 
 			FormulaireTVAView formulaireTVAView = e.EntityView as FormulaireTVAView;

@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
             // entered as "AB1", which keeps codes comparable.
             CodeProperty.CharacterCasing = CharacterCasing.Upper;
             CodeProperty.FilterChar = @" ";
-            CodeProperty.FilterCharMode = FilterCharMode.Ignore;
+            CodeProperty.FilterCharMode = FilterCharMode.Unauthorized;
             // A code holds at most 10 characters after filtering.
             CodeProperty.MaxLength = 10;
             LibelleProperty.MaxLength = 50;

@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 
             CodeProperty.CharacterCasing = System.Windows.Controls.CharacterCasing.Upper;
             CodeProperty.FilterChar = "!?@ ";
-            CodeProperty.FilterCharMode = FilterCharMode.AuthorizedChars;
+            CodeProperty.FilterCharMode = FilterCharMode.Unauthorized;
             CodeProperty.MaxLength = 10;
             LibelleProperty.MaxLength = 50;
         }

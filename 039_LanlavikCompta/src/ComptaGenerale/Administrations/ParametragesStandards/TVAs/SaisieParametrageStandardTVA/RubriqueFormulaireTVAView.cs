@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 			RubriqueFormulaireTVAViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<RubriqueFormulaireTVA, RubriqueFormulaireTVAView>>(RubriqueFormulaireTVAViewInstance_Validating);
 			CodeProperty.CharacterCasing = CharacterCasing.Upper;
 			CodeProperty.FilterChar = " ";
-			CodeProperty.FilterCharMode = FilterCharMode.Exclude;
+			CodeProperty.FilterCharMode = FilterCharMode.Unauthorized;
 			CodeProperty.MaxLength = 10;
 			LibelleProperty.MaxLength = 50;
 		}
@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		#region Logique sur Initialized
 		private void RubriqueFormulaireTVAViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<RubriqueFormulaireTVA, RubriqueFormulaireTVAView> e)
 		{
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.DataContextChanged)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				return;
 			}

@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
             TerritoireTVAViewInstance.Validating += new System.EventHandler<EntityInstancePropertyValidatingEventArgs<TerritoireTVA, TerritoireTVAView>>(TerritoireTVAViewInstance_Validating);
             CodeProperty.CharacterCasing = System.Windows.Controls.CharacterCasing.Upper;
             CodeProperty.FilterChar = " ";
-            CodeProperty.FilterCharMode = Lanlavik.Windows.Controls.FilterCharMode.AllowedChars;
+            CodeProperty.FilterCharMode = Lanlavik.Windows.Controls.FilterCharMode.Unauthorized;
             CodeProperty.MaxLength = 10;
 
             LibelleProperty.MaxLength = 50;

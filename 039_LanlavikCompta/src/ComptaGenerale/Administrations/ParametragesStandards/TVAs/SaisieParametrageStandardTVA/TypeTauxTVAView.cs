@@ -129,7 +129,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 
             ((ValuePropertyDescriptor<TypeTauxTVA, TypeTauxTVAView, string>)CodeProperty).CharacterCasing = CharacterCasing.Upper;
             ((ValuePropertyDescriptor<TypeTauxTVA, TypeTauxTVAView, string>)CodeProperty).FilterChar = " ";
-            ((ValuePropertyDescriptor<TypeTauxTVA, TypeTauxTVAView, string>)CodeProperty).FilterCharMode = FilterCharMode.Exclude;
+            ((ValuePropertyDescriptor<TypeTauxTVA, TypeTauxTVAView, string>)CodeProperty).FilterCharMode = FilterCharMode.Unauthorized;
             ((ValuePropertyDescriptor<TypeTauxTVA, TypeTauxTVAView, string>)CodeProperty).MaxLength = 10;
             ((ValuePropertyDescriptor<TypeTauxTVA, TypeTauxTVAView, string>)LibelleProperty).MaxLength = 50;
         }

@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.Ca
 
         private void CaracteristiquesSauvegardeUIViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.CaracteristiquesSauvegarde.CaracteristiquesSauvegardeUI, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.CaracteristiquesSauvegarde.CaracteristiquesSauvegardeUIView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.MergeEntity )
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues )
             {
                 return;
             }

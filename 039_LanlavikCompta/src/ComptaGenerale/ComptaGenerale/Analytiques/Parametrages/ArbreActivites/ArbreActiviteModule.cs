@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         {
             // A duplicated node keeps the expansion state it was copied with; only nodes created
             // any other way are forced open.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Duplication)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
 
             // New nodes start expanded so the tree shows all levels by default.

@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         /// </summary>
         private void ActiviteQuantiteView_Instance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ActiviteQuantite, ActiviteQuantiteView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.DuringReinitialization)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

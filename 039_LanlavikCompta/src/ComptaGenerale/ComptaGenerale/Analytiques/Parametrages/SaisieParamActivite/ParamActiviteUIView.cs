@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         #region Validation
         private void ParamActiviteUIView_Instance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ParamActiviteUI, ParamActiviteUIView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.StubInitialization)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

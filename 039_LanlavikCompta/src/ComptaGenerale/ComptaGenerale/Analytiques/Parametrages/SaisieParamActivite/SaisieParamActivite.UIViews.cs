@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 
 		private void LigneGroupeActiviteView_Instance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<LigneGroupeActivite, LigneGroupeActiviteView> e)
     {
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.EditEntity)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 				return;
 			this.AffecterActivite(this.ActiviteId);
     }

@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         {
             // A view loaded from the model keeps the stored merged code; only other
             // initializations rebuild it from Code and Decoupe.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.InitializedFromModel)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 
 		private void CompteConsultationBalanceUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<CompteConsultationBalanceUI, CompteConsultationBalanceUIView> e)
 		{
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.ViewGetFromCache)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				return;
 			}

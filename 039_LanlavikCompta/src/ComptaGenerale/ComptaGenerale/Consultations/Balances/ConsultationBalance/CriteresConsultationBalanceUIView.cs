@@ -767,7 +767,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
         private void CriteresConsultationBalanceUIViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<CriteresConsultationBalanceUI, CriteresConsultationBalanceUIView> e)
         {
             //EtatInitial est un etat pour construire la page au demarrage qui n'a pas pour vocation à envoyer a la CLA, du coup on ne le prend pas en compte ici
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.InitialState)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
 		{
 			ValuePropertyDescriptor<ParamSaisieAssisteeCompteUI, ParamSaisieAssisteeCompteUIView, System.String> descriptor0 = (ValuePropertyDescriptor<ParamSaisieAssisteeCompteUI, ParamSaisieAssisteeCompteUIView, System.String>)RacineCompteProperty;
 			descriptor0.FilterChar = "0123456789";
-			descriptor0.FilterCharMode = FilterCharMode.Filter;
+			descriptor0.FilterCharMode = FilterCharMode.Authorized;
 			descriptor0.MaxLength = 10;
 
 			ParamSaisieAssisteeCompteUIViewInstance.SetDefaultValues += ParamSaisieAssisteeCompteUIViewInstance_SetDefaultValues;

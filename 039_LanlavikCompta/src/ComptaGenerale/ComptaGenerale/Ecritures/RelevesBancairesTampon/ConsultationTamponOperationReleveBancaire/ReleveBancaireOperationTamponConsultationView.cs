@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         /// <param name="e">Evénements</param>
         private void ReleveBancaireOperationTamponConsultationViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ReleveBancaireOperationTamponConsultation, ReleveBancaireOperationTamponConsultationView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Clone)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
         private void ModeReglementCaisseViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<Lanlavik.Compta.Entities.ModeReglementCaisse, ModeReglementCaisseView> e)
         {
             //Pas d'initilisation si suite à une suppression.
-            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.DeleteSuccess)
+            if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Cancel)
                 return;
 
             // The default currency is shown as an empty field, and any other code is shown as it

@@ -59,11 +59,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 
         static CompteInfosBaseView() {
             ((Lanlavik.Windows.Data.PropertyDescription.ValuePropertyDescriptor<CompteInfosBase, CompteInfosBaseView, string>)CompteProperty).FilterChar = CompteRules.CaracteresAutorisesCompte;
-            ((Lanlavik.Windows.Data.PropertyDescription.ValuePropertyDescriptor<CompteInfosBase, CompteInfosBaseView, string>)CompteProperty).FilterCharMode = Lanlavik.Windows.Controls.FilterCharMode.Default;
+            ((Lanlavik.Windows.Data.PropertyDescription.ValuePropertyDescriptor<CompteInfosBase, CompteInfosBaseView, string>)CompteProperty).FilterCharMode = Lanlavik.Windows.Controls.FilterCharMode.Authorized;
             ((Lanlavik.Windows.Data.PropertyDescription.ValuePropertyDescriptor<CompteInfosBase, CompteInfosBaseView, string>)CompteProperty).CharacterCasing = System.Windows.Controls.CharacterCasing.Upper;
             ((Lanlavik.Windows.Data.PropertyDescription.ValuePropertyDescriptor<CompteInfosBase, CompteInfosBaseView, string>)CompteProperty).MaxLength = 10;
             ((Lanlavik.Windows.Data.PropertyDescription.ValuePropertyDescriptor<CompteInfosBase, CompteInfosBaseView, string>)CodeAlphaProperty).FilterChar = CompteRules.CaracteresAutorisesCompte;
-            ((Lanlavik.Windows.Data.PropertyDescription.ValuePropertyDescriptor<CompteInfosBase, CompteInfosBaseView, string>)CodeAlphaProperty).FilterCharMode = Lanlavik.Windows.Controls.FilterCharMode.Default;
+            ((Lanlavik.Windows.Data.PropertyDescription.ValuePropertyDescriptor<CompteInfosBase, CompteInfosBaseView, string>)CodeAlphaProperty).FilterCharMode = Lanlavik.Windows.Controls.FilterCharMode.Authorized;
             ((Lanlavik.Windows.Data.PropertyDescription.ValuePropertyDescriptor<CompteInfosBase, CompteInfosBaseView, string>)CodeAlphaProperty).CharacterCasing = System.Windows.Controls.CharacterCasing.Upper;
             ((Lanlavik.Windows.Data.PropertyDescription.ValuePropertyDescriptor<CompteInfosBase, CompteInfosBaseView, string>)CodeAlphaProperty).MaxLength = 10;
             ((Lanlavik.Windows.Data.PropertyDescription.ValuePropertyDescriptor<CompteInfosBase, CompteInfosBaseView, string>)CodeAlphaProperty).CharacterCasing = System.Windows.Controls.CharacterCasing.Upper;

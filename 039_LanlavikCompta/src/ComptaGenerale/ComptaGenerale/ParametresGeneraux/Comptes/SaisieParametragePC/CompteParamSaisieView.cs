@@ -593,8 +593,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 
                 private static void CompteParamSaisieViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<CompteParamSaisie, CompteParamSaisieView> e)
                 {
-                        //Trigger Synchronization
-                        if (e.Trigger == EntityInstancePropertyInitializedTrigger.Synchronization)
+                        //Trigger SetValues
+                        if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
                                 return;
 
                         // PasArretColonneTVA is the inverse of EstArretColonneTVA and null stays

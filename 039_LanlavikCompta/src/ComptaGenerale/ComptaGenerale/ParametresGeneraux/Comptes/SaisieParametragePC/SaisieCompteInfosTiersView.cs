@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <param name="e">The event data.</param>
         private void SaisieCompteInfosTiersViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<SaisieCompteInfosTiers, SaisieCompteInfosTiersView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Refresh)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

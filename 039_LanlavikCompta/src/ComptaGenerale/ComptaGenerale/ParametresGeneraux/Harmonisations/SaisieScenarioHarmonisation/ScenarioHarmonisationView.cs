@@ -236,7 +236,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// </summary>
         private void ScenarioHarmonisationViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<ScenarioHarmonisation, ScenarioHarmonisationView> e)
         {
-            if (e.Trigger == Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.AfterDirtyPropertyChanged)
+            if (e.Trigger == Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

@@ -75,10 +75,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
             CompteDebutProperty.MaxLength = 10;
             CompteFinProperty.MaxLength = 10;
             CompteDebutProperty.FilterChar = ComptaRules.CaracteresAutorisesCode;
-            CompteDebutProperty.FilterCharMode = FilterCharMode.Standard;
+            CompteDebutProperty.FilterCharMode = FilterCharMode.Authorized;
             CompteDebutProperty.CharacterCasing = CharacterCasing.Upper;
             CompteFinProperty.FilterChar = ComptaRules.CaracteresAutorisesCode;
-            CompteFinProperty.FilterCharMode = FilterCharMode.Standard;
+            CompteFinProperty.FilterCharMode = FilterCharMode.Authorized;
             CompteFinProperty.CharacterCasing = CharacterCasing.Upper;
             CompteDebutProperty.Changed += CompteDebutProperty_Changed;
             CompteDebutProperty.Changing += CompteDebutProperty_Changing;

@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         void LibelleAutomatiqueUIViewInstance_Initialized(object sender, Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<LibelleAutomatiqueUI, LibelleAutomatiqueUIView> e)
         {
             // Ne pas appeler de méthode métier ici puisque il y a plusieurs constructeurs
-            if (e.Trigger == Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Clone)
+            if (e.Trigger == Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
 
             if (e.EntityView.LibellesComplementaires == null)

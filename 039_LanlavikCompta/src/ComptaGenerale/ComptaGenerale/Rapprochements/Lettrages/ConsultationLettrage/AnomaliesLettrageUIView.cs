@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
 		
         private static void AnomaliesLettrageUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<AnomaliesLettrageUI, AnomaliesLettrageUIView> e)
         {
-			if (e.Trigger == EntityInstancePropertyInitializedTrigger.Cloned)
+			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
 				return;
 			}

@@ -251,7 +251,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         {
             // Returns early on import so the totals are only set up for other initialization
             // triggers.
-            if (e.Trigger is EntityInstancePropertyInitializedTrigger.Import)
+            if (e.Trigger is EntityInstancePropertyInitializedTrigger.Load)
             {
 	            return;
             }

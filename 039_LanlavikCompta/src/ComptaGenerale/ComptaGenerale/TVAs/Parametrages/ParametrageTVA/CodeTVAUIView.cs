@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
 
 		private void CodeTVAUIViewInstance_Initialized( object sender, EntityInstancePropertyInitializedEventArgs<CodeTVAUI, CodeTVAUIView> e )
 		{
-			if ( e.Trigger == EntityInstancePropertyInitializedTrigger.ConnectionClosed )
+			if ( e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues )
 			{
 				return;
 			}

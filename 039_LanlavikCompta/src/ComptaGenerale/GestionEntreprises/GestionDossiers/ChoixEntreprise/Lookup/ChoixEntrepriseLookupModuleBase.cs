@@ -81,9 +81,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 
         private void EntiteChoixEntrepriseViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<EntiteChoixEntreprise, EntiteChoixEntrepriseView> e)
         {
-            // InInit is the default initialization at load. Only later re-initializations go on to
+            // Load is the default initialization at load. Only later re-initializations go on to
             // set the ImmoWeb block flag.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.InInit)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 // init par défaut au chargement => on ne va pas plus loin
                 return;
@@ -569,9 +569,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         {
             // The value is written only when it changes, to avoid raising a change notification on
             // every filter keystroke.
-            if (AfficherAvertissementFiltres != DataInformationBlockDisplayMode.ShowRed)
+            if (AfficherAvertissementFiltres != DataInformationBlockDisplayMode.Information)
             {
-                AfficherAvertissementFiltres = DataInformationBlockDisplayMode.ShowRed;
+                AfficherAvertissementFiltres = DataInformationBlockDisplayMode.Information;
             }
         }
 
@@ -581,9 +581,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         public void AnnulerNotificationFiltreEnModification()
         {
             // Only the red state is hidden; any other display mode set elsewhere is left as it is.
-            if (AfficherAvertissementFiltres == DataInformationBlockDisplayMode.ShowRed)
+            if (AfficherAvertissementFiltres == DataInformationBlockDisplayMode.Information)
             {
-                AfficherAvertissementFiltres = DataInformationBlockDisplayMode.Hidden;
+                AfficherAvertissementFiltres = DataInformationBlockDisplayMode.None;
             }
         }
 

@@ -45,6 +45,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         }
         [SuppressMessage("Microsoft.Performance", "CS0169:FieldIsNeverUsed", Justification = "Valeur par défaut de DepandedProperty dans le DataGrid. Utilisé dans le fichier Xaml")]
         public static readonly DependencyProperty AfficherAvertissementFiltresProperty =
-            DependencyProperty.Register("AfficherAvertissementFiltres", typeof(DataInformationBlockDisplayMode), typeof(ListeChoixEntrepriseControl), new PropertyMetadata(DataInformationBlockDisplayMode.Collapsed));
+            DependencyProperty.Register("AfficherAvertissementFiltres", typeof(DataInformationBlockDisplayMode), typeof(ListeChoixEntrepriseControl), new PropertyMetadata(DataInformationBlockDisplayMode.None));
     }
 }

@@ -602,7 +602,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         {
             CodeProperty.CharacterCasing = CharacterCasing.Upper;
             CodeProperty.FilterChar = InitialisationDossierRules.AlphaNumerique;
-            CodeProperty.FilterCharMode = FilterCharMode.Include;
+            CodeProperty.FilterCharMode = FilterCharMode.Authorized;
             CodeProperty.MaxLength = 7;
 
             DossierBaseIdProperty.Changed += new EventHandler<UpdatablePropertyChangedEventArgs<ParamInitialisationDossier, ParamInitialisationDossierView, System.Guid>>(DossierBaseIdProperty_Changed);

@@ -358,7 +358,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
         private void SaisieBalanceUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<SaisieBalanceUI, SaisieBalanceUIView> e)
         {
             // A newly created entry gets no sort order and no totals setup here.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Create)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

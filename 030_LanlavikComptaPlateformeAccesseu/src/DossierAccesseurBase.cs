@@ -7,7 +7,7 @@ using Lanlavik.Compta.Plateforme.Accesseurs.Transverses;
 using Lanlavik.Compta.Plateforme.Accesseurs.Transverses.Jwt;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Compta.Plateforme.Accesseurs.Administrations;
 
 namespace Lanlavik.Compta.Plateforme.Accesseurs;

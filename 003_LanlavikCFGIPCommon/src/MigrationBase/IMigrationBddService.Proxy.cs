@@ -16,7 +16,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
 	using Lanlavik.ServiceModel.Description;
 	using Lanlavik.ServiceModel.Messaging;
 	using Lanlavik.ServiceModel.IO;
-	using ZALNETRO.Data;
+	using Lanlavik.Data;
 	using Lanlavik.CFGIP.Common;
 	using Lanlavik.Progiciel.Data;
 	using Lanlavik.Progiciel.Data.Treatment;

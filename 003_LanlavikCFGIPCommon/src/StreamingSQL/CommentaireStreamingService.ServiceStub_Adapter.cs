@@ -14,7 +14,7 @@ namespace Lanlavik.CFGIP.Common.StreamingSQL
 	using Lanlavik.ServiceModel.Description;
 	using Lanlavik.ServiceModel.Messaging;
 	using Lanlavik.ServiceModel.IO;
-	using ZALNETRO.Data;
+	using Lanlavik.Data;
 	using Lanlavik.CFGIP.Common;
 	using Lanlavik.ServiceModel.Runtime.Proxies;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
-using ZALNETRO.Data.SqlClient;
+using Lanlavik.Data.SqlClient;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.CFGIP.General.Parametres.Tiers;

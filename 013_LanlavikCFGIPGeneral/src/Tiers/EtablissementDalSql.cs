@@ -8,7 +8,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 	using System.Transactions;
 	using Lanlavik.ServiceModel;
 	using Lanlavik.ServiceModel.MWC;
-	using ZALNETRO.Data;
+	using Lanlavik.Data;
 	using Lanlavik.Data.MWC;
 	using Lanlavik.Data.SqlClient;
 	using Lanlavik.CFGIP.Common;

@@ -9,7 +9,7 @@ using System.Linq;
 using System.Text;
 using System.Transactions;
 using Lanlavik;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.CFGIP.Common;
 using DbDescription = Lanlavik.CFGIP.Common.DbDescription;

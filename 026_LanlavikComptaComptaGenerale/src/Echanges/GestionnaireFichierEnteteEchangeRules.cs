@@ -19,7 +19,7 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Compta.Common.Serialization;
 using Lanlavik.Extensions;
 using Lanlavik.Security.Cryptography;

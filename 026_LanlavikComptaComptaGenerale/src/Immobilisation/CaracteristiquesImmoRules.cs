@@ -3,7 +3,7 @@ using Lanlavik.Compta.Common.Rules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Contract;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Immobilisation
 {

@@ -1,4 +1,4 @@
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;

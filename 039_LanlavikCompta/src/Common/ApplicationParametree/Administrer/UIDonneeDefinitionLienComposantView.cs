@@ -3,7 +3,7 @@
 using System;
 using Lanlavik.Windows;
 using Lanlavik.Domain;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Domain.Rules;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Accessors;

@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.Common.Ged.SaisieParametrageGed
 	using Lanlavik.Windows.Controls;
 	using System.Windows.Controls.Primitives;
 	using Lanlavik.Framework;
-	using ZALNETRO.Data;
+	using Lanlavik.Data;
 	using Lanlavik.Windows;
 	using Lanlavik.Framework.Windows;
 	using System.Linq.Expressions;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.ExternalObjects.Lookup;
 using Lanlavik.Foundation.Diagnostics;
 using Lanlavik.Compta.Common.Contextes;

@@ -1,7 +1,7 @@
 using Lanlavik;
 using Lanlavik.Base;
 using Lanlavik.Client;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Data.IO;
 using Lanlavik.Windows;
 using Lanlavik.CFGIP.Common;

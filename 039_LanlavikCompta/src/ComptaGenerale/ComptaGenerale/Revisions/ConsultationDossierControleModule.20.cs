@@ -54,7 +54,7 @@ using Lanlavik.Compta.ComptaGenerale.Contrats.Revisions;
 using Lanlavik.Compta.ComptaGenerale.ServiceModel.MWC.Revisions;
 using Lanlavik.Common;
 using Lanlavik.Common.Orm;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.DataContracts.GenericTypes;
 using Lanlavik.Reporting.Data;
 using Lanlavik.Windows;

@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     using Lanlavik.ServiceModel.Runtime.Configuration;
     using Lanlavik.Framework.Entities;
     using Lanlavik.Data;
-    using ZALNETRO.Data;
+    using Lanlavik.Data;
     using GI.ExternalEntities;
     using Lanlavik.Compta.ComptaGenerale;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;

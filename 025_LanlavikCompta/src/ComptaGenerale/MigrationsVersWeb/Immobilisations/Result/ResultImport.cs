@@ -1,4 +1,4 @@
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using System.Collections.Generic;
 namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.Result
 {

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using System.Xml.Serialization;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Windows.Data;

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Lanlavik.Framework.Front.TaskContext;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Data.Streaming;
 using GD.ApplicationGateway.Remotings;
 using Lanlavik;

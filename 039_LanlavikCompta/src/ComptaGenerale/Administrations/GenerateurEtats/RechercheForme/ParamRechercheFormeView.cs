@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Data.Streaming;

@@ -16,7 +16,7 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controller;
 using Lanlavik.Windows;
 using Lanlavik;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Data.Metadata;
 using Lanlavik.Data.Rules;
 using Lanlavik.Windows.Utility;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance;

@@ -13,7 +13,7 @@ using System.Windows.Controls;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Referentiels.Enumerations;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper.Control;
 using System.Windows;

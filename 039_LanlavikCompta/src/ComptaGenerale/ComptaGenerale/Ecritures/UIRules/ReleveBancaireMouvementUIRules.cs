@@ -15,7 +15,7 @@ using Lanlavik.Errors;
 using Lanlavik.Windows.PF;
 using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Compta.Common.UIContracts;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Reporting.Windows.Common;
 using Lanlavik.Reporting.Windows;
 using Lanlavik.Windows.UIEntities;

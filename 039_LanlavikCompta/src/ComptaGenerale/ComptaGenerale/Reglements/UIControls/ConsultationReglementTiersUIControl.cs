@@ -31,7 +31,7 @@ using Lanlavik.Compta.MoteurComptable.Entities;
 using Lanlavik.Compta.MoteurComptable.Contracts;
 using CO.Res.Unlocalized;
 using Lanlavik.Windows.Prototype;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Compta.Common.UIContracts;
 using Lanlavik.Compta.Common.UI;
 using Lanlavik.ServiceModel;

@@ -5,7 +5,7 @@ using System.Windows.Media.Animation;
 using Lanlavik.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Prototype;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Localization;
 using Lanlavik.Framework;
 using Lanlavik.Framework.Windows.Presentation;

@@ -15,7 +15,7 @@ using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Framework;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Resources;
 using Lanlavik.Compta.ComptaGenerale.UIBusiness;
 using CFGIP.Services.Contracts.Entities;

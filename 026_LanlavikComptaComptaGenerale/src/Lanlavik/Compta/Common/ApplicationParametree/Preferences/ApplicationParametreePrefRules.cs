@@ -1,5 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Preferences

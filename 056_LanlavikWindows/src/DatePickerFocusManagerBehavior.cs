@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using Lanlavik.Windows.Controls;
 using Microsoft.Windows.Controls;
-using Microsoft.Windows.Controls.Primitives;
+using System.Windows.Controls.Primitives;
 
 namespace Lanlavik.Windows
 {

@@ -11,6 +11,13 @@ namespace Microsoft.Windows.Controls
         public static readonly DependencyProperty ShowCalendarButtonProperty =
             DependencyProperty.Register("ShowCalendarButton", typeof(bool), typeof(DatePicker), new FrameworkPropertyMetadata(true, OnShowCalendarButtonChanged));
 
+        /// <summary>Format of the date shown in the text box, in the toolkit's enumeration.</summary>
+        public new DatePickerFormat SelectedDateFormat
+        {
+            get { return (DatePickerFormat)base.SelectedDateFormat; }
+            set { base.SelectedDateFormat = (System.Windows.Controls.DatePickerFormat)value; }
+        }
+
         /// <summary>When false, the button that opens the calendar is hidden; the date is typed.</summary>
         public bool ShowCalendarButton
         {

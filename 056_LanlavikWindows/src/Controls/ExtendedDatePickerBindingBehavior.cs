@@ -7,7 +7,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
 using Microsoft.Windows.Controls;
-using Microsoft.Windows.Controls.Primitives;
+using System.Windows.Controls.Primitives;
 using Button = System.Windows.Controls.Button;
 using Popup = System.Windows.Controls.Primitives.Popup;
 

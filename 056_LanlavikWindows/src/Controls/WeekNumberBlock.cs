@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Microsoft.Windows.Controls;
-using Microsoft.Windows.Controls.Primitives;
+using System.Windows.Controls.Primitives;
 
 using Calendar = Microsoft.Windows.Controls.Calendar;
 using CalendarMode = Microsoft.Windows.Controls.CalendarMode;

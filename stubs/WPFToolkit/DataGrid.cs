@@ -38,6 +38,10 @@ namespace Microsoft.Windows.Controls
             "</Grid></ControlTemplate></ScrollViewer.Template>" +
             "<ItemsPresenter SnapsToDevicePixels='{{TemplateBinding SnapsToDevicePixels}}'/></ScrollViewer></Border></ControlTemplate>";
 
+        /// <summary>Horizontal offset of the scrolled columns (kept internal by WPF).</summary>
+        public static readonly DependencyProperty HorizontalScrollOffsetProperty =
+            typeof(WpfDataGrid).GetField("HorizontalScrollOffsetProperty", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)?.GetValue(null) as DependencyProperty;
+
         private readonly ObservableCollection<DataGridColumn> _columns = new ObservableCollection<DataGridColumn>();
         private bool _synchronizingColumns;
         private Wpf.DataGridSortingEventArgs _pendingSorting;

@@ -16,6 +16,14 @@ using Wr = System.Windows.Controls.Ribbon;
 
 namespace Microsoft.Windows.Controls.Ribbon
 {
+    /// <summary>Size of the image of a ribbon control.</summary>
+    public enum RibbonImageSize
+    {
+        Collapsed = 0,
+        Small = 1,
+        Large = 2
+    }
+
     /// <summary>Mark of the controls that a ribbon group holds.</summary>
     public interface IRibbonControl
     {
@@ -135,6 +143,9 @@ namespace Microsoft.Windows.Controls.Ribbon
 
     public class RibbonTab : Wr.RibbonTab, IRibbonControl
     {
+        /// <summary>Old name of the tab's header.</summary>
+        public static readonly DependencyProperty LabelProperty = HeaderProperty;
+
         /// <summary>Groups of the tab.</summary>
         public ItemCollection Groups
         {
@@ -221,6 +232,25 @@ namespace Microsoft.Windows.Controls.Ribbon
 
     public class RibbonControlSizeDefinition : Wr.RibbonControlSizeDefinition
     {
+        /// <summary>Size of the control's image, in the old enumeration.</summary>
+        public new RibbonImageSize ImageSize
+        {
+            get { return (RibbonImageSize)base.ImageSize; }
+            set { base.ImageSize = (Wr.RibbonImageSize)value; }
+        }
+
+        /// <summary>Old form of the image size: false hides the image, true shows it (small unless a size is given).</summary>
+        public bool IsImageVisible
+        {
+            get { return ImageSize != RibbonImageSize.Collapsed; }
+            set
+            {
+                if (!value)
+                    ImageSize = RibbonImageSize.Collapsed;
+                else if (ImageSize == RibbonImageSize.Collapsed)
+                    ImageSize = RibbonImageSize.Small;
+            }
+        }
     }
 
     public class RibbonButton : Wr.RibbonButton, IRibbonControl

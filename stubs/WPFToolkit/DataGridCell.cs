@@ -36,6 +36,38 @@ namespace Microsoft.Windows.Controls
             get { return IsEditing ? Content as FrameworkElement : null; }
         }
 
+        protected override void OnTextInput(System.Windows.Input.TextCompositionEventArgs e)
+        {
+            base.OnTextInput(e);
+            SendInputToColumn(e);
+        }
+
+        protected override void OnPreviewKeyDown(System.Windows.Input.KeyEventArgs e)
+        {
+            base.OnPreviewKeyDown(e);
+            SendInputToColumn(e);
+        }
+
+        protected override void OnKeyDown(System.Windows.Input.KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            SendInputToColumn(e);
+        }
+
+        protected override void OnMouseLeftButtonDown(System.Windows.Input.MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonDown(e);
+            SendInputToColumn(e);
+        }
+
+        /// <summary>The toolkit's columns see the input of their cells.</summary>
+        private void SendInputToColumn(System.Windows.Input.InputEventArgs e)
+        {
+            var column = Column;
+            if (column != null)
+                column.OnInput(e);
+        }
+
         public void BeginEdit(RoutedEventArgs e)
         {
             ToolkitInternals.Call(this, "BeginEdit", e);

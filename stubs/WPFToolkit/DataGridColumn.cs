@@ -61,6 +61,11 @@ namespace Microsoft.Windows.Controls
         /// <summary>Element that edits the value of the cell.</summary>
         protected abstract FrameworkElement GenerateEditingElement(DataGridCell cell, object dataItem);
 
+        /// <summary>Input (text, key, mouse) received by a cell of the column; the toolkit's cells pass it on.</summary>
+        internal virtual void OnInput(InputEventArgs e)
+        {
+        }
+
         /// <summary>Puts the current cell of the grid in edit mode, for the given input.</summary>
         protected bool BeginEdit(InputEventArgs e)
         {

@@ -1,0 +1,24 @@
+namespace Lanlavik.Progiciel.Data.Domain
+{
+    /// <summary>
+    /// Emplacement d'un domaine : sa base, son jeu de données et la version de la base.
+    /// </summary>
+    public class DomainLocation
+    {
+        public string Name { get; set; }
+
+        public string DataSetLabel { get; set; }
+
+        /// <summary>
+        /// Version de la base (ex : "13.0.1").
+        /// </summary>
+        public string VersionBase { get; set; }
+
+        public BaseExtendedProperties BaseExtendedProperties { get; set; }
+
+        /// <summary>
+        /// Nom de la base, lu dans ses propriétés étendues.
+        /// </summary>
+        public string DataBaseName => BaseExtendedProperties?.DataBaseName;
+    }
+}

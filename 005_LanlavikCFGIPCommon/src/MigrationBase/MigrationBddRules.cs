@@ -240,7 +240,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
                 Title = "Migration de base",
                 ComputerName = nomOrdinateur,
                 StartDate = DateTime.Now,
-                TreatmentState = TreatmentState.Waiting,
+                TreatmentState = TreatmentState.InProgress,
                 Id = idTraitement,
                 Comment = "Début de la migration\r\n".ToCharArray(),
                 TreatmentType = new TreatmentType()

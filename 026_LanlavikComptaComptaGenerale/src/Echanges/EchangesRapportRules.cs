@@ -250,7 +250,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             // The state starts as Inconnu and is replaced on every path below, so callers never
             // receive Inconnu from this method.
             BusinessResult<TreatmentState> resultatCloture = new BusinessResult<TreatmentState>();
-            resultatCloture.Value = TreatmentState.Inconnu;
+            resultatCloture.Value = TreatmentState.Unknown;
             // The report object is only a search key built from the domain, type and identifier.
             // The stored report is loaded below.
             TreatmentReport rapportTraitement = new TreatmentReport { DomainId = domaineId, TreatmentType = new TreatmentType(), Id = rapportId, VersionApplication = Assembly.GetExecutingAssembly().GetName().Version.ToString() };
@@ -267,7 +267,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 TreatmentReport rapport = listRapportTraitement.Value[0];
                 // A state already recorded, such as Erreur or Avertissement, is kept when closing.
                 // Only a report still in Inconnu is closed as Successful.
-                RapportTraitementHelper.TerminerRapport(rapport, rapport.TreatmentState != TreatmentState.Inconnu ? rapport.TreatmentState : TreatmentState.Successful);
+                RapportTraitementHelper.TerminerRapport(rapport, rapport.TreatmentState != TreatmentState.Unknown ? rapport.TreatmentState : TreatmentState.Success);
                 resultatCloture.Value = rapport.TreatmentState;
                 // The closed report is saved back. Its save errors are merged, but the Value
                 // already reflects the closing state.
@@ -308,7 +308,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 treatmentType.Id = (short)typeRapport.GetNumericValue();
                 // Each write also carries a state, Successful or Erreur, taken from traitementOk,
                 // along with the executing assembly's version.
-                TreatmentReport rapport = new TreatmentReport { DomainId = domaineId, TreatmentState = traitementOk ? TreatmentState.Successful : TreatmentState.Error, TreatmentType = treatmentType, Id = rapportId, Comment = (contenu + Environment.NewLine).ToCharArray(), VersionApplication = Assembly.GetExecutingAssembly().GetName().Version.ToString() };
+                TreatmentReport rapport = new TreatmentReport { DomainId = domaineId, TreatmentState = traitementOk ? TreatmentState.Success : TreatmentState.Error, TreatmentType = treatmentType, Id = rapportId, Comment = (contenu + Environment.NewLine).ToCharArray(), VersionApplication = Assembly.GetExecutingAssembly().GetName().Version.ToString() };
                 result.Merge(fournisseur.EcrireListeRapportTraitement(new List<TreatmentReport> { rapport }));
             }
 
@@ -342,9 +342,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 // later successful step cannot hide an earlier error.
                 switch (resultChargement.Value.TreatmentState)
                 {
-                    case TreatmentState.Inconnu:
-                    case TreatmentState.Successful:
-                        TreatmentState etat = traitementOk ? TreatmentState.Successful : TreatmentState.Error;
+                    case TreatmentState.Unknown:
+                    case TreatmentState.Success:
+                        TreatmentState etat = traitementOk ? TreatmentState.Success : TreatmentState.Error;
                         RapportTraitementHelper.ModifierEtat(resultChargement.Value, etat);
                         BusinessResult resultEnregistrement = fournisseur.EnregistrerListeRapportTraitement(new List<TreatmentReport> { resultChargement.Value });
                         resultat.Merge(resultEnregistrement);

@@ -480,7 +480,7 @@ namespace Lanlavik.Progiciel.DashBoard
                 ClientId = cc.ClientId,
                 DomainId = cc.DomainId,
                 Language = cc.Language.TwoLetterISOLanguageName,
-                IdentificationKind = (int)IdentificationKind.User,
+                IdentificationKind = (int)Progiciel.Deployment.IdentificationKind.User,
                 ApplicationVersion = new Version(Lanlavik.ServiceModel.Configuration.ConfigDeployment.ApplicationInformations.Version),
                 PluginProductId = PlugInProductId,
                 OSVersion = ExtendedOSHelper.GetCustomNumberVersion(ExtendedOSHelper.CurrentOSInfo),

@@ -37,7 +37,7 @@ namespace Lanlavik.Progiciel.Startup
         /// <summary>
         /// Méthode utilisée pour distinguer les postes IdentDeploy
         /// </summary>
-        IdentificationKind IdentificationKind { get; set; }
+        Deployment.IdentificationKind IdentificationKind { get; set; }
 
         /// <summary>
         /// Initialise la classe static Progiciel.Attachment.ApplicationInfo.

@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 traitement = ApplicationResources.Instance.GetStringByLanguage(
                     "ComptaGenerale.Echanges.TransfertsPosteServeur.SuiviProcessus.BonneResultatIntegrationAutoDossier",
                     CultureInfo.CurrentUICulture);
-                etatTransfert = TreatmentState.Completed;
+                etatTransfert = TreatmentState.Success;
                 etatRapport = EtatTraitement.Termine;
             }
             else
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 traitement = ApplicationResources.Instance.GetStringByLanguage(
                     "ComptaGenerale.Echanges.TransfertsPosteServeur.SuiviProcessus.MauvaisResultatIntegrationAutoDossier",
                     CultureInfo.CurrentUICulture);
-                etatTransfert = TreatmentState.Failed;
+                etatTransfert = TreatmentState.Error;
                 etatRapport = EtatTraitement.EnErreur;
             }
 

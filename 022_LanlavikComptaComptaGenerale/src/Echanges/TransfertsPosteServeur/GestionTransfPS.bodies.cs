@@ -588,18 +588,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             if (_contexte != null)
             {
                 string strLibelle = string.Empty;
-                TreatmentState etatCourant = TreatmentState.Completed;
+                TreatmentState etatCourant = TreatmentState.Success;
                 if (resultatTransfert.IsSuccess)
                 {
                     strLibelle = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.SuiviProcessus.BonneFinTraitement",
                                                  CultureInfo.CurrentUICulture);
-                    etatCourant = TreatmentState.Completed;
+                    etatCourant = TreatmentState.Success;
                 }
                 else
                 {
                     strLibelle = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.SuiviProcessus.MauvaiseFinTraitement",
                                                   CultureInfo.CurrentUICulture);
-                    etatCourant = TreatmentState.Failed;
+                    etatCourant = TreatmentState.Error;
                 }
 
                 // The global state is set to Completed or Failed only for the last folder, so

@@ -530,7 +530,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                             UpdateFichierRapportArretUtilisateur();
                             if (_contexte != null)
                             {
-                                _contexte.EtatTransfertGlobal = TreatmentState.Aborting;
+                                _contexte.EtatTransfertGlobal = TreatmentState.Canceled;
                                 MajMoniteur();
                             }
                             break;

@@ -466,7 +466,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             report.Id = Guid.NewGuid();
             report.StartDate = DateTime.Now;
             report.Title = ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.DeclotureExerciceForm.LibelleRapportTraitement", ExerciceDecloture.DtDeb.ToShortDateString(), ExerciceDecloture.DtFin.ToShortDateString());
-            report.TreatmentState = TreatmentState.Started;
+            report.TreatmentState = TreatmentState.InProgress;
             report.Grouping = Dossier.Code;
             report.UserCode = ClientContext.Current.AuthenticatedUser.Login;
             // The report type id is the numeric value of the enum, stored as a short.
@@ -491,7 +491,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // treatment done, not as an error.
             if (rapport.TreatmentState == TreatmentState.Error && br.Value)
             {
-                rapport.TreatmentState = TreatmentState.WarningWithTreatmentCompleted;
+                rapport.TreatmentState = TreatmentState.Warning;
             }
 
             return ServiceProviderHelper<IClotureService>.Instance.AjouterRapportTraitement(rapport);

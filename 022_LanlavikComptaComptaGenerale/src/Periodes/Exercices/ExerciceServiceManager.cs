@@ -612,7 +612,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     StartDate = DateTime.Now,
                     EndDate = DateTime.Now,
                     Title = ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.Avertissements.LibelleRapportTraitementModification", exerciceModifie.CodeAlpha),
-                    TreatmentState = brModificationExercice.IsSuccess ? TreatmentState.Ok : TreatmentState.Failure,
+                    TreatmentState = brModificationExercice.IsSuccess ? TreatmentState.Success : TreatmentState.Error,
                     Grouping = codeDossier,
                     UserCode = ClientContext.Current.AuthenticatedUser.Login,
                     TreatmentType = new TreatmentType()
@@ -765,7 +765,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         }
                     }
                 }
-            } while (result.IsSuccess && Equals(resultRapportTraitements.Value.TreatmentState, TreatmentState.NotYetExecuted));
+            } while (result.IsSuccess && Equals(resultRapportTraitements.Value.TreatmentState, TreatmentState.InProgress));
 
             return result;
         }

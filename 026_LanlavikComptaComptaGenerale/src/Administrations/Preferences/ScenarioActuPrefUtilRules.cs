@@ -465,7 +465,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
 				}
 			}
 			// Closes the report: success only when the result has no violation.
-			RapportTraitementHelper.TerminerRapport(treatmentReport, brPourRapport.IsSuccess ? Progiciel.Data.Treatment.TreatmentState.Success : Progiciel.Data.Treatment.TreatmentState.Failure);
+			RapportTraitementHelper.TerminerRapport(treatmentReport, brPourRapport.IsSuccess ? Progiciel.Data.Treatment.TreatmentState.Success : Progiciel.Data.Treatment.TreatmentState.Error);
 		}
 
 		/// <summary>

@@ -1218,7 +1218,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
             // intermediate state is used here.
             if (!traitementOk)
             {
-                rapportTraitement.TreatmentState = TreatmentState.InFailure;
+                rapportTraitement.TreatmentState = TreatmentState.Error;
             }
             else
             {
@@ -1343,7 +1343,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                     rapportTraitement.Comment = messageFinOk.ToCharArray();
                     break;
 
-                case TreatmentState.InFailure:
+                case TreatmentState.Error:
                     string messageFinKo = Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifMessages.MessageReceptionKo", CultureInfo.CurrentCulture);
 
                     if (typeTraitement == EnumTreatmentType.SynchDossierEnvoyer ||
@@ -1373,8 +1373,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                 default:
                     throw new InvalidOperationException(string.Format("{0} not exist", rapportTraitement.TreatmentState));
                 // Intermediate or neutral states leave the comment untouched.
-                case TreatmentState.Waiting:
-                case TreatmentState.Complete:
                 case TreatmentState.InProgress:
                     // Nothing to do
                     break;

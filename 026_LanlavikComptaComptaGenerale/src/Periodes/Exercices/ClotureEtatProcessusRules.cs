@@ -206,16 +206,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 if (brResultatCloture.HasViolations(BusinessViolationLevel.Warning))
                 {
-                    etatTraitement = TreatmentState.TerminatedWithWarnings;
+                    etatTraitement = TreatmentState.Warning;
                 }
                 else
                 {
-                    etatTraitement = TreatmentState.TerminatedSuccessfullyWithoutError;
+                    etatTraitement = TreatmentState.Success;
                 }
             }
             else
             {
-                etatTraitement = TreatmentState.TerminatedWithErrors;
+                etatTraitement = TreatmentState.Error;
             }
 
             return etatTraitement;

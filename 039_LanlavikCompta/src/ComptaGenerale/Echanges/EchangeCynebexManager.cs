@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
 
                     // Files are listed only when the run was not aborted. On an aborted run the
                     // caller gets a container with no items.
-                    if (etat.IsSuccess && etat.Value != TreatmentState.Aborted)
+                    if (etat.IsSuccess && etat.Value != TreatmentState.Canceled)
                     {
                         entiteRetour.ListeFichierCrees = new ListeChainesInteropCollectionContainer();
                         entiteRetour.ListeFichierCrees.Items = new List<ListeChainesInterop>();

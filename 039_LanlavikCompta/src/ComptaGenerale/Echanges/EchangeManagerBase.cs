@@ -373,7 +373,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             // && binds tighter than ||, so Ecran always shows the report, while
             // EcranSeulementSiResultatPartiel shows it only when the state is not Reussite. Any
             // other display type shows nothing.
-            if (typeRapportAffiche == TypeRapportAffiche.Ecran || typeRapportAffiche == TypeRapportAffiche.EcranSeulementSiResultatPartiel && rapport.TreatmentState != TreatmentState.Reussite)
+            if (typeRapportAffiche == TypeRapportAffiche.Ecran || typeRapportAffiche == TypeRapportAffiche.EcranSeulementSiResultatPartiel && rapport.TreatmentState != TreatmentState.Success)
             {
                 //--Affichage -> URL cynebex
                 TreatmentDetailParameters param = new TreatmentDetailParameters();
@@ -505,7 +505,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                     // Echec is also returned when the load fails or finds no report. Callers must
                     // check IsSuccess to tell a failed treatment from a report that could not be
                     // read.
-                    result.Value = TreatmentState.Echec;
+                    result.Value = TreatmentState.Error;
                 }
             }
 
@@ -645,7 +645,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
 
             // A reject file is only recovered when the treatment ended in Echec and the report is
             // not in the critical state. Any other state returns the state result untouched.
-            if (result.IsSuccess && result.Value == TreatmentState.Echec)
+            if (result.IsSuccess && result.Value == TreatmentState.Error)
             {
                 // Contrôle passant
                 BusinessResult<bool> etabilirFichierDeRejet = this.EstRapportEnEtatCritique();

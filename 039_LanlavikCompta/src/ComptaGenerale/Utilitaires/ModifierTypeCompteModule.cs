@@ -371,7 +371,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                     // The report state starts at OK and only turns to Error; one failed save marks
                     // the whole treatment as Error while the other accounts are still saved and
                     // listed.
-                    TreatmentState resultTraitement = TreatmentState.OK;
+                    TreatmentState resultTraitement = TreatmentState.Success;
                     System.Text.StringBuilder builder = new System.Text.StringBuilder();
                     bool isModif = false;
 

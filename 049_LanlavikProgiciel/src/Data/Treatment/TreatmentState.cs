@@ -6,6 +6,11 @@ namespace Lanlavik.Progiciel.Data.Treatment
     public enum TreatmentState
     {
         /// <summary>
+        /// État pas encore connu.
+        /// </summary>
+        Unknown,
+
+        /// <summary>
         /// Le traitement est en cours.
         /// </summary>
         InProgress,

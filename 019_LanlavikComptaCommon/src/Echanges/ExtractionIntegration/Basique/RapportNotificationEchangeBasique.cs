@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique
                      else
                      {
                         sbMessage.AppendLine(string.Format(CultureInfo.InvariantCulture, ApplicationResources.Instance.GetStringByLanguage("Common.Echange.ExtractionIntegration.Basique.Message.RapportNotificationViolationWarning", CultureInfo.CurrentUICulture), error.Message));
-                        MajStatutRapport(TreatmentState.FinishedWithWarning);
+                        MajStatutRapport(TreatmentState.Warning);
                      }
                   }
                }

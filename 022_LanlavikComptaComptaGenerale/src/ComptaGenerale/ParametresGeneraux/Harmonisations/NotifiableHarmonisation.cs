@@ -101,7 +101,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             // Every notification starts a fresh report. The state and indentation are reset so
             // nothing carries over from the previous file or scenario.
             _rapportTraitementCourant = null;
-            _etatTraitementCourant = TreatmentState.Pending;
+            _etatTraitementCourant = TreatmentState.InProgress;
             _niveauIdentationMessageRapport = 0;
             ContexteExecution.CodeDossierCourant = value.CodeDossier;
             ContexteExecution.ScenarioHarmonisationCourant = value.Scenario;
@@ -284,7 +284,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 // Any violation, warnings included, marks the report as an alert. Only OnError
                 // raises the state to Error.
-                _etatTraitementCourant = TreatmentState.ReportAlert;
+                _etatTraitementCourant = TreatmentState.Warning;
                 CompleterRapport(HarmonisationDossierHelper.DonnerMessageErreur(businessResult, _niveauIdentationMessageRapport));
             }
         }
@@ -316,17 +316,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             var etatRapport = _rapportTraitementCourant.TreatmentState;
             // States other than Pending or ReportAlert, already set on the server, are kept as
             // they are. Otherwise Error beats ReportAlert, which beats Success.
-            if (etatRapport == TreatmentState.Pending || etatRapport == TreatmentState.ReportAlert)
+            if (etatRapport == TreatmentState.InProgress || etatRapport == TreatmentState.Warning)
             {
                 if (_etatTraitementCourant == TreatmentState.Error)
                 {
                     etatRapport = TreatmentState.Error;
                 }
-                else if (_etatTraitementCourant == TreatmentState.ReportAlert)
+                else if (_etatTraitementCourant == TreatmentState.Warning)
                 {
-                    etatRapport = TreatmentState.ReportAlert;
+                    etatRapport = TreatmentState.Warning;
                 }
-                else if (etatRapport != TreatmentState.ReportAlert)
+                else if (etatRapport != TreatmentState.Warning)
                 {
                     etatRapport = TreatmentState.Success;
                 }

@@ -387,7 +387,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
         {
             // The report is switched to StoppedInError even though the import itself succeeded,
             // because the statements could not be saved.
-            rapport.TreatmentState = TreatmentState.StoppedInError;
+            rapport.TreatmentState = TreatmentState.Error;
             RapportTraitementHelper.CompleterCommentaireRapport(rapport, ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.ImportRelevesBancairesErrors.RapportErreur", CultureInfo.CurrentUICulture), true);
         }
 

@@ -176,7 +176,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                 StartDate = DateTime.Now,
                 EndDate = DateTime.Now,
                 Title = donneesRapport.TitreDiffusionForm,
-                TreatmentState = TreatmentState.TerminatedNormally,
+                TreatmentState = TreatmentState.Success,
                 UserCode = donneesRapport.CodeCollaborateur,
                 TreatmentType = new TreatmentType() { Id = estSauvegarde ? (short)EnumHelper.GetNumericValue(EnumTreatmentType.EditionRapportRevisionsSauvegarde) : (short)EnumHelper.GetNumericValue(EnumTreatmentType.EditionRapportRevisionsDiffusion) },
                 TreatmentReportInformations = new Collection<TreatmentReportInformation>(),

@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                     CodeUtilisateur = codeUtilisateur,
                     DateDebut = DateTime.Now,
                     DomaineId = domaineId,
-                    Etat = TreatmentState.Pending,
+                    Etat = TreatmentState.InProgress,
                     Id = Guid.NewGuid(),
                     NomOrdinateur = Environment.MachineName,
                     Titre = titreRapport,
@@ -153,7 +153,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                 string messageAvertissement;
                 if (listeFichiersTelecharges.Count > 0) {
                     messageAvertissement = DonnerMessageAvertissementCertainsFichiersNonTelecharges();
-                    etatRapport = TreatmentState.SuccessWithErrors;
+                    etatRapport = TreatmentState.Warning;
                 } else {
                     messageAvertissement = DonnerMessageAvertissementAucunFichierTelecharge();
                     etatRapport = TreatmentState.Error;

@@ -18,9 +18,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             {
                 etatGlobal = TreatmentState.Error;
             }
-            else if (listeEtat.Any(e => e == TreatmentState.SuccessWithErrors))
+            else if (listeEtat.Any(e => e == TreatmentState.Warning))
             {
-                etatGlobal = TreatmentState.SuccessWithErrors;
+                etatGlobal = TreatmentState.Warning;
             }
             else
             {
@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                 etatReleveBancaireTampon = TreatmentState.Success;
             }
             else {
-                etatReleveBancaireTampon = TreatmentState.SuccessWithErrors;
+                etatReleveBancaireTampon = TreatmentState.Warning;
             }
 
             var listeEtat = new List<TreatmentState> { etatReleveBancaireTampon, etatCollaboratif, etatDossier, infosRapportClientEquipe.Etat };

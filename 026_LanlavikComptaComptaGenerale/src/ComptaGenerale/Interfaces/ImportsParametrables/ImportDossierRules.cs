@@ -795,7 +795,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             treatmentReport.Title = ApplicationResources.Instance.GetString("Collaboratif.ImportParametrable.ImportDossier.RapportImportCompteTitre", libelleInterface);
             if (brImportCompteRetour.IsSuccess)
             {
-                treatmentReport.TreatmentState = TreatmentState.Successful;
+                treatmentReport.TreatmentState = TreatmentState.Success;
             }
             else
             {
@@ -806,7 +806,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                     sb.AppendLine(currentMessage.Message);
                 }
 
-                treatmentReport.TreatmentState = TreatmentState.WithError;
+                treatmentReport.TreatmentState = TreatmentState.Error;
             }
 
             // Value is read on both the success and the error path, so it must be set even when
@@ -914,7 +914,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 sb.AppendLine(message.Message);
             }
             // This report is always marked WithError, whatever brTraitement holds.
-            treatmentReport.TreatmentState = TreatmentState.WithError;
+            treatmentReport.TreatmentState = TreatmentState.Error;
             treatmentReport.Comment = sb.ToString().ToCharArray();
 
             return treatmentReport;

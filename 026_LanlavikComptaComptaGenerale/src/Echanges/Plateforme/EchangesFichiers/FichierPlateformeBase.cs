@@ -171,8 +171,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers {
 			if (! _businessResult.IsSuccess) {
 				etat = Treatment.TreatmentState.Error;
 			}
-			if (etat == Treatment.TreatmentState.None) {
-				etat = Treatment.TreatmentState.OverAndOk;
+			if (etat == Treatment.TreatmentState.Unknown) {
+				etat = Treatment.TreatmentState.Success;
 			}
 			RapportTraitementHelper.TerminerRapport(_rapportDeTraitement, etat);
 			// enregistrement de rapport hors réseau si nécessaire

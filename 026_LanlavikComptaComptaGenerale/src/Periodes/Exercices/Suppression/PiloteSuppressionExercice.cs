@@ -247,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression
 
             if (businessResult.IsSuccess)
             {
-                businessResult.Merge(_gestionnaireRapport.AjouterInformationRapport(IdentifiantGeneral, TreatmentState.Waiting));
+                businessResult.Merge(_gestionnaireRapport.AjouterInformationRapport(IdentifiantGeneral, TreatmentState.InProgress));
             }
             if (businessResult.IsSuccess)
             {

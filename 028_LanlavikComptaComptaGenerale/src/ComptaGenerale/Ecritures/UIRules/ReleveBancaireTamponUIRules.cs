@@ -89,11 +89,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // later, falls back to the failure message.
             switch (etatRapportTraitement)
             {
-                case TreatmentState.Ok:
+                case TreatmentState.Success:
                     message = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.ImportReleveBancaireTampon.MessageImportOK");
                     break;
 
-                case TreatmentState.Avanced:
+                case TreatmentState.InProgress:
                     message = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.ImportReleveBancaireTampon.MessageImportAvertissement");
                     break;
 

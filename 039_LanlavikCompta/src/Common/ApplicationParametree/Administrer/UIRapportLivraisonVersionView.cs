@@ -57,7 +57,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     case TreatmentState.Warning:
                         return "IconeAlerte3";
-                    case TreatmentState.Failed:
+                    case TreatmentState.Error:
                         return "IconeAlerte2";
                     default:
                         return "IconeAlerte1";

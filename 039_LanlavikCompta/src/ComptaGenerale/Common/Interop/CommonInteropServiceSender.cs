@@ -290,7 +290,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
                 // Warnings mark the run WithWarning; otherwise it is recorded as a success, since
                 // no failure state is set here.
                 if (lRapportMigration.Avertissements)
-                    lRapportTraitement.TreatmentState = TreatmentState.WithWarning;
+                    lRapportTraitement.TreatmentState = TreatmentState.Warning;
                 else
                     lRapportTraitement.TreatmentState = TreatmentState.Success;
                

@@ -341,7 +341,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
                 if (rapportEnCours != null)
                 {
                     rapportEnCours.EndDate = DateTime.Now;
-                    rapportEnCours.TreatmentState = TreatmentState.Rejected;
+                    rapportEnCours.TreatmentState = TreatmentState.Error;
                     // The list is emptied so that only the reloaded report is sent with the final
                     // save.
                     if (!EnumerableHelper.IsNullOrEmpty(rapportParameters.TreatmentReports))

@@ -359,7 +359,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 
 			// Only a success or a success with warnings delivers the file. The user's file is then
 			// overwritten without asking.
-			if (resultat.IsSuccess && (etatRapport.Value == TreatmentState.EndSuccess || etatRapport.Value == TreatmentState.EndSuccessWithWarning))
+			if (resultat.IsSuccess && (etatRapport.Value == TreatmentState.Success || etatRapport.Value == TreatmentState.Warning))
 			{
 				File.Copy(new FileInfo(Path.Combine(repertoireTravail.FullName, CstEchangePrest.FichierCOFTW)).FullName, cheminUtilisateurFichierEchange.FullName, true);
 				// Returning here skips displaying the report on success.

@@ -344,7 +344,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         // The global transfer report text is copied into the treatment report's
                         // comment before its state changes.
                         e.CurrentValue.Comment = e.Context.RapportTransfertGlobal.ToCharArray();
-                        RapportTraitementHelper.ModifierEtat(e.CurrentValue, TreatmentState.MustBeStopped);
+                        RapportTraitementHelper.ModifierEtat(e.CurrentValue, TreatmentState.Canceled);
                     }
                 }
             }

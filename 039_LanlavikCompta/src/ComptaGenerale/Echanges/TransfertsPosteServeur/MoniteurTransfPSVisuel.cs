@@ -131,10 +131,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
             switch (_context.EtatTransfertGlobal)
             {
-                case TreatmentState.Aborted:
+                case TreatmentState.Canceled:
                     WaitTransfPS.Status = Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.MoniteurTransfPSForm.SousTitreAbandon", System.Globalization.CultureInfo.CurrentUICulture);
                     break;
-                case TreatmentState.Failure:
+                case TreatmentState.Error:
                     WaitTransfPS.Status = Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.MoniteurTransfPSForm.SousTitreErreur", System.Globalization.CultureInfo.CurrentUICulture);
                     break;
                 case TreatmentState.Success:

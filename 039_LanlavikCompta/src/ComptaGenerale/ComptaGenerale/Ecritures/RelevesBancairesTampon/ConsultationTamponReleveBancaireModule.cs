@@ -476,13 +476,12 @@ public class ConsultationTamponReleveBancaireModule : UIListModule<ReleveBancair
         String nomResourceMessage = String.Empty;
         switch (etatRapportTraitement)
         {
-            case TreatmentState.Finished:
+            case TreatmentState.Success:
                 nomResourceMessage = "ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.ImportReleveBancaireTampon.MessageRelanceTransfertOK";
                 break;
             case TreatmentState.Warning:
                 nomResourceMessage = "ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.ImportReleveBancaireTampon.MessageRelanceAvertissement";
                 break;
-            case TreatmentState.UnknownError:
             case TreatmentState.Error:
             default:
                 nomResourceMessage = "ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.ImportReleveBancaireTampon.MessageRelanceTransfertKO";
@@ -498,8 +497,8 @@ public class ConsultationTamponReleveBancaireModule : UIListModule<ReleveBancair
         // There are two states. The KO state becomes Error only when preparation fails. The global
         // state stays Finished when distribution never ran, so the overall result rests on the KO
         // state.
-        var gestionnaireEtatTraitementKOManuel = TreatmentState.Finished;
-        var gestionnaireEtatTraitementGlobal = TreatmentState.Finished;
+        var gestionnaireEtatTraitementKOManuel = TreatmentState.Success;
+        var gestionnaireEtatTraitementGlobal = TreatmentState.Success;
 
         var brPreparationRelevesBancaire = PreparerRelevesBancairesAvantRepartition();
 
@@ -588,7 +587,7 @@ public class ConsultationTamponReleveBancaireModule : UIListModule<ReleveBancair
     {
         // The value stays Finished when the stream fails or holds no ids, so an empty buffer does
         // not count as an error.
-        var br = new BusinessResult<TreatmentState> { Value = TreatmentState.Finished };
+        var br = new BusinessResult<TreatmentState> { Value = TreatmentState.Success };
 
         var serviceClient = ServiceProviderHelper<IReleveBancaireStreamingService>.Instance;
 
@@ -618,7 +617,7 @@ public class ConsultationTamponReleveBancaireModule : UIListModule<ReleveBancair
                             br.Merge(ServiceProviderHelper<IReleveBancaireFournisseurService>.Instance.ChargerEtTraiterIntegrationReleveTamponVersDossier(frontalId, codeCollaborateur, idReleveTampon));
                         }
 
-                        var brCloturerRapport = ServiceProviderHelper<IReleveBancaireFournisseurService>.Instance.CloturerRapportTraitementAvecEtatParDefaut(frontalId, TreatmentState.Finished);
+                        var brCloturerRapport = ServiceProviderHelper<IReleveBancaireFournisseurService>.Instance.CloturerRapportTraitementAvecEtatParDefaut(frontalId, TreatmentState.Success);
                         br.Merge(brCloturerRapport);
                         // Once some statements have been processed, the state comes from the
                         // closed report and not from the individual results.

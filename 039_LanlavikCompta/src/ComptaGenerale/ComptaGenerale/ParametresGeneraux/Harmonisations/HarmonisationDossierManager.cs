@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
 						// The publication warning is shown only after the report dialog closes,
 						// and only when the treatment succeeded with a state on a dedicated base.
-						if (object.Equals(piloteHarmo.RapportTraitementResultat.TreatmentState, Progiciel.Data.Treatment.TreatmentState.SucessWithState)
+						if (object.Equals(piloteHarmo.RapportTraitementResultat.TreatmentState, Progiciel.Data.Treatment.TreatmentState.Success)
 							&& estBaseDedieCollaboratifOuAuxiliaire)
 						{
 							DialogBox.Warning("ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.TraitementsHarmo.PublicationApresHarmo", MessageBoxButton.OK);
@@ -237,7 +237,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 							resultat.Value = true;
 
 							// One report in SucessWithState is enough to trigger the warning.
-							if (piloteHarmo.ListeRapportResultat.Any(res => object.Equals(res.TreatmentState, Progiciel.Data.Treatment.TreatmentState.SucessWithState))
+							if (piloteHarmo.ListeRapportResultat.Any(res => object.Equals(res.TreatmentState, Progiciel.Data.Treatment.TreatmentState.Success))
 								&& estBaseDedieCollaboratifOuAuxiliaire)
 							{
 								DialogBox.Warning("ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.TraitementsHarmo.PublicationApresHarmo", MessageBoxButton.OK);

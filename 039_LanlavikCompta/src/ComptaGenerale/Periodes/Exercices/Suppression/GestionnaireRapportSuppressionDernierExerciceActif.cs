@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression
 
 			// The outcome comes from the deletion result, not from this method's own result, so a
 			// failed deletion still yields a finalized report.
-			TreatmentState treatmentState = brSuppressionExercice.IsSuccess ? TreatmentState.SUCCESS : TreatmentState.ERROR;
+			TreatmentState treatmentState = brSuppressionExercice.IsSuccess ? TreatmentState.Success : TreatmentState.Error;
 
 			Common.LibrairiesTechniques.RapportsTraitements.RapportTraitementHelper.CompleterCommentaireRapport(_treatmentReport, ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.RapportTraitementSuppressionExercice.CorpsRapport",
 																																																								 Windows.UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.CodeDossier,

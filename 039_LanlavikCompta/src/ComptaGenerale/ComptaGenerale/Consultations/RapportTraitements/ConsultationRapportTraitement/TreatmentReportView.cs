@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
             {
                 // Only the error state is shown in red; every other state, including unknown ones,
                 // is black.
-                if (TreatmentState == Lanlavik.Progiciel.Data.Treatment.TreatmentState.TraitementEnErreur)
+                if (TreatmentState == Lanlavik.Progiciel.Data.Treatment.TreatmentState.Error)
                 {
                     return Brushes.Red;
                 }

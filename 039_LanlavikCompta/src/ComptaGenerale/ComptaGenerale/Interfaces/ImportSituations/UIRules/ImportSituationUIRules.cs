@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
             {
                 // Only the save result of a successful report is merged into the return value. A
                 // failed save of a failed report does not change retour.
-                if (iTup.Value.TreatmentState == TreatmentState.Failed)
+                if (iTup.Value.TreatmentState == TreatmentState.Error)
                 {
                     brCompletionRapport = CompleterEtSauverRapportTraitementKO(iTup.Value, brDossier.Value.Code);
                 }
@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
             rapport.Title = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituationErreur.LibelleRapportTraitement");
             RapportTraitementHelper.CompleterCommentaireRapport(rapport, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituationErreur.MessageRapportImportAnnule"), true);
             RapportTraitementHelper.CompleterCommentaireRapport(rapport, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituationErreur.MessageRapportTraitementTermine"), true);
-            RapportTraitementHelper.TerminerRapport(rapport, TreatmentState.Failed);
+            RapportTraitementHelper.TerminerRapport(rapport, TreatmentState.Error);
             TreatmentReportParameters treatmentReportParameters = new TreatmentReportParameters();
             treatmentReportParameters.TreatmentReports = new List<TreatmentReport> { rapport };
             using (Lanlavik.ServiceModel.Streaming.StreamResponse resp = ServiceProviderHelper<Lanlavik.Progiciel.Treatment.ITreatmentReportService>.Instance.Save(treatmentReportParameters))
@@ -238,7 +238,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
             rapport.Title = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituationErreur.LibelleRapportTraitement");
             RapportTraitementHelper.CompleterCommentaireRapport(rapport, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituationErreur.MessageRapportTraitementEffectue"), true);
             RapportTraitementHelper.CompleterCommentaireRapport(rapport, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituationErreur.MessageRapportTraitementTermine"), true);
-            RapportTraitementHelper.TerminerRapport(rapport, TreatmentState.Completed);
+            RapportTraitementHelper.TerminerRapport(rapport, TreatmentState.Success);
             TreatmentReportParameters treatmentReportParameters = new TreatmentReportParameters();
             treatmentReportParameters.TreatmentReports = new List<TreatmentReport> { rapport };
             using (Lanlavik.ServiceModel.Streaming.StreamResponse resp = ServiceProviderHelper<Lanlavik.Progiciel.Treatment.ITreatmentReportService>.Instance.Save(treatmentReportParameters))
@@ -260,7 +260,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
                 StartDate = DateTime.Now,
                 VersionApplication = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString()
             };
-            RapportTraitementHelper.ModifierEtat(rapport, TreatmentState.Failed);
+            RapportTraitementHelper.ModifierEtat(rapport, TreatmentState.Error);
             RapportTraitementHelper.CompleterCommentaireRapport(rapport, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituationErreur.MessageRapportDossier", codeDossier), true);
             RapportTraitementHelper.CompleterCommentaireRapport(rapport, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituationErreur.MessageRapportImportAnnule"), true);
             RapportTraitementHelper.AjouterErreur(rapport, br);
@@ -659,7 +659,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
                                             creerSituation = false;
                                             if (dicoRapport.TryGetValue(situationBrute.EnteteSituation.Id, out TreatmentReport rapport))
                                             {
-                                                RapportTraitementHelper.ModifierEtat(rapport, TreatmentState.Failed);
+                                                RapportTraitementHelper.ModifierEtat(rapport, TreatmentState.Error);
                                                 BusinessResult br2 = new BusinessResult();
                                                 br2.AddError(COBusinessErrorKinds.DonneeIntrouvable, "ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituationErreur.MessageRapportErreurSituationNonTrouvee", situationBrute.EnteteSituation.Id);
                                                 RapportTraitementHelper.AjouterErreur(rapport, br2);
@@ -672,7 +672,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
                                 {
                                     if (dicoRapport.TryGetValue(situationBrute.EnteteSituation.Id, out TreatmentReport rapport))
                                     {
-                                        RapportTraitementHelper.ModifierEtat(rapport, TreatmentState.Failed);
+                                        RapportTraitementHelper.ModifierEtat(rapport, TreatmentState.Error);
                                         RapportTraitementHelper.AjouterErreur(rapport, brDicoCompteBalance);
                                     }
                                 }
@@ -695,7 +695,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
                 // tous les fichiers d'import sont bien référencés comme anormal => permet de présenter l'information en ALD
                 foreach (KeyValuePair<Guid, TreatmentReport> tup in dicoRapport)
                 {
-                    RapportTraitementHelper.ModifierEtat(tup.Value, TreatmentState.Failed);
+                    RapportTraitementHelper.ModifierEtat(tup.Value, TreatmentState.Error);
                     RapportTraitementHelper.AjouterErreur(tup.Value, br);
                 }
             }

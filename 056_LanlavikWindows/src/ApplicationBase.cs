@@ -340,13 +340,13 @@ namespace Lanlavik.Windows
 
 		private static bool _isRemoting = false;
 
-		public static IdentificationKind IdentificationKind
+		public static Lanlavik.Progiciel.Deployment.IdentificationKind IdentificationKind
 		{
 			get { return _identificationKind; }
 			internal set { _identificationKind = value; }
 		}
 
-		private static IdentificationKind _identificationKind;
+		private static Lanlavik.Progiciel.Deployment.IdentificationKind _identificationKind;
 
 		internal virtual bool UseNotepadIfExcelNotInstalled
 		{

@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using Lanlavik.CFGIP.Common.Entities;
 namespace Lanlavik.CFGIP.Common
 {
     /// <summary>

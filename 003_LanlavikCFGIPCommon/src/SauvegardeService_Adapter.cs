@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel.Framework;
 using Lanlavik.ServiceModel.Runtime.Proxies;

@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.Common
 {
-   using Lanlavik.CFGIP.General.Entities;
 
    public interface IApplicationContext
    {

@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.ServiceModel;
 using Lanlavik.CFGIP.Common;
 namespace Lanlavik.CFGIP.Common.Executable

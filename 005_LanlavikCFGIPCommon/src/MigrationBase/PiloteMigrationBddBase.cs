@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.Data;
 using Lanlavik.Data.MWC;
 using Lanlavik.Notify;

@@ -2,7 +2,6 @@ namespace Lanlavik.CFGIP.General.Reglements
 {
     using System;
     using System.Collections.Generic;
-    using Lanlavik.CFGIP.General.Entities;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime.Proxies;

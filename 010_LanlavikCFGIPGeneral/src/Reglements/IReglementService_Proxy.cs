@@ -5,7 +5,6 @@ namespace Lanlavik.CFGIP.General.Reglements
     using System.Runtime.CompilerServices;
     using System.ServiceModel;
     using System.ServiceModel.Channels;
-    using Lanlavik.CFGIP.General.Entities;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime.Proxies;

@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.CFGIP.General.Entities.Requests;
 using Lanlavik.CFGIP.General.Entities.Responses;
 using System.Linq;

@@ -1,5 +1,4 @@
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.Data;
 using Lanlavik.Data.MWC;
 using Lanlavik.Data.SqlClient;

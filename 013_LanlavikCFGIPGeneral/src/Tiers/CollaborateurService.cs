@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.Data;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;

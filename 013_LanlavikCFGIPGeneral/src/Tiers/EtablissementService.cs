@@ -2,7 +2,6 @@ namespace Lanlavik.CFGIP.General.Tiers
 {
     using System;
     using System.Collections.Generic;
-    using Lanlavik.CFGIP.Common.Entities;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;
 

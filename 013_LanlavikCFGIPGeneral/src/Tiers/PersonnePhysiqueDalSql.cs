@@ -13,8 +13,6 @@ using ZALNETRO.Data;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.CFGIP.Common;
 using DbDescription = Lanlavik.CFGIP.Common.DbDescription;
-using Lanlavik.CFGIP.Common.Entities;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Data;

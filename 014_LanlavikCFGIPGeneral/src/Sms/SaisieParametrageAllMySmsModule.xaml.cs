@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.CFGIP.General.Sms;
 using Lanlavik.CFGIP.General.Sms.SaisieParametrageAllMySms;
 using Lanlavik.ComponentModel;

@@ -8,7 +8,7 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.CFGIP.General.Client.Tiers;
 using Lanlavik.CFGIP.General.Contracts;
-using Lanlavik.CFGIP.General.Entities;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Rules.Production.Reglements.SEPA;
 using Lanlavik.CFGIP.General.Tiers.UIRules;
 using Lanlavik.CFGIP.General.UIEntities;
@@ -153,7 +153,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         /// Property of the attribute <see cref="NormeSEPA"/>
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-		public static readonly EntityValueProperty<CompteBancaire, CompteBancaireView, global::Lanlavik.CFGIP.Common.Entities.NormeSEPA> NormeSEPAProperty = new EntityValueProperty<CompteBancaire, CompteBancaireView, global::Lanlavik.CFGIP.Common.Entities.NormeSEPA>("NormeSEPA");
+		public static readonly EntityValueProperty<CompteBancaire, CompteBancaireView, global::Lanlavik.CFGIP.General.Tiers.NormeSEPA> NormeSEPAProperty = new EntityValueProperty<CompteBancaire, CompteBancaireView, global::Lanlavik.CFGIP.General.Tiers.NormeSEPA>("NormeSEPA");
 
         /// <summary>
         /// Property of the attribute <see cref="EstDefaut"/>
@@ -365,7 +365,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         /// Get or set the value of the property <see cref="NormeSEPA"/>
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-		public global::Lanlavik.CFGIP.Common.Entities.NormeSEPA NormeSEPA
+		public global::Lanlavik.CFGIP.General.Tiers.NormeSEPA NormeSEPA
 		{
 			get { return GetValue(NormeSEPAProperty); }
 			set { SetValue(NormeSEPAProperty, value); }

@@ -21,7 +21,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
 		}
 		
 		#region LireParametrageGeneralMail
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.ParametrageGeneralEnvoiMail> LireParametrageGeneralMail()
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Parametres.Internet.ParametrageGeneralEnvoiMail> LireParametrageGeneralMail()
 		{
 			// This runs once per public call, before the try. If it throws, the inner call is
 			// never made and AfterCall does not run.
@@ -67,7 +67,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
 		}
 		#endregion
 		#region LireParametrageNotificationMail
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.ParametrageNotificationEnvoiMail> LireParametrageNotificationMail()
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Parametres.Internet.ParametrageNotificationEnvoiMail> LireParametrageNotificationMail()
 		{
 			this.BeforeCall("LireParametrageNotificationMail");
 			int retryNumber = 0;
@@ -125,7 +125,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
 		}
 		#endregion
 		#region EnregistrerParametrageGeneralMail
-		public virtual Lanlavik.Data.BusinessResult EnregistrerParametrageGeneralMail(Lanlavik.CFGIP.General.Entities.ParametrageGeneralEnvoiMail parametre)
+		public virtual Lanlavik.Data.BusinessResult EnregistrerParametrageGeneralMail(Lanlavik.CFGIP.General.Parametres.Internet.ParametrageGeneralEnvoiMail parametre)
 		{
 			this.BeforeCall("EnregistrerParametrageGeneralMail");
 			int retryNumber = 0;
@@ -185,7 +185,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
 		}
 		#endregion
 		#region EnregistrerParametrageNotificationMail
-		public virtual Lanlavik.Data.BusinessResult EnregistrerParametrageNotificationMail(Lanlavik.CFGIP.General.Entities.ParametrageNotificationEnvoiMail parametre)
+		public virtual Lanlavik.Data.BusinessResult EnregistrerParametrageNotificationMail(Lanlavik.CFGIP.General.Parametres.Internet.ParametrageNotificationEnvoiMail parametre)
 		{
 			this.BeforeCall("EnregistrerParametrageNotificationMail");
 			int retryNumber = 0;
@@ -214,7 +214,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
 		}
 		#endregion
 		#region LireParametrageInternet
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.ParametrageInternet> LireParametrageInternet()
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Parametres.Internet.ParametrageInternet> LireParametrageInternet()
 		{
 			this.BeforeCall("LireParametrageInternet");
 			int retryNumber = 0;

@@ -14,7 +14,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
 	{
 		
 		#region LireParametrageGeneralMail
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.ParametrageGeneralEnvoiMail> LireParametrageGeneralMail()
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Parametres.Internet.ParametrageGeneralEnvoiMail> LireParametrageGeneralMail()
 		{
 			// The hook pair wraps the whole incoming request once, including all of its
 			// server-side retries.
@@ -56,7 +56,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
 		}
 		#endregion
 		#region LireParametrageNotificationMail
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.ParametrageNotificationEnvoiMail> LireParametrageNotificationMail()
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Parametres.Internet.ParametrageNotificationEnvoiMail> LireParametrageNotificationMail()
 		{
 			this.BeforeCall("LireParametrageNotificationMail");
 			int retryNumber = 0;
@@ -114,7 +114,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
 		}
 		#endregion
 		#region EnregistrerParametrageGeneralMail
-		public virtual Lanlavik.Data.BusinessResult EnregistrerParametrageGeneralMail(Lanlavik.CFGIP.General.Entities.ParametrageGeneralEnvoiMail parametre)
+		public virtual Lanlavik.Data.BusinessResult EnregistrerParametrageGeneralMail(Lanlavik.CFGIP.General.Parametres.Internet.ParametrageGeneralEnvoiMail parametre)
 		{
 			this.BeforeCall("EnregistrerParametrageGeneralMail");
 			int retryNumber = 0;
@@ -174,7 +174,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
 		}
 		#endregion
 		#region EnregistrerParametrageNotificationMail
-		public virtual Lanlavik.Data.BusinessResult EnregistrerParametrageNotificationMail(Lanlavik.CFGIP.General.Entities.ParametrageNotificationEnvoiMail parametre)
+		public virtual Lanlavik.Data.BusinessResult EnregistrerParametrageNotificationMail(Lanlavik.CFGIP.General.Parametres.Internet.ParametrageNotificationEnvoiMail parametre)
 		{
 			this.BeforeCall("EnregistrerParametrageNotificationMail");
 			int retryNumber = 0;
@@ -203,7 +203,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
 		}
 		#endregion
 		#region LireParametrageInternet
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.ParametrageInternet> LireParametrageInternet()
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Parametres.Internet.ParametrageInternet> LireParametrageInternet()
 		{
 			this.BeforeCall("LireParametrageInternet");
 			int retryNumber = 0;

@@ -16,7 +16,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         {
         }
 
-        public virtual System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.APE2> LireListeAPE2(out Lanlavik.Data.BusinessResult businessResult)
+        public virtual System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.APE2> LireListeAPE2(out Lanlavik.Data.BusinessResult businessResult)
         {
             // BeforeCall sits outside the try, so if it throws, AfterCall is not run. Each method
             // passes the same name string to both calls so that the two stay paired; keep them
@@ -62,7 +62,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             }
         }
 
-        public virtual System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.CategorieRevenu> LireListeCategoriesRevenu(out Lanlavik.Data.BusinessResult businessResult)
+        public virtual System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.CategorieRevenu> LireListeCategoriesRevenu(out Lanlavik.Data.BusinessResult businessResult)
         {
             this.BeforeCall("LireListeCategoriesRevenu");
             try
@@ -90,7 +90,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             }
         }
 
-        public virtual System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.RegimeFiscal> LireListeRegimeFiscal(out Lanlavik.Data.BusinessResult businessResult)
+        public virtual System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.RegimeFiscal> LireListeRegimeFiscal(out Lanlavik.Data.BusinessResult businessResult)
         {
             this.BeforeCall("LireListeRegimeFiscal");
             try
@@ -118,7 +118,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             }
         }
 
-        public virtual System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.Pays> LireListePays(out Lanlavik.Data.BusinessResult businessResult)
+        public virtual System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.Pays> LireListePays(out Lanlavik.Data.BusinessResult businessResult)
         {
             this.BeforeCall("LireListePays");
             try
@@ -150,7 +150,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// The caller drives paging. Each call gives the id to start from and receives in idSuivant
         /// the value to pass on the next call.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.Commune>> LireListeCommunes(System.Nullable<System.Guid> idAPartirDe, out System.Nullable<System.Guid> idSuivant)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.Commune>> LireListeCommunes(System.Nullable<System.Guid> idAPartirDe, out System.Nullable<System.Guid> idSuivant)
         {
             this.BeforeCall("LireListeCommunes");
             try
@@ -180,7 +180,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             }
         }
 
-        public virtual Lanlavik.CFGIP.GeneralData.Tiers.Commune LireCommune(Lanlavik.Progiciel.Data.PostalAddress.City filtre, out Lanlavik.Data.BusinessResult businessResult)
+        public virtual Lanlavik.CFGIP.General.Parametres.Tiers.Commune LireCommune(Lanlavik.Progiciel.Data.PostalAddress.City filtre, out Lanlavik.Data.BusinessResult businessResult)
         {
             this.BeforeCall("LireCommune");
             try
@@ -210,7 +210,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             }
         }
 
-        public virtual System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.Titre> LireListeTitres(out Lanlavik.Data.BusinessResult businessResult)
+        public virtual System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.Titre> LireListeTitres(out Lanlavik.Data.BusinessResult businessResult)
         {
             this.BeforeCall("LireListeTitres");
             try
@@ -238,7 +238,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             }
         }
 
-        public virtual System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.CPF> LireListeCPF(out Lanlavik.Data.BusinessResult businessResult)
+        public virtual System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.CPF> LireListeCPF(out Lanlavik.Data.BusinessResult businessResult)
         {
             this.BeforeCall("LireListeCPF");
             try
@@ -266,7 +266,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             }
         }
 
-        public virtual System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.Departement> LireListeDepartements(out Lanlavik.Data.BusinessResult businessResult)
+        public virtual System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.Departement> LireListeDepartements(out Lanlavik.Data.BusinessResult businessResult)
         {
             this.BeforeCall("LireListeDepartements");
             try
@@ -294,7 +294,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             }
         }
 
-        public virtual void EnregistrerListeTitres(System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.Titre> listeTitresAjoutes, System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.Titre> listeTitresModifies, System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.Titre> listeTitresSupprimes, out Lanlavik.Data.BusinessResult businessResult)
+        public virtual void EnregistrerListeTitres(System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.Titre> listeTitresAjoutes, System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.Titre> listeTitresModifies, System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.Titre> listeTitresSupprimes, out Lanlavik.Data.BusinessResult businessResult)
         {
             this.BeforeCall("EnregistrerListeTitres");
             try
@@ -327,7 +327,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             }
         }
 
-        public virtual bool TitreEstUtilise(Lanlavik.CFGIP.GeneralData.Tiers.Titre titre, out Lanlavik.Data.BusinessResult businessResult)
+        public virtual bool TitreEstUtilise(Lanlavik.CFGIP.General.Parametres.Tiers.Titre titre, out Lanlavik.Data.BusinessResult businessResult)
         {
             this.BeforeCall("TitreEstUtilise");
             try
@@ -361,7 +361,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Lire la liste des codes NAFU
         /// </summary>
         /// <returns>Code NAFU existant</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.NAFU>> LireListeNAFU()
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.NAFU>> LireListeNAFU()
         {
             this.BeforeCall("LireListeNAFU");
             try
@@ -398,7 +398,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Lire la liste des fonctions d'un interlocuteur
         /// </summary>
         /// <returns>Liste des fonctions d'un interlocuteur</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.FonctionInterlocuteur>> LireListeFonctionsInterlocuteurs()
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.FonctionInterlocuteur>> LireListeFonctionsInterlocuteurs()
         {
             this.BeforeCall("LireListeFonctionsInterlocuteurs");
             try
@@ -426,7 +426,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             }
         }
 
-        public virtual void EnregistrerListeFonctionsInterlocuteurs(System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.FonctionInterlocuteur> listeFonctionsAjoutees, System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.FonctionInterlocuteur> listeFonctionsModifiees, System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.FonctionInterlocuteur> listeFonctionsSupprimees, out Lanlavik.Data.BusinessResult businessResult)
+        public virtual void EnregistrerListeFonctionsInterlocuteurs(System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.FonctionInterlocuteur> listeFonctionsAjoutees, System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.FonctionInterlocuteur> listeFonctionsModifiees, System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.FonctionInterlocuteur> listeFonctionsSupprimees, out Lanlavik.Data.BusinessResult businessResult)
         {
             this.BeforeCall("EnregistrerListeFonctionsInterlocuteurs");
             try
@@ -459,7 +459,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             }
         }
 
-        public virtual bool FonctionEstUtilise(Lanlavik.CFGIP.GeneralData.Tiers.FonctionInterlocuteur fonction, out Lanlavik.Data.BusinessResult businessResult)
+        public virtual bool FonctionEstUtilise(Lanlavik.CFGIP.General.Parametres.Tiers.FonctionInterlocuteur fonction, out Lanlavik.Data.BusinessResult businessResult)
         {
             this.BeforeCall("FonctionEstUtilise");
             try
@@ -491,7 +491,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Lire la liste des catégories juridiques
         /// </summary>
         /// <returns>Liste des catégories juridiques</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.CategorieJuridique>> LireListeCategorieJuridique()
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.CategorieJuridique>> LireListeCategorieJuridique()
         {
             this.BeforeCall("LireListeCategorieJuridique");
             try
@@ -523,7 +523,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// </summary>
         /// <param name="code">Code de la catégorie juridique à lire</param>
         /// <returns>Informations de la catégorie juridique</returns>   
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.GeneralData.Tiers.CategorieJuridique> LireCategorieJuridique(string code)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Parametres.Tiers.CategorieJuridique> LireCategorieJuridique(string code)
         {
             this.BeforeCall("LireCategorieJuridique");
             try
@@ -556,7 +556,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Lire la liste des régimes fiscaux TVA
         /// </summary>
         /// <returns>Liste des régimes fiscaux TVA</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.RegimeFiscalTVA>> LireListeRegimeFiscalTVA()
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.RegimeFiscalTVA>> LireListeRegimeFiscalTVA()
         {
             this.BeforeCall("LireListeRegimeFiscalTVA");
             try
@@ -583,7 +583,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 this.AfterCall("LireListeRegimeFiscalTVA");
             }
         }
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.CategorieService>> LireListeCategorieService()
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.CategorieService>> LireListeCategorieService()
         {
             this.BeforeCall("LireListeCategorieService");
             try
@@ -611,7 +611,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             }
         }
         
-        public virtual Lanlavik.Data.BusinessResult EnregistrerListeCategorieService(System.Collections.Generic.IList<Lanlavik.CFGIP.GeneralData.Tiers.CategorieService> listeCategorieServiceAjoutes, System.Collections.Generic.IList<Lanlavik.CFGIP.GeneralData.Tiers.CategorieService> listeCategorieServiceModifies, System.Collections.Generic.IList<System.Guid> listeIdCategorieServiceSupprimes)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerListeCategorieService(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Parametres.Tiers.CategorieService> listeCategorieServiceAjoutes, System.Collections.Generic.IList<Lanlavik.CFGIP.General.Parametres.Tiers.CategorieService> listeCategorieServiceModifies, System.Collections.Generic.IList<System.Guid> listeIdCategorieServiceSupprimes)
         {
             this.BeforeCall("EnregistrerListeCategorieService");
             try
@@ -679,7 +679,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <summary>
         /// P3.10 P3.10Context
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.Activite>> LireListeActivite()
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.Activite>> LireListeActivite()
         {
             this.BeforeCall("LireListeActivite");
             try
@@ -743,7 +743,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <summary>
         /// Enregistrer une liste d'activités
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerListeActivites(System.Collections.Generic.IList<Lanlavik.CFGIP.GeneralData.Tiers.Activite> listeActivitesAjoutes, System.Collections.Generic.IList<Lanlavik.CFGIP.GeneralData.Tiers.Activite> listeActivitesModifies, System.Collections.Generic.IList<System.Guid> listeActivitesSupprimes)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerListeActivites(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Parametres.Tiers.Activite> listeActivitesAjoutes, System.Collections.Generic.IList<Lanlavik.CFGIP.General.Parametres.Tiers.Activite> listeActivitesModifies, System.Collections.Generic.IList<System.Guid> listeActivitesSupprimes)
         {
             this.BeforeCall("EnregistrerListeActivites");
             try
@@ -780,7 +780,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// </summary>
         /// <param name="titre">Le titre d'entrée</param>
         /// <returns>Le titre de sortie</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.GeneralData.Tiers.Titre> LireTitre(Lanlavik.CFGIP.GeneralData.Tiers.Titre titre)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Parametres.Tiers.Titre> LireTitre(Lanlavik.CFGIP.General.Parametres.Tiers.Titre titre)
         {
             this.BeforeCall("LireTitre");
             try
@@ -958,7 +958,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <param name="typeConvention">Le type de convention d'entrée</param>
         /// <returns>Le type de convention de sortie</returns>
         /// <remarks>IP79.3.2</remarks>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.GeneralData.Tiers.TypeConvention> LireTypeConvention(Lanlavik.CFGIP.GeneralData.Tiers.TypeConvention typeConvention)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Parametres.Tiers.TypeConvention> LireTypeConvention(Lanlavik.CFGIP.General.Parametres.Tiers.TypeConvention typeConvention)
         {
             this.BeforeCall("LireTypeConvention");
             try
@@ -992,7 +992,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <param name="filtre">critères de recherche à appliquer</param>
         /// <returns>liste des types de convention</returns>
         /// <remarks>IP79.3.2</remarks>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.GeneralData.Tiers.TypeConvention>> LireListeTypeConvention(Lanlavik.CFGIP.GeneralData.Tiers.FiltreTypeConvention filtre)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Parametres.Tiers.TypeConvention>> LireListeTypeConvention(Lanlavik.CFGIP.General.Parametres.Tiers.FiltreTypeConvention filtre)
         {
             this.BeforeCall("LireListeTypeConvention");
             try
@@ -1025,7 +1025,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Ajouter un ou plusieurs nouveau/nouveaux type(s) de convention à la base de données
         /// </summary>
         /// <param name="listeTypeConvention">liste des types de convention à ajouter</param>
-        public virtual Lanlavik.Data.BusinessResult AjouterTypeConvention(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.GeneralData.Tiers.TypeConvention> listeTypeConvention)
+        public virtual Lanlavik.Data.BusinessResult AjouterTypeConvention(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Parametres.Tiers.TypeConvention> listeTypeConvention)
         {
             this.BeforeCall("AjouterTypeConvention");
             try
@@ -1059,7 +1059,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Modifier un ou plusieurs type(s) de convention en base de données
         /// </summary>
         /// <param name="listeTypeConvention">liste des modifications à apporter sur un liste de type de convention</param>
-        public virtual Lanlavik.Data.BusinessResult ModifierTypeConvention(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.GeneralData.Tiers.TypeConvention> listeTypeConvention)
+        public virtual Lanlavik.Data.BusinessResult ModifierTypeConvention(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Parametres.Tiers.TypeConvention> listeTypeConvention)
         {
             this.BeforeCall("ModifierTypeConvention");
             try
@@ -1095,7 +1095,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <param name="listeAjout">Liste des types de convention à ajouter</param>
         /// <param name="listeModif">Liste des types de convention à modifier</param>
         /// <param name="listeSuppr">Liste des types de convention à supprimer</param>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerTypeConvention(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.GeneralData.Tiers.TypeConvention> listeAjout, System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.GeneralData.Tiers.TypeConvention> listeModif, System.Collections.Generic.IEnumerable<System.Guid> listeSuppr)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerTypeConvention(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Parametres.Tiers.TypeConvention> listeAjout, System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Parametres.Tiers.TypeConvention> listeModif, System.Collections.Generic.IEnumerable<System.Guid> listeSuppr)
         {
             this.BeforeCall("EnregistrerTypeConvention");
             try

@@ -4,7 +4,6 @@ using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 using Lanlavik.CFGIP.General.Parametres.Services;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.Progiciel.Data.Base;
 using Lanlavik.Progiciel.Data.PostalAddress;
 

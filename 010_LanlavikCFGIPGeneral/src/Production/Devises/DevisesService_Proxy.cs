@@ -6,8 +6,6 @@ namespace Lanlavik.CFGIP.General.Production.Devises
     using BusinessReferenceData = Lanlavik.Data.BusinessReference;
     using BusinessReferenceInt32 = Lanlavik.Data.BusinessReference<System.Int32>;
     using BusinessReferenceGuid = Lanlavik.Data.BusinessReference<System.Guid>;
-    using Lanlavik.CFGIP.Common.Entities;
-    using Lanlavik.CFGIP.General.Entities;
 
 
     
@@ -88,7 +86,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
             }
         }
         
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.Devise> LireDevise(System.String idDevise)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Devises.Devise> LireDevise(System.String idDevise)
         {
             this.BeforeCall("LireDevise");
             try
@@ -105,7 +103,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          // The declared type is given explicitly rather than read from the value,
                          // so a null idDevise still carries its type.
                          parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                         return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.Devise>)(this.CallMethod(typeof(IDevisesService), "LireDevise", parameters)));
+                         return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Devises.Devise>)(this.CallMethod(typeof(IDevisesService), "LireDevise", parameters)));
                     }
                     catch (System.Exception exception)
                     {
@@ -127,7 +125,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
             }
         }
         
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Devise>> LireListeDevise(System.Collections.Generic.IList<System.String> listeIdDevise)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.Devises.Devise>> LireListeDevise(System.Collections.Generic.IList<System.String> listeIdDevise)
         {
             this.BeforeCall("LireListeDevise");
             try
@@ -142,7 +140,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          // The parameter type follows the interface signature, IList of String,
                          // not whatever list class the caller passed.
                          parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Collections.Generic.IList<System.String>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Devise>>)(this.CallMethod(typeof(IDevisesService), "LireListeDevise", parameters)));
+                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.Devises.Devise>>)(this.CallMethod(typeof(IDevisesService), "LireListeDevise", parameters)));
                     }
                     catch (System.Exception exception)
                     {
@@ -164,7 +162,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
             }
         }
         
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.DeviseEntreprise> LireDeviseEntreprise(System.String idDevise, System.Guid idEntreprise)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise> LireDeviseEntreprise(System.String idDevise, System.Guid idEntreprise)
         {
             this.BeforeCall("LireDeviseEntreprise");
             try
@@ -182,7 +180,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          // A Guid is a value type, so it is boxed into inValues and this argument
                          // can never be null.
                          parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                         return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>)(this.CallMethod(typeof(IDevisesService), "LireDeviseEntreprise", parameters)));
+                         return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise>)(this.CallMethod(typeof(IDevisesService), "LireDeviseEntreprise", parameters)));
                     }
                     catch (System.Exception exception)
                     {
@@ -204,7 +202,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
             }
         }
         
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>> LireListeDeviseEntreprise(System.Collections.Generic.IList<System.String> listeIdDevise, System.Collections.Generic.IList<System.Guid> listeIdEntreprise)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise>> LireListeDeviseEntreprise(System.Collections.Generic.IList<System.String> listeIdDevise, System.Collections.Generic.IList<System.Guid> listeIdEntreprise)
         {
             this.BeforeCall("LireListeDeviseEntreprise");
             try
@@ -220,7 +218,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          // checks that either is non-null or that they have matching lengths.
                          parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Collections.Generic.IList<System.String>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Collections.Generic.IList<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>>)(this.CallMethod(typeof(IDevisesService), "LireListeDeviseEntreprise", parameters)));
+                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise>>)(this.CallMethod(typeof(IDevisesService), "LireListeDeviseEntreprise", parameters)));
                     }
                     catch (System.Exception exception)
                     {
@@ -242,7 +240,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
             }
         }
         
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>> LireToutesDeviseEntreprise(System.Guid idEntreprise)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise>> LireToutesDeviseEntreprise(System.Guid idEntreprise)
         {
             this.BeforeCall("LireToutesDeviseEntreprise");
             try
@@ -255,7 +253,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          object[] inValues = new object[] { idEntreprise};
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[1];
                          parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>>)(this.CallMethod(typeof(IDevisesService), "LireToutesDeviseEntreprise", parameters)));
+                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise>>)(this.CallMethod(typeof(IDevisesService), "LireToutesDeviseEntreprise", parameters)));
                     }
                     catch (System.Exception exception)
                     {
@@ -281,7 +279,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
         /// Sends three lists in one call, in the fixed order added, modified, deleted. All three
         /// share one type, so swapping two arguments still compiles and is sent as given.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult EnregistreDeviseEntreprise(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise> listeDeviseEntrepriseAjoutee, System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise> listeDeviseEntrepriseModifiee, System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise> listeDeviseEntrepriseSupprimee)
+        public virtual Lanlavik.Data.BusinessResult EnregistreDeviseEntreprise(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise> listeDeviseEntrepriseAjoutee, System.Collections.Generic.IList<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise> listeDeviseEntrepriseModifiee, System.Collections.Generic.IList<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise> listeDeviseEntrepriseSupprimee)
         {
             this.BeforeCall("EnregistreDeviseEntreprise");
             try
@@ -295,9 +293,9 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          // earlier failed attempt already took effect on the server.
                          object[] inValues = new object[] { listeDeviseEntrepriseAjoutee, listeDeviseEntrepriseModifiee, listeDeviseEntrepriseSupprimee};
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[3];
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                         parameters[2] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[2], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[2] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[2], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          // The non-generic BusinessResult carries no payload, only the outcome.
                          return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IDevisesService), "EnregistreDeviseEntreprise", parameters)));
                     }
@@ -325,7 +323,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
         /// Same three-list layout as EnregistreDeviseEntreprise under another operation name. Only
         /// the name string tells the two calls apart.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult EnregistreDevisesEntreprisePourTouteEntreprises(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise> listeDeviseEntrepriseAjoutee, System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise> listeDeviseEntrepriseModifiee, System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise> listeDeviseEntrepriseSupprimee)
+        public virtual Lanlavik.Data.BusinessResult EnregistreDevisesEntreprisePourTouteEntreprises(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise> listeDeviseEntrepriseAjoutee, System.Collections.Generic.IList<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise> listeDeviseEntrepriseModifiee, System.Collections.Generic.IList<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise> listeDeviseEntrepriseSupprimee)
         {
             this.BeforeCall("EnregistreDevisesEntreprisePourTouteEntreprises");
             try
@@ -337,9 +335,9 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                     {
                          object[] inValues = new object[] { listeDeviseEntrepriseAjoutee, listeDeviseEntrepriseModifiee, listeDeviseEntrepriseSupprimee};
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[3];
-                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                         parameters[2] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[2], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Entities.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         parameters[2] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[2], typeof(System.Collections.Generic.IList<Lanlavik.CFGIP.General.Production.Devises.DeviseEntreprise>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          return ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(IDevisesService), "EnregistreDevisesEntreprisePourTouteEntreprises", parameters)));
                     }
                     catch (System.Exception exception)
@@ -362,7 +360,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
             }
         }
         
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.TauxConversion>> LireListeTauxConversion(System.String deviseDepart)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.Devises.TauxConversion>> LireListeTauxConversion(System.String deviseDepart)
         {
             this.BeforeCall("LireListeTauxConversion");
             try
@@ -375,7 +373,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          object[] inValues = new object[] { deviseDepart};
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[1];
                          parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.TauxConversion>>)(this.CallMethod(typeof(IDevisesService), "LireListeTauxConversion", parameters)));
+                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.Devises.TauxConversion>>)(this.CallMethod(typeof(IDevisesService), "LireListeTauxConversion", parameters)));
                     }
                     catch (System.Exception exception)
                     {
@@ -397,7 +395,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
             }
         }
         
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.TauxConversion> LireTauxConversion(System.String deviseDepart, System.String deviseArrivee)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Devises.TauxConversion> LireTauxConversion(System.String deviseDepart, System.String deviseArrivee)
         {
             this.BeforeCall("LireTauxConversion");
             try
@@ -413,7 +411,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          Lanlavik.ServiceModel.SingleChannelCallParameter[] parameters = new Lanlavik.ServiceModel.SingleChannelCallParameter[2];
                          parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                         return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.TauxConversion>)(this.CallMethod(typeof(IDevisesService), "LireTauxConversion", parameters)));
+                         return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Devises.TauxConversion>)(this.CallMethod(typeof(IDevisesService), "LireTauxConversion", parameters)));
                     }
                     catch (System.Exception exception)
                     {
@@ -439,7 +437,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
         /// Four positional arguments. Unlike the two reads before it, this returns a
         /// TauxBancaireFiscal, not a TauxConversion.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.TauxBancaireFiscal> LireTauxConversionApplicable(System.String deviseDepart, System.String deviseArrivee, System.DateTime dateReference, Lanlavik.CFGIP.General.Entities.TypeTauxConversion typeTaux)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Devises.TauxBancaireFiscal> LireTauxConversionApplicable(System.String deviseDepart, System.String deviseArrivee, System.DateTime dateReference, Lanlavik.CFGIP.General.Production.Devises.TypeTauxConversion typeTaux)
         {
             this.BeforeCall("LireTauxConversionApplicable");
             try
@@ -457,8 +455,8 @@ namespace Lanlavik.CFGIP.General.Production.Devises
                          parameters[2] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[2], typeof(System.DateTime), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          // The enum is passed with its own enum type, not its underlying integer
                          // type.
-                         parameters[3] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[3], typeof(Lanlavik.CFGIP.General.Entities.TypeTauxConversion), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                         return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.TauxBancaireFiscal>)(this.CallMethod(typeof(IDevisesService), "LireTauxConversionApplicable", parameters)));
+                         parameters[3] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[3], typeof(Lanlavik.CFGIP.General.Production.Devises.TypeTauxConversion), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                         return ((Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Devises.TauxBancaireFiscal>)(this.CallMethod(typeof(IDevisesService), "LireTauxConversionApplicable", parameters)));
                     }
                     catch (System.Exception exception)
                     {

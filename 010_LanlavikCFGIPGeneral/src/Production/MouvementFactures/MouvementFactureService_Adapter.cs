@@ -6,8 +6,6 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
     using BusinessReferenceData = Lanlavik.Data.BusinessReference;
     using BusinessReferenceInt32 = Lanlavik.Data.BusinessReference<System.Int32>;
     using BusinessReferenceGuid = Lanlavik.Data.BusinessReference<System.Guid>;
-    using Lanlavik.CFGIP.Common.Entities;
-    using Lanlavik.CFGIP.General.Entities;
     
     using GNT=Lanlavik.CFGIP.General.Entities;
     using Lanlavik.ServiceModel;
@@ -38,7 +36,7 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
         /// <summary>
         /// numeroAvance is an Int32 passed by value, so every retry sends the same number.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.MouvementFacture>> LireListeMouvementsAvance(System.Int32 numeroAvance)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.MouvementFactures.MouvementFacture>> LireListeMouvementsAvance(System.Int32 numeroAvance)
         {
             this.BeforeCall("LireListeMouvementsAvance");
             try
@@ -79,7 +77,7 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
         /// Both arguments are strings and positional: numeroDocument first, then codeSociete.
         /// Swapping them still compiles.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.MouvementFacture>> LireListeMouvementsDuDocument(System.String numeroDocument, System.String codeSociete)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.MouvementFactures.MouvementFacture>> LireListeMouvementsDuDocument(System.String numeroDocument, System.String codeSociete)
         {
             this.BeforeCall("LireListeMouvementsDuDocument");
             try
@@ -124,7 +122,7 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
     {
         #region IMouvementFactureServiceDynamic_ForWCF Membres
         
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.MouvementFacture>> LireListeMouvementsAvance(System.Int32 numeroAvance)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.MouvementFactures.MouvementFacture>> LireListeMouvementsAvance(System.Int32 numeroAvance)
         {
             this.BeforeCall("LireListeMouvementsAvance");
             try
@@ -157,7 +155,7 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
             }
         }
         
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.MouvementFacture>> LireListeMouvementsDuDocument(System.String numeroDocument, System.String codeSociete)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.MouvementFactures.MouvementFacture>> LireListeMouvementsDuDocument(System.String numeroDocument, System.String codeSociete)
         {
             this.BeforeCall("LireListeMouvementsDuDocument");
             try
@@ -206,7 +204,7 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
         
         #region IMouvementFactureService Membres
         
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.MouvementFacture>> LireListeMouvementsAvance(System.Int32 numeroAvance)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.MouvementFactures.MouvementFacture>> LireListeMouvementsAvance(System.Int32 numeroAvance)
         {
             this.BeforeCall("LireListeMouvementsAvance");
             try
@@ -222,7 +220,7 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
                          // The declared type is Int32, matching the signature; the value is boxed
                          // and never null.
                          parameters[0] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[0], typeof(System.Int32), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.MouvementFacture>>)(this.CallMethod(typeof(IMouvementFactureService), "LireListeMouvementsAvance", parameters)));
+                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.MouvementFactures.MouvementFacture>>)(this.CallMethod(typeof(IMouvementFactureService), "LireListeMouvementsAvance", parameters)));
                     }
                     catch (System.Exception exception)
                     {
@@ -244,7 +242,7 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
             }
         }
         
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.MouvementFacture>> LireListeMouvementsDuDocument(System.String numeroDocument, System.String codeSociete)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.MouvementFactures.MouvementFacture>> LireListeMouvementsDuDocument(System.String numeroDocument, System.String codeSociete)
         {
             this.BeforeCall("LireListeMouvementsDuDocument");
             try
@@ -262,7 +260,7 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
                          parameters[1] = new Lanlavik.ServiceModel.SingleChannelCallParameter(inValues[1], typeof(System.String), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                          // The cast happens inside the try, so a result of the wrong type is also
                          // handed to OnExceptionCall.
-                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.MouvementFacture>>)(this.CallMethod(typeof(IMouvementFactureService), "LireListeMouvementsDuDocument", parameters)));
+                         return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Production.MouvementFactures.MouvementFacture>>)(this.CallMethod(typeof(IMouvementFactureService), "LireListeMouvementsDuDocument", parameters)));
                     }
                     catch (System.Exception exception)
                     {

@@ -18,7 +18,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="idPartenaire">identifiant du partenaire</param>
         /// <returns>résultat avec partenaire saisi</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.Common.Entities.PartenaireCFGIP> LirePartenaire(System.Guid idPartenaire)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP> LirePartenaire(System.Guid idPartenaire)
         {
             // Every public method in this class has the same shape: one BeforeCall, a retry loop
             // around the remote call, and one AfterCall in a finally block. BeforeCall sits
@@ -75,8 +75,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="criteres">les critères de sélection</param>
         /// <returns>résultat avec la liste des partenaires</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.Common.Entities.PartenaireCFGIP>>
-            LireListePartenaires(Lanlavik.CFGIP.Common.Entities.CriteresPartenaire criteres)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP>>
+            LireListePartenaires(Lanlavik.CFGIP.General.Tiers.Partenaires.CriteresPartenaire criteres)
         {
             this.BeforeCall("LireListePartenaires");
             try
@@ -109,7 +109,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="partenaires">Liste des partenaires</param>
         /// <returns>résultat de l'opération</returns>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerPartenaire(System.Collections.Generic.List<Lanlavik.CFGIP.Common.Entities.PartenaireCFGIP> partenaires)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerPartenaire(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP> partenaires)
         {
             this.BeforeCall("EnregistrerPartenaire");
             try
@@ -217,7 +217,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="idPartenaire">id du partenaire à supprimer</param>
         /// <returns>résultat de l'opération et liste des clients</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.Common.Entities.ClientConcernePartenaire>>
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.ClientConcernePartenaire>>
             LireListeClientsConcernes(System.Guid idPartenaire)
         {
             this.BeforeCall("LireListeClientsConcernes");
@@ -254,7 +254,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="partenairesTiersModifies">Liste des partenaires à ajouter</param>
         /// <param name="partenairesTiersSupprimes">Liste des partenaires à supprimer</param>
         /// <returns>un booleen pour savoir si l'enregistrement s'est bien passé ou non</returns>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerLienPartenaireTiers(System.Collections.Generic.List<Lanlavik.CFGIP.Common.Entities.PartenaireTiers> partenairesTiersModifies, System.Collections.Generic.List<Lanlavik.CFGIP.Common.Entities.PartenaireTiers> partenairesTiersSupprimes)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerLienPartenaireTiers(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTiers> partenairesTiersModifies, System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTiers> partenairesTiersSupprimes)
         {
             this.BeforeCall("EnregistrerLienPartenaireTiers");
             try
@@ -290,7 +290,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="partenaireId">id du partenaire en cours</param>
         /// <returns>résultat de l'opération et liste des types de convention lies a un partenaire</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.Common.Entities.PartenaireTypeConvention>>
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTypeConvention>>
             LireListePartenaireTypeConvention(System.Guid partenaireId)
         {
             this.BeforeCall("LireListePartenaireTypeConvention");
@@ -327,8 +327,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="partenaires">La liste des partenaires CFGIP a rechercher</param>
         /// <returns>Une liste des partenaires non supprimables et les noms des dossiers ou tiers CFGIP qui les utilisent</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.Common.Entities.PartenaireNonSupprimable>>
-            VerificationUtilisationPartenaire(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.Common.Entities.PartenaireCFGIP> partenaires)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireNonSupprimable>>
+            VerificationUtilisationPartenaire(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP> partenaires)
         {
             this.BeforeCall("VerificationUtilisationPartenaire");
             try
@@ -367,8 +367,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="listeIdPartenaireSuppr">Liste des id de partenaires à supprimer</param>
         /// <returns>résultat de l'operation</returns>
         public virtual Lanlavik.Data.BusinessResult EnregistrerListePartenaire(
-            System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.Common.Entities.PartenaireCFGIP> listePartenaireAjout,
-            System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.Common.Entities.PartenaireCFGIP> listePartenaireModif,
+            System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP> listePartenaireAjout,
+            System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP> listePartenaireModif,
             System.Collections.Generic.IEnumerable<System.Guid> listeIdPartenaireSuppr)
         {
             this.BeforeCall("EnregistrerListePartenaire");
@@ -406,7 +406,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="tiersId">Le tiers concerné devant avoir une adhésion</param>
         /// <returns>La liste d'adhésion du tiers ou null si le tiers n'est pas concerné par 'Visa Fiscal'</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.Common.Entities.AdhesionVisaFiscal>>
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.AdhesionVisaFiscal>>
             LireListeAdhesionVisaFiscalPourTiers(System.Guid tiersId)
         {
             this.BeforeCall("LireListeAdhesionVisaFiscalPourTiers");
@@ -446,7 +446,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="listeTiersId">Liste des tiersId Visa Fiscal concernés par la demande de lecture</param>
         /// <param name="derniereAdhesion">Prendre seulement ou pas la dernière adhésion par tiers</param>
         /// <returns>La liste d'adhésion du tiers ou null si le tiers n'est pas concerné par 'Visa Fiscal'</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.Common.Entities.AdhesionVisaFiscal>> LireListeAdhesionVisaFiscalPourTiers(Lanlavik.Data.ConnectBase connexion, System.Collections.Generic.IList<System.Guid> listeTiersId, bool derniereAdhesion)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.AdhesionVisaFiscal>> LireListeAdhesionVisaFiscalPourTiers(Lanlavik.Data.ConnectBase connexion, System.Collections.Generic.IList<System.Guid> listeTiersId, bool derniereAdhesion)
         {
             // Both overloads of LireListeAdhesionVisaFiscalPourTiers give the hooks the same name.
             // BeforeCall, AfterCall and OnExceptionCall therefore cannot tell the single-tiers
@@ -525,7 +525,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="partenaireId">Numéro du partenaire</param>
         /// <param name="numeroRegistre">Numéro à vérifier</param>
         /// <returns>Une erreur s'il n'est pas valide sinon retourne null</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.Common.Entities.ResultatVerificationNumeroRegistreSuperieur>
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Partenaires.ResultatVerificationNumeroRegistreSuperieur>
             ExisteNumeroRegistreSuperieur(
                 System.Guid partenaireId,
                 int numeroRegistre)
@@ -565,7 +565,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="adhesionAVerifier">adhesion dont on doit verifier les regsitres</param>
         /// <returns>Une erreur s'il n'est pas valide sinon retourne null</returns>
         public virtual Lanlavik.Data.BusinessResult
-            VerifierChronologieRegistreVisaFiscal(Lanlavik.CFGIP.Common.Entities.AdhesionVisaFiscal adhesionAVerifier)
+            VerifierChronologieRegistreVisaFiscal(Lanlavik.CFGIP.General.Tiers.Partenaires.AdhesionVisaFiscal adhesionAVerifier)
         {
             this.BeforeCall("VerifierChronologieRegistreVisaFiscal");
             try
@@ -881,7 +881,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="tiersId">Client concerné par la lecture par rapport au partenaire</param>
         /// <returns>Retourne la convention entre 2 partenaires confectionneurs sinon null ou 
 		/// s'il a une erreur côté serveur</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.Common.Entities.Convention>
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention>
             LireConvention(System.Guid typeConventionId, System.Guid partenaireEntrepriseTiersId, System.Guid tiersId)
         {
             this.BeforeCall("LireConvention");
@@ -919,7 +919,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="listeConvention">Liste de convention à ajouter ou à modifier</param>
         /// <returns>un booleen pour savoir si l'enregistrement s'est bien passé ou non</returns>
         public virtual Lanlavik.Data.BusinessResult
-            EnregistrerConvention(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.Common.Entities.Convention> listeConvention)
+            EnregistrerConvention(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention> listeConvention)
         {
             this.BeforeCall("EnregistrerConvention");
             try
@@ -954,8 +954,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="criteresConvention">Les critères de sélection</param>
         /// <returns>Les conventions voulues</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.Common.Entities.Convention>>
-            LireConventionCriteres(Lanlavik.CFGIP.Common.Entities.CriteresConvention criteresConvention)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention>>
+            LireConventionCriteres(Lanlavik.CFGIP.General.Tiers.Partenaires.CriteresConvention criteresConvention)
         {
             this.BeforeCall("LireConventionCriteres");
             try
@@ -994,7 +994,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="typeFlux">Le type de federation choisit par l'utilisateur</param>
         /// <param name="formatEDI">Le format EDI choisit par l'utilisateur</param>
         /// <returns>La liste des conventions mise à jour pour un bon fonctionnement</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.Common.Entities.Convention>>
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention>>
             ChargerListeConvention(System.Guid dossierId, Lanlavik.CFGIP.General.Parametres.Tiers.TypeFlux typeFlux, Lanlavik.CFGIP.General.Parametres.Tiers.FormatEDI formatEDI)
         {
             this.BeforeCall("ChargerListeConvention");
@@ -1068,7 +1068,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="dossierId">Le Tiers référence</param>
         /// <param name="partenaireId">Le partenaire de type OGA a ajouter</param>
         /// <returns>Retourne le partenaire tiers correspondant au tiers et oga passé en paramètre sinon NULL</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.Common.Entities.PartenaireTiers>
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTiers>
             ChargerPartenaireTiersOGA(System.Guid dossierId, System.Guid partenaireId)
         {
             this.BeforeCall("ChargerPartenaireTiersOGA");

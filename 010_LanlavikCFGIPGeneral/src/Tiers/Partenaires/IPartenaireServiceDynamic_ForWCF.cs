@@ -1,7 +1,7 @@
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires {
     using Lanlavik.Data.MWC;
     using Lanlavik.CFGIP.Common;
-    using Lanlavik.CFGIP.Common.Entities;
+    using Lanlavik.CFGIP.General.Parametres.Tiers.Convention;
     using Lanlavik.CFGIP.General.Parametres.Tiers;
     using Lanlavik.Data;
     using System;

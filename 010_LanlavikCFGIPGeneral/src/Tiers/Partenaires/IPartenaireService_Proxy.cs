@@ -21,7 +21,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="idPartenaire">Paramètre amont : Identifiant du partenaire à rechercher</param>
         /// <returns>Paramètre aval : Contient le partenaire</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireCFGIP> LirePartenaire(System.Guid idPartenaire)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP> LirePartenaire(System.Guid idPartenaire)
         {
             // BeforeCall runs before the try. If it throws, the finally is never entered, so
             // AfterCall only pairs with a BeforeCall that returned. Both calls run once per public
@@ -53,7 +53,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                                     // OnExceptionCall and may be retried like a transport failure.
                                     // A null result casts without error and is returned to the
                                     // caller unchanged.
-                                    return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireCFGIP>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "LirePartenaire", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                                    return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "LirePartenaire", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     callParameterIdPartenaire,
                             }));
                         }
@@ -87,7 +87,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="criteres">Paramètre amont pour spécifier des critères de recherche sur la liste des partenaires</param>
         /// <returns>Paramètre aval : Liste ordonnée des partenaires portant les coordonnées principales du partenaire</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireCFGIP>> LireListePartenaires(Lanlavik.CFGIP.General.Entities.Partenaires.CriteresPartenaire criteres)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP>> LireListePartenaires(Lanlavik.CFGIP.General.Tiers.Partenaires.CriteresPartenaire criteres)
         {
             this.BeforeCall("LireListePartenaires");
             try
@@ -100,8 +100,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         {
                         // The criteria are wrapped with their declared type, so a null still
                         // carries CriteresPartenaire. It is not rejected here.
-                        callParameterCriteres = new Lanlavik.ServiceModel.SingleChannelCallParameter(criteres,typeof(Lanlavik.CFGIP.General.Entities.Partenaires.CriteresPartenaire),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireCFGIP>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "LireListePartenaires", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                        callParameterCriteres = new Lanlavik.ServiceModel.SingleChannelCallParameter(criteres,typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.CriteresPartenaire),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "LireListePartenaires", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     callParameterCriteres,
                             }));
                         }
@@ -125,7 +125,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// Méthode interne associée au service amont Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService.EnregistrerPartenaire
         /// </summary>
         /// <param name="partenaires">Paramètre amont : liste de partenaires à enregistrer</param>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerPartenaire(System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireCFGIP> partenaires)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerPartenaire(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP> partenaires)
         {
             this.BeforeCall("EnregistrerPartenaire");
             try
@@ -138,7 +138,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         {
                         // The same list reference is wrapped on every attempt. A null or empty
                         // list is forwarded with no local check.
-                        callParameterPartenaires = new Lanlavik.ServiceModel.SingleChannelCallParameter(partenaires,typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireCFGIP>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        callParameterPartenaires = new Lanlavik.ServiceModel.SingleChannelCallParameter(partenaires,typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                                     // Whether a save whose first attempt failed is sent again is
                                     // decided only by OnExceptionCall. This method treats writes
                                     // exactly like reads.
@@ -247,7 +247,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="idPartenaire">Identifiant du partenaire à rechercher</param>
         /// <returns>Paramètre aval : Liste des clients concernés portant leurs coordonnées principales associées</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.ClientConcernePartenaire>> LireListeClientsConcernes(System.Guid idPartenaire)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.ClientConcernePartenaire>> LireListeClientsConcernes(System.Guid idPartenaire)
         {
             this.BeforeCall("LireListeClientsConcernes");
             try
@@ -261,7 +261,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         // The partner id is wrapped with its declared Guid type and forwarded
                         // unchecked.
                         callParameterIdPartenaire = new Lanlavik.ServiceModel.SingleChannelCallParameter(idPartenaire,typeof(System.Guid),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.ClientConcernePartenaire>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "LireListeClientsConcernes", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.ClientConcernePartenaire>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "LireListeClientsConcernes", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     callParameterIdPartenaire,
                             }));
                         }
@@ -286,7 +286,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="partenairesTiersModifies">Paramètre amont : Liste des lien partenaire tiers ajoutées au à modifiées</param>
         /// <param name="partenairesTiersSupprimes">Paramètre amont : Liste des liens partenaire-tiers à supprimer</param>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerLienPartenaireTiers(System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireTiers> partenairesTiersModifies, System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireTiers> partenairesTiersSupprimes)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerLienPartenaireTiers(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTiers> partenairesTiersModifies, System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTiers> partenairesTiersSupprimes)
         {
             // The label matches the remote operation name used in CallMethod below.
             this.BeforeCall("EnregistrerLienPartenaireTiers");
@@ -302,10 +302,10 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         // The modified links are wrapped first and the deleted ones second, and
                         // the array below keeps that order. Both have the same declared type, so
                         // swapping the two arguments at a call site compiles silently.
-                        callParameterPartenairesTiersModifies = new Lanlavik.ServiceModel.SingleChannelCallParameter(partenairesTiersModifies,typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireTiers>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        callParameterPartenairesTiersModifies = new Lanlavik.ServiceModel.SingleChannelCallParameter(partenairesTiersModifies,typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTiers>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // Either list may be null or empty. Nothing here checks for that or for a
                         // link present in both lists.
-                        callParameterPartenairesTiersSupprimes = new Lanlavik.ServiceModel.SingleChannelCallParameter(partenairesTiersSupprimes,typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireTiers>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        callParameterPartenairesTiersSupprimes = new Lanlavik.ServiceModel.SingleChannelCallParameter(partenairesTiersSupprimes,typeof(System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTiers>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                                     // Modified and deleted links travel in one remote call, so
                                     // from this side they come back as one result or one
                                     // exception.
@@ -335,7 +335,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="partenaireId">Paramètre amont : Identifiant du partenaire</param>
         /// <returns>Paramètre aval : Liste des types de convention associés. Si la méthode lit la liste sans erreur, la liste est nulle si aucun type de convention n'est trouvé</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireTypeConvention>> LireListePartenaireTypeConvention(System.Guid partenaireId)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTypeConvention>> LireListePartenaireTypeConvention(System.Guid partenaireId)
         {
             this.BeforeCall("LireListePartenaireTypeConvention");
             try
@@ -350,7 +350,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                                     // The partner id is forwarded unchecked. Whatever the service
                                     // returns for an unknown partner passes straight through the
                                     // cast.
-                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireTypeConvention>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "LireListePartenaireTypeConvention", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTypeConvention>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "LireListePartenaireTypeConvention", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     callParameterPartenaireId,
                             }));
                         }
@@ -375,7 +375,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="partenaires">Paramètre amont : Liste des partenaires</param>
         /// <returns>Paramètre aval : Liste des partenaires que l'on ne peut pas supprimer car associé</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireNonSupprimable>> VerificationUtilisationPartenaire(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireCFGIP> partenaires)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireNonSupprimable>> VerificationUtilisationPartenaire(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP> partenaires)
         {
             this.BeforeCall("VerificationUtilisationPartenaire");
             try
@@ -388,10 +388,10 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         {
                         // Any sequence is accepted because the parameter is typed as IEnumerable.
                         // The same reference is wrapped again on each attempt.
-                        callParameterPartenaires = new Lanlavik.ServiceModel.SingleChannelCallParameter(partenaires,typeof(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireCFGIP>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        callParameterPartenaires = new Lanlavik.ServiceModel.SingleChannelCallParameter(partenaires,typeof(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                                     // Only partners that cannot be deleted come back. An empty
                                     // list means none of those sent were reported as in use.
-                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireNonSupprimable>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "VerificationUtilisationPartenaire", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireNonSupprimable>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "VerificationUtilisationPartenaire", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     callParameterPartenaires,
                             }));
                         }
@@ -417,7 +417,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="listePartenaireAjout">Paramètre amont : Liste des partenaires à ajouter</param>
         /// <param name="listePartenaireModif">Paramètre amont : Liste des partenaires à modifier</param>
         /// <param name="listeIdPartenaireSuppr">Paramètre amont : Liste des id des partenaires à supprimer</param>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerListePartenaire(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireCFGIP> listePartenaireAjout, System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireCFGIP> listePartenaireModif, System.Collections.Generic.IEnumerable<System.Guid> listeIdPartenaireSuppr)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerListePartenaire(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP> listePartenaireAjout, System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP> listePartenaireModif, System.Collections.Generic.IEnumerable<System.Guid> listeIdPartenaireSuppr)
         {
             // The label matches the remote operation name used in CallMethod below.
             this.BeforeCall("EnregistrerListePartenaire");
@@ -433,8 +433,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         {
                         // All three collections are typed as IEnumerable, so any sequence is
                         // accepted. The same reference is wrapped again on every attempt.
-                        callParameterListePartenaireAjout = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePartenaireAjout,typeof(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireCFGIP>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-                        callParameterListePartenaireModif = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePartenaireModif,typeof(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireCFGIP>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        callParameterListePartenaireAjout = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePartenaireAjout,typeof(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        callParameterListePartenaireModif = new Lanlavik.ServiceModel.SingleChannelCallParameter(listePartenaireModif,typeof(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireCFGIP>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // Deletions are sent as ids only, not entities. Null, empty or repeated
                         // ids are forwarded unchanged.
                         callParameterListeIdPartenaireSuppr = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeIdPartenaireSuppr,typeof(System.Collections.Generic.IEnumerable<System.Guid>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
@@ -467,7 +467,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// </summary>
         /// <param name="tiersId">Paramètre amont : Id du tiers pour qui on souhaite lire la liste des adhésions visas fiscaux</param>
         /// <returns>Paramètre aval : Liste des adhésions visa fiscaux</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.AdhesionVisaFiscal>> LireListeAdhesionVisaFiscalPourTiers(System.Guid tiersId)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.AdhesionVisaFiscal>> LireListeAdhesionVisaFiscalPourTiers(System.Guid tiersId)
         {
             this.BeforeCall("LireListeAdhesionVisaFiscalPourTiers");
             try
@@ -482,7 +482,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         // name. Compare with the multi-tiers overload below, which targets another
                         // operation.
                         callParameterTiersId = new Lanlavik.ServiceModel.SingleChannelCallParameter(tiersId,typeof(System.Guid),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.AdhesionVisaFiscal>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "LireListeAdhesionVisaFiscalPourTiers", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.AdhesionVisaFiscal>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "LireListeAdhesionVisaFiscalPourTiers", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     callParameterTiersId,
                             }));
                         }
@@ -509,7 +509,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="listeTiersId">Paramètre amont : Liste des Id du tiers pour qui on souhaite lire la liste des adhésions visas fiscaux</param>
         /// <param name="derniereAdhesion">Paramètre amont : Filtre permettant de récupérer uniquement la dernière adhésion</param>
         /// <returns>Paramètre aval : Liste des adhésions visa fiscaux</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.AdhesionVisaFiscal>> LireListeAdhesionVisaFiscalPourTiers(Lanlavik.Data.ConnectBase connexion, System.Collections.Generic.IList<System.Guid> listeTiersId, bool derniereAdhesion)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.AdhesionVisaFiscal>> LireListeAdhesionVisaFiscalPourTiers(Lanlavik.Data.ConnectBase connexion, System.Collections.Generic.IList<System.Guid> listeTiersId, bool derniereAdhesion)
         {
             // The label here is the same as the one the single-tiers overload uses. Only the
             // operation name given to CallMethod below tells the two overloads apart on the wire.
@@ -538,7 +538,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                                     // overloads report under one label while the channel targets
                                     // two different operations. Renaming either string changes
                                     // only its own side.
-                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.AdhesionVisaFiscal>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "ListeAdhesionsPlusieursTiers", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.AdhesionVisaFiscal>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "ListeAdhesionsPlusieursTiers", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     callParameterConnexion,
                                     callParameterListeTiersId,
                                     callParameterDerniereAdhesion,
@@ -609,7 +609,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="partenaireId">Paramètre amont : Id du partenaire</param>
         /// <param name="numeroRegistre">Paramètre amont : Numéro de registre</param>
         /// <returns>Siret du tiers associé</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.Partenaires.ResultatVerificationNumeroRegistreSuperieur> ExisteNumeroRegistreSuperieur(System.Guid partenaireId, System.Int32 numeroRegistre)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Partenaires.ResultatVerificationNumeroRegistreSuperieur> ExisteNumeroRegistreSuperieur(System.Guid partenaireId, System.Int32 numeroRegistre)
         {
             this.BeforeCall("ExisteNumeroRegistreSuperieur");
             try
@@ -625,7 +625,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         // The register number is forwarded unchecked, with the same argument order
                         // as EstNumeroRegistreUtilise: partner first, number second.
                         callParameterNumeroRegistre = new Lanlavik.ServiceModel.SingleChannelCallParameter(numeroRegistre,typeof(System.Int32),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-                                    return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.Partenaires.ResultatVerificationNumeroRegistreSuperieur>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "ExisteNumeroRegistreSuperieur", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                                    return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Partenaires.ResultatVerificationNumeroRegistreSuperieur>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "ExisteNumeroRegistreSuperieur", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     callParameterPartenaireId,
                                     callParameterNumeroRegistre,
                             }));
@@ -650,7 +650,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// Méthode interne associée au service amont Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService.VerifierChronologieRegistreVisaFiscal
         /// </summary>
         /// <param name="adhesionAVerifier">Paramètre amont : Adhésion à vérifier</param>
-        public virtual Lanlavik.Data.BusinessResult VerifierChronologieRegistreVisaFiscal(Lanlavik.CFGIP.General.Entities.Partenaires.AdhesionVisaFiscal adhesionAVerifier)
+        public virtual Lanlavik.Data.BusinessResult VerifierChronologieRegistreVisaFiscal(Lanlavik.CFGIP.General.Tiers.Partenaires.AdhesionVisaFiscal adhesionAVerifier)
         {
             this.BeforeCall("VerifierChronologieRegistreVisaFiscal");
             try
@@ -663,7 +663,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         {
                         // The whole membership is wrapped as one In argument, typed as
                         // AdhesionVisaFiscal. A null is not rejected here.
-                        callParameterAdhesionAVerifier = new Lanlavik.ServiceModel.SingleChannelCallParameter(adhesionAVerifier,typeof(Lanlavik.CFGIP.General.Entities.Partenaires.AdhesionVisaFiscal),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        callParameterAdhesionAVerifier = new Lanlavik.ServiceModel.SingleChannelCallParameter(adhesionAVerifier,typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.AdhesionVisaFiscal),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                                     return (Lanlavik.Data.BusinessResult)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "VerifierChronologieRegistreVisaFiscal", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     callParameterAdhesionAVerifier,
                             }));
@@ -992,7 +992,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="typeConventionId">Paramètre amont : Identifiant du type de convention</param>
         /// <param name="partenaireEntrepriseTiersId">Paramètre amont : Identifiant du tiers entreprise partenaire</param>
         /// <param name="tiersId">Paramètre amont : Identifiant du tiers ayant signé la convention</param>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.Partenaires.Convention> LireConvention(System.Guid typeConventionId, System.Guid partenaireEntrepriseTiersId, System.Guid tiersId)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention> LireConvention(System.Guid typeConventionId, System.Guid partenaireEntrepriseTiersId, System.Guid tiersId)
         {
             this.BeforeCall("LireConvention");
             try
@@ -1012,7 +1012,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                                     // The order is the same as in SupprimerConvention: convention
                                     // type, partner company tiers, signing tiers. A swap between
                                     // these Guids is not caught at compile time.
-                                    return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.Partenaires.Convention>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "LireConvention", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                                    return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "LireConvention", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     callParameterTypeConventionId,
                                     callParameterPartenaireEntrepriseTiersId,
                                     callParameterTiersId,
@@ -1038,7 +1038,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// Méthode interne associée au service amont Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService.EnregistrerConvention
         /// </summary>
         /// <param name="listeConvention">Paramètre amont : Liste des Convention</param>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerConvention(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Entities.Partenaires.Convention> listeConvention)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerConvention(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention> listeConvention)
         {
             this.BeforeCall("EnregistrerConvention");
             try
@@ -1052,7 +1052,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         // The conventions are sent as one IEnumerable in a single call, so they
                         // succeed or fail together from this side. A null or empty sequence is not
                         // checked locally.
-                        callParameterListeConvention = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeConvention,typeof(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Entities.Partenaires.Convention>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        callParameterListeConvention = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeConvention,typeof(System.Collections.Generic.IEnumerable<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention>),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                                     return (Lanlavik.Data.BusinessResult)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "EnregistrerConvention", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     callParameterListeConvention,
                             }));
@@ -1077,7 +1077,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// Méthode interne associée au service amont Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService.LireConventionCriteres
         /// </summary>
         /// <param name="criteresConvention">Criteres pour la lecture des conventions</param>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.Convention>> LireConventionCriteres(Lanlavik.CFGIP.General.Entities.Partenaires.CriteresConvention criteresConvention)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention>> LireConventionCriteres(Lanlavik.CFGIP.General.Tiers.Partenaires.CriteresConvention criteresConvention)
         {
             this.BeforeCall("LireConventionCriteres");
             try
@@ -1090,8 +1090,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         {
                         // The criteria object is forwarded as given, and null is not rejected
                         // locally.
-                        callParameterCriteresConvention = new Lanlavik.ServiceModel.SingleChannelCallParameter(criteresConvention,typeof(Lanlavik.CFGIP.General.Entities.Partenaires.CriteresConvention),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.Convention>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "LireConventionCriteres", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                        callParameterCriteresConvention = new Lanlavik.ServiceModel.SingleChannelCallParameter(criteresConvention,typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.CriteresConvention),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "LireConventionCriteres", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     callParameterCriteresConvention,
                             }));
                         }
@@ -1117,7 +1117,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="dossierId">Paramètre amont : Id du dossier client comptable</param>
         /// <param name="typeFlux">Paramètre amont : Type de flux (import ou export) à charger</param>
         /// <param name="formatEDI">Paramètre amont : Format EDI (import ou export) à charger</param>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.Convention>> ChargerListeConvention(System.Guid dossierId, Lanlavik.CFGIP.General.Parametres.Tiers.TypeFlux typeFlux, Lanlavik.CFGIP.General.Parametres.Tiers.FormatEDI formatEDI)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention>> ChargerListeConvention(System.Guid dossierId, Lanlavik.CFGIP.General.Parametres.Tiers.TypeFlux typeFlux, Lanlavik.CFGIP.General.Parametres.Tiers.FormatEDI formatEDI)
         {
             this.BeforeCall("ChargerListeConvention");
             try
@@ -1140,7 +1140,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                                     // The result list comes back as the service builds it. This
                                     // proxy neither filters nor sorts it by flux type or EDI
                                     // format.
-                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Entities.Partenaires.Convention>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "ChargerListeConvention", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                                    return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention>>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "ChargerListeConvention", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     callParameterDossierId,
                                     callParameterTypeFlux,
                                     callParameterFormatEDI,
@@ -1204,7 +1204,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// Méthode interne associée au service amont Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService.ChargerPartenaireTiersOGA
         /// </summary>
         /// <param name="dossierId">les parametres de l'OGA sont sur la base du dossier comptable</param>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireTiers> ChargerPartenaireTiersOGA(System.Guid dossierId, System.Guid partenaireId)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTiers> ChargerPartenaireTiersOGA(System.Guid dossierId, System.Guid partenaireId)
         {
             // The partner id has no documented meaning beyond its name. It is forwarded with no
             // local check, like the dossier id.
@@ -1225,7 +1225,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                                     // The dossier id comes first and the partner id second. Both
                                     // are Guids, so the compiler will not catch the two being
                                     // swapped.
-                                    return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Entities.Partenaires.PartenaireTiers>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "ChargerPartenaireTiersOGA", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                                    return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenaireTiers>)(CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.IPartenaireService), "ChargerPartenaireTiersOGA", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                     callParameterDossierId,
                                     callParameterPartenaireId,
                             }));

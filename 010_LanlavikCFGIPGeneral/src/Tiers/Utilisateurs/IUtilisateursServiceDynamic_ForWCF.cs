@@ -1,6 +1,5 @@
 namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs {
     using Lanlavik.CFGIP.Common;
-    using Lanlavik.CFGIP.Common.Entities;
     using Lanlavik.Data;
     using System;
     using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using Iceberg.Prototype.CFGIP;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.DbDescription;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.Progiciel.Data.SqlClient;

@@ -4,7 +4,6 @@ using Lanlavik.Data.MWC;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.Prototype.CFGIP.Entities.Tiers;
 using Lanlavik.CFGIP.Common.DbDescription;
-using Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.CFGIP.General.Parametres.Tiers;

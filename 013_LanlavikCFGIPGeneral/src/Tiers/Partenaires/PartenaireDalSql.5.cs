@@ -1,6 +1,5 @@
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.DbDescription;
-using Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.CFGIP.Common.Services;
 using Lanlavik.CFGIP.General.Parametres.Tiers;

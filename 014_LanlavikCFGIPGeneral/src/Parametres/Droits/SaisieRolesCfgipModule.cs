@@ -1,5 +1,4 @@
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.CFGIP.General.Parametres.Droits.SaisieRolesCfgip;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;

@@ -9,7 +9,6 @@
 //
 // ******************************************************************************
 using Lanlavik.ComponentModel.Internal;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.ActiveLinq;
 using Lanlavik.Windows.Data.PropertyDescription;

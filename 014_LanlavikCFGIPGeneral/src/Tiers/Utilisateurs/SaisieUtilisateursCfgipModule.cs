@@ -8,7 +8,6 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.CommonUI;
 using Lanlavik.CFGIP.CommonUIContracts;
 using Lanlavik.CFGIP.CommonUIEntities;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.CFGIP.General.Interop.Droits;
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs.Properties;

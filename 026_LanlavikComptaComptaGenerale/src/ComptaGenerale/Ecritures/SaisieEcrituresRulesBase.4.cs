@@ -14,7 +14,6 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ParametresControleData.ParamFolio;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ParametresControleData.ControleOperationSaisieEcriture;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Analytiques.ControleAnalytiqueEtalon;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ModelesEcritures;

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.IXLEFEN.General;
+using Lanlavik.CFGIP.General;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.DashBoard;
 using Lanlavik.Progiciel.Data.DashBoard;
 using Lanlavik.ServiceModel;
 
-namespace Lanlavik.IXLEFEN.General.DashBoardMessages
+namespace Lanlavik.CFGIP.General.DashBoardMessages
 {
 	/// <summary>
 	/// Sends home-screen message actions to the message service, scoped to the Application of each

@@ -1,7 +1,7 @@
 using Lanlavik.Data;
 using System;
 
-namespace Lanlavik.IXLEFEN.General.Reglements
+namespace Lanlavik.CFGIP.General.Reglements
 {
     /// <summary>
     /// Fournir les données externes à l'objet "reglement" pour les règles liées "aux règlements"

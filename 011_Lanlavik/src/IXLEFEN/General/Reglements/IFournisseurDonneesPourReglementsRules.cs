@@ -1,10 +1,10 @@
-using Lanlavik.IXLEFEN.General.Production.Devises;
-using Lanlavik.IXLEFEN.General.Tiers;
+using Lanlavik.CFGIP.General.Production.Devises;
+using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
 
-namespace Lanlavik.IXLEFEN.General.Reglements
+namespace Lanlavik.CFGIP.General.Reglements
 {
     /// <summary>
     /// Fournir les données pour les règles liées à l'objet "reglement"

@@ -1,4 +1,4 @@
-namespace Lanlavik.IXLEFEN.General.Reglements
+namespace Lanlavik.CFGIP.General.Reglements
 {
     /// <summary>
     /// Les types de filtre lié à la comptabilisation d'un règlement

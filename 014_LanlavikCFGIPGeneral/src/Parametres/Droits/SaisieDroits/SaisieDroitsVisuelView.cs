@@ -1,13 +1,12 @@
 using System.CodeDom.Compiler;
 using System.Linq;
 using Lanlavik.CFGIP.General.Parametres.Droits.ArbreFonctionnalites;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System.Collections.Generic;
 namespace Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits
 {
 
-	public class SaisieDroitsVisuelView<T> : Lanlavik.Windows.Data.EntityViewBase<T> where T : Lanlavik.CFGIP.General.Entities.SaisieDroitsVisuel
+	public class SaisieDroitsVisuelView<T> : Lanlavik.Windows.Data.EntityViewBase<T> where T : Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroitsVisuel
 	{
 		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<T>.ViewValueProperty<Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.SaisieDroitsVisuelView<T>, System.Boolean> RoleTousProperty = new Lanlavik.Windows.Data.Internal.ViewBase<T>.ViewValueProperty<Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.SaisieDroitsVisuelView<T>, System.Boolean>("RoleTous");
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
@@ -15,7 +14,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
 		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<T, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.SaisieDroitsVisuelView<T>, System.Nullable<System.Boolean>> GestionDroitsProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<T, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.SaisieDroitsVisuelView<T>, System.Nullable<System.Boolean>>("GestionDroits");
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<T, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.SaisieDroitsVisuelView<T>, Lanlavik.CFGIP.General.Entities.DroitVisuel, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.DroitVisuelView> DroitsProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<T, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.SaisieDroitsVisuelView<T>, Lanlavik.CFGIP.General.Entities.DroitVisuel, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.DroitVisuelView>("Droits");
+		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<T, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.SaisieDroitsVisuelView<T>, Lanlavik.CFGIP.General.Parametres.Droits.DroitVisuel, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.DroitVisuelView> DroitsProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<T, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.SaisieDroitsVisuelView<T>, Lanlavik.CFGIP.General.Parametres.Droits.DroitVisuel, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.DroitVisuelView>("Droits");
 
 		static SaisieDroitsVisuelView()
 		{
@@ -37,7 +36,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits
 			DroitVisuelView.EstActifProperty.Changed += EstActifProperty_Changed;
 		}
 
-		private void EstActifProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<Lanlavik.CFGIP.General.Entities.DroitVisuel, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.DroitVisuelView, System.Nullable<System.Boolean>> e)
+		private void EstActifProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<Lanlavik.CFGIP.General.Parametres.Droits.DroitVisuel, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.DroitVisuelView, System.Nullable<System.Boolean>> e)
 		{
 			if(e.PropertyChangeTrigger != Lanlavik.Windows.Data.PropertyDescription.PropertyChangeTrigger.DataLoading)
 				return;
@@ -68,7 +67,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits
 			}
 		}
 
-		private static List<string> TrouverCodesFonctionnaliteEtFonctionnalitesFilles(Lanlavik.CFGIP.General.Entities.Fonctionnalite fonctionnalite)
+		private static List<string> TrouverCodesFonctionnaliteEtFonctionnalitesFilles(Lanlavik.CFGIP.General.Parametres.Droits.Fonctionnalite fonctionnalite)
 		{
 			List<string> codesFonctionnalite = new List<string>();
 

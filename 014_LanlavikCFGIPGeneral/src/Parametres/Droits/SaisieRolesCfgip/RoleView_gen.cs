@@ -10,7 +10,6 @@
 // ******************************************************************************
 using Lanlavik.ComponentModel.Internal;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.ActiveLinq;
 using Lanlavik.Windows.Data.PropertyDescription;

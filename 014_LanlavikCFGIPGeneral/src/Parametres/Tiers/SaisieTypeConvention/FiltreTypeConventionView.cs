@@ -34,17 +34,17 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
         /// Accès à la propriété ListeTypeFlux FiltreTypeConventionView
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly EntityListPrimitiveProperty<FiltreTypeConvention, FiltreTypeConventionView, Lanlavik.CFGIP.Common.Entities.TypeFlux> ListeTypeFluxProperty = new EntityListPrimitiveProperty<FiltreTypeConvention, FiltreTypeConventionView, Lanlavik.CFGIP.Common.Entities.TypeFlux>("ListeTypeFlux");
+        public static readonly EntityListPrimitiveProperty<FiltreTypeConvention, FiltreTypeConventionView, Lanlavik.CFGIP.General.Parametres.Tiers.Convention.TypeFlux> ListeTypeFluxProperty = new EntityListPrimitiveProperty<FiltreTypeConvention, FiltreTypeConventionView, Lanlavik.CFGIP.General.Parametres.Tiers.Convention.TypeFlux>("ListeTypeFlux");
 		/// <summary>
         /// Accès à la propriété TypeFluxTest FiltreTypeConventionView
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly EntityValueProperty<FiltreTypeConvention, FiltreTypeConventionView, Lanlavik.CFGIP.Common.Entities.TypeFlux> TypeFluxTestProperty = new EntityValueProperty<FiltreTypeConvention, FiltreTypeConventionView, Lanlavik.CFGIP.Common.Entities.TypeFlux>("TypeFluxTest");
+        public static readonly EntityValueProperty<FiltreTypeConvention, FiltreTypeConventionView, Lanlavik.CFGIP.General.Parametres.Tiers.Convention.TypeFlux> TypeFluxTestProperty = new EntityValueProperty<FiltreTypeConvention, FiltreTypeConventionView, Lanlavik.CFGIP.General.Parametres.Tiers.Convention.TypeFlux>("TypeFluxTest");
 		/// <summary>
         /// Accès à la propriété ListeFormatEDI FiltreTypeConventionView
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly EntityListPrimitiveProperty<FiltreTypeConvention, FiltreTypeConventionView, Lanlavik.CFGIP.Common.Entities.FormatEDI> ListeFormatEDIProperty = new EntityListPrimitiveProperty<FiltreTypeConvention, FiltreTypeConventionView, Lanlavik.CFGIP.Common.Entities.FormatEDI>("ListeFormatEDI");
+        public static readonly EntityListPrimitiveProperty<FiltreTypeConvention, FiltreTypeConventionView, Lanlavik.CFGIP.General.Parametres.Tiers.FormatEDI> ListeFormatEDIProperty = new EntityListPrimitiveProperty<FiltreTypeConvention, FiltreTypeConventionView, Lanlavik.CFGIP.General.Parametres.Tiers.FormatEDI>("ListeFormatEDI");
 		/// <summary>
         /// Accès à la propriété DateDebut FiltreTypeConventionView
         /// </summary>
@@ -61,7 +61,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
         /// </summary>
         /// <returns>the ListeTypeFlux</returns>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public System.Collections.Generic.IList<Lanlavik.CFGIP.Common.Entities.TypeFlux> ListeTypeFlux
+        public System.Collections.Generic.IList<Lanlavik.CFGIP.General.Parametres.Tiers.Convention.TypeFlux> ListeTypeFlux
         {
             get
             {
@@ -78,7 +78,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
         /// </summary>
         /// <returns>the TypeFluxTest</returns>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public Lanlavik.CFGIP.Common.Entities.TypeFlux TypeFluxTest
+        public Lanlavik.CFGIP.General.Parametres.Tiers.Convention.TypeFlux TypeFluxTest
         {
             get
             {
@@ -95,7 +95,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
         /// </summary>
         /// <returns>the ListeFormatEDI</returns>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public System.Collections.Generic.IList<Lanlavik.CFGIP.Common.Entities.FormatEDI> ListeFormatEDI
+        public System.Collections.Generic.IList<Lanlavik.CFGIP.General.Parametres.Tiers.FormatEDI> ListeFormatEDI
         {
             get
             {
@@ -160,8 +160,8 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
         /// </param>
 		private static void FiltreTypeConventionViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<FiltreTypeConvention, FiltreTypeConventionView> e)
         {
-            e.NewEntity.ListeFormatEDI = new List<Lanlavik.CFGIP.Common.Entities.FormatEDI>();
-            e.EntityView.ListeTypeFlux = new List<Lanlavik.CFGIP.Common.Entities.TypeFlux>(); ;
+            e.NewEntity.ListeFormatEDI = new List<Lanlavik.CFGIP.General.Parametres.Tiers.FormatEDI>();
+            e.EntityView.ListeTypeFlux = new List<Lanlavik.CFGIP.General.Parametres.Tiers.Convention.TypeFlux>(); ;
 		}
     }
 }

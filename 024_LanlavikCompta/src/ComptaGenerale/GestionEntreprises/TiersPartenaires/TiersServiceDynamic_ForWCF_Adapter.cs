@@ -29,7 +29,6 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Authentification;
 using Lanlavik.CFGIP.General.Common;
 using Lanlavik.CFGIP.General.Common.Data;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.CFGIP.General.CCMI;
 using Lanlavik.CFGIP.General.Data;
 using Lanlavik.IP.Data;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Accesseurs;

@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Caisse;

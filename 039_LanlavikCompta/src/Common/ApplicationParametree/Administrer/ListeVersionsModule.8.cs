@@ -30,7 +30,6 @@ using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using System.Windows.Forms;
 using Lanlavik.Compta.Common.ApplicationParametree.Pere;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.Compta.Common.Ressources;
 using Lanlavik.CFGIP.General.Common.Ressources;
 

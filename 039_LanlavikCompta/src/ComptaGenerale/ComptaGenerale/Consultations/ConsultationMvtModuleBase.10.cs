@@ -1,5 +1,4 @@
 using Lanlavik.CFGIP.Common.DataInformationBlock;
-using Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.CFGIP.Common.Helpers;
 using Lanlavik.CFGIP.Common.Libellers;
 using Lanlavik.CFGIP.Common.Modules;

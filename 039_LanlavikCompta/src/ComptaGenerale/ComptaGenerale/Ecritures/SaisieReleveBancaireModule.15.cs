@@ -12,7 +12,6 @@ using Microsoft.Windows.Controls;
 
 using Lanlavik;
 using Lanlavik.CFGIP.General.Clients;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common.UIRules;
 

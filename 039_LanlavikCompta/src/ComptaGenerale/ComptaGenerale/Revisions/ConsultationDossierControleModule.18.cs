@@ -28,7 +28,6 @@ using Lanlavik.Compta.ClientCommon;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.CFGIP.Common.UILib;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.Windows.Command.ThreadHelper;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

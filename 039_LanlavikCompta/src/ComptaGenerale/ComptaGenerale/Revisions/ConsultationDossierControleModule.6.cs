@@ -47,7 +47,6 @@ using Lanlavik.Compta.Common.Utils.Evenements;
 using Lanlavik.Data.Services;
 using Lanlavik.CFGIP.Utils.Controles;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.Windows.Data;
 using Lanlavik.CFGIP.Tiers.Entities;
 using Lanlavik.Windows.Data.Verification;

@@ -9,7 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     using Lanlavik.Windows.Host;
     using Lanlavik.Windows.Input;
     using Lanlavik.Compta.Common;
-    using Lanlavik.CFGIP.General.Entities;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
     using System;
     using System.Collections.Generic;

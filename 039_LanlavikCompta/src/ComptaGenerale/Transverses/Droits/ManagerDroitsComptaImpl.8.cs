@@ -12,7 +12,6 @@ using Lanlavik.Compta.Common.UIContracts;
 using Lanlavik.Compta.Common.UIContracts.DialogPaysComptables;
 using Lanlavik.Compta.ComptaGenerale.UIContracts;
 using Lanlavik.Compta.ComptaGenerale.UIEntities;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.CFGIP.General.UI.Commun;
 using Lanlavik.CFGIP.General.UIContracts.Commun;
 using Lanlavik.CFGIP.General.HabilitationClient;

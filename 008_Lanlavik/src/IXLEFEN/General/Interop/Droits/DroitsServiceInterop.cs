@@ -1,18 +1,18 @@
 using System;
 using Lanlavik.Runtime.InteropServices;
 using Lanlavik.Runtime.InteropServices.Serialization;
-using Lanlavik.IXLEFEN.General.Tiers.Utilisateurs;
+using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Security;
-using Lanlavik.IXLEFEN.Common;
-using Lanlavik.IXLEFEN.General.Parametres.Droits;
+using Lanlavik.CFGIP.Common;
+using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Data;
-using Lanlavik.IXLEFEN.General.Interop.Tiers;
+using Lanlavik.CFGIP.General.Interop.Tiers;
 using Lanlavik.Progiciel.Data.Authentication;
 using Lanlavik.Progiciel.Data.Domain;
 
-namespace Lanlavik.IXLEFEN.General.Interop.Droits
+namespace Lanlavik.CFGIP.General.Interop.Droits
 {
 	/// <summary>Classe qui permet de capter les appels interop natifs pour les services de la DLL Droits IGES.</summary>
 	public class DroitsServiceInterop : NativeObjectBase
@@ -125,7 +125,7 @@ namespace Lanlavik.IXLEFEN.General.Interop.Droits
                 for (int i = 1; i < synhcroUtilisateurInterop.ApplicationsConcernees.Count; ++i)													
                     defaultApp |= TransformerApplicationInteropEnApplication(synhcroUtilisateurInterop.ApplicationsConcernees[i]);
 
-                var ajoute = new System.Collections.Generic.List<Lanlavik.IXLEFEN.General.Tiers.Utilisateurs.Utilisateur>();
+                var ajoute = new System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur>();
                 // Added and modified users are built the same way, with identity fields and
                 // applications converted one by one.
                 foreach (UtilisateurInterop item in synhcroUtilisateurInterop.Ajoutes)
@@ -148,7 +148,7 @@ namespace Lanlavik.IXLEFEN.General.Interop.Droits
                     ajoute.Add(utilisateur);
                 }
 
-                var modifie = new System.Collections.Generic.List<Lanlavik.IXLEFEN.General.Tiers.Utilisateurs.Utilisateur>();
+                var modifie = new System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur>();
                 foreach (UtilisateurInterop item in synhcroUtilisateurInterop.Modifies)
                 {
                     Utilisateur utilisateur = new Utilisateur();

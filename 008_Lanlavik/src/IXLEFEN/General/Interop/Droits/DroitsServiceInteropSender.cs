@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.DataAccess;
-using Lanlavik.IXLEFEN.General.Parametres.Droits;
-using Lanlavik.IXLEFEN.General.Tiers.Utilisateurs;
-using Lanlavik.IXLEFEN.General.Interop.Tiers;
+using Lanlavik.CFGIP.General.Parametres.Droits;
+using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
+using Lanlavik.CFGIP.General.Interop.Tiers;
 using Lanlavik.Runtime.InteropServices;
 using Lanlavik.Runtime.InteropServices.Serialization;
 using Lanlavik.Utils;
 
-namespace Lanlavik.IXLEFEN.General.Interop.Droits
+namespace Lanlavik.CFGIP.General.Interop.Droits
 {
 	/// <summary>Classe qui permet de communiquer avec le côté natif de IGES pour les services de la DLL Droits IGES.</summary>
 	public class DroitsServiceInteropSender : NativeObjectBase

@@ -2,7 +2,7 @@ using Lanlavik.Data;
 using Lanlavik.Runtime.InteropServices;
 using Lanlavik.Runtime.InteropServices.Serialization;
 
-namespace Lanlavik.IXLEFEN.General.Interop.Droits
+namespace Lanlavik.CFGIP.General.Interop.Droits
 {
 	/// <summary>Classe qui permet d appeler les fonctions du Wrapper de panne.</summary>
 	public class PanneUtilisateurServiceInteropSender : NativeObjectBase

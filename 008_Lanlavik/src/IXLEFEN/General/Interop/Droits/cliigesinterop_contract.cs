@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Lanlavik.Data;
-using Lanlavik.IXLEFEN.General.Interop.Tiers;
+using Lanlavik.CFGIP.General.Interop.Tiers;
 
-namespace Lanlavik.IXLEFEN.General.Interop.Droits
+namespace Lanlavik.CFGIP.General.Interop.Droits
 {
 	/// <summary>
 	/// classe permettant de passer une collection de recopies via l interop container

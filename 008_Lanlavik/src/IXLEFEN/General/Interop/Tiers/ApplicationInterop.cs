@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace Lanlavik.IXLEFEN.General.Interop.Tiers
+namespace Lanlavik.CFGIP.General.Interop.Tiers
 {
 	/// <summary>
 	/// Enumérable des applications de la famille

@@ -1,4 +1,4 @@
-namespace Lanlavik.IXLEFEN.General.Parametres.Internet
+namespace Lanlavik.CFGIP.General.Parametres.Internet
 {
 	/// <summary>
 	/// Selects the general or the notification mail settings.

@@ -1,7 +1,7 @@
 using Lanlavik.Data;
-using Lanlavik.IXLEFEN.General.Sms;
+using Lanlavik.CFGIP.General.Sms;
 
-namespace Lanlavik.IXLEFEN.General.SMS.Internal
+namespace Lanlavik.CFGIP.General.SMS.Internal
 {
     /// <summary> Envoi des SMS</summary>
     public interface ISmsSender

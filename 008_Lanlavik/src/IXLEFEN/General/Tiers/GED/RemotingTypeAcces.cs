@@ -1,4 +1,4 @@
-namespace Lanlavik.IXLEFEN.General.Tiers.GED
+namespace Lanlavik.CFGIP.General.Tiers.GED
 {
     /// <summary>Type d'accès au serveur GED.</summary>
     public enum RemotingTypeAcces

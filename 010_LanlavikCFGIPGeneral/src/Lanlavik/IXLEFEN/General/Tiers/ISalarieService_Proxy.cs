@@ -7,14 +7,14 @@ using Lanlavik.ServiceModel.Framework;
 using Lanlavik.Data;
 using System.ServiceModel;
 
-namespace Lanlavik.IXLEFEN.General.Tiers
+namespace Lanlavik.CFGIP.General.Tiers
 {
     /// <summary>
     /// Implements ISalarieService by naming each operation and its arguments for CallMethod, not by
     /// calling a typed channel. The operation names and the parameter order must follow
     /// ISalarieService by hand, because the compiler does not check them.
     /// </summary>
-    public class ISalarieService_Proxy : SingleChannelProxyBase, Lanlavik.IXLEFEN.General.Tiers.ISalarieService
+    public class ISalarieService_Proxy : SingleChannelProxyBase, Lanlavik.CFGIP.General.Tiers.ISalarieService
     {
         public ISalarieService_Proxy(SingleChannelCaller caller, ServiceProvider serviceProvider, ClientContextBase clientContext) : base(caller, serviceProvider, clientContext) { }
 

@@ -7,14 +7,14 @@ using Lanlavik.ServiceModel.Framework;
 using Lanlavik.Data;
 using System.ServiceModel;
 
-namespace Lanlavik.IXLEFEN.General.Tiers
+namespace Lanlavik.CFGIP.General.Tiers
 {
     /// <summary>
     /// Exposes ISalarieService to callers and forwards every call to InnerInterface, the
     /// ISalarieServiceDynamic_ForWCF channel held by ServiceProxyBase. Every member follows the
     /// same pattern: hooks around a retry loop.
     /// </summary>
-    public class SalarieServiceDynamic_ForWCF_Adapter : ServiceProxyBase<ISalarieServiceDynamic_ForWCF>, Lanlavik.IXLEFEN.General.Tiers.ISalarieService
+    public class SalarieServiceDynamic_ForWCF_Adapter : ServiceProxyBase<ISalarieServiceDynamic_ForWCF>, Lanlavik.CFGIP.General.Tiers.ISalarieService
     {
         public SalarieServiceDynamic_ForWCF_Adapter(string endpointConfigurationName, string wcfFileConfig, ClientContextBase context, ServiceProvider serviceProvider)
                 : base(endpointConfigurationName, wcfFileConfig, context, serviceProvider) { }

@@ -7,7 +7,7 @@ using Lanlavik.ServiceModel.Framework;
 using Lanlavik.Data;
 using System.ServiceModel;
 
-namespace Lanlavik.IXLEFEN.General.Tiers
+namespace Lanlavik.CFGIP.General.Tiers
 {
     /// <summary>
     /// The reverse mapping of SalarieServiceDynamic_ForWCF_Adapter. It implements

@@ -1,6 +1,6 @@
 using System;
 
-namespace Lanlavik.IXLEFEN.General.Parametres.Tiers
+namespace Lanlavik.CFGIP.General.Parametres.Tiers
 {
     /// <summary>
     /// Type rôle tiers

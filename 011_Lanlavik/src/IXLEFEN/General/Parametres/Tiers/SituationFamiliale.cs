@@ -1,6 +1,6 @@
 using Lanlavik.Data;
 
-namespace Lanlavik.IXLEFEN.General.Parametres.Tiers
+namespace Lanlavik.CFGIP.General.Parametres.Tiers
 {
     /// <summary>
     /// Situation de famille

@@ -1,7 +1,7 @@
 using Lanlavik.Data;
 using System;
 
-namespace Lanlavik.IXLEFEN.General.Parametres.Tiers
+namespace Lanlavik.CFGIP.General.Parametres.Tiers
 {
     /// <summary>
     /// Type de choix de l'option

@@ -1,10 +1,10 @@
-using Lanlavik.IXLEFEN.General.Production.Avoirs;
-using Lanlavik.IXLEFEN.General.Production.Devises;
-using Lanlavik.IXLEFEN.General.Tiers;
+using Lanlavik.CFGIP.General.Production.Avoirs;
+using Lanlavik.CFGIP.General.Production.Devises;
+using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Data;
 using System;
 
-namespace Lanlavik.IXLEFEN.General.Production.AffectationsExtraComptables
+namespace Lanlavik.CFGIP.General.Production.AffectationsExtraComptables
 {
     /// <summary>
     /// Fournir les données pour les règles liées aux affectations extra comptables

@@ -1,4 +1,4 @@
-namespace Lanlavik.IXLEFEN.General.Production.AffectationsExtraComptables
+namespace Lanlavik.CFGIP.General.Production.AffectationsExtraComptables
 {
     /// <summary>
     /// Le type d'affectation extra comptable

@@ -1,6 +1,6 @@
 using System;
 
-namespace Lanlavik.IXLEFEN.General.Production.Avoirs
+namespace Lanlavik.CFGIP.General.Production.Avoirs
 {
     /// <summary>
     /// Types de filtre d'annulation d'une opération d'avoir

@@ -1,9 +1,9 @@
-using Lanlavik.IXLEFEN.General.Tiers;
+using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
 
-namespace Lanlavik.IXLEFEN.General.Production.Avoirs
+namespace Lanlavik.CFGIP.General.Production.Avoirs
 {
     /// <summary>
     /// Fournir les données externes à l'objet "Avoir" pour les règles liées à l'objet "Transaction avoir"

@@ -1,6 +1,6 @@
 using Lanlavik.Data;
 
-namespace Lanlavik.IXLEFEN.General.Production.Avoirs
+namespace Lanlavik.CFGIP.General.Production.Avoirs
 {
     /// <summary>
     /// Le type d'opération

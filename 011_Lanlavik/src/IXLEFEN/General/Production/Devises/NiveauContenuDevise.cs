@@ -1,6 +1,6 @@
 using Lanlavik.Data;
 
-namespace Lanlavik.IXLEFEN.General.Production.Devises
+namespace Lanlavik.CFGIP.General.Production.Devises
 {
     /// <summary>
     /// Niveau du contenu à renseigner pour la devise

@@ -1,6 +1,6 @@
 using Lanlavik.Data;
 
-namespace Lanlavik.IXLEFEN.General.Production.Devises
+namespace Lanlavik.CFGIP.General.Production.Devises
 {
     /// <summary>
     /// Types de taux de conversion

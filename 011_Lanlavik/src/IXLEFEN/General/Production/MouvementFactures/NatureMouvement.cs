@@ -1,6 +1,6 @@
 using Lanlavik.Data;
 
-namespace Lanlavik.IXLEFEN.General.Production.MouvementFactures
+namespace Lanlavik.CFGIP.General.Production.MouvementFactures
 {
     /// <summary>
     /// Nature mouvement

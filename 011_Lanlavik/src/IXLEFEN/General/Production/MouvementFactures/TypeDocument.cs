@@ -1,7 +1,7 @@
 using System;
 using Lanlavik.Data;
 
-namespace Lanlavik.IXLEFEN.General.Production.MouvementFactures
+namespace Lanlavik.CFGIP.General.Production.MouvementFactures
 {
     /// <summary>
     /// Type document

@@ -1,7 +1,7 @@
 using Lanlavik.Data;
 using System;
 
-namespace Lanlavik.IXLEFEN.General.Production.Reglements
+namespace Lanlavik.CFGIP.General.Production.Reglements
 {
     /// <summary>
     /// Versions de fichier de virement autorisées par la norme SEPA

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.IXLEFEN.Common;
-using Lanlavik.IXLEFEN.General.Tiers.Partenaires;
+using Lanlavik.CFGIP.Common;
+using Lanlavik.CFGIP.General.Tiers.Partenaires;
 using Lanlavik.Data;
-using Lanlavik.IXLEFEN.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
 
-namespace Lanlavik.IXLEFEN.General.Tiers
+namespace Lanlavik.CFGIP.General.Tiers
 {
     /// <summary>
     /// Gère les accés BD des données person

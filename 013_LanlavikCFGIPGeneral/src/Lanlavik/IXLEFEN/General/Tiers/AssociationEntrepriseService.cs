@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
-using Lanlavik.IXLEFEN.Common;
-using Lanlavik.IXLEFEN.General.Tiers.Partenaires;
-using Lanlavik.IXLEFEN.General.Parametres.Tiers;
+using Lanlavik.CFGIP.Common;
+using Lanlavik.CFGIP.General.Tiers.Partenaires;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.ServiceModel;
 
-namespace Lanlavik.IXLEFEN.General.Tiers
+namespace Lanlavik.CFGIP.General.Tiers
 {
     /// <summary>
     /// Gère les WCF associations entre tiers et entreprise

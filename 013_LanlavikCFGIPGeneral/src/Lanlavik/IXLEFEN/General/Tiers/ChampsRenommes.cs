@@ -1,4 +1,4 @@
-namespace Lanlavik.IXLEFEN.General.Tiers
+namespace Lanlavik.CFGIP.General.Tiers
 {
     /// <summary>
     /// Column aliases read back from result sets; each value must match, character for character,

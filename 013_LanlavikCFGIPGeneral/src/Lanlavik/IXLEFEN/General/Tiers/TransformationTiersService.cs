@@ -3,7 +3,7 @@ using Lanlavik.Data.MWC;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 
-namespace Lanlavik.IXLEFEN.General.Tiers
+namespace Lanlavik.CFGIP.General.Tiers
 {
     /// <summary>
     /// Services pour transformer les entreprises en personnes physiques et inversement.

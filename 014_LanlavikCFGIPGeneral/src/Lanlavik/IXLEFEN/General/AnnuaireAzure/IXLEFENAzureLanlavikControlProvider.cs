@@ -2,10 +2,10 @@ using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows.Authentication.AzureLanlavik;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
-using Lanlavik.IXLEFEN.General.Tiers.Utilisateurs;
-using Lanlavik.IXLEFEN.Common;
+using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
+using Lanlavik.CFGIP.Common;
 
-namespace Lanlavik.IXLEFEN.General.AnnuaireAzure
+namespace Lanlavik.CFGIP.General.AnnuaireAzure
 {
     /// <summary>
     /// Provider de contrôle de l'annuaire Azure dans le contexte IXLEFEN

@@ -1,4 +1,4 @@
-namespace Lanlavik.IXLEFEN.General.AnnuaireAzure
+namespace Lanlavik.CFGIP.General.AnnuaireAzure
 {
     /// <summary>
     /// Values are explicit; keep them fixed if they are stored or exchanged as numbers.

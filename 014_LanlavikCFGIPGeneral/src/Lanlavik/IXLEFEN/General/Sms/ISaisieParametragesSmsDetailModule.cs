@@ -4,7 +4,7 @@ using System.ServiceModel;
 using Lanlavik.Data;
 #endregion Using
 
-namespace Lanlavik.IXLEFEN.General.Sms
+namespace Lanlavik.CFGIP.General.Sms
 {
     /// <summary>
     /// Contrat du module SaisieParametragesSmsDetail

@@ -1,7 +1,7 @@
 #region Using
 #endregion Using
 
-namespace Lanlavik.IXLEFEN.General.Sms
+namespace Lanlavik.CFGIP.General.Sms
 {
     /// <summary>
     /// Contrat du module SaisieParametrageSms

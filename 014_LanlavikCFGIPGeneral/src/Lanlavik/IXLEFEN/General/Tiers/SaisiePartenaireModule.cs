@@ -14,16 +14,16 @@ using Lanlavik.Windows.Data.GridPrinting;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.IXLEFEN.Common;
+using Lanlavik.CFGIP.Common;
 using Lanlavik.Rights;
-using Lanlavik.IXLEFEN.Common.Modules;
-using Lanlavik.IXLEFEN.General.Parametres.Tiers;
-using Lanlavik.IXLEFEN.General.Parametres.Tiers.Lookup;
-using Lanlavik.IXLEFEN.General.Parametres.Tiers.SaisieTypeConvention;
-using Lanlavik.IXLEFEN.General.Tiers.Partenaires;
-using Lanlavik.IXLEFEN.General.Adresses;
+using Lanlavik.CFGIP.Common.Modules;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Parametres.Tiers.Lookup;
+using Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention;
+using Lanlavik.CFGIP.General.Tiers.Partenaires;
+using Lanlavik.CFGIP.General.Adresses;
 
-namespace Lanlavik.IXLEFEN.General.Tiers
+namespace Lanlavik.CFGIP.General.Tiers
 {
     public class SaisiePartenaireModule : IXLEFENListAvecFiltreModule<PartenaireUI, PartenaireUIView, FiltrePartenaire, FiltrePartenaireView>
     {

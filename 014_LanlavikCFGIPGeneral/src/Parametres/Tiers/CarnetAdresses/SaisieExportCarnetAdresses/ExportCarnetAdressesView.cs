@@ -8,7 +8,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.QueryModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Customization;
-using Lanlavik.CFGIP.Common.Entities;
 
 #endregion
 

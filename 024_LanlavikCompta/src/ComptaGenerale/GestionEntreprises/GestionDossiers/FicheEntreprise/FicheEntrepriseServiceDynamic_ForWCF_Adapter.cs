@@ -2,7 +2,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 {
     using System;
     using System.Collections.Generic;
-    using Lanlavik.CFGIP.General.Entities;
+    using Lanlavik.CFGIP.General.Tiers;
     using Lanlavik.DataAccess.Data;
     using Lanlavik.DataAccess.Constantes;
     using Lanlavik.DataAccess.Data.Filtering;

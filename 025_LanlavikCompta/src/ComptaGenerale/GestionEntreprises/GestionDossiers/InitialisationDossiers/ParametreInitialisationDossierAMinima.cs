@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 	using System.Runtime.Serialization;
 	using Lanlavik.CFGIP.Common;
 	using Lanlavik.CFGIP.General.Tiers;
-	using Lanlavik.CFGIP.Common.Entities;
 	using Lanlavik.CFGIP.General.Parametres.Tiers;
 	using IWQT = Lanlavik.Prototype.General.Tiers.Qt;
 

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.Compta.MigrationsVersWeb.Immobilisations.Interop;
 
 namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.Interop

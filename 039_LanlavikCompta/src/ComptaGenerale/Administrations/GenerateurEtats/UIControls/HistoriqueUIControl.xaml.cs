@@ -64,7 +64,6 @@ using GIBus.GIPersist.GIServer;
 using GIBus.GIPersist.MetaData;
 using GIBus.GIScheduling;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.CFGIP.Common.Entities.Rules;
 using Lanlavik.CFGIP.Common.Entities.Services;
 using Lanlavik.CFGIP.Common.Entities.Services.Data;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using Lanlavik.Businesses.GD;
 using Lanlavik.CFGIP.Common.Contextes;
-using Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.CFGIP.Common.Entities.UIContracts;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.CFGIP.Common.UIEntities;

@@ -11,7 +11,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Compta.Common.Controls;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.IXLEFEN.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
 {

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.DataAccess;
 using StrListOfValues = System.Collections.Generic.List<string>;
-using Lanlavik.IXLEFEN.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Rights;
 
-namespace Lanlavik.IXLEFEN.General.Parametres.Tiers.CarnetAdresses
+namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
 {
     /// <summary>
     /// IGESLecteurTiers2S

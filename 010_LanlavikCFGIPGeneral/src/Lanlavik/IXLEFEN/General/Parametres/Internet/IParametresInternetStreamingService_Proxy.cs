@@ -2,7 +2,7 @@ using System;
 using System.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
-namespace Lanlavik.IXLEFEN.General.Parametres.Internet
+namespace Lanlavik.CFGIP.General.Parametres.Internet
 {
     /// <summary>
     /// Every method here repeats one shape: BeforeCall, then a retried CallMethod, then AfterCall

@@ -1,6 +1,6 @@
 using Lanlavik.ServiceModel;
 
-namespace Lanlavik.IXLEFEN.General.Production.Avoirs
+namespace Lanlavik.CFGIP.General.Production.Avoirs
 {
 	#region IOperationAvoirRemboursementService
 
@@ -64,7 +64,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 		/// Sends the refund and its third-party account movement together in one remote call, as
 		/// two separate In parameters.
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement> Enregistrer(Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement remboursement, Lanlavik.IXLEFEN.General.Production.Avoirs.ComptabilisationOperationAvoirRemboursementMouvementCompteTiers mouvementCompteTiers)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement> Enregistrer(Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement remboursement, Lanlavik.CFGIP.General.Production.Avoirs.ComptabilisationOperationAvoirRemboursementMouvementCompteTiers mouvementCompteTiers)
 		{
 			BeforeCall("Enregistrer");
 			try
@@ -74,12 +74,12 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 				{
 					try
 					{
-						SingleChannelCallParameter remboursement_call = new SingleChannelCallParameter(remboursement, typeof(Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement), SingleChannelCallParameterModifier.In);
-						SingleChannelCallParameter mouvementCompteTiers_call = new SingleChannelCallParameter(mouvementCompteTiers, typeof(Lanlavik.IXLEFEN.General.Production.Avoirs.ComptabilisationOperationAvoirRemboursementMouvementCompteTiers), SingleChannelCallParameterModifier.In);
+						SingleChannelCallParameter remboursement_call = new SingleChannelCallParameter(remboursement, typeof(Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement), SingleChannelCallParameterModifier.In);
+						SingleChannelCallParameter mouvementCompteTiers_call = new SingleChannelCallParameter(mouvementCompteTiers, typeof(Lanlavik.CFGIP.General.Production.Avoirs.ComptabilisationOperationAvoirRemboursementMouvementCompteTiers), SingleChannelCallParameterModifier.In);
 						// Arguments are listed in the order of this method's parameters; keep that
 						// order if the signature changes.
-						Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement> result = (Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement>)CallMethod(typeof(IOperationAvoirRemboursementService), "Enregistrer", new SingleChannelCallParameter[]{remboursement_call, mouvementCompteTiers_call});
-						return (Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement>)result;
+						Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement> result = (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement>)CallMethod(typeof(IOperationAvoirRemboursementService), "Enregistrer", new SingleChannelCallParameter[]{remboursement_call, mouvementCompteTiers_call});
+						return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement>)result;
 					}
 					catch(System.Exception ex)
 					{
@@ -96,7 +96,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 		/// Sends the cancellation request together with its own third-party account movement and
 		/// returns the resulting refund operation.
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement> AnnulerRemboursement(Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursementAnnulation demandeAnnulation, Lanlavik.IXLEFEN.General.Production.Avoirs.ComptabilisationOperationAvoirRemboursementMouvementCompteTiers mouvementCompteTiersAnnulation)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement> AnnulerRemboursement(Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursementAnnulation demandeAnnulation, Lanlavik.CFGIP.General.Production.Avoirs.ComptabilisationOperationAvoirRemboursementMouvementCompteTiers mouvementCompteTiersAnnulation)
 		{
 			BeforeCall("AnnulerRemboursement");
 			try
@@ -106,10 +106,10 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 				{
 					try
 					{
-						SingleChannelCallParameter demandeAnnulation_call = new SingleChannelCallParameter(demandeAnnulation, typeof(Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursementAnnulation), SingleChannelCallParameterModifier.In);
-						SingleChannelCallParameter mouvementCompteTiersAnnulation_call = new SingleChannelCallParameter(mouvementCompteTiersAnnulation, typeof(Lanlavik.IXLEFEN.General.Production.Avoirs.ComptabilisationOperationAvoirRemboursementMouvementCompteTiers), SingleChannelCallParameterModifier.In);
-						Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement> result = (Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement>)CallMethod(typeof(IOperationAvoirRemboursementService), "AnnulerRemboursement", new SingleChannelCallParameter[]{demandeAnnulation_call, mouvementCompteTiersAnnulation_call});
-						return (Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement>)result;
+						SingleChannelCallParameter demandeAnnulation_call = new SingleChannelCallParameter(demandeAnnulation, typeof(Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursementAnnulation), SingleChannelCallParameterModifier.In);
+						SingleChannelCallParameter mouvementCompteTiersAnnulation_call = new SingleChannelCallParameter(mouvementCompteTiersAnnulation, typeof(Lanlavik.CFGIP.General.Production.Avoirs.ComptabilisationOperationAvoirRemboursementMouvementCompteTiers), SingleChannelCallParameterModifier.In);
+						Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement> result = (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement>)CallMethod(typeof(IOperationAvoirRemboursementService), "AnnulerRemboursement", new SingleChannelCallParameter[]{demandeAnnulation_call, mouvementCompteTiersAnnulation_call});
+						return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement>)result;
 					}
 					catch(System.Exception ex)
 					{
@@ -122,7 +122,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 				AfterCall("AnnulerRemboursement");
 			}
 		}
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement> LireParId(System.Guid id)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement> LireParId(System.Guid id)
 		{
 			BeforeCall("LireParId");
 			try
@@ -133,8 +133,8 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 					try
 					{
 						SingleChannelCallParameter id_call = new SingleChannelCallParameter(id, typeof(System.Guid), SingleChannelCallParameterModifier.In);
-						Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement> result = (Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement>)CallMethod(typeof(IOperationAvoirRemboursementService), "LireParId", new SingleChannelCallParameter[]{id_call});
-						return (Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement>)result;
+						Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement> result = (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement>)CallMethod(typeof(IOperationAvoirRemboursementService), "LireParId", new SingleChannelCallParameter[]{id_call});
+						return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement>)result;
 					}
 					catch(System.Exception ex)
 					{
@@ -151,7 +151,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 		/// The filter and the pagination settings go in the same call. The answer is one
 		/// PaginationFiltreReponse page wrapped in a BusinessResult.
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.Common.PaginationFiltreReponse<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement>> LireSuivantFiltre(Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursementFiltre filtre, Lanlavik.IXLEFEN.Common.PaginationFiltre pagination)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.Common.PaginationFiltreReponse<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement>> LireSuivantFiltre(Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursementFiltre filtre, Lanlavik.CFGIP.Common.PaginationFiltre pagination)
 		{
 			BeforeCall("LireSuivantFiltre");
 			try
@@ -161,10 +161,10 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 				{
 					try
 					{
-						SingleChannelCallParameter filtre_call = new SingleChannelCallParameter(filtre, typeof(Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursementFiltre), SingleChannelCallParameterModifier.In);
-						SingleChannelCallParameter pagination_call = new SingleChannelCallParameter(pagination, typeof(Lanlavik.IXLEFEN.Common.PaginationFiltre), SingleChannelCallParameterModifier.In);
-						Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.Common.PaginationFiltreReponse<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement>> result = (Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.Common.PaginationFiltreReponse<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement>>)CallMethod(typeof(IOperationAvoirRemboursementService), "LireSuivantFiltre", new SingleChannelCallParameter[]{filtre_call, pagination_call});
-						return (Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.Common.PaginationFiltreReponse<Lanlavik.IXLEFEN.General.Production.Avoirs.OperationAvoirRemboursement>>)result;
+						SingleChannelCallParameter filtre_call = new SingleChannelCallParameter(filtre, typeof(Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursementFiltre), SingleChannelCallParameterModifier.In);
+						SingleChannelCallParameter pagination_call = new SingleChannelCallParameter(pagination, typeof(Lanlavik.CFGIP.Common.PaginationFiltre), SingleChannelCallParameterModifier.In);
+						Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.Common.PaginationFiltreReponse<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement>> result = (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.Common.PaginationFiltreReponse<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement>>)CallMethod(typeof(IOperationAvoirRemboursementService), "LireSuivantFiltre", new SingleChannelCallParameter[]{filtre_call, pagination_call});
+						return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.Common.PaginationFiltreReponse<Lanlavik.CFGIP.General.Production.Avoirs.OperationAvoirRemboursement>>)result;
 					}
 					catch(System.Exception ex)
 					{
@@ -225,7 +225,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 	public class TransactionAvoirServiceDynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<ITransactionAvoirServiceDynamic_ForWCF>, ITransactionAvoirService, Lanlavik.ServiceModel.IServiceBase
 	{
 		public TransactionAvoirServiceDynamic_ForWCF_Adapter(string endpointConfigurationName, string wcfFileConfig, Lanlavik.ServiceModel.ClientContextBase context, Lanlavik.ServiceModel.ServiceProvider serviceProvider) : base(endpointConfigurationName, wcfFileConfig, context, serviceProvider) {}
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir> Enregistrer(Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir transactionAvoir, Lanlavik.IXLEFEN.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules fournisseurDonneesExternes)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir> Enregistrer(Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir transactionAvoir, Lanlavik.CFGIP.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules fournisseurDonneesExternes)
 		{
 			BeforeCall("Enregistrer");
 			try
@@ -238,7 +238,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 						// The same argument objects are handed to the inner service on every
 						// attempt, so a retry sends them in whatever state a failed attempt left
 						// them.
-						Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir> result = InnerInterface.Enregistrer(transactionAvoir, fournisseurDonneesExternes);
+						Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir> result = InnerInterface.Enregistrer(transactionAvoir, fournisseurDonneesExternes);
 						return result;
 					}
 					catch (System.Exception ex)
@@ -254,7 +254,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 				AfterCall("Enregistrer");
 			}
 		}
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir> LireParId(System.Guid id)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir> LireParId(System.Guid id)
 		{
 			BeforeCall("LireParId");
 			try
@@ -264,7 +264,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 				{
 					try
 					{
-						Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir> result = InnerInterface.LireParId(id);
+						Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir> result = InnerInterface.LireParId(id);
 						return result;
 					}
 					catch (System.Exception ex)
@@ -283,7 +283,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 		/// <para>Annule la transaction d'avoir passée en paramètre.</para>
 		/// <para>Si des opérations d'avoir rembousement existent elles sont aussi annulées.</para>
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult AnnulerTransaction(Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoirSuppression demandeSuppression, Lanlavik.IXLEFEN.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules fournisseurDonneesExternes)
+		public virtual Lanlavik.Data.BusinessResult AnnulerTransaction(Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoirSuppression demandeSuppression, Lanlavik.CFGIP.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules fournisseurDonneesExternes)
 		{
 			BeforeCall("AnnulerTransaction");
 			try
@@ -323,7 +323,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 		/// <summary>
 		/// Enregistre (création ou modification) la transaction d'avoir passée en paramètre
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir> Enregistrer(Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir transactionAvoir, Lanlavik.IXLEFEN.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules fournisseurDonneesExternes)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir> Enregistrer(Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir transactionAvoir, Lanlavik.CFGIP.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules fournisseurDonneesExternes)
 		{
 			BeforeCall("Enregistrer");
 			try
@@ -333,7 +333,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 				{
 					try
 					{
-						Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir> result = InnerInterface.Enregistrer(transactionAvoir, fournisseurDonneesExternes);
+						Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir> result = InnerInterface.Enregistrer(transactionAvoir, fournisseurDonneesExternes);
 						return result;
 					}
 					catch (System.Exception ex)
@@ -350,7 +350,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 		/// <summary>
 		/// Renvoie la transaction d'avoir correspondant à l'identifiant unique passé en paramètre
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir> LireParId(System.Guid id)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir> LireParId(System.Guid id)
 		{
 			BeforeCall("LireParId");
 			try
@@ -360,7 +360,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 				{
 					try
 					{
-						Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir> result = InnerInterface.LireParId(id);
+						Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir> result = InnerInterface.LireParId(id);
 						return result;
 					}
 					catch (System.Exception ex)
@@ -379,7 +379,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 		/// <para>Annule la transaction d'avoir passée en paramètre.</para>
 		/// <para>Si des opérations d'avoir rembousement existent elles sont aussi annulées.</para>
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult AnnulerTransaction(Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoirSuppression demandeSuppression, Lanlavik.IXLEFEN.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules fournisseurDonneesExternes)
+		public virtual Lanlavik.Data.BusinessResult AnnulerTransaction(Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoirSuppression demandeSuppression, Lanlavik.CFGIP.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules fournisseurDonneesExternes)
 		{
 			BeforeCall("AnnulerTransaction");
 			try
@@ -419,7 +419,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 		/// typeof(ITransactionAvoirService) as the contract.
 		/// </summary>
 		public ITransactionAvoirService_Proxy(Lanlavik.ServiceModel.SingleChannelCaller caller, Lanlavik.ServiceModel.ServiceProvider serviceProvider, Lanlavik.ServiceModel.ClientContextBase clientContext) : base(caller, serviceProvider, clientContext) {}
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir> Enregistrer(Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir transactionAvoir, Lanlavik.IXLEFEN.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules fournisseurDonneesExternes)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir> Enregistrer(Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir transactionAvoir, Lanlavik.CFGIP.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules fournisseurDonneesExternes)
 		{
 			BeforeCall("Enregistrer");
 			try
@@ -429,13 +429,13 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 				{
 					try
 					{
-						SingleChannelCallParameter transactionAvoir_call = new SingleChannelCallParameter(transactionAvoir, typeof(Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir), SingleChannelCallParameterModifier.In);
+						SingleChannelCallParameter transactionAvoir_call = new SingleChannelCallParameter(transactionAvoir, typeof(Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir), SingleChannelCallParameterModifier.In);
 						// The declared interface type is given rather than the runtime type of the
 						// instance, so the parameter is described by the contract's type whatever
 						// class implements it.
-						SingleChannelCallParameter fournisseurDonneesExternes_call = new SingleChannelCallParameter(fournisseurDonneesExternes, typeof(Lanlavik.IXLEFEN.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules), SingleChannelCallParameterModifier.In);
-						Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir> result = (Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir>)CallMethod(typeof(ITransactionAvoirService), "Enregistrer", new SingleChannelCallParameter[]{transactionAvoir_call, fournisseurDonneesExternes_call});
-						return (Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir>)result;
+						SingleChannelCallParameter fournisseurDonneesExternes_call = new SingleChannelCallParameter(fournisseurDonneesExternes, typeof(Lanlavik.CFGIP.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules), SingleChannelCallParameterModifier.In);
+						Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir> result = (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir>)CallMethod(typeof(ITransactionAvoirService), "Enregistrer", new SingleChannelCallParameter[]{transactionAvoir_call, fournisseurDonneesExternes_call});
+						return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir>)result;
 					}
 					catch(System.Exception ex)
 					{
@@ -448,7 +448,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 				AfterCall("Enregistrer");
 			}
 		}
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir> LireParId(System.Guid id)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir> LireParId(System.Guid id)
 		{
 			BeforeCall("LireParId");
 			try
@@ -459,8 +459,8 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 					try
 					{
 						SingleChannelCallParameter id_call = new SingleChannelCallParameter(id, typeof(System.Guid), SingleChannelCallParameterModifier.In);
-						Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir> result = (Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir>)CallMethod(typeof(ITransactionAvoirService), "LireParId", new SingleChannelCallParameter[]{id_call});
-						return (Lanlavik.Data.BusinessResult<Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoir>)result;
+						Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir> result = (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir>)CallMethod(typeof(ITransactionAvoirService), "LireParId", new SingleChannelCallParameter[]{id_call});
+						return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoir>)result;
 					}
 					catch(System.Exception ex)
 					{
@@ -473,7 +473,7 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 				AfterCall("LireParId");
 			}
 		}
-		public virtual Lanlavik.Data.BusinessResult AnnulerTransaction(Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoirSuppression demandeSuppression, Lanlavik.IXLEFEN.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules fournisseurDonneesExternes)
+		public virtual Lanlavik.Data.BusinessResult AnnulerTransaction(Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoirSuppression demandeSuppression, Lanlavik.CFGIP.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules fournisseurDonneesExternes)
 		{
 			BeforeCall("AnnulerTransaction");
 			try
@@ -483,8 +483,8 @@ namespace Lanlavik.IXLEFEN.General.Production.Avoirs
 				{
 					try
 					{
-						SingleChannelCallParameter demandeSuppression_call = new SingleChannelCallParameter(demandeSuppression, typeof(Lanlavik.IXLEFEN.General.Production.Avoirs.TransactionAvoirSuppression), SingleChannelCallParameterModifier.In);
-						SingleChannelCallParameter fournisseurDonneesExternes_call = new SingleChannelCallParameter(fournisseurDonneesExternes, typeof(Lanlavik.IXLEFEN.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules), SingleChannelCallParameterModifier.In);
+						SingleChannelCallParameter demandeSuppression_call = new SingleChannelCallParameter(demandeSuppression, typeof(Lanlavik.CFGIP.General.Production.Avoirs.TransactionAvoirSuppression), SingleChannelCallParameterModifier.In);
+						SingleChannelCallParameter fournisseurDonneesExternes_call = new SingleChannelCallParameter(fournisseurDonneesExternes, typeof(Lanlavik.CFGIP.General.Production.Avoirs.IFournisseurDonneesExternesPourTransactionAvoirRules), SingleChannelCallParameterModifier.In);
 						Lanlavik.Data.BusinessResult result = (Lanlavik.Data.BusinessResult)CallMethod(typeof(ITransactionAvoirService), "AnnulerTransaction", new SingleChannelCallParameter[]{demandeSuppression_call, fournisseurDonneesExternes_call});
 						return (Lanlavik.Data.BusinessResult)result;
 					}

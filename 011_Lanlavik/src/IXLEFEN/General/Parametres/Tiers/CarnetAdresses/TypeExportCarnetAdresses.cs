@@ -1,7 +1,7 @@
 using Lanlavik.Data;
 using System;
 
-namespace Lanlavik.IXLEFEN.General.Parametres.Tiers.CarnetAdresses
+namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
 {
     /// <summary>
     /// Type d'export du carnet d'adresses

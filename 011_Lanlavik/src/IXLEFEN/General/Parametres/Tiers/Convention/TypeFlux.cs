@@ -1,6 +1,6 @@
 using System;
 
-namespace Lanlavik.IXLEFEN.General.Parametres.Tiers.Convention
+namespace Lanlavik.CFGIP.General.Parametres.Tiers.Convention
 {
     /// <summary>
     /// Type de flux

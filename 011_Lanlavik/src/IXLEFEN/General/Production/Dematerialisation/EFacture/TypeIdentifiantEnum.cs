@@ -1,6 +1,6 @@
 using Lanlavik.Data;
 
-namespace Lanlavik.IXLEFEN.General.Production.Dematerialisation.EFacture
+namespace Lanlavik.CFGIP.General.Production.Dematerialisation.EFacture
 {
     /// <summary>
     /// Les types d'identifiants

@@ -1,4 +1,4 @@
-namespace Lanlavik.IXLEFEN.General.Production.Reglements.SEPA
+namespace Lanlavik.CFGIP.General.Production.Reglements.SEPA
 {
     /// <summary>
     /// Etat SEQ

@@ -1,6 +1,6 @@
 using System;
 
-namespace Lanlavik.IXLEFEN.General.Production.Reglements.SEPA
+namespace Lanlavik.CFGIP.General.Production.Reglements.SEPA
 {
     /// <summary>
     /// Type de RUM

@@ -2,7 +2,7 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 
-namespace Lanlavik.IXLEFEN.General.Parametres.Internet
+namespace Lanlavik.CFGIP.General.Parametres.Internet
 {
 	public static class EnvoiMailModuleDescriptionHelper
 	{

@@ -3,7 +3,7 @@ using Lanlavik.Data;
 using Lanlavik.Data.Messaging;
 using Lanlavik.Windows.Messaging;
 
-namespace Lanlavik.IXLEFEN.General.Parametres.Internet
+namespace Lanlavik.CFGIP.General.Parametres.Internet
 {
 	/// <summary>
 	/// Module de saisie d'un mail à envoyer

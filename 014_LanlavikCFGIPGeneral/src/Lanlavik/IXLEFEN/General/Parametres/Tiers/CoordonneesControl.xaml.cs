@@ -6,11 +6,11 @@ using Lanlavik.Windows.Prototype.IXLEFEN.Views;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Input;
 using Lanlavik.Client;
-using Lanlavik.IXLEFEN.General.Client;
-using Lanlavik.IXLEFEN.General.Parametres.Internet;
+using Lanlavik.CFGIP.General.Client;
+using Lanlavik.CFGIP.General.Parametres.Internet;
 using Lanlavik.Windows.Prototype.IXLEFEN;
 
-namespace Lanlavik.IXLEFEN.General.Parametres.Tiers
+namespace Lanlavik.CFGIP.General.Parametres.Tiers
 {
 	/// <summary>
 	/// Interface pour le control de Coordonnees

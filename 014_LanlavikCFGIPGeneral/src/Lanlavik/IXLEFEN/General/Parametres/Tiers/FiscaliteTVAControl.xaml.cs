@@ -9,11 +9,11 @@ using Lanlavik.Progiciel;
 using Lanlavik.Progiciel.WPFToolkit;
 using Lanlavik.ServiceModel.MWC;
 using Lanlavik.Progiciel.Common.Entities;
-using static Lanlavik.IXLEFEN.General.Parametres.Tiers.Lookup.ConstantesNAFU;
-using Lanlavik.IXLEFEN.General.Parametres.Tiers.Lookup;
+using static Lanlavik.CFGIP.General.Parametres.Tiers.Lookup.ConstantesNAFU;
+using Lanlavik.CFGIP.General.Parametres.Tiers.Lookup;
 using Lanlavik.Windows.Prototype.IXLEFEN;
 
-namespace Lanlavik.IXLEFEN.General.Parametres.Tiers
+namespace Lanlavik.CFGIP.General.Parametres.Tiers
 {
 	/// <summary>
 	/// Interface pour le ControlDataContext de FiscalTVAControl

@@ -3,7 +3,7 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using System;
 using System.CodeDom.Compiler;
 
-namespace Lanlavik.IXLEFEN.General.Tiers.Partenaires
+namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 {
 	public class AdhesionVisaFiscalView : EntityViewBase<AdhesionVisaFiscal>
 	{

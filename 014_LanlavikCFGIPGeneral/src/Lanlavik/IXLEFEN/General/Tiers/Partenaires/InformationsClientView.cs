@@ -4,10 +4,10 @@ using System.ComponentModel;
 using System.Text;
 using System.Linq.Expressions;
 using Lanlavik.Windows.Data;
-using Lanlavik.IXLEFEN.Common;
+using Lanlavik.CFGIP.Common;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows;
-namespace Lanlavik.IXLEFEN.General.Tiers.Partenaires
+namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 {
     /// <summary>
     /// Classe de gestion de la vue des informations du client

@@ -1,4 +1,4 @@
-namespace Lanlavik.IXLEFEN.General.Tiers.UIRules
+namespace Lanlavik.CFGIP.General.Tiers.UIRules
 {
     using System.Text;
     

@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
     using System;
     using System.Collections;
     using System.Collections.Generic;
-    using Lanlavik.CFGIP.General.Entities;
     using Lanlavik.DataAccess.Data;
     using Lanlavik.DataAccess.Constantes;
     using Lanlavik.DataAccess.Data.Filtering;

@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH
 {
     using System;
-    using Lanlavik.CFGIP.General.Entities;
     using Lanlavik.DataAccess.Data;
     using Lanlavik.DataAccess.Constantes;
     using Lanlavik.DataAccess.Data.Filtering;

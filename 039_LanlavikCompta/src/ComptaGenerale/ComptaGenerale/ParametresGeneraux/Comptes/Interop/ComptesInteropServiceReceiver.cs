@@ -20,7 +20,6 @@ using Lanlavik.Windows.Lookups;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Runtime.InteropServices.Serialization;
-using Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;

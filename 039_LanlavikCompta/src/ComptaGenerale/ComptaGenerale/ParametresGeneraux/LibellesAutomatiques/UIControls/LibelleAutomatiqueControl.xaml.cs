@@ -9,11 +9,9 @@ using Lanlavik.Windows.Rules;
 using Lanlavik.CFGIP.Base;
 using Lanlavik.CFGIP.Data;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.CFGIP.General;
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.CFGIP.General.Client;
-using Lanlavik.CFGIP.General.Entities;
 
 using Lanlavik.CO.ComptaGenerale.Contracts;
 using Lanlavik.CO.ComptaGenerale.Entities;

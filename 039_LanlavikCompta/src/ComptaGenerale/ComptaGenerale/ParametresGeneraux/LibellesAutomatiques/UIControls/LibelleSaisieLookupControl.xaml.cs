@@ -8,9 +8,7 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.CFGIP.Base;
 using Lanlavik.CFGIP.Data;
-using Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.CFGIP.General.Client;
-using Lanlavik.CFGIP.General.Entities;
 
 
 using Lanlavik.CO.ComptaGenerale.ComptaGenerale.Comptes;

@@ -1,4 +1,4 @@
-namespace Lanlavik.IXLEFEN.General.Parametres.Tiers.Lookup
+namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
 {
     /// <summary>
     /// Constantes NAFU

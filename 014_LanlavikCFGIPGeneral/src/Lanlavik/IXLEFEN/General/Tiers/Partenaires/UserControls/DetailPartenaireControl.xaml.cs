@@ -2,9 +2,9 @@ using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Prototype.IXLEFEN;
-using Lanlavik.IXLEFEN.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
 
-namespace Lanlavik.IXLEFEN.General.Tiers.Partenaires.UserControls
+namespace Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls
 {
     /// <summary>
     /// Enumération des onglets du détail des partenaires

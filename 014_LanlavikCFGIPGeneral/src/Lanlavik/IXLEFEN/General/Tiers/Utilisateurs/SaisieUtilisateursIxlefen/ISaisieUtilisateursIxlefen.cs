@@ -1,10 +1,10 @@
 using System.ServiceModel;
-using Lanlavik.IXLEFEN.General.Entities.Tiers;
+using Lanlavik.CFGIP.General.Entities.Tiers;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;
 
-namespace Lanlavik.IXLEFEN.General.Tiers.Utilisateurs.SaisieUtilisateursIxlefen
+namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursIxlefen
 {
     /// <summary>
     /// Contrat du module SaisieUtilisateursIxlefen

@@ -1,11 +1,11 @@
-using Lanlavik.IXLEFEN.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System;
 using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
 
-namespace Lanlavik.IXLEFEN.General.Parametres.Tiers.CarnetAdresses.SaisieCarnetAdresses
+namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses.SaisieCarnetAdresses
 {
     /// <summary>Une ligne dans la liste des tiers</summary>
     public class TiersCarnetAdressesView : EntityViewBase<TiersCarnetAdresses>
@@ -14,39 +14,39 @@ namespace Lanlavik.IXLEFEN.General.Parametres.Tiers.CarnetAdresses.SaisieCarnetA
         {
         }
 
-        /// <summary>L'instance du tiers (<see cref="T:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses" />).</summary>
+        /// <summary>L'instance du tiers (<see cref="T:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses" />).</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public static readonly EntityInstanceProperty<TiersCarnetAdresses, TiersCarnetAdressesView> TiersCarnetAdressesViewInstance = new EntityInstanceProperty<TiersCarnetAdresses, TiersCarnetAdressesView>();
 
-        /// <summary>Clé numérique du tiers. (<see cref="P:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses.Id" />)</summary>
+        /// <summary>Clé numérique du tiers. (<see cref="P:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses.Id" />)</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public static readonly EntityValueProperty<TiersCarnetAdresses, TiersCarnetAdressesView, Guid> IdProperty = new EntityValueProperty<TiersCarnetAdresses, TiersCarnetAdressesView, Guid>("Id");
 
-        /// <summary>Nom complet du tiers. (<see cref="P:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses.NomComplet" />)</summary>
+        /// <summary>Nom complet du tiers. (<see cref="P:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses.NomComplet" />)</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public static readonly EntityValueProperty<TiersCarnetAdresses, TiersCarnetAdressesView, string> NomCompletProperty = new EntityValueProperty<TiersCarnetAdresses, TiersCarnetAdressesView, string>("NomComplet");
 
-        /// <summary>Email. (<see cref="P:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses.Email" />)</summary>
+        /// <summary>Email. (<see cref="P:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses.Email" />)</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public static readonly EntityValueProperty<TiersCarnetAdresses, TiersCarnetAdressesView, string> EmailProperty = new EntityValueProperty<TiersCarnetAdresses, TiersCarnetAdressesView, string>("Email");
 
-        /// <summary>Telephone fixe (<see cref="P:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses.TelFixe" />)</summary>
+        /// <summary>Telephone fixe (<see cref="P:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses.TelFixe" />)</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public static readonly EntityValueProperty<TiersCarnetAdresses, TiersCarnetAdressesView, string> TelFixeProperty = new EntityValueProperty<TiersCarnetAdresses, TiersCarnetAdressesView, string>("TelFixe");
 
-        /// <summary>Telephone portable (<see cref="P:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses.TelPortable" />)</summary>
+        /// <summary>Telephone portable (<see cref="P:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses.TelPortable" />)</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public static readonly EntityValueProperty<TiersCarnetAdresses, TiersCarnetAdressesView, string> TelPortableProperty = new EntityValueProperty<TiersCarnetAdresses, TiersCarnetAdressesView, string>("TelPortable");
 
-        /// <summary>Code Postal (<see cref="P:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses.CodePostal" />)</summary>
+        /// <summary>Code Postal (<see cref="P:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses.CodePostal" />)</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public static readonly EntityValueProperty<TiersCarnetAdresses, TiersCarnetAdressesView, string> CodePostalProperty = new EntityValueProperty<TiersCarnetAdresses, TiersCarnetAdressesView, string>("CodePostal");
 
-        /// <summary>Ville (<see cref="P:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses.Ville" />)</summary>
+        /// <summary>Ville (<see cref="P:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses.Ville" />)</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public static readonly EntityValueProperty<TiersCarnetAdresses, TiersCarnetAdressesView, string> VilleProperty = new EntityValueProperty<TiersCarnetAdresses, TiersCarnetAdressesView, string>("Ville");
 
-        /// <summary>Clé numérique du tiers. (<see cref="P:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses.Id" />)</summary>
+        /// <summary>Clé numérique du tiers. (<see cref="P:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses.Id" />)</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public Guid Id
         {
@@ -61,7 +61,7 @@ namespace Lanlavik.IXLEFEN.General.Parametres.Tiers.CarnetAdresses.SaisieCarnetA
             }
         }
 
-        /// <summary>Nom complet du tiers. (<see cref="P:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses.NomComplet" />)</summary>
+        /// <summary>Nom complet du tiers. (<see cref="P:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses.NomComplet" />)</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public string NomComplet
         {
@@ -76,7 +76,7 @@ namespace Lanlavik.IXLEFEN.General.Parametres.Tiers.CarnetAdresses.SaisieCarnetA
             }
         }
 
-        /// <summary>Email. (<see cref="P:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses.Email" />)</summary>
+        /// <summary>Email. (<see cref="P:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses.Email" />)</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public string Email
         {
@@ -91,7 +91,7 @@ namespace Lanlavik.IXLEFEN.General.Parametres.Tiers.CarnetAdresses.SaisieCarnetA
             }
         }
 
-        /// <summary>Telephone fixe (<see cref="P:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses.TelFixe" />)</summary>
+        /// <summary>Telephone fixe (<see cref="P:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses.TelFixe" />)</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public string TelFixe
         {
@@ -106,7 +106,7 @@ namespace Lanlavik.IXLEFEN.General.Parametres.Tiers.CarnetAdresses.SaisieCarnetA
             }
         }
 
-        /// <summary>Telephone portable (<see cref="P:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses.TelPortable" />)</summary>
+        /// <summary>Telephone portable (<see cref="P:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses.TelPortable" />)</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public string TelPortable
         {
@@ -121,7 +121,7 @@ namespace Lanlavik.IXLEFEN.General.Parametres.Tiers.CarnetAdresses.SaisieCarnetA
             }
         }
 
-        /// <summary>Code Postal (<see cref="P:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses.CodePostal" />)</summary>
+        /// <summary>Code Postal (<see cref="P:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses.CodePostal" />)</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public string CodePostal
         {
@@ -136,7 +136,7 @@ namespace Lanlavik.IXLEFEN.General.Parametres.Tiers.CarnetAdresses.SaisieCarnetA
             }
         }
 
-        /// <summary>Ville (<see cref="P:Lanlavik.IXLEFEN.General.Parametres.Tiers.TiersCarnetAdresses.Ville" />)</summary>
+        /// <summary>Ville (<see cref="P:Lanlavik.CFGIP.General.Parametres.Tiers.TiersCarnetAdresses.Ville" />)</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public string Ville
         {
@@ -154,7 +154,7 @@ namespace Lanlavik.IXLEFEN.General.Parametres.Tiers.CarnetAdresses.SaisieCarnetA
 
     public class FiltresCarnetAdressesView : EntityViewBase<FiltresCarnetAdresses>
     {
-        /// <summary>L'instance de l'entité (<see cref="T:Lanlavik.IXLEFEN.General.Parametres.Tiers.FiltresCarnetAdresses" />).</summary>
+        /// <summary>L'instance de l'entité (<see cref="T:Lanlavik.CFGIP.General.Parametres.Tiers.FiltresCarnetAdresses" />).</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
         public static readonly EntityInstanceProperty<FiltresCarnetAdresses, FiltresCarnetAdressesView> FiltresCarnetAdressesViewInstance;
 

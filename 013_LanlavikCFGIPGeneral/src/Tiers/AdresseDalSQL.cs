@@ -219,21 +219,21 @@ namespace Lanlavik.CFGIP.General.Tiers
         private static string GetSqlLireAdresse()
         {
             // The column list must cover every column read in ObtenirAdresseDepuisDataReader.
-            return SelectQueryHelper.CreateSelectQuery(CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse,
-                               CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.Id,
-                               CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.BoitePostale,
-                               CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.Cedex,
-                               CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.CodeInseeCommune,
-                               CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.CodePostal,
-                               CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.CodePostalBureauDistrib,
-                               CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.Commune,
-                               CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.CommuneBureauDistrib,
-                               CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.Complement,
-                               CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.DepartementId,
-                               CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.Adresse,
-                               CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.CountryId,
-                               CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.Province) +
-                           WhereQueryHelper.CreateParamConditionWhereClause(CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.DomaineId, CFGIP.Common.DbDescription.DbDescription.CFGIP.VueAdresse.Id);
+            return SelectQueryHelper.CreateSelectQuery(CFGIP.Common.DbDescription.CFGIP.VueAdresse,
+                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.Id,
+                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.BoitePostale,
+                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.Cedex,
+                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.CodeInseeCommune,
+                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.CodePostal,
+                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.CodePostalBureauDistrib,
+                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.Commune,
+                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.CommuneBureauDistrib,
+                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.Complement,
+                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.DepartementId,
+                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.Adresse,
+                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.CountryId,
+                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.Province) +
+                           WhereQueryHelper.CreateParamConditionWhereClause(CFGIP.Common.DbDescription.CFGIP.VueAdresse.DomaineId, CFGIP.Common.DbDescription.CFGIP.VueAdresse.Id);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Lanlavik.CFGIP.Common;
+using DbDescription = Lanlavik.CFGIP.Common.DbDescription;
 
 namespace Lanlavik.CFGIP.General.Tiers
 {

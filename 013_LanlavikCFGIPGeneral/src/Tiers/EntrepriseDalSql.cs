@@ -1,6 +1,7 @@
 namespace Lanlavik.CFGIP.General.Tiers {
     using Lanlavik.CFGIP.Common;
     using Lanlavik.CFGIP.Common.DbDescription;
+    using DbDescription = Lanlavik.CFGIP.Common.DbDescription;
     using Lanlavik.CFGIP.Common.Rules;
     using Lanlavik.CFGIP.General.DbDescription;
     using Lanlavik.CFGIP.General.Filtres.Tiers;

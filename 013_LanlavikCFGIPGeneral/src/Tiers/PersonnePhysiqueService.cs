@@ -1,5 +1,5 @@
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP;
+using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Data;
 using Lanlavik.Data.ExceptionManage;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.DbDescription.DbDescription.CFGIP;
+using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
 

@@ -1,5 +1,6 @@
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.DbDescription;
+using DbDescription = Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.Data;
 using Lanlavik.Data.Messaging;
 using Lanlavik.Data.SqlClient;

@@ -9,6 +9,7 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.CFGIP.Common.DbDescription;
+using DbDescription = Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.CFGIP.General.Tiers;
 
 namespace Lanlavik.CFGIP.General.Production.Devises

@@ -1,4 +1,5 @@
 using Lanlavik.CFGIP.Common.DbDescription;
+using DbDescription = Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Rules.Parametres.CarnetAdresses;
 using Lanlavik.CFGIP.General.Tiers;

@@ -475,7 +475,7 @@ namespace Lanlavik.Data
             T view = (T)Activator.CreateInstance(AdapterFactory.GetAdapterType(GetItemEntityType()), true);
             ((IEditableAdapterBase)view).InitializeAdapterFactory(AdapterFactory);
             object entity = GetAddedEntity(view);
-            AdapterFactory.RegisterAdapter(entity, view);
+            AdapterFactory.RegisterAdapter(entity, (IEditableAdapterBase)view);
             return AddView(view, entity, index, addState) < 0 ? null : view;
         }
 

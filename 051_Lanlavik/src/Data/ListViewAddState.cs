@@ -2,59 +2,48 @@ namespace Lanlavik.Data
 {
     /// <summary>
     /// Nature d'un ajout dans une liste de vues : elle décide de l'édition dans laquelle entre
-    /// l'élément ajouté. Les écrans nomment certaines natures de plusieurs façons : ces noms sont
-    /// des alias des natures de base.
+    /// l'élément ajouté.
     /// </summary>
     public enum ListViewAddState
     {
         /// <summary>
         /// Aucun ajout en cours.
         /// </summary>
-        None = 0,
+        None,
 
         /// <summary>
         /// Ajout standard par la vue de collection.
         /// </summary>
-        Standard = 1,
-        Before = Standard,
-        BeforeOrAfter = Standard,
+        Standard,
 
         /// <summary>
         /// Ajout d'un nouvel élément : l'élément entre en édition de création.
         /// </summary>
-        Add = 2,
-        New = Add,
+        Add,
 
         /// <summary>
         /// Ajout d'une entité existante : l'élément entre en édition ordinaire.
         /// </summary>
-        AddRange = 3,
-        Edit = AddRange,
-        Edited = AddRange,
-        Modified = AddRange,
+        AddRange,
 
         /// <summary>
         /// Insertion par lot, sans notification élément par élément.
         /// </summary>
-        BatchInsert = 4,
+        BatchInsert,
 
         /// <summary>
         /// Ajout validé aussitôt, sans édition en attente.
         /// </summary>
-        Committed = 5,
-        Added = Committed,
-        DirectAdd = Committed,
-        KeepCurrent = Committed,
-        PostCurrent = Committed,
+        Committed,
 
         /// <summary>
         /// Insertion d'un élément en attente d'une valeur.
         /// </summary>
-        PendingAdding = 6,
+        PendingAdding,
 
         /// <summary>
         /// Remplissage d'une liste de navigation.
         /// </summary>
-        Fill = 7
+        Fill
     }
 }

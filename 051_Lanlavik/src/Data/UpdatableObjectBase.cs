@@ -85,7 +85,7 @@ namespace Lanlavik.Data
                 EditState state = base.EditState;
                 if (_isAdding && (state == EditState.Editing || state == EditState.Modified))
                 {
-                    return EditState.Inserting;
+                    return EditState.New;
                 }
                 return state;
             }
@@ -107,7 +107,7 @@ namespace Lanlavik.Data
                 {
                     return UpdatesPendingState.Updated;
                 }
-                return UpdatesPendingState.Committed;
+                return UpdatesPendingState.None;
             }
         }
 
@@ -129,7 +129,7 @@ namespace Lanlavik.Data
             if (IsEditing)
             {
                 _isAdding = true;
-                SetEditState(EditState.Inserting);
+                SetEditState(EditState.New);
                 return;
             }
 

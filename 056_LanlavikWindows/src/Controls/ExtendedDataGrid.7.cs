@@ -914,7 +914,7 @@ namespace Lanlavik.Windows.Controls
                 var currentItem = base.CurrentItem as Lanlavik.Data.EditableAdapterBase;
                 // An addition is cancelled only once its item reports a change. This avoids a
                 // later AddNew failing on that item.
-                if (currentItem != null && currentItem.EditState == Lanlavik.Data.EditState.IsB_SomethingChanged)
+                if (currentItem != null && currentItem.EditState == Lanlavik.Data.EditState.Modified)
                     editableCollectionView.CancelNew();
             }
             base.OnExecutedCancelEdit(e);

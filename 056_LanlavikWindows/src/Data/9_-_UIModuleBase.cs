@@ -256,7 +256,7 @@ public class UIModuleBase<TRootModel, TModuleManager> :
                 // BeginEdit must come before SetEditState, because BeginEditInternal switches the
                 // adapter factory to Editing before the insert state is applied.
                 this.BeginEdit();
-                this.SetEditState(EditState.Inserting);
+                this.SetEditState(EditState.New);
             }
         }
         #region IModuleInternal Members

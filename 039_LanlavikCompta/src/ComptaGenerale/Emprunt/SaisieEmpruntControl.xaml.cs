@@ -685,7 +685,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             if (this.xGrilleEcheancier.CurrentColumn == this.xTauxGrilleEcheancier)
             {
                 // Si nous sommes en ModeConsultation, on passe en ModeModification.
-                if (Module.CurrentItem.EditState == Data.EditState.NotEditing)
+                if (Module.CurrentItem.EditState == Data.EditState.None)
                 {
                     Module.CurrentItem.BeginEdit();
                 }

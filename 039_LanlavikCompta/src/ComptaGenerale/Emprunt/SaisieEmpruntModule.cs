@@ -2210,7 +2210,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                     }
 
                     if (CurrentItem.Paliers.CurrentItem != null &&
-                        CurrentItem.Paliers.CurrentItem.EditState == EditState.Reading)
+                        CurrentItem.Paliers.CurrentItem.EditState == EditState.None)
                     {
                         e.CanExecute = EmpruntRulesVisuel.EstPalierModifiable(CurrentItem, CurrentItem.Paliers.CurrentItem);
                     }

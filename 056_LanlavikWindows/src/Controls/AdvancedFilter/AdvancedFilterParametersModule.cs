@@ -44,7 +44,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 // Each row enters edit in Update state so its current value is requested as soon
                 // as it loads; GetCurrentFilterElements throws while the module is still editing.
                 filter.BeginEdit();
-                filter.SetEditState(EditState.Update);
+                filter.SetEditState(EditState.Editing);
             }
         }
 

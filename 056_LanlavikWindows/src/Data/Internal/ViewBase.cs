@@ -909,7 +909,7 @@ namespace Lanlavik.Windows.Data.Internal
                     }
 
                     // ne peut modifier une vue en mode edition
-                    if (propertyViewAsEditableObject.EditState != EditState.Committed)
+                    if (propertyViewAsEditableObject.EditState != EditState.None)
                     {
                         throw new InvalidOperationException(
                             String.Format(CultureInfo.InvariantCulture,
@@ -921,7 +921,7 @@ namespace Lanlavik.Windows.Data.Internal
                     if (propertyViewAsUpdateableObject != null)
                     {
                         // ne peut modifier une vue qui a ete modifie en consultation
-                        if (propertyViewAsUpdateableObject.EditState != EditState.Committed
+                        if (propertyViewAsUpdateableObject.EditState != EditState.None
                             && propertyViewAsUpdateableObject.UpdatesPendingState != UpdatesPendingState.None)
                         {
                             throw new InvalidOperationException(

@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // not only the create/modify form.
                 IUIModule moduleEdition = ObtenirModuleDepuisForm<IUIModule>(this.xTabControlDonneeDefinition.SelectedContent as UIForm);
 
-                if (moduleEdition != null && moduleEdition.EditState == Data.EditState.Edit)
+                if (moduleEdition != null && moduleEdition.EditState == Data.EditState.Editing)
                 {
                     result = DialogBox.ShowApplyUpdates();
 

@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 						// Adding with the Modified state makes the clone part of the next save.
 						// InitialiserGrappeDonneeDefinition then receives the view built for it at
 						// the returned index.
-						var entityIndex = e.EntityView.CurrentItems.AddEntity(clone, ListViewAddState.Modified);
+						var entityIndex = e.EntityView.CurrentItems.AddEntity(clone, ListViewAddState.AddRange);
 						InitialiserGrappeDonneeDefinition(e.EntityView.CurrentItems[entityIndex]);
 
 					    e.EntityView.PositionnerFocusSurPremierComposant();

@@ -981,7 +981,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
       {
         FeuilTrvRules.CompleterFeuilleACreer(nouvelleFeuille);
 
-        CurrentItems.AddEntity(nouvelleFeuille, ListViewAddState.Edit);
+        CurrentItems.AddEntity(nouvelleFeuille, ListViewAddState.AddRange);
 
         ParamFeuilTrv.FeuilleTravailView feuilleAPositionnerEnCourant = this.CurrentItems.ToList().Find(item =>
         {
@@ -1029,7 +1029,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
         if (criteres.IsSuccess && criteres.Value != null)
         {
-          if (this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.InfoEdition.EditState == EditState.NotEditing)
+          if (this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.InfoEdition.EditState == EditState.None)
           {
             this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.InfoEdition.BeginEdit();
           }
@@ -1153,7 +1153,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     private bool ContinuerOperationEnCoursSiModification()
     {
       bool canContinue = true;
-      if (this.CurrentItems.HasElement() && this.EditState == EditState.NotSaved)
+      if (this.CurrentItems.HasElement() && this.EditState == EditState.Modified)
       {
         MessageBoxResult msgResult = DialogBox.ShowMessage(MessageSauvegarde, MessageBoxButton.YesNoCancel);
         switch (msgResult)
@@ -1621,7 +1621,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
       {
         versionViewDestination.SetValues(versionSource, false);
         versionViewDestination.InfoEdition.SetValues(versionSource.InfoEdition, false);
-        if (versionViewDestination.InfoEdition.Forme.EditState == EditState.NotEditing)
+        if (versionViewDestination.InfoEdition.Forme.EditState == EditState.None)
         {
           versionViewDestination.InfoEdition.Forme.BeginEdit();
         }

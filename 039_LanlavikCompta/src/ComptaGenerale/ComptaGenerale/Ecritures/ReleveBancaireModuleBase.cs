@@ -729,7 +729,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             {
                                 MouvementUI mouvementUI = new MouvementUI();
                                 mouvementUI.InfosReleveBancaire = new MvtUiInfosReleveBancaire();
-                                this.CurrentItems.CurrentItem.ListeMouvement.AddEntity(mouvementUI, ListViewAddState.New);
+                                this.CurrentItems.CurrentItem.ListeMouvement.AddEntity(mouvementUI, ListViewAddState.Add);
                                 resultat.Merge(EcritureStrategieBase.InitialiserMouvement(mouvementUI, null, this.CurrentItems.CurrentItem.UpdatingEntity,
                                     InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte, false, true, null, false, this.ContexteLibelleAuto));
 

@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // While a new entry is being added it sits at the end of the list, so the last index
             // is the edited row. For example, with Count = 5 the edited row is 4 and the previous
             // entry is row 3.
-            if (CurrentItems.EditState == EditState.Adding)
+            if (CurrentItems.EditState == EditState.New)
             {
                 indexEditable = CurrentItems.Count - 1;
             }

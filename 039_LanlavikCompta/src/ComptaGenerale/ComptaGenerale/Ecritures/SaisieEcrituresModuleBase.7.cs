@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             }
                         }
                         // si l'écriture est brouillard, il faut la committer dans la table principale
-                        else if (e.EntityView.CurrentItems.CurrentItem.EditState == EditState.Unchanged)
+                        else if (e.EntityView.CurrentItems.CurrentItem.EditState == EditState.None)
                         {
 
                             // validation de l'écriture brouillard

@@ -336,10 +336,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 		/// </summary>
 		private static ListViewAddState DonnerEtatAjoutMouvement(bool estRecapTVAAffiche, bool estMvtTVA)
 		{
-			var state = ListViewAddState.BeforeOrAfter;
+			var state = ListViewAddState.Standard;
 			if (estRecapTVAAffiche && estMvtTVA)
 			{
-				state = ListViewAddState.Before;
+				state = ListViewAddState.Standard;
 			}
 
 			return state;

@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 						Montant = this.MontantRestant,
 						LibellePiece = e.EntityView.LibellePiece,
 						LibelleMouvement = e.EntityView.LibelleMouvement,
-					}, ListViewAddState.Edited);
+					}, ListViewAddState.AddRange);
 			}
 			
 			// Recomputed after the add so that the remainder returns to zero once the new line

@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         {
                             // KeepCurrent leaves the edited line selected, so the focus logic
                             // below still works on it.
-                            CurrentItems.CurrentItem.ListeMouvement.AddEntity(resultMouvTVA.Value, ListViewAddState.KeepCurrent);
+                            CurrentItems.CurrentItem.ListeMouvement.AddEntity(resultMouvTVA.Value, ListViewAddState.Committed);
 
                             //Ventilation de l'opération en modifiant la currentItem de l'opération ecriture de l'ui pour passer EstVentillée à true.
                             ecritureCourante.InfosReleveBancaire.BeginEdit();

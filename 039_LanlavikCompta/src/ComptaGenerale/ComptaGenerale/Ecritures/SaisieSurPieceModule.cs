@@ -161,7 +161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     }
                     
                 }
-                else if (EstPossibleManipulerDocumentEcriture && etatEnregistrement == EditState.Adding)
+                else if (EstPossibleManipulerDocumentEcriture && etatEnregistrement == EditState.New)
                 {
                     ActualiserVisionneuseNouvelleEcriture(e);
                 }

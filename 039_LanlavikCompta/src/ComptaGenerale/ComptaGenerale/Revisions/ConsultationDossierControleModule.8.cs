@@ -448,7 +448,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 }
                 else
                 {
-                    CurrentItems.InsertEntity(index, nouveauCommentaire, ListViewAddState.DirectAdd);
+                    CurrentItems.InsertEntity(index, nouveauCommentaire, ListViewAddState.Committed);
                 }
             }
         }

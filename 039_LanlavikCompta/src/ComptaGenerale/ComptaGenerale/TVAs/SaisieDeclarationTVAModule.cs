@@ -1747,7 +1747,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         {
                             // A return that was being added has no server copy yet, so it is put
                             // back into the list as a new item instead of being reloaded.
-                            CurrentItems.AddEntity(declTvaCourante, ListViewAddState.PostCurrent);
+                            CurrentItems.AddEntity(declTvaCourante, ListViewAddState.Committed);
                         }
                         else
                         {

@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.SaisieParamPublicationFichiers
                 return;
             }
             e.EntityView.RightTypeCode = RightType.Update;
-            if (e.EntityView.EditState == EditState.Add)
+            if (e.EntityView.EditState == EditState.New)
             {
                 e.EntityView.RightTypeCode = RightType.Create;
             }

@@ -242,7 +242,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             {
                 // Setting the realisation date while the view is only being displayed starts an
                 // edit, so the change can be saved or cancelled like any other entry.
-                if (EditState == EditState.View)
+                if (EditState == EditState.None)
                     BeginEdit();
                 SetValue(DateRealisationProperty, value); 
             }

@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 		private static void NoeudCourantProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<ItemOfEntity<EntrepriseUI>, SaisieFicheEntrepriseModule, NoeudArbreFicheEntreprise> e)
 		{
 			//On demande a l'utilisateur s'il veut sauvegarder avant de changer de noeud
-			if (e.EntityView.EditState == EditState.Updated)
+			if (e.EntityView.EditState == EditState.Modified)
 			{
 				switch (DialogBox.ShowApplyUpdates())
 				{

@@ -543,7 +543,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 		private static void CopierDateDebutDansDateFinCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<SelectionPeriodesTravailModule> e)
 		{
 			// Si l'objet n'est pas déjà en cours d'édition, on démarre l'édition
-			if ((e.EntityView.EditState == EditState.Unmodified) || (e.EntityView.EditState == EditState.New))
+			if ((e.EntityView.EditState == EditState.None) || (e.EntityView.EditState == EditState.New))
 				e.EntityView.BeginEdit();
 
 			// Parameters "1" to "-5" are the same offsets used by DonnerPeriodeAPartirDeX; any
@@ -753,7 +753,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 		{
 			// Editing is started only from the unmodified state, so calling this on an entity
 			// already in edit mode does not start a second edit.
-			if (EditState == EditState.Unmodified)
+			if (EditState == EditState.None)
 				this.BeginEdit();
 
 			BusinessResult result = new BusinessResult();

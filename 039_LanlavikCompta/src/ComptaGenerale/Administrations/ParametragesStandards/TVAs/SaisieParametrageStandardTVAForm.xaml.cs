@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         /// </summary>
         private static Boolean VerifierAutorisationSortieOnglet<T>(ListView<T> liste)
         {
-            if (liste.IsEditing && (liste.IsModified || liste.EditState == EditState.AddingNew))
+            if (liste.IsEditing && (liste.IsModified || liste.EditState == EditState.New))
             {
                 return true;
             }

@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 				if (businessResult.IsSuccess)
 				{
 					// ajoute dans la vue le nouveau formulaire
-					e.EntityView.CurrentItem.ListeFormulaireTVA.AddEntity(nouveauFormulaire, ListViewAddState.Added);
+					e.EntityView.CurrentItem.ListeFormulaireTVA.AddEntity(nouveauFormulaire, ListViewAddState.Committed);
 
 					//recharge la liste des formulaires
 					businessResult.Merge(e.EntityView.InstanceFor<FormulaireTVADataProvider>(FormulaireTVADataProvider.Description).ChargerListeFormulairesTVA());

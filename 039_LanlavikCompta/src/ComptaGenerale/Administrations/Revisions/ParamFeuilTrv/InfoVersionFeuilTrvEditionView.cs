@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamFeuilTrv
             // Le TypeForme doit être setté en premier sinon la forme sélectionnée saute à chaque changement du type d'édition
             // Le SetValueWithoutEdit crée un nouvel objet et si on fait le TypeForme après, l'assignation se fait sur l'objet qu'on avait créé avant
             // et la IdentificationFormeView semble ne pas être notifiée du changement du Typeforme (?)
-            if ((lView.Forme as OwnedEditableObjectBase).EditState == EditState.Persisted) {
+            if ((lView.Forme as OwnedEditableObjectBase).EditState == EditState.None) {
                 var _copieExistante = Lanlavik.Data.CloneableManager.DeepCopy((lView.Forme as EditableAdapterBase<IdentificationForme>).UpdatingEntity);
                 _copieExistante.TypeForme = lView.TypeEdition;
                 _copieExistante.CodeForme = string.Empty;

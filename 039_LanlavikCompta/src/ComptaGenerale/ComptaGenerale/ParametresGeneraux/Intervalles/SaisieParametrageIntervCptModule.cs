@@ -205,7 +205,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
                 CurrentItem.ListeIntervalleDeCpt.CurrentItem != null &&
                 CurrentItem.ListeIntervalleDeCpt.CurrentItem.Dossier != null &&
                 CurrentItem.ListeIntervalleDeCpt.CurrentItem.Dossier.IsEditing &&
-                this.EditState == EditState.Edit)
+                this.EditState == EditState.Editing)
             {
                 // Yes saves and returns the save result; No discards the edits and lets the caller
                 // go on; any other answer returns false so the caller stops.

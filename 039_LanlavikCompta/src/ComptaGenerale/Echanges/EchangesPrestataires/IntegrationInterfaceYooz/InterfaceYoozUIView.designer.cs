@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Integrati
 			folderBrowseDialog.ShowNewFolderButton = true;
 			if (folderBrowseDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
-				if (e.EntityView.EditState == Lanlavik.Data.EditState.Browsing)
+				if (e.EntityView.EditState == Lanlavik.Data.EditState.None)
 				{
 					e.EntityView.BeginEdit();
 				}

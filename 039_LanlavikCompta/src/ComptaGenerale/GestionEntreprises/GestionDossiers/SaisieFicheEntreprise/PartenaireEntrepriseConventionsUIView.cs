@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
           else
           {
             this.ListeConventions.BeginEdit();
-            this.ListeConventions.AddEntity((object) convention, ListViewAddState.Edit);
+            this.ListeConventions.AddEntity((object) convention, ListViewAddState.AddRange);
           }
         }
       }

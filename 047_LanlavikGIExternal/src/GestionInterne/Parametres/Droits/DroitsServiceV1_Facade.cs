@@ -18,8 +18,6 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres.Droits
 	using global::Lanlavik.ServiceModel;
 	using global::Lanlavik.ServiceModel.Framework;
 	using global::Lanlavik.ServiceModel.Runtime.Proxies;
-	using global::Lanlavik.ServiceModel.Runtime.Services;
-	using global::Lanlavik.ServiceModel.Runtime.Services.AllocatedServices;
 	using global::Lanlavik.Progiciel.ServiceModel;
 	
 	/// <summary>

@@ -12,7 +12,7 @@ namespace Lanlavik.CFGIP.Common.StreamingSQL
 	using Lanlavik.ServiceModel;
 	using Lanlavik.ServiceModel.Streaming;
 	using Lanlavik.ServiceModel.Description;
-	using ZALNETRO.Data;
+	using Lanlavik.Data;
 	using Lanlavik.CFGIP.Common;
 	using Lanlavik.ServiceModel.Runtime.Proxies;
 

@@ -7,7 +7,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 	using System.Linq;
 	using System.Transactions;
 	using Lanlavik.ServiceModel;
-	using ZALNETRO.Data;
+	using Lanlavik.Data;
 	using Lanlavik.Data.MWC;
 	using Lanlavik.Data.SqlClient;
 	using Lanlavik.CFGIP.Common;

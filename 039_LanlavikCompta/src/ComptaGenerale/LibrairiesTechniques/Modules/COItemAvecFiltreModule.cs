@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.General.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tools;
 using Lanlavik.Compta.ComptaGenerale.Common.Properties;
 using Lanlavik.Compta.ComptaGenerale.Common.Tools;
@@ -97,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules
         /// </summary>
         protected override void ReinitialiserFiltre()
         {
-            BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Visible;
+            BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Information;
         }
 
         #region VueModule
@@ -261,9 +260,9 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules
         /// </summary>
         protected void AfficherNotificationFiltreEnModification()
         {
-            if(BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Visible)
+            if(BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Information)
             {
-                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Visible;
+                BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Information;
             }
         }
 

@@ -511,9 +511,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             ContexteSaisieDuplicationDecoupe ctx = new ContexteSaisieDuplicationDecoupe(param);
 
             // Appel du masque
-            DialogResult drWind = SaisieDuplicationDecoupeFormProxy.Instance.ShowDialog(ctx, DialogHostButton.WindowCancelButton);
+            DialogResult drWind = SaisieDuplicationDecoupeFormProxy.Instance.ShowDialog(ctx, DialogHostButton.Cancel);
 
-            if (drWind == DialogResult.WindowOK)
+            if (drWind == DialogResult.OK)
             {
                 e.EntityView.CheckBusinessResult(e.EntityView.ChargerListeActivite());
             }
@@ -597,23 +597,23 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             // never show the block.
             get
             {
-                DataInformationBlockDisplayMode messageDisplayMode = DataInformationBlockDisplayMode.Collapsed;
+                DataInformationBlockDisplayMode messageDisplayMode = DataInformationBlockDisplayMode.None;
 
                 // Suppression
-                if (messageDisplayMode == DataInformationBlockDisplayMode.Collapsed)
+                if (messageDisplayMode == DataInformationBlockDisplayMode.None)
                 {
                     if (!this.DeletedEntities.IsEmpty())
                     {
-                        messageDisplayMode = DataInformationBlockDisplayMode.Visible;
+                        messageDisplayMode = DataInformationBlockDisplayMode.Information;
                     }
                 }
 
                 // Ajout
-                if (messageDisplayMode == DataInformationBlockDisplayMode.Collapsed)
+                if (messageDisplayMode == DataInformationBlockDisplayMode.None)
                 {
                     if (!this.AddedEntities.IsEmpty())
                     {
-                        messageDisplayMode = DataInformationBlockDisplayMode.Visible;
+                        messageDisplayMode = DataInformationBlockDisplayMode.Information;
                     }
                 }
 

@@ -238,7 +238,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         private void EntrepriseViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ImmatriculationEntrepriseUI, ImmatriculationEntrepriseUIView> e)
         {
             //pas de calcul du Siret si le callback est sur la LoadCommand
-            if (e.Trigger != EntityInstancePropertyInitializedTrigger.LoadCommand)
+            if (e.Trigger != EntityInstancePropertyInitializedTrigger.Load)
             {
                 //récuperer le Siret du Siren et du Nic
                 Siret = EntrepriseRules.DonnerSiret(Siren, CodeNic);
@@ -333,7 +333,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// <summary>
         /// Propriété commande permettant de verifier le numero de TVA intracommunautaire
         /// </summary>
-        public static readonly ViewCommandProperty<ImmatriculationEntrepriseUIView> VerifierNumeroTVACommandProperty = new ViewCommandProperty<ImmatriculationEntrepriseUIView>("VerifierNumeroTVACommand", VerifierNumeroTVACommandProperty_Execute, VerifierNumeroTVACommandProperty_CanExecute, CanExecuteTrigger.PropertyChange);
+        public static readonly ViewCommandProperty<ImmatriculationEntrepriseUIView> VerifierNumeroTVACommandProperty = new ViewCommandProperty<ImmatriculationEntrepriseUIView>("VerifierNumeroTVACommand", VerifierNumeroTVACommandProperty_Execute, VerifierNumeroTVACommandProperty_CanExecute, CanExecuteTrigger.Explicit);
 
         /// <summary>
         /// Propriété commande permettant de verifier le numero de TVA intracommunautaire

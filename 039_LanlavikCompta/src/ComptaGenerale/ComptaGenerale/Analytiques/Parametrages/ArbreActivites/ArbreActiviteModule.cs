@@ -60,7 +60,6 @@ using v10 = Lanlavik.Windows.Controls;
 using v20 = Lanlavik.Gateway.ManagedWindowsCE;
 using v30 = Lanlavik.Gateway.ManagedWindowsCE.Database;
 using v40 = Lanlavik.Windows.Themes;
-using v50 = Lanlavik.Windows.Dialogs;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites
@@ -84,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         {
             // A duplicated node keeps the expansion state it was copied with; only nodes created
             // any other way are forced open.
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Duplication)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
 
             // New nodes start expanded so the tree shows all levels by default.

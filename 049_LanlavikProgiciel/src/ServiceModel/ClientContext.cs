@@ -4,6 +4,7 @@ namespace Lanlavik.Progiciel.ServiceModel
     using System.Threading;
 
     using Lanlavik.Configuration;
+    using Lanlavik.Progiciel.Data.Domain;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Description;
 
@@ -58,6 +59,12 @@ namespace Lanlavik.Progiciel.ServiceModel
         public string Password { get; set; }
 
         /// <summary>
+        /// Utilisateur authentifié sur le poste, null tant que personne ne l'est ; il n'est pas transmis aux services
+        /// </summary>
+        [IgnoreDataMember]
+        public User AuthenticatedUser { get; set; }
+
+        /// <summary>
         /// Indique si l'utilisateur est un employé de l'éditeur
         /// </summary>
         [DataMember]
@@ -94,6 +101,7 @@ namespace Lanlavik.Progiciel.ServiceModel
             ClientContext copie = Clone<ClientContext>();
             copie._ownerThreadId = Thread.CurrentThread.ManagedThreadId;
             copie.Password = Password;
+            copie.AuthenticatedUser = AuthenticatedUser;
             return copie;
         }
 

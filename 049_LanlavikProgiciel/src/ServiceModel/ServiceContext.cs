@@ -2,6 +2,7 @@ namespace Lanlavik.Progiciel.ServiceModel
 {
     using System;
 
+    using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Description;
 
     /// <summary>
@@ -19,6 +20,53 @@ namespace Lanlavik.Progiciel.ServiceModel
         public static ServiceContext Current
         {
             get { return _current ?? (_current = new ServiceContext()); }
+        }
+
+        /// <summary>
+        /// Application appelante, d'après le radical transmis par son contexte ; <see cref="Progiciel.RadicalApplication.None"/>
+        /// quand le radical est absent ou ne désigne aucune application connue
+        /// </summary>
+        public RadicalApplication RadicalApplication { get; set; }
+
+        /// <summary>
+        /// Recopie les données d'un autre contexte, le radical de l'application appelante compris
+        /// </summary>
+        /// <param name="source">Contexte à recopier</param>
+        public override void CopyFrom(ContextBase source)
+        {
+            base.CopyFrom(source);
+            ClientContext contexteClient = source as ClientContext;
+            ServiceContext contexteService = source as ServiceContext;
+            if (contexteClient != null)
+            {
+                RadicalApplication = LireRadical(contexteClient.RadicalApplication);
+            }
+            else if (contexteService != null)
+            {
+                RadicalApplication = contexteService.RadicalApplication;
+            }
+        }
+
+        /// <summary>
+        /// Renseigne ce contexte à partir d'un contexte externe, le radical de l'application appelante compris
+        /// </summary>
+        /// <param name="externalContext">Contexte externe reçu</param>
+        public override void CopyFromExternalContext(ExternalContextBase externalContext)
+        {
+            base.CopyFromExternalContext(externalContext);
+            ExternalContextV1 contexteV1 = externalContext as ExternalContextV1;
+            if (contexteV1 != null)
+            {
+                RadicalApplication = LireRadical(contexteV1.RadicalApplication);
+            }
+        }
+
+        private static RadicalApplication LireRadical(string radical)
+        {
+            RadicalApplication application;
+            return !string.IsNullOrEmpty(radical) && Enum.TryParse(radical, true, out application) && Enum.IsDefined(typeof(RadicalApplication), application)
+                ? application
+                : RadicalApplication.None;
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.External.Supervision {
 		/// <returns>Le nom de l'application</returns>
 		public SimpleBusinessResultV2<string> ObtenirNomApplication() {
 			var businessResult = new SimpleBusinessResultV2<string>();
-			businessResult.Value = ConfigurationDeployment.ApplicationInformations.ApplicationName;
+			businessResult.Value = ConfigDeployment.ApplicationInformations.ApplicationName;
 			return businessResult;
 		}
 
@@ -39,9 +39,9 @@ namespace Lanlavik.Compta.External.Supervision {
 			// A domain identifier of -1 means "the first domain found for this application" rather
 			// than a specific one.
 			var domaine = domaineId == -1
-				? DomainSqlHelper.GetApplicationDomains(SqlHelper.GetDataSources(), ConfigurationDeployment.ApplicationInformations.ApplicationName)
+				? DomainSqlHelper.GetApplicationDomains(SqlHelper.GetDataSources(), ConfigDeployment.ApplicationInformations.ApplicationName)
 					.FirstOrDefault()
-				: DomainSqlHelper.GetApplicationDomains(SqlHelper.GetDataSources(), ConfigurationDeployment.ApplicationInformations.ApplicationName, domaineId)
+				: DomainSqlHelper.GetApplicationDomains(SqlHelper.GetDataSources(), ConfigDeployment.ApplicationInformations.ApplicationName, domaineId)
 					.FirstOrDefault();
 			// When no domain matches, the result succeeds with a null value instead of a
 			// violation.

@@ -124,10 +124,10 @@ namespace Lanlavik.Compta.Common.DiagnosticService
                 }
                 _lineValue = "{0}\t{1}\t{2}\t{3}\t" + _idName + "\t" + DateTime.Now.ToLocalTime().ToString() + "\t{4}\t{5}\t{6}\t{7}\t{8}\t{9}\t{10}\t"
                     + currentServiceProvider.LatencyTime.ToString(CultureInfo.InvariantCulture) + "\t"
-                    + ConfigurationDeployment.ApplicationInformations.ApplicationName + "\t"
-                        + ConfigurationDeployment.ApplicationInformations.Version + "\t"
-                        + ConfigurationDeployment.ApplicationInformations.VersionBaseMin + "\t"
-                        + ConfigurationDeployment.ApplicationInformations.VersionBaseMax + "\t"
+                    + ConfigDeployment.ApplicationInformations.ApplicationName + "\t"
+                        + ConfigDeployment.ApplicationInformations.Version + "\t"
+                        + ConfigDeployment.ApplicationInformations.VersionBaseMin + "\t"
+                        + ConfigDeployment.ApplicationInformations.VersionBaseMax + "\t"
                         + Assembly.GetExecutingAssembly().GetName().Version?.ToString();
                 writer.WriteLine(BuildLine("Start", _numLine++, 0, _idOwnerThread, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, 0));
             }

@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.Distributeur
             else
             {
                 // With SaisiePiece active, the name comes from the deployment configuration.
-                return ConfigurationDeployment.ApplicationInformations.ApplicationName;
+                return ConfigDeployment.ApplicationInformations.ApplicationName;
             }
         }
     }

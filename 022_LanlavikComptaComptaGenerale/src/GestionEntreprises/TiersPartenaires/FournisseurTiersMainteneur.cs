@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
             if (!DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.SaisiePiece))
                 return _applicationGC;
 
-            return ConfigurationDeployment.ApplicationInformations.ApplicationName;
+            return ConfigDeployment.ApplicationInformations.ApplicationName;
         }
     }
     #endregion

@@ -20,9 +20,6 @@ namespace Lanlavik.Progiciel.ServiceModel
         [IgnoreDataMember]
         private int _ownerThreadId = Thread.CurrentThread.ManagedThreadId;
 
-        [DataMember(Name = "RadicalApplication")]
-        private string _radicalApplication;
-
         /// <summary>
         /// Contexte client de l'application, créé au premier accès par le thread qui en devient propriétaire
         /// </summary>
@@ -75,8 +72,17 @@ namespace Lanlavik.Progiciel.ServiceModel
         /// </summary>
         public string RadicalApplication
         {
-            get { return _radicalApplication ?? SetupParameters.Default.Client.RadicalApplication; }
-            set { _radicalApplication = value; }
+            get { return RadicalApplicationName; }
+            set { RadicalApplicationName = value; }
+        }
+
+        /// <summary>
+        /// Radical de l'application cliente transmis avec le contexte ; à défaut celui du paramétrage d'installation du poste
+        /// </summary>
+        protected override string RadicalApplicationName
+        {
+            get { return base.RadicalApplicationName ?? SetupParameters.Default.Client.RadicalApplication; }
+            set { base.RadicalApplicationName = value; }
         }
 
         /// <summary>

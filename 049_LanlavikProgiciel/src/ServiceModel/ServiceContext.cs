@@ -26,24 +26,15 @@ namespace Lanlavik.Progiciel.ServiceModel
         /// Application appelante, d'après le radical transmis par son contexte ; <see cref="Progiciel.RadicalApplication.None"/>
         /// quand le radical est absent ou ne désigne aucune application connue
         /// </summary>
-        public RadicalApplication RadicalApplication { get; set; }
-
-        /// <summary>
-        /// Recopie les données d'un autre contexte, le radical de l'application appelante compris
-        /// </summary>
-        /// <param name="source">Contexte à recopier</param>
-        public override void CopyFrom(ContextBase source)
+        public RadicalApplication RadicalApplication
         {
-            base.CopyFrom(source);
-            ClientContext contexteClient = source as ClientContext;
-            ServiceContext contexteService = source as ServiceContext;
-            if (contexteClient != null)
+            get
             {
-                RadicalApplication = LireRadical(contexteClient.RadicalApplication);
-            }
-            else if (contexteService != null)
-            {
-                RadicalApplication = contexteService.RadicalApplication;
+                RadicalApplication application;
+                string radical = RadicalApplicationName;
+                return !string.IsNullOrEmpty(radical) && Enum.TryParse(radical, true, out application) && Enum.IsDefined(typeof(RadicalApplication), application)
+                    ? application
+                    : RadicalApplication.None;
             }
         }
 
@@ -57,16 +48,8 @@ namespace Lanlavik.Progiciel.ServiceModel
             ExternalContextV1 contexteV1 = externalContext as ExternalContextV1;
             if (contexteV1 != null)
             {
-                RadicalApplication = LireRadical(contexteV1.RadicalApplication);
+                RadicalApplicationName = contexteV1.RadicalApplication;
             }
-        }
-
-        private static RadicalApplication LireRadical(string radical)
-        {
-            RadicalApplication application;
-            return !string.IsNullOrEmpty(radical) && Enum.TryParse(radical, true, out application) && Enum.IsDefined(typeof(RadicalApplication), application)
-                ? application
-                : RadicalApplication.None;
         }
 
         /// <summary>

@@ -20,6 +20,9 @@ namespace Lanlavik.ServiceModel.Description
 		[DataMember(Name = "Language")]
 		private string _languageName;
 
+		[DataMember(Name = "RadicalApplication")]
+		private string _radicalApplicationName;
+
 		/// <summary>
 		/// Identifiant du domaine courant
 		/// </summary>
@@ -66,6 +69,15 @@ namespace Lanlavik.ServiceModel.Description
 		}
 
 		/// <summary>
+		/// Radical de l'application cliente, transmis avec le contexte
+		/// </summary>
+		protected virtual string RadicalApplicationName
+		{
+			get { return _radicalApplicationName; }
+			set { _radicalApplicationName = value; }
+		}
+
+		/// <summary>
 		/// Recopie dans ce contexte les données d'un autre contexte
 		/// </summary>
 		/// <param name="source">Contexte à recopier</param>
@@ -79,6 +91,7 @@ namespace Lanlavik.ServiceModel.Description
 			DataSetLabel = source.DataSetLabel;
 			Country = source.Country;
 			_languageName = source._languageName;
+			RadicalApplicationName = source.RadicalApplicationName;
 		}
 
 		/// <summary>

@@ -4,6 +4,7 @@ namespace Lanlavik.Progiciel.ServiceModel
     using System.Threading;
 
     using Lanlavik.Configuration;
+    using Lanlavik.Progiciel.Data.Domain;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Description;
 
@@ -18,9 +19,6 @@ namespace Lanlavik.Progiciel.ServiceModel
 
         [IgnoreDataMember]
         private int _ownerThreadId = Thread.CurrentThread.ManagedThreadId;
-
-        [DataMember(Name = "RadicalApplication")]
-        private string _radicalApplication;
 
         /// <summary>
         /// Contexte client de l'application, créé au premier accès par le thread qui en devient propriétaire
@@ -58,6 +56,12 @@ namespace Lanlavik.Progiciel.ServiceModel
         public string Password { get; set; }
 
         /// <summary>
+        /// Utilisateur authentifié sur le poste, null tant que personne ne l'est ; il n'est pas transmis aux services
+        /// </summary>
+        [IgnoreDataMember]
+        public User AuthenticatedUser { get; set; }
+
+        /// <summary>
         /// Indique si l'utilisateur est un employé de l'éditeur
         /// </summary>
         [DataMember]
@@ -68,8 +72,17 @@ namespace Lanlavik.Progiciel.ServiceModel
         /// </summary>
         public string RadicalApplication
         {
-            get { return _radicalApplication ?? SetupParameters.Default.Client.RadicalApplication; }
-            set { _radicalApplication = value; }
+            get { return RadicalApplicationName; }
+            set { RadicalApplicationName = value; }
+        }
+
+        /// <summary>
+        /// Radical de l'application cliente transmis avec le contexte ; à défaut celui du paramétrage d'installation du poste
+        /// </summary>
+        protected override string RadicalApplicationName
+        {
+            get { return base.RadicalApplicationName ?? SetupParameters.Default.Client.RadicalApplication; }
+            set { base.RadicalApplicationName = value; }
         }
 
         /// <summary>
@@ -94,6 +107,7 @@ namespace Lanlavik.Progiciel.ServiceModel
             ClientContext copie = Clone<ClientContext>();
             copie._ownerThreadId = Thread.CurrentThread.ManagedThreadId;
             copie.Password = Password;
+            copie.AuthenticatedUser = AuthenticatedUser;
             return copie;
         }
 

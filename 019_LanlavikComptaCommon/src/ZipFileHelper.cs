@@ -1,4 +1,4 @@
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

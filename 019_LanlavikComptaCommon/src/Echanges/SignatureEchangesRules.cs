@@ -5,7 +5,7 @@ namespace Lanlavik.Compta.Common.Echanges
     using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique;
     using Lanlavik.Compta.Common.Echanges.SignatureEchanges;
     using Lanlavik.Data;
-    using Lanlavik.IO.Ionic.Zip;
+    using Ionic.Zip;
 
     public static class SignatureEchangesRules
     {

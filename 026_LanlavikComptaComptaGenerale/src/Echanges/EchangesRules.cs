@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
     using Lanlavik.CFGIP.General.Tiers;
     using Lanlavik.Data;
     using Lanlavik.IO;
-    using Lanlavik.IO.Ionic.Zip;
+    using Ionic.Zip;
     using Lanlavik.Security.Cryptography;
 
     /// <summary>

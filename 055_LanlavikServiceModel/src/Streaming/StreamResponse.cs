@@ -43,7 +43,7 @@ namespace Lanlavik.ServiceModel.Streaming
 		public void Dispose()
 		{
 			Dispose(true);
-			GC.SuppressFinalize(this);
+			System.GC.SuppressFinalize(this);
 		}
 
 		/// <summary>

@@ -7,7 +7,7 @@ namespace Lanlavik.Compta.Common.Echanges.SignatureEchanges
     using System.Text;
     using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique;
     using Lanlavik.Data;
-    using Lanlavik.IO.Ionic.Zip;
+    using Ionic.Zip;
 
     [Obsolete("Cette classe est obsolète. Utiliser plutôt la classe SignatureEchangesSha256Rules à la place.")]
     internal class SignatureEchangesMD5Rules : SignatureEchangesRulesBase

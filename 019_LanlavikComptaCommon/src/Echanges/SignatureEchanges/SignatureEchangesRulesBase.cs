@@ -5,7 +5,7 @@ namespace Lanlavik.Compta.Common.Echanges.SignatureEchanges
     using System.Security.Cryptography;
     using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique;
     using Lanlavik.Data;
-    using Lanlavik.IO.Ionic.Zip;
+    using Ionic.Zip;
 
     public enum TypeRetourControleSignature
     {

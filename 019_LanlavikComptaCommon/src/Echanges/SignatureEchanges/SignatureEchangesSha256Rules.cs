@@ -4,7 +4,7 @@ namespace Lanlavik.Compta.Common.Echanges.SignatureEchanges
     using System.Security.Cryptography;
     using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique;
     using Lanlavik.Data;
-    using Lanlavik.IO.Ionic.Zip;
+    using Ionic.Zip;
 
     internal class SignatureEchangesSha256Rules : SignatureEchangesRulesBase
     {

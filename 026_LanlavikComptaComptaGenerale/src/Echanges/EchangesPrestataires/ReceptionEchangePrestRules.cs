@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             }
 
             // Création du fichier .wwdz
-            using (Lanlavik.IO.Ionic.Zip.ZipFile zip = new Lanlavik.IO.Ionic.Zip.ZipFile())
+            using (Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile())
             {
                 // Adds the whole work folder, so the package holds every file left in it,
                 // including the settings file just written.

@@ -15,7 +15,7 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrage
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
 using Lanlavik.Configuration;
 using Lanlavik.Data;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 
 #endregion
 

@@ -12,7 +12,7 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumeration
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Contracts;
 using Lanlavik.Compta.Contracts.Loader;
 using Lanlavik.Diagnostics;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 using Lanlavik.ServiceModel.Streaming;
 using Trace = Lanlavik.Diagnostics.Trace;
 

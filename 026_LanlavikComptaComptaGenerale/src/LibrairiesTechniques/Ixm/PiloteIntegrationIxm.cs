@@ -4,7 +4,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 
 namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Ixm
 {

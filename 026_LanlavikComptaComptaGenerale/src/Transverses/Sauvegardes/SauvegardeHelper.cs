@@ -458,7 +458,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 				string fichierNomSvg = string.Format(CultureInfo.CurrentCulture, FormatageFichierSauvegardeNative, codeDossier);
 				string fichierSvgSource = System.IO.Path.Combine(repertoireSauvegarde, fichierNomSvg);
 
-				if (System.IO.File.Exists(fichierSvgSource) && Lanlavik.IO.Ionic.Zip.ZipFile.IsZipFile(fichierSvgSource))
+				if (System.IO.File.Exists(fichierSvgSource) && Ionic.Zip.ZipFile.IsZipFile(fichierSvgSource))
 				{
 					string fichierContenu = string.Format(CultureInfo.CurrentCulture, FormatageFichierContenu, "CO", FinFichierContenu);
 					string repertoireDossierNatif = string.Format(CultureInfo.CurrentCulture, FormatageRepertoireDossierNatif, codeDossier, "CO");
@@ -473,7 +473,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 
 					try
 					{
-						using (Lanlavik.IO.Ionic.Zip.ZipFile zip = new Lanlavik.IO.Ionic.Zip.ZipFile(fichierSvgSource))
+						using (Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile(fichierSvgSource))
 						{
 							//on commence par extraire l'archive des autres schémas de la racine du fichier SVG
 							ExtraireFichier(zip, entreArchiveContenuFichierSVGSource, repertoireSauvegarde);
@@ -481,7 +481,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 							//on extrait aussi le fichier de contenu des archives à ajouter.
 							ExtraireFichier(zip, entreArchiveContenuEntreeArchivesFichierSVGSource, repertoireSauvegarde);
 
-							if (System.IO.File.Exists(fichierContenuExtrait) && System.IO.File.Exists(fichierArchiveExtraite) && Lanlavik.IO.Ionic.Zip.ZipFile.IsZipFile(fichierArchiveExtraite))
+							if (System.IO.File.Exists(fichierContenuExtrait) && System.IO.File.Exists(fichierArchiveExtraite) && Ionic.Zip.ZipFile.IsZipFile(fichierArchiveExtraite))
 							{
 								//on charge le fichier contenu en memoire
 								List<string> linesList = System.IO.File.ReadAllLines(fichierContenuExtrait).ToList();
@@ -493,7 +493,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 								// lines, so nothing is written.
 								if (indexBaliseAutre >= 0)
 								{
-									using (Lanlavik.IO.Ionic.Zip.ZipFile zipAutre = new Lanlavik.IO.Ionic.Zip.ZipFile(fichierArchiveExtraite))
+									using (Ionic.Zip.ZipFile zipAutre = new Ionic.Zip.ZipFile(fichierArchiveExtraite))
 									{
 										string ligneContenu = string.Empty;
 										for (int i = 0; i < fichiersAAjouter.Count; i++)
@@ -544,13 +544,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 		}
 
 		// Extrait le fichier issu de l'archive du fichier SVG dans le répertoire de sauvegarde, cela facilite la suppression à la fin de la transaction.
-		private static void ExtraireFichier(Lanlavik.IO.Ionic.Zip.ZipFile zip, string archiveAExtraire, string repertoireSauvegarde)
+		private static void ExtraireFichier(Ionic.Zip.ZipFile zip, string archiveAExtraire, string repertoireSauvegarde)
 		{
 			if (zip.ContainsEntry(archiveAExtraire))
 			{
 				// The entry name comparison is exact and case-sensitive, and extraction overwrites
 				// any leftover file from an earlier run.
-				zip.Entries.First(o => o.FileName.Equals(archiveAExtraire)).Extract(repertoireSauvegarde, Lanlavik.IO.Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
+				zip.Entries.First(o => o.FileName.Equals(archiveAExtraire)).Extract(repertoireSauvegarde, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
 			}
 		}
 

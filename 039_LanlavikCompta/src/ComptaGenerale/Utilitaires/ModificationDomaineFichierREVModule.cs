@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.ModificationDomaineFichierREV;
 using Lanlavik.Data;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 using Lanlavik.Xml;
 using Microsoft.Win32;
 using Lanlavik.Windows;

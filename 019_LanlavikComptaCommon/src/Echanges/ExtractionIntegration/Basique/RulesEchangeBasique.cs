@@ -10,7 +10,7 @@ using Lanlavik.Compta.Common.Serialization;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
 using Lanlavik.IO;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 using Lanlavik.CFGIP.Common.Rules;
 
 namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique

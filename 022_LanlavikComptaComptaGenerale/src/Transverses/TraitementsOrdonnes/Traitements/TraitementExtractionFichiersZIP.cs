@@ -10,7 +10,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
     using Lanlavik.Data;
     using Lanlavik.Diagnostics;
     using Lanlavik.IO;
-    using Lanlavik.IO.Ionic.Zip;
+    using Ionic.Zip;
     using Lanlavik.IO.StreamManager;
     using IO = System.IO;
 

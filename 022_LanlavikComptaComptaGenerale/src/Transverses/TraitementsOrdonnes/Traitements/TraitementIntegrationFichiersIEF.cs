@@ -17,7 +17,7 @@ using Lanlavik.Compta.Common.Windows;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Data;
 using Lanlavik.Headquarters.ComponentModel.Administrations.Domaine.ContratDomaines.DataProviders;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 using Lanlavik.Messaging;
 using Lanlavik.MWC;
 using Lanlavik.Progiciel.ServiceModel;

@@ -2,7 +2,7 @@ using System;
 
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportTraitementsMAJ;
 using Lanlavik.Data;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.Parametrages.Standards
 {

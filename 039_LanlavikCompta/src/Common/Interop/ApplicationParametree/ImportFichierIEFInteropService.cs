@@ -3,7 +3,7 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.Commun;
 using Lanlavik.CorporateFramework;
 using Lanlavik.Data;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Services;
 using Lanlavik.ServiceModel;

@@ -34,7 +34,7 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Messaging;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 using Lanlavik.Notify;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.Treatment;

@@ -4,7 +4,7 @@ using System.IO;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 using Lanlavik.Notify;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.Commun;

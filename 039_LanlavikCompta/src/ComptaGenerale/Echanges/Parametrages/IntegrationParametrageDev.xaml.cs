@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Parametrages
                         if (businessResult.IsSuccess)
                         {
                             string cheminFichierZip = System.IO.Path.Combine(dossierTemporaireIntegrationParametres, "IntegrationParametres.zip");
-                            using (Lanlavik.IO.Ionic.Zip.ZipFile zipFile = new Lanlavik.IO.Ionic.Zip.ZipFile())
+                            using (Ionic.Zip.ZipFile zipFile = new Ionic.Zip.ZipFile())
                             {
                                 zipFile.AddDirectory(repertoire);
                                 zipFile.Save(cheminFichierZip);

@@ -38,7 +38,7 @@ using Lanlavik.Progiciel.Service;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Progiciel.Windows.Input;
 using Lanlavik.Progiciel.Windows.WizardFeatures;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 using Lanlavik.Progiciel.Treatment;
 using Lanlavik.ServiceModel.Questionaries;
 

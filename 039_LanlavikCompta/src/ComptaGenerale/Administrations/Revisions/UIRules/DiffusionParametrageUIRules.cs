@@ -8,7 +8,7 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UI.Diffusions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Data;
 using Lanlavik.Data.Internals;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;

@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
     using Lanlavik.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Data.Package;
-    using Lanlavik.IO.Ionic.Zip;
+    using Ionic.Zip;
     using Lanlavik.Progiciel.Data.Licence;
     using Lanlavik.ServiceModel;
     using Lanlavik.Windows;

@@ -1,7 +1,7 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
 using Lanlavik.Data.Package;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 using System;
 using System.Collections.Generic;
 using System.IO;

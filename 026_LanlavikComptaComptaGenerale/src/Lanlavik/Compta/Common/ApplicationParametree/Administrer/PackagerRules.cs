@@ -3,7 +3,7 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.Echanges;
 using Lanlavik.Data;
 using Lanlavik.Data.Package;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 using System;
 using System.Collections.Generic;
 using System.Data;

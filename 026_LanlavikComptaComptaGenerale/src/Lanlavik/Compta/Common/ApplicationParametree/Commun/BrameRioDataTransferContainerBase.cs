@@ -7,7 +7,7 @@ using System.IO;
 using System.Linq;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

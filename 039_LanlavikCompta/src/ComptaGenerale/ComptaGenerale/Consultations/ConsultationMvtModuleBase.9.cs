@@ -44,7 +44,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Contracts.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.UIRules.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using ColumnSortPayload = Lanlavik.Windows.Payloads.ColumnSortPayload;
 using Lanlavik.Compta.ComptaGenerale.ModuleHelpers.Ecritures;
 using Lanlavik.Compta.Common.Library.NotificationDonneeObsolete;
 using Lanlavik.Compta.ComptaGenerale.Common.Converters;
@@ -126,9 +125,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 		{
 			// The mode is set only on change, which avoids raising a redundant property
 			// notification.
-			if (this.BandeauInformationDisplayMode != DataInformationBlockDisplayMode.FiltreEnModification)
+			if (this.BandeauInformationDisplayMode != DataInformationBlockDisplayMode.Information)
 			{
-				this.BandeauInformationDisplayMode = DataInformationBlockDisplayMode.FiltreEnModification;
+				this.BandeauInformationDisplayMode = DataInformationBlockDisplayMode.Information;
 			}
 		}
 
@@ -144,7 +143,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 		{
 			// Only the filter-editing banner is cleared. A stale-data banner shown in the meantime
 			// is kept.
-			if (this.BandeauInformationDisplayMode == DataInformationBlockDisplayMode.FiltreEnModification)
+			if (this.BandeauInformationDisplayMode == DataInformationBlockDisplayMode.Information)
 			{
 				this.BandeauInformationDisplayMode = DataInformationBlockDisplayMode.None;
 			}
@@ -176,7 +175,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 					case DataInformationBlockDisplayMode.ObsoleteData:
 						return ApplicationResources.Instance.GetString("ComptaGenerale.Common.Messages.LibelleNotificationDonneesObsoletes");
 
-					case DataInformationBlockDisplayMode.FiltreEnModification:
+					case DataInformationBlockDisplayMode.Information:
 						return ApplicationResources.Instance.GetString("ComptaGenerale.Common.Messages.LibelleNotificationFiltreEnModification");
 					
 					case DataInformationBlockDisplayMode.None:

@@ -240,7 +240,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preference
         private void PreferenceComptaViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<PreferenceCompta<TypeParametrageEdition>, PreferenceComptaView<TypeParametrageEdition>> e)
         {
             // Si l'évenement est associé à la création évenementielle d'une nouvelle instance qui est traitée unitairement, on n'a aucun traitement à opérer
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.StructuredCreation)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
                 return;
 
             if (e.EntityView != null)
@@ -320,9 +320,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preference
         }
 
         /// <inheritdoc />
-        public override LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, TypeParametrageEdition preferenceEnum, DynamicCell cellule)
+        public override Lanlavik.Windows.Lookups.LookupKindBase ObtenirLookupKindDepuisTypeDonnee(TypeDonneePreference typeDonnee, TypeParametrageEdition preferenceEnum, DynamicCell cellule)
         {
-            LookupKindBase result;
+            Lanlavik.Windows.Lookups.LookupKindBase result;
 
             switch (typeDonnee)
             {

@@ -14,16 +14,16 @@ using Lanlavik.Windows.Data.GridPrinting;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.IXLEFEN.Common;
+using Lanlavik.CFGIP.Common;
 using Lanlavik.Rights;
-using Lanlavik.IXLEFEN.Common.Modules;
-using Lanlavik.IXLEFEN.General.Parametres.Tiers;
-using Lanlavik.IXLEFEN.General.Parametres.Tiers.Lookup;
-using Lanlavik.IXLEFEN.General.Parametres.Tiers.SaisieTypeConvention;
-using Lanlavik.IXLEFEN.General.Tiers.Partenaires;
-using Lanlavik.IXLEFEN.General.Adresses;
+using Lanlavik.CFGIP.Common.Modules;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Parametres.Tiers.Lookup;
+using Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention;
+using Lanlavik.CFGIP.General.Tiers.Partenaires;
+using Lanlavik.CFGIP.General.Adresses;
 
-namespace Lanlavik.IXLEFEN.General.Tiers
+namespace Lanlavik.CFGIP.General.Tiers
 {
     public class SaisiePartenaireModule : IXLEFENListAvecFiltreModule<PartenaireUI, PartenaireUIView, FiltrePartenaire, FiltrePartenaireView>
     {
@@ -37,7 +37,7 @@ namespace Lanlavik.IXLEFEN.General.Tiers
         public static readonly ViewCommandProperty<SaisiePartenaireModule> AjoutTypeConventionCommandProperty = new ViewCommandProperty<SaisiePartenaireModule>("AjoutTypeConventionCommand", AjoutTypeConventionCommandProperty_Execute);
         public static readonly ViewCommandProperty<SaisiePartenaireModule> EnvoyerEmailInterlocuteurCommandProperty = new ViewCommandProperty<SaisiePartenaireModule>("EnvoyerEmailInterlocuteurCommand", EnvoyerEmailInterlocuteurCommandProperty_Execute, EnvoyerEmailInterlocuteurCommandProperty_CanExecute);
         public static readonly ViewCommandProperty<SaisiePartenaireModule> OuvrirSiteWebCommandProperty = new ViewCommandProperty<SaisiePartenaireModule>("OuvrirSiteWebCommand", OuvrirSiteWebCommandProperty_Execute, OuvrirSiteWebCommandProperty_CanExecute);
-        public static readonly ViewCommandProperty<SaisiePartenaireModule> ImprimerListeCLientsRattachesCommandProperty = new ViewCommandProperty<SaisiePartenaireModule>("ImprimerListeCLientsRattachesCommand", ImprimerListeCLientsRattachesCommandProperty_Execute, ImprimerListeCLientsRattachesCommandProperty_CanExecute, CanExecuteTrigger.SelectionChanged);
+        public static readonly ViewCommandProperty<SaisiePartenaireModule> ImprimerListeCLientsRattachesCommandProperty = new ViewCommandProperty<SaisiePartenaireModule>("ImprimerListeCLientsRattachesCommand", ImprimerListeCLientsRattachesCommandProperty_Execute, ImprimerListeCLientsRattachesCommandProperty_CanExecute, CanExecuteTrigger.Explicit);
         public static readonly ViewCommandProperty<SaisiePartenaireModule> ImprimerListePartenaireCommandProperty = new ViewCommandProperty<SaisiePartenaireModule>("ImprimerListePartenaireCommand", ImprimerListePartenaireCommandProperty_Execute, ImprimerListePartenaireCommandProperty_CanExecute);
 
         public event EventHandler<EventArgs> AjoutNouveauPartenaire;
@@ -258,7 +258,7 @@ namespace Lanlavik.IXLEFEN.General.Tiers
                 e.EntityView.CurrentItems.Refresh();
                 // Marks the filter as applied. Any later change to a filter field switches the
                 // notification back to Editable through FiltreModifie.
-                e.EntityView.FiltreNotification = DataInformationBlockDisplayMode.Information;
+                e.EntityView.FiltreNotification = DataInformationBlockDisplayMode.None;
             }
         }
 
@@ -597,7 +597,7 @@ namespace Lanlavik.IXLEFEN.General.Tiers
 
         private void FiltreModifie()
         {
-            FiltreNotification = DataInformationBlockDisplayMode.Editable;
+            FiltreNotification = DataInformationBlockDisplayMode.Information;
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using ZALNETRO.Data;
+using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Data.Streaming;
@@ -78,7 +78,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Recherc
 
         static void ParamRechercheFormeViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<ParamRechercheForme, ParamRechercheFormeView> e)
         {
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.ViewCreation)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
             {
                 return;
             }

@@ -1,14 +1,12 @@
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH
 {
     using System;
-    using Lanlavik.CFGIP.General.Entities;
     using Lanlavik.DataAccess.Data;
     using Lanlavik.DataAccess.Constantes;
     using Lanlavik.DataAccess.Data.Filtering;
     using Lanlavik.DataAccess.Data.Sorting;
     using Lanlavik.DataAccess.Data.FieldSelecting;
     using Lanlavik.Base;
-    using Lanlavik.ServiceModel.Runtime.ErrorHandling;
 
     // Defines a service's proxy based on a channel adapter to WCF
     public class ParametrageMailInitialisationDossierServiceDynamic_ForWCF_Adapter: Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<IParametrageMailInitialisationDossierServiceDynamic_ForWCF>, IParametrageMailInitialisationDossierService

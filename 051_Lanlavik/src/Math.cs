@@ -174,6 +174,7 @@ namespace Lanlavik
             MidPointAwayFromZero = RoundOff,
             MidPointToEven = RoundOff,
             KeepSameDecimalDigitNumber = RoundOff,
+            Arrondi360 = RoundOff,
             Ceiling = RoundUp,
             Up = RoundUp,
             Floor = RoundDown,

@@ -31,7 +31,7 @@ namespace Lanlavik.ServiceModel
 		public void Dispose()
 		{
 			Dispose(true);
-			GC.SuppressFinalize(this);
+			System.GC.SuppressFinalize(this);
 		}
 
 		/// <summary>

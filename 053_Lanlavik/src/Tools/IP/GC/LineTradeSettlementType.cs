@@ -13,7 +13,7 @@ namespace Lanlavik.Tools.IP.GC {
 	[XmlTypeAttribute(Namespace="urn:un:unece:uncefact:data:standard:ReusableAggregateBusinessInformationEntity:100")]
 	public partial class LineTradeSettlementType {
 		
-		private TradeTaxType applicableTradeTaxField;
+		private TradeTaxType[] applicableTradeTaxField;
 		
 		private SpecifiedPeriodType billingSpecifiedPeriodField;
 		
@@ -25,7 +25,8 @@ namespace Lanlavik.Tools.IP.GC {
 		
 		private TradeAccountingAccountType receivableSpecifiedTradeAccountingAccountField;
 		
-		public TradeTaxType ApplicableTradeTax {
+		[XmlElementAttribute("ApplicableTradeTax")]
+		public TradeTaxType[] ApplicableTradeTax {
 			get {
 				return this.applicableTradeTaxField;
 			}

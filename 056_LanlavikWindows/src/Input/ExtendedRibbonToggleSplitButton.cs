@@ -3,6 +3,7 @@ using System.Windows.Input;
 using Lanlavik.Windows.Commands;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Input.Primitives;
+using Microsoft.Windows.Controls.Ribbon;
 
 namespace Lanlavik.Windows.Input
 {

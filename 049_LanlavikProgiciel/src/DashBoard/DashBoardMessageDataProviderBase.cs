@@ -9,7 +9,6 @@ using Lanlavik.Data.Deployment;
 using Lanlavik.Deployment;
 using Lanlavik.Logging;
 using Lanlavik.Progiciel.Data.DashBoard;
-using Lanlavik.Progiciel.ServiceModel.Configuration;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Services.Management;
@@ -480,7 +479,7 @@ namespace Lanlavik.Progiciel.DashBoard
                 ClientId = cc.ClientId,
                 DomainId = cc.DomainId,
                 Language = cc.Language.TwoLetterISOLanguageName,
-                IdentificationKind = (int)IdentificationKind.User,
+                IdentificationKind = (int)Progiciel.Deployment.IdentificationKind.User,
                 ApplicationVersion = new Version(Lanlavik.ServiceModel.Configuration.ConfigDeployment.ApplicationInformations.Version),
                 PluginProductId = PlugInProductId,
                 OSVersion = ExtendedOSHelper.GetCustomNumberVersion(ExtendedOSHelper.CurrentOSInfo),

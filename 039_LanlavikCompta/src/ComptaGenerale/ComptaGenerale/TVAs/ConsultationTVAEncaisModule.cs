@@ -25,7 +25,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.ServiceModel.DataProvider;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -272,7 +271,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
         private void LigneCompteNonAffecteViewInstance_Initialized(Object sender, EntityInstancePropertyInitializedEventArgs<LigneCompteNonAffecte, LigneCompteNonAffecteView> e)
         {
             // On ne pas refaire le chargement des comptes et des sens saisie de compte si l'imformation existe déjà
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.CreateInstance)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }
@@ -339,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
         private void DeclarationTVATiersUIViewInstance_Initialized(Object sender, EntityInstancePropertyInitializedEventArgs<DeclarationTVATiersUI, Views.DeclarationTVATiersUIView> e)
         {
             // On ne pas refaire le chargement des comptes et des sens saisie de compte si l'imformation existe déjà
-            if (e.Trigger == EntityInstancePropertyInitializedTrigger.CreateInstance)
+            if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
             {
                 return;
             }

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Collections.Generic;
 using Lanlavik.ComponentModel;
-using Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.CFGIP.Common.UI;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.Common;
@@ -22,7 +21,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.E
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.ServiceModel.MWC;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;

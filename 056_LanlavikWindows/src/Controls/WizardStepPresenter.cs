@@ -4,6 +4,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Controls;
 using Lanlavik.Data;
+using Lanlavik.Resources;
 
 namespace Lanlavik.Windows.Controls
 {

@@ -245,7 +245,7 @@ namespace Lanlavik.Windows.Data
 
       if (rse != null)
       {
-        if (rse.ResourcesSource == Lanlavik.Windows.Controls.ResourcesSource.Framework)
+        if (rse.ResourcesSource == Lanlavik.Resources.ResourcesSource.Framework)
         {
           result.FallbackValue = Lanlavik.FrameworkResources.Instance.GetString(rse.FullKey);
         }

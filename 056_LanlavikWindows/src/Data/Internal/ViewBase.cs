@@ -922,7 +922,7 @@ namespace Lanlavik.Windows.Data.Internal
                     {
                         // ne peut modifier une vue qui a ete modifie en consultation
                         if (propertyViewAsUpdateableObject.EditState != EditState.Committed
-                            && propertyViewAsUpdateableObject.UpdatesPendingState != UpdatesPendingState.None)
+                            && propertyViewAsUpdateableObject.UpdatesPendingState != UpdatesPendingState.Committed)
                         {
                             throw new InvalidOperationException(
                                 String.Format(CultureInfo.InvariantCulture,

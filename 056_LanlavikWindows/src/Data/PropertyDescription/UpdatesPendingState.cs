@@ -5,7 +5,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     /// </summary>
     public enum UpdatesPendingState
     {
-        None,
+        Committed,
         Added,
         Updated,
         Deleted

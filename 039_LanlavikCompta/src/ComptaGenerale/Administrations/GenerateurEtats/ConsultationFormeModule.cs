@@ -743,7 +743,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             e.CanExecute = (e.EntityView.CurrentItems != null 
                 && e.EntityView.CurrentItems.CurrentItem != null 
                 && (e.EntityView.CurrentItems.IsModifying || 
-                    e.EntityView.CurrentItems.CurrentItem.UpdatesPendingState != UpdatesPendingState.None));
+                    e.EntityView.CurrentItems.CurrentItem.UpdatesPendingState != UpdatesPendingState.Committed));
         }
 
         /// <summary>
@@ -782,7 +782,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             e.CanExecute = (e.EntityView.CurrentItems != null  
                 && e.EntityView.CurrentItems.CurrentItem != null 
                 && (e.EntityView.CurrentItems.IsModifying || 
-                    e.EntityView.CurrentItems.CurrentItem.UpdatesPendingState != UpdatesPendingState.None));
+                    e.EntityView.CurrentItems.CurrentItem.UpdatesPendingState != UpdatesPendingState.Committed));
         }
 
         /// <summary>

@@ -1,5 +1,3 @@
-using Lanlavik.CFGIP.General.Entities.Requests;
-using Lanlavik.CFGIP.General.Entities.Responses;
 using System.Linq;
 
 namespace Lanlavik.CFGIP.General.Tiers

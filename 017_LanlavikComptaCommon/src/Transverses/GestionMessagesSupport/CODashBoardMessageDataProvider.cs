@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.Common.Transverses.GestionMessagesSupport
     /// Home-screen message provider for the accounting application; messages that update files are
     /// kept away from the dashboard.
     /// </summary>
-    public class CODashBoardMessageDataProvider : CFGIPDashBoardMessageDataProviderBase
+    public class CODashBoardMessageDataProvider : IXLEFENDashBoardMessageDataProviderBase
     {
         public override CFGIP.Common.Application Application
         {

@@ -91,7 +91,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             // The session is opened before either delete so both run as one unit; it is committed
             // only when Complete is called, so a failure in either step leaves the link and its
             // agreement types as they were.
-            using (IXLEFENDataAccessSession session = new IXLEFENDataAccessSession(connexion, result))
+            using (CFGIPDataAccessSession session = new CFGIPDataAccessSession(connexion, result))
             {
                 // Agreement types are deleted before the link itself; reversing the order would
                 // try to remove the link while its agreement type rows still point at it.

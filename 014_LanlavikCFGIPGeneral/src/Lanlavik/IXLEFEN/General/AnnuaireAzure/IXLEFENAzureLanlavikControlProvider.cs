@@ -27,7 +27,7 @@ namespace Lanlavik.CFGIP.General.AnnuaireAzure
             // blank address.
             if (string.IsNullOrEmpty(clientContext.AuthenticatedUser.Email))
             {
-                result.AddError(BusinessErrorKindsIXLEFEN.InformationsUtilisateurManquantes,
+                result.AddError(BusinessErrorKindsCFGIP.InformationsUtilisateurManquantes,
                                 "IXLEFEN.Common.AnnuaireErreurs.AdresseMailVide");
             }
             else

@@ -25,7 +25,7 @@ using Lanlavik.CFGIP.General.Adresses;
 
 namespace Lanlavik.CFGIP.General.Tiers
 {
-    public class SaisiePartenaireModule : IXLEFENListAvecFiltreModule<PartenaireUI, PartenaireUIView, FiltrePartenaire, FiltrePartenaireView>
+    public class SaisiePartenaireModule : CFGIPListAvecFiltreModule<PartenaireUI, PartenaireUIView, FiltrePartenaire, FiltrePartenaireView>
     {
         public static readonly EntityInstanceProperty<SaisiePartenaireModule> SaisiePartenaireModuleInstance = new EntityInstanceProperty<SaisiePartenaireModule>();
         public static readonly ViewValueProperty<SaisiePartenaireModule, DataInformationBlockDisplayMode> FiltreNotificationProperty = new ViewValueProperty<SaisiePartenaireModule, DataInformationBlockDisplayMode>("FiltreNotification");
@@ -606,7 +606,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         /// </summary>
         private void ChargerPartenaire(CriteresPartenaire criteres)
         {
-            BusinessResult<List<PartenaireIXLEFEN>> partenaireResult = ServiceModel.ServiceProviderHelper<IPartenaireService>.Instance.LireListePartenaires(criteres);
+            BusinessResult<List<PartenaireCFGIP>> partenaireResult = ServiceModel.ServiceProviderHelper<IPartenaireService>.Instance.LireListePartenaires(criteres);
 
             if (!partenaireResult.IsSuccess)
             {
@@ -647,7 +647,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         /// A Libre denomination uses the free name. Any other type joins the last name and first
         /// name with a space. A null partner gives an empty string.
         /// </summary>
-        private string DonnerDenominationNomPartenaire(PartenaireIXLEFENView partenaire)
+        private string DonnerDenominationNomPartenaire(PartenaireCFGIPView partenaire)
         {
             string nom = string.Empty;
 
@@ -697,7 +697,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                             {
                                 // Creates the list without opening an edit, so that BeginEdit
                                 // below is the edit that records the added link.
-                                CurrentItems.CurrentItem.Partenaire.SetValueWithoutEdit(PartenaireIXLEFENView.TypeConventionsProperty, new List<PartenaireTypeConvention>());
+                                CurrentItems.CurrentItem.Partenaire.SetValueWithoutEdit(PartenaireCFGIPView.TypeConventionsProperty, new List<PartenaireTypeConvention>());
                             }
 
                             CurrentItems.CurrentItem.Partenaire.TypeConventions.BeginEdit();
@@ -709,7 +709,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                         // A duplicate is reported through the usual business-result display
                         // instead of a plain dialog box.
                         BusinessResult typeConventionExtisteDeja = new BusinessResult();
-                        typeConventionExtisteDeja.Violations.Add(BusinessErrorKindsIXLEFEN.ErreurValidation, BusinessViolationLevel.Error, ApplicationResources.Instance.GetString("IXLEFEN.General.Tiers.SaisiePartenaireForm.ErreurTypeConventionDejaAttache"));
+                        typeConventionExtisteDeja.Violations.Add(BusinessErrorKindsCFGIP.ErreurValidation, BusinessViolationLevel.Error, ApplicationResources.Instance.GetString("IXLEFEN.General.Tiers.SaisiePartenaireForm.ErreurTypeConventionDejaAttache"));
                         CheckBusinessResult(typeConventionExtisteDeja);
                     }
                 }
@@ -720,7 +720,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         /// Each new wrapper gets its own empty client list so that ChargerClientConcernes can add
         /// to it.
         /// </summary>
-        private PartenaireUI TransformerPartenaireIXLEFENVersPartenaireUI(PartenaireIXLEFEN partenaire)
+        private PartenaireUI TransformerPartenaireIXLEFENVersPartenaireUI(PartenaireCFGIP partenaire)
         {
             PartenaireUI partenaireUI = new PartenaireUI();
             partenaireUI.Partenaire = partenaire;

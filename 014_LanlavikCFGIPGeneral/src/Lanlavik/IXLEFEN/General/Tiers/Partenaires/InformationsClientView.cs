@@ -225,7 +225,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 {
                     if (e.EntityView.DateDebutAdhesion.Value >= e.ProposedValue.Value)
                     {
-                        e.EntityView.CheckBusinessError<System.Nullable<System.DateTime>>(() => e.EntityView.DateFinAdhesion, Common.BusinessErrorKindsIXLEFEN.ErreurValidation, ApplicationResources.Instance.GetString("IXLEFEN.General.Tiers.Partenaires.UserControls.DetailPartenairesInterlocuteur.ErreurDateFinSupADateDebutAdhesion"));
+                        e.EntityView.CheckBusinessError<System.Nullable<System.DateTime>>(() => e.EntityView.DateFinAdhesion, Common.BusinessErrorKindsCFGIP.ErreurValidation, ApplicationResources.Instance.GetString("IXLEFEN.General.Tiers.Partenaires.UserControls.DetailPartenairesInterlocuteur.ErreurDateFinSupADateDebutAdhesion"));
                     }
                 }
             }

@@ -42,7 +42,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
 		}
 		
 		[CallAnalyzer]
-		public virtual Lanlavik.Data.BusinessResult EnregistreAssociationEnterprise(Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiers associe) {
+		public virtual Lanlavik.Data.BusinessResult EnregistreAssociationEnterprise(Lanlavik.CFGIP.General.Tiers.AssociationEntrepriseTiers associe) {
 			this.BeforeCall("EnregistreAssociationEnterprise");
 			try {
 				for (int iAttempt = 0; true; iAttempt++) {
@@ -65,7 +65,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
 		}
 		
 		[CallAnalyzer]
-		public virtual Lanlavik.Data.BusinessResult SupprimerAssociationEnterprise(Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiers associeTiers) {
+		public virtual Lanlavik.Data.BusinessResult SupprimerAssociationEnterprise(Lanlavik.CFGIP.General.Tiers.AssociationEntrepriseTiers associeTiers) {
 			this.BeforeCall("SupprimerAssociationEnterprise");
 			try {
 				for (int iAttempt = 0; true; iAttempt++) {
@@ -88,7 +88,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
 		}
 		
 		[CallAnalyzer]
-		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiersTypeConvention>> LireListeTypeConvention(Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiers associationEntrepriseTiers) {
+		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiersTypeConvention>> LireListeTypeConvention(Lanlavik.CFGIP.General.Tiers.AssociationEntrepriseTiers associationEntrepriseTiers) {
 			this.BeforeCall("LireListeTypeConvention");
 			try {
 				for (int iAttempt = 0; true; iAttempt++) {

@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 	/// Exposes IEcheancePieceService through the _ForWCF contract by forwarding each call to
 	/// InnerInterface, with the same call bracket and retry loop as the other wrappers.
 	/// </summary>
-	public class EcheancePieceService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.CFGIP.General.Contracts.IEcheancePieceService>, Lanlavik.CFGIP.General.Contracts.IEcheancePieceServiceDynamic_ForWCF
+	public class EcheancePieceService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.CFGIP.General.Tiers.IEcheancePieceService>, Lanlavik.CFGIP.General.Tiers.IEcheancePieceServiceDynamic_ForWCF
 	{		
 		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.EcheancePiece>> LireEcheancesPieceParIds(System.Collections.Generic.List<System.Guid> listeIds)
 		{

@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 	/// Implements the _ForWCF contract by forwarding every call to the IEntrepriseService held by
 	/// StandardServiceStubBase.
 	/// </summary>
-	public class EntrepriseService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.CFGIP.General.Contracts.IEntrepriseService>, Lanlavik.CFGIP.General.Contracts.IEntrepriseServiceDynamic_ForWCF
+	public class EntrepriseService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.CFGIP.General.Tiers.IEntrepriseService>, Lanlavik.CFGIP.General.Tiers.IEntrepriseServiceDynamic_ForWCF
 	{		
 		public virtual void EnregistreEntreprise(Lanlavik.CFGIP.General.Tiers.Entreprise entreprise, out Lanlavik.Data.BusinessResult businessResult)
 		{

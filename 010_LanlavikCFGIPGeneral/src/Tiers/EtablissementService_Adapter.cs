@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 	/// Implements the _ForWCF contract by forwarding each call to the IEtablissementService held by
 	/// StandardServiceStubBase.
 	/// </summary>
-	public class EtablissementService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.CFGIP.General.Contracts.IEtablissementService>, Lanlavik.CFGIP.General.Contracts.IEtablissementServiceDynamic_ForWCF
+	public class EtablissementService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.CFGIP.General.Tiers.IEtablissementService>, Lanlavik.CFGIP.General.Tiers.IEtablissementServiceDynamic_ForWCF
 	{		
 		public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Etablissement> LireEtablissement(System.Guid id)
 		{

@@ -54,12 +54,12 @@ namespace Lanlavik.CFGIP.General.Tiers {
 		
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("CFGIP ComplusAndWCFOverridedVS2005 WCF Wrapper Generator", "2.90.2.0")]
 		[IWSingleMethodToDump]
-		public virtual Lanlavik.Data.BusinessResult EnregistreAssociationEnterprise(Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiers associe) {
+		public virtual Lanlavik.Data.BusinessResult EnregistreAssociationEnterprise(Lanlavik.CFGIP.General.Tiers.AssociationEntrepriseTiers associe) {
 			base.BeforeCall("EnregistreAssociationEnterprise");
 			try {
 				for (int iAttempt = 0; true; iAttempt++) {
 					try {
-						Lanlavik.ServiceModel.SingleChannelCallParameter associe_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(associe, typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiers), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+						Lanlavik.ServiceModel.SingleChannelCallParameter associe_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(associe, typeof(Lanlavik.CFGIP.General.Tiers.AssociationEntrepriseTiers), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 						return ((Lanlavik.Data.BusinessResult)(base.CallMethod(typeof(IAssociationEntrepriseService), "EnregistreAssociationEnterprise", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
 									associe_})));
 					}
@@ -80,12 +80,12 @@ namespace Lanlavik.CFGIP.General.Tiers {
 		
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("CFGIP ComplusAndWCFOverridedVS2005 WCF Wrapper Generator", "2.90.2.0")]
 		[IWSingleMethodToDump]
-		public virtual Lanlavik.Data.BusinessResult SupprimerAssociationEnterprise(Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiers associeTiers) {
+		public virtual Lanlavik.Data.BusinessResult SupprimerAssociationEnterprise(Lanlavik.CFGIP.General.Tiers.AssociationEntrepriseTiers associeTiers) {
 			base.BeforeCall("SupprimerAssociationEnterprise");
 			try {
 				for (int iAttempt = 0; true; iAttempt++) {
 					try {
-						Lanlavik.ServiceModel.SingleChannelCallParameter associeTiers_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(associeTiers, typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiers), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+						Lanlavik.ServiceModel.SingleChannelCallParameter associeTiers_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(associeTiers, typeof(Lanlavik.CFGIP.General.Tiers.AssociationEntrepriseTiers), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 						return ((Lanlavik.Data.BusinessResult)(base.CallMethod(typeof(IAssociationEntrepriseService), "SupprimerAssociationEnterprise", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
 									associeTiers_})));
 					}
@@ -106,12 +106,12 @@ namespace Lanlavik.CFGIP.General.Tiers {
 		
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("CFGIP ComplusAndWCFOverridedVS2005 WCF Wrapper Generator", "2.90.2.0")]
 		[IWSingleMethodToDump]
-		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiersTypeConvention>> LireListeTypeConvention(Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiers associationEntrepriseTiers) {
+		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiersTypeConvention>> LireListeTypeConvention(Lanlavik.CFGIP.General.Tiers.AssociationEntrepriseTiers associationEntrepriseTiers) {
 			base.BeforeCall("LireListeTypeConvention");
 			try {
 				for (int iAttempt = 0; true; iAttempt++) {
 					try {
-						Lanlavik.ServiceModel.SingleChannelCallParameter associationEntrepriseTiers_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(associationEntrepriseTiers, typeof(Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiers), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+						Lanlavik.ServiceModel.SingleChannelCallParameter associationEntrepriseTiers_ = new Lanlavik.ServiceModel.SingleChannelCallParameter(associationEntrepriseTiers, typeof(Lanlavik.CFGIP.General.Tiers.AssociationEntrepriseTiers), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 						return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.AssociationEntrepriseTiersTypeConvention>>)(base.CallMethod(typeof(IAssociationEntrepriseService), "LireListeTypeConvention", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
 									associationEntrepriseTiers_})));
 					}

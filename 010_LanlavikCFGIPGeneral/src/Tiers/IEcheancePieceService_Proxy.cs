@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 	/// Sends each IEcheancePieceService operation through CallMethod, naming the contract type and
 	/// the method as a string, so each string must match the contract member exactly.
 	/// </summary>
-	public class IEcheancePieceService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.SingleChannelProxyBase, Lanlavik.CFGIP.General.Contracts.IEcheancePieceService
+	public class IEcheancePieceService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.SingleChannelProxyBase, Lanlavik.CFGIP.General.Tiers.IEcheancePieceService
 	{
 		public IEcheancePieceService_Proxy (Lanlavik.ServiceModel.SingleChannelCaller caller, Lanlavik.ServiceModel.ServiceProvider serviceProvider, Lanlavik.ServiceModel.ClientContextBase clientContext) : base(caller, serviceProvider, clientContext)
 		{
@@ -26,7 +26,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 							// The cast expects CallMethod to return the declared result type; any
 							// other type throws InvalidCastException, which then goes through
 							// OnExceptionCall like any other failure.
-							return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.EcheancePiece>> )this.CallMethod(typeof(Lanlavik.CFGIP.General.Contracts.IEcheancePieceService), "LireEcheancesPieceParIds", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{listeIdsParam});
+							return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.EcheancePiece>> )this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.IEcheancePieceService), "LireEcheancesPieceParIds", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{listeIdsParam});
 						}
 						catch(System.Exception unexpected)
 						{
@@ -59,7 +59,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 						try
 						{
 							Lanlavik.ServiceModel.SingleChannelCallParameter listeIdsParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeIds, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-							return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.EcheanceErreur>> )this.CallMethod(typeof(Lanlavik.CFGIP.General.Contracts.IEcheancePieceService), "ControlerEcheances", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{listeIdsParam});
+							return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.EcheanceErreur>> )this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.IEcheancePieceService), "ControlerEcheances", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{listeIdsParam});
 						}
 						catch(System.Exception unexpected)
 						{

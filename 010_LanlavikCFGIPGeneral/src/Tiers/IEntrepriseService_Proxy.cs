@@ -5,7 +5,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 	/// declared type and an In or Out modifier; method names are strings and must match the
 	/// contract.
 	/// </summary>
-	public class IEntrepriseService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.SingleChannelProxyBase, Lanlavik.CFGIP.General.Contracts.IEntrepriseService
+	public class IEntrepriseService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.SingleChannelProxyBase, Lanlavik.CFGIP.General.Tiers.IEntrepriseService
 	{
 		public IEntrepriseService_Proxy (Lanlavik.ServiceModel.SingleChannelCaller caller, Lanlavik.ServiceModel.ServiceProvider serviceProvider, Lanlavik.ServiceModel.ClientContextBase clientContext) : base(caller, serviceProvider, clientContext)
 		{
@@ -29,7 +29,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 							// Marked Out so CallMethod fills this parameter; the value it wraps is
 							// only the default set above.
 							Lanlavik.ServiceModel.SingleChannelCallParameter businessResultParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(businessResult, typeof(Lanlavik.Data.BusinessResult), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.Out);
-							this.CallMethod(typeof(Lanlavik.CFGIP.General.Contracts.IEntrepriseService), "EnregistreEntreprise", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{entrepriseParam, businessResultParam});
+							this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.IEntrepriseService), "EnregistreEntreprise", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{entrepriseParam, businessResultParam});
 							// The save result is read back from the parameter, not from
 							// CallMethod's return value, which is ignored here.
 							businessResult = (Lanlavik.Data.BusinessResult)businessResultParam.Value;
@@ -66,7 +66,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 						try
 						{
 							Lanlavik.ServiceModel.SingleChannelCallParameter entrepriseIdParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(entrepriseId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-							return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Entreprise> )this.CallMethod(typeof(Lanlavik.CFGIP.General.Contracts.IEntrepriseService), "LireEntreprise", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{entrepriseIdParam});
+							return (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.General.Tiers.Entreprise> )this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.IEntrepriseService), "LireEntreprise", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{entrepriseIdParam});
 						}
 						catch(System.Exception unexpected)
 						{
@@ -98,7 +98,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 						try
 						{
 							Lanlavik.ServiceModel.SingleChannelCallParameter listeEntrepriseIdParam = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeEntrepriseId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-							return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Entreprise>> )this.CallMethod(typeof(Lanlavik.CFGIP.General.Contracts.IEntrepriseService), "LireListeEntreprise", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{listeEntrepriseIdParam});
+							return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Entreprise>> )this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.IEntrepriseService), "LireListeEntreprise", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{listeEntrepriseIdParam});
 						}
 						catch(System.Exception unexpected)
 						{
@@ -130,7 +130,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 						try
 						{
 							// An empty array, because the operation has no arguments.
-							return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<System.Guid>> )this.CallMethod(typeof(Lanlavik.CFGIP.General.Contracts.IEntrepriseService), "ChargerListeEntrepriseCollaboratifId", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{});
+							return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<System.Guid>> )this.CallMethod(typeof(Lanlavik.CFGIP.General.Tiers.IEntrepriseService), "ChargerListeEntrepriseCollaboratifId", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{});
 						}
 						catch(System.Exception unexpected)
 						{

@@ -995,7 +995,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="formatEDI">Le format EDI choisit par l'utilisateur</param>
         /// <returns>La liste des conventions mise à jour pour un bon fonctionnement</returns>
         public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention>>
-            ChargerListeConvention(System.Guid dossierId, Lanlavik.CFGIP.General.Parametres.Tiers.TypeFlux typeFlux, Lanlavik.CFGIP.General.Parametres.Tiers.FormatEDI formatEDI)
+            ChargerListeConvention(System.Guid dossierId, Lanlavik.CFGIP.General.Parametres.Tiers.Convention.TypeFlux typeFlux, Lanlavik.CFGIP.General.Parametres.Tiers.FormatEDI formatEDI)
         {
             this.BeforeCall("ChargerListeConvention");
             try

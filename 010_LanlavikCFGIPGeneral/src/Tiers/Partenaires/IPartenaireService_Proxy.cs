@@ -1117,7 +1117,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <param name="dossierId">Paramètre amont : Id du dossier client comptable</param>
         /// <param name="typeFlux">Paramètre amont : Type de flux (import ou export) à charger</param>
         /// <param name="formatEDI">Paramètre amont : Format EDI (import ou export) à charger</param>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention>> ChargerListeConvention(System.Guid dossierId, Lanlavik.CFGIP.General.Parametres.Tiers.TypeFlux typeFlux, Lanlavik.CFGIP.General.Parametres.Tiers.FormatEDI formatEDI)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.CFGIP.General.Tiers.Partenaires.Convention>> ChargerListeConvention(System.Guid dossierId, Lanlavik.CFGIP.General.Parametres.Tiers.Convention.TypeFlux typeFlux, Lanlavik.CFGIP.General.Parametres.Tiers.FormatEDI formatEDI)
         {
             this.BeforeCall("ChargerListeConvention");
             try
@@ -1135,7 +1135,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         callParameterDossierId = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId,typeof(System.Guid),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // Enum values are wrapped with their declared enum types. A numeric value
                         // outside the defined members is not rejected locally.
-                        callParameterTypeFlux = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeFlux,typeof(Lanlavik.CFGIP.General.Parametres.Tiers.TypeFlux),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+                        callParameterTypeFlux = new Lanlavik.ServiceModel.SingleChannelCallParameter(typeFlux,typeof(Lanlavik.CFGIP.General.Parametres.Tiers.Convention.TypeFlux),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         callParameterFormatEDI = new Lanlavik.ServiceModel.SingleChannelCallParameter(formatEDI,typeof(Lanlavik.CFGIP.General.Parametres.Tiers.FormatEDI),Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                                     // The result list comes back as the service builds it. This
                                     // proxy neither filters nor sorts it by flux type or EDI

@@ -1038,7 +1038,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// <summary>
         /// Le service retourne la liste des conventions enregistrées pour un dossier donné
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Convention>> ChargerListeConvention(System.Guid dossierId, Lanlavik.CFGIP.General.Parametres.Tiers.TypeFlux typeFlux, Lanlavik.CFGIP.General.Parametres.Tiers.FormatEDI formatEDI)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Convention>> ChargerListeConvention(System.Guid dossierId, Lanlavik.CFGIP.General.Parametres.Tiers.Convention.TypeFlux typeFlux, Lanlavik.CFGIP.General.Parametres.Tiers.FormatEDI formatEDI)
         {
             this.BeforeCall("ChargerListeConvention");
             int nbRetry = 0;

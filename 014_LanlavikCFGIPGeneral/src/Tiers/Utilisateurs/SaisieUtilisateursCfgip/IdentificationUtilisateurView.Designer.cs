@@ -10,7 +10,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
     /// Encapsule les propriétés visuelles d'une IdentificationUtilisateur
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-    public class IdentificationUtilisateurView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip.IdentificationUtilisateur>
+    public class IdentificationUtilisateurView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentificationUtilisateur>
     {
 
         #region Propriétés de dépendance
@@ -20,70 +20,70 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
         /// </summary>
         /// <value>The IdentificationUtilisateurView instance property.</value>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly EntityInstanceProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip.IdentificationUtilisateur, IdentificationUtilisateurView> IdentificationUtilisateurViewInstance = new EntityInstanceProperty<IdentificationUtilisateur, IdentificationUtilisateurView>();
+        public static readonly EntityInstanceProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentificationUtilisateur, IdentificationUtilisateurView> IdentificationUtilisateurViewInstance = new EntityInstanceProperty<IdentificationUtilisateur, IdentificationUtilisateurView>();
         
         /// <summary>
         /// Gets the Login property.
         /// </summary>
         /// <value>The Login property.</value>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip.IdentificationUtilisateur, IdentificationUtilisateurView, string> LoginProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, string>("Login");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentificationUtilisateur, IdentificationUtilisateurView, string> LoginProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, string>("Login");
         
         /// <summary>
         /// Gets the Email property.
         /// </summary>
         /// <value>The Email property.</value>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip.IdentificationUtilisateur, IdentificationUtilisateurView, string> EmailProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, string>("Email");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentificationUtilisateur, IdentificationUtilisateurView, string> EmailProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, string>("Email");
         
         /// <summary>
         /// Gets the Nom property.
         /// </summary>
         /// <value>The Nom property.</value>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip.IdentificationUtilisateur, IdentificationUtilisateurView, string> NomProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, string>("Nom");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentificationUtilisateur, IdentificationUtilisateurView, string> NomProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, string>("Nom");
         
         /// <summary>
         /// Gets the Prenom property.
         /// </summary>
         /// <value>The Prenom property.</value>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip.IdentificationUtilisateur, IdentificationUtilisateurView, string> PrenomProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, string>("Prenom");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentificationUtilisateur, IdentificationUtilisateurView, string> PrenomProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, string>("Prenom");
         
         /// <summary>
         /// Gets the Password property.
         /// </summary>
         /// <value>The Password property.</value>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip.IdentificationUtilisateur, IdentificationUtilisateurView, string> PasswordProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, string>("Password");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentificationUtilisateur, IdentificationUtilisateurView, string> PasswordProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, string>("Password");
         
         /// <summary>
         /// Gets the EstConsultationSeule property.
         /// </summary>
         /// <value>The EstConsultationSeule property.</value>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip.IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<bool>> EstConsultationSeuleProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<bool>>("EstConsultationSeule");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<bool>> EstConsultationSeuleProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<bool>>("EstConsultationSeule");
         
         /// <summary>
         /// Gets the AzureLanlavikObjectId property.
         /// </summary>
         /// <value>The AzureLanlavikObjectId property.</value>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip.IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<System.Guid>> AzureLanlavikObjectIdProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<System.Guid>>("AzureLanlavikObjectId");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<System.Guid>> AzureLanlavikObjectIdProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<System.Guid>>("AzureLanlavikObjectId");
         
         /// <summary>
         /// Gets the EstUtilisateurTechniqe property.
         /// </summary>
         /// <value>The EstUtilisateurTechniqe property.</value>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip.IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<bool>> EstUtilisateurTechniqeProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<bool>>("EstUtilisateurTechniqe");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<bool>> EstUtilisateurTechniqeProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<bool>>("EstUtilisateurTechniqe");
         
         /// <summary>
         /// Gets the DateExpiration property.
         /// </summary>
         /// <value>The DateExpiration property.</value>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip.IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<System.DateTime>> DateExpirationProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<System.DateTime>>("DateExpiration");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.CFGIP.General.Tiers.Utilisateurs.IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<System.DateTime>> DateExpirationProperty = new EntityValueProperty<IdentificationUtilisateur, IdentificationUtilisateurView, Nullable<System.DateTime>>("DateExpiration");
         #endregion
 
         /// <summary>

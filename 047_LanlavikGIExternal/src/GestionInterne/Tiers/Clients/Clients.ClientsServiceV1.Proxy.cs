@@ -123,7 +123,7 @@ finally { AfterCall("LireCodeDossierInitialisationPourCategorieRevenu"); }
 /// Le résultat de l'opération. Si celui ci est correct, la propriété est DonneesMetier contient une liste de tiers du carnet d'adresses.
 /// Sinon, la propriété Exception contient l'exception remontée par le serveur, ainsi que les avertissements dans la propriété Avertissements.
 /// </returns>
-public virtual Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.TiersCarnetAdressesV1>> LireCarnetAdresses(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, Lanlavik.GI.External.GestionInterne.Tiers.CriteresListeCarnetAdressesV1 criteres)
+public virtual Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.TiersCarnetAdressesV1>> LireCarnetAdresses(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, Lanlavik.GI.External.GestionInterne.Tiers.Clients.CriteresListeCarnetAdressesV1 criteres)
 {
 BeforeCall("LireCarnetAdresses");
 int retryIndex;
@@ -159,7 +159,7 @@ finally { AfterCall("LireCarnetAdresses"); }
 /// et idSuivant contient l'identifiant du tiers du carnet d'adresse suivant. Si celui ci est null, il n'y a plus de lignes à lire dans la base de données.
 /// Sinon, la propriété Exception contient l'exception remontée par le serveur, ainsi que les avertissements dans la propriété Avertissements.
 /// </returns>
-public virtual Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.TiersCarnetAdressesV1>> LireCarnetAdressesParBloc(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, Lanlavik.GI.External.GestionInterne.Tiers.CriteresListeCarnetAdressesV1 criteres, System.Guid idAPartirDe, out System.Guid idSuivant)
+public virtual Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.TiersCarnetAdressesV1>> LireCarnetAdressesParBloc(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, Lanlavik.GI.External.GestionInterne.Tiers.Clients.CriteresListeCarnetAdressesV1 criteres, System.Guid idAPartirDe, out System.Guid idSuivant)
 {
 BeforeCall("LireCarnetAdressesParBloc");
 int retryIndex;
@@ -195,7 +195,7 @@ finally { AfterCall("LireCarnetAdressesParBloc"); }
 /// et idSuivant contient l'identifiant du tiers du carnet d'adresse suivant. Si celui ci est null, il n'y a plus de lignes à lire dans la base de données.
 /// Sinon, la propriété Exception contient l'exception remontée par le serveur, ainsi que les avertissements dans la propriété Avertissements.
 /// </returns>
-public virtual Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.ClientV1>> LireListeClientsParBloc(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, System.Nullable<System.Guid> idAPartirDe, out System.Nullable<System.Guid> idSuivant)
+public virtual Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.ClientV1>> LireListeClientsParBloc(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, System.Nullable<System.Guid> idAPartirDe, out System.Nullable<System.Guid> idSuivant)
 {
 // This is a paging loop for the caller. Pass each returned idSuivant back as idAPartirDe, and stop
 // once it comes back null, as the contract above documents.
@@ -299,7 +299,7 @@ finally { AfterCall("CalculNumeroAttestation"); }
 /// <param name="context">Contexte d'exploitation.</param>
 /// <param name="clientId">Identifiant du client.</param>
 /// <returns>Un résultat d'opérations</returns>
-public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Tiers.ClientV3> LireClient(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, System.Guid clientId)
+public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Tiers.Clients.ClientV3> LireClient(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, System.Guid clientId)
 {
 BeforeCall("LireClient");
 int retryIndex;
@@ -328,7 +328,7 @@ finally { AfterCall("LireClient"); }
 /// <param name="context">Contexte d'exploitation</param>
 /// <param name="listeClients">Liste des codes Clients</param>
 /// <returns>Le résultat de l'opération.</returns>
-public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.ClientRapportTraitementV1>> LireListeClientsRapportTraitement(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, System.Collections.Generic.IList<System.String> listeClients)
+public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.ClientRapportTraitementV1>> LireListeClientsRapportTraitement(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, System.Collections.Generic.IList<System.String> listeClients)
 {
 // This operation returns BusinessResult rather than SimpleBusinessResultV2. Its result cannot be
 // handled by code written for the other operations' result type.

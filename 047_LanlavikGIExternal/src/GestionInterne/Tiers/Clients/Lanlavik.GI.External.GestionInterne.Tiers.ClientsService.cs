@@ -84,7 +84,7 @@ finally { AfterCall("LireCodeDossierInitialisationPourCategorieRevenu"); }
 /// <summary>
 /// Code source pour la méthode 'LireCarnetAdresses' du stub défini à la classe...
 /// </summary>
-public virtual Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.TiersCarnetAdressesV1>> LireCarnetAdresses(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, Lanlavik.GI.External.GestionInterne.Tiers.CriteresListeCarnetAdressesV1 criteres)
+public virtual Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.TiersCarnetAdressesV1>> LireCarnetAdresses(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, Lanlavik.GI.External.GestionInterne.Tiers.Clients.CriteresListeCarnetAdressesV1 criteres)
 {
 BeforeCall("LireCarnetAdresses");
 int retryIndex;
@@ -110,7 +110,7 @@ finally { AfterCall("LireCarnetAdresses"); }
 /// <summary>
 /// Code source pour la méthode 'LireCarnetAdressesParBloc' du stub défini à la classe...
 /// </summary>
-public virtual Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.TiersCarnetAdressesV1>> LireCarnetAdressesParBloc(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, Lanlavik.GI.External.GestionInterne.Tiers.CriteresListeCarnetAdressesV1 criteres, System.Guid idAPartirDe, out System.Guid idSuivant)
+public virtual Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.TiersCarnetAdressesV1>> LireCarnetAdressesParBloc(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, Lanlavik.GI.External.GestionInterne.Tiers.Clients.CriteresListeCarnetAdressesV1 criteres, System.Guid idAPartirDe, out System.Guid idSuivant)
 {
 BeforeCall("LireCarnetAdressesParBloc");
 int retryIndex;
@@ -138,7 +138,7 @@ finally { AfterCall("LireCarnetAdressesParBloc"); }
 /// <summary>
 /// Code source pour la méthode 'LireListeClientsParBloc' du stub défini à la classe...
 /// </summary>
-public virtual Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.ClientV1>> LireListeClientsParBloc(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, System.Nullable<System.Guid> idAPartirDe, out System.Nullable<System.Guid> idSuivant)
+public virtual Lanlavik.Data.SimpleBusinessResultV2<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.ClientV1>> LireListeClientsParBloc(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, System.Nullable<System.Guid> idAPartirDe, out System.Nullable<System.Guid> idSuivant)
 {
 BeforeCall("LireListeClientsParBloc");
 int retryIndex;
@@ -219,7 +219,7 @@ finally { AfterCall("CalculNumeroAttestation"); }
 /// <summary>
 /// Code source pour la méthode 'LireClient' du stub défini à la classe...
 /// </summary>
-public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Tiers.ClientV3> LireClient(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, System.Guid clientId)
+public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Tiers.Clients.ClientV3> LireClient(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, System.Guid clientId)
 {
 BeforeCall("LireClient");
 int retryIndex;
@@ -245,7 +245,7 @@ finally { AfterCall("LireClient"); }
 /// <summary>
 /// Code source pour la méthode 'LireListeClientsRapportTraitement' du stub défini à la classe...
 /// </summary>
-public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.ClientRapportTraitementV1>> LireListeClientsRapportTraitement(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, System.Collections.Generic.IList<System.String> listeClients)
+public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Clients.ClientRapportTraitementV1>> LireListeClientsRapportTraitement(Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context, System.Collections.Generic.IList<System.String> listeClients)
 {
 // BeforeCall and AfterCall take the operation name as a plain string. It must follow any rename of
 // the method.

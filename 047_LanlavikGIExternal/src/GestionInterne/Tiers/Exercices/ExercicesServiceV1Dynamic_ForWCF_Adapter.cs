@@ -42,7 +42,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
             System.Collections.Generic.List<string> codesJournaux,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 exercice)
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 exercice)
         {
             // BeforeCall and AfterCall bracket the whole operation once, however many attempts are
             // made, and both receive the same operation name. BeforeCall is outside the try, so if
@@ -95,7 +95,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
             string compte,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 exercice)
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 exercice)
         {
             BeforeCall("AutoriserSuppressionCompte");
 
@@ -136,7 +136,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
             System.Collections.Generic.List<string> comptes,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 exercice)
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 exercice)
         {
             BeforeCall("AutoriserSuppressionListeComptes");
 
@@ -175,7 +175,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         public virtual Lanlavik.Data.SimpleBusinessResultV2 AutoriserClotureExercice(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 exercice)
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 exercice)
         {
             BeforeCall("AutoriserClotureExercice");
 
@@ -212,7 +212,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         public virtual Lanlavik.Data.SimpleBusinessResultV2 NotifierClotureExercice(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 exercice)
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 exercice)
         {
             BeforeCall("NotifierClotureExercice");
 
@@ -254,7 +254,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         public virtual Lanlavik.Data.SimpleBusinessResultV2 NotifierClotureExerciceAvecChoixRepriseInformationsExtraComptables(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 exercice,
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 exercice,
             bool repriseInfosExtraComptable)
         {
             BeforeCall("NotifierClotureExerciceAvecChoixRepriseInformationsExtraComptables");
@@ -295,7 +295,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         public virtual Lanlavik.Data.SimpleBusinessResultV2 NotifierDeclotureExercice(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 exercice)
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 exercice)
         {
             BeforeCall("NotifierDeclotureExercice");
 
@@ -334,7 +334,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         public virtual Lanlavik.Data.SimpleBusinessResultV2 NotifierCreationExercice(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 exercice)
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 exercice)
         {
             BeforeCall("NotifierCreationExercice");
 
@@ -374,8 +374,8 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         public virtual Lanlavik.Data.SimpleBusinessResultV2 AutoriserModificationExercice(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 exercice,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 newExercice)
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 exercice,
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 newExercice)
         {
             BeforeCall("AutoriserModificationExercice");
 
@@ -414,7 +414,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         public virtual Lanlavik.Data.SimpleBusinessResultV2 NotifierModificationExerciceCompta(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 exercice)
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 exercice)
         {
             BeforeCall("NotifierModificationExerciceCompta");
 
@@ -453,7 +453,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         public virtual Lanlavik.Data.SimpleBusinessResultV2<string> NotifierModificationExerciceComptaQuandUnSeulExercice(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 exercice)
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 exercice)
         {
             BeforeCall("NotifierModificationExerciceComptaQuandUnSeulExercice");
 
@@ -492,7 +492,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         public virtual Lanlavik.Data.SimpleBusinessResultV2 AutoriserSuppressionExercice(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 exercice)
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 exercice)
         {
             BeforeCall("AutoriserSuppressionExercice");
 
@@ -529,7 +529,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         public virtual Lanlavik.Data.SimpleBusinessResultV2 NotifierSuppressionExerciceCompta(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 exercice)
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 exercice)
         {
             BeforeCall("NotifierSuppressionExerciceCompta");
 
@@ -568,7 +568,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         public virtual Lanlavik.Data.SimpleBusinessResultV2 NotifierModificationExerciceDefautCompta(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
-            Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1 exercice)
+            Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1 exercice)
         {
             BeforeCall("NotifierModificationExerciceDefautCompta");
 
@@ -604,7 +604,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         /// <param name="entrepriseId"></param>
         /// <param name="dateFin"></param>
         /// <returns></returns>
-        public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1> DonnerExerciceSuivant(
+        public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1> DonnerExerciceSuivant(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
             System.DateTime dateFin)
@@ -643,7 +643,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         /// <param name="entrepriseId"></param>
         /// <param name="dateRecherche"></param>
         /// <returns></returns>
-        public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1> DonnerExercicePrecedent(
+        public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1> DonnerExercicePrecedent(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
             System.DateTime dateRecherche)
@@ -685,7 +685,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         public virtual Lanlavik.Data.SimpleBusinessResultV2 MettreAJourNbEcrituresEtMouvements(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
-            System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1> lstExercices)
+            System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1> lstExercices)
         {
             BeforeCall("MettreAJourNbEcrituresEtMouvements");
 
@@ -725,7 +725,7 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices
         public virtual Lanlavik.Data.SimpleBusinessResultV2 HarmoniserListeExercices(
             Lanlavik.Progiciel.ServiceModel.ExternalContextV1 context,
             System.Guid entrepriseId,
-            System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.ExerciceV1> listeExercices)
+            System.Collections.Generic.List<Lanlavik.GI.External.GestionInterne.Tiers.Exercices.ExerciceV1> listeExercices)
         {
             BeforeCall("HarmoniserListeExercices");
 

@@ -12,6 +12,7 @@ using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Treatment;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
+using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 
 namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb
 {

@@ -31,6 +31,7 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrage
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
 using Lanlavik.GI.External.GestionInterne.Tiers.Clients;
+using Lanlavik.GI.External.GestionInterne.Tiers;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges
 {

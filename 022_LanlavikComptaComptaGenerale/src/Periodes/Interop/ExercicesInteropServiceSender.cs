@@ -8,6 +8,7 @@ using Lanlavik.Runtime.InteropServices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Windows;
 using Lanlavik.Diagnostics;
+using Lanlavik.ComponentModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
 {

@@ -1,8 +1,9 @@
 using Lanlavik.Data;
 using System;
 using System.Runtime.Serialization;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>
     /// Une instance de classe métier (mais non complète). Les relations à d'autres classe métier ne sont pas renseignées

@@ -1,8 +1,9 @@
 using System;
 using System.Runtime.Serialization;
 using Lanlavik.Data;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>
     /// Contrôle de Saisie

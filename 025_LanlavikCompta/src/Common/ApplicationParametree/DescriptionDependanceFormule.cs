@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 
 
-namespace Lanlavik.Compta.Common.ApplicationParametree
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>
     /// DTO de retour de l'analyseur de dépendance.

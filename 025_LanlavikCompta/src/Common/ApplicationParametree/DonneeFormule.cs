@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 using Lanlavik.Data;
-namespace Lanlavik.Compta.Common.ApplicationParametree
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>
     /// Classe DTO d'échange d'une donnée formule

@@ -1,6 +1,7 @@
 using System.Runtime.Serialization;
 using System;
 using Lanlavik.Data;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree
 {

@@ -1,6 +1,7 @@
 using System.Runtime.Serialization;
 using Lanlavik.Data;
 using System;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree
 {

@@ -1,5 +1,6 @@
 using System.Runtime.Serialization;
 using System;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree
 {

@@ -7,8 +7,9 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System.Windows.Markup;
 using Lanlavik.Data;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
 	public class ControleSaisieView : EntityViewBase<ControleSaisie>
 	{

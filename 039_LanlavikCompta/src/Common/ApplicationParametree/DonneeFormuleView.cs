@@ -8,8 +8,9 @@ using Lanlavik.Windows.Data.Internal;
 using System.Windows.Annotations;
 using System.Windows.Markup;
 using Lanlavik.Data;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
 	public class DonneeFormuleView : EntityViewBase<DonneeFormule>
 	{

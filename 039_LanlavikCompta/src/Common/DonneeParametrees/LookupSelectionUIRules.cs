@@ -4,6 +4,7 @@ using Lanlavik.Windows;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.DonneeParametrees;
+using Lanlavik.Compta.Common.ApplicationParametree;
 
 namespace Lanlavik.Compta.Common.DonneeParametrees
 {

@@ -38,6 +38,7 @@ using Object = System.Object;
 using Type = System.Type;
 using Color = System.Windows.Media.Color;
 using IDataObject = System.Windows.IDataObject;
+using Lanlavik.Compta.Common.ApplicationParametree;
 
 namespace Lanlavik.Compta.Common.DonneeParametrees
 {

@@ -6,6 +6,7 @@ namespace Lanlavik.Compta.Common.Interop
     using Lanlavik.Com.Interop;
     using Lanlavik.CFGIP.Common.Rules;
     using Lanlavik.Compta.Common.Interop;
+    using Lanlavik.ComponentModel;
 
     /// <summary>
     /// Description résumée pour CreationBase.

@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// Additions, modifications and deletions travel as three separate lists in one call, all
 		/// scoped to the same perimetreVersionId.
 		/// </summary>
-		[OperationContract] BusinessResult EnregistrerParametrageMenu(Guid menuId, List<Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamArbre> listeContenuMenuAjout, List<Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamArbre> listeContenuMenuModif, List<Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamArbre> listeContenuMenuSuppression, Guid perimetreVersionId);
+		[OperationContract] BusinessResult EnregistrerParametrageMenu(Guid menuId, List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamArbre> listeContenuMenuAjout, List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamArbre> listeContenuMenuModif, List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamArbre> listeContenuMenuSuppression, Guid perimetreVersionId);
 		[OperationContract] BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu>> ObtenirListeParamMenu();
 		/// <summary>
 		/// versionId is nullable, so a caller may omit a specific version while perimetreVersionId

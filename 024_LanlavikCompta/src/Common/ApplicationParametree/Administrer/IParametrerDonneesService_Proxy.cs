@@ -10,6 +10,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using Lanlavik.Data;
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using Lanlavik.ServiceModel;
+    using Lanlavik.Compta.Common.ApplicationParametree.Commun;
     
     /// <summary>
     /// Client proxy for IParametrerDonneesService over a single channel. Every operation has the

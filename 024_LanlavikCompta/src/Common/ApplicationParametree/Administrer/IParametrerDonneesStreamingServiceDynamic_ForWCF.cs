@@ -18,6 +18,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// The request is wrapped in a single parameter object because a streamed operation cannot
 		/// take several separate arguments.
 		/// </summary>
-		[OperationContract] Lanlavik.ServiceModel.Streaming.StreamResponse ObtenirArborescenceClasseMetier(Lanlavik.Compta.Common.ApplicationParametree.Commun.ParametreObtenirArborescenceClasseMetier parametres);
+		[OperationContract] Lanlavik.ServiceModel.Streaming.StreamResponse ObtenirArborescenceClasseMetier(Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParametreObtenirArborescenceClasseMetier parametres);
 	}
 }

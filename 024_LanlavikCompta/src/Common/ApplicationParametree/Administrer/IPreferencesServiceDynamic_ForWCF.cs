@@ -12,11 +12,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 	[StandardFaults]
 	public interface IPreferencesServiceDynamic_ForWCF
 	{
-		[OperationContract] BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Commun.FiltreDonneeDefinition> ObtenirDernierFiltre(System.String ecranId, System.String utilisateurId);
+		[OperationContract] BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Administrer.FiltreDonneeDefinition> ObtenirDernierFiltre(System.String ecranId, System.String utilisateurId);
 		/// <summary>
 		/// Saves the filter under the same ecranId and utilisateurId that ObtenirDernierFiltre
 		/// reads back.
 		/// </summary>
-		[OperationContract] BusinessResult EnregistrerFiltre(System.String ecranId, System.String utilisateurId, Lanlavik.Compta.Common.ApplicationParametree.Commun.FiltreDonneeDefinition filtre);
+		[OperationContract] BusinessResult EnregistrerFiltre(System.String ecranId, System.String utilisateurId, Lanlavik.Compta.Common.ApplicationParametree.Administrer.FiltreDonneeDefinition filtre);
 	}
 }

@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// Returns a list where ObtenirDonneeDefinitionRecherchee returns a single item, for the
 		/// same inputs.
 		/// </summary>
-		[OperationContract] BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.DonneeDefinitionRecherchee>> ObtenirListeDonneeDefinitionRechercheeUtilisantDonneeDefinitionId(Guid donneeDefinitionId, List<Guid> listePerimetreId, Guid perimetreVersionId, Guid? versionId, Boolean estPourAdministration, Boolean utiliserVersionTest);
-		[OperationContract] BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Commun.DonneeDefinitionRecherchee> ObtenirDonneeDefinitionRecherchee(Guid donneeDefinitionId, List<Guid> listePerimetreId, Guid perimetreVersionId, Guid? versionId, Boolean estPourAdministration, Boolean utiliserVersionTest);
+		[OperationContract] BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.DonneeDefinitionRecherchee>> ObtenirListeDonneeDefinitionRechercheeUtilisantDonneeDefinitionId(Guid donneeDefinitionId, List<Guid> listePerimetreId, Guid perimetreVersionId, Guid? versionId, Boolean estPourAdministration, Boolean utiliserVersionTest);
+		[OperationContract] BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Administrer.DonneeDefinitionRecherchee> ObtenirDonneeDefinitionRecherchee(Guid donneeDefinitionId, List<Guid> listePerimetreId, Guid perimetreVersionId, Guid? versionId, Boolean estPourAdministration, Boolean utiliserVersionTest);
 	}
 }

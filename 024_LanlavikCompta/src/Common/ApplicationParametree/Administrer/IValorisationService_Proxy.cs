@@ -6,6 +6,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using System.Collections.Generic;
+    using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
     /// <summary>
     /// Client proxy for IValorisationService. Every method follows one pattern: BeforeCall, then a

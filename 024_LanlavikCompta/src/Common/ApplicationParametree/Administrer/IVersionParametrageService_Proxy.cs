@@ -1,6 +1,7 @@
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
 	using System;
+	using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 	
 	
 	/// <summary>

@@ -7,6 +7,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 	using Lanlavik.ServiceModel;
 	using Lanlavik.ServiceModel.Runtime.Proxies;
 	using Lanlavik.Data;
+	using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
     /// <summary>
     /// Client adapter that forwards each member of IParametrerDonneesService to the WCF channel

@@ -5,7 +5,7 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.ApplicationParametree;
 using Lanlavik.CFGIP.Common;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
 	/// <summary>
 	/// One key element of a relation, placed by Ordre among the keys of the same relation.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
   /// <summary>
   /// Donnee définition simplifiée

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
   /// <summary>
   /// Représente une instance de nuple

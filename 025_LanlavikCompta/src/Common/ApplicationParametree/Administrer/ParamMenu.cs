@@ -5,7 +5,7 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
 using System.Runtime.Serialization;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>
     /// A menu with its trees, kept in two lists, one for each display mode.

@@ -2,6 +2,7 @@ using System;
 
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data;
+using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

@@ -1,3 +1,4 @@
+using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>

@@ -1,8 +1,9 @@
 using System;
 using System.Runtime.Serialization;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.ParametrageGenerique
+namespace Lanlavik.Compta.Common
 {
     /// <summary>
     /// ce DTO porte une donnée de définition, sous une forme utilisable dans les formules.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.ParametrageGenerique
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>
     /// écran de paramétrage pour un type de fonction dans les formules utilisateurs : fonction de date, d'arrondi ou statistiques (total ou pourcentage) 

@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.ParametrageGenerique
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>
     /// fonction de formule utilisés pour les fonctions BRAMERIO : on y retrouve ses caractéristiques :

@@ -1,4 +1,4 @@
-namespace Lanlavik.Compta.Common.ApplicationParametree.Preferences
+namespace Lanlavik.Compta.Common.Entities.Common.ApplicationParametree.Preferences
 {
     /// <summary>
     /// Comptabilité Générale - Paramétrage de l'application paramétrée

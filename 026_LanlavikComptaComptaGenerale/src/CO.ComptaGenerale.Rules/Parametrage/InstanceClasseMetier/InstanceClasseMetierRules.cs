@@ -7,6 +7,7 @@ using System.Linq;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Data;
+using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 {

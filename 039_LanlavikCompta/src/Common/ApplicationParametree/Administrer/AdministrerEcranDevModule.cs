@@ -8,6 +8,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
+    using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
     /// <summary>
     /// Module d'administration des écrans.

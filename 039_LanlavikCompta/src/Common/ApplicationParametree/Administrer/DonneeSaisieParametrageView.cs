@@ -2,6 +2,7 @@ using System;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

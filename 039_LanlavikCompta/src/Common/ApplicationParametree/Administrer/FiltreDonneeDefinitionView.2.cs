@@ -1,3 +1,4 @@
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
     public partial class FiltreDonneeDefinitionView

@@ -10,6 +10,7 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

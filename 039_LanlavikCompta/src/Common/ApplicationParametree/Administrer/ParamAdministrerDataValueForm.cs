@@ -1,4 +1,5 @@
 using Lanlavik.Transformer.Paml.Designer.Model;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -1,4 +1,4 @@
-namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
 	using System;
 	using System.CodeDom.Compiler;

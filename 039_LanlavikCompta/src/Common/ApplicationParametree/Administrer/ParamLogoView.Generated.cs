@@ -25,11 +25,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         
         static ParamLogoView()
         {
-            ParamLogoViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamLogo, ParamLogoView>();
-            IdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamLogo, ParamLogoView, System.Guid>("Id");
-            EstUtiliseProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamLogo, ParamLogoView, System.Nullable<bool>>("EstUtilise");
-            PerimetreIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamLogo, ParamLogoView, System.Guid>("PerimetreId");
-            ContenuProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamLogo, ParamLogoView, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContenuLogo, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContenuLogoView>("Contenu");
+            ParamLogoViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamLogo, ParamLogoView>();
+            IdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamLogo, ParamLogoView, System.Guid>("Id");
+            EstUtiliseProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamLogo, ParamLogoView, System.Nullable<bool>>("EstUtilise");
+            PerimetreIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamLogo, ParamLogoView, System.Guid>("PerimetreId");
+            ContenuProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamLogo, ParamLogoView, global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuLogo, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContenuLogoView>("Contenu");
             ParamLogoViewInstance.SetDefaultValues += ParamLogoViewInstance_SetDefaultValues;
         }
         

@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<ParamMenu, ParamMenuView, System.Guid> MenuIdProperty;
         
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<ParamMenu, ParamMenuView, Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeMenu> TypeMenuProperty;
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<ParamMenu, ParamMenuView, Lanlavik.Compta.Common.ApplicationParametree.Administrer.EnumTypeMenu> TypeMenuProperty;
         
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<ParamMenu, ParamMenuView, string> TitreProperty;
@@ -33,11 +33,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             ParamMenuViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu, ParamMenuView>();
             MenuIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu, ParamMenuView, System.Guid>("MenuId");
-            TypeMenuProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu, ParamMenuView, Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeMenu>("TypeMenu");
+            TypeMenuProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu, ParamMenuView, Lanlavik.Compta.Common.ApplicationParametree.Administrer.EnumTypeMenu>("TypeMenu");
             TitreProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu, ParamMenuView, string>("Titre");
             InfoBulleProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu, ParamMenuView, string>("InfoBulle");
-            ListeParamArbreDomProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu, ParamMenuView, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamArbre, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamArbreView>("ListeParamArbreDom");
-            ListeParamArbreStdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu, ParamMenuView, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamArbre, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamArbreView>("ListeParamArbreStd");
+            ListeParamArbreDomProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu, ParamMenuView, global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamArbre, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamArbreView>("ListeParamArbreDom");
+            ListeParamArbreStdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu, ParamMenuView, global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamArbre, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamArbreView>("ListeParamArbreStd");
             ParamMenuViewInstance.Initialized += ParamMenuViewInstance_Initialized;
             ParamMenuViewInstance.Validating += ParamMenuViewInstance_Validating;
         }
@@ -74,15 +74,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         }
         
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeMenu TypeMenu
+        public Lanlavik.Compta.Common.ApplicationParametree.Administrer.EnumTypeMenu TypeMenu
         {
             get
             {
-                return this.GetValue<Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeMenu>(Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamMenuView.TypeMenuProperty);
+                return this.GetValue<Lanlavik.Compta.Common.ApplicationParametree.Administrer.EnumTypeMenu>(Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamMenuView.TypeMenuProperty);
             }
             set
             {
-                this.SetValue<Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeMenu>(Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamMenuView.TypeMenuProperty, value);
+                this.SetValue<Lanlavik.Compta.Common.ApplicationParametree.Administrer.EnumTypeMenu>(Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamMenuView.TypeMenuProperty, value);
             }
         }
         

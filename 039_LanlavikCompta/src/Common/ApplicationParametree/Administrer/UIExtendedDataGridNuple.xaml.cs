@@ -15,6 +15,7 @@ using Binding = System.Windows.Data.Binding;
 using CheckBox = System.Windows.Controls.CheckBox;
 using DataGridColumn = Microsoft.Windows.Controls.DataGridColumn;
 using XamlReader = System.Windows.Markup.XamlReader;
+using Lanlavik.Compta.ComptaGenerale;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ComponentModel;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -1,6 +1,7 @@
 using System.CodeDom.Compiler;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

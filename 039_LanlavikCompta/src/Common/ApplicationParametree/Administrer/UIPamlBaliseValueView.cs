@@ -14,6 +14,7 @@ using GI.ExternalEntities.Entities;
 using GI.ExternalEntities.Activity;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 #endregion
 

@@ -14,6 +14,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
+using Lanlavik.Compta.ComptaGenerale;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

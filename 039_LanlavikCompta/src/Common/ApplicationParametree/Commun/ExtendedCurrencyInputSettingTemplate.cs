@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             PamlHelper.WriteProperty(Transformer, "TextType", "Double");
 			if (node.Attributes["Format"] != null && !string.IsNullOrEmpty(node.Attributes["Format"].Value))
 			{
-				string formatText = Lanlavik.Compta.Common.ApplicationParametree.Commun.FormattageDonneeRules.ConvertirFormatMonetaire(node.Attributes["Format"].Value);
+				string formatText = Lanlavik.Compta.ComptaGenerale.FormattageDonneeRules.ConvertirFormatMonetaire(node.Attributes["Format"].Value);
 				// FormatText is written only when the converted monetary format is non-empty, so
 				// an empty or unknown Format leaves the control's default formatting.
 				if (!string.IsNullOrEmpty(formatText))
@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 			PamlHelper.WriteProperty(Transformer, "TextType", "Double");
 			if (node.Attributes["Format"] != null && !string.IsNullOrEmpty(node.Attributes["Format"].Value))
 			{
-				string formatText = Lanlavik.Compta.Common.ApplicationParametree.Commun.FormattageDonneeRules.ConvertirFormatMonetaire(node.Attributes["Format"].Value);          
+				string formatText = Lanlavik.Compta.ComptaGenerale.FormattageDonneeRules.ConvertirFormatMonetaire(node.Attributes["Format"].Value);          
 				if (!string.IsNullOrEmpty(formatText))
 				{
 					PamlHelper.WriteProperty(Transformer, "FormatText", formatText);

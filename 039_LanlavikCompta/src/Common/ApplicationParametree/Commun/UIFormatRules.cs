@@ -2,6 +2,7 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
 using System;
 using System.Globalization;
+using Lanlavik.Compta.ComptaGenerale;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

@@ -38,6 +38,7 @@ using System.Linq;
 using System.Windows;
 using Lanlavik.Compta.EDI.SOAPContracts.WCF;
 using System.Runtime.Serialization;
+using Lanlavik.Compta.ComptaGenerale.Common.ApplicationParametree;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
 {

@@ -10,6 +10,7 @@ using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Compta.Common;
+using Lanlavik.Compta.ComptaGenerale.Common.ApplicationParametree;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.EtatsFinanciers
 {

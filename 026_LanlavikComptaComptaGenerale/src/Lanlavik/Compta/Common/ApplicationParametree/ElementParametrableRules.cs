@@ -2,7 +2,7 @@ using Lanlavik.Common.Entities;
 using System.Globalization;
 using System.Text.RegularExpressions;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
 	/// <summary>
 	/// Classe qui contient les règles métier associées aux éléments paramètrables

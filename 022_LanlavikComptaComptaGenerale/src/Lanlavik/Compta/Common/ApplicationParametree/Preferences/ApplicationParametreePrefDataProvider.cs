@@ -1,5 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.ServiceModel;
+using Lanlavik.Compta.Common.Entities.Common.ApplicationParametree.Preferences;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Preferences
 {

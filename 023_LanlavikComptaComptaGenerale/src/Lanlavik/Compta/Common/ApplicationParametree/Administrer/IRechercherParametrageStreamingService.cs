@@ -1,6 +1,7 @@
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using System.ServiceModel;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -2,6 +2,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
     using System.Collections.Generic;
+    using Lanlavik.Compta.ComptaGenerale.Common.ApplicationParametree;
 
     /// <summary>
     /// Contient les règles de gestion liées aux classes étalons.

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using Lanlavik.Compta.ComptaGenerale;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

@@ -7,6 +7,8 @@ using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using Lanlavik.Data;
+using Lanlavik.Compta.ComptaGenerale;
+using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

@@ -14,6 +14,7 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
+using Lanlavik.Compta.Common.Entities.Common.ApplicationParametree.Preferences;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 {

@@ -1,7 +1,5 @@
 using System;
-using Lanlavik.Compta.Common.Entities.Struct;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Compta.Common.Services;
 using Lanlavik.Compta.Common.ServicesApplication;
 using Lanlavik.Data;
 using Lanlavik.GC.External.Common;

@@ -1,5 +1,3 @@
-using Lanlavik.Compta.Common.Entities.Struct;
-using Lanlavik.Compta.Common.Services;
 using Lanlavik.Compta.Common.ServicesApplication;
 using Lanlavik.Progiciel.ServiceModel;
 

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Lanlavik.Compta.Common.Commun;
 
 namespace Lanlavik.Compta.Common
 {

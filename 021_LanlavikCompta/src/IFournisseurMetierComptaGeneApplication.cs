@@ -1,7 +1,6 @@
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Contextes.Utilisateurs;
 using Lanlavik.Progiciel.Data.Domain;
 
 namespace Lanlavik.Compta

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.ConfigInstallation;
 using Lanlavik.Configuration;
 
 namespace Lanlavik.Compta.Common.Configurations

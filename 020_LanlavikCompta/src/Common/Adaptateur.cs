@@ -1,5 +1,3 @@
-using Lanlavik.Compta.Common.Data;
-using Lanlavik.Compta.Common.Internals;
 using Lanlavik.Data;
 using System.Data;                      // ADO .Net
 using System.Data.Common;               // ADO .Net
@@ -11,7 +9,6 @@ using Lanlavik.Data.Internal;
 using Lanlavik.Resources.Messages;
 using Lanlavik.DatabaseResources;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.Common.IncorporationsLorsResultats;
 
 namespace Lanlavik.Compta.Common
 {

@@ -2,9 +2,7 @@ using System;
 using System.Data.Common;
 using System.Collections.Generic;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.Compta.Common.ErreursMessages;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Compta.Common.Data;
 using Lanlavik.ComponentModel;
 using Lanlavik.DatabaseResources;
 using Lanlavik.ServiceModel;
@@ -14,8 +12,6 @@ using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Data.Metadata;
 using Lanlavik.Data.Internal;
 using Lanlavik.Progiciel.Data.Domain;
-using Lanlavik.Compta.Common.AuthentificationCompta;
-using Lanlavik.Compta.Common.ComportementProgiciel;
 using Lanlavik.Compta.Common.Configurations;
 using Lanlavik.CFGIP.Common.Rules;
 

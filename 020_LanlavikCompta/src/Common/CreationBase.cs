@@ -1,6 +1,5 @@
 using Lanlavik.Progiciel.Data.Licence;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.Compta.Common.IncorporationsLorsResultats;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.CFGIP.Common.StreamingSQL;
 using System.IO;

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.Rules;
 using System;
 using System.Globalization;
 using System.Windows;

@@ -6,7 +6,6 @@ using Lanlavik.Architecture;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Registrations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Parametres;
 using Lanlavik.Progiciel.Data.Domain;
 using Lanlavik.Compta.Common.Interop;

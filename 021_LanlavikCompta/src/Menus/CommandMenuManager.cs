@@ -1,6 +1,5 @@
 using System.Windows.Input;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.UI;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.Interop.Menus;
 using Lanlavik.Data;

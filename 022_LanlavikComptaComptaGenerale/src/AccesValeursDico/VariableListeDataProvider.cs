@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.ServicePatternHelper;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.ServiceModel;

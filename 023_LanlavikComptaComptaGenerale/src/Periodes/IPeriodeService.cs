@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.EntitesBase;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using System;
 using System.Collections.Generic;

@@ -1,15 +1,10 @@
-using Lanlavik.Compta.Common.Localisation;
 using System;
 using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.Entreprises;
-using Lanlavik.Compta.Common.Parametre;
 using System.Xml.Serialization;
 using System.ServiceModel;
 using Lanlavik.Localize;
-using Lanlavik.Compta.Common.Core;
-using Lanlavik.Compta.Common.Localisation;
-using Lanlavik.Compta.Common.Translation;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using System.ServiceModel.Channels;

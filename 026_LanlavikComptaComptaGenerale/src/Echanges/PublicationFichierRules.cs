@@ -12,7 +12,6 @@ using Lanlavik.Compta.Common.EmailsNotification;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
-using Lanlavik.Compta.Common.Parametrages.Applications;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;

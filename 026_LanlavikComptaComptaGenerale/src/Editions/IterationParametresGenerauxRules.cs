@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Compta.Common.Rules.ParamGeneraux;
 using Lanlavik.CFGIP.General.Core;
 using Lanlavik.CFGIP.General.Parametrages.InterruptionJournee;
 using Lanlavik.CFGIP.General.Production.Civilites;

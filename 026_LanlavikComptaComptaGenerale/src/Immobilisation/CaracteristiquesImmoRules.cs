@@ -1,5 +1,4 @@
 using Lanlavik.Data;
-using Lanlavik.Compta.Common.Rules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Contract;

@@ -1,6 +1,4 @@
 using System;
-using Lanlavik.Compta.Common.Entities.Struct;
-using Lanlavik.Compta.Common.Services;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 

@@ -8,7 +8,6 @@ using Lanlavik.CFGIP.General.DashBoardMessage;
 using Lanlavik.CFGIP.General.DashBoardMessages;
 using Lanlavik.Compta.Common.Enumerations;
 using System.IO;
-using Lanlavik.Compta.Common.Parameters;
 using Lanlavik.Progiciel.DashBoard;
 using Lanlavik.Data;
 

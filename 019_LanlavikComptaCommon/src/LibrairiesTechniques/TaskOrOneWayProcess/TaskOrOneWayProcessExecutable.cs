@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Compta.Common.LibrairiesTechniques.TaskOrOneWayProcess.Interfaces;
 using Lanlavik.Data;
 using Lanlavik.Data.Process;
 

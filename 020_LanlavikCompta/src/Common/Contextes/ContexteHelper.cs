@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Linq;
 using Lanlavik.Windows;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Compta.Common.Outils;
 
 namespace Lanlavik.Compta.Common.Contextes
 {

@@ -1,10 +1,6 @@
 using Lanlavik.CFGIP.Common.HelperFramework;
 using Lanlavik.CFGIP.Common.MigrationBase;
 using Lanlavik.Compta.Common.Configurations;
-using Lanlavik.Compta.Common.ContratServices.EvenementMiseAJour;
-using Lanlavik.Compta.Common.Environnements;
-using Lanlavik.Compta.Common.Environnements.ComptabiliteGenerale;
-using Lanlavik.Compta.Common.Guichets;
 using Lanlavik.Data;
 using Lanlavik.Entreprises;
 using System.Runtime.Versioning;

@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Services;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Constantes;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
 using Lanlavik.IO;

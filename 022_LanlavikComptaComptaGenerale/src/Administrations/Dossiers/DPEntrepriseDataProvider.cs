@@ -6,7 +6,6 @@ using Lanlavik.CFGIP.General.Enumerations;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.CFGIP.General.Services;
 using Lanlavik.CFGIP.General.Services.Client;
-using Lanlavik.Compta.Common.Constantes;
 using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
@@ -15,7 +14,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Res;
-using Lanlavik.Compta.Common.Services;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
 {

@@ -3,7 +3,6 @@ using Lanlavik.CFGIP.General.Enumerations;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.CFGIP.General.Services.Client;
 using Lanlavik.CFGIP.General.Services;
-using Lanlavik.Compta.Common.Services;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Compta.Common.Services;
 using Lanlavik.Data;
 using Lanlavik.Data.Prototype.Rules;
 using Lanlavik.ServiceModel;

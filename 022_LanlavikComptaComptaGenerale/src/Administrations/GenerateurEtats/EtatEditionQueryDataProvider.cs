@@ -4,7 +4,6 @@ using System.Linq;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-using Lanlavik.Compta.Common.ServiceValeurBase.MiseEnCache;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;

@@ -15,7 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Interop;
 using Lanlavik.Compta.ComptaGenerale.Periodes.DroitPeriode.InjectionPlanComptable;
 using Lanlavik.Compta.ComptaGenerale.GestionNomenclature.ManagerNAF.ServicesManagerNaf;
-using Lanlavik.Compta.Common.DossierFichiers;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Data;
 

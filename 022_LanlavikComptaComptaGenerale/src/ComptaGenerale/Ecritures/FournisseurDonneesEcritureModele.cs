@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Data;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.Common.Contracts;
 using Lanlavik.Compta.R2.Common.Rules.ParamGeneraux.ParamComptes;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common;

@@ -1,7 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-using Lanlavik.Compta.Common.FiltreEvolueCompta;
-using Lanlavik.Compta.Common.FiltreEvolueCompta.FiltreEvolue;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.Dico;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.ServiceModel;
 using Lanlavik.ComponentModel;

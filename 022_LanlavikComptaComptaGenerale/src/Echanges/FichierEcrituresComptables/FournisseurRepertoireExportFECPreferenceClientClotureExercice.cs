@@ -12,7 +12,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables
 
     using Lanlavik.Compta.ComptaGenerale.Common.Jokers;
     using Lanlavik.Compta.Common.Enumerations;
-    using Lanlavik.Compta.Common.ExtensionsMethods;
 
     /// <summary>
     /// Récupérateur de valeur de préférence pour le répertoire d'export du FEC/FENSS.

@@ -12,7 +12,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.PlanDeSecours.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsCompta;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MiseAJourSqlCollab;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MiseAJourSqlCollab.Enumerations;
-using Lanlavik.Compta.Common.Exceptions;
 using Lanlavik.Compta.CoReferentiel.Rules;
 using Lanlavik.Compta.Rules.Base;
 using Lanlavik.Compta.Rules.Client;

@@ -15,8 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrage
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Rules;
 using Lanlavik.Compta.External.Echanges.TransfertsPosteServeur.WebTransfert;
 using Lanlavik.Compta.External.WebTransfertService;
-using Lanlavik.Compta.Common.Helpers;
-using Lanlavik.Compta.Common.Services;
 using Lanlavik.Diagnostics;
 using Lanlavik.IO;
 using Lanlavik.Data;

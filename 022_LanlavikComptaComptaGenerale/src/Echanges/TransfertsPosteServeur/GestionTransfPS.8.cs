@@ -5,7 +5,6 @@ using System.Globalization;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
-using Lanlavik.Compta.Common.LibrairiesTechniques.Extensions;
 using Lanlavik.Compta.ComptaGenerale.Accesseurs.Echanges.TransfertsPosteServeur;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Habilitations;

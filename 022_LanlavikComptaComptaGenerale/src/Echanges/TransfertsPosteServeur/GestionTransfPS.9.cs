@@ -1,9 +1,6 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur;
-using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.DataContracts;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
-using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Messages;
-using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Services;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Directory.CollaborateursServices;
 using Lanlavik.Compta.ComptaGenerale.Entities;

@@ -2,10 +2,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 {
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
-    using Lanlavik.Compta.Common.Echanges.TransfertsWebSimple.Constants;
     using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
     using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
-    using Lanlavik.Compta.Common.LibrairiesTechniques.Tags;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
     using Lanlavik.Compta.ComptaGenerale.Echanges.Toutes;
     using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;

@@ -6,8 +6,6 @@ using Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot;
 using Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Data;
-using Lanlavik.Compta.Common.LibrairiesTechniques.Containers;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED;

@@ -1,6 +1,5 @@
 using System.IO;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.LibrairiesTechniques.Interop.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Interop;
 using Lanlavik.Data;
 

@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 {
     using System.ServiceModel;
-    using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Parametrages;
     using Lanlavik.ServiceModel;
 
     /// <summary>

@@ -1,6 +1,4 @@
 // IClotureOneWayService
-using Lanlavik.Compta.Common.Dates;
-using Lanlavik.Compta.Common.EntitesBase;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using System;
 using Lanlavik.Compta.ComptaGenerale.Common;
@@ -21,7 +19,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Commons;
 using Lanlavik.Compta.ComptaGenerale.PlansComptables;
 using Lanlavik.Compta.ComptaGenerale.FichiersCommuns;
 using Lanlavik.Compta.ComptaGenerale.Stocks.BilanStock.Commons;
-using Lanlavik.Compta.Common.IntervalleDates;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices

@@ -1,5 +1,3 @@
-using Lanlavik.Compta.Common.Dates;
-using Lanlavik.Compta.Common.EntitesBase;
 using System;
 using System.Collections.Generic;
 

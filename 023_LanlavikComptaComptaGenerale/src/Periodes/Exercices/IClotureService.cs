@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.Compta.Common.Dates;
-using Lanlavik.Compta.Common.EntitesBase;
-using Lanlavik.Compta.Common.Textes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes;

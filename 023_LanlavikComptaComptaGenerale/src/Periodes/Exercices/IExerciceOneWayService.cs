@@ -1,6 +1,4 @@
 using System;
-using Lanlavik.Compta.Common.Dates;
-using Lanlavik.Compta.Common.EntitesBase;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dossiers;
@@ -19,7 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.Tiers.Autres;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Commons;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 using Lanlavik.CFGIP.Framework.Encodage.Md5;
-using Lanlavik.Compta.Common.IntervalleDates;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.Compta.Common.Dates;
-using Lanlavik.Compta.Common.EntitesBase;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dossiers;

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-using Lanlavik.Compta.Common.ApplicationParametree.Gerer;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Editions.MesEditions;
 using System;

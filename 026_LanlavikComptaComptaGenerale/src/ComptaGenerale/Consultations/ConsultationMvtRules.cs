@@ -18,7 +18,6 @@ using Lanlavik.Compta.External.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
-using Lanlavik.Compta.Common.Constantes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Constantes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;

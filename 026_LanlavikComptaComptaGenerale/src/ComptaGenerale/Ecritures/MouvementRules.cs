@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
   using Lanlavik.CFGIP.General.Production.Devises;
   using Lanlavik.Compta.Common;
-  using Lanlavik.Compta.Common.BusinesRules;
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities;

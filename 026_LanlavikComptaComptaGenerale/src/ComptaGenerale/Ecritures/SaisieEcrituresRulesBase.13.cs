@@ -1,6 +1,4 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common;
-using Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture;
 using Lanlavik.Compta.ComptaGenerale.Administrations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;

@@ -9,7 +9,6 @@ using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Concepts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.Common.Configuration;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ParametresControleData.ParamFolio;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ParametresControleData.ControleOperationSaisieEcriture;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using Lanlavik;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;

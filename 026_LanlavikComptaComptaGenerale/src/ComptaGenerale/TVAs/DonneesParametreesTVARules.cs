@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-using Lanlavik.Compta.Common.Classes;
 using Lanlavik.Compta.Common.Contexte;
 using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dossiers.Entities;

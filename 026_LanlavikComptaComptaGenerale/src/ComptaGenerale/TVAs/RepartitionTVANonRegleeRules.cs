@@ -1,6 +1,4 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Kernel.Data.Entities;
-using Lanlavik.Compta.Common.Validation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Common;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 
 using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique;
-using Lanlavik.Compta.Common.Echanges.Fait;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesTdb.Descripteurs;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Capitalisation;

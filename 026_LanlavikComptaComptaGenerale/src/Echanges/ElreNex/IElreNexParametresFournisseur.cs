@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.InterfaceTransversale.Parametres;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using System.Collections.Generic;
-using Lanlavik.Compta.Common.BusinessErrorKindsCompta;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 {

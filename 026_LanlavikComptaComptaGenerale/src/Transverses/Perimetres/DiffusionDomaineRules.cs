@@ -1,6 +1,5 @@
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Rules;
 using Lanlavik.Compta.ComptaGenerale.Administrations.DonneesCommunes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Compta.ComptaGenerale.Plateforme;

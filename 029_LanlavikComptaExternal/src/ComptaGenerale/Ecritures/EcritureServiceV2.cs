@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.Compta.Common.Dal;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.External.Common;

@@ -4,8 +4,6 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.RapportTraitementsMAJ;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitementsMAJ;
 using Lanlavik.Data;
 using Lanlavik.Compta.External.Common;
-using Lanlavik.Compta.Common.Impl.ServiceModel;
-using Lanlavik.Compta.Common.ApplicationParametree.PartageValeursEntreMethodes;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Exploitation.ServiceModel;
 using Lanlavik.ServiceModel;

@@ -4,7 +4,6 @@ using System.Windows;
 using Lanlavik.ApplicationServices;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.SelectionVariable;
-using Lanlavik.Compta.Common.Controles;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;

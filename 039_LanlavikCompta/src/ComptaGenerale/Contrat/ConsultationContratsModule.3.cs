@@ -9,8 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
     using Lanlavik;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.Common.EntitiesVisuel;
-    using Lanlavik.Compta.Common.Helpers.EnsembleNonModifiable;
     using Lanlavik.Compta.ComptaGenerale;
     using Lanlavik.Compta.ComptaGenerale.Common;
     using Lanlavik.Compta.ComptaGenerale.Common.EntitiesVisuel;

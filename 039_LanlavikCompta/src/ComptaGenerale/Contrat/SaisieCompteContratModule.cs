@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using GD.Application.RemotingContractsV2_01.QuerySelectors;
     using Lanlavik.Client.Proxies;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.Common.Rules;
     using Lanlavik.Compta.ComptaGenerale.Common;
     using Lanlavik.Compta.ComptaGenerale.Common.Contrats;
     using Lanlavik.Compta.ComptaGenerale.Common.UI;

@@ -10,8 +10,6 @@ using Lanlavik.Windows.Toolkit.Controls;
 using Lanlavik.Windows.Toolkit.Controls.Primitives;
 using Lanlavik.Windows.Toolkit.Controls.Datagrid;
 using Lanlavik.Windows.Toolkit.Xceed.Wpf.Toolkit;
-using Lanlavik.Compta.Common.UI.Transverse;
-using Lanlavik.Compta.Common.UI;
 using Lanlavik.Compta.Common;
 using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale;

@@ -9,7 +9,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.CFGIP.General.Production.Dossiers;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Import;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Comptes;

@@ -14,7 +14,6 @@ using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data.BusinessDecorations;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.SessionParameters;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges

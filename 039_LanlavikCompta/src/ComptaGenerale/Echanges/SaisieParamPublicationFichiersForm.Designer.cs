@@ -15,7 +15,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges {
     using Lanlavik.Compta.Common.Transverses;
     using Lanlavik.Compta.Common.Controls;
     using Lanlavik.Compta.Common.Entities;
-    using Lanlavik.Compta.Common.UI.Controls;
     using Lanlavik.Data;
     using Lanlavik.Data.Bindings;
     using Lanlavik.Base.Office;

@@ -32,7 +32,6 @@ using Lanlavik.Resources;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Compta.ComptaGenerale.Goldengine;
-using Lanlavik.Compta.Common.Entities.BilanFin;
 using Lanlavik.Criteria;
 using Lanlavik.Data.ComptaGenerale;
 using Lanlavik.Data.DataReferences;

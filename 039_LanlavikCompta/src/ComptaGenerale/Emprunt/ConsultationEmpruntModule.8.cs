@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.Viewer;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.Common.Accesseurs;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;

@@ -7,7 +7,6 @@ using Lanlavik.Data.Utilities;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Prototype;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.ExtendedGrids;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.Common.Tools;

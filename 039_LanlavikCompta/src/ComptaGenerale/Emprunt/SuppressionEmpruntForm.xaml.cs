@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.UI;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SuppressionEmprunt;
 using Lanlavik.Compta.ComptaGenerale.UI;
 using Lanlavik.Progiciel.Windows;

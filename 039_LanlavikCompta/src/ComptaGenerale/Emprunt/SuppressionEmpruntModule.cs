@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.UI.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SuppressionEmprunt;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Helpers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Plan.Comptes;
 using Lanlavik.Compta.ComptaGenerale.FraisAnnexes.NotesDeFrais;

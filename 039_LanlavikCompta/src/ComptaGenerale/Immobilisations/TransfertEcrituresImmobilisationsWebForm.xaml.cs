@@ -1,6 +1,4 @@
 using Lanlavik.Compta.Common.Controls;
-using Lanlavik.Compta.Common.UI;
-using Lanlavik.Compta.Common.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ApiConnect;
 using System.ComponentModel;

@@ -1,7 +1,6 @@
 using System;
 using Lanlavik.Compta.Common.Echanges.ExtractionIntegration;
 using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Enumerations;
-using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Stream;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
 using Lanlavik.Notify;

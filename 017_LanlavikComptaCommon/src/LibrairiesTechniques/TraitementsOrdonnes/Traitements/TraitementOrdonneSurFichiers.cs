@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Lanlavik.Compta.Common.LibrairiesTechniques;
-using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionsTraitements;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
 using System.IO;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportTraitementsMAJ;

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.Registrations;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits.Interop;
 using Lanlavik.Data;

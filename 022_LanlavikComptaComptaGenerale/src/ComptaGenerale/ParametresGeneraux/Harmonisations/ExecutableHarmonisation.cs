@@ -6,10 +6,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisa
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes.Enumerations;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.ConfiguratorExecutable;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.Interop;
-using Lanlavik.Compta.Common.ThreadingHelpers;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
 using Lanlavik.Executable;

@@ -6,9 +6,6 @@ using System.Linq;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Compta.Common.Entities.Internal;
-using Lanlavik.Compta.Common.Provider;
-using Lanlavik.Compta.Common.ServiceModel.Internal;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;

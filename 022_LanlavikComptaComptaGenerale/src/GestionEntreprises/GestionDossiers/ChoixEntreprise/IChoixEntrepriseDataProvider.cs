@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Compta.Common.Facades.ChoixEntreprise;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise

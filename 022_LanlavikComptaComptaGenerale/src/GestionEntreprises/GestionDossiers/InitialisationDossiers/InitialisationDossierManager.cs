@@ -5,8 +5,6 @@ using System.Text;
 using Lanlavik.Data;
 using Lanlavik.Data.Metadata;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Entities.FonctionsIW.Impactables;
-using Lanlavik.Compta.Common.Entities.FonctionsIW.WCF;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale;

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
     using System.Collections.Generic;
     using System.IO;
     using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
-    using Lanlavik.Compta.Common.LibrairiesTechniques.Diagnostics;
     using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
     using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
     using Lanlavik.Data;

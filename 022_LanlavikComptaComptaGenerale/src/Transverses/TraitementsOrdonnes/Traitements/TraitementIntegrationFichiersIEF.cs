@@ -6,14 +6,9 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ApplicationParametree.DataProviders;
-using Lanlavik.Compta.Common.Identification;
-using Lanlavik.Compta.Common.LibrairiesTechniques.Securite;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
-using Lanlavik.Compta.Common.Parametres.Techniques;
-using Lanlavik.Compta.Common.Windows;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Data;
 using Lanlavik.Headquarters.ComponentModel.Administrations.Domaine.ContratDomaines.DataProviders;
@@ -26,7 +21,6 @@ using Lanlavik.ServiceModel;
 using System;
 using System.IO;
 
-using Lanlavik.Compta.Common.WebAPI.Authentication;
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitements
 {
 	/// <summary>

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.LibrairiesTechniques.Api.PortailEntreprise;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;

@@ -9,7 +9,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Messaging;
 using Lanlavik.Data.Collections;
-using Lanlavik.Compta.Common.WebAPI.Authentication;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitements

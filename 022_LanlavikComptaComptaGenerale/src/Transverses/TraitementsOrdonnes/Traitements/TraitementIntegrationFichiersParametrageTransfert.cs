@@ -3,7 +3,6 @@ using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
-using Lanlavik.Compta.Common.PE.Bienvenue.Fenetres;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.FichiersMigration;
 using Lanlavik.Data;

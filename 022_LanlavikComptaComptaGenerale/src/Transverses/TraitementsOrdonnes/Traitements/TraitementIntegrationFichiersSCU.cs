@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.LibrairiesTechniques.Api.PortailEntreprise;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;

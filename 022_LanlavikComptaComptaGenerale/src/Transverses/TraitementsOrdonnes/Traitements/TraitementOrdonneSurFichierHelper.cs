@@ -4,7 +4,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportTraitementsMAJ;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
-using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DTO;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitementsMAJ;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
-using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.COFTW;
-using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.V13;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Echanges.GestionDocument;
 using Lanlavik.Data;

@@ -4,7 +4,6 @@ using System.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;
-using Lanlavik.Compta.Common.ApplicationParametree.Administration;
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.Compta.Common.ApplicationParametree.Administration;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

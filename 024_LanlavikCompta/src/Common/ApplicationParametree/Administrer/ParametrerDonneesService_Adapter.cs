@@ -2,8 +2,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     using System;
     using System.Collections.Generic;
     using Lanlavik.Data.Common;
-    using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Entities;
-    using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Parameters;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
     using Lanlavik.CompteResultat.Common.ApplicationParametree;
     using Lanlavik.Data;

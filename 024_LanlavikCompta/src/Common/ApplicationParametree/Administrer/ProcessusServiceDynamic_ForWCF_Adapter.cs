@@ -3,8 +3,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
   using System;
   using System.Collections.Generic;
   using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-  using Lanlavik.Compta.Common.ApplicationParametree.Commun.Traduction;
-  using Lanlavik.Compta.Common.ApplicationParametree.Iu;
   using Lanlavik.Data;
   using Lanlavik.Framework.Data;
   using Lanlavik.ServiceModel;

@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using Lanlavik.Compta.Common.ManagedExceptions;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents

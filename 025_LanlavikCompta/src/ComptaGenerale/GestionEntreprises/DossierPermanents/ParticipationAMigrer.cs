@@ -1,10 +1,7 @@
 using System;
 using System.ServiceModel;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.BusinessLogicLayer;
-using Lanlavik.Compta.Common.DataAccessLayer;
 using Lanlavik.Compta.Common.DonneeParametrees;
-using Lanlavik.Compta.Common.ManagedExceptions;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 

@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using Lanlavik.Compta.Common.ManagedExceptions;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents

@@ -3,7 +3,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.CFGIP.General.Parametres;
 using Lanlavik.CFGIP.General.Production.Devises;
-using Lanlavik.Compta.Common.Parametres;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises

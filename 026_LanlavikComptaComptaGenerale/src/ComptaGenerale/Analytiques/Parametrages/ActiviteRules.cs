@@ -8,8 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.PlanComptables;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using System.Linq.Expressions;
-using Lanlavik.Compta.Common.Res;
-using Lanlavik.Compta.Common.Res.Unlocalized;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 {

@@ -14,8 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.C
 using Lanlavik.Compta.ComptaGenerale.Ecritures.Parametrages.Utilitaires;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Compta.Common.ExternalEntities;
-using Lanlavik.Compta.Common.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrages.ParametrageExercice;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Img;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.LibellesEcriture;

@@ -1,9 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.Common.ComptaGenerale.Preferences;
-using Lanlavik.Compta.Common.ComptaGenerale.Preferences.Ecritures;
-using Lanlavik.Compta.Common.InterfacesStatiques;
-using Lanlavik.Compta.Common.InterfacesStatiques.EntityRules;
-using Lanlavik.Compta.Common.Par.Parametres;
 using Lanlavik.Compta.ComptaGenerale.Par.EntityRules;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 

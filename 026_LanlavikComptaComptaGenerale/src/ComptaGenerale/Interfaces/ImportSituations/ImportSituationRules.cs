@@ -7,7 +7,6 @@ using System.Reflection;
 
 using Lanlavik.Data;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Securite.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Comptabilites;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;

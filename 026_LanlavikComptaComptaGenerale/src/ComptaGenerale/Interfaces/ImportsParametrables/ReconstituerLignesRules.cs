@@ -3,7 +3,6 @@ using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Compta.Common.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Contracts;

@@ -9,7 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex.MisesANiveau
     using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
     using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex.Parametrages;
     using Lanlavik.Compta.Common.Echanges.Commun;
-    using Lanlavik.Compta.Common.Entities.Generic;
     using Lanlavik.Data;
     using Lanlavik.Data.Transfer;
 

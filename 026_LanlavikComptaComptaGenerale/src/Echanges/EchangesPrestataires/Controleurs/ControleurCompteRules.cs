@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Lanlavik.Compta.Common.BusinessErrorKindsCompta;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;

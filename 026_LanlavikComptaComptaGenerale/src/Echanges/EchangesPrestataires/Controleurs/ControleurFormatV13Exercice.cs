@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Echanges.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
 using System;

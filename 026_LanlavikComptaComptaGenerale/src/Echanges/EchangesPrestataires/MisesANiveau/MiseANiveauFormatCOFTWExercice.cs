@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.Common.BusinessErrorKindsCompta;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 

@@ -8,8 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Constantes;
-using Lanlavik.Compta.Common.BusinessErrorKindsCompta;
-using Lanlavik.Compta.Common.Entities.DonneesDossiers.CfgIpConf;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;

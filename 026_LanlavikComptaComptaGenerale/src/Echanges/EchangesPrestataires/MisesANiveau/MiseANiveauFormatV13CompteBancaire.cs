@@ -1,8 +1,5 @@
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common.Echanges.Commun;
-using Lanlavik.Compta.Common.Echanges.Commun.Mapping;
-using Lanlavik.Compta.Common.Echanges.Commun.Rules;
-using Lanlavik.Compta.Common.Echanges.Prestataires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Compta.ComptaGenerale.Contracts.Echanges;

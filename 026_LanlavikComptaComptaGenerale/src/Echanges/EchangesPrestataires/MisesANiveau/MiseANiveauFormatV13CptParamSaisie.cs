@@ -14,7 +14,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires;
-using Lanlavik.Compta.Common.BusinessErrorKindsCompta;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau
 {

@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.Commun;
-using Lanlavik.Compta.Common.Echanges.Commun.Constantes;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
 

@@ -1,5 +1,3 @@
-using Lanlavik.Compta.Common.Echanges.Conteneur;
-using Lanlavik.Compta.Common.Rules.Unlocalized;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;

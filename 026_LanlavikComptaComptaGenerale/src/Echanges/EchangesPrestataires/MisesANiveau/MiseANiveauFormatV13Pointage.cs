@@ -15,8 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.BusinessErrors;
-using Lanlavik.Compta.Common.BusinessErrors.Concrets;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
 using Lanlavik.JointureTheoriqueResult;

@@ -2,8 +2,6 @@
 
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.Commun;
-using Lanlavik.Compta.Common.Echanges.Commun.DataTransfer;
-using Lanlavik.Compta.Common.Echanges.Verification;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Echanges;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse;

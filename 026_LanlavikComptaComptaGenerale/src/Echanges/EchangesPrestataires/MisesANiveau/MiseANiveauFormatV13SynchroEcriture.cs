@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau
 {
-    using Lanlavik.Compta.Common.Echanges.Constantes;
     using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires;
     using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau;
     using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;

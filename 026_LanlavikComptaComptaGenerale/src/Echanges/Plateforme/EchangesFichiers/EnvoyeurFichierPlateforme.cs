@@ -2,7 +2,6 @@ using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
-using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Interfaces;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.Parametrages;
 

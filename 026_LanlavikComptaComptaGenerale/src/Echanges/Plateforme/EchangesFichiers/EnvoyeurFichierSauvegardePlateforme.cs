@@ -1,7 +1,6 @@
 using Lanlavik.Data;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
-using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Interfaces;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes;
 using System.IO;

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Business.Echanges.Sauvegarde.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers;

@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Compta.ComptaGenerale.Echanges;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.Parametrages;
-using Lanlavik.Compta.Common.Traitements.Rules.ModeleExecutable;
 using Lanlavik.Data;
 using Lanlavik.Executable;
 using Lanlavik.Progiciel.Data.Licence;

@@ -17,7 +17,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 	using Lanlavik.Compta.ComptaGenerale.Gestion.Clients;
 	using Lanlavik.Data;
 	using Lanlavik.Compta.ComptaGenerale.Accessors.DataClasses;
-	using Lanlavik.Compta.Common.Rules;
 
 	#region Classe FicheEntrepriseRules
 

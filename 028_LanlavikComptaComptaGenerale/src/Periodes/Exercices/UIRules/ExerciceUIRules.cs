@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using System.Linq;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree;
-using Lanlavik.Compta.Common.UIHelper;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using Lanlavik.ApplicationParametree.Commun.Administrer.ParamBrancheSaisie;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Client.Commun;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Commun;
 using Lanlavik.Compta.ComptaGenerale.Client.ComptaGenerale.Commun;

@@ -5,7 +5,6 @@ using System.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.Common.ApplicationParametree.Administrer.LibrairieHelpers;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.CscServices.NotificationContracts;

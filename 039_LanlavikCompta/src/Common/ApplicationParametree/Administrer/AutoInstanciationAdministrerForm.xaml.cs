@@ -1,6 +1,4 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Rule;
-using Lanlavik.Compta.Common.ModuleMoteurComptable.Commun;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;

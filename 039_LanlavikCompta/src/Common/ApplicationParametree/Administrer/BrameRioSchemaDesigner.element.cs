@@ -1,6 +1,4 @@
-using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Resources;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.PamlDescription;
 using Lanlavik.Data;
 using Lanlavik.Transformer.Paml.Designer.Model;
 using Lanlavik.Windows;

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.PamlDescription;
 using Lanlavik.Windows.Transformer.Paml.Designer;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

@@ -4,7 +4,6 @@ using Lanlavik.Data;
 using Lanlavik.ComponentModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.ServiceInterfaces;
 using Lanlavik.Windows;
 using Lanlavik.Client;
 

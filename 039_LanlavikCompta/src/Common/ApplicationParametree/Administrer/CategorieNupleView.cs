@@ -9,7 +9,6 @@ using System.CodeDom.Compiler;
 using System.Windows;
 using Lanlavik.Compta.UI.Entities;
 using Lanlavik.Compta.Accesseurs;
-using Lanlavik.Compta.Common.ApplicationParametree.Rules;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using System.Text.RegularExpressions;
 using System.Diagnostics.CodeAnalysis;

@@ -7,8 +7,6 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.UI.Internal;
-using Lanlavik.Compta.Common.UI.Internal.Commun;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;

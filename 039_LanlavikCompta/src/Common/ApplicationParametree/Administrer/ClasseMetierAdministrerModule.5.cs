@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Lookups;
-using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Properties;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;

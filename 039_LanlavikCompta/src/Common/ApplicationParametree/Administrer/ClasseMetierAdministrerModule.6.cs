@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.UIContracts.Dialogue;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.ServiceModel;

@@ -4,8 +4,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Lanlavik.Compta.Common.UI.Internal;
-using Lanlavik.Compta.Common.UI.Internal.Commun;
 using Lanlavik.Windows.Data.Internal;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

@@ -1,7 +1,6 @@
 #region Usings
 
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
-using Lanlavik.Compta.Common.ApplicationParametree.Administrer.DonneeDefinition.ModelesVue.TypeDonnee;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Data;

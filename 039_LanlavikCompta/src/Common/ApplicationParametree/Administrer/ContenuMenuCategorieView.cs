@@ -4,7 +4,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Accesseurs;
 using Lanlavik.Compta.UI.Entities;
-using Lanlavik.Compta.Common.ApplicationParametree.Rules;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using System.Linq.Expressions;
 using Lanlavik.Windows;

@@ -1,6 +1,4 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.CodeVigilance;
-using Lanlavik.Compta.Common.FonctionEchangeSIP;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;

@@ -7,9 +7,6 @@ using Lanlavik;
 using Lanlavik.Data;
 using Lanlavik.Data.BusinessRuleConcreteImplementation;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.BusinessProvider.Appele;
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.BusinessProvider.Appele.Processus;
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.BusinessProvider.Appele.Referentiel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -1,7 +1,4 @@
 using Lanlavik.ApplicationResources;
-using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Rules;
-using Lanlavik.Compta.Common.ApplicationParametree.Administrer.UIRules;
-using Lanlavik.Compta.Common.ApplicationParametree.Administrer.UIRules.ObtenirUserResult;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

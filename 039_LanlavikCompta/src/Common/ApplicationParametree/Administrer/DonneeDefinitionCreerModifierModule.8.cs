@@ -5,9 +5,7 @@ using System.Text;
 using Lanlavik.Windows.Data;
 using Lanlavik.Data;
 using Lanlavik.Windows;
-using Lanlavik.Compta.Common.ApplicationParametree.Base;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ApplicationParametree.Rules;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ApplicationParametree.Resources;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

@@ -2,7 +2,6 @@ using System.Text;
 using System.Windows;
 using Lanlavik.Transformer.Paml.Designer.Model;
 using Lanlavik.Windows.MetaModel.Documentation;
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.PamlDescription;
 using Lanlavik.Data.Context;
 using Lanlavik.Framework.Rules;
 

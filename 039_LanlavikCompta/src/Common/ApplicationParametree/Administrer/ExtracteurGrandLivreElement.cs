@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.PamlDescription;
 using Lanlavik.Transformer.Paml.Designer.Model;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

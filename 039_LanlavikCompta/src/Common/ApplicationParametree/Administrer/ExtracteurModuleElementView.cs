@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.ApplicationParametree.Resources;
 using Lanlavik.Transformer.Paml.Designer.Model;
 using System.Collections.Generic;
 

@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Windows.Controls;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Compta.Common.Framework;
-using Lanlavik.Compta.Common.Entities.VersionsContenus;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Rights;
 

@@ -8,7 +8,6 @@ using Lanlavik.Windows.Filters;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree;
-using Lanlavik.Compta.Common.IHM;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

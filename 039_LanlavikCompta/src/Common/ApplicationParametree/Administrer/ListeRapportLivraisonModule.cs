@@ -1,6 +1,5 @@
 using GD.Application.Contracts.UIEntities;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ApplicationParametree.UserControls.Administrer;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.DataAnnotations;

@@ -7,7 +7,6 @@ using System.Windows;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-using Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DevApp.Commun;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.Contracts.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Contracts.ApplicationParametree.Exploiter;

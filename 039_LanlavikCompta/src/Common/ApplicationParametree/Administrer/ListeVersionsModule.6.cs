@@ -14,23 +14,17 @@ using Lanlavik.Windows.Host;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ApplicationParametree.ContratsDeServices;
-using Lanlavik.Compta.Common.ServicesExternes;
 using Lanlavik.DirectAccess.ExternalContracts;
 using Lanlavik.PriveVex2i.Framework;
 using Lanlavik.Security.ExternalContracts;
 using Lanlavik.Compta.Common.LibrairiesTechniques;
 using Lanlavik.Security;
-using Lanlavik.Compta.Common.ApplicationParametree.ContratsDeServices.ContextUserService;
 using Lanlavik.Extensions;
 using System.Text;
 using Lanlavik.MWC.ExternalContracts;
-using Lanlavik.Compta.Common.ApplicationParametree.LibrairiesTechniques;
 using Lanlavik.Time;
 using Lanlavik.Windows.Print;
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.Service;
 using Lanlavik.PureEnterprise;
-using Lanlavik.Compta.Common.Services;
 using Lanlavik.PureEnterprise.Public.ExternalContracts.VersionDefinitionService;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

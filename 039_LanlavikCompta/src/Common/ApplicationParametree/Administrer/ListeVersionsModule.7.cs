@@ -34,7 +34,6 @@ using Lanlavik.Windows;
 using Lanlavik.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.Enumerations;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

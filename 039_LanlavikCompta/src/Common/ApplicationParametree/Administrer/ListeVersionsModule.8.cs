@@ -22,15 +22,11 @@ using Lanlavik.CFGIP.General.Parametres.Exploitation;
 using Lanlavik.CFGIP.General.Parametres.Exploitation.Rules;
 using Lanlavik.CFGIP.Common.Data;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
-using Lanlavik.Compta.Common.ApplicationParametree.Droits;
-using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Versions;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using System.Windows.Forms;
-using Lanlavik.Compta.Common.ApplicationParametree.Pere;
-using Lanlavik.Compta.Common.Ressources;
 using Lanlavik.CFGIP.General.Common.Ressources;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

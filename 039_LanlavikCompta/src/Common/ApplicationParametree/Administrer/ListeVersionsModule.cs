@@ -12,7 +12,6 @@ using Lanlavik.Windows;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Transverses;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Commun;

@@ -14,8 +14,6 @@ using Lanlavik.Windows.Data;
 using System.Reflection;
 using System.IO;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.StructureLocale.Parametrages;
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.StructureLocale.Dossiers._GestionCompta;
 using Lanlavik.Windows.Controls;
 using Lanlavik.ServiceModel.Streaming;
 

@@ -3,7 +3,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Transformer.Paml.Designer.Model;
 using Lanlavik.Windows.MetaModel.Documentation;
-using Lanlavik.Compta.Common.Rules.Res;
 using Lanlavik.Data;
 using Lanlavik.Windows.Transformer.Paml.Designer;
 using Lanlavik.Windows.Transformer.Paml.Designer.PropertyDescription;

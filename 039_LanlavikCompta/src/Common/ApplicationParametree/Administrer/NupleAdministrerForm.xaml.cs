@@ -6,7 +6,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.Client;
 using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.Common.UIContracts;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

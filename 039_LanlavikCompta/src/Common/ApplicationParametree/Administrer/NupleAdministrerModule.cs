@@ -8,7 +8,6 @@ using System.Windows.Data;
 using Lanlavik.BusinessResultExtensions;
 using Lanlavik.ComponentModel;
 using Lanlavik.ComponentModel.Internal;
-using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Properties;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;

@@ -6,7 +6,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Esb;
 using Lanlavik.Windows.Forms;
 using Lanlavik.Windows.Navigation;
-using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Properties;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 using Lanlavik.Windows.Controls;

@@ -6,7 +6,6 @@ using Lanlavik;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.Commun;
 using Lanlavik.Data;
 using Lanlavik.ExceptionHelpers;
 using Lanlavik.ServiceModel;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq.Expressions;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.Entities.ApplicationParametree.Evenement;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

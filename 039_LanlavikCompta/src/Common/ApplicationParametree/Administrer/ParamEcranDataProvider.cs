@@ -6,7 +6,6 @@ using Lanlavik.Data;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Threading;
-using Lanlavik.Compta.Common.PlanComptable.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
     using System;
     using System.CodeDom.Compiler;
-    using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Properties;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
     using Lanlavik.Data;
     using Lanlavik.Windows;

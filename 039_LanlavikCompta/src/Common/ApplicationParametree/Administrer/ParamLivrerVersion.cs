@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.StructureLocale.Dossiers._GestionCompta;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -8,7 +8,6 @@ using ServiceModel = System.ServiceModel;
 using System.Linq;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Windows.Forms;
-using Lanlavik.Compta.Common.PlanComptable.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -5,7 +5,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.ApplicationFramework;
-using Lanlavik.Compta.Common.ApplicationParametree.Resources;
 
 using Lanlavik.Globalization;
 

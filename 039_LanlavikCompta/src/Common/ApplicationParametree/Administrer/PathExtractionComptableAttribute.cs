@@ -1,5 +1,4 @@
 using Lanlavik.Transformer.Paml.Designer.Model;
-using Lanlavik.Compta.Common.Rules.Res;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

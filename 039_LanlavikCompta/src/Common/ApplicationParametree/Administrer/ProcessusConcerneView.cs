@@ -18,13 +18,8 @@ using Lanlavik.Data;
 using Lanlavik.Patterns.Navigation.Common;
 using Lanlavik.Structures;
 using Lanlavik.Windows.Patterns.Document;
-using Lanlavik.Compta.Common.ApplicationParametree.Periode;
-using Lanlavik.Compta.Common.ApplicationParametree.Periode.Services;
-using Lanlavik.Compta.Common.ApplicationParametree.Securite.Services;
-using Lanlavik.Compta.Common.ApplicationParametree.ActiviteIhm;
 using Lanlavik.Windows.Patterns.Services;
 
-using Lanlavik.Compta.Common.ApplicationParametree.Securite;
 #endregion
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer 

@@ -10,8 +10,6 @@ using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.UIServices;
 using System.Linq;
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.Rules;
-using Lanlavik.Compta.Common.ApplicationParametree.Database.Streaming;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 

@@ -4,7 +4,6 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
 using Lanlavik.Rights;
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.ServiceInterfaces;
 using Lanlavik;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Graphics;

@@ -4,7 +4,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.Internal;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

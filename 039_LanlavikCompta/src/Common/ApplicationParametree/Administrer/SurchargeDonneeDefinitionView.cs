@@ -5,7 +5,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.UIEntities.Data;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.UIEntities.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer{
 	public class SurchargeDonneeDefinitionView:EntityViewBase<SurchargeDonneeDefinition>{

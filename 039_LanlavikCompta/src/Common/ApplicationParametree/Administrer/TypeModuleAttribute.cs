@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ApplicationParametree.Resources;
 using Lanlavik.Data;
 using Lanlavik.Transformer.Paml.Designer.Model;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Controls;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ApplicationParametree.Resources;
 using Lanlavik.Data;
 using Lanlavik.Transformer.Paml.Designer.Model;
 using Lanlavik.Windows.Transformer.Paml.Designer;

@@ -3,7 +3,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.Validation;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

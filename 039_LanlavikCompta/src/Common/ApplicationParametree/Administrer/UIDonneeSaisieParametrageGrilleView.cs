@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Compta.Common.ApplicationParametree.Administrer.Internal;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;

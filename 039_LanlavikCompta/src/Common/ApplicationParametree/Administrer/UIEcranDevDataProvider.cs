@@ -9,7 +9,6 @@ using Lanlavik.ComponentModel;
 using System.IO;
 using System.Reflection;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.PlanComptable.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

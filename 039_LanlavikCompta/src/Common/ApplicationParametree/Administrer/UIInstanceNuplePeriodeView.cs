@@ -6,9 +6,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Validation;
 using Lanlavik.Windows.Data.View;
 using Lanlavik.Windows.Prototype.Data;
-using Lanlavik.Compta.Common.Entities.Parametrage;
-using Lanlavik.Compta.Common.Entities.ApplicationParametree.Administrer;
-using Lanlavik.Compta.Common.Entities.Parametrage.Signataires;
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     /// <summary>View associée à UIInstanceNuplePeriode</summary>
     /// <remarks>Ce code a été généré automatiquement par le développeur de chgts techniques. </remarks>

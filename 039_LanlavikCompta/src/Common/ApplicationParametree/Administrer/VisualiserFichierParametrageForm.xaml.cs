@@ -22,7 +22,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
     using Lanlavik.ComponentModel;
     using Lanlavik.Windows.Host;
-    using Lanlavik.Compta.Common.ApplicationParametree.Commun.StructureLocale.Parametrages;
     using Lanlavik.Progiciel.Windows;
 
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Xml;
-using Lanlavik.Compta.Common.ApplicationParametree.Transverse;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Transformer.Base;

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.Rules;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -1,6 +1,4 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-using Lanlavik.Compta.Common.ApplicationParametree.Rapporter;
-using Lanlavik.Compta.Common.ApplicationParametree.Sauver;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;

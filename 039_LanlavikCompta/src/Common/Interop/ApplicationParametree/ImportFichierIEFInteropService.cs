@@ -1,6 +1,5 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.Commun;
 using Lanlavik.CorporateFramework;
 using Lanlavik.Data;
 using Lanlavik.IO.Ionic.Zip;

@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.Chronotaches.RechercheChronotache;
 using Lanlavik.Compta.Common;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Compta.Common.Messages;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIRules;

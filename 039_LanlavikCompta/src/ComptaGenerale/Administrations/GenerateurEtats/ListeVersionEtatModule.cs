@@ -15,7 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationForme;
 using Lanlavik.Compta.ComptaGenerale.Entities.MetierGeneration.Com.Lanlavik.Compta.ComptaGenerale.Rapport.Domain;
-using Lanlavik.Compta.Common.Entities.MetierCommunGenerationC.Com.Lanlavik.Co.Common.Entity.Entries.Validation;
 using Lanlavik.Compta.ComptaGenerale.Entities.MetierGeneration.Com.Lanlavik.Compta.ComptaGenerale.Generateur.GestionAffichageEtats;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.SauvegardeGeEntete.LesListbox;
 using System.Data;

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.BusinessRules.Naming;
-using Lanlavik.Compta.Common.ContextUI;
 using Lanlavik.Data;
 using Lanlavik.Data.Configurations;
 using Lanlavik.Progiciel.Data;

@@ -12,7 +12,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
     using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesParametrageGE;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-    using Lanlavik.Compta.Common.Controles;
     using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique;
     using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
     using Lanlavik.Compta.Common.Serialization;

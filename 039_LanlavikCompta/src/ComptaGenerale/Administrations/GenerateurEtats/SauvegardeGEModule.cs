@@ -9,7 +9,6 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.Perimetres.Enumerations;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Exercices.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Entities;

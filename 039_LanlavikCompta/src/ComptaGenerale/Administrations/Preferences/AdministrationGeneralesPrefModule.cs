@@ -10,8 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.Preferences.UIRules;
 using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Compta.Common.UIRules;
-using Lanlavik.Compta.Common.UITextResources;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.UITextResources;
 using Lanlavik.Data;

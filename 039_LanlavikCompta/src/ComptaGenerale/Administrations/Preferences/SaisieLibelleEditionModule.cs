@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Lanlavik.Compta.Common.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.SaisieLibelleEdition;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.UIRules;

@@ -14,7 +14,6 @@ using Lanlavik.Controls.CommandSet.WPF;
 using Lanlavik.Windows.Extensions;
 using Lanlavik.Windows.Controls.Input;
 using System.Windows;
-using Lanlavik.Compta.Common.Popup;
 #endregion Using Directives
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions

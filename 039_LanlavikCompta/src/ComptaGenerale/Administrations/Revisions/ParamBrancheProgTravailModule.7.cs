@@ -4,8 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     using System.Linq;
 
     using Lanlavik.Compta.Common.Contextes;
-    using Lanlavik.Compta.Common.Utils;
-    using Lanlavik.Compta.Common.UI;
     using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
     using Lanlavik.Compta.ComptaGenerale.Administrations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail;

@@ -5,8 +5,6 @@ using Lanlavik.Data;
 using Lanlavik.ExternalObjects.Lookup;
 using Lanlavik.Foundation.Diagnostics;
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Compta.Common.Interfaces;
-using Lanlavik.Compta.Common.Utilitaires;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Comptabilite.DictionnairesComptabilite;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Comptabilite.Plans;
@@ -34,15 +32,12 @@ using Lanlavik.Windows.Forms;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Presentation;
-using Lanlavik.Compta.Common.DevUtilitaires;
 using Lanlavik.Windows.Prototype;
 using static Lanlavik.Compta.UIEntities.ComptaGenerale.Administrations.Dossiers.Comptabilite.Plans.PlanComptableLookupModule;
-using Lanlavik.Compta.Common.UI;
 using Lanlavik.Compta.UIEntities.ComptaGenerale.Administrations.Revisions;
 using Lanlavik.Compta.UIEntities.ComptaGenerale.Administrations.Dossiers.Comptabilite.DictionnairesComptabilite;
 using Lanlavik.Data.DataFilters;
 using Lanlavik.Data.Tools;
-using Lanlavik.Compta.Common.Collections;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 {

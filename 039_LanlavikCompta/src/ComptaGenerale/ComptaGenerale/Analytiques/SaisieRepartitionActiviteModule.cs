@@ -1,7 +1,5 @@
 using Lanlavik.ApplicationResources;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Errors;
-using Lanlavik.Compta.Common.XmlMessages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionActivite;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules;

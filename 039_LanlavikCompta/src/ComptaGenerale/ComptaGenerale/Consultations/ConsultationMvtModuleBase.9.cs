@@ -23,8 +23,6 @@ using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Elements;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.Common.DropDataProvider;
-using Lanlavik.Compta.Common.ExportExcel;
 using Lanlavik.Compta.Contracts;
 using Lanlavik.Data;
 using Lanlavik.Data.Totalization;
@@ -45,7 +43,6 @@ using Lanlavik.Compta.ComptaGenerale.Contracts.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.UIRules.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ModuleHelpers.Ecritures;
-using Lanlavik.Compta.Common.Library.NotificationDonneeObsolete;
 using Lanlavik.Compta.ComptaGenerale.Common.Converters;
 using Lanlavik.Compta.ComptaGenerale.Resources;
 

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.Helpers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations

@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Compta.Common.Helpers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations

@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.Collections.Generic;
     using System.Linq;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.Common.ParagraphManager;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Common.DonneesUI;
@@ -33,7 +32,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
     using Lanlavik.Compta.Common.DonneeParametrees;
-    using Lanlavik.Compta.Common.DonneeParametrees.Editions;
 
     #endregion
 

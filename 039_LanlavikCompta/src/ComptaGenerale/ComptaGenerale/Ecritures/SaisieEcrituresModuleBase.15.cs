@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {
-    using Lanlavik.Compta.Common.Bases2011;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;

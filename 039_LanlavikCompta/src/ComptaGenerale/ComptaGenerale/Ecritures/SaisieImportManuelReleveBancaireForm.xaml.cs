@@ -32,7 +32,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Reporting.Data.ClientLibrary;
     using Lanlavik.Reporting.Rendering;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.Common.UI;
     using Lanlavik.Progiciel.Treatment;
     using Lanlavik.Progiciel.Data.Treatment;
     using System.Windows.Documents;
@@ -46,7 +45,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Windows.Helpers;
     using Lanlavik.Windows.Internal;
     using Lanlavik.Windows.Lookups.Internal;
-    using Lanlavik.Compta.Common.LibrairiesTechniques.ConfigurationApplicationSrv.TableauBordVarPrestaSrv;
     using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
 
     /// <summary>

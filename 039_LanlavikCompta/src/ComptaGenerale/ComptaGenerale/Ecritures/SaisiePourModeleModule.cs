@@ -1,5 +1,4 @@
 using System.Text;
-using Lanlavik.Compta.Common.Utils;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Data;
 using System.Windows;
@@ -10,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.GestionComptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
-using Lanlavik.Compta.Common.Serveurs;
 using Lanlavik.Rights;
 using Lanlavik.Reporting;
 using Lanlavik.Collections;
@@ -23,7 +21,6 @@ using Lanlavik.Compta.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.Tiers.AdressesTiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Tiers.Delegations;
-using Lanlavik.Compta.Common.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tiers;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

@@ -24,7 +24,6 @@ using Lanlavik.Compta.ComptaGenerale.UITypeConverters.ModelesEcritures;
 using Lanlavik.Compta.ComptaGenerale.UITypeConverters.SaisieEcritures;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Compta.Common.Rules;
 using Lanlavik.Compta.Rules.ModelesEcritures.EtalonnageModelesEcritures;
 using Lanlavik.Compta.UI.Common.CommonData;
 using Lanlavik.Compta.UiEntities.Enumerations;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Configuration;
 using Lanlavik.Data.Clonage;
 using Lanlavik.Data.Excel;
 using Lanlavik.Data.Import;

@@ -13,7 +13,6 @@ using Microsoft.Windows.Controls;
 using Lanlavik;
 using Lanlavik.CFGIP.General.Clients;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.Compta.Common.UIRules;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;

@@ -21,7 +21,6 @@ using Lanlavik.CFGIP.Bases;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Infrastructure;
 using Lanlavik.CFGIP.General.UIRules;
-using Lanlavik.Compta.Common.UI;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
 using Lanlavik.Progiciel.ServiceModel;

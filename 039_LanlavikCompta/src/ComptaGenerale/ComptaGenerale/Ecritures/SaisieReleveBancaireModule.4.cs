@@ -1,14 +1,6 @@
 using Lanlavik.ApplicationRules.Internal;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Client;
-using Lanlavik.Compta.Common.Entities.Comptes;
-using Lanlavik.Compta.Common.Entities.DossierClient;
-using Lanlavik.Compta.Common.Entities.Prelayout;
-using Lanlavik.Compta.Common.Entities.UI.ReleveBancaire;
-using Lanlavik.Compta.Common.Entities.VisualisationEcritures;
-using Lanlavik.Compta.Common.Rules.Prelayout;
-using Lanlavik.Compta.Common.UI.Controls.Gestion;
-using Lanlavik.Compta.Common.UI.EditableDataGrid;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;

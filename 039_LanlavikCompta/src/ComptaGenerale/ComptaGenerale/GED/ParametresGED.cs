@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Compta.Common.Parameters;
 using Lanlavik.Configuration;
 using Lanlavik.Configuration.ControlReader;
 using Lanlavik.Configuration.PropertyValueProvider;

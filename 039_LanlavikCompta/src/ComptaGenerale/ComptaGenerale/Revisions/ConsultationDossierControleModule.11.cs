@@ -10,8 +10,6 @@ using Lanlavik.CFGIP.Common.UIEntities;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Compta.Common.Properties;
-using Lanlavik.Compta.CommonViews.Saisies;
 using Lanlavik.Compta.ComptaGenerale.Administrations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.AxesAnalytiques;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;

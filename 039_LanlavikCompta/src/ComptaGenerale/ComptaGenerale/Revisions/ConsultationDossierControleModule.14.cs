@@ -7,8 +7,6 @@ using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.CSIPlus;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Compta.Common.Extensions;
-using Lanlavik.Compta.Common.UIConfiguration;
 using Lanlavik.Compta.ComptaGenerale.Administrations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Client.Tables;

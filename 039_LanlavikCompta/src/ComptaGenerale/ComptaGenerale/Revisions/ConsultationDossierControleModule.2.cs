@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Constantes;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
@@ -38,7 +37,6 @@ using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
-using Lanlavik.Compta.Common.Traces;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 {

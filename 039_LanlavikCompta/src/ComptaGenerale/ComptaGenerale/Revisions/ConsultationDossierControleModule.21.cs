@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using Lanlavik.Compta.Common.Authentication;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
@@ -37,7 +36,6 @@ using Lanlavik.General.ServiceFile.ServiceFileClient;
 using System.Security.Cryptography;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.CFGIP.Comptabilite;
-using Lanlavik.Compta.Common.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.Contracts.Common;
 using Lanlavik.Compta.ComptaGenerale.ExternalContracts;
 using Lanlavik.Compta.ComptaGenerale.Res;
@@ -54,10 +52,8 @@ using Lanlavik.RightsAndModules.RightsAppli.Compta_Generale;
 using Lanlavik.TypeCloture;
 using Lanlavik.TypeCloture.Compta.Revisions.Modeles;
 using Lanlavik.Windows.Data.Flags.Command;
-using Lanlavik.Compta.Common.UI.InterfacesModules;
 using Lanlavik.Windows;
 using CO.Res.Localized;
-using Lanlavik.Compta.Common.UI;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 {

@@ -7,10 +7,7 @@ using System.Linq;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.CFGIP.Common.Navigations;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.ClientAccess.ModuleProcessing;
-using Lanlavik.Compta.Common.Configuration;
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Compta.Common.ProgressReporting;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
@@ -40,14 +37,12 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.TransitionalUI;
-using Lanlavik.Compta.Common.FonctionnementDuTemps.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Periodes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
 using Lanlavik.GD.Application.Remoting.Authentication;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Types;
-using Lanlavik.Compta.Common.IhmEvolutions;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 {

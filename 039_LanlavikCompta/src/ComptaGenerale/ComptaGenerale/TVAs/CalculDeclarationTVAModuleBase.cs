@@ -6,13 +6,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Data;
 
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Compta.Common.Consultations;
-using Lanlavik.Compta.Common.Entities.Contextes;
-using Lanlavik.Compta.Common.Interfaces;
-using Lanlavik.Compta.Common.ParametresGeneraux.Exercices;
-using Lanlavik.Compta.Common.Rules;
-using Lanlavik.Compta.Common.UI.Entities;
-using Lanlavik.Compta.Common.UIContracts.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Exercices;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Bilans;
@@ -33,7 +26,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Contracts.Data.Licence;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
 using Lanlavik.Compta.ComptaGenerale.Metier.TVAsBase;
-using Lanlavik.Compta.Common.ApplicationParametree.ParametresGeneraux.Exercices;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using PropertyDescription = Lanlavik.Windows.Data.PropertyDescription;
 

@@ -9,7 +9,6 @@ using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Navigation;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Compta.Common.UI.Forms;
 using Lanlavik.Windows.Controls.Common.Helpers;
 using Lanlavik.Compta.Common.Transverses;
 using Lanlavik.Windows.Extensions;

@@ -22,9 +22,7 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
 using Lanlavik.Modularity.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.Tiers.UIRules;
-using Lanlavik.Compta.CommonUIEntities.Tiers;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Compta.Common.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {

@@ -1,12 +1,8 @@
 using System;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.Common.Notifications;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Mouvements.Ecritures.Consultation.ConsultationEcriture;
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Compta.Common.UI.Mouvement.Consultation.ConsultationMouvement;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.Backoffice.Providers;
-using Lanlavik.Compta.Common.Service;
 using IpClient = Lanlavik.General;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;

@@ -10,7 +10,6 @@ using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Editor;
 using Lanlavik.Compta.UIRules;
-using Lanlavik.Compta.Common.UI;
 using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationEtDecloture;
 using Lanlavik.Compta.ComptaGenerale.Echanges;

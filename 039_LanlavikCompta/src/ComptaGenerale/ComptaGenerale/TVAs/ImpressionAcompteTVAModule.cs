@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Compta.Common.Transverses.ModificationDonnees;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Data;
@@ -13,12 +12,10 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ControleTVA;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-using Lanlavik.Compta.Common.Transverses.ErreursSpecifiques;
 using Lanlavik.Progiciel.Services;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Progiciel.ComptaGenerale.Services;
-using Lanlavik.Compta.Common.Context;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {

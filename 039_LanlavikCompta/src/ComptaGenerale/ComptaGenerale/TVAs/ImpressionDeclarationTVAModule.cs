@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Compta.Common.Transverses.ModificationDonnees;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.TVAs;
@@ -16,7 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations;
 using Lanlavik.ServiceModel;
 using System.Collections.Generic;
-using Lanlavik.Compta.Common.Context;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {

@@ -1,7 +1,6 @@
 using System.Windows;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Compta.Common.Extensions;
 using Lanlavik.Windows.Data;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Contextes;

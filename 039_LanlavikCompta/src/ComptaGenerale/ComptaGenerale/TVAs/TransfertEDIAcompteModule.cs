@@ -1,7 +1,6 @@
 using System;
 using Lanlavik.MWC.Managers;
 using Lanlavik.WPFToolkit;
-using Lanlavik.Compta.Common.Command;
 using Lanlavik.Windows.Commands;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;

@@ -3,7 +3,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.Infrastructures;
 using Lanlavik.Windows.ComponentModel;
-using Lanlavik.Compta.CommonEntities;
 using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats.CalculCharges;
 

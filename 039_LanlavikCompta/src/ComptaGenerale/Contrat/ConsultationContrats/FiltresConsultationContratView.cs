@@ -14,7 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.App;
 using Lanlavik.Data;
 using Lanlavik.Data.MultiCulture;
 using Lanlavik.Data.PropertyDescription;

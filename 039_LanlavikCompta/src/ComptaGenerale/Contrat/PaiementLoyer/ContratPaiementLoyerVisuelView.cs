@@ -35,7 +35,6 @@ using Lanlavik.Windows.Presentation.Service;
 using Lanlavik.Windows.EventAggregator;
 using Lanlavik.Windows.Windows;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Contrat;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.DeclarationsTVA.Entities;
 using Lanlavik.Compta.ComptaGenerale.Common.Messages;
 using Lanlavik.Data.Reporting;

@@ -19,7 +19,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.Common.UI;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel
 {

@@ -14,7 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Outils;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
-using Lanlavik.Compta.Common.Hierarchiques;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Documents.Printing;

@@ -5,7 +5,6 @@ using System.Text;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ReceptionECR;
-using Lanlavik.Compta.Common.LibrairiesTechniques.Log;
 using Lanlavik.Data;
 using TypeStockageFichierRejet = Lanlavik.Compta.ComptaGenerale.Echanges.Enumerations.TypeStockageFichierRejet;
 

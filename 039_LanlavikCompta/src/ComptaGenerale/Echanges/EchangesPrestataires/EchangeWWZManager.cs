@@ -5,7 +5,6 @@ using System.Text;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Integration;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
-using Lanlavik.Compta.Common.LibrairiesTechniques.Log;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules;
 using System.Xml.Serialization;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;

@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.UIHelpers;
 using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.UIEntities.PiecesPC.Imports;
-using Lanlavik.Compta.Common.UI;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 {

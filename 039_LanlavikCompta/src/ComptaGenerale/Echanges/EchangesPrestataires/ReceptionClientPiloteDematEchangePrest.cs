@@ -6,7 +6,6 @@ using System.IO;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.Commun;
 using Lanlavik.Compta.Common.Echanges.ExtractionIntegration;
-using Lanlavik.Compta.Common.Resources;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Resources;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Echanges.DossierEtUtilisateur;
@@ -16,7 +15,6 @@ using Lanlavik.Framework.Notification;
 using Lanlavik.Framework.Resources;
 using Lanlavik.Notify;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.Common.Echanges.FluxCompta;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires

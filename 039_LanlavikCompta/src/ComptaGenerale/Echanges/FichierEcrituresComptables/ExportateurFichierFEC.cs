@@ -5,7 +5,6 @@ using System.Linq;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.Ged;
-using Lanlavik.Compta.Common.Resources.Properties.UI;
 using Lanlavik.Compta.ComptaGenerale.Common.Jokers;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;

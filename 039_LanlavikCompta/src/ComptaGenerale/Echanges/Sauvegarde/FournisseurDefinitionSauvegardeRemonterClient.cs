@@ -4,7 +4,6 @@ using System.Reflection;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.CFGIP;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Compta.Common.Import;
 using Lanlavik.Compta.Common.Interop.SauvegardeEntreprise;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;

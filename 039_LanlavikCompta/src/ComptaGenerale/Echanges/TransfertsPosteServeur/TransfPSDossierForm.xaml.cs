@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Internal;
 using Lanlavik.Compta.Common.Transverses;
 using Lanlavik.Compta.Common.LibrairiesTechniques;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Licence;

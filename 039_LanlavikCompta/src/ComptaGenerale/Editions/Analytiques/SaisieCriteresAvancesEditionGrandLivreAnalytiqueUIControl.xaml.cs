@@ -1,7 +1,6 @@
 using Lanlavik.Windows;
 using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.Editions.UIControls;
-using Lanlavik.Compta.Common.Libs;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.Analytiques
 {

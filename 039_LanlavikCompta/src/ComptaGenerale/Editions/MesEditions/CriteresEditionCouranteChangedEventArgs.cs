@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.UIContracts;
 using Lanlavik.Windows.Data;
 using System;
 

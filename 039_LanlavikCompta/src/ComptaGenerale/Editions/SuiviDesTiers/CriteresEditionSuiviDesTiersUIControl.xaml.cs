@@ -1,9 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.ApplicationParametree.Enumerations;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-using Lanlavik.Compta.Common.Rules;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ConfigurationGenerale;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;

@@ -10,27 +10,20 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Compta.Common.Interfaces;
 using Lanlavik.Compta.ComptaGenerale.Enumerations;
 using Lanlavik.Compta.Contracts;
-using Lanlavik.Compta.Common.Commandes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Specificites;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Editions.ExportEDI;
 using Lanlavik.Compta.ComptaGenerale.Entites.Exploitant.AdministrationCompta.GenerateurEtats.Conditions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GestionEditions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GE_Controle;
-using Lanlavik.Compta.Common.Editions;
-using Lanlavik.Compta.Common.DonneesUI.Criteres;
-using Lanlavik.Compta.Common.Codifications;
 using Lanlavik.CFGIP.General.Entities.Ressources.CodeLibelles;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GestionSessionModule;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Management;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.Common.Util;
 using Lanlavik.Compta.ComptaGenerale.RendererEdition;
-using Lanlavik.Compta.Common.Formats;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.UIControls

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.CumulMouvement.Interop;
-using Lanlavik.Compta.Common.Visa;
 using Lanlavik.Compta.ComptaGenerale.Common.CumulMouvement.Interop;
 using Lanlavik.Compta.ComptaGenerale.Common.Facade;
 using Lanlavik.Compta.ComptaGenerale.Common.Visa;

@@ -1,8 +1,6 @@
 using System;
 using System.Windows;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Factory;
-using Lanlavik.Compta.Common.Proxy;
 using Lanlavik.Compta.ComptaGenerale.Common.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Common.Factory;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;

@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEnt
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Utils;
-using Lanlavik.Compta.Common.Niveaux;
 using IDossierService = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Progiciel.Windows.Controls;
@@ -26,7 +25,6 @@ using Lanlavik.Windows.Prototype;
 using Lanlavik.CFGIP.General.Emetteur;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs.Filtres;
-using Lanlavik.Compta.Common.Communs.Classes;
 using Lanlavik.GI.Entities;
 using Lanlavik.ServiceModel;
 using Lanlavik.Security;

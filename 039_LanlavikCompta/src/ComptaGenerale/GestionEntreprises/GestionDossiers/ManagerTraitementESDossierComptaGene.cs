@@ -4,7 +4,6 @@ using System.Windows;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Administrations;
-using Lanlavik.Compta.Common.APIs;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
@@ -31,7 +30,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Paramcomptas;
 using ContexteTraitementESDossier = Lanlavik.Compta.Common.Administrations.ContexteTraitementESDossier;
-using Lanlavik.Compta.Common.APIs.Historique;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 

@@ -41,8 +41,6 @@ using Lanlavik.CFGIP.Graphics.Cng.Contracts;
 using Lanlavik.CFGIP.Graphics.Contracts.Common.Core.Context;
 using Lanlavik.CFGIP.General.Parametres.Tiers.Contracts;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.CommunesOrganismes.Contracts;
-using Lanlavik.Compta.Common.Communs;
-using Lanlavik.Compta.Common.UI.Communs;
 using Lanlavik.Common.Communications;
 using Lanlavik.CFGIP.Graphics.Communications;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Import;
@@ -53,7 +51,6 @@ using Lanlavik.Compta.ComptaGenerale.Exploitation.Dossier;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires;
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
-using Lanlavik.Compta.Common.Contracts;
 using Lanlavik.CFGIP.Graphics.Common.Core.User.Contracts;
 using Lanlavik.Compta.ComptaGenerale.Exploitation.Dossier.Contracts;
 using Lanlavik.CFGIP.General.Parametres.Contracts;
@@ -66,7 +63,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Modeles.C
 using Lanlavik.CFGIP.Common.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements;
-using Lanlavik.Compta.Common.Contrats;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements.Contracts;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.ApplicationParametree.Immobilisations.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Immobilisations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Immobilisations.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;

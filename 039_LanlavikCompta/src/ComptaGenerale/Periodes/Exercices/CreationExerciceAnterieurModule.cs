@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 {
     using System;
-    using Lanlavik.Compta.Common.Constantes.Web;
     using Lanlavik.Compta.Common.Contextes;
     using Lanlavik.Compta.Common.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Secteurs.Secteurs;

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Constantes;
-using Lanlavik.Compta.Common.Constantes.Web;
-using Lanlavik.Compta.Common.DonnesParDefauts;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Compta.Common.MessageNumber;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Secteurs.Entites;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Secteurs.Secteurs;
@@ -42,7 +38,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Compta.Common.Helpers;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 {

@@ -4,8 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     using System.Diagnostics.CodeAnalysis;
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.Common.Constantes;
-    using Lanlavik.Compta.Common.DonnesParDefauts;
     using Lanlavik.Compta.Common.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Libelles.Metadata;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.DeclotureExercice;

@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 	using System.Windows;
 
 	using Lanlavik.Compta.Common;
-	using Lanlavik.Compta.Common.UIContracts;
 	using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 	using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views;

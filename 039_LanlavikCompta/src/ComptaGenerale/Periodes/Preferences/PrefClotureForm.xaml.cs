@@ -1,6 +1,5 @@
 using System.ComponentModel.Composition;
 using System.Windows;
-using Lanlavik.Compta.Common.Properties;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Compta.ComptaGenerale.Internal;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;

@@ -4,7 +4,6 @@ using System.Linq;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
-using Lanlavik.Compta.Common.EntreeComptaLa;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
@@ -17,7 +16,6 @@ using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
-using Lanlavik.Compta.Common.Libelles.Interfaces;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 

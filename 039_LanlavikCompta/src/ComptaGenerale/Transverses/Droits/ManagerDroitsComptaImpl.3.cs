@@ -17,8 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.UIContracts.Utilitaire;
 using Lanlavik.Compta.ComptaGenerale.UIContracts.Utilitaires.UtilitairesDossier;
 using Lanlavik.Compta.ComptaGenerale.UIContracts.Utilitaires.UtilitairesHorsDossier;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.ApplicationUIContracts;
-using Lanlavik.Compta.Common.Context;
 
 using Lanlavik.Compta.Utilitaires.Dossiers.Contracts.Navigation;
 using Lanlavik.GI.External.GestionInterne.Parametres.Droits;

@@ -10,7 +10,6 @@ using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip;
 using Lanlavik.CFGIP.General.UIEntities;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Internal;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs;
 using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Data;

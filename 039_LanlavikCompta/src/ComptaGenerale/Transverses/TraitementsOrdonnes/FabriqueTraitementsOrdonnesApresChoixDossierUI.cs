@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
     using CO.Res.Unlocalized;
     using Lanlavik.Compta.Common.Interop;
     using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
-    using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DonneesPartagees;
     using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
     using Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitements;
     using System;

@@ -11,8 +11,6 @@ using Lanlavik.Compta.Common.ApplicationParametree;
 using Lanlavik.Progiciel;
 using Lanlavik.Windows.Reporting;
 using Lanlavik.Windows;
-using Lanlavik.Compta.Common.Droits;
-using Lanlavik.Compta.Common.Droits.UI;
 
 namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.AdminFAH
 {

@@ -2,10 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq.Expressions;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Incompatibilites.UI;
-using Lanlavik.Compta.Common.Incompatibilites;
-using Lanlavik.Compta.Common.Securite;
-using Lanlavik.Compta.Common.Securite.UI;
 
 using Lanlavik.Compta.ComptaGenerale.Applicatif;
 using Lanlavik.Compta.ComptaGenerale.Applicatif.AideVerrouillages;
@@ -31,9 +27,7 @@ using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.UI;
 using Lanlavik.Windows.Globalization;
 using Lanlavik.Progiciel.Globalization;
-using Lanlavik.Compta.Common.ApplicationParametree.UI;
 using Lanlavik.Compta.Common.LibrairiesTechniques;
-using Lanlavik.Compta.Common.DroitsAcces.UI;
 using Lanlavik.Diagnostics;
 
 namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion

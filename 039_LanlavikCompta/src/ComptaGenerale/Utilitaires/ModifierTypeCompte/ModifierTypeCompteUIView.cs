@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ModifierTypeCompte
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Filters;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views;
-    using Lanlavik.Compta.Common.Entities.Dossier;
     using Lanlavik.Data;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.DataInstruction.Extensions;

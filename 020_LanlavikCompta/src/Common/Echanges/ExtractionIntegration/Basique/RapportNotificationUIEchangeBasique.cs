@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.Echanges.Basique;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Executable.Enumeration;

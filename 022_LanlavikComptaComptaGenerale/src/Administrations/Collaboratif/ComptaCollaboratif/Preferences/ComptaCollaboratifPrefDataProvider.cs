@@ -3,7 +3,6 @@ using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Constantes;
-using Lanlavik.Compta.Common.Constantes;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences
 {

@@ -1,9 +1,4 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ApplicationParametree.Exploiter.Tables.ParametreObtention;
-using Lanlavik.Compta.Common.Contracts.ComptaGenerale.ComptaGenerale.Configurations.RemplirFournisseur;
-using Lanlavik.Compta.Common.Exceptions;
-using Lanlavik.Compta.Common.Helpers.Log4Net;
-using Lanlavik.Compta.Common.ServiceStreamingHelper;
 using Lanlavik.Compta.ComptaGenerale.Common.Metier.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.Common.Metier.Parametrages.PlanModeles.TableauDynamiques.ClasseMappees.Definition;
 using Lanlavik.Compta.ComptaGenerale.Common.Metier.Parametrages.PlanModeles.TableauDynamiques.ClasseMappees.Definition.Fonctions;

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
     using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique;
     using Lanlavik.Compta.Common.Interop;
     using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
-    using Lanlavik.Compta.Common.Resources;
     using Lanlavik.Compta.ComptaGenerale.Common.Interfaces.ImportsParametrables;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Resources;

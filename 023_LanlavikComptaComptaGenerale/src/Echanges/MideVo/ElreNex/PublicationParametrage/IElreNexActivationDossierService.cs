@@ -1,4 +1,3 @@
-using Lanlavik.Compta.CommonRestCOEntities.DataApi.Responses;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

@@ -1,10 +1,8 @@
-using Lanlavik.Compta.Common.IOEcritures;
 using System.Collections.Generic;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures {
     using System;
     using System.ServiceModel;
-    using Lanlavik.Compta.Common.IOEcritures;
     using Lanlavik.Data;
     using Lanlavik.Progiciel.ServiceModel;
 

@@ -4,10 +4,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Soldes {
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.AccesValeurs;
     using Lanlavik.Compta.Common.ApplicationParametree;
-    using Lanlavik.Compta.Common.ApplicationParametree.Comptabilite;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
     using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-    using Lanlavik.Compta.Common.ApplicationParametree.Utilisateur;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Utilitaires;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrages.Codes.CompteGeneral;

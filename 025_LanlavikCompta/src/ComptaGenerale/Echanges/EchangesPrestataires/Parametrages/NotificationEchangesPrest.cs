@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
-using Lanlavik.Compta.Common.Echanges.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages
 {

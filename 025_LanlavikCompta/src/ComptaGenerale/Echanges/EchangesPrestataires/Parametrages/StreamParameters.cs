@@ -2,7 +2,6 @@ using System.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Compta.Common.Echanges.ExtractionIntegration;
 using Lanlavik.Data.MWC.Common;
-using Lanlavik.Compta.Common.Echanges.Enumerations;
 using Lanlavik.Authentification.Common.CollaborationUtilisateur;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;

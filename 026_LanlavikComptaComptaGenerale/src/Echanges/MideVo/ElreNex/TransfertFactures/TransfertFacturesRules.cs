@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Internal;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;

@@ -2,7 +2,6 @@ using Lanlavik.Data;
 using Lanlavik.Compta.Common;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
-using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Interfaces;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.MigrationLive.ImportParametrable

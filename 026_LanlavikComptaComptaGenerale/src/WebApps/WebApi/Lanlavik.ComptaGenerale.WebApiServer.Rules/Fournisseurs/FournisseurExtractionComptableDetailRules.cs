@@ -1,8 +1,4 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.ApplicationParametree.EntitiesWrappers;
-using Lanlavik.Compta.Common.ApplicationParametree.PlanComptable;
-using Lanlavik.Compta.Common.ApplicationParametree.Societe;
-using Lanlavik.Compta.Common.ApplicationParametree.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaAnalytiques.DataAccess;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Soldes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
@@ -11,8 +7,6 @@ using Lanlavik.ComptaGenerale.Rules.ComptaGenerale;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Compta.Common.Accesseurs.Prototype.CacheDynamique;
-using Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DataAccess;
 using Lanlavik.ComptaGenerale.Rules.ComptaGenerale.Impression;
 using Lanlavik.ComptaGenerale.WebApiServer.Rules.Exploiter;
 using Lanlavik.Data;

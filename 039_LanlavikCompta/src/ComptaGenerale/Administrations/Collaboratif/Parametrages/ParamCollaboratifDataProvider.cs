@@ -1,7 +1,6 @@
 using System.Linq;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Administrations;
-using Lanlavik.Compta.Common.Framework;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

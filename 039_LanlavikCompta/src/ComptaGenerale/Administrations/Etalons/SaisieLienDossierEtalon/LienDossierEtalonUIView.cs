@@ -1,6 +1,5 @@
 using System;
 using System.CodeDom.Compiler;
-using Lanlavik.Compta.Common.ResourcesAccessor;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Empties.Errors;

@@ -12,8 +12,6 @@ using LanlavikDataEntities = Lanlavik.Data.Entities;
 using Lanlavik.Data.Entities;
 using Lanlavik.Windows.DataProviders;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA;
-using Lanlavik.Compta.Common.RulesContracts;
-using Lanlavik.Compta.Common.Contracts;
 using Lanlavik.Data.Rules;
 using Lanlavik.Localization;
 using Lanlavik.Windows.Data.PropertyDescription;

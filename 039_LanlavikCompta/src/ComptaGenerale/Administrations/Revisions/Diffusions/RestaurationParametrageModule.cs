@@ -23,8 +23,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
     using Lanlavik.Compta.ComptaGenerale.Entities.Administration;
     using Lanlavik.Compta.ComptaGenerale.Rules;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.Common.Parametres;
-    using Lanlavik.Compta.Common.Rules;
     using Lanlavik.Compta.Transverse.Common;
     using Lanlavik.Compta.Transverse.Common.Gl;
     using Lanlavik.Data;

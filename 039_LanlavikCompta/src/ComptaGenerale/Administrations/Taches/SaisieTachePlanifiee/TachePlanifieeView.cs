@@ -12,8 +12,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.ExportImport.SynchroCollab;
-using Lanlavik.Compta.Common.ExportImport.Autovectoriel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TaskOrOneWayProcess;

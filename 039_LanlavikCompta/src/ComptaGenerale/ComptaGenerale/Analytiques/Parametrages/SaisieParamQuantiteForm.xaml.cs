@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.UI;
 using Lanlavik.Progiciel.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages

@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Handlers;
 using Lanlavik.Compta.ComptaGenerale.Common.Localization;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes.Actions.Data;
@@ -10,22 +9,15 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.EcrituresCompt
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Session.Librairie.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Loi_1882.Data;
-using Lanlavik.Compta.CommonN5.MontantAuto;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Session.Librairie.ExerciceBudgetaire;
-using Lanlavik.Compta.Common.Metier.ExceptionAvecComposant;
-using Lanlavik.Compta.CommonN4.Consultations.Balances.ConsultationBalance;
 using System.Linq.Expressions;
 using Lanlavik.Common.ControlDataValidation;
-using Lanlavik.Compta.Common.Metier.Exception;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using System.Windows;
-using Lanlavik.Compta.Common.PeriodeCompta;
 using Lanlavik.CFGIP.Common.Localization.ApplicationError;
-using Lanlavik.Compta.Common.GED;
 using Lanlavik.Compta.ComptaGenerale.Common.GED;
 
-using Lanlavik.Compta.Common.Resx.Unlocalized;
 
 
 using Lanlavik.Progiciel.Data;

@@ -25,7 +25,6 @@ using ExtendedDataGrid = Lanlavik.Windows.Controls.ExtendedDataGrid;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GestionTraitementManuel.ParametrageFormuleStock;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.Common.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Stocks;
 using Lanlavik.Compta.ComptaGenerale.Stocks.Parametrages;
 using Lanlavik.ServiceModel;

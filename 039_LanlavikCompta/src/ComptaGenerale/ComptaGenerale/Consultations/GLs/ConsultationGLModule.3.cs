@@ -51,7 +51,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Common.Tools;
 using Lanlavik.Compta.ComptaGenerale.Common.Vues;
 using Lanlavik.Compta.ComptaGenerale.Paie;
-using Lanlavik.Compta.Common.Displays;
 using Lanlavik.Compta.Client.ProxyFactories;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresDossier.Acces;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresDossier.Acces.UIRules;

@@ -42,7 +42,6 @@ using Lanlavik.Compta.ComptaGenerale.ModeleCompteurs;
 using Lanlavik.Compta.ComptaGenerale.Paiements.Comptabilisations;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.IW.Rules;
 using Lanlavik.Compta.UI.ClientProxies;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

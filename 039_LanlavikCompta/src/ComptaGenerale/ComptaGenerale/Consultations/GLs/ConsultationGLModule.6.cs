@@ -6,7 +6,6 @@ using System.Windows;
 
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
-using Lanlavik.Compta.Common.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGL;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;

@@ -6,7 +6,6 @@ using System.Windows;
 
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Commentaires;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;

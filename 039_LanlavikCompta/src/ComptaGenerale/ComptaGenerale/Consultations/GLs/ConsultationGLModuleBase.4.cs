@@ -14,7 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Compta.Common.Services;
 using Lanlavik.Data;
 using Lanlavik.Globalisation.MessagesLibelle;
 using Lanlavik.IPReporting.Rdlc;

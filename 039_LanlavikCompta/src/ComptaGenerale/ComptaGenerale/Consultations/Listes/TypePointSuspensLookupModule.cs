@@ -10,7 +10,6 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumeratio
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
-using Lanlavik.Compta.Common.Commun.Displayers.DataSources;
 using Lanlavik.Windows.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Windows.Lookups;

@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitementsMAJ
 {
-    using Lanlavik.Compta.Common.Applications;
     using Lanlavik.Compta.Common.LibrairiesTechniques.RapportTraitementsMAJ;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitementsMAJ.ConsultationRapportTraitementsMAJ;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;

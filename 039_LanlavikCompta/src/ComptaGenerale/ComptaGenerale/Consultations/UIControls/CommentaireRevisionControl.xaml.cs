@@ -19,11 +19,9 @@ using Lanlavik.Data.Mapping;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Input;
-using Lanlavik.Compta.Common.UI.Views;
 using Lanlavik.IP.ListeValeurs;
 using Lanlavik.Windows.Rights;
 
-using Lanlavik.Compta.Common.UI.Views.Consultations;
 using Lanlavik.IP.CFGGeneral.Entities;
 using Microsoft.Windows.Controls;
 using LanlavikEntity = Lanlavik.Entity;

@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.UI;
-using Lanlavik.Compta.Common.UIContracts;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Consultations.Entities;
 using Lanlavik.Compta.ComptaGenerale.Entities;

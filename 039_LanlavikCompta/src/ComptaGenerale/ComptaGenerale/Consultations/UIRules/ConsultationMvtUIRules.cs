@@ -1,6 +1,5 @@
 #region Usings
 
-using Lanlavik.Compta.Common.Accesseurs.Exceptions;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;

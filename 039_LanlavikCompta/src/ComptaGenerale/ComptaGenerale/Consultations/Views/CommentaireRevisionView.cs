@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Entities.Generic;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Natures;

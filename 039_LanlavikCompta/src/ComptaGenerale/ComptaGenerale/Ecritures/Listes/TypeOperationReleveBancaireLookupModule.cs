@@ -7,7 +7,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Generic.GDService;
-using Lanlavik.Compta.Common.Extensions;
 using System.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Messages;

@@ -4,7 +4,6 @@ using Lanlavik.Windows.Data.Outils;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele;
-using Lanlavik.Compta.Common.Entites.GDAppForms;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes
 {

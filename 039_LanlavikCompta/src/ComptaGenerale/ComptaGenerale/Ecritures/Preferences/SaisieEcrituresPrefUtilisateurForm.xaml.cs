@@ -2,7 +2,6 @@ using System.Windows.Controls;
 
 using Lanlavik.Compta.Common.Enumerations;
 
-using Lanlavik.Compta.Common.UIContracts.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
@@ -18,7 +17,6 @@ using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Window_Details.Lanlavik.Windows.Lookups;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations;
 using Lanlavik.Windows.Lookups.LookupKinds;
-using Lanlavik.Compta.Common.Tools.Encryption;
 using System;
 using Lanlavik.Windows.Forms;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;

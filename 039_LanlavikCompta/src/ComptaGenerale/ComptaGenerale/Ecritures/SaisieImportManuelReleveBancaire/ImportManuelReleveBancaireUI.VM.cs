@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieImportMa
     using System.CodeDom.Compiler;
 
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.Common.UI;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.Edition;

@@ -40,7 +40,6 @@ using Lanlavik.Compta.ComptaGenerale.Infrastructures;
 using Lanlavik.Compta.ComptaGenerale.ContratsEmpruntUIRules;
 using Lanlavik.Compta.ComptaGenerale.ScenariosArrondis.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.VariablesLibelle.Enumerations;
-using Lanlavik.Compta.Common.Messages;
 using Lanlavik.Compta.ComptaGeneraleEntities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies

@@ -6,7 +6,6 @@ using Lanlavik.Data;
 
 using Microsoft.Windows.Controls;
 
-using Lanlavik.Compta.Common.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;

@@ -8,9 +8,7 @@ using Lanlavik.Rights;
 
 using Lanlavik.Progiciel.Data.Licence;
 
-using Lanlavik.Compta.Common.DebugUtil;
 using Lanlavik.Compta.Common.Strategies;
-using Lanlavik.Compta.Common.UIEntities.Fiches.Tiers;
 
 using Lanlavik.Compta.ComptaGenerale.UIEntities.Associations.Client;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;

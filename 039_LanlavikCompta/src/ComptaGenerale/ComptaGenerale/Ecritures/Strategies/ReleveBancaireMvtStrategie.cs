@@ -1,7 +1,6 @@
 using Lanlavik.Data;
 
 using Lanlavik.Compta.Common.Strategies;
-using Lanlavik.Compta.Common.UIEntities.Fiches.Tiers;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;

@@ -1,6 +1,5 @@
 using System;
 using System.Resources;
-using Lanlavik.Compta.Common.Rules.SaisieEcritureBase;
 using Lanlavik.Compta.Common.Strategies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;

@@ -6,9 +6,7 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Compta.Common.Services;
 using Lanlavik.Remoting.ServiceModel;
-using Lanlavik.Compta.Common.UI;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIControls
 {

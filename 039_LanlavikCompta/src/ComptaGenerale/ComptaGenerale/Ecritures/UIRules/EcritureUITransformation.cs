@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SituationsMensuelles;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ComptesMultiDevise;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Factories;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Security;
 using System;

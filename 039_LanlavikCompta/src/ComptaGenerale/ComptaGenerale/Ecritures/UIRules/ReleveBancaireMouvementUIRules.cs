@@ -14,7 +14,6 @@ using Lanlavik.Common.Type;
 using Lanlavik.Errors;
 using Lanlavik.Windows.PF;
 using Lanlavik.Compta.ComptaGenerale.UIEntities;
-using Lanlavik.Compta.Common.UIContracts;
 using Lanlavik.Data;
 using Lanlavik.Reporting.Windows.Common;
 using Lanlavik.Reporting.Windows;
@@ -32,7 +31,6 @@ using Lanlavik.Reporting;
 using Lanlavik.Data.Common;
 using Lanlavik.External;
 using Lanlavik.Entrypoint;
-using Lanlavik.Compta.Common.UI;
 using Lanlavik.Compta.Resources.Unlocalized;
 
 using IPReporting = Lanlavik.Reporting; 

@@ -6,7 +6,6 @@ using System.Windows.Media;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Helpers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;

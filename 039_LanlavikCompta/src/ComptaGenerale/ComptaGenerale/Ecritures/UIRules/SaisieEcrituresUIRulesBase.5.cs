@@ -7,8 +7,6 @@ using System.Runtime.CompilerServices;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.CodesErreurs;
-using Lanlavik.Compta.Common.Identifiants;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Commun;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;

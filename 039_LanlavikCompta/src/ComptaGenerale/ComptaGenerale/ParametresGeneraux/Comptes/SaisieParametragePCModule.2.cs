@@ -10,9 +10,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Components.ArgumentValues;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Compilateurs;
-using Lanlavik.Compta.Common.ParametresGeneraux;
-using Lanlavik.Compta.Common.MappingAnalyseFiscale;
 
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.Authentifications;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;

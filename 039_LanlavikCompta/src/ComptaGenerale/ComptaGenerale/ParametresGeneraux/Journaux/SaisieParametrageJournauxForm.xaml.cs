@@ -6,7 +6,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.UI;
-using Lanlavik.Compta.Common.UI;
 using Lanlavik.Progiciel.Windows.Localization;
 using Lanlavik.Localization;
 

@@ -6,7 +6,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Controls;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.Transverses;
-using Lanlavik.Compta.Common.UIEntities.Utils;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using LanlavikProgiciel = Lanlavik.Progiciel;

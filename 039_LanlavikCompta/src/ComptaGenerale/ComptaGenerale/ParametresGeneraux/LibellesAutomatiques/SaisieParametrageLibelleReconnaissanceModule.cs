@@ -1,12 +1,7 @@
 #region Using Directives
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.ComponentModel;
-using Lanlavik.Compta.Common.Constantes;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Compta.Common.Helpers.ComponentModel;
-using Lanlavik.Compta.Common.Internal;
-using Lanlavik.Compta.Common.Lookups.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;

@@ -7,7 +7,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Controls;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common.Transverses;
-using Lanlavik.Compta.Common.UI;
 using Lanlavik.ComponentModel;
 using Lanlavik.Rights;
 using Lanlavik.Windows;

@@ -8,7 +8,6 @@ using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.Transverses;
 using Lanlavik.Compta.Common.UIEntities;
-using Lanlavik.Compta.Common.UIEntities.Utils;
 using Lanlavik.Data;
 using Lanlavik.ComponentModel;
 using Lanlavik.Rights;

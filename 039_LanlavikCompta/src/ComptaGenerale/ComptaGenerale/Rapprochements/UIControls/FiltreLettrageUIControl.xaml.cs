@@ -1,11 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Lanlavik.Compta.Common.UI.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Framework.Prototype.Webservice.ExternalComponentsProxies;
 using Lanlavik.Framework.Prototype.Webservice.ExternalContracts;
-using Lanlavik.Compta.Common.Rules;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Compta.Plateforme.Accesseurs.Accesseur;

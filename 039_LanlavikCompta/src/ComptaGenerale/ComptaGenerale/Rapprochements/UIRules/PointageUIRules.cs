@@ -11,7 +11,6 @@ using Lanlavik.Compta.Common;
 using System.Data;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.Common.BusinessDataProviders;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules
 {

@@ -10,7 +10,6 @@ using Lanlavik.Localization;
 using Lanlavik.Framework;
 using Lanlavik.Framework.Windows.Presentation;
 using Lanlavik.Base;
-using Lanlavik.Compta.Common.UIRules;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIControls
 {

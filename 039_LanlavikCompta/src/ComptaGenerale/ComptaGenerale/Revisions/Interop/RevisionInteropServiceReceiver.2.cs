@@ -8,7 +8,6 @@
 	using System.Windows;
 	using Lanlavik.CFGIP.General.Tiers;
 	using Lanlavik.Compta.Common;
-	using Lanlavik.Compta.Common.Entities.Masques;
 	using Lanlavik.Compta.Common.Enumerations;
 	using Lanlavik.Compta.Common.Interop;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.AffectationsCompteAutomatiques;

@@ -10,7 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
 using Lanlavik.Compta.Common.Interop;
-using Lanlavik.Compta.Common.Interop.FormatsDeSerialisation;
 using Lanlavik.Data;
 using Lanlavik.Runtime.InteropServices.Serialization;
 using Lanlavik.ServiceModel;

@@ -22,8 +22,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.UI;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Proprietes;
 using Lanlavik.Compta.ComptaGenerale.Common.Entities.Interop.Common.Dto;
 using System.ServiceModel;
-using Lanlavik.Compta.Common.Messaging;
-using Lanlavik.Compta.Common.Acces;
 using Lanlavik.Data;
 
 /// <summary>

@@ -6,7 +6,6 @@ using System.Runtime.Serialization;
 using Lanlavik;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Interop;
-using Lanlavik.Compta.Common.ScriptContracts;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common;
@@ -21,7 +20,6 @@ using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Interop;
-using Lanlavik.Compta.Common.Interop.Profil;
 using Lanlavik.Compta.ComptaGenerale.UIContracts.Dictionnaires;
 using Lanlavik.Windows.Commands;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
@@ -32,12 +30,10 @@ using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Rules;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.Compta.Common.UIRules;
 using Lanlavik.CFGIP.General.Production;
 using Lanlavik.Windows.Shell;
 using Lanlavik.Windows.Forms;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Parametres;
-using Lanlavik.Compta.Common.Interop.Entree;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop

@@ -46,7 +46,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages.Param
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-using Lanlavik.Compta.Common.BusinessErrorsCompta;
 using Lanlavik.CFGIP.Common;
 #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Helpers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.Helpers;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
 

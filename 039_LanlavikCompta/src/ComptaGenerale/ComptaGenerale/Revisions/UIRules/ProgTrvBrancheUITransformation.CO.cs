@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
 {
 	using Lanlavik;
-	using Lanlavik.Compta.Common.Description;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;

@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Interop;
-using Lanlavik.Compta.Common.Services;
 using Lanlavik.Data;
 using Lanlavik.Runtime.InteropServices.Serialization;
 using Lanlavik.ServiceModel;

@@ -10,7 +10,6 @@ using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Compta.Common.EDI.Interop;
 using Lanlavik.Compta.Common.GestionContexte;
 using Lanlavik.Compta.Common.Interop;
-using Lanlavik.Compta.Common.Parametrages.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Transverses.EDIs.Interop;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;

@@ -32,7 +32,6 @@ using Lanlavik.Windows;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes.UIRules;
-using Lanlavik.Compta.Common.BusinessErrorResCategory;
 using System.Windows;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;

@@ -11,7 +11,6 @@ using Lanlavik.Windows;
 using System.Globalization;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Comptabilites;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;

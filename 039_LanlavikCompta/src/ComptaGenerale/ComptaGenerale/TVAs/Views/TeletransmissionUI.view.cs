@@ -23,7 +23,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
 using Lanlavik.Compta.Common.EDI.Interop;
-using Lanlavik.Compta.Common.Views;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views

@@ -31,7 +31,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.DataProviders.Donnees;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using COERR=Lanlavik.Compta.Common.COBusinessErrorKinds;
-using Lanlavik.Compta.Common.Traductions;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.UIRules {
     /// <summary>

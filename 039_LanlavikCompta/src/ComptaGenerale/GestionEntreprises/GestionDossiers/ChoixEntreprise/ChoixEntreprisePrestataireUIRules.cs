@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Services;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Services;
 using Lanlavik.Data;

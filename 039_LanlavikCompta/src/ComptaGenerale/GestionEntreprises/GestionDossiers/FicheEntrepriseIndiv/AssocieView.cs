@@ -9,7 +9,6 @@ using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.GOL.Common.Data.Transaction;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Parametres;
-using Lanlavik.Compta.Common.Parametres;
 using Lanlavik.GOL.Common.Data.Persistence;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 

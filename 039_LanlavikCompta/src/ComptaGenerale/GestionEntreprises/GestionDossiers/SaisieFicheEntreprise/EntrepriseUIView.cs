@@ -19,8 +19,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Compta.ComptaGenerale.Rules.Evenements;
     using Lanlavik.CFGIP.General.Comptabiliser;
     using Lanlavik.CFGIP.General.Tiers;
-    using Lanlavik.Compta.Common.UI.Controls.Convertisseur;
-    using Lanlavik.Compta.Common.UI.Controls.Convertisseur.UIEntities;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.QuestionEntreprisePartagee;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.CopieFicheEntreprise;
@@ -103,10 +101,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Compta.Reporting;
     using Lanlavik.Compta.Reporting.Edition;
     using Lanlavik.CFGIP.General.Rules.Banques;
-    using Lanlavik.Compta.Common.UI.Controls;
     using Lanlavik.Compta.Common.UIEntities;
-    using Lanlavik.Compta.Common.UIEntities.Historique;
-    using Lanlavik.Compta.Common.UI.Controls.Lookups;
     using Lanlavik.EInvoicing.UIEntities;
     using Lanlavik.Compta.ComptaGenerale.CoreEntity.GestionDeviseCommunaute;
     using Lanlavik.Compta.ComptaGenerale.Rules.Other.Enums;
@@ -125,15 +120,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.UIEntities;
     using Lanlavik.Compta.ComptaGenerale.CoreEntity.UI.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
     using Lanlavik.Compta.ComptaGenerale.UIEntities.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
-    using Lanlavik.Compta.Common.UI.Controls.UIEntities;
-    using Lanlavik.Compta.Common.UI.Controls.UIEntities.Transfert;
     using Lanlavik.Compta.ComptaGenerale.DocumentsJoints.UI;
     using Lanlavik.Progiciel.Common.UI.Controls.LookupEditors.LookupEditorParameters;
     using Lanlavik.Windows.Controls.LookupEditors;
     using Lanlavik.Windows.Controls.TripleCommands;
     using Lanlavik.Windows.DocumentCollectors;
     using Lanlavik.CFGIP.General.Client;
-    using Lanlavik.Compta.Common.Client.Dossiers;
     using Lanlavik.Compta.ComptaGenerale.Client;
     using System.Windows.Forms;
     using Lanlavik.Data.Internal;

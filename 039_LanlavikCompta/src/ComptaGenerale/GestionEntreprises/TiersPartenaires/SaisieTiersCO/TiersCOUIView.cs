@@ -32,9 +32,7 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Saisie;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Rights.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Rights.ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieTiersCO;
-using Lanlavik.Compta.Common.ApplicationParametree.BusinessRule;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.Entities.Commun.DossierComptable.ConfigurationGenerale;
 
 using Lanlavik.ComponentModel.Metadata;
 using Lanlavik.Core.ExceptionHandling;

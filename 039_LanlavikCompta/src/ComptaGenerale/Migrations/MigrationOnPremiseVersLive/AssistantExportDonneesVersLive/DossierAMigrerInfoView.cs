@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Resources;
-using Lanlavik.Compta.Common.Res;
 using Lanlavik.Data;
 using Lanlavik.Data.Rules;
 using Lanlavik.Windows.Data;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq.Expressions;
 using System.Resources;
-using Lanlavik.Compta.Common.Res;
 using Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive.Export;
 using Lanlavik.Data;
 using Lanlavik.Data.Rules;

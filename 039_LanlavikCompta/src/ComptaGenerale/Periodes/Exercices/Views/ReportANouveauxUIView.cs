@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Collections.Generic;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.UI;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Comptabilites;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;

@@ -11,7 +11,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using IPInput = Lanlavik.Windows.Data.PropertyDescription.IInputPropertyDescriptor;
 
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.CommonClient;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Comptabilites;
 using Lanlavik.Compta.ComptaGenerale.Ecritures;

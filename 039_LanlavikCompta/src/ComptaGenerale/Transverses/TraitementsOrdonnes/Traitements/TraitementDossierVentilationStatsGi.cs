@@ -2,9 +2,7 @@ using System.Text;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
-using Lanlavik.Compta.Common.SaaS.Interop;
 using Lanlavik.IO;
-using Lanlavik.Compta.Common.FSDossier;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
 

@@ -6,8 +6,6 @@ using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
-using Lanlavik.Compta.Common.UIRules.RapportsTraitements;
-using Lanlavik.Compta.Common.UIRules.Treatment;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.Windows.Controls.Treatment;

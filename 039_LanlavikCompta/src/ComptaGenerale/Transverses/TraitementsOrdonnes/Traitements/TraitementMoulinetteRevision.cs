@@ -2,10 +2,8 @@ using System.Text;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
-using Lanlavik.Compta.Common.SaaS.Interop;
 using Lanlavik.IO;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
-using Lanlavik.Compta.Common.FSDossier;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.Interop;
 

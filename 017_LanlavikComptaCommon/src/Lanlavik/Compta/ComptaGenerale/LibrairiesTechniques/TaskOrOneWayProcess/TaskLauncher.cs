@@ -2,7 +2,6 @@ using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common.LibrairiesTechniques;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TaskOrOneWayProcess;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.Common.Struct;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 

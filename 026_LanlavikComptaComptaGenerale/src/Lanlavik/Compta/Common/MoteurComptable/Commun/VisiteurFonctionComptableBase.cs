@@ -1,13 +1,9 @@
 using Lanlavik.Compta.Common.Contexte;
-using Lanlavik.Compta.Common.ExternalServices;
-using Lanlavik.Compta.Common.Helpers;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
 using Lanlavik.Compta.MoteurComptable.DonneesParametreesBase.TypeOuClasseComptable;
 using Lanlavik.Data;
-using Lanlavik.Compta.Common.Exceptions;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.DonneeParametrees;
-using Lanlavik.Compta.Common.Traduction;
 
 namespace Lanlavik.Compta.Common.MoteurComptable.Commun
 {

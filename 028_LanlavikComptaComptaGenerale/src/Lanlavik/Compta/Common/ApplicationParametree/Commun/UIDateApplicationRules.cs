@@ -1,6 +1,5 @@
 using System;
 using Lanlavik;
-using Lanlavik.Compta.Common.UIHelper;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 

@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.UIRules;
-using Lanlavik.Compta.Common.UIEntity.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Interop;
 using Lanlavik.Compta.UIRules.ComptaGenerale.Consultations.Balances.Interop;
 using Lanlavik.Compta.Common.Interop;

@@ -1,13 +1,7 @@
 using System;
 using System.Windows;
 using Lanlavik.Compta.BaseContracts;
-using Lanlavik.Compta.Common.Contracts;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Compta.Common.Entities.Accesseurs;
-using Lanlavik.Compta.Common.Entities.Interfaces;
-using Lanlavik.Compta.Common.Entities.Internal;
-using Lanlavik.Compta.Common.UI;
-using Lanlavik.Compta.Common.UIContracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.OperationsDiverses.Comptabilisations.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages;
@@ -20,7 +14,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Helper;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Selections;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Selections.Views;
-using Lanlavik.Compta.Common.Entities.Tiers;
 using Lanlavik.Compta.ComptaGenerale.Tiers.Comptes.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages.Views;
 using Lanlavik.Compta.ComptaGenerale.Consultation.ConsultationMvts.Views;
@@ -29,7 +22,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consultati
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGLAnalytique.Views;
 using Lanlavik.Compta.ComptaGenerale.Consultation.Analytiques.Views;
 using Lanlavik.Compta.ComptaGenerale.Modes;
-using Lanlavik.Compta.Common.Consottettes;
 using Lanlavik.Compta.ComptaGenerale.Consultation.Plateformes.Views;
 
 

@@ -2,20 +2,13 @@ using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGLAnalytique.Views;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Host;
-using Lanlavik.Compta.Common.UI;
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Compta.Common.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Compta.Common.Entities.Tiers;
 using Lanlavik.Compta.ComptaGenerale.Modes;
 using Lanlavik.Windows.Data.ItemsSource;
-using Lanlavik.Compta.Common.Constance;
 using Lanlavik.Windows.Helper;
-using Lanlavik.Compta.Common.Consottettes;
-using Lanlavik.Compta.Common.Entities.Accesseurs;
-using Lanlavik.Compta.Common.Entities.MessagesParams;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGLAnalytique
 {

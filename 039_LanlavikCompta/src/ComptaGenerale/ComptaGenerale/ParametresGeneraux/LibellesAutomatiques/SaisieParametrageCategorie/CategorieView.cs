@@ -14,7 +14,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Client;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Theme;
 using Lanlavik.Compta.ComptaGenerale.Common;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageCategorie

@@ -13,23 +13,17 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages.Mul
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.UIRules;
-using Lanlavik.Compta.Common.UIRules.ConvertCodeMonnaieTenueEuroDansCodeMonnaieConsultation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EcrituresUI;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EditionMassicot;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements;
 using Lanlavik.Compta.ComptaGenerale.Infrastructure.UIRules;
 using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.Common.UI;
-using Lanlavik.Compta.Common.UI.Entities;
-using Lanlavik.Compta.Common.UI.Rules;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.Common.Properties;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages.ConsultationLettrage
 {

@@ -5,11 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
 	using System.Runtime.CompilerServices;
 	using System.Windows.Markup;
 	using Lanlavik.Compta.Common;
-	using Lanlavik.Compta.Common.Contracts;
-	using Lanlavik.Compta.Common.Providers;
-	using Lanlavik.Compta.Common.UI.Rules;
-	using Lanlavik.Compta.Common.UIContracts;
-	using Lanlavik.Compta.Common.Utilities;
 	using Lanlavik.Data;
 	using Lanlavik.Data.AggregateValidation;
 	using Lanlavik.Data.PropertyDescription;

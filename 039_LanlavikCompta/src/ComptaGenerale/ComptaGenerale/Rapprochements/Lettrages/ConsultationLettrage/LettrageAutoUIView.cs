@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Threading;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Utilities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules;

@@ -10,7 +10,6 @@ using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Partenaires;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Entreprises;
-using Lanlavik.Compta.Common.Entities.Securites;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;

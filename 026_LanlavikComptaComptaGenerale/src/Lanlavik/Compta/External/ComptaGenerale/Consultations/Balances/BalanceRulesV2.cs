@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization.Json;
 using Lanlavik;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
-using Lanlavik.Compta.Common.Rules;
 using Lanlavik.Compta.External.ComptaGenerale.Consultations.Balances;
 using Lanlavik.Compta.External.ComptaGenerale.Edition;
 using Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.Comptes;

@@ -12,7 +12,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
 	using Lanlavik.Windows.Host;
 	using Lanlavik.Windows.Security;
 	using Lanlavik.Windows.Security.Protections;
-	using Lanlavik.Compta.Common.UI.Resources;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
   using System.Linq;
   using Lanlavik.ApplicationParametree.FournisseurValeur;
   using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-  using Lanlavik.Compta.Common.ApplicationParametree.Commun.Noeud;
   using Lanlavik.Compta.Common.ApplicationParametree.CommunEntities;
   using Lanlavik.Data;
   using Lanlavik.Windows.Data;

@@ -107,7 +107,7 @@ namespace Lanlavik.Data
                 {
                     return UpdatesPendingState.Updated;
                 }
-                return UpdatesPendingState.None;
+                return UpdatesPendingState.Committed;
             }
         }
 

@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.Common
                         else if (infoBase.NomLogique.EndsWith(".CO"))
                             cache.Add(infoBase.Nom, infoBase);
                     }
-                    cache.State = CacheState.Filled;
+                    cache.State = CacheState.Loaded;
                 }
             }
             // Returned even when the read failed, so the caller can get an empty list and errors

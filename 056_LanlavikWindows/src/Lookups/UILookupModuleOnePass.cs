@@ -51,7 +51,7 @@ namespace Lanlavik.Windows.Lookups
             // A missed key triggers a load only while the cache has never been filled. Once it is
             // AllFilled, an unknown key returns null without reloading, because the full set is
             // assumed to be present.
-            if (!Cache.TryGetByTechnicalKey(key, out entity) && (Cache.State == Lanlavik.Data.CacheState.NeverFilled))
+            if (!Cache.TryGetByTechnicalKey(key, out entity) && (Cache.State == Lanlavik.Data.CacheState.Empty))
             {
                 LoadEntitiesInternal();
                 Cache.TryGetByTechnicalKey(key, out entity);
@@ -64,11 +64,11 @@ namespace Lanlavik.Windows.Lookups
             // Loading happens only while State is NeverFilled. CallInitialize runs before
             // LoadEntities so that parameters set by the Initialize trigger are in place for the
             // load. State is set only after Add, so if loading throws, the next call tries again.
-            if ((Cache.State == Lanlavik.Data.CacheState.NeverFilled))
+            if ((Cache.State == Lanlavik.Data.CacheState.Empty))
             {
                 CallInitialize(InitializeTrigger.LoadEntities);
                 Cache.Add(LoadEntities());
-                Cache.State = Lanlavik.Data.CacheState.AllFilled;
+                Cache.State = Lanlavik.Data.CacheState.Loaded;
             }
             // Filter runs over the cached values on every call, so it can change without a reload.
             // Key lookups read the cache directly and ignore it.

@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             var br = new BusinessResult<List<DossierEtalon>>();
 
             // The cache is used only when Valid; any other state reloads the whole list.
-            if (this.DossierEtalonCache.State == CacheState.Valid)
+            if (this.DossierEtalonCache.State == CacheState.Loaded)
             {
                 br.Value = this.DossierEtalonCache.Values.ToList();
             }
@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                         // again until the cache is invalidated.
                         br.Value = new List<DossierEtalon>();
                     }
-                    this.DossierEtalonCache.State = CacheState.Valid; 
+                    this.DossierEtalonCache.State = CacheState.Loaded; 
                 }
             }
 
@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 
             // Only Changed triggers a reload here; a lookup that misses returns a null value with
             // no error.
-            if (this.DossierEtalonCache.State == CacheState.Changed)
+            if (this.DossierEtalonCache.State == CacheState.Empty)
             {
                 br.Merge(this.ChargerListeDossierEtalon());
             }
@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         {
             var br = new BusinessResult<DossierEtalon>();
 
-            if (this.DossierEtalonCache.State == CacheState.Changed)
+            if (this.DossierEtalonCache.State == CacheState.Empty)
             {
                 br.Merge(this.ChargerListeDossierEtalon());
             }

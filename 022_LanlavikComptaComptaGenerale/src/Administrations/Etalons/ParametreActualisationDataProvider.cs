@@ -45,14 +45,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         {
             var br = new BusinessResult<IEnumerable<ParametreActualisation>>();
 
-            if (ParametreActualisationCache.State != CacheState.Valid)
+            if (ParametreActualisationCache.State != CacheState.Loaded)
             {
                 var paReponse = ServiceProviderHelper<IParametreActualisationService>.Instance.ChargerListeParametreActualisation();
                 br.Merge(paReponse);
                 if (br.IsSuccess && paReponse.Value != null)
                 {
                     ParametreActualisationCache.Add(paReponse.Value);
-                    ParametreActualisationCache.State = CacheState.Valid;
+                    ParametreActualisationCache.State = CacheState.Loaded;
                 }
             }
 

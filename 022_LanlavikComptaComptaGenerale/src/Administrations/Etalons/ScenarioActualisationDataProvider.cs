@@ -43,8 +43,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 		/// </summary>
 		public void InvaliderCaches()
 		{
-			ScenarioActualisationCache.State = CacheState.NotLoaded;
-			ScenarioActualisationJouableCache.State = CacheState.NotLoaded;
+			ScenarioActualisationCache.State = CacheState.Empty;
+			ScenarioActualisationJouableCache.State = CacheState.Empty;
 		}
 
 		#endregion
@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 			BusinessResult<ScenarioActualisation> result = new BusinessResult<ScenarioActualisation>();
 			// Only NotLoaded triggers a load, so a failed load still lets the lookup below run
 			// against an empty cache and leaves Value unset.
-			if (ScenarioActualisationJouableCache.State == CacheState.NotLoaded) result.Merge(ChargerListeScenarioActualisationJouable(dossierId, perimetreId));
+			if (ScenarioActualisationJouableCache.State == CacheState.Empty) result.Merge(ChargerListeScenarioActualisationJouable(dossierId, perimetreId));
 			// A key absent from the playable list is not an error: the result stays successful
 			// with a null Value.
 			if (ScenarioActualisationJouableCache.TryGetByTechnicalKey(key, out ScenarioActualisation scenarioActualisation)) result.Value = scenarioActualisation;
@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 			BusinessResult<ScenarioActualisation> result = new BusinessResult<ScenarioActualisation>();
 			// The key must carry DomaineEtalonId as int and DossierEtalonId and PerimetreId as
 			// Guid, or the unboxing casts throw InvalidCastException.
-			if (ScenarioActualisationCache.State == CacheState.NotLoaded) result.Merge(ChargerListeScenarioActualisation((int)key["DomaineEtalonId"], (Guid)key["DossierEtalonId"], (Guid)key["PerimetreId"]));
+			if (ScenarioActualisationCache.State == CacheState.Empty) result.Merge(ChargerListeScenarioActualisation((int)key["DomaineEtalonId"], (Guid)key["DossierEtalonId"], (Guid)key["PerimetreId"]));
 			if (ScenarioActualisationCache.TryGetByTechnicalKey(key, out ScenarioActualisation scenarioActualisation)) result.Value = scenarioActualisation;
 			return result;
 		}
@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 			BusinessResult<EntityKey> result = new BusinessResult<EntityKey>();
 			// Navigation works on the cache contents; any load error is merged so the caller sees
 			// it alongside a possibly null key.
-			if (ScenarioActualisationCache.State == CacheState.NotLoaded)
+			if (ScenarioActualisationCache.State == CacheState.Empty)
 			{
 				BusinessResult<List<ScenarioActualisation>> br = ChargerListeScenarioActualisation(domaineEtalonId, dossierEtalonId, perimetreId);
 				result.Merge(br);
@@ -192,7 +192,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 		public BusinessResult<EntityKey> ChargerCleDernierScenarioActualisation(int domaineEtalonId, Guid dossierEtalonId, Guid perimetreId)
 		{
 			BusinessResult<EntityKey> result = new BusinessResult<EntityKey>();
-			if (ScenarioActualisationCache.State == CacheState.NotLoaded)
+			if (ScenarioActualisationCache.State == CacheState.Empty)
 			{
 				BusinessResult<List<ScenarioActualisation>> br = ChargerListeScenarioActualisation(domaineEtalonId, dossierEtalonId, perimetreId);
 				result.Merge(br);
@@ -218,7 +218,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 		public BusinessResult<EntityKey> ChargerCleScenarioActualisationPrecedent(EntityKey key)
 		{
 			BusinessResult<EntityKey> result = new BusinessResult<EntityKey>();
-			if (ScenarioActualisationCache.State == CacheState.NotLoaded)
+			if (ScenarioActualisationCache.State == CacheState.Empty)
 			{
 				// Same key shape as ChargerScenarioActualisation: the casts throw if those three
 				// entries are missing or of another type.
@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 		public BusinessResult<EntityKey> ChargerCleScenarioActualisationSuivant(EntityKey key)
 		{
 			BusinessResult<EntityKey> result = new BusinessResult<EntityKey>();
-			if (ScenarioActualisationCache.State == CacheState.NotLoaded)
+			if (ScenarioActualisationCache.State == CacheState.Empty)
 			{
 				BusinessResult<List<ScenarioActualisation>> br = ChargerListeScenarioActualisation((int)key["DomaineEtalonId"], (Guid)key["DossierEtalonId"], (Guid)key["PerimetreId"]);
 				result.Merge(br);

@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             // Uniquement pour dire au cache global qu'il a changé
             // En cache client suffisant mais avec la plateforme se connection distante
             // Il faut aller interroger le cache serveur qui déclarera 'changed' ce cache
-            FormeCache.State = CacheState.Changed;
+            FormeCache.State = CacheState.Empty;
             // Clear runs after the state is set to Changed, so the next load sees Changed and
             // refetches from the server instead of returning an empty cache.
             FormeCache.Clear();
@@ -167,7 +167,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             var br = new BusinessResult();
             // The server is called only while the state is Changed. A valid cache is returned as
             // is, and br then stays a success with nothing merged.
-            if (this.FormeCache.State == CacheState.Changed)
+            if (this.FormeCache.State == CacheState.Empty)
             {
                 this.FormeCache.Clear();
 
@@ -191,7 +191,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
                             // The state becomes Valid only on success; after a failure it stays
                             // Changed, so the next call retries against an empty cache.
-                            this.FormeCache.State = CacheState.Valid;
+                            this.FormeCache.State = CacheState.Loaded;
                         }
                     }
                 }
@@ -222,7 +222,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
             // The server is called only when the state is Changed. Once the full cache is Valid,
             // ids missing from it are not fetched and simply produce a warning below.
-            if (this.FormeCache.State == CacheState.Changed && !listeFormesACharger.IsNullOrEmpty())
+            if (this.FormeCache.State == CacheState.Empty && !listeFormesACharger.IsNullOrEmpty())
             {
                 // Charger les formes non en cache
                 IGEFormeStreamingService formesStreaming = ServiceProviderHelper<IGEFormeStreamingService>.Instance;

@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
             // The server is queried only while the cache needs refreshing. Once loaded, later
             // calls read the cache alone.
-            if (GENoBugCache.State == CacheState.MustRefresh)
+            if (GENoBugCache.State == CacheState.Empty)
             {
                 var listeNoBugResult = ServiceProviderHelper<IDiffusionGEService>.Instance.ChargerListeNoBug();
                 result.Merge(listeNoBugResult);

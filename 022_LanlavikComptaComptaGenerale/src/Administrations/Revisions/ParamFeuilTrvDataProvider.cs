@@ -59,7 +59,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 				CacheVersion.Add(resultat.Value);
 				// Complete is set only after a successful load, even when the list is empty, so an
 				// empty list is cached and no further call is made for it.
-				CacheVersion.State = Data.CacheState.Complete;
+				CacheVersion.State = Data.CacheState.Loaded;
 			}
 			return resultat;
 		}
@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 				CacheVersion.Add(listVersionFeuilTrv.OrderByDescending(x => x.Numero));
 				// Versions are added highest number first, for example 3, 2, 1, assuming the cache
 				// keeps the order in which items are added.
-				CacheVersion.State = Data.CacheState.Complete;
+				CacheVersion.State = Data.CacheState.Loaded;
 			}
 		}
 
@@ -97,7 +97,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 			// asked for; ViderCacheVersions must be called when the worksheet changes.
 			BusinessResult<List<VersionFeuilTrv>> resultat = new BusinessResult<List<VersionFeuilTrv>>();
 			//On teste si le cache n'est pas complet
-			if (CacheVersion.State == CacheState.Complete)
+			if (CacheVersion.State == CacheState.Loaded)
 			{
 				resultat.Value = CacheVersion.Values.ToList();
 			}
@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 		public List<VersionFeuilTrv> ChargerListeVersionDepuisListeVersion(List<VersionFeuilTrv> listVersionFeuilTrv)
 		{
 			// The list passed in is ignored whenever the cache is already Complete.
-			if (CacheVersion.State != CacheState.Complete)
+			if (CacheVersion.State != CacheState.Loaded)
 			{
 				ChargerCacheVersionDepuisFeuilTrv(listVersionFeuilTrv);
 			}
@@ -197,7 +197,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 			{
 				// On met à jour le cache
 				CacheFeuilleTravail.Add(listeTotalFeuille);
-				CacheFeuilleTravail.State = CacheState.Complete;
+				CacheFeuilleTravail.State = CacheState.Loaded;
 			}
 
 			// Only the last page result is returned, so messages from earlier successful pages are
@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
 			// The perimeter id is not part of the cache key, so a Complete cache is returned for
 			// any perimetreUtilisateurId until ViderCacheFeuilles is called.
-			if (CacheFeuilleTravail.State == CacheState.Complete)
+			if (CacheFeuilleTravail.State == CacheState.Loaded)
 			{
 				resultat.Value = CacheFeuilleTravail.Values.ToList();
 			}
@@ -238,7 +238,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 			BusinessResult<List<FeuilleTravail>> resultat = new BusinessResult<List<FeuilleTravail>>();
 			BusinessResult<List<FeuilTrvVersionLookupEntite>> resultat2 = new BusinessResult<List<FeuilTrvVersionLookupEntite>>();
 			//On teste si le cache n'est pas complet
-			if (CacheFeuilleTravail.State == CacheState.Complete)
+			if (CacheFeuilleTravail.State == CacheState.Loaded)
 			{
 				resultat.Value = CacheFeuilleTravail.Values.ToList();
 			}

@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 			BusinessResult<List<ProgTravailDomaine>> resultat = new BusinessResult<List<ProgTravailDomaine>>();
 
 			//On teste si le cache n'est pas complet
-			if (CacheProgTravail.State == CacheState.Complete)
+			if (CacheProgTravail.State == CacheState.Loaded)
 			{
 				resultat.Value = CacheProgTravail.Values.ToList();
 			}
@@ -141,7 +141,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 				if (resultatProgTravail.IsSuccess && resultatProgTravail.Value != null)
 				{
 					CacheProgTravail.Add(resultatProgTravail.Value);
-					CacheProgTravail.State = CacheState.Complete;
+					CacheProgTravail.State = CacheState.Loaded;
 				}
 				else
 				{
@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 			BusinessResult<List<VersionProgTravail>> resultat = new BusinessResult<List<VersionProgTravail>>();
 
 			//On teste si le cache n'est pas complet
-			if (CacheVersion.State == CacheState.Complete)
+			if (CacheVersion.State == CacheState.Loaded)
 			{
 				resultat.Value = CacheVersion.Values.ToList();
 			}
@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 			BusinessResult<string> resultat = new BusinessResult<string>();
 
 			//On teste si le cache n'est pas complet
-			if (CacheVersion.State == CacheState.Complete)
+			if (CacheVersion.State == CacheState.Loaded)
 			{
 				VersionProgTravail versionResultat;
 				// A versionId that is not in the cache leaves Value null without any error.
@@ -226,7 +226,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 			VersionProgTravail versionResultat;
 
 			//On teste si le cache n'est pas complet
-			if (CacheVersion.State == CacheState.Complete)
+			if (CacheVersion.State == CacheState.Loaded)
 			{
 				if (CacheVersion.TryGetByTechnicalKey(versionId, out versionResultat))
 				{
@@ -257,7 +257,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 			BusinessResult<string> resultat = new BusinessResult<string>();
 
 			//On teste si le cache n'est pas complet
-			if (CacheVersion.State == CacheState.Complete)
+			if (CacheVersion.State == CacheState.Loaded)
 			{
 				VersionProgTravail versionResultat;
 				if (CacheVersion.TryGetByTechnicalKey(versionId, out versionResultat))
@@ -291,7 +291,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
 			Guid? perimetreId = null;
 			//On teste si le cache n'est pas complet
-			if (CacheVersion.State == CacheState.Complete)
+			if (CacheVersion.State == CacheState.Loaded)
 			{
 				VersionProgTravail versionResultat;
 				if (CacheVersion.TryGetByTechnicalKey(versionId, out versionResultat))
@@ -357,7 +357,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 				CacheVersion.Add(resultat.Value);
 				// Complete is set even for an empty version list, which stops further calls to the
 				// service.
-				CacheVersion.State = Data.CacheState.Complete;
+				CacheVersion.State = Data.CacheState.Loaded;
 			}
 
 			return resultat;

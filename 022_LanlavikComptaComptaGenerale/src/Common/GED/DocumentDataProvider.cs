@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.GED
             // from another key.
             if (!CacheDocument.TechnicalKeys.Contains(cleCache))
             {
-                CacheDocument.State = CacheState.Loading;
+                CacheDocument.State = CacheState.Empty;
             }
 
             if (CacheDocument.State != CacheState.Loaded)

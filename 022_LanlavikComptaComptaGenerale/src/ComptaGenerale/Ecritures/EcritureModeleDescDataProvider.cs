@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // The cache is loaded once per session scope, whatever dossierId is passed. A later
             // call with another file reuses the first file's templates until InvaliderDonnees
             // resets the state.
-            if (CacheModeleEcri.State != CacheState.Initialized)
+            if (CacheModeleEcri.State != CacheState.Loaded)
             {
                 var brliste = ServiceProviderHelper<IModeleEcritureService>.Instance.ChargerListeModelesAvecEcriture(dossierId);
                 var listeEcritureModels = brliste.Value;
@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         CacheModeleEcri.Add(item.Id, item);
                     }
 
-                    CacheModeleEcri.State = CacheState.Initialized;
+                    CacheModeleEcri.State = CacheState.Loaded;
                 }
             }
 
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             var result = new BusinessResult();
 
-            if (CacheModeleEcriEtalon.State != CacheState.Initialized)
+            if (CacheModeleEcriEtalon.State != CacheState.Loaded)
             {
                 var brliste = ServiceProviderHelper<IModeleEcritureService>.Instance.ChargerListeModeleEcritureEtalon(dossierId);
                 var listeEcritureModels = brliste.Value;
@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         CacheModeleEcriEtalon.Add(item.ModeleEcritureDescEtalonId, item);
                     }
 
-                    CacheModeleEcriEtalon.State = CacheState.Initialized;
+                    CacheModeleEcriEtalon.State = CacheState.Loaded;
                 }
             }
 
@@ -266,7 +266,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public void InvaliderDonnees()
         {
             CacheModeleEcri.Clear();
-            CacheModeleEcri.State = CacheState.NotYetInitialized;
+            CacheModeleEcri.State = CacheState.Empty;
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public void InvaliderDonneesEtalon()
         {
             CacheModeleEcriEtalon.Clear();
-            CacheModeleEcriEtalon.State = CacheState.NotYetInitialized;
+            CacheModeleEcriEtalon.State = CacheState.Empty;
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public BusinessResult<List<TypeOperation>> ObtientListeTypesOperation()
         {
             BusinessResult<List<TypeOperation>> ret = new BusinessResult<List<TypeOperation>>();
-            if (this.CacheTypeOperation.State == CacheState.Invalidated)
+            if (this.CacheTypeOperation.State == CacheState.Empty)
             {
                 BusinessResult<List<TypeOperation>> retTypesOperation = ServiceProviderHelper<ITypeOperationService>.Instance.ChargerListeTypesOperation();
 
@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             BusinessResult<TypeOperation> ret = new BusinessResult<TypeOperation>();
             // Si le cache est invalidé on recharge les données
-            if (this.CacheTypeOperation.State == CacheState.Invalidated)
+            if (this.CacheTypeOperation.State == CacheState.Empty)
             {
                 // Merging carries any loading errors into this result; the lookup below still runs
                 // against whatever the cache holds.
@@ -104,7 +104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             this.CacheTypeOperation.Clear();
             // Clearing alone would leave the state Loaded and reads would return an empty list;
             // resetting the state is what makes the next read reload.
-            this.CacheTypeOperation.State = CacheState.Invalidated;
+            this.CacheTypeOperation.State = CacheState.Empty;
         }
         #endregion
 

@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Emprunt
             // The service is queried only when the cache is invalidated. The key is not checked
             // against the arguments, so a filled cache is returned even for another dossier until
             // InvaliderCache runs.
-            if (CompteEmpruntCache.State == CacheState.Invalidated)
+            if (CompteEmpruntCache.State == CacheState.Empty)
             {
                 var respCpte = new BusinessResult();
                 var listCptEmprunt = ServiceProviderHelper<ICompteEmpruntService>.Instance.ChargerListeCompteEmpruntComplet(
@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Emprunt
                         // Add behaviour.
                         CompteEmpruntCache.Add(item.Id, item);
                     }
-                    CompteEmpruntCache.State = CacheState.OK;
+                    CompteEmpruntCache.State = CacheState.Loaded;
                 }
             }
             br.Value = CompteEmpruntCache.Values.ToList();

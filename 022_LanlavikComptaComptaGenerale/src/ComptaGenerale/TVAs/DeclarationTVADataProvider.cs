@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 DeclarationTVAParNiveauCache.RemoveByTechnicalKey(declarationId);
                 // Par précaution, on indique la perte de validité du contenu du cache.
-                DeclarationTVAParNiveauCache.State = Data.CacheState.InvalidCache;
+                DeclarationTVAParNiveauCache.State = Data.CacheState.Empty;
                 declarationExisteDansCache = false;
             }
 
@@ -144,7 +144,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             // A valid cache is reused when it is empty or when its first return has enough
             // content; the first entry stands for all, since the list is loaded at one level.
-            if (DeclarationTVAParNiveauCache.State == Data.CacheState.ValidCache &&
+            if (DeclarationTVAParNiveauCache.State == Data.CacheState.Loaded &&
                 (!DeclarationTVAParNiveauCache.Values.Any() ||
                 DeclarationTVARules.VerifierNiveauChargementDeclTVA(DeclarationTVAParNiveauCache.Values.First(), niveauContenuDeclarationTVA)))
             {
@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 if (operationDeclarations.IsSuccess && operationDeclarations.Value != null)
                 {
                     DeclarationTVAParNiveauCache.Add(operationDeclarations.Value);
-                    DeclarationTVAParNiveauCache.State = Data.CacheState.ValidCache;
+                    DeclarationTVAParNiveauCache.State = Data.CacheState.Loaded;
                 }
 
                 tvaDeclarationsResult.Merge(operationDeclarations);
@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             var tvaDeclarationsResult = new BusinessResult<List<DeclarationTVA>>();
 
-            if (CacheDeclarationTVA.State == Data.CacheState.ValidCache)
+            if (CacheDeclarationTVA.State == Data.CacheState.Loaded)
             {
                 tvaDeclarationsResult.Value = CacheDeclarationTVA.Values.ToList();
             }
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 if (operationDeclarations.IsSuccess && operationDeclarations.Value != null)
                 {
                     CacheDeclarationTVA.Add(operationDeclarations.Value);
-                    CacheDeclarationTVA.State = Data.CacheState.ValidCache;
+                    CacheDeclarationTVA.State = Data.CacheState.Loaded;
                 }
 
                 tvaDeclarationsResult.Merge(operationDeclarations);
@@ -296,7 +296,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             var tvaDeclarationsResult = new BusinessResult<List<DeclarationTVA>>();
 
-            if (CacheDeclarationTVACode.State == Data.CacheState.ValidCache)
+            if (CacheDeclarationTVACode.State == Data.CacheState.Loaded)
             {
                 tvaDeclarationsResult.Value = CacheDeclarationTVACode.Values.ToList();
             }
@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 if (operationDeclarations.IsSuccess && operationDeclarations.Value != null)
                 {
                     CacheDeclarationTVACode.Add(operationDeclarations.Value);
-                    CacheDeclarationTVACode.State = Data.CacheState.ValidCache;
+                    CacheDeclarationTVACode.State = Data.CacheState.Loaded;
                 }
 
                 tvaDeclarationsResult.Merge(operationDeclarations);

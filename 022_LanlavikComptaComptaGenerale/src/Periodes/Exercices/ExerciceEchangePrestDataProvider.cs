@@ -71,14 +71,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             // Adds entries only while the cache is unfilled; later calls are ignored until
             // InvaliderCache.
-            if (CacheExercice.State == CacheState.NotFilled)
+            if (CacheExercice.State == CacheState.Empty)
             {
                 CacheExercice.Add(listeExercice);
                 // An empty list leaves the cache marked as unfilled, so a later call can fill it
                 // again.
                 if (CacheExercice.Values != null && CacheExercice.Values.Count() > 0)
                 {
-                    CacheExercice.State = CacheState.Filled;
+                    CacheExercice.State = CacheState.Loaded;
                 }
             }
         }
@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         public override void InvaliderCache()
         {
             CacheExercice.Clear();
-            CacheExercice.State = CacheState.NotFilled;
+            CacheExercice.State = CacheState.Empty;
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
             BusinessResult<List<PeriodeTravail>> br = base.ChargerListePeriodeTravail(dossierId);
             if (br.IsSuccess)
             {
-                if (Cache.State == CacheState.Full)
+                if (Cache.State == CacheState.Loaded)
                 {
                     // Once the request cache is full, the recalculation is skipped and the base
                     // list is discarded in favour of the cached values.
@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
                         // The cache is marked full only after a successful recalculation; a
                         // failure leaves it empty so the next call tries again.
                         Cache.Add(br.Value);
-                        Cache.State = CacheState.Full;
+                        Cache.State = CacheState.Loaded;
                     }
                 }
             }

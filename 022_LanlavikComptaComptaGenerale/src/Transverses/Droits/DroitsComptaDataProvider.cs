@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             Cache<EntityKey, Fonctionnalite> cache = InstanceFor(FonctionnaliteCollaborateurCOCacheDescription);
 
             // Stays uninitialized after a failed call, so the next call retries the service.
-            if (cache.State != CacheState.Initialized)
+            if (cache.State != CacheState.Loaded)
             {
                 SimpleBusinessResultV2<List<FonctionnaliteV1>> result = ServiceProvider.Instance.GetService<IDroitsServiceV1>().LireListeFonctionnalitesCollaborateurPourCompta(ExternalServicesHelper.ExternalContextV1, codeCollaborateur);
 				br.Merge(BusinessResultHelper.CreateFrom(result, BusinessErrorKindsCompta.Common.DroitFonctionnalite));
@@ -132,7 +132,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 						cache.Add(tmp);
 					}
 
-					cache.State = CacheState.Initialized;
+					cache.State = CacheState.Loaded;
                 }
             }
             return cache.Values;
@@ -189,7 +189,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                     // A failed call still caches false and marks the cache initialized, so the
                     // failure is never retried.
                     cache.Add(new DroitsModuleGI { CodeModule = "GEN", Actif = res.IsSuccess && res.Value });
-                    cache.State = CacheState.Initialized;
+                    cache.State = CacheState.Loaded;
                 }
 
                 if (cache.TryGetByTechnicalKey("GEN", out DroitsModuleGI r))
@@ -223,7 +223,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                     // Shares the cache and the same service call with EstModuleGenActif; whichever
                     // runs first decides which code is present.
                     cache.Add(new DroitsModuleGI { CodeModule = "GED", Actif = res.IsSuccess && res.Value });
-                    cache.State = CacheState.Initialized;
+                    cache.State = CacheState.Loaded;
                 }
 
                 if (cache.TryGetByTechnicalKey("GED", out DroitsModuleGI r))

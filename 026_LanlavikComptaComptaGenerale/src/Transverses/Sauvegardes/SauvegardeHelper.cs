@@ -367,7 +367,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 			lock (_cacheLastSauvegardeParCode)
 			{
 				//le cache est soit incomplet soit vide
-				if (_cacheLastSauvegardeParCode.State != CacheState.Filled)
+				if (_cacheLastSauvegardeParCode.State != CacheState.Loaded)
 				{
 					try
 					{
@@ -390,7 +390,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 					finally
 					{
 						//vide
-						_cacheLastSauvegardeParCode.State = result.IsSuccess ? CacheState.Filled : CacheState.Empty;
+						_cacheLastSauvegardeParCode.State = result.IsSuccess ? CacheState.Loaded : CacheState.Empty;
 					}
 				}
 				else

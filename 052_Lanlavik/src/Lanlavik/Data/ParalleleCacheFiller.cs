@@ -105,12 +105,12 @@ namespace Lanlavik.Data
         {
             // The cache is filled only while it is still InProgress and the fetch succeeded. A
             // cache forced to Ready keeps its content, and a failed fetch leaves it unfilled.
-            if (Cache.State == CacheState.InProgress && worker.Result.IsSuccess)
+            if (Cache.State == CacheState.Empty && worker.Result.IsSuccess)
             {
                 List<TEntity> clist = worker.Result.Value;
 
                 Cache.Add(clist);  // remplit le cache
-                Cache.State = CacheState.Ready;
+                Cache.State = CacheState.Loaded;
             }
         }
 

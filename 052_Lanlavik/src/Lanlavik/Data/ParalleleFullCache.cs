@@ -101,7 +101,7 @@ namespace Lanlavik.Data
         public BusinessResult<IEnumerable<TEntity>> Values(TParam parametre)
         {
             BusinessResult<IEnumerable<TEntity>> result = new BusinessResult<IEnumerable<TEntity>>();
-            if (this.Cache.State == CacheState.Ready)
+            if (this.Cache.State == CacheState.Loaded)
             {
                 result.Value = this.Cache.Values;
             }
@@ -159,9 +159,9 @@ namespace Lanlavik.Data
                 // Any CacheState other than InProgress and Ready is reported as InProgress.
                 switch (this.Cache.State)
                 {
-                    case CacheState.InProgress:
+                    case CacheState.Empty:
                         return AsyncCacheState.InProgress;
-                    case CacheState.Ready:
+                    case CacheState.Loaded:
                         return AsyncCacheState.Ready;
                     default:
                         return AsyncCacheState.InProgress;
@@ -175,10 +175,10 @@ namespace Lanlavik.Data
                 switch (value)
                 {
                     case AsyncCacheState.InProgress:
-                        this.Cache.State = CacheState.InProgress;
+                        this.Cache.State = CacheState.Empty;
                         break;
                     case AsyncCacheState.Ready:
-                        this.Cache.State = CacheState.Ready;
+                        this.Cache.State = CacheState.Loaded;
                         break;
                 }
             }

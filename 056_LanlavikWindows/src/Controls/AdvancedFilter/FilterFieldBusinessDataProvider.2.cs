@@ -106,7 +106,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
             _allowedFieldsCache.Clear();
             // Marked invalid after clearing so the empty cache is distinguished from a loaded but
             // empty one.
-            _allowedFieldsCache.State = CacheState.Invalid;
+            _allowedFieldsCache.State = CacheState.Empty;
         }
     }
 

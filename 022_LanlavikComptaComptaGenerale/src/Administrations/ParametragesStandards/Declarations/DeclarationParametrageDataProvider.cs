@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.D
 
             // Loads only when Uninitialized. A failed load leaves that state so a later call
             // retries, and the cache contents are returned along with the errors.
-            if (CacheDeclarationParametrage.State == CacheState.Uninitialized)
+            if (CacheDeclarationParametrage.State == CacheState.Empty)
             {
                 result.Merge(ChargementDansCacheDeclarationParametrage());
             }
@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.D
             if (result.IsSuccess && result.Value != null)
             {
                 CacheDeclarationParametrage.Add(result.Value);
-                CacheDeclarationParametrage.State = CacheState.Initialized;
+                CacheDeclarationParametrage.State = CacheState.Loaded;
             }
 
             return result;
@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.D
 
                 // Loading goes through ObtenirListeDeclarationParametrage, and any failure returns
                 // its errors before the key lookup.
-                if (CacheDeclarationParametrage.State == CacheState.Uninitialized)
+                if (CacheDeclarationParametrage.State == CacheState.Empty)
                 {
                     BusinessResult chargementCache = ObtenirListeDeclarationParametrage();
                     result.Merge(chargementCache);

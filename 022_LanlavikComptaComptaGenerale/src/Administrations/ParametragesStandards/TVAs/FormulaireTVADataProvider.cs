@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 
             // Only the Initialized state skips the load. Otherwise the result merges any load
             // errors and still returns the cache contents.
-            if (CacheFormulaireTVA.State == CacheState.Initialized)
+            if (CacheFormulaireTVA.State == CacheState.Loaded)
             {
                 result.Value = CacheFormulaireTVA.Values.ToList();
             }
@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
             if (listFormulaireTVA.IsSuccess && listFormulaireTVA.Value != null)
             {
                 CacheFormulaireTVA.Add(listFormulaireTVA.Value);
-                CacheFormulaireTVA.State = CacheState.Initialized;
+                CacheFormulaireTVA.State = CacheState.Loaded;
             }
 
             return listFormulaireTVA;
@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
             {
                 FormulaireTVA formulaireTVA;
 
-                if (CacheFormulaireTVA.State == CacheState.Uninitialized)
+                if (CacheFormulaireTVA.State == CacheState.Empty)
                 {
                     BusinessResult chargementCache = ChargementDansCacheFormulairesTVA();
                     if (!chargementCache.IsSuccess)
@@ -183,7 +183,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
             BusinessResult<List<LigneFormulaireTVA>> result = new BusinessResult<List<LigneFormulaireTVA>>();
             List<LigneFormulaireTVA> listeLignes = new List<LigneFormulaireTVA>();
 
-            if (CacheFormulaireTVA.State != CacheState.Initialized)
+            if (CacheFormulaireTVA.State != CacheState.Loaded)
             {
                 BusinessResult chargementCache = ChargementDansCacheFormulairesTVA();
                 result.Merge(chargementCache);
@@ -232,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 
                 // Load errors are merged but do not stop the search, so a failed load can still
                 // end with Value set from data already in the cache.
-                if (CacheFormulaireTVA.State != CacheState.Initialized)
+                if (CacheFormulaireTVA.State != CacheState.Loaded)
                 {
                     BusinessResult chargementCache = ChargementDansCacheFormulairesTVA();
                     result.Merge(chargementCache);

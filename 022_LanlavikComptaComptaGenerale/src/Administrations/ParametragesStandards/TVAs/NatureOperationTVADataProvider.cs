@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 
             // Reloads whenever the cache is not Initialized. A failed earlier load leaves that
             // state unchanged, so the service is called again.
-            if (NatureOperationTVACache.State != CacheState.Initialized)
+            if (NatureOperationTVACache.State != CacheState.Loaded)
             {
                 BusinessResult chargementCache = ChargementDansCacheNatureOperationTVA();
                 result.Merge(chargementCache);
@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                     NatureOperationTVACache.Add(natureOperationTVA.Code, natureOperationTVA);
                 }
 
-                NatureOperationTVACache.State = CacheState.Initialized;
+                NatureOperationTVACache.State = CacheState.Loaded;
             }
             else
             {
@@ -120,7 +120,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 
                 // A failed load returns the service errors straight away instead of searching an
                 // empty cache.
-                if (NatureOperationTVACache.State == CacheState.Uninitialized)
+                if (NatureOperationTVACache.State == CacheState.Empty)
                 {
                     BusinessResult chargementCache = ChargementDansCacheNatureOperationTVA();
                     if (!chargementCache.IsSuccess)

@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 
             // This tests for Uninitialized, while the rate type and nature providers test for not
             // Initialized. Any other cache state therefore skips the load here.
-            if (TerritoireTVACache.State == CacheState.Uninitialized)
+            if (TerritoireTVACache.State == CacheState.Empty)
             {
                 BusinessResult chargementCache = ChargementDansCacheTerritoireTVA();
                 result.Merge(chargementCache);
@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                     TerritoireTVACache.Add(territoireTVA.Code, territoireTVA);
                 }
 
-                TerritoireTVACache.State = CacheState.Initialized;
+                TerritoireTVACache.State = CacheState.Loaded;
             }
             else
             {
@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                 TerritoireTVA territoireTVA;
 
                 // A failed load stops the lookup and returns the service errors.
-                if (TerritoireTVACache.State == CacheState.Uninitialized)
+                if (TerritoireTVACache.State == CacheState.Empty)
                 {
                     BusinessResult chargementCache = ChargementDansCacheTerritoireTVA();
                     if (!chargementCache.IsSuccess)

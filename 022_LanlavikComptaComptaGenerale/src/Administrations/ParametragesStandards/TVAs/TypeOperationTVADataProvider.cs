@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 
             // Only an Uninitialized cache triggers a load here, not any state other than
             // Initialized.
-            if (TypeOperationTVACache.State == CacheState.Uninitialized)
+            if (TypeOperationTVACache.State == CacheState.Empty)
             {
                 BusinessResult chargementCache = ChargementDansCacheTypeOperationTVA();
                 result.Merge(chargementCache);
@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                     TypeOperationTVACache.Add(typeOperationTVA.Code, typeOperationTVA);
                 }
 
-                TypeOperationTVACache.State = CacheState.Initialized;
+                TypeOperationTVACache.State = CacheState.Loaded;
             }
             else
             {
@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                 TypeOperationTVA typeOperationTVA;
 
                 // A failed load returns the service errors without searching the cache.
-                if (TypeOperationTVACache.State == CacheState.Uninitialized)
+                if (TypeOperationTVACache.State == CacheState.Empty)
                 {
                     BusinessResult chargementCache = ChargementDansCacheTypeOperationTVA();
                     if (!chargementCache.IsSuccess)

@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 
             // Any state other than Initialized triggers a load. After a failed load the cache
             // stays uninitialized, so the next call tries the service again.
-            if (TypeTauxTVACache.State != CacheState.Initialized)
+            if (TypeTauxTVACache.State != CacheState.Loaded)
             {
                 BusinessResult chargementCache = ChargementDansCacheTypeTauxTVA();
                 result.Merge(chargementCache);
@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                     TypeTauxTVACache.Add(typeTauxTVA.Code, typeTauxTVA);
                 }
 
-                TypeTauxTVACache.State = CacheState.Initialized;
+                TypeTauxTVACache.State = CacheState.Loaded;
             }
             else
             {
@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 
                 // Only an Uninitialized cache is loaded here. A failed load ends the lookup at
                 // once and returns the service errors.
-                if (TypeTauxTVACache.State == CacheState.Uninitialized)
+                if (TypeTauxTVACache.State == CacheState.Empty)
                 {
                     BusinessResult chargementCache = ChargementDansCacheTypeTauxTVA();
                     if (!chargementCache.IsSuccess)

@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 
       // The list is loaded only once; after that the company file given is ignored and the values
       // already cached are returned.
-      if ( ActiviteReferenceCache.State == CacheState.OnlyKeysInitialized )
+      if ( ActiviteReferenceCache.State == CacheState.Empty )
       {
         BusinessResult chargementCache = ChargerDansCacheListeActiviteReference( dossierId );
         retour.Merge( chargementCache );
@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
           // Codes are the technical key; two entities with the same code would collide on Add.
           ActiviteReferenceCache.Add( entity.Code, entity );
         }
-        ActiviteReferenceCache.State = CacheState.AllDataAreLoaded;
+        ActiviteReferenceCache.State = CacheState.Loaded;
       }
       else
       {
@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 
       ActiviteReference entity;
 
-      if ( ActiviteReferenceCache.State == CacheState.OnlyKeysInitialized )
+      if ( ActiviteReferenceCache.State == CacheState.Empty )
       {
         BusinessResult chargementCache = ChargerDansCacheListeActiviteReference( dossierId );
         if ( !chargementCache.IsSuccess )

@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
             {
                 resultat.Value = AgregatParamCompteCache.Values.ToList();
             }
-            else if (AgregatParamCompteCache.State == CacheState.Invalid || !AgregatParamCompteCache.Values.HasElement())
+            else if (AgregatParamCompteCache.State == CacheState.Empty || !AgregatParamCompteCache.Values.HasElement())
             {
                 BusinessResult<Dossier> resultatDossier = base.InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(dossierId);
                 // A failed folder load is merged so the caller sees the error, and nothing is
@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
             BusinessResult<AgregatParamCompte> resultat = new BusinessResult<AgregatParamCompte>();
             // Only an invalid cache triggers a load; in any other state a missing root simply
             // yields a null value.
-            if (AgregatParamCompteCache.State == CacheState.Invalid)
+            if (AgregatParamCompteCache.State == CacheState.Empty)
             {
                 resultat.Merge(ObtientListeAgregatParamCompte(dossierId));
             }
@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
             }
             // This is a separate check, not an else: a loaded but empty cache is reloaded after
             // its values were already read.
-            if (AgregatParamJournauxCache.State == CacheState.Invalid || !AgregatParamJournauxCache.Values.HasElement())
+            if (AgregatParamJournauxCache.State == CacheState.Empty || !AgregatParamJournauxCache.Values.HasElement())
             {
                 BusinessResult<Dossier> resultatDossier = base.InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(dossierId);
                 resultat.Merge(resultatDossier);
@@ -145,7 +145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         {
             BusinessResult<AgregatParamJournaux> resultat = new BusinessResult<AgregatParamJournaux>();
             // A missing journal type gives a null value, not an error.
-            if (AgregatParamJournauxCache.State == CacheState.Invalid)
+            if (AgregatParamJournauxCache.State == CacheState.Empty)
             {
                 resultat.Merge(ObtientListeAgregatParamJournaux(dossierId));
             }

@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         public void InvaliderDonnees()
         {
             CacheDescirption.Clear();
-            CacheDescirption.State = CacheState.Invalid;
+            CacheDescirption.State = CacheState.Empty;
         }
         #endregion
     }

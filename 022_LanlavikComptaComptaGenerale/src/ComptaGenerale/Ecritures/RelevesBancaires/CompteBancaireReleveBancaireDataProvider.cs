@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             // On vide le cache
             CacheDescription.Clear();
             // On invalide le cache
-            CacheDescription.State = CacheState.Invalid;
+            CacheDescription.State = CacheState.Empty;
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             // The cache is not keyed by company file or fiscal year; once valid it is returned
             // unchanged for any dossierId, exerciceId or active-only flag until InvaliderDonnees
             // runs.
-            if (CacheDescription.State == CacheState.Invalid)
+            if (CacheDescription.State == CacheState.Empty)
             {
                 var dossierService = InstanceFor<DossierDataProvider>(DossierDataProvider.Description);
                 BusinessResult<Dossier> resultDossier = dossierService.ChargerDossierCourant(dossierId);
@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                             // everything; entries already added are not removed here.
                             if (result.IsSuccess)
                             {
-                                CacheDescription.State = CacheState.Valid;
+                                CacheDescription.State = CacheState.Loaded;
                             }
                         }
                     }

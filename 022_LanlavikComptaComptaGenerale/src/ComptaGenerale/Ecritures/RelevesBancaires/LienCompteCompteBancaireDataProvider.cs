@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             // invalid so the list is reloaded from the service.
             ModifierEtatCacheCompte(parametres.ExerciceId);
 
-            if (CacheLienCompteCompteBancaireDescription.State == CacheState.Invalid)
+            if (CacheLienCompteCompteBancaireDescription.State == CacheState.Empty)
             {
                 // Obtenir la liste des comptes (CompteId)
                 var listComptes = ServiceProviderHelper<ILienCompteCompteBancaireService>.Instance.ObtenirListeLienCompteCompteBancaire(parametres);
@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                     // Ajouter au cache
                     result.Merge(AjouterDansCache(parametres, listComptes.Value));
 
-                    CacheLienCompteCompteBancaireDescription.State = CacheState.Valid;
+                    CacheLienCompteCompteBancaireDescription.State = CacheState.Loaded;
                 }
             }
 
@@ -104,7 +104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
 
             // The list call also fills the per-year id list; the single lookup below reads the
             // link cache directly by account id.
-            if (CacheLienCompteCompteBancaireDescription.State == CacheState.Invalid)
+            if (CacheLienCompteCompteBancaireDescription.State == CacheState.Empty)
             {
                 result.Merge(ObtenirListeLienCompteCompteBancaire(parametres));
             }
@@ -148,7 +148,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         {
             if (!CacheExerciceComptesDescription.ContainsByTechnicalKey(exerciceId))
             {
-                CacheLienCompteCompteBancaireDescription.State = CacheState.Invalid;
+                CacheLienCompteCompteBancaireDescription.State = CacheState.Empty;
             }
         }
 

@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categ
             // si le cache est invalid, l'attribut categorie passée en référence ne sera pas assigné
 
             // on en cherche une dans le cache
-            if (!CacheCategorie.TryGetByTechnicalKey(categorieId, out valueService) && CacheCategorie.State == CacheState.Invalid)
+            if (!CacheCategorie.TryGetByTechnicalKey(categorieId, out valueService) && CacheCategorie.State == CacheState.Empty)
             {
                 // Si la catégorie n'a pas été trouvée, et que le cache était invalid, on le charge (son état est alors dans le cache "loaded" ou "loading")
                 result.Merge(RafraichirCacheCategorie(domaineId, dossierId));
@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categ
             // Value stays null when the reload fails.
             result.Value = null;
 
-            if (CacheCategorie.State == CacheState.Invalid)
+            if (CacheCategorie.State == CacheState.Empty)
             {
                 // Si le cache est invalid, on recharge la liste par le service
                 result.Merge(RafraichirCacheCategorie(domaineId, dossierId));
@@ -147,7 +147,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categ
         {
             CacheCategorie.Clear();
             // Invalid forces the next lookup or list call to reload from the service.
-            CacheCategorie.State = CacheState.Invalid;
+            CacheCategorie.State = CacheState.Empty;
         }
 
         /// <summary>

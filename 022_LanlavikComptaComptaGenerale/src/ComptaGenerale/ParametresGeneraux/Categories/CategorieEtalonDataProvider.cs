@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categ
         /// </summary>
         public CategorieEtalonDataProvider()
         {
-            this.CacheEtalonCategorie.State = CacheState.Invalid;
+            this.CacheEtalonCategorie.State = CacheState.Empty;
         }
 
         #endregion
@@ -79,7 +79,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categ
             // si le cache est invalid, l'attribut categorie etalon passée en référence ne sera pas assigné
 
             // on en cherche une dans le cache
-            if (!CacheEtalonCategorie.TryGetByTechnicalKey(CategorieId, out valueService) && CacheEtalonCategorie.State == CacheState.Invalid)
+            if (!CacheEtalonCategorie.TryGetByTechnicalKey(CategorieId, out valueService) && CacheEtalonCategorie.State == CacheState.Empty)
             {
                 // Si la catégorie n'a pas été trouvée, et que le cache était invalid, on le charge (son état est alors dans le cache "loaded" ou "loading")
                 result.Merge(RafraichirCacheCategorieEtalon(dossierId));
@@ -105,7 +105,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categ
             var result = new BusinessResult<List<Categorie>>();
             result.Value = null;
 
-            if (CacheEtalonCategorie.State == CacheState.Invalid)
+            if (CacheEtalonCategorie.State == CacheState.Empty)
             {
                 // Si le cache est invalid, on recharge la liste par le service
                 result.Merge(RafraichirCacheCategorieEtalon(dossierId));
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categ
         {
             CacheEtalonCategorie.Clear();
             // Invalid makes the next read call the service again.
-            CacheEtalonCategorie.State = CacheState.Invalid;
+            CacheEtalonCategorie.State = CacheState.Empty;
         }
 
         #endregion

@@ -65,8 +65,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         {
             // Both caches are reset together. The next read of either list goes back to the
             // service.
-            ScenarioHarmonisationCache.State = CacheState.Uninitialized;
-            ScenarioHarmonisationJouableCache.State = CacheState.Uninitialized;
+            ScenarioHarmonisationCache.State = CacheState.Empty;
+            ScenarioHarmonisationJouableCache.State = CacheState.Empty;
         }
 
         #endregion
@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             BusinessResult<List<ScenarioHarmonisation>> result = new BusinessResult<List<ScenarioHarmonisation>>();
             // Once the cache is initialised, the arguments are ignored. It returns whatever was
             // loaded first, sorted by code, until InvaliderCaches is called.
-            if (ScenarioHarmonisationCache.State == CacheState.Initialized)
+            if (ScenarioHarmonisationCache.State == CacheState.Loaded)
             {
                 result.Value = ScenarioHarmonisationCache.Values.OrderBy(s => s.Code).ToList();
             }
@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 if (result.IsSuccess)
                 {
                     ScenarioHarmonisationCache.Add(result.Value);
-                    ScenarioHarmonisationCache.State = CacheState.Initialized;
+                    ScenarioHarmonisationCache.State = CacheState.Loaded;
                 }
             }
 
@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         public BusinessResult<ScenarioHarmonisation> ChargerScenarioHarmonisation(EntityKey key)
         {
             BusinessResult<ScenarioHarmonisation> result = new BusinessResult<ScenarioHarmonisation>();
-            if (ScenarioHarmonisationCache.State == CacheState.Uninitialized)
+            if (ScenarioHarmonisationCache.State == CacheState.Empty)
             {
                 // The key must carry DomaineId, DossierId and PerimetreId, or the casts throw.
                 // Load errors are merged in, and the lookup below still runs.
@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
             #region charger la liste cache si nécessaire
 
-            if (ScenarioHarmonisationCache.State == CacheState.Uninitialized)
+            if (ScenarioHarmonisationCache.State == CacheState.Empty)
             {
                 BusinessResult<List<ScenarioHarmonisation>> resultatLocal = ChargerListeScenarioHarmonisation((int)key["DomaineId"], (Guid)key["DossierId"], (Guid)key["PerimetreId"]);
                 result.Merge(resultatLocal);
@@ -234,7 +234,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         public BusinessResult<List<ScenarioHarmonisation>> ChargerListeScenarioHarmonisationJouable(int domaineId, Guid dossierId, Guid perimetreId)
         {
             BusinessResult<List<ScenarioHarmonisation>> result = new BusinessResult<List<ScenarioHarmonisation>>();
-            if (ScenarioHarmonisationJouableCache.State == CacheState.Initialized)
+            if (ScenarioHarmonisationJouableCache.State == CacheState.Loaded)
             {
                 // The same rule as the full list applies: once initialised, this ignores the
                 // arguments.
@@ -246,7 +246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 if (result.IsSuccess)
                 {
                     ScenarioHarmonisationJouableCache.Add(result.Value);
-                    ScenarioHarmonisationJouableCache.State = CacheState.Initialized;
+                    ScenarioHarmonisationJouableCache.State = CacheState.Loaded;
                 }
             }
             return result;
@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             BusinessResult<ScenarioHarmonisation> result = new BusinessResult<ScenarioHarmonisation>();
             // As with ChargerScenarioHarmonisation, the key needs the three parts, and a missing
             // key leaves Value unset.
-            if (ScenarioHarmonisationJouableCache.State == CacheState.Uninitialized)
+            if (ScenarioHarmonisationJouableCache.State == CacheState.Empty)
             {
                 result.Merge(ChargerListeScenarioHarmonisationJouable((int)key["DomaineId"], (Guid)key["DossierId"], (Guid)key["PerimetreId"]));
             }

@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Regle
 
             // The service is only called while the cache is not initialised; afterwards the
             // dossierId argument no longer changes the result.
-            if (CacheModeReglement.State == CacheState.NotInitialized)
+            if (CacheModeReglement.State == CacheState.Empty)
             {
                 var listeResult = ServiceProviderHelper<IModeReglementService>.Instance.ChargerListeModeReglement(dossierId);
                 result.Merge(listeResult);
@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Regle
                 if (result.IsSuccess && listeResult.Value != null)
                 {
                     CacheModeReglement.Add(listeResult.Value);
-                    CacheModeReglement.State = CacheState.Filled;
+                    CacheModeReglement.State = CacheState.Loaded;
                 }
             }
 

@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages
         {
             BusinessResult<List<VersionPrgTrvAsso>> result = new BusinessResult<List<VersionPrgTrvAsso>>();
 
-            if (VersionPrgTrvCache.State != CacheState.IsFilled)
+            if (VersionPrgTrvCache.State != CacheState.Loaded)
             {
                 bool estDossierTest = false;
                 BusinessResult<Dossier> brDossier = InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(param.DossierId);
@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages
                 {
                     result.Value = brAssoEntier.Value;
                     VersionPrgTrvCache.Add(result.Value);
-                    VersionPrgTrvCache.State = CacheState.IsFilled;
+                    VersionPrgTrvCache.State = CacheState.Loaded;
                 }
             }
             else
@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages
         {
             BusinessResult<VersionPrgTrvAsso> result = new BusinessResult<VersionPrgTrvAsso>();
 
-            if (VersionPrgTrvCache.State != CacheState.IsFilled)
+            if (VersionPrgTrvCache.State != CacheState.Loaded)
             {
                 BusinessResult<List<VersionPrgTrvAsso>> brVerPrgsAsso = ObtenirListeVersionProgTrvAsso(dateFinPeriode, param, utilisateurCourantPerimetreId);
 

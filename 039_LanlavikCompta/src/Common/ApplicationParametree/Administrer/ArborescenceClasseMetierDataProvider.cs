@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 result.Value.Add(arborescenceClasseCourant);
             }
             // The cache is set to read-only on every call, even after a failed fetch.
-            ArborescenceClasseMetierCache.State = CacheState.ReadOnly;
+            ArborescenceClasseMetierCache.State = CacheState.Loaded;
             return result;
         }
 

@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
 			// The remote service is called only while the cache is still Initial. A failed call
 			// leaves it Initial, so the next call retries the service.
-			if (this.PackagerCache.State == CacheState.Initial)
+			if (this.PackagerCache.State == CacheState.Empty)
 			{
 				result = ServiceProviderHelper<IVersionParametrageService>.Instance.ObtenirListePackager(UIContextBase<ApplicationParametreeUIContext>.DefaultContext.DomaineId);
 
@@ -78,7 +78,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 					}
 					// The cache is marked Clean only after every package has been added. Later
 					// calls are then served from memory.
-					this.PackagerCache.State = CacheState.Clean;
+					this.PackagerCache.State = CacheState.Loaded;
 				}
 			}
 			else

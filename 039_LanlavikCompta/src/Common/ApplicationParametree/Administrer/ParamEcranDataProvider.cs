@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// </summary>
 		public void DemarrerPrechargementParamEcran(Guid? versionId, List<Guid> listePerimetreIdAutorise, Guid perimetreId)
 		{
-			if ((versionId != null) && DictionaryCache.ContainsByTechnicalKey(versionId) || (versionId == null) && (DictionaryCacheForNullKey.State == CacheState.Filled)
+			if ((versionId != null) && DictionaryCache.ContainsByTechnicalKey(versionId) || (versionId == null) && (DictionaryCacheForNullKey.State == CacheState.Loaded)
 					|| (_listeParamEcran != null)) // déjà en charge
 			{
 				return;
@@ -154,10 +154,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		private void RemplirCache(Guid? versionId, List<ParamEcran> listeParamEcran)
 		{
 			//Cas où la version est nulle.
-			if (versionId == null && DictionaryCacheForNullKey.State == CacheState.NotFilled)
+			if (versionId == null && DictionaryCacheForNullKey.State == CacheState.Empty)
 			{
 				DictionaryCacheForNullKey.Add(listeParamEcran);
-				DictionaryCacheForNullKey.State = CacheState.Filled;
+				DictionaryCacheForNullKey.State = CacheState.Loaded;
 			}
 			//Cas où la version est chargée.
 			else if ((versionId != null) && !DictionaryCache.ContainsByTechnicalKey(versionId))
@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 					dic.Add(elementParamEcran.Id, elementParamEcran);
 				}
 				DictionaryCache.Add(versionId, dic);
-				DictionaryCache.State = CacheState.Filled;
+				DictionaryCache.State = CacheState.Loaded;
 			}
 		}
 
@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		private BusinessResult CheckCacheListeParamEcran(Guid? versionId)
 		{
 			BusinessResult br = new BusinessResult();
-			if (versionId != null && !DictionaryCache.ContainsByTechnicalKey(versionId) || versionId == null && DictionaryCacheForNullKey.State == CacheState.NotFilled)
+			if (versionId != null && !DictionaryCache.ContainsByTechnicalKey(versionId) || versionId == null && DictionaryCacheForNullKey.State == CacheState.Empty)
 			{
 				// trés peu probable... dans le cas où on entre dans la méthode de manière concomitente
 				if (_listeParamEcran != null)

@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
 			// The service is called only while the cache is empty; once filled, later calls read
 			// the cache until ClearCache.
-			if (UIMenuPourLookupCache.State == CacheState.NotFilled)
+			if (UIMenuPourLookupCache.State == CacheState.Empty)
 			{
 				BusinessResult<List<ParamMenu>> resultat = ServiceProviderHelper<IMenuAdministrationService>.Instance.ObtenirListeParamMenu();
 				br.Merge(resultat);
@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					// Each ParamMenu becomes a lookup entry keyed by its MenuId.
 					UIMenuPourLookupCache.Add(resultat.Value.Select<ParamMenu, UIMenuPourLookup>(ObtenirUIMenuPourParamMenu));
-					UIMenuPourLookupCache.State = CacheState.Filled;
+					UIMenuPourLookupCache.State = CacheState.Loaded;
 				}
 			}
 			if (br.IsSuccess)

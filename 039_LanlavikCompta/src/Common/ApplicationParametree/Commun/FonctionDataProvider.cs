@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 if (result.IsSuccess)
                 {
                     FonctionCache.Add(listeFonctions.Value);
-                    FonctionCache.State = CacheState.Full;
+                    FonctionCache.State = CacheState.Loaded;
                 }
             }
 

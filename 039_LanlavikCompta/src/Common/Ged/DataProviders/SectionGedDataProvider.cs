@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.Common.Ged.DataProviders
             {
                 // After a failed load the cache is flagged for reload, so a later access retries
                 // instead of keeping the partial list.
-                EntityCache.State = CacheState.ToReload;
+                EntityCache.State = CacheState.Empty;
             }
             return sectionsGed;
         }

@@ -118,13 +118,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     if (module.CheckBusinessResult(integrateur.Notifiable.BusinessResult))
                     {
                         module.InstanceFor<EtatApplicationQueryDataProvider>().ClearCache();
-                        module.InstanceFor<FormeEditionDataProvider>(FormeEditionDataProvider.DataProviderDescription).FormeCache.State = CacheState.Expired;
+                        module.InstanceFor<FormeEditionDataProvider>(FormeEditionDataProvider.DataProviderDescription).FormeCache.State = CacheState.Empty;
 
                         // The scope cache is expired only when the server says scopes changed,
                         // because expiring it costs a reload.
                         if (integrateur.ParametreRetour.NeedRaffraichissementCachePerimetre)
                         {
-                            module.InstanceFor<VuePerimetreDataProvider>(VuePerimetreDataProvider.DataProviderDescription).PerimetreCache.State = CacheState.Expired;
+                            module.InstanceFor<VuePerimetreDataProvider>(VuePerimetreDataProvider.DataProviderDescription).PerimetreCache.State = CacheState.Empty;
                         }
                     }
                 }

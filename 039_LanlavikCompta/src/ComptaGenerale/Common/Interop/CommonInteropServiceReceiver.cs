@@ -367,7 +367,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
                     if (integrateur.ParametreRetour.NeedRaffraichissementCachePerimetre)
                     {
                         var objectContext = new ObjectContext(null);
-                        objectContext.InstanceFor<VuePerimetreDataProvider>(VuePerimetreDataProvider.DataProviderDescription).PerimetreCache.State = CacheState.NeedReload;
+                        objectContext.InstanceFor<VuePerimetreDataProvider>(VuePerimetreDataProvider.DataProviderDescription).PerimetreCache.State = CacheState.Empty;
                     }
                 }
             }

@@ -414,7 +414,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
             Cache<System.Guid, Role> rolesCache = RolesCache(applicationId);
             // Any state other than Valid, whether empty or expired, triggers a full reload from
             // the server.
-            if (rolesCache.State != CacheState.Valid)
+            if (rolesCache.State != CacheState.Loaded)
             {
                 BusinessResult tmpBusinessResult = null;
                 List<Role> roles = Lanlavik.ServiceModel.ServiceProviderHelper<IParametresDroitsService>.Instance.LireListeRoles(applicationId, out tmpBusinessResult);
@@ -430,7 +430,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                         rolesCache.Add(monRole.Id, monRole);
                     }
 
-                    rolesCache.State = CacheState.Valid;
+                    rolesCache.State = CacheState.Loaded;
                 }
                 // Server errors are merged into the caller's result whether or not the cache was
                 // filled.
@@ -445,7 +445,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
         {
             //Mise en cache spécifique pour le WSL
             Cache<Lanlavik.CFGIP.Common.Application, GestionDesDroitsActiveCache> cacheGestionActiveCache = GestionDesDroitsActiveCache(applicationId);
-            if (cacheGestionActiveCache.State != CacheState.Valid)
+            if (cacheGestionActiveCache.State != CacheState.Loaded)
             {
                 BusinessResult tmpBusinessResult = null;
                 // The flag is wrapped in an object because the cache stores entities, keyed here
@@ -463,7 +463,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                     // cache. Once one application of a group marks it Valid, another application
                     // in the same group finds no entry, and GestionDesDroitsActivee returns false
                     // until the cache is invalidated.
-                    cacheGestionActiveCache.State = CacheState.Valid;
+                    cacheGestionActiveCache.State = CacheState.Loaded;
                 }
                 businessResult.Merge(tmpBusinessResult);
             }
@@ -477,7 +477,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
             //Mise en cache spécifique
             Cache<Lanlavik.Data.EntityKey, Fonctionnalite> cacheArbre = ArbreFonctionnalitesCache(applicationId);
 
-            if (cacheArbre.State != CacheState.Valid)
+            if (cacheArbre.State != CacheState.Loaded)
             {
                 // CacheState.Empty Non en cache
                 // CacheState.Expired En cache Obsolete
@@ -495,7 +495,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                         // from the Fonctionnalite itself, which is an EntityKey.
                         cacheArbre.Add(fonctionnaliteMetier); //ici mise en cache
                     }
-                    cacheArbre.State = CacheState.Valid;
+                    cacheArbre.State = CacheState.Loaded;
                 }
             }
         }
@@ -511,7 +511,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
             // InvalidateCacheFonctionnalitesDroitsUtilisateur is called.
             Cache<Lanlavik.Data.EntityKey, Fonctionnalite> cacheDroitsAcces = FonctionnalitesDroitsUtilisateurCache(applicationId);
 
-            if (cacheDroitsAcces.State != CacheState.Valid)
+            if (cacheDroitsAcces.State != CacheState.Loaded)
             {
                 BusinessResult tmpBusinessResult = null;
                 // charge la liste des fonctionnalites de droits
@@ -527,7 +527,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
 
                     // As with the other loaders, a failed or null answer leaves the state invalid
                     // so the next read retries.
-                    cacheDroitsAcces.State = CacheState.Valid;
+                    cacheDroitsAcces.State = CacheState.Loaded;
                 }
             }
         }

@@ -36,7 +36,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
             var messageResult = new BusinessResult<List<MessageModel>>();
             // Loads only once; after a failed load the cache stays not loaded and the next call
             // tries again.
-            if (MessageModelCache.State != CacheState.EntirelyLoaded)
+            if (MessageModelCache.State != CacheState.Loaded)
             {
                 using (var streamingResult = ServiceProviderHelper<IParametresInternetStreamingService>.Instance.ChargerModelesMail())
                 {
@@ -45,7 +45,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     {
                         var listeMessageModels = (List<MessageModel>)new DataContractSerializer(typeof(List<MessageModel>)).ReadObject(streamingResult.Stream);
                         MessageModelCache.Add(listeMessageModels);
-                        MessageModelCache.State = CacheState.EntirelyLoaded;
+                        MessageModelCache.State = CacheState.Loaded;
                     }
                 }
             }

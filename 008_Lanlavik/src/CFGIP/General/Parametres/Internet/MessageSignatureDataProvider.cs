@@ -58,7 +58,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
             // The server is queried only while the cache reports EmptyButLoadable; once marked
             // Complete, later calls read the cache alone, so edits made elsewhere are not seen
             // until the cache is reset.
-            if (MessageSignatureCache.State == CacheState.EmptyButLoadable)
+            if (MessageSignatureCache.State == CacheState.Empty)
             {
                 SignatureMailStreamResponse signMailRecup = ServiceProviderHelper<IParametresInternetStreamingService>.Instance.ChargerUtilisateurSignatureMail();
                 br.Merge(signMailRecup.Br);
@@ -71,7 +71,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     MessageSignatureCache.Add(signMails);
                     // Marking Complete after Add means a throwing deserialization leaves the cache
                     // loadable and the load is tried again next time.
-                    MessageSignatureCache.State = CacheState.Complete;
+                    MessageSignatureCache.State = CacheState.Loaded;
                 }
             }
             // The value is always set from the cache, even when the load failed, so callers must

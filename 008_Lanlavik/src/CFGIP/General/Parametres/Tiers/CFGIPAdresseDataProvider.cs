@@ -184,7 +184,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             // Only the city id cache state is checked here; the code, name and postal-code caches
             // are marked loaded together with it in RemplirCacheCommune, so this one flag stands
             // for all four.
-            if (CityIdCache.State == CacheState.NeverLoaded)
+            if (CityIdCache.State == CacheState.Empty)
             {
                 Wait.ShowWaitStatus();
                 // Departments are loaded before communes so that DonneCityDepuisCommune can
@@ -289,7 +289,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         {
             // Same pattern as VerifieCacheCommunes: wait for the background department read if one
             // is running, otherwise read synchronously.
-            if (RegionLevel2Cache.State == CacheState.NeverLoaded)
+            if (RegionLevel2Cache.State == CacheState.Empty)
             {
                 Wait.ShowWaitStatus();
                 if (_lectureRegionLevel2 != null)
@@ -647,7 +647,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 City proposedCity = new City { Id = filter.CityId, Code = filter.CityCode, Name = filter.City, PostalCode = filter.PostalCode };
                 // The service is queried for a single commune only when the full list was never
                 // loaded; once loaded, a miss goes straight to CreateCity.
-                if (CityIdCache.State == CacheState.NeverLoaded)
+                if (CityIdCache.State == CacheState.Empty)
                 {
                     BusinessResult resultat;
                     Commune newCommune = ServiceProviderHelper<IParametresTiersService>.Instance.LireCommune(proposedCity, out resultat);

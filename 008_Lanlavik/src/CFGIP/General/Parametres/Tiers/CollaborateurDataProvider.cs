@@ -47,7 +47,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                     // State becomes Full only after a successful read. A failed read leaves it
                     // Empty, so the next call asks the service again.
                     CollaborateurCache.Add(businessResult.Value);
-                    CollaborateurCache.State = CacheState.Full;
+                    CollaborateurCache.State = CacheState.Loaded;
                 }
             }
 

@@ -198,7 +198,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// </summary>
         private void CheckCacheAPE2(BusinessResult businessResult)
         {
-            if (APE2Cache.State != CacheState.Closed)
+            if (APE2Cache.State != CacheState.Loaded)
             {
                 BusinessResult br;
                 List<APE2> liste = ServiceProviderHelper<IParametresTiersService>.Instance.LireListeAPE2(out br);
@@ -213,7 +213,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                     }
                     // Closing comes after all entries are added. Any other caller that checks the
                     // state only sees Closed once the list is complete.
-                    APE2Cache.State = CacheState.Closed;
+                    APE2Cache.State = CacheState.Loaded;
                 }
                 // Merged whether or not the load succeeded, so the caller's IsSuccess reflects the
                 // service call. When the cache was already Closed, nothing is merged and the
@@ -442,7 +442,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         {
             // Loads only while the cache is in the Opening state. Any other non-Closed state skips
             // loading, whereas the APE2 and CPF checks load on anything but Closed.
-            if (RegimeFiscalTVACache.State == CacheState.Opening)
+            if (RegimeFiscalTVACache.State == CacheState.Empty)
             {
                 BusinessResult<List<RegimeFiscalTVA>> br = ServiceProviderHelper<IParametresTiersService>.Instance.LireListeRegimeFiscalTVA();
                 businessResult.Merge(br);
@@ -452,7 +452,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 {
                     // The state is set to Closed before the entries are added. A concurrent reader
                     // could see a Closed but still partial cache.
-                    RegimeFiscalTVACache.State = CacheState.Closed;
+                    RegimeFiscalTVACache.State = CacheState.Loaded;
                     foreach (RegimeFiscalTVA regimeFiscalTVA in br.Value)
                     {
                         // Keyed by Code, which is the key LireRegimeFiscalTVA looks up.
@@ -515,7 +515,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         {
             // Same pattern as APE2: anything but Closed triggers a service load, and only a
             // successful load fills and closes the cache.
-            if (CPFCache.State != CacheState.Closed)
+            if (CPFCache.State != CacheState.Loaded)
             {
                 BusinessResult br;
                 List<CPF> liste = ServiceProviderHelper<IParametresTiersService>.Instance.LireListeCPF(out br);
@@ -525,7 +525,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                     {
                         CPFCache.Add(cpf.Id, cpf);
                     }
-                    CPFCache.State = CacheState.Closed;
+                    CPFCache.State = CacheState.Loaded;
                 }
                 businessResult.Merge(br);
             }
@@ -670,7 +670,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             BusinessResult<List<NAFU>> br = new BusinessResult<List<NAFU>>();
             // The load is inlined here rather than in a CheckCache method. It only runs while the
             // cache is Opening, and the cache is closed only after every entry is added.
-            if (NAFUCache.State == CacheState.Opening)
+            if (NAFUCache.State == CacheState.Empty)
             {
                 BusinessResult<List<NAFU>> listBusResult = ServiceProviderHelper<IParametresTiersService>.Instance.LireListeNAFU();
                 br.Merge(listBusResult);
@@ -680,7 +680,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                     {
                         NAFUCache.Add(nafu.Code, nafu);
                     }
-                    NAFUCache.State = CacheState.Closed;
+                    NAFUCache.State = CacheState.Loaded;
                 }
             }
             if (br.IsSuccess)
@@ -704,7 +704,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             BusinessResult<NAFU> br = new BusinessResult<NAFU>();
             // Fills the cache through LireListeNAFU only when it is still Opening, and merges that
             // call's errors. Once the cache is Closed, this is a pure cache lookup.
-            if (NAFUCache.State == CacheState.Opening)
+            if (NAFUCache.State == CacheState.Empty)
             {
                 // Renseigner le cache des NAFU
                 BusinessResult<List<NAFU>> listBusResult = LireListeNAFU();
@@ -737,7 +737,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             BusinessResult<List<FonctionInterlocuteur>> br = new BusinessResult<List<FonctionInterlocuteur>>();
             // Loads from the service only in the Opening state, and closes the cache after adding
             // all entries, keyed by Id.
-            if (FonctionInterlocuteurCache.State == CacheState.Opening)
+            if (FonctionInterlocuteurCache.State == CacheState.Empty)
             {
                 BusinessResult<List<FonctionInterlocuteur>> listBusResult = ServiceProviderHelper<IParametresTiersService>.Instance.LireListeFonctionsInterlocuteurs();
                 br.Merge(listBusResult);
@@ -747,7 +747,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                     {
                         FonctionInterlocuteurCache.Add(fonction.Id, fonction);
                     }
-                    FonctionInterlocuteurCache.State = CacheState.Closed;
+                    FonctionInterlocuteurCache.State = CacheState.Loaded;
                 }
             }
             if (br.IsSuccess)
@@ -767,7 +767,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 throw new ApplicationException("ParametresTiersBusinessDataProvider.LireFonctionInterlocuteur : Paramètre incorrect");
             }
             BusinessResult<FonctionInterlocuteur> br = new BusinessResult<FonctionInterlocuteur>();
-            if (FonctionInterlocuteurCache.State == CacheState.Opening)
+            if (FonctionInterlocuteurCache.State == CacheState.Empty)
             {
                 // Renseigner le cache des fonctions interlocuteur
                 BusinessResult<List<FonctionInterlocuteur>> listBusResult = LireListeFonctionsInterlocuteurs();
@@ -890,13 +890,13 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         {
             // Same Opening-only load as the VAT regimes. The state is set Closed before the
             // entries are added, and the load is gated on the caller's merged result.
-            if (ActiviteCache.State == CacheState.Opening)
+            if (ActiviteCache.State == CacheState.Empty)
             {
                 BusinessResult<List<Activite>> br = ServiceProviderHelper<IParametresTiersService>.Instance.LireListeActivite();
                 businessResult.Merge(br);
                 if (businessResult.IsSuccess)
                 {
-                    ActiviteCache.State = CacheState.Closed;
+                    ActiviteCache.State = CacheState.Loaded;
                     foreach (Activite activite in br.Value)
                     {
                         ActiviteCache.Add(activite.Id, activite);
@@ -955,7 +955,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         {
             // Any state but Closed reloads. A failed load leaves the state unchanged, so the next
             // call retries.
-            if (CategorieServiceCache.State != CacheState.Closed)
+            if (CategorieServiceCache.State != CacheState.Loaded)
             {
                 BusinessResult<List<CategorieService>> br = ServiceProviderHelper<IParametresTiersService>.Instance.LireListeCategorieService();
                 if (br.IsSuccess)
@@ -964,7 +964,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                     {
                         CategorieServiceCache.Add(categorieService.Id, categorieService);
                     }
-                    CategorieServiceCache.State = CacheState.Closed;
+                    CategorieServiceCache.State = CacheState.Loaded;
                 }
                 businessResult.Merge(br);
             }
@@ -978,7 +978,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             CategorieServiceCache.Clear();
             // The state is reset to Opening after clearing. This ensures the next read reloads
             // from the service instead of serving an empty Closed cache.
-            CategorieServiceCache.State = CacheState.Opening;
+            CategorieServiceCache.State = CacheState.Empty;
         }
 
         /// <summary>
@@ -1036,7 +1036,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <param name="businessResult"></param>
         private void CheckCacheTypeConvention(BusinessResult businessResult)
         {
-            if (TypeConventionCache.State != CacheState.Closed)
+            if (TypeConventionCache.State != CacheState.Loaded)
             {
                 // An empty filter is passed, which is meant to load all agreement types into the
                 // cache.
@@ -1050,7 +1050,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                         // lookup through either overload of LireTypeConvention.
                         TypeConventionCache.Add(convention.Id, convention.Code, convention);
                     }
-                    TypeConventionCache.State = CacheState.Closed;
+                    TypeConventionCache.State = CacheState.Loaded;
                 }
                 businessResult.Merge(br);
             }

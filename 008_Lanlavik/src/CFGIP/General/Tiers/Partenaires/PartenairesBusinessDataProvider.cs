@@ -51,7 +51,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         {
             BusinessResult<List<PartenaireCFGIP>> lBusinessResult = new BusinessResult<List<PartenaireCFGIP>>();
 
-            if (_partenaireCache.State == CacheState.Dirty)
+            if (_partenaireCache.State == CacheState.Empty)
             {
                 // On appelle le service pour ramener le contenu de la liste
                 BusinessResult<List<PartenaireCFGIP>> lLireResult = ServiceProviderHelper<IPartenaireService>.Instance.LireListePartenaires(null);
@@ -68,7 +68,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                     // The state becomes Full only when at least one partner came back. After an
                     // empty or failed read the cache stays Dirty, so the next call queries the
                     // service again.
-                    _partenaireCache.State = CacheState.Full;
+                    _partenaireCache.State = CacheState.Loaded;
                 }
             }
 
@@ -90,7 +90,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
             PartenaireCFGIP partenaireCFGIPRep;
 
             // On s'assure que le chargement des partenaires a eu au moins lieu une fois
-            if(_partenaireCache.State == CacheState.Dirty)
+            if(_partenaireCache.State == CacheState.Empty)
             {
                 BusinessResult<List<PartenaireCFGIP>> lBRListe =
                     LireListePartenaire();

@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
 
             // Cache is loaded only when invalid; otherwise the cached value is returned and br
             // stays successful.
-            if (ParamCollaboratifCache.State == CacheState.Invalid)
+            if (ParamCollaboratifCache.State == CacheState.Empty)
             {
                 // Cleared before reloading so a stale entry cannot coexist with the new one.
                 ParamCollaboratifCache.Clear();

@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Listes
                     // Adds the loaded sheets to the shared cache, keyed by sheet and period,
                     // alongside sheets of other periods.
                     CacheFeuilTrvDossier.Add(resultat.Value);
-                    CacheFeuilTrvDossier.State = CacheState.Complete;
+                    CacheFeuilTrvDossier.State = CacheState.Loaded;
                 }
             }
             return resultat;
@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Listes
             resultat.Value = new List<FeuilTrvDossierLookupEntite>();
             // Serves from the cache only when it is complete and this period was already loaded; a
             // period never loaded goes to the service even if other periods are cached.
-            if (CacheFeuilTrvDossier.State == CacheState.Complete && CachePeriodes.Contains(periodeId))
+            if (CacheFeuilTrvDossier.State == CacheState.Loaded && CachePeriodes.Contains(periodeId))
             {
                 if (!EnumerableHelper.IsNullOrEmpty<FeuilTrvDossierLookupEntite>(CacheFeuilTrvDossier.Values))
                 {
@@ -116,7 +116,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Listes
                             ft => ((Guid)ft.Cle["periodeId"]) == periodeId
                     ));
                 }
-                CacheFeuilTrvDossier.State = CacheState.Complete;
+                CacheFeuilTrvDossier.State = CacheState.Loaded;
                 // The period is recorded even when the service call failed, so later calls serve
                 // the cache and do not retry that period.
                 CachePeriodes.Add(periodeId);

@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
                             Libelle = groupeGIR.Libelle
                         });
                     }
-                    GroupeCache.State = CacheState.Valid;
+                    GroupeCache.State = CacheState.Loaded;
                 }
             }
             return Result;
@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
         {
             var result = new BusinessResult<IEnumerable<GroupeUI>>();
             // The cache is loaded lazily on first use or after invalidation.
-            if (GroupeCache.State != CacheState.Valid)
+            if (GroupeCache.State != CacheState.Loaded)
             {
                 result.Merge(ChargerCacheGroupe());
             }
@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
         public BusinessResult<GroupeUI> LireGroupeParId(string codeGroupe)
         {
             var result = new BusinessResult<GroupeUI>();
-            if (GroupeCache.State != CacheState.Valid)
+            if (GroupeCache.State != CacheState.Loaded)
             {
                 result.Merge(ChargerCacheGroupe());
             }
@@ -133,7 +133,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
             // Clearing before resetting the state keeps the next load from adding the same groups
             // again.
             GroupeCache.Clear();
-            GroupeCache.State = CacheState.NotLoaded;
+            GroupeCache.State = CacheState.Empty;
         }
 
         #endregion

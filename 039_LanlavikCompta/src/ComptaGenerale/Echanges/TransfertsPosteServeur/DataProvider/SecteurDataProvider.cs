@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
                             Libelle = secteurGIR.Libelle
                         });
                     }
-                    SecteurCache.State = CacheState.Valid;
+                    SecteurCache.State = CacheState.Loaded;
                 }
             }
 
@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
         public BusinessResult<IEnumerable<SecteurUI>> LireListeSecteur()
         {
             var result = new BusinessResult<IEnumerable<SecteurUI>>();
-            if (SecteurCache.State != CacheState.Valid)
+            if (SecteurCache.State != CacheState.Loaded)
             {
                 result.Merge(ChargerCacheSecteur());
             }
@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
         public BusinessResult<SecteurUI> LireSecteurParId(string libelleSecteur)
         {
             var result = new BusinessResult<SecteurUI>();
-            if (SecteurCache.State != CacheState.Valid)
+            if (SecteurCache.State != CacheState.Loaded)
             {
                 result.Merge(ChargerCacheSecteur());
             }
@@ -132,7 +132,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
         {
             // The cache is emptied before the state is reset, so a later load starts from nothing.
             SecteurCache.Clear();
-            SecteurCache.State = CacheState.NotLoaded;
+            SecteurCache.State = CacheState.Empty;
         }
 
         #endregion

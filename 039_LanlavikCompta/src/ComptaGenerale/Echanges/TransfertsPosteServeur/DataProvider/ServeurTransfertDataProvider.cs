@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
 
             // The cache is reloaded whenever it is not valid. If nothing came back, every call
             // queries the service again.
-            if (ServeurTransfertCache.State != CacheState.Valid)
+            if (ServeurTransfertCache.State != CacheState.Loaded)
             {
                 BusinessResult resultChargerServeurTransfert = ChargerCacheServeurTransfert();
                 result.Merge(resultChargerServeurTransfert);
@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
                     // name.
                     ServeurTransfertCache.Add(serveurTransfert.NomServeur, serveurTransfert);
                 }
-                ServeurTransfertCache.State = CacheState.Valid;
+                ServeurTransfertCache.State = CacheState.Loaded;
             }
 
             return result;
@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
             // cache.
             if (!String.IsNullOrWhiteSpace(identifiant))
             {
-                if (ServeurTransfertCache.State != CacheState.Valid)
+                if (ServeurTransfertCache.State != CacheState.Loaded)
                 {
                     BusinessResult resultChargerSites = ChargerCacheServeurTransfert();
                     result.Merge(resultChargerSites);
@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
         public void InvaliderCache()
         {
             // The stale entries are kept until the next load clears them.
-            ServeurTransfertCache.State = CacheState.NotLoaded;
+            ServeurTransfertCache.State = CacheState.Empty;
         }
         #endregion
     }

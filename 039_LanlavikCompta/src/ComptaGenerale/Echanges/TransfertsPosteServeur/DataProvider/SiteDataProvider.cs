@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
 
             // After a failed load, the result carries the error and still holds a list built from
             // whatever the cache contains.
-            if (SiteCache.State != CacheState.Valid)
+            if (SiteCache.State != CacheState.Loaded)
             {
                 BusinessResult resultChargerSites = ChargerCacheSite();
                 result.Merge(resultChargerSites);
@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
                 }
                 // The cache is marked valid only when the service returned sites, so an empty
                 // answer is requested again on every read.
-                SiteCache.State = CacheState.Valid;
+                SiteCache.State = CacheState.Loaded;
             }
             return result;
         }
@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
             // A null or blank identifier skips loading and gives success with a null value.
             if (!String.IsNullOrWhiteSpace(identifiant))
             {
-                if (SiteCache.State != CacheState.Valid)
+                if (SiteCache.State != CacheState.Loaded)
                 {
                     BusinessResult resultChargerSites = ChargerCacheSite();
                     result.Merge(resultChargerSites);
@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataPro
         public void InvaliderCache()
         {
             // Only the state is reset here. The entries stay until the next load.
-            SiteCache.State = CacheState.NotLoaded;
+            SiteCache.State = CacheState.Empty;
         }
         #endregion
     }

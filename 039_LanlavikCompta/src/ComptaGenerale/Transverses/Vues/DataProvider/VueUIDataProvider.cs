@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues.DataProvider
         public BusinessResult ChargerCache()
         {
             BusinessResult businessResult = new BusinessResult();
-            if (CacheVueUI.State == CacheState.NotLoaded)
+            if (CacheVueUI.State == CacheState.Empty)
             {
                 BusinessResult<List<Vue>> resultat;
                 // One load covers the whole folder; the flag tells the service whether the current
@@ -105,7 +105,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues.DataProvider
                 }
                 // Marks the cache as loaded so later calls skip the service; the state is set even
                 // when the load reported an error.
-                CacheVueUI.State = CacheState.NoFilter;
+                CacheVueUI.State = CacheState.Loaded;
             }
             return businessResult;
         }
@@ -161,7 +161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues.DataProvider
             }
 
             // Chargement du cache des vues
-            if (result.IsSuccess && CacheVueUI.State == CacheState.NotLoaded)
+            if (result.IsSuccess && CacheVueUI.State == CacheState.Empty)
             {
                 result.Merge(ChargerCache());
             }
@@ -304,7 +304,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues.DataProvider
         /// </summary>
         public VueUI ChargerVue(Guid vueId)
         {
-            if (CacheVueUI.State == CacheState.NotLoaded)
+            if (CacheVueUI.State == CacheState.Empty)
             {
                 ChargerCache();
             }
@@ -410,7 +410,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues.DataProvider
 
             // The cache is loaded on demand, so this check works on first use; if loading fails,
             // Value stays false.
-            if (CacheVueUI.State == CacheState.NotLoaded)
+            if (CacheVueUI.State == CacheState.Empty)
             {
                 result.Merge(ChargerCache());
             }

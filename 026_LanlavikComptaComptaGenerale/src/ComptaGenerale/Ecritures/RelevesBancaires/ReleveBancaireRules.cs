@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             {
                 // Each login is deep-copied, so changes to the result do not reach the input, and
                 // a null input gives an empty list.
-                listeLogin.ForEach(o => listeRetour.Add(o.DeepCopy<ParamReleveBancaireFrsLogin>()));
+                listeLogin.ForEach(o => listeRetour.Add(CloneableManager.DeepCopy<ParamReleveBancaireFrsLogin>(o)));
             }
             return listeRetour;
         }

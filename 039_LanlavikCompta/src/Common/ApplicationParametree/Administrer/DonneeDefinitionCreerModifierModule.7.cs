@@ -139,7 +139,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 						// The copy is taken from the first selected item, which may differ from
 						// the current item. The multi-selection prompt above only lets the user
 						// cancel; it never duplicates more than one row.
-						DonneeDefinition clone = e.EntityView.CurrentItems.SelectedItems.FirstOrDefault().UpdatingEntity.DeepCopy<DonneeDefinition>();
+						DonneeDefinition clone = CloneableManager.DeepCopy<DonneeDefinition>(e.EntityView.CurrentItems.SelectedItems.FirstOrDefault().UpdatingEntity);
 
 						if (clone.EstCalculee == true)
 						{

@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // the copies, and the screen is updated only after a successful result (see
                 // SetValues below), so a cancelled dialog leaves the bound data as it was.
                 EcritureUI ecritureUICourant = e.EntityView.CurrentItems.CurrentItem.UpdatingEntity.DeepCopy();
-                MouvementUI mouvementUICourant = e.EntityView.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.UpdatingEntity.DeepCopy<MouvementUI>();
+                MouvementUI mouvementUICourant = CloneableManager.DeepCopy<MouvementUI>(e.EntityView.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.UpdatingEntity);
                 // This stops here when the amount is zero or negative. The error is shown by
                 // CheckBusinessResult.
                 BusinessResult resultMontantNonZero = e.EntityView.MouvementStrategieBase.EstMontantNegatifOuNul(mouvementUICourant.MontantDebit, mouvementUICourant.MontantCredit);

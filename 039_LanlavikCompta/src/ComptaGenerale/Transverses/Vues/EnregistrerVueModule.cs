@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
           Guid IdVueSelectionnee = (Guid)e.EntityView.lookupHelper.SelectedKeys[0];
           VueUI vueSelectionee = e.EntityView.DataProviderVueUi.ChargerVue(IdVueSelectionnee);
           // A deep copy is taken so that edits in the dialog never touch the loaded view.
-          vueOriginale = vueSelectionee.DeepCopy<VueUI>();
+          vueOriginale = CloneableManager.DeepCopy<VueUI>(vueSelectionee);
         }
         if (vueOriginale != null)
         {

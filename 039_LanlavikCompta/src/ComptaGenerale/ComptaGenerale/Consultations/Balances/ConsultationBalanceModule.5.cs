@@ -323,25 +323,25 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 			else
 			{
 				// mettre a jour les format state existants
-				_formatStateOngletMontants = mainFormatState.DeepCopy<MainFormatState>();
+				_formatStateOngletMontants = CloneableManager.DeepCopy<MainFormatState>(mainFormatState);
 				VueHelper.RenommerElement(_formatStateOngletMontants, NomFormatStateComptesMontants, NomFormatStateComptes);
 				VueHelper.SupprimerToutSauf(_formatStateOngletMontants, NomFormatStateComptesVariations);
 				VueHelper.SupprimerToutSauf(_formatStateOngletMontants, NomFormatStateComptesQuantites);
 				VueHelper.SupprimerToutSauf(_formatStateOngletMontants, NomFormatStateComptesGestion);
 
-				_formatStateOngletVariations = mainFormatState.DeepCopy<MainFormatState>();
+				_formatStateOngletVariations = CloneableManager.DeepCopy<MainFormatState>(mainFormatState);
 				VueHelper.SupprimerToutSauf(_formatStateOngletVariations, NomFormatStateComptesMontants);
 				VueHelper.RenommerElement(_formatStateOngletVariations, NomFormatStateComptesVariations, NomFormatStateComptes);
 				VueHelper.SupprimerToutSauf(_formatStateOngletVariations, NomFormatStateComptesQuantites);
 				VueHelper.SupprimerToutSauf(_formatStateOngletVariations, NomFormatStateComptesGestion);
 
-				_formatStateOngletQuantites = mainFormatState.DeepCopy<MainFormatState>();
+				_formatStateOngletQuantites = CloneableManager.DeepCopy<MainFormatState>(mainFormatState);
 				VueHelper.SupprimerToutSauf(_formatStateOngletQuantites, NomFormatStateComptesMontants);
 				VueHelper.SupprimerToutSauf(_formatStateOngletQuantites, NomFormatStateComptesVariations);
 				VueHelper.RenommerElement(_formatStateOngletQuantites, NomFormatStateComptesQuantites, NomFormatStateComptes);
 				VueHelper.SupprimerToutSauf(_formatStateOngletQuantites, NomFormatStateComptesGestion);
 
-				_formatStateOngletGestion = mainFormatState.DeepCopy<MainFormatState>();
+				_formatStateOngletGestion = CloneableManager.DeepCopy<MainFormatState>(mainFormatState);
 				VueHelper.SupprimerToutSauf(_formatStateOngletGestion, NomFormatStateComptesMontants);
 				VueHelper.SupprimerToutSauf(_formatStateOngletGestion, NomFormatStateComptesVariations);
 				VueHelper.SupprimerToutSauf(_formatStateOngletGestion, NomFormatStateComptesQuantites);

@@ -482,8 +482,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                         // exists; its content is replaced by the current state. A view with no
                         // saved visual state is left untouched.
                         mainFormatStateSauvegarde = mainFormatState;
-                        dicoVisuel[VueHelper.LireCstDictionnaireVisuel()] = mainFormatStateSauvegarde.Serialiser();
-                        vue.Value.Valeur = dicoVisuel.Serialiser();
+                        dicoVisuel[VueHelper.LireCstDictionnaireVisuel()] = VueHelper.Serialiser(mainFormatStateSauvegarde);
+                        vue.Value.Valeur = VueHelper.Serialiser(dicoVisuel);
                         CheckBusinessResult(ServiceProviderHelper<IVueService>.Instance.MettreAJourValeurVue(vue.Value));
                     }
                 }

@@ -1,0 +1,44 @@
+using System;
+
+namespace Lanlavik.Data
+{
+    /// <summary>
+    /// Description d'une application installée : son nom, son emplacement, sa version et les versions de base
+    /// qu'elle accepte.
+    /// </summary>
+    [Serializable]
+    public class ApplicationDescription
+    {
+        public string ApplicationName { get; set; }
+
+        /// <summary>
+        /// Radical de l'application.
+        /// </summary>
+        public string ApplicationRadical { get; set; }
+
+        /// <summary>
+        /// Répertoire de l'application.
+        /// </summary>
+        public string ApplicationPath { get; set; }
+
+        /// <summary>
+        /// Version de l'application.
+        /// </summary>
+        public string Version { get; set; }
+
+        /// <summary>
+        /// Version de la base de données courante.
+        /// </summary>
+        public string CurrentBaseVersion { get; set; }
+
+        /// <summary>
+        /// Plus petite version de base acceptée.
+        /// </summary>
+        public string VersionBaseMin { get; set; }
+
+        /// <summary>
+        /// Plus grande version de base acceptée.
+        /// </summary>
+        public string VersionBaseMax { get; set; }
+    }
+}

@@ -8,7 +8,6 @@ using Lanlavik.CFGIP.General.DashBoardMessage;
 using Lanlavik.CFGIP.General.DashBoardMessages;
 using Lanlavik.Compta.Common.Enumerations;
 using System.IO;
-using Lanlavik.Compta.Common.Parameters;
 using Lanlavik.Progiciel.DashBoard;
 using Lanlavik.Data;
 
@@ -18,7 +17,7 @@ namespace Lanlavik.Compta.Common.Transverses.GestionMessagesSupport
     /// Home-screen message provider for the accounting application; messages that update files are
     /// kept away from the dashboard.
     /// </summary>
-    public class CODashBoardMessageDataProvider : CFGIPDashBoardMessageDataProviderBase
+    public class CODashBoardMessageDataProvider : IXLEFENDashBoardMessageDataProviderBase
     {
         public override CFGIP.Common.Application Application
         {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Xml;
-using Lanlavik.Compta.Common.ApplicationParametree.Transverse;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Transformer.Base;
@@ -14,6 +13,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
+using Lanlavik.Compta.ComptaGenerale;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

@@ -19,13 +19,13 @@ namespace Lanlavik.CFGIP.Common
             switch (typeArrondi)
             {
                 case TypeArrondi.DeuxDecimales:
-                    return Lanlavik.Math.Round(RoundKind.Floor, valeur, 2);
+                    return Lanlavik.Math.Round(RoundKind.RoundDown, valeur, 2);
 
                 case TypeArrondi.UneDecimale:
-                    return Lanlavik.Math.Round(RoundKind.Floor, valeur, 1);
+                    return Lanlavik.Math.Round(RoundKind.RoundDown, valeur, 1);
 
                 case TypeArrondi.Unite:
-                    return Lanlavik.Math.Round(RoundKind.Floor, valeur, 0);
+                    return Lanlavik.Math.Round(RoundKind.RoundDown, valeur, 0);
 
                 case TypeArrondi.ALaDiziemeInferieureOuSuperieure:
                     return CalculeArrondiAValeur(valeur, 10);
@@ -68,13 +68,13 @@ namespace Lanlavik.CFGIP.Common
             switch (typeArrondi)
             {
                 case TypeArrondi.DeuxDecimales:
-                    return Lanlavik.Math.Round(RoundKind.Floor, valeur, 2);
+                    return Lanlavik.Math.Round(RoundKind.RoundDown, valeur, 2);
 
                 case TypeArrondi.UneDecimale:
-                    return Lanlavik.Math.Round(RoundKind.Floor, valeur, 1);
+                    return Lanlavik.Math.Round(RoundKind.RoundDown, valeur, 1);
 
                 case TypeArrondi.Unite:
-                    return Lanlavik.Math.Round(RoundKind.Floor, valeur, 0);
+                    return Lanlavik.Math.Round(RoundKind.RoundDown, valeur, 0);
 
                 case TypeArrondi.ALaDiziemeInferieureOuSuperieure:
                     return CalculeArrondiAValeur(valeur, 10);
@@ -116,13 +116,13 @@ namespace Lanlavik.CFGIP.Common
             switch (typeArrondi)
             {
                 case TypeArrondi.DeuxDecimales:
-                    return Lanlavik.Math.Round(RoundKind.Ceiling, valeur, 2);
+                    return Lanlavik.Math.Round(RoundKind.RoundUp, valeur, 2);
 
                 case TypeArrondi.UneDecimale:
-                    return Lanlavik.Math.Round(RoundKind.Ceiling, valeur, 1);
+                    return Lanlavik.Math.Round(RoundKind.RoundUp, valeur, 1);
 
                 case TypeArrondi.Unite:
-                    return Lanlavik.Math.Round(RoundKind.Ceiling, valeur, 0);
+                    return Lanlavik.Math.Round(RoundKind.RoundUp, valeur, 0);
 
                 default:
                     return valeur;

@@ -72,7 +72,7 @@ public class InfosChangementMotDePasseView : EntityViewBase<InfosChangementMotDe
             return;
         }
 
-        e.EntityView.AncienMotDePasseRightType = RightType.ReadWrite;		
+        e.EntityView.AncienMotDePasseRightType = RightType.Update;		
     }
 
     private static void InfosChangementMotDePasseViewInstance_Validating(object? sender, EntityInstancePropertyValidatingEventArgs<InfosChangementMotDePasse, InfosChangementMotDePasseView> e)

@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.Common
         {
             // Converts days to years rounded to one decimal: 200 days gives 0.547, then 0.5. The
             // TimeSpan overload counts whole days only.
-            return Math.Round(Math.RoundKind.Arithmetic, nombreJours / 365, 1).ToStringMontantFormate(1);
+            return Math.Round(Math.RoundKind.RoundOff, nombreJours / 365, 1).ToStringMontantFormate(1);
         }
 
 		#endregion

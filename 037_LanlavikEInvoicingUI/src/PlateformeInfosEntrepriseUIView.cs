@@ -279,7 +279,7 @@ namespace Lanlavik.EInvoicing.UI
                     Status = ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.MessageSablierCreationCompteEfactureChargement")
                 };
 
-                sablierChargement.Start(WaitDialogMode.FullScreen, WaitOptions.None, string.Empty);
+                sablierChargement.Start(WaitDialogMode.Jauge, WaitOptions.None, string.Empty);
                 try
                 {
                     e.EntityView.CheckBusinessResult(e.EntityView.RecupererUtilisateursEtCreerCompteEFacture(parametresUtilisateur));

@@ -79,7 +79,7 @@ public class QuantiteView : EntityViewBase<Quantite>
         {
             if (this.IsAdding)
             {
-                return Lanlavik.Rights.RightType.Writable;
+                return Lanlavik.Rights.RightType.Update;
             }
             else
             {

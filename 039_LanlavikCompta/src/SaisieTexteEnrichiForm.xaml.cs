@@ -35,7 +35,7 @@ using System;using Lanlavik.Compta.Common.ApplicationParametree.Commun;using Sys
       {
 
         // In consultation mode the text box is read-only.
-        Windows.Rights.FunctionManager.SetOverrideRightType(this.xTexte, param.EstEnConsultation ? Rights.RightType.Reading : Rights.RightType.Writing);
+        Windows.Rights.FunctionManager.SetOverrideRightType(this.xTexte, param.EstEnConsultation ? Rights.RightType.ReadOnly : Rights.RightType.Update);
 
         this.xTexte.FormatedText = param.Valeur;
         // Takes the value from the control after assignment rather than param.Valeur, so that a

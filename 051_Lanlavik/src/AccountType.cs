@@ -8,11 +8,11 @@ namespace Lanlavik
         /// <summary>
         /// Client de messagerie du poste (MAPI).
         /// </summary>
-        Standard,
+        MAPI,
         /// <summary>
         /// Serveur SMTP.
         /// </summary>
-        Smtp,
+        SMTP,
         /// <summary>
         /// Compte POP3 (envoi par son serveur SMTP).
         /// </summary>
@@ -33,27 +33,5 @@ namespace Lanlavik
         /// Compte de carte de crédit (relevés OFX).
         /// </summary>
         CC,
-
-        #region Synonymes de Standard
-
-        MAPI = Standard,
-        Mapi = Standard,
-        Client = Standard,
-        Classic = Standard,
-        MessagingClient = Standard,
-
-        #endregion
-
-        #region Synonymes de Smtp
-
-        SMTP = Smtp,
-
-        #endregion
-
-        #region Synonymes de Cloud
-
-        Mws = Cloud,
-
-        #endregion
     }
 }

@@ -161,24 +161,6 @@ namespace Lanlavik
             /// Always round down.
             /// </summary>
             RoundDown = 2,
-            /// <summary>
-            /// Synonymes employés par le code.
-            /// </summary>
-            Nearest = RoundOff,
-            Standard = RoundOff,
-            Normal = RoundOff,
-            Arithmetic = RoundOff,
-            Arrondi = RoundOff,
-            Auto = RoundOff,
-            RoundHalfUp = RoundOff,
-            MidPointAwayFromZero = RoundOff,
-            MidPointToEven = RoundOff,
-            KeepSameDecimalDigitNumber = RoundOff,
-            Arrondi360 = RoundOff,
-            Ceiling = RoundUp,
-            Up = RoundUp,
-            Floor = RoundDown,
-            Truncate = RoundDown,
         }
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace Lanlavik
         #endregion Constructors
 
         /// <summary>
-        /// Starts the specified wait with cancel if <see cref="WaitOptions.CancelConfirmation"/> ;
+        /// Starts the specified wait with cancel if <see cref="WaitOptions.Cancelable"/> ;
         /// </summary>
         /// <param name="options">The options.</param>
         /// <param name="maximumStep">The maximum step.</param>

@@ -52,7 +52,7 @@ namespace Lanlavik.CFGIP.Common.Executable
 		/// Starts as ENATTENTE and changes only on a successful read, so a failed read keeps the
 		/// last known state.
 		/// </summary>
-		private EtatTraitement _etat = EtatTraitement.ENATTENTE; // Etat du traitement
+		private EtatTraitement _etat = EtatTraitement.EnAttente; // Etat du traitement
 
 		#endregion
 
@@ -121,7 +121,7 @@ namespace Lanlavik.CFGIP.Common.Executable
 			}
 
 			// Si traitement terminé on peut arreter le dispatcher et la f° de notification
-			if (_etat == EtatTraitement.TERMINE || _etat == EtatTraitement.ERREUR || _etat == EtatTraitement.ANNULE
+			if (_etat == EtatTraitement.Termine || _etat == EtatTraitement.Erreur || _etat == EtatTraitement.Annule
 				|| _notifiable.IsCancellationRequested)
 			{
 				// Ends the polling once the state is TERMINE, ERREUR or ANNULE or the notifiable
@@ -141,7 +141,7 @@ namespace Lanlavik.CFGIP.Common.Executable
 			ProgressionTraitement traitement = new ProgressionTraitement
 			{
 				IdTraitement = this._identifiantTraitement,
-				Etat = EtatTraitement.ENATTENTE,
+				Etat = EtatTraitement.EnAttente,
 				Pourcentage = 0
 			};
 

@@ -266,7 +266,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
                 TemporiserRechercheVersionAtteinte(ref valeurPauseEntre2RecherchesVersionAtteinte, valeurMaxPauseEntre2RecherchesVersionAtteinte);
 
                 // Progress 0 with Running acts as a heartbeat on each turn.
-                base.Notifiable.OnProgress(0, EtatTraitement.Running, string.Empty);
+                base.Notifiable.OnProgress(0, EtatTraitement.EnCours, string.Empty);
 
                 versionAtteinte = RechercheVersionAtteinteSchema(versionAtteinte, ref estNecessaireArreterRechercheSuitePbRechercheVersion, ref nbTentativeEnCoursRechercheVersion);
 

@@ -256,7 +256,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
         /// <param name="message">Message à tracer</param>
         public static void TraceInternalCritique(string message)
         {
-            Trace.WriteLine(message, TraceLevel.Critic);
+            Trace.WriteLine(message, TraceLevel.Error);
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
         /// <param name="message">Message à tracer</param>
         public static void TraceInternalNonCritique(string message)
         {
-            Trace.WriteLine(message, TraceLevel.Debug);
+            Trace.WriteLine(message, TraceLevel.Verbose);
         }
     }
 }

@@ -371,7 +371,7 @@ namespace Lanlavik.CFGIP.Common.ConfigurationClient
                     }
                     else
                     {
-                        Trace.Write("SauvegardeConfigurationInstalleeSiNecessaire : Le chemin paradox est vide.", TraceLevel.Info);
+                        Trace.Write("SauvegardeConfigurationInstalleeSiNecessaire : Le chemin paradox est vide.", TraceLevel.Verbose);
                     }
                 }
             }

@@ -135,7 +135,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
         /// </summary>
         protected virtual void DemarrageBarreDeChargementPilote()
         {
-            BarreDeChargementPilote.Start(WaitDialogMode.NoWarnings, WaitOptions.None, 50, ApplicationResources.Instance.GetString("CFGIP.Common.Moulinette.TitreMiseAJourBaseNumInc", 1), ApplicationResources.Instance.GetString("CFGIP.Common.Moulinette.TitreMiseAJourBaseNumInc", 1));
+            BarreDeChargementPilote.Start(WaitDialogMode.Jauge, WaitOptions.None, 50, ApplicationResources.Instance.GetString("CFGIP.Common.Moulinette.TitreMiseAJourBaseNumInc", 1), ApplicationResources.Instance.GetString("CFGIP.Common.Moulinette.TitreMiseAJourBaseNumInc", 1));
         }
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
         /// </summary>
         private void DemarrageBarreDeChargementAvecThreadSecondaire()
         {
-            BarreDeChargementPilote.Start(WaitDialogMode.NoWarnings, WaitOptions.None, 100, ApplicationResources.Instance.GetString("CFGIP.Common.Moulinette.TitreMiseAJourBase"), ApplicationResources.Instance.GetString("CFGIP.Common.Moulinette.TitreMiseAJourBase"));
+            BarreDeChargementPilote.Start(WaitDialogMode.Jauge, WaitOptions.None, 100, ApplicationResources.Instance.GetString("CFGIP.Common.Moulinette.TitreMiseAJourBase"), ApplicationResources.Instance.GetString("CFGIP.Common.Moulinette.TitreMiseAJourBase"));
         }
 
         /// <summary>

@@ -312,7 +312,7 @@ namespace Lanlavik.CFGIP.General.Reglements
 			}
 
 			// Controle interne à la GI que la date du reglement est valide selon le paramétrage de l'exercice sur la société (ascii)
-			if (listeDateVerifieeSelonExercice.Exists(d => d.IsEqualTo(reglement.Date, DateComparisonType.Date)) == false)
+			if (listeDateVerifieeSelonExercice.Exists(d => d.IsEqualTo(reglement.Date, DateComparisonType.DateOnly)) == false)
 			{
 				listeDateVerifieeSelonExercice.Add(reglement.Date);
 
@@ -370,7 +370,7 @@ namespace Lanlavik.CFGIP.General.Reglements
 					}
 
 					// Controle interne à la GI que la date de l'affectation est valide selon le paramétrage de l'exercice sur la société (ascii)
-					if (!listeDateVerifieeSelonExercice.Exists(d => d.IsEqualTo(affectation.Dt, DateComparisonType.Date)))
+					if (!listeDateVerifieeSelonExercice.Exists(d => d.IsEqualTo(affectation.Dt, DateComparisonType.DateOnly)))
 					{
 						listeDateVerifieeSelonExercice.Add(affectation.Dt);
 						result.Merge(reglementDataProvider.VerifierDateValideSelonExercice(reglement.EntrepriseTiersId, affectation.Dt));

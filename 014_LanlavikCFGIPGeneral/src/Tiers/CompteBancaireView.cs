@@ -176,7 +176,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         [DependOn("EstDefaut")]
         public RightType DroitModifierEstDefaut
         {
-            get { return EstDefaut.HasValue && EstDefaut.Value ? RightType.ReadAndWrite :  RightType.ReadOnly; }
+            get { return EstDefaut.HasValue && EstDefaut.Value ? RightType.Update :  RightType.ReadOnly; }
         }
 
         public bool EstCloturee

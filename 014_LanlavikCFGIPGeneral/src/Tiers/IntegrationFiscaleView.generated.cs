@@ -99,7 +99,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 			{
 				if (e.EntityView.PerimetreIntegrationFiscale.Value != global::Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.Aucun)
 				{
-					if (DateHelper.IsGreaterThan(e.ProposedValue, e.EntityView.DateSortie, DateComparisonType.Day))
+					if (DateHelper.IsGreaterThan(e.ProposedValue, e.EntityView.DateSortie, DateComparisonType.DateOnly))
 					{
 						IntegrationFiscale entiteCourante = e.EntityView.Entity;
 						e.BusinessResult.AddError(() => entiteCourante.DateSortie, BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.IntegrationFiscaleView.ErreurDateSortieInferieureEntree");
@@ -114,7 +114,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 			{
 				if (e.EntityView.PerimetreIntegrationFiscale.Value != global::Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.Aucun)
 				{
-					if (DateHelper.IsGreaterThan(e.EntityView.DateEntree, e.ProposedValue, DateComparisonType.Day))
+					if (DateHelper.IsGreaterThan(e.EntityView.DateEntree, e.ProposedValue, DateComparisonType.DateOnly))
 					{
 						IntegrationFiscale entiteCourante = e.EntityView.Entity;
 						e.BusinessResult.AddError(() => entiteCourante.DateSortie, BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.IntegrationFiscaleView.ErreurDateSortieInferieureEntree");
@@ -157,7 +157,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 						e.BusinessResult.AddError(() => entiteCourante.DateEntree, BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.IntegrationFiscaleView.ErreurDateEntreeObligatoire");
 					}
 					
-					else if (DateHelper.IsGreaterThan(e.EntityView.DateEntree, e.EntityView.DateSortie, DateComparisonType.Day))
+					else if (DateHelper.IsGreaterThan(e.EntityView.DateEntree, e.EntityView.DateSortie, DateComparisonType.DateOnly))
 					{
 						e.BusinessResult.AddError(() => entiteCourante.DateSortie, BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.IntegrationFiscaleView.ErreurDateSortieInferieureEntree");
 					}

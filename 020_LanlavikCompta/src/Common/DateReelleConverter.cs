@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.Common
 
             // MinValue and MaxValue act as "no date" and are compared by date part only, so they
             // show as empty.
-            if (Lanlavik.DateHelper.IsEqualTo(d, DateTime.MinValue, DateComparisonType.Date) || Lanlavik.DateHelper.IsEqualTo(d, DateTime.MaxValue, DateComparisonType.Date))
+            if (Lanlavik.DateHelper.IsEqualTo(d, DateTime.MinValue, DateComparisonType.DateOnly) || Lanlavik.DateHelper.IsEqualTo(d, DateTime.MaxValue, DateComparisonType.DateOnly))
                 return "";
             else if (culture != null && !culture.Equals(CultureInfo.CurrentCulture))
             {

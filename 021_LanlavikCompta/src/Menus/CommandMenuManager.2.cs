@@ -721,7 +721,7 @@ namespace Lanlavik.Compta.Menus
             RightType? rightTypeCreerModifierCompte =FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Parametres.ParametresCreerModifierCompte);
             // Only full management rights on account creation or modification open the screen. A
             // null right, or any lesser right, shows the not-allowed warning instead.
-            if (rightTypeCreerModifierCompte != null && rightTypeCreerModifierCompte == RightType.GestionComplete)
+            if (rightTypeCreerModifierCompte != null && rightTypeCreerModifierCompte == RightType.Update)
             {
                 SaisieParametragePCFormProxy frmProxy = Lanlavik.Windows.UIFormProxy<SaisieParametragePCFormProxy>.Instance;
                 frmProxy.Show();
@@ -761,7 +761,7 @@ namespace Lanlavik.Compta.Menus
             // The same rule as the chart of accounts entry screen applies here: full management
             // right on account creation or modification, otherwise a warning.
             if (rightTypeCreerModifierCompte != null &&
-                rightTypeCreerModifierCompte == RightType.GestionComplete)
+                rightTypeCreerModifierCompte == RightType.Update)
             {
                 SaisiePlanComptableTableauFormProxy frmProxy =
                     Lanlavik.Windows.UIFormProxy<SaisiePlanComptableTableauFormProxy>.Instance;
@@ -799,7 +799,7 @@ namespace Lanlavik.Compta.Menus
             RightType? rightTypeCreerModifierCompte =
                 FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Parametres.ParametresCreerModifierCompte);
             // The same rights rule applies to the VAT chart screen: GestionComplete is required.
-            if (rightTypeCreerModifierCompte != null && rightTypeCreerModifierCompte == RightType.GestionComplete)
+            if (rightTypeCreerModifierCompte != null && rightTypeCreerModifierCompte == RightType.Update)
             {
                 SaisiePlanComptableTVAFormProxy frmProxy =
                     Lanlavik.Windows.UIFormProxy<SaisiePlanComptableTVAFormProxy>.Instance;

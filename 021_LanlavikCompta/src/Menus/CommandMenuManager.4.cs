@@ -885,7 +885,7 @@ namespace Lanlavik.Compta.Menus
             RightType? result = ComptaGenerale.Transverses.Droits.FunctionManagerHelper.GetFunctionRightType(IdentifiantsCommonDroits.TVA.TVACalculer);
             // Only the Modifier right opens the declaration form. A read-only right is refused,
             // even though the user could otherwise view it.
-            if (result.HasValue && result == RightType.Modifier)
+            if (result.HasValue && result == RightType.Update)
             {
                 UIFormProxy<ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTVAFormProxy>.Instance.Show();
             }
@@ -944,7 +944,7 @@ namespace Lanlavik.Compta.Menus
             // The comparison with Modifier handles a null result too, since a null never equals
             // Modifier, so a missing right falls back to the plain Cynebex setup. Only users who
             // can modify the collaborative setup get the collaborative screen.
-            if (ComptaGenerale.Transverses.Droits.FunctionManagerHelper.GetFunctionRightType(IdentifiantsCommonDroits.Modules.Collaboratif.UtilisationParametrageCollaboratif) == RightType.Modifier)
+            if (ComptaGenerale.Transverses.Droits.FunctionManagerHelper.GetFunctionRightType(IdentifiantsCommonDroits.Modules.Collaboratif.UtilisationParametrageCollaboratif) == RightType.Update)
             {
                 // This handler lives in another part of this partial class.
                 ParametrageTortaliaCollaboratifCommandExecuted();

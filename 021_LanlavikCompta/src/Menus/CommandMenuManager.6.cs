@@ -718,7 +718,7 @@ namespace Lanlavik.Compta.Menus
             // Only the complete right type lets the harmonisation run. Any other right type,
             // including partial rights, leads to the "feature not authorised" warning and the form
             // is never opened.
-            if(FunctionManagerHelper.GetFunctionRightType(Common.IdentifiantsFonctionnalites.Harmonisation.UtilisationParametrageHarmonisation) == RightType.CompleteRightType)
+            if(FunctionManagerHelper.GetFunctionRightType(Common.IdentifiantsFonctionnalites.Harmonisation.UtilisationParametrageHarmonisation) == RightType.Update)
                 UIFormProxy<HarmoniserDossierFormProxy>.Instance.HarmoniserDossier();
             else
                 DialogBox.Warning(ApplicationResources.Instance.GetString("Common.Droits.Droits.FonctionaliteNonAutorisee"));

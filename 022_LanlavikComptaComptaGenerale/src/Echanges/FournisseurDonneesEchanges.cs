@@ -156,7 +156,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                     if (exoReference != null)
                     {
                         //find renvoi le premier elt qui respect la condition
-                        result.Value = resultBis.Value.Find(p => (DateHelper.IsEqualTo(p.DtFin, exoReference.DtDeb.AddDays(-1), DateComparisonType.DayDateTime)));
+                        result.Value = resultBis.Value.Find(p => (DateHelper.IsEqualTo(p.DtFin, exoReference.DtDeb.AddDays(-1), DateComparisonType.DateAndTime)));
                     }
                 }
             }

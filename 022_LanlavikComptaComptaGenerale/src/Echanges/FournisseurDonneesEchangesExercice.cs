@@ -310,7 +310,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
 
             // The year containing the start date must also begin exactly on that day; otherwise
             // the result stays empty without checking the end date.
-            if (resultat.IsSuccess && resultatLocal.Value != null && DateHelper.IsEqualTo(resultatLocal.Value.DtDeb, dateDebut, DateComparisonType.DayDateTime))
+            if (resultat.IsSuccess && resultatLocal.Value != null && DateHelper.IsEqualTo(resultatLocal.Value.DtDeb, dateDebut, DateComparisonType.DateAndTime))
             {
                 resultat.Value = resultatLocal.Value.Id;
                 // The end date must fall in the same year and equal its last day, so the pair must
@@ -320,7 +320,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
 
                 if (resultat.IsSuccess)
                 {
-                    if (resultatLocal.Value == null || !GuidHelper.IsEqual(resultatLocal.Value.Id, resultat.Value) || !DateHelper.IsEqualTo(resultatLocal.Value.DtFin, dateFin, DateComparisonType.DayDateTime))
+                    if (resultatLocal.Value == null || !GuidHelper.IsEqual(resultatLocal.Value.Id, resultat.Value) || !DateHelper.IsEqualTo(resultatLocal.Value.DtFin, dateFin, DateComparisonType.DateAndTime))
                     {
                         resultat.Value = Guid.Empty;
                     }

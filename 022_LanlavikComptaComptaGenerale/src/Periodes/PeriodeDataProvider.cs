@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                 {
                     // The end date comparison is inclusive by day: a statement ending on the given
                     // day counts, for example end 31/03 against date 31/03 gives true.
-                    if (pd.ExerciceId.IsEqual(exerciceId) && pd.DtFin.IsLessThanOrEqualTo(dateFin, DateComparisonType.InclusiveDay))
+                    if (pd.ExerciceId.IsEqual(exerciceId) && pd.DtFin.IsLessThanOrEqualTo(dateFin, DateComparisonType.DateOnly))
                     {
                         br.Value = true;
                         break;
@@ -375,7 +375,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                 }
                 // Matching is by calendar day, so time parts of the end dates are ignored; null
                 // when no statement sits exactly one year away.
-                var situation = brPeriodesSituations.Value.Find(p => p.DtFin.IsEqualTo(dateSituationVoulue, DateComparisonType.InclusiveDay));
+                var situation = brPeriodesSituations.Value.Find(p => p.DtFin.IsEqualTo(dateSituationVoulue, DateComparisonType.DateOnly));
                 br.Value = situation;
             }
             return br;

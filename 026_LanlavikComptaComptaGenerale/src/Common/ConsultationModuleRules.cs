@@ -236,7 +236,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
         {
             // Only the date part is compared. A payment on the last day of the fiscal year, at any
             // time of day, still counts as a prepaid expense.
-            return datePaiement.IsLessThanOrEqualTo(dateFinExercice, DateComparisonType.Date);
+            return datePaiement.IsLessThanOrEqualTo(dateFinExercice, DateComparisonType.DateOnly);
         }
 
         /// <summary>
@@ -511,10 +511,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
             // When the filter ends on the situation date, the year must start on the filter start
             // and still cover the situation date. Otherwise the filter must match a year's bounds
             // exactly.
-            if (dateSituation != null && dateSituation.Value.IsEqualTo(dateFinFiltre, DateComparisonType.Date))
+            if (dateSituation != null && dateSituation.Value.IsEqualTo(dateFinFiltre, DateComparisonType.DateOnly))
             {
-                return exercices.Where(e => e.DtDeb.IsEqualTo(dateDebutFiltre, DateComparisonType.Date) &&
-                                      e.DtFin.IsGreaterThanOrEqualTo(dateSituation.Value, DateComparisonType.Date))
+                return exercices.Where(e => e.DtDeb.IsEqualTo(dateDebutFiltre, DateComparisonType.DateOnly) &&
+                                      e.DtFin.IsGreaterThanOrEqualTo(dateSituation.Value, DateComparisonType.DateOnly))
                                       .OrderBy(e => e.DtDeb)
                                       .FirstOrDefault();
             }
@@ -556,7 +556,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
 
                 // Si la date de fin de l'exercice correspond a la date de fin on controle sur la date de situation
                 // Sinon on prend la date de fin de l'exercice comme date de fin de controle
-                if (dateSituation != null && dateFinFiltre.IsEqualTo(dateSituation, DateComparisonType.Date))
+                if (dateSituation != null && dateFinFiltre.IsEqualTo(dateSituation, DateComparisonType.DateOnly))
                 {
                     // Si la date de situation est differente de la fin de l'exercice on prend cette date comme date de fin de controle
                     intervalCompleDates.DateFin = dateFinFiltre;
@@ -756,7 +756,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
 
             // The filter must match the fiscal year's bounds exactly, by date only. A missing year
             // or one without an id fails in the same way.
-            if (exercice == null || exercice.Id.IsNullOrEmpty() || !dateDebut.IsEqualTo(exercice.DtDeb, DateComparisonType.Date) || !dateFin.IsEqualTo(exercice.DtFin, DateComparisonType.Date))
+            if (exercice == null || exercice.Id.IsNullOrEmpty() || !dateDebut.IsEqualTo(exercice.DtDeb, DateComparisonType.DateOnly) || !dateFin.IsEqualTo(exercice.DtFin, DateComparisonType.DateOnly))
             {
                 br.Violations.Add(BusinessErrorKindsCompta.Common.DateHorsExercices, BusinessViolationLevel.Error, "ComptaGenerale.Common.ConsultationModule.GestionVisaModuleInterditPeriodeIncorrecte");
                 return br;

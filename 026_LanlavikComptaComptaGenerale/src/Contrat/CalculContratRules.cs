@@ -254,7 +254,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 							decimal? montantCharge = null;
 
 							//Facture postérieure à la date de fin d'exercice et fin de période antérieure ou égale à cette date
-							if (DateHelper.IsGreaterThan(dateFact, dateFinExo, DateComparisonType.Date) && DateHelper.IsLessThanOrEqualTo(dateFi, dateFinExo, DateComparisonType.Date))
+							if (DateHelper.IsGreaterThan(dateFact, dateFinExo, DateComparisonType.DateOnly) && DateHelper.IsLessThanOrEqualTo(dateFi, dateFinExo, DateComparisonType.DateOnly))
 							{
 								prechargeLoyer = false;
 								//Arrondir le montant par rapport aux préférences
@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 								nbJours = nbJoursCA;
 							}
 								//Début strictement supérieure à la date de fin d'exercice 
-							else if (DateHelper.IsGreaterThan(dateDeb, dateFinExo, DateComparisonType.Date))
+							else if (DateHelper.IsGreaterThan(dateDeb, dateFinExo, DateComparisonType.DateOnly))
 							{
 								prechargeLoyer = true;
 								//Arrondir le montant par rapport aux préférences

@@ -1245,9 +1245,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			// VAT is marked recoverable. Other goods are editable only when recoverable.
 			if (dossierGereTVA)
 			{
-				if (typeBien == EnumTypeBienContrat.VP) { return RightType.Read; }
-				if (TVARecuperable) { return RightType.Modify; }
-				return RightType.Read;
+				if (typeBien == EnumTypeBienContrat.VP) { return RightType.ReadOnly; }
+				if (TVARecuperable) { return RightType.Update; }
+				return RightType.ReadOnly;
 			}
 			// A file that does not handle VAT hides the field, whatever the goods are.
 			return RightType.None;
@@ -1261,7 +1261,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		/// <returns>Valeur du droit TVA</returns>
 		public static RightType SaisirTVA(bool dossierGereTVA)
 		{
-			if (dossierGereTVA) { return RightType.Modify; }
+			if (dossierGereTVA) { return RightType.Update; }
 			return RightType.None;
 		}
 
@@ -1273,7 +1273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 		/// <returns>Valeur du droit TVA non récupérable</returns>
 		public static RightType SaisirTVANonRecuperable(bool dossierGereTVA)
 		{
-			if (dossierGereTVA) { return RightType.Modify; }
+			if (dossierGereTVA) { return RightType.Update; }
 			return RightType.None;
 		}
 
@@ -2456,7 +2456,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			if (!dateRealisation.HasValue) { return false; }
 			// The comparison is exact, and realisation on the signed-off year end counts as signed
 			// off.
-			if (DateHelper.IsLessThanOrEqualTo(dateRealisation, dateFinExerciceVisaContrat, DateComparisonType.Exact)) { return true; }
+			if (DateHelper.IsLessThanOrEqualTo(dateRealisation, dateFinExerciceVisaContrat, DateComparisonType.DateAndTime)) { return true; }
 			return false;
 		}
 		#endregion
@@ -2483,10 +2483,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			// modification timestamps must match exactly. Any write made since the client loaded
 			// the contract changes one of them and makes the check fail.
 			return contratBdd == null ||
-							(DateHelper.IsEqualTo(contratVisuel.DateModifCriteresEcheancier, contratBdd.DateModifCriteresEcheancier, DateComparisonType.Exact) &&
-							DateHelper.IsEqualTo(contratVisuel.DateModifDescription, contratBdd.DateModifDescription, DateComparisonType.Exact) &&
-							DateHelper.IsEqualTo(contratVisuel.DateModifEcheancier, contratBdd.DateModifEcheancier, DateComparisonType.Exact) &&
-							DateHelper.IsEqualTo(contratVisuel.DateModifImmobilisation, contratBdd.DateModifImmobilisation, DateComparisonType.Exact));
+							(DateHelper.IsEqualTo(contratVisuel.DateModifCriteresEcheancier, contratBdd.DateModifCriteresEcheancier, DateComparisonType.DateAndTime) &&
+							DateHelper.IsEqualTo(contratVisuel.DateModifDescription, contratBdd.DateModifDescription, DateComparisonType.DateAndTime) &&
+							DateHelper.IsEqualTo(contratVisuel.DateModifEcheancier, contratBdd.DateModifEcheancier, DateComparisonType.DateAndTime) &&
+							DateHelper.IsEqualTo(contratVisuel.DateModifImmobilisation, contratBdd.DateModifImmobilisation, DateComparisonType.DateAndTime));
 		}
 
 		/// <summary>

@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 BusinessResultHelperCompta.AddViolation(
                     ref br, BusinessErrorKindsCompta.Contrats.EcheanceContrat.DateDebutPeriodeNonRenseignee, BusinessViolationLevel.Error, EcheanceContratErrorsCodes.DateDebutPeriodeNonRenseignee);
             }
-            else if (dateRealisation.HasValue && DateHelper.IsLessThan(dateDebutPeriode, dateRealisation, DateComparisonType.JustDate))
+            else if (dateRealisation.HasValue && DateHelper.IsLessThan(dateDebutPeriode, dateRealisation, DateComparisonType.DateOnly))
             {
                 // verification : date début de période inférieure à la date de réalisation.
                 BusinessResultHelperCompta.AddViolation(
@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 BusinessResultHelperCompta.AddViolation(
                     ref br, BusinessErrorKindsCompta.Contrats.EcheanceContrat.DateFinPeriodeNonRenseignee, BusinessViolationLevel.Error, EcheanceContratErrorsCodes.DateFinPeriodeNonRenseignee);
             }
-            else if (dateRealisation.HasValue && DateHelper.IsLessThan(dateFinPeriode, dateRealisation, DateComparisonType.JustDate))
+            else if (dateRealisation.HasValue && DateHelper.IsLessThan(dateFinPeriode, dateRealisation, DateComparisonType.DateOnly))
             {
                 // verification : date fin de période inférieure à la date de réalisation.
                 BusinessResultHelperCompta.AddViolation(
@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         public static void VerifierDateDebutEtFinPeriode(DateTime? dateDebutPeriode, DateTime? dateFinPeriode, BusinessViolationLevel niveauErreur, ref BusinessResult br)
         {
             // verification : date fin de période inférieure à la date début de la période
-            if (dateDebutPeriode.HasValue && dateFinPeriode.HasValue && DateHelper.IsGreaterThan(dateDebutPeriode.Value, dateFinPeriode.Value, DateComparisonType.JustDate))
+            if (dateDebutPeriode.HasValue && dateFinPeriode.HasValue && DateHelper.IsGreaterThan(dateDebutPeriode.Value, dateFinPeriode.Value, DateComparisonType.DateOnly))
             {
                 // The error level is chosen by the caller, unlike the other checks, which always
                 // report an error.
@@ -345,13 +345,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
             // Invoice dates are checked for equality on the day only. If they differ, the order
             // comes from comparing the full values, and a null date sorts before any real date.
-            if (!DateHelper.IsEqualTo(dateFactureEcheance1, dateFactureEcheance2, DateComparisonType.JustDate))
+            if (!DateHelper.IsEqualTo(dateFactureEcheance1, dateFactureEcheance2, DateComparisonType.DateOnly))
             {
                 return Nullable.Compare(dateFactureEcheance1, dateFactureEcheance2);
             }
 
             // The period start date is used only when the invoice dates fall on the same day.
-            if (!DateHelper.IsEqualTo(dateDebutPeriodeEcheance1, dateDebutPeriodeEcheance2, DateComparisonType.JustDate))
+            if (!DateHelper.IsEqualTo(dateDebutPeriodeEcheance1, dateDebutPeriodeEcheance2, DateComparisonType.DateOnly))
             {
                 return Nullable.Compare(dateDebutPeriodeEcheance1, dateDebutPeriodeEcheance2);
             }
@@ -656,7 +656,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             }
 
             // verification : date facturation <= date fin exercice
-            if (DateHelper.IsLessThanOrEqualTo(dateEcheance, dateFinDernierExerciceClos, DateComparisonType.JustDate))
+            if (DateHelper.IsLessThanOrEqualTo(dateEcheance, dateFinDernierExerciceClos, DateComparisonType.DateOnly))
             {
                 BusinessResultHelperCompta.AddViolation(
                     ref br, BusinessErrorKindsCompta.Contrats.EcheanceContrat.ModificationExerciceClot, BusinessViolationLevel.Error, EcheanceContratErrorsCodes.ModificationExerciceClot);
@@ -687,7 +687,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             }
 
             // verification : date facturation de l'échéance <= date fin exercice module
-            if (DateHelper.IsLessThanOrEqualTo(dateEcheance.Value, dateFinExerciceVisaModule.Value, DateComparisonType.JustDate))
+            if (DateHelper.IsLessThanOrEqualTo(dateEcheance.Value, dateFinExerciceVisaModule.Value, DateComparisonType.DateOnly))
             {
                 BusinessResultHelperCompta.AddViolation(
                     ref br, BusinessErrorKindsCompta.Contrats.EcheanceContrat.ModificationVisaModule, BusinessViolationLevel.Error, EcheanceContratErrorsCodes.ModificationVisaModule);
@@ -715,7 +715,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             }
 
             // verification : date facturation de l'échéance <= date Visa contrat
-            if (DateHelper.IsLessThanOrEqualTo(dateEcheance.Value, dateFinExerciceVisaContrat.Value, DateComparisonType.JustDate))
+            if (DateHelper.IsLessThanOrEqualTo(dateEcheance.Value, dateFinExerciceVisaContrat.Value, DateComparisonType.DateOnly))
             {
                 BusinessResultHelperCompta.AddViolation(
                     ref br, BusinessErrorKindsCompta.Contrats.EcheanceContrat.ModificationVisaEntite, BusinessViolationLevel.Error, EcheanceContratErrorsCodes.ModificationVisaEntite);

@@ -34,7 +34,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 {
                     // Compared as dates, so a payment on the same calendar day as the first
                     // invoice passes even when its time of day is earlier.
-                    if (Lanlavik.DateHelper.IsLessThan(datePaiement, datePremiereFacture, DateComparisonType.AsDates))
+                    if (Lanlavik.DateHelper.IsLessThan(datePaiement, datePremiereFacture, DateComparisonType.DateOnly))
                     {
                         BusinessResultHelperCompta.AddViolation(ref br, BusinessErrorKindsCompta.Contrats.ModalitePaiement.ModalitePaiementDatePaiementInferieureDatePremiereFacture, BusinessViolationLevel.Error, ModalitePaiementErrorsCodes.DatePaiementInferieureDatePremierFacture);
                     }

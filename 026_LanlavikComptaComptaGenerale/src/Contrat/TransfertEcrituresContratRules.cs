@@ -161,7 +161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             {
                 // Only depreciation lines whose period ends on the same day as dateFin are
                 // counted. The time of day is ignored.
-                if (DateHelper.IsEqualTo(amortCourant.Amortissement.DateFinPeriode, dateFin, DateComparisonType.Date))
+                if (DateHelper.IsEqualTo(amortCourant.Amortissement.DateFinPeriode, dateFin, DateComparisonType.DateOnly))
                 {
                     if (amortCourant.Amortissement.AmortEconomique.MontantAmort.HasValue)
                     {
@@ -323,8 +323,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             {
                 DateTime date = echeanceCourante.EcheanceComptable.DateFacture;
 
-                if (DateHelper.IsLessThanOrEqualTo(dateDebut, date, DateComparisonType.Date) &&
-                    DateHelper.IsLessThanOrEqualTo(date, dateFin, DateComparisonType.Date))
+                if (DateHelper.IsLessThanOrEqualTo(dateDebut, date, DateComparisonType.DateOnly) &&
+                    DateHelper.IsLessThanOrEqualTo(date, dateFin, DateComparisonType.DateOnly))
                 {
                     yield return echeanceCourante.EcheanceComptable;
                 }
@@ -638,13 +638,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             List<EcheanceContrat> echeances = null;
             if (isCCA)
             {
-                echeances = contrat.Echeancier.Where(e => DateHelper.IsLessThanOrEqualTo(e.EcheanceComptable.DateFacture, dateCherchee, DateComparisonType.Date) &&
-                    DateHelper.IsLessThan(dateCherchee, e.EcheanceComptable.DateFinPeriode, DateComparisonType.Date)).OrderBy(e => e.EcheanceComptable.NumeroOrdre).ToList();
+                echeances = contrat.Echeancier.Where(e => DateHelper.IsLessThanOrEqualTo(e.EcheanceComptable.DateFacture, dateCherchee, DateComparisonType.DateOnly) &&
+                    DateHelper.IsLessThan(dateCherchee, e.EcheanceComptable.DateFinPeriode, DateComparisonType.DateOnly)).OrderBy(e => e.EcheanceComptable.NumeroOrdre).ToList();
             }
             else
             {
-                echeances = contrat.Echeancier.Where(e => DateHelper.IsGreaterThan(e.EcheanceComptable.DateFacture, dateCherchee, DateComparisonType.Date) &&
-                   DateHelper.IsGreaterThanOrEqualTo(dateCherchee, e.EcheanceComptable.DateFinPeriode, DateComparisonType.Date)).OrderBy(e => e.EcheanceComptable.NumeroOrdre).ToList();
+                echeances = contrat.Echeancier.Where(e => DateHelper.IsGreaterThan(e.EcheanceComptable.DateFacture, dateCherchee, DateComparisonType.DateOnly) &&
+                   DateHelper.IsGreaterThanOrEqualTo(dateCherchee, e.EcheanceComptable.DateFinPeriode, DateComparisonType.DateOnly)).OrderBy(e => e.EcheanceComptable.NumeroOrdre).ToList();
             }
 
             if (echeances == null || echeances.Count == 0)
@@ -767,8 +767,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             if (contrat.Echeancier.Count == 0 || !contrat.CriteresCalculEcheancier.CriteresSimples.AmortirEcheance1DureeTotale.GetValueOrDefault())
                 return;
 
-            if (DateHelper.IsLessThanOrEqualTo(contrat.Echeancier[0].EcheanceComptable.DateDebutPeriode, dateCherchee, DateComparisonType.Date) &&
-                DateHelper.IsLessThanOrEqualTo(dateCherchee, contrat.Echeancier[0].EcheanceComptable.DateFinPeriode, DateComparisonType.Date))
+            if (DateHelper.IsLessThanOrEqualTo(contrat.Echeancier[0].EcheanceComptable.DateDebutPeriode, dateCherchee, DateComparisonType.DateOnly) &&
+                DateHelper.IsLessThanOrEqualTo(dateCherchee, contrat.Echeancier[0].EcheanceComptable.DateFinPeriode, DateComparisonType.DateOnly))
             {
                 dateDebutEcheance = contrat.Echeancier[0].EcheanceComptable.DateDebutPeriode;
                 dateFinEcheance = contrat.Echeancier[0].EcheanceComptable.DateFinPeriode;

@@ -391,7 +391,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 case EnumTypePaiementEmprunt.FinPeriode:
                     // The Short comparison type is passed to DateHelper here, while the other-fees
                     // check passes Long.
-                    if (!DateHelper.IsBetween(datePremiereEcheanceAssurance, dateRealisation, datePremiereEcheanceInterets, DateComparisonType.Short))
+                    if (!DateHelper.IsBetween(datePremiereEcheanceAssurance, dateRealisation, datePremiereEcheanceInterets, DateComparisonType.DateOnly))
                     {
                         br.Violations.Add(BusinessErrorKindsCompta.Emprunts.DatePremiereEcheanceAssuranceIncorrecteNonCompriseDtRealisationDtPremEcheanceInterets, BusinessViolationLevel.Error, EmpruntsErrorsCodes.DatePremiereEcheanceAssuranceIncorrecteNonCompriseDtRealisationDtPremEcheanceInterets);
                     }
@@ -439,7 +439,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             // This range check runs for every payment type, so a non-FinPeriode date that equals
             // the realisation date but lies outside the range can report both the range error and,
             // further down, no equality error.
-            if (!DateHelper.IsBetween(datePremiereEcheanceAutresFrais, dateRealisation, datePremiereEcheanceInterets, DateComparisonType.Long))
+            if (!DateHelper.IsBetween(datePremiereEcheanceAutresFrais, dateRealisation, datePremiereEcheanceInterets, DateComparisonType.DateAndTime))
             {
                 br.Violations.Add(BusinessErrorKindsCompta.Emprunts.DatePremiereEcheanceAutresFraisIncorrecteNonCompriseDtRealisationDtPremEcheanceInterets, BusinessViolationLevel.Error, EmpruntsErrorsCodes.DatePremiereEcheanceAutresFraisIncorrecteNonCompriseDtRealisationDtPremEcheanceInterets);
             }
@@ -449,7 +449,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                     // The Count check keeps this range violation from being added a second time
                     // when the check above it has already failed, so a FinPeriode date outside the
                     // range reports one error, not two.
-                    if (!DateHelper.IsBetween(datePremiereEcheanceAutresFrais, dateRealisation, datePremiereEcheanceInterets, DateComparisonType.Long) && br.Violations.Count <= 0)
+                    if (!DateHelper.IsBetween(datePremiereEcheanceAutresFrais, dateRealisation, datePremiereEcheanceInterets, DateComparisonType.DateAndTime) && br.Violations.Count <= 0)
                     {
                         br.Violations.Add(BusinessErrorKindsCompta.Emprunts.DatePremiereEcheanceAutresFraisIncorrecteNonCompriseDtRealisationDtPremEcheanceInterets, BusinessViolationLevel.Error, EmpruntsErrorsCodes.DatePremiereEcheanceAutresFraisIncorrecteNonCompriseDtRealisationDtPremEcheanceInterets);
                     }

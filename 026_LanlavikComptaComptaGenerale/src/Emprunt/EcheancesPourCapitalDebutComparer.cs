@@ -14,21 +14,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         public int Compare(EcheanceEmprunt x, EcheanceEmprunt y)
         {
             // Instalments are ordered by due date first, compared as a full date.
-            if (x.ComplementsEcheances.DateEcheance.IsGreaterThan(y.ComplementsEcheances.DateEcheance, DateComparisonType.FullDate))
+            if (x.ComplementsEcheances.DateEcheance.IsGreaterThan(y.ComplementsEcheances.DateEcheance, DateComparisonType.DateAndTime))
             {
                 return 1;
             }
-            else if (x.ComplementsEcheances.DateEcheance.IsLessThan(y.ComplementsEcheances.DateEcheance, DateComparisonType.FullDate))
+            else if (x.ComplementsEcheances.DateEcheance.IsLessThan(y.ComplementsEcheances.DateEcheance, DateComparisonType.DateAndTime))
             {
                 return -1;
             }
 
             // For the same due date, the original date breaks the tie.
-            if (x.EcheanceComptable.DateOrigine.IsGreaterThan(y.EcheanceComptable.DateOrigine, DateComparisonType.FullDate))
+            if (x.EcheanceComptable.DateOrigine.IsGreaterThan(y.EcheanceComptable.DateOrigine, DateComparisonType.DateAndTime))
             {
                 return 1;
             }
-            else if (x.EcheanceComptable.DateOrigine.IsLessThan(y.EcheanceComptable.DateOrigine, DateComparisonType.FullDate))
+            else if (x.EcheanceComptable.DateOrigine.IsLessThan(y.EcheanceComptable.DateOrigine, DateComparisonType.DateAndTime))
             {
                 return -1;
             }

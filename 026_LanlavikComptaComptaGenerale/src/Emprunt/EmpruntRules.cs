@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				// locked on 15/03, this gives 14/04. The rate may only change strictly after that
 				// day, comparing dates only.
 				DateTime dateProchainePeriode = CaracteristiquesEmpruntExterneRules.AjouterPeriodeEmpruntAUneDate(dateDerniereEcheanceEmpruntVerrouilleeHorsReport.Value, periodiciteEmprunt, 1).AddDays(-1);
-				return dateProchainePeriode.IsLessThan(dateApplicationTauxEmprunt, DateComparisonType.Date);
+				return dateProchainePeriode.IsLessThan(dateApplicationTauxEmprunt, DateComparisonType.DateOnly);
 			}
 
 		}
@@ -349,14 +349,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				// With no fiscal year, the date is the later of the realisation date and one year
 				// before the reference date plus one day. For a reference date of 31/12/2024, that
 				// is 01/01/2024.
-				dateDerniereEcheance = dateRealisation.IsGreaterThan(dateReference.AddYears(-1).AddDays(1), DateComparisonType.Date) ? dateRealisation : dateReference.AddYears(-1).AddDays(1);
+				dateDerniereEcheance = dateRealisation.IsGreaterThan(dateReference.AddYears(-1).AddDays(1), DateComparisonType.DateOnly) ? dateRealisation : dateReference.AddYears(-1).AddDays(1);
 			}
 			else
 			{
 				dateDerniereEcheance = dateDerniereEcheanceAvantPeriode ?? dateRealisation;
 				// A loan realised inside or after the fiscal year always uses its realisation
 				// date, which overrides any earlier due date.
-				if (dateRealisation.IsGreaterThanOrEqualTo(exercice.DtDeb, DateComparisonType.Date))
+				if (dateRealisation.IsGreaterThanOrEqualTo(exercice.DtDeb, DateComparisonType.DateOnly))
 				{
 					dateDerniereEcheance = dateRealisation;
 				}

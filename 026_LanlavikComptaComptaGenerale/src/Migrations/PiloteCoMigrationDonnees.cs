@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations
         private void AfficherFenetreEtatAvancement(int nbEtapeTraitement, string codeDossierAAfficher)
         {
             this.FenetreEtatAvancement?.Start(
-                WaitDialogMode.ShowMarqueeProgressBar,
+                WaitDialogMode.Animate,
                 WaitOptions.None,
                 nbEtapeTraitement + 1, // + 1 pour la reconstruction de l'index de la BDD du dossier
                 ApplicationResources.Instance.GetString("ComptaGenerale.Common.Migration.TitreMiseAJourDonneesDossier", codeDossierAAfficher),

@@ -122,7 +122,7 @@ namespace System
             // Every overload ends here, so changing the rounding mode changes amounts, quantities,
             // rates, percentages and unit prices alike. Midpoints go to the even digit: 2.345 to
             // two decimals gives 2.34, and 2.355 gives 2.36.
-            return Lanlavik.Math.Round(Lanlavik.Math.RoundKind.MidPointToEven, valeur, nombreDecimales);
+            return Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, valeur, nombreDecimales);
         }
     }
 }

@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.External.LienISAEDI
 					// The lower bound is 1 June 2019 minus a year, plus a month, minus a day,
 					// giving 30 June 2018; the upper bound is 31 May 2019. Both are inclusive and
 					// compare the time of day.
-					resultat = exercice.DtFin.IsGreaterThanOrEqualTo(dtEcheanceEDI.AddYears(-1).AddMonths(1).AddDays(-1), DateComparisonType.IncludingTime) && exercice.DtFin.IsLessThanOrEqualTo(dtEcheanceEDI.AddDays(-1), DateComparisonType.IncludingTime);
+					resultat = exercice.DtFin.IsGreaterThanOrEqualTo(dtEcheanceEDI.AddYears(-1).AddMonths(1).AddDays(-1), DateComparisonType.DateAndTime) && exercice.DtFin.IsLessThanOrEqualTo(dtEcheanceEDI.AddDays(-1), DateComparisonType.DateAndTime);
 				}
 			}
 

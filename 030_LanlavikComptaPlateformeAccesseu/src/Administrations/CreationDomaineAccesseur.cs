@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.Plateforme.Accesseurs.Administrations
                 }
                 catch (CryptographicException ce)
                 {
-                    Trace.Write(ce, TraceLevel.Error, ExceptionUserImpact.NotSet);
+                    Trace.Write(ce, TraceLevel.Error, ExceptionUserImpact.Unknown);
                     // A failed encryption keeps the unencrypted value in the result alongside the
                     // error, so callers must check IsSuccess before using Value.
                     all.AddError(COBusinessErrorKinds.ErreurInattendue, ce.ToString());
@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.Plateforme.Accesseurs.Administrations
             }
             catch (CryptographicException ce)
             {
-                Trace.Write(ce, TraceLevel.Error, ExceptionUserImpact.NotSet);
+                Trace.Write(ce, TraceLevel.Error, ExceptionUserImpact.Unknown);
                 result.AddError(COBusinessErrorKinds.ErreurInattendue, ce.ToString());
             }
 

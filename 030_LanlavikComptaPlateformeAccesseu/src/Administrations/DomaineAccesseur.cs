@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.Plateforme.Accesseurs.Administrations
             }
             catch (System.Security.Cryptography.CryptographicException ce)
             {
-                Trace.Write(ce, TraceLevel.Error, ExceptionUserImpact.NotSet);
+                Trace.Write(ce, TraceLevel.Error, ExceptionUserImpact.Unknown);
                 result.AddError(COBusinessErrorKinds.ErreurInattendue, ce.ToString());
             }
             return result;

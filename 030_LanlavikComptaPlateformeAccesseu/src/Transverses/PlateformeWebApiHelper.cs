@@ -144,7 +144,7 @@ namespace Lanlavik.Compta.Plateforme.Accesseurs.Transverses
         {
             if (e != null)
             {
-                Lanlavik.Diagnostics.Trace.Write(e, TraceLevel.Printable, ExceptionUserImpact.NoInformationNeeded);
+                Lanlavik.Diagnostics.Trace.Write(e, TraceLevel.Verbose, ExceptionUserImpact.Silent);
 
                 if (e is AggregateException)
                 {
@@ -239,7 +239,7 @@ namespace Lanlavik.Compta.Plateforme.Accesseurs.Transverses
                         response.StatusCode,
                         response.ReasonPhrase,
                         response.RequestMessage.RequestUri),
-                    TraceLevel.Printable);
+                    TraceLevel.Verbose);
             }
         }
 

@@ -16,7 +16,7 @@ namespace Lanlavik.Progiciel.Authentication
     {
         public bool OnExceptionCall(Exception ex, int retryCount, ServiceProvider serviceProvider)
         {
-            Trace.WriteLine($"{nameof(AuthenticationRefresher)} : {nameof(OnExceptionCall)}", TraceLevel.Debug);
+            Trace.WriteLine($"{nameof(AuthenticationRefresher)} : {nameof(OnExceptionCall)}", TraceLevel.Verbose);
 
             bool result;
             // Only authentication failures, reported as either an application fault or an
@@ -29,7 +29,7 @@ namespace Lanlavik.Progiciel.Authentication
             }
             else
             {
-                Trace.WriteLine($"{nameof(AuthenticationRefresher)} : Not a {typeof(LanlavikAuthenticationException).Name}", TraceLevel.Debug);
+                Trace.WriteLine($"{nameof(AuthenticationRefresher)} : Not a {typeof(LanlavikAuthenticationException).Name}", TraceLevel.Verbose);
                 result = false;
             }
 

@@ -470,8 +470,8 @@ namespace Lanlavik.Progiciel.Backup
 
                 // Both the general backup right and write access on settings management are
                 // required. Read-only access to settings management is refused.
-                if (BackupFunctions.BackupFunction.RightType == RightType.RightNone
-                    || BackupFunctions.RightManageBackupSettingsFunction.RightType != RightType.RightWriting)
+                if (BackupFunctions.BackupFunction.RightType == RightType.None
+                    || BackupFunctions.RightManageBackupSettingsFunction.RightType != RightType.Update)
                 {
                     result.AddError(BusinessErrorKinds.BackupServices.BackupGeneralErrorsBase, ResourceTypes.Framework, "Backup.Common.NoRightsForSvgSettingsErrorMessage");
 
@@ -613,8 +613,8 @@ namespace Lanlavik.Progiciel.Backup
             // Generating requires any backup right other than none plus write access on the
             // generate function. Read-only access is refused with an error result instead of an
             // exception.
-            if (BackupFunctions.BackupFunction.RightType == RightType.RightNone
-                || BackupFunctions.RightGenerateBackupFunction.RightType != RightType.RightWriting)
+            if (BackupFunctions.BackupFunction.RightType == RightType.None
+                || BackupFunctions.RightGenerateBackupFunction.RightType != RightType.Update)
             {
                 result.AddError(BusinessErrorKinds.BackupServices.BackupGeneralErrorsBase, ResourceTypes.Framework, "Backup.Common.NoRightsForBackupSvgErrorMessage");
 
@@ -699,8 +699,8 @@ namespace Lanlavik.Progiciel.Backup
 
                 // Sending to the extranet needs its own write right on top of any backup right
                 // other than none.
-                if (BackupFunctions.BackupFunction.RightType == RightType.RightNone
-                    || BackupFunctions.RightGenerateBackupToExtranetFunction.RightType != RightType.RightWriting)
+                if (BackupFunctions.BackupFunction.RightType == RightType.None
+                    || BackupFunctions.RightGenerateBackupToExtranetFunction.RightType != RightType.Update)
                 {
                     result.AddError(BusinessErrorKinds.BackupServices.BackupGeneralErrorsBase, ResourceTypes.Framework, "Backup.Common.NoRightsForExtranetBackupSvgErrorMessage");
 
@@ -900,7 +900,7 @@ namespace Lanlavik.Progiciel.Backup
             // above zero) needs some backup right. Without a session or domain, this check does
             // not apply.
             if (newDomain && ClientContext.Current.DomainId > 0 && ClientContext.Current.AuthenticatedUser != null
-                && BackupFunctions.BackupFunction.RightType == RightType.RightNone)
+                && BackupFunctions.BackupFunction.RightType == RightType.None)
             {
                 result.AddError(BusinessErrorKinds.BackupServices.BackupGeneralErrorsBase, ResourceTypes.Framework, "Backup.Common.NoRightsForRestoreSvgErrorMessage");
 
@@ -910,9 +910,9 @@ namespace Lanlavik.Progiciel.Backup
             // The && binds tighter than the ||. So a restore into the current domain always needs
             // write access on restore. A restore into a new domain needs write access on
             // new-domain restore only when a domain and a user are present.
-            if (!newDomain && BackupFunctions.RightRestoreBackupFuntion.RightType != RightType.RightWriting ||
+            if (!newDomain && BackupFunctions.RightRestoreBackupFuntion.RightType != RightType.Update ||
                 (newDomain && ClientContext.Current.DomainId > 0 && ClientContext.Current.AuthenticatedUser != null
-                && BackupFunctions.RightRestoreBackupNewDomainFunction.RightType != RightType.RightWriting))
+                && BackupFunctions.RightRestoreBackupNewDomainFunction.RightType != RightType.Update))
             {
                 result.AddError(BusinessErrorKinds.BackupServices.BackupGeneralErrorsBase, ResourceTypes.Framework, "Backup.Common.NoRightsForRestoreSvgErrorMessage");
 

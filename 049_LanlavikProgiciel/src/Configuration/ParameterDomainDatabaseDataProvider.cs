@@ -69,7 +69,7 @@ namespace Lanlavik.Progiciel.Configuration
 						string.Format(CultureInfo.InvariantCulture,
 									  "ParameterDomainDatabaseDataProvider.InitializeCache : {0}",
 									  operationResult.GetAllViolationMessages()),
-						TraceLevel.Debug);
+						TraceLevel.Verbose);
 				}
 			}
 		}
@@ -122,7 +122,7 @@ namespace Lanlavik.Progiciel.Configuration
 						string.Format(CultureInfo.InvariantCulture,
 									  "ParameterDomainDatabaseDataProvider.SaveValuesToDatabase : {0}",
 									  operationResult.GetAllViolationMessages()),
-					TraceLevel.Debug);
+					TraceLevel.Verbose);
 			}
 		}
 

@@ -97,7 +97,7 @@ namespace Lanlavik.Progiciel.Configuration
 									  "{0}.InitializeCache : {1}",
 									  GetType().Name,
 									  operationResult.GetAllViolationMessages()),
-						TraceLevel.Debug);
+						TraceLevel.Verbose);
 				}
 			}
 		}
@@ -162,7 +162,7 @@ namespace Lanlavik.Progiciel.Configuration
 									  "{0}.SaveValuesToDatabase : {1}",
 									  GetType().Name,
 									  operationResult.GetAllViolationMessages()),
-						TraceLevel.Debug);
+						TraceLevel.Verbose);
 			}
 		}
 

@@ -90,7 +90,7 @@ namespace Lanlavik.Progiciel.Configuration
 			{
 				// Any exception becomes an error with code 0 in the result instead of propagating
 				// to the caller.
-				Trace.Write(ex, TraceLevel.Verbose, ExceptionUserImpact.Nothing);
+				Trace.Write(ex, TraceLevel.Verbose, ExceptionUserImpact.Silent);
 				operationResult.AddError(0, ex.ToString());
 				Trace.WriteLine(ex.ToString(), TraceLevel.Verbose);
 			}

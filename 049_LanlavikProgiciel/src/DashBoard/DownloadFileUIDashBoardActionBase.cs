@@ -72,7 +72,7 @@ namespace Lanlavik.Progiciel.DashBoard
             var file = new HttpFileDownloader();
 
             // pour l'instant mode attendre
-            file.DownloadFile(uri, filePath, WaitOptions.MessageBox, FrameworkResources.Instance.GetString(@"DashBoard.Common.TitleDownloadAttachedFile"), FrameworkResources.Instance.GetString(@"DashBoard.Common.DonwloadingFile"));
+            file.DownloadFile(uri, filePath, WaitOptions.None, FrameworkResources.Instance.GetString(@"DashBoard.Common.TitleDownloadAttachedFile"), FrameworkResources.Instance.GetString(@"DashBoard.Common.DonwloadingFile"));
 
             BusinessResult brAction = new BusinessResult();
 

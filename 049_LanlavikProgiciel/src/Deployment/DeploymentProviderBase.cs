@@ -641,7 +641,7 @@ namespace Lanlavik.Progiciel.Deployment
                 var autoInstPath = Path.Combine(ConfigDeployment.ApplicationInformations.ApplicationPath, autoInstFilename);
                 if (!File.Exists(autoInstPath))
                 {
-                    Trace.WriteLine("Impossible de trouver le fichier témoin de l'application associée (si existante)", TraceLevel.Info);
+                    Trace.WriteLine("Impossible de trouver le fichier témoin de l'application associée (si existante)", TraceLevel.Verbose);
                 }
                 else
                 {

@@ -63,7 +63,7 @@ namespace Lanlavik.Progiciel.Deployment
             {
                 var maxProgress = 100;
                 var downloadingText = GetDownloadingText(packageDescription);
-                wait.Start(WaitDialogMode.ShowDialogInThreads, WaitOptions.None, maxProgress, downloadingText, string.Empty);
+                wait.Start(WaitDialogMode.Jauge, WaitOptions.None, maxProgress, downloadingText, string.Empty);
                 wait.Status = downloadingText;
                 wait.Progress(maxProgress);
                 setupFileName = GetLocalPackageName(packageDescription, packageDescription.FileLocationInfo.Address, outDirectoryPath);
@@ -108,7 +108,7 @@ namespace Lanlavik.Progiciel.Deployment
                     var stopwatch = new Stopwatch(); // define stop watch declaration here
 
                     var maxProgress = 100;
-                    wait.Start(WaitDialogMode.ShowDialogInThreads, WaitOptions.None, maxProgress, GetDownloadingText(packageDescription), string.Empty);
+                    wait.Start(WaitDialogMode.Jauge, WaitOptions.None, maxProgress, GetDownloadingText(packageDescription), string.Empty);
                     wait.Status = GetDownloadingText(packageDescription);
 
                     while (needRetry)
@@ -247,7 +247,7 @@ namespace Lanlavik.Progiciel.Deployment
                     var stopwatch = new Stopwatch(); // define stop watch declaration here
 
                     var maxProgress = 10;
-                    wait.Start(WaitDialogMode.ShowDialogInThreads, WaitOptions.None, maxProgress, GetDownloadingText(packageDescription), string.Empty);
+                    wait.Start(WaitDialogMode.Jauge, WaitOptions.None, maxProgress, GetDownloadingText(packageDescription), string.Empty);
                     wait.Status = GetDownloadingText(packageDescription);
 
                     while (needRetry)

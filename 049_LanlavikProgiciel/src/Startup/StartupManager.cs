@@ -283,7 +283,7 @@ namespace Lanlavik.Progiciel.Startup
                         if (!string.Equals(notificationMode, "None", StringComparison.OrdinalIgnoreCase))
                         {
                             //Indentification des MAJ disponibles
-                            if (SetupProvider.CheckAndPrepareAvailableUpdates(ApplicationInfoProvider.ApplicationInfo, Deployment.UpdateKindFiltersV1.Applicative, out checkDeploymentBr))
+                            if (SetupProvider.CheckAndPrepareAvailableUpdates(ApplicationInfoProvider.ApplicationInfo, Deployment.UpdateKindFiltersV1.Application, out checkDeploymentBr))
                             {
                                 // Restart so the prepared applicative updates can install.
                                 return Data.Domain.StartedResult.Restart;
@@ -844,7 +844,7 @@ namespace Lanlavik.Progiciel.Startup
             try
             {
                 uniqueWait = new Wait();
-                uniqueWait.Start(WaitDialogMode.Standard, WaitOptions.Default, 1, FrameworkResources.Instance.GetString("Startup.StartupManager.DomainCreationWaitTitle"), FrameworkResources.Instance.GetString("Startup.StartupManager.DomainCreationWaitStatus"));
+                uniqueWait.Start(WaitDialogMode.Jauge, WaitOptions.None, 1, FrameworkResources.Instance.GetString("Startup.StartupManager.DomainCreationWaitTitle"), FrameworkResources.Instance.GetString("Startup.StartupManager.DomainCreationWaitStatus"));
                 uniqueWait.Status = FrameworkResources.Instance.GetString("Startup.StartupManager.DomainCreationWaitStatus");
             }
             catch (ArgumentNullException)

@@ -22,7 +22,7 @@ namespace Lanlavik.Progiciel.Task
         {
             // Tracing stays off during the call unless the level is Debug, which keeps routine
             // purges out of the log.
-            Trace.IsEnabled = Trace.CurrentTraceLevel >= TraceLevel.Debug;
+            Trace.IsEnabled = Trace.CurrentTraceLevel >= TraceLevel.Verbose;
 
             try
             {

@@ -19,7 +19,7 @@ namespace Lanlavik.Progiciel.Task
             BusinessResult<IEnumerable<QueueTask>> br = new BusinessResult<IEnumerable<QueueTask>>();
             br.Value = new List<QueueTask>();
 
-            Trace.IsEnabled = Trace.CurrentTraceLevel >= TraceLevel.Debug;
+            Trace.IsEnabled = Trace.CurrentTraceLevel >= TraceLevel.Verbose;
 
             try
             {

@@ -2,7 +2,6 @@ namespace Lanlavik.ComponentModel
 {
     /// <summary>
     /// État d'un cache rempli en tâche de fond.
-    /// Les autres noms que le code emploie sont des synonymes de ces deux états.
     /// </summary>
     public enum AsyncCacheState
     {
@@ -14,22 +13,5 @@ namespace Lanlavik.ComponentModel
         /// Le cache est rempli.
         /// </summary>
         Ready,
-
-        #region Synonymes de InProgress
-
-        NotLoaded = InProgress,
-        Loading = InProgress,
-        None = InProgress,
-        NotInitialized = InProgress,
-        Obsolete = InProgress,
-
-        #endregion
-
-        #region Synonymes de Ready
-
-        Loaded = Ready,
-        Full = Ready,
-
-        #endregion
     }
 }

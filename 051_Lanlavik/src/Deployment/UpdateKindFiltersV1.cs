@@ -44,6 +44,5 @@ namespace Lanlavik.Deployment
         /// Toutes les sortes.
         /// </summary>
         All = Runtime | Application | Binaries | Files | Patch | LocalSetups | LocalServicesSetups,
-        Applicative = Application,
     }
 }

@@ -13,19 +13,7 @@ namespace Lanlavik.Diagnostics
         Silent = 1,
         DialogBoxForEndpointNotFound = 2,
         ApplicationContinuedAfterDialogBox = 3,
-        ApplicationTerminatedAfterDialogBox = 4,
-        NotSet = Unknown,
-        ExceptionUserImpactUnknown = Unknown,
-        Unexpected = Unknown,
-        DataIntegrityImpaired = Unknown,
-        None = Silent,
-        NONE = Silent,
-        Nothing = Silent,
-        NoImpact = Silent,
-        NoInformationNeeded = Silent,
-        Masked = Silent,
-        UserAction = ApplicationContinuedAfterDialogBox,
-        Report = ApplicationContinuedAfterDialogBox
+        ApplicationTerminatedAfterDialogBox = 4
     }
 
     /// <summary>
@@ -52,18 +40,7 @@ namespace Lanlavik.Diagnostics
     {
         Error = 0,
         Warning = 1,
-        Verbose = 2,
-        FATAL = Error,
-        Fatal = Error,
-        Critical = Error,
-        Critic = Error,
-        MsgError = Error,
-        Information = Verbose,
-        Info = Verbose,
-        Debug = Verbose,
-        Printable = Verbose,
-        EntryPoint = Verbose,
-        Silence = Verbose
+        Verbose = 2
     }
 
     /// <summary>

@@ -45,17 +45,5 @@ namespace Lanlavik.Platform
         /// Windows 10 et suivants.
         /// </summary>
         Windows10,
-
-        #region Synonymes de WSXP
-
-        XP = WSXP,
-
-        #endregion
-
-        #region Synonymes de W2K3
-
-        Server2003 = W2K3,
-
-        #endregion
     }
 }

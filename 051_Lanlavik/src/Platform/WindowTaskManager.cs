@@ -298,7 +298,7 @@ namespace Lanlavik.Platform
 
             // On XP and Server 2003 the start time carries seconds: 14:05 is passed as 14:05:00.
             // Everywhere else it is passed as 14:05.
-            if (OSHelper.OS == OSEnum.XP || OSHelper.OS == OSEnum.Server2003)
+            if (OSHelper.OS == OSEnum.WSXP || OSHelper.OS == OSEnum.W2K3)
             {
                 taskHourFormat = "HH:mm:ss";
             }

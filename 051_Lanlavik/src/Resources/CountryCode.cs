@@ -13,11 +13,5 @@ namespace Lanlavik.Resources
         /// France.
         /// </summary>
         FR,
-
-        #region Synonymes de FR
-
-        Code33_FrenchRepublic = FR,
-
-        #endregion
     }
 }

@@ -25,17 +25,5 @@ namespace Lanlavik.Resources
         /// Ressources lues dans un fichier XML.
         /// </summary>
         Xml,
-
-        #region Synonymes de Framework
-
-        FrameworkResources = Framework,
-
-        #endregion
-
-        #region Synonymes de Application
-
-        ApplicationResources = Application,
-
-        #endregion
     }
 }

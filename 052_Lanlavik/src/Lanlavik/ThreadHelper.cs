@@ -21,7 +21,7 @@ namespace Lanlavik
             Wait attente = new Wait();
             // message1 is passed for both texts; message2 is only shown after the first full cycle
             // of the bar.
-            attente.Start(WaitDialogMode.OneStepProgress, WaitOptions.None, 100, message1, message1);
+            attente.Start(WaitDialogMode.Jauge, WaitOptions.None, 100, message1, message1);
 
             try
             {

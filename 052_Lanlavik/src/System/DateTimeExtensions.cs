@@ -151,17 +151,17 @@ namespace System
 
             // The names are swapped: greaterDate holds the earlier date and lowerDate the later
             // one.
-            if (otherDate.Date.IsGreaterThan(date.Date, DateComparisonType.Date))
+            if (otherDate.Date.IsGreaterThan(date.Date, DateComparisonType.DateOnly))
             {
                 greaterDate = date;
                 lowerDate = otherDate;
             }
-            else if (otherDate.Date.IsLessThan(date.Date, DateComparisonType.Date))
+            else if (otherDate.Date.IsLessThan(date.Date, DateComparisonType.DateOnly))
             {
                 greaterDate = otherDate;
                 lowerDate = date;
             }
-            else if (otherDate.Date.IsEqualTo(date.Date, DateComparisonType.Date))
+            else if (otherDate.Date.IsEqualTo(date.Date, DateComparisonType.DateOnly))
             {
                 return 0;
             }
@@ -169,7 +169,7 @@ namespace System
             // Whole years are counted by stepping from the earlier date one year at a time while
             // the step stays on or before the later date. Example: 2020-03-15 to 2023-03-14 gives
             // 2.
-            for (DateTime checkDate = greaterDate.AddYears(1); checkDate.Date.IsLessThanOrEqualTo(lowerDate.Date, DateComparisonType.Date); checkDate = checkDate.AddYears(1))
+            for (DateTime checkDate = greaterDate.AddYears(1); checkDate.Date.IsLessThanOrEqualTo(lowerDate.Date, DateComparisonType.DateOnly); checkDate = checkDate.AddYears(1))
             {
                 numberOfYears++;
             }
@@ -189,17 +189,17 @@ namespace System
             DateTime lowerDate = DateTime.MinValue;
             int numberOfYears = 0;
 
-            if (otherDate.Date.IsGreaterThan(date.Date, DateComparisonType.Date))
+            if (otherDate.Date.IsGreaterThan(date.Date, DateComparisonType.DateOnly))
             {
                 greaterDate = date;
                 lowerDate = otherDate;
             }
-            else if (otherDate.Date.IsLessThan(date.Date, DateComparisonType.Date))
+            else if (otherDate.Date.IsLessThan(date.Date, DateComparisonType.DateOnly))
             {
                 greaterDate = otherDate;
                 lowerDate = date;
             }
-            else if (otherDate.Date.IsEqualTo(date.Date, DateComparisonType.Date))
+            else if (otherDate.Date.IsEqualTo(date.Date, DateComparisonType.DateOnly))
             {
                 return 0;
             }
@@ -207,7 +207,7 @@ namespace System
             // The same stepping is used with months. AddMonths clamps to the end of the month, so
             // stepping from 31 January passes through 28 or 29 February, and every later step
             // keeps that day.
-            for (DateTime checkDate = greaterDate.AddMonths(1); checkDate.Date.IsLessThanOrEqualTo(lowerDate.Date, DateComparisonType.Date); checkDate = checkDate.AddMonths(1))
+            for (DateTime checkDate = greaterDate.AddMonths(1); checkDate.Date.IsLessThanOrEqualTo(lowerDate.Date, DateComparisonType.DateOnly); checkDate = checkDate.AddMonths(1))
             {
                 numberOfYears++;
             }

@@ -59,7 +59,7 @@ namespace System
 
             // Only the date parts are compared, so two values on the same day return a, whatever
             // their times.
-            if (a.Value.IsGreaterThan(b, DateComparisonType.Date) == false)
+            if (a.Value.IsGreaterThan(b, DateComparisonType.DateOnly) == false)
             {
                 return a;
             }
@@ -91,7 +91,7 @@ namespace System
             }
 
             // On the same day b wins, since a is returned only when its date is strictly later.
-            if (a.Value.IsGreaterThan(b, DateComparisonType.Date) == false)
+            if (a.Value.IsGreaterThan(b, DateComparisonType.DateOnly) == false)
             {
                 return b;
             }

@@ -69,7 +69,7 @@ namespace Lanlavik.ServiceModel.Security
 			sb.Append(@" est déclarée authentifiée, mais aucun jeton n’a été trouvé.");
 
 			// Informational trace only; in Monitored mode the call then proceeds.
-			Trace.WriteLine(sb.ToString(), TraceLevel.Info);
+			Trace.WriteLine(sb.ToString(), TraceLevel.Verbose);
 		}
 	}
 }

@@ -289,14 +289,14 @@ namespace Lanlavik.Windows.Controls
 
 			InputCommentForm commentForm = new InputCommentForm(this, CommentFormRightType);
 
-			if (DisplayMode == CommentBoxDisplayMode.Html && CommentFormRightType == RightType.Consultation)
+			if (DisplayMode == CommentBoxDisplayMode.Html && CommentFormRightType == RightType.ReadOnly)
 			{
 				commentForm.ShowDialog(false, Host.DialogHostButton.OK);
 				return;
 			}
 
 			Host.DialogHostButton buttons;
-			if (CommentFormRightType != null && CommentFormRightType != RightType.Modification)
+			if (CommentFormRightType != null && CommentFormRightType != RightType.Update)
 			{
 				// Seul le bouton annuler est visible si on ne peut pas modifier
 				buttons = Host.DialogHostButton.Cancel;
@@ -350,7 +350,7 @@ namespace Lanlavik.Windows.Controls
 				this.IsScrollable = false;
 				this.MinHeight = 200;
 				this.MinWidth = 400;
-				if (commentBox.DisplayMode == CommentBoxDisplayMode.Html && commentBox.CommentFormRightType == RightType.Consultation)
+				if (commentBox.DisplayMode == CommentBoxDisplayMode.Html && commentBox.CommentFormRightType == RightType.ReadOnly)
 				{
 					Content = new WebBrowser { Height = 400, Width = 600, Uid = "CommentWebBrowser" };
 					var web = (WebBrowser)Content;
@@ -540,7 +540,7 @@ namespace Lanlavik.Windows.Controls
 			{
 				if (CommentFormRightType != null)
 				{
-					return CommentFormRightType == RightType.Modification ? Title : ReadOnlyTitle;
+					return CommentFormRightType == RightType.Update ? Title : ReadOnlyTitle;
 				}
 
 				return Title;

@@ -167,11 +167,11 @@ namespace Lanlavik.Windows.Controls
             {
                 if (count > 0)
                 {
-                    dataGrid.ActionsOnGroupsRightType = Lanlavik.Rights.RightType.ReadWrite;
+                    dataGrid.ActionsOnGroupsRightType = Lanlavik.Rights.RightType.Update;
                 }
                 else
                 {
-                    dataGrid.ActionsOnGroupsRightType = Lanlavik.Rights.RightType.NoAccess;
+                    dataGrid.ActionsOnGroupsRightType = Lanlavik.Rights.RightType.Hidden;
                 }
             }
         }
@@ -482,7 +482,7 @@ namespace Lanlavik.Windows.Controls
 
         void IComponentFunction.UpdatedVisualRights(RightType rightType)
         {
-            IsReadOnly = (rightType != RightType.ReadWrite);
+            IsReadOnly = (rightType != RightType.Update);
             if (InternalScrollViewer != null)
             {
                 FrameworkElement svContentElt = InternalScrollViewer.Content as FrameworkElement;
@@ -1164,7 +1164,7 @@ namespace Lanlavik.Windows.Controls
         {
             UIBusinessResultHelper.ShowViolations(br, false);
             Diagnostics.Trace.Write(
-                br.GetAllViolationMessages(), Diagnostics.TraceLevel.MsgError);
+                br.GetAllViolationMessages(), Diagnostics.TraceLevel.Error);
         }
 
         /// <summary>

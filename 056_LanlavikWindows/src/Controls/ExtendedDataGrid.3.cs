@@ -776,7 +776,7 @@ namespace Lanlavik.Windows.Controls
 
                 // An editable cell in a read-only column still forces its content read-only, after
                 // load if needed, since rights are applied to loaded elements.
-                if (cellState == RightType.Edit)
+                if (cellState == RightType.Update)
                 {
                     if (cell.Column.IsReadOnly)
                     {
@@ -815,7 +815,7 @@ namespace Lanlavik.Windows.Controls
             // content host is changed; otherwise the real inner component is tried.
             if (FunctionManager.GetAcceptsReadOnlyState(content) && FunctionManager.GetInheritParentsRights(content) && !(content is IContentHost))
             {
-                UIElementUtils.PutReadOnlyState(content, RightType.DisplayOnly);
+                UIElementUtils.PutReadOnlyState(content, RightType.ReadOnly);
             }
             else
             {
@@ -829,7 +829,7 @@ namespace Lanlavik.Windows.Controls
                     if (FunctionManager.GetAcceptsReadOnlyState(realelement) &&
                         FunctionManager.GetInheritParentsRights(realelement) && !(realelement is IContentHost))
                     {
-                        UIElementUtils.PutReadOnlyState(realelement, RightType.DisplayOnly);
+                        UIElementUtils.PutReadOnlyState(realelement, RightType.ReadOnly);
                     }
                 }
             }
@@ -861,7 +861,7 @@ namespace Lanlavik.Windows.Controls
             // For new row details created after apply global read-only mode
             foreach (FrameworkElement element in dataGrid._rowDetailsLoaded)
             {
-                FunctionManager.SetOverrideRightType(element, isGlobalReadOnly ? RightType.DisplayOnly : RightType.Edit);
+                FunctionManager.SetOverrideRightType(element, isGlobalReadOnly ? RightType.ReadOnly : RightType.Update);
             }
         }
 #pragma warning restore 3001
@@ -1000,7 +1000,7 @@ namespace Lanlavik.Windows.Controls
                     _debugIsSelectedColumn.Header = "IsSelected";
                     _debugIsSelectedColumn.Binding = dataLink.GetBinding(_debugIsSelectedColumn);
                     // The debug column only shows selection and is never editable.
-                    FunctionManager.SetOverrideRightType(_debugIsSelectedColumn, RightType.DisplayOnly);
+                    FunctionManager.SetOverrideRightType(_debugIsSelectedColumn, RightType.ReadOnly);
                 }
                 return _debugIsSelectedColumn;
             }

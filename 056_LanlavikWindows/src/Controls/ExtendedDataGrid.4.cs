@@ -1082,7 +1082,7 @@ namespace Lanlavik.Windows.Controls
 				_rowDetailsLoaded.Add(e.DetailsElement);
 				// Details inherit write rights only when this grid is editable; otherwise they are
 				// read-only.
-				FunctionManager.SetOverrideRightType(e.DetailsElement, IsReadOnly ? RightType.Read : RightType.Write);
+				FunctionManager.SetOverrideRightType(e.DetailsElement, IsReadOnly ? RightType.ReadOnly : RightType.Update);
 
 				ExtendedDataGrid dataGridDetailsElement = e.DetailsElement as ExtendedDataGrid;
 				if (dataGridDetailsElement != null && IsDataGridInRowDetailAndParentShareCommonBehavior)

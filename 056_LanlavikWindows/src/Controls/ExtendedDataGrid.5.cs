@@ -537,11 +537,11 @@ namespace Lanlavik.Windows.Controls
                             // generated header is kept.
                             switch (resourceAttribute.HeaderResourceSource)
                             {
-                                case Lanlavik.Resources.ResourcesSource.ApplicationResources:
+                                case Lanlavik.Resources.ResourcesSource.Application:
                                     resourceHeader = ApplicationResources.Instance.GetString(resourceAttribute.HeaderResource);
                                     break;
 
-                                case Lanlavik.Resources.ResourcesSource.FrameworkResources:
+                                case Lanlavik.Resources.ResourcesSource.Framework:
                                     resourceHeader = FrameworkResources.Instance.GetString(resourceAttribute.HeaderResource);
                                     break;
                             }

@@ -161,8 +161,8 @@ namespace Lanlavik.Windows.Controls
                     if (dataIndex >= 0)
                     {
                         // sinon il y a bouclage sur offset différent de 0 à la fin de la list, infini.
-                        if (Lanlavik.Math.Round(Lanlavik.Math.RoundKind.KeepSameDecimalDigitNumber, verticalOffset, 5) == 
-                            Lanlavik.Math.Round(Lanlavik.Math.RoundKind.KeepSameDecimalDigitNumber, rowsPresenter.VerticalOffset, 5))
+                        if (Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, verticalOffset, 5) == 
+                            Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, rowsPresenter.VerticalOffset, 5))
                         {
                             // When the previous page-down left the vertical offset unchanged
                             // (compared after rounding to 5 decimals), the end of the list has

@@ -477,7 +477,7 @@ namespace Lanlavik.Windows.Controls
             {
                 // The value is unboxed as a bool, so the bound property must always deliver a
                 // bool.
-                return (bool)value ? RightType.RightToRead : RightType.RightToWrite;
+                return (bool)value ? RightType.ReadOnly : RightType.Update;
             }
 
             public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -405,7 +405,7 @@ namespace Lanlavik.Windows.Controls
 							if( groupItem == null )
 								throw new InvalidOperationException( "La vue à injecter doit être fournie" );
 
-							Diagnostics.Trace.WriteLine( "ExtendedDataGridGroupDescription : La vue à injecter doit être fournie", Diagnostics.TraceLevel.Critical );
+							Diagnostics.Trace.WriteLine( "ExtendedDataGridGroupDescription : La vue à injecter doit être fournie", Diagnostics.TraceLevel.Error );
 						}
 						catch( Exception )
 						{

@@ -217,13 +217,13 @@ namespace Lanlavik.Windows.Controls
 					// A cell is editable only when both the most restrictive visual right and the
 					// cell's own override right are Visible; no visual right at all counts as no
 					// restriction.
-					if (visualRightType.HasValue && visualRightType.Value != RightType.Visible)
+					if (visualRightType.HasValue && visualRightType.Value != RightType.Update)
 					{
 						return true;
 					}
 
 					RightType cellOverrideRightType = GetCellOverrideRightType(dataGridCell);
-					if (cellOverrideRightType != RightType.Visible)
+					if (cellOverrideRightType != RightType.Update)
 					{
 						return true;
 					}
@@ -254,7 +254,7 @@ namespace Lanlavik.Windows.Controls
         /// </summary>
         public static readonly DependencyProperty CellOverrideRightTypeProperty =
             DependencyProperty.RegisterAttached("CellOverrideRightType", typeof(RightType), typeof(ExtendedDataGridHelper),
-            new UIPropertyMetadata(RightType.Visible, CellOverrideRightTypeChanged));
+            new UIPropertyMetadata(RightType.Update, CellOverrideRightTypeChanged));
 
 		/// <summary>
 		/// Used to get the CellOverrideRightType attached dependency property
@@ -293,7 +293,7 @@ namespace Lanlavik.Windows.Controls
 
 				// Restoring Visible on a read-only column refreshes its components so they show
 				// the column's read-only state again.
-				if (newRightType == RightType.Visible)
+				if (newRightType == RightType.Update)
 				{
 					// This assumes the cell has a column once its right type changes.
 					if (dataGridCell.Column.IsReadOnly)

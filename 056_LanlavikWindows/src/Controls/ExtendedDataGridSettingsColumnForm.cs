@@ -1455,7 +1455,7 @@ namespace Lanlavik.Windows.Controls
                     }
                     else
                     {
-                        Trace.WriteLine("Impossible de d'assigner un index a la colonne car le cast est invalide, cela peut entrainer des dysfonctionnements dans les paramètres des colonnes", TraceLevel.Critical);
+                        Trace.WriteLine("Impossible de d'assigner un index a la colonne car le cast est invalide, cela peut entrainer des dysfonctionnements dans les paramètres des colonnes", TraceLevel.Error);
                     }
                 }
             }

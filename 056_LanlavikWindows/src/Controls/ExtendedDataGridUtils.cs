@@ -960,7 +960,7 @@ namespace Lanlavik.Windows.Controls
 		{
 			// Only Modify makes the column editable; every other right leaves it read-only.
 			// Visibility is not changed here.
-			column.IsReadOnly = !(rightType == RightType.Modify);
+			column.IsReadOnly = !(rightType == RightType.Update);
 
 			//Apply the changed on the cells
 			ApplyStyleIsCellReadOnly(column);
@@ -1431,7 +1431,7 @@ namespace Lanlavik.Windows.Controls
 				cell.CoerceValue(ExtendedDataGridHelper.IsCellReadOnlyProperty);
 
 				// Override right denied.
-				if (rightType == RightType.Deny && cell.EditingElement != null)
+				if (rightType == RightType.Hidden && cell.EditingElement != null)
 				{
 					// Hidden rather than Collapsed keeps the cell's layout size while its content
 					// is hidden.
@@ -1924,7 +1924,7 @@ namespace Lanlavik.Windows.Controls
 			RightType? rightType = FunctionManager.GetVisualRightTypeMoreRestrictive(column);
 			// A column for which no right is resolved counts as not visible. Otherwise only Deny
 			// hides it.
-			return rightType.HasValue && rightType.Value != RightType.Deny;
+			return rightType.HasValue && rightType.Value != RightType.Hidden;
 		}
 
 		internal static void RefreshOverColumns(ExtendedDataGrid dataGrid)

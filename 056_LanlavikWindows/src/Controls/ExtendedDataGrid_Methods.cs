@@ -960,7 +960,7 @@ namespace Lanlavik.Windows.Controls
 		{
 			// Only an explicit Read override right counts as non-writing.
 			RightType explicitRight = FunctionManager.GetOverrideRightType(this);
-			return (explicitRight != RightType.Read);
+			return (explicitRight != RightType.ReadOnly);
 		}
 
 		#endregion

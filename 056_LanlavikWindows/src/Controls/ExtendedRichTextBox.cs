@@ -83,7 +83,7 @@ namespace Lanlavik.Windows.Controls
 		/// Description de dependency property RightsOnActions.
 		/// </summary>
 		public static readonly DependencyProperty RightsOnActionsProperty = DependencyProperty.Register("RightsOnActions", typeof(RightType),
-			typeof(ExtendedRichTextBox), new PropertyMetadata(RightType.ReadWrite));
+			typeof(ExtendedRichTextBox), new PropertyMetadata(RightType.Update));
 		#endregion
 
 		#region Commandes de menus
@@ -421,11 +421,11 @@ namespace Lanlavik.Windows.Controls
 
 			if (IsEnabled && !IsReadOnly)
 			{
-				RightsOnActions = RightType.ReadWrite;
+				RightsOnActions = RightType.Update;
 			}
 			else
 			{
-				RightsOnActions = RightType.Disabled;
+				RightsOnActions = RightType.ReadOnly;
 			}
 		}
 
@@ -629,7 +629,7 @@ namespace Lanlavik.Windows.Controls
 			{
 				ApplyText();
 				BindingExpression expression = BindingOperations.GetBindingExpression(this, FormatedTextProperty);
-				if (expression != null && FunctionManager.GetOverrideRightType(this) == RightType.ReadWrite)
+				if (expression != null && FunctionManager.GetOverrideRightType(this) == RightType.Update)
 				{
 					if (Lanlavik.Windows.Data.BindingHelper.NeedUpdate(expression))
 					{

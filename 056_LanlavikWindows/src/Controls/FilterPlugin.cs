@@ -487,7 +487,7 @@ namespace Lanlavik.Windows.Controls
                     };
 
                     // On force le type de droit pour la colonne par défaut.
-                    dataGridTextColumn.SetValue(FunctionManager.OverrideRightTypeProperty, Lanlavik.Rights.RightType.String);
+                    dataGridTextColumn.SetValue(FunctionManager.OverrideRightTypeProperty, Lanlavik.Rights.RightType.None);
                     displayDataItemsControl.Columns.Add(dataGridTextColumn);
                 }
 

@@ -647,7 +647,7 @@ namespace Lanlavik.Windows.Controls
                     // An item counts as visible unless its rights are Nothing or its visibility
                     // override is Collapsed. Items that are not DependencyObjects are ignored, so
                     // a menu of plain objects reports no visible items.
-                    if (depObject.GetValue(FunctionManager.OverrideRightTypeProperty).Equals(Lanlavik.Rights.RightType.Nothing) == false
+                    if (depObject.GetValue(FunctionManager.OverrideRightTypeProperty).Equals(Lanlavik.Rights.RightType.None) == false
                         && depObject.GetValue(FunctionManager.OverrideVisibilityProperty).Equals(Visibility.Collapsed) == false)
                     {
                         return true;
@@ -682,19 +682,19 @@ namespace Lanlavik.Windows.Controls
                         // Separators are shown or hidden through the OverrideRightType attached
                         // value, set to Nothing or Confirm, instead of through Visibility.
                         // HasVisibleItems reads the same value.
-                        if (!previousIsVisible && FunctionManager.GetOverrideRightType(menuAction) != RightType.Nothing)
+                        if (!previousIsVisible && FunctionManager.GetOverrideRightType(menuAction) != RightType.None)
                         {
-                            FunctionManager.SetOverrideRightType(menuAction, RightType.Nothing);
+                            FunctionManager.SetOverrideRightType(menuAction, RightType.None);
                         }
-                        else if (previousIsVisible && FunctionManager.GetOverrideRightType(menuAction) == RightType.Nothing)
+                        else if (previousIsVisible && FunctionManager.GetOverrideRightType(menuAction) == RightType.None)
                         {
                             // To unmask
-                            FunctionManager.SetOverrideRightType(menuAction, RightType.Confirm);
+                            FunctionManager.SetOverrideRightType(menuAction, RightType.Update);
                         }
 
                         // Only a separator that stays shown resets previousIsVisible. A hidden one
                         // leaves the state alone, so two separators in a row collapse into one.
-                        if (FunctionManager.GetOverrideRightType(menuAction) != RightType.Nothing)
+                        if (FunctionManager.GetOverrideRightType(menuAction) != RightType.None)
                         {
                             lastSeparator = menuAction;
                             lastSeparatorIsVisible = false;
@@ -703,11 +703,11 @@ namespace Lanlavik.Windows.Controls
                     }
                     else
                     {
-                        if (FunctionManager.GetOverrideRightType(menuAction) != RightType.Nothing)
+                        if (FunctionManager.GetOverrideRightType(menuAction) != RightType.None)
                         {
                             previousIsVisible = true;
 
-                            if (lastSeparator != null && FunctionManager.GetOverrideRightType(lastSeparator) != RightType.Nothing)
+                            if (lastSeparator != null && FunctionManager.GetOverrideRightType(lastSeparator) != RightType.None)
                             {
                                 lastSeparatorIsVisible = true;
                             }
@@ -725,9 +725,9 @@ namespace Lanlavik.Windows.Controls
             // This closing check hides the last kept separator when no visible item came after it.
             if (lastSeparator != null)
             {
-                if (!lastSeparatorIsVisible && FunctionManager.GetOverrideRightType(lastSeparator) != RightType.Nothing)
+                if (!lastSeparatorIsVisible && FunctionManager.GetOverrideRightType(lastSeparator) != RightType.None)
                 {
-                    FunctionManager.SetOverrideRightType(lastSeparator, RightType.Nothing);
+                    FunctionManager.SetOverrideRightType(lastSeparator, RightType.None);
                 }
             }
         }

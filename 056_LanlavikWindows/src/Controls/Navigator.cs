@@ -549,7 +549,7 @@ namespace Lanlavik.Windows.Controls
 				case RightType.ReadOnly:
 					AcceptButton = NavigatorButtons.NavigateButtons;
 					break;
-				case RightType.ReadWrite:
+				case RightType.Update:
 					AcceptButton = LinkedDataGrid == null ? NavigatorButtons.AllButtons : NavigatorButtons.AllButtonsForDataGrid;
 					break;
 				default:

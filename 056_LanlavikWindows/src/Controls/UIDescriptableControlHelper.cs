@@ -106,7 +106,7 @@ namespace Lanlavik.Windows.Controls
             }), DispatcherPriority.Loaded);
 
             // Rights checks are turned off for the grid by setting its right type to Denied.
-            result.SetValue(FunctionManager.OverrideRightTypeProperty, Lanlavik.Rights.RightType.Denied);
+            result.SetValue(FunctionManager.OverrideRightTypeProperty, Lanlavik.Rights.RightType.Hidden);
 
             if (result.Columns.Any() == false)
             {

@@ -20,7 +20,7 @@ using Lanlavik.Windows.Scaling;
         public static readonly DependencyProperty SearchVisibilityProperty = DependencyProperty.Register("SearchVisibility", typeof(Visibility), typeof(UIFormLookupControl),
             new UIPropertyMetadata(Visibility.Visible));
         public static readonly DependencyProperty SearchRightTypeProperty = DependencyProperty.Register("SearchRightType", typeof(RightType), typeof(UIFormLookupControl),
-            new UIPropertyMetadata(RightType.CantUse));
+            new UIPropertyMetadata(RightType.None));
         /// <summary>
         /// Internal and defaults to false, so pane toggles resize the window unless it is set.
         /// </summary>
@@ -30,7 +30,7 @@ using Lanlavik.Windows.Scaling;
         public static readonly DependencyProperty FilterBisPartProperty = DependencyProperty.Register("FilterBisPart", typeof(UIElement), typeof(UIFormLookupControl),
             new UIPropertyMetadata(null, FilterBisPart_Changed));
         public static readonly DependencyProperty FilterRightTypeProperty = DependencyProperty.Register("FilterRightType", typeof(RightType), typeof(UIFormLookupControl),
-            new UIPropertyMetadata(RightType.CantUse));
+            new UIPropertyMetadata(RightType.None));
         public static readonly DependencyProperty FilterVisibilityProperty = DependencyProperty.Register("FilterVisibility", typeof(Visibility), typeof(UIFormLookupControl),
             new UIPropertyMetadata(Visibility.Visible, null, FilterVisibilityCoerceValue));
         /// <summary>
@@ -56,7 +56,7 @@ using Lanlavik.Windows.Scaling;
         public static readonly DependencyProperty DetailsPartProperty = DependencyProperty.Register("DetailsPart", typeof(UIElement), typeof(UIFormLookupControl),
             new FrameworkPropertyMetadata(null, DetailsPart_Changed));
         public static readonly DependencyProperty DetailsRightTypeProperty = DependencyProperty.Register("DetailsRightType", typeof(RightType), typeof(UIFormLookupControl),
-            new UIPropertyMetadata(RightType.CantUse));
+            new UIPropertyMetadata(RightType.None));
         public static readonly DependencyProperty DetailsVisibilityProperty = DependencyProperty.Register("DetailsVisibility", typeof(Visibility), typeof(UIFormLookupControl),
             new UIPropertyMetadata(Visibility.Visible, null, DetailsVisibilityCoerceValue));
         public static readonly DependencyProperty DetailsAvailableWidthProperty = DependencyProperty.Register("DetailsAvailableWidth", typeof(double), typeof(UIFormLookupControl),

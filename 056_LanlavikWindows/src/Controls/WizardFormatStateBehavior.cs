@@ -160,7 +160,7 @@ namespace Lanlavik.Windows.Controls
                     }
 
                     if (oneFormat == null)
-                        Lanlavik.Diagnostics.Trace.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "Pas de FormatState trouvé pour ce Wizard; Name = '{0}'", wizard.Name), Lanlavik.Diagnostics.TraceLevel.Info);
+                        Lanlavik.Diagnostics.Trace.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "Pas de FormatState trouvé pour ce Wizard; Name = '{0}'", wizard.Name), Lanlavik.Diagnostics.TraceLevel.Verbose);
                 }
 
                 // The current step's layout is read live and overwrites any earlier saved entry

@@ -29,7 +29,7 @@ namespace Lanlavik.Windows.Data
             {
                 // Only Mapi has its own label; every other AccountType value is shown with the
                 // SMTP label.
-                ret = (AccountType)value == AccountType.Mapi ? Lanlavik.FrameworkResources.Instance.GetString("Messaging.MessagingParameterSettings.MapiAccountType") : Lanlavik.FrameworkResources.Instance.GetString("Messaging.MessagingParameterSettings.SmtpAccountType");
+                ret = (AccountType)value == AccountType.MAPI ? Lanlavik.FrameworkResources.Instance.GetString("Messaging.MessagingParameterSettings.MapiAccountType") : Lanlavik.FrameworkResources.Instance.GetString("Messaging.MessagingParameterSettings.SmtpAccountType");
             }
             return ret;
         }

@@ -179,7 +179,7 @@ namespace Lanlavik.Windows.Data
         /// <summary>
         /// Disabled until set, so no override applies by default.
         /// </summary>
-        RightType _dynamicCellOverrideRightType = RightType.Disabled;
+        RightType _dynamicCellOverrideRightType = RightType.ReadOnly;
 
         public RightType DynamicCellOverrideRightType
         {

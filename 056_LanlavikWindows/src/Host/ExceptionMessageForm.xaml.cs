@@ -30,7 +30,7 @@ namespace Lanlavik.Windows.Host
 
             // The assistant button is shown only when it is allowed and the command and function
             // are set, and the function's right is Visible.
-            if (CanChatBotButtonVisible && ChatBotCommand != null && ChatBotFuntion != null && ChatBotFuntion.RightType == RightType.Visible)
+            if (CanChatBotButtonVisible && ChatBotCommand != null && ChatBotFuntion != null && ChatBotFuntion.RightType == RightType.Update)
             {
                 FunctionManager.SetOverrideVisibility(xWithChatBot, Visibility.Visible);
             }

@@ -272,7 +272,7 @@ namespace Lanlavik.Windows.Messaging
             {
                 var htmlEditRight = MessagingHelper.GetHtmlEditRight(messagingParameter);
 
-                if (htmlEditRight == RightType.NoAllow) // interdiction de display de l'html
+                if (htmlEditRight == RightType.Hidden) // interdiction de display de l'html
                 {
                     e.CancelValue = !MessageHelper.ValidateContentFormatChange(this.EditingDocument.InnerHtml);
                 }
@@ -298,7 +298,7 @@ namespace Lanlavik.Windows.Messaging
             // After an accepted account change, HTML content under an account without the Allow
             // right is switched to Text. BeginEdit has to come first so that the assignment is
             // part of an edit.
-            if (e.EntityView != null && e.EntityView.ContentFormat == MessageContentFormat.Html && e.EntityView.HtmlEditRight != RightType.Allow)
+            if (e.EntityView != null && e.EntityView.ContentFormat == MessageContentFormat.Html && e.EntityView.HtmlEditRight != RightType.Update)
             {
                 // Modification du contenue du format dés que l'html est interdit
                 e.EntityView.BeginEdit();
@@ -652,7 +652,7 @@ namespace Lanlavik.Windows.Messaging
 			                    // text model is inserted as plain text inside it. When HTML is not
 			                    // allowed, an HTML model is converted to text for the editor after
 			                    // a warning.
-			                    if (e.EntityView.CurrentItem.HtmlEditRight == RightType.Allow)
+			                    if (e.EntityView.CurrentItem.HtmlEditRight == RightType.Update)
 			                    {
 			                        e.EntityView.EditingContentFormat = MessageContentFormat.Html;
 
@@ -719,7 +719,7 @@ namespace Lanlavik.Windows.Messaging
                 if (messagingParameter != null)
                 {
                     var rightType = MessagingHelper.GetHtmlEditRight(messagingParameter);
-                    view.ContentFormat = (rightType == RightType.Allow) ? MessageContentFormat.Html : MessageContentFormat.Text;
+                    view.ContentFormat = (rightType == RightType.Update) ? MessageContentFormat.Html : MessageContentFormat.Text;
                 }
             }
 
@@ -884,7 +884,7 @@ namespace Lanlavik.Windows.Messaging
                 // A Classic account that displays the messaging window gets the account passed to
                 // the close action, so the message is handed over rather than sent here. Any other
                 // account sends directly, and the close action then receives a null account.
-                if (this.CurrentItem.MessagingAccountParameter.AccountType == AccountType.Classic
+                if (this.CurrentItem.MessagingAccountParameter.AccountType == AccountType.MAPI
                     && this.CurrentItem.MessagingAccountParameter.DisplayMessagingWindows
                     && CheckBusinessResult(MessageManager.CheckSendMailContext(finalMessage, CurrentItem.MessagingAccountParameter)))
                 {

@@ -46,7 +46,7 @@ namespace Lanlavik.Windows.Messaging
 
 			if (!string.IsNullOrEmpty(e.EntityView.DefaultProgram))
 			{
-				e.NewEntity.AccountType = AccountType.Client;
+				e.NewEntity.AccountType = AccountType.MAPI;
 				e.NewEntity.MessagingClient = e.EntityView.DefaultProgram;
 			}
 
@@ -68,7 +68,7 @@ namespace Lanlavik.Windows.Messaging
 		/// </summary>
 		private static void AccountTypeProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<MessagingParameter, MessagingParameterView, AccountType> e)
 		{
-			if (e.EntityView.AccountType.Equals(AccountType.Client))
+			if (e.EntityView.AccountType.Equals(AccountType.MAPI))
 			{
 				// Reads the default program through the module each time, unlike the cached
 				// DefaultProgram property.
@@ -310,7 +310,7 @@ namespace Lanlavik.Windows.Messaging
 		public RightType PasswordEnabledRightType
 		{
 			// With no authentication the password fields are hidden rather than read-only.
-			get { return AuthenticationRequired ? RightType.Modifiable : RightType.Hidden; }
+			get { return AuthenticationRequired ? RightType.Update : RightType.Hidden; }
 		}
 
 		/// <summary>
@@ -319,7 +319,7 @@ namespace Lanlavik.Windows.Messaging
 		[DependOn(nameof(AuthenticationRequired))]
 		public RightType AuthenticationRequiredRightType
 		{
-			get { return AuthenticationRequired ? RightType.Modifiable : RightType.ReadOnly; }
+			get { return AuthenticationRequired ? RightType.Update : RightType.ReadOnly; }
 		}
 
 		/// <summary>
@@ -355,7 +355,7 @@ namespace Lanlavik.Windows.Messaging
 		public RightType ProviderChoiceRightType
 		{
 			// Providers can be chosen only for Cloud accounts.
-			get { return AccountType == AccountType.Cloud ? RightType.Modifiable : RightType.ReadOnly; }
+			get { return AccountType == AccountType.Cloud ? RightType.Update : RightType.ReadOnly; }
 		}
 
 		/// <summary>	Gets theaccount type SelectZoneVisibility.</summary>

@@ -53,7 +53,7 @@ namespace Lanlavik.Windows.Messaging
                         {
                             Id = UIMessageManager.RightSaveMessageModel,
                             Label = UIMessageManager.RightSaveMessageModelLabel,
-                            RightType = Lanlavik.Rights.RightType.Input
+                            RightType = Lanlavik.Rights.RightType.Update
                         };
                 }
                 // Once built, the Id and Label are fixed; changing RightSaveMessageModel or its
@@ -92,7 +92,7 @@ namespace Lanlavik.Windows.Messaging
                         {
                             Id = UIMessageManager.RightLoadMessageModel,
                             Label = UIMessageManager. RightLoadMessageModelLabel,
-                            RightType = Lanlavik.Rights.RightType.Input
+                            RightType = Lanlavik.Rights.RightType.Update
                         };
                 }
                 return UIMessageManager._rightLoadMessageModelFunction;
@@ -129,7 +129,7 @@ namespace Lanlavik.Windows.Messaging
                         {
                             Id = UIMessageManager.RightDeleteMessageModel,
                             Label = UIMessageManager.RightDeleteMessageModelLabel,
-                            RightType = Lanlavik.Rights.RightType.Input
+                            RightType = Lanlavik.Rights.RightType.Update
                         };
                 }
                 return UIMessageManager._rightDeleteMessageModelFunction;
@@ -166,7 +166,7 @@ namespace Lanlavik.Windows.Messaging
                         {
                             Id = UIMessageManager.RightManageMessageSignature,
                             Label = UIMessageManager.RightManageMessageSignatureLabel,
-                            RightType = Lanlavik.Rights.RightType.Input
+                            RightType = Lanlavik.Rights.RightType.Update
                         };
                 }
                 return UIMessageManager._rightManageMessageSignatureFunction;
@@ -205,7 +205,7 @@ namespace Lanlavik.Windows.Messaging
                         {
                             Id = UIMessageManager.RightCreateDeleteMessageSignature,
                             Label = UIMessageManager.RightCreateDeleteMessageSignatureLabel,
-                            RightType = Lanlavik.Rights.RightType.Input
+                            RightType = Lanlavik.Rights.RightType.Update
                         };
                 }
                 return UIMessageManager._rightCreateDeleteMessageSignatureFunction;
@@ -243,7 +243,7 @@ namespace Lanlavik.Windows.Messaging
                         {
                             Id = UIMessageManager.RightAddAttachment,
                             Label = UIMessageManager.RightAddAttachmentLabel,
-                            RightType = Lanlavik.Rights.RightType.Initial
+                            RightType = Lanlavik.Rights.RightType.None
                         };
                 }
                 return UIMessageManager._rightAddAttachmentFunction;
@@ -281,7 +281,7 @@ namespace Lanlavik.Windows.Messaging
                         {
                             Id = RightManageMessageReceivers,
                             Label = RightManageMessageReceiversLabel,
-                            RightType = Lanlavik.Rights.RightType.Initial
+                            RightType = Lanlavik.Rights.RightType.None
                         };
                 }
                 return _rightManageMessageReceiversFunction;

@@ -142,7 +142,7 @@ namespace Lanlavik.Windows.Messaging
                 {
                     // Required for messaging-client accounts, or when the messaging window is not
                     // shown and the user cannot type a title there.
-                    returnValue = (this.MessagingAccountParameter.AccountType == AccountType.MessagingClient)
+                    returnValue = (this.MessagingAccountParameter.AccountType == AccountType.MAPI)
                                   || (this.MessagingAccountParameter.DisplayMessagingWindows == false);
                 }
 

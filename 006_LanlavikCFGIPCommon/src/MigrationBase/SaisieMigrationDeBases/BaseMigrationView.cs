@@ -136,9 +136,9 @@ namespace Lanlavik.CFGIP.Common.MigrationBase.SaisieMigrationDeBases
 			{
 				if (DejaConvertie == true)
 				{
-					return Rights.RightType.WriteRight;
+					return Rights.RightType.Update;
 				}
-				return Rights.RightType.DenyRight;
+				return Rights.RightType.Hidden;
 			}
 		}
 
@@ -214,13 +214,13 @@ namespace Lanlavik.CFGIP.Common.MigrationBase.SaisieMigrationDeBases
 			{
 				if (DejaConvertie == true)
 				{
-					return Rights.RightType.WriteRight;
+					return Rights.RightType.Update;
 				}
 				if (EtiquetteDejaDefini == true)
 				{
-					return Rights.RightType.WriteRight;
+					return Rights.RightType.Update;
 				}
-				return Rights.RightType.DenyRight;
+				return Rights.RightType.Hidden;
 			}
 		}
 

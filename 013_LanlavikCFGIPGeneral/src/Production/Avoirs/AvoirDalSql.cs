@@ -431,8 +431,8 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
                             // One error is added per offending credit note. The message shows the
                             // total, the reference and the amount, each rounded to 2 decimals (for
                             // example 110.004 shows as 110.00).
-                            result.AddError(BusinessErrorKindsCFGIP.TransactionAvoirMontantAvoirDepasse, Lanlavik.ApplicationResources.Instance.GetString("CFGIP.General.Production.Avoirs.ErreursTransactionAvoir.TransactionAvoirMontantAvoirDepasseFmt", Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Standard, reader.GetValue<decimal>("MontantTotal"), 2)
-                                , reader.GetStringValue(DbDescription.CFGIP.VueAvoir.Reference.Name), Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Standard, reader.GetValue<decimal>(DbDescription.CFGIP.VueAvoir.Montant.Name), 2)));
+                            result.AddError(BusinessErrorKindsCFGIP.TransactionAvoirMontantAvoirDepasse, Lanlavik.ApplicationResources.Instance.GetString("CFGIP.General.Production.Avoirs.ErreursTransactionAvoir.TransactionAvoirMontantAvoirDepasseFmt", Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, reader.GetValue<decimal>("MontantTotal"), 2)
+                                , reader.GetStringValue(DbDescription.CFGIP.VueAvoir.Reference.Name), Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, reader.GetValue<decimal>(DbDescription.CFGIP.VueAvoir.Montant.Name), 2)));
                         }
                     }
                 }

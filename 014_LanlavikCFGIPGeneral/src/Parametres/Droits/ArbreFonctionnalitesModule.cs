@@ -81,7 +81,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
 		/// <summary>
 		/// Retourne le type d'acces ou non au module
 		/// </summary>
-		public RightType TypeAcces => RightType.Write;
+		public RightType TypeAcces => RightType.Update;
 
 		/// <summary>
 		/// Contient la position active ou non du gestionnaire des droits

@@ -335,12 +335,12 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
             // account types keep an empty name.
             if (parametrageMailUtilisateur.AccountName.IsNullOrEmpty())
             {
-                if (parametrageMailUtilisateur.AccountType == AccountType.Mapi)
+                if (parametrageMailUtilisateur.AccountType == AccountType.MAPI)
                 {
                     parametrageMailUtilisateur.AccountName =
                         ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Internet.EnvoiMail.CompteMAPI");
                 }
-                if (parametrageMailUtilisateur.AccountType == AccountType.Smtp)
+                if (parametrageMailUtilisateur.AccountType == AccountType.SMTP)
                 {
                     parametrageMailUtilisateur.AccountName =
                         ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Internet.EnvoiMail.CompteSMTP");
@@ -349,7 +349,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
 
             // A MAPI account with no messaging client gets its missing values from MailHelper, and
             // any failure is reported through CheckBusinessResult.
-            if (parametrageMailUtilisateur.AccountType == AccountType.Mapi && parametrageMailUtilisateur.MessagingClient.IsNullOrEmpty())
+            if (parametrageMailUtilisateur.AccountType == AccountType.MAPI && parametrageMailUtilisateur.MessagingClient.IsNullOrEmpty())
             {
                 var resultat = MailHelper.AjouterParamManquants(parametrageMailUtilisateur, this);
                 CheckBusinessResult(resultat);

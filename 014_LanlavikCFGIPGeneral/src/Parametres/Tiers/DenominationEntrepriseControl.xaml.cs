@@ -21,7 +21,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
 
         public static readonly DependencyProperty CreationParApiSirenRightTypeProperty = 
             DependencyProperty.Register(nameof(CreationParApiSirenRightType), typeof(RightType), 
-                typeof(DenominationEntrepriseControl), new FrameworkPropertyMetadata(RightType.AuthorizedModification, CreationParApiSirenRightTypeChanged));
+                typeof(DenominationEntrepriseControl), new FrameworkPropertyMetadata(RightType.Update, CreationParApiSirenRightTypeChanged));
 
         public static readonly DependencyProperty AutoriseCreationParApiSirenProperty =
             DependencyProperty.Register(nameof(AutoriseCreationParApiSiren), typeof(bool),
@@ -78,7 +78,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
 
         public static readonly DependencyProperty TypeTiersRightTypeProperty =
             DependencyProperty.Register(nameof(TypeTiersRightType), typeof(RightType), typeof(DenominationEntrepriseControl),
-                                        new FrameworkPropertyMetadata(RightType.AuthorizedModification));
+                                        new FrameworkPropertyMetadata(RightType.Update));
 
         public static readonly DependencyProperty EstSaisieEntrepriseFacturanteProperty =
             DependencyProperty.Register(nameof(EstSaisieEntrepriseFacturante), typeof(bool),
@@ -86,7 +86,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
 
         public static readonly DependencyProperty FormeJuridiquePourSaisieEntrepriseFacturanteRightTypeProperty =
             DependencyProperty.Register(nameof(FormeJuridiquePourSaisieEntrepriseFacturanteRightType), typeof(RightType),
-                                        typeof(DenominationEntrepriseControl), new PropertyMetadata(RightType.AuthorizedModification));
+                                        typeof(DenominationEntrepriseControl), new PropertyMetadata(RightType.Update));
 
         public static readonly DependencyProperty TypeTiersAutorisesProperty =
             DependencyProperty.Register(nameof(TypeTiersAutorises), typeof(List<TypeDenomination>), typeof(DenominationEntrepriseControl),
@@ -221,7 +221,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             // lookup is linked to FormeJuridiquePourSaisieEntrepriseFacturanteRightType, so that
             // property can still narrow it. In every other case the computed right is set
             // directly.
-            if ((nomCommercialEtCategorieJuridiqueRightType == RightType.AuthorizedModification) && EstSaisieEntrepriseFacturante)
+            if ((nomCommercialEtCategorieJuridiqueRightType == RightType.Update) && EstSaisieEntrepriseFacturante)
                 CreateDataLink(xCategorieJuridiqueLookup, FunctionManager.OverrideRightTypeProperty, nameof(FormeJuridiquePourSaisieEntrepriseFacturanteRightType));
             else
                 FunctionManager.SetOverrideRightType(xCategorieJuridiqueLookup, nomCommercialEtCategorieJuridiqueRightType);
@@ -514,9 +514,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                     // Every type except a private person has a trade name and a legal category.
                     // For a private person they are masked.
                     if ((TypeDenomination)xTypeDenominationLookup.SelectedKey != TypeDenomination.Particulier)
-                        return RightType.AuthorizedModification;
+                        return RightType.Update;
                     else
-                        return RightType.Masked;
+                        return RightType.Hidden;
                 }
                 else
                     return FunctionManager.GetEffectiveRightType(xNomCommercial).GetValueOrDefault();
@@ -525,9 +525,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             {
                 // With true, ValueSelected decides, and there is no null case.
                 if (ValueSelected != TypeDenomination.Particulier)
-                    return RightType.AuthorizedModification;
+                    return RightType.Update;
                 else
-                    return RightType.Masked;
+                    return RightType.Hidden;
             }
 
         }
@@ -542,9 +542,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             if (utiliserValeurSelectionnee)
             {
                 if (ValueSelected != TypeDenomination.Entreprise)
-                    return RightType.Masked;
+                    return RightType.Hidden;
                 else
-                    return RightType.AuthorizedModification;
+                    return RightType.Update;
             }
             else
             {
@@ -552,9 +552,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 if (xTypeDenominationLookup.SelectedKey != null)
                 {
                     if ((TypeDenomination)xTypeDenominationLookup.SelectedKey != TypeDenomination.Entreprise)
-                        return RightType.Masked;
+                        return RightType.Hidden;
                     else
-                        return RightType.AuthorizedModification;
+                        return RightType.Update;
                 }
                 else
                     return FunctionManager.GetEffectiveRightType(xDenomination).GetValueOrDefault();
@@ -579,9 +579,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 if (xTypeDenominationLookup.SelectedKey != null)
                 {
                     if ((TypeDenomination)xTypeDenominationLookup.SelectedKey == TypeDenomination.EntrepriseIndividuelle)
-                        return RightType.AuthorizedModification;
+                        return RightType.Update;
                     else
-                        return RightType.Masked;
+                        return RightType.Hidden;
                 }
                 else
                     return FunctionManager.GetEffectiveRightType(xNomCourt).GetValueOrDefault();
@@ -589,9 +589,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             else
             {
                 if (ValueSelected == TypeDenomination.EntrepriseIndividuelle)
-                    return RightType.AuthorizedModification;
+                    return RightType.Update;
                 else
-                    return RightType.Masked;
+                    return RightType.Hidden;
             }
         }
 
@@ -608,9 +608,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 if (xTypeDenominationLookup.SelectedKey != null)
                 {
                     if ((TypeDenomination)xTypeDenominationLookup.SelectedKey == TypeDenomination.Particulier)
-                        return RightType.AuthorizedModification;
+                        return RightType.Update;
                     else
-                        return RightType.Masked;
+                        return RightType.Hidden;
                 }
                 else
                     return FunctionManager.GetEffectiveRightType(xNomCourt).GetValueOrDefault();
@@ -618,9 +618,9 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             else
             {
                 if (ValueSelected == TypeDenomination.Particulier)
-                    return RightType.AuthorizedModification;
+                    return RightType.Update;
                 else
-                    return RightType.Masked;
+                    return RightType.Hidden;
             }
         }
 

@@ -277,7 +277,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 "ProfessionRightType",
                 typeof (RightType),
                 typeof (ImmatriculationEntrepriseControl),
-                new PropertyMetadata(RightType.NoAccess));
+                new PropertyMetadata(RightType.Hidden));
 
         #endregion
 

@@ -341,11 +341,11 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         // which fields can be edited.
         if (CurrentItems != null && CurrentItems.CurrentItem != null && CurrentItems.CurrentItem.IsAdding)
         {
-          return RightType.Modification;
+          return RightType.Update;
         }
         else
         {
-          return RightType.Initialization;
+          return RightType.None;
         }
       }
     }
@@ -361,11 +361,11 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         if (CurrentItems != null)
         {
           // An empty list gives Initialization, so entry is limited until at least one row exists.
-          return (CurrentItems.Count == 0) ? RightType.Initialization : RightType.Modification;
+          return (CurrentItems.Count == 0) ? RightType.None : RightType.Update;
         }
         else
         {
-          return RightType.Initialization;
+          return RightType.None;
         }
       }
     }

@@ -88,15 +88,15 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 {
                     // When the correspondence address is the identification address, it is shown
                     // read-only.
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
                 else
                 {
                     // Every other type makes the address editable.
-                    return RightType.Write;
+                    return RightType.Update;
                 }
             }
-            return RightType.Write;
+            return RightType.Update;
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             // When the correspondence address is not managed, the whole tab gets None, whatever
             // type is selected.
             if (this.GestionAdresseCorrespondance)
-                return RightType.Write;
+                return RightType.Update;
             else
                 return RightType.None;
         }

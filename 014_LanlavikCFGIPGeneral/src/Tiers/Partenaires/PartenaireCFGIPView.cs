@@ -423,11 +423,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         || this.TypePartenaire.Value == Parametres.Tiers.TypePartenaire.CompagnieAssurance || this.TypePartenaire.Value == Parametres.Tiers.TypePartenaire.SalarieEnr
                         || this.TypePartenaire.Value == Parametres.Tiers.TypePartenaire.CollectivitéExonerees || this.TypePartenaire.Value == Parametres.Tiers.TypePartenaire.Locataire)
                     {
-                        return RightType.Updatable;
+                        return RightType.Update;
                     }
                 }
 
-                return RightType.Invisible;
+                return RightType.Hidden;
             }
         }
 
@@ -454,11 +454,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         || this.TypePartenaire.Value == Parametres.Tiers.TypePartenaire.SalarieEnr
                         || this.TypePartenaire.Value == Parametres.Tiers.TypePartenaire.CollectivitéExonerees)
                     {
-                        return RightType.Updatable;
+                        return RightType.Update;
                     }
                 }
 
-                return RightType.Invisible;
+                return RightType.Hidden;
             }
         }
 

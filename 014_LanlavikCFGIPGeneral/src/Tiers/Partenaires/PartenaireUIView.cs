@@ -24,11 +24,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 // modification right; DependOn refreshes this when IsAdding changes.
                 if (this.IsAdding)
                 {
-                    return RightType.Creation;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.Modification;
+                    return RightType.Update;
                 }
             }
         }

@@ -616,7 +616,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     return RightType.ReadOnly;
                 }
-                return RightType.NotVisible;
+                return RightType.Hidden;
             }
         }
         public RightType EstAccessibleColConsultationRightType
@@ -625,9 +625,9 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
             {
                 if (EstAccessibleColConsultation())
                 {
-                    return RightType.Editable;
+                    return RightType.Update;
                 }
-                return RightType.NotVisible;
+                return RightType.Hidden;
             }
             set { SetValue(EstAccessibleColConsultationRightTypeProperty, value); }
         }
@@ -644,7 +644,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     return RightType.ReadOnly;
                 }
-                return RightType.NotVisible;
+                return RightType.Hidden;
             }
         }
         public RightType EstUtilisateurApplicationCalreLixRightType
@@ -655,7 +655,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     return RightType.ReadOnly;
                 }
-                return RightType.NotVisible;
+                return RightType.Hidden;
             }
         }
         public RightType EstUtilisateurApplicationBellatroPayeRightType
@@ -666,7 +666,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     return RightType.ReadOnly;
                 }
-                return RightType.NotVisible;
+                return RightType.Hidden;
             }
         }
 
@@ -684,7 +684,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 {
                     if (CurrentItems.CurrentItem.IsAdding || CurrentItems.CurrentItem.IsAdded)
                     {
-                        return RightType.Editable;
+                        return RightType.Update;
                     }
                 }
                 return RightType.ReadOnly;
@@ -741,8 +741,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                             bool boutonPermis = listeEditionPermise.Any(r => r.Code == "000281");
                             if (boutonPermis)
                             {
-                                _droitOngletAffectationRolesUtilisateurRolesEntreprise = RightType.Editable;
-                                return RightType.Editable;
+                                _droitOngletAffectationRolesUtilisateurRolesEntreprise = RightType.Update;
+                                return RightType.Update;
                             }
                         }
                     }
@@ -761,7 +761,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
         {
             get
             {
-                return (CurrentItems.IsEmpty) ? RightType.ReadOnly : RightType.Editable;
+                return (CurrentItems.IsEmpty) ? RightType.ReadOnly : RightType.Update;
             }
         }
 
@@ -772,7 +772,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
                 // The password is read-only for new users, who receive theirs by mail after
                 // saving.
                 return (CurrentItems.CurrentItem == null || CurrentItems.CurrentItem.IsAdding || CurrentItems.CurrentItem.IsAdded) ?
-                    RightType.ReadOnly : RightType.Editable;
+                    RightType.ReadOnly : RightType.Update;
             }
         }
 
@@ -801,7 +801,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
         {
             get
             {
-                return RightType.Editable;
+                return RightType.Update;
             }
         }
 

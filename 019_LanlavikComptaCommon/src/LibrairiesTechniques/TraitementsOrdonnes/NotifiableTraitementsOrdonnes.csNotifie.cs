@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes
                     {
                         _wait = new Wait();
                     }
-                    _wait.Start(WaitDialogMode.NonModalAvecBarre, WaitOptions.None, _nbEtapeTraitement, "Traitements ordonnés", null);
+                    _wait.Start(WaitDialogMode.Jauge, WaitOptions.None, _nbEtapeTraitement, "Traitements ordonnés", null);
                 }
                 return _wait;
             }
@@ -213,7 +213,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes
             if (nbEtape > 1)
             {
                 _jaugeSecondaire = new Wait();
-                _jaugeSecondaire.Start(WaitDialogMode.None, WaitOptions.None, nbEtape, title, null);
+                _jaugeSecondaire.Start(WaitDialogMode.Message, WaitOptions.None, nbEtape, title, null);
             }
         }
 

@@ -43,11 +43,11 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques
 
             Wait curWait = new Wait();
             // The Cancel button is offered only when the process declares itself cancelable.
-            WaitOptions cancel = paramTechnique.IsCancelable ? WaitOptions.CanCancel : WaitOptions.None;
+            WaitOptions cancel = paramTechnique.IsCancelable ? WaitOptions.Cancelable : WaitOptions.None;
 
             try
             {
-                curWait.Start(WaitDialogMode.ModalWithCancel, cancel, paramTechnique.TotalStepNumber, paramTechnique.Title, paramTechnique.CurrentStepLabel);
+                curWait.Start(WaitDialogMode.Jauge, cancel, paramTechnique.TotalStepNumber, paramTechnique.Title, paramTechnique.CurrentStepLabel);
 
                 // Excution du oneWay avec mise à jour du statut
                 BResult.Merge(OneWayProcessLauncher.ExecuteOneWay(oneWayMethod, statusService.SaveStatus, paramMetier, paramTechnique));

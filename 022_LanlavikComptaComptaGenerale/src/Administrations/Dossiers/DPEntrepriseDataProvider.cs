@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
             BusinessResult<DPEntreprise> result = new BusinessResult<DPEntreprise>();
 
             //Si le cache n'a pas eu le temps d'être chargé correctement on va chercher à la volée
-            if (_paralleleFullCacheDPEntreprise.State == AsyncCacheState.Loading)
+            if (_paralleleFullCacheDPEntreprise.State == AsyncCacheState.InProgress)
             {
                 BusinessResult<DPEntreprise> serviceResult = ServiceProviderHelper<IDonneeParametreeDPEtContexteService>.Instance.ChargerDPEntreprise(dossierId);
 
@@ -142,7 +142,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
 
                     // The state is forced to Loaded even if the background load has not finished.
                     // Later calls then read only from the cache.
-                    _paralleleFullCacheDPEntreprise.State = AsyncCacheState.Loaded;
+                    _paralleleFullCacheDPEntreprise.State = AsyncCacheState.Ready;
                 }
             }
             else
@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
         {
             // Loaded can also be set by ChargerDPEntreprise after a single direct load, not only
             // when the background load completes.
-            return _paralleleFullCacheDPEntreprise.State == AsyncCacheState.Loaded;
+            return _paralleleFullCacheDPEntreprise.State == AsyncCacheState.Ready;
         }
 
         #endregion

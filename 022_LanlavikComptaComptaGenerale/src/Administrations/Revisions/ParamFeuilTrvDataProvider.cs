@@ -434,7 +434,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 			// on active "Wait cursor"
 			Wait.ShowWaitStatus();
 			// ouverture de wait avec le message
-			new Wait().Start(Lanlavik.WaitDialogMode.OnlyText, Lanlavik.WaitOptions.None, waitingTime);
+			new Wait().Start(Lanlavik.WaitDialogMode.Message, Lanlavik.WaitOptions.None, waitingTime);
 
 			// The finally block closes the wait dialog even if a service call throws.
 			try

@@ -403,8 +403,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     var resultat = brListeCacheEcriture.Value.Where(m =>
                        (m.Periodicite != PeriodiciteEcritureModele.None) &&
                        (m.ProchaineEcheance.HasValue) &&
-                       (m.ProchaineEcheance.Value.IsGreaterThanOrEqualTo(filtre.DateDebutEch, DateComparisonType.Day)) &&
-                       (m.ProchaineEcheance.Value.IsLessThanOrEqualTo(filtre.DateFinEch, DateComparisonType.Day)) &&
+                       (m.ProchaineEcheance.Value.IsGreaterThanOrEqualTo(filtre.DateDebutEch, DateComparisonType.DateOnly)) &&
+                       (m.ProchaineEcheance.Value.IsLessThanOrEqualTo(filtre.DateFinEch, DateComparisonType.DateOnly)) &&
                        m.DisposeEcritureLiee);
 
                     //Filtre des écritures non périodiques si leur affichage est demandé
@@ -450,7 +450,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // does not load, tri stays empty, so every later filter returns nothing.
                     tri = listeAFiltrer.Where(modele => modele.DisposeEcritureLiee &&
                     (modele.ProchaineEcheance.HasValue ?
-                       modele.ProchaineEcheance.HasValue && modele.ProchaineEcheance.Value.IsGreaterThanOrEqualTo(brExo.Value.DtDeb, DateComparisonType.Day) && modele.ProchaineEcheance.Value.IsLessThanOrEqualTo(brExo.Value.DtFin, DateComparisonType.Day)
+                       modele.ProchaineEcheance.HasValue && modele.ProchaineEcheance.Value.IsGreaterThanOrEqualTo(brExo.Value.DtDeb, DateComparisonType.DateOnly) && modele.ProchaineEcheance.Value.IsLessThanOrEqualTo(brExo.Value.DtFin, DateComparisonType.DateOnly)
                        : true)).OrderBy(modele => modele.Code).ToList();
                 }
 
@@ -853,7 +853,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // result is sorted by code and evaluated lazily.
             return listeAFiltrer.Where(modele => modele.DisposeEcritureLiee &&
                                   (modele.ProchaineEcheance.HasValue ?
-                                     modele.ProchaineEcheance.HasValue && modele.ProchaineEcheance.Value.IsGreaterThanOrEqualTo(dateDebut, DateComparisonType.Day) && modele.ProchaineEcheance.Value.IsLessThanOrEqualTo(dateFin, DateComparisonType.Day)
+                                     modele.ProchaineEcheance.HasValue && modele.ProchaineEcheance.Value.IsGreaterThanOrEqualTo(dateDebut, DateComparisonType.DateOnly) && modele.ProchaineEcheance.Value.IsLessThanOrEqualTo(dateFin, DateComparisonType.DateOnly)
                                      : true)).OrderBy(modele => modele.Code);
         }
         #endregion

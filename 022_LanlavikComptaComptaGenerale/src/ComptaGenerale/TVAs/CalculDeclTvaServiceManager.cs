@@ -458,7 +458,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             var titreJauge = ApplicationResources.Instance.GetString(Cst_ResourcesContext + ".TitreProcessus");
             // Sized at nbEtapes + 1 and advanced once straight away, so the bar is never empty
             // when shown; for example 5 steps make a gauge of 6 starting at 1.
-            operationResult.Start(WaitDialogMode.Simple, WaitOptions.WaitDefault, nbEtapes + 1, titreJauge);
+            operationResult.Start(WaitDialogMode.Message, WaitOptions.None, nbEtapes + 1, titreJauge);
             operationResult.ProgressOne(); // On crée la jauge + 1 "pour le fun".
 
             return operationResult;

@@ -526,7 +526,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -551,7 +551,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -587,7 +587,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -612,7 +612,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -637,7 +637,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 

@@ -523,7 +523,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             }
             catch (Exception ex)
             {
-                Trace.Write(ex, TraceLevel.Debug, ExceptionUserImpact.Report);
+                Trace.Write(ex, TraceLevel.Verbose, ExceptionUserImpact.ApplicationContinuedAfterDialogBox);
                 result.AddError(COBusinessErrorKinds.Echanges.TransfertsPosteServeur.ErreurObtentionServiceServeur, "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.ExceptionObtentionServiceServeurSource", ex.Message);
             }
 

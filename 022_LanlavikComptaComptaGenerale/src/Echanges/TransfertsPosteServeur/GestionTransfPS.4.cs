@@ -495,13 +495,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                                 parametreAction.TypeDestinataireWebTransfert == TypeDestinataireTransfert.CollaborateurFiduciaire)
                     {
                         Trace.Write(ApplicationResources.Instance.GetStringByLanguage(
-                            "ComptaGenerale.Echanges.TransfertsPosteServeur.SuiviProcessus.AucunDossierAReceptionner_Colla", CultureInfo.CurrentUICulture, parametreAction.NomDestinataireWebTransfert), TraceLevel.Information);
+                            "ComptaGenerale.Echanges.TransfertsPosteServeur.SuiviProcessus.AucunDossierAReceptionner_Colla", CultureInfo.CurrentUICulture, parametreAction.NomDestinataireWebTransfert), TraceLevel.Verbose);
                     }
                     else if (parametreAction.TypeDestinataireWebTransfert == TypeDestinataireTransfert.Site ||
                                 parametreAction.TypeDestinataireWebTransfert == TypeDestinataireTransfert.SiteFiduciaire)
                     {
                         Trace.Write(ApplicationResources.Instance.GetStringByLanguage(
-                            "ComptaGenerale.Echanges.TransfertsPosteServeur.SuiviProcessus.AucunDossierAReceptionner_Site", CultureInfo.CurrentUICulture, parametreAction.NomDestinataireWebTransfert), TraceLevel.Information);
+                            "ComptaGenerale.Echanges.TransfertsPosteServeur.SuiviProcessus.AucunDossierAReceptionner_Site", CultureInfo.CurrentUICulture, parametreAction.NomDestinataireWebTransfert), TraceLevel.Verbose);
                     }
                 }
                 finally
@@ -528,7 +528,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             {
                 // Logged at information level. Any failure, including a missing parameter, is
                 // reported as a failure to obtain the source server service.
-                Trace.Write(ex, TraceLevel.Information, ExceptionUserImpact.None);
+                Trace.Write(ex, TraceLevel.Verbose, ExceptionUserImpact.Silent);
                 resultat.AddError(COBusinessErrorKinds.Echanges.TransfertsPosteServeur.ErreurObtentionServiceServeur,
                     "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.ExceptionObtentionServiceServeurSource", new object[] { ex.Message});
             }
@@ -581,7 +581,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     //On ne prend en compte que le dossier le plus recent (avec date la plus recente du colla)
                     if (parametreAction.DossiersEtNrWebTransfert[waitingReceptionInfosItem.Key.Code].etatDossierWebTransfert == infosDossierCourant.etatDossierWebTransfert)
                     {
-                        if (DateHelper.ComparesDates(listeStockageDateEnvoi[waitingReceptionInfosItem.Key.Code],waitingReceptionInfosItem.Value.DateEnvoi, DateComparisonType.EntireDateAndTime) == -1)
+                        if (DateHelper.ComparesDates(listeStockageDateEnvoi[waitingReceptionInfosItem.Key.Code],waitingReceptionInfosItem.Value.DateEnvoi, DateComparisonType.DateAndTime) == -1)
                         {
                             listeStockageDateEnvoi[waitingReceptionInfosItem.Key.Code] = waitingReceptionInfosItem.Value.DateEnvoi;
                             parametreAction.DossiersEtNrWebTransfert[waitingReceptionInfosItem.Key.Code] = infosDossierCourant;

@@ -608,7 +608,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur {
         // business error with the exception message instead.
         if (exception != null) {
           // Ajoute la trace du problème
-          Trace.Write(exception, TraceLevel.Verbose, ExceptionUserImpact.Masked);
+          Trace.Write(exception, TraceLevel.Verbose, ExceptionUserImpact.Silent);
 
           result.AddError(COBusinessErrorKinds.Echanges.TransfertsPosteServeur.ErreurAccesDestinationTransfert,
                           "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.ErreurDurantTransfert",

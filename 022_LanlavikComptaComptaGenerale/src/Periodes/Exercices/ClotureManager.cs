@@ -1737,7 +1737,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         /// <returns>Retourne un objet <see cref="BusinessResult"/>.</returns>
         protected BusinessResult GererException(Exception e)
         {
-            Trace.Write(e, TraceLevel.Silence, ExceptionUserImpact.ExceptionUserImpactUnknown);
+            Trace.Write(e, TraceLevel.Verbose, ExceptionUserImpact.Unknown);
             BusinessResult br = new BusinessResult();
 
             //  En cas d'exception dans ce bloc il faut rendre la main car on répercute une exception levée dans un bloc "finally".

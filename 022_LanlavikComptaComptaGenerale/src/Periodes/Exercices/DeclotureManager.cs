@@ -297,7 +297,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 {
                     if (brDateMigration.Value != null)
                     {
-                        det.Value = DateHelper.IsLessThanOrEqualTo(brDateMigration.Value.Value, dateDebutExercice, DateComparisonType.Day);
+                        det.Value = DateHelper.IsLessThanOrEqualTo(brDateMigration.Value.Value, dateDebutExercice, DateComparisonType.DateOnly);
                     }
                 }
             }

@@ -263,11 +263,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     {
                         executerTest = false;
                     }
-                    else if ((DateHelper.IsGreaterThan(intervalDate.DateDebut, exercice.DtDeb, DateComparisonType.Date)) || (DateHelper.IsLessThan(intervalDate.DateDebut, exercice.DtDeb, DateComparisonType.Date)))
+                    else if ((DateHelper.IsGreaterThan(intervalDate.DateDebut, exercice.DtDeb, DateComparisonType.DateOnly)) || (DateHelper.IsLessThan(intervalDate.DateDebut, exercice.DtDeb, DateComparisonType.DateOnly)))
                     {
                         executerTest = false;
                     }
-                    else if ((DateHelper.IsGreaterThan(intervalDate.DateFin, exercice.DtFin, DateComparisonType.Date)))
+                    else if ((DateHelper.IsGreaterThan(intervalDate.DateFin, exercice.DtFin, DateComparisonType.DateOnly)))
                     {
                         executerTest = false;
                     }
@@ -502,7 +502,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // The previous year is the one that ends the day before this one starts. Years that
             // are not contiguous give null.
             var dtFinExoPrecedent = exercice.DtDeb.AddDays(-1);
-            var exoPrecedent = businessResultListeExercice.Value.Find(p => DateHelper.IsEqualTo(p.DtFin, dtFinExoPrecedent, DateComparisonType.Date));
+            var exoPrecedent = businessResultListeExercice.Value.Find(p => DateHelper.IsEqualTo(p.DtFin, dtFinExoPrecedent, DateComparisonType.DateOnly));
             businessResult.Value = exoPrecedent;
             return businessResult;
         }
@@ -535,7 +535,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // The next year is the one that starts the day after this one ends. For example, an
             // end of 2023-12-31 looks for a start on 2024-01-01.
             var dtDebutExoSuivant = exercice.DtFin.AddDays(1);
-            var exoSuivant = businessResultListeExercice.Value.Find(p => DateHelper.IsEqualTo(p.DtDeb, dtDebutExoSuivant, DateComparisonType.Date));
+            var exoSuivant = businessResultListeExercice.Value.Find(p => DateHelper.IsEqualTo(p.DtDeb, dtDebutExoSuivant, DateComparisonType.DateOnly));
             businessResult.Value = exoSuivant;
             return businessResult;
         }
@@ -654,7 +654,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 // Among the years that are not closed or archived, this takes the earliest one
                 // that starts on or after the start date of the reference year.
                 var listeExercicesOuverts = businessResultListeExercice.Value.FindAll(e => !ExerciceRules.EstExerciceClosOuArchive(e));
-                businessResult.Value = listeExercicesOuverts.Where(e => DateHelper.IsGreaterThanOrEqualTo(e.DtDeb, exerciceDepart.DtDeb, DateComparisonType.Date)).WhereMin(e => e.DtDeb);
+                businessResult.Value = listeExercicesOuverts.Where(e => DateHelper.IsGreaterThanOrEqualTo(e.DtDeb, exerciceDepart.DtDeb, DateComparisonType.DateOnly)).WhereMin(e => e.DtDeb);
             }
 
             return businessResult;
@@ -826,7 +826,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // The dates are compared by day only. If the situation date is not the end of N, the
             // later starts are projected from it in whole years. For example, a situation date of
             // 2024-06-30 gives 2024-07-01, 2025-07-01 and so on.
-            if (!DateHelper.IsEqualTo(dateSituation, exerciceN.DtFin, DateComparisonType.Date))
+            if (!DateHelper.IsEqualTo(dateSituation, exerciceN.DtFin, DateComparisonType.DateOnly))
             {
                 businessResult.Value[4] = dateSituation.AddDays(1);
                 for (int i = 5; i <= 14; i++)
@@ -898,16 +898,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
             // Nothing is done when the test date is on or after the reference date, or when the
             // list already holds a date on or before the test date.
-            if (DateHelper.IsGreaterThanOrEqualTo(dateATester, dateReference, DateComparisonType.Date))
+            if (DateHelper.IsGreaterThanOrEqualTo(dateATester, dateReference, DateComparisonType.DateOnly))
             {
                 return businessResult;
             }
 
-            if (!(dates.Exists(databaseDate => DateHelper.IsLessThanOrEqualTo(databaseDate.Date, dateATester, DateComparisonType.Date))))
+            if (!(dates.Exists(databaseDate => DateHelper.IsLessThanOrEqualTo(databaseDate.Date, dateATester, DateComparisonType.DateOnly))))
             {
                 var dateDebut = dateReference;
 
-                if (!(dates.Exists(databaseDate => DateHelper.IsEqualTo(databaseDate.Date, dateDebut, DateComparisonType.Date))))
+                if (!(dates.Exists(databaseDate => DateHelper.IsEqualTo(databaseDate.Date, dateDebut, DateComparisonType.DateOnly))))
                 {
                     dates.Add(dateDebut);
                 }
@@ -933,14 +933,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         dateDebut = businessResultExerciceParDate.Value.DtDeb;
                     }
 
-                    if (!(dates.Exists(databaseDate => DateHelper.IsEqualTo(databaseDate.Date, dateDebut, DateComparisonType.Date))))
+                    if (!(dates.Exists(databaseDate => DateHelper.IsEqualTo(databaseDate.Date, dateDebut, DateComparisonType.DateOnly))))
                     {
                         dates.Add(dateDebut);
                     }
 
                     // The loop ends once a start date is on or before the test date. That date is
                     // still added to the list.
-                    finDeTraitement = DateHelper.IsLessThanOrEqualTo(dateDebut, dateATester, DateComparisonType.Date);
+                    finDeTraitement = DateHelper.IsLessThanOrEqualTo(dateDebut, dateATester, DateComparisonType.DateOnly);
                 }
             }
 
@@ -966,7 +966,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     throw new InvalidOperationException("There are no financial year");
                 }
                 // The check uses non-archived years only, and the end dates are compared by day.
-                businessResult.Value = (BRListeExercices.Value.Where(e => DateHelper.IsEqualTo(e.DtFin, date, DateComparisonType.Date)).Any());
+                businessResult.Value = (BRListeExercices.Value.Where(e => DateHelper.IsEqualTo(e.DtFin, date, DateComparisonType.DateOnly)).Any());
             }
             return businessResult;
         }

@@ -687,7 +687,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 tachesEnCoursAFaire += 2;
             }
 
-            wait.Start(WaitDialogMode.DisplayDuring, WaitOptions.None, tachesEnCoursAFaire, null, ApplicationResources.Instance.GetString(RESX + ".MessageSuppression"));
+            wait.Start(WaitDialogMode.Jauge, WaitOptions.None, tachesEnCoursAFaire, null, ApplicationResources.Instance.GetString(RESX + ".MessageSuppression"));
 
             try
             {

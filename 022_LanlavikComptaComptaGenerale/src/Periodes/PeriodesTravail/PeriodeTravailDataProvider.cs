@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
         {
             var br = new BusinessResult<List<PeriodeTravail>>();
 
-            if (ParalleleFullCachePeriodeTravail.State == AsyncCacheState.Full)
+            if (ParalleleFullCachePeriodeTravail.State == AsyncCacheState.Ready)
             {
                 // When the cache is full the values are read without checking the result, and
                 // ToList gives the caller its own list.
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 
                     // Full is set only on success; a failed call leaves the state as is so the
                     // next call retries.
-                    ParalleleFullCachePeriodeTravail.State = AsyncCacheState.Full;
+                    ParalleleFullCachePeriodeTravail.State = AsyncCacheState.Ready;
                 }
             }
 

@@ -132,7 +132,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Updater
             {
                 // Exceptions are traced and swallowed; the caller gets whatever was merged into
                 // retour before the throw, which may still report success.
-                Lanlavik.Diagnostics.Trace.Write(ApplicationResources.Instance.GetString("ComptaGenerale.Transverses.TraitementsOrdonnes.CopieParamEchouee", ex.Message), Lanlavik.Diagnostics.TraceLevel.Critical);
+                Lanlavik.Diagnostics.Trace.Write(ApplicationResources.Instance.GetString("ComptaGenerale.Transverses.TraitementsOrdonnes.CopieParamEchouee", ex.Message), Lanlavik.Diagnostics.TraceLevel.Error);
             }
             return retour;
         }

@@ -908,7 +908,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     _tracePreviousState = Lanlavik.Diagnostics.Trace.IsEnabled;
                     // Tracing stays on only when it was already enabled at Debug level or finer.
                     // This keeps the logs from filling up with expected probe failures.
-                    Lanlavik.Diagnostics.Trace.IsEnabled = _tracePreviousState && Lanlavik.Diagnostics.Trace.CurrentTraceLevel >= Lanlavik.Diagnostics.TraceLevel.Debug;
+                    Lanlavik.Diagnostics.Trace.IsEnabled = _tracePreviousState && Lanlavik.Diagnostics.Trace.CurrentTraceLevel >= Lanlavik.Diagnostics.TraceLevel.Verbose;
                 }
             }
 

@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
         private static Boolean EstDateSituationValide(DateTime dateDebut, DateTime dateFin, DateTime dateSituation)
         {
             //La valeur doit se trouver dans l'intervalle défini par rapport aux dates passées en entrée (comparaison poussée)
-            return dateSituation.IsBetween(dateDebut, dateFin, DateComparisonType.Full);
+            return dateSituation.IsBetween(dateDebut, dateFin, DateComparisonType.DateAndTime);
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Entreprises
             {
                 // The result is a percentage rounded to 4 decimals, with ties going to even. For
                 // example, 1 share out of 3 gives 33.3333.
-                pourcentageDetention = Math.Round(Math.RoundKind.MidPointToEven, (nbPartsAssocie.Value / nbPartsTotal.Value) * 100, 4);
+                pourcentageDetention = Math.Round(Math.RoundKind.RoundOff, (nbPartsAssocie.Value / nbPartsTotal.Value) * 100, 4);
             }
             return pourcentageDetention;
         }

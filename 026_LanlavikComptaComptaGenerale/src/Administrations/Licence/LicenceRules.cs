@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Licence
                         // The 40 days match 90 - 50, so auxiliary licences can be generated only
                         // while the licence is not yet due for a normal update. The comparison is
                         // strict: the cut-off instant itself is rejected.
-                        return DateHelper.IsGreaterThanOrEqualTo(installedLicence.ExpirationDate.Value.AddDays(-40), DateTime.Now, DateComparisonType.NotAllowedEqual);
+                        return DateHelper.IsGreaterThanOrEqualTo(installedLicence.ExpirationDate.Value.AddDays(-40), DateTime.Now, DateComparisonType.DateAndTime);
                     }
 
                     // A secondary licence with no expiration date cannot issue auxiliary licences.

@@ -469,12 +469,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
       {
         if (GuidHelper.IsEqual(perimetreId, perimetreProgrammeId) && GuidHelper.IsEqual(perimetreVersionId, perimetreProgrammeId))
         {
-          return RightType.ReadWrite;
+          return RightType.Update;
         }
 
         if (GuidHelper.IsEqual(perimetreId, perimetreVersionId) && origine == OrigineVersionProgTravail.Creation)
         {
-          return RightType.ReadWrite;
+          return RightType.Update;
         }
       }
 
@@ -595,7 +595,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
           if (version.Caracteristiques.Proprietes.DateFinCloture != null)
           {
             // Vérifie que la date de début de cloture est antérieure à la date de fin de clôture
-            if (version.Caracteristiques.Proprietes.DateDebutCloture.IsGreaterThan(version.Caracteristiques.Proprietes.DateFinCloture, DateComparisonType.Rounded))
+            if (version.Caracteristiques.Proprietes.DateDebutCloture.IsGreaterThan(version.Caracteristiques.Proprietes.DateFinCloture, DateComparisonType.DateOnly))
             {
               br.Violations.Add(
                                 BusinessErrorKindsCompta.Revisions.ErreurProgTravailDatesCloture,
@@ -991,7 +991,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     public static RightType DroitSuppressionVersion(Guid perimetreId, Guid utilisateurCourantId)
     {
       // On retourne le droit en lecture seul si la version n'appartient pas à l'utilisateur. La suppression lui est interdite.
-      return GuidHelper.IsEqual(perimetreId, utilisateurCourantId) ? RightType.ReadWrite : RightType.ReadOnly;
+      return GuidHelper.IsEqual(perimetreId, utilisateurCourantId) ? RightType.Update : RightType.ReadOnly;
     }
 
     /// <summary>
@@ -1311,7 +1311,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
         // The version is also obsolete when no version is given, or when its closing end date
         // falls before the end of the period.
-        if ((versionProgTravail == null) || (versionProgTravail.Caracteristiques != null && versionProgTravail.Caracteristiques.Proprietes != null && versionProgTravail.Caracteristiques.Proprietes.DateFinCloture.HasValue && versionProgTravail.Caracteristiques.Proprietes.DateFinCloture.Value.Date.IsLessThan(periode.DtFin, DateComparisonType.Rounded)))
+        if ((versionProgTravail == null) || (versionProgTravail.Caracteristiques != null && versionProgTravail.Caracteristiques.Proprietes != null && versionProgTravail.Caracteristiques.Proprietes.DateFinCloture.HasValue && versionProgTravail.Caracteristiques.Proprietes.DateFinCloture.Value.Date.IsLessThan(periode.DtFin, DateComparisonType.DateOnly)))
         {
           return true;
         }
@@ -1414,9 +1414,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
                 // Only a production version whose closing window contains the exercise end date
                 // qualifies. A missing bound is open on that side. The first match in list order
                 // wins.
-                if (!x.Caracteristiques.Proprietes.DateDebutCloture.HasValue || (x.Caracteristiques.Proprietes.DateDebutCloture.HasValue && exercicePeriodeP.DtFin.IsGreaterThanOrEqualTo(x.Caracteristiques.Proprietes.DateDebutCloture.Value, DateComparisonType.Rounded)))
+                if (!x.Caracteristiques.Proprietes.DateDebutCloture.HasValue || (x.Caracteristiques.Proprietes.DateDebutCloture.HasValue && exercicePeriodeP.DtFin.IsGreaterThanOrEqualTo(x.Caracteristiques.Proprietes.DateDebutCloture.Value, DateComparisonType.DateOnly)))
                 {
-                  return !x.Caracteristiques.Proprietes.DateFinCloture.HasValue || (x.Caracteristiques.Proprietes.DateFinCloture.HasValue && exercicePeriodeP.DtFin.IsLessThanOrEqualTo(x.Caracteristiques.Proprietes.DateFinCloture.Value, DateComparisonType.Rounded));
+                  return !x.Caracteristiques.Proprietes.DateFinCloture.HasValue || (x.Caracteristiques.Proprietes.DateFinCloture.HasValue && exercicePeriodeP.DtFin.IsLessThanOrEqualTo(x.Caracteristiques.Proprietes.DateFinCloture.Value, DateComparisonType.DateOnly));
                 }
               }
             }

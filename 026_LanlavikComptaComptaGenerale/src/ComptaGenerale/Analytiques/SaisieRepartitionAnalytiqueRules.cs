@@ -167,7 +167,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
 			}
 			else
 			{
-				return RightType.ReadWrite;
+				return RightType.Update;
 			}
 		}
 
@@ -181,7 +181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
 		{
 			// When the column is hidden, no label is shown and donneeExtraComptaQuantite is not
 			// read, so it may be null in that case.
-			if (rightTypeQuantite == RightType.ReadWrite)
+			if (rightTypeQuantite == RightType.Update)
 			{
 				return donneeExtraComptaQuantite.Libelle;
 			}
@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
 			// Zero is treated like null: an amount of 0 hides the amount column.
 			if (montantARepartir.HasValue && montantARepartir != decimal.Zero)
 			{
-				return RightType.ReadWrite;
+				return RightType.Update;
 			}
 			else
 			{

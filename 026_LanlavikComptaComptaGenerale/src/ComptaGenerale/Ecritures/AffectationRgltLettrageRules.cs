@@ -63,9 +63,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // lead to the deletion right.
             if (DonnerEcartRglt(ecartLettrageDebit, ecartLettrageCredit) > decimal.Zero)
             {
-                return RightType.Creation; //Surplus
+                return RightType.Update; //Surplus
             }
-            return RightType.Suppression; //Ecart de reglement
+            return RightType.Update; //Ecart de reglement
         }
 
 

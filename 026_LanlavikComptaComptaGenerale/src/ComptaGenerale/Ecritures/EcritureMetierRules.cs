@@ -412,7 +412,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             if (ecriture.EcritureInfosBase.DatePiece.HasValue)
                             {
                                 var listCorespondantPeriode = from per in brPeriodes.Value
-                                                              where per.DtFin.IsEqualTo(ecriture.EcritureInfosBase.DatePiece.Value, DateComparisonType.OnlyDatePart)
+                                                              where per.DtFin.IsEqualTo(ecriture.EcritureInfosBase.DatePiece.Value, DateComparisonType.DateOnly)
                                                               select per;
 
                                 // No situation ending on the piece date is an error, and so are

@@ -594,7 +594,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             // Only the day part of the date is compared, so time-of-day differences are not
             // changes.
-            if (!DateHelper.IsEqualTo(ecriture.EcritureInfosBase.DatePiece, ecritureOrigine.EcritureInfosBase.DatePiece, DateComparisonType.Day))
+            if (!DateHelper.IsEqualTo(ecriture.EcritureInfosBase.DatePiece, ecritureOrigine.EcritureInfosBase.DatePiece, DateComparisonType.DateOnly))
             {
                 return true;
             }
@@ -655,7 +655,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 return true;
             }
 
-            if (!DateHelper.IsEqualTo(mouvement.MvtInfosBase.DatePiece, mouvementOrigine.MvtInfosBase.DatePiece, DateComparisonType.Day))
+            if (!DateHelper.IsEqualTo(mouvement.MvtInfosBase.DatePiece, mouvementOrigine.MvtInfosBase.DatePiece, DateComparisonType.DateOnly))
             {
                 return true;
             }

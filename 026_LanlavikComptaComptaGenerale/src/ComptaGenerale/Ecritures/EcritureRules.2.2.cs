@@ -158,7 +158,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // The comparison uses the date part only. A journal closed on the same day as the
                 // document date is therefore not reported.
-                if (DateHelper.IsGreaterThan(journal.DateCloture, datePieceEcriture.Value, DateComparisonType.Date))
+                if (DateHelper.IsGreaterThan(journal.DateCloture, datePieceEcriture.Value, DateComparisonType.DateOnly))
                 {
                     result.AddError(BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                         "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.RecodificationCompte.MouvementsPeriodeArrete", noCompteOrigine);

@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 		{
 			// The bounds are inclusive, so dates equal to DtDeb or DtFin are accepted. A null
 			// fiscal year adds no error here, because that case is reported by the caller.
-			if (exo != null && mvtInfosBase.DatePiece.HasValue && (Lanlavik.DateHelper.IsLessThan(mvtInfosBase.DatePiece.Value, exo.DtDeb, Lanlavik.DateComparisonType.ComparisonDates) || Lanlavik.DateHelper.IsGreaterThan(mvtInfosBase.DatePiece.Value, exo.DtFin, Lanlavik.DateComparisonType.ComparisonDates)))
+			if (exo != null && mvtInfosBase.DatePiece.HasValue && (Lanlavik.DateHelper.IsLessThan(mvtInfosBase.DatePiece.Value, exo.DtDeb, Lanlavik.DateComparisonType.DateOnly) || Lanlavik.DateHelper.IsGreaterThan(mvtInfosBase.DatePiece.Value, exo.DtFin, Lanlavik.DateComparisonType.DateOnly)))
 			{
 				br.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DateHorsExercices, "ComptaGenerale.Ecritures.EcrituresErrors.EcriMensuelleMouvementHorsExercice", System.Array.Empty<object>());
 			}
@@ -140,7 +140,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 				// comes in. A document date after that end date is rejected, because no fiscal
 				// year covers it yet.
 				Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice exercice = System.Linq.Enumerable.LastOrDefault<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice>(System.Linq.Enumerable.OrderBy<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice, System.DateTime>(businessResult2.Value, (Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice e) => e.DtFin));
-				if (exercice != null && Lanlavik.DateHelper.IsGreaterThan(ecriture.DatePiece, exercice.DtFin, Lanlavik.DateComparisonType.ComparisonDates))
+				if (exercice != null && Lanlavik.DateHelper.IsGreaterThan(ecriture.DatePiece, exercice.DtFin, Lanlavik.DateComparisonType.DateOnly))
 				{
 					businessResult.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Ecritures.EcrituresErrors.DatePieceSuperieurDernierExo", System.Array.Empty<object>());
 				}
@@ -152,7 +152,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			Lanlavik.Data.BusinessResult businessResult = new Lanlavik.Data.BusinessResult();
 			Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice> businessResult2 = fournisseur.DonnerExercice(representationEcriture.DonnerEcriture().DossierId, representationEcriture.DonnerEcritureInfosBase().ExerciceId);
 			businessResult.Merge(businessResult2);
-			if (businessResult2.IsSuccess && businessResult2.Value != null && (Lanlavik.DateHelper.IsLessThan(datePiece, businessResult2.Value.DtDeb, Lanlavik.DateComparisonType.ComparisonDates) || Lanlavik.DateHelper.IsGreaterThan(datePiece, businessResult2.Value.DtFin, Lanlavik.DateComparisonType.ComparisonDates)))
+			if (businessResult2.IsSuccess && businessResult2.Value != null && (Lanlavik.DateHelper.IsLessThan(datePiece, businessResult2.Value.DtDeb, Lanlavik.DateComparisonType.DateOnly) || Lanlavik.DateHelper.IsGreaterThan(datePiece, businessResult2.Value.DtFin, Lanlavik.DateComparisonType.DateOnly)))
 			{
 				businessResult.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Ecritures.EcrituresErrors.DatePieceHorsExoCourant", System.Array.Empty<object>());
 			}
@@ -223,7 +223,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			Lanlavik.Data.BusinessResult businessResult = new Lanlavik.Data.BusinessResult();
 			// An invoice date later than the document date is rejected. A date on the same day
 			// passes, and if either date is null no error is added.
-			bool flag = dateFacture.HasValue && datePiece.HasValue && Lanlavik.DateHelper.IsGreaterThan(dateFacture, datePiece, Lanlavik.DateComparisonType.ComparisonDates);
+			bool flag = dateFacture.HasValue && datePiece.HasValue && Lanlavik.DateHelper.IsGreaterThan(dateFacture, datePiece, Lanlavik.DateComparisonType.DateOnly);
 			if (flag)
 			{
 				businessResult.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.Ecritures.EcrituresErrors.DateFactureDatePiece", new object[]
@@ -250,7 +250,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			// This flags a date strictly before DtDeb or strictly after DtFin, written as "not
 			// equal and not greater" and "not equal and not less". With DtDeb 01/01 and DtFin
 			// 31/12, both 01/01 and 31/12 pass, while 31/12 of the previous year fails.
-			bool flag = (datePiece.HasValue && !Lanlavik.DateHelper.IsEqualTo(datePiece, businessResult2.Value.DtDeb, Lanlavik.DateComparisonType.ComparisonDates) && !Lanlavik.DateHelper.IsGreaterThan(datePiece, businessResult2.Value.DtDeb, Lanlavik.DateComparisonType.ComparisonDates)) || (!Lanlavik.DateHelper.IsEqualTo(datePiece, businessResult2.Value.DtFin, Lanlavik.DateComparisonType.ComparisonDates) && !Lanlavik.DateHelper.IsLessThan(datePiece, businessResult2.Value.DtFin, Lanlavik.DateComparisonType.ComparisonDates));
+			bool flag = (datePiece.HasValue && !Lanlavik.DateHelper.IsEqualTo(datePiece, businessResult2.Value.DtDeb, Lanlavik.DateComparisonType.DateOnly) && !Lanlavik.DateHelper.IsGreaterThan(datePiece, businessResult2.Value.DtDeb, Lanlavik.DateComparisonType.DateOnly)) || (!Lanlavik.DateHelper.IsEqualTo(datePiece, businessResult2.Value.DtFin, Lanlavik.DateComparisonType.DateOnly) && !Lanlavik.DateHelper.IsLessThan(datePiece, businessResult2.Value.DtFin, Lanlavik.DateComparisonType.DateOnly));
 			if (flag)
 			{
 				businessResult.AddError<System.Nullable<System.DateTime>>(() => ecritureInfosBase.DatePiece, Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DateHorsExercices, "ComptaGenerale.Ecritures.EcrituresErrors.DateDiffPeriodeOrigine", new object[]

@@ -529,7 +529,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // Si montant en ttc alors montant ht = ttc
                     if (mvtReleveInfosTVA.TVAId.IsNullOrEmpty()
                         || !mvtReleveInfosTVA.TauxTVA.HasValue
-                        || gestionTVA == RightType.Unauthorized)
+                        || gestionTVA == RightType.Hidden)
                     {
                         mouvementInfosReleveBancaire.MontantHT = montantOperation;
                         montantHTAMaj = true;
@@ -559,7 +559,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         {
                             if (!mvtReleveInfosTVA.TauxTVA.HasValue || mvtReleveInfosTVA.TauxTVA.Value == 0)
                             {
-                                if (gestionTVA != RightType.Unauthorized)
+                                if (gestionTVA != RightType.Hidden)
                                 {
                                     mouvementInfosReleveBancaire.MontantTVA = montantOperation - mouvementInfosReleveBancaire.MontantHT;
                                     if (operationInfosBase.MontantDebit.HasValue)
@@ -785,7 +785,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // In each rights method below, a missing or false setting gives Unauthorized. If
                 // the read fails, the value is left at its default.
-                result.Value = (resultat.Value.AffichageDateValeur == true) ? RightType.NotSelectable : RightType.Unauthorized;
+                result.Value = (resultat.Value.AffichageDateValeur == true) ? RightType.ReadOnly : RightType.Hidden;
             }
 
             return result;
@@ -803,7 +803,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             result.Merge(resultat);
             if (resultat.IsSuccess && resultat.Value != null)
             {
-                result.Value = (resultat.Value.AffichageCodeOperation == true) ? RightType.NotSelectable : RightType.Unauthorized;
+                result.Value = (resultat.Value.AffichageCodeOperation == true) ? RightType.ReadOnly : RightType.Hidden;
             }
 
             return result;
@@ -821,7 +821,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             result.Merge(resultat);
             if (resultat.IsSuccess && resultat.Value != null)
             {
-                result.Value = (resultat.Value.SaisieNumeroPiece == true) ? RightType.Unprotected : RightType.Unauthorized;
+                result.Value = (resultat.Value.SaisieNumeroPiece == true) ? RightType.Update : RightType.Hidden;
             }
 
             return result;
@@ -839,7 +839,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             result.Merge(resultat);
             if (resultat.IsSuccess && resultat.Value != null)
             {
-                result.Value = (resultat.Value.SaisieLibellePiece == true) ? RightType.Unprotected : RightType.Unauthorized;
+                result.Value = (resultat.Value.SaisieLibellePiece == true) ? RightType.Update : RightType.Hidden;
             }
 
             return result;
@@ -857,7 +857,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             result.Merge(resultat);
             if (resultat.IsSuccess && resultat.Value != null)
             {
-                result.Value = (resultat.Value.AffichageSaisieDateFacture == true) ? RightType.Unprotected : RightType.Unauthorized;
+                result.Value = (resultat.Value.AffichageSaisieDateFacture == true) ? RightType.Update : RightType.Hidden;
             }
 
             return result;
@@ -873,12 +873,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             var result = new BusinessResult<RightType>();
             // Unlike the other rights, this one starts as Unauthorized, so a failed read still
             // gives a usable value.
-            result.Value = RightType.Unauthorized;
+            result.Value = RightType.Hidden;
             var resultat = fournisseur.DonnerParamReleveBancaire();
             result.Merge(resultat);
             if (resultat.IsSuccess && resultat.Value != null && resultat.Value.AffichageMontantsTVA == true)
             {
-                result.Value = RightType.Unprotected;
+                result.Value = RightType.Update;
             }
 
             return result;
@@ -914,7 +914,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             result.Merge(resultat);
             if (resultat.IsSuccess && resultat.Value != null)
             {
-                result.Value = (resultat.Value.GestionTVANiveauReleveBancaire == true) ? RightType.Unprotected : RightType.Unauthorized;
+                result.Value = (resultat.Value.GestionTVANiveauReleveBancaire == true) ? RightType.Update : RightType.Hidden;
             }
 
             return result;
@@ -930,7 +930,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <returns>Le droit</returns>
         public static BusinessResult<RightType> DonneDroitModifierOperation(IRepresentationEcriture representationEcriture, IFournisseurDonneesEcriture fournisseur, LienCompteCompteBancaire compteBancaireCompteJournal, bool estValide)
         {
-            var result = new BusinessResult<RightType> { Value = RightType.Unprotected };
+            var result = new BusinessResult<RightType> { Value = RightType.Update };
             IEcriture entete = representationEcriture.DonnerEcriture();
             IEcritureInfosBase infosBase = representationEcriture.DonnerEcritureInfosBase();
 
@@ -938,7 +938,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // editing.
             if (compteBancaireCompteJournal.JournalId.IsNullOrEmpty())
             {
-                result.Value = RightType.NotSelectable;
+                result.Value = RightType.ReadOnly;
             }
             else
             {
@@ -946,10 +946,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 result.Merge(resultat);
                 // A document date on or before the journal's closing date (compared by day), or an
                 // entry that is already validated, blocks any change.
-                if ((resultat.IsSuccess && resultat.Value != null && infosBase.DatePiece.HasValue && infosBase.DatePiece.IsLessThanOrEqualTo(resultat.Value.DateCloture, DateComparisonType.Day))
+                if ((resultat.IsSuccess && resultat.Value != null && infosBase.DatePiece.HasValue && infosBase.DatePiece.IsLessThanOrEqualTo(resultat.Value.DateCloture, DateComparisonType.DateOnly))
                     || estValide)
                 {
-                    result.Value = RightType.Unauthorized;
+                    result.Value = RightType.Hidden;
                 }
             }
 
@@ -965,14 +965,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <returns>Le droit</returns>
         public static BusinessResult<RightType> DonneDroitDernierNumeroPiece(IRepresentationEcriture representationEcriture, IFournisseurDonneesEcriture fournisseur, LienCompteCompteBancaire compteBancaireCompteJournal)
         {
-            var result = new BusinessResult<RightType> { Value = RightType.NotSelectable };
+            var result = new BusinessResult<RightType> { Value = RightType.ReadOnly };
             var resultat = DonneDernierNumeroPieceJournalAssoCptBanque(representationEcriture, fournisseur, compteBancaireCompteJournal);
             result.Merge(resultat);
             // An empty last document number, or no journal at all, gives Unauthorized. A failed
             // read leaves NotSelectable.
             if (resultat.IsSuccess && string.IsNullOrEmpty(resultat.Value))
             {
-                result.Value = RightType.Unauthorized;
+                result.Value = RightType.Hidden;
             }
 
             return result;

@@ -46,13 +46,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             BusinessResult<RightType> result = new BusinessResult<RightType>();
             // Forbidden is the default, kept when no account is given or when the settings or the
             // account cannot be read.
-            result.Value = RightType.Forbidden;
+            result.Value = RightType.Hidden;
 
             // A date already present on the line always stays writable, whatever the account
             // settings say, so an imported value can still be edited.
             if (dateX != null)
             {
-                result.Value = RightType.WriteOnly;
+                result.Value = RightType.Update;
             }
             else if (GuidHelper.IsNullOrEmpty(compteId) == false)
             {
@@ -91,13 +91,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             Guid? compteId, TypeAutreDonneeCpt qteMvt, decimal? quantiteX, IFournisseurDonneesSaisieEcriture fournisseur)
         {
             BusinessResult<RightType> result = new BusinessResult<RightType>();
-            result.Value = RightType.Forbidden;
+            result.Value = RightType.Hidden;
 
             // Unlike the date, a quantity of zero counts as empty, so only a non-zero imported
             // quantity forces write access.
             if (quantiteX != null && quantiteX.Value != 0)
             {
-                result.Value = RightType.WriteOnly;
+                result.Value = RightType.Update;
             }
             else if (GuidHelper.IsNullOrEmpty(compteId) == false)
             {
@@ -133,7 +133,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public override RightType DonnerDroitQuantite(TypeAutreDonneeCpt qteMvt, bool estDroitDonneeMvtColonne,
             ParamSaisieEcritures param, List<CompteDonneeExtraCompta> liste)
         {
-            RightType result = RightType.Forbidden;
+            RightType result = RightType.Hidden;
 
             // Only the first entry of each type counts if the account lists a type more than once.
             CompteDonneeExtraCompta qte1 = liste.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.Quantite1);
@@ -142,7 +142,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if ((qteMvt == TypeAutreDonneeCpt.Quantite1 && param.AffichageQuantite1 != ModePermanenceEcri.Non && qte1 != null && qte1.EstSaisie) ||
                 (qteMvt == TypeAutreDonneeCpt.Quantite2 && param.AffichageQuantite2 != ModePermanenceEcri.Non && qte2 != null && qte2.EstSaisie))
             {
-                result = RightType.WriteOnly;
+                result = RightType.Update;
             }
             return result;
         }
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public override RightType DonnerDroitDate(TypeAutreDonneeCpt dateMvt, bool estDroitDonneeMvtColonne, ParamSaisieEcritures param,
             List<CompteDonneeExtraCompta> liste)
         {
-            RightType result = RightType.Forbidden;
+            RightType result = RightType.Hidden;
 
             CompteDonneeExtraCompta date1 = liste.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.Date1);
             CompteDonneeExtraCompta date2 = liste.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.Date2);
@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if ((dateMvt == TypeAutreDonneeCpt.Date1 && param.AffichageDate1 != ModePermanenceEcri.Non && date1 != null && date1.EstSaisie) ||
                 (dateMvt == TypeAutreDonneeCpt.Date2 && param.AffichageDate2 != ModePermanenceEcri.Non && date2 != null && date2.EstSaisie))
             {
-                result = RightType.WriteOnly;
+                result = RightType.Update;
             }
 
             return result;

@@ -694,13 +694,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             }
             else
             {
-                resultRight.Value = RightType.Designed;
+                resultRight.Value = RightType.ReadOnly;
             }
 
             // Test permanence des données du mouvement
             if (!StringHelper.IsNullOrEmpty(numero))
             {
-                resultRight.Value = RightType.Display;
+                resultRight.Value = RightType.ReadOnly;
             }
             else if (!compteId.IsNullOrEmpty()) // Test permanence des données du compte uniquement si il y a un compte de saisie saisi
             {
@@ -723,7 +723,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             if (resultParamSaisie.Value.AffichageNumero != ModePermanenceEcri.Saisissable && //Désigné
                                 compteDonneeExtraCompta != null && compteDonneeExtraCompta.EstSaisie)
                             {
-                                resultRight.Value = RightType.Display;
+                                resultRight.Value = RightType.ReadOnly;
                             }
                         }
                         else
@@ -734,7 +734,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                 (resultParamSaisie.Value.AffichageNumero != ModePermanenceEcri.Saisissable && //Désigné
                                 compteDonneeExtraCompta != null && compteDonneeExtraCompta.EstSaisie))
                             {
-                                resultRight.Value = RightType.Display;
+                                resultRight.Value = RightType.ReadOnly;
                             }
                         }
                     }
@@ -757,13 +757,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             }
             else
             {
-                resultRight.Value = RightType.Designed;
+                resultRight.Value = RightType.ReadOnly;
             }
 
             // Test permanence des données du mouvement
             if (dateX.HasValue)
             {
-                resultRight.Value = RightType.Display;
+                resultRight.Value = RightType.ReadOnly;
             }
             else
             {
@@ -780,7 +780,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             ((dateMvt == TypeAutreDonneeCpt.Date2) && resultParamSaisie.Value.AffichageDate2 == ModePermanenceEcri.Desigee))        //Désigné                                                           
                         {
                             // Pas besoin de plus amples vérifications on affiche le champ
-                            resultRight.Value = RightType.Display;
+                            resultRight.Value = RightType.ReadOnly;
                             return resultRight;
                         }
                     }
@@ -806,7 +806,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // A date is displayed only when its setting is not plain keyable and the account flags
             // that same date as keyed.
-            RightType retour = estDroitDonneeMvtColonne ? RightType.ReadOnly : RightType.Designed;
+            RightType retour = estDroitDonneeMvtColonne ? RightType.ReadOnly : RightType.ReadOnly;
             var compteDate1 = liste.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.Date1);
             var compteDate2 = liste.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.Date2);
             if (((dateMvt == TypeAutreDonneeCpt.Date1) && param.AffichageDate1 != ModePermanenceEcri.Saisissable && //Désigné
@@ -814,7 +814,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     ((dateMvt == TypeAutreDonneeCpt.Date2) && param.AffichageDate2 != ModePermanenceEcri.Saisissable && //Désigné
                      compteDate2 != null && compteDate2.EstSaisie))
             {
-                retour = RightType.Display;
+                retour = RightType.ReadOnly;
             }
 
             return retour;
@@ -842,12 +842,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 TypeAutreDonneeCpt.Date1, date1, fournisseur);
             result.Merge(resultRightDate1);
 
-            if (resultRightDate1.IsSuccess && resultRightDate1.Value == RightType.Display)
+            if (resultRightDate1.IsSuccess && resultRightDate1.Value == RightType.ReadOnly)
             {
                 BusinessResult<RightType> resultRightDate2 = DonnerDroitAffichageDate(false, dossierId, exerciceId, compteId,
                     TypeAutreDonneeCpt.Date2, date2, fournisseur);
                 result.Merge(resultRightDate2);
-                if (resultRightDate2.IsSuccess && resultRightDate2.Value == RightType.Display)
+                if (resultRightDate2.IsSuccess && resultRightDate2.Value == RightType.ReadOnly)
                 {
                     if (date1.HasValue && date2.HasValue && DateHelper.IsGreaterThan(date1, date2))
                     {
@@ -871,13 +871,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             }
             else
             {
-                result.Value = RightType.Designed;
+                result.Value = RightType.ReadOnly;
             }
 
             // Test permanence des données du mouvement
             if (quantiteX.HasValue && quantiteX.Value != 0)
             {
-                result.Value = RightType.Display;
+                result.Value = RightType.ReadOnly;
             }
             else
             {
@@ -892,7 +892,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         ((qteMvt == TypeAutreDonneeCpt.Quantite2) && resultParamSaisie.Value.AffichageQuantite2 == ModePermanenceEcri.Desigee))    //Désigné                                                           
                     {
                         // Pas besoin de plus amples vérifications on affiche le champ
-                        result.Value = RightType.Display;
+                        result.Value = RightType.ReadOnly;
                         return result;
                     }
                 }
@@ -917,7 +917,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public virtual RightType DonnerDroitQuantite(TypeAutreDonneeCpt qteMvt, bool estDroitDonneeMvtColonne,
             ParamSaisieEcritures param, List<CompteDonneeExtraCompta> liste)
         {
-            RightType retour = RightType.Designed;
+            RightType retour = RightType.ReadOnly;
             if (estDroitDonneeMvtColonne)
             {
                 // L'affichage de la donnée sera enlevé sur la position du curseur
@@ -932,7 +932,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     ((qteMvt == TypeAutreDonneeCpt.Quantite2) && param.AffichageQuantite2 != ModePermanenceEcri.Saisissable && //Désigné
                      compteQte2 != null && compteQte2.EstSaisie))
             {
-                retour = RightType.Display;
+                retour = RightType.ReadOnly;
             }
             return retour;
         }
@@ -941,7 +941,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             ClasseEcriture classe, IFournisseurDonneesSaisieEcriture fournisseur)
         {
             var result = new BusinessResult<RightType>();
-            result.Value = RightType.Designed; //Saisissable
+            result.Value = RightType.ReadOnly; //Saisissable
             // Reopening entries always keep the VAT column keyable without loading the account.
             if(classe != ClasseEcriture.Reouverture)
             {
@@ -952,7 +952,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     if (resulCompte.Value.CompteParamSaisie.EstAccesColonneTVA)
                     {
-                        result.Value = RightType.Display; //Designé
+                        result.Value = RightType.ReadOnly; //Designé
                     }
                     else
                     {
@@ -960,7 +960,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         result.Merge(resulIntervalle);
                         if (resulIntervalle.IsSuccess && resulIntervalle.Value != null && IntervalleRules.EstDansIntervalle(resulCompte.Value, resulIntervalle.Value))
                         {
-                            result.Value = RightType.Display; //Designé
+                            result.Value = RightType.ReadOnly; //Designé
                         }
                         else
                         {
@@ -974,7 +974,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                     if (tva.ListeTvaExo.Find(delegate(TVAExo t) { return t.CompteId.IsEqual(compteId); })
                                             != null)
                                     {
-                                        result.Value = RightType.Display; //Designé
+                                        result.Value = RightType.ReadOnly; //Designé
                                         break;
                                     }
                                 }

@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <param name="tva">Tva</param>
         public static bool TauxValideADateEcriture(TVA tva, DateTime? dateEcri)
         {
-            return dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.CompareAll);
+            return dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.DateAndTime);
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             TypeTauxTVA typeTauxTvaResult = null;
             if (tva != null
                 && tva.TypeTauxTVA != null
-                && dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.CompareAll))
+                && dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.DateAndTime))
             {
                 typeTauxTvaResult = tva.TypeTauxTVA;
             }

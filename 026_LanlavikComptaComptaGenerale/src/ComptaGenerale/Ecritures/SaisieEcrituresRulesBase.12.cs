@@ -320,7 +320,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             BusinessResult<ParamSaisieEcritures> resParamSaisieEcri = fournisseur.DonnerParamEcriture();
             resultat.Merge(resParamSaisieEcri);
             if (resultat.IsSuccess && resParamSaisieEcri.Value != null)
-                resultat.Value = resParamSaisieEcri.Value.EstSaisieAssisteActive ? RightType.Write : RightType.DontAccess; // Binaire, soit on peut écrire, soit on ne peut pas accèder au menu.
+                resultat.Value = resParamSaisieEcri.Value.EstSaisieAssisteActive ? RightType.Update : RightType.Hidden; // Binaire, soit on peut écrire, soit on ne peut pas accèder au menu.
             return resultat;
         }
 

@@ -629,7 +629,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public virtual BusinessResult<RightType> DonnerDroitAffichageDevise(IRepresentationEcriture representation, Boolean estGestionDevise,
             Boolean estEcriEnModif, IFournisseurDonneesEcriture fournisseur)
         {
-            return new BusinessResult<RightType> { Value = RightType.ACCESS_DENY };
+            return new BusinessResult<RightType> { Value = RightType.Hidden };
         }
 
         /// <summary>
@@ -643,7 +643,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public virtual BusinessResult<RightType> DonnerDroitAffichageTauxChange(IRepresentationEcriture representation, Boolean estGestionDevise,
             Boolean estEcriEnModif, IFournisseurDonneesEcriture fournisseur)
         {
-            return new BusinessResult<RightType> { Value = RightType.ACCESS_DENY };
+            return new BusinessResult<RightType> { Value = RightType.Hidden };
         }
 
         /// <summary>
@@ -680,7 +680,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public virtual BusinessResult<RightType> EvaluerAffichageDevise(Boolean estGestionDevise, Guid entrepriseId, String deviseBase,
             IFournisseurDonneesEcriture fournisseurDonneesEcriture)
         {
-            return new BusinessResult<RightType> { Value = RightType.ACCESS_DENY };
+            return new BusinessResult<RightType> { Value = RightType.Hidden };
         }
 
         /// <summary>
@@ -744,7 +744,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public virtual BusinessResult<RightType> DonnerDroitDeviseCellule(Guid dossierId, Guid exerciceId, Guid compteId,
             String deviseBase, IFournisseurDonneesEcriture fournisseur)
         {
-            return new BusinessResult<RightType> { Value = RightType.ACCESS_DENY };
+            return new BusinessResult<RightType> { Value = RightType.Hidden };
         }
 
         /// <summary>
@@ -758,7 +758,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public virtual BusinessResult<RightType> DonnerDroitTauxChangeCellule(String deviseEcriture, String deviseBase,
             Boolean estTauxDetermine, IFournisseurDonneesEcriture fournisseur)
         {
-            return new BusinessResult<RightType> { Value = RightType.ACCESS_DENY };
+            return new BusinessResult<RightType> { Value = RightType.Hidden };
         }
 
         /// <summary>
@@ -771,7 +771,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public virtual BusinessResult<RightType> DonnerDroitDeviseColonne(IRepresentationEcriture representation, Boolean estEcriEnModif, 
             IFournisseurDonneesEcriture fournisseur)
         {
-            return new BusinessResult<RightType> { Value = RightType.ACCESS_DENY };
+            return new BusinessResult<RightType> { Value = RightType.Hidden };
         }
 
         /// <summary>

@@ -394,11 +394,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // input.
             if ( rbParam.IsSuccess && rbParam.Value != null && rbParam.Value.LibelleMouvement && rbParam.Value.SaisieLibelleMouvement)
             {
-                rbDroitMouvementLibelle.Value = RightType.Modif;
+                rbDroitMouvementLibelle.Value = RightType.Update;
             }
             else
             {
-                rbDroitMouvementLibelle.Value = RightType.Aucun;
+                rbDroitMouvementLibelle.Value = RightType.None;
                 // If the settings don't allow it, an entry being modified still gets edit rights
                 // as soon as one of its lines already has a label, so existing labels stay
                 // editable.
@@ -408,7 +408,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                    {
                        if (!string.IsNullOrEmpty(mvt.DonnerMvtInfosSaisie().Libelle))
                        {
-                           rbDroitMouvementLibelle.Value = RightType.Modif;
+                           rbDroitMouvementLibelle.Value = RightType.Update;
                            break;
                        }
                    }
@@ -434,7 +434,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                                                     TypeAutreDonneeCpt donnee, IFournisseurDonneesSaisieEcriture fournisseur)
         {
             Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> brRetour = new Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType>();
-            brRetour.Value = Lanlavik.Rights.RightType.Aucun;
+            brRetour.Value = Lanlavik.Rights.RightType.None;
             // The first line granting Modif wins. Otherwise the result is the one computed for the
             // last line, and an entry without lines gives Aucun.
             foreach (IRepresentationMouvement representationMouvement in representationEcriture.DonnerListeMouvement())
@@ -473,7 +473,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             representationMouvement.DonnerMvtInfosSaisie().Quantite2, fournisseur);
                         break;
                 }
-                if (brRetour.Value == RightType.Modif)
+                if (brRetour.Value == RightType.Update)
                 {
                     break;
                 }
@@ -621,7 +621,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     mvtInfosBase.CompteId = brCpt.Value.Id;
                     BusinessResult<RightType> brDroitsLibelle = DonnerDroitsMouvementLibelle(fournisseur, representationEcriture, estEcritureEnModification);
                     retour.Merge(brDroitsLibelle);
-                    if (brDroitsLibelle.IsSuccess && brDroitsLibelle.Value == RightType.Modif)
+                    if (brDroitsLibelle.IsSuccess && brDroitsLibelle.Value == RightType.Update)
                     {
                         // The label and number are overwritten only when their rights allow
                         // editing. Otherwise whatever the line already holds stays.
@@ -630,7 +630,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     BusinessResult<RightType> brDroitsNumMouvent = this.SaisieEcrituresMvtRulesBase.DonnerDroitsAffichageNumero(false, ecriture.DossierId, ecriInfosBase.ExerciceId, 
                                                                                         mvtInfosBase.CompteId, mvtInfosSaisie.Numero, fournisseur);
                     retour.Merge(brDroitsNumMouvent);
-                    if (brDroitsNumMouvent.IsSuccess && brDroitsNumMouvent.Value == RightType.Modif)
+                    if (brDroitsNumMouvent.IsSuccess && brDroitsNumMouvent.Value == RightType.Update)
                     {
                         mvtInfosSaisie.Numero = libelleAuto.NumeroMouvement;
                     }

@@ -251,7 +251,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // Default VAT is applied only when both the entry-level right and the
                 // account-level display right are Modification. ReadOnly or Invisibilite on either
                 // side leaves the VAT as it is.
-                if (tvaResult.IsSuccess && (tvaResult.Value == Lanlavik.Rights.RightType.Modification) && droitAffCodeTvaResult.IsSuccess && (droitAffCodeTvaResult.Value == Lanlavik.Rights.RightType.Modification))
+                if (tvaResult.IsSuccess && (tvaResult.Value == Lanlavik.Rights.RightType.Update) && droitAffCodeTvaResult.IsSuccess && (droitAffCodeTvaResult.Value == Lanlavik.Rights.RightType.Update))
                 {
                     Lanlavik.Data.BusinessResult tvaComptaResult = this.InitialiserTVAMouvement(tvaId, representationEcriture, representationMouvement, fournisseur);
                     result.Merge(tvaComptaResult);
@@ -388,7 +388,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // Two levels of rights are read. If the display right is not Modification, the value
             // is cleared straight away. If display is allowed, the entry right (first argument
             // false) must also be Modification, or the value is still cleared.
-            if ((rightResult != null) && rightResult.IsSuccess && (rightResult.Value == Lanlavik.Rights.RightType.Modification))
+            if ((rightResult != null) && rightResult.IsSuccess && (rightResult.Value == Lanlavik.Rights.RightType.Update))
             {
                 //on calcule le droit de saisie
                 Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> rightsResult = null;
@@ -415,7 +415,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 result.Merge(rightsResult);
 
                 //suppression des données extra-compta si l'utilisateur n'a pas l'autorisation de les modifier.
-                if ((rightsResult == null) || !rightsResult.IsSuccess || (rightsResult.Value != Lanlavik.Rights.RightType.Modification))
+                if ((rightsResult == null) || !rightsResult.IsSuccess || (rightsResult.Value != Lanlavik.Rights.RightType.Update))
                 {
                     EffacerDonneesExtraCompta(representationMvt, typeAutreDonnee);
                 }
@@ -638,7 +638,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             var result = new Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType>();
             // This starts as Invisibilite and is raised only by the rules below.
-            result.Value = Lanlavik.Rights.RightType.Invisibilite;
+            result.Value = Lanlavik.Rights.RightType.Hidden;
 
             //on lit les paramètres écritures
             Lanlavik.Data.BusinessResult<ParamSaisieEcritures> paramSaisieEcrituresResult = fournisseurDonnesEcriture.DonnerParamEcriture();
@@ -661,7 +661,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         if (!dPEntrepriseResult.Value.TVA.AssujetissementId.HasValue)
                         {
                             //si pas d'assujettissement, on autorise la saisie du code TVA.
-                            result.Value = Lanlavik.Rights.RightType.Modification;
+                            result.Value = Lanlavik.Rights.RightType.Update;
                         }
                         else
                         {
@@ -669,14 +669,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             if (typeAssuj != Lanlavik.CFGIP.General.Parametres.Tiers.InformationAssujetissement.NonAssujettie)
                             {
                                 //si entreprise assujettie, on autorise la saisie du code TVA.
-                                result.Value = Lanlavik.Rights.RightType.Modification;
+                                result.Value = Lanlavik.Rights.RightType.Update;
                             }
                         }
                     }
                     else
                     {
                         //si pas d'info sur le dpentreprise, on ne rend pas invisible le champ code TVA.
-                        result.Value = Lanlavik.Rights.RightType.Modification;
+                        result.Value = Lanlavik.Rights.RightType.Update;
                     }
                 }
             }
@@ -687,14 +687,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     if (!GuidHelper.IsNullOrEmpty(rep.DonnerMvtInfosTVA().TVAId))
                     {
-                        result.Value = Lanlavik.Rights.RightType.Modification;
+                        result.Value = Lanlavik.Rights.RightType.Update;
                         break;
                     }
                 }
             }
 
             //si la saisie de la TVA est possible, on la passe en lecture seule sur les journaux d'a-nouveau et d' Oda
-            if (result.Value == Lanlavik.Rights.RightType.Modification)
+            if (result.Value == Lanlavik.Rights.RightType.Update)
             {
                 IEcritureInfosBase ecriInfos = representation.DonnerEcritureInfosBase();
                 if (ecriInfos != null)

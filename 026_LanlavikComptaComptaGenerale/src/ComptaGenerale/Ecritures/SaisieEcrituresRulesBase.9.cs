@@ -29,13 +29,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             BusinessResult<RightType> resultat = new BusinessResult<RightType>();
             // Without the screen setting, or when it cannot be read, the right stays NoRight, so
             // the payment method is not shown.
-            resultat.Value = RightType.NoRight;
+            resultat.Value = RightType.None;
 
             BusinessResult<ParamSaisieEcritures> resParamSaisieEcritures = fournisseur.DonnerParamEcriture();
             resultat.Merge(resParamSaisieEcritures);
             if (resParamSaisieEcritures.IsSuccess && resParamSaisieEcritures.Value != null && resParamSaisieEcritures.Value.AffichageModeReglement)
             {
-                resultat.Value = RightType.Save;
+                resultat.Value = RightType.Update;
             }
             return resultat;
         }
@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             BusinessResult<RightType> resRight = DonnerDroitAffichageModeReglement(fournisseur);
             resultat.Merge(resRight);
 
-            if (resRight.IsSuccess && resRight.Value == RightType.Save)
+            if (resRight.IsSuccess && resRight.Value == RightType.Update)
             {
                 IEcriture ecriture = representationEcriture.DonnerEcriture();
                 IEcritureInfosBase infosBase = representationEcriture.DonnerEcritureInfosBase();
@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     resultat.Value = true;
                     BusinessResult<RightType> resRight = DonnerDroitAffichageModeReglement(fournisseur);
                     resultat.Merge(resRight);
-                    if (resRight.IsSuccess && resRight.Value == RightType.Save)
+                    if (resRight.IsSuccess && resRight.Value == RightType.Update)
                     {
                         representationEcriture.DonnerEcritureInfosSaisie().ModeReglementId = representationMouvement.DonnerListeEcheance().ToList()[0].ModeReglementId;
                     }

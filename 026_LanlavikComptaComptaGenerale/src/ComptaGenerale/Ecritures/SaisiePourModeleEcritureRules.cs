@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // Pour ce type de saisie :
             // - saisie des tiers partenaires impossible
             // - saisie des échéances impossible
-            return new BusinessResult<RightType> { Value = RightType.AccessDenied };
+            return new BusinessResult<RightType> { Value = RightType.Hidden };
         }
 
         public override BusinessResult<bool> EstAffectationRgltAccessible(Guid dossierId, Guid exerciceId, Guid journalId, Guid compteId, string deviseIdEcriture, MasqueSaisieEcriture masqueSaisieEcri, IFournisseurDonneesEcriture fournisseur)
@@ -103,13 +103,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public override BusinessResult<RightType> DonnerDroitAffichageDevise(IRepresentationEcriture representation, bool estGestionDevise, bool estEcriEnModif, IFournisseurDonneesEcriture fournisseur)
         {
             // Modèle pour la période : pas de gestion de la devise
-            return new BusinessResult<RightType> { Value = RightType.AccessDenied };
+            return new BusinessResult<RightType> { Value = RightType.Hidden };
         }
 
         public override BusinessResult<RightType> EvaluerAffichageDevise(bool estGestionDevise, Guid entrepriseId, string deviseBase, IFournisseurDonneesEcriture fournisseurDonneesEcriture)
         {
             // Modèle pour la période : pas de gestion de la devise
-            return new BusinessResult<RightType> { Value = RightType.AccessDenied };
+            return new BusinessResult<RightType> { Value = RightType.Hidden };
         }
     }
 }

@@ -239,7 +239,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             // The cell right is computed only when the general or column right is Read and a
             // counterpart account is set; otherwise that earlier right is returned as is.
-            if (retour.Value == RightType.Read && ecriture != null &&
+            if (retour.Value == RightType.ReadOnly && ecriture != null &&
                 ecritureInfosBase != null && !Lanlavik.GuidHelper.IsNullOrEmpty(ecritureInfosBase.CompteContrepartieId))
             {
                 BusinessResult<string> deviseResult = fournisseur.DonnerDeviseBase();
@@ -277,7 +277,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             // Only a Read right is refined further; Hidden or ReadOnly from the general and column
             // rules is kept as is.
-            if (retour.Value == RightType.Read && ecritureInfosComplementaire != null)
+            if (retour.Value == RightType.ReadOnly && ecritureInfosComplementaire != null)
             {
                 BusinessResult<string> deviseResult = fournisseur.DonnerDeviseBase();
                 retour.Merge(deviseResult);
@@ -361,7 +361,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // The header column rule is consulted only when the dossier-level rule did not already
             // grant Read, so either a currency dossier or a foreign-currency entry or counterpart
             // makes the devise fields visible.
-            if (retour.Value != RightType.Read)
+            if (retour.Value != RightType.ReadOnly)
             {
                 BusinessResult<RightType> droitDeviseColonneResult = DonnerDroitDeviseColonne(representation, estEcriEnModif, fournisseur);
                 retour.Merge(droitDeviseColonneResult);
@@ -399,7 +399,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // the base currency; any other case gives Hidden.
                     if (estGestionDevise && paramSaisieEcrituresResult.Value.SaisieEnDevise && dossierDeviseDifDeviseBase.Value)
                     {
-                        retour.Value = RightType.Read;
+                        retour.Value = RightType.ReadOnly;
                         // Returns early so the base rule is not merged when Read is granted; on
                         // Hidden, or when the parameters are missing, the base result is merged as
                         // well.
@@ -428,7 +428,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             // Starts at Read; only a missing account or missing complementary info turns it to
             // Hidden, so an account whose currency equals the base currency also stays Read.
-            retour.Value = RightType.Read;
+            retour.Value = RightType.ReadOnly;
 
             BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.ComptesCompletOuvert);
             retour.Merge(compteResult);
@@ -437,7 +437,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 if (!ComparerDeviseAvecDeviseBase(deviseBase, compteResult.Value.CompteInfosCompl.DeviseId))
                 {
-                    retour.Value = RightType.Read;
+                    retour.Value = RightType.ReadOnly;
                 }
             }
             else
@@ -469,7 +469,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     IEcritureInfosComplementaire ecritureInfosComplementaire = representation.DonnerEcritureInfosComplementaire();
                     if (ecritureInfosComplementaire != null && !DevisesRules.EstDeviseBase(deviseResult.Value, ecritureInfosComplementaire.DeviseId))
                     {
-                        retour.Value = RightType.Read;
+                        retour.Value = RightType.ReadOnly;
                         return retour;
                     }
                 }
@@ -485,7 +485,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // keeps its default value.
                     if (retour.IsSuccess && compteContrepartieResult.Value != null && !DevisesRules.EstDeviseBase(deviseResult.Value, compteContrepartieResult.Value.CompteInfosCompl.DeviseId))
                     {
-                        retour.Value = RightType.Read;
+                        retour.Value = RightType.ReadOnly;
                         return retour;
                     }
                 }
@@ -505,7 +505,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             BusinessResult<RightType> retour = new BusinessResult<RightType>();
 
-            retour.Value = RightType.Read;
+            retour.Value = RightType.ReadOnly;
 
             // An entry in the base currency always gets a ReadOnly rate, since there is nothing to
             // convert.

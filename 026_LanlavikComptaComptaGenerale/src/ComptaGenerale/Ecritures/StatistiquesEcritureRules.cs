@@ -296,7 +296,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 ligneDonnees.AppendLine(DonnerEnteteColonne() + DonnerLigne(nbDeLigne) + DonnerColonne(7) + DonnerDonnéeTypeNombre(statistique.NbMvt.ToString(CultureInfo.InvariantCulture)));
                 // The average is rounded to 2 decimals before it is written. The general file
                 // writes the same kind of value unrounded.
-                ligneDonnees.AppendLine(DonnerEnteteColonne() + DonnerLigne(nbDeLigne) + DonnerColonne(8) + DonnerDonnéeTypeNombre(Math.Round(Math.RoundKind.Normal, statistique.NbMvtMoyen, 2).ToString(CultureInfo.InvariantCulture)));
+                ligneDonnees.AppendLine(DonnerEnteteColonne() + DonnerLigne(nbDeLigne) + DonnerColonne(8) + DonnerDonnéeTypeNombre(Math.Round(Math.RoundKind.RoundOff, statistique.NbMvtMoyen, 2).ToString(CultureInfo.InvariantCulture)));
             }
             return ligneDonnees.ToString();
         }

@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
             // The time of day is ignored. x.DateRapprochement must have a value, since .Value
             // throws when it is null; y's date is passed as it stands.
             return (
-                x.DossierId.IsEqual(y.DossierId) && x.CompteId.IsEqual(y.CompteId) && x.DateRapprochement.Value.IsEqualTo(y.DateRapprochement, DateComparisonType.DayMonthYear)
+                x.DossierId.IsEqual(y.DossierId) && x.CompteId.IsEqual(y.CompteId) && x.DateRapprochement.Value.IsEqualTo(y.DateRapprochement, DateComparisonType.DateOnly)
                 );
         }
 

@@ -270,7 +270,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 return RightType.ReadOnly;
             }
 
-            return RightType.WriteAccess;
+            return RightType.Update;
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 return RightType.ReadOnly;
             }
 
-            return RightType.WriteAccess;
+            return RightType.Update;
         }
 
         /// <summary>
@@ -339,7 +339,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             // The && pair groups inside the parentheses, so the right is read-only with the visa
             // licence, a closed period, no situation and no complete exercise, or a supervisa
             // already Vise. It is write access only when none of these hold.
-            return possedeVisaIsarevise || estPeriodeClose || ((!estSituationP && !estExerciceComplet) || etatSupervisa.Equals(EtatVisa.Vise)) ? RightType.ReadOnly : RightType.WriteAccess;
+            return possedeVisaIsarevise || estPeriodeClose || ((!estSituationP && !estExerciceComplet) || etatSupervisa.Equals(EtatVisa.Vise)) ? RightType.ReadOnly : RightType.Update;
         }
 
         /// <summary>

@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             else
             {
                 // Weekly and monthly views have one point per day, matched by date without time.
-                List<decimal?> donneesPrincipale = listeReleveCaisse.Where(p => p.DateReleve.IsEqualTo(donneeGraphique.Date, Lanlavik.DateComparisonType.DateWithoutTime)).Select(func).ToList();
+                List<decimal?> donneesPrincipale = listeReleveCaisse.Where(p => p.DateReleve.IsEqualTo(donneeGraphique.Date, Lanlavik.DateComparisonType.DateOnly)).Select(func).ToList();
                 decimal? donneePrincipale = donneesPrincipale.Sum();
                 donneeGraphique.Valeur = donneesPrincipale.Count == 0 ? (decimal?)null : donneePrincipale;
 
@@ -173,7 +173,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                 {
                     if (donneeGraphique.DateComparaison != null)
                     {
-                        List<decimal?> donneesSecondaire = listeReleveCaisse.Where(p => p.DateReleve.IsEqualTo(donneeGraphique.DateComparaison, Lanlavik.DateComparisonType.DateWithoutTime)).Select(func).ToList();
+                        List<decimal?> donneesSecondaire = listeReleveCaisse.Where(p => p.DateReleve.IsEqualTo(donneeGraphique.DateComparaison, Lanlavik.DateComparisonType.DateOnly)).Select(func).ToList();
                         decimal? donneeSecondaire = donneesSecondaire.Sum();
                         donneeGraphique.ValeurComparaison = donneesSecondaire.Count == 0 ? (decimal?)null : donneeSecondaire;
                     }
@@ -201,7 +201,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
         {
             // The text format shows a single figure, covering the 7 days from the point's date
             // inclusive.
-            List<decimal?> donneesPrincipale = listeReleveCaisse.Where(p => p.DateReleve.IsGreaterThanOrEqualTo(donneeGraphique.Date, Lanlavik.DateComparisonType.DateWithoutTime) && p.DateReleve.IsLessThanOrEqualTo(donneeGraphique.Date.Value.AddDays(6), Lanlavik.DateComparisonType.DateWithoutTime)).Select(fonctionSelectionPourCalculerSomme).ToList();
+            List<decimal?> donneesPrincipale = listeReleveCaisse.Where(p => p.DateReleve.IsGreaterThanOrEqualTo(donneeGraphique.Date, Lanlavik.DateComparisonType.DateOnly) && p.DateReleve.IsLessThanOrEqualTo(donneeGraphique.Date.Value.AddDays(6), Lanlavik.DateComparisonType.DateOnly)).Select(fonctionSelectionPourCalculerSomme).ToList();
             decimal? donneePrincipale = donneesPrincipale.Sum();
             donneeGraphique.Valeur = donneesPrincipale.Count == 0 ? (decimal?)null : donneePrincipale;
             if (preference.ComparaisonGraphiqueCaisse != null)
@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     // DateComparaison. DateComparaison only acts as a guard that a comparison date
                     // exists.
                     DateTime? dateDebut = DeterminerDateCorrespondante(donneeGraphique.Date.Value, preference.ComparaisonGraphiqueCaisse, true);
-                    List<decimal?> donneesSecondaire = listeReleveCaisse.Where(p => p.DateReleve.IsGreaterThanOrEqualTo(dateDebut, Lanlavik.DateComparisonType.DateWithoutTime) && p.DateReleve.IsLessThanOrEqualTo(dateDebut.Value.AddDays(6), Lanlavik.DateComparisonType.DateWithoutTime)).Select(fonctionSelectionPourCalculerSomme).ToList();
+                    List<decimal?> donneesSecondaire = listeReleveCaisse.Where(p => p.DateReleve.IsGreaterThanOrEqualTo(dateDebut, Lanlavik.DateComparisonType.DateOnly) && p.DateReleve.IsLessThanOrEqualTo(dateDebut.Value.AddDays(6), Lanlavik.DateComparisonType.DateOnly)).Select(fonctionSelectionPourCalculerSomme).ToList();
                     decimal? donneeSecondaire = donneesSecondaire.Sum();
                     donneeGraphique.ValeurComparaison = donneesSecondaire.Count == 0 ? (decimal?)null : donneeSecondaire;
                 }
@@ -277,7 +277,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                 // own value is then left unset.
                 if (donneeGraphique.Date != null)
                 {
-                    List<ReleveCaisse> listeReleve = listeReleveCaisse.Where(p => p.DateReleve.IsEqualTo(donneeGraphique.Date, Lanlavik.DateComparisonType.DateWithoutTime)).ToList();
+                    List<ReleveCaisse> listeReleve = listeReleveCaisse.Where(p => p.DateReleve.IsEqualTo(donneeGraphique.Date, Lanlavik.DateComparisonType.DateOnly)).ToList();
                     donneeGraphique.Valeur = CalculerPanierMoyenListeReleve(listeReleve, preferenceComptaCollaboratif);
 
                 }
@@ -286,7 +286,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                 {
                     if (donneeGraphique.DateComparaison != null)
                     {
-                        List<ReleveCaisse> listeReleveComparaison = listeReleveCaisse.Where(p => p.DateReleve.IsEqualTo(donneeGraphique.DateComparaison, Lanlavik.DateComparisonType.DateWithoutTime)).ToList();
+                        List<ReleveCaisse> listeReleveComparaison = listeReleveCaisse.Where(p => p.DateReleve.IsEqualTo(donneeGraphique.DateComparaison, Lanlavik.DateComparisonType.DateOnly)).ToList();
                         donneeGraphique.ValeurComparaison = CalculerPanierMoyenListeReleve(listeReleveComparaison, preferenceComptaCollaboratif);
                     }
                 }
@@ -312,7 +312,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 
         private static void CalculerPanierMoyenGraphiqueTextePeriodiciteSemaine(DonneeGraphiqueCaisse donneeGraphique, IList<ReleveCaisse> listeReleveCaisse, GraphiquePreferenceCaisse preference, CO_PrefComptaCollaboratif preferenceComptaCollaboratif)
         {
-            List<ReleveCaisse> listeReleve = listeReleveCaisse.Where(p => p.DateReleve.IsGreaterThanOrEqualTo(donneeGraphique.Date, Lanlavik.DateComparisonType.DateWithoutTime) && p.DateReleve.IsLessThanOrEqualTo(donneeGraphique.Date.Value.AddDays(6), Lanlavik.DateComparisonType.DateWithoutTime)).ToList();
+            List<ReleveCaisse> listeReleve = listeReleveCaisse.Where(p => p.DateReleve.IsGreaterThanOrEqualTo(donneeGraphique.Date, Lanlavik.DateComparisonType.DateOnly) && p.DateReleve.IsLessThanOrEqualTo(donneeGraphique.Date.Value.AddDays(6), Lanlavik.DateComparisonType.DateOnly)).ToList();
             donneeGraphique.Valeur = CalculerPanierMoyenListeReleve(listeReleve, preferenceComptaCollaboratif);
 
             if (preference.ComparaisonGraphiqueCaisse != null)
@@ -320,7 +320,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                 if (donneeGraphique.DateComparaison != null)
                 {
                     DateTime? dateCorrespondante = DeterminerDateCorrespondante(donneeGraphique.Date.Value, preference.ComparaisonGraphiqueCaisse, true);
-                    List<ReleveCaisse> listeReleveComparaison = listeReleveCaisse.Where(p => p.DateReleve.IsGreaterThanOrEqualTo(dateCorrespondante, Lanlavik.DateComparisonType.DateWithoutTime) && p.DateReleve.IsLessThanOrEqualTo(dateCorrespondante.Value.AddDays(6), Lanlavik.DateComparisonType.DateWithoutTime)).ToList();
+                    List<ReleveCaisse> listeReleveComparaison = listeReleveCaisse.Where(p => p.DateReleve.IsGreaterThanOrEqualTo(dateCorrespondante, Lanlavik.DateComparisonType.DateOnly) && p.DateReleve.IsLessThanOrEqualTo(dateCorrespondante.Value.AddDays(6), Lanlavik.DateComparisonType.DateOnly)).ToList();
                     donneeGraphique.ValeurComparaison = CalculerPanierMoyenListeReleve(listeReleveComparaison, preferenceComptaCollaboratif);
                 }
             }

@@ -708,7 +708,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 
                     // HT is rounded to 2 decimals and VAT is taken as the remainder, so HT + VAT
                     // always equals TTC. Example: TTC 120 at 20 % gives HT 100.00 and VAT 20.00.
-                    releveVenteCaisse.MontantHT = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Auto, releveVenteCaisse.MontantTTC.Value / (1 + (releveVenteCaisse.TauxTVA.Value / 100)), 2);
+                    releveVenteCaisse.MontantHT = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, releveVenteCaisse.MontantTTC.Value / (1 + (releveVenteCaisse.TauxTVA.Value / 100)), 2);
                     releveVenteCaisse.MontantTVA = releveVenteCaisse.MontantTTC - releveVenteCaisse.MontantHT;
                 }
             }

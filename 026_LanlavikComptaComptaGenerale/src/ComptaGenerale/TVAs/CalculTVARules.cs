@@ -313,13 +313,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     case TypeArrondi.PlafondLePlusProche:
                         // Rounds to whole units. Example: 12.3 becomes 13 with Ceiling, 12 with
                         // Floor and 12 with Nearest.
-                        mtArrondi = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Ceiling, montant.Value, 0);
+                        mtArrondi = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundUp, montant.Value, 0);
                         break;
                     case TypeArrondi.PlancherLePlusProche:
-                        mtArrondi = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Floor, montant.Value, 0);
+                        mtArrondi = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundDown, montant.Value, 0);
                         break;
                     case TypeArrondi.LePlusProche:
-                        mtArrondi = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Nearest, montant.Value, 0);
+                        mtArrondi = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, montant.Value, 0);
                         break;
                     case TypeArrondi.AucunArrondi:
                         mtArrondi = montant.Value;

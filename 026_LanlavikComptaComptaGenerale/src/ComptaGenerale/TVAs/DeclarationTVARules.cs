@@ -2954,7 +2954,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                                                         {
                                                             // The rate is rounded to two decimals only for the
                                                             // label. The amount uses the currency's decimals.
-                                                            tauxTVA = Math.Round(Math.RoundKind.Standard, synth.TauxTVA.Value, 2);
+                                                            tauxTVA = Math.Round(Math.RoundKind.RoundOff, synth.TauxTVA.Value, 2);
                                                         }
                                                         // Truncate pour ne pas dépasser 30 caractères
                                                         String libelle = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVAForm.LibMouvementTVAODRegulTVA", tva.Code, tauxTVA, tva.Libelle);

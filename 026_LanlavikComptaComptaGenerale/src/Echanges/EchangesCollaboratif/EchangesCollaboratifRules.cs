@@ -2150,11 +2150,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                 {
                     // Compared to the day: a closing date later than the last synchronisation day
                     // triggers the closing.
-                    if (DateHelper.ComparesDates(brDernierExercice.Value.DtCloture.Value, contexte.DateDerniereSynchro.Value, DateComparisonType.AccuracyDay) > 0)
+                    if (DateHelper.ComparesDates(brDernierExercice.Value.DtCloture.Value, contexte.DateDerniereSynchro.Value, DateComparisonType.DateOnly) > 0)
                     {
                         brEstClotureADeclencher.Value = true;
                     }
-                    else if (DateHelper.ComparesDates(brDernierExercice.Value.DtCloture.Value, contexte.DateDerniereSynchro.Value, DateComparisonType.AccuracyDay) == 0)
+                    else if (DateHelper.ComparesDates(brDernierExercice.Value.DtCloture.Value, contexte.DateDerniereSynchro.Value, DateComparisonType.DateOnly) == 0)
                     {
                         // A closing on the same day as the synchronisation triggers only if the
                         // closing report ended at or after the synchronisation time, compared to
@@ -2165,7 +2165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                         {
                             if (brRapportClot.Value.EndDate.HasValue)
                             {
-                                if (DateHelper.ComparesDates(brRapportClot.Value.EndDate.Value, contexte.DateDerniereSynchro.Value, DateComparisonType.FullAccuracy) >= 0)
+                                if (DateHelper.ComparesDates(brRapportClot.Value.EndDate.Value, contexte.DateDerniereSynchro.Value, DateComparisonType.DateAndTime) >= 0)
                                 {
                                     brEstClotureADeclencher.Value = true;
                                 }
@@ -2355,11 +2355,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                 Guid? exerciceVise = default;
                 // The date is assigned to fiscal year 1 first and then to fiscal year 2, compared
                 // to the day. A date outside both, or with no matching id, blocks saving.
-                if (dateEnregistrement.IsGreaterThanOrEqualTo(definition.DateDebutExercice1, DateComparisonType.AccuracyDay) && dateEnregistrement.IsLessThanOrEqualTo(definition.DateFinExercice1, DateComparisonType.AccuracyDay))
+                if (dateEnregistrement.IsGreaterThanOrEqualTo(definition.DateDebutExercice1, DateComparisonType.DateOnly) && dateEnregistrement.IsLessThanOrEqualTo(definition.DateFinExercice1, DateComparisonType.DateOnly))
                 {
                     exerciceVise = definition.Exercice1Id;
                 }
-                else if (dateEnregistrement.IsGreaterThanOrEqualTo(definition.DateDebutExercice2, DateComparisonType.AccuracyDay) && dateEnregistrement.IsLessThanOrEqualTo(definition.DateFinExercice2, DateComparisonType.AccuracyDay))
+                else if (dateEnregistrement.IsGreaterThanOrEqualTo(definition.DateDebutExercice2, DateComparisonType.DateOnly) && dateEnregistrement.IsLessThanOrEqualTo(definition.DateFinExercice2, DateComparisonType.DateOnly))
                 {
                     exerciceVise = definition.Exercice2Id;
                 }

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
             }
             catch (Exception ex)
             {
-                Trace.Write(ex, cheminRepertoire, TraceLevel.Warning, ExceptionUserImpact.NoImpact);
+                Trace.Write(ex, cheminRepertoire, TraceLevel.Warning, ExceptionUserImpact.Silent);
             }
         }
     }

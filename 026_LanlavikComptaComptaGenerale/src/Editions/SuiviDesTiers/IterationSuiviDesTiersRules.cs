@@ -760,7 +760,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SuiviDesTiers
         {
             // Both bounds are inclusive and compared on the date part only, so the time of day has
             // no effect.
-            return dateEcheance.IsGreaterThanOrEqualTo(periodeDebut, DateComparisonType.Date) && dateEcheance.IsLessThanOrEqualTo(periodeFin, DateComparisonType.Date);
+            return dateEcheance.IsGreaterThanOrEqualTo(periodeDebut, DateComparisonType.DateOnly) && dateEcheance.IsLessThanOrEqualTo(periodeFin, DateComparisonType.DateOnly);
         }
 
 		private void MiseAJourCompteMontantEchu(Dictionary<Guid, CompteMontantEchuNonEchu> dicoCompteMontantEchuNonEchu, EcheancePourEdition echeance, decimal montant, PeriodeMontantEchuNonEchu periodeDeTravail)
@@ -802,7 +802,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SuiviDesTiers
 
 					// An instalment due exactly on the reference date goes into the P1 bucket but
 					// not into the total, because it is also counted in the other P1.
-					if (!dateEcheance.IsEqualTo(dateReference, DateComparisonType.Date))
+					if (!dateEcheance.IsEqualTo(dateReference, DateComparisonType.DateOnly))
 					{
 						compteAAlimenter.MontantTotalNonEchu += montant;
 					}
@@ -831,7 +831,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SuiviDesTiers
 				case PeriodeMontantEchuNonEchu.MontantEchuP1:
 					compteAAlimenter.MontantEchuP1 += montant;
 
-					if (!dateEcheance.IsEqualTo(dateReference, DateComparisonType.Date))
+					if (!dateEcheance.IsEqualTo(dateReference, DateComparisonType.DateOnly))
 					{
 						compteAAlimenter.MontantTotalEchu += montant;
 					}

@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             // same day at different hours are ordered by the hour.
             if (x.TauxComptable.Date.HasValue && y.TauxComptable.Date.HasValue)
             {
-                return DateHelper.ComparesDates(x.TauxComptable.Date.Value, y.TauxComptable.Date.Value, DateComparisonType.DatesTimesAware);
+                return DateHelper.ComparesDates(x.TauxComptable.Date.Value, y.TauxComptable.Date.Value, DateComparisonType.DateAndTime);
             }
             else if (!y.TauxComptable.Date.HasValue)
             {

@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.ControleEcart
         {
             var businessResult = new BusinessResult<TotauxCtrlEcartImmo>();
             var wait = new Lanlavik.Wait();
-            wait.Start(Lanlavik.WaitDialogMode.Progress, Lanlavik.WaitOptions.SupportsStatus, 2, string.Empty,
+            wait.Start(Lanlavik.WaitDialogMode.Jauge, Lanlavik.WaitOptions.None, 2, string.Empty,
                 ApplicationResources.Instance.GetString("ComptaGenerale.Immobilisations.ControleEcart.ControleEcartImmobilisations.ChargementSoldeComptaGenerale"));
 
             try

@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.PFD
         
         public void NotifierLancementJaugePrincipaleDossier(int nbEtape)
         {
-            _wait.Start(Lanlavik.WaitDialogMode.Main, Lanlavik.WaitOptions.None, nbEtape, ApplicationResources.Instance.GetString("Migration.PFD.NotifiableMigrationDocumentPFD.JaugePrincipaleTitre"));
+            _wait.Start(Lanlavik.WaitDialogMode.Jauge, Lanlavik.WaitOptions.None, nbEtape, ApplicationResources.Instance.GetString("Migration.PFD.NotifiableMigrationDocumentPFD.JaugePrincipaleTitre"));
         }
         
         public void NotifierLancementJaugeSecondaireDocument(int nbEtape)

@@ -528,7 +528,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations
 
 			// A disposal on or after the exercice start keeps the asset, compared by date only. A
 			// disposal the day before the start excludes it.
-			return DateHelper.ComparesDates(dateCession, dateDebExercice, DateComparisonType.ByDate) >= 0;
+			return DateHelper.ComparesDates(dateCession, dateDebExercice, DateComparisonType.DateOnly) >= 0;
 		}
 
 		/// <summary>

@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Logger
 
         public void LogDebug(string format, params object[] values)
         {
-            Trace.Write(string.Format("{0}", (object)values), TraceLevel.Information);
+            Trace.Write(string.Format("{0}", (object)values), TraceLevel.Verbose);
         }
 
         public void LogError(string format, params object[] values)
@@ -33,19 +33,19 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Logger
 
         public void LogHttpRequest(HttpRequestLogging httpRequestLogging)
         {
-            Trace.Write(httpRequestLogging.HttpPath ?? "", TraceLevel.Information);
+            Trace.Write(httpRequestLogging.HttpPath ?? "", TraceLevel.Verbose);
         }
 
         public void LogHttpResponse(HttpResponseLogging httpResponseLogging)
         {
 
             // Writes the path and status together, for example "accounts - 200".
-            Trace.Write(string.Format("{0} - {1}", httpResponseLogging.HttpPath, httpResponseLogging.HttpStatusCode), TraceLevel.Information);
+            Trace.Write(string.Format("{0} - {1}", httpResponseLogging.HttpPath, httpResponseLogging.HttpStatusCode), TraceLevel.Verbose);
         }
 
         public void LogInformation(string format, params object[] values)
         {
-            Trace.Write(string.Format("{0}", (object)values), TraceLevel.Information);
+            Trace.Write(string.Format("{0}", (object)values), TraceLevel.Verbose);
         }
 
         public void LogWarning(string format, params object[] values)

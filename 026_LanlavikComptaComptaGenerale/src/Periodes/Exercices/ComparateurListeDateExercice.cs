@@ -24,8 +24,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
             // Equal only when counts match and every year in x has a year in y with the same start
             // and end day; with equal counts, duplicates in x can still match a single year in y.
-            if (!x.All(exerciceA => y.Any(exerciceB => Lanlavik.DateHelper.ComparesDates(exerciceA.DtDeb, exerciceB.DtDeb, Lanlavik.DateComparisonType.Date) == 0 &&
-                        Lanlavik.DateHelper.ComparesDates(exerciceA.DtFin, exerciceB.DtFin, Lanlavik.DateComparisonType.Date) == 0)))
+            if (!x.All(exerciceA => y.Any(exerciceB => Lanlavik.DateHelper.ComparesDates(exerciceA.DtDeb, exerciceB.DtDeb, Lanlavik.DateComparisonType.DateOnly) == 0 &&
+                        Lanlavik.DateHelper.ComparesDates(exerciceA.DtFin, exerciceB.DtFin, Lanlavik.DateComparisonType.DateOnly) == 0)))
             {
                 return -1;
             }

@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             BusinessResult<bool> result = new BusinessResult<bool>();
 
-            result.Value = DateHelper.IsLessThanOrEqualTo(dateDebut, dateFin, DateComparisonType.ComparingDatesOnly);
+            result.Value = DateHelper.IsLessThanOrEqualTo(dateDebut, dateFin, DateComparisonType.DateOnly);
             if (!result.Value)
             {
                 result.AddError(BusinessErrorKindsCompta.Common.DateDebutSuperieureDateFin, "Common.CommonErrors.DateDebutSuperieureDateFin");
@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             BusinessResult<bool> result = new BusinessResult<bool>();
 
-            result.Value = DateHelper.IsLessThanOrEqualTo(dateDebut, dateFin, DateComparisonType.ComparingDatesOnly);
+            result.Value = DateHelper.IsLessThanOrEqualTo(dateDebut, dateFin, DateComparisonType.DateOnly);
             if (!result.Value)
             {
                 result.AddError(BusinessErrorKindsCompta.Common.DateFinInferieureDateDebut, "Common.CommonErrors.DateFinInferieureDateDebut");

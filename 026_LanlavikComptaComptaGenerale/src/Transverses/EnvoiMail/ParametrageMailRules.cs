@@ -22,13 +22,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
             {
                 estValide = false;
             }
-            else if (parametre.AccountType == AccountType.Smtp)
+            else if (parametre.AccountType == AccountType.SMTP)
             {
                 // SMTP accounts also need both a sender address and a server address.
                 estValide = !String.IsNullOrWhiteSpace(parametre.AccountAddress)
                     && !String.IsNullOrWhiteSpace(parametre.SmtpServerAddress);
             }
-            else if (parametre.AccountType == AccountType.Mws)
+            else if (parametre.AccountType == AccountType.Cloud)
             {
                 // Mws accounts only need the messaging client name; address fields are not
                 // checked.

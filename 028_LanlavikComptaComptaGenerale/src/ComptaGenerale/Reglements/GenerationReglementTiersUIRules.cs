@@ -290,11 +290,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                     {
                         return e1MontantCrediteur ? -1 : 1;
                     }
-                    else if (!DateHelper.IsEqualTo(e1.DateEcheance, e2.DateEcheance, DateComparisonType.Date))
+                    else if (!DateHelper.IsEqualTo(e1.DateEcheance, e2.DateEcheance, DateComparisonType.DateOnly))
                     {
                         // Within the same kind, earlier due date first, compared by date only;
                         // then lower document number; then movement order number.
-                        return !DateHelper.IsLessThan(e1.DateEcheance, e2.DateEcheance, DateComparisonType.Date) ? 1 : -1;
+                        return !DateHelper.IsLessThan(e1.DateEcheance, e2.DateEcheance, DateComparisonType.DateOnly) ? 1 : -1;
                     }
                     else if (NumeroPiece.EstNoPieceSuperieur(e1.NumeroPiece, e2.NumeroPiece))
                     {

@@ -373,7 +373,7 @@ namespace Lanlavik.Compta.External.LienISAEDI.Rules
                 var premierJanvierAEvaluer = PremierJanvierExistInExo(exercice);
                 // The partner must be a member on that 1st of January, judged against the entry
                 // and exit dates with Completly comparison.
-                if (premierJanvierAEvaluer.HasValue && premierJanvierAEvaluer.IsBetweenDateNullable(associe.DateEntree, associe.DateSortie, Lanlavik.DateComparisonType.Completly))
+                if (premierJanvierAEvaluer.HasValue && premierJanvierAEvaluer.IsBetweenDateNullable(associe.DateEntree, associe.DateSortie, Lanlavik.DateComparisonType.DateAndTime))
                 {
                     // Every dictionary is scanned and none stops the loop, so a later dictionary
                     // overwrites the flags. A later match on TLTRDRP alone can turn edi back to

@@ -23,13 +23,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
         {
             // The most restrictive right wins: Invisible stops the loop at once and ReadOnly
             // overrides ReadWrite. An empty list gives ReadWrite.
-            RightType resultat = RightType.ReadWrite;
+            RightType resultat = RightType.Update;
             bool boolParameter = parameter as bool? ?? true;
             foreach (var value in values)
             {
                 // An unparsable string, or a value of any other type, counts as ReadWrite and so
                 // never restricts the result.
-                RightType droit = RightType.ReadWrite;
+                RightType droit = RightType.Update;
                 if (value is string rightType)
                 {
                     if (Enum.TryParse(rightType, out RightType result))
@@ -45,9 +45,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 {
                     // A bool equal to the parameter (true by default) means read-only; this fits
                     // IsReadOnly with the default and IsEnabled with false.
-                    droit = b == boolParameter ? RightType.ReadOnly : RightType.ReadWrite;
+                    droit = b == boolParameter ? RightType.ReadOnly : RightType.Update;
                 }
-                if (droit == RightType.Invisible)
+                if (droit == RightType.Hidden)
                 {
                     resultat = droit;
                     break;

@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
         /// Defaults: true maps to ReadWrite and false to ReadOnly; both can be overridden from
         /// XAML.
         /// </summary>
-        private RightType _trueValue = RightType.ReadWrite;
+        private RightType _trueValue = RightType.Update;
         private RightType _falseValue = RightType.ReadOnly;
 
         #endregion
@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
         {
             // With no bool among the values, the result is ReadWrite whatever TrueValue and
             // FalseValue are.
-            RightType result = RightType.ReadWrite;
+            RightType result = RightType.Update;
             // parameter = true -> Il suffit qu'un des binding soit vrai.
             bool boolParameter = parameter as bool? ?? true;
             foreach (object value in values)

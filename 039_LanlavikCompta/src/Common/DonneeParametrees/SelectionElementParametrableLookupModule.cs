@@ -554,12 +554,12 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
                     // At a child level, the filter is editable only for a non-singleton parent
                     // reached through a multiple relation. When the kind of relation is unknown,
                     // the filter stays editable.
-                    FiltreClasseCouranteRightType = (_noeudParentCourant.EstSingleton || _noeudParentCourant.EstIssuRelationMultiple == false) ? RightType.Visible : RightType.Enable;
+                    FiltreClasseCouranteRightType = (_noeudParentCourant.EstSingleton || _noeudParentCourant.EstIssuRelationMultiple == false) ? RightType.Update : RightType.Update;
                     FiltreClasseCourante = _noeudParentCourant.Filtre;
                 }
                 else
                 {
-                    FiltreClasseCouranteRightType = RightType.Visible;
+                    FiltreClasseCouranteRightType = RightType.Update;
                     FiltreClasseCourante = string.Empty;
                 }
             }
@@ -576,7 +576,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
             {
                 // The option can only be changed at the root level. At deeper levels it is shown
                 // but locked.
-                FiltreToutesClassesMetierRightType = (_noeudParentCourant == null) ? RightType.Enable : RightType.Visible;
+                FiltreToutesClassesMetierRightType = (_noeudParentCourant == null) ? RightType.Update : RightType.Update;
             }
             else
             {
@@ -588,7 +588,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
         {
             if (Params.Entity.EstAvecSingleton)
             {
-                FiltreSingletonRightType = (_noeudParentCourant == null) ? RightType.Enable : RightType.Visible;
+                FiltreSingletonRightType = (_noeudParentCourant == null) ? RightType.Update : RightType.Update;
             }
             else
             {
@@ -838,7 +838,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
                 SelectionCourante = _noeudParentCourant != null ? _noeudParentCourant.Formule : string.Empty;
                 ClasseCourante = _noeudParentCourant != null ? " - " + _noeudParentCourant.Libelle : string.Empty;
                 FiltreClasseCourante = _noeudParentCourant != null ? _noeudParentCourant.Filtre : string.Empty;
-                FiltreProcessusRightType = _noeudParentCourant == null ? RightType.Enable : RightType.Visible;
+                FiltreProcessusRightType = _noeudParentCourant == null ? RightType.Update : RightType.Update;
             }
 
             return bisr;

@@ -81,11 +81,11 @@ namespace Lanlavik.Compta.Common.Ged
                 // only.
                 if (CurrentItem.ParamGedEtat != null && CurrentItem.ParamGedEtat.IsParametrageEtatPersonnalise)
                 {
-                    return Rights.RightType.Modification;
+                    return Rights.RightType.Update;
                 }
                 else
                 {
-                    return Rights.RightType.Consultation;
+                    return Rights.RightType.ReadOnly;
                 }
             }
         }
@@ -102,11 +102,11 @@ namespace Lanlavik.Compta.Common.Ged
                 // only.
                 if (CurrentItem.ParamGedPlaquette != null && CurrentItem.ParamGedPlaquette.IsParametragePlaquettePersonnalise)
                 {
-                    return Rights.RightType.Modification;
+                    return Rights.RightType.Update;
                 }
                 else
                 {
-                    return Rights.RightType.Consultation;
+                    return Rights.RightType.ReadOnly;
                 }
             }
         }

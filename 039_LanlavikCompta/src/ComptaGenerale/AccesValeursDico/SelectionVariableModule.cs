@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
 				RightType retour = RightType.Hidden;
 				if (AppartientDicoTableau())
 				{
-					retour = RightType.ReadWrite;
+					retour = RightType.Update;
 				}
 				else
 				{
@@ -221,7 +221,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
 				{
 					if (!CurrentItem.EstTableauCocher)
 					{
-						return RightType.ReadWrite;
+						return RightType.Update;
 					}
 					else
 					{
@@ -275,7 +275,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
 					{
 						// This looks the dictionary up again by code, so a code with no dictionary
 						// behind it would reach Structure on a null result.
-						retour = DictionnaireUIView.EstAssocieOuTableau(CurrentItem.DonneDictionnaire(CurrentItem.CodeDictionnaire)) ? RightType.ReadWrite : RightType.Hidden;
+						retour = DictionnaireUIView.EstAssocieOuTableau(CurrentItem.DonneDictionnaire(CurrentItem.CodeDictionnaire)) ? RightType.Update : RightType.Hidden;
 					}
 				}
 				return retour;

@@ -73,11 +73,11 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         {
             get
             {
-                Lanlavik.Rights.RightType resAutorisation = Lanlavik.Rights.RightType.Denied;
+                Lanlavik.Rights.RightType resAutorisation = Lanlavik.Rights.RightType.Hidden;
                 
                 if(this.ListeTypeVariable != null && this.ListeTypeVariable.Count > 0)
                 {
-                    resAutorisation = Lanlavik.Rights.RightType.ReadWrite;
+                    resAutorisation = Lanlavik.Rights.RightType.Update;
                 }
                 
                 return resAutorisation;
@@ -92,11 +92,11 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         {
             get
             {
-                Lanlavik.Rights.RightType resAutorisation = Lanlavik.Rights.RightType.Denied;
+                Lanlavik.Rights.RightType resAutorisation = Lanlavik.Rights.RightType.Hidden;
                 
                 if(this.ListeCibleDictionnaire != null && this.ListeCibleDictionnaire.Count > 0)
                 {
-                    resAutorisation = Lanlavik.Rights.RightType.ReadWrite;
+                    resAutorisation = Lanlavik.Rights.RightType.Update;
                 }
                 
                 return resAutorisation;

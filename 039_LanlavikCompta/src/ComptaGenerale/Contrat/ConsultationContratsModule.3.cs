@@ -175,13 +175,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 return;
             }
 
-            RightType typeRight = RightType.ModificationSansVisa;
+            RightType typeRight = RightType.Update;
 
             // When the module is in the DevisePar state the dialog needs the Modification right.
             // In every other state ModificationSansVisa is enough.
             if (this.EtatVisaModule == EnumTypeVisa.DevisePar)
             {
-                typeRight = RightType.Modification;
+                typeRight = RightType.Update;
             }
 
             CommentaireVisuel commentaireVisu = new CommentaireVisuel();
@@ -784,7 +784,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
             CommentaireVisuel commentaireVisu = new CommentaireVisuel();
             commentaireVisu.Commentaire = contratCourant.Commentaire;
-            DialogResult diaResult = UIFormProxy<CommentaireFormProxy>.Instance.ShowModal(commentaireVisu, RightType.ModificationSansVisa);
+            DialogResult diaResult = UIFormProxy<CommentaireFormProxy>.Instance.ShowModal(commentaireVisu, RightType.Update);
             if (diaResult == DialogResult.OK)
             {
                 contratCourant.BeginEdit();

@@ -613,8 +613,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             {
                 // Only ModeModification grants Write. Every other mode maps to Read.
                 if (ModeFonctionnementOngletCourant == EnumModeFonctionnementOnglet.ModeModification)
-                    return RightType.Write;
-                return RightType.Read;
+                    return RightType.Update;
+                return RightType.ReadOnly;
             }
         }
 

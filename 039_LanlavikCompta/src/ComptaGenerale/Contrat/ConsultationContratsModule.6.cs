@@ -298,8 +298,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				// Dates are compared without time, so a filter from 01/01 00:00 to 31/12 23:59
 				// still matches an exercice running 01/01 to 31/12.
-				return IsExerciceSelectionne && DateHelper.IsEqualTo(Filtre.DateDebut, ExerciceSelection.DtDeb, DateComparisonType.TimeRemoved) &&
-					   DateHelper.IsEqualTo(Filtre.DateFin, ExerciceSelection.DtFin, DateComparisonType.TimeRemoved);
+				return IsExerciceSelectionne && DateHelper.IsEqualTo(Filtre.DateDebut, ExerciceSelection.DtDeb, DateComparisonType.DateOnly) &&
+					   DateHelper.IsEqualTo(Filtre.DateFin, ExerciceSelection.DtFin, DateComparisonType.DateOnly);
 			}
 		}
 		#endregion IsExerciceSelectionneStricte
@@ -312,8 +312,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				// Exact negation of IsExerciceSelectionneStricte: true when no exercice is
 				// selected or either filter bound differs from the exercice dates.
-				return !IsExerciceSelectionne || !DateHelper.IsEqualTo(Filtre.DateDebut, ExerciceSelection.DtDeb, DateComparisonType.TimeRemoved) ||
-					   !DateHelper.IsEqualTo(Filtre.DateFin, ExerciceSelection.DtFin, DateComparisonType.TimeRemoved);
+				return !IsExerciceSelectionne || !DateHelper.IsEqualTo(Filtre.DateDebut, ExerciceSelection.DtDeb, DateComparisonType.DateOnly) ||
+					   !DateHelper.IsEqualTo(Filtre.DateFin, ExerciceSelection.DtFin, DateComparisonType.DateOnly);
 			}
 		}
 		#endregion IsHorsExerciceEtHorsSituation
@@ -337,7 +337,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 				// selected.
 				if (!IsExerciceSelectionne)
 					return RightType.Hidden;
-				return RightType.Modification;
+				return RightType.Update;
 			}
 		}
 
@@ -462,7 +462,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 					return RightType.Hidden;
 				}
 
-				return RightType.Modification;
+				return RightType.Update;
 			}
 		}
 
@@ -582,7 +582,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
 				if (ModeFonctionnementOngletListe == EnumModeFonctionnementOnglet.ModeModification)
 				{
-					result = RightType.Modification;
+					result = RightType.Update;
 				}
 
 				return result;
@@ -761,7 +761,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 				// Same rule as the list tab: only modification mode gives edit rights.
 				if (ModeFonctionnementOngletCloture == EnumModeFonctionnementOnglet.ModeModification)
 				{
-					result = RightType.Modification;
+					result = RightType.Update;
 				}
 
 				return result;

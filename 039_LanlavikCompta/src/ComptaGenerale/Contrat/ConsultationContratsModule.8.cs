@@ -402,7 +402,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 switch (this.EtatVisaModule)
                 {
                     case EnumTypeVisa.NonVise:
-                        return RightType.Invisible;
+                        return RightType.Hidden;
                     case EnumTypeVisa.Vise:
                         return RightType.Update;
                     case EnumTypeVisa.ViseAnterieurement:

@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             e.CanExecute = xGrilleComptes.CurrentColumn != xGrilleComptesCompte
                             && xGrilleComptes.CurrentColumn != xGrilleComptesLibelle
                             && xGrilleComptes.CurrentColumn != null
-                            && FunctionManager.GetEffectiveRightType(xGrilleComptes.CurrentColumn) != RightType.Consultation
+                            && FunctionManager.GetEffectiveRightType(xGrilleComptes.CurrentColumn) != RightType.ReadOnly
                             && xGrilleComptes.SelectedIndex != 0
                             && Module != null
                             && Module.CurrentItems != null

@@ -152,7 +152,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
             get
             {
-                return EstModificationPossible ? RightType.WriteEnabled : RightType.Disabled;
+                return EstModificationPossible ? RightType.Update : RightType.ReadOnly;
             }
         }
 

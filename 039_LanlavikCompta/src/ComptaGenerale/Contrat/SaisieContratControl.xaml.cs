@@ -210,7 +210,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         /// </summary>
         internal void RafraichirTailleColonnesGrille(RightType calculerTVA)
         {
-            if (calculerTVA == RightType.Spécifique)
+            if (calculerTVA == RightType.Update)
             {
                 xDgcEcheancierMontantLoyer.Width = 82;
                 xDgcEcheancierMontantAssurance.Width = 65;

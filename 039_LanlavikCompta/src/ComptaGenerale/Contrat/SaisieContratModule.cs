@@ -463,7 +463,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                         // Visas may be handled only when the situation date, compared by day,
                         // equals the end of the consultation exercise. A situation date one day
                         // before the end disables them.
-                        return DateHelper.IsEqualTo(this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DateSituation.Value, this.ExerciceConsultation.DtFin, DateComparisonType.Date);
+                        return DateHelper.IsEqualTo(this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DateSituation.Value, this.ExerciceConsultation.DtFin, DateComparisonType.DateOnly);
                     }
 
                     // With no situation date, an open consultation exercise is enough.
@@ -558,7 +558,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             // prompts.
             if (e.CurrentValue.HasValue
                         && !Lanlavik.Data.EnumerableHelper.IsNullOrEmpty(affectations)
-                        && !Lanlavik.DateHelper.IsEqualTo(e.CurrentValue, e.ProposedValue, DateComparisonType.Date))
+                        && !Lanlavik.DateHelper.IsEqualTo(e.CurrentValue, e.ProposedValue, DateComparisonType.DateOnly))
             {                
                 if (DialogBox.Confirm(ApplicationResources.Instance.GetString("ComptaGenerale.Emprunt.SaisieEmpruntControl.ChangementDateRealisation")) == MessageBoxResult.Cancel)
                 {
@@ -1881,7 +1881,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 // True when the module visa reference date is on or after the realisation day. A
                 // reference on the same day as the realisation already counts.
                 if (visaModule != null && this.CurrentItem != null && this.CurrentItem.DateRealisation != null)
-                    if (DateHelper.IsGreaterThanOrEqualTo(visaModule.DateReference, this.CurrentItem.DateRealisation.Value, DateComparisonType.Date))
+                    if (DateHelper.IsGreaterThanOrEqualTo(visaModule.DateReference, this.CurrentItem.DateRealisation.Value, DateComparisonType.DateOnly))
                         return true;
 
                 return false;

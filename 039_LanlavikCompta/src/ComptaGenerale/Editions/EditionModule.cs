@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions {
                 // so a missing selection gives ReadOnly instead of throwing.
                 if (TypeEditionCourant != null && TypeEditionCourant.IdentifiantEtat != null && !TypeEditionCourant.IdentifiantEtat.Code.IsNullOrEmpty())
                 {
-                    return RightType.Writable;
+                    return RightType.Update;
                 }
                 else
                 {
@@ -278,7 +278,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions {
         {
             get
             {
-                RightType resultat = RightType.Writable;
+                RightType resultat = RightType.Update;
                 if (ApplicationHelper.EstTortaliaLive())
                 {
                     resultat = RightType.Hidden;
@@ -561,7 +561,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions {
                 // compared without time of day. Example: N starting on 1 January gives an N-1
                 // ending on 31 December of the previous year. If no fiscal year ends exactly there
                 // (gap or missing year), N-1 and N-2 stay unset.
-                Exercice nMoinsUn = resultat.Value.Where(e => DateHelper.IsEqualTo(e.DtFin, filtresEdition.DateDebutN.AddDays(-1), Lanlavik.DateComparisonType.WithoutHoursMinutesSeconds)).FirstOrDefault();
+                Exercice nMoinsUn = resultat.Value.Where(e => DateHelper.IsEqualTo(e.DtFin, filtresEdition.DateDebutN.AddDays(-1), Lanlavik.DateComparisonType.DateOnly)).FirstOrDefault();
                 if (nMoinsUn != null)
                 {
                     filtresEdition.DateDebutNMoinsUn = nMoinsUn.DtDeb;
@@ -569,7 +569,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions {
 
                     // N-2 is searched the same way from the start of N-1, so it is only looked for
                     // when N-1 was found; a break in the chain stops at the first missing year.
-                    Exercice nMoinsDeux = resultat.Value.Where(e => DateHelper.IsEqualTo(e.DtFin, filtresEdition.DateDebutNMoinsUn.Value.AddDays(-1), Lanlavik.DateComparisonType.WithoutHoursMinutesSeconds)).FirstOrDefault();
+                    Exercice nMoinsDeux = resultat.Value.Where(e => DateHelper.IsEqualTo(e.DtFin, filtresEdition.DateDebutNMoinsUn.Value.AddDays(-1), Lanlavik.DateComparisonType.DateOnly)).FirstOrDefault();
                     if (nMoinsDeux != null)
                     {
                         filtresEdition.DateDebutNMoinsDeux = nMoinsDeux.DtDeb;
@@ -653,7 +653,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions {
                 // would throw.
                 if (etat.Version.EstMultidestinataires)
                 {
-                    TypeEditionCourant.DestinataireRightType = RightType.Writable;
+                    TypeEditionCourant.DestinataireRightType = RightType.Update;
                 }
                 else
                 {
@@ -676,9 +676,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions {
             {
                 // NbAnnees decides which fiscal year columns are editable. Example: NbAnnees = 2
                 // shows N and N-1 and hides N-2; 0 hides all three.
-                Filtres.NVisibility = (etat.Version.NbAnnees >= 1) ? RightType.Writable : RightType.Hidden;
-                Filtres.NMoinsUnVisibility = (etat.Version.NbAnnees >= 2) ? RightType.Writable : RightType.Hidden;
-                Filtres.NMoinsDeuxVisibility = (etat.Version.NbAnnees >= 3) ? RightType.Writable : RightType.Hidden;
+                Filtres.NVisibility = (etat.Version.NbAnnees >= 1) ? RightType.Update : RightType.Hidden;
+                Filtres.NMoinsUnVisibility = (etat.Version.NbAnnees >= 2) ? RightType.Update : RightType.Hidden;
+                Filtres.NMoinsDeuxVisibility = (etat.Version.NbAnnees >= 3) ? RightType.Update : RightType.Hidden;
             }
             else
             {

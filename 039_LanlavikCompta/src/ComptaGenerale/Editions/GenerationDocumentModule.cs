@@ -47,10 +47,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                 // When the user lacks access to the folder the chosen storage needs, storage falls
                 // back to Spool; otherwise the other location file name is cleared for a fresh
                 // entry.
-                if (CurrentItem.Stockage == StockageEdition.PDF && CurrentItem.RepertoireArchivageRightType == RightType.DenyAccess
-                    || CurrentItem.Stockage == StockageEdition.XML && CurrentItem.StockageHorsAutreEmplacementRightType == RightType.DenyAccess
-                    || CurrentItem.Stockage == StockageEdition.XMLAndPDF && CurrentItem.RepertoirePublicationRightType == RightType.DenyAccess
-                    || CurrentItem.Stockage == StockageEdition.Excel && CurrentItem.StockageHorsAutreEmplacementRightType == RightType.DenyAccess
+                if (CurrentItem.Stockage == StockageEdition.PDF && CurrentItem.RepertoireArchivageRightType == RightType.Hidden
+                    || CurrentItem.Stockage == StockageEdition.XML && CurrentItem.StockageHorsAutreEmplacementRightType == RightType.Hidden
+                    || CurrentItem.Stockage == StockageEdition.XMLAndPDF && CurrentItem.RepertoirePublicationRightType == RightType.Hidden
+                    || CurrentItem.Stockage == StockageEdition.Excel && CurrentItem.StockageHorsAutreEmplacementRightType == RightType.Hidden
                     )
                     CurrentItem.Stockage = StockageEdition.Spool;
                 else

@@ -57,7 +57,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
 
             // Evol 9124: Refonte du programme d'éditions comptables.
             // Droits de création de la liste des états correspondant aux critères par défaut
-            DestinataireRightType = RightType.FullAccess;
+            DestinataireRightType = RightType.Update;
         }
 
         #endregion Protected - Constructors
@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
         /// Propriété représentant le type de droit des critères de l'édition en cours.
         /// </summary>
         public static readonly ViewValueProperty<TypeEditionUI, TypeEditionModuleBase, RightType> CriteresRightTypeProperty =
-            new ViewValueProperty<TypeEditionUI, TypeEditionModuleBase, RightType>("CriteresRightType", RightType.ConsultationOnly, ViewPropertyOptions.None);
+            new ViewValueProperty<TypeEditionUI, TypeEditionModuleBase, RightType>("CriteresRightType", RightType.ReadOnly, ViewPropertyOptions.None);
 
         #endregion Public - Fields
 
@@ -472,7 +472,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                 // When a report is chosen, the criteria become read-only. Clearing the report
                 // below gives them back FullAccess, so this property always follows whether
                 // IdentifiantEtat is null.
-                e.EntityView.CriteresRightType = RightType.ConsultationOnly;
+                e.EntityView.CriteresRightType = RightType.ReadOnly;
             }
             else
             {
@@ -480,7 +480,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                 // disabled.
                 e.EntityView.ListeIdEtatForme = null;
                 e.EntityView.ListeEtatFormeIsEnabled = false;
-                e.EntityView.CriteresRightType = RightType.FullAccess;
+                e.EntityView.CriteresRightType = RightType.Update;
             }
             // The handler opens an edit scope at its start and opens another one here, so this
             // method never calls EndEdit; a caller that wants the edit closed has to close it

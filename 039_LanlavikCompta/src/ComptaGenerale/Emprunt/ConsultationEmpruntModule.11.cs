@@ -349,7 +349,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             get
             {
-                return ModeSaisiOngletListeDesEmprunts != RightType.Consultation;
+                return ModeSaisiOngletListeDesEmprunts != RightType.ReadOnly;
             }
         }
 
@@ -363,7 +363,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             get
             {
-                return ModeSaisiOngletOperationsCloture != RightType.Consultation;
+                return ModeSaisiOngletOperationsCloture != RightType.ReadOnly;
             }
         }
         #endregion CheckBox des grilles
@@ -452,11 +452,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 if (ManagerPreferenceEmprunt.Instance.EntitePreference.GestionEcritureRembt.GetValueOrDefault()
                     || (InstanceFor<ContextDossierCourant>().EstEnGestion && ManagerPreferenceEmprunt.Instance.EntitePreference.GestionEcritureRembtAssocie.GetValueOrDefault()))
                 {
-                    return RightType.Modification;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.Aucun;
+                    return RightType.None;
                 }
             }
         }
@@ -477,11 +477,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 || ManagerPreferenceEmprunt.Instance.EntitePreference.GestionODClotureAssocie.GetValueOrDefault())
                 || ManagerPreferenceEmprunt.Instance.EntitePreference.GestionTransfertLiasse.GetValueOrDefault())
                 {
-                    return RightType.Modification;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.Aucun;
+                    return RightType.None;
                 }
             }
         }

@@ -93,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                     // cancelling leaves that comment unchanged.
                     CommentaireVisuel NouveauCommentaire = new CommentaireVisuel() { Commentaire = this.VisaModule.Commentaire };
 
-                    if (UIFormProxy<CommentaireFormProxy>.Instance.ShowModalWithButtonOKActivated(NouveauCommentaire, RightType.Acces) == DialogResult.OK)
+                    if (UIFormProxy<CommentaireFormProxy>.Instance.ShowModalWithButtonOKActivated(NouveauCommentaire, RightType.Update) == DialogResult.OK)
                     {
                         this.VisaModule.Entity.Commentaire = NouveauCommentaire.Commentaire;
                         return true;

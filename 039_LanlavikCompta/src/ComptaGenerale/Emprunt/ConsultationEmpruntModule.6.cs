@@ -200,7 +200,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             // A list still in edit mode is saved and switched back to read mode before the entry
             // window opens.
-            if (ModeSaisiOngletListeDesEmprunts == RightType.Write)
+            if (ModeSaisiOngletListeDesEmprunts == RightType.Update)
             {
                 PasserEnModificationOngletListeDesEmpruntsCommandExecuted();
             }
@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             // In read mode this switches to write mode. In write mode it saves, and only drops
             // back to read mode if the save works.
-            if (ModeSaisiOngletListeDesEmprunts == RightType.Read)
+            if (ModeSaisiOngletListeDesEmprunts == RightType.ReadOnly)
             {
                 try
                 {
@@ -249,14 +249,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                     _isShowDialogBoxInformation = true;
                 }
 
-                ModeSaisiOngletListeDesEmprunts = RightType.Write;
+                ModeSaisiOngletListeDesEmprunts = RightType.Update;
                 // Editing the remaining principal is only opened on an active year, when neither
                 // the module nor the current loan carries a visa.
                 if (EstExerciceActif && VisaModule.TypePose != EnumTypeVisa.Visa
                     && Emprunts != null && Emprunts.CurrentItem != null && Emprunts.CurrentItem.VisaTypePose != EnumTypeVisa.Visa)
                 {
                     //Ouvre UI pour choix des emprunts a modif pour le k restant
-                    ModeSaisiOngletListeDesEmpruntsKRestantDuSaisi = RightType.Write;
+                    ModeSaisiOngletListeDesEmpruntsKRestantDuSaisi = RightType.Update;
                     if (OnNeedPassageModifOngletListeDesEmprunts != null)
                     {
                         // Raised only when something is subscribed, with null sender and null
@@ -266,13 +266,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 }
                 else
                 {
-                    ModeSaisiOngletListeDesEmpruntsKRestantDuSaisi = RightType.Read;
+                    ModeSaisiOngletListeDesEmpruntsKRestantDuSaisi = RightType.ReadOnly;
                 }
             }
             else if (Manager.SaveExecutedDefault(this))
             {
-                ModeSaisiOngletListeDesEmprunts = RightType.Read;
-                ModeSaisiOngletListeDesEmpruntsKRestantDuSaisi = RightType.Read;
+                ModeSaisiOngletListeDesEmprunts = RightType.ReadOnly;
+                ModeSaisiOngletListeDesEmpruntsKRestantDuSaisi = RightType.ReadOnly;
             }
         }
 
@@ -295,7 +295,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// </summary>
         private void PasserEnModificationOngletOperationsClotureCommandExecuted()
         {
-            if (ModeSaisiOngletOperationsCloture == RightType.Read)
+            if (ModeSaisiOngletOperationsCloture == RightType.ReadOnly)
             {
                 try
                 {
@@ -316,7 +316,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                     _isShowDialogBoxInformation = true;
                 }
 
-                ModeSaisiOngletOperationsCloture = RightType.Write;
+                ModeSaisiOngletOperationsCloture = RightType.Update;
                 if (OnNeedPassageModifOngletOperationsCloture != null)
                 {
                     OnNeedPassageModifOngletOperationsCloture(null, null);
@@ -324,7 +324,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             }
             else if (Manager.SaveExecutedDefault(this))
             {
-                ModeSaisiOngletOperationsCloture = RightType.Read;
+                ModeSaisiOngletOperationsCloture = RightType.ReadOnly;
             }
         }
 
@@ -452,7 +452,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// </summary>
         private void LancerEmpruntModificationCommandExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            if (ModeSaisiOngletListeDesEmprunts == RightType.Write)
+            if (ModeSaisiOngletListeDesEmprunts == RightType.Update)
             {
                 // On met la saisie en saisi si on clique sur une fonction
                 PasserEnModificationOngletListeDesEmpruntsCommandExecuted();
@@ -637,11 +637,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 return;
             }
 
-            RightType viseeMode = RightType.Write;
+            RightType viseeMode = RightType.Update;
             // When the module already carries a visa, the comment opens read-only.
             if (VisaModule.TypePose == EnumTypeVisa.Visa)
             {
-                viseeMode = RightType.Read;
+                viseeMode = RightType.ReadOnly;
             }
             CommentaireVisuel commentaire = new CommentaireVisuel { Commentaire = VisaModule.Commentaire };
             // Only an Ok result saves. The comment is first applied to the displayed visa module

@@ -390,9 +390,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 // are read-only.
                 if (EstExerciceActif)
                 {
-                    return RightType.CreateOrModify;
+                    return RightType.Update;
                 }
-                return RightType.Consult;
+                return RightType.ReadOnly;
             }
         }
 
@@ -584,9 +584,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                     case EnumTypeVisa.TypeDePoser:
                         return RightType.None;
                     case EnumTypeVisa.TypePose:
-                        return RightType.CreateOrModify;
+                        return RightType.Update;
                     case EnumTypeVisa.TypeExercice:
-                        return RightType.CreateOrModify;
+                        return RightType.Update;
                     default:
                         throw new EnumException(VisaModule.TypePose);
                 }

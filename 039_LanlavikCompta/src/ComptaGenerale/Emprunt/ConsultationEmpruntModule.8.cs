@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 // tab is being edited.
                 if (this.ModeSaisiOngletListeDesEmprunts == RightType.ReadOnly && this.ModeSaisiOngletOperationsCloture == RightType.ReadOnly)
                 {
-                    return RightType.Enabled;
+                    return RightType.Update;
                 }
                 return RightType.ReadOnly;
             }
@@ -475,9 +475,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 // The capital summary tab is hidden when only the company category is selected,
                 // even with a fiscal year selected; a NotAccessible right from the fiscal year is
                 // returned unchanged.
-                if (rightType != RightType.NotAccessible && this.CategorieEntrepriseUniquementSelectionnee == true)
+                if (rightType != RightType.Hidden && this.CategorieEntrepriseUniquementSelectionnee == true)
                 {
-                    return RightType.NotAccessible;
+                    return RightType.Hidden;
                 }
                 return rightType;
             }
@@ -491,9 +491,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 // With no fiscal year selected, the tabs bound to this right are not accessible.
                 if (this.EstExerciceSelectionne == false)
                 {
-                    return RightType.NotAccessible;
+                    return RightType.Hidden;
                 }
-                return RightType.Enabled;
+                return RightType.Update;
             }
         }
 

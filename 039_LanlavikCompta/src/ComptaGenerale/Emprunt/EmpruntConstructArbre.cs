@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             {
                 // The entry is shown only with read-write rights on the loan function; read-only
                 // or no right hides it.
-                return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Modules.Emprunts.EmpruntsEtiquette) == Rights.RightType.ReadWrite;
+                return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Modules.Emprunts.EmpruntsEtiquette) == Rights.RightType.Update;
             }
         }
     }

@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         [DependOn("EstModificationPossible")]
         public RightType AccessibiliteGrille
         {
-            get { return EstModificationPossible ? RightType.ReadWrite : RightType.Read; }
+            get { return EstModificationPossible ? RightType.Update : RightType.ReadOnly; }
         }
 
         [DependOn("EstModificationPossible")]

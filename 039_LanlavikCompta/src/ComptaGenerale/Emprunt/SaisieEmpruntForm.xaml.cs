@@ -294,7 +294,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 case "xIdentification":
                     // The user moves past identification only with write rights on the
                     // characteristics tab. Otherwise Next does nothing.
-                    if (FunctionManager.GetEffectiveRightType(xSEC.xCaracteristiques) == RightType.Write)
+                    if (FunctionManager.GetEffectiveRightType(xSEC.xCaracteristiques) == RightType.Update)
                     {
                         SetVisibleAndSelect(xSEC.xEmprunt, xSEC.xCaracteristiques);
                     }
@@ -343,7 +343,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                         SetVisibleAndSelect(xSEC.xEmprunt, xSEC.xEcheancier);
                     }
 
-                    FunctionManager.SetOverrideRightType(xPrecedent, RightType.Write); // Ce traitement permet de tenir compte de la visibilité sur l'onglet, comme on est sur la page calcul (c'est le dernier onglet créé de base même si il apparait en 3e position)
+                    FunctionManager.SetOverrideRightType(xPrecedent, RightType.Update); // Ce traitement permet de tenir compte de la visibilité sur l'onglet, comme on est sur la page calcul (c'est le dernier onglet créé de base même si il apparait en 3e position)
                     break;
                 case "xEngagements":
                     SetVisibleAndSelect(xSEC.xEmprunt, xSEC.xEcheancier);

@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations
             Wait sablier = new Wait();
             try
             {
-                sablier.Start(WaitDialogMode.WaitForm, WaitOptions.None, ApplicationResources.Instance.GetString("ComptaGenerale.Immobilisations.TransfertEcrituresImmobilisations.TransfertEcrituresImmobilisations.TitreSablier"));
+                sablier.Start(WaitDialogMode.Jauge, WaitOptions.None, ApplicationResources.Instance.GetString("ComptaGenerale.Immobilisations.TransfertEcrituresImmobilisations.TransfertEcrituresImmobilisations.TitreSablier"));
 
                 // Repeats the CanExecute rule so the bookings part is skipped, not sent, when no
                 // journal is set.

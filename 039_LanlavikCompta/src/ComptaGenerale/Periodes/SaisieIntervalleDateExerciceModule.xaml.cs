@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
             if (e.EntityView.DateDebut.HasValue && e.EntityView.DateFin.HasValue)
             {
                 // Comparison uses the full date and time; equal dates are accepted.
-                if (DateHelper.IsGreaterThan(e.EntityView.DateDebut, e.EntityView.DateFin, DateComparisonType.Complete))
+                if (DateHelper.IsGreaterThan(e.EntityView.DateDebut, e.EntityView.DateFin, DateComparisonType.DateAndTime))
                     e.BusinessResult.AddError(BusinessErrorKindsCompta.Common.DateDebutSuperieureDateFin,
                         "ComptaGenerale.Periodes.SaisieIntervalleDateExerciceForm.ErreurDateDebutSuperieureDateFin");
 

@@ -590,7 +590,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
                 // The mandatory checkbox is editable exactly when the standard level is not. For
                 // example, if DroitNiveauStandard is Editable, DroitCaseObligatoire becomes
                 // Forbidden.
-                DroitCaseObligatoire = DroitNiveauStandard == RightType.Editable ? RightType.Forbidden : RightType.Editable;
+                DroitCaseObligatoire = DroitNiveauStandard == RightType.Update ? RightType.Hidden : RightType.Update;
                 // Hiding values that a higher level makes mandatory is on by default unless the
                 // standard level is the editable one, since the standard level has no level above
                 // it to impose values.
@@ -599,7 +599,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
 
             // Export is always turned off here, after any context initialisation. A subclass that
             // wants it must set it again later.
-            VisibiliteExporterPreference = RightType.Forbidden;
+            VisibiliteExporterPreference = RightType.Hidden;
         }
 
 
@@ -647,11 +647,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
         /// </summary>
         protected void DefinirNiveauModifiable()
         {
-            if (DroitNiveauEsclave == RightType.Editable)
+            if (DroitNiveauEsclave == RightType.Update)
             {
                 _niveauModifiable = TypeNiveauPreference.Esclave;
             }
-            else if (DroitNiveauMaitre == RightType.Editable)
+            else if (DroitNiveauMaitre == RightType.Update)
             {
                 _niveauModifiable = TypeNiveauPreference.Maitre;
             }
@@ -676,7 +676,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
             // parent-driven right.
             if (e.EntityView.EstEnLectureSeule)
             {
-                accessibiliteCourante = RightType.Readable;
+                accessibiliteCourante = RightType.ReadOnly;
             }
             else
             {
@@ -694,22 +694,22 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
             {
                 case TypeNiveauPreference.Esclave:
                     e.EntityView.Accessibilite = accessibiliteCourante;
-                    e.EntityView.AccessibiliteMaitre = RightType.Readable;
-                    e.EntityView.AccessibiliteMaitreVO = RightType.Readable;
-                    e.EntityView.AccessibiliteStandard = RightType.Forbidden;
-                    e.EntityView.AccessibiliteStandardVO = RightType.Forbidden;
+                    e.EntityView.AccessibiliteMaitre = RightType.ReadOnly;
+                    e.EntityView.AccessibiliteMaitreVO = RightType.ReadOnly;
+                    e.EntityView.AccessibiliteStandard = RightType.Hidden;
+                    e.EntityView.AccessibiliteStandardVO = RightType.Hidden;
                     break;
                 case TypeNiveauPreference.Maitre:
-                    e.EntityView.Accessibilite = RightType.Forbidden;
+                    e.EntityView.Accessibilite = RightType.Hidden;
                     e.EntityView.AccessibiliteMaitre = accessibiliteCourante;
                     e.EntityView.AccessibiliteMaitreVO = accessibiliteCouranteEtalon;
-                    e.EntityView.AccessibiliteStandard = RightType.Readable;
-                    e.EntityView.AccessibiliteStandardVO = RightType.Readable;
+                    e.EntityView.AccessibiliteStandard = RightType.ReadOnly;
+                    e.EntityView.AccessibiliteStandardVO = RightType.ReadOnly;
                     break;
                 case TypeNiveauPreference.Standard:
-                    e.EntityView.Accessibilite = RightType.Forbidden;
-                    e.EntityView.AccessibiliteMaitre = RightType.Forbidden;
-                    e.EntityView.AccessibiliteMaitreVO = RightType.Forbidden;
+                    e.EntityView.Accessibilite = RightType.Hidden;
+                    e.EntityView.AccessibiliteMaitre = RightType.Hidden;
+                    e.EntityView.AccessibiliteMaitreVO = RightType.Hidden;
                     e.EntityView.AccessibiliteStandard = accessibiliteCourante;
                     e.EntityView.AccessibiliteStandardVO = accessibiliteCouranteEtalon;
                     break;
@@ -727,11 +727,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
         /// <returns>le droit d'accessibilité de la préférence.</returns>
         private RightType ObtenirAccessibilite(PreferenceComptaView<TPreferenceEnum> preference)
         {
-            RightType accessibiliteDeBase = RightType.Editable;
+            RightType accessibiliteDeBase = RightType.Update;
 
             if (preference.EstValeurNiveauSupObligatoire(_niveauModifiable))
             {
-                accessibiliteDeBase = RightType.Forbidden;
+                accessibiliteDeBase = RightType.Hidden;
             }
             else if (!GuidHelper.IsNullOrEmpty(preference.PreferenceParente))
             {
@@ -791,14 +791,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
                 {
                     // Equals is called on the configured value, not on the parent value, so a null
                     // parent value gives false here instead of throwing.
-                    return (configAccessibilite.ValeurActivation.Equals(valeurParente)) ? RightType.Editable : RightType.Readable;
+                    return (configAccessibilite.ValeurActivation.Equals(valeurParente)) ? RightType.Update : RightType.ReadOnly;
                 }
                 else
                 {
                     // This branch runs only when ValeurActivation is null, so it compares null
                     // with the parent value by reference: Editable only when the parent value is
                     // null.
-                    return configAccessibilite.ValeurActivation == valeurParente ? RightType.Editable : RightType.Readable;
+                    return configAccessibilite.ValeurActivation == valeurParente ? RightType.Update : RightType.ReadOnly;
                 }
 
             }
@@ -806,20 +806,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
             {
                 if (configAccessibilite.ValeurDesactivation != null)
                 {
-                    return (configAccessibilite.ValeurDesactivation.Equals(valeurParente)) ? RightType.Readable : RightType.Editable;
+                    return (configAccessibilite.ValeurDesactivation.Equals(valeurParente)) ? RightType.ReadOnly : RightType.Update;
                 }
                 else
                 {
                     // ValeurDesactivation is null here, so the child becomes Readable only when
                     // the parent value is also null.
-                    return configAccessibilite.ValeurDesactivation == valeurParente ? RightType.Readable : RightType.Editable;
+                    return configAccessibilite.ValeurDesactivation == valeurParente ? RightType.ReadOnly : RightType.Update;
                 }
             }
             else
             {
                 // Without an activation or deactivation setting, the parent value has no effect
                 // and the child stays editable.
-                return RightType.Editable;
+                return RightType.Update;
             }
         }
 
@@ -848,14 +848,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
                             case TypeNiveauPreference.Esclave:
                                 // A read-only child stays Readable, but the VO columns still
                                 // receive the parent-driven right.
-                                preference.Accessibilite = preference.EstEnLectureSeule ? RightType.Readable : accessibiliteCourante;
+                                preference.Accessibilite = preference.EstEnLectureSeule ? RightType.ReadOnly : accessibiliteCourante;
                                 break;
                             case TypeNiveauPreference.Maitre:
-                                preference.AccessibiliteMaitre = preference.EstEnLectureSeule ? RightType.Readable : accessibiliteCourante;
+                                preference.AccessibiliteMaitre = preference.EstEnLectureSeule ? RightType.ReadOnly : accessibiliteCourante;
                                 preference.AccessibiliteMaitreVO = accessibiliteCourante;
                                 break;
                             case TypeNiveauPreference.Standard:
-                                preference.AccessibiliteStandard = preference.EstEnLectureSeule ? RightType.Readable : accessibiliteCourante;
+                                preference.AccessibiliteStandard = preference.EstEnLectureSeule ? RightType.ReadOnly : accessibiliteCourante;
                                 preference.AccessibiliteStandardVO = accessibiliteCourante;
                                 break;
                         }
@@ -879,7 +879,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
                         // When the parent makes the child inactive and a default value for the
                         // inactive state is configured, that default overwrites the child's value
                         // at the changed level.
-                        if (accessibiliteCourante == RightType.Readable && preference.ConfigAccessibilite.ValeurParDefautSiNonActif != null)
+                        if (accessibiliteCourante == RightType.ReadOnly && preference.ConfigAccessibilite.ValeurParDefautSiNonActif != null)
                         {
                             // BeginEdit comes before the assignment so that the forced value
                             // counts as an edit and is saved with the other changes.
@@ -915,7 +915,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
         /// <returns>la valeur du droit.</returns>
         protected RightType ObtenirDroitNiveau(TypeNiveauPreference typeNiveauPreference)
         {
-            RightType valeurDroit = RightType.Forbidden;
+            RightType valeurDroit = RightType.Hidden;
 
             switch (typeNiveauPreference)
             {
@@ -941,9 +941,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
         {
             if (_contexte.EstDossierCourantEtalon)
             {
-                return RightType.Forbidden;
+                return RightType.Hidden;
             }
-            return RightType.Editable;
+            return RightType.Update;
         }
 
         /// <summary>
@@ -952,16 +952,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
         /// <returns>Retourne le plus haut droit du niveau maitre</returns> 
         protected virtual RightType DetermineRightTypeNiveauMaitre()
         {
-            RightType valeurDroit = RightType.Forbidden;
+            RightType valeurDroit = RightType.Hidden;
 
             if (!_contexte.EstDossierCourantEtalon)
             {
-                valeurDroit = RightType.Readable;
+                valeurDroit = RightType.ReadOnly;
             }
             else if (_contexte.EstDossierCourantEtalon
                      && !_contexte.EstDossierCourantEtalonStandard)
             {
-                valeurDroit = RightType.Editable;
+                valeurDroit = RightType.Update;
             }
             return valeurDroit;
         }
@@ -972,11 +972,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
         /// <returns>Retourne le plus haut droit du niveau standard</returns>
         protected virtual RightType DetermineRightTypeNiveauStandard()
         {
-            RightType valeurDroit = RightType.Forbidden;
+            RightType valeurDroit = RightType.Hidden;
 
             if (_contexte.EstDossierCourantEtalon)
             {
-                valeurDroit = _contexte.EstDossierCourantEtalonStandard ? RightType.Editable : RightType.Readable;
+                valeurDroit = _contexte.EstDossierCourantEtalonStandard ? RightType.Update : RightType.ReadOnly;
             }
 
             return valeurDroit;
@@ -1389,7 +1389,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
                 if (preferenceParente != null)
                 {
                     var valeurPreferenceParente = ObtenirPreferenceComptaValeurViewPourNiveauModifiable(preferenceParente);
-                    verrouille = (DetermineAccessibilitePreference(preferenceComptaView.ConfigAccessibilite.Entity, valeurPreferenceParente.Valeur) == RightType.Readable);
+                    verrouille = (DetermineAccessibilitePreference(preferenceComptaView.ConfigAccessibilite.Entity, valeurPreferenceParente.Valeur) == RightType.ReadOnly);
                 }
             }
             string valeurEtendue = SaisieIntervallesComptesFormProxy.Instance.ShowModal(valeurCourante, verrouille);
@@ -1572,7 +1572,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
         {
             // A preference that is Forbidden is never passed to the overridable hook, so
             // subclasses cannot make it visible there.
-            if (accessibiliteCourante != RightType.Forbidden)
+            if (accessibiliteCourante != RightType.Hidden)
             {
                 this.SurchargerAccessibilite(preference);
             }

@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
 
             // No mask, or the all-transfers mask, allows editing the workstation level.
             if (!this.IdMasque.HasValue || this.IdMasque == EnumHelper.GetNumericValue(MasqueTransfert.TousLesTransferts))
-                rightType = RightType.Modification;
+                rightType = RightType.Update;
 
             return rightType;
         }
@@ -189,10 +189,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
             // With no mask or the all-transfers mask the shared level is only viewable; the
             // receive and manual-terminal masks allow editing it; any other mask gives no right.
             if (!this.IdMasque.HasValue || this.IdMasque == EnumHelper.GetNumericValue(MasqueTransfert.TousLesTransferts))
-                rightType = RightType.ConsultationSeule;
+                rightType = RightType.ReadOnly;
             else if (this.IdMasque == EnumHelper.GetNumericValue(MasqueTransfert.TransfertsARecevoir) ||
                      this.IdMasque == EnumHelper.GetNumericValue(MasqueTransfert.TransfertsManuelsTerminal))
-                rightType = RightType.Modification;
+                rightType = RightType.Update;
 
             return rightType;
         }

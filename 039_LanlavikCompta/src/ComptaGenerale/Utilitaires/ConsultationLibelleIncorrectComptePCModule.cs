@@ -196,7 +196,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
         /// </summary>
         private static void MiseEnEditionCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationLibelleIncorrectComptePCModule> e)
         {
-            e.EntityView.DroitEditionDataGridLibelle = RightType.Edition;
+            e.EntityView.DroitEditionDataGridLibelle = RightType.Update;
         }
 
         /// <summary>

@@ -59,7 +59,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                 if (brListeFinaleDossierCandidat.IsSuccess && brListeFinaleDossierCandidat.Value != null && brListeFinaleDossierCandidat.Value.Count > 0)
                 {   // Lancement de la boucle de traitement
                     Wait wait = new Wait();
-                    wait.Start(WaitOptions.ShowProgression, brListeFinaleDossierCandidat.Value.Count, "Correction données", "Début traitement");
+                    wait.Start(WaitOptions.None, brListeFinaleDossierCandidat.Value.Count, "Correction données", "Début traitement");
 
                     try
                     {
@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
             lstLigne.Add("Réparation dossier : " + codeDossier);
             // Milliseconds to seconds with two decimals, e.g. 12345 ms gives 12.35 s; the decimal
             // separator follows the current culture.
-            decimal tempsTraitementSecond = Math.Round(Math.RoundKind.Arithmetic, ((decimal)tempsTraitement / 1000), 2);
+            decimal tempsTraitementSecond = Math.Round(Math.RoundKind.RoundOff, ((decimal)tempsTraitement / 1000), 2);
             lstLigne.Add("Durée traitement : " + tempsTraitementSecond.ToString(CultureInfo.CurrentCulture) + "s");
             lstLigne.Add("Réutilisation activite dossier : " + brReparation.Value.NbActivitesRebrancheesSurDossier);
             lstLigne.Add("Réutilisation activite étalon : " + brReparation.Value.NbActivitesRepriseEtalon);

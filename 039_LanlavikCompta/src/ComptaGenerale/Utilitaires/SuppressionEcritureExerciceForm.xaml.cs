@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                             {
                                 ressaieService = false;
                                 Wait myWait = new Wait();
-                                myWait.Start(WaitDialogMode.Standard, WaitOptions.None, 1, ApplicationResources.Instance.GetString("ComptaGenerale.Utilitaires.SuppressionEcritureExercice.SuppressionEcrituresExercice"), ApplicationResources.Instance.GetString("ComptaGenerale.Utilitaires.SuppressionEcritureExercice.SuppressionEcrituresExercice"));
+                                myWait.Start(WaitDialogMode.Jauge, WaitOptions.None, 1, ApplicationResources.Instance.GetString("ComptaGenerale.Utilitaires.SuppressionEcritureExercice.SuppressionEcrituresExercice"), ApplicationResources.Instance.GetString("ComptaGenerale.Utilitaires.SuppressionEcritureExercice.SuppressionEcrituresExercice"));
                                 try
                                 {
                                     // The service runs on a worker thread while this thread polls

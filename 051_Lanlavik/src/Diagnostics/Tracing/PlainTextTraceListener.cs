@@ -130,7 +130,7 @@ namespace Lanlavik.Diagnostics.Tracing {
 
             var isAppInfoForLogEnabled = traceContext != null && EnableApplicationInformationsForTextLog;
             // Without parameters a message is logged at Info level.
-            var traceLevel = traceMessageParams == null ? TraceLevel.Info : traceMessageParams.TraceEntityLevel;
+            var traceLevel = traceMessageParams == null ? TraceLevel.Verbose : traceMessageParams.TraceEntityLevel;
             string logEntry = PlainTextTraceListenerHelper.FormatMessage(traceMessage, traceLevel, isAppInfoForLogEnabled ? traceContext : null);
 
             // A single line without break is written only when the caller asked for it and no

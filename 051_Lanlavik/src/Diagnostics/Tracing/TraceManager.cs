@@ -131,7 +131,7 @@ namespace Lanlavik.Diagnostics.Tracing
             {
                 // Levels ordered above Information are capped back to Error, so a config value can
                 // raise tracing at most to Information.
-                if (parsedValue > TraceLevel.Information)
+                if (parsedValue > TraceLevel.Verbose)
                 {
                     return TraceLevel.Error;
                 }

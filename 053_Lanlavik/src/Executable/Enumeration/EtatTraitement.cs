@@ -25,29 +25,5 @@ namespace Lanlavik.Executable.Enumeration
 		/// Le traitement s'est arrêté sur une erreur.
 		/// </summary>
 		Erreur,
-
-		#region Synonymes de EnAttente
-
-		ENATTENTE = EnAttente,
-
-		#endregion
-
-		#region Synonymes de Termine
-
-		TERMINE = Termine,
-
-		#endregion
-
-		#region Synonymes de Annule
-
-		ANNULE = Annule,
-
-		#endregion
-
-		#region Synonymes de Erreur
-
-		ERREUR = Erreur,
-
-		#endregion
 	}
 }

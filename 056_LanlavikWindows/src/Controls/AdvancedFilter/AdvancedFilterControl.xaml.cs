@@ -697,7 +697,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 FilterView filterView = sender as FilterView;
                 // The handler reacts only when the criterion's right side becomes fulfilled. Other
                 // changes leave the subscription in place.
-                if (filterView != null && filterView.CriterionRightType == RightType.Fulfilled)
+                if (filterView != null && filterView.CriterionRightType == RightType.Update)
                 {
                     if (_filterViewEventPropertyChangedRegistered.ContainsKey(filterView))
                     {

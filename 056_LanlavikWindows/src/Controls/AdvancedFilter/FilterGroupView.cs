@@ -107,11 +107,11 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 // from two filters on.
                 if (Filters.Count <= 1)
                 {
-                    return RightType.Invisible;
+                    return RightType.Hidden;
                 }
                 else
                 { 
-                    return RightType.Editable;
+                    return RightType.Update;
                 }
             }
         }

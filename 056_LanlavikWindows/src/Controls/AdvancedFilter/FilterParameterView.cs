@@ -188,31 +188,31 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                     {
                         // Changement du critère en "Dans" ou "Pas dans" alors que ce n'était pas le cas auparavant
                         // La valeur simple doit être nulle
-                        if (e.EntityView.ValueDateRightType == RightType.Writable)
+                        if (e.EntityView.ValueDateRightType == RightType.Update)
                         {
                             e.EntityView.ValueDate = null;
                         }
-                        else if (e.EntityView.ValueBooleanRightType == RightType.Writable)
+                        else if (e.EntityView.ValueBooleanRightType == RightType.Update)
                         {
                             e.EntityView.ValueBoolean = null;
                         }
-                        else if (e.EntityView.ValueTypeDecimalRightType == RightType.Writable)
+                        else if (e.EntityView.ValueTypeDecimalRightType == RightType.Update)
                         {
                             e.EntityView.ValueTypeDecimal = null;
                         }
-                        else if (e.EntityView.ValueTypeIntegerRightType == RightType.Writable)
+                        else if (e.EntityView.ValueTypeIntegerRightType == RightType.Update)
                         {
                             e.EntityView.ValueTypeInteger = null;
                         }
-                        else if (e.EntityView.ValueStringRightType == RightType.Writable)
+                        else if (e.EntityView.ValueStringRightType == RightType.Update)
                         {
                             e.EntityView.ValueString = null;
                         }
-                        else if (e.EntityView.ValueLookupRightType == RightType.Writable)
+                        else if (e.EntityView.ValueLookupRightType == RightType.Update)
                         {
                             e.EntityView.ValueLookup = null;
                         }
-                        else if (e.EntityView.ValueTimeRightType == RightType.Writable)
+                        else if (e.EntityView.ValueTimeRightType == RightType.Update)
                         {
                             e.EntityView.ValueTime = null;
                         }
@@ -673,22 +673,22 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 ValueTypeInteger = null;
                 ValueString = null;
                 ValueTime = null;
-                if (ValueBooleanRightType == RightType.Writable)
+                if (ValueBooleanRightType == RightType.Update)
                 {
                     // An "as" cast yields null when Value has another type, so a value left by a
                     // different field type ends up as an empty editor instead of raising an
                     // exception.
                     ValueBoolean = Value as bool?;
                 }
-                else if (ValueDateRightType == RightType.Writable)
+                else if (ValueDateRightType == RightType.Update)
                 {
                     ValueDate = Value as DateTime?;
                 }
-                else if (ValueLookupRightType == RightType.Writable)
+                else if (ValueLookupRightType == RightType.Update)
                 {
                     ValueLookup = Value;
                 }
-                else if (ValueTypeDecimalRightType == RightType.Writable)
+                else if (ValueTypeDecimalRightType == RightType.Update)
                 {
                     if (Value != null)
                     {
@@ -702,17 +702,17 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                         ValueTypeDecimal = null;
                     }
                 }
-                else if (ValueTypeIntegerRightType == RightType.Writable)
+                else if (ValueTypeIntegerRightType == RightType.Update)
                 {
                     ValueTypeInteger = Value as int?;
                 }
-                else if (ValueStringRightType == RightType.Writable)
+                else if (ValueStringRightType == RightType.Update)
                 {
                     // The string editor shows an empty string rather than null when there is no
                     // value.
                     ValueString = Value != null ? Value.ToString() : string.Empty;
                 }
-                else if (ValueTimeRightType == RightType.Writable)
+                else if (ValueTimeRightType == RightType.Update)
                 {
                     ValueTime = Value as decimal?;
                 }
@@ -767,31 +767,31 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
         private static void FillValueError(EntityInstancePropertyValidatingEventArgs<Filter, FilterParameterView> e)
         {
             // Si Valeur = null alors on retourne une erreur
-            if (e.EntityView.ValueDateRightType == RightType.Writable)
+            if (e.EntityView.ValueDateRightType == RightType.Update)
             {
                 e.EntityView.CheckBusinessError(() => e.EntityView.ValueDate, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
             }
-            else if (e.EntityView.ValueBooleanRightType == RightType.Writable)
+            else if (e.EntityView.ValueBooleanRightType == RightType.Update)
             {
                 e.EntityView.CheckBusinessError(() => e.EntityView.ValueBoolean, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
             }
-            else if (e.EntityView.ValueTypeDecimalRightType == RightType.Writable)
+            else if (e.EntityView.ValueTypeDecimalRightType == RightType.Update)
             {
                 e.EntityView.CheckBusinessError(() => e.EntityView.ValueTypeDecimal, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
             }
-            else if (e.EntityView.ValueTypeIntegerRightType == RightType.Writable)
+            else if (e.EntityView.ValueTypeIntegerRightType == RightType.Update)
             {
                 e.EntityView.CheckBusinessError(() => e.EntityView.ValueTypeInteger, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
             }
-            else if (e.EntityView.ValueStringRightType == RightType.Writable)
+            else if (e.EntityView.ValueStringRightType == RightType.Update)
             {
                 e.EntityView.CheckBusinessError(() => e.EntityView.ValueString, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
             }
-            else if (e.EntityView.ValueLookupRightType == RightType.Writable)
+            else if (e.EntityView.ValueLookupRightType == RightType.Update)
             {
                 e.EntityView.CheckBusinessError(() => e.EntityView.ValueLookup, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
             }
-            else if (e.EntityView.ValueTimeRightType == RightType.Writable)
+            else if (e.EntityView.ValueTimeRightType == RightType.Update)
             {
                 e.EntityView.CheckBusinessError(() => e.EntityView.ValueTime, BusinessErrorKinds.FieldRef.Required, ResourceTypes.Framework, "AdvancedFilter.AdvancedFilter.ValueCannotBeNull");
             }
@@ -845,7 +845,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 }
                 else
                 {
-                    return RightType.Writable;
+                    return RightType.Update;
                 }
             }
         }
@@ -879,7 +879,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                     {
                         // A string field that also has a lookup uses the lookup editor, not free
                         // text. This is why ValueLookupRightType is listed as a dependency.
-                        result = RightTypeHelper.VisibilityToRightType(ValueLookupRightType != RightType.Writable && filterField.FieldType == FieldType.String);
+                        result = RightTypeHelper.VisibilityToRightType(ValueLookupRightType != RightType.Update && filterField.FieldType == FieldType.String);
                     }
 
                     return result;

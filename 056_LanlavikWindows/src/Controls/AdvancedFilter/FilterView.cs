@@ -180,8 +180,8 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 // The field selector stays editable only until a field is chosen, after which it
                 // is protected. CriterionRightType below is its mirror image.
                 return string.IsNullOrEmpty(this.FilterFieldId)
-                    ? RightType.Full
-                    : RightType.Protected;
+                    ? RightType.Update
+                    : RightType.ReadOnly;
             }
         }
 
@@ -191,8 +191,8 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
             get
             {
                 return string.IsNullOrEmpty(this.FilterFieldId)
-                    ? RightType.Protected
-                    : RightType.Full;
+                    ? RightType.ReadOnly
+                    : RightType.Update;
             }
         }
 
@@ -212,7 +212,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 {
                     if (string.IsNullOrEmpty(this.FilterFieldId))
                     {
-                        return RightType.Protected;
+                        return RightType.ReadOnly;
                     }
                     else
                     {
@@ -235,7 +235,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                                 // The string editor is shown only for string fields whose lookup
                                 // editor is not Full. This is why the property also depends on
                                 // ValueLookupRightType.
-                                propertyRightType = (ValueLookupRightType != RightType.Full && field.FieldType == FieldType.String).VisibilityToRightType();
+                                propertyRightType = (ValueLookupRightType != RightType.Update && field.FieldType == FieldType.String).VisibilityToRightType();
                             }
                             return propertyRightType;
                         }
@@ -596,31 +596,31 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                     {
                         // These right types are read before the new criterion is applied, so they
                         // describe the editor visible under the old criterion.
-                        if (e.EntityView.ValueDateRightType == RightType.Full)
+                        if (e.EntityView.ValueDateRightType == RightType.Update)
                         {
                             e.EntityView.ValueDate = null;
                         }
-                        else if (e.EntityView.ValueBooleanRightType == RightType.Full)
+                        else if (e.EntityView.ValueBooleanRightType == RightType.Update)
                         {
                             e.EntityView.ValueBoolean = null;
                         }
-                        else if (e.EntityView.ValueTypeDecimalRightType == RightType.Full)
+                        else if (e.EntityView.ValueTypeDecimalRightType == RightType.Update)
                         {
                             e.EntityView.ValueTypeDecimal = null;
                         }
-                        else if (e.EntityView.ValueTypeIntegerRightType == RightType.Full)
+                        else if (e.EntityView.ValueTypeIntegerRightType == RightType.Update)
                         {
                             e.EntityView.ValueTypeInteger = null;
                         }
-                        else if (e.EntityView.ValueStringRightType == RightType.Full)
+                        else if (e.EntityView.ValueStringRightType == RightType.Update)
                         {
                             e.EntityView.ValueString = null;
                         }
-                        else if (e.EntityView.ValueLookupRightType == RightType.Full)
+                        else if (e.EntityView.ValueLookupRightType == RightType.Update)
                         {
                             e.EntityView.ValueLookup = null;
                         }
-                        else if (e.EntityView.ValueTimeRightType == RightType.Full)
+                        else if (e.EntityView.ValueTimeRightType == RightType.Update)
                         {
                             e.EntityView.ValueTime = null;
                         }
@@ -762,19 +762,19 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 this.ValueString = null;
                 this.ValueTime = null;
 
-                if (this.ValueBooleanRightType == RightType.Full)
+                if (this.ValueBooleanRightType == RightType.Update)
                 {
                     this.ValueBoolean = this.Value as bool?;
                 }
-                else if (this.ValueDateRightType == RightType.Full)
+                else if (this.ValueDateRightType == RightType.Update)
                 {
                     this.ValueDate = this.Value as DateTime?;
                 }
-                else if (this.ValueLookupRightType == RightType.Full)
+                else if (this.ValueLookupRightType == RightType.Update)
                 {
                     this.ValueLookup = this.Value;
                 }
-                else if (this.ValueTypeDecimalRightType == RightType.Full)
+                else if (this.ValueTypeDecimalRightType == RightType.Update)
                 {
                     if (this.Value != null)
                     {
@@ -787,17 +787,17 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                         this.ValueTypeDecimal = null;
                     }
                 }
-                else if (this.ValueTypeIntegerRightType == RightType.Full)
+                else if (this.ValueTypeIntegerRightType == RightType.Update)
                 {
                     this.ValueTypeInteger = this.Value as int?;
                 }
-                else if (this.ValueStringRightType == RightType.Full)
+                else if (this.ValueStringRightType == RightType.Update)
                 {
                     // The string editor receives an empty string rather than null when Value is
                     // null.
                     this.ValueString = this.Value != null ? this.Value.ToString() : string.Empty;
                 }
-                else if (this.ValueTimeRightType == RightType.Full)
+                else if (this.ValueTimeRightType == RightType.Update)
                 {
                     this.ValueTime = this.Value as decimal?;
                 }

@@ -64,8 +64,8 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
 					Diagnostics.Trace.Write(
 						ex,
 						"Une correction manuelle est proposée au client",
-						Diagnostics.TraceLevel.Information,
-						Diagnostics.ExceptionUserImpact.UserAction);
+						Diagnostics.TraceLevel.Verbose,
+						Diagnostics.ExceptionUserImpact.ApplicationContinuedAfterDialogBox);
 
 					// Deux choix possibles :
 					//  1) ignorer le problème et ne rien charger

@@ -14,7 +14,7 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
 	{
 		private static object Convert(object value)
 		{
-			RightType right = RightType.Forbidden;
+			RightType right = RightType.Hidden;
 
 			// A null value yields Forbidden; a boxed value of another type throws
 			// InvalidCastException.
@@ -23,7 +23,7 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
 			// Authorized.
 			if (totalPage.HasValue && totalPage.Value > 1)
 			{
-				right = RightType.Authorized;
+				right = RightType.Update;
 			}
 
 			return right;

@@ -931,7 +931,7 @@ namespace Lanlavik.Windows.Input.Primitives
 		{
 			// Only Full rights enable the action; any other right type disables it through the
 			// coercion above.
-			this.IsEnabled = rightType == Lanlavik.Rights.RightType.Full;
+			this.IsEnabled = rightType == Lanlavik.Rights.RightType.Update;
 		}
 
 		#region ToString

@@ -28,7 +28,7 @@ namespace Lanlavik.Windows.Lookups.Descriptor
         /// </summary>
         public static readonly DependencyProperty FilterVisibilityProperty = DependencyProperty.Register("FilterVisibility", typeof(Visibility), typeof(FormDescriptor), new UIPropertyMetadata(Visibility.Visible));
 
-        public static readonly DependencyProperty FilterRightTypeProperty = DependencyProperty.Register("FilterRightType", typeof(RightType), typeof(FormDescriptor), new UIPropertyMetadata(RightType.Reader));
+        public static readonly DependencyProperty FilterRightTypeProperty = DependencyProperty.Register("FilterRightType", typeof(RightType), typeof(FormDescriptor), new UIPropertyMetadata(RightType.ReadOnly));
 
         public static readonly DependencyProperty ClearFiltersModeProperty = DependencyProperty.Register("ClearFiltersMode", typeof(LookupClearFiltersMode), typeof(FormDescriptor), new UIPropertyMetadata(LookupClearFiltersMode.Clear));
 
@@ -62,13 +62,13 @@ namespace Lanlavik.Windows.Lookups.Descriptor
 
         public static readonly DependencyProperty DetailsVisibilityProperty = DependencyProperty.Register("DetailsVisibility", typeof(Visibility), typeof(FormDescriptor), new UIPropertyMetadata(Visibility.Visible));
 
-        public static readonly DependencyProperty DetailsRightTypeProperty = DependencyProperty.Register("DetailsRightType", typeof(RightType), typeof(FormDescriptor), new UIPropertyMetadata(RightType.Reader));
+        public static readonly DependencyProperty DetailsRightTypeProperty = DependencyProperty.Register("DetailsRightType", typeof(RightType), typeof(FormDescriptor), new UIPropertyMetadata(RightType.ReadOnly));
 
         public static readonly DependencyProperty IsDetailsExpandedProperty = DependencyProperty.Register("IsDetailsExpanded", typeof(bool), typeof(FormDescriptor), new UIPropertyMetadata(false));
 
         public static readonly DependencyProperty SearchVisibilityProperty = DependencyProperty.Register("SearchVisibility", typeof(Visibility), typeof(FormDescriptor), new UIPropertyMetadata(Visibility.Visible));
 
-        public static readonly DependencyProperty SearchRightTypeProperty = DependencyProperty.Register("SearchRightType", typeof(RightType), typeof(FormDescriptor), new UIPropertyMetadata(RightType.Reader));
+        public static readonly DependencyProperty SearchRightTypeProperty = DependencyProperty.Register("SearchRightType", typeof(RightType), typeof(FormDescriptor), new UIPropertyMetadata(RightType.ReadOnly));
 
         public static readonly DependencyProperty SearchPartProperty = DependencyProperty.Register("SearchPart", typeof(ControlTemplate), typeof(FormDescriptor), new UIPropertyMetadata(null));
 

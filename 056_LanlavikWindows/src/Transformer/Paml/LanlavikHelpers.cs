@@ -488,7 +488,7 @@ namespace Lanlavik.Windows.Transformer.Paml
             switch (valueString)
             {
                 case "ReadWrite":
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 case "ReadOnly":
                     return RightType.ReadOnly;
                 default:

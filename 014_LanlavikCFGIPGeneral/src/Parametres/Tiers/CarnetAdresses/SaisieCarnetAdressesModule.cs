@@ -669,7 +669,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
             get
             {
                 // Without parameters the copy option falls back to read-only.
-                return this.ParamsCarnetAdresses != null && this.ParamsCarnetAdresses.CopieVisible ? RightType.ReadWrite : RightType.ReadOnly;
+                return this.ParamsCarnetAdresses != null && this.ParamsCarnetAdresses.CopieVisible ? RightType.Update : RightType.ReadOnly;
             }
         }
         /// <summary>

@@ -279,7 +279,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
                 {
                     return RightType.ReadOnly;                   
                 }
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
         /// <summary>

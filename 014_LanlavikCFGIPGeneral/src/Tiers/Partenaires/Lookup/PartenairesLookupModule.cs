@@ -280,7 +280,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.Lookup
 			Params.Nom = string.Empty;
 			// The type filter is reset only when the user may change it. A type imposed with
 			// read-only rights survives a clear.
-			if (Params.TypePartenaireModifiableRightType == RightType.Write)
+			if (Params.TypePartenaireModifiableRightType == RightType.Update)
 			{
 				Params.TypePartenaire = null;
 			}
@@ -338,7 +338,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.Lookup
 						{
 							// A hidden partner is rejected only when hidden partners are not shown
 							// and the user has read-only rights on that option.
-							if (!Params.VoirPartenairesMasques.Value && Params.VoirPartenairesMasquesRightType == RightType.Read)
+							if (!Params.VoirPartenairesMasques.Value && Params.VoirPartenairesMasquesRightType == RightType.ReadOnly)
 							{
 								// On affiche un message d'erreur de lookup.
 								CheckBusinessError(BusinessErrorKinds.Lookup.LookupBase, "CFGIP.General.Tiers.Partenaires.PartenairesLookupModule.PartenaireNonUtilisable", text);
@@ -358,7 +358,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.Lookup
 						{
 							if (Params.TypePartenaire.HasValue)
 							{
-								if (Params.TypePartenaire.Value == TypePartenaire.CentreExploitation && Params.TypePartenaireModifiableRightType == RightType.Read)
+								if (Params.TypePartenaire.Value == TypePartenaire.CentreExploitation && Params.TypePartenaireModifiableRightType == RightType.ReadOnly)
 								{
 									// On affiche un message d'erreur de lookup.
 									CheckBusinessError(BusinessErrorKinds.Lookup.LookupBase, "CFGIP.General.Tiers.Partenaires.PartenairesLookupModule.PasPartenaireCEC", text);
@@ -379,7 +379,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.Lookup
 						{
 							if (Params.TypePartenaire.HasValue)
 							{
-								if (Params.TypePartenaire.Value == TypePartenaire.CentreExploitation && Params.TypePartenaireModifiableRightType == RightType.Read)
+								if (Params.TypePartenaire.Value == TypePartenaire.CentreExploitation && Params.TypePartenaireModifiableRightType == RightType.ReadOnly)
 								{
 									if (Params.UtiliseVisaFiscal.HasValue)
 									{

@@ -75,7 +75,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls
 		/// Type de droit du type de tiers
 		/// </summary>
 		public static readonly DependencyProperty TypeTiersRightTypeProperty =
-			DependencyProperty.Register("TypeTiersRightType", typeof(RightType), typeof(DetailPartenairesInterlocuteur), new FrameworkPropertyMetadata(RightType.Write));
+			DependencyProperty.Register("TypeTiersRightType", typeof(RightType), typeof(DetailPartenairesInterlocuteur), new FrameworkPropertyMetadata(RightType.Update));
 
 
 		/// <summary>
@@ -355,7 +355,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls
 		/// Type de droit du groupe qui contient les informations du visa fiscal
 		/// </summary>
 		public static readonly DependencyProperty GroupVisaFiscalRightTypeProperty =
-			DependencyProperty.Register("GroupVisaFiscalRightType", typeof(RightType), typeof(DetailPartenairesInterlocuteur), new PropertyMetadata(RightType.Write));
+			DependencyProperty.Register("GroupVisaFiscalRightType", typeof(RightType), typeof(DetailPartenairesInterlocuteur), new PropertyMetadata(RightType.Update));
 
 		/// <summary>
 		/// Numéro de registre
@@ -423,13 +423,13 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls
 		/// Type de droit de la colonne visaPartenaire CEC
 		/// </summary>
 		public static readonly DependencyProperty ColonnePartenaireCECClientRattachesRightTypeProperty =
-			DependencyProperty.Register("ColonnePartenaireCECClientRattachesRightType", typeof(RightType), typeof(DetailPartenairesInterlocuteur), new PropertyMetadata(RightType.Hide));
+			DependencyProperty.Register("ColonnePartenaireCECClientRattachesRightType", typeof(RightType), typeof(DetailPartenairesInterlocuteur), new PropertyMetadata(RightType.Hidden));
 		
 		/// <summary>
 		/// Type de droit de la colonne de visa partenaire des clients rattachés
 		/// </summary>
 		public static readonly DependencyProperty ColonnePartenaireOGAClientRattachesRightTypeProperty =
-			DependencyProperty.Register("ColonnePartenaireOGAClientRattachesRightType", typeof(RightType), typeof(DetailPartenairesInterlocuteur), new PropertyMetadata(RightType.Hide));
+			DependencyProperty.Register("ColonnePartenaireOGAClientRattachesRightType", typeof(RightType), typeof(DetailPartenairesInterlocuteur), new PropertyMetadata(RightType.Hidden));
 
 		/// <summary>
 		/// Type de droit de l'année de cloture pour le visafiscal.
@@ -482,7 +482,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls
 		/// Permet de régler le droit des détails
 		/// </summary>
 		public static readonly DependencyProperty DetailsRightTypeProperty =
-			DependencyProperty.Register("DetailsRightType", typeof(RightType), typeof(DetailPartenairesInterlocuteur), new FrameworkPropertyMetadata(RightType.Read));
+			DependencyProperty.Register("DetailsRightType", typeof(RightType), typeof(DetailPartenairesInterlocuteur), new FrameworkPropertyMetadata(RightType.ReadOnly));
 
 		/// <summary>
 		/// Visibilité du numéro d'agrément
@@ -574,7 +574,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls
 			DependencyProperty.Register("ModificationRightType",
 			typeof(RightType),
 			typeof(DetailPartenairesInterlocuteur),
-			new FrameworkPropertyMetadata(RightType.Write));
+			new FrameworkPropertyMetadata(RightType.Update));
 
 		/// <summary>
 		/// Type de droit associé au champ DAS
@@ -583,7 +583,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls
 			DependencyProperty.Register("DASRightType",
 			typeof(RightType),
 			typeof(DetailPartenairesInterlocuteur),
-			new FrameworkPropertyMetadata(RightType.Write));
+			new FrameworkPropertyMetadata(RightType.Update));
 
 		/// <summary>
 		/// Conventions pour les partenaire pour l'onglet convention type

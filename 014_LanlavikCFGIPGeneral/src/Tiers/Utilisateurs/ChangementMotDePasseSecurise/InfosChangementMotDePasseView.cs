@@ -90,7 +90,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.ChangementMotDePasseSecurise
             }
             // On any other initialization the old password starts editable; the module may change
             // this afterwards.
-            e.EntityView.AncienMotDePasseRightType = Lanlavik.Rights.RightType.ReadWrite;
+            e.EntityView.AncienMotDePasseRightType = Lanlavik.Rights.RightType.Update;
         }
 
         

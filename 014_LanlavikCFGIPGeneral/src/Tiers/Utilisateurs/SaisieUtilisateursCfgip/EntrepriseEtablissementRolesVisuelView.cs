@@ -68,7 +68,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
             if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.SetValues)
                 return;
 
-            if (!e.EntityView.ListeRoles.Any(r => r.EstModifiable == Rights.RightType.ReadingWriting && r.EstActif.HasValue && !r.EstActif.Value))
+            if (!e.EntityView.ListeRoles.Any(r => r.EstModifiable == Rights.RightType.Update && r.EstActif.HasValue && !r.EstActif.Value))
             {
                 e.EntityView.TousRolesSelectionnes = true;
             }
@@ -89,7 +89,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
             {
                 foreach (var role in e.EntityView.ListeRoles)
                 {
-                    if (role.EstActif != e.CurrentValue && role.EstModifiable == Rights.RightType.ReadingWriting)
+                    if (role.EstActif != e.CurrentValue && role.EstModifiable == Rights.RightType.Update)
                     {
                         role.BeginEdit();
                         role.EstActif = e.CurrentValue;
@@ -109,7 +109,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
             {
                 if (e.CurrentValue != null && e.CurrentValue == true)
                 {
-                    if (!ListeRoles.Any(r => r.EstModifiable == Rights.RightType.ReadingWriting && r.EstActif.HasValue && !r.EstActif.Value))
+                    if (!ListeRoles.Any(r => r.EstModifiable == Rights.RightType.Update && r.EstActif.HasValue && !r.EstActif.Value))
                     {
                         this.EstActif = true;
                         this.TousRolesSelectionnes = true;
@@ -126,7 +126,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
                         this.EstActif = false;
                         this.TousRolesSelectionnes = false;
                     }
-                    else if (ListeRoles.Count(r => r.EstModifiable == Rights.RightType.ReadingWriting && r.EstActif.HasValue && !r.EstActif.Value) == 1)
+                    else if (ListeRoles.Count(r => r.EstModifiable == Rights.RightType.Update && r.EstActif.HasValue && !r.EstActif.Value) == 1)
                     {
                         this.EstActif = null;
                         this.TousRolesSelectionnes = false;

@@ -100,7 +100,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 				{
 					// ReadOnly roles are left unticked when the node is ticked, because the user
 					// does not hold them globally.
-					if (roleEntrepriseEtab.EstModifiable == RightType.ReadWrite && roleEntrepriseEtab.EstActif != null && !roleEntrepriseEtab.EstActif.Value)
+					if (roleEntrepriseEtab.EstModifiable == RightType.Update && roleEntrepriseEtab.EstActif != null && !roleEntrepriseEtab.EstActif.Value)
 					{
 						if (roleEntrepriseEtab.IsEditing)
 						{
@@ -141,7 +141,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 			{
 				if (Utilisateur.Roles.Any(r => GuidHelper.IsEqual(r, e.EntityView.UpdatingEntity.Id)))
 				{
-					e.EntityView.EstModifiable = RightType.ReadWrite;
+					e.EntityView.EstModifiable = RightType.Update;
 				}
 				else
 				{
@@ -320,7 +320,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 				if (roleEtablissement.Id == idRoleModifie)
 				{
 					roleEtablissement.BeginEdit();
-					roleEtablissement.EstModifiable = nouvelleValeur ? RightType.ReadWrite : RightType.ReadOnly;
+					roleEtablissement.EstModifiable = nouvelleValeur ? RightType.Update : RightType.ReadOnly;
 
 					// A removal always unticks the role; an addition ticks it only where the node
 					// followed the user's roles.

@@ -16,16 +16,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// <param name="aEtatActivation">Etat d'activation de la fonction</param>
         public static void MiseAJourFonction(string aIdentifiantFonction, bool aEtatActivation)
         {
-            // An activation flag of true maps to RightType.Yes and false maps to RightType.No; no
+            // An activation flag of true maps to RightType.Update and false maps to RightType.None; no
             // other right type is ever set here.
             RightType RightType;
             if (aEtatActivation)
             {
-                RightType = RightType.Yes;
+                RightType = RightType.Update;
             }
             else
             {
-                RightType = RightType.No;
+                RightType = RightType.None;
             }
 
             Function functionMetier = null;

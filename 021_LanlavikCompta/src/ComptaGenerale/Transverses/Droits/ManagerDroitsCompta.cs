@@ -59,9 +59,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         public static bool Droit(string identifiantFonctionnalite)
         {
             RightType? typeDroit = FunctionManagerHelper.GetFunctionRightType(identifiantFonctionnalite);
-            // Both an unregistered function and RightType.No deny access; any other registered
+            // Both an unregistered function and RightType.None deny access; any other registered
             // right type grants it.
-            if (!typeDroit.HasValue || typeDroit == RightType.No)
+            if (!typeDroit.HasValue || typeDroit == RightType.None)
             {
                 return false;
             }

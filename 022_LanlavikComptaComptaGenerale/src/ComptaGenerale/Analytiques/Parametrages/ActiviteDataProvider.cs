@@ -471,7 +471,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 
       // When the cache was never initialized, the list is loaded synchronously and stored, and
       // only a successful load marks it Loaded; on failure the next call tries again.
-      if ( ParalleleFullCacheActiviteEtalon.State == AsyncCacheState.NotInitialized )
+      if ( ParalleleFullCacheActiviteEtalon.State == AsyncCacheState.InProgress )
       {
         retour = ServiceProviderHelper<IActiviteService>.Instance.ChargerListeActiviteEtalon( dossierId );
         if ( retour.IsSuccess
@@ -481,7 +481,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
           {
             ParalleleFullCacheActiviteEtalon.Add( item );
           }
-          ParalleleFullCacheActiviteEtalon.State = AsyncCacheState.Loaded;
+          ParalleleFullCacheActiviteEtalon.State = AsyncCacheState.Ready;
         }
       }
       else

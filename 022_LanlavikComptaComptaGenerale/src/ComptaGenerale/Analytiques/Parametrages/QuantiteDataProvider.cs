@@ -291,7 +291,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             var resultat = new BusinessResult<List<Quantite>>();
             // A failed or empty call leaves the state at None, so the next call goes to the
             // service again.
-            if (ParalleleFullCacheQuantiteEtalon.State == AsyncCacheState.None)
+            if (ParalleleFullCacheQuantiteEtalon.State == AsyncCacheState.InProgress)
             {
                 resultat = ServiceProviderHelper<IQuantiteService>.Instance.ChargerListeQuantiteEtalon(dossierId);
                 if (resultat.IsSuccess && resultat.Value != null)
@@ -301,7 +301,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
                         ParalleleFullCacheQuantiteEtalon.Add(quantiteEtalon);
                     }
 
-                    ParalleleFullCacheQuantiteEtalon.State = AsyncCacheState.Loaded;
+                    ParalleleFullCacheQuantiteEtalon.State = AsyncCacheState.Ready;
                 }
             }
             else

@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                             {
                                 //Filtre accordant les comptes toujours actifs seulement si Comptes actifs seuls est autorisé
                                 if (ComptesActifsSeuls is false || (!compteBancaire.DateDesactivation.HasValue || (compteBancaire.DateDesactivation.HasValue  //comptes ouverts pleinement ou en partie
-                                    && compteBancaire.DateDesactivation.Value.IsGreaterThanOrEqualTo(DateTime.Now, DateComparisonType.CompleteDate))))
+                                    && compteBancaire.DateDesactivation.Value.IsGreaterThanOrEqualTo(DateTime.Now, DateComparisonType.DateAndTime))))
                                 {
                                     var retourConstructionElement = this.ConstruireCompteBancaireReleveBancaire(compteBancaire, dossierId, exerciceId);
 

@@ -179,7 +179,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                     // Kept when the bank account is not found, has no closing date, or closes now
                     // or later; a closing date before now drops the link.
                     ajouterDansCache = compteBancaire == null || (!compteBancaire.DateCloture.HasValue || (compteBancaire.DateCloture.HasValue &&
-                             compteBancaire.DateCloture.Value.IsGreaterThanOrEqualTo(DateTime.Now, DateComparisonType.CompleteDate)));
+                             compteBancaire.DateCloture.Value.IsGreaterThanOrEqualTo(DateTime.Now, DateComparisonType.DateAndTime)));
                 }
                 else
                 {

@@ -650,7 +650,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			Wait saisieAttente = new Wait();
 			// There is one step more than the number of company files, and it is consumed at once,
 			// so that the first step covers the search for company files in error.
-			saisieAttente.Start(WaitDialogMode.ClientModal, WaitOptions.None, nbEtapes + 1, title, null);
+			saisieAttente.Start(WaitDialogMode.Jauge, WaitOptions.None, nbEtapes + 1, title, null);
 			saisieAttente.ProgressOne();
 			return saisieAttente;
 		}

@@ -181,7 +181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 // exceptions are traced as errors.
                 if (e.GetType() != typeof(HarmonisationDossierException))
                 {
-                    Trace.Write(e, TraceLevel.Error, ExceptionUserImpact.Unexpected);
+                    Trace.Write(e, TraceLevel.Error, ExceptionUserImpact.Unknown);
                 }
                 //S'il y a remontée de sauvegarde, l'envoyer.
                 var resultRemonteeSvg = GererRemonteeSauvegarde();

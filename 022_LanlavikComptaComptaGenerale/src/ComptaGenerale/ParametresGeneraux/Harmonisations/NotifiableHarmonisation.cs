@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 if (_wait == null)
                 {
                     _wait = new Wait();
-                    _wait.Start(WaitDialogMode.Delayed, WaitOptions.None, ContexteExecution.NbEtapesTotal, "Harmonisation de dossiers", null);
+                    _wait.Start(WaitDialogMode.Jauge, WaitOptions.None, ContexteExecution.NbEtapesTotal, "Harmonisation de dossiers", null);
                 }
 
                 return _wait;

@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
         {
             // The caller's list is modified in place: codes that are already cached are removed
             // from it.
-            if (this.IntervallesCache.State == AsyncCacheState.Loaded
+            if (this.IntervallesCache.State == AsyncCacheState.Ready
                 && listeIntervalle != null
                     && listeIntervalle.Count > 0)
             {
@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
                 {
                     // The state is reset so the preload below actually runs for the missing codes
                     // rather than seeing a loaded cache.
-                    this.IntervallesCache.State = AsyncCacheState.NotLoaded;
+                    this.IntervallesCache.State = AsyncCacheState.InProgress;
                 }
             }
 

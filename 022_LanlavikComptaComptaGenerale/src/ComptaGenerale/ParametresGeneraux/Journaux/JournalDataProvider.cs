@@ -541,7 +541,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
 
             // The reference journals are loaded synchronously once, then the cache is marked
             // Loaded so later calls and async preloads reuse it.
-            if (this.ParalleleFullCacheJournalEtalon.State == AsyncCacheState.NotLoaded)
+            if (this.ParalleleFullCacheJournalEtalon.State == AsyncCacheState.InProgress)
             {
                 BusinessResult<List<JournalEtalon>> serviceResult = ServiceProviderHelper<IJournalService>.Instance.ChargerListeJournalEtalon(dossierId, NiveauContenuJournal.Aucun);
                 result.Merge(serviceResult);
@@ -553,7 +553,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
                     {
                         this.ParalleleFullCacheJournalEtalon.Add(journal);
                     }
-                    this.ParalleleFullCacheJournalEtalon.State = AsyncCacheState.Loaded;
+                    this.ParalleleFullCacheJournalEtalon.State = AsyncCacheState.Ready;
                 }
             }
             // The value always comes from the cache filtered by file. It overwrites the service

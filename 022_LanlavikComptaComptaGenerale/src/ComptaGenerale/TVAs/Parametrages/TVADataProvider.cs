@@ -345,7 +345,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
             BusinessResult<List<TVAEtalon>> resultat = new BusinessResult<List<TVAEtalon>>();
 
             //On rempli le cache si celui-ci est obsolète.
-            if (ParalleleFullCacheTVAEtalon.State == AsyncCacheState.Obsolete)
+            if (ParalleleFullCacheTVAEtalon.State == AsyncCacheState.InProgress)
             {
                 resultat = Lanlavik.ServiceModel.ServiceProviderHelper<ITVAService>.Instance.ChargerListeTvaEtalon(dossierId);
 
@@ -355,7 +355,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
                     {
                         ParalleleFullCacheTVAEtalon.Add(tvaTmp);
                     }
-                    ParalleleFullCacheTVAEtalon.State = AsyncCacheState.Full;
+                    ParalleleFullCacheTVAEtalon.State = AsyncCacheState.Ready;
                 }
             }
             else

@@ -144,7 +144,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
             if (Interlocked.Increment(ref _waitCount) == 1)
             {
                 attente = new Wait();
-                attente.Start(WaitDialogMode.Marquee, WaitOptions.NoCancel, 1, ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreeDossierForm.LibelleChgtEnCours"), ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.DevelopperApplicationForm.LibelleChgtEnCours"));
+                attente.Start(WaitDialogMode.Animate, WaitOptions.None, 1, ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreeDossierForm.LibelleChgtEnCours"), ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.DevelopperApplicationForm.LibelleChgtEnCours"));
             }
             try
             {

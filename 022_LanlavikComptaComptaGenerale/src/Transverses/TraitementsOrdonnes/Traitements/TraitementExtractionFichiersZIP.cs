@@ -210,7 +210,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                         catch (Exception e)
                         {
                             result = false;
-                            Trace.Write(e, TraceLevel.EntryPoint, ExceptionUserImpact.DataIntegrityImpaired);
+                            Trace.Write(e, TraceLevel.Verbose, ExceptionUserImpact.Unknown);
                         }
                     }
                 }

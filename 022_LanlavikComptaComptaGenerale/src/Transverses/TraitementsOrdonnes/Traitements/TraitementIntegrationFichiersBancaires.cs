@@ -239,7 +239,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
             {
                 Wait wlStateGeneration = new Wait();
                 string waitMsg = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.SaisieImportManuelReleveBancaireForm.MajTitreJauge");
-                wlStateGeneration.Start(WaitDialogMode.WithProgress, WaitOptions.NoOptions, fichiersATraiter.Count, waitMsg, waitMsg);
+                wlStateGeneration.Start(WaitDialogMode.Jauge, WaitOptions.None, fichiersATraiter.Count, waitMsg, waitMsg);
                 Wait.EnableWaitStatus();
                 try
                 {

@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
             var listeSauvegardesEtalons = listeCodeEtalonsAScruterResult.Value.Keys.ToList();
 
             Wait wa = new Wait();
-            wa.Start(WaitDialogMode.ProgressBar, WaitOptions.None, listeSauvegardesEtalons.Count, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.EnvoiEtalonPlateforme.PublierEtalonsPlateformeForm.WaitTitleReception"), ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.EnvoiEtalonPlateforme.PublierEtalonsPlateformeForm.WaitTitleReception"));
+            wa.Start(WaitDialogMode.Jauge, WaitOptions.None, listeSauvegardesEtalons.Count, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.EnvoiEtalonPlateforme.PublierEtalonsPlateformeForm.WaitTitleReception"), ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.EnvoiEtalonPlateforme.PublierEtalonsPlateformeForm.WaitTitleReception"));
             try
             {
                 foreach (var codeEtalon in listeSauvegardesEtalons)

@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises
         {
             var result = new BusinessResult();
             // Si le taux de conversion a été saisi à une autre date que la date de l'écriture
-            if ((typeTaux == TypeTauxConversion.Bancaire && taux.Date.ComparesDates(dateReference, DateComparisonType.Full) != 0)
+            if ((typeTaux == TypeTauxConversion.Bancaire && taux.Date.ComparesDates(dateReference, DateComparisonType.DateAndTime) != 0)
                 || (typeTaux == TypeTauxConversion.Fiscal && (taux.Date.Year != dateReference.Year || taux.Date.Month != dateReference.Month)))
             {
                 // This is a warning, not an error, so IsSuccess is unchanged. Callers detect it
@@ -144,7 +144,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises
                     }
 
                     // Ties round away from zero. For example, 1.234565 becomes 1.23457.
-                    result.Value = Math.Round(Math.RoundKind.MidPointAwayFromZero, result.Value, NbDecimalesTauxChange);
+                    result.Value = Math.Round(Math.RoundKind.RoundOff, result.Value, NbDecimalesTauxChange);
                 }
             }
             else

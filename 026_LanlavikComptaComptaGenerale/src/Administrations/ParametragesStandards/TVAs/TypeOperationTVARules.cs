@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                 {
                     // Comparison is by day, so equal start and end dates pass. The error is
                     // attached to the end-date field.
-                    if (typeOperationTVA.DateDebutValidite.Value.IsGreaterThan(typeOperationTVA.DateFinValidite.Value, Lanlavik.DateComparisonType.DayOfMonth))
+                    if (typeOperationTVA.DateDebutValidite.Value.IsGreaterThan(typeOperationTVA.DateFinValidite.Value, Lanlavik.DateComparisonType.DateOnly))
                     {
                         result.AddError(
                             () => typeOperationTVA.DateFinValidite,
@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
             {
                 // A form start on the same day as the end date is accepted. A null form start with
                 // a set end date leaves the value false.
-                if(DateFinValiditeTypeOperation.IsGreaterThanOrEqualTo(dateDebutValiditeFormulaire, DateComparisonType.DayOfMonth))
+                if(DateFinValiditeTypeOperation.IsGreaterThanOrEqualTo(dateDebutValiditeFormulaire, DateComparisonType.DateOnly))
                 {
                     resultat.Value = true;
                 }

@@ -197,18 +197,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                 // bounds. In that case control falls through to return true; any other outcome is
                 // settled by the nested checks below.
                 if ((!valeur.DateDebutOfficielle.HasValue ||
-                        (!date.IsGreaterThanOrEqualTo(valeur.DateDebutOfficielle.Value, Lanlavik.DateComparisonType.DayOfMonth) || valeur.DateFinOfficielle.HasValue)) &&
-                        (valeur.DateDebutOfficielle.HasValue || (!valeur.DateFinOfficielle.HasValue || !date.IsLessThanOrEqualTo(valeur.DateFinOfficielle.Value, Lanlavik.DateComparisonType.DayOfMonth))))
+                        (!date.IsGreaterThanOrEqualTo(valeur.DateDebutOfficielle.Value, Lanlavik.DateComparisonType.DateOnly) || valeur.DateFinOfficielle.HasValue)) &&
+                        (valeur.DateDebutOfficielle.HasValue || (!valeur.DateFinOfficielle.HasValue || !date.IsLessThanOrEqualTo(valeur.DateFinOfficielle.Value, Lanlavik.DateComparisonType.DateOnly))))
                 {
                     // Comparisons are made by day, so a start of 1 Jan and an end of 31 Dec both
                     // include those whole days.
                     if (valeur.DateDebutOfficielle.HasValue)
                     {
-                        if (date.IsGreaterThanOrEqualTo(valeur.DateDebutOfficielle.Value, Lanlavik.DateComparisonType.DayOfMonth))
+                        if (date.IsGreaterThanOrEqualTo(valeur.DateDebutOfficielle.Value, Lanlavik.DateComparisonType.DateOnly))
                         {
                             if (valeur.DateFinOfficielle.HasValue)
                             {
-                                return date.IsLessThanOrEqualTo(valeur.DateFinOfficielle.Value, Lanlavik.DateComparisonType.DayOfMonth);
+                                return date.IsLessThanOrEqualTo(valeur.DateFinOfficielle.Value, Lanlavik.DateComparisonType.DateOnly);
                             }
                         }
                     }
@@ -386,7 +386,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                 return new List<ValeurTauxTVA>();
             }
 
-            return typeTauxTva.ListeValeurTauxTVA.Where(valeurTxTVA => dateEcri.IsBetweenDateNullable(valeurTxTVA.DateDebutOfficielle, valeurTxTVA.DateFinOfficielle, Lanlavik.DateComparisonType.DayOfMonth)).ToList();
+            return typeTauxTva.ListeValeurTauxTVA.Where(valeurTxTVA => dateEcri.IsBetweenDateNullable(valeurTxTVA.DateDebutOfficielle, valeurTxTVA.DateFinOfficielle, Lanlavik.DateComparisonType.DateOnly)).ToList();
         }
 
         /// <summary>
@@ -399,10 +399,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
             // This keeps a VAT whose range, open at either or both ends, contains the reference
             // date, comparing by day. For example, start 1 Jan with no end keeps every date from 1
             // Jan onward.
-            return liste.Where(t => t.DateDebut.IsLessThanOrEqualTo(dateRef, Lanlavik.DateComparisonType.DayOfMonth) && t.DateFin.IsGreaterThanOrEqualTo(dateRef, Lanlavik.DateComparisonType.DayOfMonth) ||
+            return liste.Where(t => t.DateDebut.IsLessThanOrEqualTo(dateRef, Lanlavik.DateComparisonType.DateOnly) && t.DateFin.IsGreaterThanOrEqualTo(dateRef, Lanlavik.DateComparisonType.DateOnly) ||
                                 (t.DateDebut == null && t.DateFin == null) ||
-                                (t.DateDebut != null && t.DateDebut.IsLessThanOrEqualTo(dateRef, Lanlavik.DateComparisonType.DayOfMonth) && t.DateFin == null) ||
-                                (t.DateDebut == null && t.DateFin.IsGreaterThanOrEqualTo(dateRef, Lanlavik.DateComparisonType.DayOfMonth))).ToList();
+                                (t.DateDebut != null && t.DateDebut.IsLessThanOrEqualTo(dateRef, Lanlavik.DateComparisonType.DateOnly) && t.DateFin == null) ||
+                                (t.DateDebut == null && t.DateFin.IsGreaterThanOrEqualTo(dateRef, Lanlavik.DateComparisonType.DateOnly))).ToList();
         }
     }
 }

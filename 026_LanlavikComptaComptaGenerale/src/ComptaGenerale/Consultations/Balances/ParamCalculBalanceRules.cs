@@ -244,7 +244,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             DateTime grandeDateSafeSql = new DateTime(9999, 12, 31);
             // Comparison is by day, and each bound applies to one side only: a start date is never
             // raised by the upper bound, and an end date is never raised to 1753.
-            if ((estDateDebut && DateHelper.IsLessThan(dateAControler, petiteDateSafeSql, DateComparisonType.Day)) || (!estDateDebut && DateHelper.IsGreaterThan(dateAControler, grandeDateSafeSql, DateComparisonType.Day)))
+            if ((estDateDebut && DateHelper.IsLessThan(dateAControler, petiteDateSafeSql, DateComparisonType.DateOnly)) || (!estDateDebut && DateHelper.IsGreaterThan(dateAControler, grandeDateSafeSql, DateComparisonType.DateOnly)))
             {
                 // Out-of-range dates are replaced by the bound, not rejected, so the calculation
                 // runs over the widest range SQL allows.

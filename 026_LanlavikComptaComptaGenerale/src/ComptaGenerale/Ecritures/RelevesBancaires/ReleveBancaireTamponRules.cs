@@ -429,7 +429,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
 
             // When the operation is before the open setting's start, the new setting ends on that
             // start date so the two periods meet; otherwise the new setting stays open-ended.
-            if (cptReleveEnCours != null && Lanlavik.DateHelper.IsLessThan(operation.DateOperation, cptReleveEnCours.DateDebut, Lanlavik.DateComparisonType.END_DATE_INCLUDED))
+            if (cptReleveEnCours != null && Lanlavik.DateHelper.IsLessThan(operation.DateOperation, cptReleveEnCours.DateDebut, Lanlavik.DateComparisonType.DateOnly))
             {
                 cptReleveASauvegarder.DateFin = cptReleveEnCours.DateDebut;
             }
@@ -448,8 +448,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         {
             // Unlike the duplicate check, dates here are compared through DateHelper with end-date
             // inclusion.
-            CptReleveBancaire paramCompteReleveOperation = listeCompteReleveBancaire.Find(x => (x.DateDebut == null || Lanlavik.DateHelper.IsLessThanOrEqualTo(x.DateDebut.Value, dateOperation, Lanlavik.DateComparisonType.END_DATE_INCLUDED))
-                                                                                           && (x.DateFin == null || Lanlavik.DateHelper.IsGreaterThanOrEqualTo(x.DateFin.Value, dateOperation, Lanlavik.DateComparisonType.END_DATE_INCLUDED)));
+            CptReleveBancaire paramCompteReleveOperation = listeCompteReleveBancaire.Find(x => (x.DateDebut == null || Lanlavik.DateHelper.IsLessThanOrEqualTo(x.DateDebut.Value, dateOperation, Lanlavik.DateComparisonType.DateOnly))
+                                                                                           && (x.DateFin == null || Lanlavik.DateHelper.IsGreaterThanOrEqualTo(x.DateFin.Value, dateOperation, Lanlavik.DateComparisonType.DateOnly)));
             // An operation with no covering setting is never reported as having an incorrect
             // provenance.
             return (paramCompteReleveOperation != null) && paramCompteReleveOperation.ProvenanceReleveBancaire != provenanceReleve;
@@ -560,7 +560,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             }
             catch (Exception ex)
             {
-                Trace.Write(ex, TraceLevel.FATAL, ExceptionUserImpact.NONE);
+                Trace.Write(ex, TraceLevel.Error, ExceptionUserImpact.Silent);
                 result.AddError(COBusinessErrorKinds.ErreurInattendue, ex.Message);
             }
 
@@ -606,7 +606,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             }
             catch (Exception ex)
             {
-                Trace.Write(ex, TraceLevel.FATAL, ExceptionUserImpact.NONE);
+                Trace.Write(ex, TraceLevel.Error, ExceptionUserImpact.Silent);
                 result.AddError(COBusinessErrorKinds.ErreurInattendue, ex.Message);
             }
 
@@ -639,7 +639,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             }
             catch (Exception ex)
             {
-                Trace.Write(ex, TraceLevel.FATAL, ExceptionUserImpact.NONE);
+                Trace.Write(ex, TraceLevel.Error, ExceptionUserImpact.Silent);
                 result.AddError(COBusinessErrorKinds.ErreurInattendue, ex.Message);
             }
 
@@ -683,7 +683,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             }
             catch (Exception ex)
             {
-                Trace.Write(ex, TraceLevel.FATAL, ExceptionUserImpact.NONE);
+                Trace.Write(ex, TraceLevel.Error, ExceptionUserImpact.Silent);
                 result.AddError(COBusinessErrorKinds.ErreurInattendue, ex.Message);
             }
 
@@ -780,7 +780,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                     {
                         // An operation is rejected only when its date is strictly before the start
                         // of the dossier's usage interval; the end of the interval is not checked.
-                        List<OperationReleveBancaire> listeOperationErreur = releveBancaire.ListeOperation.FindAll(operation => (Lanlavik.DateHelper.IsLessThan(operation.DateOperation, intervalleDateDossier.DateDebut, Lanlavik.DateComparisonType.END_DATE_INCLUDED)));
+                        List<OperationReleveBancaire> listeOperationErreur = releveBancaire.ListeOperation.FindAll(operation => (Lanlavik.DateHelper.IsLessThan(operation.DateOperation, intervalleDateDossier.DateDebut, Lanlavik.DateComparisonType.DateOnly)));
 
                         if (listeOperationErreur.Count > 0)
                         {

@@ -968,12 +968,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
             // The exercise is chosen by an exact match of its start date with the situation start,
             // compared on the date part only. Example: a situation starting 01/01/2024 needs an
             // exercise starting 01/01/2024.
-            Exercice unExercice = listeExercice.Find(exo => DateHelper.IsEqualTo(exo.DtDeb, dateDebutATester, DateComparisonType.Date));
+            Exercice unExercice = listeExercice.Find(exo => DateHelper.IsEqualTo(exo.DtDeb, dateDebutATester, DateComparisonType.DateOnly));
             if(unExercice == null)
             {
                 br.AddError(COBusinessErrorKinds.DonneeIncorrecte,"ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituationErreur.DateDebutSituationIncorrecte", dateDebutATester, ligneSituation);
             }
-            else if (!(DateHelper.IsGreaterThanOrEqualTo(dateFinATester, unExercice.DtDeb, DateComparisonType.Date) && DateHelper.IsLessThanOrEqualTo(dateFinATester, unExercice.DtFin, DateComparisonType.Date)))
+            else if (!(DateHelper.IsGreaterThanOrEqualTo(dateFinATester, unExercice.DtDeb, DateComparisonType.DateOnly) && DateHelper.IsLessThanOrEqualTo(dateFinATester, unExercice.DtFin, DateComparisonType.DateOnly)))
             {
                 br.AddError(COBusinessErrorKinds.DonneeIncorrecte,"ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituationErreur.DateFinSituationIncorrecte", dateFinATester, unExercice.DtDeb, unExercice.DtFin, ligneSituation);
             }

@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         {
             BusinessResult br = new BusinessResult();
 
-            if (DateHelper.IsLessThan(dateFin, dateDebut, DateComparisonType.Date))
+            if (DateHelper.IsLessThan(dateFin, dateDebut, DateComparisonType.DateOnly))
             {
                 br.AddError(COBusinessErrorKinds.DonneeIncorrecte, "Collaboratif.ImportParametrable.ImportDossier.ErreurCoherenceDates");
             }

@@ -3104,10 +3104,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 // empty. Every other case is read-only.
                 if (exercice.EtatExerciceId == EtatExercice.Ouvert || (exercice.EtatExerciceId == EtatExercice.Annexe && string.IsNullOrWhiteSpace(libelleCompte)))
                 {
-                    return RightType.Obligatoire;
+                    return RightType.Update;
                 }
             }
-            return RightType.Consultation;
+            return RightType.ReadOnly;
         }
 
         /// <summary>

@@ -361,7 +361,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         public static RightType DroitModificationParametrageJournaux(Periode periode)
         {
             // With no current period the settings are read-only, same as for a closed period.
-            return (periode == null || periode.EtatPeriodeId == EtatPeriode.PeriodeCloturee) ? RightType.Read : RightType.Full;
+            return (periode == null || periode.EtatPeriodeId == EtatPeriode.PeriodeCloturee) ? RightType.ReadOnly : RightType.Update;
         }
 
         /// <summary>
@@ -377,10 +377,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
             if (periode.EtatPeriodeId.Equals(EtatPeriode.PeriodeOuverte) ||
                 periode.EtatPeriodeId.Equals(EtatPeriode.PeriodeCloturee) && string.IsNullOrWhiteSpace(libelleJournal))
             {
-                return RightType.Full;
+                return RightType.Update;
             }
 
-            return RightType.Read;
+            return RightType.ReadOnly;
         }
 
         /// <summary>
@@ -786,7 +786,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         {
             // Only the date parts are compared; a reference date equal to the closing date counts
             // as closed.
-            if (DateHelper.IsLessThanOrEqualTo(dateReference, dateClotureJournal, DateComparisonType.Date))
+            if (DateHelper.IsLessThanOrEqualTo(dateReference, dateClotureJournal, DateComparisonType.DateOnly))
             {
                 return true;
             }

@@ -34,7 +34,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             // On vérifie si la date de début est dans la période des exercices ouverts.
             // Si on rentre le 15/10/2007 comme date de début pour le lettrage des comptes.
             // On interdit de faire cette recherche
-            if (!DateHelper.IsBetween(filtreLettrage.DateDebut, dateDebutPremierExoOuvert, dateFinDernierExoOuvert, DateComparisonType.IntegerDateExclusive))
+            if (!DateHelper.IsBetween(filtreLettrage.DateDebut, dateDebutPremierExoOuvert, dateFinDernierExoOuvert, DateComparisonType.DateOnly))
             {
                 // Both date checks run even when the start date already failed, so every
                 // out-of-range date is reported in one pass.
@@ -42,13 +42,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             }
 
             // Vérification date fin et par segments exercices
-            if (!DateHelper.IsBetween(filtreLettrage.DateFin, dateDebutPremierExoOuvert, dateFinDernierExoOuvert, DateComparisonType.IntegerDateExclusive))
+            if (!DateHelper.IsBetween(filtreLettrage.DateFin, dateDebutPremierExoOuvert, dateFinDernierExoOuvert, DateComparisonType.DateOnly))
             {
                 businessResult.AddError(() => filtreLettrage.DateFin, BusinessErrorKindsCompta.Common.DateHorsIntervalle, LettrageErrorsCodes.DateFinHorsIntervalle, dateDebutPremierExoOuvert.ToShortDateString(), dateFinDernierExoOuvert.ToShortDateString());
             }
 
             // Vérification date début doit être inférieure à la date fin.
-            if (DateHelper.IsGreaterThan(filtreLettrage.DateDebut, filtreLettrage.DateFin, DateComparisonType.IntegerDateExclusive))
+            if (DateHelper.IsGreaterThan(filtreLettrage.DateDebut, filtreLettrage.DateFin, DateComparisonType.DateOnly))
             {
                 // The error is attached to the end date, and its arguments pass the end date
                 // before the start date.

@@ -153,7 +153,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             lettrage.Lettrage.ListeMvt.Add(mvtLettrage);
             // The value date moves forward to the latest movement's day and never moves back,
             // since only the day part is compared.
-            if (mvtLettrage.DatePiece.HasValue && DateHelper.ComparesDates(lettrage.Lettrage.DateValeur, mvtLettrage.DatePiece, DateComparisonType.DayOnly) < 0)
+            if (mvtLettrage.DatePiece.HasValue && DateHelper.ComparesDates(lettrage.Lettrage.DateValeur, mvtLettrage.DatePiece, DateComparisonType.DateOnly) < 0)
             {
                 lettrage.Lettrage.DateValeur = mvtLettrage.DatePiece.Value;
             }

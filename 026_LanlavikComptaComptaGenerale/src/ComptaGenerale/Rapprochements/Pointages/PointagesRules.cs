@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
             }
 
             // Date de dépôt d'un rapprochement TVA payé ne doit pas être antérieure à une autre date de rapprochement.
-            if (rapprochement.EstRapprochementTVA && dateRefTVA.HasValue && DateHelper.IsLessThanOrEqualTo(rapprochement.DateRapprochement, dateRefTVA, DateComparisonType.DayMonthYear))
+            if (rapprochement.EstRapprochementTVA && dateRefTVA.HasValue && DateHelper.IsLessThanOrEqualTo(rapprochement.DateRapprochement, dateRefTVA, DateComparisonType.DateOnly))
             {
                 // Only for VAT reconciliations with a reference date: a date on or before that
                 // reference, compared by day, month and year only, is rejected.

@@ -539,7 +539,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 			if (dateDebut.HasValue && dateFin.HasValue)
 			{
 				// Dates are compared by day only, so equal days on different hours pass.
-				if (dateDebut.Value.IsGreaterThan(dateFin, DateComparisonType.Day))
+				if (dateDebut.Value.IsGreaterThan(dateFin, DateComparisonType.DateOnly))
 				{
 					// La date de fin doit être supérieure ou égal à date pour la bonne mise en évidence graphique
 					result.Value = false;

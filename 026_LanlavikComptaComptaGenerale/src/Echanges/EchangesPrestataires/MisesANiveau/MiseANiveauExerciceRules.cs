@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     // The new year must start the day after the first one ends, compared on date
                     // only; for example a first year ending 31/12 requires a second year starting
                     // 01/01.
-                    if (!premierExercice.DtFin.AddDays(1).IsEqualTo(secondExercice.DtDeb, DateComparisonType.DateOnlyNoTimezone))
+                    if (!premierExercice.DtFin.AddDays(1).IsEqualTo(secondExercice.DtDeb, DateComparisonType.DateOnly))
                     {
                         // Tentative de création d'un exercice du {0} au {1} mais il semble qu'il y ait un trou de séquence dans les exercices existants, sans doute causé par un paramétrage manuel. Il faut procéder à une éventuelle suppression des exercices incriminés puis réessayer à nouveau.
                         resultat.AddError(BusinessErrorKindsCompta.Common.CommonErrorsBase, "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.CreationExoImpossibleDernierExo", secondExercice.DtDeb.ToShortDateString(), secondExercice.DtFin.ToShortDateString());

@@ -2125,7 +2125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 if (busResListPeriodes.IsSuccess && busResListPeriodes.Value != null)
                 {
                     // on compare a la date de fin de la periode pour avoir toujours une seule période par date
-                    List<Periode> periodeList = busResListPeriodes.Value.FindAll(p => p.DtFin.IsEqualTo(dtEcriture, DateComparisonType.Day));
+                    List<Periode> periodeList = busResListPeriodes.Value.FindAll(p => p.DtFin.IsEqualTo(dtEcriture, DateComparisonType.DateOnly));
                     if (!periodeList.IsNullOrEmpty())
                     {
                         if (periodeList.Count == 1)

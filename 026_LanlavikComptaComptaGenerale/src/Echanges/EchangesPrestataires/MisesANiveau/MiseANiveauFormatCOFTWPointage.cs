@@ -713,11 +713,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                // Matching is by day, VAT flag and account; a group with no account on the same day
                // and flag is the fallback, so a group without an account can collect movements of
                // several accounts.
-               rapprochementTrouve = liste.FirstOrDefault(r => r.DateRapprochement.HasValue && DateHelper.IsEqualTo(r.DateRapprochement.Value, dateRecherchee.Value, DateComparisonType.Day) && r.EstRapprochementTVA == estRapproTVA.Value && Lanlavik.GuidHelper.IsEqual(r.CompteId, mvtPointe.CompteId));
+               rapprochementTrouve = liste.FirstOrDefault(r => r.DateRapprochement.HasValue && DateHelper.IsEqualTo(r.DateRapprochement.Value, dateRecherchee.Value, DateComparisonType.DateOnly) && r.EstRapprochementTVA == estRapproTVA.Value && Lanlavik.GuidHelper.IsEqual(r.CompteId, mvtPointe.CompteId));
 
                if (rapprochementTrouve == null)
                {
-                  rapprochementTrouve = liste.FirstOrDefault(r => r.DateRapprochement.HasValue && DateHelper.IsEqualTo(r.DateRapprochement.Value, dateRecherchee.Value, DateComparisonType.Day) && r.EstRapprochementTVA == estRapproTVA.Value && Lanlavik.GuidHelper.IsNullOrEmpty(r.CompteId));
+                  rapprochementTrouve = liste.FirstOrDefault(r => r.DateRapprochement.HasValue && DateHelper.IsEqualTo(r.DateRapprochement.Value, dateRecherchee.Value, DateComparisonType.DateOnly) && r.EstRapprochementTVA == estRapproTVA.Value && Lanlavik.GuidHelper.IsNullOrEmpty(r.CompteId));
                }
             }
          }

@@ -889,12 +889,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 					// from the dates in the definition (compared on the date only), the visa is
 					// treated as belonging to a non-modifiable fiscal year.
 					if (GuidHelper.IsEqual(resultDonnerExercice.Value.Id, Definition.Exercice1Id)
-						&& (!DateHelper.IsEqualTo(resultDonnerExercice.Value.DtDeb, Definition.DateDebutExercice1, DateComparisonType.ComparisonOnDate) || !DateHelper.IsEqualTo(resultDonnerExercice.Value.DtFin, Definition.DateFinExercice1, DateComparisonType.ComparisonOnDate)))
+						&& (!DateHelper.IsEqualTo(resultDonnerExercice.Value.DtDeb, Definition.DateDebutExercice1, DateComparisonType.DateOnly) || !DateHelper.IsEqualTo(resultDonnerExercice.Value.DtFin, Definition.DateFinExercice1, DateComparisonType.DateOnly)))
 					{
 						estExercicePeriodeModifiable = false;
 					}
 					if (GuidHelper.IsEqual(resultDonnerExercice.Value.Id, Definition.Exercice2Id)
-						&& (!DateHelper.IsEqualTo(resultDonnerExercice.Value.DtDeb, Definition.DateDebutExercice2, DateComparisonType.ComparisonOnDate) || !DateHelper.IsEqualTo(resultDonnerExercice.Value.DtFin, Definition.DateFinExercice2, DateComparisonType.ComparisonOnDate)))
+						&& (!DateHelper.IsEqualTo(resultDonnerExercice.Value.DtDeb, Definition.DateDebutExercice2, DateComparisonType.DateOnly) || !DateHelper.IsEqualTo(resultDonnerExercice.Value.DtFin, Definition.DateFinExercice2, DateComparisonType.DateOnly)))
 					{
 						estExercicePeriodeModifiable = false;
 					}

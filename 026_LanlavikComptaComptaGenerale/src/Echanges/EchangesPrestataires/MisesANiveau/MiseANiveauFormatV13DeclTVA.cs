@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     // An existing declaration matches only on the calendar day, so the time of day
                     // is ignored. For example, 31/03 at 00:00 and 31/03 at 18:00 are the same
                     // declaration.
-                    declarationExistante = listeDeclTVA.FirstOrDefault(d => d.DateDeclaration.ComparesDates(declaration.DateDeclaration, DateComparisonType.Date) == 0);
+                    declarationExistante = listeDeclTVA.FirstOrDefault(d => d.DateDeclaration.ComparesDates(declaration.DateDeclaration, DateComparisonType.DateOnly) == 0);
                 }
                 // A row is converted only if the integration rules accept it against the matching
                 // stored declaration and its closing date, and only if its date lies in a fiscal
@@ -515,7 +515,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             {
                 // Advances of the existing declaration are matched to incoming ones by calendar
                 // day in the same way, and the first match is used.
-                acompteExistant = declarationExistante.ListeAcompte.FirstOrDefault(a => a.DtAcompte.ComparesDates(acompteTVA.DtAcompte, DateComparisonType.Date) == 0);
+                acompteExistant = declarationExistante.ListeAcompte.FirstOrDefault(a => a.DtAcompte.ComparesDates(acompteTVA.DtAcompte, DateComparisonType.DateOnly) == 0);
             }
 
             BusinessResult<DeclTvaCptBancaire> retourCompteBancaire;
@@ -982,7 +982,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 // This returns the first earlier-dated declaration in the provider's list order,
                 // not necessarily the closest earlier one. The result depends on how
                 // ChargerListeDeclarationTVA orders its list.
-                retour = listeDeclaration.FirstOrDefault(d => d.DateDeclaration.ComparesDates(dateDeclaration, DateComparisonType.Date) < 0);
+                retour = listeDeclaration.FirstOrDefault(d => d.DateDeclaration.ComparesDates(dateDeclaration, DateComparisonType.DateOnly) < 0);
             }
             return retour;
         }
@@ -1044,12 +1044,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     // A non-open incoming declaration is refused when any stored non-open
                     // declaration has a different calendar day. Only a stored closed declaration
                     // with the same date, which is then replaced, gets past this test.
-                    if (listeDeclaration.Any(d => d.EtatDecl != EtatDeclarationTVA.Ouverte && d.DateDeclaration.ComparesDates(dateDeclaration, DateComparisonType.Date) != 0))
+                    if (listeDeclaration.Any(d => d.EtatDecl != EtatDeclarationTVA.Ouverte && d.DateDeclaration.ComparesDates(dateDeclaration, DateComparisonType.DateOnly) != 0))
                     {
                         result.AddError(BusinessErrorKindsCompta.Common.CommonErrorsBase, "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.DeclTVAImpossibleOuvertePresente",
                             dateDeclaration.ToShortDateString());
                     }
-                    else if (listeDeclaration.Any(d => d.DateDeclaration.ComparesDates(dateDeclaration, DateComparisonType.Date) > 0))
+                    else if (listeDeclaration.Any(d => d.DateDeclaration.ComparesDates(dateDeclaration, DateComparisonType.DateOnly) > 0))
                     {
                         result.AddError(BusinessErrorKindsCompta.Common.CommonErrorsBase, "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.DeclTVAImpossibleOuvertePosterieure",
                             dateDeclaration.ToShortDateString());
@@ -1060,7 +1060,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     // An open incoming declaration is refused when a stored non-open declaration
                     // is dated before it. Stored declarations that are open, or that are later or
                     // on the same date, do not block it.
-                    if (listeDeclaration.Any(d => d.EtatDecl != EtatDeclarationTVA.Ouverte && d.DateDeclaration.ComparesDates(dateDeclaration, DateComparisonType.Date) < 0))
+                    if (listeDeclaration.Any(d => d.EtatDecl != EtatDeclarationTVA.Ouverte && d.DateDeclaration.ComparesDates(dateDeclaration, DateComparisonType.DateOnly) < 0))
                     {
                         result.AddError(BusinessErrorKindsCompta.Common.CommonErrorsBase, "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.DeclTVAImpossibleOuverte",
                             dateDeclaration.ToShortDateString());

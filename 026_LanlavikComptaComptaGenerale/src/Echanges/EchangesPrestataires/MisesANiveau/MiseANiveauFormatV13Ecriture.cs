@@ -1536,10 +1536,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
         private void ValoriserDateDerniereModifDocument(DateTime dateModif)
         {
             // Keeps the latest modification date among the entry's documents. The comparison uses
-            // DateComparisonType.DateTime, so the time part counts. A later document date replaces
+            // DateComparisonType.DateAndTime, so the time part counts. A later document date replaces
             // an earlier one.
             if (!_detailModifEcritureFichier.DateDerniereModificationDocument.HasValue ||
-                 DateHelper.IsGreaterThan(dateModif, _detailModifEcritureFichier.DateDerniereModificationDocument.Value, DateComparisonType.DateTime))
+                 DateHelper.IsGreaterThan(dateModif, _detailModifEcritureFichier.DateDerniereModificationDocument.Value, DateComparisonType.DateAndTime))
             {
                 _detailModifEcritureFichier.DateDerniereModificationDocument = dateModif;
             }
@@ -1552,7 +1552,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
         private void ValoriserDateDerniereModifAffectationAnalytique(DateTime? dateModif)
         {
             if (dateModif != null && (!_detailModifEcritureFichier.DateDerniereModificationAnalytique.HasValue ||
-                 DateHelper.IsGreaterThan(dateModif.Value, _detailModifEcritureFichier.DateDerniereModificationAnalytique.Value, DateComparisonType.DateTime)))
+                 DateHelper.IsGreaterThan(dateModif.Value, _detailModifEcritureFichier.DateDerniereModificationAnalytique.Value, DateComparisonType.DateAndTime)))
             {
                 _detailModifEcritureFichier.DateDerniereModificationAnalytique = dateModif;
             }

@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             // so short-circuit evaluation protects it. Only month and year are compared. A mark in
             // March against a closed declaration in February is integrable; a mark in February
             // against that declaration is not.
-            return estPointageEnCompta || datePointage.IsGreaterThan(dateDerniereDeclCloturee.Value, DateComparisonType.MonthAndYear);
+            return estPointageEnCompta || datePointage.IsGreaterThan(dateDerniereDeclCloturee.Value, DateComparisonType.DateOnly);
         }
 
         #region logique spécifique marché moselle
@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     if (dec.DateDebutDeclaration != null)
                     {
                         //Vérifier le le point est dans le bordereau.
-                        if (DateTimeExtensions.IsBetweenDateNullable(datePointage, dec.DateDebutDeclaration.Value, dec.DateDeclaration, DateComparisonType.MonthAndYear))
+                        if (DateTimeExtensions.IsBetweenDateNullable(datePointage, dec.DateDebutDeclaration.Value, dec.DateDeclaration, DateComparisonType.DateOnly))
                         {
                             estPointageSurDeclEnCours = true;
                             break;
@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                         //Pour les TVA classiques, on cherche s'il s'agit d'une date antérieure à la plus récente (ie en cours) bordereau.
                         //Il est impossible que le point soit inclus dans le bordereau vu qu'il n'est pas clos, on vérifie donc s''il est AVANT ou SUR la date du bordereau.
                         if (
-                            DateHelper.ComparesDates(datePointage, dec.DateDeclaration, DateComparisonType.MonthAndYear) < 1
+                            DateHelper.ComparesDates(datePointage, dec.DateDeclaration, DateComparisonType.DateOnly) < 1
                             )
                         {
                             //pointage dans la décla en cours

@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex
                 return false;
             }
 
-            return DateHelper.ComparesDates(dateDerniereEntreeDossier, dateDernierePublicationDossier, DateComparisonType.None) >= 0;
+            return DateHelper.ComparesDates(dateDerniereEntreeDossier, dateDernierePublicationDossier, DateComparisonType.DateAndTime) >= 0;
         }
 
 

@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
 			if (value != null)
 			{
 				// The step count is the one from the last Initialiser call, 0 if none.
-				this.Wait.Start(WaitDialogMode.Manual, WaitOptions.None, _nbEtapeTraitement, "Traitements ordonnés");
+				this.Wait.Start(WaitDialogMode.Jauge, WaitOptions.None, _nbEtapeTraitement, "Traitements ordonnés");
 				this.Wait.Status = value.Message;
 			}
 		}

@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
 			// The wait message depends on whether the search runs in a provider installation or an
 			// individual one.
 			string messWait = _contexteEchangePlateforme.EstVersionPrestataire ? "ComptaGenerale.Echanges.Plateforme.EchangesFichiers.EchangesFichiersPlateforme.RechercheFichiersContextePrest" : "ComptaGenerale.Echanges.Plateforme.EchangesFichiers.EchangesFichiersPlateforme.RechercheFichiersContexteIndiv";
-			wait.Start(WaitDialogMode.Cancelable, WaitOptions.None, messWait);
+			wait.Start(WaitDialogMode.Jauge, WaitOptions.None, messWait);
 			try
 			{
 				BusinessResult<Dossier> dossierResult = _fournisseurDonnees.DonnerDossier(dossierId);
@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
 		public BusinessResult<bool> RecevoirSauvegardeEtalon(string codeDossierEtalon, string repertoireReceptionFichier, Fichier fichierSauvegarde)
 		{
 			BusinessResult<bool> resultat = new BusinessResult<bool>();
-			_notifiable.Wait.Start(WaitDialogMode.Manual, WaitOptions.None,
+			_notifiable.Wait.Start(WaitDialogMode.Jauge, WaitOptions.None,
 				"ComptaGenerale.Administrations.Etalons.EnvoiEtalonPlateforme.PublierEtalonsPlateformeForm.WaitTitleReception");
 
 			try

@@ -80,8 +80,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 
             // The period is matched by start and end date compared on the day only, not by period
             // id. Two periods with the same days are treated as one.
-            PeriodeInstances periodeAModifier = _cacheInstancesPeriodes[classeId].FirstOrDefault(x => x.Value.DateDebut.IsEqualTo(dateDebut, DateComparisonType.JourDateUniquementDefautAvant)
-                                                                                        && x.Value.DateFin.IsEqualTo(dateFin, DateComparisonType.JourDateUniquementDefautAvant)).Value;
+            PeriodeInstances periodeAModifier = _cacheInstancesPeriodes[classeId].FirstOrDefault(x => x.Value.DateDebut.IsEqualTo(dateDebut, DateComparisonType.DateOnly)
+                                                                                        && x.Value.DateFin.IsEqualTo(dateFin, DateComparisonType.DateOnly)).Value;
 
             if (periodeAModifier == null)
             {
@@ -292,8 +292,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 
                     // If the current period is missing from the class's list, it is added, so that
                     // there is always a reference rank 0.
-                    PeriodeInstances periodeEnCours = listePeriodeInstanceAAjouter.FirstOrDefault(x => x.DateDebut.IsEqualTo(periodePBr.Value.DateDebut, DateComparisonType.JourDateUniquementDefautAvant)
-                                                                                        && x.DateFin.IsEqualTo(periodePBr.Value.DateFin, DateComparisonType.JourDateUniquementDefautAvant));
+                    PeriodeInstances periodeEnCours = listePeriodeInstanceAAjouter.FirstOrDefault(x => x.DateDebut.IsEqualTo(periodePBr.Value.DateDebut, DateComparisonType.DateOnly)
+                                                                                        && x.DateFin.IsEqualTo(periodePBr.Value.DateFin, DateComparisonType.DateOnly));
 
                     if (periodeEnCours == null)
                     {
@@ -406,7 +406,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 return 1;
             }
 
-            return DateHelper.ComparesDates(permiereDate, deuxiemeDate, DateComparisonType.JourDateUniquementDefautAvant);
+            return DateHelper.ComparesDates(permiereDate, deuxiemeDate, DateComparisonType.DateOnly);
         }
 
         /// <summary>
@@ -431,8 +431,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
             {
                 // Here the period id must match as well as the dates, unlike the lookup in
                 // AjouterInstance.
-                PeriodeInstances periodeInstances = _cacheInstancesPeriodes[classeId].Values?.FirstOrDefault(p => p.DateDebut.IsEqualTo(periode.DateDebut, DateComparisonType.JourDateUniquementDefautAvant)
-                                                                && p.DateFin.IsEqualTo(periode.DateFin, DateComparisonType.JourDateUniquementDefautAvant) && p.PeriodeInstanceId.IsEqual(periode.PeriodeInstanceId));
+                PeriodeInstances periodeInstances = _cacheInstancesPeriodes[classeId].Values?.FirstOrDefault(p => p.DateDebut.IsEqualTo(periode.DateDebut, DateComparisonType.DateOnly)
+                                                                && p.DateFin.IsEqualTo(periode.DateFin, DateComparisonType.DateOnly) && p.PeriodeInstanceId.IsEqual(periode.PeriodeInstanceId));
 
                 if (periodeInstances == null)
                 {

@@ -257,7 +257,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
             // comparison, so small decimal gaps still count as fully allocated. For example, 33.33
             // + 33.33 + 33.34 = 100 and 99.6 rounds to 100, but 99.4 rounds to 99 and blocks the
             // calculation.
-            if (sommePourDet != null && Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Nearest, sommePourDet.Value, 0) == 100)
+            if (sommePourDet != null && Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, sommePourDet.Value, 0) == 100)
             {
                 resultat = true;
             }
@@ -393,7 +393,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
         {
             // The product is truncated to 4 decimals, not rounded. For example, 3 shares × 1.33335
             // = 4.00005 gives 4.0000.
-            return Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Truncate, nbPart * valeurPart, 4);
+            return Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundDown, nbPart * valeurPart, 4);
         }
 
         /// <summary>

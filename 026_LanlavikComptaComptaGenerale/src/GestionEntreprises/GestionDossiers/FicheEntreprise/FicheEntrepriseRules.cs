@@ -364,7 +364,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 			{
 				// The ratio is rounded to 4 decimals before multiplying by 100, giving 2 decimals
 				// of percent. Example: 1/3 gives 0.3333, then 33.33.
-				return Math.Round(Math.RoundKind.Nearest, numerateur.Value / denominateur.Value, 4) * 100;
+				return Math.Round(Math.RoundKind.RoundOff, numerateur.Value / denominateur.Value, 4) * 100;
 			}
 
 			return null;
@@ -383,7 +383,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 			// as for a zero denominator.
 			if (estCalculNecessaire && numerateur.HasValue && denominateur.HasValue && denominateur.Value != decimal.Zero)
 			{
-				return Math.Round(Math.RoundKind.Nearest, numerateur.Value / denominateur.Value, 4) * 100;
+				return Math.Round(Math.RoundKind.RoundOff, numerateur.Value / denominateur.Value, 4) * 100;
 			}
 
 			return null;

@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive.E
 
         public void LancerJaugePrincipale(int nbEtape)
         {
-            _wait.Start(WaitDialogMode.Normal, WaitOptions.None, nbEtape, Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.Migrations.MigrationOnPremiseVersLive.GestionnaireJaugeAvancementExportDonneesOnPremiseVersLive.TitreJaugeExport"));
+            _wait.Start(WaitDialogMode.Jauge, WaitOptions.None, nbEtape, Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.Migrations.MigrationOnPremiseVersLive.GestionnaireJaugeAvancementExportDonneesOnPremiseVersLive.TitreJaugeExport"));
         }
 
         public void ModifierStatutJaugePrincipale(string statut)

@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive.I
             string statut = ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.AssistantInitialisationDossierFahForm.ImportDossierEnCours");
             // The wait dialog opened here is closed in TraitementApresImport; an exception thrown
             // by a step leaves it open.
-            _wait.Start(WaitDialogMode.Undefined, WaitOptions.None, 1, statut, statut);
+            _wait.Start(WaitDialogMode.Message, WaitOptions.None, 1, statut, statut);
             return _gestionnaireRapport.InitialiserRapport();
         }
 

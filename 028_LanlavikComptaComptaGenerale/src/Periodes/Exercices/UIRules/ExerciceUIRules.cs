@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
             // its state.
             if (exercice != null)
             {
-                return RightType.Writable;
+                return RightType.Update;
             }
             return RightType.ReadOnly;
         }
@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
                     return RightType.ReadOnly;
                 }
             }
-            return RightType.Writable;
+            return RightType.Update;
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
                     return RightType.ReadOnly;
                 }
             }
-            return RightType.Writable;
+            return RightType.Update;
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
                     return RightType.ReadOnly;
                 }
             }
-            return RightType.Writable;
+            return RightType.Update;
         }
 
         /// <summary>

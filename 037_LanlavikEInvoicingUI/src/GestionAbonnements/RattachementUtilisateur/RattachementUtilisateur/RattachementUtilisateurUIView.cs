@@ -86,7 +86,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur.Ratt
         {
             // Only an explicit false shows the "not internal" message. A null value, meaning no
             // answer yet, shows neither this message nor the name fields.
-            get { return (EstUtilisateurInterne.HasValue && !EstUtilisateurInterne.Value) ? RightType.Mandatory : RightType.Deny; }
+            get { return (EstUtilisateurInterne.HasValue && !EstUtilisateurInterne.Value) ? RightType.Update : RightType.Hidden; }
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur.Ratt
         {
             // The last name and first name are mandatory only for an explicit true. Null and false
             // both hide them.
-            get { return (EstUtilisateurInterne.HasValue && EstUtilisateurInterne.Value) ? RightType.Mandatory : RightType.Deny; }
+            get { return (EstUtilisateurInterne.HasValue && EstUtilisateurInterne.Value) ? RightType.Update : RightType.Hidden; }
         }
        
         /// <summary>
@@ -118,9 +118,9 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur.Ratt
                 // inputs and true, the result is Mandatory.
                 if (string.IsNullOrEmpty(EmailUtilisateur) || (GuidHelper.IsNullOrEmpty(UserId) && !EstUtilisateurInterne.GetValueOrDefault()))
                 {
-                    return RightType.Deny;
+                    return RightType.Hidden;
                 }
-                return RightType.Mandatory; 
+                return RightType.Update; 
             }
         }
 
@@ -461,7 +461,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur.Ratt
                     // Modification means attaching an existing account. The internal choice is
                     // then locked with Deny, because that question only applies to a new account.
                     e.EntityView.Action = TypeAction.Modification;
-                    e.EntityView.EstUtilisateurInterneRightType = RightType.Deny;
+                    e.EntityView.EstUtilisateurInterneRightType = RightType.Hidden;
                     // For an account that was found, the internal flag no longer applies. Clearing
                     // it also clears the name fields through
                     // EstUtilisateurInterneProperty_Changed, and it sets both
@@ -478,7 +478,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur.Ratt
                     // The user must now state whether the new account is internal. The validation
                     // then requires that answer.
                     e.EntityView.Action = TypeAction.Ajout;
-                    e.EntityView.EstUtilisateurInterneRightType = RightType.Mandatory;
+                    e.EntityView.EstUtilisateurInterneRightType = RightType.Update;
                 }
             }
         }

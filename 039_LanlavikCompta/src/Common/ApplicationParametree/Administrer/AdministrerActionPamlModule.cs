@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 }
                 else
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
             }
         }

@@ -466,7 +466,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // Read-only in consultation mode, when no menu is loaded, or when the menu has no
                 // trees.
                 return (_estModeConsultation || CurrentItem == null || CurrentItem.ListeArbreAAfficher == null
-                    || CurrentItem.ListeArbreAAfficher.Count <= 0) ? RightType.ReadOnly : RightType.Write;
+                    || CurrentItem.ListeArbreAAfficher.Count <= 0) ? RightType.ReadOnly : RightType.Update;
             }
         }
 
@@ -517,11 +517,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // The process is editable for trees in the exclusive-branch list when the
                     // detail is writable, or for a tree being added; it is read-only until that
                     // list has loaded.
-                    if ((DroitAccessibiliteDetail == RightType.Write
+                    if ((DroitAccessibiliteDetail == RightType.Update
                         && _listeArbreIdBrancheExclusive.Any(a => GuidHelper.IsEqual(a, CurrentItem.ListeArbreAAfficher.CurrentItem.ArbreId)))
                         || CurrentItem.ListeArbreAAfficher.CurrentItem.IsAdding)
                     {
-                        return RightType.Write;
+                        return RightType.Update;
                     }
                 }
                 return RightType.ReadOnly;
@@ -586,7 +586,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // EstControleCouverture.Value throws if the coverage-control flag is null on a
                 // tree of the active scope.
                 return _estModeConsultation || !EstPerimetreIdentiqueALarbre ||
-                    !CurrentItem.ListeArbreAAfficher.CurrentItem.EstControleCouverture.Value ? RightType.ReadOnly : RightType.Write;
+                    !CurrentItem.ListeArbreAAfficher.CurrentItem.EstControleCouverture.Value ? RightType.ReadOnly : RightType.Update;
             }
         }
 

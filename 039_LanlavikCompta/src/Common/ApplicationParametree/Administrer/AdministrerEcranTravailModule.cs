@@ -565,7 +565,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			Wait wait = new Wait();
 			try
 			{
-				wait.Start(WaitOptions.Default, 5, null, ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.AdministrerEcranTravailForm.ValidationUniciteEcran"));
+				wait.Start(WaitOptions.None, 5, null, ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.AdministrerEcranTravailForm.ValidationUniciteEcran"));
 				// A failed uniqueness check returns without setting e.Success to false, unlike the
 				// checks further down.
 				if (!CheckBusinessResult(ServiceProviderHelper<IEcranAdministrationService>.Instance.VerifierUnicite(this.CurrentItem.Code, this.CurrentItem.Titre, this.CurrentItem.PerimetreId, this.CurrentItem.Id, DefaultContext.PerimetreIdActif)))

@@ -125,9 +125,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (CurrentItems == null || CurrentItems.CurrentItem == null || !GuidHelper.IsEqual(CurrentItems.CurrentItem.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif))
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
-                return RightType.Write;
+                return RightType.Update;
             }
         }
 

@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // selection gives read-only access.
                 if (this.CurrentItems.SelectedItems != null && this.CurrentItems.SelectedItems.Count() > 0)
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
 
                 }
                 else

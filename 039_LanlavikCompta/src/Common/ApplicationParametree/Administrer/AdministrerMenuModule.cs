@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 					return Lanlavik.Rights.RightType.ReadOnly;
 				}
 				else {
-					return Lanlavik.Rights.RightType.Default;
+					return Lanlavik.Rights.RightType.None;
 				}
 			}
 		}
@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 					return Lanlavik.Rights.RightType.ReadOnly;
 				}
 				else {
-					return Lanlavik.Rights.RightType.Default;
+					return Lanlavik.Rights.RightType.None;
 				}
 			}
 		}
@@ -197,7 +197,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 					return Lanlavik.Rights.RightType.ReadOnly;
 				}
 				else {
-					return Lanlavik.Rights.RightType.Default;
+					return Lanlavik.Rights.RightType.None;
 				}
 			}
 		}
@@ -217,7 +217,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 					return Lanlavik.Rights.RightType.ReadOnly;
 				}
 				else {
-					return Lanlavik.Rights.RightType.Default;
+					return Lanlavik.Rights.RightType.None;
 				}
 			}
 		}
@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 					return Lanlavik.Rights.RightType.ReadOnly;
 				}
 				else {
-					return Lanlavik.Rights.RightType.Default;
+					return Lanlavik.Rights.RightType.None;
 				}
 			}
 		}

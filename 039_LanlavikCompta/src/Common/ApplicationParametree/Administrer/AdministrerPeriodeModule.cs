@@ -66,11 +66,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         // modifier le type de date 
                         if (!GuidHelper.IsEqual(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, this.CurrentItem.PerimetreIdCreation))
                         {
-                            return RightType.Disabled;
+                            return RightType.ReadOnly;
                         }
                         else
                         {
-                            return RightType.FullAccess;
+                            return RightType.Update;
                         }
                     }
                 }
@@ -97,9 +97,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             (!GuidHelper.IsEqual(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, this.CurrentItem.PerimetreIdCreation)
                             ))
                         {
-                            return RightType.Disabled;
+                            return RightType.ReadOnly;
                         }
-                        return RightType.FullAccess;
+                        return RightType.Update;
                     }
                 }
                 return RightType.Hidden;
@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     return RightType.Hidden;
                 }
-                return RightType.Disabled;
+                return RightType.ReadOnly;
             }
         }
 
@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     if (this.CurrentItem.TypeDateApplication != EnumTypeDateApplication.Millesime)
                     {
-                        return RightType.Disabled;
+                        return RightType.ReadOnly;
                     }
                 }
                 return RightType.Hidden;
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     if (this.CurrentItem.TypeDateApplication == EnumTypeDateApplication.Millesime)
                     {
-                        return RightType.Disabled;
+                        return RightType.ReadOnly;
                     }
                 }
                 return RightType.Hidden;
@@ -178,15 +178,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         this.CurrentItem.ListeParamCaracteristiqueBranche == null ||
                         this.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem == null)
                     {
-                        return RightType.Disabled;
+                        return RightType.ReadOnly;
                     }
                     else
                     {
-                        return RightType.FullAccess;
+                        return RightType.Update;
                     }
 
                 }
-                return RightType.Disabled;
+                return RightType.ReadOnly;
 
 
             }
@@ -210,10 +210,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     !DateHelper.IsEqualTo(this.CurrentItem.ListeParamCaracteristiqueBranche.First().DateDebutApplicationPourAffichage, GeneralesRules.DateMin))            
                     && GuidHelper.IsEqual(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, this.CurrentItem.PerimetreIdCreation))
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
 
-                return RightType.Disabled;
+                return RightType.ReadOnly;
             }
         }
 
@@ -462,7 +462,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // Vérifie que la date de debut d'application est inférieure à la date de fin d'utilisation de la branche, 
                     // S'il y a une date de fin d'utilisation saisie
                     if (this.CurrentItem.DateFinUtilisation != null &&
-                        DateHelper.IsGreaterThanOrEqualTo(e.ProposedValue.Value, this.CurrentItem.DateFinUtilisation, DateComparisonType.Date))
+                        DateHelper.IsGreaterThanOrEqualTo(e.ProposedValue.Value, this.CurrentItem.DateFinUtilisation, DateComparisonType.DateOnly))
                     {
                         e.BusinessResult.AddError(() => e.EntityView.DateDebutApplicationPourAffichage,
                                                 BusinessErrorKindsApplicationParametree.DateFinAnterieureDateDebutEnCours, BusinessErrorResApplicationParametree.DateApplication.DateFinAnterieureDateDebutEnCours);
@@ -482,7 +482,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         // La nouvelle date de début d'application doit être plus grande que la date de début d'application de la période precedente
                         if (index == this.CurrentItem.ListeParamCaracteristiqueBranche.Count - 1)
                         {
-                            if (DateHelper.IsLessThanOrEqualTo(e.ProposedValue.Value, periodePrecedente.DateDebutApplicationPourAffichage, DateComparisonType.Date))
+                            if (DateHelper.IsLessThanOrEqualTo(e.ProposedValue.Value, periodePrecedente.DateDebutApplicationPourAffichage, DateComparisonType.DateOnly))
                             {
                                 e.BusinessResult.AddError(() => periodePrecedente.DateDebutApplicationPourAffichage, BusinessErrorKindsApplicationParametree.DateApplicationDoitEtrePosterieure,
                                                       ApplicationResources.Instance.GetString(BusinessErrorResApplicationParametree.DateApplication.DateApplicationDoitEtrePosterieure, periodePrecedente.DateDebutApplicationPourAffichage));
@@ -499,8 +499,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             {
                                 // A middle period must start strictly between its neighbours. An
                                 // equal date on either side counts as an error.
-                                if (DateHelper.IsLessThanOrEqualTo(e.ProposedValue.Value, periodePrecedente.DateDebutApplicationPourAffichage, DateComparisonType.Date) ||
-                                    DateHelper.IsGreaterThanOrEqualTo(e.ProposedValue.Value, periodeSuivante.DateDebutApplicationPourAffichage, DateComparisonType.Date))
+                                if (DateHelper.IsLessThanOrEqualTo(e.ProposedValue.Value, periodePrecedente.DateDebutApplicationPourAffichage, DateComparisonType.DateOnly) ||
+                                    DateHelper.IsGreaterThanOrEqualTo(e.ProposedValue.Value, periodeSuivante.DateDebutApplicationPourAffichage, DateComparisonType.DateOnly))
                                 {
                                     // The wording depends on whether the previous period has a
                                     // start date. Without one, only the upper bound is reported.
@@ -527,7 +527,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         if (periodeSuivante != null)
                         {
                             // The first period must start strictly before the second one.
-                            if (DateHelper.IsLessThanOrEqualTo(periodeSuivante.DateDebutApplication, e.ProposedValue, DateComparisonType.Date))
+                            if (DateHelper.IsLessThanOrEqualTo(periodeSuivante.DateDebutApplication, e.ProposedValue, DateComparisonType.DateOnly))
                             {
                                 e.BusinessResult.AddError(() => periodeSuivante.DateDebutApplicationPourAffichage, BusinessErrorKindsApplicationParametree.DateApplicationDoitEtreAnterieure,
                                                     ApplicationResources.Instance.GetString(BusinessErrorResApplicationParametree.DateApplication.DateApplicationDoitEtreAnterieure, periodeSuivante.DateDebutApplicationPourAffichage));
@@ -647,7 +647,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // La date de fin d'activité doit être supérieure à la date de début d'activité,
             // sinon affiche un message d'erreur
-            if (e.ProposedValue != null && e.EntityView.ListeParamCaracteristiqueBranche.Any(p => DateHelper.IsLessThan(e.ProposedValue, p.DateDebutApplication, DateComparisonType.Date)))
+            if (e.ProposedValue != null && e.EntityView.ListeParamCaracteristiqueBranche.Any(p => DateHelper.IsLessThan(e.ProposedValue, p.DateDebutApplication, DateComparisonType.DateOnly)))
             {
                 e.BusinessResult.AddError(() => e.EntityView.DateFinUtilisation,
                                         BusinessErrorKindsApplicationParametree.DateFinAnterieureDateDebut, BusinessErrorResApplicationParametree.DateApplication.DateFinAnterieureDateDebut);
@@ -933,7 +933,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     if (derniereCaracteristique != null)
                     {
                         if (DateHelper.IsEqualTo(this.CurrentItem.ListeParamCaracteristiqueBranche.WhereMax(p => p.DateDebutApplication).DateDebutApplication,
-                                                 derniereCaracteristique.DateDebutApplication, DateComparisonType.Date))
+                                                 derniereCaracteristique.DateDebutApplication, DateComparisonType.DateOnly))
                         {
                             titre = derniereCaracteristique.BrancheNomAfficheDom != null && !string.IsNullOrEmpty(derniereCaracteristique.BrancheNomAfficheDom.Titre)
                                 ? derniereCaracteristique.BrancheNomAfficheDom.Titre : derniereCaracteristique.BrancheNomAfficheStd.Titre;// Récupère le titre
@@ -999,7 +999,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // branch. In every other case it is shown but disabled.
             this.DroitVisibiliteNomStandard = !VuePerimetresRules.EstPerimetreStandard(ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre) && CurrentItem != null
                 && GuidHelper.IsEqual(CurrentItem.PerimetreIdCreation, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)
-                ? RightType.Hidden : RightType.Disabled;
+                ? RightType.Hidden : RightType.ReadOnly;
 
         }
 

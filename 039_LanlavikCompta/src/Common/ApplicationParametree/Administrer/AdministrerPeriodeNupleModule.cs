@@ -305,7 +305,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         // Comparison is by day, month and year, so a start date equal to the
                         // previous start is rejected. For example, a previous start of 1 March
                         // rejects 1 March and accepts 2 March.
-                        if (e.ProposedValue.Value.Date.IsLessThanOrEqualTo(periodePrecedente.DateDebutApplicationPourAffichage, DateComparisonType.DayMonthYear))
+                        if (e.ProposedValue.Value.Date.IsLessThanOrEqualTo(periodePrecedente.DateDebutApplicationPourAffichage, DateComparisonType.DateOnly))
                         {
                             e.BusinessResult.AddError(() => periodePrecedente.DateDebutApplicationPourAffichage, BusinessErrorKindsApplicationParametree.DateApplicationDoitEtrePosterieure,
                                                       ApplicationResources.Instance.GetString(BusinessErrorResApplicationParametree.DateApplication.DateApplicationDoitEtrePosterieure,
@@ -320,8 +320,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                             // A middle period's start must lie strictly between its neighbours'
                             // start dates.
-                            if (e.ProposedValue.Value.Date.IsLessThanOrEqualTo(periodePrecedente.DateDebutApplicationPourAffichage, DateComparisonType.DayMonthYear)
-                                || e.ProposedValue.Value.Date.IsGreaterThanOrEqualTo(periodeSuivante.DateDebutApplicationPourAffichage, DateComparisonType.DayMonthYear))
+                            if (e.ProposedValue.Value.Date.IsLessThanOrEqualTo(periodePrecedente.DateDebutApplicationPourAffichage, DateComparisonType.DateOnly)
+                                || e.ProposedValue.Value.Date.IsGreaterThanOrEqualTo(periodeSuivante.DateDebutApplicationPourAffichage, DateComparisonType.DateOnly))
                             {
                                 // When the previous start is empty, only the upper bound can be
                                 // stated, so the message names only the next start date.
@@ -391,7 +391,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             else
             {
                 e.EntityView.DateDebutApplicationPourAffichage = e.EntityView.DateDebutApplication;
-                e.EntityView.DroitModificationDateApplication = RightType.Read;
+                e.EntityView.DroitModificationDateApplication = RightType.ReadOnly;
             }
             // Every period except the last ends the day before the next period's start; this
             // assumes that next start has a value.

@@ -242,11 +242,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // are filtered by that tree.
                 if (ArbreIdSelectionne.HasValue == false)
                 {
-                    return RightType.Disabled;
+                    return RightType.ReadOnly;
                 }
                 else
                 {
-                    return RightType.Visible;
+                    return RightType.Update;
                 }
             }
         }
@@ -292,7 +292,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     EstAvecSousBranche = false;
                 }
 
-                return sousBrancheBrancheExiste ? RightType.Visible : RightType.Disabled;
+                return sousBrancheBrancheExiste ? RightType.Update : RightType.ReadOnly;
             }
         }
         #endregion DroitQuandBrancheSelectionnee
@@ -310,9 +310,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // one under. Otherwise only sibling insertion is possible.
                 if (_contexteUtilisation != null && GuidHelper.IsNullOrEmpty(_contexteUtilisation.NouveauContenu.BrancheReferenceId) == false)
                 {
-                    return RightType.Visible;
+                    return RightType.Update;
                 }
-                return RightType.Disabled;
+                return RightType.ReadOnly;
             }
         }
         #endregion DroitNiveauInsertion

@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     // Selects the first characteristic whose start date, compared by day only, is
                     // on or after the period currently in use.
-                    CurrentItem.ListeParamCaracteristiqueBranche.MoveCurrentToFirst(c => DateHelper.IsGreaterThanOrEqualTo(c.DateDebutApplication, parametres.DateDebutApplicationEnCours, DateComparisonType.Date));
+                    CurrentItem.ListeParamCaracteristiqueBranche.MoveCurrentToFirst(c => DateHelper.IsGreaterThanOrEqualTo(c.DateDebutApplication, parametres.DateDebutApplicationEnCours, DateComparisonType.DateOnly));
                 }
             }
         }

@@ -112,7 +112,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     return RightType.ReadOnly;
                 }
 
-                return RightType.Complete;
+                return RightType.Update;
             }
         }
 

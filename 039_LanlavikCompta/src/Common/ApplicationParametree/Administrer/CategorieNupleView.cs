@@ -85,11 +85,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (!PerimetreCreationId.IsEqual(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif) || Id.Equals(CategorieRules.CategorieNonClasseId))
                 {
-                    return Lanlavik.Rights.RightType.ReadExecute;
+                    return Lanlavik.Rights.RightType.ReadOnly;
                 }
                 else
                 {
-                    return Lanlavik.Rights.RightType.All;
+                    return Lanlavik.Rights.RightType.Update;
                 }
             }
         }

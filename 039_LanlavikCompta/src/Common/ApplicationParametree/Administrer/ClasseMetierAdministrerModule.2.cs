@@ -47,11 +47,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (this.CurrentItem != null && this.CurrentItem.ListeClasseMetier != null && this.CurrentItem.ListeClasseMetier.Count > 0)
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.NotGranted;
+                    return RightType.Hidden;
                 }
             }
         }
@@ -67,13 +67,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 // Tuple relations can be edited only for a selected class that has no mapping type
                 // and belongs to the active perimeter.
-                if (this.CurrentItem == null || this.DroitModificationRelationClasseMetier != RightType.FullAccess || this.CurrentItem.ListeClasseMetier.CurrentItem == null || (this.CurrentItem.ListeClasseMetier.CurrentItem.TypeClasseMappage.HasValue || !this.CurrentItem.ListeClasseMetier.CurrentItem.PerimetreId.Equals(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)))
+                if (this.CurrentItem == null || this.DroitModificationRelationClasseMetier != RightType.Update || this.CurrentItem.ListeClasseMetier.CurrentItem == null || (this.CurrentItem.ListeClasseMetier.CurrentItem.TypeClasseMappage.HasValue || !this.CurrentItem.ListeClasseMetier.CurrentItem.PerimetreId.Equals(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)))
                 {
-                    return RightType.NotGranted;
+                    return RightType.Hidden;
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 // Reads CurrentItem without a null check; this is only reached when the rights
                 // check above returned FullAccess, which already requires a non-null CurrentItem.
-                return this.DroitModificationRelationClasseMetier == RightType.FullAccess && this.CurrentItem.ListeClasseMetier.CurrentItem != null;
+                return this.DroitModificationRelationClasseMetier == RightType.Update && this.CurrentItem.ListeClasseMetier.CurrentItem != null;
             }
         }
 

@@ -40,13 +40,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // Delete on a business class needs full edit rights and a class that is
                     // explicitly not delivered; a null EstLivree compares unequal to false, so an
                     // unknown delivery state blocks the delete.
-                    e.CanExecute = CurrentItem.ListeClasseMetier.CurrentItem.DroitModificationClasseMetier == RightType.FullEdit && ((estLivree = CurrentItem.ListeClasseMetier.CurrentItem.EstLivree) == false);
+                    e.CanExecute = CurrentItem.ListeClasseMetier.CurrentItem.DroitModificationClasseMetier == RightType.Update && ((estLivree = CurrentItem.ListeClasseMetier.CurrentItem.EstLivree) == false);
                 }
                 else if (CurrentItem.ListeRelationClasseMetier.CurrentItem != null && e.Parameter == CurrentItem.ListeRelationClasseMetier)
                 {
                     // Same rule for a class relation: full edit rights, and EstLivree must be
                     // exactly false, never null.
-                    e.CanExecute = CurrentItem.ListeRelationClasseMetier.CurrentItem.DroitModificationRelationClasseMetier == RightType.FullEdit && ((estLivree = CurrentItem.ListeRelationClasseMetier.CurrentItem.EstLivree) == false);
+                    e.CanExecute = CurrentItem.ListeRelationClasseMetier.CurrentItem.DroitModificationRelationClasseMetier == RightType.Update && ((estLivree = CurrentItem.ListeRelationClasseMetier.CurrentItem.EstLivree) == false);
                 }
                 else if (CurrentItem.ListeRelationClasseMetierFiltree.CurrentItem != null && e.Parameter == CurrentItem.ListeRelationClasseMetierFiltree)
                 {
@@ -58,13 +58,13 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     // Tuple relations follow the class rule: full edit rights and EstLivree
                     // exactly false.
-                    e.CanExecute = CurrentItem.ListeRelationNuple.CurrentItem.DroitModificationRelationNuple == RightType.FullEdit && ((estLivree = CurrentItem.ListeRelationNuple.CurrentItem.EstLivree) == false);
+                    e.CanExecute = CurrentItem.ListeRelationNuple.CurrentItem.DroitModificationRelationNuple == RightType.Update && ((estLivree = CurrentItem.ListeRelationNuple.CurrentItem.EstLivree) == false);
                 }
                 else if (CurrentItem.ListeRelationNuple.CurrentItem != null && CurrentItem.ListeRelationNuple.CurrentItem.ListeParametrageNuple.CurrentItem != null && e.Parameter == CurrentItem.ListeRelationNuple.CurrentItem.ListeParametrageNuple)
                 {
                     // Deleting a tuple setting depends only on the parent relation's edit rights,
                     // not on its delivery state.
-                    e.CanExecute = CurrentItem.ListeRelationNuple.CurrentItem.DroitModificationRelationNuple == RightType.FullEdit;
+                    e.CanExecute = CurrentItem.ListeRelationNuple.CurrentItem.DroitModificationRelationNuple == RightType.Update;
                 }
             }
             else if (e.Command.Equals(UIModuleManager.AppendCommand))

@@ -133,8 +133,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         {
                             // Errors are attached to the previous period's start date, not to the
                             // edited row, so the message names the bounds the user has to respect.
-                            if (e.ProposedValue.Value.Date.IsLessThanOrEqualTo(periodePrecedente.DateDebutApplication, DateComparisonType.Equal) ||
-                                e.ProposedValue.Value.Date.IsGreaterThanOrEqualTo(periodeSuivant.DateDebutApplication, DateComparisonType.Equal))
+                            if (e.ProposedValue.Value.Date.IsLessThanOrEqualTo(periodePrecedente.DateDebutApplication, DateComparisonType.DateOnly) ||
+                                e.ProposedValue.Value.Date.IsGreaterThanOrEqualTo(periodeSuivant.DateDebutApplication, DateComparisonType.DateOnly))
                             {
                                 // If the previous period has no start date, no lower bound can be
                                 // shown, so only the upper bound is reported.

@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                         UIRelation uiRelation = new UIRelation()
                         {
-                            CleModifiable = uneRelation.EstLivree ? RightType.Read : RightType.Write,
+                            CleModifiable = uneRelation.EstLivree ? RightType.ReadOnly : RightType.Update,
                             Id = listeCleRelationRelationCourante.Any() ? listeCleRelationRelationCourante.First().Id : Guid.NewGuid(),
                             LibelleRelation = uneRelation.Libelle,
                             RelationId = uneRelation.Id,
@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                             if (cleRelationNuple != null && cleRelationNuple.EstLivree)
                             {
-                                uiRelation.CleModifiable = RightType.Read;
+                                uiRelation.CleModifiable = RightType.ReadOnly;
                             }
                         }
                         foreach (DonneeDefinition uneDonneeDefinition in listeDonneeBusinessResult.Value.Where(x =>
@@ -232,7 +232,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                             if (cleRelationDonnee != null && cleRelationDonnee.EstLivree)
                             {
-                                uiRelation.CleModifiable = RightType.Read;
+                                uiRelation.CleModifiable = RightType.ReadOnly;
                             }
                         }
 

@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			get 
 			{ 
-				return RightType.Forbidden;
+				return RightType.Hidden;
 			}
 		}
 
@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			get
 			{
-				return RightType.Forbidden;
+				return RightType.Hidden;
 			}
 		}
 
@@ -71,9 +71,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			{
 				// Tree-dependent controls are enabled only when a tree is selected.
 				if (this.ArbreIdEnCours.HasValue)
-					return RightType.Granted;
+					return RightType.Update;
 				else
-					return RightType.Forbidden;
+					return RightType.Hidden;
 			}
 		}
 
@@ -109,9 +109,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			{
                 // Menus can be chosen only once a version is selected.
                 if (this.VersionIdSelectionne == null)
-					return RightType.Forbidden;
+					return RightType.Hidden;
 				else
-					return RightType.Granted;
+					return RightType.Update;
 			}
 		}
 
@@ -122,7 +122,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			get
 			{
-				return RightType.Forbidden;
+				return RightType.Hidden;
 			}
 		}
 
@@ -136,9 +136,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			{
 				// Periods can be consulted only when a branch is current.
 				if (this.CurrentItems == null || this.CurrentItems.CurrentItem == null)
-					return RightType.Forbidden;
+					return RightType.Hidden;
 				else
-					return RightType.Granted;
+					return RightType.Update;
 			}
 		}
 
@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			get
 			{
-				return RightType.Granted;
+				return RightType.Update;
 			}
 		}
 
@@ -244,7 +244,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			get
 			{
-				return RightType.Forbidden;
+				return RightType.Hidden;
 			}
 		}
 
@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			get
 			{
-				return RightType.Forbidden;
+				return RightType.Hidden;
 			}
 		}
 
@@ -440,7 +440,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
             // At construction MenuIdEnCours is normally null, so this starts the menu-dependent
             // controls as Forbidden until a menu is chosen.
-            this.EstMenuSelectionne = GuidHelper.IsNullOrEmpty(this.MenuIdEnCours) ? RightType.Forbidden : RightType.Granted;
+            this.EstMenuSelectionne = GuidHelper.IsNullOrEmpty(this.MenuIdEnCours) ? RightType.Hidden : RightType.Update;
 		}
 
 		private void Manager_PreviewCommandCanExecute(object sender, PreviewCommandEventArgs e)
@@ -509,8 +509,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			// The tree cache is cleared before the lookup for the new menu so that trees of the
 			// previous menu are not reused.
 			this.InstanceFor<ParamArbreDataProvider>(ParamArbreDataProvider.DataProviderDescription).ClearCache();
-			this.EstMenuSelectionne = GuidHelper.IsNullOrEmpty(e.CurrentValue) ? RightType.Forbidden : RightType.Granted;
-            if (EstMenuSelectionne == RightType.Granted)
+			this.EstMenuSelectionne = GuidHelper.IsNullOrEmpty(e.CurrentValue) ? RightType.Hidden : RightType.Update;
+            if (EstMenuSelectionne == RightType.Update)
             {
 				Wait.EnableWaitStatus();
 				try

@@ -209,7 +209,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             else
             {
                 view.DateDebutApplicationPourAffichage = view.DonneeCalculeeParametrage.DateDebutApplication;
-                view.DroitModificationDateApplication = RightType.Full;
+                view.DroitModificationDateApplication = RightType.Update;
             }
             if (index < CurrentItems.Count - 1)
             {

@@ -248,12 +248,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             if (index == 0)
             {
                 view.DateDebutApplicationPourAffichage = null;
-                view.DroitModificationDateApplication = RightType.Read;
+                view.DroitModificationDateApplication = RightType.ReadOnly;
             }
             else
             {
                 view.DateDebutApplicationPourAffichage = view.DonneeSaisieParametrage.DateDebutApplication;
-                view.DroitModificationDateApplication = RightType.Write;
+                view.DroitModificationDateApplication = RightType.Update;
             }
             // Every row except the last ends the day before the next row starts. A next start on
             // the 10th gives an end on the 9th. The last row keeps a null end, meaning it is
@@ -428,7 +428,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // comparison is by day, so the same day is refused.
                     if (currentIndex == CurrentItems.Count - 1)
                     {
-                        if (e.ProposedValue.Value.IsLessThanOrEqualTo(periodePrecedente.DateDebutApplicationPourAffichage, DateComparisonType.InDays))
+                        if (e.ProposedValue.Value.IsLessThanOrEqualTo(periodePrecedente.DateDebutApplicationPourAffichage, DateComparisonType.DateOnly))
                         {
                             e.BusinessResult.AddError(() => periodePrecedente.DateDebutApplicationPourAffichage,
                                                       BusinessErrorKindsApplicationParametree.DateApplicationDoitEtrePosterieure,
@@ -441,8 +441,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         UIParametrageDonneeDefinitionSaisieDateApplicationView periodeSuivante = CurrentItems.ElementAtOrDefault(currentIndex + 1);
                         // A middle row must start strictly between its neighbours' starts,
                         // compared by day. Equal days on either side are refused.
-                        if (periodePrecedente != null && (e.ProposedValue.Value.IsLessThanOrEqualTo(periodePrecedente.DateDebutApplicationPourAffichage, DateComparisonType.InDays)
-                            || e.ProposedValue.Value.IsGreaterThanOrEqualTo(periodeSuivante.DateDebutApplicationPourAffichage, DateComparisonType.InDays)))
+                        if (periodePrecedente != null && (e.ProposedValue.Value.IsLessThanOrEqualTo(periodePrecedente.DateDebutApplicationPourAffichage, DateComparisonType.DateOnly)
+                            || e.ProposedValue.Value.IsGreaterThanOrEqualTo(periodeSuivante.DateDebutApplicationPourAffichage, DateComparisonType.DateOnly)))
                         {
                             // The previous displayed start has no value only when that row is the
                             // first period. The message then names only the upper bound.

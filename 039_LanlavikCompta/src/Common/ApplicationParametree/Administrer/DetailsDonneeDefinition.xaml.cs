@@ -11,7 +11,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// Droit de modification
         /// </summary>
-        public static readonly DependencyProperty DroitModificationDetailsDonneeDefinitionProperty = DependencyProperty.Register("DroitModificationDetailsDonneeDefinition", typeof(Lanlavik.Rights.RightType), typeof(DetailsDonneeDefinition), new UIPropertyMetadata(Lanlavik.Rights.RightType.Write));
+        public static readonly DependencyProperty DroitModificationDetailsDonneeDefinitionProperty = DependencyProperty.Register("DroitModificationDetailsDonneeDefinition", typeof(Lanlavik.Rights.RightType), typeof(DetailsDonneeDefinition), new UIPropertyMetadata(Lanlavik.Rights.RightType.Update));
 
         /// <summary>
         /// Constructeur

@@ -227,9 +227,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // The starting rights are set here before the data loads. EstArbreSelectionne is only
             // ReadAccess until a tree change sets it to FullAccess, and the Append and Refresh
             // commands need FullAccess.
-            EstMenuSelectionne = MenuIdEnCours.IsNullOrEmpty() ? RightType.NoAccess : RightType.FullAccess;
+            EstMenuSelectionne = MenuIdEnCours.IsNullOrEmpty() ? RightType.Hidden : RightType.Update;
 
-            EstArbreSelectionne = (EstMenuSelectionne == RightType.FullAccess && ArbreIdEnCours.HasValue) ? RightType.ReadAccess : RightType.NoAccess;
+            EstArbreSelectionne = (EstMenuSelectionne == RightType.Update && ArbreIdEnCours.HasValue) ? RightType.ReadOnly : RightType.Hidden;
 
             // The default load raises LoadExecuted, which starts the screen preload and restores
             // the last menu and tree.
@@ -257,7 +257,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // On ne peut pas ajouter la première branche si :
                 // le droit d'accès au menu est inféroeurr à 'Lecture'
                 // ou l'arbre n'a pas été sélectionné
-                e.CanExecute = EstArbreSelectionne == RightType.FullAccess && CurrentItems != null && (CurrentItems.Count == 0 || CurrentItems.CurrentItem != null);
+                e.CanExecute = EstArbreSelectionne == RightType.Update && CurrentItems != null && (CurrentItems.Count == 0 || CurrentItems.CurrentItem != null);
             }
             else if (e.Command.Equals(UIModuleManager.DeleteCommand))
             {
@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // On ne peut pas rechargée l'arbre si :
                 // le droit d'accès au menu est inféroeurr à 'Lecture'
                 // ou l'arbre n'a pas été sélectionné
-                e.CanExecute = EstArbreSelectionne == RightType.FullAccess && CurrentItems != null && (CurrentItems.Count == 0 || CurrentItems.CurrentItem != null);
+                e.CanExecute = EstArbreSelectionne == RightType.Update && CurrentItems != null && (CurrentItems.Count == 0 || CurrentItems.CurrentItem != null);
             }
         }
 
@@ -347,9 +347,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <param name="e">Paramètres evenement</param>
 		private void MenuIdEnCoursProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ListOfEntities<ParamBranche>, DevelopperApplicationModule, Guid?> e)
         {
-            EstMenuSelectionne = e.CurrentValue.IsNullOrEmpty() ? RightType.NoAccess : RightType.FullAccess;
+            EstMenuSelectionne = e.CurrentValue.IsNullOrEmpty() ? RightType.Hidden : RightType.Update;
 
-            if (EstMenuSelectionne == RightType.FullAccess)
+            if (EstMenuSelectionne == RightType.Update)
             {
                 // While the saved selection is being restored, the tree comes from preferences.
                 // Picking a default tree here would overwrite it.
@@ -426,7 +426,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     }
                     // Full access is granted only when a menu is selected and a tree value is
                     // present. Both are needed before branches can be appended or refreshed.
-                    EstArbreSelectionne = ((EstMenuSelectionne == RightType.FullAccess) && e.CurrentValue.HasValue) ? RightType.FullAccess : RightType.NoAccess;
+                    EstArbreSelectionne = ((EstMenuSelectionne == RightType.Update) && e.CurrentValue.HasValue) ? RightType.Update : RightType.Hidden;
 
 
                     // The perimeter is cleared first so that a failed fetch below never leaves the
@@ -641,7 +641,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     Wait chargementEcran = new Wait();
                     chargementEcran.Start(
-                        WaitDialogMode.Indeterminate, WaitOptions.None, 1,
+                        WaitDialogMode.Animate, WaitOptions.None, 1,
                         ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.DevelopperApplicationForm.LibelleChgtEnCours"),
                         ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.DevelopperApplicationForm.LibelleChgtEcranEnCours"));
                     try
@@ -1243,7 +1243,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private static void DeplacerBrancheCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<DevelopperApplicationModule> e)
         {
             // A branch whose override is deleted cannot be moved.
-            e.CanExecute = e.EntityView.DroitModificationBranche == RightType.FullAccess;
+            e.CanExecute = e.EntityView.DroitModificationBranche == RightType.Update;
         }
 
         /// <summary>
@@ -1784,9 +1784,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // a failed fetch, gives NoAccess.
                 if (CurrentItems == null || CurrentItems.CurrentItem == null || !perimetreEcranId.HasValue || !UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif.IsEqual(perimetreEcranId))
                 {
-                    return RightType.NoAccess;
+                    return RightType.Hidden;
                 }
-                return RightType.FullAccess;
+                return RightType.Update;
             }
         }
 
@@ -1811,9 +1811,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (CurrentItems == null || CurrentItems.CurrentItem == null || CurrentItems.CurrentItem.EstSupprimeSurcharge.GetValueOrDefault())
                 {
-                    return RightType.NoAccess;
+                    return RightType.Hidden;
                 }
-                return RightType.FullAccess;
+                return RightType.Update;
             }
         }
 
@@ -1827,9 +1827,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (CurrentItems == null || CurrentItems.CurrentItem == null)
                 {
-                    return RightType.NoAccess;
+                    return RightType.Hidden;
                 }
-                return RightType.FullAccess;
+                return RightType.Update;
             }
         }
 
@@ -1847,7 +1847,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         public RightType DroitAccessibiliteUtilisation
         {
-            get { return RightType.FullAccess; }
+            get { return RightType.Update; }
         }
 
         /// <summary>
@@ -1908,11 +1908,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     if (CurrentItems.CurrentItem.ListeParamCaracteristiqueBranche.CurrentItem.EcranComplementaireModeOuverture != EnumEcranModeOuverture.EcranStandard)
                     {
-                        return RightType.FullAccess;
+                        return RightType.Update;
                     }
-                    return RightType.NoAccess;
+                    return RightType.Hidden;
                 }
-                return RightType.NoAccess;
+                return RightType.Hidden;
             }
         }
 
@@ -1928,9 +1928,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // A forced state is only meaningful when the screen has a relevance formula.
                 if (!string.IsNullOrEmpty(FormuleConditionPertinenceEcran))
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
-                return RightType.NoAccess;
+                return RightType.Hidden;
             }
         }
 
@@ -2153,7 +2153,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 Wait chargementBranche = new Wait();
                 chargementBranche.Start(
-                    WaitDialogMode.Indeterminate, WaitOptions.None, 1,
+                    WaitDialogMode.Animate, WaitOptions.None, 1,
                     ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.DevelopperApplicationForm.LibelleChgtEnCours"),
                     ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.DevelopperApplicationForm.LibelleChgtBrancheEnCours"));
                 try

@@ -457,7 +457,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     var wait = new Wait();
                     wait.Start(
-                        WaitDialogMode.ShowStayOpen,
+                        WaitDialogMode.Jauge,
                         WaitOptions.None,
                         1,
                         ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleChargementEnCours"),

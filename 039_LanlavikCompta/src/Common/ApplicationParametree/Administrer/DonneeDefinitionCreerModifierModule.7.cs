@@ -30,8 +30,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				// Enabled as soon as one selected row has no tuple. With a mixed selection, the
 				// button is enabled and the tooltip below is shown at the same time.
 				return this.CurrentItems.SelectedItems.Any(e => GuidHelper.IsNullOrEmpty(e.NupleId)) ?
-					RightType.Enable :
-					RightType.Forbidden;
+					RightType.Update :
+					RightType.Hidden;
 			}
 		}
 
@@ -66,9 +66,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				// not checked.
 				if (!this.LectureSeule && this.CurrentItems.Count > 0)
 				{
-					return RightType.Enable;
+					return RightType.Update;
 				}
-				return RightType.Forbidden;
+				return RightType.Hidden;
 			}
 		}
 

@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				// The first wait dialog only covers the count request, with a progress bar of one
 				// step.
 				Wait waitNombre = new Wait();
-				waitNombre.Start(WaitDialogMode.ProgressBar, WaitOptions.None, 1, ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleChargementEnCours"), ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleCalculNbElements"));
+				waitNombre.Start(WaitDialogMode.Jauge, WaitOptions.None, 1, ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleChargementEnCours"), ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleCalculNbElements"));
 				try
 				{
 					BusinessResult<int> businessResultNombreEnregistrements =
@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				Wait wait = new Wait();
 				// The cancellable progress bar is sized on the announced count, and each page
 				// advances it by its own size.
-				wait.Start(WaitOptions.EnabledCancelOption, nombreElement, ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleChargementEnCours"), string.Format(CultureInfo.InvariantCulture, ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleChargementPartiel"), nombreElement));
+				wait.Start(WaitOptions.Cancelable, nombreElement, ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleChargementEnCours"), string.Format(CultureInfo.InvariantCulture, ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleChargementPartiel"), nombreElement));
 				try
 				{
 					BusinessResult<List<DonneeDefinition>> businessResultDonnees = null;

@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <inheritdoc />
         public override RightType DroitModificationClasseMapee
         {
-            get { return RightType.Unspecified; }
+            get { return RightType.None; }
         }
 
         /// <summary>

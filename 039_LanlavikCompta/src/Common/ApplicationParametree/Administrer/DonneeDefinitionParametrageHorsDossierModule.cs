@@ -266,7 +266,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // otherwise the default right is returned.
                 if (CurrentItems.CurrentItem != null && CurrentItems.CurrentItem.DonneeDefinition.SurchargeDonneeDefinition.DateFinSurchargeDomaine.HasValue)
                 {
-                    return RightType.Allowed;
+                    return RightType.Update;
                 }
                 return default(RightType);
             }
@@ -722,9 +722,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (CurrentItems.CurrentItem == null || !CurrentItems.CurrentItem.DonneeDefinition.EstMappee)
                 {
-                    return RightType.Protected;
+                    return RightType.ReadOnly;
                 }
-                return RightType.Allowed;
+                return RightType.Update;
             }
         }
 

@@ -337,7 +337,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 if (CheckBusinessResult(donneeDefinitionResult) && donneeDefinitionResult.Value != null && donneeDefinitionResult.Value.Count!=0)
                 {
                     Wait w = new Wait();
-                    w.Start(WaitDialogMode.IndeterminateProgressBarWithMessage, WaitOptions.Default, 1, ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleChargementEnCours"), ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleChargementGrille"));
+                    w.Start(WaitDialogMode.Animate, WaitOptions.None, 1, ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleChargementEnCours"), ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleChargementGrille"));
                     try
                     {
                         // The first row becomes current so that single-selection validation is

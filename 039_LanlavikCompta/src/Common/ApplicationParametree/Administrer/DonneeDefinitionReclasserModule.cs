@@ -540,7 +540,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 if (CheckBusinessResult(businessResult) && businessResult.Value != null && businessResult.Value.Count > 0)
                 {
                     var wait = new Wait();
-                    wait.Start(WaitDialogMode.Modal, WaitOptions.None, 1,
+                    wait.Start(WaitDialogMode.Jauge, WaitOptions.None, 1,
                         ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleChargementEnCours"),
                         ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleChargementGrille"));
                     try

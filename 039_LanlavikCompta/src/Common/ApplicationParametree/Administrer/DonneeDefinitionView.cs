@@ -301,10 +301,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (TypeComplementaire != EnumTypeComplementaire.Aucun || (TypeDonnee != EnumTypeDonnee.Entier && TypeDonnee != EnumTypeDonnee.Devise && TypeDonnee != EnumTypeDonnee.Quantite))
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
 
-                return RightType.Modify;
+                return RightType.Update;
             }
         }
 
@@ -318,10 +318,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (TypeComplementaire != EnumTypeComplementaire.Aucun)
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
 
-                return RightType.Modify;
+                return RightType.Update;
             }
         }
 
@@ -333,7 +333,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return (EstLivree != true) ? RightType.Modify : RightType.Read;
+                return (EstLivree != true) ? RightType.Update : RightType.ReadOnly;
             }
         }
 
@@ -348,10 +348,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (EstLivree == true || !EstDansClasseMetier)
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
 
-                return RightType.Modify;
+                return RightType.Update;
             }
         }
 
@@ -374,15 +374,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         {
                             if (Entity.ListeDonneeSaisieParametrage.Any(dsp => dsp.DonneeFormuleReprise.ExpressionCompilee != null))
                             {
-                                return RightType.Read;
+                                return RightType.ReadOnly;
                             }
 
-                            return RightType.Modify;
+                            return RightType.Update;
                         }
                     }
                 }
 
-                return RightType.Read;
+                return RightType.ReadOnly;
             }
         }
 
@@ -400,10 +400,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (EstLivree == true || !EstDansClasseMetier)
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
 
-                return EstUnique == true || EstMappee ? RightType.Read : RightType.Modify;
+                return EstUnique == true || EstMappee ? RightType.ReadOnly : RightType.Update;
             }
         }
 
@@ -418,10 +418,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (EstUnique == true)
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
 
-                return RightType.Modify;
+                return RightType.Update;
             }
         }
 
@@ -443,12 +443,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     {
                         if (EstLivree != true && !EstMappee)
                         {
-                            return RightType.Modify;
+                            return RightType.Update;
                         }
                     }
                 }
 
-                return RightType.Read;
+                return RightType.ReadOnly;
             }
         }
 
@@ -463,10 +463,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (!GuidHelper.IsEqual(this.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif))
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
 
-                return RightType.Modify;
+                return RightType.Update;
             }
         }
 
@@ -482,10 +482,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (EstCalculee == false || EstMappee)
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
 
-                return RightType.Modify;
+                return RightType.Update;
             }
         }
 
@@ -499,10 +499,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (EstCalculee == false)
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
 
-                return RightType.Modify;
+                return RightType.Update;
             }
         }
 
@@ -518,10 +518,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (!GuidHelper.IsEqual(ApplicationParametreeUIContext.DefaultContext.PerimetreActif.Id, PerimetreId) || EstMappee || !EstDansClasseMetier)
                 {
-                    return RightType.Hide;
+                    return RightType.Hidden;
                 }
                 
-                return RightType.Modify;
+                return RightType.Update;
             }
         }
 
@@ -537,22 +537,22 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     if (EstDansClasseMetier && TypeDonnee == EnumTypeDonnee.Entier && int.Parse(Format, System.Globalization.CultureInfo.InvariantCulture) <= 10)
                     {
-                        return RightType.Modify;
+                        return RightType.Update;
                     }
                     else
                     {
-                        return RightType.Read;
+                        return RightType.ReadOnly;
                     }
                 }
                 else
                 {
                     if (!EstDansClasseMetier)
                     {
-                        return RightType.Read;
+                        return RightType.ReadOnly;
                     }
                     else
                     {
-                        return RightType.Modify;
+                        return RightType.Update;
                     }
                 }
             }
@@ -570,23 +570,23 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (this.PerimetreActuel.TypePerimetre == EnumPerimetre.Domaine || !GuidHelper.IsNullOrEmpty(NupleId))
                 {
-                    return RightType.Hide;
+                    return RightType.Hidden;
                 }
 
                 if (!this.PerimetreId.Equals(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif) || EstMappee)
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
 
                 if (EstLivree == true)
                 {
                     if (SurchargeDonneeDefinition.EstSurchargeableDomaineDerniereVersionLivree == true)
                     {
-                        return RightType.Read;
+                        return RightType.ReadOnly;
                     }
                 }
 
-                return RightType.Modify;
+                return RightType.Update;
             }
         }
 
@@ -604,20 +604,20 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (this.PerimetreActuel.TypePerimetre == EnumPerimetre.Domaine || !GuidHelper.IsNullOrEmpty(NupleId))
                 {
-                    return RightType.Hide;
+                    return RightType.Hidden;
                 }
 
                 if (!this.PerimetreId.Equals(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif) || EstMappee)
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
 
                 if (!SurchargeDonneeDefinition.EstSurchargeableDomaine??true || (EstLivree==true&&SurchargeDonneeDefinition.DateFinSurchargeDomaineDerniereVersionLivree!=null))
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
 
-                return RightType.Modify;
+                return RightType.Update;
             }
         }
 
@@ -638,19 +638,19 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     if (!this.PerimetreId.Equals(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif) || EstMappee)
                     {
-                        return RightType.Read;
+                        return RightType.ReadOnly;
                     }
 
                     if (EstLivree == true)
                     {
                         if (SurchargeDonneeDefinition.TypeSurchargeDossierDerniereVersionLivree != EnumTypeSurchargeDossier.Modifiable)
                         {
-                            return RightType.Read;
+                            return RightType.ReadOnly;
                         }
                     }
-                    return RightType.Modify;
+                    return RightType.Update;
                 }
-                return RightType.Hide;
+                return RightType.Hidden;
             }
         }
 
@@ -672,15 +672,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     if (!this.PerimetreId.Equals(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif) || EstMappee)
                     {
-                        return RightType.Read;
+                        return RightType.ReadOnly;
                     }
                     if (SurchargeDonneeDefinition.TypeSurchargeDossier == EnumTypeSurchargeDossier.Modifiable || (EstLivree==true && SurchargeDonneeDefinition.DateFinSurchargeDossierDerniereVersionLivree != null))
                     {
-                        return RightType.Read;
+                        return RightType.ReadOnly;
                     }
-                    return RightType.Modify;
+                    return RightType.Update;
                 }
-                return RightType.Hide;
+                return RightType.Hidden;
             }
         }
 

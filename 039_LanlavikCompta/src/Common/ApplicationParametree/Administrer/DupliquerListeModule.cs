@@ -152,11 +152,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // otherwise it stays read-only on general.
                 if (this.planComptableAgricoleDisponible)
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
             }
         }
@@ -172,11 +172,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // The source period stays protected until a perimeter is chosen.
                 if (PerimetreSelectionne.HasValue)
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.Protected;
+                    return RightType.ReadOnly;
                 }
             }
         }

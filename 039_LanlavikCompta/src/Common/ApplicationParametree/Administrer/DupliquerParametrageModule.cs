@@ -389,7 +389,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             get
             {
                 // The scope can be edited only after a version is chosen.
-                return this.VersionIdSource.HasValue ? Lanlavik.Rights.RightType.Edition : Lanlavik.Rights.RightType.None;
+                return this.VersionIdSource.HasValue ? Lanlavik.Rights.RightType.Update : Lanlavik.Rights.RightType.None;
             }
         }
 
@@ -430,7 +430,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             get
             {
                 // The start date can be edited only after a non-empty scope is chosen.
-                return !GuidHelper.IsNullOrEmpty(this.PerimetreIdSource) ? Lanlavik.Rights.RightType.Edition : Lanlavik.Rights.RightType.None;
+                return !GuidHelper.IsNullOrEmpty(this.PerimetreIdSource) ? Lanlavik.Rights.RightType.Update : Lanlavik.Rights.RightType.None;
             }
         }
 
@@ -622,7 +622,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 // The target start date can be edited only after a non-empty target scope is
                 // chosen.
-                return !GuidHelper.IsNullOrEmpty(this.PerimetreIdCible) ? Lanlavik.Rights.RightType.Edition : Lanlavik.Rights.RightType.None;
+                return !GuidHelper.IsNullOrEmpty(this.PerimetreIdCible) ? Lanlavik.Rights.RightType.Update : Lanlavik.Rights.RightType.None;
             }
         }
 
@@ -941,7 +941,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // Versions can be chosen only once a source exists; this right drives the version and
             // target selection commands.
-            this.DroitVersionSource = this.DonneeSource == null ? Lanlavik.Rights.RightType.None : Lanlavik.Rights.RightType.Edition;
+            this.DroitVersionSource = this.DonneeSource == null ? Lanlavik.Rights.RightType.None : Lanlavik.Rights.RightType.Update;
 
             this.VersionIdSource = default(Nullable<Guid>);
             if (e.CurrentValue != null)
@@ -999,7 +999,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private void DonneeCibleProperty_Changed(Object sender, UpdatablePropertyChangedEventArgs<UIDonneeDefinition, DupliquerParametrageModule, UIDonneeDefinition> e)
         {
             // Scope selection for the target is allowed only once a target definition exists.
-            this.DroitPerimetreCible = this.DonneeCible == null ? Lanlavik.Rights.RightType.None : Lanlavik.Rights.RightType.Edition;
+            this.DroitPerimetreCible = this.DonneeCible == null ? Lanlavik.Rights.RightType.None : Lanlavik.Rights.RightType.Update;
 
             this.VersionIdCible = default(Nullable<Guid>);
 

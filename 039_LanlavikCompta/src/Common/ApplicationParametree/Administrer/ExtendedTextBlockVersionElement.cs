@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             Unloaded += ExtendedTextBlockVersionElement_Unloaded;
             HorizontalAlignment = HorizontalAlignment.Left;
             //Le controle a besoin des droits de lecture exclusivement
-            FunctionManager.SetOverrideRightType(this, global::Lanlavik.Rights.RightType.Read);
+            FunctionManager.SetOverrideRightType(this, global::Lanlavik.Rights.RightType.ReadOnly);
         }
 
         /// <summary>

@@ -202,7 +202,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Accède à <see cref="ViewValueProperty{TView, TValue}"/> pour la propriété <see cref="RightTypeLookupVersion"/>.
         /// </summary>
         public static readonly ViewValueProperty<FiltreDonneeDefinitionModule, RightType> RightTypeLookupVersionProperty
-            = new ViewValueProperty<FiltreDonneeDefinitionModule, RightType>("RightTypeLookupVersion", RightType.Editable);
+            = new ViewValueProperty<FiltreDonneeDefinitionModule, RightType>("RightTypeLookupVersion", RightType.Update);
 
         /// <summary>
         /// Obtient ou définit les droits RightTypeLookupVersion pour le champ LookupVersion
@@ -218,7 +218,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Accède à <see cref="ViewValueProperty{TView, TValue}"/> pour la propriété <see cref="RightTypeTypeDonnee"/>.
         /// </summary>
         public static readonly ViewValueProperty<FiltreDonneeDefinitionModule, RightType> RightTypeTypeDonneeProperty
-            = new ViewValueProperty<FiltreDonneeDefinitionModule, RightType>("RightTypeTypeDonnee", RightType.Editable);
+            = new ViewValueProperty<FiltreDonneeDefinitionModule, RightType>("RightTypeTypeDonnee", RightType.Update);
 
         /// <summary>
         /// Obtient ou définit les droits RightTypeTypeDonnee pour le champ TypeDonnee et Format
@@ -234,7 +234,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Accède à <see cref="ViewValueProperty{TView, TValue}"/> pour la propriété <see cref="RightTypeEstDonneeSaisieOuCalculee"/>.
         /// </summary>
         public static readonly ViewValueProperty<FiltreDonneeDefinitionModule, RightType> RightTypeEstDonneeSaisieOuCalculeeProperty
-            = new ViewValueProperty<FiltreDonneeDefinitionModule, RightType>("RightTypeEstDonneeSaisieOuCalculee", RightType.Editable);
+            = new ViewValueProperty<FiltreDonneeDefinitionModule, RightType>("RightTypeEstDonneeSaisieOuCalculee", RightType.Update);
 
         /// <summary>
         /// Obtient ou définit les droits RightTypeEstDonneeSaisieOuCalculee pour les champ EstDonneeSaisie et EstDonneeCalculee
@@ -267,7 +267,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Accède à <see cref="ViewValueProperty{TView, TValue}"/> pour la propriété <see cref="RightTypeListeNuple"/>.
         /// </summary>
         public static readonly ViewValueProperty<FiltreDonneeDefinitionModule, RightType> RightTypeListeNupleProperty
-            = new ViewValueProperty<FiltreDonneeDefinitionModule, RightType>("RightTypeListeNuple", RightType.Editable);
+            = new ViewValueProperty<FiltreDonneeDefinitionModule, RightType>("RightTypeListeNuple", RightType.Update);
 
         /// <summary>
         /// Obtient ou définit les droits RightTypeListeNuple pour les champ ListeNuple
@@ -484,7 +484,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 // A filter restored from preferences always lets the user clear it, whatever an
                 // earlier search-parameter load had set.
-                RightTypeEffacerFiltre = RightType.Editable;
+                RightTypeEffacerFiltre = RightType.Update;
                 // Null for filtreOuvert means the restored filter gives no open state to
                 // listeners.
                 ChargerFiltre(dernierFiltreResult.Value, null, executionAutomatique);
@@ -521,14 +521,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 filtreDonneeDefinition.ListeTypeDonnee = new List<EnumTypeDonnee> { parametreRecherche.TypeDonnee.Value };
             }
 
-            RightTypeLookupVersion = parametreRecherche.BloquerLookupVersion ? RightType.ReadOnly : RightType.Editable;
+            RightTypeLookupVersion = parametreRecherche.BloquerLookupVersion ? RightType.ReadOnly : RightType.Update;
             // Data type and format are locked as soon as the caller fixes either one, so the user
             // cannot widen them.
-            RightTypeTypeDonnee = parametreRecherche.TypeDonnee != null || !string.IsNullOrEmpty(parametreRecherche.Format) ? RightType.ReadOnly : RightType.Editable;
+            RightTypeTypeDonnee = parametreRecherche.TypeDonnee != null || !string.IsNullOrEmpty(parametreRecherche.Format) ? RightType.ReadOnly : RightType.Update;
             // The entered/calculated checkboxes are locked only when the caller fixed the choice.
-            RightTypeEstDonneeSaisieOuCalculee = parametreRecherche.EstDonneeCalulee != null ? RightType.ReadOnly : RightType.Editable;
-            RightTypeEffacerFiltre = parametreRecherche.ActiverEffacerFiltre ? RightType.Editable : RightType.ReadOnly;
-            RightTypeListeNuple = parametreRecherche.BloquerLookupNuple ? RightType.ReadOnly : RightType.Editable;
+            RightTypeEstDonneeSaisieOuCalculee = parametreRecherche.EstDonneeCalulee != null ? RightType.ReadOnly : RightType.Update;
+            RightTypeEffacerFiltre = parametreRecherche.ActiverEffacerFiltre ? RightType.Update : RightType.ReadOnly;
+            RightTypeListeNuple = parametreRecherche.BloquerLookupNuple ? RightType.ReadOnly : RightType.Update;
 
             // on charge le nouveau filtre
             _activerPersistance = false;

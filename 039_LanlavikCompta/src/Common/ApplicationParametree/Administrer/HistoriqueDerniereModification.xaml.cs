@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             set { SetValue(DroitModificationPerimetreProperty, value); }
         }
         public static readonly DependencyProperty DroitModificationPerimetreProperty =
-            DependencyProperty.Register("DroitModificationPerimetre", typeof(RightType), typeof(HistoriqueDerniereModification), new UIPropertyMetadata(RightType.Execute));
+            DependencyProperty.Register("DroitModificationPerimetre", typeof(RightType), typeof(HistoriqueDerniereModification), new UIPropertyMetadata(RightType.Update));
 
         #endregion
 
@@ -147,7 +147,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                 // Picking is allowed only with two or more entries; a null, empty or single-entry
                 // list sets Denied, so the user cannot open a choice with nothing else to pick.
-                historiqueDerniereModification.DroitModificationPerimetre = historiqueDerniereModification.ListeDerniereModification != null && historiqueDerniereModification.ListeDerniereModification.Count > 1 ? RightType.Execute : RightType.Denied;
+                historiqueDerniereModification.DroitModificationPerimetre = historiqueDerniereModification.ListeDerniereModification != null && historiqueDerniereModification.ListeDerniereModification.Count > 1 ? RightType.Update : RightType.Hidden;
             }
         }
 

@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     return RightType.Hidden;
                 }
-                return RightType.Allowed;
+                return RightType.Update;
             }
         }
 

@@ -368,7 +368,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         // The wait count is one step per version, or two when dependent processes
                         // are computed first, so each ProgressOne below advances by exactly one
                         // step. For example, 3 versions with the calculation give 6 steps.
-                        wait.Start(WaitDialogMode.PopUp, WaitOptions.NoCount, listeVersionALivrer.Count() * (calculprocessusDependant ? 2 : 1));
+                        wait.Start(WaitDialogMode.Jauge, WaitOptions.None, listeVersionALivrer.Count() * (calculprocessusDependant ? 2 : 1));
                         try
                         {
                             foreach (var version in listeVersionALivrer)

@@ -473,7 +473,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 _wait = new Wait();
                 Wait.EnableWaitStatus();
-                _wait.Start(WaitDialogMode.ModalDialog, WaitOptions.None, 1, null, ApplicationResources.Instance.GetString(messageOrRessourceId));
+                _wait.Start(WaitDialogMode.Jauge, WaitOptions.None, 1, null, ApplicationResources.Instance.GetString(messageOrRessourceId));
             }
             else
                 _wait.Status = ApplicationResources.Instance.GetString(messageOrRessourceId);

@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // The 4 is the number of progress steps. They are: processes read, versions
                     // computed, versions saved, and elements added, the last one counted inside
                     // AjouterElementAVersion.
-                    wait.Start(WaitDialogMode.NotVisible, WaitOptions.None, 4);
+                    wait.Start(WaitDialogMode.Message, WaitOptions.None, 4);
                     wait.Status = "Obtention des processus en cours de modification";
 
 

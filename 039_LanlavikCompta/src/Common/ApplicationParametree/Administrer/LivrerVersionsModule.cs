@@ -275,7 +275,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 }
 
                 // calculer le nombre d'étapes en fonction des versions concernées
-                wait.Start(WaitDialogMode.WithoutCancellation, default(WaitOptions), nbEtapeProgression, null,
+                wait.Start(WaitDialogMode.Jauge, default(WaitOptions), nbEtapeProgression, null,
                     ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.MessageVersion." + nomMessage));
 
                 // CALCUL DES DEPENDANCES

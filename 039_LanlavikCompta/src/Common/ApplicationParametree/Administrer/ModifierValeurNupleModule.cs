@@ -376,7 +376,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
             // The period administration window can be opened from the lookup only with write
             // rights.
-            if(CurrentItem.DroitModificationNupleValeur == RightType.Write)
+            if(CurrentItem.DroitModificationNupleValeur == RightType.Update)
             {
                 e.Params.MehtodeExecutee = () => OuvrirFenetreDateAppli();
             }
@@ -554,7 +554,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (CurrentEntity != null && CurrentEntity.EstPlanComptableAgricole)
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
                 return RightType.None;
             }

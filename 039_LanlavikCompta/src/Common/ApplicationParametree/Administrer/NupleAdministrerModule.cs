@@ -255,11 +255,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     // Deleting requires the modify right and a record that is not shipped; a null
                     // EstLivree counts as not shipped.
-                    e.CanExecute = CurrentItem.ListeNuple.CurrentItem.DroitModificationNuple == RightType.Granted && CurrentItem.ListeNuple.CurrentItem.EstLivree == false;
+                    e.CanExecute = CurrentItem.ListeNuple.CurrentItem.DroitModificationNuple == RightType.Update && CurrentItem.ListeNuple.CurrentItem.EstLivree == false;
                 }
                 else if (CurrentItem.ListeRelationNuple.CurrentItem != null && e.Parameter == CurrentItem.ListeRelationNuple)
                 {
-                    e.CanExecute = CurrentItem.ListeRelationNuple.CurrentItem.DroitModificationRelationNuple == RightType.Granted && CurrentItem.ListeRelationNuple.CurrentItem.EstLivree == false;
+                    e.CanExecute = CurrentItem.ListeRelationNuple.CurrentItem.DroitModificationRelationNuple == RightType.Update && CurrentItem.ListeRelationNuple.CurrentItem.EstLivree == false;
                 }
             }
         }
@@ -470,8 +470,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 (e.EntityView.EstSurchargeableDomaine == true &&
                     (e.EntityView.EstLivree != true ||
                     !nupleInitial.DateFinSurchargeDomaine.HasValue))
-                ? RightType.Granted
-                : RightType.Denied;
+                ? RightType.Update
+                : RightType.Hidden;
         }
 
         /// <summary>
@@ -1059,8 +1059,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             nupleView.DroitModificationEstSurchargeableDomaine = 
                                 (VuePerimetresRules.EstPerimetreStandard(ApplicationParametreeUIContext.DefaultContext.PerimetreActif.TypePerimetre) && nupleView.PerimetreId.IsEqual(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)
                                      && (nupleView.EstLivree != true || !nupleInitial.EstSurchargeableDomaine))
-                                ? RightType.Granted
-                                : RightType.Denied;
+                                ? RightType.Update
+                                : RightType.Hidden;
                             // The end date of the domain override can be edited only on an
                             // overridable record, and for a shipped record only while the shipped
                             // copy has no end date yet.
@@ -1069,8 +1069,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                                  (nupleView.EstSurchargeableDomaine == true &&
                                   (nupleView.EstLivree != true ||
                                    !nupleInitial.DateFinSurchargeDomaine.HasValue)))
-                                ? RightType.Granted
-                                : RightType.Denied;
+                                ? RightType.Update
+                                : RightType.Hidden;
                         }
                     }
                 }

@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (PerimetreId.IsEqual(ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif))
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
                 return RightType.ReadOnly;
             }
@@ -95,9 +95,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // Both conditions must hold for editing: the record's scope is the active one, and
                 // EstLivree is false. A null EstLivree is not equal to false, so it gives
                 // ReadOnly.
-                if (DroitModificationNuple == RightType.ReadWrite && EstLivree == false)
+                if (DroitModificationNuple == RightType.Update && EstLivree == false)
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
                 return RightType.ReadOnly;
             }

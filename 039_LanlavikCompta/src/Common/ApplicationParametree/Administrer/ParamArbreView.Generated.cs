@@ -284,8 +284,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 			get
 			{
 				return !GuidHelper.IsEqual(this.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)
-							? RightType.Consultation
-							: RightType.Total;
+							? RightType.ReadOnly
+							: RightType.Update;
 			}
 		}
 

@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
           // Only a process the user can write to may be deleted. The ProcessusListeId entry can
           // never be deleted, whatever the rights.
-          e.CanExecute = this.CurrentItems.CurrentItem.DroitModificationProcessus == Lanlavik.Rights.RightType.Writing;
+          e.CanExecute = this.CurrentItems.CurrentItem.DroitModificationProcessus == Lanlavik.Rights.RightType.Update;
           if (this.CurrentItems.CurrentItem.Id.Equals(ProcessusRules.ProcessusListeId))
           {
             e.CanExecute = false;

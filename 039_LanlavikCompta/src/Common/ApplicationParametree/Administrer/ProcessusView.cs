@@ -92,10 +92,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             get
             {
                 if (!GuidHelper.IsEqual(this.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif))
-                    return RightType.Lecture;
+                    return RightType.ReadOnly;
                 else
                 {
-                    return RightType.Writing;
+                    return RightType.Update;
                 }
 
             }
@@ -106,10 +106,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             get
             {
                 if (!GuidHelper.IsEqual(this.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif) || this.TypeProcessus != EnumTypeProcessus.ReferentielServices)
-                    return RightType.Lecture;
+                    return RightType.ReadOnly;
                 else
                 {
-                    return RightType.Writing;
+                    return RightType.Update;
                 }
 
             }
@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             get
             {
                 if (this.EstLivree == true)
-                    return RightType.Lecture;
+                    return RightType.ReadOnly;
                 else
                     return this.DroitModificationProcessusArbre;
             }

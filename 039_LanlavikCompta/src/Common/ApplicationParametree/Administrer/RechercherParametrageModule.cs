@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 Wait.EnableWaitStatus();
                 wait.Start(
-                    WaitDialogMode.OnWaiting,
+                    WaitDialogMode.Jauge,
                     WaitOptions.None,
                     1,
                     null,

@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (!IsAdding)
                     return RightType.Update;
-                return RightType.All;
+                return RightType.Update;
             }
         }
         /// <summary>

@@ -260,7 +260,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             get
             {
                 if (IsAdding)
-                    return RightType.Authorized;
+                    return RightType.Update;
                 return RightType.ReadOnly;
             }
 

@@ -36,21 +36,21 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         /// <returns>Le type de droit</returns>
         [DependOn("PerimetreId")]
-        public RightType DroitModificationRelationClasseMetier => PerimetreId != ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif ? RightType.None : RightType.Editable;
+        public RightType DroitModificationRelationClasseMetier => PerimetreId != ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif ? RightType.None : RightType.Update;
 
         /// <summary>
         /// Défini le comportement des champs non modifiables suivant les droits
         /// </summary>
         /// <returns>Le type de droit</returns>
         [DependOn("EstLivree")]
-        public RightType DroitModificationApresLivraison => ((DroitModificationRelationClasseMetier != RightType.None) && EstLivree != true) ? RightType.Editable : RightType.None;
+        public RightType DroitModificationApresLivraison => ((DroitModificationRelationClasseMetier != RightType.None) && EstLivree != true) ? RightType.Update : RightType.None;
 
         /// <summary>
         /// Défini le comportement des champs non modifiables suivant les droits
         /// </summary>
         /// <returns>Le type de droit</returns>
         [DependOn("ClasseMetierMerePourSelectionId")]
-        public RightType DroitModificationCardinalites => DroitModificationRelationClasseMetier != RightType.None && !ClasseMetierMerePourSelectionId.IsNullOrEmpty() ? RightType.Editable : RightType.None;
+        public RightType DroitModificationCardinalites => DroitModificationRelationClasseMetier != RightType.None && !ClasseMetierMerePourSelectionId.IsNullOrEmpty() ? RightType.Update : RightType.None;
 
         /// <summary>
         /// Défini le comportement des champs non modifiables suivant les droits

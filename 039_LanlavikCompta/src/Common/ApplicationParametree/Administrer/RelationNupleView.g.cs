@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return EstLectureSeule ? RightType.Sight : RightType.Write;
+                return EstLectureSeule ? RightType.ReadOnly : RightType.Update;
             }
         }
 
@@ -192,7 +192,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                return (!EstLectureSeule && EstLivree != true) ? RightType.Write : RightType.Sight;
+                return (!EstLectureSeule && EstLivree != true) ? RightType.Update : RightType.ReadOnly;
             }
         }
 
@@ -209,7 +209,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                  //On donne le droit de lecture dans tous les cas de figure sauf
                 //Possibilité de forcer l'unicité si on est pas en lecture seule et qu'on est pas livré uniquement
                 //si et seulement si le nuple n'est pas unique, et ne possède pas déjà de formule de reprise pour l'un de ses paramétrages
-                return (EstLectureSeule || EstLivree == true || Entity.ListeParametrageNuple.Any(rnp => rnp.ValeurNupleFormuleReprise.ExpressionCompilee != null)) ? RightType.Sight : RightType.Write;
+                return (EstLectureSeule || EstLivree == true || Entity.ListeParametrageNuple.Any(rnp => rnp.ValeurNupleFormuleReprise.ExpressionCompilee != null)) ? RightType.ReadOnly : RightType.Update;
             }
         }
 

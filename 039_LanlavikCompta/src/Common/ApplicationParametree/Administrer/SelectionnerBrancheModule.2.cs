@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			}
 		}
 
-		public RightType DroitAccessibiliteUtilisation => RightType.View;
+		public RightType DroitAccessibiliteUtilisation => RightType.ReadOnly;
 
 		public string Titre
 		{

@@ -63,19 +63,19 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (ParentView is UIRelationView vueRelation)
                 {
-                    if (vueRelation.CleModifiable != RightType.NoRight)
+                    if (vueRelation.CleModifiable != RightType.None)
                     {
                         // Cocher dans une relation d'un UIClé
                         if (EstElligibleCleRelative != true)
                         {
-                            return RightType.NoRight;   // Relation à cocher, marquée non éligible une clé relative
+                            return RightType.None;   // Relation à cocher, marquée non éligible une clé relative
                         }
 
-                        return RightType.Modify;  // Relation à cocher éligible
+                        return RightType.Update;  // Relation à cocher éligible
                     }
-                    return RightType.NoRight;
+                    return RightType.None;
                 }
-                return RightType.NoRight;
+                return RightType.None;
             }
         }
 

@@ -118,15 +118,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             get
             {
-                // Read-only views map to RightType.Read and all others to RightType.Modify; this
+                // Read-only views map to RightType.ReadOnly and all others to RightType.Update; this
                 // property never returns a no-access right.
                 if (!EstLectureSeule)
                 {
-                    return RightType.Modify;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
             }
         }
@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // The edit action is offered only when the user has more than read rights and the
             // parent definition is not in consultation; otherwise the lookup gets null and opens
             // no window. This cast assumes ParentView is a UIDonneeDefinitionView.
-            e.Params.MehtodeExecutee = DroitModificationDonneeCalculeeParametrage != RightType.Read && !((UIDonneeDefinitionView)ParentView).EstEnConsultation.GetValueOrDefault() ? (Action)OuvrirFenetreDateAppli : null;
+            e.Params.MehtodeExecutee = DroitModificationDonneeCalculeeParametrage != RightType.ReadOnly && !((UIDonneeDefinitionView)ParentView).EstEnConsultation.GetValueOrDefault() ? (Action)OuvrirFenetreDateAppli : null;
             // The lookup always works by period here, whatever TypeDateApplication holds on this
             // view.
             e.Params.TypeDateApplication = EnumTypeDateApplication.Periode;

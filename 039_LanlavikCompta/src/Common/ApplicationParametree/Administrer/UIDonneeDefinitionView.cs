@@ -282,7 +282,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				if (this.DonneeDefinition.EstCalculee == true && ListeUIParametrageDonneeCalculee != null && ListeUIParametrageDonneeCalculee.CurrentItem != null)
 				{
 					// Pas de changement de période
-					if (Lanlavik.DateHelper.IsEqualTo(ListeUIParametrageDonneeCalculee.CurrentItem.DateDebutPeriode, datePeriodeSelectionnee, Lanlavik.DateComparisonType.Date))
+					if (Lanlavik.DateHelper.IsEqualTo(ListeUIParametrageDonneeCalculee.CurrentItem.DateDebutPeriode, datePeriodeSelectionnee, Lanlavik.DateComparisonType.DateOnly))
 					{
 						UIDonneeCalculeeParametrageGrilleView.DateDebutPeriodeProperty.RaiseProperty(ListeUIParametrageDonneeCalculee.CurrentItem);
 					}
@@ -294,7 +294,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				else if (this.DonneeDefinition.EstCalculee == false && ListeUIParametrageDonneeSaisie != null && ListeUIParametrageDonneeSaisie.CurrentItem != null)
 				{
 					// Pas de changement de période
-					if (Lanlavik.DateHelper.IsEqualTo(ListeUIParametrageDonneeSaisie.CurrentItem.DateDebutPeriode, datePeriodeSelectionnee, Lanlavik.DateComparisonType.Date))
+					if (Lanlavik.DateHelper.IsEqualTo(ListeUIParametrageDonneeSaisie.CurrentItem.DateDebutPeriode, datePeriodeSelectionnee, Lanlavik.DateComparisonType.DateOnly))
 					{
 						UIDonneeSaisieParametrageGrilleView.DateDebutPeriodeProperty.RaiseProperty(ListeUIParametrageDonneeSaisie.CurrentItem);
 					}
@@ -518,40 +518,40 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		#endregion
 		#region Property Actions
 		/// <summary>Gets <see cref="DonneeDefinition"/> modification right.</summary>
-		public RightType DroitSurchargeDomaine { get { return RightType.Allowed; } }
+		public RightType DroitSurchargeDomaine { get { return RightType.Update; } }
 
 		/// <summary>Gets <see cref="DonneeDefinition"/> modification right.</summary>
-		public RightType DroitSurchargeDossier { get { return RightType.Allowed; } }
+		public RightType DroitSurchargeDossier { get { return RightType.Update; } }
 
 		/// <summary>Gets <see cref="DonneeDefinition"/> modification right.</summary>
-		public RightType DroitModificationApresLivraison { get { return RightType.Allowed; } }
+		public RightType DroitModificationApresLivraison { get { return RightType.Update; } }
 
 		/// <summary>Gets <see cref="DonneeDefinition"/> modification right.</summary>
-		public RightType DroitModificationDonneeUnique { get { return RightType.Allowed; } }
+		public RightType DroitModificationDonneeUnique { get { return RightType.Update; } }
 
 		/// <summary>Gets <see cref="DonneeDefinition"/> modification right.</summary>
-		public RightType DroitModificationDonneeCalculee { get { return RightType.Allowed; } }
+		public RightType DroitModificationDonneeCalculee { get { return RightType.Update; } }
 
 		/// <summary>Gets <see cref="DonneeDefinition"/> modification right.</summary>
-		public RightType DroitModificationDonneeObsolete { get { return RightType.Allowed; } }
+		public RightType DroitModificationDonneeObsolete { get { return RightType.Update; } }
 
 		/// <summary>Gets <see cref="DonneeDefinition"/> modification right.</summary>
-		public RightType DroitModificationPlanComptable { get { return RightType.Allowed; } }
+		public RightType DroitModificationPlanComptable { get { return RightType.Update; } }
 
 		/// <summary>Gets <see cref="DonneeDefinition"/> modification right.</summary>
-		public RightType DroitModificationClasseMetier { get { return RightType.Allowed; } }
+		public RightType DroitModificationClasseMetier { get { return RightType.Update; } }
 
 		/// <summary>Gets <see cref="DonneeDefinition"/> modification right.</summary>
-		public RightType DroitModificationNuple { get { return RightType.Allowed; } }
+		public RightType DroitModificationNuple { get { return RightType.Update; } }
 
 		/// <summary>Gets <see cref="DonneeDefinition"/> modification right.</summary>
-		public RightType DroitModificationDonneeForcable { get { return RightType.Allowed; } }
+		public RightType DroitModificationDonneeForcable { get { return RightType.Update; } }
 
 		/// <summary>Gets <see cref="DonneeDefinition"/> modification right.</summary>
-		public RightType DroitModificationDonneeDecomposable { get { return RightType.Allowed; } }
+		public RightType DroitModificationDonneeDecomposable { get { return RightType.Update; } }
 
 		/// <summary>Gets <see cref="DonneeDefinition"/> modification right.</summary>
-		public RightType DroitModificationFormat { get { return RightType.Allowed; } }
+		public RightType DroitModificationFormat { get { return RightType.Update; } }
 		#endregion
 
 		#region Property Suffixe

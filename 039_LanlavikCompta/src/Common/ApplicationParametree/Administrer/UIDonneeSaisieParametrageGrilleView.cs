@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     private void UIPeriodeApplicationLookupModule_Initialize(object sender, Windows.Lookups.InitializeLookupModuleEventArgs<ParamUIPeriodeApplication> e)
     {
       e.Params.ListeDateApplication = ListeParametrage.Select(d => (IDateApplication)d);
-      e.Params.MehtodeExecutee = (DroitModificationDonneeSaisieParametrage != RightType.Read && !((UIDonneeDefinitionView)ParentView).EstEnConsultation.GetValueOrDefault()) ? OuvrirFenetreDateAppli : (Action)null;
+      e.Params.MehtodeExecutee = (DroitModificationDonneeSaisieParametrage != RightType.ReadOnly && !((UIDonneeDefinitionView)ParentView).EstEnConsultation.GetValueOrDefault()) ? OuvrirFenetreDateAppli : (Action)null;
       e.Params.TypeDateApplication = EnumTypeDateApplication.A;
     }
 
@@ -140,7 +140,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     [DependOn(nameof(PerimetreId))]
     public RightType DroitModificationDonneeSaisieParametrage
     {
-      get { return EstLectureSeule ? RightType.Read : RightType.Write; }
+      get { return EstLectureSeule ? RightType.ReadOnly : RightType.Update; }
     }
 
     /// <summary>

@@ -34,9 +34,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (!GuidHelper.IsEqual(Perimetre, Lanlavik.Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif))
                 {
-                    return RightType.Constrained;
+                    return RightType.ReadOnly;
                 }
-                return RightType.Authorized;
+                return RightType.Update;
             }
         }
 

@@ -201,7 +201,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 }
                 else
                 {
-                    return RightType.Reserved;
+                    return RightType.None;
                 }
             }
         }

@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// Describes the view member <see cref="DroitModificationDateApplication"/>.
         /// </summary>
-        public static readonly ViewBase<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.UIParametrageDonneeDefinitionSaisieDateApplication>.ViewValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.UIParametrageDonneeDefinitionSaisieDateApplicationView, Lanlavik.Rights.RightType> DroitModificationDateApplicationProperty = new ViewValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.UIParametrageDonneeDefinitionSaisieDateApplicationView, Lanlavik.Rights.RightType>("DroitModificationDateApplication", Lanlavik.Rights.RightType.Denied);
+        public static readonly ViewBase<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.UIParametrageDonneeDefinitionSaisieDateApplication>.ViewValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.UIParametrageDonneeDefinitionSaisieDateApplicationView, Lanlavik.Rights.RightType> DroitModificationDateApplicationProperty = new ViewValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.UIParametrageDonneeDefinitionSaisieDateApplicationView, Lanlavik.Rights.RightType>("DroitModificationDateApplication", Lanlavik.Rights.RightType.Hidden);
 
         /// <summary>
         /// Describes the view member <see cref="UIParametrageDonneeDefinitionSaisieDateApplicationViewInstance"/>.

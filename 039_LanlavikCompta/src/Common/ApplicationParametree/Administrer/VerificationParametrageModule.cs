@@ -271,7 +271,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             Wait waiter = new Wait();
             // The step count is one per version, or 1 when no version list is given, because a
             // single null-version call then checks the whole setup.
-            waiter.Start(WaitDialogMode.Progressive, WaitOptions.DisableCancel, listeVersionId.IsNullOrEmpty() ? 1 : listeVersionId.Count(), null, ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.VerificationParametrageForm.LibelleVerificationEnCours"));
+            waiter.Start(WaitDialogMode.Jauge, WaitOptions.None, listeVersionId.IsNullOrEmpty() ? 1 : listeVersionId.Count(), null, ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.VerificationParametrageForm.LibelleVerificationEnCours"));
             try
             {
                 // Les types élement à vérifier.

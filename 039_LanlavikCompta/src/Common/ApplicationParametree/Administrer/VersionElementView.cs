@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		{
 			get
 			{
-				if (string.IsNullOrWhiteSpace(this.LoginUtilisateur) || (this.DateModification.IsEqualTo(new DateTime(), DateComparisonType.Day) == true))
+				if (string.IsNullOrWhiteSpace(this.LoginUtilisateur) || (this.DateModification.IsEqualTo(new DateTime(), DateComparisonType.DateOnly) == true))
 				{
 					return null;
 				}

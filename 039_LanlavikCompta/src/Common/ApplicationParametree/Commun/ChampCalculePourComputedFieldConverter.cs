@@ -26,10 +26,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // is forbidden.
             if (rightAccess == "ReadWrite" || rightAccess == "ReadOnly")
             {
-                return RightType.Authorized;
+                return RightType.Update;
             }
 
-            return RightType.Forbidden;
+            return RightType.Hidden;
         }
 
         /// <summary>

@@ -491,7 +491,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 							PamlHelper.WriteProperty(this.Transformer, "i" + ":FunctionManager." + FunctionManager.OverrideRightTypeProperty.Name, RightType.None.ToString());
 							break;
 						default:
-							PamlHelper.WriteProperty(Transformer, "i" + ":FunctionManager." + FunctionManager.OverrideRightTypeProperty.Name, RightType.Read.ToString());
+							PamlHelper.WriteProperty(Transformer, "i" + ":FunctionManager." + FunctionManager.OverrideRightTypeProperty.Name, RightType.ReadOnly.ToString());
 							break;
 					}
 				}
@@ -586,7 +586,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             // Writes the read-only right as the visibility management value. No Accessibility
             // binding is involved.
-            this.Transformer.WriteProperty(PamlDescription.General.GestionVisibilite, EnumHelper.GetResourceString(RightType.Read));
+            this.Transformer.WriteProperty(PamlDescription.General.GestionVisibilite, EnumHelper.GetResourceString(RightType.ReadOnly));
         }
         #endregion Methods
 

@@ -701,7 +701,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         {
             return IsEnabled
                 && !IsReadOnly
-                && FunctionManager.GetOverrideRightType(this) == RightType.Write
+                && FunctionManager.GetOverrideRightType(this) == RightType.Update
                 && ListeCompletion != null
                 && !CompletionInutile(offset);
         }

@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
 			if (depObj != null)
 			{
-				RefreshToolTip(depObj, FunctionManager.GetOverrideRightType(depObj) == RightType.FullControlEnabled);
+				RefreshToolTip(depObj, FunctionManager.GetOverrideRightType(depObj) == RightType.Update);
 			}
 		}
 

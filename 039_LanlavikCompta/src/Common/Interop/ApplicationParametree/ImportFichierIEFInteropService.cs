@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.Common.Interop.ApplicationParametree
 					Lanlavik.Wait waitDialog = new Lanlavik.Wait();
 					try
 					{
-						waitDialog.Start(WaitDialogMode.Half, WaitOptions.None, listefichierVersion.Count, null, ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.MessageVersion.AttenteIntegration"));
+						waitDialog.Start(WaitDialogMode.Jauge, WaitOptions.None, listefichierVersion.Count, null, ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.MessageVersion.AttenteIntegration"));
 
 						var importService = ServiceProviderHelper<IVersionParametrageStreamingService>.Instance;
 						try

@@ -400,8 +400,8 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.SelectionVariable
       {
          get
          {
-            if (CodeDictionnaire == null) return RightType.Disabled;
-            return RightType.Enabled;
+            if (CodeDictionnaire == null) return RightType.ReadOnly;
+            return RightType.Update;
          }
       }
 
@@ -419,12 +419,12 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.SelectionVariable
                if (Parametres.MontrerChoixPeriode
                   && EstPeriodique(CodeDictionnaire))
                {
-                  droit = RightType.Enabled;
+                  droit = RightType.Update;
                }
             }
             else if (EstPeriodique(CodeDictionnaire))
             {
-               droit = RightType.Enabled;
+               droit = RightType.Update;
             }
             return droit;
          }

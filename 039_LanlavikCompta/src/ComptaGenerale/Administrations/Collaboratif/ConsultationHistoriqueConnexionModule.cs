@@ -293,7 +293,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif
 
                     var code = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Collaboratif.ConsultationHistoriqueConnexionForm.Export");
                     var wait = new Wait();
-                    wait.Start(WaitDialogMode.Animated, WaitOptions.None, code);
+                    wait.Start(WaitDialogMode.Animate, WaitOptions.None, code);
                     wait.Status = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Collaboratif.ConsultationHistoriqueConnexionForm.ExportEnCours");
                     // Instance is kept so the finally block releases this same service, even if
                     // opening the stream throws.

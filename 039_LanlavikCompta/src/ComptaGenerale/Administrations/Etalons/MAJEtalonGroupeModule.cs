@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 								"ComptaGenerale.Administrations.Etalons.MAJEtalonGroupeForm.RapportMAJ")
 								+ DossierCodeIdentifiantUIRules.CreerRapportMiseAjourEtalon(
 								CurrentItem.UpdatingEntity.ListeEntreprise)
-					}, RightType.Read, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.MAJEtalonGroupeForm.TitreRapportMAJ"));
+					}, RightType.ReadOnly, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.MAJEtalonGroupeForm.TitreRapportMAJ"));
 				}
 			}
 		}
@@ -254,7 +254,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 				if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.OffreBIGIntegree && ApplicationHelper.EstModeFAH)
 				{
 
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 				return RightType.None;
 			}

@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 // FAH mode is on; only that combination gives read-only.
                 if (ApplicationHelper.ModeFonctionnement != Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.RECEPTION || !ApplicationHelper.EstModeFAH)
                 {
-                    return RightType.UpdateItem;
+                    return RightType.Update;
                 }
 
                 return RightType.ReadOnly;

@@ -183,7 +183,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 					|| this.ListeRoleEtalon.Contains(RoleEtalon.TVA)
 					|| (this.ListeRoleEtalon.Contains(RoleEtalon.Caisse) && DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, "CAISSE")))
 				{
-					return RightType.ChangeItem;
+					return RightType.Update;
 				}
 				return RightType.None;
 			}
@@ -325,7 +325,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 		{
 			get
 			{
-				RightType rightType = RightType.Disabled;
+				RightType rightType = RightType.ReadOnly;
 				if (this.CurrentItem != null)
 				{
 					// When the category is not selected, its expense categories are deselected so
@@ -334,7 +334,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 					ParametreActualisationView[] paramCaisseDepenseSelected = this.CurrentItem.ListeParametreActualisationCaisse.Where(p => p.EstSelectionne && string.Equals(p.ParametreActualisationCategorie.Code, "CATCAISDEPENSE")).ToArray();
 					if (!EnumerableHelper.IsEmpty(paramCaisseDepenseSelected))
 					{
-						rightType = RightType.ChangeItem;
+						rightType = RightType.Update;
 						// The getter only ever opens the expander; it never closes it.
 						this.EstExpanderCaisseDepenseOuvert = true;
 					}
@@ -366,14 +366,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 		{
 			get
 			{
-				RightType rightType = RightType.Disabled;
+				RightType rightType = RightType.ReadOnly;
 				if (this.CurrentItem != null)
 				{
 					// Same rule as the expense categories, for the contribution categories.
 					ParametreActualisationView[] paramCaisseDepenseSelected = this.CurrentItem.ListeParametreActualisationCaisse.Where(p => p.EstSelectionne && string.Equals(p.ParametreActualisationCategorie.Code, "CATCAISAPPORT")).ToArray();
 					if (!EnumerableHelper.IsEmpty(paramCaisseDepenseSelected))
 					{
-						rightType = RightType.ChangeItem;
+						rightType = RightType.Update;
 						this.EstExpanderCaisseApportOuvert = true;
 					}
 					else
@@ -403,14 +403,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 		{
 			get
 			{
-				RightType rightType = RightType.Disabled;
+				RightType rightType = RightType.ReadOnly;
 				if (this.CurrentItem != null)
 				{
 					// Same rule as the expense categories, for the exit categories.
 					ParametreActualisationView[] paramCaisseDepenseSelected = this.CurrentItem.ListeParametreActualisationCaisse.Where(p => p.EstSelectionne && string.Equals(p.ParametreActualisationCategorie.Code, "CATCAISSORTIE")).ToArray();
 					if (!EnumerableHelper.IsEmpty(paramCaisseDepenseSelected))
 					{
-						rightType = RightType.ChangeItem;
+						rightType = RightType.Update;
 						this.EstExpanderCaisseSortieOuvert = true;
 					}
 					else
@@ -441,14 +441,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 		{
 			get
 			{
-				RightType rightType = RightType.Disabled;
+				RightType rightType = RightType.ReadOnly;
 				if (this.CurrentItem != null)
 				{
 					// Same rule as the expense categories, for the cash-register payment modes.
 					ParametreActualisationView[] paramCaisseDepenseSelected = this.CurrentItem.ListeParametreActualisationCaisse.Where(p => p.EstSelectionne && string.Equals(p.ParametreActualisationCategorie.Code, "MODEREGCAISSE")).ToArray();
 					if (!EnumerableHelper.IsEmpty(paramCaisseDepenseSelected))
 					{
-						rightType = RightType.ChangeItem;
+						rightType = RightType.Update;
 						this.EstExpanderCaisseModeReglementOuvert = true;
 					}
 					else

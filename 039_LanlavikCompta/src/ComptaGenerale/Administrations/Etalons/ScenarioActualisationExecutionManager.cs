@@ -141,7 +141,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                     string statusInitial = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.ScenarioActualisationExecution.ProgressionDebutTraitement");
                     // The progress dialog is stopped in the finally block so it closes even if a
                     // scenario throws.
-                    progressWait.Start(Lanlavik.WaitDialogMode.ProgressOne, Lanlavik.WaitOptions.None, nombreDossier, titre, statusInitial);
+                    progressWait.Start(Lanlavik.WaitDialogMode.Jauge, Lanlavik.WaitOptions.None, nombreDossier, titre, statusInitial);
 
                     try
                     {

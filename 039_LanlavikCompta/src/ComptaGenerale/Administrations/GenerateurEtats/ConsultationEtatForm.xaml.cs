@@ -49,11 +49,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             if (_etTabCourant != null
                 && _etTabCourant.Name == "x_ExtendedTabItem_Composition")
             {
-                Module.VueRightType = RightType.ReadWrite;
+                Module.VueRightType = RightType.Update;
             }
             else
             {
-                Module.VueRightType = RightType.Read;
+                Module.VueRightType = RightType.ReadOnly;
             }
         }
 
@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         {
             // When the form unloads, rights are restored to ReadWrite so the module is not left
             // read-only.
-            Module.VueRightType = RightType.ReadWrite;
+            Module.VueRightType = RightType.Update;
         }
 
         private void ConsultationEtatForm_Activated(object sender, EventArgs e)
@@ -167,7 +167,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
             // Rights drop to Read before any load, so the previous report's write access never
             // carries over.
-            Module.VueRightType = RightType.Read;
+            Module.VueRightType = RightType.ReadOnly;
 
             if (_etTabCourant != null)
             {
@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                             // Write rights are given back only when the Composition tab is
                             // showing, matching the tab selection handler.
                             if (_etTabCourant.Name.Equals("x_ExtendedTabItem_Composition"))
-                            { Module.VueRightType = RightType.ReadWrite; }
+                            { Module.VueRightType = RightType.Update; }
 
                             Module.Manager.Add();
                         }
@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
             // Rights are reset to Read before the new tab is examined, so a tab other than
             // Composition never keeps write access.
-            Module.VueRightType = RightType.Read;
+            Module.VueRightType = RightType.ReadOnly;
 
             foreach (object _item in e.AddedItems)
             {
@@ -282,7 +282,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
                     // Composition is the only tab that grants write rights; every other tab stays
                     // at the Read set above.
-                    this.Module.VueRightType = RightType.ReadWrite;
+                    this.Module.VueRightType = RightType.Update;
                 }
                 else if ((_uiTabItem).Name.Equals("x_ExtendedTabItem_Note"))
                 {

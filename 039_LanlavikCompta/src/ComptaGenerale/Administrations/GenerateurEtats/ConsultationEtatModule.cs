@@ -100,8 +100,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
             // Defaults before any report is loaded: header-level ownership rights, read-only
             // version management.
-            DroitProprietaire = RightType.Write;
-            DroitGestionVersions = RightType.Read;
+            DroitProprietaire = RightType.Update;
+            DroitGestionVersions = RightType.ReadOnly;
 
             ParamEtatView.ParamEtatViewInstance.SetDefaultValues += ParamEtatViewInstance_SetDefaultValues;
             ParamEtatView.ParamEtatViewInstance.Validating += ParamEtatViewInstance_Validating;
@@ -259,13 +259,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             {
                 if (EstProprietaire)
                 {
-                    var typeDroit = RightType.Read;
+                    var typeDroit = RightType.ReadOnly;
                     if (CurrentItem != null && CurrentItem.VersionTravail != null)
                     {
                         if (CurrentItem.VersionTravail.Statut == StatutVersion.EnCours ||
                             CurrentItem.VersionTravail.Statut == StatutVersion.Brouillon)
                         {
-                            typeDroit = RightType.Write;
+                            typeDroit = RightType.Update;
                         }
                     }
 
@@ -273,7 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 }
                 else
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
             }
         }
@@ -290,11 +290,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                         CurrentItem.VersionTravail != null &&
                        (CurrentItem.VersionTravail.Statut == StatutVersion.Brouillon || CurrentItem.VersionTravail.Statut == StatutVersion.EnCours))
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
             }
         }
@@ -309,11 +309,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 // or duplicated.
                 if ((CurrentItem != null && CurrentItem.IsAdding) || DuplicationEnCours)
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
             }
         }
@@ -340,15 +340,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                         if (CurrentItem.VersionTravail.Statut == StatutVersion.EnCours ||
                             CurrentItem.VersionTravail.Statut == StatutVersion.Brouillon)
                         {
-                            return RightType.Write;
+                            return RightType.Update;
                         }
                     }
 
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
                 else
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
             }
         }
@@ -608,8 +608,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                                 // Its header is then opened for editing with the rights of an
                                 // owner.
                                 Manager.MoveCurrentTo(result2.Etat);
-                                DroitGestionVersions = RightType.Read;
-                                DroitProprietaire = RightType.Write;
+                                DroitGestionVersions = RightType.ReadOnly;
+                                DroitProprietaire = RightType.Update;
 
                                 // Clearing the working version first forces the next assignment to
                                 // raise Changed even when the duplicated report's first version
@@ -638,7 +638,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         {
             // Forms from another report can be inserted only by the owner, on a draft or
             // in-progress working version, from the composition tab.
-            e.CanExecute = e.EntityView.DroitProprietaire == RightType.Write
+            e.CanExecute = e.EntityView.DroitProprietaire == RightType.Update
                         && e.EntityView.CurrentItem != null
                         && e.EntityView.CurrentItem.VersionTravail != null
                         && (e.EntityView.CurrentItem.VersionTravail.Statut == StatutVersion.Brouillon
@@ -1495,20 +1495,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
                     if (!CurrentEntity.VersionTravail.GenerationEtat.IsNullOrEmpty())
                     {
-                        CurrentItem.VersionTravail.EstMultiDestinataireRightType = EtatRules.EstEtatMultiDestinataires(CurrentEntity.VersionTravail.GenerationEtat) ? RightType.Write : RightType.Read;
+                        CurrentItem.VersionTravail.EstMultiDestinataireRightType = EtatRules.EstEtatMultiDestinataires(CurrentEntity.VersionTravail.GenerationEtat) ? RightType.Update : RightType.ReadOnly;
                     }
                 }
 
                 // Affectation des droits d'accès
                 if (EstProprietaire)
                 {
-                    DroitProprietaire = RightType.Write;
-                    DroitGestionVersions = RightType.Write;
+                    DroitProprietaire = RightType.Update;
+                    DroitGestionVersions = RightType.Update;
                 }
                 else
                 {
-                    DroitProprietaire = RightType.Read;
-                    DroitGestionVersions = RightType.Read;
+                    DroitProprietaire = RightType.ReadOnly;
+                    DroitGestionVersions = RightType.ReadOnly;
                 }
 
                 ActualiserAffichageConditionsEtat();
@@ -1606,7 +1606,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                                 if (result.Etat.VersionTravail.GenerationEtat.IsNotNullOrEmpty())
                                 {
                                     CurrentItem.VersionTravail.SetValueWithoutEdit(ParamVersionEtatView.GenerationEtatProperty, result.Etat.VersionTravail.GenerationEtat);
-                                    CurrentItem.VersionTravail.EstMultiDestinataireRightType = EtatRules.EstEtatMultiDestinataires(result.Etat.VersionTravail.GenerationEtat) ? RightType.Write : RightType.Read;
+                                    CurrentItem.VersionTravail.EstMultiDestinataireRightType = EtatRules.EstEtatMultiDestinataires(result.Etat.VersionTravail.GenerationEtat) ? RightType.Update : RightType.ReadOnly;
                                 }
 
                                 break;
@@ -1731,7 +1731,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     niveauChargement |= NiveauContenuEtat.Formes;
                     niveauChargement |= NiveauContenuEtat.Generation;
                     // The composition tab also sets VueRightType to Write as a side effect.
-                    VueRightType = RightType.Write;
+                    VueRightType = RightType.Update;
                 }
                 else if (NomOngletCourant.Equals("x_ExtendedTabItem_Note"))
                 {

@@ -82,8 +82,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
                 // on initialise en gestion version puis propriétaire pour ne pas forcer le droit en consultation
                 // (ne se produit pas au démarrage car startup function)
-                this.Module.DroitGestionVersions = RightType.ReadWrite;
-                this.Module.DroitProprietaire = RightType.Load;
+                this.Module.DroitGestionVersions = RightType.Update;
+                this.Module.DroitProprietaire = RightType.None;
                 // Cleared first so assigning the first version number always counts as a change,
                 // even when it equals the previous value.
                 this.Module.NoVersionTravail = string.Empty;

@@ -155,11 +155,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 // The check calls the perimeter provider each time the current form changes.
                 if (CurrentItems != null && CurrentItems.CurrentItem != null && EstProprietaireForme(CurrentItems.CurrentItem.PerimetreId))
                 {
-                    return RightType.Edit;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.View;
+                    return RightType.ReadOnly;
                 }
             }
         }
@@ -172,17 +172,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             {
                 // Versions can be edited only by the perimeter owner, and only while the selected
                 // version is in draft or test. Production versions stay read-only.
-                if (DroitProprietaire == RightType.Edit)
+                if (DroitProprietaire == RightType.Update)
                 {
                     // When the owner has no version selected, Versions.CurrentItem is null here.
                     if (CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.TestEnCours || 
                         CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.EnCours)
                     {
-                        return RightType.Edit;
+                        return RightType.Update;
                     }                    
                 }
 
-                return RightType.View;
+                return RightType.ReadOnly;
             }
         }
 
@@ -255,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             base.OnInitialized();
 
             // On refréner les droits
-            DroitFiltreEtatCible = RightType.View;
+            DroitFiltreEtatCible = RightType.ReadOnly;
 
             // Both flags are reset on every initialisation so a reopened screen does not inherit a
             // pending deletion or a status save.
@@ -1346,12 +1346,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         {
             if (e.CurrentValue == TypeForme.ParamEtat)
             {
-                DroitFiltreEtatCible = RightType.Edit;
+                DroitFiltreEtatCible = RightType.Update;
             }
             else
             {
                 Filtres.EtatCible = null;
-                DroitFiltreEtatCible = RightType.View;
+                DroitFiltreEtatCible = RightType.ReadOnly;
             }
 
             AfficherNotificationFiltreEnModification();

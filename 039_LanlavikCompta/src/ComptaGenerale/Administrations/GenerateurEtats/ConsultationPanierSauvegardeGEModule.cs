@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         {
             // Transfer is hidden only while domain raising is checked; clearing that box shows
             // transfer again.
-            CurrentItem.TransfertProprieteRightType = CurrentItem.EstRemonterDomainesAutorises ? RightType.None : RightType.Visible;
+            CurrentItem.TransfertProprieteRightType = CurrentItem.EstRemonterDomainesAutorises ? RightType.None : RightType.Update;
             if (CurrentItem.TransfertProprieteRightType == RightType.None)
             {
                 // Setting the flag to false may raise the transfer change handler and re-enter
@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
             // Domain raising needs both an authorised domain and no transfer in progress; for
             // example, existeDomaineAutorise true and transfer checked gives None.
-            CurrentItem.RemonteDomaineRightType = _existeDomaineAutorise && !CurrentItem.EstTransfertPropriete ? RightType.Visible : RightType.None;
+            CurrentItem.RemonteDomaineRightType = _existeDomaineAutorise && !CurrentItem.EstTransfertPropriete ? RightType.Update : RightType.None;
             if (CurrentItem.RemonteDomaineRightType == RightType.None)
             {
                 // Forcing the hidden option to false keeps a value the user can no longer see or

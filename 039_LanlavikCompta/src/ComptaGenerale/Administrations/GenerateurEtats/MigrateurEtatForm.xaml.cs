@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 		private void ExtendedCheckBox_Checked(object sender, RoutedEventArgs e)
 		{
 			// Checking form migration grants write access for replacing migrated forms.
-			DroitRemplacerFormeMigrees = RightType.ReadWrite;
+			DroitRemplacerFormeMigrees = RightType.Update;
 		}
 		
 		private void ExtendedCheckBox_Unchecked(object sender, RoutedEventArgs e)

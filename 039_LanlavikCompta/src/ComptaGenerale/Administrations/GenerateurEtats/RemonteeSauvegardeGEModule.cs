@@ -338,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             _visibiliteUCEtatForme = _visibiliteEtat == Visibility.Visible || _visibiliteForme == Visibility.Visible ? Visibility.Visible : Visibility.Collapsed;
             // Restoring needs write rights only when there is something to restore. An empty
             // archive downgrades the button to read.
-            BtnRestaurerRightType = _visibiliteUCEtatForme == Visibility.Visible ? RightType.Write : RightType.Read;
+            BtnRestaurerRightType = _visibiliteUCEtatForme == Visibility.Visible ? RightType.Update : RightType.ReadOnly;
             // The current item must be set before labels are filled, because
             // CompleterAffichageContenuSauvegarde reads CurrentItem.
             Manager.MoveCurrentTo(paramSauvegarde);

@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         /// not a structure.
         /// </summary>
         [DependOn("CurrentItem.EstStructure")]
-        public RightType HautBasDocRightType => CurrentItem is { EstStructure: not null } && CurrentItem.EstStructure.Value ? RightType.Read : RightType.Write;
+        public RightType HautBasDocRightType => CurrentItem is { EstStructure: not null } && CurrentItem.EstStructure.Value ? RightType.ReadOnly : RightType.Update;
 
         public string TitreSaisie { get; set; }
 
@@ -181,43 +181,43 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 }
 
                 //Droit de la forme
-                EstProprietaireRightType = RightType.Read;
+                EstProprietaireRightType = RightType.ReadOnly;
                 // This result is kept and may be reused below for the scope label.
                 var bPerimetre = PerimetreDataProvider.DonnerPerimetreParDomaineId(UIContextBase<EntreeComptaUIContext>.DefaultContext.IdDomaine);
                 // The user owns the template only when its scope matches the scope of the current
                 // context's domain; on a failed or empty lookup, ownership stays Read.
                 if (CheckBusinessResult(bPerimetre) && bPerimetre.Value != null && _paramSaisieForme.FormeCourante.PerimetreId.IsEqual(bPerimetre.Value.Id))
                 {
-                    EstProprietaireRightType = RightType.Write;
+                    EstProprietaireRightType = RightType.Update;
                 }
 
                 //Droit de la version
-                EstVersionModifiableRightType = (_paramSaisieForme.FormeCourante.Version.Statut == StatutVersion.Creation || _paramSaisieForme.FormeCourante.Version.Statut == StatutVersion.Activation) ? RightType.Write : RightType.Read;
+                EstVersionModifiableRightType = (_paramSaisieForme.FormeCourante.Version.Statut == StatutVersion.Creation || _paramSaisieForme.FormeCourante.Version.Statut == StatutVersion.Activation) ? RightType.Update : RightType.ReadOnly;
 
                 //Droit Code
-                CodeRightType = _paramSaisieForme.EstCreation ? RightType.Write : RightType.Read;
+                CodeRightType = _paramSaisieForme.EstCreation ? RightType.Update : RightType.ReadOnly;
 
                 //Droit Type Forme
-                TypeFormeRightType = _paramSaisieForme.EstCreation ? RightType.Write : RightType.Read;
+                TypeFormeRightType = _paramSaisieForme.EstCreation ? RightType.Update : RightType.ReadOnly;
 
                 //Droit Propriete Forme
-                FormeProprieteRightType = (_paramSaisieForme.EstCreation && !(_paramSaisieForme.EstDuplication)) ? RightType.Write : RightType.Read;
+                FormeProprieteRightType = (_paramSaisieForme.EstCreation && !(_paramSaisieForme.EstDuplication)) ? RightType.Update : RightType.ReadOnly;
 
                 //Droit Numero Version
-                NumeroVersionRightType = _paramSaisieForme.EstCreation ? RightType.Write : RightType.Read;
+                NumeroVersionRightType = _paramSaisieForme.EstCreation ? RightType.Update : RightType.ReadOnly;
 
                 //Droit Module Banque d'état
-                DroitModuleRightType = RightType.Read;
+                DroitModuleRightType = RightType.ReadOnly;
                 // The module right is granted only to owners whose template scope is also the
                 // scope of the domain returned by ObtenirDomaineLanlavik; non-owners always get
                 // Read.
-                if (EstProprietaireRightType == RightType.Write)
+                if (EstProprietaireRightType == RightType.Update)
                 {
                     var bPerimetreModule = PerimetreDataProvider.DonnerPerimetreParDomaineId(CFGIP.Common.Rules.DomaineRules.ObtenirDomaineLanlavik());
                     if (CheckBusinessResult(bPerimetreModule))
                     {
                         // Value is used without a null check here, unlike the lookup above.
-                        DroitModuleRightType = bPerimetreModule.Value.Id.IsEqual(_paramSaisieForme.FormeCourante.PerimetreId) ? RightType.Write : RightType.Read;
+                        DroitModuleRightType = bPerimetreModule.Value.Id.IsEqual(_paramSaisieForme.FormeCourante.PerimetreId) ? RightType.Update : RightType.ReadOnly;
                     }
                 }
 
@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         private static void classeMetierAjouteCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.SaisieFormeModule> e)
         {
             // Only the owner of the template may add data classes.
-            e.CanExecute = e.EntityView.EstProprietaireRightType == RightType.Write;
+            e.CanExecute = e.EntityView.EstProprietaireRightType == RightType.Update;
         }
 
         private static void classeMetierAjouteCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.SaisieFormeModule> e)
@@ -333,7 +333,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         {
             // Every link down to the selected class is checked, so the command stays disabled
             // while no class is selected.
-            e.CanExecute = e.EntityView.EstProprietaireRightType == RightType.Write
+            e.CanExecute = e.EntityView.EstProprietaireRightType == RightType.Update
                 && e.EntityView.CurrentItem != null && e.EntityView.CurrentItem.Version != null
                 && e.EntityView.CurrentItem.Version.ClasseMetier != null && e.EntityView.CurrentItem.Version.ClasseMetier.CurrentItem != null;
         }

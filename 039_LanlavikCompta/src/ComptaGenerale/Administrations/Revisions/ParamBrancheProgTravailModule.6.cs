@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
                         {
                             // Writing is given only when a branch is selected and the modification
                             // right on the current version passes. Every other case gives None.
-                            return RightType.Writing;
+                            return RightType.Update;
                         }
                         else
                         {

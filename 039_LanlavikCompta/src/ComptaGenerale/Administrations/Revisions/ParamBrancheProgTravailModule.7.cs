@@ -159,7 +159,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         {
             // Cut does nothing at all unless the user has ReadWrite on the characteristics,
             // whereas copy has no such check.
-            if (e.EntityView.DroitModificationCaracteristiques == RightType.ReadWrite)
+            if (e.EntityView.DroitModificationCaracteristiques == RightType.Update)
             {
                 if (e.Parameter.Equals(CONDI_VISA_AUTO))
                 {
@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         private static void CollerConditionCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ParamBrancheProgTravailModule> e)
         {
             // Pasting needs ReadWrite and a condition already copied or cut.
-            if (e.EntityView.DroitModificationCaracteristiques == RightType.ReadWrite && e.EntityView.ConditionCopiee != null)
+            if (e.EntityView.DroitModificationCaracteristiques == RightType.Update && e.EntityView.ConditionCopiee != null)
             {
                 // The readable label is built from the serialised assistant first; if that fails,
                 // no condition is changed.

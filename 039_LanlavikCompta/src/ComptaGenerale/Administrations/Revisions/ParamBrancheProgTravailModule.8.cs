@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         private static void SupprimerConditionCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ParamBrancheProgTravailModule> e)
         {
             // Si l'utilisateur a le droit de modifier
-            if (e.EntityView.DroitModificationCaracteristiques == RightType.write)
+            if (e.EntityView.DroitModificationCaracteristiques == RightType.Update)
             {
                 // On crée un filtre vide
                 FiltreEvolueCompta filtreAVider = new FiltreEvolueCompta

@@ -386,7 +386,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
                                              InstanceFor<PerimetreDataProvider>(PerimetreDataProvider.DefaultDescription).DonnerLibellePerimetre(item.ProgTrvPerimetreId).Value);
                     }
 
-                    UIFormProxy<CommentaireFormProxy>.Instance.ShowModalWithButtonOKActivatedAndTitle(new CommentaireVisuel { Commentaire = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Revisions.ParamFeuilTrvForm.SuppressionFeuilTrvImpossible", FeuilTrvRules.CreerMessageErreurSuppressionFeuil(listResult.Value, perimetres)) }, RightType.Read, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Revisions.ParamFeuilTrvForm.SuppressionImpossible"));
+                    UIFormProxy<CommentaireFormProxy>.Instance.ShowModalWithButtonOKActivatedAndTitle(new CommentaireVisuel { Commentaire = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Revisions.ParamFeuilTrvForm.SuppressionFeuilTrvImpossible", FeuilTrvRules.CreerMessageErreurSuppressionFeuil(listResult.Value, perimetres)) }, RightType.ReadOnly, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Revisions.ParamFeuilTrvForm.SuppressionImpossible"));
                     e.Success = false;
                 }
                 else
@@ -835,7 +835,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     
     private static void SelectionnerFormeEditionCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ParamFeuilTrvModule> e)
     {
-        e.CanExecute = (e.EntityView.VersionRightType == RightType.Write);
+        e.CanExecute = (e.EntityView.VersionRightType == RightType.Update);
     }
 
     private static void SelectionnerFormeEditionCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ParamFeuilTrvModule> e)
@@ -853,7 +853,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
     private static void RecodifierFeuilTrvIdFoncCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ParamFeuilTrvModule> e)
     {
-        e.CanExecute = (e.EntityView.DroitRecodifierFeuilTrvIdFonc == RightType.Write);
+        e.CanExecute = (e.EntityView.DroitRecodifierFeuilTrvIdFonc == RightType.Update);
     }
 
     private static void RecodifierFeuilTrvIdFoncCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ParamFeuilTrvModule> e)
@@ -903,7 +903,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
                 if (CheckBusinessResult(perimetreResult) && (perimetreResult.Value != null) && GuidHelper.IsEqual(perimetreResult.Value.Id, this.CurrentItems.CurrentItem.PerimetreId))
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
             }
 
@@ -1022,7 +1022,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     private void SelectionnerCriteresEdition()
     {
         BusinessResult<byte[]> criteres = ParamFeuilTrvUIRules.SelectionnerCriteresEdition(this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.InfoEdition.TypeEdition,
-          this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.InfoEdition.Criteres, this.VersionRightType == RightType.Read);
+          this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.InfoEdition.Criteres, this.VersionRightType == RightType.ReadOnly);
 
 
         CheckBusinessResult(criteres);
@@ -1355,11 +1355,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     {
       get
       {
-        RightType result = RightType.Read;
+        RightType result = RightType.ReadOnly;
         if (this.CurrentItems != null && !this.CurrentItems.IsEmpty && this.CurrentItems.CurrentItem != null 
           && FeuilTrvRules.EstFeuilleModifiableParUtilisateur(PerimetreUtilisateurId,this.CurrentItems.CurrentItem.PerimetreId))
         {
-          result = RightType.Write;
+          result = RightType.Update;
         }
         return result;
       }
@@ -1372,13 +1372,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     {
       get
       {
-        RightType result = RightType.Read;
+        RightType result = RightType.ReadOnly;
         // Version rights are checked against the version's perimeter and the version's own
         // VersionRightType. A current version is assumed whenever a current sheet exists.
         if (this.CurrentItems.CurrentItem != null && !this.CurrentItems.IsEmpty && FeuilTrvRules.EstFeuilleModifiableParUtilisateur(PerimetreUtilisateurId, this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.PerimetreId)
-          && this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.VersionRightType == RightType.Write)
+          && this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.VersionRightType == RightType.Update)
         {
-          result = RightType.Write;
+          result = RightType.Update;
         }
 
         return result;

@@ -401,7 +401,7 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
     /// </summary>
     public RightType DroitLIdentification => this.CurrentItem.Programme.Infos is not null && !this.CurrentItem.Programme.Infos.PerimetreId.IsNullOrEmpty() 
                                              ? (UtilisateurPerimetreId.IsEqual(this.CurrentItem.Programme.Infos.PerimetreId))
-                                                   ? RightType.ReadWrite
+                                                   ? RightType.Update
                                                    : RightType.ReadOnly
                                              : RightType.ReadOnly;
 
@@ -571,7 +571,7 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
             var isVersionSupprimee = false;
             // The checks run in order: first the right to delete (based on the version's
             // perimeter), then the rule that the last remaining version can never be deleted.
-            if (ProgTravailRules.DroitSuppressionVersion(e.EntityView.CurrentItem.Programme.ListeVersion.CurrentItem.PerimetreId, e.EntityView.UtilisateurPerimetreId) != RightType.ReadWrite)
+            if (ProgTravailRules.DroitSuppressionVersion(e.EntityView.CurrentItem.Programme.ListeVersion.CurrentItem.PerimetreId, e.EntityView.UtilisateurPerimetreId) != RightType.Update)
             {
                 br.AddError<VersionProgTravailView>(() => e.EntityView.CurrentItem.Programme.ListeVersion.CurrentItem,
                                                     BusinessErrorKindsCompta.Revisions.ErreurProgTravailVersionSuppressionInterdite,
@@ -1327,7 +1327,7 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
         // The same rule as DroitModificationCaracteristiques decides whether the condition dialog
         // opens for editing or only for viewing.
         var droit = ProgTravailRules.DroitCaracteristiquesVersion(version.Statut, e.EntityView.UtilisateurPerimetreId, e.EntityView.CurrentEntity.Programme.Infos.PerimetreId, version.PerimetreId, version.Caracteristiques.Origine);
-        var readWrite = droit == RightType.ReadWrite;
+        var readWrite = droit == RightType.Update;
 
         var cDonnee = new ContexteSaisieFiltreEvolueCompta
         {
@@ -1473,7 +1473,7 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
             if (CurrentItem == null || CurrentItem.Programme == null || CurrentItem.Programme.ListeVersion == null || CurrentItem.Programme.ListeVersion.Count == 0)
                 return RightType.ReadOnly;
             else
-                return RightType.ReadWrite;
+                return RightType.Update;
         }
     }
 

@@ -214,7 +214,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches
         public RightType DetailRightType
         {
             // The file-publication task is read-only; every other task can be edited.
-            get { return CurrentItems.CurrentItem.Id.Equals(PublicationFichierRules.ID_PUBLICATION_FICHIER) ? RightType.Read : RightType.Write; }
+            get { return CurrentItems.CurrentItem.Id.Equals(PublicationFichierRules.ID_PUBLICATION_FICHIER) ? RightType.ReadOnly : RightType.Update; }
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches
         {
             // The type can be chosen only while a new task is being added; with no item it is
             // read-only.
-            get { return !EnumerableHelper.IsNotNullOrEmpty(CurrentItems) || CurrentItems.CurrentItem == null || !CurrentItems.CurrentItem.IsAdding ? RightType.Read : RightType.Write; }
+            get { return !EnumerableHelper.IsNotNullOrEmpty(CurrentItems) || CurrentItems.CurrentItem == null || !CurrentItems.CurrentItem.IsAdding ? RightType.ReadOnly : RightType.Update; }
         }
 
         /// <summary>

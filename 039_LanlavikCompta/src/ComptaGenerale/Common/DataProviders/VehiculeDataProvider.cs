@@ -145,7 +145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.DataProviders
 		{
 			// The comparison is by day only, so a sale date of 10/03 matches an acquisition on
 			// 10/03 at any time of day; a null on either side returns false.
-			return vehicule.DateCession.HasValue && dateAcquisition.HasValue && Lanlavik.DateHelper.IsLessThanOrEqualTo(vehicule.DateCession, dateAcquisition, Lanlavik.DateComparisonType.Day);
+			return vehicule.DateCession.HasValue && dateAcquisition.HasValue && Lanlavik.DateHelper.IsLessThanOrEqualTo(vehicule.DateCession, dateAcquisition, Lanlavik.DateComparisonType.DateOnly);
 		}
 
 		/// <summary>
@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.DataProviders
 		{
 			// The test is inclusive by day: an acquisition on 10/03 matches a sale date of 10/03,
 			// and a null on either side returns false.
-			return vehicule.DateAcquisition.HasValue && dateCession.HasValue && Lanlavik.DateHelper.IsGreaterThanOrEqualTo(vehicule.DateAcquisition, dateCession, Lanlavik.DateComparisonType.Day);
+			return vehicule.DateAcquisition.HasValue && dateCession.HasValue && Lanlavik.DateHelper.IsGreaterThanOrEqualTo(vehicule.DateAcquisition, dateCession, Lanlavik.DateComparisonType.DateOnly);
 		}
 	}
 }

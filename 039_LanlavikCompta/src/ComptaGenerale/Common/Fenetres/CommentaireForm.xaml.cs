@@ -97,7 +97,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Fenetres
             if (activerBoutonOK)
                 this.Module.BeginEdit();
             // Only full control offers Cancel and returns the user's choice.
-            if (modeAffichage == RightType.FullControl)
+            if (modeAffichage == RightType.Update)
                 dialogResult = ShowDialog(Lanlavik.Windows.Host.DialogHostButton.OK | Lanlavik.Windows.Host.DialogHostButton.Cancel);
             else
             {

@@ -34,7 +34,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Imports
 					Commentaire = sr.ReadToEnd()
 				};
 
-				UIFormProxy<CommentaireFormProxy>.Instance.ShowModalWithButtonOKActivatedAndTitle(commentaire, RightType.Select, titre);
+				UIFormProxy<CommentaireFormProxy>.Instance.ShowModalWithButtonOKActivatedAndTitle(commentaire, RightType.Update, titre);
 			}
 		}
 
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Imports
 					{
 						string message = ApplicationResources.Instance.GetString("ComptaGenerale.Common.ImportService.ImportWaitMessage", e.IndexEtapeCourante, e.NombreEtapes, e.ImportModule.NomModule);
 
-						progressBar.Start(WaitOptions.Cancellable, ImportProgressionsEventArgs.PourcentageTotal,
+						progressBar.Start(WaitOptions.Cancelable, ImportProgressionsEventArgs.PourcentageTotal,
 							ApplicationResources.Instance.GetString("ComptaGenerale.Common.ImportService.ImportationCSV"), message);
 					};
 					manager.OnTerminate += delegate (object sender, EventArgs e)

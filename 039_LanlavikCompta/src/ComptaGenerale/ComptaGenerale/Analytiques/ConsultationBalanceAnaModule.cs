@@ -754,7 +754,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     if (brDossier.Value.EstEtalon)
                     {
                         // A reference folder always allows quantities.
-                        return RightType.Allowed;
+                        return RightType.Update;
                     }
 
                     BusinessResult<CO_PrefGenerale> brPrefGeneraleGrHab = InstanceFor<PrefGeneraleDataProvider>(PrefGeneraleDataProvider.Description).ChargerSynthese(EntreeComptaUIContext.GetContext(this).DossierId);
@@ -764,15 +764,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                         {
                             if (brPrefGeneraleGrHab.Value.GestQte.Value)
                             {
-                                return RightType.Allowed;
+                                return RightType.Update;
                             }
-                            return RightType.NotAllowed;
+                            return RightType.Hidden;
                         }
                     }
                 }
                 // Reached when loading fails or the preference is not set. Quantities then stay
                 // visible.
-                return RightType.Allowed;
+                return RightType.Update;
             }
         }
 
@@ -809,7 +809,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     // Cas du dossier étalon
                     if (brDossier.Value.EstEtalon)
                     {
-                        return RightType.Allowed;
+                        return RightType.Update;
                     }
 
                     // Management columns are allowed only when the fiscal year has a
@@ -819,12 +819,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     {
                         if (brdata.Value.Where(journal => (journal.ClasseEcriture == ClasseEcriture.Gestion)).Any())
                         {
-                            return RightType.Allowed;
+                            return RightType.Update;
                         }
                     }
                 }
                 // Any load failure hides the management columns.
-                return RightType.NotAllowed;
+                return RightType.Hidden;
             }
         }
         #endregion
@@ -1499,7 +1499,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     CurrentItem.ListeLigneBalanceAna.InitDataTotalSelectedItems();
 
                     // Calcul des prix unitaires de la sélection uniquement si les quantités sont visibles
-                    if (VisibiliteQuantite != RightType.NotAllowed)
+                    if (VisibiliteQuantite != RightType.Hidden)
                     {
                         // The handler is hooked only once and only when quantities may be shown.
                         // Otherwise PUQuantite1Total and PUQuantite2Total keep their previous
@@ -1612,7 +1612,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
         /// </returns>
         private RightType DonnerVisibiliteQuantiteAna1()
         {
-            return QuantiteAnalytique1 == null ? RightType.NotAllowed : RightType.Allowed;
+            return QuantiteAnalytique1 == null ? RightType.Hidden : RightType.Update;
         }
 
         /// <summary>
@@ -1623,7 +1623,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
         /// </returns>
         private RightType DonnerVisibiliteQuantiteAna2()
         {
-            return QuantiteAnalytique2 == null ? RightType.NotAllowed : RightType.Allowed;
+            return QuantiteAnalytique2 == null ? RightType.Hidden : RightType.Update;
         }
 
         /// <summary>

@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             {
                 // Always Write whatever the axis; the DependOn attribute only makes bindings
                 // re-read it when the current item's axis changes.
-                return RightType.Write;
+                return RightType.Update;
             }
         }
 

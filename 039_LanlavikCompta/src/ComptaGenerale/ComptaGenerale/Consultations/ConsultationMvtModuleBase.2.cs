@@ -305,7 +305,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         {
             // Any right other than NotSetted is enough for the analytical ledger; the general
             // ledger commands use ManagerDroitsCompta.Droit instead.
-            if (FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Modules.Analytique.ConsultationGLAnalytique) != RightType.NotSetted)
+            if (FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Modules.Analytique.ConsultationGLAnalytique) != RightType.None)
             {
                 if (e.EntityView.ParametrageVisuel.EstDepuisApplicationExterne != true && 
                     e.EntityView.SauvegardeSiModification())
@@ -339,7 +339,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         #region Action "OuvrirGLAnalytiqueCommand" execute
         private static void OuvrirGLAnalytiqueCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
         {
-            if (FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Modules.Analytique.ConsultationGLAnalytique) != RightType.NotSetted)
+            if (FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Modules.Analytique.ConsultationGLAnalytique) != RightType.None)
             {
                 if (e.EntityView.ParametrageVisuel.EstDepuisApplicationExterne != true && 
                     e.EntityView.SauvegardeSiModification())

@@ -119,7 +119,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         public RightType AttacherListeDocumentEcritureDepuisBannetteRightType
         {
             // si on est pas en gestion des documents en ligne -> on ferme l'acces a la commande
-            get { return EstGestionDocumentEnLigne ? RightType.Add : RightType.Deny; }
+            get { return EstGestionDocumentEnLigne ? RightType.Update : RightType.Hidden; }
         }
 
         /// <summary>
@@ -277,7 +277,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
             Wait.EnableWaitStatus();
             Wait wait = new Wait();
 
-            wait.Start(WaitOptions.ProgressOne, nbEcritures, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitementForm.SuppressionEcritureWaitTitre"), string.Empty);
+            wait.Start(WaitOptions.None, nbEcritures, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitementForm.SuppressionEcritureWaitTitre"), string.Empty);
             try
             {
                 int currentEcritureSelect = 0;

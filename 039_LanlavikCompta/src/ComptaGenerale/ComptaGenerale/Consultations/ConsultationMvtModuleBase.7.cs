@@ -503,7 +503,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			Wait attente = new Wait();
 			string titreAttente = ApplicationResources.Instance.GetString( "ComptaGenerale.ComptaGenerale.Consultations.ConsultationMvt.TitreAttenteChargement" );
 			// Three progress steps: one before the save check, one before the load, one after it.
-			attente.Start( WaitDialogMode.Regular, WaitOptions.None, 3, titreAttente, titreAttente );
+			attente.Start( WaitDialogMode.Jauge, WaitOptions.None, 3, titreAttente, titreAttente );
 			try
 			{
 				attente.ProgressOne();
@@ -629,7 +629,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			Wait.ShowWaitStatus();
 			Wait attente = new Wait();
 			string titreAttente = ApplicationResources.Instance.GetString( "ComptaGenerale.ComptaGenerale.Consultations.ConsultationMvt.TitreAttenteChargement" );
-			attente.Start( WaitDialogMode.Regular, WaitOptions.None, 2, titreAttente, titreAttente );
+			attente.Start( WaitDialogMode.Jauge, WaitOptions.None, 2, titreAttente, titreAttente );
 			try
 			{
 				// Unlike ChargerConsultation, the save prompt comes after the wait dialog has

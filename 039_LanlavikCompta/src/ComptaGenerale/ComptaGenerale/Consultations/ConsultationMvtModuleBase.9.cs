@@ -377,7 +377,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 		/// </summary>
 		public virtual RightType DroitColonneCodeDevise
 		{
-			get { return RightType.DroitConsultation; }
+			get { return RightType.ReadOnly; }
 		}
 
 		/// <summary>
@@ -385,7 +385,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 		/// </summary>
 		public virtual RightType DroitColonneTauxChange
 		{
-			get { return RightType.DroitConsultation; }
+			get { return RightType.ReadOnly; }
 		}
 
 		/// <summary>
@@ -393,7 +393,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 		/// </summary>
 		public virtual RightType DroitColonneMontantDebitDevise
 		{
-			get { return RightType.DroitConsultation; }
+			get { return RightType.ReadOnly; }
 		}
 
 		/// <summary>
@@ -401,7 +401,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 		/// </summary>
 		public virtual RightType DroitColonneMontantCreditDevise
 		{
-			get { return RightType.DroitConsultation; }
+			get { return RightType.ReadOnly; }
 		}
 		#endregion
 

@@ -204,12 +204,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         /// <summary>
         /// Propriété qui renseigne le droit sur la colonne Code Lettrage
         /// </summary>
-        public virtual RightType DroitColonneCodeLettrage { get; set; } = RightType.Read;
+        public virtual RightType DroitColonneCodeLettrage { get; set; } = RightType.ReadOnly;
 
         /// <summary>
         /// Droit d'accès à la colonne Date Pointage (initialement : Read)
         /// </summary>
-        public virtual RightType DroitColonneDatePointage { get; set; } = RightType.Read;
+        public virtual RightType DroitColonneDatePointage { get; set; } = RightType.ReadOnly;
         #endregion ConsultationMvtModuleBase
 
         #region PROPRIETES ABSTRAITES

@@ -237,7 +237,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
             try
             {
                 Wait.EnableWaitStatus();
-                wait.Start(WaitDialogMode.Infinite, WaitOptions.None, 4, _messageChargementAttente, _messageChargementAttente);
+                wait.Start(WaitDialogMode.Animate, WaitOptions.None, 4, _messageChargementAttente, _messageChargementAttente);
                 wait.ProgressOne();
 
                 // Vérifier s'il est autorisé de faire l'initialisation des arbres de déclaration aux professionnels

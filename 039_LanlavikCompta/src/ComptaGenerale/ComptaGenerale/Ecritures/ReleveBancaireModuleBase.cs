@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // operation is read-only when it is outside that availability or when the right is
             // anything other than Write.
             bool estOperationDansDispoComptable = e.EntityView.InfosReleveBancaire == null || e.EntityView.InfosReleveBancaire.EstDispoComptable;
-            e.EntityView.IsReadOnly = (!estOperationDansDispoComptable || droit.Value != RightType.Write);
+            e.EntityView.IsReadOnly = (!estOperationDansDispoComptable || droit.Value != RightType.Update);
         }
 
         public RightType DateValeurRightType
@@ -277,7 +277,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // Once the cached right is Write it is kept and never read again from the current
                 // operation. Any other value is refreshed from the current operation on each read.
                 // As a result the column stays writable after it has been writable once.
-                if (_date1MouvementRightType != RightType.Write && CurrentItems != null && CurrentItems.CurrentItem != null)
+                if (_date1MouvementRightType != RightType.Update && CurrentItems != null && CurrentItems.CurrentItem != null)
                 {
                     _date1MouvementRightType = CurrentItems.CurrentItem.Date1MouvementRightType;
                 }
@@ -294,7 +294,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // Same rule as Date1MouvementRightType: a cached Write is kept, anything else is
                 // refreshed from the current operation.
-                if (_date2MouvementRightType != RightType.Write && CurrentItems != null && CurrentItems.CurrentItem != null)
+                if (_date2MouvementRightType != RightType.Update && CurrentItems != null && CurrentItems.CurrentItem != null)
                 {
                     _date2MouvementRightType = CurrentItems.CurrentItem.Date2MouvementRightType;
                 }
@@ -311,7 +311,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // Same rule as Date1MouvementRightType: a cached Write is kept, anything else is
                 // refreshed from the current operation.
-                if (_qte1MouvementRightType != RightType.Write && CurrentItems != null && CurrentItems.CurrentItem != null)
+                if (_qte1MouvementRightType != RightType.Update && CurrentItems != null && CurrentItems.CurrentItem != null)
                 {
                     _qte1MouvementRightType = CurrentItems.CurrentItem.Qte1MouvementRightType;
                 }
@@ -328,7 +328,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // Same rule as Date1MouvementRightType: a cached Write is kept, anything else is
                 // refreshed from the current operation.
-                if (_qte2MouvementRightType != RightType.Write && CurrentItems != null && CurrentItems.CurrentItem != null)
+                if (_qte2MouvementRightType != RightType.Update && CurrentItems != null && CurrentItems.CurrentItem != null)
                 {
                     _qte2MouvementRightType = CurrentItems.CurrentItem.Qte2MouvementRightType;
                 }
@@ -345,7 +345,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // Same rule as Date1MouvementRightType: a cached Write is kept, anything else is
                 // refreshed from the current operation.
-                if (_activiteAnalytiqueRightType != RightType.Write && CurrentItems != null && CurrentItems.CurrentItem != null)
+                if (_activiteAnalytiqueRightType != RightType.Update && CurrentItems != null && CurrentItems.CurrentItem != null)
                 {
                     _activiteAnalytiqueRightType = CurrentItems.CurrentItem.ActiviteAnalytiqueRightType;
                 }

@@ -101,7 +101,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
             _codeElementCourant = CurrentItems.CurrentItem != null ? CurrentItems.CurrentItem.Code : null;
             try
             {
-                wait.Start(WaitDialogMode.Standard, WaitOptions.Default, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModeleForm.Sauvegarde"));
+                wait.Start(WaitDialogMode.Jauge, WaitOptions.None, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModeleForm.Sauvegarde"));
                 result = ServiceProviderHelper<IModeleEcritureService>.Instance.EnregistrerModificationsModeleEcritureDescription(UIContext.DossierId, AddedEntities.ToList(), ModifiedEntities.ToList(), DeletedEntities.ToList());
 
             }
@@ -187,9 +187,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                 // row to edit. The DependOn attribute re-evaluates this value whenever
                 // CurrentItems.Count changes.
                 if (CurrentItems.Count <= 0) {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
-                return RightType.Write;
+                return RightType.Update;
             }
         }
         #endregion
@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                 // while the service reports that reference templates exist for the folder.
                 BusinessResult<bool> result = ServiceProviderHelper<IModeleEcritureService>.Instance.ExisteModeleEcritureEtalon(UIContext.DossierId);
                 if (result.IsSuccess && result.Value) {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
                 return RightType.None;
             }
@@ -464,7 +464,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
             }
             Wait wait = new Wait();
             try {
-                wait.Start(WaitDialogMode.Standard, WaitOptions.Default, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModeleForm.ImportEtalonEnCours"));
+                wait.Start(WaitDialogMode.Jauge, WaitOptions.None, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModeleForm.ImportEtalonEnCours"));
 
                 //Recuperation de l'id du modèle à écraser
                 Guid? modeleEcraserId = null;

@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                return RightType.Disabled;
+                return RightType.ReadOnly;
             }
         }
 
@@ -316,7 +316,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // Greyed out unless a bank link and a current entry exist and the strategy returns
                 // a right.
-                RightType rightType = RightType.Disabled;
+                RightType rightType = RightType.ReadOnly;
 
                 BusinessResult<LienCompteCompteBancaire> lienVerifResult = this.InstanceFor<LienCompteCompteBancaireDataProvider>().ObtenirLienCompteCompteBancaire(EntreeComptaUIContext.DefaultContext.DossierId, this.ExerciceId, CompteIdCourant);
                 this.CheckBusinessResult(lienVerifResult);
@@ -347,7 +347,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             get
             {
                 // The apply-filter button is only available while the filter warning is visible.
-                return this.AfficherAvertissementFiltres == DataInformationBlockDisplayMode.Information ? RightType.Available : RightType.Disabled;
+                return this.AfficherAvertissementFiltres == DataInformationBlockDisplayMode.Information ? RightType.Update : RightType.ReadOnly;
             }
         }
 
@@ -359,7 +359,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                return GuidHelper.IsNullOrEmpty(this.CompteIdCourant) ? RightType.Disabled : RightType.Available;
+                return GuidHelper.IsNullOrEmpty(this.CompteIdCourant) ? RightType.ReadOnly : RightType.Update;
             }
         }
 
@@ -372,7 +372,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // Hidden outside collaborative qualification and greyed out during it, never
                 // available.
-                return !this.EstQualificationRBCollaboratif ? RightType.Hidden : RightType.Disabled;
+                return !this.EstQualificationRBCollaboratif ? RightType.Hidden : RightType.ReadOnly;
             }
         }
 
@@ -388,7 +388,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // recompute it unless _categorieRightType is reset to null.
                 if (!_categorieRightType.HasValue)
                 {
-                    _categorieRightType = DeterminerRightTypeCategorie(RightType.Available);
+                    _categorieRightType = DeterminerRightTypeCategorie(RightType.Update);
                 }
 
                 return _categorieRightType.Value;
@@ -428,7 +428,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                return RightType.Available;
+                return RightType.Update;
             }
         }
 

@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			// types resolve to Edit, and the line may be modified.
 			if (e.EntityView != null && e.EntityView.CurrentItems != null && e.EntityView.CurrentItems.CurrentItem != null && !e.EntityView.CurrentItems.CurrentItem.ListeMouvement.IsNullOrEmpty()
 				&& e.EntityView.CurrentItems.CurrentItem.ListeMouvement.CurrentItem != null
-				&& RightTypeHelper.GetMoreRestritive(e.EntityView.CurrentItems.CurrentItem.ActiviteAnalytiqueRightType, e.EntityView.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.CelluleActiviteAnalytiqueRightType) == RightType.Edit
+				&& RightTypeHelper.GetMoreRestritive(e.EntityView.CurrentItems.CurrentItem.ActiviteAnalytiqueRightType, e.EntityView.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.CelluleActiviteAnalytiqueRightType) == RightType.Update
 				&& e.EntityView.DonneAutorisationModifierMouvement(e.EntityView))
             {
                 e.CanExecute = true;

@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                         // la société
                                         // BUG 93440
                                         // Modif suite à demande utilisateur le 18/06/14 et 11042015
-                                        if (this.EnteteEcritureRightType == RightType.Full)
+                                        if (this.EnteteEcritureRightType == RightType.Update)
                                         {
                                             // Représente le journal actif depuis la dernière connexion
                                             this.JournalMaitreId = ecritureCourante.JournalId;

@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 		{
 			// Both the screen's default command access and the ledger consultation right are
 			// required; any other right type disables the command.
-			if (e.EntityView.CommandesAccessiblesParDefaut && e.EntityView.ConsulterGrandLivreRightType == RightType.Access)
+			if (e.EntityView.CommandesAccessiblesParDefaut && e.EntityView.ConsulterGrandLivreRightType == RightType.Update)
 			{
 				e.CanExecute = true;
 				return;
@@ -133,7 +133,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 		{
 			// Uses the movement-level availability flag, so the line command can be disabled while
 			// the entry command remains enabled.
-			if (e.EntityView.CommandesMvtAccessiblesParDefaut && e.EntityView.ConsulterGrandLivreRightType == RightType.Access)
+			if (e.EntityView.CommandesMvtAccessiblesParDefaut && e.EntityView.ConsulterGrandLivreRightType == RightType.Update)
 			{
 				e.CanExecute = true;
 				return;
@@ -204,7 +204,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
 		private static void OuvrirGrandLivreDepuisRubanCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<SaisieEcrituresModuleBase> e)
 		{
-			if (e.EntityView.CommandesAccessiblesParDefaut && e.EntityView.ConsulterGrandLivreRightType == RightType.Access)
+			if (e.EntityView.CommandesAccessiblesParDefaut && e.EntityView.ConsulterGrandLivreRightType == RightType.Update)
 			{
 				e.CanExecute = true;
 				return;

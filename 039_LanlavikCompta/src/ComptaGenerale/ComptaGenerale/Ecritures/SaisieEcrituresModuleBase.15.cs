@@ -238,7 +238,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// </summary>
         private bool OuvrirCessionPossible()
         {
-            return ApplicationHelper.EstInteropAutorise && this.CessionImmoCommandRightType == RightType.Edit;
+            return ApplicationHelper.EstInteropAutorise && this.CessionImmoCommandRightType == RightType.Update;
         }
 
         protected virtual void OuvertureCessionImmo(bool afficherMessageConfirmation)
@@ -373,7 +373,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     return RightType.Hidden;
                 }
 
-                return RightType.Edit;
+                return RightType.Update;
             }
         }
 
@@ -514,7 +514,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // the ledger consultation right.
                 if (ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Consultations.ConsultationGrandLivre))
                 {
-                    return RightType.Edit;
+                    return RightType.Update;
                 }
                 return RightType.Hidden;
             }

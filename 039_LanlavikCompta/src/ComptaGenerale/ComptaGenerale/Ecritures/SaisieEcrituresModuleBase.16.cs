@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                return Rights.RightType.Mouse;
+                return Rights.RightType.None;
             }
         }
 
@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                return Rights.RightType.Mouse;
+                return Rights.RightType.None;
             }
         }
 
@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             get
             {
                 string montantCreditCpMouvement = Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Ecritures.SaisieSurPieceForm.CreditContrepartie", global::System.Globalization.CultureInfo.CurrentUICulture);
-                if (this.SaisieAssisteeRightType == Lanlavik.Rights.RightType.Visible)
+                if (this.SaisieAssisteeRightType == Lanlavik.Rights.RightType.Update)
                 {
                     Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.AgregatParamJournaux> agregatParamJournauxBR = this.DonnerAgregatParamJournalSuivantTypeJournal();
                     base.CheckBusinessResult(agregatParamJournauxBR);
@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             get
             {
                 string montantDebitCpMouvement = Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Ecritures.SaisieSurPieceForm.DebitContrepartie", global::System.Globalization.CultureInfo.CurrentUICulture);
-                if (this.SaisieAssisteeRightType == Lanlavik.Rights.RightType.Visible)
+                if (this.SaisieAssisteeRightType == Lanlavik.Rights.RightType.Update)
                 {
                     Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.AgregatParamJournaux> agregatParamJournauxBR = this.DonnerAgregatParamJournalSuivantTypeJournal();
                     base.CheckBusinessResult(agregatParamJournauxBR);
@@ -226,9 +226,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 if (this.CurrentItems != null && this.CurrentItems.CurrentItem != null && !this.InfosComplementairesVisible && !string.IsNullOrEmpty(this.CurrentItems.CurrentItem.Commentaire))
                 {
-                    return Rights.RightType.Mouse;
+                    return Rights.RightType.None;
                 }
-                return Rights.RightType.Masked;
+                return Rights.RightType.Hidden;
             }
         }
 
@@ -266,7 +266,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     base.CheckBusinessResult(res);
                     return res.Value;
                 }
-                return Rights.RightType.Masked;
+                return Rights.RightType.Hidden;
             }
         }
 
@@ -279,7 +279,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                if (this.CptCommentaireRightType == Rights.RightType.Mouse)
+                if (this.CptCommentaireRightType == Rights.RightType.None)
                 {
                     return true;
                 }
@@ -302,7 +302,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 Lanlavik.Data.BusinessResult<Rights.RightType> res = new Lanlavik.Data.BusinessResult<Rights.RightType>();
                 if (this.CurrentItems.CurrentItem == null || Lanlavik.GuidHelper.IsNullOrEmpty(this.CurrentItems.CurrentItem.DossierId) || Lanlavik.GuidHelper.IsNullOrEmpty(this.CurrentItems.CurrentItem.ExerciceId) || Lanlavik.GuidHelper.IsNullOrEmpty(this.CurrentItems.CurrentItem.JournalId))
                 {
-                    res.Value = Rights.RightType.Masked;
+                    res.Value = Rights.RightType.Hidden;
                 }
                 else if (!base.States.IsActive(SaisieEcrituresModuleBase.InitialisationSuiteChangementExo))
                 {
@@ -325,19 +325,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                Rights.RightType ret = Rights.RightType.Visible;
+                Rights.RightType ret = Rights.RightType.Update;
                 if (!Lanlavik.Data.EnumerableHelper.IsNullOrEmpty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures.EcritureUIView>((global::System.Collections.Generic.IEnumerable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures.EcritureUIView>)this.CurrentItems) && this.CurrentItems.CurrentItem != null)
                 {
                     if (this.EcritureStrategieBase.DonnerEtatEcriture(this.CurrentItems.CurrentItem) == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.EtatEcriture.Temporaire)
                     {
                         if (this.CurrentItems.CurrentItem.ControlerEntete(this.EstRecapTVAAAfficher).IsSuccess)
                         {
-                            ret = Rights.RightType.Mouse;
+                            ret = Rights.RightType.None;
                         }
                     }
                     else
                     {
-                        ret = Rights.RightType.Mouse;
+                        ret = Rights.RightType.None;
                     }
                 }
                 return ret;
@@ -389,7 +389,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 }
                 if (!base.States.IsActive(this.rafraichissementEcriture) && this.InfosComplementairesVisible)
                 {
-                    if (this.CurrentItems.CurrentItem.InfosCompteContrepartieRightType == Rights.RightType.Masked)
+                    if (this.CurrentItems.CurrentItem.InfosCompteContrepartieRightType == Rights.RightType.Hidden)
                     {
                         return string.Empty;
                     }
@@ -538,13 +538,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 if (this.CurrentItems == null || this.CurrentItems.CurrentItem == null)
                 {
-                    return Rights.RightType.Masked;
+                    return Rights.RightType.Hidden;
                 }
                 if (!string.IsNullOrEmpty(this.CurrentItems.CurrentItem.SoldeEcritureAffiche))
                 {
-                    return Rights.RightType.Visible;
+                    return Rights.RightType.Update;
                 }
-                return Rights.RightType.Masked;
+                return Rights.RightType.Hidden;
             }
         }
     }

@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // A disabled offset amount column disables this field as well, whatever the entry
                 // holds.
-                if (MontantContrepartieColonneRightType != RightType.Disabled)
+                if (MontantContrepartieColonneRightType != RightType.ReadOnly)
                 {
                     if (CurrentItems != null && CurrentItems.CurrentItem != null)
                     {
@@ -42,12 +42,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         // the field disabled.
                         if (!string.IsNullOrEmpty(CurrentItems.CurrentItem.TotalRestantASaisir) && ((CurrentItems.CurrentItem.MontantDebit != null && CurrentItems.CurrentItem.MontantDebit != 0) || (CurrentItems.CurrentItem.MontantCredit != null && CurrentItems.CurrentItem.MontantCredit != 0)))
                         {
-                            return RightType.ReadWrite;
+                            return RightType.Update;
                         }
                     }
                 }
 
-                return RightType.Disabled;
+                return RightType.ReadOnly;
             }
         }
 
@@ -145,7 +145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                     // A disabled monthly info right means the balance is neither computed nor
                     // requested.
-                    if (CurrentItems.CurrentItem.InfosCompteContrepartieMensuelRightType == RightType.Disabled)
+                    if (CurrentItems.CurrentItem.InfosCompteContrepartieMensuelRightType == RightType.ReadOnly)
                     {
                         return string.Empty;
                     }

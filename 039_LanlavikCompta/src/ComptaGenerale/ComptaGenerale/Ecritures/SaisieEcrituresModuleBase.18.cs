@@ -455,7 +455,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 				{
 					// The column counts as visible only when it is editable. Any other right hides
 					// it.
-					if (CurrentItems.CurrentItem.MontantTVAMvtColonneRightType == RightType.EditableField)
+					if (CurrentItems.CurrentItem.MontantTVAMvtColonneRightType == RightType.Update)
 					{
 						resultat = true;
 					}
@@ -590,7 +590,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                         EcritureStrategieBase.DonnerEtatEcriture(CurrentItems.CurrentItem),
                                         CurrentItems.CurrentItem.ListeMouvement.CurrentItem.EstCreationImmoRealisee);
                 CheckBusinessResult(result);
-                resultat = (result.Value == RightType.EditableField);
+                resultat = (result.Value == RightType.Update);
             }
             return resultat;
         }

@@ -249,16 +249,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         }
         public virtual RightType DroitAffichageDevise
         {
-            get { return RightType.Null; }
+            get { return RightType.None; }
         }
 
         /// <summary>
-        /// Returns RightType.Null when there are no entries or no entry is given. A failed business
+        /// Returns RightType.None when there are no entries or no entry is given. A failed business
         /// result is checked but Value is still returned.
         /// </summary>
         public virtual RightType DonneRightTypeCodeTVA(EcritureUIView ecritureUIView)
         {
-            RightType retour = RightType.Null;
+            RightType retour = RightType.None;
             if (CurrentItems != null && CurrentItems.HasElement() && ecritureUIView != null)
             {
                 BusinessResult<RightType> retourDroit = EcritureStrategieBase.DonnerDroitsCodeTVATauxTVA(ecritureUIView.UpdatingEntity);
@@ -274,7 +274,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// </summary>
         public virtual RightType DonneRightTypeMvtTVA(EtatEcriture etat, bool supprimerColMtTVA)
         {
-            RightType retour = RightType.Null;
+            RightType retour = RightType.None;
             if (CurrentItems != null && CurrentItems.HasElement())
             {
                 BusinessResult<RightType> retourDroit = EcritureStrategieBase.AfficherMontantsTVAColonne(etat, supprimerColMtTVA);
@@ -290,7 +290,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// </summary>
         public virtual RightType DonneDroitNoPiece()
         {
-            RightType retour = RightType.Null;
+            RightType retour = RightType.None;
             ProvenanceEcriture? provenance;
             Guid dossierId;
             Guid exerciceId;
@@ -324,7 +324,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// </summary>
         public virtual RightType DonneDroitDateFacture()
         {
-            RightType retour = RightType.Null;
+            RightType retour = RightType.None;
             if (ContexteSaisieCourant.TypeSaisieEcriture != TypeSaisieEcriture.SaisieBordereau)
             {
                 BusinessResult<RightType> retourDroit = EcritureStrategieBase.AfficherDateFacture();
@@ -336,7 +336,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         public virtual RightType DonneDroitLibellePiece()
         {
-            RightType retour = RightType.Null;
+            RightType retour = RightType.None;
             BusinessResult<RightType> retourDroit = EcritureStrategieBase.AfficherLibellePiece();
             if (CheckBusinessResult(retourDroit))
             {
@@ -351,7 +351,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// </summary>
         public virtual RightType DonneRightTypeLibelleMouvement(EcritureUI ecritureUI, bool estEcritureEnModification)
         {
-            RightType retour = RightType.Null;
+            RightType retour = RightType.None;
             BusinessResult<RightType> retourDroit;
             if (estEcritureEnModification && ecritureUI != null)
             {
@@ -391,7 +391,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         // the same flag.
                         BusinessResult<RightType> retourDroit = strategie.DonnerDroitCreationImmo(CurrentItems.CurrentItem.DossierId, CurrentItems.CurrentItem.ExerciceId, mvt.CompteId, mvt.MontantDebit, mvt.MontantCredit, strategie.DonnerEtatEcriture(CurrentItems.CurrentItem), CurrentItems.CurrentItem.ListeMouvement.CurrentItem.EstCreationImmoRealisee);
                         CheckBusinessResult(retourDroit);
-                        if (retourDroit.Value.Equals(RightType.General))
+                        if (retourDroit.Value.Equals(RightType.None))
                         {
                             retourOK = true;
                             break;

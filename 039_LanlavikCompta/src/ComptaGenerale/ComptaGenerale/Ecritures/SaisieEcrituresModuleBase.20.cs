@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
     /// <summary>Liste de propriétés de la vue "DroitGlobalSaisieRightType".</summary>
     public static readonly ViewValueProperty<SaisieEcrituresModuleBase, RightType> DroitGlobalSaisieProperty =
-      new ViewValueProperty<SaisieEcrituresModuleBase, RightType>("DroitGlobalSaisie", RightType.ReadWrite);
+      new ViewValueProperty<SaisieEcrituresModuleBase, RightType>("DroitGlobalSaisie", RightType.Update);
 
     /// <summary>Liste de propriétés de la vue "JournalMaitreId".</summary>
     public static readonly ViewValueProperty<SaisieEcrituresModuleBase, Guid> JournalMaitreIdProperty =

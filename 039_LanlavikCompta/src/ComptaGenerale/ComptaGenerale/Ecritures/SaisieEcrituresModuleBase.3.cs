@@ -241,7 +241,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                         object sender,
                                         EventArgs e)
         {
-            if (EnteteEcritureRightType == RightType.Write && JournalMaitreRightType == RightType.Write)
+            if (EnteteEcritureRightType == RightType.Update && JournalMaitreRightType == RightType.Update)
             {
                 PositionnerFocusJournalMaitre(this, new EventArgs());
             }

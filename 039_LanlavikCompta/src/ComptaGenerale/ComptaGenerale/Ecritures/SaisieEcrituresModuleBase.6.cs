@@ -297,7 +297,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (ContexteSaisieCourant.EnLectureSeule ||
                 ContexteSaisieCourant.ModeAffichage == ModeAffichageSaisieEcriture.Historique)
             {
-                DroitGlobalSaisie = RightType.View;
+                DroitGlobalSaisie = RightType.ReadOnly;
             }
 
             //Calcul du titre de la vue
@@ -337,7 +337,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (CheckBusinessResult(resultDevise))
                 this.AffichageDeviseRightType = resultDevise.Value;
             else
-                this.AffichageDeviseRightType = RightType.Inaccessible;
+                this.AffichageDeviseRightType = RightType.Hidden;
         }
 
         /// <summary>
@@ -512,7 +512,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // The command runs only with Edit rights, a successful source update, a current entry,
             // and a successful pre-validation update.
-            if (e.EntityView.SolderEcritureCommandRightType == RightType.Edit
+            if (e.EntityView.SolderEcritureCommandRightType == RightType.Update
                 && BindingHelper.UpdateSourceFromFocusedElement()
                 && e.EntityView.CurrentItems != null && e.EntityView.CurrentItems.CurrentItem != null &&
                 e.EntityView.MajEcritureAvantValidationF11())
@@ -581,7 +581,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // Unlike the balance command, this validation always passes false for the confirmation
             // box.
-            if (e.EntityView.ValiderEcritureCommandRightType == RightType.Edit)
+            if (e.EntityView.ValiderEcritureCommandRightType == RightType.Update)
             {
                 ValiderEcriture(e, false);
             }

@@ -27,12 +27,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         private static void DesactiverValidationAutoCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<SaisieEcrituresModuleBase> e)
         {
-            if (e.EntityView.DesactiverValidationAutoCommandRightType == RightType.Allowed)
+            if (e.EntityView.DesactiverValidationAutoCommandRightType == RightType.Update)
             {
                 // Set before the VAT columns are cleared; the CanExecute handler then disables
                 // this command for the same entry.
                 e.EntityView.CurrentItems.CurrentItem.ValidationAutoDesactivee = true;
-                if (e.EntityView.CurrentItems.CurrentItem.MontantTVAMvtColonneRightType == RightType.Allowed)
+                if (e.EntityView.CurrentItems.CurrentItem.MontantTVAMvtColonneRightType == RightType.Update)
                 {
                     // Pushes the value of the focused editor into its source first, so a value
                     // still being typed is not lost before the VAT amounts are cleared.

@@ -368,7 +368,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 		private static void SupprimerEcritureCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<SaisieEcrituresModuleBase> e)
 		{
 			// Deletion runs only with full rights; with any other right the command does nothing.
-			if (e.EntityView.SupprimerEcritureCommandRightType == RightType.Full)
+			if (e.EntityView.SupprimerEcritureCommandRightType == RightType.Update)
 			{
 				e.EntityView.Manager.DeleteExecutedDefault(e.EntityView.CurrentItems);
 			}

@@ -144,13 +144,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 RightType droitSaisieMouvement = RightType.ReadOnly;
                 // The null checks run left to right, so an absent item list, current item or line
                 // list yields read-only without an exception.
-                if (this.DroitGlobalSaisie == RightType.ReadWrite
+                if (this.DroitGlobalSaisie == RightType.Update
                     && this.CurrentItems != null
                     && this.CurrentItems.CurrentItem != null
                     && this.CurrentItems.CurrentItem.ListeMouvement != null
                     && this.CurrentItems.CurrentItem.ListeMouvement.HasElement())
                 {
-                    droitSaisieMouvement = RightType.ReadWrite;
+                    droitSaisieMouvement = RightType.Update;
                 }
                 return droitSaisieMouvement;
             }
@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                if (this.DroitGlobalSaisie == RightType.ReadWrite)
+                if (this.DroitGlobalSaisie == RightType.Update)
                 {
                     return Visibility.Visible;
                 }
@@ -182,7 +182,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// </summary>
         public virtual RightType TransfertLibelleAutoMvtRightType
         {
-            get { return RightType.Inaccessible; }
+            get { return RightType.Hidden; }
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                if (this.DroitSaisieMouvement == RightType.ReadWrite)
+                if (this.DroitSaisieMouvement == RightType.Update)
                 {
                     return Visibility.Visible;
                 }
@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                if (this.DroitGlobalSaisie == RightType.ReadWrite)
+                if (this.DroitGlobalSaisie == RightType.Update)
                 {
                     return true;
                 }
@@ -325,7 +325,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             get
             {
                 // Unlike the global rule, this also needs a current entry with at least one line.
-                return (this.DroitSaisieMouvement == RightType.ReadWrite);
+                return (this.DroitSaisieMouvement == RightType.Update);
             }
         }
 

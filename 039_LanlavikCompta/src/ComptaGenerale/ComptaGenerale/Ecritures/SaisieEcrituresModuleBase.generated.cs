@@ -686,7 +686,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 Rights.RightType droitDesactiverValidation = Rights.RightType.None;
                 // Turning off auto-validation is only considered when validating the entry is
                 // allowed and there is a current entry.
-                if (this.ValiderEcritureCommandRightType == Rights.RightType.VisibleEnabled && CurrentItems != null && this.CurrentItems.CurrentItem != null)
+                if (this.ValiderEcritureCommandRightType == Rights.RightType.Update && CurrentItems != null && this.CurrentItems.CurrentItem != null)
                 {
                     var estEcritureMensuelle = EcritureStrategieBase.EstSaisieMensuelle(CurrentItems.CurrentItem.ProvenanceEcriture, CurrentItems.CurrentItem.DossierId, CurrentItems.CurrentItem.ExerciceId, CurrentItems.CurrentItem.JournalId);
                     result.Merge(estEcritureMensuelle);
@@ -704,7 +704,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             {
                                 if (estEcritureMensuelle.Value)
                                 {
-                                    droitDesactiverValidation = Rights.RightType.VisibleEnabled;
+                                    droitDesactiverValidation = Rights.RightType.Update;
                                 }
                             }
                             // Errors from either check are reported here, but a failure of the
@@ -753,7 +753,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                return Rights.RightType.VisibleEnabled;
+                return Rights.RightType.Update;
             }
         }
     }
@@ -791,7 +791,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                return Rights.RightType.VisibleEnabled;
+                return Rights.RightType.Update;
             }
         }
     }
@@ -829,7 +829,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                return Rights.RightType.VisibleEnabled;
+                return Rights.RightType.Update;
             }
         }
     }
@@ -874,7 +874,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 }
                 else
                 {
-                    return Rights.RightType.VisibleEnabled;
+                    return Rights.RightType.Update;
                 }
             }
         }
@@ -915,7 +915,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // The consult/detach button needs full entry rights and is hidden in consultation,
                 // when adding, and for entries built from a recurring or due-date entry.
-                if (this.DroitGlobalSaisie != Rights.RightType.VisibleEnabled ||
+                if (this.DroitGlobalSaisie != Rights.RightType.Update ||
                     this.ContexteSaisieCourant.ModeAffichage == ModeAffichageSaisieEcriture.Consultation ||
                     this.ContexteSaisieCourant.ModeAffichage == ModeAffichageSaisieEcriture.Depuis_une_ecriture_Recurrente ||
                     this.ContexteSaisieCourant.ModeAffichage == ModeAffichageSaisieEcriture.Depuis_une_ecriture_Echeance ||
@@ -925,7 +925,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 }
                 else
                 {
-                    return Rights.RightType.VisibleEnabled;
+                    return Rights.RightType.Update;
                 }
             }
         }
@@ -973,13 +973,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     return Rights.RightType.None;
                 }
 
-                if (this.DroitGlobalSaisie != Rights.RightType.VisibleEnabled)
+                if (this.DroitGlobalSaisie != Rights.RightType.Update)
                 {
                     return Rights.RightType.None;
                 }
                 else
                 {
-                    return Rights.RightType.VisibleEnabled;
+                    return Rights.RightType.Update;
                 }
             }
         }
@@ -1074,7 +1074,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 }
                 else
                 {
-                    return Rights.RightType.VisibleEnabled;
+                    return Rights.RightType.Update;
                 }
             }
         }

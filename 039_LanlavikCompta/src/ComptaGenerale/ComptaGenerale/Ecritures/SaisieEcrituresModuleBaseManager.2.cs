@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                     // movements, one of them this line. The line's label must also
                                     // be empty, the other label must be non-empty, and the user
                                     // must have write rights on the label column.
-                                    if (mvtInfoLettrage.Lettrage.ListeMvt != null && mvtInfoLettrage.Lettrage.ListeMvt.Count == 2 && mvtInfoLettrage.Lettrage.ListeMvt.Exists(mvt => mvt.Id.IsEqual(mouvementCourant.Id)) && mouvementView != null && string.IsNullOrEmpty(mouvementView.Libelle) && !string.IsNullOrEmpty(mvtInfoLettrage.LibelleMvtAReprendre) && e.EntityView.CurrentItems.CurrentItem.MouvementLibelleRightType == RightType.Write)
+                                    if (mvtInfoLettrage.Lettrage.ListeMvt != null && mvtInfoLettrage.Lettrage.ListeMvt.Count == 2 && mvtInfoLettrage.Lettrage.ListeMvt.Exists(mvt => mvt.Id.IsEqual(mouvementCourant.Id)) && mouvementView != null && string.IsNullOrEmpty(mouvementView.Libelle) && !string.IsNullOrEmpty(mvtInfoLettrage.LibelleMvtAReprendre) && e.EntityView.CurrentItems.CurrentItem.MouvementLibelleRightType == RightType.Update)
                                     {
                                         // Recopie du libellé du mvt lettré dans libellé du mvt courant si celui-ci n'est pas saisi
                                         mouvementView.BeginEdit();

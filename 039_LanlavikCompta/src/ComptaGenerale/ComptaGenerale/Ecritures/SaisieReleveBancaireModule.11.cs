@@ -78,13 +78,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // case the qualification is read-only.
                 Parameter.EntityView.AccesQualifReleveBancaireCollaboratifRightType = (RightType)(lAccesQualifReleveBancaireCollaboratifUtilisateurTmp &&
                                                                                                   lBrSynthesePrefCollaboratif.Value.ModeUtilisationId == ModeUtilisation.ModeCollaboratifSimple
-                                                                                                      ? (int)RightType.Creation
+                                                                                                      ? (int)RightType.Update
                                                                                                       : (int)RightType.ReadOnly);
             }
             else
             {
                 // on ne donne aucun droit au cas où l'appel du service n'aurait pas abouti
-                Parameter.EntityView.AccesQualifReleveBancaireCollaboratifRightType = RightType.NoRight;
+                Parameter.EntityView.AccesQualifReleveBancaireCollaboratifRightType = RightType.None;
             }
 
             Parameter.EntityView.AfficherImportReleveBancaireAuto = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.ImportRbVenuDeNextGrc;

@@ -133,7 +133,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             businessResult.Merge(busResultListe);
             // Write access is the default; it is only lowered when a list comes back and the
             // display strategy returns a narrower right.
-            this.GrilleEcritureMvtRightType = RightType.Write;
+            this.GrilleEcritureMvtRightType = RightType.Update;
             //Pas de résultat en échec et pas de résultat à ZERO (pour ne pas encombrer pas une info inutile)
             if (busResultLienCompteCompteBancaire.IsSuccess && busResultListe.IsSuccess && busResultListe.Value != null)
             {
@@ -158,7 +158,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     this.GrilleEcritureMvtRightType = rightTypeBusinessResult.Value;
                     businessResult.Merge(rightTypeBusinessResult);
 
-                    if (rightTypeBusinessResult.Value != RightType.Denied)
+                    if (rightTypeBusinessResult.Value != RightType.Hidden)
                     {
                         var listeEcritures = new List<EcritureUI>();
 
@@ -245,14 +245,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 DateImportDernierReleve = busResultInfos.Value.DateImport.HasValue ? busResultInfos.Value.DateImport.Value.ToShortDateString() : string.Empty;
                 NbOperationsDernierReleve = busResultInfos.Value.NombreOperations.ToString();
                 ProvenanceDernierReleve = EnumHelper.GetResourceString(busResultInfos.Value.ProvenanceReleveBancaire);
-                InfosDernierReleveRightType = RightType.Read;
+                InfosDernierReleveRightType = RightType.ReadOnly;
             }
             else
             {
                 DateImportDernierReleve = string.Empty;
                 NbOperationsDernierReleve = string.Empty;
                 ProvenanceDernierReleve = string.Empty;
-                InfosDernierReleveRightType = RightType.Denied;
+                InfosDernierReleveRightType = RightType.Hidden;
             }
 
             return businessResult;

@@ -297,7 +297,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         public override Lanlavik.Rights.RightType DonneRightTypeLibelleMouvement(EcritureUI ecritureUI, Boolean estEcritureEnModification)
         {
-            return Lanlavik.Rights.RightType.ReadWrite;
+            return Lanlavik.Rights.RightType.Update;
         }
 
         /// <summary>

@@ -200,7 +200,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 resultat = (nbLignesReconnues / nbLignesTraites) * NbEcritureGeneree;
             }
-            return Math.Round(Math.RoundKind.Standard, resultat, 1);
+            return Math.Round(Math.RoundKind.RoundOff, resultat, 1);
         }
 
         /// <summary>

@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         private static void ValiderOperationCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<SaisieReleveBancaireModule> e)
         {
-            if (e.EntityView.GrilleEcritureMvtRightType != RightType.Allowed)
+            if (e.EntityView.GrilleEcritureMvtRightType != RightType.Update)
             {
                 e.CanExecute = false;
                 return;
@@ -248,10 +248,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 if (!EstPossibleValiderOperation())
                 {
-                    return RightType.Forbidden;
+                    return RightType.Hidden;
                 }
 
-                return RightType.Allowed;
+                return RightType.Update;
             }
         }
 

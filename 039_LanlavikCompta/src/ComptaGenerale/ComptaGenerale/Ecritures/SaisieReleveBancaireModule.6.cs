@@ -162,13 +162,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // Merging is allowed only with a multiple selection, a movement grid right other
                 // than NoReadWrite, and no read-only line in the selection.
-                if (CurrentItems.SelectionState == ListSelectionState.Multiple && this.GrilleEcritureMvtRightType != RightType.NoReadWrite && CurrentItems.SelectedItems.Where(rb => rb.IsReadOnly).Count() <= 0)
+                if (CurrentItems.SelectionState == ListSelectionState.Multiple && this.GrilleEcritureMvtRightType != RightType.None && CurrentItems.SelectedItems.Where(rb => rb.IsReadOnly).Count() <= 0)
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.NoReadWrite;
+                    return RightType.None;
                 }
             }
         }
@@ -467,11 +467,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // are selected.
                 if (CurrentItems.CurrentItem == null || CurrentItems.SelectionState == ListSelectionState.Multiple)
                 {
-                    return RightType.NoReadWrite;
+                    return RightType.None;
                 }
                 else
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
             }
         }

@@ -208,24 +208,24 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 }
                 if (EnumerableHelper.IsNullOrEmpty(base.CurrentItems.SelectedItems.ToList()))
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
                 // Modify requires a single or multiple selection, a grid right other than Read,
                 // and a non-empty bank account linked to the current account. Every other case
                 // falls back to Read.
                 if (base.CurrentItems.SelectionState == ListSelectionState.Single || base.CurrentItems.SelectionState == ListSelectionState.Multiple)
                 {
-                    if (GrilleEcritureMvtRightType != RightType.Read)
+                    if (GrilleEcritureMvtRightType != RightType.ReadOnly)
                     {
                         Guid? guid = ObtenirListeCompteBancaire().FirstOrDefault((LienCompteCompteBancaire c) => object.Equals((object)c.CompteId, (object)CompteIdCourant))?.CompteBancaireId;
                         if (guid.HasValue && !GuidHelper.IsNullOrEmpty(guid.Value))
                         {
-                            return RightType.Modify;
+                            return RightType.Update;
                         }
-                        return RightType.Read;
+                        return RightType.ReadOnly;
                     }
                 }
-                return RightType.Read;
+                return RightType.ReadOnly;
             }
         }
 
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // disables the command until CompteIdCourant changes and the getter is
                     // evaluated again.
                     e.EntityView.CurrentItems.CancelEdit();
-                    e.EntityView.ChangementModeRightType = RightType.Read;
+                    e.EntityView.ChangementModeRightType = RightType.ReadOnly;
                     Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifUIManager.DemanderEnvoiDonneeDepuisComptaSurCollaboratif();
                     e.EntityView.AppliquerFiltreCommand.Execute(null);
                 }
@@ -283,7 +283,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     BusinessResult<bool> resultat = ReleveBancaireEcriStrategie.ExisteOperationMiseADispoCollab(EntreeComptaUIContext.DefaultContext.IdDomaine, EntreeComptaUIContext.DefaultContext.DossierId, ClientContext.Current.InstalledLicence.Modules, operationReleveBancaireFiltre);
                     if (CheckBusinessResult(resultat) && resultat.Value)
                     {
-                        return RightType.Modify;
+                        return RightType.Update;
                     }
                 }
                 return RightType.None;

@@ -240,7 +240,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 if (!_categorieRightType.HasValue)
                 {
-                    _categorieRightType = DeterminerRightTypeCategorie(RightType.ReadWrite);
+                    _categorieRightType = DeterminerRightTypeCategorie(RightType.Update);
                 }
                 return _categorieRightType.Value;
             }

@@ -286,7 +286,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 		private void xDocAssocieImage_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
 		{
 			if (e.ClickCount == 2
-                && this.Module.ConsulterDetacherListeDocumentEcritureCommandRightType == RightType.Write)
+                && this.Module.ConsulterDetacherListeDocumentEcritureCommandRightType == RightType.Update)
 			{
                 if (this.Module.CurrentItems != null && this.Module.CurrentItems.CurrentItem != null
                     && this.Module.CurrentItems.CurrentItem.VisibiliteDocumentAssocie == VisibiliteDocumentAssocieFiche.Visible_Ecriture_Lecture)

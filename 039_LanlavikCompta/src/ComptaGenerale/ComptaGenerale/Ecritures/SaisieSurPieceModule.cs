@@ -670,7 +670,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         public override RightType TransfertLibelleAutoMvtRightType
         {
-            get { return RightType.SecondLevel; }
+            get { return RightType.Update; }
         }
 
         public Visibility BoutonsBasPageVisibilite
@@ -1279,7 +1279,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             ViewCommandCanExecuteEventArgs<SaisieSurPieceModule> e)
         {
             // With no right on the command, it stays disabled whatever the document settings are.
-            if (e.EntityView.ConsulterDetacherListeDocumentEcritureCommandRightType == RightType.NoRight)
+            if (e.EntityView.ConsulterDetacherListeDocumentEcritureCommandRightType == RightType.None)
             {
                 e.CanExecute = false;
                 return;
@@ -1368,9 +1368,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
               {
                   // The command only raises the right from NoRight to SecondLevel. It never lowers
                   // it.
-                  if (e.EntityView.AffichageDeviseRightType == RightType.NoRight)
+                  if (e.EntityView.AffichageDeviseRightType == RightType.None)
                   {
-                      e.EntityView.AffichageDeviseRightType = RightType.SecondLevel;
+                      e.EntityView.AffichageDeviseRightType = RightType.Update;
                   }
               },
               (sender, e) => { e.CanExecute = (e.EntityView.ContexteSaisieCourant.ModeAffichage == ModeAffichageSaisieEcriture.Normale || e.EntityView.ContexteSaisieCourant.ModeAffichage == ModeAffichageSaisieEcriture.AffichageDocument); });
@@ -1391,7 +1391,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 if (!EnumerableHelper.IsNullOrEmpty(CurrentItems) && CurrentItems.CurrentItem != null)
                 {
                     //Gestion des droits grilles en consultation
-                    if (AffichageDeviseRightType != RightType.SecondLevel)
+                    if (AffichageDeviseRightType != RightType.Update)
                     {
                         EtatEcriture etatEcriture = EcritureStrategieBase.DonnerEtatEcriture(CurrentItems.CurrentItem);
 
@@ -1409,7 +1409,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 }
                 else
                 {
-                    return RightType.NoRight;
+                    return RightType.None;
                 }
 
                 // If the computation fails, the stored right is returned instead.

@@ -38,8 +38,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             var wait = new Wait();
             wait.Start(
-                WaitDialogMode.Progression,
-                WaitOptions.Default,
+                WaitDialogMode.Jauge,
+                WaitOptions.None,
                 0,
                 ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEcritureForm.AttenteTraitement"),
                 ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEcritureForm.JaugeChargementListeDossier"));
@@ -62,8 +62,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // already loaded plus one per batch, e.g. 3 batches give 4 steps, the first
                     // consumed just below.
                     wait.Start(
-                        WaitDialogMode.Progression,
-                        WaitOptions.Default,
+                        WaitDialogMode.Jauge,
+                        WaitOptions.None,
                         souslistes.Count + 1,
                         ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEcritureForm.AttenteTraitement"),
                         ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEcritureForm.JaugeChargementListeDossier"));

@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                 Wait.ShowWaitStatus();
                 WaitService windows = new WaitService();
-                windows.Start(WaitDialogMode.Progress, WaitOptions.Default, 0, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEcritureForm.AttenteTraitement"), ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEcritureForm.JaugeChargementListeDossier"));
+                windows.Start(WaitDialogMode.Jauge, WaitOptions.None, 0, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEcritureForm.AttenteTraitement"), ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEcritureForm.JaugeChargementListeDossier"));
 
                 try
                 {
@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         windows.Stop();
                         // The gauge counts one step for loading the client file list plus one per
                         // batch, e.g. 3 batches give 4 steps.
-                        windows.Start(WaitDialogMode.Progress, WaitOptions.Default, decoupageDossier.Count + 1, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEcritureForm.AttenteTraitement"), ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEcritureForm.JaugeChargementListeDossier"));
+                        windows.Start(WaitDialogMode.Jauge, WaitOptions.None, decoupageDossier.Count + 1, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEcritureForm.AttenteTraitement"), ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEcritureForm.JaugeChargementListeDossier"));
                         // This step is for the client file list, already loaded.
                         windows.ProgressOne();
                         for (int i = 0; i < decoupageDossier.Count; i++)

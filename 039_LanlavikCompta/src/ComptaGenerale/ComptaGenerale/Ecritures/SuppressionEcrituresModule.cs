@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             get
             {
-                var rightType = RightType.Full;
+                var rightType = RightType.Update;
                 // With "certain journals" selected the right becomes read-only; otherwise,
                 // including when there is no current item, it stays full.
                 if (CurrentItem != null && CurrentItem.TypeSelectionJournaux == TypeSelectionJournauxSituation.CertainsJournaux)
@@ -220,7 +220,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 var waitDialog = new Wait();
                 // The progress bar maximum is the total id count, and each batch advances it by
                 // its own size.
-                waitDialog.Start(WaitDialogMode.WaitLabelProgressBar, WaitOptions.None, listeId.Count, libelleAttenteSuppression, libelleAttenteSuppression);
+                waitDialog.Start(WaitDialogMode.Jauge, WaitOptions.None, listeId.Count, libelleAttenteSuppression, libelleAttenteSuppression);
                 try
                 {
                     foreach (var lot in lots)

@@ -265,11 +265,11 @@ static SaisieFiltreEvolueComptaModule()
 				// Consultation mode gives read-only rights to the window; otherwise full rights.
 				if (contexte.Parametre.EstModeConsultation)
 				{
-					FenetreDroit = RightType.Read;
+					FenetreDroit = RightType.ReadOnly;
 				}
 				else
 				{
-					FenetreDroit = RightType.Grant;
+					FenetreDroit = RightType.Update;
 				}
 
 				// Called after CurrentEntity is set, since the save handler and builder read from

@@ -571,7 +571,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 								// closing date, compared on the full date. This load uses the
 								// fiscal year of the entry date, not ExerciceLotCourantId, so the
 								// closing date comes from the year the entry will be posted in.
-								if (DateHelper.IsLessThanOrEqualTo(CurrentItem.ParamEcriture.DateEcriture.Value, resJournal.Value.DateCloture, DateComparisonType.FullDate))
+								if (DateHelper.IsLessThanOrEqualTo(CurrentItem.ParamEcriture.DateEcriture.Value, resJournal.Value.DateCloture, DateComparisonType.DateAndTime))
 								{
 									string messageInformation = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Reglements.GenerationEcritureReglementForm.MsgJournalClos", CurrentItem.ParamEcriture.DateEcriture.ToShortDateString(), resJournal.Value.DateCloture.ToShortDateString());
 									DialogBox.Warning(messageInformation);
@@ -657,7 +657,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 		{
 			// The journal stays creatable unless a journal is found. RightType becomes Write only
 			// when a proposal succeeds.
-			JournalRightType = RightType.Create;
+			JournalRightType = RightType.Update;
 			var filtreJournal = new JournalQueryFilter();
 			filtreJournal.DossierId = CurrentEntity.ParamEcriture.DossierId;
 			filtreJournal.ExerciceId = ExerciceLotCourantId;
@@ -669,7 +669,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 				var journalId = GenerationEcritureReglementUIRules.DonnerJournalPourEcritureReglement(CurrentItem.CompteTransitoireId, CurrentItem.ListeReglementTiersLot.CurrentItem.CompteReglementId, resListeJournaux.Value.ToList());
 				if (!Equals(journalId, Guid.Empty))
 				{
-					JournalRightType = RightType.Write;
+					JournalRightType = RightType.Update;
 				}
 				CurrentItem.ParamEcriture.JournalId = journalId;
 			}

@@ -102,8 +102,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                 // Without a selected batch there is no right at all. Otherwise the screen is
                 // read-only, and the right to generate the file is checked at save time.
                 if (CurrentItems.CurrentItem == null)
-                    return RightType.NoRight;
-                return RightType.Consultation;
+                    return RightType.None;
+                return RightType.ReadOnly;
             }
         }
 

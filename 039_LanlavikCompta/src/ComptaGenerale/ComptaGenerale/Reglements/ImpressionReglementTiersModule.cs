@@ -142,9 +142,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
             {
                 switch (TypeImpression)
                 {
-                    case TypeImpressionReglementTiers.LettreCheque: return Rights.RightType.Allowed;
-                    case TypeImpressionReglementTiers.Traite: return Rights.RightType.Allowed;
-                    case TypeImpressionReglementTiers.BilletAOrdre: return Rights.RightType.Allowed;
+                    case TypeImpressionReglementTiers.LettreCheque: return Rights.RightType.Update;
+                    case TypeImpressionReglementTiers.Traite: return Rights.RightType.Update;
+                    case TypeImpressionReglementTiers.BilletAOrdre: return Rights.RightType.Update;
                     // Pas d'accés aux Réglages pour les courrier accompagnements et les récapitulatif.
                     case TypeImpressionReglementTiers.CourrierAcc: return Rights.RightType.ReadOnly;
                     case TypeImpressionReglementTiers.RecapEnTraitement: return Rights.RightType.ReadOnly;
@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                     }
                     else
                     {
-                        EditionModule.ParametresRendu.QualiteUIControlRightType = Rights.RightType.Denied;
+                        EditionModule.ParametresRendu.QualiteUIControlRightType = Rights.RightType.Hidden;
                         result.AddError(COBusinessErrorKinds.DonneeObligatoire, Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Reglements.ReglementTiersErrors.AucunLotReglementTrouve"));
                     }
                 }

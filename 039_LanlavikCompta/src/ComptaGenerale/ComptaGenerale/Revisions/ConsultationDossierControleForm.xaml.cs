@@ -390,7 +390,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             // A paper worksheet opens only with execution rights on worksheet display; an
             // interactive one opens regardless of that right.
-            if ((this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Papier && this.Module.DroitAffichageFeuilTrvEdition == RightType.Execution)
+            if ((this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Papier && this.Module.DroitAffichageFeuilTrvEdition == RightType.Update)
                 || (this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Interactive))
             {
                 FeuilTrvActionDefaut? actionFeuille = null;
@@ -415,7 +415,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     }
 
                     //Rajout pour l'affichage de feuilles Papier en consultation lorsque les droits sont en consultation
-                    if (this.Module.DroitAffichageGrilleSaisieFeuilTrvEdition != RightType.Execution && actionFeuille.GetValueOrDefault() == FeuilTrvActionDefaut.Editer)
+                    if (this.Module.DroitAffichageGrilleSaisieFeuilTrvEdition != RightType.Update && actionFeuille.GetValueOrDefault() == FeuilTrvActionDefaut.Editer)
                     {
                         actionFeuille = FeuilTrvActionDefaut.Afficher;
                     }
@@ -454,7 +454,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 // typeImage stays null when the current cell is not one of the four flag columns,
                 // and nothing is updated.
                 if (typeImage.HasValue && this.Module.CurrentItems != null && this.Module.CurrentItems.CurrentItem != null
-                    && this.Module.CurrentItems.CurrentItem.DroitModifCommentaire == RightType.Execution)
+                    && this.Module.CurrentItems.CurrentItem.DroitModifCommentaire == RightType.Update)
                 {
                     this.MajImageColonneCommentaire(typeImage.Value);
                 }

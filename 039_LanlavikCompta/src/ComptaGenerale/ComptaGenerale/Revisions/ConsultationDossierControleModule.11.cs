@@ -552,7 +552,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions {
                 //  non exist
                 //    on considère la période 99 par défaut
                 if (dateFinConsultation.HasValue && dateDebutConsultation.HasValue) {
-                    periodeTravail = periodesTravailResult.Value.Find(p => DateHelper.IsGreaterThanOrEqualTo(p.DateFin.Value, dateFinConsultation.Value, DateComparisonType.Date) && DateHelper.IsLessThanOrEqualTo(p.DateDebut.Value, dateDebutConsultation.Value, DateComparisonType.Date));
+                    periodeTravail = periodesTravailResult.Value.Find(p => DateHelper.IsGreaterThanOrEqualTo(p.DateFin.Value, dateFinConsultation.Value, DateComparisonType.DateOnly) && DateHelper.IsLessThanOrEqualTo(p.DateDebut.Value, dateDebutConsultation.Value, DateComparisonType.DateOnly));
                 } else {
                     periodeTravail = periodesTravailResult.Value.Find(p => p.TypePeriodeTravail.Equals(Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.TypePeriodeTravail.PG));
                 }

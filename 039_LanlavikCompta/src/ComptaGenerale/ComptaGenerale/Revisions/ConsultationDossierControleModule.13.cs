@@ -138,12 +138,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             get
             {
-                RightType result = RightType.Forbidden;
+                RightType result = RightType.Hidden;
                 // Filtres is dereferenced here without a null check, so this getter assumes the
                 // filters already exist.
                 if (!this.EstDossierEtalon && Filtres.TousCycles.GetValueOrDefault() == false)
                 {
-                    result = RightType.Allowed;
+                    result = RightType.Update;
                 }
 
                 return result;
@@ -249,7 +249,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 && !e.EntityView.CurrentItems.CurrentItem.IdFonctionnelChapitre.IsNullOrEmpty()
                 && !e.EntityView.EstPeriodeVisee
                 && !e.EntityView.EstPeriodeCloturee
-                && (e.EntityView.CurrentItems.CurrentItem.DroitModifCommentaire == RightType.Allowed))
+                && (e.EntityView.CurrentItems.CurrentItem.DroitModifCommentaire == RightType.Update))
             {
                 e.CanExecute = true;
             }

@@ -472,7 +472,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         private static void AssocierDocumentCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationDossierControleModule> e)
         {
             // CurrentItem may be null here; the rule method receives it as is.
-            e.CanExecute = ConsultationDossierControlUIRules.ObtenirDroitAssociationDocument(e.EntityView.CurrentItems.CurrentItem) == RightType.Entire;
+            e.CanExecute = ConsultationDossierControlUIRules.ObtenirDroitAssociationDocument(e.EntityView.CurrentItems.CurrentItem) == RightType.Update;
         }
 
         /// <summary>
@@ -489,7 +489,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             // The right is checked again here because this method is also reached from
             // VisualiserDocument, which has no CanExecute guard.
-            if (ConsultationDossierControlUIRules.ObtenirDroitAssociationDocument(this.CurrentItems.CurrentItem) == RightType.Entire)
+            if (ConsultationDossierControlUIRules.ObtenirDroitAssociationDocument(this.CurrentItems.CurrentItem) == RightType.Update)
             {
                 // On empêche la sélection d'un document si le parent est supervisé
                 if (PossedeParentSupervise(CurrentItems.CurrentItem.Entity))
@@ -548,7 +548,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 
         public void VisualiserDocument()
         {
-            if (ConsultationDossierControlUIRules.ObtenirDroitAssociationDocument(this.CurrentItems.CurrentItem) == RightType.Entire)
+            if (ConsultationDossierControlUIRules.ObtenirDroitAssociationDocument(this.CurrentItems.CurrentItem) == RightType.Update)
             {
                 // Defaults to the last applied period and is replaced by the period of the last
                 // applied filter when one exists.

@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 {
                     if (verifEni.Value)
                     {
-                        DroitAppliquerFiltre = RightType.Write;
+                        DroitAppliquerFiltre = RightType.Update;
                         right = true;
                     }
                     else
@@ -116,7 +116,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                         // Without a work programme, a warning is shown and the filter is
                         // restricted to view-only.
                         DialogBox.Warning("ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControleForm.MessageProgTrvInexistant");
-                        DroitAppliquerFiltre = RightType.ViewOnly;
+                        DroitAppliquerFiltre = RightType.ReadOnly;
                         right = false;
                     }
                 }

@@ -270,7 +270,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 					Boolean gereProtectionClasseur = false;
 					// Workbook protection is handled only for read-write rights in a consultation
 					// that can be modified.
-					if (DroitAffichageFeuilTrv == RightType.ReadWrite && this.EstConsultationModifiable)
+					if (DroitAffichageFeuilTrv == RightType.Update && this.EstConsultationModifiable)
 					{
 						gereProtectionClasseur = true;
 					}

@@ -315,7 +315,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			// A spreadsheet qualifies when it has no content yet. Any worksheet qualifies when the
 			// user asked for the refresh.
 			return (CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Edition
-					&& (DroitAffichageFeuilTrv == RightType.AllowAccess && EstConsultationModifiable
+					&& (DroitAffichageFeuilTrv == RightType.Update && EstConsultationModifiable
 				   || (CurrentItems.CurrentItem.FeuilTrv.Criteres != null && CurrentItems.CurrentItem.FeuilTrv.Criteres.Criteres == null)))
 				||
 				(CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Tableur
@@ -373,10 +373,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				   && CurrentItems.CurrentItem.FeuilTrv != null
 				   && CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Tableur)
 				{
-					return Lanlavik.Rights.RightType.AllowAccess;
+					return Lanlavik.Rights.RightType.Update;
 				}
 				
-				return Lanlavik.Rights.RightType.DenyAccess;
+				return Lanlavik.Rights.RightType.Hidden;
 				
 			}
 			
@@ -397,10 +397,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				   && CurrentItems.CurrentItem.FeuilTrv != null
 				   && CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Edition)
 				{
-					return Lanlavik.Rights.RightType.AllowAccess;
+					return Lanlavik.Rights.RightType.Update;
 				}
 				
-				return Lanlavik.Rights.RightType.DenyAccess;
+				return Lanlavik.Rights.RightType.Hidden;
 				
 			}
 			
@@ -416,16 +416,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			get
 			{
 				// Si PeriodeConsultation n'a pas encore été intialisée, il n'y a rien à afficher !
-				if(DroitAffichageFeuilTrv == RightType.AllowAccess
+				if(DroitAffichageFeuilTrv == RightType.Update
 				   && EstConsultationModifiable
 				   && CurrentItems.CurrentItem != null
 				   && CurrentItems.CurrentItem.FeuilTrv != null
 				   && CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Edition)
 				{
-					return Lanlavik.Rights.RightType.AllowAccess;
+					return Lanlavik.Rights.RightType.Update;
 				}
 				
-				return Lanlavik.Rights.RightType.DenyAccess;
+				return Lanlavik.Rights.RightType.Hidden;
 				
 			}
 			
@@ -470,13 +470,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				           ))
 				  )
 				{
-					return RightType.DenyAccess;
+					return RightType.Hidden;
 				}
 				
-				return RightType.AllowAccess;
+				return RightType.Update;
 			}
 			
-			return RightType.DenyAccess;
+			return RightType.Hidden;
 		}
 		
 		[DependOn("CurrentItems.CurrentPosition")]
@@ -522,13 +522,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				            && PossedeParentVise(this.DonnerBranche(CurrentItems.CurrentItem.IdFonctionnel)))
                   ))
 				{
-					return RightType.DenyAccess;
+					return RightType.Hidden;
 				}
 				
-				return RightType.AllowAccess;
+				return RightType.Update;
 			}
 			
-			return RightType.DenyAccess;
+			return RightType.Hidden;
 		}
 		
 		public BusinessResult<Guid?> DonnerIdUtilisateur(string codeUtilisateur)

@@ -359,7 +359,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             // chapter with no value counts as no supervision.
             if (CurrentItems.CurrentItem.ChapitreEstSupervision.HasValue)
             {
-                estDroitSupervision = CurrentItems.CurrentItem.ChapitreEstSupervision.Value && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision) == RightType.Edit;
+                estDroitSupervision = CurrentItems.CurrentItem.ChapitreEstSupervision.Value && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision) == RightType.Update;
             }
             BusinessResult<bool> result = EstModificationViewAutorisee(estDroitSupervision, false);
             if (CheckBusinessResult(result) && result.Value)
@@ -511,7 +511,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             entite.Commentaire.EstModifiable = true;
             entite.Commentaire.IdFonctionnel = Guid.NewGuid();
             // ChapitreEstSupervision must have a value here, because .Value throws on null.
-            entite.Commentaire.EstSupervision = CurrentItems.CurrentItem.ChapitreEstSupervision.Value && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision) == RightType.Edit;
+            entite.Commentaire.EstSupervision = CurrentItems.CurrentItem.ChapitreEstSupervision.Value && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision) == RightType.Update;
             // Only the comment with order 1 is flagged as the first visible comment.
             if (entite.Ordre == 1)
             {
@@ -547,7 +547,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             tempDossierControleBranche.Commentaire.SetValueWithoutEdit(ProgTrvPerioBrancheCommentaireView.EstCommentaireClientProperty, ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.ComptaOnLine);
             // This uses the same supervision rule as AjouterCommentaire. ChapitreEstSupervision
             // must have a value.
-            tempDossierControleBranche.Commentaire.SetValueWithoutEdit(ProgTrvPerioBrancheCommentaireView.EstSupervisionProperty, CurrentItems.CurrentItem.ChapitreEstSupervision.Value && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision)== RightType.Edit);
+            tempDossierControleBranche.Commentaire.SetValueWithoutEdit(ProgTrvPerioBrancheCommentaireView.EstSupervisionProperty, CurrentItems.CurrentItem.ChapitreEstSupervision.Value && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision)== RightType.Update);
         }
     }
 }

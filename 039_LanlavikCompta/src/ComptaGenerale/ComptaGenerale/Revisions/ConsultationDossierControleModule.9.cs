@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 // A supervision point counts as such only when the user's right on supervision is
                 // V. The flag is then passed to the authorisation check below.
                 SuppressionPointSupervision = CurrentItems.CurrentItem.ChapitreEstSupervision.Value &&
-                    FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision) == RightType.V;
+                    FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision) == RightType.Update;
             }
 
             //On sauvegarde cet identifiant pour savoir si une édition est terminé afin de redéclencher un create ou un delete

@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 
             // Applying a filter needs only consultation rights, so read-only users can still
             // filter the checklist.
-            DroitAppliquerFiltre = RightType.Consultation;
+            DroitAppliquerFiltre = RightType.ReadOnly;
 
             // On surcharge le comportement de la lookup période pour avoir le filtre avec la date de travail plutôt que la date du jour 
             PeriodeLookupModule.LookupEvents[CriteresDossierControleView.PeriodeIdProperty].Initialize += this.ConsultationDossierControleModule_Initialize;

@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             get
             {
-                RightType accessibilite = RightType.Read;
+                RightType accessibilite = RightType.ReadOnly;
                 if (CurrentItem != null)
                 {
                     // The code stays editable for a new sheet, or for a folder-specific sheet that
@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     if (CurrentItem.IdTechnique.IsEqual(Guid.Empty) ||
                         CurrentItem.EstSpecifiqueDossier.Value && !CurrentItem.IdFonctionnelFeuilTrv.HasValue)
                     {
-                        accessibilite = RightType.Write;
+                        accessibilite = RightType.Update;
                     }
                 }
                 return accessibilite;
@@ -103,11 +103,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             get
             {
-                RightType accessibilite = RightType.Read;
+                RightType accessibilite = RightType.ReadOnly;
                 // The sheet type can be chosen only at creation; once saved it is read-only.
                 if (CurrentItem != null && CurrentItem.IdTechnique.IsEqual(Guid.Empty))
                 {
-                    accessibilite = RightType.Write;
+                    accessibilite = RightType.Update;
                 }
                 return accessibilite;
             }

@@ -252,7 +252,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				string message = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Revisions.VerificationMAJProgTravail.MiseAJourEnCours");
 				// The wait dialog appears only if the update takes longer than a second, and the
 				// finally block always stops it, even if the service call throws.
-				wait.Start(WaitDialogMode.VisibleAfterOneSecond, WaitOptions.None, 0, message, message);
+				wait.Start(WaitDialogMode.Jauge, WaitOptions.None, 0, message, message);
 				try
 				{
 					var chargerBr = ServiceProviderHelper<IParamProgTravailService>.Instance.MAJProgTrv(

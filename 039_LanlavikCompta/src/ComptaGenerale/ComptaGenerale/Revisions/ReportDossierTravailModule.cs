@@ -80,9 +80,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			{
 				if (!EstAutoriseAuReportTousCommentaire)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
-				return RightType.Write;
+				return RightType.Update;
 			}
 		}
 
@@ -108,9 +108,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				// read-only; a null value keeps it editable.
 				if (base.CurrentItem.EstTousCommentaireCompte.HasValue && base.CurrentItem.EstTousCommentaireCompte.Value)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
-				return RightType.Write;
+				return RightType.Update;
 			}
 		}
 
@@ -123,9 +123,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				// read-only; a null value keeps it editable.
 				if (base.CurrentItem.EstTousCommentaireBranche.HasValue && base.CurrentItem.EstTousCommentaireBranche.Value)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
-				return RightType.Write;
+				return RightType.Update;
 			}
 		}
 

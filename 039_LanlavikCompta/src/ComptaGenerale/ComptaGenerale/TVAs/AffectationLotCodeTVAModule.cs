@@ -106,11 +106,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         // chosen.
         if(this.CurrentItems.SelectedItems.Count > 0 && this.CodeTVAAAffecter.HasValue == true)
         {
-          return RightType.Write;
+          return RightType.Update;
         }
         else
         {
-          return RightType.Read;
+          return RightType.ReadOnly;
         }
       }
     }

@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
       {
          get
          {
-            return EstLigneAccessible ? RightType.Allow : RightType.Disable;
+            return EstLigneAccessible ? RightType.Update : RightType.ReadOnly;
          }
       }
 

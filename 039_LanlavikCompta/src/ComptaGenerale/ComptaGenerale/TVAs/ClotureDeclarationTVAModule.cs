@@ -363,7 +363,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     // The journal calls then receive that value.
                     Guid exerciceId = GetExerciceIdDeclaration();
                     // Pour l'instant pas de fermeture des journaux, le journal doit exister (sinon ce n'est pas normal)
-                    if ( ClotureDeclarationTVARules.EstPossibleGenererEcriRegul( declarationTva.EtatDecl, declarationTva.ModeCalcul ) && GenererEcriRegulRightType == RightType.Edit )
+                    if ( ClotureDeclarationTVARules.EstPossibleGenererEcriRegul( declarationTva.EtatDecl, declarationTva.ModeCalcul ) && GenererEcriRegulRightType == RightType.Update )
                     {
                         // Il est nécessaire de recréer le journal pour les régulations
                         resJournal = JournalDataProvider.ChargerCreerJournalParCode(
@@ -466,10 +466,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             Boolean existeEnCoursCreation = CurrentItem != null && CurrentItem.DeclarationTVA != null;
 
             GenererEcriRegulRightType = ( existeEnCoursCreation && ClotureDeclarationTVAUIRules.EstAfficheeGenerationRegulTVA(
-                CurrentItem.DeclarationTVA.ModeCalcul ) ? RightType.Edit : RightType.NoMatter );
+                CurrentItem.DeclarationTVA.ModeCalcul ) ? RightType.Update : RightType.None );
 
             EcriRegulGenereeRightType = ( existeEnCoursCreation && ClotureDeclarationTVARules.EstGenereeEcriRegul( CurrentItem.DeclarationTVA.EcriRegulId ) ?
-                RightType.Read : RightType.NoMatter );
+                RightType.ReadOnly : RightType.None );
 
             // The validation rights are recomputed only when a return is loaded. With no return,
             // they keep their previous values.
@@ -479,16 +479,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             }
 
             NouvDateRefTVARightType = ( existeEnCoursCreation && ClotureDeclarationTVAUIRules.EstAfficheeNouvDateRefTVA(
-                CurrentItem.DeclarationTVA.ModeCalcul, this._listeDeclarationTVA ) ? RightType.Edit : RightType.NoMatter );
+                CurrentItem.DeclarationTVA.ModeCalcul, this._listeDeclarationTVA ) ? RightType.Update : RightType.None );
 
             // EstTeleExcluDmdeTrav is read only when the earlier conditions hold, because its
             // getter dereferences CurrentItem.DeclarationTVA.Entity. If its load failed, it stays
             // null and the filing right is NoMatter.
             GenererEdiRightType = ( ApplicationHelper.EstInteropAutorise && existeEnCoursCreation && CurrentItem.DeclarationTVA.Entity != null && EstTeleExcluDmdeTrav != null ?
-                ClotureDeclarationTVAUIRules.EstVisibleGenerationEdi( CurrentItem.DeclarationTVA.Entity, EstTeleExcluDmdeTrav.Value ) : RightType.NoMatter );
+                ClotureDeclarationTVAUIRules.EstVisibleGenerationEdi( CurrentItem.DeclarationTVA.Entity, EstTeleExcluDmdeTrav.Value ) : RightType.None );
 
             EnchainerClotureRegulRightType = ( ManagerDroitsCompta.Droit( IdentifiantsFonctionnalites.TVA.TVADeclaration ) ?
-                RightType.Edit : RightType.NoMatter );
+                RightType.Update : RightType.None );
 
             GenererEcriRegulCommand.Refresh();
             CloturerDeclTVACommand.Refresh();
@@ -510,7 +510,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 // reads that value.
                 EstDeclCandidateAValidationRightType = ( ClotureDeclarationTVARules.EstDeclarationTVACandidateAValidation(
                     CurrentItem.DeclarationTVA.ModeCalcul,
-                    resDossierPerm.Value.CodeRegimeFiscal ) ? RightType.Edit : RightType.NoMatter );
+                    resDossierPerm.Value.CodeRegimeFiscal ) ? RightType.Update : RightType.None );
             }
 
             // Est-elle obligatoire
@@ -521,11 +521,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 // preference asks for it, the rule accepts the validation date, and the return is
                 // not validated yet. A null preference counts as false.
                 EstValidationDefinitiveObligatoireRightType = ( ClotureDeclarationTVARules.EstValidationDefinitiveTVAObligatoire(
-                    EstDeclCandidateAValidationRightType.Equals( RightType.Edit ),
+                    EstDeclCandidateAValidationRightType.Equals( RightType.Update ),
                     resTvaPref.Value.ValidationDefEcrTVA.GetValueOrDefault(),
                     CurrentItem.DeclarationTVA.DtValidationDefinitive ) && !CurrentItem.DeclarationTVA.EstValidationDefinitive.GetValueOrDefault() ?
-                    RightType.Edit : RightType.NoMatter );
-                ExisteValidationDefinitiveRightType = ( CurrentItem.DeclarationTVA.DtValidationDefinitive != null ? RightType.Edit : RightType.NoMatter );
+                    RightType.Update : RightType.None );
+                ExisteValidationDefinitiveRightType = ( CurrentItem.DeclarationTVA.DtValidationDefinitive != null ? RightType.Update : RightType.None );
             }
         }
 
@@ -1295,7 +1295,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // Closing is blocked only when definitive validation is required and has not been done
             // yet. If the user refuses to validate, continuerBoucleClotureTva stops the closing
             // but resCloturerDeclaration stays a success with Value false.
-            if ( EstValidationDefinitiveObligatoireRightType.Equals( RightType.Edit ) )
+            if ( EstValidationDefinitiveObligatoireRightType.Equals( RightType.Update ) )
             {
                 if ( !CurrentItem.DeclarationTVA.EstValidationDefinitive.GetValueOrDefault() )
                 {

@@ -809,7 +809,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         EtatDeclarationTVA = declaration.EtatDecl;
                         // Reconciling and unreconciling are editable only on an open declaration.
                         // Every other state is read-only.
-                        PointageDepointageAccessible = (EtatDeclarationTVA.Equals(EtatDeclarationTVA.Ouverte)) ? RightType.ReadWrite : RightType.Read;
+                        PointageDepointageAccessible = (EtatDeclarationTVA.Equals(EtatDeclarationTVA.Ouverte)) ? RightType.Update : RightType.ReadOnly;
                         ModeCalculDeclarationTVA = declaration.ModeCalcul;
                     }
                 }

@@ -790,11 +790,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
                     {
                         if (!CurrentItem.EstControleEncaisOk.Value)
                         {
-                            return RightType.Yes;
+                            return RightType.Update;
                         }
                     }
                 }
-                return RightType.No;
+                return RightType.None;
             }
         }
 
@@ -813,10 +813,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs {
                 {
                     if (!CurrentItem.EstControleEncaisOk.Value)
                     {
-                        return RightType.No;
+                        return RightType.None;
                     }
                 }
-                return RightType.Yes;
+                return RightType.Update;
             }
         }
         #endregion

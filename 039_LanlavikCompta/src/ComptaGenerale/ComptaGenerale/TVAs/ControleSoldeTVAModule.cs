@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 			{
 			    // A null total is not equal to 0, so the column stays visible when no total has
 			    // been computed. It is masked only when the total is exactly zero.
-			    return this.CumulMontantNonRegle != 0 ? RightType.Modifiable : RightType.Masque;
+			    return this.CumulMontantNonRegle != 0 ? RightType.Update : RightType.Hidden;
 			}
 		}
 
@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 		{
 			get
 			{
-                return this.CumulMontantNonPointe != 0 ? RightType.Modifiable : RightType.Masque;
+                return this.CumulMontantNonPointe != 0 ? RightType.Update : RightType.Hidden;
 			}
 		}
 
@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             get
             {
-                return this.CumulMontantTvaExclu != 0 ? RightType.Modifiable : RightType.Masque;
+                return this.CumulMontantTvaExclu != 0 ? RightType.Update : RightType.Hidden;
             }
         }
 

@@ -524,7 +524,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     {
                         // Only declarations dated within the fiscal year are checked, with both
                         // bounds included. A null ListeDeclarationTVA would throw here.
-                        BusinessResult<bool> resultDeclarationTVA = ControleTVAUIRules.ExisteDeclarationNonClotureSurPeriode(e.EntityView.ListeDeclarationTVA.FindAll(x => x.DateDeclaration.IsBetween(e.EntityView.ExerciceSelectionne.DtDeb, e.EntityView.ExerciceSelectionne.DtFin, DateComparisonType.Both)));
+                        BusinessResult<bool> resultDeclarationTVA = ControleTVAUIRules.ExisteDeclarationNonClotureSurPeriode(e.EntityView.ListeDeclarationTVA.FindAll(x => x.DateDeclaration.IsBetween(e.EntityView.ExerciceSelectionne.DtDeb, e.EntityView.ExerciceSelectionne.DtFin, DateComparisonType.DateAndTime)));
                         if (!resultDeclarationTVA.IsSuccess)
                         {
                             if (DialogBox.Confirm(ApplicationResources.Instance.GetString(resultDeclarationTVA.Violations[0].Message)) != MessageBoxResult.OK)

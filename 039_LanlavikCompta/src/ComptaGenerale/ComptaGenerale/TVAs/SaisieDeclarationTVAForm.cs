@@ -79,12 +79,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.GroupeAvecModeIndividuel)
             {
                 xAideEnLigne.Url = AideEnLigneRules.ConstruireAdresseVersionnee("TVA_Url");
-                Module.AideEnLigneBigIndivRightType = RightType.NoRight;
+                Module.AideEnLigneBigIndivRightType = RightType.None;
             }
             else
             {
                 xAideEnLigne.Url = AideEnLigneRules.ConstruireAdresseVersionnee("TVA_Url_Indiv");
-                Module.AideEnLigneBigIndivRightType = RightType.May;
+                Module.AideEnLigneBigIndivRightType = RightType.Update;
                 xAideEnLigneBigIndiv.Url = xAideEnLigne.Url;
             }
         }

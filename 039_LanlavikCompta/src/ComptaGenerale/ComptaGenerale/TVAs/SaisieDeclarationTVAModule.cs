@@ -897,7 +897,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 // The two detail properties are inverse, so exactly one of the detail areas is
                 // shown at a time.
-                return this.EstDetailMontantsVisible ? RightType.Hidden : RightType.Full;
+                return this.EstDetailMontantsVisible ? RightType.Hidden : RightType.Update;
             }
         }
 
@@ -912,7 +912,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 if (this.CurrentItems.CurrentItem != null
                     && DeclarationTVARules.EstPossibleModifierDeclarationTVA(this.CurrentItems.CurrentItem.EtatDecl))
                 {
-                    return RightType.Full;
+                    return RightType.Update;
                 }
                 return RightType.ReadOnly;
             }
@@ -968,7 +968,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             get
             {
-                return !this.IsEditing ? RightType.Full : RightType.ReadOnly;
+                return !this.IsEditing ? RightType.Update : RightType.ReadOnly;
             }
         }
 
@@ -984,7 +984,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             get
             {
-                return ApplicationHelper.EstModeFAH ? RightType.ReadOnly : RightType.Full;
+                return ApplicationHelper.EstModeFAH ? RightType.ReadOnly : RightType.Update;
             }
         }
 

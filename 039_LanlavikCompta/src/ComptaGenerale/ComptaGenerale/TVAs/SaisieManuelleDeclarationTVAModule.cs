@@ -354,10 +354,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 // archived declaration denies it.
                 if (this.CurrentItem == null || this.CurrentItem.EtatDecl != EtatDeclarationTVA.Archivee)
                 {
-                    return RightType.Authorized;
+                    return RightType.Update;
                 }
                 else
-                    return RightType.Denied;
+                    return RightType.Hidden;
             }
         }
         #endregion

@@ -204,7 +204,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 // The rights of the selected line decide, so a line without full rights cannot be
                 // deleted.
-                e.CanExecute = CurrentItem.ListeSynthese.CurrentItem.EstPossibleModifierCellule == Rights.RightType.Full;
+                e.CanExecute = CurrentItem.ListeSynthese.CurrentItem.EstPossibleModifierCellule == Rights.RightType.Update;
             }
         }
 
@@ -213,7 +213,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         private void DeclarationTVASyntheseUIViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<DeclarationTVASyntheseUI, DeclarationTVASyntheseUIView> e)
         {
-            e.NewEntity.EstPossibleModifierCellule = Rights.RightType.Full;
+            e.NewEntity.EstPossibleModifierCellule = Rights.RightType.Update;
 
         }
 

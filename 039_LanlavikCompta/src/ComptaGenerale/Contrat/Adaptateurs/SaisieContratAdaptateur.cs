@@ -246,7 +246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			{
 				descriptionContratMetier.TVANonRecuperable = contratVisuel.TVANonRecuperable;
 				// DANGER : Attention à l'ordre des tests à ce niveau --> priorité DossierGereTVA
-				if (ContratRules.SaisirTVA(DossierGereTVA) == RightType.Modify)
+				if (ContratRules.SaisirTVA(DossierGereTVA) == RightType.Update)
 				{
 					descriptionContratMetier.TVAId = contratVisuel.TVAId;
 					descriptionContratMetier.MontantTVA = contratVisuel.MontantTVA;
@@ -619,7 +619,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			echeance.MontantPrestationAnnexe = echeanceVisuel.MontantPrestationAnnexe;
 			// The instalment's VAT is kept only when the rules allow VAT to be computed, which
 			// depends on VAT management, recoverability and asset type. Otherwise it is cleared.
-			if (ContratRules.CalculerTVA(DossierGereTVA, !contratVisuel.TVANonRecuperable, contratVisuel.TypeBien)  == RightType.Modify)
+			if (ContratRules.CalculerTVA(DossierGereTVA, !contratVisuel.TVANonRecuperable, contratVisuel.TypeBien)  == RightType.Update)
 			{
 				echeance.MontantTVA = echeanceVisuel.MontantTVA;
 			}

@@ -923,7 +923,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
                 {
                     // The comparison is by day only, so a latest invoice dated on the filter's
                     // last day still shows a remaining duration.
-                    if (DateHelper.IsGreaterThanOrEqualTo(DateFactureMaximum.Value, this.Module.Filtre.DateFin, DateComparisonType.Day))
+                    if (DateHelper.IsGreaterThanOrEqualTo(DateFactureMaximum.Value, this.Module.Filtre.DateFin, DateComparisonType.DateOnly))
                     {
                         // The remaining duration runs from the end of the filter period. For
                         // example, an invoice dated 31/12 with a filter ending 30/06 gives a span

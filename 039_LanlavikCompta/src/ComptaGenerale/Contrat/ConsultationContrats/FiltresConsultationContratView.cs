@@ -433,7 +433,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
         {
             get
             {
-                RightType typeDroit = RightType.AccessAllowed;
+                RightType typeDroit = RightType.Update;
                 // The last fiscal year is loaded each time this getter is read. If the result
                 // fails CheckBusinessResult, access stays allowed.
                 BusinessResult<Exercice> result = Module.ExerciceProvider.ChargerDernierExercice(EntreeComptaUIContext.DefaultContext.DossierId);
@@ -447,7 +447,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
                     if (DateFin.CompareTo(result.Value != null ? result.Value.DtFin : DateTime.MinValue) > 0
                      && Simulation)
                     {
-                        typeDroit = RightType.AccessForbidden;
+                        typeDroit = RightType.Hidden;
                     }
                 }
                 return typeDroit;
@@ -472,7 +472,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
                     // The extra line is added only when RightTypeSimulationDateFin forbids access.
                     // It gives the last fiscal year's end date, or MinValue's date when no year is
                     // returned.
-                    if (RightTypeSimulationDateFin == RightType.AccessForbidden)
+                    if (RightTypeSimulationDateFin == RightType.Hidden)
                     {
 
                         toolTipRetour += Environment.NewLine;
@@ -526,8 +526,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
             {
                 // Any filter error blocks the filter controls through this right.
                 if (IsError)
-                    return RightType.AccessForbidden;
-                return RightType.AccessAllowed;
+                    return RightType.Hidden;
+                return RightType.Update;
             }
         }
 

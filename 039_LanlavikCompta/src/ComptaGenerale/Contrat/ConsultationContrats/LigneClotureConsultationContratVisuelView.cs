@@ -329,10 +329,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
 						return RightType.ReadOnly;
 					}
 
-					return RightType.UnLocked;
+					return RightType.Update;
 				}
 
-				return RightType.UnLocked;
+				return RightType.Update;
 			}
 		}
 

@@ -821,7 +821,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Imports
                                 // Keeps only exercices still in the Initialisation state that end
                                 // on or after the contract's exercice end. If none remain, no plan
                                 // is calculated.
-                                brChargement.Value.RemoveWhere(e => (e.EtatExerciceId != Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Initialisation) || (Lanlavik.DateHelper.ComparesDates(e.DtFin, exercice.DtFin, Lanlavik.DateComparisonType.Day_Month_Year) < 0));
+                                brChargement.Value.RemoveWhere(e => (e.EtatExerciceId != Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Initialisation) || (Lanlavik.DateHelper.ComparesDates(e.DtFin, exercice.DtFin, Lanlavik.DateComparisonType.DateOnly) < 0));
 
                                 if (brChargement.Value.Count > 0)
                                 {
@@ -942,7 +942,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Imports
                     // Any instalment invoiced before the exercice start is forced to Constatee,
                     // whatever status the file gave. For example, with an exercice starting 1/1
                     // and an invoice dated 15/12, the result is Constatee.
-                    if (echeanceCptable.DateFacture.IsLessThan(exercice.DtDeb, Lanlavik.DateComparisonType.Day_Month_Year))
+                    if (echeanceCptable.DateFacture.IsLessThan(exercice.DtDeb, Lanlavik.DateComparisonType.DateOnly))
                     {
                         echeanceCptable.StatutEcheanceContrat = Lanlavik.Compta.MoteurComptable.Contrat.EnumStatutEcheanceContrat.Constatee;
                     }

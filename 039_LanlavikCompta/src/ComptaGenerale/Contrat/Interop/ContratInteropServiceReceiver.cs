@@ -393,7 +393,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
         {
             // Realisation date bounds are compared by day and checked first, so out-of-range
             // contracts are rejected before the number and frequency tests.
-            if (!contrat.Description.DateRealisation.IsBetween(criteres.DateDebutRealisation, criteres.DateFinRealisation, DateComparisonType.ON_DAY))
+            if (!contrat.Description.DateRealisation.IsBetween(criteres.DateDebutRealisation, criteres.DateFinRealisation, DateComparisonType.DateOnly))
             {
                 return false;
             }
@@ -711,7 +711,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
                 // Dates equal to the start of year N are skipped above, so a date after N shifts
                 // down one column to close the gap; dates before N keep their index. Example: with
                 // dates [N-3, N-2, N-1, N, N+1], N+1 at index 4 lands in column 3.
-                int numeroColonne = dates[index].IsLessThan(dateDebutExerciceN, DateComparisonType.ON_DAY) ? index : index - 1;
+                int numeroColonne = dates[index].IsLessThan(dateDebutExerciceN, DateComparisonType.DateOnly) ? index : index - 1;
                 // Only a column above NombreExercices is skipped here. A column equal to
                 // NombreExercices still passes and then indexes one past the end of the 13-element
                 // arrays, which throws IndexOutOfRangeException.
@@ -720,7 +720,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
                     continue;
                 }
 
-                foreach (EditionContratMontantsSimulationParExercice montants in editionContratSimulation.MontantsSimulation.Where(c => c.DateDebutExercice.IsEqualTo(dates[index], DateComparisonType.ON_DAY)))
+                foreach (EditionContratMontantsSimulationParExercice montants in editionContratSimulation.MontantsSimulation.Where(c => c.DateDebutExercice.IsEqualTo(dates[index], DateComparisonType.DateOnly)))
                 {
                     resInfoSimulation.MtChgeLoyerNMoins3ANPlus10[numeroColonne] = montants.MtChgeLoyer;
                     resInfoSimulation.MtChgeAssNMoins3ANPlus10[numeroColonne] = montants.MtChgeAss;
@@ -746,7 +746,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
             // indexes 0 to 2 above must not be added twice.
             for (int index = 0; index < datesAnterieures.Count - 1; index++)
             {
-                foreach (EditionContratMontantsSimulationParExercice montants in editionContratSimulation.MontantsSimulation.Where(c => c.DateDebutExercice.IsEqualTo(datesAnterieures[index], DateComparisonType.ON_DAY)))
+                foreach (EditionContratMontantsSimulationParExercice montants in editionContratSimulation.MontantsSimulation.Where(c => c.DateDebutExercice.IsEqualTo(datesAnterieures[index], DateComparisonType.DateOnly)))
                 {
                     resInfoSimulation.MtChgeNetteAntLoyer += montants.MtChgeLoyer;
                     resInfoSimulation.MtChgeNetteAntAss += montants.MtChgeAss;
@@ -792,7 +792,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
                 // dates from earlier years. The ConstruireListeDatesDebutExercicesAnterieurs calls
                 // all fill the same datesAnterieures list, and the loop stops at the first
                 // failure.
-                foreach (var contrat in contrats.Where(c => c.Description.DateRealisation.IsLessThanOrEqualTo(brDates.Value[0], DateComparisonType.ON_DAY)))
+                foreach (var contrat in contrats.Where(c => c.Description.DateRealisation.IsLessThanOrEqualTo(brDates.Value[0], DateComparisonType.DateOnly)))
                 {
                     BusinessResult brCalcul = Context.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ConstruireListeDatesDebutExercicesAnterieurs(contextDossier.DossierCourant.Id, brDates.Value[0], contrat.Description.DateRealisation, datesAnterieures);
                     br.Merge(brCalcul);

@@ -451,7 +451,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
             {
                 // Picks the depreciation line whose period ends on the exercise end date, compared
                 // on the date part. Returns null when there is none.
-                return contrat.ImmoContrat.AmortissementImmo.FirstOrDefault(imm => imm.Amortissement.DateFinPeriode.IsEqualTo(exercice.DtFin, DateComparisonType.Date));
+                return contrat.ImmoContrat.AmortissementImmo.FirstOrDefault(imm => imm.Amortissement.DateFinPeriode.IsEqualTo(exercice.DtFin, DateComparisonType.DateOnly));
             }
 
             return null;
@@ -502,7 +502,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
                 filtres.TypesDeBienDesContrats.Remove(EnumTypeBienContrat.VehiculeParticulier);
 
                 // on limite la date de fin du filtre à la date de fin de mesure
-                if (DateHelper.IsGreaterThan(filtres.DateFin, container.DateFinMesure, DateComparisonType.Date))
+                if (DateHelper.IsGreaterThan(filtres.DateFin, container.DateFinMesure, DateComparisonType.DateOnly))
                 {
                     filtres.DateFin = container.DateFinMesure;
                 }
@@ -532,7 +532,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
 
                         DateTime dateFinMesure = container.DateFinMesure;
                         //si date "fin de mesure" > Date fin de l'exercice => on met la fin de l'exercice comme borne
-                        if (DateHelper.IsLessThan(exercice.DtFin, dateFinMesure, DateComparisonType.Date))
+                        if (DateHelper.IsLessThan(exercice.DtFin, dateFinMesure, DateComparisonType.DateOnly))
                         {
                             dateFinMesure = exercice.DtFin;
                         }
@@ -575,7 +575,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
                 }
 
                 //si le contrat est concerné
-                if (isOKExportDEI && !contrat.Description.DateRealisation.IsBetween(dateDebutMesure, datefinMesure, DateComparisonType.Date))
+                if (isOKExportDEI && !contrat.Description.DateRealisation.IsBetween(dateDebutMesure, datefinMesure, DateComparisonType.DateOnly))
                 {
                     isOKExportDEI = false;
                 }

@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Lookups
                 if (Params.Entity.FiltreStatut != null)
                 {
                     listEcheanceContrat = listEcheanceContrat.Where(e => e.EcheanceComptable.StatutEcheanceContrat == Params.Entity.FiltreStatut
-                                                                    && DateHelper.IsLessThanOrEqualTo(e.EcheanceComptable.DateFinPeriode, Params.Entity.DateFinExercice, DateComparisonType.Date));
+                                                                    && DateHelper.IsLessThanOrEqualTo(e.EcheanceComptable.DateFinPeriode, Params.Entity.DateFinExercice, DateComparisonType.DateOnly));
                 }
                 
 

@@ -102,7 +102,7 @@ private static void InitialiserRulesSaisie()
 					                                !Contrat.TVANonRecuperable,
 					                                Contrat.TypeBien);
 				}
-				return RightType.Forbidden;
+				return RightType.Hidden;
 			}
 		}
 
@@ -122,7 +122,7 @@ private static void InitialiserRulesSaisie()
 					BusinessResult result = null;
 					montantTotal = EcheanceContratRules.CalculerMontantTotalEcheance(MontantLoyer.Value,
 					                                                                 MontantPrestationAnnexe,
-					                                                                 CalculerTVA == RightType.Authorized,
+					                                                                 CalculerTVA == RightType.Update,
 					                                                                 MontantTVA,
 					                                                                 MontantAssurance,
 					                                                                 result);

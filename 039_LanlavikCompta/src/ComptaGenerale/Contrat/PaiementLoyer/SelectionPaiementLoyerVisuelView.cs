@@ -165,12 +165,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.PaiementLoyer
 		{
 			get
 			{
-				Rights.RightType rightType = Rights.RightType.Allowed;
+				Rights.RightType rightType = Rights.RightType.Update;
 				// The instalment list stays disabled until a contract is loaded, because the
 				// lookup draws its choices from the current contract's schedule.
 				if (this.Contrat == null)
 				{
-					rightType = Rights.RightType.Disabled;
+					rightType = Rights.RightType.ReadOnly;
 				}
 				return rightType;
 			}

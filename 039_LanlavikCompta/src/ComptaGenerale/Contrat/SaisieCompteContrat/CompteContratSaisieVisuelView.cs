@@ -618,7 +618,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat
             {
                 // The code can be edited only while the account is being added; after that it is
                 // read-only.
-                return this.IsAdding ? RightType.Write : RightType.Read;
+                return this.IsAdding ? RightType.Update : RightType.ReadOnly;
             }
         }
 
@@ -634,10 +634,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat
                 SaisieCompteContratModule vue = (SaisieCompteContratModule)this.Module;
                 if (vue != null && CompteContratRulesVisuel.AutoriserModification(this.Entity, vue.Mode) && vue.EstModificationPossible)
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
 
-                return RightType.Read;
+                return RightType.ReadOnly;
             }
         }
 
@@ -648,7 +648,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat
         {
             get
             {
-                return this.AccessibiliteEntite == RightType.Write;
+                return this.AccessibiliteEntite == RightType.Update;
             }
         }
 

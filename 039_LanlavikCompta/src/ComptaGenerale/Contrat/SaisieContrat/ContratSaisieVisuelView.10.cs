@@ -150,7 +150,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             foreach (EcheanceContratVisuelView rowEcheance in Echeances)
             {
                 BusinessResult localBr2 = null;
-                rowEcheance.Verifier(DateRealisation, CalculerTVA == RightType.Use, out localBr2);
+                rowEcheance.Verifier(DateRealisation, CalculerTVA == RightType.Update, out localBr2);
                 ViewHelper.MergeViolations(ref br, ref localBr2, this, EcheancesProperty);
             }
         }
@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
         {
             get
             {
-                if (CalculerTVA == RightType.Use)
+                if (CalculerTVA == RightType.Update)
                 {
                     return Visibility.Visible;
                 }

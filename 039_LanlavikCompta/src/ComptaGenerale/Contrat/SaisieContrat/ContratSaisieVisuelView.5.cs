@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 
             // Asset management is enabled only for the ReadFull right. Any other right, or a null
             // right, disables it.
-            view.GestionImmo = gestionImmoRightType == RightType.ReadFull;
+            view.GestionImmo = gestionImmoRightType == RightType.Update;
 
             // The total, the VAT entity, the sort order and the financing-tab amount are set up
             // only when the instalment list exists. MontantOrigineOngletFinancement is copied from

@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
         {
             get
             {
-                return this.CalculerTVA == Lanlavik.Rights.RightType.ReadWrite;
+                return this.CalculerTVA == Lanlavik.Rights.RightType.Update;
             }
         }
 
@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
         {
             get
             {
-                return Lanlavik.Windows.Data.ViewHelper.BoolToRightType(this.ContratModifiable, Lanlavik.Rights.RightType.ReadWrite, Lanlavik.Rights.RightType.ReadOnly);
+                return Lanlavik.Windows.Data.ViewHelper.BoolToRightType(this.ContratModifiable, Lanlavik.Rights.RightType.Update, Lanlavik.Rights.RightType.ReadOnly);
             }
         }
 
@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                 // period start is moved forward only when it falls before the realisation date,
                 // compared by day; a later start is kept.
                 vue.DatePremiereFacture = e.CurrentValue;
-                if (vue.DateDebutPremierePeriodeLoyer.HasValue && Lanlavik.DateHelper.IsLessThan(vue.DateDebutPremierePeriodeLoyer, e.CurrentValue, Lanlavik.DateComparisonType.Day))
+                if (vue.DateDebutPremierePeriodeLoyer.HasValue && Lanlavik.DateHelper.IsLessThan(vue.DateDebutPremierePeriodeLoyer, e.CurrentValue, Lanlavik.DateComparisonType.DateOnly))
                 {
                     vue.DateDebutPremierePeriodeLoyer = e.CurrentValue;
                 }
@@ -393,7 +393,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
         {
             get
             {
-                return Lanlavik.Windows.Data.ViewHelper.BoolToRightType(ContratRules.PossibleSaisirPlafonnementDeductabiliteLoyers(TypeBien), Lanlavik.Rights.RightType.ReadWrite, Lanlavik.Rights.RightType.ReadOnly);
+                return Lanlavik.Windows.Data.ViewHelper.BoolToRightType(ContratRules.PossibleSaisirPlafonnementDeductabiliteLoyers(TypeBien), Lanlavik.Rights.RightType.Update, Lanlavik.Rights.RightType.ReadOnly);
             }
         }
 
@@ -449,7 +449,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                     return Lanlavik.Rights.RightType.ReadOnly;
                 }
 
-                return Lanlavik.Rights.RightType.ReadWrite;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
 

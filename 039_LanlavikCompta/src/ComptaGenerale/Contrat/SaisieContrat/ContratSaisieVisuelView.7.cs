@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                 if (e.CurrentValue.HasValue)
                 {
                     //La date de Début du Premier Loyer doit être Supérieure ou Egal à la Date de Réalisation pour ne pas faire de correction sur le 1er Loyer.
-                    if (e.CurrentValue.IsGreaterThanOrEqualTo(vue.DateRealisation, DateComparisonType.DayComparision))
+                    if (e.CurrentValue.IsGreaterThanOrEqualTo(vue.DateRealisation, DateComparisonType.DateOnly))
                         vue.DateDebutPremierePeriodeLoyer = e.CurrentValue;
                     else
                         vue.DateDebutPremierePeriodeLoyer = vue.DateRealisation;
@@ -222,7 +222,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             get
             {
                 // When the contract cannot be modified, the right is Null rather than read-only.
-                return ViewHelper.BoolToRightType(this.ContratModifiable, RightType.Readable, RightType.Null);
+                return ViewHelper.BoolToRightType(this.ContratModifiable, RightType.ReadOnly, RightType.None);
             }
         }
         #endregion
@@ -539,7 +539,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             {
                 // The right depends only on GestionImmo, even though the property also lists
                 // ContratModifiable as a dependency.
-                return ViewHelper.BoolToRightType(ContratRules.PossibleSaisirCompteImmobilisation(this.GestionImmo), RightType.Readable, RightType.Null);
+                return ViewHelper.BoolToRightType(ContratRules.PossibleSaisirCompteImmobilisation(this.GestionImmo), RightType.ReadOnly, RightType.None);
             }
         }
         #endregion
@@ -610,7 +610,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             {
                 // EstNonAmortissable is negated, so the rule receives whether the asset is
                 // depreciable.
-                return ViewHelper.BoolToRightType(ContratRules.PossibleSaisirZonesCriteresCalculAmortissement(this.GestionImmo, CompteImmobilisation, !EstNonAmortissable), RightType.Readable, RightType.Null);
+                return ViewHelper.BoolToRightType(ContratRules.PossibleSaisirZonesCriteresCalculAmortissement(this.GestionImmo, CompteImmobilisation, !EstNonAmortissable), RightType.ReadOnly, RightType.None);
             }
         }
         #endregion

@@ -662,7 +662,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                   // The visa date and the consultation year end are compared on day and month
                   // alone, so a visa dated 31/12 of any year shows the indicator against a 31/12
                   // year end. DateFinExerciceConsultation must have a value here.
-                  bool visible = VisaPose && ModuleSaisie.GererVisas && DateHelper.IsGreaterThanOrEqualTo(this.DernierVisaEntite.DateReference, ModuleSaisie.DateFinExerciceConsultation.Value, DateComparisonType.DayAndMonthAlone);
+                  bool visible = VisaPose && ModuleSaisie.GererVisas && DateHelper.IsGreaterThanOrEqualTo(this.DernierVisaEntite.DateReference, ModuleSaisie.DateFinExerciceConsultation.Value, DateComparisonType.DateOnly);
                   return BoolToVisibility(visible);
               }
               return Visibility.Collapsed;
@@ -689,7 +689,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
           {
               // Ticket 123000 : pour pouvoir supprimer le visa d'une entité il faut que son exercice soit 
               // identique à la date de clôture de l'exercice de consultation.
-              return ModuleSaisie.GererVisas && DernierVisaEntite != null && DateHelper.IsEqualTo(DateFinExerciceVisa, ModuleSaisie.DateFinExerciceConsultation, DateComparisonType.DayAndMonthAlone);
+              return ModuleSaisie.GererVisas && DernierVisaEntite != null && DateHelper.IsEqualTo(DateFinExerciceVisa, ModuleSaisie.DateFinExerciceConsultation, DateComparisonType.DateOnly);
           }
       }
 

@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             // attached to a ContratSaisieVisuelView when it is validated.
             SaisieContratAdaptateur.Verifier(
                 e.EntityView.Contrat.DateRealisation,
-                e.EntityView.CalculerTVA == RightType.Enabled,
+                e.EntityView.CalculerTVA == RightType.Update,
                 e.EntityView.UpdatingEntity,
                 ref result);
         }
@@ -338,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             EcheanceContratVisuelView EcheanceContratVisuelView = e.EntityView;
             // VAT is recomputed from the rent and the extra services only when VAT is calculated
             // for this contract. Otherwise the amount already entered is kept.
-            if (EcheanceContratVisuelView.CalculerTVA == RightType.Enabled)
+            if (EcheanceContratVisuelView.CalculerTVA == RightType.Update)
             {
                 // Example: rent 100 and services 20 at a 20 % rate give 24 of VAT, rounded to the
                 // file's number of decimals.
@@ -391,7 +391,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
         private static void MontantPrestationAnnexeProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<EcheanceContratVisuel, EcheanceContratVisuelView, decimal> e)
         {
             EcheanceContratVisuelView EcheanceContratVisuelView = e.EntityView;
-            if (EcheanceContratVisuelView.CalculerTVA == RightType.Enabled)
+            if (EcheanceContratVisuelView.CalculerTVA == RightType.Update)
             {
                 // Same recalculation as for the rent, because the VAT base is the rent plus the
                 // extra services.
@@ -429,7 +429,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
         private void RafraichirMontantTotal()
         {
             BusinessResult result = null;
-            decimal montantTotal = EcheanceContratRules.CalculerMontantTotalEcheance(MontantLoyer, MontantPrestationAnnexe, CalculerTVA == RightType.Enabled, MontantTVA, MontantAssurance, result);
+            decimal montantTotal = EcheanceContratRules.CalculerMontantTotalEcheance(MontantLoyer, MontantPrestationAnnexe, CalculerTVA == RightType.Update, MontantTVA, MontantAssurance, result);
 
             if (result.HasViolations())
             {
@@ -499,7 +499,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             {
                 BusinessResult result = null;
                 EcheanceContratRules.VerifierMontantTVA(
-                    e.ProposedValue, EcheanceContratVisuelView.CalculerTVA == RightType.Enabled, ref result);
+                    e.ProposedValue, EcheanceContratVisuelView.CalculerTVA == RightType.Update, ref result);
                 e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantTVAProperty);
             }
         }
@@ -559,7 +559,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                     return ContratRules.CalculerTVA(Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).GereTVA,
                     !Contrat.TVANonRecuperable, Contrat.TypeBien);
                 }
-                return RightType.Disabled;
+                return RightType.ReadOnly;
             }
         }
 

@@ -247,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.CynebexFact
 				DialogBox.Warning("ComptaGenerale.Echanges.CynebexFact.SaisieParametresExportCynebexFactForm.DateSurPlusieursExercices");
 				estApresVerifications = false;
 			}
-			else if (DateHelper.IsGreaterThan(DateDebut, DateFin, DateComparisonType.IgnoreTime))
+			else if (DateHelper.IsGreaterThan(DateDebut, DateFin, DateComparisonType.DateOnly))
 			{
 				DialogBox.Warning("ComptaGenerale.Echanges.CynebexFact.SaisieParametresExportCynebexFactForm.DateDebutSuperieureDateFin");
 				estApresVerifications = false;

@@ -668,7 +668,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
         {
             var wait = new Wait();
             // Started with empty text; the real message is set through Status right after.
-            wait.Start(WaitDialogMode.BusyCircle, WaitOptions.None, string.Empty);
+            wait.Start(WaitDialogMode.Animate, WaitOptions.None, string.Empty);
             wait.Status = message;
             return wait;
         }

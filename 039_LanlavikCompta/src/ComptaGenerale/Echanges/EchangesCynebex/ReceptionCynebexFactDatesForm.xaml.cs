@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
                 Lanlavik.Windows.DialogBox.Warning("ComptaGenerale.Echanges.EchangesCynebex.CynebexFact.DatesSurPlusieursExercices");
                 isValid = false;
             }
-            else if (DateHelper.IsGreaterThan(DateDebut, DateFin, DateComparisonType.Date))
+            else if (DateHelper.IsGreaterThan(DateDebut, DateFin, DateComparisonType.DateOnly))
             {
                 Lanlavik.Windows.DialogBox.Warning("ComptaGenerale.Echanges.EchangesCynebex.CynebexFact.DateDebutSuperieureDateFin");
                 isValid = false;

@@ -221,7 +221,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType rt = RightType.Deny;
+                RightType rt = RightType.Hidden;
 
                 // Write is granted only outside FAH mode, with a loaded item that has its
                 // complementary modules, and when the current folder loads successfully and is not
@@ -237,7 +237,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     var _br = ddp.ChargerDossierCourant(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId);
                     if (_br.IsSuccess && _br.Value != null && !_br.Value.EstEtalon)
                     {
-                        rt = RightType.Write;
+                        rt = RightType.Update;
                     }
                 }
                 return rt;
@@ -252,7 +252,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType rt = RightType.Read;
+                RightType rt = RightType.ReadOnly;
                 if (CurrentItem != null &&
                     CurrentItem.ModulesComplementaires != null)
                 {
@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     {
                         if (CurrentItem.ModulesComplementaires.EstStocksCoche.Value)
                         {
-                            rt = RightType.Write;
+                            rt = RightType.Update;
                         }
                     }
                 }
@@ -278,7 +278,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType rt = RightType.Read;
+                RightType rt = RightType.ReadOnly;
                 if (CurrentItem != null &&
                     CurrentItem.ModulesComplementaires != null)
                 {
@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     {
                         if (CurrentItem.ModulesComplementaires.EstSituationsCoche.Value)
                         {
-                            rt = RightType.Write;
+                            rt = RightType.Update;
                         }
                     }
                 }
@@ -303,7 +303,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType rt = RightType.Read;
+                RightType rt = RightType.ReadOnly;
                 if (CurrentItem != null &&
                     CurrentItem.ModulesComplementaires != null)
                 {
@@ -312,7 +312,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     {
                         if (CurrentItem.ModulesComplementaires.EstDeclarationsTVACoche.Value)
                         {
-                            rt = RightType.Write;
+                            rt = RightType.Update;
                         }
                     }
                 }
@@ -329,14 +329,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType rt = RightType.Read;
+                RightType rt = RightType.ReadOnly;
                 // The journal list becomes editable only when the selection type is
                 // CertainsJournaux. Any other type, or missing criteria, keeps it at Read.
                 if (CurrentItem != null &&
                     CurrentItem.CriteresSelectionFiltres != null &&
                     CurrentItem.CriteresSelectionFiltres.TypeSelectionJournaux == TypeSelectionJournaux.CertainsJournaux)
                 {
-                    rt = RightType.Write;
+                    rt = RightType.Update;
                 }
 
                 return rt;
@@ -353,9 +353,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                 // This is the opposite of FAH mode: Write outside FAH and Deny inside it.
                 if (!EstContexteFAH)
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
-                return RightType.Deny;
+                return RightType.Hidden;
             }
         }
 

@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			EchangesPrestUIView.LibelleTitreMessageConseil = ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.EchangesPrestataires.EnvoiEchangePrestForm.TitreAvertissement");
 			EchangesPrestUIView.LibelleMessageConseil = message;
-			EchangesPrestUIView.EstMessageConseilVisible = RightType.Visible;
+			EchangesPrestUIView.EstMessageConseilVisible = RightType.Update;
 		}
 		private void PreTraitementOuvertureEchangePrestApresClotureExercice(TypeAppelantEchange appelant)
 		{

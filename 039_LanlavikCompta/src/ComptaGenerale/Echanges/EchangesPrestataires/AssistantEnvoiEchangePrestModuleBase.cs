@@ -417,7 +417,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             {
                 // La clôture client n'est pas déclenchée à la modification de l'exercice (elle n'est déclenchée qu'avant le traitement de l'envoi).
                 // Sauf cas spécifique : l'utilisateur a les droits de clôture et l'exercice est soumis à la loi de clôture (il peut appliquer la clôture pour éviter le report et des modification des écritures de l'exercice)
-                if (this.ClotureClientRightType != RightType.Allowed)
+                if (this.ClotureClientRightType != RightType.Update)
                 {
                     criteresExercices.EstDeclenchementClotureClientCoche = false;
                 }
@@ -444,7 +444,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             {
                 // La clôture client n'est pas déclenchée à la modification de l'exercice (elle n'est déclenchée qu'avant le traitement de l'envoi).
                 // Sauf cas spécifique : l'utilisateur a les droits de clôture et l'exercice est soumis à la loi de clôture (il peut appliquer la clôture pour éviter le report et des modification des écritures de l'exercice)
-                if (this.ClotureClientRightType != RightType.Allowed)
+                if (this.ClotureClientRightType != RightType.Update)
                 {
                     echangesPrestUI.CriteresExercice.EstDeclenchementClotureClientCoche = false;
                 }
@@ -486,7 +486,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                 // ON ne modifier pas les exercices sur un dossier qui n'est pas un client prestataire
                 if (!EchangeManagerBase.EstVersionPrestataire)
                 {
-                    typeAutorisation = RightType.NotAllowed;
+                    typeAutorisation = RightType.Hidden;
                 }
                 else if (this.CurrentItem != null && this.CurrentItem.UpdatingEntity != null && this.CurrentItem.CriteresExercice != null)
                 {
@@ -514,10 +514,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType typeAutorisation = RightType.NotAllowed;
+                RightType typeAutorisation = RightType.Hidden;
 
                 // Si l'utilisateur n'est pas autorisé à déclencher la clôture, on vérifie si l'utilisateur a le droit de cloturer l'exercice (droit complémentaire)
-                if (this.ClotureClientRightType == RightType.NotAllowed && CurrentItem != null && CurrentItem.CriteresExercice != null)
+                if (this.ClotureClientRightType == RightType.Hidden && CurrentItem != null && CurrentItem.CriteresExercice != null)
                 {
                     BusinessResult<bool> brEstExerciceActif = EnvoiEchangePrestUIRules.EstExerciceActif(CurrentItem.DossierId, CurrentItem.CriteresExercice.Exercice1Id, this);
                     if (this.CheckBusinessResult(brEstExerciceActif) && !brEstExerciceActif.Value)
@@ -537,7 +537,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             get
             {
                 // Ticking client closing locks this option. A null tick counts as not ticked.
-                RightType typeAutorisation = RightType.Allowed;
+                RightType typeAutorisation = RightType.Update;
 
                 if (this.CurrentItem != null && this.CurrentItem.CriteresExercice != null)
                 {
@@ -561,7 +561,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType typeAutorisation = RightType.Allowed;
+                RightType typeAutorisation = RightType.Update;
                 if (this.CurrentItem != null && this.CurrentItem.CriteresExercice != null)
                 {
                     if (this.CurrentItem.CriteresExercice.EstDeclenchementClotureClientCoche != null)
@@ -583,7 +583,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType typeAutorisation = RightType.NotAllowed;
+                RightType typeAutorisation = RightType.Hidden;
 
                 if (this.CurrentItem != null && this.CurrentItem.ModulesComplementaires != null)
                 {
@@ -607,7 +607,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType typeAutorisation = RightType.NotAllowed;
+                RightType typeAutorisation = RightType.Hidden;
 
                 if (this.CurrentItem != null && this.CurrentItem.ModulesComplementaires != null)
                 {
@@ -630,7 +630,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType typeAutorisation = RightType.NotAllowed;
+                RightType typeAutorisation = RightType.Hidden;
                 if (this.CurrentItem != null && this.CurrentItem.ModulesComplementaires != null)
                 {
                     if (this.CurrentItem.ModulesComplementaires.EstModuleImmoDisponible != null)
@@ -651,7 +651,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType typeAutorisation = RightType.NotAllowed;
+                RightType typeAutorisation = RightType.Hidden;
                 if (this.CurrentItem != null && this.CurrentItem.ModulesComplementaires != null)
                 {
                     if (this.CurrentItem.ModulesComplementaires.EstModuleStockDisponible != null)
@@ -693,12 +693,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     }
                     else
                     {
-                        return RightType.Allowed;
+                        return RightType.Update;
                     }
                 }
                 else
                 {
-                    return RightType.Allowed;
+                    return RightType.Update;
                 }
               
             } 
@@ -718,12 +718,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     }
                     else
                     {
-                        return RightType.Allowed;
+                        return RightType.Update;
                     }
                 }
                 else
                 {
-                    return RightType.Allowed;
+                    return RightType.Update;
                 }
               
             } 
@@ -744,12 +744,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     }
                     else
                     {
-                        return RightType.Allowed;
+                        return RightType.Update;
                     }
                 }
                 else
                 {
-                    return RightType.Allowed;
+                    return RightType.Update;
                 }
             } 
         }
@@ -766,7 +766,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     {
                         if (CurrentItem.CriteresAvances.EstComptesTvaJournauxSelectionne == true)
                         {
-                            typeAutorisation = RightType.Allowed;
+                            typeAutorisation = RightType.Update;
                         }
                     }
                 }
@@ -779,7 +779,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         { 
             get 
             {
-                RightType typeAutorisation = RightType.NotAllowed;
+                RightType typeAutorisation = RightType.Hidden;
 
                 if (CurrentItem != null && CurrentItem.ModulesComplementaires != null)
                 {
@@ -795,7 +795,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                                 {
                                     if (CurrentItem.CriteresAvances.EstParametrageAnalytiqueSelectionne == true)
                                     {
-                                        typeAutorisation = RightType.Allowed;
+                                        typeAutorisation = RightType.Update;
                                     }
                                 }
                             }
@@ -821,7 +821,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     {
                         if (CurrentItem.CriteresAvances.EstEcrituresSelectionne == true)
                         {
-                            typeAutorisation = RightType.Allowed;
+                            typeAutorisation = RightType.Update;
                         }
                     }
                 }
@@ -840,7 +840,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                 // Code and label are locked for synchronisation or when there is no item.
                 if (CurrentItem != null && CurrentItem.TypeDestinationEchange != TypeDestinationEchange.Synchro)
                 {
-                    typeAutorisation = RightType.Allowed;
+                    typeAutorisation = RightType.Update;
                 }
 
                 return typeAutorisation;

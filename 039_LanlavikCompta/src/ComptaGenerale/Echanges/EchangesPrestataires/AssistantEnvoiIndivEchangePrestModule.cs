@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             {
                 // Forbidden is the fallback when there is no current item or no complementary
                 // modules.
-                RightType result = RightType.Forbidden;
+                RightType result = RightType.Hidden;
 
                 if (this.CurrentItem != null && this.CurrentItem.ModulesComplementaires != null)
                 {
@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     {
                         // .Value throws if the checkbox is null, so EstDocumentsAssociesCoche must
                         // hold a value whenever ModulesComplementaires exists.
-                        result = this.CurrentItem.ModulesComplementaires.EstDocumentsAssociesCoche.Value ? RightType.Allow : RightType.Deny;
+                        result = this.CurrentItem.ModulesComplementaires.EstDocumentsAssociesCoche.Value ? RightType.Update : RightType.Hidden;
                     }
                 }
 
@@ -90,11 +90,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             {
                 // The fiscal-year choice is offered only for an exchange with 1260; every other
                 // exchange gets Forbidden, not Deny.
-                RightType result = RightType.Forbidden;
+                RightType result = RightType.Hidden;
 
                 if (this.EstEchangeAvec1260)
                 {
-                    result = RightType.Allow;
+                    result = RightType.Update;
                 }
 
                 return result;
@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             get
             {
                 // Web sync is allowed by default and denied only on a template folder.
-                RightType result = RightType.Allow;
+                RightType result = RightType.Update;
 
                 var retResult = this.InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(EntreeComptaUIContext.DefaultContext.DossierId);
                 this.CheckBusinessResult(retResult);
@@ -115,7 +115,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                 // CheckBusinessResult stopping on a failed load.
                 if (retResult.Value.EstEtalon)
                 {
-                    result = RightType.Deny;
+                    result = RightType.Hidden;
                 }
 
                 return result;

@@ -568,7 +568,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 			// also leaves it disabled.
 			get
 			{
-				var dr = Lanlavik.Rights.RightType.DisableEdit;
+				var dr = Lanlavik.Rights.RightType.ReadOnly;
 
 				if (this.CurrentItem != null && this.CurrentItem.CriteresExercice != null)
 				{
@@ -599,7 +599,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 			// not ticked.
 			get
 			{
-				var dr = Lanlavik.Rights.RightType.DisableEdit;
+				var dr = Lanlavik.Rights.RightType.ReadOnly;
 
 				if (this.CurrentItem != null && this.CurrentItem.CriteresExercice != null)
 				{
@@ -607,7 +607,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 					{
 						if (this.CurrentItem.CriteresExercice.EstExercice2Selectionne == true)
 						{
-							dr = Lanlavik.Rights.RightType.NormalEdit;
+							dr = Lanlavik.Rights.RightType.Update;
 						}
 					}
 				}
@@ -630,7 +630,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 			// disabled even with entries selected.
 			get
 			{
-				var dr = Lanlavik.Rights.RightType.DisableEdit;
+				var dr = Lanlavik.Rights.RightType.ReadOnly;
 				if (this.CurrentItem != null)
 				{
 					if (this.CurrentItem.CriteresSelectionFiltres != null)
@@ -639,7 +639,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 						{
 							if (this.CurrentItem.CriteresSelectionFiltres.EstEcrituresSelectionne == true)
 							{
-								dr = Lanlavik.Rights.RightType.NormalEdit;
+								dr = Lanlavik.Rights.RightType.Update;
 							}
 						}
 					}
@@ -649,7 +649,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 						{
 							if (this.CurrentItem.CriteresExercice.EstDeclenchementClotureClientCoche == true)
 							{
-								dr = Lanlavik.Rights.RightType.DisableEdit;
+								dr = Lanlavik.Rights.RightType.ReadOnly;
 							}
 						}
 					}
@@ -669,12 +669,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 			{
 				// Entry selection is editable by default and is locked only while client closing
 				// is ticked, since that handler forces the values.
-				var dr = RightType.NormalEdit;
+				var dr = RightType.Update;
 				if (this.CurrentItem != null && this.CurrentItem.CriteresExercice != null)
 				{
 					if (this.CurrentItem.CriteresExercice.EstDeclenchementClotureClientCoche != null && this.CurrentItem.CriteresExercice.EstDeclenchementClotureClientCoche == true)
 					{
-						dr= RightType.DisableEdit;
+						dr= RightType.ReadOnly;
 					}
 				}
 				return dr;
@@ -726,7 +726,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			get
 			{
-				var result = RightType.DisableEdit;
+				var result = RightType.ReadOnly;
 				if (this.CurrentItem != null && this.CurrentItem.CriteresExercice != null)
 				{
 					if (this.CurrentItem.CriteresExercice.EstDeclenchementClotureClientCoche == null ||
@@ -738,7 +738,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 							{
 								if (this.CurrentItem.CriteresSelectionFiltres.EstEcrituresSelectionne == true)
 								{
-									result = RightType.NormalEdit;
+									result = RightType.Update;
 								}
 							}
 						}
@@ -765,10 +765,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 				if (!ExisteDeclarationTVAPourListeExercices())
 				{
 					// On n'affiche pas la case à cocher si on n'a pas de données
-					return RightType.DisableEdit;
+					return RightType.ReadOnly;
 				}
 
-				return RightType.NormalEdit;
+				return RightType.Update;
 			}
 		}
 
@@ -782,13 +782,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 			// model list for the file, and a failed load or an empty list disables it.
 			get
 			{
-				var dr = RightType.DisableEdit;
+				var dr = RightType.ReadOnly;
 
 				BusinessResult<List<EcritureModeleDescription>> result = ServiceProviderHelper<IModeleEcritureService>.Instance.ChargerListeModeleEcritureDescription(this.CurrentItem.DossierId);
 				
 				if (this.CheckBusinessResult(result) && !result.Value.IsNullOrEmpty())
 				{
-					dr = RightType.NormalEdit;
+					dr = RightType.Update;
 				}
 
 				return dr;
@@ -816,7 +816,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 					{
 						if (this.CurrentItem.ModulesComplementaires.EstModuleAnalytiqueDisponible == true)
 						{
-							dr = Lanlavik.Rights.RightType.NormalEdit;
+							dr = Lanlavik.Rights.RightType.Update;
 
 							// On vérifie qu'il y a des plans analytiques sur l'exercice courant, sinon on désactive
 							BusinessResult<List<Activite>> resultat = ActiviteServiceManager.ChargerListeActiviteParPage(null, this.CurrentItem.DossierId, this.CurrentItem.CriteresExercice.Exercice1Id);
@@ -827,12 +827,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 									resultat = ActiviteServiceManager.ChargerListeActiviteParPage(null, this.CurrentItem.DossierId, (Guid)this.CurrentItem.CriteresExercice.Exercice2Id);
 									if (this.CheckBusinessResult(resultat) && resultat.Value.IsNullOrEmpty())
 									{
-										dr = Lanlavik.Rights.RightType.DisableEdit;
+										dr = Lanlavik.Rights.RightType.ReadOnly;
 									}
 								}
 								else
 								{
-									dr = Lanlavik.Rights.RightType.DisableEdit;
+									dr = Lanlavik.Rights.RightType.ReadOnly;
 								}
 							}
 						}
@@ -857,10 +857,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 				if (!ExisteSituationPourListeExercices())
 				{
 					// On n'affiche pas la case à cocher si on n'a pas de données
-					return Lanlavik.Rights.RightType.DisableEdit;
+					return Lanlavik.Rights.RightType.ReadOnly;
 				}
 
-				return Lanlavik.Rights.RightType.NormalEdit;
+				return Lanlavik.Rights.RightType.Update;
 			}
 		}
 
@@ -890,7 +890,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 					{
 						if (resultat.Value.EstEtalon == false)
 						{
-							dr = this.CurrentItem.ModulesComplementaires.EstDocumentsAssociesCoche.Value ? Lanlavik.Rights.RightType.NormalEdit : Lanlavik.Rights.RightType.DisableEdit;
+							dr = this.CurrentItem.ModulesComplementaires.EstDocumentsAssociesCoche.Value ? Lanlavik.Rights.RightType.Update : Lanlavik.Rights.RightType.ReadOnly;
 						}
 					}
 				}
@@ -912,14 +912,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 			// leaves it enabled.
 			get
 			{
-				var dr = Lanlavik.Rights.RightType.NormalEdit;
+				var dr = Lanlavik.Rights.RightType.Update;
 
 				if (this.CurrentItem != null)
 				{
 					BusinessResult<Dossier> resultat = base.InstanceFor(DossierDataProvider.Description).ChargerDossierParCode(this.CurrentItem.CodeDossier);
 					if (this.CheckBusinessResult(resultat) && resultat.Value != null && resultat.Value.EstEtalon)
 					{
-						dr = Lanlavik.Rights.RightType.DisableEdit;
+						dr = Lanlavik.Rights.RightType.ReadOnly;
 					}
 				}
 
@@ -1036,7 +1036,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 			get
 			{
 				// Disabled unless a file id is set and the rule succeeds.
-				RightType dr = RightType.DisableEdit;
+				RightType dr = RightType.ReadOnly;
 
 				// On ajoute la condition sur le dossier pour éviter à ce qu'un dossier vide accède aux fonctions
 
@@ -1062,7 +1062,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 			get
 			{
 				// The standard file list can be edited only while its box is ticked.
-				RightType dr = RightType.DisableEdit;
+				RightType dr = RightType.ReadOnly;
 
 				if (this.CurrentItem != null && this.CurrentItem.ModulesComplementaires != null)
 				{
@@ -1070,7 +1070,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 					{
 						if (this.CurrentItem.ModulesComplementaires.EstDossiersEtalonsCoche == true)
 						{
-							dr = RightType.NormalEdit;
+							dr = RightType.Update;
 						}
 					}
 				}

@@ -889,8 +889,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 						// The bounds are inclusive and compared by day only. A declaration dated
 						// 31/12 with period 1 running 01/01 to 31/12 counts. A declaration dated
 						// 01/01 of the next year does not.
-						if (DateHelper.ComparesDates(declarationTVAEchangesPrest.DateDeclaration, CurrentItem.CriteresExercice.DateDebutExercice1, DateComparisonType.JustDate) >= 0 &&
-							DateHelper.ComparesDates(declarationTVAEchangesPrest.DateDeclaration, CurrentItem.CriteresExercice.DateFinExercice1, DateComparisonType.JustDate) <= 0)
+						if (DateHelper.ComparesDates(declarationTVAEchangesPrest.DateDeclaration, CurrentItem.CriteresExercice.DateDebutExercice1, DateComparisonType.DateOnly) >= 0 &&
+							DateHelper.ComparesDates(declarationTVAEchangesPrest.DateDeclaration, CurrentItem.CriteresExercice.DateFinExercice1, DateComparisonType.DateOnly) <= 0)
 							return true;
 					}
 				}
@@ -898,8 +898,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 				{
 					foreach (DeclarationTVAEchangesPrest declarationTVAEchangesPrest in ListeDeclarationTVARecues)
 					{
-						if (DateHelper.ComparesDates(declarationTVAEchangesPrest.DateDeclaration, CurrentItem.CriteresExercice.DateDebutExercice2, DateComparisonType.JustDate) >= 0 &&
-							DateHelper.ComparesDates(declarationTVAEchangesPrest.DateDeclaration, CurrentItem.CriteresExercice.DateFinExercice2, DateComparisonType.JustDate) <= 0)
+						if (DateHelper.ComparesDates(declarationTVAEchangesPrest.DateDeclaration, CurrentItem.CriteresExercice.DateDebutExercice2, DateComparisonType.DateOnly) >= 0 &&
+							DateHelper.ComparesDates(declarationTVAEchangesPrest.DateDeclaration, CurrentItem.CriteresExercice.DateFinExercice2, DateComparisonType.DateOnly) <= 0)
 							return true;
 					}
 				}
@@ -918,8 +918,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 						// The situation has to fit entirely inside the period: it starts on or
 						// after the period start and ends on or before the period end. A situation
 						// spanning two periods matches neither of them.
-						if (DateHelper.ComparesDates(situationEchangesPrest.DtDebut, CurrentItem.CriteresExercice.DateDebutExercice1, DateComparisonType.JustDate) >= 0 &&
-							DateHelper.ComparesDates(situationEchangesPrest.DtFin, CurrentItem.CriteresExercice.DateFinExercice1, DateComparisonType.JustDate) <= 0)
+						if (DateHelper.ComparesDates(situationEchangesPrest.DtDebut, CurrentItem.CriteresExercice.DateDebutExercice1, DateComparisonType.DateOnly) >= 0 &&
+							DateHelper.ComparesDates(situationEchangesPrest.DtFin, CurrentItem.CriteresExercice.DateFinExercice1, DateComparisonType.DateOnly) <= 0)
 							return true;
 					}
 				}
@@ -927,8 +927,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 				{
 					foreach (SituationEchangesPrest situationEchangesPrest in ListeSituationRecue)
 					{
-						if (DateHelper.ComparesDates(situationEchangesPrest.DtDebut, CurrentItem.CriteresExercice.DateDebutExercice2, DateComparisonType.JustDate) >= 0 &&
-							DateHelper.ComparesDates(situationEchangesPrest.DtFin, CurrentItem.CriteresExercice.DateFinExercice2, DateComparisonType.JustDate) <= 0)
+						if (DateHelper.ComparesDates(situationEchangesPrest.DtDebut, CurrentItem.CriteresExercice.DateDebutExercice2, DateComparisonType.DateOnly) >= 0 &&
+							DateHelper.ComparesDates(situationEchangesPrest.DtFin, CurrentItem.CriteresExercice.DateFinExercice2, DateComparisonType.DateOnly) <= 0)
 							return true;
 					}
 				}
@@ -1389,7 +1389,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			get
 			{
-				RightType rightTypeResult = RightType.Invalid;
+				RightType rightTypeResult = RightType.Hidden;
 
 				// Invalid when the availability flag is unknown or false. Read or Forbidden only
 				// when the module is available, depending on the checkbox.
@@ -1399,7 +1399,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 					{
 						if (CurrentItem.ModulesComplementaires.EstModuleImmoDisponible.Value)
 						{
-							rightTypeResult = EstImmoCoche ? RightType.Read : RightType.Forbidden;
+							rightTypeResult = EstImmoCoche ? RightType.ReadOnly : RightType.Hidden;
 						}
 					}
 				}
@@ -1419,9 +1419,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 				// inside a selected period.
 				if (!EstDeclarationsTvaCoche || !ExisteDeclarationTVAPourListeExercices())
 				{
-					return RightType.Forbidden;
+					return RightType.Hidden;
 				}
-				return RightType.Read;
+				return RightType.ReadOnly;
 			}
 		}
 
@@ -1429,7 +1429,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			get
 			{
-				RightType rightTypeResult = RightType.Invalid;
+				RightType rightTypeResult = RightType.Hidden;
 
 				if (CurrentItem != null && CurrentItem.ModulesComplementaires != null)
 				{
@@ -1437,7 +1437,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 					{
 						if (CurrentItem.ModulesComplementaires.EstModuleEmpruntDisponible.Value)
 						{
-							rightTypeResult = EstEmpruntsCoche ? RightType.Read : RightType.Forbidden;
+							rightTypeResult = EstEmpruntsCoche ? RightType.ReadOnly : RightType.Hidden;
 						}
 					}
 				}
@@ -1451,9 +1451,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 			{
 				if (!EstModelesEcrituresCoche)
 				{
-					return RightType.Forbidden;
+					return RightType.Hidden;
 				}
-				return RightType.Read;
+				return RightType.ReadOnly;
 			}
 		}
 
@@ -1461,7 +1461,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			get
 			{
-				RightType rightTypeResult = RightType.Invalid;
+				RightType rightTypeResult = RightType.Hidden;
 
 				if (CurrentItem != null && CurrentItem.ModulesComplementaires != null)
 				{
@@ -1469,7 +1469,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 					{
 						if (CurrentItem.ModulesComplementaires.EstModuleContratDisponible.Value)
 						{
-							rightTypeResult = EstContratsCoche ? RightType.Read : RightType.Forbidden;
+							rightTypeResult = EstContratsCoche ? RightType.ReadOnly : RightType.Hidden;
 						}
 					}
 				}
@@ -1481,7 +1481,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			get
 			{
-				RightType rightTypeResult = RightType.Invalid;
+				RightType rightTypeResult = RightType.Hidden;
 
 				if (CurrentItem != null && CurrentItem.ModulesComplementaires != null)
 				{
@@ -1489,7 +1489,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 					{
 						if (CurrentItem.ModulesComplementaires.EstModuleAnalytiqueDisponible.Value)
 						{
-							rightTypeResult = EstParametrageAnalytiqueCoche ? RightType.Read : RightType.Forbidden;
+							rightTypeResult = EstParametrageAnalytiqueCoche ? RightType.ReadOnly : RightType.Hidden;
 						}
 					}
 				}
@@ -1501,7 +1501,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			get
 			{
-				RightType rightTypeResult = RightType.Invalid;
+				RightType rightTypeResult = RightType.Hidden;
 
 				if (CurrentItem != null && CurrentItem.ModulesComplementaires != null)
 				{
@@ -1509,7 +1509,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 					{
 						if (CurrentItem.ModulesComplementaires.EstModuleStockDisponible.Value)
 						{
-							rightTypeResult = EstStocksCoche ? RightType.Read : RightType.Forbidden;
+							rightTypeResult = EstStocksCoche ? RightType.ReadOnly : RightType.Hidden;
 						}
 					}
 				}
@@ -1523,15 +1523,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			get
 			{
-				RightType rightTypeResult = RightType.Invalid;
+				RightType rightTypeResult = RightType.Hidden;
 				// Follows stocks: Invalid when stocks are Invalid. Read only when supplies are not
 				// forbidden and both boxes are ticked.
-				if (StocksRightType != RightType.Invalid)
+				if (StocksRightType != RightType.Hidden)
 				{
-					rightTypeResult = RightType.Forbidden;
-					if (ApprovisionnementsRightType != RightType.Forbidden && EstApprovisionnementsCoche && EstStocksCoche)
+					rightTypeResult = RightType.Hidden;
+					if (ApprovisionnementsRightType != RightType.Hidden && EstApprovisionnementsCoche && EstStocksCoche)
 					{
-						rightTypeResult = RightType.Read;
+						rightTypeResult = RightType.ReadOnly;
 					}
 				}
 				return rightTypeResult;
@@ -1542,7 +1542,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			get
 			{
-				RightType rightTypeResult = RightType.Invalid;
+				RightType rightTypeResult = RightType.Hidden;
 				if (!ApplicationHelper.EstModeFAH)
 				{
 					// Loaded from the data provider on every read. Associated documents stay
@@ -1550,7 +1550,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 					BusinessResult<Administrations.Dossiers.Dossier> resultDossierCourant = InstanceFor<Administrations.Dossiers.DossierDataProvider>(Administrations.Dossiers.DossierDataProvider.Description).ChargerDossierCourant(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId);
 					if (resultDossierCourant.IsSuccess && resultDossierCourant.Value != null && !resultDossierCourant.Value.EstEtalon)
 					{
-						rightTypeResult = EstDocumentsAssociesCoche ? RightType.Read : RightType.Forbidden;
+						rightTypeResult = EstDocumentsAssociesCoche ? RightType.ReadOnly : RightType.Hidden;
 					}
 				}
 				return rightTypeResult;
@@ -1567,9 +1567,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 			{
 				if (!EstSituationsCoche || !ExisteSituationPourListeExercices())
 				{
-					return RightType.Forbidden;
+					return RightType.Hidden;
 				}
-				return RightType.Read;
+				return RightType.ReadOnly;
 			}
 		}
 
@@ -1579,10 +1579,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			get
 			{
-				RightType rightTypeResult = RightType.Invalid;
-				if (EmpruntsRightType != RightType.Invalid)
+				RightType rightTypeResult = RightType.Hidden;
+				if (EmpruntsRightType != RightType.Hidden)
 				{
-					rightTypeResult = EstEmpruntsCoche ? RightType.Read : RightType.Forbidden;
+					rightTypeResult = EstEmpruntsCoche ? RightType.ReadOnly : RightType.Hidden;
 				}
 				return rightTypeResult;
 			}
@@ -1594,10 +1594,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			get
 			{
-				RightType rightTypeResult = RightType.Invalid;
-				if (ContratsRightType != RightType.Invalid)
+				RightType rightTypeResult = RightType.Hidden;
+				if (ContratsRightType != RightType.Hidden)
 				{
-					rightTypeResult = EstContratsCoche ? RightType.Read : RightType.Forbidden;
+					rightTypeResult = EstContratsCoche ? RightType.ReadOnly : RightType.Hidden;
 				}
 				return rightTypeResult;
 			}
@@ -1610,7 +1610,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 			{
 				// Starts at Forbidden rather than Invalid, so an unset selection hides the period
 				// options.
-				RightType rightTypeResult = RightType.Forbidden;
+				RightType rightTypeResult = RightType.Hidden;
 
 				if (CurrentItem != null && CurrentItem.CriteresExercice != null)
 				{
@@ -1618,7 +1618,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 					{
                         if (CurrentItem.CriteresExercice.EstExercice1Selectionne.Value)
 						{
-							rightTypeResult = RightType.Read;
+							rightTypeResult = RightType.ReadOnly;
 						}
 					}
 				}
@@ -1631,7 +1631,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			get
 			{
-				RightType rightTypeResult = RightType.Forbidden;
+				RightType rightTypeResult = RightType.Hidden;
 
 				if (CurrentItem != null && CurrentItem.CriteresExercice != null)
 				{
@@ -1639,7 +1639,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 					{
                         if (CurrentItem.CriteresExercice.EstExercice2Selectionne.Value)
 						{
-							rightTypeResult = RightType.Read;
+							rightTypeResult = RightType.ReadOnly;
 						}
 					}
 				}
@@ -1653,10 +1653,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			get
 			{
-				RightType rightTypeResult = RightType.Forbidden;
+				RightType rightTypeResult = RightType.Hidden;
 				// Read requires both a matching situation in the periods and the entity checkbox
 				// being ticked.
-				if (SituationsRightType == RightType.Read)
+				if (SituationsRightType == RightType.ReadOnly)
 				{
 					if (CurrentItem != null && CurrentItem.ModulesComplementaires != null)
 					{
@@ -1664,7 +1664,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 						{
 							if (CurrentItem.ModulesComplementaires.EstSituationsCoche.Value)
 							{
-								rightTypeResult = RightType.Read;
+								rightTypeResult = RightType.ReadOnly;
 							}
 						}
 					}

@@ -433,8 +433,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                 // The entries option is editable only when the file contains entries, and is
                 // read-only otherwise.
                 return EstEcrituresCoche
-                    ? RightType.ReadWrite
-                    : RightType.Read;
+                    ? RightType.Update
+                    : RightType.ReadOnly;
             }
         }
 
@@ -446,15 +446,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                var rightType = RightType.Read;
+                var rightType = RightType.ReadOnly;
                 if (CurrentItem != null && CurrentItem.CriteresSelectionFiltres != null)
                 {
                     // Pointing is editable only when the file allows it and entries are selected.
                     // It stays read-only while the criteria are not loaded yet.
                     rightType = EstPointageCoche && 
                                 CurrentItem.CriteresSelectionFiltres.EstEcrituresSelectionne.Value
-                        ? RightType.ReadWrite
-                        : RightType.Read;
+                        ? RightType.Update
+                        : RightType.ReadOnly;
                 }
                 return rightType;
             }
@@ -468,13 +468,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                var rightType = RightType.Read;
+                var rightType = RightType.ReadOnly;
                 if (CurrentItem != null && CurrentItem.CriteresSelectionFiltres != null)
                 {
                     rightType = EstLettrageCoche && 
                                 CurrentItem.CriteresSelectionFiltres.EstEcrituresSelectionne.Value
-                        ? RightType.ReadWrite
-                        : RightType.Read;
+                        ? RightType.Update
+                        : RightType.ReadOnly;
                 }
                 return rightType;
             }
@@ -492,17 +492,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                 // Without analytic rights the option is hidden entirely. With rights it defaults
                 // to read-only and becomes editable only when the file carries assignments and
                 // entries are selected.
-                var rightType = RightType.NoAccess;
-                if (AnalytiqueRightType != RightType.NoAccess)
+                var rightType = RightType.Hidden;
+                if (AnalytiqueRightType != RightType.Hidden)
                 {
-                    rightType = RightType.Read;
+                    rightType = RightType.ReadOnly;
 
                     if (CurrentItem != null && CurrentItem.CriteresSelectionFiltres != null)
                     {
                         rightType = EstAffectationsAnalytiquesCoche &&
                                     CurrentItem.CriteresSelectionFiltres.EstEcrituresSelectionne.Value
-                            ? RightType.ReadWrite
-                            : RightType.Read;
+                            ? RightType.Update
+                            : RightType.ReadOnly;
                     }
                 }
                 return rightType;
@@ -518,8 +518,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             {
                 // The third parties option is editable only when the file contains third parties.
                 return EstTiersCoche
-                    ? RightType.ReadWrite
-                    : RightType.Read;
+                    ? RightType.Update
+                    : RightType.ReadOnly;
             }
         }
 
@@ -532,7 +532,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                var rightType = RightType.Read;
+                var rightType = RightType.ReadOnly;
                 if (CurrentItem != null && CurrentItem.CriteresExercice != null)
                 {
                     // The choice is locked to read-only only when exercise 2 is unticked and
@@ -541,11 +541,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     rightType = !CurrentItem.CriteresExercice.EstExercice2Selectionne.Value
                         && (CurrentItem.CriteresExercice.DateDebutExercice2 == null ||
                             DateHelper.ComparesDates(CurrentItem.CriteresExercice.DateDebutExercice1,
-                                CurrentItem.CriteresExercice.DateDebutExercice2, DateComparisonType.EqualDay) == 0 ||
+                                CurrentItem.CriteresExercice.DateDebutExercice2, DateComparisonType.DateOnly) == 0 ||
                             DateHelper.ComparesDates(CurrentItem.CriteresExercice.DateFinExercice1,
-                                CurrentItem.CriteresExercice.DateFinExercice2, DateComparisonType.EqualDay) == 0)
-                            ? RightType.Read
-                            : RightType.ReadWrite;
+                                CurrentItem.CriteresExercice.DateFinExercice2, DateComparisonType.DateOnly) == 0)
+                            ? RightType.ReadOnly
+                            : RightType.Update;
                 }
                 return rightType;
             }
@@ -579,11 +579,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                      CurrentItem.CriteresExercice.DateDebutExercice1.HasValue &&
                      CurrentItem.CriteresExercice.DateDebutExercice2.HasValue &&
                      DateHelper.ComparesDates(CurrentItem.CriteresExercice.DateDebutExercice1,
-                         CurrentItem.CriteresExercice.DateDebutExercice2, DateComparisonType.EqualDay) == 0) ||
+                         CurrentItem.CriteresExercice.DateDebutExercice2, DateComparisonType.DateOnly) == 0) ||
                     (CurrentItem.CriteresExercice.DateFinExercice1.HasValue &&
                      CurrentItem.CriteresExercice.DateFinExercice2.HasValue &&
                      DateHelper.ComparesDates(CurrentItem.CriteresExercice.DateFinExercice1,
-                         CurrentItem.CriteresExercice.DateFinExercice2, DateComparisonType.EqualDay) == 0))
+                         CurrentItem.CriteresExercice.DateFinExercice2, DateComparisonType.DateOnly) == 0))
                 {
                     CurrentItem.CriteresExercice.EstExercice2Selectionne = false;
                     CurrentItem.CriteresExercice.Exercice2Id = null;

@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             }
             // A missing right (null) is treated as a refusal, the same as any value other than
             // Allow.
-            if (fonctionRight.HasValue && fonctionRight.Value == RightType.Allow)
+            if (fonctionRight.HasValue && fonctionRight.Value == RightType.Update)
             {
                 LancerEchangePrestataire();
 			}

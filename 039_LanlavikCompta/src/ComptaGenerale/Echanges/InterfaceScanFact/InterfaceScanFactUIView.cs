@@ -155,8 +155,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.InterfaceScanFact
         [DependOn(nameof(ExporterCompteTVAJournaux))]
         public RightType InfosTiersRightType =>
             ExporterCompteTVAJournaux.Value ?
-            RightType.Modification :
-            RightType.Consultation;
+            RightType.Update :
+            RightType.ReadOnly;
 
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public Guid ExerciceId

@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Parametrages
             if (Directory.Exists(repertoire))
             {
                 Wait wait = new Wait();
-                wait.Start(WaitDialogMode.Progress, WaitOptions.None, 100, "Intégration du paramétrage sur la base Live", "Intégration en cours, reviens plus tard");
+                wait.Start(WaitDialogMode.Jauge, WaitOptions.None, 100, "Intégration du paramétrage sur la base Live", "Intégration en cours, reviens plus tard");
 
                 try
                 {

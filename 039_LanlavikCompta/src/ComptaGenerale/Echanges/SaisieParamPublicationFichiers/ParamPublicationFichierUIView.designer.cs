@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.SaisieParamPublicationFichiers
             e.EntityView.RightTypeCode = RightType.Update;
             if (e.EntityView.EditState == EditState.New)
             {
-                e.EntityView.RightTypeCode = RightType.Create;
+                e.EntityView.RightTypeCode = RightType.Update;
             }
         }
         #endregion

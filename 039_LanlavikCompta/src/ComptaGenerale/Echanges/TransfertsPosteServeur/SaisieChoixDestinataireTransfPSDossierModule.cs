@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
             if (CheckBusinessResult(result) && (result.Value != null) && (result.Value.ForcerDestinataire == true))
             {
-                AccessibiliteChoixDestinataire = RightType.Denied;
+                AccessibiliteChoixDestinataire = RightType.Hidden;
                 // Preference types Dossier and Collaborateur both show as a collaborator
                 // recipient. Every other type, including Usine, shows as a site.
                 e.NewEntity.TypeDestinataire = (result.Value.TypeDestinataire.Value == TypeDestinataireTransfert.Dossier || result.Value.TypeDestinataire.Value == TypeDestinataireTransfert.Collaborateur) ? TypeDestinataireTransfert.Collaborateur : TypeDestinataireTransfert.Site;
@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             {
                 // Without an imposed recipient, the user may choose, starting on the collaborator
                 // type.
-                AccessibiliteChoixDestinataire = RightType.Granted;
+                AccessibiliteChoixDestinataire = RightType.Update;
                 e.NewEntity.TypeDestinataire = TypeDestinataireTransfert.Collaborateur;
             }
 

@@ -533,9 +533,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 // authorisation or WebTransfert send rights in WebTransfert mode.
                 if (ListeInformationDossierLocal.SelectedItems.Count > 0 && ModeEnvoi.HasValue && (estTransfertPSEnvoi || estWebTransfertEnvoi))
                 {
-                    return RightType.Enabled;
+                    return RightType.Update;
                 }
-                return RightType.Disabled;
+                return RightType.ReadOnly;
             }
         }
 
@@ -556,9 +556,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
                 if (estTransfertPSReception || estWebTransfertReception)
                 {
-                    return RightType.Enabled;
+                    return RightType.Update;
                 }
-                return RightType.Disabled;
+                return RightType.ReadOnly;
             }
         }
 
@@ -572,9 +572,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             {
                 if (ListeInformationDossierLocal.SelectedItems.Count > 0)
                 {
-                    return RightType.Enabled;
+                    return RightType.Update;
                 }
-                return RightType.Disabled;
+                return RightType.ReadOnly;
             }
         }
 
@@ -591,7 +591,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 {
                     return RightType.Hidden;
                 }
-                return RightType.Enabled;
+                return RightType.Update;
             }
         }
 
@@ -605,7 +605,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             {
                 if (UtiliserWT)
                 {
-                    return RightType.Disabled;
+                    return RightType.ReadOnly;
                 }
                 else
                 {
@@ -613,11 +613,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     // code is "D".
                     if (String.Equals(_modeReceptionGI, "D", StringComparison.Ordinal))
                     {
-                        return RightType.Enabled;
+                        return RightType.Update;
                     }
                     else
                     {
-                        return RightType.Disabled;
+                        return RightType.ReadOnly;
                     }
                 }
             }
@@ -775,9 +775,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             var isSuccess = brParametresClassificationV1.IsSuccess;
             if (CheckBusinessResult(brParametresClassificationV1))
             {
-                AccessibiliteGroupe = brParametresClassificationV1.Value.GroupeVisible ? RightType.Enabled : RightType.Hidden;
-                AccessibiliteSite = brParametresClassificationV1.Value.SiteVisible ? RightType.Enabled : RightType.Hidden;
-                AccessibiliteSecteur = brParametresClassificationV1.Value.SecteurVisible ? RightType.Enabled : RightType.Hidden;
+                AccessibiliteGroupe = brParametresClassificationV1.Value.GroupeVisible ? RightType.Update : RightType.Hidden;
+                AccessibiliteSite = brParametresClassificationV1.Value.SiteVisible ? RightType.Update : RightType.Hidden;
+                AccessibiliteSecteur = brParametresClassificationV1.Value.SecteurVisible ? RightType.Update : RightType.Hidden;
 
                 this.LibelleGroupe = brParametresClassificationV1.Value.GroupeLibelle;
                 this.LibelleSite = brParametresClassificationV1.Value.SiteLibelle;

@@ -62,14 +62,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.GrandLivres
         /// Sera en lecture/écriture si le 1er tri n'est pas à blanc.
         /// </summary>
         [DependOn(nameof(CriteresTri1))]
-        public RightType Tri2RightType => CriteresTri1.HasValue ? RightType.ReadWrite : RightType.Read;
+        public RightType Tri2RightType => CriteresTri1.HasValue ? RightType.Update : RightType.ReadOnly;
 
         /// <summary>
         /// Droit du 3ème tri.
         /// Sera en lecteure/écriture si le 2ème tri n'est pas à blanc.
         /// </summary>
         [DependOn(nameof(CriteresTri2))]
-        public RightType Tri3RightType => CriteresTri2.HasValue ? RightType.ReadWrite : RightType.Read;
+        public RightType Tri3RightType => CriteresTri2.HasValue ? RightType.Update : RightType.ReadOnly;
 
         /// <summary>
         /// Visibilité des comptes centralisateurs
@@ -219,7 +219,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.GrandLivres
             }
 
             //rend en readonly ou pas le controle "regroupement par compte centralisateur"
-            e.EntityView.RegroupementParCptCentralisateurDroit = e.EntityView.RegroupementParCompteCentralisateur == true ? RightType.ReadWrite : RightType.Read;
+            e.EntityView.RegroupementParCptCentralisateurDroit = e.EntityView.RegroupementParCompteCentralisateur == true ? RightType.Update : RightType.ReadOnly;
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.GrandLivres
             e.EntityView.VisibiliteRegroupementParCptCentralisateur = e.EntityView.ComptesAuxiliairesDetailles == true ? Visibility.Visible : Visibility.Collapsed;
 
             //rend en readonly ou pas le controle "regroupement par compte centralisateur"
-            e.EntityView.RegroupementParCptCentralisateurDroit = e.EntityView.RegroupementParCompteCentralisateur == true ? RightType.ReadWrite : RightType.Read;
+            e.EntityView.RegroupementParCptCentralisateurDroit = e.EntityView.RegroupementParCompteCentralisateur == true ? RightType.Update : RightType.ReadOnly;
         }
 
         /// <summary>
@@ -376,7 +376,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.GrandLivres
             {
                 // Only the date part is compared, so two bounds on the same day but at different
                 // times are not reported as inverted.
-                if (DateHelper.IsGreaterThan(PointageMini.Value, PointageMaxi.Value, DateComparisonType.Date))
+                if (DateHelper.IsGreaterThan(PointageMini.Value, PointageMaxi.Value, DateComparisonType.DateOnly))
                 {
                     CheckBusinessError(() => Entity.PointageMaxi, COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Editions.GrandLivres.CriteresAvancesEditionGrandLivreUIControl.ErreurValeurMinSuperieurAMax",
                                        ApplicationResources.Instance.GetString("ComptaGenerale.Editions.GrandLivres.CriteresAvancesEditionGrandLivreUIControl.Pointage"));

@@ -93,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Journaux
 		[DependOn(nameof(CriteresTri1))]
 		public RightType Tri2RightType {
 			get {
-				return this.CriteresTri1.HasValue ? RightType.Variable : RightType.ReadOnly;
+				return this.CriteresTri1.HasValue ? RightType.None : RightType.ReadOnly;
 			}
 		}
 		
@@ -377,13 +377,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Journaux
 
 #line default
 
-			if (this.DateDebutCreation.HasValue && this.DateFinCreation.HasValue && !DateHelper.IsLessThanOrEqualTo(this.DateDebutCreation.Value, this.DateFinCreation.Value, DateComparisonType.Days))
+			if (this.DateDebutCreation.HasValue && this.DateFinCreation.HasValue && !DateHelper.IsLessThanOrEqualTo(this.DateDebutCreation.Value, this.DateFinCreation.Value, DateComparisonType.DateOnly))
 			{
 				this.CheckBusinessError(() => criteres.DateDebutCreation, COBusinessErrorKinds.ValeurDebutSuperieureValeurFin, "ComptaGenerale.Editions.Journaux.CriteresAvancesEditionJournalUIControl.ErreurOrdreDate");
 				
 				#line 304
 			}
-			else if (this.DateDebutModification.HasValue && this.DateFinModification.HasValue && !DateHelper.IsLessThanOrEqualTo(this.DateDebutModification.Value, this.DateFinModification.Value, DateComparisonType.Days))
+			else if (this.DateDebutModification.HasValue && this.DateFinModification.HasValue && !DateHelper.IsLessThanOrEqualTo(this.DateDebutModification.Value, this.DateFinModification.Value, DateComparisonType.DateOnly))
 			{
 				this.CheckBusinessError(() => criteres.DateDebutModification, COBusinessErrorKinds.ValeurDebutSuperieureValeurFin, "ComptaGenerale.Editions.Journaux.CriteresAvancesEditionJournalUIControl.ErreurOrdreDate");
 				

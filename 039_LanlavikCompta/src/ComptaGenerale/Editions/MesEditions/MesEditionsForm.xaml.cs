@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
         {
             // A preview opens only with read-write rights on the folder and on a report node. A
             // null EstEtat counts as false.
-            if(Module.TypeDossierRightType == RightType.ReadWrite)
+            if(Module.TypeDossierRightType == RightType.Update)
                 if (Module.ArbreModule.NoeudSelectionne.EstEtat.GetValueOrDefault())
                     if (Module.EditionModule.AfficherApercuCommand.CanExecute(null))
                         Module.EditionModule.AfficherApercuCommand.Execute(null);

@@ -529,7 +529,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
                     Manager.MoveCurrentTo(nouveauNoeud.Etat.Entity);
                     // Rights are set before the criteria are loaded so the filter controls are
                     // editable when the criteria fill them.
-                    ModifierRightTypeFiltre(RightType.ReadWrite);
+                    ModifierRightTypeFiltre(RightType.Update);
                     ChargerCriteres();
                     CriteresVisibility = Visibility.Visible;
                     // GEEtat is null when the report could not be resolved; extra-accounting mode,
@@ -552,7 +552,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
                 // counts as not generable.
                 if (nouveauNoeud.EstGenerable.HasValue && nouveauNoeud.EstGenerable.Value)
                 {
-                    EditionModule.ParametresRendu.QualiteUIControlRightType = RightType.ReadWrite;
+                    EditionModule.ParametresRendu.QualiteUIControlRightType = RightType.Update;
                 }
                 else
                 {
@@ -1100,7 +1100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
             {
                 foreach (MesEditionsNoeudArbreUIView noeudChapitreL2 in chapitreL1.ListeNoeudEnfant)
                 {
-                    if (noeudChapitreL2.DroitVisibilite == RightType.ReadWrite)
+                    if (noeudChapitreL2.DroitVisibilite == RightType.Update)
                     {
                         ArbreModule.NoeudSelectionne = noeudChapitreL2;
                         continuer = true;
@@ -1125,14 +1125,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
                 bool etatOuChapitreInvisible = false;
                 foreach (MesEditionsNoeudArbreUIView chapitreL1 in ArbreModule.CurrentItems)
                 {
-                    if (chapitreL1.DroitVisibilite == RightType.Null)
+                    if (chapitreL1.DroitVisibilite == RightType.None)
                     {
                         etatOuChapitreInvisible = true;
                         break;
                     }
                     foreach (MesEditionsNoeudArbreUIView noeudChapitreL2 in chapitreL1.ListeNoeudEnfant)
                     {
-                        if (noeudChapitreL2.DroitVisibilite == RightType.Null)
+                        if (noeudChapitreL2.DroitVisibilite == RightType.None)
                         {
                             etatOuChapitreInvisible = true;
                             break;
@@ -1218,7 +1218,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
             }
             else
             {
-                TypeEcritureRightType = RightType.ReadWrite;
+                TypeEcritureRightType = RightType.Update;
                 ExisteJournalGestion = true;
             }
 
@@ -1232,7 +1232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
             }
             else
             {
-                EcritureExtraComptableRightType = RightType.ReadWrite;
+                EcritureExtraComptableRightType = RightType.Update;
                 ExisteJournalExtraComptable = true;
             }
         }
@@ -1253,11 +1253,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
             else
             {
                 // Les états avec plusieurs destinataires permettent de sélectionner plusieurs editeurs
-                DestinataireRightType = CurrentItem.GEEtat?.Version.EstMultidestinataires ?? false ? RightType.ReadWrite : RightType.ReadOnly;
+                DestinataireRightType = CurrentItem.GEEtat?.Version.EstMultidestinataires ?? false ? RightType.Update : RightType.ReadOnly;
             }
 
             // Les dates du filtre sont actifs si y'a un état sélectionné et si la période situation n'a pas été séléctionnée.
-            if (droitAAppliquer == RightType.ReadWrite && !EstPeriodePSituation)
+            if (droitAAppliquer == RightType.Update && !EstPeriodePSituation)
             {
                 DatesRightType = droitAAppliquer;
             }
@@ -1268,7 +1268,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
 
             // Les types d'écriture sont actifs s'il y'a un état sélectionné et si y'a un journal de gestion 
             // associé au dossier.
-            if (droitAAppliquer == RightType.ReadWrite && ExisteJournalGestion)
+            if (droitAAppliquer == RightType.Update && ExisteJournalGestion)
             {
                 TypeEcritureRightType = droitAAppliquer;
             }
@@ -1280,7 +1280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
 
             // Les états extracomptables sont actifs si y'a un état sélectionné et si y'a un journal extracomptable 
             // associé au dossier.
-            if (droitAAppliquer == RightType.ReadWrite && ExisteJournalExtraComptable)
+            if (droitAAppliquer == RightType.Update && ExisteJournalExtraComptable)
             {
                 EcritureExtraComptableRightType = droitAAppliquer;
             }
@@ -1300,7 +1300,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
             // rather than made read-only.
             if (ApplicationHelper.EstTortaliaLive())
             {
-                EditionModule.ParametresRendu.CopiePDFDansGEDRightType = RightType.Null;
+                EditionModule.ParametresRendu.CopiePDFDansGEDRightType = RightType.None;
             }
             else
             {
@@ -1361,7 +1361,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
                 // read-only when that period is a situation.
                 dateDebut = ptTravailP.DateDebut.Value;
                 dateFin = ptTravailP.DateFin.Value;
-                DatesRightType = RightType.ReadWrite;
+                DatesRightType = RightType.Update;
                 EstPeriodePSituation = false;
             }
             DateDebut = dateDebut;
@@ -1757,7 +1757,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
                 {
                     return RightType.ReadOnly;
                 }
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
         #endregion

@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preference
 
                 // Mandatory checkbox is hidden when the master level is configurable, and
                 // configurable otherwise.
-                DroitCaseObligatoire = (DroitNiveauMaitre == RightType.Configurable) ? RightType.NotAccessible : RightType.Configurable;
+                DroitCaseObligatoire = (DroitNiveauMaitre == RightType.Update) ? RightType.Hidden : RightType.Update;
                 MasquerValeurObligatoire = NiveauModifiable == TypeNiveauPreference.Master;
             }
 
@@ -376,30 +376,30 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preference
         {
             // A NotAccessible row is never made accessible; true compression gives Configurable,
             // false or non-bool gives NotConfigurable.
-            if (preference.AccessibiliteStandard != RightType.NotAccessible && paramDependant != null && paramDependant.ValeurStandard != null)
+            if (preference.AccessibiliteStandard != RightType.Hidden && paramDependant != null && paramDependant.ValeurStandard != null)
             {
                 var value = paramDependant.ValeurStandard.Valeur as bool?;
-                RightType accessibilite = value.GetValueOrDefault() ? RightType.Configurable : RightType.NotConfigurable;
+                RightType accessibilite = value.GetValueOrDefault() ? RightType.Update : RightType.ReadOnly;
                 preference.AccessibiliteStandard = accessibilite;
             }
         }
 
         private static void VerifierAccessibiliteMaitre(PreferenceComptaView<TypeParametrageEdition> preference, PreferenceComptaView<TypeParametrageEdition> paramDependant)
         {
-            if (preference.AccessibiliteMaitre != RightType.NotAccessible && paramDependant != null && paramDependant.ValeurMaitre != null)
+            if (preference.AccessibiliteMaitre != RightType.Hidden && paramDependant != null && paramDependant.ValeurMaitre != null)
             {
                 var value = paramDependant.ValeurMaitre.Valeur as bool?;
-                RightType accessibilite = value.GetValueOrDefault() ? RightType.Configurable : RightType.NotConfigurable;
+                RightType accessibilite = value.GetValueOrDefault() ? RightType.Update : RightType.ReadOnly;
                 preference.AccessibiliteMaitre = accessibilite;
             }
         }
 
         private static void VerifierAccessibilite(PreferenceComptaView<TypeParametrageEdition> preference, PreferenceComptaView<TypeParametrageEdition> paramDependant)
         {
-            if (preference.Accessibilite != RightType.NotAccessible && paramDependant != null && paramDependant.ValeurEsclave != null)
+            if (preference.Accessibilite != RightType.Hidden && paramDependant != null && paramDependant.ValeurEsclave != null)
             {
                 var value = paramDependant.ValeurEsclave.Valeur as bool?;
-                RightType accessibilite = value.GetValueOrDefault() ? RightType.Configurable : RightType.NotConfigurable;
+                RightType accessibilite = value.GetValueOrDefault() ? RightType.Update : RightType.ReadOnly;
                 preference.Accessibilite = accessibilite;
             }
         }

@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles
     private ExerciceDataProvider _exerciceDataProvider;
 
     public static readonly Lanlavik.Windows.Data.Internal.ViewBase<CriteresEditionSelectionComptes>.ViewValueProperty<CriteresEditionSelectionComptesView, Lanlavik.Rights.RightType> CptSelectionVisibiliteProperty
-            = new Lanlavik.Windows.Data.Internal.ViewBase<CriteresEditionSelectionComptes>.ViewValueProperty<CriteresEditionSelectionComptesView, Lanlavik.Rights.RightType>("CptSelectionVisibilite", Lanlavik.Rights.RightType.ReadWrite);
+            = new Lanlavik.Windows.Data.Internal.ViewBase<CriteresEditionSelectionComptes>.ViewValueProperty<CriteresEditionSelectionComptesView, Lanlavik.Rights.RightType>("CptSelectionVisibilite", Lanlavik.Rights.RightType.Update);
 
     public static readonly Lanlavik.Windows.Data.Internal.ViewBase<CriteresEditionSelectionComptes>.ViewValueProperty<CriteresEditionSelectionComptesView, bool?> RegroupementParCompteCentralisateurProperty
             = new Lanlavik.Windows.Data.Internal.ViewBase<CriteresEditionSelectionComptes>.ViewValueProperty<CriteresEditionSelectionComptesView, bool?>("RegroupementParCompteCentralisateur");
@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles
       }
       else
       {
-        e.EntityView.CptSelectionVisibilite = RightType.ReadWrite;
+        e.EntityView.CptSelectionVisibilite = RightType.Update;
       }
     }
 

@@ -148,9 +148,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.TVAs
             get
             {
                 if (EstTousSelectionne)
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 else
-                    return RightType.Write;
+                    return RightType.Update;
             }
         }
         #endregion

@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIControls
 
     public static readonly DependencyProperty CriteresVisibilityProperty =
       DependencyProperty.Register("CriteresVisibility", typeof(RightType), typeof(EditionUIControl),
-        new PropertyMetadata(RightType.Accept));
+        new PropertyMetadata(RightType.Update));
 
     /// <summary>
     /// DependencyProperty(RightType) des critères de l'«ExtendedToolBar» des 
@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIControls
         {
           // Forces Accept rights on the container that will hold the panels, whichever of the two
           // is used.
-          Lanlavik.Windows.Rights.FunctionManager.SetOverrideRightType(xEditionsContentPresenter, Lanlavik.Rights.RightType.Accept);
+          Lanlavik.Windows.Rights.FunctionManager.SetOverrideRightType(xEditionsContentPresenter, Lanlavik.Rights.RightType.Update);
 
           TypeEditionModuleBase typeEditionModule = editionModule.ListeTypeEdition[0];
 
@@ -227,7 +227,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIControls
         } 
         else
         {
-          Lanlavik.Windows.Rights.FunctionManager.SetOverrideRightType(xEditionsTabControl, Lanlavik.Rights.RightType.Accept);
+          Lanlavik.Windows.Rights.FunctionManager.SetOverrideRightType(xEditionsTabControl, Lanlavik.Rights.RightType.Update);
 
           // Creates one tab per report type. Adding the first item can select it, which raises
           // SelectionChanged. That event sets the current type and attaches the handler for that

@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
             if (ApplicationHelper.EstTortaliaLive())
             {
                 parametresRenduEdition.CopiePDF = false;
-                parametresRenduEdition.CopiePDFDansGEDRightType = RightType.NotActivated;
+                parametresRenduEdition.CopiePDFDansGEDRightType = RightType.None;
                 return;
             }
 
@@ -33,15 +33,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
                 {
                     case ModeGeneration.Interdit:
                         parametresRenduEdition.CopiePDF = false;
-                        parametresRenduEdition.CopiePDFDansGEDRightType = RightType.Inaccessible;
+                        parametresRenduEdition.CopiePDFDansGEDRightType = RightType.Hidden;
                         break;
                     case ModeGeneration.Facultatif:
                         parametresRenduEdition.CopiePDF = false;
-                        parametresRenduEdition.CopiePDFDansGEDRightType = RightType.Accessible;
+                        parametresRenduEdition.CopiePDFDansGEDRightType = RightType.Update;
                         break;
                     case ModeGeneration.Force:
                         parametresRenduEdition.CopiePDF = true;
-                        parametresRenduEdition.CopiePDFDansGEDRightType = RightType.Accessible;
+                        parametresRenduEdition.CopiePDFDansGEDRightType = RightType.Update;
                         break;
                     default:
                         // Rien à faire.
@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
             {
                 // With no state the copy is off but left open for the user to choose.
                 parametresRenduEdition.CopiePDF = false;
-                parametresRenduEdition.CopiePDFDansGEDRightType = RightType.Accessible;
+                parametresRenduEdition.CopiePDFDansGEDRightType = RightType.Update;
             }
         }
 

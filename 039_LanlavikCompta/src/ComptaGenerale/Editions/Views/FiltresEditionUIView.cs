@@ -17,9 +17,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
 		public static readonly ViewValueProperty<FiltresEditionUIView, RightType> NVisibilityProperty
 			= new ViewValueProperty<FiltresEditionUIView, RightType>("NVisibility");
 		public static readonly ViewValueProperty<FiltresEditionUIView, RightType> NMoinsUnVisibilityProperty
-			= new ViewValueProperty<FiltresEditionUIView, RightType>("NMoinsUnVisibility", RightType.NoRight);
+			= new ViewValueProperty<FiltresEditionUIView, RightType>("NMoinsUnVisibility", RightType.None);
 		public static readonly ViewValueProperty<FiltresEditionUIView, RightType> NMoinsDeuxVisibilityProperty
-			= new ViewValueProperty<FiltresEditionUIView, RightType>("NMoinsDeuxVisibility", RightType.NoRight);
+			= new ViewValueProperty<FiltresEditionUIView, RightType>("NMoinsDeuxVisibility", RightType.None);
 
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
 		public static readonly EntityInstanceProperty<FiltresEditionUI, FiltresEditionUIView> FiltresEditionUIViewInstance
@@ -95,13 +95,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
 		{
 			get
 			{
-				if (NMoinsUnVisibility == RightType.NoRight)
-					return RightType.NoRight;
+				if (NMoinsUnVisibility == RightType.None)
+					return RightType.None;
 				else
 					if (!EstNMoinsUnSelectionne.HasValue || !EstNMoinsUnSelectionne.Value)
 					return RightType.ReadOnly;
 				else
-					return RightType.AllRights;
+					return RightType.Update;
 			}
 			
 		}
@@ -112,13 +112,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
 		{
 			get
 			{
-				if (NMoinsDeuxVisibility == RightType.NoRight)
-					return RightType.NoRight;
+				if (NMoinsDeuxVisibility == RightType.None)
+					return RightType.None;
 				else
 					if (!EstNMoinsDeuxSelectionne.HasValue || !EstNMoinsDeuxSelectionne.Value)
 					return RightType.ReadOnly;
 				else
-					return RightType.AllRights;
+					return RightType.Update;
 			}
 		}
 

@@ -122,7 +122,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
             {
                 // The format is only editable when the export is not PDF; for PDF the field is
                 // refused outright (IllegalRight), not just shown read-only.
-                return TypeExportation != TypeExportationEdition.PDF ? Lanlavik.Rights.RightType.WriteRight : Lanlavik.Rights.RightType.IllegalRight;
+                return TypeExportation != TypeExportationEdition.PDF ? Lanlavik.Rights.RightType.Update : Lanlavik.Rights.RightType.Hidden;
             }
         }
 
@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
             {
                 // The Excel file field is always displayed but is writable only for an Excel
                 // export; any other type leaves it read-only.
-                return TypeExportation != TypeExportationEdition.Excel ? Lanlavik.Rights.RightType.ReadRight : Lanlavik.Rights.RightType.WriteRight;
+                return TypeExportation != TypeExportationEdition.Excel ? Lanlavik.Rights.RightType.ReadOnly : Lanlavik.Rights.RightType.Update;
             }
         }
 
@@ -156,10 +156,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
                     && this.EstFichierExcelModifiable.HasValue
                     && this.EstFichierExcelModifiable.Value)
                 {
-                    return Lanlavik.Rights.RightType.WriteRight;
+                    return Lanlavik.Rights.RightType.Update;
                 }
 
-                return Lanlavik.Rights.RightType.ReadRight;
+                return Lanlavik.Rights.RightType.ReadOnly;
             }
         }
 
@@ -170,7 +170,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
         {
             get
             {
-                Lanlavik.Rights.RightType lRightType = Lanlavik.Rights.RightType.WriteRight;
+                Lanlavik.Rights.RightType lRightType = Lanlavik.Rights.RightType.Update;
 
                 // Under EstTortaliaLive the RTF choice is refused entirely, whatever the export
                 // type or the RTF flag.
@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
 
                 if (lEstTortaliaLive)
                 {
-                    lRightType = Lanlavik.Rights.RightType.IllegalRight;
+                    lRightType = Lanlavik.Rights.RightType.Hidden;
                 }
                 else
                 {
@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
                     // an Excel export, makes it read-only.
                     if ((TypeExportation == TypeExportationEdition.Excel) || (EstFormatRTFAutorise.HasValue && !EstFormatRTFAutorise.Value))
                     {
-                        lRightType = Lanlavik.Rights.RightType.ReadRight;
+                        lRightType = Lanlavik.Rights.RightType.ReadOnly;
                     }
                 }
 
@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
             {
                 // As for RTF, a null EstFormatXMLAutorise does not block XML; only an explicit
                 // false or an Excel export does. There is no EstTortaliaLive check here.
-                return (TypeExportation == TypeExportationEdition.Excel || (EstFormatXMLAutorise.HasValue && !EstFormatXMLAutorise.Value)) ? Lanlavik.Rights.RightType.ReadRight : Lanlavik.Rights.RightType.WriteRight;
+                return (TypeExportation == TypeExportationEdition.Excel || (EstFormatXMLAutorise.HasValue && !EstFormatXMLAutorise.Value)) ? Lanlavik.Rights.RightType.ReadOnly : Lanlavik.Rights.RightType.Update;
             }
         }
 
@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
             {
                 // Options that only apply to non-Excel formats become read-only once Excel is
                 // selected.
-                return TypeExportation == TypeExportationEdition.Excel ? Lanlavik.Rights.RightType.ReadRight : Lanlavik.Rights.RightType.WriteRight;
+                return TypeExportation == TypeExportationEdition.Excel ? Lanlavik.Rights.RightType.ReadOnly : Lanlavik.Rights.RightType.Update;
             }
         }
 
@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
                 // even for a PDF export with valid parameters.
                 if (ApplicationHelper.EstTortaliaLive())
                 {
-                    return Lanlavik.Rights.RightType.IllegalRight;
+                    return Lanlavik.Rights.RightType.Hidden;
                 }
 
                 // Writable only for a PDF export whose archiving parameters are explicitly valid;
@@ -242,10 +242,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
                     && EstParamArchivagePDFValide.HasValue
                     && EstParamArchivagePDFValide.Value)
                 {
-                    return Lanlavik.Rights.RightType.WriteRight;
+                    return Lanlavik.Rights.RightType.Update;
                 }
 
-                return Lanlavik.Rights.RightType.ReadRight;
+                return Lanlavik.Rights.RightType.ReadOnly;
             }
         }
 
@@ -260,7 +260,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
             {
                 if (ApplicationHelper.EstTortaliaLive())
                 {
-                    return Lanlavik.Rights.RightType.IllegalRight;
+                    return Lanlavik.Rights.RightType.Hidden;
                 }
 
                 // Same rule as archiving: PDF export and EstParamPublicationPDFValide explicitly
@@ -269,10 +269,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
                     && this.EstParamPublicationPDFValide.HasValue
                     && this.EstParamPublicationPDFValide.Value)
                 {
-                    return Lanlavik.Rights.RightType.WriteRight;
+                    return Lanlavik.Rights.RightType.Update;
                 }
 
-                return Lanlavik.Rights.RightType.ReadRight;
+                return Lanlavik.Rights.RightType.ReadOnly;
             }
         }
 
@@ -285,7 +285,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
             get
             {
                 return TypeExportation != TypeExportationEdition.PDF
-                    ? Lanlavik.Rights.RightType.ReadRight : Lanlavik.Rights.RightType.WriteRight;
+                    ? Lanlavik.Rights.RightType.ReadOnly : Lanlavik.Rights.RightType.Update;
             }
         }
 
@@ -297,7 +297,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
                 // Document storage follows the rule for the other storage options, except under
                 // EstTortaliaLive, where it is refused.
                 return ApplicationHelper.EstTortaliaLive()
-                    ? RightType.IllegalRight
+                    ? RightType.Hidden
                     : StockageHorsAutreEmplacementRightType;
             }
         }

@@ -120,7 +120,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
             }
 
             // Every other initialization makes the print quality editable again.
-            QualiteUIControlRightType = Rights.RightType.WriteRight;
+            QualiteUIControlRightType = Rights.RightType.Update;
         }
 
         #endregion

@@ -186,8 +186,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                 // The filter must cover the whole year, compared by day, with no repayment-stage
                 // filter. A stamp may not rest on partially filtered data. If no year matches the
                 // end date, only the stage condition applies.
-                if (exercice is not null && !DateHelper.IsEqualTo(filtre.DateDebut, exercice.DtDeb, DateComparisonType.Day) ||
-                    exercice is not null && !DateHelper.IsEqualTo(filtre.DateFin, exercice.DtFin, DateComparisonType.Day) ||
+                if (exercice is not null && !DateHelper.IsEqualTo(filtre.DateDebut, exercice.DtDeb, DateComparisonType.DateOnly) ||
+                    exercice is not null && !DateHelper.IsEqualTo(filtre.DateFin, exercice.DtFin, DateComparisonType.DateOnly) ||
                     filtre.StadeRemboursement != EnumStadeRemboursementEmprunt.Tous)
                 {
                     businessResult.Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntVisaModuleDonneesFiltrees, BusinessViolationLevel.Error, EmpruntsErrorsCodes.EmpruntVisaModuleDonneesFiltrees);
@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                     // A stamp dated after the filter's end date, compared by day, blocks the
                     // operation. The check is skipped when loading that stamp failed or when there
                     // is no stamp.
-                    if (businessResult.IsSuccess && dernierVisaModule != null && DateHelper.IsGreaterThan(dernierVisaModule.DateReference, filtre.DateFin, DateComparisonType.Day))
+                    if (businessResult.IsSuccess && dernierVisaModule != null && DateHelper.IsGreaterThan(dernierVisaModule.DateReference, filtre.DateFin, DateComparisonType.DateOnly))
                     {
                         businessResult.Violations.Add(BusinessErrorKindsCompta.Emprunts.EmpruntVisaModuleExistePlusRecent, BusinessViolationLevel.Error, EmpruntsErrorsCodes.EmpruntVisaModuleExistePlusRecent);
                     }

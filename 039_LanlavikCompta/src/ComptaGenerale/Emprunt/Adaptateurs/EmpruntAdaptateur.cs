@@ -1146,17 +1146,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                 empruntVisuel.MontantEmprunte = criteresCalculEcheancier.CriteresSimples.MontantEmprunte;
                 // DateTime.MinValue, compared on the date part only, stands for "not entered". In
                 // that case the screen date is left unchanged instead of showing that date.
-                if (!DateHelper.IsEqualTo(criteresCalculEcheancier.CriteresSimples.DateRealisation, DateTime.MinValue, DateComparisonType.Date))
+                if (!DateHelper.IsEqualTo(criteresCalculEcheancier.CriteresSimples.DateRealisation, DateTime.MinValue, DateComparisonType.DateOnly))
                 {
                     empruntVisuel.DateRealisation = (DateTime?)criteresCalculEcheancier.CriteresSimples.DateRealisation;
                 }
                 empruntVisuel.ModeAmortissement = criteresCalculEcheancier.CriteresSimples.ModeAmortissement;
                 empruntVisuel.Periodicite = (EnumPeriodiciteEmprunt?)criteresCalculEcheancier.CriteresSimples.PeriodiciteCapital;
-                if (!DateHelper.IsEqualTo(criteresCalculEcheancier.CriteresSimples.DatePremiereEcheanceCapital, DateTime.MinValue, DateComparisonType.Date))
+                if (!DateHelper.IsEqualTo(criteresCalculEcheancier.CriteresSimples.DatePremiereEcheanceCapital, DateTime.MinValue, DateComparisonType.DateOnly))
                 {
                     empruntVisuel.Date1ereEcheanceCapital = (DateTime?)criteresCalculEcheancier.CriteresSimples.DatePremiereEcheanceCapital;
                 }
-                if (!DateHelper.IsEqualTo(criteresCalculEcheancier.CriteresSimples.DatePremiereEcheanceInterets, DateTime.MinValue, DateComparisonType.Date))
+                if (!DateHelper.IsEqualTo(criteresCalculEcheancier.CriteresSimples.DatePremiereEcheanceInterets, DateTime.MinValue, DateComparisonType.DateOnly))
                 {
                     empruntVisuel.Date1ereEcheanceInterets = (DateTime?)criteresCalculEcheancier.CriteresSimples.DatePremiereEcheanceInterets;
                 }
@@ -1752,7 +1752,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                 ValoriserEcheanceVisuelAPartirEcheanceMetier(echVisu, ech, EnumCriteresEtendueEmprunt.Echeancier | EnumCriteresEtendueEmprunt.EcheanceEmpruntComptable | EnumCriteresEtendueEmprunt.ComplementsEcheances);
 
                 // remet a leur place les dates et statuts des echeances modifies avant la date du recalcul
-                if (DateHelper.IsLessThan(ech.EcheanceComptable.DateOrigine, dateRecalcul, DateComparisonType.Date))
+                if (DateHelper.IsLessThan(ech.EcheanceComptable.DateOrigine, dateRecalcul, DateComparisonType.DateOnly))
                 {
                     EcheanceSaisieVisuel eVisu = listeEcheancierAvantRecalcul.Find((echAvant) => GuidHelper.IsEqual(echAvant.Id, idEcheanceTempo));
                     if (eVisu != null)

@@ -295,11 +295,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
                     // A loan realised before the period start already carries an opening charge
                     // from earlier periods, so it cannot be edited here. A loan realised on or
                     // after the start date stays editable.
-                    if (DateHelper.IsLessThan(Emprunt.DateRealisation, (Module as ConsultationEmpruntModule).FiltresGlobaux.DateDebut, DateComparisonType.Date))
+                    if (DateHelper.IsLessThan(Emprunt.DateRealisation, (Module as ConsultationEmpruntModule).FiltresGlobaux.DateDebut, DateComparisonType.DateOnly))
                         return RightType.ReadOnly;
-                    return RightType.Authorized;
+                    return RightType.Update;
                 }
-                return RightType.Authorized;
+                return RightType.Update;
             }
         }
         #region date et montant des echeances

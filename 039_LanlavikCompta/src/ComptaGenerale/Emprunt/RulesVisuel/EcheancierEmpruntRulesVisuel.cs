@@ -161,7 +161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                     // applies to dates from prec's date up to, but not including, the next change
                     // date. For example, with 2% from day 1 and 3% from day 10, day 5 gives 2% and
                     // day 10 gives 3%.
-                    if (date.IsGreaterThanOrEqualTo(prec.Date.Value, DateComparisonType.FullDate) && date.IsLessThan(curr.Date.Value, DateComparisonType.FullDate))
+                    if (date.IsGreaterThanOrEqualTo(prec.Date.Value, DateComparisonType.DateAndTime) && date.IsLessThan(curr.Date.Value, DateComparisonType.DateAndTime))
                     {
                         return prec.Taux;
                     }
@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                 // A date on or after the last change date falls past the end of the loop and takes
                 // the last rate. For example, day 20 in the example above gives 3%. A date before
                 // the first change date, or an empty list, returns null.
-                if (date.IsGreaterThanOrEqualTo(prec.Date.Value, DateComparisonType.FullDate))
+                if (date.IsGreaterThanOrEqualTo(prec.Date.Value, DateComparisonType.DateAndTime))
                 {
                     return prec.Taux;
                 }
@@ -589,7 +589,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                 // The first row in sort order dated on or after the start of the financial year
                 // becomes current. If there is none, the current row is left as it is.
                 if (echeance.DateEcheance.IsGreaterThanOrEqualTo(dateDebutExercice,
-                    DateComparisonType.FullDate))
+                    DateComparisonType.DateAndTime))
                 {
                     vueEcheancier.MoveCurrentTo(echeance);
                     break;

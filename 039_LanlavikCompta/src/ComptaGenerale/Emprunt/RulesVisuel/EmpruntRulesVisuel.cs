@@ -208,7 +208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
         {
             foreach (TauxSaisieVisuelView tauxVueCourante in vueEmprunt.TauxInterets)
             {
-                tauxVueCourante.EstTauxLectureSeule = RightType.Allow;
+                tauxVueCourante.EstTauxLectureSeule = RightType.Update;
 
                 // In creation mode, or when periodicity or the rate date is missing, a rate stays
                 // editable; only existing loans are checked against the last locked due date.
@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                 {
                     if (EmpruntRules.VerifierTauxEmpruntModifiable(dateDerniereEcheanceVerrouilleeHorsReport, vueEmprunt.Periodicite.Value, tauxVueCourante.Date.Value) == false)
                     {
-                        tauxVueCourante.EstTauxLectureSeule = RightType.Deny;
+                        tauxVueCourante.EstTauxLectureSeule = RightType.Hidden;
                     }
                 }
             }

@@ -388,9 +388,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
             {
                 if (IsAdding)
                 {
-                    return RightType.Modification;
+                    return RightType.Update;
                 }
-                return RightType.LectureSeule;
+                return RightType.ReadOnly;
             }
         }
 
@@ -440,9 +440,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
             {
                 if (EstModifiable)
                 {
-                    return RightType.Modification;
+                    return RightType.Update;
                 }
-                return RightType.LectureSeule;
+                return RightType.ReadOnly;
             }
         }
 

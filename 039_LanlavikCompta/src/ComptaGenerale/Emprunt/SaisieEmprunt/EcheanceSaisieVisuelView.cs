@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                  || TypeVerrouillage == EnumTypeVerrouillageEcheanceEmprunt.SeulementCapitalEtInterets)
                     return RightType.ReadOnly;
 
-                return RightType.FullAccess;
+                return RightType.Update;
             }
         }
 
@@ -154,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                     | EnumTypeVerrouillageEcheanceEmprunt.AucunVerrouSaufStatut
                     | EnumTypeVerrouillageEcheanceEmprunt.SeulementCapitalEtInterets)
                     == (EnumTypeVerrouillageEcheanceEmprunt.AucunVerrou | EnumTypeVerrouillageEcheanceEmprunt.AucunVerrouSaufStatut | EnumTypeVerrouillageEcheanceEmprunt.SeulementCapitalEtInterets))
-                    return RightType.FullAccess;
+                    return RightType.Update;
 
                 return RightType.ReadOnly;
             }
@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                     | EnumTypeVerrouillageEcheanceEmprunt.AucunVerrouSaufStatut
                     | EnumTypeVerrouillageEcheanceEmprunt.SeulementCapitalEtInterets)
                     == (EnumTypeVerrouillageEcheanceEmprunt.AucunVerrou | EnumTypeVerrouillageEcheanceEmprunt.AucunVerrouSaufStatut | EnumTypeVerrouillageEcheanceEmprunt.SeulementCapitalEtInterets))
-                    return RightType.FullAccess;
+                    return RightType.Update;
 
                 return RightType.ReadOnly;
             }
@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                     | EnumTypeVerrouillageEcheanceEmprunt.AucunVerrouSaufStatut
                     | EnumTypeVerrouillageEcheanceEmprunt.SeulementCapitalEtInterets)
                     == (EnumTypeVerrouillageEcheanceEmprunt.AucunVerrou | EnumTypeVerrouillageEcheanceEmprunt.AucunVerrouSaufStatut | EnumTypeVerrouillageEcheanceEmprunt.SeulementCapitalEtInterets))
-                    return RightType.FullAccess;
+                    return RightType.Update;
 
                 return RightType.ReadOnly;
             }
@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                     | EnumTypeVerrouillageEcheanceEmprunt.AucunVerrouSaufStatut
                     | EnumTypeVerrouillageEcheanceEmprunt.SeulementCapitalEtInterets)
                     == (EnumTypeVerrouillageEcheanceEmprunt.AucunVerrou | EnumTypeVerrouillageEcheanceEmprunt.AucunVerrouSaufStatut | EnumTypeVerrouillageEcheanceEmprunt.SeulementCapitalEtInterets))
-                    return RightType.FullAccess;
+                    return RightType.Update;
 
                 return RightType.ReadOnly;
             }
@@ -214,7 +214,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                     | EnumTypeVerrouillageEcheanceEmprunt.AucunVerrouSaufStatut
                     | EnumTypeVerrouillageEcheanceEmprunt.SeulementCapitalEtInterets)
                     == (EnumTypeVerrouillageEcheanceEmprunt.AucunVerrou | EnumTypeVerrouillageEcheanceEmprunt.AucunVerrouSaufStatut | EnumTypeVerrouillageEcheanceEmprunt.SeulementCapitalEtInterets))
-                    return RightType.FullAccess;
+                    return RightType.Update;
 
                 return RightType.ReadOnly;
             }
@@ -229,7 +229,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 // edited when there is no lock at all.
                 if (TypeVerrouillage == EnumTypeVerrouillageEcheanceEmprunt.AucunVerrou
                  && TypeVerrouillage != EnumTypeVerrouillageEcheanceEmprunt.AucunVerrouSaufStatut)
-                    return RightType.FullAccess;
+                    return RightType.Update;
 
                 return RightType.ReadOnly;
             }

@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                     // tier must fall strictly after the proposed first capital repayment date.
                     for (int i = 1; i < e.EntityView.Paliers.Count; i++)
                     {
-                        if (DateHelper.IsLessThanOrEqualTo(e.EntityView.Paliers[i].Date, new DateTime?(e.ProposedValue.Value), DateComparisonType.Date))
+                        if (DateHelper.IsLessThanOrEqualTo(e.EntityView.Paliers[i].Date, new DateTime?(e.ProposedValue.Value), DateComparisonType.DateOnly))
                         {
                             vPalierResult.Violations.Add(BusinessErrorKindsCompta.Emprunts.Date1ereEcheanceCapitalIncorrectInferieureDatePalier, BusinessViolationLevel.Error, EmpruntsErrorsCodes.Date1ereEcheanceCapitalIncorrectInferieureDatePalier);
                             // One violation is enough to reject the date, so the scan stops at the

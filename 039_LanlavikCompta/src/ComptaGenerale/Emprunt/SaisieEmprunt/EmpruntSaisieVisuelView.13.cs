@@ -236,11 +236,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                     // have values at this point.
                     if (Rules.EmpruntRules.VerifierTauxEmpruntModifiable(this.DateDerniereEcheanceVerrouilleeHorsReport, this.Periodicite.Value, e.EntityView.Date.Value))
                     {
-                        e.EntityView.EstTauxLectureSeule = global::Lanlavik.Rights.RightType.Write;
+                        e.EntityView.EstTauxLectureSeule = global::Lanlavik.Rights.RightType.Update;
                     }
                     else
                     {
-                        e.EntityView.EstTauxLectureSeule = global::Lanlavik.Rights.RightType.Read;
+                        e.EntityView.EstTauxLectureSeule = global::Lanlavik.Rights.RightType.ReadOnly;
                     }
                 }
             }

@@ -518,7 +518,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -534,7 +534,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -550,7 +550,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -566,7 +566,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -582,7 +582,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -598,7 +598,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -614,7 +614,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -700,7 +700,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -716,7 +716,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -944,7 +944,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }

@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                                         periodicite = Periodicite;
                                         // The rules result is rounded half-up to 2 decimals here,
                                         // whatever the file's own amount precision is.
-                                        result = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundHalfUp, CaracteristiquesEmpruntExterneRules.CalculerMontantVersementConstant(periodicite.Value, TypePaiementInterets, periodesAmorties, (MontantEmprunte).Value, (this.TauxInterets[0].Taux).Value), 2);
+                                        result = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, CaracteristiquesEmpruntExterneRules.CalculerMontantVersementConstant(periodicite.Value, TypePaiementInterets, periodesAmorties, (MontantEmprunte).Value, (this.TauxInterets[0].Taux).Value), 2);
                                     }
                                 }
                             }
@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                                         // Same computation as the unforced branch. It can still
                                         // yield null, and in that case null is stored and the seed
                                         // is attempted again on the next read.
-                                        montant = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundHalfUp, CaracteristiquesEmpruntExterneRules.CalculerMontantVersementConstant(periodicite.Value, TypePaiementInterets, periodesAmorties, (MontantEmprunte).Value, (this.TauxInterets[0].Taux).Value), 2);
+                                        montant = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, CaracteristiquesEmpruntExterneRules.CalculerMontantVersementConstant(periodicite.Value, TypePaiementInterets, periodesAmorties, (MontantEmprunte).Value, (this.TauxInterets[0].Taux).Value), 2);
                                     }
                                 }
                             }
@@ -141,7 +141,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                             || this.EstEmpruntNonModifiable)) {
                     return Lanlavik.Rights.RightType.Hidden;
                 }
-                return Lanlavik.Rights.RightType.Modifiable;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         
@@ -156,7 +156,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
             get {
                 if (Date1ereEcheanceCapital.HasValue) {
                     if ((Date1ereEcheanceCapital.Value.Day == DateTime.DaysInMonth(Date1ereEcheanceCapital.Value.Year, Date1ereEcheanceCapital.Value.Month))) {
-                        return Lanlavik.Rights.RightType.Modifiable;
+                        return Lanlavik.Rights.RightType.Update;
                     }
                 }
                 return Lanlavik.Rights.RightType.Hidden;
@@ -309,7 +309,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                 if ((ModeAmortissement != EnumModeAmortissementEmprunt.Constant)) {
                     return Lanlavik.Rights.RightType.Hidden;
                 }
-                return Lanlavik.Rights.RightType.Modifiable;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         
@@ -324,7 +324,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                 if (InclusionAssuranceVersementConstant) {
                     return Lanlavik.Rights.RightType.Hidden;
                 }
-                return Lanlavik.Rights.RightType.Modifiable;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         
@@ -335,7 +335,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                 if (InclusionAssuranceVersementConstant) {
                     return Lanlavik.Rights.RightType.Hidden;
                 }
-                return Lanlavik.Rights.RightType.Modifiable;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         
@@ -358,7 +358,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                 if (disabled) {
                     return Lanlavik.Rights.RightType.Hidden;
                 }
-                return Lanlavik.Rights.RightType.Modifiable;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         
@@ -369,7 +369,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                 if ((ModeAmortissement != EnumModeAmortissementEmprunt.Constant)) {
                     return Lanlavik.Rights.RightType.Hidden;
                 }
-                return Lanlavik.Rights.RightType.Modifiable;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         
@@ -380,7 +380,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                 if (InclusionAutresFraisVersementConstant) {
                     return Lanlavik.Rights.RightType.Hidden;
                 }
-                return Lanlavik.Rights.RightType.Modifiable;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         
@@ -391,7 +391,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                 if (InclusionAutresFraisVersementConstant) {
                     return Lanlavik.Rights.RightType.Hidden;
                 }
-                return Lanlavik.Rights.RightType.Modifiable;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         
@@ -409,7 +409,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                 if (disabled) {
                     return Lanlavik.Rights.RightType.Hidden;
                 }
-                return Lanlavik.Rights.RightType.Modifiable;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         
@@ -431,7 +431,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                 if (disabled) {
                     return Lanlavik.Rights.RightType.Hidden;
                 }
-                return Lanlavik.Rights.RightType.Modifiable;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         
@@ -453,7 +453,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                 if (disabled) {
                     return Lanlavik.Rights.RightType.Hidden;
                 }
-                return Lanlavik.Rights.RightType.Modifiable;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         
@@ -474,7 +474,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                 if (disabled) {
                     return Lanlavik.Rights.RightType.Hidden;
                 }
-                return Lanlavik.Rights.RightType.Modifiable;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         
@@ -492,7 +492,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt {
                 if (disabled) {
                     return Lanlavik.Rights.RightType.Hidden;
                 }
-                return Lanlavik.Rights.RightType.Modifiable;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         

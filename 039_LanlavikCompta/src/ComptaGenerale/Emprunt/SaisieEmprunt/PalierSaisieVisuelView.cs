@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 if (EmpruntRulesVisuel.EstDateSaisiePalierModifiable(this))
                     return Lanlavik.Rights.RightType.Update;
 
-                return Lanlavik.Rights.RightType.Read;
+                return Lanlavik.Rights.RightType.ReadOnly;
             }
         }
 

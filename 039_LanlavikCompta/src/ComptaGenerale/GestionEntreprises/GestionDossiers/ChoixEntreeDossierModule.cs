@@ -748,7 +748,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             }
             else
             {
-                MessageTropDonneesRightType = RightType.Read;
+                MessageTropDonneesRightType = RightType.ReadOnly;
                 // on renvoie une liste vide pour ne pas afficher des dossiers d'un autre collaborateur
                 return new List<EntiteChoixEntreprise>();
             }
@@ -1033,7 +1033,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             {
                 if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.BaseGestionCommerciale)
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
                 else
                 {

@@ -126,7 +126,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         {
             // Outside the GI entry the field is hidden (NoAccess) rather than editable; from GI it
             // is shown read-only.
-            return estDepuisApplicationGI ? RightType.Readonly : RightType.NoAccess;
+            return estDepuisApplicationGI ? RightType.ReadOnly : RightType.Hidden;
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         {
             // From GI, an empty or null category still gives NoAccess, so the field only appears
             // when GI supplied a value.
-            return estDepuisApplicationGI && !string.IsNullOrEmpty(categRevenu) ? RightType.Readonly : RightType.NoAccess;
+            return estDepuisApplicationGI && !string.IsNullOrEmpty(categRevenu) ? RightType.ReadOnly : RightType.Hidden;
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         public static RightType DonnerDroitsTypeDossier(bool estDepuisApplicationGI, TypeDossier? typeDossier)
         {
             // A null type hides the field even from GI.
-            return estDepuisApplicationGI && typeDossier.HasValue ? RightType.Readonly : RightType.NoAccess;
+            return estDepuisApplicationGI && typeDossier.HasValue ? RightType.ReadOnly : RightType.Hidden;
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         {
             // Both dates must be present for the fiscal year to show read-only; one missing date
             // hides both.
-            return estDepuisApplicationGI && dateDeb != null && dateFin != null ? RightType.Readonly : RightType.NoAccess;
+            return estDepuisApplicationGI && dateDeb != null && dateFin != null ? RightType.ReadOnly : RightType.Hidden;
         }
 
         /// <summary>

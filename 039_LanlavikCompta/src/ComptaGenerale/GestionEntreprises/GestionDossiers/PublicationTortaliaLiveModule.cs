@@ -177,7 +177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // the file throws.
             try
             {
-                wait.Start(WaitDialogMode.Animation);
+                wait.Start(WaitDialogMode.Animate);
                 wait.Status = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.GestionEntreprises.GestionDossiers.PublicationTortaliaLiveForm.BarProgression", CultureInfo.CurrentUICulture);
                 var pilote = FabriquePiloteEchangePlateformeTortaliaLiveClient.FabriquerPiloteEnvoi(EntreeComptaUIContext.DefaultContext.IdDomaine, EntreeComptaUIContext.DefaultContext.UtilisateurId);
                 resultatPublication.Merge(pilote);

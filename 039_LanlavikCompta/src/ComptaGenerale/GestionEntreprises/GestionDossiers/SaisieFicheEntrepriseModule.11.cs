@@ -171,12 +171,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // The billing-control flag is cleared on every recalculation of the right, whatever
             // the outcome.
             this._estControleFacturationAFaireCO = false;
-            RightType rightTypeEstDossierUtiliseCO = RightType.Inapplicable;
+            RightType rightTypeEstDossierUtiliseCO = RightType.None;
             // The field is editable only in the Live application without the licence flag. In
             // every other case it is Inapplicable, whatever its value.
             if (estTortaliaLive && !estLicenceLiveAuxiliaire)
             {
-                rightTypeEstDossierUtiliseCO = RightType.Write;
+                rightTypeEstDossierUtiliseCO = RightType.Update;
                 if (entrepriseUI.Comptabilite.EstDossierUtiliseComptabilite.HasValue)
                 {
                     // Once the record is marked as using the accounting application, the field
@@ -196,10 +196,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // Mirrors the CO method for the billing field. The same flag reset and the same rules
             // apply.
             this._estControleFacturationAFaireGC = false;
-            RightType rightTypeEstDossierUtiliseGC = RightType.Inapplicable;
+            RightType rightTypeEstDossierUtiliseGC = RightType.None;
             if (estTortaliaLive && !estLicenceLiveAuxiliaire)
             {
-                rightTypeEstDossierUtiliseGC = RightType.Write;
+                rightTypeEstDossierUtiliseGC = RightType.Update;
                 if (entrepriseUI.Comptabilite.EstDossierUtiliseFacturation.HasValue)
                 {
                     // A true value locks the field as read-only. False or null leaves it writable.
@@ -218,10 +218,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             var estModuleElreNexActif = DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.ElreNex);
             // A function right that is absent is treated as not Write, because GetValueOrDefault
             // is compared with Write.
-            var avecDroitElreNex = FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Dossier.DossierLieElreNex).GetValueOrDefault() == RightType.Write;
+            var avecDroitElreNex = FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Dossier.DossierLieElreNex).GetValueOrDefault() == RightType.Update;
             // Write requires both the ElreNex licence module and the Write function right.
             // Otherwise the field is read-only, never Inapplicable.
-            entrepriseUI.Comptabilite.DossierLieElreNexRightType = (estModuleElreNexActif && avecDroitElreNex) ? RightType.Write : RightType.ReadOnly;
+            entrepriseUI.Comptabilite.DossierLieElreNexRightType = (estModuleElreNexActif && avecDroitElreNex) ? RightType.Update : RightType.ReadOnly;
         }
 
         /// <summary>
@@ -384,7 +384,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             if (SavCodeForm.AskSavCode())
             {
                 // On déverrouille l'immatriculation, l'identification et le libellé
-                e.EntityView.MettreAJourAccessibiliteIdentification(e.EntityView.CurrentItem, RightType.Write, RightType.Write, RightType.Write);
+                e.EntityView.MettreAJourAccessibiliteIdentification(e.EntityView.CurrentItem, RightType.Update, RightType.Update, RightType.Update);
             }
         }
         #endregion

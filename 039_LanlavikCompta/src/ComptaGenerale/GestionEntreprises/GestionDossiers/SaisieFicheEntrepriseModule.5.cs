@@ -150,7 +150,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 				// Partner entry is read-write only when the user holds the partner-settings right;
 				// otherwise it is read-only.
 				return (ManagerDroitsCompta.Droit(Common.IdentifiantsFonctionnalites.Parametres.SaisiePartenaires) ?
-					RightType.ReadWrite : RightType.ReadOnly);
+					RightType.Update : RightType.ReadOnly);
 			}
 		}
 		#endregion
@@ -209,7 +209,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 				// No company exists yet: a new item is created and identification, registration
 				// and the third group are all left editable.
 				Manager.Add();
-				MettreAJourAccessibiliteIdentification(CurrentItem, RightType.ReadWrite, RightType.ReadWrite, RightType.ReadWrite);
+				MettreAJourAccessibiliteIdentification(CurrentItem, RightType.Update, RightType.Update, RightType.Update);
 			}
 			else
 			{
@@ -247,8 +247,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 				// Identification stays editable only for a legal entity whose legal category is
 				// still empty, and registration only while the SIRET is empty; once filled in,
 				// they become read-only.
-				var droitIdentification = CurrentItem.Identification.TypeEntreprise == TypeDenomination.PersonneMorale && string.IsNullOrEmpty(CurrentItem.Identification.CategorieJuridique) ? RightType.ReadWrite : RightType.ReadOnly;
-				var droitImmatriculation = string.IsNullOrEmpty(CurrentItem.Immatriculation.Siret) ? RightType.ReadWrite : RightType.ReadOnly;
+				var droitIdentification = CurrentItem.Identification.TypeEntreprise == TypeDenomination.PersonneMorale && string.IsNullOrEmpty(CurrentItem.Identification.CategorieJuridique) ? RightType.Update : RightType.ReadOnly;
+				var droitImmatriculation = string.IsNullOrEmpty(CurrentItem.Immatriculation.Siret) ? RightType.Update : RightType.ReadOnly;
 				MettreAJourAccessibiliteIdentification(CurrentItem, droitIdentification, droitImmatriculation, RightType.ReadOnly);
 				CheckBusinessResult(CompleterEntrepriseImage(CurrentItem.Images));
 

@@ -157,10 +157,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
                 // The file label field can be edited only when the label is present. An empty
                 // label gives NoAccess to that field.
                 RightType droit = string.IsNullOrEmpty(CurrentItem.Comptabilite.LibelleDossierTortalia) ?
-                    RightType.NoAccess : RightType.ReadWrite;
+                    RightType.Hidden : RightType.Update;
                 MettreAJourAccessibiliteIdentification(
                     CurrentItem,
-                    RightType.ReadWrite, RightType.ReadWrite, droit);
+                    RightType.Update, RightType.Update, droit);
                 // The trace is sent only after a successful save, and only when the client
                 // e-invoicing type differs from the value at load.
                 TracerPlateformeFactureElectronique(entreprise.EntrepriseCFGIP.Description.InformationsComptables.TypeFacturationElectroniqueClientId);

@@ -382,7 +382,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 			// is hidden.
 			e.Accept = !voirUniquementParticipationsPresentes ||
 					   (e.EntityView.Juridique != null && (!e.EntityView.Juridique.DateSortie.HasValue || 
-					   DateHelper.IsGreaterThanOrEqualTo(e.EntityView.Juridique.DateSortie, EntreeComptaUIContext.DefaultContext.DateJour, DateComparisonType.IgnoreTime)));
+					   DateHelper.IsGreaterThanOrEqualTo(e.EntityView.Juridique.DateSortie, EntreeComptaUIContext.DefaultContext.DateJour, DateComparisonType.DateOnly)));
 		}
 		#endregion
 

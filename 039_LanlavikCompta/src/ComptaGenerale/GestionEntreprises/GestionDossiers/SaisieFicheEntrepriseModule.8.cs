@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             e.Accept = (!voirUniquementAssociesPresents ||
                         (e.EntityView.Juridique is not null &&
                          (!e.EntityView.Juridique.DateSortie.HasValue ||
-                          DateHelper.IsGreaterThanOrEqualTo(e.EntityView.Juridique.DateSortie, UIContextBase<EntreeComptaUIContext>.DefaultContext.DateJour, DateComparisonType.Date))));
+                          DateHelper.IsGreaterThanOrEqualTo(e.EntityView.Juridique.DateSortie, UIContextBase<EntreeComptaUIContext>.DefaultContext.DateJour, DateComparisonType.DateOnly))));
         }
 
         #region Commandes

@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 			else
 			{
 				// Outside a dialog the partner lookup is limited to read rights.
-				Module.RightTypeLookupTiers = Rights.RightType.Read;
+				Module.RightTypeLookupTiers = Rights.RightType.ReadOnly;
 			}
 		}
 

@@ -324,7 +324,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 RightType rightTypeZoneLibre1 = RightType.Hidden;
                 if (!String.IsNullOrEmpty(this.LibelleZoneLibre1))
                 {
-                    rightTypeZoneLibre1 = RightType.Normal;
+                    rightTypeZoneLibre1 = RightType.Update;
                 }
                 return rightTypeZoneLibre1;
             }
@@ -341,7 +341,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 RightType rightTypeZoneLibre2 = RightType.Hidden;
                 if (!String.IsNullOrEmpty(this.LibelleZoneLibre2))
                 {
-                    rightTypeZoneLibre2 = RightType.Normal;
+                    rightTypeZoneLibre2 = RightType.Update;
                 }
                 return rightTypeZoneLibre2;
             }
@@ -358,7 +358,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 RightType rightTypeZoneLibre3 = RightType.Hidden;
                 if (!String.IsNullOrEmpty(this.LibelleZoneLibre3))
                 {
-                    rightTypeZoneLibre3 = RightType.Normal;
+                    rightTypeZoneLibre3 = RightType.Update;
                 }
                 return rightTypeZoneLibre3;
             }
@@ -377,11 +377,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
             {
                 RightType rightTypeZoneLibre;
                 // The free-field group is visible as soon as one of the three fields has a label.
-                if (this.ZoneLibre1RightType == RightType.Normal ||
-                    this.ZoneLibre2RightType == RightType.Normal ||
-                    this.ZoneLibre3RightType == RightType.Normal)
+                if (this.ZoneLibre1RightType == RightType.Update ||
+                    this.ZoneLibre2RightType == RightType.Update ||
+                    this.ZoneLibre3RightType == RightType.Update)
                 {
-                    rightTypeZoneLibre = RightType.Normal;
+                    rightTypeZoneLibre = RightType.Update;
                 }
                 else
                 {
@@ -1105,7 +1105,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 // Le tiers appartient au dossier courant donc on lui donne le droit de le modifier
                 if (GuidHelper.IsEqual(this.CurrentItem.PerimetreId, this.PerimetreDossierId))
                 {
-                    this.CurrentItem.DroitModificationTiers = RightType.Normal;   
+                    this.CurrentItem.DroitModificationTiers = RightType.Update;   
                 }
                 else // Le tiers n'appartient pas au dossier courant donc on ne peut pas le modifier
                 {

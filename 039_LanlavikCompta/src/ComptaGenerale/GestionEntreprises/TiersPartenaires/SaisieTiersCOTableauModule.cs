@@ -497,7 +497,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 // right when EstTableauEnModification changes.
                 if (this.EstTableauEnModification)
                 {
-                    return RightType.CanChange;
+                    return RightType.Update;
                 }
                 else
                 {

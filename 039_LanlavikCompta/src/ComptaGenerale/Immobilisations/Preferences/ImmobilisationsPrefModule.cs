@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.Preferences
         /// </summary>
         private RightType LectureSeulSiImmoDesactive()
         {
-            RightType rightType = RightType.FullPermissionRight;
+            RightType rightType = RightType.Update;
 
             // Loads the general preferences of the current folder on every call, so each folder
             // load reads fresh values.
@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.Preferences
                 // says.
                 if (!ApplicationHelper.TryIsEmployeeMachine() && !ModuleAccesImmobilisationsVersWebRules.EstActivable(brPrefGenerale.Value))
                 {
-                    rightType = RightType.ReadOnlyAllowedRight;
+                    rightType = RightType.ReadOnly;
                 }
             }
             else

@@ -155,11 +155,11 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Listes
             get
             {
                 if (EstGestionEtalon)
-                    return RightType.Read;
+                    return RightType.ReadOnly;
 
                 // Denies access to the reference data whenever reference management is off, hiding
                 // that list from the user.
-                return RightType.DenyAccess;
+                return RightType.Hidden;
             }
         }
 

@@ -408,7 +408,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.UIControls
 
         private void ChargerModeSaisie()
         {
-            FunctionManager.SetOverrideRightType(this, RightType.Write);
+            FunctionManager.SetOverrideRightType(this, RightType.Update);
         }
 
         private void ChargerModeAffichage()

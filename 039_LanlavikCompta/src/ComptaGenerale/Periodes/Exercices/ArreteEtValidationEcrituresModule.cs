@@ -194,7 +194,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             get
             {
                 // The save text is visible only for that edition; elsewhere it is hidden.
-                RightType result = ApplicationHelper.EstTortaliaLive() ? RightType.None : RightType.Hide;
+                RightType result = ApplicationHelper.EstTortaliaLive() ? RightType.None : RightType.Hidden;
                 return result;
             }
         }

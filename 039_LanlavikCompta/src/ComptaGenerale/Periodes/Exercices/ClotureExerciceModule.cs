@@ -140,7 +140,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 				// every other combination shows it.
 				if (!ApplicationHelper.EstModeFAH || ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.ModeInterne)
 				{
-					return RightType.Setted;
+					return RightType.Update;
 				} 
 				return RightType.None;
 			}
@@ -726,9 +726,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			{
 				if (CurrentItem != null && CurrentItem.ListeConsultationExercice.CurrentItem != null && CurrentItem.ParamContexteCloture.EstSelectionnableClotureProvisoire)
 				{
-					return RightType.Authorized;
+					return RightType.Update;
 				}
-				return RightType.Setted;
+				return RightType.Update;
 			}
 		}
 
@@ -746,10 +746,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     // provisional flag counts as not closed.
                     if (CurrentItem.ListeConsultationExercice.CurrentItem.Exercice.EstClosProvisoire.HasValue)
                     {
-                        return CurrentItem.ListeConsultationExercice.CurrentItem.Exercice.EstClosProvisoire.Value ? RightType.Authorized : RightType.Setted;
+                        return CurrentItem.ListeConsultationExercice.CurrentItem.Exercice.EstClosProvisoire.Value ? RightType.Update : RightType.Update;
                     }
                 }
-                return RightType.Setted;
+                return RightType.Update;
             }
         }
 
@@ -776,9 +776,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 					&& CurrentItem.ParamContexteCloture.EstSelectionnableClotureImmos
 					&& !Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations.ModuleAccesImmobilisationsVersWebRules.EstActivable(PreferencesGenerale))
 				{
-					return RightType.Authorized;
+					return RightType.Update;
 				}
-				return RightType.Setted;
+				return RightType.Update;
 			}
 		}
 
@@ -821,9 +821,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 					&& (CurrentItem.ListeConsultationExercice.CurrentItem.Exercice.EstClosStocksVVP == false)
 					&& CurrentItem.ParamContexteCloture.EstSelectionnableClotureStocks)
 				{
-					return RightType.Authorized;
+					return RightType.Update;
 				}
-				return RightType.Setted;
+				return RightType.Update;
 			}
 		}
 
@@ -847,9 +847,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 					&& (CurrentItem.ListeConsultationExercice.CurrentItem.Exercice.EstClosEmpruntVVP == false)
 					&& CurrentItem.ParamContexteCloture.EstSelectionnableClotureEmprunts)
 				{
-					return RightType.Authorized;
+					return RightType.Update;
 				}
-				return RightType.Setted;
+				return RightType.Update;
 			}
 		}
 
@@ -866,9 +866,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 					&& CurrentItem.ListeConsultationExercice.CurrentItem != null
 					&& CurrentItem.ParamContexteCloture.EstSelectionnableArreteMensuel)
 				{
-					return RightType.Authorized;
+					return RightType.Update;
 				}
-				return RightType.Setted;
+				return RightType.Update;
 			}
 		}
 
@@ -886,9 +886,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 					&& CurrentItem.ParamContexteCloture.EstSelectionnableClotureExercice
 					&& ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Cloture.Cloturer))
 				{
-					return RightType.Authorized;
+					return RightType.Update;
 				}
-				return RightType.Setted;
+				return RightType.Update;
 			}
 		}
 
@@ -911,9 +911,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 					&& CurrentItem.ListeConsultationExercice.CurrentItem != null
 					&& CurrentItem.ParamContexteCloture.EstSelectionnableValidationDefinitive)
 				{
-					return RightType.Authorized;
+					return RightType.Update;
 				}
-				return RightType.Setted;
+				return RightType.Update;
 			}
 		}
 
@@ -934,11 +934,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 					List<ConsultationExercice> listeConsultationExercicesActifs = CurrentEntity.ListeConsultationExercice.FindAll(l => l.Exercice.EtatExerciceId.Equals(EtatExercice.Actif));
 					if ((listeConsultationExercicesActifs != null) && (listeConsultationExercicesActifs.Count > 1))
 					{
-						return RightType.Setted;
+						return RightType.Update;
 					}
-					return RightType.Authorized;
+					return RightType.Update;
 				}
-				return RightType.Setted;
+				return RightType.Update;
 			}
 		}
 

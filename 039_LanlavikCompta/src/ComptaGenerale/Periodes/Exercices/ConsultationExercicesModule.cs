@@ -321,7 +321,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
             	// selected.
             	if (CurrentItems == null || CurrentItems.CurrentItem == null || !ExerciceRules.EstExerciceSupprime(CurrentItems.CurrentItem.Entity.Exercice))
 				{
-					return RightType.Full;
+					return RightType.Update;
 				}
 				return RightType.ReadOnly;
 			}
@@ -339,7 +339,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
                 // follows the monthly close rule.
                 if (DroitsRules.EstExport(ClientContext.Current.InstalledLicence.Country))
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 				return DroitAccessArreteMensuel;
 			}
@@ -356,7 +356,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 				if (CurrentItems.CurrentItem != null 
                     && CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Actif)
 				{
-					return RightType.Full;
+					return RightType.Update;
 				}
 
                 return RightType.ReadOnly;
@@ -374,7 +374,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 				if (CurrentItems.CurrentItem != null
 					&& CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Actif)
                 {
-					return RightType.Full;
+					return RightType.Update;
                 }
 
 				return RightType.ReadOnly;
@@ -415,7 +415,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					|| !ApplicationHelper.EstInteropAutorise
 					|| ModuleAccesImmobilisationsVersWebRules.EstActivable(PreferencesGenerale))
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 
 				if (CurrentItems.CurrentItem != null)
@@ -461,7 +461,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 						&& !DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Contrats))
 					|| (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel && ApplicationHelper.EstModeFAH))
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 
 				if (CurrentItems.CurrentItem != null)
@@ -484,7 +484,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 				if (!DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Stocks)
 					|| !ApplicationHelper.EstInteropAutorise)
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 
 				if (CurrentItems.CurrentItem != null)
@@ -509,7 +509,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 
@@ -526,7 +526,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 
@@ -543,7 +543,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 
@@ -560,7 +560,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 

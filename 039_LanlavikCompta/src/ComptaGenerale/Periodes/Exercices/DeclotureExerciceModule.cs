@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         ///     - D si le module IMMO est présent en licence mais que l'utilisateur a coché l'option de masquer la visibilité WEB
         ///     - V si le module IMMO + WEB est présent en licence
         public RightType DroitDeclotureModuleImmobilisations => DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Immobilisations) && (!ApplicationHelper.EstModeFAH || ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.FAH_ModeFonctionnement2) ?
-                ModuleAccesImmobilisationsVersWebRules.EstActivable(this.PreferencesGenerale) ? RightType.Visible : RightType.Disabled
+                ModuleAccesImmobilisationsVersWebRules.EstActivable(this.PreferencesGenerale) ? RightType.Update : RightType.ReadOnly
                 : RightType.Hidden;
 
         /// <summary>
@@ -255,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         /// </summary>
         public static RightType ColonneNonDispoFAHRightType => ApplicationHelper.EstModeFAH && ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.FAH_ModeFonctionnement2 ?
                 RightType.Hidden
-                : RightType.Visible;
+                : RightType.Update;
 
         /// <summary>
         /// Retourne RightType : 
@@ -263,7 +263,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         ///     - D sinon
         /// </summary>
         public static RightType DroitDeclotureModuleStocks => DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Stocks) && (!ApplicationHelper.EstModeFAH || ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.FAH_ModeFonctionnement2) ?
-                RightType.Disabled
+                RightType.ReadOnly
                 : RightType.Hidden;
 
         /// <summary>
@@ -273,7 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         /// </summary>
         public static RightType DroitDeclotureModuleEmpruntsContrats => (DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Emprunts) || 
             DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Contrats)) && (!ApplicationHelper.EstModeFAH || ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.FAH_ModeFonctionnement2) ?
-                RightType.Visible
+                RightType.Update
                 : RightType.Hidden;
 
         /// <summary>

@@ -119,8 +119,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         /// </summary>
         public void InitialiserContexte(ContexteModificationExercice contexte)
         {
-            this.EstDateDebutModifiable = RightType.NoAccess;
-            this.EstDateFinModifiable = RightType.NoAccess;
+            this.EstDateDebutModifiable = RightType.Hidden;
+            this.EstDateFinModifiable = RightType.Hidden;
 
             this.MessageModificationDatesExoVisibility = Visibility.Collapsed;
             this.MessageModificationDatesExo = string.Empty;
@@ -192,14 +192,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 // No right returned, or any right other than Full, leaves both dates locked.
                 if (droit != null && droit.HasValue)
                 {
-                    if (droit.Value.Equals(RightType.Full))
+                    if (droit.Value.Equals(RightType.Update))
                     {
                         // C'est bon, l'utilisateur peut modifier les dates
-                        if (ExerciceRules.EstDateDebutExerciceModifiable(this.CurrentEntity.ExerciceN, br.Value)) { this.EstDateDebutModifiable = RightType.Full; }
+                        if (ExerciceRules.EstDateDebutExerciceModifiable(this.CurrentEntity.ExerciceN, br.Value)) { this.EstDateDebutModifiable = RightType.Update; }
 
                         // With Full rights the end date is always editable, but the start date
                         // also needs ExerciceRules to allow it for this year against the list.
-                        this.EstDateFinModifiable = RightType.Full;
+                        this.EstDateFinModifiable = RightType.Update;
                     }
                 }
             }

@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
                     // The message depends on whether the year is shortened or extended, and the
                     // new end date is shown in it.
-                    if (DateHelper.IsLessThan(exerciceAvecModification.DtFin, exerciceSansModification.DtFin, DateComparisonType.Date))
+                    if (DateHelper.IsLessThan(exerciceAvecModification.DtFin, exerciceSansModification.DtFin, DateComparisonType.DateOnly))
                     {
                         message += "MsgConfirmationEcrDansTransitionC";
                     }
@@ -161,7 +161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     // (il y a besoin d'un cache a jour)
                     if (exerciceAvecModification != null
                         && exerciceSuivant != null
-                        && !DateHelper.IsEqualTo(exerciceSansModification.DtFin, exerciceAvecModification.DtFin, DateComparisonType.Date))
+                        && !DateHelper.IsEqualTo(exerciceSansModification.DtFin, exerciceAvecModification.DtFin, DateComparisonType.DateOnly))
                     {
                         contexte.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).InvaliderCache();
                         retour.Merge(GEDHelper.CorrigerEmplacementGEFSuiteDeplacementEcritures(exerciceAvecModification.DossierId, exerciceAvecModification.Id, exerciceSuivant.Id));

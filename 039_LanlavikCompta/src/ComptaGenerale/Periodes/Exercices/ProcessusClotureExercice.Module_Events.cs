@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 if (this.CurrentItem.AffectationResultatUI != null)
                 {
-                    this.CurrentItem.AffectationResultatUI.EstAccessibleAffectationResultatsVVP = Lanlavik.Rights.RightType.Modifiable;
+                    this.CurrentItem.AffectationResultatUI.EstAccessibleAffectationResultatsVVP = Lanlavik.Rights.RightType.Update;
                 }
             }
             else
@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     // BeginEdit is called before writing so the changes go through the entity's
                     // edit cycle; the shown branch only does this when hiding.
                     this.CurrentItem.AffectationResultatUI.BeginEdit();
-                    this.CurrentItem.AffectationResultatUI.EstAccessibleAffectationResultatsVVP = Lanlavik.Rights.RightType.Invisible;
+                    this.CurrentItem.AffectationResultatUI.EstAccessibleAffectationResultatsVVP = Lanlavik.Rights.RightType.Hidden;
                     this.CurrentItem.AffectationResultatUI.EstAffectationResultat = false;
                 }
 
@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 if (this.CurrentItem.AffectationResultatUI != null)
                 {
                     this.CurrentItem.AffectationResultatUI.BeginEdit();
-                    this.CurrentItem.AffectationResultatUI.EstAccessibleAffectationResultatsVVP = Lanlavik.Rights.RightType.Invisible;
+                    this.CurrentItem.AffectationResultatUI.EstAccessibleAffectationResultatsVVP = Lanlavik.Rights.RightType.Hidden;
                     this.CurrentItem.AffectationResultatUI.EstAffectationResultat = false;
                 }
             }

@@ -79,8 +79,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Listes
                 {
                     // Only the end date is compared, by day. A situation that starts before fiscal
                     // year 1 but ends within it still matches.
-                    retVal = result.Value.Where(periode => DateHelper.IsGreaterThanOrEqualTo(periode.DtFin, Params.Entity.DateDebutExercice1, DateComparisonType.Days) &&
-                                                           DateHelper.IsLessThanOrEqualTo(periode.DtFin, Params.Entity.DateFinExercice1, DateComparisonType.Days) && periode.EstSituation);
+                    retVal = result.Value.Where(periode => DateHelper.IsGreaterThanOrEqualTo(periode.DtFin, Params.Entity.DateDebutExercice1, DateComparisonType.DateOnly) &&
+                                                           DateHelper.IsLessThanOrEqualTo(periode.DtFin, Params.Entity.DateFinExercice1, DateComparisonType.DateOnly) && periode.EstSituation);
 
                     if(Params.Entity.DateDebutExercice2.HasValue)
                     {
@@ -88,8 +88,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Listes
                         {
                             // Situations from fiscal year 2 are appended after those from fiscal
                             // year 1. The sort below merges the two groups.
-                            retVal = retVal.Concat(result.Value.Where(periode => DateHelper.IsGreaterThanOrEqualTo(periode.DtFin, Params.Entity.DateDebutExercice2, DateComparisonType.Days) &&
-                                                                                 DateHelper.IsLessThanOrEqualTo(periode.DtFin, Params.Entity.DateFinExercice2, DateComparisonType.Days) && periode.EstSituation));
+                            retVal = retVal.Concat(result.Value.Where(periode => DateHelper.IsGreaterThanOrEqualTo(periode.DtFin, Params.Entity.DateDebutExercice2, DateComparisonType.DateOnly) &&
+                                                                                 DateHelper.IsLessThanOrEqualTo(periode.DtFin, Params.Entity.DateFinExercice2, DateComparisonType.DateOnly) && periode.EstSituation));
                         }
                     }
                 }

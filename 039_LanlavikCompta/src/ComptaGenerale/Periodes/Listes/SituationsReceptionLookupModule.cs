@@ -98,8 +98,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Listes
                 if (parametre.DateFinExercice1.HasValue)
                 {
                     //la situation est compris dans l'exercice1
-                    estOk = DateHelper.ComparesDates(situation.DtDebut, parametre.DateDebutExercice1, DateComparisonType.Days) >= 0 &&
-                            DateHelper.ComparesDates(situation.DtFin, parametre.DateFinExercice1, DateComparisonType.Days) <= 0;
+                    estOk = DateHelper.ComparesDates(situation.DtDebut, parametre.DateDebutExercice1, DateComparisonType.DateOnly) >= 0 &&
+                            DateHelper.ComparesDates(situation.DtFin, parametre.DateFinExercice1, DateComparisonType.DateOnly) <= 0;
                 }
             }
             // Fiscal year 2 is tested only when the situation did not already fall inside fiscal
@@ -111,8 +111,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Listes
                     if (parametre.DateFinExercice2.HasValue)
                     {
                         //la situation est compris dans l'exercice2
-                        estOk = DateHelper.ComparesDates(situation.DtDebut, parametre.DateDebutExercice2, DateComparisonType.Days) >= 0 &&
-                                 DateHelper.ComparesDates(situation.DtFin, parametre.DateFinExercice2, DateComparisonType.Days) <= 0;
+                        estOk = DateHelper.ComparesDates(situation.DtDebut, parametre.DateDebutExercice2, DateComparisonType.DateOnly) >= 0 &&
+                                 DateHelper.ComparesDates(situation.DtFin, parametre.DateFinExercice2, DateComparisonType.DateOnly) <= 0;
                     }
                 }
             }

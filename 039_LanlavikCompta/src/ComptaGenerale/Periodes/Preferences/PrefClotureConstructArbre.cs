@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 			{
 				// Visible only with Modify right on the close function. Read-only or no right
 				// hides the closing preferences entry.
-				return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Cloture.Cloturer) == RightType.Modify;
+				return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Cloture.Cloturer) == RightType.Update;
 			}
 		}
 		#endregion

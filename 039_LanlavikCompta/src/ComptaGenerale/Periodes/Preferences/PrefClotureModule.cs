@@ -57,7 +57,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
                     // JournalCloture is refused outright when the current file is not under
                     // management, after the read-only check, so Denied wins.
                     if (preference.EnumIdentifiant == TypePrefCloture.JournalCloture && this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).EstEnGestion == false)
-                        this.AffecterAccessibilite(preference, RightType.Denied);
+                        this.AffecterAccessibilite(preference, RightType.Hidden);
                     break;
                 // La préférence "ComptabiliserResultat" est une préférences spécifique.
                 // Comme l'affichage de ces préférences spécifiques se fait après l'application des accessibilité,
@@ -71,11 +71,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
                     // Masquage du compte de distribution avant la reprise N+1.
                 case TypePrefCloture.CompteImputationResultatConso:
                     // Masquage du compte d'affectation avant la reprise N+1.
-                    preference.Accessibilite = RightType.Denied;
-                    preference.AccessibiliteMaitre = RightType.Denied;
-                    preference.AccessibiliteMaitreVO = RightType.Denied;
-                    preference.AccessibiliteStandard = RightType.Denied;
-                    preference.AccessibiliteStandardVO = RightType.Denied;
+                    preference.Accessibilite = RightType.Hidden;
+                    preference.AccessibiliteMaitre = RightType.Hidden;
+                    preference.AccessibiliteMaitreVO = RightType.Hidden;
+                    preference.AccessibiliteStandard = RightType.Hidden;
+                    preference.AccessibiliteStandardVO = RightType.Hidden;
                     break;
             }
         }
@@ -89,11 +89,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
             {
                 // Masquage des comptes d'imputation et de distribution en Engagement Comptable des dépenses consolidées inscrites en fonctionnement.
                 e.Accept = false;
-                e.EntityView.Accessibilite = RightType.Denied;
-                e.EntityView.AccessibiliteMaitre = RightType.Denied;
-                e.EntityView.AccessibiliteMaitreVO = RightType.Denied;
-                e.EntityView.AccessibiliteStandard = RightType.Denied;
-                e.EntityView.AccessibiliteStandardVO = RightType.Denied;
+                e.EntityView.Accessibilite = RightType.Hidden;
+                e.EntityView.AccessibiliteMaitre = RightType.Hidden;
+                e.EntityView.AccessibiliteMaitreVO = RightType.Hidden;
+                e.EntityView.AccessibiliteStandard = RightType.Hidden;
+                e.EntityView.AccessibiliteStandardVO = RightType.Hidden;
             }
         }
 
@@ -120,7 +120,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
             {
                 // Any proposed value other than EnumBooleen.Vrai, including null or a
                 // non-EnumBooleen value, makes the dependent closing options read-only.
-                RightType accessibiliteCloture = (e.ProposedValue as EnumBooleen?) == EnumBooleen.Vrai ? RightType.Accepted : RightType.ReadOnly;
+                RightType accessibiliteCloture = (e.ProposedValue as EnumBooleen?) == EnumBooleen.Vrai ? RightType.Update : RightType.ReadOnly;
                 PreferenceComptaView<TypePrefCloture> preference = CurrentItems.FirstOrDefault(pref => pref.EnumIdentifiant == TypePrefCloture.JournalSpecial);
                 if (preference != null) preference.Accessibilite = accessibiliteCloture;
                 preference = CurrentItems.FirstOrDefault(pref => pref.EnumIdentifiant == TypePrefCloture.JournalAFOuvrir);
@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
                 // A JournalCloture already denied because the file is not under management stays
                 // denied; toggling Cloturer must not reopen it.
                 preference = CurrentItems.FirstOrDefault(pref => pref.EnumIdentifiant == TypePrefCloture.JournalCloture);
-                if (preference != null && preference.Accessibilite != RightType.Denied)
+                if (preference != null && preference.Accessibilite != RightType.Hidden)
                     preference.Accessibilite = accessibiliteCloture;
                 preference = CurrentItems.FirstOrDefault(pref => pref.EnumIdentifiant == TypePrefCloture.DateCloture);
                 if (preference != null) preference.Accessibilite = accessibiliteCloture;

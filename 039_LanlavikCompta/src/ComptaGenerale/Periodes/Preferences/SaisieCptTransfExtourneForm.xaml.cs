@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
         public string ShowModal(string paramFournitParApellant, bool lectureSeule)
         {
             // Set before the dialog opens, so the grid starts in the right mode.
-            this.Module.SaisieRightType = lectureSeule ? RightType.ReadOnly : RightType.Edit;
+            this.Module.SaisieRightType = lectureSeule ? RightType.ReadOnly : RightType.Update;
             DialogResult dialogResult;
             if (lectureSeule)
             {

@@ -207,7 +207,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations
                 // Existing period: the label and other fields become read-only. The end date stays
                 // editable only in Saisie mode, because a calculated period's balances depend on
                 // its date.
-                DroitModification = RightType.Read;
+                DroitModification = RightType.ReadOnly;
                 CurrentEntity = situation;
                 // Any other mode value leaves both options unset and DroitModificationDate at
                 // whatever value it held before.
@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations
                 {
                     case ModeAlimentationSituation.Calcul:
                         EstCalcul = true;
-                        DroitModificationDate = RightType.Read;
+                        DroitModificationDate = RightType.ReadOnly;
                         break;
                     case ModeAlimentationSituation.Saisie:
                         EstSaisie = true;

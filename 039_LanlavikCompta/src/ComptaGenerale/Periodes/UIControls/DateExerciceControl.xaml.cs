@@ -538,8 +538,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.UIControls
 					// The flag is raised only when both the start and the end day differ from the
 					// selected year. A missing date counts as DateTime's default value here.
 					// Changing a single bound changes it while the flag is off.
-					if (!DateHelper.IsEqualTo(DtDeb.GetValueOrDefault(), reponseLecture.Value.DtDeb, DateComparisonType.Day)
-						&& !DateHelper.IsEqualTo(DtFin.GetValueOrDefault(), reponseLecture.Value.DtFin, DateComparisonType.Day))
+					if (!DateHelper.IsEqualTo(DtDeb.GetValueOrDefault(), reponseLecture.Value.DtDeb, DateComparisonType.DateOnly)
+						&& !DateHelper.IsEqualTo(DtFin.GetValueOrDefault(), reponseLecture.Value.DtFin, DateComparisonType.DateOnly))
 					{
 						EtatModificationEnCoursDtDebDtFin = true;
 					}

@@ -188,7 +188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
                     this.Manager.MoveCurrentTo(resultChargement.Value);
                     // An existing style was loaded: its fields become editable, but its code stays
                     // read-only, so a saved code is never renamed from here.
-                    this.DroitSaisieDefaut = Rights.RightType.ReadWrite;
+                    this.DroitSaisieDefaut = Rights.RightType.Update;
                     this.ModificationCodeRightType = Rights.RightType.ReadOnly;
                 }
             }
@@ -217,8 +217,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
                 //création d'une nouvelle entité
                 e.EntityView.Entity.ListeStyleCadre = StyleImpressionRules.CreerListeStyleImpressionCadre();
                 this.CodeStyleCourant = string.Empty;
-                this.DroitSaisieDefaut = Rights.RightType.ReadWrite;
-                this.ModificationCodeRightType = Rights.RightType.ReadWrite;
+                this.DroitSaisieDefaut = Rights.RightType.Update;
+                this.ModificationCodeRightType = Rights.RightType.Update;
                 this.EndEdit();
             }
 		}
@@ -232,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
 			{
 				this.CheckBusinessResult(StyleImpressionDP.EnregistrerStyle(this.DossierCourantId, this.CurrentEntity));
 				//Action utilisateur de sauvegarde
-				if (this.ModificationCodeRightType == Lanlavik.Rights.RightType.ReadWrite)
+				if (this.ModificationCodeRightType == Lanlavik.Rights.RightType.Update)
 				{
 					this.ModificationCodeRightType = Lanlavik.Rights.RightType.ReadOnly;
 				}

@@ -305,7 +305,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                         else if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.CollaborateurCabinet)
                         {
                             var verifDroit = FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Administration.GestionDroitsAdministration);
-                            verifAutorisation = (verifDroit != null && verifDroit.Value == Rights.RightType.ReadWrite);
+                            verifAutorisation = (verifDroit != null && verifDroit.Value == Rights.RightType.Update);
                         }
                         else
                         {

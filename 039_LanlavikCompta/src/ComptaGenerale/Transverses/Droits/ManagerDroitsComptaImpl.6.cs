@@ -487,11 +487,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 && ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Divers.Chat)
                 && EstDistributeurLanlavik())
             {
-                Progiciel.Data.Troubleshoot.Chatbot.ChatBotFunctions.ChatBotAccessRightFunction.RightType = Lanlavik.Rights.RightType.Enabled;
+                Progiciel.Data.Troubleshoot.Chatbot.ChatBotFunctions.ChatBotAccessRightFunction.RightType = Lanlavik.Rights.RightType.Update;
             }
             else
             {
-                Progiciel.Data.Troubleshoot.Chatbot.ChatBotFunctions.ChatBotAccessRightFunction.RightType = Lanlavik.Rights.RightType.Disappeared;
+                Progiciel.Data.Troubleshoot.Chatbot.ChatBotFunctions.ChatBotAccessRightFunction.RightType = Lanlavik.Rights.RightType.Hidden;
             }
         }
 

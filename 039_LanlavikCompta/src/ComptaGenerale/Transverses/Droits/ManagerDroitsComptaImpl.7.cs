@@ -133,11 +133,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         {
             // Marks every backup function as Persistent. This runs whether or not the feature tree
             // loaded, so the Tools backup entries are set even when a later step fails.
-            BackupFunction.RightType = RightType.Persistent;
-            RightGenerateBackupFunction.RightType = RightType.Persistent;
-            RightManageBackupSettingsFunction.RightType = RightType.Persistent;
-            RightRestoreBackupFuntion.RightType = RightType.Persistent;
-            RightRestoreBackupNewDomainFunction.RightType = RightType.Persistent;
+            BackupFunction.RightType = RightType.Update;
+            RightGenerateBackupFunction.RightType = RightType.Update;
+            RightManageBackupSettingsFunction.RightType = RightType.Update;
+            RightRestoreBackupFuntion.RightType = RightType.Update;
+            RightRestoreBackupNewDomainFunction.RightType = RightType.Update;
         }
 
         /// <summary>

@@ -277,7 +277,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits {
 
                 // A cloud-linked account's password is read-only in the live edition because
                 // sign-in is managed outside this screen.
-                return RightType.Read;
+                return RightType.ReadOnly;
             }
         }
 
@@ -316,7 +316,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits {
         public override RightType EmailRightType {
             get {
                 if (CurrentItems.CurrentItem.UtilisateurVisuel.Utilisateur.Identification.AzureLanlavikObjectId != null && ApplicationHelper.EstTortaliaLive()) {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
 
                 return base.EmailRightType;

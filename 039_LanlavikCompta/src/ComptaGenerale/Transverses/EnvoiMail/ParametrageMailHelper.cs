@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
 
 				switch (parametre.AccountType)
 				{
-					case AccountType.Standard:
+					case AccountType.MAPI:
 						// A standard account without an Id gets a new Guid written back onto the
 						// source parameter, and no account name or type label is copied.
 						if (!GuidHelper.IsNullOrEmpty(parametre.Id))
@@ -140,7 +140,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
 				}
 				else
 				{
-					newInstance.AccountType = AccountType.Standard;
+					newInstance.AccountType = AccountType.MAPI;
 				}
 			}
 

@@ -173,7 +173,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Updater
             }
             catch (Exception ex)
             {
-                Trace.Write("Erreur sur un traitement de l'updater : " + ex.Message, TraceLevel.Information);
+                Trace.Write("Erreur sur un traitement de l'updater : " + ex.Message, TraceLevel.Verbose);
             }
 
             base.LaunchSetupIfExist(isForcedUpdate, isQuietUpdate, postPatchProcess);

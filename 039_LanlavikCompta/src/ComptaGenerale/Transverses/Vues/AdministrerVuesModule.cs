@@ -59,7 +59,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
             Manager.LoadExecutedDefault(this);
 
             // Gérer les droits
-            EditionRightType = RightType.Cannot;
+            EditionRightType = RightType.None;
             InitialiserVisibilitéExport();
         }
         #endregion
@@ -372,7 +372,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
             {
                 if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.NoyauCollaboratif)
                 {
-                    return RightType.CanWithoutWritePermission;
+                    return RightType.ReadOnly;
                 }
                 else
                 {
@@ -606,7 +606,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
                 }
                 catch (IOException ex)
                 {
-                    Trace.Write(ex, TraceLevel.Fatal, ExceptionUserImpact.None);
+                    Trace.Write(ex, TraceLevel.Error, ExceptionUserImpact.Silent);
                     var resultEx = new BusinessResult();
                     resultEx.AddError(BusinessErrorKinds.IORef.ThrownError, ex.Message);
 
@@ -685,13 +685,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
         /// </summary>
         private static void ModifierTableauCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<AdministrerVuesModule> e)
         {
-            if (e.EntityView.EditionRightType == RightType.Cannot)
+            if (e.EntityView.EditionRightType == RightType.None)
             {
-                e.EntityView.EditionRightType = RightType.CanWithoutWritePermission;
+                e.EntityView.EditionRightType = RightType.ReadOnly;
             }
             else
             {
-                e.EntityView.EditionRightType = RightType.Cannot;
+                e.EntityView.EditionRightType = RightType.None;
             }
         }
 

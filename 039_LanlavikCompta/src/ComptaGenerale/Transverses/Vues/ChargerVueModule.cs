@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
             }
             else
             {
-                this.ColonneCommentaireRightType = RightType.NoAccess;
+                this.ColonneCommentaireRightType = RightType.Hidden;
             }
         }
         #endregion
@@ -270,7 +270,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
             {
                 this.ColonneCollaboratifRightType = RightType.ReadOnly;
                 this.EstDefautRightType = RightType.ReadOnly;
-                this.EstDefautCollaboratifRightType = RightType.NoAccess;
+                this.EstDefautCollaboratifRightType = RightType.Hidden;
             }
             else
             {
@@ -283,7 +283,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
                 }
                 else
                 {
-                    this.ColonneCollaboratifRightType = RightType.NoAccess;
+                    this.ColonneCollaboratifRightType = RightType.Hidden;
                 }
             }
 
@@ -291,7 +291,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
             // column is shown, the reverse of the Solo settings above.
             if (ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Solo)
             {
-                this.EstDefautRightType = RightType.NoAccess;
+                this.EstDefautRightType = RightType.Hidden;
                 this.EstDefautCollaboratifRightType = RightType.ReadOnly;
             }
         }
@@ -314,7 +314,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
             }
             else
             {
-                this.ColonneCommentaireRightType = RightType.NoAccess;
+                this.ColonneCommentaireRightType = RightType.Hidden;
             }
         }
 

@@ -343,7 +343,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
       {
         if (this.ContexteDossier.EstDossierEtalon || Lanlavik.Windows.UIContextBase<EntreeComptaUIContext>.DefaultContext.IdCollaborateur.HasValue)
         {
-          VueCollaboratifRightType = RightType.Execute;
+          VueCollaboratifRightType = RightType.Update;
         }
         else
         {
@@ -364,11 +364,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
       {
         if (CurrentItem.EstCollaboratif == true)
         {
-          VueDefautCollaboratifRightType = RightType.Execute;
+          VueDefautCollaboratifRightType = RightType.Update;
         }
         else
         {
-          VueDefautCollaboratifRightType = RightType.Read;
+          VueDefautCollaboratifRightType = RightType.ReadOnly;
           CurrentItem.EstDefautCollaboratif = false;
         }
       }
@@ -385,7 +385,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
       }
       else
       {
-        this.AdministrationRightType = RightType.Execute;
+        this.AdministrationRightType = RightType.Update;
       }
     }
 
@@ -575,7 +575,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
       {
         if (this.ContexteDossier.EstDossierEtalon)
         {
-          VueDefautCollaboratifRightType = RightType.Execute;
+          VueDefautCollaboratifRightType = RightType.Update;
         }
         else
         {
@@ -586,7 +586,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
       {
         if (this.ContexteDossier.EstDossierEtalon)
         {
-          VueDefautCollaboratifRightType = RightType.Read;
+          VueDefautCollaboratifRightType = RightType.ReadOnly;
         }
         else
         {
@@ -596,7 +596,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 
       // A read-only collaborative default cannot stay checked, so it is cleared once the view
       // stops being collaborative in etalon mode.
-      if (VueDefautCollaboratifRightType == RightType.Read)
+      if (VueDefautCollaboratifRightType == RightType.ReadOnly)
       {
         e.EntityView.EstDefautCollaboratif = false;
       }

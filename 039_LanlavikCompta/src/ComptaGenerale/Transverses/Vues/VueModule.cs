@@ -219,8 +219,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
             // The view cache is loaded before the rights are read and before base initialization
             // runs.
             base.CheckBusinessResult(DataProviderVueUI.ChargerCache());
-            EnregistrerRightType = FunctionManagerHelper.GetFunctionRightType(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Preferences.PreferencesVuesParametrageUtilisateur) ?? RightType.NoRight;
-            GererRightType = FunctionManagerHelper.GetFunctionRightType(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Preferences.PreferencesVuesGestionVues) ?? RightType.NoRight;
+            EnregistrerRightType = FunctionManagerHelper.GetFunctionRightType(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Preferences.PreferencesVuesParametrageUtilisateur) ?? RightType.None;
+            GererRightType = FunctionManagerHelper.GetFunctionRightType(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Preferences.PreferencesVuesGestionVues) ?? RightType.None;
 
             // In the reference folder the save right is forced to read-only, whatever right the
             // function grants.

@@ -105,7 +105,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.AdminFAH
             string codeDossierEtalon = xRemonterDossierEtalon.IsChecked ?? false ? xCodeDossierEtalonPrest.Text : string.Empty;
 
             var wait = new Wait();
-            wait.Start(WaitDialogMode.Progress);
+            wait.Start(WaitDialogMode.Jauge);
             wait.Status = ApplicationResources.Instance.GetString("ComptaGenerale.Utilitaires.AdministrationFah.TraitementEnCours");
             BusinessResult br = new BusinessResult();
             try

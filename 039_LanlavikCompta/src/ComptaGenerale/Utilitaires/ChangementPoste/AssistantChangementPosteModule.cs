@@ -126,7 +126,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste {
 
 			string messageAttente = ApplicationResources.Instance.GetString("ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPosteForm.TraitementEnCours");
 			Wait wait = new Wait();
-			wait.Start(WaitDialogMode.Spinning, WaitOptions.None, 1, messageAttente, messageAttente);
+			wait.Start(WaitDialogMode.Animate, WaitOptions.None, 1, messageAttente, messageAttente);
 
 			try {
 				resultatTraitement.Merge(

@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.CtrlCoherence
 					_wait = new Lanlavik.Wait();
 					// The maximum step comes from NbDossiersTotal at first access, so Initialiser
 					// must be called before anything reads Wait.
-					_wait.Start(WaitDialogMode.ProgressBarAndStatus, WaitOptions.CanCancel,
+					_wait.Start(WaitDialogMode.Jauge, WaitOptions.Cancelable,
 						ContexteExecution.NbDossiersTotal,
 						ApplicationResources.Instance.GetString("ComptaGenerale.Utilitaires.CtrlCoherence.CtrlCoherenceForm.FormTitle"));
 				}

@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion
 
             var wait = new Wait();
             // The 8 is the total for the progress bar; seven steps each call ProgressOne once.
-            wait.Start(WaitDialogMode.Marquee, WaitOptions.None, 8, intituleTraitement, intituleTraitement + "\n" + ApplicationResources.Instance.GetString("ComptaGenerale.Utilitaires.DefusionService.EtapeInitialisation"));
+            wait.Start(WaitDialogMode.Animate, WaitOptions.None, 8, intituleTraitement, intituleTraitement + "\n" + ApplicationResources.Instance.GetString("ComptaGenerale.Utilitaires.DefusionService.EtapeInitialisation"));
 
             try
             {

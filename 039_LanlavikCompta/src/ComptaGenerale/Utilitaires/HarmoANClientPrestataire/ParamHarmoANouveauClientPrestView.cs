@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.HarmoANClientPrestataire
                 RightType supprCompteApresModifRightType;
                 if ((bool)EstSupprMvtComptesTiers)
                 {
-                    supprCompteApresModifRightType = RightType.Editable;
+                    supprCompteApresModifRightType = RightType.Update;
                 }
               
               else

@@ -91,7 +91,7 @@ namespace Lanlavik.Data.FacturX.Basic
             // such as 12 carry the scale and print as 12.00 in the XML.
             return new AmountType
             {
-                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Arrondi360, valeur, 2) + 0.00m,
+                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, valeur, 2) + 0.00m,
                 currencyID = currencyId
             };
         }
@@ -108,7 +108,7 @@ namespace Lanlavik.Data.FacturX.Basic
             // adding 0.00m only ensures a scale of at least 2, so 5 gives 5.00 and not 5.0000.
             return new AmountType
             {
-                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Arrondi360, valeur, 4) + 0.00m,
+                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, valeur, 4) + 0.00m,
                 currencyID = currencyId
             };
         }
@@ -204,7 +204,7 @@ namespace Lanlavik.Data.FacturX.Basic
             // becomes 5.56 under half-up rounding.
             return new PercentType
             {
-                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Arrondi360, valeur, 2)
+                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, valeur, 2)
             };
         }
 
@@ -267,7 +267,7 @@ namespace Lanlavik.Data.FacturX.Basic
             // decimal in the output.
             return new QuantityType
             {
-                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Arrondi360, value.Value, 2),
+                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, value.Value, 2),
                 unitCode = unitCode
             };
         }

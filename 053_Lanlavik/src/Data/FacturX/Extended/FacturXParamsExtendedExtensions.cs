@@ -67,7 +67,7 @@ namespace Lanlavik.Data.FacturX.Extended
         {
             return new AmountType
             {
-                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Standard, valeur, 2) + 0.00M,
+                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, valeur, 2) + 0.00M,
                 currencyID = currencyId
             };
         }
@@ -80,7 +80,7 @@ namespace Lanlavik.Data.FacturX.Extended
         {
             return new AmountType
             {
-                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Standard, valeur, 4) + 0.00M,
+                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, valeur, 4) + 0.00M,
                 currencyID = currencyId
             };
         }
@@ -130,7 +130,7 @@ namespace Lanlavik.Data.FacturX.Extended
         {
             return new PercentType
             {
-                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Standard, valeur, 2)
+                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, valeur, 2)
             };
         }
 
@@ -162,7 +162,7 @@ namespace Lanlavik.Data.FacturX.Extended
         {
             return value == null ? null : new QuantityType
             {
-                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Standard, value.Value, 2),
+                Value = Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundOff, value.Value, 2),
                 unitCode = unitCode
             };
         }

@@ -740,7 +740,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                 var compteur = 0;
                 var compteurWait = 0;
                 string labelIterationMasse = ApplicationResources.Instance.GetString("CFGIP.General.Tiers.GED.Msg.EnregistrementClient");
-                wait.Start(WaitDialogMode.ProgressBarMessage, WaitOptions.None, nombreIteration, labelIterationMasse, labelIterationMasse);
+                wait.Start(WaitDialogMode.Jauge, WaitOptions.None, nombreIteration, labelIterationMasse, labelIterationMasse);
                 // Saves are deferred until the using block is disposed. The deferral result is
                 // merged only after disposal, so errors from the final save are included.
                 IDisposable disposable = ParametrageRemotingServiceV2_20.DeferSave(out RemotingBusinessResult remotingBusinessResultChargement);
@@ -1324,7 +1324,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                 var compteur = 0;
                 var compteurWait = 0;
                 string labelIterationMasse = ApplicationResources.Instance.GetString("CFGIP.General.Tiers.GED.Msg.EnregistrementUtilisateur");
-                wait.Start(WaitDialogMode.ProgressBarMessage, WaitOptions.None, nombreIteration, labelIterationMasse, labelIterationMasse);
+                wait.Start(WaitDialogMode.Jauge, WaitOptions.None, nombreIteration, labelIterationMasse, labelIterationMasse);
                 IDisposable disposable = ParametrageRemotingServiceV2_20.DeferSave(out RemotingBusinessResult remotingBusinessResultChargement);
                 using (disposable) // on ne fait de commande à la base qu'en sortie de bloc.
                 {

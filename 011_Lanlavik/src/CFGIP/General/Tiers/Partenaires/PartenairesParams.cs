@@ -17,8 +17,8 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         {
             // Both rights default to read-write, so a caller that sets nothing gets full access to
             // change the type and to see hidden partners.
-            this.TypePartenaireModifiableRightType = RightType.ReadWrite;
-            this.VoirPartenairesMasquesRightType = RightType.ReadWrite;
+            this.TypePartenaireModifiableRightType = RightType.Update;
+            this.VoirPartenairesMasquesRightType = RightType.Update;
         }
 
         public TypePartenaire? TypePartenaire { get; set; }

@@ -520,7 +520,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 var grid = e.Parameter as ExtendedDataGrid;
                 if (grid != null)
                 {
-                    e.CanExecute = e.EntityView.ExportRightType != RightType.Forbidden && grid.SelectedItems.Count > 0;
+                    e.CanExecute = e.EntityView.ExportRightType != RightType.Hidden && grid.SelectedItems.Count > 0;
                 }
             }
             else
@@ -547,7 +547,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 {
                     if (CurrentItems.Count != 0)
                     {
-                        return RightType.Authorized;
+                        return RightType.Update;
                     }
 
                     return RightType.ReadOnly;
@@ -561,7 +561,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         {
             get
             {
-                return RightType.Authorized;
+                return RightType.Update;
             }
         }
 

@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
       }
 
       // Progress is reported once at 66, after all rows are built.
-      Notifiable.OnProgress(66, EtatTraitement.Encours, EtatIntegration.TransfertLigne.Libelle);
+      Notifiable.OnProgress(66, EtatTraitement.EnCours, EtatIntegration.TransfertLigne.Libelle);
 
       return listeLignes;
     }

@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Consultati
             var result = new BusinessResult();
 
             // A return of 1 means the first date is later; equal dates pass.
-            if (DateHelper.ComparesDates(e.ProposedValue, e.EntityView.DateFin, DateComparisonType.DateTime) == 1)
+            if (DateHelper.ComparesDates(e.ProposedValue, e.EntityView.DateFin, DateComparisonType.DateAndTime) == 1)
                 result.AddError(COBusinessErrorKinds.ValeurDebutSuperieureValeurFin, "Collaboratif.Administrations.HistoriqueConnexion.DateDebutSuperieurDateFin");
 
             // The result is passed even when empty, so a start date that is valid again can clear

@@ -324,16 +324,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
                 {
                     if (CurrentItem.EstBaseDedieeUI.Value)
                     {
-                        typeRDO = RightType.ConfigurationLevel;
+                        typeRDO = RightType.Update;
                     }
                     else
                     {
-                        typeRDO = RightType.Off;
+                        typeRDO = RightType.None;
                     }
                 }
                 else
                 {
-                    typeRDO = RightType.Off;
+                    typeRDO = RightType.None;
                 }
                 return typeRDO;
             }
@@ -718,7 +718,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
                     BusinessResult businessResult = ServiceProviderHelper<ISecuriteSynchroService>.Instance.SynchroniserCleSSODepuisComptaSurCollaboratif(Guid.NewGuid(), ClientContext.Current.AuthenticatedUser.Login);
                     if (!businessResult.IsSuccess)
                     {
-                        Diagnostics.Trace.WriteLine(businessResult.GetAllViolationMessages(), Diagnostics.TraceLevel.Info);
+                        Diagnostics.Trace.WriteLine(businessResult.GetAllViolationMessages(), Diagnostics.TraceLevel.Verbose);
                     }
                 }
             }

@@ -23,43 +23,43 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieLienDossi
         /// Driven Property pour définir le Droit sur les saisies de TVA
         /// </summary>
         public static readonly ViewValueProperty<LienDossierEtalonUIView, RightType> TVARightTypeProperty =
-            new ViewValueProperty<LienDossierEtalonUIView, RightType>("TVARightType", RightType.Normal);
+            new ViewValueProperty<LienDossierEtalonUIView, RightType>("TVARightType", RightType.Update);
 
         /// <summary>
         /// Driven Property pour définir le Droit sur les saisies de Journaux
         /// </summary>
         public static readonly ViewValueProperty<LienDossierEtalonUIView, RightType> JournauxRightTypeProperty =
-            new ViewValueProperty<LienDossierEtalonUIView, RightType>("JournauxRightType", RightType.Normal);
+            new ViewValueProperty<LienDossierEtalonUIView, RightType>("JournauxRightType", RightType.Update);
 
         /// <summary>
         /// Driven Property pour définir le Droit sur les saisies d'immobilisations
         /// </summary>
         public static readonly ViewValueProperty<LienDossierEtalonUIView, RightType> ImmosRightTypeProperty =
-            new ViewValueProperty<LienDossierEtalonUIView, RightType>("ImmosRightType", RightType.Normal);
+            new ViewValueProperty<LienDossierEtalonUIView, RightType>("ImmosRightType", RightType.Update);
 
         /// <summary>
         /// Driven Property pour définir le Droit sur les saisies d'emprunts et contrats de location
         /// </summary>
         public static readonly ViewValueProperty<LienDossierEtalonUIView, RightType> EmpruntsContratsRightTypeProperty =
-            new ViewValueProperty<LienDossierEtalonUIView, RightType>("EmpruntsContratsRightType", RightType.Normal);
+            new ViewValueProperty<LienDossierEtalonUIView, RightType>("EmpruntsContratsRightType", RightType.Update);
 
         /// <summary>
         /// Driven Property pour définir le Droit sur les saisies de stocks
         /// </summary>
         public static readonly ViewValueProperty<LienDossierEtalonUIView, RightType> StocksRightTypeProperty =
-            new ViewValueProperty<LienDossierEtalonUIView, RightType>("StocksRightType", RightType.Normal);
+            new ViewValueProperty<LienDossierEtalonUIView, RightType>("StocksRightType", RightType.Update);
 
         /// <summary>
         /// Driven Property pour définir le Droit sur les saisies de caisses
         /// </summary>
         public static readonly ViewValueProperty<LienDossierEtalonUIView, RightType> CaisseRightTypeProperty =
-            new ViewValueProperty<LienDossierEtalonUIView, RightType>("CaisseRightType", RightType.Normal);
+            new ViewValueProperty<LienDossierEtalonUIView, RightType>("CaisseRightType", RightType.Update);
 
         /// <summary>
         /// Driven Property pour définir le Droit sur les saisies analytiques
         /// </summary>
         public static readonly ViewValueProperty<LienDossierEtalonUIView, RightType> AnalytiqueRightTypeProperty =
-            new ViewValueProperty<LienDossierEtalonUIView, RightType>("AnalytiqueRightType", RightType.Normal);
+            new ViewValueProperty<LienDossierEtalonUIView, RightType>("AnalytiqueRightType", RightType.Update);
 
         /// <summary>
         /// Droit sur les saisies de TVA

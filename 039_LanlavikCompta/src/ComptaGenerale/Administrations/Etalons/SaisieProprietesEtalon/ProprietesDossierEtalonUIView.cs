@@ -242,8 +242,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (this.PerimetreDossier == TypePerimetre.Général)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -261,8 +261,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleComptes.Value || !this.PossedeRoleAnalytique.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -279,8 +279,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleComptes.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -297,8 +297,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleAnalytique.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -315,8 +315,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleComptes.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -333,8 +333,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleTVA.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -351,8 +351,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleJournaux.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -369,8 +369,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleStocks.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 

@@ -289,7 +289,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
         /// Retourne le type de droits associé à la vue
         /// </summary>
         [DependOn("IsAdding")]
-        public RightType CodeRightType { get { return IsAdding ? RightType.Creation : RightType.Consultation; } }
+        public RightType CodeRightType { get { return IsAdding ? RightType.Update : RightType.ReadOnly; } }
 
         #endregion Accesseurs
 

@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
         {
             get
             {
-                return String.IsNullOrEmpty(this.Code) ? RightType.Insert : RightType.Update;
+                return String.IsNullOrEmpty(this.Code) ? RightType.Update : RightType.Update;
             }
         }
 

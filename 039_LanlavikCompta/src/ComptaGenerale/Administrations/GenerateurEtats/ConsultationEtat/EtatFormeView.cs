@@ -182,7 +182,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
 			{
 				// When adding, every recipient is ticked, but only if the user has full rights on
 				// multiple recipients; otherwise the new form starts with none ticked.
-				if ((e.EntityView.ParentView as ParamVersionEtatView).EstMultiDestinataireRightType.Equals(RightType.Full))
+				if ((e.EntityView.ParentView as ParamVersionEtatView).EstMultiDestinataireRightType.Equals(RightType.Update))
 				{
 					e.EntityView.EstDestinataireAdministration = true;
 					e.EntityView.EstDestinataireAutre = true;

@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusi
     {
       var vue = e.EntityView;
       if (vue.DateDebut.HasValue && vue.DateFin.HasValue
-          && Lanlavik.DateHelper.IsGreaterThan(vue.DateDebut.Value, vue.DateFin.Value, Lanlavik.DateComparisonType.Date))
+          && Lanlavik.DateHelper.IsGreaterThan(vue.DateDebut.Value, vue.DateFin.Value, Lanlavik.DateComparisonType.DateOnly))
       {
         var filtre = vue.Entity;
         vue.CheckBusinessError(() => filtre.DateFin, COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.GenerateurEtats.HistoriqueSauvegardeGEForm.ErreurDateMinSuperieurAMax");

@@ -101,11 +101,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Listes
             // params.
             if (this.Params.Entity.EstTypeFormeLectureSeule)
             {
-                this.TypeFormeRightType = RightType.Reading;
+                this.TypeFormeRightType = RightType.ReadOnly;
             }
             else
             {
-                this.TypeFormeRightType = RightType.ReadingAndWriting;
+                this.TypeFormeRightType = RightType.Update;
             }
 
             BusinessResult<IEnumerable<Forme>> enreg = this.InstanceFor<FormeQueryDataProvider>(FormeQueryDataProvider.Description).GetEntities(new FormeQuery

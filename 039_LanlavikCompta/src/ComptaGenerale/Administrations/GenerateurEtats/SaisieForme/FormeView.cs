@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.SaisieF
             get
             {
                 // Required only for grouped tabular layouts.
-                return TypeForme == TypeForme.EtatRegroupeTabulaire ? RightType.Mandatory : RightType.ReadOnly;
+                return TypeForme == TypeForme.EtatRegroupeTabulaire ? RightType.Update : RightType.ReadOnly;
             }
         }
 
@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.SaisieF
             {
                 // Either flag makes EstStructure read-only; it is editable and mandatory only when
                 // neither header nor footer is accepted. A null flag counts as not accepted.
-                return Version.AccepteHautDocument == true || Version.AccepteBasDocument == true ? RightType.ReadOnly : RightType.Mandatory;
+                return Version.AccepteHautDocument == true || Version.AccepteBasDocument == true ? RightType.ReadOnly : RightType.Update;
             }
         }
     }

@@ -63,9 +63,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.SaisieF
             get
             {
                 if (EstIterable == null || !(EstIterable.Value))
-                    return RightType.NONE;
+                    return RightType.None;
                 else
-                    return RightType.MIDDLE;
+                    return RightType.None;
             }
         }
 

@@ -204,7 +204,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                 if (this.CurrentItem != null && this.CurrentItem.ListeFormulaireTVA.CurrentItem.ListeRubriqueFormulaireTVA != null && this.CurrentItem.ListeFormulaireTVA.CurrentItem.ListeRubriqueFormulaireTVA.CurrentItem != null &&
                     this.CurrentItem.ListeFormulaireTVA.CurrentItem.ListeRubriqueFormulaireTVA.CurrentItem.Ordre > 1 )
                 {
-                    return Lanlavik.Rights.RightType.Writable;
+                    return Lanlavik.Rights.RightType.Update;
                 }
                 return Lanlavik.Rights.RightType.Hidden;
             }
@@ -220,7 +220,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
                 if (this.CurrentItem != null && this.CurrentItem.ListeFormulaireTVA.CurrentItem.ListeRubriqueFormulaireTVA != null && this.CurrentItem.ListeFormulaireTVA.CurrentItem.ListeRubriqueFormulaireTVA.CurrentItem != null &&
                     this.CurrentItem.ListeFormulaireTVA.CurrentItem.ListeRubriqueFormulaireTVA.CurrentItem.Ordre < this.CurrentItem.ListeFormulaireTVA.CurrentItem.ListeRubriqueFormulaireTVA.Count)
                 {
-                    return Lanlavik.Rights.RightType.Writable;
+                    return Lanlavik.Rights.RightType.Update;
                 }
                 return Lanlavik.Rights.RightType.Hidden;
             }

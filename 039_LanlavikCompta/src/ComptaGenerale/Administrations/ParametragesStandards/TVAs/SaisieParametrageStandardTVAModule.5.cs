@@ -118,11 +118,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 				// item, line list or selected line, access is denied.
 				if (CurrentItem == null || CurrentItem.ListeFormulaireTVA.CurrentItem.ListeRubriqueFormulaireTVA.CurrentItem.ListeLigneFormulaireTVA == null || CurrentItem.ListeFormulaireTVA.CurrentItem.ListeRubriqueFormulaireTVA.CurrentItem.ListeLigneFormulaireTVA.CurrentItem == null || !(CurrentItem.ListeFormulaireTVA.CurrentItem.ListeRubriqueFormulaireTVA.CurrentItem.ListeLigneFormulaireTVA.CurrentItem.Ordre > 1))
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 				else
 				{
-					return RightType.WriteAccess;
+					return RightType.Update;
 				}
 			}
 		}
@@ -142,11 +142,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 				// line at Ordre 4 gets NoAccess. This matches the check in the move-down command.
 				if (CurrentItem == null || CurrentItem.ListeFormulaireTVA.CurrentItem.ListeRubriqueFormulaireTVA.CurrentItem.ListeLigneFormulaireTVA == null || CurrentItem.ListeFormulaireTVA.CurrentItem.ListeRubriqueFormulaireTVA.CurrentItem.ListeLigneFormulaireTVA.CurrentItem == null || !(CurrentItem.ListeFormulaireTVA.CurrentItem.ListeRubriqueFormulaireTVA.CurrentItem.ListeLigneFormulaireTVA.CurrentItem.Ordre < CurrentItem.ListeFormulaireTVA.CurrentItem.ListeRubriqueFormulaireTVA.CurrentItem.ListeLigneFormulaireTVA.Count))
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 				else
 				{
-					return RightType.WriteAccess;
+					return RightType.Update;
 				}
 			}
 		}

@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
             string libellePrestationTraitementLong = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Revisions.Diffusions.RestaurationParametrageForm.WaitDialogBoxTitle");
             // The wait dialog is sized on one pass over the lazy enumeration. Its progress is then
             // advanced once per file in the loop.
-            wait.Start(WaitDialogMode.Standard, WaitOptions.None, listeFichiers.Count(), libellePrestationTraitementLong, libellePrestationTraitementLong);
+            wait.Start(WaitDialogMode.Jauge, WaitOptions.None, listeFichiers.Count(), libellePrestationTraitementLong, libellePrestationTraitementLong);
             try
             {
                 // Files are handled oldest first by creation time. When several backups hold the
@@ -261,7 +261,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                                                     // For example, file 12/03 against server 11/03
                                                     // restores. File 12/03 against server 12/03 only
                                                     // records the domain activation.
-                                                    if (resultDate.Value == null || (resultDate.Value != null && DateHelper.IsGreaterThan(progTrv.ListeVersion.Max(x => x.DateModification), resultDate.Value, Lanlavik.DateComparisonType.Day)))
+                                                    if (resultDate.Value == null || (resultDate.Value != null && DateHelper.IsGreaterThan(progTrv.ListeVersion.Max(x => x.DateModification), resultDate.Value, Lanlavik.DateComparisonType.DateOnly)))
                                                     {
                                                         operationResult.Merge(ServiceProviderHelper<IParamProgTravailService>.Instance.RestaurerProgTrv(progTrv));
                                                     }
@@ -455,7 +455,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
             {
                 Wait wait = new Wait();
                 string libellePrestationTraitementLong = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Revisions.Diffusions.RestaurationParametrageForm.WaitProgTrvDialogBoxTitle");
-                wait.Start(WaitDialogMode.Standard, WaitOptions.None, listeProgTrvDomaine.Count(), libellePrestationTraitementLong, libellePrestationTraitementLong);
+                wait.Start(WaitDialogMode.Jauge, WaitOptions.None, listeProgTrvDomaine.Count(), libellePrestationTraitementLong, libellePrestationTraitementLong);
                 IDiffusionParametrageStreamingService diffusionParametrageStreamingService = ServiceProviderHelper<IDiffusionParametrageStreamingService>.Instance;
                 try
                 {
@@ -473,7 +473,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                                 DateTime max = progTrv.ListeVersion.Max(x => x.DateModification);
                                 // The user is asked only when the file's newest version is older
                                 // by day than the server. Equal days replace without asking.
-                                if (DateHelper.IsLessThan(max, resultDate.Value, Lanlavik.DateComparisonType.Day))
+                                if (DateHelper.IsLessThan(max, resultDate.Value, Lanlavik.DateComparisonType.DateOnly))
                                 {
                                     resultremplacerProgTrv = DialogBox.ShowMessage("ComptaGenerale.Administrations.Revisions.Diffusions.RestaurationParametrageForm.MessageRemplacerProgTrv", MessageBoxButton.YesNoCancel, progTrv.Infos.Code, progTrv.Infos.Libelle, resultDate.Value, max);
 
@@ -652,7 +652,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                     {
                         wait = new Wait();
                         string libellePrestationTraitementLong = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Revisions.Diffusions.RestaurationParametrageForm.WaitFeuilTrvDialogBoxTitle");
-                        wait.Start(WaitDialogMode.Standard, WaitOptions.None, listeRemFeuilTrv.Count, libellePrestationTraitementLong, libellePrestationTraitementLong);
+                        wait.Start(WaitDialogMode.Jauge, WaitOptions.None, listeRemFeuilTrv.Count, libellePrestationTraitementLong, libellePrestationTraitementLong);
                     }
 
                     IDiffusionParametrageStreamingService diffusionParametrageStreamingService = ServiceProviderHelper<IDiffusionParametrageStreamingService>.Instance;
@@ -844,7 +844,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
                     {
                         resultremplacerFeuilTrv = DialogBox.ShowMessage("ComptaGenerale.Administrations.Revisions.Diffusions.RestaurationParametrageForm.MessageRemplacerFeuilTrv", MessageBoxButton.YesNoCancel, resultDate.Value.Code, resultDate.Value.Libelle, resultDate.Value.DateModification, feuille.DateModification);
                     }
-                    else if (DateHelper.IsGreaterThanOrEqualTo(resultDate.Value.DateModification, feuille.DateModification, Lanlavik.DateComparisonType.Day))
+                    else if (DateHelper.IsGreaterThanOrEqualTo(resultDate.Value.DateModification, feuille.DateModification, Lanlavik.DateComparisonType.DateOnly))
                     {
                         resultremplacerFeuilTrv = MessageBoxResult.No;
                     }

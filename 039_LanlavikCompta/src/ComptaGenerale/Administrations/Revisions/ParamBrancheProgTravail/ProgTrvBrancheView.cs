@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
             }
             else
             {
-                e.EntityView.DroitModificationCptVises = RightType.ReadWrite;
+                e.EntityView.DroitModificationCptVises = RightType.Update;
             }
         }
 
@@ -263,7 +263,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
             get
             {
                 ParamBrancheProgTravailModule module = (ParamBrancheProgTravailModule)this.Module;
-                return ProgTravailRules.PeutAfficherReprendreCompteCycle(this.TypeBranche) && module.DroitModificationCaracteristiques == RightType.ReadWrite;
+                return ProgTravailRules.PeutAfficherReprendreCompteCycle(this.TypeBranche) && module.DroitModificationCaracteristiques == RightType.Update;
             }
         }
 
@@ -275,7 +275,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
             get
             {
                 ParamBrancheProgTravailModule module = (ParamBrancheProgTravailModule)this.Module;
-                return ProgTravailRules.PeutAfficherReprendreCompteChapitre(this.TypeBranche) && module.DroitModificationCaracteristiques == RightType.ReadWrite;
+                return ProgTravailRules.PeutAfficherReprendreCompteChapitre(this.TypeBranche) && module.DroitModificationCaracteristiques == RightType.Update;
             }
         }
 
@@ -424,7 +424,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
             {
                 if (this.CaracteristiquesBranche.Proprietes.EstActifCondiVisaAuto.HasValue && this.CaracteristiquesBranche.Proprietes.EstActifCondiVisaAuto.Value)
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
 
                 return RightType.ReadOnly;
@@ -444,7 +444,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
                 {
                     if (this.CaracteristiquesBranche.Proprietes.EstActifVisaManuelInterdit.HasValue == false || (this.CaracteristiquesBranche.Proprietes.EstActifVisaManuelInterdit.HasValue && !this.CaracteristiquesBranche.Proprietes.EstActifVisaManuelInterdit.Value))
                     {
-                        return RightType.ReadWrite;
+                        return RightType.Update;
                     }
                 }
 
@@ -465,7 +465,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
                     return RightType.ReadOnly;
                 }
 
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 
@@ -482,7 +482,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
                     return RightType.ReadOnly;
                 }
 
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 
@@ -491,13 +491,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
         {
             get
             {
-                if (((ParamBrancheProgTravailModule)this.Module).DroitModificationCaracteristiques == RightType.ReadWrite)
+                if (((ParamBrancheProgTravailModule)this.Module).DroitModificationCaracteristiques == RightType.Update)
                 {
                     if (this.CaracteristiquesBranche.Proprietes.EstActifCtrlCoherence.HasValue)
                     {
                         if (this.CaracteristiquesBranche.Proprietes.EstActifCtrlCoherence.Value)
                         {
-                            return RightType.ReadWrite;
+                            return RightType.Update;
                         }
                     }
                 }
@@ -750,7 +750,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
             {
                 if (!string.IsNullOrEmpty(this.CaracteristiquesBranche.IntervalleCompte[0].CptDebut) && !string.IsNullOrEmpty(this.CaracteristiquesBranche.IntervalleCompte[0].CptFin))
                 {
-                    this.DroitModificationCptVises = RightType.ReadWrite;
+                    this.DroitModificationCptVises = RightType.Update;
                 }
             }
             else
@@ -768,7 +768,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
         {
             if (!string.IsNullOrEmpty(this.CaracteristiquesBranche.IntervalleCompte[0].CptDebut) && !string.IsNullOrEmpty(this.CaracteristiquesBranche.IntervalleCompte[0].CptFin))
             {
-                this.DroitModificationCptVises = RightType.ReadWrite;
+                this.DroitModificationCptVises = RightType.Update;
             }
         }
     }

@@ -70,10 +70,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamFeuilTrv
         public RightType VersionRightType {
             get {
                 // Seulement lecture par défaut
-                RightType _droitFonctionnel = RightType.LecteurSeul;
+                RightType _droitFonctionnel = RightType.ReadOnly;
                 // Si le statut est modifiable dans l'application
                 if (FeuilTrvRules.EstVersionFeuilleModifiableSelonStatut(this.Statut)) {
-                    _droitFonctionnel = RightType.Complet;
+                    _droitFonctionnel = RightType.Update;
                 }
                 return _droitFonctionnel;
             }
@@ -83,9 +83,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamFeuilTrv
         public RightType DroitPassageStatutEnCours {
             get {
                 if (FeuilTrvRules.PeutPasserAuStatutEnCours(this.Statut) == false) {
-                    return Lanlavik.Rights.RightType.LecteurSeul;
+                    return Lanlavik.Rights.RightType.ReadOnly;
                 }
-                return Lanlavik.Rights.RightType.Complet;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         
@@ -93,9 +93,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamFeuilTrv
         public RightType DroitPassageStatutEnTest {
             get {
                 if (FeuilTrvRules.PeutPasserAuStatutEnTest(this.Statut) == false) {
-                    return Lanlavik.Rights.RightType.LecteurSeul;
+                    return Lanlavik.Rights.RightType.ReadOnly;
                 }
-                return Lanlavik.Rights.RightType.Complet;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         
@@ -103,9 +103,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamFeuilTrv
         public RightType DroitPassageStatutEnProduction {
             get {
                 if (FeuilTrvRules.PeutPasserAuStatutEnProduction(this.Statut) == false) {
-                    return Lanlavik.Rights.RightType.LecteurSeul;
+                    return Lanlavik.Rights.RightType.ReadOnly;
                 }
-                return Lanlavik.Rights.RightType.Complet;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         

@@ -45,11 +45,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamProgTrav
 			{
 				if (ProgTravailRules.PeutPasserAuStatutEnCours(this.Statut))
 				{
-					return RightType.Allowed;
+					return RightType.Update;
 				}
 				else
 				{
-					return RightType.Forbidden;
+					return RightType.Hidden;
 				}
 			}
 		}
@@ -61,11 +61,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamProgTrav
 			{
 				if (ProgTravailRules.PeutPasserAuStatutEnTest(this.Statut))
 				{
-					return RightType.Allowed;
+					return RightType.Update;
 				}
 				else
 				{
-					return RightType.Forbidden;
+					return RightType.Hidden;
 				}
 			}
 		}
@@ -77,11 +77,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamProgTrav
 			{
 				if (ProgTravailRules.PeutPasserAuStatutEnProduction(this.Statut))
 				{
-					return RightType.Allowed;
+					return RightType.Update;
 				}
 				else
 				{
-					return RightType.Forbidden;
+					return RightType.Hidden;
 				}
 			}
 		}

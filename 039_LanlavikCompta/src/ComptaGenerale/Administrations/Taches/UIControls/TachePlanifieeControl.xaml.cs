@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches.UIControls
 		/// The registered name must stay "TypeTacheRightType", or the XAML binding path no longer
 		/// resolves.
 		/// </summary>
-		public static readonly DependencyProperty TypeProperty = DependencyProperty.Register("TypeTacheRightType", typeof(RightType), typeof(TachePlanifieeControl), new PropertyMetadata(RightType.Visible));
+		public static readonly DependencyProperty TypeProperty = DependencyProperty.Register("TypeTacheRightType", typeof(RightType), typeof(TachePlanifieeControl), new PropertyMetadata(RightType.Update));
 		#endregion
 
 	}

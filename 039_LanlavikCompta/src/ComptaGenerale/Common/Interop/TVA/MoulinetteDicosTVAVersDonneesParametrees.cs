@@ -688,7 +688,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 					foreach (var acompteCourant in resultAcompte.Value)
 					{
 						// Eliminer ceux qui ont déjà été traité
-						if ((from acpt in AcomptesTVAAnterieurs where acpt.DtAcompte.IsEqualTo(acompteCourant.DtAcompte, DateComparisonType.Day) select acpt).FirstOrDefault() == null)
+						if ((from acpt in AcomptesTVAAnterieurs where acpt.DtAcompte.IsEqualTo(acompteCourant.DtAcompte, DateComparisonType.DateOnly) select acpt).FirstOrDefault() == null)
 						{
 							acomptesAConserver.Add(acompteCourant);
 						}
@@ -712,7 +712,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 							{
 								// Every sorted item comes from acomptesAConserver, so this test
 								// always succeeds.
-								if ((from acpt in acomptesAConserver where acpt.DtAcompte.IsEqualTo(acomptes[index].DtAcompte, DateComparisonType.Day) select acpt).FirstOrDefault() != null)
+								if ((from acpt in acomptesAConserver where acpt.DtAcompte.IsEqualTo(acomptes[index].DtAcompte, DateComparisonType.DateOnly) select acpt).FirstOrDefault() != null)
 								{
 									// Enregistrer
 									result.Merge(EnregistrerDonneesAcompte(dossierId, declaration, index, anneePourLectureSubdivision, declarationClose, agricole, acomptes[index], indiceVariable, utiliserDonneesParametrees));
@@ -1321,7 +1321,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 			var dtLimite = new DateTime(iYear, Month, 1);
 			// The comparison is strictly later at day level, so a return dated exactly on the
 			// cutoff is skipped.
-			return DateHelper.IsGreaterThan(declaration.DateDeclaration, dtLimite, DateComparisonType.Day);
+			return DateHelper.IsGreaterThan(declaration.DateDeclaration, dtLimite, DateComparisonType.DateOnly);
 		}
 
 		private static int DeterminerTypeDeclarationAPrendre(bool agricole, PeriodiciteTVA periodicite)

@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             get 
             {
                 // Creating sub-activities is allowed only in an etalon file.
-                return this.DossierEtalon ? RightType.Write : RightType.Inaccessible;
+                return this.DossierEtalon ? RightType.Update : RightType.Hidden;
             }
         }
 
@@ -190,9 +190,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             {
                 if (this.GererDecoupe)
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
-                return RightType.Inaccessible;
+                return RightType.Hidden;
             }
         }
 

@@ -337,7 +337,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
                 if (this.CurrentItems != null && this.CurrentItems.CurrentItem != null
                     && this.CurrentItems.CurrentItem.Ordre > 1)
                 {
-                    return Lanlavik.Rights.RightType.AllAllowed;
+                    return Lanlavik.Rights.RightType.Update;
                 }
                 else
                 {
@@ -357,7 +357,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
                 if (this.CurrentItems != null && this.CurrentItems.CurrentItem != null
                 && this.CurrentItems.CurrentItem.Ordre < this.CurrentItems.Count())
                 {
-                    return Lanlavik.Rights.RightType.AllAllowed;
+                    return Lanlavik.Rights.RightType.Update;
                 }
                 else
                 {
@@ -456,7 +456,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
                     && this.CurrentItems.CurrentItem.ListeModeleQuantite.CurrentItem != null
                     && this.CurrentItems.CurrentItem.ListeModeleQuantite.CurrentItem.Ordre > 1)
                 {
-                    return Lanlavik.Rights.RightType.AllAllowed;
+                    return Lanlavik.Rights.RightType.Update;
                 }
                 else
                 {
@@ -477,7 +477,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 					&& this.CurrentItems.CurrentItem.ListeModeleQuantite.CurrentItem != null
 					&& this.CurrentItems.CurrentItem.ListeModeleQuantite.CurrentItem.Ordre < this.CurrentItems.CurrentItem.ListeModeleQuantite.Count)
 				{
-					return Lanlavik.Rights.RightType.AllAllowed;
+					return Lanlavik.Rights.RightType.Update;
 				}
 				else
 				{

@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieValeur
                     {
                         if (this.EstModifiable.Value)
                         {
-                            return RightType.ReadWrite;
+                            return RightType.Update;
                         }
                     }
                 }
@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieValeur
                     {
                         if (this.EstModifiable.Value)
                         {
-                            return RightType.ReadWrite;
+                            return RightType.Update;
                         }
                     }
 

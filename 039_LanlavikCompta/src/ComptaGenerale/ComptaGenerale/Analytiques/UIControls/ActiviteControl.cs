@@ -437,7 +437,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIControls
             // The split button can be entered only in modes where it is visible.
             if (ActiviteControlHelper.EstBoutonRepartitionVisible(ctrl.Mode))
             {
-                ctrl.BoutonRepartitionRightType = RightType.Saisir;
+                ctrl.BoutonRepartitionRightType = RightType.Update;
             }
             else
             {

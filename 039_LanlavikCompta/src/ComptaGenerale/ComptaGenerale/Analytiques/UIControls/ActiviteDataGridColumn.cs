@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIControls
 		public static readonly DependencyProperty BoutonRepartitionRightTypeProperty = DependencyProperty.Register("BoutonRepartitionRightType",
 																												typeof(RightType),
 																												typeof(ActiviteDataGridColumn),
-																												new PropertyMetadata(RightType.Hide));
+																												new PropertyMetadata(RightType.Hidden));
 
 		/// <summary>
 		/// Provider du module contenant la colonne d'activités

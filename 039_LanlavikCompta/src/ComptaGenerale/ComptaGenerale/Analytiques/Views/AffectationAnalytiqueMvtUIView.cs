@@ -105,7 +105,7 @@ public class AffectationAnalytiqueMvtUIView : EntityViewBase<AffectationAnalytiq
         /// example, EstModifiable = null gives Write and EstModifiable = false gives Read.
         /// </summary>
         [DependOn(nameof(EstModifiable))]
-        public RightType EstModifiableRighType { get { return (EstModifiable.HasValue && EstModifiable.Value==false)?RightType.Read:RightType.Write; } }
+        public RightType EstModifiableRighType { get { return (EstModifiable.HasValue && EstModifiable.Value==false)?RightType.ReadOnly:RightType.Update; } }
         /// <summary>
         /// Propriété "AxeId"
         /// </summary>

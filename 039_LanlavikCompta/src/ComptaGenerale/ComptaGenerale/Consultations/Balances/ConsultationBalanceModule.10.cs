@@ -434,7 +434,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 // The association right is checked again here, in addition to the CanExecute
                 // check. When the right is not Granted, the user gets an information message
                 // instead of a silent no-op.
-                if (this.DroitAssociationDoc == Rights.RightType.Granted)
+                if (this.DroitAssociationDoc == Rights.RightType.Update)
                 {
                     // A null or empty period id stops the operation without any message, and no
                     // association call is made.

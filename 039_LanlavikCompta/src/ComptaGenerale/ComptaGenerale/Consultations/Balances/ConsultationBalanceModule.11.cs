@@ -60,10 +60,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     (DernierFiltreApplique != null && !DernierFiltreApplique.PeriodeSituationId.IsNullOrEmpty()) ||
                     !Filtres.PeriodeSituationId.IsNullOrEmpty())
                 {
-                    return RightType.Modification;
+                    return RightType.Update;
                 }
 
-                return RightType.Consultation;
+                return RightType.ReadOnly;
             }
         }
 
@@ -403,9 +403,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     // parts are ignored.
                     if (
                         DateHelper.IsEqualTo(Filtres.DtConsultationDebut, brExercice.Value.DtDeb,
-                                             DateComparisonType.Day)
+                                             DateComparisonType.DateOnly)
                         && DateHelper.IsEqualTo(Filtres.DtConsultationFin, brExercice.Value.DtFin,
-                                                DateComparisonType.Day))
+                                                DateComparisonType.DateOnly))
                     {
                         EstExerciceComplet = true;
                     }
@@ -418,9 +418,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     // against a fiscal year of 1 Jan to 31 Dec, starts before that year and is
                     // flagged.
                     if (DateHelper.IsLessThan(Filtres.DtConsultationDebut, brExercice.Value.DtDeb,
-                                                                DateComparisonType.Day) ||
+                                                                DateComparisonType.DateOnly) ||
                     DateHelper.IsGreaterThan(Filtres.DtConsultationFin, brExercice.Value.DtFin,
-                                                DateComparisonType.Day))
+                                                DateComparisonType.DateOnly))
                     {
                         EstPeriodeSurPlusieursExercices = true;
                     }

@@ -346,7 +346,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 // rights say.
                 if (this.CurrentItem == null || this.CurrentItem.Comptes == null || this.CurrentItem.Comptes.CurrentItem == null || this.CurrentItem.Comptes.CurrentItem != null && this.EstPrest && this.CurrentItem.Comptes.CurrentItem.EtatSupervisa.Equals(Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.EtatVisa.DatePrestFamille))
                 {
-                    return RightType.Interdit;
+                    return RightType.Hidden;
                 }
 
                 // With an account selected and outside the Prest famille case above, the final
@@ -404,13 +404,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 // A comment is forbidden as soon as PossedeVisaIsarevise is set, or when the
                 // item's comment right is Interdit or Absent. Any other right value gives
                 // Autorise.
-                if (this.PossedeVisaIsarevise || this.CurrentItem.DroitCommentaire == RightType.Interdit || this.CurrentItem.DroitCommentaire == RightType.Absent)
+                if (this.PossedeVisaIsarevise || this.CurrentItem.DroitCommentaire == RightType.Hidden || this.CurrentItem.DroitCommentaire == RightType.None)
                 {
-                    return RightType.Interdit;
+                    return RightType.Hidden;
                 }
                 else
                 {
-                    return RightType.Autorise;
+                    return RightType.Update;
                 }
             }
         }
@@ -432,7 +432,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 }
                 // Supervision needs all three: the Isarevise option, the supervision right, and an
                 // authorised collaborator visa.
-                if (this.PossedeIsarevise && this.PossedeDroitSupervision && this.DisponibiliteVisaColla.Equals(RightType.Autorise))
+                if (this.PossedeIsarevise && this.PossedeDroitSupervision && this.DisponibiliteVisaColla.Equals(RightType.Update))
                 {
                     return true;
                 }

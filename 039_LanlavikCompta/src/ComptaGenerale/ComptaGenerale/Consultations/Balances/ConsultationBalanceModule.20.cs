@@ -115,7 +115,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             }
             // A comment line is added only when an account is selected and the user has write
             // access to its comments. Otherwise the command only reveals the panel.
-            if (e.EntityView.CurrentItem.Comptes.CurrentItem != null && e.EntityView.CurrentItem.Comptes.CurrentItem.CommentairesCompte.DroitSaisieCptCommentaire == RightType.Write)
+            if (e.EntityView.CurrentItem.Comptes.CurrentItem != null && e.EntityView.CurrentItem.Comptes.CurrentItem.CommentairesCompte.DroitSaisieCptCommentaire == RightType.Update)
             {
                 e.EntityView.CurrentItem.Comptes.CurrentItem.CommentairesCompte.ListeCommentaire.Add();
             }

@@ -366,7 +366,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 // parameters are built, and the rest are presumably advanced inside
                 // CalculerBalance.
                 waitDialog.Start(
-                    WaitDialogMode.Simple,
+                    WaitDialogMode.Message,
                     WaitOptions.None,
                     6,
                     waitMessage,

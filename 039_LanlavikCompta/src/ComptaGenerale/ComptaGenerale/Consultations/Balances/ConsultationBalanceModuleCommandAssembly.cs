@@ -313,7 +313,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             // Signing off requires write access to the visa, a current account that is not a
             // sub-total line, and no existing reviewed visa.
-            e.CanExecute = e.EntityView.DisponibiliteVisa.Equals(RightType.Write)
+            e.CanExecute = e.EntityView.DisponibiliteVisa.Equals(RightType.Update)
                             && e.EntityView.CurrentItem.Comptes.CurrentItem != null
                             && !e.EntityView.CurrentItem.Comptes.CurrentItem.EstLigneSousTotal.GetValueOrDefault()
                             && !e.EntityView.PossedeVisaIsarevise;

@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Duplicatio
             ListeExercice = new List<Exercice>();
             ListeEcriture = new List<Ecriture>();
             // Initialiser les droits 
-            DroitModificationDateDuplication = RightType.View;
+            DroitModificationDateDuplication = RightType.ReadOnly;
         }
 
         private void DateDuplicationProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<DuplicationEcritureUI, DuplicationEcritureUIView, DateTime?> e)
@@ -356,14 +356,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Duplicatio
                 if (JournalRules.PossedeJournalClasseSpecifique(listeJournal, TypeJournal.Anouveau))
                 {
                     // Le droit de voir les radio extourne est activé
-                    this.DroitExtourne = RightType.All;
+                    this.DroitExtourne = RightType.Update;
 
                     EvaluerDateParDefaut(true, ref duplicationEcriture, this.ListeEcriture);
                 }
                 else
                 {
                     // Le droit de voir les radio extourne est desactivé
-                    this.DroitExtourne = RightType.View;
+                    this.DroitExtourne = RightType.ReadOnly;
                     EvaluerDateParDefaut(false, ref duplicationEcriture, this.ListeEcriture);
                 }
             }
@@ -507,7 +507,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Duplicatio
                     if (this.CheckBusinessResult(brDateDuplication))
                     {
                         duplicationEcritureUI.DateDuplication = brDateDuplication.Value;
-                        this.DroitModificationDateDuplication = RightType.All;
+                        this.DroitModificationDateDuplication = RightType.Update;
                     }
                 }
             }

@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 
             foreach (DataGridColumn col in columns)
             {
-                FunctionManager.SetOverrideRightType(col, RightType.NeverAvailable);
+                FunctionManager.SetOverrideRightType(col, RightType.Hidden);
             }
         }
 

@@ -232,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             }
             else
             {
-                filtre.ChangementDePeriodeRightType = RightType.ReadWrite;
+                filtre.ChangementDePeriodeRightType = RightType.Update;
             }
         }
         /// <summary>
@@ -412,22 +412,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 switch (PreferencesAnalytiques.ModePresentationGLAnaId)
                 {
                     case ModePresentationGLAnalytique.AvecAccesCreationComptabilites:
-                        ComposantGestionRightType = RightType.ReadWrite;
+                        ComposantGestionRightType = RightType.Update;
                         break;
                     // Journal and valise modes force the entry class and leave management
                     // read-only.
                     case ModePresentationGLAnalytique.ModeAJournal:
                         SelectionClasseEcriture = ClasseEcriture.OD;
-                        ComposantGestionRightType = RightType.Read;
+                        ComposantGestionRightType = RightType.ReadOnly;
                         break;
                     case ModePresentationGLAnalytique.ModeValise:
                         SelectionClasseEcriture = ClasseEcriture.Recapitulative;
-                        ComposantGestionRightType = RightType.Read;
+                        ComposantGestionRightType = RightType.ReadOnly;
                         break;
                     // Unknown presentation modes fall back to full access, as with creation
                     // access.
                     default:
-                        ComposantGestionRightType = RightType.ReadWrite;
+                        ComposantGestionRightType = RightType.Update;
                         break;
                 }
             }

@@ -189,11 +189,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 {
                     if (ModeAffichageCourant == ModeAffichageGLAnalytique.Standard && ParamSaisieAffectationRules.EstAxeVisibleSurCompte(kvp.Key, Compte))
                     {
-                        FunctionManager.SetOverrideRightType(kvp.Value, RightType.FullAuthorization);
+                        FunctionManager.SetOverrideRightType(kvp.Value, RightType.Update);
                     }
                     else
                     {
-                        FunctionManager.SetOverrideRightType(kvp.Value, RightType.Disabled);
+                        FunctionManager.SetOverrideRightType(kvp.Value, RightType.ReadOnly);
                     }
                 }
             }

@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             if (e.EntityView.EstGestionStockApproActivee.HasValue &&
                 e.EntityView.EstGestionStockApproActivee.Value)
             {
-                e.EntityView.FiltresStockApproVisibility = RightType.ReadWrite;
+                e.EntityView.FiltresStockApproVisibility = RightType.Update;
             }
             else
             {

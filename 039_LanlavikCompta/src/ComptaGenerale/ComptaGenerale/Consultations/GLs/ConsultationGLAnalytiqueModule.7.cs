@@ -724,7 +724,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 // The stock/supply filters are shown only when the user has the right and the
                 // parameters have been loaded.
                 Filtres.FiltresGrandLivre.FiltresGLAnalytique.FiltresStockApproVisibility =
-                    RightType.Visible;
+                    RightType.Update;
             }
             else
             {

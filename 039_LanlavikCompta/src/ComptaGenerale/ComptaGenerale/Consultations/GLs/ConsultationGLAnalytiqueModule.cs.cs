@@ -16,9 +16,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 	{
 		/// <summary>
 		/// The owner type is ConsultationGLModuleBase, not this class, so the value is declared
-		/// against the base module. Its default is RightType.Modification.
+		/// against the base module. Its default is RightType.Update.
 		/// </summary>
-		public static readonly ViewValueProperty<ConsultationGLModuleBase, RightType> ComposantGestionRightTypeProperty = new ViewValueProperty<ConsultationGLModuleBase, RightType>("ComposantGestionRightType", RightType.Modification);
+		public static readonly ViewValueProperty<ConsultationGLModuleBase, RightType> ComposantGestionRightTypeProperty = new ViewValueProperty<ConsultationGLModuleBase, RightType>("ComposantGestionRightType", RightType.Update);
 
 		/// <summary>
 		/// The screen starts in ModeAffichageGLAnalytique.Normal until another mode is set.

@@ -88,9 +88,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 {
                     // Both bounds are inclusive and compared on the date part only. For example,
                     // with a period of 01/01 to 31/01, a line dated 31/01 at 18:00 is included.
-                    if (ligne.Date.Value.IsGreaterThanOrEqualTo(DateDebutConsultation, DateComparisonType.Date))
+                    if (ligne.Date.Value.IsGreaterThanOrEqualTo(DateDebutConsultation, DateComparisonType.DateOnly))
                     {
-                        if (ligne.Date.Value.IsLessThanOrEqualTo(DateFinConsultation, DateComparisonType.Date))
+                        if (ligne.Date.Value.IsLessThanOrEqualTo(DateFinConsultation, DateComparisonType.DateOnly))
                         {
                             // Debit counts positive and credit negative; a missing amount counts
                             // as 0. A line with debit 100 and credit 30 adds 70.

@@ -97,7 +97,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 				// rounding precision, the right granted, then user confirmation; the dialog is
 				// therefore shown only if the first three pass.
 				if (estLettragePartiel != null && estLettragePartiel.Value && LettrageUIRules.DeterminerEcartChangePartielNecessaire(listeViewMvtSelectionne, EntreeComptaUIContext.DefaultContext.DeviseParDefautId, InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).NombreDecimalesArrondiMontant)
-										&& AccessibiliteLettrageEcartChange == RightType.Authorized
+										&& AccessibiliteLettrageEcartChange == RightType.Update
 										&& DialogBox.Confirm(ConsultationGLUIRules.ObtenirResource("LettragePartielEcartChangeConfirmation")) == MessageBoxResult.OK)
 					CheckBusinessResult(SaisirEcartLettrage(lettrageManuel, TypeEcartLettrage.EcartChange, listeViewMvtSelectionne, estLettragePartiel));
 
@@ -283,7 +283,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 					Wait.ShowWaitStatus();
 					Wait attenteChargement = new Wait();
 					String strMessage = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.ConsultationMvt.TitreAttenteChargement");
-					attenteChargement.Start(WaitDialogMode.Normal, WaitOptions.None, 3, strMessage, strMessage);
+					attenteChargement.Start(WaitDialogMode.Jauge, WaitOptions.None, 3, strMessage, strMessage);
 
 					try
 						{

@@ -351,7 +351,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 // company keeps it hidden.
                 var lRightType = RightType.Hidden;
                 if (this.DossierCourant.Entreprise != null && this.DossierCourant.Entreprise.Description.InformationsComptables.EstGestionDevise)
-                    lRightType = RightType.ReadWrite;
+                    lRightType = RightType.Update;
 
                 return lRightType;
             }
@@ -522,9 +522,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             {
                 // With table entry allowed and analytic control active, quantity becomes read
                 // only. In every other case the table entry right is used as is.
-                if (this.CurrentItem.ParamAffichage.DroitSaisieTableau == RightType.ReadWrite
+                if (this.CurrentItem.ParamAffichage.DroitSaisieTableau == RightType.Update
                     && this.EstControleAnalytiqueActif())
-                    return RightType.Read;
+                    return RightType.ReadOnly;
 
                 return this.CurrentItem.ParamAffichage.DroitSaisieTableau;
             }

@@ -161,11 +161,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 }
                 else if (GuidHelper.IsNullOrEmpty(CompteId))//cas ou on fait un join entre le compte et le cpt_exercice
                 {
-                    return RightType.Disabled;
+                    return RightType.ReadOnly;
                 }
                 else
                 {
-                    return RightType.Enabled;
+                    return RightType.Update;
                 }
             }
         }
@@ -587,7 +587,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 // three other currency columns.
                 if (EstColonneCodeDeviseVisibleDsFS || EstPresentDevise)
                 {
-                    return RightType.Disabled;
+                    return RightType.ReadOnly;
                 }
                 return RightType.None;
             }
@@ -607,7 +607,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             {
                 if (EstColonneTauxChangeVisibleDsFS || EstPresentDevise)
                 {
-                    return RightType.Disabled;
+                    return RightType.ReadOnly;
                 }
                 return RightType.None;
             }
@@ -627,7 +627,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             {
                 if (EstColonneMontantDebitDeviseVisibleDsFS || EstPresentDevise)
                 {
-                    return RightType.Disabled;
+                    return RightType.ReadOnly;
                 }
                 return RightType.None;
             }
@@ -647,7 +647,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             {
                 if (EstColonneMontantCreditDeviseVisibleDsFS || EstPresentDevise)
                 {
-                    return RightType.Disabled;
+                    return RightType.ReadOnly;
                 }
                 return RightType.None;
             }

@@ -476,7 +476,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             {
                 // Approval requires the accounting approval right, no existing approval on the
                 // account, and no external-application origin.
-                e.CanExecute = !e.EntityView.CompteId.IsNullOrEmpty() && e.EntityView.DroitVisaGL.Equals(RightType.VtortaLia) && !e.EntityView.PossedeVisaIsarevise && !e.EntityView.ParametrageVisuel.EstDepuisApplicationExterne.GetValueOrDefault();
+                e.CanExecute = !e.EntityView.CompteId.IsNullOrEmpty() && e.EntityView.DroitVisaGL.Equals(RightType.Update) && !e.EntityView.PossedeVisaIsarevise && !e.EntityView.ParametrageVisuel.EstDepuisApplicationExterne.GetValueOrDefault();
 
                 // In accounting management mode, the collaborative entry right is also required.
                 if (ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.GestionComptable)

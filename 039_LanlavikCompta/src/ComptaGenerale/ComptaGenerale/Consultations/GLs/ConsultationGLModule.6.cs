@@ -494,7 +494,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 {
                     // The date is compared ignoring the time. Selected lines with no pointing date
                     // are kept, because they are new selections.
-                    if (mvt.EstSelectionP && !mvt.DatePointage.IsEqualTo(datePointage, DateComparisonType.IgnoreTime))
+                    if (mvt.EstSelectionP && !mvt.DatePointage.IsEqualTo(datePointage, DateComparisonType.DateOnly))
                     {
                         if (mvt.DatePointage.HasValue)
                         {

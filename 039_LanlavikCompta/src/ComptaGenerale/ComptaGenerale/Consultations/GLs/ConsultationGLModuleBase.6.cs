@@ -416,7 +416,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         {
             // Lines dated before the property DateDebutConsultation are excluded here. The
             // dateDebutConsultation argument is used only for the imputation-journal test below.
-            if (ligneMvt != null && DateHelper.IsLessThan(ligneMvt.Date, this.DateDebutConsultation, DateComparisonType.Date))
+            if (ligneMvt != null && DateHelper.IsLessThan(ligneMvt.Date, this.DateDebutConsultation, DateComparisonType.DateOnly))
             {
                 return false;
             }
@@ -428,7 +428,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 if (this.CheckBusinessResult(journalRes) && journalRes.Value != null)
                 {
                     // Traitement specifique des mvts d'imputation
-                    return journalRes.Value.TypeJournal != TypeJournal.Imputation || DateHelper.IsEqualTo(ligneMvt.Date, dateDebutConsultation, DateComparisonType.Date);
+                    return journalRes.Value.TypeJournal != TypeJournal.Imputation || DateHelper.IsEqualTo(ligneMvt.Date, dateDebutConsultation, DateComparisonType.DateOnly);
                 }
             }
 

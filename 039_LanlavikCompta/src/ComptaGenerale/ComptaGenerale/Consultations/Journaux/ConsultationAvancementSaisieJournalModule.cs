@@ -428,7 +428,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
         private void Manager_LoadExecuted(object sender, ExecutedEventArgs e)
         {
             Wait wait = new Wait();
-            wait.Start(WaitDialogMode.Modal, WaitOptions.None, 1, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.Journaux.ConsultationAvancementSaisieJournalForm.LibelleChgtEnCours"), ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.Journaux.ConsultationAvancementSaisieJournalForm.LibelleChgtEnCours"));
+            wait.Start(WaitDialogMode.Jauge, WaitOptions.None, 1, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.Journaux.ConsultationAvancementSaisieJournalForm.LibelleChgtEnCours"), ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.Journaux.ConsultationAvancementSaisieJournalForm.LibelleChgtEnCours"));
 
             Guid dossierId = EntreeComptaUIContext.DefaultContext.DossierId;
             ConsultationAvancementSaisieJnlParameters parametre = new ConsultationAvancementSaisieJnlParameters()
@@ -569,7 +569,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
         private void Actualiser()
         {
             Wait wait = new Wait();
-            wait.Start(WaitDialogMode.Modal, WaitOptions.None, 1, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.Journaux.ConsultationAvancementSaisieJournalForm.LibelleChgtEnCours"), ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.Journaux.ConsultationAvancementSaisieJournalForm.LibelleChgtEnCours"));
+            wait.Start(WaitDialogMode.Jauge, WaitOptions.None, 1, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.Journaux.ConsultationAvancementSaisieJournalForm.LibelleChgtEnCours"), ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.Journaux.ConsultationAvancementSaisieJournalForm.LibelleChgtEnCours"));
 
             // The visibility cache and month count are reset before reloading, so the column
             // layout follows the newly chosen exercise.

@@ -717,12 +717,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
             {
                 // Quantity is made read-only when analytic control is active, even if the grid is
                 // writable. Other rights pass through unchanged.
-                if (this.CurrentItem.ParamAffichage.DroitSaisieTableau == RightType.Writing)
+                if (this.CurrentItem.ParamAffichage.DroitSaisieTableau == RightType.Update)
                 {
                     if (EstControleAnalytiqueActif())
                     {
                         // Verrouiller l'accès à la colonne quantité
-                        return RightType.Readonly;
+                        return RightType.ReadOnly;
                     }
                 }
                 return this.CurrentItem.ParamAffichage.DroitSaisieTableau;

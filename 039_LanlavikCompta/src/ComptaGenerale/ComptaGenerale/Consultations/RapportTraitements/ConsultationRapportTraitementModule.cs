@@ -172,9 +172,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 				e.EntityView.CheckBusinessResult(r);
 				if (r.IsSuccess)
 				{
-					e.EntityView.VisibiliteGroupe = (r.Value.GroupeVisible) ? RightType.Authorized : RightType.Denied;
-					e.EntityView.VisibiliteSite = (r.Value.SiteVisible) ? RightType.Authorized : RightType.Denied;
-					e.EntityView.VisibiliteSecteur = (r.Value.SecteurVisible) ? RightType.Authorized : RightType.Denied;
+					e.EntityView.VisibiliteGroupe = (r.Value.GroupeVisible) ? RightType.Update : RightType.Hidden;
+					e.EntityView.VisibiliteSite = (r.Value.SiteVisible) ? RightType.Update : RightType.Hidden;
+					e.EntityView.VisibiliteSecteur = (r.Value.SecteurVisible) ? RightType.Update : RightType.Hidden;
 
 					e.EntityView.LibelleGroupe = r.Value.GroupeLibelle;
 					e.EntityView.LibelleSite = r.Value.SiteLibelle;
@@ -182,16 +182,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 				}
 				else
 				{
-					e.EntityView.VisibiliteGroupe = RightType.Denied;
-					e.EntityView.VisibiliteSite = RightType.Denied;
-					e.EntityView.VisibiliteSecteur = RightType.Denied;
+					e.EntityView.VisibiliteGroupe = RightType.Hidden;
+					e.EntityView.VisibiliteSite = RightType.Hidden;
+					e.EntityView.VisibiliteSecteur = RightType.Hidden;
 				}
 			}
 			else
 			{
-				e.EntityView.VisibiliteGroupe = RightType.Denied;
-				e.EntityView.VisibiliteSite = RightType.Denied;
-				e.EntityView.VisibiliteSecteur = RightType.Denied;
+				e.EntityView.VisibiliteGroupe = RightType.Hidden;
+				e.EntityView.VisibiliteSite = RightType.Hidden;
+				e.EntityView.VisibiliteSecteur = RightType.Hidden;
 			}
 
 		}
@@ -320,7 +320,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 		{
 			// Derived only from EstConsultationMultiDossier; the setter stores a value this getter
 			// never reads.
-			get { return (EstConsultationMultiDossier ? RightType.ReadOnly : RightType.Denied); }
+			get { return (EstConsultationMultiDossier ? RightType.ReadOnly : RightType.Hidden); }
 			set { SetValue(DroitMultiDossierProperty, value); }
 		}
 

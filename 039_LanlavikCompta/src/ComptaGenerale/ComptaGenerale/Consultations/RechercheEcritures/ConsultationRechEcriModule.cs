@@ -1122,9 +1122,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheE
             {
                 // In modify mode with analytic control active, quantity is forced to read-only.
                 // Otherwise it follows the grid's input right.
-                if (CurrentItem.ParamAffichage.DroitSaisieTableau == Lanlavik.Rights.RightType.Modify && EstControleAnalytiqueActif())
+                if (CurrentItem.ParamAffichage.DroitSaisieTableau == Lanlavik.Rights.RightType.Update && EstControleAnalytiqueActif())
                 {
-                    return Lanlavik.Rights.RightType.View;
+                    return Lanlavik.Rights.RightType.ReadOnly;
                 }
                 else
                 {

@@ -482,7 +482,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls
                 "NavigationRightType",
                 typeof(RightType),
                 typeof(ConsultationMajeureFormBase),
-                new PropertyMetadata(RightType.ReadWrite));
+                new PropertyMetadata(RightType.Update));
 
         /// <summary>
         /// Obtient ou définit le type de droits sur la zone de Navigation.
@@ -501,7 +501,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls
                 "FiltrePrincipalRightType",
                 typeof(RightType),
                 typeof(ConsultationMajeureFormBase),
-                new PropertyMetadata(RightType.ReadWrite));
+                new PropertyMetadata(RightType.Update));
 
         /// <summary>
         /// Obtient ou définit le type de droits sur la zone de critères de consultation principaux.
@@ -520,7 +520,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls
                 "ActionsRightType",
                 typeof(RightType),
                 typeof(ConsultationMajeureFormBase),
-                new PropertyMetadata(RightType.ReadWrite));
+                new PropertyMetadata(RightType.Update));
 
         /// <summary>
         /// Obtient ou définit le type de droits sur la zone des actions sur les filtres.
@@ -539,7 +539,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls
                 "FiltreSecondaireRightType",
                 typeof(RightType),
                 typeof(ConsultationMajeureFormBase),
-                new PropertyMetadata(RightType.ReadWrite));
+                new PropertyMetadata(RightType.Update));
 
         /// <summary>
         /// Obtient ou définit le type de droits sur la zone de critères de consultation secondaires.
@@ -558,7 +558,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls
                 "DonneesRightType",
                 typeof(RightType),
                 typeof(ConsultationMajeureFormBase),
-                new PropertyMetadata(RightType.ReadWrite));
+                new PropertyMetadata(RightType.Update));
 
         /// <summary>
         /// Obtient ou définit le type de droits sur la zone des données retournées en consultation.
@@ -577,7 +577,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls
                 "InformationCommentaireRightType",
                 typeof(RightType),
                 typeof(ConsultationMajeureFormBase),
-                new PropertyMetadata(RightType.ReadWrite));
+                new PropertyMetadata(RightType.Update));
 
         /// <summary>
         /// Obtient ou définit le type de droits sur la zone des Commentaires.
@@ -596,7 +596,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls
                 "InformationDiversRightType",
                 typeof(RightType),
                 typeof(ConsultationMajeureFormBase),
-                new PropertyMetadata(RightType.ReadWrite));
+                new PropertyMetadata(RightType.Update));
 
         /// <summary>
         /// Obtient ou définit le type de droits sur la zone d'Informations.

@@ -330,7 +330,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             {
                 // A reference folder always shows the column, even when the account or entry has
                 // no matching area.
-                return RightType.Consultation;
+                return RightType.ReadOnly;
             }
             else
             {
@@ -347,12 +347,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
         public static RightType DroitColonneIndicLettrage(RightType droitColonneLettrage, bool estAppelDepuisAppliExterne, bool estConsultationSeule)
         {
             // Si la colonne lettrage est visible, que ce n'est pas un appel externe et que ce n'est pas en consultation seule
-            if (droitColonneLettrage == RightType.Consultation && !estAppelDepuisAppliExterne && !estConsultationSeule)
+            if (droitColonneLettrage == RightType.ReadOnly && !estAppelDepuisAppliExterne && !estConsultationSeule)
             {
                 // The indicator is editable only when the matching column is visible and the
                 // screen allows actions. Since the input is checked against Consultation only, any
                 // other column right hides the indicator.
-                return RightType.FullRights;
+                return RightType.Update;
             }
             else
             {
@@ -373,7 +373,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             {
                 // This follows the same rule as matching: a reference folder always shows the
                 // reconciliation column.
-                return RightType.Consultation;
+                return RightType.ReadOnly;
             }
             else
             {
@@ -390,12 +390,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
         public static RightType DroitColonneIndicPointage(RightType droitColonnePointage, bool estAppelDepuisAppliExt, bool estConsultationSeule)
         {
             // Si la colonne pointage est visible, que ce n'est pas un appel externe et que ce n'est pas en consultation seule
-            if (droitColonnePointage == RightType.Consultation && !estAppelDepuisAppliExt && !estConsultationSeule)
+            if (droitColonnePointage == RightType.ReadOnly && !estAppelDepuisAppliExt && !estConsultationSeule)
             {
                 // The reconciliation indicator follows the same rule as the matching indicator. It
                 // is editable only from a visible column, outside external calls and outside
                 // read-only consultation.
-                return RightType.FullRights;
+                return RightType.Update;
             }
             else
             {

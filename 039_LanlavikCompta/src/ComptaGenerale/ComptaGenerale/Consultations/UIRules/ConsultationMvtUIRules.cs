@@ -528,7 +528,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 
 			if (donneeExtraCompta != null && donneeExtraCompta.EstSaisie)
 			{
-				return RightType.ReadWrite;
+				return RightType.Update;
 			}
 
 			return RightType.ReadOnly;

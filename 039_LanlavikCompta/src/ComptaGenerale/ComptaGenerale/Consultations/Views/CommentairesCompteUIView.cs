@@ -602,7 +602,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
 
         private static void AjouterCommentaireCommandProperty_Execute( object sender, ViewCommandPropertyEventArgs<CommentairesCompteUIView> e)
         {
-            if(e.EntityView.DroitSaisieCptCommentaire == RightType.ReadWrite)
+            if(e.EntityView.DroitSaisieCptCommentaire == RightType.Update)
             {
                 e.EntityView.ListeCommentaire.Add();
             }
@@ -627,8 +627,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         private static void SupprimerCommentaireCommandProperty_Execute( object sender, ViewCommandPropertyEventArgs<CommentairesCompteUIView> e)
         {
             if (e.EntityView.ListeCommentaire.CurrentItem != null
-                && e.EntityView.ListeCommentaire.CurrentItem.Commentaire.DroitSaisie == RightType.ReadWrite
-                && e.EntityView.DroitSaisieCptCommentaire == RightType.ReadWrite)
+                && e.EntityView.ListeCommentaire.CurrentItem.Commentaire.DroitSaisie == RightType.Update
+                && e.EntityView.DroitSaisieCptCommentaire == RightType.Update)
             {
                 e.EntityView.ListeCommentaire.Remove(e.EntityView.ListeCommentaire.CurrentItem);
                 e.EntityView.ListeCommentaire.Refresh();
@@ -788,7 +788,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         {
             get
             {
-                RightType droitSaisieCommentaire = RightType.ReadWrite;
+                RightType droitSaisieCommentaire = RightType.Update;
                 BusinessResult<Periode> result;
                 /*On vérifie sur la période courante*/
 
@@ -883,7 +883,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         {
             get
             {
-                if (DroitSaisieCptCommentaire == RightType.ReadWrite)
+                if (DroitSaisieCptCommentaire == RightType.Update)
                 {
                     return Visibility.Visible;
                 }
@@ -908,7 +908,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
                 {
                     return RightType.ReadOnly;
                 }
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
         #endregion

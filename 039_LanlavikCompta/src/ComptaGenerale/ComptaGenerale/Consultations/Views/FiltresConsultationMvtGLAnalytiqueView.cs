@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         {
             get
             {
-                return this.EstGestionStockApproActivee != true ? RightType.NotAuthorized : RightType.Authorized;
+                return this.EstGestionStockApproActivee != true ? RightType.Hidden : RightType.Update;
             }
         }
 

@@ -93,10 +93,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
                 {
                     if (AssietteVentilation.HasValue && (AssietteVentilation.Value != decimal.Zero))
                     {
-                        return RightType.Edition;
+                        return RightType.Update;
                     }
                 }
-                return RightType.Consultation;
+                return RightType.ReadOnly;
             }
         }
 
@@ -106,9 +106,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
             {
                 if (EstModifiable == true)
                 {
-                    return RightType.Edition;
+                    return RightType.Update;
                 }
-                return RightType.Consultation;
+                return RightType.ReadOnly;
             }
         }
 

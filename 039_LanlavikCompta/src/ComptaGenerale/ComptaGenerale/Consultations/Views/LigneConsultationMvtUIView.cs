@@ -401,7 +401,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
     /// <value>Le droit à la cellule Qualifiant mouvement.</value>
     public RightType DroitCelluleQualifiantMvt
     {
-      get { return RightType.Writing; }
+      get { return RightType.Update; }
     }
 
     private RightType DroitCompte(TypeAutreDonneeCpt typeAutreDonneeCpt)
@@ -412,7 +412,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
       }
       else
       {
-        return RightType.Display;
+        return RightType.ReadOnly;
       }
     }
 
@@ -428,11 +428,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
       {
         if (EstDonneeExtraComptableModifiable())
         {
-          return RightType.Writing;
+          return RightType.Update;
         }
         else
         {
-          return RightType.Display;
+          return RightType.ReadOnly;
         }
       }
     }

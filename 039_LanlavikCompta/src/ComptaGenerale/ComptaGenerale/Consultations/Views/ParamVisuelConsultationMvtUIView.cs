@@ -298,7 +298,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         }
 
         /// <summary>
-        /// Gets le droit sur le tableau au code <see cref="RightType.RW" /> ou <see cref="RightType.DISABLED" />.
+        /// Gets le droit sur le tableau au code <see cref="RightType.Update" /> ou <see cref="RightType.ReadOnly" />.
         /// </summary>
         [DependOn("EstGrilleEnModification")]
         public RightType DroitSaisieTableau

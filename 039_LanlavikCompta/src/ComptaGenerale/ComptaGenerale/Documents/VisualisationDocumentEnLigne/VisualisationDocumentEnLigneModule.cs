@@ -268,11 +268,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents.VisualisationD
                 // hide or deny the command as well.
                 if (!EstDetachementDocumentAutorise())
                 {
-                    return RightType.Denied;
+                    return RightType.Hidden;
                 }
                 else
                 {
-                    return RightType.Full;
+                    return RightType.Update;
                 }
             }
         }

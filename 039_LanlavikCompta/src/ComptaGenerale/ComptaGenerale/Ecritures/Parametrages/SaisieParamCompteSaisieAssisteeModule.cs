@@ -77,8 +77,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
             // deleting a row that still has inherited template or standard values would also
             // remove what is shown from those levels, so only the company values are cleared
             // instead.
-            if ((this.DossierEntrepriseParamCpteModifRightType == RightType.Allowed) && (this.DossierEtalonParamCpteVisuRightType == RightType.DeniedReadOnly) && (this.DossierStandardParamCpteVisuRightType == RightType.DeniedHidden) ||
-              (this.DossierEntrepriseParamCpteModifRightType == RightType.Allowed) && (this.DossierEtalonParamCpteVisuRightType == RightType.DeniedHidden) && (this.DossierStandardParamCpteVisuRightType == RightType.DeniedReadOnly))
+            if ((this.DossierEntrepriseParamCpteModifRightType == RightType.Update) && (this.DossierEtalonParamCpteVisuRightType == RightType.ReadOnly) && (this.DossierStandardParamCpteVisuRightType == RightType.Hidden) ||
+              (this.DossierEntrepriseParamCpteModifRightType == RightType.Update) && (this.DossierEtalonParamCpteVisuRightType == RightType.Hidden) && (this.DossierStandardParamCpteVisuRightType == RightType.ReadOnly))
             {
                 if (!string.IsNullOrEmpty(e.EntityView.ParamEtalon.LibelleCredit) || !string.IsNullOrEmpty(e.EntityView.ParamEtalon.LibelleDebit) ||
                     !string.IsNullOrEmpty(e.EntityView.ParamEtalon.CommentaireBasEcran) || !string.IsNullOrEmpty(e.EntityView.ParamStandard.LibelleCredit)
@@ -94,8 +94,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     e.EntityView.ParamEntreprise.CommentaireBasEcran = null;
                 }
             }
-            else if ((this.DossierEntrepriseParamCpteVisuRightType == RightType.DeniedHidden) && (this.DossierEtalonParamCpteModifRightType == RightType.Allowed)
-                   && (this.DossierStandardParamCpteVisuRightType == RightType.DeniedReadOnly))
+            else if ((this.DossierEntrepriseParamCpteVisuRightType == RightType.Hidden) && (this.DossierEtalonParamCpteModifRightType == RightType.Update)
+                   && (this.DossierStandardParamCpteVisuRightType == RightType.ReadOnly))
             {
                 if (!string.IsNullOrEmpty(e.EntityView.ParamStandard.LibelleCredit) || !string.IsNullOrEmpty(e.EntityView.ParamStandard.LibelleDebit) || !string.IsNullOrEmpty(e.EntityView.ParamStandard.CommentaireBasEcran))
                 {
@@ -123,42 +123,42 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
             // A mandatory flag set at a higher level locks the row: at company level either the
             // template or the standard flag hides editing, at template level only the standard
             // flag does. A null flag counts as not mandatory.
-            if (this.DossierEntrepriseParamCpteModifRightType == RightType.Allowed)
+            if (this.DossierEntrepriseParamCpteModifRightType == RightType.Update)
             {
-                e.EntityView.Accessibilite = RightType.Allowed;
+                e.EntityView.Accessibilite = RightType.Update;
                 if (e.EntityView.ParamEtalon.ValeurObligatoire.GetValueOrDefault() || e.EntityView.ParamStandard.ValeurObligatoire.GetValueOrDefault())
                 {
-                    e.EntityView.Accessibilite = RightType.DeniedHidden;
+                    e.EntityView.Accessibilite = RightType.Hidden;
                 }
             }
-            else if (this.DossierEtalonParamCpteModifRightType == RightType.Allowed)
+            else if (this.DossierEtalonParamCpteModifRightType == RightType.Update)
             {
-                e.EntityView.Accessibilite = RightType.Allowed;
+                e.EntityView.Accessibilite = RightType.Update;
                 if (e.EntityView.ParamStandard.ValeurObligatoire.GetValueOrDefault())
                 {
-                    e.EntityView.Accessibilite = RightType.DeniedHidden;
+                    e.EntityView.Accessibilite = RightType.Hidden;
                 }
             }
 
             // The template column is read-only for company editing and hidden when the row has no
             // template part; the early return skips nothing further, as this is the last step.
-            if (this.DossierEntrepriseParamCpteModifRightType == RightType.Allowed)
+            if (this.DossierEntrepriseParamCpteModifRightType == RightType.Update)
             {
-                e.EntityView.AccessibiliteEtalon = RightType.DeniedReadOnly;
+                e.EntityView.AccessibiliteEtalon = RightType.ReadOnly;
                 // ParamEtalon is dereferenced above without a null test, so this test only matters
                 // if the earlier branch was not taken.
                 if (e.EntityView.ParamEtalon == null)
                 {
-                    e.EntityView.AccessibiliteEtalon = RightType.DeniedHidden;
+                    e.EntityView.AccessibiliteEtalon = RightType.Hidden;
                     return;
                 }
             }
-            else if (this.DossierEtalonParamCpteModifRightType == RightType.Allowed)
+            else if (this.DossierEtalonParamCpteModifRightType == RightType.Update)
             {
-                e.EntityView.AccessibiliteEtalon = RightType.Allowed;
+                e.EntityView.AccessibiliteEtalon = RightType.Update;
                 if (e.EntityView.ParamStandard.ValeurObligatoire.GetValueOrDefault())
                 {
-                    e.EntityView.AccessibiliteEtalon = RightType.DeniedHidden;
+                    e.EntityView.AccessibiliteEtalon = RightType.Hidden;
                 }
             }
         }
@@ -232,8 +232,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     // level's labels and comment are all empty the row goes to deletion, otherwise
                     // to modification. Rights combinations outside these three branches leave the
                     // row in no list, so it is not sent to the service.
-                    if ((this.DossierEntrepriseParamCpteModifRightType == RightType.Allowed) && (this.DossierEtalonParamCpteVisuRightType == RightType.DeniedReadOnly) && (this.DossierStandardParamCpteVisuRightType == RightType.DeniedHidden) ||
-                        (this.DossierEntrepriseParamCpteModifRightType == RightType.Allowed) && (this.DossierEtalonParamCpteVisuRightType == RightType.DeniedHidden) && (this.DossierStandardParamCpteVisuRightType == RightType.DeniedReadOnly))
+                    if ((this.DossierEntrepriseParamCpteModifRightType == RightType.Update) && (this.DossierEtalonParamCpteVisuRightType == RightType.ReadOnly) && (this.DossierStandardParamCpteVisuRightType == RightType.Hidden) ||
+                        (this.DossierEntrepriseParamCpteModifRightType == RightType.Update) && (this.DossierEtalonParamCpteVisuRightType == RightType.Hidden) && (this.DossierStandardParamCpteVisuRightType == RightType.ReadOnly))
                     {
                         // The mandatory flag is not checked here, so clearing the company labels
                         // and comment deletes the row even though the company level has no
@@ -247,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                             listeEntiteModifies.Add(entiteVisu);
                         }
                     }
-                    else if (this.DossierEntrepriseParamCpteVisuRightType == RightType.DeniedHidden && this.DossierEtalonParamCpteModifRightType == RightType.Allowed && this.DossierStandardParamCpteVisuRightType == RightType.DeniedReadOnly)
+                    else if (this.DossierEntrepriseParamCpteVisuRightType == RightType.Hidden && this.DossierEtalonParamCpteModifRightType == RightType.Update && this.DossierStandardParamCpteVisuRightType == RightType.ReadOnly)
                     {
                         if (string.IsNullOrEmpty(entiteVisu.ParamEtalon.LibelleCredit) && (string.IsNullOrEmpty(entiteVisu.ParamEtalon.LibelleDebit) && string.IsNullOrEmpty(entiteVisu.ParamEtalon.CommentaireBasEcran)))
                         {
@@ -258,7 +258,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                             listeEntiteModifies.Add(entiteVisu);
                         }
                     }
-                    else if (this.DossierEntrepriseParamCpteVisuRightType == RightType.DeniedHidden && (this.DossierEtalonParamCpteVisuRightType == RightType.DeniedHidden && this.DossierStandardParamCpteModifRightType == RightType.Allowed))
+                    else if (this.DossierEntrepriseParamCpteVisuRightType == RightType.Hidden && (this.DossierEtalonParamCpteVisuRightType == RightType.Hidden && this.DossierStandardParamCpteModifRightType == RightType.Update))
                     {
                         if (string.IsNullOrEmpty(entiteVisu.ParamStandard.LibelleCredit) && (string.IsNullOrEmpty(entiteVisu.ParamStandard.LibelleDebit) && string.IsNullOrEmpty(entiteVisu.ParamStandard.CommentaireBasEcran)))
                         {
@@ -610,7 +610,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
             {
                 // Each visibility property asks the rules for all three levels and keeps one, so
                 // reading the three properties makes three calls.
-                RightType dossierEntrepriseParamCpteVisuRightType = RightType.DeniedHidden;
+                RightType dossierEntrepriseParamCpteVisuRightType = RightType.Hidden;
                 if (this.DossierCourant != null)
                 {
                     RightType visuDossierEntrepriseParamCpte_Entreprise;
@@ -633,7 +633,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         {
             get
             {
-                RightType dossierEtalonParamCpteVisuRightType = RightType.DeniedHidden;
+                RightType dossierEtalonParamCpteVisuRightType = RightType.Hidden;
                 if (this.DossierCourant != null)
                 {
                     RightType visuDossierEntrepriseParamCpte_Entreprise;
@@ -656,7 +656,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         {
             get
             {
-                RightType dossierStandardParamCpteVisuRightType = RightType.DeniedHidden;
+                RightType dossierStandardParamCpteVisuRightType = RightType.Hidden;
                 if (this.DossierCourant != null)
                 {
                     RightType visuDossierEntrepriseParamCpte_Entreprise;
@@ -679,18 +679,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         {
             get
             {
-                RightType radiVODossierEtalonParamCpteVisuRightType = RightType.DeniedHidden;
+                RightType radiVODossierEtalonParamCpteVisuRightType = RightType.Hidden;
 
                 // The template column is shown read-only when that level is read-only, and fully
                 // enabled when the current file is itself a template not covering all structures.
-                if (this.DossierEtalonParamCpteVisuRightType == RightType.DeniedReadOnly)
+                if (this.DossierEtalonParamCpteVisuRightType == RightType.ReadOnly)
                 {
-                    radiVODossierEtalonParamCpteVisuRightType = RightType.DeniedReadOnly;
+                    radiVODossierEtalonParamCpteVisuRightType = RightType.ReadOnly;
                 }
 
                 if (this.DossierCourant != null && this.DossierCourant.EstEtalon && this.DossierCourant.DossierEtalon.PerimetreDossier != TypePerimetre.ToutesStructures)
                 {
-                    radiVODossierEtalonParamCpteVisuRightType = RightType.Allowed;
+                    radiVODossierEtalonParamCpteVisuRightType = RightType.Update;
                 }
 
                 return radiVODossierEtalonParamCpteVisuRightType;
@@ -704,16 +704,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         {
             get
             {
-                RightType radiVODossierStandardParamCpteVisuRightType = RightType.DeniedHidden;
+                RightType radiVODossierStandardParamCpteVisuRightType = RightType.Hidden;
 
-                if (this.DossierStandardParamCpteVisuRightType == RightType.DeniedReadOnly)
+                if (this.DossierStandardParamCpteVisuRightType == RightType.ReadOnly)
                 {
-                    radiVODossierStandardParamCpteVisuRightType = RightType.DeniedReadOnly;
+                    radiVODossierStandardParamCpteVisuRightType = RightType.ReadOnly;
                 }
 
                 if (this.DossierCourant != null && this.DossierCourant.EstEtalon && this.DossierCourant.DossierEtalon.PerimetreDossier == TypePerimetre.ToutesStructures)
                 {
-                    radiVODossierStandardParamCpteVisuRightType = RightType.Allowed;
+                    radiVODossierStandardParamCpteVisuRightType = RightType.Update;
                 }
 
                 return radiVODossierStandardParamCpteVisuRightType;
@@ -733,7 +733,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                 RightType dossierEntrepriseParamCpteModifRightType = this.DossierEntrepriseParamCpteVisuRightType;
                 if (this.DossierCourant != null && this.DossierCourant.EstEntreprise)
                 {
-                    dossierEntrepriseParamCpteModifRightType = RightType.Allowed;
+                    dossierEntrepriseParamCpteModifRightType = RightType.Update;
                 }
                 return dossierEntrepriseParamCpteModifRightType;
             }
@@ -751,7 +751,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                 {
                     if (this.DossierCourant.DossierEtalon.PerimetreDossier != TypePerimetre.ToutesStructures)
                     {
-                        dossierEtalonParamCpteModifRightType = RightType.Allowed;
+                        dossierEtalonParamCpteModifRightType = RightType.Update;
                     }
                 }
                 return dossierEtalonParamCpteModifRightType;
@@ -770,7 +770,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                 {
                     if (this.DossierCourant.DossierEtalon.PerimetreDossier == TypePerimetre.ToutesStructures)
                     {
-                        dossierStandardCpteModifRightType = RightType.Allowed;
+                        dossierStandardCpteModifRightType = RightType.Update;
                     }
                 }
                 return dossierStandardCpteModifRightType;
@@ -816,9 +816,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                 // need rows.
                 if (this.CurrentItems.Count == 0)
                 {
-                    return RightType.DeniedReadOnly;
+                    return RightType.ReadOnly;
                 }
-                return RightType.Allowed;
+                return RightType.Update;
             }
         }
     }

@@ -122,12 +122,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                     // The level being edited comes from the combination of the three rights. The
                     // company level is edited only when it has U and exactly one of the other two
                     // has L.
-                    if (DossierEntrepriseParamJnlRightType == RightType.U 
-                        && DossierEtalonParamJnlRightType == RightType.L
-                        && DossierStandardParamJnlRightType == RightType.X 
-                        || DossierEntrepriseParamJnlRightType == RightType.U 
-                        && DossierEtalonParamJnlRightType == RightType.X
-                        && DossierStandardParamJnlRightType == RightType.L)
+                    if (DossierEntrepriseParamJnlRightType == RightType.Update 
+                        && DossierEtalonParamJnlRightType == RightType.ReadOnly
+                        && DossierStandardParamJnlRightType == RightType.Hidden 
+                        || DossierEntrepriseParamJnlRightType == RightType.Update 
+                        && DossierEtalonParamJnlRightType == RightType.Hidden
+                        && DossierStandardParamJnlRightType == RightType.ReadOnly)
                     {
                         // A stored row whose two labels are both emptied is deleted, even if its
                         // mandatory flag is still set.
@@ -140,9 +140,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                             listeEntiteModifies.Add(modifiedUI);
                         }
                     }
-                    else if (DossierEntrepriseParamJnlRightType == RightType.X
-                        && DossierEtalonParamJnlRightType == RightType.U
-                        && DossierStandardParamJnlRightType == RightType.L
+                    else if (DossierEntrepriseParamJnlRightType == RightType.Hidden
+                        && DossierEtalonParamJnlRightType == RightType.Update
+                        && DossierStandardParamJnlRightType == RightType.ReadOnly
                         )
                     {
                         if (string.IsNullOrEmpty(modifiedUI.ParamEtalon.LibelleCredit) && string.IsNullOrEmpty(modifiedUI.ParamEtalon.LibelleDebit))
@@ -154,9 +154,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
                             listeEntiteModifies.Add(modifiedUI);
                         }
                     }
-                    else if (DossierEntrepriseParamJnlRightType == RightType.X
-                        && DossierEtalonParamJnlRightType == RightType.X
-                        && DossierStandardParamJnlRightType == RightType.U)
+                    else if (DossierEntrepriseParamJnlRightType == RightType.Hidden
+                        && DossierEtalonParamJnlRightType == RightType.Hidden
+                        && DossierStandardParamJnlRightType == RightType.Update)
                     {
                         if (string.IsNullOrEmpty(modifiedUI.ParamStandard.LibelleCredit) && string.IsNullOrEmpty(modifiedUI.ParamStandard.LibelleDebit))
                         {
@@ -520,7 +520,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         {
             get
             {
-                RightType retour = RightType.X;
+                RightType retour = RightType.Hidden;
                 if (DossierCourant != null)
                 {
                     RightType rtRightType;
@@ -540,7 +540,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         {
             get
             {
-                RightType retour = RightType.X;
+                RightType retour = RightType.Hidden;
                 if (DossierCourant != null)
                 {
                     RightType rtRightType;
@@ -560,7 +560,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
         {
             get
             {
-                RightType retour = RightType.X;
+                RightType retour = RightType.Hidden;
                 if (DossierCourant != null)
                 {
                     RightType rtRightType;

@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
         {
             // The dossier branch needs ReadWrite on dossier-linked entry settings; read-only hides
             // it.
-            get { return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Parametres.ParametresSaisieLiesDossier) == RightType.ReadWrite; }
+            get { return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Parametres.ParametresSaisieLiesDossier) == RightType.Update; }
         }
 
         #endregion

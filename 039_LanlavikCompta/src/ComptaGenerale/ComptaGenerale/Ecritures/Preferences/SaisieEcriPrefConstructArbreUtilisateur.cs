@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
         {
             // The whole branch needs ReadWrite on user-linked entry settings, in addition to the
             // right for each layout.
-            get { return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Parametres.ParametresSaisieLiesUtilisateur) == RightType.ReadWrite; }
+            get { return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Parametres.ParametresSaisieLiesUtilisateur) == RightType.Update; }
         }
 
         #endregion

@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
                     {
                         // Quantity and period fields are denied unless quantities are explicitly
                         // enabled; null counts as disabled here.
-                        RightType typeAccessibilite = booleanResult.Value.GestQte == null || booleanResult.Value.GestQte == false ? RightType.Deny : RightType.Enable;
+                        RightType typeAccessibilite = booleanResult.Value.GestQte == null || booleanResult.Value.GestQte == false ? RightType.Hidden : RightType.Update;
 
                         AffecterAccessibilite(preference, typeAccessibilite);
                     }
@@ -244,7 +244,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
                     {
                         // Cost accounting fields follow the same rule: denied unless GestAnal is
                         // explicitly true.
-                        RightType typeAccessibilite = booleanResult.Value.GestAnal == null || booleanResult.Value.GestAnal == false ? RightType.Deny : RightType.Enable;
+                        RightType typeAccessibilite = booleanResult.Value.GestAnal == null || booleanResult.Value.GestAnal == false ? RightType.Hidden : RightType.Update;
 
                         AffecterAccessibilite(preference, typeAccessibilite);
                     }
@@ -255,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
                     RightType typeAccessibilite2 = DetermineAccessibilitePreference(preference.ConfigAccessibilite.Entity, InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).GereTVA) ;
                     AffecterAccessibilite(preference, typeAccessibilite2);
                     // La valeur d'esclave doit être rempli par défaut sinon on a un blocage au moment de la sauvegarde à cause du validator de PreferenceComptaValeurView
-                    if (preference.Accessibilite == RightType.Deny && preference.ConfigAccessibilite.ValeurParDefautSiNonActif != null)
+                    if (preference.Accessibilite == RightType.Hidden && preference.ConfigAccessibilite.ValeurParDefautSiNonActif != null)
                     {
                         // A denied option still needs a value, otherwise the value view validator
                         // blocks saving; the configured default is used.

@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
         {
             // The branch is shown only with ReadWrite on bank statements; read-only or no right
             // hides it entirely.
-            get { return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Ecritures.RelevesBancaires) == RightType.ReadWrite; }
+            get { return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Ecritures.RelevesBancaires) == RightType.Update; }
         }
 
         #endregion

@@ -124,14 +124,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
                     // reference dossier, so the displayed currency is unlocked.
                     if (!Contexte.EstDossierCourantEtalon && prefDevise.ValeurEsclave.Valeur == null && Equals(prefDevise.ValeurMaitre.Valeur, true))
                     {
-                        AffecterAccessibilite(preference, RightType.ReadWrite);
+                        AffecterAccessibilite(preference, RightType.Update);
                     }
                     else if (!Contexte.EstDossierCourantEtalonStandard && prefDevise.ValeurMaitre.Valeur == null && Equals(prefDevise.ValeurStandard.Valeur, true))
                     {
                         // Otherwise, the master level is empty and the standard level is true,
                         // outside the standard reference dossier, which also unlocks it. In every
                         // other case nothing is changed here.
-                        AffecterAccessibilite(preference, RightType.ReadWrite);
+                        AffecterAccessibilite(preference, RightType.Update);
                     }
                 }
             }
@@ -161,11 +161,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
                     // same order and with the same dossier checks as in SurchargerAccessibilite.
                     if (!Contexte.EstDossierCourantEtalon && Equals(CurrentItems.CurrentItem.ValeurMaitre.Valeur, true))
                     {
-                        AffecterAccessibilite(prefMonaie, RightType.ReadWrite);
+                        AffecterAccessibilite(prefMonaie, RightType.Update);
                     }
                     else if (!Contexte.EstDossierCourantEtalonStandard && Equals(CurrentItems.CurrentItem.ValeurStandard.Valeur, true))
                     {
-                        AffecterAccessibilite(prefMonaie, RightType.ReadWrite);
+                        AffecterAccessibilite(prefMonaie, RightType.Update);
                     }
                 }
             }

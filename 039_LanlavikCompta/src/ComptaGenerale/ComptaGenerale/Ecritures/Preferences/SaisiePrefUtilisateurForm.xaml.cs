@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
 
         protected override bool EstVisibleInterne
         {
-            get { return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Preferences.PreferencesGenerales) == RightType.ReadWrite; }
+            get { return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Preferences.PreferencesGenerales) == RightType.Update; }
         }
     }
 }

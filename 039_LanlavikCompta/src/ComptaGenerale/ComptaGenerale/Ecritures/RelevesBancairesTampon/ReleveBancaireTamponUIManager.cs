@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             {
                 // -1 means the last change is strictly before today, with times ignored. A file
                 // already changed today, or dated later, skips the import.
-                if (DateHelper.ComparesDates(result.Value.Value, DateTime.Today.Date, DateComparisonType.WithoutTime) == -1)
+                if (DateHelper.ComparesDates(result.Value.Value, DateTime.Today.Date, DateComparisonType.DateOnly) == -1)
                 {
                     // On récupère le type du dossier
                     var resultType = ServiceProviderHelper<IDossierService>.Instance.LireEtatListeDossiers(new List<Guid> { dossierId });

@@ -207,11 +207,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                 // Si le modèle possède une écriture liée et que cette écriture liée a bien été retrouvée
                 // On retourne InvisibleAndUnused pour cacher l'alerte
                 if (this.IsAdding || DescDisposeEcritureLiee)
-                    return RightType.InvisibleAndUnused;
+                    return RightType.Hidden;
                 else
                     // Le cas inverse, le modèle possède bien une écriture liée mais elle n'a pas été retrouvée
                     // On retourne NoRights pour afficher l'alerte
-                    return RightType.NoRights;
+                    return RightType.None;
             }
         }
 
@@ -223,7 +223,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                return (this.IsAdding) ? RightType.InvisibleAndUnused : RightType.NoRights;
+                return (this.IsAdding) ? RightType.Hidden : RightType.None;
             }
         }
 
@@ -273,9 +273,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                 switch (this.Periodicite)
                 {
                     case PeriodiciteEcritureModele.UneFois:
-                        return RightType.InvisibleAndUnused;
+                        return RightType.Hidden;
                     default:
-                        return RightType.NoRights;
+                        return RightType.None;
                 }
             }
         }
@@ -288,7 +288,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                return (this.CachePremierJourEcheance) ? RightType.InvisibleAndUnused : RightType.NoRights;
+                return (this.CachePremierJourEcheance) ? RightType.Hidden : RightType.None;
             }
         }
        
@@ -313,7 +313,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                return (this.CacheSecondJourEcheance) ? RightType.NoRights : RightType.InvisibleAndUnused;
+                return (this.CacheSecondJourEcheance) ? RightType.None : RightType.Hidden;
             }
         }
         

@@ -65,8 +65,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         }
 
         [DependOn("EstVentilee")]
-        public Lanlavik.Rights.RightType CompteReleveBancaireCelluleRightType => DonnerRightTypeSuivantVentilation(Lanlavik.Rights.RightType.Authorized, Lanlavik.Rights.RightType.ReadOnly);
-        internal Lanlavik.Rights.RightType DonnerRightTypeSuivantVentilation(Lanlavik.Rights.RightType rightTypeSiNonVentile = Lanlavik.Rights.RightType.Authorized, Lanlavik.Rights.RightType rightTypeSiVentile = Lanlavik.Rights.RightType.NotAuthorized)
+        public Lanlavik.Rights.RightType CompteReleveBancaireCelluleRightType => DonnerRightTypeSuivantVentilation(Lanlavik.Rights.RightType.Update, Lanlavik.Rights.RightType.ReadOnly);
+        internal Lanlavik.Rights.RightType DonnerRightTypeSuivantVentilation(Lanlavik.Rights.RightType rightTypeSiNonVentile = Lanlavik.Rights.RightType.Update, Lanlavik.Rights.RightType rightTypeSiVentile = Lanlavik.Rights.RightType.Hidden)
         {
             return this.EstVentilee == true ? rightTypeSiVentile : rightTypeSiNonVentile;
         }

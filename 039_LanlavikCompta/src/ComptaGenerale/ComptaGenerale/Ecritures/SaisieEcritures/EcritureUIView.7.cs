@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType retour = RightType.Denied;
+                RightType retour = RightType.Hidden;
                 // Without a module, or with a module that is not ISaisieEcrituresModule, the VAT
                 // amount column stays Denied.
                 if (Module != null)
@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         private RightType DeterminerTypeAutreDonneeRightType(ComptesEnumerations.TypeAutreDonneeCpt donnee)
         {
             // on initialise la valeur par défaut
-            RightType retour = RightType.Denied;
+            RightType retour = RightType.Hidden;
             // Without a module no right is computed and nothing is cached, so the column is
             // Denied.
             if (Module != null)
@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                 // on test si la valeur n'est pas déjà en mémoire sinon on calcul
                 if (affichageColonneExtraCompta.ContainsKey(donnee))
                 {
-                    retour = RightType.Granted;
+                    retour = RightType.Update;
                 }
                 else
                 {
@@ -268,7 +268,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                     // Caching only on Granted means one line whose account enables the column
                     // keeps it visible for the whole entry. Other lines' accounts are not
                     // consulted again.
-                    if (retour == RightType.Granted)
+                    if (retour == RightType.Update)
                     {
                         // Date1, Date2, NumeroPiece, Quantite1 and Quantite2 are cached. Any other
                         // TypeAutreDonneeCpt value falls through the switch uncached and is
@@ -317,7 +317,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         /// <returns></returns>
         private RightType DonneDroitTypeCodeTVA()
         {
-            RightType retour = RightType.Denied;
+            RightType retour = RightType.Hidden;
             if (Module != null)
             {
                 ISaisieEcrituresModule module = Module as ISaisieEcrituresModule;

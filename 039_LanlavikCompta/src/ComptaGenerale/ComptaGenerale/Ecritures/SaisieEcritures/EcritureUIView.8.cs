@@ -378,7 +378,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                 {
                     return br.Value;
                 }
-                return RightType.NoAccess;
+                return RightType.Hidden;
             }
         }
 
@@ -400,7 +400,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                 {
                     return br.Value;
                 }
-                return RightType.NoAccess;
+                return RightType.Hidden;
             }
         }
 
@@ -466,7 +466,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType cellRightType = RightType.NoUpdate;
+                RightType cellRightType = RightType.ReadOnly;
 
                 // Other cells open only once both a journal and a piece date exist; each missing
                 // value keeps them in NoUpdate.
@@ -489,7 +489,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType cellRightType = RightType.NoUpdate;
+                RightType cellRightType = RightType.ReadOnly;
 
                 // The piece date becomes editable as soon as a journal is chosen.
                 if (!GuidHelper.IsNullOrEmpty(this.JournalId))
@@ -508,7 +508,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType cellRightType = RightType.NoUpdate;
+                RightType cellRightType = RightType.ReadOnly;
                 
                 // The other bank-statement cells unlock only once the first movement carries an
                 // account.
@@ -534,8 +534,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                 // wins. A null InfosReleveBancaire forces NoAccess.
                 return RightTypeHelper.GetMoreRestritive(
                     this.InfosReleveBancaire == null
-                        ? RightType.NoAccess
-                        : this.InfosReleveBancaire.DonnerRightTypeSuivantVentilation(RightType.Update, RightType.NoAccess),
+                        ? RightType.Hidden
+                        : this.InfosReleveBancaire.DonnerRightTypeSuivantVentilation(RightType.Update, RightType.Hidden),
                         this.CelluleAutreQueCompteReleveBancaireRightType);
         }
         }
@@ -547,7 +547,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                var rightType = RightType.NoAccess;
+                var rightType = RightType.Hidden;
 
                 // Without statement info or a first movement the VAT code field is NoAccess;
                 // otherwise the first movement's own right is passed through the breakdown rule.
@@ -556,7 +556,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                 {
                     rightType = this.InfosReleveBancaire.PremierMouvement.CodeTVARightType;
 
-                    return this.InfosReleveBancaire.DonnerRightTypeSuivantVentilation(rightType, RightType.NoAccess);
+                    return this.InfosReleveBancaire.DonnerRightTypeSuivantVentilation(rightType, RightType.Hidden);
                 }
 
                 return rightType;
@@ -570,14 +570,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                var rightType = RightType.NoAccess;
+                var rightType = RightType.Hidden;
 
                 if ((this.InfosReleveBancaire != null) &&
                     (this.InfosReleveBancaire.PremierMouvement != null))
                 {
                     rightType = this.InfosReleveBancaire.PremierMouvement.TauxTVARightType;
 
-                    return this.InfosReleveBancaire.DonnerRightTypeSuivantVentilation(rightType, RightType.NoAccess);
+                    return this.InfosReleveBancaire.DonnerRightTypeSuivantVentilation(rightType, RightType.Hidden);
         }
 
                 return rightType;
@@ -591,14 +591,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                var rightType = RightType.NoAccess;
+                var rightType = RightType.Hidden;
 
                 if ((this.InfosReleveBancaire != null) &&
                     (this.InfosReleveBancaire.PremierMouvement != null))
                 {
                     rightType = this.InfosReleveBancaire.PremierMouvement.MontantsTVAMvtCelluleRightType;
 
-                    return this.InfosReleveBancaire.DonnerRightTypeSuivantVentilation(rightType, RightType.NoAccess);
+                    return this.InfosReleveBancaire.DonnerRightTypeSuivantVentilation(rightType, RightType.Hidden);
                 }
 
                 return rightType;
@@ -613,7 +613,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType rightType = RightType.NoAccess;
+                RightType rightType = RightType.Hidden;
 
                 // The date and quantity rights come from the current grid row, not the first
                 // movement, so they change with CurrentPosition. With no current row the starting
@@ -623,7 +623,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                 
                 // InfosReleveBancaire is dereferenced here without the null check used by the VAT
                 // rights above.
-                return this.InfosReleveBancaire.DonnerRightTypeSuivantVentilation(rightType, RightType.NoAccess);
+                return this.InfosReleveBancaire.DonnerRightTypeSuivantVentilation(rightType, RightType.Hidden);
             }
         }
 
@@ -635,12 +635,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType rightType = RightType.NoAccess;
+                RightType rightType = RightType.Hidden;
 
                 if ((this.ListeMouvement != null) && (this.ListeMouvement.CurrentItem != null))
                     rightType = this.ListeMouvement.CurrentItem.Date2MvtCelluleRightType;
                 
-                return this.InfosReleveBancaire.DonnerRightTypeSuivantVentilation(rightType, RightType.NoAccess);
+                return this.InfosReleveBancaire.DonnerRightTypeSuivantVentilation(rightType, RightType.Hidden);
             }
         }
 
@@ -652,12 +652,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType rightType = RightType.NoAccess;
+                RightType rightType = RightType.Hidden;
 
                 if ((this.ListeMouvement != null) && (this.ListeMouvement.CurrentItem != null))
                     rightType = this.ListeMouvement.CurrentItem.Quantite1MvtCelluleRightType;
                 
-                return this.InfosReleveBancaire.DonnerRightTypeSuivantVentilation(rightType, RightType.NoAccess);
+                return this.InfosReleveBancaire.DonnerRightTypeSuivantVentilation(rightType, RightType.Hidden);
             }
         }
         #endregion
@@ -676,7 +676,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                 // Assisted labels replace the default only when the assisted-entry right is
                 // NoUpdate. Otherwise, or when no parameter matches or its label is empty, the
                 // default grid label stays.
-                if (this.SaisieAssisteeRightType == RightType.NoUpdate)
+                if (this.SaisieAssisteeRightType == RightType.ReadOnly)
                 {
                     BusinessResult<AgregatParamCompte> br = DonnerAgregatParamCompteSuivantRacine();
 
@@ -765,7 +765,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
             {
                 string result = EcritureUIView.MvtLibelleMontantDebitDefaut;
 
-                if (this.SaisieAssisteeRightType == RightType.NoUpdate)
+                if (this.SaisieAssisteeRightType == RightType.ReadOnly)
                 {
                     BusinessResult<AgregatParamCompte> br = DonnerAgregatParamCompteSuivantRacine();
 
@@ -802,7 +802,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
             {
                 string result = EcritureUIView.MvtLibelleMontantTVADebitDefaut;
 
-                if (this.SaisieAssisteeRightType == RightType.NoUpdate)
+                if (this.SaisieAssisteeRightType == RightType.ReadOnly)
                 {
                     // In assisted mode the VAT label wraps the assisted debit label in the
                     // TVAAssistee resource, so it follows whichever parameter matched for the
@@ -835,7 +835,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
             {
                 string result = EcritureUIView.MvtLibelleMontantTVACreditDefaut;
 
-                if (this.SaisieAssisteeRightType == RightType.NoUpdate)
+                if (this.SaisieAssisteeRightType == RightType.ReadOnly)
                 {
                     // Mirrors the VAT debit label, built on the assisted credit label.
                     return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Ecritures.SaisieSurPieceForm.TVAAssistee", CultureInfo.CurrentUICulture, this.MouvementLibelleMontantCredit);
@@ -867,7 +867,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
             {
                 // Without assisted entry, or when no comment is configured, the comment area is
                 // empty.
-                if (this.SaisieAssisteeRightType == RightType.NoUpdate)
+                if (this.SaisieAssisteeRightType == RightType.ReadOnly)
                 {
                     BusinessResult<AgregatParamCompte> br = DonnerAgregatParamCompteSuivantRacine();
 

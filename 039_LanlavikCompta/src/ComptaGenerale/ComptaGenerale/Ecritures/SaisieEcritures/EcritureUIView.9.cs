@@ -41,12 +41,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType droit = RightType.Forbidden;
+                RightType droit = RightType.Hidden;
                 if (ListeMouvement != null && ListeMouvement.CurrentItem!=null)
                 {
                     droit = ListeMouvement.CurrentItem.Quantite2MvtCelluleRightType;
                 }
-                return InfosReleveBancaire.DonnerRightTypeSuivantVentilation(droit, RightType.Forbidden);
+                return InfosReleveBancaire.DonnerRightTypeSuivantVentilation(droit, RightType.Hidden);
             }
         }
 
@@ -57,12 +57,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType droit = RightType.Forbidden;
+                RightType droit = RightType.Hidden;
                 if (ListeMouvement != null && ListeMouvement.CurrentItem!=null)
                 {
                     droit = ListeMouvement.CurrentItem.CelluleActiviteAnalytiqueRightType;
                 }
-                return InfosReleveBancaire.DonnerRightTypeSuivantVentilation(droit, RightType.Forbidden);
+                return InfosReleveBancaire.DonnerRightTypeSuivantVentilation(droit, RightType.Hidden);
             }
         }
 
@@ -94,9 +94,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                 // Droit de visibilité calculé par le UI.Rules
                 if (affichageAnalytique == true)
                 {
-                    return RightType.ReadAndCreate;
+                    return RightType.Update;
                 }
-                RightType droitAnalytique = RightType.Forbidden;
+                RightType droitAnalytique = RightType.Hidden;
                 if (!ListeMouvement.IsNullOrEmpty() 
                     && ListeMouvement.CurrentItem != null 
                     && !ListeMouvement.CurrentItem.ListeAffectationAnalytique.IsNullOrEmpty())
@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                         droitAnalytique = droitCellule.Value;
                     }
                 }
-                affichageAnalytique = (droitAnalytique == RightType.ReadAndCreate);
+                affichageAnalytique = (droitAnalytique == RightType.Update);
                 return droitAnalytique;
             }
         }
@@ -277,7 +277,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
             }
             else
             {
-                AffichageTauxChangeEcritureRightType = RightType.ReadAndCreate;
+                AffichageTauxChangeEcritureRightType = RightType.Update;
             }
         }
 
@@ -405,7 +405,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                         return result.Value;
                     }
                 }
-                return RightType.ReadAndCreate;
+                return RightType.Update;
             }
         }
 
@@ -416,7 +416,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType droit = RightType.Forbidden;
+                RightType droit = RightType.Hidden;
 
                 if (EcritureStrategieBase.DonnerEtatEcriture(this) == EtatEcriture.Nouvelle)
                 {
@@ -424,7 +424,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                     CheckBusinessResult(resultat);
                     if (resultat.IsSuccess && resultat.Value && EcritureStrategieBase.ControlerEntrepriseGereDevise())
                     {
-                        droit = RightType.ReadAndCreate;
+                        droit = RightType.Update;
                     }
                 }
 

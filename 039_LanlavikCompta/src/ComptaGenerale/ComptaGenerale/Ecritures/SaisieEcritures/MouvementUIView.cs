@@ -494,7 +494,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         public Lanlavik.Rights.RightType MontantsTVAMvtCelluleRightType {
             get {
                 if (Module == null) {
-                    return Lanlavik.Rights.RightType.NoRight;
+                    return Lanlavik.Rights.RightType.None;
                 }
                 if (GuidHelper.IsNullOrEmpty(CompteId)) {
                     return CelluleAutreQueCompteRightType;
@@ -514,7 +514,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         [DependOn("Date1")]
         public Lanlavik.Rights.RightType Date1MvtCelluleRightType {
             get {
-                var result = Lanlavik.Rights.RightType.ReadWrite;
+                var result = Lanlavik.Rights.RightType.Update;
                 if (Module != null && !GuidHelper.IsNullOrEmpty(DossierId) && !GuidHelper.IsNullOrEmpty(ExerciceId) && !GuidHelper.IsNullOrEmpty(CompteId)) {
                     Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageDate(false, DossierId, ExerciceId, CompteId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date1, Date1);
                     CheckBusinessResult(bo);
@@ -533,7 +533,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         [DependOn("Date2")]
         public Lanlavik.Rights.RightType Date2MvtCelluleRightType {
             get {
-                var result = Lanlavik.Rights.RightType.ReadWrite;
+                var result = Lanlavik.Rights.RightType.Update;
                 if (Module != null && !GuidHelper.IsNullOrEmpty(DossierId) && !GuidHelper.IsNullOrEmpty(ExerciceId) && !GuidHelper.IsNullOrEmpty(CompteId)) {
                     Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageDate(false, DossierId, ExerciceId, CompteId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date2, Date2);
                     CheckBusinessResult(bo);
@@ -552,7 +552,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         [DependOn("Quantite1")]
         public Lanlavik.Rights.RightType Quantite1MvtCelluleRightType {
             get {
-                var result = Lanlavik.Rights.RightType.ReadWrite;
+                var result = Lanlavik.Rights.RightType.Update;
                 if (Module != null && !GuidHelper.IsNullOrEmpty(DossierId) && !GuidHelper.IsNullOrEmpty(ExerciceId) && !GuidHelper.IsNullOrEmpty(CompteId)) {
                     Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageQte(false, DossierId, ExerciceId, CompteId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Qte1, Quantite1);
                     CheckBusinessResult(bo);
@@ -571,7 +571,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         [DependOn("Quantite2")]
         public Lanlavik.Rights.RightType Quantite2MvtCelluleRightType {
             get {
-                var result = Lanlavik.Rights.RightType.ReadWrite;
+                var result = Lanlavik.Rights.RightType.Update;
                 if (Module != null && !GuidHelper.IsNullOrEmpty(DossierId) && !GuidHelper.IsNullOrEmpty(ExerciceId) && !GuidHelper.IsNullOrEmpty(CompteId)) {
                     Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageQte(false, DossierId, ExerciceId, CompteId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Qte2, Quantite2);
                     CheckBusinessResult(bo);
@@ -590,7 +590,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         [DependOn("Numero")]
         public Lanlavik.Rights.RightType NumeroMvtCelluleRightType {
             get {
-                var result = Lanlavik.Rights.RightType.ReadWrite;
+                var result = Lanlavik.Rights.RightType.Update;
                 if (Module != null && !GuidHelper.IsNullOrEmpty(DossierId) && !GuidHelper.IsNullOrEmpty(ExerciceId) && !GuidHelper.IsNullOrEmpty(CompteId)) {
                     Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageNumero(false,DossierId, ExerciceId, CompteId, Numero);
                     CheckBusinessResult(bo);
@@ -611,7 +611,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                     CheckBusinessResult(bo);
                     return bo.Value;
                 } else {
-                    return Lanlavik.Rights.RightType.ReadWrite;
+                    return Lanlavik.Rights.RightType.Update;
                 }
             }
         }
@@ -622,7 +622,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         [DependOn("TVAId")]
         public Lanlavik.Rights.RightType TauxTVARightType {
             get {
-                Lanlavik.Rights.RightType result = Lanlavik.Rights.RightType.ReadWrite;
+                Lanlavik.Rights.RightType result = Lanlavik.Rights.RightType.Update;
                 if (Module != null) {
                     result = MouvementStrategieBase.DonnerDroitsAffichageTauxTVA(TVAId);
                 }
@@ -662,7 +662,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         [DependOn("CompteId")]
         public Lanlavik.Rights.RightType CelluleActiviteAnalytiqueRightType {
             get {
-                var result = Lanlavik.Rights.RightType.ReadWrite;
+                var result = Lanlavik.Rights.RightType.Update;
                 if (!ListeAffectationAnalytique.IsNullOrEmpty()) {
                     Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsCelluleActiviteAnalytique(DossierId, ExerciceId, CompteId, ListeAffectationAnalytique[0].AxeId);
                     if (CheckBusinessResult(bo)) {

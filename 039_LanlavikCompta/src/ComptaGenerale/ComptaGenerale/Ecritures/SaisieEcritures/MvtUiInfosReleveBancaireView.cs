@@ -33,7 +33,7 @@ public class MvtUiInfosReleveBancaireView : Lanlavik.Windows.Data.EntityViewBase
 		if (e.Trigger == EntityInstancePropertyInitializedTrigger.Load)
 			return;
 	
-		e.EntityView.LibelleRightType = RightType.ReadWrite;
+		e.EntityView.LibelleRightType = RightType.Update;
 	}
 
 	[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]

@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
 				
 				else
 				{
-					return RightType.Visualization;
+					return RightType.ReadOnly;
 				}
 			}
 			set

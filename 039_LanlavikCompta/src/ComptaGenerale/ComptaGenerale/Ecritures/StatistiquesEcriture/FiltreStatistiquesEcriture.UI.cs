@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.StatistiquesEc
 			if (!DateDebut.HasValue)
 				e.EntityView.CheckBusinessError(() => e.EntityView.Entity.DateDebut, COBusinessErrorKinds.DonneeObligatoire, Ressource + "DateDebutObligatoire");
 
-			if (DateDebut.HasValue && DateFin.HasValue && DateHelper.IsGreaterThan(DateDebut.Value, DateFin.Value, DateComparisonType.Date))
+			if (DateDebut.HasValue && DateFin.HasValue && DateHelper.IsGreaterThan(DateDebut.Value, DateFin.Value, DateComparisonType.DateOnly))
 				e.EntityView.CheckBusinessError(() => e.EntityView.Entity.DateDebut, COBusinessErrorKinds.DonneeIncorrecte, Ressource + "DateDebutIncorect");
 
 			if (String.IsNullOrWhiteSpace(FichierSortie))

@@ -951,7 +951,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
                 // Any right other than Saisie (read-only or inaccessible) clears the date, so a
                 // value the user cannot see or change is not saved. If the rights query fails, the
                 // date is left as it is.
-                if (result.IsSuccess && !RightType.Saisie.Equals(bizCalc.Value))
+                if (result.IsSuccess && !RightType.Update.Equals(bizCalc.Value))
                 {
                     ecritureUI.DateEcheance = null;
                 }
@@ -1951,7 +1951,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             {
                 BusinessResult<RightType> brDroit = MouvementStrategie.DonnerDroitsCelluleActiviteAnalytique(mouvementUI.DossierId, mouvementUI.ExerciceId, mouvementUI.CompteId, mouvementUI.ListeAffectationAnalytique[0].AxeId);
                 bizresult.Merge(brDroit);
-                if (bizresult.IsSuccess && brDroit.Value != RightType.Saisie)
+                if (bizresult.IsSuccess && brDroit.Value != RightType.Update)
                 {
                     mouvementUI.ListeAffectationAnalytique[0].ListeAffectations.Clear();
                 }
@@ -3081,7 +3081,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             BusinessResult<RightType> bizLocal = SaisieEcrituresUIRulesBase.DonnerDroitImmo(FournisseurDonneesEcriture);
             // When immobilisation rights are inaccessible, or the query fails, the result is
             // returned as it is without a cession check.
-            if (!bizLocal.IsSuccess || bizLocal.Value == RightType.Inaccessible)
+            if (!bizLocal.IsSuccess || bizLocal.Value == RightType.Hidden)
             {
                 return bizLocal;
             }
@@ -3092,11 +3092,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             // read-only, and errors from the check are kept in the merged result.
             if (bizRes.IsSuccess && bizRes.Value)
             {
-                bizLocal.Value = RightType.Saisie;
+                bizLocal.Value = RightType.Update;
             }
             else
             {
-                bizLocal.Value = RightType.Lecture;
+                bizLocal.Value = RightType.ReadOnly;
             }
 
             return bizLocal;
@@ -3120,7 +3120,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             BusinessResult<RightType> bizLocal = SaisieEcrituresUIRulesBase.DonnerDroitImmo(FournisseurDonneesEcriture);
             // Same rule as for cession: inaccessible rights end the check. The flag for a creation
             // already done is passed so that a second creation can be refused.
-            if (!bizLocal.IsSuccess || bizLocal.Value == RightType.Inaccessible)
+            if (!bizLocal.IsSuccess || bizLocal.Value == RightType.Hidden)
             {
                 return bizLocal;
             }
@@ -3129,11 +3129,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             bizLocal.Merge(bizRes);
             if (bizRes.IsSuccess && bizRes.Value)
             {
-                bizLocal.Value = RightType.Saisie;
+                bizLocal.Value = RightType.Update;
             }
             else
             {
-                bizLocal.Value = RightType.Lecture;
+                bizLocal.Value = RightType.ReadOnly;
             }
 
             return bizLocal;
@@ -3525,7 +3525,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             else
             {
                 result = new BusinessResult<RightType>();
-                result.Value = RightType.Inaccessible;
+                result.Value = RightType.Hidden;
             }
 
             return result;

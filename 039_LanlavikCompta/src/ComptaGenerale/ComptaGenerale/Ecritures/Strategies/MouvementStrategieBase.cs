@@ -183,7 +183,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             retour.Merge(resD);
             // The contract lists are checked only when the user may edit the number cell. With any
             // other right, the loan button is refused without querying the lists.
-            if (retour.IsSuccess && resD.Value == RightType.EditGranted)
+            if (retour.IsSuccess && resD.Value == RightType.Update)
             {
                 //On vérifie les listes pour emprunt et remboursement
                 retour = this.SaisieEcrituresMvtUIRulesBase.DonnerDroitsBoutonEmpruntContrat(dossierId, exerciceId, compteId, montantCredit, deviseIdEcriture, this.FournisseurDonneesEcriture);

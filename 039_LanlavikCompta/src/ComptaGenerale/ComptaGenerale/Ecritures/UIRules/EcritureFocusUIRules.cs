@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 					// Unlike the other rights checks, this result is not merged, so a failed
 					// lookup only skips the cell through its Value and leaves no error in the
 					// returned result.
-					if (droitCompteContrepartieLigneEntete.Value != Lanlavik.Rights.RightType.ReadWrite)
+					if (droitCompteContrepartieLigneEntete.Value != Lanlavik.Rights.RightType.Update)
 					{
 						result.Value = !result.Value;
 					}
@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 					}
 					break;
 				case SaisieEcriColonneFocalisableEcriture.EcritureLibellePiece :
-					if (param.SaisieEcriUIRulesBase.DonnerDroitsAffichageLibellePiece(param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.ReadWrite)
+					if (param.SaisieEcriUIRulesBase.DonnerDroitsAffichageLibellePiece(param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.Update)
 					{
 						result.Value = !result.Value;
 					}
@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 					// Debit and credit share the same rights query, so both amounts are reachable
 					// or neither is; the rights depend on the counterpart account already keyed.
 					if (param.SaisieEcriUIRulesBase.DonnerDroitsMontantContrepartieCellule(ecriture.DossierId, ecritureInfos.ExerciceId, ecritureInfos.JournalId,
-					ecritureInfos.ProvenanceEcriture, ecritureInfos.CompteContrepartieId, param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.ReadWrite)
+					ecritureInfos.ProvenanceEcriture, ecritureInfos.CompteContrepartieId, param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.Update)
 					{
 						result.Value = !result.Value;
 					}
@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 					break;
 				case SaisieEcriColonneFocalisableEcriture.EcritureMtCreditContrepartie :
 					if (param.SaisieEcriUIRulesBase.DonnerDroitsMontantContrepartieCellule(ecriture.DossierId, ecritureInfos.ExerciceId, ecritureInfos.JournalId,
-					ecritureInfos.ProvenanceEcriture, ecritureInfos.CompteContrepartieId, param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.ReadWrite)
+					ecritureInfos.ProvenanceEcriture, ecritureInfos.CompteContrepartieId, param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.Update)
 					{
 						result.Value = !result.Value;
 					}
@@ -112,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 					}
 					break;
 				case SaisieEcriColonneFocalisableEcriture.EcritureDateFacture :
-					if (param.SaisieEcriUIRulesBase.DonnerDroitsAffichageDateFacture(param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.ReadWrite)
+					if (param.SaisieEcriUIRulesBase.DonnerDroitsAffichageDateFacture(param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.Update)
 					{
 						result.Value = !result.Value;
 					}
@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 					}
 					break;
 				case SaisieEcriColonneFocalisableEcriture.EcritureNumeroFacture :
-					if (param.SaisieEcriUIRulesBase.DonnerDroitsAffichageNumeroFacture(param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.ReadWrite)
+					if (param.SaisieEcriUIRulesBase.DonnerDroitsAffichageNumeroFacture(param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.Update)
 					{
 						result.Value = !result.Value;
 					}
@@ -139,13 +139,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 				case SaisieEcriColonneFocalisableEcriture.EcritureModeReglement :
 					// This right comes from SaisieEcriRulesBase, not SaisieEcriUIRulesBase like
 					// the neighbouring columns.
-					if (param.SaisieEcriRulesBase.DonnerDroitAffichageModeReglement(param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.ReadWrite)
+					if (param.SaisieEcriRulesBase.DonnerDroitAffichageModeReglement(param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.Update)
 					{
 						result.Value = !result.Value;
 					}
 					break;
 				case SaisieEcriColonneFocalisableEcriture.EcritureDateEcheance :
-					if (param.SaisieEcriUIRulesBase.DonnerDroitAffichageDateEcheance(param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.ReadWrite)
+					if (param.SaisieEcriUIRulesBase.DonnerDroitAffichageDateEcheance(param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.Update)
 					{
 						result.Value = !result.Value;
 					}
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 					}
 					break;
 				case SaisieEcriColonneFocalisableEcriture.EcritureTypeDocument :
-					if (param.SaisieEcriUIRulesBase.DonnerDroitsAffichageTypeDocument(param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.ReadWrite)
+					if (param.SaisieEcriUIRulesBase.DonnerDroitsAffichageTypeDocument(param.FournisseurDonneesEcriture).Value != Lanlavik.Rights.RightType.Update)
 					{
 						result.Value = !result.Value;
 					}
@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 				case SaisieEcriColonneFocalisableEcriture.EcritureDevise :
 					// A forced ReadWrite on the currency skips every check here and keeps the
 					// stop, even when currency handling rules would hide the cell.
-					if (param.DroitForceAffichageDevise != Lanlavik.Rights.RightType.ReadWrite)
+					if (param.DroitForceAffichageDevise != Lanlavik.Rights.RightType.Update)
 					{
 						BusinessResult<Lanlavik.Rights.RightType> droitCelluleDevise = param.SaisieEcriRulesBase.DonnerDroitAffichageDevise(param.RepresentationEcriture, param.EstGestionDevise, param.EstEcritureEnModification, param.FournisseurDonneesEcriture);
 						result.Merge(droitCelluleDevise);
@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 						if (result.IsSuccess)
 						{//les Rules pour arrêter une saisie sur une colonne
 							//devise
-							if (droitCelluleDevise.Value != RightType.ReadWrite)
+							if (droitCelluleDevise.Value != RightType.Update)
 							{
 								result.Value = !result.Value;
 							}
@@ -206,7 +206,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 							{
 								// Both the display right and the cell right must be ReadWrite for
 								// the cursor to stop on the rate.
-								if ((droitAffichageTauxChangeT.Value != RightType.ReadWrite) || (droitCelluleTauxChange.Value != RightType.ReadWrite))
+								if ((droitAffichageTauxChangeT.Value != RightType.Update) || (droitCelluleTauxChange.Value != RightType.Update))
 								{
 									result.Value = !result.Value;
 								}

@@ -333,7 +333,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // With the default right, the counterpart account always comes from the journal
             // settings and the stored value is ignored. With any other right, the stored account
             // is kept.
-            if (resultatMiseAJourEcritureInfosBase.IsSuccess && resultatDroits.Value == RightType.DefaultRightType)
+            if (resultatMiseAJourEcritureInfosBase.IsSuccess && resultatDroits.Value == RightType.None)
             {
                 var resultatCptContrepartieSaisie = SaisieEcrituresRulesBase.DonnerCptContrepartieSuivantJnl(
                     ecritureUI.DossierId, ecritureUI.ExerciceId, ecritureUI.JournalId, fournisseurDonnees);

@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                                     mvtInfosBase.CompteId, 
                                     listeAA[0], 
                                     param.RepresentationEcriture, 
-                                    param.FournisseurDonneesEcriture).Value) != RightType.ReadWrite))
+                                    param.FournisseurDonneesEcriture).Value) != RightType.Update))
                         {
                             retour.Value = !retour.Value;                            
                         }
@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                         enModification = true;
                     }
 
-                    if (param.SaisieEcriRulesBase.DonnerDroitsMouvementLibelle(param.FournisseurDonneesEcriture, param.RepresentationEcriture, enModification).Value != RightType.ReadWrite)
+                    if (param.SaisieEcriRulesBase.DonnerDroitsMouvementLibelle(param.FournisseurDonneesEcriture, param.RepresentationEcriture, enModification).Value != RightType.Update)
                     {
                         retour.Value = !retour.Value;                        
                     }
@@ -162,13 +162,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     {
                         // The entry-level VAT right and the account's VAT code display right must
                         // both be ReadWrite before the VAT code rule is consulted.
-                        if (param.SaisieEcriRulesBase.DonnerDroitsCodeTVATauxTVA(param.RepresentationEcriture, param.FournisseurDonneesEcriture).Value != RightType.ReadWrite
+                        if (param.SaisieEcriRulesBase.DonnerDroitsCodeTVATauxTVA(param.RepresentationEcriture, param.FournisseurDonneesEcriture).Value != RightType.Update
                             || param.saisieMvtRulesBase.DonnerDroitsAffichageCodeTVA(
                                 mouvement.DossierId,
                                 mvtInfosBase.ExerciceId, 
                                 mvtInfosBase.CompteId,
                                 mvtInfosBase.ClasseEcriture, 
-                                param.FournisseurDonneesEcriture).Value != RightType.ReadWrite)
+                                param.FournisseurDonneesEcriture).Value != RightType.Update)
                         {
                             retour.Value = !retour.Value;
                         }
@@ -192,8 +192,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     {
                         // The VAT rate right is keyed on the line's VAT id, while the rate rule
                         // below uses the entry's invoice and document dates.
-                        if (param.SaisieEcriRulesBase.DonnerDroitsCodeTVATauxTVA(param.RepresentationEcriture, param.FournisseurDonneesEcriture).Value != RightType.ReadWrite
-                            || param.saisieMvtUIRulesBase.DonnerDroitsAffichageTauxTVA(mvtInfosTva.TVAId) != RightType.ReadWrite)
+                        if (param.SaisieEcriRulesBase.DonnerDroitsCodeTVATauxTVA(param.RepresentationEcriture, param.FournisseurDonneesEcriture).Value != RightType.Update
+                            || param.saisieMvtUIRulesBase.DonnerDroitsAffichageTauxTVA(mvtInfosTva.TVAId) != RightType.Update)
                         {
                             retour.Value = !retour.Value;                        
                         }
@@ -256,7 +256,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                                 ecriture.DossierId, 
                                 ecritureInfosBase.ExerciceId,
                                 ecritureInfosBase.JournalId, 
-                                param.FournisseurDonneesEcriture).Value != RightType.ReadWrite)
+                                param.FournisseurDonneesEcriture).Value != RightType.Update)
                     {
                         retour.Value = !retour.Value;
                     }
@@ -272,7 +272,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                                 ecriture.DossierId, 
                                 ecritureInfosBase.ExerciceId,
                                 ecritureInfosBase.JournalId,
-                                param.FournisseurDonneesEcriture).Value != RightType.ReadWrite)
+                                param.FournisseurDonneesEcriture).Value != RightType.Update)
                     {
                         retour.Value = !retour.Value;      
                     }
@@ -292,7 +292,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                            mvtInfosBase.CompteId,
                            TypeAutreDonneeCpt.Date1,
                            mvtInfosSaisie.Date1,
-                           param.FournisseurDonneesEcriture).Value != RightType.ReadWrite)
+                           param.FournisseurDonneesEcriture).Value != RightType.Update)
                    {
                        retour.Value = !retour.Value;
                    }
@@ -309,7 +309,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                             mvtInfosBase.CompteId,
                             TypeAutreDonneeCpt.Date2,
                             mvtInfosSaisie.Date2,
-                            param.FournisseurDonneesEcriture).Value != RightType.ReadWrite)
+                            param.FournisseurDonneesEcriture).Value != RightType.Update)
                     {
                         retour.Value = !retour.Value;
                     }
@@ -325,7 +325,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                             ecritureInfosBase.ExerciceId,
                             mvtInfosBase.CompteId,
                             mvtInfosSaisie.Numero,
-                            param.FournisseurDonneesEcriture).Value != RightType.ReadWrite)
+                            param.FournisseurDonneesEcriture).Value != RightType.Update)
 
                     {
                         retour.Value = !retour.Value;
@@ -345,7 +345,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                             mvtInfosBase.CompteId,
                             TypeAutreDonneeCpt.QuantiteAutreUnite1,
                             mvtInfosSaisie.Quantite1,
-                            param.FournisseurDonneesEcriture).Value != RightType.ReadWrite)
+                            param.FournisseurDonneesEcriture).Value != RightType.Update)
                     {
                         retour.Value = !retour.Value;
                     }
@@ -362,7 +362,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                             mvtInfosBase.CompteId,
                             TypeAutreDonneeCpt.QuantiteAutreUnite2,
                             mvtInfosSaisie.Quantite2,
-                            param.FournisseurDonneesEcriture).Value != RightType.ReadWrite)
+                            param.FournisseurDonneesEcriture).Value != RightType.Update)
                     {
                         retour.Value = !retour.Value;
                     }
@@ -372,7 +372,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 case SaisieEcriColonneFocalisableMouvement.MouvementQualifiant:
 
                     // The qualifier right depends on the data provider alone, not on the line.
-                    if (param.saisieMvtUIRulesBase.DonnerDroitsAffichageQualifiant(param.FournisseurDonneesEcriture).Value != RightType.ReadWrite)
+                    if (param.saisieMvtUIRulesBase.DonnerDroitsAffichageQualifiant(param.FournisseurDonneesEcriture).Value != RightType.Update)
                     {
                         retour.Value = !retour.Value;
                     }
@@ -391,7 +391,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     // line.
                     if (param.SaisieEcriUIRulesBase.DonnerDroitClasseEcritureMouvement(
                             param.RepresentationEcriture, param.modeAffichageSaisie).Value
-                        != RightType.ReadWrite)
+                        != RightType.Update)
                     {
                         retour.Value = !retour.Value;                        
                     }
@@ -501,12 +501,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             if (saisieEcriRules.DonnerDroitsAffichageMontantsTVAColonne(
                     etat,
                     estColonneSupprimee,
-                    fournisseurDonneesEcriture).Value != RightType.ReadWrite
+                    fournisseurDonneesEcriture).Value != RightType.Update
                 || saisieMvtRules.DonnerDroitsAffichageMontantsTVACellule(
                     mouvement.DossierId,
                     mvtInfosTva.TVAId,
                     mvtInfosTva.TypeMouvementTVA,
-                    fournisseurDonneesEcriture).Value != RightType.ReadWrite)
+                    fournisseurDonneesEcriture).Value != RightType.Update)
             {
                 retour.Value = false;
             }
@@ -545,7 +545,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // The cell right is checked again here, so this method also works when called without
             // the column check. If the right is not ReadWrite, or the debit rule fails, the result
             // stays false.
-            if (saisieMvtRules.DonnerDroitsAffichageMontantsTVACellule(mouvement.DossierId, mvtInfosTva.TVAId, mvtInfosTva.TypeMouvementTVA, fournisseur).Value == RightType.ReadWrite)
+            if (saisieMvtRules.DonnerDroitsAffichageMontantsTVACellule(mouvement.DossierId, mvtInfosTva.TVAId, mvtInfosTva.TypeMouvementTVA, fournisseur).Value == RightType.Update)
             {
                 // The VAT debit column follows the same account-side and treasury rules as the
                 // amount debit column.
@@ -737,12 +737,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             if (saisieEcriRules.DonnerDroitsAffichageMontantsTVAColonne(
                     etat,
                     estColonneSupprimee,
-                    fournisseurDonneesEcriture).Value != RightType.ReadWrite
+                    fournisseurDonneesEcriture).Value != RightType.Update
                 || saisieMvtRules.DonnerDroitsAffichageMontantsTVACellule(
                     mouvement.DossierId,
                     mvtInfosTva.TVAId,
                     mvtInfosTva.TypeMouvementTVA,
-                    fournisseurDonneesEcriture).Value != RightType.ReadWrite)
+                    fournisseurDonneesEcriture).Value != RightType.Update)
             {
                 retour.Value = false;
             }
@@ -789,7 +789,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             if (saisieMvtRules.DonnerDroitsAffichageMontantsTVACellule(dossierId,
                 tvaId,
                 type,
-                fournisseurDonneesEcriture).Value == RightType.ReadWrite)
+                fournisseurDonneesEcriture).Value == RightType.Update)
             {
                 retour = ArreterMontantCreditTVA(montantDebitTVA);
             }

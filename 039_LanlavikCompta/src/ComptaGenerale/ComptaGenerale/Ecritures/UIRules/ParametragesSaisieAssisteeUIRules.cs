@@ -71,30 +71,30 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         {
             // All three start as NotAccessible so a null folder, or one that is neither a company
             // nor a template, shows no folder at all.
-            dossierEntrepriseParamCptRightType = RightType.NotAccessible;
-            dossierEtalonParamCptRightType = RightType.NotAccessible;
-            dossierStandardParamCptRightType = RightType.NotAccessible;
+            dossierEntrepriseParamCptRightType = RightType.Hidden;
+            dossierEtalonParamCptRightType = RightType.Hidden;
+            dossierStandardParamCptRightType = RightType.Hidden;
             if (dossier == null) return;
 
             if (dossier.EstEntreprise)
             {
-                dossierEntrepriseParamCptRightType = RightType.Accessible;
+                dossierEntrepriseParamCptRightType = RightType.Update;
                 if (dossier.ListeLienDossierEtalon.Count > 0)
                 {
                     // A valid non-standard template link takes priority: when one is found, the
                     // standard folder stays hidden for a company.
                     if (DossierEtalonRules.DonnerPremierLienDossierEtalonNonStandardValide(dossier.ListeLienDossierEtalon, RoleEtalon.ParametrageSaisieAssiste) != null)
                     {
-                        dossierEtalonParamCptRightType = RightType.Accessible;
+                        dossierEtalonParamCptRightType = RightType.Update;
                     }
 
                     // The standard template is looked at only as a fallback, so a company never
                     // shows both a template and a standard folder.
-                    if (dossierEtalonParamCptRightType == RightType.NotAccessible)
+                    if (dossierEtalonParamCptRightType == RightType.Hidden)
                     {
                         if (DossierEtalonRules.DonnerPremierLienDossierEtalonStandardValide(dossier.ListeLienDossierEtalon, RoleEtalon.ParametrageSaisieAssiste) != null)
                         {
-                            dossierStandardParamCptRightType = RightType.Accessible;
+                            dossierStandardParamCptRightType = RightType.Update;
                         }
                     }
                 }
@@ -104,15 +104,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // ones; this does not depend on the company branch above.
             if (dossier.EstEtalon && dossier.DossierEtalon.PerimetreDossier != TypePerimetre.TousLesDossiers)
             {
-                dossierEtalonParamCptRightType = RightType.Accessible;
-                dossierStandardParamCptRightType = RightType.Accessible;
+                dossierEtalonParamCptRightType = RightType.Update;
+                dossierStandardParamCptRightType = RightType.Update;
             }
 
             // A template covering every folder shows only the standard settings, and its own
             // template right stays NotAccessible.
             if (dossier.EstEtalon && dossier.DossierEtalon.PerimetreDossier == TypePerimetre.TousLesDossiers)
             {
-                dossierStandardParamCptRightType = RightType.Accessible;
+                dossierStandardParamCptRightType = RightType.Update;
             }
         }
 
@@ -123,28 +123,28 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         {
             // Same rules as for accounts, except that journal settings can be created in the
             // folder being edited: AccessibleWithCreateSubscription.
-            dossierEntrepriseParamJnlRightType = RightType.NotAccessible;
-            dossierEtalonParamJnlRightType = RightType.NotAccessible;
-            dossierStandardParamJnlRightType = RightType.NotAccessible;
+            dossierEntrepriseParamJnlRightType = RightType.Hidden;
+            dossierEtalonParamJnlRightType = RightType.Hidden;
+            dossierStandardParamJnlRightType = RightType.Hidden;
             if (dossier == null) return;
 
             if (dossier.EstEntreprise)
             {
                 // Unlike accounts, a company may create its own journal settings, not just read
                 // them.
-                dossierEntrepriseParamJnlRightType = RightType.AccessibleWithCreateSubscription;
+                dossierEntrepriseParamJnlRightType = RightType.Update;
                 if (dossier.ListeLienDossierEtalon.Count > 0)
                 {
                     if (DossierEtalonRules.DonnerPremierLienDossierEtalonNonStandardValide(dossier.ListeLienDossierEtalon, RoleEtalon.ParametrageSaisieAssiste) != null)
                     {
-                        dossierEtalonParamJnlRightType = RightType.Accessible;
+                        dossierEtalonParamJnlRightType = RightType.Update;
                     }
 
-                    if (dossierEtalonParamJnlRightType == RightType.NotAccessible)
+                    if (dossierEtalonParamJnlRightType == RightType.Hidden)
                     {
                         if (DossierEtalonRules.DonnerPremierLienDossierEtalonStandardValide(dossier.ListeLienDossierEtalon, RoleEtalon.ParametrageSaisieAssiste) != null)
                         {
-                            dossierStandardParamJnlRightType = RightType.Accessible;
+                            dossierStandardParamJnlRightType = RightType.Update;
                         }
                     }
                 }
@@ -154,14 +154,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // standard ones are read-only.
             if (dossier.EstEtalon && dossier.DossierEtalon.PerimetreDossier != TypePerimetre.TousLesDossiers)
             {
-                dossierEtalonParamJnlRightType = RightType.AccessibleWithCreateSubscription;
-                dossierStandardParamJnlRightType = RightType.Accessible;
+                dossierEtalonParamJnlRightType = RightType.Update;
+                dossierStandardParamJnlRightType = RightType.Update;
             }
 
             // A template covering every folder creates journal settings at standard level.
             if (dossier.EstEtalon && dossier.DossierEtalon.PerimetreDossier == TypePerimetre.TousLesDossiers)
             {
-                dossierStandardParamJnlRightType = RightType.AccessibleWithCreateSubscription;
+                dossierStandardParamJnlRightType = RightType.Update;
             }
         }
     }

@@ -112,14 +112,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         public override BusinessResult<RightType> DonnerDroitsMontantContrepartieColonne(ProvenanceEcriture? provenance, Guid? dossierId, Guid? exerciceId, Guid? journalId,
                                                                                         IFournisseurDonneesSaisieEcriture fournisseurDonneesEcriture)
         {
-            return new BusinessResult<RightType> {Value = RightType.Read};
+            return new BusinessResult<RightType> {Value = RightType.ReadOnly};
         }
 
         /// <inheritdoc />
         public override BusinessResult<RightType> DonnerDroitsMontantContrepartieCellule(
             Guid dossierId, Guid exerciceId, Guid journalId, ProvenanceEcriture provenanceEcri, Guid? cptContrepartieId, IFournisseurDonneesSaisieEcriture fournisseurDonneesEcriture)
         {
-            return new BusinessResult<RightType> {Value = RightType.ReadUpdate};
+            return new BusinessResult<RightType> {Value = RightType.Update};
         }
 
         /// <inheritdoc />
@@ -401,7 +401,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         /// <returns></returns>
         public static BusinessResult<RightType> VerifierTypeJournal(Guid dossierId, Guid exerciceId, Guid journalId, IFournisseurDonneesEcriture fournisseur)
         {
-            BusinessResult<RightType> br = new BusinessResult<RightType>() {Value = RightType.ReadUpdate};
+            BusinessResult<RightType> br = new BusinessResult<RightType>() {Value = RightType.Update};
 
             // Controle le type du journal
             BusinessResult<Journal> brJournal = fournisseur.DonnerJournal(dossierId, exerciceId, journalId);
@@ -415,13 +415,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 {
                     if (brJournal.Value.EstMensuel)
                     {
-                        br.Value = RightType.Read;
+                        br.Value = RightType.ReadOnly;
                         br.AddError(BusinessErrorKindsCompta.Ecriture.ErreurTypeJournal, BusinessErrorResCompta.ReleveBancaire.JournalTypeMensuel);
                     }
 
                     if (brJournal.Value.TypeJournal == TypeJournal.Situation)
                     {
-                        br.Value = RightType.Read;
+                        br.Value = RightType.ReadOnly;
                         br.AddError(BusinessErrorKindsCompta.Ecriture.ErreurTypeJournal, BusinessErrorResCompta.ReleveBancaire.JournalTypeSituation);
                     }
                 }
@@ -480,13 +480,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         /// <returns></returns>
         public static BusinessResult<RightType> DonnerAutorisationAffichageListeOperation(Guid dossierId, Guid exerciceId, Guid? compteComptableId, Guid? journalId, IFournisseurDonneesEcriture fournisseur)
         {
-            BusinessResult<RightType> br = new BusinessResult<RightType>() {Value = RightType.ReadUpdate};
+            BusinessResult<RightType> br = new BusinessResult<RightType>() {Value = RightType.Update};
 
             if (compteComptableId == null)
             {
                 br.AddError(BusinessErrorKindsCompta.Ecriture.AucunCompteComptableAssocie, BusinessErrorResCompta.ReleveBancaire.AucunCompteComptableAssocie);
                 // Without an accounting account the list stays readable but cannot be edited.
-                br.Value = RightType.Read;
+                br.Value = RightType.ReadOnly;
             }
             else
             {
@@ -523,12 +523,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 
             // si les règles de gestion de TVA "ne sont pas" déterminées au niveau du relevé de compte (cas par défaut)
             // on regarde si au moins une écriture est bien imputée
-            if (br.Value != RightType.ReadUpdate)
+            if (br.Value != RightType.Update)
             {
                 if (listeEcritureUI.Where(op => op.InfosReleveBancaire != null && !op.InfosReleveBancaire.EstVentilee && op.ListeMouvement != null
                                                 && op.ListeMouvement.Count > 0 && !GuidHelper.IsNullOrEmpty(op.ListeMouvement[0].TVAId)).Any())
                 {
-                    br.Value = RightType.ReadUpdate;
+                    br.Value = RightType.Update;
                 }
             }
 
@@ -583,7 +583,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     // DatePiece.Value throws if any operation has no piece date; the comparison is
                     // by date only, so a date equal to the journal's closing date is also
                     // rejected.
-                    if (liste.Any(e => DateHelper.IsLessThanOrEqualTo(e.DatePiece.Value, brJournal.Value.DateCloture, DateComparisonType.Date)))
+                    if (liste.Any(e => DateHelper.IsLessThanOrEqualTo(e.DatePiece.Value, brJournal.Value.DateCloture, DateComparisonType.DateOnly)))
                     {
                         br.AddError(BusinessErrorKindsCompta.Ecriture.ErreurJournaux, BusinessErrorResCompta.ReleveBancaire.DateAnterieureDateClotureJnl, brJournal.Value.DateCloture.ToShortDateString());
                     }
@@ -1631,12 +1631,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             {
                 if (!EnumerableHelper.IsNullOrEmpty(mvt.DonnerListeAffectationAnalytique(axeId)))
                 {
-                    br.Value = RightType.ReadUpdate;
+                    br.Value = RightType.Update;
                     break;
                 }
             }
 
-            if (br.Value != RightType.ReadUpdate)
+            if (br.Value != RightType.Update)
             {
                 BusinessResult<ParamSaisieEcritures> brParam = fournisseur.DonnerParamEcriture();
                 br.Merge(brParam);
@@ -1656,12 +1656,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                             {
                                 if (ParamSaisieAffectationRules.EstAxeVisibleSurCompte(axeId, brCompte.Value))
                                 {
-                                    br.Value = RightType.ReadUpdate;
+                                    br.Value = RightType.Update;
                                 }
                             }
                             else if (ParamSaisieAffectationRules.EstAffectObligEnSaisie(axeId, brCompte.Value))
                             {
-                                br.Value = RightType.ReadUpdate;
+                                br.Value = RightType.Update;
                             }
                         }
                     }

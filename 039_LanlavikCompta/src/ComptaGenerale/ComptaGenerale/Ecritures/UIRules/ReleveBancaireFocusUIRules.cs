@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                         // so the cursor stops here only when the right is neither of these. A
                         // failed rights lookup leaves it true, and the failure is carried through
                         // Merge.
-                        result.Value = ((businessResult.Value == RightType.Masque) || (businessResult.Value == RightType.Visible)) ? !result.Value : result.Value;
+                        result.Value = ((businessResult.Value == RightType.Hidden) || (businessResult.Value == RightType.Update)) ? !result.Value : result.Value;
                     }
                     break;
 
@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     result.Merge(businessResult);
                     if (businessResult.IsSuccess)
                     {
-                        result.Value = ((businessResult.Value == RightType.Masque) || (businessResult.Value == RightType.Visible)) ? !result.Value : result.Value;
+                        result.Value = ((businessResult.Value == RightType.Hidden) || (businessResult.Value == RightType.Update)) ? !result.Value : result.Value;
                     }
                     break;
 
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     result.Merge(businessResultRights);
                     // A failed lookup or a Masque right skips the column; otherwise the stop is
                     // decided by ArretSurNoPiece.
-                    if (businessResultRights.IsSuccess && (businessResultRights.Value != RightType.Masque))
+                    if (businessResultRights.IsSuccess && (businessResultRights.Value != RightType.Hidden))
                     {
                         result.Value = ArretSurNoPiece(param.FournisseurDonneesEcriture, param.RepresentationEcriture).Value;
                     }
@@ -141,7 +141,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     break;
 
                 case SaisieReleveBancaireColonneFocalisableEcri.EcritureLibellePiece :
-                    if (param.SaisieEcriUIRulesBase.DonnerDroitsAffichageLibellePiece(param.FournisseurDonneesEcriture).Value != RightType.Editable)
+                    if (param.SaisieEcriUIRulesBase.DonnerDroitsAffichageLibellePiece(param.FournisseurDonneesEcriture).Value != RightType.Update)
                     {
                         result.Value = !result.Value;
                     }
@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     // The invoice date is skipped unless it is editable, and even when editable it
                     // is never a stop in a plain bank-statement entry; only other entry types ask
                     // ArreterDateFacture.
-                    if (ReleveBancaireEcritureRules.DonnerDroitAffichageDateFacture(fournisseurDonneesReleveBancaire).Value != RightType.Editable)
+                    if (ReleveBancaireEcritureRules.DonnerDroitAffichageDateFacture(fournisseurDonneesReleveBancaire).Value != RightType.Update)
                     {
                         result.Value = !result.Value;
                     }
@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     // the cell right and the display right, both checked on the first analytic
                     // axis, must be Editable. listeAxesId must hold at least one axis, or indexing
                     // [0] throws.
-                    if ((estVentilee) || (RightTypeHelper.GetMoreRestritive(param.saisieMvtUIRulesBase.DonnerDroitsCelluleActiviteAnalytique(mouvement.DossierId, mouvementInfosBase.ExerciceId, mouvementInfosBase.CompteId, listeAxesId[0], param.FournisseurDonneesEcriture).Value, param.SaisieEcriUIRulesBase.DonnerDroitAffichageActiviteAnalytique(mouvement.DossierId, mouvementInfosBase.ExerciceId, mouvementInfosBase.CompteId, listeAxesId[0], param.RepresentationEcriture, param.FournisseurDonneesEcriture).Value) != RightType.Editable))
+                    if ((estVentilee) || (RightTypeHelper.GetMoreRestritive(param.saisieMvtUIRulesBase.DonnerDroitsCelluleActiviteAnalytique(mouvement.DossierId, mouvementInfosBase.ExerciceId, mouvementInfosBase.CompteId, listeAxesId[0], param.FournisseurDonneesEcriture).Value, param.SaisieEcriUIRulesBase.DonnerDroitAffichageActiviteAnalytique(mouvement.DossierId, mouvementInfosBase.ExerciceId, mouvementInfosBase.CompteId, listeAxesId[0], param.RepresentationEcriture, param.FournisseurDonneesEcriture).Value) != RightType.Update))
                     {
                         result.Value = !result.Value;
                     }
@@ -219,7 +219,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     // The VAT code stops only when the line is not split, VAT is editable at
                     // bank-statement level, and the code itself is editable for this account and
                     // entry class; ArreterCodeTVA then has the last word.
-                    if ((estVentilee) || (ReleveBancaireEcritureRules.DonneDroitGestionTVANiveauReleveBancaire(fournisseurDonneesReleveBancaire).Value != RightType.Editable) || (param.saisieMvtRulesBase.DonnerDroitsAffichageCodeTVA(mouvement.DossierId, mouvementInfosBase.ExerciceId, mouvementInfosBase.CompteId, mouvementInfosBase.ClasseEcriture, param.FournisseurDonneesEcriture).Value != RightType.Editable))
+                    if ((estVentilee) || (ReleveBancaireEcritureRules.DonneDroitGestionTVANiveauReleveBancaire(fournisseurDonneesReleveBancaire).Value != RightType.Update) || (param.saisieMvtRulesBase.DonnerDroitsAffichageCodeTVA(mouvement.DossierId, mouvementInfosBase.ExerciceId, mouvementInfosBase.CompteId, mouvementInfosBase.ClasseEcriture, param.FournisseurDonneesEcriture).Value != RightType.Update))
                     {
                         result.Value = !result.Value;
                     }
@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     // Same three conditions as the VAT code, with the rate right read from the
                     // line's VAT id; ArreterTauxTVA then decides using the invoice and document
                     // dates.
-                    if ((estVentilee) || (ReleveBancaireEcritureRules.DonneDroitGestionTVANiveauReleveBancaire(fournisseurDonneesReleveBancaire).Value != RightType.Editable) || (param.saisieMvtUIRulesBase.DonnerDroitsAffichageTauxTVA(mouvementInfosTVA.TVAId) != RightType.Editable))
+                    if ((estVentilee) || (ReleveBancaireEcritureRules.DonneDroitGestionTVANiveauReleveBancaire(fournisseurDonneesReleveBancaire).Value != RightType.Update) || (param.saisieMvtUIRulesBase.DonnerDroitsAffichageTauxTVA(mouvementInfosTVA.TVAId) != RightType.Update))
                     {
                         result.Value = !result.Value;
                     }
@@ -246,37 +246,37 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 case SaisieReleveBancaireColonneFocalisableEcri.EcritureMontantTva :
                     // On a split line or without editable VAT at bank-statement level, the VAT
                     // amount is skipped; otherwise it stops only if the amount cell is editable.
-                    result.Value = (estVentilee) || (ReleveBancaireEcritureRules.DonneDroitGestionTVANiveauReleveBancaire(fournisseurDonneesReleveBancaire).Value != RightType.Editable)
+                    result.Value = (estVentilee) || (ReleveBancaireEcritureRules.DonneDroitGestionTVANiveauReleveBancaire(fournisseurDonneesReleveBancaire).Value != RightType.Update)
                         ? !result.Value
-                        : param.saisieMvtUIRulesBase.DonnerDroitsAffichageMontantsTVACellule(mouvement.DossierId, mouvementInfosTVA.TVAId, mouvementInfosTVA.TypeMouvementTVA, param.FournisseurDonneesEcriture).Value == RightType.Editable;
+                        : param.saisieMvtUIRulesBase.DonnerDroitsAffichageMontantsTVACellule(mouvement.DossierId, mouvementInfosTVA.TVAId, mouvementInfosTVA.TypeMouvementTVA, param.FournisseurDonneesEcriture).Value == RightType.Update;
                     break;
 
                 case SaisieReleveBancaireColonneFocalisableEcri.EcritureDate1 : 
                     // Date and quantity fields are reached only on lines that are not split and
                     // only when the account makes the value editable; the four cases below differ
                     // only in which field they pass.
-                    if (estVentilee || (param.saisieMvtRulesBase.DonnerDroitAffichageDate(false, ecriture.DossierId, ecritureInfosBase.ExerciceId, mouvementInfosBase.CompteId, TypeAutreDonneeCpt.Date1, mouvementInfosSaisie.Date1, param.FournisseurDonneesEcriture)).Value != RightType.Editable)
+                    if (estVentilee || (param.saisieMvtRulesBase.DonnerDroitAffichageDate(false, ecriture.DossierId, ecritureInfosBase.ExerciceId, mouvementInfosBase.CompteId, TypeAutreDonneeCpt.Date1, mouvementInfosSaisie.Date1, param.FournisseurDonneesEcriture)).Value != RightType.Update)
                     {
                         result.Value = !result.Value;
                     }
                     break;
 
                 case SaisieReleveBancaireColonneFocalisableEcri.EcritureDate2 :
-                    if (estVentilee || (param.saisieMvtRulesBase.DonnerDroitAffichageDate(false, ecriture.DossierId, ecritureInfosBase.ExerciceId, mouvementInfosBase.CompteId, TypeAutreDonneeCpt.Date2, mouvementInfosSaisie.Date2, param.FournisseurDonneesEcriture)).Value != RightType.Editable)
+                    if (estVentilee || (param.saisieMvtRulesBase.DonnerDroitAffichageDate(false, ecriture.DossierId, ecritureInfosBase.ExerciceId, mouvementInfosBase.CompteId, TypeAutreDonneeCpt.Date2, mouvementInfosSaisie.Date2, param.FournisseurDonneesEcriture)).Value != RightType.Update)
                     {
                         result.Value = !result.Value;
                     }
                     break;
 
                 case SaisieReleveBancaireColonneFocalisableEcri.EcritureQuantite1 :
-                    if (estVentilee || (param.saisieMvtRulesBase.DonnerDroitsAffichageQte(false, ecriture.DossierId, ecritureInfosBase.ExerciceId, mouvementInfosBase.CompteId, TypeAutreDonneeCpt.Quantite1, mouvementInfosSaisie.Quantite1, param.FournisseurDonneesEcriture)).Value != RightType.Editable)
+                    if (estVentilee || (param.saisieMvtRulesBase.DonnerDroitsAffichageQte(false, ecriture.DossierId, ecritureInfosBase.ExerciceId, mouvementInfosBase.CompteId, TypeAutreDonneeCpt.Quantite1, mouvementInfosSaisie.Quantite1, param.FournisseurDonneesEcriture)).Value != RightType.Update)
                     {
                         result.Value = !result.Value;
                     }
                     break;
 
                 case SaisieReleveBancaireColonneFocalisableEcri.EcritureQuantite2 :
-                    if (estVentilee || (param.saisieMvtRulesBase.DonnerDroitsAffichageQte(false, ecriture.DossierId, ecritureInfosBase.ExerciceId, mouvementInfosBase.CompteId, TypeAutreDonneeCpt.Quantite2, mouvementInfosSaisie.Quantite2, param.FournisseurDonneesEcriture)).Value != RightType.Editable)
+                    if (estVentilee || (param.saisieMvtRulesBase.DonnerDroitsAffichageQte(false, ecriture.DossierId, ecritureInfosBase.ExerciceId, mouvementInfosBase.CompteId, TypeAutreDonneeCpt.Quantite2, mouvementInfosSaisie.Quantite2, param.FournisseurDonneesEcriture)).Value != RightType.Update)
                     {
                         result.Value = !result.Value;
                     }

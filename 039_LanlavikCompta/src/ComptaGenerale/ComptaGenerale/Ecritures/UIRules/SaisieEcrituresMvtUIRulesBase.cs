@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // into the result.
             if (param.IsSuccess && param.Value != null && param.Value.AfficherLibelleCompte)
             {
-                result.Value = RightType.Normal;
+                result.Value = RightType.Update;
             }
             else
             {
@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             BusinessResult<RightType> result = new BusinessResult<RightType>();
 
 
-            result.Value = RightType.Normal;
+            result.Value = RightType.Update;
             // Only the principal VAT line of a code not tied to reverse charge is locked.
             // Reverse-charge lines, other line types and lines without a VAT code stay editable.
             if (!GuidHelper.IsNullOrEmpty(tvaId) && type == TypeMouvementTVA.Principal)
@@ -204,7 +204,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // rate.
             if (GuidHelper.IsNullOrEmpty(codeTVA))
             {
-                result = RightType.Normal;
+                result = RightType.Update;
             }
             else
             {
@@ -223,7 +223,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // Any other cell becomes read-only once the given id is set.
             if (GuidHelper.IsNullOrEmpty(compteId))
             {
-                return RightType.Normal;
+                return RightType.Update;
             }
             else
             {
@@ -374,7 +374,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         public virtual BusinessResult<RightType> DonnerDroitsCelluleActiviteAnalytique(Guid dossierId, Guid exerciceId, Guid compteId, Guid axeId, IFournisseurDonneesEcriture fournisseur)
         {
             BusinessResult<RightType> result = new BusinessResult<RightType>();
-            result.Value = RightType.Normal;
+            result.Value = RightType.Update;
 
             BusinessResult<Compte> compte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId,
                                                                      NiveauContenuCompte.ContenuPrincipalEtAnalytique);

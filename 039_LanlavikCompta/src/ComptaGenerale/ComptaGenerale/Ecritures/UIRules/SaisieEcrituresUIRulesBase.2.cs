@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         public virtual BusinessResult<RightType> DonnerDroitsAffichageTypeDocument(
           IFournisseurDonneesSaisieEcriture fournisseurDonneesEcriture)
         {
-            BusinessResult<RightType> result = new BusinessResult<RightType> { Value = RightType.Unauthorized };
+            BusinessResult<RightType> result = new BusinessResult<RightType> { Value = RightType.Hidden };
 
             // Chargement du paramétrage de saisie des écritures.
             BusinessResult<ParamSaisieEcritures> resultParamEcriture = fournisseurDonneesEcriture.DonnerParamEcriture();
@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // rather than shown by default.
             if (resultParamEcriture.IsSuccess && resultParamEcriture.Value != null && resultParamEcriture.Value.AffichageTypeDocument)
             {
-                result.Value = RightType.AllowEdit;
+                result.Value = RightType.Update;
             }
 
             return result;
@@ -214,7 +214,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         public virtual BusinessResult<RightType> DonnerDroitAffichageEcheanceMvt(EtatEcriture etat,
             IRepresentationEcriture representation)
         {
-            BusinessResult<RightType> result = new BusinessResult<RightType> { Value = RightType.Unauthorized };
+            BusinessResult<RightType> result = new BusinessResult<RightType> { Value = RightType.Hidden };
 
             // The instalment button is only readable, and only in modification, once at least one
             // movement already has instalments. A new entry never shows it.
@@ -228,7 +228,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                         IEnumerable<IEcheanceMouvement> mvtecr = mvt.DonnerListeEcheance();
                         if (mvtecr != null && mvtecr.HasElement())
                         {
-                            result.Value = RightType.AllowRead;
+                            result.Value = RightType.ReadOnly;
                             break;
                         }
                     }
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             Guid dossierId, Guid exerciceId, Guid compteId, Guid axeId,
             IRepresentationEcriture ecriture, IFournisseurDonneesSaisieEcriture fournisseur)
         {
-            BusinessResult<RightType> result = new BusinessResult<RightType> { Value = RightType.Unauthorized };
+            BusinessResult<RightType> result = new BusinessResult<RightType> { Value = RightType.Hidden };
 
             // Vérification que le dossier utilise la gestion analytique.
             BusinessResult<bool> isGestionAnalytique = fournisseur.EstGestionAnalytique(dossierId);
@@ -284,7 +284,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             Guid dossierId, Guid exerciceId, Guid compteId, Guid axeId,
             IRepresentationEcriture ecriture, IFournisseurDonneesSaisieEcriture fournisseur)
         {
-            BusinessResult<RightType> result = new BusinessResult<RightType> { Value = RightType.Unauthorized };
+            BusinessResult<RightType> result = new BusinessResult<RightType> { Value = RightType.Hidden };
 
             // Chargement du paramétrage de saisie des écritures.
             BusinessResult<ParamSaisieEcritures> resultParamEcriture = fournisseur.DonnerParamEcriture();
@@ -303,7 +303,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     // assignable at movement level.
                     if (result.IsSuccess && resultAxe.Value != null && resultAxe.Value.EstAffectableMvt)
                     {
-                        result.Value = RightType.AllowEdit;
+                        result.Value = RightType.Update;
                     }
                 }
                 else
@@ -326,14 +326,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                                 // not considered.
                                 if (ParamSaisieAffectationRules.EstAxeVisibleSurCompte(axeId, resultCompte.Value))
                                 {
-                                    result.Value = RightType.AllowEdit;
+                                    result.Value = RightType.Update;
                                 }
                             }
                             else
                             {
                                 if (ParamSaisieAffectationRules.EstAffectObligEnSaisie(axeId, resultCompte.Value))
                                 {
-                                    result.Value = RightType.AllowEdit;
+                                    result.Value = RightType.Update;
                                 }
                                 else
                                 {
@@ -347,7 +347,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                                     {
                                         if (!EnumerableHelper.IsNullOrEmpty(mvt.DonnerListeAffectationAnalytique(axeId)))
                                         {
-                                            result.Value = RightType.AllowEdit;
+                                            result.Value = RightType.Update;
                                             break;
                                         }
                                     }
@@ -368,14 +368,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         /// <returns>BusinessResult <see cref="RightType"/>.</returns>
         public virtual BusinessResult<RightType> DonnerDroitAffichageDateEcheance(IFournisseurDonneesSaisieEcriture fournisseur)
         {
-            BusinessResult<RightType> result = new BusinessResult<RightType> { Value = RightType.Unauthorized };
+            BusinessResult<RightType> result = new BusinessResult<RightType> { Value = RightType.Hidden };
 
             // Chargement du paramétrage de saisie des écritures.
             BusinessResult<ParamSaisieEcritures> resultParamEcriture = fournisseur.DonnerParamEcriture();
             result.Merge(resultParamEcriture);
             if (resultParamEcriture.IsSuccess && resultParamEcriture.Value != null && resultParamEcriture.Value.SaisieEcheancesEntete)
             {
-                result.Value = RightType.AllowEdit;
+                result.Value = RightType.Update;
             }
 
             return result;
@@ -459,7 +459,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             result.Merge(resultDroitAffichageDateEcheance);
 
             if (resultDroitAffichageDateEcheance.IsSuccess &&
-                resultDroitAffichageDateEcheance.Value == RightType.AllowEdit &&
+                resultDroitAffichageDateEcheance.Value == RightType.Update &&
                 !ecritureUI.JournalId.IsNullOrEmpty())
             {
                 // Vérification que le journal est en arret d'échéance.

@@ -316,7 +316,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     //Si colonne TVA supprimée, pas d'affichage/saisie du montant TVA
                     var droitMontantsTVA = DonnerDroitsAffichageMontantsTVAColonne(etat, estColonneSupprimee, fournisseur);
                     result.Merge(droitMontantsTVA);
-                    if (result.IsSuccess && droitMontantsTVA.Value == RightType.AllowToCreate && !mouvementUI.TVAId.IsNullOrEmpty())
+                    if (result.IsSuccess && droitMontantsTVA.Value == RightType.Update && !mouvementUI.TVAId.IsNullOrEmpty())
                     {
                         // Amounts are only computed for movements of type PasDeTVA. Any other type
                         // keeps the cleared values.

@@ -232,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 
             // Only full access counts as displayed; any other right, or a failed rights lookup,
             // leaves the value false.
-            if (resultDroitAffichageCTVACourant.Value == RightType.FullAccess)
+            if (resultDroitAffichageCTVACourant.Value == RightType.Update)
             {
                 result.Value = true;
             }

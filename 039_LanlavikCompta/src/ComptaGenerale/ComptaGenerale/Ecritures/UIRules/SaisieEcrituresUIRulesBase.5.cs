@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules {
             BusinessResult<RightType> rslt = new BusinessResult<RightType>();
             // The right starts empty, so any failed or null parameter lookup denies access to the
             // asset module.
-            rslt.Value = RightType.EmptyRight;
+            rslt.Value = RightType.None;
 
 
             // on détermine s'il y a appel interop possible au module immobilisation et qu'il y a droits sur le module immobilisation
@@ -208,7 +208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules {
             // Execution is granted only when automatic asset entry is enabled in the entry
             // settings and the user holds the asset entry right.
             if (rslt.IsSuccess && resParamsEcri.Value != null && resParamsEcri.Value.AppelAutoSaisieImmo && ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Modules.Immobilisations.ImmobilisationsSaisie)) {
-                rslt.Value = RightType.ExecutionRight;
+                rslt.Value = RightType.Update;
             }
             return rslt;
         }
@@ -463,7 +463,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules {
         /// <param name="mode">Mode classique ou analytique.</param>
         /// <returns> Les résultats du business. </returns>
         public virtual BusinessResult<RightType> DonnerDroitClasseEcritureMouvement(IRepresentationEcriture ecriture, ModeAffichageSaisieEcriture mode) {
-            return new BusinessResult<RightType> {Value = RightType.EmptyRight};
+            return new BusinessResult<RightType> {Value = RightType.None};
         }
 
         /// <summary>

@@ -109,11 +109,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             if (paramEcrituresBR.IsSuccess && paramEcrituresBR.Value != null &&
                 paramEcrituresBR.Value.ModeAffichageJournal == ModeAffichageJournal.Complet && paramEcrituresBR.Value.AfficherLibelleJournal)
             {
-                result.Value = RightType.Read;
+                result.Value = RightType.ReadOnly;
             }
             else
             {
-                result.Value = RightType.Hide;
+                result.Value = RightType.Hidden;
             }
             // The merge comes after Value is set, so settings errors are reported alongside the
             // fallback Hide.
@@ -259,11 +259,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // null or empty Guid both count as missing.
             if (GuidHelper.IsNullOrEmpty(journalId) || datePiece == null)
             {
-                result.Value = RightType.Read;
+                result.Value = RightType.ReadOnly;
             }
             else
             {
-                result.Value = RightType.Write;
+                result.Value = RightType.Update;
             }
 
             return result;
@@ -284,11 +284,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // otherwise it is hidden.
             if (paramSaisieEcrituresBR.IsSuccess && paramSaisieEcrituresBR.Value != null && paramSaisieEcrituresBR.Value.SaisieLibellePiece)
             {
-                result.Value = RightType.Write;
+                result.Value = RightType.Update;
             }
             else
             {
-                result.Value = RightType.Hide;
+                result.Value = RightType.Hidden;
             }
 
             result.Merge(paramSaisieEcrituresBR);
@@ -311,11 +311,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // Compared with true explicitly; any other settings outcome hides the invoice number.
             if (paramSaisieBR.IsSuccess && paramSaisieBR.Value != null && paramSaisieBR.Value.AffichageNumeroFacture == true)
             {
-                result.Value = RightType.Write;
+                result.Value = RightType.Update;
             }
             else
             {
-                result.Value = RightType.Hide;
+                result.Value = RightType.Hidden;
             }
 
             return result;
@@ -337,11 +337,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // is on.
             if (paramSaisieBR.IsSuccess && paramSaisieBR.Value != null && paramSaisieBR.Value.SaisieDateFacture == true)
             {
-                result.Value = RightType.Write;
+                result.Value = RightType.Update;
             }
             else
             {
-                result.Value = RightType.Hide;
+                result.Value = RightType.Hidden;
             }
 
             return result;
@@ -360,7 +360,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             IFournisseurDonneesSaisieEcriture fournisseur)
         {
             BusinessResult<RightType> result = new BusinessResult<RightType>();
-            result.Value = RightType.Hide;
+            result.Value = RightType.Hidden;
 
             // TVA amounts are offered only on columns not yet saved and not removed during save;
             // every other column keeps Hide without reading the settings.
@@ -377,7 +377,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     paramSaisieBR.Value != null && // il y a bien un retour pour les paramètres généraux
                     paramSaisieBR.Value.AffichageMontantsTVA) // Paramètre d'affichage des données TVA activé
                 {
-                    result.Value = RightType.Write;
+                    result.Value = RightType.Update;
                 }
             }
 
@@ -395,7 +395,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         public virtual BusinessResult<RightType> DonnerDroitsAffichageJourMouvement(ProvenanceEcriture provenance, Guid dossierId, Guid exerciceId, Guid journalId, IFournisseurDonneesEcriture fournisseur)
         {
             BusinessResult<RightType> day = new BusinessResult<RightType>();
-            day.Value = RightType.Hide;
+            day.Value = RightType.Hidden;
 
             BusinessResult<bool> estSaisieMensuelle = this.EcritureRules.EstSaisieMensuelle(provenance, dossierId, exerciceId, journalId, fournisseur);
             day.Merge(estSaisieMensuelle);
@@ -403,7 +403,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // The day column shows only for monthly entry; a failed check hides it.
             if (day.IsSuccess && estSaisieMensuelle.Value)
             {
-                day.Value = RightType.Write;
+                day.Value = RightType.Update;
             }
 
             return day;
@@ -423,7 +423,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         public virtual BusinessResult<RightType> DonnerDroitsAffichageNoPieceMvt(EtatEcriture etat, ModeAffichageSaisieEcriture mode,  ProvenanceEcriture provenance, Guid dossierId, Guid exerciceId, Guid journalId, IFournisseurDonneesEcriture fournisseur)
         {
             BusinessResult<RightType> noPieceMvt = new BusinessResult<RightType>();
-            noPieceMvt.Value = RightType.Hide;
+            noPieceMvt.Value = RightType.Hidden;
 
             BusinessResult<bool> estSaisieMensuelle = this.EcritureRules.EstSaisieMensuelle(provenance, dossierId, exerciceId, journalId, fournisseur);
             noPieceMvt.Merge(estSaisieMensuelle);
@@ -433,7 +433,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // read-only.
             if (noPieceMvt.IsSuccess && estSaisieMensuelle.Value)
             {
-                noPieceMvt.Value = RightType.Write;
+                noPieceMvt.Value = RightType.Update;
             }
             else
             {
@@ -449,7 +449,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     // For a "Livre" journal in any other state or mode the number stays hidden.
                     if (etat == EtatEcriture.EnModification || mode == ModeAffichageSaisieEcriture.SaisieEnLot)
                     {
-                        noPieceMvt.Value = RightType.Read;
+                        noPieceMvt.Value = RightType.ReadOnly;
                     }
                 }
             }
@@ -485,23 +485,23 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 
             // The header-line field shows only when the master field is hidden, so the two never
             // show together. A failed master or settings lookup also hides it.
-            if (maitreBR.IsSuccess && maitreBR.Value == RightType.Hide && // le droit maitre est caché donc rien à afficher à l'écran
+            if (maitreBR.IsSuccess && maitreBR.Value == RightType.Hidden && // le droit maitre est caché donc rien à afficher à l'écran
                 paramSaisieBR.IsSuccess && paramSaisieBR.Value != null && paramSaisieBR.Value.AffichageCompteContrepartie)
             {
                 // When the field is shown, the setting decides editability: Write if the offset
                 // account may be entered, Read otherwise.
                 if (paramSaisieBR.Value.SaisieCptContrepartie)
                 {
-                    result.Value = RightType.Write;
+                    result.Value = RightType.Update;
                 }
                 else
                 {
-                    result.Value = RightType.Read;
+                    result.Value = RightType.ReadOnly;
                 }
             }
             else
             {
-                result.Value = RightType.Hide;
+                result.Value = RightType.Hidden;
             }
 
             return result;
@@ -582,17 +582,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 //Si contrepartie car mode restrictif
                 if (journalBR.Value.CptContrepartieId != null)
                 {
-                    result.Value = RightType.Read;
+                    result.Value = RightType.ReadOnly;
                 }
                 //sinon on cache la colonne du compte
                 else
                 {
-                    result.Value = RightType.Hide;
+                    result.Value = RightType.Hidden;
                 }
             }
             else
             {
-                result.Value = RightType.Hide;
+                result.Value = RightType.Hidden;
             }
 
             return result;
@@ -611,7 +611,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         public virtual BusinessResult<RightType> DonnerDroitInfosCompteContrepartie(Guid? compteContrepartieId, ProvenanceEcriture provenanceEcri, Guid dossierId, Guid exerciceId, Guid journalId, IFournisseurDonneesEcriture fournisseur)
         {
             BusinessResult<RightType> infosCptCourantBR = new BusinessResult<RightType>();
-            infosCptCourantBR.Value = RightType.Hide;
+            infosCptCourantBR.Value = RightType.Hidden;
 
             // Without an offset account there is nothing to show, so this returns Hide before any
             // lookup.
@@ -627,7 +627,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // check succeeds and is false. Its monthly counterpart below does the reverse.
             if (infosCptCourantBR.IsSuccess && estSaisieMensuelle.Value == false)
             {
-                infosCptCourantBR.Value = RightType.Write;
+                infosCptCourantBR.Value = RightType.Update;
             }
 
             return infosCptCourantBR;
@@ -647,7 +647,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             BusinessResult<RightType> droitAffichageNoPieceBR = new BusinessResult<RightType>();
             // Write is the default when there is no provenance or the monthly-entry check fails;
             // only a confirmed monthly entry hides the number.
-            RightType droitNoPiece = RightType.Write;
+            RightType droitNoPiece = RightType.Update;
 
             BusinessResult<bool> estSaisieMensuelle = new BusinessResult<bool>();
             if (provenance.HasValue)
@@ -662,11 +662,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             {
                 if (estSaisieMensuelle.Value)
                 {
-                    droitNoPiece = RightType.Hide;
+                    droitNoPiece = RightType.Hidden;
                 }
                 else
                 {
-                    droitNoPiece = RightType.Write;
+                    droitNoPiece = RightType.Update;
                 }
             }
 
@@ -688,7 +688,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         public virtual BusinessResult<RightType> DonnerDroitInfosCompteContrepartieMensuel(Guid? compteContrepartieId, ProvenanceEcriture provenanceEcri, Guid dossierId, Guid exerciceId, Guid journalId, IFournisseurDonneesEcriture fournisseur)
         {
             BusinessResult<RightType> infosCptMensuelBR = new BusinessResult<RightType>();
-            infosCptMensuelBR.Value = RightType.Hide;
+            infosCptMensuelBR.Value = RightType.Hidden;
 
             if (GuidHelper.IsNullOrEmpty(compteContrepartieId))
             {
@@ -702,7 +702,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             // keeps Hide.
             if (estSaisieMensuelle.IsSuccess && estSaisieMensuelle.Value)
             {
-                infosCptMensuelBR.Value = RightType.Write;
+                infosCptMensuelBR.Value = RightType.Update;
             }
 
             return infosCptMensuelBR;

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         {
             // Entries made from a template never show the due date, whatever the data provider
             // holds.
-            return new BusinessResult<RightType> { Value = RightType.NotAccessible };
+            return new BusinessResult<RightType> { Value = RightType.Hidden };
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         public override BusinessResult<RightType> DonnerDroitImmo(IFournisseurDonneesEcriture fournisseur)
         {
             // Fixed-asset handling is always turned off for entries made from a template.
-            return new BusinessResult<RightType> { Value = RightType.NotAccessible };
+            return new BusinessResult<RightType> { Value = RightType.Hidden };
         }
     }
 }

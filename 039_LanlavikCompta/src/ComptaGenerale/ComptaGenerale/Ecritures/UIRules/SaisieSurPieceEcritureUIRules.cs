@@ -69,11 +69,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             {
                 if (brParamSaisieEcritures.Value.SaisieMontantContrepartie)
                 {
-                    result.Value = RightType.Write;
+                    result.Value = RightType.Update;
                 }
                 else
                 {
-                    result.Value = RightType.Read;
+                    result.Value = RightType.ReadOnly;
                 }
             }
             else
@@ -106,18 +106,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 // visible.
                 if (brParamSaisieEcritures.IsSuccess && brParamSaisieEcritures.Value != null && brMontantContrepartieColonne.IsSuccess)
                 {
-                    if (brMontantContrepartieColonne.Value == RightType.Read || brMontantContrepartieColonne.Value == RightType.Write)
+                    if (brMontantContrepartieColonne.Value == RightType.ReadOnly || brMontantContrepartieColonne.Value == RightType.Update)
                     {
                         // The account id is known to be non-empty here, so a writable column
                         // always gives a writable cell, and a read-only column gives a read-only
                         // cell.
-                        if (brMontantContrepartieColonne.Value == RightType.Write && !cptContrepartieId.IsNullOrEmpty())
+                        if (brMontantContrepartieColonne.Value == RightType.Update && !cptContrepartieId.IsNullOrEmpty())
                         {
-                            result.Value = RightType.Write;
+                            result.Value = RightType.Update;
                         }
                         else
                         {
-                            result.Value = RightType.Read;
+                            result.Value = RightType.ReadOnly;
                         }
                     }
                     else
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     }
                     else if (classe != mvt.DonnerMvtInfosBase().ClasseEcriture)
                     {
-                        result.Value = RightType.Write;
+                        result.Value = RightType.Update;
                     }
                 }
             }
@@ -370,7 +370,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 
                 // Read access is not enough. The offsetting amount must be editable for the recap
                 // to appear.
-                if (result.IsSuccess && brDroitMontantContrepartie.Value == RightType.Write)
+                if (result.IsSuccess && brDroitMontantContrepartie.Value == RightType.Update)
                 {
                     result.Value = true;
                 }

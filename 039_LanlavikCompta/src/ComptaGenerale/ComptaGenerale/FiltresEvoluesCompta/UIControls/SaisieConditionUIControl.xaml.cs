@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.UIC
 		/// </summary>
 		public static readonly DependencyProperty BtnModifierConditionRightTypeProperty = DependencyProperty.Register("BtnModifierConditionRightType", typeof(RightType),
 			typeof(SaisieConditionUIControl),
-			new FrameworkPropertyMetadata(RightType.Read));
+			new FrameworkPropertyMetadata(RightType.ReadOnly));
 
 		public static readonly DependencyProperty ContexteSaisieFiltreProperty = DependencyProperty.Register("ContexteSaisieFiltre", typeof(ContexteInformationFiltreEvolueCompta), typeof(SaisieConditionUIControl), new FrameworkPropertyMetadata(null)); 
 

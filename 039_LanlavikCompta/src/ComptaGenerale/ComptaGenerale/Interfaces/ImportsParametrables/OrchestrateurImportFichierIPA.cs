@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 			{
 				// The progress total is the file count, advanced once per file after its import
 				// returns.
-				progressBar.Start(WaitDialogMode.Taskbar, WaitOptions.None, listeFichier.Count(), ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.ImportFichierParametrable.TitreProgressBar"));
+				progressBar.Start(WaitDialogMode.Jauge, WaitOptions.None, listeFichier.Count(), ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.ImportFichierParametrable.TitreProgressBar"));
 				foreach (var fichier in listeFichier)
 				{
 					progressBar.Status = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.ImportFichierParametrable.EtapeProgressBar", Path.GetFileName(fichier));

@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
       {
         // Modal opening only requires consultation rights. Opening from the main window requires
         // modification rights.
-        return EstModale ? RightType.Consultation : RightType.Modification;
+        return EstModale ? RightType.ReadOnly : RightType.Update;
       }
     }
 

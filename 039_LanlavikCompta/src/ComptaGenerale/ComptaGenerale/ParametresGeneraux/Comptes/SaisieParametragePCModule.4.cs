@@ -340,7 +340,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 
             try
             {
-                waiting.Start(WaitDialogMode.NoEventPump, WaitOptions.None, ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePCForm.ImportOperationsBancaires", CultureInfo.CurrentUICulture));
+                waiting.Start(WaitDialogMode.Jauge, WaitOptions.None, ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePCForm.ImportOperationsBancaires", CultureInfo.CurrentUICulture));
 
                 // Supprimer les motifs de rejets appliqués aux anciennes opérations qui pourraient etre réintégrées après liaison du compte / compte bancaire
                 result.Merge(ServiceProviderHelper<IReleveBancaireTamponService>.Instance.SupprimerMotifRejetOperationsDansExosOuverts(DossierId, CurrentItem.SaisieCompte.Compte.CompteInfosCompl.CompteBancaire));

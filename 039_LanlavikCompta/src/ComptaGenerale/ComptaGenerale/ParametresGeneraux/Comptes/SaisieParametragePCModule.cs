@@ -120,7 +120,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 {
                     return RightType.ReadOnly;
                 }
-                return RightType.Active;
+                return RightType.Update;
             }
         }
  
@@ -331,7 +331,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 }
                 else
                 {
-                    return RightType.Active;
+                    return RightType.Update;
                 }
             }
         }
@@ -352,7 +352,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 // cycle is editable only when an associated work programme exists, and read-only
                 // otherwise.
                 return ManagerDroitsCompta.Droit( Revision.RevisionAccesIsarevise ) ?
-                            ( this.ExisteProgTrvAssocie ? RightType.Active : RightType.ReadOnly ) :
+                            ( this.ExisteProgTrvAssocie ? RightType.Update : RightType.ReadOnly ) :
                             RightType.Hidden;
             }
         }
@@ -503,7 +503,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             get
             {
-                RightType resultat = RightType.Active;
+                RightType resultat = RightType.Update;
                 // This uses DossierId and Exercice.Id as they stand on the module, so both must be
                 // assigned before the view binds to this property.
                 BusinessResult<IEnumerable<Axe>> fournisseurResultat =
@@ -576,7 +576,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 // it.
                 if ( !String.IsNullOrEmpty( this.LibelleZoneLibre1 ) )
                 {
-                    result = RightType.Active;
+                    result = RightType.Update;
                 }
 
                 return result;
@@ -595,7 +595,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 RightType result = RightType.Hidden;
                 if ( !String.IsNullOrEmpty( this.LibelleZoneLibre2 ) )
                 {
-                    result = RightType.Active;
+                    result = RightType.Update;
                 }
 
                 return result;
@@ -614,7 +614,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 RightType result = RightType.Hidden;
                 if ( !String.IsNullOrEmpty( this.LibelleZoneLibre3 ) )
                 {
-                    result = RightType.Active;
+                    result = RightType.Update;
                 }
 
                 return result;
@@ -644,7 +644,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                         if ( CheckBusinessResult( resultat ) && !EnumerableHelper.IsNullOrEmpty( resultat.Value )
                             && Intervalles.IntervalleRules.EstDansIntervalle( this.CurrentItem.SaisieCompte.Compte.UpdatingEntity, resultat.Value.FirstOrDefault() ) )
                         {
-                            return RightType.Active;
+                            return RightType.Update;
                         }
                     }
                 }
@@ -666,7 +666,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 // becomes read-only, and otherwise the reverse.
                 if ( !ExisteCompteLieCptReleveBancaire )
                 {
-                    return RightType.Active;
+                    return RightType.Update;
                 }
                 else
                 {
@@ -710,7 +710,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 // Free zones are active by default and hidden only when EstCompteGC is explicitly
                 // true; null or false leaves them active.
-                RightType visibilite = RightType.Active;
+                RightType visibilite = RightType.Update;
 
                 if ( this.CurrentItem != null && this.CurrentItem.SaisieCompte != null
                     && this.CurrentItem.SaisieCompte.Compte != null

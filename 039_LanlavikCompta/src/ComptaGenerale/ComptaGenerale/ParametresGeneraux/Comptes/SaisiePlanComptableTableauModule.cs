@@ -302,7 +302,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         [DependOn("EstTableauEnModification")]
         public RightType DroitModificationTableau
         {
-            get { return this.EstTableauEnModification ? RightType.Modify : RightType.Consult; }
+            get { return this.EstTableauEnModification ? RightType.Update : RightType.ReadOnly; }
         }
         #endregion IsTableauEnModif
 

@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             // Edits are allowed only while the default fiscal year is open; any other state gives
             // read-only rights.
-            get { return InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).ExerciceParDefaut.EtatExerciceId == EtatExercice.Ouvert ? RightType.Update : RightType.Read; }
+            get { return InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).ExerciceParDefaut.EtatExerciceId == EtatExercice.Ouvert ? RightType.Update : RightType.ReadOnly; }
         }
 
         /// <summary>

@@ -236,9 +236,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 // The code can only be typed while adding; once saved it is hidden, since it is
                 // part of the scenario key.
                 if (CurrentItem != null && !CurrentItem.IsAdding)
-                    return RightType.Invisible;
+                    return RightType.Hidden;
                 else
-                    return RightType.ReadWrite;
+                    return RightType.Update;
             }
         }
 

@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
         public string ShowModal(string paramFournitParApellant, bool lectureSeule)
         {
 	        // Read-only opens with only an OK button and read rights.
-	        Module.SaisieRightType = lectureSeule ? RightType.Read : RightType.CreationModification;
+	        Module.SaisieRightType = lectureSeule ? RightType.ReadOnly : RightType.Update;
             DialogResult lRes;
             if (lectureSeule)
             {

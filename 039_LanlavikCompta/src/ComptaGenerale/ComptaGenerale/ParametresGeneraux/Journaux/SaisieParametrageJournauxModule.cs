@@ -158,7 +158,7 @@ public Lanlavik.Rights.RightType DroitModificationParametrageJournaux
 			// If the period cannot be loaded, the screen falls back to read-only.
 			return RightType.ReadOnly;
 		}
-		return RightType.Write;
+		return RightType.Update;
 	}
 }
 
@@ -169,7 +169,7 @@ public Lanlavik.Rights.RightType DroitNavigateurPourExerciceClos
 		// This is the inverse of the edit right. The browser is writable exactly when the journal
 		// settings are read-only.
 		if (DroitModificationParametrageJournaux == RightType.ReadOnly)
-			return RightType.Write;
+			return RightType.Update;
 		else
 			return RightType.ReadOnly;
 	}
@@ -223,7 +223,7 @@ private static void ParamJournalUIViewInstance_SetDefaultValues(object sender,
 {
 	// New rows start with the label editable. After a save the right is recalculated from the
 	// period.
-	e.NewEntity.DroitModificationLibelle = RightType.Write;
+	e.NewEntity.DroitModificationLibelle = RightType.Update;
 }
 
 
@@ -457,7 +457,7 @@ private static void ParamJournalUIViewInstance_SetDefaultValues(object sender,
 					DateTime nullDateTime = new DateTime();
 					// A default DateTime means the current year has no end date set. In that case
 					// no next year is searched for.
-					if(!DateHelper.IsEqualTo(dateFinExerciceCourant, nullDateTime, DateComparisonType.DateTime))
+					if(!DateHelper.IsEqualTo(dateFinExerciceCourant, nullDateTime, DateComparisonType.DateAndTime))
 					{
 						// The next fiscal year is looked up by the day after the current one ends.
 						// For example, an end date of 31 December gives 1 January. If no year

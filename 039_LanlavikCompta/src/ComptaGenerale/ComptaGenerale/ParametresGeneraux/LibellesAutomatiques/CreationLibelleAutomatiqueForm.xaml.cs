@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             // With read-write rights on the recognition criteria, focus starts in the recognition
             // label. Otherwise that field is presumably read-only, so focus goes to the piece
             // label instead.
-            if (this.Module.CriteresReconnaissanceDroit == RightType.ReadWrite)
+            if (this.Module.CriteresReconnaissanceDroit == RightType.Update)
             {
                 xLibelleReconnaissanceTextBox.Focus();
 

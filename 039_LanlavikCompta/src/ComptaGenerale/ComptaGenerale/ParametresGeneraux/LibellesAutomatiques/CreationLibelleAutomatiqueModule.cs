@@ -930,7 +930,7 @@ namespace  Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libe
                 // from a dossier other than the current application dossier.
                 if (parametre.LibelleAutomatique != null && !GuidHelper.IsNullOrEmpty(parametre.LibelleAutomatique.DossierId) && !GuidHelper.IsEqual(parametre.LibelleAutomatique.DossierId, UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId))
                 {
-                    DroitSaisie = RightType.ReadWrite;
+                    DroitSaisie = RightType.Update;
                 }
             }
         }

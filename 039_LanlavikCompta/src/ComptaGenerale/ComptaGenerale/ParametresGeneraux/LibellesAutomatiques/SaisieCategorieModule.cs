@@ -144,13 +144,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
                         if (this.CurrentItem.Favori.EstActif.Value)
                         {
                             // L'utilisateur obtient une interaction sur l'objet NoOrdre.
-                            return RightType.Interactive;
+                            return RightType.Update;
                         }
                     }
                 }
 
                 // L'utilisateur n'obtient aucune interaction sur l'objet NoOrdre.
-                return RightType.Inactive;
+                return RightType.Hidden;
             }
         }
 

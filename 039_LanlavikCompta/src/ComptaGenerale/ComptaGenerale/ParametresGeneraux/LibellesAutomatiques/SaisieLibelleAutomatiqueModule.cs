@@ -214,7 +214,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
                 // steps, and the loop makes one service call for each.
                 int nbMois = System.DateTimeExtensions.NumberOfMonthsBetween(intervalleSaisie.DateDebut.Value, intervalleSaisie.DateFin.Value) + 1;
 
-                waitTask.Start(WaitDialogMode.ClosePrevious, WaitOptions.None, nbMois, Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieLibelleAutomatiqueForm.TitreJaugeAttenteImportEcritures"), Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieLibelleAutomatiqueForm.EntreDeuxDates", dateDebut.ToShortDateString(), dateFin.ToShortDateString()));
+                waitTask.Start(WaitDialogMode.Jauge, WaitOptions.None, nbMois, Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieLibelleAutomatiqueForm.TitreJaugeAttenteImportEcritures"), Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieLibelleAutomatiqueForm.EntreDeuxDates", dateDebut.ToShortDateString(), dateFin.ToShortDateString()));
                 try
                 {
                     // Each pass imports one period running from dateDebut to the end of its month,

@@ -672,7 +672,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             try
             {
                 wait.Start(
-                    WaitDialogMode.Dialog,
+                    WaitDialogMode.Jauge,
                     WaitOptions.None,
                     ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageLibelleReconnaissanceForm.Sauvegarde"));
 

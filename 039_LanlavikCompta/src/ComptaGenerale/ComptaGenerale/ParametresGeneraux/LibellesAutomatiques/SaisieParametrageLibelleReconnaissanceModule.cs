@@ -689,7 +689,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
       foreach (var libelle in CurrentItems.GetFilteredCollection())
       {
         // Rows without full rights on the rule keep their comment option.
-        if (libelle.DroitLibelleAuto == RightType.Total)
+        if (libelle.DroitLibelleAuto == RightType.Update)
         {
           libelle.BeginEdit();
           libelle.AlimentationCommentaireEcri = nouvelleValeur;

@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                 RightType? droit = FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Preferences.PreferencesGenerales);
                 // Read-only or missing rights hide the whole tree; only the modification right
                 // shows it.
-                return droit != null && droit.Value == RightType.Modification;
+                return droit != null && droit.Value == RightType.Update;
             }
         }
 

@@ -394,7 +394,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                                     && resultatJournaux.Value != null
                                     && resultatJournaux.Value.HasElement())
                                 {
-                                    e.EntityView.Accessibilite = RightType.Read;
+                                    e.EntityView.Accessibilite = RightType.ReadOnly;
                                     return;
                                 }
                             }
@@ -423,7 +423,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                                     && resultatJournaux.Value != null
                                     && resultatJournaux.Value.HasElement())
                                 {
-                                    e.EntityView.Accessibilite = RightType.Read;
+                                    e.EntityView.Accessibilite = RightType.ReadOnly;
                                     return;
                                 }
                             }
@@ -433,9 +433,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                 case TypeParametragePrefGenerale.PresenceCleAuth:
                     // The key-presence value is informational only, so it is read-only at all
                     // three levels.
-                    e.EntityView.Accessibilite = RightType.Read;
-                    e.EntityView.AccessibiliteMaitre = RightType.Read;
-                    e.EntityView.AccessibiliteStandard = RightType.Read;
+                    e.EntityView.Accessibilite = RightType.ReadOnly;
+                    e.EntityView.AccessibiliteMaitre = RightType.ReadOnly;
+                    e.EntityView.AccessibiliteStandard = RightType.ReadOnly;
                     break;
                 case TypeParametragePrefGenerale.ModifNouveauxModulesEnCours:
                     e.EntityView.Accessibilite = LectureSeulSiValeurOui(e.EntityView.ValeurEsclave.Valeur);
@@ -456,10 +456,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                 var booleenValeur = EnumBooleenHelper.BoolVersEnumBooleen(valeurPref as bool?);
                 if (booleenValeur == EnumBooleen.Non)
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
             }
-            return RightType.ReadWrite;
+            return RightType.Update;
         }
         private void ValeurAfficheeProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<PreferenceComptaValeur, PreferenceComptaValeurView, object> e)
         {
@@ -562,7 +562,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                         valeur.Valeur = true;
                         if (ApplicationHelper.TryIsEmployeeMachine() == false && preferenceDocEnLigne != null)
                         {
-                            preferenceDocEnLigne.Accessibilite = RightType.Read;
+                            preferenceDocEnLigne.Accessibilite = RightType.ReadOnly;
                         }
                         return;
                     }
@@ -574,7 +574,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                     {
                         valeurAEffacer.BeginEdit();
                         preferenceDocEnLigne.CancelEdit();
-                        preferenceDocEnLigne.Accessibilite = RightType.ReadWrite;
+                        preferenceDocEnLigne.Accessibilite = RightType.Update;
                     }
                 }
                 else
@@ -621,7 +621,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                 // becomes read-only.
                 if (preferenceDocEnLigne.ValeurEsclave.Valeur as bool? == true)
                 {
-                    preferenceDocEnLigne.Accessibilite = RightType.Read;
+                    preferenceDocEnLigne.Accessibilite = RightType.ReadOnly;
                 }
             }
         }

@@ -283,18 +283,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                 {
                     if (!EstTraitementEnCours)
                     {
-                        return RightType.Write;
+                        return RightType.Update;
                     }
                     else
                     {
                         // Action en cours, on propose juste l'action interne d'arrêt.
-                        return RightType.Read;
+                        return RightType.ReadOnly;
                     }
                 }
                 else
                 {
                     // Autre onglet, pas de lancement.
-                    return RightType.Invisible;
+                    return RightType.Hidden;
                 }
             }
         }
@@ -312,18 +312,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                 {
                     if (!EstTraitementEnCours)
                     {
-                        return RightType.Write;
+                        return RightType.Update;
                     }
                     else
                     {
                         // Action en cours, on propose juste l'action interne d'arrêt.
-                        return RightType.Read;
+                        return RightType.ReadOnly;
                     }
                 }
                 else
                 {
                     // Autre onglet, pas de lancement.
-                    return RightType.Invisible;
+                    return RightType.Hidden;
                 }
             }
         }
@@ -338,11 +338,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             {
                 if (!EstTraitementEnCours)
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
             }
         }
@@ -368,11 +368,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                 // The anomalies tab shows only after a search has found anomalies. A null
                 // detection result counts as found.
                 RightType ongletAnomaliesRightType = (!this.AnomaliesLettrageUI.EstFaiteRechercheAnomalies) || 
-                                                      !(this.AnomaliesLettrageUI.EstDetecteeAnomalie ?? true) ? RightType.Invisible : RightType.Write;
+                                                      !(this.AnomaliesLettrageUI.EstDetecteeAnomalie ?? true) ? RightType.Hidden : RightType.Update;
 
                 // If the anomalies tab is open when it becomes hidden, the selection falls back to
                 // the matching tab.
-                if (ongletAnomaliesRightType == RightType.Invisible && this.OngletSelectionne == OngletSelectionne.OngletAnomalies)
+                if (ongletAnomaliesRightType == RightType.Hidden && this.OngletSelectionne == OngletSelectionne.OngletAnomalies)
                 {
                     OngletSelectionne = OngletSelectionne.OngletLettrage;
                 }
@@ -910,7 +910,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
 
                 // The progress total is the number of 1000-item packets, rounded up. For example,
                 // 2500 anomalies give 3 packets, one progress step each.
-                int nbPaquets = (int)Lanlavik.Math.Round(Lanlavik.Math.RoundKind.Up, module.AnomaliesLettrageUI.ListeAnomalies.SelectedItems.Count / 1000d, 0);
+                int nbPaquets = (int)Lanlavik.Math.Round(Lanlavik.Math.RoundKind.RoundUp, module.AnomaliesLettrageUI.ListeAnomalies.SelectedItems.Count / 1000d, 0);
                 ParamProgressAnomalies parametre = new ParamProgressAnomalies(module.WaitControllerAnomaliesAsync)
                 {
                     DossierId = module.DossierId,

@@ -46,14 +46,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
             if (rapprochementAModifier == null)
             {
                 this.Module.CurrentEntity = new Rapprochement();
-                this.Module.DroitModificationDate = RightType.Write;
+                this.Module.DroitModificationDate = RightType.Update;
                 this.Module.estModification = false;
                 this.Module.TitreModale = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Rapprochements.Pointages.SaisieRapprochementForm.FormTitleAjouter");
             }
             else
             {
                 this.Module.CurrentEntity = rapprochementAModifier;
-                this.Module.DroitModificationDate = RightType.Read;
+                this.Module.DroitModificationDate = RightType.ReadOnly;
                 this.Module.estModification = true;
                 this.Module.TitreModale = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Rapprochements.Pointages.SaisieRapprochementForm.FormTitleModifier");
             }

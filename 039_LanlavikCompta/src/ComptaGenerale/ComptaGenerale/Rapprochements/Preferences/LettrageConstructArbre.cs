@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Preferenc
             {
                 // Read-only access hides the node entirely, since the comparison is with WRITE and
                 // nothing else.
-                return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Lettrage.LettrageAutomatique) == RightType.WRITE;
+                return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Lettrage.LettrageAutomatique) == RightType.Update;
             }
         }
 

@@ -117,10 +117,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.GenerationReg
                 // can be entered.
                 if (EstCompteRgltNonModifiable)
                 {
-                    return RightType.Visible;
+                    return RightType.Update;
                 }
 
-                return RightType.Readable;
+                return RightType.ReadOnly;
             }
         }
 
@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.GenerationReg
                 // every other payment type.
                 if (this.TypeReglement == TypeReglement.VirementSepa)
                 {
-                    return RightType.Readable;
+                    return RightType.ReadOnly;
                 }
 
                 return RightType.Hidden;
@@ -206,7 +206,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.GenerationReg
                     return RightType.Hidden;
                 }
 
-                return RightType.Readable;
+                return RightType.ReadOnly;
             }
         }
 

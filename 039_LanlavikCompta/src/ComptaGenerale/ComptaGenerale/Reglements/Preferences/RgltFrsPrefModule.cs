@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences
 
             // A missing parent, a missing value or a non-boolean value counts as false, so the
             // dependent setting becomes read-only.
-            droit = valeur.GetValueOrDefault() ? RightType.AccessAllowed : RightType.ReadOnly;
+            droit = valeur.GetValueOrDefault() ? RightType.Update : RightType.ReadOnly;
             AffecterAccessibilite(preference, droit);
         }
 
@@ -158,7 +158,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences
 
             // Any non-null parent value, even false or an empty string, makes the dependent
             // setting editable; only null keeps it read-only.
-            droit = valeur != null ? RightType.AccessAllowed : RightType.ReadOnly;
+            droit = valeur != null ? RightType.Update : RightType.ReadOnly;
             AffecterAccessibilite(preference, droit);
       }
 

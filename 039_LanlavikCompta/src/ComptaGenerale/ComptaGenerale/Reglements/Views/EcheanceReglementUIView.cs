@@ -206,10 +206,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Views
             {
                 if (!this.EstEcritureValidee.Value)
                 {
-                    return RightType.Enabled;
+                    return RightType.Update;
                 }
                
-                return RightType.Disabled;
+                return RightType.ReadOnly;
             }
 
         }

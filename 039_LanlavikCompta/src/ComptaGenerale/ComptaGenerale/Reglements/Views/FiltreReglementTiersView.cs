@@ -200,11 +200,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Views
                 // here.
                 if (this.CompteReglementId != null)
                 {
-                    return RightType.Disabled;
+                    return RightType.ReadOnly;
                 }
                 else
                 {
-                    return RightType.Enabled;
+                    return RightType.Update;
                 }
             }
         }

@@ -539,12 +539,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 
             if (e.EntityView.BrancheType == ProgTrvBrancheType.Cycle ||
                 e.EntityView.BrancheType == ProgTrvBrancheType.Chapitre)
-                e.EntityView.DroitChampCommDateEtUtil = RightType.Inaccessible;
+                e.EntityView.DroitChampCommDateEtUtil = RightType.Hidden;
             else
-                e.EntityView.DroitChampCommDateEtUtil = RightType.Consultable;
+                e.EntityView.DroitChampCommDateEtUtil = RightType.ReadOnly;
 
             e.EntityView.DroitSupervision =
-                (ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Revision.RevisionSupervision) ? RightType.Editable : RightType.Consultable);
+                (ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Revision.RevisionSupervision) ? RightType.Update : RightType.ReadOnly);
         }
 
         private void TypePointEnSuspensStringProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView, string> e)
@@ -604,9 +604,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
             get
             {
                 if (EstSurPeriodeViseeOuCloturee)
-                    return RightType.Consultable;
+                    return RightType.ReadOnly;
                 else
-                    return RightType.Editable;
+                    return RightType.Update;
             }
         }
 
@@ -619,9 +619,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
             get
             {
                 if (!EstPremierCommentaireVisible.GetValueOrDefault())
-                    return RightType.Inaccessible;
+                    return RightType.Hidden;
 
-                return RightType.Consultable;
+                return RightType.ReadOnly;
             }
         }
 
@@ -728,7 +728,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
                         {
                             if (Commentaire.EstSupervision.GetValueOrDefault())
                             {
-                                if (!DroitSupervision.HasValue || (DroitSupervision.HasValue && DroitSupervision.Value != RightType.Editable))
+                                if (!DroitSupervision.HasValue || (DroitSupervision.HasValue && DroitSupervision.Value != RightType.Update))
                                 {
                                     return Brushes.Transparent;
                                 }

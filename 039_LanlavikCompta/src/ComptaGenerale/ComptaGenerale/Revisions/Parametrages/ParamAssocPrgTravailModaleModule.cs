@@ -881,7 +881,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {
                 if(EstPerioExoViseCloture && progTrvPerioAssocie != null) {
                     return RightType.ReadOnly;
                 }
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 
@@ -895,7 +895,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {
                 if(CurrentItem.EstContinuerAvecProgTrv.GetValueOrDefault() || EstPerioExoViseCloture) {
                     return RightType.ReadOnly;
                 }
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 
@@ -926,7 +926,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {
         [DependOn("CurrentItem.PeriodeId")]
         public RightType DroitRadioboutonAssocier {
             get {
-                RightType droit = RightType.ReadWrite;
+                RightType droit = RightType.Update;
                 // A closed period takes priority, and the supervised check is not called in that
                 // case.
                 if(EstPerioExoViseCloture) {
@@ -956,7 +956,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {
                 if(EstPerioExoViseCloture || !PossedeProgTrvAssocieParDefaut && progTrvPerioAssocie == null) {
                     return RightType.ReadOnly;
                 }
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 

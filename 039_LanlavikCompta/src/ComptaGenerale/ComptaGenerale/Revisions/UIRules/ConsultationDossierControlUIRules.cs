@@ -1101,7 +1101,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             }
             else
             {
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 
@@ -1134,17 +1134,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             {
                 if (branche.ChapitreEstSupervision.Value)
                 {
-                    bool profilSuperviseur = droitSupervision.GetValueOrDefault() == RightType.ReadWrite;
+                    bool profilSuperviseur = droitSupervision.GetValueOrDefault() == RightType.Update;
                     // A supervision comment can only be edited by a profile with ReadWrite
                     // supervision rights. For any other comment, a supervisor can always edit, and
                     // a non-supervisor can edit only while no parent is supervised.
                     if (branche.Commentaire.EstSupervision.GetValueOrDefault())
                     {
-                        return profilSuperviseur ? RightType.ReadWrite : RightType.ReadOnly;
+                        return profilSuperviseur ? RightType.Update : RightType.ReadOnly;
                     }
                     if (profilSuperviseur || !possedeParentSupervise)
                     {
-                        return RightType.ReadWrite;
+                        return RightType.Update;
                     }
                     return RightType.ReadOnly;
 
@@ -1152,7 +1152,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             }
             // Outside a supervised chapter, any supervised parent makes the comment read-only.
             if (possedeParentSupervise) return RightType.ReadOnly;
-            return RightType.ReadWrite;
+            return RightType.Update;
         }
 
         public static BusinessResult<bool> EstVisaManuelModificationAutoriseFiltreEvolue(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.DossierControleBrancheUI branche, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ProgTrvBranche brancheParametre, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Consultations.ContextePerioBrancheManager contextePerioBrancheManager

@@ -1397,7 +1397,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
             commentaire.EstCommentaireClient = !estPrestataire;
             // Marked as supervision only when the chapter is supervised and the current user has
             // write rights on revision supervision.
-            commentaire.EstSupervision = brancheVisuelle.ChapitreEstSupervision && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision) == RightType.Write;
+            commentaire.EstSupervision = brancheVisuelle.ChapitreEstSupervision && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision) == RightType.Update;
             return commentaire;
         }
 

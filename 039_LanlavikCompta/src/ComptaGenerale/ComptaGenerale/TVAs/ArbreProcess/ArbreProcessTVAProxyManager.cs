@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ArbreProcess
                 // expects 12.
                 int nbEtapes = CalculDeclTvaServiceManager.NbEtapesRecalculDeclarationTVA + 2;
 
-                wait.Start(WaitDialogMode.None, WaitOptions.None, nbEtapes, title, description);
+                wait.Start(WaitDialogMode.Message, WaitOptions.None, nbEtapes, title, description);
                 // This first tick stands for the start of the load.
                 wait.ProgressOne();
 

@@ -462,7 +462,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes
             {
                 // The filter showing non-valid codes is visible only when the user's right on it
                 // is the custom kind.
-                if (Params.AfficherCodesNonValidesRightType == RightType.Custom)
+                if (Params.AfficherCodesNonValidesRightType == RightType.Update)
                     return Visibility.Visible;
                 else
                     return Visibility.Collapsed;

@@ -57,9 +57,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes
                 // range 01/01 to 31/03 keeps a value ending 15/01 and drops one starting 01/04.
                 // Highest rate comes first.
                 listValeur = resultTVA.Value.TypeTauxTVA.ListeValeurTauxTVA.Where(v => (!this.Params.Entity.DateDebut.HasValue
-                                                                                    || !v.DateFinOfficielle.HasValue || v.DateFinOfficielle.IsGreaterThanOrEqualTo(this.Params.Entity.DateDebut, DateComparisonType.Date))
+                                                                                    || !v.DateFinOfficielle.HasValue || v.DateFinOfficielle.IsGreaterThanOrEqualTo(this.Params.Entity.DateDebut, DateComparisonType.DateOnly))
                                                                                     && (!this.Params.Entity.DateFin.HasValue
-                                                                                        || !v.DateDebutOfficielle.HasValue || v.DateDebutOfficielle.IsLessThanOrEqualTo(this.Params.Entity.DateFin, DateComparisonType.Date))).OrderByDescending(v => v.Taux).ToList();
+                                                                                        || !v.DateDebutOfficielle.HasValue || v.DateDebutOfficielle.IsLessThanOrEqualTo(this.Params.Entity.DateFin, DateComparisonType.DateOnly))).OrderByDescending(v => v.Taux).ToList();
             }
             return listValeur;
         }
@@ -99,9 +99,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes
                                         {
                                             return v.Taux == key
                                                    && (!this.Params.Entity.DateDebut.HasValue
-                                                                                                || !v.DateFinOfficielle.HasValue || v.DateFinOfficielle.IsGreaterThanOrEqualTo(this.Params.Entity.DateDebut, DateComparisonType.Date))
+                                                                                                || !v.DateFinOfficielle.HasValue || v.DateFinOfficielle.IsGreaterThanOrEqualTo(this.Params.Entity.DateDebut, DateComparisonType.DateOnly))
                                                                                                 && (!this.Params.Entity.DateFin.HasValue
-                                                                                                    || !v.DateDebutOfficielle.HasValue || v.DateDebutOfficielle.IsLessThanOrEqualTo(this.Params.Entity.DateFin, DateComparisonType.Date));
+                                                                                                    || !v.DateDebutOfficielle.HasValue || v.DateDebutOfficielle.IsLessThanOrEqualTo(this.Params.Entity.DateFin, DateComparisonType.DateOnly));
 
                                         }).FirstOrDefault();
             }

@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes
                 // end date leaves that side of the period open. For a rate starting 01/01 with no
                 // end date, any day from 01/01 on matches.
                 ValeurTauxTVA tauxTVA = view.Entity.ListeValeurTauxTVA.Find(
-                    taux => (!taux.DateDebutOfficielle.HasValue || DateHelper.IsLessThanOrEqualTo(taux.DateDebutOfficielle.Value, dateAujourdhui, DateComparisonType.Date)) && (!taux.DateFinOfficielle.HasValue || DateHelper.IsGreaterThanOrEqualTo(taux.DateFinOfficielle.Value, dateAujourdhui, DateComparisonType.Date)));
+                    taux => (!taux.DateDebutOfficielle.HasValue || DateHelper.IsLessThanOrEqualTo(taux.DateDebutOfficielle.Value, dateAujourdhui, DateComparisonType.DateOnly)) && (!taux.DateFinOfficielle.HasValue || DateHelper.IsGreaterThanOrEqualTo(taux.DateFinOfficielle.Value, dateAujourdhui, DateComparisonType.DateOnly)));
                 // If no rate is in force today, only the label is shown, with no percentage.
                 if (tauxTVA != null)
                 {

@@ -350,7 +350,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         {
             get
             {
-                return RightType.NoRestriction;
+                return RightType.Update;
             }
 
         }
@@ -383,10 +383,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
                     if (Filtres.EstTauxActifCoche.Value)
                         return RightType.Update;
                     else
-                        return RightType.NoRestriction;
+                        return RightType.Update;
                 }
                 else
-                    return RightType.NoRestriction;
+                    return RightType.Update;
             }
         }
 

@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 			get {
 				// The TVA entry is shown only when the right on the TVA feature is exactly Read;
 				// any other right type hides it.
-				return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.TVA.TVAEtiquette) == Lanlavik.Rights.RightType.Read;
+				return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.TVA.TVAEtiquette) == Lanlavik.Rights.RightType.ReadOnly;
 			}
 		}
 	}

@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTV
         {
             get
             {
-                return EstPossibleModifierDateDebRecherche ? RightType.Edition : RightType.Update;
+                return EstPossibleModifierDateDebRecherche ? RightType.Update : RightType.Update;
             }
         }
         #endregion
@@ -116,7 +116,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTV
                         && (this.ModeCalculPourVisibiliteEstIndependante == ModeCalculDeclarationTVA.Complet
                             || this.ModeCalculPourVisibiliteEstIndependante == ModeCalculDeclarationTVA.Partiel
                             || this.ModeCalculPourVisibiliteEstIndependante == ModeCalculDeclarationTVA.Consultation)) ? RightType.Update
-                    : RightType.Edition;
+                    : RightType.Update;
             }
         }
         #endregion
@@ -544,7 +544,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTV
         {
             get
             {
-                return EstPossibleModifierDatRefTvaAvantDeclaration ? RightType.Edition : RightType.Update;
+                return EstPossibleModifierDatRefTvaAvantDeclaration ? RightType.Update : RightType.Update;
             }
         }
         #endregion
@@ -760,7 +760,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieDeclarationTV
                         }
                     }
 
-                    if(!DateHelper.IsEqualTo(dateFinDeclPrecedente, this.DateDeclarationPourVisibiliteEstIndependante, DateComparisonType.DATE))
+                    if(!DateHelper.IsEqualTo(dateFinDeclPrecedente, this.DateDeclarationPourVisibiliteEstIndependante, DateComparisonType.DateOnly))
                     {
                         return System.Windows.Visibility.Visible;
                     }

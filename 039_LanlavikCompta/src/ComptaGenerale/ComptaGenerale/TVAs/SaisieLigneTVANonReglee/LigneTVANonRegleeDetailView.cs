@@ -47,9 +47,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.SaisieLigneTVANonRe
             get
             {
                 if (GuidHelper.IsNullOrEmpty(this.TvaId))
-                    return Lanlavik.Rights.RightType.Forbidden;
+                    return Lanlavik.Rights.RightType.Hidden;
                 else
-                    return Lanlavik.Rights.RightType.Editable;
+                    return Lanlavik.Rights.RightType.Update;
             }
         }
 

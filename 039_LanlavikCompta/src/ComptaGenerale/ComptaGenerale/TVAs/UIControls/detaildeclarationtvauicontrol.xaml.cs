@@ -5,11 +5,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIControls
 
         /// <summary>
         /// Registered dependency property so the hosting screen can bind or set the access level;
-        /// the default RightType.Maximum applies until a host lowers it, so an unset control grants
+        /// the default RightType.Update applies until a host lowers it, so an unset control grants
         /// full access.
         /// </summary>
         public static readonly System.Windows.DependencyProperty UserControlRightTypeProperty =  
-        System.Windows.DependencyProperty.Register("UserControlRightType", typeof(Lanlavik.Rights.RightType), typeof(DetailDeclarationTVAUIControl), new System.Windows.PropertyMetadata(Lanlavik.Rights.RightType.Maximum)); 
+        System.Windows.DependencyProperty.Register("UserControlRightType", typeof(Lanlavik.Rights.RightType), typeof(DetailDeclarationTVAUIControl), new System.Windows.PropertyMetadata(Lanlavik.Rights.RightType.Update)); 
 
         public DetailDeclarationTVAUIControl()
         {

@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
             }
 
             // Erreur : La date d'acompte ne peut pas dépasser de deux ans la date de déclaration.
-            if (acompteTvaView.DtAcompte != null && DateHelper.IsGreaterThan(acompteTvaView.DtAcompte, declarationTva.DateDeclaration.AddYears(2), DateComparisonType.Date))
+            if (acompteTvaView.DtAcompte != null && DateHelper.IsGreaterThan(acompteTvaView.DtAcompte, declarationTva.DateDeclaration.AddYears(2), DateComparisonType.DateOnly))
             {
                 resultat.AddError(() => acompteTvaView.DtAcompteUi, BusinessErrorKindsCompta.TVA.DtAcompteDeuxAnsDtDecl, TVAErrorsCodes.DtAcompteDeuxAnsDtDecl);
             }

@@ -123,13 +123,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
             ////Vérification des droits fonctionnels
             if (!ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.TVA.TVADeclaration))
             {
-                return RightType.Masqué;
+                return RightType.Hidden;
             }
 
             ////Si la télétransmission de l'exlu des déclaration de travaux est activée, ne jamais permettre la transmission EDI
             if (estTeleExcluDmdeTrav)
             {
-                return RightType.Masqué;
+                return RightType.Hidden;
             }
 
             // Sending stays active if the return state allows it, or, failing that, if there are
@@ -143,14 +143,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
                     // so the action stays visible but unusable.
                     if (declarationTVA.EtatDecl == EtatDeclarationTVA.ClotureeAvecDeclarationSaisie)
                     {
-                        return RightType.Grisé;
+                        return RightType.ReadOnly;
                     }
 
-                    return RightType.Masqué;
+                    return RightType.Hidden;
                 }
             }
 
-            return RightType.Actif;
+            return RightType.Update;
         }
     }
 }

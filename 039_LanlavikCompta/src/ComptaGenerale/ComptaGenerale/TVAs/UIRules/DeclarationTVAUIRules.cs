@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
             {
                 // Returns dated on or after today minus one year, counted by day, always show. For
                 // example, today 15/03 gives a cutoff of 15/03 of the prior year.
-                if (!declarationTVA.DateDeclaration.IsGreaterThanOrEqualTo(dateDuJour.Date.AddYears(-1), DateComparisonType.Day) //plus d'1an
+                if (!declarationTVA.DateDeclaration.IsGreaterThanOrEqualTo(dateDuJour.Date.AddYears(-1), DateComparisonType.DateOnly) //plus d'1an
                     && declarationTVA.EtatDecl != Enumerations.EtatDeclarationTVA.Provisoire //les déclarations provisoires doivent s'afficher
                     && declarationTVA.EtatDecl != Enumerations.EtatDeclarationTVA.Acompte) //les déclarations acomptes doivent s'afficher
                 {
@@ -647,16 +647,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
             // one bound missing is ignored, and with no complete range every return is included.
             if (parametre.DateDebutExercice1 != null && parametre.DateFinExercice1 != null)
             {
-                inclure = (DateHelper.ComparesDates(declarationTVA.DateDeclaration, parametre.DateDebutExercice1, DateComparisonType.Day) >= 0)
-                    && (DateHelper.ComparesDates(declarationTVA.DateDeclaration, parametre.DateFinExercice1, DateComparisonType.Day) <= 0);
+                inclure = (DateHelper.ComparesDates(declarationTVA.DateDeclaration, parametre.DateDebutExercice1, DateComparisonType.DateOnly) >= 0)
+                    && (DateHelper.ComparesDates(declarationTVA.DateDeclaration, parametre.DateFinExercice1, DateComparisonType.DateOnly) <= 0);
             }
 
             if (!inclure)
             {
                 if (parametre.DateDebutExercice2 != null && parametre.DateFinExercice2 != null)
                 {
-                    inclure = (DateHelper.ComparesDates(declarationTVA.DateDeclaration, parametre.DateDebutExercice2, DateComparisonType.Day) >= 0)
-                        && (DateHelper.ComparesDates(declarationTVA.DateDeclaration, parametre.DateFinExercice2, DateComparisonType.Day) <= 0);
+                    inclure = (DateHelper.ComparesDates(declarationTVA.DateDeclaration, parametre.DateDebutExercice2, DateComparisonType.DateOnly) >= 0)
+                        && (DateHelper.ComparesDates(declarationTVA.DateDeclaration, parametre.DateFinExercice2, DateComparisonType.DateOnly) <= 0);
                 }
             }
 

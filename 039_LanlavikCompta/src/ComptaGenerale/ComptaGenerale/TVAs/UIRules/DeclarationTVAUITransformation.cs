@@ -280,8 +280,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
                 , declarationTVASynthese.MontantTVANonRegleDebit
                 , declarationTVASynthese.MontantTVARecapPrecCredit
                 , declarationTVASynthese.MontantTVARecapPrecDebit)
-                ? RightType.Write
-                : RightType.Denied;
+                ? RightType.Update
+                : RightType.Hidden;
 
             return result;
         }

@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 		public decimal? TauxCalculRecapBtoC => CalculTVARules.CalculerTaux(MontantTVARecapBtoC, MontantHTRecap);
 
 		[DependOn(nameof(IsAdding))]
-		public RightType TVAIdRightType => !IsAdding ? RightType.ReadOnly : RightType.Modify;
+		public RightType TVAIdRightType => !IsAdding ? RightType.ReadOnly : RightType.Update;
 
 		public static readonly ViewBase<DeclarationTVASyntheseUI>.ViewValueProperty<DeclarationTVASyntheseUIView, Visibility>
 			VisibilityInfoFaitGenerateurTVAProperty =

@@ -252,7 +252,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 				// into account, and never on a VAT credit edition line.
 				if (EtatEnvoi == EtatEnvoiDeclarationTVA.PriseEnCompte && TypeLigne != TypeGeneration.EditionTvaCredit)
 				{
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 
 				return RightType.ReadOnly;
@@ -280,7 +280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 
 				if (boolSSelectionAcompteNonAccessible)
 				{
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 				else
 				{
@@ -291,7 +291,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 					}
 					else
 					{
-						return RightType.Enabled;
+						return RightType.Update;
 					}
 
 
@@ -318,7 +318,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 					TeletransmissionRules.EstPossibleModifierCompteBancaire(this.TypeLigne, this.MtAPayer, this.MtARembourser, this.EtatDeclaration, this.Id, declarationTVAView.Id)
 				)
 				{
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 				else
 				{

@@ -282,7 +282,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
             if (teletransAutorise)
             {
                 result = TeletransmissionTvaServiceManager.TeletransmettreAcompte(
-                Entity.DeclarationTVA.ListeAcompte.Find(a => DateHelper.IsEqualTo(a.DtAcompte, ligneEdi.Date, DateComparisonType.DayMonthYear)),
+                Entity.DeclarationTVA.ListeAcompte.Find(a => DateHelper.IsEqualTo(a.DtAcompte, ligneEdi.Date, DateComparisonType.DateOnly)),
                 ligneEdi.TypeLigne, teleInterop, ListeLignesEDI.FirstOrDefault(x => x.TypeLigne == TypeGeneration.Declaration) == null);
             }
             return result;

@@ -1517,7 +1517,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
         {
             var validDetails = new BusinessResult<RightType>();
             // Active is the answer whenever the checks below cannot run.
-            validDetails.Value = RightType.Active;
+            validDetails.Value = RightType.Update;
             if (!dossierId.IsNullOrEmpty() && !exerciceId.IsNullOrEmpty() && dateDebutExo.HasValue && dateFinExo.HasValue)
             {
                 // An exercise that is not in the closing list gives Inactive. When any identifier
@@ -1535,13 +1535,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
                             dateDebutExo.Value.IsEqualTo(exoSelectionne.Value.DtDeb) &&
                             dateFinExo.Value.IsEqualTo(exoSelectionne.Value.DtFin))
                         {
-                            validDetails.Value = RightType.Command;
+                            validDetails.Value = RightType.Update;
                         }
                     }
                 }
                 else
                 {
-                    validDetails.Value = RightType.Inactive;
+                    validDetails.Value = RightType.Hidden;
                 }
             }
             return validDetails;
@@ -1578,7 +1578,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
             DateTime dateFin)
         {
             var validExo2 = new BusinessResult<RightType>();
-            validExo2.Value = RightType.Active;
+            validExo2.Value = RightType.Update;
             var result = provider.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExerciceParDate(filtre, dateFin);
             validExo2.Merge(result);
             // The same "end date plus one day" rule as InitialiserVPDCriteresExercice2. Exercise 2
@@ -1591,7 +1591,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
                 validExo2.Merge(resExercice2);
                 if (validExo2.IsSuccess && resExercice2.Value != null)
                 {
-                    validExo2.Value = RightType.Command;
+                    validExo2.Value = RightType.Update;
                 }
             }
             return validExo2;
@@ -1606,7 +1606,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
         public BusinessResult<RightType> DeterminerRightTypeSelectionDossierEtalon(Guid dossierId, IObjectProvider provider)
         {
             var validDossierEtalon = new BusinessResult<RightType>();
-            validDossierEtalon.Value = RightType.Active;
+            validDossierEtalon.Value = RightType.Update;
             if (ApplicationHelper.EstInteropAutorise)
             {
                 var resDossier = provider.InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(dossierId);
@@ -1616,7 +1616,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
                 if (resDossier.IsSuccess && resDossier.Value != null && resDossier.Value.ListeLienDossierEtalon != null && resDossier.Value.ListeLienDossierEtalon.HasElement() &&
                     resDossier.Value.ListeLienDossierEtalon.Exists(l => EstDossierEtalonSauvegarde(l.DossierEtalonCode)))
                 {
-                    validDossierEtalon.Value = RightType.Command;
+                    validDossierEtalon.Value = RightType.Update;
                 }
             }
             return validDossierEtalon;
@@ -1839,7 +1839,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
             resultat.Merge(infoDossierEtalonResult);
 
             // The reference dossier page is prefilled only when selection is allowed (Command).
-            if (infoDossierEtalonResult.IsSuccess && infoDossierEtalonResult.Value == RightType.Command)
+            if (infoDossierEtalonResult.IsSuccess && infoDossierEtalonResult.Value == RightType.Update)
             {
                 var resPrefPlateforme = provider.InstanceFor<PrefGeneraleDataProvider>(PrefGeneraleDataProvider.Description).ChargerSynthese(dossierId);
                 resultat.Merge(resPrefPlateforme);

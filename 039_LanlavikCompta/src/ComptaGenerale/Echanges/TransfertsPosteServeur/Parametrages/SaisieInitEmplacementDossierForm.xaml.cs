@@ -208,7 +208,7 @@ public partial class SaisieInitEmplacementDossierForm : UIForm
               Wait waitControl = new Wait();
               // The progress maximum is the item count; compteur passes the 1-based position of
               // each file to the helper.
-              waitControl.Start(WaitOptions.Numeric, e.EntityView.CurrentItems.Count,
+              waitControl.Start(WaitOptions.None, e.EntityView.CurrentItems.Count,
                                 ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.SaisieInitEmplacementDossierForm.FormTitle"),
                                 ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.TransfertsPosteServeur.Messages.AvancementDebutTraitement"));
               try

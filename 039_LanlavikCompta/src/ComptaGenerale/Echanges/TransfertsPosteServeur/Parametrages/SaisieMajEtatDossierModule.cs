@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                     Wait attente = new Wait();
                     // The bar's maximum is the number of found dossiers, one step each, which
                     // ModifierStatutDossiers advances through the passed Wait.
-                    attente.Start(WaitOptions.ShowLongProgressBar, listeDossier.Count, Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.SaisieMajEtatDossierForm.FormTitle"), Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.TransfertsPosteServeur.Messages.AvancementDebutTraitement"));
+                    attente.Start(WaitOptions.None, listeDossier.Count, Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.SaisieMajEtatDossierForm.FormTitle"), Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.TransfertsPosteServeur.Messages.AvancementDebutTraitement"));
                     try
                     {
                         // Status is applied using the collaborator code and the target state, for

@@ -294,7 +294,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                 this.InitialiserContexte();
                 // The mandatory box can be edited only by users who are denied the master level. A
                 // user allowed the master level gets it as Deny.
-                this.DroitCaseObligatoire = this.DroitNiveauMaitre == RightType.Allow ? RightType.Deny : RightType.Allow;
+                this.DroitCaseObligatoire = this.DroitNiveauMaitre == RightType.Update ? RightType.Hidden : RightType.Update;
                 this.MasquerValeurObligatoire = this.NiveauModifiable == TypeNiveauPreference.Esclave;
             }
 

@@ -244,7 +244,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                 InitialiserContexte();
                 // The mandatory-box column is shown only when the master level is hidden, and the
                 // mandatory value is masked when the slave level is the editable one.
-                DroitCaseObligatoire = DroitNiveauMaitre == RightType.Hidden ? RightType.Authorized : RightType.Hidden;
+                DroitCaseObligatoire = DroitNiveauMaitre == RightType.Hidden ? RightType.Update : RightType.Hidden;
                 MasquerValeurObligatoire = NiveauModifiable == TypeNiveauPreference.Esclave;
             }
             // Export is offered only on the general web transfer rubric and once a non-zero mask

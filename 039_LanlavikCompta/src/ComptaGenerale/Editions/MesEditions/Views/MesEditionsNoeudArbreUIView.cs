@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.Views
 		{
 			get
 			{
-				RightType droitVisibilite = RightType.View;
+				RightType droitVisibilite = RightType.ReadOnly;
 
 				if (!EstAffichageForce)
 				{
@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.Views
 
 					if (CouleurLibelle == Brushes.Gray && !estFavoriDossier)
 					{
-						droitVisibilite = RightType.NoAccess;
+						droitVisibilite = RightType.Hidden;
 					}
 				}
 				return droitVisibilite;

@@ -512,7 +512,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
       [DependOn(nameof(VerrouillerFiltreEtalonEtCollaboratif))]
       public RightType FiltreEtalonEtCollaboratifRightType
       {
-         get { return VerrouillerFiltreEtalonEtCollaboratif.GetValueOrDefault() ? RightType.ReadOnly : RightType.Modified; }
+         get { return VerrouillerFiltreEtalonEtCollaboratif.GetValueOrDefault() ? RightType.ReadOnly : RightType.Update; }
       }
 
       #endregion

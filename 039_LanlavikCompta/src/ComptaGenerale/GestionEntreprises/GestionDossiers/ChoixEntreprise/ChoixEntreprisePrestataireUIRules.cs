@@ -147,7 +147,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
                     
                 }
                 // Visible levels are never editable here: the best right returned is ReadOnly.
-                res.Value = classificationVisible ? RightType.ReadOnly : RightType.NoAccess;
+                res.Value = classificationVisible ? RightType.ReadOnly : RightType.Hidden;
             }
             return res;
         }

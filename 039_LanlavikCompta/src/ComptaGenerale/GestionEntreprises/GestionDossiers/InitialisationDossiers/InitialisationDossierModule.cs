@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// Base folder editing starts denied and is only opened by the income category rule in
         /// network mode.
         /// </summary>
-        public static readonly ViewBase<ItemOfEntity<ParamInitialisationDossier>>.ViewValueProperty<InitialisationDossierModule, RightType> CodeDossierBaseRightTypeProperty = new ViewBase<ItemOfEntity<ParamInitialisationDossier>>.ViewValueProperty<InitialisationDossierModule, RightType>("CodeDossierBaseRightType", (RightType)RightType.Denied);
+        public static readonly ViewBase<ItemOfEntity<ParamInitialisationDossier>>.ViewValueProperty<InitialisationDossierModule, RightType> CodeDossierBaseRightTypeProperty = new ViewBase<ItemOfEntity<ParamInitialisationDossier>>.ViewValueProperty<InitialisationDossierModule, RightType>("CodeDossierBaseRightType", (RightType)RightType.Hidden);
 
         /// <summary>
         /// Mode d'initialisation du dossier
@@ -132,11 +132,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
                     if (resultat.Value.HasValue)
                     {
                         e.EntityView.DossierBaseId = resultat.Value.Value;
-                        this.CodeDossierBaseRightType = RightType.FullEditing;
+                        this.CodeDossierBaseRightType = RightType.Update;
                     }
                     else
                     {
-                        this.CodeDossierBaseRightType = RightType.Denied;
+                        this.CodeDossierBaseRightType = RightType.Hidden;
                     }
                 }
 

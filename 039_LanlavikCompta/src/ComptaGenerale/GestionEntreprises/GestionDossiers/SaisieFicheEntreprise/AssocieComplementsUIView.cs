@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 		private static void DateDecesProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<AssocieComplementsUI, AssocieComplementsUIView, DateTime?> e)
 		{
 			// Vérifier que la date de décès n'est pas antérieure à la date de naissance
-			if (e.ProposedValue.HasValue && DateHelper.IsLessThan(e.ProposedValue, e.EntityView.DateNaissance, DateComparisonType.Day))
+			if (e.ProposedValue.HasValue && DateHelper.IsLessThan(e.ProposedValue, e.EntityView.DateNaissance, DateComparisonType.DateOnly))
 			{
 				e.BusinessResult.AddError(() => e.EntityView.DateNaissance, COBusinessErrorKinds.ValeurDebutSuperieureValeurFin,
 										  "ComptaGenerale.GestionEntreprises.GestionDossiers.AssociesControl.DateNaissanceSuperieurDateDeces");
@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 		private static void DateNaissanceProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<AssocieComplementsUI, AssocieComplementsUIView, DateTime?> e)
 		{
 			// Vérifier que la date de naissance n'est pas postérieure à la date de décès
-			if (e.ProposedValue.HasValue && DateHelper.IsGreaterThan(e.ProposedValue, e.EntityView.DateDeces, DateComparisonType.Day))
+			if (e.ProposedValue.HasValue && DateHelper.IsGreaterThan(e.ProposedValue, e.EntityView.DateDeces, DateComparisonType.DateOnly))
 			{
 				e.BusinessResult.AddError(() => e.EntityView.DateNaissance, COBusinessErrorKinds.ValeurDebutSuperieureValeurFin,
 										  "ComptaGenerale.GestionEntreprises.GestionDossiers.AssociesControl.DateNaissanceSuperieurDateDeces");
@@ -249,7 +249,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 			{
 				if (SituationFamiliale.GetValueOrDefault() == Lanlavik.CFGIP.General.Parametres.Tiers.SituationFamiliale.Marie)
 				{
-					return RightType.Write;
+					return RightType.Update;
 				}
 				return RightType.None;
 			}

@@ -79,7 +79,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 return;
             }
 
-            BusinessHelper.CheckLocationIdentCompany(e.ProposedValue, Resources.CountryCode.Code33_FrenchRepublic, out BusinessResult businessResult);
+            BusinessHelper.CheckLocationIdentCompany(e.ProposedValue, Resources.CountryCode.FR, out BusinessResult businessResult);
             if (businessResult.HasViolations())
             {
                 e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[SiretProperty.Name].Violations.Add(Common.COBusinessErrorKinds.DonneeIncorrecte, BusinessViolationLevel.Error, ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.AssociesControl.AssocieSiretInvalidErreur"));

@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 		private static void PartenaireLookupEventsManager_Initialize(object sender, Lanlavik.Windows.Lookups.InitializeLookupModuleEventArgs<Lanlavik.CFGIP.General.Tiers.Partenaires.PartenairesParams> e)
 		{
 			e.Params.TypePartenaire = Lanlavik.CFGIP.General.Parametres.Tiers.TypePartenaire.ClientFournisseurPro;
-			e.Params.TypePartenaireModifiableRightType = Lanlavik.Rights.RightType.Read;
+			e.Params.TypePartenaireModifiableRightType = Lanlavik.Rights.RightType.ReadOnly;
 		}
 
 		#endregion

@@ -286,7 +286,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 }
                 else
                 {
-                    return RightType.Enabled;
+                    return RightType.Update;
                 }
             }
         }

@@ -163,7 +163,7 @@ InfosJuridiquesUIView.InfosJuridiquesUIViewInstance.Initialized += InfosJuridiqu
 #region Initialized
 void InfosJuridiquesUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<InfosJuridiquesUI, InfosJuridiquesUIView> e)
 {
-e.EntityView.DonneesSocieteRightType = ((Identification != null) && (Identification.TypeEntreprise == TypeDenomination.Societe)) ? RightType.Active : RightType.Hidden;
+e.EntityView.DonneesSocieteRightType = ((Identification != null) && (Identification.TypeEntreprise == TypeDenomination.Societe)) ? RightType.Update : RightType.Hidden;
 e.EntityView.MettreAJourLibellesSaisie(Identification?.TypeEntreprise);
 }
 void EstPrincipalProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<EtablissementEntrepriseUI, EtablissementEntrepriseUIView, bool?> e)
@@ -296,11 +296,11 @@ void EstSoumisISProperty_Changing(object sender, UpdatablePropertyChangingEventA
 #endregion
 #region Custom code
 [DependOn("ListeAssocie.FilteredCount")]
-public RightType AssocieImmatriculationRightType => (ListeAssocie.FilteredCount > 0) ? RightType.Active : RightType.Hidden;
+public RightType AssocieImmatriculationRightType => (ListeAssocie.FilteredCount > 0) ? RightType.Update : RightType.Hidden;
 [DependOn("ListeAssocie.FilteredCount")]
-public RightType AssocieModificationRightType => (ListeAssocie.FilteredCount > 0) ? RightType.Active : RightType.ReadOnly;
+public RightType AssocieModificationRightType => (ListeAssocie.FilteredCount > 0) ? RightType.Update : RightType.ReadOnly;
 [DependOn("ListeFilialeEtParticipation.FilteredCount")]
-public RightType ParticipationModificationRightType => (ListeFilialeEtParticipation.FilteredCount > 0) ? RightType.Active : RightType.ReadOnly;
+public RightType ParticipationModificationRightType => (ListeFilialeEtParticipation.FilteredCount > 0) ? RightType.Update : RightType.ReadOnly;
 
 private void MiseAJourLibelleDossierComptable(Guid? idTitre, string nom, string prenom)
         {

@@ -499,7 +499,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 				if (this.EstSiegeSocial == false || !this.EstSiegeSocial.HasValue)
 				{
 					// Définit comme disponible
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 				else
 					// Définit comme lecture seule
@@ -533,7 +533,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 				if (TypeAdresseCorrespondance == Lanlavik.CFGIP.General.Parametres.Tiers.TypeAdresseCorrespondance.Associe)
 				{
 					// Définit comme disponible
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 				else
 					// Définit comme indisponible
@@ -562,7 +562,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 						return RightType.ReadOnly;
 					// Définit comme disponible
 					case Lanlavik.CFGIP.General.Parametres.Tiers.TypeAdresseCorrespondance.Autre:
-						return RightType.Enabled;
+						return RightType.Update;
 				}
 
 				return RightType.Hidden;
@@ -590,7 +590,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 				if (this.TypeAdresseCorrespondance == Lanlavik.CFGIP.General.Parametres.Tiers.TypeAdresseCorrespondance.Associe)
 				{
 					// Définit comme disponible
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 				else
 					// Définit comme indisponible

@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 // on. EstStockCdj is listed as a dependency because turning it on clears the
                 // margin option.
                 if ((EstStockCalculeSurMarge != null) && (((bool)EstStockCalculeSurMarge) == true))
-                    return RightType.Required;
+                    return RightType.Update;
                 else
                     return RightType.ReadOnly;
 
@@ -241,9 +241,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 // Null is treated as false. When consolidation is inactive its fields are made
                 // invisible, not read-only.
                 if ((EstIntegrationFiscaleActive != null) && (((bool)EstIntegrationFiscaleActive) == true))
-                    return RightType.Required;
+                    return RightType.Update;
                 else
-                    return RightType.Invisible;
+                    return RightType.Hidden;
 
             }
         }
@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 if ((IntegrationFiscale.PerimetreIntegrationFiscale != null) &&
                     (IntegrationFiscale.PerimetreIntegrationFiscale != Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.Maison))
                 {
-                    rightType = RightType.Required;
+                    rightType = RightType.Update;
                 }
 
                 return rightType;

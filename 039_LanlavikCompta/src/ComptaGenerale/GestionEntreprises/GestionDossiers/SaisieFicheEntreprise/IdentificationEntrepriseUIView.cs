@@ -378,7 +378,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 }
                 else
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
             }
         }
@@ -389,7 +389,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             get
             {
-                var rightType = RightType.Read;
+                var rightType = RightType.ReadOnly;
 
                 // With the fiscal domicile the address can be edited, with "Fiche du représentant"
                 // it is hidden, and any other value, including null, makes it read-only.
@@ -399,10 +399,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                         rightType = RightType.Update;
                         break;
                     case Parametres.Tiers.TypeAdresseCorrespondance.FicheRepresentant:
-                        rightType = RightType.Invisible;
+                        rightType = RightType.Hidden;
                         break;
                     default:
-                        rightType = RightType.Read;
+                        rightType = RightType.ReadOnly;
                         break;
                 }
 
@@ -415,7 +415,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             get
             {
-                return RightType.Read;
+                return RightType.ReadOnly;
             }
         }
         #endregion

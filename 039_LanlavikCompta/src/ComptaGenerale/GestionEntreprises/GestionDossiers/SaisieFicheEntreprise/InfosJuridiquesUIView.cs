@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             get
             {
-                return DateOuvertureProcedureCollective == null ? RightType.Modify : RightType.Protected;
+                return DateOuvertureProcedureCollective == null ? RightType.Update : RightType.ReadOnly;
             }
         }
 

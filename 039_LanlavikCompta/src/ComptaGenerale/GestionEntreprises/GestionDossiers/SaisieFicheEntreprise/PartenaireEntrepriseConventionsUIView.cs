@@ -63,19 +63,19 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
           {
             if (!convention.DateFin.HasValue)
             {
-              if (listeConvention.DateFin.HasValue && !DateHelper.IsGreaterThan(listeConvention.DateFin.Value, convention.DateDebut, DateComparisonType.Date))
+              if (listeConvention.DateFin.HasValue && !DateHelper.IsGreaterThan(listeConvention.DateFin.Value, convention.DateDebut, DateComparisonType.DateOnly))
                 continue;
               businessResult1.AddError(BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.GestionDossiers.EntreprisePartenaireControl.AjoutConventionImpossiblePasDtFin", new object[0]);
             }
             else if (!listeConvention.DateFin.HasValue)
             {
-              if (DateHelper.IsGreaterThan(convention.DateFin.Value, listeConvention.DateDebut, DateComparisonType.Date))
+              if (DateHelper.IsGreaterThan(convention.DateFin.Value, listeConvention.DateDebut, DateComparisonType.DateOnly))
                 businessResult1.AddError(BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.GestionDossiers.EntreprisePartenaireControl.AjoutConventionImpossible", new object[0]);
             }
             else
             {
-              bool debutDansPeriode = DateHelper.IsGreaterThan(convention.DateDebut, listeConvention.DateDebut, DateComparisonType.Date) && DateHelper.IsLessThan(convention.DateDebut, listeConvention.DateFin, DateComparisonType.Date);
-              bool finDansPeriode = DateHelper.IsGreaterThan(convention.DateFin.Value, listeConvention.DateDebut, DateComparisonType.Date) && DateHelper.IsLessThan(convention.DateFin.Value, listeConvention.DateFin, DateComparisonType.Date);
+              bool debutDansPeriode = DateHelper.IsGreaterThan(convention.DateDebut, listeConvention.DateDebut, DateComparisonType.DateOnly) && DateHelper.IsLessThan(convention.DateDebut, listeConvention.DateFin, DateComparisonType.DateOnly);
+              bool finDansPeriode = DateHelper.IsGreaterThan(convention.DateFin.Value, listeConvention.DateDebut, DateComparisonType.DateOnly) && DateHelper.IsLessThan(convention.DateFin.Value, listeConvention.DateFin, DateComparisonType.DateOnly);
               if (!debutDansPeriode && !finDansPeriode)
                 continue;
               businessResult1.AddError(BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.GestionDossiers.EntreprisePartenaireControl.AjoutConventionImpossible", new object[0]);

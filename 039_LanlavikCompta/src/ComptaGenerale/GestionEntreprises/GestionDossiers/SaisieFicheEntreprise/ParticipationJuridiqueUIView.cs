@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             get
             {
-                var retour = RightType.Unauthorized;
+                var retour = RightType.Hidden;
                 // Access stays Unauthorized both when no perimeter is chosen and when the
                 // perimeter is Rien. DependOn makes this right be reevaluated when the perimeter
                 // changes.
@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 {
                     if (IntegrationFiscale.PerimetreIntegrationFiscale != PerimetreIntegrationFiscale.Rien)
                     {
-                        retour = RightType.Authorized;
+                        retour = RightType.Update;
                     }
                 }
 

@@ -16,14 +16,14 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// <inheritdoc />
         public RightType FiscalRightType
         {
-            get { return RightType.ReadWrite; }
+            get { return RightType.Update; }
         }
 
         /// <inheritdoc />
         [DependOn("InformationAssujetissementId")]
         public RightType NonAssujetiRightType
         {
-            get { return this.InformationAssujetissementId == InformationAssujetissement.NON ? RightType.Read : RightType.ReadWrite; }
+            get { return this.InformationAssujetissementId == InformationAssujetissement.NON ? RightType.ReadOnly : RightType.Update; }
         }
 
         #endregion // Autres/Non generated extensions zone

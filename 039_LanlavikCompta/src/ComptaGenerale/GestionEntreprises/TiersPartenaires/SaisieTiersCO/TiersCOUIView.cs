@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 	public class TiersCOUIView : EntityViewBase<TiersCOUI>
 	{
 		#region "Descripteurs de propriétés"
-		public static readonly ViewValueProperty<TiersCOUIView, RightType> DroitCodeTiersProperty = new ViewValueProperty<TiersCOUIView, RightType>("DroitCodeTiers", RightType.Read);
+		public static readonly ViewValueProperty<TiersCOUIView, RightType> DroitCodeTiersProperty = new ViewValueProperty<TiersCOUIView, RightType>("DroitCodeTiers", RightType.ReadOnly);
 		public static readonly ViewValueProperty<TiersCOUIView, RightType> DroitModificationTiersProperty = new ViewValueProperty<TiersCOUIView, RightType>("DroitModificationTiers");
 		public static readonly ViewValueProperty<TiersCOUIView, bool> EstMasquerLookupCompteCentralisateurProperty = new ViewValueProperty<TiersCOUIView, bool>("EstMasquerLookupCompteCentralisateur");
 		public static readonly ViewValueProperty<TiersCOUIView, Visibility> CCIVisibilityProperty = new ViewValueProperty<TiersCOUIView, Visibility>("CCIVisibility", Visibility.Collapsed);
@@ -246,7 +246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 				RightType rightCodeTiers = RightType.Update;
 				if (IsAdding == false)
 				{
-					rightCodeTiers = RightType.Read; // en mode modification, on voit le code tiers, on ne peut pas le modifier.
+					rightCodeTiers = RightType.ReadOnly; // en mode modification, on voit le code tiers, on ne peut pas le modifier.
 				}
 				return rightCodeTiers;
 			}
@@ -274,7 +274,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			{
 				if (EstTiersModifiable == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
 				return RightType.Update;
@@ -391,10 +391,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			{
 				if (EstTiersModifiable == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
-				return InfosIdentification.TypeDenomination == TypeDenomination.Societe ? RightType.Read : RightType.Update;
+				return InfosIdentification.TypeDenomination == TypeDenomination.Societe ? RightType.ReadOnly : RightType.Update;
 			}
 		}
 
@@ -408,10 +408,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			{
 				if (EstTiersModifiable == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
-				return InfosIdentification.TypeDenomination == TypeDenomination.Societe ? RightType.Update : RightType.Read;
+				return InfosIdentification.TypeDenomination == TypeDenomination.Societe ? RightType.Update : RightType.ReadOnly;
 			}
 			set
 			{
@@ -430,13 +430,13 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			{
 				if (EstTiersModifiable == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
 				switch (InfosIdentification.TypeDenomination)
 				{
 					case TypeDenomination.CasParticulier:
-						return RightType.Read;
+						return RightType.ReadOnly;
 				}
 
 				return RightType.Update;
@@ -461,12 +461,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 				if (InfosIdentification.TypeDenomination == TypeDenomination.CasParticulier ||
 					string.Equals(Adresse.Pays, EnumHelper.GetDataValue(Progiciel.Data.PostalAddress.TargetCountries.France), StringComparison.OrdinalIgnoreCase) == false)
 				{
-					return RightType.NoRights;
+					return RightType.None;
 				}
 
 				if (EstTiersModifiable == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
 				return RightType.Update;
@@ -488,12 +488,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			{
 				if (EstTiersModifiable == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
 				if (string.Equals(Adresse.Pays, EnumHelper.GetDataValue(Progiciel.Data.PostalAddress.TargetCountries.France), StringComparison.OrdinalIgnoreCase) == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
 				return RightType.Update;
@@ -516,12 +516,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			{
 				if (string.Equals(Adresse.Pays, EnumHelper.GetDataValue(Progiciel.Data.PostalAddress.TargetCountries.France), StringComparison.OrdinalIgnoreCase))
 				{
-					return RightType.NoRights;
+					return RightType.None;
 				}
 
 				if (EstTiersModifiable == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
 				return RightType.Update;
@@ -598,7 +598,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			{
 				if (RoleTiersId.Equals(EnumRoleTiers.Salarie) == false || InfosIdentification.TypeDenomination.Equals(TypeDenomination.CasParticulier))
 				{
-					return RightType.NoRights;
+					return RightType.None;
 				}
 				else
 				{

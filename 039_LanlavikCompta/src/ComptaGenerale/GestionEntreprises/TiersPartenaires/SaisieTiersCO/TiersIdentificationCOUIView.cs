@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 		/// <summary>
 		/// DroitTypeDenomination property.
 		/// </summary>
-		public static readonly ViewValueProperty<TiersIdentificationCOUIView, RightType> DroitTypeDenominationProperty = new ViewValueProperty<TiersIdentificationCOUIView, RightType>("DroitTypeDenomination", RightType.ViewOnly);
+		public static readonly ViewValueProperty<TiersIdentificationCOUIView, RightType> DroitTypeDenominationProperty = new ViewValueProperty<TiersIdentificationCOUIView, RightType>("DroitTypeDenomination", RightType.ReadOnly);
 		
 		/// <summary>
 		/// Gets or sets property <see cref="DroitTypeDenomination" />.

@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIControls
             DependencyProperty.Register("DateDebutExerciceAcces",
                 typeof(RightType),
                 typeof(ExerciceUIControl),
-                new UIPropertyMetadata(RightType.Read));
+                new UIPropertyMetadata(RightType.ReadOnly));
 
         /// <summary>
         /// Acces en lecture/modification à la date de fin de l'exercice
@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIControls
             DependencyProperty.Register("DateFinExerciceAcces",
                 typeof(RightType),
                 typeof(ExerciceUIControl),
-                new UIPropertyMetadata(RightType.Write));
+                new UIPropertyMetadata(RightType.Update));
 
         /// <summary>
         /// Acces en lecture/modification au code alpha de l'exercice
@@ -57,7 +57,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIControls
             DependencyProperty.Register("CodeAlphaExerciceAcces",
                 typeof(RightType),
                 typeof(ExerciceUIControl),
-                new UIPropertyMetadata(RightType.Write));
+                new UIPropertyMetadata(RightType.Update));
 
         /// <summary>
         /// Constructeur par défaut

@@ -253,8 +253,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
         {
             get
             {
-                if (!ApplicationHelper.EstTortaliaLive()) return RightType.AccessNotNavigable;
-                return RightType.AccessNavigable;
+                if (!ApplicationHelper.EstTortaliaLive()) return RightType.Hidden;
+                return RightType.ReadOnly;
             }
         }
 
@@ -263,8 +263,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
         {
             get
             {
-                if (!DossierRules.EstDossierGCGI(this.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant)) return RightType.AccessNavigable;
-                return RightType.AccessNotNavigable;
+                if (!DossierRules.EstDossierGCGI(this.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant)) return RightType.ReadOnly;
+                return RightType.Hidden;
             }
         }
 

@@ -290,9 +290,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 			{
 				if (EstNouveauModuleActif)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 	}

@@ -268,7 +268,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
          {
             if (EstReportAN.HasValue)
                if (EstReportAN.Value)
-                  return RightType.Enable;
+                  return RightType.Update;
 
             return RightType.Hidden;
          }
@@ -290,7 +290,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
                   if (EstReportAN.Value)
                      return RightType.ReadOnly;
 
-            return RightType.Enable;
+            return RightType.Update;
          }
       }
 
@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
             // Both flags must be true; null on either counts as false and hides the section.
             if (EstReportAN.GetValueOrDefault())
                if (EstDetailMvtNonLettres.GetValueOrDefault())
-                  return RightType.Enable;
+                  return RightType.Update;
 
             return RightType.Hidden;
          }
@@ -327,7 +327,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
             if (EstReportAN.GetValueOrDefault())
                if (EstDetailMvtNonLettres.GetValueOrDefault())
                   if (!EstSelectionTousComptesAN)
-                     return RightType.Enable;
+                     return RightType.Update;
 
             return RightType.Hidden;
          }

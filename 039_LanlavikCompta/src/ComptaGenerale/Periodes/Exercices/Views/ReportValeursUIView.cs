@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 		{
             get
             {
-                return StockRules.EstStockAccessible(ApplicationHelper.ModeFonctionnement, ApplicationHelper.EstModeFAH) ? RightType.Dynamic : RightType.Forbidden;
+                return StockRules.EstStockAccessible(ApplicationHelper.ModeFonctionnement, ApplicationHelper.EstModeFAH) ? RightType.Update : RightType.Hidden;
             }
         }
       
@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 		{
 			get
            {
-				return ReportValeurRules.EsRepriseValeurDicoAccessible(ApplicationHelper.ModeFonctionnement, ApplicationHelper.EstModeFAH) ? RightType.Dynamic : RightType.Forbidden;
+				return ReportValeurRules.EsRepriseValeurDicoAccessible(ApplicationHelper.ModeFonctionnement, ApplicationHelper.EstModeFAH) ? RightType.Update : RightType.Hidden;
 			} 
 		}
 

@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions.SaisieStyl
         {
             if (e.Trigger != EntityInstancePropertyInitializedTrigger.SetValues)
             {
-                LookUpRightTypeEstParam = (this.EstParamForme == true) ? RightType.ReadOnly : RightType.ReadWrite;
+                LookUpRightTypeEstParam = (this.EstParamForme == true) ? RightType.ReadOnly : RightType.Update;
 
                 TypeCadreVVP = EnumHelper.GetResourceString(e.EntityView.TypeCadreStyle);
 
@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions.SaisieStyl
         /// <param name="e">le param&egrave;tre de l'&eacute;v&egrave;nement.</param>
         private void EstParamFormeProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<StyleImpressionCadre, StyleImpressionCadreView, bool?> e)
         {
-            LookUpRightTypeEstParam = (e.CurrentValue == true) ? RightType.ReadOnly : RightType.ReadWrite;
+            LookUpRightTypeEstParam = (e.CurrentValue == true) ? RightType.ReadOnly : RightType.Update;
         }
 
         /// <summary>

@@ -220,7 +220,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.Parametrages.SaisieParamStocksAp
 			// IsNullOrWhiteSpace treats a class code of only spaces as no class, so the category
 			// stays read-only. DependOn makes the right be evaluated again whenever
 			// CodeClasseStockMagasin changes.
-			get { return string.IsNullOrWhiteSpace(CodeClasseStockMagasin) ? RightType.Read : RightType.Write; }
+			get { return string.IsNullOrWhiteSpace(CodeClasseStockMagasin) ? RightType.ReadOnly : RightType.Update; }
 		}
 
 		[Lanlavik.Data.DependOn("CodeClasseStockEnCours")]
@@ -228,7 +228,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.Parametrages.SaisieParamStocksAp
 		{
 			// Same rule for the work-in-progress side. It depends on CodeClasseStockEnCours, not
 			// on the store class.
-			get { return string.IsNullOrWhiteSpace(CodeClasseStockEnCours) ? RightType.Read : RightType.Write; }
+			get { return string.IsNullOrWhiteSpace(CodeClasseStockEnCours) ? RightType.ReadOnly : RightType.Update; }
 		}
 
 		[Lanlavik.Data.DependOn("CodeClasseStockMagasin")]
@@ -236,7 +236,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.Parametrages.SaisieParamStocksAp
 		{
 			// The store account shares the store category's rule: it is writable only once
 			// CodeClasseStockMagasin holds a non-blank code.
-			get { return string.IsNullOrWhiteSpace(CodeClasseStockMagasin) ? RightType.Read : RightType.Write; }
+			get { return string.IsNullOrWhiteSpace(CodeClasseStockMagasin) ? RightType.ReadOnly : RightType.Update; }
 		}
 
 		[Lanlavik.Data.DependOn("CodeClasseStockEnCours")]
@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.Parametrages.SaisieParamStocksAp
 			// The work-in-progress account is writable only once CodeClasseStockEnCours holds a
 			// non-blank code. While it is read-only, its Changed handler cannot fire from user
 			// input, so the default label cannot be written either.
-			get { return string.IsNullOrWhiteSpace(CodeClasseStockEnCours) ? RightType.Read : RightType.Write; }
+			get { return string.IsNullOrWhiteSpace(CodeClasseStockEnCours) ? RightType.ReadOnly : RightType.Update; }
 		}
 
 		#endregion

@@ -47,7 +47,7 @@ namespace Lanlavik.CFGIP.General.Administrations
     private static bool DonnerVisibilite(RightType? droitModification)
     {
       // Only ReadWriteExtended counts as visible; ReadOnly and every other right give false.
-      return droitModification.HasValue && droitModification.Value == RightType.ReadWriteExtended;
+      return droitModification.HasValue && droitModification.Value == RightType.Update;
     }
     
     /// <summary>

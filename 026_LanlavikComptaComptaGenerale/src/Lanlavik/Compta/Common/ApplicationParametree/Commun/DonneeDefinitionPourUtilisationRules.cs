@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     // The comparison is on the date part only, so the end day itself still allows
                     // the override. Example: an end date of 31/12 at midnight and a reference of
                     // 31/12 at 18:00 returns true.
-                    return DateHelper.IsGreaterThanOrEqualTo(donnee.DateFinSurchargeDossier.Value, dateReference, DateComparisonType.Date);
+                    return DateHelper.IsGreaterThanOrEqualTo(donnee.DateFinSurchargeDossier.Value, dateReference, DateComparisonType.DateOnly);
                 }
 
                 return true;
@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 {
                     // Inclusive on the date part: a reference date equal to the end date is still
                     // overridable.
-                    return DateHelper.IsGreaterThanOrEqualTo(donnee.DateFinSurchargeDomaine.Value, dateReference, DateComparisonType.Date);
+                    return DateHelper.IsGreaterThanOrEqualTo(donnee.DateFinSurchargeDomaine.Value, dateReference, DateComparisonType.DateOnly);
                 }
 
                 return true;

@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
             {
                 // Si l'utilisateur n'a pas les droits pour accéder aux préférences des outils collaboratifs
                 // => le menu doit être masqué
-                return FunctionManagerHelper.GetFunctionRightType(Composites.PreferencesOutilsCollaboratif) == RightType.FullAccess;
+                return FunctionManagerHelper.GetFunctionRightType(Composites.PreferencesOutilsCollaboratif) == RightType.Update;
             }
         }
 

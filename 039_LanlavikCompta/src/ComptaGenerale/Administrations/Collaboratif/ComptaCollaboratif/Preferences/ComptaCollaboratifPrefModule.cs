@@ -57,7 +57,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
             RightType accessibilite = RightType.ReadOnly;
             if (valeur == EnumBooleen.Oui)
             {
-                accessibilite = RightType.ReadWrite;
+                accessibilite = RightType.Update;
             }
 
             // The switch reads the row under edit from CurrentItems, not from the sender. The row
@@ -423,7 +423,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                     ModeUtilisation? mode = paramDependant.ValeurEsclave.Valeur as ModeUtilisation?;
                     // A null or non-ModeUtilisation value counts as Standard and gives ReadWrite.
                     // Any other mode gives ReadOnly.
-                    RightType accessibilite = mode == ModeUtilisation.Standard || mode == null ? RightType.ReadWrite : RightType.ReadOnly;
+                    RightType accessibilite = mode == ModeUtilisation.Standard || mode == null ? RightType.Update : RightType.ReadOnly;
                     preference.Accessibilite = accessibilite;
                 }
             }
@@ -443,7 +443,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                     ModeUtilisation? mode = paramDependant.ValeurMaitre.Valeur as ModeUtilisation?;
                     // Same rule as the slave level, but read from the dependent setting's master
                     // value.
-                    RightType accessibiliteMaitre = mode == ModeUtilisation.Standard || mode == null ? RightType.ReadWrite : RightType.ReadOnly;
+                    RightType accessibiliteMaitre = mode == ModeUtilisation.Standard || mode == null ? RightType.Update : RightType.ReadOnly;
                     preference.AccessibiliteMaitre = accessibiliteMaitre;
                 }
             }
@@ -462,7 +462,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                 {
                     ModeUtilisation? mode = paramDependant.ValeurStandard.Valeur as ModeUtilisation?;
                     // Same rule again, read from the standard value.
-                    RightType accessibiliteStandard = mode == ModeUtilisation.Standard || mode == null ? RightType.ReadWrite : RightType.ReadOnly;
+                    RightType accessibiliteStandard = mode == ModeUtilisation.Standard || mode == null ? RightType.Update : RightType.ReadOnly;
                     preference.AccessibiliteStandard = accessibiliteStandard;
                 }
             }
@@ -487,7 +487,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                     // becomes ReadWrite.
                     autorisationEcritureBanque = DonnerValeurAUtiliser(paramDependant.ValeurEsclave, paramDependant.ValeurMaitre, paramDependant.ValeurStandard) as bool?;
                     // Null or any non-bool value counts as not allowed and gives ReadOnly.
-                    preference.Accessibilite = (autorisationEcritureBanque.HasValue && autorisationEcritureBanque.Value) ? RightType.ReadWrite : RightType.ReadOnly;
+                    preference.Accessibilite = (autorisationEcritureBanque.HasValue && autorisationEcritureBanque.Value) ? RightType.Update : RightType.ReadOnly;
                 }
                 else
                 {
@@ -496,14 +496,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                         // The master level ignores the slave value and falls back only to
                         // standard.
                         autorisationEcritureBanque = DonnerValeurAUtiliser(null, paramDependant.ValeurMaitre, paramDependant.ValeurStandard) as bool?;
-                        preference.AccessibiliteMaitre = (autorisationEcritureBanque.HasValue && autorisationEcritureBanque.Value) ? RightType.ReadWrite : RightType.ReadOnly;
+                        preference.AccessibiliteMaitre = (autorisationEcritureBanque.HasValue && autorisationEcritureBanque.Value) ? RightType.Update : RightType.ReadOnly;
                     }
                     else
                     {
                         if (preference.AccessibiliteStandard != RightType.None)
                         {
                             autorisationEcritureBanque = DonnerValeurAUtiliser(null, null, paramDependant.ValeurStandard) as bool?;
-                            preference.AccessibiliteStandard = (autorisationEcritureBanque.HasValue && autorisationEcritureBanque.Value) ? RightType.ReadWrite : RightType.ReadOnly;
+                            preference.AccessibiliteStandard = (autorisationEcritureBanque.HasValue && autorisationEcritureBanque.Value) ? RightType.Update : RightType.ReadOnly;
                         }
 
                     }
@@ -566,7 +566,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                     {
                         // An exact match with the expected type opens the level. Any other valid
                         // type closes it.
-                        preference.Accessibilite = (typeCompte == typeCompteAutorisantSaisiePreference) ? RightType.ReadWrite : RightType.ReadOnly;
+                        preference.Accessibilite = (typeCompte == typeCompteAutorisantSaisiePreference) ? RightType.Update : RightType.ReadOnly;
                     }
                 }
                 else
@@ -577,7 +577,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                         TypeCompteCynebexFact typeCompte;
                         if (typeCompteAutoriseSaisiePieceCaisse != null && Enum.TryParse(typeCompteAutoriseSaisiePieceCaisse.ToString(), out typeCompte))
                         {
-                            preference.AccessibiliteMaitre = (typeCompte == typeCompteAutorisantSaisiePreference) ? RightType.ReadWrite : RightType.ReadOnly;
+                            preference.AccessibiliteMaitre = (typeCompte == typeCompteAutorisantSaisiePreference) ? RightType.Update : RightType.ReadOnly;
                         }
                     }
                     else
@@ -588,7 +588,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                             TypeCompteCynebexFact typeCompte;
                             if (typeCompteAutoriseSaisiePieceCaisse != null && Enum.TryParse(typeCompteAutoriseSaisiePieceCaisse.ToString(), out typeCompte))
                             {
-                                preference.AccessibiliteStandard = (typeCompte == typeCompteAutorisantSaisiePreference) ? RightType.ReadWrite : RightType.ReadOnly;
+                                preference.AccessibiliteStandard = (typeCompte == typeCompteAutorisantSaisiePreference) ? RightType.Update : RightType.ReadOnly;
                             }
                         }
                     }

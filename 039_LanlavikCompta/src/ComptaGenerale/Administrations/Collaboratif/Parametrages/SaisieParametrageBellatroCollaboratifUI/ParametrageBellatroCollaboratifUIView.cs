@@ -31,11 +31,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
 				if (EstBaseDedieeUI.HasValue){
 					if (EstBaseDedieeUI.Value 
 						&& !string.IsNullOrEmpty(UrlUI))
-                        return RightType.Possible;
+                        return RightType.Update;
                 }
                 // Re-evaluated when EstBaseDedieeUI or UrlUI changes, through the DependOn
                 // attributes above.
-                return RightType.Denied;
+                return RightType.Hidden;
 			}
 		}
 		/// <summary>

@@ -112,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.MotDePasse.Cha
             }
 
             // Par défaut, l'utilisateur à le droit de modifier l'ancien mot de passe.
-            e.EntityView.AncienMotDePasseRightType = RightType.ReadWrite;
+            e.EntityView.AncienMotDePasseRightType = RightType.Update;
         }
 
         /// <summary>

@@ -250,10 +250,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.Ca
                 
                 if (TransfererProprieteDomaine.GetValueOrDefault())
                 {
-                    return Lanlavik.Rights.RightType.Write;
+                    return Lanlavik.Rights.RightType.Update;
                 }
 
-                return Lanlavik.Rights.RightType.Read;
+                return Lanlavik.Rights.RightType.ReadOnly;
             }
         }
 
@@ -265,10 +265,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.Ca
                 
                 if (EstRemonteeDomaineAutorise.GetValueOrDefault())
                 {
-                    return Lanlavik.Rights.RightType.Read;
+                    return Lanlavik.Rights.RightType.ReadOnly;
                 }
 
-                return Lanlavik.Rights.RightType.Write;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
 
@@ -282,16 +282,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.Ca
                 {
                     if (TransfererProprieteDomaine.GetValueOrDefault())
                     {
-                        return Lanlavik.Rights.RightType.Read;
+                        return Lanlavik.Rights.RightType.ReadOnly;
                     }
                     else
                     {
-                        return Lanlavik.Rights.RightType.Write;
+                        return Lanlavik.Rights.RightType.Update;
                     }
                 }
                 else
                 {
-                    return Lanlavik.Rights.RightType.Read;
+                    return Lanlavik.Rights.RightType.ReadOnly;
                 }
                 
             }

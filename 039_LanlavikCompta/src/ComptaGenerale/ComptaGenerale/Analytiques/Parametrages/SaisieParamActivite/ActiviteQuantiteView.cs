@@ -125,11 +125,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             {
                 if (Quantite != null && Quantite.EstCumulable)
                 {
-                    return RightType.ENABLE;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.DISABLE_VISIBLE;
+                    return RightType.ReadOnly;
                 }
             }
         }

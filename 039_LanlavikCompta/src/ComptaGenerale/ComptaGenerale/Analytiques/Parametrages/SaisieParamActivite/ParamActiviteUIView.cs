@@ -187,7 +187,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         {
             get
             {
-                return IsAdding ? RightType.Potential : RightType.Granted;
+                return IsAdding ? RightType.None : RightType.Update;
             }
         }
 

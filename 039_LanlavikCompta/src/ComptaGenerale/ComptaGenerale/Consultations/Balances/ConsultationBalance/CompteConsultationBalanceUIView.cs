@@ -516,7 +516,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 				}
 				else
 				{
-					return RightType.Writable;
+					return RightType.Update;
 				}
 			}
 		}

@@ -78,9 +78,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
 				// Comments are read-only on an interim balance and editable on an opening balance.
 				if(this.TypeSaisie == TypeSaisieBalance.Situation)
 				{
-					return RightType.Consultation;
+					return RightType.ReadOnly;
 				}
-				return RightType.Saisie;
+				return RightType.Update;
 			}
 		}
 		#endregion
@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
 				e.Command == UIModuleManager.PasteInExcelCommand ||
 				e.Command == UIModuleManager.PostCommand)
 			{
-				e.CanExecute = this.CurrentItem != null && this.CurrentItem.DroitSaisie == RightType.Saisie;
+				e.CanExecute = this.CurrentItem != null && this.CurrentItem.DroitSaisie == RightType.Update;
 			}
 		}
 
@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
         private void Manager_SaveExecuted(object sender, ExecutedEventArgs e)
 		{
 			Lanlavik.Wait.ShowWaitStatus();
-			if(this.CurrentItem.DroitSaisie == RightType.Saisie)
+			if(this.CurrentItem.DroitSaisie == RightType.Update)
 			{
 				// Saving is reported as failed unless every step of the chosen mode succeeds.
 				e.Success = false;

@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
 
                             // The piece date must fall strictly after the journal's closing date,
                             // comparing the date part only.
-                            result.Value = (journalResult.Value.DateCloture).IsLessThan(datePiece, DateComparisonType.Date);
+                            result.Value = (journalResult.Value.DateCloture).IsLessThan(datePiece, DateComparisonType.DateOnly);
                             if (!result.Value)
                             {
                                 result.AddError(BusinessErrorKindsCompta.Balance.DatePostDateDerArrJnl, BusinessErrorResCompta.Balance.DatePostDateDerArrJnl);

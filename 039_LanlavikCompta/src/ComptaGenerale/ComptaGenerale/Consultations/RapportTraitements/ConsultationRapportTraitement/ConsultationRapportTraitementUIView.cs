@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
             {
                 if (EstConsultationMultiDossier)
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
                 return RightType.None;
             }

@@ -324,7 +324,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                     if (DateHelper.IsGreaterThan(
                         e.EntityView.InfosVirOD.DateEcriture.GetValueOrDefault().Date,
                         resultExercice.Value.DtFin.Date,
-                        DateComparisonType.Standard))
+                        DateComparisonType.DateAndTime))
                     {
                         e.EntityView.CheckBusinessError(
                             p => p.InfosVirOD.DateEcriture,
@@ -494,8 +494,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
 
                                         // Affichage fenêtre d'attente.
                                         wt.Start(
-                                            WaitDialogMode.Simple,
-                                            WaitOptions.Delayed,
+                                            WaitDialogMode.Message,
+                                            WaitOptions.None,
                                             nombreMouvement,
                                             titrefenetreattente,
                                             titrefenetreattente);
@@ -2643,7 +2643,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                         this.Contexte.NbMvtsCpt.GetValueOrDefault() != 1 ||
                         this.CurrentItem.InfosVirOD.TypeTransfert != TypeTransfertVirMvtsOD.Detaille)
                     {
-                        return RightType.ReadWrite;
+                        return RightType.Update;
                     }
                 }
 
@@ -2665,7 +2665,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                 if ((this.Contexte != null && this.Contexte.NbMvtsCpt.GetValueOrDefault() == 1) ||
                     this.CurrentItem.InfosVirOD.TypeTransfert == TypeTransfertVirMvtsOD.Detaille)
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
 
                 return RightType.ReadOnly;
@@ -2684,7 +2684,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                 // option stays read-only.
                 if (this.Contexte != null && this.Contexte.NbMvtsCpt > 1)
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
 
                 return RightType.ReadOnly;
@@ -2701,7 +2701,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
             {
                 if (this.Contexte != null && this.Contexte.EstClasseEcritureUnique)
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
 
                 return RightType.ReadOnly;
@@ -2728,7 +2728,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                     }
                 }
 
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 
@@ -2742,7 +2742,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
             {
                 if (this.CurrentItem.InfosVirOD.TypeDateVirMvtOD == TypeDateVirMvtOD.DateSaisieParUtilisateur)
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
 
                 return RightType.ReadOnly;
@@ -2767,7 +2767,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                     return RightType.ReadOnly;
                 }
 
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 

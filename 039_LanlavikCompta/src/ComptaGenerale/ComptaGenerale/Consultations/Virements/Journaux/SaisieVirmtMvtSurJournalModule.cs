@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
 			var titreAffichageWait = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.Virements.Journaux.SaisieVirmtMvtSurJournalForm.FormTitle");
 			// The progress maximum is the number of entries, and each successful batch advances it
 			// by the count it returns.
-			wait.Start(WaitDialogMode.Simple, WaitOptions.Progress, currentEntity.ListeEcritureId.Count, titreAffichageWait, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.Virements.Journaux.SaisieVirmtMvtSurJournalForm.ChargementVirement"));
+			wait.Start(WaitDialogMode.Message, WaitOptions.None, currentEntity.ListeEcritureId.Count, titreAffichageWait, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.Virements.Journaux.SaisieVirmtMvtSurJournalForm.ChargementVirement"));
 			var virementOk = false;
 			try
 			{

@@ -120,7 +120,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
 		[DependOn("RacineCompte")]
 		public RightType RacineRightType
 		{
-			get { return (IsAdding || string.IsNullOrEmpty(RacineCompte)) ? RightType.Write : RightType.Read; }
+			get { return (IsAdding || string.IsNullOrEmpty(RacineCompte)) ? RightType.Update : RightType.ReadOnly; }
 		}
 		/// <summary>
 		/// Accès to the property 'ParamEntreprise' value of type <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamCompteSaisieAssistee.ParamSaisieAssisteeCompte"/>.

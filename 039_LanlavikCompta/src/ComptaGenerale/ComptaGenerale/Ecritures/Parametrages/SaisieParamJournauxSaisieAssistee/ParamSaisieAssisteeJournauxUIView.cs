@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
 		{
 			get
 			{
-				return ParamEtalon.ValeurObligatoire.GetValueOrDefault() || ParamStandard.ValeurObligatoire.GetValueOrDefault() ? Lanlavik.Rights.RightType.None : Lanlavik.Rights.RightType.ReadWrite;
+				return ParamEtalon.ValeurObligatoire.GetValueOrDefault() || ParamStandard.ValeurObligatoire.GetValueOrDefault() ? Lanlavik.Rights.RightType.None : Lanlavik.Rights.RightType.Update;
 			}
 		}
 
@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
 		{
 			get
 			{
-				return ParamStandard.ValeurObligatoire.GetValueOrDefault() ? Lanlavik.Rights.RightType.None : Lanlavik.Rights.RightType.ReadWrite;
+				return ParamStandard.ValeurObligatoire.GetValueOrDefault() ? Lanlavik.Rights.RightType.None : Lanlavik.Rights.RightType.Update;
 			}
 		}
 

@@ -134,8 +134,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
 			get
 			{
 				if (CorrespondanceLibelles != null && CorrespondanceLibelles.Count > 0)
-				{ return Lanlavik.Rights.RightType.Normal; }
-				else { return Lanlavik.Rights.RightType.Locked; }
+				{ return Lanlavik.Rights.RightType.Update; }
+				else { return Lanlavik.Rights.RightType.ReadOnly; }
 			}
 		}
 
@@ -145,8 +145,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
 			get
 			{
 				if (ExclusionLibelles != null && ExclusionLibelles.Count > 0)
-				{ return Lanlavik.Rights.RightType.Normal; }
-				else { return Lanlavik.Rights.RightType.Locked; }
+				{ return Lanlavik.Rights.RightType.Update; }
+				else { return Lanlavik.Rights.RightType.ReadOnly; }
 			}
 		}
 
@@ -156,8 +156,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
 			get
 			{
 				if (InversionLibelles != null && InversionLibelles.Count > 0)
-				{ return Lanlavik.Rights.RightType.Normal; }
-				else { return Lanlavik.Rights.RightType.Locked; }
+				{ return Lanlavik.Rights.RightType.Update; }
+				else { return Lanlavik.Rights.RightType.ReadOnly; }
 			}
 		}
 
@@ -167,8 +167,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
 			get
 			{
 				if (AjoutLibelles != null && AjoutLibelles.Count > 0)
-				{ return Lanlavik.Rights.RightType.Normal; }
-				else { return Lanlavik.Rights.RightType.Locked; }
+				{ return Lanlavik.Rights.RightType.Update; }
+				else { return Lanlavik.Rights.RightType.ReadOnly; }
 			}
 		}
 		#region Méthodes

@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
                 Wait.ShowWaitStatus();
                 Wait w = new Wait();
                 string import = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituationForm.FormTitle");
-                w.Start(WaitDialogMode.Undetermined, WaitOptions.None, 2, import, import);
+                w.Start(WaitDialogMode.Animate, WaitOptions.None, 2, import, import);
                 try
                 {
                     List<TreatmentReport> listeRapport = new List<TreatmentReport>();

@@ -1266,9 +1266,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 // The "see all" right only applies when ranges are set and the filter is
                 // non-blocking. In every other case the option does not apply.
                 if (Params.Entity.Filtres.ListeIntervalleComptes != null && Params.Entity.Filtres.ListeIntervalleComptes.Count > 0 && Params.Entity.EstFiltreNonBloquant)
-                    return RightType.ExecutionAuthorized;
+                    return RightType.Update;
                 else
-                    return RightType.NotApplicable;
+                    return RightType.None;
             }
         }
 

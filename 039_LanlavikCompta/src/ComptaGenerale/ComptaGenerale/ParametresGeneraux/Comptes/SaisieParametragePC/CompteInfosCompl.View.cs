@@ -178,13 +178,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 // Null or false leave the field in read-write mode; only an explicit true switches
                 // it to ForcageSurRegul.
-                RightType droit = RightType.LectureEcriture;
+                RightType droit = RightType.Update;
 
                 if (EstPrisEnDas2.HasValue)
                 {
                     if (EstPrisEnDas2.Value)
                     {
-                        droit = RightType.ForcageSurRegul;
+                        droit = RightType.Update;
                     }
                 }
 

@@ -66,11 +66,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 if(EstAutoriseSaisieEcri == null || (bool)EstAutoriseSaisieEcri == false)
                 {
-                    return RightType.Inactive;
+                    return RightType.Hidden;
                 }
                 else
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
             }
         }

@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 		       var rightType = Lanlavik.Rights.RightType.None;
 		       if (this.EstPointable.HasValue)
 			       if (this.EstPointable.Value)
-				       rightType = Lanlavik.Rights.RightType.Write;
+				       rightType = Lanlavik.Rights.RightType.Update;
 		       return rightType;
 	       }
        }

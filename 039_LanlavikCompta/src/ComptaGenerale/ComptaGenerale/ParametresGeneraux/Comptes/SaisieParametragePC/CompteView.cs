@@ -286,7 +286,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                         {
                             if (!CompteUIRules.CompteAppartientIntervalle(compte, IntervalleRules.CodeInterv_15_ComptesFournisseurs, this.Module) && !CompteUIRules.CompteAppartientIntervalle(compte, IntervalleRules.CodeInterv_16_ComptesClients, this.Module))
                             {
-                                rightType = RightType.Accessible;
+                                rightType = RightType.Update;
                             }
                         }
                     }
@@ -309,7 +309,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     return RightType.Hidden;
                 }
 
-                return RightType.Accessible;
+                return RightType.Update;
             }
         }
         #endregion

@@ -158,11 +158,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             get
             {
-                if (this.AccessibiliteBloquantQte1 != RightType.Editable && this.AccessibiliteBloquantQte2 != RightType.Editable)
+                if (this.AccessibiliteBloquantQte1 != RightType.Update && this.AccessibiliteBloquantQte2 != RightType.Update)
                 {
                     return RightType.Hidden;
                 }
-                return RightType.Editable;
+                return RightType.Update;
             }
         }
 
@@ -172,11 +172,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             get
             {
-                if (this.SaisieObligatoireQte1 != SaisieObligatoireQte.Obligatoire && this.AccessibiliteZonesQte != RightType.Editable)
+                if (this.SaisieObligatoireQte1 != SaisieObligatoireQte.Obligatoire && this.AccessibiliteZonesQte != RightType.Update)
                 {
                     return RightType.Hidden;
                 }
-                return RightType.Editable;
+                return RightType.Update;
             }
         }
 
@@ -187,11 +187,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             get
             {
-                if (this.SaisieObligatoireQte2 != SaisieObligatoireQte.Obligatoire && this.AccessibiliteZonesQte != RightType.Editable)
+                if (this.SaisieObligatoireQte2 != SaisieObligatoireQte.Obligatoire && this.AccessibiliteZonesQte != RightType.Update)
                 {
                     return RightType.Hidden;
                 }
-                return RightType.Editable;
+                return RightType.Update;
             }
         }
 
@@ -202,7 +202,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 if (EstAutorisee == null || EstAutorisee == false)
                 {
-                    return RightType.Editable;
+                    return RightType.Update;
                 }
                 return RightType.Hidden;
             }

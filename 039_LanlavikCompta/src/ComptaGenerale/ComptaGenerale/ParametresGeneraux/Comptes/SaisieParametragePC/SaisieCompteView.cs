@@ -152,16 +152,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 
                     if (Compte.CompteInfosBase.TypeCompte != Enumerations.TypeCompte.CompteAuxiliaire && compte[(compte.Length - 1)] != '0')
                     {
-                        return RightType.RW;
+                        return RightType.Update;
                     }
                     else
                     {
-                        return RightType.RWX;
+                        return RightType.Update;
                     }
                 }
                 else
                 {
-                    return RightType.RW;
+                    return RightType.Update;
                 }
             }
         }
@@ -173,11 +173,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 if (!EstTypeCompteModifiable.Value)
                 {
-                    return RightType.RW;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.RWX;
+                    return RightType.Update;
                 }
             }
         }
@@ -208,16 +208,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 {
                     if (Compte.CompteInfosBase.TypeCompte != Enumerations.TypeCompte.CompteAuxiliaire && (InfosEtalon == null || !InfosEtalon.EstAutoriseCreerSousCpt.HasValue || !InfosEtalon.EstAutoriseCreerSousCpt.Value))
                     {
-                        return RightType.RW;
+                        return RightType.Update;
                     }
                     else
                     {
-                        return RightType.RWX;
+                        return RightType.Update;
                     }
                 }
                 else
                 {
-                    return RightType.RW;
+                    return RightType.Update;
                 }
             }
         }

@@ -61,9 +61,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 if ((!this.Quantite1.EstSaisie.Value))
                 {
-                    return RightType.Inactive;
+                    return RightType.Hidden;
                 }
-                return RightType.Write;
+                return RightType.Update;
             }
         }
         
@@ -74,9 +74,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 if ((!this.Quantite2.EstSaisie.Value))
                 {
-                    return RightType.Inactive;
+                    return RightType.Hidden;
                 }
-                return RightType.Write;
+                return RightType.Update;
             }
         }
         
@@ -87,9 +87,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 if ((!this.Numero.EstSaisie.Value))
                 {
-                    return RightType.Inactive;
+                    return RightType.Hidden;
                 }
-                return RightType.Write;
+                return RightType.Update;
             }
         }
         
@@ -100,9 +100,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 if ((!this.Date1.EstSaisie.Value))
                 {
-                    return RightType.Inactive;
+                    return RightType.Hidden;
                 }
-                return RightType.Write;
+                return RightType.Update;
             }
         }
         
@@ -113,9 +113,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 if ((!this.Date2.EstSaisie.Value))
                 {
-                    return RightType.Inactive;
+                    return RightType.Hidden;
                 }
-                return RightType.Write;
+                return RightType.Update;
             }
         }
         
@@ -138,13 +138,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                             {
                                 if ((!this.Date2.EstSaisie.Value))
                                 {
-                                    return RightType.Inactive;
+                                    return RightType.Hidden;
                                 }
                             }
                         }
                     }
                 }
-                return RightType.Write;
+                return RightType.Update;
             }
         }
         

@@ -304,7 +304,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 return RightType.ReadOnly;
             }
 
-            return RightType.ReadWrite;
+            return RightType.Update;
         }
 
         /// <summary>
@@ -345,11 +345,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     && compteView.CompteParamSaisie.PasArretColonneTVA != null
                     && !compteView.CompteParamSaisie.PasArretColonneTVA.Value)
                 {
-                    retour = RightType.ReadWrite;
+                    retour = RightType.Update;
                 }
                 else if (!compteTVADefaut && compteView.CompteParamSaisie.EstAccesColonneTVA != null && compteView.CompteParamSaisie.EstAccesColonneTVA.Value)
                 {
-                    retour = RightType.ReadWrite;
+                    retour = RightType.Update;
                 }
             }
             return retour;
@@ -435,7 +435,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             // otherwise open only for numbered accounts in range 6.
             if (!provider.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).EstDossierEtalon && !string.IsNullOrEmpty(compteView.CompteInfosBase.Compte) && CompteAppartientIntervalle(compte, IntervalleRules.CodeInterv_6_ComptesFinanciers, provider))
             {
-                retour = RightType.ReadWrite;
+                retour = RightType.Update;
             }
             return retour;
         }
@@ -448,10 +448,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             // Hidden unless the user holds the revision access right. There is no read-only middle
             // state.
-            RightType retour = RightType.Invisible;
+            RightType retour = RightType.Hidden;
             if (ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Revision.RevisionAccesIsarevise))
             {
-                retour = RightType.ReadWrite;
+                retour = RightType.Update;
             }
             return retour;
         }
@@ -465,12 +465,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             // Editable by default, including while no number is typed or the flag is unset. It is
             // hidden only when EstCompteGC is explicitly true.
-            RightType retour = RightType.ReadWrite;
+            RightType retour = RightType.Update;
             if (!string.IsNullOrEmpty(compteView.CompteInfosBase.Compte) && compteView.CompteInfosBase.EstCompteGC != null)
             {
                 if (compteView.CompteInfosBase.EstCompteGC.Value)
                 {
-                    retour = RightType.Invisible;
+                    retour = RightType.Hidden;
                 }
             }
             return retour;
@@ -486,11 +486,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             // The tab needs both the analytic collection function in read-write and the account in
             // range 11. Any other function right, including read-only, hides the tab.
-            if (FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Modules.Analytique.CollecteAnalytique) == RightType.ReadWrite)
+            if (FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Modules.Analytique.CollecteAnalytique) == RightType.Update)
             {
-                return CompteAppartientIntervalle(compte, IntervalleRules.CodeInterv_11_CptesAcceptantAnalytique, provider) ? RightType.ReadWrite : RightType.Invisible;
+                return CompteAppartientIntervalle(compte, IntervalleRules.CodeInterv_11_CptesAcceptantAnalytique, provider) ? RightType.Update : RightType.Hidden;
             }
-            return RightType.Invisible;
+            return RightType.Hidden;
         }
 
         #endregion

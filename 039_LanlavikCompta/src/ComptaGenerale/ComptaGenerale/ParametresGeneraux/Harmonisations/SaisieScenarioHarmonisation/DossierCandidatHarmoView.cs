@@ -164,6 +164,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// Gets the droit sur le code du dossier candidat
         /// </summary>
         [DependOn("IsAdding")]
-        public RightType CodeDossierRightType => !IsAdding ? RightType.Enabled : RightType.VisibleReadOnly;
+        public RightType CodeDossierRightType => !IsAdding ? RightType.Update : RightType.ReadOnly;
     }
 }

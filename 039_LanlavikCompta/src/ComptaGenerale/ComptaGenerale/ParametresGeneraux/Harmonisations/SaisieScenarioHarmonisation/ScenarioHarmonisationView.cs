@@ -275,7 +275,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
             if (string.IsNullOrWhiteSpace(view.Commentaire))
             {
-                view.VisibiliteCommentaire = Rights.RightType.NoAccess;
+                view.VisibiliteCommentaire = Rights.RightType.Hidden;
             }
             else
             {

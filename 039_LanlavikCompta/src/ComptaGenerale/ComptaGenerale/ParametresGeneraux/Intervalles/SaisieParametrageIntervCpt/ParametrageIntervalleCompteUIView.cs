@@ -195,17 +195,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
 			  {
 			  if (EstEtalonStandard)
 				{
-					  return RightType.Writing;
+					  return RightType.Update;
 				}
 
 				if(this.ListeIntervalleDeCpt.CurrentItem != null)
 				{
 					if (this.ListeIntervalleDeCpt.CurrentItem.Etalon.EstSurchageable.Value)
 					{
-						return RightType.Writing;
+						return RightType.Update;
 					}
 				}
-                return RightType.Reading;
+                return RightType.ReadOnly;
               }
 		}
 		#endregion		

@@ -452,7 +452,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
             {
                 // TypeExtourne est seulement autorisé pour les journaux Achats et Ventes
                 return this.TypeJournal == TypeJournal.AchatsOD || this.TypeJournal == TypeJournal.VentesOD
-                           ? RightType.Update : RightType.Show;
+                           ? RightType.Update : RightType.Update;
             }
         }
 

@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 		{
 			get
 			{
-				return EstEtalon ? Rights.RightType.Disabled : Rights.RightType.Enabled;
+				return EstEtalon ? Rights.RightType.ReadOnly : Rights.RightType.Update;
 			}
 		}
 

@@ -88,10 +88,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             {
                 if (Zone != Enums.ZoneLibelleCompl.LibelleMouvement)
                 {
-                    return RightType.SetAnRWValuePropertyRight;
+                    return RightType.Update;
                 }
 
-                return RightType.SetRValuePropertyRight;
+                return RightType.ReadOnly;
             }
         }
 
@@ -102,9 +102,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             {
                 if (SensMontant != Enums.SensMontantLibelleCompl.Auto)
                 {
-                    return RightType.SetAnRWValuePropertyRight;
+                    return RightType.Update;
                 }
-                return RightType.SetRValuePropertyRight;
+                return RightType.ReadOnly;
             }
         }
 

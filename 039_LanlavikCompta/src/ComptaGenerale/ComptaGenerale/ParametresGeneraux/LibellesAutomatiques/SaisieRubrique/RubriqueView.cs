@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         {
             get
             {
-                return this.Favori != null ? this.Favori.EstActif.HasValue ? this.Favori.EstActif.Value ? RightType.ReadWrite : RightType.Read : RightType.Read : RightType.Read;
+                return this.Favori != null ? this.Favori.EstActif.HasValue ? this.Favori.EstActif.Value ? RightType.Update : RightType.ReadOnly : RightType.ReadOnly : RightType.ReadOnly;
             }
         }
 
@@ -144,10 +144,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             {
                 if (this.EstEtalon)
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
 
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 

@@ -232,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                 }
 				else
 				{
-					return Lanlavik.Rights.RightType.Disabled;
+					return Lanlavik.Rights.RightType.ReadOnly;
 				}
             }
         }

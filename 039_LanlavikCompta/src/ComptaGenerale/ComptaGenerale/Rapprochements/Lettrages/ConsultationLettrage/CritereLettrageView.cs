@@ -55,11 +55,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             {
                 if (!EstRepriseLettrageCompte.HasValue || EstRepriseLettrageCompte.Value)
                 {
-                    return RightType.writable;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.disabled;
+                    return RightType.ReadOnly;
                 }
             }
         }

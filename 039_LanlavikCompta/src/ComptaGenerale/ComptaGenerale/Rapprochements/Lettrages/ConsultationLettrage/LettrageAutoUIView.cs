@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
 		public static readonly ViewValueProperty<LettrageAutoUIView, bool> EstLettrageAutomatiqueEnCoursProperty = new ViewValueProperty<LettrageAutoUIView, bool>(nameof(EstLettrageAutomatiqueEnCours));
 
 		[DependOn(nameof(EstLettrageAutomatiqueEnCours))]
-		public RightType ArreterLettrageRightType => EstLettrageAutomatiqueEnCours ? RightType.ReadWrite : RightType.None;
+		public RightType ArreterLettrageRightType => EstLettrageAutomatiqueEnCours ? RightType.Update : RightType.None;
 		
 		[DependOn(nameof(EstLettrageAutomatiqueEnCours))]
 		public Visibility ProgressionLettrageVisibility => EstLettrageAutomatiqueEnCours ? Visibility.Visible : Visibility.Collapsed;
@@ -39,10 +39,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
 		}
 		
         [DependOn(nameof(EstMethodeParMontantSelectionnee))]
-        public RightType CriteresParMontantRightType => EstMethodeParMontantSelectionnee ? RightType.ReadWrite : RightType.Read;
+        public RightType CriteresParMontantRightType => EstMethodeParMontantSelectionnee ? RightType.Update : RightType.ReadOnly;
         
 		[DependOn(nameof(EstMethodeParNumeroSelectionnee))]
-		public RightType CriteresParNumerosRightType => EstMethodeParNumeroSelectionnee ? RightType.ReadWrite : RightType.Read;
+		public RightType CriteresParNumerosRightType => EstMethodeParNumeroSelectionnee ? RightType.Update : RightType.ReadOnly;
 		
 		/// <summary>
 		/// The option is read-only while confirmation is on or still unset, and editable only when
@@ -50,8 +50,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
 		/// </summary>
 		[DependOn(nameof(EstConfirmationLettrage))]
 		public RightType TempsMaxParCompteOptionRightType => !EstConfirmationLettrage.HasValue || EstConfirmationLettrage.Value 
-			? RightType.Read 
-			: RightType.ReadWrite;
+			? RightType.ReadOnly 
+			: RightType.Update;
 
 		/// <summary>
 		/// The wait time can only be typed while EstDureeAttenteParCompteActif is explicitly true;
@@ -59,8 +59,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
 		/// </summary>
 		[DependOn(nameof(EstDureeAttenteParCompteActif))]
 		public RightType TempsMaxParCompteValeurRightType => !EstDureeAttenteParCompteActif.HasValue || !EstDureeAttenteParCompteActif.Value 
-			? RightType.Read 
-			: RightType.ReadWrite;
+			? RightType.ReadOnly 
+			: RightType.Update;
 
 		/// <summary>
 		/// Obtenir la valeur d'un flag dans la <see cref="MethodeLettrage"/>.

@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes.Views
 		[DependOn("DateDebut")]
 		public RightType AfficherCodesNonValidesRightType
 		{
-			get { return (NePasVoirCodesNonValides == false && DateDebut != null) ? RightType.ReadWrite : RightType.Block; }
+			get { return (NePasVoirCodesNonValides == false && DateDebut != null) ? RightType.Update : RightType.Hidden; }
 		}
 
 		[DependOn("DateDebut")]

@@ -845,7 +845,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
 		{
 			get
 			{
-				if (EstTVAModifiableRightType == Lanlavik.Rights.RightType.RW)
+				if (EstTVAModifiableRightType == Lanlavik.Rights.RightType.Update)
 				{
 					var brtypeOp = TypeOperationTVAProvider.DonneTypeOperationTVAParCode(TypeOperationTVA.Code);
 					CheckBusinessResult(brtypeOp);
@@ -855,7 +855,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
 						return Lanlavik.Windows.Rights.RightTypeHelper.ReadOnlyToRightType(!brtypeOp.Value.NecessiteCodeAutoLiquidation);
 					}
 				}
-				return Lanlavik.Rights.RightType.RO;
+				return Lanlavik.Rights.RightType.ReadOnly;
 			}
 		}
 		#endregion
@@ -868,13 +868,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
 		{
 			get
 			{
-				if (EstTVAModifiableRightType == Lanlavik.Rights.RightType.RO && TypeTauxTVA != null && !string.IsNullOrEmpty(TypeTauxTVA.Code))
+				if (EstTVAModifiableRightType == Lanlavik.Rights.RightType.ReadOnly && TypeTauxTVA != null && !string.IsNullOrEmpty(TypeTauxTVA.Code))
 				{
-					return Lanlavik.Rights.RightType.RO;
+					return Lanlavik.Rights.RightType.ReadOnly;
 				}
 				else
 				{
-					return Lanlavik.Rights.RightType.RW;
+					return Lanlavik.Rights.RightType.Update;
 				}
 
 			}
@@ -893,11 +893,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.Parame
 			{
 				if (!EstExerciceClosOuArchive())
 				{
-					return Lanlavik.Rights.RightType.RW;
+					return Lanlavik.Rights.RightType.Update;
 				}
 				else
 				{
-					return Lanlavik.Rights.RightType.Grayed;
+					return Lanlavik.Rights.RightType.ReadOnly;
 				}
 			}
 		}

@@ -237,7 +237,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                 }
                 else
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
             }
         }

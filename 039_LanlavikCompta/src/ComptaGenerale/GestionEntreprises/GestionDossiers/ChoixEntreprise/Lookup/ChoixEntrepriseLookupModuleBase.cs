@@ -156,7 +156,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
                 // loading. Sorting by Code comes last, so it applies to the filtered list.
                 return FiltrerResultat(businessResult.Value).OrderBy(entiteChoixEntreprise => entiteChoixEntreprise.Code).ToList();
             }
-            MessageTropDonneesRightType = RightType.AdministratorOnly;
+            MessageTropDonneesRightType = RightType.Update;
             return new List<EntiteChoixEntreprise>();
         }
 

@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 
 			// Only exactly Read right shows the option; any other right value, or a failed query,
 			// hides it.
-			if (retourDroitGroupe.IsSuccess && retourDroitGroupe.Value == RightType.Read)
+			if (retourDroitGroupe.IsSuccess && retourDroitGroupe.Value == RightType.ReadOnly)
 			{
 				 liste.Add(DonneEntiteChoixEtsVisibles(ChoixEntrepriseVisible.Groupe));
 			}
@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 
 			CheckBusinessResult(retourDroitSite);
 
-			if (retourDroitSite.IsSuccess && retourDroitSite.Value == RightType.Read)
+			if (retourDroitSite.IsSuccess && retourDroitSite.Value == RightType.ReadOnly)
 			{
 				liste.Add(DonneEntiteChoixEtsVisibles(ChoixEntrepriseVisible.Site));
 			}
@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 
 			CheckBusinessResult(retourDroitSecteur);
 
-			if (retourDroitSecteur.IsSuccess && retourDroitSecteur.Value == RightType.Read)
+			if (retourDroitSecteur.IsSuccess && retourDroitSecteur.Value == RightType.ReadOnly)
 			{
 				liste.Add(DonneEntiteChoixEtsVisibles(ChoixEntrepriseVisible.Secteur));
 			}

@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         /// </summary>
         public static readonly DependencyProperty PartiePrestataireRightTypeProperty =
           DependencyProperty.Register("PartiePrestataireRightType", typeof(RightType), typeof(FiltreChoixEntrepriseControl),
-              new PropertyMetadata(RightType.ReadWrite));
+              new PropertyMetadata(RightType.Update));
         public RightType PartiePrestataireRightType
         {
             get
@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         /// </summary>
         public static readonly DependencyProperty MessageTropDonneesRightTypeProperty =
          DependencyProperty.Register("MessageTropDonneesRightType", typeof(RightType), typeof(FiltreChoixEntrepriseControl),
-             new PropertyMetadata(RightType.ReadWrite));
+             new PropertyMetadata(RightType.Update));
         /// <summary>
         /// Gets or sets the control's right
         /// </summary>

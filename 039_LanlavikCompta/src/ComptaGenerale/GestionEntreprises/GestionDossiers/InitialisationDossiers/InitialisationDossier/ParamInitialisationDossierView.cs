@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
                     }
                 }
 
-                return RightType.Invisible;
+                return RightType.Hidden;
             }
         }
 
@@ -97,11 +97,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
                 {
                     if (this.EstDossierEtalon.Value)
                     {
-                        return RightType.Invisible;
+                        return RightType.Hidden;
                     }
                 }
 
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 

@@ -746,7 +746,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
                         // The token is compared by day. It stays valid through its expiry date and
                         // counts as expired from the next day. With no expiry date, the default
                         // date is used and the token counts as expired.
-                        if (DateHelper.ComparesDates(DateTime.Now, resultToken.Value.DatePeremption.GetValueOrDefault(), DateComparisonType.Day) > 0)
+                        if (DateHelper.ComparesDates(DateTime.Now, resultToken.Value.DatePeremption.GetValueOrDefault(), DateComparisonType.DateOnly) > 0)
                         {
                             e.EntityView.CheckBusinessError(() => e.EntityView.TokenPFI, BusinessErrorKindsCompta.Common.DonneeObligatoire, "ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.SaisieTokenControl.TokenPerime");
                         }
@@ -822,7 +822,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
                 string msgProgression = ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.AssistantInitialisationDossierFahForm.InitDossierTortaliaLive");
                 Wait wait = new Wait();
 
-                wait.Start(WaitDialogMode.WithProgressLine, WaitOptions.Default, 1, msgProgression, msgProgression);
+                wait.Start(WaitDialogMode.Jauge, WaitOptions.None, 1, msgProgression, msgProgression);
                 try
                 {
                     blResult.Merge(this.InitialiserDossier());

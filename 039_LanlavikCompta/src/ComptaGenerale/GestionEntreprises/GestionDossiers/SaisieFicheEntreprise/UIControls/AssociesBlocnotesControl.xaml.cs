@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
     public static readonly DependencyProperty RetourDroitInitialProperty =
      DependencyProperty.Register("RetourDroitInitial", typeof(RightType), typeof(AssociesBlocnotesControl),
-       new FrameworkPropertyMetadata(RightType.Protected,
+       new FrameworkPropertyMetadata(RightType.ReadOnly,
          FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, RetourDroitInitialChanged));
 
     public static readonly DependencyProperty CorrigerCommentaireRightTypeProperty =
@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
       if (!this.Historise)
       {
         //Si on ne saisit pas d'historique on affiche que le bloc de saisie
-        FunctionManager.SetOverrideRightType(this.xRowAjoutCommentaireBlock, RightType.Full);
+        FunctionManager.SetOverrideRightType(this.xRowAjoutCommentaireBlock, RightType.Update);
         FunctionManager.SetOverrideRightType(this.xRowLignesCommentaire, RightType.Hidden);
       }
       else
@@ -161,15 +161,15 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                                               DependencyPropertyChangedEventArgs e)
     {
 
-      if ((RightType)e.NewValue == RightType.Protected)
+      if ((RightType)e.NewValue == RightType.ReadOnly)
       {
         FunctionManager.SetOverrideRightType((d as AssociesBlocnotesControl).xLignesCommentaire,
-                                                             RightType.Full);
+                                                             RightType.Update);
       }
-      else if ((RightType)e.NewValue == RightType.Full)
+      else if ((RightType)e.NewValue == RightType.Update)
       {
         FunctionManager.SetOverrideRightType((d as AssociesBlocnotesControl).xLignesCommentaire,
-                                                             RightType.Protected);
+                                                             RightType.ReadOnly);
       }
     }
 

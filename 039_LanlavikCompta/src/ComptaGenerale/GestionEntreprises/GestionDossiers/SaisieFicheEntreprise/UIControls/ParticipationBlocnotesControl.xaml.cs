@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
     public static readonly DependencyProperty RetourDroitInitialProperty =
      DependencyProperty.Register("RetourDroitInitial", typeof(RightType), typeof(ParticipationBlocnotesControl),
-       new FrameworkPropertyMetadata(RightType.Protected,
+       new FrameworkPropertyMetadata(RightType.ReadOnly,
          FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, RetourDroitInitialChanged));
     #endregion
 
@@ -78,7 +78,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
       if (!this.Historise)
       {
         //Si on ne saisit pas d'historique on affiche que le bloc de saisie
-        FunctionManager.SetOverrideRightType(this.xRowAjoutCommentaireBlock, RightType.Full);
+        FunctionManager.SetOverrideRightType(this.xRowAjoutCommentaireBlock, RightType.Update);
         FunctionManager.SetOverrideRightType(this.xRowLignesCommentaire, RightType.Hidden);
       }
       else
@@ -128,15 +128,15 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                                               DependencyPropertyChangedEventArgs e)
     {
 
-      if ((RightType)e.NewValue == RightType.Protected)
+      if ((RightType)e.NewValue == RightType.ReadOnly)
       {
         FunctionManager.SetOverrideRightType((d as ParticipationBlocnotesControl).xLignesCommentaire,
-                                                             RightType.Full);
+                                                             RightType.Update);
       }
-      else if ((RightType)e.NewValue == RightType.Full)
+      else if ((RightType)e.NewValue == RightType.Update)
       {
         FunctionManager.SetOverrideRightType((d as ParticipationBlocnotesControl).xLignesCommentaire,
-                                                             RightType.Protected);
+                                                             RightType.ReadOnly);
       }
     }
 

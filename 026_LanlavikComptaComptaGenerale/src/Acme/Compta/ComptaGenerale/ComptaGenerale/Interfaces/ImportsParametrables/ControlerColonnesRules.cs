@@ -1869,18 +1869,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                     if (colonneCouranteTheorique.DtMini is object && colonneCouranteTheorique.DtMaxi is object)
                     {
                         //Date hors bornes minimale et maximale
-                        if (DateHelper.IsLessThan(dateTravaillee, colonneCouranteTheorique.DtMini, DateComparisonType.ByDay) || DateHelper.IsGreaterThan(dateTravaillee, colonneCouranteTheorique.DtMaxi, DateComparisonType.ByDay))
+                        if (DateHelper.IsLessThan(dateTravaillee, colonneCouranteTheorique.DtMini, DateComparisonType.DateOnly) || DateHelper.IsGreaterThan(dateTravaillee, colonneCouranteTheorique.DtMaxi, DateComparisonType.DateOnly))
                         {
                             dateHorsBorne = true;
                         }
                     }
                     //Si la borne minimale est renseignée seulement
-                    else if (colonneCouranteTheorique.DtMini is object && DateHelper.IsLessThan(dateTravaillee, colonneCouranteTheorique.DtMini, DateComparisonType.ByDay))
+                    else if (colonneCouranteTheorique.DtMini is object && DateHelper.IsLessThan(dateTravaillee, colonneCouranteTheorique.DtMini, DateComparisonType.DateOnly))
                     {
                         dateHorsBorne = true;
                     }
                     //Si la borne maximale est renseignée seulement
-                    else if (colonneCouranteTheorique.DtMaxi is object && DateHelper.IsGreaterThan(dateTravaillee, colonneCouranteTheorique.DtMaxi, DateComparisonType.ByDay))
+                    else if (colonneCouranteTheorique.DtMaxi is object && DateHelper.IsGreaterThan(dateTravaillee, colonneCouranteTheorique.DtMaxi, DateComparisonType.DateOnly))
                     {
                         dateHorsBorne = true;
                     }

@@ -46,9 +46,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
                 // before a date is entered.
                 if (this.DatePiece.HasValue)
                 {
-                    return Lanlavik.Rights.RightType.Modify;
+                    return Lanlavik.Rights.RightType.Update;
                 }
-                return Lanlavik.Rights.RightType.Access;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
         /// <summary>Gets or sets the value of the Libelle property.</summary>

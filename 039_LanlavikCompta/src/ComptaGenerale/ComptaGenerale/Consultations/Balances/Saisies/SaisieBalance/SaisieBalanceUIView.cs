@@ -137,7 +137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
                 }
                 else
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
             }
         }

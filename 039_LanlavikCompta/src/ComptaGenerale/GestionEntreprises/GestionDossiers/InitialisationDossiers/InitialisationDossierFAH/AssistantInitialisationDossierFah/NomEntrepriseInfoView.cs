@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         #endregion Construction
 
         private void NomEntrepriseInfoViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<NomEntrepriseInfo, NomEntrepriseInfoView> e) {
-            LibelleRighType = RightType.Mandatory;
+            LibelleRighType = RightType.Update;
         }
 
         private void CodeFormeJuridiqueProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<NomEntrepriseInfo, NomEntrepriseInfoView, string> e) {
@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 
         private void LibelleProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<NomEntrepriseInfo, NomEntrepriseInfoView, string> e) {
             if (e.PropertyChangeTrigger == PropertyChangeTrigger.Programmatically) {
-                LibelleRighType = string.IsNullOrEmpty(e.EntityView.Libelle) ? RightType.Mandatory : RightType.Visible;
+                LibelleRighType = string.IsNullOrEmpty(e.EntityView.Libelle) ? RightType.Update : RightType.Update;
             }
         }
 
@@ -71,9 +71,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         public RightType DroitCodeFormeJuridique {
             get {
                 if (!string.IsNullOrWhiteSpace(this.CodeFormeJuridique)) {
-                    return RightType.Visible;
+                    return RightType.Update;
                 } else {
-                    return RightType.Mandatory;
+                    return RightType.Update;
                 }
             }
         }

@@ -73,13 +73,13 @@ namespace Lanlavik
 
             double r1 = x % 19 + 1;
 
-            double r2 = Math.Truncate(x / 100) + 1;
+            double r2 = System.Math.Truncate(x / 100) + 1;
 
-            double r3 = Math.Truncate(3 * r2 / 4) - 12;
+            double r3 = System.Math.Truncate(3 * r2 / 4) - 12;
 
-            double r4 = Math.Truncate((8 * r2 + 5) / 25) - 5;
+            double r4 = System.Math.Truncate((8 * r2 + 5) / 25) - 5;
 
-            double r5 = Math.Truncate(5 * x / 4 - r3 - 10);
+            double r5 = System.Math.Truncate(5 * x / 4 - r3 - 10);
 
             double r6 = (11 * r1 + 20 + r4 - r3) % 30;
 

@@ -255,45 +255,6 @@ namespace Lanlavik
             return result;
         }
 
-        #region Fonctions de System.Math
-
-        // Les fonctions usuelles de System.Math, pour le code des espaces de noms Lanlavik où
-        // « Math » désigne cette classe.
-
-        public static decimal Abs(decimal value) { return System.Math.Abs(value); }
-        public static double Abs(double value) { return System.Math.Abs(value); }
-        public static float Abs(float value) { return System.Math.Abs(value); }
-        public static int Abs(int value) { return System.Math.Abs(value); }
-        public static long Abs(long value) { return System.Math.Abs(value); }
-        public static short Abs(short value) { return System.Math.Abs(value); }
-
-        public static decimal Round(decimal value) { return System.Math.Round(value); }
-        public static decimal Round(decimal value, int decimals) { return System.Math.Round(value, decimals); }
-        public static decimal Round(decimal value, MidpointRounding mode) { return System.Math.Round(value, mode); }
-        public static decimal Round(decimal value, int decimals, MidpointRounding mode) { return System.Math.Round(value, decimals, mode); }
-        public static double Round(double value) { return System.Math.Round(value); }
-        public static double Round(double value, int digits) { return System.Math.Round(value, digits); }
-        public static double Round(double value, MidpointRounding mode) { return System.Math.Round(value, mode); }
-        public static double Round(double value, int digits, MidpointRounding mode) { return System.Math.Round(value, digits, mode); }
-
-        public static double Pow(double x, double y) { return System.Math.Pow(x, y); }
-
-        public static decimal Truncate(decimal value) { return System.Math.Truncate(value); }
-        public static double Truncate(double value) { return System.Math.Truncate(value); }
-
-        public static int Sign(decimal value) { return System.Math.Sign(value); }
-        public static int Sign(double value) { return System.Math.Sign(value); }
-        public static int Sign(int value) { return System.Math.Sign(value); }
-        public static int Sign(long value) { return System.Math.Sign(value); }
-
-        public static decimal Ceiling(decimal value) { return System.Math.Ceiling(value); }
-        public static double Ceiling(double value) { return System.Math.Ceiling(value); }
-
-        public static decimal Floor(decimal value) { return System.Math.Floor(value); }
-        public static double Floor(double value) { return System.Math.Floor(value); }
-
-        #endregion
-
         internal static float FLT_EPSILON = 1.192092896e-07F; //smallest such that 1.0+FLT_EPSILON != 1.0
         internal static double DBL_EPSILON = 2.2204460492503131e-016; /* smallest such that 1.0+DBL_EPSILON != 1.0 */
 

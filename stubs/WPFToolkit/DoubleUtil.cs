@@ -13,7 +13,7 @@ namespace MS.Internal
         {
             if (value1 == value2)
                 return true;
-            double eps = (Math.Abs(value1) + Math.Abs(value2) + 10.0) * DBL_EPSILON;
+            double eps = (System.Math.Abs(value1) + System.Math.Abs(value2) + 10.0) * DBL_EPSILON;
             double delta = value1 - value2;
             return -eps < delta && eps > delta;
         }

@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale
                 {
                     // The step is one unit of the last decimal shown, for example 2 decimals gives
                     // 1 / 10^2 = 0.01.
-                    property.IncrementStep = 1d / Math.Pow(10, (int)ContextDossierCourantHelper.Instance.NombreDecimalesArrondiMontant);
+                    property.IncrementStep = 1d / System.Math.Pow(10, (int)ContextDossierCourantHelper.Instance.NombreDecimalesArrondiMontant);
                 }
                 else
                 {
@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.ComptaGenerale
                 property.FormatText = formatText;
                 if (ContextDossierCourantHelper.Instance.NombreDecimalesArrondiMontant > 0)
                 {
-                    property.IncrementStep = 1d / Math.Pow(10, (int)ContextDossierCourantHelper.Instance.NombreDecimalesArrondiMontant);
+                    property.IncrementStep = 1d / System.Math.Pow(10, (int)ContextDossierCourantHelper.Instance.NombreDecimalesArrondiMontant);
                 }
                 else
                 {
@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale
                 // Zero or negative nbDecimal gives a whole-unit step of 1; 3 gives 0.001.
                 if (nbDecimal > 0)
                 {
-                    property.IncrementStep = 1d / Math.Pow(10, nbDecimal);
+                    property.IncrementStep = 1d / System.Math.Pow(10, nbDecimal);
                 }
                 else
                 {

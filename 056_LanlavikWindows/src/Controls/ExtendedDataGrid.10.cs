@@ -309,7 +309,7 @@ namespace Lanlavik.Windows.Controls
             // A positive wheel delta (scrolling up) moves to the previous row and a negative delta
             // to the next row; only the sign is used, so one notch moves one row whatever its
             // size.
-            var nextRowIndex = rowIndex - Math.Sign(e.Delta);
+            var nextRowIndex = rowIndex - System.Math.Sign(e.Delta);
 
             var itemCount = CountItemsWithoutPlaceHolder();
 
@@ -366,7 +366,7 @@ namespace Lanlavik.Windows.Controls
                 DataGridRow row = ExtendedDataGridUtils.GetRow(this, SelectedIndex);
                 if (row != null)
                 {
-                    int delta = Math.Sign(e.Delta);
+                    int delta = System.Math.Sign(e.Delta);
                     if (GetIsDataGridRowDetailKeyboardFocusWithin(row))
                     {
                         // 1) The focus is within the detail grid.
@@ -655,7 +655,7 @@ namespace Lanlavik.Windows.Controls
                     MouseWheelEventArgs eMouseWheel = e as MouseWheelEventArgs;
                     if (eMouseWheel != null)
                     {
-                        int delta = Math.Sign(eMouseWheel.Delta);
+                        int delta = System.Math.Sign(eMouseWheel.Delta);
                         if (delta > 0) //Roll Up
                         {
                             key = Key.Up;

@@ -180,7 +180,7 @@ namespace Lanlavik.Windows.Controls
 
             // Text starts 22 to the right of the rectangle, past the icon; a 15-high text gives 10
             // - 7 - 4 = -1 as its top.
-            drawingContext.DrawText(textKeyword, new Point(rectangle.Left + 22, Math.Truncate(rectangle.Height / 2) - Math.Truncate(textKeyword.Height / 2) - 4));
+            drawingContext.DrawText(textKeyword, new Point(rectangle.Left + 22, System.Math.Truncate(rectangle.Height / 2) - System.Math.Truncate(textKeyword.Height / 2) - 4));
         }
     }
 }

@@ -131,10 +131,10 @@ namespace Lanlavik.CFGIP.General.Production.Devises
             // Scales the amount so that every allowed decimal becomes an integer digit, e.g.
             // 12.345 with PrecisionPu 2 gives 1234.5, whose fractional part flags one decimal too
             // many.
-            puTempo *= Convert.ToDecimal(Math.Pow(10, devise.PrecisionPu));
+            puTempo *= Convert.ToDecimal(System.Math.Pow(10, devise.PrecisionPu));
             // Any fraction left after scaling means the amount has more decimals than the currency
             // allows; 12.34 with PrecisionPu 2 gives 1234 exactly and passes.
-            if (puTempo - Math.Truncate(puTempo) != 0)
+            if (puTempo - System.Math.Truncate(puTempo) != 0)
             {
                 result.AddError(BusinessErrorKindsCFGIP.DeviseNbDecimalesIncorrect, ApplicationResources.Instance.GetString("CFGIP.General.Production.Devises.ErreursDevise.NbDecimalesIncorrect", montant, devise.Symbole));
             }

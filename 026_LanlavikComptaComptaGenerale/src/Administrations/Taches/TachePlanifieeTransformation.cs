@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches
             {
                 // Splits the minute count back into hours and minutes. Example: 90 gives 1 hour
                 // and 30 minutes.
-                toReturn.FrequenceHeures = (short)(Math.Floor((double)task.MinutesFrequency / 60));
+                toReturn.FrequenceHeures = (short)(System.Math.Floor((double)task.MinutesFrequency / 60));
                 toReturn.FrequenceMinutes = (short)(task.MinutesFrequency - (toReturn.FrequenceHeures * 60));
             }
             //Controle pour savoir quelle date voulu

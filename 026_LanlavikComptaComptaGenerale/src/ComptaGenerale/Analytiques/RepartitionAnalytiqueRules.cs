@@ -237,7 +237,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             {
                 // Only the size of the net movement is split: debit 100 and credit 40 give 60, and
                 // debit 0 with credit 60 also gives 60. A single null side counts as zero.
-                totalARepartir.Montant = Math.Abs(montantDebit.GetValueOrDefault() - montantCredit.GetValueOrDefault());
+                totalARepartir.Montant = System.Math.Abs(montantDebit.GetValueOrDefault() - montantCredit.GetValueOrDefault());
                 if (pourcVentilation.HasValue)
                 {
                     // Applies the breakdown percentage: 60 at 25 % gives 15. Rounding is done only
@@ -250,7 +250,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             {
                 // Quantities are made positive the same way as the amount, so sign never reaches
                 // the split.
-                totalARepartir.Quantite1 = Math.Abs((decimal)quantite1);
+                totalARepartir.Quantite1 = System.Math.Abs((decimal)quantite1);
                 if (pourcVentilation.HasValue)
                 {
                     totalARepartir.Quantite1 = totalARepartir.Quantite1 * (pourcVentilation.GetValueOrDefault() / 100);
@@ -259,7 +259,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             // Quantité 2
             if (quantite2 != null)
             {
-                totalARepartir.Quantite2 = Math.Abs((decimal)quantite2);
+                totalARepartir.Quantite2 = System.Math.Abs((decimal)quantite2);
                 if (pourcVentilation.HasValue)
                 {
                     totalARepartir.Quantite2 = totalARepartir.Quantite2 * (pourcVentilation.GetValueOrDefault() / 100);

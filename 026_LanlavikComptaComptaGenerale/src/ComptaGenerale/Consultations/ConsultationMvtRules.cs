@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 
 			// A null or zero quantity leaves the result null rather than dividing by zero.
 			if (solde != null && totalQuantite != null && totalQuantite != 0)
-				montantPUMoyen = Math.Abs((Decimal)solde / (Decimal)totalQuantite);
+				montantPUMoyen = System.Math.Abs((Decimal)solde / (Decimal)totalQuantite);
 
 			return montantPUMoyen;
 		}

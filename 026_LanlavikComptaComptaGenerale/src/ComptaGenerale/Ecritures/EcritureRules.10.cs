@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 decFourchette = 1 / decFourchette;
             }
 
-            return Math.Abs(montant - montant2) <= decFourchette;
+            return System.Math.Abs(montant - montant2) <= decFourchette;
         }
 
         /// <summary>

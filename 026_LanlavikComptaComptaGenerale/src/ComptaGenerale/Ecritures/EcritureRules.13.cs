@@ -584,7 +584,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     {
       // A null amount counts as correct. The comparison uses the absolute value, so negative
       // amounts are judged by size.
-      return montantDebit == null || Math.Abs(montantDebit.Value) <= toleranceDeviseBase;
+      return montantDebit == null || System.Math.Abs(montantDebit.Value) <= toleranceDeviseBase;
     }
 
     /// <summary>
@@ -595,7 +595,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     /// <returns>si le montant est correct ou pas</returns>
     private static bool EstMontantCreditCorrect(decimal? montantCredit, decimal toleranceDeviseBase)
     {
-      return montantCredit == null || Math.Abs(montantCredit.Value) <= toleranceDeviseBase;
+      return montantCredit == null || System.Math.Abs(montantCredit.Value) <= toleranceDeviseBase;
     }
 
     /// <summary>
@@ -606,7 +606,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     /// <returns>si le montant est correct ou pas</returns>
     private static bool EstMontantDebitDeviseCorrect(decimal? montantDebitDevise, decimal toleranceDevise)
     {
-      return montantDebitDevise == null || Math.Abs(montantDebitDevise.Value) <= toleranceDevise;
+      return montantDebitDevise == null || System.Math.Abs(montantDebitDevise.Value) <= toleranceDevise;
     }
 
     /// <summary>
@@ -617,7 +617,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     /// <returns>si le montant est correct ou pas</returns>
     private static bool EstMontantCreditDeviseCorrect(decimal? montantCreditDevise, decimal toleranceDevise)
     {
-      return montantCreditDevise == null || Math.Abs(montantCreditDevise.Value) <= toleranceDevise;
+      return montantCreditDevise == null || System.Math.Abs(montantCreditDevise.Value) <= toleranceDevise;
     }
     
     /// <summary>

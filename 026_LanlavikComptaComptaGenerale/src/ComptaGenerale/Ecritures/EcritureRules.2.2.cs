@@ -390,7 +390,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                     // The gap is taken as an absolute value and rounded before the
                                     // tolerance check. For example, a theoretical 40 against 39.99
                                     // posted gives 0.01 with 2 decimals.
-                                    decimal soldeCalcul = Math.Abs(montantTheorique - montantReel).ArrondirMontant((int)bResNbDecMontant.Value);
+                                    decimal soldeCalcul = System.Math.Abs(montantTheorique - montantReel).ArrondirMontant((int)bResNbDecMontant.Value);
 
                                     if (!EstMontantDansFourchette(soldeCalcul, decimal.Zero, bResNbDecMontant.Value))
                                     {

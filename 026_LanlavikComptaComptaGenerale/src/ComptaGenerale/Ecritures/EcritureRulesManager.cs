@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // inverserMtDC is true. Otherwise it keeps its sign.
             if (montant < 0 && (inverserMtDC != null) && inverserMtDC.Value)
             {
-                montant = Math.Abs(montant);
+                montant = System.Math.Abs(montant);
                 if (sensMontant == SensMontant.Debit)
                 {
                     sensMontant = SensMontant.Credit;

@@ -230,23 +230,23 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // so any sign stored in the template is lost. Null quantities stay unset.
             if(mouvementModele.Quantite1 !=null)
             {
-                mvt.MvtInfosSaisie.Quantite1 = Math.Abs(mouvementModele.Quantite1.Value);
+                mvt.MvtInfosSaisie.Quantite1 = System.Math.Abs(mouvementModele.Quantite1.Value);
             }
             if(mouvementModele.Quantite2 !=null)
             {
-                mvt.MvtInfosSaisie.Quantite2 = Math.Abs(mouvementModele.Quantite2.Value);
+                mvt.MvtInfosSaisie.Quantite2 = System.Math.Abs(mouvementModele.Quantite2.Value);
             }
             if(mouvementModele.Quantite3 !=null)
             {
-                mvt.MvtInfosSaisie.Quantite3 = Math.Abs(mouvementModele.Quantite3.Value);
+                mvt.MvtInfosSaisie.Quantite3 = System.Math.Abs(mouvementModele.Quantite3.Value);
             }
             if(mouvementModele.Quantite4 !=null)
             {
-                mvt.MvtInfosSaisie.Quantite4 = Math.Abs(mouvementModele.Quantite4.Value);
+                mvt.MvtInfosSaisie.Quantite4 = System.Math.Abs(mouvementModele.Quantite4.Value);
             }
             if(mouvementModele.Quantite5 !=null)
             {
-                mvt.MvtInfosSaisie.Quantite5 =Math.Abs( mouvementModele.Quantite5.Value);
+                mvt.MvtInfosSaisie.Quantite5 =System.Math.Abs( mouvementModele.Quantite5.Value);
             }
             
             // A null or empty account number skips the lookup silently; only a number that cannot

@@ -2720,7 +2720,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       // example, -50 becomes 50, while 50 and 0 are untouched.
       if (echeance.Montant < 0 && inverserMtDCI)
       {
-        echeance.Montant = Math.Abs(echeance.Montant);
+        echeance.Montant = System.Math.Abs(echeance.Montant);
       }
 
       return echeance;

@@ -279,7 +279,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
 				//Le signe de la valeur final est la valeur a donner au mouvement
 				bool sensCredit = valeur >= 0;
-				valeur = Math.Abs(valeur);
+				valeur = System.Math.Abs(valeur);
 
 				// Si pas TVA assujetti ou que le compte n'a pas de TVA
 				if (EquivalenceTVA == null || estAssujettiTVA == false)

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // exact remainder is returned instead: with a total of 10.00 in thirds, the last call
             // gets 3.34, not 3.33. The caller must ask for parts in order, the last one last,
             // since each call lowers the remainder.
-            if (Math.Abs(montantMvtArrondi - this._reste.ArrondirMontant(this._precision)) <= Convert.ToDecimal(Math.Pow(10, -this._precision)))
+            if (System.Math.Abs(montantMvtArrondi - this._reste.ArrondirMontant(this._precision)) <= Convert.ToDecimal(System.Math.Pow(10, -this._precision)))
             {
                 montantMvtArrondi = this._reste;
             }

@@ -721,7 +721,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (soldeTTCEcriture != 0)
             {
                 decimal montantTvaCalcAvecTTC = CalculTVARules.CalculerMontantTVADepuisMontantTTC(soldeTTCEcriture, soldeMontantHT, precisionMontant);
-                if (Math.Abs(montantTvaCalc - montantTvaCalcAvecTTC) <= DonnerEcartAutorise(precisionMontant))
+                if (System.Math.Abs(montantTvaCalc - montantTvaCalcAvecTTC) <= DonnerEcartAutorise(precisionMontant))
                 {
                     montantTvaCalc = montantTvaCalcAvecTTC;
                 }

@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // Allowed gap is ten to the power of minus the amount precision: precision 2 gives
             // 0.01, precision 0 gives 1. The value goes through double before becoming a decimal.
-            return Convert.ToDecimal(Math.Pow(10, -precisionMontant));
+            return Convert.ToDecimal(System.Math.Pow(10, -precisionMontant));
         }
         #endregion ObtenirSoldeTTCEcriture
 

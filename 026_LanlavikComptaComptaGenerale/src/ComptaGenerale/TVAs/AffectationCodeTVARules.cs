@@ -381,14 +381,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     }
                     else
                     {
-                        montantDebit = Math.Abs(solde);
+                        montantDebit = System.Math.Abs(solde);
                     }
 
                     SensMontant sens = EcritureRules.DonnerSensMouvement(montantDebit, montantCredit);
                     // The merged line carries the absolute balance and takes its side from the
                     // sign. If the line cannot be built, the group is left as it was and nothing
                     // is removed.
-                    var resultatMvtFusionne = this._ecritureRulesManager.InitialiserMouvement(this._ecritureEnCours, this._fournisseurDonneesEcriture, premierMvt.MvtInfosBase.CompteId, Math.Abs(solde), sens, true);
+                    var resultatMvtFusionne = this._ecritureRulesManager.InitialiserMouvement(this._ecritureEnCours, this._fournisseurDonneesEcriture, premierMvt.MvtInfosBase.CompteId, System.Math.Abs(solde), sens, true);
                     if (!resultatMvtFusionne.IsSuccess || resultatMvtFusionne.Value == null)
                     {
                         return;

@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     // The bound is on the absolute value, so negative rates down to -999.99 pass
                     // here; the 0 to 100 range is checked separately in VerifierTaux.
-                    if (Math.Abs(taux) > tauxMaxEnValeurAbsolue)
+                    if (System.Math.Abs(taux) > tauxMaxEnValeurAbsolue)
                     {
                         resultat.AddError(BusinessErrorKindsCompta.TVA.TauxTVADansIntervalle, TVAErrorsCodes.TauxTVADansIntervalle, -tauxMaxEnValeurAbsolue, tauxMaxEnValeurAbsolue);
                     }

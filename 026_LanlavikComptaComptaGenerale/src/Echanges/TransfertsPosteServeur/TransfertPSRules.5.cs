@@ -663,7 +663,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
           // The absolute gap must be under 75 minutes. For example, 10:00 against 11:14 is a 74
           // minute gap and counts as identical, but 11:15 does not. A null maj or a null date
           // gives false.
-          retour = (Math.Abs((maj.DateFichier.Value - dateFichier).TotalMinutes) < 75);
+          retour = (System.Math.Abs((maj.DateFichier.Value - dateFichier).TotalMinutes) < 75);
         }
       }
       return retour;

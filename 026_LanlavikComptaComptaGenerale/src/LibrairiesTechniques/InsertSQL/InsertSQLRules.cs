@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.InsertSQL
                     // The division is integer, so it floors before rounding; the result is the
                     // theoretical count rounded down to a multiple of ten. For example 2000/7 =
                     // 285 gives 280; a theoretical count under 10 gives 0.
-                    nbLignesParPage = (int) Math.Round((decimal)(nbLignesTheoriqueParPage / 10), MidpointRounding.AwayFromZero) * 10;
+                    nbLignesParPage = (int) System.Math.Round((decimal)(nbLignesTheoriqueParPage / 10), MidpointRounding.AwayFromZero) * 10;
                 }
             }
 

@@ -84,7 +84,7 @@ public class ConnecteurImmobilisationsWeb : IConnecteurImmobilisationsWeb
     /// </summary>
     private int CalculerNombreDeLots(int totalAssets, int fixedAssetMigrationLotSize)
     {
-        return (int)Math.Ceiling((decimal)totalAssets / fixedAssetMigrationLotSize);
+        return (int)System.Math.Ceiling((decimal)totalAssets / fixedAssetMigrationLotSize);
     }
 
     /// <summary>

@@ -241,14 +241,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.UIRules
             if (ligneStockInterop.Quantite1 != 0)
             {
                 // The unit price is always positive, whatever the sign of the amount or quantity.
-                ligneStockInterop.PrixUnitaireFiscal = Math.Abs(montantValeurFiscale / ligneStockInterop.Quantite1);
+                ligneStockInterop.PrixUnitaireFiscal = System.Math.Abs(montantValeurFiscale / ligneStockInterop.Quantite1);
             }
 
             // When both quantities are non-zero, Quantite2 overwrites the price set from
             // Quantite1. Example: amount -300, Quantite1 10, Quantite2 4 gives 75, not 30.
             if (ligneStockInterop.Quantite2 != 0)
             {
-                ligneStockInterop.PrixUnitaireFiscal = Math.Abs(montantValeurFiscale / ligneStockInterop.Quantite2);
+                ligneStockInterop.PrixUnitaireFiscal = System.Math.Abs(montantValeurFiscale / ligneStockInterop.Quantite2);
             }
             return ligneStockInterop;
         }

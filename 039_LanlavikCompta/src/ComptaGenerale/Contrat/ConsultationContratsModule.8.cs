@@ -609,7 +609,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 						// ListeRadicalNonControle are left out. Signed differences are summed
 						// before the absolute value is taken, so gaps of opposite sign cancel. For
 						// example, +50 and -30 give 20, not 80.
-						ecartColBalance = Math.Abs( Radicaux.Where(r => !ManagerPreferenceContrat.Instance.EntitePreference.ListeRadicalNonControle.Split(';').Contains(r.Code)).Select(r => r.MontantCumulComptabilite - r.MontantCumulContrat).Sum()
+						ecartColBalance = System.Math.Abs( Radicaux.Where(r => !ManagerPreferenceContrat.Instance.EntitePreference.ListeRadicalNonControle.Split(';').Contains(r.Code)).Select(r => r.MontantCumulComptabilite - r.MontantCumulContrat).Sum()
 							);
 					}
 				}
@@ -625,7 +625,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 						// Only the first line of each account is counted, so each account's
 						// regroupement gap enters once, not once per line. A null gap counts as 0.
 						// For example, account A at 10 and account B at -4 give |6| = 6.
-						ecartColRegroupement = Math.Abs(LignesCloture.GroupBy(c => c.Compte).Select(g => g.First().MontantRegroupementEcart ?? 0).Sum()
+						ecartColRegroupement = System.Math.Abs(LignesCloture.GroupBy(c => c.Compte).Select(g => g.First().MontantRegroupementEcart ?? 0).Sum()
 						);
 					}
 				}

@@ -198,7 +198,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 				// A paid amount closer to the planned capital than to the planned total is treated
 				// as capital only. Example: total 1000, capital 800, paid 820 gives 180 > 20.
 				// Capital is then 820 and interest is computed from 1000.
-				if (Math.Abs(TotalRemb.Value - montantPrevu.Value) > Math.Abs(TotalRemb.Value - capitalPrevu.Value))
+				if (System.Math.Abs(TotalRemb.Value - montantPrevu.Value) > System.Math.Abs(TotalRemb.Value - capitalPrevu.Value))
 				{
 					CurrentItem.MontantCapitalRembourse = TotalRemb;
 					montantAjuste = montantPrevu;

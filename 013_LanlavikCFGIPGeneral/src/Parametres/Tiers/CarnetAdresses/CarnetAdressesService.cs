@@ -197,7 +197,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
                 // Page count is rounded up with the same 2000 size as
                 // LireListeCarnetAdresseParBloc, e.g. 4001 entries give 3 calls and an empty list
                 // gives 0.
-                var nombreAppelMobileCarnetAdresse = Convert.ToInt32(Math.Ceiling((double)resultList.Value.Count / 2000d));
+                var nombreAppelMobileCarnetAdresse = Convert.ToInt32(System.Math.Ceiling((double)resultList.Value.Count / 2000d));
                 result.Value = nombreAppelMobileCarnetAdresse;
 
             }

@@ -639,7 +639,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 			}
 			else
 			{
-				importLigne.MontantDebit = Math.Abs(totalMontant);
+				importLigne.MontantDebit = System.Math.Abs(totalMontant);
 			}
 		}
 
@@ -680,7 +680,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 			}
 			else
 			{
-				importLigne.MontantDebitDevise = Math.Abs(totalMontantDevise);
+				importLigne.MontantDebitDevise = System.Math.Abs(totalMontantDevise);
 			}
 		}
 

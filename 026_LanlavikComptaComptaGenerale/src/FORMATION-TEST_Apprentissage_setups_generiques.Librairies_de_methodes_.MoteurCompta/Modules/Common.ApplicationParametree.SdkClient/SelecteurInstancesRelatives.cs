@@ -627,7 +627,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                     // latest period. The absolute value therefore becomes the list index. For
                     // example, absolute rank 0 with rang -1 gives index 1. This matches the cache
                     // only while the reference sits at index 0 of the sorted list.
-                    int valeurIndexAObtenir = Math.Abs(rangAbsolu.Value + rang);
+                    int valeurIndexAObtenir = System.Math.Abs(rangAbsolu.Value + rang);
 
                     var resPeriodes = ObtenirListePeriodesTriees(periodicite, classeMetierId);
                     result.Merge(resPeriodes);

@@ -180,9 +180,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             // and a quantity of -4 gives 4. A null side counts as 0.
             MtQtAnalytique mtQtAnalytique = new MtQtAnalytique()
             {
-                Montant = Math.Abs(ligneMvt.MontantDebit.GetValueOrDefault() - ligneMvt.MontantCredit.GetValueOrDefault()),
-                Quantite1 = Math.Abs(ligneMvt.Quantite1.GetValueOrDefault()),
-                Quantite2 = Math.Abs(ligneMvt.Quantite2.GetValueOrDefault())
+                Montant = System.Math.Abs(ligneMvt.MontantDebit.GetValueOrDefault() - ligneMvt.MontantCredit.GetValueOrDefault()),
+                Quantite1 = System.Math.Abs(ligneMvt.Quantite1.GetValueOrDefault()),
+                Quantite2 = System.Math.Abs(ligneMvt.Quantite2.GetValueOrDefault())
             };
 
             //on recalcule l'affectation signee

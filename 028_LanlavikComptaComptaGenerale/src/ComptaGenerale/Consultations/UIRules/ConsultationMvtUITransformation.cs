@@ -550,7 +550,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                         // the absolute HT amount, as a percentage. For example, a debit of 20 on
                         // an HT amount of 100 gives 100 * 20 / 100 = 20. Lines with no HT amount
                         // or a zero HT amount are skipped, so there is never a division by zero.
-                        ligneConsultation.TauxTVACalc = 100 * Math.Abs(ligneConsultation.MontantDebit.GetValueOrDefault() + ligneConsultation.MontantCredit.GetValueOrDefault()) / Math.Abs(ligneConsultation.MontantHT.Value);
+                        ligneConsultation.TauxTVACalc = 100 * System.Math.Abs(ligneConsultation.MontantDebit.GetValueOrDefault() + ligneConsultation.MontantCredit.GetValueOrDefault()) / System.Math.Abs(ligneConsultation.MontantHT.Value);
                     }
 
                     // Valorisation dans UI des valeurs de consommation uniquement dans le cas d'un chargement de la grille de consultion

@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 // stays null.
                 if (modeAffichage != ModeAffichageSaisieEcriture.DevisePositifOuNegatif)
                 {
-                    mouvementUI.Quantite1 = Math.Abs((Decimal)mvtInfosSaisie.Quantite1);
+                    mouvementUI.Quantite1 = System.Math.Abs((Decimal)mvtInfosSaisie.Quantite1);
                 }
                 else
                 {
@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             {
                 if (modeAffichage != ModeAffichageSaisieEcriture.DevisePositifOuNegatif)
                 {
-                    mouvementUI.Quantite2 = Math.Abs((Decimal)mvtInfosSaisie.Quantite2);
+                    mouvementUI.Quantite2 = System.Math.Abs((Decimal)mvtInfosSaisie.Quantite2);
                 }
                 else
                 {
@@ -247,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             {
                 if (modeAffichage != ModeAffichageSaisieEcriture.DevisePositifOuNegatif)
                 {
-                    mouvementUI.Quantite3 = Math.Abs((Decimal)mvtInfosSaisie.Quantite3);
+                    mouvementUI.Quantite3 = System.Math.Abs((Decimal)mvtInfosSaisie.Quantite3);
                 }
                 else
                 {
@@ -263,7 +263,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             {
                 if (modeAffichage != ModeAffichageSaisieEcriture.DevisePositifOuNegatif)
                 {
-                    mouvementUI.Quantite4 = Math.Abs((Decimal)mvtInfosSaisie.Quantite4);
+                    mouvementUI.Quantite4 = System.Math.Abs((Decimal)mvtInfosSaisie.Quantite4);
                 }
                 else
                 {
@@ -279,7 +279,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             {
                 if (modeAffichage != ModeAffichageSaisieEcriture.DevisePositifOuNegatif)
                 {
-                    mouvementUI.Quantite5 = Math.Abs((Decimal)mvtInfosSaisie.Quantite5);
+                    mouvementUI.Quantite5 = System.Math.Abs((Decimal)mvtInfosSaisie.Quantite5);
                 }
                 else
                 {

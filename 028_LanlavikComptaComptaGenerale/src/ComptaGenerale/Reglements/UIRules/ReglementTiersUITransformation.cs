@@ -129,12 +129,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules
                 // lors d'une écriture sur un compte client création avoir la requete fournit des montants jeux valeurs negatives => on inverse les valeurs -> positives et on permute les colonnes
                 if (montantCredit.HasValue && montantCredit < 0)
                 {
-                    montantDebit = Math.Abs(montantCredit.Value);
+                    montantDebit = System.Math.Abs(montantCredit.Value);
                     montantCredit = null;
                 }
                 else if (montantDebit.HasValue && montantDebit < 0)
                 {
-                    montantCredit = Math.Abs(montantDebit.Value);
+                    montantCredit = System.Math.Abs(montantDebit.Value);
                     montantDebit = null;
                 }
                 echeanceReglementUI.MontantCredit = montantCredit;

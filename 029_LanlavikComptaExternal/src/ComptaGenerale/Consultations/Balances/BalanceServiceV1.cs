@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Consultations.Balances
                                                 // loop below swaps it for the account number. Any
                                                 // account not found by that lookup keeps the Guid
                                                 // text.
-                                                SoldeCompteV1 soldeV1 = new SoldeCompteV1() { Compte = ligneResultat.CompteId.ToString(), TypeSolde = typeSolde, Solde = Math.Abs(montant) };
+                                                SoldeCompteV1 soldeV1 = new SoldeCompteV1() { Compte = ligneResultat.CompteId.ToString(), TypeSolde = typeSolde, Solde = System.Math.Abs(montant) };
                                                 resultat.Value.Add(soldeV1);
                                                 // The Guids are collected so that all accounts load
                                                 // in one call after the reader is drained.

@@ -2526,7 +2526,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             ActualiserOrdreBrancheDansParent(nouvelleBranche);
 
             // On cherche l'ordre dans les descendants du parent de la branche dupliquée
-            ParamBranche branchePrecedente = CurrentEntities.FirstOrDefault(b => b.BrancheParentId.IsEqual(nouvelleBranche.BrancheParentId) && Math.Abs(b.OrdreBrancheDansParent - nouvelleBranche.OrdreBrancheDansParent) == 1);
+            ParamBranche branchePrecedente = CurrentEntities.FirstOrDefault(b => b.BrancheParentId.IsEqual(nouvelleBranche.BrancheParentId) && System.Math.Abs(b.OrdreBrancheDansParent - nouvelleBranche.OrdreBrancheDansParent) == 1);
             if (branchePrecedente == null)
             {
                 // On cherche la branche correspondant au parent

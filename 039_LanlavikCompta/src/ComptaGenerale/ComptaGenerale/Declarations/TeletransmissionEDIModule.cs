@@ -378,8 +378,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
             // The unboxing casts need the values to be boxed decimals: a null or another numeric
             // type throws InvalidCastException. Rounding keeps 2 decimals, with banker's rounding,
             // so 12.345 becomes 12.34.
-            this.ResultatFiscal = Math.Round((decimal)dictionnaireValeurs[this._formuleResultatFiscal],2);
-            this.ResultatComptable = Math.Round((decimal)dictionnaireValeurs[this._formuleResultatComptable],2);
+            this.ResultatFiscal = System.Math.Round((decimal)dictionnaireValeurs[this._formuleResultatFiscal],2);
+            this.ResultatComptable = System.Math.Round((decimal)dictionnaireValeurs[this._formuleResultatComptable],2);
             dictionnaireValeurs.Remove(this._formuleResultatFiscal);
             dictionnaireValeurs.Remove(this._formuleResultatComptable);
         }

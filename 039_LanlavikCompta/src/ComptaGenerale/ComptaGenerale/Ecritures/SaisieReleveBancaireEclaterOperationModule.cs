@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			if (ContextDossierCourantHelper.Instance.NombreDecimalesArrondiMontant > 0)
 			{
 				// The step is one unit of the last decimal place; with 2 decimals it is 0.01.
-				EcriUiEclatementOpReleveBancaireView.MontantProperty.IncrementStep = 1.0 / Math.Pow(10, ContextDossierCourantHelper.Instance.NombreDecimalesArrondiMontant);
+				EcriUiEclatementOpReleveBancaireView.MontantProperty.IncrementStep = 1.0 / System.Math.Pow(10, ContextDossierCourantHelper.Instance.NombreDecimalesArrondiMontant);
 			}
 			else
 			{

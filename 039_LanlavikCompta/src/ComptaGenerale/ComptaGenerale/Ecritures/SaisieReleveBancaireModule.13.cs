@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                         // The side has already been chosen from the sign, so only the absolute
                         // value is written; a negative amount must never reach the amount columns.
-                        montantReleveBancaire = Math.Abs(montantReleveBancaire);
+                        montantReleveBancaire = System.Math.Abs(montantReleveBancaire);
 
                         // Without a VAT code, the whole amount goes into the net column and no VAT
                         // column is touched.

@@ -729,7 +729,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                 // Amounts whose absolute value falls below the threshold are shown as "0" followed
                 // by the currency symbol, without formatting.
-                bool isNumber = !(Math.Abs(soldeTotal) < dependencyProperties.View.precisionDevise);
+                bool isNumber = !(System.Math.Abs(soldeTotal) < dependencyProperties.View.precisionDevise);
 
                 // The amount uses the "N" format with the currency precision. For example, with a
                 // precision of 2, 1234.5 gives "1,234.50" in an English culture, followed by the

@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             // Only the part of the overall progress not yet shown is pushed to the gauge,
             // truncated to a whole step. For example, 7.9 now against 5.2 before gives 2. A
             // negative delta is never applied.
-            int avancee = Convert.ToInt32(Math.Truncate(_context.AvanceeGlobale - _context.AvanceeGlobalePrecedente));
+            int avancee = Convert.ToInt32(System.Math.Truncate(_context.AvanceeGlobale - _context.AvanceeGlobalePrecedente));
 
             switch (_context.EtatTransfertGlobal)
             {

@@ -671,7 +671,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         if (brMontant.IsSuccess)
         {
           // Example: raw value 12345 with 2 decimals gives 123.45.
-          int diviser = Convert.ToInt32(Math.Pow(10, nombreDecimal));
+          int diviser = Convert.ToInt32(System.Math.Pow(10, nombreDecimal));
           montantSortie = brMontant.Value / diviser;
 
           // A positive sign is reported as debit, a negative one as credit.

@@ -257,7 +257,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 ContexteSaisieEcartLettrageUI contexteSaisieEcartLettrage = LettrageUIRules.ConstruireContexteSaisieEcritureEcart(listeMvtALettrerView, TypeEcartLettrage.Règlement, CompteId, out montantRestantALettrer, estEcartReglementGenererParEcartChange: estEcartReglementGenererParEcartChange);
 
                 //On calcule la différence entre la solde du lettrage et l'ecart d'arrondis pour demander confirmation de l'utilisateur
-                decimal montantEcartAValider = Math.Abs(montantRestantALettrer) - Math.Abs(resultat1.Value.MontantEcartReglementManuel ?? 0);
+                decimal montantEcartAValider = System.Math.Abs(montantRestantALettrer) - System.Math.Abs(resultat1.Value.MontantEcartReglementManuel ?? 0);
 
                 var resultat2 = DossierDataProvider.ChargerDeviseEntrepriseCourante(this.DossierId);
                 resultat.Merge(resultat2);
@@ -265,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 // keeps a missing currency from throwing, and the symbol is then left empty. The
                 // amount shown is the tolerance, rounded to the dossier's number of decimals.
                 string messageConfirmation = string.Format(CultureInfo.CurrentUICulture, ConsultationGLUIRules.ObtenirResource("LettrageEcartConfirmationMontantFmt"),
-                    string.Format(CultureInfo.CurrentUICulture, "{0:" + FormatsHelper.AjouterDecimalesDansFormatText(FormatsHelper.FormatTextMontantPartieEntiere, (int)DossierCourant.NombreDecimalesArrondiMontant) + "}", Math.Abs(resultat1.Value.MontantEcartReglementManuel ?? 0)), resultat2.Value?.Symbole);
+                    string.Format(CultureInfo.CurrentUICulture, "{0:" + FormatsHelper.AjouterDecimalesDansFormatText(FormatsHelper.FormatTextMontantPartieEntiere, (int)DossierCourant.NombreDecimalesArrondiMontant) + "}", System.Math.Abs(resultat1.Value.MontantEcartReglementManuel ?? 0)), resultat2.Value?.Symbole);
                 // Failing to load the company currency blocks the gap entry even though only the
                 // message uses it.
                 if (resultat.IsSuccess)

@@ -407,7 +407,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
             if (nbItem > 1 && ListeCommentaire.CurrentItem.Commentaire.DroitSaisie != RightType.ReadOnly)
             {
                 int position = ListeCommentaire.CurrentItem.Commentaire.NoOrdre.Value;
-                if (Math.Abs(pas) == 1 && pas < nbItem && (pas > 0 ? position < nbItem : position > 1))
+                if (System.Math.Abs(pas) == 1 && pas < nbItem && (pas > 0 ? position < nbItem : position > 1))
                 {
 
                     CompteCommentairePeriodeView commentaire1 = ListeCommentaire.Where(commentaire => commentaire.Commentaire.NoOrdre == position + pas).FirstOrDefault();

@@ -158,7 +158,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
       {
         if (Quantite1.GetValueOrDefault() != 0)
         {
-          return Math.Abs((MontantDebit.GetValueOrDefault() - MontantCredit.GetValueOrDefault()) / Quantite1.GetValueOrDefault());
+          return System.Math.Abs((MontantDebit.GetValueOrDefault() - MontantCredit.GetValueOrDefault()) / Quantite1.GetValueOrDefault());
         }
         else
         {
@@ -179,7 +179,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
       {
         if (Quantite2.GetValueOrDefault() != 0)
         {
-          return Math.Abs((MontantDebit.GetValueOrDefault() - MontantCredit.GetValueOrDefault()) / Quantite2.GetValueOrDefault());
+          return System.Math.Abs((MontantDebit.GetValueOrDefault() - MontantCredit.GetValueOrDefault()) / Quantite2.GetValueOrDefault());
         }
         else
         {

@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             double pas = 1;
             if (nbDecimale > 0)
             {
-                pas = 1 / Math.Pow(10, nbDecimale);
+                pas = 1 / System.Math.Pow(10, nbDecimale);
             }
             return pas;
         }

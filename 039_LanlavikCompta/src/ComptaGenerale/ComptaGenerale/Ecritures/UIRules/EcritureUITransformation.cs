@@ -881,7 +881,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     if (EstRepriseMontantTVACalculeNecessaire(cumulTVA, montantTVACalcule, precisionDevise))
                     {
                         //le montant de TVa doit etre affecté au montant de TVA. le signe du montant calculé dépend du sens du montant HT
-                        decimal absoluefMontantTVA = Math.Abs(montantTVACalcule);
+                        decimal absoluefMontantTVA = System.Math.Abs(montantTVACalcule);
                         // Ordinary VAT goes to debit when HT is positive or zero. Reverse-charge
                         // VAT goes to debit when HT is negative, because its computed amount was
                         // negated.
@@ -940,13 +940,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         /// is strictly greater than one unit of the last decimal. A one-cent gap at precision 2 is
         /// kept as entered.
         /// </summary>
-        private static bool EstRepriseMontantTVACalculeNecessaire(decimal? cumulTVA, decimal montantTVACalcule, short precisionDevise) => cumulTVA == null || (Math.Abs((decimal)cumulTVA - montantTVACalcule) > ObtenirArrondiMontant(precisionDevise));
+        private static bool EstRepriseMontantTVACalculeNecessaire(decimal? cumulTVA, decimal montantTVACalcule, short precisionDevise) => cumulTVA == null || (System.Math.Abs((decimal)cumulTVA - montantTVACalcule) > ObtenirArrondiMontant(precisionDevise));
 
         /// <summary>
         /// One unit of the last decimal place: precision 2 gives 0.01 and precision 0 gives 1. The
         /// double round trip is exact enough for small precisions.
         /// </summary>
-        private static decimal ObtenirArrondiMontant(short precisionDevise) => (decimal)((double)1 / Math.Pow(10.0, precisionDevise));
+        private static decimal ObtenirArrondiMontant(short precisionDevise) => (decimal)((double)1 / System.Math.Pow(10.0, precisionDevise));
         #endregion
     }
 }

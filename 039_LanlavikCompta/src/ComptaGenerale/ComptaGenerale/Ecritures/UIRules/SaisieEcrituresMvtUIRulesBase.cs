@@ -261,7 +261,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             BusinessResult result = new BusinessResult();
             // Magnitudes are compared so the check works for negative amounts too. When either
             // value is missing, the check is skipped.
-            if (montantTVA.HasValue && montantHT.HasValue && Math.Abs(montantTVA.Value) > Math.Abs(montantHT.Value))
+            if (montantTVA.HasValue && montantHT.HasValue && System.Math.Abs(montantTVA.Value) > System.Math.Abs(montantHT.Value))
             {
                 result.AddError(BusinessErrorKindsCompta.Ecriture.ErreurTVA, "ComptaGenerale.Ecritures.EcrituresErrors.MontantRecapTVASuperieurHT");
             }
@@ -284,7 +284,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     montant = montantCredit;
                 }
 
-                if (montant.HasValue && montantTVAProprose.HasValue && Math.Abs(montantTVAProprose.Value) > Math.Abs(montant.Value))
+                if (montant.HasValue && montantTVAProprose.HasValue && System.Math.Abs(montantTVAProprose.Value) > System.Math.Abs(montant.Value))
                 {
                     result.AddError(BusinessErrorKindsCompta.Ecriture.ErreurTVA, "ComptaGenerale.Ecritures.EcrituresErrors.MontantTVASuperieurHT");
                 }

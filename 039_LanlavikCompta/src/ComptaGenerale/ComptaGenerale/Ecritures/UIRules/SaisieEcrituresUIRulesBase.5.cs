@@ -163,11 +163,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules {
         private static void CompleterMouvementUIQuantite(MouvementUI mouvementUI, MouvementModele mvtModele) {
             // Quantities are stored as absolute values, so a negative template quantity such as -3
             // becomes 3. Null quantities leave the line's value unchanged.
-            if (mvtModele.Quantite1.HasValue) mouvementUI.Quantite1 = Math.Abs(mvtModele.Quantite1.Value);
-            if (mvtModele.Quantite2.HasValue) mouvementUI.Quantite2 = Math.Abs(mvtModele.Quantite2.Value);
-            if (mvtModele.Quantite3.HasValue) mouvementUI.Quantite3 = Math.Abs(mvtModele.Quantite3.Value);
-            if (mvtModele.Quantite4.HasValue) mouvementUI.Quantite4 = Math.Abs(mvtModele.Quantite4.Value);
-            if (mvtModele.Quantite5.HasValue) mouvementUI.Quantite5 = Math.Abs(mvtModele.Quantite5.Value);
+            if (mvtModele.Quantite1.HasValue) mouvementUI.Quantite1 = System.Math.Abs(mvtModele.Quantite1.Value);
+            if (mvtModele.Quantite2.HasValue) mouvementUI.Quantite2 = System.Math.Abs(mvtModele.Quantite2.Value);
+            if (mvtModele.Quantite3.HasValue) mouvementUI.Quantite3 = System.Math.Abs(mvtModele.Quantite3.Value);
+            if (mvtModele.Quantite4.HasValue) mouvementUI.Quantite4 = System.Math.Abs(mvtModele.Quantite4.Value);
+            if (mvtModele.Quantite5.HasValue) mouvementUI.Quantite5 = System.Math.Abs(mvtModele.Quantite5.Value);
         }
 
         /// <summary>

@@ -541,11 +541,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules
             // balance fills Debit, which is 0 when the lines already balance.
             if (soldeRetour > decimal.Zero)
             {
-                contexte.Credit = Math.Abs(soldeRetour);
+                contexte.Credit = System.Math.Abs(soldeRetour);
             }
             else
             {
-                contexte.Debit = Math.Abs(soldeRetour);
+                contexte.Debit = System.Math.Abs(soldeRetour);
             }
 
             return contexte;

@@ -102,13 +102,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules
 				{
 					// A credit target takes priority over a debit target. For example, a target of
 					// 100 with 80 reconciled on credit gives a gap of 20.
-					decRetour = Math.Abs((rapprochementView.SoldeCreditAObtenir.Value - rapprochementView.SoldeCreditPointe.Value));
+					decRetour = System.Math.Abs((rapprochementView.SoldeCreditAObtenir.Value - rapprochementView.SoldeCreditPointe.Value));
 				}
 				else if (rapprochementView.SoldeDebitPointe.HasValue)
 				{
 					// A debit-side reconciled amount counts against a credit target: a target of
 					// 100 with 30 on debit gives 130.
-					decRetour = Math.Abs((rapprochementView.SoldeCreditAObtenir.Value + rapprochementView.SoldeDebitPointe.Value));
+					decRetour = System.Math.Abs((rapprochementView.SoldeCreditAObtenir.Value + rapprochementView.SoldeDebitPointe.Value));
 				}
 			}
 			else

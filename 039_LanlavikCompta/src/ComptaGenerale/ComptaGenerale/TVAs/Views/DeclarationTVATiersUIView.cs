@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
                 decimal montantTTC = CalculerMtTTC();
                 if (montantTTC < 0M)
                 {
-                    return Math.Abs(montantTTC);
+                    return System.Math.Abs(montantTTC);
                 }
                 return null;
             }

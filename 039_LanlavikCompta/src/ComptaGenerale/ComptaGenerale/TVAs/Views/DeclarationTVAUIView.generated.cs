@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views {
         {
             get
             {
-                return Math.Abs(MontantSoldeRecap).ToStringMontantFormate();
+                return System.Math.Abs(MontantSoldeRecap).ToStringMontantFormate();
             }
         }
 

@@ -721,7 +721,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     {
                         // A relative period of 2 is written as "(P+2)", and a period of -3 as
                         // "(P-3)". A period of zero writes nothing.
-                        AjouterChaine("(P" + (noeudInstance.PeriodeRelative > 0 ? "+" : "-") + Math.Abs(noeudInstance.PeriodeRelative) + ")");
+                        AjouterChaine("(P" + (noeudInstance.PeriodeRelative > 0 ? "+" : "-") + System.Math.Abs(noeudInstance.PeriodeRelative) + ")");
                     }
                 }
             }
@@ -771,7 +771,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 AjouterChaine("." + brRelationClasseMetierParametrage.Libelle);
                 if (noeudInstanceParRelation.PeriodeRelative != 0)
                 {
-                    AjouterChaine("(P" + (noeudInstanceParRelation.PeriodeRelative > 0 ? "+" : "-") + Math.Abs(noeudInstanceParRelation.PeriodeRelative) + ")");
+                    AjouterChaine("(P" + (noeudInstanceParRelation.PeriodeRelative > 0 ? "+" : "-") + System.Math.Abs(noeudInstanceParRelation.PeriodeRelative) + ")");
                 }
             }
         }

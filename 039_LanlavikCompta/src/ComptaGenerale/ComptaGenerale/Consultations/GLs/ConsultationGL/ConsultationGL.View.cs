@@ -92,9 +92,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consul
                 {
                     if (soldePointes < 0)
                     {
-                        return Math.Abs((decimal)soldePointes).ToStringMontantFormate() + " C";
+                        return System.Math.Abs((decimal)soldePointes).ToStringMontantFormate() + " C";
                     }
-                    return Math.Abs((decimal)soldePointes).ToStringMontantFormate() + " D";
+                    return System.Math.Abs((decimal)soldePointes).ToStringMontantFormate() + " D";
                 }
                 return string.Empty;
             }

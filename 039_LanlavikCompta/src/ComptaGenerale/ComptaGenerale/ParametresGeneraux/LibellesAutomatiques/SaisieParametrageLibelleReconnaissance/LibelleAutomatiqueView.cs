@@ -58,8 +58,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
             if (nombreDecimalesArrondiMontant > 0)
             {
-                MontantMiniProperty.IncrementStep = 1 / Math.Pow(10, nombreDecimalesArrondiMontant);
-                MontantMaxiProperty.IncrementStep = 1 / Math.Pow(10, nombreDecimalesArrondiMontant);
+                MontantMiniProperty.IncrementStep = 1 / System.Math.Pow(10, nombreDecimalesArrondiMontant);
+                MontantMaxiProperty.IncrementStep = 1 / System.Math.Pow(10, nombreDecimalesArrondiMontant);
             }
             else
             {

@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
             if (ContextDossierCourantHelper.Instance.NombreDecimalesArrondiMontant > 0)
             {
-                MontantFixeProperty.IncrementStep = 1 / Math.Pow(10, (double)ContextDossierCourantHelper.Instance.NombreDecimalesArrondiMontant);
+                MontantFixeProperty.IncrementStep = 1 / System.Math.Pow(10, (double)ContextDossierCourantHelper.Instance.NombreDecimalesArrondiMontant);
             }
             else
             {

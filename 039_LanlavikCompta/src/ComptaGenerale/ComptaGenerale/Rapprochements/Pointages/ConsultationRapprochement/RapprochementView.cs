@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
 				{
 					// The debit column shows the amount without its sign, e.g. a pointed balance
 					// of -150.00 displays as 150.00 in debit and nothing in credit.
-					soldePointe = Math.Abs(soldePointe.Value);
+					soldePointe = System.Math.Abs(soldePointe.Value);
 				};
 
 				return soldePointe;

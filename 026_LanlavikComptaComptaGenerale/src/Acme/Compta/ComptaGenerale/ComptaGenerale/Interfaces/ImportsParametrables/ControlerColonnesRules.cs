@@ -1304,18 +1304,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 // now carries the sign.
                 if (montantLu < 0)
                 {
-                    infoStructurees.MontantCredit = Math.Abs(montantLu);
+                    infoStructurees.MontantCredit = System.Math.Abs(montantLu);
                     infoStructurees.MontantDebit = null;
                 }
                 else
                 {
                     infoStructurees.MontantCredit = null;
-                    infoStructurees.MontantDebit = Math.Abs(montantLu);
+                    infoStructurees.MontantDebit = System.Math.Abs(montantLu);
                 }
 
                 if (infoStructurees.MontantTva is object)
                 {
-                    infoStructurees.MontantTva = Math.Abs((decimal)infoStructurees.MontantTva);
+                    infoStructurees.MontantTva = System.Math.Abs((decimal)infoStructurees.MontantTva);
                 }
             }
         }
@@ -1331,17 +1331,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 if (montantLu < 0)
                 {
                     infoStructurees.MontantCredit = null;
-                    infoStructurees.MontantDebit = Math.Abs(montantLu);
+                    infoStructurees.MontantDebit = System.Math.Abs(montantLu);
                 }
                 else
                 {
-                    infoStructurees.MontantCredit = Math.Abs(montantLu);
+                    infoStructurees.MontantCredit = System.Math.Abs(montantLu);
                     infoStructurees.MontantDebit = null;
                 }
 
                 if (infoStructurees.MontantTva is object)
                 {
-                    infoStructurees.MontantTva = Math.Abs((decimal)infoStructurees.MontantTva);
+                    infoStructurees.MontantTva = System.Math.Abs((decimal)infoStructurees.MontantTva);
                 }
             }
         }
@@ -1432,13 +1432,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 // amount is not changed.
                 if (montantLu < 0)
                 {
-                    infoStructurees.MontantCreditDevise = Math.Abs(montantLu);
+                    infoStructurees.MontantCreditDevise = System.Math.Abs(montantLu);
                     infoStructurees.MontantDebitDevise = null;
                 }
                 else
                 {
                     infoStructurees.MontantCreditDevise = null;
-                    infoStructurees.MontantDebitDevise = Math.Abs(montantLu);
+                    infoStructurees.MontantDebitDevise = System.Math.Abs(montantLu);
                 }
             }
         }
@@ -1452,11 +1452,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 if (montantLu < 0)
                 {
                     infoStructurees.MontantCreditDevise = null;
-                    infoStructurees.MontantDebitDevise = Math.Abs(montantLu);
+                    infoStructurees.MontantDebitDevise = System.Math.Abs(montantLu);
                 }
                 else
                 {
-                    infoStructurees.MontantCreditDevise = Math.Abs(montantLu);
+                    infoStructurees.MontantCreditDevise = System.Math.Abs(montantLu);
                     infoStructurees.MontantDebitDevise = null;
                 }
             }

@@ -13,13 +13,13 @@ namespace Lanlavik.CFGIP.Common
     /// La description du fournisseur de données.
     /// </summary>
     //- Position:PropertyDescriptionCache
-    public static BusinessDataProviderDescription<PerimetreDataProvider> DefaultDescription = new BusinessDataProviderDescription<PerimetreDataProvider>(ObjectScope.Singleton);
+    public static BusinessDataProviderDescription<PerimetreDataProvider> DefaultDescription = new BusinessDataProviderDescription<PerimetreDataProvider>(ObjectScope.Application);
     //+
     /// <summary>
     /// La description du cache des périmètres.
     /// </summary>
     //- Description:PropertyDescriptionCache
-    private static CacheDescription<Guid, Perimetre> _perimetreCacheDescription = new CacheDescription<Guid, Perimetre>(ObjectScope.Singleton);
+    private static CacheDescription<Guid, Perimetre> _perimetreCacheDescription = new CacheDescription<Guid, Perimetre>(ObjectScope.Application);
     //+
 
     /// <summary>

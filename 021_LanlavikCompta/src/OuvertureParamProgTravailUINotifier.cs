@@ -31,7 +31,7 @@ namespace Lanlavik.Compta
                 if (_description == null)
                 {
                     // Domain scope, with plain EventArgs because the notification carries no data.
-                    _description = new ObjectDescription<UINotifier<EventArgs>>(ObjectScope.Domain);
+                    _description = new ObjectDescription<UINotifier<EventArgs>>(ObjectScope.Context);
                 }
                 return _description;
             }

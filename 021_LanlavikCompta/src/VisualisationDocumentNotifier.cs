@@ -80,7 +80,7 @@ namespace Lanlavik.Compta
                 if (_description == null)
                 {
                     // Domain scope: the description is scoped per domain, not one per process.
-                    _description = new ObjectDescription<UINotifier<VisualisationDocumentEventArgs>>(ObjectScope.Domain);
+                    _description = new ObjectDescription<UINotifier<VisualisationDocumentEventArgs>>(ObjectScope.Context);
                 }
                 return _description;
             }

@@ -48,7 +48,7 @@ namespace Lanlavik.Windows
             ObjectDescriptionHelper.RegisterDescription<UIContextPresenter<TSelf>>(_applicationDescription);
 
             // Creation de la description instanciant un objet par contexte utilisateur    
-            _contextDescription = new UIContextDescription<TSelf>(ObjectScope.Contextual);
+            _contextDescription = new UIContextDescription<TSelf>(ObjectScope.Context);
             ObjectDescriptionHelper.RegisterDescription<UIContextPresenter<TSelf>>(_contextDescription);
         }
         #endregion

@@ -36,7 +36,7 @@ namespace Lanlavik.Windows
             where TContextType : UIContextBase<TContextType>, new()
         {
             IObjectDescription<UIContextPresenter<TContextType>> description;
-            description = ObjectDescriptionHelper.GetDescription<UIContextPresenter<TContextType>>(ObjectScope.ApplicationDomain);
+            description = ObjectDescriptionHelper.GetDescription<UIContextPresenter<TContextType>>(ObjectScope.Application);
             
             // This returns null when no description exists for the presenter of this context type.
             return description == null
@@ -221,7 +221,7 @@ namespace Lanlavik.Windows
             contextClone.Freeze();
 
             _context
-                .InstanceFor<UIContextPresenter<TContextType>>(ObjectDescriptionHelper.GetDescription<UIContextPresenter<TContextType>>(ObjectScope.ApplicationDomain))
+                .InstanceFor<UIContextPresenter<TContextType>>(ObjectDescriptionHelper.GetDescription<UIContextPresenter<TContextType>>(ObjectScope.Application))
                 .Context = contextClone;
 
             // The flag is set only after the new context is stored.

@@ -11,9 +11,9 @@ namespace Lanlavik.CFGIP.Common.BusinessDataProvider
     {
         /// <summary>
         /// An expression-bodied property, read again on every access; its value is
-        /// ObjectScope.ApplicationScope, so every description built from it is application-wide.
+        /// ObjectScope.Application, so every description built from it is application-wide.
         /// </summary>
-        protected static ObjectScope Scope => ObjectScope.ApplicationScope;
+        protected static ObjectScope Scope => ObjectScope.Application;
 
         public BusinessDataProviderApplicationBase() {}
 		/// <summary>

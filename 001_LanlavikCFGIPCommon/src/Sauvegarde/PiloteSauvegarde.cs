@@ -12,7 +12,7 @@ namespace Lanlavik.CFGIP.Common.Sauvegarde
     /// Description du pilote sauvegarde
     /// </summary>
     //- Position:PropertyDescriptionCache
-    public static readonly ObjectDescription<PiloteSauvegarde> DefaultDescription = new ObjectDescription<PiloteSauvegarde>(ObjectScope.Singleton);
+    public static readonly ObjectDescription<PiloteSauvegarde> DefaultDescription = new ObjectDescription<PiloteSauvegarde>(ObjectScope.Application);
     //+
 
     /// <summary>

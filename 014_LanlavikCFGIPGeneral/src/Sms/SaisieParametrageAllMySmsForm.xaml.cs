@@ -9,7 +9,7 @@ namespace Lanlavik.CFGIP.General.Sms
     /// <summary>
     /// Formulaire de saisie du module <see cref="SaisieParametrageAllMySmsModule"/>.
     /// </summary>
-    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.ProxyCreatedOnFly, "Ne peux pas s'ouvrir sans la fenêtre parente de paramétrage des SMS")]
+    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.Ignored, "Ne peux pas s'ouvrir sans la fenêtre parente de paramétrage des SMS")]
     public partial class SaisieParametrageAllMySmsForm
     {
         /// <summary>

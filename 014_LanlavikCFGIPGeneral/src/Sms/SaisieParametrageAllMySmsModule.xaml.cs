@@ -46,7 +46,7 @@ namespace Lanlavik.CFGIP.General.Sms
         }
         #endregion
 
-        public static readonly ObjectDescription<SaisieParametrageAllMySmsModule> Description = new ObjectDescription<SaisieParametrageAllMySmsModule>(ObjectScope.Transient);
+        public static readonly ObjectDescription<SaisieParametrageAllMySmsModule> Description = new ObjectDescription<SaisieParametrageAllMySmsModule>(ObjectScope.Local);
 
 
         #region ISaisieParametragesSmsDetailModule

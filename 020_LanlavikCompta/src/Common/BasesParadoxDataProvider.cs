@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.Common
         /// <summary>
         /// Shared scope, so every caller reads and clears the same cache.
         /// </summary>
-        private static BusinessDataProviderDescription<BasesParadoxDataProvider> _description = new BusinessDataProviderDescription<BasesParadoxDataProvider>(ObjectScope.Shared);
+        private static BusinessDataProviderDescription<BasesParadoxDataProvider> _description = new BusinessDataProviderDescription<BasesParadoxDataProvider>(ObjectScope.Application);
 
         public static BusinessDataProviderDescription<BasesParadoxDataProvider> Description
         {
@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.Common
         /// Cache contenant la liste des bases paradox (communes et privees).
         /// Permet de ne pas recharger les bases une fois modifie a chaque rafraichissement
         /// </remarks>
-        private readonly CacheDescription<string, InfosBase> _cacheDescription = new CacheDescription<string, InfosBase>(ObjectScope.Shared);
+        private readonly CacheDescription<string, InfosBase> _cacheDescription = new CacheDescription<string, InfosBase>(ObjectScope.Application);
 
         private Cache<string, InfosBase> CacheListeBasesParadox
         {

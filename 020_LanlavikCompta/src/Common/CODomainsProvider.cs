@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.Common
         /// <summary>
         /// Description du fournisseur de bases de données
         /// </summary>
-        public readonly static ObjectDescription<CODomainsProvider> Description = new ObjectDescription<CODomainsProvider>(ObjectScope.Shared);
+        public readonly static ObjectDescription<CODomainsProvider> Description = new ObjectDescription<CODomainsProvider>(ObjectScope.Application);
         #endregion
 
 

@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         /// <summary>
         /// Description du cache.
         /// </summary>
-        private static CacheDescription<string, Dictionnaire> _cacheDescription = new CacheDescription<string, Dictionnaire>(ObjectScope.Instance);
+        private static CacheDescription<string, Dictionnaire> _cacheDescription = new CacheDescription<string, Dictionnaire>(ObjectScope.Private);
 
         #endregion
 

@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         static ElementVariableListeQueryDataProvider()
         {
             //Initialisation du cache
-            Description.QueryCacheDescription = new QueryCacheDescription<string, ElementListeVariable, ElementListeVariableFiltre>(ObjectScope.Instance);
+            Description.QueryCacheDescription = new QueryCacheDescription<string, ElementListeVariable, ElementListeVariableFiltre>(ObjectScope.Private);
 
             //On dit comment le cache doit réconcilier les valeurs entre elle.
             Description.QueryCacheDescription.AreEqualsEvent += QueryCacheDescription_AreEqualsEvent;

@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
     /// <summary>
     /// Description du cache local des variables
     /// </summary>
-    private static CacheDescription<System.String, TypeListeVariable> _CacheDescription = new CacheDescription<string, TypeListeVariable>(ObjectScope.Shared);
+    private static CacheDescription<System.String, TypeListeVariable> _CacheDescription = new CacheDescription<string, TypeListeVariable>(ObjectScope.Application);
 
     /// <summary>
     /// La description du cache utilisé par ce provider.

@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
         /// Default description to build this type of business data provider.
         /// </summary>
         private static BusinessDataProviderDescription<FournisseurDonneesEchanges> _defaultDescription =
-            new BusinessDataProviderDescription<FournisseurDonneesEchanges>(ObjectScope.Exclusive);
+            new BusinessDataProviderDescription<FournisseurDonneesEchanges>(ObjectScope.Private);
 
         #endregion
 

@@ -12,9 +12,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises
     /// </summary>
     public class EntrepriseContextDataProvider : BusinessDataProviderBase
     {
-        public static BusinessDataProviderDescription<EntrepriseContextDataProvider> Description { get; } = new BusinessDataProviderDescription<EntrepriseContextDataProvider>(ObjectScope.Global);
+        public static BusinessDataProviderDescription<EntrepriseContextDataProvider> Description { get; } = new BusinessDataProviderDescription<EntrepriseContextDataProvider>(ObjectScope.Application);
 
-        private static CacheDescription<Guid, Entreprise> _entrepriseCacheDescription = new CacheDescription<Guid, Entreprise>(ObjectScope.Global);
+        private static CacheDescription<Guid, Entreprise> _entrepriseCacheDescription = new CacheDescription<Guid, Entreprise>(ObjectScope.Application);
         private Cache<Guid, Entreprise> EntrepriseCache => InstanceFor(_entrepriseCacheDescription);
 
         public BusinessResult<Entreprise> ChargerEntrepriseParId(Guid entrepriseId)

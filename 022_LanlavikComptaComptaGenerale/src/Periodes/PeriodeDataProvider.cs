@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
     {
         #region Constantes
 
-        private static BusinessDataProviderDescription<PeriodeDataProvider> _description = new BusinessDataProviderDescription<PeriodeDataProvider>(ObjectScope.Instance);
+        private static BusinessDataProviderDescription<PeriodeDataProvider> _description = new BusinessDataProviderDescription<PeriodeDataProvider>(ObjectScope.Private);
 
         /// <summary>
         /// Gets la description de fournisseur de données des Period.
@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
             get { return _description; }
         }
 
-        private static ParalleleFullCacheDescription<Guid, Periode, Guid> _periodeParalleleFullCacheDescription = new ParalleleFullCacheDescription<Guid, Periode, Guid>(ObjectScope.Instance, ChargerListePeriodeParalleleFullCache);
+        private static ParalleleFullCacheDescription<Guid, Periode, Guid> _periodeParalleleFullCacheDescription = new ParalleleFullCacheDescription<Guid, Periode, Guid>(ObjectScope.Private, ChargerListePeriodeParalleleFullCache);
         
         /// <summary>
         /// Cache parallèle pour la liste des Periodes

@@ -34,10 +34,10 @@ namespace Lanlavik.Compta.ComptaGenerale
     public class ContextDossierCourant : DescriptableObjectContextOwnerBase
     {
         /// <summary>
-        /// Declared with ObjectScope.Dossier, so one description serves the whole class and
+        /// Declared with ObjectScope.Context, so one description serves the whole class and
         /// instances are created per client file.
         /// </summary>
-        private static readonly ObjectDescription<ContextDossierCourant> _description = new ObjectDescription<ContextDossierCourant>(ObjectScope.Dossier);
+        private static readonly ObjectDescription<ContextDossierCourant> _description = new ObjectDescription<ContextDossierCourant>(ObjectScope.Context);
 
         /// <summary>
         /// Description de l'objet de données.

@@ -10,7 +10,7 @@ namespace Lanlavik.Progiciel.Authentication
         /// token store from TokensContextAccessor.
         /// </summary>
         internal static ObjectDescription<ClientTokensContext> Description
-            = new ObjectDescription<ClientTokensContext>(ObjectScope.Instance);
+            = new ObjectDescription<ClientTokensContext>(ObjectScope.Private);
 
         private readonly TokensContext _tokensContext = TokensContextAccessor.Instance.TokensContext;
 

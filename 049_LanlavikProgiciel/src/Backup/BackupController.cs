@@ -25,7 +25,7 @@ namespace Lanlavik.Progiciel.Backup
         /// <summary>
         /// Description global du composant.
         /// </summary>
-        public static readonly IObjectDescription<BackupController> Description = new ObjectDescription<BackupController>(ObjectScope.Instance);
+        public static readonly IObjectDescription<BackupController> Description = new ObjectDescription<BackupController>(ObjectScope.Private);
 
         #region Private member
 

@@ -32,7 +32,7 @@ namespace Lanlavik.Progiciel.Backup
         /// </summary>
         [SuppressMessage("Microsoft.Usage", "CA2211:NonConstantFieldsShouldNotBeVisible", Justification = "Reviewed.")]
         [SuppressMessage("Microsoft.Naming", "CA1721:PropertyNamesShouldNotMatchGetMethods", Justification = "As the same name.")]
-        public static readonly ObjectDescription<BackupDataProvider> Description = new ObjectDescription<BackupDataProvider>(ObjectScope.Singleton);
+        public static readonly ObjectDescription<BackupDataProvider> Description = new ObjectDescription<BackupDataProvider>(ObjectScope.Application);
         #endregion
 
         #region Properties

@@ -28,7 +28,7 @@ namespace Lanlavik.Progiciel.Backup
         /// <summary>
         /// Description of the controller
         /// </summary>
-        public static readonly IObjectDescription<CommandLineBackupController> Description = new ObjectDescription<CommandLineBackupController>(ObjectScope.Singleton);
+        public static readonly IObjectDescription<CommandLineBackupController> Description = new ObjectDescription<CommandLineBackupController>(ObjectScope.Application);
 
         private IBackupProcessMonitor _processMonitor;
 

@@ -30,6 +30,6 @@ namespace Lanlavik.Progiciel.Configuration
 		/// <summary>
 		/// Description of ApplicationRadicalProvider.
 		/// </summary>
-		public static readonly ObjectDescription<ApplicationRadicalProvider> Description = new ObjectDescription<ApplicationRadicalProvider>(ObjectScope.Scoped);
+		public static readonly ObjectDescription<ApplicationRadicalProvider> Description = new ObjectDescription<ApplicationRadicalProvider>(ObjectScope.Context);
 	}
 }

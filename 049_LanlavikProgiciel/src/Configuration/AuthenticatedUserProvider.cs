@@ -31,6 +31,6 @@ namespace Lanlavik.Progiciel.Configuration
 		/// <summary>
 		/// Description of AuthenticatedUserProvider.
 		/// </summary>
-		public static readonly ObjectDescription<AuthenticatedUserProvider> Description = new ObjectDescription<AuthenticatedUserProvider>(ObjectScope.Scoped);
+		public static readonly ObjectDescription<AuthenticatedUserProvider> Description = new ObjectDescription<AuthenticatedUserProvider>(ObjectScope.Context);
 	}
 }

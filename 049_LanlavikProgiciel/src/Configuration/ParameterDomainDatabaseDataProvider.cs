@@ -19,12 +19,12 @@ namespace Lanlavik.Progiciel.Configuration
 		/// <summary>
 		/// Description of ParameterDatabaseDataProvider.
 		/// </summary>
-		public static readonly BusinessDataProviderDescription<ParameterDomainDatabaseDataProvider> DefaultDescription = new BusinessDataProviderDescription<ParameterDomainDatabaseDataProvider>(ObjectScope.Singleton);
+		public static readonly BusinessDataProviderDescription<ParameterDomainDatabaseDataProvider> DefaultDescription = new BusinessDataProviderDescription<ParameterDomainDatabaseDataProvider>(ObjectScope.Application);
 
 		/// <summary>
 		/// Description of ParameterDatabaseDataProvider Cache.
 		/// </summary>
-		internal static readonly CacheDescription<string, ParameterDatabaseDto> DomainDatabaseCacheDescription = new CacheDescription<string, ParameterDatabaseDto>(ObjectScope.Singleton);
+		internal static readonly CacheDescription<string, ParameterDatabaseDto> DomainDatabaseCacheDescription = new CacheDescription<string, ParameterDatabaseDto>(ObjectScope.Application);
 
 		#endregion Description
 

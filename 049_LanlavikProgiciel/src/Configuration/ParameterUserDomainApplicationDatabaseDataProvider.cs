@@ -14,7 +14,7 @@ namespace Lanlavik.Progiciel.Configuration
 		/// <summary>
 		/// Description of ConfigurableDatabaseDataProvider.
 		/// </summary>
-		public static readonly BusinessDataProviderDescription<ParameterUserDomainApplicationDatabaseDataProvider> DefaultDescription = new BusinessDataProviderDescription<ParameterUserDomainApplicationDatabaseDataProvider>(ObjectScope.Singleton);
+		public static readonly BusinessDataProviderDescription<ParameterUserDomainApplicationDatabaseDataProvider> DefaultDescription = new BusinessDataProviderDescription<ParameterUserDomainApplicationDatabaseDataProvider>(ObjectScope.Application);
 
 		/// <summary>
 		/// Description of ApplicationRadicalProvider.

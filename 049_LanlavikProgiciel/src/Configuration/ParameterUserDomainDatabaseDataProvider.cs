@@ -19,12 +19,12 @@ namespace Lanlavik.Progiciel.Configuration
 		/// <summary>
 		/// Description of ParameterUserDomainDatabaseDataProvider.
 		/// </summary>
-		public static readonly BusinessDataProviderDescription<ParameterUserDomainDatabaseDataProvider> DefaultDescription = new BusinessDataProviderDescription<ParameterUserDomainDatabaseDataProvider>(ObjectScope.Singleton);
+		public static readonly BusinessDataProviderDescription<ParameterUserDomainDatabaseDataProvider> DefaultDescription = new BusinessDataProviderDescription<ParameterUserDomainDatabaseDataProvider>(ObjectScope.Application);
 
 		/// <summary>
 		/// Description of ParameterUserDomainDatabaseDataProvider Cache.
 		/// </summary>
-		internal static readonly CacheDescription<string, ParameterDatabaseDto> UserDomainDatabaseCacheDescription = new CacheDescription<string, ParameterDatabaseDto>(ObjectScope.Singleton);
+		internal static readonly CacheDescription<string, ParameterDatabaseDto> UserDomainDatabaseCacheDescription = new CacheDescription<string, ParameterDatabaseDto>(ObjectScope.Application);
 
 		/// <summary>
 		/// Description of AuthenticatedUserProvider.

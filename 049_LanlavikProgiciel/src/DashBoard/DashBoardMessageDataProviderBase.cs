@@ -83,7 +83,7 @@ namespace Lanlavik.Progiciel.DashBoard
         /// For using a provider, you have to derive this class for each type of projects (Catalog-*, customers ...).
         /// Sdk and Communication server call this descriptor.
         /// </summary>
-        public static readonly RefObjectDescriptionEx<DashBoardMessageDataProviderBase> Description = new RefObjectDescriptionEx<DashBoardMessageDataProviderBase>(ObjectScope.Factory);
+        public static readonly RefObjectDescriptionEx<DashBoardMessageDataProviderBase> Description = new RefObjectDescriptionEx<DashBoardMessageDataProviderBase>(ObjectScope.Local);
 
         /// <summary>
         /// Identifiant du catalogue dans lequel le provider est lancé (PIT1c, etc.).

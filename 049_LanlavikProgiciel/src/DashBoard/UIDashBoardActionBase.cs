@@ -12,7 +12,7 @@ namespace Lanlavik.Progiciel.DashBoard
         /// <summary>
         /// Descriptor de type UIDashBoardActionBase
         /// </summary>
-        internal static RefObjectDescriptionEx<UIDashBoardActionBase> Description = new RefObjectDescriptionEx<UIDashBoardActionBase>(ObjectScope.Factory);
+        internal static RefObjectDescriptionEx<UIDashBoardActionBase> Description = new RefObjectDescriptionEx<UIDashBoardActionBase>(ObjectScope.Local);
 
         /// <summary>
         /// Méthode principale de l'action appelée par le fournisseur <see cref="DashBoardMessageDataProviderBase"/>.

@@ -16,7 +16,7 @@ namespace Lanlavik.Progiciel.Deployment
         /// <summary>
         /// Description de type objet.
         /// </summary>
-        public new static ComponentModel.ObjectDescription<CommandDeploymentProvider> Description = new ComponentModel.ObjectDescription<CommandDeploymentProvider>(ComponentModel.ObjectScope.Factory);
+        public new static ComponentModel.ObjectDescription<CommandDeploymentProvider> Description = new ComponentModel.ObjectDescription<CommandDeploymentProvider>(ComponentModel.ObjectScope.Local);
 
         /// <summary>
         /// Constructeur

@@ -20,13 +20,13 @@ namespace Lanlavik.Progiciel.Deployment
         {
             switch (information)
             {
-                case UserEnvironmentInformation.ClientLayerMajorVersion:
+                case UserEnvironmentInformation.ClientInstalled:
                     return this.GetSetupInfos().ClientLayer.ToString(CultureInfo.InvariantCulture);
-                case UserEnvironmentInformation.ServiceLayerMajorVersion:
+                case UserEnvironmentInformation.ServiceInstalled:
                     return this.GetSetupInfos().ServiceLayer.ToString(CultureInfo.InvariantCulture);
-                case UserEnvironmentInformation.DatabaseLayerMajorVersion:
+                case UserEnvironmentInformation.DatabaseInstalled:
                     return this.GetSetupInfos().DatabaseLayer.ToString(CultureInfo.InvariantCulture);
-                case UserEnvironmentInformation.ModeleId:
+                case UserEnvironmentInformation.ModelId:
                     return this.GetSetupInfos().ModeleId.ToString();
             }
             return string.Empty;

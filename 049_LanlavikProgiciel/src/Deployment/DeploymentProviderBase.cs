@@ -912,7 +912,7 @@ namespace Lanlavik.Progiciel.Deployment
                             var foundModel = string.Empty;
                             foreach (var item in files)
                             {
-                                var indexIni = new IniDocument(item, IniFileType.Index);
+                                var indexIni = new IniDocument(item, IniFileType.SetupModeleStyle);
 
                                 var ky = indexIni.Sections[DeploymentConst.ModelKeySection].GetValue(DeploymentConst.ModelKey);
 

@@ -18,7 +18,7 @@ namespace Lanlavik.Progiciel.Deployment
         /// <summary>
         /// Description of the object.
         /// </summary>
-        public static ObjectDescription<MockDeploymentProvider> Description = new ObjectDescription<MockDeploymentProvider>(ObjectScope.Factory);
+        public static ObjectDescription<MockDeploymentProvider> Description = new ObjectDescription<MockDeploymentProvider>(ObjectScope.Local);
 
         public bool UpdateIsStarted { get; set; }
 

@@ -37,7 +37,7 @@ namespace Lanlavik.Progiciel.Licence
         /// <summary>
         /// Provider description.
         /// </summary>
-        public static ObjectDescription<LicenceProvider> Description = new ObjectDescription<LicenceProvider>(ObjectScope.StaticEntity);
+        public static ObjectDescription<LicenceProvider> Description = new ObjectDescription<LicenceProvider>(ObjectScope.Application);
 
         /// <summary>
         /// Checks the licence, open a session if needed, and ask for activation (if needed and not already made).

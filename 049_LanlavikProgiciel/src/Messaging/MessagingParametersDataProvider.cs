@@ -20,7 +20,7 @@ namespace Lanlavik.Progiciel.Messaging
 	public class MessagingParametersDataProvider : BusinessDataProviderBase, IMessagingParametersDataProvider
 	{
 
-		public static BusinessDataProviderDescription<MessagingParametersDataProvider> DefautDescription = new BusinessDataProviderDescription<MessagingParametersDataProvider>(ObjectScope.Domain);
+		public static BusinessDataProviderDescription<MessagingParametersDataProvider> DefautDescription = new BusinessDataProviderDescription<MessagingParametersDataProvider>(ObjectScope.Context);
 
 		private Cache<Guid, MessagingParameter> MessagingParametersCache
 		{
@@ -221,7 +221,7 @@ namespace Lanlavik.Progiciel.Messaging
 			return result;
 		}
 
-		private static readonly CacheDescription<Guid, MessagingParameter> MessagingParametersCacheDescription = new CacheDescription<Guid, MessagingParameter>(ObjectScope.Domain);
+		private static readonly CacheDescription<Guid, MessagingParameter> MessagingParametersCacheDescription = new CacheDescription<Guid, MessagingParameter>(ObjectScope.Context);
 
 		/// <summary>
 		/// Empties this domain's cache so the next reads go back to the service.

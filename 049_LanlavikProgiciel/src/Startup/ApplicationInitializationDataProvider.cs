@@ -19,7 +19,7 @@ namespace Lanlavik.Progiciel.Startup
         /// <summary>
         /// Provides the <see cref="ObjectDescription"/> for the type.
         /// </summary>
-        public static readonly ObjectDescription<ApplicationInitializationDataProvider> Description = new ObjectDescription<ApplicationInitializationDataProvider>(ObjectScope.Hybrid);
+        public static readonly ObjectDescription<ApplicationInitializationDataProvider> Description = new ObjectDescription<ApplicationInitializationDataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// <para>

@@ -10,7 +10,7 @@ namespace Lanlavik.Progiciel.Startup
     {
         public IByCodeAuthenticationInfoProvider ExternalAuthenticationInfoProvider;
         
-        public static ObjectDescription<ByCodeAuthenticationInputProvider> Description = new ObjectDescription<ByCodeAuthenticationInputProvider>(ObjectScope.Separated);
+        public static ObjectDescription<ByCodeAuthenticationInputProvider> Description = new ObjectDescription<ByCodeAuthenticationInputProvider>(ObjectScope.Private);
 
         protected override ClientAuthenticationInfo TryGetAuthenticationInfo(IEnumerable<DomainContextInformation> currentApplicationDomainsList, AuthenticationInfo defaultAuthenticationInfo, ref string domainDataSetLabel, out BusinessResult br)
         {

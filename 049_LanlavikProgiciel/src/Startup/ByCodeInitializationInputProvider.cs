@@ -11,7 +11,7 @@ namespace Lanlavik.Progiciel.Startup
     {
         public IByCodeInitializationInfoProvider ExternalInitializationInfoProvider;
         
-        public static ObjectDescription<ByCodeInitializationInputProvider> Description = new ObjectDescription<ByCodeInitializationInputProvider>(ObjectScope.Separated);
+        public static ObjectDescription<ByCodeInitializationInputProvider> Description = new ObjectDescription<ByCodeInitializationInputProvider>(ObjectScope.Private);
 
         public override DomainCreationResponse GetDomainCreationMode(out BusinessResult br)
         {

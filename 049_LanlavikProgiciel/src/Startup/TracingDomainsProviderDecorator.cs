@@ -282,6 +282,6 @@ namespace Lanlavik.Progiciel.Startup
 		/// application.
 		/// </summary>
 		public static ComponentModel.ObjectDescription<TracingDomainsProviderDecorator> Description = new
-			ComponentModel.ObjectDescription<TracingDomainsProviderDecorator>(ComponentModel.ObjectScope.Singleton);
+			ComponentModel.ObjectDescription<TracingDomainsProviderDecorator>(ComponentModel.ObjectScope.Application);
 	}
 }

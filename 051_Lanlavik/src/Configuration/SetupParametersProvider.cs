@@ -10,11 +10,12 @@ namespace Lanlavik.Configuration
 	/// <summary>
 	/// Fournisseur des <see cref="SetupParameters"/> : lit le fichier Parameter.Setup.config du
 	/// répertoire <see cref="SetupInformations.SetupConfigDirectory"/>, où chaque section est un
-	/// élément portant des lignes <c>&lt;add key="..." value="..." /&gt;</c> :
+	/// élément portant des paramètres <c>&lt;setting name="..."&gt;&lt;value&gt;...&lt;/value&gt;&lt;/setting&gt;</c>
+	/// (la forme que lit aussi l'installateur des correctifs) :
 	/// <code>
 	/// &lt;configuration&gt;
 	///   &lt;Client&gt;
-	///     &lt;add key="ApplicationParamsDirectoryPath" value="C:\Parametres" /&gt;
+	///     &lt;setting name="ApplicationParamsDirectoryPath"&gt;&lt;value&gt;C:\Parametres&lt;/value&gt;&lt;/setting&gt;
 	///   &lt;/Client&gt;
 	/// &lt;/configuration&gt;
 	/// </code>
@@ -58,11 +59,11 @@ namespace Lanlavik.Configuration
 			{
 				SettingsPropertyValue value = new SettingsPropertyValue(property);
 				XmlElement entry = section == null ? null
-					: section.SelectSingleNode(String.Format("add[@key='{0}']", property.Name)) as XmlElement;
-				if (entry != null && entry.HasAttribute("value"))
+					: section.SelectSingleNode(String.Format("setting[@name='{0}']/value", property.Name)) as XmlElement;
+				if (entry != null)
 				{
 					Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-					string text = entry.GetAttribute("value");
+					string text = entry.InnerText.Trim();
 					value.PropertyValue = type == typeof(string) ? text
 						: text.Length == 0 ? null
 						: TypeDescriptor.GetConverter(type).ConvertFromInvariantString(text);

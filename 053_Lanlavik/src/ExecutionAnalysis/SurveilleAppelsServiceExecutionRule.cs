@@ -55,7 +55,7 @@ namespace Lanlavik.ExecutionAnalysis
 				}
 				else
 				{
-					p_result.State = RuleState.OK;
+					p_result.State = RuleState.None;
 				}
 			}
 			// Between one-second ticks the result keeps the default state, which never alerts.

@@ -52,7 +52,7 @@ namespace Lanlavik.ServiceModel.Security
 					// The event is recorded before the throw so the refused call is tracked even
 					// if the caller swallows the exception.
 					SecurityEventTracker.TrackEvent("Security.Authentication.InformationMissing",
-						SecurityEventLevel.Warning, null);
+						SecurityEventLevel.Important, null);
 					// This handler never calls _next; it ends the chain, so it must be placed
 					// last.
 					throw new LanlavikAuthenticationException("Une authentification est requise pour se connecter à ce service.");

@@ -8,7 +8,7 @@ namespace Lanlavik.Windows.DocumentManagement
 	/// </summary>
 	internal static class DocumentServiceHelper<TGDPictureService> where TGDPictureService : class
 	{
-		internal static readonly RefObjectDescriptionEx<TGDPictureService> Description = new RefObjectDescriptionEx<TGDPictureService>(ObjectScope.Singleton);
+		internal static readonly RefObjectDescriptionEx<TGDPictureService> Description = new RefObjectDescriptionEx<TGDPictureService>(ObjectScope.Application);
 		private static ObjectContext _context;
 		private static IObjectDescription<TGDPictureService> GetServiceDescription(string id)
 		{

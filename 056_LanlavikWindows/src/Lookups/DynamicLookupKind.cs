@@ -45,7 +45,7 @@ namespace Lanlavik.Windows.Lookups
         /// Defaults to Global. Together with DataProviderType it selects the provider description,
         /// which is fetched again on every read of DataProviderDescription.
         /// </summary>
-        private ObjectScope _dataProviderScope = ObjectScope.Global;
+        private ObjectScope _dataProviderScope = ObjectScope.Application;
         public ObjectScope DataProviderScope 
         {
             get { return this._dataProviderScope; }

@@ -30,7 +30,7 @@ namespace Lanlavik.Windows.Messaging
         /// <summary>
         /// Object-scoped cache keyed by ordinal string equality.
         /// </summary>
-        private readonly CacheDescription<string, string> _cacheDescription = new CacheDescription<string, string>(ObjectScope.Instance, EqualityComparer<string>.Default);
+        private readonly CacheDescription<string, string> _cacheDescription = new CacheDescription<string, string>(ObjectScope.Private, EqualityComparer<string>.Default);
 
         #endregion Private members
 

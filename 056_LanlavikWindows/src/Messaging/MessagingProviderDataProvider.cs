@@ -14,7 +14,7 @@ namespace Lanlavik.Windows.Messaging
 		/// <summary>
 		/// Description du cache.
 		/// </summary>
-		private static readonly CacheDescription<Guid, MessagingProvider> _messagingProviderCacheDescription = new CacheDescription<Guid, MessagingProvider>(ObjectScope.Applicative);
+		private static readonly CacheDescription<Guid, MessagingProvider> _messagingProviderCacheDescription = new CacheDescription<Guid, MessagingProvider>(ObjectScope.Application);
 
 		/// <summary>
 		/// Retourne la description du cache.

@@ -86,7 +86,7 @@ namespace Lanlavik.Windows.Remoting
 
             // Each lookup resolves through the object context with instance scope, so the named
             // type is loaded by reflection only when a service is requested.
-            IObjectDescription<IRemotingServiceBase> description = new ReflectionTypeDescription<IRemotingServiceBase>(ObjectScope.Instance, assemblyName, typeName);
+            IObjectDescription<IRemotingServiceBase> description = new ReflectionTypeDescription<IRemotingServiceBase>(ObjectScope.Private, assemblyName, typeName);
             // Registering the same contract name twice throws from Dictionary.Add.
             ServiceDescriptions.Add(contractName, description);
         }

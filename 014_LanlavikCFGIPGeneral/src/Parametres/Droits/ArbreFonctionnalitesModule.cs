@@ -19,7 +19,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
 		/// <summary>
 		/// Description du module
 		/// </summary>
-		public static readonly ObjectDescription<ArbreFonctionnalitesModule> Description = new ObjectDescription<ArbreFonctionnalitesModule>(ObjectScope.Transient);
+		public static readonly ObjectDescription<ArbreFonctionnalitesModule> Description = new ObjectDescription<ArbreFonctionnalitesModule>(ObjectScope.Local);
 
 		/// <summary>
 		/// Identifie la propriété <see cref="P:Lanlavik.CFGIP.General.Parametres.Droits.ArbreFonctionnalitesModule.RecopierDroitsCommand" />.

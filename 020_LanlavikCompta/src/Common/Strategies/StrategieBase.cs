@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.Common.Strategies
     /// </summary>
     public class StrategieDescription<TStrategie> : ObjectDescriptionBase<TStrategie> where TStrategie:StrategieBase, new()
     {
-        public StrategieDescription() : base(ObjectScope.ContextOwner)
+        public StrategieDescription() : base(ObjectScope.Context)
         {
         }
 

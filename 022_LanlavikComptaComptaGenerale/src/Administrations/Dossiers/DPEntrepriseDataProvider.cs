@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
 
         #region Private - Parallele Full Cache
 
-        private static ParalleleFullCacheDescription<Guid, DPEntreprise, Guid> _paralleleFullCacheDescriptionDPEntreprise = new ParalleleFullCacheDescription<Guid, DPEntreprise, Guid>(ObjectScope.Instance, ChargerDPEntrepriseParalleleFullCache);
+        private static ParalleleFullCacheDescription<Guid, DPEntreprise, Guid> _paralleleFullCacheDescriptionDPEntreprise = new ParalleleFullCacheDescription<Guid, DPEntreprise, Guid>(ObjectScope.Private, ChargerDPEntrepriseParalleleFullCache);
 
         private ParalleleFullCache<Guid, DPEntreprise, Guid> _paralleleFullCacheDPEntreprise
         {

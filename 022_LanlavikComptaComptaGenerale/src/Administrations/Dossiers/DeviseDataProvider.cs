@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
     public class DeviseDataProvider : BusinessDataProviderBase, IFournisseurDonneesDevise
     {
         private static BusinessDataProviderDescription<DeviseDataProvider> _defaultDescription =
-            new BusinessDataProviderDescription<DeviseDataProvider>(ObjectScope.Instance);
+            new BusinessDataProviderDescription<DeviseDataProvider>(ObjectScope.Private);
         /// <summary>
         /// Description par défaut du fournisseur.
         /// </summary>

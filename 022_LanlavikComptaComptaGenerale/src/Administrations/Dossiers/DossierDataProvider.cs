@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
 		/// <summary>
 		/// Cache qui supporte les dossiers chargés par Id.
 		/// </summary>
-		private static CacheDescription<Guid, Dossier> _dossierCourantCacheDescription = new CacheDescription<Guid, Dossier>(ObjectScope.Instance);
+		private static CacheDescription<Guid, Dossier> _dossierCourantCacheDescription = new CacheDescription<Guid, Dossier>(ObjectScope.Private);
 
 		/// <summary>
 		/// Accès au cache de dossiers courants chargés par Id.
@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
         /// <summary>
         /// Cache qui supporte les dossiers chargés par code.
         /// </summary>
-        private static CacheDescription<string, Dossier> _CacheDossierParCodeDescription = new CacheDescription<string, Dossier>(ObjectScope.Instance);
+        private static CacheDescription<string, Dossier> _CacheDossierParCodeDescription = new CacheDescription<string, Dossier>(ObjectScope.Private);
 
         private Cache<string, Dossier> CacheDossierParCode
         {

@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         /// <summary>
         /// Descriptif du data provider
         /// </summary>
-        private static BusinessDataProviderDescription<DossierEtalonDataProvider> _description = new BusinessDataProviderDescription<DossierEtalonDataProvider>(ObjectScope.Process);
+        private static BusinessDataProviderDescription<DossierEtalonDataProvider> _description = new BusinessDataProviderDescription<DossierEtalonDataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// Descriptif du data provider

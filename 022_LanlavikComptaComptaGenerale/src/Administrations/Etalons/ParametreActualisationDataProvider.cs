@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         /// <summary>
         /// Descriptif du data provider
         /// </summary>
-        private static BusinessDataProviderDescription<ParametreActualisationDataProvider> _description = new BusinessDataProviderDescription<ParametreActualisationDataProvider>(ObjectScope.Process);
+        private static BusinessDataProviderDescription<ParametreActualisationDataProvider> _description = new BusinessDataProviderDescription<ParametreActualisationDataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// Descriptif du data provider

@@ -69,7 +69,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 		{
 			// The query cache lives for the whole process, so every caller shares the loaded
 			// report lists.
-			Description.QueryCacheDescription = new QueryCacheDescription<EntityKey, Etat, EtatQuery>(ObjectScope.ProcessContext);
+			Description.QueryCacheDescription = new QueryCacheDescription<EntityKey, Etat, EtatQuery>(ObjectScope.Context);
             // Cache hits are decided by QueryCacheDescription_AreEqualsEvent, which ignores
             // DossierId, CodeCollaborateur and FiltrerDroitModule, so those are re-applied after
             // reading from the cache.

@@ -28,15 +28,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
 
 		/// <summary>
-		/// BusinessDataProviderDescription dont le scope est à <see cref="ObjectScope.ProcessContext" />.
+		/// BusinessDataProviderDescription dont le scope est à <see cref="ObjectScope.Context" />.
 		/// </summary>
 		private static BusinessDataProviderDescription<GEFormeVersionDescriptionDataProvider> _description =
-			new BusinessDataProviderDescription<GEFormeVersionDescriptionDataProvider>(ObjectScope.ProcessContext);
+			new BusinessDataProviderDescription<GEFormeVersionDescriptionDataProvider>(ObjectScope.Context);
 
 		/// <summary>
 		/// La description du cache des descriptions des formes des états d'édition.
 		/// </summary>
-		private static CacheDescription<EntityKey, GEFormeVersionDescriptionCache> _cacheDescription = new CacheDescription<EntityKey, GEFormeVersionDescriptionCache>(ObjectScope.ProcessContext);
+		private static CacheDescription<EntityKey, GEFormeVersionDescriptionCache> _cacheDescription = new CacheDescription<EntityKey, GEFormeVersionDescriptionCache>(ObjectScope.Context);
 
 		/// <summary>
 		/// Le nombre maximal de descriptions qu'on conserve dans le cache.

@@ -14,7 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         /// <summary>
         /// le <see cref="BusinessDataProviderDescription{T}"/>.
         /// </summary>
-        public static readonly BusinessDataProviderDescription<GENoBugDataProvider> Description = new BusinessDataProviderDescription<GENoBugDataProvider>(ObjectScope.ProcessContext);
+        public static readonly BusinessDataProviderDescription<GENoBugDataProvider> Description = new BusinessDataProviderDescription<GENoBugDataProvider>(ObjectScope.Context);
 
         /// <summary>
         /// Le cach des NoBug.
@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         /// <summary>
         /// La description des caches des NoBug.
         /// </summary>
-        private static readonly CacheDescription<string, string> GENoBugCacheDescription = new CacheDescription<string, string>(ObjectScope.ProcessContext);
+        private static readonly CacheDescription<string, string> GENoBugCacheDescription = new CacheDescription<string, string>(ObjectScope.Context);
 
         /// <summary>
         /// Permet d'obtenir la liste des NoBug.

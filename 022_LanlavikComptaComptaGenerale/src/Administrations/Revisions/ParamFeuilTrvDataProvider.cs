@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 		/// scoped, so the two can differ in lifetime and must be cleared on their own.
 		/// </summary>
 		private static CacheDescription<System.Guid, VersionFeuilTrv> VersionCacheDescription = new CacheDescription<System.Guid, VersionFeuilTrv>();
-		private static CacheDescription<System.Guid, FeuilleTravail> FeuilleTravailCacheDescription = new CacheDescription<System.Guid, FeuilleTravail>(Lanlavik.ComponentModel.ObjectScope.Session);
+		private static CacheDescription<System.Guid, FeuilleTravail> FeuilleTravailCacheDescription = new CacheDescription<System.Guid, FeuilleTravail>(Lanlavik.ComponentModel.ObjectScope.Context);
 
 		private Cache<System.Guid, VersionFeuilTrv> CacheVersion
 		{

@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.GED
     /// </summary>
     public class DocumentDataProvider : BusinessDataProviderBase
     {
-        private static BusinessDataProviderDescription<DocumentDataProvider> _description = new BusinessDataProviderDescription<DocumentDataProvider>(ObjectScope.LoggedWorkspaceAndBelow);
+        private static BusinessDataProviderDescription<DocumentDataProvider> _description = new BusinessDataProviderDescription<DocumentDataProvider>(ObjectScope.Context);
         public static BusinessDataProviderDescription<DocumentDataProvider> Description
         {
             get
@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.GED
         /// The cache is scoped to the logged-in session, so lists are shared by every provider
         /// instance in that scope.
         /// </summary>
-        private static CacheDescription<string, List<Document>> _documentCacheDescription = new CacheDescription<string, List<Document>>(ObjectScope.Logged);
+        private static CacheDescription<string, List<Document>> _documentCacheDescription = new CacheDescription<string, List<Document>>(ObjectScope.Context);
 
         private Cache<String, List<Document>> CacheDocument
         {

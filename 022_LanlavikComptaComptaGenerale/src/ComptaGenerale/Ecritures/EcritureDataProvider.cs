@@ -29,14 +29,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         : BusinessDataProviderBase
 	{
-		private static readonly BusinessDataProviderDescription<EcritureDataProvider> _description = new BusinessDataProviderDescription<EcritureDataProvider>(Lanlavik.ComponentModel.ObjectScope.Session);
+		private static readonly BusinessDataProviderDescription<EcritureDataProvider> _description = new BusinessDataProviderDescription<EcritureDataProvider>(Lanlavik.ComponentModel.ObjectScope.Context);
 		public static BusinessDataProviderDescription<EcritureDataProvider> Description { get { return _description; } }
 
 		#region Dependencies
 
 		private Cache<Guid, Ecriture> CacheEcriture { get { return this.InstanceFor(_ecritureCacheDescription); } }
 
-		private static readonly CacheDescription<Guid, Ecriture> _ecritureCacheDescription = new CacheDescription<Guid, Ecriture>(Lanlavik.ComponentModel.ObjectScope.Session);
+		private static readonly CacheDescription<Guid, Ecriture> _ecritureCacheDescription = new CacheDescription<Guid, Ecriture>(Lanlavik.ComponentModel.ObjectScope.Context);
 		#endregion
 
 		#region ChargerEcriture

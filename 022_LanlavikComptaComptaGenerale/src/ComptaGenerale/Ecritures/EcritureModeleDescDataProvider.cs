@@ -30,22 +30,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <summary>
         ///     Description de l'objet permettant de retrouver et d'instancier l'objet.
         /// </summary>
-        public static BusinessDataProviderDescription<EcritureModeleDescDataProvider> Description { get; } = new BusinessDataProviderDescription<EcritureModeleDescDataProvider>(ObjectScope.Process);
+        public static BusinessDataProviderDescription<EcritureModeleDescDataProvider> Description { get; } = new BusinessDataProviderDescription<EcritureModeleDescDataProvider>(ObjectScope.Application);
 
         /// <summary>
         ///     Description de l'objet permettant de retrouver et d'instancier l'objet.
         /// </summary>
-        private static CacheDescription<Guid, EcritureModeleDescription> _modeleEcriCacheDescription = new CacheDescription<Guid, EcritureModeleDescription>(ObjectScope.Session);
+        private static CacheDescription<Guid, EcritureModeleDescription> _modeleEcriCacheDescription = new CacheDescription<Guid, EcritureModeleDescription>(ObjectScope.Context);
 
         /// <summary>
         ///     Description de l'objet permettant de retrouver et d'instancier l'objet.
         /// </summary>
-        private static CacheDescription<Guid, EcritureModeleEtalon> _modeleEcriEtalonCacheDescription = new CacheDescription<Guid, EcritureModeleEtalon>(ObjectScope.Session);
+        private static CacheDescription<Guid, EcritureModeleEtalon> _modeleEcriEtalonCacheDescription = new CacheDescription<Guid, EcritureModeleEtalon>(ObjectScope.Context);
 
         /// <summary>
         ///     Description de l'objet permettant de retrouver et d'instancier l'objet.
         /// </summary>
-        private static CacheDescription<Guid, EcritureModeleDescription> _modeleEcriLieAEtalonCacheDescription = new CacheDescription<Guid, EcritureModeleDescription>(ObjectScope.Session);
+        private static CacheDescription<Guid, EcritureModeleDescription> _modeleEcriLieAEtalonCacheDescription = new CacheDescription<Guid, EcritureModeleDescription>(ObjectScope.Context);
 
         /// <summary>
         ///     Recupere le cache des ecriture liees

@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// The description is built once and shared, so every InstanceFor call with it resolves to
         /// the same named scope.
         /// </summary>
-        private static BusinessDataProviderDescription<FournisseurDonneesEcriture> _defaultDescription = new BusinessDataProviderDescription<FournisseurDonneesEcriture>(ObjectScope.ByName);
+        private static BusinessDataProviderDescription<FournisseurDonneesEcriture> _defaultDescription = new BusinessDataProviderDescription<FournisseurDonneesEcriture>(ObjectScope.Context);
 
         /// <summary>
         /// Description du fournisseur.
@@ -98,17 +98,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         ///<summary> 
         ///Description de notre cache pour les MouvementLieRapprochement   
         ///</summary>
-        private readonly static CacheDescription<Guid, MouvementLieeRapprochement> MouvementLieRapprochementTvaDescription = new CacheDescription<Guid, MouvementLieeRapprochement>(ObjectScope.ByName);
+        private readonly static CacheDescription<Guid, MouvementLieeRapprochement> MouvementLieRapprochementTvaDescription = new CacheDescription<Guid, MouvementLieeRapprochement>(ObjectScope.Context);
 
         ///<summary> 
         ///Description de notre cache pour les MouvementLettrePointeEcri   
         ///</summary>
-        private readonly static CacheDescription<Guid, MouvementLettrePointeEcri> ListeMouvementLettreDescription = new CacheDescription<Guid, MouvementLettrePointeEcri>(ObjectScope.ByName);
+        private readonly static CacheDescription<Guid, MouvementLettrePointeEcri> ListeMouvementLettreDescription = new CacheDescription<Guid, MouvementLettrePointeEcri>(ObjectScope.Context);
 
         ///<summary> 
         ///Description de notre cache pour les MouvementLettrePointeEcri   
         ///</summary>
-        private readonly static CacheDescription<Guid, MouvementLettrePointeEcri> ListeMouvementPointeDescription = new CacheDescription<Guid, MouvementLettrePointeEcri>(ObjectScope.ByName);
+        private readonly static CacheDescription<Guid, MouvementLettrePointeEcri> ListeMouvementPointeDescription = new CacheDescription<Guid, MouvementLettrePointeEcri>(ObjectScope.Context);
 
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// One provider instance per session scope, so the local caches refreshed after each
         /// creation belong to that session.
         /// </summary>
-        private static BusinessDataProviderDescription<FournisseurDonneesEcritureEtalons> _description = new BusinessDataProviderDescription<FournisseurDonneesEcritureEtalons>(ObjectScope.Session);
+        private static BusinessDataProviderDescription<FournisseurDonneesEcritureEtalons> _description = new BusinessDataProviderDescription<FournisseurDonneesEcritureEtalons>(ObjectScope.Context);
         
         /// <summary>
         /// Créer le compte dans le dossier actif. Si l'étalon maitre est renseigné, le compte sera créé depuis l'etalon maitre en priorité (avec le plan de tva de l'étalon maitre). Sinon, on refait la même opération avec l'étalon annexe. Si les deux n'existent pas, on retourne une erreur.

@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {
     public class FournisseurDonneesEcritureModele : BusinessDataProviderBase, IFournisseurDonneesEcritureModele
     {
-		private static readonly BusinessDataProviderDescription<FournisseurDonneesEcritureModele> _defaultDescription = new BusinessDataProviderDescription<FournisseurDonneesEcritureModele>(Lanlavik.ComponentModel.ObjectScope.Session);
+		private static readonly BusinessDataProviderDescription<FournisseurDonneesEcritureModele> _defaultDescription = new BusinessDataProviderDescription<FournisseurDonneesEcritureModele>(Lanlavik.ComponentModel.ObjectScope.Context);
 
 		public static BusinessDataProviderDescription<FournisseurDonneesEcritureModele> DefaultDescription { get { return _defaultDescription; } }
 

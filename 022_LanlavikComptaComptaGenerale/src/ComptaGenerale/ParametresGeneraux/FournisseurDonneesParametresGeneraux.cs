@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux
         /// The scope given here decides how instances of this provider are shared, and the
         /// secondary providers below are reached through whichever instance that scope yields.
         /// </summary>
-        private static BusinessDataProviderDescription<FournisseurDonneesParametresGeneraux> _description = new BusinessDataProviderDescription<FournisseurDonneesParametresGeneraux>(Lanlavik.ComponentModel.ObjectScope.AppDomainWebFixed);
+        private static BusinessDataProviderDescription<FournisseurDonneesParametresGeneraux> _description = new BusinessDataProviderDescription<FournisseurDonneesParametresGeneraux>(Lanlavik.ComponentModel.ObjectScope.Application);
 
         /// <summary>
         /// Description du fournisseur de données

@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
         /// </summary>
         public static BusinessDataProviderDescription<CynebexFactLoginDataProvider> Description => _description;
 
-        private static BusinessDataProviderDescription<CynebexFactLoginDataProvider> _description = new BusinessDataProviderDescription<CynebexFactLoginDataProvider>(ObjectScope.Public);
+        private static BusinessDataProviderDescription<CynebexFactLoginDataProvider> _description = new BusinessDataProviderDescription<CynebexFactLoginDataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// L'utilisateur est il identifié dans le webservice web LANLAVIK ECHANGE ?

@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         private Guid _exerciceId;
         //========================================================================
         private static BusinessDataProviderDescription<ExerciceCourantDProvider> _exerciceCourantDProviderDescription =
-            new BusinessDataProviderDescription<ExerciceCourantDProvider>(ObjectScope.Session);
+            new BusinessDataProviderDescription<ExerciceCourantDProvider>(ObjectScope.Context);
         //========================================================================
         public static BusinessDataProviderDescription<ExerciceCourantDProvider> ExerciceCourantDProviderDescription
         {

@@ -25,9 +25,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             // There is one provider per scope (Singleton). The cache description is per instance,
             // so each provider instance has its own exercise cache.
-            ExerciceDataProvider._description = new BusinessDataProviderDescription<ExerciceDataProvider>(Lanlavik.ComponentModel.ObjectScope.Singleton);
+            ExerciceDataProvider._description = new BusinessDataProviderDescription<ExerciceDataProvider>(Lanlavik.ComponentModel.ObjectScope.Application);
             //AppelBddOuCache : BusinessDataProviderDescription est un singleton
-            ExerciceDataProvider._exerciceParalleleQueryCacheDescription = new ParalleleQueryCacheDescription<Guid, Exercice, Guid>(Lanlavik.ComponentModel.ObjectScope.Instance,
+            ExerciceDataProvider._exerciceParalleleQueryCacheDescription = new ParalleleQueryCacheDescription<Guid, Exercice, Guid>(Lanlavik.ComponentModel.ObjectScope.Private,
                                                                                 ChargerListeExerciceParalleleQueryCache);
             // Two cache keys count as the same query when the company identifiers are equal.
             ExerciceDataProvider._exerciceParalleleQueryCacheDescription.AreEqualsEvent += ExerciceParalleleQueryCacheDescription_AreEqualsEvent;

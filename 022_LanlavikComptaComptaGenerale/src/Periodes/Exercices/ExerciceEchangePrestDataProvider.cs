@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     {
         #region DataProvider
 
-        private static BusinessDataProviderDescription<ExerciceEchangePrestDataProvider> _descriptionDP = new BusinessDataProviderDescription<ExerciceEchangePrestDataProvider>(ObjectScope.Singleton);
+        private static BusinessDataProviderDescription<ExerciceEchangePrestDataProvider> _descriptionDP = new BusinessDataProviderDescription<ExerciceEchangePrestDataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// Obtient la description d'un DataProvider métier.
@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         /// <summary>
         /// Le cache des exercices.
         /// </summary>
-        private static CacheDescription<Guid, Exercice> _exerciceCacheDescription = new CacheDescription<Guid, Exercice>(ObjectScope.Singleton);
+        private static CacheDescription<Guid, Exercice> _exerciceCacheDescription = new CacheDescription<Guid, Exercice>(ObjectScope.Application);
 
         private Cache<Guid, Exercice> CacheExercice
         {

@@ -19,9 +19,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
         /// Request scope: the collaborative provider and its cache live for one request, unlike the
         /// base provider which is per instance.
         /// </summary>
-        private static BusinessDataProviderDescription<PeriodeTravailCollaboratifDataProvider> _description = new BusinessDataProviderDescription<PeriodeTravailCollaboratifDataProvider>(ObjectScope.Request);
+        private static BusinessDataProviderDescription<PeriodeTravailCollaboratifDataProvider> _description = new BusinessDataProviderDescription<PeriodeTravailCollaboratifDataProvider>(ObjectScope.Context);
 
-        private static CacheDescription<Guid, PeriodeTravail> _cacheDescription = new CacheDescription<Guid, PeriodeTravail>(ObjectScope.Request);
+        private static CacheDescription<Guid, PeriodeTravail> _cacheDescription = new CacheDescription<Guid, PeriodeTravail>(ObjectScope.Context);
 
         /// <summary>
         /// Gets la description de fournisseur de données.

@@ -13,14 +13,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
     /// </summary>
     public class PeriodeTravailDataProvider : BusinessDataProviderBase
     {
-        private static BusinessDataProviderDescription<PeriodeTravailDataProvider> _description = new BusinessDataProviderDescription<PeriodeTravailDataProvider>(ObjectScope.Instance);
+        private static BusinessDataProviderDescription<PeriodeTravailDataProvider> _description = new BusinessDataProviderDescription<PeriodeTravailDataProvider>(ObjectScope.Private);
 
         /// <summary>
         /// Gets la description de fournisseur de données.
         /// </summary>
         public static BusinessDataProviderDescription<PeriodeTravailDataProvider> Description { get { return _description; } }
 
-        private static ParalleleFullCacheDescription<Guid, PeriodeTravail, Guid> _periodeTravailCacheDescription = new ParalleleFullCacheDescription<Guid, PeriodeTravail, Guid>(ObjectScope.Instance, ChargerListePeriodeTravailParalleleFullCache);
+        private static ParalleleFullCacheDescription<Guid, PeriodeTravail, Guid> _periodeTravailCacheDescription = new ParalleleFullCacheDescription<Guid, PeriodeTravail, Guid>(ObjectScope.Private, ChargerListePeriodeTravailParalleleFullCache);
 
         private ParalleleFullCache<Guid, PeriodeTravail, Guid> ParalleleFullCachePeriodeTravail
         {

@@ -15,8 +15,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
 	{
 		#region membres et accesseurs
 
-		private static readonly CacheDescription<string, StyleImpression> _styleImpressionDescription = new CacheDescription<string, StyleImpression>(ComponentModel.ObjectScope.Client);
-		public static readonly BusinessDataProviderDescription<StyleImpressionDataProvider> DefaultDescription = new BusinessDataProviderDescription<StyleImpressionDataProvider>(ComponentModel.ObjectScope.Client);
+		private static readonly CacheDescription<string, StyleImpression> _styleImpressionDescription = new CacheDescription<string, StyleImpression>(ComponentModel.ObjectScope.Application);
+		public static readonly BusinessDataProviderDescription<StyleImpressionDataProvider> DefaultDescription = new BusinessDataProviderDescription<StyleImpressionDataProvider>(ComponentModel.ObjectScope.Application);
 
 		protected Cache<string, StyleImpression> StyleImpressionCache
 		{

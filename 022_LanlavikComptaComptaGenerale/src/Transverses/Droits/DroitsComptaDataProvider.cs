@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 	/// </summary>
 	public class DroitsComptaDataProvider : BusinessDataProviderBase
     {
-		public static BusinessDataProviderDescription<DroitsComptaDataProvider> DefaultDescription { get; } = new BusinessDataProviderDescription<DroitsComptaDataProvider>(ObjectScope.Process);
+		public static BusinessDataProviderDescription<DroitsComptaDataProvider> DefaultDescription { get; } = new BusinessDataProviderDescription<DroitsComptaDataProvider>(ObjectScope.Application);
 
         #region Components
 
@@ -327,19 +327,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// Instance field, unlike the other descriptions, but the process scope still makes the
         /// cache shared.
         /// </summary>
-        private CacheDescription<string, DroitsModuleGI> DroitsModuleGICacheDescription = new CacheDescription<string, DroitsModuleGI>(ObjectScope.Process);
+        private CacheDescription<string, DroitsModuleGI> DroitsModuleGICacheDescription = new CacheDescription<string, DroitsModuleGI>(ObjectScope.Application);
         #endregion
 
         #region Cache Collaborateur
         private static CacheDescription<EntityKey, Fonctionnalite> FonctionnaliteCollaborateurCOCacheDescription =
-            new CacheDescription<EntityKey, Fonctionnalite>(ObjectScope.Process);
+            new CacheDescription<EntityKey, Fonctionnalite>(ObjectScope.Application);
 
         #endregion
 
         #region CacheDossierClientCollaboratif
 
         private static CacheDescription<Guid, DossierClientCollaboratif> dossierClientCollaboratifCacheDescription =
-            new CacheDescription<Guid, DossierClientCollaboratif>(ObjectScope.Process);
+            new CacheDescription<Guid, DossierClientCollaboratif>(ObjectScope.Application);
 
 		#endregion
 

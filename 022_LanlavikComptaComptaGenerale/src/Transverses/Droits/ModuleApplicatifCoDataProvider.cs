@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// Static scope means the loaded module list is shared by all instances until
         /// InvaliderCache clears it.
         /// </summary>
-        private static CacheDescription<string, ModuleApplicatif> _moduleApplicatifCacheDescription = new CacheDescription<string, ModuleApplicatif>(ObjectScope.Static);
+        private static CacheDescription<string, ModuleApplicatif> _moduleApplicatifCacheDescription = new CacheDescription<string, ModuleApplicatif>(ObjectScope.Application);
 
         #endregion
 

@@ -22,11 +22,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
     {
         #region Membres Statiques
         private static readonly CacheDescription<Guid, MessagingParameter> _parametreEnvoiMailDescription =
-            new CacheDescription<Guid, MessagingParameter>(ObjectScope.Static);
+            new CacheDescription<Guid, MessagingParameter>(ObjectScope.Application);
 
         /// <summary>Description accrochée au provider.</summary>
         public static readonly BusinessDataProviderDescription<ParametreEnvoiMailDataProvider> DefaultDescription =
-            new BusinessDataProviderDescription<ParametreEnvoiMailDataProvider>(ObjectScope.Static);
+            new BusinessDataProviderDescription<ParametreEnvoiMailDataProvider>(ObjectScope.Application);
 
         #endregion
 

@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Updater
 		/// Description du provider.
 		/// </summary>
 		public static readonly ObjectDescription<COCommandeDeploymentProvider> Description
-		  = new ObjectDescription<COCommandeDeploymentProvider>(ObjectScope.Client);
+		  = new ObjectDescription<COCommandeDeploymentProvider>(ObjectScope.Application);
 		#endregion
 
 		#region Méthodes publiques

@@ -15,9 +15,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 	{
 		#region Champs
 		private Cache<string, Vue> _cacheVueDefaut;
-		private static CacheDescription<string, Vue> _cacheDescription = new CacheDescription<string, Vue>(ObjectScope.Client);
+		private static CacheDescription<string, Vue> _cacheDescription = new CacheDescription<string, Vue>(ObjectScope.Application);
 		private static BusinessDataProviderDescription<VueDefautUtilisateurDataProvider> _description
-		  = new BusinessDataProviderDescription<VueDefautUtilisateurDataProvider>(ObjectScope.Client);
+		  = new BusinessDataProviderDescription<VueDefautUtilisateurDataProvider>(ObjectScope.Application);
 		#endregion 
 
 		#region Propriétés publiques

@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.Common.Ged
     /// Only the opener category and its text are set here; the control itself holds no state and
     /// shows nothing of its own.
     /// </summary>
-    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.OpenerIntegation, "problème a la fermeture")]
+    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.Ignored, "problème a la fermeture")]
     public class LanceurApplicationJalneNor : UserControl
     {
         /// <summary>

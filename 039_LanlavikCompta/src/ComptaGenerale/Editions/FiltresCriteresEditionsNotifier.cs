@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                 {
                     // Global scope means every screen and view model reaching this property shares
                     // one notifier for the filter events.
-                    _description = new ObjectDescription<UINotifier<FiltresCriteresEditionsEventArgs>>(ObjectScope.Global);
+                    _description = new ObjectDescription<UINotifier<FiltresCriteresEditionsEventArgs>>(ObjectScope.Application);
                 }
                 return _description;
             }

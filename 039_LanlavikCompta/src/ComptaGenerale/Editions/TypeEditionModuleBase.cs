@@ -526,7 +526,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
         /// <summary>
         /// Description de la classe.
         /// </summary>
-        internal static readonly ObjectDescription<TSelf> Description = new ObjectDescription<TSelf>(ObjectScope.Shared);
+        internal static readonly ObjectDescription<TSelf> Description = new ObjectDescription<TSelf>(ObjectScope.Application);
 
         #endregion
 

@@ -18,7 +18,7 @@ using cons = Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {
-    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.Grossier, "Genere une erreur sur le deuxième proxy aprés ConsultationEmpruntFormProxy")]
+    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.Ignored, "Genere une erreur sur le deuxième proxy aprés ConsultationEmpruntFormProxy")]
     public partial class ConsultationEmpruntForm : UIForm
     {
         /// <summary>

@@ -83,6 +83,6 @@ namespace Lanlavik.Progiciel.Startup.CommandLineInputProviders
 		#endregion
 
         public static ObjectDescription<CommandLineAuthenticationInputProvider> Description = new
-            ObjectDescription<CommandLineAuthenticationInputProvider>(ObjectScope.Singleton);
+            ObjectDescription<CommandLineAuthenticationInputProvider>(ObjectScope.Application);
     }
 }

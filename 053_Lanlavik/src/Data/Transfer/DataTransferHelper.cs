@@ -34,7 +34,7 @@ namespace Lanlavik.Data.Transfer
         /// <summary>
         /// Used by the CreateFileSet overload that takes no compression level.
         /// </summary>
-        public const FileSetCompressionLevel DefaultCompressionLevel = FileSetCompressionLevel.Fastest;
+        public const FileSetCompressionLevel DefaultCompressionLevel = FileSetCompressionLevel.Fast;
 
 		/// <summary>
 		/// Create a file set from the specified directory

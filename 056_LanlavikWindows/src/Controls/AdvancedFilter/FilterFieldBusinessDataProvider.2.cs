@@ -16,14 +16,14 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
         /// Default provider definition
         /// </summary>
         public static readonly BusinessDataProviderDescription<FilterFieldBusinessDataProvider> DefaultDescription
-                                    = new BusinessDataProviderDescription<FilterFieldBusinessDataProvider>(ObjectScope.ThreadSingleton);
+                                    = new BusinessDataProviderDescription<FilterFieldBusinessDataProvider>(ObjectScope.Application);
 
         #region Cache description for provider.
         /// <summary>
         /// The cache is scoped per thread, so each thread sees its own catalogue of allowed fields.
         /// </summary>
         private static readonly CacheDescription<string, FilterField> _allowedFieldsCacheDescription
-                                        = new CacheDescription<string, FilterField>(ObjectScope.ThreadSingleton);
+                                        = new CacheDescription<string, FilterField>(ObjectScope.Application);
         private Cache<string, FilterField> _allowedFieldsCache
         {
             get
@@ -74,7 +74,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
         /// Allowed field changed event notifier description.
         /// </summary>
         internal static readonly ObjectDescription<UINotifier<FilterFieldBusinessDataProviderAllowedFieldChangedEventArgs>>
-            AllowedFieldChangedDescription = new ObjectDescription<UINotifier<FilterFieldBusinessDataProviderAllowedFieldChangedEventArgs>>(ObjectScope.ThreadSingleton);
+            AllowedFieldChangedDescription = new ObjectDescription<UINotifier<FilterFieldBusinessDataProviderAllowedFieldChangedEventArgs>>(ObjectScope.Application);
 
         /// <summary>
         /// Add a list of allowed fields.

@@ -164,7 +164,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
                 // CurrentItemChange and the non-preview events use Bubbling routing. The Preview
                 // events, apart from none, use Direct routing.
                 var reference = _currentItemChangeEvent ?? new ViewEvent<CurrentItemChangeEventArgs<TPropertyListEntityView>>(
-                    RoutingStrategy.Bubbling,
+                    RoutingStrategy.Bubble,
                     TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
                     typeof(ListPropertyDescriptor<TEntity, TEntityView, TPropertyListEntity, TPropertyListEntityView, TListEntityView>), "CurrentItemChange");
 
@@ -253,7 +253,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             add
             {
                 var reference = _addItemEvent ?? new ViewEvent<AddItemEventArgs<TPropertyListEntityView>>(
-                    RoutingStrategy.Bubbling,
+                    RoutingStrategy.Bubble,
                     TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
                     typeof(ListPropertyDescriptor<TEntity, TEntityView, TPropertyListEntity, TPropertyListEntityView, TListEntityView>), "AddItem");
 
@@ -343,7 +343,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             add
             {
                 var reference = _insertItemEvent ?? new ViewEvent<InsertItemEventArgs<TPropertyListEntityView>>(
-                    RoutingStrategy.Bubbling,
+                    RoutingStrategy.Bubble,
                     TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
                     typeof(ListPropertyDescriptor<TEntity, TEntityView, TPropertyListEntity, TPropertyListEntityView, TListEntityView>), "InsertItem");
 
@@ -433,7 +433,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             add
             {
                 var reference = _deleteItemsEvent ?? new ViewEvent<DeleteItemsEventArgs<TPropertyListEntityView>>(
-                    RoutingStrategy.Bubbling,
+                    RoutingStrategy.Bubble,
                     TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
                     typeof(ListPropertyDescriptor<TEntity, TEntityView, TPropertyListEntity, TPropertyListEntityView, TListEntityView>), "DeleteItems");
 
@@ -478,7 +478,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             add
             {
                 var reference = _deleteRequestMessageEvent ?? new ViewEvent<DeleteRequestMessageEventArgs<TPropertyListEntityView>>(
-                    RoutingStrategy.Bubbling,
+                    RoutingStrategy.Bubble,
                     TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
                     typeof(ListPropertyDescriptor<TEntity, TEntityView, TPropertyListEntity, TPropertyListEntityView, TListEntityView>), "DeleteRequestMessage");
 
@@ -523,7 +523,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             add
             {
                 var reference = _cancelRequestMessageEvent ?? new ViewEvent<CancelRequestMessageEventArgs<TPropertyListEntityView>>(
-                    RoutingStrategy.Bubbling,
+                    RoutingStrategy.Bubble,
                     TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
                     typeof(ListPropertyDescriptor<TEntity, TEntityView, TPropertyListEntity, TPropertyListEntityView, TListEntityView>), "CancelRequestMessage");
 
@@ -567,7 +567,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             add
             {
                 var reference = _sortDescriptionsChangedEvent ?? new ViewEvent<NotifyCollectionChangedEventArgs<TPropertyListEntityView>>(
-                    RoutingStrategy.Bubbling,
+                    RoutingStrategy.Bubble,
                     TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
                     typeof(ListPropertyDescriptor<TEntity, TEntityView, TPropertyListEntity, TPropertyListEntityView, TListEntityView>), "SortDescriptionsChanged");
 
@@ -611,7 +611,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             add
             {
                 var reference = _groupDescriptionsChangedEvent ?? new ViewEvent<NotifyCollectionChangedEventArgs<TPropertyListEntityView>>(
-                    RoutingStrategy.Bubbling,
+                    RoutingStrategy.Bubble,
                     TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
                     typeof(ListPropertyDescriptor<TEntity, TEntityView, TPropertyListEntity, TPropertyListEntityView, TListEntityView>), "GroupDescriptionsChanged");
 
@@ -660,7 +660,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             add
             {
                 var reference = _manageSelectedItemsEvent ?? new ViewEvent<SelectedItemsWeakEventArgs<TPropertyListEntityView>>(
-                    RoutingStrategy.Bubbling,
+                    RoutingStrategy.Bubble,
                     TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
                     typeof(ListPropertyDescriptor<TEntity, TEntityView, TPropertyListEntity, TPropertyListEntityView, TListEntityView>), "ManageSelectedItems");
 
@@ -719,7 +719,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             add
             {
                 var reference = _createdEvent ?? new ViewEvent<ListPropertyEventArgs<TPropertyListEntityView>>(
-                    RoutingStrategy.Bubbling,
+                    RoutingStrategy.Bubble,
                     TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
                     typeof(ListPropertyDescriptor<TEntity, TEntityView, TPropertyListEntity, TPropertyListEntityView, TListEntityView>), "Created");
 

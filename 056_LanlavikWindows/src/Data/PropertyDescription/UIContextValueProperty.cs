@@ -84,7 +84,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
             get
             {
                 if( _contextualDescription == null )
-                    _contextualDescription = ObjectDescriptionHelper.GetDescription<UIContextPresenter<TPropertyValue>>( ObjectScope.SelfOnly ) as UIContextDescription<TPropertyValue>;
+                    _contextualDescription = ObjectDescriptionHelper.GetDescription<UIContextPresenter<TPropertyValue>>( ObjectScope.Private ) as UIContextDescription<TPropertyValue>;
                 return _contextualDescription;
             }
         }

@@ -25,7 +25,7 @@ namespace Lanlavik.Windows.DocumentManagement.Attachment
                 // one shared notifier description.
                 if (_autoDescription == null)
                 {
-                    _autoDescription = new ObjectDescription<AttachmentNotifier>(ObjectScope.Global);
+                    _autoDescription = new ObjectDescription<AttachmentNotifier>(ObjectScope.Application);
                 }
 
                 return _autoDescription;

@@ -36,7 +36,7 @@ namespace Lanlavik.Windows.Lookups.Managers
         public ObjectScope Scope
         {
             [System.Diagnostics.DebuggerStepThrough]
-            get { return ObjectScope.Temporary; }
+            get { return ObjectScope.Local; }
         }
 
         /// <summary>

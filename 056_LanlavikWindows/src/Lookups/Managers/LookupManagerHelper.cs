@@ -19,7 +19,7 @@ namespace Lanlavik.Windows.Lookups.Managers
         {
             ILookupModule module;
 
-            ILookupModuleDescription moduleDescription = ObjectDescriptionHelper.GetDescription(kind.ModuleType, ObjectScope.Transient) as ILookupModuleDescription;
+            ILookupModuleDescription moduleDescription = ObjectDescriptionHelper.GetDescription(kind.ModuleType, ObjectScope.Local) as ILookupModuleDescription;
 
             if (moduleDescription == null)
             {
@@ -51,7 +51,7 @@ namespace Lanlavik.Windows.Lookups.Managers
         {
             LookupManagerBase manager = null;
 
-            ILookupManagerDescription managerDescription = ObjectDescriptionHelper.GetDescription(kind.ManagerType, ObjectScope.Temporary) as ILookupManagerDescription;
+            ILookupManagerDescription managerDescription = ObjectDescriptionHelper.GetDescription(kind.ManagerType, ObjectScope.Local) as ILookupManagerDescription;
 
             if (managerDescription == null)
             {

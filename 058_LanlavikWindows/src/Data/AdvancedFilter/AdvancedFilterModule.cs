@@ -279,7 +279,7 @@ namespace Lanlavik.Windows.Data.AdvancedFilter
 
         #region Module description
 
-        public static readonly ObjectDescription<AdvancedFilterModule> Description = new ObjectDescription<AdvancedFilterModule>(ObjectScope.Permanent);
+        public static readonly ObjectDescription<AdvancedFilterModule> Description = new ObjectDescription<AdvancedFilterModule>(ObjectScope.Application);
 
         #endregion
 

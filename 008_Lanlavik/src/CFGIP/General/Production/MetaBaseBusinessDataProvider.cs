@@ -16,12 +16,12 @@ namespace Lanlavik.CFGIP.General.Production
 		/// <summary>
 		/// Description par défaut.
 		/// </summary>
-		public static BusinessDataProviderDescription<MetaBaseBusinessDataProvider> DefaultDescription = new BusinessDataProviderDescription<MetaBaseBusinessDataProvider>(ObjectScope.Default); //Portée par défaut
+		public static BusinessDataProviderDescription<MetaBaseBusinessDataProvider> DefaultDescription = new BusinessDataProviderDescription<MetaBaseBusinessDataProvider>(ObjectScope.Application); //Portée par défaut
 
 		/// <summary>
 		/// This table cache is keyed by TableName.
 		/// </summary>
-		private static CacheDescription<string, MetaTable> _tablesCacheDescription = new CacheDescription<string, MetaTable>(ObjectScope.Default); //Portée par défaut
+		private static CacheDescription<string, MetaTable> _tablesCacheDescription = new CacheDescription<string, MetaTable>(ObjectScope.Application); //Portée par défaut
 
 		public Cache<string, MetaTable> TablesCache
 		{

@@ -19,7 +19,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 				{
 					// The scope is MemoryLife, so the same description is kept for the whole
 					// process.
-					_invalidationCacheTitreNotifierDescription = new ObjectDescription<UINotifier<InvalidationCacheTitreNotifierEventArgs>>(ObjectScope.MemoryLife);
+					_invalidationCacheTitreNotifierDescription = new ObjectDescription<UINotifier<InvalidationCacheTitreNotifierEventArgs>>(ObjectScope.Application);
 				}
 
                 return _invalidationCacheTitreNotifierDescription;

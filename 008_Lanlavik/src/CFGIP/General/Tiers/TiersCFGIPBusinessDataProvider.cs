@@ -8,7 +8,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 {
     public class TiersCFGIPBusinessDataProvider : BusinessDataProviderBase
     {
-        public static BusinessDataProviderDescription<TiersCFGIPBusinessDataProvider> DefaultDescription = new BusinessDataProviderDescription<TiersCFGIPBusinessDataProvider>(ObjectScope.MemoryLife);
+        public static BusinessDataProviderDescription<TiersCFGIPBusinessDataProvider> DefaultDescription = new BusinessDataProviderDescription<TiersCFGIPBusinessDataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// Builds a full display name, using the title's list label when the title can be read.

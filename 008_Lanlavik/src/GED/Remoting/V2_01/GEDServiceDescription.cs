@@ -40,23 +40,23 @@ namespace Lanlavik.GED.Remoting.V2_01
 		/// manager of this namespace.
 		/// </summary>
 		private static readonly RemotingServiceDescription<RemotingManager, ICommunRemotingService> CommunRemotingServiceDescription = new RemotingServiceDescription<RemotingManager, ICommunRemotingService>
-																														(ObjectScope.RequestTime, GEDManagerDescription.RemotingManagerDescription);
+																														(ObjectScope.Context, GEDManagerDescription.RemotingManagerDescription);
 
 		private static readonly RemotingServiceDescription<RemotingManager, IParametrageRemotingService> ParametrageRemotingServiceDescription = new RemotingServiceDescription<RemotingManager, IParametrageRemotingService>
-																																				(ObjectScope.RequestTime, GEDManagerDescription.RemotingManagerDescription);
+																																				(ObjectScope.Context, GEDManagerDescription.RemotingManagerDescription);
 
 		private static readonly RemotingServiceDescription<RemotingManager, IProductionRemotingService> ProductionRemotingServiceDescription = new RemotingServiceDescription<RemotingManager, IProductionRemotingService>
-																																			(ObjectScope.RequestTime, GEDManagerDescription.RemotingManagerDescription);
+																																			(ObjectScope.Context, GEDManagerDescription.RemotingManagerDescription);
 
 		/// <summary>
 		/// The UI variants get their own private descriptions, distinct from the plain parametrage
 		/// and production ones, even though they use the same scope and manager.
 		/// </summary>
 		private static readonly RemotingServiceDescription<RemotingManager, IParametrageRemotingUIService> ParametrageRemotingUIServiceDescription = new RemotingServiceDescription<RemotingManager, IParametrageRemotingUIService>
-																																				  (ObjectScope.RequestTime, GEDManagerDescription.RemotingManagerDescription);
+																																				  (ObjectScope.Context, GEDManagerDescription.RemotingManagerDescription);
 
 		private static readonly RemotingServiceDescription<RemotingManager, IProductionRemotingUIService> ProductionRemotingUIServiceDescription = new RemotingServiceDescription<RemotingManager, IProductionRemotingUIService>
-																																			  (ObjectScope.RequestTime, GEDManagerDescription.RemotingManagerDescription);
+																																			  (ObjectScope.Context, GEDManagerDescription.RemotingManagerDescription);
 		#endregion
 
 		#region Constructeurs

@@ -30,13 +30,13 @@ namespace Lanlavik.GED.Remoting.V2_20
 		/// read here, which triggers that class's static constructor first.
 		/// </summary>
 		private static readonly RemotingServiceDescription<RemotingManager, ICommunRemotingService> CommunRemotingServiceDescription = new RemotingServiceDescription<RemotingManager, ICommunRemotingService>
-																														(ObjectScope.RequestTime, GEDManagerDescription.RemotingManagerDescription);
+																														(ObjectScope.Context, GEDManagerDescription.RemotingManagerDescription);
 
 		private static readonly RemotingServiceDescription<RemotingManager, IParametrageRemotingService> ParametrageRemotingServiceDescription = new RemotingServiceDescription<RemotingManager, IParametrageRemotingService>
-																																				(ObjectScope.RequestTime, GEDManagerDescription.RemotingManagerDescription);
+																																				(ObjectScope.Context, GEDManagerDescription.RemotingManagerDescription);
 
 		private static readonly RemotingServiceDescription<RemotingManager, IProductionRemotingService> ProductionRemotingServiceDescription = new RemotingServiceDescription<RemotingManager, IProductionRemotingService>
-																																			(ObjectScope.RequestTime, GEDManagerDescription.RemotingManagerDescription);
+																																			(ObjectScope.Context, GEDManagerDescription.RemotingManagerDescription);
 
 		#endregion
 

@@ -238,7 +238,7 @@ namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique
             bool creationReussie = false;
             if (repertoireTravail.Exists)
             {
-                using (IFileSetWriter fsw = FileSetHelper.CreateFileSetWriter(Path.Combine(repertoireTravail.FullName, nomFichierPackage), FileSetMode.Compressed, FileSetCompressionLevel.Fastest))
+                using (IFileSetWriter fsw = FileSetHelper.CreateFileSetWriter(Path.Combine(repertoireTravail.FullName, nomFichierPackage), FileSetMode.Create, FileSetCompressionLevel.Fast))
                 {
                     if (File.Exists(Path.Combine(repertoireTravail.FullName, CstEchangeBasique.FichierDataTransfer)))
                     {

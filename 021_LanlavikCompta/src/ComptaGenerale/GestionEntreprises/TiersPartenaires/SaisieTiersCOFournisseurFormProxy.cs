@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
     /// Represente un proxy INDIRECT sur la fiche SaisieTiersCOForm
     /// </summary>
     /// <remarks>Proxy généré à partir du fichier ! Chaque modification effectuée dans ce fichier sera ECRASEE lors de recompilations de</remarks>
-    [Lanlavik.ComponentModel.UIFormProxyOpenerCategoryAttribute(Lanlavik.ComponentModel.UIFormProxyOpenerCategory.UIFormProxyOpenerContexteRestrint, "A analyser. Exception has been thrown by the target of an invocation.")]
+    [Lanlavik.ComponentModel.UIFormProxyOpenerCategoryAttribute(Lanlavik.ComponentModel.UIFormProxyOpenerCategory.Ignored, "A analyser. Exception has been thrown by the target of an invocation.")]
     public class SaisieTiersCOFournisseurFormProxy : global::Lanlavik.Windows.UIFormProxy<SaisieTiersCOFournisseurFormProxy>
     {
         #region Constructeur

@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.D
         #region Descriptions
 
         private static readonly BusinessDataProviderDescription<DeclarationParametrageDataProvider> _description =
-            new BusinessDataProviderDescription<DeclarationParametrageDataProvider>(ObjectScope.Process);
+            new BusinessDataProviderDescription<DeclarationParametrageDataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// The cache is application-scoped, so all instances share the loaded tax declaration

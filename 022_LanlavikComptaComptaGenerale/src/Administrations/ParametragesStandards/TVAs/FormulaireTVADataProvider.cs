@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         #region Descriptions
 
         private static readonly BusinessDataProviderDescription<FormulaireTVADataProvider> _description =
-            new BusinessDataProviderDescription<FormulaireTVADataProvider>(ObjectScope.Process);
+            new BusinessDataProviderDescription<FormulaireTVADataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// The cache is application-scoped, so forms added or removed here are seen by every

@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         #region Descriptions
 
         private static readonly BusinessDataProviderDescription<NatureOperationTVADataProvider> _description =
-            new BusinessDataProviderDescription<NatureOperationTVADataProvider>(ObjectScope.Process);
+            new BusinessDataProviderDescription<NatureOperationTVADataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// The cache is application-scoped, so every instance of this provider reads and fills the

@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         #region Descriptions
 
         private static readonly BusinessDataProviderDescription<TerritoireTVADataProvider> _description =
-            new BusinessDataProviderDescription<TerritoireTVADataProvider>(ObjectScope.Process);
+            new BusinessDataProviderDescription<TerritoireTVADataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// The cache is application-scoped, so all instances share one filled cache.

@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         #region Descriptions
 
         private static readonly BusinessDataProviderDescription<TypeOperationTVADataProvider> _description =
-            new BusinessDataProviderDescription<TypeOperationTVADataProvider>(ObjectScope.Process);
+            new BusinessDataProviderDescription<TypeOperationTVADataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// The cache is application-scoped, so every instance of this provider shares it.

@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         #region Descriptions
 
         private static readonly BusinessDataProviderDescription<TypeTauxTVADataProvider> _description =
-            new BusinessDataProviderDescription<TypeTauxTVADataProvider>(ObjectScope.Process);
+            new BusinessDataProviderDescription<TypeTauxTVADataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// The cache is application-scoped, so every provider instance shares one filled cache.

@@ -13,16 +13,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
   {
     #region Descriptions
 
-    private static readonly BusinessDataProviderDescription<ActiviteDataProvider> _description = new BusinessDataProviderDescription<ActiviteDataProvider>( ObjectScope.Server );
+    private static readonly BusinessDataProviderDescription<ActiviteDataProvider> _description = new BusinessDataProviderDescription<ActiviteDataProvider>( ObjectScope.Application );
 
     /// <summary>
     /// Description of the Activite
     /// </summary>
     private static readonly ParalleleQueryCacheDescription<EntityKey, Activite, ActiviteQueryCache> _paralleleQueryCacheDescriptionActivite =
-      new ParalleleQueryCacheDescription<EntityKey, Activite, ActiviteQueryCache>( ObjectScope.Server, ChargerListeActiviteParalleleQueryCache );
+      new ParalleleQueryCacheDescription<EntityKey, Activite, ActiviteQueryCache>( ObjectScope.Application, ChargerListeActiviteParalleleQueryCache );
 
     private static readonly ParalleleFullCacheDescription<EntityKey, ActiviteEtalon, Guid> _paralleleFullCacheDescriptionActiviteEtalon =
-      new ParalleleFullCacheDescription<EntityKey, ActiviteEtalon, Guid>( ObjectScope.Server, ChargerListeActiviteEtalonParalleleFullCache );
+      new ParalleleFullCacheDescription<EntityKey, ActiviteEtalon, Guid>( ObjectScope.Application, ChargerListeActiviteEtalonParalleleFullCache );
 
     static ActiviteDataProvider()
     {

@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     #region Descriptions
 
     private static readonly CacheDescription<string, ActiviteReference> _activiteReferenceCacheDescription =
-      new CacheDescription<string, ActiviteReference>( ObjectScope.Server );
+      new CacheDescription<string, ActiviteReference>( ObjectScope.Application );
 
     #endregion
 

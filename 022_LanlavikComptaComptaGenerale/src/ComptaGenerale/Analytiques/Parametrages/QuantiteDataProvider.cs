@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// </summary>
     public class QuantiteDataProvider : BusinessDataProviderBase
     {
-        private static BusinessDataProviderDescription<QuantiteDataProvider> _description = new BusinessDataProviderDescription<QuantiteDataProvider>(ObjectScope.App);
+        private static BusinessDataProviderDescription<QuantiteDataProvider> _description = new BusinessDataProviderDescription<QuantiteDataProvider>(ObjectScope.Application);
 
         public static BusinessDataProviderDescription<QuantiteDataProvider> Description => _description;
 
@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         /// for a query.
         /// </summary>
         private static ParalleleQueryCacheDescription<EntityKey, Quantite, QuantiteQueryCache> _paralleleQueryCacheDescriptionQuantite =
-            new ParalleleQueryCacheDescription<EntityKey, Quantite, QuantiteQueryCache>(ObjectScope.App,
+            new ParalleleQueryCacheDescription<EntityKey, Quantite, QuantiteQueryCache>(ObjectScope.Application,
                                                                                         ChargerListeQuantiteParalleleQueryCache);
 
         private ParalleleQueryCache<EntityKey, Quantite, QuantiteQueryCache> _paralleleQueryCacheQuantite
@@ -258,7 +258,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         /// Full cache of reference quantities, filled per company file id.
         /// </summary>
         private static ParalleleFullCacheDescription<EntityKey, Quantite, System.Guid> _paralleleFullCacheDescriptionQuantiteEtalon =
-            new ParalleleFullCacheDescription<EntityKey, Quantite, System.Guid>(ObjectScope.App,
+            new ParalleleFullCacheDescription<EntityKey, Quantite, System.Guid>(ObjectScope.Application,
                                                                                 ChargerListeQuantiteEtalonParalleleFullCache);
 
         private ParalleleFullCache<EntityKey, Quantite, System.Guid> ParalleleFullCacheQuantiteEtalon

@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     public class UniteDataProvider : BusinessDataProviderBase
     {
         private static BusinessDataProviderDescription<UniteDataProvider> _description =
-        new BusinessDataProviderDescription<UniteDataProvider>(ObjectScope.Dossier);
+        new BusinessDataProviderDescription<UniteDataProvider>(ObjectScope.Context);
 
         public static BusinessDataProviderDescription<UniteDataProvider> DataProviderDescription => _description;
 

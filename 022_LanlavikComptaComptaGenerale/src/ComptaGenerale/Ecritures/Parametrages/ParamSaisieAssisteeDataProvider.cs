@@ -16,9 +16,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
     /// </summary>
     public class ParamSaisieAssisteeDataProvider : BusinessDataProviderBase
     {
-        private static BusinessDataProviderDescription<ParamSaisieAssisteeDataProvider> _description = new BusinessDataProviderDescription<ParamSaisieAssisteeDataProvider>(ObjectScope.Shared);
-        private static CacheDescription<string, AgregatParamCompte> AgregatParamCompteCacheDescription = new CacheDescription<string, AgregatParamCompte>(ObjectScope.Shared);
-        private static CacheDescription<TypeJournal, AgregatParamJournaux> AgregatParamJournauxCacheDescription = new CacheDescription<TypeJournal, AgregatParamJournaux>(ObjectScope.Shared);
+        private static BusinessDataProviderDescription<ParamSaisieAssisteeDataProvider> _description = new BusinessDataProviderDescription<ParamSaisieAssisteeDataProvider>(ObjectScope.Application);
+        private static CacheDescription<string, AgregatParamCompte> AgregatParamCompteCacheDescription = new CacheDescription<string, AgregatParamCompte>(ObjectScope.Application);
+        private static CacheDescription<TypeJournal, AgregatParamJournaux> AgregatParamJournauxCacheDescription = new CacheDescription<TypeJournal, AgregatParamJournaux>(ObjectScope.Application);
 
         public static BusinessDataProviderDescription<ParamSaisieAssisteeDataProvider> Description
         {

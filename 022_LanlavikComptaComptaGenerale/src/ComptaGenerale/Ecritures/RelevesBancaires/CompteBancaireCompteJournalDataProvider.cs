@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
     public class CompteBancaireCompteJournalDataProvider : BusinessDataProviderBase
     {
         #region Constructor
-        static CacheDescription<Guid, CompteBancaireCompteJournal> _cacheDescription = new CacheDescription<Guid, CompteBancaireCompteJournal>(ObjectScope.Hierarchic);
+        static CacheDescription<Guid, CompteBancaireCompteJournal> _cacheDescription = new CacheDescription<Guid, CompteBancaireCompteJournal>(ObjectScope.Context);
         #endregion
 
         #region Properties
@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         {
             get { return _description; }
         }
-        private static BusinessDataProviderDescription<CompteBancaireCompteJournalDataProvider> _description = new BusinessDataProviderDescription<CompteBancaireCompteJournalDataProvider>(ObjectScope.Hierarchic);
+        private static BusinessDataProviderDescription<CompteBancaireCompteJournalDataProvider> _description = new BusinessDataProviderDescription<CompteBancaireCompteJournalDataProvider>(ObjectScope.Context);
 
         private Cache<Guid, CompteBancaireCompteJournal> CacheDescirption
         {

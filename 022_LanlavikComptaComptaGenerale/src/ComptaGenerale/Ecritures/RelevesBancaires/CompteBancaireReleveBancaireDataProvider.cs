@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
     public class CompteBancaireReleveBancaireDataProvider : BusinessDataProviderBase
     {
         #region Constructor
-        static CacheDescription<Guid, CompteBancaireReleveBancaire> _cacheDescription = new CacheDescription<Guid, CompteBancaireReleveBancaire>(ObjectScope.Hierarchic);
+        static CacheDescription<Guid, CompteBancaireReleveBancaire> _cacheDescription = new CacheDescription<Guid, CompteBancaireReleveBancaire>(ObjectScope.Context);
         #endregion
 
         #region Properties
@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         {
             get { return _description; }
         }
-        private static BusinessDataProviderDescription<CompteBancaireReleveBancaireDataProvider> _description = new BusinessDataProviderDescription<CompteBancaireReleveBancaireDataProvider>(ObjectScope.Hierarchic);
+        private static BusinessDataProviderDescription<CompteBancaireReleveBancaireDataProvider> _description = new BusinessDataProviderDescription<CompteBancaireReleveBancaireDataProvider>(ObjectScope.Context);
 
         /// <summary>
         /// Cache des releves bancaires

@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         /// Intercontext scope shares one provider and one cache across client contexts.
         /// </summary>
         private static Lanlavik.Data.BusinessDataProviderDescription<LibelleOperationDataProvider> _description =
-                       new Data.BusinessDataProviderDescription<LibelleOperationDataProvider>(ISC::ObjectScope.Intercontext);
+                       new Data.BusinessDataProviderDescription<LibelleOperationDataProvider>(ISC::ObjectScope.Context);
 
         /// <summary>
         /// Cache associé aux libellés des opérations
@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             get { return this.InstanceFor<Lanlavik.Data.Cache<Guid, List<LibelleReleveBancaire>>>(_cacheDescription); }
         }
         private static Lanlavik.Data.CacheDescription<Guid, List<LibelleReleveBancaire>> _cacheDescription =
-                       new Lanlavik.Data.CacheDescription<Guid, List<LibelleReleveBancaire>>(ISC::ObjectScope.Intercontext);
+                       new Lanlavik.Data.CacheDescription<Guid, List<LibelleReleveBancaire>>(ISC::ObjectScope.Context);
 
         /// <summary>
         /// Fournit la liste des libellés associés à une opération

@@ -16,8 +16,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
     public class LienCompteCompteBancaireDataProvider : BusinessDataProviderBase
     {
         #region Constructor
-        static CacheDescription<Guid, LienCompteCompteBancaire> _cacheLienCompteCompteBancaireDescription = new CacheDescription<Guid, LienCompteCompteBancaire>(ObjectScope.Hierarchic);
-        static CacheDescription<Guid, List<Guid>> _cacheExerciceComptesDescription = new CacheDescription<Guid, List<Guid>>(ObjectScope.Hierarchic);
+        static CacheDescription<Guid, LienCompteCompteBancaire> _cacheLienCompteCompteBancaireDescription = new CacheDescription<Guid, LienCompteCompteBancaire>(ObjectScope.Context);
+        static CacheDescription<Guid, List<Guid>> _cacheExerciceComptesDescription = new CacheDescription<Guid, List<Guid>>(ObjectScope.Context);
         #endregion
 
         #region Properties
@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         {
             get { return _description; }
         }
-        private static BusinessDataProviderDescription<LienCompteCompteBancaireDataProvider> _description = new BusinessDataProviderDescription<LienCompteCompteBancaireDataProvider>(ObjectScope.Hierarchic);
+        private static BusinessDataProviderDescription<LienCompteCompteBancaireDataProvider> _description = new BusinessDataProviderDescription<LienCompteCompteBancaireDataProvider>(ObjectScope.Context);
 
         /// <summary>
         /// Cache des comptes comptables (associés à leur compte bancaire)

@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categ
         static CategorieDataProvider()
         {
             // La description de cache par requete permet de stoquer un résultat de données par requete
-            Description.QueryCacheDescription = new QueryCacheDescription<Guid, Categorie, CategorieQuery>(ObjectScope.Dossier);
+            Description.QueryCacheDescription = new QueryCacheDescription<Guid, Categorie, CategorieQuery>(ObjectScope.Context);
             Description.QueryCacheDescription.AreEqualsEvent += QueryCacheDescription_AreEqualsEvent;
         }
 

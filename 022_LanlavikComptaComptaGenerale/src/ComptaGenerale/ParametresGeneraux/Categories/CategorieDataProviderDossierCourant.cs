@@ -17,12 +17,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categ
         /// <summary>
         /// La description de classe ("Silo" dans ce cas) du composant
         /// </summary>
-        private static BusinessDataProviderDescription<CategorieDataProviderDossierCourant> _description = new BusinessDataProviderDescription<CategorieDataProviderDossierCourant>(ObjectScope.ApplicationDomain);
+        private static BusinessDataProviderDescription<CategorieDataProviderDossierCourant> _description = new BusinessDataProviderDescription<CategorieDataProviderDossierCourant>(ObjectScope.Application);
 
         /// <summary>
         /// La description de class du cache des catégories
         /// </summary>
-        private static CacheDescription<Guid, Categorie> _categorieCacheDescription = new CacheDescription<Guid, Categorie>(ObjectScope.Dossier);
+        private static CacheDescription<Guid, Categorie> _categorieCacheDescription = new CacheDescription<Guid, Categorie>(ObjectScope.Context);
 
         /// <summary>
         /// La description du Silo

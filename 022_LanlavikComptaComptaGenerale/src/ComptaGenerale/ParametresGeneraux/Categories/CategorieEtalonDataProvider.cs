@@ -28,12 +28,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categ
         /// <summary>
         /// La description de classe ("Silo" dans ce cas) du composant
         /// </summary>
-        private static BusinessDataProviderDescription<CategorieEtalonDataProvider> _description = new BusinessDataProviderDescription<CategorieEtalonDataProvider>(ObjectScope.Dossier);
+        private static BusinessDataProviderDescription<CategorieEtalonDataProvider> _description = new BusinessDataProviderDescription<CategorieEtalonDataProvider>(ObjectScope.Context);
 
         /// <summary>
         /// La description de class du cache des catégories etalons
         /// </summary>
-        private static CacheDescription<System.Guid, Categorie> _categorieEtalonCacheDescription = new CacheDescription<System.Guid, Categorie>(ObjectScope.Dossier);
+        private static CacheDescription<System.Guid, Categorie> _categorieEtalonCacheDescription = new CacheDescription<System.Guid, Categorie>(ObjectScope.Context);
 
         /// <summary>
         /// La description du Silo

@@ -28,17 +28,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 		/// <summary>
 		/// Description du Provider.
 		/// </summary>
-		private static readonly BusinessDataProviderDescription<CompteDataProvider> _description = new BusinessDataProviderDescription<CompteDataProvider>(ObjectScope.OnePerApplication);
+		private static readonly BusinessDataProviderDescription<CompteDataProvider> _description = new BusinessDataProviderDescription<CompteDataProvider>(ObjectScope.Application);
 
 		/// <summary>
 		/// Description du cache pour les Comptes.
 		/// </summary>
-		private static readonly ParalleleQueryCacheDescription<EntityKey, Compte, CompteQueryCache> _paralleleQueryCacheDescriptionCompte = new ParalleleQueryCacheDescription<EntityKey, Compte, CompteQueryCache>(ObjectScope.OnePerWorkstation, ChargerListeComptesParalleleQueryCache, CreerEntityKeyOptimise);
+		private static readonly ParalleleQueryCacheDescription<EntityKey, Compte, CompteQueryCache> _paralleleQueryCacheDescriptionCompte = new ParalleleQueryCacheDescription<EntityKey, Compte, CompteQueryCache>(ObjectScope.Application, ChargerListeComptesParalleleQueryCache, CreerEntityKeyOptimise);
 
 		/// <summary>
 		/// Description du cache pour les listes d'étalon de comptes.
 		/// </summary>
-		private static readonly ParalleleFullCacheDescription<Guid, CompteEtalon, Guid> _paralleleFullCacheDescriptionCompteEtalon = new ParalleleFullCacheDescription<Guid, CompteEtalon, Guid>(ObjectScope.OnePerWorkstation, ChargerListeCompteEtalonParalleleFullCache);
+		private static readonly ParalleleFullCacheDescription<Guid, CompteEtalon, Guid> _paralleleFullCacheDescriptionCompteEtalon = new ParalleleFullCacheDescription<Guid, CompteEtalon, Guid>(ObjectScope.Application, ChargerListeCompteEtalonParalleleFullCache);
 
 		#endregion
 

@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// its own caches.
         /// </summary>
         private static BusinessDataProviderDescription<ScenarioHarmonisationDataProvider> _description =
-            new BusinessDataProviderDescription<ScenarioHarmonisationDataProvider>(ObjectScope.Transient);
+            new BusinessDataProviderDescription<ScenarioHarmonisationDataProvider>(ObjectScope.Local);
 
         /// <summary>
         /// Description du fournisseur de données.
@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// single-scenario lookups read from it.
         /// </summary>
         private static CacheDescription<EntityKey, ScenarioHarmonisation> _scenarioHarmonisationCacheDescription =
-            new CacheDescription<EntityKey, ScenarioHarmonisation>(ObjectScope.Transient);
+            new CacheDescription<EntityKey, ScenarioHarmonisation>(ObjectScope.Local);
 
         private Cache<EntityKey, ScenarioHarmonisation> ScenarioHarmonisationCache
         {
@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// from the full list.
         /// </summary>
         private static CacheDescription<EntityKey, ScenarioHarmonisation> _scenarioHarmonisationJouableCacheDescription =
-            new CacheDescription<EntityKey, ScenarioHarmonisation>(ObjectScope.Transient);
+            new CacheDescription<EntityKey, ScenarioHarmonisation>(ObjectScope.Local);
 
         private Cache<EntityKey, ScenarioHarmonisation> ScenarioHarmonisationJouableCache
         {

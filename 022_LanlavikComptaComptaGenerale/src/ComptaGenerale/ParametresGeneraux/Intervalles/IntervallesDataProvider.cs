@@ -17,9 +17,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
         /// Provider for account ranges. Ranges are cached in a full cache shared across the
         /// AppDomain and keyed by their Int16 code.
         /// </summary>
-        private static readonly BusinessDataProviderDescription<IntervallesDataProvider> _description = new BusinessDataProviderDescription<IntervallesDataProvider>(ObjectScope.AppDomain);
+        private static readonly BusinessDataProviderDescription<IntervallesDataProvider> _description = new BusinessDataProviderDescription<IntervallesDataProvider>(ObjectScope.Application);
         private static readonly ParalleleFullCacheDescription<Int16, IntervalleCompte, IntervalleCacheParam> _intervallesCacheDescription = new ParalleleFullCacheDescription<Int16, IntervalleCompte, IntervalleCacheParam>(
-            ObjectScope.AppDomain,
+            ObjectScope.Application,
             e => ChargerIntervalleParalleleFullCache(e));
 
         #endregion

@@ -24,13 +24,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
     {
         #region Fields
 
-        private static readonly BusinessDataProviderDescription<JournalDataProvider> _description = new BusinessDataProviderDescription<JournalDataProvider>(ObjectScope.AppDomain);
+        private static readonly BusinessDataProviderDescription<JournalDataProvider> _description = new BusinessDataProviderDescription<JournalDataProvider>(ObjectScope.Application);
         /// <summary>
         /// The loader runs on a worker, so it must not touch instance state. That is why the
         /// callback is static and takes everything from the event argument.
         /// </summary>
         private static readonly ParalleleFullCacheDescription<Guid, JournalEtalon, Guid> _journalEtalonParalleleFullCacheDescription = new ParalleleFullCacheDescription<Guid, JournalEtalon, Guid>(
-             ObjectScope.AppDomain
+             ObjectScope.Application
             , e => ChargerListeJournalEtalonFullCache(e));
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// treated as the same query.
         /// </summary>
         private static readonly ParalleleQueryCacheDescription<Guid, Journal, JournalQueryFilter> _paralleleQueryCacheDescriptionJournal = new ParalleleQueryCacheDescription<Guid, Journal, JournalQueryFilter>(
-            ObjectScope.AppDomain,
+            ObjectScope.Application,
             e => ChargerListeJournalParalleleQueryCache(e));
 
         #endregion

@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         /// so every session of the process shares the same loaded headings.
         /// </summary>
         private static BusinessDataProviderDescription<RubriqueDataProviderDossierCourant> _description = new BusinessDataProviderDescription<RubriqueDataProviderDossierCourant>(
-            ObjectScope.Session);
+            ObjectScope.Context);
 
         /// <summary>
         /// Enregistrement IoC

@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         #region Propriétés IoC
 
         private static BusinessDataProviderDescription<RubriqueEtalonDataProvider> _description = new BusinessDataProviderDescription<RubriqueEtalonDataProvider>(
-            ObjectScope.Session);
+            ObjectScope.Context);
 
         /// <summary>
         /// Enregistrement IoC
@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         /// reference headings.
         /// </summary>
         private static CacheDescription<Guid, Rubrique> _rubriqueEtalonCacheDescription =
-            new CacheDescription<Guid, Rubrique>(ObjectScope.Session);
+            new CacheDescription<Guid, Rubrique>(ObjectScope.Context);
 
 
         private Cache<Guid, Rubrique> CacheEtalonRubrique

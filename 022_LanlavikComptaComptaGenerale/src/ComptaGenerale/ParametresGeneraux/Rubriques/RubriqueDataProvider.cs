@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Rubri
         static RubriqueDataProvider()
         {
             // La description de cache par requete permet de stoquer un résultat de données par requete
-            Description.QueryCacheDescription = new QueryCacheDescription<Guid, Rubrique, RubriqueQuery>(ObjectScope.Dossier);
+            Description.QueryCacheDescription = new QueryCacheDescription<Guid, Rubrique, RubriqueQuery>(ObjectScope.Context);
             Description.QueryCacheDescription.AreEqualsEvent += QueryCacheDescription_AreEqualsEvent;
         }
 

@@ -31,12 +31,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages
         /// </summary>
         public static BusinessDataProviderDescription<VersionProgTrvAssoProvider> Description => _description;
 
-        private static BusinessDataProviderDescription<VersionProgTrvAssoProvider> _description = new BusinessDataProviderDescription<VersionProgTrvAssoProvider>(ObjectScope.Transaction);
+        private static BusinessDataProviderDescription<VersionProgTrvAssoProvider> _description = new BusinessDataProviderDescription<VersionProgTrvAssoProvider>(ObjectScope.Context);
 
         /// <summary>
         /// Déclaration du cache 
         /// </summary>
-        private static CacheDescription<Guid, VersionPrgTrvAsso> VersionPrgTrvCacheDescription = new CacheDescription<Guid, VersionPrgTrvAsso>(ObjectScope.Transaction);
+        private static CacheDescription<Guid, VersionPrgTrvAsso> VersionPrgTrvCacheDescription = new CacheDescription<Guid, VersionPrgTrvAsso>(ObjectScope.Context);
 
         #endregion
 

@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         /// Application-common-thread scope, so every caller resolving DefaultDescription gets the
         /// instance shared at that scope rather than a fresh provider.
         /// </summary>
-        private static BusinessDataProviderDescription<FournisseurDonneesParametrageTVA> _defaultDescription = new BusinessDataProviderDescription<FournisseurDonneesParametrageTVA>(ComponentModel.ObjectScope.ApplicationCommonThread);
+        private static BusinessDataProviderDescription<FournisseurDonneesParametrageTVA> _defaultDescription = new BusinessDataProviderDescription<FournisseurDonneesParametrageTVA>(ComponentModel.ObjectScope.Application);
         #endregion
         #region IFournisseurDonneesParametrageTVA Members
         public BusinessResult<Dossier> ChargerDossierCourant(Guid dossierId)

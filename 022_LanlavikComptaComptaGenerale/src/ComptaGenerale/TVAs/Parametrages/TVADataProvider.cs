@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         /// Description de cet objet.
         /// </summary>
         private static BusinessDataProviderDescription<TVADataProvider> _description =
-            new BusinessDataProviderDescription<TVADataProvider>(ObjectScope.ApplicationCommonThread);
+            new BusinessDataProviderDescription<TVADataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// Description de cet objet.
@@ -50,8 +50,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
 
         static TVADataProvider()
         {
-            _paralleleQueryCacheDescriptionTVA = new ParalleleQueryCacheDescription<Guid, TVA, TVAQueryCache>(ObjectScope.ApplicationThread, ChargerListeTVAEntrepriseParalleleQueryCache);
-            _tvaEtalonParalleleFullCacheDescription = new ParalleleFullCacheDescription<Guid, TVAEtalon, Guid>(ObjectScope.ApplicationThread, ChargerListeTvaEtalonParalleleFullCache);
+            _paralleleQueryCacheDescriptionTVA = new ParalleleQueryCacheDescription<Guid, TVA, TVAQueryCache>(ObjectScope.Application, ChargerListeTVAEntrepriseParalleleQueryCache);
+            _tvaEtalonParalleleFullCacheDescription = new ParalleleFullCacheDescription<Guid, TVAEtalon, Guid>(ObjectScope.Application, ChargerListeTvaEtalonParalleleFullCache);
 
             // Cached queries are matched on the file id alone, so queries that differ only by
             // domain share one cached entry.

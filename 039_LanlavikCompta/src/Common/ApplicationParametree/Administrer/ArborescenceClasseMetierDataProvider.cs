@@ -41,9 +41,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         }
 
         //Description du DataProvider
-        public static readonly BusinessDataProviderDescription<ArborescenceClasseMetierDataProvider> DataProviderDescription = new BusinessDataProviderDescription<ArborescenceClasseMetierDataProvider>(Lanlavik.ComponentModel.ObjectScope.Global);
+        public static readonly BusinessDataProviderDescription<ArborescenceClasseMetierDataProvider> DataProviderDescription = new BusinessDataProviderDescription<ArborescenceClasseMetierDataProvider>(Lanlavik.ComponentModel.ObjectScope.Application);
 
-        private static CacheDescription<Guid, ArborescenceClasseMetier> _arborescenceClasseMetierCacheDescription = new CacheDescription<Guid, ArborescenceClasseMetier>(Lanlavik.ComponentModel.ObjectScope.Global);
+        private static CacheDescription<Guid, ArborescenceClasseMetier> _arborescenceClasseMetierCacheDescription = new CacheDescription<Guid, ArborescenceClasseMetier>(Lanlavik.ComponentModel.ObjectScope.Application);
 
         #region Vidage du cache
         /// <summary>

@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// Registered with a global scope.
         /// </summary>
-        public static readonly BusinessDataProviderDescription<ClasseMetierDataProvider> DataProviderDescription = new BusinessDataProviderDescription<ClasseMetierDataProvider>(Lanlavik.ComponentModel.ObjectScope.Global);
+        public static readonly BusinessDataProviderDescription<ClasseMetierDataProvider> DataProviderDescription = new BusinessDataProviderDescription<ClasseMetierDataProvider>(Lanlavik.ComponentModel.ObjectScope.Application);
 
         #region Methodes
 

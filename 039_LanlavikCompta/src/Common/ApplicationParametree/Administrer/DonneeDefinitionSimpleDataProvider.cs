@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
         /// The cache description has global scope, so the cached lists outlive any one provider
         /// instance until ClearCache is called.
         /// </summary>
-        private static readonly CacheDescription<Guid, List<DonneeDefinitionSimple>> DefinitionSimplifieCacheDescription = new CacheDescription<Guid, List<DonneeDefinitionSimple>>(Lanlavik.ComponentModel.ObjectScope.Global);
+        private static readonly CacheDescription<Guid, List<DonneeDefinitionSimple>> DefinitionSimplifieCacheDescription = new CacheDescription<Guid, List<DonneeDefinitionSimple>>(Lanlavik.ComponentModel.ObjectScope.Application);
 
         #endregion
         /// <summary>

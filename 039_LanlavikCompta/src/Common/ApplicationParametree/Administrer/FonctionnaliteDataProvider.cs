@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         #endregion
 
         #region Definition des decription de la gestion du cache
-        private static QueryCacheDescription<Lanlavik.Data.EntityKey, Lanlavik.CFGIP.General.Parametres.Droits.Fonctionnalite, FonctionnaliteQueryFilter> _queryCacheDescription = new QueryCacheDescription<Lanlavik.Data.EntityKey, Lanlavik.CFGIP.General.Parametres.Droits.Fonctionnalite, FonctionnaliteQueryFilter>(Lanlavik.ComponentModel.ObjectScope.Global);
+        private static QueryCacheDescription<Lanlavik.Data.EntityKey, Lanlavik.CFGIP.General.Parametres.Droits.Fonctionnalite, FonctionnaliteQueryFilter> _queryCacheDescription = new QueryCacheDescription<Lanlavik.Data.EntityKey, Lanlavik.CFGIP.General.Parametres.Droits.Fonctionnalite, FonctionnaliteQueryFilter>(Lanlavik.ComponentModel.ObjectScope.Application);
         #endregion
 
         #region Cache

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <summary>
 		/// Description du DataProvider.
 		/// </summary>
-		public static readonly BusinessDataProviderDescription<PackagerDataProvider> DataProviderDescription = new BusinessDataProviderDescription<PackagerDataProvider>(Lanlavik.ComponentModel.ObjectScope.Singleton);
+		public static readonly BusinessDataProviderDescription<PackagerDataProvider> DataProviderDescription = new BusinessDataProviderDescription<PackagerDataProvider>(Lanlavik.ComponentModel.ObjectScope.Application);
 
 		/// <summary>
 		/// Vide le cache des packages.
@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		#region Private Static Members
 		#region Description des caches
 
-		private static CacheDescription<System.Guid, Packager> _packagerCacheDescription = new Lanlavik.Data.CacheDescription<System.Guid, Packager>(Lanlavik.ComponentModel.ObjectScope.Singleton);
+		private static CacheDescription<System.Guid, Packager> _packagerCacheDescription = new Lanlavik.Data.CacheDescription<System.Guid, Packager>(Lanlavik.ComponentModel.ObjectScope.Application);
 
 		#endregion
 		#endregion

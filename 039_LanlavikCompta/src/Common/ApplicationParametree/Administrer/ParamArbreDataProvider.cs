@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     /// </summary>
     public class ParamArbreDataProvider : ElementVersionneDataProvider<ParamArbreSimplifie, Guid>
     {
-        public static readonly BusinessDataProviderDescription<ParamArbreDataProvider> DataProviderDescription = new BusinessDataProviderDescription<ParamArbreDataProvider>(Lanlavik.ComponentModel.ObjectScope.Global);
+        public static readonly BusinessDataProviderDescription<ParamArbreDataProvider> DataProviderDescription = new BusinessDataProviderDescription<ParamArbreDataProvider>(Lanlavik.ComponentModel.ObjectScope.Application);
 
         public BusinessResult<List<ParamArbreSimplifie>> ObtenirListeArbre(Guid? versionId)
         {

@@ -5,7 +5,7 @@ using System.Windows;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
-    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.StartupArgsOpen, "Unable to cast object of type 'FenetreAideForm' to type 'UserControl'. La form herite de Window et non de UIForm")]
+    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.Ignored, "Unable to cast object of type 'FenetreAideForm' to type 'UserControl'. La form herite de Window et non de UIForm")]
     public partial class FenetreAideForm : Window
     {
         public DelegateCommand ValiderCommand

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             {
                 if (_modificationObjetLieParLookupNotifierDescription == null)
                 {
-                    _modificationObjetLieParLookupNotifierDescription = new ObjectDescription<UINotifier<ModificationObjetLieEventArgs<TEntity, TEntityView, TPropertyValue>>>(ObjectScope.Global);
+                    _modificationObjetLieParLookupNotifierDescription = new ObjectDescription<UINotifier<ModificationObjetLieEventArgs<TEntity, TEntityView, TPropertyValue>>>(ObjectScope.Application);
                 }
                 return _modificationObjetLieParLookupNotifierDescription;
             }

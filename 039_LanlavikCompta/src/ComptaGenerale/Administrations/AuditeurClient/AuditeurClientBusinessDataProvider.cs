@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
         {
             // Read once, when the static Description field is initialized, so the provider is
             // described with singleton scope.
-            get { return ObjectScope.Singleton; }
+            get { return ObjectScope.Application; }
         }
         #endregion
 

@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 /// <summary>
 /// Classe UIForm  export / import de toutes les formes de remontees de sauvegarde du generateur d'états 
 /// </summary>
-[UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.ActionTreatment, @"Demande une action utilisateur")]
+[UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.Ignored, @"Demande une action utilisateur")]
 public partial class RemonteeSauvegardeGEForm : UIForm 
 {
 

@@ -34,7 +34,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         private ParamSaisieFormeUI _paramSaisieForme;
         private TypeForme _typeFormeModele;
 
-        public static readonly IObjectDescription<SaisieFormeModule> Description = new ObjectDescription<SaisieFormeModule>(ObjectScope.Session);
+        public static readonly IObjectDescription<SaisieFormeModule> Description = new ObjectDescription<SaisieFormeModule>(ObjectScope.Context);
         public PerimetreDataProvider PerimetreDataProvider => InstanceFor<PerimetreDataProvider>(PerimetreDataProvider.DefaultDescription);
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.DataProviders
 		/// distincts, les TU de Tofixe de l'assembly testée et les TU de Tofixe de l'assembly testant (qui désèrialisent
 		/// les entitys repassées par la couche distante).
 		///	</summary>
-		public static readonly CacheDescription<string, PreferenceJoker> PreferenceJokerCacheDescription = new CacheDescription<string, PreferenceJoker>(Lanlavik.ComponentModel.ObjectScope.Session);
+		public static readonly CacheDescription<string, PreferenceJoker> PreferenceJokerCacheDescription = new CacheDescription<string, PreferenceJoker>(Lanlavik.ComponentModel.ObjectScope.Context);
 
 		/// <summary>
 		/// This per-instance cache is keyed by rubric id, so it is separate from the shared session

@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.DataProviders
 		/// distincts, les TU de Tofixe de l'assembly testée et les TU de Tofixe de l'assembly testant (qui désèrialisent
 		/// les entitys repassées par la couche distante).
 		///	</summary>
-		public static readonly CacheDescription<Guid, VehiculeVisuel> VehiculeCacheDescription = new CacheDescription<Guid, VehiculeVisuel>(Lanlavik.ComponentModel.ObjectScope.Session);
+		public static readonly CacheDescription<Guid, VehiculeVisuel> VehiculeCacheDescription = new CacheDescription<Guid, VehiculeVisuel>(Lanlavik.ComponentModel.ObjectScope.Context);
 
 		/// <summary>
 		/// Retourne la description de tri et de filtres partagée commune à tous les providers.

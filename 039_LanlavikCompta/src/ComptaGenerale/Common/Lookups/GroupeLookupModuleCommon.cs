@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Lookups
         {
             // A new description is built on each access; the provider instance comes from
             // InstanceFor with client scope.
-            get { return InstanceFor<TDataProvider>( new BusinessDataProviderDescription<TDataProvider>( ObjectScope.Client ) ); }
+            get { return InstanceFor<TDataProvider>( new BusinessDataProviderDescription<TDataProvider>( ObjectScope.Application ) ); }
         }
 
         #region Méthodes UICustomLookupModule

@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         /// Global scope: one description shared by the whole application, matching the global scope
         /// of the entry cache.
         /// </summary>
-        private static BusinessDataProviderDescription<ConsultationMvtDataProvider> _description = new BusinessDataProviderDescription<ConsultationMvtDataProvider>(ObjectScope.Global);
+        private static BusinessDataProviderDescription<ConsultationMvtDataProvider> _description = new BusinessDataProviderDescription<ConsultationMvtDataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// Le cache des écritures de mouvement
@@ -206,7 +206,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         /// <summary>
         /// Le cache des écritures de mouvement
         /// </summary>
-        private static CacheDescription<Guid, EcritureConsultationMvtUI> _ecritureCacheDescription = new CacheDescription<Guid, EcritureConsultationMvtUI>(ObjectScope.Global);
+        private static CacheDescription<Guid, EcritureConsultationMvtUI> _ecritureCacheDescription = new CacheDescription<Guid, EcritureConsultationMvtUI>(ObjectScope.Application);
 
         #endregion
     }

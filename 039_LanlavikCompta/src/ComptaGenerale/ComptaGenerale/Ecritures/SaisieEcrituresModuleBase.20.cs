@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       new ViewValueProperty<SaisieEcrituresModuleBase, Guid>("JournalMaitreId");
 
     /// <summary>Description du cache des comptes des journaux SAC.</summary>
-    private static CacheDescription<EntityKey, BalanceCompte> CacheDescription = new CacheDescription<EntityKey, BalanceCompte>(ObjectScope.Module);
+    private static CacheDescription<EntityKey, BalanceCompte> CacheDescription = new CacheDescription<EntityKey, BalanceCompte>(ObjectScope.Context);
 
     /// <summary>Liste de propriétés de la vue "TitreForm".</summary>
     public static readonly ViewValueProperty<SaisieEcrituresModuleBase, String> TitreFormProperty =

@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED
     /// <summary>
     /// Permet de visualiser un document.
     /// </summary>
-    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.Compta, "pixelWidth la valeur du paramètre doit être supérieure à zéro. l'erreur ce produit sur un appel qui est fait dans SaisieSurPiece")]
+    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.Ignored, "pixelWidth la valeur du paramètre doit être supérieure à zéro. l'erreur ce produit sur un appel qui est fait dans SaisieSurPiece")]
     public partial class VisualisationDocumentForm : UIForm
     {
 

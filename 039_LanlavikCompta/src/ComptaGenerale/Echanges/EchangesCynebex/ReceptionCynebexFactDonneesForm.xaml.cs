@@ -9,7 +9,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
     /// <summary>
     /// Custom logic for WPF form CO.ComptaGenerale.UI.Echanges.EchangesCynebex.ReceptionCynebexFactDonneesForm
     /// </summary>
-    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.Forms, "Plante quand il test l'edition du grid, donnée en read-only")]
+    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.Ignored, "Plante quand il test l'edition du grid, donnée en read-only")]
     public partial class ReceptionCynebexFactDonneesForm : UIForm
     {
         /// <summary>

@@ -14,7 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
         IMoniteurTransfPS,
         IProcessMonitor<TreatmentReport, ContexteMoniteurTransfPS>
     {
-        public static readonly IObjectDescription<MoniteurTransfPSVisuel> Description = new ObjectDescription<MoniteurTransfPSVisuel>(ObjectScope.Instance);
+        public static readonly IObjectDescription<MoniteurTransfPSVisuel> Description = new ObjectDescription<MoniteurTransfPSVisuel>(ObjectScope.Private);
 
         private Wait _waitTransfPS;
         private ContexteMoniteurTransfPS _context = null;

@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders
         {
             // The cache is scoped per dossier. The equality handler decides when a cached list can
             // be reused for a new query.
-            Description.QueryCacheDescription = new QueryCacheDescription<Guid, Compta.ComptaGenerale.ComptaGenerale.Emprunt.Liste.Emprunt, ListeEmpruntParams>(ObjectScope.Dossier);
+            Description.QueryCacheDescription = new QueryCacheDescription<Guid, Compta.ComptaGenerale.ComptaGenerale.Emprunt.Liste.Emprunt, ListeEmpruntParams>(ObjectScope.Context);
             Description.QueryCacheDescription.AreEqualsEvent += QueryCacheDescription_AreEqualsEvent;
         }
 

@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders
         /// Description du cache.
         /// </summary>
         public static readonly CacheDescription<Guid, ObjetEmprunt> ObjetEmpruntCacheDescription
-            = new CacheDescription<Guid, ObjetEmprunt>(ComponentModel.ObjectScope.ApplicationDomain);
+            = new CacheDescription<Guid, ObjetEmprunt>(ComponentModel.ObjectScope.Application);
 
         /// <inheritdoc />
         protected override CacheDescription<Guid, ObjetEmprunt> GetCacheDescription() => ObjetEmpruntCacheDescription;

@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders
         /// Description du cache.
         /// </summary>
         public static readonly CacheDescription<string, RadicalConsultationVisuel> RadicalConsultationVisuelCacheDescription
-            = new CacheDescription<string, RadicalConsultationVisuel>(ComponentModel.ObjectScope.Command);
+            = new CacheDescription<string, RadicalConsultationVisuel>(ComponentModel.ObjectScope.Context);
 
         /// <inheritdoc />
         protected override CacheDescription<string, RadicalConsultationVisuel> GetCacheDescription() => RadicalConsultationVisuelCacheDescription;

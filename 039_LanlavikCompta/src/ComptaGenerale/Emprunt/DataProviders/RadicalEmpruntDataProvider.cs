@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders
         /// Description du service au travers du conteneur.
         /// </summary>
         public readonly static BusinessDataProviderDescription<RadicalEmpruntDataProvider> DefaultDescription =
-            new BusinessDataProviderDescription<RadicalEmpruntDataProvider>(ComponentModel.ObjectScope.Command);
+            new BusinessDataProviderDescription<RadicalEmpruntDataProvider>(ComponentModel.ObjectScope.Context);
 
         /// <summary>
         /// Gets the objet emprunt Standard data provider.

@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders
         /// Description du cache.
         /// </summary>
         public static readonly CacheDescription<Guid, RadicalEmprunt> RadicalEmpruntDossierCacheDescription 
-            = new CacheDescription<Guid, RadicalEmprunt>(ComponentModel.ObjectScope.ApplicationDomain);
+            = new CacheDescription<Guid, RadicalEmprunt>(ComponentModel.ObjectScope.Application);
 
         /// <inheritdoc />
         protected override CacheDescription<Guid, RadicalEmprunt> GetCacheDescription() => RadicalEmpruntDossierCacheDescription;

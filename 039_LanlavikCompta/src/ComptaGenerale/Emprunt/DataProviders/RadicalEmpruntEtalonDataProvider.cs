@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders
         /// Description du cache.
         /// </summary>
         public static readonly CacheDescription<Guid, RadicalEmpruntEtalon> RadicalEmpruntEtalonCacheDescription
-            = new CacheDescription<Guid, RadicalEmpruntEtalon>(ComponentModel.ObjectScope.ApplicationDomain);
+            = new CacheDescription<Guid, RadicalEmpruntEtalon>(ComponentModel.ObjectScope.Application);
 
         /// <inheritdoc />
         protected override CacheDescription<Guid, RadicalEmpruntEtalon> GetCacheDescription() => RadicalEmpruntEtalonCacheDescription;

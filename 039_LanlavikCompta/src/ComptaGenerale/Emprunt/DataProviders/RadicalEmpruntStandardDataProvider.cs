@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders
         /// Description du cache.
         /// </summary>
         public static readonly CacheDescription<Guid, RadicalEmpruntStandard> RadicalEmpruntStandardCacheDescription
-            = new CacheDescription<Guid, RadicalEmpruntStandard>(ComponentModel.ObjectScope.ApplicationDomain);
+            = new CacheDescription<Guid, RadicalEmpruntStandard>(ComponentModel.ObjectScope.Application);
 
         /// <inheritdoc />
         protected override CacheDescription<Guid, RadicalEmpruntStandard> GetCacheDescription() => RadicalEmpruntStandardCacheDescription;

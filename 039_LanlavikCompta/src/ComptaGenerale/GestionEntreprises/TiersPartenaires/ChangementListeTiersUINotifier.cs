@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 if (_description == null)
                 {
                     // Global scope gives a single notifier shared by every consumer.
-                    _description = new ObjectDescription<UINotifier<EventArgs>>(ObjectScope.Global);
+                    _description = new ObjectDescription<UINotifier<EventArgs>>(ObjectScope.Application);
                 }
 
                 return _description;

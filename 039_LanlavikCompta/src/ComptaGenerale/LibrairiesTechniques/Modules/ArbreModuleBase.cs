@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules
         /// Hides the base description with one typed on TSelf, so properties declared here are
         /// described for the concrete module.
         /// </summary>
-        internal static readonly new ObjectDescription<TSelf> Description = new ObjectDescription<TSelf>(ObjectScope.Instance);
+        internal static readonly new ObjectDescription<TSelf> Description = new ObjectDescription<TSelf>(ObjectScope.Private);
 
         #endregion
 

@@ -366,7 +366,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
 		#region Données
 
 		/// <summary>Description par défaut du manager de la fenêtre d'envoi de mail</summary>
-		public static readonly ObjectDescription<EnvoiMailManager> DefaultDescription = new ObjectDescription<EnvoiMailManager>(ObjectScope.Active);
+		public static readonly ObjectDescription<EnvoiMailManager> DefaultDescription = new ObjectDescription<EnvoiMailManager>(ObjectScope.Context);
 		#endregion Données
 	}
 }

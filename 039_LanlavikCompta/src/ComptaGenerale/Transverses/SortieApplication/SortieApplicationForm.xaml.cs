@@ -14,7 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.SortieApplication
     /// <summary>
     /// Classe controleur de la fenêtre de sortie d'application
     /// </summary>
-    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.NotTested, "Exclusion de cette fenêtre dans les tests d'ouverture de fenêtres : Pas lieu de fournir un constructeur sans paramètre")]
+    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.Ignored, "Exclusion de cette fenêtre dans les tests d'ouverture de fenêtres : Pas lieu de fournir un constructeur sans paramètre")]
     public partial class SortieApplicationForm : UIForm
     {
         #region Constructeurs

@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 
         static VueModule()
         {
-            Description = new ObjectDescription<VueModule>(ObjectScope.Instance);
+            Description = new ObjectDescription<VueModule>(ObjectScope.Private);
             IdVueLookupRubanProperty = new ViewValueProperty<VueModule, Guid>(nameof(IdVueLookupRuban));
             EnregistrerVueCommandProperty = new ViewCommandProperty<VueModule>(nameof(EnregistrerVueCommand), EnregistrerVueCommandProperty_Execute);
             ReinitialiserCommandProperty = new ViewCommandProperty<VueModule>(nameof(ReinitialiserCommand), ReinitialiserCommandProperty_Execute);

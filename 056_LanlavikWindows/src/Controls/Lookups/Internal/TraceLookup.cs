@@ -251,7 +251,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		private static void Trace(object sender, string method, string format, params object[] parameters)
 		{
 			// A single line that does not change the indentation depth.
-			Trace(sender, TraceAppendLineMode.WithoutIndentationExecution, method, format, parameters);
+			Trace(sender, TraceAppendLineMode.InLine, method, format, parameters);
 		}
 
 		/// <summary>
@@ -290,7 +290,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		private static void Trace(object sender, string method)
 		{
 			// A single line with no argument text, at the current depth.
-			Trace(sender, TraceAppendLineMode.WithoutIndentationExecution, method);
+			Trace(sender, TraceAppendLineMode.InLine, method);
 		}
 
 		/// <summary>
@@ -328,7 +328,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 				// The description of queryParams is computed only inside the guard, so
 				// ToDescription costs nothing while tracing is off. The End counterpart uses the
 				// same guard so that the pair stays balanced.
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "LoadItems", "callInitialize := '{0}', filterParams := '{1}'",
+				Trace(sender, TraceAppendLineMode.Begin, "LoadItems", "callInitialize := '{0}', filterParams := '{1}'",
 				      callInitialize,
 				      _traceHelper.ToDescription(queryParams));
 			}
@@ -345,7 +345,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 			// between the two calls, only one of the pair is written and the indentation drifts.
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForBaseLookupMethod))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "LoadItems", "callInitialize := '{0}', filterParams := '{1}'",
+				Trace(sender, TraceAppendLineMode.End, "LoadItems", "callInitialize := '{0}', filterParams := '{1}'",
 				      callInitialize,
 				      _traceHelper.ToDescription(queryParams));
 			}
@@ -359,7 +359,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForBaseLookupMethod))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "CallInitialize", "trigger := '{0}'", trigger);
+				Trace(sender, TraceAppendLineMode.Begin, "CallInitialize", "trigger := '{0}'", trigger);
 			}
 		}
 
@@ -372,7 +372,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForBaseLookupMethod))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "CallInitialize", "trigger := '{0}'", trigger);
+				Trace(sender, TraceAppendLineMode.End, "CallInitialize", "trigger := '{0}'", trigger);
 			}
 		}
 
@@ -413,7 +413,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 			{
 				// The call name written is "KeyToEntity", not "KeyToItem". Searching the trace for
 				// KeyToItem will not find this entry.
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "KeyToEntity", "key := '{0}'", _traceHelper.ToDescription(key));
+				Trace(sender, TraceAppendLineMode.Begin, "KeyToEntity", "key := '{0}'", _traceHelper.ToDescription(key));
 			}
 		}
 
@@ -428,7 +428,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 			{
 				// Must match KeyToItem_Begin, both in the option checked and in the call name,
 				// "KeyToEntity".
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "KeyToEntity", "key := '{0}'", _traceHelper.ToDescription(key));
+				Trace(sender, TraceAppendLineMode.End, "KeyToEntity", "key := '{0}'", _traceHelper.ToDescription(key));
 			}
 		}
 
@@ -467,7 +467,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForBaseLookupMethod))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "TextToView", "text := '{0}'", _traceHelper.ToDescription(text));
+				Trace(sender, TraceAppendLineMode.Begin, "TextToView", "text := '{0}'", _traceHelper.ToDescription(text));
 			}
 		}
 
@@ -480,7 +480,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForBaseLookupMethod))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "TextToView", "text := '{0}'", _traceHelper.ToDescription(text));
+				Trace(sender, TraceAppendLineMode.End, "TextToView", "text := '{0}'", _traceHelper.ToDescription(text));
 			}
 		}
 
@@ -493,7 +493,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForBaseLookupMethod))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "ClearFilters");
+				Trace(sender, TraceAppendLineMode.Begin, "ClearFilters");
 			}
 		}
 
@@ -506,7 +506,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForBaseLookupMethod))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "ClearFilters");
+				Trace(sender, TraceAppendLineMode.End, "ClearFilters");
 			}
 		}
 
@@ -605,7 +605,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 			{
 				// withAutocompletion is written as a bool formatted with the invariant culture,
 				// which gives "True" or "False".
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "Search", "param := '{0}', withAutocompletion := '{1}'",
+				Trace(sender, TraceAppendLineMode.Begin, "Search", "param := '{0}', withAutocompletion := '{1}'",
 				      _traceHelper.ToDescription(param), withAutocompletion);
 			}
 		}
@@ -619,7 +619,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForPlugins))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "Search", "param := '{0}', withAutocompletion := '{1}'",
+				Trace(sender, TraceAppendLineMode.End, "Search", "param := '{0}', withAutocompletion := '{1}'",
 				      _traceHelper.ToDescription(param), withAutocompletion);
 			}
 		}
@@ -633,7 +633,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForPlugins))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "Filter", "param := '{0}', withAutocompletion := '{1}'",
+				Trace(sender, TraceAppendLineMode.Begin, "Filter", "param := '{0}', withAutocompletion := '{1}'",
 				      _traceHelper.ToDescription(param), withAutocompletion);
 			}
 		}
@@ -647,7 +647,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForPlugins))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "Filter", "param := '{0}', withAutocompletion := '{1}'",
+				Trace(sender, TraceAppendLineMode.End, "Filter", "param := '{0}', withAutocompletion := '{1}'",
 				      _traceHelper.ToDescription(param), withAutocompletion);
 			}
 		}
@@ -678,7 +678,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 			{
 				// The Begin/End marker is part of the call name itself. The mode still sets the
 				// indentation.
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "BeforeUpdateSource_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "BeforeUpdateSource_-_Begin");
 			}
 		}
 
@@ -691,7 +691,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "BeforeUpdateSource_- End");
+				Trace(sender, TraceAppendLineMode.End, "BeforeUpdateSource_- End");
 			}
 		}
 
@@ -717,7 +717,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "UpdateSourceOfFrameworkElement_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "UpdateSourceOfFrameworkElement_-_Begin");
 			}
 		}
 
@@ -730,7 +730,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "UpdateSourceOfFrameworkElement_-_End");
+				Trace(sender, TraceAppendLineMode.End, "UpdateSourceOfFrameworkElement_-_End");
 			}
 		}
 
@@ -758,7 +758,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "OnCommiting_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "OnCommiting_-_Begin");
 			}
 		}
 
@@ -771,7 +771,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "OnCommiting_-_End");
+				Trace(sender, TraceAppendLineMode.End, "OnCommiting_-_End");
 			}
 		}
 
@@ -797,7 +797,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "OnCommited_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "OnCommited_-_Begin");
 			}
 		}
 
@@ -810,7 +810,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "OnCommited_-_End");
+				Trace(sender, TraceAppendLineMode.End, "OnCommited_-_End");
 			}
 		}
 
@@ -823,7 +823,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "CommitWithEditModeButWithoutUpdateSource_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "CommitWithEditModeButWithoutUpdateSource_-_Begin");
 			}
 		}
 
@@ -836,7 +836,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "CommitWithEditModeButWithoutUpdateSource_-_End");
+				Trace(sender, TraceAppendLineMode.End, "CommitWithEditModeButWithoutUpdateSource_-_End");
 			}
 		}
 
@@ -849,7 +849,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "CommitNewSelectedRow_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "CommitNewSelectedRow_-_Begin");
 			}
 		}
 
@@ -862,7 +862,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "CommitNewSelectedRow_-_End");
+				Trace(sender, TraceAppendLineMode.End, "CommitNewSelectedRow_-_End");
 			}
 		}
 
@@ -875,7 +875,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "Commit_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "Commit_-_Begin");
 			}
 		}
 
@@ -888,7 +888,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "Commit_-_End");
+				Trace(sender, TraceAppendLineMode.End, "Commit_-_End");
 			}
 		}
 
@@ -914,7 +914,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "CloseAndCommitLookup_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "CloseAndCommitLookup_-_Begin");
 			}
 		}
 
@@ -927,7 +927,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "CloseAndCommitLookup_-_End");
+				Trace(sender, TraceAppendLineMode.End, "CloseAndCommitLookup_-_End");
 			}
 		}
 		
@@ -940,7 +940,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "BeforeCancel_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "BeforeCancel_-_Begin");
 			}
 		}
 
@@ -953,7 +953,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "BeforeCancel_-_End");
+				Trace(sender, TraceAppendLineMode.End, "BeforeCancel_-_End");
 			}
 		}
 
@@ -966,7 +966,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "AfterCancel_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "AfterCancel_-_Begin");
 			}
 		}
 
@@ -979,7 +979,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "AfterCancel_-_End");
+				Trace(sender, TraceAppendLineMode.End, "AfterCancel_-_End");
 			}
 		}
 		/// <summary>
@@ -991,7 +991,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "OnCancel_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "OnCancel_-_Begin");
 			}
 		}
 
@@ -1004,7 +1004,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "OnCancel_-_End");
+				Trace(sender, TraceAppendLineMode.End, "OnCancel_-_End");
 			}
 		}
 
@@ -1019,7 +1019,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 			{
 				// The key enum is formatted through the invariant culture, so the entry shows the
 				// Key member name, for example "Key=Enter".
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "OnPreviewKeyDown_-_Begin", "Key={0}", key);
+				Trace(sender, TraceAppendLineMode.Begin, "OnPreviewKeyDown_-_Begin", "Key={0}", key);
 			}
 		}
 
@@ -1032,7 +1032,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "OnPreviewKeyDown_-_End", "Key={0}", key);
+				Trace(sender, TraceAppendLineMode.End, "OnPreviewKeyDown_-_End", "Key={0}", key);
 			}
 		}
 
@@ -1045,7 +1045,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "OnKeyDown_-_Begin", "Key={0}", key);
+				Trace(sender, TraceAppendLineMode.Begin, "OnKeyDown_-_Begin", "Key={0}", key);
 			}
 		}
 
@@ -1058,7 +1058,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "OnKeyDown_-_End", "Key={0}", key);
+				Trace(sender, TraceAppendLineMode.End, "OnKeyDown_-_End", "Key={0}", key);
 			}
 		}
 
@@ -1071,7 +1071,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "OnPreviewTabKeyDown_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "OnPreviewTabKeyDown_-_Begin");
 			}
 		}
 
@@ -1084,7 +1084,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "OnPreviewTabKeyDown_-_End");
+				Trace(sender, TraceAppendLineMode.End, "OnPreviewTabKeyDown_-_End");
 			}
 		}
 
@@ -1097,7 +1097,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "OnPreviewLostKeyboardFocus_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "OnPreviewLostKeyboardFocus_-_Begin");
 			}
 		}
 
@@ -1110,7 +1110,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "OnPreviewLostKeyboardFocus_-_End");
+				Trace(sender, TraceAppendLineMode.End, "OnPreviewLostKeyboardFocus_-_End");
 			}
 		}
 
@@ -1123,7 +1123,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "OnPreviewGotKeyboardFocus_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "OnPreviewGotKeyboardFocus_-_Begin");
 			}
 		}
 
@@ -1136,7 +1136,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "OnPreviewGotKeyboardFocus_-_End");
+				Trace(sender, TraceAppendLineMode.End, "OnPreviewGotKeyboardFocus_-_End");
 			}
 		}
 
@@ -1151,7 +1151,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 			{
 				// The name written is "OnPreviewCommandExecuted", which differs from the method
 				// name. Searches on the trace must use the written form.
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "OnPreviewCommandExecuted_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "OnPreviewCommandExecuted_-_Begin");
 			}
 		}
 
@@ -1164,7 +1164,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "OnPreviewCommandExecuted_-_End");
+				Trace(sender, TraceAppendLineMode.End, "OnPreviewCommandExecuted_-_End");
 			}
 		}
 
@@ -1177,7 +1177,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{				
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, "OnPreviewMouseLeftButtonUp_-_Begin");
+				Trace(sender, TraceAppendLineMode.Begin, "OnPreviewMouseLeftButtonUp_-_Begin");
 			}
 		}
 
@@ -1190,7 +1190,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 		{
 			if (IsActive && CheckAllowedOptions(TraceLookupOptions.NoTraceForSelectionProcess))
 			{				
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, "OnPreviewMouseLeftButtonUp_-_End");
+				Trace(sender, TraceAppendLineMode.End, "OnPreviewMouseLeftButtonUp_-_End");
 			}
 		}
 
@@ -1206,7 +1206,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 			// becomes the call name, with no argument text.
 			if (IsActive)
 			{
-				Trace(sender, TraceAppendLineMode.WithoutIndentationExecution, StepDescription);
+				Trace(sender, TraceAppendLineMode.InLine, StepDescription);
 			}
 		}
 
@@ -1222,7 +1222,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 			{
 				// Opens a level that only StepEnd closes. Callers must pair them on every path,
 				// including early returns.
-				Trace(sender, TraceAppendLineMode.BeginIndentationExecution, StepDescription);
+				Trace(sender, TraceAppendLineMode.Begin, StepDescription);
 			}
 		}
 
@@ -1239,7 +1239,7 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 				// Closes the level opened by StepBegin. It is not tied to any option, so it never
 				// stays unwritten while StepBegin was written, provided IsActive does not change
 				// in between.
-				Trace(sender, TraceAppendLineMode.EndIndentationExecution, StepDescription);
+				Trace(sender, TraceAppendLineMode.End, StepDescription);
 			}
 		}
 	}

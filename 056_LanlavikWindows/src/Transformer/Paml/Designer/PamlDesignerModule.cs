@@ -24,7 +24,7 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
     {
         #region Description
 
-        public static readonly ObjectDescription<PamlDesignerModule> Description = new ObjectDescription<PamlDesignerModule>(ObjectScope.Module);
+        public static readonly ObjectDescription<PamlDesignerModule> Description = new ObjectDescription<PamlDesignerModule>(ObjectScope.Context);
 
         #endregion Description
 

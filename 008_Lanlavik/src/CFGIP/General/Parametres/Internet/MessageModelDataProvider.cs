@@ -24,7 +24,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
     {
         public static BusinessDataProviderDescription<MessageModelDataProvider> DefaultDescription = new BusinessDataProviderDescription<MessageModelDataProvider>();
 
-        private static CacheDescription<Guid, MessageModel> _messageModelCacheDescription = new CacheDescription<Guid, MessageModel>(ObjectScope.ApplicationDomainWide);
+        private static CacheDescription<Guid, MessageModel> _messageModelCacheDescription = new CacheDescription<Guid, MessageModel>(ObjectScope.Application);
 
         private Cache<Guid, MessageModel> MessageModelCache
         {

@@ -21,7 +21,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
     {
         public static BusinessDataProviderDescription<MessageReceiverDataProvider> DefaultDescription = new BusinessDataProviderDescription<MessageReceiverDataProvider>();
 
-        private static CacheDescription<Guid, MessageUserBase> _messageUserBaseCacheDescription = new CacheDescription<Guid, MessageUserBase>(ObjectScope.ApplicationDomainWide);
+        private static CacheDescription<Guid, MessageUserBase> _messageUserBaseCacheDescription = new CacheDescription<Guid, MessageUserBase>(ObjectScope.Application);
 
         private Cache<Guid, MessageUserBase> MessageUserBaseCache
         {

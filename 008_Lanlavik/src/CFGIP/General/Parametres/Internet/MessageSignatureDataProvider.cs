@@ -22,14 +22,14 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         /// Description par défaut du data provider
         /// </summary>
         public static BusinessDataProviderDescription<MessageSignatureDataProvider> DefaultDescription =
-            new BusinessDataProviderDescription<MessageSignatureDataProvider>(ComponentModel.ObjectScope.Global);
+            new BusinessDataProviderDescription<MessageSignatureDataProvider>(ComponentModel.ObjectScope.Application);
 
 
         #region Liste des descriptions
 
         private static CacheDescription<Guid, MessageSignature> _messageSignatureCacheDescription =
             new CacheDescription<Guid, MessageSignature>
-                (ComponentModel.ObjectScope.AppDomain);
+                (ComponentModel.ObjectScope.Application);
 
         #endregion
 

@@ -14,10 +14,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
     /// </summary>
     public class ParametrageEnvoiMailDataProvider : BusinessDataProviderBase, IMoulineParametrageEnvoiMail
     {
-        public static readonly BusinessDataProviderDescription<ParametrageEnvoiMailDataProvider> Description = new BusinessDataProviderDescription<ParametrageEnvoiMailDataProvider>(ComponentModel.ObjectScope.Global);
+        public static readonly BusinessDataProviderDescription<ParametrageEnvoiMailDataProvider> Description = new BusinessDataProviderDescription<ParametrageEnvoiMailDataProvider>(ComponentModel.ObjectScope.Application);
 
         #region Liste des descriptions
-        private static readonly CacheDescription<TypeParametrageEnvoiMail, IParametrageEnvoiMailBase> _parametrageMailCacheDescription = new CacheDescription<TypeParametrageEnvoiMail, IParametrageEnvoiMailBase>(ComponentModel.ObjectScope.Global);
+        private static readonly CacheDescription<TypeParametrageEnvoiMail, IParametrageEnvoiMailBase> _parametrageMailCacheDescription = new CacheDescription<TypeParametrageEnvoiMail, IParametrageEnvoiMailBase>(ComponentModel.ObjectScope.Application);
         #endregion
 
         #region Data providers liés

@@ -23,54 +23,54 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
     /// </summary>
     public class CFGIPAdresseDataProvider : LocationDataProviderBase
     {
-        public static BusinessDataProviderDescription<CFGIPAdresseDataProvider> AppDescription = new BusinessDataProviderDescription<CFGIPAdresseDataProvider>(ObjectScope.Process)
+        public static BusinessDataProviderDescription<CFGIPAdresseDataProvider> AppDescription = new BusinessDataProviderDescription<CFGIPAdresseDataProvider>(ObjectScope.Application)
         {
         };
 
         /// <summary>
         /// Description du cache des pays
         /// </summary>
-        private static AsyncFullCacheDescription<string, Country> _countryCacheDescription = new AsyncFullCacheDescription<string, Country>(ObjectScope.Process, LireListeCountryInternal)
+        private static AsyncFullCacheDescription<string, Country> _countryCacheDescription = new AsyncFullCacheDescription<string, Country>(ObjectScope.Application, LireListeCountryInternal)
         {
         };
 
         /// <summary>
         /// Description du cache de lecture des codes pays
         /// </summary>
-        private static CacheDescription<string, Commune> _cityCodeCacheDescription = new CacheDescription<string, Commune>(ObjectScope.Process)
+        private static CacheDescription<string, Commune> _cityCodeCacheDescription = new CacheDescription<string, Commune>(ObjectScope.Application)
         {
         };
 
         /// <summary>
         /// Description du cache de lecture des noms de commune
         /// </summary>
-        private static CacheDescription<string, Commune> _cityNameCacheDescription = new CacheDescription<string, Commune>(ObjectScope.Process)
+        private static CacheDescription<string, Commune> _cityNameCacheDescription = new CacheDescription<string, Commune>(ObjectScope.Application)
         {
         };
 
         /// <summary>
         /// Description du cache de lecture des identifiants de commune
         /// </summary>
-        private static CacheDescription<Guid, Commune> _cityIdCacheDescription = new CacheDescription<Guid, Commune>(ObjectScope.Process)
+        private static CacheDescription<Guid, Commune> _cityIdCacheDescription = new CacheDescription<Guid, Commune>(ObjectScope.Application)
         {
         };
 
         /// <summary>
         /// Description du cache de lecture des code postaux de commune
         /// </summary>
-        private static CacheDescription<string, Commune> _cityCodePostalCacheDescription = new CacheDescription<string, Commune>(ObjectScope.Process)
+        private static CacheDescription<string, Commune> _cityCodePostalCacheDescription = new CacheDescription<string, Commune>(ObjectScope.Application)
         {
         };
 
-        private static CacheDescription<string, RegionLevel2> _regionLevel2CacheDescription = new CacheDescription<string, RegionLevel2>(ObjectScope.Process)
+        private static CacheDescription<string, RegionLevel2> _regionLevel2CacheDescription = new CacheDescription<string, RegionLevel2>(ObjectScope.Application)
         {
         };
 
-        private static readonly CacheDescription<string, RegionLevel2> RegionLevel2NomCacheDescription = new CacheDescription<string, RegionLevel2>(ObjectScope.Process);
+        private static readonly CacheDescription<string, RegionLevel2> RegionLevel2NomCacheDescription = new CacheDescription<string, RegionLevel2>(ObjectScope.Application);
 
-        private static readonly CacheDescription<string, Commune> CustomCityIdCacheDescription = new CacheDescription<string, Commune>(ObjectScope.Process);
-        private static CacheDescription<string, Commune> customCityNameCacheDescription = new CacheDescription<string, Commune>(ObjectScope.Process);
-        private static CacheDescription<string, Commune> customCityCodePostalCacheDescription = new CacheDescription<string, Commune>(ObjectScope.Process);
+        private static readonly CacheDescription<string, Commune> CustomCityIdCacheDescription = new CacheDescription<string, Commune>(ObjectScope.Application);
+        private static CacheDescription<string, Commune> customCityNameCacheDescription = new CacheDescription<string, Commune>(ObjectScope.Application);
+        private static CacheDescription<string, Commune> customCityCodePostalCacheDescription = new CacheDescription<string, Commune>(ObjectScope.Application);
         private static List<City> _listeVilles = new List<City>();
 
         /// <summary>

@@ -17,15 +17,15 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <summary>
         /// Données sur le data provider
         /// </summary>
-        public static BusinessDataProviderDescription<CollaborateurDataProvider> Description = new BusinessDataProviderDescription<CollaborateurDataProvider>(ObjectScope.Instance);
+        public static BusinessDataProviderDescription<CollaborateurDataProvider> Description = new BusinessDataProviderDescription<CollaborateurDataProvider>(ObjectScope.Private);
         #endregion Constants
 
         #region Caches
         /// <summary>
         /// Collaborator cache keyed by identifier, one instance per provider instance
-        /// (ObjectScope.Instance).
+        /// (ObjectScope.Private).
         /// </summary>
-        static CacheDescription<Guid, Collaborateur> _collaborateurCacheDescription = new CacheDescription<Guid, Collaborateur>(ObjectScope.Instance);
+        static CacheDescription<Guid, Collaborateur> _collaborateurCacheDescription = new CacheDescription<Guid, Collaborateur>(ObjectScope.Private);
         Cache<Guid, Collaborateur> CollaborateurCache { get { return InstanceFor(_collaborateurCacheDescription); } }
         #endregion Caches
 

@@ -20,7 +20,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// </summary>
         static CompteBancaireQueryDataProvider()
         {
-            Description.QueryCacheDescription = new QueryCacheDescription<Guid, CompteBancaire, CompteBancaireFiltreQuery>(ObjectScope.Session);
+            Description.QueryCacheDescription = new QueryCacheDescription<Guid, CompteBancaire, CompteBancaireFiltreQuery>(ObjectScope.Context);
             Description.QueryCacheDescription.AreEqualsEvent += QueryCacheDescription_AreEqualsEvent;
         }
 

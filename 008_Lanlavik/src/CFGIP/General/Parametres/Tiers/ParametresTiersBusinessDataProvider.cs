@@ -21,13 +21,13 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <summary>
         /// Description par défaut du fournisseur
         /// </summary>
-        public static BusinessDataProviderDescription<ParametresTiersBusinessDataProvider> DefaultDescription = new BusinessDataProviderDescription<ParametresTiersBusinessDataProvider>(ObjectScope.AtApplicationDomain);
+        public static BusinessDataProviderDescription<ParametresTiersBusinessDataProvider> DefaultDescription = new BusinessDataProviderDescription<ParametresTiersBusinessDataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// APE2 entries are cached per application domain, so every provider instance in that
         /// domain shares the same loaded list. The cache is filled by CheckCacheAPE2, keyed by Id.
         /// </summary>
-        private static CacheDescription<string, APE2> _ape2CacheDescription = new CacheDescription<string, APE2>(ObjectScope.AtApplicationDomain);
+        private static CacheDescription<string, APE2> _ape2CacheDescription = new CacheDescription<string, APE2>(ObjectScope.Application);
 
         private Cache<string, APE2> APE2Cache
         {
@@ -42,7 +42,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Description Cache des catégories de revenu
         /// </summary>
         private static AsyncFullCacheDescription<string, CategorieRevenu> _categorieRevenuCacheDescription =
-            new AsyncFullCacheDescription<string, CategorieRevenu>(ObjectScope.AtApplicationDomain, LireListeCategorieRevenuInternal);
+            new AsyncFullCacheDescription<string, CategorieRevenu>(ObjectScope.Application, LireListeCategorieRevenuInternal);
 
         private AsyncFullCache<string, CategorieRevenu> CategorieRevenuCache
         {
@@ -56,7 +56,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Description Cache des regimes fiscaux
         /// </summary>
         private static AsyncFullCacheDescription<short, RegimeFiscal> _regimeFiscalCacheDescription =
-            new AsyncFullCacheDescription<short, RegimeFiscal>(ObjectScope.AtApplicationDomain, LireListeRegimeFiscalInternal);
+            new AsyncFullCacheDescription<short, RegimeFiscal>(ObjectScope.Application, LireListeRegimeFiscalInternal);
 
         private AsyncFullCache<short, RegimeFiscal> RegimeFiscalCache
         {
@@ -69,7 +69,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <summary>
         /// Description Cache des CPF
         /// </summary>
-        private static CacheDescription<string, CPF> cpfCacheDescription = new CacheDescription<string, CPF>(ObjectScope.AtApplicationDomain);
+        private static CacheDescription<string, CPF> cpfCacheDescription = new CacheDescription<string, CPF>(ObjectScope.Application);
 
         private Cache<string, CPF> CPFCache
         {
@@ -83,7 +83,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Description Cache des titres
         /// </summary>
         private static AsyncFullCacheDescription<Guid, string, Titre> _titreCacheDescription =
-            new AsyncFullCacheDescription<Guid, string, Titre>(ObjectScope.AtApplicationDomain, LireListeTitresInternal);
+            new AsyncFullCacheDescription<Guid, string, Titre>(ObjectScope.Application, LireListeTitresInternal);
 
         private AsyncFullCache<Guid, string, Titre> TitreCache
         {
@@ -96,7 +96,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <summary>
         /// Description Cache des NAFU
         /// </summary>
-        private static CacheDescription<string, NAFU> nafuCacheDescription = new CacheDescription<string, NAFU>(ObjectScope.AtApplicationDomain);
+        private static CacheDescription<string, NAFU> nafuCacheDescription = new CacheDescription<string, NAFU>(ObjectScope.Application);
 
         private Cache<string, NAFU> NAFUCache
         {
@@ -110,7 +110,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Description Cache des fonctions interlocuteur
         /// </summary>
         private static CacheDescription<Guid, FonctionInterlocuteur> _fonctionInterlocuteurCacheDescription =
-            new CacheDescription<Guid, FonctionInterlocuteur>(ObjectScope.AtApplicationDomain);
+            new CacheDescription<Guid, FonctionInterlocuteur>(ObjectScope.Application);
 
         private Cache<Guid, FonctionInterlocuteur> FonctionInterlocuteurCache
         {
@@ -125,7 +125,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Description Cache des categorie juridique
         /// </summary>
         private static AsyncFullCacheDescription<string, CategorieJuridique> _categorieJuridiqueCacheDescription =
-            new AsyncFullCacheDescription<string, CategorieJuridique>(ObjectScope.AtApplicationDomain, LireListeCategorieJuridiqueInternal);
+            new AsyncFullCacheDescription<string, CategorieJuridique>(ObjectScope.Application, LireListeCategorieJuridiqueInternal);
 
         private AsyncFullCache<string, CategorieJuridique> CategorieJuridiqueCache
         {
@@ -138,7 +138,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <summary>
         /// Description Cache des regimes fiscaux TVA
         /// </summary>
-        private static CacheDescription<string, RegimeFiscalTVA> _regimeFiscalTVACacheDescription = new CacheDescription<string, RegimeFiscalTVA>(ObjectScope.AtApplicationDomain);
+        private static CacheDescription<string, RegimeFiscalTVA> _regimeFiscalTVACacheDescription = new CacheDescription<string, RegimeFiscalTVA>(ObjectScope.Application);
 
         private Cache<string, RegimeFiscalTVA> RegimeFiscalTVACache
         {
@@ -151,7 +151,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <summary>
         /// Description Cache des activites
         /// </summary>
-        private static CacheDescription<Guid, Activite> _activiteCacheDescription = new CacheDescription<Guid, Activite>(ObjectScope.AtApplicationDomain);
+        private static CacheDescription<Guid, Activite> _activiteCacheDescription = new CacheDescription<Guid, Activite>(ObjectScope.Application);
 
         private Cache<Guid, Activite> ActiviteCache
         {
@@ -164,7 +164,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <summary>
         /// Description Cache des categories de service
         /// </summary>
-        private static CacheDescription<Guid, CategorieService> _categorieServiceCacheDescription = new CacheDescription<Guid, CategorieService>(ObjectScope.AtApplicationDomain);
+        private static CacheDescription<Guid, CategorieService> _categorieServiceCacheDescription = new CacheDescription<Guid, CategorieService>(ObjectScope.Application);
 
         private Cache<Guid, CategorieService> CategorieServiceCache
         {
@@ -177,7 +177,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <summary>
         /// Description Cache des types de convention
         /// </summary>
-        private static CacheDescription<Guid, string, TypeConvention> _typeConventionCacheDescription = new CacheDescription<Guid, string, TypeConvention>(ObjectScope.AtApplicationDomain);
+        private static CacheDescription<Guid, string, TypeConvention> _typeConventionCacheDescription = new CacheDescription<Guid, string, TypeConvention>(ObjectScope.Application);
 
         private Cache<Guid, string, TypeConvention> TypeConventionCache
         {

@@ -21,12 +21,12 @@ namespace Lanlavik.CFGIP.General.Production.Devises
         /// <summary>
         /// Each provider and cache here uses the default scope.
         /// </summary>
-        public static BusinessDataProviderDescription<DevisesBusinessDataProvider> DefaultDescription = new BusinessDataProviderDescription<DevisesBusinessDataProvider>(ObjectScope.Default); //Portée par défaut
+        public static BusinessDataProviderDescription<DevisesBusinessDataProvider> DefaultDescription = new BusinessDataProviderDescription<DevisesBusinessDataProvider>(ObjectScope.Application); //Portée par défaut
 
-        private static CacheDescription<string, Devise> _devisesCacheDescription = new CacheDescription<string, Devise>(ObjectScope.Default); //Portée par défaut
-        private static CacheDescription<EntityKey, DeviseEntreprise> _devisesEntrepriseCacheDescription = new CacheDescription<EntityKey, DeviseEntreprise>(ObjectScope.Default); //Portée par défaut
-        private static CacheDescription<EntityKey, TauxConversion> _tauxConversionCacheDescription = new CacheDescription<EntityKey, TauxConversion>(ObjectScope.Default); //Portée par défaut
-        private static CacheDescription<string, Devise> _deviseParDefautCacheDescription = new CacheDescription<string, Devise>(ObjectScope.Default); //Portée par défaut
+        private static CacheDescription<string, Devise> _devisesCacheDescription = new CacheDescription<string, Devise>(ObjectScope.Application); //Portée par défaut
+        private static CacheDescription<EntityKey, DeviseEntreprise> _devisesEntrepriseCacheDescription = new CacheDescription<EntityKey, DeviseEntreprise>(ObjectScope.Application); //Portée par défaut
+        private static CacheDescription<EntityKey, TauxConversion> _tauxConversionCacheDescription = new CacheDescription<EntityKey, TauxConversion>(ObjectScope.Application); //Portée par défaut
+        private static CacheDescription<string, Devise> _deviseParDefautCacheDescription = new CacheDescription<string, Devise>(ObjectScope.Application); //Portée par défaut
 
         #endregion
 

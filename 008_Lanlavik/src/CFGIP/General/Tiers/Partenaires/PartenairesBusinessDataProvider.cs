@@ -19,14 +19,14 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// Objet de description des informations globales au module Partenaires
         /// </summary>
         public static BusinessDataProviderDescription<PartenairesBusinessDataProvider> DefaultDescription = new BusinessDataProviderDescription<PartenairesBusinessDataProvider>
-        (ObjectScope.Singleton);
+        (ObjectScope.Application);
 
 
         /// <summary>
         /// Description de l'objet Cache contenant la liste en mémoire des partenaires
         /// </summary>
         private static readonly CacheDescription<Guid, PartenaireCFGIP> _partenaireCFGIPCacheDescription =
-            new CacheDescription<Guid, PartenaireCFGIP>(ObjectScope.Singleton);
+            new CacheDescription<Guid, PartenaireCFGIP>(ObjectScope.Application);
 
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// Description de l'objet Cache contenant la derniere adhesion de chaque partenaire
         /// </summary>
         private static readonly CacheDescription<Guid, AdhesionVisaFiscal> _derniereAdhesionVisaFiscalClientCacheDescription =
-            new CacheDescription<Guid, AdhesionVisaFiscal>(ObjectScope.Singleton);
+            new CacheDescription<Guid, AdhesionVisaFiscal>(ObjectScope.Application);
 
 
         /// <summary>

@@ -31,15 +31,15 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		/// <summary>
 		/// Description du data provider
 		/// </summary>
-		public static readonly BusinessDataProviderDescription<InstanceClasseMappeeDataProvider> DataProviderDescription = new BusinessDataProviderDescription<InstanceClasseMappeeDataProvider>(Lanlavik.ComponentModel.ObjectScope.Process);
+		public static readonly BusinessDataProviderDescription<InstanceClasseMappeeDataProvider> DataProviderDescription = new BusinessDataProviderDescription<InstanceClasseMappeeDataProvider>(Lanlavik.ComponentModel.ObjectScope.Application);
 
 		/// <summary>
 		/// The three caches are process-scoped and keyed by folder id (the head-instance cache by
 		/// folder id plus class name), so every provider instance in the process shares them.
 		/// </summary>
-		private static CacheDescription<Guid, DPEntreprise> _dPEntrepriseCacheDescription = new CacheDescription<Guid, DPEntreprise>(Lanlavik.ComponentModel.ObjectScope.Process);
-		private static CacheDescription<Tuple<Guid, string>, InstanceClasseMetier> _listeInstanceDeTeteDescription = new CacheDescription<Tuple<Guid, string>, InstanceClasseMetier>(Lanlavik.ComponentModel.ObjectScope.Process);
-		private static CacheDescription<Guid, List<Guid>> _listeExerciceIdDuCacheDPDescription = new CacheDescription<Guid, List<Guid>>(Lanlavik.ComponentModel.ObjectScope.Process);
+		private static CacheDescription<Guid, DPEntreprise> _dPEntrepriseCacheDescription = new CacheDescription<Guid, DPEntreprise>(Lanlavik.ComponentModel.ObjectScope.Application);
+		private static CacheDescription<Tuple<Guid, string>, InstanceClasseMetier> _listeInstanceDeTeteDescription = new CacheDescription<Tuple<Guid, string>, InstanceClasseMetier>(Lanlavik.ComponentModel.ObjectScope.Application);
+		private static CacheDescription<Guid, List<Guid>> _listeExerciceIdDuCacheDPDescription = new CacheDescription<Guid, List<Guid>>(Lanlavik.ComponentModel.ObjectScope.Application);
 		/// <summary>
 		/// Cache pour la liste des DPEntreprise
 		/// </summary>

@@ -18,8 +18,8 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
                 return base.InstanceFor<Cache<string, DonneeValorisee>>(ValeursDonneesParametreesCacheDescription);
             }
         }
-        public static readonly BusinessDataProviderDescription<ValeursDonneesParametreesDataProvider> DataProviderDescription = new BusinessDataProviderDescription<ValeursDonneesParametreesDataProvider>(ObjectScope.DataProvider);
-        public static readonly CacheDescription<string, DonneeValorisee> ValeursDonneesParametreesCacheDescription = new CacheDescription<string, DonneeValorisee>(ObjectScope.DataProvider);
+        public static readonly BusinessDataProviderDescription<ValeursDonneesParametreesDataProvider> DataProviderDescription = new BusinessDataProviderDescription<ValeursDonneesParametreesDataProvider>(ObjectScope.Context);
+        public static readonly CacheDescription<string, DonneeValorisee> ValeursDonneesParametreesCacheDescription = new CacheDescription<string, DonneeValorisee>(ObjectScope.Context);
 
         /// <summary>
         /// Returns only expressions not yet cached. With [a, b] and cache holding a, gives [b]. A

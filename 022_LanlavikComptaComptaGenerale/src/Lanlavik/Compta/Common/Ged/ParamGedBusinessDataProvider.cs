@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.Common.Ged
         /// One shared description at TopApplication scope, so InstanceFor resolves this provider
         /// from that scope.
         /// </summary>
-        private static BusinessDataProviderDescription<ParamGedBusinessDataProvider> _description = new BusinessDataProviderDescription<ParamGedBusinessDataProvider>(ObjectScope.TopApplication);
+        private static BusinessDataProviderDescription<ParamGedBusinessDataProvider> _description = new BusinessDataProviderDescription<ParamGedBusinessDataProvider>(ObjectScope.Application);
         public static BusinessDataProviderDescription<ParamGedBusinessDataProvider> Description
         {
             get { return _description; }

@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.ListeModeleQ
 
         #region Descriptions
 
-        internal static readonly Lanlavik.ComponentModel.ObjectDescription<ListeModeleQuantiteModule> Description = new Lanlavik.ComponentModel.ObjectDescription<ListeModeleQuantiteModule>(Lanlavik.ComponentModel.ObjectScope.Instance);
+        internal static readonly Lanlavik.ComponentModel.ObjectDescription<ListeModeleQuantiteModule> Description = new Lanlavik.ComponentModel.ObjectDescription<ListeModeleQuantiteModule>(Lanlavik.ComponentModel.ObjectScope.Private);
 
         /// <summary>
         /// Propriété de l'item sélectionné dans l'arbre

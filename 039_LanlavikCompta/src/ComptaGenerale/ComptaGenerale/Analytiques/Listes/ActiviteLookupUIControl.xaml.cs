@@ -8,7 +8,7 @@ using Lanlavik.ComponentModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Listes
 {
-	[UIFormProxyOpenerCategoryAttribute(UIFormProxyOpenerCategory.DirectCallOnUIElement, "probleme de fermeture: herite de UIControl")]
+	[UIFormProxyOpenerCategoryAttribute(UIFormProxyOpenerCategory.Ignored, "probleme de fermeture: herite de UIControl")]
 	public partial class ActiviteLookupUIControl
 	{
 		#region Constructeur

@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes
         public static ObjectDescription<UINotifier<RechercheJournalEventArgs>> RechercheJournalParModeleNotifierDescription
         {
             // Unit scope; created lazily on first access with no lock.
-            get { return _description ?? (_description = new ObjectDescription<UINotifier<RechercheJournalEventArgs>>(ObjectScope.Unit)); }
+            get { return _description ?? (_description = new ObjectDescription<UINotifier<RechercheJournalEventArgs>>(ObjectScope.Private)); }
         }
 
         #endregion

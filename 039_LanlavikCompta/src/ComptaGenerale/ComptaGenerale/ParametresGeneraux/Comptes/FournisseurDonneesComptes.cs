@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// application.
         /// </summary>
         private static BusinessDataProviderDescription<FournisseurDonneesComptes> _defaultDescription =
-            new BusinessDataProviderDescription<FournisseurDonneesComptes>(ObjectScope.ApplicationContext);
+            new BusinessDataProviderDescription<FournisseurDonneesComptes>(ObjectScope.Application);
         #endregion
     }
 }

@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
     /// <summary>
     /// Fenêtre de création des libellés comptables automatiques
     /// </summary>
-    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.ExcludeAutoManual, "Exclusion de cette fenêtre dans les tests d'ouverture de fenêtres : Les paramètres qui permettent de créer le module sont passés par l'appelant. En ouverture auto de la fenêtre, pas de paramètre et donc plante")]
+    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.Ignored, "Exclusion de cette fenêtre dans les tests d'ouverture de fenêtres : Les paramètres qui permettent de créer le module sont passés par l'appelant. En ouverture auto de la fenêtre, pas de paramètre et donc plante")]
     public partial class CreationLibelleAutomatiqueForm : UIForm
     {
 

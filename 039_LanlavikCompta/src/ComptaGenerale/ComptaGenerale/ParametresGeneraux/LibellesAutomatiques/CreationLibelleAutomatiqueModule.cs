@@ -59,7 +59,7 @@ namespace  Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libe
         /// Gets the description of the <see cref="CreationLibelleAutomatiqueModule"/> module.
         /// </summary>
         public static readonly IObjectDescription<CreationLibelleAutomatiqueModule> Description
-             = new ObjectDescription<CreationLibelleAutomatiqueModule>(ObjectScope.Form);
+             = new ObjectDescription<CreationLibelleAutomatiqueModule>(ObjectScope.Context);
 
         /// <summary>
         /// Built once, when the type is first used, from the default context. It does not follow

@@ -141,8 +141,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Listes
             return feuille;
         }
         #region Fields
-        private static BusinessDataProviderDescription<FeuilTrvDossierDataProvider> _description = new BusinessDataProviderDescription<FeuilTrvDossierDataProvider>(Lanlavik.ComponentModel.ObjectScope.AppDomain);
-        private static CacheDescription<EntityKey, FeuilTrvDossierLookupEntite> _cacheFeuilTrvDossier = new CacheDescription<EntityKey, FeuilTrvDossierLookupEntite>(Lanlavik.ComponentModel.ObjectScope.AppDomain);
+        private static BusinessDataProviderDescription<FeuilTrvDossierDataProvider> _description = new BusinessDataProviderDescription<FeuilTrvDossierDataProvider>(Lanlavik.ComponentModel.ObjectScope.Application);
+        private static CacheDescription<EntityKey, FeuilTrvDossierLookupEntite> _cacheFeuilTrvDossier = new CacheDescription<EntityKey, FeuilTrvDossierLookupEntite>(Lanlavik.ComponentModel.ObjectScope.Application);
         private static List<Guid> CachePeriodes = new List<Guid>();
         #endregion
     }

@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
                 if (null == _description)
                 {
                     // PerProcess scope means one notifier is shared by the whole process.
-                    _description = new ObjectDescription<UINotifier<MajClasseurFeuilTrvDossierEventArgs>>(ObjectScope.PerProcess);
+                    _description = new ObjectDescription<UINotifier<MajClasseurFeuilTrvDossierEventArgs>>(ObjectScope.Application);
                 }
 
                 return _description;

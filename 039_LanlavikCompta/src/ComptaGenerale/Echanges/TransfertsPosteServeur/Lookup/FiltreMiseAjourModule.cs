@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Lookup
 
         #region Descriptions
 
-        public static readonly ObjectDescription<FiltreMiseAjourModule> Description = new ObjectDescription<FiltreMiseAjourModule>(ObjectScope.Transient);
+        public static readonly ObjectDescription<FiltreMiseAjourModule> Description = new ObjectDescription<FiltreMiseAjourModule>(ObjectScope.Local);
 
         public static readonly ViewCommandProperty<FiltreMiseAjourModule> AppliquerFiltreCommandProperty = new ViewCommandProperty<FiltreMiseAjourModule>("AppliquerFiltreCommand", new EventHandler<ViewCommandExecutedEventArgs<FiltreMiseAjourModule>>(AppliquerFiltreCommandProperty_Execute));
 

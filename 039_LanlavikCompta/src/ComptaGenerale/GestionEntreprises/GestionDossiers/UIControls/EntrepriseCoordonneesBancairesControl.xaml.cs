@@ -5,7 +5,7 @@ using Lanlavik.Windows.Controls;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.UIControls
 {
-    [ComponentModel.UIFormProxyOpenerCategory(ComponentModel.UIFormProxyOpenerCategory.NhibernateFirstLevelCacheMustNotBeClearedIfFormIsClosedWihModal, "probleme de fermeture: herite de UIControl")]
+    [ComponentModel.UIFormProxyOpenerCategory(ComponentModel.UIFormProxyOpenerCategory.Ignored, "probleme de fermeture: herite de UIControl")]
     public partial class EntrepriseCoordonneesBancairesControl : UIControl
     {
         public EntrepriseCoordonneesBancairesControl()

@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues.DataProvider
     {
         #region Attributs et Propriétés
 
-        private static BusinessDataProviderDescription<VueUIDataProvider> _description = new BusinessDataProviderDescription<VueUIDataProvider>(ObjectScope.AggregateRoot);
+        private static BusinessDataProviderDescription<VueUIDataProvider> _description = new BusinessDataProviderDescription<VueUIDataProvider>(ObjectScope.Context);
 
         /// <summary> Description du fournisseur de données </summary>
         public static BusinessDataProviderDescription<VueUIDataProvider> Description
@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues.DataProvider
         }
 
         /// <summary> Description du cache associé au fournisseur de données </summary>
-        private static CacheDescription<Guid, VueUI> _cacheDescription = new CacheDescription<Guid, VueUI>(ObjectScope.AggregateRoot);
+        private static CacheDescription<Guid, VueUI> _cacheDescription = new CacheDescription<Guid, VueUI>(ObjectScope.Context);
 
         /// <summary> Cache associé au fournisseur de données </summary>
         private Cache<Guid, VueUI> _cacheVueUI;

@@ -16,7 +16,7 @@ namespace Lanlavik.CFGIP.General.Administrations
         if (_description == null)
         {
           // The Global scope means every part of the interface shares the same notifier.
-          _description = new ObjectDescription<UINotifier<MajDateModifFeuilTrvEventArgs>>(ObjectScope.Global);
+          _description = new ObjectDescription<UINotifier<MajDateModifFeuilTrvEventArgs>>(ObjectScope.Application);
         }
         return _description;
       }

@@ -11,7 +11,7 @@ namespace Lanlavik.Compta.Common.Ged.DataProviders
     /// </summary>
     public class PlaquetteInteropDataProvider:FullCachedBusinessDataProviderBase<PlaquetteInteropDataProvider,EntityKey,PlaquetteInterop>
     {
-        private static CacheDescription<EntityKey, PlaquetteInterop> _plaquetteInteropCacheDescription = new CacheDescription<EntityKey, PlaquetteInterop>(Lanlavik.ComponentModel.ObjectScope.DataProvider);
+        private static CacheDescription<EntityKey, PlaquetteInterop> _plaquetteInteropCacheDescription = new CacheDescription<EntityKey, PlaquetteInterop>(Lanlavik.ComponentModel.ObjectScope.Context);
 
         /// <summary>Description du cache</summary>
         public static CacheDescription<EntityKey, PlaquetteInterop> PlaquetteInteropCacheDescription

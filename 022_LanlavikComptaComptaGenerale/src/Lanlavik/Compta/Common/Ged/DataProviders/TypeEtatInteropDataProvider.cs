@@ -10,7 +10,7 @@ namespace Lanlavik.Compta.Common.Ged.DataProviders
     /// </summary>
     public class TypeEtatInteropDataProvider : FullCachedBusinessDataProviderBase<TypeEtatInteropDataProvider, string, TypeEtatInterop>
     {
-        private static CacheDescription<string, TypeEtatInterop> _typeEtatCacheDescription = new CacheDescription<string, TypeEtatInterop>(Lanlavik.ComponentModel.ObjectScope.DataProvider);
+        private static CacheDescription<string, TypeEtatInterop> _typeEtatCacheDescription = new CacheDescription<string, TypeEtatInterop>(Lanlavik.ComponentModel.ObjectScope.Context);
 
         /// <summary>Description du cache</summary>
         public static CacheDescription<string, TypeEtatInterop> TypeEtatCacheDescription

@@ -24,8 +24,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 // instance, and the last one assigned wins.
                 if (_bramerioDebugNotifierDescriptionDescription == null)
                 {
-                    // ObjectScope.Unique is passed here.
-                    _bramerioDebugNotifierDescriptionDescription = new ObjectDescription<UINotifier<EventArgs>>(ObjectScope.Unique);
+                    // ObjectScope.Application is passed here.
+                    _bramerioDebugNotifierDescriptionDescription = new ObjectDescription<UINotifier<EventArgs>>(ObjectScope.Application);
                 }
                 return _bramerioDebugNotifierDescriptionDescription;
             }

@@ -14,7 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
     /// <summary>
     /// Interaction logic for TerritoiresTVAStdUIControl.xaml
     /// </summary>
-    [Lanlavik.ComponentModel.UIFormProxyOpenerCategoryAttribute(Lanlavik.ComponentModel.UIFormProxyOpenerCategory.DoctrineNE, "probleme de fermeture: herite de UIControl")]
+    [Lanlavik.ComponentModel.UIFormProxyOpenerCategoryAttribute(Lanlavik.ComponentModel.UIFormProxyOpenerCategory.Ignored, "probleme de fermeture: herite de UIControl")]
     public class TerritoiresTVAStdUIControl : Lanlavik.Windows.UIControl, System.Windows.Markup.IComponentConnector {
         
         private bool _contentLoaded;

@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// <summary>
     /// This registers the module's description with view scope, so each view gets its own instance.
     /// </summary>
-    internal static readonly ObjectDescription<ArbreCalculCEAModule> Description = new ObjectDescription<ArbreCalculCEAModule>(ObjectScope.View);
+    internal static readonly ObjectDescription<ArbreCalculCEAModule> Description = new ObjectDescription<ArbreCalculCEAModule>(ObjectScope.Context);
 
     #endregion ObjectDescription
   }

@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categ
         {
         }
     }
-    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.Unknown, "probleme de fermeture: herite de UIControl")]
+    [UIFormProxyOpenerCategory(UIFormProxyOpenerCategory.Ignored, "probleme de fermeture: herite de UIControl")]
     public partial class CategorieLookupControl : CategorieLookupUIControlBase
     {
         public CategorieLookupControl()

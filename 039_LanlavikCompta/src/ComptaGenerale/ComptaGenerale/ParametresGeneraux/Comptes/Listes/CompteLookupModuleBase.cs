@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Cache d'association du compte cliqué dans le quick filter
         /// </summary>
-        private static CacheDescription<Guid, RechercheCompte> _compteValeurRechercheCacheDescription = new CacheDescription<Guid, RechercheCompte>(Lanlavik.ComponentModel.ObjectScope.UIContext);
+        private static CacheDescription<Guid, RechercheCompte> _compteValeurRechercheCacheDescription = new CacheDescription<Guid, RechercheCompte>(Lanlavik.ComponentModel.ObjectScope.Context);
 
         private CO_PrefGenerale _preferencesGenerales;
 

@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 
         // DataProviderDescription de AssocieDataProvider
         private static BusinessDataProviderDescription<AssocieDataProvider> _description = new BusinessDataProviderDescription<AssocieDataProvider>(
-            ObjectScope.Scope);
+            ObjectScope.Context);
 
         /// <summary>
         /// Description du <see cref="AssocieDataProvider"/>.
@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
         /// One cache per object scope, keyed by the partner's technical Id.
         /// </summary>
         private static CacheDescription<Guid, Associe> _associeCacheDescription = new CacheDescription<Guid, Associe>(
-            ObjectScope.Scope);
+            ObjectScope.Context);
 
         /// <summary>
         /// Cache des associes.

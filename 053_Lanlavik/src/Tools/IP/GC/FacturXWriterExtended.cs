@@ -7,7 +7,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using Lanlavik.Data;
 using Lanlavik.Data.FacturX.Extended;
-using Lanlavik.Handlers.FacturX.Extended;
+using Enums = Lanlavik.Data.FacturX.Extended.Enums;
 
 namespace Lanlavik.Tools.IP.GC
 {

@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 		/// scoped, so the two can differ in lifetime and must be cleared on their own.
 		/// </summary>
 		private static CacheDescription<System.Guid, VersionFeuilTrv> VersionCacheDescription = new CacheDescription<System.Guid, VersionFeuilTrv>();
-		private static CacheDescription<System.Guid, FeuilleTravail> FeuilleTravailCacheDescription = new CacheDescription<System.Guid, FeuilleTravail>(Lanlavik.ComponentModel.ObjectScope.Session);
+		private static CacheDescription<System.Guid, FeuilleTravail> FeuilleTravailCacheDescription = new CacheDescription<System.Guid, FeuilleTravail>(Lanlavik.ComponentModel.ObjectScope.Context);
 
 		private Cache<System.Guid, VersionFeuilTrv> CacheVersion
 		{
@@ -434,7 +434,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 			// on active "Wait cursor"
 			Wait.ShowWaitStatus();
 			// ouverture de wait avec le message
-			new Wait().Start(Lanlavik.WaitDialogMode.OnlyText, Lanlavik.WaitOptions.None, waitingTime);
+			new Wait().Start(Lanlavik.WaitDialogMode.Message, Lanlavik.WaitOptions.None, waitingTime);
 
 			// The finally block closes the wait dialog even if a service call throws.
 			try

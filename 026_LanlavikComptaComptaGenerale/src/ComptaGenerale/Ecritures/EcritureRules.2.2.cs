@@ -158,7 +158,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // The comparison uses the date part only. A journal closed on the same day as the
                 // document date is therefore not reported.
-                if (DateHelper.IsGreaterThan(journal.DateCloture, datePieceEcriture.Value, DateComparisonType.Date))
+                if (DateHelper.IsGreaterThan(journal.DateCloture, datePieceEcriture.Value, DateComparisonType.DateOnly))
                 {
                     result.AddError(BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                         "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.RecodificationCompte.MouvementsPeriodeArrete", noCompteOrigine);
@@ -390,7 +390,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                     // The gap is taken as an absolute value and rounded before the
                                     // tolerance check. For example, a theoretical 40 against 39.99
                                     // posted gives 0.01 with 2 decimals.
-                                    decimal soldeCalcul = Math.Abs(montantTheorique - montantReel).ArrondirMontant((int)bResNbDecMontant.Value);
+                                    decimal soldeCalcul = System.Math.Abs(montantTheorique - montantReel).ArrondirMontant((int)bResNbDecMontant.Value);
 
                                     if (!EstMontantDansFourchette(soldeCalcul, decimal.Zero, bResNbDecMontant.Value))
                                     {

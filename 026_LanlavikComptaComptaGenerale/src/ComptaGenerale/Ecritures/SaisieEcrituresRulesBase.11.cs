@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <param name="tva">Tva</param>
         public static bool TauxValideADateEcriture(TVA tva, DateTime? dateEcri)
         {
-            return dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.CompareAll);
+            return dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.DateAndTime);
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             TypeTauxTVA typeTauxTvaResult = null;
             if (tva != null
                 && tva.TypeTauxTVA != null
-                && dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.CompareAll))
+                && dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.DateAndTime))
             {
                 typeTauxTvaResult = tva.TypeTauxTVA;
             }
@@ -721,7 +721,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (soldeTTCEcriture != 0)
             {
                 decimal montantTvaCalcAvecTTC = CalculTVARules.CalculerMontantTVADepuisMontantTTC(soldeTTCEcriture, soldeMontantHT, precisionMontant);
-                if (Math.Abs(montantTvaCalc - montantTvaCalcAvecTTC) <= DonnerEcartAutorise(precisionMontant))
+                if (System.Math.Abs(montantTvaCalc - montantTvaCalcAvecTTC) <= DonnerEcartAutorise(precisionMontant))
                 {
                     montantTvaCalc = montantTvaCalcAvecTTC;
                 }

@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
     public class CompteBancaireReleveBancaireDataProvider : BusinessDataProviderBase
     {
         #region Constructor
-        static CacheDescription<Guid, CompteBancaireReleveBancaire> _cacheDescription = new CacheDescription<Guid, CompteBancaireReleveBancaire>(ObjectScope.Hierarchic);
+        static CacheDescription<Guid, CompteBancaireReleveBancaire> _cacheDescription = new CacheDescription<Guid, CompteBancaireReleveBancaire>(ObjectScope.Context);
         #endregion
 
         #region Properties
@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         {
             get { return _description; }
         }
-        private static BusinessDataProviderDescription<CompteBancaireReleveBancaireDataProvider> _description = new BusinessDataProviderDescription<CompteBancaireReleveBancaireDataProvider>(ObjectScope.Hierarchic);
+        private static BusinessDataProviderDescription<CompteBancaireReleveBancaireDataProvider> _description = new BusinessDataProviderDescription<CompteBancaireReleveBancaireDataProvider>(ObjectScope.Context);
 
         /// <summary>
         /// Cache des releves bancaires
@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                             {
                                 //Filtre accordant les comptes toujours actifs seulement si Comptes actifs seuls est autorisé
                                 if (ComptesActifsSeuls is false || (!compteBancaire.DateDesactivation.HasValue || (compteBancaire.DateDesactivation.HasValue  //comptes ouverts pleinement ou en partie
-                                    && compteBancaire.DateDesactivation.Value.IsGreaterThanOrEqualTo(DateTime.Now, DateComparisonType.CompleteDate))))
+                                    && compteBancaire.DateDesactivation.Value.IsGreaterThanOrEqualTo(DateTime.Now, DateComparisonType.DateAndTime))))
                                 {
                                     var retourConstructionElement = this.ConstruireCompteBancaireReleveBancaire(compteBancaire, dossierId, exerciceId);
 

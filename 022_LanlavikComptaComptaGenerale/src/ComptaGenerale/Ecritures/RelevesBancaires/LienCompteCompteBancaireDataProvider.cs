@@ -16,8 +16,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
     public class LienCompteCompteBancaireDataProvider : BusinessDataProviderBase
     {
         #region Constructor
-        static CacheDescription<Guid, LienCompteCompteBancaire> _cacheLienCompteCompteBancaireDescription = new CacheDescription<Guid, LienCompteCompteBancaire>(ObjectScope.Hierarchic);
-        static CacheDescription<Guid, List<Guid>> _cacheExerciceComptesDescription = new CacheDescription<Guid, List<Guid>>(ObjectScope.Hierarchic);
+        static CacheDescription<Guid, LienCompteCompteBancaire> _cacheLienCompteCompteBancaireDescription = new CacheDescription<Guid, LienCompteCompteBancaire>(ObjectScope.Context);
+        static CacheDescription<Guid, List<Guid>> _cacheExerciceComptesDescription = new CacheDescription<Guid, List<Guid>>(ObjectScope.Context);
         #endregion
 
         #region Properties
@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         {
             get { return _description; }
         }
-        private static BusinessDataProviderDescription<LienCompteCompteBancaireDataProvider> _description = new BusinessDataProviderDescription<LienCompteCompteBancaireDataProvider>(ObjectScope.Hierarchic);
+        private static BusinessDataProviderDescription<LienCompteCompteBancaireDataProvider> _description = new BusinessDataProviderDescription<LienCompteCompteBancaireDataProvider>(ObjectScope.Context);
 
         /// <summary>
         /// Cache des comptes comptables (associés à leur compte bancaire)
@@ -179,7 +179,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                     // Kept when the bank account is not found, has no closing date, or closes now
                     // or later; a closing date before now drops the link.
                     ajouterDansCache = compteBancaire == null || (!compteBancaire.DateCloture.HasValue || (compteBancaire.DateCloture.HasValue &&
-                             compteBancaire.DateCloture.Value.IsGreaterThanOrEqualTo(DateTime.Now, DateComparisonType.CompleteDate)));
+                             compteBancaire.DateCloture.Value.IsGreaterThanOrEqualTo(DateTime.Now, DateComparisonType.DateAndTime)));
                 }
                 else
                 {

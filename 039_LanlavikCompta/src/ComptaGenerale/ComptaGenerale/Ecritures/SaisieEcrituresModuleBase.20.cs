@@ -80,14 +80,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
     /// <summary>Liste de propriétés de la vue "DroitGlobalSaisieRightType".</summary>
     public static readonly ViewValueProperty<SaisieEcrituresModuleBase, RightType> DroitGlobalSaisieProperty =
-      new ViewValueProperty<SaisieEcrituresModuleBase, RightType>("DroitGlobalSaisie", RightType.ReadWrite);
+      new ViewValueProperty<SaisieEcrituresModuleBase, RightType>("DroitGlobalSaisie", RightType.Update);
 
     /// <summary>Liste de propriétés de la vue "JournalMaitreId".</summary>
     public static readonly ViewValueProperty<SaisieEcrituresModuleBase, Guid> JournalMaitreIdProperty =
       new ViewValueProperty<SaisieEcrituresModuleBase, Guid>("JournalMaitreId");
 
     /// <summary>Description du cache des comptes des journaux SAC.</summary>
-    private static CacheDescription<EntityKey, BalanceCompte> CacheDescription = new CacheDescription<EntityKey, BalanceCompte>(ObjectScope.Module);
+    private static CacheDescription<EntityKey, BalanceCompte> CacheDescription = new CacheDescription<EntityKey, BalanceCompte>(ObjectScope.Context);
 
     /// <summary>Liste de propriétés de la vue "TitreForm".</summary>
     public static readonly ViewValueProperty<SaisieEcrituresModuleBase, String> TitreFormProperty =

@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 
         static VueModule()
         {
-            Description = new ObjectDescription<VueModule>(ObjectScope.Instance);
+            Description = new ObjectDescription<VueModule>(ObjectScope.Private);
             IdVueLookupRubanProperty = new ViewValueProperty<VueModule, Guid>(nameof(IdVueLookupRuban));
             EnregistrerVueCommandProperty = new ViewCommandProperty<VueModule>(nameof(EnregistrerVueCommand), EnregistrerVueCommandProperty_Execute);
             ReinitialiserCommandProperty = new ViewCommandProperty<VueModule>(nameof(ReinitialiserCommand), ReinitialiserCommandProperty_Execute);
@@ -219,8 +219,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
             // The view cache is loaded before the rights are read and before base initialization
             // runs.
             base.CheckBusinessResult(DataProviderVueUI.ChargerCache());
-            EnregistrerRightType = FunctionManagerHelper.GetFunctionRightType(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Preferences.PreferencesVuesParametrageUtilisateur) ?? RightType.NoRight;
-            GererRightType = FunctionManagerHelper.GetFunctionRightType(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Preferences.PreferencesVuesGestionVues) ?? RightType.NoRight;
+            EnregistrerRightType = FunctionManagerHelper.GetFunctionRightType(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Preferences.PreferencesVuesParametrageUtilisateur) ?? RightType.None;
+            GererRightType = FunctionManagerHelper.GetFunctionRightType(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Preferences.PreferencesVuesGestionVues) ?? RightType.None;
 
             // In the reference folder the save right is forced to read-only, whatever right the
             // function grants.

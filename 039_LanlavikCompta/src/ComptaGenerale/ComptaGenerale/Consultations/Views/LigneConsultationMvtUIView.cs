@@ -158,7 +158,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
       {
         if (Quantite1.GetValueOrDefault() != 0)
         {
-          return Math.Abs((MontantDebit.GetValueOrDefault() - MontantCredit.GetValueOrDefault()) / Quantite1.GetValueOrDefault());
+          return System.Math.Abs((MontantDebit.GetValueOrDefault() - MontantCredit.GetValueOrDefault()) / Quantite1.GetValueOrDefault());
         }
         else
         {
@@ -179,7 +179,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
       {
         if (Quantite2.GetValueOrDefault() != 0)
         {
-          return Math.Abs((MontantDebit.GetValueOrDefault() - MontantCredit.GetValueOrDefault()) / Quantite2.GetValueOrDefault());
+          return System.Math.Abs((MontantDebit.GetValueOrDefault() - MontantCredit.GetValueOrDefault()) / Quantite2.GetValueOrDefault());
         }
         else
         {
@@ -401,7 +401,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
     /// <value>Le droit à la cellule Qualifiant mouvement.</value>
     public RightType DroitCelluleQualifiantMvt
     {
-      get { return RightType.Writing; }
+      get { return RightType.Update; }
     }
 
     private RightType DroitCompte(TypeAutreDonneeCpt typeAutreDonneeCpt)
@@ -412,7 +412,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
       }
       else
       {
-        return RightType.Display;
+        return RightType.ReadOnly;
       }
     }
 
@@ -428,11 +428,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
       {
         if (EstDonneeExtraComptableModifiable())
         {
-          return RightType.Writing;
+          return RightType.Update;
         }
         else
         {
-          return RightType.Display;
+          return RightType.ReadOnly;
         }
       }
     }

@@ -58,8 +58,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
             if (nombreDecimalesArrondiMontant > 0)
             {
-                MontantMiniProperty.IncrementStep = 1 / Math.Pow(10, nombreDecimalesArrondiMontant);
-                MontantMaxiProperty.IncrementStep = 1 / Math.Pow(10, nombreDecimalesArrondiMontant);
+                MontantMiniProperty.IncrementStep = 1 / System.Math.Pow(10, nombreDecimalesArrondiMontant);
+                MontantMaxiProperty.IncrementStep = 1 / System.Math.Pow(10, nombreDecimalesArrondiMontant);
             }
             else
             {
@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 		{
 			get
 			{
-				return EstEtalon ? Rights.RightType.Disabled : Rights.RightType.Enabled;
+				return EstEtalon ? Rights.RightType.ReadOnly : Rights.RightType.Update;
 			}
 		}
 

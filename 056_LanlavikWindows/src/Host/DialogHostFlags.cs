@@ -61,6 +61,11 @@ namespace Lanlavik.Windows.Host
         /// <summary>
         /// Custom5
         /// </summary>
-        Custom5 = 1 << 9
+        Custom5 = 1 << 9,
+
+        /// <summary>
+        /// Aide
+        /// </summary>
+        Help = 1 << 10
     }
 }

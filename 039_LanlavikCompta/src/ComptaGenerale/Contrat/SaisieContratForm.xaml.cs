@@ -179,7 +179,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             // No module is built here first; Module must already be set by the caller or this
             // throws.
             InitialiserAfficherCreationMono();
-            return ShowDialog(Lanlavik.Windows.Host.DialogHostButton.Unknown);
+            return ShowDialog(Lanlavik.Windows.Host.DialogHostButton.None);
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 contratId = null;
                 InitialiserVisuelEtDonnees(parametres.ExerciceAnalytiqueId);
                 InitialiserAfficherCreationMonoParametres(parametres);
-                DialogResult retour = ShowDialog(Lanlavik.Windows.Host.DialogHostButton.Unknown);
+                DialogResult retour = ShowDialog(Lanlavik.Windows.Host.DialogHostButton.None);
                 // Only a Yes result gives back an id; any other result leaves contratId null.
                 if (retour == DialogResult.Yes)
                 {
@@ -230,7 +230,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 // Attached after setup succeeds, so a failure before this point is released only
                 // by the catch and never twice.
                 Closed += SaisieContratForm_Closed;
-                return ShowDialog(Lanlavik.Windows.Host.DialogHostButton.Unknown);
+                return ShowDialog(Lanlavik.Windows.Host.DialogHostButton.None);
             }
             catch (Exception)
             {
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
             // Like ShowModalCreationMono, this needs Module to be set already.
             InitialiserAfficherCreationMultiParametres(parametres);
-            return ShowDialog(Lanlavik.Windows.Host.DialogHostButton.Unknown);
+            return ShowDialog(Lanlavik.Windows.Host.DialogHostButton.None);
         }
 
         private void Module_Close(object sender, SaisieContratModuleCloseEventArgs e)

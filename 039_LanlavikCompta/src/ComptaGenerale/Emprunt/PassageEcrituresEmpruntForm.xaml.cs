@@ -55,10 +55,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
         private void PassageEcrituresEmpruntForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {
-            // Only Button2 starts the transfer; a failed transfer sets Trouble as the dialog
+            // Only OK starts the transfer; a failed transfer sets Abort as the dialog
             // result.
-            if (e.Action == DialogHostFlags.Button2 && !Module.Transferer())
-                e.DialogResult = DialogResult.Trouble;
+            if (e.Action == DialogHostFlags.OK && !Module.Transferer())
+                e.DialogResult = DialogResult.Abort;
         }
 
         public void ShowModal(bool modeComplet, DateTime dateDebut, DateTime dateFin, bool simulation)

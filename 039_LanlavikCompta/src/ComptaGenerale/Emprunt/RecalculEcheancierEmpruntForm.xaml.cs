@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             // The edit starts before the dialog opens, so changes the user makes to the entity
             // happen inside the module's edit session.
             this.Module.BeginEdit();
-            DialogResult result = this.ShowDialog(DialogHostButton.All);
+            DialogResult result = this.ShowDialog(DialogHostButton.OKCancel);
             recalculEcheancier = this.Module.CurrentEntity;
             return result;
         }

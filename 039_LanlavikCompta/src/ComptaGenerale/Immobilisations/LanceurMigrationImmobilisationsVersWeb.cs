@@ -320,14 +320,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations
                 if (possedeDroitDecloturerImmo)
                 {
 
-                    // The closed year is reopened only when the dialog returns No1, the value also
+                    // The closed year is reopened only when the dialog returns Yes, the value also
                     // given as the default result. The year's start and end dates fill the
                     // message.
                     if (DialogBox.Confirm(
                             Lanlavik.ApplicationResources.Instance.GetString("MigrationsVersWeb.MigrationImmobilisationsVersWeb.MessageDecloturerImmosExercice"),
                             boutonPopupconfirm,
-                            DialogResult.No1,
-                            exerciceImmoClos.DtDeb.ToShortDateString(), exerciceImmoClos.DtFin.ToShortDateString()) == DialogResult.No1)
+                            DialogResult.Yes,
+                            exerciceImmoClos.DtDeb.ToShortDateString(), exerciceImmoClos.DtFin.ToShortDateString()) == DialogResult.Yes)
                     {
                         brRetour.Merge(ImmobilisationManager.DeclotureImmobilisationExercice(exerciceImmoClos));
                         // The value follows the outcome of the reopening, so a failed reopening

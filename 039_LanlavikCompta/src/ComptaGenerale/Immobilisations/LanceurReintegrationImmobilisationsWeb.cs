@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations
                 if (SavCodeForm.AskSavCode())
                 {
                     //Confirmation de la réintégration
-                    if (DialogBox.Confirm(MessageValidationReintegration, boutonPopupconfirm) == DialogResult.No1)
+                    if (DialogBox.Confirm(MessageValidationReintegration, boutonPopupconfirm) == DialogResult.Yes)
                     {
                         ReintegrationImmobilisationsWeb reintegrationImmobilisationsWeb = new ReintegrationImmobilisationsWeb(context.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant);
                         

@@ -28,13 +28,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
         }
 
         /// <summary>
-        /// Only the validation button (Button3) does anything; every other dialog button is ignored
+        /// Only the validation button (OK) does anything; every other dialog button is ignored
         /// here.
         /// </summary>
         void InitialiserCommunicationPlateforme_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {
             //validation
-            if (e.Action == DialogHostFlags.Button3)
+            if (e.Action == DialogHostFlags.OK)
             {
                 // Transfer preferences are read for this machine's name, so the outcome depends on
                 // which workstation runs the screen.

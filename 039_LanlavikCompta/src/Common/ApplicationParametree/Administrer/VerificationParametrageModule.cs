@@ -248,7 +248,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     {
                         // With errors the user chooses between correcting and going on; otherwise
                         // only OK is offered.
-                        buttons = DialogHostButton.RedoCancel;                        
+                        buttons = DialogHostButton.OKCancel;                        
                     }
 
                     // The dialog result becomes the return value only when rows were found; with

@@ -89,8 +89,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 
 		private void SaisieTypeScenarioActualisationEtalonForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
 		{
-			// Only the final button launches a scenario; other dialog actions do nothing here.
-			if (e.Action == DialogHostFlags.Final)
+			// Only the OK button launches a scenario; other dialog actions do nothing here.
+			if (e.Action == DialogHostFlags.OK)
 			{
 				// Both checks run one after the other, so the form shown depends only on which
 				// flag is true when the button is pressed.

@@ -32,13 +32,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 			// Required to initialize variables
 			InitializeComponent();
 			InitializeModule();
-			// Only the exit button closes the form; other dialog results leave it open.
+			// Only the cancel button closes the form; other dialog results leave it open.
 			DialogButtonClick += ListeVersionEtatForm_DialogButtonClick;
 		}
 
 		private void ListeVersionEtatForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
 		{
-			if(e.DialogResult == DialogResult.ExitButton)
+			if(e.DialogResult == DialogResult.Cancel)
 			{
 				Close();
 			}

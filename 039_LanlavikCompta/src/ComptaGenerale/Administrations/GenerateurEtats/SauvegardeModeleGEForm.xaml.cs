@@ -57,7 +57,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             // CurrentItem and CurrentEntity.
             this.Module.InitialiserModule(modeleAEnregistrer);
             ModeleSvgGE resultat = null;
-            if (this.ShowDialog(DialogHostButton.Save) == DialogResult.OK)
+            if (this.ShowDialog(DialogHostButton.OKCancel) == DialogResult.OK)
             {
                 // The version list is rebuilt from scratch from the checkboxes, so versions ticked
                 // in an earlier save do not carry over. If no box is ticked, the list is sent
@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         /// </summary>
         private void SauvegardeModeleGEForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {           
-            if (e.Action == DialogHostFlags.Save)
+            if (e.Action == DialogHostFlags.OK)
             {
                 if (Module.CheckBusinessResult(DiffusionUIRules.EstModeleSauvegardeValide(Module.CurrentItem)))
                 {

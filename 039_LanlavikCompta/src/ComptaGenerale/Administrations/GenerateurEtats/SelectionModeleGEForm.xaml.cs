@@ -97,7 +97,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
                 // Opens with the buttons described in CreationSpecificButtons, so the handler
                 // guards the selected row.
-                if (this.ShowDialog(DialogHostButton.Custom1) == Lanlavik.Windows.DialogResult.OK)
+                if (this.ShowDialog(DialogHostButton.Specific) == Lanlavik.Windows.DialogResult.OK)
                 {
                     // The full model is fetched again by the selected row's code, within the
                     // current domain.

@@ -117,9 +117,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         private static void OuvrirMemoCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ParamBrancheProgTravailModule> e)
         {
             string messageContentAfterEdit;
-            // The branch is only touched when the dialog returns Button1 and the text actually
+            // The branch is only touched when the dialog returns OK and the text actually
             // differs, so an unchanged memo does not start an edit.
-            if (UIFormProxy<SaisieMemoFormProxy>.Instance.OuvrirSaisieMemo(e.EntityView.BrancheSelectionnee.CaracteristiquesBranche.ConditionVisaManuel.Message, e.EntityView.DroitModificationCaracteristiques, out messageContentAfterEdit) == DialogResult.Button1 && !string.Equals(e.EntityView.BrancheSelectionnee.CaracteristiquesBranche.ConditionVisaManuel.Message, messageContentAfterEdit))
+            if (UIFormProxy<SaisieMemoFormProxy>.Instance.OuvrirSaisieMemo(e.EntityView.BrancheSelectionnee.CaracteristiquesBranche.ConditionVisaManuel.Message, e.EntityView.DroitModificationCaracteristiques, out messageContentAfterEdit) == DialogResult.OK && !string.Equals(e.EntityView.BrancheSelectionnee.CaracteristiquesBranche.ConditionVisaManuel.Message, messageContentAfterEdit))
             {
                 // BeginEdit comes before the assignment so the new message is part of an edit that
                 // can later be saved or cancelled.

@@ -41,9 +41,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             // Registered before display so the lookup's filter is filled in before it loads its
             // list.
             Periodes.Listes.ExerciceLookupModule.LookupEvents[this.xExerciceLookup].Initialize += this.SuppressionActivitesNonUtiliseesForm_Initialize;
-            // Outside the AppPorte mode the dialog shows the Occurrence buttons; in that mode it
+            // Outside the AppPorte mode the dialog shows the OK and Cancel buttons; in that mode it
             // shows only an OK button.
-            this.DefaultDialogHostButton = ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.AppPorte ? DialogHostButton.Occurrence : DialogHostButton.OK;
+            this.DefaultDialogHostButton = ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.AppPorte ? DialogHostButton.OKCancel : DialogHostButton.OK;
         }
 
         private void SuppressionActivitesNonUtiliseesForm_Initialize(object sender, InitializeLookupModuleEventArgs<Periodes.Exercices.FiltreExercice> e)

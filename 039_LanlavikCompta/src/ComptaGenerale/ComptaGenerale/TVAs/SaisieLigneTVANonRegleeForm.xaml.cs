@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 			InitializeModule();
             this.CreationSpecificButtons();
             // The handler is attached after the specific buttons are declared, so every click on
-            // them, including Other1, reaches it.
+            // them, including Custom1, reaches it.
             base.DialogButtonClick += new DialogHostButtonClickEventHandler(this.SaisieLigneTVANonRegleeForm_DialogButtonClick);
         }
                 
@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 (
                     new DialogButtonDescription()
                     {
-                        Button = DialogHostFlags.Other1,
+                        Button = DialogHostFlags.Custom1,
                         Content = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.TVAs.SaisieLigneTVANonRegleeForm.SupprimerRepartition"),
                         IsCancel = false,
                         IsDefault = false,
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             switch (e.Action)
             {
-                case DialogHostFlags.Other1:
+                case DialogHostFlags.Custom1:
                     // Yes is returned only when SupprimerRepartition succeeds, and No when it
                     // fails, so the caller can tell a deleted split from a failed deletion.
                     if (Module.SupprimerRepartition())

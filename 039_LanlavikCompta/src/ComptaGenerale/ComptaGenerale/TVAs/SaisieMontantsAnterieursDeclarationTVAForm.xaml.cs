@@ -57,7 +57,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 ExerciceId = declaration.ExerciceId,
                 DateDeclaration = declaration.DateDeclaration
             });
-            base.ShowDialog(ctx, DialogHostButton.Carry);
+            base.ShowDialog(ctx, DialogHostButton.OKCancel);
             // True only if a save in this dialog succeeded; closing without saving returns false.
             return Module.PossedeChangements; 
         }

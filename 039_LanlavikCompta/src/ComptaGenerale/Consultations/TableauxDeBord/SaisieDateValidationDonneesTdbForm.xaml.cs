@@ -101,7 +101,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Consultations.TableauxDeBord
 
         private void SaisieDateValidationDonneesTdbForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {
-            if (e.Action == DialogHostFlags.Gauche)
+            if (e.Action == DialogHostFlags.OK)
             {
                 Wait.ShowWaitStatus();
 

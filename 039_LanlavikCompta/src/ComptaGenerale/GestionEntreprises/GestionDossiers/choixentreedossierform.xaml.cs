@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers {
         private void ChoixEntreeDossierForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e) {
             // The initialisation window is opened with the caller handling the window; the
             // button's dialog result then makes the loop reload the list.
-            if (e.Action == DialogHostFlags.Create) {
+            if (e.Action == DialogHostFlags.Custom1) {
                 ((DelegateCommand<object>)LanceurInitEntreprise.CreerDelegateCommandOuvrirFenetreInitialisationEntreprise(null)).Execute(new ContexteAssistantInitDossier(){AppelantGereFenetre = true});
             }
         }
@@ -140,7 +140,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers {
             // The Create button exists only in single-accounting GC mode: in FAH mode it follows
             // the auxiliary GC licence, otherwise it is hidden on a GC database.
             if (EstAutoriseCreerInitialisationDossier()) {
-                this.SpecificButtonDescriptions.Add( new DialogButtonDescription{ Button = DialogHostFlags.Create, Content = ApplicationResources.Instance.GetString("MenuRuban.CreerNouveauDossier"),  WindowDialogResult = true, Icon = Application.Current.Resources["IconeOuvrirDossier"] as ImageSource } );
+                this.SpecificButtonDescriptions.Add( new DialogButtonDescription{ Button = DialogHostFlags.Custom1, Content = ApplicationResources.Instance.GetString("MenuRuban.CreerNouveauDossier"),  WindowDialogResult = true, Icon = Application.Current.Resources["IconeOuvrirDossier"] as ImageSource } );
             }
         }
 
@@ -198,7 +198,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers {
                         afficheListeDossier = false;
                         break;
 
-                    case DialogResult.CreationFenetreInitialisationDossier:
+                    case DialogResult.Custom1:
                         // The list is reloaded only when parameters were given; on a failed load
                         // the previous list is kept and the dialog shows again.
                         if (parametres != null) {

@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                             ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ErreursCloture.WarningEcheanceEmpruntPrevue"),
                             ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ErreursCloture.BoutonWarningEcheanceEmpruntPrevue"),
                             Common.IdentifiantsFonctionnalites.Modules.Emprunts.EmpruntsConsultation) !=
-                            DialogResult.Yes)
+                            DialogResult.Custom1)
                         {
                             // Unless the user confirms, the launch is refused and the loan
                             // consultation screen is opened so the repayments can be dealt with.
@@ -232,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                             ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ErreursCloture.WarningClotureStocks"),
                             ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ErreursCloture.BoutonWarningClotureStocks"),
                             Common.IdentifiantsFonctionnalites.Modules.Stocks.StocksSaisieLignes
-                        ) != DialogResult.Yes)
+                        ) != DialogResult.Custom1)
                     {
                         // Unless the user confirms, closing is refused and stock line entry is
                         // opened.
@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 DialogButtonDescription btnYes = new DialogButtonDescription()
                 {
-                    Button = DialogHostFlags.CustomButton,
+                    Button = DialogHostFlags.Custom1,
                     Content = libelleBouton,
                     WindowDialogResult = true,
                     IsDefault = true

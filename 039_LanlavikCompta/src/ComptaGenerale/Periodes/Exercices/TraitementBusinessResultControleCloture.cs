@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             this._boutonCustom = new DialogButtonDescription
             {
-                Button = DialogHostFlags.BeforeOkCancel,
+                Button = DialogHostFlags.Custom1,
                 Content = libelleBouton + " ",
                 Icon = ThemeHelper.FindResource(icone) as ImageSource,
                 WindowDialogResult = true,
@@ -227,8 +227,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             }
            
             // DialogResult.No is passed as the fallback result. The target screen is opened only
-            // when the dialog returns No.
-            if (Lanlavik.Windows.DialogBox.Error(_message, listeBouton, DialogResult.No) == DialogResult.No)
+            // when the dialog returns Custom1.
+            if (Lanlavik.Windows.DialogBox.Error(_message, listeBouton, DialogResult.No) == DialogResult.Custom1)
             {
                 OuvrirFonctionnalite();
             }

@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.AdminFAH
             : base()
         {
             InitializeComponent();
-            DefaultDialogHostButton = DialogHostButton.FullWithoutCopy;
+            DefaultDialogHostButton = DialogHostButton.OKCancel;
             //On se branche sur l'évènement du dialog host pour gérer les boutons
             DialogButtonClick += AdministrationFahForm_DialogButtonClick;
             // Both inputs for the reference folder start disabled, so they stay locked until the
@@ -40,11 +40,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.AdminFAH
         /// <param name="e">Evenement clic boutton actions pour les données en saisie</param>
         private void AdministrationFahForm_DialogButtonClick(object aSender, DialogHostButtonClickEventArgs e)
         {
-            // Only Close is handled here. Any other button result falls through and leaves the
+            // Only Cancel is handled here. Any other button result falls through and leaves the
             // form open.
             switch (e.DialogResult)
             {
-                case DialogResult.Close:
+                case DialogResult.Cancel:
                     Close();
                     break;
                 default:
@@ -59,7 +59,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.AdminFAH
         /// <returns>Retourne DialogResult</returns>
         public DialogResult AfficheModale()
         {
-            return ShowDialog(DialogHostButton.FullWithoutCopy);
+            return ShowDialog(DialogHostButton.OKCancel);
         }
 
         private void xBoutonChoixSvgEtalon_Click(object sender, RoutedEventArgs e)

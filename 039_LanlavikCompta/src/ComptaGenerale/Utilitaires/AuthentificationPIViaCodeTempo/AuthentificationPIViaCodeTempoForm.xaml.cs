@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.AuthentificationPIViaCodeTe
             : base()
         {
             InitializeComponent();
-            DefaultDialogHostButton = DialogHostButton.FullWithoutCopy;
+            DefaultDialogHostButton = DialogHostButton.OKCancel;
             DialogButtonClick += AuthentificationPIViaCodeTempoForm_DialogButtonClick;
             CollerBouton.Click += CollerBouton_Click;
         }
@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.AuthentificationPIViaCodeTe
                 return DialogResult.Cancel;
             }
 
-            return ShowDialog(DialogHostButton.FullWithoutCopy);
+            return ShowDialog(DialogHostButton.OKCancel);
         }
         #endregion
 

@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.DemanderCodeTempoPI
             : base()
         {
             InitializeComponent();
-            DefaultDialogHostButton = DialogHostButton.FullWithoutCopy;
+            DefaultDialogHostButton = DialogHostButton.OKCancel;
             DialogButtonClick += DemanderCodeTempoPIForm_DialogButtonClick;
             CopierBouton.Click += CopierBouton_Click;
             ObtenirCodeBouton.Click += ObtenirCodeBouton_Click;
@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.DemanderCodeTempoPI
         /// <returns>Retourne DialogResult</returns>
         public DialogResult AfficheModale()
         {
-            return ShowDialog(DialogHostButton.FullWithoutCopy);
+            return ShowDialog(DialogHostButton.OKCancel);
         }
         #endregion
 

@@ -101,7 +101,7 @@ public partial class ConsultationRapportTransfPSForm : UIForm
         }
 
         // This call blocks until the user closes the dialog.
-        ShowDialog(DialogHostButton.Edit);
+        ShowDialog(DialogHostButton.OKCancel);
       }
     }
     #endregion // ShowModal

@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consul
 
             // Only a confirmed save (OK result) yields a line; cancel, no module or no current
             // item all fall through to null, so callers must treat null as "nothing entered".
-            if (this.ShowDialog(contexte, DialogHostButton.CancelSave) == Lanlavik.Windows.DialogResult.OK && Module != null && Module.CurrentItem != null)
+            if (this.ShowDialog(contexte, DialogHostButton.OKCancel) == Lanlavik.Windows.DialogResult.OK && Module != null && Module.CurrentItem != null)
             {
                 // Returns the entity being edited by the module's current item, not a copy made
                 // here, so later edits to it reach the caller's line.

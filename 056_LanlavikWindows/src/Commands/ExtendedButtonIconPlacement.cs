@@ -8,11 +8,6 @@ namespace Lanlavik.Windows.Commands
         /// <summary>
         /// Icône à gauche du texte.
         /// </summary>
-        Left = 0,
-
-        /// <summary>
-        /// Icône à droite du texte.
-        /// </summary>
-        Right
+        Left = 0
     }
 }

@@ -8,11 +8,6 @@ namespace Lanlavik.Windows.Input
         /// <summary>
         /// De gauche à droite.
         /// </summary>
-        ToTheRight = 0,
-
-        /// <summary>
-        /// De droite à gauche.
-        /// </summary>
-        ToTheLeft
+        ToTheRight = 0
     }
 }

@@ -6,11 +6,6 @@ namespace Lanlavik.Windows.Themes
     public enum ExtendedDatePickerDisplayMode
     {
         /// <summary>
-        /// Zone de saisie et bouton du calendrier.
-        /// </summary>
-        Normal = 0,
-
-        /// <summary>
         /// Bouton du calendrier seul.
         /// </summary>
         ButtonOnly

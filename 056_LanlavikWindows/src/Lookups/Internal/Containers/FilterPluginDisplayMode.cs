@@ -8,11 +8,6 @@ namespace Lanlavik.Windows.Lookups.Internal.Containers
 		/// <summary>
 		/// Les colonnes du filtre, ou à défaut celles du descripteur de la recherche.
 		/// </summary>
-		Columns = 0,
-
-		/// <summary>
-		/// Une seule colonne : le texte de l'élément.
-		/// </summary>
-		Text
+		Columns = 0
 	}
 }

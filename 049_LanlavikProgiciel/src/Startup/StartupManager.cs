@@ -742,8 +742,8 @@ namespace Lanlavik.Progiciel.Startup
                 //Le 1er passage dans ce code a activé le Trace Listener
                 //Sauf que les tentatives de mesure de démarrage viennent avant
                 //Il faudra un deuxième passage supplémentaire
-                Diagnostics.Tracing.AppInsightsTraceListener.AppInsightsInstrumentationKey = startupConfiguration.ServerConfiguration.AppInsightsInstrumentationKey;
-                Diagnostics.Tracing.AppInsightsTraceListener.IsAppInsightsTraceLogEnabled = true;
+                Lanlavik.Diagnostics.Tracing.AppInsightsTraceListener.AppInsightsInstrumentationKey = startupConfiguration.ServerConfiguration.AppInsightsInstrumentationKey;
+                Lanlavik.Diagnostics.Tracing.AppInsightsTraceListener.IsAppInsightsTraceLogEnabled = true;
             }
             else
             {
@@ -1181,14 +1181,14 @@ namespace Lanlavik.Progiciel.Startup
         #region Méthodes privées
         private static void DoSuccessfulLoginTracing(Data.Domain.User authenticatedUser)
         {
-            var props = new Diagnostics.Tracing.TraceEventParameters();
+            var props = new Lanlavik.Diagnostics.Tracing.TraceEventParameters();
             if (authenticatedUser != null && authenticatedUser.ClientPassword != null)
             {
                 // Only "Yes" or "No" is recorded, never the password itself.
                 bool hasPwd = authenticatedUser.ClientPassword.Length > 0;
                 props.SetProperty("HasPassword", hasPwd ? "Yes" : "No");
             }
-            Diagnostics.Trace.TrackEvent("Tools.Login", props);
+            Lanlavik.Diagnostics.Trace.TrackEvent("Tools.Login", props);
         }
 
         private void ClearDomainInContext()

@@ -10,6 +10,11 @@ namespace Lanlavik.CFGIP.Common
 	public enum Application
 	{
 		/// <summary>
+		/// Aucune application.
+		/// </summary>
+		Aucune = 0,
+
+		/// <summary>
 		/// Représente TortaLia.
 		/// </summary>
 		[EnumValueDescription("TortaLia", "CO")]

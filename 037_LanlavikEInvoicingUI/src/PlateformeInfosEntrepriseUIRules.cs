@@ -109,19 +109,17 @@ namespace Lanlavik.EInvoicing.UI
             // The result was just created, so this block always runs.
             if (result.IsSuccess)
             {
-                // Only the three listed types are checked; any other denomination type returns a
+                // Only the two listed types are checked; any other denomination type returns a
                 // successful result with no check.
                 switch (entreprise.Description.TypeEntreprise)
                 {
-                    // A company without a title needs an email, a legal category and a trade name.
-                    case TypeDenomination.SocieteSansCivilite:
+                    // A company needs an email, a legal category and a trade name.
+                    case TypeDenomination.Societe:
                         if (string.IsNullOrEmpty(entreprise.Coordonnees.Email) || string.IsNullOrEmpty(entreprise.Description.CategorieJuridique) || string.IsNullOrEmpty(entreprise.Description.Denomination))
                             result.AddError(BusinessErrorKindsCFGIP.InformationsUtilisateurManquantes, Resource.CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.InfoSocieteNonRenseignee);
                         break;
-                    // Both sole-trader types share one rule: email, last name and first name are
-                    // required.
-                    case TypeDenomination.EntrepriseIndividuelleSansCivilite:
-                    case TypeDenomination.EntrepriseIndividuelleAvecCivilite:
+                    // A sole trader needs an email, a last name and a first name.
+                    case TypeDenomination.EntrepriseIndividuelle:
                         if (string.IsNullOrEmpty(entreprise.Coordonnees.Email) || string.IsNullOrEmpty(entreprise.Description.Nom) || string.IsNullOrEmpty(entreprise.Description.Prenom))
                             result.AddError(BusinessErrorKindsCFGIP.InformationsUtilisateurManquantes, Resource.CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.InfoEntrepriseIndividuelleNonRenseignee);
                         break;

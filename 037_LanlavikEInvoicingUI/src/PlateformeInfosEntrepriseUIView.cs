@@ -256,7 +256,7 @@ namespace Lanlavik.EInvoicing.UI
 
                 var parametresUtilisateur = new ParamCreationUtilisateurs { CreeUtilisateurCourant = true, CreeUtilisateurEntreprise = false };
 
-                if (application == Lanlavik.CFGIP.Common.Application.Gap)
+                if (application == Lanlavik.CFGIP.Common.Application.CalreLix)
                 {
                     using (ChoixCreationUtilisateursEFactureForm formDialogCreationUser = new ChoixCreationUtilisateursEFactureForm())
                     {
@@ -293,11 +293,11 @@ namespace Lanlavik.EInvoicing.UI
 
         private Lanlavik.CFGIP.Common.Application DonnerApplication(string radicalApplication)
         {
-            var application = Lanlavik.CFGIP.Common.Application.Gi;
+            var application = Lanlavik.CFGIP.Common.Application.Tortalia;
 
             if (radicalApplication == "GI")
             {
-                application = Lanlavik.CFGIP.Common.Application.Gap;
+                application = Lanlavik.CFGIP.Common.Application.CalreLix;
             }
 
             return application;

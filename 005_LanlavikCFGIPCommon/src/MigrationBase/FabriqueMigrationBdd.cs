@@ -313,7 +313,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
         {
             List<Type> executablesSupplementaire = new List<Type>();
 
-            if (versionMajeure == new Version(14, 10, 00) && application == Application.MWC && nomSchema.Equals("CFGIP"))
+            if (versionMajeure == new Version(14, 10, 00) && application == Application.CFGIP && nomSchema.Equals("CFGIP"))
             {
                 Version versionCFGIP;
                 Fournisseur.DonneVersionsActuellesSchemas().TryGetValue(nomSchema, out versionCFGIP);
@@ -347,7 +347,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
 
             if (versionActuelle == null)
             {
-                if (application == Application.MWC)
+                if (application == Application.CFGIP)
                 {
                     if (schema.NomSchema.Equals("E_INVOICING"))
                         versionActuelle = new Version(0, 0, 1);

@@ -324,9 +324,9 @@ namespace Lanlavik.CFGIP.Common.Interop
                 var application = EnumHelper.GetValueOfEnum<Application>(parms[0]);
                 switch (application)
                 {
-                    case Application.Compta:       
+                    case Application.Tortalia:       
                     case Application.CFGIP:
-                    case Application.Gestion:
+                    case Application.CalreLix:
                         // Versions 12.99.x of Compta, CFGIP and Gestion go through the in-process
                         // version 13 migration pilot instead of the moulinette service; every
                         // other version and application uses the service.
@@ -745,11 +745,11 @@ namespace Lanlavik.CFGIP.Common.Interop
                 return new List<DescriptionSchemaPourMigration>()
                 {                
                     new DescriptionSchemaPourMigration() { NomSchema="CFGIP",  Application = Application.CFGIP, VersionMajeureCible = new Version("13.00.000")}
-                    ,new DescriptionSchemaPourMigration() { NomSchema="CO_COMMUN",  Application = Application.Compta, VersionMajeureCible = new Version("13.00.000")}
-                    ,new DescriptionSchemaPourMigration() { NomSchema="CO",  Application = Application.Compta, VersionMajeureCible = new Version("13.00.000")}
-                    ,new DescriptionSchemaPourMigration() { NomSchema="CO_PDX",  Application = Application.Compta, VersionMajeureCible = new Version("13.00.000")}
-                    ,new DescriptionSchemaPourMigration() { NomSchema="CO_GEN_PDX",  Application = Application.Compta, VersionMajeureCible = new Version("13.00.000")}
-                    ,new DescriptionSchemaPourMigration() { NomSchema="COPROFI",  Application = Application.Compta, VersionMajeureCible = new Version("13.00.000")}
+                    ,new DescriptionSchemaPourMigration() { NomSchema="CO_COMMUN",  Application = Application.Tortalia, VersionMajeureCible = new Version("13.00.000")}
+                    ,new DescriptionSchemaPourMigration() { NomSchema="CO",  Application = Application.Tortalia, VersionMajeureCible = new Version("13.00.000")}
+                    ,new DescriptionSchemaPourMigration() { NomSchema="CO_PDX",  Application = Application.Tortalia, VersionMajeureCible = new Version("13.00.000")}
+                    ,new DescriptionSchemaPourMigration() { NomSchema="CO_GEN_PDX",  Application = Application.Tortalia, VersionMajeureCible = new Version("13.00.000")}
+                    ,new DescriptionSchemaPourMigration() { NomSchema="COPROFI",  Application = Application.Tortalia, VersionMajeureCible = new Version("13.00.000")}
                 };
             }
 
@@ -764,7 +764,7 @@ namespace Lanlavik.CFGIP.Common.Interop
             {
                 List<DescriptionSchemaPourMigration> listeOrdonnee = new List<DescriptionSchemaPourMigration>();
 
-                if(_application == Application.Compta)
+                if(_application == Application.Tortalia)
                 {
                     listeOrdonnee.AddRange(DonnerListeSchemaCompta());
                 }
@@ -774,10 +774,10 @@ namespace Lanlavik.CFGIP.Common.Interop
                     listeOrdonnee.Add(new DescriptionSchemaPourMigration() { NomSchema = "CFGIP", Application = Application.CFGIP, VersionMajeureCible = new Version("13.00.000") });
                 }
 
-                if(_application == Application.Gestion)
+                if(_application == Application.CalreLix)
                 {
                     listeOrdonnee.AddRange(DonnerListeSchemaCompta());
-                    listeOrdonnee.Add(new DescriptionSchemaPourMigration() { NomSchema = "GI", Application = Application.Gestion, VersionMajeureCible = new Version("13.00.000") });
+                    listeOrdonnee.Add(new DescriptionSchemaPourMigration() { NomSchema = "GI", Application = Application.CalreLix, VersionMajeureCible = new Version("13.00.000") });
                 }
                 return listeOrdonnee;
             }
@@ -868,7 +868,7 @@ namespace Lanlavik.CFGIP.Common.Interop
                 Type versionsApp = null;
 
                 //Si application compta on recupere la classe de gestion des versions pour la compta
-                if (application == Application.Compta || application == Application.Gestion)
+                if (application == Application.Tortalia || application == Application.CalreLix)
                 {
                     var type = Data.EnumHelper.GetDataValue(application);
                     versionsApp = Assembly.Load(type + ".Res.Unlocalized").GetType(type + ".Res.Unlocalized.Moulinette.VersionsMigrationBddV1300", throwOnError: false);
@@ -876,7 +876,7 @@ namespace Lanlavik.CFGIP.Common.Interop
 
                 switch (application) //Gere les schémas CFGIP pour les diffférentes applications
                 {
-                    case Application.Compta:
+                    case Application.Tortalia:
                         switch (schema)
                         {
                             case "CO_COMMUN":
@@ -905,7 +905,7 @@ namespace Lanlavik.CFGIP.Common.Interop
                         // no fallback.
                         versionApprouvee = Lanlavik.CFGIP.Moulinette.VersionsMigrationBddV1300.CFGIPVersionAttendue;
                         break;
-                    case Application.Gestion:
+                    case Application.CalreLix:
                         versionApprouvee = DonnerVersion(versionsApp, "GIVersionAttendue");              
                         break;
                     default:

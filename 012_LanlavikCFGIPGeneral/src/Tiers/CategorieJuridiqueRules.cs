@@ -23,21 +23,21 @@ namespace Lanlavik.CFGIP.General.Tiers
     };
 
     /// <summary>
-    /// The Statistique type accepts only the listed sole-trader codes and Personnalisee accepts
+    /// The EntrepriseIndividuelle type accepts only the listed sole-trader codes and Societe accepts
     /// every other code, so the two are exclusive for any given code.
     /// </summary>
     public static bool EstValide(string codeInsee, TypeDenomination typeDenomination)
     {
       switch (typeDenomination)
       {
-        case TypeDenomination.Automatique:
+        case TypeDenomination.Particulier:
           //l'utilisateur n'est pas sensé choisir cette valeur
           return false;
 
-        case TypeDenomination.Statistique:
+        case TypeDenomination.EntrepriseIndividuelle:
           return _categoriesJuridiquesEntrepriseIndividuelle.Where<string>(item => item.Equals(codeInsee, StringComparison.OrdinalIgnoreCase)).Any();
 
-        case TypeDenomination.Personnalisee:
+        case TypeDenomination.Societe:
           return !(_categoriesJuridiquesEntrepriseIndividuelle.Where<string>(item => item.Equals(codeInsee, StringComparison.OrdinalIgnoreCase)).Any());
 
         default:

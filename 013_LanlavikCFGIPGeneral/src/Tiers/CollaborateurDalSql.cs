@@ -73,7 +73,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         {
             // Ajout de l'utilisateur associé au Collaborateur
             Utilisateurs.Utilisateur utilisateur = Utilisateurs.UtilisateurRules.DonnerUtilisateurDepuisCollaborateur(collaborateur);
-            return Utilisateurs.UtilisateursDalSql.EnregistrerListeUtilisateurs(new List<Utilisateurs.Utilisateur>() { utilisateur }, null, null, CFGIP.Common.Application.OUTILSISAGRI, Utilisateurs.ContenuUtilisateur.INFORMATIONSCONNEXION, connexion);
+            return Utilisateurs.UtilisateursDalSql.EnregistrerListeUtilisateurs(new List<Utilisateurs.Utilisateur>() { utilisateur }, null, null, CFGIP.Common.Application.CFGIP, Utilisateurs.ContenuUtilisateur.INFORMATIONSCONNEXION, connexion);
         }
         
         /// <summary>

@@ -232,12 +232,12 @@ namespace Lanlavik.CFGIP.General.Tiers {
                         commande.SetParam(entrepriseProc.Prenom, entreprise.Description.Prenom);
                         commande.SetParam(entrepriseProc.CodeNAFUId, entreprise.Description.CodeNAFU);
 
-                        // When no company type resolves to a data value, Nom is sent as the
+                        // When no company type resolves to a data value, Particulier is sent as the
                         // default type.
                         if (!string.IsNullOrEmpty(entreprise.Description.TypeEntreprise.GetDataValue()))
                             commande.SetParam(entrepriseProc.TypeEntreprise, entreprise.Description.TypeEntreprise.GetDataValue());
                         else
-                            commande.SetParam(entrepriseProc.TypeEntreprise, TypeDenomination.Nom.GetDataValue());
+                            commande.SetParam(entrepriseProc.TypeEntreprise, TypeDenomination.Particulier.GetDataValue());
 
                         // The tax regime is sent only when EntrepriseRules accepts it. An
                         // unaccepted value is dropped silently rather than reported.
@@ -530,7 +530,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
                         if (!string.IsNullOrEmpty(entreprise.Description.TypeEntreprise.GetDataValue()))
                             commande.SetParam(entrepriseProc.TypeEntreprise, entreprise.Description.TypeEntreprise.GetDataValue());
                         else // Par défaut on met à Nom si on n'a pas précisé de type d'entreprise
-                            commande.SetParam(entrepriseProc.TypeEntreprise, TypeDenomination.Nom.GetDataValue());
+                            commande.SetParam(entrepriseProc.TypeEntreprise, TypeDenomination.Particulier.GetDataValue());
 
                         commande.SetParam(entrepriseProc.Nom, entreprise.Description.Nom);
                         commande.SetParam(entrepriseProc.Prenom, entreprise.Description.Prenom);

@@ -102,7 +102,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                     {
                         command.SetParam(procTransformeV2.TitreId, DBNull.Value);
                     }
-                    // When the type maps to a null or empty data value, the Denomination type is
+                    // When the type maps to a null or empty data value, the Societe type is
                     // sent instead, so the procedure always receives a company type.
                     if (!string.IsNullOrEmpty(EnumHelper.GetDataValue(entreprise.Description.TypeEntreprise)))
                     {
@@ -112,7 +112,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                     {
                         command.SetParam(
                             procTransformeV2.TypeEntreprise,
-                            EnumHelper.GetDataValue(Parametres.Tiers.TypeDenomination.Denomination));
+                            EnumHelper.GetDataValue(Parametres.Tiers.TypeDenomination.Societe));
                     }
                     command.SetParam(procTransformeV2.Nom, entreprise.Description.Nom);
                     command.SetParam(procTransformeV2.Prenom, entreprise.Description.Prenom);

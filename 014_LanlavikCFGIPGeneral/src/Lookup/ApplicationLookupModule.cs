@@ -16,11 +16,11 @@ namespace Lanlavik.CFGIP.General.Lookup
 	{
 		/// <summary>
 		/// Lists only the applications whose flags are all contained in the available set. Without
-		/// params, or with None, the full enum list from the base class is used.
+		/// params, or with Aucune, the full enum list from the base class is used.
 		/// </summary>
 		protected  override IEnumerable<Common.Application?> LoadValues()
 		{
-			if (this.Params != null && Params.Entity.ApplicationsDisponibles != Common.Application.None)
+			if (this.Params != null && Params.Entity.ApplicationsDisponibles != Common.Application.Aucune)
 			{
 				var listEnum = new List<Common.Application?>();
 				foreach (Common.Application value in Enum.GetValues(typeof(Common.Application)))

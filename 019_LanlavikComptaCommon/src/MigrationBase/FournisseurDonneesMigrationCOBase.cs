@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.Common.MigrationBase
         {
             switch (application)
             {
-                case Application.CO:
+                case Application.Tortalia:
                     return MigrationBaseHelper.DonnerVersionAttendueSchemaCompta(versionMajeure, schema);
                 case Application.CFGIP:
                     return FournisseurDonneesMigrationCFGIP.DonneVersionAttendue(versionMajeure, schema, application);

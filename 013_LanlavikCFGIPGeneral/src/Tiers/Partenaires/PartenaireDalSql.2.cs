@@ -158,9 +158,9 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
             // The company description is left joined, so a tiers that is a natural person has no
             // company type. An empty value is therefore read as natural persons and not handed to
             // the enum parser.
-            TypeDenomination typeDenomination = string.IsNullOrEmpty(typeEntrepriseBrut) ? TypeDenomination.PersonnessPhysiques : EnumHelper.GetValueOfEnum<TypeDenomination>(typeEntrepriseBrut);
+            TypeDenomination typeDenomination = string.IsNullOrEmpty(typeEntrepriseBrut) ? TypeDenomination.Particulier : EnumHelper.GetValueOfEnum<TypeDenomination>(typeEntrepriseBrut);
 
-            if (typeDenomination == TypeDenomination.PersonnessPhysiques)
+            if (typeDenomination == TypeDenomination.Particulier)
             {
                 string prenom = reader.GetStringValue(ChampsRenommes.PersonnePhysique_Prenom);
                 string nom = reader.GetStringValue(ChampsRenommes.PersonnePhysique_Nom);
@@ -170,7 +170,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                 clientConcerne.CodePostal = reader.GetStringValue(ChampsRenommes.PersonnePhysique_CodePostal);
                 clientConcerne.Ville = reader.GetStringValue(ChampsRenommes.PersonnePhysique_Ville);
             }
-            else if (typeDenomination == TypeDenomination.PersonneMorale)
+            else if (typeDenomination == TypeDenomination.EntrepriseIndividuelle)
             {
                 string prenom = reader.GetStringValue(ChampsRenommes.Entreprise_Prenom);
                 string nom = reader.GetStringValue(ChampsRenommes.Entreprise_Nom);

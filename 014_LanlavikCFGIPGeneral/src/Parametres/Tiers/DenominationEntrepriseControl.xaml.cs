@@ -41,7 +41,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
 
         public static readonly DependencyProperty TypeDeDenominationProperty =
             DependencyProperty.Register(nameof(TypeDeDenomination), typeof(TypeDenomination), typeof(DenominationEntrepriseControl),
-                                        new FrameworkPropertyMetadata(TypeDenomination.Entreprise, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
+                                        new FrameworkPropertyMetadata(TypeDenomination.Societe, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
                                                                       SelectedKeyChanged));
 
         public static readonly DependencyProperty TitreProperty =
@@ -254,7 +254,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             {
                 // Only a company can require a legal form, and then only when
                 // EstFormeJuridiqueObligatoire is true. Any other type is never marked required.
-                if (typeDenomination == TypeDenomination.Entreprise)
+                if (typeDenomination == TypeDenomination.Societe)
                     xCategorieJuridiqueLabel.IsMarkedAsRequired = EstFormeJuridiqueObligatoire;
                 else
                     xCategorieJuridiqueLabel.IsMarkedAsRequired = false;
@@ -541,7 +541,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             // The denomination row is editable only for a company and masked for every other type.
             if (utiliserValeurSelectionnee)
             {
-                if (ValueSelected != TypeDenomination.Entreprise)
+                if (ValueSelected != TypeDenomination.Societe)
                     return RightType.Masked;
                 else
                     return RightType.AuthorizedModification;
@@ -551,7 +551,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                 // A null lookup key keeps the current effective right of the denomination box.
                 if (xTypeDenominationLookup.SelectedKey != null)
                 {
-                    if ((TypeDenomination)xTypeDenominationLookup.SelectedKey != TypeDenomination.Entreprise)
+                    if ((TypeDenomination)xTypeDenominationLookup.SelectedKey != TypeDenomination.Societe)
                         return RightType.Masked;
                     else
                         return RightType.AuthorizedModification;

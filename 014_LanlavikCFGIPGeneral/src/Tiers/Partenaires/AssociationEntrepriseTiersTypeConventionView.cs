@@ -118,7 +118,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                             }
                         }
                         // Denomination soit Nom, soit Raison sociale
-                        if (partenaireResult.Value.TypeDenomination == TypeDenomination.PERSONNE_PHYSIQUE) {
+                        if (partenaireResult.Value.TypeDenomination == TypeDenomination.Particulier) {
 
                             if (!string.IsNullOrEmpty(resultat)) {
                                 resultat = resultat + " " + partenaireResult.Value.Nom + " " + partenaireResult.Value.Prenom;

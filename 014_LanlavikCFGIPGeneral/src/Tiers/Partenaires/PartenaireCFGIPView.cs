@@ -244,7 +244,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
             {
                 e.NewEntity.Id = Guid.NewGuid();
                 e.NewEntity.EtablissementId = Guid.NewGuid();
-                e.NewEntity.TypeDenomination = Parametres.Tiers.TypeDenomination.Morale;
+                e.NewEntity.TypeDenomination = Parametres.Tiers.TypeDenomination.Societe;
                 e.NewEntity.MontrerDansListe = true;
                 e.NewEntity.Coordonnees = new Lanlavik.CFGIP.General.Tiers.Coordonnees { Id = Guid.NewGuid() };
                 e.NewEntity.Adresse = new Lanlavik.CFGIP.General.Tiers.Adresse { Id = Guid.NewGuid() };
@@ -267,7 +267,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                     e.BusinessResult.AddError(() => partenaire.TypePartenaire, BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.SaisiePartenaireForm.TypePartenaireObligatoire");
                 }
 
-                if (partenaire.TypeDenomination == TypeDenomination.Morale)
+                if (partenaire.TypeDenomination == TypeDenomination.Societe)
                 {
                     if (string.IsNullOrEmpty(partenaire.FormeJuridique))
                     {
@@ -280,7 +280,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                     e.BusinessResult.AddError(() => partenaire.Code, BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.SaisiePartenaireForm.CodeObligatoire");
                 }
 
-                if (partenaire.TypeDenomination == TypeDenomination.Morale)
+                if (partenaire.TypeDenomination == TypeDenomination.Societe)
                 {
                     if (string.IsNullOrEmpty(partenaire.Denomination))
                     {
@@ -288,7 +288,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                     }
                 }
 
-                if (partenaire.TypeDenomination == TypeDenomination.Physique)
+                if (partenaire.TypeDenomination == TypeDenomination.Particulier)
                 {
                     if (string.IsNullOrEmpty(partenaire.Nom))
                     {
@@ -299,7 +299,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 
             TypeDenominationProperty.Changed += (sender, e) =>
             {
-                if (e.CurrentValue == TypeDenomination.Morale)
+                if (e.CurrentValue == TypeDenomination.Societe)
                 {
                     e.EntityView.Denomination = e.EntityView.Nom;
                     e.EntityView.Nom = string.Empty;
@@ -318,7 +318,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                                                e.CurrentValue == Parametres.Tiers.TypePartenaire.Locataire ||
                                                e.CurrentValue == Parametres.Tiers.TypePartenaire.CompagnieAssurance))
                 {
-                    e.EntityView.TypeDenomination = TypeDenomination.Morale;
+                    e.EntityView.TypeDenomination = TypeDenomination.Societe;
                 }
             };
 
@@ -373,7 +373,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         {
             get
             {
-                return new List<TypeDenomination>() { TypeDenomination.Morale, TypeDenomination.Physique };
+                return new List<TypeDenomination>() { TypeDenomination.Societe, TypeDenomination.Particulier };
             }
         }
 

@@ -153,7 +153,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                         }
                         // A natural person shows name then first name, for example "Title Name
                         // FirstName"; any other kind shows the denomination.
-                        if (partenaireResult.Value.TypeDenomination == TypeDenomination.PersonnePhysique)
+                        if (partenaireResult.Value.TypeDenomination == TypeDenomination.Particulier)
                         {
                             if (!string.IsNullOrEmpty(libelle))
                                 libelle = libelle + " " + partenaireResult.Value.Nom + " " + partenaireResult.Value.Prenom;

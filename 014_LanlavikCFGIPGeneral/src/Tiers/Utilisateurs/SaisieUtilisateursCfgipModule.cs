@@ -612,7 +612,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
         {
             get
             {
-                if (ApplicationId == CFGIP.Common.Application.TortaLia)
+                if (ApplicationId == CFGIP.Common.Application.Tortalia)
                 {
                     return RightType.ReadOnly;
                 }
@@ -640,7 +640,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
         {
             get
             {
-                if (ApplicationId == CFGIP.Common.Application.BellatroFact)
+                if (ApplicationId == CFGIP.Common.Application.Isafact)
                 {
                     return RightType.ReadOnly;
                 }
@@ -662,7 +662,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
         {
             get
             {
-                if (ApplicationId == CFGIP.Common.Application.BellatroPaye)
+                if (ApplicationId == CFGIP.Common.Application.Isapaye)
                 {
                     return RightType.ReadOnly;
                 }

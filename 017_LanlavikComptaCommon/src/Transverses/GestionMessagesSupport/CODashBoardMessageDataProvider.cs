@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.Common.Transverses.GestionMessagesSupport
         {
             get
             {
-                return CFGIP.Common.Application.JALROVIA;
+                return CFGIP.Common.Application.Tortalia;
             }
         }
 

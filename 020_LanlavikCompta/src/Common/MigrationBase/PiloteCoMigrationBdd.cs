@@ -59,8 +59,8 @@ namespace Lanlavik.Compta.Common.MigrationBase
 			base.AvantExecutionDerivee();
 			// Evaluated before execution, because once the migration has run this check could no
 			// longer report that the CO schemas needed it.
-			_moulinetteAJouer = MigrationNecessaire("CO", Application.AppliCloud) ||
-					MigrationNecessaire("CO_COLLABORATIF", Application.AppliCloud);
+			_moulinetteAJouer = MigrationNecessaire("CO", Application.Tortalia) ||
+					MigrationNecessaire("CO_COLLABORATIF", Application.Tortalia);
 		}
 
 		#endregion

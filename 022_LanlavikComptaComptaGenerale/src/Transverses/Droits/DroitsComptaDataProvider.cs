@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 case ModeFonctionnementApplication.CabinetIntegre:
 					// The service result is merged first, so a failed lookup is treated like an
 					// inactive rights management and falls back to the GI list below.
-					var estActifFgt = DroitDataProviderCfgip.GestionDesDroitsActivee(Lanlavik.CFGIP.Common.Application.GI, out var brFgt);
+					var estActifFgt = DroitDataProviderCfgip.GestionDesDroitsActivee(Lanlavik.CFGIP.Common.Application.Tortalia, out var brFgt);
 					br.Merge(brFgt);
 					//En 10.7 Nous ne sommes plus actif FGT on devrait pas par ici mais imposible d'empecher nativement WebApp et rich de désactiver le FGT
 					//donc si c'est désactivé on admet que je modifie manuellement l'ACL fonctionnalité_droit_fct pour accepter le ALL cad allow
@@ -73,13 +73,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 					}
 					else
 					{
-						listFonctionnalites = DroitDataProviderCfgip.LireListeFonctionnalitesDroitsUtilisateur(Lanlavik.CFGIP.Common.Application.GI, codeCollaborateur, dossierId, out var brListFonctionnalites);
+						listFonctionnalites = DroitDataProviderCfgip.LireListeFonctionnalitesDroitsUtilisateur(Lanlavik.CFGIP.Common.Application.Tortalia, codeCollaborateur, dossierId, out var brListFonctionnalites);
 						br.Merge(brListFonctionnalites);
 
 					}
                     break;
                 case ModeFonctionnementApplication.CabinetIndependant:
-                    listFonctionnalites = DroitDataProviderCfgip.LireListeFonctionnalitesDroitsUtilisateur(Lanlavik.CFGIP.Common.Application.GI, codeCollaborateur, dossierId, out var brListFonctionnalitesInd);
+                    listFonctionnalites = DroitDataProviderCfgip.LireListeFonctionnalitesDroitsUtilisateur(Lanlavik.CFGIP.Common.Application.Tortalia, codeCollaborateur, dossierId, out var brListFonctionnalitesInd);
                     br.Merge(brListFonctionnalitesInd);
                     break;
                 case ModeFonctionnementApplication.InterfacesCloud:
@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 				br.Merge(BusinessResultHelper.CreateFrom(result, BusinessErrorKindsCompta.Common.DroitFonctionnalite));
                 if (result.IsSuccess)
                 {
-					foreach(var tmp in ConvertiListeFonctionnaliteV1EnListeFonctionnalite(result.Value, Lanlavik.CFGIP.Common.Application.GI))
+					foreach(var tmp in ConvertiListeFonctionnaliteV1EnListeFonctionnalite(result.Value, Lanlavik.CFGIP.Common.Application.Tortalia))
 					{
 						cache.Add(tmp);
 					}

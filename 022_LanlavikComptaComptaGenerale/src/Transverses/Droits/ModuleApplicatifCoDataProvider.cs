@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             var result = new BusinessResult<System.Collections.Generic.IEnumerable<ModuleApplicatif>>();
             // The full module list for the current account is loaded at once and materialised so
             // the cache holds a fixed list.
-            var listModules = ServiceProviderHelper<IParametresDroitsService>.Instance.LireListeTousModules(Application.CompteCourant);
+            var listModules = ServiceProviderHelper<IParametresDroitsService>.Instance.LireListeTousModules(Application.Tortalia);
             result.Merge(listModules);
             if (listModules.IsSuccess)
             {

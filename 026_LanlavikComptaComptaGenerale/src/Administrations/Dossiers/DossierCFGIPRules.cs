@@ -14,7 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
         {
             // A null folder counts as not belonging to internal management. Otherwise the
             // Applications flag set must include the internal management flag.
-            return dossier != null && dossier.Applications.HasFlag(Application.GestionInterne);
+            return dossier != null && dossier.Applications.HasFlag(Application.CalreLix);
         }
     }
 }

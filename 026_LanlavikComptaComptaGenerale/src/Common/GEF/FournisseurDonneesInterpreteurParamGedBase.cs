@@ -341,7 +341,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.GEF
             if (result.IsSuccess)
             {
                 // A natural person is named by Nom, any other type by Denomination.
-                if (_entreprise.Description.TypeEntreprise == TypeDenomination.PersonnePhysique)
+                if (_entreprise.Description.TypeEntreprise == TypeDenomination.Particulier)
                 {
                     result.Value = _entreprise.Description.Nom;
                 }

@@ -115,11 +115,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 				}
 				else if (string.Equals(filterFieldId, FilterFieldId.FormeSocietaireId))
 				{
-					// "0" gives Physique. Any other value, including an empty one, gives Morale.
+					// "0" gives Particulier. Any other value, including an empty one, gives Societe.
 					if (string.Equals(valeur, "0", StringComparison.Ordinal))
-						return TypeDenomination.Physique;
+						return TypeDenomination.Particulier;
 					else
-						return TypeDenomination.Morale;
+						return TypeDenomination.Societe;
 				}
 				else if (string.Equals(filterFieldId, FilterFieldId.FormeJuridiqueId))
 				{

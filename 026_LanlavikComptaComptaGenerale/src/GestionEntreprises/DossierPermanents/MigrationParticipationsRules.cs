@@ -899,7 +899,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents
                 Description = new EntrepriseDescription
                 {
                     EntrepriseId = identifiant,
-                    TypeEntreprise = Lanlavik.CFGIP.General.Parametres.Tiers.TypeDenomination.Rcs,
+                    TypeEntreprise = Lanlavik.CFGIP.General.Parametres.Tiers.TypeDenomination.Societe,
                     Nom = participation.Nom,
                     NomCommercial = participation.Nom,
                     AdresseSiegeSocial = ConvertirIParticipationEnAdresse(participation),

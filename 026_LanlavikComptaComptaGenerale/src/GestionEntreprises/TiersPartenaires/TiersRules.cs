@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 
       if (tiers != null && tiers.InfosIdentification != null)
       {
-        if (tiers.InfosIdentification.TypeDenominationTiersId == TypeDenomination.Entreprise)
+        if (tiers.InfosIdentification.TypeDenominationTiersId == TypeDenomination.Societe)
         {
           valeurTiers = tiers.InfosIdentification.NomDenomination;
         }
@@ -444,9 +444,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
         infoTiersEdition.NumTVA = conteneurSaisieTiers.Entreprise.NrTvaIntracommunautaire;
         infoTiersEdition.NumFiscal = conteneurSaisieTiers.Entreprise.NrFiscal;
 
-        // A company of the Personne type prints its name and first name. Any other company prints
+        // A sole trader prints its name and first name. Any other company prints
         // its registered name.
-        if (conteneurSaisieTiers.Entreprise.Description.TypeEntreprise == TypeDenomination.Personne)
+        if (conteneurSaisieTiers.Entreprise.Description.TypeEntreprise == TypeDenomination.EntrepriseIndividuelle)
         {
           infoTiersEdition.Identification1 = conteneurSaisieTiers.Entreprise.Description.Nom;
           infoTiersEdition.Identification2 = conteneurSaisieTiers.Entreprise.Description.Prenom;

@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 				case EtapeProcessusCloture.EcrituresAffectationResultat:
 					estEtapeCandidate = paramContexteCloture.EstClotureExercice
 										&& preferences.AffResultat == true
-										&& typeEntreprise != TypeDenomination.PersonnePhysique;
+										&& typeEntreprise != TypeDenomination.Particulier;
 					break;
 
 				//Cloture exercice ou cloture provisoire
@@ -156,7 +156,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 				case EtapeProcessusCloture.EcrituresAffectationResultat:
 					retour = paramCloture.EstReportAN && paramCloture.EstAffectationResultat
 						&& preferencesCloture.AffResultat == true
-						&& typeEntreprise != TypeDenomination.PersonnePhysique;
+						&& typeEntreprise != TypeDenomination.Particulier;
 					break;
 
 				case EtapeProcessusCloture.EcrituresPassageExtournes:
@@ -301,7 +301,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			if (paramCloture.EstReportAN && paramCloture.EstAffectationResultat)
 			{
 				if (preferencesCloture.AffResultat == true
-					&& typeEntreprise != TypeDenomination.PersonnePhysique)
+					&& typeEntreprise != TypeDenomination.Particulier)
 				{
 					mesEtapes |= EtapeProcessusCloture.EcrituresAffectationResultat;
 				}

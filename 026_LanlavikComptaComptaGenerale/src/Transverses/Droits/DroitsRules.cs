@@ -843,43 +843,43 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             {
                 new Fonctionnalite
                 {
-                    ApplicationId = Application.TORTALIA,
+                    ApplicationId = Application.Tortalia,
                     Code = IdentifiantsFonctionnalites.Divers.Tortalia,
                     ModuleApplicatifCode = CodeModuleApplicatifGeneral
                 },
                 new Fonctionnalite
                 {
-                    ApplicationId = Application.TORTALIA,
+                    ApplicationId = Application.Tortalia,
                     Code = IdentifiantsFonctionnalites.Dossier.DossierEtiquette,
                     ModuleApplicatifCode = CodeModuleApplicatifGeneral
                 },
                 new Fonctionnalite
                 {
-                    ApplicationId = Application.TORTALIA,
+                    ApplicationId = Application.Tortalia,
                     Code = IdentifiantsFonctionnalites.Dossier.OuvrirDossier,
                     ModuleApplicatifCode = CodeModuleApplicatifGeneral
                 },
                 new Fonctionnalite
                 {
-                    ApplicationId = Application.TORTALIA,
+                    ApplicationId = Application.Tortalia,
                     Code = IdentifiantsFonctionnalites.Dossier.OuvrirAutreDossier,
                     ModuleApplicatifCode = CodeModuleApplicatifGeneral
                 },
                 new Fonctionnalite
                 {
-                    ApplicationId = Application.TORTALIA,
+                    ApplicationId = Application.Tortalia,
                     Code = IdentifiantsFonctionnalites.Ecritures.EtiquetteEcritures,
                     ModuleApplicatifCode = CodeModuleApplicatifGeneral
                 },
                 new Fonctionnalite
                 {
-                    ApplicationId = Application.TORTALIA,
+                    ApplicationId = Application.Tortalia,
                     Code = IdentifiantsFonctionnalites.Divers.MisesAJour,
                     ModuleApplicatifCode = CodeModuleApplicatifGeneral
                 },
                 new Fonctionnalite
                 {
-                    ApplicationId = Application.TORTALIA,
+                    ApplicationId = Application.Tortalia,
                     Code = IdentifiantsFonctionnalites.Divers.InformationsBBS,
                     ModuleApplicatifCode = CodeModuleApplicatifGeneral
                 }
@@ -947,28 +947,28 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             listeFonctionnalite.Add(
                 new Fonctionnalite
                 {
-                    ApplicationId = Application.TORTALIA,
+                    ApplicationId = Application.Tortalia,
                     Code = "APPLIWEB",
                     ModuleApplicatifCode = CodeModuleApplicatifCynebex
                 });
             listeFonctionnalite.Add(
                 new Fonctionnalite
                 {
-                    ApplicationId = Application.TORTALIA,
+                    ApplicationId = Application.Tortalia,
                     Code = "ISANETFA",
                     ModuleApplicatifCode = CodeModuleApplicatifCynebex
                 });
             listeFonctionnalite.Add(
                 new Fonctionnalite
                 {
-                    ApplicationId = Application.TORTALIA,
+                    ApplicationId = Application.Tortalia,
                     Code = IdentifiantsFonctionnalites.Liens.CynebexFactRecevoir,
                     ModuleApplicatifCode = CodeModuleApplicatifCynebex
                 });
             listeFonctionnalite.Add(
                 new Fonctionnalite
                 {
-                    ApplicationId = Application.TORTALIA,
+                    ApplicationId = Application.Tortalia,
                     Code = IdentifiantsFonctionnalites.Liens.CynebexFactAccesSite,
                     ModuleApplicatifCode = CodeModuleApplicatifCynebex
                 });
@@ -984,56 +984,56 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Modules.Analytique.AnalytiqueEtiquette,
                         ModuleApplicatifCode = CodeModuleApplicatifAnalytique
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Modules.Analytique.EditionsAnalytiques,
                         ModuleApplicatifCode = CodeModuleApplicatifAnalytiqueEdit
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Modules.Analytique.ConsultationGLAnalytique,
                         ModuleApplicatifCode = CodeModuleApplicatifAnalytiqueCons
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Modules.Analytique.ConsultationBalanceAnalytique,
                         ModuleApplicatifCode = CodeModuleApplicatifAnalytiqueCons
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Modules.Analytique.ParametrerActivites,
                         ModuleApplicatifCode = CodeModuleApplicatifAnalytiqueParam
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Modules.Analytique.ParametrerAxes,
                         ModuleApplicatifCode = CodeModuleApplicatifAnalytiqueParam
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Modules.Analytique.ParametrerQuantites,
                         ModuleApplicatifCode = CodeModuleApplicatifAnalytiqueParam
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Modules.Analytique.RepartitionActiviteSurAutres,
                         ModuleApplicatifCode = CodeModuleApplicatifAnalytiqueParam
                     });
@@ -1047,35 +1047,35 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Consultations.ConsultationsEtiquette,
                         ModuleApplicatifCode = CodeModuleApplicatifCons
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Consultations.ConsultationGrandLivre,
                         ModuleApplicatifCode = CodeModuleApplicatifConsGrandLivre
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Consultations.ConsultationBalance,
                         ModuleApplicatifCode = CodeModuleApplicatifConsBalance
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Consultations.ConsultationJournaux,
                         ModuleApplicatifCode = CodeModuleApplicatifConsJournal
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Consultations.RechercheEcriture,
                         ModuleApplicatifCode = CodeModuleApplicatifConsRecherche
                     });
@@ -1084,49 +1084,49 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Lettrage.LettrageAutomatique,
                         ModuleApplicatifCode = CodeModuleApplicatifLettrageA
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Resultats.ResultatsEtiquette,
                         ModuleApplicatifCode = CodeModuleApplicatifGeneral
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Resultats.ResultatsMesEditions,
                         ModuleApplicatifCode = CodeModuleApplicatifMesEditions
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Preferences.PreferencesEtiquette,
                         ModuleApplicatifCode = CodeModuleApplicatifGeneral
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Preferences.PreferencesVues,
                         ModuleApplicatifCode = CodeModuleApplicatifGeneral
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Preferences.PreferencesVuesParametrageUtilisateur,
                         ModuleApplicatifCode = CodeModuleApplicatifGeneral
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Divers.Apropos,
                         ModuleApplicatifCode = CodeModuleApplicatifGeneral
                     });
@@ -1142,35 +1142,35 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Modules.Assistants,
                         ModuleApplicatifCode = CodeModuleApplicatifAssistants
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.TVA.TVAEtiquette,
                         ModuleApplicatifCode = CodeModuleApplicatifTvaCalc
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.TVA.TVACalculer,
                         ModuleApplicatifCode = CodeModuleApplicatifTvaCalc
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.TVA.TVADeclaration,
                         ModuleApplicatifCode = CodeModuleApplicatifTvaDecl
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.TVA.TVARecapitulative,
                         ModuleApplicatifCode = CodeModuleApplicatifTvaRecap
                     });
@@ -1186,7 +1186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Interfaces.ImportAutresLogiciels,
                         ModuleApplicatifCode = CodeModuleApplicatifInterfParam
                     });
@@ -1202,14 +1202,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 listeFonctionnalitePartenaire.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Tiers.ReglementsFournisseursAvance,
                         ModuleApplicatifCode = CodeModuleApplicatifRegFrsAvance
                     });
                 listeFonctionnalitePartenaire.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Tiers.CreerModifierReglementsAvance,
                         ModuleApplicatifCode = CodeModuleApplicatifRegFrsAvance
                     });
@@ -1226,161 +1226,161 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Ecritures.SaisiePiece,
                         ModuleApplicatifCode = CodeModuleApplicatifSaisiePie
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Ecritures.SaisieBordereau,
                         ModuleApplicatifCode = CodeModuleApplicatifSaisieBor
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Ecritures.SaisieAchat,
                         ModuleApplicatifCode = CodeModuleApplicatifSaisieSimple
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Ecritures.SaisieVente,
                         ModuleApplicatifCode = CodeModuleApplicatifSaisieSimple
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Ecritures.SaisieTresorerie,
                         ModuleApplicatifCode = CodeModuleApplicatifSaisieSimple
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Ecritures.SaisieOD,
                         ModuleApplicatifCode = CodeModuleApplicatifSaisieSimple
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Ecritures.EcrituresPeriodiques,
                         ModuleApplicatifCode = CodeModuleApplicatifEcriPer
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Ecritures.RelevesBancaires,
                         ModuleApplicatifCode = CodeModuleApplicatifReleveBancaire
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Interfaces.ImportEtiquette,
                         ModuleApplicatifCode = CodeModuleApplicatifInterf
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Saisies.SaisieBalance,
                         ModuleApplicatifCode = CodeModuleApplicatifSaisieBalance
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Ecritures.PointageRapprochement,
                         ModuleApplicatifCode = CodeModuleApplicatifPointage
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Ecritures.ModelesEcritures,
                         ModuleApplicatifCode = CodeModuleApplicatifModeleEcr
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Ecritures.ModelesEcrituresClassique,
                         ModuleApplicatifCode = CodeModuleApplicatifModeleEcr
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Interfaces.InterfacesEtiquette,
                         ModuleApplicatifCode = CodeModuleApplicatifInterf
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Interfaces.HistoriqueInterfaces,
                         ModuleApplicatifCode = CodeModuleApplicatifInterf
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Interfaces.InterfaceSortie,
                         ModuleApplicatifCode = CodeModuleApplicatifInterf
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Interfaces.InterfaceSortieBalance,
                         ModuleApplicatifCode = CodeModuleApplicatifInterf
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Interfaces.InterfaceSortieEcritures,
                         ModuleApplicatifCode = CodeModuleApplicatifInterf
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Interfaces.InterfaceEntree,
                         ModuleApplicatifCode = CodeModuleApplicatifInterf
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Interfaces.InterfaceEntreeFormatWindows,
                         ModuleApplicatifCode = CodeModuleApplicatifInterf
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Resultats.ResultatsEditionsComptables,
                         ModuleApplicatifCode = CodeModuleApplicatifEditionsC
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Resultats.ResultatsTableauxBord,
                         ModuleApplicatifCode = CodeModuleApplicatifTabBord
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Resultats.ResultatsTableauxBordTiers,
                         ModuleApplicatifCode = CodeModuleApplicatifTabBordTiers
                     });
@@ -1391,42 +1391,42 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Modules.Analytique.AnalytiqueEtiquette,
                         ModuleApplicatifCode = CodeModuleApplicatifAnalytique
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Modules.Analytique.CollecteAnalytique,
                         ModuleApplicatifCode = CodeModuleApplicatifAnalytiqueCollecte
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Parametres.ParametresEtiquette,
                         ModuleApplicatifCode = CodeModuleApplicatifParam
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Parametres.ParametresPlanComptable,
                         ModuleApplicatifCode = CodeModuleApplicatifParamPc
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Parametres.ParametresCreerModifierCompte,
                         ModuleApplicatifCode = CodeModuleApplicatifParamPc
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Parametres.ParametresPlanComptableMultilingue,
                         ModuleApplicatifCode = CodeModuleApplicatifParamPc
                     });
@@ -1436,49 +1436,49 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Parametres.ParametresFicheTiers,
                         ModuleApplicatifCode = CodeModuleApplicatifParamTiers
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Parametres.ParametresCodesTVA,
                         ModuleApplicatifCode = CodeModuleApplicatifParamTva
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Parametres.ParametresAffectationCodesTVA,
                         ModuleApplicatifCode = CodeModuleApplicatifParamTva
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Parametres.ParamLibAuto,
                         ModuleApplicatifCode = CodeModuleApplicatifParamLib
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Parametres.ParametresSaisie,
                         ModuleApplicatifCode = CodeModuleApplicatifParamSaisie
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Parametres.ParametresSaisieLiesDossier,
                         ModuleApplicatifCode = CodeModuleApplicatifParamSaisieDoss
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Parametres.ParametresSaisieLiesUtilisateur,
                         ModuleApplicatifCode = CodeModuleApplicatifParamSaisiePie
                     });
@@ -1490,7 +1490,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                     listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Preferences.PreferencesEtiquette,
                         ModuleApplicatifCode = CodeModuleApplicatifGeneral
                     });
@@ -1500,14 +1500,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Preferences.PreferencesGenerales,
                         ModuleApplicatifCode = CodeModuleApplicatifGeneral
                     });
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Divers.AideEnLigne,
                         ModuleApplicatifCode = CodeModuleApplicatifGeneral
                     });
@@ -1523,7 +1523,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 listeFonctionnalite.Add(
                     new Fonctionnalite
                     {
-                        ApplicationId = Application.TORTALIA,
+                        ApplicationId = Application.Tortalia,
                         Code = IdentifiantsFonctionnalites.Resultats.TableauDeBordUtilisation,
                         ModuleApplicatifCode = CodeModuleApplicatifCons
                     });

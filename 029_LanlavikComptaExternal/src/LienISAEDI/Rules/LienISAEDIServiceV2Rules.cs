@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.External.LienISAEDI.Rules
             // untouched. A company sets no first name.
             switch (entrepriseDescription.TypeEntreprise)
             {
-                case CFGIP.General.Parametres.Tiers.TypeDenomination.Entreprise:
+                case CFGIP.General.Parametres.Tiers.TypeDenomination.EntrepriseIndividuelle:
                     bellatroDossierV2.Nom = entrepriseDescription.Nom;
                     bellatroDossierV2.Client.Nom = entrepriseDescription.Nom;
                     bellatroDossierV2.Client.Prenom = entrepriseDescription.Prenom;

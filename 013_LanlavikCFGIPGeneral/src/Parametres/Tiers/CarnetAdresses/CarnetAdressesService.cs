@@ -227,7 +227,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
 
             // Persons are named from Nom and Prenom; other partners from Denomination with an
             // empty first name.
-            if (partenaire.TypeDenomination == TypeDenomination.Personne)//Personne
+            if (partenaire.TypeDenomination == TypeDenomination.Particulier)//Personne
                 resultat.NomComplet = new TiersRules().GenereNomComplet(leTitre.LibelleListe, partenaire.Nom, partenaire.Prenom).Value;
             else
                 resultat.NomComplet = new TiersRules().GenereNomComplet(leTitre.LibelleListe, partenaire.Denomination, string.Empty).Value;

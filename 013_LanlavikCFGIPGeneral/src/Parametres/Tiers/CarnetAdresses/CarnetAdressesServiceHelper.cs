@@ -36,7 +36,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
             // address.
             switch (typeEntreprise)
             { // Switch pour vérifier que l'entreprise renvoyée est de type "Personne physique", "Entreprise" ou "Dénomination" 
-                case TypeDenomination.PersonnePhysique: // Personne physique
+                case TypeDenomination.Particulier: // Personne physique
                     var resultPP = CarnetAdressesRules.GenereTiersCarnetAdresses(reader.GetStringValue(ChampsRenommes.PersonnePhysique_Titre),
                         reader.GetStringValue(DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueDescriptionV2.NomUsage), reader.GetStringValue(ChampsRenommes.PersonnePhysique_Prenom), reader.GetStringValue(ChampsRenommes.PersonnePhysique_CodePostal),
                         reader.GetStringValue(ChampsRenommes.PersonnePhysique_Ville));
@@ -49,7 +49,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
                         result.Value = resultPP.Value;
                     }
                     break;
-                case TypeDenomination.Entreprise: // Entreprise
+                case TypeDenomination.EntrepriseIndividuelle: // Entreprise
                     var resultEntreprise = CarnetAdressesRules.GenereTiersCarnetAdresses(reader.GetStringValue(ChampsRenommes.Entreprise_Titre),
                         reader.GetStringValue(DbDescription.DbDescription.CFGIP.VueEntrepriseDescription.Nom), reader.GetStringValue(ChampsRenommes.Entreprise_Prenom), reader.GetStringValue(ChampsRenommes.Entreprise_CodePostal),
                         reader.GetStringValue(ChampsRenommes.Entreprise_Ville));
@@ -59,7 +59,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
                         result.Value = resultEntreprise.Value;
                     }
                     break;
-                case TypeDenomination.Denomination: // Dénomination
+                case TypeDenomination.Societe: // Dénomination
                     result.Value.NomComplet = reader.GetStringValue(DbDescription.DbDescription.CFGIP.VueEntrepriseDescription.Denomination);
                     result.Value.CodePostal = reader.GetStringValue(ChampsRenommes.Entreprise_CodePostal);
                     result.Value.Ville = reader.GetStringValue(ChampsRenommes.Entreprise_Ville);
@@ -92,7 +92,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
             var typeEntreprise = EnumHelper.GetValueOfEnum<TypeDenomination>(reader.GetStringValue(DbDescription.DbDescription.CFGIP.VueEntrepriseDescription.TypeEntreprise));
             switch (typeEntreprise)
             { // Switch pour vérifier que l'entreprise renvoyée est de type "Personne physique", "Entreprise" ou "Dénomination" 
-                case TypeDenomination.PersonnePhysique: // Personne physique
+                case TypeDenomination.Particulier: // Personne physique
                     var resultPP = CarnetAdressesRules.GenereTiersCarnetAdresses(reader.GetStringValue(ChampsRenommes.PersonnePhysique_Titre),
                         reader.GetStringValue(DbDescription.DbDescription.CFGIP.VuePersonnePhysiqueDescriptionV2.NomUsage), reader.GetStringValue(ChampsRenommes.PersonnePhysique_Prenom), reader.GetStringValue(ChampsRenommes.PersonnePhysique_CodePostal),
                         reader.GetStringValue(ChampsRenommes.PersonnePhysique_Ville));
@@ -102,7 +102,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
                         result.Value = resultPP.Value;
                     }
                     break;
-                case TypeDenomination.Entreprise: // Entreprise
+                case TypeDenomination.EntrepriseIndividuelle: // Entreprise
                     var resultEntreprise = CarnetAdressesRules.GenereTiersCarnetAdresses(reader.GetStringValue(ChampsRenommes.Entreprise_Titre),
                         reader.GetStringValue(DbDescription.DbDescription.CFGIP.VueEntrepriseDescription.Nom), reader.GetStringValue(ChampsRenommes.Entreprise_Prenom), reader.GetStringValue(ChampsRenommes.Entreprise_CodePostal),
                         reader.GetStringValue(ChampsRenommes.Entreprise_Ville));
@@ -112,7 +112,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
                         result.Value = resultEntreprise.Value;
                     }
                     break;
-                case TypeDenomination.Denomination: // Dénomination
+                case TypeDenomination.Societe: // Dénomination
                     result.Value.NomComplet = reader.GetStringValue(DbDescription.DbDescription.CFGIP.VueEntrepriseDescription.Denomination);
                     result.Value.CodePostal = reader.GetStringValue(ChampsRenommes.Entreprise_CodePostal);
                     result.Value.Ville = reader.GetStringValue(ChampsRenommes.Entreprise_Ville);

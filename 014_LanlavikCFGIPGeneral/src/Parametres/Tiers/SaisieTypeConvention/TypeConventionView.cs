@@ -297,14 +297,14 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
                     if (CheckBusinessResult(result)
                         && result.Value != null)
                     {
-                        if (result.Value.TypeDenomination == TypeDenomination.Entreprise)
+                        if (result.Value.TypeDenomination == TypeDenomination.Societe)
                         {
                             if (!string.IsNullOrEmpty(result.Value.Denomination))
                             {
                                 mkDenomination.Append(result.Value.Denomination);
                             }
                         }
-                        else if (result.Value.TypeDenomination == TypeDenomination.Personne)
+                        else if (result.Value.TypeDenomination == TypeDenomination.Particulier)
                         {
                             if (!string.IsNullOrEmpty(result.Value.Nom))
                             {
@@ -418,14 +418,14 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
                 }
 
                 // Mise à jour de la dénomination selon le r-s et le nom - prénom
-                if (partenaire.TypeDenomination == TypeDenomination.Entreprise)
+                if (partenaire.TypeDenomination == TypeDenomination.Societe)
                 {
                     if (!string.IsNullOrEmpty(partenaire.Denomination))
                     {
                         mkAdresse.Append(" " + partenaire.Denomination);
                     }
                 }
-                else if (partenaire.TypeDenomination == TypeDenomination.Personne)
+                else if (partenaire.TypeDenomination == TypeDenomination.Particulier)
                 {
                     if (!string.IsNullOrEmpty(partenaire.Nom))
                     {

@@ -28,7 +28,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.Lookup
 				string nomP2 = string.Empty;
 
 				//On ne peut comparer les noms qu'une fois les types réglés
-				if (x.TypeDenomination == TypeDenomination.PersonneMorale)
+				if (x.TypeDenomination == TypeDenomination.Societe)
 				{
 					nomP1 = x.Denomination;
 				}
@@ -40,7 +40,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.Lookup
 				}
 
 				//Toujours pour la même raison
-				if (y.TypeDenomination == TypeDenomination.PersonneMorale)
+				if (y.TypeDenomination == TypeDenomination.Societe)
 				{
 					nomP2 = y.Denomination;
 				}

@@ -56,7 +56,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls
 		/// Type de denomination
 		/// </summary>
 		public static readonly DependencyProperty TypeDenominationProperty =
-			DependencyProperty.Register("TypeDenomination", typeof(TypeDenomination), typeof(DetailPartenairesInterlocuteur), new FrameworkPropertyMetadata(TypeDenomination.Personne, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+			DependencyProperty.Register("TypeDenomination", typeof(TypeDenomination), typeof(DetailPartenairesInterlocuteur), new FrameworkPropertyMetadata(TypeDenomination.Particulier, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
 		/// <summary>
 		/// Titre
@@ -783,7 +783,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls
 		/// </summary>
 		public TypeDenomination TypeDenomination
 		{
-			// Falls back to TypeDenomination.Personne when the host never sets it.
+			// Falls back to TypeDenomination.Particulier when the host never sets it.
 			get { return ((TypeDenomination)GetValue(TypeDenominationProperty)); }
 			set { SetValue(TypeDenominationProperty, value); }
 		}

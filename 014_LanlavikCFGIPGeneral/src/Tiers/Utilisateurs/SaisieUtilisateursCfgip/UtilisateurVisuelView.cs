@@ -351,11 +351,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 				// an TortaLia user.
 				if (Utilisateur.Identification.EstConsultationSeule == null)
 				{
-					return this.EstUtilisateurApplication(Common.Application.TortaLia);
+					return this.EstUtilisateurApplication(Common.Application.Tortalia);
 				}
 				else
 				{
-					if (EstUtilisateurApplication(Common.Application.TortaLia))
+					if (EstUtilisateurApplication(Common.Application.Tortalia))
 					{
 						return !Utilisateur.Identification.EstConsultationSeule.Value;
 					}
@@ -364,7 +364,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 			}
 			set
 			{
-				this.ValoriserUtilisateurApplication(value, Common.Application.TortaLia);
+				this.ValoriserUtilisateurApplication(value, Common.Application.Tortalia);
 			}
 		}
 
@@ -376,11 +376,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 		{
 			get
 			{
-				return this.EstUtilisateurApplication(Common.Application.BellatroFact);
+				return this.EstUtilisateurApplication(Common.Application.Isafact);
 			}
 			set
 			{
-				this.ValoriserUtilisateurApplication(value, Common.Application.BellatroFact);
+				this.ValoriserUtilisateurApplication(value, Common.Application.Isafact);
 			}
 		}
 
@@ -392,11 +392,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 		{
 			get
 			{
-				return this.EstUtilisateurApplication(Common.Application.BellatroGestionImmobiliere);
+				return this.EstUtilisateurApplication(Common.Application.CalreLix);
 			}
 			set
 			{
-				this.ValoriserUtilisateurApplication(value, Common.Application.BellatroGestionImmobiliere);
+				this.ValoriserUtilisateurApplication(value, Common.Application.CalreLix);
 			}
 		}
 		/// <summary>
@@ -407,11 +407,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 		{
 			get
 			{
-				return this.EstUtilisateurApplication(Common.Application.BellatroPaye);
+				return this.EstUtilisateurApplication(Common.Application.Isapaye);
 			}
 			set
 			{
-				this.ValoriserUtilisateurApplication(value, Common.Application.BellatroPaye);
+				this.ValoriserUtilisateurApplication(value, Common.Application.Isapaye);
 			}
 		}
 

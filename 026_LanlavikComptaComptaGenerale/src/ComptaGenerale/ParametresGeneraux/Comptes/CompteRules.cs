@@ -3280,7 +3280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     tiersACompleter.Adresse = entreprise.Description.AdresseSiegeSocial;
                     // Named enterprises use their trade name. Other types use the person's last
                     // name.
-                    if (entreprise.Description.TypeEntreprise == TypeDenomination.Denomination)
+                    if (entreprise.Description.TypeEntreprise == TypeDenomination.Societe)
                     {
                         tiersACompleter.InfosIdentification.NomDenomination = entreprise.Description.Denomination;
                     }

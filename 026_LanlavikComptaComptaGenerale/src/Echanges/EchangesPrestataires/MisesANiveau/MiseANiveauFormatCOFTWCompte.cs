@@ -1338,7 +1338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 // Sans nature explicite dans le fichier, on conserve la nature du tiers existant
                 if (tiers.PersonnePhysique != null)
                 {
-                    natureTiers = TypeDenomination.PersonnePhysique;
+                    natureTiers = TypeDenomination.Particulier;
                 }
                 else
                 {
@@ -1448,12 +1448,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             switch (natureTiers)
             {
                 // Natures other than these three fill nothing.
-                case TypeDenomination.PersonnePhysique:
+                case TypeDenomination.Particulier:
                     AlimenterPersonnePhysique(tiers, estEnModification, ligneTiers, tiersId);
                     AlimenterPersonnePhysiqueDescription(tiers, estEnModification, ligneTiers, tiersId);
                     AlimenterCoordonnees(tiers.PersonnePhysique, estEnModification, ligneTiers, tiersId);
                     break;
-                case TypeDenomination.Entreprise:
+                case TypeDenomination.Societe:
                 case TypeDenomination.EntrepriseIndividuelle:
                     AlimenterEntreprise(tiers, estEnModification, ligneTiers, tiersId);
                     AlimenterEntrepriseDescription(tiers, estEnModification, natureTiers, ligneTiers, tiersId);
@@ -1700,9 +1700,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
         {
             switch (natureTiers)
             {
-                case TypeDenomination.PersonnePhysique:
+                case TypeDenomination.Particulier:
                     return tiers.PersonnePhysique.ComptesBancaires;
-                case TypeDenomination.Entreprise:
+                case TypeDenomination.Societe:
                 case TypeDenomination.EntrepriseIndividuelle:
                     return tiers.Entreprise.ComptesBancaires;
                 default:
@@ -1714,10 +1714,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
         {
             switch (natureTiers)
             {
-                case TypeDenomination.PersonnePhysique:
+                case TypeDenomination.Particulier:
                     tiers.PersonnePhysique.ComptesBancaires = listeCompteBancaire;
                     break;
-                case TypeDenomination.Entreprise:
+                case TypeDenomination.Societe:
                 case TypeDenomination.EntrepriseIndividuelle:
                     tiers.Entreprise.ComptesBancaires = listeCompteBancaire;
                     break;
@@ -2261,7 +2261,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     }
                     // A company takes its name from Identifiant1. A sole trader takes its last and
                     // first names from Identifiant1 and Identifiant2.
-                    if (natureTiers == TypeDenomination.Entreprise)
+                    if (natureTiers == TypeDenomination.Societe)
                     {
                         tiers.Entreprise.Description.Denomination = ligneTiers.Field<string>(this._echangeTiers.Identifiant1.InfosChamp.ColumnName);
                     }
@@ -2358,7 +2358,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             BusinessResult ret = new BusinessResult();
             switch (natureTiers)
             {
-                case TypeDenomination.Entreprise:
+                case TypeDenomination.Societe:
                 case TypeDenomination.EntrepriseIndividuelle:
                     // An existing tiers must already hold the part for the requested nature.
                     // Otherwise the change of type is refused.
@@ -2368,7 +2368,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                             "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.ChangementTypeTiersInterdit", codeCompte);
                     }
                     break;
-                case TypeDenomination.PersonnePhysique:
+                case TypeDenomination.Particulier:
                     if (tiers.PersonnePhysique == null)
                     {
                         ret.AddError(COMsg.DonneeIncorrecte,
@@ -2722,7 +2722,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             if (roleTiers == EnumRoleTiers.Salarie)
             {
                 // Salarie est toujours une PP ;-)
-                ret = TypeDenomination.PersonnePhysique;
+                ret = TypeDenomination.Particulier;
             }
             else
             {
@@ -2736,7 +2736,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 {
                     if (natureTiersConversionWEB.Equals("SO", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        ret = TypeDenomination.Entreprise;
+                        ret = TypeDenomination.Societe;
                     }
                     if (natureTiersConversionWEB.Equals("EI", StringComparison.CurrentCultureIgnoreCase))
                     {
@@ -2744,7 +2744,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     }
                     if (natureTiersConversionWEB.Equals("PA", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        ret = TypeDenomination.PersonnePhysique;
+                        ret = TypeDenomination.Particulier;
                     }
                 }
                 else if (!intitule.IsNullOrEmpty())
@@ -2758,12 +2758,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     }
                     else
                     {
-                        ret = TypeDenomination.PersonnePhysique;
+                        ret = TypeDenomination.Particulier;
                     }
                 }
                 else
                 {
-                    ret = TypeDenomination.Entreprise;
+                    ret = TypeDenomination.Societe;
                 }
             }
 

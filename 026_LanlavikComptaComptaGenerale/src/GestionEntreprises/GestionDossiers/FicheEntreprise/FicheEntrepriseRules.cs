@@ -344,8 +344,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 		public static bool EstVisiblePourActivationIntegrationFiscale(TypeDenomination? typeDenomination, string categorieRevenus)
 		{
 			bool isVisible = false;
-			// Visible only for a pure holding taxed under BIC; a null type never matches.
-			if (typeDenomination == TypeDenomination.HoldingPure && string.Equals(categorieRevenus, CategorieRevenusBIC))
+			// Visible only for a company taxed under BIC; a null type never matches.
+			if (typeDenomination == TypeDenomination.Societe && string.Equals(categorieRevenus, CategorieRevenusBIC))
 			{
 				isVisible = true;
 			}

@@ -327,7 +327,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Saisi
         public string FormeJuridique { get; set; }
 
         /// <summary>
-        /// Dénomination du tiers <sous la forme "NOM-Prénom" ou Raison sociale si TypeDenomination.PM>.
+        /// Dénomination du tiers <sous la forme "NOM-Prénom" ou Raison sociale si TypeDenomination.Societe>.
         /// </summary>        
         public string Denomination { get; set; }
 

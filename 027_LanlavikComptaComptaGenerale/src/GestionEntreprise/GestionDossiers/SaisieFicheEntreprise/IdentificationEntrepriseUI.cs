@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Saisi
         public Guid? Titre { get; set; }
 
         /// <summary>
-        /// Raison sociale si TypeEntreprise == TypeDenomination.PM.
+        /// Raison sociale si TypeEntreprise == TypeDenomination.Societe.
         /// </summary>        
         public string Denomination { get; set; }
 
@@ -45,12 +45,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Saisi
         public string NomCommercial { get; set; }
 
         /// <summary>
-        /// Nom du représentant légal si TypeEntreprise == TypeDenomination.PM
+        /// Nom du représentant légal si TypeEntreprise == TypeDenomination.Societe
         /// </summary>        
         public string Nom { get; set; }
 
         /// <summary>
-        /// Prénom du représentant légal si TypeEntreprise == TypeDenomination.PM
+        /// Prénom du représentant légal si TypeEntreprise == TypeDenomination.Societe
         /// </summary>        
         public string Prenom { get; set; }
 

@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIR
             ConteneurSaisieTiers conteneurSaisieTiers = new ConteneurSaisieTiers();
 
             // Extraction de l'entreprise / personne physique
-            if (tiersCOUI.InfosEntreprise == null || tiersCOUI.InfosIdentification.TypeDenomination == TypeDenomination.PersonnePhysique)
+            if (tiersCOUI.InfosEntreprise == null || tiersCOUI.InfosIdentification.TypeDenomination == TypeDenomination.Particulier)
             {
                 conteneurSaisieTiers.PersonnePhysique = ExtrairePersonnePhysiqueDepuisTiersCOUI(tiersCOUI);
             }
@@ -369,7 +369,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIR
             // Unlike the test above, this line reads Description without a null check. It relies
             // on VerifierCoherencePersonnePhysique having rejected a null Description.
             tiersIdentification.TitreId = personnePhysique.Description.Titre;
-            tiersIdentification.TypeDenomination = TypeDenomination.PersonnePhysique;
+            tiersIdentification.TypeDenomination = TypeDenomination.Particulier;
 
             return tiersIdentification;
         }
@@ -531,7 +531,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIR
             destinationTiersCOUI.InfosIdentification = ExtraireTiersIdentificationCOUIDepuisPersonnePhysique(sourcePersonnePhysique);
             // This repeats the type already set by the extraction, so the personne-physique type
             // holds even if that method changes.
-            destinationTiersCOUI.InfosIdentification.TypeDenomination = TypeDenomination.PersonnePhysique;
+            destinationTiersCOUI.InfosIdentification.TypeDenomination = TypeDenomination.Particulier;
 
             MiseAJourInfosVisuellesTiers(destinationTiersCOUI, sourcePersonnePhysique);
 

@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
           // The right requires both a successful business result and a COPROFI functionality whose
           // module code is "ADMINETAT", compared without regard to case; a failed call caches
           // false.
-          _droitAccessibiliteAdministrerVersion = CheckBusinessResult(br) && fonctionnalites.Any(f => f.ApplicationId == Lanlavik.CFGIP.Common.Application.COPROFI && String.Equals(f.ModuleApplicatifCode, "ADMINETAT", StringComparison.OrdinalIgnoreCase));
+          _droitAccessibiliteAdministrerVersion = CheckBusinessResult(br) && fonctionnalites.Any(f => f.ApplicationId == Lanlavik.CFGIP.Common.Application.Tortalia && String.Equals(f.ModuleApplicatifCode, "ADMINETAT", StringComparison.OrdinalIgnoreCase));
         }
         return _droitAccessibiliteAdministrerVersion.Value;
       }

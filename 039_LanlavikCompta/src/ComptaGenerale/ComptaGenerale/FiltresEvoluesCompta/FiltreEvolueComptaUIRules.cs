@@ -252,8 +252,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
             // The list is replaced rather than appended to, so any existing denomination types are
             // discarded.
             parametres.TypeDenomination = new List<TypeDenomination>();
-            parametres.TypeDenomination.Add(TypeDenomination.PersonneAvecDenominationSimple);
-            parametres.TypeDenomination.Add(TypeDenomination.PersonneAvecDenominationComplete);
+            parametres.TypeDenomination.Add(TypeDenomination.Particulier);
+            parametres.TypeDenomination.Add(TypeDenomination.Societe);
         }
 
         /// <summary>

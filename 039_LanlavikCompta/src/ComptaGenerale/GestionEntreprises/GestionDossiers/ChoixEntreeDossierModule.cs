@@ -156,14 +156,14 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             InstanceFor<ParametresTiersBusinessDataProvider>(ParametresTiersBusinessDataProvider.DefaultDescription).DemarrerPrechargementRegimeFiscal();
             InstanceFor<ParametresTiersBusinessDataProvider>(ParametresTiersBusinessDataProvider.DefaultDescription).DemarrerPrechargementCategorieRevenu();
 
-            var droit = new Droit { ApplicationId = Lanlavik.CFGIP.Common.Application.ComptaGenerale, FonctionnaliteCode = IdentifiantsFonctionnalites.Dossier.RemonterDossier, ModuleApplicatifCode = IdentifiantsFonctionnalites.ModuleApplicatifGeneral };
+            var droit = new Droit { ApplicationId = Lanlavik.CFGIP.Common.Application.Tortalia, FonctionnaliteCode = IdentifiantsFonctionnalites.Dossier.RemonterDossier, ModuleApplicatifCode = IdentifiantsFonctionnalites.ModuleApplicatifGeneral };
 
             // Rights are checked only when the button is still visible. If rights management is
             // off, the button keeps its visibility.
             if (VisibilityRemonterDossier == Visibility.Visible)
             {
                 BusinessResult brGestionDroitUtilisateur = null;
-                if (InstanceFor<DroitsDataProvider>(DroitsDataProvider.DefaultDescription).GestionDesDroitsActivee(Lanlavik.CFGIP.Common.Application.ComptaGenerale, out brGestionDroitUtilisateur))
+                if (InstanceFor<DroitsDataProvider>(DroitsDataProvider.DefaultDescription).GestionDesDroitsActivee(Lanlavik.CFGIP.Common.Application.Tortalia, out brGestionDroitUtilisateur))
                 {
                     bool isDroitLie = ServiceProviderHelper<IParametresDroitsService>.Instance.UtilisateurEstLieAuDroit(UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeCollaborateur, droit, out brGestionDroitUtilisateur);
                     // on teste le droit uniquement s'il y a la gestion des droits au profit des collaborateurs, sinon le droit n'est pas affiché

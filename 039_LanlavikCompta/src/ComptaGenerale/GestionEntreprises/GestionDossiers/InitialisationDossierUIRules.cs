@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // Applications is a flags value, so other applications set on the base file do not
             // matter. Only the compta bit is tested, and its absence is reported with the file
             // code.
-            if (!dossierBase.Applications.HasFlag(CFGIP.Common.Application.SolritixChaineCompta))
+            if (!dossierBase.Applications.HasFlag(CFGIP.Common.Application.Tortalia))
                 err.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierErrors.DossierBaseInexistant", dossierBase.Code);
 
             return err;

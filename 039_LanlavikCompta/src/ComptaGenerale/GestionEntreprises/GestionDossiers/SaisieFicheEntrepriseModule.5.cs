@@ -247,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 				// Identification stays editable only for a legal entity whose legal category is
 				// still empty, and registration only while the SIRET is empty; once filled in,
 				// they become read-only.
-				var droitIdentification = CurrentItem.Identification.TypeEntreprise == TypeDenomination.PersonneMorale && string.IsNullOrEmpty(CurrentItem.Identification.CategorieJuridique) ? RightType.ReadWrite : RightType.ReadOnly;
+				var droitIdentification = CurrentItem.Identification.TypeEntreprise == TypeDenomination.Societe && string.IsNullOrEmpty(CurrentItem.Identification.CategorieJuridique) ? RightType.ReadWrite : RightType.ReadOnly;
 				var droitImmatriculation = string.IsNullOrEmpty(CurrentItem.Immatriculation.Siret) ? RightType.ReadWrite : RightType.ReadOnly;
 				MettreAJourAccessibiliteIdentification(CurrentItem, droitIdentification, droitImmatriculation, RightType.ReadOnly);
 				CheckBusinessResult(CompleterEntrepriseImage(CurrentItem.Images));

@@ -217,9 +217,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // nothing.
             BusinessResult businessResult = new BusinessResult();
 
-            // Companies of type TypeNomPrenom skip the count checks. A null list also skips them,
+            // Private persons (Particulier) skip the count checks. A null list also skips them,
             // so an empty result is returned and no error is raised.
-            if (!object.Equals(typeDenomination, Lanlavik.CFGIP.General.Parametres.Tiers.TypeDenomination.TypeNomPrenom) && listeEtablissement != null)
+            if (!object.Equals(typeDenomination, Lanlavik.CFGIP.General.Parametres.Tiers.TypeDenomination.Particulier) && listeEtablissement != null)
             {
 
                 // An establishment whose flag is null counts as not main office, the same as

@@ -940,7 +940,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                         // the defaults.
                         if (Role != EnumRoleTiers.Salarie)
                         {
-                            this.CurrentItem.InfosIdentification.SetValueWithoutEdit(TiersIdentificationCOUIView.TypeDenominationProperty,TypeDenomination.Denomination);
+                            this.CurrentItem.InfosIdentification.SetValueWithoutEdit(TiersIdentificationCOUIView.TypeDenominationProperty,TypeDenomination.Societe);
                             this.CurrentItem.InfosEntreprise.SetValueWithoutEdit(TiersIdentificationEntrepriseCOUIView.DenominationProperty, contexte.Parametre.DenominationTiers);
                         }
                     }
@@ -1224,7 +1224,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
             // makes that choice read-only.
             if (tiersCOUI.RoleTiersId==EnumRoleTiers.Salarie)
             {
-                tiersCOUI.InfosIdentification.TypeDenomination = TypeDenomination.Patronymique;
+                tiersCOUI.InfosIdentification.TypeDenomination = TypeDenomination.Particulier;
             }
                                     
             // Le périmetre de l'utilisateur.

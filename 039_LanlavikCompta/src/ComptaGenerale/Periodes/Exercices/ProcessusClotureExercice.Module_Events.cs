@@ -217,10 +217,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             get 
             {
-                // A dossier without a type falls back to TypeDenomination.Sans.
+                // A dossier without a type falls back to TypeDenomination.Societe.
                 return (this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeEntreprise.HasValue ? 
                     this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeEntreprise.Value : 
-                    Lanlavik.CFGIP.General.Parametres.Tiers.TypeDenomination.Sans); 
+                    Lanlavik.CFGIP.General.Parametres.Tiers.TypeDenomination.Societe); 
             }
         }
         /// <summary>

@@ -292,8 +292,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
                 var infosAffectationResultat = new ObjectContext().InstanceFor<PrefClotureDataProvider>(PrefClotureDataProvider.Description).ChargerSynthese(parametreCloture.DossierId);
                 if (infosAffectationResultat.IsSuccess && infosAffectationResultat.Value != null)
                 {
-                    // Without a readable company description, the company type stays at "aucune".
-                    var typeEntreprise = TypeDenomination.aucune;
+                    // Without a readable company description, the company type stays at Societe.
+                    var typeEntreprise = TypeDenomination.Societe;
                     var businessResultEntreprise = ServiceProviderHelper<IEntrepriseService>.Instance.LireEntreprise(parametreCloture.DossierId);
 
                     if (businessResultEntreprise.IsSuccess && businessResultEntreprise.Value != null && businessResultEntreprise.Value.Description != null)

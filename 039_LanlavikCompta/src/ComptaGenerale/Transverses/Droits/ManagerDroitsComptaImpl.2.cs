@@ -368,7 +368,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             br = new Data.BusinessResult();
             if (_arbreFonctionnaliteComplete == null || _arbreFonctionnaliteComplete.Count == 0)
             {
-                var result = this.DroitsDataProviderCfgip.LireArbreFonctionnalites(Lanlavik.CFGIP.Common.Application.CompteA, out br);
+                var result = this.DroitsDataProviderCfgip.LireArbreFonctionnalites(Lanlavik.CFGIP.Common.Application.Tortalia, out br);
                 if (BusinessResultHelperCompta.IsSuccess(br) && result != null)
                 {
                     // The result is materialised once so the cache does not enumerate the
@@ -400,7 +400,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             if (string.Equals(utilisateur, MockAccesUtilisateurTraitementFond.Login))
             {
                 //Cas particulier collaboratif (l'utilisateur est un mock avec tous les droits)
-                userFunctions = ServiceProviderHelper<IParametresDroitsService>.Instance.LireArbreFonctionnalites(Lanlavik.CFGIP.Common.Application.CompteA, CriteresEtendueFonctionnalite.Fonctionnalites, out br);
+                userFunctions = ServiceProviderHelper<IParametresDroitsService>.Instance.LireArbreFonctionnalites(Lanlavik.CFGIP.Common.Application.Tortalia, CriteresEtendueFonctionnalite.Fonctionnalites, out br);
                 var listeFiltree = new List<Fonctionnalite>();
                 // FirstOrDefault returns null when the service returns an empty tree, and the
                 // recursive walk then throws. A null userFunctions throws here as well, before the

@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         {
             // The cached rights are invalidated before MettreAJourDroits runs, so the refresh
             // reads the rights just saved rather than the stale cache.
-            InstanceFor<DroitsDataProvider>(DroitsDataProvider.DefaultDescription).InvalidateCacheFonctionnalitesDroitsUtilisateur(CFGIP.Common.Application.CptGeneral);
+            InstanceFor<DroitsDataProvider>(DroitsDataProvider.DefaultDescription).InvalidateCacheFonctionnalitesDroitsUtilisateur(CFGIP.Common.Application.Tortalia);
             // Runs after every successful save so the rights in use by the application match what
             // was just stored.
             ManagerDroitsCompta.MettreAJourDroits(this);
@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             {
                 // Fixes the target application to general accounting, so only its rights are
                 // loaded and saved by this screen.
-                return CFGIP.Common.Application.CptGeneral;
+                return CFGIP.Common.Application.Tortalia;
             }
         }
 

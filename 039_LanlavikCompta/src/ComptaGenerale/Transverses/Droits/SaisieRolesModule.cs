@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         {
             // Saving roles changes which rights users hold, so the rights cache is invalidated and
             // refreshed here too, in the same order as after saving rights.
-            InstanceFor<DroitsDataProvider>(DroitsDataProvider.DefaultDescription).InvalidateCacheFonctionnalitesDroitsUtilisateur(CFGIP.Common.Application.CptGeneral);
+            InstanceFor<DroitsDataProvider>(DroitsDataProvider.DefaultDescription).InvalidateCacheFonctionnalitesDroitsUtilisateur(CFGIP.Common.Application.Tortalia);
             ManagerDroitsCompta.MettreAJourDroits(this);
         }
 
@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         {
             // Replaces the base initialization; the base Initialiser is not called, and only the
             // target application is set.
-            ApplicationId = CFGIP.Common.Application.CptGeneral;
+            ApplicationId = CFGIP.Common.Application.Tortalia;
         }
     }
 }

@@ -69,11 +69,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits {
         /// </summary>
         private void Manager_AfterSaveExecuted(object sender, ExecutedEventArgs e) {
             InstanceFor<DroitsDataProvider>(DroitsDataProvider.DefaultDescription)
-                .InvalidateCacheFonctionnalitesDroitsUtilisateur(Application.Compta);
+                .InvalidateCacheFonctionnalitesDroitsUtilisateur(Application.Tortalia);
             ManagerDroitsCompta.MettreAJourDroits(this);
         }
 
-        public override Application ApplicationId => Application.Compta;
+        public override Application ApplicationId => Application.Tortalia;
 
         public override string NomApplicationTortaLia => Progiciel.Windows.Application.Current.MasterInformations.ApplicationName;
 

@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         {
             // Replaces the base initialization and only sets the target application to general
             // accounting.
-            this.ApplicationId = CFGIP.Common.Application.CptGeneral;
+            this.ApplicationId = CFGIP.Common.Application.Tortalia;
         }
     }
 }

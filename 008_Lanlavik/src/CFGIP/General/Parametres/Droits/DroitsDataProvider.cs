@@ -74,19 +74,19 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                 case CFGIP.Common.Application.Aucune:
                     monCache = null;
                     break;
-                case CFGIP.Common.Application.Comptabilite:
+                case CFGIP.Common.Application.Tortalia:
                     monCache = InstanceFor(_rolesCacheCODescription);
                     break;
-                case CFGIP.Common.Application.CommercialFacturation:
+                case CFGIP.Common.Application.CalreLix:
                     monCache = InstanceFor(_rolesCacheGIDescription);
                     break;
-                case CFGIP.Common.Application.PiecesComptables:
+                case CFGIP.Common.Application.Isafact:
                     monCache = InstanceFor(_rolesCacheGCDescription);
                     break;
-                case CFGIP.Common.Application.Paie:
+                case CFGIP.Common.Application.Isapaye:
                     monCache = InstanceFor(_rolesCachePADescription);
                     break;
-                case CFGIP.Common.Application.EtudesIncorporate:
+                case CFGIP.Common.Application.EIC:
                     monCache = InstanceFor(_rolesCacheEICDescription);
                     break;
                 case Application.CynebexComptabilite:
@@ -95,10 +95,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                 case Application.CynebexGED:
                     monCache = InstanceFor(_rolesCacheCynebexGEDDescription);
                     break;
-                case Application.TortaLia_Collaboratif:
+                case Application.TortaLiaCollaboratif:
                     monCache = InstanceFor(_rolesCacheTortaliaCollaboratif);
                     break;
-                case Application.BellatroPaye_Collaboratif:
+                case Application.BellatroPayeCollaboratif:
                     monCache = InstanceFor(_rolesCacheBellatroPayeCollaboratif);
                     break;
             }
@@ -127,29 +127,29 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
         private Cache<Lanlavik.Data.EntityKey, Fonctionnalite> ArbreFonctionnalitesCache(Lanlavik.CFGIP.Common.Application applicationId)
         {
             Cache<Lanlavik.Data.EntityKey, Fonctionnalite> monCache = null;
-            // Several applications map to one feature-tree cache. CommercialFacturation and
-            // TortaLia_Collaboratif share one; PiecesComptables, CynebexComptabilite and CynebexGED
-            // share another; Paie and BellatroPaye_Collaboratif share a third. Invalidating one
+            // Several applications map to one feature-tree cache. CalreLix and
+            // TortaLiaCollaboratif share one; Isafact, CynebexComptabilite and CynebexGED
+            // share another; Isapaye and BellatroPayeCollaboratif share a third. Invalidating one
             // application clears the tree for the others in its group.
             switch (applicationId)
             {
-                case CFGIP.Common.Application.Comptabilite:
+                case CFGIP.Common.Application.Tortalia:
                     monCache = InstanceFor(_arbreFonctionnalitesCOCacheDescription);
                     break;
-                case CFGIP.Common.Application.CommercialFacturation:
-                case Application.TortaLia_Collaboratif:
+                case CFGIP.Common.Application.CalreLix:
+                case Application.TortaLiaCollaboratif:
                     monCache = InstanceFor(_arbreFonctionnalitesGICacheDescription);
                     break;
-                case CFGIP.Common.Application.PiecesComptables:
+                case CFGIP.Common.Application.Isafact:
                 case Application.CynebexComptabilite:
                 case Application.CynebexGED:
                     monCache = InstanceFor(_arbreFonctionnalitesGCCacheDescription);
                     break;
-                // EtudesIncorporate has no feature-tree cache and gets null.
-                case CFGIP.Common.Application.EtudesIncorporate:
+                // EIC has no feature-tree cache and gets null.
+                case CFGIP.Common.Application.EIC:
                     break;
-                case CFGIP.Common.Application.Paie:
-                case Application.BellatroPaye_Collaboratif:
+                case CFGIP.Common.Application.Isapaye:
+                case Application.BellatroPayeCollaboratif:
                     monCache = InstanceFor(_arbreFonctionnalitesPACacheDescription);
                     break;
                 case CFGIP.Common.Application.Aucune:
@@ -201,23 +201,23 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
             // application serve every application in its group.
             switch (applicationId)
             {
-                case CFGIP.Common.Application.Comptabilite:
+                case CFGIP.Common.Application.Tortalia:
                     monCache = InstanceFor(_fonctionnalitesDroitsUtilisateurCOCacheDescription);
                     break;
-                case CFGIP.Common.Application.CommercialFacturation:
-                case Application.TortaLia_Collaboratif:
+                case CFGIP.Common.Application.CalreLix:
+                case Application.TortaLiaCollaboratif:
                     monCache = InstanceFor(_fonctionnalitesDroitsUtilisateurGICacheDescription);
                     break;
-                case CFGIP.Common.Application.PiecesComptables:
+                case CFGIP.Common.Application.Isafact:
                 case Application.CynebexComptabilite:
                 case Application.CynebexGED:
                     monCache = InstanceFor(_fonctionnalitesDroitsUtilisateurGCCacheDescription);
                     break;
-                case CFGIP.Common.Application.Paie:
-                case Application.BellatroPaye_Collaboratif:
+                case CFGIP.Common.Application.Isapaye:
+                case Application.BellatroPayeCollaboratif:
                     monCache = InstanceFor(_fonctionnalitesDroitsUtilisateurPACacheDescription);
                     break;
-                case CFGIP.Common.Application.EtudesIncorporate:
+                case CFGIP.Common.Application.EIC:
                     // EI n'applique pas les droits actuellement.
                     break;
                 case CFGIP.Common.Application.Aucune:
@@ -233,23 +233,23 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
         private Cache<Lanlavik.CFGIP.Common.Application, GestionDesDroitsActiveCache> GestionDesDroitsActiveCache(Lanlavik.CFGIP.Common.Application applicationId)
         {
             Cache<Lanlavik.CFGIP.Common.Application, GestionDesDroitsActiveCache> monCache = null;
-            // EtudesIncorporate has no case here, so it falls through and gets null, like Aucune.
+            // EIC has no case here, so it falls through and gets null, like Aucune.
             switch (applicationId)
             {
-                case CFGIP.Common.Application.Comptabilite:
+                case CFGIP.Common.Application.Tortalia:
                     monCache = InstanceFor(_gestionDroitsActiveeCOCacheDescription);
                     break;
-                case CFGIP.Common.Application.CommercialFacturation:
-                case Application.TortaLia_Collaboratif:
+                case CFGIP.Common.Application.CalreLix:
+                case Application.TortaLiaCollaboratif:
                     monCache = InstanceFor(_gestionDroitsActiveeGICacheDescription);
                     break;
-                case CFGIP.Common.Application.PiecesComptables:
+                case CFGIP.Common.Application.Isafact:
                 case Application.CynebexComptabilite:
                 case Application.CynebexGED:
                     monCache = InstanceFor(_gestionDroitsActiveeGCCacheDescription);
                     break;
-                case CFGIP.Common.Application.Paie:
-                case Application.BellatroPaye_Collaboratif:
+                case CFGIP.Common.Application.Isapaye:
+                case Application.BellatroPayeCollaboratif:
                     monCache = InstanceFor(_gestionDroitsActiveePACacheDescription);
                     break;
                 case CFGIP.Common.Application.Aucune:
@@ -456,7 +456,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                 if (tmpBusinessResult.IsSuccess)
                 {
                     // The entry is keyed by the application that was asked for.
-                    // CommercialFacturation and TortaLia_Collaboratif share one cache, and so on,
+                    // CalreLix and TortaLiaCollaboratif share one cache, and so on,
                     // but each still gets its own entry and its own server call on first use.
                     cacheGestionActiveCache.Add(applicationId, gestionActiveCache);
                     // Only one entry is loaded per call, yet the state applies to the whole shared

@@ -241,19 +241,19 @@ namespace Lanlavik.CFGIP.General.Interop.Droits
             switch (applicationInterop)
             {
                 case ApplicationInterop.Tortalia:
-                    return Application.TortaLia;
+                    return Application.Tortalia;
                 // CalreLix maps to BellatroGP; the two names differ between the interop enum and
                 // Application.
                 case ApplicationInterop.CalreLix:
-                    return Application.BellatroGP;
+                    return Application.CalreLix;
                 case ApplicationInterop.Isafact:
-                    return Application.BellatroFact;
+                    return Application.Isafact;
                 case ApplicationInterop.Isapaye:
-                    return Application.BellatroPaye;
+                    return Application.Isapaye;
                 case ApplicationInterop.IXLEFEN:
-                    return Application.IXLEFEN;
+                    return Application.CFGIP;
                 default:
-                    return Application.IXLEFEN;
+                    return Application.CFGIP;
             }
         }
 	}

@@ -653,7 +653,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 
             if (partenaire != null)
             {
-                if (partenaire.TypeDenomination == TypeDenomination.Libre)
+                if (partenaire.TypeDenomination == TypeDenomination.Societe)
                 {
                     nom = partenaire.Denomination;
                 }

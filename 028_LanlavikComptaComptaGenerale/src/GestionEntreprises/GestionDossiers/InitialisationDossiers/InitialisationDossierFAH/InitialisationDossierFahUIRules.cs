@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
             // The accounting application is always linked; any combination that includes Gestion
             // also adds the wine-grower application, giving for example TortaLiaDotNEt |
             // LanlavikViticulteurs.
-            Application applicationALier = Application.TortaLiaDotNEt;
+            Application applicationALier = Application.Tortalia;
             /* ON FAIT UN HASFLAG(Gc) FAIT A OU FAIT A ET FAIT P OU FAIT A ET FAIT S
              * Fait A et fait P
              * Fait A et Fait S
@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
             {
                 // A bitwise or, so the result stays a combined value and callers must test it with
                 // HasFlag rather than equality.
-                applicationALier |= Application.LanlavikViticulteurs;
+                applicationALier |= Application.Isafact;
             }
             return applicationALier;
         }

@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 			get
 			{
 				BusinessResult<string> lBRComplet = new BusinessResult<string>();
-				if (TypeDenomination == TypeDenomination.Personne)
+				if (TypeDenomination == TypeDenomination.Particulier)
 				{
 					if (PersonnePhysique != null && PersonnePhysique.Description != null)
 					{
@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 			get
 			{
 				Adresse lAdresse = new Adresse();
-				if (TypeDenomination == TypeDenomination.Personne)
+				if (TypeDenomination == TypeDenomination.Particulier)
 				{
 					if (PersonnePhysique != null && PersonnePhysique.Description != null)
 					{

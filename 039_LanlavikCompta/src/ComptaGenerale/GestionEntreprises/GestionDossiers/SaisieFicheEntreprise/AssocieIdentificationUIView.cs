@@ -68,11 +68,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
         private static void TypeDenominationProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<AssocieIdentificationUI, AssocieIdentificationUIView, TypeDenomination> e)
         {
-            if (e.CurrentValue == TypeDenomination.PersonneMorale)
+            if (e.CurrentValue == TypeDenomination.Societe)
             {
                 e.EntityView.Denomination = e.EntityView.Nom;
             }
-            else if(e.OldValue == TypeDenomination.PersonneMorale && e.CurrentValue == TypeDenomination.PersonnePhysique)
+            else if(e.OldValue == TypeDenomination.Societe && e.CurrentValue == TypeDenomination.Particulier)
             {
                 e.EntityView.Nom = e.EntityView.Denomination;
             }
@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
         private static void AssocieIdentificationUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<AssocieIdentificationUI, AssocieIdentificationUIView> e)
         {
-            if (e.EntityView.TypeDenomination == TypeDenomination.PersonneMorale)
+            if (e.EntityView.TypeDenomination == TypeDenomination.Societe)
             {
                 if (string.IsNullOrEmpty(e.EntityView.FormeJuridique))
                 {

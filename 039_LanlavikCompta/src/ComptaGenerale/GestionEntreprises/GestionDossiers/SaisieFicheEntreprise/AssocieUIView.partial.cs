@@ -228,8 +228,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
             get
             {
                 // The social affiliation block and the birth block are shown only for
-                // PhysiqueIris; the registration block is shown for every other denomination.
-                if (Identification.TypeDenomination == TypeDenomination.PhysiqueIris)
+                // Particulier; the registration block is shown for every other denomination.
+                if (Identification.TypeDenomination == TypeDenomination.Particulier)
                 {
                     return Visibility.Visible;
                 }
@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             get
             {
-                if (Identification.TypeDenomination == TypeDenomination.PhysiqueIris)
+                if (Identification.TypeDenomination == TypeDenomination.Particulier)
                 {
                     return Visibility.Collapsed;
                 }
@@ -261,7 +261,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             get
             {
-                if (Identification.TypeDenomination != TypeDenomination.PhysiqueIris)
+                if (Identification.TypeDenomination != TypeDenomination.Particulier)
                 {
                     return Visibility.Collapsed;
                 }
@@ -278,9 +278,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             get
             {
-                // The convention effective date can be edited only for a PhysiqueIris partner
+                // The convention effective date can be edited only for a Particulier partner
                 // affiliated to the MSA fund; in every other case it has no right at all.
-                if (Identification.TypeDenomination != TypeDenomination.PhysiqueIris || Immatriculation.TypeAffiliation != TypeAffiliation.AssujettiCaisseMSA)
+                if (Identification.TypeDenomination != TypeDenomination.Particulier || Immatriculation.TypeAffiliation != TypeAffiliation.AssujettiCaisseMSA)
                 {
                     return RightType.None;
                 }
@@ -303,9 +303,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 // Complements may be null here; a null Complements or a null flag counts as false,
                 // so the block then depends only on the denomination.
                 bool estDirigeantNonAssocie = (Complements?.EstDirigeantNonAssocie).GetValueOrDefault();
-                // The non-partner manager block is hidden for IrsAssociee partners and once the
+                // The non-partner manager block is hidden for Societe partners and once the
                 // partner is flagged as a non-partner manager.
-                return Identification.TypeDenomination == TypeDenomination.IrsAssociee || estDirigeantNonAssocie
+                return Identification.TypeDenomination == TypeDenomination.Societe || estDirigeantNonAssocie
                     ? Visibility.Collapsed
                     : Visibility.Visible;
             }
@@ -325,9 +325,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 {
                     bool estDirigeantNonAssocie = (Complements?.EstDirigeantNonAssocie).GetValueOrDefault();
                     // The fiscal integration block needs both conditions: denomination
-                    // EurlNonUnipersonnelleIfu and the partner not flagged as a non-partner
+                    // Societe and the partner not flagged as a non-partner
                     // manager.
-                    if(Identification.TypeDenomination == TypeDenomination.EurlNonUnipersonnelleIfu && !estDirigeantNonAssocie)
+                    if(Identification.TypeDenomination == TypeDenomination.Societe && !estDirigeantNonAssocie)
                     {
                         // Visible only when the module is a company-record entry module whose
                         // current record has fiscal integration explicitly set to true; a null
@@ -351,9 +351,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             get
             {
-                // Every denomination except EurlNonUnipersonnelleIfu shows the tab under the
+                // Every denomination except Societe shows the tab under the
                 // "Social" heading.
-                if (Identification.TypeDenomination != TypeDenomination.EurlNonUnipersonnelleIfu)
+                if (Identification.TypeDenomination != TypeDenomination.Societe)
                 {
                     return ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.AssociesControl.Social");
                 }
@@ -375,9 +375,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 {
                     SaisieFicheEntrepriseModule saisieEntrepriseModule = Module as SaisieFicheEntrepriseModule;
                     // Visible only when the current company record is of type
-                    // EurlNonUnipersonnelleIfu; a missing record or identification hides it.
+                    // Societe; a missing record or identification hides it.
                     if (saisieEntrepriseModule != null && saisieEntrepriseModule.CurrentItem != null && saisieEntrepriseModule.CurrentItem.Identification != null
-                        && saisieEntrepriseModule.CurrentItem.Identification.TypeEntreprise == TypeDenomination.EurlNonUnipersonnelleIfu)
+                        && saisieEntrepriseModule.CurrentItem.Identification.TypeEntreprise == TypeDenomination.Societe)
                     {
                         return Visibility.Visible;
                     }

@@ -287,7 +287,7 @@ void EstSoumisISProperty_Changing(object sender, UpdatablePropertyChangingEventA
 {
           if (e.ProposedValue.HasValue)
           {
-            if (e.ProposedValue.Value && this.Identification.TypeEntreprise == TypeDenomination.Personne && string.Compare(this.Identification.CategorieJuridique, "1900", StringComparison.CurrentCulture) != 0)
+            if (e.ProposedValue.Value && this.Identification.TypeEntreprise == TypeDenomination.EntrepriseIndividuelle && string.Compare(this.Identification.CategorieJuridique, "1900", StringComparison.CurrentCulture) != 0)
             {
               e.BusinessResult.AddWarning(BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.SoumisISIncoherentJuridique");
             }

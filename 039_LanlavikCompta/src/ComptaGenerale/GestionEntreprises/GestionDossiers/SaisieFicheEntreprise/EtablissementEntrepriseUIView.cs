@@ -214,11 +214,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 					{
 						Adresse adresse;
 						
-						// Company partners (another company or a single-person company) give their
+						// Company partners (a company or a sole trader) give their
 						// headquarters address. Any other partner gives the natural person's
 						// address. The chosen Entreprise or PersonnePhysique description is
 						// assumed to be present.
-						if (associe.Value.TypeDenomination == TypeDenomination.AutreEntreprise || associe.Value.TypeDenomination == TypeDenomination.EntrepriseUniquePersonne)
+						if (associe.Value.TypeDenomination == TypeDenomination.Societe || associe.Value.TypeDenomination == TypeDenomination.EntrepriseIndividuelle)
 						{
 							adresse = associe.Value.Entreprise.Description.AdresseSiegeSocial;
 						}
@@ -629,9 +629,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
             // callers must supply it.
             if (entrepriseUIView != null && entrepriseUIView.Identification != null)
             {
-                // A single-person company keeps its denomination. Any other type builds the name
+                // A company keeps its denomination. Any other type builds the name
                 // from Nom and Prenom, with an empty first part passed to GenereNomComplet.
-                if (entrepriseUIView.Identification.TypeEntreprise == TypeDenomination.EntrepriseUniquePersonne)
+                if (entrepriseUIView.Identification.TypeEntreprise == TypeDenomination.Societe)
                 {
                     // SetValueWithoutEdit writes directly, without opening an edit session, so
                     // this copy can run during creation by the host page. Change-triggered
@@ -754,7 +754,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 				
 				if (entrepriseUIView.Identification != null)
 				{
-					if (entrepriseUIView.Identification.TypeEntreprise == TypeDenomination.EntrepriseUniquePersonne)
+					if (entrepriseUIView.Identification.TypeEntreprise == TypeDenomination.Societe)
 					{
 						this.Denomination = entrepriseUIView.Identification.Denomination;
 					}

@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         private static void FilialeEtParticipationEntrepriseUIViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<FilialeEtParticipationEntrepriseUI, FilialeEtParticipationEntrepriseUIView> e)
         {
             e.NewEntity.Id = Guid.NewGuid();
-            e.NewEntity.Identification = new ParticipationIdentificationUI() { IdentificationId = Guid.NewGuid(), TypeDenomination = TypeDenomination.PersonneMorale, Adresse = new ParticipationAdresseUI() { Id = Guid.NewGuid() } };
+            e.NewEntity.Identification = new ParticipationIdentificationUI() { IdentificationId = Guid.NewGuid(), TypeDenomination = TypeDenomination.Societe, Adresse = new ParticipationAdresseUI() { Id = Guid.NewGuid() } };
             e.NewEntity.Immatriculation = new ParticipationImmatriculationUI();
             e.NewEntity.Complements = new ParticipationComplementsUI() { Coordonnees = new ParticipationCoordonneesUI() { Id = Guid.NewGuid() } };
             e.NewEntity.Juridique = new ParticipationJuridiqueUI() { IntegrationFiscale = new IntegrationFiscale() };

@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                     {
                         Tiers.Adresse coordStructAdresse;
                         // Si c'est une personne physique ou morale, la recopie se porte sur les coordonnées de l'entreprise communes à un siège social.
-                        if (coordStructAssocie.Value.TypeDenomination == TypeDenomination.PersonnePhysique || coordStructAssocie.Value.TypeDenomination == TypeDenomination.PersonneMorale)
+                        if (coordStructAssocie.Value.TypeDenomination == TypeDenomination.Particulier || coordStructAssocie.Value.TypeDenomination == TypeDenomination.Societe)
                         {
                             // Legal and natural persons take the head-office address of their
                             // company description. Any other denomination type takes the personal
@@ -188,8 +188,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             var identificationEntreprise = e.EntityView.UpdatingEntity;
             // Legal persons need a name and a legal form, and natural persons need a Nom.
-            // Whitespace-only text counts as missing. An undetermined type is not checked.
-            if (identificationEntreprise.TypeEntreprise == TypeDenomination.PersonneMorale)
+            // Whitespace-only text counts as missing. A sole trader is not checked.
+            if (identificationEntreprise.TypeEntreprise == TypeDenomination.Societe)
             {
                 if (string.IsNullOrWhiteSpace(identificationEntreprise.Denomination))
                 {
@@ -201,7 +201,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                     e.BusinessResult.AddError(() => identificationEntreprise.CategorieJuridique, BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseForm.FormeJuridiqueManquanteErreur");
                 }
             }
-            else if (identificationEntreprise.TypeEntreprise == TypeDenomination.PersonnePhysique && string.IsNullOrWhiteSpace(identificationEntreprise.Nom))
+            else if (identificationEntreprise.TypeEntreprise == TypeDenomination.Particulier && string.IsNullOrWhiteSpace(identificationEntreprise.Nom))
             {
                 e.BusinessResult.AddError(() => identificationEntreprise.Nom, BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseForm.NomManquantErreur");
             }
@@ -213,12 +213,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
             // The legal form is reset on every type change, because the allowed forms depend on
             // the type.
             e.EntityView.CategorieJuridique = null;
-            // Going to a legal person from an undetermined type or a natural person builds the
+            // Going to a legal person from a sole trader or a natural person builds the
             // name from "Nom Prenom". For example, Nom "Martin" and Prenom "Paul" give "Martin
             // Paul". If one part is empty, the other is used alone.
-            if (e.OldValue == TypeDenomination.Indetermine || e.OldValue == TypeDenomination.PersonnePhysique)
+            if (e.OldValue == TypeDenomination.EntrepriseIndividuelle || e.OldValue == TypeDenomination.Particulier)
             {
-                if (e.CurrentValue == TypeDenomination.PersonneMorale)
+                if (e.CurrentValue == TypeDenomination.Societe)
                 {
                     e.EntityView.Denomination = e.EntityView.Nom;
 
@@ -239,7 +239,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                     }
                 }
             }
-            else if (e.OldValue == TypeDenomination.PersonneMorale)
+            else if (e.OldValue == TypeDenomination.Societe)
             {
                 // Going back from a legal person copies the name into Nom only when Nom is empty,
                 // so a name the user typed earlier is kept.
@@ -346,13 +346,13 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         #region TypeDenominationAutorise
         /// <summary>
         /// A new list is returned on each read, so callers can change it without affecting other
-        /// callers. Indetermine is left out of the allowed choices.
+        /// callers. EntrepriseIndividuelle is left out of the allowed choices.
         /// </summary>
         public static List<TypeDenomination> TypeDenominationAutorises
         {
             get
             {
-                return new List<TypeDenomination>() { TypeDenomination.PersonnePhysique, TypeDenomination.PersonneMorale };
+                return new List<TypeDenomination>() { TypeDenomination.Particulier, TypeDenomination.Societe };
             }
         }
 

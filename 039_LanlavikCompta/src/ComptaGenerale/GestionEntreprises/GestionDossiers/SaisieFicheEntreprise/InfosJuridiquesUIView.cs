@@ -286,7 +286,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// <param name="typeDenominationClient">Type de denomimation du client</param>
         public void MettreAJourLibellesSaisie(TypeDenomination? typeDenominationClient)
         {
-            if (typeDenominationClient == TypeDenomination.Moral)
+            if (typeDenominationClient == TypeDenomination.Societe)
             {
                 LibelleMotifCreation = ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.EntrepriseJuridiqueControl.MotifCreationSociete");
                 LibelleDateCreation = ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.EntrepriseJuridiqueControl.DateCreationSociete");

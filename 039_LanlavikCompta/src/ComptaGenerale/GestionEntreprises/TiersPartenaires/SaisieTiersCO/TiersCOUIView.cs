@@ -334,7 +334,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			get
 			{
 				// Company details are shown only for a trader or a company.
-				if (InfosIdentification.TypeDenomination == TypeDenomination.Commercant ||
+				if (InfosIdentification.TypeDenomination == TypeDenomination.EntrepriseIndividuelle ||
 					InfosIdentification.TypeDenomination == TypeDenomination.Societe)
 				{
 					return Visibility.Visible;
@@ -435,7 +435,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 
 				switch (InfosIdentification.TypeDenomination)
 				{
-					case TypeDenomination.CasParticulier:
+					case TypeDenomination.Particulier:
 						return RightType.Read;
 				}
 
@@ -458,7 +458,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 		{
 			get
 			{
-				if (InfosIdentification.TypeDenomination == TypeDenomination.CasParticulier ||
+				if (InfosIdentification.TypeDenomination == TypeDenomination.Particulier ||
 					string.Equals(Adresse.Pays, EnumHelper.GetDataValue(Progiciel.Data.PostalAddress.TargetCountries.France), StringComparison.OrdinalIgnoreCase) == false)
 				{
 					return RightType.NoRights;
@@ -596,7 +596,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 		{
 			get
 			{
-				if (RoleTiersId.Equals(EnumRoleTiers.Salarie) == false || InfosIdentification.TypeDenomination.Equals(TypeDenomination.CasParticulier))
+				if (RoleTiersId.Equals(EnumRoleTiers.Salarie) == false || InfosIdentification.TypeDenomination.Equals(TypeDenomination.Particulier))
 				{
 					return RightType.NoRights;
 				}

@@ -54,10 +54,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIR
             {
                 resultat.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieTiersErreurs.CompteCentralisateurObligatoire");
             }
-            // The required name depends on the naming type: company name for RaisonSociale, birth
+            // The required name depends on the naming type: company name for Societe, birth
             // name for every other type.
-            if (((tiers.InfosIdentification.TypeDenomination == TypeDenomination.RaisonSociale) && string.IsNullOrEmpty(tiers.InfosEntreprise.Denomination)) ||
-                ((tiers.InfosIdentification.TypeDenomination != TypeDenomination.RaisonSociale) && string.IsNullOrEmpty(tiers.InfosIdentification.NomNaissance)))
+            if (((tiers.InfosIdentification.TypeDenomination == TypeDenomination.Societe) && string.IsNullOrEmpty(tiers.InfosEntreprise.Denomination)) ||
+                ((tiers.InfosIdentification.TypeDenomination != TypeDenomination.Societe) && string.IsNullOrEmpty(tiers.InfosIdentification.NomNaissance)))
             {
                 resultat.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieTiersErreurs.DenominationObligatoire");
             }
@@ -154,9 +154,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIR
                         resultat.Merge(CompteUIRules.AssocierCategorieCompteCentralisateur(compteCentralisateurId, compteTiersALier, dossierId, exerciceId, provider));
 
                         // The label follows the same rule as the name check in VerifierTiers:
-                        // company name for RaisonSociale, otherwise birth name followed by a space
+                        // company name for Societe, otherwise birth name followed by a space
                         // and the first name when one is given.
-                        if (infoTiers.InfosIdentification.TypeDenomination == TypeDenomination.RaisonSociale)
+                        if (infoTiers.InfosIdentification.TypeDenomination == TypeDenomination.Societe)
                         {
                             compteTiersALier.CompteInfosExercice.Libelle = infoTiers.InfosEntreprise.Denomination;
                         }
@@ -233,10 +233,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIR
             //-------------------------------------------------------------------------
             // Passage d'un NON au OUI / OUI au non : Erreur
             //-------------------------------------------------------------------------
-            if ((valeurPrec == TypeDenomination.RaisonSociale && valeur == TypeDenomination.Particulier) ||
-                (valeurPrec == TypeDenomination.Fonction && valeur == TypeDenomination.Particulier) ||
-                (valeurPrec == TypeDenomination.Particulier && valeur == TypeDenomination.RaisonSociale) ||
-                (valeurPrec == TypeDenomination.Particulier && valeur == TypeDenomination.Fonction))
+            if ((valeurPrec == TypeDenomination.Societe && valeur == TypeDenomination.Particulier) ||
+                (valeurPrec == TypeDenomination.EntrepriseIndividuelle && valeur == TypeDenomination.Particulier) ||
+                (valeurPrec == TypeDenomination.Particulier && valeur == TypeDenomination.Societe) ||
+                (valeurPrec == TypeDenomination.Particulier && valeur == TypeDenomination.EntrepriseIndividuelle))
             {
                 resultat.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieTiersErreurs.MajTypeDenoNonAutorisee");
             }

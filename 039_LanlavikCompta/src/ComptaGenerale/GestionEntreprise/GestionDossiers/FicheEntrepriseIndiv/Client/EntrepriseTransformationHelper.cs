@@ -676,7 +676,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
 				EstPFDActive = estDocumentsEnLigneActive,
 				Siret = EntrepriseRules.DonnerSiret(entreprise.EntrepriseCFGIP.Siren, entreprise.EtablissementCFGIP.Nic),
 				DoitAfficherInvoiceSync = !entreprise.EntrepriseCFGIP.Description.InformationsComptables.EstLieElrenex,
-				EstModuleEfactureActif = DroitsRules.EstModuleEFactureActif(ServiceProviderHelper<Lanlavik.CFGIP.General.Parametres.Droits.IParametresDroitsService>.Instance.LireListeModules(Lanlavik.CFGIP.Common.Application.Comptabilite).Value),
+				EstModuleEfactureActif = DroitsRules.EstModuleEFactureActif(ServiceProviderHelper<Lanlavik.CFGIP.General.Parametres.Droits.IParametresDroitsService>.Instance.LireListeModules(Lanlavik.CFGIP.Common.Application.Tortalia).Value),
 				EstVersionFAH = ApplicationHelper.EstModeFAH
 			};
 
@@ -1065,7 +1065,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
 				AssocieUI associeUI;
 				foreach (Associe item in listeAssocie)
 				{
-					if (item.TypeDenomination == TypeDenomination.PersonnePhysique)
+					if (item.TypeDenomination == TypeDenomination.Particulier)
 					{
 						// The associate's PersonnePhysique or Entreprise must be set, because the
 						// converters return null for a null input and the UI object is
@@ -1397,7 +1397,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
 						Association = ConvertitAssocieUIVersAssociation(entrepriseId, item)
 					};
 
-					if (associe.TypeDenomination == TypeDenomination.PersonnePhysique)
+					if (associe.TypeDenomination == TypeDenomination.Particulier)
 					{
 						associe.PersonnePhysique = ConvertitAssocieUIVersPersonnePhysique(item);
 						// The associate's DateDescription is taken from the object just built, so
@@ -1621,9 +1621,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.Fiche
 				entreprise.Description.NomCommercial = associeUI.Identification.NomCommercial;
 				entreprise.Description.TypeEntreprise = associeUI.Identification.TypeDenomination;
 				entreprise.Description.CategorieJuridique = associeUI.Identification.FormeJuridique;
-				// Consolidation data is saved only for an associate of type EntrepriseFiliale. For
+				// Consolidation data is saved only for an associate of type Societe. For
 				// other company associates, InformationsFiscales stays null.
-				if (associeUI.Identification.TypeDenomination == TypeDenomination.EntrepriseFiliale)
+				if (associeUI.Identification.TypeDenomination == TypeDenomination.Societe)
 				{
 					entreprise.Description.InformationsFiscales = new EntrepriseDescriptionInfosFiscales()
 					{

@@ -38,14 +38,13 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
         {
             // A natural person shows as usage name, a space, then first name, for example "Martin
             // Paul".
-            if(view.Entity.TypeDenomination == TypeDenomination.PersonnePhysique)
+            if(view.Entity.TypeDenomination == TypeDenomination.Particulier)
             {
                 return view.Entity.PersonnePhysique.Description.NomUsage + " " + view.Entity.PersonnePhysique.Prenom;
             }
-            else if((view.Entity.TypeDenomination == TypeDenomination.SocieteCommerciale)
-                || (view.Entity.TypeDenomination == TypeDenomination.PersonneMorale))
+            else if(view.Entity.TypeDenomination == TypeDenomination.Societe)
             {
-                // Trading companies and legal persons both show the company name.
+                // A company shows its name.
                 return view.Entity.Entreprise.Description.Denomination;
             }
 

@@ -1420,7 +1420,7 @@ namespace Lanlavik.Compta.Common.Ged
       {
         // The first search only returns properties. The documents that pass the filter are fetched
         // again by id with the download detail so their content can be written to disk.
-        Data.BusinessResult<IEnumerable<GEDRemotingV2_01.RemotingDocument>> br2 = this.RechercherDocumentsV201(liste.Select(d => d.Id).ToList(), GEDRemotingV2_01.RemotingFiltreDetailDocument.CompletAvecDownloadAlt);
+        Data.BusinessResult<IEnumerable<GEDRemotingV2_01.RemotingDocument>> br2 = this.RechercherDocumentsV201(liste.Select(d => d.Id).ToList(), GEDRemotingV2_01.RemotingFiltreDetailDocument.Complet);
         br.Merge(br2);
         if (br.IsSuccess)
         {
@@ -1565,7 +1565,7 @@ namespace Lanlavik.Compta.Common.Ged
       {
         // Documents that passed the filter are fetched again by id with the download detail so
         // their content can be written.
-        Data.BusinessResult<IEnumerable<GEDRemotingV2_20.RemotingDocument>> br2 = this.RechercherDocumentsV220(liste.Select(d => d.Id).ToList(), GEDRemotingV2_20.RemotingFiltreDetailDocument.CompletAvecDownloadAlt);
+        Data.BusinessResult<IEnumerable<GEDRemotingV2_20.RemotingDocument>> br2 = this.RechercherDocumentsV220(liste.Select(d => d.Id).ToList(), GEDRemotingV2_20.RemotingFiltreDetailDocument.Complet);
         br.Merge(br2);
         if (br.IsSuccess)
         {
@@ -1629,7 +1629,7 @@ namespace Lanlavik.Compta.Common.Ged
       cheminCompletFichier = string.Empty;
       GEDRemotingV2_01.RemotingDocument doc = null;
 
-      doc = RechercherUnDocumentV201(codeSection, libelle, extension, null, null, null, null, null, GEDRemotingV2_01.RemotingFiltreDetailDocument.CompletAvecDownloadAlt, br);
+      doc = RechercherUnDocumentV201(codeSection, libelle, extension, null, null, null, null, null, GEDRemotingV2_01.RemotingFiltreDetailDocument.Complet, br);
 
       // A search error returns null without writing any file, and the path stays empty.
       if (br.HasViolations(Data.BusinessViolationLevel.Error))
@@ -1685,7 +1685,7 @@ namespace Lanlavik.Compta.Common.Ged
       cheminCompletFichier = string.Empty;
       GEDRemotingV2_20.RemotingDocument doc = null;
 
-      doc = RechercherUnDocumentV220(codeSection, libelle, extension, null, null, null, null, null, GEDRemotingV2_20.RemotingFiltreDetailDocument.CompletAvecDownloadAlt, br);
+      doc = RechercherUnDocumentV220(codeSection, libelle, extension, null, null, null, null, null, GEDRemotingV2_20.RemotingFiltreDetailDocument.Complet, br);
 
       if (br.HasViolations(Data.BusinessViolationLevel.Error))
       {
@@ -1722,7 +1722,7 @@ namespace Lanlavik.Compta.Common.Ged
       cheminCompletFichier = string.Empty;
       GEDRemotingV2_01.RemotingDocument doc = null;
 
-      doc = RechercherUnDocumentV201(id, GEDRemotingV2_01.RemotingFiltreDetailDocument.CompletAvecDownloadAlt, br);
+      doc = RechercherUnDocumentV201(id, GEDRemotingV2_01.RemotingFiltreDetailDocument.Complet, br);
 
       // A search error returns null without writing any file, and the path stays empty.
       if (br.HasViolations(Data.BusinessViolationLevel.Error))
@@ -1760,7 +1760,7 @@ namespace Lanlavik.Compta.Common.Ged
       cheminCompletFichier = string.Empty;
       GEDRemotingV2_20.RemotingDocument doc = null;
 
-      doc = RechercherUnDocumentV220(id, GEDRemotingV2_20.RemotingFiltreDetailDocument.CompletAvecDownloadAlt, br);
+      doc = RechercherUnDocumentV220(id, GEDRemotingV2_20.RemotingFiltreDetailDocument.Complet, br);
 
       if (br.HasViolations(Data.BusinessViolationLevel.Error))
       {
@@ -1958,7 +1958,7 @@ namespace Lanlavik.Compta.Common.Ged
       proprieteLibelleExtension.Add(ProprieteJalneNorCst.NOMFICHIER, "*" + extension);
 
       // On récupère la liste des documents qui ont le même ce nom la et qui sont dans la bonne section
-      var liste = this.RechercherDocumentsV201(codeSection, GEDRemotingV2_01.RemotingFiltreDetailDocument.Proprietes, proprieteLibelleExtension, br);
+      var liste = this.RechercherDocumentsV201(codeSection, GEDRemotingV2_01.RemotingFiltreDetailDocument.AvecProprietes, proprieteLibelleExtension, br);
 
       // Optional criteria narrow the label and extension matches. Null or empty criteria are not
       // applied.
@@ -1996,7 +1996,7 @@ namespace Lanlavik.Compta.Common.Ged
       proprieteLibelleExtension.Add(ProprieteJalneNorCst.NOMFICHIER, "*" + extension);
 
       // On récupère la liste des documents qui ont le même ce nom la et qui sont dans la bonne section
-      var liste = this.RechercherDocumentsV220(codeSection, GEDRemotingV2_20.RemotingFiltreDetailDocument.Proprietes, proprieteLibelleExtension, br);
+      var liste = this.RechercherDocumentsV220(codeSection, GEDRemotingV2_20.RemotingFiltreDetailDocument.AvecProprietes, proprieteLibelleExtension, br);
 
       liste = FiltreAvecLesProprietesFacultatives(liste, anneeMois, dateDebutEdition, dateFinEdition, codeEtat, destinataire);
 

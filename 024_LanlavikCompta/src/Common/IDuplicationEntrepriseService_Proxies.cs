@@ -93,7 +93,7 @@ namespace Lanlavik.Compta.Common
             }
         }
     }
-    [ServiceMetadata(@"IDuplicationEntrepriseService#CO.ComptaGenerale.Contracts#Lanlavik.Compta.Common.IDuplicationEntrepriseService", typeof(DuplicationEntrepriseServiceDynamic_ForWCF_Adapter), typeof(DuplicationEntrepriseService_Adapter), null, "Lanlavik.Compta.Common.Adapters.DuplicationEntrepriseService_Adapter")]
+    [ServiceMetadata(@"IDuplicationEntrepriseService#CO.ComptaGenerale.Contracts#Lanlavik.Compta.Common.IDuplicationEntrepriseService", typeof(DuplicationEntrepriseServiceDynamic_ForWCF_Adapter), typeof(DuplicationEntrepriseService_Adapter), null, "Lanlavik.Compta.Common.DuplicationEntrepriseService_Adapter")]
     public class IDuplicationEntrepriseService_Proxy : SingleChannelProxyBase, IDuplicationEntrepriseService
     {
         public IDuplicationEntrepriseService_Proxy(SingleChannelCaller caller, ServiceProvider serviceProvider, ClientContextBase clientContext): base(caller, serviceProvider, clientContext)

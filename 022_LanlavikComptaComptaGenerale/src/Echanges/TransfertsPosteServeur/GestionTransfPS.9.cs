@@ -205,7 +205,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
             string typeTransfert = string.Empty;
             if (modeTransfert == ModeTransf.WebTransfert
-                && (procedureTransfert == ProcedureTransfert.Receptionner || procedureTransfert == ProcedureTransfert.RetournerVersZeroTransfert))
+                && (procedureTransfert == ProcedureTransfert.Reception || procedureTransfert == ProcedureTransfert.RetournerVersZeroTransfert))
             {
                 // In web-transfer receive or return, the current record must be a key in
                 // DossiersEtNrWebTransfert and _parametreAction must be a
@@ -548,7 +548,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 // Only the send procedures and the receive or return procedures have an associated
                 // program. Any other procedure leaves Value null, and ExecuterProgramme then does
                 // nothing.
-                if (procedureTransfert == ProcedureTransfert.Envoyer || procedureTransfert == ProcedureTransfert.EnvoyerAvecSuppression)
+                if (procedureTransfert == ProcedureTransfert.Envoi || procedureTransfert == ProcedureTransfert.EnvoyerAvecSuppression)
                 {
                     if (modeTransfert == ModeTransf.WebTransfert)
                     {
@@ -559,7 +559,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         resultat.Value = PrefTransfPS.LocalisationApplicationSuiteEnvoi;
                     }
                 }
-                else if (procedureTransfert == ProcedureTransfert.Receptionner || procedureTransfert == ProcedureTransfert.RetournerVersZeroTransfert)
+                else if (procedureTransfert == ProcedureTransfert.Reception || procedureTransfert == ProcedureTransfert.RetournerVersZeroTransfert)
                 {
                     if (modeTransfert == ModeTransf.WebTransfert)
                     {
@@ -642,7 +642,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 }
                 else
                 {
-                    resultat.Merge(this.TraitementFinTransfertLotDossiers(ModeTransf.TransfPosteServeur, ProcedureTransfert.Receptionner, parametresReception.CodesDossiers));
+                    resultat.Merge(this.TraitementFinTransfertLotDossiers(ModeTransf.TransfPosteServeur, ProcedureTransfert.Reception, parametresReception.CodesDossiers));
                 }
 
                 // Updates are received only when every server succeeded. A single failure merged

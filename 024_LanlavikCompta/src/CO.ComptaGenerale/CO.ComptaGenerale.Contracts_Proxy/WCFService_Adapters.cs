@@ -682,7 +682,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
         /// Sends additions, changes and deletions together with one contexte. A retry sends the
         /// same three list objects again in full, and this method neither copies nor clears them.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerListeParametrageDossier (System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DonneeCalculeeParametrageDossier> listeAjout, System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DonneeCalculeeParametrageDossier> listeModification, System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DonneeCalculeeParametrageDossier> listeSuppression, Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContextePourFormuleOuValeur contexte)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerListeParametrageDossier (System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DonneeCalculeeParametrageDossier> listeAjout, System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DonneeCalculeeParametrageDossier> listeModification, System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DonneeCalculeeParametrageDossier> listeSuppression, Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
         {
             this.BeforeCall("EnregistrerListeParametrageDossier");
             int count = 0;
@@ -835,7 +835,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
         /// <summary>
         /// A retry resends the same three list objects and contexte unchanged.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerListeParametrageDossier (System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DonneeCalculeeParametrageDossier> listeAjout, System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DonneeCalculeeParametrageDossier> listeModification, System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DonneeCalculeeParametrageDossier> listeSuppression, Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContextePourFormuleOuValeur contexte)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerListeParametrageDossier (System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DonneeCalculeeParametrageDossier> listeAjout, System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DonneeCalculeeParametrageDossier> listeModification, System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DonneeCalculeeParametrageDossier> listeSuppression, Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
         {
             this.BeforeCall("EnregistrerListeParametrageDossier");
             int count = 0;

@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				this.AfterCall("ObtenirListeInstanceClasseMetierPeriodeInstanceIdPourListeInstanceExterneId");
 			}
 		}
-		public virtual global::Lanlavik.Data.BusinessResult EnregistrerListeInstanceClasseMetierAPlat(System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceClasseMetier> listeInstancesAjoutees, System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceClasseMetier> listeInstancesModifiees, System.Collections.Generic.IEnumerable<System.Guid> listeInstancesSupprimeesId, System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceRelationClasseMetier> listeRelationAjoute, System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceRelationClasseMetier> listeRelationIdSupprime, global::Lanlavik.Compta.Common.ApplicationParametree.ContextePourFormuleOuValeur contexte)
+		public virtual global::Lanlavik.Data.BusinessResult EnregistrerListeInstanceClasseMetierAPlat(System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.InstanceClasseMetier> listeInstancesAjoutees, System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.InstanceClasseMetier> listeInstancesModifiees, System.Collections.Generic.IEnumerable<System.Guid> listeInstancesSupprimeesId, System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceRelationClasseMetier> listeRelationAjoute, System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceRelationClasseMetier> listeRelationIdSupprime, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			this.BeforeCall("EnregistrerListeInstanceClasseMetierAPlat");
 			int numtry = 0;
@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				this.AfterCall("EnregistrerListeInstanceClasseMetierAPlat");
 			}
 		}
-		public virtual global::Lanlavik.Data.BusinessResult EnregistrementSuiteChargement(System.Collections.Generic.Dictionary<System.Guid, System.Collections.Generic.List<global::Lanlavik.Compta.Common.ApplicationParametree.DonneeValorisee>> listeDonneeAAjouter, System.Collections.Generic.List<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceRelationNuple> listeRelationNupleAAjouter, System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceClasseMetier> listeInstanceAjoutees, System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceRelationClasseMetier> listeInstanceRelationAjoutee, global::Lanlavik.Compta.Common.ApplicationParametree.ContextePourFormuleOuValeur contexte)
+		public virtual global::Lanlavik.Data.BusinessResult EnregistrementSuiteChargement(System.Collections.Generic.Dictionary<System.Guid, System.Collections.Generic.List<global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DonneeValorisee>> listeDonneeAAjouter, System.Collections.Generic.List<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceRelationNuple> listeRelationNupleAAjouter, System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.InstanceClasseMetier> listeInstanceAjoutees, System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceRelationClasseMetier> listeInstanceRelationAjoutee, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			this.BeforeCall("EnregistrementSuiteChargement");
 			int numtry = 0;
@@ -188,7 +188,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				this.AfterCall("ObtenirListeValeurEtInstanceNupleEtalon");
 			}
 		}
-		public virtual global::Lanlavik.Data.BusinessResult EnregistrerListeValeurOuNupleEtalon(System.Guid instanceClasseMetierPeriodeInstanceId, System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.DonneeValorisee> listeDonneeModifiee, System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceRelationNuple> listeInstanceRelationNupleModifiee, System.Guid dossierId, int domaineId)
+		public virtual global::Lanlavik.Data.BusinessResult EnregistrerListeValeurOuNupleEtalon(System.Guid instanceClasseMetierPeriodeInstanceId, System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.DonneeValorisee> listeDonneeModifiee, System.Collections.Generic.IEnumerable<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceRelationNuple> listeInstanceRelationNupleModifiee, System.Guid dossierId, int domaineId)
 		{
 			this.BeforeCall("EnregistrerListeValeurOuNupleEtalon");
 			int numtry = 0;
@@ -314,7 +314,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				this.AfterCall("AjouterAutoInstanciationArbreId");
 			}
 		}
-		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceArbre> ObtenirOuAjouterInstanceArbre(System.Guid arbreId, global::Lanlavik.Compta.Common.ApplicationParametree.ContextePourFormuleOuValeur contexte)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceArbre> ObtenirOuAjouterInstanceArbre(System.Guid arbreId, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			this.BeforeCall("ObtenirOuAjouterInstanceArbre");
 			int numtry = 0;
@@ -346,7 +346,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				this.AfterCall("ObtenirOuAjouterInstanceArbre");
 			}
 		}
-		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.Common.ApplicationParametree.InstanceClasseMetier> ObtenirInstanceClasseMetierAvecValeurPourInstanceClasseMetierId(System.Guid instanceClasseMetierId, global::Lanlavik.Compta.Common.ApplicationParametree.ContextePourFormuleOuValeur contexte)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.InstanceClasseMetier> ObtenirInstanceClasseMetierAvecValeurPourInstanceClasseMetierId(System.Guid instanceClasseMetierId, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			this.BeforeCall("ObtenirInstanceClasseMetierAvecValeurPourInstanceClasseMetierId");
 			int numtry = 0;
@@ -376,7 +376,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				this.AfterCall("ObtenirInstanceClasseMetierAvecValeurPourInstanceClasseMetierId");
 			}
 		}
-		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.Common.ApplicationParametree.PeriodePourUtilisation> ObtenirOuAjouterPeriodeInstancePourTypeDateApplication(Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDateApplication typeDateAppli, global::Lanlavik.Compta.Common.ApplicationParametree.ContextePourFormuleOuValeur contexte)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.Common.ApplicationParametree.PeriodePourUtilisation> ObtenirOuAjouterPeriodeInstancePourTypeDateApplication(Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDateApplication typeDateAppli, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			this.BeforeCall("ObtenirOuAjouterPeriodeInstancePourTypeDateApplication");
 			int numtry = 0;
@@ -407,7 +407,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				this.AfterCall("ObtenirOuAjouterPeriodeInstancePourTypeDateApplication");
 			}
 		}
-		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.Common.ApplicationParametree.PeriodePourUtilisation> ObtenirOuAjouterPeriodeInstanceExercice(System.Guid exerciceId, global::Lanlavik.Compta.Common.ApplicationParametree.ContextePourFormuleOuValeur contexte)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.Common.ApplicationParametree.PeriodePourUtilisation> ObtenirOuAjouterPeriodeInstanceExercice(System.Guid exerciceId, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			this.BeforeCall("ObtenirOuAjouterPeriodeInstanceExercice");
 			int numtry = 0;
@@ -468,7 +468,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				this.AfterCall("ObtenirPeriodiciteProcessusPourIdentifiantMenu");
 			}
 		}
-		public virtual global::Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<System.Guid, System.Collections.Generic.List<global::Lanlavik.Compta.Common.ApplicationParametree.PeriodePourUtilisation>>> ObtenirListePeriodeMillesimePourClasseId(System.Collections.Generic.IEnumerable<System.Guid> listeClasseId, int millesimeLimite, global::Lanlavik.Compta.Common.ApplicationParametree.ContextePourFormuleOuValeur contexte)
+		public virtual global::Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<System.Guid, System.Collections.Generic.List<global::Lanlavik.Compta.Common.ApplicationParametree.PeriodePourUtilisation>>> ObtenirListePeriodeMillesimePourClasseId(System.Collections.Generic.IEnumerable<System.Guid> listeClasseId, int millesimeLimite, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			this.BeforeCall("ObtenirListePeriodeMillesimePourClasseId");
 			int numtry = 0;
@@ -500,7 +500,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				this.AfterCall("ObtenirListePeriodeMillesimePourClasseId");
 			}
 		}
-		public virtual global::Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<System.Guid, System.Guid>> ObtenirListePeriodeExercice(System.Collections.Generic.List<System.Guid> listeExerciceId, global::Lanlavik.Compta.Common.ApplicationParametree.ContextePourFormuleOuValeur contexte)
+		public virtual global::Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<System.Guid, System.Guid>> ObtenirListePeriodeExercice(System.Collections.Generic.List<System.Guid> listeExerciceId, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			this.BeforeCall("ObtenirListePeriodeExercice");
 			int numtry = 0;
@@ -530,7 +530,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				this.AfterCall("ObtenirListePeriodeExercice");
 			}
 		}
-		public virtual global::Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<System.Guid, System.Collections.Generic.List<global::Lanlavik.Compta.Common.ApplicationParametree.PeriodePourUtilisation>>> ObtenirListePeriodeIntervallePourClasseId(System.Collections.Generic.IEnumerable<System.Guid> listeClasseId, System.DateTime dateLimite, global::Lanlavik.Compta.Common.ApplicationParametree.ContextePourFormuleOuValeur contexte)
+		public virtual global::Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<System.Guid, System.Collections.Generic.List<global::Lanlavik.Compta.Common.ApplicationParametree.PeriodePourUtilisation>>> ObtenirListePeriodeIntervallePourClasseId(System.Collections.Generic.IEnumerable<System.Guid> listeClasseId, System.DateTime dateLimite, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			this.BeforeCall("ObtenirListePeriodeIntervallePourClasseId");
 			int numtry = 0;
@@ -561,7 +561,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				this.AfterCall("ObtenirListePeriodeIntervallePourClasseId");
 			}
 		}
-		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.Common.ApplicationParametree.PeriodePourUtilisation> ObtenirPeriode(System.Guid? periodeInstanceId, Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDateApplication typeDateApplication, global::Lanlavik.Compta.Common.ApplicationParametree.ContextePourFormuleOuValeur contexte)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.Common.ApplicationParametree.PeriodePourUtilisation> ObtenirPeriode(System.Guid? periodeInstanceId, Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDateApplication typeDateApplication, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			this.BeforeCall("ObtenirPeriode");
 			int numtry = 0;
@@ -624,7 +624,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				this.AfterCall("ObtenirListeInstanceClasseMetierPeriodeInstanceIdPourPeriodeId");
 			}
 		}
-		public virtual global::Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDateApplication, System.Collections.Generic.List<global::Lanlavik.Compta.Common.ApplicationParametree.PeriodePourUtilisation>>> ObtenirListePeriode(global::Lanlavik.Compta.Common.ApplicationParametree.ContextePourFormuleOuValeur contexte)
+		public virtual global::Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeDateApplication, System.Collections.Generic.List<global::Lanlavik.Compta.Common.ApplicationParametree.PeriodePourUtilisation>>> ObtenirListePeriode(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			this.BeforeCall("ObtenirListePeriode");
 			int numtry = 0;

@@ -1486,7 +1486,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				listDonneesCibleAProlonger = listDonneesCibleAProlonger.Where(id => !relation.ListeDonneeCleRelation.Contains(id) && !relation.ListeRelationNupleCleRelation.Contains(id));
 			}
 
-			var listFormuleReprise = fournisseurValeur.FournisseurParametrage.ObtenirListeFormule(instanceCible.ClasseId, listDonneesCibleAProlonger.Distinct(), EnumTypeFormule.Reprise, brDate.Value, fournisseurValeur.Contexte);
+			var listFormuleReprise = fournisseurValeur.FournisseurParametrage.ObtenirListeFormule(instanceCible.ClasseId, listDonneesCibleAProlonger.Distinct(), EnumTypeFormule.RepriseSaisie, brDate.Value, fournisseurValeur.Contexte);
 			resultat.Merge(listFormuleReprise);
 
 			if (resultat.IsSuccess)

@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
                 // reached through a multiple relation. Any other search type leaves the result
                 // false.
                 estValide = (paramInitialisation.TypeElementRecherche == TypeElementSelection.Classe && (noeudAVerifier.TypeElement == EnumTypeElement.ClasseMetier || noeudAVerifier.TypeElement == EnumTypeElement.Nuple)) ||
-                    (paramInitialisation.TypeElementRecherche == TypeElementSelection.Donnee && noeudAVerifier.TypeElement == EnumTypeElement.Donnee) ||
+                    (paramInitialisation.TypeElementRecherche == TypeElementSelection.Donnee && noeudAVerifier.TypeElement == EnumTypeElement.DonneeDefinition) ||
                     (paramInitialisation.TypeElementRecherche == TypeElementSelection.Iteration && EstNoeudValidePourSelectionIteration(noeudAVerifier));
             }
 
@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
         /// <param name="nuple">nuple source</param>
         /// <param name="code">si différent du code du nuple, il est possible de l'indiquer</param>
         /// <returns></returns>
-        public static NoeudSelectionElementParametrable CreerNoeudNuple(Lanlavik.Compta.Common.ApplicationParametree.Administrer.Nuple nuple, string code)
+        public static NoeudSelectionElementParametrable CreerNoeudNuple(Lanlavik.Compta.Common.ApplicationParametree.Commun.Nuple nuple, string code)
         {
             // A tuple node is never a singleton and never comes from a multiple relation, so it
             // can be selected for a Classe search but never for an Iteration search.
@@ -175,7 +175,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
                 EstSingleton = false,
                 PerimetreId = donnee.PerimetreId,
                 ProcessusId = processusId,
-                TypeElement = EnumTypeElement.Donnee,
+                TypeElement = EnumTypeElement.DonneeDefinition,
                 TypeDeDonne = donnee.TypeDonnee,
                 EstIssuRelationMultiple = null,
                 TypeClasseMappage = null

@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
                 // name for it; a new element type needs its own case here to get an icon.
                 switch (TypeElement)
                 {
-                    case EnumTypeElement.CLASSE_METIER:
+                    case EnumTypeElement.ClasseMetier:
                         return "IconeClasseurSimpleHover";
                     case EnumTypeElement.SOURCE_DONNEE:
                         return "IconeBaseDeDonnees";

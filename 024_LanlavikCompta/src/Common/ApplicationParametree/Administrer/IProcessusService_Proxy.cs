@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
       /// <param name="perimetreVersionId">perimetreVersion courant</param>
       /// <param name="versionId">null si est un perimetre non archive</param>
       /// <returns></returns>
-      public virtual BusinessResult EnregistrerListeProcessus(System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.Processus> listeProcessusAjout, System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.Processus> listeProcessusModification, System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Administrer.Processus> listeProcessusSuppression, System.Guid perimetreVersionId, Nullable<System.Guid> versionId)
+      public virtual BusinessResult EnregistrerListeProcessus(System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Commun.Processus> listeProcessusAjout, System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Commun.Processus> listeProcessusModification, System.Collections.Generic.IList<Lanlavik.Compta.Common.ApplicationParametree.Commun.Processus> listeProcessusSuppression, System.Guid perimetreVersionId, Nullable<System.Guid> versionId)
       {
           // BeforeCall and AfterCall wrap the whole save once, however many attempts it takes.
           BeforeCall("EnregistrerListeProcessus");

@@ -386,7 +386,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             new Lanlavik.ServiceModel.SingleChannelCallParameter(listePerimetreId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None),
                             new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None),
                             new Lanlavik.ServiceModel.SingleChannelCallParameter(versionId, typeof(System.Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None)};
-                        result = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.DonneeDefinitionSimple>>)(this.CallMethod(typeof(IValorisationService), "ObtenirListeDonneeDefinitionSimplePourClasseMetierId", p)));
+                        result = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.DonneeDefinitionSimple>>)(this.CallMethod(typeof(IValorisationService), "ObtenirListeDonneeDefinitionSimplePourClasseMetierId", p)));
                         break;
                     }
                     catch (System.Exception exception)
@@ -428,7 +428,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             new Lanlavik.ServiceModel.SingleChannelCallParameter(listePerimetreId, typeof(System.Collections.Generic.List<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None),
                             new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None),
                             new Lanlavik.ServiceModel.SingleChannelCallParameter(versionId, typeof(System.Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None)};
-                        result = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.DonneeDefinitionSimple>>)(this.CallMethod(typeof(IValorisationService), "ObtenirListeDonneeDefinitionSimplePourNupleId", p)));
+                        result = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.DonneeDefinitionSimple>>)(this.CallMethod(typeof(IValorisationService), "ObtenirListeDonneeDefinitionSimplePourNupleId", p)));
                         break;
                     }
                     catch (System.Exception exception)
@@ -469,7 +469,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                             new Lanlavik.ServiceModel.SingleChannelCallParameter(donneeDefinitionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None),
                             new Lanlavik.ServiceModel.SingleChannelCallParameter(perimetreVersionId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None),
                             new Lanlavik.ServiceModel.SingleChannelCallParameter(versionId, typeof(System.Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None)};
-                        result = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Administrer.DonneeDefinitionSimple>)(this.CallMethod(typeof(IValorisationService), "ObtenirDonneeDefinitionSimple", p)));
+                        result = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Commun.DonneeDefinitionSimple>)(this.CallMethod(typeof(IValorisationService), "ObtenirDonneeDefinitionSimple", p)));
                         break;
                     }
                     catch (System.Exception exception)

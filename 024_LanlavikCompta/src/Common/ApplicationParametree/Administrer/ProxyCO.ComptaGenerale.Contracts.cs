@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			}
 		}
 
-		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamMenu>> ObtenirListeParamMenu()
+		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu>> ObtenirListeParamMenu()
 		{
 			this.BeforeCall("ObtenirListeParamMenu");
 			try
@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				{
 					try
 					{
-						var result = (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamMenu>>) this.CallMethod(typeof(Lanlavik.Compta.Common.ApplicationParametree.Administrer.IMenuAdministrationService), "ObtenirListeParamMenu");
+						var result = (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu>>) this.CallMethod(typeof(Lanlavik.Compta.Common.ApplicationParametree.Administrer.IMenuAdministrationService), "ObtenirListeParamMenu");
 						return result;
 					}
 					catch (System.Exception ___exception)
@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			}
 		}
 
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamMenu> ObtenirParametrageMenu(System.Guid menuId, System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.VuePerimetre> listePerimetre, System.Guid perimetreVersionId, System.Nullable<System.Guid> versionId)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu> ObtenirParametrageMenu(System.Guid menuId, System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.VuePerimetre> listePerimetre, System.Guid perimetreVersionId, System.Nullable<System.Guid> versionId)
 		{
 			this.BeforeCall("ObtenirParametrageMenu");
 			try
@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 						// A null versionId boxes to a null reference, and a set one boxes to a
 						// plain Guid, so neither value alone carries System.Nullable<System.Guid>.
 						Lanlavik.ServiceModel.SingleChannelCallParameter versionId_SingleChannelProxyParameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(versionId, typeof(System.Nullable<System.Guid>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-						var result = (Lanlavik.Data.BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamMenu>) this.CallMethod(typeof(Lanlavik.Compta.Common.ApplicationParametree.Administrer.IMenuAdministrationService), "ObtenirParametrageMenu", menuId_SingleChannelProxyParameter, listePerimetre_SingleChannelProxyParameter, perimetreVersionId_SingleChannelProxyParameter, versionId_SingleChannelProxyParameter);
+						var result = (Lanlavik.Data.BusinessResult<Lanlavik.Compta.Common.ApplicationParametree.Commun.ParamMenu>) this.CallMethod(typeof(Lanlavik.Compta.Common.ApplicationParametree.Administrer.IMenuAdministrationService), "ObtenirParametrageMenu", menuId_SingleChannelProxyParameter, listePerimetre_SingleChannelProxyParameter, perimetreVersionId_SingleChannelProxyParameter, versionId_SingleChannelProxyParameter);
 						return result;
 					}
 					catch (System.Exception ___exception)

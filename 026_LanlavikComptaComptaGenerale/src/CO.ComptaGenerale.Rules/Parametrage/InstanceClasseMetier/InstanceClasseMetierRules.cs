@@ -256,7 +256,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				// Formulas are requested only for data that is neither calculated nor virtual,
 				// plus every n-uple relation id present.
 				var listeFormuleInit = fournisseurValeur.FournisseurParametrage.ObtenirListeFormule(instanceClasseMetier.ClasseId, instanceClasseMetier.DonneesValorisees.Where(dv => !dv.EstCalculee && !dv.EstVirtuelle).Select(dv => dv.DonneeDefinitionId)
-					.Concat(instanceClasseMetier.InstanceRelationNuples.Select(n => n.Key)), EnumTypeFormule.Initialisation, dateAPrendreEnCompte.Value, fournisseurValeur.Contexte);
+					.Concat(instanceClasseMetier.InstanceRelationNuples.Select(n => n.Key)), EnumTypeFormule.InitialisationSaisie, dateAPrendreEnCompte.Value, fournisseurValeur.Contexte);
 				result.Merge(listeFormuleInit);
 
 				if (result.IsSuccess)
@@ -334,7 +334,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				}
 				// Calculated data are left out because their value comes from calculation
 				// formulas, not initialisation.
-				BusinessResult<List<ParametrageDonnee>> listeFormule = fournisseur.FournisseurParametrage.ObtenirListeFormule(instanceClasseMetier.ClasseId, listeDonneeManquante.Where(ddpu => !ddpu.EstCalculee).Select(ddpu => ddpu.Id), EnumTypeFormule.Initialisation, dateAPrendreEnCompte.Value, fournisseur.Contexte);
+				BusinessResult<List<ParametrageDonnee>> listeFormule = fournisseur.FournisseurParametrage.ObtenirListeFormule(instanceClasseMetier.ClasseId, listeDonneeManquante.Where(ddpu => !ddpu.EstCalculee).Select(ddpu => ddpu.Id), EnumTypeFormule.InitialisationSaisie, dateAPrendreEnCompte.Value, fournisseur.Contexte);
 				result.Merge(listeFormule);
 				if (!result.IsSuccess)
 				{

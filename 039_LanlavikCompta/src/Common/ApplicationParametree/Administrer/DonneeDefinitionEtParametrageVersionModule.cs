@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             UIDonneeDefinitionView uiDo = e.EntityView.CurrentItems.CurrentItem;
             // The trailing false, true flags are shared by every formula command in this module,
             // so all these editors open in the same way.
-            DonneeDefinitionParametrageHorsDossierModule.OuvrirSaisieFormule(param, uiDo, EnumTypeFormule.Parametrage, false, true);
+            DonneeDefinitionParametrageHorsDossierModule.OuvrirSaisieFormule(param, uiDo, EnumTypeFormule.Calcul, false, true);
         }
         #endregion SaisieFormuleParametrageCalculeeCommand
 
@@ -227,7 +227,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // mismatch gives a null parameter.
             UIDonneeSaisieParametrageGrilleView param = e.Parameter as UIDonneeSaisieParametrageGrilleView;
             UIDonneeDefinitionView uiDo = e.EntityView.CurrentItems.CurrentItem;
-            DonneeDefinitionParametrageHorsDossierModule.OuvrirSaisieFormule(param, uiDo, EnumTypeFormule.Init, false, true);
+            DonneeDefinitionParametrageHorsDossierModule.OuvrirSaisieFormule(param, uiDo, EnumTypeFormule.InitialisationSaisie, false, true);
         }
         #endregion SaisieFormuleInitialisationSaisieCommand
 
@@ -255,7 +255,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             UIDonneeSaisieParametrageGrilleView param = e.Parameter as UIDonneeSaisieParametrageGrilleView;
             UIDonneeDefinitionView uiDo = e.EntityView.CurrentItems.CurrentItem;
-            DonneeDefinitionParametrageHorsDossierModule.OuvrirSaisieFormule(param, uiDo, EnumTypeFormule.Acces, false, true);
+            DonneeDefinitionParametrageHorsDossierModule.OuvrirSaisieFormule(param, uiDo, EnumTypeFormule.RepriseSaisie, false, true);
         }
         #endregion SaisieFormuleRepriseSaisieCommand
 

@@ -437,9 +437,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         else
                         {
                             if (elementCible.EstSuppression.GetValueOrDefault())
-                                elementCible.TypeModification = EnumTypeModification.Supprime;
+                                elementCible.TypeModification = EnumTypeModification.Suppression;
                             else
-                                elementCible.TypeModification = EnumTypeModification.Modifie;
+                                elementCible.TypeModification = EnumTypeModification.Modification;
                         }
                     }
                     else

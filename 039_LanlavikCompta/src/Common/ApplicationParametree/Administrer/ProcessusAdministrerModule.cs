@@ -9,7 +9,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
   /// deletion depends on rights and a server check, and a successful save clears the cache and
   /// sends notifications.
   /// </summary>
-  public class  ProcessusAdministrerModule : Lanlavik.Windows.Data.UIListModule<Lanlavik.Compta.Common.ApplicationParametree.Administrer.Processus, Lanlavik.Compta.Common.ApplicationParametree.Administrer.ProcessusView>
+  public class  ProcessusAdministrerModule : Lanlavik.Windows.Data.UIListModule<Lanlavik.Compta.Common.ApplicationParametree.Commun.Processus, Lanlavik.Compta.Common.ApplicationParametree.Administrer.ProcessusView>
   {
     
     static ProcessusAdministrerModule()
@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     {
       // Loads the processes for the authorised perimeters and the active one. When the result
       // fails, CurrentEntities is left unchanged.
-      Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Administrer.Processus>> resultat = ServiceProviderHelper<IProcessusService>.Instance.ObtenirListeProcessus(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
+      Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.Processus>> resultat = ServiceProviderHelper<IProcessusService>.Instance.ObtenirListeProcessus(ApplicationParametreeUIContext.DefaultContext.ListePerimetreIdAutorise, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif, null);
       if (CheckBusinessResult(resultat))
       {
         CurrentEntities.LoadFrom(resultat.Value);

@@ -157,7 +157,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 						SingleChannelCallParameter __callParameter_1 = new SingleChannelCallParameter(listeAjout, typeof(IList<DonneeCalculeeParametrageDossier>),SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter __callParameter_2 = new SingleChannelCallParameter(listeModification, typeof(IList<DonneeCalculeeParametrageDossier>),SingleChannelCallParameterModifier.None);
 						SingleChannelCallParameter __callParameter_3 = new SingleChannelCallParameter(listeSuppression, typeof(IList<DonneeCalculeeParametrageDossier>),SingleChannelCallParameterModifier.None);
-						SingleChannelCallParameter __callParameter_4 = new SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Compta.Common.Exploitation.ContextePourFormuleOuValeur),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_4 = new SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur),SingleChannelCallParameterModifier.None);
 						// Each retry allowed by OnExceptionCall sends the add, modify and delete
 						// lists again in full, together with the context.
 						return (BusinessResult)(object)CallMethod(typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.IParametrageDossierService), "EnregistrerListeParametrageDossier", __callParameter_1,__callParameter_2,__callParameter_3,__callParameter_4);
@@ -304,7 +304,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		{
 		}
 		
-		public virtual BusinessResult<NupleAffichagePourUtilisation> ObtenirNupleAffichagePourUtilisation(String listId, global::Lanlavik.Compta.Common.Exploitation.ContextePourFormuleOuValeur contexte)
+		public virtual BusinessResult<NupleAffichagePourUtilisation> ObtenirNupleAffichagePourUtilisation(String listId, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			BeforeCall("ObtenirNupleAffichagePourUtilisation");
 			Int32 i;
@@ -334,7 +334,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 	}
 	public class NuplePourUtilisationService_Adapter : StandardServiceStubBase<global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.INuplePourUtilisationService>, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.INuplePourUtilisationServiceDynamic_ForWCF
 	{
-		public virtual BusinessResult<NupleAffichagePourUtilisation> ObtenirNupleAffichagePourUtilisation(String listId, global::Lanlavik.Compta.Common.Exploitation.ContextePourFormuleOuValeur contexte)
+		public virtual BusinessResult<NupleAffichagePourUtilisation> ObtenirNupleAffichagePourUtilisation(String listId, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			BeforeCall("ObtenirNupleAffichagePourUtilisation");
 			Int32 i;
@@ -372,7 +372,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 		{
 		}
 		
-		public virtual BusinessResult<NupleAffichagePourUtilisation> ObtenirNupleAffichagePourUtilisation(String listId, global::Lanlavik.Compta.Common.Exploitation.ContextePourFormuleOuValeur contexte)
+		public virtual BusinessResult<NupleAffichagePourUtilisation> ObtenirNupleAffichagePourUtilisation(String listId, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur contexte)
 		{
 			BeforeCall("ObtenirNupleAffichagePourUtilisation");
 			Int32 i;
@@ -384,7 +384,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 					try
 					{
 						SingleChannelCallParameter __callParameter_1 = new SingleChannelCallParameter(listId, typeof(String),SingleChannelCallParameterModifier.None);
-						SingleChannelCallParameter __callParameter_2 = new SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Compta.Common.Exploitation.ContextePourFormuleOuValeur),SingleChannelCallParameterModifier.None);
+						SingleChannelCallParameter __callParameter_2 = new SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContextePourFormuleOuValeur),SingleChannelCallParameterModifier.None);
 						return (BusinessResult<NupleAffichagePourUtilisation>)(object)CallMethod(typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.INuplePourUtilisationService), "ObtenirNupleAffichagePourUtilisation", __callParameter_1,__callParameter_2);
 					}
 					catch (Exception exception)

@@ -549,7 +549,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             {
                 // Filtered class relations get their own element type so that dependents of the
                 // filter can be found apart from plain relations.
-                listeElementReference.Add(new DonneeFormuleDependance { DonneeFormuleId = formuleId, ElementReferenceId = relationClasse.Id, TypeElement = relationClasse.EstRelationFiltree ? EnumTypeElement.RelationClasseFiltre : EnumTypeElement.RelationClasse });
+                listeElementReference.Add(new DonneeFormuleDependance { DonneeFormuleId = formuleId, ElementReferenceId = relationClasse.Id, TypeElement = relationClasse.EstRelationFiltree ? EnumTypeElement.RelationClasseFiltre : EnumTypeElement.RelationClasseMetier });
             }
             else if (relationNuple != null)
             {
@@ -557,7 +557,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             }
             else if (instanceClasse != null)
             {
-                listeElementReference.Add(new DonneeFormuleDependance { DonneeFormuleId = formuleId, ElementReferenceId = instanceClasse.Id, TypeElement = EnumTypeElement.Classe });
+                listeElementReference.Add(new DonneeFormuleDependance { DonneeFormuleId = formuleId, ElementReferenceId = instanceClasse.Id, TypeElement = EnumTypeElement.ClasseMetier });
             }
             else if (instanceNuple != null)
             {
@@ -567,14 +567,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             {
                 // A virtual data is not recorded itself. What is recorded is the absolute carrier
                 // instance, as a class dependency.
-                listeElementReference.Add(new DonneeFormuleDependance { DonneeFormuleId = formuleId, ElementReferenceId = donneeVirtuelle.InstancePorteuseAbsolue.Id, TypeElement = EnumTypeElement.Classe });
+                listeElementReference.Add(new DonneeFormuleDependance { DonneeFormuleId = formuleId, ElementReferenceId = donneeVirtuelle.InstancePorteuseAbsolue.Id, TypeElement = EnumTypeElement.ClasseMetier });
             }
             else if (instanceClasseParent?.NoeudRelation != null)
             {
                 // The cast assumes that the relation under a class instance reached by relation is
                 // always a class-metier relation. ConstruireNoeudInstanceClasseOuNupleParRelation
                 // sets it that way for classes.
-                listeElementReference.Add(new DonneeFormuleDependance { DonneeFormuleId = formuleId, ElementReferenceId = instanceClasseParent.NoeudRelation.Id, TypeElement = ((NoeudRelationClasseMetier)instanceClasseParent.NoeudRelation).EstRelationFiltree ? EnumTypeElement.RelationClasseFiltre : EnumTypeElement.RelationClasse });
+                listeElementReference.Add(new DonneeFormuleDependance { DonneeFormuleId = formuleId, ElementReferenceId = instanceClasseParent.NoeudRelation.Id, TypeElement = ((NoeudRelationClasseMetier)instanceClasseParent.NoeudRelation).EstRelationFiltree ? EnumTypeElement.RelationClasseFiltre : EnumTypeElement.RelationClasseMetier });
             }
             else if (instanceNupleParent?.NoeudRelation != null)
             {

@@ -1336,7 +1336,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 					if (result.IsSuccess)
 					{
 						// Values written here are always marked as entered input.
-						DonneeValoriseeRules.AffecterValeur(dnBr.Value, valeur, EnumTypeValeur.Saisie);
+						DonneeValoriseeRules.AffecterValeur(dnBr.Value, valeur, EnumTypeValeur.ValeurSaisie);
 					}
 				}
 			}
@@ -1395,7 +1395,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 
 					if (result.IsSuccess)
 					{
-						DonneeValoriseeRules.AffecterValeur(dnBr.Value, donnee.Value, EnumTypeValeur.Saisie);
+						DonneeValoriseeRules.AffecterValeur(dnBr.Value, donnee.Value, EnumTypeValeur.ValeurSaisie);
 					}
 				}
 
@@ -2001,7 +2001,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				// changed.
 				if (donneeValorisee != null)
 				{
-					DonneeValoriseeRules.AffecterValeur(donneeValorisee, valeurAAttribuer, EnumTypeValeur.Saisie);
+					DonneeValoriseeRules.AffecterValeur(donneeValorisee, valeurAAttribuer, EnumTypeValeur.ValeurSaisie);
 					instanceAModifier = true;
 				}
 			}

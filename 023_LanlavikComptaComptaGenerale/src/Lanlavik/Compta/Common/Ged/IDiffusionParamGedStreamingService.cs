@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.ServiceModel;
+using Lanlavik.Data;
+using Lanlavik.ServiceModel;
+
+namespace Lanlavik.Compta.Common.Ged
+{
+    /// <summary>
+    /// Contrat du service IDiffusionParamGedStreamingService
+    /// </summary>
+    [ServiceContract]
+    [StandardFaults]
+    public interface IDiffusionParamGedStreamingService : IServiceBase
+    {
+        [OperationContract]
+        Lanlavik.ServiceModel.Streaming.StreamResponse CreerFichierDiffusionParamGed(Lanlavik.ServiceModel.Streaming.ParametersBase parametres);
+
+        [OperationContract]
+        Lanlavik.ServiceModel.Streaming.ResponseBase IntegrerFichierDiffusionParamGed(Lanlavik.ServiceModel.Streaming.StreamParameters parametres);
+    }
+}

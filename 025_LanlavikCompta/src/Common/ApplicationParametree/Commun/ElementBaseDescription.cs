@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
+using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
+
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
+{
+    /// <summary>
+    /// ElementBaseDescription
+    /// </summary>
+    [DataContract]
+    public class ElementBaseDescription
+    {
+        [DataMember]
+        public object BusinessInfos { get; set; }
+    }
+}

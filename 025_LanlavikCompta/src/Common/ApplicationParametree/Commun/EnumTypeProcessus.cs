@@ -1,0 +1,12 @@
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
+{
+    /// <summary>
+    /// Type de processus
+    /// </summary>
+    public enum EnumTypeProcessus
+    {
+        ReferentielServices,
+        Generation,
+        Import
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
+using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
+
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
+{
+    /// <summary>
+    /// ProcessusPourUtilisation
+    /// </summary>
+    [DataContract]
+    public class ProcessusPourUtilisation
+    {
+        [DataMember]
+        public object EvenementFigeageDonnee { get; set; }
+
+        [DataMember]
+        public object Id { get; set; }
+    }
+}

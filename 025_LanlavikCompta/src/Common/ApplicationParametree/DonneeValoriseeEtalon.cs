@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
+using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
+
+namespace Lanlavik.Compta.Common.ApplicationParametree
+{
+    /// <summary>
+    /// DonneeValoriseeEtalon
+    /// </summary>
+    [DataContract]
+    public class DonneeValoriseeEtalon
+    {
+        [DataMember]
+        public object DonneeDefinitionId { get; set; }
+
+        [DataMember]
+        public object ValeurSaisie { get; set; }
+
+        [DataMember]
+        public bool EstValeurObligatoire { get; set; }
+
+        [DataMember]
+        public object TypeDonnee { get; set; }
+    }
+}

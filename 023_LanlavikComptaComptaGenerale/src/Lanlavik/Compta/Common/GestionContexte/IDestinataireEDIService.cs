@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Compta.Common.Contexte;
-using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

@@ -12,7 +12,7 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitement
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Data;
 using Lanlavik.Headquarters.ComponentModel.Administrations.Domaine.ContratDomaines.DataProviders;
-using Lanlavik.IO.Ionic.Zip;
+using Ionic.Zip;
 using Lanlavik.Messaging;
 using Lanlavik.MWC;
 using Lanlavik.Progiciel.ServiceModel;

@@ -1,5 +1,5 @@
 using System;
-using Lanlavik.CFGIP.General.Parametres.Tiers; using Lanlavik.CFGIP.General.Tiers; using Lanlavik.Compta.ComptaGenerale.Parametres.ListesDeTravail; using Lanlavik.Compta.ComptaGenerale.Parametres; using Lanlavik.Compta.ComptaGenerale.Tiers; using IW = Lanlavik.CFGIP.General.Tiers; 
+using Lanlavik.CFGIP.General.Parametres.Tiers; using Lanlavik.CFGIP.General.Tiers; using IW = Lanlavik.CFGIP.General.Tiers; 
 using IWEnumerations=Lanlavik.Windows.Enumerations;
 using EO=Lanlavik.Entity.Object;using Lanlavik.Windows.Data.PropertyDescription;using Lanlavik.Windows.Data;using Lanlavik.Entity.Value.DynamicValues;
 

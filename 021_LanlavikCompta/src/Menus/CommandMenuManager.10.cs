@@ -22,12 +22,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.CFONB.Prelevement;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Echeances;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EDI;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TTCTVA;
-using Lanlavik.Compta.ComptaGenerale.Interfaces.Tiers.Factures20;
-using Lanlavik.Compta.ComptaGenerale.RegroupementDossiers.DocumentsEnLigne;
-using Lanlavik.Compta.ComptaGenerale.RegroupementDossiers.InterruptionPublications;
-using Lanlavik.Compta.ComptaGenerale.ServicesPlateforme.Importer.SuiviImports.ConfigurationImports;
-using Lanlavik.Compta.ComptaGenerale.Synchronisation.Collaboratif.DAS2;
-using Lanlavik.Compta.ComptaGenerale.Synchronisation.Collaboratif.GestionDocumentaire;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.AdminFAH;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.AuthentificationPIViaCodeTempo;
@@ -44,9 +38,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.StatistiquesEcritures;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Debug;
-using Lanlavik.Compta.ComptaGenerale.RegroupementDossiers.BK2;
-using Lanlavik.Compta.ComptaGenerale.RegroupementDossiers.BI2;
-using Lanlavik.Compta.ComptaGenerale.SuppressionExecutionsCloturesAnticipees;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.InscriptionRetardEcriture;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Collaboratif.ValidationInjectionDossier;
 using Lanlavik.Compta;
@@ -58,15 +49,11 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.Ca
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglement;
 using Lanlavik.Windows.Host;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.EnvoiEtalonsPlateforme;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux;
 using Lanlavik.Progiciel.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.SuiviAssistance.DemandeAideSolution;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Releves.ReleveMensuel;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.ConfigurationProxy;
-using Lanlavik.Compta.ComptaGenerale.Collaboratif.Plateforme;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.DepannageSuppressionDossier;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.SupprimerDoublonsRapprochement;
-using Lanlavik.Compta.ComptaGenerale.MenusSeveris;
 #endregion
 
 namespace Lanlavik.Compta.Menus

@@ -4,13 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.PlansComptables;
 using Lanlavik.Compta.ComptaGenerale.Administrations.PlansPosteTiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ClotureExercices;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisations.Devises;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisations.ImportationsExportations;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisations.SuiviTresoreries;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisations.SuiviTresoreries.Banques.FichesBanque;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisations.SuiviTresoreries.Compas.FichesCompas;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisations.SuiviTresoreries.Effets.FichesEffets;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisations.SuiviTresoreries.EffetsSensitifs;
 using Lanlavik.Compta.ComptaGenerale.Consultations.EcritureComptable;
 using Lanlavik.Compta.ComptaGenerale.Consultations.EditionsComptables;
 using Lanlavik.Compta.ComptaGenerale.Consultations.EditionsComptables.AnalyseClient;
@@ -44,8 +37,6 @@ using Lanlavik.Compta.ComptaGenerale.Immobilisations.FichesImmobilisations.Previ
 using Lanlavik.Compta.ComptaGenerale.Immobilisations.FichesImmobilisations.ValeursResiduelles;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations.Ventilations;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations.Ventilations.Administrations;
-using Lanlavik.Compta.ComptaGenerale.UIContracts.Resources.Dialogs;
-using Lanlavik.Compta.ComptaGenerale.UIContracts.Resources.Queries;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Creation;
@@ -53,17 +44,13 @@ using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 using System.Windows.Input;
 using IdentifiantsCommonDroits = Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
-using Lanlavik.Compta.ComptaGenerale.Menus.Ressources;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisations.SuiviTresoreries.Effets.FichesFilleuls;
 using Lanlavik.Compta.ComptaGenerale.Consultations.CreationStandard;
 using Lanlavik.Compta.ComptaGenerale.Consultations.EditionsComptables.Rapprochements;
 using Lanlavik.Compta.ComptaGenerale.Consultations.EditionsComptables.ExportTableausCloture;
 using Lanlavik.Compta.ComptaGenerale.Consultations.EditionsComptables.CorrespondancesBilanEntreprise;
 using Lanlavik.Compta.ComptaGenerale.Consultations.AnomaliesSaisies;
 using Lanlavik.Compta.ComptaGenerale.Consultations.ListesSoldesComptables;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisations.SuiviTresoreries.CatalogueReglementsTiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ComptesGeneraux;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisations.ListeEcritures;
 
 namespace Lanlavik.Compta.Menus
 {

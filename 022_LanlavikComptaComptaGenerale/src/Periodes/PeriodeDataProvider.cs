@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.RetourServeur;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.RetourServeur.Enumerations;
 using Lanlavik.Data;
 using System.Linq;
 

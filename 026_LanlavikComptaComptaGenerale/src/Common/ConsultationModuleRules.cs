@@ -10,7 +10,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
     using System;
     using System.Collections.Generic;
 
-    using Lanlavik.Compta.ComptaGenerale.Parameters;
 
     /// <summary>
     /// Règles pour le module Consultation

@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Pref;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Preferences;
-using Lanlavik.Compta.ComptaGenerale.ExportRules;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat

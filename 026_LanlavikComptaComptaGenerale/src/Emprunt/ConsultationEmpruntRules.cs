@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.MoteurComptable.Emprunt;
 using System;
 using System.Collections.Generic;

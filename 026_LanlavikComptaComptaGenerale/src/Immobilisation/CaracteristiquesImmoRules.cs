@@ -1,7 +1,6 @@
 using Lanlavik.Data;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Contract;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Immobilisation

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Entities.WebAPI.Immobilisations;
 using Lanlavik.Compta.Common.Enumerations;
 using System;
 

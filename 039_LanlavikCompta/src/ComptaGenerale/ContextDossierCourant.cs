@@ -15,8 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumera
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Saisie.Journal;
-using Lanlavik.Compta.ComptaGenerale.ServiceExterne.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

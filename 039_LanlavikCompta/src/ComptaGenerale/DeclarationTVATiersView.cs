@@ -8,8 +8,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Primitives.Entities;
 using Lanlavik.Compta.Applications.Entities;
 using Lanlavik.Compta.Referentiel.Entities;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 
 namespace Lanlavik.Compta.ComptaGenerale
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Domaines.Accesseurs;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;

@@ -12,9 +12,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Prefere
 using Lanlavik.Compta.ComptaGenerale.Common.ServiceValeurBase.MiseEnCache;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Entities.Administrations;
-using Lanlavik.Compta.ComptaGenerale.Entities.Administrations.Transverses;
-using Lanlavik.Compta.ComptaGenerale.Entities.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;

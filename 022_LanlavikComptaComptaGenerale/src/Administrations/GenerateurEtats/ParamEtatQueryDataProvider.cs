@@ -10,13 +10,11 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumeration
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises;
-using Lanlavik.Compta.ComptaGenerale.Resources;
 using Lanlavik.Compta.Core;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
-using Lanlavik.Compta.ComptaGenerale.Files;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 {

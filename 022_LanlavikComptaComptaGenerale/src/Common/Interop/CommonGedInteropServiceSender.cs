@@ -10,11 +10,9 @@ using Lanlavik.Compta.Logs;
 using Lanlavik.Compta.Logs.Gpi;
 using Lanlavik.ComponentModel;
 using Lanlavik.ComponentModel.Environments;
-using Lanlavik.Compta.ComptaGenerale.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Interop;
 using Lanlavik.Compta.ComptaGenerale.Periodes.DroitPeriode.InjectionPlanComptable;
-using Lanlavik.Compta.ComptaGenerale.GestionNomenclature.ManagerNAF.ServicesManagerNaf;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Data;
 

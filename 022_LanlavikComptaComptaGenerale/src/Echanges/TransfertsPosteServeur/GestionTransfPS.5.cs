@@ -10,8 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Collaborateurs;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.WebTransfert;
-using Lanlavik.Compta.ComptaGenerale.Edition.Events.Parametrage;
-using Lanlavik.Compta.ComptaGenerale.Virements;
 using Lanlavik.Compta.External.Echanges.TransfertsPosteServeur.WebTransfert;
 using Lanlavik.Compta.External.WebTransfertService;
 using Lanlavik.Data;

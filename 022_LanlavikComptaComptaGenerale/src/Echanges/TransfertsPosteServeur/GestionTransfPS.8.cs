@@ -5,7 +5,6 @@ using System.Globalization;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Accesseurs.Echanges.TransfertsPosteServeur;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Habilitations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.ArgumentsDesEvenements;
@@ -15,8 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumeration
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Moniteurs;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.Rules.Echanges.TransfertsPorteServeur;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Tables;
 
 using Lanlavik.Data;

@@ -12,7 +12,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
     using Lanlavik.ServiceModel;
     using System;
     using System.Collections.Generic;
-    using Lanlavik.Compta.ComptaGenerale.Rules;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 
     /// <summary>

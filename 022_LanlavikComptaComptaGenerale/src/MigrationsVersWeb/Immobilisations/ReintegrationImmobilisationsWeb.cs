@@ -8,7 +8,6 @@ using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
-using Lanlavik.Compta.ComptaGenerale.MigrationSoldeApi.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Helper;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel;
 using Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Immobilisations;

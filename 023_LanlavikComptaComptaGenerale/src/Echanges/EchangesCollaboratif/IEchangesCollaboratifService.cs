@@ -4,8 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Historiques;
-using Lanlavik.Compta.ComptaGenerale.Historiques.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System.ServiceModel;

@@ -2,23 +2,13 @@
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using System;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.Recherches;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
-using Lanlavik.Compta.ComptaGenerale.Parametres.IDocument;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Restreintes;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Fournisseurs;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Clients;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Salaries;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Autres;
-using Lanlavik.Compta.ComptaGenerale.Employes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Commons;
-using Lanlavik.Compta.ComptaGenerale.PlansComptables;
-using Lanlavik.Compta.ComptaGenerale.FichiersCommuns;
-using Lanlavik.Compta.ComptaGenerale.Stocks.BilanStock.Commons;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices

@@ -4,13 +4,9 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
-using Lanlavik.Compta.ComptaGenerale.Exceptions.Periodes;
-using Lanlavik.Compta.ComptaGenerale.Recherches;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 using Lanlavik.Ea.Transversal.Common.EA000040_ExceptionsMarketingBase;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Exceptions;
-using Lanlavik.Compta.ComptaGenerale.Exercices;
 using Lanlavik.CFGIP.General.Entities.Administrations;
 using Lanlavik.Progiciel.Data;
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices

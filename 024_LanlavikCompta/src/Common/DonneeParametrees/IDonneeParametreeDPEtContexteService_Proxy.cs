@@ -9,7 +9,6 @@ using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Linq.Query.DataContainer;
 using Lanlavik.Linq.Query.DataContainer.Expressions;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;

@@ -10,7 +10,6 @@ using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Linq.Query.DataContainer;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Linq.Query.DataContainer.Expressions;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common.GestionContexte;
 using Lanlavik.Compta.Common.Contexte;

@@ -7,13 +7,8 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.ConnaissanceHistori
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Utilisateur;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.TransfertFactures;
-using Lanlavik.Compta.ComptaGenerale.Entities.WorkWithDataObject;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.TransfertEcritures.Entite;
-using Lanlavik.Compta.ComptaGenerale.Compta.Echeancier;
-using Lanlavik.Compta.ComptaGenerale.EditionPage;
-using Lanlavik.Compta.ComptaGenerale.EditionConsultation;
 using Lanlavik.Money;
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
 namespace Lanlavik.Compta.ComptaGenerale.Contrat

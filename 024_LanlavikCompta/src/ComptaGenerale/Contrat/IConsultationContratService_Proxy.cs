@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat {
     using System.Security.AccessControl;
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Common.Visa;
-    using Lanlavik.Compta.ComptaGenerale.Communs;
     using Lanlavik.Data.Criteria;
     using Lanlavik.Immo.Communs;
     using Lanlavik.Immo.Criteres;

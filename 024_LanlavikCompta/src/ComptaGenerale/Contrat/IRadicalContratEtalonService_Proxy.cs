@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.Compta.ComptaGenerale.Contrat;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using System.ServiceModel;

@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat {
     using Lanlavik.ServiceModel;
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Common.Visa;
-    using Lanlavik.Compta.ComptaGenerale.Communs;
     using Lanlavik.Data.Criteria;
     using Lanlavik.Immo.Communs;
     using Lanlavik.Immo.Criteres;

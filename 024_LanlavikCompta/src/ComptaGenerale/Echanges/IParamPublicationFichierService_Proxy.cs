@@ -6,7 +6,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Compta.ComptaGenerale.Echanges;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges
 {

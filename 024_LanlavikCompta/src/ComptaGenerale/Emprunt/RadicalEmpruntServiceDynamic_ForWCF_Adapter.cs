@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {
     using System;
-    using Lanlavik.Compta.ComptaGenerale.Entities;
     using System.Collections.Generic;
     using System.ServiceModel;
     using Lanlavik.Data;

@@ -1,10 +1,7 @@
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.TiersCommerciaux;
-using Lanlavik.Compta.ComptaGenerale.Commun;
-using Lanlavik.Compta.ComptaGenerale.EcrituresComptables;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Vues;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Treatment;
 using System;

@@ -7,9 +7,7 @@ using System.Runtime.Serialization;
 using System.ServiceModel;
 using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ConsultationPieces;
-using Lanlavik.Compta.ComptaGenerale.Acquisitions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.Ventilation;
 namespace Lanlavik.Compta.ComptaGenerale.Editions
 {
     /// <summary>

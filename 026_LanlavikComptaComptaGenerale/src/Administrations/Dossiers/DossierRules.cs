@@ -3,7 +3,6 @@ using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.External.Administrations.Dossiers;
 using Lanlavik.Compta.External.Administrations.Etalons;
-using Lanlavik.Compta.ComptaGenerale.Properties;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Parametres;
 using System;

@@ -37,7 +37,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TauxTVA.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EquivalencesComptables.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Exercices;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Exercices.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Services.Ecritures.Masques;
 using Lanlavik.FormatsHelper;
 using Lanlavik.Res5;
 

@@ -4,7 +4,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
-using Lanlavik.Compta.ComptaGenerale.DonneesBase;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ModelesEcritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
@@ -14,7 +13,6 @@ using Lanlavik.Data;
 
 using Lanlavik.Diagnostics;
 using System;
-using Lanlavik.Compta.ComptaGenerale.TVAs;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

@@ -5,7 +5,6 @@ using Lanlavik;
 using Lanlavik.Data;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Codifications;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptabilite;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
@@ -21,7 +20,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Saisie;
 using Lanlavik.Compta.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.FondsDems;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Recherche;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

@@ -9,8 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.E
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Contracts.SaisieEcritures;
-using Lanlavik.Compta.ComptaGenerale.Contracts.SaisieEcritures.Displayers;
 using System;
 using System.Collections.Generic;
 

@@ -3,7 +3,6 @@ using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.Compta.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Resources;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Plans;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ModelesEcriture;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Administrations.Journaux;

@@ -15,7 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Facturation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Facturation.Validation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Echeancier;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Resources;
 using Lanlavik.Compta.MoteurComptable.Entities;
 using Lanlavik.Compta.MoteurComptable.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Tva;

@@ -21,7 +21,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Exercices
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Analytiques.ControleAnalytiqueEtalon.Concepts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.ParamCompta;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Passfact;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ModelesAffectations;

@@ -1,8 +1,6 @@
 using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Entities.ComptaGenerale.TVAs;
-using Lanlavik.Compta.ComptaGenerale.Res.Infocentre.Entities.ComptaGenerale.TVAs;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Entities.ComptaGenerale.TVAs;
 using System;
 using System.Collections.Generic;
 

@@ -3,8 +3,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Framework.Common;
 using Lanlavik.Framework.Common.Diagnostics;
 using Lanlavik.Framework.Common.Extensions;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Ressources;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.PublicationFichier

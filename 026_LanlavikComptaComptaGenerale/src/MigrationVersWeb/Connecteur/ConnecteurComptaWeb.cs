@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Connecteur
 {
-    using Lanlavik.Compta.ComptaGenerale.Migration.Connecteur;
     using Lanlavik.Compta.Common;
     using Lanlavik.Data;
     using Lanlavik.Data.ExportImpexp;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.MoteurCompta.Entities;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Migrations.GEF

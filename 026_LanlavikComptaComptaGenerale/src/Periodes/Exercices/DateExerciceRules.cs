@@ -1,9 +1,7 @@
 using System;
 
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 
-using Lanlavik.Compta.ComptaGenerale.Rules.Unlocalized;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.ModeleDonnees;

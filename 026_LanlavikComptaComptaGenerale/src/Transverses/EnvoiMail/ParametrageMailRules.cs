@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Entities.Parametres;
 using Lanlavik.Data.Messaging;
 using System;
 

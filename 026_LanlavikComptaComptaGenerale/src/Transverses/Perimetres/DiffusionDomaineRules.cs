@@ -2,7 +2,6 @@ using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.DonneesCommunes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
-using Lanlavik.Compta.ComptaGenerale.Plateforme;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes;
 using Lanlavik.Data;
 using Lanlavik.Data.MWC;

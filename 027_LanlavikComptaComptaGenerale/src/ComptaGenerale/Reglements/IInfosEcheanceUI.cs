@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.Compta.CoreFonctionnel;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 {

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
-using Lanlavik.Compta.ComptaGenerale.MoteurComptable;
 using System;
 using System.Runtime.Serialization;
 

@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
-using Lanlavik.Compta.ComptaGenerale.Migration;
 using Lanlavik.Compta.MoteurComptable.Contrat;
 using Lanlavik.Data;
 using System;

@@ -4,7 +4,6 @@ using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisation.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interne.Controlleur;

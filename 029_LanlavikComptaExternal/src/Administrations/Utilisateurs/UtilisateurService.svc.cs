@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs;
-using Lanlavik.Compta.ComptaGenerale.MiseAJourDonnees;
 using Lanlavik.Compta.External.Administrations.Dossiers;
 using Lanlavik.Compta.External.Administrations.Security;
 using Lanlavik.Compta.External.Common;

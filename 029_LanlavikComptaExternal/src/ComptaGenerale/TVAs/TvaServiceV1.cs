@@ -2,21 +2,10 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Compta.External.Common;
 using Lanlavik.Compta.External.ComptaGenerale.Exercices;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.TVAs.Reglements;
-using Lanlavik.Compta.ComptaGenerale.Tiers;
-using Lanlavik.Compta.ComptaGenerale.Regies;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Tiers.SIRET;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Parametres;
-using Lanlavik.Compta.ComptaGenerale.General;
-using Lanlavik.Compta.ComptaGenerale.TVAs.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Regies.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Journaux;
 using Lanlavik;
 using System;
 using System.Collections.Generic;
-using Lanlavik.Compta.ComptaGenerale.TVAs;
 
 namespace Lanlavik.Compta.External.ComptaGenerale.TVAs
 {

@@ -22,7 +22,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
-using Lanlavik.Compta.ComptaGenerale.Transversales.Creations;
 using Lanlavik.Compta.External.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 

@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Windows;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;

@@ -5,7 +5,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Behaviors;
 using Lanlavik.Windows.Data.Storage.Entities;
-using Lanlavik.Compta.ComptaGenerale.UIContracts.Services.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Windows.Data.ComponentModel;
 

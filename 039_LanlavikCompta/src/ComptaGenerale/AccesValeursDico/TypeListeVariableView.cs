@@ -10,9 +10,7 @@ using Lanlavik.Data;
 using Lanlavik.UI.Behaviors;
 using Lanlavik.UI.DynamicResources;
 
-using Lanlavik.Compta.ComptaGenerale.UIContracts.Services.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.UIContracts.Services.MoteurImpression;
 
 namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
 {

@@ -8,7 +8,6 @@ using Lanlavik.Windows.Data.ComponentModel;
 using Lanlavik.Windows.Data.Behaviors;
 using Lanlavik.Windows.Data.Storage.Entities;
 
-using Lanlavik.Compta.ComptaGenerale.UIContracts.Services.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations;

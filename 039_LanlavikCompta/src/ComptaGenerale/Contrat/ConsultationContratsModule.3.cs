@@ -33,12 +33,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using Lanlavik.Compta.ComptaGenerale.Contrat.FichesContrats;
     using Lanlavik.Compta.ComptaGenerale.Contrat.PassageEcritures.EntitiesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Contrat.Preference;
-    using Lanlavik.Compta.ComptaGenerale.ContratTresorerie.FichesContratsTresorerie;
     using Lanlavik.Compta.ComptaGenerale.Periodes;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
-    using Lanlavik.Compta.ComptaGenerale.ReportingModules.ContratsReporting;
-    using Lanlavik.Compta.ComptaGenerale.ReportingModules.ModeleReporting;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
     using Lanlavik.Compta.Menus;
     using Lanlavik.Compta.Menus.Aide;

@@ -17,7 +17,6 @@ using Lanlavik.Compta.Common;
 using P = Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Windows.UIContracts;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
 using Lanlavik.Compta.LibrairiesTechniques.UIContracts;
 using Lanlavik.Compta.LibrairiesTechniques.ReportUI.Fonctions;
 using Lanlavik.Windows.CommonSearchCreator.EntryControl;

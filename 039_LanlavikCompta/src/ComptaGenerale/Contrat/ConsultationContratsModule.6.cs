@@ -9,9 +9,6 @@ using Lanlavik;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.Common.Tools;
-using Lanlavik.Compta.ComptaGenerale.Compte.ComptesGeneraux;
-using Lanlavik.Compta.ComptaGenerale.Compte.ComptesGeneraux.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Compte.ComptesGeneraux.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs;
@@ -23,7 +20,6 @@ using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats.Rapports.Consu
 using Lanlavik.Compta.ComptaGenerale.Contrat.Entities;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Preference;
 using Lanlavik.Compta.ComptaGenerale.Contrat.ViewModel;
-using Lanlavik.Compta.ComptaGenerale.ExploitationComptable.Journaux;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;

@@ -10,7 +10,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
     using GD.Application.RemotingContracts;
     using Lanlavik.ComponentModel;
-    using Lanlavik.Compta.ComptaGenerale.Ecritures.MoteurSaisie;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
     using Lanlavik.Compta.ComptaGenerale.Contrat.DataProviders;
     using Lanlavik.Windows;

@@ -9,8 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Contrat.Preferences;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Journaux.Archive;
-    using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Journaux;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 
     using Lanlavik.Windows;
@@ -18,7 +16,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Lookups;
     using Lanlavik.Windows.Lookups.LookupKinds;
-    using Lanlavik.Compta.ComptaGenerale.Ecritures.MoteurSaisie.Preferences;
     using Lanlavik.Windows.Lookups.Internal;
     using Lanlavik.Compta.ComptaGenerale.Common.Lookups;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;

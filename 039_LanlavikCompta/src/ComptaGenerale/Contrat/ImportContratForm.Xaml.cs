@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Common.EntitiesVisuel;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

@@ -22,11 +22,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat;
     using Lanlavik.Compta.ComptaGenerale.Contrat.Services;
-    using Lanlavik.Compta.ComptaGenerale.Contrats.Conventions;
-    using Lanlavik.Compta.ComptaGenerale.Contrats.Conventions.DataProviders;
-    using Lanlavik.Compta.ComptaGenerale.Contrats.Quittancements;
-    using Lanlavik.Compta.ComptaGenerale.Contrats.Quittancements.Adaptateurs;
-    using Lanlavik.Compta.ComptaGenerale.Contrats.Quittancements.DataProviders;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Rules;
     using Lanlavik.ComponentModel;

@@ -48,7 +48,6 @@ using DialogBox = Lanlavik.Windows.DialogBox;
 using Lanlavik.Compta.ComptaGenerale.Immobilisation.AxeAmortissement.DataProviders.Common;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat;
 using Lanlavik.Compta.ComptaGenerale.Contrat.DataContracts;
-using Lanlavik.Compta.ComptaGenerale.Annexes;
 using System.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.DataContracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;

@@ -14,7 +14,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
 	using Lanlavik.Compta.ComptaGenerale.Editions.UIRules;
 	using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
 	using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-	using Lanlavik.Compta.ComptaGenerale.Rules;
 	using Lanlavik.Data;
 	using Lanlavik.Reporting.Data;
 	using Lanlavik.Reporting.Rendering;

@@ -23,7 +23,6 @@ using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Visas;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;

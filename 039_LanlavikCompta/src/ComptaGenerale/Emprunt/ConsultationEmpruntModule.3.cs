@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.Entities;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Entities.MWC.Utility;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.ComptaGenerale.Client.Notifications;
 using Lanlavik.Data.MWC.NetworkTypeControlingNamespace.NetworkAccess;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.EntitiesUpdate;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.EmpruntCommun.EntitiesUpdate;

@@ -26,7 +26,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Enums;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Collaborateurs;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt

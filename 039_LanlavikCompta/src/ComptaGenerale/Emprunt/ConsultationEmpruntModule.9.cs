@@ -7,7 +7,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.Arguments;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
@@ -22,8 +21,6 @@ using Lanlavik.Windows.DialogBox;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Commands;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Tools;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Inventaires.Commands;
-using Lanlavik.Compta.ComptaGenerale.Reporting.ComptesCompl;
 using Carbonne = Lanlavik.Utilitaires.Carbonne;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.OngletsGeneriques;
 

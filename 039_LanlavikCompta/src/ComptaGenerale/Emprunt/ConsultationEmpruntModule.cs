@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.Tools;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Exercices;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Comptes.Emprunt;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.AccesData.DataProviders;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
@@ -21,7 +20,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.AccesData.DataP
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Res.Strings;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Windows;

@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Windows;
 using Lanlavik.Data;
 using Lanlavik.Windows.DialogBox;
-using Lanlavik.Compta.ComptaGenerale.Parameters; 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;

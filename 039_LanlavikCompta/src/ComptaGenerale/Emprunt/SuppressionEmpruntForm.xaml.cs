@@ -1,6 +1,5 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SuppressionEmprunt;
-using Lanlavik.Compta.ComptaGenerale.UI;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

@@ -1,14 +1,10 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Plan.Comptes;
-using Lanlavik.Compta.ComptaGenerale.FraisAnnexes.NotesDeFrais;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ApiConnect;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Helper;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel;
-using Lanlavik.Compta.ComptaGenerale.Operations.Parametrage;
-using Lanlavik.Compta.ComptaGenerale.Operations.Parametrage.Regles;
-using Lanlavik.Compta.ComptaGenerale.Operations.Parametrage.UI;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System;

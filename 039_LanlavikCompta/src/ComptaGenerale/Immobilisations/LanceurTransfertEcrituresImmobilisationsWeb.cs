@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Operations.Parametrage.UI;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Windows;

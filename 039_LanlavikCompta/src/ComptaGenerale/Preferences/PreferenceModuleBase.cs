@@ -1,6 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Avertissements.AdmAvertissement.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Avertissements.RelancesCompta.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Avertissements.ReleveCompta.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences.UIRules;
@@ -16,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Plateforme.PreferencesPourSolde;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Plateforme.PreferencesPourSolde.Contracts;
 using Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions;
-using Lanlavik.Compta.ComptaGenerale.Relances.Preferences;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.Data.DataConcept.Behavior;

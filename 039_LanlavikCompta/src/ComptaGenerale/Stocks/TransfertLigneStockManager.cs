@@ -16,7 +16,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using System.Windows;
 using System.Text;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Compta.ComptaGenerale.Stocks.Interop;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Ecritures;

@@ -10,11 +10,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
     using Lanlavik.CFGIP.General.UI.UIContracts;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Sollicitations;
     using Lanlavik.Data;
-    using Lanlavik.Compta.ComptaGenerale.UIContracts;
     using Lanlavik.Compta.ComptaGenerale.Administrations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
-    using Lanlavik.Compta.ComptaGenerale.Windows;
-    using Lanlavik.Compta.ComptaGenerale.UI.Forms;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 #endregion

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
     using Lanlavik.Service;
     using Lanlavik.Windows;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Tables;
-    using Lanlavik.Compta.ComptaGenerale.Shared.Commons.Table;
     
     
     /// <summary>

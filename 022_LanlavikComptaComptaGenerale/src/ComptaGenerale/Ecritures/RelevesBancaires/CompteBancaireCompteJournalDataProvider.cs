@@ -1,9 +1,7 @@
 using System;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Journaux;
-using Lanlavik.Compta.ComptaGenerale.Database.Bases;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Database.Bases.SGB;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
 {

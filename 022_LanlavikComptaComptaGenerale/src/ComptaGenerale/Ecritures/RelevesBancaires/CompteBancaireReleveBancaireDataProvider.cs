@@ -6,8 +6,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Database.Bases.SGB;
-using Lanlavik.Compta.ComptaGenerale.Utilities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.Database.Bases.SGB;
-using Lanlavik.Compta.ComptaGenerale.Utilities;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 

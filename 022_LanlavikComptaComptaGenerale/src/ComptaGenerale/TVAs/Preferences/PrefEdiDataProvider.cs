@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Integrations.Editique;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences

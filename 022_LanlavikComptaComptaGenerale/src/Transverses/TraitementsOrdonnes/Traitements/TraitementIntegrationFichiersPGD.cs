@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
-using Lanlavik.Compta.ComptaGenerale.Authentification.Construction.Extraction.Dataproviders;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;

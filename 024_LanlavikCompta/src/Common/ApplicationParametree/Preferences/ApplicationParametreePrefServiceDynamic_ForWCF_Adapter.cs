@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Preferences
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using System.Collections.Generic;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
-    using Lanlavik.Compta.ComptaGenerale.Services.Data;
     using CO_DataObject = Lanlavik.Compta.ComptaGenerale.Preferences.CO_PrefApplicationParametree;
     using CO_TypeParametrage = Lanlavik.Compta.Common.ApplicationParametree.Preferences.TypeParametrageApplicationParametree;
     using CO_Service = IApplicationParametreePrefService;

@@ -12,7 +12,6 @@ using Lanlavik.Linq.Query.DataContainer;
 using Lanlavik.Linq.Query.DataContainer.Expressions;
 using GI.ExternalEntities;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Framework.CustomProxies;
 using Lanlavik.Compta.Common.Entities.Common.ApplicationParametree.Preferences;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Preferences

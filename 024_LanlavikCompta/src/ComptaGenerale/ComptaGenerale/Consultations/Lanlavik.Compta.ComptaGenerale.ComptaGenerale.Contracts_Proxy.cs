@@ -23,7 +23,6 @@ using System.Linq.Expressions;
 using Lanlavik.Compta.ComptaGenerale.Common.Rapprochements;
 using Lanlavik.IP.Common;
 using System.Timers;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.Common.Entities;
 using CFGIP.General.Entities;
 using Lanlavik.DataSelectors;

@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents
 {
     using Lanlavik.Accesseurs.Plateforme.Server;
     using Lanlavik.Compta.Common.Entities;
-    using Lanlavik.Compta.ComptaGenerale.Entities.Documents;
     using Lanlavik.Compta.Gi.ExternalEntities;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;

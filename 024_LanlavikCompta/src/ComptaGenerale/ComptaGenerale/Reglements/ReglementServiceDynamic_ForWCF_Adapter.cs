@@ -14,7 +14,6 @@ using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences;
-using Lanlavik.Compta.ComptaGenerale.ReleveEcritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements

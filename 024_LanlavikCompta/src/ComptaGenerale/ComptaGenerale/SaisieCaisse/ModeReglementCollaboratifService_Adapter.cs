@@ -4,8 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
     using System.Collections.Generic;
     using System.ServiceModel;
     using Lanlavik.Compta.Common.Entities;
-    using Lanlavik.Compta.ComptaGenerale.Contracts;
-    using Lanlavik.Compta.ComptaGenerale.Entities.MagasinEcran;
     using Lanlavik.Base.TypesComplexes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.FichesPermanente;

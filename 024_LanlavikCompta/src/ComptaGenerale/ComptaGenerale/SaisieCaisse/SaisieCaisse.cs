@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages;
 using System.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Sauvegardes;
 using System.Security.Permissions;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse

@@ -1,10 +1,5 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Cumuls;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC;
-using Lanlavik.Compta.ComptaGenerale.Mouvements;
-using Lanlavik.Compta.ComptaGenerale.TVA;
-using Lanlavik.Compta.ComptaGenerale.Exports.Entities;
 using System;
 using System.Collections.Generic;
 using Lanlavik.Data;
@@ -14,26 +9,16 @@ using Lanlavik.ComptaGenerale.CommonLibrairie;
 using Lanlavik.ComptaGenerale.MvtCumulsService.Entities;
 using Lanlavik.ComptaGenerale.MvtCumulsService.Entities.Referentiels;
 using Lanlavik.GI.Services.ListeConso.Entities;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Fichier;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Verificateur;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.FactoryEntites;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Entities;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Export;
 using Lanlavik.GI.IP_ComptaConso.Entities.ListeConso;
 using Lanlavik.GI.IP_ComptaConso.Entities;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.ModelesDonnees;
 using Lanlavik.ComptaGenerale.MvtCumulsService.DataAccess.RessourcesMouvements;
-using Lanlavik.Compta.ComptaGenerale.Service.Tom900.Services;
 using Lanlavik.GI.IP_ComptaConso.OA.Requests;
 using Lanlavik.GI.IP_ComptaConso.Entities.PrestationsJournalieres;
 using TimeRecorder;
 using Lanlavik.GI.IP_ComptaConso.OA.BusinessAccess;
-using Lanlavik.Compta.ComptaGenerale.Exports.Entities;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Controleur;
 using System.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
-using Lanlavik.Compta.ComptaGenerale.TVA.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {

@@ -2,7 +2,6 @@ using System;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.External.Collaboratif;
-using Lanlavik.Compta.ComptaGenerale.External.Collaboratif;
 using Lanlavik.Data;
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif {
 	/// <summary>

@@ -2,7 +2,6 @@ using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework;
 using Lanlavik.Compta.External.Collaboratif;
-using Lanlavik.Compta.ComptaGenerale.External.Collaboratif;
 using Lanlavik.Data;
 using System;
 

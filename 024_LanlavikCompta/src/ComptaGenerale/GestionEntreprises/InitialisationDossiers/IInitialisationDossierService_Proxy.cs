@@ -15,8 +15,6 @@ using System.Windows.Forms;
 // Attention : avec le service des durées de vie, il faut passer par les caller et non plus en direct sur les proxy.
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.Data;
-using Lanlavik.Compta.ComptaGenerale.Data;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Data;
 using Lanlavik.Downline.Data;
 using Lanlavik.Downline;

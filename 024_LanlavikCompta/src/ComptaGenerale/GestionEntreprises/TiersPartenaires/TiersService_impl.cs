@@ -12,7 +12,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
     using System.Collections.Generic;
     using GI.ExternalEntities.Annuaire;
     using GI.ExternalEntities;
-    using Lanlavik.Compta.ComptaGenerale.Entities;
         using GP = Lanlavik.CFGIP.General.Parametres;
     using GG = Lanlavik.CFGIP.General;
     

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
     using System.Runtime.Serialization;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes;
-    using Lanlavik.Compta.ComptaGenerale.Banques.Entities;
 
     /// <summary>
     /// Records a deposit of cash register funds, linking the register, its statement and the

@@ -4,7 +4,6 @@ using System.Runtime.Serialization;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires;
-using Lanlavik.Compta.ComptaGenerale.Parametres;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {

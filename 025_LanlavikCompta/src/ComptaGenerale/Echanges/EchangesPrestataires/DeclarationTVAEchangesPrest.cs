@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ExternalEntities;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using System;
 using System.Runtime.Serialization;

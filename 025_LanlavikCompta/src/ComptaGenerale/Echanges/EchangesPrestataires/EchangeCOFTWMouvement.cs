@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires

@@ -4,7 +4,6 @@ using System.Linq;
 using Lanlavik;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.PlanComptables;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using System.Linq.Expressions;

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using System;

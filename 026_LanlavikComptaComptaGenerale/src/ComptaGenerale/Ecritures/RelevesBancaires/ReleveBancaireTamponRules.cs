@@ -11,7 +11,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.Constantes;
-using Lanlavik.Compta.ComptaGenerale.Ecritures.Parametrages.Utilitaires;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrages.ParametrageExercice;
@@ -22,7 +21,6 @@ using Lanlavik.Data;
 using Lanlavik.Diagnostics;
 using Lanlavik.Mail;
 using Lanlavik.Plateforme.Accesseurs;
-using Lanlavik.Compta.ComptaGenerale.Ecritures.Paiements.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
 {

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Res.Unlocalized.ComptaGenerale.ParametresGeneraux.Favoris;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favoris

@@ -2,7 +2,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Generaux;
 using Lanlavik.Compta.ComptaGenerale.Administrations.LiasseFiscale;
-using Lanlavik.Compta.ComptaGenerale.Dimensions;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using System;

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Accesseurs;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Caisse;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages

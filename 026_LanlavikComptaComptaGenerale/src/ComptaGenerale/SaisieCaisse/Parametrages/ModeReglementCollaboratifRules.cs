@@ -1,6 +1,4 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Caisse;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using System;

@@ -10,8 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Compteurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences;
-using Lanlavik.Compta.ComptaGenerale.DonneesReference.Tiers;
-using Lanlavik.Compta.ComptaGenerale.DonneesReference.TypesLettrage;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;

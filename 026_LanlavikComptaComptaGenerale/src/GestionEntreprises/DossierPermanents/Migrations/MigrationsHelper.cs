@@ -1,5 +1,4 @@
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.GI.External.GestionInterne.Tiers;
 using Lanlavik.GI.External.GestionInterne.Tiers.Clients.InformationClient;
 using System;

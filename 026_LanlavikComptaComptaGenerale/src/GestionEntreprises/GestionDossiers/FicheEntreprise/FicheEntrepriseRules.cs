@@ -14,9 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 	using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
 	using Lanlavik.Compta.Common;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-	using Lanlavik.Compta.ComptaGenerale.Gestion.Clients;
 	using Lanlavik.Data;
-	using Lanlavik.Compta.ComptaGenerale.Accessors.DataClasses;
 
 	#region Classe FicheEntrepriseRules
 

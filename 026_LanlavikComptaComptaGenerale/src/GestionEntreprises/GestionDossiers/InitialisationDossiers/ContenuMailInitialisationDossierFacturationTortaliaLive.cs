@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Contracts.Domain;
 using Lanlavik.Data;
 using System.Globalization;
 using System.Linq;

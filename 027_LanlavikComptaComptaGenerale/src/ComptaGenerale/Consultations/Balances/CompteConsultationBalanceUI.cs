@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes;
-using Lanlavik.Compta.ComptaGenerale.Dossiers;
 using System;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances

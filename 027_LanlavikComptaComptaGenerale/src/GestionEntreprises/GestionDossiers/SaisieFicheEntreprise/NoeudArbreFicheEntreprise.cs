@@ -13,7 +13,6 @@ using EInvoicing.UIEntities.ConfigInvoicePosting.AnalyticRule;
 using System.Data;
 using CFGIP.General.UIEntities.ModeleDistributions;
 using CFGIP.General.UIEntities.TiersBasiques;
-using Lanlavik.Compta.ComptaGenerale.MoteurComptable.Entities.Tresorerie;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise
 {

@@ -8,8 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.Stocks;
 using Lanlavik.Compta.ComptaGenerale.Stocks.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.ConsultationMvt;
-using Lanlavik.Compta.ComptaGenerale.UIRules.ConsultationMvt;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;

@@ -15,7 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.Editions;
 using Lanlavik.Data;
 using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Preferences;

@@ -11,8 +11,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Rules.Administrations.Collaboratif.Parametrage;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs;
 using Lanlavik.Compta.External.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.Services.Exceptions;
 
 namespace Lanlavik.Compta.External.Administrations.Collaboratif.Parametrage
 {

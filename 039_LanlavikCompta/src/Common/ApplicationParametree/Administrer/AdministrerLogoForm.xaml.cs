@@ -16,7 +16,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Host;
  using Lanlavik.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.CscServices.EntitiesMetiers.CommunMetier.NotificationContracts;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using Lanlavik.Compta.ComptaGenerale.CscServices;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
@@ -23,9 +22,7 @@ using SysWin = System.Windows;
 using SysDraw = System.Drawing;
 using Lanlavik.Compta.ApplicationParametree.DataAccessLayer;
 using Lanlavik.Data.Access;
-using Lanlavik.Compta.ComptaGenerale.CscServices.EntitiesMetiers.CommunMetier.NotificationContracts;
 using Lanlavik.Compta.CscServices.NotificationContracts;
-using Lanlavik.Compta.ComptaGenerale.CscServices.ParametrageMetier.NotificationContracts;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

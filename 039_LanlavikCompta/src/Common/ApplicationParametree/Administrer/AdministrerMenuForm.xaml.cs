@@ -15,7 +15,6 @@ using Lanlavik.Windows.Host;
  using Lanlavik.General.ModuleSupervision.ClientCache;
  using Lanlavik.Compta.CscServices.NotificationContracts;
  using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.ComptaGenerale.CscServices.EntitiesMetiers.CommunMetier;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

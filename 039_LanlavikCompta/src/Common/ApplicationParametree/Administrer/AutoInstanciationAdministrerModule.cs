@@ -18,7 +18,6 @@ using Lanlavik.Windows.Services;
 using Lanlavik.Windows.Shell;
 using Lanlavik.ServiceModel;
 using Lanlavik.ApplicationTechnicalFramework;
-using Lanlavik.Compta.ComptaGenerale.Client;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

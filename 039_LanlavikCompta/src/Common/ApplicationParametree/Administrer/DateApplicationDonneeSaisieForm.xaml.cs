@@ -6,7 +6,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using System.Windows;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

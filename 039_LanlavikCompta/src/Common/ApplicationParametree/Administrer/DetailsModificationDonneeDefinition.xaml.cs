@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using System;
 using System.Collections.Generic;
 using System.Linq;

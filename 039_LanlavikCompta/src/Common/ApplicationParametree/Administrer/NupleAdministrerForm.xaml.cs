@@ -5,7 +5,6 @@ using Lanlavik.Windows.ContractsWrappers;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.Client;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

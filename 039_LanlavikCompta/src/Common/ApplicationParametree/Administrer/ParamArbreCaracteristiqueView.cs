@@ -3,7 +3,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Compta.Common.ApplicationParametree;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Plateforme.Client;

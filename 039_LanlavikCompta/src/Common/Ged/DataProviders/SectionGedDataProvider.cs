@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.Common.Ged.DataProviders
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Entities;
     using Lanlavik.ExternalContracts;
-    using Lanlavik.Compta.ComptaGenerale.Contracts.TransverseContracts.Ged;
 
     /// <summary>
     /// Accès aux données de SectionGed

@@ -9,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise.Lookup;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data.PropertyDescription;

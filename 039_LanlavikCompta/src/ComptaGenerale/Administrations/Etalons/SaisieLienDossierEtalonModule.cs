@@ -34,7 +34,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
     using Lanlavik.Compta.ComptaGenerale.Transverses.Editions.EditionAvancement;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Editions.EditionModelesRapport;
     using Lanlavik.CFGIP.Common;
-    using Lanlavik.Compta.ComptaGenerale.MoteurComptableApplicatif;
     using Lanlavik.Compta.ComptaGenerale.Administrations;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Editions;
 

@@ -2,7 +2,6 @@ using Lanlavik.Compta.Administrations.Dossiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Chronotaches.RechercheChronotache;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Data;
 using Lanlavik.Serialization;

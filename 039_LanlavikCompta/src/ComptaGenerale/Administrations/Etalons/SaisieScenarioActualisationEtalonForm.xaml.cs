@@ -2,14 +2,12 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Compta.ComptaGenerale.Chronotaches.RechercheChronotache;
 using Lanlavik.Compta.Common;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Chronotaches;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.UIControls;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 

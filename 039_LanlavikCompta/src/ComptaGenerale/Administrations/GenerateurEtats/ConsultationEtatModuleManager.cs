@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat;
     using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.Rules;
     using Lanlavik.Data;
     using Lanlavik.Rights;
     using Lanlavik.ServiceModel;

@@ -16,7 +16,6 @@ using Lanlavik.Data.Internal;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 {

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Windows;
@@ -8,17 +7,14 @@ using Lanlavik.Windows.Data;
 using System.ComponentModel.Composition;
 using Lanlavik.CFGIP.UIProgicielContrats.Dossiers;
 using Lanlavik.Progiciel.Data.Macros.Variables;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Editions.Exceptions;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Editions;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Windows.Display;
 using Lanlavik.Progiciel.Windows.Controls.Treatment;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Data.DataProviders.DTO;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats

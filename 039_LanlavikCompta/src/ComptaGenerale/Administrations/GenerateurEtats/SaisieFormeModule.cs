@@ -17,7 +17,6 @@ using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.SaisieForme;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.DonneeParametrees;
-using Lanlavik.Compta.ComptaGenerale.Accesseurs;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 using Lanlavik.Windows.DocApplicable.MainView;

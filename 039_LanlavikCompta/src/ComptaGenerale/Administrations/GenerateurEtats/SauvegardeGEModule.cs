@@ -11,7 +11,6 @@ using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIControls;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.DataContracts;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

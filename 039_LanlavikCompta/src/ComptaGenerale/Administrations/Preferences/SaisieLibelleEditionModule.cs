@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.SaisieLibelleEdition;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;

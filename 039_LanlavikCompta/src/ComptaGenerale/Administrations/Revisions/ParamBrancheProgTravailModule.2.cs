@@ -9,8 +9,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
-using Lanlavik.Compta.ComptaGenerale.Operations.Comptabilisations;
-using Lanlavik.Compta.ComptaGenerale.Taxonomies;
 using Lanlavik.Compta.Taxonomies.Common;
 using Lanlavik.Data;
 using Lanlavik.Framework.General.Modules.Parametres.TablesCodes;

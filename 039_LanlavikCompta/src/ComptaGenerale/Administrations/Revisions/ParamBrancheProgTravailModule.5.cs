@@ -32,7 +32,6 @@ using GeneraleContracts = Lanlavik.CFGIP.General.Contracts;
 using ServiceContext = Lanlavik.Progiciel.ServiceModel.ClientContext;
 using Progiciel.SharedServices.V2_20;
 using GeneraleGepi = Lanlavik.CFGIP.General.Gepi;
-using Lanlavik.Compta.ComptaGenerale.AccesURI;
 using Lanlavik.CFGIP.General.Systeme.V2_20;
 using ComptaUIEntities = Lanlavik.Compta.ComptaGenerale.Administrations.UIEntities;
 using Lanlavik.CFGIP.General.Systeme.V1;

@@ -9,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgT
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIContenuBranche;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIRules.Revisions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
-using Lanlavik.Compta.ComptaGenerale.GestionEditions;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows;

@@ -18,12 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgT
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamCaracDossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Services;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
-using Lanlavik.Compta.ComptaGenerale.Dossiers.Parametrages.DossierFiscal;
-using Lanlavik.Compta.ComptaGenerale.Dossiers.Parametrages.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Dossiers.Parametrages.Journal;
-using Lanlavik.Compta.ComptaGenerale.Rules.ProgramsTrv;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.Revisions.Listes;
-using Lanlavik.Compta.ComptaGenerale.UIRules.ProgramsTrv;
 using Lanlavik.Compta.UIEntities.ComptaGenerale.Administrations.Dossiers.Comptabilite.Plans;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using Lanlavik.Compta.ComptaGenerale.Aides.SuggererEvolution;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 using Lanlavik.Data;

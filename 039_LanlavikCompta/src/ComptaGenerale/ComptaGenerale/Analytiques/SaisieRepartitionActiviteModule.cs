@@ -3,7 +3,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionActivite;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Parametrages.Comptabilisation.DossierFonctionnel;
 using Lanlavik.Compta.Rules;
 using Lanlavik.ComponentModel.Composition;
 using Lanlavik.Context;

@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Common.Enumerations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Performances;
 using System.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.ComptaGeneraleInterrogativ.ComptaGeneraleInterrogativ.Consultations.Data;
 using System.Diagnostics;
 using System.Globalization;
 using Lanlavik.CommonUI.Data;

@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LettrAutomatique.Batch;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LettrAutomatique.Rapprochement;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PointageEcritures.ReleveDetaille;
-using Lanlavik.Compta.ComptaGenerale.Gestionnaires.DAO;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.CFGIP.Common.Modules;

@@ -15,7 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Currencies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.Holders;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using Lanlavik.Windows.Input;
@@ -50,16 +49,12 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Devises;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Tracabilites;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Archivages;
 using Lanlavik.Compta.ComptaGenerale.Transverses;
-using Lanlavik.Compta.ComptaGenerale.SaisieGenerale.Settings;
-using Lanlavik.Compta.ComptaGenerale.SaisieGenerale;
 using Lanlavik.Compta.ComptaGenerale.Transverses.GenerationEcriture;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Rapports.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
-using Lanlavik.Compta.ComptaGenerale.TiersAssocies.ParametresLiaisonTiersAssocie.FormProxy.V2018;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ModulesPilotables;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ModulesPilotables.Enumerations;
 using Lanlavik.Configurable.Transverse;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Sds;
 using System.Timers;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations

@@ -36,7 +36,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Logs;
-using Lanlavik.Compta.ComptaGenerale.UIRules.ComptaGenerale.GED;
 using Lanlavik.Data.Internal;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations

@@ -1,6 +1,5 @@
 #region Usings
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
@@ -9,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.MontantsHTVentilationsAnalyt
 using Lanlavik.Compta.ComptaGenerale.Immobilisations.SaisieImmobilisationWeb;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
-using Lanlavik.Compta.ComptaGenerale.PeriodesTravail;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;

@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.DBDescription.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Modules.Bases;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Elements;
@@ -37,14 +36,9 @@ using Lanlavik.Windows.Payloads;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Forms;
-using Lanlavik.Compta.ComptaGenerale.Client.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.UIRules.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.ModuleHelpers.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.Common.Converters;
-using Lanlavik.Compta.ComptaGenerale.Resources;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 {

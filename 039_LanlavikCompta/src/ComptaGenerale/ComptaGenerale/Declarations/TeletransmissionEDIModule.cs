@@ -3,7 +3,6 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.TeletransmissionEDI;

@@ -1,6 +1,5 @@
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows;
-using Lanlavik.Compta.ComptaGenerale.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele;
 using Lanlavik.Windows.Host;
 using Lanlavik.Progiciel.Windows;

@@ -26,23 +26,19 @@ using ISgRgVIEWCONTRACTS = Lanlavik.GestionReporting.Client.ViewContracts.ISgRgP
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.ContextesCourants;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Plansdecomptes.RechercheCompte;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Equilibres.Gestion;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Divers.RecapTVA;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.PilotageGestion.Client;
-using Lanlavik.Compta.ComptaGenerale.CommunServices;
 using Lanlavik.Compta.Tresorerie.Transverses.Constantes;
 using Lanlavik.Compta.Tresorerie.Transverses;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tablescomptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Divers.TablesVentilation;
-using Lanlavik.Compta.ComptaGenerale.CommunServices.Proxies;
 using Lanlavik.Windows.Reports.DataSource;
 using Lanlavik.Windows.Elements;
 using System.Linq.Expressions;
 
-using Lanlavik.Compta.ComptaGenerale.Ecritures.SaisieEcritures.Client;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;

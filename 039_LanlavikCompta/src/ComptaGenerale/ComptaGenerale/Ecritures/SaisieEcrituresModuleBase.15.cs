@@ -28,7 +28,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
     using Lanlavik.Compta.ComptaGenerale.Transverses.EI.Gi.Impl;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.Ecritures.DonneesEcrituresReferentiels.des;
 
     /// <summary>
     ///  SaisieEcrituresModuleBase

@@ -56,7 +56,6 @@ using Lanlavik.Compta.Entites.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.ReglementsMultiples;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SituationAffectation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Referentiels.Parametres.Ttva;
-using Lanlavik.Compta.ComptaGenerale.Parametrages.ParametresUtilisateur;
 using Lanlavik.Common.Entities.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

@@ -15,10 +15,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
   using Lanlavik.Cfg.FrameworkIP.UI.Contracts;
   using Lanlavik.Cfg.FrameworkIP.UIContracts;
   using Lanlavik.Compta.ComptaGenerale;
-  using Lanlavik.Compta.ComptaGenerale.Generique;
   using Lanlavik.Compta.Accesseurs.Util;
   using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-  using Lanlavik.Compta.ComptaGenerale.Rules;
   using Lanlavik.Compta.Data.Definition.Ecritures;
   using Lanlavik.Compta.Data.Definition.Generique;
   using Lanlavik.Compta.Entities;

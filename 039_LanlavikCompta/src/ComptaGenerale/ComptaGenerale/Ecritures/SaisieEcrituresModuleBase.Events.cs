@@ -21,7 +21,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Periodes;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-    using Lanlavik.Compta.ComptaGenerale.Res.Unlocalized;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Behaviors;
     using Lanlavik.Compta.ComptaGenerale.Transverses.DonneesMission;
     using Lanlavik.Compta.Entities;

@@ -8,19 +8,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Data;
     using Lanlavik.Windows;
     using System.ServiceModel;
-    using Lanlavik.Compta.ComptaGenerale.Client.Contrats;
     using Lanlavik.Windows.Data.Internal;
     using Lanlavik.ServiceModel;
     using System.Collections.Generic;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
-    using Lanlavik.Compta.ComptaGenerale.Client;
-    using Lanlavik.Compta.ComptaGenerale.Client.Client;
 
     using SD = System.ServiceModel.Description;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieImportManuelReleveBancaire;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.Client.Client;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.Import;
     using System.IO;
     using System;

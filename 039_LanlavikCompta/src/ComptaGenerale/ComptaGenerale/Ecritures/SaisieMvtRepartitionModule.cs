@@ -5,7 +5,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using System;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Windows.Rights;

@@ -7,20 +7,14 @@ using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.GestionComptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Rights;
 using Lanlavik.Reporting;
 using Lanlavik.Collections;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents;
-using Lanlavik.Compta.ComptaGenerale.DossiersComptables;
-using Lanlavik.Compta.ComptaGenerale.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ventilations;
-using Lanlavik.Compta.ComptaGenerale.Analytiques;
-using Lanlavik.Compta.ComptaGenerale.Tiers.AdressesTiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Delegations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tiers;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIControls;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.UIControls;
-using Lanlavik.Compta.ComptaGenerale.Rules.Saisie;
 using Lanlavik.Data;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Progiciel.Windows;

@@ -17,11 +17,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ModeleEcritures;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Plugins.QualificationRbDeCode;
-using Lanlavik.Compta.ComptaGenerale.Rules.ModelesEcritures;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.Compta.ComptaGenerale.UITypeConverters.ModelesEcritures;
-using Lanlavik.Compta.ComptaGenerale.UITypeConverters.SaisieEcritures;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Rules.ModelesEcritures.EtalonnageModelesEcritures;

@@ -27,8 +27,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TauxTVA;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Robot.UIRulesDatasets;
-using Lanlavik.Compta.ComptaGenerale.Utils;
 using Lanlavik.Data.Internal;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

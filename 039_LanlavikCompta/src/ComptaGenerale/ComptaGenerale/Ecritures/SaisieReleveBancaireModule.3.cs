@@ -21,7 +21,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 	using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 	using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Enumerations;
-	using Lanlavik.Compta.ComptaGenerale.UIEntities;
 	using Lanlavik.Data;
 	using Lanlavik.Progiciel.ServiceModel;
 	using Lanlavik.ServiceModel;

@@ -8,7 +8,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.Collections;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux;

@@ -19,8 +19,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ESignature;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Reporting;
-using Lanlavik.Compta.ComptaGenerale.Taux;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.Data.Metadata.Enums;

@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Data;    
     using System.Runtime.InteropServices;
-    using Lanlavik.Compta.ComptaGenerale.UI.UIValueConverter;
     
     
     /// <summary>

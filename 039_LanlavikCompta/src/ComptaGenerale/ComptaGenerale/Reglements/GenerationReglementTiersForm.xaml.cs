@@ -12,7 +12,6 @@ using Lanlavik.Windows.Host;
 using Lanlavik.CFGIP.General.Entities.References.Base._19_dossier;
 using Lanlavik.CFGIP.General.Entities.Localisation.GestionLocal;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Clients.Services;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.Compta.ComptaGenerale;

@@ -10,7 +10,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.Clients.Services;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences;

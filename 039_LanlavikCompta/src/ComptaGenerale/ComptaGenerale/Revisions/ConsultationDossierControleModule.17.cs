@@ -9,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
-using Lanlavik.Compta.ComptaGenerale.AnalyseCout;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
@@ -20,7 +19,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.DialogueGeneriqueMembe
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.Compta.ComptaGenerale.UIs;
 using Lanlavik.Compta.COUIs.ComptaGenerale.Revisions.Consultations;
 using Lanlavik.Data;
 using Lanlavik.Reporting;

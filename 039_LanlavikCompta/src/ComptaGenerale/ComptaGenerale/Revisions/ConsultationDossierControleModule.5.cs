@@ -12,7 +12,6 @@ using System.Runtime.Serialization;
 using System.IO;
 using Lanlavik.Rights;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;

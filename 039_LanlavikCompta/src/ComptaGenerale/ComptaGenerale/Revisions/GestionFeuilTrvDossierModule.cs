@@ -9,9 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionFeuilTrvDos
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.EquipeComptaParam.Editions.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Plugins;
-using Lanlavik.Compta.ComptaGenerale.Rules;
 using Lanlavik.Compta.Entities;
 using Lanlavik.Data;
 using Lanlavik.Entities.Enumerations;

@@ -25,7 +25,6 @@ using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Contracts.Data.Licence;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
-using Lanlavik.Compta.ComptaGenerale.Metier.TVAsBase;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using PropertyDescription = Lanlavik.Windows.Data.PropertyDescription;
 

@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.Rules;
 using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Common.TVAs;
@@ -21,7 +20,6 @@ using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
 using Lanlavik.Modularity.Exceptions;
-using Lanlavik.Compta.ComptaGenerale.Tiers.UIRules;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 

@@ -3,18 +3,15 @@ using System.Windows.Controls;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Editor;
 using Lanlavik.Compta.UIRules;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationEtDecloture;
 using Lanlavik.Compta.ComptaGenerale.Echanges;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {

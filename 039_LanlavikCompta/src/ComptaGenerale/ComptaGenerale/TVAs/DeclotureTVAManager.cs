@@ -13,7 +13,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Periodes;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.DonneesParametrees;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {

@@ -10,7 +10,6 @@ using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entites;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views;
-using Lanlavik.Compta.ComptaGenerale.Client.ServiceProvider;
 using Lanlavik.Compta.Common;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs

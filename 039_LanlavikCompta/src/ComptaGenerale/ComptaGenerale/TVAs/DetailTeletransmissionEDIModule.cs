@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entites;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Views;
-using Lanlavik.Compta.ComptaGenerale.Contracts.IO;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data.Totalization;
 using Lanlavik.Data.PropertyDescription;

@@ -11,8 +11,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-    using Lanlavik.Compta.ComptaGenerale.ReglesProgiciels.TVAs;
-    using Lanlavik.Compta.ComptaGenerale.ContextesPresentation;
     using Lanlavik.Data;
     using Lanlavik.Data.Configuration;
     using Lanlavik.Plateforme.Data;

@@ -15,7 +15,6 @@ using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Data.Totalization;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Client.ServiceProvider;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs

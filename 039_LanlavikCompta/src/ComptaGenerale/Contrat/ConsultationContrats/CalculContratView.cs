@@ -1,9 +1,8 @@
 using System;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.Infrastructures;
 using Lanlavik.Windows.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats.CalculCharges;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System;

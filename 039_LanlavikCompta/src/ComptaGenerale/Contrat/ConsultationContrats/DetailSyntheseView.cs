@@ -1,4 +1,4 @@
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Contrat.DataProviders;
-using Lanlavik.Compta.ComptaGenerale.Domaines.EntitiesVisuel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

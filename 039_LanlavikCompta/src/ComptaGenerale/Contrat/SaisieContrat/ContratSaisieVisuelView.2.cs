@@ -9,15 +9,11 @@ using Lanlavik.Windows;
 using Lanlavik.Compta.MoteurComptable.Contrat;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
-using Lanlavik.Compta.ComptaGenerale.FinalisationDocument.Parametrage;
-using Lanlavik.Compta.ComptaGenerale.FichesTiers.Parametrage.SaisieMandat;
-using Lanlavik.Compta.ComptaGenerale.PiecesComptables.Saisie;
 #if IW5
 #else
 using Lanlavik.Remoting;
 #endif
 using Lanlavik.Windows.Presentation;
-using Lanlavik.Compta.ComptaGenerale.Reporting;
 using Lanlavik.Windows.UI.Export;
 using Lanlavik.Windows.UI;
 

@@ -13,17 +13,13 @@ using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.MoteurComptable.Contrat;
-using Lanlavik.Compta.ComptaGenerale.Unlocalized;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Contrat.ModuleSaisieContrat;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.ModuleSaisie.Tiers;
-using Lanlavik.Compta.ComptaGenerale.Repartition;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Compta.ComptaGenerale.Common.EntitiesUIToEntities;
-using Lanlavik.Compta.ComptaGenerale.UnlocalizedHelpers;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 {

@@ -16,7 +16,6 @@ using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.UI;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using CFGIP.General.Contrat.Journaux.Entities;
-using Lanlavik.Compta.ComptaGenerale.Client.Requests;
 using CFGIP.General.Contrat.Journaux.Requests;
 using System.Windows.Controls;
 

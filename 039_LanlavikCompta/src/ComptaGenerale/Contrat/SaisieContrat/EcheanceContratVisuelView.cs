@@ -1,9 +1,8 @@
 using System;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.Rules;
-using Lanlavik.Compta.ComptaGenerale.UI.ViewsImpl;
 using Lanlavik.Compta.MoteurComptable.Contrat;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;

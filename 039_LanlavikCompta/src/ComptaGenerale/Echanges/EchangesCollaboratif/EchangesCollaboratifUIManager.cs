@@ -4,7 +4,6 @@ using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ExternalComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;

@@ -29,7 +29,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.ModulesComplementaires;
 using Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;

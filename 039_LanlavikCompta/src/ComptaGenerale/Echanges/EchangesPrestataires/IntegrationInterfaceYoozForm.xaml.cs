@@ -3,9 +3,6 @@ using System.Windows.Controls;
 
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Resources;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.Framework.Infrastructure;

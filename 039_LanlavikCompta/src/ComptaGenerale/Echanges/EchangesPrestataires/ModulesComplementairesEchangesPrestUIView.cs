@@ -10,14 +10,6 @@ using Lanlavik.Windows.Esprits;
 using Lanlavik.Windows.Rules;
 using Lanlavik.ExternalEntities;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.UI.Helpers;
-using Lanlavik.Compta.ComptaGenerale.Client;
-using Lanlavik.Compta.ComptaGenerale.UIHelpers;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.PiecesPC.Imports;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 {

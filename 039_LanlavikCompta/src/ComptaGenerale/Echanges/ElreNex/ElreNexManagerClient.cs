@@ -7,7 +7,6 @@ using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Input;
-using Lanlavik.Compta.ComptaGenerale.Beans;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using System.Collections.Generic;
 using Lanlavik.ServiceModel;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Diagnostics;
 using System.Windows.Navigation;
-using Lanlavik.Compta.ComptaGenerale.Base;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
 using Lanlavik.Progiciel.Reporting;

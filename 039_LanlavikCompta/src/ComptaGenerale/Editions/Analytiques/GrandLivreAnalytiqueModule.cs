@@ -9,7 +9,6 @@ using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Editions.SelectionIntervallesDates;
 using Lanlavik.Compta.ComptaGenerale.Editions.SelectionListeComptes;
 using Lanlavik.Compta.ComptaGenerale.Editions.Facades.Parametres.Onglets;
-using Lanlavik.Compta.ComptaGenerale.Parametrages.Exercices;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Editions.Descriptions;
 using Lanlavik.Compta.ComptaGenerale.Editions.CallbackEditionLancer;

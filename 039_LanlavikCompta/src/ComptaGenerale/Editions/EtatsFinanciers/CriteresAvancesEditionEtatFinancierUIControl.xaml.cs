@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Editions.EtatsFinanciers
 {
     using Lanlavik.Compta.ComptaGenerale.Editions.UIControls;
-    using Lanlavik.Compta.ComptaGenerale.UIEntities.Editions;
     using System.Windows;
     using System.Windows.Controls;
 

@@ -1,7 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Client.DataProviders;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Entities.EntitiesForTest;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.Framework.Runtime.MWC.Services;
 using Lanlavik.Windows;
 

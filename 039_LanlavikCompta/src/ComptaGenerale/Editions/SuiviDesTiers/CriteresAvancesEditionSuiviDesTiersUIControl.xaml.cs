@@ -11,10 +11,8 @@ using Lanlavik.Compta.ComptaGenerale.Editions.SuiviDesTiers;
 using Lanlavik.Compta.ComptaGenerale.Editions.UIControls;
 using Lanlavik.Compta.ComptaGenerale.Editions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Editions.Views;
-using Lanlavik.Compta.ComptaGenerale.Exploiter.Moisetrimestre.UIRules;
 using Lanlavik.Data;
 using Lanlavik.Windows.Applications;
-using Lanlavik.Compta.ComptaGenerale.SuiviDesTiers.Constantes;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.SuiviDesTiers
 {

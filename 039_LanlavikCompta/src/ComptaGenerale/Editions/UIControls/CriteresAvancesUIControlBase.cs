@@ -10,11 +10,9 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Enumerations;
 using Lanlavik.Compta.Contracts;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Specificites;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Editions.ExportEDI;
-using Lanlavik.Compta.ComptaGenerale.Entites.Exploitant.AdministrationCompta.GenerateurEtats.Conditions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GestionEditions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GE_Controle;
 using Lanlavik.CFGIP.General.Entities.Ressources.CodeLibelles;
@@ -23,7 +21,6 @@ using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Management;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.RendererEdition;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.UIControls

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Lanlavik.Compta.ComptaGenerale.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;

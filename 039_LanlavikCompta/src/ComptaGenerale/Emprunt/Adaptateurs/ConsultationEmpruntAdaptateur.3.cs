@@ -13,8 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.AdaptateursVisuelsMetiers;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.JournalisationEmprunt;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Exceptions;
-using Lanlavik.Compta.ComptaGenerale.ModeleComptable.ComptabilisationCharges;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;

@@ -14,8 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.ClotureEmprunt;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EcheancierEmprunt;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.GestionEmprunt;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ParametresECO;
-using Lanlavik.Compta.ComptaGenerale.Analytique;
-using Lanlavik.Compta.ComptaGenerale.Analytique.Affectation;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Modules;

@@ -4,7 +4,7 @@ using System;
 using System.Windows;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Lookups;

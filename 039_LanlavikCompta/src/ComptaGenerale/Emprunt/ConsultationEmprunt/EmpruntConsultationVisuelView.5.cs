@@ -4,7 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
 using System.Windows.Media;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Data;

@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Media;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper.ViewModel;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
-using Lanlavik.Compta.ComptaGenerale.Module;
 using Lanlavik.Compta.MoteurComptable.Emprunt;
 using Lanlavik.Data;
 using Lanlavik.Exceptions;

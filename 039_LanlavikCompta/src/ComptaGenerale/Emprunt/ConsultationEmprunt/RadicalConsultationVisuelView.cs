@@ -22,20 +22,12 @@ using Lanlavik.Runtime;
 using Lanlavik.Runtime.Windows;
 using Lanlavik.GD.Applicatif.UIContracts;
 using Lanlavik.Windows.Navigation.Urls;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Entities.Standard;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.Common.Constantes;
-using Lanlavik.Compta.ComptaGenerale.Essentiel.BaseTabVisuel;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.Module;
 using System.Globalization;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
 using Lanlavik.Windows.Data.Totalization;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.Exceptions;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt

@@ -11,7 +11,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ImportEmprunt
 	using Lanlavik.Compta.ComptaGenerale.Common;
 	using Lanlavik.Compta.ComptaGenerale.Common.Imports;
 	using Lanlavik.Compta.ComptaGenerale.Emprunt.ImportEmprunt.EntitiesVisuel;
-	using Lanlavik.Compta.ComptaGenerale.Entities;
 	using Lanlavik.Data;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;

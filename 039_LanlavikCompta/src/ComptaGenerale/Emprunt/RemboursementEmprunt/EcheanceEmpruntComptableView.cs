@@ -1,5 +1,5 @@
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.MoteurComptable.Emprunt;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -1,6 +1,6 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.Visa;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;

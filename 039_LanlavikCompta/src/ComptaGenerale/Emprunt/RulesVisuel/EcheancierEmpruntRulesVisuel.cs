@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Client.Autocomptage;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.EnrichissementAutomatique;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt;

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Windows;
 
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Accesseurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheAnalytique;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules;
@@ -28,9 +27,7 @@ using Lanlavik.Windows.Lookups;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
-using Lanlavik.Compta.ComptaGenerale.RulesPCommun.Utile;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Utile;
-using Lanlavik.Compta.ComptaGenerale.RulesPCommun.Utile.Entities;
 using Lanlavik.ComponentModel;
 using System.Windows.Media;
 

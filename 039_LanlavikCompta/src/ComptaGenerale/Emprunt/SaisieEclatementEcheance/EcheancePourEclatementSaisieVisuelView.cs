@@ -1,7 +1,6 @@
 using System;
 
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEclatementEcheance.EntitiesVisuel;
-using Lanlavik.Compta.ComptaGenerale.SaisieCompta;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

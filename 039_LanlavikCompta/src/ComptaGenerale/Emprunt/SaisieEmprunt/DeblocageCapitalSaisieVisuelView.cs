@@ -4,7 +4,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
     using System.Collections.Generic;
 
     using Lanlavik.ComponentModel;
-    using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+    using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
     using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
     using Lanlavik.Data;

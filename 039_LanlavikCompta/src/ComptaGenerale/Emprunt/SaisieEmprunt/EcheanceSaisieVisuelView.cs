@@ -1,6 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
 {
-    using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+    using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
     using Lanlavik.Compta.ComptaGenerale.Emprunt.Echeancier;
     using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;

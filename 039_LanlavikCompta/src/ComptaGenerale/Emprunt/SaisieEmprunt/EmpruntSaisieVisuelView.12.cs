@@ -4,7 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.Resources;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.Compta.MoteurComptable.Emprunt;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;

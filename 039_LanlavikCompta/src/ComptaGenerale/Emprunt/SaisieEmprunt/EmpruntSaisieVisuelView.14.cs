@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using System.Windows;
 using IWPF = Lanlavik.WPFToolkit;
 using CVSetBases = Lanlavik.Compta.ComptaGenerale.SetsBasesComptable.Compatibilite;
-using Lanlavik.Compta.ComptaGenerale.SetsBasesComptable.Entities;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

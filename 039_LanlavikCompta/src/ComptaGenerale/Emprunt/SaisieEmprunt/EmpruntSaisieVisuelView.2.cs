@@ -1,7 +1,5 @@
-using Lanlavik.Compta.ComptaGenerale.AmortissementFinancier;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.EmprunterSurConsultation;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Visa;
 using Lanlavik.Compta.MoteurComptable.Emprunt;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Common.Rules.Validation;
@@ -28,10 +26,8 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows;
-using Lanlavik.Compta.ComptaGenerale.UI.Emprunt.SaisieEmprunt;
 using Lanlavik.Compta.ComptaGenerale.Common.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Common.Visa;
-using Lanlavik.Compta.ComptaGenerale.UIRules.Emprunt;
 using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using System.Windows.Controls;
@@ -39,7 +35,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
-using Lanlavik.Compta.ComptaGenerale.Visa.VisaModule;
 using Lanlavik.Compta.ComptaGenerale.Common;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt

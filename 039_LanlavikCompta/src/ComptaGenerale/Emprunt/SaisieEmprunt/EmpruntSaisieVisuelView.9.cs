@@ -10,17 +10,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
     using Lanlavik.Compta.ComptaGenerale.Common.Contracts;
     using Lanlavik.Compta.ComptaGenerale.Common.Contracts.Ged;
     using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
-    using Lanlavik.Compta.ComptaGenerale.CompteGeneral.UIEntities;
-    using Lanlavik.Compta.ComptaGenerale.CompteGeneral.UIRules;
-    using Lanlavik.Compta.ComptaGenerale.CompteGeneral.UIRules.ZoomGridViewItemsSources;
     using Lanlavik.Compta.ComptaGenerale.Emprunt;
     using Lanlavik.Compta.ComptaGenerale.Emprunt.Entities;
     using Lanlavik.Compta.ComptaGenerale.Emprunt.EntitiesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
-    using Lanlavik.Compta.ComptaGenerale.UIRules.Menu.TopMenu;
-    using Lanlavik.Compta.ComptaGenerale.UIRules.ZoomGridViewItemsSources;
     using Lanlavik.Compta.Entities.ComptaGenerale;
     using Lanlavik.Compta.MoteurComptable.ComptaGenerale;
     using Lanlavik.Compta.MoteurComptable.Emprunt;

@@ -1,9 +1,7 @@
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
-using Lanlavik.Compta.ComptaGenerale.Modules.Entites;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;

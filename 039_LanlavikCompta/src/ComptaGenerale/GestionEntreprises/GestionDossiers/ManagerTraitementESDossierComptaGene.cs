@@ -28,7 +28,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using System.Collections.Generic;
-using Lanlavik.Compta.ComptaGenerale.Paramcomptas;
 using ContexteTraitementESDossier = Lanlavik.Compta.Common.Administrations.ContexteTraitementESDossier;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;

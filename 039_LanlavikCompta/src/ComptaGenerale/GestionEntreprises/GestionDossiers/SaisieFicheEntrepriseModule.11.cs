@@ -14,10 +14,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
-    using Lanlavik.Compta.ComptaGenerale.Services.EnvoiCourriel;
-    using Lanlavik.Compta.ComptaGenerale.Services.Organisation;
-    using Lanlavik.Compta.ComptaGenerale.Services.Tiers.Dtos;
-    using Lanlavik.Compta.ComptaGenerale.Services.Transferts;
     using Lanlavik.Compta.ComptaGenerale.Transverses.AccesDossier;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
     using Lanlavik.Data;
@@ -52,7 +48,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     using Lanlavik.Progiciel.Windows.Controls;
     using Lanlavik.Reporting.Windows;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Dms;
-    using Lanlavik.Compta.ComptaGenerale.Services.ConnexionPartenaire;
 
     #endregion
 

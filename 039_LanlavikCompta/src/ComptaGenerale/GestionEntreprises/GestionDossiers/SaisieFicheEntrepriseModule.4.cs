@@ -13,7 +13,6 @@ using Lanlavik.Windows.Data.DependencyInjection;
 using Lanlavik.Windows.Advanced.DependencyInjection;
 using Lanlavik.Windows.Advanced.Data;
 using Lanlavik.Windows.Context;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;

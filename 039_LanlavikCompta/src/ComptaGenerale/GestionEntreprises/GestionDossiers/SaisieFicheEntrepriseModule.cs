@@ -17,20 +17,15 @@ using Lanlavik.Administration.CommunicationElectronique.GestionCommunicationElec
 using Microsoft.Win32;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise;
 using Lanlavik.Utils.Rapport.Excel;
-using Lanlavik.Compta.ComptaGenerale.Resources.Unlocalized;
 
 using Lanlavik.Windows.Data.Internal.Builders;
 using Lanlavik.Windows.Navigation;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 using CFGIP.General.Entities;
 using CFGIP.General.Contracts;
 using Lanlavik.Compta.MoteurComptable.Entities;
 using CFGIP.General.UIEntities;
 using CFGIP.General.UI;
-using Lanlavik.Compta.ComptaGenerale.UserControls;
 using CFGIP.General.Rules;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.Compta.Plateforme.Accesseurs;
 
 using EntrepriseUI = Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise.EntrepriseUI;

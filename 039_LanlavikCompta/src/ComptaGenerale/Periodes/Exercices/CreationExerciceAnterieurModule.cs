@@ -5,17 +5,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     using Lanlavik.Compta.Common.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Secteurs.Secteurs;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Secteurs.Services;
-    using Lanlavik.Compta.ComptaGenerale.Libelles;
-    using Lanlavik.Compta.ComptaGenerale.Libelles.Metadata;
-    using Lanlavik.Compta.ComptaGenerale.Libelles.Services;
     using Lanlavik.Compta.ComptaGenerale.Periodes.DocksPeriodes;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.CreationExerciceAnterieur;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Financements;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Interop.Periodes;
     using Lanlavik.Compta.ComptaGenerale.Periodes.RegroupementJournalsFin;
-    using Lanlavik.Compta.ComptaGenerale.TVAs.CommandesTVA;
-    using Lanlavik.Compta.ComptaGenerale.UIControls.Messages;
     using Lanlavik.Compta.Plateforme.Ressources;
     using Lanlavik.Data;
     using Lanlavik.Data.PropertyDescription;

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.Common.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.Libelles.Metadata;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.DeclotureExercice;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Interop;
     using Lanlavik.Compta.Plateforme.Exceptions;

@@ -4,14 +4,12 @@ using System.Text;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views;
 using System.Windows;
 

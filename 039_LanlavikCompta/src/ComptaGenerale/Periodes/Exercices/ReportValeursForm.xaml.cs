@@ -1,7 +1,6 @@
 using Lanlavik.Windows.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
-using Lanlavik.Compta.ComptaGenerale.Extensions;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 {

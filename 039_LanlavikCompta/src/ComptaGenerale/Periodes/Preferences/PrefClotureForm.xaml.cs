@@ -1,7 +1,6 @@
 using System.ComponentModel.Composition;
 using System.Windows;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Compta.ComptaGenerale.Internal;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
-using Lanlavik.Compta.ComptaGenerale.ReferentielGenerique.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.LookupKinds;

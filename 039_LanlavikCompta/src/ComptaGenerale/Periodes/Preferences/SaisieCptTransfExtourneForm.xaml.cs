@@ -3,7 +3,6 @@ using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.Internal;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.SaisieCptTransfExtourne;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Rights;

@@ -4,9 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeurV2.Presenters;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Resources.Standards;
-using Lanlavik.Compta.ComptaGenerale.PreferencesPostEcriture.Presenters;
-using Lanlavik.Compta.ComptaGenerale.PreferenceTreso.Presenters;
-using Lanlavik.Compta.ComptaGenerale.PreferenceVentilation.Presenters;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Rights;

@@ -1,17 +1,11 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Client;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using CFGIPComposant = Lanlavik.CFGIP.General.Client.Commun.Composants;
 using CFGIPFermeture = Lanlavik.CFGIP.General.UIContracts.Fermeture;
-using Lanlavik.Compta.ComptaGenerale.Rules.TraitementEcrituresRecurrentes;
 using System.Data.Common;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.CFGIP.General.UI.Commun;
 using Lanlavik.CFGIP.General.UIContracts.Commun;
 using Lanlavik.CFGIP.General.HabilitationClient;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.Framework.Common.Errors;
 using Lanlavik.MWC.MainMenuBuilder;
 using Lanlavik.MWC.MainMenuBuilder.MainMenuConfig;

@@ -1,14 +1,6 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Contracts.ParametresGestion;
-using Lanlavik.Compta.ComptaGenerale.Parametres;
-using Lanlavik.Compta.ComptaGenerale.Parametres.ConfigurationUtilisateur;
-using Lanlavik.Compta.ComptaGenerale.Parametres.TypesEcrituresPredefinies;
-using Lanlavik.Compta.ComptaGenerale.Plan.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ProfilsApplication;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.ServiceModel.Tarification;
 using Lanlavik.CFGIP.General.Rules;
 using Lanlavik.CFGIP.General.Rules.Stockage;
 using Lanlavik.ComponentModel;

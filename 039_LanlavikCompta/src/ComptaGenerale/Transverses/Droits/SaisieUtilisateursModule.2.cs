@@ -11,7 +11,6 @@ using Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip;
 using Lanlavik.CFGIP.General.UIEntities;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.Resources;

@@ -1,13 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.TypedMetaData;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.TypedMetaData;
-using Lanlavik.Compta.ComptaGenerale.Rules;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Reporting.Windows;
 using Lanlavik.Compta.Accessor;

@@ -12,8 +12,6 @@ using CO.Res.Unlocalized;
 using System.Windows.Forms;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Accessor;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.Client;
 using Lanlavik.CFGIP.General.Client;
 using Lanlavik.Progiciel.Windows;

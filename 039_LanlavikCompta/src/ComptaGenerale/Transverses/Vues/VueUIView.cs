@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.Windows.Media;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Contracts.CompositeServices;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.DataProvider;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.UIRules;
 using Lanlavik.Data;

@@ -1,5 +1,4 @@
 using System.Data;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Windows.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ConsultationLibelleIncorrectComptePC

@@ -23,7 +23,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.Compta.ComptaGenerale.Rules.ComptaGenerale.Utilities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.FusionCompteBancaire
 {

@@ -1,6 +1,5 @@
 using System.Windows;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.UI.Properties;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.ParametrageMesBanques.ParametrageMesBanquesUI;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Data;

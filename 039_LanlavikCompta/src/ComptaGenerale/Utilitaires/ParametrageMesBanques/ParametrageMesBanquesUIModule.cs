@@ -3,7 +3,6 @@ using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.ParametrageMesBanques.ParametrageMesBanquesUI;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.UI.Properties;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

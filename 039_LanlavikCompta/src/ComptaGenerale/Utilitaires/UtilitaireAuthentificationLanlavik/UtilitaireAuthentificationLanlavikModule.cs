@@ -2,7 +2,6 @@ using System;
 using System.Text.Json;
 using GI.ExternalEntities;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.UI.Properties;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.UtilitaireAuthentificationLanlavik.UtilitaireAuthentificationLanlavikUI;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;

@@ -12,12 +12,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
-    using Lanlavik.Compta.ComptaGenerale.UI.Controls;
-    using Lanlavik.Compta.ComptaGenerale.UI.Help;
-    using Lanlavik.Compta.ComptaGenerale.UI.Resources.Structure;
-    using Lanlavik.Compta.ComptaGenerale.UIContracts;
-    using Lanlavik.Compta.ComptaGenerale.Windows;
-    using Lanlavik.Compta.ComptaGenerale.Windows.PrefFactories;
     using Lanlavik.Compta.WindowsHelper;
     using Lanlavik.Compta.WindowsHelper.Base;
     using Lanlavik.Data;

@@ -10,7 +10,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
     using Lanlavik.Compta.ComptaGenerale.Echanges;
     using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesIpa;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Repertoires;
-    using Lanlavik.Compta.ComptaGenerale.Resources;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres;
     using Lanlavik.CFGIP.Common;
     using Lanlavik.ComponentModel;

@@ -6,7 +6,6 @@ using srvSystem = Lanlavik.ServiceModel.Runtime.Proxies;
 using SM_Data = Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.Compta.ComptaGenerale.Accesseurs.BlocNote;
 using Lanlavik.Data;
 using System.Collections.Generic;
 using Lanlavik.Plateforme.Dossiers;

@@ -5,7 +5,6 @@ using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs
 {

@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     using Lanlavik.Data;
     using GI.ExternalEntities;
     using Lanlavik.Compta.ComptaGenerale;
-    using Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
     using Lanlavik.CO.Common.Entities;
 

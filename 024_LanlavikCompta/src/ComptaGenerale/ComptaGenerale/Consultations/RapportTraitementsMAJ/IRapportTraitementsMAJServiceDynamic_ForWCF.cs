@@ -1,12 +1,10 @@
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportTraitementsMAJ;
-using Lanlavik.Compta.ComptaGenerale.Mappers;
 using System.Collections.Generic;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitementsMAJ {
     using System;
     using System.ServiceModel;
     using Lanlavik.Compta.Common.LibrairiesTechniques.RapportTraitementsMAJ;
-    using Lanlavik.Compta.ComptaGenerale.Mappers;
     using Lanlavik.Data;
 
     [ServiceContract(Name = "IRapportTraitementsMAJService")]

@@ -13,7 +13,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.Entities;
 using System.Collections.Generic;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDeBord
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Plateforme.Accesseurs.Entities;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.Progiciel.Data.Utils;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables;
-using Lanlavik.Compta.ComptaGenerale.Entities.Common.Dossier;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif;
 

@@ -5,7 +5,6 @@ using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 

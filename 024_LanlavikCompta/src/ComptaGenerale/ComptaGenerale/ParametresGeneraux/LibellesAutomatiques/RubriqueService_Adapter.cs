@@ -5,7 +5,6 @@ using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.Common.Entities;
 using System.Collections.Generic;
 

@@ -4,7 +4,6 @@ using System.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using IModeReglementService = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements.IModeReglementService;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements
 {

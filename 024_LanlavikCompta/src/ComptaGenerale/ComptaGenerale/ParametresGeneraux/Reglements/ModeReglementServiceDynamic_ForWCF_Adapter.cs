@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.Compta.ComptaGenerale.Accesseurs;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements
 {

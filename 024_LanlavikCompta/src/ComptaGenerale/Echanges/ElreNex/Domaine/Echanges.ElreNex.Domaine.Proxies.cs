@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Compta.ComptaGenerale.Infos;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine

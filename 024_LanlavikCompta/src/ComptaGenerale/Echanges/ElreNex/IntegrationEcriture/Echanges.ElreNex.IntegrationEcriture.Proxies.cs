@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Infos;
 
 
 using Lanlavik.Progiciel.Data.Domain;

@@ -4,7 +4,6 @@ using System;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Configuration;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.Data;
 
 #endregion

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Configuration;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers;
 using Lanlavik.Data;
 

@@ -7,8 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 	using Lanlavik.Data;
 	using Lanlavik.Compta.ComptaGenerale.Preferences;
-	using Lanlavik.Compta.ComptaGenerale.Contracts;
-	using Lanlavik.Compta.ComptaGenerale.Entities;
 	using Lanlavik.ServiceModel.Runtime.Proxies;
 
 	#endregion

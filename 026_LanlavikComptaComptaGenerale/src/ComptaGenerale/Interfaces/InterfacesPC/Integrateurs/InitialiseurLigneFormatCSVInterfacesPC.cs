@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.Constantes;
-using Lanlavik.Compta.ComptaGenerale.Comptes.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.Integrateurs
 {

@@ -1,9 +1,4 @@
-using Lanlavik.Compta.ComptaGenerale.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Exploitation;
-using Lanlavik.Compta.ComptaGenerale.References;
-using Lanlavik.Compta.ComptaGenerale.References.References;
-using Lanlavik.Compta.ComptaGenerale.Res.Unlocalized;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
 using Lanlavik.Persistence.GOL;

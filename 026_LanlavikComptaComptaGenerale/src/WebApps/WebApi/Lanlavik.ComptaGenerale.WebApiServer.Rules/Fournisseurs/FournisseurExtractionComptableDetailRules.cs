@@ -1,8 +1,6 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.ComptaGenerale.ComptaAnalytiques.DataAccess;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Soldes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.DataAccess;
 using Lanlavik.ComptaGenerale.Rules.ComptaGenerale;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.MotDePasse.ChangementMotDePasse;
-using Lanlavik.Compta.ComptaGenerale.Securite;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Rights;
 

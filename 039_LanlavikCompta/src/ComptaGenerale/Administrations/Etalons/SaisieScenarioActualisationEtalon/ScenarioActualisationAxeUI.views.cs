@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
 
 using CFGIP.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Listes;
-using Lanlavik.Compta.ComptaGenerale.Utils.Analytiques.CodeGeneration;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

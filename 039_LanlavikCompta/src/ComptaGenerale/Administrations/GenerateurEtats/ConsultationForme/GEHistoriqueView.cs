@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
     using Lanlavik.CFGIP.Formation.Diagnostics;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ResX;
-    using Lanlavik.Compta.ComptaGenerale.UIContracts;
     using Lanlavik.CompteDuree.OutilsTemp;
     using Lanlavik.ExperienceUI.Services;
     using Lanlavik.MWC.Client.Controls;

@@ -1,5 +1,4 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion {
-    using Lanlavik.Compta.ComptaGenerale.Core;
     using Lanlavik.Compta.ComptaGenerale.Editions;
     using Lanlavik.Windows.Data.PropertyDescription;
     

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;

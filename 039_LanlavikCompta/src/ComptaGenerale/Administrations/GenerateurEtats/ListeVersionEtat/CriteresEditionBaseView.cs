@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ListeVersionEtat;
 
 

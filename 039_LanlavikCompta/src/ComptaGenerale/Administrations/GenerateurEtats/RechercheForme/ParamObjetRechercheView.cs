@@ -15,7 +15,6 @@ using Lanlavik.Framework.Front.Common;
 using Lanlavik.Tasks.Foundation;
 using Lanlavik.Tasks.Foundation.Controls;
 using Lanlavik.Framework.Front.Common;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.RechercheForme 
 {

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationProgT
 	using System.Collections.Generic;
 	using System.Collections;
 	using Lanlavik.Compta.CO.Rules;
-	using Lanlavik.Compta.ComptaGenerale.Accesseurs;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptabilisations;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ConnecteurERP;
@@ -22,7 +21,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationProgT
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Stocks;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TransmissionEntreCabinets;
-	using Lanlavik.Compta.ComptaGenerale.UI;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
 	

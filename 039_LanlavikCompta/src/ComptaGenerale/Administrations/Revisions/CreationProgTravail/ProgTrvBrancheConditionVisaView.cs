@@ -4,7 +4,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationProgTravail
 {

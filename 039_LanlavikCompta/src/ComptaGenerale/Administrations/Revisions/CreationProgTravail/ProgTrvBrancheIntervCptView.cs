@@ -3,7 +3,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationProgTravail
 {

@@ -18,10 +18,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
     using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.RestaurationParametrage;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules;
-    using Lanlavik.Compta.ComptaGenerale.DataProviders;
-    using Lanlavik.Compta.ComptaGenerale.Entities;
-    using Lanlavik.Compta.ComptaGenerale.Entities.Administration;
-    using Lanlavik.Compta.ComptaGenerale.Rules;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.Transverse.Common;
     using Lanlavik.Compta.Transverse.Common.Gl;

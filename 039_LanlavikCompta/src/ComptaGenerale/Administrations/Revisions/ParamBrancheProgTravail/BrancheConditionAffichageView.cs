@@ -14,7 +14,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
 	using Lanlavik.CFGIP.General.Common.UIEntities.DomainClasses;
 	using Lanlavik.CFGIP.General.Common.UIProviders;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Referentiels;
-	using Lanlavik.Compta.ComptaGenerale.UIRules.Provider;
 	using Lanlavik.Data;
 	using Lanlavik.Data.AdvancedFilter;
 	using Lanlavik.Data.Attributes;

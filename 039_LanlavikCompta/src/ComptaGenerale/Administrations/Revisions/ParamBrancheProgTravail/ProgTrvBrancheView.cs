@@ -10,7 +10,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
     using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules;
-    using Lanlavik.Compta.ComptaGenerale.Client;
     using Lanlavik.Data;
     using Lanlavik.Rights;
     using Lanlavik.Windows.Data;

@@ -17,7 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TaskOrOneWayProcess;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Contracts;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.TransfertFactures;
-using Lanlavik.Compta.ComptaGenerale.Application;
     #endregion
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches.SaisieTachePlanifiee

@@ -1,8 +1,6 @@
 using System.Windows;
 using Lanlavik.Windows.XAML;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.Client.Contracts;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches.UIControls
 {

@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Cal
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Data;
 using Lanlavik.Data.Aggregations;
 using Lanlavik.Windows.Data;

@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Lis
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Plan;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Rules;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.Rules;
 using Lanlavik.Data;

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.Rules;
 using Lanlavik.Compta.ComptaGenerale.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Windows.Data.Internal;

@@ -13,7 +13,6 @@ using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Lookups.LookupKinds;
 using System.Windows.Forms;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Rules.Historique;
 using Lanlavik.Compta.ComptaGenerale.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Context.Entrees;
 using Lanlavik.Windows.Data.Internal;

@@ -1,8 +1,7 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Data;
 using Lanlavik.Data.Description;
 using Lanlavik.Framework.Resource;

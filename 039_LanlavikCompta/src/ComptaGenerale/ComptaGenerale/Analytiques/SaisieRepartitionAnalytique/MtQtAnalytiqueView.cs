@@ -1,4 +1,4 @@
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Data;
 using Lanlavik.Data.Description;
 using Lanlavik.Framework.Resource;

@@ -5,9 +5,6 @@ using CFGIP.Common.UI.SearchableDataGrid;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Commun.Controles.ComptesStandard;
-using Lanlavik.Compta.ComptaGenerale.Commun.ModelesComptables;
-using Lanlavik.Compta.ComptaGenerale.Commun.Utilitaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Calculs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Enumerations;
@@ -26,7 +23,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Evenemen
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Plateforme;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data.Internal;

@@ -20,24 +20,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Consu
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalanceVariations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.JournauxMemento;
-using Lanlavik.Compta.ComptaGenerale.Comptabilises;
-using Lanlavik.Compta.ComptaGenerale.Comptabilises.Commun;
-using Lanlavik.Compta.ComptaGenerale.Comptabilises.Corbeille;
-using Lanlavik.Compta.ComptaGenerale.Comptabilises.Exercices.ClotureProvisoire;
-using Lanlavik.Compta.ComptaGenerale.Comptabilises.Immobilisations;
-using Lanlavik.Compta.ComptaGenerale.Comptabilises.Localisation;
-using Lanlavik.Compta.ComptaGenerale.Comptabilises.Periodicites;
-using Lanlavik.Compta.ComptaGenerale.Comptabilises.PlanAnalytique;
-using Lanlavik.Compta.ComptaGenerale.Comptabilises.Releves;
-using Lanlavik.Compta.ComptaGenerale.Comptabilises.Recherche;
-using Lanlavik.Compta.ComptaGenerale.Comptabilises.Sauvegardes;
-using Lanlavik.Compta.ComptaGenerale.Comptabilises.TableauAmortissement;
-using Lanlavik.Compta.ComptaGenerale.EditionsEtats;
-using Lanlavik.Compta.ComptaGenerale.EditionsEtats.Entities;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
-using Lanlavik.Compta.ComptaGenerale.Requetes;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Entites;
 using Lanlavik.Data.FormatState;
@@ -54,9 +38,7 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.CFGIP.General.UIEntities.NotificationsModales;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.RapprochementDeBalances;
 using Lanlavik.Compta.Plateforme.Accesseurs;
-using Lanlavik.Compta.ComptaGenerale.Comptabilises.Periodicites.Transferts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Transverses;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 using System.Windows.Interop;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances

@@ -2,8 +2,6 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Accessors;

@@ -6,7 +6,7 @@ using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;

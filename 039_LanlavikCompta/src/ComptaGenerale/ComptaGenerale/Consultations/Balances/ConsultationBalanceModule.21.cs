@@ -14,8 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.Consultations.Balances;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.Consultations.Balances.ConsultationBalance;
 using Lanlavik.Data;
 using System.Collections.Generic;
 using System.Linq;

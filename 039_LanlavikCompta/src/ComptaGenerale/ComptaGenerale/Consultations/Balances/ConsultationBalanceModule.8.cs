@@ -36,8 +36,6 @@ using Lanlavik.CO.UIEntities;
 using IPAIACCOM;
 using IWTrans.Trans;
 using Lanlavik.WPF.Form.Intl;
-using Lanlavik.Compta.ComptaGenerale.CommandLines.Commands;
-using Lanlavik.Compta.ComptaGenerale.Communication.Cessions.Compte;
 using IWCL;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Registres;

@@ -32,8 +32,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Helpers;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Stocks;
-using Lanlavik.Compta.ComptaGenerale.Gestion.Dossiers.DataProvider;
-using Lanlavik.Compta.ComptaGenerale.Plan.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Consultations.GLs;
 
 

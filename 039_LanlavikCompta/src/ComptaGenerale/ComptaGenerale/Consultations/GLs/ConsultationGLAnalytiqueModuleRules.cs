@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGL;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGL.Enumeration;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
-using Lanlavik.Compta.ComptaGenerale.PlateformeInterfaces;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrages.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes.Views;

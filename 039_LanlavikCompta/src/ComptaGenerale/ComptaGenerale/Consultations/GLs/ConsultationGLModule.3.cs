@@ -35,14 +35,11 @@ using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Rights;
 using System.Collections.Generic;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Consultations.UIContracts.ConsultationGLs;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Logs;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.ComptaGenerale.Consultations.GLs;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.FilterPersistence;
-using Lanlavik.Compta.ComptaGenerale.Localisations;
 using Lanlavik.Compta.Accesseurs;
 using Lanlavik.Compta.ComptaGenerale.Administrations.NotificationsFlux;
 using Lanlavik.Compta.UIRules;
@@ -50,7 +47,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Common.Tools;
 using Lanlavik.Compta.ComptaGenerale.Common.Vues;
-using Lanlavik.Compta.ComptaGenerale.Paie;
 using Lanlavik.Compta.Client.ProxyFactories;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresDossier.Acces;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresDossier.Acces.UIRules;
@@ -74,13 +70,11 @@ using Lanlavik.Data.FormatState;
 using Lanlavik.Reporting.Rendering.ReportDefinition;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Codes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Codes.DataProviders;
-using Lanlavik.Compta.ComptaGenerale.Reglements;
 using Lanlavik.Compta.ComptaGenerale.Common.QueryFilters.FiltresErreur;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Verifications.Erreurs;
 using Lanlavik.Compta.OperationsDiverses;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresDossier.ModeleGestionEchanges;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresDossier.ModeleGestionEchanges.UIRules;
-using Lanlavik.Compta.ComptaGenerale.TransfertEmailUtilisateurs;
 
 #endregion Using Directives
 

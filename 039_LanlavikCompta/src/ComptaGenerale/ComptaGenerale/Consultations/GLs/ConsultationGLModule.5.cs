@@ -31,15 +31,12 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Transverses.GestionRaccourci
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Exports.Encours.Internal;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Exports;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.CompteursRemoting;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Configurations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Configurations.Identifiants;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.DynamicPropertiesDescriptionSource.IW.Defaults;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.IW.Internal;
-using Lanlavik.Compta.ComptaGenerale.ModeleCompteurs;
-using Lanlavik.Compta.ComptaGenerale.Paiements.Comptabilisations;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.UI.ClientProxies;

@@ -14,7 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Plateforme.CoEntities.Compta;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;

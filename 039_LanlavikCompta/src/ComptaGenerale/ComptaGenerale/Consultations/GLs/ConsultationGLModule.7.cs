@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
     using System.Linq;
     using Data;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.ComptaGenerale.Client.Consultations.Accesseurs;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes.UIRules;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Internal.GLs;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
 using Lanlavik;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.UIControls;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;

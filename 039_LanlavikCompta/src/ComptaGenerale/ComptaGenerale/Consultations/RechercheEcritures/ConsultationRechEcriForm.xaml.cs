@@ -6,8 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Restaurations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Types;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Gestionnaires.DAO;
-using Lanlavik.Compta.ComptaGenerale.Gestionnaires.DAO.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Parametres;
 using Lanlavik.Compta.Common;

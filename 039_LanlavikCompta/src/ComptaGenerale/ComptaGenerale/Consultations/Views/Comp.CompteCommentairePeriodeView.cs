@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 

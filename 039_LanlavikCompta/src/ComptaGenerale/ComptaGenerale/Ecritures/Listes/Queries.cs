@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.Library.Commun;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
 using Lanlavik.Data.Internal;

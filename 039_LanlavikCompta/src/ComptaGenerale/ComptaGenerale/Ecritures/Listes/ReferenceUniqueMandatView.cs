@@ -1,6 +1,5 @@
 using System;
 using System.CodeDom.Compiler;
-using Lanlavik.Compta.ComptaGenerale.BaseDonneesComptaGenerale.Tiers;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes

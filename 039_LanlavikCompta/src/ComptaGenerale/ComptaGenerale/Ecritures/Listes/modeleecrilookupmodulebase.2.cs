@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele;
-using Lanlavik.Compta.ComptaGenerale.Main;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Listes;
 using Lanlavik.Complements;
 using Lanlavik.Data;

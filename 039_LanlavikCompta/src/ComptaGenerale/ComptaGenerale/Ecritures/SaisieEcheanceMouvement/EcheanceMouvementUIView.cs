@@ -3,19 +3,12 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.PropertyRules;
 
-using Lanlavik.Compta.ComptaGenerale.Client.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.Client;
-using Lanlavik.Compta.ComptaGenerale.Client.Referentiels;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.Entities.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.Entities.Referentiels;
 using System.Windows.Controls;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Referentiels.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper.Control;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using System.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcheanceMouvement

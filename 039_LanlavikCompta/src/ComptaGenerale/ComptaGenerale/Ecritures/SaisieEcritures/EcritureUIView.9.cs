@@ -1,14 +1,7 @@
 using Lanlavik;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Ecritures.Views;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Mouvements.DonneesInterdependantes;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Mouvements.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
@@ -20,7 +13,6 @@ using Lanlavik.Windows;
 using System.Windows;
 using System.Windows.Media;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules.Stategies;
-using Lanlavik.Compta.ComptaGenerale.Contracts.QualifCollaboratif.Views;
 using System.Windows.Threading;
 using Lanlavik.Compta.EntityBase;
 // Patch SALSA : 19153

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Tableaux;
-using Lanlavik.Compta.ComptaGenerale.Ecritures.SaisieEcritures.SSM;
 using System;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures {

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using Lanlavik.Compta.ComptaGenerale.Entities.Audit;
-using Lanlavik.Compta.ComptaGenerale.Entities.Audit.Helper;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.Windows.UI.Interop;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepartition

@@ -8,8 +8,6 @@ using Lanlavik.Compta.Common.Strategies;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.BonsAPayers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
-using Lanlavik.Compta.ComptaGenerale.Comptes;
-using Lanlavik.Compta.ComptaGenerale.Comptes.Compte;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
@@ -32,13 +30,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.E
 using CFGIP.General.Entities;
 using CFGIP.General.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Copies.Duplications.DuplicationEcritures.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Copies.Duplications.Exercices.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Comptes.Compte.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Services.SaisieAssistee;
-using Lanlavik.Compta.ComptaGenerale.Infrastructures;
-using Lanlavik.Compta.ComptaGenerale.ContratsEmpruntUIRules;
-using Lanlavik.Compta.ComptaGenerale.ScenariosArrondis.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.VariablesLibelle.Enumerations;
 using Lanlavik.Compta.ComptaGeneraleEntities;
 

@@ -10,7 +10,6 @@ using Lanlavik.Progiciel.Data.Licence;
 
 using Lanlavik.Compta.Common.Strategies;
 
-using Lanlavik.Compta.ComptaGenerale.UIEntities.Associations.Client;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Lanlavik.Compta.Common.Strategies;
 
-using Lanlavik.Compta.ComptaGenerale.UIEntities.Associations.Client;
 using Lanlavik.Common.UI.Themes;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;

@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.Groupages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common.Entities;
-using Lanlavik.Compta.ComptaGenerale.TVA.UIEntities;
 using Lanlavik.Data;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;

@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.Services;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows;

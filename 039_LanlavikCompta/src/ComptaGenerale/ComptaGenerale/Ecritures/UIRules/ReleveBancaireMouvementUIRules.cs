@@ -4,16 +4,12 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
 
 using Lanlavik.Windows;
 using Lanlavik.Common.Service;
 using Lanlavik.Common.Type;
 using Lanlavik.Errors;
 using Lanlavik.Windows.PF;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Data;
 using Lanlavik.Reporting.Windows.Common;
 using Lanlavik.Reporting.Windows;

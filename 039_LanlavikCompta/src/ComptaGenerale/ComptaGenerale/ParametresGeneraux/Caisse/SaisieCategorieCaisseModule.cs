@@ -14,7 +14,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
   using Lanlavik.Windows.Data.PropertyDescription;
   using Lanlavik.ServiceModel;
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.Enumerations;
-  using Lanlavik.Compta.ComptaGenerale.Javelisation.Enumerations;
 
   /// <summary>
   /// Module de l'ecran de saisie des categorie caisse

@@ -16,7 +16,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.ServiceModel;
 using Lanlavik.Rights;
-using Lanlavik.Compta.ComptaGenerale.Javelisation.Enumerations;
 
 
 

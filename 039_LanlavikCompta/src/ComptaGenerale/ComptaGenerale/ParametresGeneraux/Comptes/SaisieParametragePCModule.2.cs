@@ -19,18 +19,13 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Service;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Releves;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Etalon;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favoris;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favoris.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Immobilisations.Services;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Comptable.Liasses;
-using Lanlavik.Compta.ComptaGenerale.Services.ParametresGeneraux;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 
 using Lanlavik.ComponentModel;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.DecompositionScindabilite;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes
 {

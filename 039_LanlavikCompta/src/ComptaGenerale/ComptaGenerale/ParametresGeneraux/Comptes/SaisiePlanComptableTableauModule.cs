@@ -28,7 +28,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.V
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.TableauxAssocies;
-using Lanlavik.Compta.ComptaGenerale.TableauxAssocies.Droits;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categories.Listes;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
@@ -44,7 +43,6 @@ using Lanlavik.Data.FormatState;
 using Lanlavik.ComponentModel.Settings;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Controles;
 using Lanlavik.Windows.Data.PropertyDescription.Input;
-using Lanlavik.Compta.ComptaGenerale.TableauxAssocies.Views;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes
 {

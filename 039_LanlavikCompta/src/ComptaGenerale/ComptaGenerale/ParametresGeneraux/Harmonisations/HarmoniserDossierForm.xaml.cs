@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;

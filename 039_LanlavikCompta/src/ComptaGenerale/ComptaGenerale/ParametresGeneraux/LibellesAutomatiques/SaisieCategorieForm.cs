@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageCategorie;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIEntities.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Contracts.ParametresGeneraux;
 using Lanlavik.Compta.Plugins.CO.ComptaGenerale.Saisies;
 using Lanlavik.CSLA;
 using Lanlavik.Data;

@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favoris.E
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageCategorie;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
-using Lanlavik.Compta.ComptaGenerale.Contracts.ParametresGeneraux;
 using Lanlavik.Data;
 using Lanlavik.Data.Metadata;
 using Lanlavik.Data.PropertyDescription;

@@ -4,9 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Rubriques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Services.ControlesSaisie;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Services.DTO;
-using Lanlavik.Compta.ComptaGenerale.Plugins.EntryPoints;
-using Lanlavik.Compta.ComptaGenerale.Plugins.EntryPoints.LibellesAutomatiques;
-using Lanlavik.Compta.ComptaGenerale.Rules.ParametresGeneraux;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Service.Windows.Common.Plugins.EntryPoints;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Data;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Rubriques;
 using Lanlavik.Compta.ComptaGenerale.Preferences.RubriquesConstructArbres;

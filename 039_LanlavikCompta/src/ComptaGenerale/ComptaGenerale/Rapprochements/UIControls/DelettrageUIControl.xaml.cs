@@ -4,12 +4,8 @@ using System.Windows.Media.Animation;
 using Lanlavik.Framework.Prototype.Webservice.ExternalComponentsProxies;
 using Lanlavik.Framework.Prototype.Webservice.ExternalContracts;
 using Lanlavik.Windows;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.Rules;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Compta.Plateforme.Accesseurs.Accesseur;
-using Lanlavik.Compta.ComptaGenerale.Client;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIControls
 {
     /// <summary>

@@ -1,14 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Framework.Prototype.Webservice.ExternalComponentsProxies;
 using Lanlavik.Framework.Prototype.Webservice.ExternalContracts;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Compta.Plateforme.Accesseurs.Accesseur;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.Client;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIControls
 {

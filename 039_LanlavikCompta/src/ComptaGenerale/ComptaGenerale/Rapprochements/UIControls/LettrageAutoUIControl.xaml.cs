@@ -6,10 +6,6 @@ using Lanlavik.Framework.Prototype.Webservice.ExternalContracts;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Compta.Plateforme.Accesseurs.Accesseur;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.Client;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIControls
 {

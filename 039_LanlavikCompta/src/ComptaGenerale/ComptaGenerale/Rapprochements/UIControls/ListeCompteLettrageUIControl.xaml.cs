@@ -3,12 +3,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media.Animation;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.ExportUtils;
 using Lanlavik.Compta.Plateforme.Accesseurs.Accesseur;
-using Lanlavik.Compta.ComptaGenerale.Client;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIControls
 {

@@ -1,7 +1,6 @@
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages.ConsultationRapprochement;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using System;
 using System.Collections.Generic;
 using System.Linq;

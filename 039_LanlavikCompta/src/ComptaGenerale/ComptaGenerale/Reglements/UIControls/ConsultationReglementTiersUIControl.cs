@@ -18,12 +18,6 @@ using CFGIP.General.Entities;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Framework;
 using Lanlavik.WPFToolkit;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Client.Properties;
 using Lanlavik.WPFVisifire.Charts;
 using Lanlavik.Compta.MoteurComptable.Entities;
 using Lanlavik.Compta.MoteurComptable.Contracts;
@@ -32,8 +26,6 @@ using Lanlavik.Windows.Prototype;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Plateforme.Accesseurs;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIControls
 {

@@ -4,9 +4,6 @@ using Lanlavik.Windows.Controls;
 using System.Windows.Controls.DataVisualization.Charting;
 using Lanlavik.Windows;
 using Lanlavik.Framework.Client;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.Client;
-using Lanlavik.Compta.ComptaGenerale.UIRules.UIControls;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIControls
 {

@@ -1,22 +1,14 @@
 using System.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using gio = GI.Common.Entities.Common;
 using CFGIP.Entities;
 using GI.Entities.Common;
 using Lanlavik.WPFToolkit;
 using System.Windows.Controls;
 using Lanlavik.Framework;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Framework;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Resources;
-using Lanlavik.Compta.ComptaGenerale.UIBusiness;
 using CFGIP.Services.Contracts.Entities;
 using System.Windows.Forms;
 using System.Windows.Media.Effects;
@@ -35,7 +27,6 @@ using GD.Application.RemotingContracts;
 using Lanlavik.Data.Common;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Framework;
-using Lanlavik.Compta.ComptaGenerale.Client.Properties;
 using Lanlavik.WPFVisifire.Charts;
 using Lanlavik.Compta.MoteurComptable.Entities;
 using Lanlavik.Compta.MoteurComptable.Contracts;
@@ -43,7 +34,6 @@ using CO.Res.Unlocalized;
 using Lanlavik.Windows.Prototype;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Plateforme.Accesseurs;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIControls
 {

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationAi
     using System.CodeDom.Compiler;
     using System.Windows;
     using Lanlavik.CFGIP.General.UIEntities;
-    using Lanlavik.Compta.ComptaGenerale.UIEntities;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data.Binding;
     using Lanlavik.Windows.Data.PropertyDescription;
@@ -271,7 +270,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionQuestio
     using System.Windows;
     using Lanlavik.CFGIP.General.UIEntities;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
-    using Lanlavik.Compta.ComptaGenerale.UIEntities;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data.Binding;
     using Lanlavik.Windows.Data.PropertyDescription;

@@ -5,15 +5,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 	using System.Windows;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Entities;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Entities.ObjetAssocie;
-	using Lanlavik.Compta.ComptaGenerale.Revisions.Entities.ObjetAssocie;
-	using Lanlavik.Compta.ComptaGenerale.Revisions.Rules;
 	using Lanlavik.Plateforme.Common.UI;
 	using Lanlavik.Plateforme.Common.UI.Services;
 	using Lanlavik.Shared.Windows.Command;
-	using Lanlavik.Compta.ComptaGenerale.Application.Entities;
-	using Lanlavik.Compta.ComptaGenerale.Application.Entities.ObjetAssocie;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-	using Lanlavik.Compta.ComptaGenerale.Revisions.Enumerations;
 	using Lanlavik.Windows.Data.PropertyDescription;
 
 	public class ProgTrvPerioBrancheView : Lanlavik.Windows.Data.EntityViewBase<ProgTrvPerioBranche>

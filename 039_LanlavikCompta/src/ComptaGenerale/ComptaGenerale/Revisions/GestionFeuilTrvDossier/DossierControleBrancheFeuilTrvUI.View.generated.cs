@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.Editions.Views.Extensions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Views.Extensions;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionFeuilTrvDossier;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionFeuilTrvDossier {

@@ -15,8 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Services;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Rules.ComptaGenerale.Revisions.FichierEditionControlesCoherences;
-using Lanlavik.Compta.ComptaGenerale.Rules.ComptaGenerale.Revisions.Rules;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

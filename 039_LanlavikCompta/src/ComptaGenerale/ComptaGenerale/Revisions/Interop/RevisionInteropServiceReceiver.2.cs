@@ -42,9 +42,6 @@
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 	using Lanlavik.Compta.ComptaGenerale.Periodes;
 	using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-	using Lanlavik.Compta.ComptaGenerale.Plateforme;
-	using Lanlavik.Compta.ComptaGenerale.ServicesMetier;
-	using Lanlavik.Compta.ComptaGenerale.ServicesMetier.Interop;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TransformationEcriture;
 	using Lanlavik.ComponentModel;
 	using Lanlavik.Data;

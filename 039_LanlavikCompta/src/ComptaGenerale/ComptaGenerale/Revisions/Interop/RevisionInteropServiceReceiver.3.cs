@@ -23,7 +23,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Enume
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
-using Lanlavik.Compta.ComptaGenerale.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 {

@@ -17,7 +17,6 @@ using Lanlavik.CFGIP.General.Parametres.Organisations;
 using Lanlavik.CFGIP.General.Parametres.Plans;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Echeanciers;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Imputation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.InstrumentsReglement;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ModeleEcriture;

@@ -1,13 +1,9 @@
 using System.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.CFG.UI.CategoriesActivites;
-using Lanlavik.Compta.ComptaGenerale.CFG.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.DeclarationDroitsEtTaxes.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Journaux.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views;
-using Lanlavik.Compta.ComptaGenerale.CoreWpf.Properties;
-using Lanlavik.Compta.ComptaGenerale.Rules;
 using Lanlavik.Compta.Generalise.UI;
 using Lanlavik.Windows.Data.Validation;
 

@@ -1,5 +1,4 @@
 using System.CodeDom.Compiler;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA

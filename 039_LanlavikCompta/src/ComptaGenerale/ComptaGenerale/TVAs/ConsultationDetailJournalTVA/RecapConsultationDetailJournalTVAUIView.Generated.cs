@@ -1,6 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationDetailJournalTVA {
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+    using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using System;

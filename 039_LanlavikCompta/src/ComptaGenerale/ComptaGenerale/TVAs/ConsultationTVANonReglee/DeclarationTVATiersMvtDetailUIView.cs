@@ -3,7 +3,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
-    using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+    using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
     using Lanlavik.Data;
     using Lanlavik.Rights;
     using Lanlavik.Windows;

@@ -12,8 +12,6 @@ using Lanlavik.CFGIP.General.UIEntities.PlanComptable;
 using Lanlavik.CFGIP.General.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Resources;
-using Lanlavik.Compta.ComptaGenerale.TVAs;
 using Lanlavik.Plateforme.Accesseurs;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

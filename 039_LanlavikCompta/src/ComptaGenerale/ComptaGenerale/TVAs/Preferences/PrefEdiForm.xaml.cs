@@ -1,5 +1,4 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
-	using Lanlavik.Compta.ComptaGenerale.CompteEmetteurs.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.Preferences;
 	using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 	using Lanlavik.Windows.Data;

@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 	using System.Windows.Forms;
 
 	using Lanlavik.Compta.ComptaGenerale.Common.Lookups;
-	using Lanlavik.Compta.ComptaGenerale.CompteEmetteurs.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.Preferences;

@@ -1,7 +1,6 @@
 using System;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using CO.Res.Unlocalized;
 using Lanlavik.Compta.MoteurComptable.Entities;
 

@@ -6,7 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
     using Lanlavik.Data;
-    using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+    using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.Internal;
     using Lanlavik.Windows.Data.PropertyDescription;

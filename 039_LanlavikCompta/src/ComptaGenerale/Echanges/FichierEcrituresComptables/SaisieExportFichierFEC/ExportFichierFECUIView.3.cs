@@ -7,7 +7,6 @@ using Lanlavik.CFGIP.General.Tiers.Services.MWC;
 using Lanlavik.CFGIP.General.MWC;
 using Lanlavik.CFGIP.General.Contracts.RemotingServices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Localization;

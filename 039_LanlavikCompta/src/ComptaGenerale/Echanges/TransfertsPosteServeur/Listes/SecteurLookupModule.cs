@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Entities.Parametrages.Tables;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;

@@ -17,7 +17,6 @@ using System.Windows;
 using Lanlavik.Compta.External.Echanges.TransfertsPosteServeur.WebTransfert;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.PreferenceRubric;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Rights;

@@ -1,6 +1,5 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Services;
 using Lanlavik.Data;
 using Lanlavik.GI.External.GestionInterne.Parametres;
 using Lanlavik.Progiciel.ServiceModel;

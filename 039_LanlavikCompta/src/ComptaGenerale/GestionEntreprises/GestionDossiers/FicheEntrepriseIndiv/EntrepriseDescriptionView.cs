@@ -11,7 +11,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using LanlavikEntities = Lanlavik.CFGIP.General.Tiers;
 using LanlavikParametres = Lanlavik.CFGIP.General.Parametres;
 
-using Lanlavik.Compta.ComptaGenerale.Presentation.Life_Cycle;
 
 using Lanlavik.CFGIP.General.Tiers;
 

@@ -12,7 +12,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using System.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.Contracts.AncresMetiers.Societes;
 
 #pragma warning disable CA2214
 

@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Licence;
 using Lanlavik.Progiciel.Data.PostalAddress;
 using Lanlavik.ComponentModel;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.Compta.ComptaGenerale.Rules;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ClotureExercice
 
 	using System;
 
-	using Lanlavik.Compta.ComptaGenerale.Tiers;
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;

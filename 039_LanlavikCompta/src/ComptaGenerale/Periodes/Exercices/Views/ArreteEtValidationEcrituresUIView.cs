@@ -8,15 +8,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
     using System.Linq;
-    using Lanlavik.Compta.ComptaGenerale.Entities;
-    using Lanlavik.Compta.ComptaGenerale.UIRules;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Bordereaux;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.DevisesConvertibles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Plans.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.Filters;
-    using Lanlavik.Compta.ComptaGenerale.Views;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.UIRules;
     using System.Linq.Expressions;
     using Lanlavik.Data;

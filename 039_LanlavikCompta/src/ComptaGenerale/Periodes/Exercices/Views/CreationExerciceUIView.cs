@@ -13,9 +13,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using IPInput = Lanlavik.Windows.Data.PropertyDescription.IInputPropertyDescriptor;
 
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Comptabilites;
-using Lanlavik.Compta.ComptaGenerale.LignesEcritures;
-using Lanlavik.Compta.ComptaGenerale.Saisies;
 
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 #endregion

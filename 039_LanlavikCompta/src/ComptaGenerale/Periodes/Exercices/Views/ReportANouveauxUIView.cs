@@ -12,10 +12,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.L
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux;
-using Lanlavik.Compta.ComptaGenerale.Repartitions;
-using Lanlavik.Compta.ComptaGenerale.Rubriques.Listes;
-using Lanlavik.Compta.ComptaGenerale.Services;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.MoteurComptable;
 using Lanlavik.Compta.MoteurComptable.Analyses.Listes;

@@ -12,10 +12,7 @@ using IPInput = Lanlavik.Windows.Data.PropertyDescription.IInputPropertyDescript
 
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Comptabilites;
 using Lanlavik.Compta.ComptaGenerale.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.LignesEcritures;
-using Lanlavik.Compta.ComptaGenerale.Saisies;
 using Lanlavik.Compta.ComptaGenerale.Stocks;
 
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;

@@ -4,7 +4,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.PropertyDescription.Rules;
 using Lanlavik.Windows.Data.Modeling;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Compta.Common;
 #region Espaces de nommage personnalisés
 using Lanlavik.Compta.ComptaGenerale.Periodes;

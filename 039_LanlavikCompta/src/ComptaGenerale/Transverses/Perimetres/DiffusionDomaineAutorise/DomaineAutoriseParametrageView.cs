@@ -1,7 +1,6 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using CO.Res.Unlocalized;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres.DiffusionDomaineAutorise

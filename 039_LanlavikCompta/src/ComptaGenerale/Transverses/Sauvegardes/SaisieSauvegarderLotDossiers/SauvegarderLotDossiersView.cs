@@ -3,7 +3,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Common;
 using CO.Res.Unlocalized;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes.SaisieSauvegarderLotDossiers
 {

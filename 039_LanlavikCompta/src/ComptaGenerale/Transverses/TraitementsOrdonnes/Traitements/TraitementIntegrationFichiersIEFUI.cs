@@ -4,7 +4,6 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumeratio
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Domains;
-using Lanlavik.Compta.ComptaGenerale.Rules;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Common.Traitements.IntegrationFichiers.Parsers;
 using Lanlavik.Progiciel.Archive.Entities;

@@ -9,7 +9,6 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumeratio
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common.Traitements.IntegrationFichiers.Parsers;
-using Lanlavik.Compta.ComptaGenerale.Rules;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Concretes.ApplicationParametree;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Domains;
 using Lanlavik.Compta.ComptaGenerale.Transverses.SavQualificationCompta;

@@ -25,7 +25,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.Cy
 	using Lanlavik.Runtime.Workspaces.Clients;
 	using Lanlavik.Security.EnvironmentEventAuditing;
 	using Lanlavik.Data.Persistence.Replication;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 	
     /// <summary>
 	/// Proxy class of service TransitionVersPlateforme facade

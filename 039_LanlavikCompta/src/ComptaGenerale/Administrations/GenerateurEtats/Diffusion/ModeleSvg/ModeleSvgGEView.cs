@@ -10,7 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Version;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.PanierSVG;
 using Lanlavik.Windows.Data.Filtering;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.MultiVersion;
-using Lanlavik.Compta.ComptaGenerale.EnumerationsUi;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Administration.MultiVersion;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Administration;

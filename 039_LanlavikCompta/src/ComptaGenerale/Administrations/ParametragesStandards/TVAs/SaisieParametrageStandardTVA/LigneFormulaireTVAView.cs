@@ -3,8 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 	using System.Windows;
 	using System.Windows.Controls;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-	using Lanlavik.Compta.ComptaGenerale.Entities;
-	using Lanlavik.Compta.ComptaGenerale.Rules;
 	using Lanlavik.Data;
 	using Lanlavik.Rights;
 	using Lanlavik.Windows.Controls;

@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA
 {
-    using Lanlavik.Compta.ComptaGenerale.UIEntities;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using CodeDom = System.CodeDom;

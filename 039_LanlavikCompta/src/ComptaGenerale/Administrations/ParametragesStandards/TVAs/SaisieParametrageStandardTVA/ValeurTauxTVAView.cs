@@ -1,6 +1,5 @@
 using System.CodeDom.Compiler;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.DescriptionModel;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
@@ -9,7 +8,6 @@ using Lanlavik.Windows.Rights;
 using System.Linq.Expressions;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.DataPointers;

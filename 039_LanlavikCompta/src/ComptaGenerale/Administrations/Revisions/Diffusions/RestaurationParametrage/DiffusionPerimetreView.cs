@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.RestaurationParametrage
 {

@@ -41,7 +41,6 @@ using Lanlavik.Compta.Plateforme.Accesseurs.Gabarits;
 using Lanlavik.Compta.Plateforme.Accesseurs.Gabarits.Vues;
 using Lanlavik.MetadataComponent;
 using Lanlavik.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views;
 using v10 = Lanlavik.Windows.Controls;

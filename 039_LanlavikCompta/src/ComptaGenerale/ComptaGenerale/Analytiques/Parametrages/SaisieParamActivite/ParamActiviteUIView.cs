@@ -2,12 +2,10 @@ using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.Common.Rules.Analytiques;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.Rules.Analytique;
 using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views;
 

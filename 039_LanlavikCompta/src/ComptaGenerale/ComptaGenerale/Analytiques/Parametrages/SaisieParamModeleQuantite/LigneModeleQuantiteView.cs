@@ -5,7 +5,6 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows;
-using Lanlavik.Compta.ComptaGenerale.Data;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Windows.Data;

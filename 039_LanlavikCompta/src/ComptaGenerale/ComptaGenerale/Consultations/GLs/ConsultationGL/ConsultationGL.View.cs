@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consul
 	#pragma warning disable CSCPW1
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages;
 	#region User Custom using
-	using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+	using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 	#endregion
 
 	/// <summary>

@@ -5,7 +5,6 @@ using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.OperationsDiverses.Comptabilisations.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages;
-using Lanlavik.Compta.ComptaGenerale.Prelevements.Views;
 using Lanlavik.Services.Remote.RemotingContractsV3_70.Entities;
 using Lanlavik.Windows.Data.ItemsSource;
 using Lanlavik.Windows.Data.PropertyDescription;
@@ -14,15 +13,10 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Helper;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Selections;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Selections.Views;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Comptes.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages.Views;
-using Lanlavik.Compta.ComptaGenerale.Consultation.ConsultationMvts.Views;
 using Lanlavik.Windows.Host;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGLAnalytique;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGLAnalytique.Views;
-using Lanlavik.Compta.ComptaGenerale.Consultation.Analytiques.Views;
-using Lanlavik.Compta.ComptaGenerale.Modes;
-using Lanlavik.Compta.ComptaGenerale.Consultation.Plateformes.Views;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGL

@@ -6,7 +6,6 @@ using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Compta.ComptaGenerale.Modes;
 using Lanlavik.Windows.Data.ItemsSource;
 using Lanlavik.Windows.Helper;
 

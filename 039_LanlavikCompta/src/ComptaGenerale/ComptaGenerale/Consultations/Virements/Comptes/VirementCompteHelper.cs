@@ -12,9 +12,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
     using Lanlavik.Compta.ComptaGenerale.Periodes;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-    using Lanlavik.Compta.ComptaGenerale.UI;
-    using Lanlavik.Compta.ComptaGenerale.UI.LookupModules;
-    using Lanlavik.Compta.ComptaGenerale.UI.Providers;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;
     using Lanlavik.Windows.Data.LookupDescription;

@@ -26,7 +26,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences;
-    using Lanlavik.Compta.ComptaGenerale.ParametresGenerauxPrefEtablissement;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;

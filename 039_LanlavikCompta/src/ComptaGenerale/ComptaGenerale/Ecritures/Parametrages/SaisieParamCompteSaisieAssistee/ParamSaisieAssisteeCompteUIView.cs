@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
 	using Lanlavik.Windows.Controls;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.Internal;
-	using Lanlavik.Compta.ComptaGenerale.Client;
 	using Lanlavik.Windows.Data.PropertyDescription;
 	
 	/// <summary>

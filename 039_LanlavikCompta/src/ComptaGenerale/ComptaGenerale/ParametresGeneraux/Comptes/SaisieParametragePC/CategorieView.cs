@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favoris;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Rubrique;
 using Lanlavik.Windows.Data.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ModesReglement;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Echeances;
 using Lanlavik.Compta.MoteurComptable.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ExerciceNormalise;
 using Lanlavik.CFGIP.General.Parametres.Tiers;

@@ -22,7 +22,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.UIResources;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;

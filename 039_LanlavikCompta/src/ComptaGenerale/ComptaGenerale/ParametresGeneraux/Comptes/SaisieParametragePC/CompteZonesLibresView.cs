@@ -1,6 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.Windows;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.CFGIP.General.Tiers;
 using System.Windows.Controls;
 using Lanlavik.Windows.Data;

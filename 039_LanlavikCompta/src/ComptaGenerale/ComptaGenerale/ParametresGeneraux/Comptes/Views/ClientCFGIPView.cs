@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Xml.Serialization;
 using System.Windows;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.CFGIP.General.Tiers;
 using System.Collections.Generic;
 using Lanlavik.Windows.Data;

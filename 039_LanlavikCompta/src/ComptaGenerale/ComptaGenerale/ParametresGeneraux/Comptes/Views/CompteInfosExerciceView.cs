@@ -1,6 +1,4 @@
 using System.CodeDom.Compiler;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Windows.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Compta.ComptaGenerale.UI.Intervalles.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.Views;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.ExtensionMethods;

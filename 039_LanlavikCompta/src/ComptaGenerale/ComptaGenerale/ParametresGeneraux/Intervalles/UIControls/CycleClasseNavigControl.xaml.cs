@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Lanlavik.Compta.ComptaGenerale.UI.Intervalles.Listes;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.Views;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;

@@ -2,7 +2,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 {
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageLibelleReconnaissance;
-    using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+    using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using System;

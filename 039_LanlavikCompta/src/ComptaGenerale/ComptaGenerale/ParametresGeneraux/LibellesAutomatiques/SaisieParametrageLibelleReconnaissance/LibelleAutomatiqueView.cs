@@ -17,7 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIRules.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGeneraleRessources.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageLibelleReconnaissanceAuto;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIRules.ParametresGeneraux.Journaux;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageLibelleReconnaissance

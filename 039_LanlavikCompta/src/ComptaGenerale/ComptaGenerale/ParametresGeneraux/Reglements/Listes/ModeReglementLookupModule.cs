@@ -1,7 +1,6 @@
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements.Views;
-using Lanlavik.Compta.ComptaGenerale.Properties;
 using Lanlavik.Data;
 using Lanlavik.Windows.Lookups;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements.Listes

@@ -14,8 +14,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EcrituresUI;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EditionMassicot;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements;
-using Lanlavik.Compta.ComptaGenerale.Infrastructure.UIRules;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel.Streaming;

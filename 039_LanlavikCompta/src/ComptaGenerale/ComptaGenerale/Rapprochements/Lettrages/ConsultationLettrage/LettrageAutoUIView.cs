@@ -6,7 +6,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules;
-using Lanlavik.Compta.ComptaGenerale.UI;
 using Lanlavik.Data;
 using Lanlavik.Data.AggregateValidation;
 using Lanlavik.Data.PropertyDescription;

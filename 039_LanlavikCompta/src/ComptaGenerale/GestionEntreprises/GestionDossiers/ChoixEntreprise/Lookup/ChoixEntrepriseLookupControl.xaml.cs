@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Windows.Controls;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;

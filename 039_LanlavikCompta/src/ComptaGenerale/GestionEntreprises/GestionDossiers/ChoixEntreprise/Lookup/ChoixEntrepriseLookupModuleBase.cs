@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.UI.Composants;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Data;

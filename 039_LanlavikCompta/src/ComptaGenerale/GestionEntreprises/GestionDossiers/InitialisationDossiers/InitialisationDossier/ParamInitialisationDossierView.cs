@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 	using Lanlavik.Compta.Common;
 	using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.InitialisationDossiers;
 	using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise;
-	using Lanlavik.Compta.ComptaGenerale.UI.Properties;
 	using Lanlavik.Data;
 	using Lanlavik.Rights;
 	using Lanlavik.Windows;

@@ -17,7 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.Rules.GestionDossiers.Pa
 using Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive;
 using Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive.Import;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.UI;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;

@@ -8,10 +8,7 @@ using Lanlavik.Windows.Controls.Utils;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Rights;
 
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.Compta.Common.Client;
-using Lanlavik.Compta.ComptaGenerale.Rules;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise.UIControls
 {

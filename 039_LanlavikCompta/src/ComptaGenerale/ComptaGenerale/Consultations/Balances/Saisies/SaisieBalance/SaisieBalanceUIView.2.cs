@@ -9,7 +9,6 @@ using Lanlavik.Windows.Core;
 using System.Linq.Expressions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
-using Lanlavik.Compta.ComptaGenerale.Centralisateur;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Saisies.SaisieBalance;

@@ -6,7 +6,6 @@ using System;
 using System.CodeDom.Compiler;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Generation;
-using Lanlavik.Compta.ComptaGenerale.Divers;
 using Lanlavik.Windows.Controls;
 using System.Windows;
 using System.Windows.Controls;

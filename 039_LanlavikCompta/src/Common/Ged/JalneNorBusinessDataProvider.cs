@@ -274,7 +274,7 @@ namespace Lanlavik.Compta.Common.Ged
       br.Merge(brVersion);
       if (br.IsSuccess)
       {
-        if (brVersion.Value == VersionGed.BELLATROOffice)
+        if (brVersion.Value == VersionGed.V2_01)
         {
           IEnumerable<GEDRemotingV2_01.RemotingDocument> liste = RechercherDocumentsV201(section, GEDRemotingV2_01.RemotingFiltreDetailDocument.Complet, br);
 
@@ -2508,7 +2508,7 @@ namespace Lanlavik.Compta.Common.Ged
         br.Merge(brVersion);
         if (br.IsSuccess)
         {
-          if (brVersion.Value == VersionGed.BELLATROOffice)
+          if (brVersion.Value == VersionGed.V2_01)
           {
             GEDRemotingV2_01.RemotingClassement remotingClassement = null;
 
@@ -2560,7 +2560,7 @@ namespace Lanlavik.Compta.Common.Ged
         {
           Guid? idContexteEntreprise;
 
-          if (brVersion.Value == VersionGed.BELLATROOffice)
+          if (brVersion.Value == VersionGed.V2_01)
           {
             idContexteEntreprise = this.ParametrageRemotingServiceV2_01.ObtenirIdContexteEntreprise(out remotingBr);
           }
@@ -2577,7 +2577,7 @@ namespace Lanlavik.Compta.Common.Ged
             return liste;
           }
 
-          if (brVersion.Value == VersionGed.BELLATROOffice)
+          if (brVersion.Value == VersionGed.V2_01)
           {
             System.Collections.Generic.Dictionary<string, GEDRemotingV2_01.ParametrageRemotingEntity> listeSections = this.ParametrageRemotingServiceV2_01.ObtenirSections(idContexteEntreprise.Value, out remotingBr);
             br.Merge(remotingBr);

@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.Common.Ged.Interop
                 var docEditionGed = ValoriserEntitePourGED(deposePdfParametreInterop, fichierPdfInterop, brbExercice.Value);
                 // Only the V2.01 store without versioning takes the V201 path; any other version
                 // reported by the provider goes through the V2.20 calls.
-                if (brbVersion.Value == VersionGed.Gmap_V201_Sans_Versioning)
+                if (brbVersion.Value == VersionGed.V2_01)
                 {
                     DeposerV201(deposePdfParametreInterop, enumModeDepose, br, fichierPdfInterop, docEditionGed);
                 }

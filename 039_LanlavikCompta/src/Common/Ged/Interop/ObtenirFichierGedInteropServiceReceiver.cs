@@ -132,7 +132,7 @@ namespace Lanlavik.Compta.Common.Ged.Interop
                             // Declared here but also reused by the section code branch below,
                             // which shares the switch scope.
                             string cheminTemp = null;
-                            if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.GedV201)
+                            if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.V2_01)
                             {
                                 var documentGed = this.JalneNorBusinessDataProvider.ObtenirDocumentGedParIdV201(reference.Id.Value, obtenirFichierGedParametreInterop.CheminDossierTemp, out cheminTemp, brVersionGed);
                                 reference.CheminCompletFichier = cheminTemp;
@@ -152,7 +152,7 @@ namespace Lanlavik.Compta.Common.Ged.Interop
 
                         case EnumModeRecherche.CheminComplet:
 
-                            if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.GedV201)
+                            if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.V2_01)
                             {
                                 // The end-of-period date filter is passed only when
                                 // ActiverDateFiltreFinPeriode is set; otherwise null means no date
@@ -238,7 +238,7 @@ namespace Lanlavik.Compta.Common.Ged.Interop
                                     else
                                     {
                                         cheminTemp = null;
-                                        if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.GedV201)
+                                        if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.V2_01)
                                         {
                                             // The stored document is looked up by file name and
                                             // extension split from CheminCompletGED; e.g.

@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables
                         // the file uncopied and the result still in success.
                         switch (versionGedResult.Value)
                         {
-                            case CFGIP.General.Tiers.GED.VersionGed.Version201:
+                            case CFGIP.General.Tiers.GED.VersionGed.V2_01:
                                 // Errors from adding the document are written into the result
                                 // passed as the last argument, not returned.
                                 jalneNorPro.AjouterDocumentModeleV201(
@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables
                                     resultat);
                                 break;
 
-                            case CFGIP.General.Tiers.GED.VersionGed.Version220:
+                            case CFGIP.General.Tiers.GED.VersionGed.V2_20:
                                 jalneNorPro.AjouterDocumentModeleV220(
                                     codeSectionPdfResult.Value,
                                     cheminFichier,

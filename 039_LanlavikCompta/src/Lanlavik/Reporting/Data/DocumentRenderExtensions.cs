@@ -570,7 +570,7 @@ namespace Lanlavik.Reporting.Data
                     {
                         // Version 0.1.3 uses the V2.01 remoting API. Every other version uses
                         // V2.20.
-                        if (resVersionGed.Value == VersionGed.Version_0_1_3)
+                        if (resVersionGed.Value == VersionGed.V2_01)
                         {
                             BusinessResult<RemotingDocument> resAjout = provider.AjouterDocumentEditionEtatV201(fournisseurEtatEtFormes.Etat, estPublication, fiPdfArchivageTemp.FullName, false, valeursJokers);
                             resultat.Merge(resAjout);

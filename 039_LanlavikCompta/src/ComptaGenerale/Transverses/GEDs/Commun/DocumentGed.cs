@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.GEDs.Commun
 		{
 			// Marks the wrapper as version 2.01 so callers can branch on Version without checking
 			// the generic type.
-			_version = VersionGedEnum.GedV201;
+			_version = VersionGedEnum.V2_01;
 		}
 
 		public static List<DocumentGed<DocumentGedV201>> Transformer (IEnumerable<DocumentGedV201> liste)
@@ -202,7 +202,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.GEDs.Commun
 		public DocumentGed220 (DocumentGedV220 remontigDocument) : base (remontigDocument)
 		{
 			// Marks the wrapper as version 2.20.
-			_version = VersionGedEnum.GedV220;
+			_version = VersionGedEnum.V2_20;
 		}
 
 		public static List<DocumentGed<DocumentGedV220>> Transformer (IEnumerable<DocumentGedV220> liste)

@@ -485,7 +485,7 @@ namespace Lanlavik.EInvoicing.UI
         /// Gets the PlateformeInfosEntreprise property descriptor.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<Lanlavik.EInvoicing.UIEntities.PlateformeInfosEntrepriseUI, Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseUIView, Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntreprise, Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntrepriseView> PlateformeInfosEntrepriseProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<Lanlavik.EInvoicing.UIEntities.PlateformeInfosEntrepriseUI, Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseUIView, Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntreprise, Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntrepriseView>(
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<Lanlavik.EInvoicing.UIEntities.PlateformeInfosEntrepriseUI, Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseUIView, Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntreprise, Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseView> PlateformeInfosEntrepriseProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<Lanlavik.EInvoicing.UIEntities.PlateformeInfosEntrepriseUI, Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseUIView, Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntreprise, Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseView>(
             "PlateformeInfosEntreprise"
             );
 
@@ -493,11 +493,11 @@ namespace Lanlavik.EInvoicing.UI
         /// Gets the value of the PlateformeInfosEntreprise field, or the default value if the property descriptor is not registered.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntrepriseView PlateformeInfosEntreprise
+        public Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseView PlateformeInfosEntreprise
         {
             get
             {
-                return (Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntrepriseView)base.GetValue(PlateformeInfosEntrepriseProperty);
+                return (Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseView)base.GetValue(PlateformeInfosEntrepriseProperty);
             }
         }
         #endregion

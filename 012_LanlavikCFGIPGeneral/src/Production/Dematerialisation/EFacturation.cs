@@ -7,6 +7,8 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Entites.CommunCFGIP.Tiers;
 using Lanlavik.CFGIP.General.Production.Dematerialisation.Api;
 using Lanlavik.CFGIP.General.Production.Dematerialisation.EFacture;
+using EFactureTiers = Lanlavik.EInvoicing.Entities.EFacture.EFactureTiers;
+using EFactureFile = Lanlavik.EInvoicing.Entities.EFacture.EFactureFile;
 using Lanlavik.CFGIP.General.Production.Dematerialisation.EFacture.Json;
 using Lanlavik.CFGIP.Utilities.Ressources;
 using Lanlavik.Data;
@@ -120,7 +122,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation
             // Every file is read fully into memory before the platform is contacted, so a missing
             // or unreadable path throws instead of returning a failed result. Each key becomes a
             // new file descriptor holding only the file name.
-            return DeposerDocuments(documents.ToDictionary(x => new EFactureApiFile() { FileName = x.Key }, x => File.ReadAllBytes(x.Value)), solution, reference, codePays, typeReference);
+            return DeposerDocuments(documents.ToDictionary(x => new EFactureFile() { FileName = x.Key }, x => File.ReadAllBytes(x.Value)), solution, reference, codePays, typeReference);
         }
 
         #region methodes surcharges
@@ -153,7 +155,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation
         /// <param name="codePays">La clef de type "BCP-47 language code (RFC 5646)"</param>
         /// <param name="typeReference">Type du 2e paramètre de la référence</param>
         /// <returns>BusinessResult contenant l'identifiant du dépôt eu cas de succès</returns>
-        public BusinessResult<string> DeposerDocuments(Dictionary<EFactureApiFile, string> documents, string solution, string reference, string codePays, string typeReference)
+        public BusinessResult<string> DeposerDocuments(Dictionary<EFactureFile, string> documents, string solution, string reference, string codePays, string typeReference)
         {
             // The descriptors are reused as keys unchanged. The contents are read before sign-in,
             // as in the file-name overload.
@@ -173,7 +175,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation
         /// La clef de type "BCP-47 language code (RFC 5646)"
         /// </param>
         /// <returns>BusinessResult contenant l'identifiant du dépôt eu cas de succès</returns>
-        public BusinessResult<string> DeposerDocuments(Dictionary<EFactureApiFile, byte[]> documents, string solution, string reference, string codePays, string typeReference)
+        public BusinessResult<string> DeposerDocuments(Dictionary<EFactureFile, byte[]> documents, string solution, string reference, string codePays, string typeReference)
         {
             var resultatDeposer = new BusinessResult<string>();
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Lanlavik.CFGIP.General.Production.Dematerialisation.EFacture;
+using EFactureTiers = Lanlavik.EInvoicing.Entities.EFacture.EFactureTiers;
+using EFactureFile = Lanlavik.EInvoicing.Entities.EFacture.EFactureFile;
 using Lanlavik.Data;
 
 namespace Lanlavik.CFGIP.General.Production.Dematerialisation
@@ -19,12 +21,12 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation
         /// <summary>
         /// Dépose un fichier ou plusieurs fichiers d'un lot EDI dans le répertoire de base de Demat.
         /// </summary>
-        BusinessResult<string> DeposerDocuments(Dictionary<EFactureApiFile, string> documents, string solution, string reference, string codePays, string typeReference);
+        BusinessResult<string> DeposerDocuments(Dictionary<EFactureFile, string> documents, string solution, string reference, string codePays, string typeReference);
 
         /// <summary>
         /// Dépose un fichier ou plusieurs fichiers d'un lot EDI dans le répertoire de base de Demat.
         /// </summary>
-        BusinessResult<string> DeposerDocuments(Dictionary<EFactureApiFile, byte[]> documents, string solution, string reference, string codePays, string typeReference);
+        BusinessResult<string> DeposerDocuments(Dictionary<EFactureFile, byte[]> documents, string solution, string reference, string codePays, string typeReference);
 
         /// <summary>
         /// Reads the status of a deposit from the identifier returned when the documents were

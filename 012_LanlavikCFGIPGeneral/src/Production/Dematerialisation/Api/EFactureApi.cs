@@ -10,7 +10,9 @@ using System.Threading.Tasks;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.Http;
 using Lanlavik.CFGIP.General.Production.Dematerialisation.EFacture;
+using EFactureFile = Lanlavik.EInvoicing.Entities.EFacture.EFactureFile;
 using Lanlavik.CFGIP.General.Production.Dematerialisation.EFacture.Json;
+using Lanlavik.EInvoicing.Entities.API;
 using Lanlavik.Data;
 using Newtonsoft.Json;
 
@@ -150,7 +152,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                     }
                     else
                     {
-                        ApiError erreurs = JsonConvert.DeserializeObject<ApiError>(result.Content.ReadAsStringAsync().Result);
+                        EInvoicingError erreurs = JsonConvert.DeserializeObject<EInvoicingError>(result.Content.ReadAsStringAsync().Result);
                         brResult.Merge(this._gestionErreurCecurity.TransformerApiErrorEnBusinessResult(erreurs));
                     }
                 }
@@ -182,7 +184,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                 }
                 else
                 {
-                    ApiError erreurs = JsonConvert.DeserializeObject<ApiError>(result.Content.ReadAsStringAsync().Result);
+                    EInvoicingError erreurs = JsonConvert.DeserializeObject<EInvoicingError>(result.Content.ReadAsStringAsync().Result);
                     brResult.Merge(this._gestionErreurCecurity.TransformerApiErrorEnBusinessResult(erreurs));
                 }
                 return brResult;
@@ -199,7 +201,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
         /// <param name="identifierType"></param>
         /// <param name="token"></param>
         /// <returns>Retourne la reference du transfert attribuée par Cecurity</returns>
-        public async Task<BusinessResult<string>> InitializeUpload(List<EFactureApiFile> files, string solutionName, string solutionReference, string countryCode, string identifierType, string token)
+        public async Task<BusinessResult<string>> InitializeUpload(List<EFactureFile> files, string solutionName, string solutionReference, string countryCode, string identifierType, string token)
         {
             // Body of the upload start request. A null file list sends an empty UploadFiles list.
             UploadFilesInitialization filesInitialization = new UploadFilesInitialization
@@ -262,7 +264,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                 }
                 else
                 {
-                    ApiError erreurs = JsonConvert.DeserializeObject<ApiError>(response);
+                    EInvoicingError erreurs = JsonConvert.DeserializeObject<EInvoicingError>(response);
                     brResult.Merge(this._gestionErreurCecurity.TransformerApiErrorEnBusinessResult(erreurs));
                 }
                 return brResult;
@@ -298,7 +300,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                         brResult.Value = true;
                     else
                     {
-                        ApiError erreurs = JsonConvert.DeserializeObject<ApiError>(response);
+                        EInvoicingError erreurs = JsonConvert.DeserializeObject<EInvoicingError>(response);
                         brResult.Merge(this._gestionErreurCecurity.TransformerApiErrorEnBusinessResult(erreurs));
                     }
                     return brResult;
@@ -330,7 +332,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                         brResult.Value = JsonConvert.DeserializeObject<string>(response);
                     else
                     {
-                        ApiError erreurs = JsonConvert.DeserializeObject<ApiError>(response);
+                        EInvoicingError erreurs = JsonConvert.DeserializeObject<EInvoicingError>(response);
                         brResult.Merge(this._gestionErreurCecurity.TransformerApiErrorEnBusinessResult(erreurs));
                     }
                 }
@@ -368,7 +370,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                     // Success returns an empty result. The response body is read only on error.
                     if (!result.IsSuccessStatusCode)
                     {
-                        ApiError erreurs = JsonConvert.DeserializeObject<ApiError>(result.Content.ReadAsStringAsync().Result);
+                        EInvoicingError erreurs = JsonConvert.DeserializeObject<EInvoicingError>(result.Content.ReadAsStringAsync().Result);
                         brResult.Merge(this._gestionErreurCecurity.TransformerApiErrorEnBusinessResult(erreurs));
                     }
                 }
@@ -431,7 +433,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                 }
                 else
                 {
-                    ApiError erreurs = JsonConvert.DeserializeObject<ApiError>(response);
+                    EInvoicingError erreurs = JsonConvert.DeserializeObject<EInvoicingError>(response);
                     brResult.Merge(this._gestionErreurCecurity.TransformerApiErrorEnBusinessResult(erreurs));
                 }
             }
@@ -463,7 +465,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                 }
                 else
                 {
-                    ApiError erreurs = JsonConvert.DeserializeObject<ApiError>(response);
+                    EInvoicingError erreurs = JsonConvert.DeserializeObject<EInvoicingError>(response);
                     brResult.Merge(this._gestionErreurCecurity.TransformerApiErrorEnBusinessResult(erreurs));
                 }
                 return brResult;
@@ -490,7 +492,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                     brResult.Value = true;
                 else
                 {
-                    ApiError erreurs = JsonConvert.DeserializeObject<ApiError>(response);
+                    EInvoicingError erreurs = JsonConvert.DeserializeObject<EInvoicingError>(response);
                     brResult.Merge(this._gestionErreurCecurity.TransformerApiErrorEnBusinessResult(erreurs));
                 }
                 return brResult;
@@ -522,7 +524,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                 }
                 else
                 {
-                    ApiError erreurs = JsonConvert.DeserializeObject<ApiError>(response);
+                    EInvoicingError erreurs = JsonConvert.DeserializeObject<EInvoicingError>(response);
                     brResult.Merge(this._gestionErreurCecurity.TransformerApiErrorEnBusinessResult(erreurs));
                 }
                 return brResult;
@@ -553,7 +555,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
                 }
                 else
                 {
-                    ApiError erreurs = JsonConvert.DeserializeObject<ApiError>(result.Content.ReadAsStringAsync().Result);
+                    EInvoicingError erreurs = JsonConvert.DeserializeObject<EInvoicingError>(result.Content.ReadAsStringAsync().Result);
                     brResult.Merge(this._gestionErreurCecurity.TransformerApiErrorEnBusinessResult(erreurs));
                 }
                 return brResult;

@@ -1,6 +1,6 @@
 using System.Text;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.General.Production.Dematerialisation.EFacture.Json;
+using Lanlavik.EInvoicing.Entities.API;
 using Lanlavik.Data;
 
 namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
@@ -12,7 +12,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
         /// The result always holds exactly one ApiDematerialisation error. erreur must not be null,
         /// because FormatError reads its members directly.
         /// </summary>
-        public BusinessResult TransformerApiErrorEnBusinessResult(ApiError erreur)
+        public BusinessResult TransformerApiErrorEnBusinessResult(EInvoicingError erreur)
         {
             BusinessResult brResult = new BusinessResult();
             brResult.AddError(BusinessErrorKindsCFGIP.ApiDematerialisation, this.FormatError(erreur));
@@ -22,7 +22,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
 
         #region Methodes privées
 
-        private string FormatError(ApiError erreur)
+        private string FormatError(EInvoicingError erreur)
         {
             // One line per field, each through a resource template: message, then code, then
             // additional information.

@@ -1,4 +1,5 @@
 using Lanlavik.CFGIP.General.Production.Dematerialisation.EFacture;
+using EFactureFile = Lanlavik.EInvoicing.Entities.EFacture.EFactureFile;
 using Lanlavik.CFGIP.General.Production.Dematerialisation.EFacture.Json;
 using Lanlavik.Data;
 using System;
@@ -21,7 +22,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
         /// Opens a transfer for the listed files and returns the transfer id used by Upload,
         /// FinalizeUpload and AbortUpload.
         /// </summary>
-        Task<BusinessResult<string>> InitializeUpload(List<EFactureApiFile> files, string solutionName, string solutionReference, string countryCode, string identifierType, string token);
+        Task<BusinessResult<string>> InitializeUpload(List<EFactureFile> files, string solutionName, string solutionReference, string countryCode, string identifierType, string token);
 
         Task<BusinessResult<bool>> Upload(Dictionary<string, byte[]> files, string transferId, string token);
 

@@ -1,4 +1,4 @@
-using Lanlavik.CFGIP.General.Production.Dematerialisation.EFacture.Json;
+using Lanlavik.EInvoicing.Entities.API;
 using Lanlavik.Data;
 
 namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
@@ -8,7 +8,7 @@ namespace Lanlavik.CFGIP.General.Production.Dematerialisation.Api
     /// </summary>
     public interface IGestionErreurCecurity
     {
-        BusinessResult TransformerApiErrorEnBusinessResult(ApiError erreur);
+        BusinessResult TransformerApiErrorEnBusinessResult(EInvoicingError erreur);
 
     }
 }

@@ -1,4 +1,5 @@
 using Lanlavik.CFGIP.General.Production.Dematerialisation.EFacture;
+using EFactureTiers = Lanlavik.EInvoicing.Entities.EFacture.EFactureTiers;
 using Lanlavik.CFGIP.General.Production.Dematerialisation.EFacture.Json;
 using Lanlavik.Data;
 

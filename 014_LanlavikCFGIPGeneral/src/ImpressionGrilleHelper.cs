@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Lanlavik.CFGIP.General.Properties;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data.GridPrinting;
 

@@ -5,7 +5,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Controls;
-using Lanlavik.CFGIP.Common.Controls;
 using Lanlavik.EInvoicing.Entities.Plateforme;
 
 namespace Lanlavik.EInvoicing.UI

@@ -25,7 +25,6 @@ using Lanlavik.Data.Backup;
 using Lanlavik.Progiciel.Backup;
 using Lanlavik.Executable;
 using Lanlavik.Progiciel.Data.Backup;
-using Lanlavik.CFGIP.Common.Migration.Entities;
 
 namespace Lanlavik.CFGIP.Common.Interop
 

@@ -1,6 +1,4 @@
 using System;
-using Lanlavik.CFGIP.Common.CFGIP_DBManager;
-using Lanlavik.CFGIP.Common.DataManager.Core.FichiersTransfert;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Transaction;

@@ -2,7 +2,6 @@ using System.Runtime.Serialization;
 using Lanlavik.Data;
 using Lanlavik.Data.Transaction;
 using Lanlavik.Runtime.InteropServices.Serialization;
-using Lanlavik.CFGIP.Common.CFGIP_DBManager;
 using Lanlavik.Progiciel.Data;
 
 namespace Lanlavik.CFGIP.Common.Interop

@@ -20,7 +20,6 @@ using Lanlavik.Progiciel.Windows.Startup.UI;
 using Lanlavik.Progiciel.Data.Domain;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.CFGIP.Contracts;
 using Lanlavik.Progiciel.Windows.Core.Commands;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;

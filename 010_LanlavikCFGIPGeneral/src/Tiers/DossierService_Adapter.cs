@@ -1,7 +1,6 @@
 using System;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.CFGIP.Toolbox.Entite;
 using Lanlavik.Data;
 
 namespace Lanlavik.CFGIP.General.Tiers

@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.CFGIP.Toolbox.Entite;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Technical.Configuration;

@@ -1,5 +1,3 @@
-using Lanlavik.CFGIP.General.Entities.Notifications;
-using Lanlavik.CFGIP.General.Tiers.Fournisseurs;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;

@@ -1,7 +1,6 @@
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.CafilContentCompat;
 using Lanlavik.CFGIP.Common.DbDescription;
-using Lanlavik.CFGIP.General.Contracts.Dal;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
 using System.Collections.Generic;

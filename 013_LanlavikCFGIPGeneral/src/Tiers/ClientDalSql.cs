@@ -10,7 +10,6 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.DbDescription;
-using Lanlavik.CFGIP.General.Sessions;
 using Lanlavik.CFGIP.General.Parametres;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Data.SqlClient;

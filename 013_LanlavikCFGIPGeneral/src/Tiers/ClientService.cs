@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.CFGIP.General.FiscCptLien;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.General.Common;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.Common.Security;
 using Lanlavik.ServiceModel;
 
 namespace Lanlavik.CFGIP.General.Tiers

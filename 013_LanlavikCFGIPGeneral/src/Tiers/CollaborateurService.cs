@@ -8,10 +8,7 @@ using System.Data.SqlClient;
 using Lanlavik.Data;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
-using Lanlavik.CFGIP.General.Adresses;
-using Lanlavik.CFGIP.General.Contrats;
 using Lanlavik.CFGIP.General.Contracts;
-using Lanlavik.CFGIP.Common.Services;
 
 
 #endregion

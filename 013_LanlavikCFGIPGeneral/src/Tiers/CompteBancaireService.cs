@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Donnees;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ namespace Lanlavik.CFGIP.General.Tiers
     using System.Collections.Generic;
 
     using Lanlavik.CFGIP.General.Parametres.Tiers;
-    using Lanlavik.CFGIP.General.Tiers.DataSql;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;
 

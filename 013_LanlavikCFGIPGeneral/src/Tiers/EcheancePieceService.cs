@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.CFGIP.Services;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 

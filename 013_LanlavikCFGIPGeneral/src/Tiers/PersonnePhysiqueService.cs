@@ -5,14 +5,12 @@ using Lanlavik.Data;
 using Lanlavik.Data.ExceptionManage;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.General.Plate;
-using Lanlavik.CFGIP.Common.Rules.Geographie;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Transactions;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.CFGIP.Common.Services;
 using Lanlavik.CFGIP.Common.StreamingSQL;
 using Lanlavik.ServiceModel.Streaming;
 

@@ -11,7 +11,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Data.Validation;
 using Lanlavik.ComponentModel;
 using Lanlavik.CFGIP.General.Lookup;
-using Lanlavik.CFGIP.General.Lookup.UI;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 

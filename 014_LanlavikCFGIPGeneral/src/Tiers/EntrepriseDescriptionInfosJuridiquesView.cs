@@ -1,6 +1,5 @@
 using System;
 using System.CodeDom.Compiler;
-using Lanlavik.CFGIP.General.Client;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

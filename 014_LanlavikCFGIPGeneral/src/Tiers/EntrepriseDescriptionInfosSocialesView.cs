@@ -1,5 +1,4 @@
 using System.CodeDom.Compiler;
-using Lanlavik.CFGIP.General.Client;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Common;

@@ -5,10 +5,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 	using System.Linq.Expressions;
 	using Lanlavik;
 	using Lanlavik.CFGIP.Common;
-	using Lanlavik.CFGIP.Common.Consultation.UI;
-	using Lanlavik.CFGIP.Common.UI;
 	using Lanlavik.CFGIP.General.Parametres.Tiers;
-	using Lanlavik.CFGIP.General.UIContracts.Entities.Tiers;
 	using Lanlavik.Data;
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data;

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.CFGIP.General.Parametres.Param;
 using Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls;
 using Lanlavik.Windows.Data.GridPrinting;
 

@@ -9,7 +9,6 @@ using Lanlavik.Progiciel.Data.Domain;
 using Lanlavik.Progiciel.Startup;                            // Chargement par appel de méthode
 using Lanlavik.Compta.Common.LibrairiesTechniques.Metrics;
 using System.Security.Principal;
-using Lanlavik.CFGIP.Common.LogPerformance;
 using Lanlavik.Progiciel;
 using Lanlavik.ServiceModel;
 

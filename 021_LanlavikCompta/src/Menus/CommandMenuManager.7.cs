@@ -23,7 +23,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Outils;
-using Lanlavik.CFGIP.General.Hsse;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ImportsDonnees;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires;

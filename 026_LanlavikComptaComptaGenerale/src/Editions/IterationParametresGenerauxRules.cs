@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.CFGIP.General.Core;
-using Lanlavik.CFGIP.General.Parametrages.InterruptionJournee;
-using Lanlavik.CFGIP.General.Production.Civilites;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.Data;

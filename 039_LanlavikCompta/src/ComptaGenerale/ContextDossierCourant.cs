@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Plateforme.Accesseurs;
-using Lanlavik.CFGIP.Common.Devises;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.CFGIP.General.Tiers;

@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Tiers.DataNalaxy;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
-using Lanlavik.CFGIP.General.Parametres.Services;
 using Lanlavik.Progiciel.Data.Base;
 using Lanlavik.Progiciel.Data.PostalAddress;
 

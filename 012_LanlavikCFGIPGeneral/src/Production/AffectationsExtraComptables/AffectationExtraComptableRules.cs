@@ -1,5 +1,4 @@
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.General.Agregats;
 using Lanlavik.CFGIP.General.Production.Avoirs;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.CFGIP.General.Tiers;

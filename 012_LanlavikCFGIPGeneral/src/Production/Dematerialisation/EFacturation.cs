@@ -4,13 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Text.Json;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Entites.CommunCFGIP.Tiers;
 using Lanlavik.CFGIP.General.Production.Dematerialisation.Api;
 using Lanlavik.CFGIP.General.Production.Dematerialisation.EFacture;
 using EFactureTiers = Lanlavik.EInvoicing.Entities.EFacture.EFactureTiers;
 using EFactureFile = Lanlavik.EInvoicing.Entities.EFacture.EFactureFile;
 using Lanlavik.CFGIP.General.Production.Dematerialisation.EFacture.Json;
-using Lanlavik.CFGIP.Utilities.Ressources;
 using Lanlavik.Data;
 
 namespace Lanlavik.CFGIP.General.Production.Dematerialisation

@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using System.Transactions;
 
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.General.Parametres.Applications;
-using Lanlavik.CFGIP.General.Parametres.Configuration;
 using Lanlavik.CFGIP.General.Parametres.Droits;
-using Lanlavik.CFGIP.General.RolesUtilisateurs;
 using Lanlavik.CFGIP.General.Rules.Parametres.Droits;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Data;

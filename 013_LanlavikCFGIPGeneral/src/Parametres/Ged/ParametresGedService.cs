@@ -1,5 +1,4 @@
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.DataModel;
 using Lanlavik.Data;
 
 namespace Lanlavik.CFGIP.General.Parametres.Ged

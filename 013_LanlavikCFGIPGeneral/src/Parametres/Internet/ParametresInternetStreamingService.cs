@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.Common.DataModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Messaging;
 using Lanlavik.Progiciel.ServiceModel;

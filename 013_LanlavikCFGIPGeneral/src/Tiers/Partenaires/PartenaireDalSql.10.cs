@@ -7,9 +7,7 @@ using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Parametres.Tiers.Rules;
 
-using Lanlavik.CFGIP.Common.Services;
 
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 {

@@ -1,7 +1,5 @@
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.DbDescription;
-using Lanlavik.CFGIP.General.Contracts.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Contracts.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Rules.Tiers;
 using Lanlavik.CFGIP.General.Tiers;

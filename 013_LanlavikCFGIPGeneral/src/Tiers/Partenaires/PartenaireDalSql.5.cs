@@ -1,7 +1,6 @@
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.CFGIP.Common.Rules;
-using Lanlavik.CFGIP.Common.Services;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Data;

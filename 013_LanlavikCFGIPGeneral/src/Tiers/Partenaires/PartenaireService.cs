@@ -1,18 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.Services;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Parametres.Tiers.Rules;
-using Lanlavik.CFGIP.General.Tiers.Aides;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System.Linq;
 using Lanlavik.Data.MWC;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.CFGIP.Common.DbDescription;
-using Lanlavik.CFGIP.General.Tiers.Rules;
-using Lanlavik.CFGIP.General.Parametres.Tiers.Entities;
 
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 {

@@ -1,8 +1,6 @@
-using Lanlavik.CFGIP.General.Identite;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Rules;
-using Lanlavik.CFGIP.General.Tiers.Factories;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;

@@ -4,7 +4,6 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
     using System.Linq;
     using Lanlavik.CFGIP.Common;
     using Lanlavik.CFGIP.General.Parametres.Tiers.SaisieCategoriesServices;
-    using Lanlavik.CFGIP.General.UIEntities.LabelValueTypes;
     using Lanlavik.Data;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.Internal;

@@ -1,8 +1,6 @@
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.Frame;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention;
-using Lanlavik.CFGIP.General.RuleElements;
 using Lanlavik.CFGIP.General.Rules;
 using Lanlavik.Data;
 using Lanlavik.Rights;

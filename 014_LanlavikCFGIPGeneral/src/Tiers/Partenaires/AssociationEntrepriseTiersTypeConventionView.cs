@@ -10,7 +10,6 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Rules;
-using Lanlavik.CFGIP.General.Host;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 
 

@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.Common.HelperFramework;
 using Lanlavik.CFGIP.Common.MigrationBase;
 using Lanlavik.Compta.Common.Configurations;
 using Lanlavik.Data;

@@ -2,7 +2,6 @@ using System.Diagnostics;
 using System.Windows.Navigation;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Peremption;
-using Lanlavik.CFGIP.Common.UI.Peremption;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Diagnostics;

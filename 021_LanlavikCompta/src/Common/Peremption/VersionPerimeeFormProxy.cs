@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.Common.Peremption
     using Lanlavik.Service;
     using Lanlavik.Windows;
     using Lanlavik.Progiciel.Common;
-    using Lanlavik.CFGIP.General.Peremption;
     
     
     /// <summary>

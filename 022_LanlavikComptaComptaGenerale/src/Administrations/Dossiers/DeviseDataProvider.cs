@@ -1,8 +1,5 @@
 using System;
-using Lanlavik.CFGIP.General.Enumerations;
 using Lanlavik.CFGIP.General.Production.Devises;
-using Lanlavik.CFGIP.General.Services.Client;
-using Lanlavik.CFGIP.General.Services;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;

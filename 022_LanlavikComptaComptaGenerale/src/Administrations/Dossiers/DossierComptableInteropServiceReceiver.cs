@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using Lanlavik.CFGIP.General.Preferences;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.Interop;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.CFGIP.ComponentModel;
-using Lanlavik.CFGIP.DataAccess;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.CFGIP.Contracts;
-using Lanlavik.CFGIP.DataAccess;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.ComponentModel;

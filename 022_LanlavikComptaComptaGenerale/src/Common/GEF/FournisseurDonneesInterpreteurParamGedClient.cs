@@ -1,6 +1,4 @@
-using Lanlavik.CFGIP.General.GestionOLAP.ParamDossier;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.CFGIP.General.Tiers.Internals;
 using Lanlavik.Compta.CFGIP.CFGIP.General.GestionOLAP.ParamDossier;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;

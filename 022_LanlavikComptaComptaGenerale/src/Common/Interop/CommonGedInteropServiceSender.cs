@@ -1,6 +1,5 @@
 using System;
 
-using Lanlavik.CFGIP.General.Dossiers.Interop;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;

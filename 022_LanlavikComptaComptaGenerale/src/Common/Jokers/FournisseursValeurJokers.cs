@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using Lanlavik.ServiceModel;
-using Lanlavik.CFGIP.General.Contracts.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common.PDF;

@@ -10,7 +10,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.CORes.Unlocalized;
 using Lanlavik.Data;
-using Lanlavik.GI.External.Common;
 using Lanlavik.GI.External.GestionInterne.Parametres.Droits;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.Data.Licence;

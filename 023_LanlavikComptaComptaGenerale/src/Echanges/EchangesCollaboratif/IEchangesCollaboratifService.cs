@@ -1,5 +1,4 @@
 using Lanlavik.BusinessEvents.Services;
-using Lanlavik.CFGIP.Acces.ExternalContracts.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires;

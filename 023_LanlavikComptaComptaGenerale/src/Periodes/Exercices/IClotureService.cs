@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEnt
 using Lanlavik.Compta.ComptaGenerale.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.CFGIP.General.Entities.Administrations;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.Progiciel.Data.Treatment;
 

@@ -7,8 +7,6 @@ using System.Text;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Events;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Entities;
 
-using Lanlavik.CFGIP.General.Parametres.CodesTva.Descriptifs;
-using Lanlavik.CFGIP.General.Interfaces.Descriptifs.CodesTva;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes;
@@ -20,7 +18,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.Rules;
 using Lanlavik.Compta.Common;
-using Lanlavik.CFGIP.General.Entities.Codes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Contracts;
 
 

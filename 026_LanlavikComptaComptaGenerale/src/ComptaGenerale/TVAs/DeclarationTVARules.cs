@@ -1,8 +1,5 @@
 using Lanlavik;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Security;
-using Lanlavik.CFGIP.General.Security.Object;
-using Lanlavik.CFGIP.General.Security.Session;
 using Lanlavik.Compta;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.DonneeParametrees;

@@ -1,6 +1,5 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
-using Lanlavik.CFGIP.General.Cfg;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;

@@ -23,7 +23,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data.Enumeration;
 using Lanlavik.GI.External.GestionInterne.Tiers;
-using Lanlavik.GI.External.GestionInterne.Tiers.ClassesUtiles;
 using Lanlavik.GI.External.GestionInterne.Tiers.Clients;
 using Lanlavik.GI.External.GestionInterne.Tiers.Collaborateurs;
 using Lanlavik.GI.External.GestionInterne.Tiers.Exercices;

@@ -1,6 +1,5 @@
 using Lanlavik.ApplicationResources;
 using Lanlavik.CFGIP.General.Rules;
-using Lanlavik.CFGIP.General.Services;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Enumerations;

@@ -1,6 +1,5 @@
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.CFGIP.General.Tiers.Entites;
 using Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI;
 using Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI.Constantes;
 using Lanlavik.Compta.External.Common;

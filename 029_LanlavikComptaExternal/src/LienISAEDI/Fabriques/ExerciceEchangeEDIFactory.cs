@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.CFGIP.General.Services.LogData;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI;

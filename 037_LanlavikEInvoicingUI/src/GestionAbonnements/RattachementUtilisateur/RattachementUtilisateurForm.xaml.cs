@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.EInvoicing.UI.Properties;
 using Lanlavik.EInvoicing.UIEntities.GestionAbonnements.RattachementUtilisateur;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

@@ -24,7 +24,6 @@ using Lanlavik.Data.ContextManagement;
 using Lanlavik.Data.Parsing;
 using Lanlavik.Data.YacqlExtension;
 using System.Diagnostics.CodeAnalysis;
-using Lanlavik.EInvoicing.Entities._2016.UBL21;
 using Lanlavik.EInvoicing.UIEntities.GestionAbonnements.RattachementUtilisateur;
 using Lanlavik.EInvoicing.Entities.Cecurity.Subscription;
 using Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateur;

@@ -13,7 +13,6 @@ using Lanlavik.Windows.Automation;
 
 using Lanlavik.Compta.IW;
 using Lanlavik.Compta.UIEntities;
-using Lanlavik.CFGIP.Common.UIEntities;
 
 
 namespace Lanlavik.Compta.Common.Ged

@@ -22,7 +22,6 @@ using Lanlavik.Compta.ComptaGenerale.Contrat.PlanAmort;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat;
 using Lanlavik.Compta.Common.Transverses;
 using Lanlavik.Common.Reporting;
-using Lanlavik.CFGIP.General.Helpers;
 using Lanlavik.Compta.Common.Controls;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat

@@ -7,7 +7,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.CFGIP.General.Production.Devises;
-using Lanlavik.CFGIP.General.Production.Dossiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Common;

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows;
-using Lanlavik.CFGIP.Common.UI;
 using Lanlavik.Compta.ComptaGenerale.Editions.Views;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using Lanlavik.CFGIP.General.Common.Preferences;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Preferences;
 using Lanlavik.Progiciel.Windows.Host;

@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Parametres.Generaux;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
 {
     using Lanlavik.CFGIP.Common;
-    using Lanlavik.CFGIP.Common.Entities.Parametres;
-    using Lanlavik.CFGIP.General.Common;
     using Lanlavik.CFGIP.General.Rules.Parametres.CarnetAdresses;
     using Lanlavik.CFGIP.General.Rules.Tiers;
     using Lanlavik.CFGIP.General.Tiers.Partenaires;

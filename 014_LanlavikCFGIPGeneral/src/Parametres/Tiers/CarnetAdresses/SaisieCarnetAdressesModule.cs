@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.Common.Helpers;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Data;
 using Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses.SaisieCarnetAdresses;

@@ -27,7 +27,6 @@ using Lanlavik.ComponentModel.Internal;
 
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Rules.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Rules.Parametres.Tiers.Internal;
 #endregion
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup

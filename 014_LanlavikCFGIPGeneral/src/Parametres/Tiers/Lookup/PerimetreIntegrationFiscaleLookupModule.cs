@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Lanlavik.CFGIP.Common.UI;
-using Lanlavik.CFGIP.General.UIEntities;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.CFGIP.General.Parametres.Tiers.Lookup.Internals;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
 {

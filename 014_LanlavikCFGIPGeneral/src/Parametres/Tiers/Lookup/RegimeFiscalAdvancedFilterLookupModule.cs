@@ -7,17 +7,14 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.CFGIP.General.Parametres.Tiers.Lookup.Internals;
 using System.Windows;
 using System.Windows.Markup;
 using Lanlavik.Exceptions;
 using Lanlavik.Common.Lookup;
 using Lanlavik.Data.Rules;
-using Lanlavik.CFGIP.Common.UI;
 using Lanlavik.Windows.Controls.Commands;
 using Lanlavik.Security;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.CFGIP.General.UIEntities;
 using Lanlavik.CFGIP.General.Rules.Parametres.Tiers;
 using Lanlavik.Data.Query;
 

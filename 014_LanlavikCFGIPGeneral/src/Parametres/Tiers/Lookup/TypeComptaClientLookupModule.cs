@@ -1,6 +1,4 @@
 using Lanlavik.CFGIP.Common.Lookup;
-using Lanlavik.CFGIP.Common.UI;
-using Lanlavik.CFGIP.General.UIEntities;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Windows.Lookups;

@@ -10,7 +10,6 @@ using Lanlavik.Wpf.Cfgip.Common;
 using Lanlavik.WPF.Common.Mvvm;
 using Lanlavik.Windows.DomainContainer;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.UI;
 using Lanlavik.CFGIP.General.Tiers;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieRecupInfosSiren

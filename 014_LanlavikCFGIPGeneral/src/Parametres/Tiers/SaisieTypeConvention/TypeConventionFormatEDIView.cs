@@ -11,7 +11,6 @@ using Lanlavik.Wpf.Cfgip.Common;
 using Lanlavik.WPF.Common.Mvvm;
 using Lanlavik.Windows.DomainContainer;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.UI;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
 {

@@ -9,7 +9,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Rights;
-using Lanlavik.CFGIP.UI.Common;
 using CFGIP.General;
 using System.Windows.Threading;
 

@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Tiers.Utilisateurs.ProfilsDroitAcces.EntrepriseRoles;
 using Lanlavik.Agent.Code;
 using Lanlavik.Data;
 using Lanlavik.Windows;

@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
     using Lanlavik.Windows;
     using Lanlavik.Windows.UI.EntitiesContracts;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
-    using Lanlavik.CFGIP.General.UI.UIContracts;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Sollicitations;
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Administrations;
@@ -17,7 +16,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
     using Lanlavik.Compta.WindowsHelper.OTMailHelper;
     using Lanlavik.Compta.WindowsHelper.OTMailHelper.Enumerations;
-    using Lanlavik.CFGIP.General.Entities.Dossiers;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 #endregion
 

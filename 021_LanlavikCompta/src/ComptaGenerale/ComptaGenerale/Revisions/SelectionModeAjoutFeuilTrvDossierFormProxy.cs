@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
     using Lanlavik.Windows;
     using Lanlavik.Windows.UI.EntitiesContracts;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
-    using Lanlavik.CFGIP.General.UI.UIContracts;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Sollicitations;
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Administrations;

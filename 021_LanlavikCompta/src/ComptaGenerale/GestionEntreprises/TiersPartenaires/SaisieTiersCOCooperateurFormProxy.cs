@@ -1,13 +1,5 @@
 using System;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Entites.Tiers.Org;
-using Lanlavik.CFGIP.General.Entites.Adresses;
-using Lanlavik.CFGIP.General.UIEntites.Contacts;
-using Lanlavik.CFGIP.General.Entites.RIBs;
-using Lanlavik.CFGIP.General.UIEntites.Facturation;
-using Lanlavik.CFGIP.General.Enumerates.Tiersreglementclient;
-using Lanlavik.CFGIP.General.Parametres.Common;
-using Lanlavik.CFGIP.General.UIEntites.Tiers.Paiements;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 {

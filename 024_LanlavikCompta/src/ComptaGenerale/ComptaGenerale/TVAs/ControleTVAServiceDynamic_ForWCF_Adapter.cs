@@ -8,14 +8,8 @@ using Lanlavik.Compta.Comptabilisation.Entities.Themes;
 using Lanlavik.ComptaGenerale.CommonLibrairie;
 using Lanlavik.ComptaGenerale.MvtCumulsService.Entities;
 using Lanlavik.ComptaGenerale.MvtCumulsService.Entities.Referentiels;
-using Lanlavik.GI.Services.ListeConso.Entities;
-using Lanlavik.GI.IP_ComptaConso.Entities.ListeConso;
-using Lanlavik.GI.IP_ComptaConso.Entities;
 using Lanlavik.ComptaGenerale.MvtCumulsService.DataAccess.RessourcesMouvements;
-using Lanlavik.GI.IP_ComptaConso.OA.Requests;
-using Lanlavik.GI.IP_ComptaConso.Entities.PrestationsJournalieres;
 using TimeRecorder;
-using Lanlavik.GI.IP_ComptaConso.OA.BusinessAccess;
 using System.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 

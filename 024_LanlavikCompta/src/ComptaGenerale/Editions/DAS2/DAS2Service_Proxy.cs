@@ -12,8 +12,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.DAS2
 	using Lanlavik.ServiceModel.Framework;
 	using Lanlavik.ServiceModel.Runtime.Proxies;
 	
-	using Lanlavik.GI.ExternalEntities;
-	using Lanlavik.CFGIP.General.DossierComptable;
 	using Lanlavik.Compta.ComptaGenerale.Editions.DAS2;
 	
 	

@@ -26,14 +26,8 @@ using Lanlavik.Progiciel;
 using Lanlavik.CFGIP.General;
 using Lanlavik.CFGIP.General.Parametres;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Authentification;
-using Lanlavik.CFGIP.General.Common;
-using Lanlavik.CFGIP.General.Common.Data;
-using Lanlavik.CFGIP.General.CCMI;
-using Lanlavik.CFGIP.General.Data;
 using Lanlavik.IP.Data;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.CFGIP.General.Derogation;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 {

@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Securities.WSToken;
 using System;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches

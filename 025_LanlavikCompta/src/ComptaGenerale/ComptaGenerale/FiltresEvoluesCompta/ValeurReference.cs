@@ -1,5 +1,4 @@
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Parametres.Tiers.Precisions;
 using Lanlavik.Data;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

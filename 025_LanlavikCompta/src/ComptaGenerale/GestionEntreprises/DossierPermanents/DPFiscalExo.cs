@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents
 	using System.Linq;
 	using Lanlavik.CFGIP.Common;
 	using System.Runtime.Serialization;
-	using Lanlavik.CFGIP.Data;
 
 
     /// <summary>

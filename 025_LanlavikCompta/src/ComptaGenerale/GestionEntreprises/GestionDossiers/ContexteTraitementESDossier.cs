@@ -5,9 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     using System.ServiceModel;
     using Lanlavik.Compta.Common.Echanges;
     using Lanlavik.CFGIP.General.Parametres.Tiers;
-    using Lanlavik.CFGIP.Common.Extensions;
-    using Lanlavik.CFGIP.Common.Helper;
-    using Lanlavik.CFGIP.Data;
     using System.Xml.Serialization;
 
     public class ContexteTraitementESDossier

@@ -6,10 +6,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 
 	using Lanlavik.Collections;
 	using Lanlavik.CFGIP.General;
-	using Lanlavik.CFGIP.General.CFGIPInformations;
 	using Lanlavik.CFGIP.General.Parametres.Tiers;
 	using Lanlavik.CFGIP.General.Tiers;
-	using Lanlavik.CFGIP.General.Backup;
 	using CSPTools.Common;
 	using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
 	using Lanlavik.Compta.Common;

@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.ComponentModel;
-using Lanlavik.CFGIP.Common.Cecurity;
 using Lanlavik.Data;
 using Lanlavik.EInvoicing.UIEntities.GestionAbonnements.RattachementUtilisateur;
 using Lanlavik.ServiceModel;

@@ -11,7 +11,6 @@ using Lanlavik.Data.QueryFilter;
 using Lanlavik.Windows.Patterns.Services;
 using Lanlavik.Data.Dynamic;
 using Lanlavik.Data;
-using Lanlavik.CFGIP.Client;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Serialization;

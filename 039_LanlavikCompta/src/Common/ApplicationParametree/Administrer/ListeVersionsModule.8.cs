@@ -11,23 +11,17 @@ using Lanlavik.Windows.Lookups.Data;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.CommonService.Client;
 using Lanlavik.CFGIP.General.Contracts;
-using Lanlavik.CFGIP.Common.Contracts;
 using Lanlavik.Compta.Arrondis;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General;
 using Lanlavik.CFGIP.General.Rules;
 using Lanlavik.Compta.Supports;
-using Lanlavik.CFGIP.General.Clients;
-using Lanlavik.CFGIP.General.Parametres.Exploitation;
-using Lanlavik.CFGIP.General.Parametres.Exploitation.Rules;
-using Lanlavik.CFGIP.Common.Data;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using System.Windows.Forms;
-using Lanlavik.CFGIP.General.Common.Ressources;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 	using System.Linq;
 	using System.Windows;
 	using Lanlavik.CFGIP.Common;
-	using Lanlavik.CFGIP.Common.Perimetres;
 	using Lanlavik.ComponentModel;
 	using Lanlavik.Compta.Common;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;

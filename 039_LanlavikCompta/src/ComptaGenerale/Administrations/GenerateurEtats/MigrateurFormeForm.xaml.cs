@@ -24,7 +24,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Interop;
 using Lanlavik.Data.Formatters;
 using Lanlavik.Data.Treatments;
 using Lanlavik.CFGIP.Common.Rules;
-using Lanlavik.CFGIP.Common.Client;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Runtime.InteropServices.Serialization;
 using Lanlavik.ServiceModel;

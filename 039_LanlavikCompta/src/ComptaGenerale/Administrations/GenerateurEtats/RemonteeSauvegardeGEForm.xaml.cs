@@ -5,7 +5,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using System.ComponentModel.Composition;
-using Lanlavik.CFGIP.UIProgicielContrats.Dossiers;
 using Lanlavik.Progiciel.Data.Macros.Variables;
 using Lanlavik.Compta.ComptaGenerale.Editions.Exceptions;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;

@@ -6,7 +6,6 @@ using System.Windows;
 
 using Lanlavik.Business;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.Perimetres.Enumerations;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion;
@@ -26,9 +25,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Identifications;
-using Lanlavik.CFGIP.Common.Perimetres;
-using Lanlavik.CFGIP.Domaines;
-using Lanlavik.CFGIP.Domaines.Enumerations;
 using Lanlavik.Data.Reporting;
 
 #endregion

@@ -32,9 +32,7 @@ using GeneraleContracts = Lanlavik.CFGIP.General.Contracts;
 using ServiceContext = Lanlavik.Progiciel.ServiceModel.ClientContext;
 using Progiciel.SharedServices.V2_20;
 using GeneraleGepi = Lanlavik.CFGIP.General.Gepi;
-using Lanlavik.CFGIP.General.Systeme.V2_20;
 using ComptaUIEntities = Lanlavik.Compta.ComptaGenerale.Administrations.UIEntities;
-using Lanlavik.CFGIP.General.Systeme.V1;
 using IStaM = Lanlavik.Compta.ComptaGenerale.Administrations.V2_20.Revisions;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions

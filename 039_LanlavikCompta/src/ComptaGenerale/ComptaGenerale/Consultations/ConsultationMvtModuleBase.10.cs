@@ -1,8 +1,4 @@
-using Lanlavik.CFGIP.Common.DataInformationBlock;
-using Lanlavik.CFGIP.Common.Helpers;
-using Lanlavik.CFGIP.Common.Libellers;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.Common.Vues;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.MoteurComptable.Entities.Helpers;

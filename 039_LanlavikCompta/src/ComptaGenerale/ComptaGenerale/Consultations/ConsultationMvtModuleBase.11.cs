@@ -14,7 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PointageEcritures.ReleveDeta
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.Common.Transverses;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common.Transverses;

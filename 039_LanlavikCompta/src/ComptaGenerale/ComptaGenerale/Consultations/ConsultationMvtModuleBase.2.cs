@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 using Lanlavik.Configurable.Modules;
 using Lanlavik.Configurable.Modules.Accesseurs;
-using Lanlavik.CFGIP.Common.ContextesDonnees;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;

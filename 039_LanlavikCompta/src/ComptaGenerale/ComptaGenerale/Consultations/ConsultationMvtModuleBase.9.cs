@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.Exceptions;
-using Lanlavik.CFGIP.General.Client.RectifDocument;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.Bases;

@@ -10,7 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Commun.Internal;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.CFGIP.General.Contracts.Tiers.Internal;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Partenaires;
 using Lanlavik.Data;

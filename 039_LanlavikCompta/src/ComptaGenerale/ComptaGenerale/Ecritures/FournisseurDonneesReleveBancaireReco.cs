@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.CFGIP.General.Contracts.Adresses;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using System.Windows;

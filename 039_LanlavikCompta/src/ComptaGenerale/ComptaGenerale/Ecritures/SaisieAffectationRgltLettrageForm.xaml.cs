@@ -1,6 +1,5 @@
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.CFGIP.UI;
 using System;
 using System.Windows.Controls;
 

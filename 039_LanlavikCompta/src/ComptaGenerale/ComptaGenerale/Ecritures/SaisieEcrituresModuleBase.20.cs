@@ -34,9 +34,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
   using Lanlavik.Data.Client.Factories;
   using Lanlavik.Data.Client.Util;
   using Lanlavik.Facturation.FolderEntriesGeneration.ApplicationEvents;
-  using Lanlavik.GI.ExternalEntities;
-  using Lanlavik.GI.ExternalEntities.Ecritures;
-  using Lanlavik.GI.ExternalEntities.Tiers;
   using Lanlavik.Rights;
   using Lanlavik.Validation;
   using Lanlavik.Windows;

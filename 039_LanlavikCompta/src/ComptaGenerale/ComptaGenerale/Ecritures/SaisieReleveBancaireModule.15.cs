@@ -11,7 +11,6 @@ using Microsoft.Win32;
 using Microsoft.Windows.Controls;
 
 using Lanlavik;
-using Lanlavik.CFGIP.General.Clients;
 using Lanlavik.CFGIP.General.Tiers;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;

@@ -9,8 +9,6 @@ using Lanlavik.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Host;
-using Lanlavik.CFGIP.General.Entities.References.Base._19_dossier;
-using Lanlavik.CFGIP.General.Entities.Localisation.GestionLocal;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.CFGIP.General.Reglements;

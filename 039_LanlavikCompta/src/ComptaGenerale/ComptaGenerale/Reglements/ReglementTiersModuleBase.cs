@@ -38,8 +38,6 @@ using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.CFGIP.Common.Rules;
-using Lanlavik.CFGIP.General.Entities.Common;
-using Lanlavik.CFGIP.General.Extensions;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.CFGIP.General.Tiers;

@@ -6,7 +6,6 @@ using Lanlavik.Data.IO;
 using Lanlavik.Windows;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.Common.UIEntities;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Entities;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using Lanlavik.CFGIP.Common.Configuration;
-using Lanlavik.CFGIP.Common.Configuration.Framework;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.CSIPlus;
 using Lanlavik.Compta.Common;

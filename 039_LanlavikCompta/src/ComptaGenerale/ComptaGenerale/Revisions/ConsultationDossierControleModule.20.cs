@@ -1,11 +1,5 @@
 using System;
-using Lanlavik.CFGIP.Common.Enumerations;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.General.Contexts;
-using Lanlavik.CFGIP.General.Data;
-using Lanlavik.CFGIP.General.Modules;
-using Lanlavik.CFGIP.Structures;
-using Lanlavik.CFGIP.Structures.Enumerations;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;

@@ -25,7 +25,6 @@ using Lanlavik.Windows.Input.Commands;
 using Lanlavik.General.ServiceFile.ServiceFileClient;
 using System.Security.Cryptography;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.Comptabilite;
 using Lanlavik.Compta.UIContracts.Common;
 using Lanlavik.Compta.UIContracts.Revisions;
 using Lanlavik.Compta.UIContracts.Comptabilite;

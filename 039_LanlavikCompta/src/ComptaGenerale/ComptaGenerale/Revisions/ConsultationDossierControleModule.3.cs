@@ -37,7 +37,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Views;
 using Lanlavik.Compta.ComptaGenerale.Transverses.DataManagers;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.Dossiers;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Data;
 using Lanlavik.Rights;

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Linq;
 
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.Common.Navigations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
@@ -26,9 +25,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Securite;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.Semantic;
-using Lanlavik.CFGIP.Common.UIContracts;
-using Lanlavik.CFGIP.Common.Navigations;
-using Lanlavik.CFGIP.Common.Navigations.PropertyMapping;
 
 using Lanlavik.Data;
 using Lanlavik.Windows;

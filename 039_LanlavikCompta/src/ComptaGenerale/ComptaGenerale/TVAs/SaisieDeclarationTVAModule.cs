@@ -51,7 +51,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Menus;
-using Lanlavik.CFGIP.General.Entreprise;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.General.DataAccess;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.General.UIRules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.IDG;

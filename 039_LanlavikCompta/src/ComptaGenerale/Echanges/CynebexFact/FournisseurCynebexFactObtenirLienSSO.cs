@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Client;
 using Lanlavik.Compta.ComptaGenerale.Echanges;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

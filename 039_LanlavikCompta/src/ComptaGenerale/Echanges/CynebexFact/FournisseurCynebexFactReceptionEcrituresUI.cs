@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Client;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;

@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Client;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges;

@@ -41,8 +41,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences.Droits;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Compta.Printing;
-using Lanlavik.GI.External.StructureLegales;
-using Lanlavik.GI.External.StructureLegales.MiseAJour;
 using Lanlavik.GI.External.GestionInterne.Tiers.Collaborateurs;
 using Lanlavik.Windows.Host;
 using Lanlavik.Security;

@@ -3,7 +3,6 @@ using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Data;
-using Lanlavik.GI.External.Common;
 using Lanlavik.GI.External.GestionInterne.Tiers.Collaborateurs;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;

@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Input;
 
 using Lanlavik.CFGIP.Common.ConfigurationClient;
-using Lanlavik.CFGIP.External.RemotingContractsV2_20;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;

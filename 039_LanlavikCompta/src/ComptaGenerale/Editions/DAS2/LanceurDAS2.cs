@@ -8,7 +8,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Compta.Common;
 using Lanlavik.ComponentModel;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.General.UIEntities.Tiers;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises;
 using Lanlavik.Compta.ComptaGenerale.Common;

@@ -15,7 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Specificites;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Editions.ExportEDI;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GestionEditions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GE_Controle;
-using Lanlavik.CFGIP.General.Entities.Ressources.CodeLibelles;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GestionSessionModule;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.Compta.Common;

@@ -22,10 +22,8 @@ using IDossierService = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Progiciel.Windows.Controls;
 using Lanlavik.Windows.Prototype;
-using Lanlavik.CFGIP.General.Emetteur;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs.Filtres;
-using Lanlavik.GI.Entities;
 using Lanlavik.ServiceModel;
 using Lanlavik.Security;
 

@@ -35,11 +35,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     using Lanlavik.Models.Transverses;
     using Lanlavik.CFGIP.General.Tiers;
     using Lanlavik.CFGIP.General.Parametres.Tiers;
-    using Lanlavik.CFGIP.General.UIEntities;
     using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationParametrage;
     using Lanlavik.ComptaGenerale.Entities.Tiers.Dto;
-    using Lanlavik.CFGIP.General.Organisation;
-    using Lanlavik.CFGIP.General.Contracts.Client;
     using Lanlavik.ComptaGenerale.Entities.Entreprises.Organisation;
     using Lanlavik.Compta.ComptaGenerale.Transverses;
     using Lanlavik.Data.Entity;

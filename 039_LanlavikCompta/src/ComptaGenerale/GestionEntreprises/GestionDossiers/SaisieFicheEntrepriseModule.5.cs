@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Client;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Common;
@@ -17,7 +16,6 @@ using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.Facture.EFacture.Client;
 using Lanlavik.Data;
-using Lanlavik.EInvoicing.UI.Helpers;
 using Lanlavik.EInvoicing.UIEntities;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;

@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Client;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common;
@@ -20,12 +19,10 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFi
 using Lanlavik.Compta.ComptaGenerale.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
-using Lanlavik.EInvoicing.Client.InvoiceSync;
 using Lanlavik.EInvoicing.Entities.Cecurity.Subscription;
 using Lanlavik.EInvoicing.Entities.Plateforme;
 using Lanlavik.EInvoicing.UI;
 using Lanlavik.EInvoicing.UIEntities;
-using Lanlavik.GC.External.Client;
 using Lanlavik.GC.External.Common;
 using Lanlavik.Progiciel.Client.Licence;
 using Lanlavik.Progiciel.Data.Licence;

@@ -13,7 +13,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Lanlavik.CFGIP.General.Client;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
     using Lanlavik.ComponentModel;

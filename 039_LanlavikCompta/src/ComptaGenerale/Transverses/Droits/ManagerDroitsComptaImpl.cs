@@ -2,7 +2,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.CFGIP.General.Rules;
-using Lanlavik.CFGIP.General.Rules.Stockage;
 using Lanlavik.ComponentModel;
 using Lanlavik.Progiciel;
 using Lanlavik.Progiciel.Data.Base;

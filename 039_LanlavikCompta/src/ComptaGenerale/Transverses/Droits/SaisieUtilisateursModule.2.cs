@@ -8,7 +8,6 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip;
-using Lanlavik.CFGIP.General.UIEntities;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs;
 using Lanlavik.Data;

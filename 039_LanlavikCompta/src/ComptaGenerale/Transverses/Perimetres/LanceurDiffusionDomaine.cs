@@ -3,7 +3,6 @@ using CO.Res.Unlocalized;
 using Lanlavik.Compta.Common;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Compta.Client;
-using Lanlavik.CFGIP.General.Client;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres;
 using Lanlavik.Windows.Input;

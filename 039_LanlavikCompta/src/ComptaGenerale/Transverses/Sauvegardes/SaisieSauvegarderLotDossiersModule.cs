@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Accessor;
 using Lanlavik.Compta.Client;
-using Lanlavik.CFGIP.General.Client;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Reporting.Windows;
 

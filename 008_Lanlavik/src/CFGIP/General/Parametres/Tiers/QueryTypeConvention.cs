@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Parametres.Presentation;
 using Lanlavik.Core.Collections.Generic;
 using Lanlavik.Data;
 

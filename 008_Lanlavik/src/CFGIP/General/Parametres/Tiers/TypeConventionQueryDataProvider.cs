@@ -1,6 +1,5 @@
 using Lanlavik.ComponentModel;
 using Lanlavik.Core.Collections.Generic;
-using Lanlavik.CFGIP.General.Parametres.Presentation;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Partenaires;
 using Lanlavik.Data;

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 
-using Lanlavik.CFGIP.General.Utilisateurs;
 
 namespace Lanlavik.CFGIP.General.Parametres.Internet
 {

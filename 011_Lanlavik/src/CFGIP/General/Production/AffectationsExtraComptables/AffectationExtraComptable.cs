@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.Common.Data.Security;
 using Lanlavik.Data;
 using System;
 using System.Runtime.Serialization;

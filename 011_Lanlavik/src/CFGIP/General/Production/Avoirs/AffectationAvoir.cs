@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using Lanlavik.CFGIP.General.AffectationEcheances;
-using Lanlavik.CFGIP.Common.Data.Security;
 using Lanlavik.Data; 
 
 namespace Lanlavik.CFGIP.General.Production.Avoirs

@@ -21,7 +21,6 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers.Lookup;
 using Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention;
 using Lanlavik.CFGIP.General.Tiers.Partenaires;
-using Lanlavik.CFGIP.General.Adresses;
 
 namespace Lanlavik.CFGIP.General.Tiers
 {

@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences
     using System.Windows;
     using System.Windows.Controls;
 
-    using Lanlavik.CFGIP.General.UI.UIContracts;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Sollicitations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;

@@ -2,7 +2,6 @@ using Lanlavik.Compta.WindowsHelper;
 using Lanlavik.Windows;
 using Lanlavik.Windows.UI.EntitiesContracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
-using Lanlavik.CFGIP.General.UI.UIContracts;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Sollicitations;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations;

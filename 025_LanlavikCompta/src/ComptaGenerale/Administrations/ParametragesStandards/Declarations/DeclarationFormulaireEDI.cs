@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Enumerations;
-using Lanlavik.CFGIP.Common.Data.Enumerations;
 using System.Runtime.Serialization;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.Declarations

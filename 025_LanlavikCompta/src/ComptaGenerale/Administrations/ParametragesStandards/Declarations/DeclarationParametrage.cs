@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.Common.Data.Enumerations;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametres.Elements;
-using Lanlavik.CFGIP.General.Donnees;
 using System.Runtime.Serialization;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs

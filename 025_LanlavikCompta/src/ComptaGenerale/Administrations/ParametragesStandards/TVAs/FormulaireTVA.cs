@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametres.Elements;
-using Lanlavik.CFGIP.General.Donnees;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Data;
 using System;

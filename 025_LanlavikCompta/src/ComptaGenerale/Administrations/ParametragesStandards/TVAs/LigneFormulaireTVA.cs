@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Donnees;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using System.Runtime.Serialization;
 using Lanlavik.CFGIP.General.Parametres.Tiers;

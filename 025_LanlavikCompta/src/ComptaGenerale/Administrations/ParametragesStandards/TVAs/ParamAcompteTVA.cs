@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Donnees;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametres.Elements;
 using System.Runtime.Serialization;
 

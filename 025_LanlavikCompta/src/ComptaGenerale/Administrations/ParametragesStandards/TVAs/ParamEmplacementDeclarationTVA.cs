@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Donnees;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using System.Runtime.Serialization;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametres.Elements;

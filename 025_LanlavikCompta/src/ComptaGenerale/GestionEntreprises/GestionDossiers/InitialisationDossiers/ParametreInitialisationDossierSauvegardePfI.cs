@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 {
 	using System;
 	using Lanlavik.CFGIP.Common;
-	using Lanlavik.CFGIP.General.Parametres.TiersMainteneur;
 	using Lanlavik.CFGIP.General.Tiers;
 	using Lanlavik.CFGIP.General.Parametres.Tiers;
 

@@ -1,6 +1,5 @@
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.CFGIP.Contrats;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Rights;

@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationForme
 {
     using System;
-    using Lanlavik.CFGIP.Formation.Diagnostics;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ResX;
     using Lanlavik.CompteDuree.OutilsTemp;

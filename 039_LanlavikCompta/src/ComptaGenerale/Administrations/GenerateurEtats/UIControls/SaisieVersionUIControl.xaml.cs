@@ -54,23 +54,6 @@ using GIBus.GIPersist.GIServer;
 using GIBus.GIPersist.MetaData;
 using GIBus.GIScheduling;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.Entities.Rules;
-using Lanlavik.CFGIP.Common.Entities.Services;
-using Lanlavik.CFGIP.Common.Entities.Services.Data;
-using Lanlavik.CFGIP.Common.Entities.Services.Manager;
-using Lanlavik.CFGIP.Common.UI;
-using Lanlavik.CFGIP.Common.UI.Convert;
-using Lanlavik.CFGIP.Common.UI.Services;
-using Lanlavik.CFGIP.Common.UI.ViewModels;
-using Lanlavik.CFGIP.Common.UI.Window;
-using Lanlavik.CFGIP.Common.UI.Window.Extensions;
-using Lanlavik.CFGIP.Reporting.Entities;
-using Lanlavik.CFGIP.Reporting.Entities.Rules;
-using Lanlavik.CFGIP.Reporting.UI;
-using Lanlavik.CFGIP.Reporting.UI.Service;
-using Lanlavik.CFGIP.Reporting.UI.Window;
-using Lanlavik.CFGIP.Reporting.UI.Window.Extensions;
-using Lanlavik.CFGIP.Reporting.UI.Window.UIControls;
 using Lanlavik.Windows.Common.PageBlock;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIControls

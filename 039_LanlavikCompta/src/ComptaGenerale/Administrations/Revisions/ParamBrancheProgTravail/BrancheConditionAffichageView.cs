@@ -6,13 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
 	using Lanlavik.Base.ExceptionManagement.Handling;
 	using Lanlavik.Base.Remote.Contract;
 	using Lanlavik.Base.UIContracts;
-	using Lanlavik.CFGIP.General.Common.Contracts;
-	using Lanlavik.CFGIP.General.Common.Entities;
-	using Lanlavik.CFGIP.General.Common.UI;
-	using Lanlavik.CFGIP.General.Common.UIContracts;
-	using Lanlavik.CFGIP.General.Common.UIEntities;
-	using Lanlavik.CFGIP.General.Common.UIEntities.DomainClasses;
-	using Lanlavik.CFGIP.General.Common.UIProviders;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Referentiels;
 	using Lanlavik.Data;
 	using Lanlavik.Data.AdvancedFilter;

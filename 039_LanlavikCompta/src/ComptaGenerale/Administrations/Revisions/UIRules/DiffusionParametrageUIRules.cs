@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.Client;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Collections.Generic;
 using Lanlavik.ComponentModel;
-using Lanlavik.CFGIP.Common.UI;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;

@@ -56,7 +56,6 @@ using Microsoft.Win32;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Presentation.Themes;
-using Lanlavik.CFGIP.Common.UIContracts;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Criteres;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Validation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;

@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
-using Lanlavik.CFGIP.Common.Dictionnaires.Entreprises;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.CriteresConsultationBalance;
 using Lanlavik.Compta.CFGIP.Common.Dictionnaires.Entreprises.Displayers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Donnees;

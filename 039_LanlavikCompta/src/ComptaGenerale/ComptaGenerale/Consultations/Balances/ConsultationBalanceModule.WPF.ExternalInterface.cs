@@ -15,7 +15,6 @@ using Lanlavik.Common.ControlDataValidation;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using System.Windows;
-using Lanlavik.CFGIP.Common.Localization.ApplicationError;
 using Lanlavik.Compta.ComptaGenerale.Common.GED;
 
 

@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Rapprochements.ConsultationRapp
 using Lanlavik.Compta.ComptaGenerale.Transverses.Rapprochements.DocumentsGED;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.Common.UI.Dialogs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using CfgIpCommonEntities = Lanlavik.CFGIP.Common.Entities;
 using Lanlavik.Compta.Common.Contextes;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.UI.UIComponents;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.Tools;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;

@@ -7,7 +7,6 @@ using Lanlavik.Compta.Plateforme;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Compta.Plateforme.Accesseurs;
-using Lanlavik.CFGIP.General.UIEntities;
 
 using Lanlavik.Compta.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.Consultations.UIControls;

@@ -6,11 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Lookups;
-    using Lanlavik.CFGIP.General.Contracts.Parameters.Reading;
-    using Lanlavik.CFGIP.General.Production.Parameters.Reading;
     using Lanlavik.Compta.CO.Common;
-    using Lanlavik.CFGIP.General.Production.Parameters.Referenced.profil;//gestion des profils utilisateurs -> Profil parameters
-    using Lanlavik.CFGIP.General.Entities.Common.profil;// gestion des profils utilisateur -> profil
     using System.Xml.Serialization;
     using System.Windows;
     using System.Windows.Controls;
@@ -19,27 +15,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
     using System.Resources;
     using System.Globalization;
     using Lanlavik.Compta.ComptaGenerale.Common.UIRules;
-    using Lanlavik.CFGIP.General.Entities.Transport.profil;
-    using Lanlavik.CFGIP.General.Entities.Transport;
-    using Lanlavik.CFGIP.General.Production.Developer.Parameters.Reading;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Administrations;
-    using Lanlavik.CFGIP.General.Entities.Common.UISitemap;
-    using Lanlavik.CFGIP.General.Entities.Transport.UISitemap;
-    using Lanlavik.CFGIP.General.Production.Developer.Parameters.Referenced.UISitemap;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Transports;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
     using System.Windows.Forms;
-    using Lanlavik.CFGIP.General.Entities.Transport.Util;
-    using Lanlavik.CFGIP.General.Entities.Transport.devise;
-    using Lanlavik.CFGIP.General.ServiceContracts.Parameters.Referenced.devise;
-    using Lanlavik.CFGIP.General.Entities.Common.devise;
     using Lanlavik.CFGIP.General.Production.Devises;
-    using Lanlavik.CFGIP.General.Production.Developer.Administrations.Devises;
-    using Lanlavik.CFGIP.General.Production.Parameters.Referenced.devise;
-    using Lanlavik.CFGIP.General.Production.Parameters.Referenced;
-    using Lanlavik.CFGIP.General.Frontier;
-    using Lanlavik.CFGIP.General.Entities.Transport.CommunSaisieControle;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 

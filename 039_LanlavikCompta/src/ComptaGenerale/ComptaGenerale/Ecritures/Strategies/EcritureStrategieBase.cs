@@ -21,7 +21,6 @@ using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
 using SensMontant =Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.SensMontant;
 using Lanlavik.CFGIP.General.Production.Devises;
-using Lanlavik.CFGIP.License.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;

@@ -6,7 +6,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Progiciel.Windows.I18n;
-using Lanlavik.CFGIP.Common.Libelles;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationAi
     using System;
     using System.CodeDom.Compiler;
     using System.Windows;
-    using Lanlavik.CFGIP.General.UIEntities;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data.Binding;
     using Lanlavik.Windows.Data.PropertyDescription;
@@ -268,7 +267,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionQuestio
     using System;
     using System.CodeDom.Compiler;
     using System.Windows;
-    using Lanlavik.CFGIP.General.UIEntities;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data.Binding;

@@ -34,7 +34,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Balances;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 
-using Lanlavik.CFGIP.General.Constants;
 #endregion
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules

@@ -1,15 +1,7 @@
 using System;
 using System.CodeDom.Compiler;
-using Lanlavik.CFGIP.General.Contracts.PlanComptable;
-using Lanlavik.CFGIP.General.Contracts.Tiers;
-using Lanlavik.CFGIP.General.Entities.PlanComptable;
 using Lanlavik.CFGIP.General.Entities.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Resources;
-using Lanlavik.CFGIP.General.UI;
-using Lanlavik.CFGIP.General.UIContracts.PlanComptable;
-using Lanlavik.CFGIP.General.UIEntities.PlanComptable;
-using Lanlavik.CFGIP.General.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Plateforme.Accesseurs;

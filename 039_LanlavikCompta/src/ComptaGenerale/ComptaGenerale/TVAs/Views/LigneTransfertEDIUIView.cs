@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Threading;
-using Lanlavik.CFGIP.General.Contracts.Parameters;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Contracts;

@@ -9,25 +9,9 @@ using Lanlavik.Compta.UIEntities;
 using Lanlavik.Compta.UIRules;
 using Lanlavik.Configurator.UIEntities;
 using Lanlavik.Configurator.UIRules;
-using Lanlavik.CFGIP.UIEntities;
-using Lanlavik.CFGIP.UIRules;
-using Lanlavik.CFGIP.UIRules.Common.ViewIntegration;
-using Lanlavik.CFGIP.General.Parametres.GestionDesEditions;
-using Lanlavik.CFGIP.General.Paie;
-using Lanlavik.CFGIP.General.Paie.Communs;
 using Lanlavik.CFGIP.General.Parametres;
-using Lanlavik.CFGIP.General.Parametres.AssociationPartenaire;
-using Lanlavik.CFGIP.General.Parametres.BanqueEtablissement;
-using Lanlavik.CFGIP.General.Parametres.Comptabilite;
-using Lanlavik.CFGIP.General.Parametres.FormuleDeCalcul;
-using Lanlavik.CFGIP.General.Parametres.PeriodesLegales;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Parametres.TrankIT;
-using Lanlavik.CFGIP.General.Tiers.Clients;
-using Lanlavik.CFGIP.General.Entites;
-using Lanlavik.CFGIP.General.Entites.Tiers;
 using Lanlavik.Windows.Annotations;
-using Lanlavik.CFGIP.General.Entites.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntrepriseIndiv

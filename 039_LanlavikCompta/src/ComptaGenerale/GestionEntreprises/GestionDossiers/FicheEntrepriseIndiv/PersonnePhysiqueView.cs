@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.DB;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;

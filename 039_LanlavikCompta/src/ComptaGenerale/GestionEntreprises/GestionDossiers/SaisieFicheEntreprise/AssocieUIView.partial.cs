@@ -6,7 +6,6 @@ using Lanlavik.CFGIP.Common.StreamingSQL;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers.Lookup;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.CFGIP.General.Tiers.CalculDemembrement;
 using Lanlavik.CFGIP.General.Tiers.Partenaires;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;

@@ -1,5 +1,4 @@
 using System.CodeDom.Compiler;
-using Lanlavik.CFGIP.General.Common.Interface;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

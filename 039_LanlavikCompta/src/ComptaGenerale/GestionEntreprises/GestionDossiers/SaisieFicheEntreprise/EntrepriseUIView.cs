@@ -15,7 +15,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.Common.UI;
-    using Lanlavik.CFGIP.General.Comptabiliser;
     using Lanlavik.CFGIP.General.Tiers;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.QuestionEntreprisePartagee;
@@ -32,11 +31,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Compta.ComptaGenerale.Common.Accueil;
     using Lanlavik.CFGIP.General.Parametres;
     using Lanlavik.CFGIP.General.Parametres.Tiers;
-    using Lanlavik.CFGIP.General.Parametres.UI.Tiers;
     using Lanlavik.CFGIP.General.Rules;
     using Lanlavik.CFGIP.General.Rules.Tiers;
     using Lanlavik.CFGIP.General.Tiers;
-    using Lanlavik.CFGIP.General.ToutSiren;
     using Lanlavik.Compta.ComptaGenerale.Common;
     using Lanlavik.Compta.ComptaGenerale.Common.Parametres.Tiers.UI;
     using Lanlavik.Compta.ComptaGenerale.Common.UI;
@@ -77,10 +74,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.GD.Application.RemotingContracts.v2_01;
     using Lanlavik.Compta.Reporting;
     using Lanlavik.Compta.Reporting.Edition;
-    using Lanlavik.CFGIP.General.Rules.Banques;
     using Lanlavik.Compta.Common.UIEntities;
     using Lanlavik.EInvoicing.UIEntities;
-    using Lanlavik.CFGIP.General.Rules.Common.BusinessRules.Codifications;
     using Lanlavik.DocumentSearch.UIEntities;
     using Lanlavik.Progiciel.Common.UI.ConditionsBancaires.UIEntities;
     using Lanlavik.Rights.Requests.UIEntities;
@@ -90,7 +85,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Windows.Controls.LookupEditors;
     using Lanlavik.Windows.Controls.TripleCommands;
     using Lanlavik.Windows.DocumentCollectors;
-    using Lanlavik.CFGIP.General.Client;
     using System.Windows.Forms;
     using Lanlavik.Data.Internal;
     using Lanlavik.Compta.ComptaGenerale.Common.UIEntities;

@@ -3,17 +3,10 @@ using System.CodeDom.Compiler;
 
 using Lanlavik;
 using Lanlavik.AvalonEdit.Controls;
-using Lanlavik.CFGIP.Common.ChampsPersonnalises;
 using Lanlavik.CFGIP.Common.StreamingSQL;
-using Lanlavik.CFGIP.General.GestionFichiersJoints;
-using Lanlavik.CFGIP.General.Internal;
 using Lanlavik.CFGIP.General.Parametres;
-using Lanlavik.CFGIP.General.Parametres.Internal;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.CFGIP.General.UIDataProvider.Dependance;
-using Lanlavik.CFGIP.General.UIEntities.ParametresTiers;
-using Lanlavik.CFGIP.General.UIEntities.Specifiques.Tiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;

@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.Windows.Media;
 using GD.Application.Contracts.EntreeSortie.Requests;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.CFGIP.General.Tiers.Abonnements;
 using Lanlavik.Data.NonPersistedEntities;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common.Interop;
-using Lanlavik.CFGIP.General.Droits.LiensAccesMetiers;
 using Lanlavik.Data;
 using Lanlavik.Runtime.InteropServices.Serialization;
 

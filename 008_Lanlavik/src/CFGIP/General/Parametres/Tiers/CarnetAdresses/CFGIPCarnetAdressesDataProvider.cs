@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Parametres.Presentation;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Rights;

@@ -6,7 +6,6 @@ using Lanlavik.Windows.Prototype.IXLEFEN.Views;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Input;
 using Lanlavik.Client;
-using Lanlavik.CFGIP.General.Client;
 using Lanlavik.CFGIP.General.Parametres.Internet;
 using Lanlavik.Windows.Prototype.IXLEFEN;
 

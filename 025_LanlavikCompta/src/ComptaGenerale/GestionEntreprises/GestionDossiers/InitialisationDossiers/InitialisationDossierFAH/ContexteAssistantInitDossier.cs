@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 {
 	using System.Xml.Serialization;
 	using Lanlavik.CFGIP.Common;
-	using Lanlavik.CFGIP.Common.Constantes.ParametreSauvegarde;
 
 	/// <summary>
 	/// Encapsule les paramètres permettant de connaitre le contexte d'appel de l'assistant

@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.ModeleSvg
 {
-    using Lanlavik.CFGIP.Formation.Diagnostics;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ResX;
     using Lanlavik.Windows.Base;

@@ -7,8 +7,6 @@ using Lanlavik.Windows.Data.ValidationRules;
 using Lanlavik.Windows;
 using System.Xaml;
 using Lanlavik.Windows.Controls;
-using Lanlavik.CFGIP.General.UIRules;
-using Lanlavik.CFGIP.General.UI;
 using Lanlavik.Windows.Helpers.Imaging;
 using System.Windows.Controls;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC

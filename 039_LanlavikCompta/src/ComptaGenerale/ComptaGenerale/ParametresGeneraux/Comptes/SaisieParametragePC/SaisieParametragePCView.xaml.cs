@@ -1,8 +1,5 @@
-using Lanlavik.CFGIP.General.Common;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.CFGIP.General.Tiers.Client;
-using Lanlavik.CFGIP.General.UI.Client.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC;
 using Lanlavik.Compta.Framework.UI.Common;
 using Lanlavik.Compta.Rules;

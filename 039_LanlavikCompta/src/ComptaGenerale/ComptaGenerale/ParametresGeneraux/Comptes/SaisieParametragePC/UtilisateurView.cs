@@ -4,7 +4,6 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
-using Lanlavik.CFGIP.General.UIEntities.Tiers.Utilisateurs;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC {

@@ -10,7 +10,6 @@ using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.IL.Business.NumeroGenerator;
 using System.Windows;
 using Lanlavik.Compta.Common;
-using Lanlavik.GI.Common.Client;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.fachelp;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;

@@ -6,12 +6,9 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Rules;
 
-using Lanlavik.CFGIP.Base;
-using Lanlavik.CFGIP.Data;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General;
 using Lanlavik.CFGIP.General.Contracts;
-using Lanlavik.CFGIP.General.Client;
 
 using Lanlavik.CO.ComptaGenerale.Contracts;
 using Lanlavik.CO.ComptaGenerale.Entities;
@@ -22,7 +19,6 @@ using Lanlavik.CO.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Plates.UIRule
 using Lanlavik.CO.Common;
 using Lanlavik.CO.Common.Entities;
 using MWC = Lanlavik.Remoting.Contracts;
-using Lanlavik.CFGIP.Base.DataBinding;
 using Lanlavik.Windows.Extension;
 using Lanlavik.CO.ComptaGenerale.Rules;
 using Lanlavik.CO.ComptaGenerale.UIRules;

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 
-using Lanlavik.CFGIP.General.Client;
 using Lanlavik.CFGIP.General.Contracts;
 
 using Lanlavik.CO.ComptaGenerale.ComptaGenerale.Comptes;

@@ -6,9 +6,6 @@ using System.Windows.Controls;
 
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
-using Lanlavik.CFGIP.Base;
-using Lanlavik.CFGIP.Data;
-using Lanlavik.CFGIP.General.Client;
 
 
 using Lanlavik.CO.ComptaGenerale.ComptaGenerale.Comptes;

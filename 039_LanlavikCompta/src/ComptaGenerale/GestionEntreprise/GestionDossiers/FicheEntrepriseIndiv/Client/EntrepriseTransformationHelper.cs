@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Rules.EInvoicing.DroitsUtilisateur;
 using Lanlavik.CFGIP.General.Rules.Parametres.Droits;
 using Lanlavik.CFGIP.General.Rules.Tiers;
 using Lanlavik.CFGIP.General.Tiers;

@@ -20,7 +20,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.CFGIP.General.Tiers.InitFluxSocial;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
 using Lanlavik.Diagnostics.Tracing;

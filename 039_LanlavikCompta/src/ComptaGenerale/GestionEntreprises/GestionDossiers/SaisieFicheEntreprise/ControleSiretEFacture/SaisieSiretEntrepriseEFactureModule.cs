@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Media;
-using Lanlavik.CFGIP.Common.Entities.OperationModel;
 using Lanlavik.CFGIP.Common.Http;
-using Lanlavik.CFGIP.Common.Rules.OperationModel;
-using Lanlavik.CFGIP.General.Entities.ExternalAccess;
 using Lanlavik.CFGIP.General.Entities.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Rules.Tiers;

@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Generique;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -1,4 +1,5 @@
 using System;
+using Lanlavik.Compta.ComptaGenerale.Entities;
 
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

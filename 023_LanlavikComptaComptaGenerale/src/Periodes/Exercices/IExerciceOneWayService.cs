@@ -6,7 +6,6 @@ using Lanlavik.Ea.Transversal.Common.EA000040_ExceptionsMarketingBase;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.CFGIP.General.Entities.Administrations;
 using Lanlavik.Progiciel.Data;
-using Entites = Lanlavik.Compta.ComptaGenerale.Recherches.Entites;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Commons;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 using Lanlavik.CFGIP.Framework.Encodage.Md5;

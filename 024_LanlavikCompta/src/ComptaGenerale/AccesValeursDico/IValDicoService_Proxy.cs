@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         /// empty check in this method. The two enumeration arguments travel as boxed values inside
         /// their call parameters.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Dictionnaire>> LireValeursDictionnaires(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Dictionnaire> listeDicos, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.CriteresValeurs criteres, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire contenuDico, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable contenuVariable)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire>> LireValeursDictionnaires(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire> listeDicos, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.CriteresValeurs criteres, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire contenuDico, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable contenuVariable)
         {
             // BeforeCall sits outside the try, so AfterCall is not run if BeforeCall throws. Once
             // BeforeCall has returned, AfterCall runs exactly once, however many attempts follow.
@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                         // The wrappers are rebuilt on every pass, so each retry sends the
                         // arguments as they are at that moment. A null argument has no runtime
                         // type, so the declared type is passed alongside the value.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_listeDicos = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDicos, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Dictionnaire>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_listeDicos = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDicos, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_criteres = new Lanlavik.ServiceModel.SingleChannelCallParameter(criteres, typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.CriteresValeurs), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_contenuDico = new Lanlavik.ServiceModel.SingleChannelCallParameter(contenuDico, typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_contenuVariable = new Lanlavik.ServiceModel.SingleChannelCallParameter(contenuVariable, typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                         // inside the try, so a result of another type raises InvalidCastException.
                         // That exception goes to OnExceptionCall like any other and may be
                         // retried.
-                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Dictionnaire>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Dictionnaire>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "LireValeursDictionnaires", __inline_arg_listeDicos, __inline_arg_criteres, __inline_arg_contenuDico, __inline_arg_contenuVariable)));
+                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "LireValeursDictionnaires", __inline_arg_listeDicos, __inline_arg_criteres, __inline_arg_contenuDico, __inline_arg_contenuVariable)));
                         return __callResult;
                     }
                     catch (System.Exception __methodCallException)
@@ -79,7 +79,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         /// <summary>
         /// Saves dictionary values in a single call. A retry resends the whole list in a new call.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerValeursDictionnaires(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Dictionnaire> listeDicos)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerValeursDictionnaires(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire> listeDicos)
         {
             this.BeforeCall("EnregistrerValeursDictionnaires");
             try
@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_listeDicos = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDicos, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Dictionnaire>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_listeDicos = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDicos, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult __callResult = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "EnregistrerValeursDictionnaires", __inline_arg_listeDicos)));
                         return __callResult;
                     }
@@ -116,7 +116,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         /// Same shape as EnregistrerValeursDictionnaires, but for Enregistrement entities. The list
         /// travels as one parameter, and any retry resends all of it.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerEnregistrements(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Enregistrement> listeEnregistrements)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerEnregistrements(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enregistrement> listeEnregistrements)
         {
             this.BeforeCall("EnregistrerEnregistrements");
             try
@@ -126,7 +126,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_listeEnregistrements = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeEnregistrements, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Enregistrement>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_listeEnregistrements = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeEnregistrements, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enregistrement>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult __callResult = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "EnregistrerEnregistrements", __inline_arg_listeEnregistrements)));
                         return __callResult;
                     }
@@ -153,7 +153,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         /// The dictionary list and the criteria are sent together, in that order. A retry repeats
         /// the whole purge request.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult PurgerDictionnaires(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Dictionnaire> listeDicos, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.CriteresValeurs criteres)
+        public virtual Lanlavik.Data.BusinessResult PurgerDictionnaires(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire> listeDicos, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.CriteresValeurs criteres)
         {
             this.BeforeCall("PurgerDictionnaires");
             try
@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_listeDicos = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDicos, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Dictionnaire>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_listeDicos = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDicos, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_criteres = new Lanlavik.ServiceModel.SingleChannelCallParameter(criteres, typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.CriteresValeurs), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult __callResult = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "PurgerDictionnaires", __inline_arg_listeDicos, __inline_arg_criteres)));
                         return __callResult;
@@ -191,7 +191,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         /// Loads dictionaries by code. An empty code list is forwarded like any other, because this
         /// method adds no check.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Dictionnaire>> ChargerListeDictionnaire(System.Collections.Generic.List<string> listeCodeDictionnaire)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire>> ChargerListeDictionnaire(System.Collections.Generic.List<string> listeCodeDictionnaire)
         {
             this.BeforeCall("ChargerListeDictionnaire");
             try
@@ -202,7 +202,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                     try
                     {
                         Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_listeCodeDictionnaire = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCodeDictionnaire, typeof(System.Collections.Generic.List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Dictionnaire>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Dictionnaire>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "ChargerListeDictionnaire", __inline_arg_listeCodeDictionnaire)));
+                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "ChargerListeDictionnaire", __inline_arg_listeCodeDictionnaire)));
                         return __callResult;
                     }
                     catch (System.Exception __methodCallException)
@@ -228,7 +228,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         /// Takes the same List&lt;string&gt; of dictionary codes as ChargerListeDictionnaire but
         /// returns Variable entities.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Variable>> ChargerListeVariable(System.Collections.Generic.List<string> listeCodeDictionnaire)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Variable>> ChargerListeVariable(System.Collections.Generic.List<string> listeCodeDictionnaire)
         {
             this.BeforeCall("ChargerListeVariable");
             try
@@ -239,7 +239,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                     try
                     {
                         Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_listeCodeDictionnaire = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeCodeDictionnaire, typeof(System.Collections.Generic.List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Variable>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Variable>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "ChargerListeVariable", __inline_arg_listeCodeDictionnaire)));
+                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Variable>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Variable>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "ChargerListeVariable", __inline_arg_listeCodeDictionnaire)));
                         return __callResult;
                     }
                     catch (System.Exception __methodCallException)
@@ -265,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         /// The single string reference is wrapped with typeof(string), so a null reference still
         /// carries its declared type.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.Variable> ChargerVariableDepuisReference(string reference)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Variable> ChargerVariableDepuisReference(string reference)
         {
             this.BeforeCall("ChargerVariableDepuisReference");
             try
@@ -276,7 +276,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                     try
                     {
                         Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_reference = new Lanlavik.ServiceModel.SingleChannelCallParameter(reference, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                        Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.Variable> __callResult = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.Variable>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "ChargerVariableDepuisReference", __inline_arg_reference)));
+                        Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Variable> __callResult = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Variable>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "ChargerVariableDepuisReference", __inline_arg_reference)));
                         return __callResult;
                     }
                     catch (System.Exception __methodCallException)
@@ -302,7 +302,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         /// There are no arguments: CallMethod gets only the contract type and the operation name,
         /// so every retry is identical.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.SousDivisionDico>> ChargerListeSousDivisionDico()
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.SousDivisionDico>> ChargerListeSousDivisionDico()
         {
             this.BeforeCall("ChargerListeSousDivisionDico");
             try
@@ -312,7 +312,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                 {
                     try
                     {
-                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.SousDivisionDico>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.SousDivisionDico>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "ChargerListeSousDivisionDico")));
+                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.SousDivisionDico>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.SousDivisionDico>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "ChargerListeSousDivisionDico")));
                         return __callResult;
                     }
                     catch (System.Exception __methodCallException)
@@ -338,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         /// Both codes are strings. Keep the order codeDictionnaire then codeValeur in the
         /// CallMethod call, because swapping them would still compile.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.ValeurVariableDico> RecupererValeurDictionnaire(string codeDictionnaire, string codeValeur)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValeurVariableDico> RecupererValeurDictionnaire(string codeDictionnaire, string codeValeur)
         {
             this.BeforeCall("RecupererValeurDictionnaire");
             try
@@ -350,7 +350,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                     {
                         Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_codeDictionnaire = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeDictionnaire, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_codeValeur = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeValeur, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                        Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.ValeurVariableDico> __callResult = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.ValeurVariableDico>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "RecupererValeurDictionnaire", __inline_arg_codeDictionnaire, __inline_arg_codeValeur)));
+                        Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValeurVariableDico> __callResult = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValeurVariableDico>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "RecupererValeurDictionnaire", __inline_arg_codeDictionnaire, __inline_arg_codeValeur)));
                         return __callResult;
                     }
                     catch (System.Exception __methodCallException)
@@ -375,7 +375,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         /// <summary>
         /// Parameterless, like ChargerListeSousDivisionDico, so each retry sends the same request.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.TypeListeVariable>> ChargerListeTypesListesVariables()
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.TypeListeVariable>> ChargerListeTypesListesVariables()
         {
             this.BeforeCall("ChargerListeTypesListesVariables");
             try
@@ -385,7 +385,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                 {
                     try
                     {
-                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.TypeListeVariable>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.TypeListeVariable>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "ChargerListeTypesListesVariables")));
+                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.TypeListeVariable>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.TypeListeVariable>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "ChargerListeTypesListesVariables")));
                         return __callResult;
                     }
                     catch (System.Exception __methodCallException)
@@ -410,7 +410,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
         /// <summary>
         /// One list code goes in, and that list's elements come back as a List.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ElementListeVariable>> ChargerListeElementsListeVariable(string codeListe)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ElementListeVariable>> ChargerListeElementsListeVariable(string codeListe)
         {
             this.BeforeCall("ChargerListeElementsListeVariable");
             try
@@ -421,7 +421,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                     try
                     {
                         Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_codeListe = new Lanlavik.ServiceModel.SingleChannelCallParameter(codeListe, typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ElementListeVariable>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ElementListeVariable>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "ChargerListeElementsListeVariable", __inline_arg_codeListe)));
+                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ElementListeVariable>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ElementListeVariable>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IValDicoService), "ChargerListeElementsListeVariable", __inline_arg_codeListe)));
                         return __callResult;
                     }
                     catch (System.Exception __methodCallException)

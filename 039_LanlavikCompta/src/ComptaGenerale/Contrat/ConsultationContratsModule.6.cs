@@ -35,7 +35,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Dialog;
 using Microsoft.Win32;
 using Action = System.Action;
-using ContratCalcule = Lanlavik.Compta.ComptaGenerale.ConsultationContrats.Entities.ContratCalcule;
 using DateHelper = Lanlavik.DateHelper;
 using EnumException = Lanlavik.Exceptions.EnumException;
 using IReport = Lanlavik.Data.Reporting.IReport;

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.ServiceModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common;
+using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.CynebexCompta;
 using Lanlavik.Data;
 using Lanlavik.Runtime;

@@ -29,7 +29,6 @@ using GEDMetierEntites.Internal;
 using System.Windows;
 using System.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.BO;
-using Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations;

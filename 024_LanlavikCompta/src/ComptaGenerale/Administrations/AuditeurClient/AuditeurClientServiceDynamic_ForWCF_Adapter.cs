@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
         /// <summary>
         /// estIndiv is a plain bool and is forwarded unchanged on every attempt.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Audite>> ChargerDonneesAuditeur(bool estIndiv)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.Audite>> ChargerDonneesAuditeur(bool estIndiv)
         {
             this.BeforeCall("ChargerDonneesAuditeur");
             try
@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
                 {
                     try
                     {
-                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Audite>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Audite>>)(this.InnerInterface.ChargerDonneesAuditeur(estIndiv)));
+                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.Audite>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.Audite>>)(this.InnerInterface.ChargerDonneesAuditeur(estIndiv)));
                         return __callResult;
                     }
                     catch (System.Exception __methodCallException)
@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
             }
         }
 
-        public virtual Lanlavik.Data.BusinessResult EnvoyerDonneesAuditeur(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Audite> lstAudite)
+        public virtual Lanlavik.Data.BusinessResult EnvoyerDonneesAuditeur(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.Audite> lstAudite)
         {
             this.BeforeCall("EnvoyerDonneesAuditeur");
             try

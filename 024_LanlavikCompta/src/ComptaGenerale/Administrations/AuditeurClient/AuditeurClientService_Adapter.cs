@@ -7,7 +7,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
     /// </summary>
     public class AuditeurClientService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.IAuditeurClientService>, Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.IAuditeurClientServiceDynamic_ForWCF
     {
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Audite>> ChargerDonneesAuditeur(bool estIndiv)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.Audite>> ChargerDonneesAuditeur(bool estIndiv)
         {
             this.BeforeCall("ChargerDonneesAuditeur");
             try
@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
                     {
                         // The cast is inside the try, so a result of another type is handed to
                         // OnExceptionCall and may be retried.
-                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Audite>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Audite>>)(this.InnerInterface.ChargerDonneesAuditeur(estIndiv)));
+                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.Audite>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.Audite>>)(this.InnerInterface.ChargerDonneesAuditeur(estIndiv)));
                         return __callResult;
                     }
                     catch (System.Exception __methodCallException)
@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
             }
         }
 
-        public virtual Lanlavik.Data.BusinessResult EnvoyerDonneesAuditeur(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Audite> lstAudite)
+        public virtual Lanlavik.Data.BusinessResult EnvoyerDonneesAuditeur(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.Audite> lstAudite)
         {
             this.BeforeCall("EnvoyerDonneesAuditeur");
             try

@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
         {
         }
 
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Audite>> ChargerDonneesAuditeur(bool estIndiv)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.Audite>> ChargerDonneesAuditeur(bool estIndiv)
         {
             this.BeforeCall("ChargerDonneesAuditeur");
             try
@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
                         // The operation name is a string literal and is not checked at compile
                         // time. Renaming the interface member without changing this string still
                         // builds.
-                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Audite>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Audite>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.IAuditeurClientService), "ChargerDonneesAuditeur", __inline_arg_estIndiv)));
+                        Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.Audite>> __callResult = ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.Audite>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.IAuditeurClientService), "ChargerDonneesAuditeur", __inline_arg_estIndiv)));
                         return __callResult;
                     }
                     catch (System.Exception __methodCallException)
@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
             }
         }
 
-        public virtual Lanlavik.Data.BusinessResult EnvoyerDonneesAuditeur(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Audite> lstAudite)
+        public virtual Lanlavik.Data.BusinessResult EnvoyerDonneesAuditeur(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.Audite> lstAudite)
         {
             this.BeforeCall("EnvoyerDonneesAuditeur");
             try
@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient
                     {
                         // The whole list goes as one parameter of one call, and a retry sends it
                         // again in full.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_lstAudite = new Lanlavik.ServiceModel.SingleChannelCallParameter(lstAudite, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.Audite>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_lstAudite = new Lanlavik.ServiceModel.SingleChannelCallParameter(lstAudite, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.Audite>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.Data.BusinessResult __callResult = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Administrations.AuditeurClient.IAuditeurClientService), "EnvoyerDonneesAuditeur", __inline_arg_lstAudite)));
                         return __callResult;
                     }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.Data;
-using CO_PrefAdminGenerales = Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales;
+using CO_PrefAdminGenerales = Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.Common.Entities;
 

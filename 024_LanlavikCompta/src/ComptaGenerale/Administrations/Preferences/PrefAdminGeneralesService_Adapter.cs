@@ -19,13 +19,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
         : StandardServiceStubBase<IPrefAdminGeneralesService>, IPrefAdminGeneralesServiceDynamic_ForWCF
     {
         
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, String idConcept)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, String idConcept)
         {
             // Called once before the first attempt, never per retry. The overloads share this
             // name, so the hooks cannot tell which overload ran.
             this.BeforeCall("ChargerAggregatPreferenceValeur");
             Int32 iTryCount;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales>> tmpReturn;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales>> tmpReturn;
             try {
                 // iTryCount counts failed attempts and grows only when the handler asks for
                 // another try. The first failure reports 0, the second reports 1, and so on.
@@ -63,11 +63,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
         /// <summary>
         /// idMasque is forwarded as given, including null, and no overload falls back to another.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, String idConcept, Nullable<Int32> idMasque)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, String idConcept, Nullable<Int32> idMasque)
         {
             this.BeforeCall("ChargerAggregatPreferenceValeur");
             Int32 iTryCount;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales>> tmpReturn;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales>> tmpReturn;
             try {
                 iTryCount = 0;
                 while(true) {
@@ -93,11 +93,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
         /// Forwards to the inner overload that takes no contexte, and does not call ObtenirContexte
         /// first.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales> ChargerSynthesePreferenceValeur(String idConcept)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales> ChargerSynthesePreferenceValeur(String idConcept)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             Int32 iTryCount;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales> tmpReturn;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales> tmpReturn;
             try {
                 iTryCount = 0;
                 while(true) {
@@ -119,11 +119,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
             return tmpReturn;
         }
         
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales> ChargerSynthesePreferenceValeur(String idConcept, Nullable<Int32> idMasque)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales> ChargerSynthesePreferenceValeur(String idConcept, Nullable<Int32> idMasque)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             Int32 iTryCount;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales> tmpReturn;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales> tmpReturn;
             try {
                 iTryCount = 0;
                 while(true) {
@@ -145,11 +145,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
             return tmpReturn;
         }
         
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, String idConcept)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, String idConcept)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             Int32 iTryCount;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales> tmpReturn;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales> tmpReturn;
             try {
                 iTryCount = 0;
                 while(true) {
@@ -171,11 +171,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
             return tmpReturn;
         }
         
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, String idConcept, Nullable<Int32> idMasque)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, String idConcept, Nullable<Int32> idMasque)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             Int32 iTryCount;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales> tmpReturn;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales> tmpReturn;
             try {
                 iTryCount = 0;
                 while(true) {
@@ -201,7 +201,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
         /// Retries send the same entite instance again, and OnExceptionCall alone decides whether
         /// repeating a save is acceptable.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, String idConcept, Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales entite)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, String idConcept, Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales entite)
         {
             this.BeforeCall("EnregistrerPreferenceValeur");
             Int32 iTryCount;
@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
         /// idMasque comes before entite here, in the same order as the inner overload. Swapping the
         /// order would bind to a different signature.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, String idConcept, Nullable<Int32> idMasque, Lanlavik.Compta.ComptaGenerale.Entities.PrefAdminGenerales entite)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, String idConcept, Nullable<Int32> idMasque, Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.CO_PrefAdminGenerales entite)
         {
             this.BeforeCall("EnregistrerPreferenceValeur");
             Int32 iTryCount;

@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         /// <param name="declarationTva">déclaration d'une TVA</param>
         /// <returns>Business result de DeclarationTVA.</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA> ChargerClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA> ChargerClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva)
         {
             // BeforeCall runs once per public call, not once per attempt, so all retries share a
             // single before/after pair.
@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             int retryCount = 0;
             // Read only after a successful break, because every other exit rethrows. This default
             // is never returned to the caller.
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA> returnValue = default(Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA>);
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA> returnValue = default(Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA>);
             try
             {
                 // The loop has no limit of its own. It ends on success or when OnExceptionCall
@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// <param name="declarationTva">Déclaration de TVA courante.</param>
         /// <param name="listeExpression">Liste des expressions à exécuter.</param>
         /// <returns>Liste des données avec pour clé de dictionnaire le nom de l'expression.</returns>
-        public virtual Lanlavik.Data.BusinessResult<List<KeyValuePair<string, object>>> ChargerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva, List<string> listeExpression)
+        public virtual Lanlavik.Data.BusinessResult<List<KeyValuePair<string, object>>> ChargerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva, List<string> listeExpression)
         {
             BeforeCall("ChargerDonneesClasseMetier");
             int retryCount = 0;
@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         /// <param name="declarationTva">déclaration d'une TVA</param>
         /// <returns>Business result.</returns>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva)
         {
             BeforeCall("EnregistrerClasseMetier");
             int retryCount = 0;
@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// <param name="declarationTva">Déclaration de TVA courante.</param>
         /// <param name="listeDonnees">liste d'expression avec la fonction de retour SetValue et les valeurs associées.</param>
         /// <returns>Business result concernant la sauvegarde des données.</returns>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva, List<KeyValuePair<string, object>> listeDonnees)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva, List<KeyValuePair<string, object>> listeDonnees)
         {
             BeforeCall("EnregistrerDonneesClasseMetier");
             int retryCount = 0;
@@ -202,7 +202,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         /// <param name="declarationTva">déclaration d'une TVA </param>
         /// <returns>Business result.</returns>
-        public virtual Lanlavik.Data.BusinessResult SupprimerClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva)
+        public virtual Lanlavik.Data.BusinessResult SupprimerClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva)
         {
             BeforeCall("SupprimerClasseMetier");
             int retryCount = 0;

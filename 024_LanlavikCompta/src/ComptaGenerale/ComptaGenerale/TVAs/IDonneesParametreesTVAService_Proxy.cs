@@ -46,19 +46,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         /// <param name="declarationTva">déclaration d'une TVA</param>
         /// <returns>Business result de DeclarationTVA.</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA> ChargerClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA> ChargerClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva)
         {
             BeforeCall("ChargerClasseMetier");
             int retryCount = 0;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA> returnValue = default(Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA>);
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA> returnValue = default(Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA>);
             try
             {
                 for (;;)
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                        returnValue = (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA>)CallMethod(typeof(IDonneesParametreesTVAService), "ChargerClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1 });
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        returnValue = (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA>)CallMethod(typeof(IDonneesParametreesTVAService), "ChargerClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1 });
                         break;
                     }
                     catch (Exception ex)
@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// <param name="declarationTva">Déclaration de TVA courante.</param>
         /// <param name="listeExpression">Liste des expressions à exécuter.</param>
         /// <returns>Liste des données avec pour clé de dictionnaire le nom de l'expression.</returns>
-        public virtual Lanlavik.Data.BusinessResult<List<KeyValuePair<string, object>>> ChargerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva, List<string> listeExpression)
+        public virtual Lanlavik.Data.BusinessResult<List<KeyValuePair<string, object>>> ChargerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva, List<string> listeExpression)
         {
             BeforeCall("ChargerDonneesClasseMetier");
             int retryCount = 0;
@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter p2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeExpression, typeof(List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult<List<KeyValuePair<string, object>>>)CallMethod(typeof(IDonneesParametreesTVAService), "ChargerDonneesClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1, p2 });
                         break;
@@ -122,7 +122,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         /// <param name="declarationTva">déclaration d'une TVA</param>
         /// <returns>Business result.</returns>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva)
         {
             BeforeCall("EnregistrerClasseMetier");
             int retryCount = 0;
@@ -133,7 +133,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult)CallMethod(typeof(IDonneesParametreesTVAService), "EnregistrerClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1 });
                         break;
                     }
@@ -160,7 +160,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// <param name="declarationTva">Déclaration de TVA courante.</param>
         /// <param name="listeDonnees">liste d'expression avec la fonction de retour SetValue et les valeurs associées.</param>
         /// <returns>Business result concernant la sauvegarde des données.</returns>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva, List<KeyValuePair<string, object>> listeDonnees)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva, List<KeyValuePair<string, object>> listeDonnees)
         {
             BeforeCall("EnregistrerDonneesClasseMetier");
             int retryCount = 0;
@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter p2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDonnees, typeof(List<KeyValuePair<string, object>>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult)CallMethod(typeof(IDonneesParametreesTVAService), "EnregistrerDonneesClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1, p2 });
                         break;
@@ -198,7 +198,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         /// <param name="declarationTva">déclaration d'une TVA </param>
         /// <returns>Business result.</returns>
-        public virtual Lanlavik.Data.BusinessResult SupprimerClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva)
+        public virtual Lanlavik.Data.BusinessResult SupprimerClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva)
         {
             BeforeCall("SupprimerClasseMetier");
             int retryCount = 0;
@@ -209,7 +209,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult)CallMethod(typeof(IDonneesParametreesTVAService), "SupprimerClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1 });
                         break;
                     }

@@ -1,4 +1,3 @@
-using Ent = Lanlavik.Compta.ComptaGenerale.Entities;
 using EntIsaconnect = Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Interop;
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Interop
 {

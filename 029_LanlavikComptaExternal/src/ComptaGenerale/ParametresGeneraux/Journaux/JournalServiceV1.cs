@@ -41,7 +41,6 @@ using B3CO_EDPrt = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Editions.EtatsD
 using B3CO_ECPrt = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Editions.EtatsConditionnes.Parties;
 using B3CO_PgLib = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libelles;
 using B3CO_PgLUP = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesUtilisateurs;
-using B3ComptaGenerale_Romb = Lanlavik.Compta.ComptaGenerale.Rombee;
 using B3CO_Lettr = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using B3CO_PrefGen = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using B3CO_Ecr = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;

@@ -17,7 +17,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.GuidedTasks;
 using Lanlavik.Windows.Lookups;
-using ComptaGeneraleProperties = Lanlavik.Compta.ComptaGenerale.Res.Unlocalized.Properties;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             string chemin;
             // The current folder is passed as the starting point; the stored path only changes
             // when the dialog reports a confirmed choice, so cancelling keeps the previous folder.
-            if (Commun.OpenFolderDialogBox.Show(string.Empty, e.EntityView.CurrentItem.Repertoire, out chemin))
+            if (Lanlavik.Compta.Common.ApplicationParametree.Commun.OpenFolderDialogBox.Show(string.Empty, e.EntityView.CurrentItem.Repertoire, out chemin))
             {
                 e.EntityView.CurrentItem.Repertoire = chemin;
             } 

@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Lookups
             }
             // Available types depend on the current folder type and the contract account number;
             // labels use the current culture.
-            List<Lanlavik.Compta.ComptaGenerale.EnumTypeContrat> listTypeContrat = Lanlavik.Compta.ComptaGenerale.Contrat.EnumTypeContratExtensions.ObtenirTypesContrat(TypeDossier, numeroCompteContrat, CultureInfo.CurrentCulture);
+            List<Lanlavik.Compta.ComptaGenerale.Contrat.EnumTypeContrat> listTypeContrat = Lanlavik.Compta.ComptaGenerale.Contrat.EnumTypeContratExtensions.ObtenirTypesContrat(TypeDossier, numeroCompteContrat, CultureInfo.CurrentCulture);
             List<EnumTypeContrat?> listTypeContratNull = new List<EnumTypeContrat?>();
             // Copied into a nullable list to match the module's value type.
             foreach (EnumTypeContrat type in listTypeContrat)

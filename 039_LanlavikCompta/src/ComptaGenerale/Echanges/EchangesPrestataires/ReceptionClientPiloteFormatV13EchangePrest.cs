@@ -12,7 +12,7 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.Commun;
 using Lanlavik.Compta.Common.Echanges.ExtractionIntegration;
 using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Enumerations;
-using Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
+using static Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Compta.ComptaGenerale.Common;

@@ -17,10 +17,10 @@ public class SaisieCriteresEditionUIView : EntityViewBase<SaisieCriteresEditionU
     public static readonly EntityInstanceProperty<SaisieCriteresEditionUI, SaisieCriteresEditionUIView> SaisieCriteresEditionUIViewInstance = new ();
     
     [GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-    public static readonly EntityValueProperty<SaisieCriteresEditionUI, SaisieCriteresEditionUIView, Lanlavik.Compta.ComptaGenerale.ModeFonctionnementFenetreCriteres> ModeProperty = new EntityValueProperty<SaisieCriteresEditionUI, SaisieCriteresEditionUIView, Lanlavik.Compta.ComptaGenerale.ModeFonctionnementFenetreCriteres>(nameof(Mode));
+    public static readonly EntityValueProperty<SaisieCriteresEditionUI, SaisieCriteresEditionUIView, Lanlavik.Compta.ComptaGenerale.Editions.ModeFonctionnementFenetreCriteres> ModeProperty = new EntityValueProperty<SaisieCriteresEditionUI, SaisieCriteresEditionUIView, Lanlavik.Compta.ComptaGenerale.Editions.ModeFonctionnementFenetreCriteres>(nameof(Mode));
     
     [GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-    public Lanlavik.Compta.ComptaGenerale.ModeFonctionnementFenetreCriteres Mode {
+    public Lanlavik.Compta.ComptaGenerale.Editions.ModeFonctionnementFenetreCriteres Mode {
         get { return GetValue(ModeProperty); }
         set { SetValue(ModeProperty, value); }
     }

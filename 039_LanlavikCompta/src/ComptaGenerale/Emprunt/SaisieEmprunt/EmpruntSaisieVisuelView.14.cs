@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using System.Windows;
 using IWPF = Lanlavik.WPFToolkit;
-using CVSetBases = Lanlavik.Compta.ComptaGenerale.SetsBasesComptable.Compatibilite;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

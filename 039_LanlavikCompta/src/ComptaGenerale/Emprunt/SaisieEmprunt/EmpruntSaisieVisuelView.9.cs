@@ -36,7 +36,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
     using Lanlavik.Windows.ModelView;
     using Lanlavik.Windows.Rules;
     using Lanlavik.Windows.Rules.Toolbar;
-    using CC = Lanlavik.Compta.ComptaGenerale.Properties.Resources;
 
     public partial class EmpruntSaisieVisuelView : EntityViewBase<EmpruntSaisieVisuel>, IGedInterop, IEmpruntVisaExercice
     {

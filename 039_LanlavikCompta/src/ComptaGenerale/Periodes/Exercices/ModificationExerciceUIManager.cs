@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
-using Ecritures = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 {
@@ -54,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 ExerciceRules.ObtenirDatePeriodeTransition(exerciceSansModification, exerciceAvecModification, out dateDebutPeriode, out dateFinPeriode);
 
                 // S'il n'y a pas d'écritures dans cet intervalle, pas de problème
-                BusinessResult<bool> resultatEcritures = ServiceProviderHelper<Ecritures.IEcritureService>.Instance
+                BusinessResult<bool> resultatEcritures = ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.IEcritureService>.Instance
                     .ExisteEcritureDansIntervalle(exerciceAvecModification.DossierId, dateDebutPeriode, dateFinPeriode);
                 resultatIntero.Merge(resultatEcritures);
 

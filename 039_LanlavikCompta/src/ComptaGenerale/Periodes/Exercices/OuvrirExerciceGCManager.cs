@@ -14,7 +14,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Creations = Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 using Dossiers = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Ecritures = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Journaux = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
@@ -293,7 +292,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                        {
                            DossierId = DossierId,
                            ExerciceId = exerciceN1Id,
-                           ListeClassesEcriture = new List<Ecritures.Enumerations.ClasseEcriture> { Ecritures.Enumerations.ClasseEcriture.AN },
+                           ListeClassesEcriture = new List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ClasseEcriture> { Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ClasseEcriture.AN },
                            ListeTypesJournaux = new List<Journaux.Enumerations.TypeJournal>()
                            {
                                 Journaux.Enumerations.TypeJournal.AN

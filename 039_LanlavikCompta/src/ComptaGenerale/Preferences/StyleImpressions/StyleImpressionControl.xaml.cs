@@ -24,11 +24,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
             this.InitializeComponent();
             // The Initialize handler is keyed to this lookup instance in the module's LookupEvents
             // table, so these parameters apply only to this control's lookup.
-            UILookupModuleBase<Lookup.StyleImpressionLookupModule, Entities.StyleImpression, EntityViewBase<Entities.StyleImpression>, string, Entities.StyleImpressionParam, EntityViewBase<Entities.StyleImpressionParam>>.LookupEvents[this.StyleImpressionControlLookup].Initialize += StyleImpressionControl_Initialize;
+            UILookupModuleBase<Lookup.StyleImpressionLookupModule, StyleImpression, EntityViewBase<StyleImpression>, string, StyleImpressionParam, EntityViewBase<StyleImpressionParam>>.LookupEvents[this.StyleImpressionControlLookup].Initialize += StyleImpressionControl_Initialize;
             this.StyleImpressionControlLookup.Commiting += StyleImpressionControlLookup_CouleurPolice;
             this.StyleImpressionControlLookup.Loaded += StyleImpressionControlLookup_CouleurPolice;
         }
-        private static void StyleImpressionControl_Initialize(object sender, InitializeLookupModuleEventArgs<Entities.StyleImpressionParam> e)
+        private static void StyleImpressionControl_Initialize(object sender, InitializeLookupModuleEventArgs<StyleImpressionParam> e)
         {
             // False makes the lookup list every print style, not only the styles of the current
             // file.

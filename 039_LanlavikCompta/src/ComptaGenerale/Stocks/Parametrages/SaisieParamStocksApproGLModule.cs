@@ -104,7 +104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Stocks.Parametrages
 
         private void Manager_FirstExecuted(object sender, ExecutedEventArgs e)
         {
-            BusinessResult<ParamStocksApproGL> resultat = Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Stocks.IParamStockApproGLService>.Instance.ChargerParamStocksApproGL(EntreeComptaUIContext.DefaultContext.DossierId);
+            BusinessResult<ParamStocksApproGL> resultat = Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Stocks.Parametrages.IParamStockApproGLService>.Instance.ChargerParamStocksApproGL(EntreeComptaUIContext.DefaultContext.DossierId);
 
             if (this.CheckBusinessResult(resultat))
             {

@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 
             foreach (Lanlavik.CFGIP.General.Parametres.Droits.Fonctionnalite fonctionnalite in arbreFonctionnalites)
             {
-                bool droit = Lanlavik.Compta.ComptaGenerale.Rules.DroitsRules.DetermineDroitFonctionnalite(fonctionnalite, listeFonctionnalitesAvecDroitCorrespondantEnBase, droitFonctionnaliteParente, ClientContext.Current.InstalledLicence.Modules);
+                bool droit = Lanlavik.Compta.ComptaGenerale.Transverses.Droits.DroitsRules.DetermineDroitFonctionnalite(fonctionnalite, listeFonctionnalitesAvecDroitCorrespondantEnBase, droitFonctionnaliteParente, ClientContext.Current.InstalledLicence.Modules);
 
                 // Rights are written one by one during the walk, so a failure midway leaves
                 // earlier features updated and later ones at their previous value.

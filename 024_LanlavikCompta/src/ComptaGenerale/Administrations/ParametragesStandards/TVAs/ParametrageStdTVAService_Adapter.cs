@@ -7,7 +7,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 	public class ParametrageStdTVAService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.IParametrageStdTVAService>, Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.IParametrageStdTVAServiceDynamic_ForWCF
 	{
 		///<summary>Appel de la méthode ChargerListeFormulairesTVA (Nom en français : Charger la liste des formulaires TVAs).</summary> 
-		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.FormulaireTVA>> ChargerListeFormulairesTVA()
+		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.FormulaireTVA>> ChargerListeFormulairesTVA()
 		{
 			// BeforeCall sits outside the try. If it throws, no attempt is made and AfterCall is
 			// not called for this operation.
@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		}
 
 		///<summary>Appel de la méthode EnregistrerListeFormulaireTVA (Nom en français : Enregistrer la liste des formulaires TVA).</summary> 
-		public virtual Lanlavik.Data.BusinessResult EnregistrerListeFormulaireTVA(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.FormulaireTVA> formulairesTVAAjoutes, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.FormulaireTVA> formulairesTVAModifies, System.Collections.Generic.List<string> codesFormulaireTVASupprimes)
+		public virtual Lanlavik.Data.BusinessResult EnregistrerListeFormulaireTVA(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.FormulaireTVA> formulairesTVAAjoutes, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.FormulaireTVA> formulairesTVAModifies, System.Collections.Generic.List<string> codesFormulaireTVASupprimes)
 		{
 			// The same wrapping as ChargerListeFormulairesTVA: one BeforeCall/AfterCall pair
 			// around as many attempts as OnExceptionCall allows.
@@ -123,7 +123,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		}
 
 		///<summary>Appel de la méthode ChargerFormulaireTVA (Nom en français : Charger un type de formulaire TVA).</summary> 
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.FormulaireTVA> ChargerFormulaireTVA(string formulaireTVACode)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.FormulaireTVA> ChargerFormulaireTVA(string formulaireTVACode)
 		{
 			BeforeCall("ChargerFormulaireTVA");
 			try
@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		}
 
 		///<summary>Appel de la méthode ChargerListeTerritoireTVA (Nom en français : Charger la liste des territoires TVA).</summary> 
-		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.TerritoireTVA>> ChargerListeTerritoireTVA()
+		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.TerritoireTVA>> ChargerListeTerritoireTVA()
 		{
 			BeforeCall("ChargerListeTerritoireTVA");
 			try
@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		}
 
 		///<summary>Appel de la méthode EnregistrerListeTerritoireTVA (Nom en français : Enregistrer la liste des territoires TVA).</summary> 
-		public virtual Lanlavik.Data.BusinessResult EnregistrerListeTerritoireTVA(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.TerritoireTVA> territoiresTVAAjoutes, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.TerritoireTVA> territoiresTVAModifies, System.Collections.Generic.List<string> codesTerritoiresTVASupprimes)
+		public virtual Lanlavik.Data.BusinessResult EnregistrerListeTerritoireTVA(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.TerritoireTVA> territoiresTVAAjoutes, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.TerritoireTVA> territoiresTVAModifies, System.Collections.Generic.List<string> codesTerritoiresTVASupprimes)
 		{
 			BeforeCall("EnregistrerListeTerritoireTVA");
 			try
@@ -249,7 +249,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		}
 
 		///<summary>Appel de la méthode ChargerListeTypeTauxTVA (Nom en français : Charger la liste des types de taux TVA).</summary> 
-		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.TypeTauxTVA>> ChargerListeTypeTauxTVA()
+		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.TypeTauxTVA>> ChargerListeTypeTauxTVA()
 		{
 			BeforeCall("ChargerListeTypeTauxTVA");
 			try
@@ -280,7 +280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		}
 
 		///<summary>Appel de la méthode EnregistrerListeTypeTauxTVA (Nom en français : Enregistrer la liste des types de taux TVA).</summary> 
-		public virtual Lanlavik.Data.BusinessResult EnregistrerListeTypeTauxTVA(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.TypeTauxTVA> typeTauxTVAAjoutes, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.TypeTauxTVA> typeTauxTVAModifies, System.Collections.Generic.List<string> codesTypeTauxTVASupprimes)
+		public virtual Lanlavik.Data.BusinessResult EnregistrerListeTypeTauxTVA(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.TypeTauxTVA> typeTauxTVAAjoutes, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.TypeTauxTVA> typeTauxTVAModifies, System.Collections.Generic.List<string> codesTypeTauxTVASupprimes)
 		{
 			BeforeCall("EnregistrerListeTypeTauxTVA");
 			try
@@ -379,7 +379,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		}
 
 		///<summary>Appel de la méthode ChargerListeTypeOperationsTVA (Nom en français : Charger la liste des types d'opérations TVA).</summary> 
-		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.TypeOperationTVA>> ChargerListeTypeOperationsTVA()
+		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.TypeOperationTVA>> ChargerListeTypeOperationsTVA()
 		{
 			BeforeCall("ChargerListeTypeOperationsTVA");
 			try
@@ -410,7 +410,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		}
 
 		///<summary>Appel de la méthode EnregistrerListeTypeOperationTVA (Nom en français : Enregistrer la liste des types d'opérations TVA).</summary> 
-		public virtual Lanlavik.Data.BusinessResult EnregistrerListeTypeOperationTVA(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.TypeOperationTVA> typeOperationTVAAjoutes, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.TypeOperationTVA> typesOperationTVAModifies, System.Collections.Generic.List<string> codesTypeOperationTVASupprimes)
+		public virtual Lanlavik.Data.BusinessResult EnregistrerListeTypeOperationTVA(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.TypeOperationTVA> typeOperationTVAAjoutes, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.TypeOperationTVA> typesOperationTVAModifies, System.Collections.Generic.List<string> codesTypeOperationTVASupprimes)
 		{
 			BeforeCall("EnregistrerListeTypeOperationTVA");
 			try
@@ -507,7 +507,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		}
 
 		///<summary>Appel de la méthode ChargerListeNatureOperationTVA (Nom en français : Charger la liste des natures d'opérations TVA).</summary> 
-		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.NatureOperationTVA>> ChargerListeNatureOperationTVA()
+		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.NatureOperationTVA>> ChargerListeNatureOperationTVA()
 		{
 			BeforeCall("ChargerListeNatureOperationTVA");
 			try
@@ -538,7 +538,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		}
 
 		///<summary>Appel de la méthode EnregistrerListeNatureOperationTVA (Nom en français : Enregistrer la liste des natures d'opérations TVA).</summary> 
-		public virtual Lanlavik.Data.BusinessResult EnregistrerListeNatureOperationTVA(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.NatureOperationTVA> naturesOperationsTVAAjoutees, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Entities.ParametragesStandards.TVAs.NatureOperationTVA> naturesOperationsTVAModifiees, System.Collections.Generic.List<string> codesNaturesOperationsTVASupprimees)
+		public virtual Lanlavik.Data.BusinessResult EnregistrerListeNatureOperationTVA(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.NatureOperationTVA> naturesOperationsTVAAjoutees, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.NatureOperationTVA> naturesOperationsTVAModifiees, System.Collections.Generic.List<string> codesNaturesOperationsTVASupprimees)
 		{
 			BeforeCall("EnregistrerListeNatureOperationTVA");
 			try

@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// <param name="dossierId">Identifiant du dossier pour lequel on souhaite charger l'axe</param>
     /// <param name="exerciceId">Identifiant de l'exercice pour lequel on souhaite charger l'axe</param>
     [StackTraceEntryAttribute()]
-    public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.Axe> ChargerAxe(System.Guid dossierId, System.Guid exerciceId)
+    public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Axe> ChargerAxe(System.Guid dossierId, System.Guid exerciceId)
     {
       // This adapter exposes IAxeService and forwards each call to the IAxeServiceDynamic_ForWCF
       // channel held in InnerInterface. BeforeCall runs once, before any attempt, and sits outside
@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// <param name="dossierId">Identifiant du dossier à partir duquel on souhaite récupérer la liste des axes</param>
     /// <param name="exerciceId">Identifiant de l'exercice à partir duquel on souhaite récupérer la liste des axes</param>
     [StackTraceEntryAttribute()]
-    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.Axe>> ChargerListeAxe(System.Nullable<int> domaineId, System.Guid dossierId, System.Guid exerciceId)
+    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Axe>> ChargerListeAxe(System.Nullable<int> domaineId, System.Guid dossierId, System.Guid exerciceId)
     {
       // Same bracketing and retry rule as ChargerAxe. A null domaineId is passed through to the
       // channel unchanged.
@@ -123,7 +123,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// <param name="dossierEtalonId">Identifiant du dossier étalon pour lequel on souhaite charger la liste des axes</param>
     /// <param name="domaineEtalonId">Identifiant du domaine dans le dossier étalon</param>
     [StackTraceEntryAttribute()]
-    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.Axe>> ChargerListeAxeEtalon(System.Guid dossierEtalonId, int domaineEtalonId)
+    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Axe>> ChargerListeAxeEtalon(System.Guid dossierEtalonId, int domaineEtalonId)
     {
       BeforeCall("ChargerListeAxeEtalon");
       int exceptionCallRetriesNB = 0;
@@ -161,7 +161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// <param name="axe">Axe à enregistrer en base.</param>
     /// <param name="domaineId">En cas de création d'axe, l'identifiant du domaine courant (null si aucun domaine spécifique)</param>
     [StackTraceEntryAttribute()]
-    public virtual Lanlavik.Data.BusinessResult EnregistrerAxe(Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.Axe axe, System.Nullable<int> domaineId)
+    public virtual Lanlavik.Data.BusinessResult EnregistrerAxe(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Axe axe, System.Nullable<int> domaineId)
     {
       BeforeCall("EnregistrerAxe");
       int exceptionCallRetriesNB = 0;

@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// <param name="dossierId">Identifiant du dossier pour lequel on souhaite charger l'axe</param>
     /// <param name="exerciceId">Identifiant de l'exercice pour lequel on souhaite charger l'axe</param>
     [StackTraceEntryAttribute()]
-    public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.Axe> ChargerAxe(System.Guid dossierId, System.Guid exerciceId)
+    public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Axe> ChargerAxe(System.Guid dossierId, System.Guid exerciceId)
     {
       // This is the lowest layer. Instead of a typed channel, each argument is wrapped in a
       // SingleChannelCallParameter and sent through CallMethod, with the method name given as a
@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             // IAxeService.
             Lanlavik.ServiceModel.SingleChannelCallParameter ser_exerciceId = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             // Appel de la méthode du service
-            return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.Axe>)CallMethod(typeof(IAxeService), "ChargerAxe", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{ser_dossierId, ser_exerciceId});
+            return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Axe>)CallMethod(typeof(IAxeService), "ChargerAxe", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{ser_dossierId, ser_exerciceId});
           }
           catch (Exception ex)
           {
@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// <param name="dossierId">Identifiant du dossier à partir duquel on souhaite récupérer la liste des axes</param>
     /// <param name="exerciceId">Identifiant de l'exercice à partir duquel on souhaite récupérer la liste des axes</param>
     [StackTraceEntryAttribute()]
-    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.Axe>> ChargerListeAxe(System.Nullable<int> domaineId, System.Guid dossierId, System.Guid exerciceId)
+    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Axe>> ChargerListeAxe(System.Nullable<int> domaineId, System.Guid dossierId, System.Guid exerciceId)
     {
       // Same bracketing and retry rule as ChargerAxe.
       BeforeCall("ChargerListeAxe");
@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             // dossierId, exerciceId.
             Lanlavik.ServiceModel.SingleChannelCallParameter ser_exerciceId = new Lanlavik.ServiceModel.SingleChannelCallParameter(exerciceId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             // Appel de la méthode du service
-            return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.Axe>>)CallMethod(typeof(IAxeService), "ChargerListeAxe", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{ser_domaineId, ser_dossierId, ser_exerciceId});
+            return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Axe>>)CallMethod(typeof(IAxeService), "ChargerListeAxe", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{ser_domaineId, ser_dossierId, ser_exerciceId});
           }
           catch (Exception ex)
           {
@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// <param name="dossierEtalonId">Identifiant du dossier étalon pour lequel on souhaite charger la liste des axes</param>
     /// <param name="domaineEtalonId">Identifiant du domaine dans le dossier étalon</param>
     [StackTraceEntryAttribute()]
-    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.Axe>> ChargerListeAxeEtalon(System.Guid dossierEtalonId, int domaineEtalonId)
+    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Axe>> ChargerListeAxeEtalon(System.Guid dossierEtalonId, int domaineEtalonId)
     {
       BeforeCall("ChargerListeAxeEtalon");
       int exceptionCallRetriesNB = 0;
@@ -150,7 +150,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             // calls, so it always carries a value.
             Lanlavik.ServiceModel.SingleChannelCallParameter ser_domaineEtalonId = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineEtalonId, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             // Appel de la méthode du service
-            return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.Axe>>)CallMethod(typeof(IAxeService), "ChargerListeAxeEtalon", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{ser_dossierEtalonId, ser_domaineEtalonId});
+            return (Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Axe>>)CallMethod(typeof(IAxeService), "ChargerListeAxeEtalon", new Lanlavik.ServiceModel.SingleChannelCallParameter[]{ser_dossierEtalonId, ser_domaineEtalonId});
           }
           catch (Exception ex)
           {
@@ -177,7 +177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// <param name="axe">Axe à enregistrer en base.</param>
     /// <param name="domaineId">En cas de création d'axe, l'identifiant du domaine courant (null si aucun domaine spécifique)</param>
     [StackTraceEntryAttribute()]
-    public virtual Lanlavik.Data.BusinessResult EnregistrerAxe(Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.Axe axe, System.Nullable<int> domaineId)
+    public virtual Lanlavik.Data.BusinessResult EnregistrerAxe(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Axe axe, System.Nullable<int> domaineId)
     {
       BeforeCall("EnregistrerAxe");
       int exceptionCallRetriesNB = 0;
@@ -188,7 +188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
           try
           {
             // Instanciation des paramètres
-            Lanlavik.ServiceModel.SingleChannelCallParameter ser_axe = new Lanlavik.ServiceModel.SingleChannelCallParameter(axe, typeof(Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.Axe), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+            Lanlavik.ServiceModel.SingleChannelCallParameter ser_axe = new Lanlavik.ServiceModel.SingleChannelCallParameter(axe, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Axe), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
             // Both declared types are given explicitly. A null axe or a null domaineId still goes
             // out with its contract type.
             Lanlavik.ServiceModel.SingleChannelCallParameter ser_domaineId = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);

@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// <param name="dossierId">Identifiant du dossier pour lequel on souhaite charger la liste des modèles de quantité</param>
     /// <param name="exerciceId">Identifiant de l'exercice pour lequel on souhaite charger la liste des modèles de quantité</param>
     [StackTraceEntryAttribute()]
-    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite>> ChargerListeModeleSaisieQuantite(System.Guid dossierId, System.Guid exerciceId)
+    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite>> ChargerListeModeleSaisieQuantite(System.Guid dossierId, System.Guid exerciceId)
     {
       // This adapter exposes IModeleQuantiteService and forwards to the
       // IModeleQuantiteServiceDynamic_ForWCF channel in InnerInterface. As with the axis adapters,
@@ -78,7 +78,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// </summary>
     /// <param name="dossierId">Identifiant du dossier pour lequel on souhaite charger la liste de modèles de quantité fusionnée</param>
     [StackTraceEntryAttribute()]
-    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite>> ChargerListeModeleQuantiteFusionEtalon(System.Guid dossierId)
+    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite>> ChargerListeModeleQuantiteFusionEtalon(System.Guid dossierId)
     {
       // Same bracketing and retry rule, with dossierId as the only argument.
       BeforeCall("ChargerListeModeleQuantiteFusionEtalon");
@@ -120,7 +120,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// <param name="modeleQuantiteModifies">Modèles de quantité modifiés</param>
     /// <param name="modeleQuantiteIdSupprimes">Identifiants des modèles de quantité supprimés</param>
     [StackTraceEntryAttribute()]
-    public virtual Lanlavik.Data.BusinessResult EnregistrerListeModeleQuantite(System.Guid dossierId, System.Guid exerciceId, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite> modeleQuantiteAjoutes, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite> modeleQuantiteModifies, System.Collections.Generic.List<System.Guid> modeleQuantiteIdSupprimes)
+    public virtual Lanlavik.Data.BusinessResult EnregistrerListeModeleQuantite(System.Guid dossierId, System.Guid exerciceId, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite> modeleQuantiteAjoutes, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite> modeleQuantiteModifies, System.Collections.Generic.List<System.Guid> modeleQuantiteIdSupprimes)
     {
       // The same three list instances are passed on every attempt. A retry sends the same added,
       // modified and removed sets again.

@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// <param name="dossierId">Identifiant du dossier pour lequel on souhaite charger la liste des modèles de quantité</param>
     /// <param name="exerciceId">Identifiant de l'exercice pour lequel on souhaite charger la liste des modèles de quantité</param>
     [StackTraceEntryAttribute()]
-    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite>> ChargerListeModeleSaisieQuantite(System.Guid dossierId, System.Guid exerciceId)
+    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite>> ChargerListeModeleSaisieQuantite(System.Guid dossierId, System.Guid exerciceId)
     {
       // This stub exposes IModeleQuantiteServiceDynamic_ForWCF and forwards to the
       // IModeleQuantiteService in InnerInterface. BeforeCall precedes the try, so a failure there
@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// </summary>
     /// <param name="dossierId">Identifiant du dossier pour lequel on souhaite charger la liste de modèles de quantité fusionnée</param>
     [StackTraceEntryAttribute()]
-    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite>> ChargerListeModeleQuantiteFusionEtalon(System.Guid dossierId)
+    public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite>> ChargerListeModeleQuantiteFusionEtalon(System.Guid dossierId)
     {
       BeforeCall("ChargerListeModeleQuantiteFusionEtalon");
       int exceptionCallRetriesNB = 0;
@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     /// <param name="modeleQuantiteModifies">Modèles de quantité modifiés</param>
     /// <param name="modeleQuantiteIdSupprimes">Identifiants des modèles de quantité supprimés</param>
     [StackTraceEntryAttribute()]
-    public virtual Lanlavik.Data.BusinessResult EnregistrerListeModeleQuantite(System.Guid dossierId, System.Guid exerciceId, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite> modeleQuantiteAjoutes, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite> modeleQuantiteModifies, System.Collections.Generic.List<System.Guid> modeleQuantiteIdSupprimes)
+    public virtual Lanlavik.Data.BusinessResult EnregistrerListeModeleQuantite(System.Guid dossierId, System.Guid exerciceId, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite> modeleQuantiteAjoutes, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ModeleQuantite> modeleQuantiteModifies, System.Collections.Generic.List<System.Guid> modeleQuantiteIdSupprimes)
     {
       // Same pattern. The added, modified and removed lists reach the inner service as received,
       // on each attempt.

@@ -13,13 +13,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCr
 	public class TDCMouvementService_Adapter : StandardServiceStubBase<ITDCMouvementService>, ITDCMouvementServiceDynamic_ForWCF
 	{
 
-		public virtual Lanlavik.Data.BusinessResult<List<Lanlavik.Compta.ComptaGenerale.TDCMouvement>> ChargerListeMouvementTDCAvecEcheance(Lanlavik.Compta.ComptaGenerale.FiltreTDCListeMvt filtre, System.Guid dossierId, Int32 domaineId, System.Boolean estPourEcranLettrage)
+		public virtual Lanlavik.Data.BusinessResult<List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCreances.TDCMouvement>> ChargerListeMouvementTDCAvecEcheance(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCreances.FiltreTDCListeMvt filtre, System.Guid dossierId, Int32 domaineId, System.Boolean estPourEcranLettrage)
 			{
 
 			this.BeforeCall("ChargerListeMouvementTDCAvecEcheance");
 
 			int retry = 0;
-			Lanlavik.Data.BusinessResult<List<Lanlavik.Compta.ComptaGenerale.TDCMouvement>> retourObjectProxyGeneration;
+			Lanlavik.Data.BusinessResult<List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCreances.TDCMouvement>> retourObjectProxyGeneration;
 			try
 			{
 				while (true)
@@ -51,13 +51,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCr
 			return retourObjectProxyGeneration;
 			}
 
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TDCMontantEcheance> ChargerMontantsEchnances(Lanlavik.Compta.ComptaGenerale.FiltreTDCListeMvt filtre, System.Guid dossierId, Int32 domaineId)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCreances.TDCMontantEcheance> ChargerMontantsEchnances(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCreances.FiltreTDCListeMvt filtre, System.Guid dossierId, Int32 domaineId)
 			{
 
 			this.BeforeCall("ChargerMontantsEchnances");
 
 			int retry = 0;
-			Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TDCMontantEcheance> retourObjectProxyGeneration;
+			Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCreances.TDCMontantEcheance> retourObjectProxyGeneration;
 			try
 			{
 				while (true)

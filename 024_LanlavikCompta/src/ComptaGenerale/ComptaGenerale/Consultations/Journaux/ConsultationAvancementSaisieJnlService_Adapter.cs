@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
 	public class ConsultationAvancementSaisieJnlService_Adapter : StandardServiceStubBase<IConsultationAvancementSaisieJnlService>, IConsultationAvancementSaisieJnlServiceDynamic_ForWCF
 	{
 
-		public virtual Lanlavik.ServiceModel.Streaming.StreamResponse ChargerConsultationAvancementSaisieJnl(Lanlavik.Compta.ComptaGenerale.ConsultationAvancementSaisieJnlParameters consultationAvancementSaisieJnlParameters)
+		public virtual Lanlavik.ServiceModel.Streaming.StreamResponse ChargerConsultationAvancementSaisieJnl(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux.ConsultationAvancementSaisieJnlParameters consultationAvancementSaisieJnlParameters)
 			{
 
 			this.BeforeCall("ChargerConsultationAvancementSaisieJnl");

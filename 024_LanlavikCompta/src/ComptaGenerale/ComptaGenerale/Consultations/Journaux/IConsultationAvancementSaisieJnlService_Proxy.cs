@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
 
 		#region IConsultationAvancementSaisieJnlService Members
 
-		public virtual Lanlavik.ServiceModel.Streaming.StreamResponse ChargerConsultationAvancementSaisieJnl(Lanlavik.Compta.ComptaGenerale.ConsultationAvancementSaisieJnlParameters consultationAvancementSaisieJnlParameters)
+		public virtual Lanlavik.ServiceModel.Streaming.StreamResponse ChargerConsultationAvancementSaisieJnl(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux.ConsultationAvancementSaisieJnlParameters consultationAvancementSaisieJnlParameters)
 		{
 				this.BeforeCall("ChargerConsultationAvancementSaisieJnl");
 
@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
 							#region Appel de la méthode de service
 							// The declared type is passed explicitly, since a null value has no
 							// runtime type to read from it.
-							SingleChannelCallParameter  retourObjectProxyGeneration_p0 = new SingleChannelCallParameter(consultationAvancementSaisieJnlParameters, typeof(Lanlavik.Compta.ComptaGenerale.ConsultationAvancementSaisieJnlParameters), SingleChannelCallParameterModifier.None);
+							SingleChannelCallParameter  retourObjectProxyGeneration_p0 = new SingleChannelCallParameter(consultationAvancementSaisieJnlParameters, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux.ConsultationAvancementSaisieJnlParameters), SingleChannelCallParameterModifier.None);
 							// A retry builds a new call from the same parameters object. The
 							// StreamResponse is handed back unread and unclosed, and is left to
 							// the caller.

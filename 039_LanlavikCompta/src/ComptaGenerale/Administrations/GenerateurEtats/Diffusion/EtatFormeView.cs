@@ -616,17 +616,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusi
         /// </summary>
         #line 299 "EtatFormeView.v1.dd"
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.EtatForme, EtatFormeView, Lanlavik.Compta.ComptaGenerale.Editions.CriteresEditionBase, Lanlavik.Compta.ComptaGenerale.CriteresEditionBaseView> CriteresGenerationProperty =
-            new Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.EtatForme, EtatFormeView, Lanlavik.Compta.ComptaGenerale.Editions.CriteresEditionBase, Lanlavik.Compta.ComptaGenerale.CriteresEditionBaseView>("CriteresGeneration");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.EtatForme, EtatFormeView, Lanlavik.Compta.ComptaGenerale.Editions.CriteresEditionBase, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.CriteresEditionBaseView> CriteresGenerationProperty =
+            new Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.EtatForme, EtatFormeView, Lanlavik.Compta.ComptaGenerale.Editions.CriteresEditionBase, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.CriteresEditionBaseView>("CriteresGeneration");
 
         #line 299 "EtatFormeView.v1.dd"
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public Lanlavik.Compta.ComptaGenerale.CriteresEditionBaseView CriteresGeneration
+        public Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.CriteresEditionBaseView CriteresGeneration
         {
             get
             {
                 #line 299 "EtatFormeView.v1.dd"
-                return this.GetValue<Lanlavik.Compta.ComptaGenerale.CriteresEditionBaseView>(CriteresGenerationProperty);
+                return this.GetValue<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.CriteresEditionBaseView>(CriteresGenerationProperty);
                 #line default
             }
         }

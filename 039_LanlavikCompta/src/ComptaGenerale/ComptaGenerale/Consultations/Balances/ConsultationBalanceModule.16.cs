@@ -27,7 +27,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Entites;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Tooltips.ExtendedDataGridNumberCellToolTips;
-using LanlavikRessources = Lanlavik.Compta.ComptaGenerale.UIEntities.Strings.ResxLanlavik;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.OngletVariations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.Commentaires;

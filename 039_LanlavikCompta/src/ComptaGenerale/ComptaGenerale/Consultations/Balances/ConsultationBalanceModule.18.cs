@@ -39,7 +39,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using ComptaGenDP = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.ConsultationBalanceDataProvider;
 using DossierDP = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dossiers.DossierDataProvider;
-using ParamIw = Lanlavik.Compta.ComptaGenerale.UIContext.ParamIw;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 {

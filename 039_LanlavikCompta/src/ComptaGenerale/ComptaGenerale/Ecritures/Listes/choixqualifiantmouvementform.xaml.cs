@@ -6,7 +6,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.UIActions;
-using CO_ComptaGeneraleRes = Lanlavik.Compta.ComptaGenerale.Localization.CO_ComptaGeneraleRes;
 using Lanlavik.Progiciel.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes

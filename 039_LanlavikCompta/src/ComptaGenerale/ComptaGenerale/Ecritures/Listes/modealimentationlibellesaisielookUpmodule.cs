@@ -5,7 +5,6 @@ using Lanlavik.Data;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using CO_ComptaGeneraleRes = Lanlavik.Compta.ComptaGenerale.Localization.CO_ComptaGeneraleRes;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Lookups;
 

@@ -39,7 +39,6 @@ using Lanlavik.Windows.Data.ViewFilters;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Vlt;
-using CFG= Lanlavik.Compta.ComptaGenerale.UIRules.ConstantesCFG;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures
 {

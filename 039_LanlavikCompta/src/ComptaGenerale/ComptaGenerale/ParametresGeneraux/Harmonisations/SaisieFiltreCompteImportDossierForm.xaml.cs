@@ -7,7 +7,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Entities = Lanlavik.Compta.ComptaGenerale.Entities;
 using System.Reflection;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;

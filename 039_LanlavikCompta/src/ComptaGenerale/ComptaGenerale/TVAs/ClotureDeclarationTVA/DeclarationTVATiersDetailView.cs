@@ -7,112 +7,112 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationT
     /// The DeclarationTVATiersDetail entity view type.
     /// </summary>
     public class DeclarationTVATiersDetailView :
-        Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail>
+        Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail>
     {
         /// <summary>
         /// Entity instance property.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView> DeclarationTVATiersDetailViewInstance =
-            new EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView>();
+        public static readonly EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView> DeclarationTVATiersDetailViewInstance =
+            new EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView>();
 
         /// <summary>
         /// DeclTVAId property descriptor.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
             global::System.Guid> DeclTVAIdProperty =
-                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail,
+                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail,
                 Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView, global::System.Guid>(nameof(DeclTVAId));
 
         /// <summary>
         /// DeclTVATiersMvtId property descriptor.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
             global::System.Guid> DeclTVATiersMvtIdProperty =
-                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail,
+                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail,
                 Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView, global::System.Guid>(nameof(DeclTVATiersMvtId));
 
         /// <summary>
         /// DossierId property descriptor.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
             global::System.Guid> DossierIdProperty =
-                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail,
+                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail,
                 Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView, global::System.Guid>(nameof(DossierId));
 
         /// <summary>
         /// Id property descriptor.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
             global::System.Guid> IdProperty =
-                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail,
+                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail,
                 Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView, global::System.Guid>(nameof(Id));
 
         /// <summary>
         /// MontantHTCredit property descriptor.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
             decimal?> MontantHTCreditProperty =
-                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail,
+                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail,
                 Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView, decimal?>(nameof(MontantHTCredit));
 
         /// <summary>
         /// MontantHTDebit property descriptor.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
             decimal?> MontantHTDebitProperty =
-                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail,
+                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail,
                 Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView, decimal?>(nameof(MontantHTDebit));
 
         /// <summary>
         /// MontantTVACredit property descriptor.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
             decimal?> MontantTVACreditProperty =
-                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail,
+                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail,
                 Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView, decimal?>(nameof(MontantTVACredit));
 
         /// <summary>
         /// MontantTVADebit property descriptor.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
             decimal?> MontantTVADebitProperty =
-                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail,
+                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail,
                 Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView, decimal?>(nameof(MontantTVADebit));
 
         /// <summary>
         /// TauxTVA property descriptor.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
             decimal?> TauxTVAProperty =
-                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail,
+                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail,
                 Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView, decimal?>(nameof(TauxTVA));
 
         /// <summary>
         /// EstIgnore property descriptor.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
             bool?> EstIgnoreProperty =
-                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail,
+                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail,
                 Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView, bool?>(nameof(EstIgnore));
 
         /// <summary>
         /// TvaId property descriptor.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView,
             global::System.Guid?> TvaIdProperty =
-                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.UIEntities.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetail,
+                new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersDetail,
                 Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA.DeclarationTVATiersDetailView, global::System.Guid?>(nameof(TvaId));
 
         /// <summary>

@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         /// </summary>
 		/// <value>Instance statique de l'objet <see cref="Lanlavik.Windows.Data.PropertyDescription.EntityListProperty{TEntity,TEntityView,TChildEntity,TChildEntityView}"/></value>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityListProperty<TypeTauxTVA, TypeTauxTVAView, Lanlavik.Compta.ComptaGenerale.Entities.ValeurTauxTVA, Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA.ValeurTauxTVAView> ListeValeurTauxTVAProperty = new EntityListProperty<TypeTauxTVA, TypeTauxTVAView, Lanlavik.Compta.ComptaGenerale.Entities.ValeurTauxTVA, Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA.ValeurTauxTVAView>("ListeValeurTauxTVA");
+        public static readonly EntityListProperty<TypeTauxTVA, TypeTauxTVAView, Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ValeurTauxTVA, Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA.ValeurTauxTVAView> ListeValeurTauxTVAProperty = new EntityListProperty<TypeTauxTVA, TypeTauxTVAView, Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ValeurTauxTVA, Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA.ValeurTauxTVAView>("ListeValeurTauxTVA");
 
         #endregion Descripteur de propriété
 

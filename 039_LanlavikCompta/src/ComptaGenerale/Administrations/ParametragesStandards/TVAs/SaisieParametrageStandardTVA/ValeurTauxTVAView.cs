@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         #region Descripteurs de propriété
 
         /// <summary>
-        /// Descripteur de propriété de l'objet Lanlavik.Compta.ComptaGenerale.Entities.ValeurTauxTVA embarqué par le EntityViewBase.
+        /// Descripteur de propriété de l'objet Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ValeurTauxTVA embarqué par le EntityViewBase.
         /// </summary>
 		/// <value>Instance statique de l'objet <see cref="Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty{TEntity,TEntityView}"/></value>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         #region Propriétés
 
         /// <summary>
-        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Entities.ValeurTauxTVA.DateDebutOfficielle
+        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ValeurTauxTVA.DateDebutOfficielle
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public Nullable<DateTime> DateDebutOfficielle
@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         }
 
         /// <summary>
-        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Entities.ValeurTauxTVA.DateFinOfficielle
+        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ValeurTauxTVA.DateFinOfficielle
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public Nullable<DateTime> DateFinOfficielle
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         }
 
         /// <summary>
-        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Entities.ValeurTauxTVA.Taux
+        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ValeurTauxTVA.Taux
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public Nullable<decimal> Taux
@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         }
 
         /// <summary>
-        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Entities.ValeurTauxTVA.TypeTauxTVACode
+        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ValeurTauxTVA.TypeTauxTVACode
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public string TypeTauxTVACode

@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
         public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<IntervalleCompteDetailUI, IntervalleCompteDetailUIView, string> LibelleProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<IntervalleCompteDetailUI, IntervalleCompteDetailUIView, string>("Libelle");
 
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<IntervalleCompteDetailUI, IntervalleCompteDetailUIView, Lanlavik.Compta.ComptaGenerale.IntervalleDetail, Lanlavik.Compta.ComptaGenerale.IntervalleDetailView> ListeIntervalleProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<IntervalleCompteDetailUI, IntervalleCompteDetailUIView, Lanlavik.Compta.ComptaGenerale.IntervalleDetail, Lanlavik.Compta.ComptaGenerale.IntervalleDetailView>("ListeIntervalle");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<IntervalleCompteDetailUI, IntervalleCompteDetailUIView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.IntervalleDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.Views.IntervalleDetailView> ListeIntervalleProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<IntervalleCompteDetailUI, IntervalleCompteDetailUIView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.IntervalleDetail, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.Views.IntervalleDetailView>("ListeIntervalle");
 
         #endregion /* Declaration */
 
@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
         }
 
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public Lanlavik.Windows.Data.ListView<Lanlavik.Compta.ComptaGenerale.IntervalleDetailView> ListeIntervalle
+        public Lanlavik.Windows.Data.ListView<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.Views.IntervalleDetailView> ListeIntervalle
         {
             get
             {

@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ArchivageReglementaire
         {
         }
 
-        public virtual Lanlavik.ServiceModel.Streaming.StreamResponse ConvertirFlux(Lanlavik.Compta.ComptaGenerale.AdministrationStubs.ArchivageReglementaire.ArchivageReglementaireParametersBase archivageReglementaireParametersBase)
+        public virtual Lanlavik.ServiceModel.Streaming.StreamResponse ConvertirFlux(Lanlavik.Compta.ComptaGenerale.Administrations.ArchivageReglementaire.ArchivageReglementaireParametersBase archivageReglementaireParametersBase)
         {
             this.BeforeCall("ConvertirFlux");
             try

@@ -8,7 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ArchivageReglementaire
     /// </summary>
     public class ArchivageReglementaireStreamingService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.Compta.ComptaGenerale.Administrations.ArchivageReglementaire.IArchivageReglementaireStreamingService>, Lanlavik.Compta.ComptaGenerale.Administrations.ArchivageReglementaire.IArchivageReglementaireStreamingServiceDynamic_ForWCF
     {
-        public virtual Lanlavik.ServiceModel.Streaming.StreamResponse ConvertirFlux(Lanlavik.Compta.ComptaGenerale.AdministrationStubs.ArchivageReglementaire.ArchivageReglementaireParametersBase archivageReglementaireParametersBase)
+        public virtual Lanlavik.ServiceModel.Streaming.StreamResponse ConvertirFlux(Lanlavik.Compta.ComptaGenerale.Administrations.ArchivageReglementaire.ArchivageReglementaireParametersBase archivageReglementaireParametersBase)
         {
             this.BeforeCall("ConvertirFlux");
             try

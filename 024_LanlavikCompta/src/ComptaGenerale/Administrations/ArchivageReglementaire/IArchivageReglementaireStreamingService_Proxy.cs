@@ -11,7 +11,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ArchivageReglementaire
         {
         }
 
-        public virtual Lanlavik.ServiceModel.Streaming.StreamResponse ConvertirFlux(Lanlavik.Compta.ComptaGenerale.AdministrationStubs.ArchivageReglementaire.ArchivageReglementaireParametersBase archivageReglementaireParametersBase)
+        public virtual Lanlavik.ServiceModel.Streaming.StreamResponse ConvertirFlux(Lanlavik.Compta.ComptaGenerale.Administrations.ArchivageReglementaire.ArchivageReglementaireParametersBase archivageReglementaireParametersBase)
         {
             this.BeforeCall("ConvertirFlux");
             try
@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ArchivageReglementaire
                     {
                         // The declared type is always ArchivageReglementaireParametersBase, even
                         // when the instance passed is of a derived type.
-                        Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_archivageReglementaireParametersBase = new Lanlavik.ServiceModel.SingleChannelCallParameter(archivageReglementaireParametersBase, typeof(Lanlavik.Compta.ComptaGenerale.AdministrationStubs.ArchivageReglementaire.ArchivageReglementaireParametersBase), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter __inline_arg_archivageReglementaireParametersBase = new Lanlavik.ServiceModel.SingleChannelCallParameter(archivageReglementaireParametersBase, typeof(Lanlavik.Compta.ComptaGenerale.Administrations.ArchivageReglementaire.ArchivageReglementaireParametersBase), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // As in the adapters, only the call that yields the StreamResponse is
                         // retried; consuming the stream afterwards falls outside this loop.
                         Lanlavik.ServiceModel.Streaming.StreamResponse __callResult = ((Lanlavik.ServiceModel.Streaming.StreamResponse)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Administrations.ArchivageReglementaire.IArchivageReglementaireStreamingService), "ConvertirFlux", __inline_arg_archivageReglementaireParametersBase)));

@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.Common.Ged.Interop
             if (reference.IsPlaquette)
             {
                 BusinessResult brDonnees;
-                ParamPlaquetteGedDonneesEdition paramPlaquetteGedDonneesEdition = this.ParamGedBusinessDataProvider.ObtenirDonneesParametragePlaquette(reference.CodePlaquetteOuEtat, reference.Origine, out brDonnees);
+                ParamGedDonneesPlaquette paramPlaquetteGedDonneesEdition = this.ParamGedBusinessDataProvider.ObtenirDonneesParametragePlaquette(reference.CodePlaquetteOuEtat, reference.Origine, out brDonnees);
                 br.Merge(brDonnees);
                 codeSection = paramPlaquetteGedDonneesEdition == null ? null : paramPlaquetteGedDonneesEdition.CodeSectionPdf;
             }

@@ -72,8 +72,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 		
 		static ProgTrvPerioBrancheCommentaireView()
 		{
-			InfobulleCommentaireProperty = new Lanlavik.Windows.Data.Internal.ViewBase<Entities.Revisions.ProgTrvPerioBrancheCommentaire>.ViewValueProperty<ProgTrvPerioBrancheCommentaireView, string>("InfobulleCommentaire");
-			TypePointEnSuspensStringProperty = new Lanlavik.Windows.Data.Internal.ViewBase<Entities.Revisions.ProgTrvPerioBrancheCommentaire>.ViewValueProperty<ProgTrvPerioBrancheCommentaireView, string>("TypePointEnSuspensString", ViewPropertyOptions.KeepBase);
+			InfobulleCommentaireProperty = new Lanlavik.Windows.Data.Internal.ViewBase<ProgTrvPerioBrancheCommentaire>.ViewValueProperty<ProgTrvPerioBrancheCommentaireView, string>("InfobulleCommentaire");
+			TypePointEnSuspensStringProperty = new Lanlavik.Windows.Data.Internal.ViewBase<ProgTrvPerioBrancheCommentaire>.ViewValueProperty<ProgTrvPerioBrancheCommentaireView, string>("TypePointEnSuspensString", ViewPropertyOptions.KeepBase);
 
 			ProgTrvPerioBrancheCommentaireViewInstance = new EntityInstanceProperty<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView>();
 			DomaineIdProperty = new EntityValueProperty<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView, int?>("DomaineId");
@@ -112,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 			TypePointEnSuspensStringProperty.Changed += TypePointEnSuspensStringProperty_Changed;
 		}
 
-		private void ProgTrvPerioBrancheCommentaireViewInstance_Initialized(object sender, Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<Entities.Revisions.ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView> e)
+		private void ProgTrvPerioBrancheCommentaireViewInstance_Initialized(object sender, Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView> e)
 		{
 			if (e.Trigger == EntityInstancePropertyInitializedTrigger.SetValues)
 			{
@@ -129,7 +129,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 			}
 		}
 
-		private void TypePointEnSuspensStringProperty_Changed(object sender, Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<Entities.Revisions.ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView, string> e)
+		private void TypePointEnSuspensStringProperty_Changed(object sender, Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView, string> e)
 		{
 			if (!string.IsNullOrEmpty(e.CurrentValue))
 			{

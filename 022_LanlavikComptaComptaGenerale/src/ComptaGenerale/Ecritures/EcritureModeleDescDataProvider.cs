@@ -30,22 +30,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <summary>
         ///     Description de l'objet permettant de retrouver et d'instancier l'objet.
         /// </summary>
-        public static BusinessDataProviderDescription<EcritureModeleDescDataProvider> Description { get; } = new BusinessDataProviderDescription<EcritureModeleDescDataProvider>(ObjectScope.Process);
+        public static BusinessDataProviderDescription<EcritureModeleDescDataProvider> Description { get; } = new BusinessDataProviderDescription<EcritureModeleDescDataProvider>(ObjectScope.Application);
 
         /// <summary>
         ///     Description de l'objet permettant de retrouver et d'instancier l'objet.
         /// </summary>
-        private static CacheDescription<Guid, EcritureModeleDescription> _modeleEcriCacheDescription = new CacheDescription<Guid, EcritureModeleDescription>(ObjectScope.Session);
+        private static CacheDescription<Guid, EcritureModeleDescription> _modeleEcriCacheDescription = new CacheDescription<Guid, EcritureModeleDescription>(ObjectScope.Context);
 
         /// <summary>
         ///     Description de l'objet permettant de retrouver et d'instancier l'objet.
         /// </summary>
-        private static CacheDescription<Guid, EcritureModeleEtalon> _modeleEcriEtalonCacheDescription = new CacheDescription<Guid, EcritureModeleEtalon>(ObjectScope.Session);
+        private static CacheDescription<Guid, EcritureModeleEtalon> _modeleEcriEtalonCacheDescription = new CacheDescription<Guid, EcritureModeleEtalon>(ObjectScope.Context);
 
         /// <summary>
         ///     Description de l'objet permettant de retrouver et d'instancier l'objet.
         /// </summary>
-        private static CacheDescription<Guid, EcritureModeleDescription> _modeleEcriLieAEtalonCacheDescription = new CacheDescription<Guid, EcritureModeleDescription>(ObjectScope.Session);
+        private static CacheDescription<Guid, EcritureModeleDescription> _modeleEcriLieAEtalonCacheDescription = new CacheDescription<Guid, EcritureModeleDescription>(ObjectScope.Context);
 
         /// <summary>
         ///     Recupere le cache des ecriture liees
@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // The cache is loaded once per session scope, whatever dossierId is passed. A later
             // call with another file reuses the first file's templates until InvaliderDonnees
             // resets the state.
-            if (CacheModeleEcri.State != CacheState.Initialized)
+            if (CacheModeleEcri.State != CacheState.Loaded)
             {
                 var brliste = ServiceProviderHelper<IModeleEcritureService>.Instance.ChargerListeModelesAvecEcriture(dossierId);
                 var listeEcritureModels = brliste.Value;
@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         CacheModeleEcri.Add(item.Id, item);
                     }
 
-                    CacheModeleEcri.State = CacheState.Initialized;
+                    CacheModeleEcri.State = CacheState.Loaded;
                 }
             }
 
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             var result = new BusinessResult();
 
-            if (CacheModeleEcriEtalon.State != CacheState.Initialized)
+            if (CacheModeleEcriEtalon.State != CacheState.Loaded)
             {
                 var brliste = ServiceProviderHelper<IModeleEcritureService>.Instance.ChargerListeModeleEcritureEtalon(dossierId);
                 var listeEcritureModels = brliste.Value;
@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         CacheModeleEcriEtalon.Add(item.ModeleEcritureDescEtalonId, item);
                     }
 
-                    CacheModeleEcriEtalon.State = CacheState.Initialized;
+                    CacheModeleEcriEtalon.State = CacheState.Loaded;
                 }
             }
 
@@ -266,7 +266,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public void InvaliderDonnees()
         {
             CacheModeleEcri.Clear();
-            CacheModeleEcri.State = CacheState.NotYetInitialized;
+            CacheModeleEcri.State = CacheState.Empty;
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public void InvaliderDonneesEtalon()
         {
             CacheModeleEcriEtalon.Clear();
-            CacheModeleEcriEtalon.State = CacheState.NotYetInitialized;
+            CacheModeleEcriEtalon.State = CacheState.Empty;
         }
 
         /// <summary>
@@ -403,8 +403,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     var resultat = brListeCacheEcriture.Value.Where(m =>
                        (m.Periodicite != PeriodiciteEcritureModele.None) &&
                        (m.ProchaineEcheance.HasValue) &&
-                       (m.ProchaineEcheance.Value.IsGreaterThanOrEqualTo(filtre.DateDebutEch, DateComparisonType.Day)) &&
-                       (m.ProchaineEcheance.Value.IsLessThanOrEqualTo(filtre.DateFinEch, DateComparisonType.Day)) &&
+                       (m.ProchaineEcheance.Value.IsGreaterThanOrEqualTo(filtre.DateDebutEch, DateComparisonType.DateOnly)) &&
+                       (m.ProchaineEcheance.Value.IsLessThanOrEqualTo(filtre.DateFinEch, DateComparisonType.DateOnly)) &&
                        m.DisposeEcritureLiee);
 
                     //Filtre des écritures non périodiques si leur affichage est demandé
@@ -450,7 +450,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // does not load, tri stays empty, so every later filter returns nothing.
                     tri = listeAFiltrer.Where(modele => modele.DisposeEcritureLiee &&
                     (modele.ProchaineEcheance.HasValue ?
-                       modele.ProchaineEcheance.HasValue && modele.ProchaineEcheance.Value.IsGreaterThanOrEqualTo(brExo.Value.DtDeb, DateComparisonType.Day) && modele.ProchaineEcheance.Value.IsLessThanOrEqualTo(brExo.Value.DtFin, DateComparisonType.Day)
+                       modele.ProchaineEcheance.HasValue && modele.ProchaineEcheance.Value.IsGreaterThanOrEqualTo(brExo.Value.DtDeb, DateComparisonType.DateOnly) && modele.ProchaineEcheance.Value.IsLessThanOrEqualTo(brExo.Value.DtFin, DateComparisonType.DateOnly)
                        : true)).OrderBy(modele => modele.Code).ToList();
                 }
 
@@ -853,7 +853,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // result is sorted by code and evaluated lazily.
             return listeAFiltrer.Where(modele => modele.DisposeEcritureLiee &&
                                   (modele.ProchaineEcheance.HasValue ?
-                                     modele.ProchaineEcheance.HasValue && modele.ProchaineEcheance.Value.IsGreaterThanOrEqualTo(dateDebut, DateComparisonType.Day) && modele.ProchaineEcheance.Value.IsLessThanOrEqualTo(dateFin, DateComparisonType.Day)
+                                     modele.ProchaineEcheance.HasValue && modele.ProchaineEcheance.Value.IsGreaterThanOrEqualTo(dateDebut, DateComparisonType.DateOnly) && modele.ProchaineEcheance.Value.IsLessThanOrEqualTo(dateFin, DateComparisonType.DateOnly)
                                      : true)).OrderBy(modele => modele.Code);
         }
         #endregion

@@ -518,7 +518,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -543,7 +543,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -579,7 +579,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -604,7 +604,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -629,7 +629,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 

@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <param name="tva">Tva</param>
         public static bool TauxValideADateEcriture(TVA tva, DateTime? dateEcri)
         {
-            return dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.CompareAll);
+            return dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.DateAndTime);
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             TypeTauxTVA typeTauxTvaResult = null;
             if (tva != null
                 && tva.TypeTauxTVA != null
-                && dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.CompareAll))
+                && dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.DateAndTime))
             {
                 typeTauxTvaResult = tva.TypeTauxTVA;
             }
@@ -719,7 +719,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (soldeTTCEcriture != 0)
             {
                 decimal montantTvaCalcAvecTTC = CalculTVARules.CalculerMontantTVADepuisMontantTTC(soldeTTCEcriture, soldeMontantHT, precisionMontant);
-                if (Math.Abs(montantTvaCalc - montantTvaCalcAvecTTC) <= DonnerEcartAutorise(precisionMontant))
+                if (System.Math.Abs(montantTvaCalc - montantTvaCalcAvecTTC) <= DonnerEcartAutorise(precisionMontant))
                 {
                     montantTvaCalc = montantTvaCalcAvecTTC;
                 }

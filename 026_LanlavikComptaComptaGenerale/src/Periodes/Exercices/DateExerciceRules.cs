@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             BusinessResult<bool> result = new BusinessResult<bool>();
 
-            result.Value = DateHelper.IsLessThanOrEqualTo(dateDebut, dateFin, DateComparisonType.ComparingDatesOnly);
+            result.Value = DateHelper.IsLessThanOrEqualTo(dateDebut, dateFin, DateComparisonType.DateOnly);
             if (!result.Value)
             {
                 result.AddError(BusinessErrorKindsCompta.Common.DateDebutSuperieureDateFin, "Common.CommonErrors.DateDebutSuperieureDateFin");
@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             BusinessResult<bool> result = new BusinessResult<bool>();
 
-            result.Value = DateHelper.IsLessThanOrEqualTo(dateDebut, dateFin, DateComparisonType.ComparingDatesOnly);
+            result.Value = DateHelper.IsLessThanOrEqualTo(dateDebut, dateFin, DateComparisonType.DateOnly);
             if (!result.Value)
             {
                 result.AddError(BusinessErrorKindsCompta.Common.DateFinInferieureDateDebut, "Common.CommonErrors.DateFinInferieureDateDebut");

@@ -147,7 +147,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
             get
             {
-                return EstModificationPossible ? RightType.WriteEnabled : RightType.Disabled;
+                return EstModificationPossible ? RightType.Update : RightType.ReadOnly;
             }
         }
 

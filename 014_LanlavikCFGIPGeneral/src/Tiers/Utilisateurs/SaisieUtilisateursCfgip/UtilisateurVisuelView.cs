@@ -100,7 +100,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 				{
 					// ReadOnly roles are left unticked when the node is ticked, because the user
 					// does not hold them globally.
-					if (roleEntrepriseEtab.EstModifiable == RightType.ReadWrite && roleEntrepriseEtab.EstActif != null && !roleEntrepriseEtab.EstActif.Value)
+					if (roleEntrepriseEtab.EstModifiable == RightType.Update && roleEntrepriseEtab.EstActif != null && !roleEntrepriseEtab.EstActif.Value)
 					{
 						if (roleEntrepriseEtab.IsEditing)
 						{
@@ -141,7 +141,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 			{
 				if (Utilisateur.Roles.Any(r => GuidHelper.IsEqual(r, e.EntityView.UpdatingEntity.Id)))
 				{
-					e.EntityView.EstModifiable = RightType.ReadWrite;
+					e.EntityView.EstModifiable = RightType.Update;
 				}
 				else
 				{
@@ -320,7 +320,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 				if (roleEtablissement.Id == idRoleModifie)
 				{
 					roleEtablissement.BeginEdit();
-					roleEtablissement.EstModifiable = nouvelleValeur ? RightType.ReadWrite : RightType.ReadOnly;
+					roleEtablissement.EstModifiable = nouvelleValeur ? RightType.Update : RightType.ReadOnly;
 
 					// A removal always unticks the role; an addition ticks it only where the node
 					// followed the user's roles.
@@ -351,11 +351,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 				// an TortaLia user.
 				if (Utilisateur.Identification.EstConsultationSeule == null)
 				{
-					return this.EstUtilisateurApplication(Common.Application.TortaLia);
+					return this.EstUtilisateurApplication(Common.Application.Tortalia);
 				}
 				else
 				{
-					if (EstUtilisateurApplication(Common.Application.TortaLia))
+					if (EstUtilisateurApplication(Common.Application.Tortalia))
 					{
 						return !Utilisateur.Identification.EstConsultationSeule.Value;
 					}
@@ -364,7 +364,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 			}
 			set
 			{
-				this.ValoriserUtilisateurApplication(value, Common.Application.TortaLia);
+				this.ValoriserUtilisateurApplication(value, Common.Application.Tortalia);
 			}
 		}
 
@@ -376,11 +376,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 		{
 			get
 			{
-				return this.EstUtilisateurApplication(Common.Application.BellatroFact);
+				return this.EstUtilisateurApplication(Common.Application.Isafact);
 			}
 			set
 			{
-				this.ValoriserUtilisateurApplication(value, Common.Application.BellatroFact);
+				this.ValoriserUtilisateurApplication(value, Common.Application.Isafact);
 			}
 		}
 
@@ -392,11 +392,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 		{
 			get
 			{
-				return this.EstUtilisateurApplication(Common.Application.BellatroGestionImmobiliere);
+				return this.EstUtilisateurApplication(Common.Application.CalreLix);
 			}
 			set
 			{
-				this.ValoriserUtilisateurApplication(value, Common.Application.BellatroGestionImmobiliere);
+				this.ValoriserUtilisateurApplication(value, Common.Application.CalreLix);
 			}
 		}
 		/// <summary>
@@ -407,11 +407,11 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 		{
 			get
 			{
-				return this.EstUtilisateurApplication(Common.Application.BellatroPaye);
+				return this.EstUtilisateurApplication(Common.Application.Isapaye);
 			}
 			set
 			{
-				this.ValoriserUtilisateurApplication(value, Common.Application.BellatroPaye);
+				this.ValoriserUtilisateurApplication(value, Common.Application.Isapaye);
 			}
 		}
 

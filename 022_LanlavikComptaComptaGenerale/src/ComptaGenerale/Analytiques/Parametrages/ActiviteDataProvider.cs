@@ -13,16 +13,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
   {
     #region Descriptions
 
-    private static readonly BusinessDataProviderDescription<ActiviteDataProvider> _description = new BusinessDataProviderDescription<ActiviteDataProvider>( ObjectScope.Server );
+    private static readonly BusinessDataProviderDescription<ActiviteDataProvider> _description = new BusinessDataProviderDescription<ActiviteDataProvider>( ObjectScope.Application );
 
     /// <summary>
     /// Description of the Activite
     /// </summary>
     private static readonly ParalleleQueryCacheDescription<EntityKey, Activite, ActiviteQueryCache> _paralleleQueryCacheDescriptionActivite =
-      new ParalleleQueryCacheDescription<EntityKey, Activite, ActiviteQueryCache>( ObjectScope.Server, ChargerListeActiviteParalleleQueryCache );
+      new ParalleleQueryCacheDescription<EntityKey, Activite, ActiviteQueryCache>( ObjectScope.Application, ChargerListeActiviteParalleleQueryCache );
 
     private static readonly ParalleleFullCacheDescription<EntityKey, ActiviteEtalon, Guid> _paralleleFullCacheDescriptionActiviteEtalon =
-      new ParalleleFullCacheDescription<EntityKey, ActiviteEtalon, Guid>( ObjectScope.Server, ChargerListeActiviteEtalonParalleleFullCache );
+      new ParalleleFullCacheDescription<EntityKey, ActiviteEtalon, Guid>( ObjectScope.Application, ChargerListeActiviteEtalonParalleleFullCache );
 
     static ActiviteDataProvider()
     {
@@ -471,7 +471,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 
       // When the cache was never initialized, the list is loaded synchronously and stored, and
       // only a successful load marks it Loaded; on failure the next call tries again.
-      if ( ParalleleFullCacheActiviteEtalon.State == AsyncCacheState.NotInitialized )
+      if ( ParalleleFullCacheActiviteEtalon.State == AsyncCacheState.InProgress )
       {
         retour = ServiceProviderHelper<IActiviteService>.Instance.ChargerListeActiviteEtalon( dossierId );
         if ( retour.IsSuccess
@@ -481,7 +481,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
           {
             ParalleleFullCacheActiviteEtalon.Add( item );
           }
-          ParalleleFullCacheActiviteEtalon.State = AsyncCacheState.Loaded;
+          ParalleleFullCacheActiviteEtalon.State = AsyncCacheState.Ready;
         }
       }
       else

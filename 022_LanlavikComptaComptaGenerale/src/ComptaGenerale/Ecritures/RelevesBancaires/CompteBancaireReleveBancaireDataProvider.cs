@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
     public class CompteBancaireReleveBancaireDataProvider : BusinessDataProviderBase
     {
         #region Constructor
-        static CacheDescription<Guid, CompteBancaireReleveBancaire> _cacheDescription = new CacheDescription<Guid, CompteBancaireReleveBancaire>(ObjectScope.Hierarchic);
+        static CacheDescription<Guid, CompteBancaireReleveBancaire> _cacheDescription = new CacheDescription<Guid, CompteBancaireReleveBancaire>(ObjectScope.Context);
         #endregion
 
         #region Properties
@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         {
             get { return _description; }
         }
-        private static BusinessDataProviderDescription<CompteBancaireReleveBancaireDataProvider> _description = new BusinessDataProviderDescription<CompteBancaireReleveBancaireDataProvider>(ObjectScope.Hierarchic);
+        private static BusinessDataProviderDescription<CompteBancaireReleveBancaireDataProvider> _description = new BusinessDataProviderDescription<CompteBancaireReleveBancaireDataProvider>(ObjectScope.Context);
 
         /// <summary>
         /// Cache des releves bancaires
@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             // On vide le cache
             CacheDescription.Clear();
             // On invalide le cache
-            CacheDescription.State = CacheState.Invalid;
+            CacheDescription.State = CacheState.Empty;
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             // The cache is not keyed by company file or fiscal year; once valid it is returned
             // unchanged for any dossierId, exerciceId or active-only flag until InvaliderDonnees
             // runs.
-            if (CacheDescription.State == CacheState.Invalid)
+            if (CacheDescription.State == CacheState.Empty)
             {
                 var dossierService = InstanceFor<DossierDataProvider>(DossierDataProvider.Description);
                 BusinessResult<Dossier> resultDossier = dossierService.ChargerDossierCourant(dossierId);
@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                             {
                                 //Filtre accordant les comptes toujours actifs seulement si Comptes actifs seuls est autorisé
                                 if (ComptesActifsSeuls is false || (!compteBancaire.DateDesactivation.HasValue || (compteBancaire.DateDesactivation.HasValue  //comptes ouverts pleinement ou en partie
-                                    && compteBancaire.DateDesactivation.Value.IsGreaterThanOrEqualTo(DateTime.Now, DateComparisonType.CompleteDate))))
+                                    && compteBancaire.DateDesactivation.Value.IsGreaterThanOrEqualTo(DateTime.Now, DateComparisonType.DateAndTime))))
                                 {
                                     var retourConstructionElement = this.ConstruireCompteBancaireReleveBancaire(compteBancaire, dossierId, exerciceId);
 
@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                             // everything; entries already added are not removed here.
                             if (result.IsSuccess)
                             {
-                                CacheDescription.State = CacheState.Valid;
+                                CacheDescription.State = CacheState.Loaded;
                             }
                         }
                     }

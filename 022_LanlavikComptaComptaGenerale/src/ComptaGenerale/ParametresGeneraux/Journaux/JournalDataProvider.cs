@@ -24,13 +24,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
     {
         #region Fields
 
-        private static readonly BusinessDataProviderDescription<JournalDataProvider> _description = new BusinessDataProviderDescription<JournalDataProvider>(ObjectScope.AppDomain);
+        private static readonly BusinessDataProviderDescription<JournalDataProvider> _description = new BusinessDataProviderDescription<JournalDataProvider>(ObjectScope.Application);
         /// <summary>
         /// The loader runs on a worker, so it must not touch instance state. That is why the
         /// callback is static and takes everything from the event argument.
         /// </summary>
         private static readonly ParalleleFullCacheDescription<Guid, JournalEtalon, Guid> _journalEtalonParalleleFullCacheDescription = new ParalleleFullCacheDescription<Guid, JournalEtalon, Guid>(
-             ObjectScope.AppDomain
+             ObjectScope.Application
             , e => ChargerListeJournalEtalonFullCache(e));
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         /// treated as the same query.
         /// </summary>
         private static readonly ParalleleQueryCacheDescription<Guid, Journal, JournalQueryFilter> _paralleleQueryCacheDescriptionJournal = new ParalleleQueryCacheDescription<Guid, Journal, JournalQueryFilter>(
-            ObjectScope.AppDomain,
+            ObjectScope.Application,
             e => ChargerListeJournalParalleleQueryCache(e));
 
         #endregion
@@ -541,7 +541,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
 
             // The reference journals are loaded synchronously once, then the cache is marked
             // Loaded so later calls and async preloads reuse it.
-            if (this.ParalleleFullCacheJournalEtalon.State == AsyncCacheState.NotLoaded)
+            if (this.ParalleleFullCacheJournalEtalon.State == AsyncCacheState.InProgress)
             {
                 BusinessResult<List<JournalEtalon>> serviceResult = ServiceProviderHelper<IJournalService>.Instance.ChargerListeJournalEtalon(dossierId, NiveauContenuJournal.Aucun);
                 result.Merge(serviceResult);
@@ -553,7 +553,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
                     {
                         this.ParalleleFullCacheJournalEtalon.Add(journal);
                     }
-                    this.ParalleleFullCacheJournalEtalon.State = AsyncCacheState.Loaded;
+                    this.ParalleleFullCacheJournalEtalon.State = AsyncCacheState.Ready;
                 }
             }
             // The value always comes from the cache filtered by file. It overwrites the service

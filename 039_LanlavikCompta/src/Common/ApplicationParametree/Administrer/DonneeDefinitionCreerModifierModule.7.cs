@@ -30,8 +30,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				// Enabled as soon as one selected row has no tuple. With a mixed selection, the
 				// button is enabled and the tooltip below is shown at the same time.
 				return this.CurrentItems.SelectedItems.Any(e => GuidHelper.IsNullOrEmpty(e.NupleId)) ?
-					RightType.Enable :
-					RightType.Forbidden;
+					RightType.Update :
+					RightType.Hidden;
 			}
 		}
 
@@ -66,9 +66,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				// not checked.
 				if (!this.LectureSeule && this.CurrentItems.Count > 0)
 				{
-					return RightType.Enable;
+					return RightType.Update;
 				}
-				return RightType.Forbidden;
+				return RightType.Hidden;
 			}
 		}
 
@@ -139,7 +139,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 						// The copy is taken from the first selected item, which may differ from
 						// the current item. The multi-selection prompt above only lets the user
 						// cancel; it never duplicates more than one row.
-						DonneeDefinition clone = e.EntityView.CurrentItems.SelectedItems.FirstOrDefault().UpdatingEntity.DeepCopy<DonneeDefinition>();
+						DonneeDefinition clone = CloneableManager.DeepCopy<DonneeDefinition>(e.EntityView.CurrentItems.SelectedItems.FirstOrDefault().UpdatingEntity);
 
 						if (clone.EstCalculee == true)
 						{

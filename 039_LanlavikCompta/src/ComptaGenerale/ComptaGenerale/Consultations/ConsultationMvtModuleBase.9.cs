@@ -371,7 +371,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 		/// </summary>
 		public virtual RightType DroitColonneCodeDevise
 		{
-			get { return RightType.DroitConsultation; }
+			get { return RightType.ReadOnly; }
 		}
 
 		/// <summary>
@@ -379,7 +379,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 		/// </summary>
 		public virtual RightType DroitColonneTauxChange
 		{
-			get { return RightType.DroitConsultation; }
+			get { return RightType.ReadOnly; }
 		}
 
 		/// <summary>
@@ -387,7 +387,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 		/// </summary>
 		public virtual RightType DroitColonneMontantDebitDevise
 		{
-			get { return RightType.DroitConsultation; }
+			get { return RightType.ReadOnly; }
 		}
 
 		/// <summary>
@@ -395,7 +395,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 		/// </summary>
 		public virtual RightType DroitColonneMontantCreditDevise
 		{
-			get { return RightType.DroitConsultation; }
+			get { return RightType.ReadOnly; }
 		}
 		#endregion
 

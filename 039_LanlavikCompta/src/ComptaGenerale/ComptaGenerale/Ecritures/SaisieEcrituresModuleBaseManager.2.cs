@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                     // movements, one of them this line. The line's label must also
                                     // be empty, the other label must be non-empty, and the user
                                     // must have write rights on the label column.
-                                    if (mvtInfoLettrage.Lettrage.ListeMvt != null && mvtInfoLettrage.Lettrage.ListeMvt.Count == 2 && mvtInfoLettrage.Lettrage.ListeMvt.Exists(mvt => mvt.Id.IsEqual(mouvementCourant.Id)) && mouvementView != null && string.IsNullOrEmpty(mouvementView.Libelle) && !string.IsNullOrEmpty(mvtInfoLettrage.LibelleMvtAReprendre) && e.EntityView.CurrentItems.CurrentItem.MouvementLibelleRightType == RightType.Write)
+                                    if (mvtInfoLettrage.Lettrage.ListeMvt != null && mvtInfoLettrage.Lettrage.ListeMvt.Count == 2 && mvtInfoLettrage.Lettrage.ListeMvt.Exists(mvt => mvt.Id.IsEqual(mouvementCourant.Id)) && mouvementView != null && string.IsNullOrEmpty(mouvementView.Libelle) && !string.IsNullOrEmpty(mvtInfoLettrage.LibelleMvtAReprendre) && e.EntityView.CurrentItems.CurrentItem.MouvementLibelleRightType == RightType.Update)
                                     {
                                         // Recopie du libellé du mvt lettré dans libellé du mvt courant si celui-ci n'est pas saisi
                                         mouvementView.BeginEdit();
@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // the copies, and the screen is updated only after a successful result (see
                 // SetValues below), so a cancelled dialog leaves the bound data as it was.
                 EcritureUI ecritureUICourant = e.EntityView.CurrentItems.CurrentItem.UpdatingEntity.DeepCopy();
-                MouvementUI mouvementUICourant = e.EntityView.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.UpdatingEntity.DeepCopy<MouvementUI>();
+                MouvementUI mouvementUICourant = CloneableManager.DeepCopy<MouvementUI>(e.EntityView.CurrentItems.CurrentItem.ListeMouvement.CurrentItem.UpdatingEntity);
                 // This stops here when the amount is zero or negative. The error is shown by
                 // CheckBusinessResult.
                 BusinessResult resultMontantNonZero = e.EntityView.MouvementStrategieBase.EstMontantNegatifOuNul(mouvementUICourant.MontantDebit, mouvementUICourant.MontantCredit);

@@ -385,9 +385,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
             {
                 if (IsAdding)
                 {
-                    return RightType.Modification;
+                    return RightType.Update;
                 }
-                return RightType.LectureSeule;
+                return RightType.ReadOnly;
             }
         }
 
@@ -437,9 +437,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
             {
                 if (EstModifiable)
                 {
-                    return RightType.Modification;
+                    return RightType.Update;
                 }
-                return RightType.LectureSeule;
+                return RightType.ReadOnly;
             }
         }
 

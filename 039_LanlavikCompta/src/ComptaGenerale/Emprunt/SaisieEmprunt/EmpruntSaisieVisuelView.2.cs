@@ -513,7 +513,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -529,7 +529,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -545,7 +545,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -561,7 +561,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -577,7 +577,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -593,7 +593,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -609,7 +609,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -695,7 +695,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -711,7 +711,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -939,7 +939,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }

@@ -320,7 +320,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
             	// selected.
             	if (CurrentItems == null || CurrentItems.CurrentItem == null || !ExerciceRules.EstExerciceSupprime(CurrentItems.CurrentItem.Entity.Exercice))
 				{
-					return RightType.Full;
+					return RightType.Update;
 				}
 				return RightType.ReadOnly;
 			}
@@ -338,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
                 // follows the monthly close rule.
                 if (DroitsRules.EstExport(ClientContext.Current.InstalledLicence.Country))
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 				return DroitAccessArreteMensuel;
 			}
@@ -355,7 +355,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 				if (CurrentItems.CurrentItem != null 
                     && CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Actif)
 				{
-					return RightType.Full;
+					return RightType.Update;
 				}
 
                 return RightType.ReadOnly;
@@ -373,7 +373,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 				if (CurrentItems.CurrentItem != null
 					&& CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Actif)
                 {
-					return RightType.Full;
+					return RightType.Update;
                 }
 
 				return RightType.ReadOnly;
@@ -414,7 +414,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					|| !ApplicationHelper.EstInteropAutorise
 					|| ModuleAccesImmobilisationsVersWebRules.EstActivable(PreferencesGenerale))
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 
 				if (CurrentItems.CurrentItem != null)
@@ -460,7 +460,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 						&& !DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Contrats))
 					|| (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel && ApplicationHelper.EstModeFAH))
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 
 				if (CurrentItems.CurrentItem != null)
@@ -483,7 +483,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 				if (!DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Stocks)
 					|| !ApplicationHelper.EstInteropAutorise)
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 
 				if (CurrentItems.CurrentItem != null)
@@ -508,7 +508,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 
@@ -525,7 +525,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 
@@ -542,7 +542,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 
@@ -559,7 +559,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 

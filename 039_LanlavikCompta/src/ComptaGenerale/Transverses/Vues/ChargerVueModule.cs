@@ -234,7 +234,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
             }
             else
             {
-                this.ColonneCommentaireRightType = RightType.NoAccess;
+                this.ColonneCommentaireRightType = RightType.Hidden;
             }
         }
         #endregion
@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
             {
                 this.ColonneCollaboratifRightType = RightType.ReadOnly;
                 this.EstDefautRightType = RightType.ReadOnly;
-                this.EstDefautCollaboratifRightType = RightType.NoAccess;
+                this.EstDefautCollaboratifRightType = RightType.Hidden;
             }
             else
             {
@@ -282,7 +282,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
                 }
                 else
                 {
-                    this.ColonneCollaboratifRightType = RightType.NoAccess;
+                    this.ColonneCollaboratifRightType = RightType.Hidden;
                 }
             }
 
@@ -290,7 +290,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
             // column is shown, the reverse of the Solo settings above.
             if (ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Solo)
             {
-                this.EstDefautRightType = RightType.NoAccess;
+                this.EstDefautRightType = RightType.Hidden;
                 this.EstDefautCollaboratifRightType = RightType.ReadOnly;
             }
         }
@@ -313,7 +313,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
             }
             else
             {
-                this.ColonneCommentaireRightType = RightType.NoAccess;
+                this.ColonneCommentaireRightType = RightType.Hidden;
             }
         }
 

@@ -241,8 +241,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (this.PerimetreDossier == TypePerimetre.Général)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -260,8 +260,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleComptes.Value || !this.PossedeRoleAnalytique.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -278,8 +278,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleComptes.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -296,8 +296,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleAnalytique.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -314,8 +314,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleComptes.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -332,8 +332,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleTVA.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -350,8 +350,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleJournaux.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -368,8 +368,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleStocks.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 

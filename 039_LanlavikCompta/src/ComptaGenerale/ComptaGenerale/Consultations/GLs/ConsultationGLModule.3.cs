@@ -155,11 +155,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 }
                 else if (GuidHelper.IsNullOrEmpty(CompteId))//cas ou on fait un join entre le compte et le cpt_exercice
                 {
-                    return RightType.Disabled;
+                    return RightType.ReadOnly;
                 }
                 else
                 {
-                    return RightType.Enabled;
+                    return RightType.Update;
                 }
             }
         }
@@ -475,8 +475,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                         // exists; its content is replaced by the current state. A view with no
                         // saved visual state is left untouched.
                         mainFormatStateSauvegarde = mainFormatState;
-                        dicoVisuel[VueHelper.LireCstDictionnaireVisuel()] = mainFormatStateSauvegarde.Serialiser();
-                        vue.Value.Valeur = dicoVisuel.Serialiser();
+                        dicoVisuel[VueHelper.LireCstDictionnaireVisuel()] = VueHelper.Serialiser(mainFormatStateSauvegarde);
+                        vue.Value.Valeur = VueHelper.Serialiser(dicoVisuel);
                         CheckBusinessResult(ServiceProviderHelper<IVueService>.Instance.MettreAJourValeurVue(vue.Value));
                     }
                 }
@@ -581,7 +581,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 // three other currency columns.
                 if (EstColonneCodeDeviseVisibleDsFS || EstPresentDevise)
                 {
-                    return RightType.Disabled;
+                    return RightType.ReadOnly;
                 }
                 return RightType.None;
             }
@@ -601,7 +601,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             {
                 if (EstColonneTauxChangeVisibleDsFS || EstPresentDevise)
                 {
-                    return RightType.Disabled;
+                    return RightType.ReadOnly;
                 }
                 return RightType.None;
             }
@@ -621,7 +621,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             {
                 if (EstColonneMontantDebitDeviseVisibleDsFS || EstPresentDevise)
                 {
-                    return RightType.Disabled;
+                    return RightType.ReadOnly;
                 }
                 return RightType.None;
             }
@@ -641,7 +641,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             {
                 if (EstColonneMontantCreditDeviseVisibleDsFS || EstPresentDevise)
                 {
-                    return RightType.Disabled;
+                    return RightType.ReadOnly;
                 }
                 return RightType.None;
             }

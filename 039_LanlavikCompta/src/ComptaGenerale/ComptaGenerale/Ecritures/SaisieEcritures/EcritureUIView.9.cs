@@ -33,12 +33,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType droit = RightType.Forbidden;
+                RightType droit = RightType.Hidden;
                 if (ListeMouvement != null && ListeMouvement.CurrentItem!=null)
                 {
                     droit = ListeMouvement.CurrentItem.Quantite2MvtCelluleRightType;
                 }
-                return InfosReleveBancaire.DonnerRightTypeSuivantVentilation(droit, RightType.Forbidden);
+                return InfosReleveBancaire.DonnerRightTypeSuivantVentilation(droit, RightType.Hidden);
             }
         }
 
@@ -49,12 +49,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType droit = RightType.Forbidden;
+                RightType droit = RightType.Hidden;
                 if (ListeMouvement != null && ListeMouvement.CurrentItem!=null)
                 {
                     droit = ListeMouvement.CurrentItem.CelluleActiviteAnalytiqueRightType;
                 }
-                return InfosReleveBancaire.DonnerRightTypeSuivantVentilation(droit, RightType.Forbidden);
+                return InfosReleveBancaire.DonnerRightTypeSuivantVentilation(droit, RightType.Hidden);
             }
         }
 
@@ -86,9 +86,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                 // Droit de visibilité calculé par le UI.Rules
                 if (affichageAnalytique == true)
                 {
-                    return RightType.ReadAndCreate;
+                    return RightType.Update;
                 }
-                RightType droitAnalytique = RightType.Forbidden;
+                RightType droitAnalytique = RightType.Hidden;
                 if (!ListeMouvement.IsNullOrEmpty() 
                     && ListeMouvement.CurrentItem != null 
                     && !ListeMouvement.CurrentItem.ListeAffectationAnalytique.IsNullOrEmpty())
@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                         droitAnalytique = droitCellule.Value;
                     }
                 }
-                affichageAnalytique = (droitAnalytique == RightType.ReadAndCreate);
+                affichageAnalytique = (droitAnalytique == RightType.Update);
                 return droitAnalytique;
             }
         }
@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
             }
             else
             {
-                AffichageTauxChangeEcritureRightType = RightType.ReadAndCreate;
+                AffichageTauxChangeEcritureRightType = RightType.Update;
             }
         }
 
@@ -397,7 +397,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                         return result.Value;
                     }
                 }
-                return RightType.ReadAndCreate;
+                return RightType.Update;
             }
         }
 
@@ -408,7 +408,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType droit = RightType.Forbidden;
+                RightType droit = RightType.Hidden;
 
                 if (EcritureStrategieBase.DonnerEtatEcriture(this) == EtatEcriture.Nouvelle)
                 {
@@ -416,7 +416,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                     CheckBusinessResult(resultat);
                     if (resultat.IsSuccess && resultat.Value && EcritureStrategieBase.ControlerEntrepriseGereDevise())
                     {
-                        droit = RightType.ReadAndCreate;
+                        droit = RightType.Update;
                     }
                 }
 

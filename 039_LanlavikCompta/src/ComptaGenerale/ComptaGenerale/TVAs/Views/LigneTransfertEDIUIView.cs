@@ -248,7 +248,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 				// into account, and never on a VAT credit edition line.
 				if (EtatEnvoi == EtatEnvoiDeclarationTVA.PriseEnCompte && TypeLigne != TypeGeneration.EditionTvaCredit)
 				{
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 
 				return RightType.ReadOnly;
@@ -276,7 +276,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 
 				if (boolSSelectionAcompteNonAccessible)
 				{
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 				else
 				{
@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 					}
 					else
 					{
-						return RightType.Enabled;
+						return RightType.Update;
 					}
 
 
@@ -314,7 +314,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 					TeletransmissionRules.EstPossibleModifierCompteBancaire(this.TypeLigne, this.MtAPayer, this.MtARembourser, this.EtatDeclaration, this.Id, declarationTVAView.Id)
 				)
 				{
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 				else
 				{

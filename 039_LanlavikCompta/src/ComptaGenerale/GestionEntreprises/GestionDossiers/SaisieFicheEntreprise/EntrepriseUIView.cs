@@ -126,7 +126,7 @@ InfosJuridiquesUIView.InfosJuridiquesUIViewInstance.Initialized += InfosJuridiqu
 #region Initialized
 void InfosJuridiquesUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<InfosJuridiquesUI, InfosJuridiquesUIView> e)
 {
-e.EntityView.DonneesSocieteRightType = ((Identification != null) && (Identification.TypeEntreprise == TypeDenomination.Societe)) ? RightType.Active : RightType.Hidden;
+e.EntityView.DonneesSocieteRightType = ((Identification != null) && (Identification.TypeEntreprise == TypeDenomination.Societe)) ? RightType.Update : RightType.Hidden;
 e.EntityView.MettreAJourLibellesSaisie(Identification?.TypeEntreprise);
 }
 void EstPrincipalProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<EtablissementEntrepriseUI, EtablissementEntrepriseUIView, bool?> e)
@@ -250,7 +250,7 @@ void EstSoumisISProperty_Changing(object sender, UpdatablePropertyChangingEventA
 {
           if (e.ProposedValue.HasValue)
           {
-            if (e.ProposedValue.Value && this.Identification.TypeEntreprise == TypeDenomination.Personne && string.Compare(this.Identification.CategorieJuridique, "1900", StringComparison.CurrentCulture) != 0)
+            if (e.ProposedValue.Value && this.Identification.TypeEntreprise == TypeDenomination.EntrepriseIndividuelle && string.Compare(this.Identification.CategorieJuridique, "1900", StringComparison.CurrentCulture) != 0)
             {
               e.BusinessResult.AddWarning(BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.SoumisISIncoherentJuridique");
             }
@@ -259,11 +259,11 @@ void EstSoumisISProperty_Changing(object sender, UpdatablePropertyChangingEventA
 #endregion
 #region Custom code
 [DependOn("ListeAssocie.FilteredCount")]
-public RightType AssocieImmatriculationRightType => (ListeAssocie.FilteredCount > 0) ? RightType.Active : RightType.Hidden;
+public RightType AssocieImmatriculationRightType => (ListeAssocie.FilteredCount > 0) ? RightType.Update : RightType.Hidden;
 [DependOn("ListeAssocie.FilteredCount")]
-public RightType AssocieModificationRightType => (ListeAssocie.FilteredCount > 0) ? RightType.Active : RightType.ReadOnly;
+public RightType AssocieModificationRightType => (ListeAssocie.FilteredCount > 0) ? RightType.Update : RightType.ReadOnly;
 [DependOn("ListeFilialeEtParticipation.FilteredCount")]
-public RightType ParticipationModificationRightType => (ListeFilialeEtParticipation.FilteredCount > 0) ? RightType.Active : RightType.ReadOnly;
+public RightType ParticipationModificationRightType => (ListeFilialeEtParticipation.FilteredCount > 0) ? RightType.Update : RightType.ReadOnly;
 
 private void MiseAJourLibelleDossierComptable(Guid? idTitre, string nom, string prenom)
         {

@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
          {
             if (EstReportAN.HasValue)
                if (EstReportAN.Value)
-                  return RightType.Enable;
+                  return RightType.Update;
 
             return RightType.Hidden;
          }
@@ -286,7 +286,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
                   if (EstReportAN.Value)
                      return RightType.ReadOnly;
 
-            return RightType.Enable;
+            return RightType.Update;
          }
       }
 
@@ -302,7 +302,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
             // Both flags must be true; null on either counts as false and hides the section.
             if (EstReportAN.GetValueOrDefault())
                if (EstDetailMvtNonLettres.GetValueOrDefault())
-                  return RightType.Enable;
+                  return RightType.Update;
 
             return RightType.Hidden;
          }
@@ -323,7 +323,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
             if (EstReportAN.GetValueOrDefault())
                if (EstDetailMvtNonLettres.GetValueOrDefault())
                   if (!EstSelectionTousComptesAN)
-                     return RightType.Enable;
+                     return RightType.Update;
 
             return RightType.Hidden;
          }

@@ -323,7 +323,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                     if (DateHelper.IsGreaterThan(
                         e.EntityView.InfosVirOD.DateEcriture.GetValueOrDefault().Date,
                         resultExercice.Value.DtFin.Date,
-                        DateComparisonType.Standard))
+                        DateComparisonType.DateAndTime))
                     {
                         e.EntityView.CheckBusinessError(
                             p => p.InfosVirOD.DateEcriture,
@@ -493,8 +493,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
 
                                         // Affichage fenêtre d'attente.
                                         wt.Start(
-                                            WaitDialogMode.Simple,
-                                            WaitOptions.Delayed,
+                                            WaitDialogMode.Message,
+                                            WaitOptions.None,
                                             nombreMouvement,
                                             titrefenetreattente,
                                             titrefenetreattente);
@@ -2642,7 +2642,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                         this.Contexte.NbMvtsCpt.GetValueOrDefault() != 1 ||
                         this.CurrentItem.InfosVirOD.TypeTransfert != TypeTransfertVirMvtsOD.Detaille)
                     {
-                        return RightType.ReadWrite;
+                        return RightType.Update;
                     }
                 }
 
@@ -2664,7 +2664,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                 if ((this.Contexte != null && this.Contexte.NbMvtsCpt.GetValueOrDefault() == 1) ||
                     this.CurrentItem.InfosVirOD.TypeTransfert == TypeTransfertVirMvtsOD.Detaille)
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
 
                 return RightType.ReadOnly;
@@ -2683,7 +2683,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                 // option stays read-only.
                 if (this.Contexte != null && this.Contexte.NbMvtsCpt > 1)
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
 
                 return RightType.ReadOnly;
@@ -2700,7 +2700,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
             {
                 if (this.Contexte != null && this.Contexte.EstClasseEcritureUnique)
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
 
                 return RightType.ReadOnly;
@@ -2727,7 +2727,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                     }
                 }
 
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 
@@ -2741,7 +2741,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
             {
                 if (this.CurrentItem.InfosVirOD.TypeDateVirMvtOD == TypeDateVirMvtOD.DateSaisieParUtilisateur)
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
 
                 return RightType.ReadOnly;
@@ -2766,7 +2766,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                     return RightType.ReadOnly;
                 }
 
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 

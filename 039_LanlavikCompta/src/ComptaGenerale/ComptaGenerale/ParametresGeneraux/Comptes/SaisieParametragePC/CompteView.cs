@@ -285,7 +285,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                         {
                             if (!CompteUIRules.CompteAppartientIntervalle(compte, IntervalleRules.CodeInterv_15_ComptesFournisseurs, this.Module) && !CompteUIRules.CompteAppartientIntervalle(compte, IntervalleRules.CodeInterv_16_ComptesClients, this.Module))
                             {
-                                rightType = RightType.Accessible;
+                                rightType = RightType.Update;
                             }
                         }
                     }
@@ -308,7 +308,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     return RightType.Hidden;
                 }
 
-                return RightType.Accessible;
+                return RightType.Update;
             }
         }
         #endregion

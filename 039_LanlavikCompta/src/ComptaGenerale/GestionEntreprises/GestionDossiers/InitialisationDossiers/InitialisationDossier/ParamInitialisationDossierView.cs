@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
                     }
                 }
 
-                return RightType.Invisible;
+                return RightType.Hidden;
             }
         }
 
@@ -96,11 +96,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
                 {
                     if (this.EstDossierEtalon.Value)
                     {
-                        return RightType.Invisible;
+                        return RightType.Hidden;
                     }
                 }
 
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 

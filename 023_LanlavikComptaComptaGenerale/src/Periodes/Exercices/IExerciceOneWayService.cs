@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dossiers;
 using Lanlavik.Ea.Transversal.Common.EA000040_ExceptionsMarketingBase;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Progiciel.Data;
-using Entites = Lanlavik.Compta.ComptaGenerale.Recherches.Entites;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Commons;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 

@@ -1,5 +1,6 @@
 using System.Runtime.Serialization;
 using Lanlavik.Data;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 namespace Lanlavik.Compta.Common.ApplicationParametree
 {
     /// <summary>

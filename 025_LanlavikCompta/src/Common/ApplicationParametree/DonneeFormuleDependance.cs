@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree
 {

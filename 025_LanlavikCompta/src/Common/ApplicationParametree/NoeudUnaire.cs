@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 using Lanlavik.Data;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree
 {

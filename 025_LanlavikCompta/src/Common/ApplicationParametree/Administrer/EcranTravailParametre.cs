@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using System.Diagnostics.CodeAnalysis;
     using System.Runtime.Serialization;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-    using Visa = Lanlavik.Compta.Common.ApplicationParametree.Commun.Visa;
 
     #endregion
 

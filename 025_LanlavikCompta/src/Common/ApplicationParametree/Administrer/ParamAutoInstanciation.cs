@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Entities;
 using Lanlavik.Compta.Common.ApplicationParametree;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;

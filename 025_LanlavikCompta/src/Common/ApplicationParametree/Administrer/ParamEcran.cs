@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Entities;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
 

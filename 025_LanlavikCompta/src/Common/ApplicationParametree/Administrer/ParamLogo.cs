@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Data;
-using Lanlavik.Compta.MoteurComptable.Entities;
 using Lanlavik.Compta.Common.ApplicationParametree;
 using Lanlavik.ServiceModel.Streaming;
 

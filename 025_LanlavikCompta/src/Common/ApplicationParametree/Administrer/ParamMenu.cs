@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
+using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Data;
 using System.Runtime.Serialization;
 

@@ -4,6 +4,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
   using Lanlavik.ServiceModel.Streaming;
   using System.ServiceModel;
+  using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
   #endregion
 
   /// <summary>

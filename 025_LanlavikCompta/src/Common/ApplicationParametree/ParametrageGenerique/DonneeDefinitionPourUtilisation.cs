@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Lanlavik.Compta.Common.ApplicationParametree;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 

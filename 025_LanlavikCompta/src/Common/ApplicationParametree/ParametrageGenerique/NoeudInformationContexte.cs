@@ -1,7 +1,8 @@
 using System;
 using System.Runtime.Serialization;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.ParametrageGenerique
+namespace Lanlavik.Compta.Common.ApplicationParametree
 {
     /// <summary>
     /// formule utilisateur qui contient un branchement sur une information de contexte

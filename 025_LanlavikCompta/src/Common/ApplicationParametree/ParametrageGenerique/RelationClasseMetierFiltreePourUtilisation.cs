@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.ParametrageGenerique
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>
     /// ce DTO porte une relation classe métier, sous une forme faisant référence à une relation, à un filtre de la relation,

@@ -1,3 +1,5 @@
+using Lanlavik.Compta.Common.ApplicationParametree.Preferences;
+
 namespace Lanlavik.Compta.Common.Entities.Common.ApplicationParametree.Preferences
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Lanlavik.Global.Common.EntiteInterop3;
 
 namespace Lanlavik.Compta.Common.EDI.Interop
 {

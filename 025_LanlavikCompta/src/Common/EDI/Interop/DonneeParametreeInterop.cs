@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Lanlavik.Compta.Common.ApplicationParametree.Interop;
 using Lanlavik.Compta.ComptaGenerale.Transverses.EDIs.Interop;
-using Lanlavik.Global.Common.EntiteInterop3;
 
 namespace Lanlavik.Compta.Common.EDI.Interop
 {

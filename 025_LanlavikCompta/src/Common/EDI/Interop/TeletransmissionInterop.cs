@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Lanlavik.Global.Common.EntiteInterop3;
 
 namespace Lanlavik.Compta.Common.EDI.Interop
 {

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using Lanlavik.Data;
-using Lanlavik.Global.Common.EntiteInterop3;
 
 namespace Lanlavik.Compta.Common.Ged.Interop
 {

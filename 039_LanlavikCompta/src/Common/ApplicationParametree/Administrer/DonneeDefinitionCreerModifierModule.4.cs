@@ -206,12 +206,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     : string.Empty;
 
                 // Only Saisie, Notion and Zone keep their folder override type; every other type
-                // has it reset to Aucune.
+                // has it reset to NePasPermettre.
                 if (e.CurrentValue != EnumTypeDonnee.Saisie && e.CurrentValue != EnumTypeDonnee.Notion &&
                     e.CurrentValue != EnumTypeDonnee.Zone)
                 {
                     e.EntityView.SurchargeDonneeDefinition.CheckEditState();
-                    e.EntityView.SurchargeDonneeDefinition.TypeSurchargeDossier = EnumTypeSurchargeDossier.Aucune;
+                    e.EntityView.SurchargeDonneeDefinition.TypeSurchargeDossier = EnumTypeSurchargeDossier.NePasPermettre;
                 }
             }
             finally

@@ -198,7 +198,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 								PerimetreId = ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif,
 								LoginUtilisateur = ApplicationParametreeUIContext.DefaultContext.CodeUtilisateur,
 								DateModification = DateTime.Now,
-								TypeSurchargeDossier = EnumTypeSurchargeDossier.NonSurchargeable
+								TypeSurchargeDossier = EnumTypeSurchargeDossier.NePasPermettre
 							};
 
                         // When the active scope is EnlivrementUltime and the origin scope is a

@@ -643,7 +643,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
                     if (EstLivree == true)
                     {
-                        if (SurchargeDonneeDefinition.TypeSurchargeDossierDerniereVersionLivree != EnumTypeSurchargeDossier.Modifiable)
+                        if (SurchargeDonneeDefinition.TypeSurchargeDossierDerniereVersionLivree != EnumTypeSurchargeDossier.SurchargeAuDossier)
                         {
                             return RightType.ReadOnly;
                         }
@@ -674,7 +674,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     {
                         return RightType.ReadOnly;
                     }
-                    if (SurchargeDonneeDefinition.TypeSurchargeDossier == EnumTypeSurchargeDossier.Modifiable || (EstLivree==true && SurchargeDonneeDefinition.DateFinSurchargeDossierDerniereVersionLivree != null))
+                    if (SurchargeDonneeDefinition.TypeSurchargeDossier == EnumTypeSurchargeDossier.SurchargeAuDossier || (EstLivree==true && SurchargeDonneeDefinition.DateFinSurchargeDossierDerniereVersionLivree != null))
                     {
                         return RightType.ReadOnly;
                     }

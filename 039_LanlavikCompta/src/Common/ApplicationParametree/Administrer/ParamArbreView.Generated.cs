@@ -2,6 +2,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
 	using System;
 	using System.CodeDom.Compiler;
+	using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 	using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 	using Lanlavik.Rights;
 	using Lanlavik.Windows.Data;

@@ -46,14 +46,14 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer{
             e.NewEntity.PerimetreId = ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif;
             e.NewEntity.LoginUtilisateur = ApplicationParametreeUIContext.DefaultContext.CodeUtilisateur;
             e.NewEntity.DateModification = DateTime.Now;
-            e.NewEntity.TypeSurchargeDossier = EnumTypeSurchargeDossier.AucuneSurcharge;
+            e.NewEntity.TypeSurchargeDossier = EnumTypeSurchargeDossier.NePasPermettre;
         }
 
         [DependOn("TypeSurchargeDossier")]
         public bool EstSurchargeableDossier {
             get {
-                if (TypeSurchargeDossier == EnumTypeSurchargeDossier.Surchargeable ||
-                    TypeSurchargeDossier == EnumTypeSurchargeDossier.VisibleNonSurchargeable) {
+                if (TypeSurchargeDossier == EnumTypeSurchargeDossier.SurchargeAuDossier ||
+                    TypeSurchargeDossier == EnumTypeSurchargeDossier.SurchargeAuDossierSurchargeableDomaine) {
                     return true;
                 }
 

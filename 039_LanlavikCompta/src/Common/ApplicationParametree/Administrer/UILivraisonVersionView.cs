@@ -329,7 +329,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         private static void TypeVersionProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<VersionParametrage, VersionParametrageView, EnumTypeVersion?> e)
         {
-            if (e.CurrentValue == EnumTypeVersion.Majeur)
+            if (e.CurrentValue == EnumTypeVersion.Majeure)
             {
                 e.EntityView.VersionMajeurId = null;
             }

@@ -129,7 +129,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             {
                 switch (typeVersion.Value)
                 {
-                    case EnumTypeVersion.MAJEUR:
+                    case EnumTypeVersion.Majeure:
                         {
                             // A missing previous major is treated as the initial part value before
                             // adding one. The lower parts restart from their initial value.
@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                             version.NumeroRevision = ConstantesVersion.InitialVersionPartValue;
                             break;
                         }
-                    case EnumTypeVersion.INTERMEDIAIRE:
+                    case EnumTypeVersion.Intermediaire:
                         {
                             version.NumeroMajeur = versionPrecedente.NumeroMajeur ?? ConstantesVersion.InitialVersionPartValue;
                             version.NumeroIntermediaire = versionPrecedente.NumeroIntermediaire ?? ConstantesVersion.InitialVersionPartValue;

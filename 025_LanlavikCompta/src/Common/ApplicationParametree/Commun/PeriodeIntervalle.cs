@@ -1,0 +1,9 @@
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
+{
+    /// <summary>
+    /// Instance de période intervalle d'une instance de classe métier
+    /// </summary>
+    public class PeriodeIntervalle
+    {
+    }
+}

@@ -1,4 +1,6 @@
 using Lanlavik.Data;
+using Lanlavik.Compta.Common.ApplicationParametree;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.ComptaGenerale.Calculs
 {

@@ -14,7 +14,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree
     public class DonneeValoriseeEtalon
     {
         [DataMember]
-        public object DonneeDefinitionId { get; set; }
+        public Guid DonneeDefinitionId { get; set; }
 
         [DataMember]
         public object ValeurSaisie { get; set; }
@@ -23,6 +23,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree
         public bool EstValeurObligatoire { get; set; }
 
         [DataMember]
-        public object TypeDonnee { get; set; }
+        public EnumTypeDonnee TypeDonnee { get; set; }
     }
 }

@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree
         public Guid InstanceClasseMetierEnfantId { get; set; }
 
         [DataMember]
-        public object InstanceClasseMetierParentId { get; set; }
+        public Guid InstanceClasseMetierParentId { get; set; }
 
         [DataMember]
         public Guid Id { get; set; }

@@ -20,6 +20,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree
         public Guid RelationNupleId { get; set; }
 
         [DataMember]
-        public object InstanceClasseMetierPeriodeInstanceId { get; set; }
+        public Guid InstanceClasseMetierPeriodeInstanceId { get; set; }
     }
 }

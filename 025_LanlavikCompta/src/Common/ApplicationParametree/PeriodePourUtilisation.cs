@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree
         public DateTime? DateDebut { get; set; }
 
         [DataMember]
-        public object PeriodeInstanceId { get; set; }
+        public Guid? PeriodeInstanceId { get; set; }
 
         [DataMember]
         public bool EstActive { get; set; }

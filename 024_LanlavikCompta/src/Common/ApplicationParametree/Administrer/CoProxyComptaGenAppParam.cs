@@ -1,5 +1,7 @@
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
+	using Lanlavik.Compta.Common.ApplicationParametree.Commun;
+
 	/// <summary>
 	/// Interface de base IVersionParametrageService
 	/// </summary>
@@ -293,6 +295,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Echanges
 }
 namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 {
+	using Lanlavik.Compta.Common.ApplicationParametree.Commun;
+
 	/// <summary>
 	/// Interface de base IArbreUtilisationService
 	/// </summary>

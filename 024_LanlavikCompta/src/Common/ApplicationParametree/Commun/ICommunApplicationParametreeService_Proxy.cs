@@ -573,7 +573,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// The five arguments go out in signature order. Both flags are bools, so swapping them
         /// would compile without complaint.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeCompletion, System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.ParametrageGenerique.ElementBrameRio>>> ObtenirListeCompletionFormule(Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeCompletion typeElementFormule, System.Collections.Generic.IEnumerable<System.Guid> listePerimetreId, System.Guid perimetreVersionId, bool estPourAdministration, bool utiliserVersionTest)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeCompletion, System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.ElementBrameRio>>> ObtenirListeCompletionFormule(Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeCompletion typeElementFormule, System.Collections.Generic.IEnumerable<System.Guid> listePerimetreId, System.Guid perimetreVersionId, bool estPourAdministration, bool utiliserVersionTest)
         {
             this.BeforeCall("ObtenirListeCompletionFormule");
             try
@@ -591,7 +591,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 					// estPourAdministration, then utiliserVersionTest. A mix-up between the two
 					// bools, or a cast to a differently keyed dictionary, shows up only at run
 					// time.
-					return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeCompletion, System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.ParametrageGenerique.ElementBrameRio>>>)(this.CallMethod(typeof(ICommunApplicationParametreeService), "ObtenirListeCompletionFormule", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+					return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeCompletion, System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.ElementBrameRio>>>)(this.CallMethod(typeof(ICommunApplicationParametreeService), "ObtenirListeCompletionFormule", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
 								methodCallParam3,
 								methodCallParam4,
 								methodCallParam5,

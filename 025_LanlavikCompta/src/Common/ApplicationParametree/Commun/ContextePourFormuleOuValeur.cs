@@ -44,28 +44,28 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         public Guid PerimetreVersionId { get; set; }
 
         [DataMember]
-        public object Millesime { get; set; }
+        public int Millesime { get; set; }
 
         [DataMember]
         public bool UtiliserVersionTest { get; set; }
 
         [DataMember]
-        public object DateCalendaire { get; set; }
+        public DateTime DateCalendaire { get; set; }
 
         [DataMember]
         public DateTime DatePeriodiciteProcessus { get; set; }
 
         [DataMember]
-        public object DicoRangPeriodeTravail { get; set; }
+        public Dictionary<int, PeriodeContexte> DicoRangPeriodeTravail { get; set; }
 
         [DataMember]
         public List<Guid> ListeDossierEtalonId { get; set; }
 
         [DataMember]
-        public object ListeExercice { get; set; }
+        public List<ExerciceContexte> ListeExercice { get; set; }
 
         [DataMember]
-        public object PeriodeInstanceId { get; set; }
+        public Guid? PeriodeInstanceId { get; set; }
 
         [DataMember]
         public bool PlanComptableAgricole { get; set; }

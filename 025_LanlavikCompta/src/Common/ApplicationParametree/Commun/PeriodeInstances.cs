@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         public bool EstValorisee { get; set; }
 
         [DataMember]
-        public object PeriodeInstanceId { get; set; }
+        public Guid? PeriodeInstanceId { get; set; }
 
         [DataMember]
         public DateTime? DateFin { get; set; }
@@ -28,6 +28,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         public IEnumerable<Guid> ListeIdPeriodiques { get; set; }
 
         [DataMember]
-        public object EstActive { get; set; }
+        public bool EstActive { get; set; }
     }
 }

@@ -13,9 +13,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
     public class ProcessusPourUtilisation
     {
         [DataMember]
-        public object EvenementFigeageDonnee { get; set; }
+        public EnumEvenementFigeageDonnee EvenementFigeageDonnee { get; set; }
 
         [DataMember]
-        public object Id { get; set; }
+        public Guid Id { get; set; }
     }
 }

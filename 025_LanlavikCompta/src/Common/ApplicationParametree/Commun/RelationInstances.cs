@@ -12,10 +12,21 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
     [DataContract]
     public class RelationInstances
     {
-        [DataMember]
-        public object EnfantPeriodeInstanceId { get; set; }
+        /// <summary>
+        /// Initialise une relation entre deux instances.
+        /// </summary>
+        /// <param name="parentPeriodeInstanceId">L'instance période du parent</param>
+        /// <param name="enfantPeriodeInstanceId">L'instance période de l'enfant</param>
+        public RelationInstances(Guid parentPeriodeInstanceId, Guid enfantPeriodeInstanceId)
+        {
+            ParentPeriodeInstanceId = parentPeriodeInstanceId;
+            EnfantPeriodeInstanceId = enfantPeriodeInstanceId;
+        }
 
         [DataMember]
-        public object ParentPeriodeInstanceId { get; set; }
+        public Guid EnfantPeriodeInstanceId { get; set; }
+
+        [DataMember]
+        public Guid ParentPeriodeInstanceId { get; set; }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.ParametrageGenerique
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>
     /// Une relation, une fonction ou une donnée BRAMERIO ou IG

@@ -1,7 +1,7 @@
 using System.Runtime.Serialization;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.ParametrageGenerique
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>
     /// entité représentant une fiche créée pour une classe métier d'BRAMERIO

@@ -1,7 +1,7 @@
 using System.Runtime.Serialization;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.ParametrageGenerique
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>
     /// Entité représentant une fiche d'BRAMERIO, une fiche modifiée par l'IG ou créée 100% en IG

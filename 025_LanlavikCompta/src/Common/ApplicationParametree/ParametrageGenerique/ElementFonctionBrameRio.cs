@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.ParametrageGenerique
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>
     /// Entité représentant une fonction BRAMERIO, une fonction BRAMERIO qui a été modifiée pour l'IG ou une fonction propre à l'IG

@@ -1,7 +1,7 @@
 using System.Runtime.Serialization;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.ParametrageGenerique
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>
     /// Entité représentant une relation d'BRAMERIO, une relation modifiée par l'IG ou créée 100% en IG

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace Lanlavik.Compta.Common.ApplicationParametree.ParametrageGenerique
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
     /// <summary>
     /// ce DTO porte un n-uple

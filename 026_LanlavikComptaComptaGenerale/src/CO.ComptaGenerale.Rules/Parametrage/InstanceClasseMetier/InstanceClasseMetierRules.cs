@@ -1245,7 +1245,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			{
 				ComparateurInstance<T> comparateur = new ComparateurInstance<T>(critereTri.FormuleTri, obtentionInstanceClasseMetierPeriodeInstanceId, fournisseur);
 
-				if (critereTri.SensTri == EnumSensTri.Croissant)
+				if (critereTri.SensTri == EnumSensTri.Ascendant)
 				{
 					// The ordering is deferred, so the formulas run only when the caller
 					// enumerates the result, against the provider state at that moment.
@@ -1268,12 +1268,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			// ascending.
 			if (resultSensTri.Value == null)
 			{
-				resultSensTri.AddWarning(EnumBusinessErrorsApplicationParametree.ErreurSyntaxe, string.Format(string.Format(ApplicationParametreeRessources.ObtenirMessageParseur("CritereTriIncorrect"), resultSensTri.Value, EnumSensTri.Croissant)));
+				resultSensTri.AddWarning(EnumBusinessErrorsApplicationParametree.ErreurSyntaxe, string.Format(string.Format(ApplicationParametreeRessources.ObtenirMessageParseur("CritereTriIncorrect"), resultSensTri.Value, EnumSensTri.Ascendant)));
 			}
 			br.Merge(resultSensTri);
 
 			ComparateurInstance<T> comparateur = new ComparateurInstance<T>((critereDeTri as NoeudBinaire)?.FilsGauche, obtentionInstanceClasseMetierPeriodeInstanceId, fournisseur);
-			if (resultSensTri.Value == EnumSensTri.Croissant || resultSensTri.Value == null)
+			if (resultSensTri.Value == EnumSensTri.Ascendant || resultSensTri.Value == null)
 			{
 				// When premierCritere is false, the incoming value must already be an
 				// IOrderedEnumerable from a previous call, otherwise the cast throws.
@@ -1316,7 +1316,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 
 		private static BusinessResult<EnumSensTri?> EvaluerSensDuTri(Guid? instanceClasseMetierPeriodeInstanceOrigineId, Noeud critereDeTri, FournisseurValeursBase fournisseur)
 		{
-			BusinessResult<EnumSensTri?> br = new BusinessResult<EnumSensTri?> { Value = EnumSensTri.Croissant };
+			BusinessResult<EnumSensTri?> br = new BusinessResult<EnumSensTri?> { Value = EnumSensTri.Ascendant };
 			// Without a right child the direction stays ascending and no formula is evaluated.
 			// With one, instanceClasseMetierPeriodeInstanceOrigineId must have a value, or .Value
 			// throws.

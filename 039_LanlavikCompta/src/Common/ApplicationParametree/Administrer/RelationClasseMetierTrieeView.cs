@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private static void RelationClasseMetierTrieeViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<RelationClasseMetierTriee, RelationClasseMetierTrieeView> e)
         {
             e.NewEntity.Id = System.Guid.NewGuid();
-            e.NewEntity.SensTri = EnumSensTri.Asc;
+            e.NewEntity.SensTri = EnumSensTri.Ascendant;
             e.NewEntity.FormuleTriage = new DonneeFormule();
             e.NewEntity.PerimetreId = ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif;
         }

@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI {
     /// constructor is declared, so instances come from the implicit parameterless one.
     /// </summary>
     public class EdiDeclarationService_Adapter : StandardServiceStubBase<IEdiDeclarationService>, IEdiDeclarationServiceDynamic_ForWCF {
-        public virtual Lanlavik.Data.BusinessResult<System.Guid> GenererDemandeFichierEdi(GenererFichierEdiParam parametres, Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexte) {
+        public virtual Lanlavik.Data.BusinessResult<System.Guid> GenererDemandeFichierEdi(GenererFichierEdiParam parametres, Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexte) {
             // Outside the try: if BeforeCall throws, nothing is called and AfterCall is skipped.
             this.BeforeCall("GenererDemandeFichierEdi");
             try {
@@ -154,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI {
         /// <summary>
         /// Same retry pattern. The file content comes back as the inner call's string result.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<string> ObtenirFichierEdi(DemandeGenerationEdi demandeGenerationEdi, Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexte) {
+        public virtual Lanlavik.Data.BusinessResult<string> ObtenirFichierEdi(DemandeGenerationEdi demandeGenerationEdi, Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexte) {
             this.BeforeCall("ObtenirFichierEdi");
             try {
                 int i = 0;

@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI
         /// ObtenirFichierEdi, not returned here.
         /// </summary>
         [OperationContract()]
-        Lanlavik.Data.BusinessResult<System.Guid> GenererDemandeFichierEdi(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI.GenererFichierEdiParam parametres, Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexte);
+        Lanlavik.Data.BusinessResult<System.Guid> GenererDemandeFichierEdi(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI.GenererFichierEdiParam parametres, Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexte);
         [OperationContract()]
         Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI.DemandeGenerationEdi> ChargerDemandeGeneration(int domaineId, System.Guid dossierId, string millesime, string liasse);
         [OperationContract()]
@@ -30,6 +30,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI
         /// message.
         /// </summary>
         [OperationContract()]
-        Lanlavik.Data.BusinessResult<string> ObtenirFichierEdi(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI.DemandeGenerationEdi demandeGenerationEdi, Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexte);
+        Lanlavik.Data.BusinessResult<string> ObtenirFichierEdi(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI.DemandeGenerationEdi demandeGenerationEdi, Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexte);
     }
 }

@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI {
                 base(caller, serviceProvider, clientContext) {
         }
         
-        public virtual Lanlavik.Data.BusinessResult<System.Guid> GenererDemandeFichierEdi(GenererFichierEdiParam parametres, Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexte) {
+        public virtual Lanlavik.Data.BusinessResult<System.Guid> GenererDemandeFichierEdi(GenererFichierEdiParam parametres, Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexte) {
             // Outside the try: if BeforeCall throws, no call goes out and AfterCall is not run.
             this.BeforeCall("GenererDemandeFichierEdi");
             try {
@@ -34,7 +34,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI {
                         // Parameters are rebuilt on every attempt. Each carries its declared type
                         // beside its value, so a null argument still goes out with a type.
                         SingleChannelCallParameter p0 = new SingleChannelCallParameter(parametres, typeof(GenererFichierEdiParam), SingleChannelCallParameterModifier.None);
-                        SingleChannelCallParameter p1 = new SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter p1 = new SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail), SingleChannelCallParameterModifier.None);
                         // The operation is named by a string the compiler does not check, so
                         // renaming the interface method also means changing it here. The cast sits
                         // inside the try: a result of another type throws InvalidCastException,
@@ -173,14 +173,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI {
             }
         }
         
-        public virtual Lanlavik.Data.BusinessResult<string> ObtenirFichierEdi(DemandeGenerationEdi demandeGenerationEdi, Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexte) {
+        public virtual Lanlavik.Data.BusinessResult<string> ObtenirFichierEdi(DemandeGenerationEdi demandeGenerationEdi, Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexte) {
             this.BeforeCall("ObtenirFichierEdi");
             try {
                 int i = 0;
                 for (; ; i = (i + 1)) {
                     try {
                         SingleChannelCallParameter p0 = new SingleChannelCallParameter(demandeGenerationEdi, typeof(DemandeGenerationEdi), SingleChannelCallParameterModifier.None);
-                        SingleChannelCallParameter p1 = new SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail), SingleChannelCallParameterModifier.None);
+                        SingleChannelCallParameter p1 = new SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail), SingleChannelCallParameterModifier.None);
                         // The file comes back as a string. A null result casts without error and
                         // is returned as null.
                         return ((BusinessResult<string>)(this.CallMethod(typeof(IEdiDeclarationService), "ObtenirFichierEdi", new SingleChannelCallParameter[] { p0, p1 })));

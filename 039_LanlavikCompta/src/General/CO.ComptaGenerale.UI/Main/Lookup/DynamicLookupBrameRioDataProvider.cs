@@ -664,7 +664,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 // refines it with ThenBy.
                 if (primaryKeyUtilisee)
                 {
-                    if (natu.Sens == EnumSensTri.Ascending)
+                    if (natu.Sens == EnumSensTri.Ascendant)
                     {
                         // First throws if an instance has no value for the sort column.
                         orderedEnumerable = listeOrigine.OrderBy(x => DonneeValoriseeRules.ObtenirValeur(x.DonneesValorisees.First(d => d.DonneeDefinitionId.IsEqual(natu.DonneeDefinitionId))));
@@ -678,7 +678,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 }
                 else
                 {
-                    if (natu.Sens == EnumSensTri.Ascending)
+                    if (natu.Sens == EnumSensTri.Ascendant)
                     {
                         orderedEnumerable = orderedEnumerable.ThenBy(x => DonneeValoriseeRules.ObtenirValeur(x.DonneesValorisees.First(d => d.DonneeDefinitionId.IsEqual(natu.DonneeDefinitionId))));
                     }

@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
         /// the loop makes. Both receive the same literal, equal to the method name, so a rename has
         /// to change both.
         /// </summary>
-        public virtual global::Lanlavik.Data.BusinessResult FigerProcessusPourMenuId(string identifiantMenu, bool estEnMigration, global::System.Collections.Generic.IEnumerable<global::System.Guid> listeDonneeARecalculerId, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult FigerProcessusPourMenuId(string identifiantMenu, bool estEnMigration, global::System.Collections.Generic.IEnumerable<global::System.Guid> listeDonneeARecalculerId, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             // BeforeCall sits outside the try, so if it throws, no attempt is made and AfterCall
             // does not run.
@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 this.AfterCall("FigerProcessusPourMenuId");
             }
         }
-        public virtual global::Lanlavik.Data.BusinessResult DefigerProcessusPourMenuId(string identifiantMenu, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult DefigerProcessusPourMenuId(string identifiantMenu, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             this.BeforeCall("DefigerProcessusPourMenuId");
             int retryCount = 0;
@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 this.AfterCall("EstProcessusFigeDepuisArbreIdEtendu");
             }
         }
-        public virtual global::Lanlavik.Data.BusinessResult SupprimerProcessusPourMenuId(string identifiantMenu, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult SupprimerProcessusPourMenuId(string identifiantMenu, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             this.BeforeCall("SupprimerProcessusPourMenuId");
             int retryCount = 0;
@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 this.AfterCall("SupprimerProcessusPourMenuId");
             }
         }
-        public virtual global::Lanlavik.Data.BusinessResult FigerDonneeParEvenement(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumEvenementFigeageDonnee evenementFigeageDonnee, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult FigerDonneeParEvenement(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumEvenementFigeageDonnee evenementFigeageDonnee, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             this.BeforeCall("FigerDonneeParEvenement");
             int retryCount = 0;
@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 this.AfterCall("FigerDonneeParEvenement");
             }
         }
-        public virtual global::Lanlavik.Data.BusinessResult DefigerDonneeParEvenement(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumEvenementFigeageDonnee evenementFigeageDonnee, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult DefigerDonneeParEvenement(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumEvenementFigeageDonnee evenementFigeageDonnee, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             this.BeforeCall("DefigerDonneeParEvenement");
             int retryCount = 0;
@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
         {
 
         }
-        public virtual global::Lanlavik.Data.BusinessResult FigerProcessusPourMenuId(string identifiantMenu, bool estEnMigration, global::System.Collections.Generic.IEnumerable<global::System.Guid> listeDonneeARecalculerId, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult FigerProcessusPourMenuId(string identifiantMenu, bool estEnMigration, global::System.Collections.Generic.IEnumerable<global::System.Guid> listeDonneeARecalculerId, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             this.BeforeCall("FigerProcessusPourMenuId");
             int retryCount = 0;
@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 this.AfterCall("FigerProcessusPourMenuId");
             }
         }
-        public virtual global::Lanlavik.Data.BusinessResult DefigerProcessusPourMenuId(string identifiantMenu, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult DefigerProcessusPourMenuId(string identifiantMenu, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             this.BeforeCall("DefigerProcessusPourMenuId");
             int retryCount = 0;
@@ -344,7 +344,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 this.AfterCall("EstProcessusFigeDepuisArbreIdEtendu");
             }
         }
-        public virtual global::Lanlavik.Data.BusinessResult SupprimerProcessusPourMenuId(string identifiantMenu, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult SupprimerProcessusPourMenuId(string identifiantMenu, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             this.BeforeCall("SupprimerProcessusPourMenuId");
             int retryCount = 0;
@@ -370,7 +370,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 this.AfterCall("SupprimerProcessusPourMenuId");
             }
         }
-        public virtual global::Lanlavik.Data.BusinessResult FigerDonneeParEvenement(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumEvenementFigeageDonnee evenementFigeageDonnee, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult FigerDonneeParEvenement(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumEvenementFigeageDonnee evenementFigeageDonnee, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             this.BeforeCall("FigerDonneeParEvenement");
             int retryCount = 0;
@@ -396,7 +396,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                 this.AfterCall("FigerDonneeParEvenement");
             }
         }
-        public virtual global::Lanlavik.Data.BusinessResult DefigerDonneeParEvenement(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumEvenementFigeageDonnee evenementFigeageDonnee, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult DefigerDonneeParEvenement(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumEvenementFigeageDonnee evenementFigeageDonnee, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             this.BeforeCall("DefigerDonneeParEvenement");
             int retryCount = 0;
@@ -436,7 +436,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
         {
 
         }
-        public virtual global::Lanlavik.Data.BusinessResult FigerProcessusPourMenuId(string identifiantMenu, bool estEnMigration, global::System.Collections.Generic.IEnumerable<global::System.Guid> listeDonneeARecalculerId, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult FigerProcessusPourMenuId(string identifiantMenu, bool estEnMigration, global::System.Collections.Generic.IEnumerable<global::System.Guid> listeDonneeARecalculerId, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             this.BeforeCall("FigerProcessusPourMenuId");
             int retryCount = 0;
@@ -456,7 +456,7 @@ var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(estEnMig
 // own. Here it records IEnumerable<Guid> rather than whatever concrete collection the caller
 // passed.
 var p2 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(listeDonneeARecalculerId, typeof(global::System.Collections.Generic.IEnumerable<global::System.Guid>));
-var p3 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexteTravail, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail));
+var p3 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexteTravail, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail));
                         // The operation is named by a string against
                         // typeof(IFigerProcessusService), so renaming the interface method without
                         // changing this literal still compiles. The cast is inside the inner try,
@@ -477,7 +477,7 @@ var p3 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte
                 this.AfterCall("FigerProcessusPourMenuId");
             }
         }
-        public virtual global::Lanlavik.Data.BusinessResult DefigerProcessusPourMenuId(string identifiantMenu, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult DefigerProcessusPourMenuId(string identifiantMenu, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             this.BeforeCall("DefigerProcessusPourMenuId");
             int retryCount = 0;
@@ -491,7 +491,7 @@ var p3 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte
 // Only two parameters are sent here, so the count and order must match the two-argument signature
 // of DefigerProcessusPourMenuId.
 var p0 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(identifiantMenu, typeof(string));
-var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexteTravail, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail));
+var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexteTravail, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail));
                         return (global::Lanlavik.Data.BusinessResult)this.CallMethod(typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.IFigerProcessusService), "DefigerProcessusPourMenuId", p0, p1);
                     }
 
@@ -568,7 +568,7 @@ var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte
                 this.AfterCall("EstProcessusFigeDepuisArbreIdEtendu");
             }
         }
-        public virtual global::Lanlavik.Data.BusinessResult SupprimerProcessusPourMenuId(string identifiantMenu, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult SupprimerProcessusPourMenuId(string identifiantMenu, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             this.BeforeCall("SupprimerProcessusPourMenuId");
             int retryCount = 0;
@@ -580,7 +580,7 @@ var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte
                     try
                     {
 var p0 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(identifiantMenu, typeof(string));
-var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexteTravail, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail));
+var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexteTravail, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail));
                         // This operation is retried like the others, and each attempt sends the
                         // same identifiantMenu and context again.
                         return (global::Lanlavik.Data.BusinessResult)this.CallMethod(typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.IFigerProcessusService), "SupprimerProcessusPourMenuId", p0, p1);
@@ -598,7 +598,7 @@ var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte
                 this.AfterCall("SupprimerProcessusPourMenuId");
             }
         }
-        public virtual global::Lanlavik.Data.BusinessResult FigerDonneeParEvenement(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumEvenementFigeageDonnee evenementFigeageDonnee, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult FigerDonneeParEvenement(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumEvenementFigeageDonnee evenementFigeageDonnee, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             this.BeforeCall("FigerDonneeParEvenement");
             int retryCount = 0;
@@ -611,7 +611,7 @@ var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte
                     {
 // The value is wrapped with its enum type, not with the enum's underlying integer type.
 var p0 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(evenementFigeageDonnee, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumEvenementFigeageDonnee));
-var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexteTravail, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail));
+var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexteTravail, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail));
                         return (global::Lanlavik.Data.BusinessResult)this.CallMethod(typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.IFigerProcessusService), "FigerDonneeParEvenement", p0, p1);
                     }
 
@@ -627,7 +627,7 @@ var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte
                 this.AfterCall("FigerDonneeParEvenement");
             }
         }
-        public virtual global::Lanlavik.Data.BusinessResult DefigerDonneeParEvenement(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumEvenementFigeageDonnee evenementFigeageDonnee, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail contexteTravail)
+        public virtual global::Lanlavik.Data.BusinessResult DefigerDonneeParEvenement(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumEvenementFigeageDonnee evenementFigeageDonnee, global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail contexteTravail)
          {
             this.BeforeCall("DefigerDonneeParEvenement");
             int retryCount = 0;
@@ -639,7 +639,7 @@ var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte
                     try
                     {
 var p0 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(evenementFigeageDonnee, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumEvenementFigeageDonnee));
-var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexteTravail, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContexteTravail));
+var p1 =   new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexteTravail, typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Exploiter.ContexteTravail));
                         return (global::Lanlavik.Data.BusinessResult)this.CallMethod(typeof(global::Lanlavik.Compta.Common.ApplicationParametree.Commun.IFigerProcessusService), "DefigerDonneeParEvenement", p0, p1);
                     }
 

@@ -36,11 +36,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             {
                 if (sensTriAscendant.Contains(sensDuTri.ToLower(CultureInfo.InvariantCulture)))
                 {
-                    retourOperation.Value = EnumSensTri.TriCroissant;
+                    retourOperation.Value = EnumSensTri.Ascendant;
                 }
                 else if (sensTriDescendant.Contains(sensDuTri.ToLower(CultureInfo.InvariantCulture)))
                 {
-                    retourOperation.Value = EnumSensTri.TriDecroissant;
+                    retourOperation.Value = EnumSensTri.Descendant;
                 }
             }
 

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
+using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
+
+namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
+{
+    /// <summary>
+    /// AutoInstanciationPourUtilisation
+    /// </summary>
+    [DataContract]
+    public class AutoInstanciationPourUtilisation
+    {
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public Noeud ExpressionCompileeChemin { get; set; }
+
+        [DataMember]
+        public Noeud ExpressionCompileeCondition { get; set; }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
+using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
+
+namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
+{
+    /// <summary>
+    /// UIDonneeSaisieParametrageGrille
+    /// </summary>
+    public class UIDonneeSaisieParametrageGrille
+    {
+        public Guid Id { get; set; }
+
+        public Guid DonneeDefinitionId { get; set; }
+
+        public Guid PerimetreId { get; set; }
+
+        public bool? EstPlanComptableAgricole { get; set; }
+
+        public List<DonneeSaisieParametrage> ListeParametrage { get; set; }
+    }
+}

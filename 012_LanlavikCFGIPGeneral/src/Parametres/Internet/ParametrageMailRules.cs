@@ -53,7 +53,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     messageParameter.UserName = parametre.SMTPEmailExpediteur ?? string.Empty;
                     messageParameter.UserPassword = SecureStringHelper.ConvertToSecureString(password ?? string.Empty);
                     messageParameter.AuthenticationRequired = true;
-                    messageParameter.SecurityType = messageParameter.ServerPort == 25 ? SecurityType.No : SecurityType.SSL;
+                    messageParameter.SecurityType = messageParameter.ServerPort == 25 ? SecurityType.None : SecurityType.SSL;
 
                     messageParameter.MessagingProvider = new Guid("0CAE4C89-FC9C-4744-9610-030B1E8F25F0");
                     break;

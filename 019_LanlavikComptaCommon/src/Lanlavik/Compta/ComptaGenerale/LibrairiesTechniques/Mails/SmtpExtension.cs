@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Mails
             // an open session.
             switch (parametrageNotification.ParametrageOutils.SecurityType)
             {
-                case Data.Messaging.SecurityType.NONE:
+                case Data.Messaging.SecurityType.None:
                     smtp.Connect(parametrageNotification.ParametrageOutils.SmtpServerAddress, parametrageNotification.ParametrageOutils.ServerPort);
                     break;
                 case Data.Messaging.SecurityType.SSL:

@@ -1,0 +1,13 @@
+using System;
+
+namespace Lanlavik.Data.Messaging
+{
+    /// <summary>
+    /// Destinataire d'un message.
+    /// </summary>
+    [Serializable]
+    public class Receiver : MessageUserBase
+    {
+        public string FirstName { get; set; }
+    }
+}

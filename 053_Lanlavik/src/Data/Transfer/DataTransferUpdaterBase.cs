@@ -1,0 +1,21 @@
+using Lanlavik.Notify;
+
+namespace Lanlavik.Data.Transfer
+{
+	/// <summary>
+	/// Base des mises à niveau du contenu d'un conteneur de transfert, selon une définition.
+	/// </summary>
+	public abstract class DataTransferUpdaterBase<TDefinition, TNotification> : NotifierBase<TNotification>, IDataTransferUpdater
+		where TDefinition : class
+		where TNotification : DataTransferNotificationBase, new()
+	{
+		protected DataTransferUpdaterBase(TDefinition definition)
+		{
+			Definition = definition;
+		}
+
+		public TDefinition Definition { get; private set; }
+
+		public abstract void Update(IDataTransferContainer container);
+	}
+}

@@ -16,6 +16,17 @@ namespace Lanlavik.Data.Transfer
 
 		public TDefinition Definition { get; private set; }
 
-		public abstract void Update(IDataTransferContainer container);
+		/// <summary>
+		/// Met à niveau le conteneur.
+		/// </summary>
+		public void Update(IDataTransferContainer container)
+		{
+			UpdateContainer(container);
+		}
+
+		/// <summary>
+		/// Mise à niveau propre à chaque format.
+		/// </summary>
+		protected abstract void UpdateContainer(IDataTransferContainer container);
 	}
 }

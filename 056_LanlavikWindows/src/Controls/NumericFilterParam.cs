@@ -7,7 +7,7 @@ namespace Lanlavik.Windows.Controls
     {
         public NumericFilterParam()
         {
-            base.FieldType = Data.AdvancedFilter.FieldType.F_NUMERIQUE;
+            base.FieldType = Data.AdvancedFilter.FieldType.Decimal;
         }
     }
 }

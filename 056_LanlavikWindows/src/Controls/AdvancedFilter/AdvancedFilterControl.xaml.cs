@@ -151,14 +151,14 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
         /// <summary>
         /// Permet de personnaliser la boite permettant de choisir un champ qui n'est pas dans la liste
         /// </summary>
-        public static readonly DependencyProperty OtherFieldsChoiceProperty = DependencyProperty.Register("OtherFieldsChoice", typeof(OtherFieldsChoice), typeof(AdvancedFilterControl), new FrameworkPropertyMetadata());
+        public static readonly DependencyProperty OtherFieldsChoiceProperty = DependencyProperty.Register("OtherFieldsChoice", typeof(Lanlavik.Windows.Data.AdvancedFilter.OtherFieldsChoice), typeof(AdvancedFilterControl), new FrameworkPropertyMetadata());
 
         /// <summary>
         /// Permet de personnaliser la boite permettant de choisir un champ qui n'est pas dans la liste
         /// </summary>
-        public OtherFieldsChoice OtherFieldsChoice
+        public Lanlavik.Windows.Data.AdvancedFilter.OtherFieldsChoice OtherFieldsChoice
         {
-            get { return (OtherFieldsChoice)GetValue(OtherFieldsChoiceProperty); }
+            get { return (Lanlavik.Windows.Data.AdvancedFilter.OtherFieldsChoice)GetValue(OtherFieldsChoiceProperty); }
             set
             {
                 SetValue(OtherFieldsChoiceProperty, value);

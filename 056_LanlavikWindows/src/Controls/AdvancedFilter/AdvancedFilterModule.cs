@@ -94,7 +94,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
         /// <summary>
         /// Paramétrage d'affichage de la liste des autres champs autorisés
         /// </summary>
-        public OtherFieldsChoice OtherFieldsChoice { get; private set; }
+        public Lanlavik.Windows.Data.AdvancedFilter.OtherFieldsChoice OtherFieldsChoice { get; private set; }
 
         /// <summary>
         /// Le filtre ne comporte aucun critère de filtre
@@ -209,7 +209,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
         /// the allowed fields rather than adding to them.
         /// </summary>
         public void Initialize(IList<FilterElement> filters, IList<FilterField> allowedFields, bool isOtherFieldsVisible
-                             , OtherFieldsChoice otherFieldsChoice = null, Boolean useDefaultSortingOnFilterFields = true)
+                             , Lanlavik.Windows.Data.AdvancedFilter.OtherFieldsChoice otherFieldsChoice = null, Boolean useDefaultSortingOnFilterFields = true)
         {
             if (this.AllowedFields != null
                 && this.AllowedFields.Count > 0)

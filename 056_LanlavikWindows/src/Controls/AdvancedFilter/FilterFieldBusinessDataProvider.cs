@@ -32,8 +32,8 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
         public static readonly PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> LabelProperty
                     = new PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("Label");
 
-        public static readonly PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, Guid> IdProperty
-                    = new PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, Guid>("Id");
+        public static readonly PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> IdProperty
+                    = new PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("Id");
 
         public static readonly PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, FieldType> FieldTypeProperty
                     = new PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, FieldType>("FieldType");
@@ -90,11 +90,11 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
         /// <summary>
         /// Identifiant du champ 
         /// </summary>
-        public Guid Id
+        public string Id
         {
             get
             {
-                // Guid.Empty when the entity has no id set.
+                // Null when the entity has no id set.
                 return this.GetValue(IdProperty);
             }
             set

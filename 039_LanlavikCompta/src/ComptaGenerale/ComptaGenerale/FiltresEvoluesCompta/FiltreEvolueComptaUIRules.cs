@@ -178,12 +178,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
                     return FieldType.Boolean;
                 case EnumTypeDonnee.Decimal:
                 case EnumTypeDonnee.Montant:
-                    return FieldType.Number;
+                    return FieldType.Decimal;
                 case EnumTypeDonnee.Date:
                 case EnumTypeDonnee.DateHeure:
                     return FieldType.Date;
                 case EnumTypeDonnee.Texte:
-                    return FieldType.Text;
+                    return FieldType.String;
                 // Types not listed map to FieldType.Unknown rather than failing, so the field can
                 // still be added.
                 default:

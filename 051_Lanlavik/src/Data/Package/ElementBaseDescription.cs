@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Lanlavik.Data.Package
+{
+    /// <summary>
+    /// Description d'un élément de conteneur : les informations métier qui l'accompagnent.
+    /// </summary>
+    [DataContract]
+    public class ElementBaseDescription
+    {
+        [DataMember(Name = "BusinessInfos")]
+        private List<BusinessInfo> _businessInfos = new List<BusinessInfo>();
+
+        public IEnumerable<BusinessInfo> BusinessInfos
+        {
+            get { return _businessInfos ?? (_businessInfos = new List<BusinessInfo>()); }
+        }
+
+        /// <summary>
+        /// Ajoute une information, à la suite des autres.
+        /// </summary>
+        public void AddBusinessInfo(BusinessInfo businessInfo)
+        {
+            if (businessInfo == null)
+            {
+                throw new ArgumentNullException(nameof(businessInfo));
+            }
+            ((List<BusinessInfo>)BusinessInfos).Add(businessInfo);
+        }
+    }
+}

@@ -99,20 +99,20 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
 					rapportMigration = resultatLecture.Value;
 					rapportMigration.EndDate = DateTime.Now;
 
-					// Calculated and Canceled are final states set during execution and are kept
+					// Error and Canceled are final states set during execution and are kept
 					// as they are. Any other state is closed as Success once the report has been
 					// read back.
-					if (rapportMigration.TreatmentState != TreatmentState.Calculated && rapportMigration.TreatmentState != TreatmentState.Canceled)
+					if (rapportMigration.TreatmentState != TreatmentState.Error && rapportMigration.TreatmentState != TreatmentState.Canceled)
 					{
 						rapportMigration.TreatmentState = TreatmentState.Success;
 					}
 
 					Notifiable.BusinessResult.Merge(EnregistrerRapport(rapportMigration));
 
-					// A Calculated report is saved first and then turned into an error. The report
+					// An Error report is saved first and then turned into an error. The report
 					// comment becomes the message, so the treatment ends as failed even though the
 					// report is stored.
-					if (rapportMigration.TreatmentState == TreatmentState.Calculated)
+					if (rapportMigration.TreatmentState == TreatmentState.Error)
 					{
 						BusinessResult result = new BusinessResult();
 						result.AddError(0, new string(rapportMigration.Comment));

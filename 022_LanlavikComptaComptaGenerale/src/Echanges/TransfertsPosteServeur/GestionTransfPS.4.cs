@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                             UpdateFichierRapportArretUtilisateur();
                             if (_contexte != null)
                             {
-                                _contexte.EtatTransfertGlobal = Progiciel.Data.Treatment.TreatmentState.Cancelled;
+                                _contexte.EtatTransfertGlobal = Progiciel.Data.Treatment.TreatmentState.Canceled;
                                 MajMoniteur(); 
                             }
 

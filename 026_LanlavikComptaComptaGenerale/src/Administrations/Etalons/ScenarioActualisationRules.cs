@@ -1896,7 +1896,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 StartDate = startDt,
                 EndDate = null,
                 Grouping = codeDossier,                
-                TreatmentState = Progiciel.Data.Treatment.TreatmentState.Processing,
+                TreatmentState = Progiciel.Data.Treatment.TreatmentState.InProgress,
                 TreatmentType = new Progiciel.Data.Treatment.TreatmentType() { Id = (short)Lanlavik.Data.EnumHelper.GetNumericValue(Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.ScenarioActualisation) },
                 VersionApplication = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString()
             };
@@ -1927,15 +1927,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             }
             treatmentReportA.CompleterCommentaireRapport(treatmentReportB.DonnerCommentaireRapport());
 
-            // Aborted takes priority over any other state. Otherwise the result is always
-            // Finished, so a Completed or Processing state on either report is not kept.
-            if (treatmentReportA.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Aborted || treatmentReportB.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Aborted)
+            // Error takes priority over any other state. Otherwise the result is always
+            // Success, so a Warning or InProgress state on either report is not kept.
+            if (treatmentReportA.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Error || treatmentReportB.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Error)
             {
-                treatmentReportA.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Aborted;
+                treatmentReportA.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Error;
             }
             else
             {
-                treatmentReportA.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Finished;
+                treatmentReportA.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Success;
             }
 
             return treatmentReportA;
@@ -1975,20 +1975,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 }
             }
 
-            // The state order is: any blocking error gives Aborted, otherwise only warnings give
-            // Completed, otherwise Finished. The previous state of the report is always
+            // The state order is: any blocking error gives Error, otherwise only warnings give
+            // Warning, otherwise Success. The previous state of the report is always
             // overwritten.
             if (!brMessage.IsSuccess)
             {
-                treatmentReport.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Aborted;
+                treatmentReport.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Error;
             }
             else if (brMessage.HasViolations())
             {
-                treatmentReport.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Completed;
+                treatmentReport.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Warning;
             }
             else
             {
-                treatmentReport.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Finished;
+                treatmentReport.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Success;
             }
 
             return treatmentReport;
@@ -2002,9 +2002,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         /// <returns>Le rapport spécifié complété</returns>
         public static Progiciel.Data.Treatment.TreatmentReport CompleterRapportFin(Progiciel.Data.Treatment.TreatmentReport treatmentReport, string codeScenarioActualisation)
         {
-            // An end message is added only for the Finished and Aborted states. A Completed
-            // (warnings) or Processing report gets no closing line.
-            if (treatmentReport.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Finished)
+            // An end message is added only for the Success and Error states. A Warning
+            // or InProgress report gets no closing line.
+            if (treatmentReport.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Success)
             {
                 if (!treatmentReport.Comment.IsNullOrEmpty())
                 {
@@ -2013,7 +2013,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 
                 treatmentReport.CompleterCommentaireRapport(ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.ScenarioActualisationExecution.RapportFinOk", codeScenarioActualisation));
             }
-            else if (treatmentReport.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Aborted)
+            else if (treatmentReport.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Error)
             {
                 if (!treatmentReport.Comment.IsNullOrEmpty())
                 {

@@ -1391,18 +1391,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             rapportTraitement.TreatmentReportInformations = new Collection<Progiciel.Data.Treatment.TreatmentReportInformation>();
 
             // A successful result means Success. A failed result carrying warnings means
-            // SuccessWithWarning. Anything else means Terminated.
+            // Warning. Anything else means Error.
             if (br.IsSuccess)
             {
                 rapportTraitement.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Success;
             }
             else if (br.HasViolations(BusinessViolationLevel.Warning))
             {
-                rapportTraitement.TreatmentState = Progiciel.Data.Treatment.TreatmentState.SuccessWithWarning;
+                rapportTraitement.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Warning;
             }
             else
             {
-                rapportTraitement.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Terminated;
+                rapportTraitement.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Error;
             }
 
             return rapportTraitement;

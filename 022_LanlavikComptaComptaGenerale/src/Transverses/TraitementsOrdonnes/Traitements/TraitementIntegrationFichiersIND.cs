@@ -151,9 +151,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                 }
 
                 rapport.Comment = msg.ToString().ToCharArray();
-                // The state is Anomaly when at least one .DNI file was written, and ErrorHandled
+                // The state is Warning when at least one .DNI file was written, and Error
                 // otherwise.
-                RapportTraitementHelper.TerminerRapport(rapport, bTraiteAuService ? TreatmentState.Anomaly : TreatmentState.ErrorHandled);
+                RapportTraitementHelper.TerminerRapport(rapport, bTraiteAuService ? TreatmentState.Warning : TreatmentState.Error);
                 ServiceProviderHelper<IInitialisationDossierService>.Instance.EnregistrerRapportTraitement(rapport);
 
             }

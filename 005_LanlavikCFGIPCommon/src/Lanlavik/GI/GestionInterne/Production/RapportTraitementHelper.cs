@@ -120,15 +120,15 @@ namespace Lanlavik.GI.GestionInterne.Production
         {
             Requires.NotNull(br, "br");
 
-            TreatmentState state = EntiteTreatmentState.Terminee;
+            TreatmentState state = TreatmentState.Success;
 
             if (br.HasViolations(BusinessViolationLevel.Error))
             {
-                state = EntiteTreatmentState.Erreur;
+                state = TreatmentState.Error;
             }
             if (br.HasViolations(BusinessViolationLevel.Warning))
             {
-                state = EntiteTreatmentState.EnAttenteConfirmation;
+                state = TreatmentState.Warning;
             }
 
             return state;

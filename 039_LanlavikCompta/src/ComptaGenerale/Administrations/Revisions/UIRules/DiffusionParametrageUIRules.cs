@@ -678,7 +678,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules
         EndDate = DateTime.Now,
         Title = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Revisions.Diffusions." + (estSauvegarde ? "SauvegardeParametrageForm.TitreRapport" : "RestaurationParametrageForm.TitreRapport")),
         // Slection de l'tat du traitement suivant sil y a une erreur ou pas
-        TreatmentState = (messageErreur == null ? TreatmentState.EnCMCVDonne : TreatmentState.EnCMCVRapport),
+        TreatmentState = (messageErreur == null ? TreatmentState.Success : TreatmentState.Error),
         // Rcupration du nom de l'utilisateur
         UserCode = EntreeComptaUIContext.DefaultContext.CodeCollaborateur,
         // Construction du type de rapport slon l'action : Sauvegarde/Restauration

@@ -13,11 +13,11 @@ namespace Lanlavik.Progiciel.Task
     {
         private static Type _lastExceptionType;
 
-        public static IEnumerable<QueueTask> ExecuteQueueTasks(GetQueueTasksToExecuteParameters execParams)
+        public static IEnumerable<QueueTaskDescription> ExecuteQueueTasks(GetQueueTasksToExecuteParameters execParams)
         {
             // The empty list is the fallback returned when the service call throws.
-            BusinessResult<IEnumerable<QueueTask>> br = new BusinessResult<IEnumerable<QueueTask>>();
-            br.Value = new List<QueueTask>();
+            BusinessResult<IEnumerable<QueueTaskDescription>> br = new BusinessResult<IEnumerable<QueueTaskDescription>>();
+            br.Value = new List<QueueTaskDescription>();
 
             Trace.IsEnabled = Trace.CurrentTraceLevel >= TraceLevel.Debug;
 

@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Pref;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Preferences;
-using Lanlavik.Compta.ComptaGenerale.ExportRules;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat
@@ -254,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 							decimal? montantCharge = null;
 
 							//Facture postérieure à la date de fin d'exercice et fin de période antérieure ou égale à cette date
-							if (DateHelper.IsGreaterThan(dateFact, dateFinExo, DateComparisonType.Date) && DateHelper.IsLessThanOrEqualTo(dateFi, dateFinExo, DateComparisonType.Date))
+							if (DateHelper.IsGreaterThan(dateFact, dateFinExo, DateComparisonType.DateOnly) && DateHelper.IsLessThanOrEqualTo(dateFi, dateFinExo, DateComparisonType.DateOnly))
 							{
 								prechargeLoyer = false;
 								//Arrondir le montant par rapport aux préférences
@@ -264,7 +263,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 								nbJours = nbJoursCA;
 							}
 								//Début strictement supérieure à la date de fin d'exercice 
-							else if (DateHelper.IsGreaterThan(dateDeb, dateFinExo, DateComparisonType.Date))
+							else if (DateHelper.IsGreaterThan(dateDeb, dateFinExo, DateComparisonType.DateOnly))
 							{
 								prechargeLoyer = true;
 								//Arrondir le montant par rapport aux préférences

@@ -15,8 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumera
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Saisie.Journal;
-using Lanlavik.Compta.ComptaGenerale.ServiceExterne.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
@@ -34,10 +32,10 @@ namespace Lanlavik.Compta.ComptaGenerale
     public class ContextDossierCourant : DescriptableObjectContextOwnerBase
     {
         /// <summary>
-        /// Declared with ObjectScope.Dossier, so one description serves the whole class and
+        /// Declared with ObjectScope.Context, so one description serves the whole class and
         /// instances are created per client file.
         /// </summary>
-        private static readonly ObjectDescription<ContextDossierCourant> _description = new ObjectDescription<ContextDossierCourant>(ObjectScope.Dossier);
+        private static readonly ObjectDescription<ContextDossierCourant> _description = new ObjectDescription<ContextDossierCourant>(ObjectScope.Context);
 
         /// <summary>
         /// Description de l'objet de données.

@@ -19,7 +19,7 @@ namespace Lanlavik.Progiciel.Task
             BusinessResult<IEnumerable<QueueTaskDescription>> br = new BusinessResult<IEnumerable<QueueTaskDescription>>();
             br.Value = new List<QueueTaskDescription>();
 
-            Trace.IsEnabled = Trace.CurrentTraceLevel >= TraceLevel.Debug;
+            Trace.IsEnabled = Trace.CurrentTraceLevel >= TraceLevel.Verbose;
 
             try
             {

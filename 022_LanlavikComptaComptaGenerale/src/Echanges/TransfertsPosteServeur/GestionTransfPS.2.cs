@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesExercices.Plans
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesExercices.Politiques;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Paye;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Tvas;
-using Lanlavik.Compta.ComptaGenerale.Commons.Tiers.Agrements;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
@@ -32,9 +31,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Rapports;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.RepartPostesTravail;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.WebTransfert;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.WebTransfert.WebTransfertService;
-using Lanlavik.Compta.ComptaGenerale.Emprunts.MouvementsContrats;
-using Lanlavik.Compta.ComptaGenerale.ReglesJuridiques.Contrats;
-using Lanlavik.Compta.ComptaGenerale.ReglesJuridiques.Representations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Avenants;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Avenants.Helpers;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes;
@@ -53,16 +49,12 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Tiers;
-using Lanlavik.Compta.ComptaGenerale.ComptesGeneraux;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.Common;
-using Lanlavik.Compta.ComptaGenerale.GestionClient;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes.MoniteurSauvegardes;
 using Lanlavik.Compta.External;
 using Lanlavik.Data.BLC;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.TransfPSService;
-using Lanlavik.Compta.ComptaGenerale.GestionClient.AssistantsServices;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes.MoniteurSauvegardes.Client;
-using Lanlavik.Compta.ComptaGenerale.UtilGestion;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.ServiceModel.Description;
 using Lanlavik.Windows.Dialogs;
@@ -526,7 +518,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -551,7 +543,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -587,7 +579,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -612,7 +604,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -637,7 +629,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 

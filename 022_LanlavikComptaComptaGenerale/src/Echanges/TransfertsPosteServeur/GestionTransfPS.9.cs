@@ -2,8 +2,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Directory.CollaborateursServices;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.Entities.Echanges.TransfertsPosteServeur.OperationsOuMouvements;
 using Lanlavik.Compta.ComptaGenerale.Echanges;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
@@ -13,10 +11,7 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataContrac
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Parameters.Identification;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Prototypes.Directory;
-using Lanlavik.Compta.ComptaGenerale.Services.ExportsImports;
 using Lanlavik.Compta.Plateforme.Accesseurs;
 using Lanlavik.Compta.Plateforme.Contracts;
 using Lanlavik.Compta.Plateforme.DataProviders.Directory.Collaborateurs;
@@ -205,7 +200,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
             string typeTransfert = string.Empty;
             if (modeTransfert == ModeTransf.WebTransfert
-                && (procedureTransfert == ProcedureTransfert.Receptionner || procedureTransfert == ProcedureTransfert.RetournerVersZeroTransfert))
+                && (procedureTransfert == ProcedureTransfert.Reception || procedureTransfert == ProcedureTransfert.RetournerVersZeroTransfert))
             {
                 // In web-transfer receive or return, the current record must be a key in
                 // DossiersEtNrWebTransfert and _parametreAction must be a
@@ -548,7 +543,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 // Only the send procedures and the receive or return procedures have an associated
                 // program. Any other procedure leaves Value null, and ExecuterProgramme then does
                 // nothing.
-                if (procedureTransfert == ProcedureTransfert.Envoyer || procedureTransfert == ProcedureTransfert.EnvoyerAvecSuppression)
+                if (procedureTransfert == ProcedureTransfert.Envoi || procedureTransfert == ProcedureTransfert.EnvoyerAvecSuppression)
                 {
                     if (modeTransfert == ModeTransf.WebTransfert)
                     {
@@ -559,7 +554,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                         resultat.Value = PrefTransfPS.LocalisationApplicationSuiteEnvoi;
                     }
                 }
-                else if (procedureTransfert == ProcedureTransfert.Receptionner || procedureTransfert == ProcedureTransfert.RetournerVersZeroTransfert)
+                else if (procedureTransfert == ProcedureTransfert.Reception || procedureTransfert == ProcedureTransfert.RetournerVersZeroTransfert)
                 {
                     if (modeTransfert == ModeTransf.WebTransfert)
                     {
@@ -642,7 +637,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 }
                 else
                 {
-                    resultat.Merge(this.TraitementFinTransfertLotDossiers(ModeTransf.TransfPosteServeur, ProcedureTransfert.Receptionner, parametresReception.CodesDossiers));
+                    resultat.Merge(this.TraitementFinTransfertLotDossiers(ModeTransf.TransfPosteServeur, ProcedureTransfert.Reception, parametresReception.CodesDossiers));
                 }
 
                 // Updates are received only when every server succeeded. A single failure merged

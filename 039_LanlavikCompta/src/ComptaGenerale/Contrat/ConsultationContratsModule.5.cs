@@ -17,7 +17,6 @@ using Lanlavik.Compta.Common;
 using P = Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Windows.UIContracts;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
 using Lanlavik.Compta.LibrairiesTechniques.UIContracts;
 using Lanlavik.Compta.LibrairiesTechniques.ReportUI.Fonctions;
 using Lanlavik.Windows.CommonSearchCreator.EntryControl;
@@ -613,8 +612,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             {
                 // Only ModeModification grants Write. Every other mode maps to Read.
                 if (ModeFonctionnementOngletCourant == EnumModeFonctionnementOnglet.ModeModification)
-                    return RightType.Write;
-                return RightType.Read;
+                    return RightType.Update;
+                return RightType.ReadOnly;
             }
         }
 

@@ -23,7 +23,6 @@ using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Visas;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
@@ -349,7 +348,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             get
             {
-                return ModeSaisiOngletListeDesEmprunts != RightType.Consultation;
+                return ModeSaisiOngletListeDesEmprunts != RightType.ReadOnly;
             }
         }
 
@@ -363,7 +362,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         {
             get
             {
-                return ModeSaisiOngletOperationsCloture != RightType.Consultation;
+                return ModeSaisiOngletOperationsCloture != RightType.ReadOnly;
             }
         }
         #endregion CheckBox des grilles
@@ -452,11 +451,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 if (ManagerPreferenceEmprunt.Instance.EntitePreference.GestionEcritureRembt.GetValueOrDefault()
                     || (InstanceFor<ContextDossierCourant>().EstEnGestion && ManagerPreferenceEmprunt.Instance.EntitePreference.GestionEcritureRembtAssocie.GetValueOrDefault()))
                 {
-                    return RightType.Modification;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.Aucun;
+                    return RightType.None;
                 }
             }
         }
@@ -477,11 +476,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 || ManagerPreferenceEmprunt.Instance.EntitePreference.GestionODClotureAssocie.GetValueOrDefault())
                 || ManagerPreferenceEmprunt.Instance.EntitePreference.GestionTransfertLiasse.GetValueOrDefault())
                 {
-                    return RightType.Modification;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.Aucun;
+                    return RightType.None;
                 }
             }
         }

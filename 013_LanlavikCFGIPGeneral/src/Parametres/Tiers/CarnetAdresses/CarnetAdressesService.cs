@@ -197,7 +197,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
                 // Page count is rounded up with the same 2000 size as
                 // LireListeCarnetAdresseParBloc, e.g. 4001 entries give 3 calls and an empty list
                 // gives 0.
-                var nombreAppelMobileCarnetAdresse = Convert.ToInt32(Math.Ceiling((double)resultList.Value.Count / 2000d));
+                var nombreAppelMobileCarnetAdresse = Convert.ToInt32(System.Math.Ceiling((double)resultList.Value.Count / 2000d));
                 result.Value = nombreAppelMobileCarnetAdresse;
 
             }
@@ -227,7 +227,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
 
             // Persons are named from Nom and Prenom; other partners from Denomination with an
             // empty first name.
-            if (partenaire.TypeDenomination == TypeDenomination.Personne)//Personne
+            if (partenaire.TypeDenomination == TypeDenomination.Particulier)//Personne
                 resultat.NomComplet = new TiersRules().GenereNomComplet(leTitre.LibelleListe, partenaire.Nom, partenaire.Prenom).Value;
             else
                 resultat.NomComplet = new TiersRules().GenereNomComplet(leTitre.LibelleListe, partenaire.Denomination, string.Empty).Value;

@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Prefere
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ApiConnect;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
-using Lanlavik.Compta.ComptaGenerale.Pcs.V5;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
@@ -650,7 +649,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			Wait saisieAttente = new Wait();
 			// There is one step more than the number of company files, and it is consumed at once,
 			// so that the first step covers the search for company files in error.
-			saisieAttente.Start(WaitDialogMode.ClientModal, WaitOptions.None, nbEtapes + 1, title, null);
+			saisieAttente.Start(WaitDialogMode.Jauge, WaitOptions.None, nbEtapes + 1, title, null);
 			saisieAttente.ProgressOne();
 			return saisieAttente;
 		}

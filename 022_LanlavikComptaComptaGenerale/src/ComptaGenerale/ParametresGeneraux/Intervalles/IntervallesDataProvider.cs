@@ -17,9 +17,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
         /// Provider for account ranges. Ranges are cached in a full cache shared across the
         /// AppDomain and keyed by their Int16 code.
         /// </summary>
-        private static readonly BusinessDataProviderDescription<IntervallesDataProvider> _description = new BusinessDataProviderDescription<IntervallesDataProvider>(ObjectScope.AppDomain);
+        private static readonly BusinessDataProviderDescription<IntervallesDataProvider> _description = new BusinessDataProviderDescription<IntervallesDataProvider>(ObjectScope.Application);
         private static readonly ParalleleFullCacheDescription<Int16, IntervalleCompte, IntervalleCacheParam> _intervallesCacheDescription = new ParalleleFullCacheDescription<Int16, IntervalleCompte, IntervalleCacheParam>(
-            ObjectScope.AppDomain,
+            ObjectScope.Application,
             e => ChargerIntervalleParalleleFullCache(e));
 
         #endregion
@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
         {
             // The caller's list is modified in place: codes that are already cached are removed
             // from it.
-            if (this.IntervallesCache.State == AsyncCacheState.Loaded
+            if (this.IntervallesCache.State == AsyncCacheState.Ready
                 && listeIntervalle != null
                     && listeIntervalle.Count > 0)
             {
@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Inter
                 {
                     // The state is reset so the preload below actually runs for the missing codes
                     // rather than seeing a loaded cache.
-                    this.IntervallesCache.State = AsyncCacheState.NotLoaded;
+                    this.IntervallesCache.State = AsyncCacheState.InProgress;
                 }
             }
 

@@ -11,7 +11,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.Constantes;
-using Lanlavik.Compta.ComptaGenerale.Ecritures.Parametrages.Utilitaires;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrages.ParametrageExercice;
@@ -22,7 +21,6 @@ using Lanlavik.Data;
 using Lanlavik.Diagnostics;
 using Lanlavik.Mail;
 using Lanlavik.Plateforme.Accesseurs;
-using Lanlavik.Compta.ComptaGenerale.Ecritures.Paiements.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
 {
@@ -429,7 +427,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
 
             // When the operation is before the open setting's start, the new setting ends on that
             // start date so the two periods meet; otherwise the new setting stays open-ended.
-            if (cptReleveEnCours != null && Lanlavik.DateHelper.IsLessThan(operation.DateOperation, cptReleveEnCours.DateDebut, Lanlavik.DateComparisonType.END_DATE_INCLUDED))
+            if (cptReleveEnCours != null && Lanlavik.DateHelper.IsLessThan(operation.DateOperation, cptReleveEnCours.DateDebut, Lanlavik.DateComparisonType.DateOnly))
             {
                 cptReleveASauvegarder.DateFin = cptReleveEnCours.DateDebut;
             }
@@ -448,8 +446,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         {
             // Unlike the duplicate check, dates here are compared through DateHelper with end-date
             // inclusion.
-            CptReleveBancaire paramCompteReleveOperation = listeCompteReleveBancaire.Find(x => (x.DateDebut == null || Lanlavik.DateHelper.IsLessThanOrEqualTo(x.DateDebut.Value, dateOperation, Lanlavik.DateComparisonType.END_DATE_INCLUDED))
-                                                                                           && (x.DateFin == null || Lanlavik.DateHelper.IsGreaterThanOrEqualTo(x.DateFin.Value, dateOperation, Lanlavik.DateComparisonType.END_DATE_INCLUDED)));
+            CptReleveBancaire paramCompteReleveOperation = listeCompteReleveBancaire.Find(x => (x.DateDebut == null || Lanlavik.DateHelper.IsLessThanOrEqualTo(x.DateDebut.Value, dateOperation, Lanlavik.DateComparisonType.DateOnly))
+                                                                                           && (x.DateFin == null || Lanlavik.DateHelper.IsGreaterThanOrEqualTo(x.DateFin.Value, dateOperation, Lanlavik.DateComparisonType.DateOnly)));
             // An operation with no covering setting is never reported as having an incorrect
             // provenance.
             return (paramCompteReleveOperation != null) && paramCompteReleveOperation.ProvenanceReleveBancaire != provenanceReleve;
@@ -560,7 +558,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             }
             catch (Exception ex)
             {
-                Trace.Write(ex, TraceLevel.FATAL, ExceptionUserImpact.NONE);
+                Trace.Write(ex, TraceLevel.Error, ExceptionUserImpact.Silent);
                 result.AddError(COBusinessErrorKinds.ErreurInattendue, ex.Message);
             }
 
@@ -606,7 +604,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             }
             catch (Exception ex)
             {
-                Trace.Write(ex, TraceLevel.FATAL, ExceptionUserImpact.NONE);
+                Trace.Write(ex, TraceLevel.Error, ExceptionUserImpact.Silent);
                 result.AddError(COBusinessErrorKinds.ErreurInattendue, ex.Message);
             }
 
@@ -639,7 +637,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             }
             catch (Exception ex)
             {
-                Trace.Write(ex, TraceLevel.FATAL, ExceptionUserImpact.NONE);
+                Trace.Write(ex, TraceLevel.Error, ExceptionUserImpact.Silent);
                 result.AddError(COBusinessErrorKinds.ErreurInattendue, ex.Message);
             }
 
@@ -683,7 +681,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             }
             catch (Exception ex)
             {
-                Trace.Write(ex, TraceLevel.FATAL, ExceptionUserImpact.NONE);
+                Trace.Write(ex, TraceLevel.Error, ExceptionUserImpact.Silent);
                 result.AddError(COBusinessErrorKinds.ErreurInattendue, ex.Message);
             }
 
@@ -780,7 +778,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                     {
                         // An operation is rejected only when its date is strictly before the start
                         // of the dossier's usage interval; the end of the interval is not checked.
-                        List<OperationReleveBancaire> listeOperationErreur = releveBancaire.ListeOperation.FindAll(operation => (Lanlavik.DateHelper.IsLessThan(operation.DateOperation, intervalleDateDossier.DateDebut, Lanlavik.DateComparisonType.END_DATE_INCLUDED)));
+                        List<OperationReleveBancaire> listeOperationErreur = releveBancaire.ListeOperation.FindAll(operation => (Lanlavik.DateHelper.IsLessThan(operation.DateOperation, intervalleDateDossier.DateDebut, Lanlavik.DateComparisonType.DateOnly)));
 
                         if (listeOperationErreur.Count > 0)
                         {

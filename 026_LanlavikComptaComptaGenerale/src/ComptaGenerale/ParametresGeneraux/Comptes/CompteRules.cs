@@ -3104,10 +3104,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 // empty. Every other case is read-only.
                 if (exercice.EtatExerciceId == EtatExercice.Ouvert || (exercice.EtatExerciceId == EtatExercice.Annexe && string.IsNullOrWhiteSpace(libelleCompte)))
                 {
-                    return RightType.Obligatoire;
+                    return RightType.Update;
                 }
             }
-            return RightType.Consultation;
+            return RightType.ReadOnly;
         }
 
         /// <summary>
@@ -3280,7 +3280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     tiersACompleter.Adresse = entreprise.Description.AdresseSiegeSocial;
                     // Named enterprises use their trade name. Other types use the person's last
                     // name.
-                    if (entreprise.Description.TypeEntreprise == TypeDenomination.Denomination)
+                    if (entreprise.Description.TypeEntreprise == TypeDenomination.Societe)
                     {
                         tiersACompleter.InfosIdentification.NomDenomination = entreprise.Description.Denomination;
                     }

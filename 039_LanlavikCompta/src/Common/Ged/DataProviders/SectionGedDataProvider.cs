@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.Common.Ged.DataProviders
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Entities;
     using Lanlavik.ExternalContracts;
-    using Lanlavik.Compta.ComptaGenerale.Contracts.TransverseContracts.Ged;
 
     /// <summary>
     /// Accès aux données de SectionGed
@@ -52,7 +51,7 @@ namespace Lanlavik.Compta.Common.Ged.DataProviders
             {
                 // After a failed load the cache is flagged for reload, so a later access retries
                 // instead of keeping the partial list.
-                EntityCache.State = CacheState.ToReload;
+                EntityCache.State = CacheState.Empty;
             }
             return sectionsGed;
         }

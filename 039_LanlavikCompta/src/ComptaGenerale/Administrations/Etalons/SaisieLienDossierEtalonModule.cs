@@ -34,7 +34,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
     using Lanlavik.Compta.ComptaGenerale.Transverses.Editions.EditionAvancement;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Editions.EditionModelesRapport;
     using Lanlavik.CFGIP.Common;
-    using Lanlavik.Compta.ComptaGenerale.MoteurComptableApplicatif;
     using Lanlavik.Compta.ComptaGenerale.Administrations;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Editions;
 
@@ -155,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 // FAH mode is on; only that combination gives read-only.
                 if (ApplicationHelper.ModeFonctionnement != Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.RECEPTION || !ApplicationHelper.EstModeFAH)
                 {
-                    return RightType.UpdateItem;
+                    return RightType.Update;
                 }
 
                 return RightType.ReadOnly;

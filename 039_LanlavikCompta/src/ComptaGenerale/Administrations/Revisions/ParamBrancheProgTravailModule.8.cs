@@ -9,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgT
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIContenuBranche;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIRules.Revisions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
-using Lanlavik.Compta.ComptaGenerale.GestionEditions;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
@@ -39,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         private static void SupprimerConditionCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ParamBrancheProgTravailModule> e)
         {
             // Si l'utilisateur a le droit de modifier
-            if (e.EntityView.DroitModificationCaracteristiques == RightType.write)
+            if (e.EntityView.DroitModificationCaracteristiques == RightType.Update)
             {
                 // On crée un filtre vide
                 FiltreEvolueCompta filtreAVider = new FiltreEvolueCompta

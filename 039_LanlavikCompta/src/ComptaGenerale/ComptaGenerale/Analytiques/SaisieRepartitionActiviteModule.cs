@@ -3,7 +3,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionActivite;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Parametrages.Comptabilisation.DossierFonctionnel;
 using Lanlavik.Compta.Rules;
 using Lanlavik.ComponentModel.Composition;
 using Lanlavik.Context;
@@ -169,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             {
                 // Always Write whatever the axis; the DependOn attribute only makes bindings
                 // re-read it when the current item's axis changes.
-                return RightType.Write;
+                return RightType.Update;
             }
         }
 

@@ -16,10 +16,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Rights;
-using Lanlavik.Compta.ComptaGenerale.CalculsService;
-using Lanlavik.Compta.ComptaGenerale.CalculsService.Resultats;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PlanComptable;
-using Lanlavik.Compta.ComptaGenerale.Windows;
 using Lanlavik.Compta.ComptaGenerale.Common.Imputation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus;
 using LanlavikMoteurComptableEntities = Lanlavik.Compta.MoteurComptable.Entities;
@@ -455,7 +452,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 				{
 					// The column counts as visible only when it is editable. Any other right hides
 					// it.
-					if (CurrentItems.CurrentItem.MontantTVAMvtColonneRightType == RightType.EditableField)
+					if (CurrentItems.CurrentItem.MontantTVAMvtColonneRightType == RightType.Update)
 					{
 						resultat = true;
 					}
@@ -590,7 +587,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                         EcritureStrategieBase.DonnerEtatEcriture(CurrentItems.CurrentItem),
                                         CurrentItems.CurrentItem.ListeMouvement.CurrentItem.EstCreationImmoRealisee);
                 CheckBusinessResult(result);
-                resultat = (result.Value == RightType.EditableField);
+                resultat = (result.Value == RightType.Update);
             }
             return resultat;
         }

@@ -25,11 +25,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ModèlesE
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.MasquesSaisieEcriture;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.Entities.SaisieEcritures;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.ServiceContracts;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.ComponentModel;
@@ -50,10 +46,8 @@ using Constants = Lanlavik.Compta.Common.Constants;
 using Message = Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.MessageHandler.Message;
 using Project = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Project;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FireFinances.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.SaisieEcritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SauvegardesPartielles.WrongDonnee;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules.Réconciliations;
-using Lanlavik.Compta.ComptaGenerale.Serveur.Traitements.ReprotECR;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Controles.ControleDonnees;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.MessageHandler;
@@ -64,10 +58,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Contextes
 using Lanlavik.Compta.ComptaGenerale.Administrations.Autorisations.Droits;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionCommentaires;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Autorisations.Services;
-using Lanlavik.Compta.ComptaGenerale.Rapprochements.Bancaires;
 using Lanlavik.Windows.Reporting;
-using Lanlavik.Compta.ComptaGenerale.SaisieEcritures;
-using Lanlavik.Compta.ComptaGenerale.Reporting.Bases;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIEntities.ModelesEcritures;
 using Lanlavik.ThreadingTasks;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ctxEcriture;
@@ -297,7 +288,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (ContexteSaisieCourant.EnLectureSeule ||
                 ContexteSaisieCourant.ModeAffichage == ModeAffichageSaisieEcriture.Historique)
             {
-                DroitGlobalSaisie = RightType.View;
+                DroitGlobalSaisie = RightType.ReadOnly;
             }
 
             //Calcul du titre de la vue
@@ -337,7 +328,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (CheckBusinessResult(resultDevise))
                 this.AffichageDeviseRightType = resultDevise.Value;
             else
-                this.AffichageDeviseRightType = RightType.Inaccessible;
+                this.AffichageDeviseRightType = RightType.Hidden;
         }
 
         /// <summary>
@@ -512,7 +503,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // The command runs only with Edit rights, a successful source update, a current entry,
             // and a successful pre-validation update.
-            if (e.EntityView.SolderEcritureCommandRightType == RightType.Edit
+            if (e.EntityView.SolderEcritureCommandRightType == RightType.Update
                 && BindingHelper.UpdateSourceFromFocusedElement()
                 && e.EntityView.CurrentItems != null && e.EntityView.CurrentItems.CurrentItem != null &&
                 e.EntityView.MajEcritureAvantValidationF11())
@@ -581,7 +572,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // Unlike the balance command, this validation always passes false for the confirmation
             // box.
-            if (e.EntityView.ValiderEcritureCommandRightType == RightType.Edit)
+            if (e.EntityView.ValiderEcritureCommandRightType == RightType.Update)
             {
                 ValiderEcriture(e, false);
             }

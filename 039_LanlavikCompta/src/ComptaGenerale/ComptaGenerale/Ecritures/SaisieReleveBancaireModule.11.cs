@@ -17,11 +17,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ModeleEcritures;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Plugins.QualificationRbDeCode;
-using Lanlavik.Compta.ComptaGenerale.Rules.ModelesEcritures;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.Compta.ComptaGenerale.UITypeConverters.ModelesEcritures;
-using Lanlavik.Compta.ComptaGenerale.UITypeConverters.SaisieEcritures;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Rules.ModelesEcritures.EtalonnageModelesEcritures;
@@ -78,13 +74,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // case the qualification is read-only.
                 Parameter.EntityView.AccesQualifReleveBancaireCollaboratifRightType = (RightType)(lAccesQualifReleveBancaireCollaboratifUtilisateurTmp &&
                                                                                                   lBrSynthesePrefCollaboratif.Value.ModeUtilisationId == ModeUtilisation.ModeCollaboratifSimple
-                                                                                                      ? (int)RightType.Creation
+                                                                                                      ? (int)RightType.Update
                                                                                                       : (int)RightType.ReadOnly);
             }
             else
             {
                 // on ne donne aucun droit au cas où l'appel du service n'aurait pas abouti
-                Parameter.EntityView.AccesQualifReleveBancaireCollaboratifRightType = RightType.NoRight;
+                Parameter.EntityView.AccesQualifReleveBancaireCollaboratifRightType = RightType.None;
             }
 
             Parameter.EntityView.AfficherImportReleveBancaireAuto = ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.ImportRbVenuDeNextGrc;

@@ -16,18 +16,14 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcrituresImputation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.Import;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Edition;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes;
-using Lanlavik.Compta.ComptaGenerale.Client.Proxies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Data.Messaging;
 using Lanlavik.Windows.Actions;
 using Lanlavik.Windows.Commands.Toolbars;
 using Lanlavik.Windows;
-using Lanlavik.Compta.ComptaGenerale.UI.Properties;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Edition.Presentation;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Contexte;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Events;
@@ -41,7 +37,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.P
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categories.Contrats;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categories.Listes;
-using Lanlavik.Compta.ComptaGenerale.Compatibilite;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
 using Microsoft.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.v19;
@@ -133,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             businessResult.Merge(busResultListe);
             // Write access is the default; it is only lowered when a list comes back and the
             // display strategy returns a narrower right.
-            this.GrilleEcritureMvtRightType = RightType.Write;
+            this.GrilleEcritureMvtRightType = RightType.Update;
             //Pas de résultat en échec et pas de résultat à ZERO (pour ne pas encombrer pas une info inutile)
             if (busResultLienCompteCompteBancaire.IsSuccess && busResultListe.IsSuccess && busResultListe.Value != null)
             {
@@ -158,7 +153,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     this.GrilleEcritureMvtRightType = rightTypeBusinessResult.Value;
                     businessResult.Merge(rightTypeBusinessResult);
 
-                    if (rightTypeBusinessResult.Value != RightType.Denied)
+                    if (rightTypeBusinessResult.Value != RightType.Hidden)
                     {
                         var listeEcritures = new List<EcritureUI>();
 
@@ -245,14 +240,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 DateImportDernierReleve = busResultInfos.Value.DateImport.HasValue ? busResultInfos.Value.DateImport.Value.ToShortDateString() : string.Empty;
                 NbOperationsDernierReleve = busResultInfos.Value.NombreOperations.ToString();
                 ProvenanceDernierReleve = EnumHelper.GetResourceString(busResultInfos.Value.ProvenanceReleveBancaire);
-                InfosDernierReleveRightType = RightType.Read;
+                InfosDernierReleveRightType = RightType.ReadOnly;
             }
             else
             {
                 DateImportDernierReleve = string.Empty;
                 NbOperationsDernierReleve = string.Empty;
                 ProvenanceDernierReleve = string.Empty;
-                InfosDernierReleveRightType = RightType.Denied;
+                InfosDernierReleveRightType = RightType.Hidden;
             }
 
             return businessResult;

@@ -33,15 +33,9 @@ using Lanlavik.Windows.Forms;
 using Lanlavik.Compta.Common.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
-using Lanlavik.Compta.ComptaGenerale.Ecritures.LettrageManuel;
-using Lanlavik.Compta.ComptaGenerale.Ecritures.ReservePermanenteAmorti;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
-using Lanlavik.Compta.ComptaGenerale.Fournisseurs;
-using Lanlavik.Compta.ComptaGenerale.Announcements;
-using Lanlavik.Compta.ComptaGenerale.Announcements.Loading;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Windows;
-using Lanlavik.Compta.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Windows.Input.Commands;
 using Lanlavik.Windows.Loading.Extensions;
 using Lanlavik.Windows.TraitementRapport;
@@ -113,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                         // The side has already been chosen from the sign, so only the absolute
                         // value is written; a negative amount must never reach the amount columns.
-                        montantReleveBancaire = Math.Abs(montantReleveBancaire);
+                        montantReleveBancaire = System.Math.Abs(montantReleveBancaire);
 
                         // Without a VAT code, the whole amount goes into the net column and no VAT
                         // column is touched.
@@ -297,7 +291,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         public override Lanlavik.Rights.RightType DonneRightTypeLibelleMouvement(EcritureUI ecritureUI, Boolean estEcritureEnModification)
         {
-            return Lanlavik.Rights.RightType.ReadWrite;
+            return Lanlavik.Rights.RightType.Update;
         }
 
         /// <summary>

@@ -12,7 +12,6 @@ using System.Runtime.Serialization;
 using System.IO;
 using Lanlavik.Rights;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
@@ -270,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 					Boolean gereProtectionClasseur = false;
 					// Workbook protection is handled only for read-write rights in a consultation
 					// that can be modified.
-					if (DroitAffichageFeuilTrv == RightType.ReadWrite && this.EstConsultationModifiable)
+					if (DroitAffichageFeuilTrv == RightType.Update && this.EstConsultationModifiable)
 					{
 						gereProtectionClasseur = true;
 					}

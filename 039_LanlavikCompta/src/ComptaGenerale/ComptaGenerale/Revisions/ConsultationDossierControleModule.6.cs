@@ -10,7 +10,6 @@ using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.ListeGedStreamService;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.BalanceCategoriesPlanComptable;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
@@ -24,16 +23,12 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Enumerators;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.ComptaGenerale.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Windows.Controls.Specific.Tiers;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Application.MWC;
-using Lanlavik.Compta.ComptaGenerale.ProgrammeTravail;
-using Lanlavik.Compta.ComptaGenerale.ProgrammeTravail.UIRules;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.PlanComptable;
 using Lanlavik.Compta.PlanComptable.Entities;
@@ -50,7 +45,6 @@ using Lanlavik.Compta.Common.Client;
 using Lanlavik.CFGIP.Common.DatesMasquees;
 using Lanlavik.Application.Common.Documents.Entities;
 using Lanlavik.CFGIP.General.Utils;
-using Lanlavik.Compta.ComptaGenerale.Reporting.Manager;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Entities.Societes.Entreprise.InformationsComptables;
 using Lanlavik.Data.Services.MWC;
@@ -315,7 +309,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			// A spreadsheet qualifies when it has no content yet. Any worksheet qualifies when the
 			// user asked for the refresh.
 			return (CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Edition
-					&& (DroitAffichageFeuilTrv == RightType.AllowAccess && EstConsultationModifiable
+					&& (DroitAffichageFeuilTrv == RightType.Update && EstConsultationModifiable
 				   || (CurrentItems.CurrentItem.FeuilTrv.Criteres != null && CurrentItems.CurrentItem.FeuilTrv.Criteres.Criteres == null)))
 				||
 				(CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Tableur
@@ -373,10 +367,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				   && CurrentItems.CurrentItem.FeuilTrv != null
 				   && CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Tableur)
 				{
-					return Lanlavik.Rights.RightType.AllowAccess;
+					return Lanlavik.Rights.RightType.Update;
 				}
 				
-				return Lanlavik.Rights.RightType.DenyAccess;
+				return Lanlavik.Rights.RightType.Hidden;
 				
 			}
 			
@@ -397,10 +391,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				   && CurrentItems.CurrentItem.FeuilTrv != null
 				   && CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Edition)
 				{
-					return Lanlavik.Rights.RightType.AllowAccess;
+					return Lanlavik.Rights.RightType.Update;
 				}
 				
-				return Lanlavik.Rights.RightType.DenyAccess;
+				return Lanlavik.Rights.RightType.Hidden;
 				
 			}
 			
@@ -416,16 +410,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 			get
 			{
 				// Si PeriodeConsultation n'a pas encore été intialisée, il n'y a rien à afficher !
-				if(DroitAffichageFeuilTrv == RightType.AllowAccess
+				if(DroitAffichageFeuilTrv == RightType.Update
 				   && EstConsultationModifiable
 				   && CurrentItems.CurrentItem != null
 				   && CurrentItems.CurrentItem.FeuilTrv != null
 				   && CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Edition)
 				{
-					return Lanlavik.Rights.RightType.AllowAccess;
+					return Lanlavik.Rights.RightType.Update;
 				}
 				
-				return Lanlavik.Rights.RightType.DenyAccess;
+				return Lanlavik.Rights.RightType.Hidden;
 				
 			}
 			
@@ -470,13 +464,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				           ))
 				  )
 				{
-					return RightType.DenyAccess;
+					return RightType.Hidden;
 				}
 				
-				return RightType.AllowAccess;
+				return RightType.Update;
 			}
 			
-			return RightType.DenyAccess;
+			return RightType.Hidden;
 		}
 		
 		[DependOn("CurrentItems.CurrentPosition")]
@@ -522,13 +516,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 				            && PossedeParentVise(this.DonnerBranche(CurrentItems.CurrentItem.IdFonctionnel)))
                   ))
 				{
-					return RightType.DenyAccess;
+					return RightType.Hidden;
 				}
 				
-				return RightType.AllowAccess;
+				return RightType.Update;
 			}
 			
-			return RightType.DenyAccess;
+			return RightType.Hidden;
 		}
 		
 		public BusinessResult<Guid?> DonnerIdUtilisateur(string codeUtilisateur)

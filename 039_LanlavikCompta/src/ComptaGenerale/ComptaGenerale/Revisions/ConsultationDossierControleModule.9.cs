@@ -14,32 +14,25 @@ using Lanlavik.Windows;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle;
 using Lanlavik.CFGIP.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.Utils;
 using Lanlavik.Compta.ComptaGenerale.Administrations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Recapitulatifs.OuverturesFermetures.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Recapitulatifs.OuverturesFermetures.ChargementTaches;
 using Lanlavik.CFGIP.Contracts.Files;
 using Lanlavik.Windows.Data.QueryExpression;
 using Lanlavik.Base.Internationalization.Terminologies.Adaptation;
 using Lanlavik.CFGIP.Entities.Utilisateurs;
-using Lanlavik.Compta.ComptaGenerale.ModelesComptables.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Rules;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Rights;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisations.Datacontrols;
 using Lanlavik.Compta.LibrairiesTechniques.DAO.Internal;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Rules.ProgTrv;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Datacontrols;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules.ProgTrv;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Converters;
 using Lanlavik.Compta.Common.Enumerations;
@@ -75,7 +68,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 // A supervision point counts as such only when the user's right on supervision is
                 // V. The flag is then passed to the authorisation check below.
                 SuppressionPointSupervision = CurrentItems.CurrentItem.ChapitreEstSupervision.Value &&
-                    FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision) == RightType.V;
+                    FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision) == RightType.Update;
             }
 
             //On sauvegarde cet identifiant pour savoir si une édition est terminé afin de redéclencher un create ou un delete

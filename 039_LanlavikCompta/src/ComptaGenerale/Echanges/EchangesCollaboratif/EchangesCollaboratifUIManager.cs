@@ -4,7 +4,6 @@ using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ExternalComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
@@ -668,7 +667,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
         {
             var wait = new Wait();
             // Started with empty text; the real message is set through Status right after.
-            wait.Start(WaitDialogMode.BusyCircle, WaitOptions.None, string.Empty);
+            wait.Start(WaitDialogMode.Animate, WaitOptions.None, string.Empty);
             wait.Status = message;
             return wait;
         }

@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieT
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIRules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ParsageDocument;
 using Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
@@ -46,13 +45,10 @@ using Lanlavik.CFGIP.Graphics.Communications;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Import;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Import.Rules;
 using Lanlavik.Common.Import;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Exploitation.Dossier;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires;
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
 using Lanlavik.CFGIP.Graphics.Common.Core.User.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Exploitation.Dossier.Contracts;
 using Lanlavik.CFGIP.General.Parametres.Contracts;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Contracts;
 using Lanlavik.Reporting;
@@ -324,7 +320,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 RightType rightTypeZoneLibre1 = RightType.Hidden;
                 if (!String.IsNullOrEmpty(this.LibelleZoneLibre1))
                 {
-                    rightTypeZoneLibre1 = RightType.Normal;
+                    rightTypeZoneLibre1 = RightType.Update;
                 }
                 return rightTypeZoneLibre1;
             }
@@ -341,7 +337,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 RightType rightTypeZoneLibre2 = RightType.Hidden;
                 if (!String.IsNullOrEmpty(this.LibelleZoneLibre2))
                 {
-                    rightTypeZoneLibre2 = RightType.Normal;
+                    rightTypeZoneLibre2 = RightType.Update;
                 }
                 return rightTypeZoneLibre2;
             }
@@ -358,7 +354,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 RightType rightTypeZoneLibre3 = RightType.Hidden;
                 if (!String.IsNullOrEmpty(this.LibelleZoneLibre3))
                 {
-                    rightTypeZoneLibre3 = RightType.Normal;
+                    rightTypeZoneLibre3 = RightType.Update;
                 }
                 return rightTypeZoneLibre3;
             }
@@ -377,11 +373,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
             {
                 RightType rightTypeZoneLibre;
                 // The free-field group is visible as soon as one of the three fields has a label.
-                if (this.ZoneLibre1RightType == RightType.Normal ||
-                    this.ZoneLibre2RightType == RightType.Normal ||
-                    this.ZoneLibre3RightType == RightType.Normal)
+                if (this.ZoneLibre1RightType == RightType.Update ||
+                    this.ZoneLibre2RightType == RightType.Update ||
+                    this.ZoneLibre3RightType == RightType.Update)
                 {
-                    rightTypeZoneLibre = RightType.Normal;
+                    rightTypeZoneLibre = RightType.Update;
                 }
                 else
                 {
@@ -940,7 +936,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                         // the defaults.
                         if (Role != EnumRoleTiers.Salarie)
                         {
-                            this.CurrentItem.InfosIdentification.SetValueWithoutEdit(TiersIdentificationCOUIView.TypeDenominationProperty,TypeDenomination.Denomination);
+                            this.CurrentItem.InfosIdentification.SetValueWithoutEdit(TiersIdentificationCOUIView.TypeDenominationProperty,TypeDenomination.Societe);
                             this.CurrentItem.InfosEntreprise.SetValueWithoutEdit(TiersIdentificationEntrepriseCOUIView.DenominationProperty, contexte.Parametre.DenominationTiers);
                         }
                     }
@@ -1105,7 +1101,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 // Le tiers appartient au dossier courant donc on lui donne le droit de le modifier
                 if (GuidHelper.IsEqual(this.CurrentItem.PerimetreId, this.PerimetreDossierId))
                 {
-                    this.CurrentItem.DroitModificationTiers = RightType.Normal;   
+                    this.CurrentItem.DroitModificationTiers = RightType.Update;   
                 }
                 else // Le tiers n'appartient pas au dossier courant donc on ne peut pas le modifier
                 {
@@ -1224,7 +1220,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
             // makes that choice read-only.
             if (tiersCOUI.RoleTiersId==EnumRoleTiers.Salarie)
             {
-                tiersCOUI.InfosIdentification.TypeDenomination = TypeDenomination.Patronymique;
+                tiersCOUI.InfosIdentification.TypeDenomination = TypeDenomination.Particulier;
             }
                                     
             // Le périmetre de l'utilisateur.

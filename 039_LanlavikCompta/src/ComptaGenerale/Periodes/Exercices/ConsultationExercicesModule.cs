@@ -48,7 +48,6 @@ using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Interop;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Visualisation;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
-using Lanlavik.Compta.ComptaGenerale.FondsCommuns.Utilitaires;
 using Lanlavik.ApplicationResources.Extensions;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
@@ -321,7 +320,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
             	// selected.
             	if (CurrentItems == null || CurrentItems.CurrentItem == null || !ExerciceRules.EstExerciceSupprime(CurrentItems.CurrentItem.Entity.Exercice))
 				{
-					return RightType.Full;
+					return RightType.Update;
 				}
 				return RightType.ReadOnly;
 			}
@@ -339,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
                 // follows the monthly close rule.
                 if (DroitsRules.EstExport(ClientContext.Current.InstalledLicence.Country))
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 				return DroitAccessArreteMensuel;
 			}
@@ -356,7 +355,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 				if (CurrentItems.CurrentItem != null 
                     && CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Actif)
 				{
-					return RightType.Full;
+					return RightType.Update;
 				}
 
                 return RightType.ReadOnly;
@@ -374,7 +373,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 				if (CurrentItems.CurrentItem != null
 					&& CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Actif)
                 {
-					return RightType.Full;
+					return RightType.Update;
                 }
 
 				return RightType.ReadOnly;
@@ -415,7 +414,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					|| !ApplicationHelper.EstInteropAutorise
 					|| ModuleAccesImmobilisationsVersWebRules.EstActivable(PreferencesGenerale))
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 
 				if (CurrentItems.CurrentItem != null)
@@ -461,7 +460,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 						&& !DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Contrats))
 					|| (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel && ApplicationHelper.EstModeFAH))
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 
 				if (CurrentItems.CurrentItem != null)
@@ -484,7 +483,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 				if (!DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Stocks)
 					|| !ApplicationHelper.EstInteropAutorise)
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 
 				if (CurrentItems.CurrentItem != null)
@@ -509,7 +508,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 
@@ -526,7 +525,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 
@@ -543,7 +542,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 
@@ -560,7 +559,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 

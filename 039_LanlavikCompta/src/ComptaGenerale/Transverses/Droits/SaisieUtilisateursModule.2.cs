@@ -11,7 +11,6 @@ using Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip;
 using Lanlavik.CFGIP.General.UIEntities;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.Resources;
@@ -69,11 +68,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits {
         /// </summary>
         private void Manager_AfterSaveExecuted(object sender, ExecutedEventArgs e) {
             InstanceFor<DroitsDataProvider>(DroitsDataProvider.DefaultDescription)
-                .InvalidateCacheFonctionnalitesDroitsUtilisateur(Application.Compta);
+                .InvalidateCacheFonctionnalitesDroitsUtilisateur(Application.Tortalia);
             ManagerDroitsCompta.MettreAJourDroits(this);
         }
 
-        public override Application ApplicationId => Application.Compta;
+        public override Application ApplicationId => Application.Tortalia;
 
         public override string NomApplicationTortaLia => Progiciel.Windows.Application.Current.MasterInformations.ApplicationName;
 
@@ -277,7 +276,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits {
 
                 // A cloud-linked account's password is read-only in the live edition because
                 // sign-in is managed outside this screen.
-                return RightType.Read;
+                return RightType.ReadOnly;
             }
         }
 
@@ -316,7 +315,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits {
         public override RightType EmailRightType {
             get {
                 if (CurrentItems.CurrentItem.UtilisateurVisuel.Utilisateur.Identification.AzureLanlavikObjectId != null && ApplicationHelper.EstTortaliaLive()) {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
 
                 return base.EmailRightType;

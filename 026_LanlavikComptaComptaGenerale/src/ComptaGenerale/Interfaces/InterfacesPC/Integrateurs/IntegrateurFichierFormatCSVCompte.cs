@@ -4,10 +4,6 @@ using System.Globalization;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.Constantes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Comptes;
-using Lanlavik.Compta.ComptaGenerale.Comptes.Entities;
-using Lanlavik.Compta.ComptaGenerale.Envois;
-using Lanlavik.Compta.ComptaGenerale.Res.Unlocalized;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
 using Lanlavik.Executable.Enumeration;
@@ -151,7 +147,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
       }
 
       // Progress is reported once at 66, after all rows are built.
-      Notifiable.OnProgress(66, EtatTraitement.Encours, EtatIntegration.TransfertLigne.Libelle);
+      Notifiable.OnProgress(66, EtatTraitement.EnCours, EtatIntegration.TransfertLigne.Libelle);
 
       return listeLignes;
     }

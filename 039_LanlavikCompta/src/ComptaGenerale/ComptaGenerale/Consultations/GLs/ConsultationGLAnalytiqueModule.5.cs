@@ -17,11 +17,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Stocks;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Stocks.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.StocksAppro;
-using Lanlavik.Compta.ComptaGenerale.ComptaGeneraleUIRules.Resources;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.Stocks;
 using Lanlavik.Compta.ComptaGenerale.Stocks.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.StocksAppro.Cconsultation.Mvt.Rules;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.Data.QueryPattern;
@@ -225,7 +222,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             if (e.EntityView.EstGestionStockApproActivee.HasValue &&
                 e.EntityView.EstGestionStockApproActivee.Value)
             {
-                e.EntityView.FiltresStockApproVisibility = RightType.ReadWrite;
+                e.EntityView.FiltresStockApproVisibility = RightType.Update;
             }
             else
             {

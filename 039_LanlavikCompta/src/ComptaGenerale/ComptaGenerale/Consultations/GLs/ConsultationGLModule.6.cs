@@ -14,7 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Plateforme.CoEntities.Compta;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
@@ -494,7 +493,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 {
                     // The date is compared ignoring the time. Selected lines with no pointing date
                     // are kept, because they are new selections.
-                    if (mvt.EstSelectionP && !mvt.DatePointage.IsEqualTo(datePointage, DateComparisonType.IgnoreTime))
+                    if (mvt.EstSelectionP && !mvt.DatePointage.IsEqualTo(datePointage, DateComparisonType.DateOnly))
                     {
                         if (mvt.DatePointage.HasValue)
                         {

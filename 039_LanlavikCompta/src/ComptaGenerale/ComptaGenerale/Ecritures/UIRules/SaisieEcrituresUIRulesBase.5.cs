@@ -24,8 +24,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations.Interop;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
-using Lanlavik.Compta.ComptaGenerale.Pieces;
-using Lanlavik.Compta.ComptaGenerale.SaisiesAutomatiques;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.Rights;
@@ -163,11 +161,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules {
         private static void CompleterMouvementUIQuantite(MouvementUI mouvementUI, MouvementModele mvtModele) {
             // Quantities are stored as absolute values, so a negative template quantity such as -3
             // becomes 3. Null quantities leave the line's value unchanged.
-            if (mvtModele.Quantite1.HasValue) mouvementUI.Quantite1 = Math.Abs(mvtModele.Quantite1.Value);
-            if (mvtModele.Quantite2.HasValue) mouvementUI.Quantite2 = Math.Abs(mvtModele.Quantite2.Value);
-            if (mvtModele.Quantite3.HasValue) mouvementUI.Quantite3 = Math.Abs(mvtModele.Quantite3.Value);
-            if (mvtModele.Quantite4.HasValue) mouvementUI.Quantite4 = Math.Abs(mvtModele.Quantite4.Value);
-            if (mvtModele.Quantite5.HasValue) mouvementUI.Quantite5 = Math.Abs(mvtModele.Quantite5.Value);
+            if (mvtModele.Quantite1.HasValue) mouvementUI.Quantite1 = System.Math.Abs(mvtModele.Quantite1.Value);
+            if (mvtModele.Quantite2.HasValue) mouvementUI.Quantite2 = System.Math.Abs(mvtModele.Quantite2.Value);
+            if (mvtModele.Quantite3.HasValue) mouvementUI.Quantite3 = System.Math.Abs(mvtModele.Quantite3.Value);
+            if (mvtModele.Quantite4.HasValue) mouvementUI.Quantite4 = System.Math.Abs(mvtModele.Quantite4.Value);
+            if (mvtModele.Quantite5.HasValue) mouvementUI.Quantite5 = System.Math.Abs(mvtModele.Quantite5.Value);
         }
 
         /// <summary>
@@ -199,7 +197,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules {
             BusinessResult<RightType> rslt = new BusinessResult<RightType>();
             // The right starts empty, so any failed or null parameter lookup denies access to the
             // asset module.
-            rslt.Value = RightType.EmptyRight;
+            rslt.Value = RightType.None;
 
 
             // on détermine s'il y a appel interop possible au module immobilisation et qu'il y a droits sur le module immobilisation
@@ -208,7 +206,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules {
             // Execution is granted only when automatic asset entry is enabled in the entry
             // settings and the user holds the asset entry right.
             if (rslt.IsSuccess && resParamsEcri.Value != null && resParamsEcri.Value.AppelAutoSaisieImmo && ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Modules.Immobilisations.ImmobilisationsSaisie)) {
-                rslt.Value = RightType.ExecutionRight;
+                rslt.Value = RightType.Update;
             }
             return rslt;
         }
@@ -463,7 +461,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules {
         /// <param name="mode">Mode classique ou analytique.</param>
         /// <returns> Les résultats du business. </returns>
         public virtual BusinessResult<RightType> DonnerDroitClasseEcritureMouvement(IRepresentationEcriture ecriture, ModeAffichageSaisieEcriture mode) {
-            return new BusinessResult<RightType> {Value = RightType.EmptyRight};
+            return new BusinessResult<RightType> {Value = RightType.None};
         }
 
         /// <summary>

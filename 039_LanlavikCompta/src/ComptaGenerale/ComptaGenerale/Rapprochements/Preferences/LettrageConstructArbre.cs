@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Data;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Rubriques;
 using Lanlavik.Compta.ComptaGenerale.Preferences.RubriquesConstructArbres;
@@ -30,7 +29,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Preferenc
             {
                 // Read-only access hides the node entirely, since the comparison is with WRITE and
                 // nothing else.
-                return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Lettrage.LettrageAutomatique) == RightType.WRITE;
+                return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Lettrage.LettrageAutomatique) == RightType.Update;
             }
         }
 

@@ -16,23 +16,8 @@ using Lanlavik.CFGIP.General.UIEntities.ParametresTiers;
 using Lanlavik.CFGIP.General.UIEntities.Specifiques.Tiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.Client.GestionDossiers.GestionEntreprises;
-using Lanlavik.Compta.ComptaGenerale.Contracts.GestionDossiers;
-using Lanlavik.Compta.ComptaGenerale.Entities.GestionDossiers;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers;
-using Lanlavik.Compta.ComptaGenerale.UIDataProvider;
-using Lanlavik.Compta.ComptaGenerale.UIDataProvider.Internal;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.UIRules.GestionDossiers;
-using Lanlavik.Compta.ComptaGenerale.UIRules.GestionDossiers.GestionEntreprises;
-using Lanlavik.Compta.ComptaGenerale.UIRules.GestionDossiers.GestionEntreprises.EnvoiICSBDILicences;
-using Lanlavik.Compta.ComptaGenerale.UIRules.GestionDossiers.GestionEntreprises.Parametres;
-using Lanlavik.Compta.ComptaGenerale.UIRules.GestionDossiers.Internal;
-using Lanlavik.Compta.ComptaGenerale.UIRules.Internal;
-using Lanlavik.Compta.ComptaGenerale.UIRules.Internal.GestionDossiers;
-using Lanlavik.Compta.ComptaGenerale.UIRules.Internal.GestionDossiers.ApercuDesLicences;
-using Lanlavik.Compta.ComptaGenerale.UIRules.Internal.GestionDossiers.GestionEntreprises;
 using Lanlavik.Compta.UIEntities;
 using Lanlavik.Data;
 using Lanlavik.MWC.Client;
@@ -96,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         private static void FilialeEtParticipationEntrepriseUIViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<FilialeEtParticipationEntrepriseUI, FilialeEtParticipationEntrepriseUIView> e)
         {
             e.NewEntity.Id = Guid.NewGuid();
-            e.NewEntity.Identification = new ParticipationIdentificationUI() { IdentificationId = Guid.NewGuid(), TypeDenomination = TypeDenomination.PersonneMorale, Adresse = new ParticipationAdresseUI() { Id = Guid.NewGuid() } };
+            e.NewEntity.Identification = new ParticipationIdentificationUI() { IdentificationId = Guid.NewGuid(), TypeDenomination = TypeDenomination.Societe, Adresse = new ParticipationAdresseUI() { Id = Guid.NewGuid() } };
             e.NewEntity.Immatriculation = new ParticipationImmatriculationUI();
             e.NewEntity.Complements = new ParticipationComplementsUI() { Coordonnees = new ParticipationCoordonneesUI() { Id = Guid.NewGuid() } };
             e.NewEntity.Juridique = new ParticipationJuridiqueUI() { IntegrationFiscale = new IntegrationFiscale() };

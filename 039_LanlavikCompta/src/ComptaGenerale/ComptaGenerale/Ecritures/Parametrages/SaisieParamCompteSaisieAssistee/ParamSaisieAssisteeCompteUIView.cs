@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
 	using Lanlavik.Windows.Controls;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.Internal;
-	using Lanlavik.Compta.ComptaGenerale.Client;
 	using Lanlavik.Windows.Data.PropertyDescription;
 	
 	/// <summary>
@@ -120,7 +119,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
 		[DependOn("RacineCompte")]
 		public RightType RacineRightType
 		{
-			get { return (IsAdding || string.IsNullOrEmpty(RacineCompte)) ? RightType.Write : RightType.Read; }
+			get { return (IsAdding || string.IsNullOrEmpty(RacineCompte)) ? RightType.Update : RightType.ReadOnly; }
 		}
 		/// <summary>
 		/// Accès to the property 'ParamEntreprise' value of type <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamCompteSaisieAssistee.ParamSaisieAssisteeCompte"/>.

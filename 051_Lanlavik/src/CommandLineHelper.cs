@@ -94,5 +94,21 @@ namespace Lanlavik
             if (Boolean.TryParse(value, out result)) return result;
             return value == "1" || String.Equals(value, "oui", StringComparison.OrdinalIgnoreCase);
         }
+
+        /// <summary>
+        /// Indique si l'application est lancée en mode debug (option DEBUG).
+        /// </summary>
+        public static bool IsDebugMode()
+        {
+            return GetBooleanFlag("DEBUG");
+        }
+
+        /// <summary>
+        /// Indique si l'application est lancée en mode debugdev (option DEBUGDEV).
+        /// </summary>
+        public static bool IsDebugDevMode()
+        {
+            return GetBooleanFlag("DEBUGDEV");
+        }
     }
 }

@@ -108,5 +108,15 @@ namespace Lanlavik.Configuration
 			get { return (bool?)this["EnableApplicationInformationsForTextLog"]; }
 			set { this["EnableApplicationInformationsForTextLog"] = value; }
 		}
+
+		/// <summary>
+		/// Indique si le démarrage ignore la version de la base de données.
+		/// </summary>
+		[SettingValue]
+		public bool? IgnoreDatabaseVersion
+		{
+			get { return (bool?)this["IgnoreDatabaseVersion"]; }
+			set { this["IgnoreDatabaseVersion"] = value; }
+		}
 	}
 }

@@ -28,5 +28,15 @@ namespace Lanlavik.Configuration
 			get { return (string)this["TraceLevel"]; }
 			set { this["TraceLevel"] = value; }
 		}
+
+		/// <summary>
+		/// Indique si le poste s'exécute dans le nuage (Azure).
+		/// </summary>
+		[SettingValue]
+		public bool? IsAzure
+		{
+			get { return (bool?)this["IsAzure"]; }
+			set { this["IsAzure"] = value; }
+		}
 	}
 }

@@ -85,6 +85,15 @@ namespace Lanlavik.Diagnostics
             Trace.TrackMetric(name, stopwatch.Elapsed.TotalSeconds, parameters);
         }
 
+        /// <summary>
+        /// Transmet aux traces la durée écoulée depuis le démarrage du processus, en secondes.
+        /// </summary>
+        public static void TimeSinceApplicationStart(string category, string name)
+        {
+            TimeSpan elapsed = DateTime.Now - Process.GetCurrentProcess().StartTime;
+            Trace.TrackMetric(name, elapsed.TotalSeconds, new TraceMetricParameters { Namespace = category });
+        }
+
         private static string Key(string category, string name, int instanceId)
         {
             return category + "|" + name + "|" + instanceId;

@@ -210,7 +210,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // gets a 0/0 message.
             if (!EnumerableHelper.IsNullOrEmpty(listeId))
             {
-                var lots = ListHelper.DecouperListe(listeId, nbElementParLot);
+                var lots = Lanlavik.Compta.Common.ListHelper.DecouperListe(listeId, nbElementParLot);
                 // Collects errors from every batch so they are reported once, after the progress
                 // dialog closes.
                 var result = new BusinessResult();

@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 case ModeFonctionnementApplication.CabinetIntegre:
 					// The service result is merged first, so a failed lookup is treated like an
 					// inactive rights management and falls back to the GI list below.
-					var estActifFgt = DroitDataProviderCfgip.GestionDesDroitsActivee(Lanlavik.CFGIP.Common.Application.GI, out var brFgt);
+					var estActifFgt = DroitDataProviderCfgip.GestionDesDroitsActivee(Lanlavik.CFGIP.Common.Application.Tortalia, out var brFgt);
 					br.Merge(brFgt);
 					//En 10.7 Nous ne sommes plus actif FGT on devrait pas par ici mais imposible d'empecher nativement WebApp et rich de désactiver le FGT
 					//donc si c'est désactivé on admet que je modifie manuellement l'ACL fonctionnalité_droit_fct pour accepter le ALL cad allow
@@ -73,13 +73,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 					}
 					else
 					{
-						listFonctionnalites = DroitDataProviderCfgip.LireListeFonctionnalitesDroitsUtilisateur(Lanlavik.CFGIP.Common.Application.GI, codeCollaborateur, dossierId, out var brListFonctionnalites);
+						listFonctionnalites = DroitDataProviderCfgip.LireListeFonctionnalitesDroitsUtilisateur(Lanlavik.CFGIP.Common.Application.Tortalia, codeCollaborateur, dossierId, out var brListFonctionnalites);
 						br.Merge(brListFonctionnalites);
 
 					}
                     break;
                 case ModeFonctionnementApplication.CabinetIndependant:
-                    listFonctionnalites = DroitDataProviderCfgip.LireListeFonctionnalitesDroitsUtilisateur(Lanlavik.CFGIP.Common.Application.GI, codeCollaborateur, dossierId, out var brListFonctionnalitesInd);
+                    listFonctionnalites = DroitDataProviderCfgip.LireListeFonctionnalitesDroitsUtilisateur(Lanlavik.CFGIP.Common.Application.Tortalia, codeCollaborateur, dossierId, out var brListFonctionnalitesInd);
                     br.Merge(brListFonctionnalitesInd);
                     break;
                 case ModeFonctionnementApplication.InterfacesCloud:
@@ -121,18 +121,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             Cache<EntityKey, Fonctionnalite> cache = InstanceFor(FonctionnaliteCollaborateurCOCacheDescription);
 
             // Stays uninitialized after a failed call, so the next call retries the service.
-            if (cache.State != CacheState.Initialized)
+            if (cache.State != CacheState.Loaded)
             {
                 SimpleBusinessResultV2<List<FonctionnaliteV1>> result = ServiceProvider.Instance.GetService<IDroitsServiceV1>().LireListeFonctionnalitesCollaborateurPourCompta(ExternalServicesHelper.ExternalContextV1, codeCollaborateur);
 				br.Merge(BusinessResultHelper.CreateFrom(result, BusinessErrorKindsCompta.Common.DroitFonctionnalite));
                 if (result.IsSuccess)
                 {
-					foreach(var tmp in ConvertiListeFonctionnaliteV1EnListeFonctionnalite(result.Value, Lanlavik.CFGIP.Common.Application.GI))
+					foreach(var tmp in ConvertiListeFonctionnaliteV1EnListeFonctionnalite(result.Value, Lanlavik.CFGIP.Common.Application.Tortalia))
 					{
 						cache.Add(tmp);
 					}
 
-					cache.State = CacheState.Initialized;
+					cache.State = CacheState.Loaded;
                 }
             }
             return cache.Values;
@@ -189,7 +189,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                     // A failed call still caches false and marks the cache initialized, so the
                     // failure is never retried.
                     cache.Add(new DroitsModuleGI { CodeModule = "GEN", Actif = res.IsSuccess && res.Value });
-                    cache.State = CacheState.Initialized;
+                    cache.State = CacheState.Loaded;
                 }
 
                 if (cache.TryGetByTechnicalKey("GEN", out DroitsModuleGI r))
@@ -223,7 +223,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                     // Shares the cache and the same service call with EstModuleGenActif; whichever
                     // runs first decides which code is present.
                     cache.Add(new DroitsModuleGI { CodeModule = "GED", Actif = res.IsSuccess && res.Value });
-                    cache.State = CacheState.Initialized;
+                    cache.State = CacheState.Loaded;
                 }
 
                 if (cache.TryGetByTechnicalKey("GED", out DroitsModuleGI r))

@@ -14,9 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 	using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
 	using Lanlavik.Compta.Common;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-	using Lanlavik.Compta.ComptaGenerale.Gestion.Clients;
 	using Lanlavik.Data;
-	using Lanlavik.Compta.ComptaGenerale.Accessors.DataClasses;
 
 	#region Classe FicheEntrepriseRules
 
@@ -344,8 +342,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 		public static bool EstVisiblePourActivationIntegrationFiscale(TypeDenomination? typeDenomination, string categorieRevenus)
 		{
 			bool isVisible = false;
-			// Visible only for a pure holding taxed under BIC; a null type never matches.
-			if (typeDenomination == TypeDenomination.HoldingPure && string.Equals(categorieRevenus, CategorieRevenusBIC))
+			// Visible only for a company taxed under BIC; a null type never matches.
+			if (typeDenomination == TypeDenomination.Societe && string.Equals(categorieRevenus, CategorieRevenusBIC))
 			{
 				isVisible = true;
 			}

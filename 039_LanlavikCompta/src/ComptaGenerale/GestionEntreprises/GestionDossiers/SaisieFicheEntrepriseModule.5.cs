@@ -6,20 +6,14 @@ using Lanlavik.Common.UI.Controls;
 using Lanlavik.CompanyFiles.Common.Entities;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Comptabilite;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Facture.Client;
-using Lanlavik.Compta.ComptaGenerale.Facture.Client.SynchronisationAutomatique.TraceSyncAutomatique;
-using Lanlavik.Compta.ComptaGenerale.Facture.EDI;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Client;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise.ControleSiretEFacture;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.Transverses.Annuaire;
-using Lanlavik.Compta.ComptaGenerale.IdentificationProgrammes;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Prefixage.Client;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.Facture.EFacture.Client;
 using Lanlavik.Data;
@@ -247,7 +241,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 				// Identification stays editable only for a legal entity whose legal category is
 				// still empty, and registration only while the SIRET is empty; once filled in,
 				// they become read-only.
-				var droitIdentification = CurrentItem.Identification.TypeEntreprise == TypeDenomination.PersonneMorale && string.IsNullOrEmpty(CurrentItem.Identification.CategorieJuridique) ? RightType.Update : RightType.ReadOnly;
+				var droitIdentification = CurrentItem.Identification.TypeEntreprise == TypeDenomination.Societe && string.IsNullOrEmpty(CurrentItem.Identification.CategorieJuridique) ? RightType.Update : RightType.ReadOnly;
 				var droitImmatriculation = string.IsNullOrEmpty(CurrentItem.Immatriculation.Siret) ? RightType.Update : RightType.ReadOnly;
 				MettreAJourAccessibiliteIdentification(CurrentItem, droitIdentification, droitImmatriculation, RightType.ReadOnly);
 				CheckBusinessResult(CompleterEntrepriseImage(CurrentItem.Images));

@@ -28,19 +28,10 @@ using Lanlavik.CO.Common.UIContracts.ModifEntreprise;
 using Lanlavik.CO.Common.UIContracts.ParentChild.Synchronization;
 using Lanlavik.CO.Common.UIContracts.Roles;
 using Lanlavik.CO.PreparationCommandes.Parametres;
-using Lanlavik.Compta.ComptaGenerale.Client;
-using Lanlavik.Compta.ComptaGenerale.Client.FicheUtilisateur;
 using Lanlavik.Compta.ComptaGenerale.Echanges.CPTSynchro;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Entities;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Validations.Syntaxe.Constants;
-using Lanlavik.Compta.ComptaGenerale.Effets;
-using Lanlavik.Compta.ComptaGenerale.Effets.Config;
-using Lanlavik.Compta.ComptaGenerale.Effets.Constants;
-using Lanlavik.Compta.ComptaGenerale.Effets.Entites;
-using Lanlavik.Compta.ComptaGenerale.Effets.Forexs;
-using Lanlavik.Compta.ComptaGenerale.Effets.Services;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.Droits;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.Droits.Requetes;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.ExportADV;
@@ -57,15 +48,7 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.MenuGauche;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.MigrationGN.ImportDosWeb.Interface;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.MigrationGN.ImportDOSWeb.Ressources;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.Synchronisation.Rattachement.Constants;
-using Lanlavik.Compta.ComptaGenerale.MoteurComptable.Entities;
-using Lanlavik.Compta.ComptaGenerale.Parametres.Dossier;
-using Lanlavik.Compta.ComptaGenerale.Parametres.Groupe;
-using Lanlavik.Compta.ComptaGenerale.Services.Migrations.EntrepriseN3Vers.Fonctionnel.Constants;
-using Lanlavik.Compta.ComptaGenerale.UIContracts.Tiers;
-using Lanlavik.Compta.ComptaGenerale.Validations.Dossier;
-using Lanlavik.Compta.ComptaGenerale.WebServicesOnline.UIRules;
 using Lanlavik.CO.Common.Client.Services;
-using Lanlavik.Compta.ComptaGenerale.Services.Migrations.EntrepriseN3Vers.Services;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
@@ -83,7 +66,6 @@ using Lanlavik.CFGIP.General.OutilsGeneraux.Files;
 using Lanlavik.CFGIP.General.OutilsGeneraux.Files.Entities;
 using Lanlavik.CFGIP.General.Tiers.Constantes;
 using static Lanlavik.CO.Common.Client.ServicesClients;
-using Lanlavik.Compta.ComptaGenerale.Constants;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Entities.Modification;
 using Lanlavik.CFGIP.Common.Adresses.Helpers;
 using IM = Lanlavik.Compta.ComptaGenerale.GestionEntreprise.Migration.Modals;
@@ -91,10 +73,8 @@ using Lanlavik.CFGIP.General.Tddiv.TypeRegimeDAgrement;
 using Lanlavik.CFGIP.General.Tddiv.PeriodeTva;
 using Lanlavik.CFGIP.General.ListesMetiers;
 using Lanlavik.CFGIP.General.ListesMetiers.Operations;
-using Lanlavik.Compta.ComptaGenerale.MoteurComptable.Parametres;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.MigrationAvecUO;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
-using Lanlavik.Compta.ComptaGenerale.Core.UIContracts.Localisation;
 using Lanlavik.CFGIP.General.TablesLmtv.CodeValidationAdresse;
 using Lanlavik.CFGIP.General.TablesLmtv.NatureAdresse;
 using Lanlavik.CFGIP.General.TablesLmtv.FormeJuridique;
@@ -112,11 +92,9 @@ using Lanlavik.CFGIP.General.TablesLmtv.CivilitePostale;
 using Lanlavik.CFGIP.General.TablesLmtv.BareviamODM;
 using Lanlavik.CFGIP.General.TablesLmtv.StatutOrganismeODM;
 using Lanlavik.CFGIP.General.TablesLmtv.CodeODM;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisation.Effets;
 using Lanlavik.CFGIP.General.ListesMetiers.RetourInformationsLocales;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ListeRiches;
 using Lanlavik.CO.Common.Extensions;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.Modifications;
 using Lanlavik.CO.Common.Controls;
 using Lanlavik.CFGIP.Common.Controles;
 using Lanlavik.CO.Common.UIRules.ModifEntreprise;
@@ -129,7 +107,6 @@ using Lanlavik.CFGIP.General.UOC.Raison;
 using Lanlavik.CFGIP.General.ListesMetiers.ContextesUtilisation;
 using Lanlavik.CFGIP.General.UOC.CodeIsoPays;
 using Lanlavik.CFGIP.General.Tiers.Client;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.Tiers;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise.EntiteFonctionnel;
 
@@ -217,9 +194,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // nothing.
             BusinessResult businessResult = new BusinessResult();
 
-            // Companies of type TypeNomPrenom skip the count checks. A null list also skips them,
+            // Private persons (Particulier) skip the count checks. A null list also skips them,
             // so an empty result is returned and no error is raised.
-            if (!object.Equals(typeDenomination, Lanlavik.CFGIP.General.Parametres.Tiers.TypeDenomination.TypeNomPrenom) && listeEtablissement != null)
+            if (!object.Equals(typeDenomination, Lanlavik.CFGIP.General.Parametres.Tiers.TypeDenomination.Particulier) && listeEtablissement != null)
             {
 
                 // An establishment whose flag is null counts as not main office, the same as

@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieT
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIRules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ParsageDocument;
 using Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
@@ -46,13 +45,10 @@ using Lanlavik.CFGIP.Graphics.Communications;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Import;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Import.Rules;
 using Lanlavik.Common.Import;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Exploitation.Dossier;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires;
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
 using Lanlavik.CFGIP.Graphics.Common.Core.User.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Exploitation.Dossier.Contracts;
 using Lanlavik.CFGIP.General.Parametres.Contracts;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Contracts;
 using Lanlavik.Reporting;
@@ -940,7 +936,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                         // the defaults.
                         if (Role != EnumRoleTiers.Salarie)
                         {
-                            this.CurrentItem.InfosIdentification.SetValueWithoutEdit(TiersIdentificationCOUIView.TypeDenominationProperty,TypeDenomination.Denomination);
+                            this.CurrentItem.InfosIdentification.SetValueWithoutEdit(TiersIdentificationCOUIView.TypeDenominationProperty,TypeDenomination.Societe);
                             this.CurrentItem.InfosEntreprise.SetValueWithoutEdit(TiersIdentificationEntrepriseCOUIView.DenominationProperty, contexte.Parametre.DenominationTiers);
                         }
                     }
@@ -1224,7 +1220,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
             // makes that choice read-only.
             if (tiersCOUI.RoleTiersId==EnumRoleTiers.Salarie)
             {
-                tiersCOUI.InfosIdentification.TypeDenomination = TypeDenomination.Patronymique;
+                tiersCOUI.InfosIdentification.TypeDenomination = TypeDenomination.Particulier;
             }
                                     
             // Le périmetre de l'utilisateur.

@@ -9,9 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.Interfaces;
-using Lanlavik.Compta.ComptaGenerale.Interoperabilites.Interop;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Processus;
@@ -195,7 +192,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                             ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ErreursCloture.WarningEcheanceEmpruntPrevue"),
                             ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ErreursCloture.BoutonWarningEcheanceEmpruntPrevue"),
                             Common.IdentifiantsFonctionnalites.Modules.Emprunts.EmpruntsConsultation) !=
-                            DialogResult.Yes)
+                            DialogResult.Custom1)
                         {
                             // Unless the user confirms, the launch is refused and the loan
                             // consultation screen is opened so the repayments can be dealt with.
@@ -232,7 +229,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                             ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ErreursCloture.WarningClotureStocks"),
                             ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ErreursCloture.BoutonWarningClotureStocks"),
                             Common.IdentifiantsFonctionnalites.Modules.Stocks.StocksSaisieLignes
-                        ) != DialogResult.Yes)
+                        ) != DialogResult.Custom1)
                     {
                         // Unless the user confirms, closing is refused and stock line entry is
                         // opened.
@@ -269,7 +266,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 DialogButtonDescription btnYes = new DialogButtonDescription()
                 {
-                    Button = DialogHostFlags.CustomButton,
+                    Button = DialogHostFlags.Custom1,
                     Content = libelleBouton,
                     WindowDialogResult = true,
                     IsDefault = true

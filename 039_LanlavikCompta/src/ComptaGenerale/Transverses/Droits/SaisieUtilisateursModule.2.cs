@@ -11,7 +11,6 @@ using Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip;
 using Lanlavik.CFGIP.General.UIEntities;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.Resources;
@@ -69,11 +68,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits {
         /// </summary>
         private void Manager_AfterSaveExecuted(object sender, ExecutedEventArgs e) {
             InstanceFor<DroitsDataProvider>(DroitsDataProvider.DefaultDescription)
-                .InvalidateCacheFonctionnalitesDroitsUtilisateur(Application.Compta);
+                .InvalidateCacheFonctionnalitesDroitsUtilisateur(Application.Tortalia);
             ManagerDroitsCompta.MettreAJourDroits(this);
         }
 
-        public override Application ApplicationId => Application.Compta;
+        public override Application ApplicationId => Application.Tortalia;
 
         public override string NomApplicationTortaLia => Progiciel.Windows.Application.Current.MasterInformations.ApplicationName;
 

@@ -19,19 +19,9 @@ using Lanlavik.CFGIP.General.Tiers.Rights.Tiers;
 using Lanlavik.CFGIP.Resources.IS.DataProvider;
 using Lanlavik.CFGIP.Resources.IS.Entities;
 using Lanlavik.CFGIP.Resources.IS.Entities.Bases;
-using Lanlavik.Compta.ComptaGenerale.Client.Proxies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.ComptaGenerale.Contracts.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Data.Commun;
-using Lanlavik.Compta.ComptaGenerale.Data.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Data.ComptaGenerale.GestionEntreprises.TiersPartenaires;
-using Lanlavik.Compta.ComptaGenerale.Data.ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieTiersCO;
-using Lanlavik.Compta.ComptaGenerale.Entities.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Entities.ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieTiersCO;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Saisie;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Rights.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Rights.ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieTiersCO;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 using Lanlavik.ComponentModel.Metadata;
@@ -334,7 +324,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			get
 			{
 				// Company details are shown only for a trader or a company.
-				if (InfosIdentification.TypeDenomination == TypeDenomination.Commercant ||
+				if (InfosIdentification.TypeDenomination == TypeDenomination.EntrepriseIndividuelle ||
 					InfosIdentification.TypeDenomination == TypeDenomination.Societe)
 				{
 					return Visibility.Visible;
@@ -435,7 +425,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 
 				switch (InfosIdentification.TypeDenomination)
 				{
-					case TypeDenomination.CasParticulier:
+					case TypeDenomination.Particulier:
 						return RightType.ReadOnly;
 				}
 
@@ -458,7 +448,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 		{
 			get
 			{
-				if (InfosIdentification.TypeDenomination == TypeDenomination.CasParticulier ||
+				if (InfosIdentification.TypeDenomination == TypeDenomination.Particulier ||
 					string.Equals(Adresse.Pays, EnumHelper.GetDataValue(Progiciel.Data.PostalAddress.TargetCountries.France), StringComparison.OrdinalIgnoreCase) == false)
 				{
 					return RightType.None;
@@ -596,7 +586,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 		{
 			get
 			{
-				if (RoleTiersId.Equals(EnumRoleTiers.Salarie) == false || InfosIdentification.TypeDenomination.Equals(TypeDenomination.CasParticulier))
+				if (RoleTiersId.Equals(EnumRoleTiers.Salarie) == false || InfosIdentification.TypeDenomination.Equals(TypeDenomination.Particulier))
 				{
 					return RightType.None;
 				}

@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+
+namespace Lanlavik.Windows.Data
+{
+    /// <summary>
+    /// Types d'adaptateurs qu'un manager de module fait inscrire dans la fabrique de son module.
+    /// </summary>
+    public class GetAdapterTypesEventArgs : EventArgs
+    {
+        private readonly List<Type> _adapterTypes = new List<Type>();
+
+        /// <summary>
+        /// Types d'adaptateurs à inscrire.
+        /// </summary>
+        public List<Type> AdapterTypes
+        {
+            get { return _adapterTypes; }
+        }
+    }
+}

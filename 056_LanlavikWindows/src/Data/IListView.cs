@@ -1,0 +1,25 @@
+using System.Collections;
+
+namespace Lanlavik.Windows.Data
+{
+    /// <summary>
+    /// Liste de vues, vue sans le type de ses éléments.
+    /// </summary>
+    public interface IListView
+    {
+        /// <summary>
+        /// Nombre d'éléments de la liste.
+        /// </summary>
+        int Count { get; }
+
+        /// <summary>
+        /// Éléments sélectionnés de la liste.
+        /// </summary>
+        IList SelectedItems { get; }
+
+        /// <summary>
+        /// Insère un nouvel élément dans la liste et le retourne.
+        /// </summary>
+        object Insert();
+    }
+}

@@ -1,16 +1,16 @@
 namespace Lanlavik
 {
     /// <summary>
-    /// Entry of a <see cref="StatesManager"/>: an included state and how many times it was included.
+    /// Entrée de <see cref="StatesManager"/> : un état actif et le nombre de fois qu'il a été inclus.
     /// </summary>
-    public class StateManager
+    internal class StateManager
     {
         private readonly State _state;
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="StateManager"/> class, included once.
+        /// Initialise une entrée pour <paramref name="state"/>, incluse une fois.
         /// </summary>
-        /// <param name="state">The included state.</param>
+        /// <param name="state">L'état inclus.</param>
         public StateManager(State state)
         {
             _state = state;
@@ -18,7 +18,7 @@ namespace Lanlavik
         }
 
         /// <summary>
-        /// Gets the included state.
+        /// L'état inclus.
         /// </summary>
         public State State
         {
@@ -26,7 +26,7 @@ namespace Lanlavik
         }
 
         /// <summary>
-        /// Gets or sets how many times the state is included.
+        /// Nombre d'inclusions de l'état non encore exclues.
         /// </summary>
         public int Count { get; set; }
     }

@@ -19,12 +19,12 @@ namespace Lanlavik.Progiciel.Configuration
 		/// <summary>
 		/// Description of ParameterUserDomainDatabaseDataProvider.
 		/// </summary>
-		public static readonly BusinessDataProviderDescription<ParameterUserDomainDatabaseDataProvider> DefaultDescription = new BusinessDataProviderDescription<ParameterUserDomainDatabaseDataProvider>(ObjectScope.Singleton);
+		public static readonly BusinessDataProviderDescription<ParameterUserDomainDatabaseDataProvider> DefaultDescription = new BusinessDataProviderDescription<ParameterUserDomainDatabaseDataProvider>(ObjectScope.Application);
 
 		/// <summary>
 		/// Description of ParameterUserDomainDatabaseDataProvider Cache.
 		/// </summary>
-		internal static readonly CacheDescription<string, ParameterDatabaseDto> UserDomainDatabaseCacheDescription = new CacheDescription<string, ParameterDatabaseDto>(ObjectScope.Singleton);
+		internal static readonly CacheDescription<string, ParameterDatabaseDto> UserDomainDatabaseCacheDescription = new CacheDescription<string, ParameterDatabaseDto>(ObjectScope.Application);
 
 		/// <summary>
 		/// Description of AuthenticatedUserProvider.
@@ -97,7 +97,7 @@ namespace Lanlavik.Progiciel.Configuration
 									  "{0}.InitializeCache : {1}",
 									  GetType().Name,
 									  operationResult.GetAllViolationMessages()),
-						TraceLevel.Debug);
+						TraceLevel.Verbose);
 				}
 			}
 		}
@@ -162,7 +162,7 @@ namespace Lanlavik.Progiciel.Configuration
 									  "{0}.SaveValuesToDatabase : {1}",
 									  GetType().Name,
 									  operationResult.GetAllViolationMessages()),
-						TraceLevel.Debug);
+						TraceLevel.Verbose);
 			}
 		}
 

@@ -641,7 +641,7 @@ namespace Lanlavik.Progiciel.Deployment
                 var autoInstPath = Path.Combine(ConfigDeployment.ApplicationInformations.ApplicationPath, autoInstFilename);
                 if (!File.Exists(autoInstPath))
                 {
-                    Trace.WriteLine("Impossible de trouver le fichier témoin de l'application associée (si existante)", TraceLevel.Info);
+                    Trace.WriteLine("Impossible de trouver le fichier témoin de l'application associée (si existante)", TraceLevel.Verbose);
                 }
                 else
                 {
@@ -912,7 +912,7 @@ namespace Lanlavik.Progiciel.Deployment
                             var foundModel = string.Empty;
                             foreach (var item in files)
                             {
-                                var indexIni = new IniDocument(item, IniFileType.Index);
+                                var indexIni = new IniDocument(item, IniFileType.SetupModeleStyle);
 
                                 var ky = indexIni.Sections[DeploymentConst.ModelKeySection].GetValue(DeploymentConst.ModelKey);
 

@@ -5,7 +5,6 @@ using Lanlavik;
 using Lanlavik.Data;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Codifications;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptabilite;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
@@ -21,7 +20,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Saisie;
 using Lanlavik.Compta.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.FondsDems;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Recherche;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
@@ -158,7 +156,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // The comparison uses the date part only. A journal closed on the same day as the
                 // document date is therefore not reported.
-                if (DateHelper.IsGreaterThan(journal.DateCloture, datePieceEcriture.Value, DateComparisonType.Date))
+                if (DateHelper.IsGreaterThan(journal.DateCloture, datePieceEcriture.Value, DateComparisonType.DateOnly))
                 {
                     result.AddError(BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                         "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.RecodificationCompte.MouvementsPeriodeArrete", noCompteOrigine);
@@ -390,7 +388,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                     // The gap is taken as an absolute value and rounded before the
                                     // tolerance check. For example, a theoretical 40 against 39.99
                                     // posted gives 0.01 with 2 decimals.
-                                    decimal soldeCalcul = Math.Abs(montantTheorique - montantReel).ArrondirMontant((int)bResNbDecMontant.Value);
+                                    decimal soldeCalcul = System.Math.Abs(montantTheorique - montantReel).ArrondirMontant((int)bResNbDecMontant.Value);
 
                                     if (!EstMontantDansFourchette(soldeCalcul, decimal.Zero, bResNbDecMontant.Value))
                                     {

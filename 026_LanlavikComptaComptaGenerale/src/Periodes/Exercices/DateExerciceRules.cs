@@ -1,9 +1,7 @@
 using System;
 
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 
-using Lanlavik.Compta.ComptaGenerale.Rules.Unlocalized;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.ModeleDonnees;
@@ -24,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             BusinessResult<bool> result = new BusinessResult<bool>();
 
-            result.Value = DateHelper.IsLessThanOrEqualTo(dateDebut, dateFin, DateComparisonType.ComparingDatesOnly);
+            result.Value = DateHelper.IsLessThanOrEqualTo(dateDebut, dateFin, DateComparisonType.DateOnly);
             if (!result.Value)
             {
                 result.AddError(BusinessErrorKindsCompta.Common.DateDebutSuperieureDateFin, "Common.CommonErrors.DateDebutSuperieureDateFin");
@@ -40,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             BusinessResult<bool> result = new BusinessResult<bool>();
 
-            result.Value = DateHelper.IsLessThanOrEqualTo(dateDebut, dateFin, DateComparisonType.ComparingDatesOnly);
+            result.Value = DateHelper.IsLessThanOrEqualTo(dateDebut, dateFin, DateComparisonType.DateOnly);
             if (!result.Value)
             {
                 result.AddError(BusinessErrorKindsCompta.Common.DateFinInferieureDateDebut, "Common.CommonErrors.DateFinInferieureDateDebut");

@@ -33,12 +33,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using Lanlavik.Compta.ComptaGenerale.Contrat.FichesContrats;
     using Lanlavik.Compta.ComptaGenerale.Contrat.PassageEcritures.EntitiesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Contrat.Preference;
-    using Lanlavik.Compta.ComptaGenerale.ContratTresorerie.FichesContratsTresorerie;
     using Lanlavik.Compta.ComptaGenerale.Periodes;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
-    using Lanlavik.Compta.ComptaGenerale.ReportingModules.ContratsReporting;
-    using Lanlavik.Compta.ComptaGenerale.ReportingModules.ModeleReporting;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
     using Lanlavik.Compta.Menus;
     using Lanlavik.Compta.Menus.Aide;
@@ -175,13 +172,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 return;
             }
 
-            RightType typeRight = RightType.ModificationSansVisa;
+            RightType typeRight = RightType.Update;
 
             // When the module is in the DevisePar state the dialog needs the Modification right.
             // In every other state ModificationSansVisa is enough.
             if (this.EtatVisaModule == EnumTypeVisa.DevisePar)
             {
-                typeRight = RightType.Modification;
+                typeRight = RightType.Update;
             }
 
             CommentaireVisuel commentaireVisu = new CommentaireVisuel();
@@ -784,7 +781,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
             CommentaireVisuel commentaireVisu = new CommentaireVisuel();
             commentaireVisu.Commentaire = contratCourant.Commentaire;
-            DialogResult diaResult = UIFormProxy<CommentaireFormProxy>.Instance.ShowModal(commentaireVisu, RightType.ModificationSansVisa);
+            DialogResult diaResult = UIFormProxy<CommentaireFormProxy>.Instance.ShowModal(commentaireVisu, RightType.Update);
             if (diaResult == DialogResult.OK)
             {
                 contratCourant.BeginEdit();

@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.ImportationComptaAssuranceVie;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Interop;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Preference;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
@@ -25,13 +24,10 @@ using Lanlavik.Common.Entities.Communs;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Resources;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Prints;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Prints.Rules;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.Rules.Internal;
 using Lanlavik.Data.JetItems;
 using Lanlavik.Resources;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.Goldengine;
 using Lanlavik.Criteria;
 using Lanlavik.Data.ComptaGenerale;
 using Lanlavik.Data.DataReferences;
@@ -390,9 +386,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 // are read-only.
                 if (EstExerciceActif)
                 {
-                    return RightType.CreateOrModify;
+                    return RightType.Update;
                 }
-                return RightType.Consult;
+                return RightType.ReadOnly;
             }
         }
 
@@ -584,9 +580,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                     case EnumTypeVisa.TypeDePoser:
                         return RightType.None;
                     case EnumTypeVisa.TypePose:
-                        return RightType.CreateOrModify;
+                        return RightType.Update;
                     case EnumTypeVisa.TypeExercice:
-                        return RightType.CreateOrModify;
+                        return RightType.Update;
                     default:
                         throw new EnumException(VisaModule.TypePose);
                 }

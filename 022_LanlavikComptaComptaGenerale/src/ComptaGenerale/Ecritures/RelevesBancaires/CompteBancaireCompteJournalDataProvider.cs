@@ -1,9 +1,7 @@
 using System;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Journaux;
-using Lanlavik.Compta.ComptaGenerale.Database.Bases;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Database.Bases.SGB;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
 {
@@ -13,7 +11,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
     public class CompteBancaireCompteJournalDataProvider : BusinessDataProviderBase
     {
         #region Constructor
-        static CacheDescription<Guid, CompteBancaireCompteJournal> _cacheDescription = new CacheDescription<Guid, CompteBancaireCompteJournal>(ObjectScope.Hierarchic);
+        static CacheDescription<Guid, CompteBancaireCompteJournal> _cacheDescription = new CacheDescription<Guid, CompteBancaireCompteJournal>(ObjectScope.Context);
         #endregion
 
         #region Properties
@@ -21,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         {
             get { return _description; }
         }
-        private static BusinessDataProviderDescription<CompteBancaireCompteJournalDataProvider> _description = new BusinessDataProviderDescription<CompteBancaireCompteJournalDataProvider>(ObjectScope.Hierarchic);
+        private static BusinessDataProviderDescription<CompteBancaireCompteJournalDataProvider> _description = new BusinessDataProviderDescription<CompteBancaireCompteJournalDataProvider>(ObjectScope.Context);
 
         private Cache<Guid, CompteBancaireCompteJournal> CacheDescirption
         {
@@ -63,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
         public void InvaliderDonnees()
         {
             CacheDescirption.Clear();
-            CacheDescirption.State = CacheState.Invalid;
+            CacheDescirption.State = CacheState.Empty;
         }
         #endregion
     }

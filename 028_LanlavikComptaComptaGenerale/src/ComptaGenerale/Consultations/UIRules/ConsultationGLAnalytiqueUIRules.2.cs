@@ -8,8 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.Stocks;
 using Lanlavik.Compta.ComptaGenerale.Stocks.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.ConsultationMvt;
-using Lanlavik.Compta.ComptaGenerale.UIRules.ConsultationMvt;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
@@ -180,9 +178,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             // and a quantity of -4 gives 4. A null side counts as 0.
             MtQtAnalytique mtQtAnalytique = new MtQtAnalytique()
             {
-                Montant = Math.Abs(ligneMvt.MontantDebit.GetValueOrDefault() - ligneMvt.MontantCredit.GetValueOrDefault()),
-                Quantite1 = Math.Abs(ligneMvt.Quantite1.GetValueOrDefault()),
-                Quantite2 = Math.Abs(ligneMvt.Quantite2.GetValueOrDefault())
+                Montant = System.Math.Abs(ligneMvt.MontantDebit.GetValueOrDefault() - ligneMvt.MontantCredit.GetValueOrDefault()),
+                Quantite1 = System.Math.Abs(ligneMvt.Quantite1.GetValueOrDefault()),
+                Quantite2 = System.Math.Abs(ligneMvt.Quantite2.GetValueOrDefault())
             };
 
             //on recalcule l'affectation signee

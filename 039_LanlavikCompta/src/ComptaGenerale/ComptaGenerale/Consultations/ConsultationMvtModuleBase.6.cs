@@ -36,7 +36,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Logs;
-using Lanlavik.Compta.ComptaGenerale.UIRules.ComptaGenerale.GED;
 using Lanlavik.Data.Internal;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
@@ -119,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         public RightType AttacherListeDocumentEcritureDepuisBannetteRightType
         {
             // si on est pas en gestion des documents en ligne -> on ferme l'acces a la commande
-            get { return EstGestionDocumentEnLigne ? RightType.Add : RightType.Deny; }
+            get { return EstGestionDocumentEnLigne ? RightType.Update : RightType.Hidden; }
         }
 
         /// <summary>
@@ -277,7 +276,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
             Wait.EnableWaitStatus();
             Wait wait = new Wait();
 
-            wait.Start(WaitOptions.ProgressOne, nbEcritures, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitementForm.SuppressionEcritureWaitTitre"), string.Empty);
+            wait.Start(WaitOptions.None, nbEcritures, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitementForm.SuppressionEcritureWaitTitre"), string.Empty);
             try
             {
                 int currentEcritureSelect = 0;

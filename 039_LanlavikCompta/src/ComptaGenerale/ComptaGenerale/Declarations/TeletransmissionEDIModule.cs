@@ -3,7 +3,6 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.TeletransmissionEDI;
@@ -378,8 +377,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
             // The unboxing casts need the values to be boxed decimals: a null or another numeric
             // type throws InvalidCastException. Rounding keeps 2 decimals, with banker's rounding,
             // so 12.345 becomes 12.34.
-            this.ResultatFiscal = Math.Round((decimal)dictionnaireValeurs[this._formuleResultatFiscal],2);
-            this.ResultatComptable = Math.Round((decimal)dictionnaireValeurs[this._formuleResultatComptable],2);
+            this.ResultatFiscal = System.Math.Round((decimal)dictionnaireValeurs[this._formuleResultatFiscal],2);
+            this.ResultatComptable = System.Math.Round((decimal)dictionnaireValeurs[this._formuleResultatComptable],2);
             dictionnaireValeurs.Remove(this._formuleResultatFiscal);
             dictionnaireValeurs.Remove(this._formuleResultatComptable);
         }

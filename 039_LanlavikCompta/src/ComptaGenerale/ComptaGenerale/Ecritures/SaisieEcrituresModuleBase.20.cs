@@ -15,10 +15,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
   using Lanlavik.Cfg.FrameworkIP.UI.Contracts;
   using Lanlavik.Cfg.FrameworkIP.UIContracts;
   using Lanlavik.Compta.ComptaGenerale;
-  using Lanlavik.Compta.ComptaGenerale.Generique;
   using Lanlavik.Compta.Accesseurs.Util;
   using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-  using Lanlavik.Compta.ComptaGenerale.Rules;
   using Lanlavik.Compta.Data.Definition.Ecritures;
   using Lanlavik.Compta.Data.Definition.Generique;
   using Lanlavik.Compta.Entities;
@@ -80,14 +78,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
     /// <summary>Liste de propriétés de la vue "DroitGlobalSaisieRightType".</summary>
     public static readonly ViewValueProperty<SaisieEcrituresModuleBase, RightType> DroitGlobalSaisieProperty =
-      new ViewValueProperty<SaisieEcrituresModuleBase, RightType>("DroitGlobalSaisie", RightType.ReadWrite);
+      new ViewValueProperty<SaisieEcrituresModuleBase, RightType>("DroitGlobalSaisie", RightType.Update);
 
     /// <summary>Liste de propriétés de la vue "JournalMaitreId".</summary>
     public static readonly ViewValueProperty<SaisieEcrituresModuleBase, Guid> JournalMaitreIdProperty =
       new ViewValueProperty<SaisieEcrituresModuleBase, Guid>("JournalMaitreId");
 
     /// <summary>Description du cache des comptes des journaux SAC.</summary>
-    private static CacheDescription<EntityKey, BalanceCompte> CacheDescription = new CacheDescription<EntityKey, BalanceCompte>(ObjectScope.Module);
+    private static CacheDescription<EntityKey, BalanceCompte> CacheDescription = new CacheDescription<EntityKey, BalanceCompte>(ObjectScope.Context);
 
     /// <summary>Liste de propriétés de la vue "TitreForm".</summary>
     public static readonly ViewValueProperty<SaisieEcrituresModuleBase, String> TitreFormProperty =

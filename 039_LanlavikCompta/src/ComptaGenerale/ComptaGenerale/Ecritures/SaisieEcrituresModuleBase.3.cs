@@ -43,19 +43,12 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglement
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Tva;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Tva.Modules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.RisquesFiscaux.RapportsDeControle.StepSaisieRapport.Typage;
-using Lanlavik.Compta.ComptaGenerale.Conteneurs;
-using Lanlavik.Compta.ComptaGenerale.Ecritures.FacturationPubliqueECollectivité;
-using Lanlavik.Compta.ComptaGenerale.Ecritures.Gestion_Des_Reglements.Selection_des_écritures.ReglementApiService;
-using Lanlavik.Compta.ComptaGenerale.EditionsBilanClient;
-using Lanlavik.Compta.ComptaGenerale.EditionsBilanClient.Entities;
-using Lanlavik.Compta.ComptaGenerale.EditionsBilanClient.Net;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations.SaisieImmobilisationWeb;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations.Strategies;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ComptaGenerale.ParametresGeneraux.InterdictionBilanFeature;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ParametresGeneraux;
-using Lanlavik.Compta.ComptaGenerale.Modules.Ecritures.Affacturage.La_PosteLib.Message;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.CoreFramework.Exceptions;
 using Lanlavik.CoreFramework.Logging;
@@ -241,7 +234,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                         object sender,
                                         EventArgs e)
         {
-            if (EnteteEcritureRightType == RightType.Write && JournalMaitreRightType == RightType.Write)
+            if (EnteteEcritureRightType == RightType.Update && JournalMaitreRightType == RightType.Update)
             {
                 PositionnerFocusJournalMaitre(this, new EventArgs());
             }

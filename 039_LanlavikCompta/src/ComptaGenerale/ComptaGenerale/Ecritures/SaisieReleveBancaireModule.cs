@@ -9,14 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Planifications.PlanMensuel;
-using Lanlavik.Compta.ComptaGenerale.Rules.Conversions;
-using Lanlavik.Compta.ComptaGenerale.Rules.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.Rules.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Rules.ListsOfValues;
-using Lanlavik.Compta.ComptaGenerale.Rules.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.UI.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.UI.Ecritures.LecturesEcritures;
 using Lanlavik.Compta.UI.DivergenceEcart;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
@@ -729,7 +721,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                 // Amounts whose absolute value falls below the threshold are shown as "0" followed
                 // by the currency symbol, without formatting.
-                bool isNumber = !(Math.Abs(soldeTotal) < dependencyProperties.View.precisionDevise);
+                bool isNumber = !(System.Math.Abs(soldeTotal) < dependencyProperties.View.precisionDevise);
 
                 // The amount uses the "N" format with the currency precision. For example, with a
                 // precision of 2, 1234.5 gives "1,234.50" in an English culture, followed by the

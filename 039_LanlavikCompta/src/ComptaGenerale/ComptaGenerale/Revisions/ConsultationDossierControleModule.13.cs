@@ -9,15 +9,12 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Revisions;
-using Lanlavik.Compta.ComptaGenerale.Controles.DossierControles;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Services;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.Compta.ComptaGenerale.UI.Revisions;
 using Lanlavik.Compta.ProgrammeDeTravail.UI.Revisions.QuestionsHorsProgTrv;
 using Lanlavik.Data;
 using Lanlavik.Rights;
@@ -138,12 +135,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             get
             {
-                RightType result = RightType.Forbidden;
+                RightType result = RightType.Hidden;
                 // Filtres is dereferenced here without a null check, so this getter assumes the
                 // filters already exist.
                 if (!this.EstDossierEtalon && Filtres.TousCycles.GetValueOrDefault() == false)
                 {
-                    result = RightType.Allowed;
+                    result = RightType.Update;
                 }
 
                 return result;
@@ -249,7 +246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 && !e.EntityView.CurrentItems.CurrentItem.IdFonctionnelChapitre.IsNullOrEmpty()
                 && !e.EntityView.EstPeriodeVisee
                 && !e.EntityView.EstPeriodeCloturee
-                && (e.EntityView.CurrentItems.CurrentItem.DroitModifCommentaire == RightType.Allowed))
+                && (e.EntityView.CurrentItems.CurrentItem.DroitModifCommentaire == RightType.Update))
             {
                 e.CanExecute = true;
             }

@@ -26,7 +26,6 @@ using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Consultations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Consultations.Controle.BLL;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits.Services;
-using Lanlavik.Compta.ComptaGenerale.Revisions.ConventionsRevision;
 using Lanlavik.Compta.ComptaGenerale.Transverses.ExportGenerique.DeclenchementTransverse;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.ComptaGenerale.Transverses.MiseAJourModel;
@@ -44,9 +43,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ExportsRevision;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Historiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Rapports;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Supervision;
-using Lanlavik.Compta.ComptaGenerale.Comptabilisation.Calculs.Referentiel;
-using Lanlavik.Compta.ComptaGenerale.Revisions.RefreshDonneesRevision;
-using Lanlavik.Compta.ComptaGenerale.Rules;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Consultations.Controle;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Consultations.Controle.ContexteAppel;
 using Lanlavik.Compta.ComptaGenerale.Transverses.ConsultationTable;
@@ -61,7 +57,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Rapports;
 using Lanlavik.Compta.ComptaGenerale.Transverses.RecuperationDUS;
 using Lanlavik.Compta.ComptaGenerale.Transverses.SpecificationsFonctionnelles;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Unitaires.RegleSaisie.Liste;
-using Lanlavik.Compta.ComptaGenerale.UIContextes;
 using Lanlavik.Compta.Entities.Services;
 using Lanlavik.Gold;
 using Lanlavik.Gold.Services;
@@ -77,14 +72,10 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Mandats;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Selection;
 using Lanlavik.Compta.ComptaGenerale.Transverses.ParametresRevision;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Gabarits.ListeEvenements;
-using Lanlavik.Compta.ComptaGenerale.Revisions.BibliothequeEditions;
-using Lanlavik.Compta.ComptaGenerale.Revisions.DocumentReferentiel;
-using Lanlavik.Compta.ComptaGenerale.Revisions.MiseAJourRevision;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Services;
 using Lanlavik.Compta.ComptaGenerale.Transverses.TreeBrancheTableReglage;
 using Lanlavik.Windows.ExtensionsClasses;
 using Lanlavik.Workflow.Composite.Syntax;
-using Lanlavik.Compta.ComptaGenerale.BibliothequeEditions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Abstraits;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.RapportRevisionReferentiel;
 using Lanlavik.Compta.Menus.Accesseurs;
@@ -359,7 +350,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             // chapter with no value counts as no supervision.
             if (CurrentItems.CurrentItem.ChapitreEstSupervision.HasValue)
             {
-                estDroitSupervision = CurrentItems.CurrentItem.ChapitreEstSupervision.Value && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision) == RightType.Edit;
+                estDroitSupervision = CurrentItems.CurrentItem.ChapitreEstSupervision.Value && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision) == RightType.Update;
             }
             BusinessResult<bool> result = EstModificationViewAutorisee(estDroitSupervision, false);
             if (CheckBusinessResult(result) && result.Value)
@@ -511,7 +502,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             entite.Commentaire.EstModifiable = true;
             entite.Commentaire.IdFonctionnel = Guid.NewGuid();
             // ChapitreEstSupervision must have a value here, because .Value throws on null.
-            entite.Commentaire.EstSupervision = CurrentItems.CurrentItem.ChapitreEstSupervision.Value && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision) == RightType.Edit;
+            entite.Commentaire.EstSupervision = CurrentItems.CurrentItem.ChapitreEstSupervision.Value && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision) == RightType.Update;
             // Only the comment with order 1 is flagged as the first visible comment.
             if (entite.Ordre == 1)
             {
@@ -547,7 +538,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             tempDossierControleBranche.Commentaire.SetValueWithoutEdit(ProgTrvPerioBrancheCommentaireView.EstCommentaireClientProperty, ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.ComptaOnLine);
             // This uses the same supervision rule as AjouterCommentaire. ChapitreEstSupervision
             // must have a value.
-            tempDossierControleBranche.Commentaire.SetValueWithoutEdit(ProgTrvPerioBrancheCommentaireView.EstSupervisionProperty, CurrentItems.CurrentItem.ChapitreEstSupervision.Value && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision)== RightType.Edit);
+            tempDossierControleBranche.Commentaire.SetValueWithoutEdit(ProgTrvPerioBrancheCommentaireView.EstSupervisionProperty, CurrentItems.CurrentItem.ChapitreEstSupervision.Value && FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Revision.RevisionSupervision)== RightType.Update);
         }
     }
 }

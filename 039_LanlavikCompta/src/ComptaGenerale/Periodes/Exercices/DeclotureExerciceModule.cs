@@ -8,20 +8,12 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Prefere
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Secteurs.Entites;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Secteurs.Secteurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Secteurs.Services;
-using Lanlavik.Compta.ComptaGenerale.Libelles.Metadata;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.DeclotureExercice;
-using Lanlavik.Compta.ComptaGenerale.Plans.Metadata;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.SaisiesPreparees.Metadata;
 using Lanlavik.Compta.ComptaGenerale.Stocks;
-using Lanlavik.Compta.ComptaGenerale.Stocks.Entites;
-using Lanlavik.Compta.ComptaGenerale.Stocks.Metadata;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Metadata;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Utils;
 using Lanlavik.Compta.Plateforme.Exceptions;
 using Lanlavik.Compta.Plateforme.Ressources;
 using Lanlavik.Compta.Principal.Clotures;
@@ -245,7 +237,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         ///     - D si le module IMMO est présent en licence mais que l'utilisateur a coché l'option de masquer la visibilité WEB
         ///     - V si le module IMMO + WEB est présent en licence
         public RightType DroitDeclotureModuleImmobilisations => DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Immobilisations) && (!ApplicationHelper.EstModeFAH || ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.FAH_ModeFonctionnement2) ?
-                ModuleAccesImmobilisationsVersWebRules.EstActivable(this.PreferencesGenerale) ? RightType.Visible : RightType.Disabled
+                ModuleAccesImmobilisationsVersWebRules.EstActivable(this.PreferencesGenerale) ? RightType.Update : RightType.ReadOnly
                 : RightType.Hidden;
 
         /// <summary>
@@ -255,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         /// </summary>
         public static RightType ColonneNonDispoFAHRightType => ApplicationHelper.EstModeFAH && ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.FAH_ModeFonctionnement2 ?
                 RightType.Hidden
-                : RightType.Visible;
+                : RightType.Update;
 
         /// <summary>
         /// Retourne RightType : 
@@ -263,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         ///     - D sinon
         /// </summary>
         public static RightType DroitDeclotureModuleStocks => DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Stocks) && (!ApplicationHelper.EstModeFAH || ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.FAH_ModeFonctionnement2) ?
-                RightType.Disabled
+                RightType.ReadOnly
                 : RightType.Hidden;
 
         /// <summary>
@@ -273,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         /// </summary>
         public static RightType DroitDeclotureModuleEmpruntsContrats => (DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Emprunts) || 
             DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Contrats)) && (!ApplicationHelper.EstModeFAH || ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.FAH_ModeFonctionnement2) ?
-                RightType.Visible
+                RightType.Update
                 : RightType.Hidden;
 
         /// <summary>

@@ -2,20 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIContracts.Parametres.Droits;
-using Lanlavik.Compta.ComptaGenerale.Commun.Helpers;
-using Lanlavik.Compta.ComptaGenerale.Commun.UIContracts;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.UIContracts;
-using Lanlavik.Compta.ComptaGenerale.Traitements.Ecritures.Reglements.UIContracts.Reglements;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
-using Lanlavik.Compta.ComptaGenerale.UIContracts.ComptaGenerale.ParamCPta.RelevesBancaires.ReleveBancaireEnAttente;
-using Lanlavik.Compta.ComptaGenerale.UIContracts.EditionsTransverses;
-using Lanlavik.Compta.ComptaGenerale.UIContracts.Navigation;
-using Lanlavik.Compta.ComptaGenerale.UIContracts.Transfert.PS;
-using Lanlavik.Compta.ComptaGenerale.UIContracts.Utilitaire;
-using Lanlavik.Compta.ComptaGenerale.UIContracts.Utilitaires.UtilitairesDossier;
-using Lanlavik.Compta.ComptaGenerale.UIContracts.Utilitaires.UtilitairesHorsDossier;
 using Lanlavik.Compta.Common;
 
 using Lanlavik.Compta.Utilitaires.Dossiers.Contracts.Navigation;
@@ -305,7 +294,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                         else if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.CollaborateurCabinet)
                         {
                             var verifDroit = FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Administration.GestionDroitsAdministration);
-                            verifAutorisation = (verifDroit != null && verifDroit.Value == Rights.RightType.ReadWrite);
+                            verifAutorisation = (verifDroit != null && verifDroit.Value == Rights.RightType.Update);
                         }
                         else
                         {

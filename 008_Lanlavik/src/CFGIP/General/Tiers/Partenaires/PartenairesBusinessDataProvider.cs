@@ -19,14 +19,14 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// Objet de description des informations globales au module Partenaires
         /// </summary>
         public static BusinessDataProviderDescription<PartenairesBusinessDataProvider> DefaultDescription = new BusinessDataProviderDescription<PartenairesBusinessDataProvider>
-        (ObjectScope.Singleton);
+        (ObjectScope.Application);
 
 
         /// <summary>
         /// Description de l'objet Cache contenant la liste en mémoire des partenaires
         /// </summary>
         private static readonly CacheDescription<Guid, PartenaireCFGIP> _partenaireCFGIPCacheDescription =
-            new CacheDescription<Guid, PartenaireCFGIP>(ObjectScope.Singleton);
+            new CacheDescription<Guid, PartenaireCFGIP>(ObjectScope.Application);
 
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         {
             BusinessResult<List<PartenaireCFGIP>> lBusinessResult = new BusinessResult<List<PartenaireCFGIP>>();
 
-            if (_partenaireCache.State == CacheState.Dirty)
+            if (_partenaireCache.State == CacheState.Empty)
             {
                 // On appelle le service pour ramener le contenu de la liste
                 BusinessResult<List<PartenaireCFGIP>> lLireResult = ServiceProviderHelper<IPartenaireService>.Instance.LireListePartenaires(null);
@@ -68,7 +68,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                     // The state becomes Full only when at least one partner came back. After an
                     // empty or failed read the cache stays Dirty, so the next call queries the
                     // service again.
-                    _partenaireCache.State = CacheState.Full;
+                    _partenaireCache.State = CacheState.Loaded;
                 }
             }
 
@@ -90,7 +90,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
             PartenaireCFGIP partenaireCFGIPRep;
 
             // On s'assure que le chargement des partenaires a eu au moins lieu une fois
-            if(_partenaireCache.State == CacheState.Dirty)
+            if(_partenaireCache.State == CacheState.Empty)
             {
                 BusinessResult<List<PartenaireCFGIP>> lBRListe =
                     LireListePartenaire();
@@ -141,7 +141,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
         /// Description de l'objet Cache contenant la derniere adhesion de chaque partenaire
         /// </summary>
         private static readonly CacheDescription<Guid, AdhesionVisaFiscal> _derniereAdhesionVisaFiscalClientCacheDescription =
-            new CacheDescription<Guid, AdhesionVisaFiscal>(ObjectScope.Singleton);
+            new CacheDescription<Guid, AdhesionVisaFiscal>(ObjectScope.Application);
 
 
         /// <summary>

@@ -6,7 +6,6 @@ using System.Windows;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.BalanceClient.Modules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
@@ -23,7 +22,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Implementations;
-using Lanlavik.Compta.ComptaGenerale.Modules;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
@@ -61,7 +59,6 @@ using Lanlavik.Windows.Presentation.Themes;
 using Lanlavik.CFGIP.Common.UIContracts;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Criteres;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Validation;
-using Lanlavik.Compta.ComptaGenerale.BilanResultat.Bilans;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.CalculDesBalances;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EtatRapprochementBanque;
@@ -87,8 +84,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Liasses.Verification;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Data.Services;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Metier.Attributes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Attributes;
-using Lanlavik.Compta.ComptaGenerale.LiasseFiscale.EditionLiasseFiscale;
-using Lanlavik.Compta.ComptaGenerale.LiasseFiscale.Liasses;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Liasses.Formulaires;
 using Lanlavik.Compta.ComptaGenerale.Transverses.ParametragesDossier;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.SoldeIntermediaire;
@@ -115,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             }
             // A comment line is added only when an account is selected and the user has write
             // access to its comments. Otherwise the command only reveals the panel.
-            if (e.EntityView.CurrentItem.Comptes.CurrentItem != null && e.EntityView.CurrentItem.Comptes.CurrentItem.CommentairesCompte.DroitSaisieCptCommentaire == RightType.Write)
+            if (e.EntityView.CurrentItem.Comptes.CurrentItem != null && e.EntityView.CurrentItem.Comptes.CurrentItem.CommentairesCompte.DroitSaisieCptCommentaire == RightType.Update)
             {
                 e.EntityView.CurrentItem.Comptes.CurrentItem.CommentairesCompte.ListeCommentaire.Add();
             }

@@ -19,7 +19,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Contracts.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
@@ -76,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Duplicatio
             ListeExercice = new List<Exercice>();
             ListeEcriture = new List<Ecriture>();
             // Initialiser les droits 
-            DroitModificationDateDuplication = RightType.View;
+            DroitModificationDateDuplication = RightType.ReadOnly;
         }
 
         private void DateDuplicationProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<DuplicationEcritureUI, DuplicationEcritureUIView, DateTime?> e)
@@ -356,14 +355,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Duplicatio
                 if (JournalRules.PossedeJournalClasseSpecifique(listeJournal, TypeJournal.Anouveau))
                 {
                     // Le droit de voir les radio extourne est activé
-                    this.DroitExtourne = RightType.All;
+                    this.DroitExtourne = RightType.Update;
 
                     EvaluerDateParDefaut(true, ref duplicationEcriture, this.ListeEcriture);
                 }
                 else
                 {
                     // Le droit de voir les radio extourne est desactivé
-                    this.DroitExtourne = RightType.View;
+                    this.DroitExtourne = RightType.ReadOnly;
                     EvaluerDateParDefaut(false, ref duplicationEcriture, this.ListeEcriture);
                 }
             }
@@ -507,7 +506,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Duplicatio
                     if (this.CheckBusinessResult(brDateDuplication))
                     {
                         duplicationEcritureUI.DateDuplication = brDateDuplication.Value;
-                        this.DroitModificationDateDuplication = RightType.All;
+                        this.DroitModificationDateDuplication = RightType.Update;
                     }
                 }
             }

@@ -46,12 +46,9 @@ using Lanlavik.Compta.ComptaGenerale.Common.Ressources;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
-using Lanlavik.Compta.ComptaGenerale.Accesseurs.Dto;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Generique.MenusContraintesFonctionnalites.AccesseursDonnees;
-using Lanlavik.Compta.ComptaGenerale.Generique.MenusContraintesFonctionnalites.AccesseursDonnees.Filtres;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;using Lanlavik.Progiciel.Windows;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Windows.Extensions;
@@ -717,12 +714,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
             {
                 // Quantity is made read-only when analytic control is active, even if the grid is
                 // writable. Other rights pass through unchanged.
-                if (this.CurrentItem.ParamAffichage.DroitSaisieTableau == RightType.Writing)
+                if (this.CurrentItem.ParamAffichage.DroitSaisieTableau == RightType.Update)
                 {
                     if (EstControleAnalytiqueActif())
                     {
                         // Verrouiller l'accès à la colonne quantité
-                        return RightType.Readonly;
+                        return RightType.ReadOnly;
                     }
                 }
                 return this.CurrentItem.ParamAffichage.DroitSaisieTableau;

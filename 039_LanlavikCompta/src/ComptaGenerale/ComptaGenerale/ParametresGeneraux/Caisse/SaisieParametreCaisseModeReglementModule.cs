@@ -16,7 +16,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.ServiceModel;
 using Lanlavik.Rights;
-using Lanlavik.Compta.ComptaGenerale.Javelisation.Enumerations;
 
 
 
@@ -84,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
       {
         // Modal opening only requires consultation rights. Opening from the main window requires
         // modification rights.
-        return EstModale ? RightType.Consultation : RightType.Modification;
+        return EstModale ? RightType.ReadOnly : RightType.Update;
       }
     }
 

@@ -14,10 +14,6 @@ using Lanlavik.Compta.Contracts.Parameters;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.TransfertEDIs;
-using Lanlavik.Compta.ComptaGenerale.TransfertEDIs.MessageRefus;
-using Lanlavik.Compta.ComptaGenerale.TransfertEDIs.ReglementAcompte;
-using Lanlavik.Compta.ComptaGenerale.TransfertEDIs.TELD;
 using Lanlavik.Data;
 using Lanlavik.ExternalEntities.Finance;
 using Lanlavik.Rights;
@@ -252,7 +248,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 				// into account, and never on a VAT credit edition line.
 				if (EtatEnvoi == EtatEnvoiDeclarationTVA.PriseEnCompte && TypeLigne != TypeGeneration.EditionTvaCredit)
 				{
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 
 				return RightType.ReadOnly;
@@ -280,7 +276,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 
 				if (boolSSelectionAcompteNonAccessible)
 				{
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 				else
 				{
@@ -291,7 +287,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 					}
 					else
 					{
-						return RightType.Enabled;
+						return RightType.Update;
 					}
 
 
@@ -318,7 +314,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 					TeletransmissionRules.EstPossibleModifierCompteBancaire(this.TypeLigne, this.MtAPayer, this.MtARembourser, this.EtatDeclaration, this.Id, declarationTVAView.Id)
 				)
 				{
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 				else
 				{

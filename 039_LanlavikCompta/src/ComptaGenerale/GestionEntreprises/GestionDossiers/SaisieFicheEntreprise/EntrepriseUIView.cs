@@ -15,8 +15,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.Common.UI;
-    using Lanlavik.Compta.ComptaGenerale.Contracts.Evenements;
-    using Lanlavik.Compta.ComptaGenerale.Rules.Evenements;
     using Lanlavik.CFGIP.General.Comptabiliser;
     using Lanlavik.CFGIP.General.Tiers;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
@@ -25,21 +23,13 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntrepriseIndiv;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.QuestionEntreprisePartagee;
-    using Lanlavik.Compta.ComptaGenerale.CoreEntity.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
-    using Lanlavik.Compta.ComptaGenerale.Rules.Roles;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
-    using Lanlavik.Compta.ComptaGenerale.UIEntities;
-    using Lanlavik.Compta.ComptaGenerale.Rules.ParametreCO;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.ClotureRetablissementEntreprise;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieCollectifComptable;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.QuestionEntreprisePartagee;
     using Lanlavik.Compta.ComptaGenerale.Common.Accueil;
-    using Lanlavik.Compta.ComptaGenerale.EntrepriseSelect;
-    using Lanlavik.Compta.ComptaGenerale.Parametres.Tiers;
-    using Lanlavik.Compta.ComptaGenerale.CoreEntity.TransfertDossiersPaie;
-    using Lanlavik.Compta.ComptaGenerale.Rules.GestionDefautComptableAuto;
     using Lanlavik.CFGIP.General.Parametres;
     using Lanlavik.CFGIP.General.Parametres.Tiers;
     using Lanlavik.CFGIP.General.Parametres.UI.Tiers;
@@ -51,12 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Compta.ComptaGenerale.Common.Parametres.Tiers.UI;
     using Lanlavik.Compta.ComptaGenerale.Common.UI;
     using Lanlavik.Compta.ComptaGenerale.Common.UI.Controls.SelectionAssocie;
-    using Lanlavik.Compta.ComptaGenerale.Contracts;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
-    using Lanlavik.Compta.ComptaGenerale.Parametres.Tiers.UI;
-    using Lanlavik.Compta.ComptaGenerale.UIEntities.CommonCoreEntity;
-    using Lanlavik.Compta.ComptaGenerale.Rules.ParametreCO;
-    using Lanlavik.Compta.ComptaGenerale.Rules;
     using Lanlavik.Data;
     using Lanlavik.Data.NullObject;
     using Lanlavik.Data.PropertyDescription;
@@ -86,47 +71,26 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Data.PropertyDescription.Internal;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
-    using Lanlavik.Compta.ComptaGenerale.UIEntities.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
-    using Lanlavik.Compta.ComptaGenerale.Parametres.Tiers;
     using Lanlavik.Windows.Controls;
     using Lanlavik.Data.Internal;
-    using Lanlavik.Compta.ComptaGenerale.GestionDossier.Fiscalite;
-    using Lanlavik.Compta.ComptaGenerale.EntrepriseSelect;
     using Lanlavik.GD.Application.DataAccess.v2_C;
     using Lanlavik.GD.Application.RemotingContracts.v2_01;
-    using Lanlavik.Compta.ComptaGenerale.CoreEntity.UIEntities.Reprise;
-    using Lanlavik.Compta.ComptaGenerale.Engagements.UI.Engagements;
-    using Lanlavik.Compta.ComptaGenerale.EntrepriseSelect.Repartiteur;
-    using Lanlavik.Compta.ComptaGenerale.Garantie.UIEntities;
     using Lanlavik.Compta.Reporting;
     using Lanlavik.Compta.Reporting.Edition;
     using Lanlavik.CFGIP.General.Rules.Banques;
     using Lanlavik.Compta.Common.UIEntities;
     using Lanlavik.EInvoicing.UIEntities;
-    using Lanlavik.Compta.ComptaGenerale.CoreEntity.GestionDeviseCommunaute;
-    using Lanlavik.Compta.ComptaGenerale.Rules.Other.Enums;
-    using Lanlavik.Compta.ComptaGenerale.UI.Utils;
-    using Lanlavik.Compta.ComptaGenerale.UIRules.Ventilations.IntegrationMontantBaseHT;
-    using Lanlavik.Compta.ComptaGenerale.UIEntities.GestionDeviseCommunaute;
     using Lanlavik.CFGIP.General.Rules.Common.BusinessRules.Codifications;
-    using Lanlavik.Compta.ComptaGenerale.XSD;
-    using Lanlavik.Compta.ComptaGenerale.UIEntities.Plan24;
     using Lanlavik.DocumentSearch.UIEntities;
     using Lanlavik.Progiciel.Common.UI.ConditionsBancaires.UIEntities;
     using Lanlavik.Rights.Requests.UIEntities;
-    using Lanlavik.Compta.ComptaGenerale.Client.Accueil;
-    using Lanlavik.Compta.ComptaGenerale.CoreEntity.GestionEntreprise.GestionDossiers;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.UIEntities;
-    using Lanlavik.Compta.ComptaGenerale.CoreEntity.UI.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
-    using Lanlavik.Compta.ComptaGenerale.UIEntities.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
-    using Lanlavik.Compta.ComptaGenerale.DocumentsJoints.UI;
     using Lanlavik.Progiciel.Common.UI.Controls.LookupEditors.LookupEditorParameters;
     using Lanlavik.Windows.Controls.LookupEditors;
     using Lanlavik.Windows.Controls.TripleCommands;
     using Lanlavik.Windows.DocumentCollectors;
     using Lanlavik.CFGIP.General.Client;
-    using Lanlavik.Compta.ComptaGenerale.Client;
     using System.Windows.Forms;
     using Lanlavik.Data.Internal;
     using Lanlavik.Compta.ComptaGenerale.Common.UIEntities;
@@ -134,7 +98,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Windows.Input.Commands;
     using Lanlavik.ExchangeReportingBO;
     using System.Reflection;
-    using Lanlavik.Compta.ComptaGenerale.UIEntities.Dossiers.CommonTiers;
     using Lanlavik.ComponentModel.Messaging;
     using Lanlavik.MWC;
     #endregion
@@ -163,7 +126,7 @@ InfosJuridiquesUIView.InfosJuridiquesUIViewInstance.Initialized += InfosJuridiqu
 #region Initialized
 void InfosJuridiquesUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<InfosJuridiquesUI, InfosJuridiquesUIView> e)
 {
-e.EntityView.DonneesSocieteRightType = ((Identification != null) && (Identification.TypeEntreprise == TypeDenomination.Societe)) ? RightType.Active : RightType.Hidden;
+e.EntityView.DonneesSocieteRightType = ((Identification != null) && (Identification.TypeEntreprise == TypeDenomination.Societe)) ? RightType.Update : RightType.Hidden;
 e.EntityView.MettreAJourLibellesSaisie(Identification?.TypeEntreprise);
 }
 void EstPrincipalProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<EtablissementEntrepriseUI, EtablissementEntrepriseUIView, bool?> e)
@@ -287,7 +250,7 @@ void EstSoumisISProperty_Changing(object sender, UpdatablePropertyChangingEventA
 {
           if (e.ProposedValue.HasValue)
           {
-            if (e.ProposedValue.Value && this.Identification.TypeEntreprise == TypeDenomination.Personne && string.Compare(this.Identification.CategorieJuridique, "1900", StringComparison.CurrentCulture) != 0)
+            if (e.ProposedValue.Value && this.Identification.TypeEntreprise == TypeDenomination.EntrepriseIndividuelle && string.Compare(this.Identification.CategorieJuridique, "1900", StringComparison.CurrentCulture) != 0)
             {
               e.BusinessResult.AddWarning(BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntrepriseError.SoumisISIncoherentJuridique");
             }
@@ -296,11 +259,11 @@ void EstSoumisISProperty_Changing(object sender, UpdatablePropertyChangingEventA
 #endregion
 #region Custom code
 [DependOn("ListeAssocie.FilteredCount")]
-public RightType AssocieImmatriculationRightType => (ListeAssocie.FilteredCount > 0) ? RightType.Active : RightType.Hidden;
+public RightType AssocieImmatriculationRightType => (ListeAssocie.FilteredCount > 0) ? RightType.Update : RightType.Hidden;
 [DependOn("ListeAssocie.FilteredCount")]
-public RightType AssocieModificationRightType => (ListeAssocie.FilteredCount > 0) ? RightType.Active : RightType.ReadOnly;
+public RightType AssocieModificationRightType => (ListeAssocie.FilteredCount > 0) ? RightType.Update : RightType.ReadOnly;
 [DependOn("ListeFilialeEtParticipation.FilteredCount")]
-public RightType ParticipationModificationRightType => (ListeFilialeEtParticipation.FilteredCount > 0) ? RightType.Active : RightType.ReadOnly;
+public RightType ParticipationModificationRightType => (ListeFilialeEtParticipation.FilteredCount > 0) ? RightType.Update : RightType.ReadOnly;
 
 private void MiseAJourLibelleDossierComptable(Guid? idTitre, string nom, string prenom)
         {

@@ -19,19 +19,9 @@ using Lanlavik.CFGIP.General.Tiers.Rights.Tiers;
 using Lanlavik.CFGIP.Resources.IS.DataProvider;
 using Lanlavik.CFGIP.Resources.IS.Entities;
 using Lanlavik.CFGIP.Resources.IS.Entities.Bases;
-using Lanlavik.Compta.ComptaGenerale.Client.Proxies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.ComptaGenerale.Contracts.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Data.Commun;
-using Lanlavik.Compta.ComptaGenerale.Data.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Data.ComptaGenerale.GestionEntreprises.TiersPartenaires;
-using Lanlavik.Compta.ComptaGenerale.Data.ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieTiersCO;
-using Lanlavik.Compta.ComptaGenerale.Entities.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Entities.ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieTiersCO;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Saisie;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Rights.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Rights.ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieTiersCO;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 using Lanlavik.ComponentModel.Metadata;
@@ -49,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 	public class TiersCOUIView : EntityViewBase<TiersCOUI>
 	{
 		#region "Descripteurs de propriétés"
-		public static readonly ViewValueProperty<TiersCOUIView, RightType> DroitCodeTiersProperty = new ViewValueProperty<TiersCOUIView, RightType>("DroitCodeTiers", RightType.Read);
+		public static readonly ViewValueProperty<TiersCOUIView, RightType> DroitCodeTiersProperty = new ViewValueProperty<TiersCOUIView, RightType>("DroitCodeTiers", RightType.ReadOnly);
 		public static readonly ViewValueProperty<TiersCOUIView, RightType> DroitModificationTiersProperty = new ViewValueProperty<TiersCOUIView, RightType>("DroitModificationTiers");
 		public static readonly ViewValueProperty<TiersCOUIView, bool> EstMasquerLookupCompteCentralisateurProperty = new ViewValueProperty<TiersCOUIView, bool>("EstMasquerLookupCompteCentralisateur");
 		public static readonly ViewValueProperty<TiersCOUIView, Visibility> CCIVisibilityProperty = new ViewValueProperty<TiersCOUIView, Visibility>("CCIVisibility", Visibility.Collapsed);
@@ -246,7 +236,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 				RightType rightCodeTiers = RightType.Update;
 				if (IsAdding == false)
 				{
-					rightCodeTiers = RightType.Read; // en mode modification, on voit le code tiers, on ne peut pas le modifier.
+					rightCodeTiers = RightType.ReadOnly; // en mode modification, on voit le code tiers, on ne peut pas le modifier.
 				}
 				return rightCodeTiers;
 			}
@@ -274,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			{
 				if (EstTiersModifiable == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
 				return RightType.Update;
@@ -334,7 +324,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			get
 			{
 				// Company details are shown only for a trader or a company.
-				if (InfosIdentification.TypeDenomination == TypeDenomination.Commercant ||
+				if (InfosIdentification.TypeDenomination == TypeDenomination.EntrepriseIndividuelle ||
 					InfosIdentification.TypeDenomination == TypeDenomination.Societe)
 				{
 					return Visibility.Visible;
@@ -391,10 +381,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			{
 				if (EstTiersModifiable == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
-				return InfosIdentification.TypeDenomination == TypeDenomination.Societe ? RightType.Read : RightType.Update;
+				return InfosIdentification.TypeDenomination == TypeDenomination.Societe ? RightType.ReadOnly : RightType.Update;
 			}
 		}
 
@@ -408,10 +398,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			{
 				if (EstTiersModifiable == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
-				return InfosIdentification.TypeDenomination == TypeDenomination.Societe ? RightType.Update : RightType.Read;
+				return InfosIdentification.TypeDenomination == TypeDenomination.Societe ? RightType.Update : RightType.ReadOnly;
 			}
 			set
 			{
@@ -430,13 +420,13 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			{
 				if (EstTiersModifiable == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
 				switch (InfosIdentification.TypeDenomination)
 				{
-					case TypeDenomination.CasParticulier:
-						return RightType.Read;
+					case TypeDenomination.Particulier:
+						return RightType.ReadOnly;
 				}
 
 				return RightType.Update;
@@ -458,15 +448,15 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 		{
 			get
 			{
-				if (InfosIdentification.TypeDenomination == TypeDenomination.CasParticulier ||
+				if (InfosIdentification.TypeDenomination == TypeDenomination.Particulier ||
 					string.Equals(Adresse.Pays, EnumHelper.GetDataValue(Progiciel.Data.PostalAddress.TargetCountries.France), StringComparison.OrdinalIgnoreCase) == false)
 				{
-					return RightType.NoRights;
+					return RightType.None;
 				}
 
 				if (EstTiersModifiable == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
 				return RightType.Update;
@@ -488,12 +478,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			{
 				if (EstTiersModifiable == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
 				if (string.Equals(Adresse.Pays, EnumHelper.GetDataValue(Progiciel.Data.PostalAddress.TargetCountries.France), StringComparison.OrdinalIgnoreCase) == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
 				return RightType.Update;
@@ -516,12 +506,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 			{
 				if (string.Equals(Adresse.Pays, EnumHelper.GetDataValue(Progiciel.Data.PostalAddress.TargetCountries.France), StringComparison.OrdinalIgnoreCase))
 				{
-					return RightType.NoRights;
+					return RightType.None;
 				}
 
 				if (EstTiersModifiable == false)
 				{
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 
 				return RightType.Update;
@@ -596,9 +586,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Sai
 		{
 			get
 			{
-				if (RoleTiersId.Equals(EnumRoleTiers.Salarie) == false || InfosIdentification.TypeDenomination.Equals(TypeDenomination.CasParticulier))
+				if (RoleTiersId.Equals(EnumRoleTiers.Salarie) == false || InfosIdentification.TypeDenomination.Equals(TypeDenomination.Particulier))
 				{
-					return RightType.NoRights;
+					return RightType.None;
 				}
 				else
 				{

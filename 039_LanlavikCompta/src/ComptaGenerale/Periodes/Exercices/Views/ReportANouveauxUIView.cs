@@ -12,10 +12,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.L
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux;
-using Lanlavik.Compta.ComptaGenerale.Repartitions;
-using Lanlavik.Compta.ComptaGenerale.Rubriques.Listes;
-using Lanlavik.Compta.ComptaGenerale.Services;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.MoteurComptable;
 using Lanlavik.Compta.MoteurComptable.Analyses.Listes;
@@ -268,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
          {
             if (EstReportAN.HasValue)
                if (EstReportAN.Value)
-                  return RightType.Enable;
+                  return RightType.Update;
 
             return RightType.Hidden;
          }
@@ -290,7 +286,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
                   if (EstReportAN.Value)
                      return RightType.ReadOnly;
 
-            return RightType.Enable;
+            return RightType.Update;
          }
       }
 
@@ -306,7 +302,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
             // Both flags must be true; null on either counts as false and hides the section.
             if (EstReportAN.GetValueOrDefault())
                if (EstDetailMvtNonLettres.GetValueOrDefault())
-                  return RightType.Enable;
+                  return RightType.Update;
 
             return RightType.Hidden;
          }
@@ -327,7 +323,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
             if (EstReportAN.GetValueOrDefault())
                if (EstDetailMvtNonLettres.GetValueOrDefault())
                   if (!EstSelectionTousComptesAN)
-                     return RightType.Enable;
+                     return RightType.Update;
 
             return RightType.Hidden;
          }

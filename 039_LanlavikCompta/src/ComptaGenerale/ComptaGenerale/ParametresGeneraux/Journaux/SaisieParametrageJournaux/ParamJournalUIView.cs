@@ -10,8 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.UI;
-using Lanlavik.Compta.ComptaGenerale.UI.Extensions;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
@@ -452,7 +450,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
             {
                 // TypeExtourne est seulement autorisé pour les journaux Achats et Ventes
                 return this.TypeJournal == TypeJournal.AchatsOD || this.TypeJournal == TypeJournal.VentesOD
-                           ? RightType.Update : RightType.Show;
+                           ? RightType.Update : RightType.Update;
             }
         }
 

@@ -17,7 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIRules.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGeneraleRessources.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageLibelleReconnaissanceAuto;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIRules.ParametresGeneraux.Journaux;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageLibelleReconnaissance
@@ -58,8 +57,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
             if (nombreDecimalesArrondiMontant > 0)
             {
-                MontantMiniProperty.IncrementStep = 1 / Math.Pow(10, nombreDecimalesArrondiMontant);
-                MontantMaxiProperty.IncrementStep = 1 / Math.Pow(10, nombreDecimalesArrondiMontant);
+                MontantMiniProperty.IncrementStep = 1 / System.Math.Pow(10, nombreDecimalesArrondiMontant);
+                MontantMaxiProperty.IncrementStep = 1 / System.Math.Pow(10, nombreDecimalesArrondiMontant);
             }
             else
             {
@@ -168,7 +167,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 		{
 			get
 			{
-				return EstEtalon ? Rights.RightType.Disabled : Rights.RightType.Enabled;
+				return EstEtalon ? Rights.RightType.ReadOnly : Rights.RightType.Update;
 			}
 		}
 

@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
             if (ContextDossierCourantHelper.Instance.NombreDecimalesArrondiMontant > 0)
             {
-                MontantFixeProperty.IncrementStep = 1 / Math.Pow(10, (double)ContextDossierCourantHelper.Instance.NombreDecimalesArrondiMontant);
+                MontantFixeProperty.IncrementStep = 1 / System.Math.Pow(10, (double)ContextDossierCourantHelper.Instance.NombreDecimalesArrondiMontant);
             }
             else
             {
@@ -88,10 +88,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             {
                 if (Zone != Enums.ZoneLibelleCompl.LibelleMouvement)
                 {
-                    return RightType.SetAnRWValuePropertyRight;
+                    return RightType.Update;
                 }
 
-                return RightType.SetRValuePropertyRight;
+                return RightType.ReadOnly;
             }
         }
 
@@ -102,9 +102,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             {
                 if (SensMontant != Enums.SensMontantLibelleCompl.Auto)
                 {
-                    return RightType.SetAnRWValuePropertyRight;
+                    return RightType.Update;
                 }
-                return RightType.SetRValuePropertyRight;
+                return RightType.ReadOnly;
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using Lanlavik.Resources;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Data;

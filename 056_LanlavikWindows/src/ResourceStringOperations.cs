@@ -1,4 +1,5 @@
 using System;
+using Lanlavik.Resources;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

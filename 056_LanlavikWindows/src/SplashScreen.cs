@@ -15,7 +15,7 @@ namespace Lanlavik.Windows
         /// <summary>
         /// <para>Interface graphique associée au démarrage.</para>
         /// </summary>
-        private InternalSplashScreen _internalSplash;
+        private System.Windows.SplashScreen _internalSplash;
 
         /// <summary>
         /// <para>Constructeur de l'objet SplashScreen.</para>
@@ -43,7 +43,7 @@ namespace Lanlavik.Windows
         {
             // The constructor taking only a resource name passes Assembly.GetEntryAssembly() here,
             // which can be null when hosted without a managed entry point.
-            this._internalSplash = new InternalSplashScreen(resourceAssembly, resourceName);
+            this._internalSplash = new System.Windows.SplashScreen(resourceAssembly, resourceName);
         }
 
         /// <summary>

@@ -110,7 +110,7 @@ namespace Lanlavik.Windows
         public override void BeginInit()
         {
             // Simulation du compactage des resources possible en mode DESIGN
-            if (ComponentModel.DesignModeHelper.IsInDesignMode)
+            if (Lanlavik.ComponentModel.DesignModeHelper.IsInDesignMode)
             {
                 // The Contains check stops the design dictionary from being merged twice when
                 // BeginInit runs more than once on the same instance.

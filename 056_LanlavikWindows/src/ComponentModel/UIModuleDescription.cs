@@ -1,5 +1,6 @@
 using Lanlavik.ComponentModel;
 using Lanlavik.ComponentModel.Internal;
+using Lanlavik.Windows.Data;
 
 namespace Lanlavik.Windows.ComponentModel
 {

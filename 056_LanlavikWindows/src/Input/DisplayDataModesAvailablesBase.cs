@@ -1,4 +1,5 @@
 using Lanlavik.ComponentModel;
+using Lanlavik.Resources;
 using Lanlavik.Windows.Themes;
 using System.Resources;
 using System.Windows;

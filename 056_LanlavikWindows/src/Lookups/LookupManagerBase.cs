@@ -492,7 +492,7 @@ namespace Lanlavik.Windows.Lookups
       }
     }
 
-    protected virtual bool OnKindChanging(Internal.LookupKindBase newKind) { return true; }
+    protected virtual bool OnKindChanging(LookupKindBase newKind) { return true; }
     protected virtual void OnKindChanged() { }
 
     protected virtual bool OnSelectionChanging(IEnumerable newSelection) { return _commiting; }

@@ -22,7 +22,7 @@ namespace Lanlavik.Windows.Lookups.LookupKinds
 		/// </para>
 		/// </summary>
 		/// <param name="id">Un identifiant.</param>
-		public static Internal.LookupKindBase GetKind(string id)
+		public static LookupKindBase GetKind(string id)
 		{
 			// Per the summary above, an unknown id throws InvalidProgramException and never
 			// returns null, so callers can use the result directly.

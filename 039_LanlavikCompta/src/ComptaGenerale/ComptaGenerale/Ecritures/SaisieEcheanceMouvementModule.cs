@@ -53,8 +53,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             base.OnInitialized();
             // The lookup handlers are attached here, after base initialisation, and not in the
             // constructor.
-            IsLook.UILookupModule.LookupEvents[EcheanceMouvementUIView.CompteReglementIdProperty].Initialize += new EventHandler<IsLook.InitializeLookupModuleEventArgs<CompteLookupParams>>(SaisieEcheanceMouvementModule_Initialize);
-            IsLook.UILookupModule.LookupEvents[EcheanceMouvementUIView.ModeReglementIdProperty].Initialize += new EventHandler<IsLook.InitializeLookupModuleEventArgs<ModeReglementLookupParams>>(LookupModeReglement_Initialize);
+            CompteLookupModule.LookupEvents[EcheanceMouvementUIView.CompteReglementIdProperty].Initialize += new EventHandler<IsLook.InitializeLookupModuleEventArgs<CompteLookupParams>>(SaisieEcheanceMouvementModule_Initialize);
+            ModeReglementLookupModule.LookupEvents[EcheanceMouvementUIView.ModeReglementIdProperty].Initialize += new EventHandler<IsLook.InitializeLookupModuleEventArgs<ModeReglementLookupParams>>(LookupModeReglement_Initialize);
         }
 
         private FournisseurDonneesEcriture FournisseurDonneesEcriture

@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
         /// Default description to build this type of business data provider.
         /// </summary>
         private static BusinessDataProviderDescription<FournisseurDonneesEchanges> _defaultDescription =
-            new BusinessDataProviderDescription<FournisseurDonneesEchanges>(ObjectScope.Exclusive);
+            new BusinessDataProviderDescription<FournisseurDonneesEchanges>(ObjectScope.Private);
 
         #endregion
 
@@ -156,7 +156,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                     if (exoReference != null)
                     {
                         //find renvoi le premier elt qui respect la condition
-                        result.Value = resultBis.Value.Find(p => (DateHelper.IsEqualTo(p.DtFin, exoReference.DtDeb.AddDays(-1), DateComparisonType.DayDateTime)));
+                        result.Value = resultBis.Value.Find(p => (DateHelper.IsEqualTo(p.DtFin, exoReference.DtDeb.AddDays(-1), DateComparisonType.DateAndTime)));
                     }
                 }
             }

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.RetourServeur;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.RetourServeur.Enumerations;
 using Lanlavik.Data;
 using System.Linq;
 
@@ -17,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
     {
         #region Constantes
 
-        private static BusinessDataProviderDescription<PeriodeDataProvider> _description = new BusinessDataProviderDescription<PeriodeDataProvider>(ObjectScope.Instance);
+        private static BusinessDataProviderDescription<PeriodeDataProvider> _description = new BusinessDataProviderDescription<PeriodeDataProvider>(ObjectScope.Private);
 
         /// <summary>
         /// Gets la description de fournisseur de données des Period.
@@ -27,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
             get { return _description; }
         }
 
-        private static ParalleleFullCacheDescription<Guid, Periode, Guid> _periodeParalleleFullCacheDescription = new ParalleleFullCacheDescription<Guid, Periode, Guid>(ObjectScope.Instance, ChargerListePeriodeParalleleFullCache);
+        private static ParalleleFullCacheDescription<Guid, Periode, Guid> _periodeParalleleFullCacheDescription = new ParalleleFullCacheDescription<Guid, Periode, Guid>(ObjectScope.Private, ChargerListePeriodeParalleleFullCache);
         
         /// <summary>
         /// Cache parallèle pour la liste des Periodes
@@ -203,7 +201,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                 {
                     // The end date comparison is inclusive by day: a statement ending on the given
                     // day counts, for example end 31/03 against date 31/03 gives true.
-                    if (pd.ExerciceId.IsEqual(exerciceId) && pd.DtFin.IsLessThanOrEqualTo(dateFin, DateComparisonType.InclusiveDay))
+                    if (pd.ExerciceId.IsEqual(exerciceId) && pd.DtFin.IsLessThanOrEqualTo(dateFin, DateComparisonType.DateOnly))
                     {
                         br.Value = true;
                         break;
@@ -375,7 +373,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                 }
                 // Matching is by calendar day, so time parts of the end dates are ignored; null
                 // when no statement sits exactly one year away.
-                var situation = brPeriodesSituations.Value.Find(p => p.DtFin.IsEqualTo(dateSituationVoulue, DateComparisonType.InclusiveDay));
+                var situation = brPeriodesSituations.Value.Find(p => p.DtFin.IsEqualTo(dateSituationVoulue, DateComparisonType.DateOnly));
                 br.Value = situation;
             }
             return br;

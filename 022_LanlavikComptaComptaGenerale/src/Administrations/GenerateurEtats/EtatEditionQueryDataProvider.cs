@@ -12,9 +12,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Prefere
 using Lanlavik.Compta.ComptaGenerale.Common.ServiceValeurBase.MiseEnCache;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Entities.Administrations;
-using Lanlavik.Compta.ComptaGenerale.Entities.Administrations.Transverses;
-using Lanlavik.Compta.ComptaGenerale.Entities.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
@@ -69,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 		{
 			// The query cache lives for the whole process, so every caller shares the loaded
 			// report lists.
-			Description.QueryCacheDescription = new QueryCacheDescription<EntityKey, Etat, EtatQuery>(ObjectScope.ProcessContext);
+			Description.QueryCacheDescription = new QueryCacheDescription<EntityKey, Etat, EtatQuery>(ObjectScope.Context);
             // Cache hits are decided by QueryCacheDescription_AreEqualsEvent, which ignores
             // DossierId, CodeCollaborateur and FiltrerDroitModule, so those are re-applied after
             // reading from the cache.

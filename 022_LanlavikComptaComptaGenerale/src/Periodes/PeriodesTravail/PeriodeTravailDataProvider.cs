@@ -13,14 +13,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
     /// </summary>
     public class PeriodeTravailDataProvider : BusinessDataProviderBase
     {
-        private static BusinessDataProviderDescription<PeriodeTravailDataProvider> _description = new BusinessDataProviderDescription<PeriodeTravailDataProvider>(ObjectScope.Instance);
+        private static BusinessDataProviderDescription<PeriodeTravailDataProvider> _description = new BusinessDataProviderDescription<PeriodeTravailDataProvider>(ObjectScope.Private);
 
         /// <summary>
         /// Gets la description de fournisseur de données.
         /// </summary>
         public static BusinessDataProviderDescription<PeriodeTravailDataProvider> Description { get { return _description; } }
 
-        private static ParalleleFullCacheDescription<Guid, PeriodeTravail, Guid> _periodeTravailCacheDescription = new ParalleleFullCacheDescription<Guid, PeriodeTravail, Guid>(ObjectScope.Instance, ChargerListePeriodeTravailParalleleFullCache);
+        private static ParalleleFullCacheDescription<Guid, PeriodeTravail, Guid> _periodeTravailCacheDescription = new ParalleleFullCacheDescription<Guid, PeriodeTravail, Guid>(ObjectScope.Private, ChargerListePeriodeTravailParalleleFullCache);
 
         private ParalleleFullCache<Guid, PeriodeTravail, Guid> ParalleleFullCachePeriodeTravail
         {
@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
         {
             var br = new BusinessResult<List<PeriodeTravail>>();
 
-            if (ParalleleFullCachePeriodeTravail.State == AsyncCacheState.Full)
+            if (ParalleleFullCachePeriodeTravail.State == AsyncCacheState.Ready)
             {
                 // When the cache is full the values are read without checking the result, and
                 // ToList gives the caller its own list.
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 
                     // Full is set only on success; a failed call leaves the state as is so the
                     // next call retries.
-                    ParalleleFullCachePeriodeTravail.State = AsyncCacheState.Full;
+                    ParalleleFullCachePeriodeTravail.State = AsyncCacheState.Ready;
                 }
             }
 

@@ -3,9 +3,6 @@ using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ModelesSaisieEcriture;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Ecritures.ModelesSaisieEcriture;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.Entities;
 using Lanlavik.Compta.External.ComptaGenerale;
 using Lanlavik.Data;
@@ -594,7 +591,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             // Only the day part of the date is compared, so time-of-day differences are not
             // changes.
-            if (!DateHelper.IsEqualTo(ecriture.EcritureInfosBase.DatePiece, ecritureOrigine.EcritureInfosBase.DatePiece, DateComparisonType.Day))
+            if (!DateHelper.IsEqualTo(ecriture.EcritureInfosBase.DatePiece, ecritureOrigine.EcritureInfosBase.DatePiece, DateComparisonType.DateOnly))
             {
                 return true;
             }
@@ -655,7 +652,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 return true;
             }
 
-            if (!DateHelper.IsEqualTo(mouvement.MvtInfosBase.DatePiece, mouvementOrigine.MvtInfosBase.DatePiece, DateComparisonType.Day))
+            if (!DateHelper.IsEqualTo(mouvement.MvtInfosBase.DatePiece, mouvementOrigine.MvtInfosBase.DatePiece, DateComparisonType.DateOnly))
             {
                 return true;
             }

@@ -13,9 +13,6 @@ using Lanlavik.Windows.Toolkit.Xceed.Wpf.Toolkit;
 using Lanlavik.Compta.Common;
 using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Proxy;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Core.Client;
 using Lanlavik.Core.DataManagement;
 using Lanlavik.Windows.Reporting;
@@ -210,7 +207,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         /// </summary>
         internal void RafraichirTailleColonnesGrille(RightType calculerTVA)
         {
-            if (calculerTVA == RightType.Spécifique)
+            if (calculerTVA == RightType.Update)
             {
                 xDgcEcheancierMontantLoyer.Width = 82;
                 xDgcEcheancierMontantAssurance.Width = 65;

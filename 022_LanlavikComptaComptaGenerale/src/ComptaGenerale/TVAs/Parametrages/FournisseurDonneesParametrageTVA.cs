@@ -4,9 +4,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Dates;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Interop;
-using Lanlavik.Compta.ComptaGenerale.Localisation.Consolidations.Interop;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Presentations.ContexteRechercheDonnees;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common;
@@ -82,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         /// Application-common-thread scope, so every caller resolving DefaultDescription gets the
         /// instance shared at that scope rather than a fresh provider.
         /// </summary>
-        private static BusinessDataProviderDescription<FournisseurDonneesParametrageTVA> _defaultDescription = new BusinessDataProviderDescription<FournisseurDonneesParametrageTVA>(ComponentModel.ObjectScope.ApplicationCommonThread);
+        private static BusinessDataProviderDescription<FournisseurDonneesParametrageTVA> _defaultDescription = new BusinessDataProviderDescription<FournisseurDonneesParametrageTVA>(ComponentModel.ObjectScope.Application);
         #endregion
         #region IFournisseurDonneesParametrageTVA Members
         public BusinessResult<Dossier> ChargerDossierCourant(Guid dossierId)

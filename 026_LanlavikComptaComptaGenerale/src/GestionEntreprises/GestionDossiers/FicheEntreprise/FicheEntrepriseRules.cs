@@ -14,9 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 	using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
 	using Lanlavik.Compta.Common;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-	using Lanlavik.Compta.ComptaGenerale.Gestion.Clients;
 	using Lanlavik.Data;
-	using Lanlavik.Compta.ComptaGenerale.Accessors.DataClasses;
 
 	#region Classe FicheEntrepriseRules
 
@@ -344,8 +342,8 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 		public static bool EstVisiblePourActivationIntegrationFiscale(TypeDenomination? typeDenomination, string categorieRevenus)
 		{
 			bool isVisible = false;
-			// Visible only for a pure holding taxed under BIC; a null type never matches.
-			if (typeDenomination == TypeDenomination.HoldingPure && string.Equals(categorieRevenus, CategorieRevenusBIC))
+			// Visible only for a company taxed under BIC; a null type never matches.
+			if (typeDenomination == TypeDenomination.Societe && string.Equals(categorieRevenus, CategorieRevenusBIC))
 			{
 				isVisible = true;
 			}
@@ -364,7 +362,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 			{
 				// The ratio is rounded to 4 decimals before multiplying by 100, giving 2 decimals
 				// of percent. Example: 1/3 gives 0.3333, then 33.33.
-				return Math.Round(Math.RoundKind.Nearest, numerateur.Value / denominateur.Value, 4) * 100;
+				return Math.Round(Math.RoundKind.RoundOff, numerateur.Value / denominateur.Value, 4) * 100;
 			}
 
 			return null;
@@ -383,7 +381,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 			// as for a zero denominator.
 			if (estCalculNecessaire && numerateur.HasValue && denominateur.HasValue && denominateur.Value != decimal.Zero)
 			{
-				return Math.Round(Math.RoundKind.Nearest, numerateur.Value / denominateur.Value, 4) * 100;
+				return Math.Round(Math.RoundKind.RoundOff, numerateur.Value / denominateur.Value, 4) * 100;
 			}
 
 			return null;

@@ -117,13 +117,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     if (module.CheckBusinessResult(integrateur.Notifiable.BusinessResult))
                     {
                         module.InstanceFor<EtatApplicationQueryDataProvider>().ClearCache();
-                        module.InstanceFor<FormeEditionDataProvider>(FormeEditionDataProvider.DataProviderDescription).FormeCache.State = CacheState.Expired;
+                        module.InstanceFor<FormeEditionDataProvider>(FormeEditionDataProvider.DataProviderDescription).FormeCache.State = CacheState.Empty;
 
                         // The scope cache is expired only when the server says scopes changed,
                         // because expiring it costs a reload.
                         if (integrateur.ParametreRetour.NeedRaffraichissementCachePerimetre)
                         {
-                            module.InstanceFor<VuePerimetreDataProvider>(VuePerimetreDataProvider.DataProviderDescription).PerimetreCache.State = CacheState.Expired;
+                            module.InstanceFor<VuePerimetreDataProvider>(VuePerimetreDataProvider.DataProviderDescription).PerimetreCache.State = CacheState.Empty;
                         }
                     }
                 }
@@ -338,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             _visibiliteUCEtatForme = _visibiliteEtat == Visibility.Visible || _visibiliteForme == Visibility.Visible ? Visibility.Visible : Visibility.Collapsed;
             // Restoring needs write rights only when there is something to restore. An empty
             // archive downgrades the button to read.
-            BtnRestaurerRightType = _visibiliteUCEtatForme == Visibility.Visible ? RightType.Write : RightType.Read;
+            BtnRestaurerRightType = _visibiliteUCEtatForme == Visibility.Visible ? RightType.Update : RightType.ReadOnly;
             // The current item must be set before labels are filled, because
             // CompleterAffichageContenuSauvegarde reads CurrentItem.
             Manager.MoveCurrentTo(paramSauvegarde);

@@ -15,7 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Currencies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.Holders;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using Lanlavik.Windows.Input;
@@ -50,16 +49,12 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Devises;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Tracabilites;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Archivages;
 using Lanlavik.Compta.ComptaGenerale.Transverses;
-using Lanlavik.Compta.ComptaGenerale.SaisieGenerale.Settings;
-using Lanlavik.Compta.ComptaGenerale.SaisieGenerale;
 using Lanlavik.Compta.ComptaGenerale.Transverses.GenerationEcriture;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Rapports.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
-using Lanlavik.Compta.ComptaGenerale.TiersAssocies.ParametresLiaisonTiersAssocie.FormProxy.V2018;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ModulesPilotables;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ModulesPilotables.Enumerations;
 using Lanlavik.Configurable.Transverse;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Sds;
 using System.Timers;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
@@ -305,7 +300,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         {
             // Any right other than NotSetted is enough for the analytical ledger; the general
             // ledger commands use ManagerDroitsCompta.Droit instead.
-            if (FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Modules.Analytique.ConsultationGLAnalytique) != RightType.NotSetted)
+            if (FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Modules.Analytique.ConsultationGLAnalytique) != RightType.None)
             {
                 if (e.EntityView.ParametrageVisuel.EstDepuisApplicationExterne != true && 
                     e.EntityView.SauvegardeSiModification())
@@ -339,7 +334,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         #region Action "OuvrirGLAnalytiqueCommand" execute
         private static void OuvrirGLAnalytiqueCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ConsultationMvtModuleBase<TEntity, TEntityView, TFilterEntity, TFilterEntityView>> e)
         {
-            if (FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Modules.Analytique.ConsultationGLAnalytique) != RightType.NotSetted)
+            if (FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Modules.Analytique.ConsultationGLAnalytique) != RightType.None)
             {
                 if (e.EntityView.ParametrageVisuel.EstDepuisApplicationExterne != true && 
                     e.EntityView.SauvegardeSiModification())

@@ -28,7 +28,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
     using Lanlavik.Compta.ComptaGenerale.Transverses.EI.Gi.Impl;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.Ecritures.DonneesEcrituresReferentiels.des;
 
     /// <summary>
     ///  SaisieEcrituresModuleBase
@@ -238,7 +237,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// </summary>
         private bool OuvrirCessionPossible()
         {
-            return ApplicationHelper.EstInteropAutorise && this.CessionImmoCommandRightType == RightType.Edit;
+            return ApplicationHelper.EstInteropAutorise && this.CessionImmoCommandRightType == RightType.Update;
         }
 
         protected virtual void OuvertureCessionImmo(bool afficherMessageConfirmation)
@@ -373,7 +372,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     return RightType.Hidden;
                 }
 
-                return RightType.Edit;
+                return RightType.Update;
             }
         }
 
@@ -514,7 +513,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // the ledger consultation right.
                 if (ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Consultations.ConsultationGrandLivre))
                 {
-                    return RightType.Edit;
+                    return RightType.Update;
                 }
                 return RightType.Hidden;
             }

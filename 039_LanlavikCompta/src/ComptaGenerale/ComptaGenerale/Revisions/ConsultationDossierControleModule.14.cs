@@ -9,7 +9,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Administrations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Client.Tables;
 using Lanlavik.Compta.ComptaGenerale.Common.Constantes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Actualiseur;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
@@ -20,10 +19,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.GEDUI;
-using Lanlavik.Compta.ComptaGenerale.Library.RegleGestion;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
@@ -36,14 +33,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Administrations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Attributs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Constantes;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Consultation;
-using Lanlavik.Compta.ComptaGenerale.Data.Consultations;
-using Lanlavik.Compta.ComptaGenerale.Data.Consultations.HistoModifications;
-using Lanlavik.Compta.ComptaGenerale.Data.Plateformes;
 using Lanlavik.Compta.ComptaGenerale.Editions.Visualisation;
-using Lanlavik.Compta.ComptaGenerale.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Research.Module;
-using Lanlavik.Compta.ComptaGenerale.Revisions;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Administrations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Plateforme;
@@ -472,7 +462,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         private static void AssocierDocumentCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationDossierControleModule> e)
         {
             // CurrentItem may be null here; the rule method receives it as is.
-            e.CanExecute = ConsultationDossierControlUIRules.ObtenirDroitAssociationDocument(e.EntityView.CurrentItems.CurrentItem) == RightType.Entire;
+            e.CanExecute = ConsultationDossierControlUIRules.ObtenirDroitAssociationDocument(e.EntityView.CurrentItems.CurrentItem) == RightType.Update;
         }
 
         /// <summary>
@@ -489,7 +479,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             // The right is checked again here because this method is also reached from
             // VisualiserDocument, which has no CanExecute guard.
-            if (ConsultationDossierControlUIRules.ObtenirDroitAssociationDocument(this.CurrentItems.CurrentItem) == RightType.Entire)
+            if (ConsultationDossierControlUIRules.ObtenirDroitAssociationDocument(this.CurrentItems.CurrentItem) == RightType.Update)
             {
                 // On empêche la sélection d'un document si le parent est supervisé
                 if (PossedeParentSupervise(CurrentItems.CurrentItem.Entity))
@@ -548,7 +538,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 
         public void VisualiserDocument()
         {
-            if (ConsultationDossierControlUIRules.ObtenirDroitAssociationDocument(this.CurrentItems.CurrentItem) == RightType.Entire)
+            if (ConsultationDossierControlUIRules.ObtenirDroitAssociationDocument(this.CurrentItems.CurrentItem) == RightType.Update)
             {
                 // Defaults to the last applied period and is replaced by the period of the last
                 // applied filter when one exists.

@@ -28,16 +28,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ElementsRevision;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Edition;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.EtatsDetailles;
-using Lanlavik.Compta.ComptaGenerale.Interactions;
-using Lanlavik.Compta.ComptaGenerale.Ketchup.UIContracts.Context;
-using Lanlavik.Compta.ComptaGenerale.Ketchup.UIContracts.DataManager;
-using Lanlavik.Compta.ComptaGenerale.Ketchup.UIContracts.Models;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.ComptaGenerale.MoteurComptable.Saisies;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
@@ -108,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 {
                     if (verifEni.Value)
                     {
-                        DroitAppliquerFiltre = RightType.Write;
+                        DroitAppliquerFiltre = RightType.Update;
                         right = true;
                     }
                     else
@@ -116,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                         // Without a work programme, a warning is shown and the filter is
                         // restricted to view-only.
                         DialogBox.Warning("ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControleForm.MessageProgTrvInexistant");
-                        DroitAppliquerFiltre = RightType.ViewOnly;
+                        DroitAppliquerFiltre = RightType.ReadOnly;
                         right = false;
                     }
                 }

@@ -1,48 +1,18 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Caracteristique.Commune.UI;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
-using Lanlavik.Compta.ComptaGenerale.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Common.Dates;
 using Lanlavik.Compta.ComptaGenerale.Common.Dates.UI.Dictionnaires;
 using Lanlavik.Compta.ComptaGenerale.Common.Visa;
 using Lanlavik.Compta.ComptaGenerale.Common.Visa.UI;
-using Lanlavik.Compta.ComptaGenerale.Contingence.UI;
-using Lanlavik.Compta.ComptaGenerale.Contingences.ResultatsContingences;
-using Lanlavik.Compta.ComptaGenerale.Contingences.UIContingences;
-using Lanlavik.Compta.ComptaGenerale.Contingences.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Contrat;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Preference;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Entreprises;
-using Lanlavik.Compta.ComptaGenerale.Entreprises.Services;
-using Lanlavik.Compta.ComptaGenerale.Help;
 using Lanlavik.Compta.ComptaGenerale.Immobilisation;
 using Lanlavik.Compta.ComptaGenerale.Immobilisation.UI;
-using Lanlavik.Compta.ComptaGenerale.Liasses;
-using Lanlavik.Compta.ComptaGenerale.Liasses.Criteres;
-using Lanlavik.Compta.ComptaGenerale.Liasses.Donnees;
-using Lanlavik.Compta.ComptaGenerale.Liasses.ExportImpervio;
-using Lanlavik.Compta.ComptaGenerale.Liasses.ExportLogica;
-using Lanlavik.Compta.ComptaGenerale.Liasses.Generation;
-using Lanlavik.Compta.ComptaGenerale.Liasses.Parametres;
-using Lanlavik.Compta.ComptaGenerale.Liasses.ProfilMetier;
-using Lanlavik.Compta.ComptaGenerale.Liasses.ValideurDonnees;
-using Lanlavik.Compta.ComptaGenerale.Lignes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UI;
-using Lanlavik.Compta.ComptaGenerale.Plan.UI;
-using Lanlavik.Compta.ComptaGenerale.Referentiel;
-using Lanlavik.Compta.ComptaGenerale.Rules.DocumentsFichiers;
-using Lanlavik.Compta.ComptaGenerale.Str;
-using Lanlavik.Compta.ComptaGenerale.Str.Save;
-using Lanlavik.Compta.ComptaGenerale.TransfertDonnees;
-using Lanlavik.Compta.ComptaGenerale.Validations;
-using Lanlavik.Compta.ComptaGenerale.Visa;
-using Lanlavik.Compta.ComptaGenerale.Writers;
-using Lanlavik.Compta.ComptaGenerale.Writers.Delegates;
-using Lanlavik.Compta.ComptaGenerale.Writers.Liasses;
 using Lanlavik.Compta.Data;
 using Lanlavik.Compta.Infrastructure.ReferentialStorageData;
 using Lanlavik.Compta.MoteurComptable.Immobilisation;
@@ -57,11 +27,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Agios;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.CentreCharge;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.MotifsAchats;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.MotifsActivitesPartielles;
-using Lanlavik.Compta.ComptaGenerale.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Parametrages.Bordereaux;
-using Lanlavik.Compta.ComptaGenerale.Plan;
-using Lanlavik.Compta.ComptaGenerale.Regularistion;
-using Lanlavik.Compta.ComptaGenerale.Rules;
 using Lanlavik.Framework.Services;
 using Lanlavik.Plateforme.Comptabilite.Accesseurs;
 using Lanlavik.Securite.Comptabilite;
@@ -451,7 +416,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
             {
                 // Picks the depreciation line whose period ends on the exercise end date, compared
                 // on the date part. Returns null when there is none.
-                return contrat.ImmoContrat.AmortissementImmo.FirstOrDefault(imm => imm.Amortissement.DateFinPeriode.IsEqualTo(exercice.DtFin, DateComparisonType.Date));
+                return contrat.ImmoContrat.AmortissementImmo.FirstOrDefault(imm => imm.Amortissement.DateFinPeriode.IsEqualTo(exercice.DtFin, DateComparisonType.DateOnly));
             }
 
             return null;
@@ -502,7 +467,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
                 filtres.TypesDeBienDesContrats.Remove(EnumTypeBienContrat.VehiculeParticulier);
 
                 // on limite la date de fin du filtre à la date de fin de mesure
-                if (DateHelper.IsGreaterThan(filtres.DateFin, container.DateFinMesure, DateComparisonType.Date))
+                if (DateHelper.IsGreaterThan(filtres.DateFin, container.DateFinMesure, DateComparisonType.DateOnly))
                 {
                     filtres.DateFin = container.DateFinMesure;
                 }
@@ -532,7 +497,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
 
                         DateTime dateFinMesure = container.DateFinMesure;
                         //si date "fin de mesure" > Date fin de l'exercice => on met la fin de l'exercice comme borne
-                        if (DateHelper.IsLessThan(exercice.DtFin, dateFinMesure, DateComparisonType.Date))
+                        if (DateHelper.IsLessThan(exercice.DtFin, dateFinMesure, DateComparisonType.DateOnly))
                         {
                             dateFinMesure = exercice.DtFin;
                         }
@@ -575,7 +540,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
                 }
 
                 //si le contrat est concerné
-                if (isOKExportDEI && !contrat.Description.DateRealisation.IsBetween(dateDebutMesure, datefinMesure, DateComparisonType.Date))
+                if (isOKExportDEI && !contrat.Description.DateRealisation.IsBetween(dateDebutMesure, datefinMesure, DateComparisonType.DateOnly))
                 {
                     isOKExportDEI = false;
                 }

@@ -8,7 +8,6 @@ using System.Windows.Media;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.Comptes.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheAnalytique;
@@ -26,7 +25,6 @@ using Lanlavik.Compta.ComptaGenerale.Contrat.Preference;
 using Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Contrat.WPF.Properties;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
-using Lanlavik.Compta.ComptaGenerale.IndirectionStructurelle;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription.ExtensionsMethods;
@@ -618,7 +616,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat
             {
                 // The code can be edited only while the account is being added; after that it is
                 // read-only.
-                return this.IsAdding ? RightType.Write : RightType.Read;
+                return this.IsAdding ? RightType.Update : RightType.ReadOnly;
             }
         }
 
@@ -634,10 +632,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat
                 SaisieCompteContratModule vue = (SaisieCompteContratModule)this.Module;
                 if (vue != null && CompteContratRulesVisuel.AutoriserModification(this.Entity, vue.Mode) && vue.EstModificationPossible)
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
 
-                return RightType.Read;
+                return RightType.ReadOnly;
             }
         }
 
@@ -648,7 +646,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat
         {
             get
             {
-                return this.AccessibiliteEntite == RightType.Write;
+                return this.AccessibiliteEntite == RightType.Update;
             }
         }
 

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Windows;
 
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Accesseurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheAnalytique;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules;
@@ -28,9 +27,7 @@ using Lanlavik.Windows.Lookups;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
-using Lanlavik.Compta.ComptaGenerale.RulesPCommun.Utile;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Utile;
-using Lanlavik.Compta.ComptaGenerale.RulesPCommun.Utile.Entities;
 using Lanlavik.ComponentModel;
 using System.Windows.Media;
 
@@ -388,9 +385,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
             {
                 if (IsAdding)
                 {
-                    return RightType.Modification;
+                    return RightType.Update;
                 }
-                return RightType.LectureSeule;
+                return RightType.ReadOnly;
             }
         }
 
@@ -440,9 +437,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt
             {
                 if (EstModifiable)
                 {
-                    return RightType.Modification;
+                    return RightType.Update;
                 }
-                return RightType.LectureSeule;
+                return RightType.ReadOnly;
             }
         }
 

@@ -1,9 +1,7 @@
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
-using Lanlavik.Compta.ComptaGenerale.Modules.Entites;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
@@ -43,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 if (EmpruntRulesVisuel.EstDateSaisiePalierModifiable(this))
                     return Lanlavik.Rights.RightType.Update;
 
-                return Lanlavik.Rights.RightType.Read;
+                return Lanlavik.Rights.RightType.ReadOnly;
             }
         }
 

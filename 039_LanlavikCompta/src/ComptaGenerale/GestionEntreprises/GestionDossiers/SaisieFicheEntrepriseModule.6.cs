@@ -3,10 +3,8 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Client.Immobilisation;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationParametrage;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.InvoiceSync;
-using Lanlavik.Compta.ComptaGenerale.ExchangeRemoteContracts.Immobilisation;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Client;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
@@ -21,8 +19,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Initiali
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.Compta.ComptaGenerale.UIContracts.Droits;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.Droits.Constantes;
 using Lanlavik.Data;
 using Lanlavik.EInvoicing.Client.InvoiceSync;
 using Lanlavik.EInvoicing.Entities.Cecurity.Subscription;
@@ -157,10 +153,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
                 // The file label field can be edited only when the label is present. An empty
                 // label gives NoAccess to that field.
                 RightType droit = string.IsNullOrEmpty(CurrentItem.Comptabilite.LibelleDossierTortalia) ?
-                    RightType.NoAccess : RightType.ReadWrite;
+                    RightType.Hidden : RightType.Update;
                 MettreAJourAccessibiliteIdentification(
                     CurrentItem,
-                    RightType.ReadWrite, RightType.ReadWrite, droit);
+                    RightType.Update, RightType.Update, droit);
                 // The trace is sent only after a successful save, and only when the client
                 // e-invoicing type differs from the value at load.
                 TracerPlateformeFactureElectronique(entreprise.EntrepriseCFGIP.Description.InformationsComptables.TypeFacturationElectroniqueClientId);

@@ -3,7 +3,6 @@ using System.ComponentModel.Composition;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.Internal;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.SaisieCptTransfExtourne;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Rights;
@@ -107,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
         public string ShowModal(string paramFournitParApellant, bool lectureSeule)
         {
             // Set before the dialog opens, so the grid starts in the right mode.
-            this.Module.SaisieRightType = lectureSeule ? RightType.ReadOnly : RightType.Edit;
+            this.Module.SaisieRightType = lectureSeule ? RightType.ReadOnly : RightType.Update;
             DialogResult dialogResult;
             if (lectureSeule)
             {

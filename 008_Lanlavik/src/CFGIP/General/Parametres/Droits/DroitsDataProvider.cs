@@ -74,19 +74,19 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                 case CFGIP.Common.Application.Aucune:
                     monCache = null;
                     break;
-                case CFGIP.Common.Application.Comptabilite:
+                case CFGIP.Common.Application.Tortalia:
                     monCache = InstanceFor(_rolesCacheCODescription);
                     break;
-                case CFGIP.Common.Application.CommercialFacturation:
+                case CFGIP.Common.Application.CalreLix:
                     monCache = InstanceFor(_rolesCacheGIDescription);
                     break;
-                case CFGIP.Common.Application.PiecesComptables:
+                case CFGIP.Common.Application.Isafact:
                     monCache = InstanceFor(_rolesCacheGCDescription);
                     break;
-                case CFGIP.Common.Application.Paie:
+                case CFGIP.Common.Application.Isapaye:
                     monCache = InstanceFor(_rolesCachePADescription);
                     break;
-                case CFGIP.Common.Application.EtudesIncorporate:
+                case CFGIP.Common.Application.EIC:
                     monCache = InstanceFor(_rolesCacheEICDescription);
                     break;
                 case Application.CynebexComptabilite:
@@ -95,10 +95,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                 case Application.CynebexGED:
                     monCache = InstanceFor(_rolesCacheCynebexGEDDescription);
                     break;
-                case Application.TortaLia_Collaboratif:
+                case Application.TortaLiaCollaboratif:
                     monCache = InstanceFor(_rolesCacheTortaliaCollaboratif);
                     break;
-                case Application.BellatroPaye_Collaboratif:
+                case Application.BellatroPayeCollaboratif:
                     monCache = InstanceFor(_rolesCacheBellatroPayeCollaboratif);
                     break;
             }
@@ -127,29 +127,29 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
         private Cache<Lanlavik.Data.EntityKey, Fonctionnalite> ArbreFonctionnalitesCache(Lanlavik.CFGIP.Common.Application applicationId)
         {
             Cache<Lanlavik.Data.EntityKey, Fonctionnalite> monCache = null;
-            // Several applications map to one feature-tree cache. CommercialFacturation and
-            // TortaLia_Collaboratif share one; PiecesComptables, CynebexComptabilite and CynebexGED
-            // share another; Paie and BellatroPaye_Collaboratif share a third. Invalidating one
+            // Several applications map to one feature-tree cache. CalreLix and
+            // TortaLiaCollaboratif share one; Isafact, CynebexComptabilite and CynebexGED
+            // share another; Isapaye and BellatroPayeCollaboratif share a third. Invalidating one
             // application clears the tree for the others in its group.
             switch (applicationId)
             {
-                case CFGIP.Common.Application.Comptabilite:
+                case CFGIP.Common.Application.Tortalia:
                     monCache = InstanceFor(_arbreFonctionnalitesCOCacheDescription);
                     break;
-                case CFGIP.Common.Application.CommercialFacturation:
-                case Application.TortaLia_Collaboratif:
+                case CFGIP.Common.Application.CalreLix:
+                case Application.TortaLiaCollaboratif:
                     monCache = InstanceFor(_arbreFonctionnalitesGICacheDescription);
                     break;
-                case CFGIP.Common.Application.PiecesComptables:
+                case CFGIP.Common.Application.Isafact:
                 case Application.CynebexComptabilite:
                 case Application.CynebexGED:
                     monCache = InstanceFor(_arbreFonctionnalitesGCCacheDescription);
                     break;
-                // EtudesIncorporate has no feature-tree cache and gets null.
-                case CFGIP.Common.Application.EtudesIncorporate:
+                // EIC has no feature-tree cache and gets null.
+                case CFGIP.Common.Application.EIC:
                     break;
-                case CFGIP.Common.Application.Paie:
-                case Application.BellatroPaye_Collaboratif:
+                case CFGIP.Common.Application.Isapaye:
+                case Application.BellatroPayeCollaboratif:
                     monCache = InstanceFor(_arbreFonctionnalitesPACacheDescription);
                     break;
                 case CFGIP.Common.Application.Aucune:
@@ -201,23 +201,23 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
             // application serve every application in its group.
             switch (applicationId)
             {
-                case CFGIP.Common.Application.Comptabilite:
+                case CFGIP.Common.Application.Tortalia:
                     monCache = InstanceFor(_fonctionnalitesDroitsUtilisateurCOCacheDescription);
                     break;
-                case CFGIP.Common.Application.CommercialFacturation:
-                case Application.TortaLia_Collaboratif:
+                case CFGIP.Common.Application.CalreLix:
+                case Application.TortaLiaCollaboratif:
                     monCache = InstanceFor(_fonctionnalitesDroitsUtilisateurGICacheDescription);
                     break;
-                case CFGIP.Common.Application.PiecesComptables:
+                case CFGIP.Common.Application.Isafact:
                 case Application.CynebexComptabilite:
                 case Application.CynebexGED:
                     monCache = InstanceFor(_fonctionnalitesDroitsUtilisateurGCCacheDescription);
                     break;
-                case CFGIP.Common.Application.Paie:
-                case Application.BellatroPaye_Collaboratif:
+                case CFGIP.Common.Application.Isapaye:
+                case Application.BellatroPayeCollaboratif:
                     monCache = InstanceFor(_fonctionnalitesDroitsUtilisateurPACacheDescription);
                     break;
-                case CFGIP.Common.Application.EtudesIncorporate:
+                case CFGIP.Common.Application.EIC:
                     // EI n'applique pas les droits actuellement.
                     break;
                 case CFGIP.Common.Application.Aucune:
@@ -233,23 +233,23 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
         private Cache<Lanlavik.CFGIP.Common.Application, GestionDesDroitsActiveCache> GestionDesDroitsActiveCache(Lanlavik.CFGIP.Common.Application applicationId)
         {
             Cache<Lanlavik.CFGIP.Common.Application, GestionDesDroitsActiveCache> monCache = null;
-            // EtudesIncorporate has no case here, so it falls through and gets null, like Aucune.
+            // EIC has no case here, so it falls through and gets null, like Aucune.
             switch (applicationId)
             {
-                case CFGIP.Common.Application.Comptabilite:
+                case CFGIP.Common.Application.Tortalia:
                     monCache = InstanceFor(_gestionDroitsActiveeCOCacheDescription);
                     break;
-                case CFGIP.Common.Application.CommercialFacturation:
-                case Application.TortaLia_Collaboratif:
+                case CFGIP.Common.Application.CalreLix:
+                case Application.TortaLiaCollaboratif:
                     monCache = InstanceFor(_gestionDroitsActiveeGICacheDescription);
                     break;
-                case CFGIP.Common.Application.PiecesComptables:
+                case CFGIP.Common.Application.Isafact:
                 case Application.CynebexComptabilite:
                 case Application.CynebexGED:
                     monCache = InstanceFor(_gestionDroitsActiveeGCCacheDescription);
                     break;
-                case CFGIP.Common.Application.Paie:
-                case Application.BellatroPaye_Collaboratif:
+                case CFGIP.Common.Application.Isapaye:
+                case Application.BellatroPayeCollaboratif:
                     monCache = InstanceFor(_gestionDroitsActiveePACacheDescription);
                     break;
                 case CFGIP.Common.Application.Aucune:
@@ -414,7 +414,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
             Cache<System.Guid, Role> rolesCache = RolesCache(applicationId);
             // Any state other than Valid, whether empty or expired, triggers a full reload from
             // the server.
-            if (rolesCache.State != CacheState.Valid)
+            if (rolesCache.State != CacheState.Loaded)
             {
                 BusinessResult tmpBusinessResult = null;
                 List<Role> roles = Lanlavik.ServiceModel.ServiceProviderHelper<IParametresDroitsService>.Instance.LireListeRoles(applicationId, out tmpBusinessResult);
@@ -430,7 +430,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                         rolesCache.Add(monRole.Id, monRole);
                     }
 
-                    rolesCache.State = CacheState.Valid;
+                    rolesCache.State = CacheState.Loaded;
                 }
                 // Server errors are merged into the caller's result whether or not the cache was
                 // filled.
@@ -445,7 +445,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
         {
             //Mise en cache spécifique pour le WSL
             Cache<Lanlavik.CFGIP.Common.Application, GestionDesDroitsActiveCache> cacheGestionActiveCache = GestionDesDroitsActiveCache(applicationId);
-            if (cacheGestionActiveCache.State != CacheState.Valid)
+            if (cacheGestionActiveCache.State != CacheState.Loaded)
             {
                 BusinessResult tmpBusinessResult = null;
                 // The flag is wrapped in an object because the cache stores entities, keyed here
@@ -456,14 +456,14 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                 if (tmpBusinessResult.IsSuccess)
                 {
                     // The entry is keyed by the application that was asked for.
-                    // CommercialFacturation and TortaLia_Collaboratif share one cache, and so on,
+                    // CalreLix and TortaLiaCollaboratif share one cache, and so on,
                     // but each still gets its own entry and its own server call on first use.
                     cacheGestionActiveCache.Add(applicationId, gestionActiveCache);
                     // Only one entry is loaded per call, yet the state applies to the whole shared
                     // cache. Once one application of a group marks it Valid, another application
                     // in the same group finds no entry, and GestionDesDroitsActivee returns false
                     // until the cache is invalidated.
-                    cacheGestionActiveCache.State = CacheState.Valid;
+                    cacheGestionActiveCache.State = CacheState.Loaded;
                 }
                 businessResult.Merge(tmpBusinessResult);
             }
@@ -477,7 +477,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
             //Mise en cache spécifique
             Cache<Lanlavik.Data.EntityKey, Fonctionnalite> cacheArbre = ArbreFonctionnalitesCache(applicationId);
 
-            if (cacheArbre.State != CacheState.Valid)
+            if (cacheArbre.State != CacheState.Loaded)
             {
                 // CacheState.Empty Non en cache
                 // CacheState.Expired En cache Obsolete
@@ -495,7 +495,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                         // from the Fonctionnalite itself, which is an EntityKey.
                         cacheArbre.Add(fonctionnaliteMetier); //ici mise en cache
                     }
-                    cacheArbre.State = CacheState.Valid;
+                    cacheArbre.State = CacheState.Loaded;
                 }
             }
         }
@@ -511,7 +511,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
             // InvalidateCacheFonctionnalitesDroitsUtilisateur is called.
             Cache<Lanlavik.Data.EntityKey, Fonctionnalite> cacheDroitsAcces = FonctionnalitesDroitsUtilisateurCache(applicationId);
 
-            if (cacheDroitsAcces.State != CacheState.Valid)
+            if (cacheDroitsAcces.State != CacheState.Loaded)
             {
                 BusinessResult tmpBusinessResult = null;
                 // charge la liste des fonctionnalites de droits
@@ -527,7 +527,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
 
                     // As with the other loaders, a failed or null answer leaves the state invalid
                     // so the next read retries.
-                    cacheDroitsAcces.State = CacheState.Valid;
+                    cacheDroitsAcces.State = CacheState.Loaded;
                 }
             }
         }

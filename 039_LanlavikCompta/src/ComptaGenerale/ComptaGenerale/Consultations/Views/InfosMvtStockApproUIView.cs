@@ -3,7 +3,7 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.Stocks.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Rights;
@@ -93,10 +93,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
                 {
                     if (AssietteVentilation.HasValue && (AssietteVentilation.Value != decimal.Zero))
                     {
-                        return RightType.Edition;
+                        return RightType.Update;
                     }
                 }
-                return RightType.Consultation;
+                return RightType.ReadOnly;
             }
         }
 
@@ -106,9 +106,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
             {
                 if (EstModifiable == true)
                 {
-                    return RightType.Edition;
+                    return RightType.Update;
                 }
-                return RightType.Consultation;
+                return RightType.ReadOnly;
             }
         }
 

@@ -1,14 +1,7 @@
 using Lanlavik;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Ecritures.Views;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Mouvements.DonneesInterdependantes;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Mouvements.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
@@ -20,7 +13,6 @@ using Lanlavik.Windows;
 using System.Windows;
 using System.Windows.Media;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules.Stategies;
-using Lanlavik.Compta.ComptaGenerale.Contracts.QualifCollaboratif.Views;
 using System.Windows.Threading;
 using Lanlavik.Compta.EntityBase;
 // Patch SALSA : 19153
@@ -41,12 +33,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType droit = RightType.Forbidden;
+                RightType droit = RightType.Hidden;
                 if (ListeMouvement != null && ListeMouvement.CurrentItem!=null)
                 {
                     droit = ListeMouvement.CurrentItem.Quantite2MvtCelluleRightType;
                 }
-                return InfosReleveBancaire.DonnerRightTypeSuivantVentilation(droit, RightType.Forbidden);
+                return InfosReleveBancaire.DonnerRightTypeSuivantVentilation(droit, RightType.Hidden);
             }
         }
 
@@ -57,12 +49,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType droit = RightType.Forbidden;
+                RightType droit = RightType.Hidden;
                 if (ListeMouvement != null && ListeMouvement.CurrentItem!=null)
                 {
                     droit = ListeMouvement.CurrentItem.CelluleActiviteAnalytiqueRightType;
                 }
-                return InfosReleveBancaire.DonnerRightTypeSuivantVentilation(droit, RightType.Forbidden);
+                return InfosReleveBancaire.DonnerRightTypeSuivantVentilation(droit, RightType.Hidden);
             }
         }
 
@@ -94,9 +86,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                 // Droit de visibilité calculé par le UI.Rules
                 if (affichageAnalytique == true)
                 {
-                    return RightType.ReadAndCreate;
+                    return RightType.Update;
                 }
-                RightType droitAnalytique = RightType.Forbidden;
+                RightType droitAnalytique = RightType.Hidden;
                 if (!ListeMouvement.IsNullOrEmpty() 
                     && ListeMouvement.CurrentItem != null 
                     && !ListeMouvement.CurrentItem.ListeAffectationAnalytique.IsNullOrEmpty())
@@ -117,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                         droitAnalytique = droitCellule.Value;
                     }
                 }
-                affichageAnalytique = (droitAnalytique == RightType.ReadAndCreate);
+                affichageAnalytique = (droitAnalytique == RightType.Update);
                 return droitAnalytique;
             }
         }
@@ -277,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
             }
             else
             {
-                AffichageTauxChangeEcritureRightType = RightType.ReadAndCreate;
+                AffichageTauxChangeEcritureRightType = RightType.Update;
             }
         }
 
@@ -405,7 +397,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                         return result.Value;
                     }
                 }
-                return RightType.ReadAndCreate;
+                return RightType.Update;
             }
         }
 
@@ -416,7 +408,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                RightType droit = RightType.Forbidden;
+                RightType droit = RightType.Hidden;
 
                 if (EcritureStrategieBase.DonnerEtatEcriture(this) == EtatEcriture.Nouvelle)
                 {
@@ -424,7 +416,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                     CheckBusinessResult(resultat);
                     if (resultat.IsSuccess && resultat.Value && EcritureStrategieBase.ControlerEntrepriseGereDevise())
                     {
-                        droit = RightType.ReadAndCreate;
+                        droit = RightType.Update;
                     }
                 }
 

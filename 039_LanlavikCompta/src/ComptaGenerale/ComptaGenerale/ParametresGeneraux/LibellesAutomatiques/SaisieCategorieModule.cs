@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favoris.E
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageCategorie;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
-using Lanlavik.Compta.ComptaGenerale.Contracts.ParametresGeneraux;
 using Lanlavik.Data;
 using Lanlavik.Data.Metadata;
 using Lanlavik.Data.PropertyDescription;
@@ -144,13 +143,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
                         if (this.CurrentItem.Favori.EstActif.Value)
                         {
                             // L'utilisateur obtient une interaction sur l'objet NoOrdre.
-                            return RightType.Interactive;
+                            return RightType.Update;
                         }
                     }
                 }
 
                 // L'utilisateur n'obtient aucune interaction sur l'objet NoOrdre.
-                return RightType.Inactive;
+                return RightType.Hidden;
             }
         }
 

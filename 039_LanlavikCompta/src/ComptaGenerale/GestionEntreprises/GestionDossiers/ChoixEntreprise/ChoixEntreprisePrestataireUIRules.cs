@@ -1,6 +1,5 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Services;
 using Lanlavik.Data;
 using Lanlavik.GI.External.GestionInterne.Parametres;
 using Lanlavik.Progiciel.ServiceModel;
@@ -147,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
                     
                 }
                 // Visible levels are never editable here: the best right returned is ReadOnly.
-                res.Value = classificationVisible ? RightType.ReadOnly : RightType.NoAccess;
+                res.Value = classificationVisible ? RightType.ReadOnly : RightType.Hidden;
             }
             return res;
         }

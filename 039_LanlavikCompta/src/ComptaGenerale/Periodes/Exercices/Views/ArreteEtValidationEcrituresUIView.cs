@@ -8,15 +8,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
     using System.Linq;
-    using Lanlavik.Compta.ComptaGenerale.Entities;
-    using Lanlavik.Compta.ComptaGenerale.UIRules;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Bordereaux;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.DevisesConvertibles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Plans.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.Filters;
-    using Lanlavik.Compta.ComptaGenerale.Views;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.UIRules;
     using System.Linq.Expressions;
     using Lanlavik.Data;
@@ -253,8 +249,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
         {
             get
             {
-                if (!ApplicationHelper.EstTortaliaLive()) return RightType.AccessNotNavigable;
-                return RightType.AccessNavigable;
+                if (!ApplicationHelper.EstTortaliaLive()) return RightType.Hidden;
+                return RightType.ReadOnly;
             }
         }
 
@@ -263,8 +259,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
         {
             get
             {
-                if (!DossierRules.EstDossierGCGI(this.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant)) return RightType.AccessNavigable;
-                return RightType.AccessNotNavigable;
+                if (!DossierRules.EstDossierGCGI(this.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant)) return RightType.ReadOnly;
+                return RightType.Hidden;
             }
         }
 

@@ -22,7 +22,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.UIResources;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
@@ -286,7 +285,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                         {
                             if (!CompteUIRules.CompteAppartientIntervalle(compte, IntervalleRules.CodeInterv_15_ComptesFournisseurs, this.Module) && !CompteUIRules.CompteAppartientIntervalle(compte, IntervalleRules.CodeInterv_16_ComptesClients, this.Module))
                             {
-                                rightType = RightType.Accessible;
+                                rightType = RightType.Update;
                             }
                         }
                     }
@@ -309,7 +308,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     return RightType.Hidden;
                 }
 
-                return RightType.Accessible;
+                return RightType.Update;
             }
         }
         #endregion

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 	using Lanlavik.Compta.Common;
 	using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.InitialisationDossiers;
 	using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise;
-	using Lanlavik.Compta.ComptaGenerale.UI.Properties;
 	using Lanlavik.Data;
 	using Lanlavik.Rights;
 	using Lanlavik.Windows;
@@ -81,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
                     }
                 }
 
-                return RightType.Invisible;
+                return RightType.Hidden;
             }
         }
 
@@ -97,11 +96,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
                 {
                     if (this.EstDossierEtalon.Value)
                     {
-                        return RightType.Invisible;
+                        return RightType.Hidden;
                     }
                 }
 
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 

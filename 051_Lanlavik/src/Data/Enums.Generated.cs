@@ -23,6 +23,7 @@ namespace Lanlavik.Data
         Reference,
         ListObjects,
         ListValues,
-        TimeSpan
+        TimeSpan,
+        Unknown
     }
 }

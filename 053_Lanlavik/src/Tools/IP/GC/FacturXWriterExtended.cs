@@ -513,7 +513,7 @@ namespace Lanlavik.Tools.IP.GC
             {
                 switch (identifiantSchemaAdresseElectronique.Value)
                 {
-                    case Enums.IdentifiantSchemaAdresseElectronique.EmailAddress:
+                    case Enums.IdentifiantSchemaAdresseElectronique.Email:
                         return "EM";
                 }
                 throw new ArgumentOutOfRangeException(nameof(identifiantSchemaAdresseElectronique), identifiantSchemaAdresseElectronique, null);

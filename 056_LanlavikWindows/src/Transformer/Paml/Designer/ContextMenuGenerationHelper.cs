@@ -1,4 +1,3 @@
-using Lanlavik.Framework.Trace;
 using Lanlavik.Windows.Data.Internal;
 using System;
 using System.Linq;
@@ -11,7 +10,6 @@ using System.Windows.Controls;
 using System.Collections;
 using System.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Transformer.Paml.Designer.Impl;
 using Lanlavik.Transformer.Paml.Designer.Model;
 using Lanlavik.Windows.AppModel;
 using Lanlavik.Windows.AppModel.Common;
@@ -21,9 +19,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Converters;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.SearchArea;
-using Lanlavik.XmlTools;
-using Lanlavik.Base.NotifyTouch;
-using Lanlavik.Framework.Application;
 
 namespace Lanlavik.Windows.Transformer.Paml.Designer
 {

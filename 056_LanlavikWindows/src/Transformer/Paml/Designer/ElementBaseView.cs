@@ -1,8 +1,6 @@
 using Lanlavik.Data;
 using Lanlavik.Data.Expressions;
-using Lanlavik.Framework;
 using Lanlavik.Transformer.Paml.Designer.Model;
-using Lanlavik.Transformer.Paml.Designer.Model.UND;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.Management;
 using Lanlavik.Windows.Data;
@@ -12,9 +10,6 @@ using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Descriptor;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.PluginManagement;
-using Lanlavik.Windows.Transformer.Paml.Designer.Enum;
-using Lanlavik.Windows.Transformer.Paml.Designer.Resources;
-using Lanlavik.Windows.Transformer.Paml.Designer.Validation;
 using Microsoft.Windows.Controls;
 using System.ComponentModel;
 

@@ -1,4 +1,3 @@
-using Lanlavik.Framework.Trace;
 using System.Linq.Expressions;
 using System.Resources;
 using System.Windows;
@@ -6,9 +5,7 @@ using System.Xml.Schema;
 using System.Windows.Controls;
 using System.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Transformer.Paml.Designer.Impl;
 using Lanlavik.Transformer.Paml.Designer.Model;
-using Lanlavik.Transformer.Paml.Designer.Updates.Extensions;
 using Lanlavik.Windows.AppModel;
 using Lanlavik.Windows.AppModel.Common;
 using Lanlavik.Windows.InteractivItems;
@@ -17,12 +14,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Converters;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.SearchArea;
-using Lanlavik.XmlTools;
-using Lanlavik.Base.NotifyTouch;
-using Lanlavik.Framework.Application;
-using Lanlavik.Framework.ModuleContextSwitching;
-using Lanlavik.Framework.NotifyTouch;
-using Lanlavik.Framework.Service.Contracts;
 
 namespace Lanlavik.Windows.Transformer.Paml.Designer
 {

@@ -1,7 +1,6 @@
 using System;
 using Lanlavik.Transformer.Paml.Designer.Model;
 using Lanlavik.Windows.Input;
-using Lanlavik.Transformer.Paml.Designer.ViewModel;
 
 namespace Lanlavik.Windows.Transformer.Paml.Designer
 {

@@ -3,7 +3,6 @@ using Lanlavik.Transformer.Paml.Designer.Model;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Windows.Input;
-using Lanlavik.Transformer.Paml.Designer.ViewModel;
 
 namespace Lanlavik.Windows.Transformer.Paml.Designer
 {

@@ -1,10 +1,6 @@
 using Lanlavik.Data;
 using Lanlavik.Transformer.Paml;
-using Lanlavik.Transformer.Paml.Designer.Base;
-using Lanlavik.Transformer.Paml.Designer.Convertors;
 using Lanlavik.Transformer.Paml.Designer.Model;
-using Lanlavik.Transformer.Paml.Designer.Untils;
-using Lanlavik.Transformer.Paml.Models;
 using Lanlavik.Windows.Base;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;

@@ -11,7 +11,6 @@ using System.Windows.Input;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Media;
-using Lanlavik.Windows.Transformer.Paml.Designer.Model;
 
 namespace Lanlavik.Windows.Transformer.Paml.Designer
 {

@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Transformer.Paml.Designer.Model;
 using System.Collections.Generic;
 using Lanlavik.Windows.Input;
-using Lanlavik.Transformer.Paml.Designer.ViewModel;
 using Lanlavik.Windows.Data;
 
 namespace Lanlavik.Windows.Transformer.Paml.Designer

@@ -1,9 +1,7 @@
-using Lanlavik.Framework.Trace;
 using Lanlavik.Windows.Data.Internal;
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;
-using Lanlavik.Windows.Transformer.Paml.Designer.SettingValueTypes.DateTime;
 using Lanlavik.Windows.InteractivItems;
 using Lanlavik.Windows.Lookups;
 

@@ -1,7 +1,5 @@
 using Lanlavik.Data;
 using Lanlavik.Data.Expressions;
-using Lanlavik.Transformer.Paml.Designer.Model.Internal.UND;
-using Lanlavik.Transformer.UND;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

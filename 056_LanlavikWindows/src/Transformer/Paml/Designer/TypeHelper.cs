@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Windows.Transformer.Paml.Viewer.Model;
 
 namespace Lanlavik.Windows.Transformer.Paml.Designer
 {

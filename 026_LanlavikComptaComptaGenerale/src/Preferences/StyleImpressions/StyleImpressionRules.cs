@@ -3,6 +3,7 @@ using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.Reporting.Data.ReportDescription.Graphic;
+using LineStyle = Lanlavik.Windows.Media.LineStyle;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,5 +1,4 @@
 using Lanlavik.ComponentModel;
-using Lanlavik.Reporting.Behaviors;
 using Lanlavik.Reporting.Data;
 using Lanlavik.Reporting.Data.Behaviors;
 using Lanlavik.Reporting.Data.Behaviors.Provide;

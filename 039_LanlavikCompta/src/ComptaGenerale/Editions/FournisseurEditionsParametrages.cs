@@ -385,11 +385,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
 			// always produced for each label kind.
 			if(format==null)
 			{
-				displayFormatStyle = new DisplayFormatStyle(libelle, Reporting.ReportDescription.FieldType.RawString, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences.PreferenceFormatRules.ObtenirFormatLibelleDepuisPref(Lanlavik.Data.EnumHelper.GetNumericValue<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations.TypePrefGeneraleLibelleFormat>(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations.TypePrefGeneraleLibelleFormat.Unknown)));
+				displayFormatStyle = new DisplayFormatStyle(libelle, Reporting.ReportDescription.FieldType.Text, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences.PreferenceFormatRules.ObtenirFormatLibelleDepuisPref(Lanlavik.Data.EnumHelper.GetNumericValue<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations.TypePrefGeneraleLibelleFormat>(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations.TypePrefGeneraleLibelleFormat.Unknown)));
 			}
 			else
 			{
-				displayFormatStyle = new DisplayFormatStyle(libelle, Reporting.ReportDescription.FieldType.RawString, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences.PreferenceFormatRules.ObtenirFormatLibelleDepuisPref(Lanlavik.Data.EnumHelper.GetNumericValue<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations.TypePrefGeneraleLibelleFormat?>(format)));
+				displayFormatStyle = new DisplayFormatStyle(libelle, Reporting.ReportDescription.FieldType.Text, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences.PreferenceFormatRules.ObtenirFormatLibelleDepuisPref(Lanlavik.Data.EnumHelper.GetNumericValue<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations.TypePrefGeneraleLibelleFormat?>(format)));
 			}
 
 			return displayFormatStyle;

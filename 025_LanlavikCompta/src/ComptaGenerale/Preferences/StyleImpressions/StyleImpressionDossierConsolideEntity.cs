@@ -6,6 +6,7 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.UpdateDossier.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Reporting.Data.ReportDescription.Graphic;
+using LineStyle = Lanlavik.Windows.Media.LineStyle;
 
 namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
 {

@@ -697,11 +697,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             switch (donnee.TypeDonnee)
             {
                 case EnumTypeDonnee.Texte:
-                    field.FieldType = FieldType.Char;
+                    field.FieldType = FieldType.Text;
                     break;
 
                 case EnumTypeDonnee.Quantite:
-                    field.FieldType = FieldType.Float;
+                    field.FieldType = FieldType.Number;
                     break;
 
                 case EnumTypeDonnee.Date:
@@ -709,15 +709,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     break;
 
                 case EnumTypeDonnee.Numerique:
-                    field.FieldType = FieldType.Float;
+                    field.FieldType = FieldType.Number;
                     break;
 
                 case EnumTypeDonnee.Logique:
-                    field.FieldType = FieldType.Float;
+                    field.FieldType = FieldType.Number;
                     break;
 
                 case EnumTypeDonnee.Montant:
-                    field.FieldType = FieldType.Float;
+                    field.FieldType = FieldType.Number;
                     break;
 
                 case EnumTypeDonnee.Heure:
@@ -729,7 +729,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     break;
 
                 case EnumTypeDonnee.Memo:
-                    field.FieldType = FieldType.Char;
+                    field.FieldType = FieldType.Text;
                     field.TypeRtf = TypeRtf.WordProcessor;
                     break;
             }

@@ -2267,7 +2267,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                 // The report is forced to landscape on the accounting printer, and the dialog
                 // still lets the user choose to print or export.
                 edgPrintManager.RenderSettings.PrinterSettings.PrintTicket.PageOrientation = System.Printing.PageOrientation.Landscape;
-                edgPrintManager.RenderSettings.PrinterSettingsSelection = PrinterSettingsSelection.Specified;
+                edgPrintManager.RenderSettings.PrinterSettingsSelection = PrinterSettingsSelection.Custom;
                 edgPrintManager.ShowDialog(); // teste si l'utilisateur veut imprimer ou exporter
             }
         }

@@ -7,6 +7,7 @@ using Lanlavik.Compta.ComptaGenerale.Editions.MoteurImpression.Interop;
 using Lanlavik.Data;
 using Lanlavik.Reporting;
 using Lanlavik.Reporting.Data.ReportDescription.Graphic;
+using LineStyle = Lanlavik.Windows.Media.LineStyle;
 using Lanlavik.Reporting.ReportDescription;
 using Lanlavik.Runtime.InteropServices.Serialization;
 using Lanlavik.Windows;

@@ -302,14 +302,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
             // formats have an empty format string, so no explicit format is set for them here.
             return new Collection<DisplayFormatStyle>()
                        {
-                           new DisplayFormatStyle(CstFormatAffichage.LibelleCompte, FieldType.String, PreferenceFormatRules.ObtenirFormatLibelleDepuisPref(EnumHelper.GetNumericValue(TypePrefGeneraleLibelleFormat.Libelle))),
-                           new DisplayFormatStyle(CstFormatAffichage.LibelleEntete, FieldType.String, PreferenceFormatRules.ObtenirFormatLibelleDepuisPref(EnumHelper.GetNumericValue(TypePrefGeneraleLibelleFormat.Libelle))),
-                           new DisplayFormatStyle(CstFormatAffichage.LibelleMvt, FieldType.String, PreferenceFormatRules.ObtenirFormatLibelleDepuisPref(EnumHelper.GetNumericValue(TypePrefGeneraleLibelleFormat.Libelle))),
-                           new DisplayFormatStyle(CstFormatAffichage.LibelleAutre, FieldType.String, PreferenceFormatRules.ObtenirFormatLibelleDepuisPref(EnumHelper.GetNumericValue(TypePrefGeneraleLibelleFormat.Libelle))),
-                           new DisplayFormatStyle(CstFormatAffichage.Monetaire, FieldType.Real, string.Empty),
-                           new DisplayFormatStyle(CstFormatAffichage.Ratio, FieldType.Real, string.Empty),
-                           new DisplayFormatStyle(CstFormatAffichage.Quantite, FieldType.Real, string.Empty),
-                           new DisplayFormatStyle(CstFormatAffichage.Nombre, FieldType.Real, string.Empty)
+                           new DisplayFormatStyle(CstFormatAffichage.LibelleCompte, FieldType.Text, PreferenceFormatRules.ObtenirFormatLibelleDepuisPref(EnumHelper.GetNumericValue(TypePrefGeneraleLibelleFormat.Libelle))),
+                           new DisplayFormatStyle(CstFormatAffichage.LibelleEntete, FieldType.Text, PreferenceFormatRules.ObtenirFormatLibelleDepuisPref(EnumHelper.GetNumericValue(TypePrefGeneraleLibelleFormat.Libelle))),
+                           new DisplayFormatStyle(CstFormatAffichage.LibelleMvt, FieldType.Text, PreferenceFormatRules.ObtenirFormatLibelleDepuisPref(EnumHelper.GetNumericValue(TypePrefGeneraleLibelleFormat.Libelle))),
+                           new DisplayFormatStyle(CstFormatAffichage.LibelleAutre, FieldType.Text, PreferenceFormatRules.ObtenirFormatLibelleDepuisPref(EnumHelper.GetNumericValue(TypePrefGeneraleLibelleFormat.Libelle))),
+                           new DisplayFormatStyle(CstFormatAffichage.Monetaire, FieldType.Number, string.Empty),
+                           new DisplayFormatStyle(CstFormatAffichage.Ratio, FieldType.Number, string.Empty),
+                           new DisplayFormatStyle(CstFormatAffichage.Quantite, FieldType.Number, string.Empty),
+                           new DisplayFormatStyle(CstFormatAffichage.Nombre, FieldType.Number, string.Empty)
                        };
         }
     }

@@ -4,6 +4,7 @@ using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Gestion.StyleImpression.SaisieStyleImpression;
 using Lanlavik.Data;
 using Lanlavik.Reporting.Data.ReportDescription.Graphic;
+using LineStyle = Lanlavik.Windows.Media.LineStyle;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

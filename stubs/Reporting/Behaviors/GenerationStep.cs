@@ -1,0 +1,13 @@
+// Stand-in for the report engine (Lanlavik.Reporting: description, rendering and behaviours of
+// the engine that lays out and prints the reports). The engine itself is not rebuilt: this file
+// holds only the members that the project calls, written from its callers.
+namespace Lanlavik.Reporting.Data.Behaviors.Provide
+{
+    /// <summary>
+    /// Étape de la génération d'un document.
+    /// </summary>
+    public enum GenerationStep
+    {
+        EndForm,
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the report engine (Lanlavik.Reporting: description, rendering and behaviours of
+// the engine that lays out and prints the reports). The engine itself is not rebuilt: this file
+// holds only the members that the project calls, written from its callers.
+namespace Lanlavik.Reporting.Rendering
+{
+    /// <summary>
+    /// Description de l'export XML d'un état : contexte racine et écriture à la suite du fichier.
+    /// </summary>
+    public class XmlExportDescription
+    {
+        public string RootContext { get; set; }
+
+        public bool FileWriteAppendMode { get; set; }
+    }
+}

@@ -2,7 +2,6 @@ using System;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Technical.Configuration;
 using System.Security;
 using Lanlavik.Data;
 

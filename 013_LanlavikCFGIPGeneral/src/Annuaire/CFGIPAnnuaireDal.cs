@@ -9,7 +9,6 @@ using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.CFGIP.General.Parametres.Ged;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
-using Lanlavik.Globalization;
 using Lanlavik.Progiciel;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.Progiciel.Data.Domain;

@@ -9,7 +9,6 @@ namespace Lanlavik.CFGIP.General.Annuaire
     using Lanlavik.Data;
     using Lanlavik.Diagnostics;
     using Lanlavik.GED.Authentication;
-    using Lanlavik.GroupeData.Business;
     using Lanlavik.Progiciel.ServiceModel;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Configuration;

@@ -3,8 +3,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.MWC;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Services.MWC;
-using Lanlavik.Services.MWC.Contracts;
 using Lanlavik.ServiceModel;
 using System.ServiceModel;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
-using Lanlavik.Diagnostic.Trace;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses;
 using Lanlavik.CFGIP.Common;

@@ -4,7 +4,6 @@ using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Data;
 using Lanlavik.Data.ExceptionManage;
 using Lanlavik.Data.SqlClient;
-using Lanlavik.General.Plate;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using System;
 using System.Collections.Generic;

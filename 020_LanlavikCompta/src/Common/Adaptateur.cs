@@ -6,8 +6,6 @@ using Lanlavik.Data.Adapters.ADOnet;
 using Lanlavik.ServiceModel;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Data.Internal;
-using Lanlavik.Resources.Messages;
-using Lanlavik.DatabaseResources;
 using Lanlavik.ComponentModel;
 
 namespace Lanlavik.Compta.Common

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.ComponentModel;
-using Lanlavik.DatabaseResources;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Querying.SQL;

@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.ComponentModel;
-using Lanlavik.Architecture;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.Common;

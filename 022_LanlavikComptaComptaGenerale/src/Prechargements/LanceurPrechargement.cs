@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 
 using Lanlavik.ComponentModel;
 using Lanlavik.ServiceModel;
-using Lanlavik.Base;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 
 namespace Lanlavik.Compta.ComptaGenerale.Prechargements

@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.ServiceModel;
 using System;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Base.ComponentModel;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 

@@ -4,7 +4,6 @@ using Lanlavik.Data;
 using Lanlavik.Compta.Common.Entreprises;
 using System.Xml.Serialization;
 using System.ServiceModel;
-using Lanlavik.Localize;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using System.ServiceModel.Channels;

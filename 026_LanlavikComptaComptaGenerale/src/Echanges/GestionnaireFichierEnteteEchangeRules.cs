@@ -21,7 +21,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.Serialization;
-using Lanlavik.Extensions;
 using Lanlavik.Security.Cryptography;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;

@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations
     using Lanlavik.Compta.Moulinette;
     using Lanlavik.Data;
     using Lanlavik.Diagnostics;
-    using Lanlavik.Interop.CrossCutting;
     using System;
     using System.Collections.Generic;
     using System.Globalization;

@@ -3,7 +3,6 @@ using Lanlavik.Configuration;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.Progiciel.Data.Domain;
-using Lanlavik.ReflectionHelper;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Configuration;
 using System;

@@ -3,8 +3,6 @@ using System.Waiting;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.Data;
-using Lanlavik.DesignPatterns;
-using Lanlavik.DesignPatterns.Factories;
 using Lanlavik.EInvoicing.Contracts.Cecurity;
 using Lanlavik.EInvoicing.Entities.Cecurity.Subscription;
 using Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur;

@@ -8,7 +8,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.EInvoicing.Entities.Cecurity.Subscription;
 using System.Waiting;
 using Lanlavik.Windows;
-using Lanlavik.MasterData;
 using Lanlavik.ServiceModel;
 using Lanlavik.EInvoicing.Contracts.Cecurity;
 using Lanlavik.CFGIP.Common;

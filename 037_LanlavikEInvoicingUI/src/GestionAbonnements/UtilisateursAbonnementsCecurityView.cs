@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Collections;
 using Lanlavik.EInvoicing.Entities.Cecurity.Subscription;
 using Lanlavik.Windows.UI.Test;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -1,5 +1,4 @@
 using System.Windows;
-using Lanlavik.Base.Commun.Evenements;
 using Lanlavik.Compta.Common.SaisieDateSituation;
 using Lanlavik.Compta.Common.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;

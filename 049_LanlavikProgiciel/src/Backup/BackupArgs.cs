@@ -2,8 +2,6 @@ using System;
 using Lanlavik.Progiciel.Data.DashBoard;
 using Lanlavik.Data;
 using Lanlavik.Data.Deployment;
-using Lanlavik.Collections.Generic;
-using Lanlavik.Backup;
 using Lanlavik.Data.Backup;
 
 namespace Lanlavik.Progiciel.Backup

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using Lanlavik.Backup;
 using Lanlavik.Data;
 using Lanlavik.Data.Backup;
 using Lanlavik.Data.Internal;

@@ -7,7 +7,6 @@ namespace Lanlavik.Progiciel.Backup
     using System.Globalization;
     using System.IO;
     using System.Linq;
-    using Lanlavik.Backup;
     using Lanlavik.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Data.Backup;

@@ -1,7 +1,6 @@
 namespace Lanlavik.Progiciel.Backup
 {
     using System.Collections.Generic;
-    using Lanlavik.Backup;
     using Lanlavik.Data;
     using Lanlavik.Data.Backup;
     using Lanlavik.Data.Package;

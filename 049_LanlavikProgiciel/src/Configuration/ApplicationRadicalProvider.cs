@@ -1,7 +1,6 @@
 using Lanlavik.ComponentModel;
 using Lanlavik.Diagnostics;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Settings;
 
 namespace Lanlavik.Progiciel.Configuration
 {

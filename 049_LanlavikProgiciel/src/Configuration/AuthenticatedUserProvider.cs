@@ -2,7 +2,6 @@ using System;
 using Lanlavik.ComponentModel;
 using Lanlavik.Diagnostics;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Settings;
 
 namespace Lanlavik.Progiciel.Configuration
 {

@@ -1,6 +1,5 @@
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Settings;
 
 namespace Lanlavik.Progiciel.Configuration
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
-using Lanlavik.Settings;
 
 namespace Lanlavik.Progiciel.Configuration
 {

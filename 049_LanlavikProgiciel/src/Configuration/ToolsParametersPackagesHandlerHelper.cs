@@ -15,7 +15,6 @@ using Lanlavik.Progiciel.Data.Deployment;
 using Lanlavik.Progiciel.Data.MWC.Deployment;
 using Lanlavik.Progiciel.Deployment;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Settings;
 
 namespace Lanlavik.Progiciel.Configuration
 {	/// <summary>

@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using Lanlavik.Data.Deployment;
 using Lanlavik.Diagnostics;
-using Lanlavik.Diagnostics.Logging;
 using Lanlavik.IO;
 
 #endregion

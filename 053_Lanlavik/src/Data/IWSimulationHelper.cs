@@ -7,7 +7,6 @@ using System.Linq;
 using System.Text;
 using Lanlavik.Data.SqlClient;
 using System.Data.Common;
-using Lanlavik.Base.Configuration;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.Data.SqlClient.Prototype.Instructions;
 using Lanlavik.Progiciel.Data;

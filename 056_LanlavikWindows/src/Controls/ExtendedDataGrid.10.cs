@@ -1,5 +1,4 @@
 using Lanlavik.Data;
-using Lanlavik.Rules;
 using Lanlavik.Windows.Automation.Peers;
 using Lanlavik.Windows.Controls.Primitives;
 using Lanlavik.Windows.Data;

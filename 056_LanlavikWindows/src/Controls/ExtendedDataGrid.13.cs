@@ -4,8 +4,6 @@
 #define FORCE_V1_VIRT_BACKEND
 using Microsoft.Windows.Controls;
 using Lanlavik.Data;
-using Lanlavik.Client;
-using Lanlavik.Framework.Client;
 using Lanlavik.ServiceModel.Framework;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Graphics;

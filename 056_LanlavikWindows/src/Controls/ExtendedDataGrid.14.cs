@@ -32,7 +32,6 @@ using IContextMenus = System.Windows.Input;
 using Lanlavik.Windows.Input.MVPAttachedBehavior;
 using Lanlavik.Windows.WaitingState;
 using Lanlavik.MicrosoftAzure;
-using Lanlavik.MicrosoftGraph;
 
 namespace Lanlavik.Windows.Controls
 {

@@ -29,7 +29,6 @@ using Lanlavik.Rights;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Windows.Themes;
 using Lanlavik.Windows.ValidationRules;
-using Lanlavik.Framework.Components;
 using Lanlavik.Windows.Media;
 using System.Windows.Threading;
 

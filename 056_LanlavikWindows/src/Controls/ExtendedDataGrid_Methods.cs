@@ -16,11 +16,7 @@ using System.Windows.Threading;
 using Lanlavik.Data;
 using Lanlavik.Data.Checking;
 using Lanlavik.Data.Internal;
-using Lanlavik.Extensibility;
-using Lanlavik.Extensibility.Contract;
-using Lanlavik.Numerics;
 using Lanlavik.Resources;
-using Lanlavik.Resources.Extensions;
 using Lanlavik.ServiceModel;
 using Lanlavik.Tools;
 

@@ -11,7 +11,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using Lanlavik.Data;
-using Lanlavik.Properties;
 using Lanlavik.Rights;
 using Lanlavik.Reflection;
 using Lanlavik.Windows.Data.Internal;

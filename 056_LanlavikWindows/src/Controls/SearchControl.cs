@@ -7,7 +7,6 @@ using System.Collections.Specialized;
 using System.Windows.Input;
 using Lanlavik.Windows.Controls.Internal;
 using Lanlavik.Data.Query;
-using Lanlavik.Collections;
 using Microsoft.Windows.Controls;
 using Lanlavik.Data.Query.Internal;
 using Lanlavik.ComponentModel;

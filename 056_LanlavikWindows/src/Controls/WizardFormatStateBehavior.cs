@@ -1,5 +1,4 @@
 using Lanlavik.Runtime;
-using Lanlavik.Runtime.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -10,7 +10,6 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Controls;
 using Lanlavik.Data;
-using Lanlavik.Text;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Data.MetaData;
 using Lanlavik.Windows.Data.PropertyDescription;

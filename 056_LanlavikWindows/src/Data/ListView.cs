@@ -1,5 +1,4 @@
 using Lanlavik.ComponentModel;
-using Lanlavik.ComponentModel.DataAnnotations;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.MetaData;

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using Lanlavik.Windows.ComponentModel.Messaging;
 using Lanlavik.Windows.ComponentModel.Messaging.Messages;
-using Lanlavik.ComponentModel.Messaging;
-using Lanlavik.ComponentModel.Messaging.Messages;
 using Lanlavik.Windows.Bindings;
 using Lanlavik.Windows.Data;
 using System.Collections;

@@ -4,7 +4,6 @@ using System.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Host.Internal;
-using Lanlavik.Extensions;
 using Lanlavik.Windows.Lookups.Managers;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Lookups.Descriptor;

@@ -4,7 +4,6 @@ using System.Windows.Threading;
 using System.Windows.Controls;
 using Lanlavik.ComponentModel;
 using Lanlavik.ComponentModel.Internal;
-using Lanlavik.ComponentModel.Messaging;
 using Lanlavik.Data;
 using Lanlavik.Security;
 using Lanlavik.ServiceModel;

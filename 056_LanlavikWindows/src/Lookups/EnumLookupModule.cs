@@ -7,7 +7,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.Lookups.Internal;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Extensions;
 using Lanlavik.Reflection;
 
 namespace Lanlavik.Windows.Lookups

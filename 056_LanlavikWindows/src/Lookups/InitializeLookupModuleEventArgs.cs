@@ -12,7 +12,6 @@ using System.Windows;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Data.Query;
 using System.Windows.Automation;
-using Lanlavik.Workflow.Services;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Lookups.Internal;
 

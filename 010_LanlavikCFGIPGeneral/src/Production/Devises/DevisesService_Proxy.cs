@@ -13,7 +13,6 @@ namespace Lanlavik.CFGIP.General.Production.Devises
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.FrameworkStudio.Runtime.LogicalChannels.Streaming.NetTcp;
     
     /// <summary>
     /// Client proxy for IDevisesService over a single channel. Every member follows the same shape.

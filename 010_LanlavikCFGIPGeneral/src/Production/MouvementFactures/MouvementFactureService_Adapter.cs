@@ -11,7 +11,6 @@ namespace Lanlavik.CFGIP.General.Production.MouvementFactures
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.FrameworkStudio.Runtime.LogicalChannels.Streaming.NetTcp;
     
     /// <summary>
     /// Implements IMouvementFactureService over an inner IMouvementFactureServiceDynamic_ForWCF.

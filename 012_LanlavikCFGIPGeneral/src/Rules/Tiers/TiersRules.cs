@@ -1,5 +1,4 @@
 using Lanlavik.Data;
-using Lanlavik.Prototype.CFGIP;
 using System.Globalization;
 using Lanlavik.CFGIP.General.Tiers;
 using System;

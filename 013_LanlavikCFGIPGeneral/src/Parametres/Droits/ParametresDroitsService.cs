@@ -9,7 +9,6 @@ using Lanlavik.CFGIP.General.Rules.Parametres.Droits;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
-using Lanlavik.Entities.Common;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 

@@ -2,7 +2,6 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.Data;
 using Lanlavik.Data.MWC;
 using Lanlavik.Data.SqlClient;
-using Lanlavik.Prototype.CFGIP.Entities.Tiers;
 using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.CFGIP.General.Contracts;

@@ -15,7 +15,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Converters;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Input.Converters;
-using Lanlavik.Parties;
 using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Automation;

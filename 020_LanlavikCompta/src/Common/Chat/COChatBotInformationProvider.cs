@@ -1,6 +1,5 @@
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Executables.Helpers;
 using Lanlavik.Progiciel.Troubleshooting;
 using System.Collections.Generic;
 

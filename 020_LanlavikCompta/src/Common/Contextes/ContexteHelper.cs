@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Compagnon.Common.UI.Contracts;
 using System.Reflection;
 using System.Linq;
 using Lanlavik.Windows;

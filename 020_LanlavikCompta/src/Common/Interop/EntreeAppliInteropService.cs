@@ -11,7 +11,6 @@ using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Runtime.InteropServices.Serialization;
 using Lanlavik.Compta.Common.EntitiesClients;
 using System.Globalization;
-using Lanlavik.Runtime.InteropServices.ComTranslator;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.EntitiesClients.Catalogue;
 using Lanlavik.Data;

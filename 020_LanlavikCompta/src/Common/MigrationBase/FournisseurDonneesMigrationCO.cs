@@ -1,7 +1,6 @@
 using Lanlavik.CFGIP.Common.MigrationBase;
 using Lanlavik.Compta.Common.Configurations;
 using Lanlavik.Data;
-using Lanlavik.Entreprises;
 using System.Runtime.Versioning;
 
 namespace Lanlavik.Compta.Common.MigrationBase

@@ -1,5 +1,4 @@
 using Lanlavik.ComponentModel;
-using Lanlavik.ComponentModel.Design;
 using Lanlavik.ComponentModel.Internal;
 using System.Runtime.Versioning;
 

@@ -2,7 +2,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Menus.Interop;
 using Lanlavik.Compta.Menus;
-using Lanlavik.Csu.Globals;
 using Lanlavik.Progiciel;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Windows;

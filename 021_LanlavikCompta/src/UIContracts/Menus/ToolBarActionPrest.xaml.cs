@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using Lanlavik.Windows.Input;
-using Lanlavik.Logging.Core;
 using Lanlavik.Compta.Common.Transverses;
 using IWServices = Lanlavik.Windows.Services;
 

@@ -10,7 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Res;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
 {

@@ -4,7 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Res;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers

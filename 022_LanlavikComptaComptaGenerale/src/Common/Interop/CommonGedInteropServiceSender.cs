@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.GestionDocument;
 using Lanlavik.Compta.Logs;
 using Lanlavik.Compta.Logs.Gpi;
 using Lanlavik.ComponentModel;
-using Lanlavik.ComponentModel.Environments;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Interop;
 using Lanlavik.Compta.ComptaGenerale.Periodes.DroitPeriode.InjectionPlanComptable;

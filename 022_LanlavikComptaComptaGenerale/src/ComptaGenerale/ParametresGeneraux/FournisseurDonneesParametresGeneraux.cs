@@ -18,7 +18,6 @@ using Lanlavik.Compta.Shared.ParametresNational.ModesPaiement;
 using Lanlavik.Compta.Shared.ParametresNational.Pays;
 using Lanlavik.Compta.Standard.Entities45;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Modules.AffectationsAutomatiques.Facultatifs.BilanFonction;
-using Lanlavik.ComponentModel.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations;

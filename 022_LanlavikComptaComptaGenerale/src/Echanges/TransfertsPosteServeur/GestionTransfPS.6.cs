@@ -19,7 +19,6 @@ using Lanlavik.Diagnostics;
 using Lanlavik.IO;
 using Lanlavik.Data;
 using Lanlavik.Data.Package;
-using Lanlavik.IO.Helpers;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Description;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 
-using Lanlavik.MWC.RT.Services;
 using Lanlavik.ServiceModel.Streaming;
 
 using Lanlavik.Compta.Common;

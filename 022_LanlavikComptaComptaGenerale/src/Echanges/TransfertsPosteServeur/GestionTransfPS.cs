@@ -13,8 +13,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
     using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes;
     using Lanlavik.Compta.External;
     using Lanlavik.Configuration;
-    using Lanlavik.ConfigurationPlateforme;
-    using Lanlavik.ConfigurationPlateforme.Contracts;
     using Lanlavik.Data;
     using Lanlavik.Diagnostics;
     using Lanlavik.IO;

@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 {
-    using Lanlavik.Base;
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.ApplicationResources;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
@@ -21,7 +20,6 @@ using Lanlavik.Data.Validation;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Collections;
 using System.Globalization;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur

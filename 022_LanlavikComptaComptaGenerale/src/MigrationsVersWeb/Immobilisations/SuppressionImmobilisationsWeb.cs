@@ -8,7 +8,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Helper;
 using IO = System.IO;
-using Lanlavik.Extension.Azure.Authentication;
 using Lanlavik.Data.Json;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ExceptionCustom;
 using Lanlavik.Progiciel.Data.Treatment;

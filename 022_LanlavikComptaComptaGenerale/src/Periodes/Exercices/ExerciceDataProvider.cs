@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 {
-    using Lanlavik.ComptaGenerale.Comptabilisation.Common;
     using System.ServiceModel;
     using System;
     using System.Linq;

@@ -20,7 +20,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     using Lanlavik.Compta.ComptaGenerale.Previsionnel.Interop;
     using Lanlavik.Compta.Stocks.Interop;
     using Lanlavik.ComponentModel;
-    using Lanlavik.ComponentModel.Interoperability;
     using Lanlavik.Data;
     using Lanlavik.GC.External.GestionCom;
     using Lanlavik.GI.External.GestionInterne.Tiers.Exercices;

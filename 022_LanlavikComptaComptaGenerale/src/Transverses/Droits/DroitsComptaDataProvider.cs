@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Base.ComponentModel;
 using Lanlavik.ComponentModel;
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.CORes.Unlocalized;
 using Lanlavik.Data;
 using Lanlavik.GI.External.GestionInterne.Parametres.Droits;
 using Lanlavik.ServiceModel;

@@ -1,7 +1,6 @@
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.FusionCompteBancaire;
 using Lanlavik.Data;
-using Lanlavik.Globalization;
 using Lanlavik.ServiceModel;
 using System;
 using System.Collections.Generic;

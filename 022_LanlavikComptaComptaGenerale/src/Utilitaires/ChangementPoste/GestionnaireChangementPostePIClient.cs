@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.Enums;
 using Lanlavik.Compta.ComptaGenerale.Transverses.PlateformeIntermediation;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.BasculesSite;
 using Lanlavik.Data;
-using Lanlavik.Properties;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common.Enumerations;
 

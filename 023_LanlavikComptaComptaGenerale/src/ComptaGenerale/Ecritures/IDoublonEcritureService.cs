@@ -1,5 +1,4 @@
 using Lanlavik.Data;
-using Lanlavik.ExternalContracts.MWC;
 using Lanlavik.ServiceModel;
 using System.Collections.Generic;
 using System.ServiceModel;

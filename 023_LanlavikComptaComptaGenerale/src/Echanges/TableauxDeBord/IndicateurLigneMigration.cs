@@ -1,11 +1,9 @@
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TableauxDeBord
 {
     using System;
-    using Lanlavik.Framework.Data;
     using Lanlavik.Compta.ComptaGenerale.Echanges.TableauxDeBord.CommonDALC;
     using System.Runtime.Serialization;
     using System.ServiceModel;
-    using Lanlavik.Plateforme.Journal.ExternalContracts;
 
     /// <summary>
     /// Structure d'une ligne d'indicateur.

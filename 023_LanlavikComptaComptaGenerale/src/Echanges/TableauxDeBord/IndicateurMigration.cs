@@ -1,9 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TableauxDeBord
 {
     using System;
-    using Lanlavik.Framework.Data;
     using Lanlavik.Compta.ComptaGenerale.Echanges.TableauxDeBord.CommonDALC;
-    using Lanlavik.Plateforme.Journal.ExternalContracts;
     using System.Runtime.Serialization;
 
     /// <summary>

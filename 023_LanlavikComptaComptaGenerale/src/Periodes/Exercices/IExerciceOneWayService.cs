@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dossiers;
-using Lanlavik.Ea.Transversal.Common.EA000040_ExceptionsMarketingBase;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Commons;

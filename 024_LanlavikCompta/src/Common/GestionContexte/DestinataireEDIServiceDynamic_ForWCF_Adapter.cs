@@ -2,12 +2,9 @@ using System;
 using System.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Plateforme.Common;
 using Lanlavik.ServiceModel.Framework;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.Linq.Query.DataContainer;
-using Lanlavik.Linq.Query.DataContainer.Expressions;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Compta.Common.Contexte;
 

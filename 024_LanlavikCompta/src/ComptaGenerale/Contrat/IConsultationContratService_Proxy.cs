@@ -9,8 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat {
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Common.Visa;
     using Lanlavik.Data.Criteria;
-    using Lanlavik.Immo.Communs;
-    using Lanlavik.Immo.Criteres;
 
     /// <summary>
     /// Client proxy for IConsultationContratService. Every method has the same shape: BeforeCall,

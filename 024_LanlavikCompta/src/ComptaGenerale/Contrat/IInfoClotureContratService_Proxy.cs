@@ -8,8 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat {
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Common.Visa;
     using Lanlavik.Data.Criteria;
-    using Lanlavik.Immo.Communs;
-    using Lanlavik.Immo.Criteres;
 
     /// <summary>
     /// Client proxy for IInfoClotureContratService over the single-channel caller. It has one

@@ -5,7 +5,6 @@ using Lanlavik.ServiceModel.Runtime.Proxies;
 using System.ServiceModel;
 using System.Collections.Generic;
 using Lanlavik.Compta.Plateforme.Accesseurs;
-using Lanlavik.Plateforme.Compta.Systeme;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat

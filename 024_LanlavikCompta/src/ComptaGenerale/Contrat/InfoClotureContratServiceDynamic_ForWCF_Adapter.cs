@@ -4,8 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat {
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Common.Visa;
     using Lanlavik.Data.Criteria;
-    using Lanlavik.Immo.Communs;
-    using Lanlavik.Immo.Criteres;
 
     ///<summary>
     ///This class is used as an adapter for WCF capabilities.

@@ -1,5 +1,4 @@
 using Lanlavik.Data;
-using Lanlavik.Help.Validations;
 using System;
 using System.Runtime.Serialization;
 

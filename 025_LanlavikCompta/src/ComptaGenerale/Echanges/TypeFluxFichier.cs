@@ -1,6 +1,4 @@
 using System.Xml.Serialization;
-using Lanlavik.Base.Exceptions;
-using Lanlavik.Base.Extensions;
 using Lanlavik.Data;
 using Lanlavik.Reporting;
 

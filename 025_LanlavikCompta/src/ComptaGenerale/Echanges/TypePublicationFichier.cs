@@ -1,12 +1,7 @@
-using Lanlavik.Base.DataStructures;
-using Lanlavik.Base.Extensions;
-using Lanlavik.Base.Exceptions;
 using Lanlavik.Data;
 using Lanlavik.Reporting;
 using Lanlavik.Reporting.CommonBinding;
-using Lanlavik.Base.Helpers;
 using FloLib = engine.OFE.FolderLib;
-using Lanlavik.Base.Utils;
 using FSoLib = engine.OFE.FileLib;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.Collections.Generic;
 using Lanlavik.Data;
-using Lanlavik.Help.Validations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Immobilisation
 {

@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Data;
-using Lanlavik.Help.Validations;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

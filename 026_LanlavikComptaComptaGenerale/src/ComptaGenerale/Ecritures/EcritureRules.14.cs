@@ -15,11 +15,9 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Data;
 using Lanlavik.Compta.General.Rules;
 using Lanlavik.Compta.General.Res.DossierGI;
-using Lanlavik.Plateforme.Entry.Descriptor;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.Compta.MoteurComptable.Rules;
-using Lanlavik.Framework;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

@@ -4,7 +4,6 @@ using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dossiers.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.EDIs.Interop;
-using Lanlavik.Res.Unlocalized.Messages.ComptaGeneraleFonc;
 using System;
 using System.Collections.Generic;
 using System.Linq;

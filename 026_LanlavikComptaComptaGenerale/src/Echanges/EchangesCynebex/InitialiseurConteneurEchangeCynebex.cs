@@ -4,7 +4,6 @@ using Lanlavik;
 using Lanlavik.ComptaGenerale.Echanges.EchangesCynebex;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
-using Lanlavik.Tools.Globalization;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
 {

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
-using Lanlavik.Framework.Common;
-using Lanlavik.Framework.Common.Diagnostics;
-using Lanlavik.Framework.Common.Extensions;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 {

@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Migrat
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
-using Lanlavik.GestionFinanciereComptes;
 using Lanlavik.GI.External.GestionInterne.Tiers.Interlocuteurs;
 using System;
 using System.Collections.Generic;

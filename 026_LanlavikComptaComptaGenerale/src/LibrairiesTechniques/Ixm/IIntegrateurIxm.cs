@@ -1,6 +1,5 @@
 using Lanlavik.Data;
 
-using Lanlavik.IP.IXM;
 
 namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Ixm
 {

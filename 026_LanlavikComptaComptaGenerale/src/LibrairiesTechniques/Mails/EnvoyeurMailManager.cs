@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Lanlavik.Data;
-using Lanlavik.Framework.Concepts.Base;
 
 namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Mails
 {

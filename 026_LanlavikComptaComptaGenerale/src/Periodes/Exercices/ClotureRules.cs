@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Licence;
-using Lanlavik.Res.Entities.Interfaces;
 using System;
 using System.Linq;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes;
 using Lanlavik.Data;
 using Lanlavik.Data.MWC;
-using Lanlavik.Framework.Configuration;
 using System.Collections.Generic;
 using System.Linq;
 

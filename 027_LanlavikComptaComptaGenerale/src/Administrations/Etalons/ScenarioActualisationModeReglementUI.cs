@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.CommonEntities.Compta.Administrations.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 {

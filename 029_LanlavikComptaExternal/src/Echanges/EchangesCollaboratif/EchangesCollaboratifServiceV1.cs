@@ -1,4 +1,3 @@
-using Lanlavik.ApplicationResources;
 using Lanlavik.CFGIP.General.Rules;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;
@@ -7,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumeration
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
 using Lanlavik.Compta.External.Common;
 using Lanlavik.Data;
-using Lanlavik.ModuleManagement.Common;
 using Lanlavik.Progiciel.ServiceModel;
 
 namespace Lanlavik.Compta.External.Echanges.EchangesCollaboratif

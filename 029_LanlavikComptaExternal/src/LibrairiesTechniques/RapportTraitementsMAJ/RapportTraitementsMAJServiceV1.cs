@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitem
 using Lanlavik.Data;
 using Lanlavik.Compta.External.Common;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-using Lanlavik.Exploitation.ServiceModel;
 using Lanlavik.ServiceModel;
 
 namespace Lanlavik.Compta.External.LibrairiesTechniques.RapportTraitementsMAJ

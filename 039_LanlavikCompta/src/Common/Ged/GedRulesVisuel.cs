@@ -1,6 +1,5 @@
 using System.Windows.Media;
 
-using Lanlavik.ApplicationResources;
 using Lanlavik.Compta.Common.Ged.DataProviders;
 using Lanlavik.Windows.Data.Internal;
 

@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.Common.Interop
     using Lanlavik.Data;
     using Lanlavik.Data.Internal;
     using System;
-    using Lanlavik.Com.Interop;
     using Lanlavik.CFGIP.Common.Rules;
     using Lanlavik.Compta.Common.Interop;
     using Lanlavik.ComponentModel;

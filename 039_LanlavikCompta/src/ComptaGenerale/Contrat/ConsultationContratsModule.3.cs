@@ -41,8 +41,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using Lanlavik.Compta.Menus.Aide;
     using Lanlavik.ComponentModel;
     using Lanlavik.Data;
-    using Lanlavik.ExternalContracts.Colors.Contracts;
-    using Lanlavik.ExternalContracts.Colors.Entities;
     using Lanlavik.Rights;
     using Lanlavik.ServiceModel;
     using Lanlavik.Windows;

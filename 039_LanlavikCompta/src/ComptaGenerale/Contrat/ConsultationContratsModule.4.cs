@@ -25,12 +25,9 @@ using Lanlavik.Data.Context;
 using Lanlavik.Data.Filter;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Data.GenericValidatorFactory;
-using Lanlavik.Services.Preindexation;
-using Lanlavik.Telephones;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Common.Interop.Unlocalized.FunctionFactory.Internal;
 using Lanlavik.Compta.ComptaGenerale.Common.RulesVisuel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat

@@ -11,7 +11,6 @@ using Lanlavik.Rights;
 using Lanlavik.Exceptions;
 using Lanlavik.Windows.Data;
 using Lanlavik.Data.CopyAgent;
-using Lanlavik.Globalization;
 using Lanlavik.Data.AttributeExtensions.RightsExtensions;
 using Lanlavik.Compta.Common;
 using P = Lanlavik.Compta.ComptaGenerale.Periodes;

@@ -30,8 +30,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Data.Totalization;
 using Lanlavik.Exceptions;
-using Lanlavik.FormatsHelper;
-using Lanlavik.MWC;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using GD.Application.RemotingContractsV2_01.Contexts;
     using GD.Application.RemotingContractsV2_01.Dossiers;
     using GD.Application.RemotingContractsV2_01.QuerySelectors;
-    using Lanlavik.Client.Proxies;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.Common;
     using Lanlavik.Compta.ComptaGenerale.Common.Contrats;

@@ -13,15 +13,12 @@ using Lanlavik.Windows.Toolkit.Xceed.Wpf.Toolkit;
 using Lanlavik.Compta.Common;
 using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Core.Client;
-using Lanlavik.Core.DataManagement;
 using Lanlavik.Windows.Reporting;
 using Lanlavik.Windows.Reporting.Windows;
 using Lanlavik.Windows.Reporting.Data;
 using Lanlavik.Compta.ComptaGenerale.Contrat.PlanAmort;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat;
 using Lanlavik.Compta.Common.Transverses;
-using Lanlavik.Common.Reporting;
 using Lanlavik.Compta.Common.Controls;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat

@@ -27,7 +27,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Constantes;
 using Lanlavik.ServiceModel;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Linq;
 using Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitements;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;

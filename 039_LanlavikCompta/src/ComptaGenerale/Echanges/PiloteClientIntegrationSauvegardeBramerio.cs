@@ -5,7 +5,6 @@ using Lanlavik.Compta.Common.Echanges.ExtractionIntegration;
 using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Executable;
-using Lanlavik.Log;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges
 {

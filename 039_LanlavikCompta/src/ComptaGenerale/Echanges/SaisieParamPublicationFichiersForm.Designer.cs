@@ -17,12 +17,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges {
     using Lanlavik.Compta.Common.Entities;
     using Lanlavik.Data;
     using Lanlavik.Data.Bindings;
-    using Lanlavik.Base.Office;
-    using Lanlavik.Base.Office.Excel;
     using Lanlavik.Progiciel.Windows;
     using Lanlavik.Windows.Data;
 
-    using Lanlavik.Base.Types.Types;
 
 public partial class SaisieParamPublicationFichiersForm : UIForm
 {

@@ -1,7 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Views;
 using Lanlavik.Data;
-using Lanlavik.MWC;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

@@ -14,7 +14,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Notification;
-using Lanlavik.Configuration.BusinessPlans;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions

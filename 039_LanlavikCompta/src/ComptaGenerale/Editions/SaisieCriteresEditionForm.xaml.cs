@@ -12,7 +12,6 @@ using Lanlavik.Windows.Host;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.MWC;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
 using System.Windows.Controls;
-using Lanlavik.Framework;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Windows;
@@ -17,7 +16,6 @@ using Lanlavik.Data.MWC.NetworkTypeControlingNamespace.NetworkAccess;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.EntitiesUpdate;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.EmpruntCommun.EntitiesUpdate;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Commandes;
-using Lanlavik.Loggers;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {

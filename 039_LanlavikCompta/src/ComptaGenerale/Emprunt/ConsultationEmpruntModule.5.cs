@@ -1,4 +1,3 @@
-using Lanlavik.ApplicationCommon;
 using Lanlavik.Compta.Common.Interop.Dates;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Common;

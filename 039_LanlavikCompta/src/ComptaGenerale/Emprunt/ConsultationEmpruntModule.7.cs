@@ -16,11 +16,8 @@ using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Data.Validation;
-using Lanlavik.DateExtensions;
 using Lanlavik.Exceptions;
-using Lanlavik.Media;
 using Lanlavik.Rights;
-using Lanlavik.Common.Entities.Communs;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Resources;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Prints;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Prints.Rules;
@@ -28,10 +25,8 @@ using Lanlavik.Data.JetItems;
 using Lanlavik.Resources;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Criteria;
 using Lanlavik.Data.ComptaGenerale;
 using Lanlavik.Data.DataReferences;
-using Lanlavik.Resolution.OptionPresentationAE;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt

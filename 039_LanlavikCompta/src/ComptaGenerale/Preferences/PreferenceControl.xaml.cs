@@ -2,9 +2,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using Lanlavik.Common.UIEntities;
 using Lanlavik.Windows.Controls;
-using Lanlavik.ApplicationFramework.Entities.StructureListe;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions;

@@ -1,12 +1,10 @@
 using System;
 using System.Windows;
 using System.Windows.Forms;
-using Lanlavik.ApplicationResources;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.Rights;
-using Lanlavik.Services;
 using Lanlavik.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.Preferences

@@ -7,7 +7,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.ModificationDomaineFichierREV;
 using Lanlavik.Data;
 using Ionic.Zip;
-using Lanlavik.Xml;
 using Microsoft.Win32;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Input;

@@ -1,6 +1,5 @@
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
-using Lanlavik.Distribution;
 using Lanlavik.Windows.Input;
 using System;
 using System.Windows;

@@ -4,7 +4,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Data;
 using Lanlavik.Data.Entity;
 using Lanlavik.Data.Entity.Internal;
-using Lanlavik.Globalization;
 using Lanlavik.Windows.Data.Model;
 using Lanlavik.Windows.Controls;
 using System.Resources;

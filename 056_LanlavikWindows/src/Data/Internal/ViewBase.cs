@@ -10,8 +10,6 @@ namespace Lanlavik.Windows.Data.Internal
     using Lanlavik.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Data.Internal;
-    using Lanlavik.Diagnostics.CodeAnalysis;
-    using Lanlavik.Framework.Remoting.Server;
     using Lanlavik.Reflection;
     using Lanlavik.Windows.Data.Internal.Threading;
     using Lanlavik.Windows.Data.PropertyDescription;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
-using Lanlavik.Properties;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik;
 using Lanlavik.Data.PropertyDescription;

@@ -6,7 +6,6 @@ using System.Xml.Linq;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Serialization;
 using Lanlavik.Windows.Data.Internal;
 
 namespace Lanlavik.Windows.Data.PropertyDescription

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Shell;
 using Lanlavik.Transformer.Paml;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data.Internal.PropertyDescription;

@@ -1,5 +1,4 @@
 using Lanlavik.Data.Configuration;
-using Lanlavik.Utilities;
 
 namespace Lanlavik.Windows.DocumentManagement.Pdf
 {

@@ -1,5 +1,4 @@
 using Lanlavik.ComponentModel;
-using Lanlavik.Controls;
 using Lanlavik.Data;
 using Lanlavik.Data.AdvancedFilter;
 using Lanlavik.Data.Validation;

@@ -16,7 +16,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Converters;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Input.Converters;
-using Lanlavik.Parties;
 using System;
 using System.Linq.Expressions;
 using System.Text;

@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Lanlavik.ComponentModel;
 using Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses;
-using Lanlavik.IP.ServiceModel;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses

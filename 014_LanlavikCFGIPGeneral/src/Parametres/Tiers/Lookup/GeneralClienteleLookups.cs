@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows;
 using System.Windows.Markup;
-using Lanlavik.Common.Lookup;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;

@@ -10,7 +10,6 @@ using Lanlavik.Windows.Lookups.Internal;
 using System.Windows;
 using System.Windows.Markup;
 using Lanlavik.Exceptions;
-using Lanlavik.Common.Lookup;
 using Lanlavik.Data.Rules;
 using Lanlavik.Windows.Controls.Commands;
 using Lanlavik.Security;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Markup;
-using Lanlavik.Common.Lookup;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;

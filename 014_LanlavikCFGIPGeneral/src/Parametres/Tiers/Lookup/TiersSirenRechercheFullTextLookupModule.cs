@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Markup;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Lookup;
-using Lanlavik.Common.Lookup;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Markup;
 using Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention;
-using Lanlavik.Common.Lookup;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.DataTransfert;

@@ -9,9 +9,6 @@ using Lanlavik.Rights;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Windows.Controls;
 using System.Windows.Controls;
-using Lanlavik.Wpf.Cfgip.Common.ReportExport;
-using Lanlavik.Wpf.Cfgip.Common;
-using Lanlavik.WPF.Common.Mvvm;
 using Lanlavik.Windows.DomainContainer;
 using Lanlavik.CFGIP.Common;
 

@@ -6,9 +6,6 @@ using System.Windows;
 using Lanlavik.Windows.Data.Validation;
 using Lanlavik.Windows.Rights;
 using System.Windows.Controls;
-using Lanlavik.Wpf.Cfgip.Common.ReportExport;
-using Lanlavik.Wpf.Cfgip.Common;
-using Lanlavik.WPF.Common.Mvvm;
 using Lanlavik.Windows.DomainContainer;
 using Lanlavik.CFGIP.Common;
 

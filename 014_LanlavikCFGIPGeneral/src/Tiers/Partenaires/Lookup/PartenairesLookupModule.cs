@@ -6,7 +6,6 @@ using System.Linq;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers.Lookup;
 using Lanlavik.ComponentModel;
-using Lanlavik.ComponentModel.Mvp;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;

@@ -1,4 +1,3 @@
-using Lanlavik.Agent.Code;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

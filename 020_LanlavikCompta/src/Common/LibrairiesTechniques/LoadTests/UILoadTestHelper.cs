@@ -11,7 +11,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Configuration;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
-using Lanlavik.QualityTools.Configuration;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -1,8 +1,6 @@
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
-    using Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl;
     using Lanlavik.Data;
-    using Lanlavik.Service;
     using Lanlavik.Windows;
 
     /// <summary>

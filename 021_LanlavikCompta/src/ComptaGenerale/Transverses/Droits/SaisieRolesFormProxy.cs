@@ -1,8 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 {
-    using Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl;
     using Lanlavik.Data;
-    using Lanlavik.Service;
     using Lanlavik.Windows;
     
     

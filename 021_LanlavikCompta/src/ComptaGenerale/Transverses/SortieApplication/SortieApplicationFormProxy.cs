@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.SortieApplication
 {
-    using Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl;
     using Lanlavik.Windows;
 
 

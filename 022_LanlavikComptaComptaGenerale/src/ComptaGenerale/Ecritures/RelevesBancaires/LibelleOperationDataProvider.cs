@@ -1,5 +1,4 @@
 using Lanlavik.Data;
-using Lanlavik.GOLDEngine.DomainData.Convertors;
 using System;
 using System.Collections.Generic;
 using ISC = Lanlavik.ComponentModel;

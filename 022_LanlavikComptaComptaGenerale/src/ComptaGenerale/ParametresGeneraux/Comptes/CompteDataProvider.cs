@@ -11,9 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.Data.Pagination;
-using Lanlavik.GestionCommerciale.Utilities;
-using Lanlavik.Globals;
-using Lanlavik.Models.Globals;
 using Lanlavik.ServiceModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes

@@ -26,7 +26,6 @@ using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.Treatment;
 using Lanlavik.Progiciel.ServiceModel;
 
-using Lanlavik.Wks.GC.External.Immobilisation.Templates;
 
 #endregion Usings
 

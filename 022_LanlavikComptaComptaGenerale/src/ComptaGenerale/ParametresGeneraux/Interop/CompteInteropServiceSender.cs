@@ -4,7 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.I
 using Lanlavik.Compta.ComptaGenerale.Interop;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Data;
-using Lanlavik.Framework.Internal;
 using Lanlavik.Runtime.InteropServices.Serialization;
 using System;
 using System.Collections.Generic;

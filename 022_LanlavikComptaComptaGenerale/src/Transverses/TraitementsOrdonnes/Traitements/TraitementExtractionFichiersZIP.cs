@@ -11,7 +11,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
     using Lanlavik.Diagnostics;
     using Lanlavik.IO;
     using Ionic.Zip;
-    using Lanlavik.IO.StreamManager;
     using IO = System.IO;
 
     /// <summary>

@@ -11,10 +11,8 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumeratio
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Data;
-using Lanlavik.Headquarters.ComponentModel.Administrations.Domaine.ContratDomaines.DataProviders;
 using Ionic.Zip;
 using Lanlavik.Messaging;
-using Lanlavik.MWC;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 

@@ -8,7 +8,6 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
 using Lanlavik.Data;
-using Lanlavik.MWC;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 

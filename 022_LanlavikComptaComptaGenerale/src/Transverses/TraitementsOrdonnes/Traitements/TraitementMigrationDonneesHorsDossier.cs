@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Updater;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Service;
-using Lanlavik.Common.Enumerations;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;

@@ -1,5 +1,4 @@
 using FormsComptaGenerale.ComptaGenerale.Echanges.Plateforme.EchangesFichiers;
-using Lanlavik.Common.Enumerations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportTraitementsMAJ;

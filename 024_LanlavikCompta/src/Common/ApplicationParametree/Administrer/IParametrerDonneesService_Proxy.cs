@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     
     using System.ServiceModel;
     
-    using Lanlavik.ModelEntity.ShareNamespaces;
     
     using Lanlavik.Data;
     using Lanlavik.ServiceModel.Runtime.Proxies;

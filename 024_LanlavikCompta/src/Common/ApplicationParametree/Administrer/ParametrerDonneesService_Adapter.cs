@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     using System.Collections.Generic;
     using Lanlavik.Data.Common;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-    using Lanlavik.CompteResultat.Common.ApplicationParametree;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel.Runtime.Proxies;
 

@@ -2,12 +2,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
   using System;
   using Lanlavik.Data;
-  using Lanlavik.Framework.Data;
   using Lanlavik.ServiceModel;
   using Lanlavik.ServiceModel.Runtime.Proxies;
   using Lanlavik.ServiceModel.Streaming;
   using Lanlavik.Windows.MicroKernel;
-  using Lanlavik.Messages;
 
   /// <summary>
   /// Implements the dynamic WCF contract by forwarding to the plain service interface. This is the

@@ -4,11 +4,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
   using System.Collections.Generic;
   using Lanlavik.Compta.Common.ApplicationParametree.Commun;
   using Lanlavik.Data;
-  using Lanlavik.Framework.Data;
   using Lanlavik.ServiceModel;
   using Lanlavik.ServiceModel.Runtime.Proxies;
   using Lanlavik.Windows.MicroKernel;
-  using Lanlavik.Messages;
 
   /// <summary>
   /// Exposes IProcessusService to callers and forwards every call through the dynamic WCF contract

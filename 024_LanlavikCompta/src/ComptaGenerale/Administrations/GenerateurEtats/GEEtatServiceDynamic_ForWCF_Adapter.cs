@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
-using Lanlavik.Base;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;

@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents
 {
-    using Lanlavik.Accesseurs.Plateforme.Server;
     using Lanlavik.Compta.Common.Entities;
     using Lanlavik.Compta.Gi.ExternalEntities;
     using Lanlavik.Data;
@@ -8,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using Lanlavik;
-    using Lanlavik.Base;
     using System;
     using System.Collections.Generic;
     using System.CodeDom.Compiler;

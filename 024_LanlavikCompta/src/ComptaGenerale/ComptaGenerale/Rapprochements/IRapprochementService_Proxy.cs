@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
 {
   using System;
-  using Lanlavik.Contracts.BusinessRules;
   using Lanlavik.Data;
   using Lanlavik.ServiceModel;
   using Lanlavik.ServiceModel.Runtime.Proxies;

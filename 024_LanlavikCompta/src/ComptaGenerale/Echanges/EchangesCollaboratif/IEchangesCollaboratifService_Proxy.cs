@@ -22,9 +22,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
     using Lanlavik.Data.Fiscalite.Seconde;
     
     using Lanlavik.Data.PlanComptableProfil;
-    using Lanlavik.Common.Entities.Compte;
-    using Lanlavik.Common.Entities.Commun;
-    using Lanlavik.Common.Entities;
     using Lanlavik.Compta.Gestion.Echeancier.Contracts.Entity;
     using Lanlavik.Compta.ComptaGeneraleServiceBase.Entities.Workflow;
     using Lanlavik.Compta.ComptaGeneraleServiceBase.Entities.PlanDeClassement;

@@ -16,20 +16,14 @@ using System.Windows.Forms;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.Data;
 using Lanlavik.Data;
-using Lanlavik.Downline.Data;
-using Lanlavik.Downline;
-using Lanlavik.Permissions.Entities;
-using Lanlavik.Plateforme.Common.Data;
 using Lanlavik.Progiciel;
 using Lanlavik.Progiciel.Data.Mail;
 using Lanlavik.Progiciel.Data.Treatment;
-using Lanlavik.Security.CryptoServices;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Description;
 using Lanlavik.ServiceModel.Security;
 using Lanlavik.Progiciel.Data.Security;
 using Lanlavik.Security.Cryptography;
-using Lanlavik.IP.Data;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.InitialisationDossiers

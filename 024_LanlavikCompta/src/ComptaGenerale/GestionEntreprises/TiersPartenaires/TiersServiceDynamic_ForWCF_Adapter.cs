@@ -13,9 +13,6 @@ using System.ServiceModel.Channels;
 using System.Windows.Forms;
 
 using Lanlavik.Data;
-using Lanlavik.Plateforme.Common.Data;
-using Lanlavik.Plateforme.Common;
-using Lanlavik.Security.CryptoServices;
 using Lanlavik.Security.Cryptography;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
@@ -26,7 +23,6 @@ using Lanlavik.Progiciel;
 using Lanlavik.CFGIP.General;
 using Lanlavik.CFGIP.General.Parametres;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.IP.Data;
 using Lanlavik.CFGIP.General.Tiers;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires

@@ -2,19 +2,12 @@ using System;
 using System.ServiceModel;
 using System.Collections.Generic;
 
-using Lanlavik.CommonFramework.Cache;
-using Lanlavik.CommonFramework.Error;
-using Lanlavik.CommonFramework.Localization;
 using Lanlavik.Data;
-using Lanlavik.DataAccess;
-using Lanlavik.DataAccess.Common;
 using Lanlavik.Remoting;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.Base.MWC;
 
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.ServiceModel;
-using Lanlavik.Base;
 
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;

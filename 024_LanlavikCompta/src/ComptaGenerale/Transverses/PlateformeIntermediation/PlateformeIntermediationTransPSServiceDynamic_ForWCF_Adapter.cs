@@ -4,7 +4,6 @@ using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Transverses.PlateformeIntermediation;
-using Lanlavik.Base;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.PlateformeIntermediation

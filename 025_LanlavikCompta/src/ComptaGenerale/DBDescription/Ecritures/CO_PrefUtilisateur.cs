@@ -1,7 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Help.Validations;
 
 namespace Lanlavik.Compta.ComptaGenerale.DBDescription.Ecritures
 {

@@ -1,7 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Utilities;
 using System;
 using System.Runtime.Serialization;
 

@@ -1,5 +1,4 @@
 using Lanlavik.ServiceModel;
-using Lanlavik.Utilities;
 using Lanlavik.Data;
 using System;
 using System.Runtime.Serialization;

@@ -2,7 +2,6 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using System.Collections.Generic;
-using Lanlavik.DataHelpers.ComptaGenerale.TauxTVA;
 #endregion
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs

@@ -2,7 +2,6 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Data;
-using Lanlavik.DataHelpers.ComptaGenerale;
 using System.Collections.Generic;
 using System.Linq;
 #endregion

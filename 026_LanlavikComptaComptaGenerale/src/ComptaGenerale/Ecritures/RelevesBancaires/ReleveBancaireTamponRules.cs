@@ -19,8 +19,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.LibellesEcriture;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrages.Entities;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
-using Lanlavik.Mail;
-using Lanlavik.Plateforme.Accesseurs;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
 {

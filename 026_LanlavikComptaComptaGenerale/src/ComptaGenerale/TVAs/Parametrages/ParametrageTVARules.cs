@@ -8,8 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
-using Lanlavik.MWC.ExceptionHandling.Business;
-using Lanlavik.Res;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;

@@ -8,8 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Extracteu
     using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
     using Lanlavik.Data;
     using Lanlavik.Data.Transfer;
-    using Lanlavik.Framework.CheckValeurs;
-    using Lanlavik.Framework.Core;
 
     /// <summary>
     /// Extracteur de lignes comptes (CPT, TIE, BQE, NEG, VSA) présentes dans un fichier au format COFTW

@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.Common.Echanges.Commun;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
-using Lanlavik.Globalization.Unlocalized;
 using System;
 using System.Collections.Generic;
 using System.Linq;

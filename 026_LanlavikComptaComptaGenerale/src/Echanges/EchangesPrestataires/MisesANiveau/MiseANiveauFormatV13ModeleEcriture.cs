@@ -1,4 +1,3 @@
-using Lanlavik.Common.Echanges.EchTableauBord;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;

@@ -17,7 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
-using Lanlavik.JointureTheoriqueResult;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau
 {

@@ -12,7 +12,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.MisesANiveau.Selections;
 using Lanlavik.Data;
 using Lanlavik.Data.Sql;
 using Lanlavik.Data.Transfer;
-using Lanlavik.Text;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau
 {

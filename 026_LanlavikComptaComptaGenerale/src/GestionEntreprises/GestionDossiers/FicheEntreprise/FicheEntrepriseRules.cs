@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 	using System.Collections.Generic;
 	using System.Globalization;
 
-	using Lanlavik.Collections;
 	using Lanlavik.CFGIP.General;
 	using Lanlavik.CFGIP.General.Parametres.Tiers;
 	using Lanlavik.CFGIP.General.Tiers;

@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Treatment;
-using Lanlavik.Res;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression
 {

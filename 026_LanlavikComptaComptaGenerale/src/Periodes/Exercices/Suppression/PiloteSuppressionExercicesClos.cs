@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Treatment;
-using Lanlavik.Res;
 using Lanlavik.Security;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
 using Lanlavik.Data;
-using Lanlavik.Res;
 using Lanlavik.ServiceModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression

@@ -1,4 +1,3 @@
-using Lanlavik.ApplicationResources;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Devises;
@@ -12,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consultati
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGL.Enumeration;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Data;
-using Lanlavik.Invocation;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Preferences;
 using System;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree;
-using Lanlavik.ComptaGeneraleInterMPA.ComptaGenerale.Periodes;
 using Lanlavik.Rights;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules

@@ -1,5 +1,4 @@
 using Lanlavik.Transformer;
-using Lanlavik.Transformer.Help;
 using Lanlavik.Transformer.Paml;
 using Lanlavik.Transformer.Paml.Designer.Model;
 using System.Windows;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows;
-using Lanlavik.ApplicationParametree.Commun.Administrer.ParamBrancheSaisie;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Commun;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;

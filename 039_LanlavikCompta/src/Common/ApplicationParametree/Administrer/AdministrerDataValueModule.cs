@@ -7,7 +7,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Diagnostics;
 using Lanlavik.Transformer.Paml.Designer.Model;
-using Lanlavik.Transformer.Paml.Designer.Model.Element.Reference;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
@@ -16,8 +15,6 @@ using Lanlavik.ServiceModel;
 using System;
 using System.Globalization;
 using System.Linq;
-using Lanlavik.Resource.Represent;
-using Lanlavik.Transformer.Paml.Designer.Model.Element;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -1,8 +1,6 @@
-using Lanlavik.ApplicationResources;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
-using Lanlavik.Enumeration;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Progiciel.Windows.Controls;
 using Lanlavik.Reflection;

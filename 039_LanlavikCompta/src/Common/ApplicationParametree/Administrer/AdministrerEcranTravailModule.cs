@@ -11,7 +11,6 @@ using System.Xml.Linq;
 using System.Xml.Schema;
 
 using Lanlavik.ComponentModel;
-using Lanlavik.ComponentModel.Conventional;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.Manager;

@@ -9,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Data;
 using Lanlavik.Data.Metas;
 using Lanlavik.Rights;
-using Lanlavik.Scripting;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

@@ -1,4 +1,3 @@
-using Lanlavik.ApplicationServer.RemotingContracts;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;

@@ -14,7 +14,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 	using Lanlavik.Data;
 	using Lanlavik.Rights;
 	using Lanlavik.ServiceModel;
-	using Lanlavik.Wait;
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.Internal;

@@ -6,15 +6,12 @@ using System.CodeDom.Compiler;
 using System.ComponentModel; 
 using Lanlavik.ComponentModel; 
 using Lanlavik.Reflection; 
-using Lanlavik.Validation;
 using Lanlavik.Data.QueryFilter;
 using Lanlavik.Windows.Patterns.Services;
 using Lanlavik.Data.Dynamic;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
-using Lanlavik.Serialization;
-using Lanlavik.Web.Rest;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using System.Linq;
 #endregion

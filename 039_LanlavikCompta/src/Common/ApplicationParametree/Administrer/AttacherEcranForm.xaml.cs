@@ -1,11 +1,7 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.GestionParametreApplicatif;
-using Lanlavik.ProduitPartage;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Utils;
-using Lanlavik.Utils.Reporting;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;

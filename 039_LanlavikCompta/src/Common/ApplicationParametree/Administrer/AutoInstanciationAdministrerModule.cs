@@ -17,7 +17,6 @@ using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Services;
 using Lanlavik.Windows.Shell;
 using Lanlavik.ServiceModel;
-using Lanlavik.ApplicationTechnicalFramework;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -5,7 +5,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Windows;
-using Lanlavik.Client;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

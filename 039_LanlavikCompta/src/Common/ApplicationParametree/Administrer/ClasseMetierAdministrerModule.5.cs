@@ -10,7 +10,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.ServiceModel;
-using Lanlavik.UI.WPF.Controls;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;

@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Tasks.ServiceModel.Impl;
 using System.Collections.Generic;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;

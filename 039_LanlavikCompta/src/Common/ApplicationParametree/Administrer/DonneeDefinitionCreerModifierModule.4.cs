@@ -1,4 +1,3 @@
-using Lanlavik.ApplicationResources;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

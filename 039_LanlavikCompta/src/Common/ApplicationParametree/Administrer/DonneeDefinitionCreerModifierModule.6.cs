@@ -11,7 +11,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data.PropertyDescription;
     using System.Windows.Controls;
-    using Lanlavik.ExternalContracts.ServiceModel.ActiveAuthentication;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
     /// <summary>

@@ -12,15 +12,12 @@ using System.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Windows.Internal;
 using System.Windows.Controls;
-using Lanlavik.GD.Remoting;
-using Lanlavik.ComponentModel.RunTimeValidation;
 using Lanlavik.Compta.ComptaGenerale.Common.Remoting.Contract.V2_20;
 using Lanlavik.Compta.ComptaGenerale.Common.Remoting.Contract.V2_01.Implementor;
 using Lanlavik.Compta.ComptaGenerale.Common.Remoting.Proxy.V2_20;
 using Lanlavik.Compta.ComptaGenerale.Common.Remoting.Implementor.V2_20;
 using Lanlavik.Compta.ComptaGenerale.Common.Remoting.Proxy.V2_21;
 using Lanlavik.Remoting;
-using Lanlavik.GD.Remoting.Contracts.V2_01;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Remoting.Contract.V2_20;
 using Lanlavik.Windows.Data.Internal;
 

@@ -5,7 +5,6 @@ using System.Text;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.ServiceModel;
-using Lanlavik.Tasks.ServiceModel.Impl;
 using Lanlavik.Windows;
 using Lanlavik.Windows;
 using System.Globalization;

@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using System.Linq;
     using System.Windows;
     using Lanlavik.ComponentModel;
-    using Lanlavik.ComponentModel.UI;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;

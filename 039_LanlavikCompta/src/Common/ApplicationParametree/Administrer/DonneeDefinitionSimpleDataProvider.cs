@@ -7,7 +7,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Data.QueryFilter;
-using Lanlavik.Validation;
 using System;
 using System.Linq;
 #endregion

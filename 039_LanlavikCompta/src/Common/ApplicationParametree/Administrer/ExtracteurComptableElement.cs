@@ -3,7 +3,6 @@ using System.Windows;
 using Lanlavik.Transformer.Paml.Designer.Model;
 using Lanlavik.Windows.MetaModel.Documentation;
 using Lanlavik.Data.Context;
-using Lanlavik.Framework.Rules;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -6,7 +6,6 @@ using Lanlavik.Data.DataAnnotations;
 using Lanlavik.Data.Filtering;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Diagnostics;
-using Lanlavik.Formatting;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.Treatment;
 using Lanlavik.ServiceModel;

@@ -4,9 +4,7 @@ using System.Linq;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
-using Lanlavik.Presentation;
 using Lanlavik.ServiceModel;
-using Lanlavik.Wcf;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
@@ -14,18 +12,10 @@ using Lanlavik.Windows.Host;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.DirectAccess.ExternalContracts;
-using Lanlavik.PriveVex2i.Framework;
-using Lanlavik.Security.ExternalContracts;
 using Lanlavik.Compta.Common.LibrairiesTechniques;
 using Lanlavik.Security;
-using Lanlavik.Extensions;
 using System.Text;
-using Lanlavik.MWC.ExternalContracts;
-using Lanlavik.Time;
 using Lanlavik.Windows.Print;
-using Lanlavik.PureEnterprise;
-using Lanlavik.PureEnterprise.Public.ExternalContracts.VersionDefinitionService;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -24,7 +24,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
-using Lanlavik.ObjectServices;
 using System.Reflection;
 using System.Security.Cryptography;
 using Lanlavik.ServiceModel;

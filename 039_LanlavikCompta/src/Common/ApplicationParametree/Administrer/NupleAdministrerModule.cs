@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Data;
-using Lanlavik.BusinessResultExtensions;
 using Lanlavik.ComponentModel;
 using Lanlavik.ComponentModel.Internal;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;

@@ -1,7 +1,6 @@
 using System;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Data;
-using Lanlavik.Linq;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Ancestry;
 using Lanlavik.Windows.Data.Internal;

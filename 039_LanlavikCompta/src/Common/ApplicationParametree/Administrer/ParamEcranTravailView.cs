@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
-using Lanlavik.Linq;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Ancestry;
 using Lanlavik.Windows.Data.Internal;

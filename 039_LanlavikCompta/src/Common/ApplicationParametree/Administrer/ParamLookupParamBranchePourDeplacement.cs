@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.CO.ComptaGenerale.UIEntities;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Lookups.Internal;

@@ -1,4 +1,3 @@
-using Lanlavik.Cartouche.Parametres;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
 

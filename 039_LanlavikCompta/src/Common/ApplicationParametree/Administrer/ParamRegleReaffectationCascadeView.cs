@@ -4,8 +4,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 	using System;
 	using Lanlavik.ComponentModel;
 	using Lanlavik.Data;
-	using Lanlavik.Extensibility;
-	using Lanlavik.FalcoBridge;
 	using Lanlavik.Runtime;
 	using Lanlavik.ServiceModel;
 	using Lanlavik.Windows;

@@ -13,10 +13,7 @@ using Lanlavik.Windows.Rights;
 using Lanlavik.Windows;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Data.QueryFilter;
-using Lanlavik.Validation;
 using Lanlavik.Data;
-using Lanlavik.Patterns.Navigation.Common;
-using Lanlavik.Structures;
 using Lanlavik.Windows.Patterns.Document;
 using Lanlavik.Windows.Patterns.Services;
 

@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using System.Reflection;
 using Lanlavik.Windows.Data;
-using Lanlavik.CompteRendu;
 using Lanlavik.Windows;
 using System.Windows;
 using System.Windows.Controls;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Cartouche.Parametres;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Controls;
 using Lanlavik;
-using Lanlavik.ApplicationContext.MessageProvider;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Rights;

@@ -6,7 +6,6 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
 using Lanlavik.ComponentModel;
-using Lanlavik.Diagnostics.CollectionExtentions;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

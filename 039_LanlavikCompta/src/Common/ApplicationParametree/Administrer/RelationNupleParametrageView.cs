@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Base;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
 using Lanlavik.Windows;
@@ -8,7 +7,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.PropertyDescription.Internal;
 using Lanlavik.Windows.Data.State;
-using Lanlavik.Res.Unlocalized;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
     using System;
     using Lanlavik.Data;
-    using Lanlavik.Entities;
     using Lanlavik.Rights;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;

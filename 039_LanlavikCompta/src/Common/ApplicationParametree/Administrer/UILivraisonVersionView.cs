@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
     using System.Linq;
-    using Lanlavik.ApplicationResources;
     using Lanlavik.Data;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;

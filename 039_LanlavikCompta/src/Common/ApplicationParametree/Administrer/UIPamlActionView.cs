@@ -1,14 +1,11 @@
 #region using Directives
 
 using Lanlavik.Windows;
-using Lanlavik.Domain;
 using Lanlavik.Data;
-using Lanlavik.Domain.Rules;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Accessors;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Diagnostics;
-using Lanlavik.Templates;
 using GI.ExternalEntities.Entities;
 using GI.ExternalEntities.Activity;
 using Lanlavik.Windows.Data;

@@ -1,7 +1,6 @@
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Rights.Services;
 using Lanlavik.Rights;
 using System.Windows;
 

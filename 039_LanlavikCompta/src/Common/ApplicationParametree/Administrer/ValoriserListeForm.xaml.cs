@@ -16,7 +16,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.Primitives;
 using Lanlavik.Data;
 using Lanlavik.Windows.Input;
-using Lanlavik.CO.Common;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

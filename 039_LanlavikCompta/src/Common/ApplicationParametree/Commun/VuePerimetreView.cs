@@ -4,9 +4,7 @@ using System;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.ApplicationFramework;
 
-using Lanlavik.Globalization;
 
 using System.CodeDom.Compiler;
 

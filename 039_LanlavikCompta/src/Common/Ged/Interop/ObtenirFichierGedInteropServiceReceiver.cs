@@ -17,7 +17,6 @@ namespace Lanlavik.Compta.Common.Ged.Interop
     using Lanlavik.Compta.ComptaGenerale.Contracts.ExernalContracts;
     using Lanlavik.Compta.Common.Interop;
     using Lanlavik.Compta.Entities.ExternalEntities;
-    using Lanlavik.Com.Interop;
     using Lanlavik.Compta.Common.Ged.DataProviders;
 
     /// <summary>

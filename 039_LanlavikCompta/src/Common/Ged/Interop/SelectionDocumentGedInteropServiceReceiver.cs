@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.Common.Ged.Interop
 {
     using System;
     using Lanlavik.Data;
-    using Lanlavik.Com.Interop;
     using Lanlavik.Compta.Common.Interop;    
     using Lanlavik.ComponentModel;
     using System.ComponentModel;    

@@ -6,8 +6,6 @@ using System.Windows.Media;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Transverses.GEDs; 
 using Lanlavik.Data;
-using Lanlavik.Presentation.Windows; 
-using Lanlavik.Presentation.Windows.Converters; 
 using Lanlavik.Windows.Data; 
 using Lanlavik.Windows.Data.Internal; 
 using Lanlavik.Windows.Data.PropertyDescription; 

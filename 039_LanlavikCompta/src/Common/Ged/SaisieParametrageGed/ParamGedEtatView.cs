@@ -11,10 +11,8 @@ namespace Lanlavik.Compta.Common.Ged.SaisieParametrageGed
 	using Lanlavik.Windows.Licensing;
 	using Lanlavik.Windows.Controls;
 	using System.Windows.Controls.Primitives;
-	using Lanlavik.Framework;
 	using Lanlavik.Data;
 	using Lanlavik.Windows;
-	using Lanlavik.Framework.Windows;
 	using System.Linq.Expressions;
 	
 	using Lanlavik.Windows.Extensions;

@@ -1,13 +1,11 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.CorporateFramework;
 using Lanlavik.Data;
 using Ionic.Zip;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Services;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.Ux.Services;
 using System;
 using System.Collections.Generic;
 using System.IO;

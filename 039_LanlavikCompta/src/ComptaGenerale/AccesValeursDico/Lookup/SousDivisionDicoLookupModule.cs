@@ -10,7 +10,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 
-using Lanlavik.UI;
 
 namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Lookup
 {

@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Resources;
-using Lanlavik.Resources.Enums;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Host;

@@ -1,5 +1,4 @@
 using Lanlavik.Data;
-using Lanlavik.Common.Services;
 using Lanlavik.Windows.Controls;
 using System.Windows;
 using System.Windows.Controls;

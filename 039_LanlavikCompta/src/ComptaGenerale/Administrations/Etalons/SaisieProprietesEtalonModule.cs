@@ -4,12 +4,10 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIRules;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Data;
-using Lanlavik.Serialization;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Database.Globalization;
 using Lanlavik.Compta.UIRules.EntitiesMapping;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieProprietesEtalon;
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 using Lanlavik.Data;
-using Lanlavik.Framework;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Dialog;

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 
-using Lanlavik.Business;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Compta.Common;

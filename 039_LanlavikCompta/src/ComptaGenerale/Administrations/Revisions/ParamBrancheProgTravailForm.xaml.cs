@@ -2,7 +2,6 @@
 using System;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data.Binding;
-using Lanlavik.Solutions.Accessors.ZenmeDexbilite;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.UIInterface;
@@ -10,7 +9,6 @@ using Lanlavik.Windows.UIInterface;
 using Lanlavik.Compta;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Controls.CommandSet.WPF;
 using Lanlavik.Windows.Extensions;
 using Lanlavik.Windows.Controls.Input;
 using System.Windows;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 
-using Lanlavik.Apps.Common;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
@@ -11,8 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.Taxonomies.Common;
 using Lanlavik.Data;
-using Lanlavik.Framework.General.Modules.Parametres.TablesCodes;
-using Lanlavik.WPF;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;

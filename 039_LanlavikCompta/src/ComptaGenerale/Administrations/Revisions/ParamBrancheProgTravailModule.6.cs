@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamProgTravail;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Data;
-using Lanlavik.DiadocDynResources;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

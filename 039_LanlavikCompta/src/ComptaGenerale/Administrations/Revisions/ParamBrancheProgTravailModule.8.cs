@@ -14,7 +14,6 @@ using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.IntellzenmeDex.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIControls;
 using Lanlavik.Data.AdvancedFilter;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using Lanlavik.Data;
-using Lanlavik.ExternalObjects.Lookup;
-using Lanlavik.Foundation.Diagnostics;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Comptabilite.DictionnairesComptabilite;

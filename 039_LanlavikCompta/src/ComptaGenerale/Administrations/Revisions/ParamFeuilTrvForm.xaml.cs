@@ -1,5 +1,4 @@
 using System.Windows;
-using Lanlavik.Configuration.Application;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Data;
-using Lanlavik.BusinessClient;
 using Lanlavik.Compta.ComptaGenerale.Common.Liste;
 using Lanlavik.ComponentModel;
 

@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Compta.Common;
-using Lanlavik.Res.Unlocalized;
 using Lanlavik.Compta.ComptaGenerale.Common.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Common.Fenetres;
 using Lanlavik.Compta.Res;

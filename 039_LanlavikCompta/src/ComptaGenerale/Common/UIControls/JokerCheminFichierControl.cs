@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Globalization;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Compta.ComptaGenerale.Common.Lookups;

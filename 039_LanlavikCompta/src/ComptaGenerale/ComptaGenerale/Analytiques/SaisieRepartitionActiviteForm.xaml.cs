@@ -1,4 +1,3 @@
-using Lanlavik.ApplicationResources;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionActivite;

@@ -17,7 +17,6 @@ using Lanlavik.Windows.Internal.ComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using System;
-using Lanlavik.ServiceContracts;
 #endregion Using Directives
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques {

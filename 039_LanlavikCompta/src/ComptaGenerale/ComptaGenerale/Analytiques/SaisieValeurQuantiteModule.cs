@@ -14,7 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.Preferences.PreferenceDossier;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Question;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.DataGridControllers;
@@ -22,7 +21,6 @@ using Lanlavik.Windows.Data.Interactors;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieValeurQuantite;
-using Lanlavik.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 

@@ -2,7 +2,6 @@ using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.MoteurComptable.Entities.Helpers;
-using Lanlavik.Controls.Columns.AreucaStyle;
 using Lanlavik.Data.Entities.Filters;
 using Lanlavik.Windows.Classic.Controls;
 using Lanlavik.Windows.Controls;

@@ -2,8 +2,6 @@ using System;
 using System.Globalization;
 using System.Runtime.InteropServices;
 
-using Lanlavik.Configurable.Modules;
-using Lanlavik.Configurable.Modules.Accesseurs;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
@@ -53,7 +51,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Rapports.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ModulesPilotables;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ModulesPilotables.Enumerations;
-using Lanlavik.Configurable.Transverse;
 using System.Timers;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations

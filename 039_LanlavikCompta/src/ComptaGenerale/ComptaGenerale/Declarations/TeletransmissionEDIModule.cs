@@ -15,7 +15,6 @@ using Lanlavik.CFGIP.General.Tiers.Partenaires;
 using Lanlavik.Data;
 using Lanlavik.Data.Enumerations;
 using Lanlavik.Net;
-using Lanlavik.ObjectModel;
 using Lanlavik.Progiciel.Configuration;
 using Lanlavik.Progiciel.Data.Licence;
 using Lanlavik.Progiciel.Data.Treatment;

@@ -11,7 +11,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
-using Lanlavik.Gateway.Cfgip.Diamg.Contracts;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Progiciel.Documents;
 using Lanlavik.Progiciel.Windows.Documents;

@@ -11,10 +11,8 @@ using System.Windows.Controls.Primitives;
 using Lanlavik;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Framework;
 using Lanlavik.Messaging;
 using Lanlavik.ServiceModel;
-using Lanlavik.UI;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Framework;
@@ -30,7 +28,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Plansdecomptes.RechercheComp
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Equilibres.Gestion;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Divers.RecapTVA;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.PilotageGestion.Client;
 using Lanlavik.Compta.Tresorerie.Transverses.Constantes;
 using Lanlavik.Compta.Tresorerie.Transverses;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tablescomptes;

@@ -16,7 +16,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Rights;
-    using Lanlavik.Collections;
     using Lanlavik.Rights;
     using Lanlavik.Windows.Host;
     using Windows = Lanlavik.Windows;

@@ -35,7 +35,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations.SaisieImmobilisationWeb;
 using Lanlavik.Rights;
-using Lanlavik.Rights.Client;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Status;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus.ContextualModeScreen;
@@ -56,7 +55,6 @@ using Lanlavik.Compta.Entites.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.ReglementsMultiples;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SituationAffectation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Referentiels.Parametres.Ttva;
-using Lanlavik.Common.Entities.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

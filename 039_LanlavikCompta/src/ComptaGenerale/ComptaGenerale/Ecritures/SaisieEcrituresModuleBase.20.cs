@@ -7,13 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
   using System.Globalization;
   using System.Windows.Input;
   using Lanlavik;
-  using Lanlavik.Cfg.FrameworkIP;
-  using Lanlavik.Cfg.FrameworkIP.Client;
-  using Lanlavik.Cfg.FrameworkIP.Entities;
-  using Lanlavik.Cfg.FrameworkIP.Entities.Facturable;
-  using Lanlavik.Cfg.FrameworkIP.Specialized.Controls;
-  using Lanlavik.Cfg.FrameworkIP.UI.Contracts;
-  using Lanlavik.Cfg.FrameworkIP.UIContracts;
   using Lanlavik.Compta.ComptaGenerale;
   using Lanlavik.Compta.Accesseurs.Util;
   using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
@@ -29,13 +22,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
   using Lanlavik.Compta.UIContracts.Emprunt;
   using Lanlavik.Compta.UIEntities;
   using Lanlavik.ComponentModel;
-  using Lanlavik.ComponentModel.Client;
   using Lanlavik.Data;
   using Lanlavik.Data.Client.Factories;
   using Lanlavik.Data.Client.Util;
-  using Lanlavik.Facturation.FolderEntriesGeneration.ApplicationEvents;
   using Lanlavik.Rights;
-  using Lanlavik.Validation;
   using Lanlavik.Windows;
   using Lanlavik.Windows.Data;
   using Lanlavik.Windows.Data.Internal;

@@ -48,7 +48,6 @@ using Lanlavik.Data.Collections;
 using Lanlavik.Data.Metadata;
 using Lanlavik.Data.RuleProviders;
 using Lanlavik.Diagnostics;
-using Lanlavik.GD.BikHelpers;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

@@ -10,7 +10,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Rights;
 using Lanlavik.Reporting;
-using Lanlavik.Collections;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ventilations;

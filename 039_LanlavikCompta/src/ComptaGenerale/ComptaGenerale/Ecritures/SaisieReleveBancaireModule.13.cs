@@ -18,7 +18,6 @@ using Lanlavik.Data.PropertyDescription;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Rights;
-using Lanlavik.Rights.Proxy;
 using Lanlavik.Progiciel.Loading;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.Progiciel;

@@ -32,10 +32,8 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Utils;
-using Lanlavik.Uxmain.Common;
 using Lanlavik.Windows.Utils;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Rules;
-using Lanlavik.Res.Unlocalized;
 
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;

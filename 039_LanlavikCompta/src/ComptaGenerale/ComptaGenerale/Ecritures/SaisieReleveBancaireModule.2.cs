@@ -18,7 +18,6 @@ using System.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Dialogs;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.Infrastructure;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
 using Lanlavik.Progiciel.ServiceModel;

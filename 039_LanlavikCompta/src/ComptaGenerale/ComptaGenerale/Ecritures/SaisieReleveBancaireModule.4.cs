@@ -1,4 +1,3 @@
-using Lanlavik.ApplicationRules.Internal;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Client;
 using Lanlavik.Compta.ComptaGenerale;
@@ -15,8 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Remoting;
-using Lanlavik.MWC.Data;
-using Lanlavik.MWC.Input;
 using Lanlavik.ServiceModel;
 using Lanlavik.Threading;
 using Lanlavik.Windows;

@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Lanlavik.ApplicationResources;
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;

@@ -14,7 +14,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.ServiceModel;
-using Lanlavik.Specifications;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Configuration;
 using Lanlavik.Windows.Controls;
@@ -31,8 +30,6 @@ using Lanlavik.Rights;
 using Lanlavik.Windows.Extensions;
 using Lanlavik.Windows.Input;
 using Microsoft.Win32;
-using Lanlavik.Utilities.Extensions;
-using Lanlavik.Office.Excel;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

@@ -8,7 +8,6 @@ using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Data.AdvancedFilter;
 using Lanlavik.Data.Internal;
-using Lanlavik.Permissions.UIContracts;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Host;

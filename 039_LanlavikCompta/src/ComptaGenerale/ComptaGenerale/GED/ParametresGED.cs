@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.Configuration;
-using Lanlavik.Configuration.ControlReader;
 using Lanlavik.Configuration.PropertyValueProvider;
 using Lanlavik.Progiciel.Configuration;
 

@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Res.CO_ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations;

@@ -17,10 +17,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.GenerationRegleme
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
-using Lanlavik.Res.CO_ComptaGenerale;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations;
-using Lanlavik.Res.Unlocalized;
 using System.Windows;
 using Lanlavik.Windows.Host;
 

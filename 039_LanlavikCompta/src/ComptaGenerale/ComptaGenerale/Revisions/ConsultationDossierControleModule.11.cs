@@ -1,6 +1,4 @@
 using Lanlavik;
-using Lanlavik.Base;
-using Lanlavik.Client;
 using Lanlavik.Data;
 using Lanlavik.Data.IO;
 using Lanlavik.Windows;
@@ -37,8 +35,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.IO;
 using Lanlavik.IO;
-using Lanlavik.MWC.ComponentModel;
-using Lanlavik.Reports;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.Commands;

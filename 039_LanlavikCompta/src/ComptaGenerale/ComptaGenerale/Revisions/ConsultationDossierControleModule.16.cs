@@ -40,7 +40,6 @@ using Lanlavik.Windows.Toolkit;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Common;
 using GI.ExternalEntities.Enumerations;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.MWC.Security;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Constantes.Commandes;
 using Lanlavik.Compta.ComptaGenerale.Common.Constantes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Configuration;

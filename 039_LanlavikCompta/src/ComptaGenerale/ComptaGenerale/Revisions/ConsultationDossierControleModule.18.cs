@@ -28,7 +28,6 @@ using Lanlavik.Windows.Command.ThreadHelper;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Windows;
-using Lanlavik.Framework.Helpers;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 {

@@ -22,9 +22,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossie
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Common;
-using Lanlavik.Common.Orm;
 using Lanlavik.Data;
-using Lanlavik.DataContracts.GenericTypes;
 using Lanlavik.Reporting.Data;
 using Lanlavik.Windows;
 using PropertyChanged;

@@ -35,7 +35,6 @@ using Lanlavik.Windows.Input;
 using Lanlavik.Windows.TransitionalUI;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Periodes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
-using Lanlavik.GD.Application.Remoting.Authentication;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Types;

@@ -19,7 +19,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Rules.Comptabilite.Common.Revisions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIViews;
 using System.ComponentModel.Composition;
-using Lanlavik.Utils;
 using Lanlavik.Compta.Rules.Comptabilite.Common.Plugin;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common.GED;

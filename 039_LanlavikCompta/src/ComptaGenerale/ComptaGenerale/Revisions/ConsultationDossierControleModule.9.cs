@@ -20,7 +20,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data.QueryExpression;
-using Lanlavik.Base.Internationalization.Terminologies.Adaptation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Rules;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Rights;

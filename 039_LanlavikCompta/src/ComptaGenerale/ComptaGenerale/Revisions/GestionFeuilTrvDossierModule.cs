@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.Entities;
 using Lanlavik.Data;
-using Lanlavik.Entities.Enumerations;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;

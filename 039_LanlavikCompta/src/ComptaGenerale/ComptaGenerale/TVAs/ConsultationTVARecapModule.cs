@@ -19,7 +19,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.TVAs;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
-using Lanlavik.Modularity.Exceptions;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 

@@ -1,4 +1,3 @@
-using Lanlavik.MWC.Managers;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows;
 using Lanlavik.Data;

@@ -11,7 +11,6 @@ using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Data;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Translation;
 using Lanlavik.Data;
 
 using Lanlavik.Progiciel.Windows;

@@ -13,7 +13,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
     using Lanlavik.Data;
     using Lanlavik.Data.Configuration;
-    using Lanlavik.Plateforme.Data;
     using Lanlavik.Progiciel.Data.Licence;
     using Lanlavik.Progiciel.ServiceModel;
     using Lanlavik.Rights;

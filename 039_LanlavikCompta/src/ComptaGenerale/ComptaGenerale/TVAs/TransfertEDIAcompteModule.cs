@@ -1,11 +1,8 @@
 using System;
-using Lanlavik.MWC.Managers;
-using Lanlavik.WPFToolkit;
 using Lanlavik.Windows.Commands;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.ComponentModel;
-using Lanlavik.Enumeration;
 using Lanlavik.Data.BusinessRules;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

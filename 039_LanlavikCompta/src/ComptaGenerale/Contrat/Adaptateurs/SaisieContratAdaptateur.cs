@@ -12,7 +12,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.MoteurComptable.Contrat;
 using Lanlavik.Compta.MoteurComptable.Immobilisation;
 using Lanlavik.Data;
-using Lanlavik.DataServices;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

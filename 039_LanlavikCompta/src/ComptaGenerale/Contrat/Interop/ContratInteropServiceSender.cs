@@ -27,11 +27,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Agios;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.CentreCharge;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.MotifsAchats;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.MotifsActivitesPartielles;
-using Lanlavik.Framework.Services;
-using Lanlavik.Plateforme.Comptabilite.Accesseurs;
-using Lanlavik.Securite.Comptabilite;
-using Lanlavik.Global.Services;
-using Lanlavik.Utility;
 using Lanlavik.Windows.UIRules;
 using Lanlavik.Compta.MoteurComptable.Contrat;
 

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Text;
 using Lanlavik.Compta.Common;
-using Lanlavik.Query.Expressions;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data.Internal;

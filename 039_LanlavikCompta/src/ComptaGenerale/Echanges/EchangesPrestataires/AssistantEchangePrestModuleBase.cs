@@ -12,7 +12,6 @@ using Lanlavik.IO;
 using Lanlavik.Notify;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
-using Lanlavik.Utilities;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using System;

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
-using Lanlavik.Config.DomainControlling;
-using Lanlavik.Config.Model;
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Data;

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using Lanlavik.Data;
 using Lanlavik.Rights;
-using Lanlavik.ApplicationResources;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;

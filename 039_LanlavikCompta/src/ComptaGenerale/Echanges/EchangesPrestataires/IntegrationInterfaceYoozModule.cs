@@ -6,8 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.Common;
 
 using System.Collections.Generic;
-using Lanlavik.Basket;
-using Lanlavik.Presence;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

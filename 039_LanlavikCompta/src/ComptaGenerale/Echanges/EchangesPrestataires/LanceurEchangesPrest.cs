@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Globalization;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Remoting.ServiceModel;
-using Lanlavik.Applications.RemotingContracts;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Esprits;
 using Lanlavik.Windows.Rules;
-using Lanlavik.ExternalEntities;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires

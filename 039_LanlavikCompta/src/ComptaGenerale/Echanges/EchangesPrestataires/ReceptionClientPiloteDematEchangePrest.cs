@@ -10,8 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Echanges.DossierEtUtilisateur;
 using Lanlavik.Compta.ComptaGenerale.Echanges.GestionDocument;
 
-using Lanlavik.Framework.Notification;
-using Lanlavik.Framework.Resources;
 using Lanlavik.Notify;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;

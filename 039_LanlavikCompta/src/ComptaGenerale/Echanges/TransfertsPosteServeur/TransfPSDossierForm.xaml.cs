@@ -19,7 +19,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Themes;
-using Lanlavik.MWC;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Windows.ServiceModel;
 using Lanlavik.ServiceModel;

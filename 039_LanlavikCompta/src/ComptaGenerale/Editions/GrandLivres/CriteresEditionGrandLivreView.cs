@@ -16,7 +16,6 @@ using Lanlavik.Compta.ComptaGenerale.Editions.Ventilation;
 using Lanlavik.Compta.ComptaGenerale.Editions.Ventilation.Views;
 using Lanlavik.Compta.ComptaGenerale.Editions.Filtres;
 using Lanlavik.Rights;
-using Lanlavik.UIEntities;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

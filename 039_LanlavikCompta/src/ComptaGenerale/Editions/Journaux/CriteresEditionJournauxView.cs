@@ -20,8 +20,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Journaux
 	using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 	using Lanlavik.Data;
 	using Lanlavik.Rights;
-	using Lanlavik.Text;
-	using Lanlavik.Tools.Common;
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data.Bindings;
 	using Lanlavik.Windows.Data.PropertyDescription;

@@ -1,4 +1,3 @@
-using Lanlavik.Framework.Runtime.MWC.Services;
 using Lanlavik.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.SelectionActivites

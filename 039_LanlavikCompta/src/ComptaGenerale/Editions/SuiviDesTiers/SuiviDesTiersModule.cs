@@ -3,7 +3,6 @@ using Lanlavik.Compta.ComptaGenerale.Editions.UIControls;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
-using Lanlavik.Utilities;
 using Lanlavik.Windows;
 using System.Windows;
 

@@ -2,7 +2,6 @@ using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.Rights;
-using Lanlavik.Utilities;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;

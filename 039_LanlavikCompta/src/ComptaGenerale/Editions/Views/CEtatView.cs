@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
     using System.Collections.Generic;
 
     using Lanlavik.Data;
-    using Lanlavik.Entities;
     using System.ComponentModel;
     using Entities = Lanlavik.Compta.ComptaGenerale.Editions.Entities;
     using Lanlavik.Windows.Data;

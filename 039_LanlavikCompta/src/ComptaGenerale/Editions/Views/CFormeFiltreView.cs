@@ -2,10 +2,7 @@ using System.Windows;
 
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Plateforme.ComptaGenerale.Accesseurs;
-using Lanlavik.Plateforme.Erreurs;
 using Lanlavik.Rights;
-using Lanlavik.Trace;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.CriteriaDescription;

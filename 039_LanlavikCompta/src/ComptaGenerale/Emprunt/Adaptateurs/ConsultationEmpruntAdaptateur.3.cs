@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Res.Unlocalized;
 
 #endregion
 

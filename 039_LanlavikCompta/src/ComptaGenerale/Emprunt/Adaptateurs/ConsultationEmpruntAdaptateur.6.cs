@@ -1,6 +1,3 @@
-using Lanlavik.Base;
-using Lanlavik.Base.Contracts.V1;
-using Lanlavik.Base.Contracts.V1.Assembler;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.Common.Visa;

@@ -11,7 +11,6 @@ using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.UILinks;
-using Lanlavik.Res;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
 {

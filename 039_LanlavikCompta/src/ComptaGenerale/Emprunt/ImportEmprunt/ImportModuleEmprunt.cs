@@ -15,7 +15,6 @@ using Lanlavik.Compta.MoteurComptable.Emprunt;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
-using Lanlavik.ComptaGenerale.Common.Emprunt.Entiteimport;
 using Lanlavik.Compta.ComptaGenerale.Common.Imports;
 using Lanlavik.Compta.MoteurComptable.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;

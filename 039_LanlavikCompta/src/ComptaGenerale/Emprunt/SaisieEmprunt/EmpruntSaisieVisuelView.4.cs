@@ -3,7 +3,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Printing;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
-using Lanlavik.Forkids.ComptaGenerale.Api.EnregistrementComptable;
 using Lanlavik.Windows.Client;
 using Lanlavik.Windows.Data;
 using System.Windows;

@@ -23,7 +23,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Factory;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
 using Lanlavik.Compta.MoteurComptable.Emprunt;
-using Lanlavik.Localization;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Behaviors;
 using Lanlavik.Windows.Data;

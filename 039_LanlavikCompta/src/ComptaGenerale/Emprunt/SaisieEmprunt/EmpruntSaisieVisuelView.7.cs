@@ -15,7 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Sequence.EntitiesVisuel;
 using System.Linq.Expressions;
-using Lanlavik.IDL;
 using Lanlavik.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt

@@ -1,9 +1,5 @@
 using Lanlavik;
 using Lanlavik.AvalonEdit;
-using Lanlavik.Common.Entities;
-using Lanlavik.Common.UI;
-using Lanlavik.Common.UIEntities.Interfaces;
-using Lanlavik.Common.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Journaux;
@@ -22,7 +18,6 @@ using Lanlavik.Compta.MoteurComptable.Emprunt;
 using Lanlavik.Compta.MoteurComptable.Entities;
 using Lanlavik.Compta.MoteurComptable.Entities.Criteria;
 using Lanlavik.Compta.MoteurComptable.Exercices;
-using Lanlavik.Res;
 using Lanlavik.Windows.Controls.Editors;
 using Lanlavik.Windows.Controls.Editors.LinkedDataGridControl;
 using Lanlavik.Windows.Data;

@@ -20,7 +20,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.PublicApi.Administrations.Dossiers;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Properties;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Windows;

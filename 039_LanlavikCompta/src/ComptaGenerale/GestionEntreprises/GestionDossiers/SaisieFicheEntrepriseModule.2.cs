@@ -1,15 +1,12 @@
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 {
     using Lanlavik.CFGIP.General.Tiers;
-    using Lanlavik.Common.Comptabilite.UIContracts;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.UIEntities;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
     using Lanlavik.EInvoicing.UI;
     using Lanlavik.EInvoicing.UIEntities;
-    using Lanlavik.RemotingContractsV2_01;
-    using Lanlavik.Services.Data;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;

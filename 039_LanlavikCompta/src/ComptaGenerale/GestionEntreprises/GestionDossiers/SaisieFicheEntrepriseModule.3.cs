@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFi
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Windows.Controls.LayoutControls;
-using Lanlavik.Framework.Validation;
 using Lanlavik.Windows.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers

@@ -1,8 +1,6 @@
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Common;
-using Lanlavik.Common.UI.Controls;
-using Lanlavik.CompanyFiles.Common.Entities;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;

@@ -2,21 +2,15 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-using Lanlavik.Physiquegestion.Data;
-using Lanlavik.Plateforme.GestionDesEntreprises;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
-using Lanlavik.Plateforme;
-using Lanlavik.Service.Plateforme.Calendrier;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.Item;
 
-using Lanlavik.Administration.CommunicationElectronique.GestionCommunicationElectronique;
 using Microsoft.Win32;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise;
-using Lanlavik.Utils.Rapport.Excel;
 
 using Lanlavik.Windows.Data.Internal.Builders;
 using Lanlavik.Windows.Navigation;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.ApplicationFramework;
 using Lanlavik.Data;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;

@@ -48,7 +48,6 @@ using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Interop;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Visualisation;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
-using Lanlavik.ApplicationResources.Extensions;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;

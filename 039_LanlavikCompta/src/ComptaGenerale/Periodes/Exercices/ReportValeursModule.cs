@@ -13,7 +13,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 	using Lanlavik.ComponentModel;
 	using Lanlavik.Data;
 	using Lanlavik.ServiceModel;
-	using Lanlavik.Wait;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -1,5 +1,4 @@
 using Lanlavik.Application;
-using Lanlavik.Base.UI.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Data;

@@ -3,16 +3,7 @@ using Lanlavik.Compta.Common.Client;
 using CFGIPComposant = Lanlavik.CFGIP.General.Client.Commun.Composants;
 using CFGIPFermeture = Lanlavik.CFGIP.General.UIContracts.Fermeture;
 using System.Data.Common;
-using Lanlavik.Framework.Common.Errors;
-using Lanlavik.MWC.MainMenuBuilder;
-using Lanlavik.MWC.MainMenuBuilder.MainMenuConfig;
-using Lanlavik.MWC.MainMenuBuilder.MainMenuFunction;
-using Lanlavik.MWC.MVVM;
-using Lanlavik.MWC.MVVM.MainWindowConfiguration;
-using Lanlavik.MWC.MVVM.ProgressBar;
-using Lanlavik.Dictionnaire.Entities;
 using GI.Entities.ExternalEntities.Revenus;
-using Lanlavik.Entities;
 using Lanlavik.Compta.Irp.Fonctionnalites;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits

@@ -23,7 +23,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
     using Lanlavik.Windows.Data.Internal;
     using Lanlavik.Windows.Input.Internal;
     using Lanlavik.Windows.ApplicationServices;
-    using Lanlavik.FormattingImplementation;
     using Lanlavik.Progiciel.ServiceModel;
 
     /// <summary>

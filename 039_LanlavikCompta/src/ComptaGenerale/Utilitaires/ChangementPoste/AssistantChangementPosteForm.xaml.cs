@@ -5,7 +5,6 @@ using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Res.Unlocalized;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Res;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Host;

@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Initiali
 using Lanlavik.Compta.Res.Unlocalized;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
-using Lanlavik.Res;
 using Lanlavik.Windows.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste {

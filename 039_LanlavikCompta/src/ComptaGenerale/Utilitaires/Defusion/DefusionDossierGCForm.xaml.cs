@@ -5,7 +5,6 @@ using Lanlavik.Compta.Common;
 
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion.Resources;
 using Lanlavik.Data;
-using Lanlavik.Tools.Collections;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Data;

@@ -1,9 +1,7 @@
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Res;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Input;
-using Lanlavik.Base.Serialization;
 using System;
 
 namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.FusionCompteBancaire {

@@ -3,11 +3,9 @@ using System.Collections.Specialized;
 using System.Linq;
 using Lanlavik.Compta.Res.Unlocalized.Uis;
 using Lanlavik.Data;
-using Lanlavik.Date;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
-using Lanlavik.Base.Serialization;
 
 namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.FusionCompteBancaire {
 	public class FusionDossierCompteBancaireModule : UIItemModule<FusionDossierCompteBancaireUI, FusionDossierCompteBancaireUIView> {

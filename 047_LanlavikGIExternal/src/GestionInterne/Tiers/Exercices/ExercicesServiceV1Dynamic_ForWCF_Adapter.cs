@@ -4,7 +4,6 @@ using System.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
-using Lanlavik.Base;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 
 namespace Lanlavik.GI.External.GestionInterne.Tiers.Exercices

@@ -1,11 +1,9 @@
-using Lanlavik.Core.Collections.Generic;
 using Lanlavik.CFGIP.General.Parametres.Internet;
 using Lanlavik.Data.Messaging;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Messaging;
 using Lanlavik.Platform;
-using Lanlavik.Runtime.Extension;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using System;

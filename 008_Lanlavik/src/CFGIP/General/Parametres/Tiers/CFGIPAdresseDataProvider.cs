@@ -5,8 +5,6 @@ using System.Linq;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Query;
-using Lanlavik.Generalized;
-using Lanlavik.Globalization;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.Progiciel.Data.Licence;
 using Lanlavik.Progiciel.Data.PostalAddress;

@@ -1,4 +1,3 @@
-using Lanlavik.Core.Collections.Generic;
 using Lanlavik.Data;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers

@@ -1,9 +1,7 @@
 using Lanlavik.ComponentModel;
-using Lanlavik.Core.Collections.Generic;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Partenaires;
 using Lanlavik.Data;
-using Lanlavik.Resources.Extension;
 using Lanlavik.ServiceModel;
 using System.Collections.Generic;
 using System.Linq;

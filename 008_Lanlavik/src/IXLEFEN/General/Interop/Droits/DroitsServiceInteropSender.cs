@@ -8,7 +8,6 @@ using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.CFGIP.General.Interop.Tiers;
 using Lanlavik.Runtime.InteropServices;
 using Lanlavik.Runtime.InteropServices.Serialization;
-using Lanlavik.Utils;
 
 namespace Lanlavik.CFGIP.General.Interop.Droits
 {

@@ -1,12 +1,10 @@
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.CynebexCompta
 {
     using System;
-    using Lanlavik.Framework.Data;
     using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.CommonDALC;
     using System.Collections.Generic;
     using System.Runtime.Serialization;
     using System.ServiceModel;
-    using Lanlavik.Plateforme.Journal.ExternalContracts;
     
     /// <summary>
     /// Infos clisent des exceptions lancées par cynebexCompta

@@ -8,7 +8,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 using System.Collections.Generic;
-using Lanlavik.Plateforme.Dossiers;
 using Lanlavik.Compta.Entities;
 using GI.DossierES.Papyrus.Ent;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.Data;
-using Lanlavik.Politique;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;

@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     using Lanlavik.Compta.ComptaGenerale;
     using GI.ExternalEntities;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
-    using Lanlavik.CO.Common.Entities;
 
     /// <summary>
     /// Contract that QuantiteService_Adapter implements: IQuantiteService plus IServiceBase, with

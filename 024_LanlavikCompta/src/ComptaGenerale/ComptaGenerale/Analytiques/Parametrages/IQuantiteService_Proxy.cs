@@ -7,13 +7,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.Framework.Entities;
     using Lanlavik.Data;
     using Lanlavik.Data;
     using GI.ExternalEntities;
     using Lanlavik.Compta.ComptaGenerale;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
-    using Lanlavik.CO.Common.Entities;
 
     /// <summary>
     /// Sends each IQuantiteService operation over a single channel through CallMethod, naming the

@@ -9,7 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     using GI.ExternalEntities;
     using Lanlavik.Compta.ComptaGenerale;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
-    using Lanlavik.CO.Common.Entities;
 
     /// <summary>
     /// Forwards each IQuantiteService call to InnerInterface inside one fixed bracket. BeforeCall

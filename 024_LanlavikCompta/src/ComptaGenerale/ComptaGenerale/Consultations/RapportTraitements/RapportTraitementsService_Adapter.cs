@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Listes;
 using Lanlavik.Data;
-using Lanlavik.Framework.Base.Context;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;

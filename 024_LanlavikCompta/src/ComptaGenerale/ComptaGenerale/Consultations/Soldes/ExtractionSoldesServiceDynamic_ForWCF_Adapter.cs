@@ -15,7 +15,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Soldes {
     using Lanlavik.Data.Framework;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.Security.ContractBusiness.Applications;
     /// <summary>
     /// Proxy dernière génération pour ExtractionSoldesServiceDynamic_ForWCF.
     /// </summary>

@@ -6,10 +6,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrab
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif;
 
-using Lanlavik.Ensemble.Entities;
 using Lanlavik.Exceptions;
 using Lanlavik.Data;
-using Lanlavik.Ensemble;
 using Lanlavik.Progiciel.Tortalia.ComptaServeur.ComptaServeur.Db.Standard;
 
 using Lanlavik.Compta.External.ComptaGenerale.ComptaGenerale.Interfaces.ImportCommun.Post.Parametrables;

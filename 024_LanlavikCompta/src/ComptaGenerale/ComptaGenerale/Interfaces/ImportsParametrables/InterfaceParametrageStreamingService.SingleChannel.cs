@@ -1,8 +1,6 @@
 using System;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.Win.ServiceModel.Proxies.DataContracts;
-using Lanlavik.Win.ServiceModel.Proxies;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables
 {
 	/// <summary>

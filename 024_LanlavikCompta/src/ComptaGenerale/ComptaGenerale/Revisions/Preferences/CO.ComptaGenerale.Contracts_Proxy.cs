@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
     using Lanlavik.Data.Base.SrvBLToolkit;
     using Lanlavik.Data;
-    using Lanlavik.Library.DataAccess;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
     using System.Collections.Generic;
@@ -434,7 +433,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
     using Lanlavik.Data.Base.SrvBLToolkit;
     using Lanlavik.Data;
-    using Lanlavik.Library.DataAccess;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages;
     using System.Collections;

@@ -3,12 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
     using System;
     using System.Collections.Generic;
     using Lanlavik.CFGIP.General.Tiers;
-    using Lanlavik.DataAccess.Data;
-    using Lanlavik.DataAccess.Constantes;
-    using Lanlavik.DataAccess.Data.Filtering;
-    using Lanlavik.DataAccess.Data.Sorting;
-    using Lanlavik.DataAccess.Data.FieldSelecting;
-    using Lanlavik.Base;
 
     // Defines a service's proxy based on a channel adapter to WCF
     public class FicheEntrepriseServiceDynamic_ForWCF_Adapter: Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<IFicheEntrepriseServiceDynamic_ForWCF>, IFicheEntrepriseService

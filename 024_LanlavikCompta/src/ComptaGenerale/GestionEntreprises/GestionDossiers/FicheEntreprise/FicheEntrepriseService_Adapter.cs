@@ -3,12 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
     using System;
     using System.Collections.Generic;
     using Lanlavik.CFGIP.General.Tiers;
-    using Lanlavik.DataAccess.Data;
-    using Lanlavik.DataAccess.Constantes;
-    using Lanlavik.DataAccess.Data.Filtering;
-    using Lanlavik.DataAccess.Data.Sorting;
-    using Lanlavik.DataAccess.Data.FieldSelecting;
-    using Lanlavik.Base;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 
     // Defines a service's stub based on the service's WCF interface.

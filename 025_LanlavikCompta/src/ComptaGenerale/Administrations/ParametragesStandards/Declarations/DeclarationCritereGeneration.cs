@@ -2,10 +2,8 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.DicoD
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Data;
-using Lanlavik.IW;
 using System;
 using System.Collections.Generic;
-using Lanlavik.IW.Screen;
 using System.Runtime.Serialization;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.Declarations

@@ -16,7 +16,6 @@ using Lanlavik.Reporting;                        // Pour utiliser un document Wo
 using Lanlavik.Reporting.Option;
 using FloLib = engine.OFE.FolderLib;
 using FSoLib = engine.OFE.FileLib;
-using Lanlavik.Base.Utils;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data.Transfer;
-using Lanlavik.General.Common;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages
 {

@@ -2,10 +2,8 @@ using System.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Compta.Common.Echanges.ExtractionIntegration;
 using Lanlavik.Data.MWC.Common;
-using Lanlavik.Authentification.Common.CollaborationUtilisateur;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.General.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Data.Transfer;
 

@@ -1,9 +1,7 @@
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
-using Lanlavik.Persistence.GOL;
 using Lanlavik.Prototype;
-using Lanlavik.Rule.Exceptions;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.MisesANiveau
 {

@@ -1,4 +1,3 @@
-using Lanlavik.Common.Entities;
 using System.Globalization;
 using System.Text.RegularExpressions;
 

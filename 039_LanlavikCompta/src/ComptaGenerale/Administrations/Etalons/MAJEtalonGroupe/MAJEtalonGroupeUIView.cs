@@ -5,7 +5,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows;
-using Lanlavik.Framework.Business;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Compta.ComptaGenerale;

@@ -3,9 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
     using System;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ResX;
-    using Lanlavik.CompteDuree.OutilsTemp;
-    using Lanlavik.ExperienceUI.Services;
-    using Lanlavik.MWC.Client.Controls;
     using Lanlavik.Windows.Base;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.Presentation;

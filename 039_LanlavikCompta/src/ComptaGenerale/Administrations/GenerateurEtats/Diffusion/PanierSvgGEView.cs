@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusi
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Avertissements;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Resources;
-    using Lanlavik.Plateforme.Accesseurs;
     using Lanlavik.Rights;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.Internal;

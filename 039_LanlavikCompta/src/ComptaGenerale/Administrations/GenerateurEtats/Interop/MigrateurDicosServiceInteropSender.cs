@@ -10,7 +10,6 @@ using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.IO;
-using Lanlavik.MWC.Windows;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Runtime.InteropServices.Serialization;
 using Lanlavik.ServiceModel;

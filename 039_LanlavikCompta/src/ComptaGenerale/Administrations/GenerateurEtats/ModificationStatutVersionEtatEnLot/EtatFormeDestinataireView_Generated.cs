@@ -1,16 +1,11 @@
 using System.Xml.Serialization;
-using Lanlavik.TeltevioCF.TeltevioFramework;
 using Lanlavik.Data;
 using Lanlavik.Data.AdvancedFilter;
-using Lanlavik.TeltevioCF.TeltevioFramework.TeltevioCoreModel;
 using Lanlavik.Security;
-using Lanlavik.Utils;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Helpers;
-using Lanlavik.Workshop.Localization.Localizers;
-using Lanlavik.Workshop.GenerateurEdition.ProxyClasse;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ModificationStatutVersionEtatEnLot

@@ -1,17 +1,12 @@
 using System;
 using System.Xml.Serialization;
-using Lanlavik.TeltevioCF.TeltevioFramework;
-using Lanlavik.Utils;
 using Lanlavik.Data;
 using Lanlavik.Data.AdvancedFilter;
-using Lanlavik.TeltevioCF.TeltevioFramework.TeltevioCoreModel;
 using Lanlavik.Security;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Helpers;
-using Lanlavik.Workshop.Localization.Localizers;
-using Lanlavik.Workshop.GenerateurEdition.ProxyClasse;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ModificationStatutVersionEtatEnLot
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-using Lanlavik.Framework.Front.TaskContext;
 using Lanlavik.Data;
 using Lanlavik.Data.Streaming;
 using GD.ApplicationGateway.Remotings;
@@ -11,10 +10,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.Validation;
-using Lanlavik.Framework.Front.Common;
-using Lanlavik.Tasks.Foundation;
-using Lanlavik.Tasks.Foundation.Controls;
-using Lanlavik.Framework.Front.Common;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.RechercheForme 
 {

@@ -17,7 +17,6 @@ using Lanlavik.Windows.Utility;
 using Lanlavik.Windows.Controls.DataGridControls;
 using Lanlavik.Windows.UIConverters;
 using Lanlavik.Windows.UIConverters.DataGridConverters;
-using Lanlavik.RemotingContract;
 using Lanlavik.Windows.Messages.Core.Task;
 using Lanlavik.Data.Rules.Errors;
 using Lanlavik.Windows.Messages.Core.Model;

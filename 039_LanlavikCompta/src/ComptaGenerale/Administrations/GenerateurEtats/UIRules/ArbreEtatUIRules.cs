@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.NTierFramework;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using System;

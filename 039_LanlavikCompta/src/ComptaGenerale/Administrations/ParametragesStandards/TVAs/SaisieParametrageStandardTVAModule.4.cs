@@ -13,7 +13,6 @@ using Lanlavik.Data.Entities;
 using Lanlavik.Windows.DataProviders;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA;
 using Lanlavik.Data.Rules;
-using Lanlavik.Localization;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.ServiceModel;
 

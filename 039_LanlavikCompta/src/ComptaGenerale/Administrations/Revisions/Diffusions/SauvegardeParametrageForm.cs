@@ -5,8 +5,6 @@ using Lanlavik;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
 using Lanlavik.Diagnostics.Tracing;
-using Lanlavik.FilesStorage;
-using Lanlavik.Globalization;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

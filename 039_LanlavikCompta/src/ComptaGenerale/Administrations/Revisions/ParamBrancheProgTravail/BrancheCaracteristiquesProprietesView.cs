@@ -9,7 +9,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.Gadgets;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Extensions;
-using Lanlavik.Gateway.Common.Contexts;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 
 

@@ -1,18 +1,12 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail
 {
 	using System;
-	using Lanlavik.Base.ExceptionManagement;
-	using Lanlavik.Base.ExceptionManagement.Exceptions;
-	using Lanlavik.Base.ExceptionManagement.Handling;
-	using Lanlavik.Base.Remote.Contract;
-	using Lanlavik.Base.UIContracts;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Referentiels;
 	using Lanlavik.Data;
 	using Lanlavik.Data.AdvancedFilter;
 	using Lanlavik.Data.Attributes;
 	using Lanlavik.Data.EventEngine;
 	using Lanlavik.Data.SafeCollections;
-	using Lanlavik.Framework.ApplicationContext;
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;

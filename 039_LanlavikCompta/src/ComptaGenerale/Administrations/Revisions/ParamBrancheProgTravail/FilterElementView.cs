@@ -1,11 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail
 {
 	using System;
-	using Lanlavik.Base.ExceptionManagement;
-	using Lanlavik.Base.ExceptionManagement.Exceptions;
-	using Lanlavik.Base.ExceptionManagement.Handling;
-	using Lanlavik.Base.Remote.Contract;
-	using Lanlavik.Base.UIContracts;
 	using Lanlavik.Data;
 	using Lanlavik.Data.AdvancedFilter;
 	using Lanlavik.Data.Attributes;

@@ -2,13 +2,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
 {
     using System;
     using System.CodeDom.Compiler;
-    using Lanlavik.Composite;
-    using Lanlavik.Composite.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Data.Aggregator;
     using Lanlavik.Data.AdvancedFilter;
-    using Lanlavik.MWC.Mappers;
-    using Lanlavik.MWC.RemotingConstants;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;

@@ -2,12 +2,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
 {
     using System;
     using System.CodeDom.Compiler;
-    using Lanlavik.Composite;
-    using Lanlavik.Composite.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Data.Aggregator;
-    using Lanlavik.MWC.Mappers;
-    using Lanlavik.MWC.RemotingConstants;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;

@@ -1,11 +1,8 @@
 using System;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.MWC;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Plateforme;
-using Lanlavik.Plateforme.Collections;
 using Lanlavik.Compta.ComptaGenerale.Administrations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Globalization;
 using Lanlavik.Windows.Data;
 
 #endregion

@@ -8,8 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieFicheA
     using Lanlavik;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations;
     using Lanlavik.Data;
-    using Lanlavik.Domain;
-    using Lanlavik.Domain.Entities;
     using Lanlavik.Reflection;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;

@@ -4,7 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Vie
 using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Data;
 using Lanlavik.Data.Description;
-using Lanlavik.Framework.Resource;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -1,7 +1,6 @@
 using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Data;
 using Lanlavik.Data.Description;
-using Lanlavik.Framework.Resource;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System;

@@ -10,7 +10,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Rights;
 using Lanlavik.Runtime;
-using Lanlavik.Runtime.UI.SmartTips;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Presentation.MWC.Controls;
 using Lanlavik.Windows.Presentation.MWC.Editors;
@@ -19,7 +18,6 @@ using Lanlavik.Windows.Presentation.MWC.Validations;
 using Lanlavik.Windows.Presentation.MWC.WorkShop;
 using Lanlavik.Windows.Presentation.MWC.WorkShop.Commands;
 using Lanlavik.Windows.Presentation.MWC.WorkShop.Services;
-using Lanlavik.Framework.Pile;
 using Lanlavik.Windows.Prototype;
 
 

@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Accessors;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Data.FormatState;
-using Lanlavik.Plateforme.Securite.Client;
 using Lanlavik.Windows;
 using System.Collections.Generic;
 using System.Globalization;

@@ -32,7 +32,6 @@ using Lanlavik.Compta.Rules;
 using Lanlavik.Data;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Framework;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

@@ -50,7 +50,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Helpers;
-using Lanlavik.ExternalEntities;
 using System.ComponentModel;
 using Microsoft.Win32;
 using Lanlavik.Data.FormatState;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using Lanlavik.Businesses.GD;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DetailCollectifAuxiliaire;
@@ -21,14 +20,10 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Listes;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.Utilisateurs.VuesModules;
 using Lanlavik.Exceptions;
-using Lanlavik.Filtering.Server;
-using Lanlavik.Translation;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Applications.Enumerations;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.UI.Forms.MessageBox;
-using Lanlavik.WPF.Messages.Reporting.Viewing;
-using Lanlavik.Xml;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance;
 using Lanlavik.Reporting;
 

@@ -23,7 +23,6 @@ using Lanlavik.Data.FormatState;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics.Tracing;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Wait;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -23,7 +23,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Consu
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.Globalization;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 {

@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Session.Librairie.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Loi_1882.Data;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Session.Librairie.ExerciceBudgetaire;
 using System.Linq.Expressions;
-using Lanlavik.Common.ControlDataValidation;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using System.Windows;
@@ -20,7 +19,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.GED;
 
 
 using Lanlavik.Progiciel.Data;
-using Lanlavik.GenericData;
 
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;

@@ -30,7 +30,6 @@ using Lanlavik.Windows.Services;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Windows.WPFToolkit.Extensions;
 using Lanlavik.Windows.WPFToolkit.Framework;
-using Lanlavik.Services;
 using IwControls = Lanlavik.Windows.WPFToolkit.Controls;
 using CstVueFiltreGL = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Constantes.CstVueFiltreGL;
 using CstVueCodeFenetre = Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Constantes.CstVueCodeFenetre;

@@ -35,7 +35,6 @@ using Lanlavik.Windows.UI;
 using Lanlavik.Windows.DialogBoxPanels;
 using Lanlavik.Windows.Ribbon;
 using Lanlavik.Windows.ToolBar;
-using Lanlavik.Solution;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 {

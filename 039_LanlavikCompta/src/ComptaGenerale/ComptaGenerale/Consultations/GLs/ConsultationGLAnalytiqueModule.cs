@@ -10,7 +10,6 @@ using Microsoft.Windows.Controls;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data.ServiceProvider;
-using Lanlavik.Application.UI.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;

@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Refs.Compta;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Collections;
 using Lanlavik.Windows.Data.Internal;

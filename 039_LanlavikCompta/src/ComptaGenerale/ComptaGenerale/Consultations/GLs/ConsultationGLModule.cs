@@ -1,4 +1,3 @@
-using Lanlavik.Base;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.MontantsTVA;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Common;
@@ -19,7 +18,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.Query;
 using Lanlavik.Data.Sql;
-using Lanlavik.Standard.Ressources.Internal;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;

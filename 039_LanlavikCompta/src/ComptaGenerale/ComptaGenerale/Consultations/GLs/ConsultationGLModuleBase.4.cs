@@ -15,8 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Globalisation.MessagesLibelle;
-using Lanlavik.IPReporting.Rdlc;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Windows;

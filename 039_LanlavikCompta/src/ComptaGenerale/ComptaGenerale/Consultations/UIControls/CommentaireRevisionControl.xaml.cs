@@ -10,8 +10,6 @@ using System.Windows.Media.Animation;
 using System.Linq.Expressions;
 using Lanlavik.Compta.ft;
 using Lanlavik.Compta.ft.Windows.Data.DataGrid;
-using Lanlavik.Common.Contexte;
-using Lanlavik.GD.Service.ListeValeurs;
 using Lanlavik.Common;
 using Lanlavik.Data;
 using Lanlavik.Data.QueryFilter;
@@ -19,18 +17,14 @@ using Lanlavik.Data.Mapping;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Input;
-using Lanlavik.IP.ListeValeurs;
 using Lanlavik.Windows.Rights;
 
-using Lanlavik.IP.CFGGeneral.Entities;
 using Microsoft.Windows.Controls;
 using LanlavikEntity = Lanlavik.Entity;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
 using Lanlavik.Compta.Entities.VariablesSageBase;
-using Lanlavik.IP.CFGGeneral.Transverses.Vues;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.IP.CFGGeneral.UIEntities;
 using Lanlavik.Compta.InterfacesCtMetierCommun;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls {

@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Generic.GDService;
 using System.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Messages;

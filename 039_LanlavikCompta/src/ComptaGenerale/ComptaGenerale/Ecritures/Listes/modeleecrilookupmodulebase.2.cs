@@ -1,7 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Listes;
-using Lanlavik.Complements;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

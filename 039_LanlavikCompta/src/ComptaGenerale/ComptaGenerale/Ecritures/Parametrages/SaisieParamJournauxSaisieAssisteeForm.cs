@@ -6,12 +6,10 @@ using Lanlavik.Windows.Data;
 using System.Windows.Controls;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.XmlForWpf;
-using Lanlavik.Client;
 using Lanlavik.Progiciel.Contract;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Progiciel.Entities;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
 {

@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.Saisi
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
-using Lanlavik.ComponentModel.Types;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Rights;

@@ -18,7 +18,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Window_Details.Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.LookupKinds;
 using Lanlavik.Windows.Data.Internal.Shared;
 using System.Text;

@@ -14,7 +14,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Window_Details.Lanlavik.Windows.Lookups;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations;
 using Lanlavik.Windows.Lookups.LookupKinds;
 using System;

@@ -16,7 +16,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED;
 using Lanlavik.Compta.Rules.Administrations.Dossiers.Comptes;
 using Lanlavik.Compta.Rules.Ecritures;
 using Lanlavik.Compta.Rules.Ecritures.Base;
-using Lanlavik.ComptaGenerale.Rules;
 using Lanlavik.Data;
 using Lanlavik.Data.Filtering;
 using Lanlavik.Rights;

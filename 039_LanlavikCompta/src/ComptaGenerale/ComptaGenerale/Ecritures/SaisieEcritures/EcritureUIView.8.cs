@@ -12,7 +12,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
     using Lanlavik.Data;
     using Lanlavik.Data.PropertyDescription;
     using Lanlavik.Resources;
-    using Lanlavik.Resources.Languages;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.Internal;
     using Lanlavik.Rights;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Lanlavik.Compta.Common.Strategies;
 
-using Lanlavik.Common.UI.Themes;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus;

@@ -4,7 +4,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Remoting.ServiceModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIControls
 {

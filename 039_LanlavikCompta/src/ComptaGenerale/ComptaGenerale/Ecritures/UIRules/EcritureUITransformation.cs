@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Data;
 using Lanlavik.Rights;
-using Lanlavik.WPFToolkit.HelperFramework.BusyIndicator;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 {

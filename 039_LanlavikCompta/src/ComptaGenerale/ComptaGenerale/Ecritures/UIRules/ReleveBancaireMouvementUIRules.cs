@@ -6,27 +6,17 @@ using System.Windows.Controls;
 using Lanlavik.Compta.Common.Entities;
 
 using Lanlavik.Windows;
-using Lanlavik.Common.Service;
-using Lanlavik.Common.Type;
-using Lanlavik.Errors;
 using Lanlavik.Windows.PF;
 using Lanlavik.Data;
 using Lanlavik.Reporting.Windows.Common;
 using Lanlavik.Reporting.Windows;
 using Lanlavik.Windows.UIEntities;
-using Lanlavik.Entities;
 using GI.ExternalContracts;
 using GI.ExternalEntities;
 using Lanlavik.Windows.Converters;
-using Lanlavik.Controls;
-using Lanlavik.Internationalization.Windows;
-using Lanlavik.Type;
 using Lanlavik.Windows;
-using Lanlavik.Entrypoint.Windows;
 using Lanlavik.Reporting;
 using Lanlavik.Data.Common;
-using Lanlavik.External;
-using Lanlavik.Entrypoint;
 using Lanlavik.Compta.Resources.Unlocalized;
 
 using IPReporting = Lanlavik.Reporting; 

@@ -1,4 +1,3 @@
-using Lanlavik.Common.Client.Configurations.Resources;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RulesManager;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;

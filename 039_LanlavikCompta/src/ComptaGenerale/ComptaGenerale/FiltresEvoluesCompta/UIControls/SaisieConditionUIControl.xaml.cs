@@ -9,7 +9,6 @@ using Lanlavik.Windows.Controls;
 
 
 using IPWindows = Lanlavik.Windows;
-using Lanlavik.Domain.ExternalFiltering;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 
 

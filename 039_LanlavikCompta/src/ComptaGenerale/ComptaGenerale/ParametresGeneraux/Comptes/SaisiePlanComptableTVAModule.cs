@@ -1,6 +1,5 @@
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Plateforme.Communication;
 using Lanlavik.Progiciel.Common;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Progiciel;

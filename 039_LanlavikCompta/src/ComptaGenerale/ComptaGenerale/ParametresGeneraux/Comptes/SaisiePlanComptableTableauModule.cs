@@ -40,7 +40,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Data.FormatState;
-using Lanlavik.ComponentModel.Settings;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Controles;
 using Lanlavik.Windows.Data.PropertyDescription.Input;
 

@@ -12,7 +12,6 @@ using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System.Reflection;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Plateforme.Communication;
 using Lanlavik.ServiceModel;
 using Lanlavik.Rights;
 using Lanlavik.Compta.Common;

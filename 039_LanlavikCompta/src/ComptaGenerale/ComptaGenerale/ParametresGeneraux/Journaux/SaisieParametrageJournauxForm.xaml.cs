@@ -6,7 +6,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.UI;
 using Lanlavik.Progiciel.Windows.Localization;
-using Lanlavik.Localization;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux
 {

@@ -7,13 +7,10 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIEntities.Administrations.Dossiers;
 using Lanlavik.Compta.Plugins.CO.ComptaGenerale.Saisies;
-using Lanlavik.CSLA;
 using Lanlavik.Data;
 using Lanlavik.Data.Metadata;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Globalization;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Services.Client;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;

@@ -6,8 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Services.
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Services.DTO;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Service.Windows.Common.Plugins.EntryPoints;
-using Lanlavik.Service.Windows.Common.Plugins.EntryPoints.DependencyInjection;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.DependencyInjection;

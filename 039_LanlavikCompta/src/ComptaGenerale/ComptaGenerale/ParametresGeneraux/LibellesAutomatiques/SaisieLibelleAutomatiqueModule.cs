@@ -8,11 +8,9 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes.ExercicesCourants;
 using Lanlavik.Compta.Plugins.CO.ComptaGenerale.Saisies;
-using Lanlavik.CSLA.Fonctions;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Globalization;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;

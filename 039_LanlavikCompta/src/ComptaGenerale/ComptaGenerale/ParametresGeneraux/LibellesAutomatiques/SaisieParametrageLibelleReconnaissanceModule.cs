@@ -17,8 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Constantes;
 using Lanlavik.Compta.Rules;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Module;
-using Lanlavik.ObjectInformation;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Rights;
 using Lanlavik.Windows;

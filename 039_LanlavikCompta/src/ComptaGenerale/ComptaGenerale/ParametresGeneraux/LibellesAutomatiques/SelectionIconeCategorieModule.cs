@@ -11,7 +11,6 @@ using Lanlavik.Compta.Common.UIEntities;
 using Lanlavik.Data;
 using Lanlavik.ComponentModel;
 using Lanlavik.Rights;
-using Lanlavik.Services;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Entities.UIEntities;

@@ -1,6 +1,5 @@
 using System.Reflection;
 
-using Lanlavik.MWC;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences.SaisieDeviseDossier;
 using Lanlavik.Progiciel.Windows;

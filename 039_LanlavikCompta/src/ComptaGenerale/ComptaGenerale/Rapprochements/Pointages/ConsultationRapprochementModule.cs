@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Globalization;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;

@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Rubriques;
 using Lanlavik.Compta.ComptaGenerale.Preferences.RubriquesConstructArbres;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.GD.Common;
 using Lanlavik.Progiciel.Tools.Windows.PropertyGrid;
 using Lanlavik.Rights;
 using Lanlavik.Windows;

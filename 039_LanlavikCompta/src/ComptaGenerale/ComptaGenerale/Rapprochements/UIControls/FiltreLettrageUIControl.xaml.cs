@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Lanlavik.Framework.Prototype.Webservice.ExternalComponentsProxies;
-using Lanlavik.Framework.Prototype.Webservice.ExternalContracts;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Compta.Plateforme.Accesseurs.Accesseur;

@@ -16,7 +16,6 @@ using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
-using Lanlavik.Parameters;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences
 {

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Lanlavik.Windows.Controls;
 using System.Windows.Controls.DataVisualization.Charting;
 using Lanlavik.Windows;
-using Lanlavik.Framework.Client;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIControls
 {

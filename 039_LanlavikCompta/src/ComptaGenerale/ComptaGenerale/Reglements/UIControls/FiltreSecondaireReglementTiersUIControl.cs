@@ -6,10 +6,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Prototype;
 using Lanlavik.Data;
-using Lanlavik.Localization;
-using Lanlavik.Framework;
-using Lanlavik.Framework.Windows.Presentation;
-using Lanlavik.Base;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIControls
 {

@@ -2,7 +2,6 @@ using System.ComponentModel.Design;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Services;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules;
-using Lanlavik.Res;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.Framework;
 using Lanlavik.Windows.Data;

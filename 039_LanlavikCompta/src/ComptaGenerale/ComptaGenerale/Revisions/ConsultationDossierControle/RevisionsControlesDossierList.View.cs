@@ -5,9 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 	using System.Windows;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Entities;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Entities.ObjetAssocie;
-	using Lanlavik.Plateforme.Common.UI;
-	using Lanlavik.Plateforme.Common.UI.Services;
-	using Lanlavik.Shared.Windows.Command;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 	using Lanlavik.Windows.Data.PropertyDescription;
 

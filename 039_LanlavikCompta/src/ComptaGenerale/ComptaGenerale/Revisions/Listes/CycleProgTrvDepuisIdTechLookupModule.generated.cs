@@ -1,16 +1,12 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Listes
 {
   using Lanlavik;
-  using Lanlavik.ComponentModel.DataAnnotations;
   using Lanlavik.Compta.Common;
   using Lanlavik.Compta.Services.Client;
   using Lanlavik.ComponentModel;
-  using Lanlavik.ComponentModel.UI;
   using Lanlavik.Data;
-  using Lanlavik.Framework;
   using Lanlavik.Compta.ComptaGenerale.Common.Enumerations;
   using System.Collections.Generic;
-  using Lanlavik.Framework.Port;
   using System.Linq;
   using System.CodeDom.Compiler;
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Rules;

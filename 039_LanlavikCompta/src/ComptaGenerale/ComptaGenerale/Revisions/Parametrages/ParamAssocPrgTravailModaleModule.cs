@@ -10,7 +10,6 @@ using System.ServiceModel;
 using System.Text;
 
 using Lanlavik;
-using Lanlavik.Collections;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;

@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravail
 {
   using Lanlavik;
-  using Lanlavik.ComponentModel.DataAnnotations;
   using Lanlavik.Compta.ComptaGenerale.Periodes;
   using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
   using Lanlavik.Compta.ComptaGenerale.Periodes.Listes;
@@ -9,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierT
   using Lanlavik.Compta.Common;
   using Lanlavik.Compta.Services.Client;
   using Lanlavik.ComponentModel;
-  using Lanlavik.ComponentModel.UI;
   using Lanlavik.Data;
   using Lanlavik.ServiceModel;
   using Lanlavik.Windows;

@@ -12,15 +12,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tableaux.MiniTotauxMouvement
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.AppelDataProvider;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
-using Lanlavik.Config.BinderAttributeSet;
-using Lanlavik.CoreCatalog.Localization;
 using Lanlavik.Data;
 using Lanlavik.Data.Totalization;
-using Lanlavik.OteBase.Entities.Donnees;
-using Lanlavik.OteBase.Entities.Parametrages.Separateurs;
-using Lanlavik.OteBase.Entities.Plans.PlanAffaires;
-using Lanlavik.OteBase.Entities.Plans.PlanComptable;
-using Lanlavik.Tiers.GeneralTiers.TiersBase.IdentitesTiers;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Filter;
 using Lanlavik.Windows.Data.Internal.Totalization;

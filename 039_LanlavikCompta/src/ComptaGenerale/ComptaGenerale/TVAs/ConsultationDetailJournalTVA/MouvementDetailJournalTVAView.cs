@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationDetailJ
     using System;
     using Lanlavik.ComponentModel;
     using Lanlavik.Data;
-    using Lanlavik.DateExtensions;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;

@@ -7,13 +7,11 @@ using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Resources;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
-using Lanlavik.Cfg.Ip.ComptaConso;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Resources.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tiers.ConsultationTiers.Parametrages;
-using Lanlavik.Sid.Compta.ComptaGenerale.UIRules.PlanComptable.Comptes.Parametrages;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes

@@ -7,7 +7,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Resources.Views;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
-using Lanlavik.Cfg.Ip.ComptaConso;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.Windows.Controls.Command;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;

@@ -36,7 +36,6 @@ using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages.ParametrageTVA;
-using Lanlavik.GO.Common;
 using System.Globalization;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages

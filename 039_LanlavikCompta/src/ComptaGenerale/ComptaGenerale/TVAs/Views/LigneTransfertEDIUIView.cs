@@ -14,7 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.ExternalEntities.Finance;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Converters;

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Objects;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;

@@ -26,7 +26,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Outils;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Windows.Input;
-using Lanlavik.Globalization;
 using Lanlavik.ServiceModel;
 using System.Windows.Forms;
 using System.Globalization;

@@ -6,10 +6,8 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Common.Entreprises;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.GOL.Common.Data.Transaction;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Parametres;
-using Lanlavik.GOL.Common.Data.Persistence;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntrepriseIndiv

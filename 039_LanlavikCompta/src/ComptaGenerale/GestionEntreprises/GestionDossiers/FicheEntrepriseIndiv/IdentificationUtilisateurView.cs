@@ -7,8 +7,6 @@ using Lanlavik.Windows.Routing;
 using Lanlavik.Compta;
 using Lanlavik.Compta.UIEntities;
 using Lanlavik.Compta.UIRules;
-using Lanlavik.Configurator.UIEntities;
-using Lanlavik.Configurator.UIRules;
 using Lanlavik.CFGIP.General.Parametres;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Windows.Annotations;

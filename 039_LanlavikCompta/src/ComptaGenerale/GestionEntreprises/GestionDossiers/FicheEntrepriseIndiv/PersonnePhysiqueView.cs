@@ -3,7 +3,6 @@ using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Data.DB.DatabaseCommands;
 using Lanlavik.Data.DB.DatabaseQueries;
-using Lanlavik.Extensions.Framework;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Specifications;

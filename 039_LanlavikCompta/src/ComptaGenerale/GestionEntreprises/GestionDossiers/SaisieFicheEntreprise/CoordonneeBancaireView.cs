@@ -11,7 +11,6 @@ using Lanlavik.Data;
 using Lanlavik.CFGIP.General.Rules.Production.Reglements.SEPA;
 using Lanlavik.CFGIP.General.Tiers.UIRules;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.ApplicationResources;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Lookups;

@@ -42,12 +42,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Data;
     using Lanlavik.Data.NullObject;
     using Lanlavik.Data.PropertyDescription;
-    using Lanlavik.DiffusionMasse.Client.Common.UI;
-    using Lanlavik.DiffusionMasse.Common.UI;
-    using Lanlavik.IPLAYER.Common.Contracts.UI;
-    using Lanlavik.IPLAYER.Common.Parametrage.Infos.UIEntities;
-    using Lanlavik.IPLAYER.Common.Parametrage.Infos.UI;
-    using Lanlavik.JustDisplayIt.Utilisateurs;
     using Lanlavik.Progiciel.Common.Entities;
     using Lanlavik.Progiciel.Common.Entities.Documents;
     using Lanlavik.Progiciel.Common.UI.ConditionsBancaires;
@@ -70,15 +64,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
     using Lanlavik.Windows.Controls;
     using Lanlavik.Data.Internal;
-    using Lanlavik.GD.Application.DataAccess.v2_C;
-    using Lanlavik.GD.Application.RemotingContracts.v2_01;
     using Lanlavik.Compta.Reporting;
     using Lanlavik.Compta.Reporting.Edition;
     using Lanlavik.Compta.Common.UIEntities;
     using Lanlavik.EInvoicing.UIEntities;
-    using Lanlavik.DocumentSearch.UIEntities;
     using Lanlavik.Progiciel.Common.UI.ConditionsBancaires.UIEntities;
-    using Lanlavik.Rights.Requests.UIEntities;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.UIEntities;
     using Lanlavik.Progiciel.Common.UI.Controls.LookupEditors.LookupEditorParameters;
@@ -90,10 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     using Lanlavik.Compta.ComptaGenerale.Common.UIEntities;
     using Lanlavik.Compta.ComptaGenerale.Common.UI.Controls;
     using Lanlavik.Windows.Input.Commands;
-    using Lanlavik.ExchangeReportingBO;
     using System.Reflection;
-    using Lanlavik.ComponentModel.Messaging;
-    using Lanlavik.MWC;
     #endregion
     
     public class EntrepriseUIView : global::Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise.EntrepriseUI>

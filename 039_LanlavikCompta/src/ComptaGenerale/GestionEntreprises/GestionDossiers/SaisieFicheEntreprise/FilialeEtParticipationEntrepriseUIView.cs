@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFic
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers;
 using Lanlavik.Compta.UIEntities;
 using Lanlavik.Data;
-using Lanlavik.MWC.Client;
 using Lanlavik.Reporting;
 using Lanlavik.Reporting.Windows;
 using Lanlavik.Windows;
@@ -22,8 +21,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.UIProvider;
 using Lanlavik.Windows.UIPersistence;
-using Lanlavik.WPFVisifire.Charts;
-using Lanlavik.Xaml;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise
 {

@@ -10,7 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.Client;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 using Lanlavik.Data;
-using Lanlavik.Globalization;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

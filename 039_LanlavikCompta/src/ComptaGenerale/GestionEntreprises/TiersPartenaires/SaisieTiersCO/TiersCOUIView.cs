@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 
-using Lanlavik.Archi.ExternalEntities.MWC;
 using Lanlavik.CFGIP.General.Entities.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
@@ -13,10 +12,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Saisie;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIRules;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
-using Lanlavik.ComponentModel.Metadata;
-using Lanlavik.Core.ExceptionHandling;
-using Lanlavik.OuverturePeriode.Entities;
-using Lanlavik.Plateforme.AccessorsExtensions;
 using Lanlavik.Rights;
 using Lanlavik.Data;
 using Lanlavik.Windows.Controls;

@@ -6,7 +6,6 @@ using Lanlavik.Data.Rules;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Mapping;
-using Lanlavik.ComponentModel.Composition;
 
 namespace Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive.AssistantExportDonneesVersLive
 {

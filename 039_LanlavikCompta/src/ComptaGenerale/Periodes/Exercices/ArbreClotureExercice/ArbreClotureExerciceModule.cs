@@ -1,7 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.Periodes.Comptabilisation.EcrituresACloturer;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 using Lanlavik.Windows.Data;
-using Lanlavik.Check;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -6,10 +6,8 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Globalization;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views;
 using Data = Lanlavik.Data;
-using Lanlavik.Check;
 using Check = Lanlavik.Check;
 using Lanlavik.Data.Validation.Errors;
 

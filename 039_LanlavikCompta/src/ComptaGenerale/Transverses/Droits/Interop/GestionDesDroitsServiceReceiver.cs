@@ -6,7 +6,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Compta.Common.Preferences;
 using Lanlavik.CFGIP.General.Parametres.Droits;
-using Lanlavik.MoteurComptable.Entities.Comptabilisation;
 using Lanlavik.Windows;
 using System.ServiceModel;
 using Lanlavik.ComponentModel;

@@ -7,7 +7,6 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumeratio
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;
 using Lanlavik.Data;
-using Lanlavik.ApplicationResources;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitements
 {

@@ -4,7 +4,6 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.ApplicationResources;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;

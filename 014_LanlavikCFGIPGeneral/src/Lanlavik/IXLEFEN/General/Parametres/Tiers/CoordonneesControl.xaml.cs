@@ -1,11 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Progiciel.WPFToolkit;
-using Lanlavik.ViewProvider;
 using Lanlavik.Windows.Prototype.IXLEFEN.Views;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Input;
-using Lanlavik.Client;
 using Lanlavik.CFGIP.General.Parametres.Internet;
 using Lanlavik.Windows.Prototype.IXLEFEN;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Lanlavik.Data;
 using Lanlavik.Rights;
-using Lanlavik.ViewProvider;
 using Lanlavik.Windows.Prototype.IXLEFEN.Views;
 using Lanlavik.Windows.Prototype.IXLEFEN.Views.SaisieClient;
 using Lanlavik.Progiciel;

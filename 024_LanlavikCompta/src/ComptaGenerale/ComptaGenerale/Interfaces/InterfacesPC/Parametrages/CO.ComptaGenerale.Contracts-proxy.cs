@@ -5,13 +5,11 @@ using System.ServiceModel.Description;
 
 using Lanlavik.Data;
 using Lanlavik.Data.Repositories;
-using Lanlavik.Framework.Common;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel.Framework;
 using Lanlavik.ServiceModel.Runtime;
 
-using Lanlavik.Common.ComptaGenerale.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.Parametrages
 {

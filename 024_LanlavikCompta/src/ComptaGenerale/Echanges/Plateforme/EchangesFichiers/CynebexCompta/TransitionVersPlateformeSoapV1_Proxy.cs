@@ -9,21 +9,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.Cy
 	using Lanlavik.Data;
 	using Lanlavik.Data.Parameters;
 	using Lanlavik.Data.Parameters.Criteria;
-	using Lanlavik.Security.Audit;
-	using Lanlavik.Workflow;
 	using Lanlavik.Data.Metadata;
 	using Lanlavik.Data.Querying;
-	using Lanlavik.Security.RoleBasedAccessControl;
-	using Lanlavik.Security.Auth;
-	using Lanlavik.Runtime.Workspaces;
-	using Lanlavik.Workflow.Payloads;
 	using Lanlavik.Data.Treatment.Event;
-	using Lanlavik.Runtime.Components;
 	using Lanlavik.ComponentModel;
 	using Lanlavik.Data.Treatment;
 	using Lanlavik.ServiceModel.Streaming;
-	using Lanlavik.Runtime.Workspaces.Clients;
-	using Lanlavik.Security.EnvironmentEventAuditing;
 	using Lanlavik.Data.Persistence.Replication;
 	
     /// <summary>

@@ -3,12 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
     using System;
     using System.Collections;
     using System.Collections.Generic;
-    using Lanlavik.DataAccess.Data;
-    using Lanlavik.DataAccess.Constantes;
-    using Lanlavik.DataAccess.Data.Filtering;
-    using Lanlavik.DataAccess.Data.Sorting;
-    using Lanlavik.DataAccess.Data.FieldSelecting;
-    using Lanlavik.Base;
 
     // Defines a service's proxy. Here, its purpose is to have a single channel.
     public class IEnvoyeurMailFacturationInitialisationDossierService_Proxy:Lanlavik.ServiceModel.Runtime.Proxies.SingleChannelProxyBase, IEnvoyeurMailFacturationInitialisationDossierService

@@ -1,12 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH
 {
     using System;
-    using Lanlavik.DataAccess.Data;
-    using Lanlavik.DataAccess.Constantes;
-    using Lanlavik.DataAccess.Data.Filtering;
-    using Lanlavik.DataAccess.Data.Sorting;
-    using Lanlavik.DataAccess.Data.FieldSelecting;
-    using Lanlavik.Base;
 
     // Defines a service's proxy. Here, its purpose is to have a single channel.
     public class IParametrageMailInitialisationDossierService_Proxy:Lanlavik.ServiceModel.Runtime.Proxies.SingleChannelProxyBase, IParametrageMailInitialisationDossierService

@@ -1,12 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH
 {
     using System;
-    using Lanlavik.DataAccess.Data;
-    using Lanlavik.DataAccess.Constantes;
-    using Lanlavik.DataAccess.Data.Filtering;
-    using Lanlavik.DataAccess.Data.Sorting;
-    using Lanlavik.DataAccess.Data.FieldSelecting;
-    using Lanlavik.Base;
 
     // Defines a service's proxy based on a channel adapter to WCF
     public class ParametrageMailInitialisationDossierServiceDynamic_ForWCF_Adapter: Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<IParametrageMailInitialisationDossierServiceDynamic_ForWCF>, IParametrageMailInitialisationDossierService

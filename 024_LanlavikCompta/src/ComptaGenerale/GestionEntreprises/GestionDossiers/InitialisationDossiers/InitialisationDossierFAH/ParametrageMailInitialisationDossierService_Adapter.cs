@@ -1,12 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH
 {
     using System;
-    using Lanlavik.DataAccess.Data;
-    using Lanlavik.DataAccess.Constantes;
-    using Lanlavik.DataAccess.Data.Filtering;
-    using Lanlavik.DataAccess.Data.Sorting;
-    using Lanlavik.DataAccess.Data.FieldSelecting;
-    using Lanlavik.Base;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers;
 
     // Defines a service's stub based on the service's WCF interface.

@@ -1,8 +1,6 @@
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
-using Lanlavik.Log;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.Xpo;
 using Lanlavik;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
-using Lanlavik.Collections.Generic;
 using Lanlavik.Data;
-using Lanlavik.Log;
 using System;
 using System.Collections;
 using System.Collections.Generic;

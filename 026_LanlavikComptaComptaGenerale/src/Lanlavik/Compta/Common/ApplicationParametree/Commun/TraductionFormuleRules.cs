@@ -1,7 +1,4 @@
-using Lanlavik.Collections.Generic;
-using Lanlavik.Comparison;
 using Lanlavik.Compta.Plateforme.Accesseurs;
-using Lanlavik.CSUtilities;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;

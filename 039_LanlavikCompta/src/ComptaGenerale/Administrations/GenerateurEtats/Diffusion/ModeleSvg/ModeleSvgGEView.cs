@@ -1,4 +1,3 @@
-using Lanlavik.Base;
 using System;
 using System.CodeDom.Compiler;
 using System.Xml.Serialization;

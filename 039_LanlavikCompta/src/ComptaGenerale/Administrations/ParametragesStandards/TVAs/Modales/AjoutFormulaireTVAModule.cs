@@ -3,7 +3,6 @@ using Lanlavik.Rights;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.Modales.AjoutFormulaireTVA;
-using Lanlavik.Utility;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.Modales
 {

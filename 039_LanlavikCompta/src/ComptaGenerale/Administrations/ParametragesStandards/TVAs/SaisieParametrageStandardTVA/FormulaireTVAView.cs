@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 
 using Lanlavik.Data;
-using Lanlavik.Widget;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;

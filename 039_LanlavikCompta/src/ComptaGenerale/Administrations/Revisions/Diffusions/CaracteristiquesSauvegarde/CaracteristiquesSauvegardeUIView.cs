@@ -14,9 +14,6 @@ using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.DataContract.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ContratsService;
-using Lanlavik.ComptaGenerale.Revision.BaseDeDossiers.Rules;
-using Lanlavik.ComptaGenerale.Revision.BaseDeDossiers.Entities;
-using Lanlavik.ComptaGenerale.Revision.ConnexionDossier.UIEntities;
 using System.Windows.Controls.Primitives;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Dossiers.UIRules;
 

@@ -5,11 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 	using Lanlavik.Windows.Data.Service;
 	using Lanlavik.Windows.Data.Service.Client;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Entities.ValidationErrors;
-	using Lanlavik.Utilities.BasicEntities;
-	using Lanlavik.Utilities.WindowsPresentation;
-	using Lanlavik.Utilities.Entity;
-	using Lanlavik.NotifyPropertyChanged;
 	using GdApplication = Lanlavik.General.Client.Applications.GdApplication;
 	using System.CodeDom.Compiler;
 	using System.Windows;

@@ -6,12 +6,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consul
 	using System.Drawing;
 	using System.Xml.Serialization;
 	using Lanlavik;
-	using Lanlavik.Core;
-	using Lanlavik.Cst;
 	using Lanlavik.Data;
 	using Lanlavik.Data.Metadata;
 	using Lanlavik.Reflection;
-	using Lanlavik.Xml;
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.Internal;

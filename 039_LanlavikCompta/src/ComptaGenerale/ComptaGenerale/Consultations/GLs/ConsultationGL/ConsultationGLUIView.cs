@@ -5,7 +5,6 @@ using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.OperationsDiverses.Comptabilisations.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages;
-using Lanlavik.Services.Remote.RemotingContractsV3_70.Entities;
 using Lanlavik.Windows.Data.ItemsSource;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;

@@ -13,10 +13,7 @@ using System.Xml.Serialization;
 
 using Lanlavik;
 using Lanlavik.Data;
-using Lanlavik.Linq;
-using Lanlavik.Logical;
 using Lanlavik.Security;
-using Lanlavik.Services;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Discovery;
 using Lanlavik.Windows.Data;

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
     using System.CodeDom.Compiler;
     using Lanlavik.Data;
     using Lanlavik.Data.Validation;
-    using Lanlavik.Framework.Configuration;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     

@@ -4,11 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.S
 using Lanlavik.Compta.Framework.UI.Common;
 using Lanlavik.Compta.Rules;
 using Lanlavik.General.Client;
-using Lanlavik.General.Framework.UI.Common;
-using Lanlavik.General.UI.Databinding;
-using Lanlavik.General.UI.IHMProcess.EditParameters;
-using Lanlavik.General.UI.Localization;
-using Lanlavik.Services.GI.MWC.Client;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using PropertyDescription = Lanlavik.Windows.Data.PropertyDescription;

@@ -1,6 +1,5 @@
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Res;
 using Lanlavik.Windows;
 using System.Collections.Generic;
 using System.Linq;

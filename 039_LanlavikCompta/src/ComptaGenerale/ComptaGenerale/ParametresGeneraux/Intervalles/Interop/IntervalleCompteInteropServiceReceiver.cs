@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences;
-using Lanlavik.Localization;
 using Lanlavik.Runtime.InteropServices.Serialization;
 using Lanlavik.Data;
 using Lanlavik.Windows;

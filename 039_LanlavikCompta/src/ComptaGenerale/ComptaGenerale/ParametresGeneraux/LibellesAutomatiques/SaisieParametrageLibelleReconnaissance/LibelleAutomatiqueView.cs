@@ -7,7 +7,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rules;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.IL.Business.NumeroGenerator;
 using System.Windows;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;

@@ -10,24 +10,8 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General;
 using Lanlavik.CFGIP.General.Contracts;
 
-using Lanlavik.CO.ComptaGenerale.Contracts;
-using Lanlavik.CO.ComptaGenerale.Entities;
-using Lanlavik.CO.ComptaGenerale.ComptaGenerale.Comptes;
-using Lanlavik.CO.ComptaGenerale.ComptaGenerale.Journaux;
-using Lanlavik.CO.ComptaGenerale.ComptaGenerale.Comptabilisation;
-using Lanlavik.CO.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Plates.UIRules;
-using Lanlavik.CO.Common;
-using Lanlavik.CO.Common.Entities;
 using MWC = Lanlavik.Remoting.Contracts;
 using Lanlavik.Windows.Extension;
-using Lanlavik.CO.ComptaGenerale.Rules;
-using Lanlavik.CO.ComptaGenerale.UIRules;
-using Lanlavik.CO.ComptaGenerale.UIEntities;
-using Lanlavik.CO.ComptaGenerale.ComptaGenerale.Tresorerie;
-using Lanlavik.CO.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.UIRules;
-using Lanlavik.CO.Common.Client;
-using Lanlavik.CO.Common.UI;
-using Lanlavik.MOT.Rules;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.UIControls

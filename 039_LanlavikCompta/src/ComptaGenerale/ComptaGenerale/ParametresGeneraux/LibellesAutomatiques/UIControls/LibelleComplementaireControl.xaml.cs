@@ -5,10 +5,7 @@ using Lanlavik.Windows.Controls;
 
 using Lanlavik.CFGIP.General.Contracts;
 
-using Lanlavik.CO.ComptaGenerale.ComptaGenerale.Comptes;
-using Lanlavik.CO.ComptaGenerale.Contracts;
 
-using Lanlavik.CO.Common;
 
 using MWC = Lanlavik.Remoting.Contracts;
 

@@ -8,8 +8,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 
 
-using Lanlavik.CO.ComptaGenerale.ComptaGenerale.Comptes;
-using Lanlavik.CO.ComptaGenerale.Entities;
 
 #endregion
 

@@ -8,8 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
 	using Lanlavik.Data;
 	using Lanlavik.Data.AggregateValidation;
 	using Lanlavik.Data.PropertyDescription;
-	using Lanlavik.Entities;
-	using Lanlavik.Entities.AggregateValidation;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
 	

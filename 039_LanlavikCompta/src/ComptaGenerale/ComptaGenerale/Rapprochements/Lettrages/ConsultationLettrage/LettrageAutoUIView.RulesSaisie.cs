@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
 	using Lanlavik.Data;
 	using Lanlavik.Data.AggregateValidation;
 	using Lanlavik.Data.PropertyDescription;
-	using Lanlavik.Entities;
 	using Lanlavik.Rights;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;

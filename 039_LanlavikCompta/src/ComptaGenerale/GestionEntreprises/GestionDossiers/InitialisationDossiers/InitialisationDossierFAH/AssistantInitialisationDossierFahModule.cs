@@ -29,7 +29,6 @@ using Lanlavik.Progiciel.Droits;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.SDI.Common;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;

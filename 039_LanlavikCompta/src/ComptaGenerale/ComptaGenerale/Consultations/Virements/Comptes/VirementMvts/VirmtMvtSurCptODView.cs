@@ -3,7 +3,6 @@ using System;
 using Lanlavik.Compta.Identification;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.OperatingSystem;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes.VirementMvts
 {

@@ -1,17 +1,9 @@
 using System;
 using Lanlavik.Compta.Identification;
-using Lanlavik.Framework;
-using Lanlavik.Framework.Business;
-using Lanlavik.Framework.Business.Entities;
-using Lanlavik.Framework.Metadata;
-using Lanlavik.Framework.Security.Authorization;
-using Lanlavik.Framework.Security.Authorization.UI;
-using Lanlavik.MWC.Localisation;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.UINode;
 using Lanlavik.Windows.Data.ComponentModel;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.OperatingSystem;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes.VirementMvts
 {

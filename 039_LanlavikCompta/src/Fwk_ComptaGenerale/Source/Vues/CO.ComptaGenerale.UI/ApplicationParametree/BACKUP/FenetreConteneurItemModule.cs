@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
   using System;
   using System.Collections.Generic;
   using System.Linq;
-  using Lanlavik.ApplicationParametree.FournisseurValeur;
   using Lanlavik.Compta.Common.ApplicationParametree.Commun;
   using Lanlavik.Compta.Common.ApplicationParametree.CommunEntities;
   using Lanlavik.Data;

@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System;
+using Lanlavik.Data;
 using System.Collections.Generic;
 using System.IO;
 using System.Security;

@@ -1,5 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex;
 using System;
+using Lanlavik.Data;
 using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.ServiceModel;

@@ -1,6 +1,7 @@
 using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Ami.Utilisateur;
 using System;
+using Lanlavik.Data;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Description;

@@ -1,4 +1,5 @@
 using System;
+using Lanlavik.Data;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Linq;

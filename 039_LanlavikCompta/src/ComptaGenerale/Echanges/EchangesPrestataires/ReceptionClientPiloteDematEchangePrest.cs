@@ -1,4 +1,5 @@
 using System;
+using Lanlavik.Data;
 using System.Linq;
 using System.Text;
 using System.IO;

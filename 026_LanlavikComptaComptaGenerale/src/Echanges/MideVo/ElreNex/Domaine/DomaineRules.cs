@@ -3,6 +3,7 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.Enumerations;
 using System;
+using Lanlavik.Data;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;

@@ -1,0 +1,17 @@
+// Stand-in for the report engine (Lanlavik.Reporting: description, rendering and behaviours of
+// the engine that lays out and prints the reports). The engine itself is not rebuilt: this file
+// holds only the members that the project calls, written from its callers.
+namespace Lanlavik.Reporting.Rendering
+{
+    /// <summary>
+    /// Réglages communs aux exports d'un document.
+    /// </summary>
+    public class ExportBaseSettings
+    {
+        public string ExportFilePath { get; set; }
+
+        public int StartPageNumber { get; set; }
+
+        public bool CanExportMultiFile { get; set; }
+    }
+}

@@ -4,8 +4,6 @@ namespace Lanlavik.Windows
 	using Lanlavik.ComponentModel;
 	using Lanlavik.Data.FormatState;
 	using Lanlavik.Data.Internal;
-	using Lanlavik.Framework;
-	using Lanlavik.SerializableExpressions.EvaluationEngine;
 	using Lanlavik.Windows.Controls;
 	using Lanlavik.Windows.Controls.Internal;
 	using Lanlavik.Windows.Data;

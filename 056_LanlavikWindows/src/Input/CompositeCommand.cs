@@ -227,7 +227,7 @@ namespace Lanlavik.Windows.Input
                 {
                     // Off the UI thread, the whole method is re-posted, so handlers are re-read
                     // and invoked later on the UI thread. The caller returns before they run.
-                    this.dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(this.OnCanExecuteChanged));
+                    this.dispatcher.BeginInvoke(DispatcherPriority.Normal, new System.Action(this.OnCanExecuteChanged));
                 }
             }
             else

@@ -160,7 +160,7 @@ namespace Lanlavik.Windows.Input
             Dispatcher dispatcher = Application.Current != null ? Application.Current.Dispatcher : null;
             if (dispatcher != null && !dispatcher.CheckAccess())
             {
-                dispatcher.BeginInvoke(new Action(() => handler(this, EventArgs.Empty)));
+                dispatcher.BeginInvoke(new System.Action(() => handler(this, EventArgs.Empty)));
             }
             else
             {

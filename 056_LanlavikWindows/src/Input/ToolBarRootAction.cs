@@ -714,6 +714,14 @@ namespace Lanlavik.Windows.Input
         }
 
         /// <summary>
+        /// The root's element is the ribbon itself.
+        /// </summary>
+        internal override Type GetRibbonElementType()
+        {
+            return typeof(ExtendedRibbon);
+        }
+
+        /// <summary>
         /// The base mode is applied first, then the ribbon's own adjustments, then every tab.
         /// </summary>
         internal override void SetMode(ToolBarMode mode)

@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Markup;
 
 using Lanlavik.ComponentModel;
-using Lanlavik.Globalization;
 using Lanlavik.Resources;
 using Lanlavik.Windows.Markup;
 

@@ -1,7 +1,3 @@
-using Lanlavik.Framework;
-using Lanlavik.Framework.Diagnostic;
-using Lanlavik.Framework.UI;
-using Lanlavik.Windows.Hooks;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -160,7 +160,7 @@ namespace Lanlavik.Windows.Host
 
                         // Queued at Background priority so the selection runs after the newly
                         // added group has gone through layout and rendering.
-                        Dispatcher.BeginInvoke(new Action(() =>
+                        Dispatcher.BeginInvoke(new System.Action(() =>
                         {
                             currentForm.SetSelectionOnFirstContextualTab(_internalRibbon);
                         }), System.Windows.Threading.DispatcherPriority.Background);

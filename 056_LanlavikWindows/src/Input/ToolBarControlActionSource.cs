@@ -156,6 +156,14 @@ namespace Lanlavik.Windows.Input
 
         #region ToolBarDefinitionBase overrides
 
+        /// <summary>
+        /// The source shows its child's element; until the child is linked, a button stands in its place.
+        /// </summary>
+        internal override System.Type GetRibbonElementType()
+        {
+            return Child != null ? Child.GetRibbonElementType() : typeof(ExtendedRibbonButton);
+        }
+
         internal override void SetMode(ToolBarMode mode)
         {
             base.SetMode(mode);

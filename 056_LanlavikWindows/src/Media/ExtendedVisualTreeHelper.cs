@@ -61,9 +61,9 @@ namespace Lanlavik.Windows.Media
         /// <summary>
         /// Retourne les enfants visuels directs de <paramref name="parent"/>.
         /// </summary>
-        public static IEnumerable<DependencyObject> GetChildren(Visual parent)
+        public static IEnumerable<DependencyObject> GetChildren(this DependencyObject parent)
         {
-            int count = parent == null ? 0 : VisualTreeHelper.GetChildrenCount(parent);
+            int count = IsVisual(parent) ? VisualTreeHelper.GetChildrenCount(parent) : 0;
             for (int i = 0; i < count; i++)
             {
                 yield return VisualTreeHelper.GetChild(parent, i);
@@ -191,7 +191,7 @@ namespace Lanlavik.Windows.Media
         /// modèle, l'élément lui-même sinon. Pour un élément de contenu (<see cref="FrameworkContentElement"/>), part du
         /// premier <see cref="FrameworkElement"/> qui le contient.
         /// </summary>
-        public static FrameworkElement GetRealComponent(IFrameworkInputElement element)
+        public static FrameworkElement GetRealComponent(this IFrameworkInputElement element)
         {
             DependencyObject current = element as DependencyObject;
             while (current != null && !(current is FrameworkElement))

@@ -9,6 +9,7 @@ using System.Windows;
 using System.Windows.Markup;
 
 using Lanlavik.ComponentModel;
+using Lanlavik.Globalization;
 using Lanlavik.Resources;
 using Lanlavik.Windows.Markup;
 

@@ -198,6 +198,21 @@ namespace Lanlavik.Windows.Host
         /// </summary>
         protected override UIFormBase GetCurrentForm() => null;
 
+        /// <summary>
+        /// No current form is tracked here, so nothing is kept.
+        /// </summary>
+        protected override void SetCurrentForm(UIFormBase form)
+        {
+        }
+
+        /// <summary>
+        /// A form is showing while it stands in the list of the forms this presenter shows.
+        /// </summary>
+        public override bool IsShowing(UIFormBase form)
+        {
+            return UserControlList.Contains(form);
+        }
+
         // La mÊcanique UIManagerBase ne fonctionne pas avec la fenetre modale
         public override bool IsDialogShowing(UIFormBase form)
         {

@@ -1,3 +1,4 @@
+using Lanlavik.Windows.Hooks;
 using System;
 using System.Collections.Generic;
 using System.Text;

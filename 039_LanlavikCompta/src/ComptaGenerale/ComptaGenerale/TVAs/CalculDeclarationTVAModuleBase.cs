@@ -1,4 +1,5 @@
 using System;
+using Lanlavik.Data;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,10 +21,8 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.Contracts.ExternalContracts;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
-using Lanlavik.Contracts.Data.Licence;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using PropertyDescription = Lanlavik.Windows.Data.PropertyDescription;

@@ -33,7 +33,7 @@ namespace Lanlavik.Windows.Controls
             string uri = e.Uri.ToString();
             // The raw Uri text is completed into a full path before a new Uri is built from it, so
             // relative or slash-separated file links reach the launcher as full paths.
-            uri = IO.PathUtils.CompletePath(uri);
+            uri = Lanlavik.IO.PathUtils.CompletePath(uri);
 
             // Only Win32Exception is shown to the user as a warning; any other exception,
             // including one raised while building the Uri, propagates to the caller.

@@ -40,7 +40,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet {
 					// dialog opens, so the wizard is shown a full parameter.
 					if (businessResultMessagingParameter.Value.AccountType == AccountType.SharedMailBox && businessResultMessagingParameter.Value.MessagingClient.IsNullOrEmpty())
 					{
-						var businessResultMessage = Lanlavik.Windows.Messaging.MailHelper.AjouterParamManquants(businessResultMessagingParameter.Value, this);
+						var businessResultMessage = MailHelper.AjouterParamManquants(businessResultMessagingParameter.Value, this);
 						businessResult.Merge(businessResultMessage);
 					}
 					ModifierParametrage(businessResultMessagingParameter.Value.Id);

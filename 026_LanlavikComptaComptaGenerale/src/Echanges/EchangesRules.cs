@@ -342,15 +342,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             switch (classeJnl)
             {
                 case "fi":
-                    return ClasseEcriture.FI;
+                    return ClasseEcriture.Fiscale;
                 case "ge":
-                    return ClasseEcriture.GE;
+                    return ClasseEcriture.Gestion;
                 case "ly":
                     return ClasseEcriture.LY;
                 case "mi":
-                    return ClasseEcriture.MI;
+                    return ClasseEcriture.Mixte;
                 default:
-                    return ClasseEcriture.MI;
+                    return ClasseEcriture.Mixte;
             }
         }
 
@@ -387,11 +387,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             switch (typeJnl)
             {
                 case "ac": 
-                    return TypeJournal.Achats;
+                    return TypeJournal.Achat;
                 case "od":
-                    return TypeJournal.OperationsDivers;
+                    return TypeJournal.OD;
                 case "an":
-                    return TypeJournal.ANouveau;
+                    return TypeJournal.AN;
                 case "si":
                     return TypeJournal.Situation;
                 case "ex":
@@ -403,7 +403,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 case "tr":
                     return TypeJournal.Tresorerie;
                 case "ve":
-                    return TypeJournal.Ventes;
+                    return TypeJournal.Vente;
                 case "ed":
                     return TypeJournal.GestionBalanceAge;
                 default:

@@ -71,13 +71,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                     case TypeJournal.OperationCourante:
                         typeCorrespondance = "od";
                         break;
-                    case TypeJournal.JournalSituations:
+                    case TypeJournal.Situation:
                         typeCorrespondance = "st";
                         break;
                     case TypeJournal.OperationCouranteTreso:
                         typeCorrespondance = "tr";
                         break;
-                    case TypeJournal.JournalSimulation:
+                    case TypeJournal.Simulation:
                         typeCorrespondance = "si";
                         break;
                     case TypeJournal.AchatOperationTreso:
@@ -110,13 +110,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
 
             switch (classe)
             {
-                case ClasseEcriture.Financiere:
+                case ClasseEcriture.Fiscale:
                     classeCorrespondance = "fi";
                     break;
                 case ClasseEcriture.Analytique:
                     classeCorrespondance = "ly";
                     break;
-                case ClasseEcriture.Immo:
+                case ClasseEcriture.Mixte:
                     classeCorrespondance = "mi";
                     break;
                 case ClasseEcriture.Gestion:

@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			filtreConsultationMvt.FiltresGrandLivre.TypeEcriture = new List<ClasseEcriture>
 			{
 				ClasseEcriture.EcritureComptable,
-				ClasseEcriture.Anouveaux,
+				ClasseEcriture.AN,
 			};
 
 			return filtreConsultationMvt;

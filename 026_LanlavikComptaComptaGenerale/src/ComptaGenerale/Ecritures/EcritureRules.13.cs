@@ -327,10 +327,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       if (EstEcritureAvecMvtsFiscalOuGestion(representationEcriture))
       {
         //On doit calculer le solde des mouvements fiscaux et le solde des mouvements de gestion
-        IEnumerable<IRepresentationMouvement> listeMvtFiscauxDebitTotaux = representationEcriture.DonnerListeMouvement().Where(m => m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Fiscale || m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.FiscaleGestion);
+        IEnumerable<IRepresentationMouvement> listeMvtFiscauxDebitTotaux = representationEcriture.DonnerListeMouvement().Where(m => m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Fiscale || m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Mixte);
         // This set holds Gestion and FiscaleGestion movements. FiscaleGestion movements are
         // counted in both sets.
-        IEnumerable<IRepresentationMouvement> listeMvtFiscauxCreditTotaux = representationEcriture.DonnerListeMouvement().Where(m => m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Gestion || m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.FiscaleGestion);
+        IEnumerable<IRepresentationMouvement> listeMvtFiscauxCreditTotaux = representationEcriture.DonnerListeMouvement().Where(m => m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Gestion || m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Mixte);
 
         if (CalculerSoldeMouvementsDevise(listeMvtFiscauxDebitTotaux) == 0 && CalculerSoldeMouvementsDevise(listeMvtFiscauxCreditTotaux) == 0)
         {

@@ -122,11 +122,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 var lstMvtsTiersEtFiscauxGestion = representationEcriture.DonnerListeMouvement().Where(m =>
                     m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Tiers ||
-                    m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Fiscal);
+                    m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Fiscale);
 
                 var lstMvtsGenEtFiscauxGestion = representationEcriture.DonnerListeMouvement().Where(m =>
-                    m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.General ||
-                    m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Fiscal);
+                    m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Normale ||
+                    m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Fiscale);
 
                 // The two Where queries are deferred, so each CalculerSoldeMouvements call
                 // enumerates DonnerListeMouvement again. The second sum is skipped once the first
@@ -157,7 +157,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // Any stops at the first match, so the lines are enumerated once or twice.
             if (!lstMvts.Any(m => m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Tiers))
             {
-                return lstMvts.Any(m => m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.General);
+                return lstMvts.Any(m => m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Normale);
             }
 
             return true;

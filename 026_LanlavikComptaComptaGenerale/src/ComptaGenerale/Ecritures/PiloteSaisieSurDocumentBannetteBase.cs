@@ -369,7 +369,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 				{
 					DossierId = DossierId
 					, ExerciceId = exerciceId
-					, ListeTypesJournaux = new List<TypeJournal>(){estTypeVente ? TypeJournal.Ventes : TypeJournal.Achat},
+					, ListeTypesJournaux = new List<TypeJournal>(){estTypeVente ? TypeJournal.Vente : TypeJournal.Achat},
 				});
 			result.Merge(journaux);
 			if (result.IsSuccess)

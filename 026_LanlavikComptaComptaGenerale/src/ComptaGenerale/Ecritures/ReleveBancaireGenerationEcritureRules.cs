@@ -759,7 +759,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             var br = new BusinessResult<List<Ecritures.Mouvement>>();
             br.Value = new List<Ecritures.Mouvement>();
 
-            ClasseEcriture classEcri = ClasseEcriture.Aucune;
+            ClasseEcriture classEcri = ClasseEcriture.NonDefinie;
             var brJournal = fournisseur.DonnerJournal(ecritureGeneree.DossierId, ecritureGeneree.EcritureInfosBase.ExerciceId,
                 ecritureGeneree.EcritureInfosBase.JournalId);
             br.Merge(brJournal);

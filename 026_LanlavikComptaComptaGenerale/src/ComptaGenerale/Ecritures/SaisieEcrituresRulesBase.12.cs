@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             {
                                 // Le journal est de type OD, VE, AC, DF, et la classe de l'écriture est normale ou extournable.
                                 var journal = resultatJournal.Value;
-                                resultat.Value = (journal.TypeJournal == TypeJournal.Od || journal.TypeJournal == TypeJournal.Ve || journal.TypeJournal == TypeJournal.Ac || journal.TypeJournal == TypeJournal.Df) && (journal.ClasseEcriture == ClasseEcriture.Normale || journal.ClasseEcriture == ClasseEcriture.Extournable);
+                                resultat.Value = (journal.TypeJournal == TypeJournal.OD || journal.TypeJournal == TypeJournal.Vente || journal.TypeJournal == TypeJournal.Achat || journal.TypeJournal == TypeJournal.Df) && (journal.ClasseEcriture == ClasseEcriture.Normale || journal.ClasseEcriture == ClasseEcriture.Extournable);
                             }
                         }
                     }
@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             resultat.Merge(journal);
 
             // L'affichage des messages d'avertissement uniquement en OD.
-            if (!resultat.IsSuccess || journal.Value == null || journal.Value.TypeJournal != TypeJournal.Od)
+            if (!resultat.IsSuccess || journal.Value == null || journal.Value.TypeJournal != TypeJournal.OD)
                 return resultat;
 
             var resCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.CompteNivCompteInfosBase);
@@ -452,7 +452,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (resultat.IsSuccess && resJournal.Value != null)
             {
                 // Only sales and purchase journals can reach the automatic due-date entry.
-                if (resJournal.Value.TypeJournal == TypeJournal.Ac || resJournal.Value.TypeJournal == TypeJournal.Ve)
+                if (resJournal.Value.TypeJournal == TypeJournal.Achat || resJournal.Value.TypeJournal == TypeJournal.Vente)
                 {
                     // If the entry already has a due date, the answer stays false.
                     if (!dateEcheanceEcriture.HasValue)

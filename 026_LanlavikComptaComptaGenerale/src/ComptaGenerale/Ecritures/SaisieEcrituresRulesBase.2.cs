@@ -179,7 +179,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       {
         switch (journal.Value.ClasseEcriture)
         {
-          case ClasseEcriture.ExtraComptable:
+          case ClasseEcriture.Extracomptable:
             representationEcriture.AjouterErreurSurJournal(
                     businessResult,
                     BusinessErrorKindsCompta.Journaux.ErreurClasseJournalIncorrecte,

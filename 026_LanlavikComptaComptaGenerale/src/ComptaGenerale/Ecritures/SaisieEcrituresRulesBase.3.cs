@@ -116,7 +116,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // journal warns on a product account, a sales journal warns on a charge
                     // account, and a stock journal warns on an account outside the stock interval.
                     // All three are warnings, not errors, so the entry can still be saved.
-                    if (resultJnl.Value.TypeJournal == TypeJournal.Achats && dernierResultIntervalleCptProduit.IsSuccess && dernierResultIntervalleCptProduit.Value != null && IntervalleRules.EstDansIntervalle(numeroCompte, dernierResultIntervalleCptProduit.Value))
+                    if (resultJnl.Value.TypeJournal == TypeJournal.Achat && dernierResultIntervalleCptProduit.IsSuccess && dernierResultIntervalleCptProduit.Value != null && IntervalleRules.EstDansIntervalle(numeroCompte, dernierResultIntervalleCptProduit.Value))
 					{
 						result.AddWarning(BusinessErrorKindsCompta.Ecriture.ErreurComptes, "ComptaGenerale.Ecritures.EcrituresErrors.CptProduitJnlAchat");
 						if (bipMessage && BeepEvent != null)
@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 							BeepEvent(this, new EventArgs());
 						}
 					}
-					else if (resultJnl.Value.TypeJournal == TypeJournal.Ventes && dernierResultIntervalleCptCharge.IsSuccess && dernierResultIntervalleCptCharge.Value != null && IntervalleRules.EstDansIntervalle(numeroCompte, dernierResultIntervalleCptCharge.Value))
+					else if (resultJnl.Value.TypeJournal == TypeJournal.Vente && dernierResultIntervalleCptCharge.IsSuccess && dernierResultIntervalleCptCharge.Value != null && IntervalleRules.EstDansIntervalle(numeroCompte, dernierResultIntervalleCptCharge.Value))
 					{
 						result.AddWarning(BusinessErrorKindsCompta.Ecriture.ErreurComptes, "ComptaGenerale.Ecritures.EcrituresErrors.CptChargeJnlVente");
 						if (bipMessage && BeepEvent != null)
@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // stock journal can never hit both this and the previous stock rule, since it
                     // is excluded here.
                     if (dernierResultIntervalleCptStock.IsSuccess && dernierResultIntervalleCptStock.Value != null && IntervalleRules.EstDansIntervalle(numeroCompte, dernierResultIntervalleCptStock.Value) &&
-                        resultJnl.Value.TypeJournal != TypeJournal.Stock && resultJnl.Value.TypeJournal != TypeJournal.OperationsDiverses && resultJnl.Value.TypeJournal != TypeJournal.NouveauSolde && resultJnl.Value.TypeJournal != TypeJournal.AchatImmobilisation)
+                        resultJnl.Value.TypeJournal != TypeJournal.Stock && resultJnl.Value.TypeJournal != TypeJournal.OD && resultJnl.Value.TypeJournal != TypeJournal.NouveauSolde && resultJnl.Value.TypeJournal != TypeJournal.AchatImmobilisation)
                     {
                         result.AddWarning(BusinessErrorKindsCompta.Ecriture.ErreurComptes, "ComptaGenerale.Ecritures.EcrituresErrors.CptStockJnlAutreStock");
                         if (bipMessage && BeepEvent != null)

@@ -204,7 +204,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // still carries those ids at this point.
             var brJournal = fournisseurDonnees.DonnerJournal(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, ecriture.EcritureInfosBase.JournalId);
             brEcritureDupliquee.Merge(brJournal);
-            if (brJournal.IsSuccess && brJournal.Value.TypeJournal == TypeJournal.ANouveau)
+            if (brJournal.IsSuccess && brJournal.Value.TypeJournal == TypeJournal.AN)
             {
                 isJournalAN = true;
             }

@@ -242,7 +242,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             }
                         }
                         break;
-                    case TypeJournal.AnouveauOuverture:
+                    case TypeJournal.AN:
                         if (resExercice.IsSuccess && resExercice.Value != null)
                         {
                             resultat.Value = resExercice.Value.DtDeb;

@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         public static bool EstJournalOD(TypeJournal typeJournal)
         {
-            return typeJournal == TypeJournal.OperationsDiverses;
+            return typeJournal == TypeJournal.OD;
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static bool EstValideJournal(bool estMensuel, TypeJournal typeJournal, ClasseEcriture classeEcriture )
         {
             bool estValideJournal = true;
-            if (typeJournal == TypeJournal.AFamille || estMensuel || (classeEcriture != ClasseEcriture.Simulation && classeEcriture != ClasseEcriture.Reelle))
+            if (typeJournal == TypeJournal.AFamille || estMensuel || (classeEcriture != ClasseEcriture.Simulation && classeEcriture != ClasseEcriture.Normale))
             {
                 estValideJournal = false;
             }

@@ -866,7 +866,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         br.Value.EcritureInfosComplementaire.NoOrdre = 5;
                         break;
                     case ClasseEcriture.Mixte:
-                    case ClasseEcriture.Conservatoire:
                         br.Value.EcritureInfosComplementaire.NoOrdre = 6;
                         break;
                     default:

@@ -193,11 +193,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 // management, or an extra-accounting journal when that option is on.
                 e.Params.Filtres.FiltrePersoLookup = jnl =>
                 {
-                    if (jnl.ClasseEcriture == ClasseEcriture.Comptable
+                    if (jnl.ClasseEcriture == ClasseEcriture.Normale
                         && (jnl.TypeJournal == TypeJournal.VenteMensuelle
                         || jnl.TypeJournal == TypeJournal.ACompterMensuel)
                         || (estGestion && jnl.ClasseEcriture == ClasseEcriture.Gestion)
-                        || (estExtraComptable && jnl.ClasseEcriture == ClasseEcriture.ExtraComptable))
+                        || (estExtraComptable && jnl.ClasseEcriture == ClasseEcriture.Extracomptable))
                     {
                         return true;
                     }
@@ -221,7 +221,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             if (this.CurrentItems.CurrentItem != null
                 && this.CurrentItems.CurrentItem.EnumIdentifiant != PrefContrat.ContratCompteAlimFactSite)
             {
-                classe.Add(ClasseEcriture.Comptable);
+                classe.Add(ClasseEcriture.Normale);
             }
 
             return classe;

@@ -611,10 +611,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             // string.
             switch (typeJournal)
             {
-                case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations.TypeJournal.Achats:
+                case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations.TypeJournal.Achat:
                     resultat = "AC";
                     break;
-                case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations.TypeJournal.Ventes:
+                case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations.TypeJournal.Vente:
                     resultat = "VE";
                     break;
                 case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations.TypeJournal.Banque:

@@ -192,7 +192,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                         listeClasse.Add(ClasseEcriture.Regularisation);
                         break;
                     default:
-                        listeClasse.Add(ClasseEcriture.Standard);
+                        listeClasse.Add(ClasseEcriture.Normale);
                         break;
                 }
             }

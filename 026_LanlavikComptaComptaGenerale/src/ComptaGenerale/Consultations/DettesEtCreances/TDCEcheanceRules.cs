@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCr
 				if (vMouvement.ListeEcheance.IsNullOrEmpty() && 
 					(vMouvement.TypeJournal == TypeJournal.Banque ||
 					vMouvement.TypeJournal == TypeJournal.Caisse ||
-					vMouvement.TypeJournal == TypeJournal.OperationsDiverses) || 
+					vMouvement.TypeJournal == TypeJournal.OD) || 
 					(vMouvement.ListeEcheance.IsNullOrEmpty() || 
 					vMouvement.TypeJournal == TypeJournal.Paye || 
 					vMouvement.TypeJournal == TypeJournal.Immobilisation))

@@ -241,9 +241,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Collaboratif
         /// </summary>
         private static bool EstModificationAutorisee(TypeJournal typeJnl)
         {
-            return typeJnl == TypeJournal.Banque || typeJnl == TypeJournal.Operations_Diverses ||
+            return typeJnl == TypeJournal.Banque || typeJnl == TypeJournal.OD ||
                    typeJnl == TypeJournal.Caisse || typeJnl == TypeJournal.Chèques_Cartes_Cadeaux || typeJnl == TypeJournal.Entrées_Sortie_Stock ||
-                   typeJnl == TypeJournal.Immobilisations || typeJnl == TypeJournal.Salaires || typeJnl == TypeJournal.Tickets_Restaurants;
+                   typeJnl == TypeJournal.Immobilisations || typeJnl == TypeJournal.Paye || typeJnl == TypeJournal.Tickets_Restaurants;
         }
 
         /// <summary>

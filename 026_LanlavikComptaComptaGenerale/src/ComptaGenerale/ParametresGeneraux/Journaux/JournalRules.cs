@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
 
             // Defaults applied before any data access, so they are set even when the result
             // returned is a failure.
-            jnl.ClasseEcriture = ClasseEcriture.MI;
+            jnl.ClasseEcriture = ClasseEcriture.Mixte;
 
             jnl.EstMensuel = false;
             jnl.EstIncrementNoPiece = true;
@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
                 DossierId = dossierId,
                 Code = codeJournal,
                 DateCloture = dateCloture,
-                ClasseEcriture = ClasseEcriture.MI,
+                ClasseEcriture = ClasseEcriture.Mixte,
                 CptContrepartieId = null,
                 DernierNoPiece = null,
                 EstArretDateEcheance = false,
@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
             // Reversal and opening-stock journals must carry a reversal type; every other type
             // must leave it empty. Both directions report an error rather than correcting the
             // value.
-            if (jnl.TypeJournal.Equals(TypeJournal.Extourne) || jnl.TypeJournal.Equals(TypeJournal.StockInitial))
+            if (jnl.TypeJournal.Equals(TypeJournal.Extourne) || jnl.TypeJournal.Equals(TypeJournal.Stock))
             {
                 // si le type de journal est extourne automatique ou initial stock
                 // le type d'extourne doit obligatoirement être mensuel ou annuel
@@ -224,8 +224,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
             // Ajout ou correction du type d'extourne 
             // Si type journal est STI ou EXA et TypeExtourne est null 
             // alors valeur par défaut (annuel si STI, mensuel si EXA), sinon aucun type d'extourne
-            if ((jnl.TypeJournal.Equals(TypeJournal.Extourne) || jnl.TypeJournal.Equals(TypeJournal.StockInitial)) && !jnl.TypeExtourne.HasValue ||
-                !jnl.TypeJournal.Equals(TypeJournal.Extourne) && !jnl.TypeJournal.Equals(TypeJournal.StockInitial) && jnl.TypeExtourne.HasValue)
+            if ((jnl.TypeJournal.Equals(TypeJournal.Extourne) || jnl.TypeJournal.Equals(TypeJournal.Stock)) && !jnl.TypeExtourne.HasValue ||
+                !jnl.TypeJournal.Equals(TypeJournal.Extourne) && !jnl.TypeJournal.Equals(TypeJournal.Stock) && jnl.TypeExtourne.HasValue)
             {
                 // For reversal and opening-stock journals this fills in the default; for any other
                 // type it returns null, which clears the stray value.
@@ -434,7 +434,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
             {
                 return TypeExtourne.Mensuel;
             }
-            if (typeJournal == TypeJournal.StockInitial)
+            if (typeJournal == TypeJournal.Stock)
             {
                 return TypeExtourne.Annuel;
             }
@@ -504,16 +504,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
 
             if (utiliseJournauxAvecOA)
             {
-                return listeClasseEcriture.Where(x => x != ClasseEcriture.OD);
+                return listeClasseEcriture.Where(x => x != ClasseEcriture.Analytique);
             }
 
             if (utiliseJournauxAvecSDEA)
             {
-                return listeClasseEcriture.Where(x => x != ClasseEcriture.GE);
+                return listeClasseEcriture.Where(x => x != ClasseEcriture.Gestion);
             }
 
             // Other classes, including MI and FI, are always kept.
-            return listeClasseEcriture.Where(x => x != ClasseEcriture.GE && x != ClasseEcriture.OD);
+            return listeClasseEcriture.Where(x => x != ClasseEcriture.Gestion && x != ClasseEcriture.Analytique);
         }
 
         /// <summary>
@@ -533,7 +533,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
             }
 
             // ne permet pas d'avoir un journal avec le type a nouveaux estMensuel
-            if (typeJournal == TypeJournal.AReporter)
+            if (typeJournal == TypeJournal.AN)
             {
                 result.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.SaisieParametrageJournauxForm.MessageMensuelImpossibleSiTypeANouveau");
             }
@@ -648,12 +648,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
             // Changes into or out of AReporter only warn, and only when that check is asked for.
             if (estControleAnouveau)
             {
-                if ((typeActuel == TypeJournal.AReporter && typePropose != TypeJournal.AReporter) && estJournalMouvemente)
+                if ((typeActuel == TypeJournal.AN && typePropose != TypeJournal.AN) && estJournalMouvemente)
                 {
                     result.AddWarning(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.SaisieParametrageJournauxForm.MessageJournalTypeANouveauVersAutre");
                 }
 
-                if ((typeActuel != TypeJournal.AReporter && typePropose == TypeJournal.AReporter) && estJournalMouvemente)
+                if ((typeActuel != TypeJournal.AN && typePropose == TypeJournal.AN) && estJournalMouvemente)
                 {
                     result.AddWarning(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.SaisieParametrageJournauxForm.MessageJournalTypeANouveau");
                 }
@@ -813,16 +813,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
                 case TypeJournal.Vente:
                     codeType = "ve";
                     break;
-                case TypeJournal.AReporter:
+                case TypeJournal.AN:
                     codeType = "an";
                     break;
                 case TypeJournal.Extourne:
                     codeType = "ex";
                     break;
-                case TypeJournal.OperationDiverse:
+                case TypeJournal.OD:
                     codeType = "od";
                     break;
-                case TypeJournal.StockInitial:
+                case TypeJournal.Stock:
                     codeType = "st";
                     break;
                 case TypeJournal.Tresorerie:
@@ -863,13 +863,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
             switch (typeJournalEdition)
             {
                 case "ac": return TypeJournal.Achat;
-                case "an": return TypeJournal.AReporter;
+                case "an": return TypeJournal.AN;
                 case "ex": return TypeJournal.Extourne;
                 case "ly": return TypeJournal.JournalAchatVente;
-                case "od": return TypeJournal.OperationDiverse;
+                case "od": return TypeJournal.OD;
                 case "tr": return TypeJournal.Tresorerie;
                 case "ve": return TypeJournal.Vente;
-                case "st": return TypeJournal.StockInitial;
+                case "st": return TypeJournal.Stock;
                 case "si": return TypeJournal.BilanOuverture;
                 case "ca": return TypeJournal.Banque;
                 case "co": return TypeJournal.Caisse;
@@ -890,16 +890,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
 
             switch (classeEcriture)
             {
-                case ClasseEcriture.FI:
+                case ClasseEcriture.Fiscale:
                     classeCode = "fi";
                     break;
-                case ClasseEcriture.GE:
+                case ClasseEcriture.Gestion:
                     classeCode = "ge";
                     break;
-                case ClasseEcriture.MI:
+                case ClasseEcriture.Mixte:
                     classeCode = "mi";
                     break;
-                case ClasseEcriture.OD:
+                case ClasseEcriture.Analytique:
                     // OD is written with the code "ly", not "od".
                     classeCode = "ly";
                     break;

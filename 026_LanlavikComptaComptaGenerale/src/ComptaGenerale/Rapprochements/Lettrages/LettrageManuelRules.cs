@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         /// <returns></returns>
         public static bool VerifierClasseEcritureMvtLettrage(ClasseEcriture classeEcriture)
         {
-            return classeEcriture == ClasseEcriture.Standard || classeEcriture == ClasseEcriture.BilanOuverture;
+            return classeEcriture == ClasseEcriture.Normale || classeEcriture == ClasseEcriture.AN;
         }
         /// <summary>
         /// Vérifie si le compte est GC et si la provenance de la pièce est GCGI.

@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
             var result = new BusinessResult();
             // Only the general and CFONB cheque classes depend on folder preferences. Any other
             // class passes without loading them.
-            if (journal.ClasseEcriture == ClasseEcriture.AChequesCFONB || journal.ClasseEcriture == ClasseEcriture.Generale)
+            if (journal.ClasseEcriture == ClasseEcriture.AChequesCFONB || journal.ClasseEcriture == ClasseEcriture.Normale)
             {
                 var resultPref = fournisseur.ChargerSynthesePreferenceValeur(journal.DossierId);
                 result.Merge(resultPref);
@@ -181,7 +181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
                 if (resultPref.IsSuccess && resultPref.Value != null)
                 {
                     var pref = resultPref.Value;
-                    if (!JournalRules.DonnerListeClasseEcritureUtilisables(new List<ClasseEcriture> { ClasseEcriture.Generale, ClasseEcriture.AChequesCFONB }, pref).Contains(journal.ClasseEcriture))
+                    if (!JournalRules.DonnerListeClasseEcritureUtilisables(new List<ClasseEcriture> { ClasseEcriture.Normale, ClasseEcriture.AChequesCFONB }, pref).Contains(journal.ClasseEcriture))
                     {
                         result.AddError(BusinessErrorKindsCompta.Common.EchangeErrorsBase, "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.ErreurClasseJournal",
                              journal.Code, journal.ClasseEcriture);

@@ -2091,10 +2091,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             switch (codeClasseEcri)
             {
                 case "fi":
-                    return ClasseEcriture.Financiere;
+                    return ClasseEcriture.Fiscale;
 
                 case "ge":
-                    return ClasseEcriture.Generale;
+                    return ClasseEcriture.Normale;
 
                 case "ly":
                     return ClasseEcriture.LettreALettre;
@@ -2117,7 +2117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
         {
             var bizRes = new BusinessResult<Guid>();
             // cas du journal A nouveaux
-            if (typeJournal == TypeJournal.ANouveau)
+            if (typeJournal == TypeJournal.AN)
             {
                 BusinessResult<List<Periode>> busResListPeriodes =
                     Fournisseur.DonnerListePeriodeSituation(Definition.DossierId, _exerciceCourantId);

@@ -248,7 +248,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                             // Amortissement type when the file brings Achats, Vente or OD
                             // respectively; any other non-Saisie type from the file replaces the
                             // stored one.
-                            if (!((journal.TypeJournal == TypeJournal.Provisoire && typeJournal == TypeJournal.Achats) || (journal.TypeJournal == TypeJournal.Liquidation && typeJournal == TypeJournal.Vente) || (journal.TypeJournal == TypeJournal.Amortissement && typeJournal == TypeJournal.OD)))
+                            if (!((journal.TypeJournal == TypeJournal.Provisoire && typeJournal == TypeJournal.Achat) || (journal.TypeJournal == TypeJournal.Liquidation && typeJournal == TypeJournal.Vente) || (journal.TypeJournal == TypeJournal.Amortissement && typeJournal == TypeJournal.OD)))
                             {
                                 journal.TypeJournal = typeJournal;
                             }

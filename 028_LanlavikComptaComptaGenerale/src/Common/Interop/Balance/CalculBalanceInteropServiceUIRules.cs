@@ -16,11 +16,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Balance
 			if (string.Equals(classeEcriture, "ge", System.StringComparison.Ordinal)
 					|| string.Equals(classeEcriture, "gy", System.StringComparison.Ordinal))
 			{
-				return ClasseEcriture.Comptable;
+				return ClasseEcriture.Normale;
 			}
 			else
 			{
-				return ClasseEcriture.Extra;
+				return ClasseEcriture.Extracomptable;
 			}
 		}
 

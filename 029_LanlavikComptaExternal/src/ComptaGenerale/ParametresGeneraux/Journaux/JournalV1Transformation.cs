@@ -18,13 +18,13 @@ namespace Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.Journaux
             {
                 case TypeJournal.Achat:
                     return TypeJournalV1.Achat;
-                case TypeJournal.Closture:
+                case TypeJournal.ClotureExercice:
                     return TypeJournalV1.Closture;
                 case TypeJournal.Correspondance:
                     return TypeJournalV1.Correspondance;
-                case TypeJournal.Diverses:
+                case TypeJournal.OD:
                     return TypeJournalV1.Diverses;
-                case TypeJournal.OuvertureANouveau:
+                case TypeJournal.AN:
                     return TypeJournalV1.OuvertureANouveau;
                 case TypeJournal.Paye:
                     return TypeJournalV1.Paye;

@@ -1145,7 +1145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             // entity being edited on screen.
             FiltreBalanceAna filtre = CloneableManager.DeepCopy(Filtres.FiltreBalanceAna.UpdatingEntity);
             // si c'est un mode analytique on prend seulement les écritures analytique, autrement on prend les écritures fiscal / gestion
-            filtre.FiltreClasseEcriture = new List<ClasseEcriture> { ClasseEcriture.Analytique, (TypeEcriture == ModeFiscalGestion.Fiscal ? ClasseEcriture.Fiscal : ClasseEcriture.Gestion) };
+            filtre.FiltreClasseEcriture = new List<ClasseEcriture> { ClasseEcriture.Analytique, (TypeEcriture == ModeFiscalGestion.Fiscal ? ClasseEcriture.Fiscale : ClasseEcriture.Gestion) };
             // si on inclus les ecritures analytiques on les ajoutes
             if (EstEcrituresAnalytiquesInclues)
             {

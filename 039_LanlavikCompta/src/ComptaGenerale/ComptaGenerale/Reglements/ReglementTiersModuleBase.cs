@@ -253,8 +253,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 			e.Params.Filtres.DossierId = DossierId;
 			e.Params.Filtres.ExerciceId = DonnerExerciceFinMvtId(Filtres.DateFinMouvement.Value);
 			e.Params.Filtres.ListeClassesEcriture = new List<ClasseEcriture>();
-			e.Params.Filtres.ListeClassesEcriture.Add(ClasseEcriture.Generale);
-			e.Params.Filtres.ListeClassesEcriture.Add(ClasseEcriture.ANouveaux);
+			e.Params.Filtres.ListeClassesEcriture.Add(ClasseEcriture.Normale);
+			e.Params.Filtres.ListeClassesEcriture.Add(ClasseEcriture.AN);
 		}
 
 		private void ModeReglementLookupModuleFiltreReglementTiersView_Initialize(object sender, InitializeLookupModuleEventArgs<ModeReglementLookupParams> e)

@@ -1564,7 +1564,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
             List<TypeJournal> listeTypeJournal = new List<TypeJournal>
             {
                 TypeJournal.Consolidation,
-                TypeJournal.Diverse,
+                TypeJournal.OD,
             };
 
             // The three exclusion flags add journal types to the list passed to the service;

@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieTransfertEcrituresContrat
             //cloture
             var lstClasseJournal = new List<ClasseEcriture>()
             {
-                ClasseEcriture.OD,
+                ClasseEcriture.Analytique,
                 ClasseEcriture.AN
             };
             InitialiseJournalLookupModule(e, lstTypeJournal, lstClasseJournal, Module);
@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieTransfertEcrituresContrat
                                                                                                           Module.InstanceFor<ContextDossierCourant>().SituationExiste);
 
             //remboursement
-            var lstClasseJournal = new List<ClasseEcriture> { ClasseEcriture.OD, ClasseEcriture.AN };
+            var lstClasseJournal = new List<ClasseEcriture> { ClasseEcriture.Analytique, ClasseEcriture.AN };
             InitialiseJournalLookupModule(e, lstTypeJournal, lstClasseJournal, Module);
         }
 
@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieTransfertEcrituresContrat
             e.Params.Filtres.FiltrePersoLookup = jnl =>
             {
                 // OD journals of type Situation or ExtraComptable are always allowed.
-                if (jnl.ClasseEcriture == ClasseEcriture.OD
+                if (jnl.ClasseEcriture == ClasseEcriture.Analytique
                     && (jnl.TypeJournal == TypeJournal.Situation || jnl.TypeJournal == TypeJournal.ExtraComptable))
                 {
                     return true;

@@ -1223,7 +1223,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
 
             // Extra-accounting mode can be chosen only when the file has at least one
             // extra-accounting journal.
-            if (listeJournaux.Where(jnl => jnl.ClasseEcriture == ComptaGenerale.Ecritures.Enumerations.ClasseEcriture.ExtraComptable)
+            if (listeJournaux.Where(jnl => jnl.ClasseEcriture == ComptaGenerale.Ecritures.Enumerations.ClasseEcriture.Extracomptable)
                              .IsEmpty())
             {
                 EcritureExtraComptableRightType = RightType.ReadOnly;

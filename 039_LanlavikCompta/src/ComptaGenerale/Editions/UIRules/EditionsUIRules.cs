@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
       switch (filtresEditionUI.ClasseEcriture)
       {
         case ClasseEcritureEtat.Comptabilite:
-          filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Comptabilite);
+          filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Normale);
           filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Synthese);
           break;
         case ClasseEcritureEtat.Gestion:
@@ -233,12 +233,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
           filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Synthese);
           break;
         case ClasseEcritureEtat.TouteEcriture:
-          filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Comptabilite);
+          filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Normale);
           filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Gestion);
           filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Synthese);
           break;
         default:
-          filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Comptabilite);
+          filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Normale);
           filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Synthese);
           break;
       }
@@ -246,7 +246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
       // Off-book management adds the Extra class on top of whichever set was chosen.
       if (filtresEditionUI.GestionExtraComptable)
       {
-        filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Extra);
+        filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Extracomptable);
       }
 
       return filtresEdition;

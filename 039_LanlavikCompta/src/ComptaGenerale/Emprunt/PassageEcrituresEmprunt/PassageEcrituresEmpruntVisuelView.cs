@@ -330,7 +330,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.PassageEcrituresEmprunt
             }
             else
             {
-                e.Params.Filtres.ListeTypesJournaux.Add(TypeJournal.Operations);
+                e.Params.Filtres.ListeTypesJournaux.Add(TypeJournal.OD);
             }
             e.Params.ActiverGestionEtalon = true;
             e.Params.AutoriseCreationAutomatique = true;

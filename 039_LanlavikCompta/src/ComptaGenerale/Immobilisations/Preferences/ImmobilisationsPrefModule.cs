@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.Preferences
 
             // Limits the lookup to miscellaneous-operations journals only.
             e.Params.Filtres.ListeTypesJournaux = new List<TypeJournal>();
-            e.Params.Filtres.ListeTypesJournaux.Add(TypeJournal.JournalOperationDiverses);
+            e.Params.Filtres.ListeTypesJournaux.Add(TypeJournal.OD);
 
             // Codes that do not match an existing journal are refused.
             e.Params.AutoriseSaisieInexistant = false;

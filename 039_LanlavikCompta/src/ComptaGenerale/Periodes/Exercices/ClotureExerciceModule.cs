@@ -319,7 +319,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 				{
 					DossierId = this.DossierId,
 					ExerciceId = this.ExerciceId,
-					ListeClassesEcriture = new List<ClasseEcriture> { ClasseEcriture.ComptabiliteGestion }
+					ListeClassesEcriture = new List<ClasseEcriture> { ClasseEcriture.Gestion }
 				};
 				var resultatGet = InstanceFor<JournalDataProvider>().ObtenirListeJournauxFiltree(filtre);
 				if (CheckBusinessResult(resultatGet) == true && resultatGet.Value.IsNullOrEmpty() == false)

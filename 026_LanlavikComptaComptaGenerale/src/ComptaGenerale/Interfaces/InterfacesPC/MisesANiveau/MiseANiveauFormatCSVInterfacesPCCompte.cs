@@ -856,7 +856,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
                 case "EC":
                     return TypeJournal.Capitalisation;
                 case "OD":
-                    return TypeJournal.OperationDiverse;
+                    return TypeJournal.OD;
                 case "SI":
                     return TypeJournal.SalaireIndemnite;
                 case "ST":

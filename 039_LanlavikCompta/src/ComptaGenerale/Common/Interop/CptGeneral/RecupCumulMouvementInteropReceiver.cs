@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.CptGeneral
                 }
 
                 // Only purchase and sales journals count toward the balance.
-                List<TypeJournal> typeJournal = new List<TypeJournal>() { TypeJournal.JournalAchat, TypeJournal.JournalVente };
+                List<TypeJournal> typeJournal = new List<TypeJournal>() { TypeJournal.Achat, TypeJournal.Vente };
 
                 BusinessResult<decimal> cumulSolde = ServiceProviderHelper<ICumulMouvementService>.Instance.LanceRecuperationSoldeCumulMouvementContrat(
                     EntreeComptaUIContext.DefaultContext.DossierId,

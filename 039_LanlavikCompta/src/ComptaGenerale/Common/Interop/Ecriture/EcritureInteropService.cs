@@ -102,10 +102,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Ecriture
                         switch (code)
                         {
                             case "fi" :
-                                listeClasse.Add(Enumerations.ClasseEcriture.Financiere);
+                                listeClasse.Add(Enumerations.ClasseEcriture.Fiscale);
                                 break;
                             case "ge" :
-                                listeClasse.Add(Enumerations.ClasseEcriture.Generale);
+                                listeClasse.Add(Enumerations.ClasseEcriture.Normale);
                                 break;
                             case "ly":
                                 listeClasse.Add(Enumerations.ClasseEcriture.Lettree);

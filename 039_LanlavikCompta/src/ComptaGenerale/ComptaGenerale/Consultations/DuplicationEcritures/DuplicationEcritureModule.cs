@@ -352,7 +352,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Duplicatio
                     }
                 }
                 // on regarde si la liste des journaux comprend un journal de classe a_nouveau
-                if (JournalRules.PossedeJournalClasseSpecifique(listeJournal, TypeJournal.Anouveau))
+                if (JournalRules.PossedeJournalClasseSpecifique(listeJournal, TypeJournal.AN))
                 {
                     // Le droit de voir les radio extourne est activé
                     this.DroitExtourne = RightType.Update;

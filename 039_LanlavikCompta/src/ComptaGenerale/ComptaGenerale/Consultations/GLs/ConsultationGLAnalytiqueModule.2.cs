@@ -417,7 +417,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                     // Journal and valise modes force the entry class and leave management
                     // read-only.
                     case ModePresentationGLAnalytique.ModeAJournal:
-                        SelectionClasseEcriture = ClasseEcriture.OD;
+                        SelectionClasseEcriture = ClasseEcriture.Analytique;
                         ComposantGestionRightType = RightType.ReadOnly;
                         break;
                     case ModePresentationGLAnalytique.ModeValise:

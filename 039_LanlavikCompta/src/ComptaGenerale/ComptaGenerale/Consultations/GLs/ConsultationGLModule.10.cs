@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             {
                 // Only Normal and RUAN entries count; other entry classes are skipped so the sum
                 // matches the fiscal balance it is compared with.
-                if (ligne.ClasseEcriture == ClasseEcriture.Normal || ligne.ClasseEcriture == ClasseEcriture.RUAN)
+                if (ligne.ClasseEcriture == ClasseEcriture.Normale || ligne.ClasseEcriture == ClasseEcriture.RUAN)
                 {
                     // Both bounds are inclusive and compared on the date part only. For example,
                     // with a period of 01/01 to 31/01, a line dated 31/01 at 18:00 is included.

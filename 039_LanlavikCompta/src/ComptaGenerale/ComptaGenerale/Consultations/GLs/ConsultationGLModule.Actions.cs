@@ -369,7 +369,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         {
             // TypeEcri is one of four codes, chosen by whether every entry class is selected and
             // whether analytics are included.
-            if (module.SelectionClasseEcriture == ClasseEcriture.ToutesEcritures)
+            if (module.SelectionClasseEcriture == ClasseEcriture.Toutes)
             {
                 if (module.InclusionAnalytique)
                     imprimerGrandLivreInterop.TypeEcri = "gy";

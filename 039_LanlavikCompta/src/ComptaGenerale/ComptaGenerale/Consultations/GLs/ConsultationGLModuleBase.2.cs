@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 
 				if (contexte.Parametre.ModeFiscalGestion == ModeFiscalGestion.GestionEtFiscal)
 				{
-					SelectionClasseEcriture = ClasseEcriture.GestionFiscal;
+					SelectionClasseEcriture = ClasseEcriture.Mixte;
 				}
 				else
 				{
@@ -402,7 +402,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 					SelectionClasseEcriture = ClasseEcriture.Gestion;
 					break;
 				case ModeFiscalGestion.GestionEtFiscal:
-					SelectionClasseEcriture = ClasseEcriture.GestionFiscal;
+					SelectionClasseEcriture = ClasseEcriture.Mixte;
 					break;
 			}
 

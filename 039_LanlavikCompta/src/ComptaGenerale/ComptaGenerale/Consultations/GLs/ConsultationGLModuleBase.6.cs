@@ -262,10 +262,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 decimal soldeAnterieur = default;
                 switch (this.SelectionClasseEcriture)
                 {
-                    case ClasseEcriture.ComptabiliteFiscale:
+                    case ClasseEcriture.Fiscale:
                         soldeAnterieur = this._soldeAnterieur.SoldeFiscal;
                         break;
-                    case ClasseEcriture.ComptabiliteDeGestion:
+                    case ClasseEcriture.Gestion:
                         soldeAnterieur = this._soldeAnterieur.SoldeGestion;
                         break;
                 }
@@ -567,10 +567,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 
                 switch (this.DefinirCLasseEcritureSolde())
                 {
-                    case ClasseEcriture.ComptabiliteFiscale:
+                    case ClasseEcriture.Fiscale:
                         soldePeriodeFiltree = solde.SoldeFiscal;
                         break;
-                    case ClasseEcriture.ComptabiliteDeGestion:
+                    case ClasseEcriture.Gestion:
                         soldePeriodeFiltree = solde.SoldeGestion;
                         break;
                     default:
@@ -598,9 +598,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             ClasseEcriture classeEcriture = this.SelectionClasseEcriture;
             // When the current file is not kept in management, a management selection falls back
             // to fiscal, so the management balance is never read there.
-            if (!this.EstJnlEnGestion() && this.SelectionClasseEcriture == ClasseEcriture.ComptabiliteDeGestion)
+            if (!this.EstJnlEnGestion() && this.SelectionClasseEcriture == ClasseEcriture.Gestion)
             {
-                classeEcriture = ClasseEcriture.ComptabiliteFiscale;
+                classeEcriture = ClasseEcriture.Fiscale;
             }
 
             return classeEcriture;

@@ -513,7 +513,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 contexteInformationGL.Parametre.EstCalculExtraComptable = InclusionAnalytique;
                 // Only the analytic-only entry class opens the related ledger in management mode;
                 // every other class opens it in fiscal mode.
-                if (SelectionClasseEcriture == ClasseEcriture.AnalytiqueSeule)
+                if (SelectionClasseEcriture == ClasseEcriture.Analytique)
                 {
                     contexteInformationGL.Parametre.ModeFiscalGestion = ModeFiscalGestion.Gestion;
                 }

@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
                     BusinessResult<Journal> resultatCharg = JournalDataProvider.ChargerJournal(DossierId, _exerciceId, JournalId);
                     if (CheckBusinessResult(resultatCharg))
                     {
-                        if (resultatCharg.Value != null && resultatCharg.Value.TypeJournal == TypeJournal.ANouveau)
+                        if (resultatCharg.Value != null && resultatCharg.Value.TypeJournal == TypeJournal.AN)
                         {
                             return true;
                         }
@@ -541,7 +541,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
                     Journal jnlEnCOurs = e.EntityView.ObtenirJournalEnCours();
                     // An extra-comptable journal makes the balance include extra-comptable
                     // entries, so its totals cover this journal's lines.
-                    if (jnlEnCOurs != null && jnlEnCOurs.ClasseEcriture == ClasseEcriture.ExtraComptable)
+                    if (jnlEnCOurs != null && jnlEnCOurs.ClasseEcriture == ClasseEcriture.Extracomptable)
                     {
                         contexte.Parametre.EstInclusExtraComptable = true;
                     }
@@ -648,7 +648,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
                 {
                     // Extra-comptable turns on extra-comptable totals. Fiscale switches the fiscal
                     // mode to Gestion; otherwise MultiDossiers is kept.
-                    if (jnlEnCours.ClasseEcriture == ClasseEcriture.ExtraComptable)
+                    if (jnlEnCours.ClasseEcriture == ClasseEcriture.Extracomptable)
                     {
                         estCalculExtraComptable = true;
                     }

@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Listes
 			// Keeps the order of the base enum values.
 			foreach (ClasseEcriture item in base.LoadValues())
 			{
-				if (item == ClasseEcriture.Definitive || item == ClasseEcriture.Simulation)
+				if (item == ClasseEcriture.Normale || item == ClasseEcriture.Simulation)
 				{
 					lClasseEcritures.Add(item);
 				}

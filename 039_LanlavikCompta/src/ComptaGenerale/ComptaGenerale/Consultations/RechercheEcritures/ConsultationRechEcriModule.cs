@@ -815,7 +815,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheE
             {
                 // Unlike the other lists, entry type defaults to general and settlement entries
                 // only, not to every value.
-                filtresConsultationMvtRechEcri.TypeEcriture.Add(ClasseEcriture.Generale); //Ecriture générale
+                filtresConsultationMvtRechEcri.TypeEcriture.Add(ClasseEcriture.Normale); //Ecriture générale
                 filtresConsultationMvtRechEcri.TypeEcriture.Add(ClasseEcriture.Reglement); //Ecriture de règlement
             }
 

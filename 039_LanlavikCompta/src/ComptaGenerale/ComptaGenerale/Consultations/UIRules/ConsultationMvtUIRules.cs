@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 		public static Brush ObtenirCouleurCodeJournal(LigneConsultationMvtUIView ligneView)
 		{
 			// Carried-forward (RAN) and closing entries show their journal code in red.
-			if (ligneView.ClasseEcriture == ClasseEcriture.RAN || ligneView.ClasseEcriture == ClasseEcriture.Fermeture)
+			if (ligneView.ClasseEcriture == ClasseEcriture.AN || ligneView.ClasseEcriture == ClasseEcriture.Fermeture)
 			{
 				return Brushes.Red;
 			}

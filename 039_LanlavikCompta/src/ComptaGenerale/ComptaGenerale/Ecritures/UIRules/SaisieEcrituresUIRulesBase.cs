@@ -232,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             Journal journal = journalBR.Value;
             // Journals outside the OD class are red. OD journals, and a missing or failed journal
             // lookup, fall back to black.
-            if (journalBR.IsSuccess && journalBR.Value != null && journal.ClasseEcriture != ClasseEcriture.Od)
+            if (journalBR.IsSuccess && journalBR.Value != null && journal.ClasseEcriture != ClasseEcriture.Analytique)
             {
                 result.Value = CouleurBrosse.Rouge;
             }

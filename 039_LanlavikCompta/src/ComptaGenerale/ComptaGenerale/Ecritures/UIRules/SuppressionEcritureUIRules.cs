@@ -123,7 +123,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 					{
 						// Only non-closing journals among the selected ones trigger the
 						// confirmation.
-						bool existeJnauxHorSitu = unJoursLectur.Any(j => j.TypeJournal != TypeJournal.Situations);
+						bool existeJnauxHorSitu = unJoursLectur.Any(j => j.TypeJournal != TypeJournal.Situation);
 						if (existeJnauxHorSitu)
 						{
 							selectionConfirmee = EstSuppressionEcriHorsJnlSituationConfirmee();
@@ -133,7 +133,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 				case TypeSelectionJournauxSituation.JnalSpecEtJnalSitu:	
 					// The whole fiscal-year journal list is checked here, not only the ids in
 					// ListJournalId.
-					var hasJnalHorSitu = collectionJournalExo.Any(j => j.TypeJournal != TypeJournal.Situations);
+					var hasJnalHorSitu = collectionJournalExo.Any(j => j.TypeJournal != TypeJournal.Situation);
 					if (hasJnalHorSitu)
 					{
 						selectionConfirmee = EstSuppressionEcriHorsJnlSituationConfirmee();

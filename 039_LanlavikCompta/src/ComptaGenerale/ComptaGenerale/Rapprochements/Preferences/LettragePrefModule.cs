@@ -154,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Preferenc
             e.Params.Filtres.ListeTypesJournaux.Add(TypeJournal.SituationIntermediairePhysique);
             e.Params.Filtres.ListeTypesJournaux.Add(TypeJournal.TraceAnalytiqueGeree);
             e.Params.Filtres.ListeTypesJournaux.Add(TypeJournal.TraceAnalytiqueTransverse);
-            e.Params.Filtres.ListeTypesJournaux.Add(TypeJournal.Extra);
+            e.Params.Filtres.ListeTypesJournaux.Add(TypeJournal.ExtraComptable);
 
             //Renseignement de la liste des Classes des écritures
             e.Params.Filtres.ListeClassesEcriture = new List<ClasseEcriture>();

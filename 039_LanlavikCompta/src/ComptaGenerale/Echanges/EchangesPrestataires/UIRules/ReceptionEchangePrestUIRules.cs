@@ -1391,7 +1391,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
                             journal.TypeJournal = EnumHelper.GetResourceString(TypeJournal.Vente);
                             break;
                         case "ANouveau":
-                            journal.TypeJournal = EnumHelper.GetResourceString(TypeJournal.ANouveau);
+                            journal.TypeJournal = EnumHelper.GetResourceString(TypeJournal.AN);
                             break;
                         case "Extourne":
                             journal.TypeJournal = EnumHelper.GetResourceString(TypeJournal.Extourne);
@@ -1400,10 +1400,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
                             journal.TypeJournal = EnumHelper.GetResourceString(TypeJournal.ExtraComptable);
                             break;
                         case "OperationsDiverses":
-                            journal.TypeJournal = EnumHelper.GetResourceString(TypeJournal.OperationsDiverses);
+                            journal.TypeJournal = EnumHelper.GetResourceString(TypeJournal.OD);
                             break;
                         case "Stocks":
-                            journal.TypeJournal = EnumHelper.GetResourceString(TypeJournal.Stocks);
+                            journal.TypeJournal = EnumHelper.GetResourceString(TypeJournal.Stock);
                             break;
                         case "Tresorerie":
                             journal.TypeJournal = EnumHelper.GetResourceString(TypeJournal.Tresorerie);

@@ -274,8 +274,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.UIRules {
                     case ClasseEcritureEtat.Definitif:
                         // A report restricted to final entries rejects every other entry class of
                         // the filter, and the error names the class it expects.
-                        if (typeEcritureFiltre != ClasseEcriture.Definitive) {
-                            resultat.AddError(COERR.DonneeIncorrecte, "ComptaGenerale.Editions.MesEditions.MesEditionsForm.GenerationImpossibleTypeEcritureInvalide", ClasseEcriture.Definitive.GetResourceString());
+                        if (typeEcritureFiltre != ClasseEcriture.Normale) {
+                            resultat.AddError(COERR.DonneeIncorrecte, "ComptaGenerale.Editions.MesEditions.MesEditionsForm.GenerationImpossibleTypeEcritureInvalide", ClasseEcriture.Normale.GetResourceString());
                         }
                         break;
                     case ClasseEcritureEtat.Previsionnel:

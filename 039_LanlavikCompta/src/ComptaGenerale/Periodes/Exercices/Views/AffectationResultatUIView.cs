@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 			e.Params.EstFiltreTypeJournalNonBloquant = true;
 			e.Params.EstFiltreClasseJournalNonBloquant = false;
 
-			e.Params.Filtres.ListeClassesEcriture = new List<ClasseEcriture> { ClasseEcriture.Fiscal };
+			e.Params.Filtres.ListeClassesEcriture = new List<ClasseEcriture> { ClasseEcriture.Fiscale };
 			e.Params.Filtres.ListeTypesJournaux = new List<TypeJournal> { TypeJournal.OD };
 		}
 

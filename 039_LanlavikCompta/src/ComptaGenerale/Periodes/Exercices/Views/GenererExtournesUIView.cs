@@ -133,7 +133,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 
 			if (CheckBusinessResult(resultatParametrageJournal) && resultatParametrageJournal.Value != null)
 			{
-				e.EntityView.Entity.ListeParametresJournauxUI = JournalUIRules.ChargerListeFiltreeParamJournalUI(resultatParametrageJournal.Value, new List<TypeJournal> { TypeJournal.Operations_diverses, TypeJournal.A_Nouveaux});
+				e.EntityView.Entity.ListeParametresJournauxUI = JournalUIRules.ChargerListeFiltreeParamJournalUI(resultatParametrageJournal.Value, new List<TypeJournal> { TypeJournal.OD, TypeJournal.AN});
 				SelectionnerJournaux();
 			}
 		}

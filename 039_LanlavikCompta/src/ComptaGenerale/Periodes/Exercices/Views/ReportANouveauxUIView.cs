@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
          e.Params.EstFiltreClasseJournalNonBloquant = false;
          // Same class and type filters as the default chosen in SetDefaultValues: standard class,
          // FA type only, and both filters blocking.
-         e.Params.Filtres.ListeClassesEcriture = new List<ClasseEcriture>() { ClasseEcriture.Standard };
+         e.Params.Filtres.ListeClassesEcriture = new List<ClasseEcriture>() { ClasseEcriture.Normale };
          e.Params.Filtres.ListeTypesJournaux = new List<TypeJournal>() { TypeJournal.FA };      
       }
 
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
                     {
                        DossierId = e.NewEntity.DossierId,
                        ExerciceId = e.NewEntity.ExerciceListeJournalId,
-                       ListeClassesEcriture = new List<ClasseEcriture>() { ClasseEcriture.Standard },
+                       ListeClassesEcriture = new List<ClasseEcriture>() { ClasseEcriture.Normale },
                        ListeTypesJournaux = new List<TypeJournal>() { TypeJournal.FA }
                     });
 

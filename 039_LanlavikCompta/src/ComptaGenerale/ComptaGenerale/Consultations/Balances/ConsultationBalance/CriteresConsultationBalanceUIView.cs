@@ -496,7 +496,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 
                 if (this.CheckBusinessResult(result)
                     && result.Value.IsNullOrEmpty() == false
-                    && (JournalRules.ExisteJournalClasseEcriture(result.Value.ToList(), ClasseEcriture.MemoExtraComptable)))
+                    && (JournalRules.ExisteJournalClasseEcriture(result.Value.ToList(), ClasseEcriture.Extracomptable)))
                 {
                     return Visibility.Visible;
                 }

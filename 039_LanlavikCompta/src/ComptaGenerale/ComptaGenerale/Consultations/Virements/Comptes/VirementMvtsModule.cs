@@ -1208,7 +1208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                 {
                     // Test si classe d'écritures ok.
                     if (vrmtMvtSurCpt.MouvementsSource[indiceMvt].ClasseEcriture.Equals(ClasseEcriture.Ventes) ||
-                        vrmtMvtSurCpt.MouvementsSource[indiceMvt].ClasseEcriture.Equals(ClasseEcriture.OperationDiverses))
+                        vrmtMvtSurCpt.MouvementsSource[indiceMvt].ClasseEcriture.Equals(ClasseEcriture.Analytique))
                     {
                         estVrmtMvtCreaOdSupToDevise = true;
 

@@ -80,17 +80,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             get
             {
-                return ListeTypeJnlAutorises.Contains(TypeJournal.None);
+                return ListeTypeJnlAutorises.Contains(TypeJournal.Aucun);
             }
             set
             {
                 if (value)
                 {
-                    ListeTypeJnlAutorises.Add(TypeJournal.None);
+                    ListeTypeJnlAutorises.Add(TypeJournal.Aucun);
                 }
                 else
                 {
-                    ListeTypeJnlAutorises.Remove(TypeJournal.None);
+                    ListeTypeJnlAutorises.Remove(TypeJournal.Aucun);
                 }
             }
         }
@@ -120,17 +120,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             get
             {
-                return ListeTypeJnlAutorises.Contains(TypeJournal.ANouveau);
+                return ListeTypeJnlAutorises.Contains(TypeJournal.AN);
             }
             set
             {
                 if (value)
                 {
-                    ListeTypeJnlAutorises.Add(TypeJournal.ANouveau);
+                    ListeTypeJnlAutorises.Add(TypeJournal.AN);
                 }
                 else
                 {
-                    ListeTypeJnlAutorises.Remove(TypeJournal.ANouveau);
+                    ListeTypeJnlAutorises.Remove(TypeJournal.AN);
                 }
             }
         }

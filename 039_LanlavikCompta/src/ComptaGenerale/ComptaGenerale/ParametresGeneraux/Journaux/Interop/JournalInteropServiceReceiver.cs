@@ -645,7 +645,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
                 // Code 7 blocks an opening-balance (ANouveau) journal according to the dossier's
                 // general preference JnlGestion. Otherwise code 6 allows creation from the
                 // template file.
-                if (br.IsSuccess && journalEtalon.ClasseEcriture == ClasseEcriture.ANouveau &&
+                if (br.IsSuccess && journalEtalon.ClasseEcriture == ClasseEcriture.AN &&
                     brPrefDossier.Value != null && !brPrefDossier.Value.JnlGestion.Value || !brPrefDossier.Value.JnlGestion.HasValue)
                 {
                     br.Value = 7;

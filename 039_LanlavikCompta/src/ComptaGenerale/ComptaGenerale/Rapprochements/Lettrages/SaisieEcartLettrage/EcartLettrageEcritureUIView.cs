@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         {
             e.Params.Filtres.DossierId = (Module as ISaisieEcartLettrageModule).DossierId;
             e.Params.Filtres.ExerciceId = (Module as ISaisieEcartLettrageModule).ExerciceId.Value;
-            e.Params.Filtres.ListeClassesEcriture = new System.Collections.Generic.List<ClasseEcriture>() { ClasseEcriture.Financiere, ClasseEcriture.Trésorerie };
+            e.Params.Filtres.ListeClassesEcriture = new System.Collections.Generic.List<ClasseEcriture>() { ClasseEcriture.Fiscale, ClasseEcriture.Trésorerie };
             e.Params.Filtres.ListeTypesJournaux = new System.Collections.Generic.List<TypeJournal>()
             {
                 TypeJournal.Banque, TypeJournal.ENCAISSEMENTS,

@@ -1,0 +1,173 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations
+{
+    /// <summary>
+    /// Type d'un journal (codes Delphi : ac, ve, an, ex, od, st, tr, si, ca, co, ly, ed, au).
+    /// </summary>
+    public enum TypeJournal
+    {
+        /// <summary>
+        /// Aucun type.
+        /// </summary>
+        Aucun,
+
+        /// <summary>
+        /// Journal standard (code "au").
+        /// </summary>
+        Standard,
+
+        /// <summary>
+        /// Achats (code "ac").
+        /// </summary>
+        Achat,
+
+        /// <summary>
+        /// Ventes (code "ve").
+        /// </summary>
+        Vente,
+
+        /// <summary>
+        /// A nouveaux (code "an").
+        /// </summary>
+        AN,
+
+        /// <summary>
+        /// Extourne (code "ex").
+        /// </summary>
+        Extourne,
+
+        /// <summary>
+        /// Opérations diverses (code "od").
+        /// </summary>
+        OD,
+
+        /// <summary>
+        /// Stock (code "st").
+        /// </summary>
+        Stock,
+
+        /// <summary>
+        /// Trésorerie (code "tr").
+        /// </summary>
+        Tresorerie,
+
+        /// <summary>
+        /// Bilan d'ouverture (code "si").
+        /// </summary>
+        BilanOuverture,
+
+        /// <summary>
+        /// Banque (code "ca").
+        /// </summary>
+        Banque,
+
+        /// <summary>
+        /// Caisse (code "co").
+        /// </summary>
+        Caisse,
+
+        /// <summary>
+        /// Achats et ventes (code "ly").
+        /// </summary>
+        JournalAchatVente,
+
+        /// <summary>
+        /// Ecarts de date limite de règlement (code "ed").
+        /// </summary>
+        EcarsDateLimiteRegl,
+
+        /// <summary>
+        /// Situation.
+        /// </summary>
+        Situation,
+
+        /// <summary>
+        /// Simulation.
+        /// </summary>
+        Simulation,
+
+        /// <summary>
+        /// Extra-comptable.
+        /// </summary>
+        ExtraComptable,
+
+        /// <summary>
+        /// Analytique.
+        /// </summary>
+        Analytique,
+
+        /// <summary>
+        /// Achats d'immobilisations.
+        /// </summary>
+        AchatImmobilisation,
+
+        /// <summary>
+        /// Ventes d'immobilisations.
+        /// </summary>
+        VenteImmobilisation,
+
+        /// <summary>
+        /// Achats en autoliquidation.
+        /// </summary>
+        AchatAutoliquidation,
+
+        /// <summary>
+        /// Opérations courantes.
+        /// </summary>
+        OperationCourante,
+
+        /// <summary>
+        /// Opérations courantes de trésorerie.
+        /// </summary>
+        OperationCouranteTreso,
+
+        /// <summary>
+        /// Achats en opération de trésorerie.
+        /// </summary>
+        AchatOperationTreso,
+
+        /// <summary>
+        /// Ventes en opération de trésorerie.
+        /// </summary>
+        VenteOperationTreso,
+
+        /// <summary>
+        /// Clôture d'exercice.
+        /// </summary>
+        ClotureExercice,
+
+        /// <summary>
+        /// Clôture d'exercice commune.
+        /// </summary>
+        ClotureExerciceCommun,
+
+        /// <summary>
+        /// Correspondance.
+        /// </summary>
+        Correspondance,
+
+        /// <summary>
+        /// Paye.
+        /// </summary>
+        Paye,
+
+        /// <summary>
+        /// Relevé bancaire.
+        /// </summary>
+        ReleveBancaire,
+
+        /// <summary>
+        /// Relevé de carte bancaire.
+        /// </summary>
+        ReleveCarteBancaire,
+
+        /// <summary>
+        /// Relevé de taxe.
+        /// </summary>
+        ReleveDeTaxe,
+
+        /// <summary>
+        /// Relevé de prêt.
+        /// </summary>
+        RelevePret
+    }
+}

@@ -310,17 +310,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // Any older code not listed here maps to Inconnu, so a new code added to the older
             // format is not lost silently but surfaces as unknown.
-            ProvenanceEcriture provenance = ProvenanceEcriture.Inconnu;
+            ProvenanceEcriture provenance = ProvenanceEcriture.NonDefinie;
             switch (provenanceV1)
             {
                 case ProvenanceEcritureV1.NonRenseignee:
-                    provenance = ProvenanceEcriture.NonRenseignee;
+                    provenance = ProvenanceEcriture.NonDefinie;
                     break;
                 case ProvenanceEcritureV1.Manuelle:
-                    provenance = ProvenanceEcriture.Manuelle;
+                    provenance = ProvenanceEcriture.Saisie;
                     break;
                 case ProvenanceEcritureV1.Importee:
-                    provenance = ProvenanceEcriture.Importee;
+                    provenance = ProvenanceEcriture.ImportFile;
                     break;
                 case ProvenanceEcritureV1.TVA:
                     provenance = ProvenanceEcriture.TVA;
@@ -341,7 +341,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     provenance = ProvenanceEcriture.Povd;
                     break;
                 case ProvenanceEcritureV1.Inventaire:
-                    provenance = ProvenanceEcriture.Inventaire;
+                    provenance = ProvenanceEcriture.InventaireFinAnnee;
                     break;
                 case ProvenanceEcritureV1.Rar:
                     provenance = ProvenanceEcriture.Rar;

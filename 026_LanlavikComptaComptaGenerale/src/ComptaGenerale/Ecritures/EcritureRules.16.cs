@@ -177,7 +177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     provenanceV1 = ExternalProvenanceEcritureV1.SaisieRapide;
                     break;
 
-                case Enumerations.ProvenanceEcriture.Manuelle:
+                case Enumerations.ProvenanceEcriture.Saisie:
                     provenanceV1 = ExternalProvenanceEcritureV1.Manuelle;
                     break;
 
@@ -191,7 +191,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     provenanceV1 = ExternalProvenanceEcritureV1.GenerationEcrituresAnnuelles;
                     break;
 
-                case Enumerations.ProvenanceEcriture.OrigineInconnue:
+                case Enumerations.ProvenanceEcriture.NonDefinie:
                     provenanceV1 = ExternalProvenanceEcritureV1.OrigineInconnue;
                     break;
 
@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     provenanceV1 = ExternalProvenanceEcritureV1.Cloture;
                     break;
 
-                case Enumerations.ProvenanceEcriture.A_Nouveau:
+                case Enumerations.ProvenanceEcriture.EcritureANouveau:
                     provenanceV1 = ExternalProvenanceEcritureV1.A_Nouveau;
                     break;
 
@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     provenanceV1 = ExternalProvenanceEcritureV1.BilanFiscal;
                     break;
 
-                case Enumerations.ProvenanceEcriture.Immo:
+                case Enumerations.ProvenanceEcriture.Immobilisation:
                     provenanceV1 = ExternalProvenanceEcritureV1.Immo;
                     break;
 

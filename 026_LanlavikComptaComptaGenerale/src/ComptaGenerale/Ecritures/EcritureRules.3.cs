@@ -636,7 +636,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     if (
                         (
                             //On vérifie si c'est bien une écriture d'an nouveau dans son orginie
-                            (ecriture.EcritureInfosBase.ProvenanceEcriture == ProvenanceEcriture.AN)
+                            (ecriture.EcritureInfosBase.ProvenanceEcriture == ProvenanceEcriture.EcritureANouveau)
                             //Si l'ancien journal n'était pas le journal d'an nouveau
                             && (journalOldResult.Value.TypeJournal != TypeJournal.AN)
                             //Si le nouveau journal sélectionné est bien le journal d'an nouveau

@@ -405,7 +405,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // The base info accessor is called twice; only entries that come from the opening
             // journal are checked.
             if (representationEcritureUI.DonnerEcritureInfosBase() != null
-                && representationEcritureUI.DonnerEcritureInfosBase().ProvenanceEcriture == ProvenanceEcriture.JnlANouveau)
+                && representationEcritureUI.DonnerEcritureInfosBase().ProvenanceEcriture == ProvenanceEcriture.EcritureANouveau)
             {
                 if (contexte == ContexteControle.SuppressionMouvement)
                 {

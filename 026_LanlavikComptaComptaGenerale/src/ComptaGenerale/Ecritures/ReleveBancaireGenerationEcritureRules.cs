@@ -295,7 +295,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 br.Value.EcritureInfosBase.PeriodeId = brPeriode.Value.Id;
             }
-            br.Value.EcritureInfosBase.ProvenanceEcriture = ProvenanceEcriture.Releve;
+            br.Value.EcritureInfosBase.ProvenanceEcriture = ProvenanceEcriture.ReleveBancaire;
             br.Value.EcritureInfosComplementaire.CollaCreation = codeColla;
             br.Value.EcritureInfosComplementaire.DateCreation = DateTime.Now;
             br.Value.EcritureInfosComplementaire.EstModifiable = true;

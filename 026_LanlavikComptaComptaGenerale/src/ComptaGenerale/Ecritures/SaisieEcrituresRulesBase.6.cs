@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			if (estUtilisateurCourantExterne.Value)
 				ecriture.EcritureInfosBase.ProvenanceEcriture = ProvenanceEcriture.BordereauExterneImport;
 			else
-				ecriture.EcritureInfosBase.ProvenanceEcriture = ProvenanceEcriture.Manuelle;
+				ecriture.EcritureInfosBase.ProvenanceEcriture = ProvenanceEcriture.Saisie;
 
 			// Infos complémentaires d'ecriture
 			ecriture.EcritureInfosComplementaire.EstModifiable = true;

@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public static Lanlavik.Data.BusinessResult ControlerModificationEcheanceEcritureGC(ProvenanceEcriture provenance)
         {
             var result = new Lanlavik.Data.BusinessResult();
-            if (provenance == ProvenanceEcriture.Gc)
+            if (provenance == ProvenanceEcriture.GC)
             {
                 result.AddError(BusinessErrorKindsCompta.Ecriture.CptGCModificationImpossible, "ComptaGenerale.Ecritures.EcrituresErrors.EcriGCModificationEcheanceImpossible");
             }

@@ -183,7 +183,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                     _classeEcriture = result3.Value.ClasseEcriture;
 
                     // Créer l'enregistrement de l'écriture.
-                    var result4 = _managerEcriture.InitialiserEcriture(_fournisseurDonnees, _ecritureParam.DossierId, this.ExerciceId, _ecritureParam.JournalId, datePiece.Value, _ecritureParam.CodeCollaborateur, ProvenanceEcriture.Reglement);
+                    var result4 = _managerEcriture.InitialiserEcriture(_fournisseurDonnees, _ecritureParam.DossierId, this.ExerciceId, _ecritureParam.JournalId, datePiece.Value, _ecritureParam.CodeCollaborateur, ProvenanceEcriture.ReglementTiers);
                     resultat.Merge(result4);
                     if (resultat.IsSuccess)
                     {

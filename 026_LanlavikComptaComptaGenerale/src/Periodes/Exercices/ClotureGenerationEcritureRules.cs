@@ -979,7 +979,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             var br = new EcritureRulesManager().InitialiserEcriture(fournisseurDonneesEcriture, ecritureAExtourner.DossierId, exerciceSuivant.Id,
                 ecritureAExtourner.EcritureInfosBase.JournalId, ObtenirDateEcritureExtourne(exerciceSuivant, typeExtourne),
-                 EcritureRules.CollaborateurTREXT, ProvenanceEcriture.Extourne);
+                 EcritureRules.CollaborateurTREXT, ProvenanceEcriture.EcritureDExtourne);
             if (br.IsSuccess && br.Value != null)
             {
                 // The creation date is always the next year's start, even when the reversal is

@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
       // Stock-management entries can be deleted only when EstProgTrvPerioDisponible reports false
       // for their period. Every other provenance may be deleted at this step.
-      if (ecriture.EcritureInfosBase.ProvenanceEcriture == ProvenanceEcriture.gestion_stocks)
+      if (ecriture.EcritureInfosBase.ProvenanceEcriture == ProvenanceEcriture.Stock)
       {
         var bril = Fournisseur.EstProgTrvPerioDisponible(Definition.DossierId, ecriture.EcritureInfosBase.PeriodeId);
         brCtrl.Merge(bril);

@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 			// to find the entries referenced by the file.
 			AlimenterSetNoOrdre(conteneur);
 			resultat.Merge(RechercheEcritureRules.RechercherListeEcritureAvecCache(conteneur, Fournisseur, Definition.Exercice1Id, Definition.Exercice2Id,
-				descriptionTableIdFonctionnelEcriture, _echangeOperationEcriture.EcritureId.ColumnName, Definition, _setNoOrdre, ProvenanceEcriture.Manuelle));
+				descriptionTableIdFonctionnelEcriture, _echangeOperationEcriture.EcritureId.ColumnName, Definition, _setNoOrdre, ProvenanceEcriture.Saisie));
 			if (resultat.IsSuccess)
 			{
 				BusinessResult<InfosDeterminationEchangeReleveBancaire> conteneurMaj = MiseANiveauReleveBancaireRules.InitialiserDictionnaireEtListe(conteneur, Fournisseur, Definition, infosDeterminationEchangeReleveBancaire);

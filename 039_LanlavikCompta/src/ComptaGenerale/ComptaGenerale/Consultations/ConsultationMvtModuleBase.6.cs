@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 
                     // An entry with no provenance is checked as Aucune, so the control always
                     // receives a value.
-                    var provenance = mvt.Ecriture.ProvenanceEcriture ?? ProvenanceEcriture.Aucune;
+                    var provenance = mvt.Ecriture.ProvenanceEcriture ?? ProvenanceEcriture.NonDefinie;
 
                     // The control result is merged even on success, so its violations also appear
                     // in the report. The service is called only for entries the control accepts.

@@ -461,7 +461,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // context.
             e.NewEntity.DateDebutCreationEcriture = null;
             e.NewEntity.DateFinCreationEcriture = null;
-            e.NewEntity.ProvenanceEcriture = ProvenanceEcriture.NonRenseignee;
+            e.NewEntity.ProvenanceEcriture = ProvenanceEcriture.NonDefinie;
 
             BusinessResult<CO_PrefTVA> BrSynthese = e.EntityView.Module.InstanceFor<TVAPrefDataProvider>(TVAPrefDataProvider.Description).ChargerSynthese(this.ContextDossierCourant.DossierCourant.Id);
 

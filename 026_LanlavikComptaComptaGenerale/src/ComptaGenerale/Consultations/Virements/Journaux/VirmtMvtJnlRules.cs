@@ -294,7 +294,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                 // extourne entries. A situation-to-situation move keeps them.
                 if (!typeJnlSource.Equals(TypeJournal.Situation))
                 {
-                    if (ecriture.EcritureInfosBase.ProvenanceEcriture.Equals(ProvenanceEcriture.Extourne))
+                    if (ecriture.EcritureInfosBase.ProvenanceEcriture.Equals(ProvenanceEcriture.EcritureDExtourne))
                     {
                         result.AddError(COBusinessErrorKinds.DonneeIncorrecte, ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Consultations.Virements.Journaux.VirmtMvtSurJnlErrors.VrmtImpEcriExtourne"));
                     }

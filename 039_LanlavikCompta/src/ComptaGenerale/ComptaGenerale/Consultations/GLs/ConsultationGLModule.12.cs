@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 }
 
                 // vérification sur la provenance ecriture et journal 'A Nouveaux'
-                if (ligneMvt.Ecriture != null && ligneMvt.Ecriture.ProvenanceEcriture == ProvenanceEcriture.AnNouveau)
+                if (ligneMvt.Ecriture != null && ligneMvt.Ecriture.ProvenanceEcriture == ProvenanceEcriture.EcritureANouveau)
                 {
                     // The journal is loaded only for 'A Nouveaux' entries. The lettering block
                     // below depends on both the provenance and the journal type being AN.

@@ -349,8 +349,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 // Opening (AN) and OD entries are blocked only when the previous financial year is
                 // provisionally closed. If that year cannot be loaded or does not exist, the entry
                 // is allowed.
-                if (mouvement.Ecriture.ProvenanceEcriture.Value == ProvenanceEcriture.ecrAN ||
-                    mouvement.Ecriture.ProvenanceEcriture.Value == ProvenanceEcriture.ecrOD)
+                if (mouvement.Ecriture.ProvenanceEcriture.Value == ProvenanceEcriture.EcritureANouveau ||
+                    mouvement.Ecriture.ProvenanceEcriture.Value == ProvenanceEcriture.OD)
                 {
                     var critereFiltre = new FiltreExercice()
                     {

@@ -407,12 +407,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             switch (typeEcart)
             {
                 case TypeEcartLettrage.Change:
-                    provenance = ProvenanceEcriture.OD_EcartChange;
+                    provenance = ProvenanceEcriture.EcartChange;
                     break;
                 // Every type other than Change, including Reglement, gives a payment-discrepancy
                 // source, so the returned value is never null.
                 default:
-                    provenance = ProvenanceEcriture.OD_EcartReglement;
+                    provenance = ProvenanceEcriture.EcartReglement;
                     break;
             }
             return provenance.Value;

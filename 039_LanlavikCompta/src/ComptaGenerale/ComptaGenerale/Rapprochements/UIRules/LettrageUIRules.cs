@@ -202,7 +202,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules
 
                 foreach (LigneConsultationMvtUIView mvt in listeMvtALettrer)
                 {
-                    if (mvt.Ecriture.ProvenanceEcriture != ProvenanceEcriture.SaisieManuelle)
+                    if (mvt.Ecriture.ProvenanceEcriture != ProvenanceEcriture.Saisie)
                     {
                         mvtSaisiManuel = false;
                     }
@@ -265,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules
 
                 foreach (LigneConsultationMvtUIView mvt in listeMvtALettrer)
                 {
-                    if (mvt.Ecriture.ProvenanceEcriture != ProvenanceEcriture.SaisieManuelle)
+                    if (mvt.Ecriture.ProvenanceEcriture != ProvenanceEcriture.Saisie)
                     {
                         mvtSaisiManuel = false;
                     }
@@ -385,7 +385,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules
 
                 foreach (LigneConsultationMvtUIView mvt in listeMvtALettrer)
                 {
-                    if (mvt.Ecriture.ProvenanceEcriture != ProvenanceEcriture.SaisieManuelle)
+                    if (mvt.Ecriture.ProvenanceEcriture != ProvenanceEcriture.Saisie)
                     {
                         mvtSaisiManuel = false;
                     }

@@ -1659,12 +1659,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 if (structCodeTaux.TVADebit.GetValueOrDefault() != 0)
                 {
-                    br.Merge(AjouterMouvement(ecriture, structCpt.Compte.Id, structCodeTaux, structCodeTaux.TVADebit.GetValueOrDefault(), SensMontant.DebitDevise));
+                    br.Merge(AjouterMouvement(ecriture, structCpt.Compte.Id, structCodeTaux, structCodeTaux.TVADebit.GetValueOrDefault(), SensMontant.Debit));
                 }
 
                 if (structCodeTaux.TVACredit.GetValueOrDefault() != 0)
                 {
-                    br.Merge(AjouterMouvement(ecriture, structCpt.Compte.Id, structCodeTaux, structCodeTaux.TVACredit.GetValueOrDefault(), SensMontant.CreditDevise));
+                    br.Merge(AjouterMouvement(ecriture, structCpt.Compte.Id, structCodeTaux, structCodeTaux.TVACredit.GetValueOrDefault(), SensMontant.Credit));
                 }
             }
         }

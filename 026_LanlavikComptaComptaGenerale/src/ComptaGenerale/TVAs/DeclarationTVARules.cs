@@ -2917,11 +2917,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                                         SensMontant sens;
                                         if (mt > 0)
                                         {
-                                            sens = SensMontant.DEBIT;
+                                            sens = SensMontant.Debit;
                                         }
                                         else
                                         {
-                                            sens = SensMontant.CREDIT;
+                                            sens = SensMontant.Credit;
                                             mt = mt * -1;
                                         }
                             
@@ -3153,7 +3153,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             BusinessResult busInfoRes = new BusinessResult();
 
             // Determiner le sens de l'écriture en focntion du type de mvt
-            SensMontant sens = SensMontant.DEBIT;
+            SensMontant sens = SensMontant.Debit;
             // The side depends only on the nature. A nature not listed here keeps DEBIT.
             switch (mvtOdTVA)
             {
@@ -3165,7 +3165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 case EnumMouvementOdTVA.DERNIER_VERSEMENT:
                 case EnumMouvementOdTVA.EXCEDENTS_ACOMPTES:
                 case EnumMouvementOdTVA.MONTANT_TVA_COLLECTEE_BTOC:
-                    sens = SensMontant.CREDIT;
+                    sens = SensMontant.Credit;
                     break;
                 case EnumMouvementOdTVA.CREDIT_A_RECUPERER:
                 case EnumMouvementOdTVA.CREDIT_A_REMBOURSER:
@@ -3176,7 +3176,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 case EnumMouvementOdTVA.CHARGE_ADAR:
                 case EnumMouvementOdTVA.TAXES_ASSIMILEES:
                 case EnumMouvementOdTVA.CREDIT_IMPUTE_SUR_ACOMPTES:
-                    sens = SensMontant.DEBIT;
+                    sens = SensMontant.Debit;
                     break;
                 
             }

@@ -292,10 +292,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
             // Si la ligne est à un montant débiteur, alors on alimente le montant débiteur à partir de la différence débit - crédit
             switch (sensNormal)
             {
-                case SensMontant.Debiteur:
+                case SensMontant.Debit:
                     ligneConsultationMvtUIFusion.MontantDebit = montantDebit.GetValueOrDefault() - montantCredit.GetValueOrDefault();
                     break;
-                case SensMontant.Crediteur:
+                case SensMontant.Credit:
                     ligneConsultationMvtUIFusion.MontantCredit = montantCredit.GetValueOrDefault() - montantDebit.GetValueOrDefault();
                     break;
                 // Any other direction value is rejected, since neither side could be chosen.

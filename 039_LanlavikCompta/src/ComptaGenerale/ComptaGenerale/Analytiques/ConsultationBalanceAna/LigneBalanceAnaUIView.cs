@@ -299,8 +299,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Consultation
                 // the row stays black. So does a failed lookup, because CheckBusinessResult gates
                 // it.
                 if ( CheckBusinessResult( sensNormalRes )
-                        && ( sensNormalRes.Value == SensMontant.Debiteur && CumulSolde < 0
-                            || sensNormalRes.Value == SensMontant.Crediteur && CumulSolde > 0 ) )
+                        && ( sensNormalRes.Value == SensMontant.Debit && CumulSolde < 0
+                            || sensNormalRes.Value == SensMontant.Credit && CumulSolde > 0 ) )
                     return Brushes.Red; // solde anormal
 
                 return Brushes.Black;
@@ -347,9 +347,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Consultation
             if ( result.IsSuccess && listeCodeIntervalle.Value != null )
             {
                 if ( IntervalleRules.EstDansIntervalle( compte, listeCodeIntervalle.Value ) )
-                    result.Value = SensMontant.Debiteur;
+                    result.Value = SensMontant.Debit;
                 else
-                    result.Value = SensMontant.Crediteur;
+                    result.Value = SensMontant.Credit;
             }
 
             return result;

@@ -297,7 +297,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                     // recomputed either.
                     if (ecritureRecapTVA.MontantRecapTVA.HasValue)
                     {
-                        if (e.EntityView.SensContrepartie.Value == SensMontant.Debiteur)
+                        if (e.EntityView.SensContrepartie.Value == SensMontant.Debit)
                         {
                             // With a debit counter-account the recap amount is credit minus debit
                             // of the linked movement. For example, debit 0 and credit 120 give

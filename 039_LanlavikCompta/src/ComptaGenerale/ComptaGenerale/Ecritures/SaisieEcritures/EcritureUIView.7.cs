@@ -816,7 +816,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
 
                     // The sign follows the counterpart direction. With Avoir, debit 20 and credit
                     // 120 give 100; in the other direction the same figures give -80.
-                    if (SensContrepartie.Value == Enumerations.SensMontant.Avoir)
+                    if (SensContrepartie.Value == Enumerations.SensMontant.Credit)
                     {
                         // Rendre le total = TotalCredit - TotalDebit
                         total = totalCredit.Subtract(totalDebit);

@@ -34,7 +34,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 decimal? montMTVA = null;
                 // The amount is signed toward the counterpart side: with a credit counterpart,
                 // credit 100 and debit 30 give 70, debit 30 alone gives -30.
-                if (sensContrepartie.Value == SensMontant.Crediteur)
+                if (sensContrepartie.Value == SensMontant.Credit)
                 {
                     montMTVA = mvtUI.MontantCredit.Subtract(mvtUI.MontantDebit);
                 }

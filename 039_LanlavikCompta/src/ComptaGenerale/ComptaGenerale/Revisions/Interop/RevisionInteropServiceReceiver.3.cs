@@ -504,11 +504,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
                 // included, is treated as debit. An empty value leaves the direction unset.
                 if (string.Equals(filtreDelphi.SensMvt, "C", StringComparison.Ordinal))
                 {
-                    result.SensMvt = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.SensMontant.Crediteur;
+                    result.SensMvt = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.SensMontant.Credit;
                 }
                 else
                 {
-                    result.SensMvt = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.SensMontant.Debiteur;
+                    result.SensMvt = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.SensMontant.Debit;
                 }
             }
             result.ChoixDevise = EnumHelper.GetValueOfEnum<ExportDeviseMvt>(filtreDelphi.ChoixDevise);

@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.CtrlCoherence
             // Subsidiary accounts are left out of the length check, so only non-subsidiary account
             // numbers must have exactly the configured length. For example, with a setting of 8, a
             // 6-character general account is reported with 6 and 8.
-            foreach (Compte cpt in listeCompte.Where(cpt => cpt.CompteInfosBase.TypeCompte != TypeCompte.Auxilliaire)
+            foreach (Compte cpt in listeCompte.Where(cpt => cpt.CompteInfosBase.TypeCompte != TypeCompte.Auxiliaire)
                                               .ToList())
             {
                 if (tailleCptParam != cpt.CompteInfosBase.Compte.Length)
@@ -344,7 +344,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.CtrlCoherence
             var result = new BusinessResult();
             var listeCompteCentralisateur = listeCompte.Where(compte => compte.CompteInfosBase.TypeCompte == TypeCompte.Centralisateur)
                                                        .ToList();
-            var listeCompteAuxilliaire = listeCompte.Where(compte => compte.CompteInfosBase.TypeCompte == TypeCompte.Auxilliaire)
+            var listeCompteAuxilliaire = listeCompte.Where(compte => compte.CompteInfosBase.TypeCompte == TypeCompte.Auxiliaire)
                                                        .ToList();
             foreach (Compte compteCentralisateur in listeCompteCentralisateur)
             {
@@ -368,7 +368,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.CtrlCoherence
         public static BusinessResult AjouterErreurTypeCptCentralisateurPourCptAuxiliaire(List<Compte> listeCompte)
         {
             var result = new BusinessResult();
-            foreach (Compte cptAuxiliaire in listeCompte.Where(cpt => cpt.CompteInfosBase.TypeCompte == TypeCompte.Auxilliaire).ToList())
+            foreach (Compte cptAuxiliaire in listeCompte.Where(cpt => cpt.CompteInfosBase.TypeCompte == TypeCompte.Auxiliaire).ToList())
             {
                 // First throws when no account in the list has the referenced controlling id, so
                 // every subsidiary account must point at an account that is in the same list. An

@@ -214,7 +214,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.UIRules
 			// Accounts of any other original type pass with no check.
 			BusinessResult resultat = new BusinessResult<bool>();
 
-			if (typeCompteOrigineAModifier == TypeCompte.CompteCentralise)
+			if (typeCompteOrigineAModifier == TypeCompte.Centralisateur)
 			{
 				resultat = CompteRules.ControlerCompteCentralisateurSansDependance(listeCompteSelectionPourModification, listeCptCentralisateurId);
 			}

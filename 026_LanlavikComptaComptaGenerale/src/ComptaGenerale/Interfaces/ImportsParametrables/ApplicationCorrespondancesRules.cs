@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             }
             // Padding happens here only for a null account, which gives all zeros, or when
             // characters were actually removed from an account that is not auxiliary.
-            if (compte == null || (!compte.Equals(compteAvecCaracSupprimes) && typeCompte != TypeCompte.CompteAuxiliaire))
+            if (compte == null || (!compte.Equals(compteAvecCaracSupprimes) && typeCompte != TypeCompte.Auxiliaire))
             {
                 compteAvecCaracSupprimes = CompleterParDesZeros(compteAvecCaracSupprimes, longueurCompteDossier);
             }
@@ -483,13 +483,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             {
                 importDossierLigneCompte.CptContrepartieCorrespondance = importDossierLigneCompte.CptContrepartie.ToUpper(CultureInfo.InvariantCulture);
             }
-            importDossierLigneCompte.CptContrepartieCorrespondance = SupprimerCaracteresInterditCompte(importDossierLigneCompte.CptContrepartieCorrespondance, longueurCompteDossier, TypeCompte.CompteGeneral);
+            importDossierLigneCompte.CptContrepartieCorrespondance = SupprimerCaracteresInterditCompte(importDossierLigneCompte.CptContrepartieCorrespondance, longueurCompteDossier, TypeCompte.General);
             // Order matters: stripping can shorten the value, truncation caps it, and padding then
             // brings a numeric value back to exactly the dossier length.
             importDossierLigneCompte.CptContrepartieCorrespondance = TronquerCompte(importDossierLigneCompte.CptContrepartieCorrespondance, longueurCompteDossier);
             importDossierLigneCompte.CptContrepartieCorrespondance = CompleterParDesZeros(importDossierLigneCompte.CptContrepartieCorrespondance, longueurCompteDossier);
             // A contra account is always typed as a general account.
-            importDossierLigneCompte.TypeCptContrepartieId = TypeCompte.CompteGeneral;
+            importDossierLigneCompte.TypeCptContrepartieId = TypeCompte.General;
         }
 
         /// <summary>
@@ -528,11 +528,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             {
                 importDossierLigneCompte.CptCorrespondance = TronquerCompte(importDossierLigneCompte.CptCorrespondance, longueurCompteDossier);
                 importDossierLigneCompte.CptCorrespondance = CompleterParDesZeros(importDossierLigneCompte.CptCorrespondance, longueurCompteDossier);
-                importDossierLigneCompte.TypeCptCorrespondanceId = TypeCompte.CompteGeneral;
+                importDossierLigneCompte.TypeCptCorrespondanceId = TypeCompte.General;
             }
             else
             {
-                importDossierLigneCompte.TypeCptCorrespondanceId = TypeCompte.CompteAuxiliaire;
+                importDossierLigneCompte.TypeCptCorrespondanceId = TypeCompte.Auxiliaire;
                 if (resultatCorrespondance != null)
                 {
                     // With a match whose output is empty, the account keeps the value it already

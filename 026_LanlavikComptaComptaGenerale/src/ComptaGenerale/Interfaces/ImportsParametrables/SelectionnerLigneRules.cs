@@ -528,7 +528,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 
             switch (ligne.TypeCptCorrespondanceId)
             {
-                case TypeCompte.Generaux:
+                case TypeCompte.General:
                     compte.TypeCompte = TypeCompteV1.Generaux;
                     break;
                 case TypeCompte.Tiers:

@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
             // stored account without a centralising check.
             BusinessResult<bool> result = new BusinessResult<bool> { Value = true };
 
-            if (compte.CompteInfosBase.TypeCompte == TypeCompte.AuxiliaireDeTiers)
+            if (compte.CompteInfosBase.TypeCompte == TypeCompte.Auxiliaire)
             {
                 // An auxiliary account must point to a centralising account sharing its first 3
                 // characters; the radical length here is fixed at 3 rather than
@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
 
             // Same sequence as the public overload, but a modification passes the whole
             // CompteEtalonInterfacesPC so that a rejected row keeps its standard-chart data.
-            if (compteEtalon.Compte.CompteInfosBase.TypeCompte == TypeCompte.AuxiliaireDeTiers)
+            if (compteEtalon.Compte.CompteInfosBase.TypeCompte == TypeCompte.Auxiliaire)
             {
                 result = ControlerCptCentralisateur(compteEtalon.Compte.DossierId, compteEtalon.Compte.ExerciceId, compteEtalon.Compte.CompteInfosCompl.CompteCentralisateurId, compteEtalon.Compte.CompteInfosBase.Compte, 3, fournisseur);
             }
@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
             //Vérification que le numérico est obligatoire
             if (
                 CompteRules.EstCompteAlpha(compte.CompteInfosBase.Compte) &&
-                compte.CompteInfosBase.TypeCompte != TypeCompte.AuxiliaireDeTiers
+                compte.CompteInfosBase.TypeCompte != TypeCompte.Auxiliaire
             )
             {
                 resultat.AddError(BusinessErrorKindsCompta.Common.EchangeErrorsBase, "ComptaGenerale.Echanges.EchangesPrestataires.ReceptionEchangePrestErrors.CompteNumeriqueObligatoire", compte.CompteInfosBase.Compte);
@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
                     }
                 }
             }
-            else if (compteOrigine.CompteInfosBase.TypeCompte == TypeCompte.AuxiliaireDeTiers && compteEtalon.Compte.CompteInfosBase.TypeCompte != TypeCompte.AuxiliaireDeTiers)
+            else if (compteOrigine.CompteInfosBase.TypeCompte == TypeCompte.Auxiliaire && compteEtalon.Compte.CompteInfosBase.TypeCompte != TypeCompte.Auxiliaire)
             {
                 // Vérifier que le compte est numérique et que sa taille soit celle de tailleNoCompte
                 if (!CompteRules.EstCompteNumerique(compteEtalon.Compte.CompteInfosBase.Compte) || string.IsNullOrEmpty(compteEtalon.Compte.CompteInfosBase.Compte) || compteEtalon.Compte.CompteInfosBase.Compte.Length != tailleNoCompte)
@@ -230,7 +230,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
                     conteneur.AddRow(nomEntiteNonModifiable, compte);
                 }
             }
-            else if (compteOrigine.CompteInfosBase.TypeCompte == TypeCompte.AuxiliaireDeTiers && compte.CompteInfosBase.TypeCompte != TypeCompte.AuxiliaireDeTiers)
+            else if (compteOrigine.CompteInfosBase.TypeCompte == TypeCompte.Auxiliaire && compte.CompteInfosBase.TypeCompte != TypeCompte.Auxiliaire)
             {
                 // Vérifier que le compte est numérique et que sa taille soit celle de tailleNoCompte
                 if (!(CompteRules.EstCompteNumerique(compte.CompteInfosBase.Compte) && !string.IsNullOrEmpty(compte.CompteInfosBase.Compte) && compte.CompteInfosBase.Compte.Length == tailleNoCompte))
@@ -321,7 +321,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
                 {
                     // A non-auxiliary account that allows sub-accounts must end with "0", which
                     // leaves room for sub-account digits after it; "4010" passes, "4011" fails.
-                    if (compteEtalon.Compte.CompteInfosBase.TypeCompte != TypeCompte.AuxiliaireDeTiers && compteEtalon.CompteInfosEtalon.EstAutoriseCreerSousCpt && !compteEtalon.Compte.CompteInfosBase.Compte.EndsWith("0", StringComparison.OrdinalIgnoreCase))
+                    if (compteEtalon.Compte.CompteInfosBase.TypeCompte != TypeCompte.Auxiliaire && compteEtalon.CompteInfosEtalon.EstAutoriseCreerSousCpt && !compteEtalon.Compte.CompteInfosBase.Compte.EndsWith("0", StringComparison.OrdinalIgnoreCase))
                     {
                         resultat.AddError(BusinessErrorKindsCompta.Common.EchangeErrorsBase, "ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.ImportPCErrors.CreationSousCompte", compteEtalon.Compte.CompteInfosBase.Compte);
                     }
@@ -374,7 +374,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
             // returns null, and the caller has to handle that.
             if (string.Equals(typeCompteCOFTW, "au", StringComparison.Ordinal))
             {
-                return TypeCompte.AuxiliaireDeTiers;
+                return TypeCompte.Auxiliaire;
             }
             else if (string.Equals(typeCompteCOFTW, "ce", StringComparison.Ordinal))
             {
@@ -401,7 +401,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
                 // S'il y a des lettres ou que la longueur du numéro de compte est supérieur a taille autorisée alors c'est un compte auxiliaire de tiers
                 if (CompteRules.EstCompteAlpha(noCompte) || noCompte.Length > tailleNoCompte)
                 {
-                    return TypeCompte.AuxiliaireDeTiers;
+                    return TypeCompte.Auxiliaire;
                 }
             }
 

@@ -270,7 +270,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
             // Auxiliary accounts skip ControlerCompte. They are queued together with the number of
             // their centralising account taken from the row.
-            if (compte.CompteInfosBase.TypeCompte == TypeCompte.Aux)
+            if (compte.CompteInfosBase.TypeCompte == TypeCompte.Auxiliaire)
             {
                 if (typeModif == TypeModification.Creation)
                 {
@@ -363,7 +363,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
                     // Auxiliary numbers are searched as read. General numbers are first resized to
                     // the dossier's account length.
-                    if (typeCompte == TypeCompte.Aux)
+                    if (typeCompte == TypeCompte.Auxiliaire)
                     {
                         noCpte = new BusinessResult<string>();
                         noCpte.Value = noCompte;
@@ -593,7 +593,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
             // Auxiliary numbers are formatted by the provider. General numbers are brought to the
             // dossier's account length by the rules.
-            if (cptInfosBase.TypeCompte == TypeCompte.Aux)
+            if (cptInfosBase.TypeCompte == TypeCompte.Auxiliaire)
             {
                 cptInfosBase.Compte =
                     Fournisseur.FormaterToutNumeroCompte(
@@ -631,7 +631,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             cptInfosCompl.EstPrisEnDas2 = ligneCompteCOFTW.Field<bool?>(_echangeCOFTWCompte.EstPrisEnDAS2.InfosChamp.ColumnName) ?? false;
 
             // Only auxiliary accounts keep a centralising account.
-            if (typeCompte != TypeCompte.Aux)
+            if (typeCompte != TypeCompte.Auxiliaire)
             {
                 cptInfosCompl.CompteCentralisateurId = null;
             }

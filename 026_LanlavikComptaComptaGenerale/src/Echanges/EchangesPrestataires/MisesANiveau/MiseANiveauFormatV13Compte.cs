@@ -217,7 +217,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 			BusinessResult result = new BusinessResult();
 			Guid compteId;
 			// Ajout au conteneur
-			if (compte.CompteInfosBase.TypeCompte == TypeCompte.CompteAuxiliaire)
+			if (compte.CompteInfosBase.TypeCompte == TypeCompte.Auxiliaire)
 			{
 				IDataTransferContainerRow ligneCpt = conteneur.Find(_echangeCompte.NomTable, compte.CompteInfosBase.Compte);
 				EntiteCleCompte cleCompte = new EntiteCleCompte
@@ -315,7 +315,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 					//Récupération du numéro de compte avant d'en calculer l'id et la clé
 					BusinessResult<string> numCompteRetailleResult;
 					//un compte auxiliaire est déjà retaillé
-					if (typeCompte == TypeCompte.CompteAuxiliaire)
+					if (typeCompte == TypeCompte.Auxiliaire)
 					{
 						// Auxiliary numbers are taken as they are. Only general accounts go
 						// through RetaillerNumeroCompteSiNecessaire before the duplicate check.
@@ -518,7 +518,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 			compteInfosBase.EstCompteGC = ligneCompte.Field<bool>(_echangeCompte.EstCptGC.ColumnName);
 			compteInfosBase.TypeCompte = EnumHelper.GetValueOfEnum<TypeCompte>(ligneCompte.Field<int>(_echangeCompte.TypeCptId.ColumnName));
 			//Mise à jour de la longueur du compte général
-			if (compteInfosBase.TypeCompte == TypeCompte.CompteAuxiliaire)
+			if (compteInfosBase.TypeCompte == TypeCompte.Auxiliaire)
 			{
 				compteInfosBase.Compte = ligneCompte.Field<string>(_echangeCompte.Compte.ColumnName);
 			}

@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles
       // With grouping on, lookups offer only summary accounts. The filter is read each time a
       // lookup is initialized, so a change to grouping applies to the next lookup that opens.
       if (RegroupementParCompteCentralisateur.HasValue && RegroupementParCompteCentralisateur.Value)
-        e.Params.FiltrePersoLookup = compte => compte.CompteInfosBase.TypeCompte == TypeCompte.CompteCentralisateur;
+        e.Params.FiltrePersoLookup = compte => compte.CompteInfosBase.TypeCompte == TypeCompte.Centralisateur;
 
     }
 

@@ -250,7 +250,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 {
                     // In the detailed-global mode, auxiliary accounts are always hidden by the
                     // secondary filter, whatever FiltrageLigneAcceptee would decide.
-                    if (cpt.CompteType == TypeCompte.CompteAuxiliaire &&
+                    if (cpt.CompteType == TypeCompte.Auxiliaire &&
                         Filtres.ModeFiltreCptAuxDetaille == ModeDetailCompte.DetailleGlobal)
                     {
                         // SetValueWithoutEdit changes only the visibility flag. It does not open

@@ -116,7 +116,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 if ( ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.VisualisationArchive ||
                     this.CurrentItem == null
                     || this.CurrentItem.SaisieCompte.Compte.CompteInfosBase.TypeCompte !=
-                    TypeCompte.ComptesGeneraux )
+                    TypeCompte.General )
                 {
                     return RightType.ReadOnly;
                 }

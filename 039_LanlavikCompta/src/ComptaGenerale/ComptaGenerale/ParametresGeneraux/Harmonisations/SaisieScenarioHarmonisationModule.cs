@@ -1221,7 +1221,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                                                     CompteInfosBase = new CompteInfosBase()
                                                     {
                                                        Compte = cpt,
-                                                       TypeCompte = TypeCompte.Cgeneral
+                                                       TypeCompte = TypeCompte.General
                                                     }
                                                 });
                                         }

@@ -481,7 +481,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIR
                 resultat = compteProvider.ChargerCompteParId(dossierId, exerciceId, compteCentralisateurId);
                 if (resultat.IsSuccess)
                 {
-                    if (resultat.Value != null && resultat.Value.CompteInfosBase.TypeCompte != TypeCompte.CentralisateurTiers)
+                    if (resultat.Value != null && resultat.Value.CompteInfosBase.TypeCompte != TypeCompte.Centralisateur)
                     {
                         resultat.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieTiersErreurs.ErreurSaisieCompteNonCentralisateur");
                     }

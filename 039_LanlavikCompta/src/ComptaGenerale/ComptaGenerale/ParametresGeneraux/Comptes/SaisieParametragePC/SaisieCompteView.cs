@@ -150,7 +150,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 {
                     string compte = Compte.CompteInfosBase.Compte;
 
-                    if (Compte.CompteInfosBase.TypeCompte != Enumerations.TypeCompte.CompteAuxiliaire && compte[(compte.Length - 1)] != '0')
+                    if (Compte.CompteInfosBase.TypeCompte != Enumerations.TypeCompte.Auxiliaire && compte[(compte.Length - 1)] != '0')
                     {
                         return RightType.Update;
                     }
@@ -206,7 +206,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 if (Compte.CompteInfosBase != null)
                 {
-                    if (Compte.CompteInfosBase.TypeCompte != Enumerations.TypeCompte.CompteAuxiliaire && (InfosEtalon == null || !InfosEtalon.EstAutoriseCreerSousCpt.HasValue || !InfosEtalon.EstAutoriseCreerSousCpt.Value))
+                    if (Compte.CompteInfosBase.TypeCompte != Enumerations.TypeCompte.Auxiliaire && (InfosEtalon == null || !InfosEtalon.EstAutoriseCreerSousCpt.HasValue || !InfosEtalon.EstAutoriseCreerSousCpt.Value))
                     {
                         return RightType.Update;
                     }

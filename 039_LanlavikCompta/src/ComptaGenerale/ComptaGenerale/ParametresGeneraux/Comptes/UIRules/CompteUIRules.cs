@@ -299,7 +299,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             // Only collective accounts may choose a central account. Every other type gets the
             // field read-only.
-            if (typeCompte != TypeCompte.Collective)
+            if (typeCompte != TypeCompte.Centralisateur)
             {
                 return RightType.ReadOnly;
             }

@@ -1,0 +1,43 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations
+{
+    /// <summary>
+    /// Type d'un compte du plan comptable.
+    /// </summary>
+    public enum TypeCompte
+    {
+        /// <summary>
+        /// Type non déterminé.
+        /// </summary>
+        NonDetermine,
+
+        /// <summary>
+        /// Compte général.
+        /// </summary>
+        General,
+
+        /// <summary>
+        /// Compte auxiliaire (de tiers).
+        /// </summary>
+        Auxiliaire,
+
+        /// <summary>
+        /// Compte centralisateur (collectif) des auxiliaires.
+        /// </summary>
+        Centralisateur,
+
+        /// <summary>
+        /// Compte général non lettrable.
+        /// </summary>
+        NonLettrable,
+
+        /// <summary>
+        /// Compte client (correspondance des imports).
+        /// </summary>
+        Client,
+
+        /// <summary>
+        /// Compte fournisseur (correspondance des imports).
+        /// </summary>
+        Fournisseur
+    }
+}

@@ -21,10 +21,10 @@ namespace Lanlavik.Compta.FormProxy
             // A mask value with no case here opens no screen and raises no error.
             switch (masqueSaisieEcriture)
             {
-                case MasqueSaisieEcriture.Piece:
+                case MasqueSaisieEcriture.Normal:
                     // The context carries the same mask as the case, so the opened screen knows
                     // which mask it serves.
-                    contexte.MasqueSaisieEcriture = MasqueSaisieEcriture.Piece;
+                    contexte.MasqueSaisieEcriture = MasqueSaisieEcriture.Normal;
                     SaisiePieceFormProxy.Instance.Show(contexte);
                     break;
                 case MasqueSaisieEcriture.Achat:

@@ -1053,7 +1053,7 @@ namespace Lanlavik.Compta.Menus
         {
             // All entry commands open the same entry form manager, and only the entry mask
             // differs: piece, bordereau or purchases and sales.
-            Lanlavik.Compta.FormProxy.SaisieEcriFormProxyManager.Show(Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture.Piece);
+            Lanlavik.Compta.FormProxy.SaisieEcriFormProxyManager.Show(Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture.Normal);
         }
         #endregion
 

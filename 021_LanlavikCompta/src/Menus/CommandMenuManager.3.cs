@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.Menus
 #pragma warning disable IGNORE053 // code legacy
 			// All three entry commands share one proxy manager. Only the entry mask passed in
 			// decides which screen opens, here sales.
-			FormProxy.SaisieEcriFormProxyManager.Show(ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture.SaisieVentes);
+			FormProxy.SaisieEcriFormProxyManager.Show(ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture.Vente);
 #pragma warning restore IGNORE053 // code legacy
 		}
 
@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.Menus
 		{
 #pragma warning disable IGNORE053 // code legacy
 			// Same manager as sales entry, using the treasury mask.
-			FormProxy.SaisieEcriFormProxyManager.Show(ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture.SaisieTresorerie);
+			FormProxy.SaisieEcriFormProxyManager.Show(ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture.Tresorerie);
 #pragma warning restore IGNORE053 // code legacy
 		}
 
@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.Menus
 		{
 #pragma warning disable IGNORE053 // code legacy
 			// Same manager as sales entry, using the miscellaneous operations mask.
-			FormProxy.SaisieEcriFormProxyManager.Show(ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture.SaisieOperationDivers);
+			FormProxy.SaisieEcriFormProxyManager.Show(ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture.OD);
 #pragma warning restore IGNORE053 // code legacy
 		}
 

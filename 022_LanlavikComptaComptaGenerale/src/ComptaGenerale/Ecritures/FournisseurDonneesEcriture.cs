@@ -1575,7 +1575,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     if (brMasqueSaisie.Value != null)
                         masqueAAppliquer = brMasqueSaisie.Value.Value;
                     else
-                        masqueAAppliquer = MasqueSaisieEcriture.Standard;
+                        masqueAAppliquer = MasqueSaisieEcriture.Normal;
                 }
                 else
                 {

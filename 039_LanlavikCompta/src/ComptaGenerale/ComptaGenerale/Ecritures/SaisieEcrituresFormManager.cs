@@ -300,7 +300,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 case MasqueSaisieEcriture.Vente:
                     return ManagerDroitsCompta.Droit(IdentifiantsPrefUtilisateur.SaisieVente);
 
-                case MasqueSaisieEcriture.Treso:
+                case MasqueSaisieEcriture.Tresorerie:
                     return ManagerDroitsCompta.Droit(IdentifiantsPrefUtilisateur.SaisieTresorerie);
 
                 case MasqueSaisieEcriture.OD:
@@ -360,8 +360,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         result.Value = df1.ShowDialog(contexteSaisie, boutons);
                         return result;
 
-                    case MasqueSaisieEcriture.Treso:
-                        contexteSaisie.MasqueSaisieEcriture = MasqueSaisieEcriture.Treso;
+                    case MasqueSaisieEcriture.Tresorerie:
+                        contexteSaisie.MasqueSaisieEcriture = MasqueSaisieEcriture.Tresorerie;
                         var df2 = new SaisieTresorerieFormProxy();
                         result.Value = df2.ShowDialog(contexteSaisie, boutons);
                         return result;
@@ -614,8 +614,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         df1.Show(contexteSaisie);
                         return;
 
-                    case MasqueSaisieEcriture.Treso:
-                        contexteSaisie.MasqueSaisieEcriture = MasqueSaisieEcriture.Treso;
+                    case MasqueSaisieEcriture.Tresorerie:
+                        contexteSaisie.MasqueSaisieEcriture = MasqueSaisieEcriture.Tresorerie;
                         var df2 = new SaisieTresorerieFormProxy();
                         df2.Show(contexteSaisie);
                         return;

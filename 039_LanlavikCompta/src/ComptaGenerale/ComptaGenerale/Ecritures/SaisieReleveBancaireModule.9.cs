@@ -320,7 +320,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 ModeAffichage = ModeAffichageSaisieEcriture.Default,
                 TypeSaisieEcriture = TypeSaisieEcriture.Simplifiee,
-                MasqueSaisieEcriture = MasqueSaisieEcriture.Standard
+                MasqueSaisieEcriture = MasqueSaisieEcriture.Normal
             }, new UIModuleOption[0])
         {
         }

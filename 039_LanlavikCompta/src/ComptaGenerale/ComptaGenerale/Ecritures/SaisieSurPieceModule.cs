@@ -733,9 +733,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             switch (ContexteSaisieCourant.MasqueSaisieEcriture)
             {
-                case MasqueSaisieEcriture.Piece:
+                case MasqueSaisieEcriture.Normal:
                     return Transverses.Vues.Constantes.CstVueCodeFenetre.EcritureSaisiePiece;
-                case MasqueSaisieEcriture.Document:
+                case MasqueSaisieEcriture.Bordereau:
                     return Transverses.Vues.Constantes.CstVueCodeFenetre.EcritureSaisieBordereau;
                 case MasqueSaisieEcriture.Achat:
                     return Transverses.Vues.Constantes.CstVueCodeFenetre.EcritureSaisieAchats;
@@ -743,7 +743,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     return Transverses.Vues.Constantes.CstVueCodeFenetre.EcritureSaisieVentes;
                 case MasqueSaisieEcriture.Tresorerie:
                     return Transverses.Vues.Constantes.CstVueCodeFenetre.EcritureSaisieTresorerie;
-                case MasqueSaisieEcriture.OperationsDiverses:
+                case MasqueSaisieEcriture.OD:
                     return Transverses.Vues.Constantes.CstVueCodeFenetre.EcritureSaisieOD;
                 default:
                     // Unknown input masks fall back to the voucher window code.

@@ -187,24 +187,24 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                 {
                     switch (item)
                     {
-                        case MasqueSaisieEcriture.SaisieSurPiece:
+                        case MasqueSaisieEcriture.Normal:
                             // A mask opens its screen only if the general right for that entry
                             // type is also granted; otherwise the mask alone is not enough.
                             FunctionManagerHelper.MiseAJourFonction(IdentifiantsPrefUtilisateur.SaisieSurPiece, ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisiePiece));
                             break;
-                        case MasqueSaisieEcriture.SaisieBordereaux:
+                        case MasqueSaisieEcriture.Bordereau:
                             FunctionManagerHelper.MiseAJourFonction(IdentifiantsPrefUtilisateur.SaisieBordereaux, ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisieBordereau));
                             break;
-                        case MasqueSaisieEcriture.SaisieAchat:
+                        case MasqueSaisieEcriture.Achat:
                             FunctionManagerHelper.MiseAJourFonction(IdentifiantsPrefUtilisateur.SaisieAchat, ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisieAchat));
                             break;
-                        case MasqueSaisieEcriture.SaisieVente:
+                        case MasqueSaisieEcriture.Vente:
                             FunctionManagerHelper.MiseAJourFonction(IdentifiantsPrefUtilisateur.SaisieVente, ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisieVente));
                             break;
-                        case MasqueSaisieEcriture.SaisieTresorerie:
+                        case MasqueSaisieEcriture.Tresorerie:
                             FunctionManagerHelper.MiseAJourFonction(IdentifiantsPrefUtilisateur.SaisieTresorerie, ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisieTresorerie));
                             break;
-                        case MasqueSaisieEcriture.SaisieOD:
+                        case MasqueSaisieEcriture.OD:
                             FunctionManagerHelper.MiseAJourFonction(IdentifiantsPrefUtilisateur.SaisieOD, ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisieOD));
                             break;
                     }

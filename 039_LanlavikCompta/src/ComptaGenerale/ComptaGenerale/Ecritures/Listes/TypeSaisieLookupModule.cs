@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes
                     // list.
                     var typesSaisieHabilites = new List<MasqueSaisieEcriture>();
                     if(ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisiePiece))
-                        typesSaisieHabilites.Add(MasqueSaisieEcriture.Piece);
+                        typesSaisieHabilites.Add(MasqueSaisieEcriture.Normal);
                     if(ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisieBordereau))
                         typesSaisieHabilites.Add(MasqueSaisieEcriture.Bordereau);
                     if(ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisieAchat))
@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes
                     if(ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisieTresorerie))
                         typesSaisieHabilites.Add(MasqueSaisieEcriture.Tresorerie);
                     if(ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisieOD))
-                        typesSaisieHabilites.Add(MasqueSaisieEcriture.OperationDivers);
+                        typesSaisieHabilites.Add(MasqueSaisieEcriture.OD);
                     
                     values = typesSaisieHabilites;
                 }

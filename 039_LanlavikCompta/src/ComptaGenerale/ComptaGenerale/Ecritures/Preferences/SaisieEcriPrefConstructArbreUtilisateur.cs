@@ -109,17 +109,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
         {
             switch (masque)
             {
-                case MasqueSaisieEcriture.SaisiePiece:
+                case MasqueSaisieEcriture.Normal:
                     return ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisiePiece);
-                case MasqueSaisieEcriture.SaisieBordereau:
+                case MasqueSaisieEcriture.Bordereau:
                     return ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisieBordereau);
-                case MasqueSaisieEcriture.SaisieAchat:
+                case MasqueSaisieEcriture.Achat:
                     return ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisieAchat);
-                case MasqueSaisieEcriture.SaisieVente:
+                case MasqueSaisieEcriture.Vente:
                     return ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisieVente);
-                case MasqueSaisieEcriture.SaisieTresorerie:
+                case MasqueSaisieEcriture.Tresorerie:
                     return ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisieTresorerie);
-                case MasqueSaisieEcriture.SaisieOD:
+                case MasqueSaisieEcriture.OD:
                     return ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Ecritures.SaisieOD);
                 // Any enum value not listed here is never shown, even if one is added to the enum
                 // later.

@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
 
       private void MasquerLimitationListeCpt(List<PreferenceCompta<SaisieEcrituresPrefUtilisateur>> listePreference)
       {
-         var listMasque = new List<MasqueSaisieEcriture>() { MasqueSaisieEcriture.JournalSaisie, MasqueSaisieEcriture.PieceSaisie, MasqueSaisieEcriture.JournalCouranPiece, MasqueSaisieEcriture.RappelAchatVente };
+         var listMasque = new List<MasqueSaisieEcriture>() { MasqueSaisieEcriture.JournalSaisie, MasqueSaisieEcriture.Normal, MasqueSaisieEcriture.JournalCouranPiece, MasqueSaisieEcriture.RappelAchatVente };
          // LimitationListeCompte is kept only for these four masks and is removed for every other
          // mask, including the default value of _idMasque.
          if (!listMasque.Contains(_idMasque))

@@ -66,10 +66,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             {
                 switch (masqueSaisie)
                 {
-                    case Enumerations.MasqueSaisieEcriture.OperationDiverse:
+                    case Enumerations.MasqueSaisieEcriture.OD:
                         nom = "ComptaGenerale.Ecritures.SaisieSurPieceForm.SaisieOD";
                         break;
-                    case Enumerations.MasqueSaisieEcriture.Achats:
+                    case Enumerations.MasqueSaisieEcriture.Achat:
                         nom = "ComptaGenerale.Ecritures.SaisieSurPieceForm.SaisieAchats";
                         break;
                     case Enumerations.MasqueSaisieEcriture.Bordereau:
@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     case Enumerations.MasqueSaisieEcriture.Tresorerie:
                         nom = "ComptaGenerale.Ecritures.SaisieSurPieceForm.SaisieTresorerie";
                         break;
-                    case Enumerations.MasqueSaisieEcriture.Ventes:
+                    case Enumerations.MasqueSaisieEcriture.Vente:
                         nom = "ComptaGenerale.Ecritures.SaisieSurPieceForm.SaisieVentes";
                         break;
                     default:

@@ -129,18 +129,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
         /// Dictionnaire qui relie les codes de champ de vue aux niveaux 
         /// </summary>
         private static readonly Dictionary<string, NiveauContenuEcriture> NiveauContenuEcritureNecessaireEnFonctionCodeChampIteration = new Dictionary<string, NiveauContenuEcriture> {
-            { "ECE_CPTCP"           , NiveauContenuEcriture.Limite },
-            { "ECM_JNX"             , NiveauContenuEcriture.Limite },
-            { "ECM_NRPIE"           , NiveauContenuEcriture.Limite },
-            { "ECM_LIBENT"          , NiveauContenuEcriture.Limite },
-            { "ECE_LIB"             , NiveauContenuEcriture.Limite },
-            { "ECE_FLRLIB"          , NiveauContenuEcriture.Tiers  },
-            { "ECE_DTFAC"           , NiveauContenuEcriture.Tiers  },
-            { "ECE_DTCREA"          , NiveauContenuEcriture.Interne},
-            { "ECE_EMETTEUR"        , NiveauContenuEcriture.Limite },
-            { "ECE_MTDEB"           , NiveauContenuEcriture.Limite }, 
-            { "ECE_MTCRE"           , NiveauContenuEcriture.Limite },
-            { "ECE_RMQ"             , NiveauContenuEcriture.Remarque }
+            { "ECE_CPTCP"           , NiveauContenuEcriture.Base },
+            { "ECM_JNX"             , NiveauContenuEcriture.Base },
+            { "ECM_NRPIE"           , NiveauContenuEcriture.Base },
+            { "ECM_LIBENT"          , NiveauContenuEcriture.Base },
+            { "ECE_LIB"             , NiveauContenuEcriture.Base },
+            { "ECE_FLRLIB"          , NiveauContenuEcriture.Saisie  },
+            { "ECE_DTFAC"           , NiveauContenuEcriture.Saisie  },
+            { "ECE_DTCREA"          , NiveauContenuEcriture.InfoComplementaire},
+            { "ECE_EMETTEUR"        , NiveauContenuEcriture.Base },
+            { "ECE_MTDEB"           , NiveauContenuEcriture.Base }, 
+            { "ECE_MTCRE"           , NiveauContenuEcriture.Base },
+            { "ECE_RMQ"             , NiveauContenuEcriture.Commentaire }
         };
 
 
@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                         // Levels combine with bitwise OR, so the result holds every flag any
                         // column needs, not just the largest one. Starting from Minimum rather
                         // than null lets the first match be OR-ed in the same way as the rest.
-                        niveauContenuEcriture = (niveauContenuEcriture ?? NiveauContenuEcriture.Minimum) | niveauContenuEcritureNecessaire;
+                        niveauContenuEcriture = (niveauContenuEcriture ?? NiveauContenuEcriture.Cle) | niveauContenuEcritureNecessaire;
                     }
                 }
             }

@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 Enumerations.NiveauContenuEcriture lNiveauContenuEcriture = EcritureRules.NiveauContenuEcritureManquant(lEcriture, niveauContenuEcriture);
                 Enumerations.NiveauContenuMouvement lNiveauContenuMouvement = 0;
 
-                if (niveauContenuEcriture.HasFlag(Enumerations.NiveauContenuEcriture.Mouvement) && lEcriture.ListeMouvement != null)
+                if (niveauContenuEcriture.HasFlag(Enumerations.NiveauContenuEcriture.Mouvements) && lEcriture.ListeMouvement != null)
                 {
                     lNiveauContenuMouvement = MouvementRules.NiveauContenuMvtManquant(lEcriture.ListeMouvement[0], niveauContenuMouvement);
                 }
@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 //Si le niveau contenu écriture est manquant mais que niveau contenu mouvement non null
                 if (lNiveauContenuEcriture == 0 && lNiveauContenuMouvement != 0)
                 {
-                    lNiveauContenuEcriture |=Enumerations.NiveauContenuEcriture.Mouvement;
+                    lNiveauContenuEcriture |=Enumerations.NiveauContenuEcriture.Mouvements;
                 }
 
                 if (lNiveauContenuEcriture != 0 || lNiveauContenuMouvement != 0)
@@ -200,7 +200,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             foreach (var ecriture in listeEcritureARenvoyer)
             {
-                if (niveauContenuEcriture.HasFlag(Enumerations.NiveauContenuEcriture.Mouvement) && niveauContenuMouvement.HasFlag(Enumerations.NiveauContenuMouvement.Montant))
+                if (niveauContenuEcriture.HasFlag(Enumerations.NiveauContenuEcriture.Mouvements) && niveauContenuMouvement.HasFlag(Enumerations.NiveauContenuMouvement.Montant))
                 {
                     if (typeControleChargement != TypeControleChargementEcriture.AucunControle)
                     {

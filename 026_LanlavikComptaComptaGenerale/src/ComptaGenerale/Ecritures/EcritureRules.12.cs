@@ -441,8 +441,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // extra-accounting data to differ. Reversing the order would classify accounting
             // changes as extra-accounting.
             if (!EstEcritureIdentique(ecritureOrigine, ecritureModifiee,
-                                    NiveauContenuEcriture.InfosBase | NiveauContenuEcriture.InfosComplementaire | NiveauContenuEcriture.InfosSaisie,
-                                    NiveauContenuMouvement.InfosBase | NiveauContenuMouvement.InfosTVA | NiveauContenuMouvement.InfosComplementaire,
+                                    NiveauContenuEcriture.Base | NiveauContenuEcriture.InfoComplementaire | NiveauContenuEcriture.Saisie,
+                                    NiveauContenuMouvement.InfoBase | NiveauContenuMouvement.InfoTVA | NiveauContenuMouvement.InfoComple,
                                     champsAExclure))
             {
                 // si les données comptables ont changé, la modification n'est pas uniquement extra-comptable
@@ -735,7 +735,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // InfosSaisie is also part of the accounting-level comparison in
             // EstEcriModifUniquementExtraComptable. It can therefore only differ in step two when
             // the excluded fields are involved.
-            return NiveauContenuEcriture.Commentaires | NiveauContenuEcriture.InfosSaisie | NiveauContenuEcriture.Analytique | NiveauContenuEcriture.DocumentsEvenements;
+            return NiveauContenuEcriture.Commentaire | NiveauContenuEcriture.Saisie | NiveauContenuEcriture.Analytique | NiveauContenuEcriture.AvecGED;
         }
 
         /// <summary>
@@ -744,7 +744,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <returns></returns>
         private static NiveauContenuMouvement DonnerNiveauContenuExtraComptableMouvement()
         {
-            return NiveauContenuMouvement.InfosSaisie | NiveauContenuMouvement.Analytique | NiveauContenuMouvement.Quantites;
+            return NiveauContenuMouvement.InfoSaisie | NiveauContenuMouvement.InfoAnalytique | NiveauContenuMouvement.Quantites;
         }
 
         /// <summary>
@@ -758,7 +758,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             bool estUniquementLienDocumentModifieDocument = false;
             // Les elements extra-comptables, hors documents et evenements de l'ecriture, doivent etre identiques
             if (EstEcritureIdentique(ecritureOrigine, ecritureModifiee,
-            DonnerNiveauContenuExtraComptableEcriture() & ~(NiveauContenuEcriture.DocumentsEvenements),
+            DonnerNiveauContenuExtraComptableEcriture() & ~(NiveauContenuEcriture.AvecGED),
             DonnerNiveauContenuExtraComptableMouvement(),
             ChampsAExclure.None))
             {

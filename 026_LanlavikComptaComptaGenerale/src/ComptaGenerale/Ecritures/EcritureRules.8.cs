@@ -564,7 +564,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             // Each content flag enables one group of checks. A flag that is not set means that
             // group is never compared, so None compares nothing and returns true.
-            if (niveauContenuEcriture.HasFlag(NiveauContenuEcriture.AvecId))
+            if (niveauContenuEcriture.HasFlag(NiveauContenuEcriture.Cle))
             {
                 if (!ecriture1.Id.IsEqual(ecriture2.Id))
                 {
@@ -579,24 +579,24 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             // Each later check is guarded by ecritureIdentique, so the first difference skips the
             // remaining comparisons.
-            if (ecritureIdentique && niveauContenuEcriture.HasFlag(NiveauContenuEcriture.AvecBase) && !EstEcritureInfosBaseIdentique(ecriture1.EcritureInfosBase, ecriture2.EcritureInfosBase, listeChampsAExclure))
+            if (ecritureIdentique && niveauContenuEcriture.HasFlag(NiveauContenuEcriture.Base) && !EstEcritureInfosBaseIdentique(ecriture1.EcritureInfosBase, ecriture2.EcritureInfosBase, listeChampsAExclure))
             {
                 ecritureIdentique = false;
             }
 
-            if (ecritureIdentique && niveauContenuEcriture.HasFlag(NiveauContenuEcriture.AvecInfosComplementaire) && !EstEcritureInfosComplementaireIdentique(ecriture1.EcritureInfosComplementaire, ecriture2.EcritureInfosComplementaire, listeChampsAExclure))
+            if (ecritureIdentique && niveauContenuEcriture.HasFlag(NiveauContenuEcriture.InfoComplementaire) && !EstEcritureInfosComplementaireIdentique(ecriture1.EcritureInfosComplementaire, ecriture2.EcritureInfosComplementaire, listeChampsAExclure))
             {
                 ecritureIdentique = false;
             }
 
             // The fields to exclude apply only to the base, supplementary and movement groups. The
             // input, comment and document groups are always compared in full.
-            if (ecritureIdentique && niveauContenuEcriture.HasFlag(NiveauContenuEcriture.AvecSaisie) && !EstEcritureInfosSaisieIdentique(ecriture1.EcritureInfosSaisie, ecriture2.EcritureInfosSaisie))
+            if (ecritureIdentique && niveauContenuEcriture.HasFlag(NiveauContenuEcriture.Saisie) && !EstEcritureInfosSaisieIdentique(ecriture1.EcritureInfosSaisie, ecriture2.EcritureInfosSaisie))
             {
                 ecritureIdentique = false;
             }
 
-            if (ecritureIdentique && niveauContenuEcriture.HasFlag(NiveauContenuEcriture.AvecCommentaire) && !EstEcritureCommentaireIdentique(ecriture1.EcritureCommentaire, ecriture2.EcritureCommentaire))
+            if (ecritureIdentique && niveauContenuEcriture.HasFlag(NiveauContenuEcriture.Commentaire) && !EstEcritureCommentaireIdentique(ecriture1.EcritureCommentaire, ecriture2.EcritureCommentaire))
             {
                 ecritureIdentique = false;
             }
@@ -616,7 +616,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             // The movement level is always passed down here. The per-level movement comparison is
             // used even when the caller only wants default movement fields.
-            if (ecritureIdentique && niveauContenuEcriture.HasFlag(NiveauContenuEcriture.AvecMouvement) && !EstEcritureListeMouvementIdentique(ecriture1.ListeMouvement, ecriture2.ListeMouvement, niveauContenuMouvement, listeChampsAExclure))
+            if (ecritureIdentique && niveauContenuEcriture.HasFlag(NiveauContenuEcriture.Mouvements) && !EstEcritureListeMouvementIdentique(ecriture1.ListeMouvement, ecriture2.ListeMouvement, niveauContenuMouvement, listeChampsAExclure))
             {
                 ecritureIdentique = false;
             }

@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // against it. Other callers in modification mode get the plain check.
                 if (estEcritureEnModification && appelant == ModuleAppelant.Autre)
                 {
-                    BusinessResult<Ecriture> ecritureBdDResult = fournisseur.DonnerEcriture(ecriture.DossierId, ecriture.Id, NiveauContenuEcriture.ToutesInfos, NiveauContenuMouvement.ToutesInfos);
+                    BusinessResult<Ecriture> ecritureBdDResult = fournisseur.DonnerEcriture(ecriture.DossierId, ecriture.Id, NiveauContenuEcriture.All, NiveauContenuMouvement.All);
                     result.Merge(ecritureBdDResult);
                     if (result.IsSuccess && ecritureBdDResult.Value != null)
                     {

@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 
             if (EstModeAlimDansPreferences(prefRgltFrs, ModeAlimLibelleSepa.LibelleMvt))
             {
-                niveauChargementMvts |= NiveauContenuMouvement.SaisieMouvement;
+                niveauChargementMvts |= NiveauContenuMouvement.InfoSaisie;
             }
 
             return niveauChargementMvts;
@@ -267,20 +267,20 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
             // which matches the condition used when filling RefTransaction. Null means no entry
             // needs loading at all.
             NiveauContenuEcriture? niveauChargementEcritures = (prefRgltFrs.LibPieceDansFichier.GetValueOrDefault(true) && estDetailMvtsTiers)
-                                                                                            ? NiveauContenuEcriture.BaseEcritures
+                                                                                            ? NiveauContenuEcriture.Base
                                                                                             : (NiveauContenuEcriture?)null;
             if (EstModeAlimDansPreferences(prefRgltFrs, ModeAlimLibelleSepa.LibellePiece) || 
                 EstModeAlimDansPreferences(prefRgltFrs, ModeAlimLibelleSepa.NumeroPiece))
             {
                 // GetValueOrDefault turns a null level into the empty flag value before OR-ing, so
                 // a level is added rather than replacing one chosen above.
-                niveauChargementEcritures = niveauChargementEcritures.GetValueOrDefault() | NiveauContenuEcriture.BaseEcritures;
+                niveauChargementEcritures = niveauChargementEcritures.GetValueOrDefault() | NiveauContenuEcriture.Base;
             }
             if (EstModeAlimDansPreferences(prefRgltFrs, ModeAlimLibelleSepa.NumeroFacture))
             {
                 // The invoice number comes from the entry's input details, hence the extra
                 // SaisieEcritures level; without it NoFacture would not be loaded.
-                niveauChargementEcritures = niveauChargementEcritures.GetValueOrDefault() | NiveauContenuEcriture.SaisieEcritures;
+                niveauChargementEcritures = niveauChargementEcritures.GetValueOrDefault() | NiveauContenuEcriture.Saisie;
             }
 
             return niveauChargementEcritures;

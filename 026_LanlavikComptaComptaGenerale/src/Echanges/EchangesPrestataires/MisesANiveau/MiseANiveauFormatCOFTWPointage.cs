@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
          if (listeMvtIdPointe.HasElement())
          {
             // fait la recherche des mouvements existants dans nos données
-            var resultMvts = Fournisseur.ChargerListeMouvement(listeMvtIdPointe, Definition.DossierId, NiveauContenuMouvement.Aucun);
+            var resultMvts = Fournisseur.ChargerListeMouvement(listeMvtIdPointe, Definition.DossierId, NiveauContenuMouvement.Null);
             result.Merge(resultMvts);
 
             if (!resultMvts.IsSuccess ||

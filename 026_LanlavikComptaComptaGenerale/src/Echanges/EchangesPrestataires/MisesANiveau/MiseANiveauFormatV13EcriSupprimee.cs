@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
     {
       // The entry is loaded with all its movements and minimal header content, and that is what
       // gets queued for deletion in the container.
-      var brLigneEcritureBase = Fournisseur.ChargerEcriture(Definition.DossierId, ecritureExistanteId, NiveauContenuEcriture.Minimum, NiveauContenuMouvement.Tout);
+      var brLigneEcritureBase = Fournisseur.ChargerEcriture(Definition.DossierId, ecritureExistanteId, NiveauContenuEcriture.Cle, NiveauContenuMouvement.All);
 
       if (brLigneEcritureBase.IsSuccess && (brLigneEcritureBase.Value != null))
       {

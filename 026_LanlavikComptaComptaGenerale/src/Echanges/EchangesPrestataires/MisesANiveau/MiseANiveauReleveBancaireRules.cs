@@ -789,7 +789,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             var brRetour = new BusinessResult<bool> { Value = false };
 
             // On vérifie si l'écriture existe en base parce qu'il n'y a pas de lien trouvé
-            var brChargerEcriture = fournisseur.ChargerEcriture(definition.DossierId, ecritureIdTrouvee.Value, NiveauContenuEcriture.InfosComplementairesEcriture, NiveauContenuMouvement.PasDeMouvementEnBase);
+            var brChargerEcriture = fournisseur.ChargerEcriture(definition.DossierId, ecritureIdTrouvee.Value, NiveauContenuEcriture.InfoComplementaire, NiveauContenuMouvement.PasDeMouvementEnBase);
             brRetour.Merge(brChargerEcriture);
             // A failed load or an unknown entry gives false and no new link, even if the dates are
             // newer.
@@ -1459,7 +1459,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             // Stays null if the load fails; every later step then checks for null.
             Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Ecriture ecriture = null;
 
-            var brEcriture = fournisseur.ChargerEcriture(dossierId, ecritureId, NiveauContenuEcriture.EcritureInfosBase, NiveauContenuMouvement.PasDeMouvementEnBase);
+            var brEcriture = fournisseur.ChargerEcriture(dossierId, ecritureId, NiveauContenuEcriture.Base, NiveauContenuMouvement.PasDeMouvementEnBase);
             brRetour.Merge(brEcriture);
 
             if (brRetour.IsSuccess)

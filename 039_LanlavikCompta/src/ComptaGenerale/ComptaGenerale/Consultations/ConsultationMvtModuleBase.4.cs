@@ -271,7 +271,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
                 IEnumerable<Guid> numerosEcritures = listeMouvement.Select(p => p.EcritureId).Distinct();
                 // Each entry is loaded once, even when several movements share it. Movements are
                 // not loaded, only the entry data needed for the last modification date.
-                BusinessResult<List<Ecriture>> ecritures = InstanceFor<EcritureDataProvider>(EcritureDataProvider.Description).ChargerListeEcriture(DossierId, numerosEcritures, NiveauContenuEcriture.Complet, NiveauContenuMouvement.Aucun);
+                BusinessResult<List<Ecriture>> ecritures = InstanceFor<EcritureDataProvider>(EcritureDataProvider.Description).ChargerListeEcriture(DossierId, numerosEcritures, NiveauContenuEcriture.All, NiveauContenuMouvement.Null);
                 if (CheckBusinessResult(ecritures) && ecritures.Value != null)
                 {
                     contexte.ListeEcritureLegerePourVrmt = new List<EcritureLegerePourVrmt>();

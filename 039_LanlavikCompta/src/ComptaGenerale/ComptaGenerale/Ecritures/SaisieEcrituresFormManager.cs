@@ -130,19 +130,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			// An empty id is a caller error and throws rather than returning a failed result.
 			if (!Guid.Empty.Equals(ecritureId))
 			{
-				NiveauContenuEcriture filtreEcriture = NiveauContenuEcriture.EcritureInfosBase
+				NiveauContenuEcriture filtreEcriture = NiveauContenuEcriture.Base
 													   | NiveauContenuEcriture.EcritureAuxiliaire
 													   | NiveauContenuEcriture.EcritureImmobilisation
-													   | NiveauContenuEcriture.EcritureInfosComplementaire
+													   | NiveauContenuEcriture.InfoComplementaire
 													   | NiveauContenuEcriture.EcritureInfosComplementaireImmo
 													   | NiveauContenuEcriture.EcritureInfosComplementaireTVA
 													   | NiveauContenuEcriture.EcritureTVA;
 
-				NiveauContenuMouvement filtreMouvement = NiveauContenuMouvement.MouvementAnalyse
+				NiveauContenuMouvement filtreMouvement = NiveauContenuMouvement.InfoAnalytique
 														 | NiveauContenuMouvement.MouvementAuxiliaire
-														 | NiveauContenuMouvement.MouvementInfosBase
+														 | NiveauContenuMouvement.InfoBase
 														 | NiveauContenuMouvement.MouvementStatistique
-														 | NiveauContenuMouvement.MouvementTVA;
+														 | NiveauContenuMouvement.InfoTVA;
 
                 result = contexte.InstanceFor<EcritureDataProvider>(EcritureDataProvider.Description).ChargerEcriture(dossierId, ecritureId, filtreEcriture, filtreMouvement, TypeControleChargementEcriture.Instances);
 				// Data-inconsistency violations are shown to the user and then cleared, so the
@@ -517,19 +517,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 	        BusinessResult<Ecriture> result = null;
             if (!Guid.Empty.Equals(ecritureId))
             {
-                NiveauContenuEcriture filtreEcriture = NiveauContenuEcriture.EcritureInfosBase
+                NiveauContenuEcriture filtreEcriture = NiveauContenuEcriture.Base
                                                        | NiveauContenuEcriture.EcritureAuxiliaire
                                                        | NiveauContenuEcriture.EcritureImmobilisation
-                                                       | NiveauContenuEcriture.EcritureInfosComplementaire
+                                                       | NiveauContenuEcriture.InfoComplementaire
                                                        | NiveauContenuEcriture.EcritureInfosComplementaireImmo
                                                        | NiveauContenuEcriture.EcritureInfosComplementaireTVA
                                                        | NiveauContenuEcriture.EcritureTVA;
 
-                NiveauContenuMouvement filtreMouvement = NiveauContenuMouvement.MouvementAnalyse
+                NiveauContenuMouvement filtreMouvement = NiveauContenuMouvement.InfoAnalytique
                                                          | NiveauContenuMouvement.MouvementAuxiliaire
-                                                         | NiveauContenuMouvement.MouvementInfosBase
+                                                         | NiveauContenuMouvement.InfoBase
                                                          | NiveauContenuMouvement.MouvementStatistique
-                                                         | NiveauContenuMouvement.MouvementTVA;
+                                                         | NiveauContenuMouvement.InfoTVA;
 
                 result = contexte.InstanceFor<EcritureDataProvider>(EcritureDataProvider.Description).ChargerEcriture(dossierId, ecritureId, filtreEcriture, filtreMouvement, TypeControleChargementEcriture.Instances);
                 if (result.IsSuccess && result.HasViolations(COBusinessErrorKinds.DonneeIncorrecte))

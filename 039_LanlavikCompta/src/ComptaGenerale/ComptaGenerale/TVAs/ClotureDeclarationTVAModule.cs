@@ -338,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 // Mise en cohérence du journal d'écriture de régule avec celui de l'écriture de régule actuel
                 BusinessResult<Ecriture> resEcriRegul = EcritureDataProvider.ChargerEcriture( declarationTva.DossierId, declarationTva.EcriRegulId.Value,
-                    NiveauContenuEcriture.Infos, NiveauContenuMouvement.Aucun );
+                    NiveauContenuEcriture.Infos, NiveauContenuMouvement.Null );
                 retour.Merge( resEcriRegul );
                 if ( retour.IsSuccess && resEcriRegul.Value != null )
                 {

@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         protected override NiveauContenuMouvement DonnerNiveauContenuMouvementSauvegarde()
         {
             // The full movement content is saved, not a reduced level.
-            return NiveauContenuMouvement.MvtComplet;
+            return NiveauContenuMouvement.All;
         }
 
         protected override bool EstMouvementValideSelonFiltres(LigneConsultationMvtUIView ligneMvtUIView)

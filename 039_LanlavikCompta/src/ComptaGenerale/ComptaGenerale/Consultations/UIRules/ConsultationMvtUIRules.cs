@@ -300,17 +300,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 			// independent block, and the blocks can be combined in any mix.
 			mouvement.Id = ligneConsultationMvtUI.Id;
 
-			if (niveauContenuMouvement.HasFlag(NiveauContenuMouvement.InfosBase))
+			if (niveauContenuMouvement.HasFlag(NiveauContenuMouvement.InfoBase))
 			{
 				mouvement = ChargerInfosBase(mouvement, ligneConsultationMvtUI);
 			}
 
-			if (niveauContenuMouvement.HasFlag(NiveauContenuMouvement.InfosComplementaire))
+			if (niveauContenuMouvement.HasFlag(NiveauContenuMouvement.InfoComple))
 			{
 				mouvement = ChargerInfosComplementaire(mouvement, ligneConsultationMvtUI);
 			}
 
-			if (niveauContenuMouvement.HasFlag(NiveauContenuMouvement.InfosSaisie))
+			if (niveauContenuMouvement.HasFlag(NiveauContenuMouvement.InfoSaisie))
 			{
 				// The saisie step returns its own result. It is merged so its errors reach the
 				// caller, and its Value replaces the movement being built, so it must always hold
@@ -321,12 +321,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 				mouvement = mvtInfosSaisieResult.Value;
 			}
 
-			if (niveauContenuMouvement.HasFlag(NiveauContenuMouvement.InfosTVA))
+			if (niveauContenuMouvement.HasFlag(NiveauContenuMouvement.InfoTVA))
 			{
 				mouvement = ChargerMvtInfosTVA(mouvement, ligneConsultationMvtUI);
 			}
 
-			if (niveauContenuMouvement.HasFlag(NiveauContenuMouvement.InfosAnalytiques))
+			if (niveauContenuMouvement.HasFlag(NiveauContenuMouvement.InfoAnalytique))
 			{
 				mouvement = ChargerMvtInfosAnalytique(mouvement, ligneConsultationMvtUI);
 			}

@@ -1060,8 +1060,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                             this.InstanceFor<EcritureDataProvider>(EcritureDataProvider.Description).ChargerListeEcriture(
                                 idDossier,
                                 lot,
-                                NiveauContenuEcriture.AvecInfosBase,
-                                NiveauContenuMouvement.AucunContenu);
+                                NiveauContenuEcriture.Base,
+                                NiveauContenuMouvement.Null);
 
                         brCpt.Merge(brEvaluerDateDansSituation);
 
@@ -1134,9 +1134,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                     .ChargerEcriture(
                         this.ContexteEntreeAppli.DossierId,
                         mvtALeger.EcritureId,
-                        NiveauContenuEcriture.AvecMouvements,
-                        NiveauContenuMouvement.AvecInfosBase |
-                        NiveauContenuMouvement.AvecMvtTVA);
+                        NiveauContenuEcriture.Mouvements,
+                        NiveauContenuMouvement.InfoBase |
+                        NiveauContenuMouvement.InfoTVA);
 
                 brCpt.Merge(brEcritureCumul);
 
@@ -1915,8 +1915,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                 resultCharger = this.EcritureDataProvider.ChargerEcriture(
                     this.ContexteEntreeAppli.DossierId,
                     this.Contexte.ListeEcritureLegerePourVrmt[0].EcritureId,
-                    NiveauContenuEcriture.AvecInfosBase,
-                    NiveauContenuMouvement.AucunContenu);
+                    NiveauContenuEcriture.Base,
+                    NiveauContenuMouvement.Null);
             }
 
             DateTime dateEcriture;
@@ -2412,13 +2412,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
                 {
                     BusinessResult resultService = ServiceProviderHelper<IEcritureService>.Instance.AjouterEcriture(
                         ecriture,
-                        NiveauContenuEcriture.AvecInfosBase |
-                        NiveauContenuEcriture.AvecInfosComplementaire |
+                        NiveauContenuEcriture.Base |
+                        NiveauContenuEcriture.InfoComplementaire |
                         NiveauContenuEcriture.AvecInfosPiece |
-                        NiveauContenuEcriture.AvecMouvements,
-                        NiveauContenuMouvement.AvecInfosBase |
-                        NiveauContenuMouvement.AvecInfosComplementaire |
-                        NiveauContenuMouvement.AvecInfosSaisie |
+                        NiveauContenuEcriture.Mouvements,
+                        NiveauContenuMouvement.InfoBase |
+                        NiveauContenuMouvement.InfoComple |
+                        NiveauContenuMouvement.InfoSaisie |
                         NiveauContenuMouvement.AvecArretsMontants,
                         ModuleAppelant.VirementEnMasse);
 

@@ -1,0 +1,53 @@
+using System;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
+{
+    /// <summary>
+    /// Enumérateur spécifiant les différents niveaux de contenu pour une écriture
+    /// </summary>
+    [Flags]
+    public enum NiveauContenuEcriture
+    {
+        /// <summary>
+        /// Aucun contenu
+        /// </summary>
+        None = 0,
+        /// <summary>
+        /// Clé de l'écriture
+        /// </summary>
+        Cle = 1,
+        /// <summary>
+        /// Informations de base de l'écriture
+        /// </summary>
+        Base = 2,
+        /// <summary>
+        /// Informations complémentaires de l'écriture
+        /// </summary>
+        InfoComplementaire = 4,
+        /// <summary>
+        /// Informations de saisie de l'écriture
+        /// </summary>
+        Saisie = 8,
+        /// <summary>
+        /// Commentaire de l'écriture
+        /// </summary>
+        Commentaire = 16,
+        /// <summary>
+        /// Mouvements de l'écriture
+        /// </summary>
+        Mouvements = 32,
+        /// <summary>
+        /// Mouvements avec les montants à afficher
+        /// </summary>
+        MouvementsAvecMontantsAAfficher = 64,
+        /// <summary>
+        /// Documents GED associés à l'écriture
+        /// </summary>
+        AvecGED = 128,
+
+        /// <summary>
+        /// Tout le contenu de l'écriture
+        /// </summary>
+        All = 255
+    }
+}

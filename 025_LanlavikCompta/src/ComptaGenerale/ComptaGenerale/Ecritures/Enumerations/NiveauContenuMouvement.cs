@@ -1,0 +1,49 @@
+using System;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
+{
+    /// <summary>
+    /// Enumérateur spécifiant les différents niveaux de contenu pour un mouvement
+    /// </summary>
+    [Flags]
+    public enum NiveauContenuMouvement
+    {
+        /// <summary>
+        /// Aucun contenu
+        /// </summary>
+        Null = 0,
+        /// <summary>
+        /// Informations de base du mouvement
+        /// </summary>
+        InfoBase = 1,
+        /// <summary>
+        /// Informations complémentaires du mouvement
+        /// </summary>
+        InfoComple = 2,
+        /// <summary>
+        /// Informations de saisie du mouvement
+        /// </summary>
+        InfoSaisie = 4,
+        /// <summary>
+        /// Informations de TVA du mouvement
+        /// </summary>
+        InfoTVA = 8,
+        /// <summary>
+        /// Echéances du mouvement
+        /// </summary>
+        InfoEcheances = 16,
+        /// <summary>
+        /// Informations de TVA des tiers du mouvement
+        /// </summary>
+        InfoTVATiers = 32,
+        /// <summary>
+        /// Affectations analytiques du mouvement
+        /// </summary>
+        InfoAnalytique = 64,
+
+        /// <summary>
+        /// Tout le contenu du mouvement
+        /// </summary>
+        All = 127
+    }
+}

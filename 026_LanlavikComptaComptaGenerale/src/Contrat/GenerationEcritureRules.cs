@@ -119,7 +119,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             // full content level, and may be created when missing; tailleNoCompte is passed
             // through as the account number length.
             BusinessResult<Compte> brCompte =
-                    fournisseurDonneesEcriture.ChargerCreerCompteParNumero(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, compte, NiveauContenuCompte.Tout, tailleNoCompte);
+                    fournisseurDonneesEcriture.ChargerCreerCompteParNumero(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, compte, NiveauContenuCompte.All, tailleNoCompte);
             brMouvement.Merge(brCompte);
             if (brMouvement.IsSuccess)
             {

@@ -1194,153 +1194,153 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             PropertyInfo propertyCompteInfosCompl = typeof(ComptaGenerale.ParametresGeneraux.Comptes.Compte).GetProperty("CompteInfosCompl");
 
             //LIBELLE
-            _mapping.Add("Cpt.CptExo.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExercice, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExercice).GetProperty("Libelle"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Libelle });
+            _mapping.Add("Cpt.CptExo.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExercice, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExercice).GetProperty("Libelle"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Exercice });
 
             //CODE AlPHA
-            _mapping.Add("Cpt.CptExo.CodeAlpha", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosBase, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosBase).GetProperty("CodeAlpha"), RDG = "RDG_AD_ETL_ACT_SC075_101", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.CodeAlpha });
+            _mapping.Add("Cpt.CptExo.CodeAlpha", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosBase, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosBase).GetProperty("CodeAlpha"), RDG = "RDG_AD_ETL_ACT_SC075_101", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Base });
 
             //QUANTITE 1 - EST SAISIE
-            _mapping.Add("Cpt.Quantite1.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Quantite1.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //QUANTITE 1 - LIBELLE
-            _mapping.Add("Cpt.Quantite1.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Quantite1.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //QUANTITE 1 - UNITE
-            _mapping.Add("Cpt.Quantite1.Unite", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Unite"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Quantite1.Unite", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Unite"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //QUANTITE 2 - EST SAISIE
-            _mapping.Add("Cpt.Quantite2.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Quantite2.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //QUANTITE 2 - LIBELLE
-            _mapping.Add("Cpt.Quantite2.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Quantite2.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //QUANTITE 2 - UNITE
-            _mapping.Add("Cpt.Quantite2.Unite", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Unite"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Quantite2.Unite", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Unite"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //LIBELLE LIBRE - EST SAISIE
-            _mapping.Add("Cpt.Numero.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Numero, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Numero.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Numero, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //LIBELLE LIBRE - LIBELLE
-            _mapping.Add("Cpt.Numero.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Numero, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Numero.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Numero, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //DATE 1 - EST SAISIE
-            _mapping.Add("Cpt.Date1.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Date1.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //DATE 1 - LIBELLE
-            _mapping.Add("Cpt.Date1.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Date1.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //DATE 2 - EST SAISIE
-            _mapping.Add("Cpt.Date2.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Date2.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //DATE 2 - LIBELLE
-            _mapping.Add("Cpt.Date2.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Date2.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //CATEGORIE
-            _mapping.Add("Cpt.Categorie", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("CategorieId"), RDG = "RDG_AD_ETL_ACT_SC075_180", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.CodeAlpha });
+            _mapping.Add("Cpt.Categorie", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("CategorieId"), RDG = "RDG_AD_ETL_ACT_SC075_180", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Compl });
 
             //PARAMETRE SAISIE - COMPTE ASSOCIE DEBIT
             PropertyInfo propertyParamSaisie = typeof(ComptaGenerale.ParametresGeneraux.Comptes.Compte).GetProperty("CompteParamSaisie");
             // The CompteParamSaisie parent is shared by every "Cpt.CptParamSaisie.*" key,
             // including the payment-term keys further down.
-            _mapping.Add("Cpt.CptParamSaisie.CptAssocieDebit", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteAssocieDebit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.CptAssocieDebit", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteAssocieDebit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - COMPTE ASSOCIE CREDIT
-            _mapping.Add("Cpt.CptParamSaisie.CptAssocieCredit", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteAssocieCredit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.CptAssocieCredit", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteAssocieCredit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - ARRET COLONNE TVA
-            _mapping.Add("Cpt.CptParamSaisie.EstArretColonneTVA", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("EstArretColonneTVA"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.EstArretColonneTVA", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("EstArretColonneTVA"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - CODE TVA DEFAUT
-            _mapping.Add("Cpt.CptParamSaisie.TVADefaut.Code", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("TVADefautId"), RDG = "RDG_AD_ETL_ACT_SC075_120", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.TVADefaut.Code", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("TVADefautId"), RDG = "RDG_AD_ETL_ACT_SC075_120", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - TYPE TAUX TVA DEFAUT
-            _mapping.Add("Cpt.CptParamSaisie.TypeTauxTVADefautCode", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("TypeTauxTVADefautCode"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.TypeTauxTVADefautCode", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("TypeTauxTVADefautCode"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - COLONNE TVA ACCESSIBLE
-            _mapping.Add("Cpt.CptParamSaisie.EstAccesColonneTva", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("EstAccesColonneTVA"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.EstAccesColonneTva", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("EstAccesColonneTVA"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - SENS SAISIE COMPTE
-            _mapping.Add("Cpt.CptParamSaisie.SensSaisieCpt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("SensSaisieCpt"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.SensSaisieCpt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("SensSaisieCpt"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - LIB MVT
-            _mapping.Add("Cpt.CptParamSaisie.LibMvt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("Libelle"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.LibMvt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("Libelle"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - EST ALIMENTATION AUTO LISTE LIB MVT
-            _mapping.Add("Cpt.CptParamSaisie.EstAlimentAutoListeLibMvt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("EstAlimentationAutoListeLibMvt"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.EstAlimentAutoListeLibMvt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("EstAlimentationAutoListeLibMvt"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - COMPTE LIBELLE MVT ETALON
-            _mapping.Add("Cpt.CptParamSaisie.CompteLibelleMvtEtalon", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteLibelleMouvement"), RDG = "RDG_AD_ETL_ACT_SC075_160", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.CompteLibelleMvtEtalon", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteLibelleMouvement"), RDG = "RDG_AD_ETL_ACT_SC075_160", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - COMPTE LIBELLE MVT
-            _mapping.Add("Cpt.CptParamSaisie.CompteLibelleMvtMvts", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteLibelleMouvement"), RDG = "RDG_AD_ETL_ACT_SC075_170", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.CompteLibelleMvtMvts", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteLibelleMouvement"), RDG = "RDG_AD_ETL_ACT_SC075_170", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE AFFECTATION - REPART ANA
             PropertyInfo propertyListeParamSaisieAffectation = typeof(ComptaGenerale.ParametresGeneraux.Comptes.Compte).GetProperty("ListeParamSaisieAffectation");
             // The parent here is a list property of the account, not a single object. All four
             // "Cpt.CptParamAna.*" keys carry a business rule, so the generic copy never treats
             // this list as an object.
-            _mapping.Add("Cpt.CptParamAna.RepartAna", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("ListeLigneAffectationAnalytique"), RDG = "RDG_AD_ETL_ACT_SC075_125", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreAnalytique });
+            _mapping.Add("Cpt.CptParamAna.RepartAna", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("ListeLigneAffectationAnalytique"), RDG = "RDG_AD_ETL_ACT_SC075_125", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisieAffectation });
 
             //PARAMETRE AFFECTATION - AXE ACCESSIBLE
-            _mapping.Add("Cpt.CptParamAna.EstAxeAccessible", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("EstZoneVisible"), RDG = "RDG_AD_ETL_ACT_SC075_128", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreAnalytique });
+            _mapping.Add("Cpt.CptParamAna.EstAxeAccessible", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("EstZoneVisible"), RDG = "RDG_AD_ETL_ACT_SC075_128", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisieAffectation });
 
             //PARAMETRE AFFECTATION - ANALYTIQUE OBLIGATOIRE            
-            _mapping.Add("Cpt.CptParamAna.EstAnaObligatoire", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("EstAffectObligEnSaisie"), RDG = "RDG_AD_ETL_ACT_SC075_127", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreAnalytique });
+            _mapping.Add("Cpt.CptParamAna.EstAnaObligatoire", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("EstAffectObligEnSaisie"), RDG = "RDG_AD_ETL_ACT_SC075_127", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisieAffectation });
 
             //PARAMETRE AFFECTATION - ARRET COLONNE ANA
-            _mapping.Add("Cpt.CptParamAna.EstArretColonneAna", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("EstArretZoneSaisie"), RDG = "RDG_AD_ETL_ACT_SC075_126", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreAnalytique });
+            _mapping.Add("Cpt.CptParamAna.EstArretColonneAna", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("EstArretZoneSaisie"), RDG = "RDG_AD_ETL_ACT_SC075_126", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisieAffectation });
 
             //EST STRUCTURE
-            _mapping.Add("Cpt.EstStructure", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("EstStructure"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.CodeAlpha });
+            _mapping.Add("Cpt.EstStructure", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("EstStructure"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Compl });
 
             // CompteInfosExerciceCompl carries the lettering flags. The centralisation flag and
             // the linked account, by contrast, are read from CompteInfosCompl.
             PropertyInfo propertyCompteInfosExerciceCompl = typeof(ComptaGenerale.ParametresGeneraux.Comptes.Compte).GetProperty("CompteInfosExerciceCompl");
 
             //LETTRABILITE - EST LETTRABLE
-            _mapping.Add("Cpt.CptExo.EstLettrable", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstLettrable"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Lettrable });
+            _mapping.Add("Cpt.CptExo.EstLettrable", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstLettrable"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ComplExercice });
 
             //LETTRABILITE - LETTRABLE AUTOMATIQUE
-            _mapping.Add("Cpt.CptExo.EstLettrEnAuto", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstLettrableAuto"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Lettrable });
+            _mapping.Add("Cpt.CptExo.EstLettrEnAuto", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstLettrableAuto"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ComplExercice });
 
             //LETTRABILITE - EST POINTABLE
-            _mapping.Add("Cpt.CptExo.EstPointable", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstPointable"), RDG = "RDG_AD_ETL_ACT_SC075_135", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Lettrable });
+            _mapping.Add("Cpt.CptExo.EstPointable", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstPointable"), RDG = "RDG_AD_ETL_ACT_SC075_135", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ComplExercice });
 
             //LETTRABILITE - ACCES ASSISTANT RAPPROCHEMENT
-            _mapping.Add("Cpt.CptExo.AccesAssistantRapprochement", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("AccesAssistantRapprochement"), RDG = "RDG_AD_ETL_ACT_SC075_135", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Lettrable });
+            _mapping.Add("Cpt.CptExo.AccesAssistantRapprochement", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("AccesAssistantRapprochement"), RDG = "RDG_AD_ETL_ACT_SC075_135", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ComplExercice });
 
             //LETTRABILITE - DETAIL AN NON LETTRES
-            _mapping.Add("Cpt.CptExo.EstDetailANNonLettres", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstDetailANNonLettres"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Lettrable });
+            _mapping.Add("Cpt.CptExo.EstDetailANNonLettres", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstDetailANNonLettres"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ComplExercice });
 
             //LETTRABILITE - EST CENTRALISATION
-            _mapping.Add("Cpt.EstCentralisationGL", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("EstCentralisationGL"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.CodeAlpha });
+            _mapping.Add("Cpt.EstCentralisationGL", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("EstCentralisationGL"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Compl });
 
             //LETTRABILITE - COMPTE LIE
-            _mapping.Add("Cpt.CptLie", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("CompteLieId"), RDG = "RDG_AD_ETL_ACT_SC075_140", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.CodeAlpha });
+            _mapping.Add("Cpt.CptLie", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("CompteLieId"), RDG = "RDG_AD_ETL_ACT_SC075_140", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Compl });
 
             //LETTRABILITE - EST TVA DEBIT
-            _mapping.Add("Cpt.CptExo.EstTVADebit", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstTVADebit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Lettrable });
+            _mapping.Add("Cpt.CptExo.EstTVADebit", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstTVADebit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ComplExercice });
 
             //PARAMETRE SAISIE - MODE DE REGLEMENT ASSOCIE.
-            _mapping.Add("Cpt.CptParamSaisie.ModeReglementId", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("ModeReglementId"), RDG = "RDG_AD_ETL_ACT_SC075_151", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.ModeReglementId", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("ModeReglementId"), RDG = "RDG_AD_ETL_ACT_SC075_151", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - NOMBRE DE JOURS APRES LA DATE DE FACTURE.
-            _mapping.Add("Cpt.CptParamSaisie.DelaiApresDtFacture", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("DelaiApresDtFacture"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.DelaiApresDtFacture", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("DelaiApresDtFacture"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - UNITE NOMBRE DE JOURS APRES LA DATE DE FACTURE.
-            _mapping.Add("Cpt.CptParamSaisie.UniteDelaiApresDtFacture", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("UniteDelaiApresDtFactureId"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.UniteDelaiApresDtFacture", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("UniteDelaiApresDtFactureId"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - TYPE DELAI DE REGLEMENT
-            _mapping.Add("Cpt.CptParamSaisie.TypeDelaiRglt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("TypeDelaiRgltId"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.TypeDelaiRglt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("TypeDelaiRgltId"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - NOMBRE DE JOURS APRES LA FIN DE DECADE
-            _mapping.Add("Cpt.CptParamSaisie.DelaiApresFinDecade", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("DelaiApresFinDecade"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.DelaiApresFinDecade", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("DelaiApresFinDecade"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - UNITE DE NOMBRE DE JOURS APRES LA FIN DE DECADE
-            _mapping.Add("Cpt.CptParamSaisie.UniteDelaiApresFinDecade", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("UniteDelaiApresFinDecadeId"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.UniteDelaiApresFinDecade", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("UniteDelaiApresFinDecadeId"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //LIBELLE COMPTE TRADUIT
-            _mapping.Add("Cpt.CptLibTraduit", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.Compte).GetProperty("ListeLibelleTraduit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.LibelleTraduit });
+            _mapping.Add("Cpt.CptLibTraduit", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.Compte).GetProperty("ListeLibelleTraduit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.LibellesTraduits });
         }
         #endregion
 

@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 && appelant != ModuleAppelant.MIBPRC)
             {
 
-                BusinessResult<Compte> brCompte = fournisseur.DonnerCompte(mouvement.DossierId, mouvement.MvtInfosBase.ExerciceId, mouvement.MvtInfosBase.CompteId, NiveauContenuCompte.InfosBase);
+                BusinessResult<Compte> brCompte = fournisseur.DonnerCompte(mouvement.DossierId, mouvement.MvtInfosBase.ExerciceId, mouvement.MvtInfosBase.CompteId, NiveauContenuCompte.Base);
                 br.Merge(brCompte);
 
                 if (EstMouvementEcheanceAGenerer(mouvement, intervFournisseur, intervClient, brCompte))

@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // ExerciceId and DossierId come from the target entry, not the template, so they
                 // must be set before the call; the code is resolved using tailleNoCompte and
                 // depuisEtalon.
-                BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte> businessResultCompte = fournisseurDonnees.DonnerCompteParCode(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, ecritureModele.CompteContrepartieCode, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.InfosBase, tailleNoCompte, depuisEtalon);
+                BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte> businessResultCompte = fournisseurDonnees.DonnerCompteParCode(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, ecritureModele.CompteContrepartieCode, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Base, tailleNoCompte, depuisEtalon);
                 bResult.Merge(businessResultCompte);
                 if (businessResultCompte.IsSuccess && businessResultCompte.Value != null)
                 {

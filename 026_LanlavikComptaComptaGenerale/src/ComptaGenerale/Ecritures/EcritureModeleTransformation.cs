@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // The account id is resolved within the entry's own dossier and exercise; a
                     // failed lookup leaves CompteContrepartieCode null but still returns the
                     // template.
-                    BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte> businessResultCompte = fournisseurDonnees.DonnerCompteParId(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, ecriture.EcritureInfosBase.CompteContrepartieId.Value, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.InfosBase);
+                    BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte> businessResultCompte = fournisseurDonnees.DonnerCompteParId(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, ecriture.EcritureInfosBase.CompteContrepartieId.Value, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Base);
                     bResult.Merge(businessResultCompte);
                     if (businessResultCompte.IsSuccess && businessResultCompte.Value != null)
                     {

@@ -192,7 +192,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                         // The account is read with only its label content, which is the single
                         // field used here.
-                        BusinessResult<Compte> compteR = fournisseurDonnees.DonnerCompte(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, compteId, NiveauContenuCompte.Libelle);
+                        BusinessResult<Compte> compteR = fournisseurDonnees.DonnerCompte(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, compteId, NiveauContenuCompte.Exercice);
                         result.Merge(compteR);
                         // A failure to read the account is merged into the result, but Value stays
                         // unset rather than falling back to another mode.

@@ -328,7 +328,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     if (itemMvt.MvtInfosBase != null && itemMvt.MvtInfosSaisie != null && !string.IsNullOrWhiteSpace(itemMvt.MvtInfosSaisie.Libelle))
                     {
                         // on récupère le compte du mouvement depuis le fournisseur
-                        BusinessResult<Compte> resultatCompte = fournisseur.DonnerCompte(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, itemMvt.MvtInfosBase.CompteId, NiveauContenuCompte.InfosBase | NiveauContenuCompte.InfosSaisie);
+                        BusinessResult<Compte> resultatCompte = fournisseur.DonnerCompte(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, itemMvt.MvtInfosBase.CompteId, NiveauContenuCompte.Base | NiveauContenuCompte.InfosSaisie);
                         resultat.Merge(resultatCompte);
                         // Si on a bien récupéré le compte et que l'on a pas d'erreur
                         if (resultatCompte != null && resultatCompte.IsSuccess && resultatCompte.Value != null && resultatCompte.Value.CompteParamSaisie != null && resultatCompte.Value.CompteInfosBase != null

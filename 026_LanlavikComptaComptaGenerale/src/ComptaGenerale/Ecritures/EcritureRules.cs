@@ -616,7 +616,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                     if (!estPresent && this.ConfirmationCodeTVAPresentEvent != null && representationMvt.DonnerMvtInfosBase() != null)
                     {
-                        BusinessResult<Compte> brResult = fournisseurDonneesEcriture.DonnerCompte(representationMvt.DonnerMouvement().DossierId, representationMvt.DonnerMvtInfosBase().ExerciceId, representationMvt.DonnerMvtInfosBase().CompteId, NiveauContenuCompte.InfosBase);
+                        BusinessResult<Compte> brResult = fournisseurDonneesEcriture.DonnerCompte(representationMvt.DonnerMouvement().DossierId, representationMvt.DonnerMvtInfosBase().ExerciceId, representationMvt.DonnerMvtInfosBase().CompteId, NiveauContenuCompte.Base);
                         br.Merge(brResult);
                         if (brResult.IsSuccess && brResult.Value != null)
                         {

@@ -502,7 +502,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 if (!mvtInfosTVA.TypeMouvementTVA.HasValue)
                 {
                     BusinessResult<Compte> resulCompte = fournisseur.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId,
-                                                                                         NiveauContenuCompte.CompteBase |
+                                                                                         NiveauContenuCompte.Base |
                                                                                          NiveauContenuCompte.CoherenceTVAIntervalleReferenceIntervalle);
                     result.Merge(resulCompte);
                     if (resulCompte.IsSuccess && resulCompte.Value != null)
@@ -666,7 +666,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (compteId.IsNullOrEmpty()) { return result; }
 
             BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(dossierId, exerciceId,
-                                                                            compteId, NiveauContenuCompte.CompteBase);
+                                                                            compteId, NiveauContenuCompte.Base);
             result.Merge(compteResult);
             if (result.IsSuccess && compteResult.Value != null)
             {
@@ -710,7 +710,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 if (resultParamSaisie.IsSuccess && resultParamSaisie.Value != null)
                 {
                     // Charger les infos du compte
-                    BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.AutreDonneesCpt);
+                    BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.DonneeExtraCompta);
                     resultRight.Merge(resultCompte);
                     if (resultCompte.IsSuccess && resultCompte.Value != null && resultCompte.Value.ListeDonneeExtraCompta != null)
                     {
@@ -788,7 +788,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // Charger les infos du compte
                     if (!compteId.IsNullOrEmpty())
                     {
-                        BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.AutreDonneesCpt);
+                        BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.DonneeExtraCompta);
                         resultRight.Merge(resultCompte);
                         if (resultCompte.IsSuccess && resultCompte.Value != null && resultCompte.Value.ListeDonneeExtraCompta != null)
                         {
@@ -902,7 +902,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // Charger les infos du compte
                     if (!compteId.IsNullOrEmpty())
                     {
-                        BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.AutreDonneesCpt);
+                        BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.DonneeExtraCompta);
                         result.Merge(resultCompte);
                         if (resultCompte.IsSuccess && resultCompte.Value != null && resultCompte.Value.ListeDonneeExtraCompta != null)
                         {
@@ -946,7 +946,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if(classe != ClasseEcriture.Reouverture)
             {
                 BusinessResult<Compte> resulCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId,
-                    NiveauContenuCompte.CompteBase | NiveauContenuCompte.CoherenceTVAIntervalleReferenceIntervalle);
+                    NiveauContenuCompte.Base | NiveauContenuCompte.CoherenceTVAIntervalleReferenceIntervalle);
                 result.Merge(resulCompte);
                 if (resulCompte.IsSuccess && resulCompte.Value != null)
                 {
@@ -1059,7 +1059,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             IMvtInfosBase mvtInfosBase = representationMvt.DonnerMvtInfosBase();
 
             BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId,
-                                                                           NiveauContenuCompte.Analytique);
+                                                                           NiveauContenuCompte.ParamSaisieAffectation);
 
             result.Merge(resultCompte);
             // Providers that cannot say whether analytic management is on are treated as managing
@@ -1125,7 +1125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (resultParamSaisie.IsSuccess && resultParamSaisie.Value != null &&
                 resultParamSaisie.Value.DatesEcheances)
             {
-                BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.CompteBase);
+                BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Base);
 
                 result.Merge(resultCompte);
                 if (resultCompte.IsSuccess && resultCompte.Value != null)

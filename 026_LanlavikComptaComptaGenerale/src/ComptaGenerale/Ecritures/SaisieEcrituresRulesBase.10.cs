@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 switch (modeAlimentation)
                 {
                     case ModeAlimentationLibelleSaisie.LibelleDuCompte:
-                        BusinessResult<Compte> brCompte = fournisseur.DonnerCompte(ecriture.DossierId, ecritureInfosBase.ExerciceId, mvtInfosBase.CompteId, NiveauContenuCompte.CompteInfosExercice);
+                        BusinessResult<Compte> brCompte = fournisseur.DonnerCompte(ecriture.DossierId, ecritureInfosBase.ExerciceId, mvtInfosBase.CompteId, NiveauContenuCompte.Exercice);
                         resultat.Merge(brCompte);
                         // On a failed account lookup the label is left unchanged and the error is
                         // carried in the result.
@@ -440,7 +440,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         private static BusinessResult<bool> EstCompteTVA(IFournisseurDonneesSaisieEcriture fournisseur, Guid dossierId, Guid exerciceId, Guid compteId)
         {
             BusinessResult<bool> estCpteTvaBR = new BusinessResult<bool>();
-            BusinessResult<Compte> brCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.CompteBase);
+            BusinessResult<Compte> brCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Base);
             estCpteTvaBR.Merge(brCompte);
             if (brCompte.IsSuccess && brCompte.Value != null)
             {

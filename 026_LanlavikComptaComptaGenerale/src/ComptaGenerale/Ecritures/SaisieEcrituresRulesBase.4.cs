@@ -145,7 +145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 BusinessResult<Compte> rbCompteCr = fournisseur.DonnerCompte(ecriture.DossierId,
                                                                 ecriInfosBase.ExerciceId,
-                                                                (Guid)ecriInfosBase.CompteContrepartieId, NiveauContenuCompte.CompteParamSaisie);
+                                                                (Guid)ecriInfosBase.CompteContrepartieId, NiveauContenuCompte.ParamSaisie);
                 // Failures loading the counterpart account are merged, but a missing account or
                 // missing entry settings only leaves the result without a value.
                 br.Merge(rbCompteCr);
@@ -239,7 +239,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         BusinessResult<Compte> rbCompteMouvementPrecedent = fournisseur.DonnerCompte(ecriture.DossierId,
                                                                                           ecriInfosBase.ExerciceId,
                                                                                           mvtPrec.CompteId,
-                                                                                          NiveauContenuCompte.CompteParamSaisie);
+                                                                                          NiveauContenuCompte.ParamSaisie);
                         br.Merge(rbCompteMouvementPrecedent);
                         if (!rbCompteMouvementPrecedent.IsSuccess ||
                             rbCompteMouvementPrecedent.Value == null ||

@@ -498,7 +498,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			// false with no error.
 			if (EstEcritureTypeeGC(provenance) && !compteId.IsNullOrEmpty())
 			{
-				var compte = fournisseurDonneesEcriture.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Complet);
+				var compte = fournisseurDonneesEcriture.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.All);
 				result.Merge(compte);
 				// Value is checked without IsSuccess, so a failed load whose Value is null counts
 				// as "not GC" and the error is merged.

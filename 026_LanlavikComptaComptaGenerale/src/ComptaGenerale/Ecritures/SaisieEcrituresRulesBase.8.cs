@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 //Initialisation du TVAId sur le compte de TVA par défaut
                 BusinessResult<Compte> brCompte = fournisseur.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId,
-                    mvtInfosBase.CompteId, NiveauContenuCompte.InfosParamsSaisie);
+                    mvtInfosBase.CompteId, NiveauContenuCompte.ParamSaisie);
                 result.Merge(brCompte);
 
                 // The account is loaded with InfosParamsSaisie so that CompteParamSaisie and its
@@ -463,7 +463,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 if (brJournal.Value.CptContrepartieId.HasValue)
                 {
                     // Charger le compte de contrepartie associé au journal
-                    var brCompteA = fournisseur.DonnerCompte(dossierId, exerciceId, brJournal.Value.CptContrepartieId.Value, NiveauContenuCompte.CompteBase);
+                    var brCompteA = fournisseur.DonnerCompte(dossierId, exerciceId, brJournal.Value.CptContrepartieId.Value, NiveauContenuCompte.Base);
                     result.Merge(brCompteA);
                     if (brCompteA.IsSuccess && brCompteA.Value != null)
                     {
@@ -587,7 +587,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (!cptcontrepartieId.IsNullOrEmpty())
             {
                 // InfosParamsSaisie is needed because the label comes from CompteParamSaisie.
-                BusinessResult<Compte> brcompte = fournisseurDonnees.DonnerCompte(dossierId, exerciceId, cptcontrepartieId.Value, NiveauContenuCompte.InfosParamsSaisie);
+                BusinessResult<Compte> brcompte = fournisseurDonnees.DonnerCompte(dossierId, exerciceId, cptcontrepartieId.Value, NiveauContenuCompte.ParamSaisie);
                 result.Merge(brcompte);
                 if (brcompte.IsSuccess && brcompte.Value != null)
                 {

@@ -272,7 +272,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                 var newMvt = result3.Value;
                 newMvt.MvtInfosBase.ClasseEcriture = _classeEcriture;
 
-                var result1 = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, compteTiersId, NiveauContenuCompte.LibelleExercice);
+                var result1 = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, compteTiersId, NiveauContenuCompte.Exercice);
                 resultat.Merge(result1);
                 if (resultat.IsSuccess && result1.Value != null)
                 {
@@ -400,7 +400,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                     break;
 
                 case TypeGenerationEcriRglt.ParCompte:
-                    var result = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, compteTiersId, NiveauContenuCompte.LibelleExercice);
+                    var result = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, compteTiersId, NiveauContenuCompte.Exercice);
                     resultat.Merge(result);
                     if (resultat.IsSuccess && result.Value != null)
                     {
@@ -446,7 +446,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
             {
                 if (_prefRgltFrs.LibCptDansLibMvt.Value)
                 {
-                    var result = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, compteId, NiveauContenuCompte.LibelleExercice);
+                    var result = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, compteId, NiveauContenuCompte.Exercice);
                     resultat.Merge(result);
                     if (resultat.IsSuccess && result.Value != null)
                     {

@@ -255,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 
             if (EstModeAlimDansPreferences(prefRgltFrs, ModeAlimLibelleSepa.ZonelibreCompte))
             {
-                niveauChargementComptes |= NiveauContenuCompte.ZonesLibresCpt;
+                niveauChargementComptes |= NiveauContenuCompte.ZonesLibres;
             }
 
             return niveauChargementComptes;

@@ -1681,7 +1681,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             if (br.IsSuccess && mvtNouveauResultat.Value != null)
             {
-                var compte = this._fournisseurDonneesEcriture.DonnerCompte(this._ecritureEnCours.DossierId, this._ecritureEnCours.EcritureInfosBase.ExerciceId, cptId, NiveauContenuCompte.InfosExercice);
+                var compte = this._fournisseurDonneesEcriture.DonnerCompte(this._ecritureEnCours.DossierId, this._ecritureEnCours.EcritureInfosBase.ExerciceId, cptId, NiveauContenuCompte.Exercice);
                 br.Merge(compte);
 
                 if (br.IsSuccess && compte.Value != null && compte.Value.CompteInfosExercice != null)

@@ -374,7 +374,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 // exercice. A null value after success is reported as a data error that names the
                 // account number.
                 var brCompte = fournisseurDonneesEcriture.ChargerCreerCompteParNumero(ecritureAN.DossierId, ecritureAN.EcritureInfosBase.ExerciceId,
-                    numeroCompte, NiveauContenuCompte.InformationsExercice, longueurCompteDossier);
+                    numeroCompte, NiveauContenuCompte.Exercice, longueurCompteDossier);
                 br.Merge(brCompte);
                 if (br.IsSuccess)
                 {

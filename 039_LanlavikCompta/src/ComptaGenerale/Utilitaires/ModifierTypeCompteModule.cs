@@ -276,7 +276,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                 ExerciceId = InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdentifiantExerciceParDefaut,
                 DomaineId = UIContextBase<EntreeComptaUIContext>.DefaultContext.IdDomaine
             },
-            NiveauContenuCompte.Complet);
+            NiveauContenuCompte.All);
 
             if(CheckBusinessResult(chargerListeCompteResult))
             {
@@ -384,7 +384,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
                         // Each account is saved on its own with only its base information, so a
                         // failure on one does not stop the rest; only successful saves are added
                         // to the report list, one account number per line.
-                        BusinessResult result2 = ServiceProviderHelper<ICompteService>.Instance.EnregistrerCompte(NiveauContenuCompte.InformationsDeBase, compte, null, listeExoIdResult.Value);
+                        BusinessResult result2 = ServiceProviderHelper<ICompteService>.Instance.EnregistrerCompte(NiveauContenuCompte.Base, compte, null, listeExoIdResult.Value);
 
                         CheckBusinessResult(result2);
 

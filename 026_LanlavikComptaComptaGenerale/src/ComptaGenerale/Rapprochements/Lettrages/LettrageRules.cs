@@ -409,13 +409,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                 // into cptEcartDebitString, and the account loaded from that string is stored as
                 // cptEcartCreditId. Each id therefore ends up matching its configured number;
                 // changing only one of the two swaps would invert the accounts.
-                var resultChargerCreerCompteCredit = fournisseurDonneesEcriture.ChargerCreerCompteParNumero(dossierId, exerciceId, cptEcartDebitString, NiveauContenuCompte.Libelle, tailleNoCompte);
+                var resultChargerCreerCompteCredit = fournisseurDonneesEcriture.ChargerCreerCompteParNumero(dossierId, exerciceId, cptEcartDebitString, NiveauContenuCompte.Exercice, tailleNoCompte);
                 operationResult.Merge(resultChargerCreerCompteCredit);
                 if (operationResult.IsSuccess && resultChargerCreerCompteCredit.Value != null)
                 {
                     cptEcartCreditId = resultChargerCreerCompteCredit.Value.Id;
 
-                    var resultChargerCreerCompteDebit = fournisseurDonneesEcriture.ChargerCreerCompteParNumero(dossierId, exerciceId, cptEcartCreditString, NiveauContenuCompte.Libelle, tailleNoCompte);
+                    var resultChargerCreerCompteDebit = fournisseurDonneesEcriture.ChargerCreerCompteParNumero(dossierId, exerciceId, cptEcartCreditString, NiveauContenuCompte.Exercice, tailleNoCompte);
                     operationResult.Merge(resultChargerCreerCompteDebit);
                     if (operationResult.IsSuccess && resultChargerCreerCompteDebit.Value != null)
                     {

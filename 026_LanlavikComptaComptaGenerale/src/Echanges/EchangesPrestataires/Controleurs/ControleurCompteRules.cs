@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
             {
                 // The stored account is searched by number and by the incoming type, so the same
                 // number under another type can come back null and be treated as a creation.
-                BusinessResult<Compte> resultCompteOrigine = fournisseur.DonnerCompte(compte.DossierId, compte.ExerciceId, compte.CompteInfosBase.Compte, tailleNoCompte, NiveauContenuCompte.Complet, compte.CompteInfosBase.TypeCompte);
+                BusinessResult<Compte> resultCompteOrigine = fournisseur.DonnerCompte(compte.DossierId, compte.ExerciceId, compte.CompteInfosBase.Compte, tailleNoCompte, NiveauContenuCompte.All, compte.CompteInfosBase.TypeCompte);
                 result.Merge(resultCompteOrigine);
                 // Merging the lookup carries its violations into this result, so a lookup failure
                 // also skips both branches below.
@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
 
             if (result.IsSuccess)
             {
-                BusinessResult<Compte> resultCompteOrigine = fournisseur.DonnerCompte(compteEtalon.Compte.DossierId, compteEtalon.Compte.ExerciceId, compteEtalon.Compte.CompteInfosBase.Compte, tailleNoCompte, NiveauContenuCompte.Complet, compteEtalon.Compte.CompteInfosBase.TypeCompte);
+                BusinessResult<Compte> resultCompteOrigine = fournisseur.DonnerCompte(compteEtalon.Compte.DossierId, compteEtalon.Compte.ExerciceId, compteEtalon.Compte.CompteInfosBase.Compte, tailleNoCompte, NiveauContenuCompte.All, compteEtalon.Compte.CompteInfosBase.TypeCompte);
                 result.Merge(resultCompteOrigine);
                 if (result.IsSuccess)
                 {
@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
             // be attached to one.
             if (!cptCentralisateurId.IsNullOrEmpty())
             {
-                BusinessResult<Compte> resultCompteCentralisateur = fournisseur.DonnerCompte(dossierId, exerciceId, cptCentralisateurId.Value, NiveauContenuCompte.InfosBase);
+                BusinessResult<Compte> resultCompteCentralisateur = fournisseur.DonnerCompte(dossierId, exerciceId, cptCentralisateurId.Value, NiveauContenuCompte.Base);
                 resultat.Merge(resultCompteCentralisateur);
 
                 if (resultCompteCentralisateur.IsSuccess && resultCompteCentralisateur.Value != null)

@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
                     // The lookup always targets the first exercise of the definition.
                     compte.ExerciceId = Definition.Exercice1Id;
-                    Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte> brCompte = Fournisseur.DonnerCompte(compte.DossierId, compte.ExerciceId, numeroCompte, Definition.TailleNumeroCompte, NiveauContenuCompte.Complet, typeCompte);
+                    Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte> brCompte = Fournisseur.DonnerCompte(compte.DossierId, compte.ExerciceId, numeroCompte, Definition.TailleNumeroCompte, NiveauContenuCompte.All, typeCompte);
                     br.Merge(brCompte);
                     // Accounts created during this import from an existing account are excluded so
                     // their entry settings are not overwritten a second time.

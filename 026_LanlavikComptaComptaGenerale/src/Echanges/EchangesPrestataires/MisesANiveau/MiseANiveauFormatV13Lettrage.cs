@@ -598,7 +598,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             // quotes no account number.
             if (mvt != null && mvt.MvtInfosBase != null && mvt.MvtInfosBase.CompteId.IsNotNullOrEmpty())
             {
-                var resultCompte = ((IFournisseurDonneesEchanges)Fournisseur).DonnerCompte(Definition.DossierId, Definition.Exercice1Id, mvt.MvtInfosBase.CompteId, NiveauContenuCompte.InfosBase);
+                var resultCompte = ((IFournisseurDonneesEchanges)Fournisseur).DonnerCompte(Definition.DossierId, Definition.Exercice1Id, mvt.MvtInfosBase.CompteId, NiveauContenuCompte.Base);
 
                 resultat.Merge(resultCompte);
 

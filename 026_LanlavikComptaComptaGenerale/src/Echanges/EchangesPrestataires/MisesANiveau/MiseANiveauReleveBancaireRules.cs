@@ -1489,7 +1489,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 // lookup.
                 if (ecriture.EcritureInfosBase.CompteContrepartieId.HasValue)
                 {
-                    var brChargerCompte = fournisseur.DonnerCompte(dossierId, ecriture.EcritureInfosBase.ExerciceId, ecriture.EcritureInfosBase.CompteContrepartieId.Value, NiveauContenuCompte.CompteInfosBase);
+                    var brChargerCompte = fournisseur.DonnerCompte(dossierId, ecriture.EcritureInfosBase.ExerciceId, ecriture.EcritureInfosBase.CompteContrepartieId.Value, NiveauContenuCompte.Base);
                     brRetour.Merge(brChargerCompte);
 
                     if (brRetour.IsSuccess)

@@ -187,7 +187,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         /// <returns>Analytique.</returns>
         public override NiveauContenuCompte ObtenirNiveauContenuCompte()
         {
-            return NiveauContenuCompte.Analytique;
+            return NiveauContenuCompte.ParamSaisieAffectation;
         }
 
         /// <summary>

@@ -367,7 +367,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 			// account to be keyed; ArreterColonne reaches it only after the amount rights query on
 			// that same account.
 			BusinessResult<ParametresGeneraux.Comptes.Compte> compteContrepartieBR = fournisseur.DonnerCompte(ecriture.DossierId, ecritureEnregistrement.ExerciceId, ecritureEnregistrement.CompteContrepartieId.Value,
-					ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.CompteParamSaisie);
+					ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie);
 			result.Merge(compteContrepartieBR);
 			#endregion
 			if (compteContrepartieBR.IsSuccess)

@@ -258,7 +258,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 		{
 			BusinessResult<bool> result = new BusinessResult<bool>();
 			result.Value = false;
-			BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Analytique);
+			BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.ParamSaisieAffectation);
 			result.Merge(compteResult);
 			// This tests the merged result, so any error already merged makes the answer false.
 			if (result.IsSuccess == true && compteResult.Value != null)

@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules {
 
             // Chargement du compte
             if (!mvtModele.CompteNumero.IsNullOrEmpty()) {
-                BusinessResult<Compte> resCp = fournisseur.DonnerCompteParCode(ecritureUI.DossierId, exerciceId, mvtModele.CompteNumero, NiveauContenuCompte.InfosBase, contexte.InstanceFor<ContextDossierCourant>().TailleNumeroCompte, estModeleEtalon);
+                BusinessResult<Compte> resCp = fournisseur.DonnerCompteParCode(ecritureUI.DossierId, exerciceId, mvtModele.CompteNumero, NiveauContenuCompte.Base, contexte.InstanceFor<ContextDossierCourant>().TailleNumeroCompte, estModeleEtalon);
                 result.Merge(resCp);
                 // Any earlier error in the result also leads to the missing-account error, even
                 // when the account was found.
@@ -361,7 +361,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules {
                 }
 
                 // On récupère le compte associé à la saisie.
-                BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(ecriture.DossierId, ecriture.ExerciceId, mvtCourant.CompteId, NiveauContenuCompte.InfosBase);
+                BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(ecriture.DossierId, ecriture.ExerciceId, mvtCourant.CompteId, NiveauContenuCompte.Base);
                 result.Merge(compteResult);
                 // The asset form opens only once the account is found with its base information.
                 // Earlier failures are merged into the result but do not stop the form from

@@ -395,7 +395,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 Guid idExerciceEnCours = InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdentifiantExerciceParDefaut;
                 Guid dossierId = UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId;
                 List<Guid> listeIdExerciceActif = DonnerListeIdExerciceActif();
-                var resultat = ServiceProviderHelper<ICompteService>.Instance.ChargerCompteParNumero(dossierId, idExerciceEnCours, CurrentItem.SaisieCompte.Compte.CompteInfosBase.Compte, NiveauContenuCompte.Integral);
+                var resultat = ServiceProviderHelper<ICompteService>.Instance.ChargerCompteParNumero(dossierId, idExerciceEnCours, CurrentItem.SaisieCompte.Compte.CompteInfosBase.Compte, NiveauContenuCompte.All);
 
                 if (CheckBusinessResult(resultat))
                 {

@@ -301,7 +301,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 // Navigation loads a lighter content level than the full level used for editing,
                 // limited to base info, last lettering/totalisation date, guarantees and auxiliary
                 // assignment.
-                return NiveauContenuCompte.InformationsBase
+                return NiveauContenuCompte.Base
                  | NiveauContenuCompte.DateDerniereLettrageTotalisation
                  | NiveauContenuCompte.Garanties
                  | NiveauContenuCompte.CompteAffecteAuxiliaire;

@@ -1,0 +1,61 @@
+using System;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations
+{
+    /// <summary>
+    /// Enumérateur spécifiant les différents niveaux de contenu pour un compte
+    /// </summary>
+    [Flags]
+    public enum NiveauContenuCompte
+    {
+        /// <summary>
+        /// Aucun contenu
+        /// </summary>
+        Aucun = 0,
+        /// <summary>
+        /// Informations de base du compte
+        /// </summary>
+        Base = 1,
+        /// <summary>
+        /// Informations complémentaires du compte
+        /// </summary>
+        Compl = 2,
+        /// <summary>
+        /// Informations du compte sur l'exercice
+        /// </summary>
+        Exercice = 4,
+        /// <summary>
+        /// Informations complémentaires du compte sur l'exercice
+        /// </summary>
+        ComplExercice = 8,
+        /// <summary>
+        /// Données extra-comptables du compte
+        /// </summary>
+        DonneeExtraCompta = 16,
+        /// <summary>
+        /// Commentaire du compte
+        /// </summary>
+        Commentaire = 32,
+        /// <summary>
+        /// Paramètres de saisie du compte
+        /// </summary>
+        ParamSaisie = 64,
+        /// <summary>
+        /// Paramètres de saisie des affectations analytiques du compte
+        /// </summary>
+        ParamSaisieAffectation = 128,
+        /// <summary>
+        /// Libellés traduits du compte
+        /// </summary>
+        LibellesTraduits = 256,
+        /// <summary>
+        /// Zones libres du compte
+        /// </summary>
+        ZonesLibres = 512,
+
+        /// <summary>
+        /// Tout le contenu du compte
+        /// </summary>
+        All = 1023
+    }
+}

@@ -316,31 +316,31 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // Vérifier s'il y a des données extra compta
             if (representationMvt.DonnerMvtInfosSaisie().Quantite1.HasValue)
             {
-                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.ExtraCompta_Quantite1, fournisseur);
+                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.Quantite1, fournisseur);
                 result.Merge(autreDonneeResult);
             }
 
             if (representationMvt.DonnerMvtInfosSaisie().Quantite2.HasValue)
             {
-                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.ExtraCompta_Quantite2, fournisseur);
+                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.Quantite2, fournisseur);
                 result.Merge(autreDonneeResult);
             }
 
             if (representationMvt.DonnerMvtInfosSaisie().Date1.HasValue)
             {
-                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.ExtraCompta_Date1, fournisseur);
+                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.Date1, fournisseur);
                 result.Merge(autreDonneeResult);
             }
 
             if (representationMvt.DonnerMvtInfosSaisie().Date2.HasValue)
             {
-                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.ExtraCompta_Date2, fournisseur);
+                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.Date2, fournisseur);
                 result.Merge(autreDonneeResult);
             }
 
             if (!StringHelper.IsNullOrEmpty(representationMvt.DonnerMvtInfosSaisie().Numero))
             {
-                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.ExtraCompta_Numero, fournisseur);
+                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.Numero, fournisseur);
                 result.Merge(autreDonneeResult);
             }
 
@@ -365,19 +365,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             //on calcule le droit d'affichage
             switch (typeAutreDonnee)
             {
-                case TypeAutreDonneeCpt.ExtraCompta_Numero:
+                case TypeAutreDonneeCpt.Numero:
                     rightResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitsAffichageNumero(true, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, null, fournisseur);
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Date1:
+                case TypeAutreDonneeCpt.Date1:
                     rightResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitAffichageDate(true, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Date2:
+                case TypeAutreDonneeCpt.Date2:
                     rightResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitAffichageDate(true, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Quantite1:
+                case TypeAutreDonneeCpt.Quantite1:
                     rightResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitsAffichageQte(true, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Quantite2:
+                case TypeAutreDonneeCpt.Quantite2:
                     rightResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitsAffichageQte(true, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                     break;
                 default:
@@ -394,19 +394,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> rightsResult = null;
                 switch (typeAutreDonnee)
                 {
-                    case TypeAutreDonneeCpt.ExtraCompta_Numero:
+                    case TypeAutreDonneeCpt.Numero:
                         rightsResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitsAffichageNumero(false, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, null, fournisseur);
                         break;
-                    case TypeAutreDonneeCpt.ExtraCompta_Date1:
+                    case TypeAutreDonneeCpt.Date1:
                         rightsResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitAffichageDate(false, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                         break;
-                    case TypeAutreDonneeCpt.ExtraCompta_Date2:
+                    case TypeAutreDonneeCpt.Date2:
                         rightsResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitAffichageDate(false, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                         break;
-                    case TypeAutreDonneeCpt.ExtraCompta_Quantite1:
+                    case TypeAutreDonneeCpt.Quantite1:
                         rightsResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitsAffichageQte(false, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                         break;
-                    case TypeAutreDonneeCpt.ExtraCompta_Quantite2:
+                    case TypeAutreDonneeCpt.Quantite2:
                         rightsResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitsAffichageQte(false, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                         break;
                     default:
@@ -438,19 +438,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             //on efface la donnée
             switch (typeAutreDonnee)
             {
-                case TypeAutreDonneeCpt.ExtraCompta_Numero:
+                case TypeAutreDonneeCpt.Numero:
                     representationMvt.DonnerMvtInfosSaisie().Numero = null;
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Date1:
+                case TypeAutreDonneeCpt.Date1:
                     representationMvt.DonnerMvtInfosSaisie().Date1 = null;
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Date2:
+                case TypeAutreDonneeCpt.Date2:
                     representationMvt.DonnerMvtInfosSaisie().Date2 = null;
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Quantite1:
+                case TypeAutreDonneeCpt.Quantite1:
                     representationMvt.DonnerMvtInfosSaisie().Quantite1 = null;
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Quantite2:
+                case TypeAutreDonneeCpt.Quantite2:
                     representationMvt.DonnerMvtInfosSaisie().Quantite2 = null;
                     break;
             }

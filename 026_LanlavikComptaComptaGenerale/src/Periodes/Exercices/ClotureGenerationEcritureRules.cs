@@ -1204,10 +1204,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // create a 0 entry for the class.
             switch (typeAutreDonneeCpt)
             {
-                case TypeAutreDonneeCpt.Qte1:
+                case TypeAutreDonneeCpt.Quantite1:
                     dicoClasseEcritureCumulQuantite[classeEcriture] += mouvementACumuler.MvtInfosSaisie.Quantite1 ?? 0;
                     break;
-                case TypeAutreDonneeCpt.Qte2:
+                case TypeAutreDonneeCpt.Quantite2:
                     dicoClasseEcritureCumulQuantite[classeEcriture] += mouvementACumuler.MvtInfosSaisie.Quantite2 ?? 0;
                     break;
                 default:

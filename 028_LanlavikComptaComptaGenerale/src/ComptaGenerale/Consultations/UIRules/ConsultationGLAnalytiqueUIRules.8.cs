@@ -376,9 +376,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 
             if (typeAutreDonneeComptable.HasValue)
             {
-                if (typeAutreDonneeComptable.Value == TypeAutreDonneeCpt.Qte)
+                if (typeAutreDonneeComptable.Value == TypeAutreDonneeCpt.Quantite1)
                     quantiteSaisie = ligneConsultationMvtUI.Quantite1;
-                else if (typeAutreDonneeComptable.Value == TypeAutreDonneeCpt.Qte2)
+                else if (typeAutreDonneeComptable.Value == TypeAutreDonneeCpt.Quantite2)
                     quantiteSaisie = ligneConsultationMvtUI.Quantite2;
             }
 
@@ -399,10 +399,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
 
             if (typeAutreDonneeComptable.HasValue)
             {
-                if (typeAutreDonneeComptable.Value == TypeAutreDonneeCpt.Qte)
+                if (typeAutreDonneeComptable.Value == TypeAutreDonneeCpt.Quantite1)
                     ligneConsultationMvtUI.Quantite1 = quantiteSaisie;
 
-                else if (typeAutreDonneeComptable.Value == TypeAutreDonneeCpt.Qte2)
+                else if (typeAutreDonneeComptable.Value == TypeAutreDonneeCpt.Quantite2)
                     ligneConsultationMvtUI.Quantite2 = quantiteSaisie;
             }
         }
@@ -416,21 +416,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
         {
             if (ligneParamStocksApproGL.TypeVentilationStocks == TypeVentilationStocks.UneQuantite)
             {
-                CompteDonneeExtraCompta qte = CompteRules.ObtenirCptDonneeExtraCompta(compte, TypeAutreDonneeCpt.Qte);
+                CompteDonneeExtraCompta qte = CompteRules.ObtenirCptDonneeExtraCompta(compte, TypeAutreDonneeCpt.Quantite1);
                 if (qte != null && qte.EstSaisie)
-                    return TypeAutreDonneeCpt.Qte;
+                    return TypeAutreDonneeCpt.Quantite1;
 
-                CompteDonneeExtraCompta qte2 = CompteRules.ObtenirCptDonneeExtraCompta(compte, TypeAutreDonneeCpt.Qte2);
+                CompteDonneeExtraCompta qte2 = CompteRules.ObtenirCptDonneeExtraCompta(compte, TypeAutreDonneeCpt.Quantite2);
                 if (qte2 != null && qte2.EstSaisie)
-                    return TypeAutreDonneeCpt.Qte2;
+                    return TypeAutreDonneeCpt.Quantite2;
             }
             else if (ligneParamStocksApproGL.TypeQteVentilStocks == TypeQteVentilStocks.Quantite2)
             {
-                return TypeAutreDonneeCpt.Qte2;
+                return TypeAutreDonneeCpt.Quantite2;
             }
             else
             {
-                return TypeAutreDonneeCpt.Qte;
+                return TypeAutreDonneeCpt.Quantite1;
             }
 
             // Reached only with a one-quantity breakdown where the account types in neither

@@ -1301,8 +1301,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
 
         private void LigneCompteVersCompteDonneesExtraCompta(IDataTransferContainerRow ligneCompte, List<CompteDonneeExtraCompta> listeCptDonneeExtraCompta, TypeModification typeModif)
         {
-            MettreAJourDonneesExtraCompta(TypeAutreDonneeCpt.QuantiteComplementaire1, ligneCompte, listeCptDonneeExtraCompta, typeModif);
-            MettreAJourDonneesExtraCompta(TypeAutreDonneeCpt.QuantiteComplementaire2, ligneCompte, listeCptDonneeExtraCompta, typeModif);
+            MettreAJourDonneesExtraCompta(TypeAutreDonneeCpt.Quantite1, ligneCompte, listeCptDonneeExtraCompta, typeModif);
+            MettreAJourDonneesExtraCompta(TypeAutreDonneeCpt.Quantite2, ligneCompte, listeCptDonneeExtraCompta, typeModif);
             MettreAJourDonneesExtraCompta(TypeAutreDonneeCpt.Date1, ligneCompte, listeCptDonneeExtraCompta, typeModif);
             MettreAJourDonneesExtraCompta(TypeAutreDonneeCpt.Date2, ligneCompte, listeCptDonneeExtraCompta, typeModif);
             MettreAJourDonneesExtraCompta(TypeAutreDonneeCpt.Numero, ligneCompte, listeCptDonneeExtraCompta, typeModif);
@@ -1336,10 +1336,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
                     case TypeAutreDonneeCpt.Date2:
                         AlimenterDonneeExtraComptaDate2(cptDonneeExtraCompta, typeModif, libelle);
                         break;
-                    case TypeAutreDonneeCpt.QuantiteComplementaire1:
+                    case TypeAutreDonneeCpt.Quantite1:
                         AlimenterDonneeExtraComptaQuantite1(cptDonneeExtraCompta, typeModif, estSaisie, libelle, unite);
                         break;
-                    case TypeAutreDonneeCpt.QuantiteComplementaire2:
+                    case TypeAutreDonneeCpt.Quantite2:
                         AlimenterDonneeExtraComptaQuantite2(cptDonneeExtraCompta, typeModif, estSaisie, libelle, unite);
                         break;
                 }
@@ -1495,12 +1495,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
                         estSaisie = true;
                     }
                     break;
-                case TypeAutreDonneeCpt.QuantiteComplementaire1:
+                case TypeAutreDonneeCpt.Quantite1:
                     estSaisie = ligneCompte.Field<bool?>(_interfCompte.AffichageQuantite1.InfosChamp.ColumnName);
                     libelle = ligneCompte.Field<string>(_interfCompte.LibelleQuantite1.InfosChamp.ColumnName);
                     unite = ligneCompte.Field<string>(_interfCompte.UniteQuantite1.InfosChamp.ColumnName);
                     break;
-                case TypeAutreDonneeCpt.QuantiteComplementaire2:
+                case TypeAutreDonneeCpt.Quantite2:
                     estSaisie = ligneCompte.Field<bool?>(_interfCompte.AffichageQuantite2.InfosChamp.ColumnName);
                     libelle = ligneCompte.Field<string>(_interfCompte.LibelleQuantite2.InfosChamp.ColumnName);
                     unite = ligneCompte.Field<string>(_interfCompte.UniteQuantite2.InfosChamp.ColumnName);

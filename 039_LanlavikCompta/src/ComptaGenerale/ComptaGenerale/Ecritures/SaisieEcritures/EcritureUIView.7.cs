@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         {
             get
             {
-                return DeterminerTypeAutreDonneeRightType(ComptesEnumerations.TypeAutreDonneeCpt.NumeroPiece);
+                return DeterminerTypeAutreDonneeRightType(ComptesEnumerations.TypeAutreDonneeCpt.Numero);
             }
         }
 
@@ -282,7 +282,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                             case ComptesEnumerations.TypeAutreDonneeCpt.Date2:
                                 affichageColonneExtraCompta.Add(donnee, true);
                                 break;
-                            case ComptesEnumerations.TypeAutreDonneeCpt.NumeroPiece:
+                            case ComptesEnumerations.TypeAutreDonneeCpt.Numero:
                                 affichageColonneExtraCompta.Add(donnee, true);
                                 break;
                             case ComptesEnumerations.TypeAutreDonneeCpt.Quantite1:

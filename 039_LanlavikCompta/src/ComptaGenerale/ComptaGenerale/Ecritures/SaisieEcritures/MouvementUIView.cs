@@ -534,7 +534,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
             get {
                 var result = Lanlavik.Rights.RightType.Update;
                 if (Module != null && !GuidHelper.IsNullOrEmpty(DossierId) && !GuidHelper.IsNullOrEmpty(ExerciceId) && !GuidHelper.IsNullOrEmpty(CompteId)) {
-                    Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageQte(false, DossierId, ExerciceId, CompteId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Qte1, Quantite1);
+                    Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageQte(false, DossierId, ExerciceId, CompteId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite1, Quantite1);
                     CheckBusinessResult(bo);
                     result = bo.Value;
                 }
@@ -553,7 +553,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
             get {
                 var result = Lanlavik.Rights.RightType.Update;
                 if (Module != null && !GuidHelper.IsNullOrEmpty(DossierId) && !GuidHelper.IsNullOrEmpty(ExerciceId) && !GuidHelper.IsNullOrEmpty(CompteId)) {
-                    Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageQte(false, DossierId, ExerciceId, CompteId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Qte2, Quantite2);
+                    Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageQte(false, DossierId, ExerciceId, CompteId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite2, Quantite2);
                     CheckBusinessResult(bo);
                     result = bo.Value;
                 }

@@ -104,22 +104,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 // to an empty label.
                 switch (dateMvt)
                 {
-                    case TypeAutreDonneeCpt.TypeDateSaisieSur1:
-                        donneeExtra = compte.Value.ListeDonneeExtraCompta.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.TypeDateSaisieSur1);
+                    case TypeAutreDonneeCpt.Date1:
+                        donneeExtra = compte.Value.ListeDonneeExtraCompta.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.Date1);
                         if (donneeExtra != null)
                             result.Value = donneeExtra.Libelle;
                         break;
-                    case TypeAutreDonneeCpt.TypeDateSaisieSur2:
-                        donneeExtra = compte.Value.ListeDonneeExtraCompta.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.TypeDateSaisieSur2);
+                    case TypeAutreDonneeCpt.Date2:
+                        donneeExtra = compte.Value.ListeDonneeExtraCompta.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.Date2);
                         if (donneeExtra != null)
                             result.Value = donneeExtra.Libelle;
                         break;
-                    case TypeAutreDonneeCpt.TypeQuantite1:
-                    case TypeAutreDonneeCpt.TypeQuantite2:
+                    case TypeAutreDonneeCpt.Quantite1:
+                    case TypeAutreDonneeCpt.Quantite2:
                     case TypeAutreDonneeCpt.TypeQuantite3:
                     case TypeAutreDonneeCpt.TypeQuantite4:
                     case TypeAutreDonneeCpt.TypeQuantite5:
-                    case TypeAutreDonneeCpt.TypeNumero:
+                    case TypeAutreDonneeCpt.Numero:
                     default: break;
                 }
             }
@@ -147,7 +147,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
         {
             string result;
             // Non-quantity types give an empty label without searching the list.
-            if (qteMvt == TypeAutreDonneeCpt.TypeQuantite1 || qteMvt == TypeAutreDonneeCpt.TypeQuantite2 || qteMvt == TypeAutreDonneeCpt.TypeQuantite3 || qteMvt == TypeAutreDonneeCpt.TypeQuantite4 || qteMvt == TypeAutreDonneeCpt.TypeQuantite5)
+            if (qteMvt == TypeAutreDonneeCpt.Quantite1 || qteMvt == TypeAutreDonneeCpt.Quantite2 || qteMvt == TypeAutreDonneeCpt.TypeQuantite3 || qteMvt == TypeAutreDonneeCpt.TypeQuantite4 || qteMvt == TypeAutreDonneeCpt.TypeQuantite5)
             {
                 result = DonnerLibelleQuantite(liste, qteMvt);
             }
@@ -183,7 +183,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             result.Merge(compte);
             if (compte.IsSuccess && compte.Value != null && compte.Value.ListeDonneeExtraCompta != null && compte.Value.ListeDonneeExtraCompta.HasElement())
             {
-                CompteDonneeExtraCompta libelle = compte.Value.ListeDonneeExtraCompta.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.TypeNumero);
+                CompteDonneeExtraCompta libelle = compte.Value.ListeDonneeExtraCompta.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.Numero);
                 if (libelle != null)
                 {
                     result.Value = libelle.Libelle;

@@ -85,15 +85,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 // A missing extra field gets a new id and its type, so the screen always has five
                 // editable entries even for an account with no extra data.
-                compteUI.Numero = new CompteDonneeExtraCompta { Id = Guid.NewGuid(), TypeAutreDonneeCpt = TypeAutreDonneeCpt.AccNumero };
+                compteUI.Numero = new CompteDonneeExtraCompta { Id = Guid.NewGuid(), TypeAutreDonneeCpt = TypeAutreDonneeCpt.Numero };
             }
             if (compteUI.Date1 == null)
             {
-                compteUI.Date1 = new CompteDonneeExtraCompta { Id = Guid.NewGuid(), TypeAutreDonneeCpt = TypeAutreDonneeCpt.AccDate1 };
+                compteUI.Date1 = new CompteDonneeExtraCompta { Id = Guid.NewGuid(), TypeAutreDonneeCpt = TypeAutreDonneeCpt.Date1 };
             }
             if (compteUI.Date2 == null)
             {
-                compteUI.Date2 = new CompteDonneeExtraCompta { Id = Guid.NewGuid(), TypeAutreDonneeCpt = TypeAutreDonneeCpt.AccDate2 };
+                compteUI.Date2 = new CompteDonneeExtraCompta { Id = Guid.NewGuid(), TypeAutreDonneeCpt = TypeAutreDonneeCpt.Date2 };
             }
             if (compteUI.Quantite1 == null)
             {
@@ -115,13 +115,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 switch (donneeExtraCompta.TypeAutreDonneeCpt)
                 {
-                    case TypeAutreDonneeCpt.AccNumero:
+                    case TypeAutreDonneeCpt.Numero:
                         compteUI.Numero = donneeExtraCompta.DeepCopy();
                         break;
-                    case TypeAutreDonneeCpt.AccDate1:
+                    case TypeAutreDonneeCpt.Date1:
                         compteUI.Date1 = donneeExtraCompta.DeepCopy();
                         break;
-                    case TypeAutreDonneeCpt.AccDate2:
+                    case TypeAutreDonneeCpt.Date2:
                         compteUI.Date2 = donneeExtraCompta.DeepCopy();
                         break;
                     case TypeAutreDonneeCpt.AccQuantite3:

@@ -797,7 +797,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     break;
                 default:
                     // Every other origin maps to Neutre rather than None.
-                    moduleASouhaite = ModuleAppelant.Neutre;
+                    moduleASouhaite = ModuleAppelant.None;
                     break;
             }
 

@@ -132,7 +132,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       sb.AppendLine();
       string actionEcriture = estEnAjout ? "Ajout" : "Modification";
       // Any caller other than Collaboratif is reported as IPA.
-      string moduleAppelantstr = moduleAppelant == ModuleAppelant.Collaboratif ? "Collaboratif" : "IPA";
+      string moduleAppelantstr = moduleAppelant == ModuleAppelant.Colla ? "Collaboratif" : "IPA";
       sb.AppendLine(string.Format("Erreur sur l'unicité des numéros d'ordre des mouvements de l'écriture Id : '{0}' ({1}, Module appelant : {2}) ", ecriture.Id, actionEcriture, moduleAppelantstr));
 
       string actionMouvement = string.Empty;

@@ -421,7 +421,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                         string resIdMessage = "ComptaGenerale.Ecritures.EcrituresErrors.EcartTVATheoriqueReel";
                                         // The collaboration module gets a differently worded
                                         // message.
-                                        if (appelant == ModuleAppelant.CollaborationComptable)
+                                        if (appelant == ModuleAppelant.Colla)
                                         {
                                             resIdMessage = "ComptaGenerale.Ecritures.EcrituresErrors.EcartTVATheoriqueReelColla";
                                         }

@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             IFournisseurDonneesEcriture fournisseur)
         {
             BusinessResult res = new BusinessResult();
-            if (appelant == ModuleAppelant.Saisie)
+            if (appelant == ModuleAppelant.SaisieEcritures)
             {
                 IMouvement mvt = representationMouvement.DonnerMouvement();
                 IMvtInfosBase mvtInfos = representationMouvement.DonnerMvtInfosBase();
@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public static BusinessResult ControlerDateDansSituation(IRepresentationEcriture representationEcriture,
             DateTime? DatePiece, IFournisseurDonneesEcriture fournisseur)
         {
-            return ControlerDateDansSituation(representationEcriture, DatePiece, fournisseur, ModuleAppelant.Saisie);
+            return ControlerDateDansSituation(representationEcriture, DatePiece, fournisseur, ModuleAppelant.SaisieEcritures);
         }
 
         /// <summary>

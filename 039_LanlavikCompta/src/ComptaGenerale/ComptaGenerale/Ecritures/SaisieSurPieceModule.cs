@@ -478,7 +478,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     Wait.ShowWaitStatus();
                     var informationsRetourMetierSuppresssionEcritures =
                          ServiceProviderHelper<IEcritureService>.Instance.
-                         SupprimerEcriture(ecriture.DossierId, ecriture.Id, ModuleAppelant.Saisie);
+                         SupprimerEcriture(ecriture.DossierId, ecriture.Id, ModuleAppelant.SaisieEcritures);
 
                     if (CheckBusinessResult(informationsRetourMetierSuppresssionEcritures))
                     {

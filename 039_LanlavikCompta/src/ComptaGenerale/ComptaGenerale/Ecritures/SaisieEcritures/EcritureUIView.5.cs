@@ -219,7 +219,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
             this.EcritureStrategieBase.SaisieEcrituresRulesBase.SaisieEcrituresMvtRulesBase.ConfirmationTvaNonValideEvent += this.SaisieEcrituresMvtRulesBase_ConfirmationTvaNonValideEvent;
             try
             {
-                result.Merge(this.EcritureStrategieBase.ControlerCreationEcriture(ecriture, this.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte, ModuleAppelant.Saisie));
+                result.Merge(this.EcritureStrategieBase.ControlerCreationEcriture(ecriture, this.Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte, ModuleAppelant.SaisieEcritures));
             }
             finally
             {

@@ -1038,7 +1038,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
             // are in modification, no earlier check failed, and a movement was given.
             if (bizResult.IsSuccess && etatEcriture == EtatEcriture.EnModification && etatMouvement == EtatEcriture.EnModification && mouvementUI != null)
             {
-                bizResult.Merge(SaisieEcrituresRulesBase.ControlerSuppressionMouvementEcritureExistante(RepresentationMvtUI, RepresentationEcritureUI, ModuleAppelant.Ecritures, FournisseurDonneesEcriture));
+                bizResult.Merge(SaisieEcrituresRulesBase.ControlerSuppressionMouvementEcritureExistante(RepresentationMvtUI, RepresentationEcritureUI, ModuleAppelant.SaisieEcritures, FournisseurDonneesEcriture));
             }
 
             return bizResult;

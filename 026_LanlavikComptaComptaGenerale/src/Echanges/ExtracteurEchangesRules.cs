@@ -139,13 +139,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
 
             switch (type)
             {
-                case TypeExtourne.Premier:
+                case TypeExtourne.PremierJourPeriode:
                     typeCorrespondance = "1e";
                     break;
-                case TypeExtourne.Deuxieme:
+                case TypeExtourne.DernierJourPeriode:
                     typeCorrespondance = "2e";
                     break;
-                case TypeExtourne.Decalee:
+                case TypeExtourne.DateSaisie:
                     typeCorrespondance = "de";
                     break;
             }

@@ -1011,13 +1011,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 switch (typeExtourne.Value)
                 {
-                    case TypeExtourne.Or:
+                    case TypeExtourne.PremierJourPeriode:
                         dateExtourne = exerciceSuivant.DtDeb;
                         break;
                     case TypeExtourne.Et:
                         dateExtourne = exerciceSuivant.DtDeb.AddDays(1);
                         break;
-                    case TypeExtourne.Fait:
+                    case TypeExtourne.DernierJourPeriode:
                         dateExtourne = exerciceSuivant.DtFin;
                         break;
                     default:

@@ -481,7 +481,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                 {
                     // Quantity number 1 is preferred. When it is absent, the first quantity in the
                     // list is used instead.
-                    Quantite quantite = brQte.Value.FirstOrDefault(q => q.NumeroQuantite.HasValue && q.NumeroQuantite.Value == NumeroQuantite.Quantite1);
+                    Quantite quantite = brQte.Value.FirstOrDefault(q => q.NumeroQuantite.HasValue && q.NumeroQuantite.Value == NumeroQuantite.v1);
                     if (quantite != null)
                     {
                         analytique.QteAnalytiqueId = quantite.Id;

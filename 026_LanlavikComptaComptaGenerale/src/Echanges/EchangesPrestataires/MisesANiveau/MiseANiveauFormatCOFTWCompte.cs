@@ -985,7 +985,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     // Example: with quantities numbered 2 and 1, Quantite1 is taken. With only
                     // quantity 2, the first in the list is taken.
                     Quantite qte1 = resListeQte.Value.FirstOrDefault(q => q.NumeroQuantite.HasValue &&
-                                                                           q.NumeroQuantite.Value == NumeroQuantite.Quantite1);
+                                                                           q.NumeroQuantite.Value == NumeroQuantite.v1);
                     if (qte1 != null)
                     {
                         // On utilise la Quantite1 si elle est définie

@@ -1881,7 +1881,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     busResListQtes.Value.FirstOrDefault(
                         q =>
                             q.NumeroQuantite.HasValue &&
-                            q.NumeroQuantite.Value == NumeroQuantite.QuantiteUne);
+                            q.NumeroQuantite.Value == NumeroQuantite.v1);
 
                 if (quantite != null)
                 {

@@ -1098,12 +1098,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Interop
 						//de l'interop.
 						switch (quantiteInterop.NumeroQuantite.Value)
 						{
-							case NumeroQuantite.PremiereQuantite:
+							case NumeroQuantite.v1:
 								QuantiteActiviteInterop.Unite1 = quantiteInterop.UniteCode;
                                 QuantiteActiviteInterop.EstCalculUnite1 = activiteQuantite.EstCumulAutoSousActivite;
 								break;
 
-							case NumeroQuantite.DeuxiemeQuantite:
+							case NumeroQuantite.v2:
 								QuantiteActiviteInterop.Unite2 = quantiteInterop.UniteCode;
                                 QuantiteActiviteInterop.EstCalculUnite2 = activiteQuantite.EstCumulAutoSousActivite;
 								break;

@@ -250,7 +250,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                 if (br.IsSuccess)
                 {
                     br.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.Analytiques.ControleAnalytiqueEtalon.ErreurActiviteInterdite",
-                        ligneAffectationAControler.RadicalCodeActivite.AssemblerCodeActivite(), brNumCompte.Value);
+                        CodeActiviteRules.AssemblerCodeActivite(ligneAffectationAControler.RadicalCodeActivite), brNumCompte.Value);
                 }
             }
 
@@ -326,7 +326,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                                     if (!quantite.HasValue || quantite.Value == 0)
                                     {
                                         br.AddError(COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.ComptaGenerale.Analytiques.ControleAnalytiqueEtalon.ErreurQuantiteObligatoire",
-                                            numeroQuantite, brNumCompte.Value, ligneAffAnalytique.RadicalCodeActivite.AssemblerCodeActivite());
+                                            numeroQuantite, brNumCompte.Value, CodeActiviteRules.AssemblerCodeActivite(ligneAffAnalytique.RadicalCodeActivite));
                                         return br;
                                     }
                                     break;
@@ -681,7 +681,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             {
                 AjouterViolation(br, estControleBloquant,
                     COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.Analytiques.ControleAnalytiqueEtalon.ErreurRatioQuantite2Quantite1Div0",
-                    brNumCompte.Value, activiteAControler.AssemblerCodeActivite());
+                    brNumCompte.Value, CodeActiviteRules.AssemblerCodeActivite(activiteAControler));
             }
 
             return br;
@@ -710,7 +710,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                 AjouterViolation(br, controle.EstBloquantQte1Qte2,
                     COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.Analytiques.ControleAnalytiqueEtalon.ErreurRatioMinMaxQuantite2Quantite1",
                     controle.RatioMiniQte1Qte2, controle.RatioMaxiQte1Qte2.Value, brNumCompte.Value,
-                    activiteAControler.AssemblerCodeActivite());
+                    CodeActiviteRules.AssemblerCodeActivite(activiteAControler));
             }
 
             return br;
@@ -738,7 +738,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             {
                 AjouterViolation(br, controle.EstBloquantQte1Qte2,
                     COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.Analytiques.ControleAnalytiqueEtalon.ErreurRatioMinQuantite2Quantite1",
-                    controle.RatioMiniQte1Qte2.Value, brNumCompte.Value, activiteAControler.AssemblerCodeActivite());
+                    controle.RatioMiniQte1Qte2.Value, brNumCompte.Value, CodeActiviteRules.AssemblerCodeActivite(activiteAControler));
             }
 
             return br;
@@ -766,7 +766,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             {
                 AjouterViolation(br, controle.EstBloquantQte1Qte2,
                    COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.Analytiques.ControleAnalytiqueEtalon.ErreurRatioMaxQuantite2Quantite1",
-                    controle.RatioMaxiQte1Qte2.Value, brNumCompte.Value, activiteAControler.AssemblerCodeActivite());
+                    controle.RatioMaxiQte1Qte2.Value, brNumCompte.Value, CodeActiviteRules.AssemblerCodeActivite(activiteAControler));
             }
 
             return br;
@@ -795,7 +795,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             {
                 AjouterViolation(br, estControleBloquant,
                    COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.Analytiques.ControleAnalytiqueEtalon.ErreurRatioHTQuantiteDiv0",
-                   numeroQuantite, brNumCompte.Value, activiteAControler.AssemblerCodeActivite());
+                   numeroQuantite, brNumCompte.Value, CodeActiviteRules.AssemblerCodeActivite(activiteAControler));
             }
 
             return br;
@@ -828,7 +828,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                 AjouterViolation(br, estControleBloquant,
                     COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.Analytiques.ControleAnalytiqueEtalon.ErreurRatioMinMaxHTQuantite",
                     numeroQuantite, ratioTheoriqueMinimum, rationTheoriqueMaximum, brNumCompte.Value,
-                    activiteAControler.AssemblerCodeActivite());
+                    CodeActiviteRules.AssemblerCodeActivite(activiteAControler));
             }
 
             return br;
@@ -858,7 +858,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             {
                 AjouterViolation(br, estControleBloquant,
                     COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.Analytiques.ControleAnalytiqueEtalon.ErreurRatioMinHtQuantite",
-                    numeroQuantite, ratioTheoriqueMinimum, brNumCompte.Value, activiteAControler.AssemblerCodeActivite());
+                    numeroQuantite, ratioTheoriqueMinimum, brNumCompte.Value, CodeActiviteRules.AssemblerCodeActivite(activiteAControler));
             }
 
             return br;
@@ -888,7 +888,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             {
                 AjouterViolation(br, estControleBloquant,
                     COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.Analytiques.ControleAnalytiqueEtalon.ErreurRatioMaxHTQuantite",
-                    numeroQuantite, ratioTheoriqueMaximum, brNumCompte.Value, activiteAControler.AssemblerCodeActivite());
+                    numeroQuantite, ratioTheoriqueMaximum, brNumCompte.Value, CodeActiviteRules.AssemblerCodeActivite(activiteAControler));
             }
 
             return br;
@@ -906,7 +906,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             // "A1 - B2".
             if (listeAffectation.HasOnlyOneElement())
             {
-                chaineConcatenee = listeAffectation[0].RadicalCodeActivite.AssemblerCodeActivite();
+                chaineConcatenee = CodeActiviteRules.AssemblerCodeActivite(listeAffectation[0].RadicalCodeActivite);
             }
             else
             {
@@ -918,7 +918,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                     {
                         chaineConcatenee += " - ";
                     }
-                    chaineConcatenee += ligneAff.RadicalCodeActivite.AssemblerCodeActivite();
+                    chaineConcatenee += CodeActiviteRules.AssemblerCodeActivite(ligneAff.RadicalCodeActivite);
                 }
             }
             return chaineConcatenee;
@@ -1219,7 +1219,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                         List<LigneCtrlCptAnaActi> listeLigneRadicalTrouveRadicalDecoupe = null;
                         // The découpe is used only to break ties between lines left with the same
                         // longest code radical.
-                        if (codeActivite.PossedeDecoupe())
+                        if (CodeActiviteRules.PossedeDecoupe(codeActivite))
                         {
                             listeLigneRadicalTrouveRadicalDecoupe = ObtenirListeLigneControleAvecRadicalLePlusLong(listeLigneRadicalTrouveCodeActivite,
                                codeActivite.Decoupe, false, out radicalMax);
@@ -1269,7 +1269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
                             {
                                 ligneTrouvee = listeLigneRadicalTrouveRadicalDecoupe[0];
                             }
-                            else if (codeActivite.PossedeDecoupe())
+                            else if (CodeActiviteRules.PossedeDecoupe(codeActivite))
                             {
                                 // A second découpe pass is tried on the remaining candidates. A
                                 // result is taken only when it holds a single line; otherwise the

@@ -312,7 +312,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations
         {
             // The key is the code built by AssemblerCodeActivite, so it must be put together the
             // same way as when the activity was added. A null ListeActiviteCree throws here.
-            return resultatCreationService.ListeActiviteCree.ContainsKey(codeActivite.AssemblerCodeActivite());
+            return resultatCreationService.ListeActiviteCree.ContainsKey(CodeActiviteRules.AssemblerCodeActivite(codeActivite));
         }
 
         /// <summary>
@@ -324,7 +324,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations
         public static Activite ObtenirActiviteCree(ResultatCreationService resultatCreationService, ICodeActivite codeActivite)
         {
             // Throws KeyNotFoundException when the code is absent; call ExisteActiviteCree first.
-            return resultatCreationService.ListeActiviteCree[codeActivite.AssemblerCodeActivite()];
+            return resultatCreationService.ListeActiviteCree[CodeActiviteRules.AssemblerCodeActivite(codeActivite)];
         }
     }
 }

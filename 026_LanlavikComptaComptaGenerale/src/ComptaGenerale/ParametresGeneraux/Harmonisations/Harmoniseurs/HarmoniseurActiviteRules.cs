@@ -57,7 +57,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                     continue;
                 }
 
-                var ancienCodeActivite = correspondance.AncienCode.DecouperCodeActivite();
+                var ancienCodeActivite = CodeActiviteRules.DecouperCodeActivite(correspondance.AncienCode);
                 // An unmasked mapping is kept only when its old code matches an activity of the
                 // file. The one exception is a split of "99", which is kept even when no activity
                 // matches.
@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             var resultat = new BusinessResult<List<CorrespondanceActivites>>();
             resultat.Value = new List<CorrespondanceActivites>();
             //On transforme le masque de code activité en liste d'activité possible.
-            var resultatListeActiviteMasque = MasqueActiviteRules.DonnerListeActivites(correspondanceActivitesAvecMasque.AncienCode.DecouperCodeActivite(), listeActivite);
+            var resultatListeActiviteMasque = MasqueActiviteRules.DonnerListeActivites(CodeActiviteRules.DecouperCodeActivite(correspondanceActivitesAvecMasque.AncienCode), listeActivite);
             resultat.Merge(resultatListeActiviteMasque);
             if (resultat.IsSuccess)
             {
@@ -170,8 +170,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                                                                                               IEnumerable<Activite> listeActiviteFiltreAncienCode)
         {
             var listeResultatDuplicationCorrespondance = new List<CorrespondanceActivites>();
-            var codeActiviteAncien = correspondanceActivites.AncienCode.DecouperCodeActivite();
-            var codeActiviteNouveau = correspondanceActivites.NouveauCode.DecouperCodeActivite();
+            var codeActiviteAncien = CodeActiviteRules.DecouperCodeActivite(correspondanceActivites.AncienCode);
+            var codeActiviteNouveau = CodeActiviteRules.DecouperCodeActivite(correspondanceActivites.NouveauCode);
             var estNouveauMasque = correspondanceActivites.NouveauCode.EstCodeMasque();
 
             if (estNouveauMasque)
@@ -238,8 +238,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                             codeActivite.Decoupe = codeActivite.Decoupe.Substring(0, CodeActiviteRules.TAILLEDECOUPE);
                         }
                         listeResultatDuplicationCorrespondance.Add(DupliquerCorrespondanceActivites(correspondanceActivites,
-                                                                                                    activite.CodeActivite.AssemblerCodeActivite(),
-                                                                                                    codeActivite.AssemblerCodeActivite()));
+                                                                                                    CodeActiviteRules.AssemblerCodeActivite(activite.CodeActivite),
+                                                                                                    CodeActiviteRules.AssemblerCodeActivite(codeActivite)));
                     }
                 }
             }
@@ -250,7 +250,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 foreach (var activite in listeActiviteFiltreAncienCode)
                 {
                     var correspondance = DupliquerCorrespondanceActivites(correspondanceActivites,
-                                                                          activite.CodeActivite.AssemblerCodeActivite(),
+                                                                          CodeActiviteRules.AssemblerCodeActivite(activite.CodeActivite),
                                                                           correspondanceActivites.NouveauCode);
                     listeResultatDuplicationCorrespondance.Add(correspondance);
                 }
@@ -297,8 +297,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 resultat.AddError(COBusinessErrorKinds.DonneeIncorrecte,
                                   "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.TraitementsHarmo.HarmoActiviteImpossibleAxeDifferent",
-                                  ancienneActivite.CodeActivite.AssemblerCodeActivite(),
-                                  nouvelleActivite.CodeActivite.AssemblerCodeActivite(),
+                                  CodeActiviteRules.AssemblerCodeActivite(ancienneActivite.CodeActivite),
+                                  CodeActiviteRules.AssemblerCodeActivite(nouvelleActivite.CodeActivite),
                                   axeAncienneActivite.Code);
             }
             return resultat;
@@ -322,7 +322,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
             // Group lines of the target activity are cleaned before links from other activities
             // are redirected to it.
-            if (nouvelleActivite.EstGroupe())
+            if (ActiviteRules.EstGroupe(nouvelleActivite))
             {
                 resultat.Merge(ModifierGroupe(nouvelleActivite, listeActiviteModifiee));
             }
@@ -381,13 +381,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
                 // A line pointing to a parent or child of the target activity is removed, with a
                 // warning, because an activity cannot be grouped with its own parent or child.
-                if (activiteLigneGroupe.EstSurOuSousActivite(nouvelleActivite))
+                if (ActiviteRules.EstSurOuSousActivite(activiteLigneGroupe, nouvelleActivite))
                 {
                     nouvelleActivite.ListeLigneGroupeActivite.RemoveAt(i);
                     resultat.AddWarning(COBusinessErrorKinds.ValeurHorsIntervalle,
                                         "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.TraitementsHarmo.HarmoActiviteSuppressionLigneGroupe",
-                                        activiteLigneGroupe.CodeActivite.AssemblerCodeActivite(),
-                                        nouvelleActivite.CodeActivite.AssemblerCodeActivite());
+                                        CodeActiviteRules.AssemblerCodeActivite(activiteLigneGroupe.CodeActivite),
+                                        CodeActiviteRules.AssemblerCodeActivite(nouvelleActivite.CodeActivite));
                 }
             }
 
@@ -422,14 +422,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                     // removed when the linking activity is a parent or child of the target.
                     if (lgCourant.ActiviteId.IsEqual(ancienneActivite.Id))
                     {
-                        if (activite.EstSurOuSousActivite(nouvelleActivite))
+                        if (ActiviteRules.EstSurOuSousActivite(activite, nouvelleActivite))
                         {
                             // Division impossible (sur ou sous activite), Le lien de groupe doit être supprimé
                             activite.ListeLigneGroupeActivite.RemoveAt(i);
                             resultat.AddWarning(COBusinessErrorKinds.ValeurHorsIntervalle,
                                                 "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.TraitementsHarmo.HarmoActiviteSuppressionLigneGroupe",
-                                                lgCourant.RadicalCodeActivite.AssemblerCodeActivite(),
-                                                activite.CodeActivite.AssemblerCodeActivite());
+                                                CodeActiviteRules.AssemblerCodeActivite(lgCourant.RadicalCodeActivite),
+                                                CodeActiviteRules.AssemblerCodeActivite(activite.CodeActivite));
                         }
                         else
                         {

@@ -807,7 +807,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 
             foreach (ParamActiviteUI item in listeVerif)
             {
-                BusinessResult<ActiviteEtalon> brChargerEtalon = this.InstanceFor<ActiviteDataProvider>().ChargerActiviteEtalon(this.DossierId, item.CodeActivite.AssemblerCodeActivite());
+                BusinessResult<ActiviteEtalon> brChargerEtalon = this.InstanceFor<ActiviteDataProvider>().ChargerActiviteEtalon(this.DossierId, CodeActiviteRules.AssemblerCodeActivite(item.CodeActivite));
 
                 // A failed etalon lookup is ignored here rather than reported, so cancelling is
                 // never blocked by it.
@@ -972,7 +972,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
                 else if (e.EntityView.ParentView is LigneGroupeActiviteView)
                 {
                     IEnumerable<IActivite> listeCos = this.CurrentItems.Select(o => o.UpdatingEntity);
-                    var parent = ActiviteRules.Rechercher(e.ProposedValue.DecouperCodeActivite(), listeCos);
+                    var parent = ActiviteRules.Rechercher(CodeActiviteRules.DecouperCodeActivite(e.ProposedValue), listeCos);
                     if (parent != null)
                     {
                         // Vérification suivant l'activité groupée
@@ -1006,7 +1006,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
                     // informations pour l'instance ListeActiviteQuantite et la ListeGroupeActivite
 
                     var brActivite = 
-                        ((IObjectProvider)e.EntityView.Module).InstanceFor<ActiviteDataProvider>().ChargerActiviteParCode(DossierId, ExerciceId, e.CurrentValue.DecouperCodeActivite());
+                        ((IObjectProvider)e.EntityView.Module).InstanceFor<ActiviteDataProvider>().ChargerActiviteParCode(DossierId, ExerciceId, CodeActiviteRules.DecouperCodeActivite(e.CurrentValue));
                     if (this.CheckBusinessResult(brActivite))
                     {
                         if (brActivite.Value != null)
@@ -1258,7 +1258,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
                         string messageSuiteSupprimer = string.Empty;
                         if (!this.DeletedEntities.IsEmpty())
                         {
-                            string listeCodeActiviteDelete = string.Join(", ", this.DeletedEntities.Select(x => x.CodeActivite.AssemblerCodeActivite()).ToArray());
+                            string listeCodeActiviteDelete = string.Join(", ", this.DeletedEntities.Select(x => CodeActiviteRules.AssemblerCodeActivite(x.CodeActivite)).ToArray());
 
                             messageSuiteSupprimer = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.SaisieParamActiviteForm.EnregistrerQuestionReportN1Suite", listeCodeActiviteDelete);
                         }
@@ -1290,7 +1290,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
                 listeCost.AddRange(brListeActivite.Value);
 
                 // Le code n'est pas unique dans le cadre de ce poste
-                var vbr = ActiviteRules.ControlerUniciteCodeActivite(codeAVerifier.DecouperCodeActivite(), listeCost);
+                var vbr = ActiviteRules.ControlerUniciteCodeActivite(CodeActiviteRules.DecouperCodeActivite(codeAVerifier), listeCost);
 
                 if (!vbr.IsSuccess)
                 {
@@ -1310,7 +1310,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
                             if (brChargerEtalon.Value != null)
                             {
                                 // Vérififer qu'il n'appartient pas à la liste en cours
-                                if (ActiviteRules.Rechercher(codeAVerifier.DecouperCodeActivite(),
+                                if (ActiviteRules.Rechercher(CodeActiviteRules.DecouperCodeActivite(codeAVerifier),
                                                              this.CurrentItems.Where(item => !item.Id.IsEqual(paramActiviteUIView.Id))
                                                                               .Select(item => item.UpdatingEntity)) != null)
                                 {

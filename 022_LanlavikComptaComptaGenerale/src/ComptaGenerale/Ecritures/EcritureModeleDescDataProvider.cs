@@ -401,7 +401,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     //Filtre d'écritures à générer
                     var resultat = brListeCacheEcriture.Value.Where(m =>
-                       (m.Periodicite != PeriodiciteEcritureModele.None) &&
+                       (m.Periodicite != PeriodiciteEcritureModele.Aucune) &&
                        (m.ProchaineEcheance.HasValue) &&
                        (m.ProchaineEcheance.Value.IsGreaterThanOrEqualTo(filtre.DateDebutEch, DateComparisonType.DateOnly)) &&
                        (m.ProchaineEcheance.Value.IsLessThanOrEqualTo(filtre.DateFinEch, DateComparisonType.DateOnly)) &&
@@ -409,7 +409,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                     //Filtre des écritures non périodiques si leur affichage est demandé
                     var resultatNonPeriodique = (filtre.AfficherModeleNonPeriodique) ? brListeCacheEcriture.Value.Where(m =>
-                        (m.Periodicite == PeriodiciteEcritureModele.None) &&
+                        (m.Periodicite == PeriodiciteEcritureModele.Aucune) &&
                         m.DisposeEcritureLiee) : null;
 
                     if (resultat != null && resultat.HasElement())

@@ -174,12 +174,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             // null Value, so the increment block below is skipped and the previous
                             // piece number is returned unchanged, or null outside the same
                             // session.
-                            case TypeIncrementAutoNoPiece.AUCUN:
+                            case TypeIncrementAutoNoPiece.Aucun:
 
                                 resultat.Value = DonnerNumeroPieceIncrementAucun(sessionIdentique, ecriturePrecedenteNoPiece);
                                 break;
 
-                            case TypeIncrementAutoNoPiece.JOURNAL:
+                            case TypeIncrementAutoNoPiece.Journal:
 
                                 resultatDossierExo = DonnerDernierNoPieceParJournal(ecritureInfosBase.JournalId,
                                     journalEcriturePrecedenteId, sessionIdentique, ecriture.DossierId,
@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                                 break;
 
-                            case TypeIncrementAutoNoPiece.GLOBAL:
+                            case TypeIncrementAutoNoPiece.Exercice:
                                 // GLOBAL numbers across the whole exercise, whatever the journal.
                                 resultatDossierExo = fournisseur.DonnerDernierNoPieceExercice(ecriture.DossierId, ecritureInfosBase.ExerciceId);
                                 resultat.Merge(resultatDossierExo);
@@ -354,7 +354,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // No due date is computed when the template belongs to another dossier than the one
             // being entered, or when it runs only once. The flag stays false and DateEcheance
             // stays null.
-            if (!GuidHelper.IsEqual(modeleDescription.IdDossier, dossierId) || modeleDescription.Periodicite == PeriodiciteEcritureModele.EnUneFois)
+            if (!GuidHelper.IsEqual(modeleDescription.IdDossier, dossierId) || modeleDescription.Periodicite == PeriodiciteEcritureModele.UneFois)
             {
                 saisieEcrituresAnnexeModele.EstDateEcheanceAMettreAJour = false;
                 return saisieEcrituresAnnexeModele;
@@ -364,7 +364,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // The switch below reads JourEcheance1.Value without checking it, so this guard must
             // stay before the switch.
             if ((modeleDescription.Periodicite != PeriodiciteEcritureModele.DATEPAIE
-                    && modeleDescription.Periodicite != PeriodiciteEcritureModele.HEBDOMADAIRE)
+                    && modeleDescription.Periodicite != PeriodiciteEcritureModele.Hebdomadaire)
                 && (!modeleDescription.JourEcheance1.HasValue
                     || modeleDescription.JourEcheance1.Value <= 0))
             {
@@ -374,7 +374,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             // BIMENSUELLE also needs a positive JourEcheance2, because its first branch reads
             // JourEcheance2.Value.
-            if (modeleDescription.Periodicite == PeriodiciteEcritureModele.BIMENSUELLE
+            if (modeleDescription.Periodicite == PeriodiciteEcritureModele.Bimensuelle
                 && (!modeleDescription.JourEcheance2.HasValue
                     || modeleDescription.JourEcheance2.Value <= 0))
             {
@@ -406,7 +406,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     break;
                 // HEBDOMADAIRE does not use JourEcheance1. It is exempted from the guard above for
                 // that reason.
-                case PeriodiciteEcritureModele.HEBDOMADAIRE:
+                case PeriodiciteEcritureModele.Hebdomadaire:
                     //daté d'échéance + 7 jours
                     saisieEcrituresAnnexeModele.DateEcheance = currentDate.AddDays(7);
                     break;
@@ -414,7 +414,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // The two tests below are exclusive because currentDate is not changed between
                 // them. A day up to JourEcheance1 moves the due date to JourEcheance2 of the same
                 // month. A later day moves it to JourEcheance1 of the next month.
-                case PeriodiciteEcritureModele.BIMENSUELLE:
+                case PeriodiciteEcritureModele.Bimensuelle:
 
                     // JourEcheance1 is a nullable int, so this is a lifted comparison. The guard
                     // above has already ensured it has a value here.
@@ -463,7 +463,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // to the current day. The target day is then added as a number of days. For
                 // example, 10/01/2016 with JourEcheance1 = 31 gives 01/02/2016 + 30 days =
                 // 02/03/2016. The month differs from February, so the due date becomes 29/02/2016.
-                case PeriodiciteEcritureModele.MENSUELLE:
+                case PeriodiciteEcritureModele.Mensuelle:
                     var currentMonth = new DateTime(currentDate.Year, currentDate.Month, 1);
                     var nextMonth = currentMonth.AddMonths(1);
 
@@ -486,7 +486,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // Same pattern as MENSUELLE, two months ahead. For example, 15/01/2016 with day 31
                 // gives 01/03 + 30 days = 31/03/2016, which needs no clamp. From 15/02/2016, 01/04
                 // + 30 days = 01/05, which is clamped to 30/04/2016.
-                case PeriodiciteEcritureModele.BIMESTRIELLE:
+                case PeriodiciteEcritureModele.Bimestrielle:
                     //pour la périodicité tous les 2 mois
                     var currentMonthPerBimestrial = new DateTime(currentDate.Year, currentDate.Month, 1);
                     var monthPerBimestrial = currentMonthPerBimestrial.AddMonths(2);
@@ -503,7 +503,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                 // Same pattern, three months ahead. The clamp adds 4 months and subtracts 1 day,
                 // giving the last day of the target month.
-                case PeriodiciteEcritureModele.TRIMESTRIELLE:
+                case PeriodiciteEcritureModele.Trimestrielle:
                     //pour la périodicté tous les 3 mois
                     var currentMonthPerTrimestrial = new DateTime(currentDate.Year, currentDate.Month, 1);
                     var twoAfterCurrentMonth = currentMonthPerTrimestrial.AddMonths(3);
@@ -521,7 +521,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     break;
 
                 // Same pattern, six months ahead. The clamp adds 7 months and subtracts 1 day.
-                case PeriodiciteEcritureModele.SEMESTRIELLE:
+                case PeriodiciteEcritureModele.Semestrielle:
                     //pour la périodicte tous les 6 mois
                     var currentMonthPerSemestrial = new DateTime(currentDate.Year, currentDate.Month, 1);
                     var monthPerSemestriel = currentMonthPerSemestrial.AddMonths(6);
@@ -542,7 +542,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // current date of 29/02 from shifting the base. For example, the current month
                 // 02/2016 with day 30 gives 01/02/2017 + 29 days = 03/03/2017, which is clamped to
                 // 28/02/2017.
-                case PeriodiciteEcritureModele.ANNUELLE:
+                case PeriodiciteEcritureModele.Annuelle:
                     var currentMonthPerAnnual = new DateTime(currentDate.Year, currentDate.Month, 1);
                     var monthPerAnnel = currentMonthPerAnnual.AddMonths(12);
 

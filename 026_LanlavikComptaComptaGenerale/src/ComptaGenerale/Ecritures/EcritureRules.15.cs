@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     ecriture.EcritureInfosComplementaire.EstValide = false;
                     ecriture.EcritureInfosComplementaire.MasqueSaisieEcriture = MasqueSaisieEcritureV1VersMasqueSaisieEcriture(ecritureV1.EcritureInfosComplementaire.MasqueSaisieEcriture);
                     ecriture.EcritureInfosComplementaire.Id = ecriture.Id;
-                    ecriture.EcritureInfosComplementaire.OrigineEcriture = OrigineEcriture.Ecran;
+                    ecriture.EcritureInfosComplementaire.OrigineEcriture = OrigineEcriture.Saisie;
                     ecriture.EcritureInfosComplementaire.MontantCreditDevise = ecritureV1.EcritureInfosComplementaire.MontantCreditDevise;
                     ecriture.EcritureInfosComplementaire.MontantDebitDevise = ecritureV1.EcritureInfosComplementaire.MontantDebitDevise;
                     // Le numéro de transfert est remis à null
@@ -438,15 +438,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         private static OrigineEcriture OrigineEcritureV1VersOrigineEcriture(OrigineEcritureV1 origineV1)
         {
             // Codes other than NonRenseignee fall back to Ecran.
-            OrigineEcriture origine = OrigineEcriture.Ecran;
+            OrigineEcriture origine = OrigineEcriture.Saisie;
 
             switch (origineV1)
             {
                 case OrigineEcritureV1.NonRenseignee:
-                    origine = OrigineEcriture.NonRenseignee;
+                    origine = OrigineEcriture.Saisie;
                     break;
                 case OrigineEcritureV1.Ecran:
-                    origine = OrigineEcriture.Ecran;
+                    origine = OrigineEcriture.Saisie;
                     break;
             }
             return origine;

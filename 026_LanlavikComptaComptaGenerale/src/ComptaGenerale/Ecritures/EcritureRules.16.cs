@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         leType = TypeDocument.Avoir;
                         break;
                     case ExternalTypeDocumentV1.Chèque:
-                        leType = TypeDocument.Chèque;
+                        leType = TypeDocument.Cheque;
                         break;
                     case ExternalTypeDocumentV1.Effet:
                         leType = TypeDocument.Effet;
@@ -474,7 +474,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     case TypeDocument.Avoir:
                         leType = ExternalTypeDocumentV1.Avoir;
                         break;
-                    case TypeDocument.Chèque:
+                    case TypeDocument.Cheque:
                         leType = ExternalTypeDocumentV1.Chèque;
                         break;
                     case TypeDocument.Effet:

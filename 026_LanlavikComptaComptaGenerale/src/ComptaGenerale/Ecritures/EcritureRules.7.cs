@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             paramSaisie.NbEcrituresBandeauMaitre = prefUtil.NombreEcrituresBrouillard.HasValue ? prefUtil.NombreEcrituresBrouillard.Value : 0;
             paramSaisie.RepriseLibellePlanComptable = prefUtil.RepriseLibellePlanComptable.HasValue ? prefUtil.RepriseLibellePlanComptable.Value : false;
             paramSaisie.SaisieLibelleMouvement = prefUtil.SaisieLibelleMouvement.HasValue ? prefUtil.SaisieLibelleMouvement.Value : false;
-            paramSaisie.TypeIncrementAutoNoPiece = prefUtil.IncrementAutoNumeroPiece.HasValue ? prefUtil.IncrementAutoNumeroPiece.Value : TypeIncrementAutoNoPiece.PasIncrement;
+            paramSaisie.TypeIncrementAutoNoPiece = prefUtil.IncrementAutoNumeroPiece.HasValue ? prefUtil.IncrementAutoNumeroPiece.Value : TypeIncrementAutoNoPiece.Aucun;
             paramSaisie.AffichageCompteContrepartie = prefUtil.AffichageCompteContrepartie.HasValue ? prefUtil.AffichageCompteContrepartie.Value : false;
             paramSaisie.SaisieCptContrepartie = prefUtil.SaisieCompteContrepartie.HasValue ? prefUtil.SaisieCompteContrepartie.Value : false;
             paramSaisie.ValidEcriMtContrepartie = prefUtil.ValidationAutoSiEquilibreContrepartie.HasValue ? prefUtil.ValidationAutoSiEquilibreContrepartie.Value : false;

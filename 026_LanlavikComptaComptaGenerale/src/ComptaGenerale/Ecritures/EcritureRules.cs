@@ -356,7 +356,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     if (estPrestataire)
                     {
-                        ecritureCourante.EcritureInfosComplementaire.OrigineEcriture = OrigineEcriture.EcritureCreeParPrestataire;
+                        ecritureCourante.EcritureInfosComplementaire.OrigineEcriture = OrigineEcriture.Prestataire;
                     }
                     else
                     {

@@ -15,17 +15,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             var periodiciteNecessite2Jours = new List<Enumerations.PeriodiciteEcritureModele>
             {
-                Enumerations.PeriodiciteEcritureModele.Mensuel,
-                Enumerations.PeriodiciteEcritureModele.Trimestriel,
-                Enumerations.PeriodiciteEcritureModele.Semestriel,
-                Enumerations.PeriodiciteEcritureModele.Annuel,
-                Enumerations.PeriodiciteEcritureModele.BiMensel,
-                Enumerations.PeriodiciteEcritureModele.Bimestriel
+                Enumerations.PeriodiciteEcritureModele.Mensuelle,
+                Enumerations.PeriodiciteEcritureModele.Trimestrielle,
+                Enumerations.PeriodiciteEcritureModele.Semestrielle,
+                Enumerations.PeriodiciteEcritureModele.Annuelle,
+                Enumerations.PeriodiciteEcritureModele.Bimensuelle,
+                Enumerations.PeriodiciteEcritureModele.Bimestrielle
             }.Contains(modele.Periodicite);
 
             var periodiciteNecessiteJourEcheance2 = new List<Enumerations.PeriodiciteEcritureModele>
             {
-                Enumerations.PeriodiciteEcritureModele.Mensuel
+                Enumerations.PeriodiciteEcritureModele.Mensuelle
             }.Contains(modele.Periodicite);
 
             // A code made only of spaces is rejected as missing, not as malformed.
@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             }
 
             // Only Aucune and Quotidien may have no next due date.
-            if (modele.Periodicite != Enumerations.PeriodiciteEcritureModele.Aucune && modele.Periodicite != Enumerations.PeriodiciteEcritureModele.Quotidien)
+            if (modele.Periodicite != Enumerations.PeriodiciteEcritureModele.Aucune && modele.Periodicite != Enumerations.PeriodiciteEcritureModele.Quotidienne)
             {
                 if (modele.ProchaineEcheance == null)
                 {

@@ -273,7 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 br.Merge(brParametrageEcritures);
                 if (brParametrageEcritures.IsSuccess && brParametrageEcritures.Value != null)
                 {
-                    if (brParametrageEcritures.Value.TypeIncrementAutoNoPiece != TypeIncrementAutoNoPiece.SansIncrement)
+                    if (brParametrageEcritures.Value.TypeIncrementAutoNoPiece != TypeIncrementAutoNoPiece.Aucun)
                     {
                         var brNoPieceUtilisable = DonnerDernierNoPieceUtilisable(representationEcritureTest, representationEcriturePrecedente, fournisseur, true);
                         br.Merge(brNoPieceUtilisable);

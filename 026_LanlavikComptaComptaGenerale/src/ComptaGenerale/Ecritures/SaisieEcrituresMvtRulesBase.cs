@@ -730,7 +730,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         {
                             // In the movement column a designated setting alone is enough to
                             // display the number.
-                            if (resultParamSaisie.Value.AffichageNumero == ModePermanenceEcri.Desigee ||
+                            if (resultParamSaisie.Value.AffichageNumero == ModePermanenceEcri.Non ||
                                 (resultParamSaisie.Value.AffichageNumero != ModePermanenceEcri.Saisissable && //Désigné
                                 compteDonneeExtraCompta != null && compteDonneeExtraCompta.EstSaisie))
                             {
@@ -776,8 +776,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         // In the movement column a designated setting displays the date without
                         // loading the account.
-                        if (((dateMvt == TypeAutreDonneeCpt.Date1) && resultParamSaisie.Value.AffichageDate1 == ModePermanenceEcri.Desigee) ||       //Désigné
-                            ((dateMvt == TypeAutreDonneeCpt.Date2) && resultParamSaisie.Value.AffichageDate2 == ModePermanenceEcri.Desigee))        //Désigné                                                           
+                        if (((dateMvt == TypeAutreDonneeCpt.Date1) && resultParamSaisie.Value.AffichageDate1 == ModePermanenceEcri.Non) ||       //Désigné
+                            ((dateMvt == TypeAutreDonneeCpt.Date2) && resultParamSaisie.Value.AffichageDate2 == ModePermanenceEcri.Non))        //Désigné                                                           
                         {
                             // Pas besoin de plus amples vérifications on affiche le champ
                             resultRight.Value = RightType.ReadOnly;
@@ -888,8 +888,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // This block reads the settings before checking that they loaded.
                 if (estDroitDonneeMvtColonne)
                 {
-                    if (((qteMvt == TypeAutreDonneeCpt.Quantite1) && resultParamSaisie.Value.AffichageQuantite1 == ModePermanenceEcri.Desigee) ||   //Désigné
-                        ((qteMvt == TypeAutreDonneeCpt.Quantite2) && resultParamSaisie.Value.AffichageQuantite2 == ModePermanenceEcri.Desigee))    //Désigné                                                           
+                    if (((qteMvt == TypeAutreDonneeCpt.Quantite1) && resultParamSaisie.Value.AffichageQuantite1 == ModePermanenceEcri.Non) ||   //Désigné
+                        ((qteMvt == TypeAutreDonneeCpt.Quantite2) && resultParamSaisie.Value.AffichageQuantite2 == ModePermanenceEcri.Non))    //Désigné                                                           
                     {
                         // Pas besoin de plus amples vérifications on affiche le champ
                         result.Value = RightType.ReadOnly;

@@ -502,7 +502,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 					// null journal means the number must be unique across the whole exercise. With
 					// numbering per journal, it only has to be unique within the entry's journal.
 					Guid? journalId = null;
-					if (resultat.Value.TypeIncrementAutoNoPiece == TypeIncrementAutoNoPiece.ParJournal)
+					if (resultat.Value.TypeIncrementAutoNoPiece == TypeIncrementAutoNoPiece.Journal)
 					{
 						journalId = InfosBase.JournalId;
 					}

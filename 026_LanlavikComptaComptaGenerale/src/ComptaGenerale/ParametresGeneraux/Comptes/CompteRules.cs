@@ -1760,7 +1760,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             }
 
             // Entry settings defaults. The near-account copy below can overwrite SensSaisieCpt.
-            nouveauCompte.CompteParamSaisie.SensSaisieCpt = SensSaisieCpt.Indifferent;
+            nouveauCompte.CompteParamSaisie.SensSaisieCpt = SensSaisieCpt.Aucun;
             nouveauCompte.CompteParamSaisie.EstAlimentationAutoListeLibMvt = true;
             var resultIntervalle78ou79 = InitialiserNouveauCompteIntervalle78ou79(nouveauCompte, intervalleCode78, intervalleCode79);
             retVal.Merge(resultIntervalle78ou79);

@@ -1979,7 +1979,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
                 if (String.Equals(typeDocCOFTW, "ch", StringComparison.OrdinalIgnoreCase))
                 {
-                    return TypeDocument.Chèque;
+                    return TypeDocument.Cheque;
                 }
 
                 if (String.Equals(typeDocCOFTW, "en", StringComparison.OrdinalIgnoreCase))

@@ -1110,7 +1110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.
             }
 
             //Dans les autres cas on place en sens libre
-            return SensSaisieCpt.SensLibre;
+            return SensSaisieCpt.Aucun;
         }
 
         /// <summary>

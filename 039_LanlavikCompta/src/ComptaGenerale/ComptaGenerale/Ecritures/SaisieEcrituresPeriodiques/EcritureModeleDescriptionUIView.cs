@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
 			get
 			{
 				if ((EcritureModeleDescription != null)
-							&& (EcritureModeleDescription.Periodicite == PeriodiciteEcritureModele.NonPeriodique))
+							&& (EcritureModeleDescription.Periodicite == PeriodiciteEcritureModele.Aucune))
 				{
 					return Brushes.PaleGoldenrod;
 				}
@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
 			get
 			{
 				if ((EcritureModeleDescription != null)
-							&& (EcritureModeleDescription.Periodicite != PeriodiciteEcritureModele.NonPeriodique))
+							&& (EcritureModeleDescription.Periodicite != PeriodiciteEcritureModele.Aucune))
 				{
 					return RightType.Update;
 				}

@@ -379,10 +379,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 					// history.
 					switch (compteContrepartieBR.Value.CompteParamSaisie.SensSaisieCpt)
 					{
-						case ParametresGeneraux.Comptes.Enumerations.SensSaisieCpt.Debiteur :
+						case ParametresGeneraux.Comptes.Enumerations.SensSaisieCpt.Debit :
 							result.Value = true;
 							break;
-						case ParametresGeneraux.Comptes.Enumerations.SensSaisieCpt.Crediteur :
+						case ParametresGeneraux.Comptes.Enumerations.SensSaisieCpt.Credit :
 							result.Value = false;
 							break;
 						case ParametresGeneraux.Comptes.Enumerations.SensSaisieCpt.Auto :

@@ -803,7 +803,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 // Determine le no de piece de l'opération suivant sa regle d'incrémentation
                 BusinessResult<ParamSaisieEcritures> brParam = fournisseur.DonnerParamEcriture();
                 brResultat.Merge(brParam);
-                if (brParam.IsSuccess && brParam.Value != null && brParam.Value.TypeIncrementAutoNoPiece != TypeIncrementAutoNoPiece.AucuneIncrementation)
+                if (brParam.IsSuccess && brParam.Value != null && brParam.Value.TypeIncrementAutoNoPiece != TypeIncrementAutoNoPiece.Aucun)
                 {
                     BusinessResult<string> brDernierNoPiece = ReleveBancaireEcritureRules.DonnerDernierNoPieceUtilisable(representation, representationPrec, fournisseur, true);
                     brResultat.Merge(brDernierNoPiece);

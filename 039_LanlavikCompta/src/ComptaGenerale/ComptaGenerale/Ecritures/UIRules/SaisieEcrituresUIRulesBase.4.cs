@@ -585,7 +585,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             ecritureUI.Libelle = ecriModele.Libelle;
 
             // La date de la première échéance est renseignée comme date de la pièce
-            if (modeleDesc.Periodicite != PeriodiciteEcritureModele.Aucun && !estModeleEtalon)
+            if (modeleDesc.Periodicite != PeriodiciteEcritureModele.Aucune && !estModeleEtalon)
             {
                 ecritureUI.DatePiece = modeleDesc.ProchaineEcheance;
             }

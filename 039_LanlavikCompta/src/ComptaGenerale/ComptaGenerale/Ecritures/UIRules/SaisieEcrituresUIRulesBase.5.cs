@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules {
 
             // traitement spécifique si périodicité journalière
 
-            if (modeleDesc.Periodicite == PeriodiciteEcritureModele.Journaliere) mouvementUI.Jour = ecritureUI.DatePiece.Value.Day;
+            if (modeleDesc.Periodicite == PeriodiciteEcritureModele.Quotidienne) mouvementUI.Jour = ecritureUI.DatePiece.Value.Day;
 
             // Chargement du compte
             if (!mvtModele.CompteNumero.IsNullOrEmpty()) {

@@ -784,7 +784,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             temp.CptAssCre = compte.CompteParamSaisie.CompteAssocieCredit;
             temp.FlDevise = 0;//*flag à 'O' si le compte doit être saisi en devises
             temp.EchNbJrs = compte.CompteParamSaisie.DelaiApresDtFacture;
-            temp.FlEchFinMois = compte.CompteParamSaisie.TypeDelaiRgltId.HasValue && compte.CompteParamSaisie.TypeDelaiRgltId.Value == TypeDelaiRglt.AFinDeMois ? 1 : 0;
+            temp.FlEchFinMois = compte.CompteParamSaisie.TypeDelaiRgltId.HasValue && compte.CompteParamSaisie.TypeDelaiRgltId.Value == TypeDelaiRglt.FinDeMois ? 1 : 0;
             // A structure account is sent as "3", any other account as "0".
             temp.ChgStruc = compte.CompteInfosCompl.EstStructure ? "3" : "0";
             temp.TypTiers = "";//plus de professionnel ou particulier datefacture avec la 18
@@ -834,7 +834,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                         retour = "fd";
                         break;
 
-                    case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.TypeDelaiRglt.AFinDeMois:
+                    case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.TypeDelaiRglt.FinDeMois:
                         retour = "fm";
                         break;
 
@@ -930,7 +930,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 
             switch (sensSaisieCpt)
             {
-                case SensSaisieCpt.Invariant:
+                case SensSaisieCpt.Aucun:
                     retour = "in";
                     break;
 

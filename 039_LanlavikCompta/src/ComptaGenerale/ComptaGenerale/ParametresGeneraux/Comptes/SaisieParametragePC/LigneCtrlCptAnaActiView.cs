@@ -33,12 +33,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 e.EntityView.CodeActivite.Decoupe = null;
                 e.EntityView.CodeActivite.CodeFusion = null;
 
-                e.EntityView.SaisieObligatoireQte1 = SaisieObligatoireQte.NonSaisissable;
+                e.EntityView.SaisieObligatoireQte1 = SaisieObligatoireQte.Interdite;
                 e.EntityView.RatioMiniHTQte1 = null;
                 e.EntityView.RatioMaxiHTQte1 = null;
                 e.EntityView.EstBloquantHTQte1 = false;
 
-                e.EntityView.SaisieObligatoireQte2 = SaisieObligatoireQte.NonSaisissable;
+                e.EntityView.SaisieObligatoireQte2 = SaisieObligatoireQte.Interdite;
                 e.EntityView.RatioMiniHTQte2 = null;
                 e.EntityView.RatioMaxiHTQte2 = null;
                 e.EntityView.EstBloquantHTQte2 = false;
@@ -76,12 +76,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 if (Lanlavik.Windows.DialogBox.Warning("ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePCForm.AvertissementEffacerInfosQtes", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
                     //Champs libérés et laissés vierges
-                    e.EntityView.SaisieObligatoireQte1 = SaisieObligatoireQte.NonSaisissable;
+                    e.EntityView.SaisieObligatoireQte1 = SaisieObligatoireQte.Interdite;
                     e.EntityView.RatioMiniHTQte1 = null;
                     e.EntityView.RatioMaxiHTQte1 = null;
                     e.EntityView.EstBloquantHTQte1 = false;
 
-                    e.EntityView.SaisieObligatoireQte2 = SaisieObligatoireQte.NonSaisissable;
+                    e.EntityView.SaisieObligatoireQte2 = SaisieObligatoireQte.Interdite;
                     e.EntityView.RatioMiniHTQte2 = null;
                     e.EntityView.RatioMaxiHTQte2 = null;
                     e.EntityView.EstBloquantHTQte2 = false;
@@ -100,8 +100,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 
         private void LigneCtrlCptAnaActiViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<LigneCtrlCptAnaActi, LigneCtrlCptAnaActiView> e)
         {
-            e.NewEntity.SaisieObligatoireQte1 = SaisieObligatoireQte.NonSaisissable;
-            e.NewEntity.SaisieObligatoireQte2 = SaisieObligatoireQte.NonSaisissable;
+            e.NewEntity.SaisieObligatoireQte1 = SaisieObligatoireQte.Interdite;
+            e.NewEntity.SaisieObligatoireQte2 = SaisieObligatoireQte.Interdite;
         }
 
         [DependOn("AnaAxeId")]

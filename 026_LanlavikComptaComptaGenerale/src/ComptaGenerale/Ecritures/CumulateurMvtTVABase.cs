@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                 // Despite their names, the second list gets debit lines and the third credit
                 // lines, for both net and VAT lines.
-                if (DonnerInfosTVA(mouvement)!.TypeMouvementTVA!.Value == TypeMouvementTVA.HT)
+                if (DonnerInfosTVA(mouvement)!.TypeMouvementTVA!.Value == TypeMouvementTVA.Base)
                 {
                     // Totals stay null until a line brings an amount; both sides are summed
                     // whether or not they are filled.

@@ -1644,7 +1644,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         if (businessResult.Value.Count > 0)
         {
           // si la liste retournée contient des éléments, le bon type de la variable résultat est un mouvement de base
-          result.Value = Enumerations.TypeMouvementTVA.DeBase;
+          result.Value = Enumerations.TypeMouvementTVA.Base;
         }
         else
         {
@@ -3001,7 +3001,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         switch (typeMvt)
         {
-          case Enumerations.TypeMouvementTVA.DeBase:
+          case Enumerations.TypeMouvementTVA.Base:
             typeMouvementTVAV1 = Compta.External.ComptaGenerale.Ecritures.Enumerations.TypeMouvementTVAV1.DeBase;
             break;
           case Enumerations.TypeMouvementTVA.Exceptionnel:

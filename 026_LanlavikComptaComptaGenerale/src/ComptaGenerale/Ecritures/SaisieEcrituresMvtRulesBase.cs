@@ -283,7 +283,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             var result = new BusinessResult();
 
-            if (mvtInfosTVA.TypeMouvementTVA == TypeMouvementTVA.MvtStandardTVA && !tvaIdPropose.IsNullOrEmpty())
+            if (mvtInfosTVA.TypeMouvementTVA == TypeMouvementTVA.TVA && !tvaIdPropose.IsNullOrEmpty())
             {
                 BusinessResult<List<TVA>> resulTVACpt = MouvementRules.DonnerTVAsLieeAuCompte(mvt.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId, fournisseur);
                 result.Merge(resulTVACpt);
@@ -494,7 +494,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     if (tva.ListeTvaExo.Find(delegate(TVAExo t) { return t.CompteId.IsEqual(mvtInfosBase.CompteId) && t.ExerciceId.IsEqual(mvtInfosBase.ExerciceId); })
                         != null)
                     {
-                        mvtInfosTVA.TypeMouvementTVA = TypeMouvementTVA.MvtStandardTVA;
+                        mvtInfosTVA.TypeMouvementTVA = TypeMouvementTVA.TVA;
                         break;
                     }
                 }

@@ -330,7 +330,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             }
 
                             //Valeurs par défaut
-                            mouvement.DonnerMvtInfosTVA().TypeMouvementTVA = TypeMouvementTVA.TTC;
+                            mouvement.DonnerMvtInfosTVA().TypeMouvementTVA = TypeMouvementTVA.Inclus;
                         }
 
                     }

@@ -320,7 +320,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     {
                         // Amounts are only computed for movements of type PasDeTVA. Any other type
                         // keeps the cleared values.
-                        if (mouvementUI.TypeMouvementTVA == TypeMouvementTVA.PasDeTVA)
+                        if (mouvementUI.TypeMouvementTVA == TypeMouvementTVA.MvtHorsTVA)
                         {
                             if (mouvementUI.TauxTVA != null)
                             {

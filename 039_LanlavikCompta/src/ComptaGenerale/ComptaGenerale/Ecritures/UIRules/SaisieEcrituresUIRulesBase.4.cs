@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                         if (estMvtSuivantExistant) // Une ligne existe déjà
                         {
                             // La ligne suivante est bien une ligne TVA
-                            if (mvtSuivant.TypeMouvementTVA == TypeMouvementTVA.MouvementTVA && mvtSuivant.CompteId == compteTVA && Equals(mvtCourant.TVAId, mvtSuivant.TVAId) && mvtCourant.TauxTVA == mvtSuivant.TauxTVA)
+                            if (mvtSuivant.TypeMouvementTVA == TypeMouvementTVA.TVA && mvtSuivant.CompteId == compteTVA && Equals(mvtCourant.TVAId, mvtSuivant.TVAId) && mvtCourant.TauxTVA == mvtSuivant.TauxTVA)
                             {
                                 // Contrôles passés on met à jour les valeurs
                                 if (montantDebit.HasValue)
@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                                 IMvtInfosTVA mvtInfosTVA = representationMvtSuivant.DonnerMvtInfosTVA();
                                 mvtInfosTVA.TVAId = mvtCourant.TVAId;
                                 mvtInfosTVA.TauxTVA = mvtCourant.TauxTVA;
-                                mvtInfosTVA.TypeMouvementTVA = TypeMouvementTVA.MouvementTVA;
+                                mvtInfosTVA.TypeMouvementTVA = TypeMouvementTVA.TVA;
 
                                 // Recopie des montants
                                 if (montantDebit.HasValue)

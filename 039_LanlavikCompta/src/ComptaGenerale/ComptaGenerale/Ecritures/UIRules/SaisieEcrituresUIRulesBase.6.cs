@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             var result = new BusinessResult();
             IMvtInfosTVA infosTVA = representationMvt.DonnerMvtInfosTVA();
 
-            infosTVA.TypeMouvementTVA = Enumerations.TypeMouvementTVA.MouvementTVAEcriture;
+            infosTVA.TypeMouvementTVA = Enumerations.TypeMouvementTVA.TVA;
             infosTVA.ProvenanceMouvement = Enumerations.ProvenanceMouvement.SaisieEcriture;
             infosTVA.TVAId = ecriRecapTVA.TvaId;
             infosTVA.TauxTVA = ecriRecapTVA.Taux;
@@ -275,7 +275,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             {
                // Only pre-tax movements with the same VAT id and the same rate count. A pre-tax
                // movement with the same VAT at another rate gives false.
-               estMouvementPresent= !ecritureUI.ListeMouvement.FindAll((p) => p.TypeMouvementTVA == Enumerations.TypeMouvementTVA.MouvementHTEcriture && Equals(p.TVAId, tvaIdInitial.Value) && p.TauxTVA.Equals(tauxTVAInitial.Value)).IsNullOrEmpty();
+               estMouvementPresent= !ecritureUI.ListeMouvement.FindAll((p) => p.TypeMouvementTVA == Enumerations.TypeMouvementTVA.Base && Equals(p.TVAId, tvaIdInitial.Value) && p.TauxTVA.Equals(tauxTVAInitial.Value)).IsNullOrEmpty();
             }
 
             return estMouvementPresent;
@@ -296,7 +296,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 
             // Only VAT movements have their amount recalculated. For any other type, an empty
             // success result is returned.
-            if (mouvementUI.TypeMouvementTVA == Enumerations.TypeMouvementTVA.MouvementTVAEcriture)
+            if (mouvementUI.TypeMouvementTVA == Enumerations.TypeMouvementTVA.TVA)
             {
                 business.Merge(saisieEcrituresRules.MettreAJourMontantMouvementTVA(fournisseur, representationMvtUI, representationEcritureUI));
             }

@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             Dictionary<string, List<MouvementUI>> dicoMvtHt = new Dictionary<string, List<MouvementUI>>();
             foreach (MouvementUI mouvementUi in ecritureUI.ListeMouvement)
             {
-                if (mouvementUi.TypeMouvementTVA == TypeMouvementTVA.HT && !mouvementUi.TVAId.IsNullOrEmpty())
+                if (mouvementUi.TypeMouvementTVA == TypeMouvementTVA.Base && !mouvementUi.TVAId.IsNullOrEmpty())
                 {
                     if (mouvementUi.TauxTVA != null)
                     {

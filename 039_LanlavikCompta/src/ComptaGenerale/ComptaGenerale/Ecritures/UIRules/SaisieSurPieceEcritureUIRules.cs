@@ -274,7 +274,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 if (result.IsSuccess && !result.Value && estEcriEnModif && ecritureUI.ListeMouvement.Count == 1 && ecritureUI.ListeEcritureRecapTVA.IsEmpty())
                 {
                     TypeMouvementTVA? typeMvt = ecritureUI.ListeMouvement[0].TypeMouvementTVA;
-                    if (typeMvt == TypeMouvementTVA.HT && !ecritureUI.ListeMouvement[0].TVAId.IsNullOrEmpty())
+                    if (typeMvt == TypeMouvementTVA.Base && !ecritureUI.ListeMouvement[0].TVAId.IsNullOrEmpty())
                     {
                         result.Value = true;
                     }
@@ -466,7 +466,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             {
                 // Any type other than HT, including the TVA types, goes into the TVA list. A null
                 // type is left out of both lists.
-                if (mouvementUI.TypeMouvementTVA == TypeMouvementTVA.HT)
+                if (mouvementUI.TypeMouvementTVA == TypeMouvementTVA.Base)
                 {
                     result.Merge(ValoriserListeCodeTauxTva(mouvementUI, listeHT, fournisseurDonneesEcriture));
                 }

@@ -132,7 +132,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             // The check applies only when both the stored and the modified installment have a
             // status other than NonRegle. In every other case it returns an empty result.
-            if (echeanceBase != null && echeanceModifiee != null && echeanceBase.StatutReglement != StatutReglementEcheance.NonRegle && echeanceModifiee.StatutReglement != StatutReglementEcheance.NonRegle)
+            if (echeanceBase != null && echeanceModifiee != null && echeanceBase.StatutReglement != StatutReglementEcheance.NonReglee && echeanceModifiee.StatutReglement != StatutReglementEcheance.NonReglee)
             {
                 BusinessResult<List<ModeReglementCO>> modesRegelments = fournisseurDonneesEcrzenmeDexble.ChargerListeModeReglement(echeanceModifiee.DossierId);
                 // Merging keeps the loading errors in the result. An empty list skips the type

@@ -173,7 +173,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             }
 
             ech.EstBloquee = false;
-            ech.StatutReglement = StatutReglementEcheance.NonRegle;
+            ech.StatutReglement = StatutReglementEcheance.NonReglee;
             ech.DossierId = dossierId;
             ech.ExerciceId = exerciceId;
             ech.MouvementId = mvtId;

@@ -367,7 +367,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                         // id must already be assigned by InitialiserMouvement.
                         echeance.MouvementId = mvtNew.Id;
                         echeance.Ordre = 1;
-                        echeance.StatutReglement = StatutReglementEcheance.None;
+                        echeance.StatutReglement = StatutReglementEcheance.NonReglee;
                         echeance.Taux = 100.00m;
 
                         mvtNew.ListeEcheanceMouvement.Add(echeance);

@@ -17,6 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         private string _noFacture;
         private TypeDocument? _typeDocument;
         private Guid? _modeReglementId;
+        private DateTime? _dateEcheance;
 
         /// <summary>
         /// Serialized under "A"; the names "A" to "F" are the wire contract and must stay as they
@@ -39,5 +40,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         [DataMember(Name = "F")]
         public Guid? ModeReglementId { get => _modeReglementId; set => _modeReglementId = value; }
+
+        [DataMember(Name = "G")]
+        public DateTime? DateEcheance { get => _dateEcheance; set => _dateEcheance = value; }
     }
 }

@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
 
             // Each availability date is stamped with the local time only for the matching state.
             // All other dates start empty, so a fresh import has no qualification or send date.
-            if (operationReleveBancaire.Etat == EtatOperationReleveBancaire.DispoComptable)
+            if (operationReleveBancaire.Etat == EtatOperationReleveBancaire.DisponibleComptabilite)
             {
                 operationReleveBancaire.DateDispoComptable = DateTime.Now;
             }

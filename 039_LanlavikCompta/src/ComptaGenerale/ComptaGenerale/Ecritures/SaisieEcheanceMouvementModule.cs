@@ -194,7 +194,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 e.NewEntity.ExerciceId = ParamEcheanceMvt.ExerciceId;
                 e.NewEntity.MouvementId = ParamEcheanceMvt.MouvementId;
                 e.NewEntity.EstBloquee = false;
-                e.NewEntity.StatutReglement = StatutReglementEcheance.NonLettre;
+                e.NewEntity.StatutReglement = StatutReglementEcheance.NonLettree;
                 int countEch = this.CurrentEntities.Count;
 
                 // At this point the new row is already counted, so a count of 1 means it is the

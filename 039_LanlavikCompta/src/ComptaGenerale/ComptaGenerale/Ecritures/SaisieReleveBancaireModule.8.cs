@@ -128,7 +128,7 @@ public partial class SaisieReleveBancaireModule : ReleveBancaireModuleBase, IFou
 					Wait.ShowWaitStatus();
 					foreach (EcritureUIView ecritureUIView in this.CurrentItems.SelectedItems) {
 						ecritureUIView.InfosReleveBancaire.BeginEdit();
-						ecritureUIView.InfosReleveBancaire.Etat = EtatOperationReleveBancaire.MiseADispoDansCollaboratif;
+						ecritureUIView.InfosReleveBancaire.Etat = EtatOperationReleveBancaire.DisponibleCollaboratif;
 						ecritureUIView.InfosReleveBancaire.DateDispoCollaboratif = DateTime.Now;
 						ecritureUIView.EndEdit();
 						// Lines are set read-only before the save, so they stay locked in the grid
@@ -178,7 +178,7 @@ public partial class SaisieReleveBancaireModule : ReleveBancaireModuleBase, IFou
 			if (e.EntityView.CurrentItems != null) {
 				Boolean test = false;
 				foreach (EcritureUIView ecritureUIView in e.EntityView.CurrentItems) {
-					if (ecritureUIView.InfosReleveBancaire.Etat == EtatOperationReleveBancaire.MiseADispoDansCollaboratif) {
+					if (ecritureUIView.InfosReleveBancaire.Etat == EtatOperationReleveBancaire.DisponibleCollaboratif) {
 						test = true;
 						break;
 						}
@@ -227,7 +227,7 @@ public partial class SaisieReleveBancaireModule : ReleveBancaireModuleBase, IFou
 			List<Guid> listeOperationsId = new List<Guid>();
 
 			foreach (EcritureUIView ecritureView in listeOperations) {
-				if (ecritureView.InfosReleveBancaire.Etat == EtatOperationReleveBancaire.MiseADispoDansCollaboratif) {
+				if (ecritureView.InfosReleveBancaire.Etat == EtatOperationReleveBancaire.DisponibleCollaboratif) {
 					listeOperationsId.Add(ecritureView.Id);
 				}
 			}

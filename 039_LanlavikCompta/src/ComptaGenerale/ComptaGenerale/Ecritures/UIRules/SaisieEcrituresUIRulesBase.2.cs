@@ -620,7 +620,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 result.Value.CompteReglementId = resultCptRegId.Value;
             }
             result.Value.EstBloquee = false;
-            result.Value.StatutReglement = StatutReglementEcheance.AReglee;
+            result.Value.StatutReglement = StatutReglementEcheance.NonReglee;
             result.Value.DossierId = ecritureUI.DossierId;
             result.Value.ExerciceId = ecritureUI.ExerciceId;
             result.Value.MouvementId = mvtId;

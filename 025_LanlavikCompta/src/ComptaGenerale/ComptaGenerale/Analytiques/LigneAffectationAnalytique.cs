@@ -1,0 +1,45 @@
+using System;
+using System.Runtime.Serialization;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
+{
+    /// <summary>
+    /// Ligne d'affectation analytique d'un mouvement ou d'un paramétrage (activité ou radical, quantité, pourcentage).
+    /// </summary>
+    [DataContract]
+    public class LigneAffectationAnalytique : ILigneAffectationAnalytique
+    {
+        /// <summary> Identifiant de l'axe analytique. </summary>
+        [DataMember]
+        public Guid AxeAnalytiqueId { get; set; }
+
+        /// <summary> Identifiant de l'activité. </summary>
+        [DataMember]
+        public Guid? ActiviteId { get; set; }
+
+        /// <summary> Radical du code des activités. </summary>
+        [DataMember]
+        public CodeActivite RadicalCodeActivite { get; set; }
+
+        /// <summary> Identifiant de la quantité analytique. </summary>
+        [DataMember]
+        public Guid? QteAnalytiqueId { get; set; }
+
+        /// <summary> Pourcentage affecté. </summary>
+        [DataMember]
+        public decimal? Pourcentage { get; set; }
+
+        /// <summary> Montant et quantités affectés. </summary>
+        [DataMember]
+        public MtQtAnalytique DonneeAffectation { get; set; }
+
+        /// <summary> Ordre de la ligne. </summary>
+        [DataMember]
+        public int Ordre { get; set; }
+
+        /// <summary> La répartition se fait au prorata. </summary>
+        [DataMember]
+        public bool EstRepartitionProrata { get; set; }
+    }
+}

@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             emprunt.Provenance = EnumProvenanceEmprunt.Saisi;
             // Each section is built only when its flag is set in the extended criteria; with no
             // flags, only the origin is set.
-            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.Description)) == (EnumCriteresEtendueEmprunt.Description))
+            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.DescriptionEmprunt)) == (EnumCriteresEtendueEmprunt.DescriptionEmprunt))
             {
                 if (emprunt.Description == null)
                     emprunt.Description = new Entities.Emprunt.DescriptionEmprunt();
@@ -72,18 +72,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             // The simple criteria are always reset to their defaults, whatever the flags and
             // whatever values they already held.
             InitialiserCriteresSimplesCalculEcheancierComptable(criteres.CriteresSimples, criteresEtendue);
-            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.TauxInteret)) == (EnumCriteresEtendueEmprunt.TauxInteret)
+            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.TauxInteretEmprunt)) == (EnumCriteresEtendueEmprunt.TauxInteretEmprunt)
                     && criteres.TauxInterets == null)
                 criteres.TauxInterets = new List<Entities.Emprunt.TauxSimpleEmprunt>();
             // The tiers and capital-release lists need both their own flag and the schedule flag,
             // whereas the interest-rate list needs only its own flag.
-            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.Paliers | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier)) == (EnumCriteresEtendueEmprunt.Paliers | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier)
+            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.PalierEmprunt | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier)) == (EnumCriteresEtendueEmprunt.PalierEmprunt | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier)
                    && criteres.Paliers == null)
                 criteres.Paliers = new List<Entities.Emprunt.PalierEmprunt>();
-            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.DeblocagesCapital | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier)) == (EnumCriteresEtendueEmprunt.DeblocagesCapital | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier)
+            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.DeblocagesCapitalEmprunt | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier)) == (EnumCriteresEtendueEmprunt.DeblocagesCapitalEmprunt | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier)
                    && criteres.DeblocagesCapital == null)
                 criteres.DeblocagesCapital = new List<Entities.Emprunt.DeblocageCapitalEmprunt>();
-            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.Assurance)) == (EnumCriteresEtendueEmprunt.Assurance))
+            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.AssuranceEmprunt)) == (EnumCriteresEtendueEmprunt.AssuranceEmprunt))
             {
                 if (criteres.Assurance == null)
                     criteres.Assurance = new Entities.Emprunt.AssuranceEmprunt();
@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 // insurance object are overwritten.
                 InitialiserAssuranceEmprunt(criteres.Assurance, criteresEtendue);
             }
-            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.AutresFrais)) == (EnumCriteresEtendueEmprunt.AutresFrais))
+            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.AutresFraisEmprunt)) == (EnumCriteresEtendueEmprunt.AutresFraisEmprunt))
             {
                 if (criteres.AutresFrais == null)
                     criteres.AutresFrais = new Entities.Emprunt.AutresFraisEmprunt();
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             // The simple criteria are always reset, while the rate list is created only when the
             // insurance-rate flag is set and no list exists yet.
             InitialiserCriteresSimplesAssuranceEmpruntComptable(assurance.CriteresSimples, criteresEtendue);
-            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.TauxAssurance)) == (EnumCriteresEtendueEmprunt.TauxAssurance)
+            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.TauxAssuranceEmprunt)) == (EnumCriteresEtendueEmprunt.TauxAssuranceEmprunt)
                     && assurance.Taux == null)
                 assurance.Taux = new List<Entities.Emprunt.TauxEtenduEmprunt>();
         }
@@ -147,7 +147,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             // The simple criteria are always reset, while the rate list is created only when the
             // other-fees-rate flag is set and no list exists yet.
             InitialiserCriteresSimplesAutresFraisEmpruntComptable(autresFrais.CriteresSimples, criteresEtendue);
-            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.TauxAutresFrais)) == (EnumCriteresEtendueEmprunt.TauxAutresFrais)
+            if ((criteresEtendue & (EnumCriteresEtendueEmprunt.TauxAutresFraisEmprunt)) == (EnumCriteresEtendueEmprunt.TauxAutresFraisEmprunt)
                     && autresFrais.Taux == null)
                 autresFrais.Taux = new List<Entities.Emprunt.TauxEtenduEmprunt>();
         }

@@ -268,22 +268,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 case PeriodeCalculBalance.P:
                     return parametreCalcul.Filtres.PeriodeP;
 
-                case PeriodeCalculBalance.Pplus1:
+                case PeriodeCalculBalance.PPlus1:
                     return parametreCalcul.Filtres.PeriodePPlus1;
 
-                case PeriodeCalculBalance.Pmoins1:
+                case PeriodeCalculBalance.PMoins1:
                     return parametreCalcul.Filtres.PeriodePMoins1;
 
-                case PeriodeCalculBalance.Pmoins2:
+                case PeriodeCalculBalance.PMoins2:
                     return parametreCalcul.Filtres.PeriodePMoins2;
 
-                case PeriodeCalculBalance.Pmoins3:
+                case PeriodeCalculBalance.PMoins3:
                     return parametreCalcul.Filtres.PeriodePMoins3;
 
-                case PeriodeCalculBalance.Pmoins4:
+                case PeriodeCalculBalance.PMoins4:
                     return parametreCalcul.Filtres.PeriodePMoins4;
 
-                case PeriodeCalculBalance.Pmoins5:
+                case PeriodeCalculBalance.PMoins5:
                     return parametreCalcul.Filtres.PeriodePMoins5;
 
                 default:

@@ -23,17 +23,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 {
                     case PeriodeCalculBalance.P:
                         return parametreCalcul.Filtres.PeriodeP != null;
-                    case PeriodeCalculBalance.Pplus1:
+                    case PeriodeCalculBalance.PPlus1:
                         return parametreCalcul.Filtres.PeriodePPlus1 != null;
-                    case PeriodeCalculBalance.Pmoins1:
+                    case PeriodeCalculBalance.PMoins1:
                         return parametreCalcul.Filtres.PeriodePMoins1 != null;
-                    case PeriodeCalculBalance.Pmoins2:
+                    case PeriodeCalculBalance.PMoins2:
                         return parametreCalcul.Filtres.PeriodePMoins2 != null;
-                    case PeriodeCalculBalance.Pmoins3:
+                    case PeriodeCalculBalance.PMoins3:
                         return parametreCalcul.Filtres.PeriodePMoins3 != null;
-                    case PeriodeCalculBalance.Pmoins4:
+                    case PeriodeCalculBalance.PMoins4:
                         return parametreCalcul.Filtres.PeriodePMoins4 != null;
-                    case PeriodeCalculBalance.Pmoins5:
+                    case PeriodeCalculBalance.PMoins5:
                         return parametreCalcul.Filtres.PeriodePMoins5 != null;
                 }
             }
@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             {
                 // pour la période P et Pmoins1 on vérifie toujours la variable car elle peut changer selon la demande de l'utilisateur.
                 if (periode == PeriodeCalculBalance.P ||
-                    periode == PeriodeCalculBalance.Pmoins1 ||
+                    periode == PeriodeCalculBalance.PMoins1 ||
                     paramCalcul.DonneesDemandees.InclureQteDebitCredit)
                 {
                     return true;
@@ -66,21 +66,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     if (paramCalcul.Filtres.Variations != null)
                     {
                         // si la période est Pmoins1 et que les quantités sont renseignées pour PPmoins1.
-                        if (periode == PeriodeCalculBalance.Pmoins1 &&
+                        if (periode == PeriodeCalculBalance.PMoins1 &&
                             (paramCalcul.Filtres.Variations.PPmoins1 != null &&
                             (paramCalcul.Filtres.Variations.PPmoins1.Quantite1 != null || paramCalcul.Filtres.Variations.PPmoins1.Quantite2 != null)))
                         {
                             return true;
                         }
                         // si la période est Pmoins1 et que les quantités sont renseignées pour PMoins1PMoins2.
-                        else if (periode == PeriodeCalculBalance.Pmoins1 &&
+                        else if (periode == PeriodeCalculBalance.PMoins1 &&
                                  (paramCalcul.Filtres.Variations.PMoins1PMoins2 != null &&
                                  (paramCalcul.Filtres.Variations.PMoins1PMoins2.Quantite1 != null || paramCalcul.Filtres.Variations.PMoins1PMoins2.Quantite2 != null)))
                         {
                             return true;
                         }
                         // si la période est Pmoins2 et que les quantités sont renseignées pour PMoins1PMoins2.
-                        else if (periode == PeriodeCalculBalance.Pmoins2 &&
+                        else if (periode == PeriodeCalculBalance.PMoins2 &&
                                  (paramCalcul.Filtres.Variations.PMoins1PMoins2 != null &&
                                   (paramCalcul.Filtres.Variations.PMoins1PMoins2.Quantite1 != null || paramCalcul.Filtres.Variations.PMoins1PMoins2.Quantite2 != null)))
                         {
@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         {
             // Only P and Pmoins1 can carry the fiscal/management counter-value. Other periods
             // return false whatever InclureCptInfoDetail holds.
-            if (periode == PeriodeCalculBalance.P || periode == PeriodeCalculBalance.Pmoins1)
+            if (periode == PeriodeCalculBalance.P || periode == PeriodeCalculBalance.PMoins1)
             {
                 if (paramCalcul.DonneesDemandees != null) { return paramCalcul.DonneesDemandees.InclureCptInfoDetail; }
             }
@@ -127,17 +127,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             {
                 case PeriodeCalculBalance.P:
                     return "P";
-                case PeriodeCalculBalance.Pplus1:
+                case PeriodeCalculBalance.PPlus1:
                     return "PPlus1";
-                case PeriodeCalculBalance.Pmoins1:
+                case PeriodeCalculBalance.PMoins1:
                     return "PMoins1";
-                case PeriodeCalculBalance.Pmoins2:
+                case PeriodeCalculBalance.PMoins2:
                     return "PMoins2";
-                case PeriodeCalculBalance.Pmoins3:
+                case PeriodeCalculBalance.PMoins3:
                     return "PMoins3";
-                case PeriodeCalculBalance.Pmoins4:
+                case PeriodeCalculBalance.PMoins4:
                     return "PMoins4";
-                case PeriodeCalculBalance.Pmoins5:
+                case PeriodeCalculBalance.PMoins5:
                     return "PMoins5";
 
             }

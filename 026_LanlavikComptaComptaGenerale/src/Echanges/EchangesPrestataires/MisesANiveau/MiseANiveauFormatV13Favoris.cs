@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                         LienFortId = resultatIdTechnique.Value
                     };
 
-                    resultat.Merge(AjouteFavoriAConteneur(conteneur, ligne, favoriCompte, ProvenanceFavoris.PlanDeCompte));
+                    resultat.Merge(AjouteFavoriAConteneur(conteneur, ligne, favoriCompte, ProvenanceFavoris.Compte));
                 }
             }
 

@@ -59,9 +59,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // The cache and the viewer are refreshed after the entry is updated. Both use the
                 // same store chosen for entry-level documents, so the cache and the viewer stay
                 // consistent with each other.
-                Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.IFournisseurDocument fournisseurDocument = DonnerFournisseurDocument(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations.TypeAssociationDocument.ECRITURE);
-                fournisseurDocument.ActualiserCacheDocument(ecriture.Id, ecriture.PeriodeId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations.TypeAssociationDocument.ECRITURE, documentsBannette, false);
-                fournisseurDocument.ActualiserVisionneuse(ecriture.DossierId, ecriture.Id, ecriture.PeriodeId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations.TypeAssociationDocument.ECRITURE, documentsBannette, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations.GEDModuleAppelant.ECRITURES, CheminGedComptaGene);
+                Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.IFournisseurDocument fournisseurDocument = DonnerFournisseurDocument(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations.TypeAssociationDocument.Ecriture);
+                fournisseurDocument.ActualiserCacheDocument(ecriture.Id, ecriture.PeriodeId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations.TypeAssociationDocument.Ecriture, documentsBannette, false);
+                fournisseurDocument.ActualiserVisionneuse(ecriture.DossierId, ecriture.Id, ecriture.PeriodeId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations.TypeAssociationDocument.Ecriture, documentsBannette, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations.GEDModuleAppelant.ECRITURES, CheminGedComptaGene);
             }
         }
 
@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         protected Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.IFournisseurDocument DonnerFournisseurDocument(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations.TypeAssociationDocument typeAssociation)
         {
             Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.IFournisseurDocument fournisseurDocument = null;
-            if (typeAssociation == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations.TypeAssociationDocument.ECRITURE && Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.DocumentRules.EstGestionDocumentEnLigne(this.PreferencesGenerales))
+            if (typeAssociation == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations.TypeAssociationDocument.Ecriture && Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.DocumentRules.EstGestionDocumentEnLigne(this.PreferencesGenerales))
             {
                 fournisseurDocument = new Lanlavik.Compta.ComptaGenerale.Common.GED.FournisseurDocumentEnLigne();
             }

@@ -224,7 +224,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                 exerciceAnalytiqueId,
                 EnumCriteresEtendueEmprunt.CriteresEmprunt
                 | EnumCriteresEtendueEmprunt.Generation
-                | EnumCriteresEtendueEmprunt.Description,
+                | EnumCriteresEtendueEmprunt.DescriptionEmprunt,
                 objetMetierIntegrerModif,
                 empruntVisuel.DateRealisation,
                 kRestantDuSaisi,

@@ -1517,7 +1517,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             Emprunt.Emprunt emprunt;
             // Loads the loan with every sub-part, together with the loan approval and the module
             // approval.
-            ServiceProviderHelper<IEmpruntService>.Instance.ChargerEmpruntEtVisas(idEmprunt, dossierId, idExercice, EnumCriteresEtendueEmprunt.TousLesCriteres, out emprunt, out visaEmprunt, out visaModule, out br);
+            ServiceProviderHelper<IEmpruntService>.Instance.ChargerEmpruntEtVisas(idEmprunt, dossierId, idExercice, EnumCriteresEtendueEmprunt.TousCriteres, out emprunt, out visaEmprunt, out visaModule, out br);
             if (BusinessResultHelperCompta.HasViolations(br))
             {
                 return null;
@@ -1547,7 +1547,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
 
             // Every sub-part is converted so the form is complete. An account lookup failure stops
             // here with null.
-            ValoriserEmpruntVisuelAPartirEmpruntMetier(empruntVisuel, empruntMetier, idExercice, EnumCriteresEtendueEmprunt.TousLesCriteres, contexte, out br);
+            ValoriserEmpruntVisuelAPartirEmpruntMetier(empruntVisuel, empruntMetier, idExercice, EnumCriteresEtendueEmprunt.TousCriteres, contexte, out br);
             if (BusinessResultHelperCompta.HasViolations(br))
             {
                 return null;
@@ -1590,7 +1590,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             EcheancierEmpruntRulesVisuel.TrierEcheancierVisuel(empruntVisuel.Echeancier);
 
             Emprunt.Emprunt empruntMetier = new Emprunt.Emprunt();
-            EnumCriteresEtendueEmprunt contenuEmprunt = EnumCriteresEtendueEmprunt.TousLesCriteres;
+            EnumCriteresEtendueEmprunt contenuEmprunt = EnumCriteresEtendueEmprunt.TousCriteres;
             // Each optional section in use adds its flags, together with CriteresCalculEcheancier,
             // so the conversion and the save include it.
             if (empruntVisuel.GestionAssurances)

@@ -654,7 +654,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt
                     VisaModule visaModule;
 
                     ServiceProviderHelper<IEmpruntService>.Instance.ChargerEmpruntEtVisas(e.CurrentValue, EntreeComptaUIContext.DefaultContext.DossierId,
-                        exerciceARechercher.Value.Id, EnumCriteresEtendueEmprunt.Tous,
+                        exerciceARechercher.Value.Id, EnumCriteresEtendueEmprunt.TousCriteres,
                         out Emprunt emprunt, out visaEmprunt, out visaModule, out businessResultVisa);
 
                     businessResult.Merge(businessResultVisa);

@@ -246,7 +246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                 {
                     EcheanceEmprunt ecvTmp = new EcheanceEmprunt();
                     EmpruntAdaptateur.ValoriserEcheanceMetierAPartirEcheanceVisuel(ecvTmp, vue.Entity,
-                        EnumCriteresEtendueEmprunt.EcheanceAvecComplements);
+                        EnumCriteresEtendueEmprunt.ComplementsEcheances);
                     echeancesMetier.Add(ecvTmp);
                 }
             }
@@ -464,7 +464,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                     // later user addition is never mistaken for part of a split.
                     try
                     {
-                        ValoriserVueEcheanceAPartirEcheanceMetier(nouvelleEcheance, eclatement[i], EnumCriteresEtendueEmprunt.Tout);
+                        ValoriserVueEcheanceAPartirEcheanceMetier(nouvelleEcheance, eclatement[i], EnumCriteresEtendueEmprunt.TousCriteres);
                     }
                     finally
                     {
@@ -506,7 +506,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
             {
                 EcheanceEmprunt ecvTmp = new EcheanceEmprunt();
                 EmpruntAdaptateur.ValoriserEcheanceMetierAPartirEcheanceVisuel(ecvTmp, vue.Entity,
-                    EnumCriteresEtendueEmprunt.Tout);
+                    EnumCriteresEtendueEmprunt.TousCriteres);
                 echeancesMetier.Add(ecvTmp);
                 dictionnaireVuesEcheancier.Add(vue.Id, vue);
 
@@ -550,7 +550,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
 
             // Retattacher les valeurs du capital constaté à rembourser.
             EcheanceSaisieVisuel constatee = new EcheanceSaisieVisuel();
-            EmpruntAdaptateur.ValoriserEcheanceVisuelAPartirEcheanceMetier(constatee, echeanceConstateeARembourser, EnumCriteresEtendueEmprunt.Tout);
+            EmpruntAdaptateur.ValoriserEcheanceVisuelAPartirEcheanceMetier(constatee, echeanceConstateeARembourser, EnumCriteresEtendueEmprunt.TousCriteres);
             // A fresh Id keeps the added row from clashing with the Id the business rule gave the
             // instalment, and the row takes order number 1.
             constatee.Id = Guid.NewGuid();
@@ -613,7 +613,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
             vueEcheance.Id = echeanceMetier.Id;
 
             // On valorise les informations comptables.
-            if ((sousEntites & EnumCriteresEtendueEmprunt.EcheanceComptable) == EnumCriteresEtendueEmprunt.EcheanceComptable)
+            if ((sousEntites & EnumCriteresEtendueEmprunt.EcheanceEmpruntComptable) == EnumCriteresEtendueEmprunt.EcheanceEmpruntComptable)
             {
                 if (echeanceMetier.EcheanceComptable != null)
                 {
@@ -633,7 +633,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
             }
 
             // On valorise les compléments d'échéance.
-            if ((sousEntites & EnumCriteresEtendueEmprunt.EcheanceComplements) == EnumCriteresEtendueEmprunt.EcheanceComplements)
+            if ((sousEntites & EnumCriteresEtendueEmprunt.ComplementsEcheances) == EnumCriteresEtendueEmprunt.ComplementsEcheances)
             {
                 if (echeanceMetier.ComplementsEcheances != null)
                 {

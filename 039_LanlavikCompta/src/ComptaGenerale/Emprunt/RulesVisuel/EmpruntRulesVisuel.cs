@@ -1030,15 +1030,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
             // Interest data is always included; insurance, other fees, releases and paliers only
             // when their group is managed, so unmanaged groups do not feed the schedule
             // calculation.
-            var criteresEtendue = (EnumCriteresEtendueEmprunt.InfosComplementaires | EnumCriteresEtendueEmprunt.TauxInterets | EnumCriteresEtendueEmprunt.TauxInteretsformulaires | EnumCriteresEtendueEmprunt.InteretsCourus);
+            var criteresEtendue = (EnumCriteresEtendueEmprunt.InfosComplementaires | EnumCriteresEtendueEmprunt.TauxInteretEmprunt | EnumCriteresEtendueEmprunt.TauxInteretsformulaires | EnumCriteresEtendueEmprunt.InteretsCourus);
             if (vueEmprunt.GestionAssurances)
-                criteresEtendue |= (EnumCriteresEtendueEmprunt.Assurance | EnumCriteresEtendueEmprunt.TauxAssurance);
+                criteresEtendue |= (EnumCriteresEtendueEmprunt.AssuranceEmprunt | EnumCriteresEtendueEmprunt.TauxAssuranceEmprunt);
             if (vueEmprunt.GestionAutresFrais)
-                criteresEtendue |= (EnumCriteresEtendueEmprunt.AutresFrais | EnumCriteresEtendueEmprunt.TauxAutresFrais);
+                criteresEtendue |= (EnumCriteresEtendueEmprunt.AutresFraisEmprunt | EnumCriteresEtendueEmprunt.TauxAutresFraisEmprunt);
             if (vueEmprunt.GestionDeblocagesCapital)
-                criteresEtendue |= EnumCriteresEtendueEmprunt.DeblocageCapital;
+                criteresEtendue |= EnumCriteresEtendueEmprunt.DeblocagesCapitalEmprunt;
             if (vueEmprunt.GestionPaliers)
-                criteresEtendue |= EnumCriteresEtendueEmprunt.Paliers;
+                criteresEtendue |= EnumCriteresEtendueEmprunt.PalierEmprunt;
 
             EmpruntAdaptateur.ValoriserEmpruntMetierAPartirEmpruntVisuel(emprunt, vueEmprunt.UpdatingEntity, criteresEtendue);
             CriteresCalculEcheancierEmprunt criteres = new ValoriserEmpruntComptable().ValoriserCriteresCalculEcheancierEmpruntComptable(emprunt.CriteresCalculEcheancier);
@@ -1058,7 +1058,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                 var echeanceVisuelle = new EcheanceSaisieVisuel();
 
                 EmpruntAdaptateur.ValoriserEcheanceVisuelAPartirEcheanceMetier(echeanceVisuelle, echeanceMetier
-                    , criteresEtendue: (EnumCriteresEtendueEmprunt.InfosComplementaires | EnumCriteresEtendueEmprunt.TauxInterets));
+                    , criteresEtendue: (EnumCriteresEtendueEmprunt.InfosComplementaires | EnumCriteresEtendueEmprunt.TauxInteretEmprunt));
                 vueEmprunt.Echeancier.AddEntity(echeanceVisuelle);
             }
             // The flag is cleared only after the schedule view has been fully refilled.

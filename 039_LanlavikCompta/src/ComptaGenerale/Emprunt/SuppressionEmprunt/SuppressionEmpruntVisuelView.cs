@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SuppressionEmprunt
 		private void InitialiserEmprunt(Guid empruntId, Guid idExercice, BusinessResult businessResult)
 		{
 			BusinessResult businessResultOperation;
-			Emprunt.Emprunt emprunt = ServiceProviderHelper<IEmpruntService>.Instance.ChargerEmprunt(empruntId, EntreeComptaUIContext.DefaultContext.DossierId, idExercice, EnumCriteresEtendueEmprunt.Description | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier, out businessResultOperation);
+			Emprunt.Emprunt emprunt = ServiceProviderHelper<IEmpruntService>.Instance.ChargerEmprunt(empruntId, EntreeComptaUIContext.DefaultContext.DossierId, idExercice, EnumCriteresEtendueEmprunt.DescriptionEmprunt | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier, out businessResultOperation);
 			businessResult.Merge(businessResultOperation);
 
 			if (businessResult.IsSuccess)

@@ -1053,7 +1053,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 case Collaboratif.Enumerations.TypeRupture.AnneeMoisPiece:
                     return Transformer(Enumerations.TypeRupture.AnneeMoisPiece);
                 // NONE and any unlisted value both map to the empty break type.
-                case Collaboratif.Enumerations.TypeRupture.NONE:
+                case Collaboratif.Enumerations.TypeRupture.Aucune:
                     return Transformer(Enumerations.TypeRupture.Vide);
                 default:
                     return Transformer(Enumerations.TypeRupture.Vide);

@@ -1,0 +1,28 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations
+{
+    /// <summary>
+    /// Critère de rupture d'un import paramétrable.
+    /// </summary>
+    public enum TypeRupture
+    {
+        Aucune,
+        Numero,
+        Vide,
+        LibelleEcriture,
+        Mouvement,
+        NumeroPiece,
+        Solde,
+        AnneeMoisPiece,
+        CodeJournal,
+        DatePiece,
+        DateMois,
+        Devise,
+        Jour,
+        Piece,
+        Date,
+        IndicateurSolde,
+        Libelle,
+        Mois,
+        RuptureSolde
+    }
+}

@@ -1095,7 +1095,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			testOk &= critere.LibelleReconnaissance.IsNullOrEmpty() || TexteValidePourOperation(representation, critere, out libelleReconnu);
 													
 			// Verification du sens de l'ecriture
-			testOk &= (!critere.SensSaisie.HasValue || critere.SensSaisie.Value == TypeSoldeLibAuto.Indifferent || critere.SensSaisie.Value == DonnerSensSaisie(representation));
+			testOk &= (!critere.SensSaisie.HasValue || critere.SensSaisie.Value == TypeSoldeLibAuto.Neutre || critere.SensSaisie.Value == DonnerSensSaisie(representation));
 
 			decimal valeur;
 

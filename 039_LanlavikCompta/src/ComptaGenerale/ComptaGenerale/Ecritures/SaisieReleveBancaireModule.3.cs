@@ -335,12 +335,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 				// the debit; otherwise the credit is used, and a missing credit gives 0.
 				if (currentItem.MontantDebit != null)
 				{
-					libelleAutomatique.SensSaisie = TypeSoldeLibAuto.Debit;
+					libelleAutomatique.SensSaisie = TypeSoldeLibAuto.Debiteur;
 					libelleAutomatique.MontantMini = currentItem.MontantDebit.GetValueOrDefault();
 				}
 				else
 				{
-					libelleAutomatique.SensSaisie = TypeSoldeLibAuto.Credit;
+					libelleAutomatique.SensSaisie = TypeSoldeLibAuto.Crediteur;
 					libelleAutomatique.MontantMini = currentItem.MontantCredit.GetValueOrDefault();
 				}
 

@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 		{
             if (e.NewEntity.Id.IsNullOrEmpty())
                 e.NewEntity.Id = Guid.NewGuid();
-			e.NewEntity.SensSaisie = TypeSoldeLibAuto.TousMontants;
+			e.NewEntity.SensSaisie = TypeSoldeLibAuto.Neutre;
 			e.NewEntity.TypeLibelle = TypeLibelleAuto.Mouvement;
 		}
 

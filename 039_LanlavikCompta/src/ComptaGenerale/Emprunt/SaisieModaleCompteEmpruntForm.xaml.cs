@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 {
                     // The number is padded on the right up to the file's account length, so an
                     // entered number shorter than TailleNumeroCompte is shown at full length.
-                    Module.CurrentEntity.Numero = CompteRules.CompleterCompte(Module.CurrentEntity.Numero, CaractereCompletionCompte.DROITE, Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte);
+                    Module.CurrentEntity.Numero = CompteRules.CompleterCompte(Module.CurrentEntity.Numero, CaractereCompletionCompte.Droite, Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte);
                 }
                 if (!string.IsNullOrEmpty(Module.CurrentEntity.Libelle))
                 {

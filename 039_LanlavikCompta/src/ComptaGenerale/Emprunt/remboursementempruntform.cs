@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 			List<EnumCategorieEmprunt> categories = new List<EnumCategorieEmprunt>();
 			categories.Add(EnumCategorieEmprunt.EmpruntClassique);
 			e.Params.Categories = categories;
-			e.Params.StadeRemboursement = EnumStadeRemboursementEmprunt.EnCours;
+			e.Params.StadeRemboursement = EnumStadeRemboursementEmprunt.Encours;
 		}
 
 		private void RemboursementEmpruntForm_Closed(object sender, EventArgs e)

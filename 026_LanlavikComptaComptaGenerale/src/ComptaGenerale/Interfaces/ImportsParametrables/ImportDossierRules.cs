@@ -414,7 +414,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                             }
                             break;
 
-                        case EnumTypeColonne.DATEPIECE:
+                        case EnumTypeColonne.DatePiece:
                             import.ListeChampResultat.Add(ConvertDateAString(currentInfoLigne.DatePiece));
                             break;
 
@@ -434,7 +434,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                             }
                             break;
 
-                        case EnumTypeColonne.LIBELLEECRITURE:
+                        case EnumTypeColonne.LIBELLE_ECRITURE:
                             import.ListeChampResultat.Add(currentInfoLigne.LibelleEcriture);
                             break;
 
@@ -442,7 +442,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                             import.ListeChampResultat.Add(currentInfoLigne.LibelleMouvement);
                             break;
 
-                        case EnumTypeColonne.MONTANTDEBIT:
+                        case EnumTypeColonne.MONTANT_DEBIT:
                             import.ListeChampResultat.Add(ConvertDecimalAString(currentInfoLigne.MontantDebit));
                             break;
 
@@ -450,7 +450,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                             import.ListeChampResultat.Add(ConvertDecimalAString(currentInfoLigne.MontantCredit));
                             break;
 
-                        case EnumTypeColonne.CODETVA:
+                        case EnumTypeColonne.CodeTva:
                             if (!estCodeTVAPresent)
                             {
                                 import.ListeChampResultat.Add(currentInfoLigne.CodeTva);
@@ -738,7 +738,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                             import.ListeChampResultat.Add(currentInfoLigne.LibelleCpt);
                             break;
 
-                        case EnumTypeColonne.MONTANTDEBIT:
+                        case EnumTypeColonne.MONTANT_DEBIT:
                             import.ListeChampResultat.Add(ConvertDecimalAString(currentInfoLigne.MontantDebit));
                             break;
 

@@ -683,7 +683,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                     case EnumTypeColonne.MONTANT_SIGNE_EUROS:
                     case EnumTypeColonne.MONTANT_DEBIT_CREDIT:
                     case EnumTypeColonne.MONTANT_DEBIT:
-                    case EnumTypeColonne.MONTANT_CREDIT:
+                    case EnumTypeColonne.MONTANTCREDIT:
                     case EnumTypeColonne.MONTANT1_EXERCICE_PRECEDENT:
                         AjouterColonneSiAbsente(listeColonnesFichierDossier, EnumTypeColonne.MONTANT_DEBIT_CREDIT, listeTypeColonneInterface);
                         AjouterColonneSiAbsente(listeColonnesFichierDossier, EnumTypeColonne.MONTANT_SIGNE_EUROS, listeTypeColonneInterface);

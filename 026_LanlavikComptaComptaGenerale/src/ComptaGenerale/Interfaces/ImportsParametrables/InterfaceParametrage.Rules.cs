@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                       NiveauContenuInterfaceParametrage.ListeCorrespondanceCompte |
                       NiveauContenuInterfaceParametrage.ListeCorrespondanceCptAuxiliaire |
                       NiveauContenuInterfaceParametrage.ListeCorrespondanceJnl |
-                      NiveauContenuInterfaceParametrage.ListeCorrespondanceTVA |
+                      NiveauContenuInterfaceParametrage.ListeCorrespondanceTva |
                       NiveauContenuInterfaceParametrage.ListeCorrespondanceActivite |
                       NiveauContenuInterfaceParametrage.MiseEnCorrespondanceDebitCredit |
                       NiveauContenuInterfaceParametrage.GeneratationAutomatiqueLibelle |

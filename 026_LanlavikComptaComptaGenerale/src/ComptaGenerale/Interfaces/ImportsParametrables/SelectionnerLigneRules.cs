@@ -415,7 +415,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             Encoding encoding;
             switch (typeJeuCaractere)
             {
-                case TypeJeuCaractere.UTF8:
+                case TypeJeuCaractere.UTF_8:
                     encoding = Encoding.UTF8;
                     break;
                 case TypeJeuCaractere.Ascii:

@@ -1,0 +1,12 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations
+{
+    /// <summary>
+    /// ModePresentationGLAnalytique
+    /// </summary>
+    public enum ModePresentationGLAnalytique
+    {
+        AvecAccesCreationComptabilites,
+        ModeAJournal,
+        ModeValise
+    }
+}

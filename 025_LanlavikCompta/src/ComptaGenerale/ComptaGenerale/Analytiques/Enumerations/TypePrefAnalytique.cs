@@ -1,0 +1,10 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations
+{
+    /// <summary>
+    /// TypePrefAnalytique
+    /// </summary>
+    public enum TypePrefAnalytique
+    {
+        None
+    }
+}

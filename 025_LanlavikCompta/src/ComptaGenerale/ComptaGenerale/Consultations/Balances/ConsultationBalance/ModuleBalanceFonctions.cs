@@ -1,0 +1,13 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance
+{
+    /// <summary>
+    /// ModuleBalanceFonctions
+    /// </summary>
+    public enum ModuleBalanceFonctions
+    {
+        Gestion,
+        Montants,
+        Quantites,
+        Variations
+    }
+}

@@ -1,0 +1,18 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Enumerations
+{
+    /// <summary>
+    /// TypeSoldeAttendu
+    /// </summary>
+    public enum TypeSoldeAttendu
+    {
+        Debiteur,
+        Crediteur,
+        Credit,
+        Debit,
+        NonDetermine,
+        Nul,
+        SoldeCrediteur,
+        SoldeDebiteur,
+        TsSdCRE
+    }
+}

@@ -1,0 +1,14 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations
+{
+    /// <summary>
+    /// ModeCalculFiscalGestion
+    /// </summary>
+    public enum ModeCalculFiscalGestion
+    {
+        Gestion,
+        Fiscal,
+        Comptable_Fiscalité,
+        Aucun,
+        FiscalEtGestion
+    }
+}

@@ -1,0 +1,10 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures.Enumerations
+{
+    /// <summary>
+    /// ExportDeviseMvt
+    /// </summary>
+    public enum ExportDeviseMvt
+    {
+        Filtre
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
+{
+    /// <summary>
+    /// EtatCompteLettrable
+    /// </summary>
+    public enum EtatCompteLettrable
+    {
+        Aucun,
+        Tous,
+        Tout
+    }
+}

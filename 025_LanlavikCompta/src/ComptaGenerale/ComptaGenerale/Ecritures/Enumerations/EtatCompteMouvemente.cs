@@ -1,0 +1,12 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
+{
+    /// <summary>
+    /// EtatCompteMouvemente
+    /// </summary>
+    public enum EtatCompteMouvemente
+    {
+        Tous,
+        Mouvementes,
+        NonMouvementes
+    }
+}

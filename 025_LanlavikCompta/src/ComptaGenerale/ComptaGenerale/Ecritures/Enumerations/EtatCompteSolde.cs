@@ -1,0 +1,13 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
+{
+    /// <summary>
+    /// EtatCompteSolde
+    /// </summary>
+    public enum EtatCompteSolde
+    {
+        Aucun,
+        CentralementCrediteur,
+        CentralementDebiteur,
+        Tous
+    }
+}

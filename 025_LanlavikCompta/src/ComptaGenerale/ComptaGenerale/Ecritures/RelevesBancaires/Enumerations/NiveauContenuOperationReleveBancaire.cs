@@ -1,0 +1,16 @@
+using System;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.Enumerations
+{
+    /// <summary>
+    /// NiveauContenuOperationReleveBancaire
+    /// </summary>
+    [Flags]
+    public enum NiveauContenuOperationReleveBancaire
+    {
+        Commentaire = 1,
+        Libelle = 2,
+        Mouvement = 4,
+        Notice = 8
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures
+{
+    /// <summary>
+    /// TypeGrilleProvenanceFocus
+    /// </summary>
+    public enum TypeGrilleProvenanceFocus
+    {
+        DataGridEcriture,
+        DataGridMouvement,
+        Aucune
+    }
+}

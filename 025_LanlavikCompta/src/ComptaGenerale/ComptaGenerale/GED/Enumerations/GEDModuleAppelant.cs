@@ -1,0 +1,28 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations
+{
+    /// <summary>
+    /// GEDModuleAppelant
+    /// </summary>
+    public enum GEDModuleAppelant
+    {
+        ModuleComptaGene,
+        Revision,
+        Consultation,
+        ModuleInconnu,
+        Balance,
+        Balances,
+        ComptaGenerale,
+        ConsultationBalance,
+        ConsultationJournal,
+        ConsultationMvt,
+        Consultations,
+        ECRITURES,
+        GLs,
+        GrandLivre,
+        ModuleParametrage,
+        None,
+        PCGCPT11,
+        PlanComptable,
+        SaisieEcritures
+    }
+}

@@ -1,0 +1,13 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations
+{
+    /// <summary>
+    /// TypeTraitementAssociationDocument
+    /// </summary>
+    public enum TypeTraitementAssociationDocument
+    {
+        DansJournal,
+        EC,
+        HorsJournal,
+        OD
+    }
+}

@@ -1,0 +1,13 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations
+{
+    /// <summary>
+    /// TypeJeuCaractere
+    /// </summary>
+    public enum TypeJeuCaractere
+    {
+        UTF_8,
+        ANSI,
+        ANSI_1252,
+        Ascii
+    }
+}

@@ -1,0 +1,45 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations
+{
+    /// <summary>
+    /// CaractereCompletionCompte
+    /// </summary>
+    public enum CaractereCompletionCompte
+    {
+        Zero,
+        Compte0,
+        Aucun,
+        Droite,
+        Fin,
+        Automatique,
+        Avant00,
+        CaractereNeuf,
+        CaractereZero,
+        Compte9,
+        CompteZ,
+        D,
+        Numeric,
+        Right,
+        ZEROCOMPLETION,
+        ZeroPourDevient,
+        Alphabetic,
+        Alphanumeric,
+        Apres99TailleMax,
+        CaractereBas,
+        CaractereHaut,
+        CompleterANeuf,
+        CompleterAZero,
+        Debut,
+        Dernier,
+        DroiteZeroGeneral,
+        EnFonctionDuType,
+        Est_Inf_A,
+        NEUFCOMPLETION,
+        NeufADroite,
+        NeufZ,
+        Premier,
+        Z,
+        ZCOMPLETION,
+        ZeroADroite,
+        nDemander
+    }
+}

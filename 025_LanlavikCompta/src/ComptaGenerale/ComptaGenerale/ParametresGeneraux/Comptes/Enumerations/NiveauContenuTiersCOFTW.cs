@@ -1,0 +1,15 @@
+using System;
+
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations
+{
+    /// <summary>
+    /// NiveauContenuTiersCOFTW
+    /// </summary>
+    [Flags]
+    public enum NiveauContenuTiersCOFTW
+    {
+        TiersOuCompteBancaire = 1,
+        TiersCree = 2,
+        CompteSeulement = 4
+    }
+}

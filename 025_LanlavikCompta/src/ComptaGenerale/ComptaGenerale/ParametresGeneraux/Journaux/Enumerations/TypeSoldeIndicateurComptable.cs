@@ -1,0 +1,10 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations
+{
+    /// <summary>
+    /// TypeSoldeIndicateurComptable
+    /// </summary>
+    public enum TypeSoldeIndicateurComptable
+    {
+        SoldeDebiteur
+    }
+}

@@ -1,0 +1,13 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations
+{
+    /// <summary>
+    /// ModeGenererNoPiece
+    /// </summary>
+    public enum ModeGenererNoPiece
+    {
+        ApartirDernierUtilise,
+        ApartirNumeroEcheance,
+        ApartirNumeroMvt,
+        NoIdentifiant
+    }
+}

@@ -1,0 +1,13 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations
+{
+    /// <summary>
+    /// ModeRegroupementTiers
+    /// </summary>
+    public enum ModeRegroupementTiers
+    {
+        Compte,
+        RegroupementParTiers,
+        CompteReglement,
+        CompteTiers
+    }
+}

@@ -1,0 +1,11 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations
+{
+    /// <summary>
+    /// ReglementTypeTiers
+    /// </summary>
+    public enum ReglementTypeTiers
+    {
+        Fournisseur,
+        Client
+    }
+}

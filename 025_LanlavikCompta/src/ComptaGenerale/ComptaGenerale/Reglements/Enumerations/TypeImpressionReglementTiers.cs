@@ -1,0 +1,22 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations
+{
+    /// <summary>
+    /// TypeImpressionReglementTiers
+    /// </summary>
+    public enum TypeImpressionReglementTiers
+    {
+        LettreCheque,
+        Traite,
+        BilletAOrdre,
+        CourrierAcc,
+        LettreAccompagnement,
+        LettreBilletOrdre,
+        RecapEnTraitement,
+        ResumeReglement,
+        BordereauRemisesBilletOrdre,
+        Cheque,
+        Inconnu,
+        LettreTraite,
+        Virement
+    }
+}

@@ -1,0 +1,22 @@
+namespace Lanlavik.Compta.ComptaGenerale.Emprunt
+{
+    /// <summary>
+    /// EnumModeRemboursementEmprunt
+    /// </summary>
+    public enum EnumModeRemboursementEmprunt
+    {
+        ECHEANCE_CONSTANTE,
+        Global,
+        Forfaitaire,
+        Normal,
+        Attente,
+        COMPTE_ATTENTE,
+        Classique,
+        Constant,
+        Decompose,
+        PaiementEcheanceImmediat,
+        ParSituation,
+        Postpaye,
+        VirementApresEcheanceParDefaut
+    }
+}

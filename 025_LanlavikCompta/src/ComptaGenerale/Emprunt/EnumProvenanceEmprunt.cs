@@ -1,0 +1,12 @@
+namespace Lanlavik.Compta.ComptaGenerale.Emprunt
+{
+    /// <summary>
+    /// EnumProvenanceEmprunt
+    /// </summary>
+    public enum EnumProvenanceEmprunt
+    {
+        Import,
+        Prospective,
+        Saisi
+    }
+}

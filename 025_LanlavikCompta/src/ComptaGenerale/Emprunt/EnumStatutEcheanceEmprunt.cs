@@ -1,0 +1,30 @@
+namespace Lanlavik.Compta.ComptaGenerale.Emprunt
+{
+    /// <summary>
+    /// EnumStatutEcheanceEmprunt
+    /// </summary>
+    public enum EnumStatutEcheanceEmprunt
+    {
+        Rembourse,
+        Reporte,
+        Prevu,
+        EcheanceReelle,
+        Realisee,
+        Reportee,
+        DiffereInterets,
+        Normale,
+        APayer,
+        Active,
+        Ajournee,
+        Aucun,
+        EnAttente,
+        EnRetard,
+        Factice,
+        Paye,
+        Payee,
+        Prevision,
+        Prevue,
+        Ramenee,
+        Reporté
+    }
+}

@@ -1,0 +1,10 @@
+namespace Lanlavik.Compta.ComptaGenerale.Emprunt
+{
+    /// <summary>
+    /// EnumTypeTauxEmprunt
+    /// </summary>
+    public enum EnumTypeTauxEmprunt
+    {
+        Fixe
+    }
+}

@@ -39,6 +39,7 @@ using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 using Lanlavik.Data;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 {

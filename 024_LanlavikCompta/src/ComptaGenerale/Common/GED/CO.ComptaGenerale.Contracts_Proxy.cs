@@ -1,3 +1,4 @@
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
 namespace Lanlavik.Compta.ComptaGenerale.Common.GED {
     /// <summary>
     /// Contract name as seen on the wire. The .NET interface name is different, so this Name is

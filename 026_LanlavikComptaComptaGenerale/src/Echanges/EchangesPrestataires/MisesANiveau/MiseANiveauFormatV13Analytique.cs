@@ -12,6 +12,7 @@ using Lanlavik.Globalization.Unlocalized;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau
 {

@@ -1,6 +1,7 @@
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 {

@@ -7,6 +7,7 @@ using Lanlavik.Data;
 using Lanlavik.Reflection;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
 
 
 

@@ -5,6 +5,7 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.BindingModel;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System.Collections.Generic;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views {

@@ -4,6 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.BindingModel;
 using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views {

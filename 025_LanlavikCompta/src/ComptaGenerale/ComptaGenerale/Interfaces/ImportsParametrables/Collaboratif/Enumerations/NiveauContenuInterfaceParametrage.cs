@@ -1,6 +1,6 @@
 using System;
 
-namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations
 {
     /// <summary>
     /// NiveauContenuInterfaceParametrage

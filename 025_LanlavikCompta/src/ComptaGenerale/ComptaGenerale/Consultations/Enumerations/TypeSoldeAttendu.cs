@@ -1,4 +1,4 @@
-namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Enumerations
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations
 {
     /// <summary>
     /// TypeSoldeAttendu

@@ -624,7 +624,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
         {
             List<ScenarioActualisationCaisseCatDepenseUI> listeCatDepenseUi = new List<ScenarioActualisationCaisseCatDepenseUI>();
             List<CategorieGeneraleCaisse> listeCategoriesDepenses = new List<CategorieGeneraleCaisse>();
-            listeCategoriesDepenses.AddRange(categoriesCaisse.Where(cat => cat.TypeDeCategorie == TypeCategorieCaisse.Depense));
+            listeCategoriesDepenses.AddRange(categoriesCaisse.Where(cat => cat.TypeCategorieCaisseId == TypeCategorieCaisse.Depense));
 
             foreach (CategorieGeneraleCaisse categorie in listeCategoriesDepenses)
             {
@@ -652,7 +652,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
         {
             List<ScenarioActualisationCaisseCatApportSortieUI> listeCatApportSortieUi = new List<ScenarioActualisationCaisseCatApportSortieUI>();
             List<CategorieGeneraleCaisse> listeCategories = new List<CategorieGeneraleCaisse>();
-            listeCategories.AddRange(categoriesCaisse.Where(cat => cat.TypeDeCategorie == typeCategorie));
+            listeCategories.AddRange(categoriesCaisse.Where(cat => cat.TypeCategorieCaisseId == typeCategorie));
 
             foreach (CategorieGeneraleCaisse categorie in listeCategories)
             {

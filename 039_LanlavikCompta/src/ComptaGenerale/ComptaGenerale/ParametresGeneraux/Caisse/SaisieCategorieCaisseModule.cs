@@ -65,15 +65,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
         // Sortie appears in none of them and is never saved.
         foreach (CategorieGeneraleCaisse categ in result.Value)
         {
-          if (categ.TypeDeCategorie == TypeCategorieCaisse.Depense)
+          if (categ.TypeCategorieCaisseId == TypeCategorieCaisse.Depense)
           {
             this.CurrentEntity.ListeCategorieDepense.Add(categ);
           }
-          if (categ.TypeDeCategorie == TypeCategorieCaisse.Apport)
+          if (categ.TypeCategorieCaisseId == TypeCategorieCaisse.Apport)
           {
             this.CurrentEntity.ListeCategorieApport.Add(categ);
           }
-          if (categ.TypeDeCategorie == TypeCategorieCaisse.Sortie)
+          if (categ.TypeCategorieCaisseId == TypeCategorieCaisse.Sortie)
           {
             this.CurrentEntity.ListeCategorieSortie.Add(categ);
           }

@@ -85,8 +85,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
             OrdreProperty = new EntityValueProperty<CategorieGeneraleCaisse, CategorieGeneraleCaisseView, int?>("Ordre");
             ParDefautProperty = new EntityValueProperty<CategorieGeneraleCaisse, CategorieGeneraleCaisseView, bool?>("ParDefaut");
             TVAIdProperty = new EntityValueProperty<CategorieGeneraleCaisse, CategorieGeneraleCaisseView, Guid?>("TVAId");
-            TypeDeCategorieProperty = new EntityValueProperty<CategorieGeneraleCaisse, CategorieGeneraleCaisseView, TypeCategorieCaisse>("TypeDeCategorie");
-            QuantiteProperty = new EntityValueProperty<CategorieGeneraleCaisse, CategorieGeneraleCaisseView, TypeDonneeExtraComptable?>("Quantite");
+            TypeDeCategorieProperty = new EntityValueProperty<CategorieGeneraleCaisse, CategorieGeneraleCaisseView, TypeCategorieCaisse>("TypeCategorieCaisseId");
+            QuantiteProperty = new EntityValueProperty<CategorieGeneraleCaisse, CategorieGeneraleCaisseView, TypeDonneeExtraComptable?>("TypeQuantiteId");
             IdFonctionnelProperty = new EntityValueProperty<CategorieGeneraleCaisse, CategorieGeneraleCaisseView, Guid>("IdFonctionnel");
 
             CategorieGeneraleCaisseViewInstance.SetDefaultValues += CategorieGeneraleCaisseViewInstance_SetDefaultValues;

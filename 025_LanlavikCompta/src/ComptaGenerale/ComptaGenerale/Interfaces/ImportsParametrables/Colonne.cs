@@ -2,6 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using Lanlavik.Compta.ComptaGenerale.Common.Interfaces.ImportsParametrables;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables
 {

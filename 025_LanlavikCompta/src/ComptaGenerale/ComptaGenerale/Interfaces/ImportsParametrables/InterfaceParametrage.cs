@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		/// Accesseur du type d'interface d'import.
 		/// </summary>
 		[DataMember]
-		public Enumerations.TypeInterface TypeInterface { get; set; }
+		public Collaboratif.Enumerations.TypeInterface TypeInterface { get; set; }
 
 		/// <summary>
 		/// Valeur du type de balance en cas d'import de balance.
@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		/// Valeur du type de caractère.
 		/// </summary>
 		[DataMember]
-		public Enumerations.TypeJeuCaractere TypeJeuCaractere { get; set; }
+		public Collaboratif.Enumerations.TypeJeuCaractere TypeJeuCaractere { get; set; }
 
 		/// <summary>
 		/// Structure du fichier

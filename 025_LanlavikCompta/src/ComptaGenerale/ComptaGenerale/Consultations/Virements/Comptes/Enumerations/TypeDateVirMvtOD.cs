@@ -1,4 +1,4 @@
-namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes.Enumerations
 {
     /// <summary>
     /// TypeDateVirMvtOD

@@ -1,0 +1,12 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures.Enumerations
+{
+    /// <summary>
+    /// ExportDateRenseignee
+    /// </summary>
+    public enum ExportDateRenseignee
+    {
+        Aucune,
+        Debut,
+        Fin
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes.Enumerations
+{
+    /// <summary>
+    /// TypeCompteOrigineVirMvts
+    /// </summary>
+    public enum TypeCompteOrigineVirMvts
+    {
+        Unique,
+        MultiCompte,
+        Multiple
+    }
+}

@@ -1,0 +1,10 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.Enumerations
+{
+    /// <summary>
+    /// TypeAffectationCompteBancaireTampon
+    /// </summary>
+    public enum TypeAffectationCompteBancaireTampon
+    {
+        Toutes
+    }
+}

@@ -1456,12 +1456,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             {
                 // A balance above zero counts as debit and a balance below zero as credit. A zero
                 // balance is kept only when Tous is chosen.
-                if (e.EntityView.CumulSolde > 0 && TypeSolde == TypeSolde.Debit)
+                if (e.EntityView.CumulSolde > 0 && TypeSolde == TypeSolde.Debiteur)
                 {
                     return true;
                 }
 
-                if (e.EntityView.CumulSolde < 0 && TypeSolde == TypeSolde.Credit)
+                if (e.EntityView.CumulSolde < 0 && TypeSolde == TypeSolde.Crediteur)
                 {
                     return true;
                 }

@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 
             switch (Filtres.TypeSolde)
             {
-                case TypeSolde.Debit:
+                case TypeSolde.Debiteur:
                     // A null balance is rejected by both Debiteur and Crediteur, and so is a zero
                     // balance. Debiteur keeps strictly negative PSolde and Crediteur keeps
                     // strictly positive PSolde.
@@ -174,13 +174,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                         vRetourPredicat = false;
                     }
                     break;
-                case TypeSolde.Credit:
+                case TypeSolde.Crediteur:
                     if (!ligne.PSolde.HasValue || ligne.PSolde.Value <= 0)
                     {
                         vRetourPredicat = false;
                     }
                     break;
-                case TypeSolde.Tous:
+                case TypeSolde.TousSoldes:
                 default:
                     break;
             }

@@ -1,0 +1,16 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Enumerations
+{
+    /// <summary>
+    /// Mode de génération d'une déclaration ou d'un état.
+    /// </summary>
+    public enum ModeGeneration
+    {
+        Ne_Pas_Generer,
+        EcranNonVerrouille,
+        Facultatif,
+        Force,
+        Generation_Necessaire,
+        Generation_Possible,
+        Interdit
+    }
+}

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {
     /// <summary>
-    /// EnumEmetteurTransf
+    /// Enumération EnumEmetteurTransf (valeurs nommées par le code).
     /// </summary>
     public enum EnumEmetteurTransf
     {

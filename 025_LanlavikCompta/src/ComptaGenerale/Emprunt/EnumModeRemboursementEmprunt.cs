@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {
     /// <summary>
-    /// EnumModeRemboursementEmprunt
+    /// Enumération EnumModeRemboursementEmprunt (valeurs nommées par le code).
     /// </summary>
     public enum EnumModeRemboursementEmprunt
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {
     /// <summary>
-    /// EnumProvenanceEmprunt
+    /// Enumération EnumProvenanceEmprunt (valeurs nommées par le code).
     /// </summary>
     public enum EnumProvenanceEmprunt
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {
     /// <summary>
-    /// EnumStadeRemboursementEmprunt
+    /// Enumération EnumStadeRemboursementEmprunt (valeurs nommées par le code).
     /// </summary>
     public enum EnumStadeRemboursementEmprunt
     {

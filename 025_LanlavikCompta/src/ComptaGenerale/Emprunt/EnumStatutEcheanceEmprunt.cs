@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {
     /// <summary>
-    /// EnumStatutEcheanceEmprunt
+    /// Enumération EnumStatutEcheanceEmprunt (valeurs nommées par le code).
     /// </summary>
     public enum EnumStatutEcheanceEmprunt
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {
     /// <summary>
-    /// EnumTypeChargeEmprunt
+    /// Enumération EnumTypeChargeEmprunt (valeurs nommées par le code).
     /// </summary>
     public enum EnumTypeChargeEmprunt
     {

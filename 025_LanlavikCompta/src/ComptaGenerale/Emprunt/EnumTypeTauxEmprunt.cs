@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {
     /// <summary>
-    /// EnumTypeTauxEmprunt
+    /// Enumération EnumTypeTauxEmprunt (valeurs nommées par le code).
     /// </summary>
     public enum EnumTypeTauxEmprunt
     {

@@ -3,7 +3,7 @@ using System;
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ClotureEmprunt
 {
     /// <summary>
-    /// EnumCriteresEtendueInfoClotureEmprunt
+    /// Enumération EnumCriteresEtendueInfoClotureEmprunt (valeurs nommées par le code).
     /// </summary>
     [Flags]
     public enum EnumCriteresEtendueInfoClotureEmprunt

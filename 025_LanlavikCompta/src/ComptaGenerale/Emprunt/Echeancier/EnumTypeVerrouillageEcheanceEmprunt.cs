@@ -3,7 +3,7 @@ using System;
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Echeancier
 {
     /// <summary>
-    /// EnumTypeVerrouillageEcheanceEmprunt
+    /// Enumération EnumTypeVerrouillageEcheanceEmprunt (valeurs nommées par le code).
     /// </summary>
     [Flags]
     public enum EnumTypeVerrouillageEcheanceEmprunt

@@ -726,7 +726,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 				var exerciceIdDebut = retourListeExercice.Value.First().Id;
 				Guid? exerciceIdFin = retourListeExercice.Value.HasMoreOneElement() ? retourListeExercice.Value.Last().Id : (Guid?)null;
 				var retourDicoEcriture = RechercheEcritureRules.PrechargerListeEcritureAvecCache(conteneur, Fournisseur, exerciceIdDebut, exerciceIdFin, descriptionTableIdFonctionnelEcriture, EchangeEcheanceLotReglement.EcritureId.ColumnName, Definition,
-					 NiveauContenuEcritureParIdFonctionnel.COMPLET, _setNoOrdre);
+					 NiveauContenuEcritureParIdFonctionnel.Tout, _setNoOrdre);
 				retour.Merge(retourDicoEcriture);
 				if (retourDicoEcriture.IsSuccess)
 				{

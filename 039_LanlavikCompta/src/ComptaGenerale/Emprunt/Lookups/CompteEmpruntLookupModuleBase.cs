@@ -205,7 +205,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Lookups
                 BusinessResult wsResult;
                 ICompteEmpruntService serviceClient = ServiceProviderHelper<ICompteEmpruntService>.Instance;
                 serviceClient.EnregistrerCompteEmprunt(
-                    newEntity, EnumCriteresEtendueCompteEmprunt.None, out wsResult);
+                    newEntity, EnumCriteresEtendueCompteEmprunt.Aucun, out wsResult);
 
                 if (BusinessResultHelperCompta.HasViolations(wsResult))
                 {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations
 {
     /// <summary>
-    /// ModePresentationGLAnalytique
+    /// Enumération ModePresentationGLAnalytique (valeurs nommées par le code).
     /// </summary>
     public enum ModePresentationGLAnalytique
     {

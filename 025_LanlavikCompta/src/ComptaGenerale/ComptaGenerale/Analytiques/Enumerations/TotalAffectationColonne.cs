@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations
 {
     /// <summary>
-    /// TotalAffectationColonne
+    /// Enumération TotalAffectationColonne (valeurs nommées par le code).
     /// </summary>
     public enum TotalAffectationColonne
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations
 {
     /// <summary>
-    /// TypePrefAnalytique
+    /// Enumération TypePrefAnalytique (valeurs nommées par le code).
     /// </summary>
     public enum TypePrefAnalytique
     {

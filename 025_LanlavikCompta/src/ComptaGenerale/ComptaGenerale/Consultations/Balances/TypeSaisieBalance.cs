@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 {
     /// <summary>
-    /// TypeSaisieBalance
+    /// Enumération TypeSaisieBalance (valeurs nommées par le code).
     /// </summary>
     public enum TypeSaisieBalance
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations
 {
     /// <summary>
-    /// ConsultationMvtFonctionnalite
+    /// Enumération ConsultationMvtFonctionnalite (valeurs nommées par le code).
     /// </summary>
     public enum ConsultationMvtFonctionnalite
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations
 {
     /// <summary>
-    /// ModeCalculCptBalance
+    /// Enumération ModeCalculCptBalance (valeurs nommées par le code).
     /// </summary>
     public enum ModeCalculCptBalance
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations
 {
     /// <summary>
-    /// ModeCalculFiscalGestion
+    /// Enumération ModeCalculFiscalGestion (valeurs nommées par le code).
     /// </summary>
     public enum ModeCalculFiscalGestion
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations
 {
     /// <summary>
-    /// ModeSelectionPartielleBalance
+    /// Enumération ModeSelectionPartielleBalance (valeurs nommées par le code).
     /// </summary>
     public enum ModeSelectionPartielleBalance
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations
 {
     /// <summary>
-    /// NavigationConsultationGL
+    /// Enumération NavigationConsultationGL (valeurs nommées par le code).
     /// </summary>
     public enum NavigationConsultationGL
     {

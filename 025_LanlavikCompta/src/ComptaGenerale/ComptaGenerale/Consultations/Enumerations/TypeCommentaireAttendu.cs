@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations
 {
     /// <summary>
-    /// TypeCommentaireAttendu
+    /// Enumération TypeCommentaireAttendu (valeurs nommées par le code).
     /// </summary>
     public enum TypeCommentaireAttendu
     {

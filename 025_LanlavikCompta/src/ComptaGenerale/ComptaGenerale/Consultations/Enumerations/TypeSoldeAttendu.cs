@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations
 {
     /// <summary>
-    /// TypeSoldeAttendu
+    /// Enumération TypeSoldeAttendu (valeurs nommées par le code).
     /// </summary>
     public enum TypeSoldeAttendu
     {

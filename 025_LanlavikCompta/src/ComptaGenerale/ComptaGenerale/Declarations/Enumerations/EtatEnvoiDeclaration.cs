@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Enumerations
 {
     /// <summary>
-    /// EtatEnvoiDeclaration
+    /// Enumération EtatEnvoiDeclaration (valeurs nommées par le code).
     /// </summary>
     public enum EtatEnvoiDeclaration
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.TeletransmissionEDI
 {
     /// <summary>
-    /// EnvironnementCibleEDI
+    /// Enumération EnvironnementCibleEDI (valeurs nommées par le code).
     /// </summary>
     public enum EnvironnementCibleEDI
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
 {
     /// <summary>
-    /// EnumTypeTauxChange
+    /// Enumération EnumTypeTauxChange (valeurs nommées par le code).
     /// </summary>
     public enum EnumTypeTauxChange
     {

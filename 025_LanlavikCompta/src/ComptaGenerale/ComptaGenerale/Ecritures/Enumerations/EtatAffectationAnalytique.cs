@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
 {
     /// <summary>
-    /// EtatAffectationAnalytique
+    /// Enumération EtatAffectationAnalytique (valeurs nommées par le code).
     /// </summary>
     public enum EtatAffectationAnalytique
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
 {
     /// <summary>
-    /// EtatCompteLettrable
+    /// Enumération EtatCompteLettrable (valeurs nommées par le code).
     /// </summary>
     public enum EtatCompteLettrable
     {

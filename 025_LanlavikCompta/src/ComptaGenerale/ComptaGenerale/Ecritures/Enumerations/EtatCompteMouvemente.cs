@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
 {
     /// <summary>
-    /// EtatCompteMouvemente
+    /// Enumération EtatCompteMouvemente (valeurs nommées par le code).
     /// </summary>
     public enum EtatCompteMouvemente
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
 {
     /// <summary>
-    /// EtatCompteSolde
+    /// Enumération EtatCompteSolde (valeurs nommées par le code).
     /// </summary>
     public enum EtatCompteSolde
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
 {
     /// <summary>
-    /// EtatCompteStockAppro
+    /// Enumération EtatCompteStockAppro (valeurs nommées par le code).
     /// </summary>
     public enum EtatCompteStockAppro
     {

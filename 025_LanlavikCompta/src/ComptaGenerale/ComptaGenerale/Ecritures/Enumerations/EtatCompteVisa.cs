@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
 {
     /// <summary>
-    /// EtatCompteVisa
+    /// Enumération EtatCompteVisa (valeurs nommées par le code).
     /// </summary>
     public enum EtatCompteVisa
     {

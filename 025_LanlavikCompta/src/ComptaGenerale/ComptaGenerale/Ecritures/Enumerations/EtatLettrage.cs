@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
 {
     /// <summary>
-    /// EtatLettrage
+    /// Enumération EtatLettrage (valeurs nommées par le code).
     /// </summary>
     public enum EtatLettrage
     {

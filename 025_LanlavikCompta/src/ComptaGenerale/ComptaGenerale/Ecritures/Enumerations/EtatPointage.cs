@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
 {
     /// <summary>
-    /// EtatPointage
+    /// Enumération EtatPointage (valeurs nommées par le code).
     /// </summary>
     public enum EtatPointage
     {

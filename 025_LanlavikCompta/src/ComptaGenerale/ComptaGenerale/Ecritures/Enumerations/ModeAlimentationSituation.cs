@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
 {
     /// <summary>
-    /// ModeAlimentationSituation
+    /// Enumération ModeAlimentationSituation (valeurs nommées par le code).
     /// </summary>
     public enum ModeAlimentationSituation
     {

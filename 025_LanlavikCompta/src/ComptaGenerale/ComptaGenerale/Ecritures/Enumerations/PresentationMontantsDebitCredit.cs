@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
 {
     /// <summary>
-    /// PresentationMontantsDebitCredit
+    /// Enumération PresentationMontantsDebitCredit (valeurs nommées par le code).
     /// </summary>
     public enum PresentationMontantsDebitCredit
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations
 {
     /// <summary>
-    /// TypeMontant
+    /// Enumération TypeMontant (valeurs nommées par le code).
     /// </summary>
     public enum TypeMontant
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
 {
     /// <summary>
-    /// TypeCategorieFiltreOperationBancaire
+    /// Enumération TypeCategorieFiltreOperationBancaire (valeurs nommées par le code).
     /// </summary>
     public enum TypeCategorieFiltreOperationBancaire
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
 {
     /// <summary>
-    /// TypeFormatReleveBancaire
+    /// Enumération TypeFormatReleveBancaire (valeurs nommées par le code).
     /// </summary>
     public enum TypeFormatReleveBancaire
     {

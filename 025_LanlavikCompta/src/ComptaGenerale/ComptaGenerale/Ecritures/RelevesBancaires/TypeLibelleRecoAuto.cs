@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
 {
     /// <summary>
-    /// TypeLibelleRecoAuto
+    /// Enumération TypeLibelleRecoAuto (valeurs nommées par le code).
     /// </summary>
     public enum TypeLibelleRecoAuto
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
 {
     /// <summary>
-    /// TypeVisibiliteOperationBancaire
+    /// Enumération TypeVisibiliteOperationBancaire (valeurs nommées par le code).
     /// </summary>
     public enum TypeVisibiliteOperationBancaire
     {

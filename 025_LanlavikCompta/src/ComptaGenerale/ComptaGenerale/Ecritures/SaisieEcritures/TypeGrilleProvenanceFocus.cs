@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures
 {
     /// <summary>
-    /// TypeGrilleProvenanceFocus
+    /// Enumération TypeGrilleProvenanceFocus (valeurs nommées par le code).
     /// </summary>
     public enum TypeGrilleProvenanceFocus
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations
 {
     /// <summary>
-    /// EnumTypeEmplacement
+    /// Enumération EnumTypeEmplacement (valeurs nommées par le code).
     /// </summary>
     public enum EnumTypeEmplacement
     {

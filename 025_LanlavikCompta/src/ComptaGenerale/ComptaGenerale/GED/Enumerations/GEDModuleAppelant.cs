@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations
 {
     /// <summary>
-    /// GEDModuleAppelant
+    /// Enumération GEDModuleAppelant (valeurs nommées par le code).
     /// </summary>
     public enum GEDModuleAppelant
     {

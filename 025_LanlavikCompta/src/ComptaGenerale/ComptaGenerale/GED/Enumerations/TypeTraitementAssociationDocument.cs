@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations
 {
     /// <summary>
-    /// TypeTraitementAssociationDocument
+    /// Enumération TypeTraitementAssociationDocument (valeurs nommées par le code).
     /// </summary>
     public enum TypeTraitementAssociationDocument
     {

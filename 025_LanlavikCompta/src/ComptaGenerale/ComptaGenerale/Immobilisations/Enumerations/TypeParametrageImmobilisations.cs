@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Immobilisations.Enumerations
 {
     /// <summary>
-    /// TypeParametrageImmobilisations
+    /// Enumération TypeParametrageImmobilisations (valeurs nommées par le code).
     /// </summary>
     public enum TypeParametrageImmobilisations
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes
 {
     /// <summary>
-    /// EnumTypeEmpruntImport
+    /// Enumération EnumTypeEmpruntImport (valeurs nommées par le code).
     /// </summary>
     public enum EnumTypeEmpruntImport
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes
 {
     /// <summary>
-    /// StatutConnaissanceHistoriqueAmi
+    /// Enumération StatutConnaissanceHistoriqueAmi (valeurs nommées par le code).
     /// </summary>
     public enum StatutConnaissanceHistoriqueAmi
     {

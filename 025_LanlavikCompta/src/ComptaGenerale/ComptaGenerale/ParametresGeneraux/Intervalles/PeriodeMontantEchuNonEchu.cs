@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles
 {
     /// <summary>
-    /// PeriodeMontantEchuNonEchu
+    /// Enumération PeriodeMontantEchuNonEchu (valeurs nommées par le code).
     /// </summary>
     public enum PeriodeMontantEchuNonEchu
     {

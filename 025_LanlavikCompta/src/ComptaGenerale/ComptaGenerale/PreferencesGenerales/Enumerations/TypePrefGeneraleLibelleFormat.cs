@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations
 {
     /// <summary>
-    /// TypePrefGeneraleLibelleFormat
+    /// Enumération TypePrefGeneraleLibelleFormat (valeurs nommées par le code).
     /// </summary>
     public enum TypePrefGeneraleLibelleFormat
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Enumerations
 {
     /// <summary>
-    /// ArretTraitementLettrage
+    /// Enumération ArretTraitementLettrage (valeurs nommées par le code).
     /// </summary>
     public enum ArretTraitementLettrage
     {

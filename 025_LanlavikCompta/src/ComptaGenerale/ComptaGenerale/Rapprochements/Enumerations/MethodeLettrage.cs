@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Enumerations
 {
     /// <summary>
-    /// MethodeLettrage
+    /// Enumération MethodeLettrage (valeurs nommées par le code).
     /// </summary>
     public enum MethodeLettrage
     {

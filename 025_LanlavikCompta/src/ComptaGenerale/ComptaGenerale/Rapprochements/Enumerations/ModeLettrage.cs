@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Enumerations
 {
     /// <summary>
-    /// ModeLettrage
+    /// Enumération ModeLettrage (valeurs nommées par le code).
     /// </summary>
     public enum ModeLettrage
     {

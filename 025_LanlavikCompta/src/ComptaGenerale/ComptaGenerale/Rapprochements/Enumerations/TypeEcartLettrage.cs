@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Enumerations
 {
     /// <summary>
-    /// TypeEcartLettrage
+    /// Enumération TypeEcartLettrage (valeurs nommées par le code).
     /// </summary>
     public enum TypeEcartLettrage
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations
 {
     /// <summary>
-    /// ModeAlimLibelleSepa
+    /// Enumération ModeAlimLibelleSepa (valeurs nommées par le code).
     /// </summary>
     public enum ModeAlimLibelleSepa
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations
 {
     /// <summary>
-    /// ModeGenererDtPiece
+    /// Enumération ModeGenererDtPiece (valeurs nommées par le code).
     /// </summary>
     public enum ModeGenererDtPiece
     {

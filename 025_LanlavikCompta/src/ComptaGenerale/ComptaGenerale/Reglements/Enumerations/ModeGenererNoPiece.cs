@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations
 {
     /// <summary>
-    /// ModeGenererNoPiece
+    /// Enumération ModeGenererNoPiece (valeurs nommées par le code).
     /// </summary>
     public enum ModeGenererNoPiece
     {

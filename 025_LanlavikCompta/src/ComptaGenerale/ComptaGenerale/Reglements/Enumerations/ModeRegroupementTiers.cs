@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations
 {
     /// <summary>
-    /// ModeRegroupementTiers
+    /// Enumération ModeRegroupementTiers (valeurs nommées par le code).
     /// </summary>
     public enum ModeRegroupementTiers
     {

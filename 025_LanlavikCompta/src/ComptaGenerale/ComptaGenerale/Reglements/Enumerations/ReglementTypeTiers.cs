@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations
 {
     /// <summary>
-    /// ReglementTypeTiers
+    /// Enumération ReglementTypeTiers (valeurs nommées par le code).
     /// </summary>
     public enum ReglementTypeTiers
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations
 {
     /// <summary>
-    /// TypeImpressionReglementTiers
+    /// Enumération TypeImpressionReglementTiers (valeurs nommées par le code).
     /// </summary>
     public enum TypeImpressionReglementTiers
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance
 {
     /// <summary>
-    /// ModuleBalanceFonctions
+    /// Enumération ModuleBalanceFonctions (valeurs nommées par le code).
     /// </summary>
     public enum ModuleBalanceFonctions
     {

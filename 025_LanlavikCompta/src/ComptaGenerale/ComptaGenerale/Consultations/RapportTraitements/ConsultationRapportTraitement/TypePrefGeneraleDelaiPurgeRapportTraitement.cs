@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement
 {
     /// <summary>
-    /// TypePrefGeneraleDelaiPurgeRapportTraitement
+    /// Enumération TypePrefGeneraleDelaiPurgeRapportTraitement (valeurs nommées par le code).
     /// </summary>
     public enum TypePrefGeneraleDelaiPurgeRapportTraitement
     {

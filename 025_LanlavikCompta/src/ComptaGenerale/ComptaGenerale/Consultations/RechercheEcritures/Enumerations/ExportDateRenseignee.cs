@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures.Enumerations
 {
     /// <summary>
-    /// ExportDateRenseignee
+    /// Enumération ExportDateRenseignee (valeurs nommées par le code).
     /// </summary>
     public enum ExportDateRenseignee
     {

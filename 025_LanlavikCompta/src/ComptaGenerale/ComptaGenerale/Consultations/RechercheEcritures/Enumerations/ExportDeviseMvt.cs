@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures.Enumerations
 {
     /// <summary>
-    /// ExportDeviseMvt
+    /// Enumération ExportDeviseMvt (valeurs nommées par le code).
     /// </summary>
     public enum ExportDeviseMvt
     {

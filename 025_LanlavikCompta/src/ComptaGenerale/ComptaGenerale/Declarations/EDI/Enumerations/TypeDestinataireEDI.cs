@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI.Enumerations
 {
     /// <summary>
-    /// TypeDestinataireEDI
+    /// Enumération TypeDestinataireEDI (valeurs nommées par le code).
     /// </summary>
     public enum TypeDestinataireEDI
     {

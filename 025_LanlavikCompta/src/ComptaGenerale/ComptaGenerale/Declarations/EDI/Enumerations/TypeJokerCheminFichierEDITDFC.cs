@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.EDI.Enumerations
 {
     /// <summary>
-    /// TypeJokerCheminFichierEDITDFC
+    /// Enumération TypeJokerCheminFichierEDITDFC (valeurs nommées par le code).
     /// </summary>
     public enum TypeJokerCheminFichierEDITDFC
     {

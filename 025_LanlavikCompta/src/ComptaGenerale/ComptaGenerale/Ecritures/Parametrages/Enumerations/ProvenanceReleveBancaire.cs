@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.Enumerations
 {
     /// <summary>
-    /// ProvenanceReleveBancaire
+    /// Enumération ProvenanceReleveBancaire (valeurs nommées par le code).
     /// </summary>
     public enum ProvenanceReleveBancaire
     {

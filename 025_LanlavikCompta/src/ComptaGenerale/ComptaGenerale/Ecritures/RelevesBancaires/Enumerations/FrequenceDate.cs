@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.Enumerations
 {
     /// <summary>
-    /// FrequenceDate
+    /// Enumération FrequenceDate (valeurs nommées par le code).
     /// </summary>
     public enum FrequenceDate
     {

@@ -3,7 +3,7 @@ using System;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.Enumerations
 {
     /// <summary>
-    /// NiveauContenuOperationReleveBancaire
+    /// Enumération NiveauContenuOperationReleveBancaire (valeurs nommées par le code).
     /// </summary>
     [Flags]
     public enum NiveauContenuOperationReleveBancaire

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.Enumerations
 {
     /// <summary>
-    /// EtatOperationReleveBancaireTampon
+    /// Enumération EtatOperationReleveBancaireTampon (valeurs nommées par le code).
     /// </summary>
     public enum EtatOperationReleveBancaireTampon
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.Enumerations
 {
     /// <summary>
-    /// TypeAffectationCompteBancaireTampon
+    /// Enumération TypeAffectationCompteBancaireTampon (valeurs nommées par le code).
     /// </summary>
     public enum TypeAffectationCompteBancaireTampon
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.Enumerations
 {
     /// <summary>
-    /// TypeEtatReleveBancaireTampon
+    /// Enumération TypeEtatReleveBancaireTampon (valeurs nommées par le code).
     /// </summary>
     public enum TypeEtatReleveBancaireTampon
     {

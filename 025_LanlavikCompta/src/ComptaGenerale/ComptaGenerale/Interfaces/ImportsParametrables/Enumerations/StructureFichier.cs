@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations
 {
     /// <summary>
-    /// StructureFichier
+    /// Enumération StructureFichier (valeurs nommées par le code).
     /// </summary>
     public enum StructureFichier
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations
 {
     /// <summary>
-    /// CaractereCompletionCompte
+    /// Enumération CaractereCompletionCompte (valeurs nommées par le code).
     /// </summary>
     public enum CaractereCompletionCompte
     {

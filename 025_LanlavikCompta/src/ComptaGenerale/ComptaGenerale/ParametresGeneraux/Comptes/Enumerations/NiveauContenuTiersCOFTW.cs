@@ -3,7 +3,7 @@ using System;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations
 {
     /// <summary>
-    /// NiveauContenuTiersCOFTW
+    /// Enumération NiveauContenuTiersCOFTW (valeurs nommées par le code).
     /// </summary>
     [Flags]
     public enum NiveauContenuTiersCOFTW

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations
 {
     /// <summary>
-    /// TypeGenerationEcriRglt
+    /// Enumération TypeGenerationEcriRglt (valeurs nommées par le code).
     /// </summary>
     public enum TypeGenerationEcriRglt
     {

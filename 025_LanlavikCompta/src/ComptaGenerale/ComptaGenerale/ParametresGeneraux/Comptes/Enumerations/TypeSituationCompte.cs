@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations
 {
     /// <summary>
-    /// TypeSituationCompte
+    /// Enumération TypeSituationCompte (valeurs nommées par le code).
     /// </summary>
     public enum TypeSituationCompte
     {

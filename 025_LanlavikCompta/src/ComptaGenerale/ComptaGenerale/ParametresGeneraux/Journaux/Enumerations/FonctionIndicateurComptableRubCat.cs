@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations
 {
     /// <summary>
-    /// FonctionIndicateurComptableRubCat
+    /// Enumération FonctionIndicateurComptableRubCat (valeurs nommées par le code).
     /// </summary>
     public enum FonctionIndicateurComptableRubCat
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations
 {
     /// <summary>
-    /// OperateurAgregateurBalance
+    /// Enumération OperateurAgregateurBalance (valeurs nommées par le code).
     /// </summary>
     public enum OperateurAgregateurBalance
     {

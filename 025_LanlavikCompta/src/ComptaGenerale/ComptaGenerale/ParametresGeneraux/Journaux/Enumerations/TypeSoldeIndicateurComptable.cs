@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations
 {
     /// <summary>
-    /// TypeSoldeIndicateurComptable
+    /// Enumération TypeSoldeIndicateurComptable (valeurs nommées par le code).
     /// </summary>
     public enum TypeSoldeIndicateurComptable
     {

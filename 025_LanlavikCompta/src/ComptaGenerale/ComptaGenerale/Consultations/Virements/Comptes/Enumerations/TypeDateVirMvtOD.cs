@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes.Enumerations
 {
     /// <summary>
-    /// TypeDateVirMvtOD
+    /// Enumération TypeDateVirMvtOD (valeurs nommées par le code).
     /// </summary>
     public enum TypeDateVirMvtOD
     {

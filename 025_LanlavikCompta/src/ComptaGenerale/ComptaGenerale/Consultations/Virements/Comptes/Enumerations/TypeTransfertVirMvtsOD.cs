@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes.Enumerations
 {
     /// <summary>
-    /// TypeTransfertVirMvtsOD
+    /// Enumération TypeTransfertVirMvtsOD (valeurs nommées par le code).
     /// </summary>
     public enum TypeTransfertVirMvtsOD
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes.Enumerations
 {
     /// <summary>
-    /// TypeVirementMvts
+    /// Enumération TypeVirementMvts (valeurs nommées par le code).
     /// </summary>
     public enum TypeVirementMvts
     {

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations
 {
     /// <summary>
-    /// DescriptionAnomalie
+    /// Enumération DescriptionAnomalie (valeurs nommées par le code).
     /// </summary>
     public enum DescriptionAnomalie
     {

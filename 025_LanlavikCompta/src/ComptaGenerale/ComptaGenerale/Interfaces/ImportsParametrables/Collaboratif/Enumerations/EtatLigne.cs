@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations
 {
     /// <summary>
-    /// EtatLigne
+    /// Enumération EtatLigne (valeurs nommées par le code).
     /// </summary>
     public enum EtatLigne
     {

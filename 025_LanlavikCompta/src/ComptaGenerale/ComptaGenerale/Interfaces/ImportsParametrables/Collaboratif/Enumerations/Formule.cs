@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations
 {
     /// <summary>
-    /// Formule
+    /// Enumération Formule (valeurs nommées par le code).
     /// </summary>
     public enum Formule
     {

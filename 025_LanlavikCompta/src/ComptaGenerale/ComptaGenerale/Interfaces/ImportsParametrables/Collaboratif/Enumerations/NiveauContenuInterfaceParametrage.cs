@@ -3,7 +3,7 @@ using System;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations
 {
     /// <summary>
-    /// NiveauContenuInterfaceParametrage
+    /// Enumération NiveauContenuInterfaceParametrage (valeurs nommées par le code).
     /// </summary>
     [Flags]
     public enum NiveauContenuInterfaceParametrage

@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations
 {
     /// <summary>
-    /// TypeJeuCaractere
+    /// Enumération TypeJeuCaractere (valeurs nommées par le code).
     /// </summary>
     public enum TypeJeuCaractere
     {

@@ -328,7 +328,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     if (itemMvt.MvtInfosBase != null && itemMvt.MvtInfosSaisie != null && !string.IsNullOrWhiteSpace(itemMvt.MvtInfosSaisie.Libelle))
                     {
                         // on récupère le compte du mouvement depuis le fournisseur
-                        BusinessResult<Compte> resultatCompte = fournisseur.DonnerCompte(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, itemMvt.MvtInfosBase.CompteId, NiveauContenuCompte.InfosBase | NiveauContenuCompte.InfosSaisie);
+                        BusinessResult<Compte> resultatCompte = fournisseur.DonnerCompte(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, itemMvt.MvtInfosBase.CompteId, NiveauContenuCompte.Base | NiveauContenuCompte.InfosSaisie);
                         resultat.Merge(resultatCompte);
                         // Si on a bien récupéré le compte et que l'on a pas d'erreur
                         if (resultatCompte != null && resultatCompte.IsSuccess && resultatCompte.Value != null && resultatCompte.Value.CompteParamSaisie != null && resultatCompte.Value.CompteInfosBase != null
@@ -441,8 +441,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // extra-accounting data to differ. Reversing the order would classify accounting
             // changes as extra-accounting.
             if (!EstEcritureIdentique(ecritureOrigine, ecritureModifiee,
-                                    NiveauContenuEcriture.InfosBase | NiveauContenuEcriture.InfosComplementaire | NiveauContenuEcriture.InfosSaisie,
-                                    NiveauContenuMouvement.InfosBase | NiveauContenuMouvement.InfosTVA | NiveauContenuMouvement.InfosComplementaire,
+                                    NiveauContenuEcriture.Base | NiveauContenuEcriture.InfoComplementaire | NiveauContenuEcriture.Saisie,
+                                    NiveauContenuMouvement.InfoBase | NiveauContenuMouvement.InfoTVA | NiveauContenuMouvement.InfoComple,
                                     champsAExclure))
             {
                 // si les données comptables ont changé, la modification n'est pas uniquement extra-comptable
@@ -735,7 +735,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // InfosSaisie is also part of the accounting-level comparison in
             // EstEcriModifUniquementExtraComptable. It can therefore only differ in step two when
             // the excluded fields are involved.
-            return NiveauContenuEcriture.Commentaires | NiveauContenuEcriture.InfosSaisie | NiveauContenuEcriture.Analytique | NiveauContenuEcriture.DocumentsEvenements;
+            return NiveauContenuEcriture.Commentaire | NiveauContenuEcriture.Saisie | NiveauContenuEcriture.Analytique | NiveauContenuEcriture.AvecGED;
         }
 
         /// <summary>
@@ -744,7 +744,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <returns></returns>
         private static NiveauContenuMouvement DonnerNiveauContenuExtraComptableMouvement()
         {
-            return NiveauContenuMouvement.InfosSaisie | NiveauContenuMouvement.Analytique | NiveauContenuMouvement.Quantites;
+            return NiveauContenuMouvement.InfoSaisie | NiveauContenuMouvement.InfoAnalytique | NiveauContenuMouvement.Quantites;
         }
 
         /// <summary>
@@ -758,7 +758,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             bool estUniquementLienDocumentModifieDocument = false;
             // Les elements extra-comptables, hors documents et evenements de l'ecriture, doivent etre identiques
             if (EstEcritureIdentique(ecritureOrigine, ecritureModifiee,
-            DonnerNiveauContenuExtraComptableEcriture() & ~(NiveauContenuEcriture.DocumentsEvenements),
+            DonnerNiveauContenuExtraComptableEcriture() & ~(NiveauContenuEcriture.AvecGED),
             DonnerNiveauContenuExtraComptableMouvement(),
             ChampsAExclure.None))
             {
@@ -797,7 +797,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     break;
                 default:
                     // Every other origin maps to Neutre rather than None.
-                    moduleASouhaite = ModuleAppelant.Neutre;
+                    moduleASouhaite = ModuleAppelant.None;
                     break;
             }
 

@@ -132,7 +132,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       sb.AppendLine();
       string actionEcriture = estEnAjout ? "Ajout" : "Modification";
       // Any caller other than Collaboratif is reported as IPA.
-      string moduleAppelantstr = moduleAppelant == ModuleAppelant.Collaboratif ? "Collaboratif" : "IPA";
+      string moduleAppelantstr = moduleAppelant == ModuleAppelant.Colla ? "Collaboratif" : "IPA";
       sb.AppendLine(string.Format("Erreur sur l'unicité des numéros d'ordre des mouvements de l'écriture Id : '{0}' ({1}, Module appelant : {2}) ", ecriture.Id, actionEcriture, moduleAppelantstr));
 
       string actionMouvement = string.Empty;
@@ -327,10 +327,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       if (EstEcritureAvecMvtsFiscalOuGestion(representationEcriture))
       {
         //On doit calculer le solde des mouvements fiscaux et le solde des mouvements de gestion
-        IEnumerable<IRepresentationMouvement> listeMvtFiscauxDebitTotaux = representationEcriture.DonnerListeMouvement().Where(m => m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Fiscale || m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.FiscaleGestion);
+        IEnumerable<IRepresentationMouvement> listeMvtFiscauxDebitTotaux = representationEcriture.DonnerListeMouvement().Where(m => m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Fiscale || m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Mixte);
         // This set holds Gestion and FiscaleGestion movements. FiscaleGestion movements are
         // counted in both sets.
-        IEnumerable<IRepresentationMouvement> listeMvtFiscauxCreditTotaux = representationEcriture.DonnerListeMouvement().Where(m => m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Gestion || m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.FiscaleGestion);
+        IEnumerable<IRepresentationMouvement> listeMvtFiscauxCreditTotaux = representationEcriture.DonnerListeMouvement().Where(m => m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Gestion || m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Mixte);
 
         if (CalculerSoldeMouvementsDevise(listeMvtFiscauxDebitTotaux) == 0 && CalculerSoldeMouvementsDevise(listeMvtFiscauxCreditTotaux) == 0)
         {

@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     ecriture.EcritureInfosComplementaire.EstValide = false;
                     ecriture.EcritureInfosComplementaire.MasqueSaisieEcriture = MasqueSaisieEcritureV1VersMasqueSaisieEcriture(ecritureV1.EcritureInfosComplementaire.MasqueSaisieEcriture);
                     ecriture.EcritureInfosComplementaire.Id = ecriture.Id;
-                    ecriture.EcritureInfosComplementaire.OrigineEcriture = OrigineEcriture.Ecran;
+                    ecriture.EcritureInfosComplementaire.OrigineEcriture = OrigineEcriture.Saisie;
                     ecriture.EcritureInfosComplementaire.MontantCreditDevise = ecritureV1.EcritureInfosComplementaire.MontantCreditDevise;
                     ecriture.EcritureInfosComplementaire.MontantDebitDevise = ecritureV1.EcritureInfosComplementaire.MontantDebitDevise;
                     // Le numéro de transfert est remis à null
@@ -310,17 +310,17 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // Any older code not listed here maps to Inconnu, so a new code added to the older
             // format is not lost silently but surfaces as unknown.
-            ProvenanceEcriture provenance = ProvenanceEcriture.Inconnu;
+            ProvenanceEcriture provenance = ProvenanceEcriture.NonDefinie;
             switch (provenanceV1)
             {
                 case ProvenanceEcritureV1.NonRenseignee:
-                    provenance = ProvenanceEcriture.NonRenseignee;
+                    provenance = ProvenanceEcriture.NonDefinie;
                     break;
                 case ProvenanceEcritureV1.Manuelle:
-                    provenance = ProvenanceEcriture.Manuelle;
+                    provenance = ProvenanceEcriture.Saisie;
                     break;
                 case ProvenanceEcritureV1.Importee:
-                    provenance = ProvenanceEcriture.Importee;
+                    provenance = ProvenanceEcriture.ImportFile;
                     break;
                 case ProvenanceEcritureV1.TVA:
                     provenance = ProvenanceEcriture.TVA;
@@ -341,7 +341,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     provenance = ProvenanceEcriture.Povd;
                     break;
                 case ProvenanceEcritureV1.Inventaire:
-                    provenance = ProvenanceEcriture.Inventaire;
+                    provenance = ProvenanceEcriture.InventaireFinAnnee;
                     break;
                 case ProvenanceEcritureV1.Rar:
                     provenance = ProvenanceEcriture.Rar;
@@ -438,15 +438,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         private static OrigineEcriture OrigineEcritureV1VersOrigineEcriture(OrigineEcritureV1 origineV1)
         {
             // Codes other than NonRenseignee fall back to Ecran.
-            OrigineEcriture origine = OrigineEcriture.Ecran;
+            OrigineEcriture origine = OrigineEcriture.Saisie;
 
             switch (origineV1)
             {
                 case OrigineEcritureV1.NonRenseignee:
-                    origine = OrigineEcriture.NonRenseignee;
+                    origine = OrigineEcriture.Saisie;
                     break;
                 case OrigineEcritureV1.Ecran:
-                    origine = OrigineEcriture.Ecran;
+                    origine = OrigineEcriture.Saisie;
                     break;
             }
             return origine;

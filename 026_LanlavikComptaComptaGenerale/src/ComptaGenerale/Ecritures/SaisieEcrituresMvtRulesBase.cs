@@ -283,7 +283,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             var result = new BusinessResult();
 
-            if (mvtInfosTVA.TypeMouvementTVA == TypeMouvementTVA.MvtStandardTVA && !tvaIdPropose.IsNullOrEmpty())
+            if (mvtInfosTVA.TypeMouvementTVA == TypeMouvementTVA.TVA && !tvaIdPropose.IsNullOrEmpty())
             {
                 BusinessResult<List<TVA>> resulTVACpt = MouvementRules.DonnerTVAsLieeAuCompte(mvt.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId, fournisseur);
                 result.Merge(resulTVACpt);
@@ -494,7 +494,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     if (tva.ListeTvaExo.Find(delegate(TVAExo t) { return t.CompteId.IsEqual(mvtInfosBase.CompteId) && t.ExerciceId.IsEqual(mvtInfosBase.ExerciceId); })
                         != null)
                     {
-                        mvtInfosTVA.TypeMouvementTVA = TypeMouvementTVA.MvtStandardTVA;
+                        mvtInfosTVA.TypeMouvementTVA = TypeMouvementTVA.TVA;
                         break;
                     }
                 }
@@ -502,7 +502,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 if (!mvtInfosTVA.TypeMouvementTVA.HasValue)
                 {
                     BusinessResult<Compte> resulCompte = fournisseur.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId,
-                                                                                         NiveauContenuCompte.CompteBase |
+                                                                                         NiveauContenuCompte.Base |
                                                                                          NiveauContenuCompte.CoherenceTVAIntervalleReferenceIntervalle);
                     result.Merge(resulCompte);
                     if (resulCompte.IsSuccess && resulCompte.Value != null)
@@ -666,7 +666,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (compteId.IsNullOrEmpty()) { return result; }
 
             BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(dossierId, exerciceId,
-                                                                            compteId, NiveauContenuCompte.CompteBase);
+                                                                            compteId, NiveauContenuCompte.Base);
             result.Merge(compteResult);
             if (result.IsSuccess && compteResult.Value != null)
             {
@@ -710,7 +710,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 if (resultParamSaisie.IsSuccess && resultParamSaisie.Value != null)
                 {
                     // Charger les infos du compte
-                    BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.AutreDonneesCpt);
+                    BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.DonneeExtraCompta);
                     resultRight.Merge(resultCompte);
                     if (resultCompte.IsSuccess && resultCompte.Value != null && resultCompte.Value.ListeDonneeExtraCompta != null)
                     {
@@ -730,7 +730,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         {
                             // In the movement column a designated setting alone is enough to
                             // display the number.
-                            if (resultParamSaisie.Value.AffichageNumero == ModePermanenceEcri.Desigee ||
+                            if (resultParamSaisie.Value.AffichageNumero == ModePermanenceEcri.Non ||
                                 (resultParamSaisie.Value.AffichageNumero != ModePermanenceEcri.Saisissable && //Désigné
                                 compteDonneeExtraCompta != null && compteDonneeExtraCompta.EstSaisie))
                             {
@@ -776,8 +776,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         // In the movement column a designated setting displays the date without
                         // loading the account.
-                        if (((dateMvt == TypeAutreDonneeCpt.Date1) && resultParamSaisie.Value.AffichageDate1 == ModePermanenceEcri.Desigee) ||       //Désigné
-                            ((dateMvt == TypeAutreDonneeCpt.Date2) && resultParamSaisie.Value.AffichageDate2 == ModePermanenceEcri.Desigee))        //Désigné                                                           
+                        if (((dateMvt == TypeAutreDonneeCpt.Date1) && resultParamSaisie.Value.AffichageDate1 == ModePermanenceEcri.Non) ||       //Désigné
+                            ((dateMvt == TypeAutreDonneeCpt.Date2) && resultParamSaisie.Value.AffichageDate2 == ModePermanenceEcri.Non))        //Désigné                                                           
                         {
                             // Pas besoin de plus amples vérifications on affiche le champ
                             resultRight.Value = RightType.ReadOnly;
@@ -788,7 +788,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // Charger les infos du compte
                     if (!compteId.IsNullOrEmpty())
                     {
-                        BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.AutreDonneesCpt);
+                        BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.DonneeExtraCompta);
                         resultRight.Merge(resultCompte);
                         if (resultCompte.IsSuccess && resultCompte.Value != null && resultCompte.Value.ListeDonneeExtraCompta != null)
                         {
@@ -888,8 +888,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // This block reads the settings before checking that they loaded.
                 if (estDroitDonneeMvtColonne)
                 {
-                    if (((qteMvt == TypeAutreDonneeCpt.Quantite1) && resultParamSaisie.Value.AffichageQuantite1 == ModePermanenceEcri.Desigee) ||   //Désigné
-                        ((qteMvt == TypeAutreDonneeCpt.Quantite2) && resultParamSaisie.Value.AffichageQuantite2 == ModePermanenceEcri.Desigee))    //Désigné                                                           
+                    if (((qteMvt == TypeAutreDonneeCpt.Quantite1) && resultParamSaisie.Value.AffichageQuantite1 == ModePermanenceEcri.Non) ||   //Désigné
+                        ((qteMvt == TypeAutreDonneeCpt.Quantite2) && resultParamSaisie.Value.AffichageQuantite2 == ModePermanenceEcri.Non))    //Désigné                                                           
                     {
                         // Pas besoin de plus amples vérifications on affiche le champ
                         result.Value = RightType.ReadOnly;
@@ -902,7 +902,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // Charger les infos du compte
                     if (!compteId.IsNullOrEmpty())
                     {
-                        BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.AutreDonneesCpt);
+                        BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.DonneeExtraCompta);
                         result.Merge(resultCompte);
                         if (resultCompte.IsSuccess && resultCompte.Value != null && resultCompte.Value.ListeDonneeExtraCompta != null)
                         {
@@ -946,7 +946,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if(classe != ClasseEcriture.Reouverture)
             {
                 BusinessResult<Compte> resulCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId,
-                    NiveauContenuCompte.CompteBase | NiveauContenuCompte.CoherenceTVAIntervalleReferenceIntervalle);
+                    NiveauContenuCompte.Base | NiveauContenuCompte.CoherenceTVAIntervalleReferenceIntervalle);
                 result.Merge(resulCompte);
                 if (resulCompte.IsSuccess && resulCompte.Value != null)
                 {
@@ -1059,7 +1059,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             IMvtInfosBase mvtInfosBase = representationMvt.DonnerMvtInfosBase();
 
             BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId,
-                                                                           NiveauContenuCompte.Analytique);
+                                                                           NiveauContenuCompte.ParamSaisieAffectation);
 
             result.Merge(resultCompte);
             // Providers that cannot say whether analytic management is on are treated as managing
@@ -1125,7 +1125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (resultParamSaisie.IsSuccess && resultParamSaisie.Value != null &&
                 resultParamSaisie.Value.DatesEcheances)
             {
-                BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.CompteBase);
+                BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Base);
 
                 result.Merge(resultCompte);
                 if (resultCompte.IsSuccess && resultCompte.Value != null)

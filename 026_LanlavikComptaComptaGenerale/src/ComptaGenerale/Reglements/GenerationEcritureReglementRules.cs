@@ -183,7 +183,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                     _classeEcriture = result3.Value.ClasseEcriture;
 
                     // Créer l'enregistrement de l'écriture.
-                    var result4 = _managerEcriture.InitialiserEcriture(_fournisseurDonnees, _ecritureParam.DossierId, this.ExerciceId, _ecritureParam.JournalId, datePiece.Value, _ecritureParam.CodeCollaborateur, ProvenanceEcriture.Reglement);
+                    var result4 = _managerEcriture.InitialiserEcriture(_fournisseurDonnees, _ecritureParam.DossierId, this.ExerciceId, _ecritureParam.JournalId, datePiece.Value, _ecritureParam.CodeCollaborateur, ProvenanceEcriture.ReglementTiers);
                     resultat.Merge(result4);
                     if (resultat.IsSuccess)
                     {
@@ -272,7 +272,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                 var newMvt = result3.Value;
                 newMvt.MvtInfosBase.ClasseEcriture = _classeEcriture;
 
-                var result1 = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, compteTiersId, NiveauContenuCompte.LibelleExercice);
+                var result1 = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, compteTiersId, NiveauContenuCompte.Exercice);
                 resultat.Merge(result1);
                 if (resultat.IsSuccess && result1.Value != null)
                 {
@@ -367,7 +367,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                         // id must already be assigned by InitialiserMouvement.
                         echeance.MouvementId = mvtNew.Id;
                         echeance.Ordre = 1;
-                        echeance.StatutReglement = StatutReglementEcheance.None;
+                        echeance.StatutReglement = StatutReglementEcheance.NonReglee;
                         echeance.Taux = 100.00m;
 
                         mvtNew.ListeEcheanceMouvement.Add(echeance);
@@ -400,7 +400,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
                     break;
 
                 case TypeGenerationEcriRglt.ParCompte:
-                    var result = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, compteTiersId, NiveauContenuCompte.LibelleExercice);
+                    var result = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, compteTiersId, NiveauContenuCompte.Exercice);
                     resultat.Merge(result);
                     if (resultat.IsSuccess && result.Value != null)
                     {
@@ -446,7 +446,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
             {
                 if (_prefRgltFrs.LibCptDansLibMvt.Value)
                 {
-                    var result = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, compteId, NiveauContenuCompte.LibelleExercice);
+                    var result = _fournisseurDonnees.DonnerCompte(_ecritureParam.DossierId, this.ExerciceId, compteId, NiveauContenuCompte.Exercice);
                     resultat.Merge(result);
                     if (resultat.IsSuccess && result.Value != null)
                     {

@@ -1659,12 +1659,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 if (structCodeTaux.TVADebit.GetValueOrDefault() != 0)
                 {
-                    br.Merge(AjouterMouvement(ecriture, structCpt.Compte.Id, structCodeTaux, structCodeTaux.TVADebit.GetValueOrDefault(), SensMontant.DebitDevise));
+                    br.Merge(AjouterMouvement(ecriture, structCpt.Compte.Id, structCodeTaux, structCodeTaux.TVADebit.GetValueOrDefault(), SensMontant.Debit));
                 }
 
                 if (structCodeTaux.TVACredit.GetValueOrDefault() != 0)
                 {
-                    br.Merge(AjouterMouvement(ecriture, structCpt.Compte.Id, structCodeTaux, structCodeTaux.TVACredit.GetValueOrDefault(), SensMontant.CreditDevise));
+                    br.Merge(AjouterMouvement(ecriture, structCpt.Compte.Id, structCodeTaux, structCodeTaux.TVACredit.GetValueOrDefault(), SensMontant.Credit));
                 }
             }
         }
@@ -1681,7 +1681,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             if (br.IsSuccess && mvtNouveauResultat.Value != null)
             {
-                var compte = this._fournisseurDonneesEcriture.DonnerCompte(this._ecritureEnCours.DossierId, this._ecritureEnCours.EcritureInfosBase.ExerciceId, cptId, NiveauContenuCompte.InfosExercice);
+                var compte = this._fournisseurDonneesEcriture.DonnerCompte(this._ecritureEnCours.DossierId, this._ecritureEnCours.EcritureInfosBase.ExerciceId, cptId, NiveauContenuCompte.Exercice);
                 br.Merge(compte);
 
                 if (br.IsSuccess && compte.Value != null && compte.Value.CompteInfosExercice != null)

@@ -374,7 +374,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 // exercice. A null value after success is reported as a data error that names the
                 // account number.
                 var brCompte = fournisseurDonneesEcriture.ChargerCreerCompteParNumero(ecritureAN.DossierId, ecritureAN.EcritureInfosBase.ExerciceId,
-                    numeroCompte, NiveauContenuCompte.InformationsExercice, longueurCompteDossier);
+                    numeroCompte, NiveauContenuCompte.Exercice, longueurCompteDossier);
                 br.Merge(brCompte);
                 if (br.IsSuccess)
                 {
@@ -866,7 +866,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         br.Value.EcritureInfosComplementaire.NoOrdre = 5;
                         break;
                     case ClasseEcriture.Mixte:
-                    case ClasseEcriture.Conservatoire:
                         br.Value.EcritureInfosComplementaire.NoOrdre = 6;
                         break;
                     default:
@@ -980,7 +979,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             var br = new EcritureRulesManager().InitialiserEcriture(fournisseurDonneesEcriture, ecritureAExtourner.DossierId, exerciceSuivant.Id,
                 ecritureAExtourner.EcritureInfosBase.JournalId, ObtenirDateEcritureExtourne(exerciceSuivant, typeExtourne),
-                 EcritureRules.CollaborateurTREXT, ProvenanceEcriture.Extourne);
+                 EcritureRules.CollaborateurTREXT, ProvenanceEcriture.EcritureDExtourne);
             if (br.IsSuccess && br.Value != null)
             {
                 // The creation date is always the next year's start, even when the reversal is
@@ -1012,13 +1011,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 switch (typeExtourne.Value)
                 {
-                    case TypeExtourne.Or:
+                    case TypeExtourne.PremierJourPeriode:
                         dateExtourne = exerciceSuivant.DtDeb;
                         break;
                     case TypeExtourne.Et:
                         dateExtourne = exerciceSuivant.DtDeb.AddDays(1);
                         break;
-                    case TypeExtourne.Fait:
+                    case TypeExtourne.DernierJourPeriode:
                         dateExtourne = exerciceSuivant.DtFin;
                         break;
                     default:
@@ -1205,10 +1204,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // create a 0 entry for the class.
             switch (typeAutreDonneeCpt)
             {
-                case TypeAutreDonneeCpt.Qte1:
+                case TypeAutreDonneeCpt.Quantite1:
                     dicoClasseEcritureCumulQuantite[classeEcriture] += mouvementACumuler.MvtInfosSaisie.Quantite1 ?? 0;
                     break;
-                case TypeAutreDonneeCpt.Qte2:
+                case TypeAutreDonneeCpt.Quantite2:
                     dicoClasseEcritureCumulQuantite[classeEcriture] += mouvementACumuler.MvtInfosSaisie.Quantite2 ?? 0;
                     break;
                 default:

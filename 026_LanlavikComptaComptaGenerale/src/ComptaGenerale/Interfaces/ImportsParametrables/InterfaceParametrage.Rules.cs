@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables
 {
@@ -184,7 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                       NiveauContenuInterfaceParametrage.ListeCorrespondanceCompte |
                       NiveauContenuInterfaceParametrage.ListeCorrespondanceCptAuxiliaire |
                       NiveauContenuInterfaceParametrage.ListeCorrespondanceJnl |
-                      NiveauContenuInterfaceParametrage.ListeCorrespondanceTVA |
+                      NiveauContenuInterfaceParametrage.ListeCorrespondanceTva |
                       NiveauContenuInterfaceParametrage.ListeCorrespondanceActivite |
                       NiveauContenuInterfaceParametrage.MiseEnCorrespondanceDebitCredit |
                       NiveauContenuInterfaceParametrage.GeneratationAutomatiqueLibelle |

@@ -415,7 +415,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             Encoding encoding;
             switch (typeJeuCaractere)
             {
-                case TypeJeuCaractere.UTF8:
+                case TypeJeuCaractere.UTF_8:
                     encoding = Encoding.UTF8;
                     break;
                 case TypeJeuCaractere.Ascii:
@@ -528,7 +528,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 
             switch (ligne.TypeCptCorrespondanceId)
             {
-                case TypeCompte.Generaux:
+                case TypeCompte.General:
                     compte.TypeCompte = TypeCompteV1.Generaux;
                     break;
                 case TypeCompte.Tiers:

@@ -1881,7 +1881,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     busResListQtes.Value.FirstOrDefault(
                         q =>
                             q.NumeroQuantite.HasValue &&
-                            q.NumeroQuantite.Value == NumeroQuantite.QuantiteUne);
+                            q.NumeroQuantite.Value == NumeroQuantite.v1);
 
                 if (quantite != null)
                 {
@@ -1979,7 +1979,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
                 if (String.Equals(typeDocCOFTW, "ch", StringComparison.OrdinalIgnoreCase))
                 {
-                    return TypeDocument.Chèque;
+                    return TypeDocument.Cheque;
                 }
 
                 if (String.Equals(typeDocCOFTW, "en", StringComparison.OrdinalIgnoreCase))
@@ -2091,10 +2091,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             switch (codeClasseEcri)
             {
                 case "fi":
-                    return ClasseEcriture.Financiere;
+                    return ClasseEcriture.Fiscale;
 
                 case "ge":
-                    return ClasseEcriture.Generale;
+                    return ClasseEcriture.Normale;
 
                 case "ly":
                     return ClasseEcriture.LettreALettre;
@@ -2117,7 +2117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
         {
             var bizRes = new BusinessResult<Guid>();
             // cas du journal A nouveaux
-            if (typeJournal == TypeJournal.ANouveau)
+            if (typeJournal == TypeJournal.AN)
             {
                 BusinessResult<List<Periode>> busResListPeriodes =
                     Fournisseur.DonnerListePeriodeSituation(Definition.DossierId, _exerciceCourantId);

@@ -11,6 +11,7 @@ using Lanlavik.Data.Transfer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau
 {

@@ -609,7 +609,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                         retour.Value = false;
                         break;
 
-                    case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.SensSaisieCpt.Automatique:
+                    case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.SensSaisieCpt.Auto:
 
                         BusinessResult<bool> brSensAuto = ArreterMontantDebitSensAuto(
                             brJournal,

@@ -5,5 +5,14 @@ namespace Lanlavik.Windows.Commands
     /// </summary>
     public interface IWizardControl
     {
+        /// <summary>
+        /// Vrai une fois l'assistant terminé (ou annulé) par son gestionnaire.
+        /// </summary>
+        bool IsFinished { get; set; }
+
+        /// <summary>
+        /// Fait réévaluer l'état des commandes de l'assistant.
+        /// </summary>
+        void RefreshVisual();
     }
 }

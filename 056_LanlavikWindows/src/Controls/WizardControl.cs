@@ -509,6 +509,12 @@ namespace Lanlavik.Windows.Controls
         /// </summary>
         private bool _isFinished = false;
 
+        bool IWizardControl.IsFinished
+        {
+            get { return IsFinished; }
+            set { IsFinished = value; }
+        }
+
         /// <summary>
         /// Gestion des modifications sur IsFinished
         /// </summary>

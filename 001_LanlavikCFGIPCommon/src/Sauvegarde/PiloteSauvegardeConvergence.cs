@@ -132,7 +132,7 @@ namespace Lanlavik.CFGIP.Common.Sauvegarde
       BackupArgs args = new BackupArgs();
       args.LocalPath = Path.GetDirectoryName(param.FichierSauvegarde);
       args.BackupFileName = Path.GetFileName(param.FichierSauvegarde);
-      args.LocationKind = BackupLocationKind.PC;
+      args.LocationKind = BackupLocationKind.Local;
       args.MonitoringType = BackupMonitoringType.Console;
       // A null label means a fresh install; an empty one does not count, though both skip the
       // label checks below.
@@ -280,7 +280,7 @@ namespace Lanlavik.CFGIP.Common.Sauvegarde
         BackupArgs args = new BackupArgs();
 
         args.LocalPath = folderName;
-        args.LocationKind = BackupLocationKind.PC;
+        args.LocationKind = BackupLocationKind.Local;
         args.MonitoringType = BackupMonitoringType.Console;
 
         try

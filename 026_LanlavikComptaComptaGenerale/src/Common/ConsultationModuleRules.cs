@@ -66,21 +66,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
                 result = RechercheRadical(radicauxDossier, radicalRecherche);
                 if (result != null)
                 {
-                    origineListe = EnumRadicalOrigine.RadicalDossier;
+                    origineListe = EnumRadicalOrigine.DOSSIER;
                     return result;
                 }
 
                 result = RechercheRadical(radicauxEtalon, radicalRecherche);
                 if (result != null)
                 {
-                    origineListe = EnumRadicalOrigine.RadicalEtalon;
+                    origineListe = EnumRadicalOrigine.ETALON;
                     return result;
                 }
 
                 result = RechercheRadical(radicauxBellatro, radicalRecherche);
                 if (result != null)
                 {
-                    origineListe = EnumRadicalOrigine.RadicalBellatro;
+                    origineListe = EnumRadicalOrigine.STANDARD;
                     return result;
                 }
             }

@@ -223,7 +223,7 @@ namespace Lanlavik.Progiciel.Backup
 
                 switch (locationToSaveKind) 
                 {
-                    case BackupLocationKind.LocalBackupPath:
+                    case BackupLocationKind.Local:
                         if (string.IsNullOrEmpty(CommandLineParameters.Default.Backup.LocationPath))
                         {
                             throw new CommandLineBackupException("Parameter LocationPath has not been provided",
@@ -244,7 +244,7 @@ namespace Lanlavik.Progiciel.Backup
                             strValArg = WorkSpaceManager.CheckAndAdjustLocalPath(CommandLineParameters.Default.Backup.LocationPath, br);
                             if (br.IsSuccess)
                             {
-                                backupLocation = new BackupLocation(Guid.NewGuid(), BackupLocationKind.LocalBackupPath,
+                                backupLocation = new BackupLocation(Guid.NewGuid(), BackupLocationKind.Local,
                                                                     new BackupLocationDescriptionPath(FrameworkResources.Instance.GetStringByLanguage("Backup.Common.LabelLocalLocation",
                                                                                                                                                        CultureInfo.CurrentUICulture),
                                                                                                         Environment.MachineName,
@@ -429,7 +429,7 @@ namespace Lanlavik.Progiciel.Backup
 
                 switch (locationToSaveKind)
                 {
-                    case BackupLocationKind.LocalBackupPath:
+                    case BackupLocationKind.Local:
                         if (string.IsNullOrEmpty(CommandLineParameters.Default.RestoreBackup.LocationPath))
                         {
                             throw new CommandLineBackupException("Parameter LocationPath has not been provided",
@@ -440,7 +440,7 @@ namespace Lanlavik.Progiciel.Backup
                             // The location gets a fresh Guid on each call, so it is never one of
                             // the recorded locations; it only wraps the given path with this
                             // machine's name.
-                            backupLocation = new BackupLocation(Guid.NewGuid(), BackupLocationKind.LocalBackupPath,
+                            backupLocation = new BackupLocation(Guid.NewGuid(), BackupLocationKind.Local,
                                                                 new BackupLocationDescriptionPath(FrameworkResources.Instance.GetStringByLanguage("Backup.Common.LabelLocalLocation",
                                                                                                                                                    CultureInfo.CurrentUICulture),
                                                                                                     Environment.MachineName,

@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.TaskOrOneWayProcess
             // Starts at step 0 with status Indetermine, no result and no cancel request; creation
             // and update dates share one timestamp.
             OneWayProcess oneWayProcess = new OneWayProcess
-            { BusinessResult = null, CancellationRequestDate = null, ComputerName = computerName, CreationDate = now, CurrentStepLabel = curentStepLabel, CurrentStepNumber = 0, DomainId = domainId, Id = id, IsCancelable = isCancelable, IsCanceling = null, Status = WorkStateProcessus.Indetermine, Title = title, TotalStepNumber = totalStepNumber, TreatmentType = treatmentType, UpdateDate = now, UserCode = userCode, };
+            { BusinessResult = null, CancellationRequestDate = null, ComputerName = computerName, CreationDate = now, CurrentStepLabel = curentStepLabel, CurrentStepNumber = 0, DomainId = domainId, Id = id, IsCancelable = isCancelable, IsCanceling = null, Status = WorkStateProcessus.Newed, Title = title, TotalStepNumber = totalStepNumber, TreatmentType = treatmentType, UpdateDate = now, UserCode = userCode, };
 
             return oneWayProcess;
         }

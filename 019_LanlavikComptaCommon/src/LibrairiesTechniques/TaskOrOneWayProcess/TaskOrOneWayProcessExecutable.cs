@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.TaskOrOneWayProcess
             try
             {
                 // If setting the Encours status fails, ExecuteMethod is not called.
-                br.Merge(UpdateStatus(WorkStateProcessus.Encours, ApplicationResources.Instance.GetString("Common.LibrairiesTechniques.TaskOrOneWayProcess.TaskOrOneWayProcess.RunningTaskDescription")));
+                br.Merge(UpdateStatus(WorkStateProcessus.Running, ApplicationResources.Instance.GetString("Common.LibrairiesTechniques.TaskOrOneWayProcess.TaskOrOneWayProcess.RunningTaskDescription")));
                 if (br.IsSuccess)
                 {
                     br.Merge(ExecuteMethod(Parametres));
@@ -60,21 +60,21 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.TaskOrOneWayProcess
                 string comment = ApplicationResources.Instance.GetString("Common.LibrairiesTechniques.TaskOrOneWayProcess.TaskOrOneWayProcess.EndTaskDescription");
                 switch (workStateProcessus)
                 {
-                    // Still Indetermine means the task never reached Encours, and it is then
-                    // closed as Annule.
-                    case WorkStateProcessus.Indetermine:
-                        workStateProcessus = WorkStateProcessus.Annule;
+                    // Still Newed means the task never reached Running, and it is then
+                    // closed as Cancelled.
+                    case WorkStateProcessus.Newed:
+                        workStateProcessus = WorkStateProcessus.Cancelled;
                         break;
                     // Any other state, such as a cancellation recorded elsewhere, is written back
                     // unchanged.
-                    case WorkStateProcessus.Encours:
+                    case WorkStateProcessus.Running:
                         if (br.IsSuccess)
                         {
-                            workStateProcessus = WorkStateProcessus.Succes;
+                            workStateProcessus = WorkStateProcessus.Finished;
                         }
                         else
                         {
-                            workStateProcessus = WorkStateProcessus.Annule;
+                            workStateProcessus = WorkStateProcessus.Cancelled;
                             // On failure the end comment gets all violation messages appended.
                             comment += ApplicationResources.Instance.GetString("Common.LibrairiesTechniques.TaskOrOneWayProcess.TaskOrOneWayProcess.ErrorDescription", br.GetAllViolationMessages());
                         }

@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques
                         // treated as Canceled.
                         if (!brIsCanceling.IsSuccess)
                         {
-                            status = WorkStateProcessus.Canceled; 
+                            status = WorkStateProcessus.Cancelled; 
 
                             break;
                         }
@@ -91,12 +91,12 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques
                         }
                         else 
                         {
-                            status = WorkStateProcessus.Canceled; 
+                            status = WorkStateProcessus.Cancelled; 
 
                             break;
                         } 
                     }
-                    while (status == WorkStateProcessus.ToDo || status == WorkStateProcessus.WaitingForUserAction || status ==  WorkStateProcessus.Running); 
+                    while (status == WorkStateProcessus.Newed || status == WorkStateProcessus.WaitingForUserAction || status ==  WorkStateProcessus.Running); 
 
                     // The process's own result is merged so that business errors raised by the
                     // background job reach the caller.
@@ -232,10 +232,10 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques
             {
                 // Canceled and Failed return without an error here; any failure detail comes from
                 // the merged results.
-                case WorkStateProcessus.Canceled:
-                case WorkStateProcessus.Failed:
+                case WorkStateProcessus.Cancelled:
+                case WorkStateProcessus.Error:
                     break;
-                case WorkStateProcessus.Successful:
+                case WorkStateProcessus.Finished:
                     // The bar is filled and held for 900 ms so the user sees completion before the
                     // dialog closes.
                     wait.Position = totalStepNumber;

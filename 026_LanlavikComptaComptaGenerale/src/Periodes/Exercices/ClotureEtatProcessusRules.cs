@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
             // Done only when terminated, idle, and the finished steps match the remaining steps
             // exactly; an extra finished step also fails the test.
-            return etatProcessusCloture.Etat == WorkStateProcessus.Terminated && etatProcessusCloture.EstTraitementEnCours == false &&
+            return etatProcessusCloture.Etat == WorkStateProcessus.Finished && etatProcessusCloture.EstTraitementEnCours == false &&
                 etapesAFaire == etatProcessusCloture.EtapesTerminees;
         }
 

@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.External.Periodes.Exercices
                     {
                         resultTransformation.Value = EtatClotureV1.PasDeClotureEnCoursPourLeDossier;
                     }
-                    else if (resultEtatCloture.Value.Etat == WorkStateProcessus.MergeSucceeded)
+                    else if (resultEtatCloture.Value.Etat == WorkStateProcessus.Error)
                     {
                         resultTransformation.Value = EtatClotureV1.ClotureEnErreur;
                     }

@@ -91,12 +91,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
 			{
 				var entity = e.EntityView.CurrentItems.CurrentItem.Entity;
 				// Clearing the in-progress flag unblocks a process left flagged as running. A
-				// process in End is put back to Start so it can be run again; other states are
+				// process in Finished is put back to Newed so it can be run again; other states are
 				// kept.
 				entity.EstTraitementEnCours = false;
 
-				if (entity.Etat == WorkStateProcessus.End)
-					entity.Etat = WorkStateProcessus.Start;
+				if (entity.Etat == WorkStateProcessus.Finished)
+					entity.Etat = WorkStateProcessus.Newed;
 					
 				// Violations are shown through the module, but the list is reloaded in any case so
 				// the grid matches the stored state.

@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.DataProviders
             out BusinessResult businessResult)
         {
             radical = default(Guid?);
-            origineListe = EnumRadicalOrigine.unknown;
+            origineListe = EnumRadicalOrigine.VIDE;
             KeyValuePair<string, Guid>? radicalTrouve;
 
             // The three lists are loaded in order dossier, étalon, standard, and a failure on any
@@ -133,13 +133,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.DataProviders
             // among its own roots.
             switch (origineListe)
             {
-                case EnumRadicalOrigine.dossier:
+                case EnumRadicalOrigine.DOSSIER:
                     return RadicalContratDossierDataProvider.KeyToEntity(radicalId.Value, out br).CompteContratComptable;
 
-                case EnumRadicalOrigine.etalon:
+                case EnumRadicalOrigine.ETALON:
                     return RadicalContratEtalonDataProvider.KeyToEntity(radicalId.Value, out br).CompteContratComptable;
 
-                case EnumRadicalOrigine.standard:
+                case EnumRadicalOrigine.STANDARD:
                     return RadicalContratStandardDataProvider.KeyToEntity(radicalId.Value, out br).CompteContratComptable;
 
                 default:
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.DataProviders
         {
             br = null;
 
-            EnumRadicalOrigine origine = EnumRadicalOrigine.unknown;
+            EnumRadicalOrigine origine = EnumRadicalOrigine.VIDE;
             Guid? radical;
 
             this.GetRadicalContratLePlusProche(

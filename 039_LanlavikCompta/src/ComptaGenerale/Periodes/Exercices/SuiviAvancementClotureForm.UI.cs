@@ -209,7 +209,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // without EstFinalise keeps the window waiting. An error end or an abort request ends
             // the tracking at once.
             if ((etatProcessus.Etat == WorkStateProcessus.Finished && etatProcessus.EstFinalise) ||
-                etatProcessus.Etat == WorkStateProcessus.ErrorFinished || etatProcessus.Etat == WorkStateProcessus.AbortRequest
+                etatProcessus.Etat == WorkStateProcessus.Error || etatProcessus.Etat == WorkStateProcessus.Cancelled
                 )
             {
                 Finish(etatProcessus);
@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 {
                     xTxtRapportResume.Text = ApplicationResources.Instance.GetString(RESX + "." + "TraitementTermineAvecSuccess");
                 }
-                else if (etatProcessus.Etat == WorkStateProcessus.ErrorFinished)
+                else if (etatProcessus.Etat == WorkStateProcessus.Error)
                 {
                     xTxtRapportResume.Text = ApplicationResources.Instance.GetString(RESX + "." + "TraitementErreursDetectees");
                 }

@@ -183,7 +183,7 @@ namespace Lanlavik.Data
             }
         }
 
-        private static TTechnicalKey GetTechnicalKey(TEntity entity)
+        internal static TTechnicalKey GetTechnicalKey(TEntity entity)
         {
             if (typeof(TTechnicalKey) == typeof(EntityKey))
             {

@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Lookup
         {
             // Returned unchanged; a code the query does not find gives no placeholder, unlike the
             // dictionary and variable lookups.
-            return this.InstanceFor<ElementVariableListeQueryDataProvider>(QueryBusinessDataProvider<ElementVariableListeQueryDataProvider, string, ElementListeVariable, ElementListeVariableFiltre>.Description).KeyToEntity(key);
+            return this.InstanceFor<ElementVariableListeQueryDataProvider>(QueryBusinessDataProviderBase<ElementVariableListeQueryDataProvider, string, ElementListeVariable, ElementListeVariableFiltre>.Description).KeyToEntity(key);
         }
 
 
@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Lookup
             ElementListeVariableFiltre filtre = new ElementListeVariableFiltre();
             filtre.CodeVariable = this.Params.Entity.CodeVariable;
             // Status is not checked; Value is returned as is, with no error reported to the user.
-            return this.InstanceFor<ElementVariableListeQueryDataProvider>(QueryBusinessDataProvider<ElementVariableListeQueryDataProvider, string, ElementListeVariable, ElementListeVariableFiltre>.Description).GetEntities(filtre).Value;
+            return this.InstanceFor<ElementVariableListeQueryDataProvider>(QueryBusinessDataProviderBase<ElementVariableListeQueryDataProvider, string, ElementListeVariable, ElementListeVariableFiltre>.Description).GetEntities(filtre).Value;
 		}
         #endregion
 

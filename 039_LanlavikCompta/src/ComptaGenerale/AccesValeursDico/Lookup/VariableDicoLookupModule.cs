@@ -78,9 +78,9 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Lookup
         protected override Variable KeyToEntity(string key)
         {
             // The query runs twice for a known code, once to test and once to return.
-            if (this.InstanceFor<VariableDicoQueryDataProvider>(QueryBusinessDataProvider<VariableDicoQueryDataProvider, string, Variable, VariableDicoFiltreQuery>.Description).KeyToEntity(key) !=  null)
+            if (this.InstanceFor<VariableDicoQueryDataProvider>(QueryBusinessDataProviderBase<VariableDicoQueryDataProvider, string, Variable, VariableDicoFiltreQuery>.Description).KeyToEntity(key) !=  null)
             {
-                return this.InstanceFor<VariableDicoQueryDataProvider>(QueryBusinessDataProvider<VariableDicoQueryDataProvider, string, Variable, VariableDicoFiltreQuery>.Description).KeyToEntity(key);
+                return this.InstanceFor<VariableDicoQueryDataProvider>(QueryBusinessDataProviderBase<VariableDicoQueryDataProvider, string, Variable, VariableDicoFiltreQuery>.Description).KeyToEntity(key);
             }
             else
             {
@@ -116,7 +116,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Lookup
         protected override IEnumerable<Variable> LoadEntities()
 		{
             // Filtering by Params.Entity is done inside the provider.
-            BusinessResult<IEnumerable<Variable>> resultat = this.InstanceFor<VariableDicoQueryDataProvider>(QueryBusinessDataProvider<VariableDicoQueryDataProvider, string, Variable, VariableDicoFiltreQuery>.Description).DonnerVariableFiltree(this.Params.Entity);
+            BusinessResult<IEnumerable<Variable>> resultat = this.InstanceFor<VariableDicoQueryDataProvider>(QueryBusinessDataProviderBase<VariableDicoQueryDataProvider, string, Variable, VariableDicoFiltreQuery>.Description).DonnerVariableFiltree(this.Params.Entity);
             if (resultat.IsSuccess)
 	        {
                 return resultat.Value;

@@ -568,7 +568,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
                 case "etat":
                     try
                     {
-                        this.Context.InstanceFor<CEtatQueryDataProvider>(CEtatQueryDataProvider.Description).Queries.Clear();
+                        this.Context.InstanceFor<CEtatQueryDataProvider>(CEtatQueryDataProvider.Description).QueriesCache.Clear();
                     }
                     catch (NotSupportedException) { }
                     break;
@@ -585,7 +585,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
                 case "variable":
                     try
                     {
-                        this.Context.InstanceFor<VariableDicoQueryDataProvider>(VariableDicoQueryDataProvider.Description).Queries.Clear();
+                        this.Context.InstanceFor<VariableDicoQueryDataProvider>(VariableDicoQueryDataProvider.Description).QueriesCache.Clear();
                     }
                     catch (NotSupportedException) { }
                     break;
@@ -594,7 +594,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
                     VariableListeDataProvider.InvaliderCache();
                     try
                     {
-                        this.Context.InstanceFor<ElementVariableListeQueryDataProvider>(ElementVariableListeQueryDataProvider.Description).Queries.Clear();
+                        this.Context.InstanceFor<ElementVariableListeQueryDataProvider>(ElementVariableListeQueryDataProvider.Description).QueriesCache.Clear();
                     }
                     catch (NotSupportedException) { }
                     break;

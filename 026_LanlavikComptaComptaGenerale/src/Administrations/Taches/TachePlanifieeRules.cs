@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches
             // this check.
             if (recurrence == RecurrenceTachePlanifiee.ChaqueSemaine)
             {
-                return jours != DaysOfWeek.Aucun;
+                return jours != DaysOfWeek.None;
             }
 
             return true;

@@ -1,0 +1,10 @@
+namespace Lanlavik.Data.Task
+{
+    /// <summary>
+    /// Priorité d'une tâche planifiée.
+    /// </summary>
+    public enum TaskPriority
+    {
+        Normal
+    }
+}

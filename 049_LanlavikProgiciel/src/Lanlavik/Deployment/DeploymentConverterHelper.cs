@@ -97,7 +97,7 @@ namespace Lanlavik.Deployment
                         FileLocationInfo = new SetupFileLocation()
                         {
                             Address = string.Empty,
-                            Protocol = FileTransferProtocol.FileSystem,
+                            Protocol = FileTransferProtocol.File,
                         },
                     };
                     // Duplicate keys in Properties make Add throw, as they would in any

@@ -151,6 +151,8 @@ namespace Lanlavik.Data
         public static class Rule
         {
             public static readonly int EmailFormat = GetNewId(_ruleBase, 1);
+            public static readonly int UrlFormat = GetNewId(_ruleBase, 2);
+            public static readonly int LocationIdentCompanyFormat = GetNewId(_ruleBase, 3);
         }
 
         /// <summary>

@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.Common.EmailsNotification.EnvoyeursMailNotification.En
 
          foreach (var dest in destinataires)
          {
-            BusinessHelper.CheckEmail(dest, ref brSousJacente, BusinessViolationLevel.Error, false);
+            BusinessHelper.CheckEmail(dest, out brSousJacente, BusinessViolationLevel.Error, false);
             if (!brSousJacente.IsSuccess)
             {
                businessResult.AddError(COBusinessErrorKinds.DonneeIncorrecte, $"{brSousJacente.Violations[0].Message} : {dest}");

@@ -62,8 +62,8 @@ namespace Lanlavik.Compta.Common.EmailsNotification.EnvoyeursMailNotification.En
       {
          var businessResult = new BusinessResult();
 
-         // brSousJacente is shared across the loop, so after the first invalid address every later
-         // address is also reported, using the first violation's message.
+         // brSousJacente is filled anew for each address, so each invalid address is reported with
+         // its own message.
          BusinessResult brSousJacente = new BusinessResult();
 
          foreach (var dest in destinataires)

@@ -43,7 +43,7 @@ namespace Lanlavik.Data
         /// <remarks>
         /// Classe Copiée de Lanlavik.Solutions.ProgicielFramework.Compta.DALInterfaces.BusinessResultHelperCompta dans le but de conserver le franework de compta inchangé
         /// </remarks>
-        public static bool MergeViolations(BusinessResult targetBr, BusinessResult sourceBr)
+        public static bool MergeViolations(this BusinessResult targetBr, BusinessResult sourceBr)
         {
             if (targetBr == null)
             {
@@ -237,7 +237,7 @@ namespace Lanlavik.Data
         /// <remarks>
         /// Classe Copiée de Lanlavik.Solutions.ProgicielFramework.Compta.DALInterfaces.BusinessResultHelperCompta dans le but de conserver le franework de compta inchangé
         /// </remarks>
-        public static bool MergeViolations(BusinessResult targetBr, BusinessResult sourceBr, Object targetEntity, String targetProperty)
+        public static bool MergeViolations(this BusinessResult targetBr, BusinessResult sourceBr, Object targetEntity, String targetProperty)
         {
             if (targetBr == null)
                 throw new ArgumentNullException("targetBr");

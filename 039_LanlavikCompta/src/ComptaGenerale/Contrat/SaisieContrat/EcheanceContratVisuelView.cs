@@ -219,7 +219,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             // The proposed invoice date is checked against the contract's realisation date before
             // it is accepted.
             EcheanceContratRules.VerifierDateFacture(e.ProposedValue, EcheanceContratVisuelView.Contrat.DateRealisation, ref result);
-            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateFactureProperty);
+            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateFactureProperty.Name);
         }
 
         private static void DateFactureProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<EcheanceContratVisuel, EcheanceContratVisuelView, DateTime?> e)
@@ -260,7 +260,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 
             BusinessResult result = null;
             EcheanceContratRules.VerifierDateDebutPeriode(e.ProposedValue, EcheanceContratVisuelView.Contrat.DateRealisation, ref result);
-            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty);
+            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty.Name);
 
             // Vérifier les dates de fin de période si la date de début est correcte
             if (result.IsSuccess)
@@ -268,7 +268,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                 // The range check is reported at the Brisage level while a date is being typed,
                 // whereas Verifier reports the same check at the Alerte level.
                 EcheanceContratRules.VerifierDateDebutEtFinPeriode(e.ProposedValue, EcheanceContratVisuelView.DateFinPeriode, BusinessViolationLevel.Error, ref result);
-                e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty);
+                e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty.Name);
             }
         }
         #endregion DateDebutPeriodeModifiable
@@ -299,7 +299,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 
             BusinessResult result = null;
             EcheanceContratRules.VerifierDateFinPeriode(e.ProposedValue, EcheanceContratVisuelView.Contrat.DateRealisation, ref result);
-            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateFinPeriodeProperty);
+            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateFinPeriodeProperty.Name);
 
             // Vérifier les dates de début de période si la date de fin est correcte
             if (result.IsSuccess)
@@ -309,7 +309,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                 EcheanceContratRules.VerifierDateDebutEtFinPeriode(EcheanceContratVisuelView.DateDebutPeriode, e.ProposedValue, BusinessViolationLevel.Error, ref result);
                 // The range violation is attached to the start date, not to the end date being
                 // edited.
-                e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty);
+                e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty.Name);
             }
         }
         #endregion DateFinPeriodeModifiable
@@ -354,7 +354,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 
             BusinessResult result = null;
             EcheanceContratRules.VerifierMontantLoyer(e.ProposedValue, ref result);
-            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantLoyerProperty);
+            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantLoyerProperty.Name);
 
         }
 
@@ -384,7 +384,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 
             BusinessResult result = null;
             EcheanceContratRules.VerifierMontantPrestationAnnexe(e.ProposedValue, ref result);
-            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantPrestationAnnexeProperty);
+            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantPrestationAnnexeProperty.Name);
 
         }
         private static void MontantPrestationAnnexeProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<EcheanceContratVisuel, EcheanceContratVisuelView, decimal> e)
@@ -449,7 +449,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 
             BusinessResult result = null;
             EcheanceContratRules.VerifierMontantAssurance(e.ProposedValue, ref result);
-            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantAssuranceProperty);
+            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantAssuranceProperty.Name);
         }
 
         #endregion MontantAssuranceModifiable
@@ -499,7 +499,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                 BusinessResult result = null;
                 EcheanceContratRules.VerifierMontantTVA(
                     e.ProposedValue, EcheanceContratVisuelView.CalculerTVA == RightType.Update, ref result);
-                e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantTVAProperty);
+                e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantTVAProperty.Name);
             }
         }
 
@@ -516,7 +516,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             // Whether a status change is allowed depends on both the current status and the
             // proposed one.
             EcheanceContratRules.TesterPossibleChangerStatutEcheance(e.ProposedValue, e.CurrentValue, ref result);
-            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, StatutEcheanceProperty);
+            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, StatutEcheanceProperty.Name);
         }
 
         /// <summary>

@@ -252,7 +252,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
             // The loan category is stored as a reference value, not as the type the base class
             // would use.
-            if (typeDonnee == Enumerations.TypeDonneePreference.CategorieEmprunt) dataType = Lanlavik.Data.DynamicDataType.Reference;
+            if (typeDonnee == Enumerations.TypeDonneePreference.CategorieEmprunt) dataType = Lanlavik.Data.DynamicDataType.TypedEntity;
             else dataType = base.ObtenirDataTypeDepuisTypeDonnee(typeDonnee);
 
             return dataType;

@@ -1246,7 +1246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
                 case TypeDonneePreference.Decimal:
                     return DynamicDataType.Decimal;
                 case TypeDonneePreference.Int:
-                    return DynamicDataType.Int32;
+                    return DynamicDataType.Integer;
                 case TypeDonneePreference.IntervalleCompte:
                     return DynamicDataType.String;
                 case TypeDonneePreference.DelaisPurgeRapportTraitement:

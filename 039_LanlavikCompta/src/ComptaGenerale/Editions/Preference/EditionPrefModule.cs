@@ -282,7 +282,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preference
             if (typeDonnee == TypeDonneePreference.StringPath
                 || typeDonnee == TypeDonneePreference.Progress)
             {
-                result = DynamicDataType.Text;
+                result = DynamicDataType.String;
             }
             else
             {

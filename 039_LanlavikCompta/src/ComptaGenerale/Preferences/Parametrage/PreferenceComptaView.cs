@@ -424,7 +424,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage
       {
         // Numeric cells get fixed integer and decimal parts and a format chosen per preference
         // identifier. Other cell types keep the DynamicCell defaults.
-        case DynamicDataType.DecimalNumber:
+        case DynamicDataType.Decimal:
         case DynamicDataType.NumericString:
         {
           cellule.FixedDecimal = true;

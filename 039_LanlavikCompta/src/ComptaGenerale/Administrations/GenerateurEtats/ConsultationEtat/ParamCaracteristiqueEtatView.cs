@@ -141,7 +141,7 @@ ParamCaracteristiqueEtatView.ValeurStandardProperty = new Lanlavik.Windows.Data.
 
 			if (EtatRules.EstProprieteCaracteristiqueTypeInt((ProprieteCaracteristiqueEtat)ProprieteCaracteristique, TypeEnum))
 			{
-				dynamicCell = new DynamicCell(this, propertyName, DynamicDataType.Int);
+				dynamicCell = new DynamicCell(this, propertyName, DynamicDataType.Integer);
 			}
 			else if (EtatRules.EstProprieteCaracteristiqueTypeString((ProprieteCaracteristiqueEtat)ProprieteCaracteristique, TypeEnum))
 			{
@@ -153,7 +153,7 @@ ParamCaracteristiqueEtatView.ValeurStandardProperty = new Lanlavik.Windows.Data.
 			}
 			else if (EtatRules.EstProprieteCaracteristiqueTypeEnum(ProprieteCaracteristique, TypeEnum))
 			{
-				dynamicCell = new DynamicCell(this, propertyName, DynamicDataType.Enum);
+				dynamicCell = new DynamicCell(this, propertyName, DynamicDataType.TypedEnum);
 
 				if (TypeEnum.Equals("ProprieteGenerationEtat"))
 				{
@@ -181,7 +181,7 @@ ParamCaracteristiqueEtatView.ValeurStandardProperty = new Lanlavik.Windows.Data.
 				else if ((ProprieteCaracteristiqueEtat)ProprieteCaracteristique == ProprieteCaracteristiqueEtat.LigneEnTeteFormeletter ||
 					(ProprieteCaracteristiqueEtat)ProprieteCaracteristique == ProprieteCaracteristiqueEtat.LigneEnTeteFormeCourrier)
 				{
-					dynamicCell = new DynamicCell(this, propertyName, DynamicDataType.Enum);
+					dynamicCell = new DynamicCell(this, propertyName, DynamicDataType.TypedEnum);
 					dynamicCell.LookupKind = LookupKindsManager.GetKind("CO.Administrations.GenerateurEtats.Forme");
 					FormeLookupModule.LookupEvents[dynamicCell].Initialize += LookupForme_Initialize;
 				}
@@ -192,7 +192,7 @@ ParamCaracteristiqueEtatView.ValeurStandardProperty = new Lanlavik.Windows.Data.
 			}
 			else if (EtatRules.EstProprieteCaracteristiqueTypeListe((ProprieteCaracteristiqueEtat)ProprieteCaracteristique, TypeEnum))
 			{
-				dynamicCell = new DynamicCell(this, propertyName, DynamicDataType.List);
+				dynamicCell = new DynamicCell(this, propertyName, DynamicDataType.Multi);
 				dynamicCell.LookupKind = LookupKindsManager.GetKind("ModuleApplicatifCOLookupKind");
 			}
 

@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences
 			if (typeDonnee == TypeDonneePreference.LookupKind)
 			{
 				// Lookup preferences store an id, which matches the lookup kind returned above.
-				return DynamicDataType.DataLookupId;
+				return DynamicDataType.TypedEntity;
 			}
 			return base.ObtenirDataTypeDepuisTypeDonnee(typeDonnee);
 		}

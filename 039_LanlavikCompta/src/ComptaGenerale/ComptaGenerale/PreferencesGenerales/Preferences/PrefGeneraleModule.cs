@@ -754,11 +754,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
             switch (typeDonnee)
             {
                 case TypeDonneePreference.QualiteImpressionEdition:
-                    return DynamicDataType.Int32;
+                    return DynamicDataType.Integer;
                 case TypeDonneePreference.FormatNombre:
-                    return DynamicDataType.Int32;
+                    return DynamicDataType.Integer;
                 case TypeDonneePreference.FormatLibelle:
-                    return DynamicDataType.Int32;
+                    return DynamicDataType.Integer;
                 case TypeDonneePreference.FormatSaisiePartielleQte:
                     return DynamicDataType.Decimal;
                 default:

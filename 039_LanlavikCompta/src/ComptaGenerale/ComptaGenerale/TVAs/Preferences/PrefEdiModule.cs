@@ -78,7 +78,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences {
 		public override DynamicDataType ObtenirDataTypeDepuisTypeDonnee(TypeDonneePreference typeDonnee) {
 			switch (typeDonnee) {
 				case TypeDonneePreference.BooleenOuiNon:
-					return DynamicDataType.Enumeration;
+					return DynamicDataType.TypedEnum;
 				// A folder path is stored as plain text; the choice itself goes through the
 				// command below, not a lookup.
 				case TypeDonneePreference.FolderBrowserDialog:

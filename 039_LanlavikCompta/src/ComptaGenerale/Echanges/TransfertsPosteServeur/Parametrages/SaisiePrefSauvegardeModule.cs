@@ -129,18 +129,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
             switch (typeDonnee)
             {
                 case TypeDonneePreference.TypeDossierSvg:
-                    dataType = DynamicDataType.TypeDossierSvg;
+                    dataType = DynamicDataType.TypedEnum;
                     break;
                 case TypeDonneePreference.TypeSousRepertoire:
                 case TypeDonneePreference.ConditionSvg:
                     // Both enumerations are edited as whole numbers with no decimals, so the cell
                     // stores their integer value.
-                    dataType = DynamicDataType.SansDecimalesEntier;
+                    dataType = DynamicDataType.Integer;
                     break;
                 case TypeDonneePreference.EmplacementSvgLocal:
                     // A long string type is used because a local backup path can exceed the usual
                     // preference string length.
-                    dataType = DynamicDataType.Gpp_LongStringPreferences;
+                    dataType = DynamicDataType.String;
                     break;
                 default:
                     dataType = base.ObtenirDataTypeDepuisTypeDonnee(typeDonnee);

@@ -247,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                     break;
                 case TypeDonneePreference.TypeDossier:
                 case TypeDonneePreference.TypeTravaux:
-                    dataType = DynamicDataType.Lookup;
+                    dataType = DynamicDataType.TypedEntity;
                     break;
                 case TypeDonneePreference.TypeSousRepertoire:
                 case TypeDonneePreference.ConditionSvg:
@@ -256,10 +256,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                 case TypeDonneePreference.ModeEnvoiTransfert:
                 case TypeDonneePreference.TypeServeur:
                 case TypeDonneePreference.TypeServeurCentralPoste:
-                    dataType = DynamicDataType.Enum;
+                    dataType = DynamicDataType.TypedEnum;
                     break;
                 case TypeDonneePreference.DictionnaireServeurTransfert:
-                    dataType = DynamicDataType.Lookup;
+                    dataType = DynamicDataType.TypedEntity;
                     break;
                 default:
                     dataType = base.ObtenirDataTypeDepuisTypeDonnee(typeDonnee);

@@ -158,7 +158,7 @@ namespace Lanlavik.Windows.Lookups
         public virtual Stream CreateParamsStream(string listId)
         {
             var columns = new ColumnDescriptionCollection("LookupParamsEmpty");
-            columns.Add(new ColumnDescription("Dummy", ColumnType.Int));
+            columns.Add(new ColumnDescription("Dummy", ColumnType.Integer));
 
             var stream = new MemoryStream();
             var container = new DataContainer(stream, columns);

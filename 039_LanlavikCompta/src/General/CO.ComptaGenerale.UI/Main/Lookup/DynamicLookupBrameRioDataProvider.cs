@@ -249,8 +249,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
             // The module pointer is stored as Int64, not IntPtr, because the data container's
             // saving cannot write IntPtr; LoadStream reads it back with GetValue<long> and
             // GetObject turns it into an object again.
-            descriptions.Add(new ValueColumnDescription(ParamIntPtrModule, ColumnType.Int64, true)); //We don't use ColumnType.IntPtr because not supported by the function SaveStream(Compil) in C#
-            descriptions.Add(new ValueColumnDescription(ParamClasseParentId, ColumnType.GuidReference, true));
+            descriptions.Add(new ValueColumnDescription(ParamIntPtrModule, ColumnType.LongInt, true)); //We don't use ColumnType.IntPtr because not supported by the function SaveStream(Compil) in C#
+            descriptions.Add(new ValueColumnDescription(ParamClasseParentId, ColumnType.Guid, true));
             MemoryStream paramStream = new MemoryStream();
             DataContainer transport = new DataContainer(paramStream, descriptions);
             transport.Append();
@@ -485,7 +485,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
             ColumnDescriptionCollection descriptions = new ColumnDescriptionCollection(!string.IsNullOrWhiteSpace(listId) ? listId : "ListIdNonRenseigne");
             // The first column always holds the key that is sent back when a row is selected;
             // KeyToEntity receives this Guid.
-            descriptions.Add(new ColumnDescription(ColumnDescriptionInstanceClasseMetier.SelectedLookupKey, ColumnType.GuidReference));
+            descriptions.Add(new ColumnDescription(ColumnDescriptionInstanceClasseMetier.SelectedLookupKey, ColumnType.Guid));
             foreach (DonneeDefinitionPourUtilisation ligne in lookupData.ListeColonneAfficheeLookupDepliee)
             {
                 ColumnType type = ConvertEnumTypeDonneeToColumnType(ligne.TypeDonnee);
@@ -626,7 +626,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
         private static MemoryStream ContruireGrilleSansInstance(string listId)
         {
             ColumnDescriptionCollection descriptions = new ColumnDescriptionCollection(!string.IsNullOrWhiteSpace(listId) ? listId : "ListIdNonRenseigne");
-            descriptions.Add(new ColumnDescription(ColumnDescriptionInstanceClasseMetier.SelectedLookupKey, ColumnType.GuidReference));
+            descriptions.Add(new ColumnDescription(ColumnDescriptionInstanceClasseMetier.SelectedLookupKey, ColumnType.Guid));
             descriptions.Add(new PropertyWithAttributesDescription("AucuneInstanceDisponible", ColumnType.String, new ColumnHeaderResourceAttribute("Aucune instance disponible")));
 
             // Crée un conteneur de données avec la collection de colonnes et le stream en MEMOIRE.
@@ -713,9 +713,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                     return ColumnType.Decimal;
                 case EnumTypeDonnee.Entier:
                     return ColumnType.Integer;
-                // Monetary and any other types fall back to Variant.
+                // Monetary and any other types fall back to Object.
                 default:
-                    return ColumnType.Variant;
+                    return ColumnType.Object;
             }
         }
 

@@ -41,8 +41,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
             // class left null until the caller sets them.
             ColumnDescriptionCollection columns = new ColumnDescriptionCollection("Param_" + listId);
             columns.Add(new ColumnDescription(ParamListId, ColumnType.String));
-            columns.Add(new ValueColumnDescription(ParamIntPtrModule, ColumnType.Int64, true));
-            columns.Add(new ValueColumnDescription(ParamIntPtrFournisseur, ColumnType.Int64, true));
+            columns.Add(new ValueColumnDescription(ParamIntPtrModule, ColumnType.LongInt, true));
+            columns.Add(new ValueColumnDescription(ParamIntPtrFournisseur, ColumnType.LongInt, true));
             columns.Add(new ValueColumnDescription(ParamClasseParentId, ColumnType.Guid, true));
 
             MemoryStream stream = new MemoryStream();

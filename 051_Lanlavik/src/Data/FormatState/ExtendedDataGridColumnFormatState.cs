@@ -37,5 +37,10 @@ namespace Lanlavik.Data.FormatState
         /// Rang de la colonne parmi les colonnes triées.
         /// </summary>
         public int SortOrder { get; set; }
+
+        /// <summary>
+        /// Filtre enregistré de la colonne, null quand elle n'est pas filtrée.
+        /// </summary>
+        public ExtendedDataGridColumnFilterFormatState ColumnFilterState { get; set; }
     }
 }

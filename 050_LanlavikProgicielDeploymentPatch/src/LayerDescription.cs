@@ -24,7 +24,7 @@ namespace Lanlavik.Progiciel.Deployment.Patch
 
         private const String LayerDescriptionNode = "LayerDescription";
 
-        private const String RevisionAttribute = "Revision";
+        public const String RevisionAttribute = "Revision";
 
         private const String ModeleIdAttribute = "ModeleId";
 
@@ -46,7 +46,7 @@ namespace Lanlavik.Progiciel.Deployment.Patch
 
         private const String ModelIdAttribute = "ModelId";
 
-        private const String LastCompatibilityBreakingServicesRevisionAttribute = "LastCompatibilityBreakingServicesRevision";
+        public const String LastCompatibilityBreakingServicesRevisionAttribute = "LastCompatibilityBreakingServicesRevision";
 
         private const String MinimumRevisionAttribute = "MinRevision";
 
@@ -188,6 +188,57 @@ namespace Lanlavik.Progiciel.Deployment.Patch
                 return app.Remove(0, 3);
             }
             return app;
+        }
+
+        /// <summary>
+        /// Description of the layer the running program belongs to, read once from the manifest
+        /// beside its assemblies; null when that manifest is absent.
+        /// </summary>
+        private static LayerDescription CurrentLayer
+        {
+            get
+            {
+                if (_currentLayer == null)
+                {
+                    _currentLayer = GetLayerDescriptionFromManifest(new FileInfo(Path.Combine(Lanlavik.IO.PathUtils.GetCurrentAssemblyPath(), PatchManifestName)));
+                }
+                return _currentLayer;
+            }
+        }
+
+        private static LayerDescription _currentLayer;
+
+        /// <summary>
+        /// Revision of the running layer, 0 when its manifest is absent.
+        /// </summary>
+        public static int RevisionNumberForCurrentLayer
+        {
+            get { return CurrentLayer != null ? CurrentLayer.Revision : 0; }
+        }
+
+        /// <summary>
+        /// Last services revision that broke compatibility, for the running layer; 0 when its
+        /// manifest is absent.
+        /// </summary>
+        public static int GetLastCompatibilityBreakingServicesRevisionForCurrentLayer()
+        {
+            return CurrentLayer != null ? CurrentLayer.LastCompatibilityBreakingServicesRevision : 0;
+        }
+
+        /// <summary>
+        /// Model of the running layer, Guid.Empty when its manifest is absent.
+        /// </summary>
+        public static Guid GetModeleIdForCurrentLayer()
+        {
+            return CurrentLayer != null ? CurrentLayer.ModeleId : Guid.Empty;
+        }
+
+        /// <summary>
+        /// Radical of the running layer's application, null when its manifest is absent.
+        /// </summary>
+        public static string GetRadicalForCurrentLayer()
+        {
+            return CurrentLayer != null ? CurrentLayer.RadicalApplication : null;
         }
 
         /// <summary>

@@ -10,6 +10,7 @@ using System.Threading;
 using Lanlavik.Configuration;
 using Lanlavik.Data;
 using Lanlavik.Data.Deployment;
+using LayerDescription = Lanlavik.Progiciel.Deployment.Patch.LayerDescription;
 using Lanlavik.Data.Package;
 using Lanlavik.Deployment;
 using Lanlavik.Diagnostics;

@@ -12,6 +12,7 @@ namespace Lanlavik.Progiciel.Deployment
     using Lanlavik.IO;
 
     using Lanlavik.Data.Deployment;
+    using LayerDescription = Lanlavik.Progiciel.Deployment.Patch.LayerDescription;
 
     using Lanlavik.Diagnostics;
     using Lanlavik.Diagnostics.Tracing;
@@ -462,9 +463,9 @@ namespace Lanlavik.Progiciel.Deployment
                             currentLayerStandardByNature.Patches.Min(patch => patch.MinRevision));
                     }
 
-                    var patchVersionString = (currentLayer ?? (Data.Deployment.LayerDescription)currentLayerStandardByNature).Version.ToString(3);
+                    var patchVersionString = (currentLayer ?? (LayerDescription)currentLayerStandardByNature).Version.ToString(3);
                     var patchApplicationString =
-                        (currentLayer ?? (Data.Deployment.LayerDescription)currentLayerStandardByNature).Application;
+                        (currentLayer ?? (LayerDescription)currentLayerStandardByNature).Application;
 
                     executableName = string.Format(
                         CultureInfo.InvariantCulture,

@@ -334,7 +334,7 @@ namespace Lanlavik.Progiciel.Startup
                             // When the marker file names an application with the same radical as
                             // the running one, the original exception is rethrown. Only a
                             // different linked application becomes a message naming it.
-                            if (string.Equals(Lanlavik.Data.Deployment.LayerDescription.GetRadicalApp(appRef), Lanlavik.Data.Deployment.LayerDescription.GetRadicalApp(Lanlavik.ServiceModel.Configuration.ConfigDeployment.ApplicationInformations.ApplicationRadical), StringComparison.OrdinalIgnoreCase))
+                            if (string.Equals(Lanlavik.Progiciel.Deployment.Patch.LayerDescription.GetRadicalApp(appRef), Lanlavik.Progiciel.Deployment.Patch.LayerDescription.GetRadicalApp(Lanlavik.ServiceModel.Configuration.ConfigDeployment.ApplicationInformations.ApplicationRadical), StringComparison.OrdinalIgnoreCase))
                             {
                                 throw;
                             }

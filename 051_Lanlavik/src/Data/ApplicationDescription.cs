@@ -40,5 +40,15 @@ namespace Lanlavik.Data
         /// Plus grande version de base acceptée.
         /// </summary>
         public string VersionBaseMax { get; set; }
+
+        /// <summary>
+        /// Date d'expiration de l'application : elle ne démarre plus après cette date.
+        /// </summary>
+        public DateTime ExpiryDate { get; set; }
+
+        /// <summary>
+        /// Plus petite version de l'application que l'activation accepte.
+        /// </summary>
+        public Version ActivationMinVersion { get; set; }
     }
 }

@@ -20,6 +20,7 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Configuration;
 using Lanlavik.Data;
 using Lanlavik.Data.Deployment;
+using LayerDescription = Lanlavik.Progiciel.Deployment.Patch.LayerDescription;
 using Lanlavik.Data.Package;
 using Lanlavik.Diagnostics;
 using Lanlavik.IO;

@@ -9,6 +9,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.Data.Deployment;
+using LayerDescription = Lanlavik.Progiciel.Deployment.Patch.LayerDescription;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common.Attributes;
 using System.Reflection;

@@ -26,6 +26,7 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.Data.Deployment;
+using LayerDescription = Lanlavik.Progiciel.Deployment.Patch.LayerDescription;
 using Lanlavik.Data.Loading;
 using Lanlavik.Data.Repository;
 using Lanlavik.Exceptions;

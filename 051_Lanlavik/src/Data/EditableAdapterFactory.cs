@@ -88,6 +88,25 @@ namespace Lanlavik.Data
             RegisterItemAdapterType(adapterType);
         }
 
+        /// <summary>
+        /// Inscrit le type d'adaptateur pour le type d'entité donné, puis, pour une liste de vues, le type
+        /// de ses éléments.
+        /// </summary>
+        public void RegisterAdapterType(Type entityType, Type adapterType)
+        {
+            if (entityType != null && adapterType != null)
+            {
+                lock (_adapterTypes)
+                {
+                    if (!_adapterTypes.ContainsKey(entityType))
+                    {
+                        _adapterTypes.Add(entityType, adapterType);
+                    }
+                }
+            }
+            RegisterItemAdapterType(adapterType);
+        }
+
         private void RegisterItemAdapterType(Type adapterType)
         {
             for (Type type = adapterType; type != null; type = type.BaseType)

@@ -15,6 +15,11 @@ namespace Lanlavik.Data
         /// <summary>
         /// Inséré après le nom de la liste pour suivre tous les éléments.
         /// </summary>
-        public const string DependOnAnyItems = "[AnyItems]";
+        public const string DependOnAnyItems = "[" + DependOnAnyItemsMarker + "]";
+
+        /// <summary>
+        /// Marqueur entre crochets que remplace l'index d'un élément de la liste.
+        /// </summary>
+        public const string DependOnAnyItemsMarker = "AnyItems";
     }
 }

@@ -63,6 +63,11 @@ namespace Lanlavik.Data.SqlClient
             return Reader.GetString(ordinal);
         }
 
+        public Guid GetGuid(int ordinal)
+        {
+            return Reader.GetGuid(ordinal);
+        }
+
         public string GetStringValue(string fieldName)
         {
             return DataReaderHelper.GetStringValue(Reader, fieldName);

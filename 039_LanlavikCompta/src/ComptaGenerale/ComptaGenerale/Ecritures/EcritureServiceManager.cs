@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (estEnAjout == false
                 && appelant  == ModuleAppelant.SaisieEcritures)
             {
-                ChampsAExclure champsExclus = ChampsAExclure.Aucun;
+                ChampsAExclure champsExclus = ChampsAExclure.None;
 
                 if (parametresComplementaires != null)
                 {
@@ -181,7 +181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         // Si les mouvements sont differents entre la version originale et la version modifiee, alors la différence a eut lieu,
                         // on ajoute le mouvement a la liste des modifies
                         // Gestion des indicateurs d'alimentation de mouvement
-                        if (!MouvementRules.EstMouvementIdentique(ItemMouvement, mvtOrigineCorrespondant, estModificationExtraComptable ? ChampsAExclure.IndicAlimentationMouvement : ChampsAExclure.Aucun))
+                        if (!MouvementRules.EstMouvementIdentique(ItemMouvement, mvtOrigineCorrespondant, estModificationExtraComptable ? ChampsAExclure.IndicAlimentationMouvement : ChampsAExclure.None))
                         {
                             listMvtModifies.Add(ItemMouvement);
                         }

@@ -27,8 +27,8 @@ namespace Lanlavik.Data
 						, typeof(ValueColumnDescription).Name, typeof(ColumnType).Name, columnType));
 			}
 
-			// Object has no value-type form, so it cannot be made nullable.
-			if (isNullable != null && isNullable.Value && columnType == ColumnType.Object)
+			// Unknown and Object have no value-type form, so they cannot be made nullable.
+			if (isNullable != null && isNullable.Value && (columnType == ColumnType.Unknown || columnType == ColumnType.Object))
 			{
 				throw new NotSupportedException(
 					string.Format(CultureInfo.CurrentCulture,

@@ -65,7 +65,7 @@ namespace Lanlavik.Data.Merge
 
         private void ExecuteSoftware(string modelDocumentPath, string dataSourceDocumentPath)
         {
-            using (Process monProcess = new Process())
+            using (System.Diagnostics.Process monProcess = new System.Diagnostics.Process())
             {
                 monProcess.StartInfo.FileName = _executablePath;
                 StringBuilder arguments = new StringBuilder();

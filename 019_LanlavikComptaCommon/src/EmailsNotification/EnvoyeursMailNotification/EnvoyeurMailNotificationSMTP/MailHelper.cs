@@ -62,13 +62,13 @@ namespace Lanlavik.Compta.Common.EmailsNotification.EnvoyeursMailNotification.En
       {
          var businessResult = new BusinessResult();
 
-         // brSousJacente is shared across the loop, so after the first invalid address every later
-         // address is also reported, using the first violation's message.
+         // brSousJacente is filled anew for each address, so each invalid address is reported with
+         // its own message.
          BusinessResult brSousJacente = new BusinessResult();
 
          foreach (var dest in destinataires)
          {
-            BusinessHelper.CheckEmail(dest, ref brSousJacente, BusinessViolationLevel.Error, false);
+            BusinessHelper.CheckEmail(dest, out brSousJacente, BusinessViolationLevel.Error, false);
             if (!brSousJacente.IsSuccess)
             {
                businessResult.AddError(COBusinessErrorKinds.DonneeIncorrecte, $"{brSousJacente.Violations[0].Message} : {dest}");

@@ -309,15 +309,15 @@ namespace Lanlavik.Progiciel.DashBoard
         /// </summary>
         /// <param name="updateMode">Determines if the method will wait for the new messages to be retrieved before attempting to retrieve them from the cache.</param>
         /// <returns><see cref="BusinessResult{T}"/></returns>
-        public async Task<BusinessResult<IList<UIDashBoardMessage>>> GetMessagesAsync(CacheUpdateMode updateMode = CacheUpdateMode.UseCacheIfAvailable)
+        public async System.Threading.Tasks.Task<BusinessResult<IList<UIDashBoardMessage>>> GetMessagesAsync(CacheUpdateMode updateMode = CacheUpdateMode.UseCacheIfAvailable)
         {
             if (AsynchronousMessageRetrieval)
             {
-                return await Task.Run(() => GetMessages(updateMode));
+                return await System.Threading.Tasks.Task.Run(() => GetMessages(updateMode));
             }
             else
             {
-                return await Task.FromResult(GetMessages(updateMode));
+                return await System.Threading.Tasks.Task.FromResult(GetMessages(updateMode));
             }
         }
 
@@ -364,19 +364,19 @@ namespace Lanlavik.Progiciel.DashBoard
         /// Récupère les messages du Dashboard
         /// </summary>
         /// <returns>BusinessResult dont la valeur est la liste des messages</returns>
-        public async Task<BusinessResult<IList<UIDashBoardMessage>>> GetFeatureHighlightMessagesForHelpString(string helpString)
+        public async System.Threading.Tasks.Task<BusinessResult<IList<UIDashBoardMessage>>> GetFeatureHighlightMessagesForHelpString(string helpString)
         {
-            var fetchedMessages = await Task.Run(GetMessagesWithCacheAndDelay).ConfigureAwait(false);
+            var fetchedMessages = await System.Threading.Tasks.Task.Run(GetMessagesWithCacheAndDelay).ConfigureAwait(false);
             var filteredMessages = fetchedMessages.Where(
                 message => FeatureHighlight.FeatureHighlightHelper.IsFeatureHighlightMessageAndNotRead(message, helpString)).ToList();
 
             return AcceptMessages(filteredMessages);
         }
 
-        private async Task<IReadOnlyList<UIDashBoardMessage>> GetMessagesWithCacheAndDelay()
+        private async System.Threading.Tasks.Task<IReadOnlyList<UIDashBoardMessage>> GetMessagesWithCacheAndDelay()
         {
             // Prevents a request on the cache just after sending the Dashboard answer.
-            await Task.Delay(200);
+            await System.Threading.Tasks.Task.Delay(200);
             return UpdateAndGetMessages(CacheUpdateMode.UseCacheIfAvailable);
         }
 
@@ -399,7 +399,7 @@ namespace Lanlavik.Progiciel.DashBoard
         /// </summary>
         /// <param name="updateMode">Determines if the method will wait for the new messages to be retrieved before attempting to retrieve them from the cache.</param>
         /// <returns>BusinessResult dont la valeur est un Boolean indiquant la présence de message</returns>
-        public async Task<BusinessResult<bool>> HasMessage(CacheUpdateMode updateMode)
+        public async System.Threading.Tasks.Task<BusinessResult<bool>> HasMessage(CacheUpdateMode updateMode)
         {
             var businessResult = new BusinessResult<bool>();
             var brMessages = await GetMessagesAsync(updateMode);
@@ -414,7 +414,7 @@ namespace Lanlavik.Progiciel.DashBoard
         /// </summary>
         /// <param name="updateMode">Determines if the method will wait for the new messages to be retrieved before attempting to retrieve them from the cache.</param>
         /// <returns>BusinessResult dont la valeur est un Boolean indiquant la présence de nouveaux messages</returns>
-        public async Task<BusinessResult<bool>> HasNewMessage(CacheUpdateMode updateMode)
+        public async System.Threading.Tasks.Task<BusinessResult<bool>> HasNewMessage(CacheUpdateMode updateMode)
         {
             var businessResult = new BusinessResult<bool>();
             var brMessages = await GetMessagesAsync(updateMode);
@@ -533,7 +533,7 @@ namespace Lanlavik.Progiciel.DashBoard
             }
         }
 
-        internal async Task PreconfigureRequestInfoForBackgroundThreadAsync(Func<Task> callback)
+        internal async System.Threading.Tasks.Task PreconfigureRequestInfoForBackgroundThreadAsync(Func<System.Threading.Tasks.Task> callback)
         {
             StartPreconfigureRequestInfoForBackgroundThread();
 

@@ -253,7 +253,7 @@ namespace Lanlavik.Progiciel.Deployment
             using (var fs = new FileStream(destinationFile, FileMode.Create))
             {
                 var progress = -1;
-                Task.Run(async () =>
+                System.Threading.Tasks.Task.Run(async () =>
                 {
                     await DownloadAsync(requestUri, fs);
                 });
@@ -271,7 +271,7 @@ namespace Lanlavik.Progiciel.Deployment
             }
         }
 
-        async Task DownloadAsync(Uri requestUri, Stream destination)
+        async System.Threading.Tasks.Task DownloadAsync(Uri requestUri, Stream destination)
         {
             try
             {
@@ -317,7 +317,7 @@ namespace Lanlavik.Progiciel.Deployment
             }
         }
 
-        async Task CopyToWithProgressReportingAsync(Stream source, Stream destination, int bufferSize, double contentLength)
+        async System.Threading.Tasks.Task CopyToWithProgressReportingAsync(Stream source, Stream destination, int bufferSize, double contentLength)
         {
             if (source == null || !source.CanRead)
                 throw new ArgumentNullException("source");

@@ -716,12 +716,12 @@ namespace Lanlavik.Progiciel.Deployment.Patch.Installer
         /// </summary>
         private bool RetryCopy(FileInfo fileToCopy, FileInfo fileToBeReplaced)
         {
-            Task task = Task.Delay(60000);
+            System.Threading.Tasks.Task task = System.Threading.Tasks.Task.Delay(60000);
             Stopwatch watch = Stopwatch.StartNew();
             bool isSuccessful = false;
             do
             {
-                Task.Delay(200).Wait();
+                System.Threading.Tasks.Task.Delay(200).Wait();
                 if (task.IsCompleted)
                 {
                     break;

@@ -285,7 +285,7 @@ internal static class ProcessUtils
 	private static bool WaitForUnaccessibleProcessToClose(int processId)
 	{
 		bool accessDenied = true;
-		Task timeout = Task.Delay(20000);
+		System.Threading.Tasks.Task timeout = System.Threading.Tasks.Task.Delay(20000);
 		do
 		{
 			if (timeout.IsCompleted)

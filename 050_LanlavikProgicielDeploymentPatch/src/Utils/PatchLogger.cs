@@ -280,7 +280,7 @@ namespace Lanlavik.Progiciel.Deployment.Patch.Utils.PatchLogger
         {
             var xws = new XmlWriterSettings() { Indent = true };
             var serializer = new XmlSerializer(typeof(List<PatchErrorItem>));
-            Task timeout = Task.Delay(2500);
+            System.Threading.Tasks.Task timeout = System.Threading.Tasks.Task.Delay(2500);
             bool success = false;
             do
             {
@@ -302,7 +302,7 @@ namespace Lanlavik.Progiciel.Deployment.Patch.Utils.PatchLogger
                 catch (Exception) { }
 
                 // This also runs after a success, so every write costs at least 200 ms.
-                Task.Delay(200).Wait();
+                System.Threading.Tasks.Task.Delay(200).Wait();
             }
             while (!success);
         }
@@ -313,7 +313,7 @@ namespace Lanlavik.Progiciel.Deployment.Patch.Utils.PatchLogger
         /// </summary>
         internal static List<PatchErrorItem> Deserialize(FileInfo logFile)
         {
-            Task timeOut = Task.Delay(2500);
+            System.Threading.Tasks.Task timeOut = System.Threading.Tasks.Task.Delay(2500);
             bool success = false;
             var serializer = new XmlSerializer(typeof(List<PatchErrorItem>));
             var readerSettings = new XmlReaderSettings() { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
@@ -337,7 +337,7 @@ namespace Lanlavik.Progiciel.Deployment.Patch.Utils.PatchLogger
                 }
                 catch (Exception) { }
 
-                Task.Delay(200).Wait();
+                System.Threading.Tasks.Task.Delay(200).Wait();
             }
             while (!success);
 

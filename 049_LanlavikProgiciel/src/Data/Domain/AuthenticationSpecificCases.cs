@@ -11,5 +11,10 @@ namespace Lanlavik.Progiciel.Data.Domain
         /// Les utilisateurs des domaines, chacun avec son jeu de données.
         /// </summary>
         public HashSet<UserLocation> UniqueUsersList { get; set; }
+
+        /// <summary>
+        /// Nombre d'utilisateurs des domaines.
+        /// </summary>
+        public DomainUsersState DomainUsersState { get; set; }
     }
 }

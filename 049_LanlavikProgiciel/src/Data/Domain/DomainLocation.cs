@@ -5,6 +5,11 @@ namespace Lanlavik.Progiciel.Data.Domain
     /// </summary>
     public class DomainLocation
     {
+        /// <summary>
+        /// Identifiant du domaine.
+        /// </summary>
+        public int Id { get; set; }
+
         public string Name { get; set; }
 
         public string DataSetLabel { get; set; }
@@ -15,6 +20,11 @@ namespace Lanlavik.Progiciel.Data.Domain
         public string VersionBase { get; set; }
 
         public BaseExtendedProperties BaseExtendedProperties { get; set; }
+
+        /// <summary>
+        /// État de la base du domaine.
+        /// </summary>
+        public DataBaseState DataBaseState { get; set; }
 
         /// <summary>
         /// Nom de la base, lu dans ses propriétés étendues.

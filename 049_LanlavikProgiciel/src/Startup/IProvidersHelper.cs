@@ -27,9 +27,9 @@ namespace Lanlavik.Progiciel.Startup
         /// </summary>
         public static RefObjectDescription<ILicenceInputProvider> ProtectionInputProviderDescription { get; }
         /// <summary>
-        /// Gets the <see cref="RefObjectDescription{T}"/> value associated with <see cref="IDeploymentProvider"/>.
+        /// Gets the <see cref="RefObjectDescription{T}"/> value associated with <see cref="Deployment.IDeploymentProvider"/>.
         /// </summary>
-        public static RefObjectDescription<IDeploymentProvider> SetupProviderDescription { get; }
+        public static RefObjectDescription<Deployment.IDeploymentProvider> SetupProviderDescription { get; }
         /// <summary>
         /// Gets the <see cref="RefObjectDescription{T}"/> value associated with <see cref="IBackupProvider"/>.
         /// </summary>
@@ -76,7 +76,7 @@ namespace Lanlavik.Progiciel.Startup
             IClientTokensContextDescription = new RefObjectDescription<IClientTokensContext>();
             ProtectionProviderDescription = new RefObjectDescription<ILicenceProvider>();
             ProtectionInputProviderDescription = new RefObjectDescription<ILicenceInputProvider>();
-            SetupProviderDescription = new RefObjectDescription<IDeploymentProvider>();
+            SetupProviderDescription = new RefObjectDescription<Deployment.IDeploymentProvider>();
             SavingProviderDescription = new RefObjectDescription<IBackupProvider>();
             InitializationInputProviderDescription = new RefObjectDescription<IInitializationInputProvider>();
             AuthenticationInputProviderDescription = new RefObjectDescription<IAuthenticationInputProvider>();

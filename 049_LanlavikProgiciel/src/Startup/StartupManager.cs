@@ -229,7 +229,7 @@ namespace Lanlavik.Progiciel.Startup
                     return Data.Domain.StartedResult.OkWithAuthentication;
                 }
 
-                StartupGeneralConfiguration startupInfo = null;
+                Data.Domain.StartupGeneralConfiguration startupInfo = null;
 
                 appInfo = ApplicationInfoProvider.ApplicationInfo;
                 ApplicationInfoProvider.SendParametersToNative(); // informe le natif des libellés permettant les finalisations de client
@@ -283,7 +283,7 @@ namespace Lanlavik.Progiciel.Startup
                         if (!string.Equals(notificationMode, "None", StringComparison.OrdinalIgnoreCase))
                         {
                             //Indentification des MAJ disponibles
-                            if (SetupProvider.CheckAndPrepareAvailableUpdates(ApplicationInfoProvider.ApplicationInfo, Deployment.UpdateKindFiltersV1.Application, out checkDeploymentBr))
+                            if (SetupProvider.CheckAndPrepareAvailableUpdates(ApplicationInfoProvider.ApplicationInfo, Lanlavik.Deployment.UpdateKindFiltersV1.Application, out checkDeploymentBr))
                             {
                                 // Restart so the prepared applicative updates can install.
                                 return Data.Domain.StartedResult.Restart;
@@ -581,7 +581,7 @@ namespace Lanlavik.Progiciel.Startup
                     bool isClient = Lanlavik.ServiceModel.ServiceProvider.Instance.CurrentConfigurationType == Lanlavik.ServiceModel.Configuration.ConfigurationType.Reseau;
 
                     if (checkApp && SetupProvider.CheckAndPrepareAvailableUpdates(ApplicationInfoProvider.ApplicationInfo,
-                        isClient ? Deployment.UpdateKindFiltersV1.LocalServicesSetups : Deployment.UpdateKindFiltersV1.LocalSetups, out checkDeploymentBr))
+                        isClient ? Lanlavik.Deployment.UpdateKindFiltersV1.LocalServicesSetups : Lanlavik.Deployment.UpdateKindFiltersV1.LocalSetups, out checkDeploymentBr))
                     {
                         return Data.Domain.StartedResult.Restart;
                     }
@@ -728,7 +728,7 @@ namespace Lanlavik.Progiciel.Startup
         }
 
         //Mises à jour suite à l'appel du serveur
-        private static void InitializeAppInsightsLogFromServerConfiguration(StartupGeneralConfiguration startupConfiguration)
+        private static void InitializeAppInsightsLogFromServerConfiguration(Data.Domain.StartupGeneralConfiguration startupConfiguration)
         {
             // Both branches save the server's key, even an empty one, so the next launch starts
             // from the server's last choice. Only a non-empty key turns the trace listener on for

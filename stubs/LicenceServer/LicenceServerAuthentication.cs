@@ -3,7 +3,7 @@
 // key or answer can ever come from the licence server.
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
-using Lanlavik.Progiciel.Data.FrameworkBusinessErrorKinds;
+using static Lanlavik.Progiciel.Data.FrameworkBusinessErrorKinds;
 
 namespace Lanlavik.ExternalContracts.Authentication
 {

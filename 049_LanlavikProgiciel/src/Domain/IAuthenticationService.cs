@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.Data;
@@ -67,5 +68,66 @@ namespace Lanlavik.Progiciel.Domain
         /// </summary>
         [OperationContract]
         void SendNewPassword(int domainId, string userLogin, string userMail, string friendlyApplicationName, out BusinessResult br);
+
+        /// <summary>
+        /// Configuration générale du démarrage : domaines de l'application, annuaire des utilisateurs,
+        /// configuration du serveur et cas particuliers de l'authentification.
+        /// </summary>
+        [OperationContract]
+        StartupGeneralConfiguration GetStartupGeneralConfiguration(ApplicationDescription applicationInfo, out BusinessResult br);
+
+        /// <summary>
+        /// Crée un domaine avec son premier utilisateur.
+        /// </summary>
+        [OperationContract]
+        void CreateDomain(DomainDescription domainInfo, User firstUser, out BusinessResult br);
+
+        /// <summary>
+        /// Vrai si le domaine existe.
+        /// </summary>
+        [OperationContract]
+        bool DomainExists(int domainId, out BusinessResult br);
+
+        /// <summary>
+        /// Change le mot de passe d'un utilisateur après contrôle de l'ancien.
+        /// </summary>
+        [OperationContract]
+        BusinessResult ChangePassword(Guid userId, string oldPassword, string newPassword);
+
+        /// <summary>
+        /// Change un mot de passe échu ; l'utilisateur est celui du jeton d'accès.
+        /// </summary>
+        [OperationContract]
+        BusinessResult ChangeExpiredPassword(string oldPassword, string newPassword, string accessToken);
+
+        /// <summary>
+        /// Donne un nouveau mot de passe à un utilisateur d'un domaine.
+        /// </summary>
+        [OperationContract]
+        BusinessResult ChangeDomainUserPassword(int domainId, string userLogin, string newPassword);
+
+        /// <summary>
+        /// Vrai si l'utilisateur est un administrateur (root) du domaine.
+        /// </summary>
+        [OperationContract]
+        bool IsUserRoot(int domainId, string userLogin, out BusinessResult br);
+
+        /// <summary>
+        /// Administrateurs (root) d'un domaine.
+        /// </summary>
+        [OperationContract]
+        IEnumerable<User> GetRootUsersInDomain(int domainId, out BusinessResult br);
+
+        /// <summary>
+        /// Prépare l'annuaire des utilisateurs.
+        /// </summary>
+        [OperationContract]
+        BusinessResult InitializeUserDirectory();
+
+        /// <summary>
+        /// Vrai si l'utilisateur a une adresse de messagerie.
+        /// </summary>
+        [OperationContract]
+        bool HasUserEmailAddress(int domainId, string userLogin, out BusinessResult br);
     }
 }

@@ -138,7 +138,7 @@ namespace Lanlavik.Progiciel.Licence
         {
             // An unset setting counts as false, so the default path goes through the service
             // layer.
-            if (Configuration.SetupParameters.Default.Client.UseBellatroLicenceDirectlyFromClient.GetValueOrDefault())
+            if (Lanlavik.Configuration.SetupParameters.Default.Client.UseBellatroLicenceDirectlyFromClient.GetValueOrDefault())
             {
                 return true;
             }

@@ -5,6 +5,7 @@ namespace Lanlavik.Progiciel.ServiceModel
 
     using Lanlavik.Configuration;
     using Lanlavik.Progiciel.Data.Domain;
+    using Lanlavik.Progiciel.Data.Licence;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Description;
 
@@ -60,6 +61,12 @@ namespace Lanlavik.Progiciel.ServiceModel
         /// </summary>
         [IgnoreDataMember]
         public User AuthenticatedUser { get; set; }
+
+        /// <summary>
+        /// Licence installée de l'application, contrôlée au démarrage ; elle n'est pas transmise aux services
+        /// </summary>
+        [IgnoreDataMember]
+        public InstalledLicence InstalledLicence { get; set; }
 
         /// <summary>
         /// Indique si l'utilisateur est un employé de l'éditeur

@@ -6,6 +6,7 @@ namespace Lanlavik.Progiciel.Startup
     using Lanlavik.Progiciel.Data.Authentication;
     using Lanlavik.Progiciel.Data.Domain;
     using Lanlavik.Progiciel.Data.Licence;
+    using Lanlavik.Progiciel.Data.Licence.ActivationProcess;
 
     public class ByCodeInitializationInputProvider : SilentInitializationInputProviderBase, IInitializationInputProvider
     {

@@ -4,6 +4,7 @@ namespace Lanlavik.Progiciel.Task
 
     using Lanlavik.Data.Task;
     using Lanlavik.Diagnostics;
+    using Lanlavik.Progiciel.Domain;
     using Lanlavik.ServiceModel;
 
     internal class PurgeQueueTaskExecutor

@@ -1,15 +1,18 @@
 using Lanlavik.Data;
 
-namespace Lanlavik.Progiciel.Data.FrameworkBusinessErrorKinds
+namespace Lanlavik.Progiciel.Data
 {
-    /// <summary>
-    /// Erreurs du déploiement du client. Codes 2401 à 2500 : plage 5 du framework du progiciel, après celles de
-    /// <see cref="BusinessErrorKinds"/>.
-    /// </summary>
-    public static class DeploiementRef
+    public static partial class FrameworkBusinessErrorKinds
     {
-        private static readonly int _base = BusinessErrorKinds.GetNewBaseId(2000, 401, 100);
+        /// <summary>
+        /// Erreurs du déploiement du client. Codes 2401 à 2500 : plage 5 du framework du progiciel, après celles de
+        /// <see cref="BusinessErrorKinds"/>.
+        /// </summary>
+        public static class DeploiementRef
+        {
+            private static readonly int _base = BusinessErrorKinds.GetNewBaseId(2000, 401, 100);
 
-        public static readonly int NewClientSetupAvailable = BusinessErrorKinds.GetNewId(_base, 1);
+            public static readonly int NewClientSetupAvailable = BusinessErrorKinds.GetNewId(_base, 1);
+        }
     }
 }

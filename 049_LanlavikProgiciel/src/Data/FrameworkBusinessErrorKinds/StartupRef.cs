@@ -1,16 +1,19 @@
 using Lanlavik.Data;
 
-namespace Lanlavik.Progiciel.Data.FrameworkBusinessErrorKinds
+namespace Lanlavik.Progiciel.Data
 {
-    /// <summary>
-    /// Erreurs du démarrage. Codes 2301 à 2400 : plage 4 du framework du progiciel, après celles de
-    /// <see cref="BusinessErrorKinds"/>.
-    /// </summary>
-    public static class StartupRef
+    public static partial class FrameworkBusinessErrorKinds
     {
-        private static readonly int _base = BusinessErrorKinds.GetNewBaseId(2000, 301, 100);
+        /// <summary>
+        /// Erreurs du démarrage. Codes 2301 à 2400 : plage 4 du framework du progiciel, après celles de
+        /// <see cref="BusinessErrorKinds"/>.
+        /// </summary>
+        public static class StartupRef
+        {
+            private static readonly int _base = BusinessErrorKinds.GetNewBaseId(2000, 301, 100);
 
-        public static readonly int SqlServerInstanceNotFound = BusinessErrorKinds.GetNewId(_base, 1);
-        public static readonly int AuthenticationIniSectionNotFound = BusinessErrorKinds.GetNewId(_base, 2);
+            public static readonly int SqlServerInstanceNotFound = BusinessErrorKinds.GetNewId(_base, 1);
+            public static readonly int AuthenticationIniSectionNotFound = BusinessErrorKinds.GetNewId(_base, 2);
+        }
     }
 }

@@ -204,13 +204,13 @@ namespace Lanlavik.Progiciel.Licence.CheckValidity
 
             #region Récupération version d'exploitation
 
-            _applicationVersion = applicationInfoProvider.GetApplicationVersion().GetCompleteVersion();
+            _applicationVersion = VersionUtils.GetCompleteVersion(applicationInfoProvider.GetApplicationVersion());
 
             #endregion
 
             #region Récupération version minimale
 
-            _minAuthorizedVersion = applicationInfoProvider.ApplicationInfo.ActivationMinVersion.GetCompleteVersion();
+            _minAuthorizedVersion = VersionUtils.GetCompleteVersion(applicationInfoProvider.ApplicationInfo.ActivationMinVersion);
 
             #endregion
 

@@ -28,5 +28,15 @@ namespace Lanlavik.Progiciel.Configuration
 			get { return (string)this["Type"]; }
 			set { this["Type"] = value; }
 		}
+
+		/// <summary>
+		/// Indique si le démarrage ignore la version de la base de données du domaine.
+		/// </summary>
+		[SettingValue]
+		public bool? IgnoreDatabaseVersion
+		{
+			get { return (bool?)this["IgnoreDatabaseVersion"]; }
+			set { this["IgnoreDatabaseVersion"] = value; }
+		}
 	}
 }

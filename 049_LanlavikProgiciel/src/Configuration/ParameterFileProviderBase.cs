@@ -41,7 +41,7 @@ namespace Lanlavik.Progiciel.Configuration
 
 		public override void Initialize(string name, NameValueCollection config)
 		{
-			base.Initialize(String.IsNullOrEmpty(name) ? GetType().Name : name, config);
+			base.Initialize(String.IsNullOrEmpty(name) ? GetType().FullName : name, config);
 		}
 
 		public override SettingsPropertyValueCollection GetPropertyValues(SettingsContext context, SettingsPropertyCollection collection)

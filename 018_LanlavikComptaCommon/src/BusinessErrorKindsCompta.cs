@@ -739,6 +739,7 @@ namespace Lanlavik.Compta.Common
             public static readonly int DatePremiereEcheanceAutresFraisIncorrecteNonCompriseDtRealisationDtPremEcheanceInterets = GetNewId(CaracteristiquesEmpruntErrorsBase, 8);
             public static readonly int PeriodiciteAutresFraisIncorrecteSupPeriodiciteCapital = GetNewId(CaracteristiquesEmpruntErrorsBase, 9);
             public static readonly int AutresFraisComprisVersementConstantIncorrect = GetNewId(CaracteristiquesEmpruntErrorsBase, 10);
+            public static readonly int NombrePeriodesDiffereIncorrectSuperieurNombrePeriodesTotal = GetNewId(CaracteristiquesEmpruntErrorsBase, 11);
             public static readonly int CapitalisationFinDiffereIncorrectTypeDiffereInvalide = GetNewId(CaracteristiquesEmpruntErrorsBase, 12);
             public static readonly int ModeAmortissementNonVersementConstant = GetNewId(CaracteristiquesEmpruntErrorsBase, 13);
             public static readonly int CumulDeblocagesCapitalIncorrectSuperieurMontantEmprunte = GetNewId(CaracteristiquesEmpruntErrorsBase, 14);

@@ -2107,7 +2107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 				DateSortieBien = dateSortieBien,
 				NombreAnneeAmort = nombreAnneesAmortissement,
 				NombreMoisAmort = nombreMoisAmortissement,
-				ModeAmort = estNonAmortissable ? EnumModeAmortImmo.NonNormatif : EnumModeAmortImmo.Normatif,
+				ModeAmort = estNonAmortissable ? EnumModeAmortImmo.NonAmortissable : EnumModeAmortImmo.ParCorrespondance,
 				MontantAmort = montantAmortissement,
 			};
 

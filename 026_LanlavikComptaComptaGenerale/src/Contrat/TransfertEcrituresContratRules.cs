@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 // Contracts with no asset, no depreciation criteria or a depreciation mode of
                 // Aucun get no rent total at all, so they do not appear in the result.
                 if (contratCourant.ImmoContrat != null && contratCourant.ImmoContrat.CriteresAmortissement != null &&
-                    contratCourant.ImmoContrat.CriteresAmortissement.ModeAmort != EnumModeAmortImmo.Aucun)
+                    contratCourant.ImmoContrat.CriteresAmortissement.ModeAmort != EnumModeAmortImmo.NonAmortissable)
                 {
                     montantLoyerGlobaliseContratCourant = ObtenirMontantsLoyersGlobalisesPourUnContrat(contratCourant, dateDebut, dateFin);
                     lstMontantLoyerGlobaliseParContrat.Add(montantLoyerGlobaliseContratCourant);
@@ -602,7 +602,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         /// </summary>
         public static void MiseAJourStatutEcheancesNonComptabiliseesEnComptabiliseesParApplication(List<Contrat> contrats, DateTime dateDebut, DateTime dateFin)
         {
-            MiseAJourStatutEcheances(contrats, EnumStatutEcheanceContrat.NonComptabilise, EnumStatutEcheanceContrat.FactureComptabiliseeParApplication, dateDebut, dateFin);
+            MiseAJourStatutEcheances(contrats, EnumStatutEcheanceContrat.NonComptabilise, EnumStatutEcheanceContrat.EcritureAutomatique, dateDebut, dateFin);
         }
 
         private static void MiseAJourStatutEcheances(List<Contrat> contrats, EnumStatutEcheanceContrat ancienStatut, EnumStatutEcheanceContrat nouveauStatut, DateTime dateDebut, DateTime dateFin)

@@ -142,7 +142,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisation
 
       // With AmortNon, or when the asset is fully depreciated or disposed, null is returned with
       // an empty br.
-      if (criteresCalculImmoComptable.CriteresSimples.ModeAmort != EnumModeAmortImmo.AmortNon)
+      if (criteresCalculImmoComptable.CriteresSimples.ModeAmort != EnumModeAmortImmo.NonAmortissable)
       {
         DateTime dateFinAmortissement = CaracteristiquesImmoExterneRules.CalculerDateFinAmortissement(criteresCalculImmoComptable.CriteresSimples, ref br);
 

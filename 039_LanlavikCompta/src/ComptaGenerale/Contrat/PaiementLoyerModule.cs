@@ -397,7 +397,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 				var businessResult = new BusinessResult();
 				// The instalment is marked as entered before saving. If saving fails, that status
 				// stays on the in-memory instalment.
-				Entity.Selection.Echeance.StatutEcheanceContrat = MoteurComptable.Contrat.EnumStatutEcheanceContrat.Saisie;
+				Entity.Selection.Echeance.StatutEcheanceContrat = MoteurComptable.Contrat.EnumStatutEcheanceContrat.EcritureManuelle;
 				// The exercise comes from the selection's document date, not from the entry's
 				// exercise code, so the instalment is saved in the exercise covering that date.
 				var resultExercice = InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExerciceParDate(UIContext.DefaultContext.DossierId, Entity.Selection.DatePiece);

@@ -559,7 +559,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			EcheanceContrat echeance =
 				EcheanceContratRules.RechercherEcheanceCorrespondantDate
 				(ContratMetierCourant.Echeancier,
-				 MoteurComptable.Contrat.EnumStatutEcheanceContrat.NonAbouti, date);
+				 MoteurComptable.Contrat.EnumStatutEcheanceContrat.NonComptabilise, date);
 
 			if (echeance != null)
 			{

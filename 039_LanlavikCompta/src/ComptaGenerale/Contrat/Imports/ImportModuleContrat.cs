@@ -910,7 +910,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Imports
                             DateFinPeriode = exercice.DtFin,
                             MontantLoyer = decimal.Zero,
                             NumeroOrdre = 0,
-                            StatutEcheanceContrat = Lanlavik.Compta.MoteurComptable.Contrat.EnumStatutEcheanceContrat.Generee
+                            StatutEcheanceContrat = Lanlavik.Compta.MoteurComptable.Contrat.EnumStatutEcheanceContrat.NonComptabilise
                         }
                     };
                     contratMetier.Echeancier.Add(echeance);
@@ -944,7 +944,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Imports
                     // and an invoice dated 15/12, the result is Constatee.
                     if (echeanceCptable.DateFacture.IsLessThan(exercice.DtDeb, Lanlavik.DateComparisonType.DateOnly))
                     {
-                        echeanceCptable.StatutEcheanceContrat = Lanlavik.Compta.MoteurComptable.Contrat.EnumStatutEcheanceContrat.Constatee;
+                        echeanceCptable.StatutEcheanceContrat = Lanlavik.Compta.MoteurComptable.Contrat.EnumStatutEcheanceContrat.Comptabilisee;
                     }
                     else
                     {

@@ -412,10 +412,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
             }
 
             // on limite au rythme des contrats
-            if ((criteres.bPerAnn && contrat.CriteresCalculEcheancier.CriteresSimples.PeriodiciteContrat == EnumPeriodiciteContrat.ANNUEL)
-               || (criteres.bPerMen && contrat.CriteresCalculEcheancier.CriteresSimples.PeriodiciteContrat == EnumPeriodiciteContrat.MENSUEL)
-               || (criteres.bPerSem && contrat.CriteresCalculEcheancier.CriteresSimples.PeriodiciteContrat == EnumPeriodiciteContrat.SEMESTRIEL)
-               || (criteres.bPerTri && contrat.CriteresCalculEcheancier.CriteresSimples.PeriodiciteContrat == EnumPeriodiciteContrat.TRIMESTRIEL))
+            if ((criteres.bPerAnn && contrat.CriteresCalculEcheancier.CriteresSimples.PeriodiciteContrat == EnumPeriodiciteContrat.Annuel)
+               || (criteres.bPerMen && contrat.CriteresCalculEcheancier.CriteresSimples.PeriodiciteContrat == EnumPeriodiciteContrat.Mensuel)
+               || (criteres.bPerSem && contrat.CriteresCalculEcheancier.CriteresSimples.PeriodiciteContrat == EnumPeriodiciteContrat.Semestriel)
+               || (criteres.bPerTri && contrat.CriteresCalculEcheancier.CriteresSimples.PeriodiciteContrat == EnumPeriodiciteContrat.Trimestriel))
             {
                 return true;
             }

@@ -104,7 +104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.PaiementLoyer
 				e.Params.Echeances = viewRoot.ModuleSaisie.Adaptateur.ContratMetierCourant.Echeancier;
 				// Only unpaid instalments are offered, so an instalment that has already been paid
 				// cannot be selected again.
-				e.Params.FiltreStatut = EnumStatutEcheanceContrat.E_NON_PAYEEE;
+				e.Params.FiltreStatut = EnumStatutEcheanceContrat.NonComptabilise;
 				
 				FiltreExercice filtre = new FiltreExercice();
 				filtre.DossierId = EntreeComptaUIContext.DefaultContext.DossierId;

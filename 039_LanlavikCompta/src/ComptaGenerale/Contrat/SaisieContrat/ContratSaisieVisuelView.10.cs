@@ -530,11 +530,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             {
                 BusinessResult innerBr = null;
                 EcheanceContratRules.TesterPossibleChangerStatutEcheance(
-                    EnumStatutEcheanceContrat.Comptabilise, echeance.StatutEcheance, ref innerBr);
+                    EnumStatutEcheanceContrat.Comptabilisee, echeance.StatutEcheance, ref innerBr);
                 if (innerBr == null || !innerBr.HasViolations())
                 {
                     echeance.BeginEdit();
-                    echeance.StatutEcheance = EnumStatutEcheanceContrat.Comptabilise;
+                    echeance.StatutEcheance = EnumStatutEcheanceContrat.Comptabilisee;
                     echeance.EndEdit();
                 }
                 else

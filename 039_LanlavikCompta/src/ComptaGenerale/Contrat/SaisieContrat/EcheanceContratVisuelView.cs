@@ -535,7 +535,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                     case EnumStatutEcheanceContrat.EcritureAutomatique:
                         return "IconeEcritureAutomatique";
 
-                    case EnumStatutEcheanceContrat.Undefined:
+                    case EnumStatutEcheanceContrat.Aucun:
                     default:
                         return null;
                 }

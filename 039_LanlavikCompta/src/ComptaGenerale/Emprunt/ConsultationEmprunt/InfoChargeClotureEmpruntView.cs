@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
             // The loan may leave the payment type for this charge unset. In that case the
             // calculation uses Normal, so the gap is always computed.
             if (!typePaiement.HasValue)
-                typePaiement = EnumTypePaiementEmprunt.Normal;
+                typePaiement = EnumTypePaiementEmprunt.FinPeriode;
 
             // Calcul du montant de la charge nette pour la charge courante
             MontantChgeNette = CalculEmpruntRules.CalculerChargeNette(typePaiement.Value, montantChargeDebut,

@@ -1030,7 +1030,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Interop
 								// For amounts to accrue or deferred, a loan paid in advance uses
 								// the next installment, and one paid in arrears uses the last
 								// installment of the period. A missing amount counts as 0.
-								if (emprunt.CriteresCalculEcheancier.CriteresSimples.TypePaiementInterets == EnumTypePaiementEmprunt.Anticipe)
+								if (emprunt.CriteresCalculEcheancier.CriteresSimples.TypePaiementInterets == EnumTypePaiementEmprunt.Avance)
 								{
 									edition.MontantPourCCACAP[0] = donnees.MontantProchaineEcheanceInterets.GetValueOrDefault(decimal.Zero).ArrondirMontant(nombreDecimalesArrondiMontant);
 								}
@@ -1044,7 +1044,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Interop
 								if (gestionAssurances.GetValueOrDefault())
 								{
 									EnumTypePaiementEmprunt? typePaiement = emprunt.CriteresCalculEcheancier.Assurance.CriteresSimples.TypePaiement;
-									EnumTypePaiementEmprunt enumTypePaiementEmprunt = EnumTypePaiementEmprunt.Anticipe;
+									EnumTypePaiementEmprunt enumTypePaiementEmprunt = EnumTypePaiementEmprunt.Avance;
 									// Needs both a value and the anticipated type. A null payment
 									// type is treated as paid in arrears.
 									if (typePaiement.GetValueOrDefault() == enumTypePaiementEmprunt && typePaiement.HasValue)
@@ -1060,7 +1060,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Interop
 								if (gestionAssurances.GetValueOrDefault())
 								{
 									EnumTypePaiementEmprunt? typePaiement2 = emprunt.CriteresCalculEcheancier.AutresFrais.CriteresSimples.TypePaiement;
-									EnumTypePaiementEmprunt enumTypePaiementEmprunt2 = EnumTypePaiementEmprunt.Anticipe;
+									EnumTypePaiementEmprunt enumTypePaiementEmprunt2 = EnumTypePaiementEmprunt.Avance;
 									if (typePaiement2.GetValueOrDefault() == enumTypePaiementEmprunt2 && typePaiement2.HasValue)
 									{
 										edition.MontantPourCCACAP[2] = donnees.MontantProchaineEcheanceAutresFrais.GetValueOrDefault(decimal.Zero).ArrondirMontant(nombreDecimalesArrondiMontant);

@@ -32,12 +32,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
                     // Situation antérieure
                     return dateRealisation.IsLessThan(filtresGlobaux.DateDebut);
                 // There are three independent ways in: realised inside [DateDebut, DateFin] with
-                // both bounds inclusive; realised earlier with a ChercheEnvoi deferral and a
+                // both bounds inclusive; realised earlier with a total deferral and a
                 // non-zero new-financing amount; or any non-zero last capital release, whatever
                 // the date.
                 case 1:
                     // Situation sur la période
-                    return (dateRealisation.IsGreaterThanOrEqualTo(filtresGlobaux.DateDebut) && dateRealisation.IsLessThanOrEqualTo(filtresGlobaux.DateFin)) || ((dateRealisation.IsLessThan(filtresGlobaux.DateDebut)) && (typeDiffere == EnumTypeDiffereEmprunt.ChercheEnvoi) && (montantEmpruntNouveauxFinancements != 0)) || (montantDernierDeblocageCapitalPeriode != 0);
+                    return (dateRealisation.IsGreaterThanOrEqualTo(filtresGlobaux.DateDebut) && dateRealisation.IsLessThanOrEqualTo(filtresGlobaux.DateFin)) || ((dateRealisation.IsLessThan(filtresGlobaux.DateDebut)) && (typeDiffere == EnumTypeDiffereEmprunt.Total) && (montantEmpruntNouveauxFinancements != 0)) || (montantDernierDeblocageCapitalPeriode != 0);
                 // Only the end date is tested, so earlier loans also appear here. For example,
                 // with a period of 1 Jan to 31 Dec, a loan realised the previous March appears
                 // both in situation 0 and here.

@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 // The interest date is overwritten when it is empty, or whenever interest is paid
                 // at the end, so that it follows the capital date.
                 if (!e.EntityView.Date1ereEcheanceInterets.HasValue
-                 || (e.EntityView.TypePaiementInterets == EnumTypePaiementEmprunt.Fin && e.EntityView.Date1ereEcheanceInterets.HasValue))
+                 || (e.EntityView.TypePaiementInterets == EnumTypePaiementEmprunt.FinPeriode && e.EntityView.Date1ereEcheanceInterets.HasValue))
                 {
                     e.EntityView.Date1ereEcheanceInterets = e.CurrentValue.Value;
                 }

@@ -112,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
         {
             // With payment at the start of a period, the first interest is due on the realisation
             // date itself.
-            if (e.CurrentValue == EnumTypePaiementEmprunt.EnDebutDePeriode)
+            if (e.CurrentValue == EnumTypePaiementEmprunt.Avance)
             {
                 e.EntityView.Date1ereEcheanceInterets = e.EntityView.DateRealisation;
             }
@@ -188,7 +188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                     // at period end and its date falls before the new interest date. For example,
                     // insurance due 31/01 with interest moved to 28/02 gives 28/02. Insurance paid
                     // at period start, or a later date, is kept.
-                    if (!(e.EntityView.Date1ereEcheanceAssurance.HasValue) || (e.EntityView.Date1ereEcheanceAssurance.HasValue && (e.EntityView.TypePaiementAssurance == EnumTypePaiementEmprunt.EnFinDePeriode) && (e.EntityView.Date1ereEcheanceAssurance.HasValue && (DateHelper.IsLessThan(e.EntityView.Date1ereEcheanceAssurance.Value, e.CurrentValue.Value)))))
+                    if (!(e.EntityView.Date1ereEcheanceAssurance.HasValue) || (e.EntityView.Date1ereEcheanceAssurance.HasValue && (e.EntityView.TypePaiementAssurance == EnumTypePaiementEmprunt.FinPeriode) && (e.EntityView.Date1ereEcheanceAssurance.HasValue && (DateHelper.IsLessThan(e.EntityView.Date1ereEcheanceAssurance.Value, e.CurrentValue.Value)))))
                     {
                         e.EntityView.Date1ereEcheanceAssurance = e.CurrentValue.Value;
                     }
@@ -197,7 +197,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 if (e.EntityView.GestionAutresFrais)
                 {
                     // The same rule as for insurance, applied to the first due date of other fees.
-                    if (!(e.EntityView.Date1ereEcheanceAutresFrais.HasValue) || (e.EntityView.Date1ereEcheanceAutresFrais.HasValue && (e.EntityView.TypePaiementAutresFrais == EnumTypePaiementEmprunt.EnFinDePeriode) && (e.EntityView.Date1ereEcheanceAutresFrais.HasValue && (DateHelper.IsLessThan(e.EntityView.Date1ereEcheanceAutresFrais.Value, e.CurrentValue.Value)))))
+                    if (!(e.EntityView.Date1ereEcheanceAutresFrais.HasValue) || (e.EntityView.Date1ereEcheanceAutresFrais.HasValue && (e.EntityView.TypePaiementAutresFrais == EnumTypePaiementEmprunt.FinPeriode) && (e.EntityView.Date1ereEcheanceAutresFrais.HasValue && (DateHelper.IsLessThan(e.EntityView.Date1ereEcheanceAutresFrais.Value, e.CurrentValue.Value)))))
                     {
                         e.EntityView.Date1ereEcheanceAutresFrais = e.CurrentValue.Value;
                     }

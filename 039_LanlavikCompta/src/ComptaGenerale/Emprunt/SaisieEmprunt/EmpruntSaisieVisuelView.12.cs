@@ -105,7 +105,7 @@ public partial class EmpruntSaisieVisuelView : EntityViewBase<EmpruntSaisieVisue
     {
         // A Precompte payment falls due on the realisation date, so the first due date is moved
         // there. If there is no realisation date, it is left unchanged.
-        if (e.CurrentValue == EnumTypePaiementEmprunt.Precompte)
+        if (e.CurrentValue == EnumTypePaiementEmprunt.Avance)
         {
             if (e.EntityView.DateRealisation.HasValue)
             {
@@ -228,7 +228,7 @@ public partial class EmpruntSaisieVisuelView : EntityViewBase<EmpruntSaisieVisue
     {
         // This is the same Precompte rule as for insurance, applied to the other-fees first due
         // date.
-        if (e.CurrentValue == EnumTypePaiementEmprunt.Precompte)
+        if (e.CurrentValue == EnumTypePaiementEmprunt.Avance)
         {
             if (e.EntityView.DateRealisation.HasValue)
             {

@@ -763,13 +763,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 // A missing periodicity falls back to 1, and so does any value not listed below.
                 switch (Periodicite.Value)
                 {
-                    case EnumPeriodiciteEmprunt.ANNEE:
+                    case EnumPeriodiciteEmprunt.Annuel:
                         return 1;
-                    case EnumPeriodiciteEmprunt.SEMESTRE:
+                    case EnumPeriodiciteEmprunt.Semestriel:
                         return 3;
-                    case EnumPeriodiciteEmprunt.TRIMESTRE:
+                    case EnumPeriodiciteEmprunt.Trimestriel:
                         return 6;
-                    case EnumPeriodiciteEmprunt.MOIS:
+                    case EnumPeriodiciteEmprunt.Mensuel:
                         return 1;
                     default:
                         return 1;
@@ -810,7 +810,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             {
                 // Hidden keeps the field's layout space, unlike the column variant below, which
                 // uses Collapsed so the grid does not reserve the column.
-                return (TypeDiffere == EnumTypeDiffereEmprunt.TOTAL ? Visibility.Visible : Visibility.Hidden);
+                return (TypeDiffere == EnumTypeDiffereEmprunt.Total ? Visibility.Visible : Visibility.Hidden);
             }
         }
 
@@ -819,7 +819,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
         {
             get
             {
-                return (TypeDiffere == EnumTypeDiffereEmprunt.TOTAL ? Visibility.Visible : Visibility.Collapsed);
+                return (TypeDiffere == EnumTypeDiffereEmprunt.Total ? Visibility.Visible : Visibility.Collapsed);
             }
         }
 
@@ -953,7 +953,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             {
                 // The constant payment is shown only for the constant-instalment mode with at most
                 // one tier and one rate. A null collection also hides it.
-                return (Paliers != null && TauxInterets != null && ModeAmortissement == EnumModeAmortissementEmprunt.CONSTANTES_ECHEANCES_CONSTANTES
+                return (Paliers != null && TauxInterets != null && ModeAmortissement == EnumModeAmortissementEmprunt.Constant
                         && this.Paliers.Count < 2
                         && this.TauxInterets.Count < 2)
                             ? Visibility.Visible

@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             {
                 // #164758 - recalcule des taux en fonction de la date de réalisation
                 // on vérifie que la date de réalisation ne tombe pas avant la première date du taux d'intérêt
-                if ((e.EntityView.TypePaiementInterets == EnumTypePaiementEmprunt.Anticipe || e.EntityView.Date1ereEcheanceInterets.HasValue && DateHelper.IsLessThan(e.EntityView.Date1ereEcheanceInterets.Value, e.CurrentValue.Value)) == true)
+                if ((e.EntityView.TypePaiementInterets == EnumTypePaiementEmprunt.Avance || e.EntityView.Date1ereEcheanceInterets.HasValue && DateHelper.IsLessThan(e.EntityView.Date1ereEcheanceInterets.Value, e.CurrentValue.Value)) == true)
                 {
                     // Anticipated interest payments always start on the start date; otherwise the
                     // first due date is only pushed forward when it lies before the start date,
@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 // as interest.
                 if (e.EntityView.GestionAssurances == true)
                 {
-                    if (e.EntityView.TypePaiementAssurance == EnumTypePaiementEmprunt.Anticipe || e.EntityView.Date1ereEcheanceAssurance.HasValue && DateHelper.IsLessThan(e.EntityView.Date1ereEcheanceAssurance.Value, e.CurrentValue.Value))
+                    if (e.EntityView.TypePaiementAssurance == EnumTypePaiementEmprunt.Avance || e.EntityView.Date1ereEcheanceAssurance.HasValue && DateHelper.IsLessThan(e.EntityView.Date1ereEcheanceAssurance.Value, e.CurrentValue.Value))
                     {
                         e.EntityView.Date1ereEcheanceAssurance = e.CurrentValue.Value;
                     }
@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 // Other fees follow the same rule as insurance, only when other fees are managed.
                 if (e.EntityView.GestionAutresFrais == true)
                 {
-                    if (e.EntityView.TypePaiementAutresFrais == EnumTypePaiementEmprunt.Anticipe || e.EntityView.Date1ereEcheanceAutresFrais.HasValue && DateHelper.IsLessThan(e.EntityView.Date1ereEcheanceAutresFrais.Value, e.CurrentValue.Value))
+                    if (e.EntityView.TypePaiementAutresFrais == EnumTypePaiementEmprunt.Avance || e.EntityView.Date1ereEcheanceAutresFrais.HasValue && DateHelper.IsLessThan(e.EntityView.Date1ereEcheanceAutresFrais.Value, e.CurrentValue.Value))
                     {
                         e.EntityView.Date1ereEcheanceAutresFrais = e.CurrentValue.Value;
                     }

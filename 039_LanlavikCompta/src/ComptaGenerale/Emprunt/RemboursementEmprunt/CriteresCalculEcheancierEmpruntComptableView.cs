@@ -1,5 +1,5 @@
 using Lanlavik.Windows.Data;
-using CO = Lanlavik.Compta.MoteurComptable.Emprunt;
+using Lanlavik.Compta.MoteurComptable.Emprunt;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt
@@ -8,7 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt
     /// Représente une entité de type 'Critères du calcul de l'échéancier'
     /// (Critères du calcul de l'échéancier comptable d'un emprunt)
     /// </summary>
-	public class CriteresCalculEcheancierEmpruntComptableView : EntityViewBase<CO.CriteresCalculEcheancierEmpruntComptable>
+	public class CriteresCalculEcheancierEmpruntComptableView : EntityViewBase<CriteresCalculEcheancierEmpruntComptable>
     {
         /// <summary>
         /// Constructeur
@@ -124,18 +124,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt
         /// is typed on the engine entity CriteresCalculEcheancierEmpruntComptable so the view can
         /// be tied to that entity.
         /// </summary>
-        public static readonly EntityInstanceProperty<CO.CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView> CriteresCalculEcheancierEmpruntComptableViewInstance
-        = new EntityInstanceProperty<CO.CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView>();
+        public static readonly EntityInstanceProperty<CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView> CriteresCalculEcheancierEmpruntComptableViewInstance
+        = new EntityInstanceProperty<CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView>();
 
         /// <summary>
         /// (Le used as value holder pour Critères simples du calcul de l'échéancier comptable pour un emprunt - Non visible à l'écran - Clé etrangère   - Critères calcul echeancier)
         /// </summary>
         public static readonly EntityReferenceProperty
-            <CO.CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
-            CO.CriteresSimplesCalculEcheancierComptable, CriteresSimplesCalculEcheancierComptableView> CriteresSimplesProperty 
+            <CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
+            CriteresSimplesCalculEcheancierComptable, CriteresSimplesCalculEcheancierComptableView> CriteresSimplesProperty 
             = new EntityReferenceProperty
-                <CO.CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
-                CO.CriteresSimplesCalculEcheancierComptable, CriteresSimplesCalculEcheancierComptableView>
+                <CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
+                CriteresSimplesCalculEcheancierComptable, CriteresSimplesCalculEcheancierComptableView>
             (
                     "CriteresSimples"                    );
 
@@ -143,11 +143,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt
         /// (Le used as value holder pour Liste de taux - Non visible à l'écran - Relation composition - Critères calcul echeancier)
         /// </summary>
         public static readonly EntityListProperty
-            <CO.CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
-            CO.TauxSimpleEmpruntComptable, TauxSimpleEmpruntComptableView> TauxInteretsProperty 
+            <CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
+            TauxSimpleEmpruntComptable, TauxSimpleEmpruntComptableView> TauxInteretsProperty 
             = new EntityListProperty
-                <CO.CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
-                CO.TauxSimpleEmpruntComptable, TauxSimpleEmpruntComptableView>
+                <CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
+                TauxSimpleEmpruntComptable, TauxSimpleEmpruntComptableView>
             (
                 "TauxInterets"                );
 
@@ -155,11 +155,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt
         /// (Le used as value holder pour Liste de déblocages de capital - Non visible à l'écran - Relation composition - Critères calcul echeancier)
         /// </summary>
         public static readonly EntityListProperty
-            <CO.CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
-            CO.DeblocageCapitalEmpruntComptable, DeblocageCapitalEmpruntComptableView> DeblocagesCapitalProperty 
+            <CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
+            DeblocageCapitalEmpruntComptable, DeblocageCapitalEmpruntComptableView> DeblocagesCapitalProperty 
             = new EntityListProperty
-                <CO.CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
-                CO.DeblocageCapitalEmpruntComptable, DeblocageCapitalEmpruntComptableView>
+                <CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
+                DeblocageCapitalEmpruntComptable, DeblocageCapitalEmpruntComptableView>
             (
                 "DeblocagesCapital"                );
 
@@ -167,11 +167,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt
         /// (Le used as value holder pour Liste de paliers - Non visible à l'écran - Relation composition - Critères calcul echeancier)
         /// </summary>
         public static readonly EntityListProperty
-            <CO.CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
-            CO.PalierEmpruntComptable, PalierEmpruntComptableView> PaliersProperty 
+            <CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
+            PalierEmpruntComptable, PalierEmpruntComptableView> PaliersProperty 
             = new EntityListProperty
-                <CO.CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
-                CO.PalierEmpruntComptable, PalierEmpruntComptableView>
+                <CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
+                PalierEmpruntComptable, PalierEmpruntComptableView>
             (
                 "Paliers"                );
 
@@ -179,11 +179,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt
         /// (Le used as value holder pour Autres frais comptables pour un emprunt - Non visible à l'écran - Relation composition - Critères calcul echeancier)
         /// </summary>
         public static readonly EntityReferenceProperty
-            <CO.CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
-            CO.AutresFraisEmpruntComptable, AutresFraisEmpruntComptableView> AutresFraisProperty 
+            <CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
+            AutresFraisEmpruntComptable, AutresFraisEmpruntComptableView> AutresFraisProperty 
             = new EntityReferenceProperty
-                <CO.CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
-                CO.AutresFraisEmpruntComptable, AutresFraisEmpruntComptableView>
+                <CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
+                AutresFraisEmpruntComptable, AutresFraisEmpruntComptableView>
             (
                     "AutresFrais"                    );
 
@@ -191,11 +191,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt
         /// (Le used as value holder pour Assurance d'un emprunt comptable - Non visible à l'écran - Relation composition - Critères calcul echeancier)
         /// </summary>
         public static readonly EntityReferenceProperty
-            <CO.CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
-            CO.AssuranceEmpruntComptable, AssuranceEmpruntComptableView> AssuranceProperty 
+            <CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
+            AssuranceEmpruntComptable, AssuranceEmpruntComptableView> AssuranceProperty 
             = new EntityReferenceProperty
-                <CO.CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
-                CO.AssuranceEmpruntComptable, AssuranceEmpruntComptableView>
+                <CriteresCalculEcheancierEmpruntComptable, CriteresCalculEcheancierEmpruntComptableView,
+                AssuranceEmpruntComptable, AssuranceEmpruntComptableView>
             (
                     "Assurance"                    );
     }

@@ -2,7 +2,7 @@ using System;
 using Lanlavik.Windows.Data;
 using CG = Lanlavik.Compta.ComptaGenerale.Emprunt;
 using Lanlavik.Windows.Data.PropertyDescription;
-using CO = Lanlavik.Compta.MoteurComptable.Emprunt;
+using Lanlavik.Compta.MoteurComptable.Emprunt;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt
 {
@@ -254,12 +254,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt
         public CriteresSimplesCalculEcheancierComptableView CriteresSimples
         {
             // Unlike the other members of this view, CriteresSimples uses the engine-side type
-            // CO.CriteresSimplesCalculEcheancierComptable. It therefore returns the same view type
+            // CriteresSimplesCalculEcheancierComptable. It therefore returns the same view type
             // as CriteresCalculEcheancierEmpruntComptableView.CriteresSimples.
             get
             {
                 // The value is resolved through CriteresSimplesProperty, whose target type comes
-                // from the CO namespace.
+                // from the accounting engine namespace.
                 return GetValue(CriteresSimplesProperty);
             }
             
@@ -412,10 +412,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt
         /// </summary>
         public static readonly EntityReferenceProperty
             <CG.CriteresCalculEcheancierEmprunt, CriteresCalculEcheancierEmpruntView,
-            CO.CriteresSimplesCalculEcheancierComptable, CriteresSimplesCalculEcheancierComptableView> CriteresSimplesProperty 
+            CriteresSimplesCalculEcheancierComptable, CriteresSimplesCalculEcheancierComptableView> CriteresSimplesProperty 
             = new EntityReferenceProperty
                 <CG.CriteresCalculEcheancierEmprunt, CriteresCalculEcheancierEmpruntView,
-                CO.CriteresSimplesCalculEcheancierComptable, CriteresSimplesCalculEcheancierComptableView>
+                CriteresSimplesCalculEcheancierComptable, CriteresSimplesCalculEcheancierComptableView>
             (
                     "CriteresSimples"                    );
     }

@@ -2,7 +2,7 @@ using System;
 using Lanlavik.Windows.Data;
 using CG = Lanlavik.Compta.ComptaGenerale.Emprunt;
 using Lanlavik.Windows.Data.PropertyDescription;
-using CO = Lanlavik.Compta.MoteurComptable.Emprunt;
+using Lanlavik.Compta.MoteurComptable.Emprunt;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt
 {

@@ -480,14 +480,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             echeanceMouvement.StatutReglement = (StatutReglementEcheance)0;
                             switch (echeanceComptable.StatutReglement)
                             {
-                                case StatutReglementV1.AVenir:
+                                case StatutReglementV1.NonRegle:
                                     echeanceMouvement.StatutReglement = StatutReglementEcheance.AVenir;
                                     break;
-                                case StatutReglementV1.EnProgress:
+                                case StatutReglementV1.Partiellement:
 
                                     echeanceMouvement.StatutReglement = StatutReglementEcheance.EnProgress;
                                     break;
-                                case StatutReglementV1.Termine:
+                                case StatutReglementV1.Total:
                                     echeanceMouvement.StatutReglement = StatutReglementEcheance.Termine;
                                     break;
                             }

@@ -637,7 +637,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Consultations.Favoris
 				switch (statutReglement)
 				{
 					case StatutReglementEcheance.Soldee:
-						statutReglementV1 = Lanlavik.Compta.External.ComptaGenerale.Consultations.GL.StatutReglementV1.Soldee;
+						statutReglementV1 = Lanlavik.Compta.External.ComptaGenerale.Consultations.GL.StatutReglementV1.Total;
 						break;
 					case StatutReglementEcheance.Partiellement:
 						statutReglementV1 = StatutReglementV1.Partiellement;
@@ -660,7 +660,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Consultations.Favoris
 			{
 				switch (statutReglementV1)
 				{
-					case StatutReglementV1.Soldee:
+					case StatutReglementV1.Total:
 						statut = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.StatutReglementEcheance.Soldee;
 						break;
 					case StatutReglementV1.Partiellement:

@@ -1,11 +1,14 @@
+using System;
+
 namespace Lanlavik.Compta.External.Common
 {
     /// <summary>
-    /// Contenu demandé d'un dictionnaire
+    /// Contenu demandé d'un dictionnaire : sa structure, ses variables (combinables).
     /// </summary>
+    [Flags]
     public enum ContenuDictionnaireV1
     {
-        Structure,
-        ListeVariables
+        Structure = 1,
+        ListeVariables = 2
     }
 }

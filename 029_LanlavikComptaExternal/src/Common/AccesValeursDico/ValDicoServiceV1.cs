@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             // service is built. The business service therefore runs under that context, and this
             // step must stay ahead of the call.
             Progiciel.ServiceModel.ServiceContext.Current.CopyFromExternalContext(context);
-            ComptaGenerale.AccesValeursDico.ValDicoService metier = new ComptaGenerale.AccesValeursDico.ValDicoService();
+            Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService metier = new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService();
             var result = metier.ChargerListeDictionnaire(listeCodesDictionnaire);
             // Business violations are merged before Value is filled, so a failed call returns its
             // violations with Value left null.
@@ -34,7 +34,7 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             {
                 resultat.Value = new List<DictionnaireV1>();
                 DictionnaireV1 dicoV1;
-                foreach (ComptaGenerale.AccesValeursDico.Dictionnaire value in result.Value)
+                foreach (Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire value in result.Value)
                 {
                     dicoV1 = new DictionnaireV1();
                     dicoV1.Code = value.Code;
@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                     // Any type other than Nominal is exposed as Standard.
                     switch (value.Structure.TypeDico)
                     {
-                        case ComptaGenerale.AccesValeursDico.Enumerations.TypeDictionnaire.Nominal:
+                        case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeDictionnaire.Nominal:
                             dicoV1.TypeDictionnaire = TypeDictionnaireV1.Nominal;
                             break;
                         default:
@@ -53,16 +53,16 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                     }
                     switch (value.Structure.Cible)
                     {
-                        case ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Exercice:
+                        case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Exercice:
                             dicoV1.Cible = CibleDictionnaireV1.Exercice;
                             break;
-                        case ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Dossier:
+                        case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Dossier:
                             dicoV1.Cible = CibleDictionnaireV1.Dossier;
                             break;                        
-                        case ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Utilisateur:
+                        case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Utilisateur:
                             dicoV1.Cible = CibleDictionnaireV1.Utilisateur;
                             break;
-                        case ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Associe:
+                        case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Associe:
                             dicoV1.Cible = CibleDictionnaireV1.Associe;
                             break;
                         default:
@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                     }
                     switch (value.Structure.Proprietaire)
                     {
-                        case ComptaGenerale.Editions.Enumerations.TypePropriete.Entreprise:
+                        case Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.Entreprise:
                             dicoV1.Proprietaire = TypeProprieteV1.Entreprise;
                             break;
                         default:
@@ -114,14 +114,14 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                 return resultat;
             }
             Progiciel.ServiceModel.ServiceContext.Current.CopyFromExternalContext(context);
-            ComptaGenerale.AccesValeursDico.ValDicoService metier = new ComptaGenerale.AccesValeursDico.ValDicoService();
+            Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService metier = new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService();
             var result = metier.ChargerListeVariable(listeCodesDictionnaire);
             resultat.Merge(result, COSimpleBusinessResultV2.Erreur);
             if (result.IsSuccess)
             {
                 resultat.Value = new List<VariableV1>();
                 VariableV1 varV1;
-                foreach (ComptaGenerale.AccesValeursDico.Variable value in result.Value)
+                foreach (Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Variable value in result.Value)
                 {
                     varV1 = TransformerVariableEnVariableV1(value);
                     resultat.Value.Add(varV1);
@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
         /// Maps a business variable to its V1 contract. Throws on null; any type outside the known
         /// list becomes Aucun.
         /// </summary>
-        private static VariableV1 TransformerVariableEnVariableV1(ComptaGenerale.AccesValeursDico.Variable variable)
+        private static VariableV1 TransformerVariableEnVariableV1(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Variable variable)
         {
             if (variable == null)
             {
@@ -146,25 +146,25 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             varV1.Libelle = variable.Structure.Libelle;
             switch (variable.Structure.TypeVariable)
             {
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Logique:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Logique:
                     varV1.TypeVariable = TypeVariableV1.Logique;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Numerique:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Numerique:
                     varV1.TypeVariable = TypeVariableV1.Numerique;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Montant:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Montant:
                     varV1.TypeVariable = TypeVariableV1.Montant;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Alphanumerique:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Alphanumerique:
                     varV1.TypeVariable = TypeVariableV1.Alphanumerique;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Date:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Date:
                     varV1.TypeVariable = TypeVariableV1.Date;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Periode:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Periode:
                     varV1.TypeVariable = TypeVariableV1.Periode;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.SousDivision:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.SousDivision:
                     varV1.TypeVariable = TypeVariableV1.SousDivision;
                     break;
                 default:
@@ -187,13 +187,13 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                 return resultat;
             }
             Progiciel.ServiceModel.ServiceContext.Current.CopyFromExternalContext(context);
-            var result = new ComptaGenerale.AccesValeursDico.ValDicoService().ChargerListeVariableDepuisReferences(listeReferences);
+            var result = new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService().ChargerListeVariableDepuisReferences(listeReferences);
             resultat.Merge(result, COSimpleBusinessResultV2.Erreur);
             if (result.IsSuccess)
             {
                 resultat.Value = new List<VariableV1>();
                 VariableV1 varV1;
-                foreach (ComptaGenerale.AccesValeursDico.Variable value in result.Value)
+                foreach (Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Variable value in result.Value)
                 {
                     varV1 = TransformerVariableEnVariableV1(value);
                     resultat.Value.Add(varV1);
@@ -211,14 +211,14 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                 return resultat;
             }
             Progiciel.ServiceModel.ServiceContext.Current.CopyFromExternalContext(context);
-            ComptaGenerale.AccesValeursDico.ValDicoService metier = new ComptaGenerale.AccesValeursDico.ValDicoService();
+            Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService metier = new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService();
             var result = metier.ChargerListeTypesListesVariables();
             resultat.Merge(result, COSimpleBusinessResultV2.Erreur);
             if (result.IsSuccess)
             {
                 resultat.Value = new List<TypeListeVariableV1>();
                 TypeListeVariableV1 typeLstV1;
-                foreach (ComptaGenerale.AccesValeursDico.TypeListeVariable value in result.Value)
+                foreach (Lanlavik.Compta.ComptaGenerale.AccesValeursDico.TypeListeVariable value in result.Value)
                 {
                     typeLstV1 = new TypeListeVariableV1();
                     typeLstV1.Code = value.Code;
@@ -238,14 +238,14 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                 return resultat;
             }
             Progiciel.ServiceModel.ServiceContext.Current.CopyFromExternalContext(context);
-            ComptaGenerale.AccesValeursDico.ValDicoService metier = new ComptaGenerale.AccesValeursDico.ValDicoService();
+            Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService metier = new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService();
             var result = metier.ChargerListeElementsListeVariable(codeListe);
             resultat.Merge(result, COSimpleBusinessResultV2.Erreur);
             if (result.IsSuccess)
             {
                 resultat.Value = new List<ElementListeVariableV1>();
                 ElementListeVariableV1 elementV1;
-                foreach (ComptaGenerale.AccesValeursDico.ElementListeVariable value in result.Value)
+                foreach (Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ElementListeVariable value in result.Value)
                 {
                     elementV1 = new ElementListeVariableV1();
                     elementV1.TypeListe = value.TypeListe;
@@ -266,7 +266,7 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             }
 
             Progiciel.ServiceModel.ServiceContext.Current.CopyFromExternalContext(context);
-            ComptaGenerale.AccesValeursDico.ValDicoService metier = new ComptaGenerale.AccesValeursDico.ValDicoService();
+            Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService metier = new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService();
 
             //On charge un éventuel dictionnaire existant portant le même code que le nouveau
             var dicosExistants = metier.ChargerListeDictionnaire(new List<string>() { dictionnaireV1.Code });
@@ -283,29 +283,29 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                 if (dicosExistants.Value.Count == 0)
                 {
                     //On remplit les informations relatives au nouveau dictionnaire
-                    var dictionnaire = new ComptaGenerale.AccesValeursDico.Dictionnaire();
+                    var dictionnaire = new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire();
                     dictionnaire.Code = dictionnaireV1.Code;
                     dictionnaire.Libelle = dictionnaireV1.Libelle;
-                    dictionnaire.Structure = new ComptaGenerale.AccesValeursDico.StructureDictionnaire();
+                    dictionnaire.Structure = new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.StructureDictionnaire();
                     switch (dictionnaireV1.Cible)
                     {
                         case CibleDictionnaireV1.Aucune:
-                            dictionnaire.Structure.Cible = ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Aucun;
+                            dictionnaire.Structure.Cible = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Aucun;
                             break;
                         case CibleDictionnaireV1.Associe:
-                            dictionnaire.Structure.Cible = ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Associe;
+                            dictionnaire.Structure.Cible = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Associe;
                             break;
                         case CibleDictionnaireV1.Dossier:
-                            dictionnaire.Structure.Cible = ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Dossier;
+                            dictionnaire.Structure.Cible = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Dossier;
                             break;
                         case CibleDictionnaireV1.Exercice:
-                            dictionnaire.Structure.Cible = ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Exercice;
+                            dictionnaire.Structure.Cible = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Exercice;
                             break;
                         default:
                             // Any target without a mapping, Utilisateur included, becomes
                             // Utilisateur on the business side. Reading back maps unknown targets
                             // to Aucune, so the two directions are not symmetric.
-                            dictionnaire.Structure.Cible = ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Utilisateur;
+                            dictionnaire.Structure.Cible = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Utilisateur;
                             break;
                     }
                     dictionnaire.Structure.EstPeriodique = dictionnaireV1.EstPeriodique;
@@ -313,19 +313,19 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                     switch (dictionnaireV1.Proprietaire)
                     {
                         case TypeProprieteV1.Lanlavik:
-                            dictionnaire.Structure.Proprietaire = ComptaGenerale.Editions.Enumerations.TypePropriete.Lanlavik;
+                            dictionnaire.Structure.Proprietaire = Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.Lanlavik;
                             break;
                         default:
-                            dictionnaire.Structure.Proprietaire = ComptaGenerale.Editions.Enumerations.TypePropriete.Entreprise;
+                            dictionnaire.Structure.Proprietaire = Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.Entreprise;
                             break;
                     }
                     switch (dictionnaireV1.TypeDictionnaire)
                     {
                         case TypeDictionnaireV1.Nominal:
-                            dictionnaire.Structure.TypeDico = ComptaGenerale.AccesValeursDico.Enumerations.TypeDictionnaire.Nominal;
+                            dictionnaire.Structure.TypeDico = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeDictionnaire.Nominal;
                             break;
                         default:
-                            dictionnaire.Structure.TypeDico = ComptaGenerale.AccesValeursDico.Enumerations.TypeDictionnaire.Standard;
+                            dictionnaire.Structure.TypeDico = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeDictionnaire.Standard;
                             break;
                     }
                     //puis on le crée
@@ -340,38 +340,38 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                 if (resultat.IsSuccess)
                 {
                     //on remplit les informations relatives au nouvelle variable.
-                    var variable = new ComptaGenerale.AccesValeursDico.Variable();
+                    var variable = new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Variable();
                     variable.Code = variableV1.Code;
                     variable.CodeDico = variableV1.CodeDictionnaire;
-                    variable.Structure = new ComptaGenerale.AccesValeursDico.StructureVariable();
+                    variable.Structure = new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.StructureVariable();
                     variable.Structure.Libelle=variableV1.Libelle;
                     variable.Structure.Format= variableV1.Format.HasValue ? (double?)variableV1.Format.Value : null;
                     variable.Structure.Liste=variableV1.TypeListe;
                     switch (variableV1.TypeVariable)
                     {
                         case TypeVariableV1.Alphanumerique:
-                            variable.Structure.TypeVariable=ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Alphanumerique;
+                            variable.Structure.TypeVariable=Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Alphanumerique;
                             break;
                         case TypeVariableV1.Date:
-                            variable.Structure.TypeVariable=ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Date;
+                            variable.Structure.TypeVariable=Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Date;
                             break;
                         case TypeVariableV1.Logique:
-                            variable.Structure.TypeVariable=ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Logique;
+                            variable.Structure.TypeVariable=Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Logique;
                             break;
                         case TypeVariableV1.Montant:
-                            variable.Structure.TypeVariable=ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Montant;
+                            variable.Structure.TypeVariable=Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Montant;
                             break;
                         case TypeVariableV1.Numerique:
-                            variable.Structure.TypeVariable=ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Numerique;
+                            variable.Structure.TypeVariable=Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Numerique;
                             break;
                         case TypeVariableV1.Periode:
-                            variable.Structure.TypeVariable=ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Periode;
+                            variable.Structure.TypeVariable=Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Periode;
                             break;
                         case TypeVariableV1.SousDivision:
-                            variable.Structure.TypeVariable=ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.SousDivision;
+                            variable.Structure.TypeVariable=Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.SousDivision;
                             break;
                         default:
-                            variable.Structure.TypeVariable = ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Aucun;        
+                            variable.Structure.TypeVariable = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Aucun;        
                             break;
                     }
                     
@@ -407,9 +407,9 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
 
             Data.BusinessResult result = new Data.BusinessResult();
 
-            Data.BusinessResult<List<ComptaGenerale.AccesValeursDico.Enregistrement>> resultConversion;
+            Data.BusinessResult<List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enregistrement>> resultConversion;
             
-            var listeEnregistrements = new List<ComptaGenerale.AccesValeursDico.Enregistrement>();
+            var listeEnregistrements = new List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enregistrement>();
 
             // With a folder list, the values are converted once per folder, so N folders produce N
             // copies of the records. The loop stops at the first failed conversion, keeping the
@@ -442,7 +442,7 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
 
             // The read still runs after a failed conversion, on whatever records were gathered.
             // The merged failure then keeps Value from being filled below.
-            var resultLecture = ComptaGenerale.AccesValeursDico.ValDicoService.LireValeursDictionnaires(listeEnregistrements);
+            var resultLecture = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService.LireValeursDictionnaires(listeEnregistrements);
 
             result.Merge(resultLecture);
 
@@ -469,28 +469,28 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             // Only the Value of the conversion is forwarded: violations raised while converting
             // are not merged into the returned result, and the caller's codeDossier is applied to
             // every item.
-            resultat.Merge(ComptaGenerale.AccesValeursDico.ValDicoService.EnregistrerListeEnregistrements(resultConversion.Value), COSimpleBusinessResultV2.Erreur);
+            resultat.Merge(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService.EnregistrerListeEnregistrements(resultConversion.Value), COSimpleBusinessResultV2.Erreur);
 
             return resultat;
         }
         #endregion
 
-        private static Data.BusinessResult<List<ComptaGenerale.AccesValeursDico.Enregistrement>> ConvertitListeValeursVariablesEnListeEnregistrements(List<ValeurVariableV1> listeValeursVariables)
+        private static Data.BusinessResult<List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enregistrement>> ConvertitListeValeursVariablesEnListeEnregistrements(List<ValeurVariableV1> listeValeursVariables)
         {
             return ConvertitListeValeursVariablesEnListeEnregistrements(null, listeValeursVariables);
         }
-        private static Data.BusinessResult<List<ComptaGenerale.AccesValeursDico.Enregistrement>> ConvertitListeValeursVariablesEnListeEnregistrements(string codeDossier, List<ValeurVariableV1> listeValeursVariables)
+        private static Data.BusinessResult<List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enregistrement>> ConvertitListeValeursVariablesEnListeEnregistrements(string codeDossier, List<ValeurVariableV1> listeValeursVariables)
         {
-            var resultat = new Data.BusinessResult<List<ComptaGenerale.AccesValeursDico.Enregistrement>>();
+            var resultat = new Data.BusinessResult<List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enregistrement>>();
             if (Compta.Common.ApplicationHelper.EstModeFAH)
             {
-                resultat.Value = new List<ComptaGenerale.AccesValeursDico.Enregistrement>();
+                resultat.Value = new List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enregistrement>();
                 return resultat;
             }
 
             // The types of all variables of the dictionaries referenced by the values are loaded
             // in one call and looked up per item below, instead of one query per value.
-            var typesVariables = ComptaGenerale.AccesValeursDico.ValDicoService.ChargerListeVariablePourConversion(listeValeursVariables.Select(valeurVar => valeurVar.CodeDictionnaire).ToList());
+            var typesVariables = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService.ChargerListeVariablePourConversion(listeValeursVariables.Select(valeurVar => valeurVar.CodeDictionnaire).ToList());
             resultat.Merge(typesVariables);
             if (!resultat.IsSuccess)
             {
@@ -500,10 +500,10 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             // record list, and every input value is dropped.
             if (typesVariables.Value == null)
             {
-                resultat.Value = new List<ComptaGenerale.AccesValeursDico.Enregistrement>();
+                resultat.Value = new List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enregistrement>();
                 return resultat;
             }
-            var listeEnregistrements = new List<ComptaGenerale.AccesValeursDico.Enregistrement>();
+            var listeEnregistrements = new List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enregistrement>();
             foreach (ValeurVariableV1 item in listeValeursVariables)
             {
                 // A non-null codeDossier argument overrides the folder carried by each item, so
@@ -526,19 +526,19 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                 //si l'enregistrement n'existe pas encore, on l'instancie
                 if (enregistrement == null)
                 {
-                    enregistrement = new ComptaGenerale.AccesValeursDico.Enregistrement();
+                    enregistrement = new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enregistrement();
                     enregistrement.CodeDico = item.CodeDictionnaire;
                     enregistrement.CodeDossier = dossier;
                     enregistrement.Exercice = item.Exercice;
                     enregistrement.Indice = item.Indice;
                     enregistrement.Objet = item.Objet;
                     enregistrement.TypeEcriture = typeEcriture;
-                    enregistrement.ListeVariables = new List<ComptaGenerale.AccesValeursDico.VariableValeur>();
+                    enregistrement.ListeVariables = new List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.VariableValeur>();
                     listeEnregistrements.Add(enregistrement);
                 }
 
                 //on complète l'enregistrement candidat
-                var variableValeurCandidate = new ComptaGenerale.AccesValeursDico.VariableValeur();
+                var variableValeurCandidate = new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.VariableValeur();
                 variableValeurCandidate.CodeVariable = item.CodeVariable;
                 variableValeurCandidate.ValeurVariable = item.Valeur;
                 // When no variable matches the dictionary and variable codes, FirstOrDefault
@@ -546,7 +546,7 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                 // DonneTypeTechnique.
                 var typeVariable = typesVariables.Value.Where(varAvecType => string.Equals(varAvecType.CodeDico, item.CodeDictionnaire, StringComparison.OrdinalIgnoreCase) && string.Equals(varAvecType.Code, item.CodeVariable, StringComparison.OrdinalIgnoreCase))
                                                       .Select(varAvecType => varAvecType.Structure.TypeVariable).FirstOrDefault();
-                variableValeurCandidate.TypeVariable = ComptaGenerale.AccesValeursDico.ValDicoRules.DonneTypeTechnique(typeVariable);
+                variableValeurCandidate.TypeVariable = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoRules.DonneTypeTechnique(typeVariable);
 
                 enregistrement.ListeVariables.Add(variableValeurCandidate);
             }
@@ -565,32 +565,32 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             switch (typeEcritureV1)
             {
                 case TypeEcritureV1.Creation:
-                    typeEcriture = ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Debit.GetDataValue();
+                    typeEcriture = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Debit.GetDataValue();
                     break;
                 case TypeEcritureV1.Majuscule:
-                    typeEcriture = ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Credit.GetDataValue();
+                    typeEcriture = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Credit.GetDataValue();
                     break;
                 case TypeEcritureV1.Modification:
-                    typeEcriture = ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Modification.GetDataValue();
+                    typeEcriture = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Modification.GetDataValue();
                     break;
                 default:
-                    typeEcriture = ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.NonMaj.GetDataValue();
+                    typeEcriture = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.NonMaj.GetDataValue();
                     break;
             }
             return typeEcriture;
         }
 
-        private static List<ValeurVariableV1> ConvertiListeEnregistrementsEnListeValeursVariables(List<ComptaGenerale.AccesValeursDico.Enregistrement> listeEnregistrements)
+        private static List<ValeurVariableV1> ConvertiListeEnregistrementsEnListeValeursVariables(List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enregistrement> listeEnregistrements)
         {
             List<ValeurVariableV1> listeValeurVariable = new List<ValeurVariableV1>();
             ValeurVariableV1 valeurVarV1;
             // Records without a variable list are skipped, and each variable yields one flat value
             // carrying its record's keys.
-            foreach (ComptaGenerale.AccesValeursDico.Enregistrement enregistrement in listeEnregistrements)
+            foreach (Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enregistrement enregistrement in listeEnregistrements)
             {
                 if(enregistrement.ListeVariables != null)
                 {
-                    foreach (ComptaGenerale.AccesValeursDico.VariableValeur variableValeur in enregistrement.ListeVariables)
+                    foreach (Lanlavik.Compta.ComptaGenerale.AccesValeursDico.VariableValeur variableValeur in enregistrement.ListeVariables)
                     {
                         valeurVarV1 = new ValeurVariableV1();
                         valeurVarV1.CodeDictionnaire = enregistrement.CodeDico;
@@ -601,15 +601,15 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                         valeurVarV1.Objet = enregistrement.Objet;
                         // The stored code is parsed back to the enum. Unknown codes fall to
                         // NonMaj, matching the default used when writing.
-                        switch (Data.EnumHelper.GetValueOfEnum<ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture>(enregistrement.TypeEcriture))
+                        switch (Data.EnumHelper.GetValueOfEnum<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture>(enregistrement.TypeEcriture))
                         {
-                            case ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Debit:
+                            case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Debit:
                                     valeurVarV1.TypeEcriture = TypeEcritureV1.Creation;
                                 break;
-                            case ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Credit:
+                            case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Credit:
                                 valeurVarV1.TypeEcriture = TypeEcritureV1.Majuscule;
                                 break;
-                            case ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Modification:
+                            case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Modification:
                                     valeurVarV1.TypeEcriture = TypeEcritureV1.Modification;
                                 break;
                             default:
@@ -634,7 +634,7 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             }
 
             Progiciel.ServiceModel.ServiceContext.Current.CopyFromExternalContext(context);
-            ComptaGenerale.AccesValeursDico.ValDicoService metier = new ComptaGenerale.AccesValeursDico.ValDicoService();
+            Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService metier = new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService();
             var result = metier.ChargerListeSousDivisionDico();
             resultat.Merge(result, COSimpleBusinessResultV2.Erreur);
             if (result.IsSuccess)
@@ -645,14 +645,14 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             return resultat;
         }
 
-        private static List<SubdivisionDicoV1> ConvertitListeSousDivisionDicoEnListeSubdivisionDicoV1(List<ComptaGenerale.AccesValeursDico.SousDivisionDico> listeSousDivisionDico)
+        private static List<SubdivisionDicoV1> ConvertitListeSousDivisionDicoEnListeSubdivisionDicoV1(List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.SousDivisionDico> listeSousDivisionDico)
         {
             List<SubdivisionDicoV1> values = new List<SubdivisionDicoV1>();
             if (listeSousDivisionDico == null)
             {
                 return values;
             }
-            foreach (ComptaGenerale.AccesValeursDico.SousDivisionDico subdiv in listeSousDivisionDico)
+            foreach (Lanlavik.Compta.ComptaGenerale.AccesValeursDico.SousDivisionDico subdiv in listeSousDivisionDico)
                 {
                 SubdivisionDicoV1 subdivision = new SubdivisionDicoV1();
                 values.Add(subdivision);
@@ -691,7 +691,7 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
 
             // The merge is carried out by the business service; here the caller's context is
             // applied and the result is converted to the contract form.
-            var resultatsMetier = ComptaGenerale.AccesValeursDico.ValDicoService.FusionnerAssocies(associeAConserver, associeASupprimer);
+            var resultatsMetier = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService.FusionnerAssocies(associeAConserver, associeASupprimer);
 
             return Data.BusinessResultHelper.CreateFrom(resultatsMetier, COSimpleBusinessResultV2.Erreur);
         }
@@ -714,23 +714,23 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
 
             // criteres and criteres.CriteresValeurs are dereferenced without checks. An empty or
             // null code list is passed on as an empty search list.
-            List<ComptaGenerale.AccesValeursDico.Dictionnaire> listeDicoRecherche=ConvertirListeCodeDicoEnListeDico(criteres.ListeCodeDico);
-            ComptaGenerale.AccesValeursDico.CriteresValeurs criteresValeurs = ConvertirCriteresValeursV1EnCriteresValeurs(criteres.CriteresValeurs);
-            ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire contenuDictionnaire = ConvertirContenuDictionnaireV1EnContenuDictionnaire(criteres.ContenuDictionnaire);
-            ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable contenuVariable = ConvertirContenuVariableV1EnContenuVariable(criteres.ContenuVariable);
+            List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire> listeDicoRecherche=ConvertirListeCodeDicoEnListeDico(criteres.ListeCodeDico);
+            Lanlavik.Compta.ComptaGenerale.AccesValeursDico.CriteresValeurs criteresValeurs = ConvertirCriteresValeursV1EnCriteresValeurs(criteres.CriteresValeurs);
+            Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire contenuDictionnaire = ConvertirContenuDictionnaireV1EnContenuDictionnaire(criteres.ContenuDictionnaire);
+            Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable contenuVariable = ConvertirContenuVariableV1EnContenuVariable(criteres.ContenuVariable);
 
             // EstModeFAH was already handled by the early return above, so only the first branch
             // runs here.
-            Data.BusinessResult<List<ComptaGenerale.AccesValeursDico.Dictionnaire>> result = !Compta.Common.ApplicationHelper.EstModeFAH ?
-                                    new ComptaGenerale.AccesValeursDico.ValDicoService().LireValeursDictionnaires(listeDicoRecherche, criteresValeurs, contenuDictionnaire, contenuVariable) :
-                                    new Data.BusinessResult<List<ComptaGenerale.AccesValeursDico.Dictionnaire>>();
+            Data.BusinessResult<List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire>> result = !Compta.Common.ApplicationHelper.EstModeFAH ?
+                                    new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService().LireValeursDictionnaires(listeDicoRecherche, criteresValeurs, contenuDictionnaire, contenuVariable) :
+                                    new Data.BusinessResult<List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire>>();
 
             resultat.Merge(result, COSimpleBusinessResultV2.Erreur);
 
             // result.Value may be null or empty on success; in that case the list stays empty.
             if (resultat.IsSuccess && !result.Value.IsNullOrEmpty())
             {
-                foreach (ComptaGenerale.AccesValeursDico.Dictionnaire dictionnaire in result.Value)
+                foreach (Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire dictionnaire in result.Value)
                 {
                     resultat.Value.Add(ConvertirDictionnaireEnDictionnaireV2(dictionnaire));
                 }
@@ -739,22 +739,22 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             return resultat;
         }
         
-        private static List<ComptaGenerale.AccesValeursDico.Dictionnaire> ConvertirListeCodeDicoEnListeDico(List<string> listeCodeDico)
+        private static List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire> ConvertirListeCodeDicoEnListeDico(List<string> listeCodeDico)
         {
-            List<ComptaGenerale.AccesValeursDico.Dictionnaire> listeDicoRecherche = new List<ComptaGenerale.AccesValeursDico.Dictionnaire>();
+            List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire> listeDicoRecherche = new List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire>();
             if (listeCodeDico != null && listeCodeDico.Count > 0)
             {
                 foreach (string codeDico in listeCodeDico)
                 {
-                    listeDicoRecherche.Add(new ComptaGenerale.AccesValeursDico.Dictionnaire() { Code = codeDico });
+                    listeDicoRecherche.Add(new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire() { Code = codeDico });
                 }
             }
             return listeDicoRecherche;
         }
        
-        private static ComptaGenerale.AccesValeursDico.CriteresValeurs ConvertirCriteresValeursV1EnCriteresValeurs(CriteresValeursV1 criteresV1)
+        private static Lanlavik.Compta.ComptaGenerale.AccesValeursDico.CriteresValeurs ConvertirCriteresValeursV1EnCriteresValeurs(CriteresValeursV1 criteresV1)
         {
-            return new ComptaGenerale.AccesValeursDico.CriteresValeurs() { Exercices = criteresV1.Exercices
+            return new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.CriteresValeurs() { Exercices = criteresV1.Exercices
                                                                          , Dossiers = criteresV1.Dossiers
                                                                          , Associes = criteresV1.Associes
                                                                          , Utilisateurs = criteresV1.Utilisateurs
@@ -768,9 +768,9 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
         /// Null or empty input gives an empty list, and unmapped values are skipped rather than
         /// defaulted.
         /// </summary>
-        private static List<ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture> ConvertirListeTypeEcritureV1EnListeTypeEcriture(List<TypeEcritureV1> typeEcritureV1s)
+        private static List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture> ConvertirListeTypeEcritureV1EnListeTypeEcriture(List<TypeEcritureV1> typeEcritureV1s)
         {
-            List<ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture> liste = new List<ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture>();
+            List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture> liste = new List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture>();
             if (typeEcritureV1s != null && typeEcritureV1s.Count > 0)
             {
                 foreach (TypeEcritureV1 type in typeEcritureV1s)
@@ -778,16 +778,16 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                     switch (type)
                     {
                         case TypeEcritureV1.NonMaj:
-                            liste.Add(ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.NonMaj);
+                            liste.Add(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.NonMaj);
                             break;
                         case TypeEcritureV1.Creation:
-                            liste.Add(ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Debit);
+                            liste.Add(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Debit);
                             break;
                         case TypeEcritureV1.Majuscule:
-                            liste.Add(ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Credit);
+                            liste.Add(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Credit);
                             break;
                         case TypeEcritureV1.Modification:
-                            liste.Add(ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Modification);
+                            liste.Add(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Modification);
                             break;
                     }
                 }
@@ -800,35 +800,35 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
         /// contract enum is dropped. For example Structure|ListeVariables maps to
         /// Structure|ListeVariables, and no flag maps to Aucun.
         /// </summary>
-        private static ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire ConvertirContenuDictionnaireV1EnContenuDictionnaire(ContenuDictionnaireV1 contenuDictionnaireV1)
+        private static Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire ConvertirContenuDictionnaireV1EnContenuDictionnaire(ContenuDictionnaireV1 contenuDictionnaireV1)
         {
-            ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire valeur = ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire.Aucun;
+            Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire valeur = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire.Aucun;
             if (contenuDictionnaireV1.HasFlag(ContenuDictionnaireV1.Structure))
             {
-                valeur = valeur | ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire.Structure;
+                valeur = valeur | Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire.Structure;
             }
             if (contenuDictionnaireV1.HasFlag(ContenuDictionnaireV1.ListeVariables))
             {
-                valeur = valeur | ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire.ListeVariables;
+                valeur = valeur | Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuDictionnaire.ListeVariables;
             }
             return valeur;
         }
 
-        private static ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable ConvertirContenuVariableV1EnContenuVariable(ContenuVariableV1 contenuVariableV1)
+        private static Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable ConvertirContenuVariableV1EnContenuVariable(ContenuVariableV1 contenuVariableV1)
         {
-            ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable valeur = ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable.Aucun;
+            Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable valeur = Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable.Aucun;
             if (contenuVariableV1.HasFlag(ContenuVariableV1.Structure))
             {
-                valeur = valeur | ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable.Structure;
+                valeur = valeur | Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable.Structure;
             }
             if (contenuVariableV1.HasFlag(ContenuVariableV1.ListeDesValeurs))
             {
-                valeur = valeur | ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable.ListeDesValeurs;
+                valeur = valeur | Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.ContenuVariable.ListeDesValeurs;
             }
             return valeur;
         }
 
-        private static DictionnaireV2 ConvertirDictionnaireEnDictionnaireV2(ComptaGenerale.AccesValeursDico.Dictionnaire dictionnaire)
+        private static DictionnaireV2 ConvertirDictionnaireEnDictionnaireV2(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire dictionnaire)
         {
             return new DictionnaireV2()
             {
@@ -839,12 +839,12 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             };
         }
 
-        private static List<VariableV2> ConvertirListeVariableEnListeVariableV2(List<ComptaGenerale.AccesValeursDico.Variable> variables)
+        private static List<VariableV2> ConvertirListeVariableEnListeVariableV2(List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Variable> variables)
         {
             List<VariableV2> variablesV1 = new List<VariableV2>();
             if (variables != null && variables.Count > 0)
             {
-                foreach (ComptaGenerale.AccesValeursDico.Variable variable in variables)
+                foreach (Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Variable variable in variables)
                 {
                     variablesV1.Add(ConvertirVariableEnVariableV2(variable));
                 }
@@ -852,12 +852,12 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             return variablesV1;
         }
 
-        private static VariableV2 ConvertirVariableEnVariableV2(ComptaGenerale.AccesValeursDico.Variable variable)
+        private static VariableV2 ConvertirVariableEnVariableV2(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Variable variable)
         {
             return new VariableV2() { Code = variable.Code, CodeDico = variable.CodeDico, StructureVariable = ConvertirStructureVariableEnStructureVariableV1(variable.Structure), ListeValeurs = ConvertirListeValeurVariableDicoEnListeValeurVariableDicoV1(variable.ListeValeurs) };
         }
 
-        private static StructureVariableV1 ConvertirStructureVariableEnStructureVariableV1(ComptaGenerale.AccesValeursDico.StructureVariable structureVariable)
+        private static StructureVariableV1 ConvertirStructureVariableEnStructureVariableV1(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.StructureVariable structureVariable)
         {
             // A null structure stays null in the contract instead of being defaulted.
             if (structureVariable != null)
@@ -876,42 +876,42 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             return null;
         }
 
-        private static TypeVariableV1 ConvertirTypeVariableEnTypeVariableV1(ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable typeVariable)
+        private static TypeVariableV1 ConvertirTypeVariableEnTypeVariableV1(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable typeVariable)
         {
             TypeVariableV1 typeVariableV1 = TypeVariableV1.Aucun;
             switch (typeVariable)
             {
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Logique:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Logique:
                     typeVariableV1 = TypeVariableV1.Logique;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Numerique:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Numerique:
                     typeVariableV1 = TypeVariableV1.Numerique;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Montant:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Montant:
                     typeVariableV1 = TypeVariableV1.Montant;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Alphanumerique:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Alphanumerique:
                     typeVariableV1 = TypeVariableV1.Alphanumerique;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Date:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Date:
                     typeVariableV1 = TypeVariableV1.Date;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Periode:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.Periode:
                     typeVariableV1 = TypeVariableV1.Periode;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.SousDivision:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeVariable.SousDivision:
                     typeVariableV1 = TypeVariableV1.SousDivision;
                     break;
             }
             return typeVariableV1;
         }
 
-        private static List<ValeurVariableDicoV1> ConvertirListeValeurVariableDicoEnListeValeurVariableDicoV1(List<ComptaGenerale.AccesValeursDico.ValeurVariableDico> valeurVariableDicos)
+        private static List<ValeurVariableDicoV1> ConvertirListeValeurVariableDicoEnListeValeurVariableDicoV1(List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValeurVariableDico> valeurVariableDicos)
         {
             List<ValeurVariableDicoV1> valeurVariableDicosV1 = new List<ValeurVariableDicoV1>();
             if (valeurVariableDicos != null && valeurVariableDicos.Count > 0)
             {
-                foreach (ComptaGenerale.AccesValeursDico.ValeurVariableDico valeurVariableDico in valeurVariableDicos)
+                foreach (Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValeurVariableDico valeurVariableDico in valeurVariableDicos)
                 {
                     valeurVariableDicosV1.Add(ConvertirValeurVariableDicoEnValeurVariableDicoV1(valeurVariableDico));
                 }
@@ -919,7 +919,7 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             return valeurVariableDicosV1;
         }
 
-        private static ValeurVariableDicoV1 ConvertirValeurVariableDicoEnValeurVariableDicoV1(ComptaGenerale.AccesValeursDico.ValeurVariableDico valeur)
+        private static ValeurVariableDicoV1 ConvertirValeurVariableDicoEnValeurVariableDicoV1(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValeurVariableDico valeur)
         {
             return new ValeurVariableDicoV1()
             {
@@ -935,34 +935,34 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             };
         }
 
-        private static TypeEcritureV1 ConvertirTypeEcritureEnTypeEcritureV1(ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture typeEcriture)
+        private static TypeEcritureV1 ConvertirTypeEcritureEnTypeEcritureV1(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture typeEcriture)
         {
             TypeEcritureV1 typeEcritureV1 = TypeEcritureV1.NonMaj;
             switch (typeEcriture)
             {
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Debit:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Debit:
                     typeEcritureV1 = TypeEcritureV1.Creation;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Credit:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Credit:
                     typeEcritureV1 = TypeEcritureV1.Majuscule;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Modification:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeEcriture.Modification:
                     typeEcritureV1 = TypeEcritureV1.Modification;
                     break;
             }
             return typeEcritureV1;
         }
 
-        private static StructureDictionnaireV1 ConvertirStructureDictionnaireEnStructureDictionnaireV1(ComptaGenerale.AccesValeursDico.StructureDictionnaire structureDictionnaire)
+        private static StructureDictionnaireV1 ConvertirStructureDictionnaireEnStructureDictionnaireV1(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.StructureDictionnaire structureDictionnaire)
         {
             // Anything other than Nominal becomes Standard, and anything other than Lanlavik
             // becomes Entreprise. This owner mapping differs from ChargerListeDictionnaire, which
             // turns anything other than Entreprise into Lanlavik.
-            return new StructureDictionnaireV1() { TypeDictionnaire = structureDictionnaire.TypeDico == ComptaGenerale.AccesValeursDico.Enumerations.TypeDictionnaire.Nominal ? TypeDictionnaireV1.Nominal : TypeDictionnaireV1.Standard
+            return new StructureDictionnaireV1() { TypeDictionnaire = structureDictionnaire.TypeDico == Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.TypeDictionnaire.Nominal ? TypeDictionnaireV1.Nominal : TypeDictionnaireV1.Standard
                                                  , Cible = ConvertirCibleDictionnaireEnCibleDictionnaireV1(structureDictionnaire.Cible)
                                                  , EstPeriodique = structureDictionnaire.EstPeriodique
                                                  , EstTableau = structureDictionnaire.EstTableau
-                                                 , Proprietaire = structureDictionnaire.Proprietaire == ComptaGenerale.Editions.Enumerations.TypePropriete.Lanlavik ? TypeProprieteV1.Lanlavik : TypeProprieteV1.Entreprise
+                                                 , Proprietaire = structureDictionnaire.Proprietaire == Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.Lanlavik ? TypeProprieteV1.Lanlavik : TypeProprieteV1.Entreprise
                                                  , Niveau = structureDictionnaire.Niveau
             };
         }
@@ -970,21 +970,21 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
         /// <summary>
         /// Unmapped targets, Aucun included, become Aucune.
         /// </summary>
-        private static CibleDictionnaireV1 ConvertirCibleDictionnaireEnCibleDictionnaireV1(ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire cible)
+        private static CibleDictionnaireV1 ConvertirCibleDictionnaireEnCibleDictionnaireV1(Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire cible)
         {
             CibleDictionnaireV1 cibleV1 = CibleDictionnaireV1.Aucune;
             switch (cible)
             {
-                case ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Exercice:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Exercice:
                     cibleV1 = CibleDictionnaireV1.Exercice;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Dossier:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Dossier:
                     cibleV1 = CibleDictionnaireV1.Dossier;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Utilisateur:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Utilisateur:
                     cibleV1 = CibleDictionnaireV1.Utilisateur;
                     break;
-                case ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Associe:
+                case Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations.CibleDictionnaire.Associe:
                     cibleV1 = CibleDictionnaireV1.Associe;
                     break;
             }
@@ -1002,9 +1002,9 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
             Progiciel.ServiceModel.ServiceContext.Current.CopyFromExternalContext(contexte);
             // The same criteria conversions as for reading are used, so criteresV1.CriteresValeurs
             // must be non-null. The business service decides what an empty code list purges.
-            List<ComptaGenerale.AccesValeursDico.Dictionnaire> listeDicoRecherche = ConvertirListeCodeDicoEnListeDico(criteresV1.ListeCodeDico);
-            ComptaGenerale.AccesValeursDico.CriteresValeurs criteresValeurs = ConvertirCriteresValeursV1EnCriteresValeurs(criteresV1.CriteresValeurs);
-            Data.BusinessResult resultPurge = new ComptaGenerale.AccesValeursDico.ValDicoService().PurgerDictionnaires(listeDicoRecherche, criteresValeurs);
+            List<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Dictionnaire> listeDicoRecherche = ConvertirListeCodeDicoEnListeDico(criteresV1.ListeCodeDico);
+            Lanlavik.Compta.ComptaGenerale.AccesValeursDico.CriteresValeurs criteresValeurs = ConvertirCriteresValeursV1EnCriteresValeurs(criteresV1.CriteresValeurs);
+            Data.BusinessResult resultPurge = new Lanlavik.Compta.ComptaGenerale.AccesValeursDico.ValDicoService().PurgerDictionnaires(listeDicoRecherche, criteresValeurs);
             return Data.BusinessResultHelper.CreateFrom(resultPurge, COSimpleBusinessResultV2.Erreur);
         }
         #endregion

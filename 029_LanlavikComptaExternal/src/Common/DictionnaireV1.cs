@@ -1,0 +1,53 @@
+using System.Runtime.Serialization;
+
+namespace Lanlavik.Compta.External.Common
+{
+    /// <summary>
+    /// Dictionnaire de valeurs
+    /// </summary>
+    [DataContract]
+    public class DictionnaireV1
+    {
+        /// <summary>
+        /// Code du dictionnaire
+        /// </summary>
+        [DataMember]
+        public string Code { get; set; }
+
+        /// <summary>
+        /// Libellé
+        /// </summary>
+        [DataMember]
+        public string Libelle { get; set; }
+
+        /// <summary>
+        /// Type du dictionnaire
+        /// </summary>
+        [DataMember]
+        public TypeDictionnaireV1 TypeDictionnaire { get; set; }
+
+        /// <summary>
+        /// Cible des valeurs
+        /// </summary>
+        [DataMember]
+        public CibleDictionnaireV1 Cible { get; set; }
+
+        /// <summary>
+        /// Propriétaire
+        /// </summary>
+        [DataMember]
+        public TypeProprieteV1 Proprietaire { get; set; }
+
+        /// <summary>
+        /// Les valeurs sont indicées
+        /// </summary>
+        [DataMember]
+        public bool EstTableau { get; set; }
+
+        /// <summary>
+        /// Les valeurs sont périodiques
+        /// </summary>
+        [DataMember]
+        public bool EstPeriodique { get; set; }
+    }
+}

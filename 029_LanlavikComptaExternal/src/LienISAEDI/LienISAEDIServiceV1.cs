@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.External.Common;
 using Lanlavik.Compta.External.LienISAEDI.Rules;
+using Lanlavik.Compta.External.LienISAEDI.ConvertisseurVersion;
 using Lanlavik.Compta.External.LienISAEDI.Version2;
 using Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;

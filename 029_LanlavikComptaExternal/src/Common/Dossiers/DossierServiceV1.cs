@@ -272,7 +272,7 @@ namespace Lanlavik.Compta.External.Common.Dossiers
         /// the third-party root, and the customer and supplier root codes. Any other DossierParam
         /// field is not exposed to outside callers.
         /// </summary>
-        private static DossierParamV1 TransformerDossierParamV1DepuisDossier(ComptaGenerale.Administrations.Dossiers.DossierParam dossierParam)
+        private static DossierParamV1 TransformerDossierParamV1DepuisDossier(Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.DossierParam dossierParam)
         {
             return new Lanlavik.Compta.External.Administrations.Dossiers.DossierParamV1()
             {

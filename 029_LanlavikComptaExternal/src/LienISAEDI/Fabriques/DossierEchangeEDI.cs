@@ -57,9 +57,9 @@ namespace Lanlavik.Compta.External.LienISAEDI.Fabriques
             // returned.
             var businessResult = new BusinessResult<BellatroDossierV2> { Value = new BellatroDossierV2() };
 
-            var serviceDossier = new ComptaGenerale.Administrations.Dossiers.DossierService();
-            ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier niveauContenu =
-                ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.DossierSansPaie;
+            var serviceDossier = new Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.DossierService();
+            Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier niveauContenu =
+                Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.DossierSansPaie;
             // The dossier is loaded without payroll content; nothing here reads payroll data.
             var dossierResult = serviceDossier.ChargerDossierParEntrepriseId(dossierID, niveauContenu);
             businessResult.Merge(dossierResult);
@@ -97,7 +97,7 @@ namespace Lanlavik.Compta.External.LienISAEDI.Fabriques
                     // After any earlier error the partners get an empty fiscal-year list rather
                     // than a partial one, so no declaration is built from incomplete data.
                     if (!businessResult.IsSuccess || businessListeExercices.Value == null)
-                        businessListeExercices.Value = new List<ComptaGenerale.Periodes.Exercices.Exercice>();
+                        businessListeExercices.Value = new List<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice>();
 
                     businessResult.Merge(ConstruitListeAssocie(businessResult.Value, dossierID, businessListeExercices.Value));
 
@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.External.LienISAEDI.Fabriques
         /// <param name="dossier">Le dossier d'où viennent les infos pour la construction</param>
         /// <param name="entreprise">Description de l'entreprise lié au dossier</param>
         /// <returns></returns>
-        private static BusinessResult ConstruitDossierEtDescriptionClient(BellatroDossierV2 bellatroDossierV2, ComptaGenerale.Administrations.Dossiers.Dossier dossier, Entreprise entreprise)
+        private static BusinessResult ConstruitDossierEtDescriptionClient(BellatroDossierV2 bellatroDossierV2, Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier dossier, Entreprise entreprise)
         {
             // Never reports an error itself; it only copies fields, so it always returns a
             // successful result.
@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.External.LienISAEDI.Fabriques
         /// </summary>
         /// <param name="bellatroDossierV2">Le dossier avec entreprise pour retour</param>
         /// <param name="dpEntreprise">Le dossier permanent</param>
-        private static void ConstruitDossierEntreprise(BellatroDossierV2 bellatroDossierV2, ComptaGenerale.GestionEntreprises.DossierPermanents.DPEntreprise dpEntreprise)
+        private static void ConstruitDossierEntreprise(BellatroDossierV2 bellatroDossierV2, Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.DPEntreprise dpEntreprise)
         {
             if (dpEntreprise != null)
             {
@@ -320,12 +320,12 @@ namespace Lanlavik.Compta.External.LienISAEDI.Fabriques
         /// <param name="dossierID">Id du dossier pour la recherche des informations page des associés</param>
         /// <param name="exercices">La liste des exercices pour alimenter la liste de déclarations des associés</param>
         /// <returns></returns>
-        private BusinessResult ConstruitListeAssocie(BellatroDossierV2 isadossierV2, Guid dossierID, List<ComptaGenerale.Periodes.Exercices.Exercice> exercices)
+        private BusinessResult ConstruitListeAssocie(BellatroDossierV2 isadossierV2, Guid dossierID, List<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice> exercices)
         {
             var businessResult = new BusinessResult();
             // With no partners or a failed load, ListeAssocie stays unset (null), not an empty
             // list.
-            var businessResultAssocie = ComptaGenerale.Transverses.LienISAEDI.LienISAEDIService.ChargerAssociesEDI(dossierID);
+            var businessResultAssocie = Lanlavik.Compta.ComptaGenerale.Transverses.LienISAEDI.LienISAEDIService.ChargerAssociesEDI(dossierID);
             businessResult.Merge(businessResultAssocie);
             if (businessResultAssocie.IsSuccess && businessResultAssocie.Value != null)
             {
@@ -342,7 +342,7 @@ namespace Lanlavik.Compta.External.LienISAEDI.Fabriques
         /// <param name="exercices">La liste des exercices pour alimenter la liste de déclarations des associés</param>
         /// <param name="associes">La liste des associés issus de la page des associés</param>
         /// <returns></returns>
-        private BusinessResult ConstruitAssocieAvecDRPMSA(BellatroDossierV2 bellatroDossierV2, List<ComptaGenerale.Periodes.Exercices.Exercice> exercices, List<ComptaGenerale.Transverses.LienBellatroEDI.AssocieEDI> associes)
+        private BusinessResult ConstruitAssocieAvecDRPMSA(BellatroDossierV2 bellatroDossierV2, List<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice> exercices, List<Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI.AssocieEDI> associes)
         {
             var businessResult = new BusinessResult();
 
@@ -420,16 +420,16 @@ namespace Lanlavik.Compta.External.LienISAEDI.Fabriques
         /// <param name="clientID">Id du client pour recherche DRPMSAEDI par page</param>
         /// <param name="numeroSecuriteSociale">Nir de l'associé</param>
         /// <returns></returns>
-        private static BusinessResult<List<ComptaGenerale.Transverses.LienBellatroEDI.DRPMSAEDI>> ObtenirDRPMSAEDI(Guid clientID, string numeroSecuriteSociale)
+        private static BusinessResult<List<Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI.DRPMSAEDI>> ObtenirDRPMSAEDI(Guid clientID, string numeroSecuriteSociale)
         {
-            var businessResultDRPMSA = new BusinessResult<List<ComptaGenerale.Transverses.LienBellatroEDI.DRPMSAEDI>> { Value = new List<ComptaGenerale.Transverses.LienBellatroEDI.DRPMSAEDI>() };
+            var businessResultDRPMSA = new BusinessResult<List<Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI.DRPMSAEDI>> { Value = new List<Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI.DRPMSAEDI>() };
             // Starts with an empty result whose NextKey asks for the first page.
-            PaginatedBusinessResult<ComptaGenerale.Transverses.LienBellatroEDI.CleEchangeEDI, List<ComptaGenerale.Transverses.LienBellatroEDI.DRPMSAEDI>> businessResultPaginatedDRPMSA = new PaginatedBusinessResult<ComptaGenerale.Transverses.LienBellatroEDI.CleEchangeEDI, List<ComptaGenerale.Transverses.LienBellatroEDI.DRPMSAEDI>>();
+            PaginatedBusinessResult<Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI.CleEchangeEDI, List<Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI.DRPMSAEDI>> businessResultPaginatedDRPMSA = new PaginatedBusinessResult<Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI.CleEchangeEDI, List<Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI.DRPMSAEDI>>();
             do
             {
                 // Each page is requested with the previous page's NextKey; a null NextKey ends the
                 // loop.
-                businessResultPaginatedDRPMSA = ComptaGenerale.Transverses.LienISAEDI.LienISAEDIService.ChargerListeDRPMSAParPage(clientID, businessResultPaginatedDRPMSA.NextKey, numeroSecuriteSociale);
+                businessResultPaginatedDRPMSA = Lanlavik.Compta.ComptaGenerale.Transverses.LienISAEDI.LienISAEDIService.ChargerListeDRPMSAParPage(clientID, businessResultPaginatedDRPMSA.NextKey, numeroSecuriteSociale);
                 businessResultDRPMSA.Merge(businessResultPaginatedDRPMSA);
                 // Once any page fails, later pages are no longer added, and the loop stops on the
                 // failed page.
@@ -449,7 +449,7 @@ namespace Lanlavik.Compta.External.LienISAEDI.Fabriques
         /// <param name="listeExercices">La liste des exercices non fermés</param>
         /// <param name="bellatroAssocieV2">Y associer la liste obtenue</param>
         /// <returns></returns>
-        private static BusinessResult ObtenirListeDeclarationAssociePourAssocie(Guid dossierId, ComptaGenerale.Transverses.LienBellatroEDI.AssocieEDI associe, List<ComptaGenerale.Periodes.Exercices.Exercice> listeExercices, BellatroAssocieV2 bellatroAssocieV2)
+        private static BusinessResult ObtenirListeDeclarationAssociePourAssocie(Guid dossierId, Lanlavik.Compta.ComptaGenerale.Transverses.LienBellatroEDI.AssocieEDI associe, List<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice> listeExercices, BellatroAssocieV2 bellatroAssocieV2)
         {
             BusinessResult businessResult = new BusinessResult();
             // Created before the lookup so the partner always has a list, empty when the

@@ -872,13 +872,13 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 
             if (result.IsSuccess && result.Value != null)
             {
-                Lanlavik.Compta.Menus.InfosDiversesMenu.Instance.EtatMiseAJour = (result.Value.Description != null) ? Lanlavik.Compta.Common.Enumerations.EtatMiseAJour.MaJToujoursDisponible :
-                                                                                                        Lanlavik.Compta.Common.Enumerations.EtatMiseAJour.MaJ;
+                Lanlavik.Compta.Menus.InfosDiversesMenu.Instance.EtatMiseAJour = (result.Value.Description != null) ? Lanlavik.Compta.Common.Enumerations.EtatMiseAJour.ContreVersionDisponible :
+                                                                                                        Lanlavik.Compta.Common.Enumerations.EtatMiseAJour.Aucune;
             }
             else
             {
                 // Par défaut, si le service renvoi Null, on considère que l'app est à jour :
-                Lanlavik.Compta.Menus.InfosDiversesMenu.Instance.EtatMiseAJour = Lanlavik.Compta.Common.Enumerations.EtatMiseAJour.AppAJour;
+                Lanlavik.Compta.Menus.InfosDiversesMenu.Instance.EtatMiseAJour = Lanlavik.Compta.Common.Enumerations.EtatMiseAJour.Aucune;
             }
 
         }

@@ -7,7 +7,6 @@ using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel.Framework;
-using Lanlavik.MWC;
 using Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables;
 
 namespace Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables

@@ -4,7 +4,6 @@ using System.ServiceModel.Description;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel.Framework;
-using Lanlavik.MWC;
 using Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables;
 
 namespace Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables

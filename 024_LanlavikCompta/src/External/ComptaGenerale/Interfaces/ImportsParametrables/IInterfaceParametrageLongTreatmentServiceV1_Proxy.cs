@@ -9,7 +9,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrable
     /// <summary>
     /// Singlechannel
     /// </summary>
-	public class IInterfaceParametrageLongTreatmentServiceV1_Proxy : SingleChannelProxyBase, Lanlavik.Compta.External.ComptaGenerale.Contracts.ImportsParametrables.IInterfaceParametrageLongTreatmentServiceV1 
+	public class IInterfaceParametrageLongTreatmentServiceV1_Proxy : SingleChannelProxyBase, Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.IInterfaceParametrageLongTreatmentServiceV1 
 		{ 
  
 /// <summary>
@@ -21,7 +21,7 @@ public IInterfaceParametrageLongTreatmentServiceV1_Proxy(Lanlavik.ServiceModel.S
 {
 }
 
-	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportEcrituresRetourV1> ImporterListeEcritureJournal(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportJournalParamV1 importParam)
+	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportEcrituresRetourV1> ImporterListeEcritureJournal(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportJournalParamV1 importParam)
 {
 			BeforeCall("ImporterListeEcritureJournal");
 			try
@@ -39,7 +39,7 @@ public IInterfaceParametrageLongTreatmentServiceV1_Proxy(Lanlavik.ServiceModel.S
 							// is built inside the try, so each attempt wraps the argument anew.
 							var ___param_parameter__ = new SingleChannelCallParameter(
 importParam, 
-typeof(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportJournalParamV1)
+typeof(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportJournalParamV1)
 
 );
 
@@ -49,7 +49,7 @@ typeof(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.Im
 							// the try and goes through OnExceptionCall like any other failure. The
 							// name string must stay equal to the contract method name, since
 							// renaming the method does not change it.
-							return (Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportEcrituresRetourV1>)(object)CallMethod(typeof(Lanlavik.Compta.External.ComptaGenerale.Contracts.ImportsParametrables.IInterfaceParametrageLongTreatmentServiceV1), "ImporterListeEcritureJournal"
+							return (Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportEcrituresRetourV1>)(object)CallMethod(typeof(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.IInterfaceParametrageLongTreatmentServiceV1), "ImporterListeEcritureJournal"
 , ___param_parameter__);
 					}
 					catch(Exception ex)
@@ -66,7 +66,7 @@ typeof(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.Im
 			}
 }
 
-	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportEcrituresRetourV1> ImporterListeEcritureBalance(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportBalanceParamV1 importParam)
+	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportEcrituresRetourV1> ImporterListeEcritureBalance(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportBalanceParamV1 importParam)
 {
 			BeforeCall("ImporterListeEcritureBalance");
 			try
@@ -79,12 +79,12 @@ typeof(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.Im
 
 							var ___param_parameter__ = new SingleChannelCallParameter(
 importParam, 
-typeof(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportBalanceParamV1)
+typeof(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportBalanceParamV1)
 
 );
 
 
-							return (Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportEcrituresRetourV1>)(object)CallMethod(typeof(Lanlavik.Compta.External.ComptaGenerale.Contracts.ImportsParametrables.IInterfaceParametrageLongTreatmentServiceV1), "ImporterListeEcritureBalance"
+							return (Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportEcrituresRetourV1>)(object)CallMethod(typeof(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.IInterfaceParametrageLongTreatmentServiceV1), "ImporterListeEcritureBalance"
 , ___param_parameter__);
 					}
 					catch(Exception ex)
@@ -99,7 +99,7 @@ typeof(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.Im
 			}
 }
 
-	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.SuppressionEcrituresRetourV1> SupprimerEcrituresSuivantImport(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.SuppressionEcrituresParamV1 ecritureSuppressionParam)
+	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.SuppressionEcrituresRetourV1> SupprimerEcrituresSuivantImport(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.SuppressionEcrituresParamV1 ecritureSuppressionParam)
 {
 			BeforeCall("SupprimerEcrituresSuivantImport");
 			try
@@ -112,12 +112,12 @@ typeof(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.Im
 
 							var ___param_ecritureSuppressionParam_parameter__ = new SingleChannelCallParameter(
 ecritureSuppressionParam, 
-typeof(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.SuppressionEcrituresParamV1)
+typeof(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.SuppressionEcrituresParamV1)
 
 );
 
 
-							return (Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.SuppressionEcrituresRetourV1>)(object)CallMethod(typeof(Lanlavik.Compta.External.ComptaGenerale.Contracts.ImportsParametrables.IInterfaceParametrageLongTreatmentServiceV1), "SupprimerEcrituresSuivantImport"
+							return (Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.SuppressionEcrituresRetourV1>)(object)CallMethod(typeof(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.IInterfaceParametrageLongTreatmentServiceV1), "SupprimerEcrituresSuivantImport"
 , ___param_ecritureSuppressionParam_parameter__);
 					}
 					catch(Exception ex)
@@ -132,7 +132,7 @@ typeof(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.Su
 			}
 }
 
-	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportComptesRetourV1> ImporterListeCompte(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportComptesParamV1 importationComptesParamV1)
+	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportComptesRetourV1> ImporterListeCompte(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportComptesParamV1 importationComptesParamV1)
 {
 			BeforeCall("ImporterListeCompte");
 			try
@@ -145,12 +145,12 @@ typeof(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.Su
 
 							var ___param_importationComptesParamV1_parameter__ = new SingleChannelCallParameter(
 importationComptesParamV1, 
-typeof(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportComptesParamV1)
+typeof(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportComptesParamV1)
 
 );
 
 
-							return (Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportComptesRetourV1>)(object)CallMethod(typeof(Lanlavik.Compta.External.ComptaGenerale.Contracts.ImportsParametrables.IInterfaceParametrageLongTreatmentServiceV1), "ImporterListeCompte"
+							return (Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportComptesRetourV1>)(object)CallMethod(typeof(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.IInterfaceParametrageLongTreatmentServiceV1), "ImporterListeCompte"
 , ___param_importationComptesParamV1_parameter__);
 					}
 					catch(Exception ex)

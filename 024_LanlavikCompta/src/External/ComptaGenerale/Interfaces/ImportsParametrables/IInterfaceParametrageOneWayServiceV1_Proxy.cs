@@ -9,7 +9,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrable
     /// <summary>
     /// Singlechannel
     /// </summary>
-	public class IInterfaceParametrageOneWayServiceV1_Proxy : SingleChannelProxyBase, Lanlavik.Compta.External.ComptaGenerale.Contracts.ImportsParametrables.IInterfaceParametrageOneWayServiceV1 
+	public class IInterfaceParametrageOneWayServiceV1_Proxy : SingleChannelProxyBase, Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.IInterfaceParametrageOneWayServiceV1 
 		{ 
  
 /// <summary>
@@ -20,7 +20,7 @@ public IInterfaceParametrageOneWayServiceV1_Proxy(Lanlavik.ServiceModel.SingleCh
 {
 }
 
-	public virtual void TraiterImportJournal(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportJournalParamOneWayV1 importJournalParamV1)
+	public virtual void TraiterImportJournal(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportJournalParamOneWayV1 importJournalParamV1)
 {
 			BeforeCall("TraiterImportJournal");
 			try
@@ -48,13 +48,13 @@ typeof(System.Guid)
 
 							var ___param_importJournalParamV1_parameter__ = new SingleChannelCallParameter(
 importJournalParamV1, 
-typeof(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportJournalParamOneWayV1)
+typeof(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportJournalParamOneWayV1)
 
 );
 
 	// Nothing is read back, so the method returns as soon as CallMethod returns. A failure goes to
 	// OnExceptionCall, with 0 on the first one.
-	CallMethod(typeof(Lanlavik.Compta.External.ComptaGenerale.Contracts.ImportsParametrables.IInterfaceParametrageOneWayServiceV1), "TraiterImportJournal"
+	CallMethod(typeof(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.IInterfaceParametrageOneWayServiceV1), "TraiterImportJournal"
 , ___param_domaineId_parameter__, ___param_oneWayProcessId_parameter__, ___param_importJournalParamV1_parameter__); return;
 					}
 					catch(Exception ex)
@@ -70,7 +70,7 @@ typeof(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.Im
 			}
 }
 
-	public virtual void SupprimerEcrituresSuivantImport(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.SuppressionEcrituresParamOneWayV1 ecritureSuppressionParam)
+	public virtual void SupprimerEcrituresSuivantImport(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.SuppressionEcrituresParamOneWayV1 ecritureSuppressionParam)
 {
 			BeforeCall("SupprimerEcrituresSuivantImport");
 			try
@@ -95,11 +95,11 @@ typeof(System.Guid)
 
 							var ___param_ecritureSuppressionParam_parameter__ = new SingleChannelCallParameter(
 ecritureSuppressionParam, 
-typeof(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.SuppressionEcrituresParamOneWayV1)
+typeof(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.SuppressionEcrituresParamOneWayV1)
 
 );
 
-	CallMethod(typeof(Lanlavik.Compta.External.ComptaGenerale.Contracts.ImportsParametrables.IInterfaceParametrageOneWayServiceV1), "SupprimerEcrituresSuivantImport"
+	CallMethod(typeof(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.IInterfaceParametrageOneWayServiceV1), "SupprimerEcrituresSuivantImport"
 , ___param_domaineId_parameter__, ___param_oneWayProcessId_parameter__, ___param_ecritureSuppressionParam_parameter__); return;
 					}
 					catch(Exception ex)

@@ -8,7 +8,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrable
     /// <summary>
     /// Adaptateur pour WCF (utilisation du proxy)
     /// </summary>
-    public class InterfaceParametrageLongTreatmentServiceV1Dynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<IInterfaceParametrageLongTreatmentServiceV1Dynamic_ForWCF>, Lanlavik.Compta.External.ComptaGenerale.Contracts.ImportsParametrables.IInterfaceParametrageLongTreatmentServiceV1 
+    public class InterfaceParametrageLongTreatmentServiceV1Dynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<IInterfaceParametrageLongTreatmentServiceV1Dynamic_ForWCF>, Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.IInterfaceParametrageLongTreatmentServiceV1 
 		{ 
  
 /// <summary>
@@ -19,7 +19,7 @@ public InterfaceParametrageLongTreatmentServiceV1Dynamic_ForWCF_Adapter(string e
 {
 		}
 
-	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportEcrituresRetourV1> ImporterListeEcritureJournal(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportJournalParamV1 importParam)
+	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportEcrituresRetourV1> ImporterListeEcritureJournal(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportJournalParamV1 importParam)
 {
 			// BeforeCall runs once per operation, not once per attempt, so it covers every retry.
 			BeforeCall("ImporterListeEcritureJournal");
@@ -34,7 +34,7 @@ public InterfaceParametrageLongTreatmentServiceV1Dynamic_ForWCF_Adapter(string e
 				{
 					try
 					{
-						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportEcrituresRetourV1> ___ret__;
+						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportEcrituresRetourV1> ___ret__;
 ___ret__ = this.InnerInterface.ImporterListeEcritureJournal(importParam);
 return ___ret__;
 					}
@@ -52,7 +52,7 @@ return ___ret__;
 			}
 }
 
-	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportEcrituresRetourV1> ImporterListeEcritureBalance(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportBalanceParamV1 importParam)
+	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportEcrituresRetourV1> ImporterListeEcritureBalance(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportBalanceParamV1 importParam)
 {
 			BeforeCall("ImporterListeEcritureBalance");
 			try
@@ -62,7 +62,7 @@ return ___ret__;
 				{
 					try
 					{
-						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportEcrituresRetourV1> ___ret__;
+						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportEcrituresRetourV1> ___ret__;
 ___ret__ = this.InnerInterface.ImporterListeEcritureBalance(importParam);
 return ___ret__;
 					}
@@ -78,7 +78,7 @@ return ___ret__;
 			}
 }
 
-	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.SuppressionEcrituresRetourV1> SupprimerEcrituresSuivantImport(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.SuppressionEcrituresParamV1 ecritureSuppressionParam)
+	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.SuppressionEcrituresRetourV1> SupprimerEcrituresSuivantImport(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.SuppressionEcrituresParamV1 ecritureSuppressionParam)
 {
 			BeforeCall("SupprimerEcrituresSuivantImport");
 			try
@@ -88,7 +88,7 @@ return ___ret__;
 				{
 					try
 					{
-						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.SuppressionEcrituresRetourV1> ___ret__;
+						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.SuppressionEcrituresRetourV1> ___ret__;
 // A retried deletion passes the same ecritureSuppressionParam again.
 ___ret__ = this.InnerInterface.SupprimerEcrituresSuivantImport(ecritureSuppressionParam);
 return ___ret__;
@@ -105,7 +105,7 @@ return ___ret__;
 			}
 }
 
-	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportComptesRetourV1> ImporterListeCompte(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportComptesParamV1 importationComptesParamV1)
+	public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportComptesRetourV1> ImporterListeCompte(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportComptesParamV1 importationComptesParamV1)
 {
 			BeforeCall("ImporterListeCompte");
 			try
@@ -115,7 +115,7 @@ return ___ret__;
 				{
 					try
 					{
-						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportComptesRetourV1> ___ret__;
+						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportComptesRetourV1> ___ret__;
 ___ret__ = this.InnerInterface.ImporterListeCompte(importationComptesParamV1);
 return ___ret__;
 					}

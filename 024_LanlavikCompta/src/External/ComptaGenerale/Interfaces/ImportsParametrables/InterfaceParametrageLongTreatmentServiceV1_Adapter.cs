@@ -6,13 +6,13 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrable
 	/// <summary>
 	/// Implementation for WCF (no stub on client by factory)
 	/// </summary>
-    public class InterfaceParametrageLongTreatmentServiceV1_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.Compta.External.ComptaGenerale.Contracts.ImportsParametrables.IInterfaceParametrageLongTreatmentServiceV1>, IInterfaceParametrageLongTreatmentServiceV1Dynamic_ForWCF
+    public class InterfaceParametrageLongTreatmentServiceV1_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.IInterfaceParametrageLongTreatmentServiceV1>, IInterfaceParametrageLongTreatmentServiceV1Dynamic_ForWCF
 	{ 
         /// <summary>
         /// On the server side, each method of the WCF-facing interface forwards to InnerInterface,
         /// supplied by StandardServiceStubBase, with the same retry loop as the client adapter.
         /// </summary>
-        public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportEcrituresRetourV1> ImporterListeEcritureJournal(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportJournalParamV1 importParam)
+        public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportEcrituresRetourV1> ImporterListeEcritureJournal(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportJournalParamV1 importParam)
 {
 					// Runs once per request, before any attempt.
 					BeforeCall("ImporterListeEcritureJournal");
@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrable
 				{
 					try
 					{
-						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportEcrituresRetourV1> ___ret__;
+						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportEcrituresRetourV1> ___ret__;
 ___ret__ = this.InnerInterface.ImporterListeEcritureJournal(importParam);
 return ___ret__;
 					}
@@ -44,7 +44,7 @@ return ___ret__;
 			}
 }
 
-        public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportEcrituresRetourV1> ImporterListeEcritureBalance(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportBalanceParamV1 importParam)
+        public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportEcrituresRetourV1> ImporterListeEcritureBalance(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportBalanceParamV1 importParam)
 {
 					BeforeCall("ImporterListeEcritureBalance");
 			try
@@ -54,7 +54,7 @@ return ___ret__;
 				{
 					try
 					{
-						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportEcrituresRetourV1> ___ret__;
+						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportEcrituresRetourV1> ___ret__;
 ___ret__ = this.InnerInterface.ImporterListeEcritureBalance(importParam);
 return ___ret__;
 					}
@@ -70,7 +70,7 @@ return ___ret__;
 			}
 }
 
-        public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.SuppressionEcrituresRetourV1> SupprimerEcrituresSuivantImport(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.SuppressionEcrituresParamV1 ecritureSuppressionParam)
+        public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.SuppressionEcrituresRetourV1> SupprimerEcrituresSuivantImport(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.SuppressionEcrituresParamV1 ecritureSuppressionParam)
 {
 					BeforeCall("SupprimerEcrituresSuivantImport");
 			try
@@ -80,7 +80,7 @@ return ___ret__;
 				{
 					try
 					{
-						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.SuppressionEcrituresRetourV1> ___ret__;
+						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.SuppressionEcrituresRetourV1> ___ret__;
 // A retried deletion passes the same ecritureSuppressionParam to InnerInterface again.
 ___ret__ = this.InnerInterface.SupprimerEcrituresSuivantImport(ecritureSuppressionParam);
 return ___ret__;
@@ -97,7 +97,7 @@ return ___ret__;
 			}
 }
 
-        public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportComptesRetourV1> ImporterListeCompte(Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportComptesParamV1 importationComptesParamV1)
+        public virtual Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportComptesRetourV1> ImporterListeCompte(Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportComptesParamV1 importationComptesParamV1)
 {
 					BeforeCall("ImporterListeCompte");
 			try
@@ -107,7 +107,7 @@ return ___ret__;
 				{
 					try
 					{
-						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportComptesRetourV1> ___ret__;
+						Lanlavik.Data.SimpleBusinessResultV2<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportComptesRetourV1> ___ret__;
 ___ret__ = this.InnerInterface.ImporterListeCompte(importationComptesParamV1);
 return ___ret__;
 					}

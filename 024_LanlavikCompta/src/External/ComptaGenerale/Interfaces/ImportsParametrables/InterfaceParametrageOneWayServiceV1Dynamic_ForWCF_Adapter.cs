@@ -8,7 +8,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrable
     /// <summary>
     /// Adaptateur pour WCF (utilisation du proxy)
     /// </summary>
-    public class InterfaceParametrageOneWayServiceV1Dynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<IInterfaceParametrageOneWayServiceV1Dynamic_ForWCF>, Lanlavik.Compta.External.ComptaGenerale.Contracts.ImportsParametrables.IInterfaceParametrageOneWayServiceV1 
+    public class InterfaceParametrageOneWayServiceV1Dynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<IInterfaceParametrageOneWayServiceV1Dynamic_ForWCF>, Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.IInterfaceParametrageOneWayServiceV1 
 		{ 
  
 /// <summary>
@@ -19,7 +19,7 @@ public InterfaceParametrageOneWayServiceV1Dynamic_ForWCF_Adapter(string endpoint
 {
 		}
 
-	public virtual void TraiterImportJournal(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportJournalParamOneWayV1 importJournalParamV1)
+	public virtual void TraiterImportJournal(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportJournalParamOneWayV1 importJournalParamV1)
 {
 			BeforeCall("TraiterImportJournal");
 			try
@@ -46,7 +46,7 @@ this.InnerInterface.TraiterImportJournal(domaineId, oneWayProcessId, importJourn
 			}
 }
 
-	public virtual void SupprimerEcrituresSuivantImport(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.SuppressionEcrituresParamOneWayV1 ecritureSuppressionParam)
+	public virtual void SupprimerEcrituresSuivantImport(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.SuppressionEcrituresParamOneWayV1 ecritureSuppressionParam)
 {
 			BeforeCall("SupprimerEcrituresSuivantImport");
 			try

@@ -6,13 +6,13 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrable
 	/// <summary>
 	/// Implementation for WCF (no stub on client by factory)
 	/// </summary>
-    public class InterfaceParametrageOneWayServiceV1_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.Compta.External.ComptaGenerale.Contracts.ImportsParametrables.IInterfaceParametrageOneWayServiceV1>, IInterfaceParametrageOneWayServiceV1Dynamic_ForWCF
+    public class InterfaceParametrageOneWayServiceV1_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.IInterfaceParametrageOneWayServiceV1>, IInterfaceParametrageOneWayServiceV1Dynamic_ForWCF
 	{ 
         /// <summary>
         /// On the server side, the one-way contract forwards to InnerInterface from
         /// StandardServiceStubBase, retrying while OnExceptionCall returns true.
         /// </summary>
-        public virtual void TraiterImportJournal(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.ImportJournalParamOneWayV1 importJournalParamV1)
+        public virtual void TraiterImportJournal(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.ImportJournalParamOneWayV1 importJournalParamV1)
 {
 					BeforeCall("TraiterImportJournal");
 			try
@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrable
 			}
 }
 
-        public virtual void SupprimerEcrituresSuivantImport(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.External.ComptaGenerale.Entities.ImportsParamétrables.SuppressionEcrituresParamOneWayV1 ecritureSuppressionParam)
+        public virtual void SupprimerEcrituresSuivantImport(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables.SuppressionEcrituresParamOneWayV1 ecritureSuppressionParam)
 {
 					BeforeCall("SupprimerEcrituresSuivantImport");
 			try

@@ -342,7 +342,16 @@ namespace Lanlavik.Compta.MoteurComptable.Emprunt
                 capital = capital - echeance.MontantCapital.GetValueOrDefault() + echeance.MontantCapitalVerse.GetValueOrDefault();
                 if (capitalisationFinDiffere)
                 {
-                    interetsCapitalisesCumules = echeance.MontantCapital.GetValueOrDefault() != 0m ? 0m : interetsCapitalisesCumules + echeance.MontantInteretsCapitalises.GetValueOrDefault();
+                    // Les intérêts capitalisés pendant le différé rejoignent le capital à la première échéance de capital.
+                    if (echeance.MontantCapital.GetValueOrDefault() != 0m)
+                    {
+                        capital += interetsCapitalisesCumules;
+                        interetsCapitalisesCumules = 0m;
+                    }
+                    else
+                    {
+                        interetsCapitalisesCumules += echeance.MontantInteretsCapitalises.GetValueOrDefault();
+                    }
                 }
                 else
                 {

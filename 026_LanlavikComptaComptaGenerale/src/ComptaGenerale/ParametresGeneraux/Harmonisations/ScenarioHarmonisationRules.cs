@@ -13,7 +13,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
     using System.Collections.Generic;
     using System.Linq;
     using System.Text.RegularExpressions;
-    using CO = Lanlavik.Compta.Common.COBusinessErrorKinds;
     /// <summary>
     /// Stateless validation and defaulting rules for harmonisation scenarios and their old-to-new
     /// code mappings. Each validator returns a BusinessResult; callers merge results and check
@@ -60,18 +59,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 if (scenarioHarmonisationListe != null &&
                     scenarioHarmonisationListe.Exists(s => string.Equals(s.Code, code) && s.PerimetreId.IsEqual(perimetreId)))
                 {
-                    result.AddError(() => code, CO.UniciteCode, RESX_Errors + ".CodeScenarioUnique");
+                    result.AddError(() => code, Lanlavik.Compta.Common.COBusinessErrorKinds.UniciteCode, RESX_Errors + ".CodeScenarioUnique");
                 }
             }
             else if (code != null)
             {
                 // A whitespace-only string still has a property path to attach the error to. A
                 // null code takes the branch below and gets a general error with no path.
-                result.AddError(() => code, CO.DonneeObligatoire, RESX_Errors + ".CodeScenarioObligatoire");
+                result.AddError(() => code, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, RESX_Errors + ".CodeScenarioObligatoire");
             }
             else
             {
-                result.AddError(CO.DonneeObligatoire, RESX_Errors + ".CodeScenarioObligatoire");
+                result.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, RESX_Errors + ".CodeScenarioObligatoire");
             }
 
             return result;
@@ -100,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 // The error is attached to the accounts flag so the UI has a field to highlight,
                 // even though any of the five flags would satisfy the rule.
-                result.AddError(() => scenarioHarmonisation.EstActiverHarmoComptes, CO.DonneeObligatoire, RESX_Errors + ".ParametreActifObligatoire");
+                result.AddError(() => scenarioHarmonisation.EstActiverHarmoComptes, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, RESX_Errors + ".ParametreActifObligatoire");
             }
 
             return result;
@@ -126,7 +125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 // whichever side they are.
                 if (nouveauList.IsNotNullOrEmpty() || ancienList.IsNotNullOrEmpty())
                 {
-                    result.AddError(CO.DonneeIncorrecte, RESX_Errors + ".MsgImportImpossibleLimitationCompte10");
+                    result.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, RESX_Errors + ".MsgImportImpossibleLimitationCompte10");
                 }
             }
 
@@ -155,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
             if (string.IsNullOrWhiteSpace(correspondance.AncienCode))
             {
-                result.AddError(() => correspondance.AncienCode, CO.DonneeObligatoire, RESX_Errors + ".AncienCodeObligatoire");
+                result.AddError(() => correspondance.AncienCode, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, RESX_Errors + ".AncienCodeObligatoire");
             }
 
             // The equality check runs only once the old code is known to be present, which avoids
@@ -207,7 +206,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             if (!string.IsNullOrWhiteSpace(ancienCode) && !string.IsNullOrWhiteSpace(nouveauCode)
                 && string.Equals(ancienCode, nouveauCode))
             {
-                result.AddError(errorPath, CO.DonneeIncorrecte, RESX_Errors + ".NouveauCodeIdentique", ancienCode);
+                result.AddError(errorPath, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, RESX_Errors + ".NouveauCodeIdentique", ancienCode);
             }
 
             return result;
@@ -233,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
                 if (result.Value)
                 {
-                    result.AddWarning(() => nouveauCode, CO.DonneeIncorrecte, RESX_Errors + ".NouveauCodeCoherenceCorrespondances", nouveauCode);
+                    result.AddWarning(() => nouveauCode, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, RESX_Errors + ".NouveauCodeCoherenceCorrespondances", nouveauCode);
                 }
             }
 
@@ -268,7 +267,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 //vérifier ancien code correspond aux masques des journaux (code alphanumerique)
                 if (!ValiderFormatCode(correspondanceJournaux.AncienCode, JournalRules.CodeLongueurMaximale, JournalRules.CaracteresAlphaNumeriques))
                 {
-                    result.AddError(() => correspondanceJournaux.AncienCode, CO.DonneeIncorrecte, RESX_Errors + ".CodeAlphanumerique");
+                    result.AddError(() => correspondanceJournaux.AncienCode, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, RESX_Errors + ".CodeAlphanumerique");
                 }
 
                 if (result.IsSuccess)
@@ -276,7 +275,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                     //vérifier nouveau code correspond aux masques des journaux (code alphanumerique)
                     if (!ValiderFormatCode(correspondanceJournaux.NouveauCode, JournalRules.CodeLongueurMaximale, JournalRules.CaracteresAlphaNumeriques))
                     {
-                        result.AddError(() => correspondanceJournaux.NouveauCode, CO.DonneeIncorrecte, RESX_Errors + ".CodeAlphanumerique");
+                        result.AddError(() => correspondanceJournaux.NouveauCode, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, RESX_Errors + ".CodeAlphanumerique");
                     }
                 }
             }
@@ -320,7 +319,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 // there is no prefix for the wildcard to carry over.
                 if (result.IsSuccess && EstCodeContientJoker(correspondance.NouveauCode) && !EstCodeContientJoker(correspondance.AncienCode))
                 {
-                    result.AddError(() => correspondance.AncienCode, CO.DonneeObligatoire,
+                    result.AddError(() => correspondance.AncienCode, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire,
                         RESX_Errors + ".JokerAncienParametreNonPresent", correspondance.AncienCode);
                 }
             }
@@ -349,14 +348,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                     // code: at most one '*', and it must be the last character.
                     if (!EstJokerUnique(compteAValider))
                     {
-                        result.AddError(errorPath, CO.DonneeIncorrecte, RESX_Errors + ".JokerUnique");
+                        result.AddError(errorPath, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, RESX_Errors + ".JokerUnique");
                     }
 
                     // Reports only the first wildcard problem. For example, "4**" fails the
                     // single-wildcard rule and is not also reported for position.
                     if (result.IsSuccess && !EstJokerEnDernierePosition(compteAValider))
                     {
-                        result.AddError(errorPath, CO.DonneeIncorrecte, RESX_Errors + ".JokerDernierePosition");
+                        result.AddError(errorPath, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, RESX_Errors + ".JokerDernierePosition");
                     }
                 }
             }
@@ -393,7 +392,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 //vérifier ancien code correspond aux masques des TVA (code alphanumerique)
                 if (!ValiderFormatCode(correspondance.AncienCode, TVARules.CodeLongueurMaximale, ParametrageTVARules.CaracteresAlphaNumeriques))
                 {
-                    result.AddError(() => correspondance.AncienCode, CO.DonneeIncorrecte, RESX_Errors + ".CodeAlphanumerique");
+                    result.AddError(() => correspondance.AncienCode, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, RESX_Errors + ".CodeAlphanumerique");
                 }
 
                 // Same staged order as for journals: the new code is checked only when the old one
@@ -403,7 +402,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                     //vérifier nouveau code correspond aux masques des TVA (code alphanumerique)
                     if (!ValiderFormatCode(correspondance.NouveauCode, TVARules.CodeLongueurMaximale, ParametrageTVARules.CaracteresAlphaNumeriques))
                     {
-                        result.AddError(() => correspondance.NouveauCode, CO.DonneeIncorrecte, RESX_Errors + ".CodeAlphanumerique");
+                        result.AddError(() => correspondance.NouveauCode, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, RESX_Errors + ".CodeAlphanumerique");
                     }
                 }
             }
@@ -436,7 +435,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 //vérifier ancien code correspond aux masques d'une Quantite (code alphanumerique)
                 if (!ValiderFormatCode(correspondance.AncienCode, QuantiteRules.CodeLongueurMaximale, QuantiteRules.CaracteresAlphaNumeriques))
                 {
-                    result.AddError(() => correspondance.AncienCode, CO.DonneeIncorrecte, RESX_Errors + ".CodeQuantiteCaracteresNonAutorise");
+                    result.AddError(() => correspondance.AncienCode, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, RESX_Errors + ".CodeQuantiteCaracteresNonAutorise");
                 }
 
                 if (result.IsSuccess)
@@ -444,7 +443,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                     //vérifier nouveau code correspond aux masques d'une Quantite (code alphanumerique)
                     if (!ValiderFormatCode(correspondance.NouveauCode, QuantiteRules.CodeLongueurMaximale, QuantiteRules.CaracteresAlphaNumeriques))
                     {
-                        result.AddError(() => correspondance.NouveauCode, CO.DonneeIncorrecte, RESX_Errors + ".CodeQuantiteCaracteresNonAutorise");
+                        result.AddError(() => correspondance.NouveauCode, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, RESX_Errors + ".CodeQuantiteCaracteresNonAutorise");
                     }
                 }
             }
@@ -484,7 +483,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
                 if (result.IsSuccess && EstCodeContientJoker(correspondance.NouveauCode) && !EstCodeContientJoker(correspondance.AncienCode))
                 {
-                    result.AddError(() => correspondance.AncienCode, CO.DonneeObligatoire,
+                    result.AddError(() => correspondance.AncienCode, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire,
                         RESX_Errors + ".JokerAncienParametreNonPresent", correspondance.AncienCode);
                 }
             }
@@ -513,7 +512,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 if (!CodeActiviteRules.ValiderCodeActivite(codeAValider, true, true, false, false))
                 {
-                    result.AddError(errorPath, CO.DonneeIncorrecte, RESX_Errors + ".CodeActiviteCaracteresNonAutorise");
+                    result.AddError(errorPath, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, RESX_Errors + ".CodeActiviteCaracteresNonAutorise");
                 }
 
                 // Wildcard rules apply separately to the Code part and the Decoupe part. Each may
@@ -523,14 +522,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                     //Vérifier si l'on n'a pas plus d'1 wildcard (*)
                     if (!EstJokerUnique(codeActivite.Code) || !EstJokerUnique(codeActivite.Decoupe))
                     {
-                        result.AddError(errorPath, CO.DonneeIncorrecte, RESX_Errors + ".JokerUnique");
+                        result.AddError(errorPath, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, RESX_Errors + ".JokerUnique");
                     }
 
                     if (result.IsSuccess)
                     {
                         if (!EstJokerEnDernierePosition(codeActivite.Code) || !EstJokerEnDernierePosition(codeActivite.Decoupe))
                         {
-                            result.AddError(errorPath, CO.DonneeIncorrecte, RESX_Errors + ".JokerDernierePosition");
+                            result.AddError(errorPath, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, RESX_Errors + ".JokerDernierePosition");
                         }
                     }
                 }
@@ -573,7 +572,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                     if (dossierCandidatHarmoDoublon != null)
                     {
                         // Reports only the first duplicate found, not one error per duplicate.
-                        result.AddError(() => dossierCandidatHarmoDoublon.Code, CO.UniciteCode, RESX_Errors + ".DossierCandidatHarmoUnique");
+                        result.AddError(() => dossierCandidatHarmoDoublon.Code, Lanlavik.Compta.Common.COBusinessErrorKinds.UniciteCode, RESX_Errors + ".DossierCandidatHarmoUnique");
                     }
                 }
             }
@@ -590,7 +589,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                 && listeDossierCandidatHarmo.IsNotNullOrEmpty()
                 && listeDossierCandidatHarmo.Any(d => string.Equals(d.Code, codeDossier)))
             {
-                result.AddError(() => codeDossier, CO.UniciteCode, RESX_Errors + ".DossierCandidatHarmoUnique");
+                result.AddError(() => codeDossier, Lanlavik.Compta.Common.COBusinessErrorKinds.UniciteCode, RESX_Errors + ".DossierCandidatHarmoUnique");
             }
 
             return result;

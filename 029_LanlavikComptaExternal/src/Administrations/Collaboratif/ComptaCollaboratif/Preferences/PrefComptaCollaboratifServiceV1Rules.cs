@@ -1,4 +1,3 @@
-using CO = Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif;
 using CO_V1 = Lanlavik.Compta.External.Administrations.Collaboratif.ComptaCollaboratif;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences;
 using Lanlavik.Compta.External.Administrations.Collaboratif.ComptaCollaboratif.Preferences;
@@ -36,10 +35,10 @@ namespace Lanlavik.Compta.External.Administrations.Collaboratif.ComptaCollaborat
             // unset one, gives null on the external side instead of a cast.
             switch (preference.ModeQualificationId)
             {
-                case (CO.Enumerations.TypeModeDeQualification.AArrangerEnQualification):
+                case (Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeModeDeQualification.AArrangerEnQualification):
                     preferenceV1.ModeQualificationId = CO_V1.Enumerations.TypeModeDeQualificationV1.AArrangerEnQualification;
                     break;
-                case (CO.Enumerations.TypeModeDeQualification.ArrangementAuto):
+                case (Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeModeDeQualification.ArrangementAuto):
                     preferenceV1.ModeQualificationId = CO_V1.Enumerations.TypeModeDeQualificationV1.ArrangementAuto;
                     break;
                 default:
@@ -74,16 +73,16 @@ namespace Lanlavik.Compta.External.Administrations.Collaboratif.ComptaCollaborat
             // case here.
             switch (preference.TypeControleCaisse)
             {
-                case CO.Enumerations.TypeControleCaisse.AControler:
+                case Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeControleCaisse.AControler:
                     preferenceV1.TypeControleCaisse = CO_V1.Enumerations.TypeControleCaisseV1.AControler;
                     break;
-                case CO.Enumerations.TypeControleCaisse.ControleSilencieux:
+                case Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeControleCaisse.ControleSilencieux:
                     preferenceV1.TypeControleCaisse = CO_V1.Enumerations.TypeControleCaisseV1.ControleSilencieux;
                     break;
-                case CO.Enumerations.TypeControleCaisse.ControlePartiel:
+                case Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeControleCaisse.ControlePartiel:
                     preferenceV1.TypeControleCaisse = CO_V1.Enumerations.TypeControleCaisseV1.ControlePartiel;
                     break;
-                case CO.Enumerations.TypeControleCaisse.PasDeControle:
+                case Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeControleCaisse.PasDeControle:
                     preferenceV1.TypeControleCaisse = CO_V1.Enumerations.TypeControleCaisseV1.PasDeControle;
                     break;
                 default:
@@ -93,17 +92,17 @@ namespace Lanlavik.Compta.External.Administrations.Collaboratif.ComptaCollaborat
 
             // This is a two-way choice with no null. Every mode other than Collaboratif, including
             // any future one, is reported as Comptable.
-            preferenceV1.ModeUtilisation = preference.ModeUtilisationId == CO.Enumerations.ModeUtilisation.Collaboratif ? CO_V1.Enumerations.ModeUtilisationV1.Collaboratif : CO_V1.Enumerations.ModeUtilisationV1.Comptable;
+            preferenceV1.ModeUtilisation = preference.ModeUtilisationId == Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.ModeUtilisation.Collaboratif ? CO_V1.Enumerations.ModeUtilisationV1.Collaboratif : CO_V1.Enumerations.ModeUtilisationV1.Comptable;
             preferenceV1.EstTypeControleCaisseObligatoire = preference.EstTypeControleCaisseObligatoire;
 
             // Only the amounts excluding and including tax are translated. Any other value gives
             // null.
             switch (preference.MontantCalculGraphique)
             {
-                case CO.Enumerations.TypeMontantUtilise.MontantHTVHT:
+                case Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeMontantUtilise.MontantHTVHT:
                     preferenceV1.MontantCalculGraphique = CO_V1.Enumerations.TypeMontantUtiliseV1.MontantHTVHT;
                     break;
-                case CO.Enumerations.TypeMontantUtilise.MontantTTC:
+                case Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeMontantUtilise.MontantTTC:
                     preferenceV1.MontantCalculGraphique = CO_V1.Enumerations.TypeMontantUtiliseV1.MontantTTC;
                     break;
                 default:
@@ -154,10 +153,10 @@ namespace Lanlavik.Compta.External.Administrations.Collaboratif.ComptaCollaborat
             switch (preferenceV1.ModeQualificationId)
             {
                 case (CO_V1.Enumerations.TypeModeDeQualificationV1.AArrangerEnQualification):
-                    preference.ModeQualificationId = CO.Enumerations.TypeModeDeQualification.AArrangerEnQualification;
+                    preference.ModeQualificationId = Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeModeDeQualification.AArrangerEnQualification;
                     break;
                 case (CO_V1.Enumerations.TypeModeDeQualificationV1.ArrangementAuto):
-                    preference.ModeQualificationId = CO.Enumerations.TypeModeDeQualification.ArrangementAuto;
+                    preference.ModeQualificationId = Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeModeDeQualification.ArrangementAuto;
                     break;
                 default:
                     preference.ModeQualificationId = null;
@@ -191,16 +190,16 @@ namespace Lanlavik.Compta.External.Administrations.Collaboratif.ComptaCollaborat
             switch (preferenceV1.TypeControleCaisse)
             {
                 case CO_V1.Enumerations.TypeControleCaisseV1.AControler:
-                    preference.TypeControleCaisse = CO.Enumerations.TypeControleCaisse.AControler;
+                    preference.TypeControleCaisse = Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeControleCaisse.AControler;
                     break;
                 case CO_V1.Enumerations.TypeControleCaisseV1.ControleSilencieux:
-                    preference.TypeControleCaisse = CO.Enumerations.TypeControleCaisse.ControleSilencieux;
+                    preference.TypeControleCaisse = Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeControleCaisse.ControleSilencieux;
                     break;
                 case CO_V1.Enumerations.TypeControleCaisseV1.ControlePartiel:
-                    preference.TypeControleCaisse = CO.Enumerations.TypeControleCaisse.ControlePartiel;
+                    preference.TypeControleCaisse = Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeControleCaisse.ControlePartiel;
                     break;
                 case CO_V1.Enumerations.TypeControleCaisseV1.PasDeControle:
-                    preference.TypeControleCaisse = CO.Enumerations.TypeControleCaisse.PasDeControle;
+                    preference.TypeControleCaisse = Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeControleCaisse.PasDeControle;
                     break;
                 default:
                     preference.TypeControleCaisse = null;
@@ -212,10 +211,10 @@ namespace Lanlavik.Compta.External.Administrations.Collaboratif.ComptaCollaborat
             switch (preferenceV1.MontantCalculGraphique)
             {
                 case CO_V1.Enumerations.TypeMontantUtiliseV1.MontantHTVHT:
-                    preference.MontantCalculGraphique = CO.Enumerations.TypeMontantUtilise.MontantHTVHT;
+                    preference.MontantCalculGraphique = Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeMontantUtilise.MontantHTVHT;
                     break;
                 case CO_V1.Enumerations.TypeMontantUtiliseV1.MontantTTC:
-                    preference.MontantCalculGraphique = CO.Enumerations.TypeMontantUtilise.MontantTTC;
+                    preference.MontantCalculGraphique = Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.TypeMontantUtilise.MontantTTC;
                     break;
                 default:
                     preference.MontantCalculGraphique = null;

@@ -15,7 +15,6 @@ using IP = Lanlavik.Progiciel;
 using IPC = Lanlavik.Progiciel.Controls;
 using IQ = Lanlavik.Questar;
 using IQC = Lanlavik.Questar.Controls;
-using CO = Lanlavik.Compta.ComptaGenerale;
 using CFGIP = Lanlavik.CFGIP;
 #endregion
 
@@ -35,7 +34,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamProgTrav
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public static readonly EntityValueProperty<InfosVersionProgTravail, InfosVersionProgTravailView, Administrations.Enumerations.OrigineVersionProgTravail> OrigineProperty = new EntityValueProperty<InfosVersionProgTravail, InfosVersionProgTravailView, Administrations.Enumerations.OrigineVersionProgTravail>("Origine");
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityReferenceProperty<InfosVersionProgTravail, InfosVersionProgTravailView, CO.ComptaGenerale.FiltresEvoluesCompta.FiltreEvolueCompta, FiltreEvolueComptaView> ConditionAffichageCaracteristiquesProperty = new EntityReferenceProperty<InfosVersionProgTravail, InfosVersionProgTravailView, CO.ComptaGenerale.FiltresEvoluesCompta.FiltreEvolueCompta, FiltreEvolueComptaView>("ConditionAffichageCaracteristiques");
+        public static readonly EntityReferenceProperty<InfosVersionProgTravail, InfosVersionProgTravailView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.FiltreEvolueCompta, FiltreEvolueComptaView> ConditionAffichageCaracteristiquesProperty = new EntityReferenceProperty<InfosVersionProgTravail, InfosVersionProgTravailView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.FiltreEvolueCompta, FiltreEvolueComptaView>("ConditionAffichageCaracteristiques");
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public static readonly EntityReferenceProperty<InfosVersionProgTravail, InfosVersionProgTravailView, ProprietesVersionProgTravail, ProprietesVersionProgTravailView> ProprietesProperty = new EntityReferenceProperty<InfosVersionProgTravail, InfosVersionProgTravailView, ProprietesVersionProgTravail, ProprietesVersionProgTravailView>("Proprietes");
 

@@ -256,7 +256,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                     criteres = new CriteresEditionJournaux();
                     ObtenirCriteresJournauxParDefaut(criteres as CriteresEditionJournaux);
                     break;
-                case TypeForme.SuiviTiers:
+                case TypeForme.SuiviDesTiers:
                     criteres = new CriteresEditionSuiviDesTiers();
                     resultat.Merge(ObtenirCriteresSuiviTiersParDefaut(criteres as CriteresEditionSuiviDesTiers, dossierId,
                         fournisseurDonnees as IFournisseurDonneesSaisieEcriture, estCriteresComplet));
@@ -764,7 +764,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                 case TypeForme.GrandLivre:
                     SurchargerCriteresGrandLivre(criteres, criteresSurcharge, dossierId, fournisseurEcriture);
                     break;
-                case TypeForme.SuiviTiers:
+                case TypeForme.SuiviDesTiers:
                     resultat.Merge(SurchargerCriteresSuiviDesTiers(criteres, criteresSurcharge, dossierId, fournisseurEcriture));
                     break;
                 case TypeForme.GrandLivreAnalytique:
@@ -979,7 +979,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                         ObtenirCriteresJournauxParDefaut(resultat as CriteresEditionJournaux);
                         break;
                     }
-                case TypeForme.SuiviTiers:
+                case TypeForme.SuiviDesTiers:
                     {
                         resultat = new CriteresEditionSuiviDesTiers();
                         ObtenirCriteresSuiviTiersParDefaut(resultat as CriteresEditionSuiviDesTiers, dossierId,

@@ -241,11 +241,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
             switch (typeEtat)
             {
                 case TypeEtat.BalanceComptable:
-                    return TypeForme.BalanceComptable;
+                    return TypeForme.Balance;
                 case TypeEtat.BilanComptable:
-                    return TypeForme.BilanComptable;
+                    return TypeForme.Bilan;
                 case TypeEtat.CompteDeResultat:
-                    return TypeForme.CompteDeResultat;
+                    return TypeForme.CompteResultat;
                 case TypeEtat.EcrituresComptables:
                     return TypeForme.PassageEcriture;
                 case TypeEtat.ControleEcritures:

@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
             }
             else if (valeur.Equals("gl"))
             {
-                result = TypeEtat.Grand_Livre;
+                result = TypeEtat.GrandLivre;
             }
             else if (valeur.Equals("hy"))
             {
@@ -247,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                     return "em";
                 case TypeEtat.EtatsSynt:
                     return "es";
-                case TypeEtat.Grand_Livre:
+                case TypeEtat.GrandLivre:
                     return "gl";
                 case TypeEtat.Hypermedia:
                     return "hy";

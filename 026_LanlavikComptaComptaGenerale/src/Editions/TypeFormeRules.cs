@@ -19,95 +19,95 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
             // or "Ab" does not match "ab" and falls through to the exception at the end.
             if (string.Equals(valeur, "ab", StringComparison.Ordinal))
             {
-                return TypeForme.AB;
+                return TypeForme.BalanceAnalytique;
             }
             if (string.Equals(valeur, "ac", StringComparison.Ordinal))
             {
-                return TypeForme.AC;
+                return TypeForme.CompteExploitationAnalytique;
             }
             if (string.Equals(valeur, "ag", StringComparison.Ordinal))
             {
-                return TypeForme.AG;
+                return TypeForme.GrandLivreAnalytique;
             }
             if (string.Equals(valeur, "ba", StringComparison.Ordinal))
             {
-                return TypeForme.BA;
+                return TypeForme.Balance;
             }
             if (string.Equals(valeur, "br", StringComparison.Ordinal))
             {
-                return TypeForme.BR;
+                return TypeForme.BROUILLARD;
             }
             if (string.Equals(valeur, "cb", StringComparison.Ordinal))
             {
-                return TypeForme.CB;
+                return TypeForme.CONTRAT;
             }
             if (string.Equals(valeur, "em", StringComparison.Ordinal))
             {
-                return TypeForme.EM;
+                return TypeForme.EMPRUNT;
             }
             if (string.Equals(valeur, "et", StringComparison.Ordinal))
             {
-                return TypeForme.ET;
+                return TypeForme.EtatsFinanciers;
             }
             if (string.Equals(valeur, "gl", StringComparison.Ordinal))
             {
-                return TypeForme.GL;
+                return TypeForme.GrandLivre;
             }
             if (string.Equals(valeur, "im", StringComparison.Ordinal))
             {
-                return TypeForme.IM;
+                return TypeForme.IMMO;
             }
             if (string.Equals(valeur, "jx", StringComparison.Ordinal))
             {
-                return TypeForme.JX;
+                return TypeForme.Journal;
             }
             if (string.Equals(valeur, "ms", StringComparison.Ordinal))
             {
-                return TypeForme.MS;
+                return TypeForme.MSA;
             }
             if (string.Equals(valeur, "pa", StringComparison.Ordinal))
             {
-                return TypeForme.PA;
+                return TypeForme.PREVISIONBUDGETAIREANA;
             }
             if (string.Equals(valeur, "pv", StringComparison.Ordinal))
             {
-                return TypeForme.PV;
+                return TypeForme.PREVISIONBUDGETAIRE;
             }
             if (string.Equals(valeur, "rv", StringComparison.Ordinal))
             {
-                return TypeForme.RV;
+                return TypeForme.REVISION;
             }
             if (string.Equals(valeur, "sa", StringComparison.Ordinal))
             {
-                return TypeForme.SA;
+                return TypeForme.STOCKANIMAL;
             }
             if (string.Equals(valeur, "sp", StringComparison.Ordinal))
             {
-                return TypeForme.SP;
+                return TypeForme.STOCKPORCIN;
             }
             if (string.Equals(valeur, "sr", StringComparison.Ordinal))
             {
-                return TypeForme.SR;
+                return TypeForme.RECOLTE;
             }
             if (string.Equals(valeur, "st", StringComparison.Ordinal))
             {
-                return TypeForme.ST;
+                return TypeForme.STOCK;
             }
             if (string.Equals(valeur, "sv", StringComparison.Ordinal))
             {
-                return TypeForme.SV;
+                return TypeForme.STOCKVALORISES;
             }
             if (string.Equals(valeur, "ti", StringComparison.Ordinal))
             {
-                return TypeForme.TI;
+                return TypeForme.SuiviDesTiers;
             }
             if (string.Equals(valeur, "tr", StringComparison.Ordinal))
             {
-                return TypeForme.TR;
+                return TypeForme.TVARECAPITULATIVE;
             }
             if (string.Equals(valeur, "tv", StringComparison.Ordinal))
             {
-                return TypeForme.TV;
+                return TypeForme.TVA;
             }
             // Any code that is not listed, including null and the empty string, ends here. When a
             // TypeForme value is added, it needs a branch here and a case in
@@ -124,55 +124,55 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
         {
             // This is the reverse of DonnerValeurEnumTypeForme. Each case must return exactly the
             // lower-case code that the other method tests for, so that for example
-            // DonnerValeurEnumTypeForme(DonnerCodeEnumTypeForme(TypeForme.GL)) gives back
-            // TypeForme.GL.
+            // DonnerValeurEnumTypeForme(DonnerCodeEnumTypeForme(TypeForme.GrandLivre)) gives back
+            // TypeForme.GrandLivre.
             switch (valeur)
             {
-                case TypeForme.AB:
+                case TypeForme.BalanceAnalytique:
                     return "ab";
-                case TypeForme.AC:
+                case TypeForme.CompteExploitationAnalytique:
                     return "ac";
-                case TypeForme.AG:
+                case TypeForme.GrandLivreAnalytique:
                     return "ag";
-                case TypeForme.BA:
+                case TypeForme.Balance:
                     return "ba";
-                case TypeForme.BR:
+                case TypeForme.BROUILLARD:
                     return "br";
-                case TypeForme.CB:
+                case TypeForme.CONTRAT:
                     return "cb";
-                case TypeForme.EM:
+                case TypeForme.EMPRUNT:
                     return "em";
-                case TypeForme.ET:
+                case TypeForme.EtatsFinanciers:
                     return "et";
-                case TypeForme.GL:
+                case TypeForme.GrandLivre:
                     return "gl";
-                case TypeForme.IM:
+                case TypeForme.IMMO:
                     return "im";
-                case TypeForme.JX:
+                case TypeForme.Journal:
                     return "jx";
-                case TypeForme.MS:
+                case TypeForme.MSA:
                     return "ms";
-                case TypeForme.PA:
+                case TypeForme.PREVISIONBUDGETAIREANA:
                     return "pa";
-                case TypeForme.PV:
+                case TypeForme.PREVISIONBUDGETAIRE:
                     return "pv";
-                case TypeForme.RV:
+                case TypeForme.REVISION:
                     return "rv";
-                case TypeForme.SA:
+                case TypeForme.STOCKANIMAL:
                     return "sa";
-                case TypeForme.SP:
+                case TypeForme.STOCKPORCIN:
                     return "sp";
-                case TypeForme.SR:
+                case TypeForme.RECOLTE:
                     return "sr";
-                case TypeForme.ST:
+                case TypeForme.STOCK:
                     return "st";
-                case TypeForme.SV:
+                case TypeForme.STOCKVALORISES:
                     return "sv";
-                case TypeForme.TI:
+                case TypeForme.SuiviDesTiers:
                     return "ti";
-                case TypeForme.TR:
+                case TypeForme.TVARECAPITULATIVE:
                     return "tr";
-                case TypeForme.TV:
+                case TypeForme.TVA:
                     return "tv";
             }
             // A value with no case, such as a new enum member or a cast integer, returns an empty

@@ -400,13 +400,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 		{
 			bool ok = true;
 			// Only these report types depend on a file option; all other types are always kept.
-			if (typeEtat == TypeEtat.GrandLivre || typeEtat == TypeEtat.Balance || typeEtat == TypeEtat.BalanceAge || typeEtat == TypeEtat.TableauCharges || typeEtat == TypeEtat.CerfaA4)
+			if (typeEtat == TypeEtat.GrandLivre || typeEtat == TypeEtat.Balance || typeEtat == TypeEtat.BalanceAgee || typeEtat == TypeEtat.TableauCharges || typeEtat == TypeEtat.CerfaA4)
 			{
 				// Vérifions si il y a une préférences par état d'activé pour le dossier.
 				var prefResponse = InstanceFor<PrefGeneraleDataProvider>(PrefGeneraleDataProvider.Description).ChargerSynthese(dossierId);
 
 				// When the preferences fail to load, or the option is unset, the report is hidden.
-				if (typeEtat == TypeEtat.GrandLivre || typeEtat == TypeEtat.Balance || typeEtat == TypeEtat.BalanceAge)
+				if (typeEtat == TypeEtat.GrandLivre || typeEtat == TypeEtat.Balance || typeEtat == TypeEtat.BalanceAgee)
 				{
 					// Suppresions des états de la gestion analytiques si la fonction est désactivé.
 					ok = prefResponse.IsSuccess && prefResponse.Value != null && prefResponse.Value.GestAnal.HasValue && prefResponse.Value.GestAnal.Value;

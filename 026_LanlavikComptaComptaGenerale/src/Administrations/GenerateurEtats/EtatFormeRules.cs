@@ -1131,10 +1131,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 // here. Any other type returns null.
                 switch (typeForme)
                 {
-                    case TypeForme.AnaBalance:
+                    case TypeForme.BalanceAnalytique:
                         criteresEdition = Common.Serialization.SerializeHelper.Deserialize<Editions.Analytiques.SaisieCriteresEditionBalanceAnalytique>(criteresXML);
                         break;
-                    case TypeForme.AnaGrandLivre:
+                    case TypeForme.GrandLivreAnalytique:
                         criteresEdition = Common.Serialization.SerializeHelper.Deserialize<Editions.Analytiques.SaisieCriteresEditionGrandLivreAnalytique>(criteresXML);
                         break;
                     case TypeForme.Balance:

@@ -1825,11 +1825,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             // against the other.
             switch (typeEtat)
             {
-                case TypeEtat.eType_AnalBalance:
-                    typeForme = TypeForme.TypeAnalBalance;
+                case TypeEtat.BalanceAnalytique:
+                    typeForme = TypeForme.BalanceAnalytique;
                     break;
-                case TypeEtat.eType_AnalGrandLivre:
-                    typeForme = TypeForme.TypeAnalGrandLivre;
+                case TypeEtat.GrandLivreAnalytique:
+                    typeForme = TypeForme.GrandLivreAnalytique;
                     break;
                 case TypeEtat.eType_EditionsAnalytiques:
                     typeForme = TypeForme.TypeEditionsAnalytiques;
@@ -1839,15 +1839,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 case TypeEtat.eType_TablMatiereAvecInventaireMultiAxes:
                     typeForme = TypeForme.TypeInventaire;
                     break;
-                case TypeEtat.eType_Balance:
-                    typeForme = TypeForme.TypeBalance;
+                case TypeEtat.Balance:
+                    typeForme = TypeForme.Balance;
                     break;
                 case TypeEtat.eType_BudgetPrev:
                     typeForme = TypeForme.LiasseBIC;
                     break;
                 case TypeEtat.eType_Contrat:
                 case TypeEtat.eType_ListeContrat:
-                    typeForme = TypeForme.TypeContrat;
+                    typeForme = TypeForme.CONTRAT;
                     break;
                 case TypeEtat.eType_EDLC:
                 case TypeEtat.eType_EDM:
@@ -1857,20 +1857,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 case TypeEtat.eType_Engagement:
                 case TypeEtat.eType_Pret:
                 case TypeEtat.eType_TEIP:
-                    typeForme = TypeForme.TypeEmprunt;
+                    typeForme = TypeForme.EMPRUNT;
                     break;
-                case TypeEtat.eType_GrandLivre:
+                case TypeEtat.GrandLivre:
                 case TypeEtat.eType_GeploiCab:
-                    typeForme = TypeForme.TypeGrandLivre;
+                    typeForme = TypeForme.GrandLivre;
                     break;
                 case TypeEtat.eType_ImmoDotation:
                 case TypeEtat.eType_ImmoEtat2073:
                 case TypeEtat.eType_ImmoInventaire:
                 case TypeEtat.eType_BilanFiscalSocial2099:
-                    typeForme = TypeForme.TypeImmobilisation;
+                    typeForme = TypeForme.IMMO;
                     break;
-                case TypeEtat.eType_Journal:
-                    typeForme = TypeForme.TypeJournal;
+                case TypeEtat.Journal:
+                    typeForme = TypeForme.Journal;
                     break;
                 case TypeEtat.eType_TransfertIsacotis:
                     typeForme = TypeForme.TypeTransfertIsacotis;
@@ -1882,19 +1882,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     typeForme = TypeForme.TypeImprimBudgetPrev;
                     break;
                 case TypeEtat.eType_Revision:
-                    typeForme = TypeForme.TypeRevision;
+                    typeForme = TypeForme.REVISION;
                     break;
                 case TypeEtat.eType_QtArticleMagasin:
                     typeForme = TypeForme.TypeQtArticleMagasin;
                     break;
                 case TypeEtat.eType_ProdPorc:
-                    typeForme = TypeForme.TypePorc;
+                    typeForme = TypeForme.STOCKPORCIN;
                     break;
                 case TypeEtat.eType_ProdBlePois:
                     typeForme = TypeForme.TypeProdBlePois;
                     break;
                 case TypeEtat.eType_Valorise:
-                    typeForme = TypeForme.TypeValorise;
+                    typeForme = TypeForme.STOCKVALORISES;
                     break;
                 case TypeEtat.eType_TCRAvdAmp:
                 case TypeEtat.eType_TCRFourn:
@@ -1918,7 +1918,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             {
                 // Cas qui ne font pas appel à la liste des états formes lors du clic sur le bouton Suivant lors de l'ajout d'une forme.
                 case TypeEtat.eType_TrameEtatAnnexe:
-                case TypeEtat.eType_Bilan:
+                case TypeEtat.Bilan:
                 case TypeEtat.eType_Dossier:
                 case TypeEtat.eType_ProsperitePould:
                 case TypeEtat.eType_EtatJuridique:
@@ -1945,31 +1945,31 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             Nullable<TypeForme> typeForme;
             switch (typeEtat)
             {
-                case TypeEtat.eType_AnalBalance:
-                    typeForme = new Nullable<TypeForme>(TypeForme.TypeAnalBalance);
+                case TypeEtat.BalanceAnalytique:
+                    typeForme = new Nullable<TypeForme>(TypeForme.BalanceAnalytique);
                     break;
-                case TypeEtat.eType_AnalGrandLivre:
-                    typeForme = new Nullable<TypeForme>(TypeForme.TypeAnalGrandLivre);
+                case TypeEtat.GrandLivreAnalytique:
+                    typeForme = new Nullable<TypeForme>(TypeForme.GrandLivreAnalytique);
                     break;
                 case TypeEtat.eType_EditionsAnalytiques:
                     typeForme = new Nullable<TypeForme>(TypeForme.TypeEditionsAnalytiques);
                     break;
-                case TypeEtat.eType_Balance:
-                    typeForme = new Nullable<TypeForme>(TypeForme.TypeBalance);
+                case TypeEtat.Balance:
+                    typeForme = new Nullable<TypeForme>(TypeForme.Balance);
                     break;
                 case TypeEtat.eType_BudgetPrev:
                     typeForme = new Nullable<TypeForme>(TypeForme.LiasseBIC);
                     break;
                 case TypeEtat.eType_Contrat:
-                    typeForme = new Nullable<TypeForme>(TypeForme.TypeContrat);
+                    typeForme = new Nullable<TypeForme>(TypeForme.CONTRAT);
                     break;
                 case TypeEtat.eType_Engagement:
                 case TypeEtat.eType_Pret:
                 case TypeEtat.eType_TEIP:
-                    typeForme = new Nullable<TypeForme>(TypeForme.TypeEmprunt);
+                    typeForme = new Nullable<TypeForme>(TypeForme.EMPRUNT);
                     break;
                 case TypeEtat.eType_TrameEtatAnnexe:
-                case TypeEtat.eType_Bilan:
+                case TypeEtat.Bilan:
                 case TypeEtat.eType_Dossier:
                 case TypeEtat.eType_ProsperitePould:
                 case TypeEtat.eType_EtatJuridique:
@@ -1980,18 +1980,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     // type.
                     typeForme = new Nullable<TypeForme>(TypeForme.TypeEtatCopie);
                     break;
-                case TypeEtat.eType_GrandLivre:
+                case TypeEtat.GrandLivre:
                 case TypeEtat.eType_GeploiCab:
-                    typeForme = new Nullable<TypeForme>(TypeForme.TypeGrandLivre);
+                    typeForme = new Nullable<TypeForme>(TypeForme.GrandLivre);
                     break;
                 case TypeEtat.eType_ImmoDotation:
                 case TypeEtat.eType_ImmoEtat2073:
                 case TypeEtat.eType_ImmoInventaire:
                 case TypeEtat.eType_BilanFiscalSocial2099:
-                    typeForme = new Nullable<TypeForme>(TypeForme.TypeImmobilisation);
+                    typeForme = new Nullable<TypeForme>(TypeForme.IMMO);
                     break;
-                case TypeEtat.eType_Journal:
-                    typeForme = new Nullable<TypeForme>(TypeForme.TypeJournal);
+                case TypeEtat.Journal:
+                    typeForme = new Nullable<TypeForme>(TypeForme.Journal);
                     break;
                 case TypeEtat.eType_TransfertIsacotis:
                     typeForme = new Nullable<TypeForme>(TypeForme.TypeTransfertIsacotis);
@@ -2003,13 +2003,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     typeForme = new Nullable<TypeForme>(TypeForme.TypeImprimBudgetPrev);
                     break;
                 case TypeEtat.eType_Revision:
-                    typeForme = new Nullable<TypeForme>(TypeForme.TypeRevision);
+                    typeForme = new Nullable<TypeForme>(TypeForme.REVISION);
                     break;
                 case TypeEtat.eType_QtArticleMagasin:
                     typeForme = new Nullable<TypeForme>(TypeForme.TypeQtArticleMagasin);
                     break;
                 case TypeEtat.eType_ProdPorc:
-                    typeForme = new Nullable<TypeForme>(TypeForme.TypePorc);
+                    typeForme = new Nullable<TypeForme>(TypeForme.STOCKPORCIN);
                     break;
                 case TypeEtat.eType_ProdBlePois:
                     typeForme = new Nullable<TypeForme>(TypeForme.TypeProdBlePois);
@@ -2019,7 +2019,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     typeForme = new Nullable<TypeForme>(TypeForme.TypeInventaire);
                     break;
                 case TypeEtat.eType_Valorise:
-                    typeForme = new Nullable<TypeForme>(TypeForme.TypeValorise);
+                    typeForme = new Nullable<TypeForme>(TypeForme.STOCKVALORISES);
                     break;
                 case TypeEtat.eType_TCRAvdAmp:
                 case TypeEtat.eType_TCRFourn:
@@ -2110,8 +2110,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             // once, and both are returned.
             switch (typeEtat)
             {
-                case TypeEtat.eType_AnalBalance:
-                case TypeEtat.eType_AnalGrandLivre:
+                case TypeEtat.BalanceAnalytique:
+                case TypeEtat.GrandLivreAnalytique:
                 case TypeEtat.eType_EditionsAnalytiques:
                     tousDroits.Add(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Modules.Analytique.EditionsAnalytiques);
                     break;
@@ -2121,10 +2121,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 case TypeEtat.eType_TrameEtatAnnexe:
                     tousDroits.Add(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Resultats.ResultatsAnnexes);
                     break;
-                case TypeEtat.eType_Balance:
+                case TypeEtat.Balance:
                     tousDroits.Add(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Consultations.ConsultationBalance);
                     break;
-                case TypeEtat.eType_Bilan:
+                case TypeEtat.Bilan:
                     tousDroits.Add(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Resultats.ResultatsEtatsFinanciers);
                     break;
                 case TypeEtat.eType_Contrat:
@@ -2146,7 +2146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 case TypeEtat.eType_TEIP:
                     tousDroits.Add(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Modules.Emprunts.EmpruntEditions);
                     break;
-                case TypeEtat.eType_GrandLivre:
+                case TypeEtat.GrandLivre:
                     tousDroits.Add(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Consultations.ConsultationGrandLivre);
                     break;
                 case TypeEtat.eType_ProsperitePould:
@@ -2163,7 +2163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 case TypeEtat.eType_EtatJuridique:
                     tousDroits.Add(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Resultats.ResultatsJuridique);
                     break;
-                case TypeEtat.eType_Journal:
+                case TypeEtat.Journal:
                     tousDroits.Add(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Consultations.ConsultationJournaux);
                     break;
                 case TypeEtat.eType_EC:

@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                         {
                             NumeroVersion = CstVersionForme,    // Ne sert a rien de faire une conversion de l'ancienVersion (identifiant numérique obssolète) 
                             LangueId = TransformeEnLangue(formeATransformer.Langue), 
-                            Statut = StatutVersion.Archive, 
+                            Statut = StatutVersion.Archivee, 
                             DateCreation = formeATransformer.DateModification, 
                             DateModification = formeATransformer.DateModification, 
                             Libelle = "V1 Migration",

@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     }
                     else
                     {
-                        int indexRechercheVersionArchive = listeVersion.FindIndex(version => version.Statut == StatutVersion.Archive);
+                        int indexRechercheVersionArchive = listeVersion.FindIndex(version => version.Statut == StatutVersion.Archivee);
                         if (indexRechercheVersionArchive != -1)
                         {
                             versionAAfficher = listeVersion[indexRechercheVersionArchive];

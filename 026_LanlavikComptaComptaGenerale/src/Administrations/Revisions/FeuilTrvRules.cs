@@ -57,7 +57,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         {
             InfoVersionFeuilTrvEdition infoVersionFeuilTrvEdition = new InfoVersionFeuilTrvEdition
             {
-                TypeEdition = TypeForme.FormeGrandLivre,
+                TypeEdition = TypeForme.GrandLivre,
                 Forme = new IdentificationForme()
             };
             // The form type is copied from the edition type so that the pair passes the type check
@@ -373,8 +373,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             // let users see worksheet forms.
             List<TypeForme> listTypeForme = new List<TypeForme>() {
                 TypeForme.FormeFeuilleTravail,  // pour que les utilisateurs n'aient pas le droit de voir les formes des feuilles de travail.
-                TypeForme.FormeBalance,
-                TypeForme.FormeBalanceAgee,
+                TypeForme.Balance,
+                TypeForme.BalAgee,
                 TypeForme.FormeCarnetImpression,
                 TypeForme.FormeContreParties
             };

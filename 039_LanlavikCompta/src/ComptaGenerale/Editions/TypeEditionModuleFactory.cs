@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                 // TypeEdition set below tells them apart.
                 case Enumerations.TypeEtat.BilanDefinitif:
                 case Enumerations.TypeEtat.BilanSimplifie:
-                case Enumerations.TypeEtat.CompteResultat:
+                case Enumerations.TypeEtat.CompteDeResultat:
                 case Enumerations.TypeEtat.GrandLivreFinancier:
                 case Enumerations.TypeEtat.AnnexeFinanciereDynamique:
                     typeEditionModule = editionModule.InstanceFor<EtatFinancierModule>(EtatFinancierModule.Description);

@@ -157,7 +157,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                                                                                libellePerimetreForme);
                 DialogBox.ShowMessage(_messageSVGInterdite, System.Windows.MessageBoxButton.OK);
             }
-            else if (_forme.Version.Statut == StatutVersion.Valide || _forme.Version.Statut == StatutVersion.Archive)
+            else if (_forme.Version.Statut == StatutVersion.Validee || _forme.Version.Statut == StatutVersion.Archivee)
             {
                 //Pas en consultation
                 _estSvgAutorisee = false;

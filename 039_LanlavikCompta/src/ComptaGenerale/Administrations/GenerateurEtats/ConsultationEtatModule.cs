@@ -763,7 +763,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 if (CurrentItem.VersionTravail.ListeEtatForme.CurrentItem.EstCriterePrioritaire.HasValue &&
                     CurrentItem.VersionTravail.ListeEtatForme.CurrentItem.EstCriterePrioritaire.Value &&
                     CurrentItem.VersionTravail.ListeEtatForme.CurrentItem.TypeFormeId.HasValue &&
-                    (CurrentItem.VersionTravail.ListeEtatForme.CurrentItem.TypeFormeId == TypeForme.BalanceComptable ||
+                    (CurrentItem.VersionTravail.ListeEtatForme.CurrentItem.TypeFormeId == TypeForme.Balance ||
                      CurrentItem.VersionTravail.ListeEtatForme.CurrentItem.TypeFormeId == TypeForme.EtatFinancierPlatModeleBilanActifPassif ||
                      CurrentItem.VersionTravail.ListeEtatForme.CurrentItem.TypeFormeId == TypeForme.GrandLivre ||
                      CurrentItem.VersionTravail.ListeEtatForme.CurrentItem.TypeFormeId == TypeForme.Journal ||
@@ -826,7 +826,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                         case TypeForme.GrandLivreAnalytique:
                             ((object)this.CurrentItem.VersionTravail.ListeEtatForme.CurrentItem.CriteresGeneration as EntityViewBase<Lanlavik.Compta.ComptaGenerale.Editions.Analytiques.SaisieCriteresEditionGrandLivreAnalytique>).SetValues(critereResultat as Lanlavik.Compta.ComptaGenerale.Editions.Analytiques.SaisieCriteresEditionGrandLivreAnalytique, true);
                             break;
-                        case TypeForme.BalanceComptable:
+                        case TypeForme.Balance:
                             ((object)this.CurrentItem.VersionTravail.ListeEtatForme.CurrentItem.CriteresGeneration as EntityViewBase<Lanlavik.Compta.ComptaGenerale.Editions.Balances.CriteresEditionBalance>).SetValues(critereResultat as Lanlavik.Compta.ComptaGenerale.Editions.Balances.CriteresEditionBalance, true);
                             break;
                         case TypeForme.EtatFinancierPlatModeleBilanActifPassif:

@@ -175,7 +175,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 if (DroitProprietaire == RightType.Update)
                 {
                     // When the owner has no version selected, Versions.CurrentItem is null here.
-                    if (CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.TestEnCours || 
+                    if (CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.EnTest || 
                         CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.EnCours)
                     {
                         return RightType.Update;
@@ -902,7 +902,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 CurrentItems.CurrentItem.Versions.CurrentItem != null &&
                 EstProprietaireForme(CurrentItems.CurrentItem.PerimetreId))
             {
-                if (CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.TestEnCours ||
+                if (CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.EnTest ||
                     CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.EnProduction)
                 {
                     retour = true;
@@ -965,7 +965,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             {
                 // Going to production is allowed from draft, test or production.
                 if (CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.EnCours ||
-                    CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.TestEnCours ||
+                    CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.EnTest ||
                     CurrentItems.CurrentItem.Versions.CurrentItem.Statut == StatutVersion.EnProduction)
                 {
                     retour = true;
@@ -1070,7 +1070,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         {
             bool res = true;
             //Recherche si une autre version est en test
-            VersionFormeView versionEnCoursTest = CurrentItems.CurrentItem.Versions.FirstOrDefault(version => version.Statut == StatutVersion.TestEnCours);
+            VersionFormeView versionEnCoursTest = CurrentItems.CurrentItem.Versions.FirstOrDefault(version => version.Statut == StatutVersion.EnTest);
             if (versionEnCoursTest != null)
             {
                 if (DialogBox.ShowMessage("ComptaGenerale.Administrations.GenerateurEtats.ConsultationFormeForm.ConfirmationPassageEnTest",
@@ -1098,7 +1098,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     CurrentItems.CurrentItem.Versions.CurrentItem.BeginEdit();
                 }
 
-                CurrentItems.CurrentItem.Versions.CurrentItem.Statut = StatutVersion.TestEnCours;
+                CurrentItems.CurrentItem.Versions.CurrentItem.Statut = StatutVersion.EnTest;
                 _modificationStatutVersion = true;
                 this.Manager.SaveExecutedDefault(this);
             }
@@ -1142,7 +1142,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             bool retour = false;
 
             if (FiltreStatutVersionApplique != null && (FiltreStatutVersionApplique == StatutVersion.EnCours || 
-                                                        FiltreStatutVersionApplique == StatutVersion.TestEnCours))
+                                                        FiltreStatutVersionApplique == StatutVersion.EnTest))
             {
                 retour = true;
             }

@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     if (Module.CurrentItem.EstVersionEnProductionSauvegardee)
                     {
                         // Production is added when the production version is ticked.
-                        passageParametreDiffusionPanierGE.ListeStatutVersion.Add(Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations.StatutVersion.Production);
+                        passageParametreDiffusionPanierGE.ListeStatutVersion.Add(Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations.StatutVersion.EnProduction);
                     }
 
                     if (Module.CurrentItem.EstVersionEnTestSauvegardee)

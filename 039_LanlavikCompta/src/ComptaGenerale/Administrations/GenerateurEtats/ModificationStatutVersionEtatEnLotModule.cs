@@ -59,7 +59,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         }
         private void PasserStatutEnProductionCommand_Execute(object parameter)
         {
-            ModifierStatutVersionEtatsSelectionnes(StatutVersion.Production);
+            ModifierStatutVersionEtatsSelectionnes(StatutVersion.EnProduction);
         }
 
         public DelegateCommand PasserStatutEnTestCommand
@@ -132,9 +132,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                         statutParVersion.Add(listeVersionParStatut[0].NumeroVersion, nouveauStatutVersion);
                         // Going to production archives the version currently in production, so at
                         // most one stays in production.
-                        if (nouveauStatutVersion == StatutVersion.Production)
+                        if (nouveauStatutVersion == StatutVersion.EnProduction)
                         {
-                            ParamVersionEtatView versionEnProduction = etatSelectionne.Versions.FirstOrDefault(version => version.Statut == StatutVersion.Production);
+                            ParamVersionEtatView versionEnProduction = etatSelectionne.Versions.FirstOrDefault(version => version.Statut == StatutVersion.EnProduction);
                             if (versionEnProduction != null)
                             {
                                 statutParVersion.Add(versionEnProduction.NumeroVersion, StatutVersion.Archivee);
@@ -156,7 +156,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 if (dicoStatutParEtat.Count > 0)
                 {
                     // Reports are locked only when they go to production.
-                    bool verrouillerEtat = nouveauStatutVersion == StatutVersion.Production;
+                    bool verrouillerEtat = nouveauStatutVersion == StatutVersion.EnProduction;
                     // All selected reports go in one service call. If every report was skipped, no
                     // call is made.
                     CheckBusinessResult(ServiceProviderHelper<IGEEtatService>.Instance.ModifierStatutListeVersionEtatEnLot(dicoStatutParEtat, verrouillerEtat));

@@ -114,11 +114,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
         /// <summary>
         /// Going back to draft (Brouillon) is offered only when the listed versions are in test,
-        /// which this code stores as StatutVersion.Production.
+        /// which this code stores as StatutVersion.EnProduction.
         /// </summary>
         private bool PasserStatutEnCoursCommand_CanExecute()
         {
-            return StatutVersionForme == StatutVersion.Production;
+            return StatutVersionForme == StatutVersion.EnProduction;
         }
 
         private void PasserStatutEnCoursCommand_Execute(object parameter)
@@ -166,8 +166,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
         private void PasserStatutEnTestCommand_Execute(object parameter)
         {
-            // StatutVersion.Production is the test status here.
-            ModifierStatutVersionFormesSelectionnees(StatutVersion.Production);
+            // StatutVersion.EnProduction is the test status here.
+            ModifierStatutVersionFormesSelectionnees(StatutVersion.EnProduction);
         }
 
         /// <summary>
@@ -215,12 +215,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                         // The current production version is archived so the layout keeps a single
                         // production version. If there is none, only the promotion is sent.
                         if (versionProduction != null)
-                            dico.Add(versionProduction.NumeroVersion, StatutVersion.Archive);
+                            dico.Add(versionProduction.NumeroVersion, StatutVersion.Archivee);
                     }
-                    else if (nouveauStatutVersion == StatutVersion.Production)
+                    else if (nouveauStatutVersion == StatutVersion.EnProduction)
                     {
                         // Deplacer version en test vers en cours
-                        VersionFormeView versionTest = forme.Versions.FirstOrDefault(version => version.Statut == StatutVersion.Production);
+                        VersionFormeView versionTest = forme.Versions.FirstOrDefault(version => version.Statut == StatutVersion.EnProduction);
                         // The version currently in test goes back to draft so the layout keeps a
                         // single test version.
                         if (versionTest != null)

@@ -65,19 +65,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 //On récupère uniquement les versions à sauvegarder et on les y ajoute.
                 if (this.Module.CurrentItem.EstVersionEnCoursSauvegardee)
                 {
-                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.VersionEnCours);
+                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.EnCours);
                 }
                 if (this.Module.CurrentItem.EstVersionEnProductionSauvegardee)
                 {
-                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.VersionEnProduction);
+                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.EnProduction);
                 }
                 if (this.Module.CurrentItem.EstVersionEnTestSauvegardee)
                 {
-                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.VersionEnTest);
+                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.EnTest);
                 }
                 if (this.Module.CurrentItem.EstVersionArchiveeSauvegardee)
                 {
-                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.VersionArchivee);
+                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.Archivee);
                 }
                 // This runs only after the button handler has accepted the save, so the existence
                 // check and the overwrite confirmation have already happened.

@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIControls
         case TypeForme.BalanceAnalytique:
           control = new Analytiques.Balance.SaisieCriteresAvancesEditionBalanceAnalytiqueUIControl();
           break;
-        case TypeForme.RapportCompteExploitationAnalytique:
+        case TypeForme.CompteExploitationAnalytique:
           control = new Analytiques.CompteExploitation.SaisieCriteresAvancesEditionCompteExploitationAnalytiqueUIControl();
           break;
         case TypeForme.GrandLivreAnalytique:

@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIControls
             exception = true;
 
           break;
-        case TypeForme.RapportCompteExploitationAnalytique:
+        case TypeForme.CompteExploitationAnalytique:
 
           if (typeEtat == TypeEtat.RapportCompteExploitationAnalytique)
             control = new Analytiques.CompteExploitation.SaisieCriteresEditionCompteExploitationAnalytiqueUIControl();

@@ -419,13 +419,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
     {
       switch (typeForme)
       {
-        case Enumerations.TypeForme.BALANCEANA:
+        case Enumerations.TypeForme.BalanceAnalytique:
           return ruptureTaille.BalanceAna;
-        case Enumerations.TypeForme.CPTEXPLOITATIONANA:
+        case Enumerations.TypeForme.CompteExploitationAnalytique:
           return ruptureTaille.CptExploitationAna;
-        case Enumerations.TypeForme.GLANA:
+        case Enumerations.TypeForme.GrandLivreAnalytique:
           return ruptureTaille.GLAna;
-        case Enumerations.TypeForme.BALANCE:
+        case Enumerations.TypeForme.Balance:
           return ruptureTaille.Balance;
         case Enumerations.TypeForme.BROUILLARD:
           return ruptureTaille.Brouillard;
@@ -433,13 +433,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
           return ruptureTaille.Contrat;
         case Enumerations.TypeForme.EMPRUNT:
           return ruptureTaille.Emprunt;
-        case Enumerations.TypeForme.ETATFINANCIER:
+        case Enumerations.TypeForme.EtatsFinanciers:
           return ruptureTaille.EtatFinancier;
-        case Enumerations.TypeForme.GL:
+        case Enumerations.TypeForme.GrandLivre:
           return ruptureTaille.GL;
         case Enumerations.TypeForme.IMMO:
           return ruptureTaille.Immo;
-        case Enumerations.TypeForme.JNL:
+        case Enumerations.TypeForme.Journal:
           return ruptureTaille.Jnl;
         case Enumerations.TypeForme.MSA:
           return ruptureTaille.CotisationMSA;
@@ -459,7 +459,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
           return ruptureTaille.Stocks;
         case Enumerations.TypeForme.STOCKVALORISES:
           return ruptureTaille.StocksValorises;
-        case Enumerations.TypeForme.SUIVITIERS:
+        case Enumerations.TypeForme.SuiviDesTiers:
           return ruptureTaille.SuiviTiers;
         case Enumerations.TypeForme.TVARECAPITULATIVE:
           return ruptureTaille.TVARecapitulative;
@@ -480,13 +480,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
     {
       switch (typeForme)
       {
-        case Enumerations.TypeForme.BALANCEANA:
+        case Enumerations.TypeForme.BalanceAnalytique:
           return ruptureTemps.BalanceAna;
-        case Enumerations.TypeForme.CPTEXPLOITATIONANA:
+        case Enumerations.TypeForme.CompteExploitationAnalytique:
           return ruptureTemps.CptExploitationAna;
-        case Enumerations.TypeForme.GLANA:
+        case Enumerations.TypeForme.GrandLivreAnalytique:
           return ruptureTemps.GLAna;
-        case Enumerations.TypeForme.BALANCE:
+        case Enumerations.TypeForme.Balance:
           return ruptureTemps.Balance;
         case Enumerations.TypeForme.BROUILLARD:
           return ruptureTemps.Brouillard;
@@ -494,13 +494,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
           return ruptureTemps.Contrat;
         case Enumerations.TypeForme.EMPRUNT:
           return ruptureTemps.Emprunt;
-        case Enumerations.TypeForme.ETATFINANCIER:
+        case Enumerations.TypeForme.EtatsFinanciers:
           return ruptureTemps.EtatFinancier;
-        case Enumerations.TypeForme.GL:
+        case Enumerations.TypeForme.GrandLivre:
           return ruptureTemps.GL;
         case Enumerations.TypeForme.IMMO:
           return ruptureTemps.Immo;
-        case Enumerations.TypeForme.JNL:
+        case Enumerations.TypeForme.Journal:
           return ruptureTemps.Jnl;
         case Enumerations.TypeForme.MSA:
           return ruptureTemps.CotisationMSA;
@@ -520,7 +520,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
           return ruptureTemps.Stocks;
         case Enumerations.TypeForme.STOCKVALORISES:
           return ruptureTemps.StocksValorises;
-        case Enumerations.TypeForme.SUIVITIERS:
+        case Enumerations.TypeForme.SuiviDesTiers:
           return ruptureTemps.SuiviTiers;
         case Enumerations.TypeForme.TVARECAPITULATIVE:
           return ruptureTemps.TVARecapitulative;

@@ -162,17 +162,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.UIRules {
 
             // Droits pour afficher les états de balance
             if (ManagerDroitsCompta.Droit(IDF.Consultations.ConsultationBalance)) {
-                result.Add(TypeEtat.EBALANCE);
+                result.Add(TypeEtat.Balance);
             }
 
             // Droits pour afficher les états de grand livre
             if (ManagerDroitsCompta.Droit(IDF.Consultations.ConsultationGrandLivre)) {
-                result.Add(TypeEtat.EGRANDLIVRE);
+                result.Add(TypeEtat.GrandLivre);
             }
 
             // Droits pour afficher les états de journaux
             if (ManagerDroitsCompta.Droit(IDF.Consultations.ConsultationJournaux)) {
-                result.Add(TypeEtat.JOURNAUX);
+                result.Add(TypeEtat.Journaux);
             }
 
             // Droits pour afficher les états des tableaux de bords des tiers
@@ -189,8 +189,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.UIRules {
             // Droit pour les états analytiques
             if (ManagerDroitsCompta.Droit(IDF.Modules.Analytique.EditionsAnalytiques)) {
                 // The analytic right grants all three analytic types together.
-                result.Add(TypeEtat.ABALANCE);
-                result.Add(TypeEtat.AGRANDLIVRE);
+                result.Add(TypeEtat.BalanceAnalytique);
+                result.Add(TypeEtat.GrandLivreAnalytique);
                 result.Add(TypeEtat.AJOURNAUX);
             }
             // The list is never empty because GE is always added.

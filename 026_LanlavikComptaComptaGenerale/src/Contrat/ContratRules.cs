@@ -2644,7 +2644,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
             // Only links that DonnerListeLienDossierEtalonValide keeps for the loan-contract role
             // count. The first one is used.
-            var etalon = DossierEtalonRules.DonnerListeLienDossierEtalonValide(listeLienDossierEtalon, RoleEtalon.EmpruntContrat).FirstOrDefault();
+            var etalon = DossierEtalonRules.DonnerListeLienDossierEtalonValide(listeLienDossierEtalon, RoleEtalon.EmpruntsContrats).FirstOrDefault();
             // Without such a link, Guid.Empty is returned rather than null.
             if (etalon == null) { return default(Guid); }
 
@@ -2659,7 +2659,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         /// <returns>l'étalon emprunt contrat</returns>
         public static int? ObtenirDomaineEtalonEmpruntContratId(List<LienDossierEtalon> listeLienDossierEtalon)
         {
-            var etalon = DossierEtalonRules.DonnerListeLienDossierEtalonValide(listeLienDossierEtalon, RoleEtalon.EmpruntContrat).FirstOrDefault();
+            var etalon = DossierEtalonRules.DonnerListeLienDossierEtalonValide(listeLienDossierEtalon, RoleEtalon.EmpruntsContrats).FirstOrDefault();
             // Returns null when no valid link exists.
             if (etalon == null) { return default(int?); }
 

@@ -268,7 +268,7 @@ namespace Lanlavik.Compta.ComptaGenerale
                 {
                     // Only the first valid link with the loan/contract role is used. If several
                     // exist, the others are ignored.
-                    LienDossierEtalon lienDossierEtalon = DossierEtalonRules.DonnerListeLienDossierEtalonValide(this.DossierCourant.ListeLienDossierEtalon, RoleEtalon.EmpruntContrat).FirstOrDefault();
+                    LienDossierEtalon lienDossierEtalon = DossierEtalonRules.DonnerListeLienDossierEtalonValide(this.DossierCourant.ListeLienDossierEtalon, RoleEtalon.EmpruntsContrats).FirstOrDefault();
 
                     if (lienDossierEtalon != null)
                     {
@@ -291,7 +291,7 @@ namespace Lanlavik.Compta.ComptaGenerale
                 // link. A null result is not cached, so the lookup is repeated.
                 if (this._domaineEtalonEmpruntContrat == null && this.DossierCourant != null && !EnumerableHelper.IsNullOrEmpty(this.DossierCourant.ListeLienDossierEtalon))
                 {
-                    LienDossierEtalon lienDossierEtalon = DossierEtalonRules.DonnerListeLienDossierEtalonValide(this.DossierCourant.ListeLienDossierEtalon, RoleEtalon.EmpruntContrat).FirstOrDefault();
+                    LienDossierEtalon lienDossierEtalon = DossierEtalonRules.DonnerListeLienDossierEtalonValide(this.DossierCourant.ListeLienDossierEtalon, RoleEtalon.EmpruntsContrats).FirstOrDefault();
 
                     if (lienDossierEtalon != null)
                     {
@@ -473,7 +473,7 @@ namespace Lanlavik.Compta.ComptaGenerale
                     {
                         // The result is cached even when false, including when there is no current
                         // file. The value then stays for the life of this instance.
-                        this._estEtalonJournauxActifPres = DonnerEtalonRoleActifPresent(RoleEtalon.SaisieJournaux);
+                        this._estEtalonJournauxActifPres = DonnerEtalonRoleActifPresent(RoleEtalon.Journaux);
                     }
                     else
                     {

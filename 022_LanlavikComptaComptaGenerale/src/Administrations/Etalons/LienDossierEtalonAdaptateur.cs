@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         /// </summary>
         public bool PossedeRoleImmos
         {
-            get { return PossedeRole(RoleEtalon.EtalonImmos); }
+            get { return PossedeRole(RoleEtalon.Immos); }
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         /// </summary>
         public bool PossedeRoleStocks
         {
-            get { return PossedeRole(RoleEtalon.EtalonStocks); }
+            get { return PossedeRole(RoleEtalon.Stocks); }
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         /// </summary>
         public bool PossedeRoleAnalytique
         {
-            get { return PossedeRole(RoleEtalon.EtalonAnalytique); }
+            get { return PossedeRole(RoleEtalon.Analytique); }
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         /// </summary>
         public bool PossedeRoleComptes
         {
-            get { return PossedeRole(RoleEtalon.EtalonComptes); }
+            get { return PossedeRole(RoleEtalon.Comptes); }
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         /// </summary>
         public bool PossedeRoleEmpruntsContrats
         {
-            get { return PossedeRole(RoleEtalon.EtalonEmpruntsContrats); }
+            get { return PossedeRole(RoleEtalon.EmpruntsContrats); }
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         /// </summary>
         public bool PossedeRoleJournaux
         {
-            get { return PossedeRole(RoleEtalon.EtalonJournaux); }
+            get { return PossedeRole(RoleEtalon.Journaux); }
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         /// </summary>
         public bool PossedeRoleTVA
         {
-            get { return PossedeRole(RoleEtalon.EtalonTVA); }
+            get { return PossedeRole(RoleEtalon.TVA); }
         }
     }
 }

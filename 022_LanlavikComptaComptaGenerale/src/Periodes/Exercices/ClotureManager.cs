@@ -1383,7 +1383,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             BusinessResult<bool> br = new BusinessResult<bool>();
             br.Value = true;
 
-            var lienDossierEtalonEmpruntContrat = DossierEtalonRules.DonnerListeLienDossierEtalonValide(Dossier.ListeLienDossierEtalon, RoleEtalon.EmpruntContrat).FirstOrDefault();
+            var lienDossierEtalonEmpruntContrat = DossierEtalonRules.DonnerListeLienDossierEtalonValide(Dossier.ListeLienDossierEtalon, RoleEtalon.EmpruntsContrats).FirstOrDefault();
             if ((lienDossierEtalonEmpruntContrat == null) || !lienDossierEtalonEmpruntContrat.DossierEtalonId.HasValue)
             {
                 br.AddError(Common.BusinessErrorKindsCompta.Cloture.ErreurEtalonEmpruntContrat, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurLienEtalonEmpruntsContrats");

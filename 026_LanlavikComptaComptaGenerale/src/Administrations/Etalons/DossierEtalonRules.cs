@@ -153,19 +153,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 				// For each role group, the first file in list order that holds the role supplies
 				// the values, and later files are ignored. A file with null Proprietes is skipped
 				// by these searches.
-				ded = listeDossierEtalon.FirstOrDefault(d => d.Proprietes != null && d.Proprietes.ListeRoleEtalon.Contains(RoleEtalon.Plan));
+				ded = listeDossierEtalon.FirstOrDefault(d => d.Proprietes != null && d.Proprietes.ListeRoleEtalon.Contains(RoleEtalon.Comptes));
 				if (ded != null)
 				{
 					autorisation.CpteblocageSaisieSiCreationImpossible = ded.Proprietes.CpteblocageSaisieSiCreationImpossible;
 				}
-				ded = listeDossierEtalon.FirstOrDefault(d => d.Proprietes != null && d.Proprietes.ListeRoleEtalon.Contains(RoleEtalon.CodeTva));
+				ded = listeDossierEtalon.FirstOrDefault(d => d.Proprietes != null && d.Proprietes.ListeRoleEtalon.Contains(RoleEtalon.TVA));
 				if (ded != null)
 				{
 					autorisation.AutoriseCreationCodeTva = ded.Proprietes.AutoriseCreationCodeTva;
 					autorisation.AutoriseModifCodeTva = ded.Proprietes.AutoriseModifCodeTva;
 				}
 
-				ded = listeDossierEtalon.FirstOrDefault(d => d.Proprietes != null && d.Proprietes.ListeRoleEtalon.Contains(RoleEtalon.Journal));
+				ded = listeDossierEtalon.FirstOrDefault(d => d.Proprietes != null && d.Proprietes.ListeRoleEtalon.Contains(RoleEtalon.Journaux));
 				if (ded != null)
 				{
 					autorisation.AutoriseCreationJnl = ded.Proprietes.AutoriseCreationJnl;
@@ -179,7 +179,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 					autorisation.AutoriseModifClasseStock = ded.Proprietes.AutoriseModifClasseStock;
 				}
 
-				ded = listeDossierEtalon.FirstOrDefault(d => d.Proprietes != null && d.Proprietes.ListeRoleEtalon.Contains(RoleEtalon.Immobilisation));
+				ded = listeDossierEtalon.FirstOrDefault(d => d.Proprietes != null && d.Proprietes.ListeRoleEtalon.Contains(RoleEtalon.Immos));
 				if (ded != null)
 				{
 					autorisation.AutoriseCtrlSaisieActi = ded.Proprietes.AutoriseCtrlSaisieActi;

@@ -393,11 +393,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 // With links present but none matching this scenario's template, lienDossierEtalon
                 // is null and every tab stays allowed. When a link does match, a tab is allowed
                 // only if its role is in ListeRoleAssocies.
-                faireActualisationComptes = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.PlanComptable));
+                faireActualisationComptes = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.Comptes));
                 faireActualisationAnalytique = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.Analytique));
                 faireActualisationTVA = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.TVA));
-                faireActualisationJournal = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.Journal));
-                faireActualisationParametre = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.ParametreGeneraux));
+                faireActualisationJournal = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.Journaux));
+                faireActualisationParametre = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.ParametresGeneraux));
                 faireActualisationLibelle = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.MotCle));
                 // The cash-desk tab needs both the Caisse role (or no matching link) and an active
                 // "CAISSE" licence module.

@@ -244,7 +244,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
 
 
 
-				dossierEtalon.Proprietes.ListeRoleEtalon.Add(RoleEtalon.Immobilisations);
+				dossierEtalon.Proprietes.ListeRoleEtalon.Add(RoleEtalon.Immos);
 
 
 
@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
 
 
 
-				dossierEtalon.Proprietes.ListeRoleEtalon.Add(RoleEtalon.EmpruntsEtContrats);
+				dossierEtalon.Proprietes.ListeRoleEtalon.Add(RoleEtalon.EmpruntsContrats);
 
 
 
@@ -503,7 +503,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
 
 
 
-					if (roleEtalon == RoleEtalon.Immobilisations)
+					if (roleEtalon == RoleEtalon.Immos)
 
 
 
@@ -520,7 +520,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
 
 
 
-					if (roleEtalon == RoleEtalon.EmpruntsEtContrats)
+					if (roleEtalon == RoleEtalon.EmpruntsContrats)
 
 
 
@@ -657,7 +657,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
 
 
 
-					if (roleEtalon == RoleEtalon.EmpruntsEtContrats)
+					if (roleEtalon == RoleEtalon.EmpruntsContrats)
 
 
 
@@ -674,7 +674,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
 
 
 
-					if (roleEtalon == RoleEtalon.Immobilisations)
+					if (roleEtalon == RoleEtalon.Immos)
 
 
 
@@ -881,7 +881,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
 
 
 
-				lienDossierEtalon.ListeRoleAssocies.Add(RoleEtalon.EmpruntsEtContrats);
+				lienDossierEtalon.ListeRoleAssocies.Add(RoleEtalon.EmpruntsContrats);
 
 
 
@@ -898,7 +898,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
 
 
 
-				lienDossierEtalon.ListeRoleAssocies.Add(RoleEtalon.Immobilisations);
+				lienDossierEtalon.ListeRoleAssocies.Add(RoleEtalon.Immos);
 
 
 

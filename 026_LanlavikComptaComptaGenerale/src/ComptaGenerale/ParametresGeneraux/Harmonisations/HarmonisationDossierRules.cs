@@ -148,7 +148,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 				{
 					// One active option whose role is present is enough. Other active options
 					// whose roles are missing do not block the scenario.
-					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.nro_COMPTE))
+					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.Comptes))
 					{
 						return true;
 					}
@@ -157,7 +157,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 				//harmonisation du journal de l'étalon : vérification qu'il y a bien un rôle JOURNAL défini pour que l'étalon soit capable de réaliser cette harmonisation
 				if (scenarioHarmonisation.EstActiverHarmoJournaux)
 				{
-					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.nro_JOURNAL))
+					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.Journaux))
 					{
 						return true;
 					}
@@ -166,7 +166,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 				//harmonisation du code TVA de l'étalon : vérification qu'il y a bien un rôle CODE_TVA défini pour que l'étalon soit capable de réaliser cette harmonisation
 				if (scenarioHarmonisation.EstActiverHarmoCodeTVA)
 				{
-					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.nro_CODE_TVA))
+					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.TVA))
 					{
 						return true;
 					}
@@ -177,7 +177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 				{
 					// Activities and quantities share the ANALYTIQUE role, so either option is
 					// allowed by that single role.
-					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.nro_ANALYTIQUE))
+					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.Analytique))
 					{
 						return true;
 					}

@@ -146,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
                 // If the check fails, the import behaves as if no template dossier existed. The
                 // error is still merged into the result.
-                BusinessResult<bool> res2 = Fournisseur.ExisteDossierEtalonPourRole(Definition.DossierId, RoleEtalon.Compte);
+                BusinessResult<bool> res2 = Fournisseur.ExisteDossierEtalonPourRole(Definition.DossierId, RoleEtalon.Comptes);
                 res.Merge(res2);
                 bool existeDossierEtalon = res2.IsSuccess && res2.Value;
 

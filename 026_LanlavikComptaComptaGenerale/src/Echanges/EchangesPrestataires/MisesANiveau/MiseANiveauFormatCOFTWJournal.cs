@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 DateTime? dateCloturePourJournal;
                 BusinessResult<Journal> resultatCreationJournalExoOuvert = new BusinessResult<Journal>();
                 int compteurJournauxCrees = 0;
-                BusinessResult<bool> resultRoleJnlEtalon = Fournisseur.ExisteDossierEtalonPourRole(Definition.DossierId, RoleEtalon.EtalonListeJournaux);
+                BusinessResult<bool> resultRoleJnlEtalon = Fournisseur.ExisteDossierEtalonPourRole(Definition.DossierId, RoleEtalon.Journaux);
                 resultat.Merge(resultRoleJnlEtalon);
                 // A failed template check counts as no template.
                 var estEmployeurCorpsEtalon = resultRoleJnlEtalon.IsSuccess && resultRoleJnlEtalon.Value;

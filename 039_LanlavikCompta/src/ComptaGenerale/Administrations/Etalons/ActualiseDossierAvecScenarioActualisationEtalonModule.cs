@@ -181,22 +181,22 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         {
             // Only the data families the scenario's roles touched are reset; other caches stay as
             // they are.
-            if (ListeRoleEtalon.Contains(RoleEtalon.CompteDossierEtalon))
+            if (ListeRoleEtalon.Contains(RoleEtalon.Comptes))
             {
                 InstanceFor<CompteDataProvider>(CompteDataProvider.Description).InvaliderCache();
 
             }
-            if (ListeRoleEtalon.Contains(RoleEtalon.TVADossierEtalon))
+            if (ListeRoleEtalon.Contains(RoleEtalon.TVA))
             {
                 // The VAT provider is cleared rather than invalidated.
                 InstanceFor<TVADataProvider>(TVADataProvider.Description).Clear();
             }
-            if (ListeRoleEtalon.Contains(RoleEtalon.JournalDossierEtalon))
+            if (ListeRoleEtalon.Contains(RoleEtalon.Journaux))
             {
                 InstanceFor<JournalDataProvider>(JournalDataProvider.Description).InvaliderCache();
             }
             // One analytic role resets the quantity, activity and axis caches together.
-            if (ListeRoleEtalon.Contains(RoleEtalon.AnalytiqueDossierEtalon))
+            if (ListeRoleEtalon.Contains(RoleEtalon.Analytique))
             {
                 InstanceFor<QuantiteDataProvider>(QuantiteDataProvider.Description).InvaliderCache();
                 InstanceFor<ActiviteDataProvider>(ActiviteDataProvider.Description).InvaliderCache();

@@ -213,7 +213,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // keep their cached values.
             if (ListeRoleEtalon.Contains(RoleEtalon.Comptes))
                 InstanceFor<CompteDataProvider>(CompteDataProvider.Description).InvaliderCache();//Vide le cache de CompteDataProvider
-            if (ListeRoleEtalon.Contains(RoleEtalon.TVAs))
+            if (ListeRoleEtalon.Contains(RoleEtalon.TVA))
                 InstanceFor<TVADataProvider>(TVADataProvider.Description).Clear();//Vide le cache de TVADataProvider
             if (ListeRoleEtalon.Contains(RoleEtalon.Journaux))
                 InstanceFor<JournalDataProvider>(JournalDataProvider.Description).InvaliderCache();//Vide le cache de JournalDataProvider
@@ -226,7 +226,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             }
 
             // Automatic labels cover both the section and the category caches of the current file.
-            if (ListeRoleEtalon.Contains(RoleEtalon.LibellesAutomatiques))
+            if (ListeRoleEtalon.Contains(RoleEtalon.LibelleAutomatique))
             {
                 InstanceFor<RubriqueDataProviderDossierCourant>(RubriqueDataProviderDossierCourant.Description).ViderCache();//Vide le cache de RubriqueDataProviderDossierCourant
                 InstanceFor<CategorieDataProviderDossierCourant>(CategorieDataProviderDossierCourant.Description).ViderCache();//Vide le cache de Categorie

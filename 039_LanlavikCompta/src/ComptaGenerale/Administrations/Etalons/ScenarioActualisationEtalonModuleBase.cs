@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 					|| this.ListeRoleEtalon.Contains(RoleEtalon.ReferentielsUniquementActif)
 					|| this.ListeRoleEtalon.Contains(RoleEtalon.Journaux)
 					|| this.ListeRoleEtalon.Contains(RoleEtalon.Analytique)
-					|| this.ListeRoleEtalon.Contains(RoleEtalon.Libelle)
+					|| this.ListeRoleEtalon.Contains(RoleEtalon.LibelleAutomatique)
 					|| this.ListeRoleEtalon.Contains(RoleEtalon.TVA)
 					|| (this.ListeRoleEtalon.Contains(RoleEtalon.Caisse) && DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, "CAISSE")))
 				{
@@ -283,7 +283,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 		{
 			get
 			{
-				if (!this.ListeRoleEtalon.Contains(RoleEtalon.Libelle))
+				if (!this.ListeRoleEtalon.Contains(RoleEtalon.LibelleAutomatique))
 				{
 					return Visibility.Collapsed;
 				}

@@ -172,7 +172,7 @@ public partial class ParamBrancheProgTravailModule : UIListModule<ProgTrvBranche
 
     private static void CreerBrancheCycleCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravailModule> e)
     {
-        e.EntityView.CreerBranche(Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.ProgTrvBrancheType.eCycle);
+        e.EntityView.CreerBranche(Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.ProgTrvBrancheType.Cycle);
     }
     #endregion CreerBrancheCycleCommand
 
@@ -185,7 +185,7 @@ public partial class ParamBrancheProgTravailModule : UIListModule<ProgTrvBranche
 
     private static void CreerBrancheChapitreCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravailModule> e)
     {
-        e.EntityView.CreerBranche(Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.ProgTrvBrancheType.eChapitre);
+        e.EntityView.CreerBranche(Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.ProgTrvBrancheType.Chapitre);
     }
     #endregion CreerBrancheChapitreCommand
 
@@ -198,7 +198,7 @@ public partial class ParamBrancheProgTravailModule : UIListModule<ProgTrvBranche
 
     private static void CreerBrancheQuestionCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravailModule> e)
     {
-        e.EntityView.CreerBranche(Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.ProgTrvBrancheType.eQuestion);
+        e.EntityView.CreerBranche(Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.ProgTrvBrancheType.Question);
     }
     #endregion CreerBrancheQuestionCommand
 
@@ -211,7 +211,7 @@ public partial class ParamBrancheProgTravailModule : UIListModule<ProgTrvBranche
 
     private static void CreerBrancheFeuilTrvCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravailModule> e)
     {
-        e.EntityView.CreerBranche(Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.ProgTrvBrancheType.eFeuilletTravail);
+        e.EntityView.CreerBranche(Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.ProgTrvBrancheType.FeuilleTravail);
     }
     #endregion CreerBrancheFeuilTrvCommand
 

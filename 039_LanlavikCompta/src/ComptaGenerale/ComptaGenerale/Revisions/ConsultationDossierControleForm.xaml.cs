@@ -321,7 +321,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     this.SelectionnerImageColonneCommentaire();
                 }
                 else if ((!EstColonneQualifiantCommentaire && this.xDataGridDossierControle.CurrentColumn != this.xColonneDoc)
-                    && (this.Module.CurrentItems.CurrentItem != null) && (this.Module.CurrentItems.CurrentItem.BrancheType == ProgTrvBrancheType.FEUILLE))
+                    && (this.Module.CurrentItems.CurrentItem != null) && (this.Module.CurrentItems.CurrentItem.BrancheType == ProgTrvBrancheType.Feuille))
                 {
                     // Ouverture de la feuille => TAC 172510
                     this.AfficherFeuilTravail();
@@ -349,7 +349,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 {
                     //Si l'utilisateur change la colonne ou la branche mais qu'il y a un regroupement manuel, un message'affichera.
                     if (((grid.CurrentColumn == xColRegroupementCycle) && (this.Module.CurrentItems.CurrentItem.BrancheType == ProgTrvBrancheType.RUBRIQUE))
-                        || ((grid.CurrentColumn == xColRegroupementChapitre) && (this.Module.CurrentItems.CurrentItem.BrancheType == ProgTrvBrancheType.CYCLE)))
+                        || ((grid.CurrentColumn == xColRegroupementChapitre) && (this.Module.CurrentItems.CurrentItem.BrancheType == ProgTrvBrancheType.Cycle)))
                     {
                         this.Module.SimulerRegroupement();
                     }

@@ -603,7 +603,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             {
                 result = DialogBox.Confirm("ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControleForm.MsgSupprimerQuestionHorsProgTrv", branche.CodeBranche, branche.Libelle);
             }
-            else if (branche.BrancheType == ProgTrvBrancheType.FeuilletTravail)
+            else if (branche.BrancheType == ProgTrvBrancheType.FeuilleTravail)
             {
                 result = DialogBox.Confirm("ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControleForm.MsgSupprimerFeuilTrv", branche.CodeBranche, branche.Libelle);
             }

@@ -530,7 +530,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieLienDossi
             get
             {
                 return RightTypeHelper.ReadOnlyToRightType(
-                    !DossierEtalonRules.EstRoleProposeParDossierEtalon(RoleEtalon.Compte, dossierEtalonEnCours));
+                    !DossierEtalonRules.EstRoleProposeParDossierEtalon(RoleEtalon.Comptes, dossierEtalonEnCours));
             }
         }
 
@@ -540,7 +540,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieLienDossi
             get
             {
                 return RightTypeHelper.ReadOnlyToRightType(
-                    !DossierEtalonRules.EstRoleProposeParDossierEtalon(RoleEtalon.Libelle, dossierEtalonEnCours));
+                    !DossierEtalonRules.EstRoleProposeParDossierEtalon(RoleEtalon.LibelleAutomatique, dossierEtalonEnCours));
             }
         }
 
@@ -567,8 +567,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieLienDossi
                 EstValide = true;
                 DomaineDossierEtalonId = dossierEtalonEnCours.DomaineId;
                 DossierEtalonCode = dossierEtalonEnCours.Code;
-                PossedeRoleComptes = DossierEtalonRules.EstRoleProposeParDossierEtalon(RoleEtalon.Compte, dossierEtalonEnCours);
-                PossedeRoleLibelles = DossierEtalonRules.EstRoleProposeParDossierEtalon(RoleEtalon.Libelle, dossierEtalonEnCours);
+                PossedeRoleComptes = DossierEtalonRules.EstRoleProposeParDossierEtalon(RoleEtalon.Comptes, dossierEtalonEnCours);
+                PossedeRoleLibelles = DossierEtalonRules.EstRoleProposeParDossierEtalon(RoleEtalon.LibelleAutomatique, dossierEtalonEnCours);
                 PossedeRoleModelesEcritures = DossierEtalonRules.EstRoleProposeParDossierEtalon(RoleEtalon.ModeleEcriture, dossierEtalonEnCours);
                 PossedeRoleParamGen = DossierEtalonRules.EstRoleProposeParDossierEtalon(RoleEtalon.ParametresGeneraux, dossierEtalonEnCours);
             }

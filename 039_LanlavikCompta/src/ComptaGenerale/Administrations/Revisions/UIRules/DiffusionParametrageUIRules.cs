@@ -251,7 +251,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules
         foreach (VersionProgTravail version in prog.ListeVersion)
         {
           // On stocke toutes les branches Type Feuille situe sur ce programme pour ensuite rechercher slon le code fonctionnel la feuille correspondante
-          listeFeuilTrvBranche.AddRange(version.ListeBranches.FindAll(x => x.TypeBranche == ProgTrvBrancheType.BranchLeaveType));
+          listeFeuilTrvBranche.AddRange(version.ListeBranches.FindAll(x => x.TypeBranche == ProgTrvBrancheType.FeuilleTravail));
         }
       }
 
@@ -752,7 +752,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules
               if (branche != null)
               {
                 // si la proprit contient une feuille de travail associes on recherche a slectionner la feuille
-                if (branche.TypeBranche.Equals(ProgTrvBrancheType.BranchLeaveType) && listeFeuilleTravail != null && branche.CaracteristiquesBranche != null && branche.CaracteristiquesBranche.FeuilleTrvAssociee != null)
+                if (branche.TypeBranche.Equals(ProgTrvBrancheType.FeuilleTravail) && listeFeuilleTravail != null && branche.CaracteristiquesBranche != null && branche.CaracteristiquesBranche.FeuilleTrvAssociee != null)
                 {
                   FeuilleTravail feuilleTrvAssociee = listeFeuilleTravail.Find(f => f.IdFonctionnel.Equals(branche.CaracteristiquesBranche.FeuilleTrvAssociee.IdFonctionnelFeuilTrv));
                   if (feuilleTrvAssociee != null)

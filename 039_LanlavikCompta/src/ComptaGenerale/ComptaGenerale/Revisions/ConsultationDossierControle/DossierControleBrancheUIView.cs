@@ -762,7 +762,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
                     case ProgTrvBrancheType.Question:
                         if (EstSpecifiqueDossier.GetValueOrDefault(true)) return "IconeQuestionSpeDossier";
                         else return "IconeQuestion";
-                    case ProgTrvBrancheType.FeuilleDeTravail:
+                    case ProgTrvBrancheType.FeuilleTravail:
                         if (FeuilTrv.TypeFeuille == TypeFeuilTrv.Edition)
                             if (EstSpecifiqueDossier.GetValueOrDefault(true)) return "IconeImprimerSpeDossier";
                             else return "IconeImprimer";
@@ -1054,7 +1054,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
                         if (ChapitreEstSupervision.GetValueOrDefault(true))
                             return Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControleForm.ClipboardNatureQuestionS");
                         return Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControleForm.ClipboardNatureQuestion");
-                    case ProgTrvBrancheType.FeuilleDeTravail:
+                    case ProgTrvBrancheType.FeuilleTravail:
                         switch (FeuilTrv.TypeFeuille)
                         {
                             case TypeFeuilTrv.Edition:

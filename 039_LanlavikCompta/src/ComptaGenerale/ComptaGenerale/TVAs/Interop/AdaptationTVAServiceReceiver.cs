@@ -560,7 +560,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Interop
                 foreach (var dossierEtalon in dossier.ListeLienDossierEtalon)
                 {
                     // When several links carry the TVA role, the last one in the list wins.
-                    if (dossierEtalon.ListeRoleAssocies.Contains(RoleEtalon.Tva))
+                    if (dossierEtalon.ListeRoleAssocies.Contains(RoleEtalon.TVA))
                         dossierEtalonId = dossierEtalon.DossierEtalonId;
                 }
 

@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
 		{
 			var br = new BusinessResult();
 
-			var roleEtalonParamGeneraux = new List<RoleEtalon> { RoleEtalon.ParamGeneraux };
+			var roleEtalonParamGeneraux = new List<RoleEtalon> { RoleEtalon.ParametresGeneraux };
 
 			//Pour chaque étalons de la liste si le dossier a les documents en GE on execute la migration
 			listeEtalons.ForEach(etalon =>

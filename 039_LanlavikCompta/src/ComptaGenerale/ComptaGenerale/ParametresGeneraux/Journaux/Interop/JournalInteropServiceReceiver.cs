@@ -708,7 +708,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
                 // role, the last one wins.
                 foreach (var lienDossierEtalon in dossier.ListeLienDossierEtalon)
                 {
-                    if (lienDossierEtalon.ListeRoleAssocies.Contains(Administrations.Enumerations.RoleEtalon.Journal))
+                    if (lienDossierEtalon.ListeRoleAssocies.Contains(Administrations.Enumerations.RoleEtalon.Journaux))
                     {
                         dossierEtalonId = lienDossierEtalon.DossierEtalonId;
                     }

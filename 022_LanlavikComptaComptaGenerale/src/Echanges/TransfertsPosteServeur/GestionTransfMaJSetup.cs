@@ -252,7 +252,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     {
                         // Any other value, including one received after a failed call, leaves the
                         // source type as AUCUN rather than keeping the default Serveur set above.
-                        _typePosteSource = TypePoste.AUCUN;
+                        _typePosteSource = TypePoste.Aucun;
                     }
                 }
             }

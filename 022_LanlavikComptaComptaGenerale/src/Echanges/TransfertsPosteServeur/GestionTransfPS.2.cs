@@ -93,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             // permission flag lets the send go ahead.
             if (PrefTransfPS != null
                 && PrefTransfPS.TypePoste.HasValue
-                && PrefTransfPS.TypePoste.Value == TypePoste.PosteTravail
+                && PrefTransfPS.TypePoste.Value == TypePoste.Poste
                 && PrefTransfPS.EnvoiDossiersAutorises.HasValue
                 && !PrefTransfPS.EnvoiDossiersAutorises.Value)
             {

@@ -362,7 +362,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             //Si le rapport à été modifié sur une machine secondaire ou via WebTransfert
             //un deuxième rapport doit être généré pour le serveur central
             if (typePoste.HasValue
-                && typePoste.Value != TypePoste.TransfertServeurCentral)
+                && typePoste.Value != TypePoste.ServeurCentral)
             {
                 BusinessResult<ServiceProvider> resultatHote = TransfPSServiceProxy.ObtientServiceProviderTransfertServeurCentral(ClientContext.Current, null);
                 if (resultatHote.IsSuccess)

@@ -137,7 +137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             BusinessResult<string> ret = new BusinessResult<string>() { Value = string.Empty };
             switch (typePoste)
             {
-                case TypePoste.PosteClient:
+                case TypePoste.Poste:
                     // For each workstation type, every mode other than TransfertPosteServeur maps
                     // to the web-transfer file.
                     if (modetransf == ModeTransf.TransfertPosteServeur)
@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
                     break;
 
-                case TypePoste.PosteServeur:
+                case TypePoste.Serveur:
                     if (modetransf == ModeTransf.TransfertPosteServeur)
                     {
                         ret.Value = NomFichierParametrageTransfertS;
@@ -707,7 +707,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     // client unless a child tag sets it.
                     CO_PrefTransfPS prefsTransfTps = new CO_PrefTransfPS()
                     {
-                        TypePoste = TypePoste.PosteClient
+                        TypePoste = TypePoste.Poste
                     };
                     RecuperePreferenceTransfert(balise, prefsTransfTps);
                     prefs.PreferencesTranfPS = prefsTransfTps;
@@ -760,7 +760,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 PreferencesEdition = new CO_PrefDomaineEdition(),
                 PreferencesTranfPS = new CO_PrefTransfPS()
                 {
-                    TypePoste = TypePoste.PosteClient
+                    TypePoste = TypePoste.Poste
                 }
             };
 

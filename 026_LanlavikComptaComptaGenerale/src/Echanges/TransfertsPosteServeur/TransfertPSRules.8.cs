@@ -490,7 +490,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             // including 0, gives Inconnu.
             return typePosteV1 switch
             {
-                1 => TypePoste.PosteDeTravail,
+                1 => TypePoste.Poste,
                 2 => TypePoste.PosteTransfert,
                 _ => TypePoste.Inconnu,
             };

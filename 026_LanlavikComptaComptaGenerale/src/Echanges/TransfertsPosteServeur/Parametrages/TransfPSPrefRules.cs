@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                         // A null station type falls back to the enum default, so the activation
                         // value is set only for a server or client station; otherwise the base
                         // class setting is kept.
-                        if (_typePosteCourant.GetValueOrDefault() == TypePoste.PosteServeur || _typePosteCourant.GetValueOrDefault() == TypePoste.PosteClient)
+                        if (_typePosteCourant.GetValueOrDefault() == TypePoste.Serveur || _typePosteCourant.GetValueOrDefault() == TypePoste.Poste)
                         {
                             configTemp.ValeurActivation = _typePosteCourant;
                         }
@@ -78,7 +78,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                 case PrefTransfertsPosteServeur.NomPosteCommunTravailMAJ:
                     // The common station names apply only to a server station and fall back to an
                     // empty string.
-                    configTemp.ValeurActivation = TypePoste.PosteServeur;
+                    configTemp.ValeurActivation = TypePoste.Serveur;
                     configTemp.ValeurParDefautSiNonActif = string.Empty;
                     break;
                 case PrefTransfertsPosteServeur.DemandeTransfertFichier:
@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                         masqueValeurNiveau = RecupererPreferenceValeurParNiveau(listePreferencesCompta.Where(p => p.EnumIdentifiant == PrefTransfertsPosteServeur.TypePoste).FirstOrDefault(), niveauPreference);
                         // HasFlag treats TypePoste as a flags enum, so a combined type containing
                         // client or server also makes the name mandatory.
-                        if (masqueValeurNiveau != null && (((TypePoste)masqueValeurNiveau).HasFlag(TypePoste.PosteClient) || ((TypePoste)masqueValeurNiveau).HasFlag(TypePoste.PosteServeur)))
+                        if (masqueValeurNiveau != null && (((TypePoste)masqueValeurNiveau).HasFlag(TypePoste.Poste) || ((TypePoste)masqueValeurNiveau).HasFlag(TypePoste.Serveur)))
                         {
                             if (string.IsNullOrWhiteSpace(preferenceValeurNiveau as string) && idMasque.HasValue && idMasque.Value == 0)
                             {

@@ -99,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preference
 
                     if (synthese.IsSuccess && synthese.Value != null)
                     {
-                        res = synthese.Value.TypePoste == TypePoste.PosteServeur &&
+                        res = synthese.Value.TypePoste == TypePoste.Serveur &&
                             ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Preferences.PreferencesParametresCommuns);
                     }
                     return res;

@@ -804,7 +804,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
                         if (result.Value.TypePoste.HasValue)
                         {
                             // A post type that is null or not the server post blocks modification.
-                            retourOk = result.Value.TypePoste.Value == Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypePoste.PosteServeur;
+                            retourOk = result.Value.TypePoste.Value == Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypePoste.Serveur;
                         }
                         else
                         {

@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                                     if (resultDossier.IsSuccess)
                                     {
                                         // Si le type de poste = Poste serveur
-                                        if (resultPreference.Value.TypePoste == TypePoste.PosteServeurCentral)
+                                        if (resultPreference.Value.TypePoste == TypePoste.ServeurCentral)
                                         {
                                             // On the central server post, statements are
                                             // integrated in place. Any other post type pulls them

@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 			var result = new BusinessResult<Entreprise>();
 			// Only the simple dossier level is requested, since just the linked company id is
 			// needed.
-			BusinessResult<Dossier> resultDossier = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(dossierId, NiveauContenuDossier.NiveauDossierSimple);
+			BusinessResult<Dossier> resultDossier = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(dossierId, NiveauContenuDossier.Simple);
 			result.Merge(resultDossier);
 			if (result.IsSuccess && resultDossier.Value != null)
 			{

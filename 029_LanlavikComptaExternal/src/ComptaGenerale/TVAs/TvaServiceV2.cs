@@ -220,7 +220,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.TVAs
                                                              };
 
             // Récupération du dossier
-            var brDossier = COServiceExterneHelper.ChargerDossier(param, NiveauContenuDossier.DonneesBase);
+            var brDossier = COServiceExterneHelper.ChargerDossier(param, NiveauContenuDossier.Base);
             result.Merge(brDossier, COSimpleBusinessResultV2.Erreur);
           
             // Checks the file load itself rather than result, so an earlier merged error would not

@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
             if (param.EstLicenceEtatFinancierActive && !param.EstHorsEntreprise && !ApplicationHelper.TryIsEmployeeMachine())
             {
                 param.EstLicenceEtatFinancierActive = false;
-                BusinessResult<Dossier> dossierResult = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(EntreeComptaUIContext.DefaultContext.DossierId, NiveauContenuDossier.InformationsEntreprise);
+                BusinessResult<Dossier> dossierResult = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(EntreeComptaUIContext.DefaultContext.DossierId, NiveauContenuDossier.Entreprise);
                 result.Merge(dossierResult);
                 if (result.IsSuccess)
                 {

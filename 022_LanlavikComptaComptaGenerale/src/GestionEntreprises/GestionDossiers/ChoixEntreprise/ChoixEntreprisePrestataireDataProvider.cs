@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 			{
 				// When the client lookup yields nothing, the key may be a template file; only a
 				// file flagged EstEtalon is accepted here.
-				var dossierEtalonChoixEntrepriseResult = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(cle, Administrations.Enumerations.NiveauContenuDossier.Minimum);
+				var dossierEtalonChoixEntrepriseResult = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(cle, Administrations.Enumerations.NiveauContenuDossier.Minimal);
 				businessResult.Merge(dossierEtalonChoixEntrepriseResult);
 				if (dossierEtalonChoixEntrepriseResult.IsSuccess && dossierEtalonChoixEntrepriseResult.Value != null && dossierEtalonChoixEntrepriseResult.Value.EstEtalon)
 				{

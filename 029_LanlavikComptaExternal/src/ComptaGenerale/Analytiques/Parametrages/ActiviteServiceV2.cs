@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Analytiques.Parametrages
 			activiteIdSuivant = null;
 			var retour = new SimpleBusinessResultV2<List<ActiviteAnalytiqueV1>>();
 
-			var resultDossier = COServiceExterneHelper.ChargerDossier(param, Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.LIGHT);
+			var resultDossier = COServiceExterneHelper.ChargerDossier(param, Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.Minimal);
 			// Merge folds the dossier-loading outcome into the result under the Erreur kind;
 			// IsSuccess then reflects every step merged so far.
 			retour.Merge(resultDossier, Common.COSimpleBusinessResultV2.Erreur);
@@ -79,7 +79,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Analytiques.Parametrages
 			// id matches or a step fails.
 			retour.Value = new List<ActiviteAnalytiqueV1>();
 
-			var resultDossier = COServiceExterneHelper.ChargerDossier(param, Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.LIGHT);
+			var resultDossier = COServiceExterneHelper.ChargerDossier(param, Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.Minimal);
 			retour.Merge(resultDossier, Common.COSimpleBusinessResultV2.Erreur);
 
 			if (retour.IsSuccess && resultDossier.Value != null)
@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Analytiques.Parametrages
 			var retour = new SimpleBusinessResultV2<List<ActiviteAnalytiqueV1>>();
 
 			//pour avoir l'Id du Dossier il faut appeler le service du dossier
-			var resultDossier = COServiceExterneHelper.ChargerDossier(param, Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.LIGHT);
+			var resultDossier = COServiceExterneHelper.ChargerDossier(param, Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.Minimal);
 			retour.Merge(resultDossier, Common.COSimpleBusinessResultV2.Erreur);
 			if (retour.IsSuccess && resultDossier.Value != null)
 			{
@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Analytiques.Parametrages
 			ServiceContext.Current.CopyFromExternalContext(contexte);
 			var retour = new SimpleBusinessResultV2<ActiviteAnalytiqueV1>();
 
-			var resultDossier = COServiceExterneHelper.ChargerDossier(param, Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.LIGHT);
+			var resultDossier = COServiceExterneHelper.ChargerDossier(param, Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.Minimal);
 			retour.Merge(resultDossier, Common.COSimpleBusinessResultV2.Erreur);
 
 			if (retour.IsSuccess && resultDossier.Value != null)

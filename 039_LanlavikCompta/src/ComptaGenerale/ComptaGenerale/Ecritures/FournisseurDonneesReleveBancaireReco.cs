@@ -213,7 +213,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // Only the dossier header level is loaded, so detailed content is not present on the
             // returned Dossier.
-            BusinessResult<Dossier> dossierVide = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(dossierId, NiveauContenuDossier.EnTeteDossier);
+            BusinessResult<Dossier> dossierVide = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(dossierId, NiveauContenuDossier.Entete);
             return dossierVide;
         }
 

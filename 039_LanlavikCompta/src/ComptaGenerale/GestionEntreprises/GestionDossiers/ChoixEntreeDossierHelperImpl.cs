@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         {
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> resultDossier =
                 Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService>.Instance.ChargerDossierParId(idDossier,
-                                                                                                                                                            Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.DossierLeger);
+                                                                                                                                                            Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.Minimal);
 
             if (resultDossier.IsSuccess)
             {
@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             {
                 Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> resultDossier =
                     Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService>.Instance.ChargerDossierParCode(codeDossier,
-                                                                                                                                                                 Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.DossierLeger,
+                                                                                                                                                                 Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.Minimal,
                                                                                                                                                                  false);
 
                 // A successful load that finds no file is turned into the DossierInexistant error,

@@ -261,7 +261,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                     var dossierResult = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParEntrepriseId
                     (
                         UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, 
-                        NiveauContenuDossier.ENTREPRISE_ONLY
+                        NiveauContenuDossier.Entreprise
                     );
 
                     // The unbilled-company restrictions apply only when the load succeeded with a

@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                                     //on récupere le dossier en cours
                                     var resultDossier = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(
                                         dossierId,
-                                        NiveauContenuDossier.Synthetique);
+                                        NiveauContenuDossier.Synthese);
                                     // The file code is needed for both integration calls, so their
                                     // branch depends on this load.
                                     resultBool.Merge(resultDossier);

@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
         {
             // A failed call is returned untouched and the dossier goes in neither list; a
             // successful call with a null value means the dossier does not exist.
-            var dossierResult = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(dossierId, NiveauContenuDossier.DossierBase, false);
+            var dossierResult = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(dossierId, NiveauContenuDossier.Base, false);
             if (!dossierResult.IsSuccess)
             {
                 return dossierResult;

@@ -370,7 +370,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
 
 			//Si la version de l'étalon est strictement inférieure à cette version cela signifie que cet étalon devra être supprimé.
 			//Et que si des sauvegardes récentes de l'étalon sont disponibles il est préférable de les utiliser.
-			var dossierResult = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(dossierId, NiveauContenuDossier.Minimum);
+			var dossierResult = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(dossierId, NiveauContenuDossier.Minimal);
 			if (!dossierResult.IsSuccess)
 			{
 				Trace.WriteLine(String.Format(System.Globalization.CultureInfo.InvariantCulture, "Erreur lors du traitement de migration de l'étalon {0}", codeEtalon), TraceLevel.Error);

@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categ
                 // level, just to read its domain.
                 if (!this.Params.Entity.DomaineId.HasValue)
                 {
-                    BusinessResult<Dossier> dossierResult = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(Params.Entity.DossierId, NiveauContenuDossier.NiveauBase);
+                    BusinessResult<Dossier> dossierResult = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(Params.Entity.DossierId, NiveauContenuDossier.Base);
                     // The file lookup result is merged into checkResult, so a failure here stops
                     // the category request below.
                     checkResult.Merge(dossierResult);

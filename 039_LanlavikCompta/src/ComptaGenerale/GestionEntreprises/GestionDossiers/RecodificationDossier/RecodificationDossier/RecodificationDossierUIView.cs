@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Reco
 					e.EntityView.CheckBusinessError(() => e.EntityView.NouveauCodeDossier, COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.GestionDossiers.RecodificationDossierForm.CodeDossierVide");
 				}
 
-				var retour = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParCode(e.EntityView.UpdatingEntity.NouveauCodeDossier, NiveauContenuDossier.EnTeteDossier, false);
+				var retour = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParCode(e.EntityView.UpdatingEntity.NouveauCodeDossier, NiveauContenuDossier.Entete, false);
 				if (e.EntityView.CheckBusinessResult(retour))
 				{
 					if (retour.Value != null)

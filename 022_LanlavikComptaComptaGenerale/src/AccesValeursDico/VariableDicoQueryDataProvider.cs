@@ -213,12 +213,12 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
       {
         if (filtre.AfficherVariableStandard && !filtre.AfficherVariableUtilisateur)
         {
-          prendreVariable = prendreVariable && dicoCourant.Structure.Proprietaire == Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.Standard;
+          prendreVariable = prendreVariable && dicoCourant.Structure.Proprietaire == Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.IS;
         }
 
         if (filtre.AfficherVariableUtilisateur && !filtre.AfficherVariableStandard)
         {
-          prendreVariable = prendreVariable && dicoCourant.Structure.Proprietaire == Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.Utilisateur;
+          prendreVariable = prendreVariable && dicoCourant.Structure.Proprietaire == Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.UT;
         }
 
         if (filtre.AfficherVariablePeriodique && !filtre.AfficherVariablePermanent)

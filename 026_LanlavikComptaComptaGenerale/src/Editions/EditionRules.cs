@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                 case TypePropriete.IS:
                     typeProprieteResource = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.IS", System.Globalization.CultureInfo.CurrentUICulture);
                     break;
-                case TypePropriete.ENTREE:
+                case TypePropriete.UT:
                     typeProprieteResource = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.UT", System.Globalization.CultureInfo.CurrentUICulture);
                     break;
                 default:
@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                 case TypePropriete.IS:
                     typeProprieteCodeChaine = "is";
                     break;
-                case TypePropriete.ENTREE:
+                case TypePropriete.UT:
                     typeProprieteCodeChaine = "ut";
                     break;
             }

@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     Id = Guid.NewGuid(),
                     CodeForme = cEtatForme.Forme,
                     TypeFormeId = cEtatForme.TypEdif,
-                    PerimetreIdForme = cEtatForme.Proprietef == TypePropriete.Lanlavik ? perimetreBellatroId : perimetreUtiId,
+                    PerimetreIdForme = cEtatForme.Proprietef == TypePropriete.IS ? perimetreBellatroId : perimetreUtiId,
                     MdeAffichageSommaire = cEtatForme.FlSomm.HasValue
                                             ? EnumHelper.GetValueOfEnum<ModeAffichageSommaire?>(cEtatForme.FlSomm.Value)
                                             : null,

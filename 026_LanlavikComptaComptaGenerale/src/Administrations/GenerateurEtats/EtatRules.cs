@@ -49,9 +49,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             var etat = new ParamEtat
             {
                 Code = cEtat.Code,
-                PerimetreId = cEtat.Propriete == TypePropriete.ePropriete_Standard ? perimetreBellatroId : perimetreUtiId,
+                PerimetreId = cEtat.Propriete == TypePropriete.IS ? perimetreBellatroId : perimetreUtiId,
                 TypeEtat = cEtat.TypeEtat,
-                DomaineId = cEtat.Propriete == TypePropriete.ePropriete_Standard ? domaineBellatroId : domaineUtiId,
+                DomaineId = cEtat.Propriete == TypePropriete.IS ? domaineBellatroId : domaineUtiId,
                 Libelle = cEtat.Libelle,
                 EstControleCoherence = false,
                 Historiques = new List<GEHistorique>(),
@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             // that as always visible.
             if (migrerInfosJuridiques)
             {
-                if (cEtat.Propriete == TypePropriete.ePropriete_Standard)
+                if (cEtat.Propriete == TypePropriete.IS)
                 {
                     // A standard report keeps its base condition as the standard list. The domain
                     // list is filled only when the user lists or condition differ from the base
@@ -267,7 +267,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         {
 
             var listeCaracteristiques = new List<ParamCaracteristiqueEtat>();
-            var etatStd = cEtat.Propriete == TypePropriete.ePropriete_Standard;
+            var etatStd = cEtat.Propriete == TypePropriete.IS;
 
             // Nombre d'années
             listeCaracteristiques.Add(MigrerCaracteristiqueNbAnnee(cEtat.NbAnnee, etatStd));
@@ -545,7 +545,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         private static List<ParamCaracteristiqueEtat> MigrerCaracteristiquesGenerationEtat(CEtat cEtat, Guid perimetreBellatroId, Guid perimetreUtiId)
         {
             var listeCaracteristiques = new List<ParamCaracteristiqueEtat>();
-            var estEtatStd = cEtat.Propriete == TypePropriete.ePropriete_Standard;
+            var estEtatStd = cEtat.Propriete == TypePropriete.IS;
             #region Impression à la demande
 
             // EstExtraComptable

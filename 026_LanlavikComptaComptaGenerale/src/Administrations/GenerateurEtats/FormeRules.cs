@@ -265,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                                                                 "IMPFR" /* Debug */, "IMSIM4" /* Debug */, "GLINFOT" /* Debug */, "GLINFOL" /* Debug */ };
             if (forme != null)
             {
-                utilisableUniquementApplication = forme.Propriete == TypePropriete.Standard
+                utilisableUniquementApplication = forme.Propriete == TypePropriete.IS
                     && listeFormeTrespecifique.Where(c => c.EqualsIgnoreCase(forme.Code)).Any();
             }
             return utilisableUniquementApplication;

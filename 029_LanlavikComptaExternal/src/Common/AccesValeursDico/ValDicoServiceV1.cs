@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                     }
                     switch (value.Structure.Proprietaire)
                     {
-                        case ComptaGenerale.Editions.Enumerations.TypePropriete.Entreprise:
+                        case ComptaGenerale.Editions.Enumerations.TypePropriete.UT:
                             dicoV1.Proprietaire = TypeProprieteV1.Entreprise;
                             break;
                         default:
@@ -313,10 +313,10 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                     switch (dictionnaireV1.Proprietaire)
                     {
                         case TypeProprieteV1.Lanlavik:
-                            dictionnaire.Structure.Proprietaire = ComptaGenerale.Editions.Enumerations.TypePropriete.Lanlavik;
+                            dictionnaire.Structure.Proprietaire = ComptaGenerale.Editions.Enumerations.TypePropriete.IS;
                             break;
                         default:
-                            dictionnaire.Structure.Proprietaire = ComptaGenerale.Editions.Enumerations.TypePropriete.Entreprise;
+                            dictionnaire.Structure.Proprietaire = ComptaGenerale.Editions.Enumerations.TypePropriete.UT;
                             break;
                     }
                     switch (dictionnaireV1.TypeDictionnaire)
@@ -962,7 +962,7 @@ namespace Lanlavik.Compta.External.Common.AccesValeursDico
                                                  , Cible = ConvertirCibleDictionnaireEnCibleDictionnaireV1(structureDictionnaire.Cible)
                                                  , EstPeriodique = structureDictionnaire.EstPeriodique
                                                  , EstTableau = structureDictionnaire.EstTableau
-                                                 , Proprietaire = structureDictionnaire.Proprietaire == ComptaGenerale.Editions.Enumerations.TypePropriete.Lanlavik ? TypeProprieteV1.Lanlavik : TypeProprieteV1.Entreprise
+                                                 , Proprietaire = structureDictionnaire.Proprietaire == ComptaGenerale.Editions.Enumerations.TypePropriete.IS ? TypeProprieteV1.Lanlavik : TypeProprieteV1.Entreprise
                                                  , Niveau = structureDictionnaire.Niveau
             };
         }

@@ -112,11 +112,11 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
 			{
 				switch (Structure.Proprietaire)
 				{
-					case TypePropriete.IPC: return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.Standard", CultureInfo.CurrentUICulture);
-					case TypePropriete.Utilisateur: return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.Utilisateur", CultureInfo.CurrentUICulture);
+					case TypePropriete.IS: return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.IS", CultureInfo.CurrentUICulture);
+					case TypePropriete.UT: return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.UT", CultureInfo.CurrentUICulture);
 
 					default:
-						return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.Standard", CultureInfo.CurrentUICulture);
+						return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.IS", CultureInfo.CurrentUICulture);
 				}
 			}
 		}

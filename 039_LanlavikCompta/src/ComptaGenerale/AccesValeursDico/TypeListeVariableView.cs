@@ -57,12 +57,12 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
 				// follows a language change without being cached.
 				switch (Proprietaire)
 				{
-					case TypePropriete.Standard: return ApplicationResources.Instance.GetStringByLanguage(@"ComptaGenerale.Editions.MoteurImpression.TypePropriete.Standard", System.Globalization.CultureInfo.CurrentUICulture);
-					case TypePropriete.Utilisateur: return ApplicationResources.Instance.GetStringByLanguage(@"ComptaGenerale.Editions.MoteurImpression.TypePropriete.Utilisateur", System.Globalization.CultureInfo.CurrentUICulture);
+					case TypePropriete.IS: return ApplicationResources.Instance.GetStringByLanguage(@"ComptaGenerale.Editions.MoteurImpression.TypePropriete.IS", System.Globalization.CultureInfo.CurrentUICulture);
+					case TypePropriete.UT: return ApplicationResources.Instance.GetStringByLanguage(@"ComptaGenerale.Editions.MoteurImpression.TypePropriete.UT", System.Globalization.CultureInfo.CurrentUICulture);
 					// Any value other than Standard or Utilisateur, including an undefined enum
 					// value, falls back to the Standard label, so this getter always returns a
 					// resource string and never throws on an unexpected owner.
-					default: return ApplicationResources.Instance.GetStringByLanguage(@"ComptaGenerale.Editions.MoteurImpression.TypePropriete.Standard", System.Globalization.CultureInfo.CurrentUICulture);
+					default: return ApplicationResources.Instance.GetStringByLanguage(@"ComptaGenerale.Editions.MoteurImpression.TypePropriete.IS", System.Globalization.CultureInfo.CurrentUICulture);
 				}
 			}
 		}

@@ -133,10 +133,10 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                 BusinessResult<Dictionnaire> dicoCourant = this.Module.InstanceFor(DictionnaireDataProvider.Description).KeyToEntity(CodeDico);
                 if (dicoCourant.IsSuccess)
                 {
-                    if (dicoCourant.Value.Structure.Proprietaire == Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.Standard)
-                        return Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.Standard", CultureInfo.CurrentUICulture);
+                    if (dicoCourant.Value.Structure.Proprietaire == Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.IS)
+                        return Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.IS", CultureInfo.CurrentUICulture);
                     else
-                        return Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.Utilisateur", CultureInfo.CurrentUICulture);
+                        return Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.UT", CultureInfo.CurrentUICulture);
             }
                 else
                 {

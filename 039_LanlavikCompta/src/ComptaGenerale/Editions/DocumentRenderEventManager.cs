@@ -716,7 +716,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                 {
                     // The table of contents line records whether the form's perimeter is standard
                     // or user-defined, along with the start page number at the end of the form.
-                    TypePropriete typeProprieteForme = VuePerimetresRules.EstPerimetreStandard(resultPerimetre.Value.TypePerimetre) ? TypePropriete.Standard : TypePropriete.Utilisateur;
+                    TypePropriete typeProprieteForme = VuePerimetresRules.EstPerimetreStandard(resultPerimetre.Value.TypePerimetre) ? TypePropriete.IS : TypePropriete.UT;
                     this._sommaire.MettreAJourLigneSommaire(this._fournisseurEditions.EtatFormes, this._indexFormeCourante, this._render.PrintSettings.StartPageNumber, this._parametresEdition.IdentForme.Code, this._parametresEdition.IdentForme.TypeForme, typeProprieteForme);
                 }
             }

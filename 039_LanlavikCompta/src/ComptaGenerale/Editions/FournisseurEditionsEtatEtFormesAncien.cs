@@ -197,8 +197,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                         // Forms owned by Bellatro take the standard scope id and domain, and all others
                         // take the user's company scope; the id and domain must come from the same
                         // scope.
-                        System.Guid perimetreId = value2.Propriete == TypePropriete.Bellatro ? _vuePerimetreBellatro.Id : _vuePerimetreUti.Id;
-                        int domaineId = value2.Propriete == TypePropriete.Bellatro ? _vuePerimetreBellatro.DomaineId : _vuePerimetreUti.DomaineId;
+                        System.Guid perimetreId = value2.Propriete == TypePropriete.IS ? _vuePerimetreBellatro.Id : _vuePerimetreUti.Id;
+                        int domaineId = value2.Propriete == TypePropriete.IS ? _vuePerimetreBellatro.DomaineId : _vuePerimetreUti.DomaineId;
                         Forme forme = FormeRules.CFormeVersForme(value2, perimetreId, domaineId);
                         Formes.Add(forme);
                     }

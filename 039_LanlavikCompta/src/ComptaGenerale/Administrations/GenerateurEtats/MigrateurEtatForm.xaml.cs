@@ -441,7 +441,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                                 {
                                     Code = csvReader.Fields[0],
                                     TypeEtat = TypeEtatRules.DonnerValeurEnumTypeEtat(csvReader.Fields[1].ToLowerInvariant()),
-                                    Propriete = csvReader.Fields[2].ToUpper(CultureInfo.CurrentCulture).Equals("IS") ? TypePropriete.Lanlavik : TypePropriete.Client
+                                    Propriete = csvReader.Fields[2].ToUpper(CultureInfo.CurrentCulture).Equals("IS") ? TypePropriete.IS : TypePropriete.UT
                                 };
                                 retourListeEtat.Value.Add(etat);
                             }

@@ -456,7 +456,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 								br.Value.Add(identifiant);
 								// Only an exact "IS", compared after uppercasing with the current
 								// culture, gives Lanlavik ownership; any other value means Client.
-								identifiant.Proprietef = ((reader.Fields[2].ToUpper(CultureInfo.CurrentCulture).Equals("IS")) ?  TypePropriete.Lanlavik : TypePropriete.Client);
+								identifiant.Proprietef = ((reader.Fields[2].ToUpper(CultureInfo.CurrentCulture).Equals("IS")) ?  TypePropriete.IS : TypePropriete.UT);
 							}
 							else
 							{

@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         {
             if (!FormeEditionDataProvider.GetEntities().Value.Where(item => string.Equals(item.Code, e.ProposedValue) && item.Propriete == e.EntityView.TypePropriete && item.TypeForme == e.EntityView.TypeForme).HasElement())
             {
-                TypePropriete autreTypePropriete = e.EntityView.TypePropriete == TypePropriete.ProprieteClient ? TypePropriete.ProprieteLanlavik : TypePropriete.ProprieteClient;
+                TypePropriete autreTypePropriete = e.EntityView.TypePropriete == TypePropriete.UT ? TypePropriete.IS : TypePropriete.UT;
 
                 if(FormeEditionDataProvider.GetEntities().Value.Where(item => string.Equals(item.Code, e.ProposedValue) && item.Propriete == autreTypePropriete && item.TypeForme == e.EntityView.TypeForme).HasElement())
                 {

@@ -1694,7 +1694,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 				var perimetreBase = business.Value.FirstOrDefault(per => per.DomaineId == DomaineRules.ObtenirDomaineLanlavik());
 
 				// Suivant le type de propriété, on retourne le périmètre approprié
-				retour.Value = typeProp == TypePropriete.Personnalisee ? perimetreBase : perimetreCourant;
+				retour.Value = typeProp == TypePropriete.UT ? perimetreBase : perimetreCourant;
 			}
 
 			return retour;

@@ -103,20 +103,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Listes
                 // With TypeUtilisateur 0 and TypeStructure 2, only BELLATRO-owned forms are kept.
                 if ( Params.TypeUtilisateur == 0 && Params.TypeStructure == 2 )
                 {
-                    accept = accept && forme.Propriete == TypePropriete.BELLATRO;
+                    accept = accept && forme.Propriete == TypePropriete.IS;
                 }
 
                 // Reads AfficherFormeUTI.Value without checking HasValue, so both flags must be
                 // set whenever AfficherFormeBELLATRO is true.
                 if ( Params.AfficherFormeBELLATRO.HasValue && Params.AfficherFormeBELLATRO.Value && !Params.AfficherFormeUTI.Value )
                 {
-                    accept = accept && forme.Propriete == TypePropriete.BELLATRO;
+                    accept = accept && forme.Propriete == TypePropriete.IS;
                 }
 
                 // Showing both BELLATRO and UTI, or neither, applies no ownership restriction.
                 if ( Params.AfficherFormeUTI.HasValue && Params.AfficherFormeUTI.Value && !Params.AfficherFormeBELLATRO.Value )
                 {
-                    accept = accept && forme.Propriete == TypePropriete.UTI;
+                    accept = accept && forme.Propriete == TypePropriete.UT;
                 }
 
                 if ( !StringHelper.IsNullOrEmpty( Params.LibelleContient ) )

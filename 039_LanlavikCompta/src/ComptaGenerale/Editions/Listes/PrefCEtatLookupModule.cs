@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Listes
 			if ( dataList.Length != 3 )
 			{
 				key.AddValue( "Code", strEtat );
-				key.AddValue( "Propriete", TypePropriete.BELLATRO );
+				key.AddValue( "Propriete", TypePropriete.IS );
 
 				switch ( strEtat )
 				{

@@ -171,9 +171,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Views
             {
                 switch (this.Proprietef)
                 {
-                    case TypePropriete.Lanlavik:
+                    case TypePropriete.IS:
                         return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.IS", System.Globalization.CultureInfo.CurrentUICulture);
-                    case TypePropriete.Utilisateur:
+                    case TypePropriete.UT:
                         return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Editions.MoteurImpression.TypePropriete.UT", System.Globalization.CultureInfo.CurrentUICulture);
                     default:
                         return "";

@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamFeuilTrv
                 var _copieExistante = Lanlavik.Data.CloneableManager.DeepCopy((lView.Forme as EditableAdapterBase<IdentificationForme>).UpdatingEntity);
                 _copieExistante.TypeForme = lView.TypeEdition;
                 _copieExistante.CodeForme = string.Empty;
-                _copieExistante.TypePropriete = Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.Standard;
+                _copieExistante.TypePropriete = Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.IS;
 
                 // Créer un nouvel objet (PS: Faut pas oublier qu'a chaque changement d'état, ça puise dans le CFormDataInMemory dans cet état pour
                 // recréer l'objet. Donc si on reprend l'existant, on reprend le State également. ex: Persisted ou ToCreate si on vient de juste créé le FEUTRV)
@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamFeuilTrv
             } else {
                 lView.Forme.TypeForme = lView.TypeEdition;
                 lView.Forme.CodeForme = string.Empty;
-                lView.Forme.TypePropriete = Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.Standard;
+                lView.Forme.TypePropriete = Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypePropriete.IS;
             }
         }
         

@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             // gets none.
             switch (feuille.TypeFeuille)
             {
-                case TypeFeuilTrv.FeuilleEdition:
+                case TypeFeuilTrv.Edition:
                     // Assumes ListeVersion already holds the first version, as
                     // InitialiserParDefautFeuilleACreer sets up; otherwise index 0 throws.
                     feuille.ListeVersion[0].InfoEdition = ObtenirEntiteInfoEditionParDefaut();
@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
                     // before this call; if it is set later, VersionId keeps the old value.
                     feuille.ListeVersion[0].InfoEdition.VersionId = feuille.ListeVersion[0].Id;
                     break;
-                case TypeFeuilTrv.FeuilleTableur:
+                case TypeFeuilTrv.Tableur:
                     feuille.ListeVersion[0].InfoTableur = ObtenirEntiteInfoTableurParDefaut();
                     break;
                 default:

@@ -390,13 +390,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             // A paper worksheet opens only with execution rights on worksheet display; an
             // interactive one opens regardless of that right.
-            if ((this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Papier && this.Module.DroitAffichageFeuilTrvEdition == RightType.Update)
-                || (this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Interactive))
+            if ((this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Edition && this.Module.DroitAffichageFeuilTrvEdition == RightType.Update)
+                || (this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Tableur))
             {
                 FeuilTrvActionDefaut? actionFeuille = null;
 
                 // L'action "Afficher" est réservé aux feuilles Papier, pour les feuilles interactives il n'y a pas de notion d'édition
-                if (this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Papier)
+                if (this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Edition)
                 {
                     // An action stored on the worksheet takes precedence; otherwise the default
                     // action of the worksheet linked to the branch parameters is used, and if

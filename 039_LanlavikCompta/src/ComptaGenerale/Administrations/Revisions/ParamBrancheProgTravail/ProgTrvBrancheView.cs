@@ -228,7 +228,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
             get
             {
                 if (this.TypeBranche.Equals(ProgTrvBrancheType.Edition)
-                    && this.CaracteristiquesBranche.FeuilleTrvAssociee.TypeFeuille.Equals(TypeFeuilTrv.TrvEdition))
+                    && this.CaracteristiquesBranche.FeuilleTrvAssociee.TypeFeuille.Equals(TypeFeuilTrv.Edition))
                 {
                     return Visibility.Visible;
                 }
@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
             get
             {
                 if (this.TypeBranche.Equals(ProgTrvBrancheType.Edition)
-                    && this.CaracteristiquesBranche.FeuilleTrvAssociee.TypeFeuille.Equals(TypeFeuilTrv.TrvTableur))
+                    && this.CaracteristiquesBranche.FeuilleTrvAssociee.TypeFeuille.Equals(TypeFeuilTrv.Tableur))
                 {
                     return Visibility.Visible;
                 }
@@ -588,7 +588,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
 
                         break;
                     case ProgTrvBrancheType.Edition:
-                        if (this.CaracteristiquesBranche.FeuilleTrvAssociee.TypeFeuille.Equals(TypeFeuilTrv.TrvTableur))
+                        if (this.CaracteristiquesBranche.FeuilleTrvAssociee.TypeFeuille.Equals(TypeFeuilTrv.Tableur))
                         {
                             iconeherit = "IconeTableau";
                         }

@@ -101,7 +101,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamFeuilTrv
         /// Retourne si la feuille de travail est une feuille d'édition
         /// </summary>
         [DependOn(nameof(TypeFeuille))]
-        public bool EstFeuilleEdition => TypeFeuille == TypeFeuilTrv.Editions;
+        public bool EstFeuilleEdition => TypeFeuille == TypeFeuilTrv.Edition;
 
         /// <summary>
         /// Retourne si la feuille de travail est une feuille de tableur

@@ -22,10 +22,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules
             string result = string.Empty;
             switch (typeFeuille)
             {
-                case TypeFeuilTrv.Impression:
+                case TypeFeuilTrv.Edition:
                     result = "IconeImprimer";
                     break;
-                case TypeFeuilTrv.ModeleExcel:
+                case TypeFeuilTrv.Tableur:
                     result = "IconeTableau";
                     break;
             }

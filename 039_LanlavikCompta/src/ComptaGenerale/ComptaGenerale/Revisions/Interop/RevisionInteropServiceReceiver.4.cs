@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 
             // Only sheets of type ControlesEdition get edition criteria. Other sheet types return
             // an empty result.
-            if (brancheFeuille.FeuilTrv != null && brancheFeuille.FeuilTrv.TypeFeuille == TypeFeuilTrv.ControlesEdition)
+            if (brancheFeuille.FeuilTrv != null && brancheFeuille.FeuilTrv.TypeFeuille == TypeFeuilTrv.Edition)
             {
                 // For a sheet specific to the folder or the year, the criteria saved on the sheet
                 // are used first. The functional sheet version is used only when they leave
@@ -552,10 +552,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
             // leave TypeFeuille unset.
             switch (brancheFeuille.FeuilTrv.TypeFeuille)
             {
-                case TypeFeuilTrv.ControlesEdition:
+                case TypeFeuilTrv.Edition:
                     feuilleEdi.Donnees.TypeFeuille = "ce";
                     break;
-                case TypeFeuilTrv.ExploitationTableur:
+                case TypeFeuilTrv.Tableur:
                     feuilleEdi.Donnees.TypeFeuille = "xl";
                     break;
             }

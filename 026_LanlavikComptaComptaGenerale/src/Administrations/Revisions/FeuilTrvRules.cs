@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             VersionFeuilTrv version = new VersionFeuilTrv
             {
                 Numero = "1.00",
-                Statut = StatutVersionProgTravail.EnCoursDeCreation
+                Statut = StatutVersionProgTravail.Developpement
             };
             return version;
         }
@@ -282,7 +282,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         {
             // Only versions in creation or in test can be edited or duplicated; versions in
             // production, archived or unused are read-only.
-            return statutVersion == StatutVersionProgTravail.EnCoursDeCreation || statutVersion == StatutVersionProgTravail.EnCoursDeTest;
+            return statutVersion == StatutVersionProgTravail.Developpement || statutVersion == StatutVersionProgTravail.Test;
         }
 
         #endregion methodes de gestion des droits
@@ -527,7 +527,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
                     estChangementAutorise = (statutOrigine == StatutVersionProgTravail.EnProduction);
                     break;
 
-                case StatutVersionProgTravail.EnCoursDeCreation:
+                case StatutVersionProgTravail.Developpement:
                     estChangementAutorise = PeutPasserAuStatutEnCours(statutOrigine);
                     break;
 
@@ -535,7 +535,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
                     estChangementAutorise = PeutPasserAuStatutEnProduction(statutOrigine);
                     break;
 
-                case StatutVersionProgTravail.EnCoursDeTest:
+                case StatutVersionProgTravail.Test:
                     estChangementAutorise = PeutPasserAuStatutEnTest(statutOrigine);
                     break;
 
@@ -566,7 +566,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         /// <returns>Vrai si on peut passer au statut en cours de création</returns>
         public static bool PeutPasserAuStatutEnCours(StatutVersionProgTravail statutActuel)
         {
-            return statutActuel.Equals(StatutVersionProgTravail.EnCoursDeTest) || statutActuel.Equals(StatutVersionProgTravail.ArchiveUtilisee);
+            return statutActuel.Equals(StatutVersionProgTravail.Test) || statutActuel.Equals(StatutVersionProgTravail.ArchiveUtilisee);
         }
 
         /// <summary>
@@ -576,7 +576,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         /// <returns>Vrai si on peut passer au statut en cours de test</returns>
         public static bool PeutPasserAuStatutEnTest(StatutVersionProgTravail statutActuel)
         {
-            return statutActuel.Equals(StatutVersionProgTravail.EnCoursDeCreation) || statutActuel.Equals(StatutVersionProgTravail.ArchiveUtilisee);
+            return statutActuel.Equals(StatutVersionProgTravail.Developpement) || statutActuel.Equals(StatutVersionProgTravail.ArchiveUtilisee);
         }
 
         /// <summary>
@@ -586,8 +586,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         /// <returns>Vrai si on peut passer au statut en production</returns>
         public static bool PeutPasserAuStatutEnProduction(StatutVersionProgTravail statutActuel)
         {
-            return statutActuel.Equals(StatutVersionProgTravail.EnCoursDeTest) ||
-                   statutActuel.Equals(StatutVersionProgTravail.EnCoursDeCreation) ||
+            return statutActuel.Equals(StatutVersionProgTravail.Test) ||
+                   statutActuel.Equals(StatutVersionProgTravail.Developpement) ||
                    statutActuel.Equals(StatutVersionProgTravail.ArchiveUtilisee);
         }
         #endregion
@@ -633,7 +633,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         /// <returns>nouveau satut a mettre sur l'autre version</returns>
         private static StatutVersionProgTravail ObtenirStatutRemplacementVersionExistanteAuStatutEnTest()
         {
-            return StatutVersionProgTravail.EnCoursDeCreation;
+            return StatutVersionProgTravail.Developpement;
         }
 
         /// <summary>
@@ -652,7 +652,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             {
                 nouveauStatut = ObtenirStatutRemplacementVersionExistanteAuStatutEnProduction();
             }
-            else if (versionExistante.Statut == StatutVersionProgTravail.EnCoursDeTest)
+            else if (versionExistante.Statut == StatutVersionProgTravail.Test)
             {
                 nouveauStatut = ObtenirStatutRemplacementVersionExistanteAuStatutEnTest();
             }

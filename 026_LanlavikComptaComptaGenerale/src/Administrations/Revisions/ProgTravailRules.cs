@@ -860,7 +860,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     {
       // Development is absent from this list, so a version already in development can't be moved
       // to it again.
-      if (statutActuel.Equals(StatutVersionProgTravail.Test) || statutActuel.Equals(StatutVersionProgTravail.Production) || statutActuel.Equals(StatutVersionProgTravail.Diffuse))
+      if (statutActuel.Equals(StatutVersionProgTravail.Test) || statutActuel.Equals(StatutVersionProgTravail.EnProduction) || statutActuel.Equals(StatutVersionProgTravail.Diffuse))
       {
         return true;
       }
@@ -875,7 +875,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     /// <returns>Indique si l'on peut passer au statut test depuis le statut actuel.</returns>
     public static bool PeutPasserAuStatutEnTest(StatutVersionProgTravail statutActuel)
     {
-      if (statutActuel.Equals(StatutVersionProgTravail.Developpement) || statutActuel.Equals(StatutVersionProgTravail.Production) || statutActuel.Equals(StatutVersionProgTravail.Diffuse))
+      if (statutActuel.Equals(StatutVersionProgTravail.Developpement) || statutActuel.Equals(StatutVersionProgTravail.EnProduction) || statutActuel.Equals(StatutVersionProgTravail.Diffuse))
       {
         return true;
       }
@@ -948,7 +948,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
       // A version moving to test or production needs branches and at least one active cycle. Other
       // target statuses are never checked.
-      if (nouveauStatut == StatutVersionProgTravail.Production || nouveauStatut == StatutVersionProgTravail.Test)
+      if (nouveauStatut == StatutVersionProgTravail.EnProduction || nouveauStatut == StatutVersionProgTravail.Test)
       {
         if (listeBranche.IsNullOrEmpty())
         {
@@ -1318,7 +1318,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
         // A test file accepts a version in test or in production. Any other file needs a version
         // in production.
-        if ((estdossierdeTest && !programme.ListeVersion.Exists(x => x.Statut == StatutVersionProgTravail.Test || x.Statut == StatutVersionProgTravail.Production)) || (!estdossierdeTest && !programme.ListeVersion.Exists(x => x.Statut == StatutVersionProgTravail.Production)))
+        if ((estdossierdeTest && !programme.ListeVersion.Exists(x => x.Statut == StatutVersionProgTravail.Test || x.Statut == StatutVersionProgTravail.EnProduction)) || (!estdossierdeTest && !programme.ListeVersion.Exists(x => x.Statut == StatutVersionProgTravail.EnProduction)))
         {
           return true;
         }
@@ -1409,7 +1409,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             // A file never refreshed (no DtModification) accepts any version.
             if ((progTrvPerio.DtModification.HasValue && (x.DateModification.Year != progTrvPerio.DtModification.Value.Year || x.DateModification.Month != progTrvPerio.DtModification.Value.Month || x.DateModification.Day != progTrvPerio.DtModification.Value.Day || x.DateModification.Hour != progTrvPerio.DtModification.Value.Hour || x.DateModification.Minute != progTrvPerio.DtModification.Value.Minute || x.DateModification.Second != progTrvPerio.DtModification.Value.Second)) || !progTrvPerio.DtModification.HasValue)
             {
-              if (x.Statut == StatutVersionProgTravail.Production)
+              if (x.Statut == StatutVersionProgTravail.EnProduction)
               {
                 // Only a production version whose closing window contains the exercise end date
                 // qualifies. A missing bound is open on that side. The first match in list order

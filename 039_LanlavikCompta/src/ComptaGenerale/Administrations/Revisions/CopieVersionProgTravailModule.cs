@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         /// </summary>
         public string StatutVersionDest
         {
-            get { return Lanlavik.Data.EnumHelper.GetResourceString(StatutVersionProgTravail.Brouillon); }
+            get { return Lanlavik.Data.EnumHelper.GetResourceString(StatutVersionProgTravail.Developpement); }
         }
 
         /// <summary>

@@ -760,7 +760,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
     private static void PasserVersionStatutEnCoursCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ParamFeuilTrvModule> e)
     {
-      e.EntityView.ChangerStatutVersionCourante(StatutVersionProgTravail.EnCours);
+      e.EntityView.ChangerStatutVersionCourante(StatutVersionProgTravail.Developpement);
     }
 
     [DependOn("CurrentItems.CurrentItem.ListeVersion.CurrentPosition")]

@@ -853,7 +853,7 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
                     if (brLstBr.IsSuccess && brLstBr.Value != null)
                     {
                         // verifie si passage au statut Test pas incompatible avec les états activées des cycles
-                        var brIncompatibilte = ProgTravailRules.VerifierEtatActivationCyclesCompatibleAvecPassageVersionAutreStatut(StatutVersionProgTravail.EnTest, brLstBr.Value);
+                        var brIncompatibilte = ProgTravailRules.VerifierEtatActivationCyclesCompatibleAvecPassageVersionAutreStatut(StatutVersionProgTravail.Test, brLstBr.Value);
                         e.EntityView.CheckBusinessResult(brIncompatibilte);
                         if (brIncompatibilte.IsSuccess)
                         {
@@ -869,11 +869,11 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
                                 Data.BusinessResult<DateTime> brSavListBr = ServiceProviderHelper<IParamProgTravailService>.Instance.EnregistrerListeBranche(brLstControle.Value, uVersion.DateModification.Value, uVersion.Id, uVersion.DomaineId.Value);
                                 if (e.EntityView.CheckBusinessResult(brSavListBr))
                                 {
-                                    var brJeton = ServiceProviderHelper<IParamProgTravailService>.Instance.ModifierStatutVersion(uVersion.Id, (Int32)uVersion.DomaineId, StatutVersionProgTravail.EnTest, dateHeureModif);
+                                    var brJeton = ServiceProviderHelper<IParamProgTravailService>.Instance.ModifierStatutVersion(uVersion.Id, (Int32)uVersion.DomaineId, StatutVersionProgTravail.Test, dateHeureModif);
                                     e.EntityView.CheckBusinessResult(brJeton);
                                     if (brJeton.IsSuccess)
                                     {
-                                        e.EntityView.CurrentItem.Programme.ListeVersion.CurrentItem.SetValueWithoutEdit(VersionProgTravailView.StatutProperty, StatutVersionProgTravail.EnTest);
+                                        e.EntityView.CurrentItem.Programme.ListeVersion.CurrentItem.SetValueWithoutEdit(VersionProgTravailView.StatutProperty, StatutVersionProgTravail.Test);
                                         e.EntityView.CurrentItem.Programme.ListeVersion.CurrentItem.SetValueWithoutEdit(VersionProgTravailView.DateModificationProperty, dateHeureModif);
                                     }
                                 }
@@ -975,7 +975,7 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
                                         // call, all with the same date.
                                         foreach (VersionProgTravail versionProg in br.Value)
                                         {
-                                            versionProg.Statut = StatutVersionProgTravail.Archive;
+                                            versionProg.Statut = StatutVersionProgTravail.ArchiveUtilisee;
                                         }
                                         DateTime dateHeureModif = DateTime.Now;
                                         e.EntityView.CurrentItem.Programme.ListeVersion.CurrentItem.SetValueWithoutEdit(

@@ -80,9 +80,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Listes.Feuill
             {
                 if (ListeVersion != null && ListeVersion.Any())
                 {
-                    if (ListeVersion.Any(version => version.Statut.Equals(StatutVersionProgTravail.EnCours)))
+                    if (ListeVersion.Any(version => version.Statut.Equals(StatutVersionProgTravail.Developpement)))
                     {
-                        return Lanlavik.Data.RTFHelper.RTFToText(ListeVersion.Where(version => version.Statut.Equals(StatutVersionProgTravail.EnCours)).First().Aide);
+                        return Lanlavik.Data.RTFHelper.RTFToText(ListeVersion.Where(version => version.Statut.Equals(StatutVersionProgTravail.Developpement)).First().Aide);
                     }
                 }
                 return string.Empty;

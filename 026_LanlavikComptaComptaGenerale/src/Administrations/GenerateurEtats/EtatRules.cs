@@ -824,7 +824,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     qualite = QualiteImpression.Normal;
                     break;
                 case "nb":
-                    qualite = QualiteImpression.NoireEtBlanche;
+                    qualite = QualiteImpression.Noire;
                     break;
                 case "im":
                 case "no":

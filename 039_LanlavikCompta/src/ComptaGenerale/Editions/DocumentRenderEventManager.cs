@@ -1008,7 +1008,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                         break;
                     }
 
-                case QualiteImpression.Normale:
+                case QualiteImpression.Normal:
                     {
                         render.RenderSettings.ShapeRenderType = ShapeRenderType.ManagedStatic;
                         break;

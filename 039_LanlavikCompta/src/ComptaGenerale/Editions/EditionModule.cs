@@ -1682,12 +1682,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions {
                         }
                         else
                         {
-                            _qualiteParDefaut = QualiteImpression.Standard;
+                            _qualiteParDefaut = QualiteImpression.Normal;
                         }
                     }
                     else
                     {
-                        _qualiteParDefaut = QualiteImpression.Standard;
+                        _qualiteParDefaut = QualiteImpression.Normal;
                     }
                 }
 

@@ -78,7 +78,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             }
             // Only the "other server" destination needs a server name. The other destinations pass
             // this check without one.
-            if (parametreAction.DestinationTransfert == DestinationTransfert.ServeurAutre && string.IsNullOrEmpty(parametreAction.NomServeurAutre))
+            if (parametreAction.DestinationTransfert == DestinationTransfert.AutreServeur && string.IsNullOrEmpty(parametreAction.NomServeurAutre))
             {
                 throw new ArgumentException("La destination du dossier doit être fourni et être compléte.", "parametreAction");
             }
@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
             ModeTransf modeTransfert = parametreAction.DestinationTransfert == DestinationTransfert.WebTransfert
                 ? ModeTransf.WebTransfert
-                : ModeTransf.PosteServeur;
+                : ModeTransf.TransfertPosteServeur;
 
             // The version check and the refresh of the shared settings happen only in
             // workstation-to-server mode, and only for a station that reaches the central server
@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 && PrefTransfPS.TypePoste.HasValue
                 && PrefTransfPS.TypePoste.Value != TypePoste.ServeurCentral
                 && !string.IsNullOrWhiteSpace(PrefTransfPS.UrlAccesServeurCentral)
-                && modeTransfert == ModeTransf.PosteServeur)
+                && modeTransfert == ModeTransf.TransfertPosteServeur)
             {
                 BusinessResult coherenceVersion = TransfPSServiceProxy.VerifierCoherenceVersionServeurCentral(ClientContext.Current, PrefTransfPS, _contexte == null, true, true, TransfPSPrefRules.EstTransfertPatchSetupPosteTravailActif(PrefTransfPS));
                 resultat.Merge(coherenceVersion);

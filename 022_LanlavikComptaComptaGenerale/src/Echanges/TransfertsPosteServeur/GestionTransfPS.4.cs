@@ -72,10 +72,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             }
             else
             {
-                modeTransfert = ModeTransf.TransfertPostesServeur;
+                modeTransfert = ModeTransf.TransfertPosteServeur;
             }
 
-            if (modeTransfert == ModeTransf.TransfertPostesServeur)
+            if (modeTransfert == ModeTransf.TransfertPosteServeur)
             {
                 // Central server version check, done only for transfers between workstations and
                 // server. A failure here leads to the early return below, which writes the report

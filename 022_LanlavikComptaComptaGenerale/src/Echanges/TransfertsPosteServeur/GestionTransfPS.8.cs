@@ -571,7 +571,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 // it.
                 if ((modeTransfert == ModeTransf.Automatique
                             && PrefTransfPS.AjouterCodeCollaborateur.GetValueOrDefault())
-                        || (modeTransfert == ModeTransf.Web
+                        || (modeTransfert == ModeTransf.WebTransfert
                             && PrefWebTransf.AjouterCodeColla.GetValueOrDefault()))
                 {
                     nomFichierLog = String.Format(CultureInfo.CurrentCulture, CstCTransfertPosteServeur.structureNomFichierLogAvecColla, CstCTransfertPosteServeur.nomfichierLogTransfertDonnees, _parametreAction.CodeCollaborateur);
@@ -629,7 +629,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 // written whenever a storage folder is set.
                 if ((modeTransfert == ModeTransf.Automatique
                         && PrefTransfPS.GenererUnFichierParDossier.GetValueOrDefault())
-                    || (modeTransfert == ModeTransf.Web
+                    || (modeTransfert == ModeTransf.WebTransfert
                         && PrefWebTransf.GenererUnFichierParDossierWebTransf.GetValueOrDefault()))
                 {
                     resultat.Merge(CreerFichier(modeTransfert, String.Format(CultureInfo.CurrentCulture, CstCTransfertPosteServeur.structureNomFichier, codeDossierCourant, CstCTransfertPosteServeur.extensionFichierGed), String.Empty));
@@ -662,7 +662,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             {
                 repertoireStockage = PrefTransfPS.RepertoireStockageFichiersGeneres;
             }
-            else if (modeTransfert == ModeTransf.Web)
+            else if (modeTransfert == ModeTransf.WebTransfert)
             {
                 repertoireStockage = PrefWebTransf.RepertoireStockageFichiersGeneresWebTransf;
             }

@@ -637,7 +637,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 }
                 else
                 {
-                    resultat.Merge(this.TraitementFinTransfertLotDossiers(ModeTransf.TransfPosteServeur, ProcedureTransfert.Reception, parametresReception.CodesDossiers));
+                    resultat.Merge(this.TraitementFinTransfertLotDossiers(ModeTransf.TransfertPosteServeur, ProcedureTransfert.Reception, parametresReception.CodesDossiers));
                 }
 
                 // Updates are received only when every server succeeded. A single failure merged

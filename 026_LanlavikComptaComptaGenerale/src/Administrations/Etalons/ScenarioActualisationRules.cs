@@ -1071,7 +1071,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         public static List<Enumerations.ModeExecutionScenario> DonnerListeModeExecutionAutomatique()
         {
             // A new list is built on each call, so callers may change it freely.
-            var listeMode = new List<Enumerations.ModeExecutionScenario>() { Enumerations.ModeExecutionScenario.Auto, Enumerations.ModeExecutionScenario.AutoPostNuit };
+            var listeMode = new List<Enumerations.ModeExecutionScenario>() { Enumerations.ModeExecutionScenario.Automatique, Enumerations.ModeExecutionScenario.AutoPostNuit };
             return listeMode;
         }
 

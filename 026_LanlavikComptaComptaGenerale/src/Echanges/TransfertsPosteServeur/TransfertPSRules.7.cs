@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     installMaj = InstallerMiseAJourTypePatchSetup(fournisseurDonneesTPS, miseAJourAInstaller, cheminMaJRecu, out estStocke, instanceITransformateurPatchEnGenere);
                     break;
 
-                case TypeMiseAJour.patch:
+                case TypeMiseAJour.Patch:
                     installMaj = InstallerMiseAJourTypePatchSetup(fournisseurDonneesTPS, miseAJourAInstaller, cheminMaJRecu, out estStocke, instanceITransformateurPatchEnGenere);
                     break;
                 default:
@@ -515,7 +515,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             // Only patch updates whose file name yields a parsable version are filtered. A null
             // update, other update kinds or an unparsable name are always treated as to be
             // installed.
-            if (miseAJourCourante != null && miseAJourCourante.TypeMiseAJour == TypeMiseAJour.patch &&
+            if (miseAJourCourante != null && miseAJourCourante.TypeMiseAJour == TypeMiseAJour.Patch &&
                     VersionUtils.TryParse(TransfertPSRules.ExtraireVersionDepuisNomFichier(miseAJourCourante.NomFichier), out Version maj) == true)
             {
                 // vérifier si une MAJ est à instaler ou si la version actuelle n'est pas plus à jour que la MAJ
@@ -707,7 +707,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 case TypeMiseAJour.Serveur:
                     result = TypeMiseAJourV1.Serveur;
                     break;
-                case TypeMiseAJour.patch:
+                case TypeMiseAJour.Patch:
                     result = TypeMiseAJourV1.patch;
                     break;
                 case TypeMiseAJour.Patch_Setup_RuleAndLocal:

@@ -228,16 +228,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             // server update.
             return typeMiseAJourV1 switch
             {
-                TypeMiseAJourV1.MaJAutre => TypeMiseAJour.MaJAutre,
-                TypeMiseAJourV1.MaJDossier => TypeMiseAJour.MaJDossier,
-                TypeMiseAJourV1.MaJPatch => TypeMiseAJour.MaJPatch,
-                TypeMiseAJourV1.MaJServeur => TypeMiseAJour.MaJServeur,
-                TypeMiseAJourV1.MaJSetup => TypeMiseAJour.MaJSetup,
+                TypeMiseAJourV1.MaJAutre => TypeMiseAJour.Autre,
+                TypeMiseAJourV1.MaJDossier => TypeMiseAJour.Dossier,
+                TypeMiseAJourV1.MaJPatch => TypeMiseAJour.Patch,
+                TypeMiseAJourV1.MaJServeur => TypeMiseAJour.Serveur,
+                TypeMiseAJourV1.MaJSetup => TypeMiseAJour.Setup,
                 TypeMiseAJourV1.MaJSousDossier => TypeMiseAJour.MaJSousDossier,
-                TypeMiseAJourV1.MaJPosteTravail => TypeMiseAJour.MaJPosteTravail,
-                TypeMiseAJourV1.MaJParametre => TypeMiseAJour.MaJParametre,
+                TypeMiseAJourV1.MaJPosteTravail => TypeMiseAJour.PosteTravail,
+                TypeMiseAJourV1.MaJParametre => TypeMiseAJour.Parametrage,
                 TypeMiseAJourV1.MaJPosteServeur => TypeMiseAJour.MaJPosteServeur,
-                _ => TypeMiseAJour.MaJServeur,
+                _ => TypeMiseAJour.Serveur,
             };
         }
 

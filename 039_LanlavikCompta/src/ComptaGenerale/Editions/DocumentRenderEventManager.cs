@@ -1076,7 +1076,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
         {
             // This rewrite applies only to generation-only runs exported as XML. Other outputs
             // keep the report's own export description.
-            if (this._typeRenduGraphique == TypeRenduGraphique.GenérationSeule && this._parametresExportation is not null && this._parametresExportation.TypeExportation.Equals(TypeExportationEdition.Xml))
+            if (this._typeRenduGraphique == TypeRenduGraphique.GenérationSeule && this._parametresExportation is not null && this._parametresExportation.TypeExportation.Equals(TypeExportationEdition.XML))
             {
                 // An empty RootContext or "_" counts as not set and is replaced. Without an état
                 // it becomes the form code; with one it becomes the état code, "//" and the

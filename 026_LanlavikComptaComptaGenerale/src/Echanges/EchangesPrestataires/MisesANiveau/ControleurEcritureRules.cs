@@ -246,7 +246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 //donner le mouvement courant puisqu'il n'est pas present dans les mouvements d'origine
                 foreach (var idMvt in idPresentsListeIdCourant)
                 {
-                    conteneur.AddRow(echangeMouvement.NomEntite, ecritureCourante.ListeMouvement.Find(m => GuidHelper.IsEqual(idMvt, m.Id)), TypeModification.Ajout);
+                    conteneur.AddRow(echangeMouvement.NomEntite, ecritureCourante.ListeMouvement.Find(m => GuidHelper.IsEqual(idMvt, m.Id)), TypeModification.Creation);
                 }
             }
 
@@ -274,7 +274,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
         public static void MAJInfosVerouillageEcriturePourPrest(TypeModification typeModif, Ecriture ecritureCourante, bool estVersionPrest, bool verrouillageTousMouvementDemande)
         {
             //On remet les valeurs des champs permettant de verrouillé l'ecriture : EstDefinitif(de ecriture info complementaire) et estverrouillé(de mouvement infos comple.)
-            if (typeModif == TypeModification.Ajout && estVersionPrest)
+            if (typeModif == TypeModification.Creation && estVersionPrest)
             {
                 // Locks on movements are cleared only when locking of all movements was not
                 // requested; the validation date below is cleared regardless.

@@ -259,7 +259,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                                         else
                                         {
                                             ecritureCourante.Id = Guid.NewGuid();
-                                            typeModif = TypeModification.Ajout;
+                                            typeModif = TypeModification.Creation;
                                         }
                                         // The id column rejects a duplicate value, which happens
                                         // when two rows resolve to the same existing entry. That
@@ -331,7 +331,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                                                 }
                                                 else
                                                 {
-                                                    if (typeModif == TypeModification.Ajout)
+                                                    if (typeModif == TypeModification.Creation)
                                                     {
                                                         BusinessResult busResAjoutEcritureAutorise = ControleurEcritureRules.EstAjoutAutorise(Definition.EstVersionPrestataire,  Definition.DossierId, ecritureCourante, Fournisseur);
                                                         busResEcriture.Merge(busResAjoutEcritureAutorise);
@@ -1086,7 +1086,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             var listMvtAjout = new List<Mouvement>();
             var listMvtModif = new List<Mouvement>();
             var listMvtSuppr = new List<Guid>();
-            if (typeModif == TypeModification.Ajout || typeModif == TypeModification.Modification)
+            if (typeModif == TypeModification.Creation || typeModif == TypeModification.Modification)
             {
                 if (ecritureCourante.ListeMouvement.IsNullOrEmpty() == false)
                 {

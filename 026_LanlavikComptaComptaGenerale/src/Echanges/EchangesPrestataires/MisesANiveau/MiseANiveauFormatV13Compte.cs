@@ -286,7 +286,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 		{
 			BusinessResult<Compte> result = new BusinessResult<Compte>();
 			Compte compte = new Compte();
-			typeModif = TypeModification.Insere;
+			typeModif = TypeModification.Creation;
 			compte.DossierId = Definition.DossierId;
 
 			string noCompteExoLigne = ligneCptExo.Field<string>(_echangeCptExo.CompteNumero.ColumnName);
@@ -307,7 +307,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 				//Mettre à jour le compte d'entrée
 				if (resultDonnerCompte.IsSuccess && resultDonnerCompte.Value != null)
 				{
-					typeModif = TypeModification.Modifie;
+					typeModif = TypeModification.Modification;
 					compte.Id = resultDonnerCompte.Value.Id;
 				}
 				else
@@ -396,7 +396,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 			BusinessResult result = new BusinessResult();
 			// For an insertion compteBdd is null, so the existing values are read only in the
 			// Modifie case.
-			compte.CompteInfosBase = LigneCompteVersCompteInfosBase(ligneCompteAssocie, typeModif == TypeModification.Modifie ? compteBdd.CompteInfosBase.CodeAlpha : string.Empty);
+			compte.CompteInfosBase = LigneCompteVersCompteInfosBase(ligneCompteAssocie, typeModif == TypeModification.Modification ? compteBdd.CompteInfosBase.CodeAlpha : string.Empty);
 			BusinessResult<CompteInfosCompl> resultLigneCompte = LigneCompteVersCompteInfosCompl(ligneCompteAssocie, compte.CompteInfosBase.Compte);
 			result.Merge(resultLigneCompte);
 			if (resultLigneCompte.IsSuccess && resultLigneCompte.Value != null)
@@ -404,7 +404,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 				compte.CompteInfosCompl = resultLigneCompte.Value;
 			}
 			compte.CompteInfosExercice = LigneCptExoVersCptInfosExo(ligneCptExo);
-			compte.CompteInfosExerciceCompl = LigneCptExoVersCptInfosExoCompl(ligneCptExo, typeModif == TypeModification.Modifie ? compteBdd.CompteInfosExerciceCompl.DernierCodeLettrage : string.Empty);
+			compte.CompteInfosExerciceCompl = LigneCptExoVersCptInfosExoCompl(ligneCptExo, typeModif == TypeModification.Modification ? compteBdd.CompteInfosExerciceCompl.DernierCodeLettrage : string.Empty);
 			// Comments and free fields are looked up by the raw account number. Extra data and
 			// translated labels are child rows of the fiscal-year row and the account row
 			// respectively.

@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
             foreach (var documentBannetteAAjouter in listeDocumentBannetteATraiter.ListeDocumentBannetteAAjouter)
             {
-                conteneur.AddRow(EchangeDocumentBannette.NomEntite, documentBannetteAAjouter, Enumerations.TypeModification.Ajout);
+                conteneur.AddRow(EchangeDocumentBannette.NomEntite, documentBannetteAAjouter, Enumerations.TypeModification.Creation);
             }
         }
 

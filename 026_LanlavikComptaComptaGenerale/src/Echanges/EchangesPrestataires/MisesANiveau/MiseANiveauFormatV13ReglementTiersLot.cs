@@ -195,10 +195,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 				var typeMiseAJour = DeterminerTypeModification(reglementTiersLot.Value.ListeEcheances);
 				switch (typeMiseAJour)
 				{
-					case TypeModification.EnAjout:
+					case TypeModification.Creation:
 						TraiterReglementTiersLotEnAjout(reglementTiersLot.Value);
 						break;
-					case TypeModification.EnModification:
+					case TypeModification.Modification:
 						TraiterReglementTiersLotEnModification(reglementTiersLot.Value);
 						break;
 					case TypeModification.EnConflit:
@@ -379,7 +379,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 		/// </remarks>
 		private static TypeModification DeterminerTypeModification(List<EcheanceMouvement> listeEcheance)
 		{
-			var typeModification = TypeModification.EnAjout;
+			var typeModification = TypeModification.Creation;
 			var listeReglementTiersLotId = new HashSet<Guid>();
 			int nbEcheance = 0;
 			// Only échéances that already carry a ReglementTiersLotId are counted, so an échéance
@@ -393,11 +393,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 			// empty échéance list.
 			if( listeReglementTiersLotId.IsNullOrEmpty() )
 			{
-				typeModification = TypeModification.EnAjout;
+				typeModification = TypeModification.Creation;
 			}
 			else if ( listeReglementTiersLotId.HasOnlyOneElement() && nbEcheance == listeEcheance.Count)
 			{
-				typeModification = TypeModification.EnModification;
+				typeModification = TypeModification.Modification;
 			}
 			else
 			{

@@ -122,7 +122,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
             InitialiseListeParametres(scenarioActualisationUI.ListeParametreActualisationPlanComptable, ParametreActualisationConcept.PlanComptable, listeParametreComplet);
 
             scenarioActualisationUI.ListeParametreActualisationTVA = new List<ParametreActualisation>();
-            InitialiseListeParametres(scenarioActualisationUI.ListeParametreActualisationTVA, ParametreActualisationConcept.Tva, listeParametreComplet);
+            InitialiseListeParametres(scenarioActualisationUI.ListeParametreActualisationTVA, ParametreActualisationConcept.TVA, listeParametreComplet);
 
             scenarioActualisationUI.ListeParametreActualisationJournaux = new List<ParametreActualisation>();
             InitialiseListeParametres(scenarioActualisationUI.ListeParametreActualisationJournaux, ParametreActualisationConcept.Journal, listeParametreComplet);
@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
                                                                                         {
                                                                                             Code = tva.Code,
                                                                                             Libelle = tva.Libelle,
-                                                                                            ConceptActualisationType = ParametreActualisationConcept.Tva
+                                                                                            ConceptActualisationType = ParametreActualisationConcept.TVA
                                                                                         }));
                     }
                 }
@@ -210,7 +210,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
                                                                         {
                                                                             Code = tva.Code,
                                                                             Libelle = tva.Libelle,
-                                                                            ConceptActualisationType = ParametreActualisationConcept.Tva
+                                                                            ConceptActualisationType = ParametreActualisationConcept.TVA
                                                                         }));
                     }
                 }

@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 			}
 			Module.RepertoireTravailAssistant = repertoireTravailAssistant;
 			Module.RepertoireTravailBrique = repertoireTravailBrique;
-			if (typeFichierEchangeImporte == TypeFichierEchangeImporte.FormatWWZ)
+			if (typeFichierEchangeImporte == TypeFichierEchangeImporte.WWZ)
 			{
 				BusinessResult<bool> businessResult2 = Module.ControlerFichierFormatWWZ();
 				businessResult.Merge(businessResult2);

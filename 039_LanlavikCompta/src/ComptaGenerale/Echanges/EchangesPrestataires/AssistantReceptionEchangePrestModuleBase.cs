@@ -715,7 +715,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 				{
                     // Finish from file selection is allowed only for an existing COFTW file. WWZ
                     // goes through Next.
-                    e.CanExecute = File.Exists(CurrentItem.CheminFichierAImporter) && controleFormatFichier.Value == TypeFichierEchangeImporte.FormatCoftw;
+                    e.CanExecute = File.Exists(CurrentItem.CheminFichierAImporter) && controleFormatFichier.Value == TypeFichierEchangeImporte.FormatCOFTW;
 				}
 			}
 			else if (pageSuivante == PageContenuEchange || pageSuivante == EtapeModulesComplementaires)

@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             // Kept for the after-save step, which decides from it whether the application exits.
             _modeIntegrationEchangePrest = result.Value;
             // Caches are reloaded and a popup notification is sent only when nothing was imported.
-            if (result.Value == ModeIntegrationEchangePrest.AucunIntegration)
+            if (result.Value == ModeIntegrationEchangePrest.Aucun)
             {
                 EchangeManagerBase.RechargerLesCaches(result.Value, this);
                 NotificationManager.AjouterMessageAEnvoyer(TypeMessageNotification.Echanges, TypeUrgenceMessageNotification.AfficherPopup);

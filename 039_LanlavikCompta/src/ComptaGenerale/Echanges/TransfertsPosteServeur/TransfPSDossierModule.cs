@@ -1112,15 +1112,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     //Depuis le serveur SVG
                     if (brPrefTransfPS.Value.LieuSvg.HasValue)
                     {
-                        if (brPrefTransfPS.Value.LieuSvg == TypeServeur.ServeurCourant || brPrefTransfPS.Value.LieuSvg == TypeServeur.ServeurCentral)
+                        if (brPrefTransfPS.Value.LieuSvg == TypeServeur.ServeurCourant || brPrefTransfPS.Value.LieuSvg == TypeServeur.Central)
                         {
                             destinationTransfert = DestinationTransfert.ServeurData;
                         }
                         else
                         {
-                            if (brPrefTransfPS.Value.LieuSvg == TypeServeur.ServeurAutre)
+                            if (brPrefTransfPS.Value.LieuSvg == TypeServeur.Autre)
                             {
-                                destinationTransfert = DestinationTransfert.ServeurAutre;
+                                destinationTransfert = DestinationTransfert.AutreServeur;
 
                                 if (!String.IsNullOrWhiteSpace(brPrefTransfPS.Value.NomServeurSvg))
                                 {
@@ -1428,7 +1428,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 {
                     if (brPrefTransfPos.Value.LieuSvg.HasValue)
                     {
-                        if (brPrefTransfPos.Value.LieuSvg == TypeServeur.ServeurAutre && !String.IsNullOrWhiteSpace(brPrefTransfPos.Value.NomServeurSvg))
+                        if (brPrefTransfPos.Value.LieuSvg == TypeServeur.Autre && !String.IsNullOrWhiteSpace(brPrefTransfPos.Value.NomServeurSvg))
                         {
                             nomServeurSource = brPrefTransfPos.Value.NomServeurSvg;
                         }

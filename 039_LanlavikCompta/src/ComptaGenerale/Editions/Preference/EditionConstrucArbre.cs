@@ -82,7 +82,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preference
         {
             switch (masque)
             {
-                case MasqueTransfert.tous:
+                case MasqueTransfert.TousLesTransferts:
                     return true;
 
                 // These two masks are offered only on a server workstation whose user has the

@@ -584,7 +584,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
                 return;
             }
 
-            if (e.EntityView.ConceptActualisationType == ParametreActualisationConcept.Favoris)
+            if (e.EntityView.ConceptActualisationType == ParametreActualisationConcept.Favori)
             {
                 foreach (var fav in CurrentScenarioActualisation.ListeScenarioActualisationFavori)
                 {

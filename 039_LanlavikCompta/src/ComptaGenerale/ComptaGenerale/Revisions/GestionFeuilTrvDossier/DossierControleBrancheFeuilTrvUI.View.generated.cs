@@ -418,7 +418,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionFeuilTr
 		private static void TypeFeuilProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<DossierControleBrancheFeuilTrvUI, DossierControleBrancheFeuilTrvUIView, Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeFeuilTrv> e)
 		{
 			// Initialisation de l'action feuil trv
-			e.EntityView.ActionFeuilTrv = Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.FeuilTrvActionDefaut.AucuneAction;
+			e.EntityView.ActionFeuilTrv = Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.FeuilTrvActionDefaut.Aucune;
 		}
 	
 		/// <summary>

@@ -1,0 +1,19 @@
+namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations
+{
+    /// <summary>
+    /// Cible d'un dictionnaire de variables.
+    /// </summary>
+    public enum CibleDictionnaire
+    {
+        SaleEcriture,
+        StatistiqueEcriture,
+        Nuple,
+        Bloc,
+        ClasseCompteComplet,
+        Comptabilite,
+        Compte,
+        Cost,
+        Library,
+        Membre
+    }
+}

@@ -1,0 +1,25 @@
+namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations
+{
+    /// <summary>
+    /// Type d'écriture lu par les valeurs du dictionnaire.
+    /// </summary>
+    public enum TypeEcriture
+    {
+        Valide,
+        Passee,
+        PasseeExtraComptable,
+        Future,
+        FutureExtraComptable,
+        Genere,
+        TousMouvements,
+        Calcul,
+        Definitive,
+        E,
+        ExecutionDirecte,
+        Reel,
+        Reelle,
+        TypeCaissePortable,
+        TypeOD,
+        TypeOP
+    }
+}

@@ -1,0 +1,13 @@
+namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.Enumerations
+{
+    /// <summary>
+    /// Type de personnalisation de Mes éditions.
+    /// </summary>
+    public enum TypePersonnalisation
+    {
+        CommercialDossierClient,
+        ComptableDossierClient,
+        Local,
+        LocalInterne
+    }
+}

@@ -446,8 +446,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
                 TypeDictionnaire.Dossier
             };
             parametre.ListeTypeVariable = new List<TypeVariable>() {
-                TypeVariable.Booleen,
-                TypeVariable.Chaine,
+                TypeVariable.Logique,
+                TypeVariable.Alphanumerique,
                 TypeVariable.Date,
                 TypeVariable.Montant,
                 TypeVariable.Taux
@@ -472,9 +472,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
             // other type give null.
             switch (typeVariable)
             {
-                case TypeVariable.Chaine:
+                case TypeVariable.Alphanumerique:
                     return null;
-                case TypeVariable.Booleen:
+                case TypeVariable.Logique:
                     return false;
                 case TypeVariable.Montant:
                 case TypeVariable.Taux:
@@ -1130,10 +1130,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 
             switch (typeVariableDico)
             {
-                case TypeVariable.Chaine:
+                case TypeVariable.Alphanumerique:
                     result.Value = FieldType.String;
                     break;
-                case TypeVariable.Booleen:
+                case TypeVariable.Logique:
                     result.Value = FieldType.Boolean;
                     break;
                 case TypeVariable.Date:

@@ -5,6 +5,11 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations
     /// </summary>
     public enum CibleDictionnaire
     {
+        Aucun,
+        Dossier,
+        Exercice,
+        Utilisateur,
+        Associe,
         SaleEcriture,
         StatistiqueEcriture,
         Nuple,

@@ -5,6 +5,10 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations
     /// </summary>
     public enum TypeEcriture
     {
+        NonMaj,
+        Debit,
+        Credit,
+        Modification,
         Valide,
         Passee,
         PasseeExtraComptable,

@@ -5,20 +5,24 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations
     /// </summary>
     public enum TypeVariable
     {
-        Booleen,
-        Date,
+        Aucun,
+        Logique,
+        Numerique,
         Montant,
-        Chaine,
         Taux,
-        Do,
-        Dt,
+        Alphanumerique,
+        Date,
+        Periode,
+        SousDivision,
         Entier,
         Indicateur,
-        L,
-        M,
-        N,
-        S,
         Simple,
-        W
+        N,
+        M,
+        S,
+        Dt,
+        Do,
+        W,
+        L
     }
 }

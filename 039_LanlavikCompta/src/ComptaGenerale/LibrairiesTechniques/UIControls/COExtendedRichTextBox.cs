@@ -148,7 +148,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.UIControls
                 TypeVariable.Date,
                 TypeVariable.Indicateur,
                 TypeVariable.Entier,
-                TypeVariable.Booleen};
+                TypeVariable.Logique};
             DialogResult result = SelectionVariableFormProxy.Instance.ShowDialog(param);
 
             if (result == DialogResult.OK)

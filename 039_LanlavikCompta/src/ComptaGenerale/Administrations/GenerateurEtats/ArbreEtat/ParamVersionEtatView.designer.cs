@@ -30,14 +30,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEt
         ///pour <see cref = "ParamVersionEtatView.CaracteristiqueEtat" />.
         ///</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.ParamVersionEtat, ParamVersionEtatView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.ParamCaracteristiqueEtat, ParamCaracteristiqueEtatView> CaracteristiqueEtatProperty = new EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.ParamVersionEtat, ParamVersionEtatView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.ParamCaracteristiqueEtat, ParamCaracteristiqueEtatView>("CaracteristiqueEtat");
+        public static readonly EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.ParamVersionEtat, ParamVersionEtatView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, ParamCaracteristiqueEtatView> CaracteristiqueEtatProperty = new EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.ParamVersionEtat, ParamVersionEtatView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, ParamCaracteristiqueEtatView>("CaracteristiqueEtat");
 
         /// <summary>
         ///Description de la propriété de collection
         ///pour <see cref = "ParamVersionEtatView.GenerationEtat" />.
         ///</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.ParamVersionEtat, ParamVersionEtatView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.ParamCaracteristiqueEtat, ParamCaracteristiqueEtatView> GenerationEtatProperty = new EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.ParamVersionEtat, ParamVersionEtatView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.ParamCaracteristiqueEtat, ParamCaracteristiqueEtatView>("GenerationEtat");
+        public static readonly EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.ParamVersionEtat, ParamVersionEtatView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, ParamCaracteristiqueEtatView> GenerationEtatProperty = new EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.ParamVersionEtat, ParamVersionEtatView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, ParamCaracteristiqueEtatView>("GenerationEtat");
 
         /// <summary>
         ///Description de la propriété de collection

@@ -27,37 +27,37 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
 /// Propriété d'instance ParamCaracteristiqueEtatViewInstance.
 /// </summary>
 [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView> ParamCaracteristiqueEtatViewInstance;
+public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView> ParamCaracteristiqueEtatViewInstance;
 /// <summary>
 /// Pas de résumé pour la propriété EstModifiablePourDomaine
 /// </summary>
 [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, System.Nullable<bool>> EstModifiablePourDomaineProperty;
+public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, System.Nullable<bool>> EstModifiablePourDomaineProperty;
 /// <summary>
 /// Pas de résumé pour la propriété ProprieteCaracteristique
 /// </summary>
 [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, object> ProprieteCaracteristiqueProperty;
+public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, object> ProprieteCaracteristiqueProperty;
 /// <summary>
 /// Pas de résumé pour la propriété TitreRegroupement
 /// </summary>
 [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, string> TitreRegroupementProperty;
+public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, string> TitreRegroupementProperty;
 /// <summary>
 /// Pas de résumé pour la propriété TypeEnum
 /// </summary>
 [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, string> TypeEnumProperty;
+public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, string> TypeEnumProperty;
 /// <summary>
 /// Pas de résumé pour la propriété ValeurDomaine
 /// </summary>
 [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, object> ValeurDomaineProperty;
+public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, object> ValeurDomaineProperty;
 /// <summary>
 /// Pas de résumé pour la propriété ValeurStandard
 /// </summary>
 [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, object> ValeurStandardProperty;
+public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, object> ValeurStandardProperty;
 		#endregion
   		
 		/// <summary>
@@ -67,13 +67,13 @@ public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProp
 		{
 			#region Initialisation des champs statiques
 			
-			ParamCaracteristiqueEtatView.ParamCaracteristiqueEtatViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView>();
-ParamCaracteristiqueEtatView.EstModifiablePourDomaineProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, System.Nullable<bool>>("EstModifiablePourDomaine");
-ParamCaracteristiqueEtatView.ProprieteCaracteristiqueProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, object>("ProprieteCaracteristique");
-ParamCaracteristiqueEtatView.TitreRegroupementProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, string>("TitreRegroupement");
-ParamCaracteristiqueEtatView.TypeEnumProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, string>("TypeEnum");
-ParamCaracteristiqueEtatView.ValeurDomaineProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, object>("ValeurDomaine");
-ParamCaracteristiqueEtatView.ValeurStandardProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, object>("ValeurStandard");
+			ParamCaracteristiqueEtatView.ParamCaracteristiqueEtatViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView>();
+ParamCaracteristiqueEtatView.EstModifiablePourDomaineProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, System.Nullable<bool>>("EstModifiablePourDomaine");
+ParamCaracteristiqueEtatView.ProprieteCaracteristiqueProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, object>("ProprieteCaracteristique");
+ParamCaracteristiqueEtatView.TitreRegroupementProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, string>("TitreRegroupement");
+ParamCaracteristiqueEtatView.TypeEnumProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, string>("TypeEnum");
+ParamCaracteristiqueEtatView.ValeurDomaineProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, object>("ValeurDomaine");
+ParamCaracteristiqueEtatView.ValeurStandardProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamCaracteristiqueEtat, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView, object>("ValeurStandard");
 
 			#endregion
 		}

@@ -60,7 +60,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
 			// With neither a set date nor a removal date, the module has never been stamped. This
 			// check must run before the "placed" test, which would otherwise report Termine here.
 			if(visaModule == null || (!visaModule.DatePoseVisa.HasValue && !visaModule.DateRetraitVisa.HasValue))
-				return EnumTypeVisa.AucunVisa;
+				return EnumTypeVisa.Aucun;
 
 			if(VerifierVisaModulePose(visaModule))
 				return EnumTypeVisa.EnCours;

@@ -2226,13 +2226,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         {
             // These flags are combined with bitwise OR, so NiveauContenuEtat must be a flags enum.
             // A new content level must be added here for a complete load to include it.
-            return   NiveauContenuEtat.eCaracteristique
-                   | NiveauContenuEtat.eCaracteristiqueGen
-                   | NiveauContenuEtat.eHistorique
+            return   NiveauContenuEtat.Caracteristiques
+                   | NiveauContenuEtat.Generation
+                   | NiveauContenuEtat.Historiques
                    | NiveauContenuEtat.eReferenceExterne
                    | NiveauContenuEtat.eReferenceGed
                    | NiveauContenuEtat.eStructure
-                   | NiveauContenuEtat.eVersion;
+                   | NiveauContenuEtat.Versions;
         }
 
         #endregion DEDIE AU CHARGEMENT DE CONTENU

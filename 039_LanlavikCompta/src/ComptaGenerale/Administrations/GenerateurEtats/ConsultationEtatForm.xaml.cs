@@ -240,9 +240,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
                 if ((_uiTabItem).Name.Equals("x_ExtendedTabItem_Caracteristique"))
                 {
-                    if ((this.Module.NiveauChargementEtat & NiveauContenuEtat.CaracteriqueEtat) != NiveauContenuEtat.CaracteriqueEtat)
+                    if ((this.Module.NiveauChargementEtat & NiveauContenuEtat.Caracteristiques) != NiveauContenuEtat.Caracteristiques)
                     {
-                        _niveauChargementEtat |= NiveauContenuEtat.CaracteriqueEtat;
+                        _niveauChargementEtat |= NiveauContenuEtat.Caracteristiques;
                     }
                 }
                 else if ((_uiTabItem).Name.Equals("x_ExtendedTabItem_Generation"))
@@ -261,9 +261,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 }
                 else if ((_uiTabItem).Name.Equals("x_ExtendedTabItem_Historique"))
                 {
-                    if ((this.Module.NiveauChargementEtat & NiveauContenuEtat.Historique) != NiveauContenuEtat.Historique)
+                    if ((this.Module.NiveauChargementEtat & NiveauContenuEtat.Historiques) != NiveauContenuEtat.Historiques)
                     {
-                        _niveauChargementEtat |= NiveauContenuEtat.Historique;
+                        _niveauChargementEtat |= NiveauContenuEtat.Historiques;
                     }
                 }
                 else if ((_uiTabItem).Name.Equals("x_ExtendedTabItem_Composition"))

@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
                 {
                     // No stamp means no tooltip; returning null rather than an empty string leaves
                     // the control without a tooltip.
-                    case EnumTypeVisa.None:
+                    case EnumTypeVisa.Aucun:
                         return null;
                     case EnumTypeVisa.Pose:
                         // The dates go through parameterless ToString, so they are formatted with

@@ -47,11 +47,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex.Integrateurs
             // written.
             foreach (var ligne in container[echangeActAnalytiques.NomTable])
             {
-                listeLigneCsv.Add(InterpreteurFormatCynebexHelper.CreerLigneCynebex(ligne, Enumerations.TypeLigneCynebex.ACTIVITE));
+                listeLigneCsv.Add(InterpreteurFormatCynebexHelper.CreerLigneCynebex(ligne, Enumerations.TypeLigneCynebex.ActiviteAnalytique));
                 var listLigneQuantAnalytique = container.GetChildRows(ligne, echangeQuantAnalytiques.NomTable);
                 foreach (var ligneQuant in listLigneQuantAnalytique)
                 {
-                    listeLigneCsv.Add(InterpreteurFormatCynebexHelper.CreerLigneCynebex(ligneQuant, Enumerations.TypeLigneCynebex.QUANTITE));
+                    listeLigneCsv.Add(InterpreteurFormatCynebexHelper.CreerLigneCynebex(ligneQuant, Enumerations.TypeLigneCynebex.QuantiteAnalytique));
                 }
             }
             // Returns a fully built list, so all rows are formatted before the base class writes

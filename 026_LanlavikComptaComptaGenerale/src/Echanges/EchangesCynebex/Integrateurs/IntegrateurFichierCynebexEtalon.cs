@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex.Integrateurs
             // the file unchanged.
             foreach (var ligne in container[echangeEtalon.NomTable])
             {
-                listeLigneCsv.Add(InterpreteurFormatCynebexHelper.CreerLigneCynebex(ligne, Enumerations.TypeLigneCynebex.ETALON));
+                listeLigneCsv.Add(InterpreteurFormatCynebexHelper.CreerLigneCynebex(ligne, Enumerations.TypeLigneCynebex.Etalon));
             }
             // All lines are built before writing, so a formatting error aborts before any line
             // reaches the file.

@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex.Integrateurs
             // An empty table gives no lines, and the file only gets created if it is missing.
             foreach (var ligne in container[echangeExercice.NomTable])
             {
-                listeLigneCsv.Add(InterpreteurFormatCynebexHelper.CreerLigneCynebex(ligne, Enumerations.TypeLigneCynebex.EXO));
+                listeLigneCsv.Add(InterpreteurFormatCynebexHelper.CreerLigneCynebex(ligne, Enumerations.TypeLigneCynebex.Exercice));
             }
             // All lines are formatted before the single append done by the base class.
             return listeLigneCsv;

@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex.Integrateurs
             // An empty table yields no lines, and the file only gets created if it is missing.
             foreach (var ligne in container[echangeJournal.NomTable])
             {
-                listeLigneCsv.Add(InterpreteurFormatCynebexHelper.CreerLigneCynebex(ligne, Enumerations.TypeLigneCynebex.JOURNAL));
+                listeLigneCsv.Add(InterpreteurFormatCynebexHelper.CreerLigneCynebex(ligne, Enumerations.TypeLigneCynebex.Journal));
             }
             // The list is materialised so that the single append in the base class writes all
             // lines.

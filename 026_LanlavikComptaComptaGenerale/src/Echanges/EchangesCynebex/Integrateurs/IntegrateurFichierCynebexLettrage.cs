@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex.Integrateurs
             return InterpreteurFormatCynebexHelper.CreerListeLigneCynebexDepuisConteneur(
                 container,
                 echangeLettrage.NomTable,
-                Enumerations.TypeLigneCynebex.LETTRAGE);
+                Enumerations.TypeLigneCynebex.Lettrage);
         }
     }
 }

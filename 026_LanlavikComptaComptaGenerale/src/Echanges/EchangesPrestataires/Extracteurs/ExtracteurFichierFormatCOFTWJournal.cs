@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Extracteu
         {
             var result = new BusinessResult();
 
-            var ligneJournal = this.DonnerListeLigneAExtraire(TypeLigneCOFTW.JOURNAL);
+            var ligneJournal = this.DonnerListeLigneAExtraire(TypeLigneCOFTW.Journal);
             // With no journal lines, the container is left untouched and the result comes back
             // with nothing merged into it.
             if (ligneJournal != null && ligneJournal.HasElement())
@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Extracteu
                 var echange = new EchangeCOFTWJournal();
 
                 // Remplir le container pour le journal
-                var resultRemplirConteneurJournal = InterpreteurFormatCOFTWHelper.RemplirConteneurDepuisListeLigneCOFTW(container, echange.NomTable, ligneJournal, TypeLigneCOFTW.JOURNAL);
+                var resultRemplirConteneurJournal = InterpreteurFormatCOFTWHelper.RemplirConteneurDepuisListeLigneCOFTW(container, echange.NomTable, ligneJournal, TypeLigneCOFTW.Journal);
                 // The fill result is merged before positions are recorded, so its messages reach
                 // the caller whether or not any index was returned.
                 result.Merge(resultRemplirConteneurJournal);

@@ -632,7 +632,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Echange
             string cheminResultat = "";
             if (echangeIB != null)
             {
-                using (EchangeCynebexManager eManager = new EchangeCynebexManager(Guid.NewGuid(), TypeAppelantEchange.CYNEBEX_ENVOI))
+                using (EchangeCynebexManager eManager = new EchangeCynebexManager(Guid.NewGuid(), TypeAppelantEchange.EchangeCynebexEnvoi))
                 {
                     eManager.InitialiserRapportTraitement();
                     ParametreRetourCynebexInterop idBackOffice = eManager.LancerCreationFichiersCynebex(echangeIB);
@@ -819,7 +819,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Echange
                     optionReceptionEchange.IdentifiantTraitement = Guid.NewGuid();
                 }
 
-                using (EchangeCynebexManager ipssataManager = new EchangeCynebexManager(optionReceptionEchange.IdentifiantTraitement, TypeAppelantEchange.CYNEBEX_RECEPTION))
+                using (EchangeCynebexManager ipssataManager = new EchangeCynebexManager(optionReceptionEchange.IdentifiantTraitement, TypeAppelantEchange.EchangeCynebexReception))
                 {
                     ipssataManager.InitialiserRapportTraitement();
                     // Files are sent to the matching handler by extension, matched

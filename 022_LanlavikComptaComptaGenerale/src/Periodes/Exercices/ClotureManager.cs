@@ -1386,7 +1386,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             var lienDossierEtalonEmpruntContrat = DossierEtalonRules.DonnerListeLienDossierEtalonValide(Dossier.ListeLienDossierEtalon, RoleEtalon.EmpruntsContrats).FirstOrDefault();
             if ((lienDossierEtalonEmpruntContrat == null) || !lienDossierEtalonEmpruntContrat.DossierEtalonId.HasValue)
             {
-                br.AddError(Common.BusinessErrorKindsCompta.Cloture.ErreurEtalonEmpruntContrat, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurLienEtalonEmpruntsContrats");
+                br.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Cloture.ErreurEtalonEmpruntContrat, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurLienEtalonEmpruntsContrats");
             }
 
             var brPeriode = ServiceProviderHelper<IPeriodeService>.Instance.ChargerPeriodePourExercice(DossierId, ExerciceId);
@@ -1395,7 +1395,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 if (brPeriode.Value.EstSituation)
                 {
-                    br.AddError(Common.BusinessErrorKindsCompta.Cloture.ErreurEmprSituationOuverte, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurDateSituationPresente");
+                    br.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Cloture.ErreurEmprSituationOuverte, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurDateSituationPresente");
                     br.Value = false;
                 }
             }
@@ -1453,7 +1453,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                             brPossibleCloture.Merge(brModuleContrats);
                             if (brPossibleCloture.IsSuccess && !aVueModuleContrat)
                             {
-                                brPossibleCloture.AddError(Common.BusinessErrorKindsCompta.Cloture.ErreurVisaContratObligatoire, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurVisaContratObligatoire");
+                                brPossibleCloture.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Cloture.ErreurVisaContratObligatoire, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurVisaContratObligatoire");
                                 brPossibleCloture.Value = false;
                             }
                         }
@@ -1489,7 +1489,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                             brPossibleCloture.Merge(brModuleEmprunts);
                             if (brPossibleCloture.IsSuccess && !aVueModuleEmprunt)
                             {
-                                brPossibleCloture.AddError(Common.BusinessErrorKindsCompta.Cloture.ErreurVisaEmprObligatoire, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurVisaEmpruntObligatoire");
+                                brPossibleCloture.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Cloture.ErreurVisaEmprObligatoire, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurVisaEmpruntObligatoire");
                                 brPossibleCloture.Value = false;
                             }
                         }

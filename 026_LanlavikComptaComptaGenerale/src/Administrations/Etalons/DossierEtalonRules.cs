@@ -210,7 +210,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 			{
 				// The empty label is reported as an Error-level violation. Callers check the
 				// violations rather than catching an exception.
-				result.Violations.Add(Common.BusinessErrorKindsCompta.Administrations.Etalons.LibelleEtalonObligatoire, BusinessViolationLevel.Error, EtalonErrorsCode.LibelleEtalonObligatoire);
+				result.Violations.Add(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Administrations.Etalons.LibelleEtalonObligatoire, BusinessViolationLevel.Error, EtalonErrorsCode.LibelleEtalonObligatoire);
 			}
 			return result;
 		}

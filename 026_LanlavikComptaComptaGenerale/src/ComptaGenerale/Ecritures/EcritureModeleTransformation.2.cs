@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 else
                 {
                     // compte ni correct ni crée (suite à un pb d'interface ou de droits)
-                    bResult.AddWarning(Common.BusinessErrorKindsCompta.Ecriture.ModeleEcriParamsIncorrects, "ComptaGenerale.Ecritures.ModelesEcritureErrors.CompteNecessaire", ecritureModele.CompteContrepartieCode);
+                    bResult.AddWarning(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ModeleEcriParamsIncorrects, "ComptaGenerale.Ecritures.ModelesEcritureErrors.CompteNecessaire", ecritureModele.CompteContrepartieCode);
                 }
             }
 
@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 else
                 {
                     // journal ni correct ni crée (erreur interne de création de journal ou de droits administrateur)
-                    bResult.AddWarning(Common.BusinessErrorKindsCompta.Ecriture.ModeleEcriParamsIncorrects, "ComptaGenerale.Ecritures.ModelesEcritureErrors.JournalNecessaire", ecritureModele.JournalCode);
+                    bResult.AddWarning(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ModeleEcriParamsIncorrects, "ComptaGenerale.Ecritures.ModelesEcritureErrors.JournalNecessaire", ecritureModele.JournalCode);
                 }
             }
 

@@ -50,12 +50,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     if (contexte == ContexteControle.SuppressionMouvement)
                     {
-                        Result.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
+                        Result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                         "ComptaGenerale.Ecritures.EcrituresErrors.SuppressEcriInterditeArreteJnl");
                     }
                     else
                     {
-                        Result.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
+                        Result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                         "ComptaGenerale.Ecritures.EcrituresErrors.ModifInterdArretJnl");
                     }
                 }
@@ -83,12 +83,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 if (contexte == ContexteControle.SuppressionMouvement)
                 {
-                    result.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
+                    result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                     "ComptaGenerale.Ecritures.EcrituresErrors.SuppressEcriInterditeEcriNonMod");
                 }
                 else
                 {
-                    result.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
+                    result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                     "ComptaGenerale.Ecritures.EcrituresErrors.ModifInterdEcriNonModif");
                 }
             }
@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             representationEcriture.DonnerEcriture().DossierId, ecriInfosBase.ExerciceId, ecriInfosBase.JournalId);
                         result.Merge(jnlResult);
 
-                        result.AddError(Common.BusinessErrorKindsCompta.Common.ErreurModificationEcritureValidee,
+                        result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.ErreurModificationEcritureValidee,
                                         "ComptaGenerale.Ecritures.EcrituresErrors.SuppressEcriInterditeValidEcriLettrage",
                                         jnlResult.Value?.Code ?? "##",
                                         datePiece,
@@ -157,13 +157,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     }
                     else
                     {
-                        result.AddError(Common.BusinessErrorKindsCompta.Common.ErreurModificationEcritureValidee,
+                        result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.ErreurModificationEcritureValidee,
                                         "ComptaGenerale.Ecritures.EcrituresErrors.SuppressEcriInterditeValidEcri");
                     }
                 }
                 else
                 {
-                    result.AddError(Common.BusinessErrorKindsCompta.Common.ErreurModificationEcritureValidee,
+                    result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.ErreurModificationEcritureValidee,
                                     "ComptaGenerale.Ecritures.EcrituresErrors.ModifInterdEcriValid");
                 }
             }
@@ -266,7 +266,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 var dateValidation = ecriInfosComplementaire.DateValidation;
                 if (dateValidation.HasValue)
                 {
-                    result.AddError(Common.BusinessErrorKindsCompta.Common.ErreurModificationEcritureValidee,
+                    result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.ErreurModificationEcritureValidee,
                                         "ComptaGenerale.Ecritures.EcrituresErrors.ModifInterdEcriValid");
                 }
             }
@@ -376,12 +376,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 if (contexte == ContexteControle.SuppressionMouvement)
                 {
-                    result.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
+                    result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                     "ComptaGenerale.Ecritures.EcrituresErrors.SuppressEcriInterditeTVAClose");
                 }
                 else
                 {
-                    result.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
+                    result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                     "ComptaGenerale.Ecritures.EcrituresErrors.ModifInterdEcriTVAClose");
                 }
             }
@@ -414,13 +414,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // the caller is.
                     if (appelant != ModuleAppelant.SuppressionMvtGroupesEcrituresAN)
                     {
-                        result.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
+                        result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                         "ComptaGenerale.Ecritures.EcrituresErrors.SuppressEcriInterditeJnlANV");
                     }
                 }
                 else
                 {
-                    result.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
+                    result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                     "ComptaGenerale.Ecritures.EcrituresErrors.ModifInterdJnlANouveau");
                 }
             }
@@ -503,7 +503,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 && resultPeriode.Value.PerioVisa.EtatVisaId !=
                         EtatVisa.PasseSansVisa)
             {
-                result.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
+                result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                 messageErreur);
             }
 
@@ -630,7 +630,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         private static Data.BusinessResult AjouterErreurDateRevisionCollaboratif(ContexteControle? contexte)
         {
             var result = new Data.BusinessResult();
-            result.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
+            result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                     DeterminerRessourceErreurDateRevisionCollaboratif(contexte));
             return result;
         }
@@ -673,12 +673,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     if (contexte == ContexteControle.SuppressionMouvement)
                     {
-                        result.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
+                        result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                         "ComptaGenerale.Ecritures.EcrituresErrors.SuppInterdMvtVerrouille");
                     }
                     else
                     {
-                        result.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
+                        result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                         "ComptaGenerale.Ecritures.EcrituresErrors.ModifInterdMvtVerrouille");
                     }
                 }
@@ -794,12 +794,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     //Super visa
                     if (contexte == ContexteControle.SuppressionMouvement)
                     {
-                        result.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
+                        result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                         "ComptaGenerale.Ecritures.EcrituresErrors.SuppressEcriInterditeMvtSuperVisa");
                     }
                     else
                     {
-                        result.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
+                        result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte,
                                         "ComptaGenerale.Ecritures.EcrituresErrors.ModifInterdSupervisaPresentDansUnCpt");
                     }
                 }

@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
                     {
                         // An update without a known accounting file id fails here and sends no
                         // request.
-                        resultMigration.AddError(Common.BusinessErrorKindsCompta.Common.DonneeObligatoire, "MigrationsVersWeb.MigrationReferentielVersWeb.ErreurAccountingFileIdNonPresent");
+                        resultMigration.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeObligatoire, "MigrationsVersWeb.MigrationReferentielVersWeb.ErreurAccountingFileIdNonPresent");
                     }
                 }
                 else

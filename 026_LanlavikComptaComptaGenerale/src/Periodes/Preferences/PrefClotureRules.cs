@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
                 // ';' each entry is checked only while parsing.
                 if (!chaineCptTransfExt.ContainsOneAtLeast(delimiteur) && chaineCptTransfExt.ToArray().Count(element => element == ',') != 2)
                 {
-                    resultat.AddError(Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.Periodes.Preferences.SaisieCptTransfExtourneForm.FormatChaineIncorrect", chaineCptTransfExt);
+                    resultat.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.Periodes.Preferences.SaisieCptTransfExtourneForm.FormatChaineIncorrect", chaineCptTransfExt);
                 }
                 else
                 {

@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
 					// Example: 0 and 10000 are rejected, while 1 and 9999 are accepted.
 					if (!((dicoUI.Indice >= 1) && (dicoUI.Indice <= 9999)))
 					{
-						e.BusinessResult.AddError(() => e.EntityView.Indice, Common.BusinessErrorKindsCompta.Common.DonneeObligatoire, "ComptaGenerale.AccesValeursDico.SelectionVariableForm.IndiceErreurIntervalle", 1, 9999);
+						e.BusinessResult.AddError(() => e.EntityView.Indice, Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeObligatoire, "ComptaGenerale.AccesValeursDico.SelectionVariableForm.IndiceErreurIntervalle", 1, 9999);
 					}
 				}
 			}

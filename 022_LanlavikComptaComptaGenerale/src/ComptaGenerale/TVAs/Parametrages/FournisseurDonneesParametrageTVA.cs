@@ -154,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
                         var resultatWSGC = Lanlavik.ServiceModel.ServiceProvider.Instance.GetService<ITVAServiceV1>().AutoriserSuppressionTVA(ExternalServicesHelper.ExternalContextV1, dossierResult.Value.DossierEntreprise.EntrepriseId, param, null);
                         // Web-service errors are mapped to the company error kind so they merge
                         // into the same result as the local errors.
-                        resultat.Merge(Data.BusinessResultHelper.CreateFrom(resultatWSGC, Common.BusinessErrorKindsCompta.Entreprise.EntrepriseErrorsBase));
+                        resultat.Merge(Data.BusinessResultHelper.CreateFrom(resultatWSGC, Lanlavik.Compta.Common.BusinessErrorKindsCompta.Entreprise.EntrepriseErrorsBase));
                         resultat.Value = resultatWSGC.Value;
                     }
                 }

@@ -200,12 +200,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 			{
 				// Error kinds from both families count. The second family has no unique-index kind
 				// in this list.
-				if (violation.ErrorKind == Common.BusinessErrorKindsCompta.Common.SqlPrimaryKey
-							|| violation.ErrorKind == Common.BusinessErrorKindsCompta.Common.SqlForeignKey
-							|| violation.ErrorKind == Common.BusinessErrorKindsCompta.Common.SqlConstraint
-							|| violation.ErrorKind == Common.BusinessErrorKindsCompta.Common.SqlCustomError
-							|| violation.ErrorKind == Common.BusinessErrorKindsCompta.Common.SqlIndexUnique
-							|| violation.ErrorKind == Common.BusinessErrorKindsCompta.Common.SqlOther
+				if (violation.ErrorKind == Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.SqlPrimaryKey
+							|| violation.ErrorKind == Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.SqlForeignKey
+							|| violation.ErrorKind == Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.SqlConstraint
+							|| violation.ErrorKind == Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.SqlCustomError
+							|| violation.ErrorKind == Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.SqlIndexUnique
+							|| violation.ErrorKind == Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.SqlOther
 							|| violation.ErrorKind == CFGIP.Common.BusinessErrorKindsCFGIP.SqlPrimaryKey
 							|| violation.ErrorKind == CFGIP.Common.BusinessErrorKindsCFGIP.SqlForeignKey
 							|| violation.ErrorKind == CFGIP.Common.BusinessErrorKindsCFGIP.SqlConstraint

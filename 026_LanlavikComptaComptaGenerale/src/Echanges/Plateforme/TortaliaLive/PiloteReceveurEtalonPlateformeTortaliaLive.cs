@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.TortaliaLive
 
                     // A folder that does not exist is dropped silently: neither its errors nor its
                     // codes are merged, so one missing folder does not fail the whole search.
-                    if (resultatObtenirCodesDossier.HasViolations(Common.BusinessErrorKindsCompta.Administrations.Dossiers.DossierInexistant).Not())
+                    if (resultatObtenirCodesDossier.HasViolations(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Administrations.Dossiers.DossierInexistant).Not())
                     {
                         result.Merge(resultatObtenirCodesDossier);
                         result.Value.AddRange(resultatObtenirCodesDossier.Value);

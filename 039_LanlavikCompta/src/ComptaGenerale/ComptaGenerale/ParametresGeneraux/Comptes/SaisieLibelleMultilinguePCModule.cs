@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 // error, so each language appears at most once.
                 if (lib.LangueId.HasValue && lib.LangueId.Value == e.ProposedValue)
                 {
-                    e.BusinessResult.AddError<Langue?>(() => e.EntityView.LangueId, Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieLibelleMultilinguePCForm.CodeLangueDejaPresent");
+                    e.BusinessResult.AddError<Langue?>(() => e.EntityView.LangueId, Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieLibelleMultilinguePCForm.CodeLangueDejaPresent");
                 }
             }
         }

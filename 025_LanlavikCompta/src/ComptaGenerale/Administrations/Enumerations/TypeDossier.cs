@@ -5,15 +5,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations
     /// </summary>
     public enum TypeDossier
     {
-        BasDossiers,
-        BasModeles,
-        BanqueCommune,
         Dossier,
-        DossierTravail,
-        EtalonPropriete,
         Etude,
         Facturation,
-        Reference,
-        Societe
+        EtalonPropriete
     }
 }

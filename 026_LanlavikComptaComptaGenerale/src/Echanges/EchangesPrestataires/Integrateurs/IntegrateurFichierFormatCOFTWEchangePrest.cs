@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Integrate
             // Every value of TypeEncodage other than Ansi falls to the DOS code page 850 branch,
             // so a new character type added to the enumeration would silently be written as 850.
             Encoding encodingVoulu;
-            if (this.Definition.TypeEncodage == TypeCaracteres.Ansi)
+            if (this.Definition.TypeEncodage == TypeCaracteres.ANSI)
             {
                 // Encoding.Default follows the runtime: the system ANSI code page on .NET
                 // Framework, but UTF-8 on .NET Core.

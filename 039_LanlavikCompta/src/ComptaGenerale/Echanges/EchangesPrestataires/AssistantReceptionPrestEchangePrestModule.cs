@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             {
                 ListeJournalSelectione = InfosEchangeReceptionWWZ.ListeJournauxRecus;
             }
-            else if (e.CurrentValue == TypeSelectionJournaux.SelectionManuelle)
+            else if (e.CurrentValue == TypeSelectionJournaux.Manuelle)
             {
                 ListeJournalSelectione = null;
             }

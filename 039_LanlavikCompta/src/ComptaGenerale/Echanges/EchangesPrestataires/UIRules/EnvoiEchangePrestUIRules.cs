@@ -291,7 +291,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
             echangePrestUI.CriteresAvances.EstTvaModifiable = true;
             echangePrestUI.CriteresAvances.EstJournauxModifiable = true;
             echangePrestUI.CriteresAvances.EstTransfertANouveauxModifiable = true;
-            echangePrestUI.CriteresAvances.TypeCaracteres = TypeCaracteres.Ansi;
+            echangePrestUI.CriteresAvances.TypeCaracteres = TypeCaracteres.ANSI;
             // Analytic settings are preselected only when the module is available and the current
             // exercise has at least one activity.
             if (echangePrestUI.ModulesComplementaires.EstModuleAnalytiqueDisponible)
@@ -616,7 +616,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
             InitialiserDefinitionFormatWWZEtCOFTW(definition, contexte);
             definition.CodeDossier = echangePrestUI.CodeDossier;
             // The COFTW part of a WWZ export is always ANSI, whatever the advanced settings say.
-            definition.TypeEncodage = TypeCaracteres.Ansi;
+            definition.TypeEncodage = TypeCaracteres.ANSI;
             definition.LibelleDossier = echangePrestUI.LibelleDossier;
             definition.DossierId = echangePrestUI.DossierId;
             definition.EstSuppressionEcrituresDestinataireExercice1Cochee =
@@ -974,7 +974,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
             if (echangePrestUI.ModulesComplementaires.EstDeclarationsTVACoche)
             {
                 if (!echangePrestUI.CriteresSelectionFiltres.EstEcrituresSelectionne ||
-                    echangePrestUI.CriteresSelectionFiltres.TypeSelectionJournaux == TypeSelectionJournaux.SelectionnerJournal ||
+                    echangePrestUI.CriteresSelectionFiltres.TypeSelectionJournaux == TypeSelectionJournaux.SelectionJournal ||
                     (echangePrestUI.CriteresSelectionFiltres.DateDebutFiltre != null || echangePrestUI.CriteresSelectionFiltres.DateFinFiltre != null))
                 {
                     // il y a un conflit; demande confirmation de l'utilisateur pour mettre le filtre à valeur par défaut.

@@ -1465,7 +1465,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
                 // than all of them, and no modification-date filter. Any one of these conditions
                 // failing asks the user.
                 if (echangePrestUI.CriteresSelectionFiltres.EstEcrituresSelectionne == false ||
-                    echangePrestUI.CriteresSelectionFiltres.TypeSelectionJournaux == TypeSelectionJournaux.TousLesJournaux ||
+                    echangePrestUI.CriteresSelectionFiltres.TypeSelectionJournaux == TypeSelectionJournaux.Tous ||
                     echangePrestUI.CriteresSelectionFiltres.DateDebutFiltre.HasValue || echangePrestUI.CriteresSelectionFiltres.DateFinFiltre.HasValue)
                 {
                     // Sinon demander confirmation.

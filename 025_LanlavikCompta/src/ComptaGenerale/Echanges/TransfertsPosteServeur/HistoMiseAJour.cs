@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.ConsultationMiseAJour
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 {
     /// <summary>
     /// Historique du transfert d'une mise à jour.

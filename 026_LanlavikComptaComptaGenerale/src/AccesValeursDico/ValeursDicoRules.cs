@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
             // instead of producing an error.
             if (enregistrement.CodeDico.IsNullOrEmpty() || dico == null || dico.Structure == null)
             {
-                rResult.AddError(Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.AccesValeursDico.Erreurs.EnregistrementIncoherentDicoInexistant", enregistrement.CodeDico);
+                rResult.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.AccesValeursDico.Erreurs.EnregistrementIncoherentDicoInexistant", enregistrement.CodeDico);
                 // Return at once: every following check reads dico.Structure.
                 return rResult;
             }
@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                     {
                         // Table dictionaries of these targets need a non-zero index; the error
                         // stops every later check through IsSuccess.
-                        rResult.AddError(Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.AccesValeursDico.Erreurs.EnregistrementIncoherentIndiceVide", enregistrement.CodeDico);
+                        rResult.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.AccesValeursDico.Erreurs.EnregistrementIncoherentIndiceVide", enregistrement.CodeDico);
                     }
                 }
             }
@@ -226,7 +226,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                     if (enregistrement.Objet.IsNullOrEmpty())
                     {
                         // Doit être non vide
-                        rResult.AddError(Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.AccesValeursDico.Erreurs.EnregistrementIncoherentObjetVide", enregistrement.CodeDico);
+                        rResult.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.AccesValeursDico.Erreurs.EnregistrementIncoherentObjetVide", enregistrement.CodeDico);
                     }
                     else
                     {
@@ -234,7 +234,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                         if (dico.Structure.Cible == Enumerations.CibleDictionnaire.Cost
                             && !Guid.TryParse(enregistrement.Objet, out _))
                         {
-                            rResult.AddError(Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.AccesValeursDico.Erreurs.EnregistrementIncoherentObjetGuidIncorrect", enregistrement.CodeDico, enregistrement.Objet);
+                            rResult.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.AccesValeursDico.Erreurs.EnregistrementIncoherentObjetGuidIncorrect", enregistrement.CodeDico, enregistrement.Objet);
                         }
                     }
                 }
@@ -258,7 +258,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                     if (enregistrement.CodeDossier.IsNullOrEmpty())
                     {
                         // Doit être non vide
-                        rResult.AddError(Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.AccesValeursDico.Erreurs.EnregistrementIncoherentCodeDossierVide", enregistrement.CodeDico);
+                        rResult.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.AccesValeursDico.Erreurs.EnregistrementIncoherentCodeDossierVide", enregistrement.CodeDico);
                     }
                 }
             }
@@ -281,7 +281,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
                     // Doit être remplis
                     if (enregistrement.Exercice == 0)
                     {
-                        rResult.AddError(Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.AccesValeursDico.Erreurs.EnregistrementIncoherentExerciceVide", enregistrement.CodeDico);
+                        rResult.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.AccesValeursDico.Erreurs.EnregistrementIncoherentExerciceVide", enregistrement.CodeDico);
                     }
                 }
             }

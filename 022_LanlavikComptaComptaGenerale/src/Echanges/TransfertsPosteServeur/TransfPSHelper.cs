@@ -423,7 +423,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
          // MajRapportTraitementPourDossierCourant has just stored in the dictionary. The merge
          // below is therefore skipped when both are the same instance, which the Equals test
          // detects.
-         brModifieEmplacement.AddWarning(Common.COBusinessErrorKinds.Echanges.TransfertsPosteServeur.ErreurModificationStatutDossier,
+         brModifieEmplacement.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.Echanges.TransfertsPosteServeur.ErreurModificationStatutDossier,
                                        "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.EmplacementDossierIncoherent", dossierCourant.Code);
 
          BusinessResult brRapportDossierExistant = null;
@@ -656,7 +656,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                // "folder not found" rather than with the service's own error.
                if (infoDossier.Value == null)
                {
-                  br.AddError(Common.COBusinessErrorKinds.DonneeIntrouvable, "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.DossierIntrouvable", rapportPourMiseAJourEmplacement.CodeDossier);
+                  br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIntrouvable, "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.DossierIntrouvable", rapportPourMiseAJourEmplacement.CodeDossier);
                }
                else
                {

@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // ControlerParametreCode below still runs, and it adds nothing in this case.
             if (scenarioActualisation.ListeParametreActualisationCode.Count == 0)
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunParametreSelection");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunParametreSelection");
             }
 
             // Parameter codes are checked against the existing parameters, whatever the result of
@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // DonneeIncorrecte error.
             if (!estEtalon)
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.DossierIncorrect");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.DossierIncorrect");
             }
 
             return br;
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // passes because the trimmed text is not empty.
             if (code.IsNullOrEmpty() || code.Trim().IsNullOrEmpty())
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CodeObligatoire");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CodeObligatoire");
             }
 
             return br;
@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // clash, so when a scenario is edited, the caller must leave it out of the list.
             if (scenarios.Exists(s => string.Equals(s.Code, code)))
             {
-                br.AddError(Common.COBusinessErrorKinds.UniciteCode, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CodeUnique");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.UniciteCode, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CodeUnique");
             }
             return br;
         }
@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 !listeParametresActualisationExistant.IsNullOrEmpty() &&
                 !parametresActualisationCode.Where(item => !listeParametresActualisationExistant.Exists(elt => string.Equals(elt.Code, item))).IsNullOrEmpty())
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeIntrouvable, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.ParametreActualisationIntrouvable");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIntrouvable, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.ParametreActualisationIntrouvable");
             }
 
             return br;
@@ -204,14 +204,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // bounds must be given together.
             if (compteDebut.IsNullOrEmpty() || compteDebut.Trim().IsNullOrEmpty() || compteFin.IsNullOrEmpty() || compteFin.Trim().IsNullOrEmpty())
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CompteObligatoire");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CompteObligatoire");
             }
             
             // The order comparison runs only when both bounds are present, so CompteRules never
             // receives an empty bound from here.
             if (br.IsSuccess && !ComptaGenerale.ParametresGeneraux.Comptes.CompteRules.EstCompteDebutInfCompteFin(compteDebut, compteFin))
             {
-                br.AddError(Common.COBusinessErrorKinds.ValeurDebutSuperieureValeurFin, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.IntervalleCompteKO");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.ValeurDebutSuperieureValeurFin, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.IntervalleCompteKO");
             }
 
             return br;
@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeIntervalleCompte.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunIntervallePlanComptable");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunIntervallePlanComptable");
             }
             return br;
         }
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeTVA.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunCodeTVA");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunCodeTVA");
             }
             return br;
         }
@@ -273,7 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeJournaux.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunJournal");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunJournal");
             }
             return br;
         }
@@ -292,7 +292,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeRubrique.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneRubrique");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneRubrique");
             }
             return br;
         }
@@ -311,7 +311,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeCategorie.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneCategorie");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneCategorie");
             }
             return br;
         }
@@ -330,7 +330,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeQteAna.IsNullOrEmpty()) 
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneQuantiteAnalytique");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneQuantiteAnalytique");
             }
             return br;
         }
@@ -349,7 +349,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeActAna.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneActiviteAnalytique");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneActiviteAnalytique");
             }
             return br;
         }

@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Connecteur
             {                
                 var errorMessages = GetErrorMessage(taskResult.Errors);
                 TraceError(errorMessages);
-                businessResult.AddError(Common.COBusinessErrorKinds.ErreurInattendue, errorMessages);
+                businessResult.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.ErreurInattendue, errorMessages);
             }
             return businessResult;
         }
@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Connecteur
             {
                 var errorMessages = GetErrorMessage(taskResult.Errors);
                 TraceError(errorMessages);
-                businessResult.AddError(Common.COBusinessErrorKinds.ErreurInattendue, resourceString, new object[] { errorMessages });
+                businessResult.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.ErreurInattendue, resourceString, new object[] { errorMessages });
             }
             return businessResult;
         }

@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
             BusinessResult brRetour = new BusinessResult();
             if (contentReferentiel.IsNullOrEmpty())
             {
-                brRetour.AddError(Common.COBusinessErrorKinds.DonneeObligatoire, "Le contentReferentiel json ne peut pas être vide");
+                brRetour.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "Le contentReferentiel json ne peut pas être vide");
             }
             if (brRetour.IsSuccess)
             {
@@ -170,7 +170,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
             // the result one by one, in addition to transport errors.
             if (bResult.IsSuccess && bResult.Value != null && bResult.Value.HasError)
             {
-                bResult.Value.Errors.ForEach(msg => brRetour.AddError(Common.COBusinessErrorKinds.ErreurInattendue, "MigrationsVersWeb.MigrationReferentielVersWeb.ErreurDateSuppressionDossier", msg.Message.Value));
+                bResult.Value.Errors.ForEach(msg => brRetour.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.ErreurInattendue, "MigrationsVersWeb.MigrationReferentielVersWeb.ErreurDateSuppressionDossier", msg.Message.Value));
             }
             return brRetour;
         }
@@ -192,7 +192,7 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel
             brRetour.Merge(bResult);
             if (bResult.IsSuccess && bResult.Value != null && bResult.Value.HasError)
             {
-                bResult.Value.Errors.ForEach(msg => brRetour.AddError(Common.COBusinessErrorKinds.ErreurInattendue, "MigrationsVersWeb.MigrationReferentielVersWeb.ErreurAjoutCompte", msg.Message.Value));
+                bResult.Value.Errors.ForEach(msg => brRetour.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.ErreurInattendue, "MigrationsVersWeb.MigrationReferentielVersWeb.ErreurAjoutCompte", msg.Message.Value));
             }
             return brRetour;
         }

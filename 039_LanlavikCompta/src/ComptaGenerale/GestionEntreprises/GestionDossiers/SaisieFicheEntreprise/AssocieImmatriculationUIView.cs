@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
             {
                 if (e.ProposedValue.Value > 100m)
                 {
-                    e.BusinessResult.AddError(() => e.EntityView.PourcentageDetention, Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.GestionDossiers.AssociesControl.PourcentageDetentionSup100");
+                    e.BusinessResult.AddError(() => e.EntityView.PourcentageDetention, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.GestionEntreprises.GestionDossiers.AssociesControl.PourcentageDetentionSup100");
                 }
             }
         }
@@ -75,14 +75,14 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             if (!string.IsNullOrEmpty(e.ProposedValue) && e.ProposedValue.Length != 14)
             {
-                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[SiretProperty.Name].Violations.Add(Common.COBusinessErrorKinds.DonneeIncorrecte, BusinessViolationLevel.Warning, ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.AssociesControl.AssocieSiretLongeurErreur"));
+                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[SiretProperty.Name].Violations.Add(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, BusinessViolationLevel.Warning, ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.AssociesControl.AssocieSiretLongeurErreur"));
                 return;
             }
 
             BusinessHelper.CheckLocationIdentCompany(e.ProposedValue, Resources.CountryCode.FR, out BusinessResult businessResult);
             if (businessResult.HasViolations())
             {
-                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[SiretProperty.Name].Violations.Add(Common.COBusinessErrorKinds.DonneeIncorrecte, BusinessViolationLevel.Error, ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.AssociesControl.AssocieSiretInvalidErreur"));
+                e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[SiretProperty.Name].Violations.Add(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, BusinessViolationLevel.Error, ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.AssociesControl.AssocieSiretInvalidErreur"));
             }
         }
 

@@ -1700,7 +1700,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                 // The trace names the calling side according to the direction: sending counts as
                 // coming from the accounting side, every other direction from the collaborative
                 // side.
-                AjouterTraceDoublonCompteBancaire(typeSynchro == TypeSynchro.Envoyer ? TypeAppelantEchange.ComptaGenerale.ToString() : TypeAppelantEchange.BellatroCollaboratif.ToString());
+                AjouterTraceDoublonCompteBancaire(typeSynchro == TypeSynchro.Envoi ? TypeAppelantEchange.ComptaGenerale.ToString() : TypeAppelantEchange.BellatroCollaboratif.ToString());
             }
 
             return br;
@@ -2031,7 +2031,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
             {
                 switch (typeSynchro)
                 {
-                    case TypeSynchro.Envoyer:
+                    case TypeSynchro.Envoi:
                         // Both directions are compared against the same "no send proposal" value.
                         // Any TypeSynchro other than Envoyer or Recevoir stays false.
                         if (brParam.Value.ModePropositionFermetureDossier != ModePropositionEchange.AucunePropositionSynchroEnvoi)
@@ -2039,7 +2039,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                             brVal.Value = true;
                         }
                         break;
-                    case TypeSynchro.Recevoir:
+                    case TypeSynchro.Reception:
                         if (brParam.Value.ModePropositionOuvertureDossier != ModePropositionEchange.AucunePropositionSynchroEnvoi)
                         {
                             brVal.Value = true;

@@ -595,7 +595,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                 if (result.IsSuccess)
                 {
-                    if (modeFonctionnement == Common.Enumerations.ModeFonctionnementApplication.Collaboratif || estCollaboratif.Value)
+                    if (modeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Collaboratif || estCollaboratif.Value)
                     {
                         var dossier = fournisseurDonnees.DonnerDossierEntreprise(dossierId);
                         result.Merge(dossier);

@@ -967,7 +967,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // In the listed application mode, without online document management, attaching is
                 // not offered; it is also never offered while adding a new entry. The global entry
                 // right is checked after these cases.
-                if ((!this.EstGestionDocumentEnLigne && Lanlavik.Compta.Common.ApplicationHelper.EstModeFAH && Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == Common.Enumerations.ModeFonctionnementApplication.Saisie) ||
+                if ((!this.EstGestionDocumentEnLigne && Lanlavik.Compta.Common.ApplicationHelper.EstModeFAH && Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Saisie) ||
                      this.ContexteSaisieCourant.ModeAffichage == ModeAffichageSaisieEcriture.Ajout)
                 {
                     return Rights.RightType.None;

@@ -1113,7 +1113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 
 			var busTiers = ServiceProviderHelper<ITiersService>.Instance.ObtenirListeTiersIdNumeroCompte(
 											e.EntityView.DossierId,
-											ApplicationHelper.ModeFonctionnement != Common.Enumerations.ModeFonctionnementApplication.Central,
+											ApplicationHelper.ModeFonctionnement != Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Central,
 											e.EntityView.CurrentItem.ListeEcheances.CurrentItem.Compte.CompteInfosBase.Compte,
 											ReglementTiersRules.DonnerCorrespondanceReglementTypeTiersVersEnumRoleTiers(e.EntityView.TypeTiersCible),
 											false);

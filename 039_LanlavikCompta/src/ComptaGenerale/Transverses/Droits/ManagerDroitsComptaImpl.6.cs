@@ -356,7 +356,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         {
             // Requires both Prestataire mode and the Collaboratif licence module; otherwise the
             // right is cleared.
-            bool droit = Common.ApplicationHelper.ModeFonctionnement == Common.Enumerations.ModeFonctionnementApplication.Prestataire
+            bool droit = Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire
                 && DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Collaboratif);
 
             FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.AdminModePartenaire, droit);
@@ -406,7 +406,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             // A dedicated collaborative base is only checked in Prestataire mode outside FAH mode;
             // in every other case, or when the check fails, the context is treated as
             // incompatible.
-            if (Common.ApplicationHelper.ModeFonctionnement == Common.Enumerations.ModeFonctionnementApplication.Prestataire
+            if (Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire
                 && !Common.ApplicationHelper.EstModeFAH)
             {
                 var resultContextCollab = ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifRules.EstBaseDediee(new ComptaGenerale.Echanges.EchangesCollaboratif.FournisseurEchangesCollaboratif());

@@ -104,7 +104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             get
             {
                 // Importing from another file is hidden in Avis mode.
-                if (ApplicationHelper.ModeFonctionnement == Common.Enumerations.ModeFonctionnementApplication.Avis)
+                if (ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Avis)
                 {
                     return Visibility.Collapsed;
                 }

@@ -136,12 +136,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
 			if (!e.CurrentValue.Value) {
 				// Without a dedicated database, both file proposal modes are forced to AucunMode;
 				// nothing is written if they already are.
-				if(e.EntityView.ModePropositionOuvertureDossierUI != ModePropositionEchange.AucunMode || e.EntityView.ModePropositionFermetureDossierUI != ModePropositionEchange.AucunMode) {
+				if(e.EntityView.ModePropositionOuvertureDossierUI != ModePropositionEchange.Aucun || e.EntityView.ModePropositionFermetureDossierUI != ModePropositionEchange.Aucun) {
 					// Both modes are changed on the updating entity and applied in one SetValues
 					// call, not through two property setters.
 					var updatingEntity = e.EntityView.UpdatingEntity;
-					updatingEntity.ModePropositionOuvertureDossierUI = ModePropositionEchange.AucunMode;
-					updatingEntity.ModePropositionFermetureDossierUI = ModePropositionEchange.AucunMode;
+					updatingEntity.ModePropositionOuvertureDossierUI = ModePropositionEchange.Aucun;
+					updatingEntity.ModePropositionFermetureDossierUI = ModePropositionEchange.Aucun;
 					// The false argument is passed to SetValues; what it controls is defined in
 					// SetValues itself, not in this file.
 					e.EntityView.SetValues(updatingEntity, false);

@@ -553,7 +553,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
                     Consultations.Views.CompteCommentairePeriodeView commentaire = null;
 
                     //Comptabilité centrale / site
-                    if (ApplicationHelper.ModeFonctionnement == Common.Enumerations.ModeFonctionnementApplication.ComptaSite)
+                    if (ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.ComptaSite)
                     {
                         //Le premier commentaire visible dans la liste est obligatoire issu de la comptabilité centrale, 
                         //s'il est présent il sera affiché  

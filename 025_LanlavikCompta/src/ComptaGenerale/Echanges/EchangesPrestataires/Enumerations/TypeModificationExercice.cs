@@ -1,0 +1,15 @@
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations
+{
+    /// <summary>
+    /// Type de modification d'un exercice reçu.
+    /// </summary>
+    public enum TypeModificationExercice
+    {
+        Creation,
+        NouveauExercice,
+        CreationExerciceAutoriseeMemeRef,
+        CreationExerciceNonAutorise,
+        Upadate,
+        AucunChangement
+    }
+}

@@ -1,0 +1,13 @@
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Enumerations
+{
+    /// <summary>
+    /// Type de structure ElreNex.
+    /// </summary>
+    public enum TypeStructure
+    {
+        AgriEntreprise,
+        (int),
+        CA,
+        Udp
+    }
+}

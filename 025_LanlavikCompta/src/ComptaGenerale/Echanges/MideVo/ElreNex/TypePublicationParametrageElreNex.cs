@@ -1,0 +1,14 @@
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex
+{
+    /// <summary>
+    /// Type de publication du paramétrage ElreNex.
+    /// </summary>
+    public enum TypePublicationParametrageElreNex
+    {
+        Dossier,
+        Etalon,
+        AucuneValeur,
+        Clients,
+        Fournisseurs
+    }
+}

@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Enumerations
     public enum TypeStructure
     {
         AgriEntreprise,
-        (int),
         CA,
         Udp
     }

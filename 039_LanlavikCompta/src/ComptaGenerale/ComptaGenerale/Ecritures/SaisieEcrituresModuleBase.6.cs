@@ -292,7 +292,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             }
 
             //Calcul du titre de la vue
-            BusinessResult<string> titreFormResult = EcritureStrategieBase.ObtenirTitreForm(Windows.UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId, ContexteSaisieCourant);
+            BusinessResult<string> titreFormResult = EcritureStrategieBase.ObtenirTitreForm(Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId, ContexteSaisieCourant);
             CheckBusinessResult(titreFormResult);
             // On failure the previous title is kept. CheckBusinessResult has already reported the
             // error.

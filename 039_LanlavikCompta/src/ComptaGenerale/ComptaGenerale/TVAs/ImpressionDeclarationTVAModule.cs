@@ -145,7 +145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             BusinessResult<Dictionary<string, object>> businessResult = new BusinessResult<Dictionary<string, object>>();
 
-            BusinessResult<UtiliserValeursClient> resultContexteValeur = UtiliserValeursClient.Creer(DonneesParametreesTVARules.ContexteTravailDecl(Common.EntreeComptaUIContext.DefaultContext.IdDomaine, CurrentEntity.DeclarationTVA));
+            BusinessResult<UtiliserValeursClient> resultContexteValeur = UtiliserValeursClient.Creer(DonneesParametreesTVARules.ContexteTravailDecl(Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.IdDomaine, CurrentEntity.DeclarationTVA));
             businessResult.Merge(resultContexteValeur);
             if (businessResult.IsSuccess == true)
             {

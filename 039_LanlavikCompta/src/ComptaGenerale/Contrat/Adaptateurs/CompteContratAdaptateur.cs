@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 
 			if (compteContratMetier.DossierId == Guid.Empty)
 			{
-				compteContratMetier.DossierId = UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId;
+				compteContratMetier.DossierId = UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId;
 			}
 
 			compteContratMetier.CompteContratComptable = compteContratVisuel.CompteContratComptable;
@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 
 			if (radicalContratMetier.DossierId == Guid.Empty)
 			{
-				radicalContratMetier.DossierId = UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId;
+				radicalContratMetier.DossierId = UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId;
 			}
 
 			radicalContratMetier.CompteContratComptable = compteContratVisuel.CompteContratComptable;
@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 
 			if (radicalContratEtalonMetier.DossierId == Guid.Empty)
 			{
-				radicalContratEtalonMetier.DossierId = UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId;
+				radicalContratEtalonMetier.DossierId = UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId;
 			}
 
 			if (radicalContratEtalonMetier.IdDomaine == 0)
@@ -585,7 +585,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			bool retoucheEffectuee;
 			List<CompteContrat> compteContratList = ServiceProviderHelper<ICompteContratService>.Instance.ChargerListeCompteContratEtSupprimerComptesMauvaisTypeDossier(
 				EnumCriteresEtendueCompteContrat.Dossier,
-				UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId,
+				UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId,
 				contexte.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeDossier,
 				out retoucheEffectuee,
 				out br);
@@ -636,7 +636,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 		{
 			// Deletion uses only the id and the current file; the other fields of the screen
 			// object are not read.
-			ServiceProviderHelper<ICompteContratService>.Instance.SupprimerCompteContrat(compteContrat.Id, UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId, out br);
+			ServiceProviderHelper<ICompteContratService>.Instance.SupprimerCompteContrat(compteContrat.Id, UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId, out br);
 		}
 
 		#endregion Supprimer
@@ -654,7 +654,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			bool retoucheEffectuee;
 			List<RadicalContrat> radicalContratList = ServiceProviderHelper<IRadicalContratService>.Instance.ChargerListeRadicalContratAvecSuppressionRadicauxMauvaisTypeDossier(
 				EnumCriteresEtendueRadicalContrat.Dossier,
-				UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId,
+				UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId,
 				contexte.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeDossier,
 				out retoucheEffectuee,
 				out br);
@@ -696,7 +696,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 
 		private static void SupprimerRadicalContratDossier(CompteContratSaisieVisuel compteContrat, out BusinessResult br)
 		{
-			ServiceProviderHelper<IRadicalContratService>.Instance.SupprimerRadicalContrat(compteContrat.Id, UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId, out br);
+			ServiceProviderHelper<IRadicalContratService>.Instance.SupprimerRadicalContrat(compteContrat.Id, UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId, out br);
 			// The cache is cleared whatever the outcome of the delete.
 			CacheHelper.ClearAllCache(RadicalContratDossierDataProvider.RadicalContratDossierCacheDescription);
 		}
@@ -773,7 +773,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 		{
 			// The id passed for the file is the current file's, even when the template belongs to
 			// another file.
-			ServiceProviderHelper<IRadicalContratEtalonService>.Instance.SupprimerRadicalContratEtalon(compteContrat.Id, UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId, out br);
+			ServiceProviderHelper<IRadicalContratEtalonService>.Instance.SupprimerRadicalContratEtalon(compteContrat.Id, UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId, out br);
 			CacheHelper.ClearAllCache(RadicalContratEtalonDataProvider.RadicalContratEtalonCacheDescription);
 		}
 

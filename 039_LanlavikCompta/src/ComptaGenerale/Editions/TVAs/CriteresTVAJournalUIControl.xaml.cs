@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.TVAs
             // parameters are then left untouched.
             if (criteresView != null)
             {
-                e.Params.DossierId = Common.EntreeComptaUIContext.DefaultContext.DossierId;
+                e.Params.DossierId = Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.DossierId;
                 // Read each time the lookup initializes, so the VAT codes offered follow the
                 // criteria's current declaration year.
                 e.Params.ExerciceId = criteresView.ExerciceDeclTVAId;

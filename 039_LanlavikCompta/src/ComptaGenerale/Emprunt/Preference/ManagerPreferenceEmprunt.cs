@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Preference
 				// Preferences are fetched for the file currently open in the default UI context.
 				// Changing files needs a Refresh or a release and reallocation to pick up the new
 				// values.
-				BusinessResult<CO_PrefEmprunt> result = ServiceProviderHelper<IEmpruntService>.Instance.ChargerSynthesePreferenceValeur(UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId);
+				BusinessResult<CO_PrefEmprunt> result = ServiceProviderHelper<IEmpruntService>.Instance.ChargerSynthesePreferenceValeur(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
 				// A result with violations, or with no value, leaves the entity unset and skips
 				// both the switch update and the count increment.
 				if (!result.HasViolations() && result.Value != null)
@@ -327,7 +327,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Preference
 			}
 			// Reloads for the file currently open in the UI context. Unlike allocation, null text
 			// fields are kept as null here.
-			BusinessResult<CO_PrefEmprunt> result = ServiceProviderHelper<IEmpruntService>.Instance.ChargerSynthesePreferenceValeur(UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId);
+			BusinessResult<CO_PrefEmprunt> result = ServiceProviderHelper<IEmpruntService>.Instance.ChargerSynthesePreferenceValeur(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
 			// On failure the previous entity and switch states are kept unchanged.
 			if (!result.HasViolations() && result.Value != null)
 			{

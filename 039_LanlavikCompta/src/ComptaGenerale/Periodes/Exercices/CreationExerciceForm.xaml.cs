@@ -97,15 +97,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
       /// </summary>
       void CreationExerciceUIViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<CreationExerciceUI, CreationExerciceUIView> e)
       {
-          BusinessResult<Exercice> resultExercice = ServiceProviderHelper<IExerciceService>.Instance.DonnerDernierExerciceOuvert(UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId);
+          BusinessResult<Exercice> resultExercice = ServiceProviderHelper<IExerciceService>.Instance.DonnerDernierExerciceOuvert(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
           if (CheckBusinessResult(resultExercice) && resultExercice.Value != null)
           {
-              BusinessResult<Exercice> result = ExerciceServiceManager.DonnerExerciceSuivantGI(UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId, resultExercice.Value.DtFin);
+              BusinessResult<Exercice> result = ExerciceServiceManager.DonnerExerciceSuivantGI(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId, resultExercice.Value.DtFin);
               // If working out the next year fails, the item is still marked recordable but keeps
               // its uninitialised values.
               if (CheckBusinessResult(result))
               {
-                  ExerciceUIRules.InitialiserCreationExerciceUI(e.NewEntity, UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId, resultExercice.Value, result.Value);
+                  ExerciceUIRules.InitialiserCreationExerciceUI(e.NewEntity, UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId, resultExercice.Value, result.Value);
               }
               e.IsRecordable = true;
           }

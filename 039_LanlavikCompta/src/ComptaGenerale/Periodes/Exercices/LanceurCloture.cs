@@ -137,7 +137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             // Always uses the dossier of the default accounting context, whatever the calling
             // screen.
-            OuvrirExerciceGCManager manager = new OuvrirExerciceGCManager(Lanlavik.Windows.UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId);
+            OuvrirExerciceGCManager manager = new OuvrirExerciceGCManager(Lanlavik.Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
             manager.Executer();
         }
 
@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             var context = new ObjectContext();
             // Loads the last closed year; a null value means the dossier has none and is reported
             // below as an error.
-            var result = context.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerDernierExerciceClos(Lanlavik.Windows.UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId);
+            var result = context.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerDernierExerciceClos(Lanlavik.Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
             allResult.Merge(result);
 
             if (allResult.IsSuccess)
@@ -206,7 +206,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     // balances, treating that next year as existing.
                     var paramCloturePourAnouveau = new ParamContexteCloture()
                     {
-                        DossierId = Lanlavik.Windows.UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId,
+                        DossierId = Lanlavik.Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId,
                         ExerciceId = result.Value.Id,
                         ExisteExerciceSuivant = true,
                         EstGenerationANDernierExerciceClos = true

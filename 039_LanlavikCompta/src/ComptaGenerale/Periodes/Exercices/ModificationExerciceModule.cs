@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 if (this.CurrentEntity != null)
                 {
                     // Vérification si les dates sont modifiables  
-                    BusinessResult<TypeInterdictionModifDateExo> br = ServiceProviderHelper<IExerciceService>.Instance.EstPossibleModifierDatesExercice(Common.EntreeComptaUIContext.DefaultContext.DossierId,
+                    BusinessResult<TypeInterdictionModifDateExo> br = ServiceProviderHelper<IExerciceService>.Instance.EstPossibleModifierDatesExercice(Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.DossierId,
                         this.CurrentEntity.ExerciceN.Id);
                     this.CheckBusinessResult(br);
 
@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             // Loads every fiscal year of the file because whether the start date can change
             // depends on the other years.
-            BusinessResult<List<Exercice>> br = this.ExerciceDataProvider.ChargerListeExercice(Common.EntreeComptaUIContext.DefaultContext.DossierId);
+            BusinessResult<List<Exercice>> br = this.ExerciceDataProvider.ChargerListeExercice(Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.DossierId);
 
             if (this.CheckBusinessResult(br) && br.Value != null)
             {

@@ -227,7 +227,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
             contextGl.Parametre.GLAnaEstGestionStockApproActivee = true;
             contextGl.Parametre.GLAnaFiltreEtatCompteStockAppro = EtatCompteStockAppro.CompteExistant;
 
-            var res = ServiceProviderHelper<IParamStockApproGLService>.Instance.ChargerParamStocksApproGL(UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId);
+            var res = ServiceProviderHelper<IParamStockApproGLService>.Instance.ChargerParamStocksApproGL(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
 
             // The account list is loaded only when the stock supply parameters loaded successfully
             // and have at least one line.
@@ -238,7 +238,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                                                                      .IdentifiantExerciceParDefaut;
 
                 var result = ConsultationModule.InstanceFor<CompteDataProvider>(CompteDataProvider.Description).ChargerListeCompte(
-                                           UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId,
+                                           UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId,
                                            identifiantExerciceMiseAJour);
 
                 if (ConsultationModule.CheckBusinessResult(result) && result.Value.IsNullOrEmpty() == false)

@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
                     _listePeriodeTravail = new List<PeriodeTravail>();
                     // Loaded only on the first read and cached in the field; later reads return
                     // this list until RemplacerSelectionPeriodeTravail replaces its contents.
-                    BusinessResult<List<PeriodeTravail>> result = Module.InstanceFor<PeriodeTravailDataProvider>(PeriodeTravailDataProvider.Description).ChargerListePeriodeTravail(UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId);
+                    BusinessResult<List<PeriodeTravail>> result = Module.InstanceFor<PeriodeTravailDataProvider>(PeriodeTravailDataProvider.Description).ChargerListePeriodeTravail(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
 
                     // If the load check fails, the empty list is still cached and the load is not
                     // tried again on later reads.
@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
                         {
                             // When the file has no working period, a single default period is used
                             // instead, so the list is empty only if a check fails.
-                            BusinessResult<PeriodeTravail> resultPeriode = PeriodeTravailRules.DonnerPeriodeTravailParDefaut(this, UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId);
+                            BusinessResult<PeriodeTravail> resultPeriode = PeriodeTravailRules.DonnerPeriodeTravailParDefaut(this, UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
                             if (CheckBusinessResult(resultPeriode))
                             {
                                 _listePeriodeTravail.Add(resultPeriode.Value);
@@ -170,7 +170,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
                     // earlier value.
                     if (e.EntityView.DtFinConsultation != null)
                     {
-                        BusinessResult<Periode> resultPeriode = e.EntityView.Module.InstanceFor<PeriodeDataProvider>(PeriodeDataProvider.Description).ChargerPeriodeExerciceHorsSituationParDate(UIContextBase<Common.EntreeComptaUIContext>.GetContext(e.EntityView.Module).DossierId, e.EntityView.DtFinConsultation.Value);
+                        BusinessResult<Periode> resultPeriode = e.EntityView.Module.InstanceFor<PeriodeDataProvider>(PeriodeDataProvider.Description).ChargerPeriodeExerciceHorsSituationParDate(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.GetContext(e.EntityView.Module).DossierId, e.EntityView.DtFinConsultation.Value);
                         if (e.EntityView.CheckBusinessResult(resultPeriode) && resultPeriode.Value != null)
                         {
                             e.EntityView.PeriodeId = resultPeriode.Value.Id;
@@ -198,11 +198,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 
             // PeriodeId.Value is read without a check; callers pass only periods whose PeriodeId
             // is set.
-            BusinessResult<Periode> resultPeriodeSituation = Module.InstanceFor<PeriodeDataProvider>(PeriodeDataProvider.Description).ChargerPeriodeParId(UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId, periodeP.PeriodeId.Value);
+            BusinessResult<Periode> resultPeriodeSituation = Module.InstanceFor<PeriodeDataProvider>(PeriodeDataProvider.Description).ChargerPeriodeParId(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId, periodeP.PeriodeId.Value);
             if (CheckBusinessResult(resultPeriodeSituation) && resultPeriodeSituation.Value != null)
             {
                 DtFinConsultation = resultPeriodeSituation.Value.DtFin;
-                BusinessResult<Exercice> resultExercice = Module.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExercice(UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId, resultPeriodeSituation.Value.ExerciceId);
+                BusinessResult<Exercice> resultExercice = Module.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExercice(UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId, resultPeriodeSituation.Value.ExerciceId);
                 if (CheckBusinessResult(resultExercice) && resultExercice.Value != null)
                 {
                     // If the financial year cannot be loaded, the start date keeps its earlier

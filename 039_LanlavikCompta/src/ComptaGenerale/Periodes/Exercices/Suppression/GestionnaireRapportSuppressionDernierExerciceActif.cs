@@ -41,11 +41,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression
 			// even when saving reports violations.
 			Data.BusinessResult<TreatmentReport> brTreatmentReport = new Data.BusinessResult<TreatmentReport>
 																	{
-																		Value = Common.LibrairiesTechniques.RapportsTraitements.RapportTraitementHelper.Creer(Windows.UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.IdDomaine,
-																																							  Windows.UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.CodeDossier,
-																																							  Windows.UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.CodeCollaborateur,
+																		Value = Common.LibrairiesTechniques.RapportsTraitements.RapportTraitementHelper.Creer(Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.IdDomaine,
+																																							  Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.CodeDossier,
+																																							  Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.CodeCollaborateur,
 																																							  ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.RapportTraitementSuppressionExercice.TitreRapport",
-																																																	   Windows.UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.CodeDossier,
+																																																	   Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.CodeDossier,
 																																																	   _exercice.DtDeb.ToString("d"),
 																																																	   _exercice.DtFin.ToString("d")),
 																																							  Environment.MachineName,
@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression
 		{
 			Data.BusinessResult brRapportSuppressionExercice = new Data.BusinessResult();
 
-			Data.BusinessResult<string> brDossier = ServiceProviderHelper<Administrations.Dossiers.IDossierService>.Instance.ChargerLibelleDossier(Windows.UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId);
+			Data.BusinessResult<string> brDossier = ServiceProviderHelper<Administrations.Dossiers.IDossierService>.Instance.ChargerLibelleDossier(Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId);
 			brRapportSuppressionExercice.Merge(brDossier);
 
 			// Without the file label the body text cannot be built, so the report is left
@@ -120,7 +120,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression
 			TreatmentState treatmentState = brSuppressionExercice.IsSuccess ? TreatmentState.Success : TreatmentState.Error;
 
 			Common.LibrairiesTechniques.RapportsTraitements.RapportTraitementHelper.CompleterCommentaireRapport(_treatmentReport, ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.RapportTraitementSuppressionExercice.CorpsRapport",
-																																																								 Windows.UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.CodeDossier,
+																																																								 Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.CodeDossier,
 																																																								 brDossier.Value,
 																																																								 _exercice.DtDeb.ToString("d"),
 																																																								 _exercice.DtFin.ToString("d"),

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Rubri
         {
             get
             {
-                return UIContextBase<Common.EntreeComptaUIContext>.GetContext(this).IdDomaine;
+                return UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.GetContext(this).IdDomaine;
             }
         }
 
@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Rubri
         {
             get
             {
-                return UIContextBase<Common.EntreeComptaUIContext>.GetContext(this).DossierId;
+                return UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.GetContext(this).DossierId;
             }
         }
 

@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Lookups
             {
                 Groupe = new GroupePourListe();
                 Groupe.Libelle = key;
-                Groupe.Origine = EnumGroupeOrigine.E;
+                Groupe.Origine = EnumGroupeOrigine.Unknown;
             }
             return Groupe;
         }
@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Lookups
         protected override GroupePourListe UnknownValueToNewEntity(string text)
         {
             // Typed text creates a group marked with origin E.
-            return new GroupePourListe() { Libelle = text, Origine = EnumGroupeOrigine.E };
+            return new GroupePourListe() { Libelle = text, Origine = EnumGroupeOrigine.Unknown };
         }
 
         #endregion

@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Lookups
             {
                 organismePreteur = new OrganismePreteurPourListe();
                 organismePreteur.Libelle = key;
-                organismePreteur.Origine = EnumOrganismePreteurOrigine.E;
+                organismePreteur.Origine = EnumOrganismePreteurOrigine.Unknown;
             }
             return organismePreteur;
         }
@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Lookups
         /// </summary>
         protected override OrganismePreteurPourListe UnknownValueToNewEntity(string text)
         {
-            return new OrganismePreteurPourListe() { Libelle = text, Origine = EnumOrganismePreteurOrigine.E };
+            return new OrganismePreteurPourListe() { Libelle = text, Origine = EnumOrganismePreteurOrigine.Unknown };
         }
 
         #endregion

@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // ControlerParametreCode below still runs, and it adds nothing in this case.
             if (scenarioActualisation.ListeParametreActualisationCode.Count == 0)
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunParametreSelection");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunParametreSelection");
             }
 
             // Parameter codes are checked against the existing parameters, whatever the result of
@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // DonneeIncorrecte error.
             if (!estEtalon)
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.DossierIncorrect");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.DossierIncorrect");
             }
 
             return br;
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // passes because the trimmed text is not empty.
             if (code.IsNullOrEmpty() || code.Trim().IsNullOrEmpty())
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CodeObligatoire");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CodeObligatoire");
             }
 
             return br;
@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // clash, so when a scenario is edited, the caller must leave it out of the list.
             if (scenarios.Exists(s => string.Equals(s.Code, code)))
             {
-                br.AddError(Common.COBusinessErrorKinds.UniciteCode, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CodeUnique");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.UniciteCode, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CodeUnique");
             }
             return br;
         }
@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 !listeParametresActualisationExistant.IsNullOrEmpty() &&
                 !parametresActualisationCode.Where(item => !listeParametresActualisationExistant.Exists(elt => string.Equals(elt.Code, item))).IsNullOrEmpty())
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeIntrouvable, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.ParametreActualisationIntrouvable");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIntrouvable, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.ParametreActualisationIntrouvable");
             }
 
             return br;
@@ -204,14 +204,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // bounds must be given together.
             if (compteDebut.IsNullOrEmpty() || compteDebut.Trim().IsNullOrEmpty() || compteFin.IsNullOrEmpty() || compteFin.Trim().IsNullOrEmpty())
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CompteObligatoire");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CompteObligatoire");
             }
             
             // The order comparison runs only when both bounds are present, so CompteRules never
             // receives an empty bound from here.
             if (br.IsSuccess && !ComptaGenerale.ParametresGeneraux.Comptes.CompteRules.EstCompteDebutInfCompteFin(compteDebut, compteFin))
             {
-                br.AddError(Common.COBusinessErrorKinds.ValeurDebutSuperieureValeurFin, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.IntervalleCompteKO");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.ValeurDebutSuperieureValeurFin, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.IntervalleCompteKO");
             }
 
             return br;
@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeIntervalleCompte.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunIntervallePlanComptable");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunIntervallePlanComptable");
             }
             return br;
         }
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeTVA.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunCodeTVA");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunCodeTVA");
             }
             return br;
         }
@@ -273,7 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeJournaux.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunJournal");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunJournal");
             }
             return br;
         }
@@ -292,7 +292,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeRubrique.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneRubrique");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneRubrique");
             }
             return br;
         }
@@ -311,7 +311,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeCategorie.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneCategorie");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneCategorie");
             }
             return br;
         }
@@ -330,7 +330,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeQteAna.IsNullOrEmpty()) 
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneQuantiteAnalytique");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneQuantiteAnalytique");
             }
             return br;
         }
@@ -349,7 +349,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeActAna.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneActiviteAnalytique");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneActiviteAnalytique");
             }
             return br;
         }
@@ -393,11 +393,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 // With links present but none matching this scenario's template, lienDossierEtalon
                 // is null and every tab stays allowed. When a link does match, a tab is allowed
                 // only if its role is in ListeRoleAssocies.
-                faireActualisationComptes = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.PlanComptable));
+                faireActualisationComptes = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.Comptes));
                 faireActualisationAnalytique = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.Analytique));
                 faireActualisationTVA = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.TVA));
-                faireActualisationJournal = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.Journal));
-                faireActualisationParametre = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.ParametreGeneraux));
+                faireActualisationJournal = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.Journaux));
+                faireActualisationParametre = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.ParametresGeneraux));
                 faireActualisationLibelle = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.MotCle));
                 // The cash-desk tab needs both the Caisse role (or no matching link) and an active
                 // "CAISSE" licence module.
@@ -1071,7 +1071,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         public static List<Enumerations.ModeExecutionScenario> DonnerListeModeExecutionAutomatique()
         {
             // A new list is built on each call, so callers may change it freely.
-            var listeMode = new List<Enumerations.ModeExecutionScenario>() { Enumerations.ModeExecutionScenario.Auto, Enumerations.ModeExecutionScenario.AutoPostNuit };
+            var listeMode = new List<Enumerations.ModeExecutionScenario>() { Enumerations.ModeExecutionScenario.Automatique, Enumerations.ModeExecutionScenario.AutoPostNuit };
             return listeMode;
         }
 

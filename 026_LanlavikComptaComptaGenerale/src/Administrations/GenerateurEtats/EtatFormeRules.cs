@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                     Id = Guid.NewGuid(),
                     CodeForme = cEtatForme.Forme,
                     TypeFormeId = cEtatForme.TypEdif,
-                    PerimetreIdForme = cEtatForme.Proprietef == TypePropriete.Lanlavik ? perimetreBellatroId : perimetreUtiId,
+                    PerimetreIdForme = cEtatForme.Proprietef == TypePropriete.IS ? perimetreBellatroId : perimetreUtiId,
                     MdeAffichageSommaire = cEtatForme.FlSomm.HasValue
                                             ? EnumHelper.GetValueOfEnum<ModeAffichageSommaire?>(cEtatForme.FlSomm.Value)
                                             : null,
@@ -1131,10 +1131,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 // here. Any other type returns null.
                 switch (typeForme)
                 {
-                    case TypeForme.AnaBalance:
+                    case TypeForme.BalanceAnalytique:
                         criteresEdition = Common.Serialization.SerializeHelper.Deserialize<Editions.Analytiques.SaisieCriteresEditionBalanceAnalytique>(criteresXML);
                         break;
-                    case TypeForme.AnaGrandLivre:
+                    case TypeForme.GrandLivreAnalytique:
                         criteresEdition = Common.Serialization.SerializeHelper.Deserialize<Editions.Analytiques.SaisieCriteresEditionGrandLivreAnalytique>(criteresXML);
                         break;
                     case TypeForme.Balance:
@@ -1179,7 +1179,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         public static BusinessResult<List<EtatForme>> FiltrerListeSurConditions(
             IEnumerable<EtatForme> listeAFiltrer, ComptaGenerale.FiltresEvoluesCompta.IFournisseurFiltreEvolueCompta fournisseurFiltreEvolueCompta,
             Lanlavik.Compta.ComptaGenerale.AccesValeursDico.IFournisseurDictionnaire fournisseurDictionnaire, Guid dossierId,
-            Entreprise entreprise, Common.Enumerations.ModeFonctionnementApplication modeFonctionnementAppli, Common.ApplicationParametree.Exploiter.UtiliserValeursBase utiliserDonneesParametrees)
+            Entreprise entreprise, Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication modeFonctionnementAppli, Common.ApplicationParametree.Exploiter.UtiliserValeursBase utiliserDonneesParametrees)
         {
             BusinessResult<List<EtatForme>> resultat = new BusinessResult<List<EtatForme>>();
             resultat.Value = new List<EtatForme>();

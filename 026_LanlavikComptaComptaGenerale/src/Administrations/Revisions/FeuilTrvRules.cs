@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             VersionFeuilTrv version = new VersionFeuilTrv
             {
                 Numero = "1.00",
-                Statut = StatutVersionProgTravail.EnCoursDeCreation
+                Statut = StatutVersionProgTravail.Developpement
             };
             return version;
         }
@@ -57,7 +57,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         {
             InfoVersionFeuilTrvEdition infoVersionFeuilTrvEdition = new InfoVersionFeuilTrvEdition
             {
-                TypeEdition = TypeForme.FormeGrandLivre,
+                TypeEdition = TypeForme.GrandLivre,
                 Forme = new IdentificationForme()
             };
             // The form type is copied from the edition type so that the pair passes the type check
@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             // gets none.
             switch (feuille.TypeFeuille)
             {
-                case TypeFeuilTrv.FeuilleEdition:
+                case TypeFeuilTrv.Edition:
                     // Assumes ListeVersion already holds the first version, as
                     // InitialiserParDefautFeuilleACreer sets up; otherwise index 0 throws.
                     feuille.ListeVersion[0].InfoEdition = ObtenirEntiteInfoEditionParDefaut();
@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
                     // before this call; if it is set later, VersionId keeps the old value.
                     feuille.ListeVersion[0].InfoEdition.VersionId = feuille.ListeVersion[0].Id;
                     break;
-                case TypeFeuilTrv.FeuilleTableur:
+                case TypeFeuilTrv.Tableur:
                     feuille.ListeVersion[0].InfoTableur = ObtenirEntiteInfoTableurParDefaut();
                     break;
                 default:
@@ -282,7 +282,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         {
             // Only versions in creation or in test can be edited or duplicated; versions in
             // production, archived or unused are read-only.
-            return statutVersion == StatutVersionProgTravail.EnCoursDeCreation || statutVersion == StatutVersionProgTravail.EnCoursDeTest;
+            return statutVersion == StatutVersionProgTravail.Developpement || statutVersion == StatutVersionProgTravail.Test;
         }
 
         #endregion methodes de gestion des droits
@@ -373,8 +373,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             // let users see worksheet forms.
             List<TypeForme> listTypeForme = new List<TypeForme>() {
                 TypeForme.FormeFeuilleTravail,  // pour que les utilisateurs n'aient pas le droit de voir les formes des feuilles de travail.
-                TypeForme.FormeBalance,
-                TypeForme.FormeBalanceAgee,
+                TypeForme.Balance,
+                TypeForme.BalAgee,
                 TypeForme.FormeCarnetImpression,
                 TypeForme.FormeContreParties
             };
@@ -527,7 +527,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
                     estChangementAutorise = (statutOrigine == StatutVersionProgTravail.EnProduction);
                     break;
 
-                case StatutVersionProgTravail.EnCoursDeCreation:
+                case StatutVersionProgTravail.Developpement:
                     estChangementAutorise = PeutPasserAuStatutEnCours(statutOrigine);
                     break;
 
@@ -535,7 +535,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
                     estChangementAutorise = PeutPasserAuStatutEnProduction(statutOrigine);
                     break;
 
-                case StatutVersionProgTravail.EnCoursDeTest:
+                case StatutVersionProgTravail.Test:
                     estChangementAutorise = PeutPasserAuStatutEnTest(statutOrigine);
                     break;
 
@@ -566,7 +566,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         /// <returns>Vrai si on peut passer au statut en cours de création</returns>
         public static bool PeutPasserAuStatutEnCours(StatutVersionProgTravail statutActuel)
         {
-            return statutActuel.Equals(StatutVersionProgTravail.EnCoursDeTest) || statutActuel.Equals(StatutVersionProgTravail.ArchiveUtilisee);
+            return statutActuel.Equals(StatutVersionProgTravail.Test) || statutActuel.Equals(StatutVersionProgTravail.ArchiveUtilisee);
         }
 
         /// <summary>
@@ -576,7 +576,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         /// <returns>Vrai si on peut passer au statut en cours de test</returns>
         public static bool PeutPasserAuStatutEnTest(StatutVersionProgTravail statutActuel)
         {
-            return statutActuel.Equals(StatutVersionProgTravail.EnCoursDeCreation) || statutActuel.Equals(StatutVersionProgTravail.ArchiveUtilisee);
+            return statutActuel.Equals(StatutVersionProgTravail.Developpement) || statutActuel.Equals(StatutVersionProgTravail.ArchiveUtilisee);
         }
 
         /// <summary>
@@ -586,8 +586,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         /// <returns>Vrai si on peut passer au statut en production</returns>
         public static bool PeutPasserAuStatutEnProduction(StatutVersionProgTravail statutActuel)
         {
-            return statutActuel.Equals(StatutVersionProgTravail.EnCoursDeTest) ||
-                   statutActuel.Equals(StatutVersionProgTravail.EnCoursDeCreation) ||
+            return statutActuel.Equals(StatutVersionProgTravail.Test) ||
+                   statutActuel.Equals(StatutVersionProgTravail.Developpement) ||
                    statutActuel.Equals(StatutVersionProgTravail.ArchiveUtilisee);
         }
         #endregion
@@ -633,7 +633,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         /// <returns>nouveau satut a mettre sur l'autre version</returns>
         private static StatutVersionProgTravail ObtenirStatutRemplacementVersionExistanteAuStatutEnTest()
         {
-            return StatutVersionProgTravail.EnCoursDeCreation;
+            return StatutVersionProgTravail.Developpement;
         }
 
         /// <summary>
@@ -652,7 +652,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             {
                 nouveauStatut = ObtenirStatutRemplacementVersionExistanteAuStatutEnProduction();
             }
-            else if (versionExistante.Statut == StatutVersionProgTravail.EnCoursDeTest)
+            else if (versionExistante.Statut == StatutVersionProgTravail.Test)
             {
                 nouveauStatut = ObtenirStatutRemplacementVersionExistanteAuStatutEnTest();
             }

@@ -171,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         {
             if (!FormeEditionDataProvider.GetEntities().Value.Where(item => string.Equals(item.Code, e.ProposedValue) && item.Propriete == e.EntityView.TypePropriete && item.TypeForme == e.EntityView.TypeForme).HasElement())
             {
-                TypePropriete autreTypePropriete = e.EntityView.TypePropriete == TypePropriete.ProprieteClient ? TypePropriete.ProprieteLanlavik : TypePropriete.ProprieteClient;
+                TypePropriete autreTypePropriete = e.EntityView.TypePropriete == TypePropriete.UT ? TypePropriete.IS : TypePropriete.UT;
 
                 if(FormeEditionDataProvider.GetEntities().Value.Where(item => string.Equals(item.Code, e.ProposedValue) && item.Propriete == autreTypePropriete && item.TypeForme == e.EntityView.TypeForme).HasElement())
                 {
@@ -760,7 +760,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
     private static void PasserVersionStatutEnCoursCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ParamFeuilTrvModule> e)
     {
-      e.EntityView.ChangerStatutVersionCourante(StatutVersionProgTravail.EnCours);
+      e.EntityView.ChangerStatutVersionCourante(StatutVersionProgTravail.Developpement);
     }
 
     [DependOn("CurrentItems.CurrentItem.ListeVersion.CurrentPosition")]

@@ -321,7 +321,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     this.SelectionnerImageColonneCommentaire();
                 }
                 else if ((!EstColonneQualifiantCommentaire && this.xDataGridDossierControle.CurrentColumn != this.xColonneDoc)
-                    && (this.Module.CurrentItems.CurrentItem != null) && (this.Module.CurrentItems.CurrentItem.BrancheType == ProgTrvBrancheType.FEUILLE))
+                    && (this.Module.CurrentItems.CurrentItem != null) && (this.Module.CurrentItems.CurrentItem.BrancheType == ProgTrvBrancheType.Feuille))
                 {
                     // Ouverture de la feuille => TAC 172510
                     this.AfficherFeuilTravail();
@@ -349,7 +349,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                 {
                     //Si l'utilisateur change la colonne ou la branche mais qu'il y a un regroupement manuel, un message'affichera.
                     if (((grid.CurrentColumn == xColRegroupementCycle) && (this.Module.CurrentItems.CurrentItem.BrancheType == ProgTrvBrancheType.RUBRIQUE))
-                        || ((grid.CurrentColumn == xColRegroupementChapitre) && (this.Module.CurrentItems.CurrentItem.BrancheType == ProgTrvBrancheType.CYCLE)))
+                        || ((grid.CurrentColumn == xColRegroupementChapitre) && (this.Module.CurrentItems.CurrentItem.BrancheType == ProgTrvBrancheType.Cycle)))
                     {
                         this.Module.SimulerRegroupement();
                     }
@@ -390,13 +390,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             // A paper worksheet opens only with execution rights on worksheet display; an
             // interactive one opens regardless of that right.
-            if ((this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Papier && this.Module.DroitAffichageFeuilTrvEdition == RightType.Update)
-                || (this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Interactive))
+            if ((this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Edition && this.Module.DroitAffichageFeuilTrvEdition == RightType.Update)
+                || (this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Tableur))
             {
                 FeuilTrvActionDefaut? actionFeuille = null;
 
                 // L'action "Afficher" est réservé aux feuilles Papier, pour les feuilles interactives il n'y a pas de notion d'édition
-                if (this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Papier)
+                if (this.Module.CurrentItems.CurrentItem.FeuilTrv.TypeFeuille == TypeFeuilTrv.Edition)
                 {
                     // An action stored on the worksheet takes precedence; otherwise the default
                     // action of the worksheet linked to the branch parameters is used, and if

@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                                     //on récupere le dossier en cours
                                     var resultDossier = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(
                                         dossierId,
-                                        NiveauContenuDossier.Synthetique);
+                                        NiveauContenuDossier.Synthese);
                                     // The file code is needed for both integration calls, so their
                                     // branch depends on this load.
                                     resultBool.Merge(resultDossier);
@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                                     if (resultDossier.IsSuccess)
                                     {
                                         // Si le type de poste = Poste serveur
-                                        if (resultPreference.Value.TypePoste == TypePoste.PosteServeurCentral)
+                                        if (resultPreference.Value.TypePoste == TypePoste.ServeurCentral)
                                         {
                                             // On the central server post, statements are
                                             // integrated in place. Any other post type pulls them

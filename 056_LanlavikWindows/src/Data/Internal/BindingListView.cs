@@ -8,7 +8,7 @@ namespace Lanlavik.Windows.Data.Internal
     /// List view over an IBindingList that forwards binding-list members and change notifications,
     /// and hands out adapters instead of raw entities.
     /// </summary>
-    class BindingListView<TEntityView> : ListView<TEntityView>, IBindingList, IBindingListView
+    class BindingListView<TEntityView> : ListView<TEntityView>, IBindingList, IBindingListView where TEntityView : Lanlavik.Data.OwnedEditableObjectBase
     {
         System.ComponentModel.IBindingList _bindingList;
         IBindingListView _blv;

@@ -11,7 +11,7 @@ namespace Lanlavik.Windows.Data.Internal
     /// List view over an observable collection that re-raises collection changes with adapters in
     /// place of the entities.
     /// </summary>
-    class ObservableView<TEntityView> : ListView<TEntityView>, INotifyPropertyChanged
+    class ObservableView<TEntityView> : ListView<TEntityView>, INotifyPropertyChanged where TEntityView : OwnedEditableObjectBase
     {
         protected override void Initialize(IList innerList)
         {

@@ -16,7 +16,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     /// </summary>
     /// <typeparam name = "TPropertyListEntityView">Type of object in the list</typeparam>
     internal interface IListPropertyDescriptorInternal<TPropertyListEntityView> : IListPropertyDescriptor<TPropertyListEntityView>,
-                                                                                  IInputPropertyDescriptor, IReadOnlyPropertyDescriptorInternal
+                                                                                  IInputPropertyDescriptor, IReadOnlyPropertyDescriptorInternal where TPropertyListEntityView : OwnedEditableObjectBase
     {
         #region Methods
         /// <summary>

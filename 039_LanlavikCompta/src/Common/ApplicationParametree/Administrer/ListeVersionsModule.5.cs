@@ -410,7 +410,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// Retire une liste d'élément
         /// </summary>
-        private static void RemoveRange<TEntityView>(ListView<TEntityView> liste, IEnumerable<TEntityView> listeElement)
+        private static void RemoveRange<TEntityView>(ListView<TEntityView> liste, IEnumerable<TEntityView> listeElement) where TEntityView : OwnedEditableObjectBase
         {
             liste.UnselectAll();
             // The current selection is cleared first so that only the given elements get removed.
@@ -433,7 +433,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         /// <param name="liste">La collection dont on souhaite déselectionner les éléments concerné </param>
         /// <param name="predicat">Le prédicat permettant de </param>
-        private static void UnselectWhere<TEntityView>(ListView<TEntityView> liste, Func<TEntityView, Boolean> predicat)
+        private static void UnselectWhere<TEntityView>(ListView<TEntityView> liste, Func<TEntityView, Boolean> predicat) where TEntityView : OwnedEditableObjectBase
         {
             // Materialised with ToList so the list is not enumerated lazily while its selection is
             // being changed.
@@ -446,7 +446,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         /// <param name="liste">La collection dont on souhaite déselectionner les éléments concerné </param>
         /// <param name="listeElement">Liste des éléments à déselectionner</param>
-        private static void UnselectRange<TEntityView>(ListView<TEntityView> liste, IEnumerable<TEntityView> listeElement)
+        private static void UnselectRange<TEntityView>(ListView<TEntityView> liste, IEnumerable<TEntityView> listeElement) where TEntityView : OwnedEditableObjectBase
         {
             liste.UpdateSelection(new List<TEntityView>(), listeElement);
         }

@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             var document = new XDocument();
             XNamespace ns = "http://schemas.lanlavik.fr/tools/xaml/UI";
             XNamespace axmlns = "http://www.w3.org/2000/xmlns/";
-            XNamespace obUi = "clr-namespace:Lanlavik.Compta.Common.ApplicationParametree.Administrer;assembly=CO.ComptaGenerale.UI";
+            XNamespace obUi = "clr-namespace:Lanlavik.Compta.Common.ApplicationParametree.Administrer;assembly=Lanlavik";
             XNamespace ax = "http://schemas.microsoft.com/winfx/2006/xaml";
             // Element ExtendedDataGrid
             var extendedDataGridElement = new XElement(ns + "ExtendedDataGrid", new XAttribute(axmlns + "i", ns.NamespaceName), new XAttribute("xmlns", "http://schemas.microsoft.com/winfx/2006/xaml/presentation"), new XAttribute(axmlns + "x", ax.NamespaceName), new XAttribute(axmlns + "local", obUi.NamespaceName), new XAttribute("CanUserAddRows", infoDataGrid.DroitTrierColonne), new XAttribute("CanUserSortColumns", false), new XAttribute("CanUserReorderColumns", false));
@@ -369,7 +369,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         private static XElement AjouterColonne(string nomTypeColonne, string nomColonne, string identifiantColonne, string entete, string definitionBinding, XNamespace espaceDeNom, IEnumerable<XAttribute> listeAttribut, int? largeur = null)
         {
             // Définition du namespace UIExtendedDataGridNuple
-            XNamespace obUi = "clr-namespace:Lanlavik.Compta.Common.ApplicationParametree.Administrer;assembly=CO.ComptaGenerale.UI";
+            XNamespace obUi = "clr-namespace:Lanlavik.Compta.Common.ApplicationParametree.Administrer;assembly=Lanlavik";
 
             // Définition du namespace de base
             XNamespace ax = "http://schemas.microsoft.com/winfx/2006/xaml";

@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// <param name="listeView">La liste.</param>
         /// <param name="predicate">La condition.</param>
         /// <returns>True si le premier élément existe dans la liste, false si l'élément n'existe pas dans la liste</returns>
-        public static bool MoveCurrentToFirst<T>(this ListView<T> listeView, Func<T, bool> predicate)
+        public static bool MoveCurrentToFirst<T>(this ListView<T> listeView, Func<T, bool> predicate) where T : OwnedEditableObjectBase
         {
             // Without the fallback, no match leaves the current item unchanged and returns false.
             return MoveCurrentToFirst<T>(listeView, predicate, false);
@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// <param name="selectFirstOnPredicateAlwaysFalse">Si égale à true, sécurité pour le cas ou le predicate vaut toujours faux. 
         /// On force alors la sélection du premier élément de la liste dans la lookup</param>
         /// <returns>True si le premier élément existe dans la liste, false si l'élément n'existe pas dans la liste</returns>
-        public static bool MoveCurrentToFirst<T>(this ListView<T> listeView, Func<T, bool> predicate, bool selectFirstOnPredicateAlwaysFalse)
+        public static bool MoveCurrentToFirst<T>(this ListView<T> listeView, Func<T, bool> predicate, bool selectFirstOnPredicateAlwaysFalse) where T : OwnedEditableObjectBase
         {
             if(listeView != null)
             {

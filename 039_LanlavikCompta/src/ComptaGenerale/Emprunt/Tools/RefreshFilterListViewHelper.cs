@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Tools
         /// </summary>
         /// <typeparam name="T">Générique de la liste</typeparam>
         /// <param name="liste">List pour laquelle on souhaite actualiser le filtre</param>
-        public static void RefreshFilter<T>(ListView<T> liste)
+        public static void RefreshFilter<T>(ListView<T> liste) where T : Lanlavik.Data.OwnedEditableObjectBase
         {
             if (liste != null)
             {

@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         /// True only for a list in edit that has changes or is adding a new row, the cases worth
         /// asking about before leaving.
         /// </summary>
-        private static Boolean VerifierAutorisationSortieOnglet<T>(ListView<T> liste)
+        private static Boolean VerifierAutorisationSortieOnglet<T>(ListView<T> liste) where T : OwnedEditableObjectBase
         {
             if (liste.IsEditing && (liste.IsModified || liste.EditState == EditState.New))
             {

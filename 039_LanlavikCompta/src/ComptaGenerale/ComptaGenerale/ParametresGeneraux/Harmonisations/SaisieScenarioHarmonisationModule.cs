@@ -1082,7 +1082,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// <typeparam name="TView">La vue pour la valorisation</typeparam>
         /// <param name="listeEntiteSource">La liste transformée des entités</param>
         /// <param name="listeViewPourValorisation">La liste à valoriser</param>
-        private static void ValoriserListe<TEntite, TView>(IEnumerable<TEntite> listeEntiteSource, ListView<TView> listeViewPourValorisation)
+        private static void ValoriserListe<TEntite, TView>(IEnumerable<TEntite> listeEntiteSource, ListView<TView> listeViewPourValorisation) where TView : OwnedEditableObjectBase
         {
             // Clears the grid even when the source is empty, so an import that yields no rows
             // empties it.
@@ -1107,7 +1107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// <typeparam name="TView">La vue pour la valorisation</typeparam>
         /// <param name="brImporter">Business result de l'import.</param>
         /// <param name="listeViewPourValorisation">La liste à valoriser</param>
-        private static void ValoriserListePressePapier<TEntite, TView>(Lanlavik.Data.BusinessResult<IEnumerable<TEntite>> brImporter, ListView<TView> listeViewPourValorisation)
+        private static void ValoriserListePressePapier<TEntite, TView>(Lanlavik.Data.BusinessResult<IEnumerable<TEntite>> brImporter, ListView<TView> listeViewPourValorisation) where TView : OwnedEditableObjectBase
         {
             // Rows are replaced only when the import returned some; a partial failure still loads
             // the rows that were read and then tells the user the import was incomplete.
@@ -1246,6 +1246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         private void Importer<TEntiteEntree, TEntiteSortie, TViewEntree>(FabriqueEntiteBase<TEntiteEntree, TEntiteSortie> fabrique, IEnumerable<TEntiteEntree> listeEntiteDossier, ListView<TViewEntree> listeViewPourValorisation)
             where TEntiteEntree : class
             where TEntiteSortie : CorrespondanceHarmo, new()
+            where TViewEntree : OwnedEditableObjectBase
         {
             var brCorrespondances = ImportEntiteHelper.Importer(fabrique, listeEntiteDossier);
             if (CheckBusinessResult(brCorrespondances))
@@ -1331,13 +1332,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                  : InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TailleNumeroCompte;
         }
 
-        private static void Importer<TEntiteSortie, TViewEntree>(FabriqueClipboardBase<TEntiteSortie> fabrique, string flux, ListView<TViewEntree> listeViewPourValorisation) where TEntiteSortie : CorrespondanceHarmo, new()
+        private static void Importer<TEntiteSortie, TViewEntree>(FabriqueClipboardBase<TEntiteSortie> fabrique, string flux, ListView<TViewEntree> listeViewPourValorisation) where TEntiteSortie : CorrespondanceHarmo, new() where TViewEntree : OwnedEditableObjectBase
         {
             var brImporter = new ImportClipboardHelper().Importer(fabrique, flux);
             ValoriserListePressePapier(brImporter, listeViewPourValorisation);
         }
 
-        private static void Importer<TEntiteSortie, TViewEntree>(string flux, ListView<TViewEntree> listeViewPourValorisation, Func<string[], BusinessResult<TEntiteSortie>> delegateConstruire) where TEntiteSortie : DossierCandidatHarmo, new()
+        private static void Importer<TEntiteSortie, TViewEntree>(string flux, ListView<TViewEntree> listeViewPourValorisation, Func<string[], BusinessResult<TEntiteSortie>> delegateConstruire) where TEntiteSortie : DossierCandidatHarmo, new() where TViewEntree : OwnedEditableObjectBase
         {
             var brImporter = new ImportClipboardHelper().Importer(flux, delegateConstruire);
             if (brImporter.IsSuccess && brImporter.Value != null)

@@ -1523,14 +1523,14 @@ namespace Lanlavik.Windows.Controls
 
 		internal static bool IsDefaultValue(DependencyObject d, DependencyProperty dp)
 		{
-			DependencyPropertyValueSource valueSource = DependencyPropertyHelper.GetValueSource(d, dp);
+			ValueSource valueSource = DependencyPropertyHelper.GetValueSource(d, dp);
 			// Default means no local, style, template, inherited or other value has been supplied.
 			return valueSource.BaseValueSource == BaseValueSource.Default;
 		}
 
 		private static bool IsCoercedValue(DependencyObject d, DependencyProperty dp)
 		{
-			DependencyPropertyValueSource valueSource = DependencyPropertyHelper.GetValueSource(d, dp);
+			ValueSource valueSource = DependencyPropertyHelper.GetValueSource(d, dp);
 			return valueSource.IsCoerced;
 		}
 

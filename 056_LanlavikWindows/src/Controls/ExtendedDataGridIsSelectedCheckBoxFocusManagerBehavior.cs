@@ -28,7 +28,7 @@ namespace Lanlavik.Windows.Controls
         /// <param name="context">Context of the <see cref="UIElement"/> being moved.</param>
         /// <param name="nextVisualElement">The output <see cref="UIElement"/> new location.</param>
         /// <returns>True if the <see cref="UIElement"/> is successfully found and restored, otherwise false.</returns>
-        public override bool RestoreContext<TUIElement>(FocusManagerContext context, out TUIElement? nextVisualElement)
+        public override bool RestoreContext<TUIElement>(FocusManagerContext context, out TUIElement nextVisualElement)
         {
             if (context == null)
             {

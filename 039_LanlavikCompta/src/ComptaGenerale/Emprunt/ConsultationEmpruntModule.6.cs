@@ -36,6 +36,7 @@ using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
 using LanlavikWPFToolkit.Controls.Viewer;
 using LanlavikWPFToolkit.Controls;
 using LanlavikWpfToolkitValueForDataGridBinding = LanlavikWPFToolkit.Controls.ValueForDataGridBinding;

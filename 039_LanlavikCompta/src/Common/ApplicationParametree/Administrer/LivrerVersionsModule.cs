@@ -11,6 +11,7 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
 using System.Reflection;
 using System.IO;
 using Lanlavik.ServiceModel;

@@ -28,6 +28,7 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 

@@ -16,6 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.ServiceModel;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
+    using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Input;
 
     /// <summary>

@@ -32,6 +32,7 @@ using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

@@ -4,6 +4,7 @@ using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions

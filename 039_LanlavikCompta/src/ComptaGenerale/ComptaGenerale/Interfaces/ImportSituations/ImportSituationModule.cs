@@ -3,6 +3,7 @@ using Lanlavik;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.ObjectDataSources;
 using Lanlavik.Windows.Data.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituations.ImportSituation;

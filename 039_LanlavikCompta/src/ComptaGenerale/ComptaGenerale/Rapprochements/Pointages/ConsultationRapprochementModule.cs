@@ -9,6 +9,7 @@ using Lanlavik.Globalization;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 using System;

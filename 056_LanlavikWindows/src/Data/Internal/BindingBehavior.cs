@@ -226,6 +226,21 @@ namespace Lanlavik.Windows.Data.Internal
             return validationResult;
         }
 
+        /// <summary>
+        /// Reporte dans les liaisons l'état en cours du contrôle (<see cref="BeforeUpdateSource"/>) et indique
+        /// si leur source doit être mise à jour.
+        /// </summary>
+        public bool SynchronizeComponentAndNeedUpdate(BindingExpression[] bindingExpressions, IInputElement target)
+        {
+            // Une saisie que le contrôle ne peut reporter dans ses liaisons reste à mettre à jour (et à
+            // refuser) ; sinon, seules les liaisons modifiées le sont.
+            if (!BeforeUpdateSource(bindingExpressions, target))
+            {
+                return true;
+            }
+            return bindingExpressions != null && bindingExpressions.Any(bindingExpression => bindingExpression != null && bindingExpression.IsDirty);
+        }
+
         internal void Attach(FrameworkElement frameworkElement)
         {
             OnAttach(frameworkElement);
@@ -248,17 +263,6 @@ namespace Lanlavik.Windows.Data.Internal
         bool IUpdatableBindingBehavior.CancelOnBindingExpression(BindingExpression[] bindingExpressions, IInputElement target)
         {
             return CancelOnBindingExpression(bindingExpressions, target);
-        }
-
-        bool IUpdatableBindingBehavior.SynchronizeComponentAndNeedUpdate(BindingExpression[] bindingExpressions, IInputElement target)
-        {
-            // Une saisie que le contrôle ne peut reporter dans ses liaisons reste à mettre à jour (et à
-            // refuser) ; sinon, seules les liaisons modifiées le sont.
-            if (!BeforeUpdateSource(bindingExpressions, target))
-            {
-                return true;
-            }
-            return bindingExpressions != null && bindingExpressions.Any(bindingExpression => bindingExpression != null && bindingExpression.IsDirty);
         }
 
         #endregion

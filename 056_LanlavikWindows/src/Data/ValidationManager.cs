@@ -18,6 +18,7 @@ namespace Lanlavik.Windows.Data
     using System.Windows.Media;
     using System.Windows.Threading;
     using Lanlavik.Windows.Data.Internal;
+    using Lanlavik.Windows.Media;
     using Lanlavik.Data;
     using System.Xml.Serialization;
     using System.Collections.ObjectModel;

@@ -593,7 +593,7 @@ namespace Lanlavik.Windows.Controls
 		private static BindingExpression FindBindingExpression(DatePicker datePicker)
         {
             BindingExpression result = null;
-            BindingExpression[] bindingExpressions = Lanlavik.Windows.Data.Internal.BindingBehavior.GetBindingExpressions(datePicker);
+            BindingExpression[] bindingExpressions = Lanlavik.Windows.BindingBehavior.GetBindingExpressions(datePicker);
             if (bindingExpressions.Any())
                 result = bindingExpressions[0];
             return result;

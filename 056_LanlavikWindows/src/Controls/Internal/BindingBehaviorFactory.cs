@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using Lanlavik.Windows.Data.Internal;
 
 namespace Lanlavik.Windows.Controls.Internal
 {

@@ -684,7 +684,7 @@ namespace Lanlavik.Windows.Data.Internal
                 if (bindingExpressions != null && bindingExpressions.Length > 0)
                 {
                     DependencyObject focusedElement = BindingHelper.GetFocusComponent();
-                    IUpdatableBindingBehavior updatableBindingBehavior = Lanlavik.Windows.Data.Internal.BindingBehavior.GetBindingBehavior(focusedElement);
+                    IUpdatableBindingBehavior updatableBindingBehavior = Lanlavik.Windows.BindingBehavior.GetBindingBehavior(focusedElement);
                     if (updatableBindingBehavior != null)
                     {
                         updatableBindingBehavior.CancelOnBindingExpression(bindingExpressions, (IInputElement)focusedElement);

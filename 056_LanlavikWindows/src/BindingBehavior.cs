@@ -4,8 +4,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using Lanlavik.Windows.Controls.Internal;
+using Lanlavik.Windows.Data.Internal;
 
-namespace Lanlavik.Windows.Data.Internal
+namespace Lanlavik.Windows
 {
     /// <summary>
     /// Comportement de liaison d'un type de contrôle : il sait quelles propriétés du contrôle portent

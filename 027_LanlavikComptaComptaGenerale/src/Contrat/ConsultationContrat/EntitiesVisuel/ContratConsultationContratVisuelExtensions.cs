@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
         public static void ValoriserDescription(
             this ContratConsultationContratVisuel visuel,
             Entities.Contrat.DescriptionContrat metier,
-            Entities.Contrat.Caches.CompteContrat compte)
+            Lanlavik.Compta.ComptaGenerale.Contrat.CompteContrat compte)
         {
             if (compte == null)
             {

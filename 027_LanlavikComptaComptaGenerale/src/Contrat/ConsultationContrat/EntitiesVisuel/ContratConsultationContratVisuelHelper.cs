@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
             var visuellist = CreerLigneVide();
             visuellist.Compte = new CompteContrat();
             visuellist.Compte.CaracteristiqueCompteContrat =
-                new Entities.Contrat.Caches.CaracteristiqueCompteContrat {Compte = compte};
+                new Lanlavik.Compta.ComptaGenerale.Contrat.CaracteristiqueCompteContrat {Compte = compte};
             lignes.Add(visuellist);
             return visuellist;
         }

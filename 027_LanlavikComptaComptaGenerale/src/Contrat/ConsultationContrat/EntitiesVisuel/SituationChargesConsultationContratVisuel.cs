@@ -15,6 +15,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
 
         public EnumNatureChargeConsultationContratVisuel NatureCharge { get; set; }
 
-        public Entities.Contrat.Caches.CompteContrat CompteContrat { get; set; }
+        public Lanlavik.Compta.ComptaGenerale.Contrat.CompteContrat CompteContrat { get; set; }
     }
 }

@@ -8,7 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     /// Echéance de règlement d'un mouvement.
     /// </summary>
     [DataContract]
-    public class EcheanceMouvement
+    public class EcheanceMouvement : IEcheanceMouvement
     {
         /// <summary> Identifiant de l'échéance. </summary>
         [DataMember]

@@ -1,0 +1,11 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
+{
+    /// <summary>
+    /// Représentation d'une échéance de mouvement.
+    /// </summary>
+    public interface IRepresentationEcheanceMvt
+    {
+        /// <summary> Donne l'échéance représentée. </summary>
+        IEcheanceMouvement DonnerEcheance();
+    }
+}

@@ -7,30 +7,10 @@ namespace Lanlavik.ServiceModel.Configuration
     /// </summary>
     public static class ConfigDeployment
     {
-        private static readonly object SyncRoot = new object();
-
-        private static ApplicationDescription _applicationInformations;
-
         /// <summary>
         /// Description de l'application en cours d'exécution (nom, radical, emplacement, versions) ;
         /// renseignée par l'application à son démarrage, null tant qu'elle ne l'a pas été.
         /// </summary>
-        public static ApplicationDescription ApplicationInformations
-        {
-            get
-            {
-                lock (SyncRoot)
-                {
-                    return _applicationInformations;
-                }
-            }
-            set
-            {
-                lock (SyncRoot)
-                {
-                    _applicationInformations = value;
-                }
-            }
-        }
+        public static ApplicationDescription ApplicationInformations { get; set; }
     }
 }

@@ -50,5 +50,25 @@ namespace Lanlavik.Data
         /// Plus petite version de l'application que l'activation accepte.
         /// </summary>
         public Version ActivationMinVersion { get; set; }
+
+        /// <summary>
+        /// Nom de l'application d'installation complète.
+        /// </summary>
+        public string SetupApplicationName { get; set; }
+
+        /// <summary>
+        /// Nom de l'application des patchs.
+        /// </summary>
+        public string PatchApplicationName { get; set; }
+
+        /// <summary>
+        /// Culture de l'installation.
+        /// </summary>
+        public string SetupCulture { get; set; }
+
+        /// <summary>
+        /// Indique si l'application est hébergée.
+        /// </summary>
+        public bool IsHosted { get; set; }
     }
 }

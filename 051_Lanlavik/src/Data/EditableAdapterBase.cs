@@ -38,6 +38,11 @@ namespace Lanlavik.Data
         [NonSerialized]
         private int _businessResultSession;
 
+        /// <summary>
+        /// Gestionnaire des abonnements faibles aux changements de propriété, défini par l'application.
+        /// </summary>
+        public static Framework.PropertyChangedEventManager PropertyChangedEventManager { get; set; }
+
         protected EditableAdapterBase()
         {
             _metaData = EditableAdapterMetaDataRepository.GetFor(GetType());

@@ -224,6 +224,44 @@ namespace Lanlavik
 
             return false;
         }
+        /// <summary>
+        /// Types de la liste qui dérivent du type de base (ou l'implémentent), le type de base compris.
+        /// </summary>
+        /// <param name="baseType"> Type de base. </param>
+        /// <param name="types"> Types candidats. </param>
+        /// <returns> Les types dérivés, dans l'ordre de la liste. </returns>
+        public static IEnumerable<Type> GetDerivedTypes( Type baseType, IEnumerable<Type> types )
+        {
+            if( baseType == null )
+            {
+                throw new ArgumentNullException( "baseType" );
+            }
+            List<Type> result = new List<Type>();
+            foreach( Type type in types )
+            {
+                if( type != null && baseType.IsAssignableFrom( type ) )
+                {
+                    result.Add( type );
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Noms du type et de ses types de base, du type lui-même jusqu'à <see cref="Object"/>.
+        /// </summary>
+        /// <param name="type"> Type. </param>
+        /// <returns> Les noms des types. </returns>
+        public static IList<string> GetAncestorsBaseNames( Type type )
+        {
+            List<string> result = new List<string>();
+            for( Type current = type; current != null; current = current.BaseType )
+            {
+                result.Add( current.Name );
+            }
+            return result;
+        }
+
         #endregion TransformerModel
 
 

@@ -12,5 +12,7 @@ namespace Lanlavik.Reporting.ReportDescription
         Number,
         Date,
         Time,
+        Boolean,
+        Double,
     }
 }

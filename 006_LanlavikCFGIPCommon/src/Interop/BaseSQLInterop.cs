@@ -60,7 +60,7 @@ namespace Lanlavik.CFGIP.Common.Interop
                     // In the cloud configuration, when no .GCW folder was found and the SQL server
                     // is shared rather than dedicated, the folder comes from the database path
                     // mapped through the correspondence file.
-                    if (string.IsNullOrEmpty(repertoireBase) && ServiceProvider.Instance.CurrentConfigurationType == Configuration.ConfigurationType.Cloud)
+                    if (string.IsNullOrEmpty(repertoireBase) && ServiceProvider.Instance.CurrentConfigurationType == Lanlavik.ServiceModel.Configuration.ConfigurationType.Cloud)
                     {
                         BusinessResult<bool> estServeurDedie = ServiceProviderHelper<ISQLHelpersService>.Instance.InstanceEnCoursEstUnServeurSQLDedie();
                         if (!estServeurDedie.IsSuccess)//Si on a une erreur, on ne continue pas
@@ -358,7 +358,7 @@ namespace Lanlavik.CFGIP.Common.Interop
 
                 // Same cloud folder resolution as for CreationBaseSQL, applied to the Valdico
                 // database path.
-                if (string.IsNullOrEmpty(repertoireBase) && ServiceProvider.Instance.CurrentConfigurationType == Configuration.ConfigurationType.Cloud)
+                if (string.IsNullOrEmpty(repertoireBase) && ServiceProvider.Instance.CurrentConfigurationType == Lanlavik.ServiceModel.Configuration.ConfigurationType.Cloud)
                 {
                     BusinessResult<bool> estServeurDedie = ServiceProviderHelper<ISQLHelpersService>.Instance.InstanceEnCoursEstUnServeurSQLDedie();
                     if (!estServeurDedie.IsSuccess)//Si on a une erreur, on ne continue pas

@@ -43,6 +43,14 @@ namespace Lanlavik.Data
         /// </summary>
         public static Framework.PropertyChangedEventManager PropertyChangedEventManager { get; set; }
 
+        /// <summary>
+        /// Message de confirmation de la suppression de l'objet ; par défaut celui de toute suppression.
+        /// </summary>
+        public virtual string DeleteRequestMessage
+        {
+            get { return FrameworkResources.Instance.GetString("Main.ShowDeletingWarning"); }
+        }
+
         protected EditableAdapterBase()
         {
             _metaData = EditableAdapterMetaDataRepository.GetFor(GetType());

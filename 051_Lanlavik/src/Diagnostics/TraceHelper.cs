@@ -69,6 +69,14 @@ namespace Lanlavik.Diagnostics
             {
                 line.Append(" -> ").Append(parameter.Target);
             }
+            if (!String.IsNullOrEmpty(parameter.Argument))
+            {
+                line.Append(" (").Append(parameter.Argument).Append(')');
+            }
+            if (!String.IsNullOrEmpty(parameter.Handled))
+            {
+                line.Append(" Handled=").Append(parameter.Handled);
+            }
             if (!String.IsNullOrEmpty(parameter.Comments))
             {
                 line.Append(" : ").Append(parameter.Comments);

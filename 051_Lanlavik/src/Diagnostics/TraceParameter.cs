@@ -37,6 +37,16 @@ namespace Lanlavik.Diagnostics
         public string Comments { get; set; }
 
         /// <summary>
+        /// Argument de l'appel.
+        /// </summary>
+        public string Argument { get; set; }
+
+        /// <summary>
+        /// Indique si l'événement a été traité.
+        /// </summary>
+        public string Handled { get; set; }
+
+        /// <summary>
         /// Place de la ligne dans l'indentation : début ou fin d'un bloc, ou ligne simple.
         /// </summary>
         public TraceAppendLineMode Mode { get; set; }

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
 
 namespace Lanlavik.IO
 {
@@ -55,5 +57,38 @@ namespace Lanlavik.IO
             }
             return "http://" + trimmed;
         }
+
+        /// <summary>
+        /// Chemin physique de <paramref name="path"/> : un chemin sur un lecteur substitué (SUBST) est ramené
+        /// au répertoire que ce lecteur désigne ; les autres chemins sont rendus complets.
+        /// </summary>
+        public static string GetPhysicalPath(string path)
+        {
+            if (String.IsNullOrEmpty(path)) return path;
+
+            string fullPath = Path.GetFullPath(path);
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT || fullPath.Length < 2 || fullPath[1] != ':')
+            {
+                return fullPath;
+            }
+
+            StringBuilder target = new StringBuilder(1024);
+            if (QueryDosDevice(fullPath.Substring(0, 2), target, target.Capacity) == 0)
+            {
+                return fullPath;
+            }
+
+            const string substitutedPrefix = @"\??\";
+            string device = target.ToString();
+            if (!device.StartsWith(substitutedPrefix, StringComparison.Ordinal))
+            {
+                return fullPath;
+            }
+            string physicalRoot = device.Substring(substitutedPrefix.Length).TrimEnd(Path.DirectorySeparatorChar);
+            return GetPhysicalPath(physicalRoot + fullPath.Substring(2));
+        }
+
+        [DllImport("kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
+        private static extern uint QueryDosDevice(string deviceName, StringBuilder targetPath, int max);
     }
 }

@@ -31,6 +31,32 @@ namespace Lanlavik.Messaging
         }
 
         /// <summary>
+        /// Vérifie que le message peut être envoyé avec ce paramétrage : au moins un destinataire, et des
+        /// pièces jointes présentes sur le disque.
+        /// </summary>
+        public static BusinessResult CheckSendMailContext(Message message, MessagingParameter parameter)
+        {
+            if (message == null)
+            {
+                throw new ArgumentNullException(nameof(message));
+            }
+            if (parameter == null)
+            {
+                throw new ArgumentNullException(nameof(parameter));
+            }
+            BusinessResult result = new BusinessResult();
+            if (!message.To.Any() && !message.CarbonCopy.Any() && !message.BlindCarbonCopy.Any())
+            {
+                result.AddError(BusinessErrorKinds.Message.ReceiverRequired, ResourceTypes.Framework, "Messaging.Common.ReceiverRequired");
+            }
+            foreach (MessageAttachment attachment in message.Attachment.Where(a => !File.Exists(a.Path)))
+            {
+                result.AddError(BusinessErrorKinds.IORef.NotExistsError, ResourceTypes.Framework, "Messaging.Common.AttachmentNotFound", attachment.Path);
+            }
+            return result;
+        }
+
+        /// <summary>
         /// Envoie le message, en affichant ou non la fenêtre du client de messagerie.
         /// </summary>
         public static BusinessResult SendMail(Message message, MessagingParameter parameter, bool displayMessagingWindows)

@@ -1136,17 +1136,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                                 {
                                     switch (fieldToModif.Field.FieldType)
                                     {
-                                        case FieldType.BooleanValueType:
+                                        case FieldType.Boolean:
                                             fieldToModif.Value = item.Value;
                                             break;
-                                        case FieldType.DecimalValueType:
+                                        case FieldType.Number:
                                             // Decimal and double values are parsed with the
                                             // current culture, so the dictionary text must use its
                                             // decimal separator. Field types not listed keep their
                                             // value.
                                             fieldToModif.Value = Convert.ToDecimal(item.Value, CultureInfo.CurrentCulture);
                                             break;
-                                        case FieldType.DateTimeValueType:
+                                        case FieldType.Date:
                                             // "00:00:00" and "0" stand for no date and set the
                                             // value to null. Any other text must parse as a date
                                             // in the current culture, or Convert throws
@@ -1161,7 +1161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                                             }
 
                                             break;
-                                        case FieldType.DoubleValueType:
+                                        case FieldType.Double:
                                             fieldToModif.Value = Convert.ToDouble(item.Value, CultureInfo.CurrentCulture);
                                             break;
                                     }

@@ -135,6 +135,7 @@ namespace Lanlavik.Data
             public static readonly int ArgumentError = GetNewId(_ioBase, 8);
             public static readonly int ArgumentNullError = GetNewId(_ioBase, 9);
             public static readonly int DeleteDirectoryNotFoundError = GetNewId(_ioBase, 10);
+            public static readonly int NotEqualError = GetNewId(_ioBase, 11);
         }
 
         /// <summary>

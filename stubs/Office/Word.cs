@@ -13,6 +13,14 @@ namespace Microsoft.Office.Interop.Word
         wdSaveChanges = -1
     }
 
+    public enum WdMailMergeDestination
+    {
+        wdSendToNewDocument = 0,
+        wdSendToPrinter = 1,
+        wdSendToEmail = 2,
+        wdSendToFax = 3
+    }
+
     public enum WdWindowState
     {
         wdWindowStateNormal = 0,
@@ -71,6 +79,8 @@ namespace Microsoft.Office.Interop.Word
     {
         MailMerge MailMerge { get; }
 
+        void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument);
+
         void PrintOutOld(ref object Background, ref object Append, ref object Range, ref object OutputFileName,
             ref object From, ref object To, ref object Item, ref object Copies, ref object Pages, ref object PageType,
             ref object PrintToFile, ref object Collate, ref object ActivePrinterMacGX, ref object ManualDuplexPrint);
@@ -78,6 +88,10 @@ namespace Microsoft.Office.Interop.Word
 
     public interface MailMerge
     {
+        WdMailMergeDestination Destination { get; set; }
+
+        void Execute(ref object Pause);
+
         void OpenDataSource(string Name, ref object Format, ref object ConfirmConversions, ref object ReadOnly,
             ref object LinkToSource, ref object AddToRecentFiles, ref object PasswordDocument, ref object PasswordTemplate,
             ref object Revert, ref object WritePasswordDocument, ref object WritePasswordTemplate, ref object Connection,

@@ -8,7 +8,6 @@ using System.Text;
 using Lanlavik.Data.SqlClient;
 using System.Data.Common;
 using Lanlavik.Data.SqlClient;
-using Lanlavik.Data.SqlClient.Prototype.Instructions;
 using Lanlavik.Progiciel.Data;
 
 namespace Lanlavik.Data

@@ -201,6 +201,34 @@ namespace Lanlavik.Data.Merge
         }
 
         /// <summary>
+        /// Fusionne le modèle avec sa source de données dans un nouveau document, montré dans Word ; le modèle
+        /// est refermé sans être enregistré.
+        /// </summary>
+        protected void Mailing(string modelDocumentPath, string dataSourceDocumentPath, BusinessResult businessResult)
+        {
+            Microsoft.Office.Interop.Word.Document modelDocument = OpenMergedModel(modelDocumentPath, dataSourceDocumentPath, businessResult);
+            if (modelDocument == null)
+            {
+                return;
+            }
+
+            try
+            {
+                modelDocument.MailMerge.Destination = WdMailMergeDestination.wdSendToNewDocument;
+                object pause = false;
+                modelDocument.MailMerge.Execute(ref pause);
+                object saveChanges = WdSaveOptions.wdDoNotSaveChanges;
+                modelDocument.Close(ref saveChanges, ref missing, ref missing);
+                FocusWord();
+            }
+            catch (COMException e)
+            {
+                businessResult.Violations.Add(0, BusinessViolationLevel.Error, "Controls.Merge.ErrorMessages.CannotMerge", e.ErrorCode, e.Message);
+                Quit(WdSaveOptions.wdDoNotSaveChanges);
+            }
+        }
+
+        /// <summary>
         /// Without arguments, Word asks the user whether to save.
         /// </summary>
         public override void Quit()

@@ -14,7 +14,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Data.MetaData;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.ComponentModel;
-using Lanlavik.Windows.Data.UserInterfaceEntityFile;
 
 /// <summary>
 /// Represents the base of any module of graphic user interface.

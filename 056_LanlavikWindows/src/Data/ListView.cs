@@ -2,7 +2,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.MetaData;
-using Lanlavik.Data.MetaData.Internal;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Data.Totalization;
 using Lanlavik.Data.Totalization.Internal;

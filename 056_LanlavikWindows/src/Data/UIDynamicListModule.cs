@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using Lanlavik.Reflection;
 using Lanlavik.Windows.Controls.Internal;
-using Lanlavik.Data.Linq;
 
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;

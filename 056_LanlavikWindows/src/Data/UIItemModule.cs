@@ -13,7 +13,6 @@ using System.Windows.Automation.Peers;
 using Lanlavik.Data;
 using Lanlavik.Data.IO;
 using Lanlavik.Data.MetaData;
-using Lanlavik.Data.Sorting;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -11,7 +11,6 @@ namespace Lanlavik.Windows.Data.Internal
     using Lanlavik.Data;
     using Lanlavik.Data.Internal;
     using Lanlavik.Reflection;
-    using Lanlavik.Windows.Data.Internal.Threading;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Input;
     using System;

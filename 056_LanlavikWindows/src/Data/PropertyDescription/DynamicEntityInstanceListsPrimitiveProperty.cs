@@ -3,7 +3,6 @@ using System;
 using Lanlavik.Data;
 using Lanlavik.ComponentModel;
 
-using Lanlavik.Windows.Internal;
 using Lanlavik.Windows.Data.Internal;
 
 namespace Lanlavik.Windows.Data.PropertyDescription

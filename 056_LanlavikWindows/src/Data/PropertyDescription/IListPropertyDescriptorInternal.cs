@@ -3,11 +3,8 @@ using System.ComponentModel;
 
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Data.ChangeTracking;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Transformer.Paml;
-using Lanlavik.Utilities;
-using Lanlavik.Windows.Data.Internal.PropertyDescription;
 
 namespace Lanlavik.Windows.Data.PropertyDescription
 {

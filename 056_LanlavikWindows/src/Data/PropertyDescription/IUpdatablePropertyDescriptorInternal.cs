@@ -3,7 +3,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Transformer.Paml;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Data.Internal.PropertyDescription;
 
 namespace Lanlavik.Windows.Data.PropertyDescription
 {

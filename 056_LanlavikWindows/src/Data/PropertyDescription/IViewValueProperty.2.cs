@@ -6,7 +6,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Transformer.Paml;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Data.Internal.PropertyDescription;
 using Lanlavik.Windows.Input;
 
 namespace Lanlavik.Windows.Data.PropertyDescription

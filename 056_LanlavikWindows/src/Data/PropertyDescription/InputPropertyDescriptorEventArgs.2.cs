@@ -1,6 +1,5 @@
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Virtualization;
 
 namespace Lanlavik.Windows.Data.PropertyDescription
 {

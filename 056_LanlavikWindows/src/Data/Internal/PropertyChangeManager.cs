@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Data;
-using Lanlavik.Data.Entity.Internal;
 using Lanlavik.Windows.Controls;
 using System.Resources;
 using System.ComponentModel;

@@ -126,7 +126,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnPreviewFilter(
             Data.ListView<PrimitiveView<TPrimitive>> sender, 
-            Data.PreviewFilterEventArgs<PrimitiveView<TPrimitive>> e)
+            PreviewFilterEventArgs<PrimitiveView<TPrimitive>> e)
         {
             // Filtering decisions are made by the shared handler for every dynamic primitive list.
             DynamicView.ListsPrimitiveProperty.OnPreviewFilter(sender, e);

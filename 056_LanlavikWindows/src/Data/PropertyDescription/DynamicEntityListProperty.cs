@@ -164,7 +164,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         [EditorBrowsable(EditorBrowsableState.Never)]
         internal override void OnPreviewFilter(
             Data.ListView<DynamicView> sender, 
-            Data.PreviewFilterEventArgs<DynamicView> e)
+            PreviewFilterEventArgs<DynamicView> e)
         {
             ((IListPropertyDescriptorInternal<DynamicView>)DynamicView.ListsProperty).OnPreviewFilter(sender, e);
         }

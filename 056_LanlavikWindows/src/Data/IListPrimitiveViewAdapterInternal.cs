@@ -1,12 +1,14 @@
 using System.Collections;
+using System.Collections.Specialized;
 using Lanlavik.Data;
 
 namespace Lanlavik.Windows.Data
 {
     /// <summary>
-    /// Liste de valeurs primitives adossée à sa liste de vues primitives.
+    /// Liste de valeurs primitives adossée à sa liste de vues primitives ; adaptateur éditable qui
+    /// notifie les changements de ses éléments.
     /// </summary>
-    public interface IListPrimitiveViewAdapterInternal
+    public interface IListPrimitiveViewAdapterInternal : IEditableAdapterBase, INotifyCollectionChanged
     {
         /// <summary>
         /// Liste des vues primitives associée.

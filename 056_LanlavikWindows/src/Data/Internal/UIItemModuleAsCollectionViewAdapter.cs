@@ -12,7 +12,7 @@ namespace Lanlavik.Windows.Data.Internal
     /// Presents a module's single current record as an editable collection view; navigation, add,
     /// edit and delete go through the module and its manager, and most list-oriented members throw.
     /// </summary>
-    class UIItemModuleAsCollectionViewAdapter<TEntity, TEntityView, TModuleManager> : CollectionViewAdapterBase, IEditableCollectionView
+    class UIItemModuleAsCollectionViewAdapter<TEntity, TEntityView, TModuleManager> : CollectionViewAdapterBase, ICollectionView, IEditableCollectionView
         where TEntity : class
         where TEntityView : ViewBase<TEntity>
         where TModuleManager : UIItemModuleManager, new()

@@ -20,6 +20,7 @@ namespace Lanlavik.Windows.Data
     using Lanlavik.Windows.Data.Internal;
     using Lanlavik.Windows.Media;
     using Lanlavik.Data;
+    using Lanlavik.Data.Internal;
     using System.Xml.Serialization;
     using System.Collections.ObjectModel;
 using Lanlavik.Windows.Controls;

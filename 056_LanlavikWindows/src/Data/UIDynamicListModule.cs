@@ -11,7 +11,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Framework.Properties;
 
 
 namespace Lanlavik.Windows.Data

@@ -40,7 +40,7 @@ namespace Lanlavik.Windows.Controls
             // instead of on every intermediate change while the style is applied.
             if (btn.TemplatedParent != null)
             {
-                btn.Dispatcher.BeginInvoke(DispatcherPriority.Loaded, (Action) delegate()
+                btn.Dispatcher.BeginInvoke(DispatcherPriority.Loaded, (System.Action) delegate()
                 {
                     ExtendedCommand extendedCommand = e.NewValue as ExtendedCommand;
                     if (extendedCommand != null)

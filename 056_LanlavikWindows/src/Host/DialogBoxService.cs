@@ -1,4 +1,3 @@
-using Lanlavik.Windows.Hooks;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -7,6 +7,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -75,6 +76,13 @@ namespace Microsoft.Windows.Controls.Ribbon
         internal RibbonItemList(IList inner)
         {
             _inner = inner;
+        }
+
+        /// <summary>Changes of the underlying WPF collection (the old ribbon's lists were observable).</summary>
+        public event NotifyCollectionChangedEventHandler CollectionChanged
+        {
+            add { ((INotifyCollectionChanged)_inner).CollectionChanged += value; }
+            remove { ((INotifyCollectionChanged)_inner).CollectionChanged -= value; }
         }
 
         public T this[int index]
@@ -176,10 +184,18 @@ namespace Microsoft.Windows.Controls.Ribbon
         public static readonly DependencyProperty CommandParameterProperty =
             DependencyProperty.Register("CommandParameter", typeof(object), typeof(RibbonGroup));
 
+        public static readonly DependencyProperty CommandTargetProperty =
+            DependencyProperty.Register("CommandTarget", typeof(IInputElement), typeof(RibbonGroup));
+
         public static readonly DependencyProperty HasDialogLauncherProperty =
             DependencyProperty.Register("HasDialogLauncher", typeof(bool), typeof(RibbonGroup), new FrameworkPropertyMetadata(false));
 
         private Collection<RibbonGroupSizeDefinition> _groupSizeDefinitions;
+
+        public RibbonGroup()
+        {
+            ItemsPanel = new ItemsPanelTemplate(new FrameworkElementFactory(typeof(RibbonGroupPanel)));
+        }
 
         /// <summary>Command of the group's dialog launcher, which also gives the group its label.</summary>
         public ICommand Command
@@ -192,6 +208,12 @@ namespace Microsoft.Windows.Controls.Ribbon
         {
             get { return GetValue(CommandParameterProperty); }
             set { SetValue(CommandParameterProperty, value); }
+        }
+
+        public IInputElement CommandTarget
+        {
+            get { return (IInputElement)GetValue(CommandTargetProperty); }
+            set { SetValue(CommandTargetProperty, value); }
         }
 
         public bool HasDialogLauncher
@@ -224,6 +246,11 @@ namespace Microsoft.Windows.Controls.Ribbon
             }
             return base.MeasureOverride(availableSize);
         }
+    }
+
+    /// <summary>Panel that lays out the controls of a ribbon group (the items panel of <see cref="RibbonGroup"/>).</summary>
+    public class RibbonGroupPanel : Wr.Primitives.RibbonGroupItemsPanel
+    {
     }
 
     public class RibbonGroupSizeDefinition : Wr.RibbonGroupSizeDefinition
@@ -350,6 +377,12 @@ namespace Microsoft.Windows.Controls.Ribbon
 
     public class RibbonQuickAccessToolBar : Wr.RibbonQuickAccessToolBar
     {
+        /// <summary>Items of the bar, as the old observable list.</summary>
+        public new RibbonItemList<object> Items
+        {
+            get { return new RibbonItemList<object>(base.Items); }
+        }
+
         /// <summary>When false, the user cannot add or remove commands of the bar.</summary>
         public bool CanUserCustomize { get; set; }
     }

@@ -566,7 +566,7 @@ namespace Lanlavik.Windows.Controls.Primitives
             UIElement uiItem = o as UIElement;
             // Deferred at Render priority, so it runs after the add has been processed. The
             // closure uses the resolved swapper.
-            Dispatcher.BeginInvoke(new Action(() =>
+            Dispatcher.BeginInvoke(new System.Action(() =>
                 {
                     if (uiItem != null)
                         uiItem.Visibility = swapper == SwapperSelector.Primary ? primaryVisibility : secondaryVisibility;

@@ -6,20 +6,15 @@ using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Controls;
-using Lanlavik.Windows.Tools;
 using Lanlavik.Windows.Win32;
 using System.Windows;
 using Lanlavik.Deployment;
 using Lanlavik.Diagnostics;
-using Lanlavik.Windows.Diagnostics;
 using Lanlavik.Windows.Controls;
 using System.Collections.Generic;
 using Lanlavik.Diagnostics.Tracing;
-using Lanlavik.Windows.Host.Authentication;
 using System.Windows.Media.Animation;
 using Lanlavik.Configuration;
-using Lanlavik.Windows.Images;
-using Lanlavik.ServiceModel.ComponentModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework.ComponentModel;
 using System.Diagnostics;
@@ -27,40 +22,27 @@ using System.Reflection;
 using System.Windows.Threading;
 using Ribbon = Microsoft.Windows.Controls.Ribbon;
 using System.Globalization;
-using Lanlavik.Windows.Host.Tasks;
 using Lanlavik.IO;
 using System.IO;
 using Lanlavik.Exceptions;
 using System.Linq;
 using Lanlavik.Windows.Media;
-using Lanlavik.Remoting;
-using Lanlavik.Windows.Media.Imaging;
 using System.Threading;
 using Lanlavik.ComponentModel;
-using Lanlavik.Windows.Monitoring;
 using Lanlavik.Windows.Controls.Primitives;
 using Lanlavik.ServiceModel.Configuration;
 using ApplicationSettings = Lanlavik.Configuration.SetupParameters;
 using Direction = Lanlavik.Windows.Input.Direction;
 using System.Windows.Input;
-using Lanlavik.ServiceModel.BusinessComponent;
-using Lanlavik.Windows.Print;
 using System.Reflection.Emit;
 using Lanlavik.MicrosoftAzure;
 using Microsoft.Identity.Client;
 using Microsoft.Identity.Client.Desktop;
 using Lanlavik.Data.Framework;
 using Microsoft.Win32;
-using Lanlavik.Windows.Media.TextFormatting;
 using System.Windows.Data;
-using Lanlavik.Windows.Native;
-using Lanlavik.Windows.Properties;
 using System.Runtime.InteropServices;
-using Lanlavik.ServiceModel.MWC;
 using System.Configuration;
-using Lanlavik.ServiceModel.FrontOffice;
-using Lanlavik.Windows.SharePoint.Grid;
-using Lanlavik.Windows.TabControlManager;
 using Lanlavik.Runtime;
 using Trace = Lanlavik.Diagnostics.Trace;
 using TraceLevel = Lanlavik.Diagnostics.TraceLevel;
@@ -109,7 +91,7 @@ namespace Lanlavik.Windows
 		private bool _dependencyInjectionsAlreadyConfigured = false;
         private string _appInsightsSessionId = null;
 
-        private Lanlavik.Diagnostics.Tracing.AppInsightsNotificationTraceLevel _traceLevel;
+        private TraceLevel _traceLevel;
 
 		/// <summary>
 		/// Gets or sets a boolean stipulating whether to quit the application on exception or not.
@@ -593,7 +575,7 @@ namespace Lanlavik.Windows
 				MainWindow.Close();
 				IsClosingMainWindow = true;
 				Dispatcher.BeginInvoke(
-					new Action(() =>
+					new System.Action(() =>
 					{
 						IsClosingMainWindow = false;
 					}), DispatcherPriority.Background);
@@ -903,7 +885,7 @@ namespace Lanlavik.Windows
 					// with code 0.
 					expectable.Set();
 					Current.Dispatcher.Invoke(DispatcherPriority.Background,
-						new Action(() => { }));
+						new System.Action(() => { }));
 					Environment.Exit(0);
 				}
 			}

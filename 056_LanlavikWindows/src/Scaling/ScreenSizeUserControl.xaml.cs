@@ -7,6 +7,7 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Host;
 using System.Globalization;
+using Lanlavik.Resources;
 
 namespace Lanlavik.Windows.Scaling
 {

@@ -94,7 +94,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
         }
 
         private static void IdCodePostalProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<Adresse, AdresseView, string> e) {
-            if (string.Equals(e.EntityView.Pays, Lanlavik.Data.EnumHelper.GetDataValue(Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.FR), System.StringComparison.OrdinalIgnoreCase)) {
+            if (string.Equals(e.EntityView.Pays, Lanlavik.Data.EnumHelper.GetDataValue(Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.France), System.StringComparison.OrdinalIgnoreCase)) {
                 Lanlavik.Data.BusinessResult tmpResult;
                 Lanlavik.Progiciel.Data.PostalAddress.City city = ((Lanlavik.Progiciel.PostalAddress.LocationDataProviderBase)(e.EntityView.Module.InstanceFor(global::Lanlavik.CFGIP.General.Parametres.Tiers.CFGIPAdresseDataProvider.AppDescription))).GetCity(new Lanlavik.Progiciel.Data.PostalAddress.LocationFilter() { CityId=e.CurrentValue}, out tmpResult);
                 if (e.EntityView.CheckBusinessResult(tmpResult)) {
@@ -143,7 +143,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
                     e.NewEntity.Pays = Lanlavik.Progiciel.ServiceModel.ClientContext.Current.InstalledLicence.Country;
                     return;
                 }
-                e.NewEntity.Pays = Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.FR.ToString();
+                e.NewEntity.Pays = Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.France.ToString();
             }
         }
 

@@ -159,7 +159,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
         {
             // Cities are filled automatically only for French addresses, and only when the change
             // did not come from the postal code handler. The country is compared ignoring case.
-            if (string.Equals(e.EntityView.Pays, EnumHelper.GetDataValue(TargetCountries.FRANCE), StringComparison.OrdinalIgnoreCase)
+            if (string.Equals(e.EntityView.Pays, EnumHelper.GetDataValue(TargetCountries.France), StringComparison.OrdinalIgnoreCase)
                 && !this.EstModifieIdCodePostal)
             {
                 var br = new Lanlavik.Data.BusinessResult();
@@ -194,7 +194,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
         /// <param name="e"></param>
         private void IdCodePostalProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<Adresse, AdresseView, string> e)
         {
-            if (string.Equals(e.EntityView.Pays, EnumHelper.GetDataValue(TargetCountries.FRANCE), StringComparison.OrdinalIgnoreCase)
+            if (string.Equals(e.EntityView.Pays, EnumHelper.GetDataValue(TargetCountries.France), StringComparison.OrdinalIgnoreCase)
                 && !this.EstModifieIdVille)
             {
                 var br = new Lanlavik.Data.BusinessResult();
@@ -226,7 +226,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
         /// <param name="e"></param>
         private void ComplementIdVilleProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<Adresse, AdresseView, string> e)
         {
-            if (string.Equals(e.EntityView.Pays, EnumHelper.GetDataValue(TargetCountries.FRANCE), StringComparison.OrdinalIgnoreCase)
+            if (string.Equals(e.EntityView.Pays, EnumHelper.GetDataValue(TargetCountries.France), StringComparison.OrdinalIgnoreCase)
                 && !this.EstModifieComplementIdCodePostal)
             {
                 var br = new Lanlavik.Data.BusinessResult();
@@ -256,7 +256,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
         /// <param name="e"></param>
         private void ComplementIdCodePostalProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<Adresse, AdresseView, string> e)
         {
-            if (string.Equals(e.EntityView.Pays, EnumHelper.GetDataValue(TargetCountries.FRANCE), StringComparison.OrdinalIgnoreCase)
+            if (string.Equals(e.EntityView.Pays, EnumHelper.GetDataValue(TargetCountries.France), StringComparison.OrdinalIgnoreCase)
                 && !this.EstModifieComplementIdVille)
             {
                 var br = new Lanlavik.Data.BusinessResult();

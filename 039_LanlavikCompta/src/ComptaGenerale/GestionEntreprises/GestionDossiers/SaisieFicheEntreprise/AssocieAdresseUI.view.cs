@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
         private static void IdCodePostalProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<AssocieAdresseUI, AssocieAdresseUIView, string> e)
         {
-            if (String.Equals(e.EntityView.PaysCodeIso, TargetCountries.FRA.GetDataValue(), StringComparison.OrdinalIgnoreCase))
+            if (String.Equals(e.EntityView.PaysCodeIso, TargetCountries.France.GetDataValue(), StringComparison.OrdinalIgnoreCase))
             {
                 BusinessResult result;
                 var city = e.EntityView.Module.InstanceFor<CFGIPAdresseDataProvider>(CFGIPAdresseDataProvider.AppDescription).GetCity(new LocationFilter() { CityId = e.CurrentValue }, out result);
@@ -265,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
             }
             else
             {
-                e.NewEntity.PaysCodeIso = TargetCountries.FRA.ToString();
+                e.NewEntity.PaysCodeIso = TargetCountries.France.ToString();
             }
         }
 

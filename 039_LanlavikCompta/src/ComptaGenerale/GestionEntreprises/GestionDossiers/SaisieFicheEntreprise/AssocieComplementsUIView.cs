@@ -153,7 +153,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 			}
 
 			// Si le pays de naissance est FRANCE, on récupère le departement sinon on laisse vide.
-			if (string.Equals(e.CurrentValue, EnumHelper.GetDataValue(TargetCountries.FRANCE), StringComparison.OrdinalIgnoreCase))
+			if (string.Equals(e.CurrentValue, EnumHelper.GetDataValue(TargetCountries.France), StringComparison.OrdinalIgnoreCase))
 			{
 				if (!string.IsNullOrEmpty(e.OldValue))
 				{

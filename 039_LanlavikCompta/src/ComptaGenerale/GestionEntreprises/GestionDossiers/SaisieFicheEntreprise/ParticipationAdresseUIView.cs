@@ -194,7 +194,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         }
         
         private static void IdCodePostalProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ParticipationAdresseUI, ParticipationAdresseUIView, string> e) {
-            if (string.Equals(e.EntityView.PaysCodeIso, global::Lanlavik.Data.EnumHelper.GetDataValue<global::Lanlavik.Progiciel.Data.PostalAddress.TargetCountries>(global::Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.FRANCE), StringComparison.OrdinalIgnoreCase)) {
+            if (string.Equals(e.EntityView.PaysCodeIso, global::Lanlavik.Data.EnumHelper.GetDataValue<global::Lanlavik.Progiciel.Data.PostalAddress.TargetCountries>(global::Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.France), StringComparison.OrdinalIgnoreCase)) {
                 global::Lanlavik.Data.BusinessResult businessResult;
                 global::Lanlavik.Progiciel.Data.PostalAddress.City communeRecherchee = e.EntityView.Module.InstanceFor<global::Lanlavik.CFGIP.General.Parametres.Tiers.CFGIPAdresseDataProvider>(global::Lanlavik.CFGIP.General.Parametres.Tiers.CFGIPAdresseDataProvider.AppDescription).GetCity(new global::Lanlavik.Progiciel.Data.PostalAddress.LocationFilter {
                             CityId = e.CurrentValue,}, out businessResult);
@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 Lanlavik.Progiciel.Data.PostalAddress.TargetCountries country = Lanlavik.Compta.ComptaGenerale.Administrations.Licence.LicenceRules.DonneTargetCountriesDeLicence(master.CountryCode);
                 e.NewEntity.PaysCodeIso = country.ToString();
             } else {
-                e.NewEntity.PaysCodeIso = Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.FRANCE.ToString();
+                e.NewEntity.PaysCodeIso = Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.France.ToString();
             }
         }
         

@@ -17,6 +17,7 @@ using Lanlavik.Progiciel.Windows;
 using Lanlavik.Progiciel.Startup;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Data.MasterInformations;
+using ParametersFolderList = Lanlavik.Compta.Parameters;
 using System.IO;
 using Lanlavik.Security;
 
@@ -480,7 +481,7 @@ namespace Lanlavik.CFGIP.Common.ConfigurationClient
                     {
                         ConfigurationClientByCodeInfoProvider clientByCodeInfoProvider = new ConfigurationClientByCodeInfoProvider(domaine, libelleJeuDonneeTrouve, login, password);
 
-                        switch (Application.Current.BuildStartupManager(StartupMode.ByCodeMode, clientByCodeInfoProvider).Startup(out startupResult, out userInfo))
+                        switch (Application.Current.BuildStartupManager(StartupMode.ByCodeMode, clientByCodeInfoProvider).Startup(out startupResult, out userInfo, ForcingMode.None))
                         {
                             case StartedResult.FailedByUserDataError:
                                 reconnexionReussie = false;

@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
       BusinessResult br = new BusinessResult();
       e.Cancel = false;
       // Only the OK result triggers the import; any other close ends without running it.
-      if (this.DialogResult == Lanlavik.Progiciel.Windows.UIDialogResult.Ok)//click sur le bouton "OK"
+      if (this.DialogResult == Lanlavik.Windows.DialogResult.OK)//click sur le bouton "OK"
       {
         // Violations are gathered in br and are not thrown, so the check below decides the
         // outcome.

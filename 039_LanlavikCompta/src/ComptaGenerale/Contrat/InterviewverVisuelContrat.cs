@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
       vObjFond.DateDernierEcheanceComptabilisee = DerniereDateFactureComptabilisee;
       var DialogResult = Lanlavik.Windows.UIFormProxy<ContratConsultationLeveeOptionFormProxy>.Instance.ShowModal(vObjFond);
       // Both ref values change only on OK; on any other result the caller keeps its own values.
-      if (DialogResult == Lanlavik.Progiciel.Windows.UIDialogResult.Ok)
+      if (DialogResult == Lanlavik.Windows.DialogResult.OK)
       {
         // On OK the dialog is expected to have set DateRachat, because Value throws on an empty
         // date.
@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
       vObjFond.DateRealisation = dateRealisation;
       vObjFond.DateDernierEcheanceComptabilisee = DerniereDateFactureComptabilisee;
       var DialogResult = Lanlavik.Windows.UIFormProxy<ContratConsultationResiliationFormProxy>.Instance.ShowModal(vObjFond);
-      if (DialogResult == Lanlavik.Progiciel.Windows.UIDialogResult.Ok)
+      if (DialogResult == Lanlavik.Windows.DialogResult.OK)
       {
         // On OK the dialog is expected to have set DateResiliation, because Value throws on an
         // empty date.

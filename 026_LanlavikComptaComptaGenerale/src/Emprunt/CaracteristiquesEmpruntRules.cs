@@ -20,11 +20,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// </summary>
         /// <param name="emprunt">Emprunt.</param>
         /// <param name="criteresEtendue">Critères étendus des caractéristiques des emprunts.</param>
-        public static void InitialiserEmprunt(out Entities.Emprunt.Emprunt emprunt, EnumCriteresEtendueEmprunt criteresEtendue)
+        public static void InitialiserEmprunt(out Emprunt emprunt, EnumCriteresEtendueEmprunt criteresEtendue)
         {
             // A new loan is always created, so the null tests below always create the sub-objects;
             // they only matter if the constructor already builds them.
-            emprunt = new Entities.Emprunt.Emprunt();
+            emprunt = new Emprunt();
             // A loan built here is marked as entered by hand.
             emprunt.Provenance = EnumProvenanceEmprunt.Saisi;
             // Each section is built only when its flag is set in the extended criteria; with no
@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             if ((criteresEtendue & (EnumCriteresEtendueEmprunt.DescriptionEmprunt)) == (EnumCriteresEtendueEmprunt.DescriptionEmprunt))
             {
                 if (emprunt.Description == null)
-                    emprunt.Description = new Entities.Emprunt.DescriptionEmprunt();
+                    emprunt.Description = new DescriptionEmprunt();
                 // Defaults are applied after creation, so a description is always given a fixed
                 // rate type.
                 InitialiserDescription(emprunt.Description, criteresEtendue);
@@ -40,12 +40,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             if ((criteresEtendue & (EnumCriteresEtendueEmprunt.CriteresRemboursement)) == (EnumCriteresEtendueEmprunt.CriteresRemboursement))
             {
                 if (emprunt.CriteresRemboursement == null)
-                    emprunt.CriteresRemboursement = new Entities.Emprunt.CriteresRemboursementEmprunt();
+                    emprunt.CriteresRemboursement = new CriteresRemboursementEmprunt();
             }
             if ((criteresEtendue & (EnumCriteresEtendueEmprunt.CriteresCalculEcheancier)) == (EnumCriteresEtendueEmprunt.CriteresCalculEcheancier))
             {
                 if (emprunt.CriteresCalculEcheancier == null)
-                    emprunt.CriteresCalculEcheancier = new Entities.Emprunt.CriteresCalculEcheancierEmprunt();
+                    emprunt.CriteresCalculEcheancier = new CriteresCalculEcheancierEmprunt();
                 InitialiserCriteresCalculEcheancierEmprunt(emprunt.CriteresCalculEcheancier, criteresEtendue);
             }
         }
@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// </summary>
         /// <param name="description">Description de l'emprunt.</param>
         /// <param name="criteresEtendue">Critères étendus des caractéristiques des emprunts.</param>
-        public static void InitialiserDescription(Entities.Emprunt.DescriptionEmprunt description, EnumCriteresEtendueEmprunt criteresEtendue)
+        public static void InitialiserDescription(DescriptionEmprunt description, EnumCriteresEtendueEmprunt criteresEtendue)
         {
             description.TypeTaux = EnumTypeTauxEmprunt.Fixe;
         }
@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// </summary>
         /// <param name="criteres">Critères échéancier.</param>
         /// <param name="criteresEtendue">Critères étendus des caractéristiques des emprunts.</param>
-        public static void InitialiserCriteresCalculEcheancierEmprunt(Entities.Emprunt.CriteresCalculEcheancierEmprunt criteres, EnumCriteresEtendueEmprunt criteresEtendue)
+        public static void InitialiserCriteresCalculEcheancierEmprunt(CriteresCalculEcheancierEmprunt criteres, EnumCriteresEtendueEmprunt criteresEtendue)
         {
             if (criteres.CriteresSimples == null)
                 criteres.CriteresSimples = new Lanlavik.Compta.MoteurComptable.Emprunt.CriteresSimplesCalculEcheancierComptable();
@@ -74,19 +74,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             InitialiserCriteresSimplesCalculEcheancierComptable(criteres.CriteresSimples, criteresEtendue);
             if ((criteresEtendue & (EnumCriteresEtendueEmprunt.TauxInteretEmprunt)) == (EnumCriteresEtendueEmprunt.TauxInteretEmprunt)
                     && criteres.TauxInterets == null)
-                criteres.TauxInterets = new List<Entities.Emprunt.TauxSimpleEmprunt>();
+                criteres.TauxInterets = new List<TauxSimpleEmprunt>();
             // The tiers and capital-release lists need both their own flag and the schedule flag,
             // whereas the interest-rate list needs only its own flag.
             if ((criteresEtendue & (EnumCriteresEtendueEmprunt.PalierEmprunt | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier)) == (EnumCriteresEtendueEmprunt.PalierEmprunt | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier)
                    && criteres.Paliers == null)
-                criteres.Paliers = new List<Entities.Emprunt.PalierEmprunt>();
+                criteres.Paliers = new List<PalierEmprunt>();
             if ((criteresEtendue & (EnumCriteresEtendueEmprunt.DeblocagesCapitalEmprunt | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier)) == (EnumCriteresEtendueEmprunt.DeblocagesCapitalEmprunt | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier)
                    && criteres.DeblocagesCapital == null)
-                criteres.DeblocagesCapital = new List<Entities.Emprunt.DeblocageCapitalEmprunt>();
+                criteres.DeblocagesCapital = new List<DeblocageCapitalEmprunt>();
             if ((criteresEtendue & (EnumCriteresEtendueEmprunt.AssuranceEmprunt)) == (EnumCriteresEtendueEmprunt.AssuranceEmprunt))
             {
                 if (criteres.Assurance == null)
-                    criteres.Assurance = new Entities.Emprunt.AssuranceEmprunt();
+                    criteres.Assurance = new AssuranceEmprunt();
                 // Defaults are written on every call, so values already set on an existing
                 // insurance object are overwritten.
                 InitialiserAssuranceEmprunt(criteres.Assurance, criteresEtendue);
@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             if ((criteresEtendue & (EnumCriteresEtendueEmprunt.AutresFraisEmprunt)) == (EnumCriteresEtendueEmprunt.AutresFraisEmprunt))
             {
                 if (criteres.AutresFrais == null)
-                    criteres.AutresFrais = new Entities.Emprunt.AutresFraisEmprunt();
+                    criteres.AutresFrais = new AutresFraisEmprunt();
                 // Defaults are written on every call, so values already set on an existing
                 // other-fees object are overwritten.
                 InitialiserAutresFraisEmprunt(criteres.AutresFrais, criteresEtendue);
@@ -123,7 +123,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// </summary>
         /// <param name="assurance">Assurance.</param>
         /// <param name="criteresEtendue">Critères étendus des caractéristiques des emprunts.</param>
-        public static void InitialiserAssuranceEmprunt(Entities.Emprunt.AssuranceEmprunt assurance, EnumCriteresEtendueEmprunt criteresEtendue)
+        public static void InitialiserAssuranceEmprunt(AssuranceEmprunt assurance, EnumCriteresEtendueEmprunt criteresEtendue)
         {
             if (assurance.CriteresSimples == null)
                 assurance.CriteresSimples = new Lanlavik.Compta.MoteurComptable.Emprunt.CriteresSimplesAssuranceEmpruntComptable();
@@ -132,7 +132,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             InitialiserCriteresSimplesAssuranceEmpruntComptable(assurance.CriteresSimples, criteresEtendue);
             if ((criteresEtendue & (EnumCriteresEtendueEmprunt.TauxAssuranceEmprunt)) == (EnumCriteresEtendueEmprunt.TauxAssuranceEmprunt)
                     && assurance.Taux == null)
-                assurance.Taux = new List<Entities.Emprunt.TauxEtenduEmprunt>();
+                assurance.Taux = new List<TauxEtenduEmprunt>();
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         /// </summary>
         /// <param name="autresFrais">Critère autres frais.</param>
         /// <param name="criteresEtendue">Critères étendus des caractéristiques des emprunts.</param>
-        public static void InitialiserAutresFraisEmprunt(Entities.Emprunt.AutresFraisEmprunt autresFrais, EnumCriteresEtendueEmprunt criteresEtendue)
+        public static void InitialiserAutresFraisEmprunt(AutresFraisEmprunt autresFrais, EnumCriteresEtendueEmprunt criteresEtendue)
         {
             if (autresFrais.CriteresSimples == null)
                 autresFrais.CriteresSimples = new Lanlavik.Compta.MoteurComptable.Emprunt.CriteresSimplesAutresFraisEmpruntComptable();
@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             InitialiserCriteresSimplesAutresFraisEmpruntComptable(autresFrais.CriteresSimples, criteresEtendue);
             if ((criteresEtendue & (EnumCriteresEtendueEmprunt.TauxAutresFraisEmprunt)) == (EnumCriteresEtendueEmprunt.TauxAutresFraisEmprunt)
                     && autresFrais.Taux == null)
-                autresFrais.Taux = new List<Entities.Emprunt.TauxEtenduEmprunt>();
+                autresFrais.Taux = new List<TauxEtenduEmprunt>();
         }
 
         /// <summary>

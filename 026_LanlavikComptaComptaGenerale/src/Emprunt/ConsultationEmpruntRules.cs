@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 			return !(liste == null || !liste.Any());
 		}
 
-        public static bool EmpruntGereAssurance(Entities.Emprunt emprunt)
+        public static bool EmpruntGereAssurance(Emprunt emprunt)
         {
             if (emprunt != null && emprunt.CriteresCalculEcheancier != null)
             {
@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             return false;
         }
 
-        public static bool EmpruntGereAutresFrais(Entities.Emprunt emprunt)
+        public static bool EmpruntGereAutresFrais(Emprunt emprunt)
         {
             if (emprunt != null && emprunt.CriteresCalculEcheancier != null)
             {
@@ -79,12 +79,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 
         }
 
-        public static bool EmpruntGereDeblocageParTranche(Entities.Emprunt emprunt)
+        public static bool EmpruntGereDeblocageParTranche(Emprunt emprunt)
         {
             return emprunt != null && emprunt.CriteresCalculEcheancier != null && EstListeValide(emprunt.CriteresCalculEcheancier.DeblocagesCapital);
         }
 
-        public static List<EcheanceEmprunt> DetermineEcheances(Entities.Emprunt emprunt, List<EcheanceEmprunt> echeances)
+        public static List<EcheanceEmprunt> DetermineEcheances(Emprunt emprunt, List<EcheanceEmprunt> echeances)
         {
             return DetermineEcheancesPeriodeX(echeances);
         }
@@ -186,22 +186,22 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             return prochaineEcheance;
         }
 
-        public static List<DeblocageCapitalEmprunt> DetermineDeblocagesPeriode(DateTime dateDebut, DateTime dateFin, Entities.Emprunt emprunt)
+        public static List<DeblocageCapitalEmprunt> DetermineDeblocagesPeriode(DateTime dateDebut, DateTime dateFin, Emprunt emprunt)
         {
             return DetermineDeblocagesX(emprunt, deb => Lanlavik.DateHelper.IsGreaterThanOrEqualTo(deb.DeblocageCapitalComptable.Date, dateDebut) && Lanlavik.DateHelper.IsLessThanOrEqualTo(deb.DeblocageCapitalComptable.Date, dateFin));
         }
 
-        public static List<DeblocageCapitalEmprunt> DetermineDeblocagesAnterieursPeriode(DateTime dateDebut, Entities.Emprunt emprunt)
+        public static List<DeblocageCapitalEmprunt> DetermineDeblocagesAnterieursPeriode(DateTime dateDebut, Emprunt emprunt)
         {
             return DetermineDeblocagesX(emprunt, deb => Lanlavik.DateHelper.IsLessThan(deb.DeblocageCapitalComptable.Date, dateDebut));
         }
 
-        public static List<DeblocageCapitalEmprunt> DetermineDeblocagesPosterieursPeriode(DateTime dateFin, Entities.Emprunt emprunt)
+        public static List<DeblocageCapitalEmprunt> DetermineDeblocagesPosterieursPeriode(DateTime dateFin, Emprunt emprunt)
         {
             return DetermineDeblocagesX(emprunt, deb => Lanlavik.DateHelper.IsGreaterThan(deb.DeblocageCapitalComptable.Date, dateFin));
         }
 
-        private static List<DeblocageCapitalEmprunt> DetermineDeblocagesX(Entities.Emprunt emprunt, Func<DeblocageCapitalEmprunt, bool> predicateWhere = null)
+        private static List<DeblocageCapitalEmprunt> DetermineDeblocagesX(Emprunt emprunt, Func<DeblocageCapitalEmprunt, bool> predicateWhere = null)
         {
             if (emprunt != null && EmpruntGereDeblocageParTranche(emprunt))
             {
@@ -224,7 +224,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             return null;
         }
 
-        public static decimal CalculMontantCapitalDebut(DateTime dateDebut, DateTime dateFin, Entities.Emprunt emprunt,
+        public static decimal CalculMontantCapitalDebut(DateTime dateDebut, DateTime dateFin, Emprunt emprunt,
                                                         List<EcheanceEmprunt> echeances, List<EcheanceEmprunt> echeancesPeriode,
                                                         List<EcheanceEmprunt> echeancesAnterieures, List<DeblocageCapitalEmprunt> deblocagesAnterieurs)
         {
@@ -286,7 +286,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             return montantCapitalDebut;
         }
 
-        public static decimal CalculMontantNouveauxFinancements(DateTime dateDebut, DateTime dateFin, Entities.Emprunt emprunt, List<DeblocageCapitalEmprunt> deblocagesPeriode,
+        public static decimal CalculMontantNouveauxFinancements(DateTime dateDebut, DateTime dateFin, Emprunt emprunt, List<DeblocageCapitalEmprunt> deblocagesPeriode,
                                                                 List<EcheanceEmprunt> echeancesPeriode, List<EcheanceEmprunt> echeances)
         {
             decimal montantNouveauxFinancements = new decimal();
@@ -320,7 +320,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             return montantNouveauxFinancements;
         }
 
-        private static decimal CalculMontantICPourNouveauFinancement(DateTime dateDebut, DateTime dateFin, Entities.Emprunt emprunt, List<EcheanceEmprunt> echeances, List<EcheanceEmprunt> echeancesPeriode)
+        private static decimal CalculMontantICPourNouveauFinancement(DateTime dateDebut, DateTime dateFin, Emprunt emprunt, List<EcheanceEmprunt> echeances, List<EcheanceEmprunt> echeancesPeriode)
         {
             decimal montantICPourNouveauFinancement = new decimal();
             if (echeancesPeriode.EstListeValide())
@@ -416,7 +416,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             return null;
         }
 
-        public static TauxSimpleEmprunt CalculChangementTauxInteretsCourantPourDerniereEcheanceInteretsPeriode(List<TauxSimpleEmprunt> tauxInterets, DateTime? dateDerniereEcheanceInteretsPeriode, DateTime dateDebut, Entities.Emprunt emprunt)
+        public static TauxSimpleEmprunt CalculChangementTauxInteretsCourantPourDerniereEcheanceInteretsPeriode(List<TauxSimpleEmprunt> tauxInterets, DateTime? dateDerniereEcheanceInteretsPeriode, DateTime dateDebut, Emprunt emprunt)
         {
             TauxSimpleEmprunt taux = null;
             if (tauxInterets.EstListeValide())
@@ -441,7 +441,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             return taux;
         }
 
-        public static TauxEtenduEmprunt CalculChangementTauxAssurancesOuAutresFraisCourantPourDerniereEcheanceAssurancesOuAutresFraisPeriode(List<TauxEtenduEmprunt> taux, DateTime? dateDerniereEcheanceAssurancesOuAutresFraisPeriode, DateTime dateDebut, Entities.Emprunt emprunt)
+        public static TauxEtenduEmprunt CalculChangementTauxAssurancesOuAutresFraisCourantPourDerniereEcheanceAssurancesOuAutresFraisPeriode(List<TauxEtenduEmprunt> taux, DateTime? dateDerniereEcheanceAssurancesOuAutresFraisPeriode, DateTime dateDebut, Emprunt emprunt)
         {
             TauxEtenduEmprunt tauxEtendu = null;
             if (taux.EstListeValide())
@@ -643,7 +643,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
             }
         }
 
-        public static decimal CalculMontantCapitalRestantDu(DateTime dateDebut, DateTime dateFin, Entities.Emprunt emprunt, List<EcheanceEmprunt> echeancesPeriode, decimal capitalDebutPeriode)
+        public static decimal CalculMontantCapitalRestantDu(DateTime dateDebut, DateTime dateFin, Emprunt emprunt, List<EcheanceEmprunt> echeancesPeriode, decimal capitalDebutPeriode)
         {
             decimal montantCapitalRestantDu = new decimal();
             if (emprunt != null)

@@ -29,8 +29,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
                 if (x.ComplementsEcheances.Statut != y.ComplementsEcheances.Statut)
                 {
                     // Placeholder entries come first among entries sharing a due date.
-                    if (x.ComplementsEcheances.Statut == Entities.Emprunt.EnumStatutEcheanceEmprunt.Factice) return -1;
-                    if (y.ComplementsEcheances.Statut == default(Entities.Emprunt.EnumStatutEcheanceEmprunt)) return -1;
+                    if (x.ComplementsEcheances.Statut == EnumStatutEcheanceEmprunt.Factice) return -1;
+                    if (y.ComplementsEcheances.Statut == default(EnumStatutEcheanceEmprunt)) return -1;
 
                     return 1;
                 }

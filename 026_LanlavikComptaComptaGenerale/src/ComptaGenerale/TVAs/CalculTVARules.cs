@@ -286,7 +286,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         public static decimal? CalculerSoldeMontant(decimal? montantCredit, decimal? montantDebit, TypeSolde sens)
         {
             // Any direction other than tsCredit gives the debit-positive balance.
-            if (sens == TypeSolde.tsCredit)
+            if (sens == TypeSolde.Credit)
             {
                 return (montantCredit ?? 0.0M) - (montantDebit ?? 0.0M);
             }

@@ -213,7 +213,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             // Returns the balance signed as a debit. For example, a credit balance of 150 gives
             // -150 and a debit balance of 150 gives 150.
             int signe = 1;
-            if (solde.TypeSolde == TypeSolde.Crediteur) signe = -1;
+            if (solde.TypeSolde == TypeSolde.Credit) signe = -1;
             return signe * solde.Montant;
         }
 

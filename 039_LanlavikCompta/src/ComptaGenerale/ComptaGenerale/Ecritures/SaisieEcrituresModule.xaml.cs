@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             string libelle = "";
             libelle = ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Ecritures.ReleveBancaireControl.SoldeBanque", System.Globalization.CultureInfo.CurrentUICulture, FiltreDateFin.ToShortDateString());
             // Any balance type other than credit is shown with the debit wording.
-            if (this.TypeSoldeBanque == TypeSolde.Créditeur)
+            if (this.TypeSoldeBanque == TypeSolde.Credit)
             {
                 // The balance is rounded to the file's number of decimals before formatting, so
                 // the label matches the rounded totals elsewhere on the screen.

@@ -382,12 +382,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             // On a debit balance the difference is subtracted: 50 debit minus 70 gives -20, which
             // is flipped to 20 credit below.
-            if (this.TypeSoldeBanque == TypeSolde.Debiteur)
+            if (this.TypeSoldeBanque == TypeSolde.Debit)
             {
                 this.SoldeBanque -= lMontantDifference;
                 if (this.SoldeBanque < 0)
                 {
-                    this.TypeSoldeBanque = TypeSolde.Crediteur;
+                    this.TypeSoldeBanque = TypeSolde.Credit;
                     this.SoldeBanque = -this.SoldeBanque;
                 }
             }
@@ -398,7 +398,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 this.SoldeBanque += lMontantDifference;
                 if (this.SoldeBanque < 0)
                 {
-                    this.TypeSoldeBanque = TypeSolde.Debiteur;
+                    this.TypeSoldeBanque = TypeSolde.Debit;
                     this.SoldeBanque = -this.SoldeBanque;
                 }
             }

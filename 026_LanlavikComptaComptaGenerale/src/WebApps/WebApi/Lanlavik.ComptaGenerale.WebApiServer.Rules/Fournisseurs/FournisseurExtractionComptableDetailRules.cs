@@ -46,8 +46,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
                     // figure.
                     var typeSolde = fonction.TypeDeSolde.HasValue
                                  && EnumTypeDeSolde.Crediteur.Equals(fonction.TypeDeSolde.Value)
-                                        ? TypeSolde.Crediteur
-                                        : TypeSolde.Debiteur;
+                                        ? TypeSolde.Credit
+                                        : TypeSolde.Debit;
 
                     // The filter object is shared by the balance load and every label lookup for
                     // this call, so it must not be reused after this point.
@@ -122,7 +122,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
             foreach (var ligne in resultatBalance.Value)
             {
                 decimal? solde;
-                if (TypeSolde.Debiteur.Equals(typeSolde))
+                if (TypeSolde.Debit.Equals(typeSolde))
                 {
                     // A debit balance is debits minus credits, so it is negative when credits are
                     // larger. For example, CumDeb 150 and CumCred 200 give -50. If either side is
@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
             {
                 decimal? quantite;
                 // Any value other than Debiteur takes the credit-side quantity.
-                if (TypeSolde.Debiteur.Equals(typeSolde))
+                if (TypeSolde.Debit.Equals(typeSolde))
                 {
                     quantite = ligne.Qte1Deb;
                 }
@@ -259,7 +259,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
             foreach (var ligne in resultatBalance.Value)
             {
                 decimal? quantite;
-                if (TypeSolde.Debiteur.Equals(typeSolde))
+                if (TypeSolde.Debit.Equals(typeSolde))
                 {
                     quantite = ligne.Qte2Deb;
                 }

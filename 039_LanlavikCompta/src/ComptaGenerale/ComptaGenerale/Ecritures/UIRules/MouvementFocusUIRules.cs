@@ -906,13 +906,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 
                     // This is passed as the third argument of DonnerTypeSolde for both balances.
                     // How it affects a zero or even balance is decided inside EcritureRules.
-                    TypeSolde typeSoldeMvt = TypeSolde.Debiteur;
+                    TypeSolde typeSoldeMvt = TypeSolde.Debit;
 
                     // Example: supplier lines with debit 0 and credit 120 give a creditor balance,
                     // so the bank or cash debit is not stopped. Debit 120 and credit 0 leave it
                     // stopped.
-                    if (EcritureRules.DonnerTypeSolde(montantDebitMvt, montantCreditMvt, typeSoldeMvt) == TypeSolde.Crediteur ||
-                        EcritureRules.DonnerTypeSolde(montantDebitMvtTvaNonComptabilisee, montantCreditMvtTvaNonComptabilisee, typeSoldeMvt) == TypeSolde.Crediteur)
+                    if (EcritureRules.DonnerTypeSolde(montantDebitMvt, montantCreditMvt, typeSoldeMvt) == TypeSolde.Credit ||
+                        EcritureRules.DonnerTypeSolde(montantDebitMvtTvaNonComptabilisee, montantCreditMvtTvaNonComptabilisee, typeSoldeMvt) == TypeSolde.Credit)
                     {
                         retour.Value = false;
                     }

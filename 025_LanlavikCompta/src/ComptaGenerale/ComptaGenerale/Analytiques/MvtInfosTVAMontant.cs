@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
 {
@@ -6,7 +7,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
     /// Montants de TVA d'un mouvement.
     /// </summary>
     [DataContract]
-    public class MvtInfosTVAMontant
+    public class MvtInfosTVAMontant : IMvtInfosTVAMontant
     {
         /// <summary> Montant de TVA au débit. </summary>
         [DataMember]

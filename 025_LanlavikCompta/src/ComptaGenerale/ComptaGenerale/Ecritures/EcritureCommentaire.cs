@@ -6,7 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     /// Commentaire d'une écriture.
     /// </summary>
     [DataContract]
-    public class EcritureCommentaire
+    public class EcritureCommentaire : IEcritureCommentaire
     {
         /// <summary> Commentaire. </summary>
         [DataMember]

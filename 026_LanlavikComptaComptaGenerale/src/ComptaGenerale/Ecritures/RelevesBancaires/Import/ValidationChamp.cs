@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.BusinessErrorResCompta;
+using static Lanlavik.Compta.Common.BusinessErrorResCompta;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.Import

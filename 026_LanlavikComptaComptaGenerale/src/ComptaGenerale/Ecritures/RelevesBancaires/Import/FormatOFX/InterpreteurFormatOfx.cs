@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.Import.FormatOFX.Parseur;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.BusinessErrorResCompta;
+using static Lanlavik.Compta.Common.BusinessErrorResCompta;
 using Lanlavik.Data;
 using static Lanlavik.Constants;
 

@@ -11,7 +11,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
         {
         }
         
-        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceGraphiqueCaisse(System.Guid dossierId, int domaineId, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse> listeAjout, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse> listeModif, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse> listeSuppr)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceGraphiqueCaisse(System.Guid dossierId, int domaineId, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse> listeAjout, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse> listeModif, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse> listeSuppr)
         {
             // Runs once even when the call is retried. The AfterCall in the finally always pairs
             // with it.
@@ -27,9 +27,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                         // null nullable has no runtime type to read.
                         Lanlavik.ServiceModel.SingleChannelCallParameter p_dossierId = new Lanlavik.ServiceModel.SingleChannelCallParameter(dossierId, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter p_domaineId = new Lanlavik.ServiceModel.SingleChannelCallParameter(domaineId, typeof(int), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p_listeAjout = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeAjout, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p_listeModif = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeModif, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p_listeSuppr = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeSuppr, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p_listeAjout = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeAjout, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p_listeModif = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeModif, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p_listeSuppr = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeSuppr, typeof(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The name string must match the IPreferenceGraphiqueCaisseService member
                         // exactly. If the method is renamed without updating this string, the
                         // compiler will not catch it. The cast sits inside the try, so a result of
@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             }
         }
         
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse>> ChargerPreferenceGraphiqueCaisse(System.Guid dossierId, int domaineId, System.Nullable<System.Guid> dossierEtalonId, System.Nullable<int> domaineEtalonId, bool avecPreferenceStat)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse>> ChargerPreferenceGraphiqueCaisse(System.Guid dossierId, int domaineId, System.Nullable<System.Guid> dossierEtalonId, System.Nullable<int> domaineEtalonId, bool avecPreferenceStat)
         {
             this.BeforeCall("ChargerPreferenceGraphiqueCaisse");
             int numTries = 0;
@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                         Lanlavik.ServiceModel.SingleChannelCallParameter p_avecPreferenceStat = new Lanlavik.ServiceModel.SingleChannelCallParameter(avecPreferenceStat, typeof(bool), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The same name-string and cast rules apply here as in
                         // EnregistrerPreferenceGraphiqueCaisse.
-                        return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.IPreferenceGraphiqueCaisseService), "ChargerPreferenceGraphiqueCaisse", p_dossierId, p_domaineId, p_dossierEtalonId, p_domaineEtalonId, p_avecPreferenceStat)));
+                        return ((Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.IPreferenceGraphiqueCaisseService), "ChargerPreferenceGraphiqueCaisse", p_dossierId, p_domaineId, p_dossierEtalonId, p_domaineEtalonId, p_avecPreferenceStat)));
                     }
                     catch (System.Exception e)
                     {

@@ -7,7 +7,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
         {
         }
         
-        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceGraphiqueCaisse(System.Guid dossierId, int domaineId, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse> listeAjout, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse> listeModif, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse> listeSuppr)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceGraphiqueCaisse(System.Guid dossierId, int domaineId, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse> listeAjout, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse> listeModif, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse> listeSuppr)
         {
             // Runs once per call, not once per attempt. Its matching AfterCall sits in the
             // finally, so the pair stays balanced whether the call returns or throws.
@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
         /// Uses the same bracketing and retry rule as EnregistrerPreferenceGraphiqueCaisse. The
         /// arguments pass through unchanged, including null nullables.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse>> ChargerPreferenceGraphiqueCaisse(System.Guid dossierId, int domaineId, System.Nullable<System.Guid> dossierEtalonId, System.Nullable<int> domaineEtalonId, bool avecPreferenceStat)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse>> ChargerPreferenceGraphiqueCaisse(System.Guid dossierId, int domaineId, System.Nullable<System.Guid> dossierEtalonId, System.Nullable<int> domaineEtalonId, bool avecPreferenceStat)
         {
             this.BeforeCall("ChargerPreferenceGraphiqueCaisse");
             int numTries = 0;
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
     /// </summary>
     public class PreferenceGraphiqueCaisseService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.IPreferenceGraphiqueCaisseService>, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.IPreferenceGraphiqueCaisseServiceDynamic_ForWCF
     {
-        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceGraphiqueCaisse(System.Guid dossierId, int domaineId, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse> listeAjout, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse> listeModif, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse> listeSuppr)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceGraphiqueCaisse(System.Guid dossierId, int domaineId, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse> listeAjout, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse> listeModif, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse> listeSuppr)
         {
             this.BeforeCall("EnregistrerPreferenceGraphiqueCaisse");
             int numTries = 0;
@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             }
         }
         
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.GraphiquePreferenceCaisse>> ChargerPreferenceGraphiqueCaisse(System.Guid dossierId, int domaineId, System.Nullable<System.Guid> dossierEtalonId, System.Nullable<int> domaineEtalonId, bool avecPreferenceStat)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.GraphiquePreferenceCaisse>> ChargerPreferenceGraphiqueCaisse(System.Guid dossierId, int domaineId, System.Nullable<System.Guid> dossierEtalonId, System.Nullable<int> domaineEtalonId, bool avecPreferenceStat)
         {
             this.BeforeCall("ChargerPreferenceGraphiqueCaisse");
             int numTries = 0;

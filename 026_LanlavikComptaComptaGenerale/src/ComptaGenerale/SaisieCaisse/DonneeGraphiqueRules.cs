@@ -101,7 +101,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     break;
 
                 case TypeDonneeGraphiqueCaisse.ChiffreAffaire:
-                    if (preferenceComptaCollaboratif.MontantCalculGraphique == Vsa.TypeMontantUtilise.TTC)
+                    if (preferenceComptaCollaboratif.MontantCalculGraphique == Vsa.TypeMontantUtilise.MontantTTC)
                     {
                         fonctionSelectionPourCalculerSomme = (x => x.ChiffreAffaireTTC);
                     }
@@ -367,7 +367,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             {
                 totalnbClient = totalnbClient + releve.NbClient;
 
-                if (preferenceComptaCollaboratif.MontantCalculGraphique == Vsa.TypeMontantUtilise.TTC)
+                if (preferenceComptaCollaboratif.MontantCalculGraphique == Vsa.TypeMontantUtilise.MontantTTC)
                 {
                     totalChiffreAffaire = totalChiffreAffaire + releve.ChiffreAffaireTTC;
                 }

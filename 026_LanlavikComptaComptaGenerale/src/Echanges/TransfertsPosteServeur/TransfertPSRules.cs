@@ -383,25 +383,25 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             // Values without a case give null, as in the other converters.
             switch (nomEnum)
             {
-                case TypeParametrageEdition.QualitePDFaUtiliserParDefaut:
+                case TypeParametrageEdition.EditionsIdQualiteImpressionPDF:
                     return new XElement(_baliseEditionQualiteParDefaut, valeur);
-                case TypeParametrageEdition.ActiverCompressionPDF:
+                case TypeParametrageEdition.EditionsCompressionPDF:
                     return new XElement(_baliseEditionCompressionFichiersPDF, valeur);
-                case TypeParametrageEdition.QualiteFichiersPDFA:
+                case TypeParametrageEdition.EditionsIdQualifiantPDF:
                     return new XElement(_baliseEditionQualiteFichiersPDF, valeur);
-                case TypeParametrageEdition.AffichageEtatsAtelier:
+                case TypeParametrageEdition.EditionsActivationFormatEtatsAtelier:
                     return new XElement(_baliseEditionAffichageEtatsAtelier, valeur);
-                case TypeParametrageEdition.RepertoireFichiersArchivagePDFConformiteLegale:
+                case TypeParametrageEdition.EditionsRepertoireArchive:
                     return new XElement(_baliseEditionRepertoireArchivagePDF, valeur);
-                case TypeParametrageEdition.NomFichierArchivagePDFConformiteLegale:
+                case TypeParametrageEdition.EditionsNomExportArchive:
                     return new XElement(_baliseEditionNomFichierArchivagePDF, valeur);
-                case TypeParametrageEdition.RepertoireFichiersPullPDFReorganisation:
+                case TypeParametrageEdition.EditionsRepertoirePublication:
                     return new XElement(_baliseEditionRepertoireFichierPublicationPDF, valeur);
-                case TypeParametrageEdition.NomFichierPullPDFReorganisation:
+                case TypeParametrageEdition.EditionsNomExportPublication:
                     return new XElement(_baliseEditionNomFichierPublicationPDF, valeur);
-                case TypeParametrageEdition.RepertoireFichiersPullPDFGED:
+                case TypeParametrageEdition.EditionsRepertoirePDFGED:
                     return new XElement(_baliseEditionRepertoireFichierGEDPDF, valeur);
-                case TypeParametrageEdition.NomFichierPullPDFGED:
+                case TypeParametrageEdition.EditionsNomFichierPDFGED:
                     return new XElement(_baliseEditionNomFichierGEDPDF, valeur);
                 default:
                     return null;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
+using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations

@@ -13,18 +13,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preference
         EditionsNomExportPublication,
         EditionsRepertoireArchive,
         EditionsRepertoirePublication,
-        ActiverCompressionPDF,
-        AffichageEtatsAtelier,
         DateDerniereTransferee,
         EditionsActivationFormatEtatsAtelier,
-        EditionsIdQualiteImpressionPDF,
-        NomFichierArchivagePDFConformiteLegale,
-        NomFichierPullPDFGED,
-        NomFichierPullPDFReorganisation,
-        QualiteFichiersPDFA,
-        QualitePDFaUtiliserParDefaut,
-        RepertoireFichiersArchivagePDFConformiteLegale,
-        RepertoireFichiersPullPDFGED,
-        RepertoireFichiersPullPDFReorganisation
+        EditionsIdQualiteImpressionPDF
     }
 }

@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules
         {
             // A null identifier returns false before the list is searched; a null list would only
             // be reached with a non-null identifier.
-            return identEtat != null && etats.FirstOrDefault(et => et.EstEtatCorrespondAIdentifiantEtat(identEtat)) != null;
+            return identEtat != null && etats.FirstOrDefault(et => EditionsRules.EstEtatCorrespondAIdentifiantEtat(et, identEtat)) != null;
         }
 
         /// <summary>

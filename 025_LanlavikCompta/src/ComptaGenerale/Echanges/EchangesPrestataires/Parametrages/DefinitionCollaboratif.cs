@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tableaux.ActivitesProfessionnelles;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages
 {

@@ -54,14 +54,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Views
 			new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.DeclarationGeneration, DeclarationGenerationView, bool?>("EstEnvoiEDISansReglement");
 
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Enumerations.ModeGeneration ModeGeneration
+        public Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations.ModeGeneration ModeGeneration
         {
             get { return GetValue(ModeGenerationProperty); }
             set { SetValue(ModeGenerationProperty, value); }
         }
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.DeclarationGeneration, DeclarationGenerationView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Enumerations.ModeGeneration> ModeGenerationProperty = 
-			new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.DeclarationGeneration, DeclarationGenerationView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Enumerations.ModeGeneration>("ModeGeneration");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.DeclarationGeneration, DeclarationGenerationView, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations.ModeGeneration> ModeGenerationProperty = 
+			new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.DeclarationGeneration, DeclarationGenerationView, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations.ModeGeneration>("ModeGeneration");
 
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public Lanlavik.Windows.Data.ListView<DeclarationGenerationDestinataireView> ListeDestinataire

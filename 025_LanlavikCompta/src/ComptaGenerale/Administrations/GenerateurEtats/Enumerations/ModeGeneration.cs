@@ -1,4 +1,4 @@
-namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations.Enumerations
+namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations
 {
     /// <summary>
     /// Mode de génération d'une déclaration ou d'un état.

@@ -257,7 +257,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                 EstRecuperationEcriANouveauExtournesExo1Coche = false,
                 EstRecuperationEcriANouveauExtournesExo2Coche = false,
                 EstAvecLettrageSelectionne = true,
-                EstAvecPointageSelectionne = TypePointageTransfere.Tous,
+                EstAvecPointageSelectionne = TypePointageTransfere.PointageTransfere,
                 EstStocksSelectionne = false,
                 EstEmpruntsSelectionne = false,
                 EstContratsSelectionne = false,

@@ -1006,7 +1006,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                         }
                         else if (string.Equals(information.Label, EchangeEnteteV13.EstEnvoiPointageDemande))
                         {
-                            definition.EstAvecPointageSelectionne = TypePointageTransfere.Non;
+                            definition.EstAvecPointageSelectionne = TypePointageTransfere.AucunPointageTransfere;
                             if (ParserBooleenBusinessInfo(information.Value))
                             {
                                 definition.EstAvecPointageSelectionne = TypePointageTransfere.AvecEcheanceTresor;

@@ -302,7 +302,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 			{
 				compte.ExerciceId = resultDonnerExercice.Value.Id;
 
-				BusinessResult<Compte> resultDonnerCompte = Fournisseur.DonnerCompte(compte.DossierId, compte.ExerciceId, noCompteExoLigne, Definition.TailleNumeroCompte.Value, NiveauContenuCompte.IdEtCle, typeCompte);
+				BusinessResult<Compte> resultDonnerCompte = Fournisseur.DonnerCompte(compte.DossierId, compte.ExerciceId, noCompteExoLigne, Definition.TailleNumeroCompte, NiveauContenuCompte.IdEtCle, typeCompte);
 				result.Merge(resultDonnerCompte);
 				//Mettre à jour le compte d'entrée
 				if (resultDonnerCompte.IsSuccess && resultDonnerCompte.Value != null)
@@ -478,7 +478,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 			BusinessResult result = new BusinessResult();
 			#region Récup des comptes
 
-			BusinessResult<Guid?> resultDonnerCompteId = Fournisseur.DonnerCompteId(compte.DossierId, noCompte, Definition.TailleNumeroCompte.Value, typeCompte);
+			BusinessResult<Guid?> resultDonnerCompteId = Fournisseur.DonnerCompteId(compte.DossierId, noCompte, Definition.TailleNumeroCompte, typeCompte);
 			result.Merge(resultDonnerCompteId);
 
 			if (resultDonnerCompteId.IsSuccess && !GuidHelper.IsNullOrEmpty(resultDonnerCompteId.Value))
@@ -526,7 +526,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 			{
 				// General account numbers are brought to Definition.TailleNumeroCompte with zero
 				// completion. Auxiliary numbers keep their file length.
-				compteInfosBase.Compte = CompteRules.MettreAJourLongueurCompte(ligneCompte.Field<string>(_echangeCompte.Compte.ColumnName), CaractereCompletionCompte.Zero, Definition.TailleNumeroCompte.Value);
+				compteInfosBase.Compte = CompteRules.MettreAJourLongueurCompte(ligneCompte.Field<string>(_echangeCompte.Compte.ColumnName), CaractereCompletionCompte.Zero, Definition.TailleNumeroCompte);
 			}
 			return compteInfosBase;
 		}
@@ -646,7 +646,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 			string noCptLie = ligneCompte.Field<string>(_echangeCompte.CptLieNumero.ColumnName);
 			if (!String.IsNullOrEmpty(noCptLie))
 			{
-				BusinessResult<Guid?> resultCompteLie = Fournisseur.DonnerCompteId(Definition.DossierId, noCptLie, Definition.TailleNumeroCompte.Value);
+				BusinessResult<Guid?> resultCompteLie = Fournisseur.DonnerCompteId(Definition.DossierId, noCptLie, Definition.TailleNumeroCompte);
 				result.Merge(resultCompteLie);
 				if (result.IsSuccess)
 				{
@@ -777,7 +777,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 			{
 				cptPerioVisa.PeriodeId = resultDonnerPeriode.Value.Id;
 
-				BusinessResult<Guid?> resultDonnerCompteId = Fournisseur.DonnerCompteId(cptPerioVisa.DossierId, ligneCptPerioVisa.Field<String>(_echangeCptPerioVisa.CompteNumero.ColumnName), Definition.TailleNumeroCompte.Value);
+				BusinessResult<Guid?> resultDonnerCompteId = Fournisseur.DonnerCompteId(cptPerioVisa.DossierId, ligneCptPerioVisa.Field<String>(_echangeCptPerioVisa.CompteNumero.ColumnName), Definition.TailleNumeroCompte);
 				result.Merge(resultDonnerCompteId);
 				if (resultDonnerCompteId.IsSuccess && resultDonnerCompteId.Value != null)
 				{
@@ -970,7 +970,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
 			cptPerioCom.PeriodeId = periodeId;
 
-			BusinessResult<Guid?> resultDonnerCompteId = Fournisseur.DonnerCompteId(cptPerioCom.Commentaire.DossierId, ligneCptPerioCom.Field<String>(_echangeCptPerioCommentaire.CompteNumero.ColumnName), Definition.TailleNumeroCompte.Value);
+			BusinessResult<Guid?> resultDonnerCompteId = Fournisseur.DonnerCompteId(cptPerioCom.Commentaire.DossierId, ligneCptPerioCom.Field<String>(_echangeCptPerioCommentaire.CompteNumero.ColumnName), Definition.TailleNumeroCompte);
 			result.Merge(resultDonnerCompteId);
 			if (resultDonnerCompteId.IsSuccess && resultDonnerCompteId.Value != null)
 			{

@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             {
                 // Nothing is imported when no company is set or when a rejection reason has
                 // already been recorded. In both cases the result stays successful and empty.
-                if (Definition.EntrepriseId.HasValue && EntrepotDonnees.MotifNonIntegrationDeclTVA == TypeMotifRejetDeclarationTVA.None) // La tva n'a pas déjà été rejetée pour l'entreprise courante
+                if (Definition.EntrepriseId.HasValue && EntrepotDonnees.MotifNonIntegrationDeclTVA == TypeMotifRejetDeclarationTVA.Aucun) // La tva n'a pas déjà été rejetée pour l'entreprise courante
                 {
                     var retourListeDecl = Fournisseur.ChargerListeDeclarationTVA(Definition.DossierId, Definition.Exercice1Id, Definition.Exercice2Id, NiveauContenuDeclarationTVA.ToutEspace);
                     result.Merge(retourListeDecl);

@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
             // Any failure in either step blocks the linked VAT return, but only when no rejection
             // reason is already set, so an earlier, more specific reason is kept.
-            if (!resultat.IsSuccess && EntrepotDonnees.MotifNonIntegrationDeclTVA == TypeMotifRejetDeclarationTVA.AucunRejet)
+            if (!resultat.IsSuccess && EntrepotDonnees.MotifNonIntegrationDeclTVA == TypeMotifRejetDeclarationTVA.Aucun)
             {
                 EntrepotDonnees.MotifNonIntegrationDeclTVA = TypeMotifRejetDeclarationTVA.NonIntegMouvementRejete;
             }

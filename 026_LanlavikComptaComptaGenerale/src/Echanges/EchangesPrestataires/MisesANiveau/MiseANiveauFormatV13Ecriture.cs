@@ -196,7 +196,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
                 // When the entry conversion fails, the VAT return is rejected globally, unless a
                 // more specific rejection reason has already been set.
-                if (!resultat.IsSuccess && EntrepotDonnees.MotifNonIntegrationDeclTVA == TypeMotifRejetDeclarationTVA.PasDeRejet)
+                if (!resultat.IsSuccess && EntrepotDonnees.MotifNonIntegrationDeclTVA == TypeMotifRejetDeclarationTVA.Aucun)
                 {
                     EntrepotDonnees.MotifNonIntegrationDeclTVA = TypeMotifRejetDeclarationTVA.RejetGlobal;
                 }

@@ -2,7 +2,7 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumeration
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
 using System.Collections.Generic;
 
-namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences
 {
     /// <summary>
     /// Préférences de sauvegarde d'un poste ; l'indicateur Est...Obligatoire qui suit chaque

@@ -1,0 +1,14 @@
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations
+{
+    /// <summary>
+    /// Pointages transférés par un échange avec le prestataire.
+    /// </summary>
+    public enum TypePointageTransfere
+    {
+        AucunPointageTransfere,
+        PointageTransfere,
+        PointageTransfereAvecDeclarationTva,
+        AvecEcheanceTresor,
+        DernierePeriode
+    }
+}

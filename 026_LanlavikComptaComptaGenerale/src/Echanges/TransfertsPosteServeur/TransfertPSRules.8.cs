@@ -229,13 +229,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             return typeMiseAJourV1 switch
             {
                 TypeMiseAJourV1.MaJAutre => TypeMiseAJour.Autre,
-                TypeMiseAJourV1.MaJDossier => TypeMiseAJour.Dossier,
-                TypeMiseAJourV1.MaJPatch => TypeMiseAJour.Patch,
-                TypeMiseAJourV1.MaJServeur => TypeMiseAJour.Serveur,
+                TypeMiseAJourV1.Dossier => TypeMiseAJour.Dossier,
+                TypeMiseAJourV1.patch => TypeMiseAJour.Patch,
+                TypeMiseAJourV1.Serveur => TypeMiseAJour.Serveur,
                 TypeMiseAJourV1.MaJSetup => TypeMiseAJour.Setup,
                 TypeMiseAJourV1.MaJSousDossier => TypeMiseAJour.MaJSousDossier,
-                TypeMiseAJourV1.MaJPosteTravail => TypeMiseAJour.PosteTravail,
-                TypeMiseAJourV1.MaJParametre => TypeMiseAJour.Parametrage,
+                TypeMiseAJourV1.PosteTravail => TypeMiseAJour.PosteTravail,
+                TypeMiseAJourV1.Parametrage => TypeMiseAJour.Parametrage,
                 TypeMiseAJourV1.MaJPosteServeur => TypeMiseAJour.MaJPosteServeur,
                 _ => TypeMiseAJour.Serveur,
             };

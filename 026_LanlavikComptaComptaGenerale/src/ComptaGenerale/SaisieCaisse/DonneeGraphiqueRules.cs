@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Vsa = Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations;
+using IntervalleDate = Lanlavik.Compta.Common.IntervalleDate;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 {

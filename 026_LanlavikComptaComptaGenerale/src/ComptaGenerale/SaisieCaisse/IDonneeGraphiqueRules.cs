@@ -5,6 +5,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 
     using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Utilisateurs;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences;
+    using IntervalleDate = Lanlavik.Compta.Common.IntervalleDate;
     using Lanlavik.Data;
 
     /// <summary>

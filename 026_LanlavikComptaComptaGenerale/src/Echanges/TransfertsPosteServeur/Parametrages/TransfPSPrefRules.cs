@@ -196,7 +196,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
         /// </summary>
         /// <param name="transPSParamCollaboratif">Les paramètres de la v1</param>
         /// <param name="paramCollaboratif">Les paramètres de la v2</param>
-        public static void TransfererParamCollaboratifV1VersParamCollaboratif(Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.TransPSParamCollaboratif transPSParamCollaboratif,ParamCollaboratif paramCollaboratif)
+        public static void TransfererParamCollaboratifV1VersParamCollaboratif(Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.TransPSParamCollaboratif transPSParamCollaboratif,ParamCollaboratif paramCollaboratif)
         {
             // Nothing is copied unless both objects are present; the target is changed in place.
             if (transPSParamCollaboratif  != null && paramCollaboratif != null)
@@ -219,7 +219,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
         public static TransPSParamCollaboratif TransformerParamCollaboratif(ParamCollaboratif paramColla)
         {
             // Unlike the reverse conversion, paramColla is not checked for null here.
-            return new Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.TransPSParamCollaboratif()
+            return new Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.TransPSParamCollaboratif()
             {
                 EstBaseDediee = paramColla.EstBaseDediee,
                 Url = paramColla.Url,

@@ -244,9 +244,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
     /// <summary>
     /// Shows the form of type Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.ConsultationRapportTransfPSForm as modal.
     /// </summary>
-    /// <param name="listeRapportTransfPS">The form's parameter with type System.Collections.Generic.List`1[[Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.RapportTransfPSUI]].</param>
+    /// <param name="listeRapportTransfPS">The form's parameter with type System.Collections.Generic.List`1[[Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.RapportTransfPSUI]].</param>
     /// <param name="typeRapportTransfPS">The form's parameter with type Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypeRapportTransfPS.</param>
-    public void ShowModal(global::System.Collections.Generic.List<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.RapportTransfPSUI> listeRapportTransfPS, global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypeRapportTransfPS typeRapportTransfPS)
+    public void ShowModal(global::System.Collections.Generic.List<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.RapportTransfPSUI> listeRapportTransfPS, global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypeRapportTransfPS typeRapportTransfPS)
     {
       var parameters = new object[] { listeRapportTransfPS, typeRapportTransfPS };
       this.InvokeFunction("ShowModal", parameters);

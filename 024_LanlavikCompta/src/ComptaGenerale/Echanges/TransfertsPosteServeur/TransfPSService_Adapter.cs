@@ -1340,7 +1340,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
         /// <summary>
         /// The filter object is forwarded unchanged, and every attempt receives the same instance.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.MiseAJour>> ChargerListeMiseAJourParFiltre(Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.FiltreMiseAjour filtre)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.MiseAJour>> ChargerListeMiseAJourParFiltre(Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.ConsultationMiseAJour.FiltreMiseAjour filtre)
         {
             this.BeforeCall("ChargerListeMiseAJourParFiltre");
             Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.MiseAJour>> _result;

@@ -1,23 +1,23 @@
 namespace Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles
 {
 	/// <exclude />
-	public  class CriteresEditionSelectionIntervallesComptesView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles.CriteresEditionSelectionIntervallesComptes> 
+	public  class CriteresEditionSelectionIntervallesComptesView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.Editions.CriteresEditionSelectionIntervallesComptes> 
 	{
 		#region Metadata
 
 		[global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator","12.33.0.0")]
-		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles.CriteresEditionSelectionIntervallesComptes,CriteresEditionSelectionIntervallesComptesView> CriteresEditionSelectionIntervallesComptesViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles.CriteresEditionSelectionIntervallesComptes,CriteresEditionSelectionIntervallesComptesView>();
+		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Editions.CriteresEditionSelectionIntervallesComptes,CriteresEditionSelectionIntervallesComptesView> CriteresEditionSelectionIntervallesComptesViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Editions.CriteresEditionSelectionIntervallesComptes,CriteresEditionSelectionIntervallesComptesView>();
 
 		[global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator","12.33.0.0")]
-		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles.CriteresEditionSelectionIntervallesComptes,CriteresEditionSelectionIntervallesComptesView,Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.IntervalleDetail,IntervalleDetailView> IntervallesDetailProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles.CriteresEditionSelectionIntervallesComptes,CriteresEditionSelectionIntervallesComptesView,Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.IntervalleDetail,IntervalleDetailView>("IntervallesDetail");
+		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<Lanlavik.Compta.ComptaGenerale.Editions.CriteresEditionSelectionIntervallesComptes,CriteresEditionSelectionIntervallesComptesView,Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.IntervalleDetail,IntervalleDetailView> IntervallesDetailProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityListProperty<Lanlavik.Compta.ComptaGenerale.Editions.CriteresEditionSelectionIntervallesComptes,CriteresEditionSelectionIntervallesComptesView,Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.IntervalleDetail,IntervalleDetailView>("IntervallesDetail");
 
 
 		static CriteresEditionSelectionIntervallesComptesView()
 		{
-			CriteresEditionSelectionIntervallesComptesViewInstance.Validating += new System.EventHandler<Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles.CriteresEditionSelectionIntervallesComptes,CriteresEditionSelectionIntervallesComptesView>>(CriteresEditionSelectionIntervallesComptesViewInstance_Validating);
+			CriteresEditionSelectionIntervallesComptesViewInstance.Validating += new System.EventHandler<Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<Lanlavik.Compta.ComptaGenerale.Editions.CriteresEditionSelectionIntervallesComptes,CriteresEditionSelectionIntervallesComptesView>>(CriteresEditionSelectionIntervallesComptesViewInstance_Validating);
 		}
 
-		private static void CriteresEditionSelectionIntervallesComptesViewInstance_Validating(object sender,Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles.CriteresEditionSelectionIntervallesComptes,CriteresEditionSelectionIntervallesComptesView> e)
+		private static void CriteresEditionSelectionIntervallesComptesViewInstance_Validating(object sender,Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<Lanlavik.Compta.ComptaGenerale.Editions.CriteresEditionSelectionIntervallesComptes,CriteresEditionSelectionIntervallesComptesView> e)
 		{
 			if(e.EntityView.IntervallesDetail != null)
 			{
@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles
 				if(listeIntervallesVides)
 				{
 					e.EntityView.ClearBusinessResult();
-					Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles.CriteresEditionSelectionIntervallesComptes criteresSelectionIntervallesCpt = e.EntityView.Entity;
+					Lanlavik.Compta.ComptaGenerale.Editions.CriteresEditionSelectionIntervallesComptes criteresSelectionIntervallesCpt = e.EntityView.Entity;
 					e.EntityView.CheckBusinessError(()=>criteresSelectionIntervallesCpt.IntervallesDetail,Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire,"ComptaGenerale.Editions.MoteurImpression.CriteresEditionSelectionIntervallesComptesUIControl.ErreurAucunIntervalle");
 				}
 			} 

@@ -41,10 +41,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
         Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(System.Guid dossierId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences.CO_PrefGenerale preference);
         
         [System.ServiceModel.OperationContractAttribute()]
-        Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresEchangePrest> ChargerParametresEchangePrest(System.Guid dossierId);
+        Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ParametresEchangePrest> ChargerParametresEchangePrest(System.Guid dossierId);
         
         [System.ServiceModel.OperationContractAttribute()]
-        Lanlavik.Data.BusinessResult EnregistrerParametresEchangePrest(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametresEchangePrest parametresEchangePrest);
+        Lanlavik.Data.BusinessResult EnregistrerParametresEchangePrest(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ParametresEchangePrest parametresEchangePrest);
 
         [System.ServiceModel.OperationContractAttribute()]
         Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ParametreRetourEchangePrest> EnvoyerEchangePrestataireConsolidation(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.ContexteSQLVersFichierFormatCOFTWEchangePrest contexte, System.Guid identifiantTraitement);

@@ -8,7 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
 	/// <summary>
 	/// Vue de <see cref="ScenarioActualisationCaisseCatApportSortieUI" />
 	/// </summary>
-	public class ScenarioActualisationCaisseCatApportSortieUIView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUI>
+	public class ScenarioActualisationCaisseCatApportSortieUIView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCaisseCatApportSortieUI>
 	{
 		#region [Properties].
 
@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
 		/// <summary>
 		/// The EstSelectionne property.
 		/// </summary>
-		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUI>.ViewValueProperty<ScenarioActualisationCaisseCatApportSortieUIView, bool> EstSelectionneProperty = new Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUI>.ViewValueProperty<ScenarioActualisationCaisseCatApportSortieUIView, bool>("EstSelectionne");
+		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCaisseCatApportSortieUI>.ViewValueProperty<ScenarioActualisationCaisseCatApportSortieUIView, bool> EstSelectionneProperty = new Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCaisseCatApportSortieUI>.ViewValueProperty<ScenarioActualisationCaisseCatApportSortieUIView, bool>("EstSelectionne");
 
 		#endregion [Fields].
 
@@ -119,31 +119,31 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
 		/// The EntityInstance property instance.
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView> ScenarioActualisationCaisseCatApportSortieUIViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView>();
+		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView> ScenarioActualisationCaisseCatApportSortieUIViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView>();
 
 		/// <summary>
 		/// The Code property.
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, string> CodeProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, string>("Code");
+		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, string> CodeProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, string>("Code");
 
 		/// <summary>
 		/// The Libelle property.
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, string> LibelleProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, string>("Libelle");
+		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, string> LibelleProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, string>("Libelle");
 
 		/// <summary>
 		/// The NoCompte property.
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, string> NoCompteProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, string>("NoCompte");
+		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, string> NoCompteProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, string>("NoCompte");
 
 		/// <summary>
 		/// The ConceptActualisationType property.
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.ParametreActualisationConcept> ConceptActualisationTypeProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.ParametreActualisationConcept>("ConceptActualisationType");
+		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.ParametreActualisationConcept> ConceptActualisationTypeProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCaisseCatApportSortieUI, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon.ScenarioActualisationCaisseCatApportSortieUIView, Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.ParametreActualisationConcept>("ConceptActualisationType");
 
 		#endregion [View Instance Property].
 	}

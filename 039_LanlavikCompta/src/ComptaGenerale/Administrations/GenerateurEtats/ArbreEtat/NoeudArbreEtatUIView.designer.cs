@@ -8,55 +8,55 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEt
     /// <summary>
     /// Vue de l'entité <see cref="ArbreEtat.NoeudArbreEtatUI" /> pour l'application.
     /// </summary>
-    public class NoeudArbreEtatUIView : global::Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI>
+    public class NoeudArbreEtatUIView : global::Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI>
     {
         
         /// <summary>
         /// Propriété de la vue <see cref="LibelleNoeud" />.
         /// </summary>
-        public static readonly global::Lanlavik.Windows.Data.Internal.ViewBase<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI>.ViewValueProperty<NoeudArbreEtatUIView, string> LibelleNoeudProperty = new Lanlavik.Windows.Data.Internal.ViewBase<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI>.ViewValueProperty<NoeudArbreEtatUIView, string>("LibelleNoeud");
+        public static readonly global::Lanlavik.Windows.Data.Internal.ViewBase<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI>.ViewValueProperty<NoeudArbreEtatUIView, string> LibelleNoeudProperty = new Lanlavik.Windows.Data.Internal.ViewBase<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI>.ViewValueProperty<NoeudArbreEtatUIView, string>("LibelleNoeud");
 
         /// <summary>
         ///Description de la propriété de valeur d'instance
         ///pour <see cref = "NoeudArbreEtatUIView" />.
         ///</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView> NoeudArbreEtatUIViewInstance = new EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView>();
+        public static readonly EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView> NoeudArbreEtatUIViewInstance = new EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView>();
         
         /// <summary>
         ///Description de la propriété de valeur d'entité
         ///pour <see cref = "NoeudArbreEtatUIView.CodeEtat" />.
         ///</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView, string> CodeEtatProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView, string>("CodeEtat");
+        public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView, string> CodeEtatProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView, string>("CodeEtat");
 
         /// <summary>
         ///Description de la propriété de valeur d'entité
         ///pour <see cref = "NoeudArbreEtatUIView.Libelle" />.
         ///</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView, string> LibelleProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView, string>("Libelle");
+        public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView, string> LibelleProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView, string>("Libelle");
 
         /// <summary>
         ///Description de la propriété de valeur d'entité
         ///pour <see cref = "NoeudArbreEtatUIView.PerimetreId" />.
         ///</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView, System.Guid> PerimetreIdProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView, System.Guid>("PerimetreId");
+        public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView, System.Guid> PerimetreIdProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView, System.Guid>("PerimetreId");
 
         /// <summary>
         ///Description de la propriété de valeur d'entité
         ///pour <see cref = "NoeudArbreEtatUIView.TypeNoeud" />.
         ///</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView, global::Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeEtat> TypeNoeudProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView, global::Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeEtat>("TypeNoeud");
+        public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView, global::Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeEtat> TypeNoeudProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView, global::Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeEtat>("TypeNoeud");
 
         /// <summary>
         ///Description de la propriété de collection
         ///pour <see cref = "NoeudArbreEtatUIView.ListeNoeudEnfant" />.
         ///</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView> ListeNoeudEnfantProperty = new EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI
+        public static readonly EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView> ListeNoeudEnfantProperty = new EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI
                 , NoeudArbreEtatUIView>("ListeNoeudEnfant");
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEt
         ///pour <see cref = "NoeudArbreEtatUIView.ListeVersion" />.
         ///</summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.ParamVersionEtat, ParamVersionEtatView> ListeVersionProperty = new EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.NoeudArbreEtatUI, NoeudArbreEtatUIView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat.ParamVersionEtat, ParamVersionEtatView>("ListeVersion");
+        public static readonly EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamVersionEtat, ParamVersionEtatView> ListeVersionProperty = new EntityListProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.NoeudArbreEtatUI, NoeudArbreEtatUIView, global::Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ParamVersionEtat, ParamVersionEtatView>("ListeVersion");
 
         public global::System.Windows.Media.ImageSource IconeEtat
         {

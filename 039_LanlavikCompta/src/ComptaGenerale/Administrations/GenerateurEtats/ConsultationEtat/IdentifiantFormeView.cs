@@ -18,22 +18,22 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
 /// Propriété d'instance IdentifiantFormeViewInstance.
 /// </summary>
 [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView> IdentifiantFormeViewInstance;
+public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView> IdentifiantFormeViewInstance;
 /// <summary>
 /// Pas de résumé pour la propriété PerimetreId
 /// </summary>
 [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView, System.Guid> PerimetreIdProperty;
+public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView, System.Guid> PerimetreIdProperty;
 /// <summary>
 /// Pas de résumé pour la propriété TypeForme
 /// </summary>
 [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView, Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme> TypeFormeProperty;
+public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView, Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme> TypeFormeProperty;
 /// <summary>
 /// Pas de résumé pour la propriété Code
 /// </summary>
 [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView, string> CodeProperty;
+public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView, string> CodeProperty;
 		#endregion
   		
 		/// <summary>
@@ -43,10 +43,10 @@ public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProp
 		{
 			#region Initialisation des champs statiques
 			
-			IdentifiantFormeView.IdentifiantFormeViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView>();
-IdentifiantFormeView.PerimetreIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView, System.Guid>("PerimetreId");
-IdentifiantFormeView.TypeFormeProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView, Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme>("TypeForme");
-IdentifiantFormeView.CodeProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView, string>("Code");
+			IdentifiantFormeView.IdentifiantFormeViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView>();
+IdentifiantFormeView.PerimetreIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView, System.Guid>("PerimetreId");
+IdentifiantFormeView.TypeFormeProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView, Lanlavik.Compta.ComptaGenerale.Editions.Enumerations.TypeForme>("TypeForme");
+IdentifiantFormeView.CodeProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.IdentifiantForme, Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.IdentifiantFormeView, string>("Code");
 
 			#endregion
 		}

@@ -16,19 +16,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuil
 	// CODE-GENERATION-START[FieldsAndProperties]
 	{
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrv, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrvView> ActivationFeuilTrvViewInstance;
+		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ActivationFeuilTrv, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrvView> ActivationFeuilTrvViewInstance;
 
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrv, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrvView, System.Nullable<int>> DomaineActivationIdProperty;
+		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ActivationFeuilTrv, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrvView, System.Nullable<int>> DomaineActivationIdProperty;
 
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrv, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrvView, System.Nullable<bool>> EstActifSurDomaineProperty;
+		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ActivationFeuilTrv, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrvView, System.Nullable<bool>> EstActifSurDomaineProperty;
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
 		static ActivationFeuilTrvView()
 		{
-			ActivationFeuilTrvViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrv, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrvView>();
-			DomaineActivationIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrv, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrvView, System.Nullable<int>>("DomaineActivationId");
-			EstActifSurDomaineProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrv, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrvView, System.Nullable<bool>>("EstActifSurDomaine");
+			ActivationFeuilTrvViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ActivationFeuilTrv, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrvView>();
+			DomaineActivationIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ActivationFeuilTrv, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrvView, System.Nullable<int>>("DomaineActivationId");
+			EstActifSurDomaineProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ActivationFeuilTrv, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv.ActivationFeuilTrvView, System.Nullable<bool>>("EstActifSurDomaine");
 		}
 
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]

@@ -8,42 +8,42 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     
-    public class InfosVersionProgTravailView : EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravail>
+    public class InfosVersionProgTravailView : EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.InfosVersionProgTravail>
     {
         /// <summary>
         /// Gets a property descriptor for the InfosVersionProgTravailView instance.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView> InfosVersionProgTravailViewInstance = 
-                new EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView>();
+        public static readonly EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView> InfosVersionProgTravailViewInstance = 
+                new EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView>();
         
         /// <summary>
         /// Gets a property descriptor for the DictionnairesACalculer property.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityListPrimitiveProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, string> DictionnairesACalculerProperty = 
-                new EntityListPrimitiveProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, string>("DictionnairesACalculer");
+        public static readonly EntityListPrimitiveProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, string> DictionnairesACalculerProperty = 
+                new EntityListPrimitiveProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, string>("DictionnairesACalculer");
         
         /// <summary>
         /// Gets a property descriptor for the Origine property.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, global::Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.OrigineVersionProgTravail> OrigineProperty = 
-                new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, global::Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.OrigineVersionProgTravail>("Origine");
+        public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, global::Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.OrigineVersionProgTravail> OrigineProperty = 
+                new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, global::Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.OrigineVersionProgTravail>("Origine");
         
         /// <summary>
         /// Gets a property descriptor for the ConditionAffichageCaracteristiques property.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityReferenceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.FiltreEvolueCompta, FiltreEvolueComptaView> ConditionAffichageCaracteristiquesProperty = 
-                new EntityReferenceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.FiltreEvolueCompta, FiltreEvolueComptaView>("ConditionAffichageCaracteristiques");
+        public static readonly EntityReferenceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.FiltreEvolueCompta, FiltreEvolueComptaView> ConditionAffichageCaracteristiquesProperty = 
+                new EntityReferenceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta.FiltreEvolueCompta, FiltreEvolueComptaView>("ConditionAffichageCaracteristiques");
         
         /// <summary>
         /// Gets a property descriptor for the Proprietes property.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityReferenceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.ProprietesVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.ProprietesVersionProgTravailView> ProprietesProperty = 
-                new EntityReferenceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.ProprietesVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.ProprietesVersionProgTravailView>("Proprietes");
+        public static readonly EntityReferenceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ProprietesVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.ProprietesVersionProgTravailView> ProprietesProperty = 
+                new EntityReferenceProperty<global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.InfosVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.InfosVersionProgTravailView, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ProprietesVersionProgTravail, global::Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.ProprietesVersionProgTravailView>("Proprietes");
         
         /// <summary>
         /// Gets or sets DictionnairesACalculer

@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
         /// <example>Sur un type de branche Propriétés, on n'a pas de propriété</example>
         public bool EstVisibleProprietes
         {
-            get { return Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.ProgTravailRules.PeutGererProprietes(this.TypeBranche); }
+            get { return Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ProgTravailRules.PeutGererProprietes(this.TypeBranche); }
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
         {
             get
             {
-                return Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.ProgTravailRules.PeutAssocierOrphelins(this.TypeBranche);
+                return Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ProgTravailRules.PeutAssocierOrphelins(this.TypeBranche);
             }
         }
 
@@ -326,7 +326,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
         {
             get
             {
-                return Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.ProgTravailRules.PeutGererCouleur(this.TypeBranche);
+                return Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ProgTravailRules.PeutGererCouleur(this.TypeBranche);
             }
         }
 

@@ -7,7 +7,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.EnvoiEtalonsPla
         /// the generated Code and Libelle entity properties, and its name string matches the
         /// EstSelectionne property below.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<DossierEtalonPourEnvoiPlateformeUI>.ViewValueProperty<DossierEtalonPourEnvoiPlateformeUIView, bool> EstSelectionneProperty = new Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.EnvoiEtalonsPlateforme.PublicationEtalonsPlateforme.DossierEtalonPourEnvoiPlateformeUI>.ViewValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.EnvoiEtalonsPlateforme.PublicationEtalonsPlateforme.DossierEtalonPourEnvoiPlateformeUIView, bool>("EstSelectionne");
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<DossierEtalonPourEnvoiPlateformeUI>.ViewValueProperty<DossierEtalonPourEnvoiPlateformeUIView, bool> EstSelectionneProperty = new Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.DossierEtalonPourEnvoiPlateformeUI>.ViewValueProperty<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.EnvoiEtalonsPlateforme.PublicationEtalonsPlateforme.DossierEtalonPourEnvoiPlateformeUIView, bool>("EstSelectionne");
 
 
         public bool EstSelectionne

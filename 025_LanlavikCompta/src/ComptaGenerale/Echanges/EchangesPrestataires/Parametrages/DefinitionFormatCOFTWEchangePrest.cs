@@ -196,5 +196,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
     /// </summary>
     [DataMember]
     public bool ErreurCritiqueBloquantTraitement { get; set; }
+
+    /// <summary>
+    /// Chemin du fichier dématérialisé reçu.
+    /// </summary>
+    [DataMember]
+    public string CheminFichierDematOrigine { get; set; }
+
+    /// <summary>
+    /// Répertoire où le fichier dématérialisé est archivé après intégration.
+    /// </summary>
+    [DataMember]
+    public string RepertoireArchivageDemat { get; set; }
   }
 }

@@ -1,0 +1,24 @@
+using System.Runtime.Serialization;
+using Lanlavik.Data.Transfer;
+
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages
+{
+  /// <summary>
+  /// Contexte de l'intégration d'un fichier au format COFTW dans le dossier.
+  /// </summary>
+  [DataContract]
+  public class ContexteFichierFormatCOFTWVersSQLEchangePrest : DataTransferContextBase<FournisseurSupportFichierDonneesEchangePrest, FournisseurSupportSQLDonneesEchangePrest, DefinitionFormatCOFTWEchangePrest>
+  {
+    public ContexteFichierFormatCOFTWVersSQLEchangePrest(FournisseurSupportFichierDonneesEchangePrest source, FournisseurSupportSQLDonneesEchangePrest destination) : base(source, destination)
+    {
+    }
+
+    /// <summary>
+    /// Le transfert ne peut être lancé que lorsque sa définition est renseignée.
+    /// </summary>
+    protected override bool CheckContext()
+    {
+      return Definition != null;
+    }
+  }
+}

@@ -345,7 +345,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                 criteres.Visa = CriteresEditionVisa.Valeur;
                 criteres.LettrageComptes = EtatCompteLettrable.Tout;
                 criteres.Position = CriteresEditionPosition.Valeur;
-                criteres.Verrouillage = CriteresEditionVerrouilage.Tout;
+                criteres.Verrouillage = CriteresEditionVerrouilage.Tous;
                 criteres.Commentaires = CriteresEditionCommentaire.Tous;
                 criteres.AfficherMouvementsComptesLies = false;
                 criteres.ExclureEcrituresANouveaux = false;

@@ -1,0 +1,10 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles.Enumeration
+{
+    /// <summary>
+    /// Catégorie d'un intervalle de comptes.
+    /// </summary>
+    public enum TypeCategorie
+    {
+        Regroupement
+    }
+}

@@ -1810,25 +1810,25 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         private static void InitialisationMappingCaisse()
         {
             //CATEGORIE DE DEPENSES EN CAISSE - LIBELLE
-            _mapping.Add("CaisseDepense.Libelle", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Caisse.CategorieGeneraleCaisse).GetProperty("Libelle") });
+            _mapping.Add("CaisseDepense.Libelle", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.SaisieCaisse.Parametrages.CategorieGeneraleCaisse).GetProperty("Libelle") });
 
             //CATEGORIE DE DEPENSES EN CAISSE - COMPTE ASSOCIE
-            _mapping.Add("CaisseDepense.Compte", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Caisse.CategorieGeneraleCaisse).GetProperty("CompteId") });
+            _mapping.Add("CaisseDepense.Compte", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.SaisieCaisse.Parametrages.CategorieGeneraleCaisse).GetProperty("CompteId") });
 
             //CATEGORIE DE DEPENSES EN CAISSE - CODE TVA DEFAUT
-            _mapping.Add("CaisseDepense.CodeTva", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Caisse.CategorieGeneraleCaisse).GetProperty("TvaId") });
+            _mapping.Add("CaisseDepense.CodeTva", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.SaisieCaisse.Parametrages.CategorieGeneraleCaisse).GetProperty("TVAId") });
 
             //CATEGORIE D'APPORT EN CAISSE - LIBELLE
-            _mapping.Add("CaisseApport.Libelle", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Caisse.CategorieGeneraleCaisse).GetProperty("Libelle") });
+            _mapping.Add("CaisseApport.Libelle", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.SaisieCaisse.Parametrages.CategorieGeneraleCaisse).GetProperty("Libelle") });
 
             //CATEGORIE D'APPORT EN CAISSE - COMPTE ASSOCIE
-            _mapping.Add("CaisseApport.Compte", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Caisse.CategorieGeneraleCaisse).GetProperty("CompteId") });
+            _mapping.Add("CaisseApport.Compte", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.SaisieCaisse.Parametrages.CategorieGeneraleCaisse).GetProperty("CompteId") });
 
             //CATEGORIE DES SORTIES DE CAISSE - LIBELLE
-            _mapping.Add("CaisseSortie.Libelle", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Caisse.CategorieGeneraleCaisse).GetProperty("Libelle") });
+            _mapping.Add("CaisseSortie.Libelle", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.SaisieCaisse.Parametrages.CategorieGeneraleCaisse).GetProperty("Libelle") });
 
             //CATEGORIE DES SORTIES DE CAISSE - COMPTE ASSOCIE
-            _mapping.Add("CaisseSortie.Compte", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Caisse.CategorieGeneraleCaisse).GetProperty("CompteId") });
+            _mapping.Add("CaisseSortie.Compte", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.SaisieCaisse.Parametrages.CategorieGeneraleCaisse).GetProperty("CompteId") });
 
             //MODE REGLEMENT EN CAISSE - LIBELLE
             _mapping.Add("CaisseModeReg.Libelle", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse).GetProperty("Libelle") });

@@ -1,3 +1,4 @@
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System;

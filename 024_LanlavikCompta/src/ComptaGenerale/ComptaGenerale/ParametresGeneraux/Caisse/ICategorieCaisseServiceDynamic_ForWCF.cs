@@ -1,5 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse
 {
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages;
+
     /// <summary>
     /// Service des catégories de Caisse
     /// </summary>

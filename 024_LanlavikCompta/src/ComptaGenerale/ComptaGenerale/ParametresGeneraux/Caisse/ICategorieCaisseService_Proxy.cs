@@ -8,6 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime.Proxies;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages;
 
     /// <summary>
     /// Client proxy for ICategorieCaisseService. Each call goes through the channel caller given to

@@ -35,6 +35,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
         /// <summary>
         /// Expected balance type of the account, taken from the shared enumerations.
         /// </summary>
-        Enumerations.TypeSoldeAttendu TypeSoldeAttenduId { get; }
+        Consultations.Enumerations.TypeSoldeAttendu TypeSoldeAttenduId { get; }
     }
 }

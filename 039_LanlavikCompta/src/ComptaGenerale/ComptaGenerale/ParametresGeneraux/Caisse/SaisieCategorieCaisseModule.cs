@@ -13,7 +13,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
   using Lanlavik.Windows.Data;
   using Lanlavik.Windows.Data.PropertyDescription;
   using Lanlavik.ServiceModel;
-  using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.Enumerations;
+  using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations;
+  using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages;
 
   /// <summary>
   /// Module de l'ecran de saisie des categorie caisse

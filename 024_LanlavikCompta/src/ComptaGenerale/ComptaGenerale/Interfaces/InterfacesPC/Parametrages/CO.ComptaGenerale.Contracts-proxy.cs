@@ -556,7 +556,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
     {
         public CategorieCaisseServiceDynamic_ForWCF_Adapter(string endpointConfigurationName, string wcfFileConfig, ClientContextBase context, ServiceProvider serviceProvider) : base(endpointConfigurationName, wcfFileConfig, context, serviceProvider) { }
 		
-public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.CategorieGeneraleCaisse>> ChargerListeCategorie(System.Guid dossierId)
+public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages.CategorieGeneraleCaisse>> ChargerListeCategorie(System.Guid dossierId)
 {
     BeforeCall("ChargerListeCategorie");
 try
@@ -588,7 +588,7 @@ finally
 /// Argument order here is domaineId then dossierId, the reverse of
 /// ChargerListeParametresModeReglement. The differing types keep a swap from compiling.
 /// </summary>
-public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.CategorieGeneraleCaisse>> ChargerListeCategorieAvecDomaine(int domaineId, System.Guid dossierId)
+public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages.CategorieGeneraleCaisse>> ChargerListeCategorieAvecDomaine(int domaineId, System.Guid dossierId)
 {
     BeforeCall("ChargerListeCategorieAvecDomaine");
 try
@@ -619,7 +619,7 @@ finally
 /// <summary>
 /// As with the payment-method save, the three lists go in one call and are all resent on a retry.
 /// </summary>
-public virtual Lanlavik.Data.BusinessResult EnregistrerListeCategorie(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.CategorieGeneraleCaisse> listeCategorieAjouter, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.CategorieGeneraleCaisse> listeCategorieModifier, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.CategorieGeneraleCaisse> listeCategorieSupprimer)
+public virtual Lanlavik.Data.BusinessResult EnregistrerListeCategorie(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages.CategorieGeneraleCaisse> listeCategorieAjouter, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages.CategorieGeneraleCaisse> listeCategorieModifier, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages.CategorieGeneraleCaisse> listeCategorieSupprimer)
 {
     BeforeCall("EnregistrerListeCategorie");
 try

@@ -2,7 +2,7 @@ using System;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement
 {
-    public partial class ModeReglementCaisseView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.Entities.ModeReglementCaisse>
+    public partial class ModeReglementCaisseView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>
     {
         /// <summary>
         /// Initialisation statique : abonnement aux évènements de l'entité et de la devise à afficher.
@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
         /// </summary>
         /// <param name="e">Les arguments de l'évènement.</param>
         /// <param name="sender">Source de l'évènement.</param>
-        private static void ModeReglementCaisseViewInstance_Validating(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<Lanlavik.Compta.Entities.ModeReglementCaisse, ModeReglementCaisseView> e)
+        private static void ModeReglementCaisseViewInstance_Validating(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, ModeReglementCaisseView> e)
         {
             // Whitespace-only labels are rejected as well as null or empty ones.
             if (string.IsNullOrWhiteSpace(e.EntityView.Libelle))
@@ -55,7 +55,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
         /// <param name="e">Les arguments de l'évènement.</param>
         /// <param name="sender">Source de l'évènement.</param>
         /// <remarks>Détermine la devise a afficher.</remarks>
-        private void ModeReglementCaisseViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<Lanlavik.Compta.Entities.ModeReglementCaisse, ModeReglementCaisseView> e)
+        private void ModeReglementCaisseViewInstance_Initialized(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedEventArgs<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, ModeReglementCaisseView> e)
         {
             //Pas d'initilisation si suite à une suppression.
             if (e.Trigger == Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyInitializedTrigger.Cancel)
@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
         /// <param name="e">Les arguments de l'évènement.</param>
         /// <param name="sender">Source de l'évènement.</param>
         /// <remarks>Affectue la devise pour la devise a afficher.</remarks>
-        private static void DeviseAAfficherProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<Lanlavik.Compta.Entities.ModeReglementCaisse, ModeReglementCaisseView, string> e)
+        private static void DeviseAAfficherProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, ModeReglementCaisseView, string> e)
         {
             // An empty or whitespace display value always means the default currency. This is the
             // reverse of the mapping in the Initialized handler, so the two must stay in step.

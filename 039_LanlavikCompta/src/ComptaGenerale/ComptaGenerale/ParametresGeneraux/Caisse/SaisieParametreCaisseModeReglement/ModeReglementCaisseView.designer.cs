@@ -1,18 +1,18 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement
 {
-	public partial class ModeReglementCaisseView : Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.Entities.ModeReglementCaisse>
+	public partial class ModeReglementCaisseView : Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>
 	{
 		/// <summary>
 		/// Instance de l'entité.
 		/// </summary>
 		[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.Entities.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView> ModeReglementCaisseViewInstance = new global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.Entities.ModeReglementCaisse, ModeReglementCaisseView>();
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView> ModeReglementCaisseViewInstance = new global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, ModeReglementCaisseView>();
 
 		/// <summary>
 		/// Identifiant du domaine.
 		/// </summary>
 		[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Entities.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, int?> DomaineIdProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.Entities.ModeReglementCaisse, ModeReglementCaisseView, int?>("DomaineId");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, int?> DomaineIdProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, ModeReglementCaisseView, int?>("DomaineId");
 
 		/// <summary>
 		/// Identifiant du domaine.
@@ -35,10 +35,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
 		/// </summary>
 		/// <remarks>
 		/// <para><b>Notes pour les utilisateurs d'Entity Framework :</b></para>
-		/// <para>Cette propriété fait partie de la clé primaire composite de <see cref="Lanlavik.Compta.Entities.ModeReglementCaisse"/>.</para>
+		/// <para>Cette propriété fait partie de la clé primaire composite de <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse"/>.</para>
 		/// </remarks>
 		[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Entities.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, global::System.Guid> DossierIdProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.Entities.ModeReglementCaisse, ModeReglementCaisseView, global::System.Guid>("DossierId");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, global::System.Guid> DossierIdProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, ModeReglementCaisseView, global::System.Guid>("DossierId");
 
 		/// <summary>
 		/// Identifiant du dossier.
@@ -61,10 +61,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
 		/// </summary>
 		/// <remarks>
 		/// <para><b>Notes pour les utilisateurs d'Entity Framework :</b></para>
-		/// <para>Cette propriété représente la clé primaire de <see cref="Lanlavik.Compta.Entities.ModeReglementCaisse"/>.</para>
+		/// <para>Cette propriété représente la clé primaire de <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse"/>.</para>
 		/// </remarks>
 		[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Entities.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, global::System.Guid> IdProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.Entities.ModeReglementCaisse, ModeReglementCaisseView, global::System.Guid>("Id");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, global::System.Guid> IdProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, ModeReglementCaisseView, global::System.Guid>("Id");
 
 		/// <summary>
 		/// Identifiant.
@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
 		/// Identifiant fonctionnel indépendant du domaine et du dossier.
 		/// </summary>
 		[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Entities.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, global::System.Guid> IdFonctionnelProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.Entities.ModeReglementCaisse, ModeReglementCaisseView, global::System.Guid>("IdFonctionnel");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, global::System.Guid> IdFonctionnelProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, ModeReglementCaisseView, global::System.Guid>("IdFonctionnel");
 
 		/// <summary>
 		/// Identifiant fonctionnel indépendant du domaine et du dossier.
@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
 		/// Identifiant.
 		/// </summary>
 		[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Entities.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, global::Lanlavik.CFGIP.General.Reglements.TypeReglement> TypeReglementIdProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.Entities.ModeReglementCaisse, ModeReglementCaisseView, global::Lanlavik.CFGIP.General.Reglements.TypeReglement>("TypeReglementId");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, global::Lanlavik.CFGIP.General.Reglements.TypeReglement> TypeReglementIdProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, ModeReglementCaisseView, global::Lanlavik.CFGIP.General.Reglements.TypeReglement>("TypeReglementId");
 
 		/// <summary>
 		/// Identifiant.
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
 		/// Indique si le mode de règlement est modifiable.
 		/// </summary>
 		[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Entities.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, bool?> EstModifiableProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.Entities.ModeReglementCaisse, ModeReglementCaisseView, bool?>("EstModifiable");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, bool?> EstModifiableProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, ModeReglementCaisseView, bool?>("EstModifiable");
 
 		/// <summary>
 		/// Indique si le mode de règlement est modifiable.
@@ -152,7 +152,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
 		/// Identifiant de la devise.
 		/// </summary>
 		[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Entities.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, string> DeviseCurrencyIdProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.Entities.ModeReglementCaisse, ModeReglementCaisseView, string>("DeviseCurrencyId");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, string> DeviseCurrencyIdProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, ModeReglementCaisseView, string>("DeviseCurrencyId");
 
 		/// <summary>
 		/// Identifiant de la devise.
@@ -170,7 +170,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
 			}
 		}
 		
-		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<global::Lanlavik.Compta.Entities.ModeReglementCaisse>.ViewValueProperty<ModeReglementCaisseView, string> DeviseAAfficherProperty = new Lanlavik.Windows.Data.Internal.ViewBase<global::Lanlavik.Compta.Entities.ModeReglementCaisse>.ViewValueProperty<ModeReglementCaisseView, string>("DeviseAAfficher", Lanlavik.Windows.Data.PropertyDescription.ViewPropertyOptions.AsSecondaryProperty);
+		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>.ViewValueProperty<ModeReglementCaisseView, string> DeviseAAfficherProperty = new Lanlavik.Windows.Data.Internal.ViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>.ViewValueProperty<ModeReglementCaisseView, string>("DeviseAAfficher", Lanlavik.Windows.Data.PropertyDescription.ViewPropertyOptions.AsSecondaryProperty);
 
 		/// <summary>
 		/// Gets or sets the value of <see cref="DeviseAAfficher"/>.
@@ -192,7 +192,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
 		/// Libellé.
 		/// </summary>
 		[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Entities.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, string> LibelleProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.Entities.ModeReglementCaisse, ModeReglementCaisseView, string>("Libelle");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, string> LibelleProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, ModeReglementCaisseView, string>("Libelle");
 
 		/// <summary>
 		/// Libellé.
@@ -214,7 +214,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
 		/// Flegle gérant l'affectation d'un numéro de réçu lors de l'enrégistrement d'un mouvement de caisse.
 		/// </summary>
 		[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Entities.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, bool?> NbReglementProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.Entities.ModeReglementCaisse, ModeReglementCaisseView, bool?>("NbReglement");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView, bool?> NbReglementProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, ModeReglementCaisseView, bool?>("NbReglement");
 
 		/// <summary>
 		/// Flegle gérant l'affectation d'un numéro de réçu lors de l'enrégistrement d'un mouvement de caisse.
@@ -233,11 +233,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
 		}
 		
 		/// <summary>
-		/// Calcule toutes les propriétés de <see cref="Lanlavik.Compta.Entities.ModeReglementCaisse"/> non spécifiées.
+		/// Calcule toutes les propriétés de <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse"/> non spécifiées.
 		/// </summary>
 		/// <param name="sender">Le gestionnaire d'évènement.</param>
 		/// <param name="e">Les arguments du gestionnaire d'évènement.</param>
-		private static void ModeReglementCaisseViewInstance_SetDefaultValues(object sender, global::Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertySetDefaultValuesEventArgs<global::Lanlavik.Compta.Entities.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView> e)
+		private static void ModeReglementCaisseViewInstance_SetDefaultValues(object sender, global::Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertySetDefaultValuesEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.SaisieParametreCaisseModeReglement.ModeReglementCaisseView> e)
 		{
 			e.NewEntity.DomaineId = global::Lanlavik.Windows.UIContextBase<global::Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.IdDomaine;
 			e.NewEntity.DossierId = global::Lanlavik.Windows.UIContextBase<global::Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId;

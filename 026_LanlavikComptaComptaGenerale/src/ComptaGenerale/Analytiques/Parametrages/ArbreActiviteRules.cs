@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 
             // The node reuses the activity's Id, which is what lets RechercherNoeud find an
             // activity through its node.
-            ActiviteRules.Dupliquer(noeud, activite, activite.Id);
+            ActiviteRules.Dupliquer(noeud, activite, activite.Id, true, true, true, true);
 
             noeud.EstGroupe = ActiviteRules.EstGroupe(activite);
             noeud.EstSurActivite = false;
@@ -236,7 +236,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         public static Activite InitialiserActiviteDepuisNoeud(NoeudActivite noeud) {
             Activite activite = new Activite();
 
-            ActiviteRules.Dupliquer(activite, noeud, noeud.Id);
+            ActiviteRules.Dupliquer(activite, noeud, noeud.Id, true, true, true, true);
 
             return activite;
         }

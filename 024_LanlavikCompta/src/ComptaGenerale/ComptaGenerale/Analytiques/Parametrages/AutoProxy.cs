@@ -1,7 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 {
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Entities.DataContracts;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;

@@ -3,19 +3,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepart
 	/// <summary>
 	/// Vue associée à l'entité 'TotalAffectationAnalytique'.
 	/// </summary>
-	public class TotalAffectationAnalytiqueView : global::Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytique> {
+	public class TotalAffectationAnalytiqueView : global::Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.TotalAffectationAnalytique> {
 		/// <summary>
 		/// Propriété représentant l'instance de l'entité 'TotalAffectationAnalytique' associée à cette vue.
 		/// </summary>
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView> TotalAffectationAnalytiqueViewInstance = new global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView>();
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView> TotalAffectationAnalytiqueViewInstance = new global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView>();
 
 
 		/// <summary>	
 		/// Informations de propriété sur la propriété 'Montant'.
 		/// </summary>
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?> MontantProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?>("Montant");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?> MontantProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?>("Montant");
 
 		/// <summary>
 		/// Code associé à la propriété [Montant]
@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepart
 		/// Informations de propriété sur la propriété 'Pourcentage'.
 		/// </summary>
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?> PourcentageProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?>("Pourcentage");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?> PourcentageProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?>("Pourcentage");
 
 		/// <summary>
 		/// Code associé à la propriété [Pourcentage]
@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepart
 		/// Informations de propriété sur la propriété 'Quantite1'.
 		/// </summary>
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?> Quantite1Property = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?>("Quantite1");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?> Quantite1Property = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?>("Quantite1");
 
 		/// <summary>
 		/// Code associé à la propriété [Quantite1]
@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepart
 		/// Informations de propriété sur la propriété 'Quantite2'.
 		/// </summary>
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?> Quantite2Property = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?>("Quantite2");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?> Quantite2Property = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.TotalAffectationAnalytique, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionAnalytique.TotalAffectationAnalytiqueView, global::System.Decimal?>("Quantite2");
 
 		/// <summary>
 		/// Code associé à la propriété [Quantite2]

@@ -1,4 +1,4 @@
-namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Enumerations
 {
     /// <summary>
     /// Enumération NavigationConsultationGL (valeurs nommées par le code).

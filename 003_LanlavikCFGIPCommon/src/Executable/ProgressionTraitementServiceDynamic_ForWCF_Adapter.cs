@@ -20,7 +20,7 @@ namespace Lanlavik.CFGIP.Common.Executable
         }
 
 
-        public virtual Lanlavik.Data.BusinessResult EnregistrerProgressionTraitement(Lanlavik.CFGIP.Common.ProgressionTraitement progressionTraitement)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerProgressionTraitement(Lanlavik.CFGIP.Common.Executable.ProgressionTraitement progressionTraitement)
         {
             this.BeforeCall("EnregistrerProgressionTraitement");
             try
@@ -84,7 +84,7 @@ namespace Lanlavik.CFGIP.Common.Executable
             }
         }
 
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.Common.ProgressionTraitement> LireProgressionTraitement(System.Guid progressionTraitementId)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.Common.Executable.ProgressionTraitement> LireProgressionTraitement(System.Guid progressionTraitementId)
         {
             this.BeforeCall("LireProgressionTraitement");
             try
@@ -95,7 +95,7 @@ namespace Lanlavik.CFGIP.Common.Executable
                     try
                     {
                         // The result is returned as received; a null comes back as null.
-                        Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.Common.ProgressionTraitement> returnValue = (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.Common.ProgressionTraitement>)(this.InnerInterface.LireProgressionTraitement(progressionTraitementId));
+                        Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.Common.Executable.ProgressionTraitement> returnValue = (Lanlavik.Data.BusinessResult<Lanlavik.CFGIP.Common.Executable.ProgressionTraitement>)(this.InnerInterface.LireProgressionTraitement(progressionTraitementId));
                         return returnValue;
                     }
                     catch (Exception exception)

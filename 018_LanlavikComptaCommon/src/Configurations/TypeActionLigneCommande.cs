@@ -1,5 +1,4 @@
 using Lanlavik.Data;
-using Lanlavik.Data.Serialization.Json;
 
 namespace Lanlavik.Compta.Common.Configurations
 {

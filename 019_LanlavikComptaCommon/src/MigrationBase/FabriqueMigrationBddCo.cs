@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.Common.MigrationBase
         /// <param name="versionMajeure">Matérialise la version majeure recherchée.</param>
         /// <param name="application"></param>
         /// <returns>L'exécutable utilisé pour migrer les données.</returns>
-        protected override IExecutable DonnerExecutableParApplication(System.Version versionMajeure, CFGIP.Common.Application application)
+        protected override IExecutable DonnerExecutableParApplication(System.Version versionMajeure, Lanlavik.CFGIP.Common.Application application)
         {
             // Only CFGIP gets the extra steps; every other application uses the base factory
             // unchanged.

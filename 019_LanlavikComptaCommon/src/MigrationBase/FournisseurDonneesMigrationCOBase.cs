@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.Common.MigrationBase
         /// <param name="schema">Le nom du schéma dont on recherche la version attendue.</param>
         /// <param name="application">Indique l'application à laquelle se rapporte le schéma donné par le paramètre <paramref name="schema" />.</param>
         /// <returns>Retourne la version mineure et tout numéro de version hiérarchique inférieurs peuvent toujours être omis (ainsi que les entiers supérieurs à zéro). Ainsi lorsque l'on inclut la valeur zéro dans la migration, elle est toujours interprétée comme null. Pour supprimer toute ambiguité lorsque l'on veut exprimer la version 13.00, on devra utiliser la syntaxe permettant d'exprimer la version 13.00.00 (1300). Les types <see cref="T:System.Version"/> produits peuvent avoir certains champs compris dans une méthode retournée inférieure à deux. On peut ajouter les opérateurs d'égalité pour gérer le cas où une méthode retournée pourrait retourner une version sous la forme d'un <see cref="T:System.Version"/> avec indication de la composante mineure (ce n'est pas le cas dans le contexte du projet Lanlavik.CFGIP).</returns>
-        public System.Version DonneVersionAttendue(System.Version versionMajeure, string schema, CFGIP.Common.Application application)
+        public System.Version DonneVersionAttendue(System.Version versionMajeure, string schema, Lanlavik.CFGIP.Common.Application application)
         {
             switch (application)
             {

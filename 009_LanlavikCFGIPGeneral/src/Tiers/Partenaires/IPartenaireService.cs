@@ -4,6 +4,7 @@ using Lanlavik.ServiceModel;
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using Lanlavik.CFGIP.General.Parametres.Tiers.Convention;
 
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 {

@@ -7,6 +7,7 @@ using Lanlavik.Progiciel.ServiceModel;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using Lanlavik.CFGIP.General.Parametres.Tiers.Convention;
 
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 {

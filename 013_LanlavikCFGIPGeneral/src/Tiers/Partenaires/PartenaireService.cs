@@ -8,6 +8,7 @@ using System.Linq;
 using Lanlavik.Data.MWC;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.CFGIP.Common.DbDescription;
+using Lanlavik.CFGIP.General.Parametres.Tiers.Convention;
 
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 {

@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
+using Lanlavik.CFGIP.General.Parametres.Tiers.Convention;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers
 {

@@ -8,6 +8,7 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Data;
 using Lanlavik.CFGIP.Common;
+using Lanlavik.CFGIP.General.Parametres.Tiers.Convention;
 
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 {

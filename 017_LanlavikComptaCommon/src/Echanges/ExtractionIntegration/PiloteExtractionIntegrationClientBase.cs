@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration
                     // For an asynchronous feuille, ApresExecution is moved to its
                     // ExecutionTerminee event. The handler is attached before Execute so an early
                     // completion is not missed.
-                    if (executable is CFGIP.Common.Executable.FeuilleExecutableClientBase<TNotification> feuilleExecutableClient && feuilleExecutableClient.EstAsync)
+                    if (executable is Lanlavik.CFGIP.Common.Executable.FeuilleExecutableClientBase<TNotification> feuilleExecutableClient && feuilleExecutableClient.EstAsync)
                     {
                         feuilleExecutableClient.ExecutionTerminee += FeuilleExecutableClientBase_ExecutionTerminee;
                         callApresExecutionDone = false;

@@ -19,11 +19,11 @@ namespace Lanlavik.Compta.Common.Transverses.GestionMessagesSupport
     /// </summary>
     public class CODashBoardMessageDataProvider : IXLEFENDashBoardMessageDataProviderBase
     {
-        public override CFGIP.Common.Application Application
+        public override Lanlavik.CFGIP.Common.Application Application
         {
             get
             {
-                return CFGIP.Common.Application.Tortalia;
+                return Lanlavik.CFGIP.Common.Application.Tortalia;
             }
         }
 

@@ -1,5 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.ServiceModel;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;

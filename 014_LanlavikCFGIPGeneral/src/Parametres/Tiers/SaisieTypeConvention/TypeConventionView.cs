@@ -14,6 +14,7 @@ using System.Linq;
 using System.Text;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Tiers.Partenaires;
+using Lanlavik.CFGIP.General.Parametres.Tiers.Convention;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
 {

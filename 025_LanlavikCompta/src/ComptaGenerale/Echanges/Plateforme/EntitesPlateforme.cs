@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using System;
+using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme
 {

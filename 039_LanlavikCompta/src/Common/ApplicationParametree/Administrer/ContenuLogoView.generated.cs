@@ -1,4 +1,4 @@
-namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
+namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
     using System;
     using System.Linq.Expressions;

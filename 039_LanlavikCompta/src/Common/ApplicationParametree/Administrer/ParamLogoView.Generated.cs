@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             IdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamLogo, ParamLogoView, System.Guid>("Id");
             EstUtiliseProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamLogo, ParamLogoView, System.Nullable<bool>>("EstUtilise");
             PerimetreIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamLogo, ParamLogoView, System.Guid>("PerimetreId");
-            ContenuProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamLogo, ParamLogoView, global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuLogo, global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContenuLogoView>("Contenu");
+            ContenuProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamLogo, ParamLogoView, global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuLogo, global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuLogoView>("Contenu");
             ParamLogoViewInstance.SetDefaultValues += ParamLogoViewInstance_SetDefaultValues;
         }
         
@@ -80,11 +80,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         }
         
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContenuLogoView Contenu
+        public global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuLogoView Contenu
         {
             get
             {
-                return this.GetValue<global::Lanlavik.Compta.Common.ApplicationParametree.Commun.ContenuLogoView>(Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamLogoView.ContenuProperty);
+                return this.GetValue<global::Lanlavik.Compta.Common.ApplicationParametree.Administrer.ContenuLogoView>(Lanlavik.Compta.Common.ApplicationParametree.Administrer.ParamLogoView.ContenuProperty);
             }
         }
     }

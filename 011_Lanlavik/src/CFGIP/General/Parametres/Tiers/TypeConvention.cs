@@ -7,6 +7,7 @@ using System.Runtime.Serialization;
 using Lanlavik.CFGIP.General.Tiers;
 
 using Lanlavik.Data;
+using Lanlavik.CFGIP.General.Parametres.Tiers.Convention;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers
 {

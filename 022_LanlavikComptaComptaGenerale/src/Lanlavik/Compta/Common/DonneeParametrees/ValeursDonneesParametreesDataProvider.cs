@@ -71,7 +71,7 @@ namespace Lanlavik.Compta.Common.DonneeParametrees
                     // the check are fetched.
                     listeExpressionsFiltrees = brVerif.Value;
                     //récupération. Le paramétrage est de toute façon en cache dans le cas d'une valeur manuelle
-                    BusinessResult<Dictionary<string, DonneeValorisee>> brRecup = utiliserValeursBase.ObtenirListeDonneeValoriseeParExpressionAvecFiltre(listeExpressionsFiltrees, EnumTypeChargementClasseParametree.Complet);
+                    BusinessResult<Dictionary<string, DonneeValorisee>> brRecup = utiliserValeursBase.ObtenirListeDonneeValoriseeParExpressionAvecFiltre(listeExpressionsFiltrees, EnumTypeChargementClasseParametree.All);
                     br.Merge(brRecup);
                     if ((br.IsSuccess))
                     {

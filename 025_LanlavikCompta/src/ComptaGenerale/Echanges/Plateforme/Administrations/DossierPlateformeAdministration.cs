@@ -1,4 +1,5 @@
 using System;
+using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.Administrations
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;

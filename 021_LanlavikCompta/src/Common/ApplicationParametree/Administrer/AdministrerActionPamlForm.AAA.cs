@@ -1,6 +1,4 @@
 using System.CodeDom.Compiler;
-using Lanlavik.CFG.Entities;
-using Lanlavik.CFG.UIContracts;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 

@@ -1,5 +1,3 @@
-using Lanlavik.CFG.Entities;
-using Lanlavik.CFG.UIContracts;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 

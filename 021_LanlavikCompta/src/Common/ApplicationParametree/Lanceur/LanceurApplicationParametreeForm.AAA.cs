@@ -1,6 +1,5 @@
 using System;
 using System.CodeDom.Compiler;
-using Lanlavik.CFG.UIContracts;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Input;

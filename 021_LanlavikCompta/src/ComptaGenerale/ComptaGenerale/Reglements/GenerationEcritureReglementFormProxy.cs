@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 
     using Lanlavik.Compta.ComptaGenerale.Administrations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
-    using Lanlavik.Compta.WindowsHelper;
     using Lanlavik.Windows;
 #endregion
 

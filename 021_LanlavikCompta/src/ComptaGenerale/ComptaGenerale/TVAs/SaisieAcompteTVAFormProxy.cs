@@ -1,8 +1,5 @@
-using Lanlavik.Compta.WindowsHelper;
 using Lanlavik.Windows;
-using Lanlavik.Windows.UI.EntitiesContracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Sollicitations;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;

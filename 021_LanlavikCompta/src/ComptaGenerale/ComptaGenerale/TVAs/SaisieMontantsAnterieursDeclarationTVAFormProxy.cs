@@ -3,11 +3,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 #region Using Directives
 
 
-    using Lanlavik.Compta.WindowsHelper;
     using Lanlavik.Windows;
-    using Lanlavik.Windows.UI.EntitiesContracts;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
-    using Lanlavik.Compta.ComptaGenerale.Administrations.Sollicitations;
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Administrations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;

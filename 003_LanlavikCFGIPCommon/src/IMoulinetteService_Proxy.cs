@@ -4,8 +4,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
-using DataEx=Lanlavik.Data.Legacy.DataEx;
-using IwErrors=Lanlavik.Data.Legacy.BusinessResultDescs;
 using Lanlavik;
 using Lanlavik.Common;
 

@@ -3,13 +3,11 @@ namespace Lanlavik.CFGIP.General.Production.Devises
     using System;
     using System.Collections.Generic;
     using Lanlavik.Data;
-    using BusinessReferenceData = Lanlavik.Data.BusinessReference;
     using BusinessReferenceInt32 = Lanlavik.Data.BusinessReference<System.Int32>;
     using BusinessReferenceGuid = Lanlavik.Data.BusinessReference<System.Guid>;
 
 
     
-    using GNT=Lanlavik.CFGIP.General.Entities;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel.Runtime.Proxies;

@@ -6,7 +6,6 @@ using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using System;
 using System.Collections.Generic;
-using Annexes = Lanlavik.CFGIP.General.Entities.Annexes;
 
 using Dal = Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using Lanlavik.Windows.Input;
 using Lanlavik.Compta.Common.Transverses;
-using IWServices = Lanlavik.Windows.Services;
 
 namespace Lanlavik.Compta.UIContracts.Menus
 {

@@ -5,8 +5,6 @@ using CO_Entities = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using CO_Enums = Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using CO_Services_Periodes = Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using CO_Periodes_Enums = Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
-using CFGIP_Entities = Lanlavik.CFGIP.General.Entities;
-using CFGIP_Services = Lanlavik.CFGIP.General.Services;
 using Compta_Common = Lanlavik.Compta.Common;
 using Compta_External_Common = Lanlavik.Compta.External.Common;
 using Lanlavik.Compta.External.Common;

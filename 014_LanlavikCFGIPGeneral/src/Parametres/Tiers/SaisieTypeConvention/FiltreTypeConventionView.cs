@@ -7,7 +7,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows;
-using IM = Lanlavik.CFGIP.UI.Constantes.IdMessagesDisponibles;
 using Microsoft.Win32;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -10,18 +10,14 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Compta.External.ComptaGenerale.ComptaGenerale.Ecritures;
 
 using B3ComptaGenerale = Lanlavik.Compta.ComptaGenerale;
-using B3CG_EdCom = Lanlavik.Compta.ComptaGenerale.Editions.Commons;
 using B3CG_Adm = Lanlavik.Compta.ComptaGenerale.Administrations;
 using B3Etalon = Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using B3CG_PG = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
 using B3CO_Cpte = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-using B3CompteEtalon = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.CompteEtalon;
 using B3CO_Jnx = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using B3JournalEtalon = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.JournalEtalon;
 using B3CO_PrefGenerale = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using B3CO_ClassesEcritures = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using B3UtilisationRestrainte = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Rules.Enumerations.UtilisationRestrainteEcr;
-using B3CO_EtatImp = Lanlavik.Compta.ComptaGenerale.Editions.EtatsImprimes;
 using B3CG_Per = Lanlavik.Compta.ComptaGenerale.Periodes;
 using B3Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
 using B3DossierEtalon = Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.DossierEtalon;
@@ -30,28 +26,11 @@ using B3Exercice = Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Exercice;
 using B3ExerciceService = Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ExerciceService;
 using B3Journal = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Journal;
 using B3JournalService = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.JournalService;
-using B3CG_Mdl = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Models;
-using B3Societe = Lanlavik.Compta.ComptaGenerale.Administrations.Societes.Societe;
-using B3SocieteService = Lanlavik.Compta.ComptaGenerale.Administrations.Societes.SocieteService;
 
-using B3CO_Ressources = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ressources;
-using B3CO_PgCptSousCAT = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ControlesAuxiliaires.Comptes;
-using B3CO_PgCP = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.PlanComptable;
-using B3CO_EDPrt = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Editions.EtatsDefinitifs.Parties;
-using B3CO_ECPrt = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Editions.EtatsConditionnes.Parties;
-using B3CO_PgLib = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libelles;
-using B3CO_PgLUP = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesUtilisateurs;
 using B3CO_Lettr = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using B3CO_PrefGen = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using B3CO_Ecr = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
-using B3CO_SCat = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ControlesAuxiliaires.SousCategories;
-using B3CO_ECAny = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.ECAnalytique;
 using B3CO_JnsIl = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Journaux;
-using B3CO_Tdeb = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.TableauDeBordComptable;
-using B3CO_ExpHist = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.ExportHistorique;
-using B3CO_SCatCpt = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ControlesAuxiliaires.DimensionComptes;
-using B3CO_ClAll = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Regroupements.Classes;
-using B3CO_EdtDeb = Lanlavik.Compta.ComptaGenerale.Editions.EditionDEB;
 
 namespace Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.Journaux
 {

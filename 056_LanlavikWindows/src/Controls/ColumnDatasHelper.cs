@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Columns;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Rights;

@@ -11,7 +11,6 @@ using Lanlavik;
 using Lanlavik.ComponentModel;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Config;
 using Xceed.Wpf.Toolkit;
 
 namespace Lanlavik.Windows.Controls

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 
 using Microsoft.Windows.Controls;
-using Lanlavik.Windows.Utils;
 
 namespace Lanlavik.Windows.Controls
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Data;
-using Lanlavik.Windows.Utils;
 using Lanlavik.Windows.Data;
 using System.Globalization;
 

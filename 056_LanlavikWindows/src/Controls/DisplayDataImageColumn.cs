@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using Lanlavik.Windows.Rights;
-using Lanlavik.Windows.Utils;
 
 namespace Lanlavik.Windows.Controls
 {

@@ -19,7 +19,6 @@ namespace Lanlavik.Windows.Controls
     using Lanlavik.Windows.Media;
     using Lanlavik.Windows.Themes;
     using Microsoft.Windows.Controls;
-    using Microsoft.Windows.Themes;
 
     /// <summary>
     /// Data grid that can also display its items as images through an internal list view.

@@ -6,7 +6,6 @@ using Microsoft.Windows.Controls;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel.Framework;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Graphics;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Windows.Themes;
@@ -30,8 +29,6 @@ using System.Diagnostics;
 using Lanlavik.Windows.Controls.Internal;
 using System.Windows.Threading;
 using Lanlavik.Rights;
-using Lanlavik.Windows.Resources;
-using Lanlavik.Windows.Internal;
 using System.Windows.Markup;
 using Action = Lanlavik.Windows.Input.Action;
 

@@ -27,10 +27,7 @@ using System.IO;
 using Lanlavik.MicrosoftOffice;
 using Lanlavik.Windows.IO;
 using System.Globalization;
-using Lanlavik.Windows.Properties;
 using IContextMenus = System.Windows.Input;
-using Lanlavik.Windows.Input.MVPAttachedBehavior;
-using Lanlavik.Windows.WaitingState;
 using Lanlavik.MicrosoftAzure;
 
 namespace Lanlavik.Windows.Controls

@@ -20,10 +20,8 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Internal;
 using Lanlavik.Windows.Media;
 using Lanlavik.Windows.Rights;
-using Lanlavik.Windows.Speech.Internal;
 
 namespace Lanlavik.Windows.Controls
 {

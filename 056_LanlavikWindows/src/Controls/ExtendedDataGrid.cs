@@ -14,25 +14,13 @@ using System.Windows.Input;
 using System.Windows.Threading;
 
 using Lanlavik.Reflection;
-using Lanlavik.Windows.Annotations.Services;
-using Lanlavik.Windows.Contextual;
-using Lanlavik.Windows.Controls.ExtendedDataGridExportEditors;
-using Lanlavik.Windows.Controls.Export;
 using Lanlavik.Windows.Controls.Internal;
-using Lanlavik.Windows.Controls.Properties;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.CollectionsViewSources;
-using Lanlavik.Windows.Data.ConditionalFormat;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Input.Primitives;
-using Lanlavik.Windows.Primitives;
 using Lanlavik.Windows.Rights;
-using Lanlavik.Windows.Services.Action;
-using Lanlavik.Windows.Services.Models.Controls;
 
 using Microsoft.Windows.Controls;
-using Lanlavik.Windows.Input.CommandWrapper;
-using Lanlavik.Windows.Services.Query;
 
 namespace Lanlavik.Windows.Controls {
     /// <summary>

@@ -10,11 +10,9 @@ using System;
 using System.Windows.Media.Effects;
 using System.Windows.Xps.Packaging;
 using System.Windows.Xps.Serialization;
-using Lanlavik.Windows.Native;
 using System.Windows.Markup;
 using Lanlavik.ComponentModel;
 using System.Reflection;
-using Lanlavik.Windows.Utilities;
 using System.ComponentModel.Design.Serialization;
 
 namespace Lanlavik.Windows.Controls

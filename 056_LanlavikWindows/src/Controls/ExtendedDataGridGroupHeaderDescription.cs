@@ -6,9 +6,7 @@ using Lanlavik.Windows.Data;
 using System.Windows.Media.Effects;
 using System.Windows.Xps.Packaging;
 using System.Windows.Xps.Serialization;
-using Lanlavik.Windows.Native;
 using System.Windows.Markup;
-using Lanlavik.Windows.Utilities;
 
 namespace Lanlavik.Windows.Controls
 {

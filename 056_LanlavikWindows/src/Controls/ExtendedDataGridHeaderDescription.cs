@@ -8,10 +8,8 @@ using Lanlavik.Windows.Data;
 using System.Windows.Media.Effects;
 using System.Windows.Xps.Packaging;
 using System.Windows.Xps.Serialization;
-using Lanlavik.Windows.Native;
 using System.Windows.Markup;
 using System.Linq;
-using Lanlavik.Windows.Utilities;
 
 namespace Lanlavik.Windows.Controls
 {

@@ -28,7 +28,6 @@ using Lanlavik.Windows.Lookups.LookupKinds;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Windows.Themes;
-using Lanlavik.Windows.ValidationRules;
 using Lanlavik.Windows.Media;
 using System.Windows.Threading;
 

@@ -16,7 +16,6 @@ using Lanlavik.Diagnostics;
 using Lanlavik.IO;
 using Lanlavik.Reflection;
 using Lanlavik.Rights;
-using Lanlavik.Windows.Client;
 using Lanlavik.Windows.Controls.Internal;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;

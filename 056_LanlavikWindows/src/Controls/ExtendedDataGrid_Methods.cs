@@ -14,19 +14,15 @@ using System.Windows.Input;
 using System.Windows.Threading;
 
 using Lanlavik.Data;
-using Lanlavik.Data.Checking;
 using Lanlavik.Data.Internal;
 using Lanlavik.Resources;
 using Lanlavik.ServiceModel;
-using Lanlavik.Tools;
 
-using Lanlavik.Windows.ApplicationInternal;
 using Lanlavik.Windows.Controls.Internal;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Media;
-using Lanlavik.Windows.Padlock;
 
 using Microsoft.Windows.Controls;
 using DataGrid = Microsoft.Windows.Controls.DataGrid;

@@ -16,7 +16,6 @@ using Lanlavik.Reflection;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Rights;
-using Lanlavik.Windows.Utils;
 using Lanlavik.Windows.Themes;
 using Lanlavik.Windows.Controls.Internal;
 using Lanlavik.Windows.Input.Primitives;

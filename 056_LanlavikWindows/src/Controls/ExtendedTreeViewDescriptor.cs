@@ -1,7 +1,6 @@
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Diagnostics;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Markup;
 using System;

@@ -1,9 +1,7 @@
 using System;
 using Lanlavik.Windows.ComponentModel;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Windows.Controls.Internal.Dialogs;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.DependencyObjects;
 using System.Windows;
 using Lanlavik.Windows.Host;
 using Components = Lanlavik.ComponentModel;

@@ -1,7 +1,4 @@
 using Lanlavik.Data.FormatState;
-using Lanlavik.Windows.Controls.Settings.FormatState;
-using Lanlavik.Windows.Dialogs;
-using Lanlavik.Windows.Localization;
 using Lanlavik.Windows.Lookups;
 using System;
 using System.Collections.Generic;

@@ -8,11 +8,9 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Xml;
 
-using Lanlavik.AvalonEdit.AddIn;
 using Lanlavik.AvalonEdit.Document;
 using Lanlavik.AvalonEdit.Highlighting;
 using Lanlavik.AvalonEdit.Highlighting.Xshd;
-using Lanlavik.AvalonEdit.Rendering;
 using Lanlavik.Windows.Controls.Internal;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Media;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using Lanlavik.ComponentModel;
-using Lanlavik.Windows.Internal;
 using Lanlavik.Windows.Lookups;
 using Microsoft.Windows.Controls;
 

@@ -6,12 +6,9 @@ namespace Lanlavik.Windows.Controls
     using Lanlavik.Windows;
     using Lanlavik.Windows.Lookups.Internal;
 
-    using Lanlavik.Data.Commands;
     using Lanlavik.Windows.Lookups.Descriptor;
 
-    using Lanlavik.Windows.Internal;
     using Lanlavik.Windows.Data.Internal;
-    using Lanlavik.Windows.UI;
     using Lanlavik.Windows.Controls.Lookups.Internal;
 
     /// <summary>

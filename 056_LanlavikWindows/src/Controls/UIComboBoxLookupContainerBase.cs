@@ -14,7 +14,6 @@ using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Descriptor;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Themes;
-using Lanlavik.Windows.Controls.Lookups.Containers;
 using MR = Lanlavik.Windows.Lookups.Managers;
 
 using Microsoft.Windows.Controls;

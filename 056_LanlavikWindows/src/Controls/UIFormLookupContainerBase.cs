@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Windows.Lookups.Containers;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Lookups.Managers;
 using Microsoft.Windows.Controls;

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Automation;
 using System.Windows.Automation.Peers;
-using Lanlavik.Windows.AccessibleNames;
 
 namespace Lanlavik.Windows.Controls
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.AdvancedFilter;
-using Lanlavik.Data.Caching;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Controls.AdvancedFilter;

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Windows;
 using Lanlavik.Data;
-using Lanlavik.Windows.A11y;
-using Lanlavik.Windows.Controls.SpreadsheetGear.Scheduler;
 using Lanlavik.Windows.Controls.Internal;
 using System.Windows.Markup;
 using Lanlavik.Windows.Media;

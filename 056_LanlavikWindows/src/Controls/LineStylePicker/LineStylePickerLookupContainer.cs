@@ -3,7 +3,6 @@ namespace Lanlavik.Windows.Controls.LineStylePicker
     using Lanlavik.Windows.Input;
     using Lanlavik.Windows.Lookups;
     using Lanlavik.Windows.Media;
-    using Lanlavik.Windows.Primitives;
     using System.Windows;
     using System.Windows.Input;
     using System.Windows.Media;

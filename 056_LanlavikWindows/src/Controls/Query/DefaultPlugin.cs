@@ -1,15 +1,11 @@
 using System;
 using System.Windows;
 using Lanlavik;
-using Lanlavik.Data.Entity.Metadata;
 using Lanlavik.Data.Query.Internal;
 using Lanlavik.Data.Query;
-using Lanlavik.Data.Error;
 using Lanlavik.Data.Expressions;
 using Lanlavik.Data;
-using Lanlavik.Windows.Data.Query;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Framework.Controls;
 
 namespace Lanlavik.Windows.Controls.Query
 {

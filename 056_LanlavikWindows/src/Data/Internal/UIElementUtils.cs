@@ -7,7 +7,6 @@ using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Rights;
-using Lanlavik.Data.Validation.Internal;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows;
 

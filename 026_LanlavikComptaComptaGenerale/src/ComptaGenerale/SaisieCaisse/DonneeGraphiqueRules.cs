@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Vsa = Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations;
+using IntervalleDate = Lanlavik.Compta.Common.IntervalleDate;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
 {
@@ -101,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
                     break;
 
                 case TypeDonneeGraphiqueCaisse.ChiffreAffaire:
-                    if (preferenceComptaCollaboratif.MontantCalculGraphique == Vsa.TypeMontantUtilise.TTC)
+                    if (preferenceComptaCollaboratif.MontantCalculGraphique == Vsa.TypeMontantUtilise.MontantTTC)
                     {
                         fonctionSelectionPourCalculerSomme = (x => x.ChiffreAffaireTTC);
                     }
@@ -367,7 +368,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             {
                 totalnbClient = totalnbClient + releve.NbClient;
 
-                if (preferenceComptaCollaboratif.MontantCalculGraphique == Vsa.TypeMontantUtilise.TTC)
+                if (preferenceComptaCollaboratif.MontantCalculGraphique == Vsa.TypeMontantUtilise.MontantTTC)
                 {
                     totalChiffreAffaire = totalChiffreAffaire + releve.ChiffreAffaireTTC;
                 }

@@ -40,7 +40,7 @@ namespace Lanlavik.Progiciel.Deployment
         {
             get
             {
-                return Configuration.SetupParameters.Default.Client.ApplicationParamsDirectoryPath;
+                return Lanlavik.Configuration.SetupParameters.Default.Client.ApplicationParamsDirectoryPath;
             }
         }
 

@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.TaskOrOneWayProcess
             if (taskContext.UserPassword != null)
             {
                 // Left unset when no password is present.
-                coTaskContext.UserCryptedPassword = taskContext.UserPassword.ConvertToString();
+                coTaskContext.UserCryptedPassword = SecureStringHelper.ConvertToString(taskContext.UserPassword);
             }
             return coTaskContext;
         }

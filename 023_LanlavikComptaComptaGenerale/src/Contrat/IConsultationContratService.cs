@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Common.Visa;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Contrat.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.Contrat;
 using Lanlavik.ServiceModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat

@@ -5,7 +5,7 @@ using Lanlavik.Compta.ComptaGenerale.Common.Visa;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Contrat.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.Contrat;
 using Lanlavik.ServiceModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat

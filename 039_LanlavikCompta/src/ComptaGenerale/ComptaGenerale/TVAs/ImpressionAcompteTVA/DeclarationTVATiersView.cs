@@ -7,14 +7,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTV
 	/// <summary>
 	/// Implémente une vue de l'objet DeclarationTVATiers.
 	/// </summary>
-	public class DeclarationTVATiersView : EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers>
+	public class DeclarationTVATiersView : EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers>
 	{
 		#region Static instance description
 		/// <summary>
 		/// Identifie l'instance.
 		/// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView> DeclarationTVATiersViewInstance = new EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView>();
+		public static readonly EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView> DeclarationTVATiersViewInstance = new EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView>();
 		#endregion
 
 		#region Properties description
@@ -22,163 +22,163 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTV
 		/// Identifie la propriété "CodeLettrage".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, string> CodeLettrageProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, string>("CodeLettrage");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, string> CodeLettrageProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, string>("CodeLettrage");
 
 		/// <summary>
 		/// Identifie la propriété "CompteId".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid> CompteIdProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid>("CompteId");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid> CompteIdProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid>("CompteId");
 
 		/// <summary>
 		/// Identifie la propriété "DeclTVACodeId".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid> DeclTVACodeIdProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid>("DeclTVACodeId");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid> DeclTVACodeIdProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid>("DeclTVACodeId");
 
 		/// <summary>
 		/// Identifie la propriété "DeclTVAId".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid> DeclTVAIdProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid>("DeclTVAId");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid> DeclTVAIdProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid>("DeclTVAId");
 
 		/// <summary>
 		/// Identifie la propriété "DossierId".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid> DossierIdProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid>("DossierId");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid> DossierIdProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid>("DossierId");
 
 		/// <summary>
 		/// Identifie la propriété "Id".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid> IdProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid>("Id");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid> IdProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid>("Id");
 
 		/// <summary>
 		/// Identifie la propriété "MontantHTAffecteCredit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantHTAffecteCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantHTAffecteCredit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantHTAffecteCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantHTAffecteCredit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantHTAffecteDebit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantHTAffecteDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantHTAffecteDebit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantHTAffecteDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantHTAffecteDebit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantHTRegulCredit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantHTRegulCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantHTRegulCredit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantHTRegulCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantHTRegulCredit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantHTRegulDebit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantHTRegulDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantHTRegulDebit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantHTRegulDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantHTRegulDebit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantHTRepartiCredit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantHTRepartiCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantHTRepartiCredit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantHTRepartiCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantHTRepartiCredit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantHTRepartiDebit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantHTRepartiDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantHTRepartiDebit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantHTRepartiDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantHTRepartiDebit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantTTCAffecteCredit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTTCAffecteCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTTCAffecteCredit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTTCAffecteCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTTCAffecteCredit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantTTCAffecteDebit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTTCAffecteDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTTCAffecteDebit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTTCAffecteDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTTCAffecteDebit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantTTCARepartirCredit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTTCARepartirCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTTCARepartirCredit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTTCARepartirCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTTCARepartirCredit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantTTCARepartirDebit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTTCARepartirDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTTCARepartirDebit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTTCARepartirDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTTCARepartirDebit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantTVAAffecteCredit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTVAAffecteCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTVAAffecteCredit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTVAAffecteCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTVAAffecteCredit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantTVAAffecteDebit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTVAAffecteDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTVAAffecteDebit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTVAAffecteDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTVAAffecteDebit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantTVARegulCredit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTVARegulCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTVARegulCredit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTVARegulCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTVARegulCredit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantTVARegulDebit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTVARegulDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTVARegulDebit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTVARegulDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTVARegulDebit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantTVARepartiCredit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTVARepartiCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTVARepartiCredit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTVARepartiCreditProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTVARepartiCredit");
 
 		/// <summary>
 		/// Identifie la propriété "MontantTVARepartiDebit".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTVARepartiDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTVARepartiDebit");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> MontantTVARepartiDebitProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("MontantTVARepartiDebit");
 
 		/// <summary>
 		/// Identifie la propriété "PourcentageHTAffecte".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> PourcentageHTAffecteProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("PourcentageHTAffecte");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> PourcentageHTAffecteProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("PourcentageHTAffecte");
 
 		/// <summary>
 		/// Identifie la propriété "PourcentageTVAAffecte".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> PourcentageTVAAffecteProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("PourcentageTVAAffecte");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?> PourcentageTVAAffecteProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, decimal?>("PourcentageTVAAffecte");
 
 		/// <summary>
 		/// Identifie la propriété "DeclTVASyntheseId".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid> DeclTVASyntheseIdProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid>("DeclTVASyntheseId");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid> DeclTVASyntheseIdProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Guid>("DeclTVASyntheseId");
 
 		/// <summary>
 		/// Identifie la propriété "DateValeurLettrage".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Nullable<global::System.DateTime>> DateValeurLettrageProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Nullable<global::System.DateTime>>("DateValeurLettrage");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Nullable<global::System.DateTime>> DateValeurLettrageProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Nullable<global::System.DateTime>>("DateValeurLettrage");
 
 		/// <summary>
 		/// Identifie la propriété "EstIgnore".
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Nullable<bool>> EstIgnoreProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Nullable<bool>>("EstIgnore");
+		public static readonly EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Nullable<bool>> EstIgnoreProperty = new EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView, global::System.Nullable<bool>>("EstIgnore");
 		#endregion
 
 		#region Properties accessors

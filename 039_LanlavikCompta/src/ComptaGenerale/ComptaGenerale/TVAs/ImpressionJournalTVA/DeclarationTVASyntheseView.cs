@@ -224,9 +224,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionJournalTV
 		/// à la propriété de l'entité <see cref="DeclarationTVASynthese"/>.
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityListProperty<DeclarationTVASynthese, DeclarationTVASyntheseView, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionJournalTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionJournalTVA.DeclarationTVATiersView> ListeTVATiersProperty
+		public static readonly EntityListProperty<DeclarationTVASynthese, DeclarationTVASyntheseView, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView> ListeTVATiersProperty
 		=
-			new EntityListProperty<DeclarationTVASynthese, DeclarationTVASyntheseView, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionJournalTVA.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionJournalTVA.DeclarationTVATiersView>("ListeTVATiers");
+			new EntityListProperty<DeclarationTVASynthese, DeclarationTVASyntheseView, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiers, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView>("ListeTVATiers");
 
 		/// <summary>
 		/// Valeur de la propriété Id de l'entité courante.
@@ -584,7 +584,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionJournalTV
 		/// Référence en lecture seule sur la vue sur la liste <see cref="ListeTVATiers"/>.
 		/// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public global::Lanlavik.Windows.Data.ListView<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionJournalTVA.DeclarationTVATiersView> ListeTVATiers
+		public global::Lanlavik.Windows.Data.ListView<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ImpressionAcompteTVA.DeclarationTVATiersView> ListeTVATiers
 		{
 			get
 			{

@@ -6,13 +6,11 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using Lanlavik.Reflection;
 using Lanlavik.Windows.Controls.Internal;
-using Lanlavik.Data.Linq;
 
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Framework.Properties;
 
 
 namespace Lanlavik.Windows.Data

@@ -2,7 +2,6 @@ using System.Runtime.Serialization;
 using System.ServiceModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes.ClassesMetier.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.Balances
 {

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using System.ServiceModel;
+
+namespace Lanlavik.Compta.ComptaGenerale.Editions.Analytiques
+{
+    /// <summary>
+    /// Critères d'éditions Balances analytiques transmis au moteur d'édition
+    /// </summary>
+    [DataContract]
+    [MessageContract]
+    public class CriteresEditionBalanceAnalytique : CriteresEditionAnalytique
+    {
+    }
+}

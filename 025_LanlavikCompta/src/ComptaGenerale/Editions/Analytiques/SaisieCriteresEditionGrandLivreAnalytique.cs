@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using System.ServiceModel;
+using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
+
+namespace Lanlavik.Compta.ComptaGenerale.Editions.Analytiques
+{
+    /// <summary>
+    /// Critères saisis d'éditions Grands livres analytiques
+    /// </summary>
+    [DataContract]
+    [MessageContract]
+    public class SaisieCriteresEditionGrandLivreAnalytique : CriteresEditionBase
+    {
+        /// <summary>
+        /// Classe des critères d'éditions de comptes
+        /// </summary>
+        [DataMember]
+        public CriteresEditionSelectionComptes CriteresEditionsSelectionCpt { get; set; }
+
+        /// <summary>
+        /// Classe des critères d'éditions d'intervalles de comptes
+        /// </summary>
+        [DataMember]
+        public CriteresEditionSelectionIntervallesComptes CriteresEditionSelectionIntervallesCpt { get; set; }
+
+        /// <summary>
+        /// Classe des critères d'éditions d'activités
+        /// </summary>
+        [DataMember]
+        public CriteresEditionSelectionActivites CriteresEditionSelectionActivites { get; set; }
+
+        /// <summary>
+        /// Intégrer les comptes liés
+        /// </summary>
+        [MessageHeader]
+        [DataMember]
+        public bool DoitIntegrerComptesLies { get; set; }
+
+        /// <summary>
+        /// Critère de tri
+        /// </summary>
+        [MessageHeader]
+        [DataMember]
+        public CriteresTriGrandLivreAnalytique CriteresTri { get; set; }
+    }
+}

@@ -19,6 +19,24 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
         public Guid Id { get; set; }
 
         /// <summary>
+        /// Identifiant de l'emprunt
+        /// </summary>
+        [DataMember]
+        public Guid EmpruntId { get; set; }
+
+        /// <summary>
+        /// Identifiant du dossier
+        /// </summary>
+        [DataMember]
+        public Guid DossierId { get; set; }
+
+        /// <summary>
+        /// Identifiant du domaine
+        /// </summary>
+        [DataMember]
+        public int DomaineId { get; set; }
+
+        /// <summary>
         /// Date et montant du palier
         /// </summary>
         [DataMember]

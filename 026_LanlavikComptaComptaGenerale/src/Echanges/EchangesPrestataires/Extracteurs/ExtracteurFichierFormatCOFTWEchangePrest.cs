@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Extracteu
             if (result && container != null && !this.EstConteneurAlimente(container))
             {
                 notificationEchangesPrest.DetailRapportConcept = new DetailRapportConcept();
-                notificationEchangesPrest.DetailRapportConcept.TypeNotification = Enumerations.TypeNotification.Informatif;
+                notificationEchangesPrest.DetailRapportConcept.TypeNotification = Enumerations.TypeNotification.Information;
             }
 
             this.Notifiable.OnNext(notificationEchangesPrest);

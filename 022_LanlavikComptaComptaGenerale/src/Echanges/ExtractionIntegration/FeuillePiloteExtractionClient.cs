@@ -9,7 +9,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
     /// Définit la feuille de pilotage standard d'une extraction de données orienté client
     /// </summary>
     /// <typeparam name="TDefinition">Le type de définition utilisé pour l'extraction</typeparam>
-    public class FeuillePiloteExtractionClient<TDefinition> : Lanlavik.Compta.Common.Echanges.ExtractionIntegration.FeuillePiloteExtractionIntegrationClientFichierBase<ContexteExtraction<TDefinition>, SourceVersionnee, DestinationFichierVersionnee, TDefinition, Common.Echanges.Commun.Notification> where TDefinition : Definition
+    public class FeuillePiloteExtractionClient<TDefinition> : Lanlavik.Compta.Common.Echanges.ExtractionIntegration.FeuillePiloteExtractionIntegrationClientFichierBase<ContexteExtraction<TDefinition>, SourceVersionnee, DestinationFichierVersionnee, TDefinition, Lanlavik.Compta.Common.Echanges.Commun.Notification> where TDefinition : Definition
     {
         /// <summary>
         /// This is set once by the constructor and never null afterwards.
@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
         /// <summary>
         /// With a notifiable, progress tracking is turned on.
         /// </summary>
-        public FeuillePiloteExtractionClient(ContexteExtraction<TDefinition> contexte, Guid identifiantTraitement, Func<ContexteExtraction<TDefinition>, Guid, object> methodeTraitement, INotifiable<Common.Echanges.Commun.Notification> notifiable) : this(contexte, identifiantTraitement, methodeTraitement, notifiable, true)
+        public FeuillePiloteExtractionClient(ContexteExtraction<TDefinition> contexte, Guid identifiantTraitement, Func<ContexteExtraction<TDefinition>, Guid, object> methodeTraitement, INotifiable<Lanlavik.Compta.Common.Echanges.Commun.Notification> notifiable) : this(contexte, identifiantTraitement, methodeTraitement, notifiable, true)
         {
         }
 
@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
         /// The mode is always Extraction. A null processing method is rejected here so that
         /// ObtenirMethodeTraitement never returns null.
         /// </summary>
-        public FeuillePiloteExtractionClient(ContexteExtraction<TDefinition> contexte, Guid identifiantTraitement, Func<ContexteExtraction<TDefinition>, Guid, object> methodeTraitement, INotifiable<Common.Echanges.Commun.Notification> notifiable, bool gestionProgression) : base(notifiable, contexte, ModeExtractionIntegration.Extraction, identifiantTraitement, gestionProgression)
+        public FeuillePiloteExtractionClient(ContexteExtraction<TDefinition> contexte, Guid identifiantTraitement, Func<ContexteExtraction<TDefinition>, Guid, object> methodeTraitement, INotifiable<Lanlavik.Compta.Common.Echanges.Commun.Notification> notifiable, bool gestionProgression) : base(notifiable, contexte, ModeExtractionIntegration.Extraction, identifiantTraitement, gestionProgression)
         {
             if (methodeTraitement == null)
                 throw new ArgumentNullException(nameof(methodeTraitement));

@@ -9,7 +9,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
     /// Définit la feuille de pilotage standard d'une intégration de données orienté client
     /// </summary>
     /// <typeparam name="TDefinition">Le type de définition utilisé pour l'intégration</typeparam>
-    public class FeuillePiloteIntegrationClient<TDefinition> : Lanlavik.Compta.Common.Echanges.ExtractionIntegration.FeuillePiloteExtractionIntegrationClientFichierBase<ContexteIntegration<TDefinition>,  SourceFichierVersionnee, DestinationVersionnee, TDefinition, Common.Echanges.Commun.Notification> where TDefinition : Definition
+    public class FeuillePiloteIntegrationClient<TDefinition> : Lanlavik.Compta.Common.Echanges.ExtractionIntegration.FeuillePiloteExtractionIntegrationClientFichierBase<ContexteIntegration<TDefinition>,  SourceFichierVersionnee, DestinationVersionnee, TDefinition, Lanlavik.Compta.Common.Echanges.Commun.Notification> where TDefinition : Definition
     {
         /// <summary>
         /// This is set once by the constructor and never null afterwards.
@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
         /// <summary>
         /// With a notifiable, progress tracking is turned on.
         /// </summary>
-        public FeuillePiloteIntegrationClient(ContexteIntegration<TDefinition> contexte, Guid identifiantTraitement, Func<ContexteIntegration<TDefinition>, Guid, object> methodeTraitement, INotifiable<Common.Echanges.Commun.Notification> notifiable) : this(contexte, identifiantTraitement, methodeTraitement, notifiable, true)
+        public FeuillePiloteIntegrationClient(ContexteIntegration<TDefinition> contexte, Guid identifiantTraitement, Func<ContexteIntegration<TDefinition>, Guid, object> methodeTraitement, INotifiable<Lanlavik.Compta.Common.Echanges.Commun.Notification> notifiable) : this(contexte, identifiantTraitement, methodeTraitement, notifiable, true)
         {
         }
 
@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
         /// The mode is always Integration. A null processing method is rejected here so that
         /// ObtenirMethodeTraitement never returns null.
         /// </summary>
-        public FeuillePiloteIntegrationClient(ContexteIntegration<TDefinition> contexte, Guid identifiantTraitement, Func<ContexteIntegration<TDefinition>, Guid, object> methodeTraitement, INotifiable<Common.Echanges.Commun.Notification> notifiable, bool gestionProgression) : base(notifiable, contexte, ModeExtractionIntegration.Integration, identifiantTraitement, gestionProgression)
+        public FeuillePiloteIntegrationClient(ContexteIntegration<TDefinition> contexte, Guid identifiantTraitement, Func<ContexteIntegration<TDefinition>, Guid, object> methodeTraitement, INotifiable<Lanlavik.Compta.Common.Echanges.Commun.Notification> notifiable, bool gestionProgression) : base(notifiable, contexte, ModeExtractionIntegration.Integration, identifiantTraitement, gestionProgression)
         {
             if (methodeTraitement == null)
                 throw new ArgumentNullException(nameof(methodeTraitement));

@@ -10,7 +10,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
     /// </summary>
     public class ManagerNotification : NotifiableLinkedToIdBase<Lanlavik.Compta.Common.Echanges.Commun.Notification>
     {
-        public override void OnNext(Common.Echanges.Commun.Notification value)
+        public override void OnNext(Lanlavik.Compta.Common.Echanges.Commun.Notification value)
         {
             
         }

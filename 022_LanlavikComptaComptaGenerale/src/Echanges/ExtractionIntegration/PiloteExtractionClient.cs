@@ -10,7 +10,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
      /// Définit la classe de base d'un pilote orienté client pour une extraction de données
      /// </summary>
      /// <typeparam name="TDefinition">Le type de définition utilisé par l'extraction</typeparam>
-    public abstract class PiloteExtractionClient<TDefinition> : Lanlavik.Compta.Common.Echanges.ExtractionIntegration.PiloteExtractionIntegrationClientBase<ContexteExtraction<TDefinition>, SourceVersionnee, DestinationFichierVersionnee, TDefinition, Common.Echanges.Commun.Notification> where TDefinition : Definition
+    public abstract class PiloteExtractionClient<TDefinition> : Lanlavik.Compta.Common.Echanges.ExtractionIntegration.PiloteExtractionIntegrationClientBase<ContexteExtraction<TDefinition>, SourceVersionnee, DestinationFichierVersionnee, TDefinition, Lanlavik.Compta.Common.Echanges.Commun.Notification> where TDefinition : Definition
     {
         /// <summary>
         /// Méthode a redéfinir pour donner la méthode de traitement à appliquer 
@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
         /// A notifiable is mandatory for client extraction. A null notifiable throws, after the
         /// base constructor has already run.
         /// </summary>
-        protected PiloteExtractionClient(ContexteExtraction<TDefinition> contexte, INotifiable<Common.Echanges.Commun.Notification> notifiable) : base(ModeExtractionIntegration.Extraction, contexte, notifiable)
+        protected PiloteExtractionClient(ContexteExtraction<TDefinition> contexte, INotifiable<Lanlavik.Compta.Common.Echanges.Commun.Notification> notifiable) : base(ModeExtractionIntegration.Extraction, contexte, notifiable)
         {
             if (notifiable == null)
                 throw new ArgumentNullException(nameof(notifiable));

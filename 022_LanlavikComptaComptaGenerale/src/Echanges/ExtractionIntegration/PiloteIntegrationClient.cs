@@ -10,7 +10,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
     /// Définit la classe de base d'un pilote orienté client pour une intégration de données
     /// </summary>
     /// <typeparam name="TDefinition">Le type de définition utilisé par l'intégration </typeparam>
-    public abstract class PiloteIntegrationClient<TDefinition> : Lanlavik.Compta.Common.Echanges.ExtractionIntegration.PiloteExtractionIntegrationClientBase<ContexteIntegration<TDefinition>, SourceFichierVersionnee, DestinationVersionnee, TDefinition, Common.Echanges.Commun.Notification> where TDefinition : Definition
+    public abstract class PiloteIntegrationClient<TDefinition> : Lanlavik.Compta.Common.Echanges.ExtractionIntegration.PiloteExtractionIntegrationClientBase<ContexteIntegration<TDefinition>, SourceFichierVersionnee, DestinationVersionnee, TDefinition, Lanlavik.Compta.Common.Echanges.Commun.Notification> where TDefinition : Definition
     {
         /// <summary>
         /// Méthode a redéfinir pour donner la méthode de traitement à appliquer
@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
         /// </summary>
         /// <param name="contexte">Le contexte à utiliser pour l'exécution de l'intégration</param>
         /// <param name="notifiable">Le composant permtant d'exposer les notifications d'évoluction durant l'exécution de l'intégration</param>
-        protected PiloteIntegrationClient(ContexteIntegration<TDefinition> contexte,INotifiable<Common.Echanges.Commun.Notification> notifiable) : base(ModeExtractionIntegration.Integration, contexte,notifiable)
+        protected PiloteIntegrationClient(ContexteIntegration<TDefinition> contexte,INotifiable<Lanlavik.Compta.Common.Echanges.Commun.Notification> notifiable) : base(ModeExtractionIntegration.Integration, contexte,notifiable)
         {
             // A notifiable is mandatory for client integration. A null notifiable throws, after
             // the base constructor has already run.
@@ -57,7 +57,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ExtractionIntegration
         /// <summary>
         /// This only delegates to the base implementation.
         /// </summary>
-        protected override INotifiable<Common.Echanges.Commun.Notification> CreerNotifiable()
+        protected override INotifiable<Lanlavik.Compta.Common.Echanges.Commun.Notification> CreerNotifiable()
         {
             return base.CreerNotifiable();
         }

@@ -175,7 +175,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             if (resultat.IsSuccess)
             {
                 // Mise à jour la clé de reconstitution des chaînes de partenaires.
-                ServiceProviderHelper<Common.IEntrepriseOneWayService>.Instance.MiseAJourPartenairesDansDictionnaires(dossierId);
+                ServiceProviderHelper<Lanlavik.Compta.Common.IEntrepriseOneWayService>.Instance.MiseAJourPartenairesDansDictionnaires(dossierId);
             }
 
             return resultat;

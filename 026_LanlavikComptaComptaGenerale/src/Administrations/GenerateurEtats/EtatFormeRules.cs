@@ -1132,28 +1132,28 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 switch (typeForme)
                 {
                     case TypeForme.BalanceAnalytique:
-                        criteresEdition = Common.Serialization.SerializeHelper.Deserialize<Editions.Analytiques.SaisieCriteresEditionBalanceAnalytique>(criteresXML);
+                        criteresEdition = Lanlavik.Compta.Common.Serialization.SerializeHelper.Deserialize<Editions.Analytiques.SaisieCriteresEditionBalanceAnalytique>(criteresXML);
                         break;
                     case TypeForme.GrandLivreAnalytique:
-                        criteresEdition = Common.Serialization.SerializeHelper.Deserialize<Editions.Analytiques.SaisieCriteresEditionGrandLivreAnalytique>(criteresXML);
+                        criteresEdition = Lanlavik.Compta.Common.Serialization.SerializeHelper.Deserialize<Editions.Analytiques.SaisieCriteresEditionGrandLivreAnalytique>(criteresXML);
                         break;
                     case TypeForme.Balance:
-                        criteresEdition = Common.Serialization.SerializeHelper.Deserialize<Editions.Balances.CriteresEditionBalance>(criteresXML);
+                        criteresEdition = Lanlavik.Compta.Common.Serialization.SerializeHelper.Deserialize<Editions.Balances.CriteresEditionBalance>(criteresXML);
                         break;
                     case TypeForme.EtatsFinanciers:
-                        criteresEdition = Common.Serialization.SerializeHelper.Deserialize<Editions.EtatsFinanciers.CriteresEditionEtatFinancier>(criteresXML);
+                        criteresEdition = Lanlavik.Compta.Common.Serialization.SerializeHelper.Deserialize<Editions.EtatsFinanciers.CriteresEditionEtatFinancier>(criteresXML);
                         break;
                     case TypeForme.GrandLivre:
-                        criteresEdition = Common.Serialization.SerializeHelper.Deserialize<Editions.GrandLivres.CriteresEditionGrandLivre>(criteresXML);
+                        criteresEdition = Lanlavik.Compta.Common.Serialization.SerializeHelper.Deserialize<Editions.GrandLivres.CriteresEditionGrandLivre>(criteresXML);
                         break;
                     case TypeForme.Journal:
-                        criteresEdition = Common.Serialization.SerializeHelper.Deserialize<Editions.Journaux.CriteresEditionJournaux>(criteresXML);
+                        criteresEdition = Lanlavik.Compta.Common.Serialization.SerializeHelper.Deserialize<Editions.Journaux.CriteresEditionJournaux>(criteresXML);
                         break;
                     case TypeForme.ControleTVA:
-                        criteresEdition = Common.Serialization.SerializeHelper.Deserialize<Editions.TVAs.CriteresEditionTVA>(criteresXML);
+                        criteresEdition = Lanlavik.Compta.Common.Serialization.SerializeHelper.Deserialize<Editions.TVAs.CriteresEditionTVA>(criteresXML);
                         break;
                     case TypeForme.SuiviDesTiers:
-                        criteresEdition = Common.Serialization.SerializeHelper.Deserialize<Editions.SuiviDesTiers.CriteresEditionSuiviDesTiers>(criteresXML);
+                        criteresEdition = Lanlavik.Compta.Common.Serialization.SerializeHelper.Deserialize<Editions.SuiviDesTiers.CriteresEditionSuiviDesTiers>(criteresXML);
                         break;
                     default:
                         break;

@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             // The activity is the only rule checked. A null or empty id is rejected.
             if (GuidHelper.IsNullOrEmpty(repartitionActivite.ActiviteARepartirId))
             {
-                res.AddError(() => repartitionActivite.ActiviteARepartirId, Lanlavik.Compta.Common.BusinessErrorKindsCompta.Analytique.RepartitionActivite.ActiviteObligatoire, Common.BusinessErrorResCompta.Analytique.RepartitionActivite.ActiviteObligatoire);
+                res.AddError(() => repartitionActivite.ActiviteARepartirId, Lanlavik.Compta.Common.BusinessErrorKindsCompta.Analytique.RepartitionActivite.ActiviteObligatoire, Lanlavik.Compta.Common.BusinessErrorResCompta.Analytique.RepartitionActivite.ActiviteObligatoire);
             }
             #endregion
 
@@ -194,7 +194,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             //Règle unicité de l'activité
             if (listeRepartitionUI.FirstOrDefault(x => GuidHelper.IsEqual(x.ActiviteARepartirId,ActiviteAVerifierId)) != null)
             {
-                res.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Analytique.RepartitionActivite.UniciteActivitePourRepartition, Common.BusinessErrorResCompta.Analytique.RepartitionActivite.UniciteActivitePourRepartition);
+                res.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Analytique.RepartitionActivite.UniciteActivitePourRepartition, Lanlavik.Compta.Common.BusinessErrorResCompta.Analytique.RepartitionActivite.UniciteActivitePourRepartition);
             }
 
             return res;

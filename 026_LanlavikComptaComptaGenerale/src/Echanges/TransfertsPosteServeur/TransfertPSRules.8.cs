@@ -326,7 +326,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                             // added later, is written as Envoi.
                             var typeDossierV1 = infosdossier.Value switch
                             {
-                                Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Reception => TypeDossierTransfertV1.Reception,
+                                Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Reception => TypeDossierTransfertV1.Reception,
                                 _ => TypeDossierTransfertV1.Envoi,
                             };
                             caracteristiquesV1.CodesDossiersAvecEtat.Add(infosdossier.Key, typeDossierV1);
@@ -368,14 +368,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     // dictionary.
                     if (caracV1.Value.CodesDossiersAvecEtat != null)
                     {
-                        carac.CodesDossiersAvecEtat = new Dictionary<string, Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert>();
+                        carac.CodesDossiersAvecEtat = new Dictionary<string, Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert>();
                         foreach (var infosdossier in caracV1.Value.CodesDossiersAvecEtat)
                         {
                             // Anything other than V1 Reception becomes Envoi.
                             var typeDossier = infosdossier.Value switch
                             {
-                                TypeDossierTransfertV1.Reception => Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Reception,
-                                _ => Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Envoi,
+                                TypeDossierTransfertV1.Reception => Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Reception,
+                                _ => Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Envoi,
                             };
                             carac.CodesDossiersAvecEtat.Add(infosdossier.Key, typeDossier);
                         }

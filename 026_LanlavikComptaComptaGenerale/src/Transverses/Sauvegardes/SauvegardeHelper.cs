@@ -877,7 +877,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 
 					SauvegardeParam sauvParam = new SauvegardeParam()
 					{
-						TypeEntreeDossier = Common.Enumerations.TypeEntreeDossier.SauvegardeDossier,
+						TypeEntreeDossier = Lanlavik.Compta.Common.Enumerations.TypeEntreeDossier.SauvegardeDossier,
 						DeclencherEntreeDossierApresSauvegarde = declencherEntreeDossierApresSvg,
 						BusinessResult = new BusinessResult(),
 						Params = param

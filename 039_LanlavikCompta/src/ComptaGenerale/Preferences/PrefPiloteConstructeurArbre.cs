@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
                 ParametreCreationCategoriePreference p = new ParametreCreationCategoriePreference();
                 // No company file open means the tree is built outside any company.
                 p.EstHorsEntreprise = GuidHelper.IsNullOrEmpty(EntreeComptaUIContext.DefaultContext.DossierId);
-                p.EstLicenceEtatFinancierActive = ManagerDroitsCompta.Droit(Common.IdentifiantsFonctionnalites.Resultats.ResultatsEtatsFinanciers);
+                p.EstLicenceEtatFinancierActive = ManagerDroitsCompta.Droit(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Resultats.ResultatsEtatsFinanciers);
                 // May turn the licence flag off again, so it must run before the categories are
                 // filtered with p.
                 result.Merge(GererDisponibiliteEtatFinancier(p));

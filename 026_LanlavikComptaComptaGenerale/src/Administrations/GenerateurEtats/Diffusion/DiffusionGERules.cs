@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusi
 			// a new ListeEtatFormeDiffusion gives it.
 			if (!listeEtatString.IsNullOrEmpty())
 			{
-				var listeDescEtat = Common.Serialization.SerializeHelper.Deserialize<List<Echanges.EchangesParametrageGE.DescriptionEtatSvgGE>>(listeEtatString);
+				var listeDescEtat = Lanlavik.Compta.Common.Serialization.SerializeHelper.Deserialize<List<Echanges.EchangesParametrageGE.DescriptionEtatSvgGE>>(listeEtatString);
 				if (!listeDescEtat.IsNullOrEmpty())
 				{
 					// The archive field DtModif feeds DateModification here, but feeds DateModif
@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusi
 			// or forms without states.
 			if (!listeFormeString.IsNullOrEmpty())
 			{
-				var listeDescForme = Common.Serialization.SerializeHelper.Deserialize<List<Echanges.EchangesParametrageGE.DescriptionFormeSvgGE>>(listeFormeString);
+				var listeDescForme = Lanlavik.Compta.Common.Serialization.SerializeHelper.Deserialize<List<Echanges.EchangesParametrageGE.DescriptionFormeSvgGE>>(listeFormeString);
 				if (!listeDescForme.IsNullOrEmpty())
 				{
 					listeEtatForme.ListeForme = listeDescForme.Select(e => new ParamForme

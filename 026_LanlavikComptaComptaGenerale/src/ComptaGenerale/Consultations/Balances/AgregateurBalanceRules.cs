@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         result.Merge(journalResult);
         if (result.IsSuccess && journalResult.Value == null)
         {
-          result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.AgregateurBalance.JournalNonTrouve, Common.BusinessErrorResCompta.AgregateurBalance.JournalNonTrouve);
+          result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.AgregateurBalance.JournalNonTrouve, Lanlavik.Compta.Common.BusinessErrorResCompta.AgregateurBalance.JournalNonTrouve);
         }
 
         // False whenever any error was recorded, including a missing journal, so a failed lookup
@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         else
         {
           result.Value = false;
-          result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.AgregateurBalance.JournalNonTrouve, Common.BusinessErrorResCompta.AgregateurBalance.JournalNonTrouve);
+          result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.AgregateurBalance.JournalNonTrouve, Lanlavik.Compta.Common.BusinessErrorResCompta.AgregateurBalance.JournalNonTrouve);
         }
       }
 
@@ -160,7 +160,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
       result.Merge(exerciceResult);
       if (result.IsSuccess && (exerciceResult.Value == null))
       {
-        result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.AgregateurBalance.ExerciceNonTrouve, Common.BusinessErrorResCompta.AgregateurBalance.ExerciceNonTrouve);
+        result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.AgregateurBalance.ExerciceNonTrouve, Lanlavik.Compta.Common.BusinessErrorResCompta.AgregateurBalance.ExerciceNonTrouve);
       }
 
       BusinessResult<Periode> periodeResult = null;
@@ -170,7 +170,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         result.Merge(periodeResult);
         if (result.IsSuccess && (periodeResult.Value == null))
         {
-          result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.AgregateurBalance.PeriodeNonTrouve, Common.BusinessErrorResCompta.AgregateurBalance.PeriodeNonTrouve);
+          result.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.AgregateurBalance.PeriodeNonTrouve, Lanlavik.Compta.Common.BusinessErrorResCompta.AgregateurBalance.PeriodeNonTrouve);
         }
       }
 

@@ -47,12 +47,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 			{
 				case ClientEtatDossierV1.Transfere:
 					{
-						entite.PartiePrestataire.EtatDossier = Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Transfere;
+						entite.PartiePrestataire.EtatDossier = Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Transfere;
 						break;
 					}
 				default:
 					{
-						entite.PartiePrestataire.EtatDossier = Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.EnCours;
+						entite.PartiePrestataire.EtatDossier = Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.EnCours;
 						break;
 					}
 			}
@@ -93,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 				// so a round trip keeps only the transferred/in-progress distinction.
 				switch (entiteSource.PartiePrestataire.EtatDossier)
 				{
-					case Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Transfere:
+					case Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Transfere:
 						{
 							client.EtatDossier = ClientEtatDossierV1.Transfere;
 							break;

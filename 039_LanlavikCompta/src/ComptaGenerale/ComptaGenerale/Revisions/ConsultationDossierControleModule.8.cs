@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                                                    , IInfoBrancheConsultation
                                                    , Consultations.IFournisseurCommentairesCompteUI 
                                                    , LibrairiesTechniques.Notifications.INotificationModule
-                                                   , Common.Contextes.IContexteInitialiseur<ContexteInformationRevision>
+                                                   , Lanlavik.Compta.Common.Contextes.IContexteInitialiseur<ContexteInformationRevision>
         	                                       , Transverses.Vues.IVueModule
     {
         /// <summary>

@@ -266,7 +266,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             // Without the general ledger consultation right the command does nothing and shows no
             // message.
-            if (ManagerDroitsCompta.Droit(Common.IdentifiantsFonctionnalites.Consultations.ConsultationGrandLivre))
+            if (ManagerDroitsCompta.Droit(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Consultations.ConsultationGrandLivre))
             {
                 BusinessResult<ContexteConsultationGL> result = e.EntityView.InitialiserContexteConsultationGrandLivre();
 

@@ -444,7 +444,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             // The ledger opens only if the user has the general-ledger consultation right. Without
             // it, nothing happens.
-            if (ManagerDroitsCompta.Droit(Common.IdentifiantsFonctionnalites.Consultations.ConsultationGrandLivre) &&
+            if (ManagerDroitsCompta.Droit(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Consultations.ConsultationGrandLivre) &&
                 e.EntityView.CurrentItem != null && e.EntityView.CurrentItem.ListeMouvementDetailJournalTVA != null && e.EntityView.CurrentItem.ListeMouvementDetailJournalTVA.CurrentItem != null)
             {
                 Guid idExercice = e.EntityView.CurrentItem.ListeMouvementDetailJournalTVA.CurrentItem.ExerciceId;

@@ -26,13 +26,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             InitializeModule();
 
             // Entitlement mode uses its own help page; every other mode gets the individual page.
-            switch (Common.ApplicationHelper.ModeFonctionnement)
+            switch (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement)
             {
                 case Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.FonctionnementEntitlement:
-                    x_ToolBarButtonActionAideEnLigne_1.Url = Common.Transverses.AideEnLigneRules.ConstruireAdresseVersionnee("TVA_Url");
+                    x_ToolBarButtonActionAideEnLigne_1.Url = Lanlavik.Compta.Common.Transverses.AideEnLigneRules.ConstruireAdresseVersionnee("TVA_Url");
                     break;
                 default:
-                    x_ToolBarButtonActionAideEnLigne_1.Url = Common.Transverses.AideEnLigneRules.ConstruireAdresseVersionnee("TVA_Url_Indiv");
+                    x_ToolBarButtonActionAideEnLigne_1.Url = Lanlavik.Compta.Common.Transverses.AideEnLigneRules.ConstruireAdresseVersionnee("TVA_Url_Indiv");
                     break;
             }
         }

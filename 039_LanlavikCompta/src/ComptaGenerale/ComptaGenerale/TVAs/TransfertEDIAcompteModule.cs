@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 return;
 
             // Lancer depuis l'interop ComptaTech
-            if (Common.ApplicationHelper.EstInteropAutorise == false)
+            if (Lanlavik.Compta.Common.ApplicationHelper.EstInteropAutorise == false)
                 return;
 
             // Every invalid case raises the same exception and message: null context, parameter,
@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             get
             {
                 // On ne traite pas les teletransmissions EDI dans le lanceur ADONIX
-                if (Common.ApplicationHelper.EstInteropAutorise == false)
+                if (Lanlavik.Compta.Common.ApplicationHelper.EstInteropAutorise == false)
                     return System.Windows.Visibility.Collapsed;
                 else
                     return Visibility.Visible;

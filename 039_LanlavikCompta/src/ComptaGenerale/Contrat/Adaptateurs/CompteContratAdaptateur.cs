@@ -276,7 +276,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			{
 				Id = compteContratMetier.Id,
 				NiveauCompte = EnumNiveauCompte.CompteContrat,
-				Provenance = Common.EnumProvenance.Dossier,
+				Provenance = Lanlavik.Compta.Common.EnumProvenance.Dossier,
 				CompteContratComptable = compteContratMetier.CompteContratComptable,
 				CompteChgePrestationAnnexe = compteContratMetier.CompteChgePrestationAnnexe,
 				CompteChgeCAPrestationAnnexe = compteContratMetier.CompteChgeCAPrestationAnnexe,
@@ -342,7 +342,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			{
 				Id = radicalContratMetier.Id,
 				NiveauCompte = EnumNiveauCompte.RadicalContrat,
-				Provenance = Common.EnumProvenance.Dossier,
+				Provenance = Lanlavik.Compta.Common.EnumProvenance.Dossier,
 				CompteContratComptable = radicalContratMetier.CompteContratComptable,
 				CompteChgePrestationAnnexe = radicalContratMetier.CompteChgePrestationAnnexe,
 				CompteChgeCAPrestationAnnexe = radicalContratMetier.CompteChgeCAPrestationAnnexe,
@@ -404,7 +404,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			// Marked as a radical from the template so that a save or delete reaches the template
 			// service.
 			compteContratVisuel.NiveauCompte = EnumNiveauCompte.RadicalContrat;
-			compteContratVisuel.Provenance = Common.EnumProvenance.Etalon;
+			compteContratVisuel.Provenance = Lanlavik.Compta.Common.EnumProvenance.Etalon;
 			// Template accounts are stored at the template's length and are padded or cut to the
 			// current file's TailleNumeroCompte before display, so the screen shows them as the
 			// file would post them.
@@ -517,7 +517,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 			{
 				Id = radicalContratStandardMetier.Id,
 				NiveauCompte = EnumNiveauCompte.RadicalContrat,
-				Provenance = Common.EnumProvenance.Standard,
+				Provenance = Lanlavik.Compta.Common.EnumProvenance.Standard,
 				Code = radicalContratStandardMetier.Radical,
 				Libelle = radicalContratStandardMetier.Libelle,
 				CompteContratComptable = ParametresGeneraux.Comptes.CompteRules.MettreAJourLongueurCompte(radicalContratStandardMetier.CompteContratComptable,
@@ -896,15 +896,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 				case EnumNiveauCompte.RadicalContrat:
 					switch (compteContrat.Provenance)
 					{
-						case Common.EnumProvenance.Standard:
+						case Lanlavik.Compta.Common.EnumProvenance.Standard:
 							EnregistrerRadicalContratStandard(compteContrat, contexte, out br);
 
 							break;
-						case Common.EnumProvenance.Etalon:
+						case Lanlavik.Compta.Common.EnumProvenance.Etalon:
 							EnregistrerRadicalContratEtalon(compteContrat, out br);
 
 							break;
-						case Common.EnumProvenance.Dossier:
+						case Lanlavik.Compta.Common.EnumProvenance.Dossier:
 							EnregistrerRadicalContratDossier(compteContrat, out br);
 
 							break;
@@ -944,15 +944,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 				case EnumNiveauCompte.RadicalContrat:
 					switch (compteContrat.Provenance)
 					{
-						case Common.EnumProvenance.Standard:
+						case Lanlavik.Compta.Common.EnumProvenance.Standard:
 							SupprimerRadicalContratStandard(compteContrat, out br);
 
 							break;
-						case Common.EnumProvenance.Etalon:
+						case Lanlavik.Compta.Common.EnumProvenance.Etalon:
 							SupprimerRadicalContratEtalon(compteContrat, out br);
 
 							break;
-						case Common.EnumProvenance.Dossier:
+						case Lanlavik.Compta.Common.EnumProvenance.Dossier:
 							SupprimerRadicalContratDossier(compteContrat, out br);
 
 							break;

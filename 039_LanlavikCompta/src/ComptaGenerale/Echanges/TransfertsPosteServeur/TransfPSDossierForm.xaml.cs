@@ -86,8 +86,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur {
                 br.Merge(miseAJourParametrageViaServeurCentral);
             }
 
-            if (ManagerDroitsCompta.Droit(Common.IdentifiantsFonctionnalites.Transfert.WebTransfertEnvoi)
-                || ManagerDroitsCompta.Droit(Common.IdentifiantsFonctionnalites.Transfert.WebTransfertReception)) {
+            if (ManagerDroitsCompta.Droit(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Transfert.WebTransfertEnvoi)
+                || ManagerDroitsCompta.Droit(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Transfert.WebTransfertReception)) {
                 var result = WebTransfertHelper.VerifieConnexion();
                 br.Merge(result);
                 Module.EstConfigurationWTValid = result.Value;
@@ -154,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur {
                     // In a remote session the initialisation is never proposed, only the warning
                     // is shown, even when the user has the right.
                     if (!ApplicationBase.IsRemoting &&
-                        ManagerDroitsCompta.Droit(Common.IdentifiantsFonctionnalites.Transfert.InitEmpDossier) &&
+                        ManagerDroitsCompta.Droit(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Transfert.InitEmpDossier) &&
                         DialogBox.Confirm(ApplicationResources.Instance.GetString("ComptaGenerale.Echanges.TransfertsPosteServeur.TransfPSDossierForm.ProposerInitEmplacement")) == MessageBoxResult.OK) {
                         UIFormProxy<SaisieInitEmplacementDossierFormProxy>.Instance.Show();
                     }

@@ -139,7 +139,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 			{
 				// Partner entry is read-write only when the user holds the partner-settings right;
 				// otherwise it is read-only.
-				return (ManagerDroitsCompta.Droit(Common.IdentifiantsFonctionnalites.Parametres.SaisiePartenaires) ?
+				return (ManagerDroitsCompta.Droit(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Parametres.SaisiePartenaires) ?
 					RightType.Update : RightType.ReadOnly);
 			}
 		}

@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             if (this.CheckBusinessResult(br) && br.Value != null)
             {
                 // Vérification si le droit de l'utilisateur
-                Nullable<RightType> droit = FunctionManagerHelper.GetFunctionRightType(Common.IdentifiantsFonctionnalites.Cloture.ModifierDatesExercice);
+                Nullable<RightType> droit = FunctionManagerHelper.GetFunctionRightType(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Cloture.ModifierDatesExercice);
 
                 // No right returned, or any right other than Full, leaves both dates locked.
                 if (droit != null && droit.HasValue)

@@ -191,7 +191,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         if (ConfirmationCustom(
                             ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ErreursCloture.WarningEcheanceEmpruntPrevue"),
                             ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ErreursCloture.BoutonWarningEcheanceEmpruntPrevue"),
-                            Common.IdentifiantsFonctionnalites.Modules.Emprunts.EmpruntsConsultation) !=
+                            Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Modules.Emprunts.EmpruntsConsultation) !=
                             DialogResult.Custom1)
                         {
                             // Unless the user confirms, the launch is refused and the loan
@@ -228,7 +228,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     if (ConfirmationCustom(
                             ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ErreursCloture.WarningClotureStocks"),
                             ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ErreursCloture.BoutonWarningClotureStocks"),
-                            Common.IdentifiantsFonctionnalites.Modules.Stocks.StocksSaisieLignes
+                            Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Modules.Stocks.StocksSaisieLignes
                         ) != DialogResult.Custom1)
                     {
                         // Unless the user confirms, closing is refused and stock line entry is

@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
       // already approved period when the user lacks that right.
       if (contexte.Parametre.EstVise)
       {
-        iExtendedCheckBox_VisaGeneral.IsEnabled = Transverses.Droits.ManagerDroitsCompta.Droit(Common.IdentifiantsFonctionnalites.Revision.RevisionRetraitVisaExercice);
+        iExtendedCheckBox_VisaGeneral.IsEnabled = Transverses.Droits.ManagerDroitsCompta.Droit(Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Revision.RevisionRetraitVisaExercice);
       }
 
       Windows.DialogResult resultat = base.ShowDialog(contexte);

@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
       // Equal start and end dates pass; only a start after the end is refused.
       if (this.CurrentItem.UpdatingEntity.DateDebut.IsGreaterThan(this.CurrentItem.UpdatingEntity.DateFin))
       {
-        result.AddError(() => this.CurrentItem.DateFin, Lanlavik.Compta.Common.COBusinessErrorKinds.ValeurDebutSuperieureValeurFin, Common.ExerciceCodes.DateFinInvalide);
+        result.AddError(() => this.CurrentItem.DateFin, Lanlavik.Compta.Common.COBusinessErrorKinds.ValeurDebutSuperieureValeurFin, Lanlavik.Compta.Common.ExerciceCodes.DateFinInvalide);
       }
 
       if (result.IsSuccess)
@@ -197,12 +197,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             }
             else
             {
-              result.AddError(() => this.CurrentItem.DateFin, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, Common.ExerciceCodes.DatesDansExerciceErronees);
+              result.AddError(() => this.CurrentItem.DateFin, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, Lanlavik.Compta.Common.ExerciceCodes.DatesDansExerciceErronees);
             }
           }
           else
           {
-            result.AddError(() => this.CurrentItem.DateDebut, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, Common.ExerciceCodes.DatesDansExerciceErronees);
+            result.AddError(() => this.CurrentItem.DateDebut, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, Lanlavik.Compta.Common.ExerciceCodes.DatesDansExerciceErronees);
           }
         }
       }

@@ -356,7 +356,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         {
             // Requires both Prestataire mode and the Collaboratif licence module; otherwise the
             // right is cleared.
-            bool droit = Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire
+            bool droit = Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire
                 && DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Collaboratif);
 
             FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.AdminModePartenaire, droit);
@@ -406,8 +406,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             // A dedicated collaborative base is only checked in Prestataire mode outside FAH mode;
             // in every other case, or when the check fails, the context is treated as
             // incompatible.
-            if (Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire
-                && !Common.ApplicationHelper.EstModeFAH)
+            if (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Prestataire
+                && !Lanlavik.Compta.Common.ApplicationHelper.EstModeFAH)
             {
                 var resultContextCollab = ComptaGenerale.Echanges.EchangesCollaboratif.EchangesCollaboratifRules.EstBaseDediee(new ComptaGenerale.Echanges.EchangesCollaboratif.FournisseurEchangesCollaboratif());
 
@@ -483,7 +483,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             // mode, the Chat right and a Lanlavik distributor; otherwise it is set to Disappeared,
             // meaning hidden, not merely disabled.
             if (!GuidHelper.IsNullOrEmpty(EntreeComptaUIContext.DefaultContext.DossierId)
-                && (Common.ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire || Common.ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel)
+                && (Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire || Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel)
                 && ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Divers.Chat)
                 && EstDistributeurLanlavik())
             {
@@ -572,7 +572,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 
             // Menu hors extreprise : Désactive si le droit d'accès à la suppression d'exercice Hors entreprise n'est pas actif et si on n'est pas sur l'étalon ou un partenaire 
             // ou GC OU bureau autonome GC OU chantier GC avec application Employé Lanlavik
-            bool desactiverDroitHorsEntreprise = !(Common.ApplicationGCHelper.EstBaseGC() && !estBasePosteInterneGC)
+            bool desactiverDroitHorsEntreprise = !(Lanlavik.Compta.Common.ApplicationGCHelper.EstBaseGC() && !estBasePosteInterneGC)
                                                  && estHorsEntreprise && !this.EstPartenaire();
 
             // Menu applicatif (génération ou saisie d'écritures) :
@@ -580,7 +580,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             // Si on est sur un dossier GI, le droit est désactivé.
             // Si dossier collaboratif accessible depuis le collaboratif sur un prestataire actif sans module collaboratif.
             // OU GC OU bureau autonome GC OU chantier GC avec application Employé Lanlavik
-            bool desactiverDroitDossier = !(Common.ApplicationGCHelper.EstBaseGC() && !estBasePosteInterneGC)
+            bool desactiverDroitDossier = !(Lanlavik.Compta.Common.ApplicationGCHelper.EstBaseGC() && !estBasePosteInterneGC)
                                           && !estDossierGI
                                           && !this.EstPartenaire()
                                           && !estEtalon
@@ -607,7 +607,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             {
                 // Requires both an Indiv GC base and an employee machine; if the employee-machine
                 // check fails, the result is false.
-                estBasePosteInterneGC = Common.ApplicationGCHelper.EstIndivBaseGC() && resultIsPosteInterne.Value;
+                estBasePosteInterneGC = Lanlavik.Compta.Common.ApplicationGCHelper.EstIndivBaseGC() && resultIsPosteInterne.Value;
             }
 
             return estBasePosteInterneGC;
@@ -648,7 +648,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             // off; once cleared on a single-workstation or nomadic installation, it cannot come
             // back in a later pass unless something else resets it.
             bool estDroitsPeripheriquesEtTachesPlanifiees = ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Administration.AdministrationPreferencesTachesPlanifiees);
-            bool estModePosteNomadeOuAutonome = Common.ApplicationHelper.EstInstallationMonoposte || Common.ApplicationHelper.EstInstallationNomade;
+            bool estModePosteNomadeOuAutonome = Lanlavik.Compta.Common.ApplicationHelper.EstInstallationMonoposte || Lanlavik.Compta.Common.ApplicationHelper.EstInstallationNomade;
 
             FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Administration.AdministrationPreferencesTachesPlanifiees, estDroitsPeripheriquesEtTachesPlanifiees && !estModePosteNomadeOuAutonome);
         }

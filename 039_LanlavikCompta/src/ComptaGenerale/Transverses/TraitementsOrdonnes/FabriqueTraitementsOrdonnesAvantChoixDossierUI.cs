@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Création du traitement de migration des données des dossier étalons
         /// </summary>
-        protected virtual TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementMigrationDonneesDossiersEtalons()
+        protected virtual TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementMigrationDonneesDossiersEtalons()
         {
             // This is virtual so a subclass can supply another migration step without changing the
             // order set in AjouterTraitements.
@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Création du traitement d'intégration des fichiers REV
         /// </summary>
-        protected virtual TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersREV()
+        protected virtual TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersREV()
         {
             return new TraitementIntegrationFichiersREV(DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes, TypeComportementEnErreur.EtTraitementsSequentielles, donneesPartagees);
         }
@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Création du traitement d'initialisation du contetxe Delphi
         /// </summary>
-        protected virtual TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementInitialisationContexteDelphi()
+        protected virtual TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementInitialisationContexteDelphi()
         {
             // Only the interop service is passed to this step, with no shared data. It prepares
             // the context that the other interop steps use.
@@ -96,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Création du traitement d'intégration des fichiers ind
         /// </summary>
-        protected override TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersInd()
+        protected override TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersInd()
         {
             // The UI variant replaces the base step and is the only overridden step that uses
             // EtTraitementsParalleles. The IEF step below stays sequential.
@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Création du traitement d'intégration des fichiers IEF
         /// </summary>
-        protected override TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersIEF()
+        protected override TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersIEF()
         {
             return new TraitementIntegrationFichiersIEFUI(DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes, TypeComportementEnErreur.EtTraitementsSequentielles, donneesPartagees);
         }
@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Création du traitement d'intégration des fichiers SGE
         /// </summary>
-        private TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersSGE()
+        private TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersSGE()
         {
             // Takes both the shared data and the interop service. Its error behaviour is parallel,
             // while the GEZ step below is sequential.
@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
 		/// <summary>
         /// Création du traitement d'intégration des fichiers GEZ
         /// </summary>
-        private TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersGEZ()
+        private TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersGEZ()
         {
             return new TraitementIntegrationFichiersGEZ(DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
                 TypeComportementEnErreur.EtTraitementsSequentielles, donneesPartagees, _entreeAppliInteropService);
@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Traitement de fin controle Delphi
         /// </summary>
-        private TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementFinTraitementAvantChoixDossierDelphi()
+        private TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementFinTraitementAvantChoixDossierDelphi()
         {
             // Built with the same service instance as the steps that use it, so it works on the
             // context those steps left behind.
@@ -145,7 +145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Création du traitement de moulinette de revision
         /// </summary>
-        private TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementMoulinetteRevision()
+        private TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementMoulinetteRevision()
         {
             return new TraitementMoulinetteRevision(DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
                 TypeComportementEnErreur.EtTraitementsSequentielles, _entreeAppliInteropService);
@@ -154,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
 		/// Création du traitement d'initialisation de la compta avant choix dossier
 		/// </summary>
-		private TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementInitComptaAvantChoixDossier()
+		private TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementInitComptaAvantChoixDossier()
 		{
 			return new TraitementInitComptaAvantChoixDossier(DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
 				TypeComportementEnErreur.EtTraitementsSequentielles, _entreeAppliInteropService);
@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Création du traitement d'intégration des fichiers PAC
         /// </summary>
-        private TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersPAC()
+        private TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersPAC()
         {
             return new TraitementIntegrationFichiersPAC(DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
                 TypeComportementEnErreur.EtTraitementsParalleles, donneesPartagees, _entreeAppliInteropService);
@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Création du traitement d'intégration des fichiers GTA
         /// </summary>
-        private TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersGTA()
+        private TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersGTA()
         {
             return new TraitementIntegrationFichiersGTA(DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
                 TypeComportementEnErreur.EtTraitementsParalleles, donneesPartagees, _entreeAppliInteropService);
@@ -181,7 +181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Traitement d'intégration Fichiers ITB
         /// </summary>
-        private TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersITB()
+        private TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersITB()
         {
             return new TraitementIntegrationFichiersITB(DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
                 TypeComportementEnErreur.EtTraitementsParalleles, donneesPartagees, _entreeAppliInteropService);
@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Traitement d'intégration Fichiers SVG
         /// </summary>
-        private TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersSVG()
+        private TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersSVG()
         {
             return new TraitementIntegrationFichiersSVG(DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
                 TypeComportementEnErreur.EtTraitementsParalleles, donneesPartagees, _entreeAppliInteropService);
@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Traitement d'intégration des fichiers PIC
         /// </summary>
-        private TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersPIC()
+        private TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersPIC()
         {
             return new TraitementIntegrationFichiersPIC(DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
                 TypeComportementEnErreur.EtTraitementsParalleles, donneesPartagees, _entreeAppliInteropService);
@@ -208,7 +208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Traitement d'intégration des fichiers GVU
         /// </summary>
-        private TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersGVU()
+        private TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationFichiersGVU()
         {
             return new TraitementIntegrationFichiersGVU(DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes,
                 TypeComportementEnErreur.EtTraitementsParalleles, donneesPartagees, _entreeAppliInteropService);
@@ -217,7 +217,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Traitement d'intégration des devises
         /// </summary>
-        protected TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationDevises()
+        protected TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementIntegrationDevises()
         {
             // Currency integration takes neither the shared data nor the interop service.
             return new TraitementIntegrationDevises(DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes, TypeComportementEnErreur.EtTraitementsParalleles);
@@ -226,7 +226,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
         /// Traitement de vérification de la licence
         /// </summary>
-        protected TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementControleLicence()
+        protected TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementControleLicence()
         {
             // The licence check also takes neither the shared data nor the interop service, and it
             // is sequential on error.
@@ -236,7 +236,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes
         /// <summary>
 		/// Création du traitement de Récupération à jour du transfert PS
 		/// </summary>
-		protected TraitementOrdonneBase<Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementRecuperationMAJTransfPS()
+		protected TraitementOrdonneBase<Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.DefinitionTraitementOrdonneBase> CreerTraitementRecuperationMAJTransfPS()
 		{
 			return new TraitementRecuperationMAJTransfPSUI(DefinitionTraitementOrdonne, NotifiableTraitementsOrdonnes, TypeComportementEnErreur.EtTraitementsParalleles);
 		}

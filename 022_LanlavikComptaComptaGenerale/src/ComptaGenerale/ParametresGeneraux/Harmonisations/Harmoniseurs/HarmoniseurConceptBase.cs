@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 // FAH mode calls the sales-management service directly. Otherwise the interop
                 // payload is built and handed to the derived class.
-                if (Common.ApplicationHelper.EstModeFAH)
+                if (Lanlavik.Compta.Common.ApplicationHelper.EstModeFAH)
                 {
                     result.Merge(this.ExecuterHarmonisationGC_Live());
                 }

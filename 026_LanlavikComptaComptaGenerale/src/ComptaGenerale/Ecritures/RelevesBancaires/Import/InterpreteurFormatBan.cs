@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                     // instead of reporting an error.
                     if (StringHelper.IsNullOrEmpty(donneesLigneCourante[1]) || donneesLigneCourante[1].Length != 8)
                     {
-                        BrInterpreteur.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, Common.BusinessErrorResCompta.ImportReleveBancaire.FichierNumeroVersionIncorrect);
+                        BrInterpreteur.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, Lanlavik.Compta.Common.BusinessErrorResCompta.ImportReleveBancaire.FichierNumeroVersionIncorrect);
                         break;
                     }
 
@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
 
                     if (!Version.TryParse(CreerVersionFichier(donneesLigneCourante[1]), out versionFichier))
                     {
-                        BrInterpreteur.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, Common.BusinessErrorResCompta.ImportReleveBancaire.FichierNumeroVersionIncorrect);
+                        BrInterpreteur.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, Lanlavik.Compta.Common.BusinessErrorResCompta.ImportReleveBancaire.FichierNumeroVersionIncorrect);
                         break;
                     }
 
@@ -97,7 +97,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                     // bound.
                     if (versionFichier.CompareTo(new Version("10.20.000")) < 0 || versionFichier.CompareTo(versionLogicielleActuelle) > 0)
                     {
-                        BrInterpreteur.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, Common.BusinessErrorResCompta.ImportReleveBancaire.NumeroVersionIncorrect, versionFichier.ToString());
+                        BrInterpreteur.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, Lanlavik.Compta.Common.BusinessErrorResCompta.ImportReleveBancaire.NumeroVersionIncorrect, versionFichier.ToString());
                         break;
                     }
                 }
@@ -268,7 +268,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             }
             else
             {
-                BrInterpreteur.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, Common.BusinessErrorResCompta.ImportReleveBancaire.FichierFormatIncorrect);
+                BrInterpreteur.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, Lanlavik.Compta.Common.BusinessErrorResCompta.ImportReleveBancaire.FichierFormatIncorrect);
             }
 
             return nouveauMouvement;
@@ -354,7 +354,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             }
             else
             {
-                BrInterpreteur.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, Common.BusinessErrorResCompta.ImportReleveBancaire.FichierFormatIncorrect);
+                BrInterpreteur.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, Lanlavik.Compta.Common.BusinessErrorResCompta.ImportReleveBancaire.FichierFormatIncorrect);
             }
 
             return operationCreee;
@@ -383,7 +383,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             }
             else
             {
-                BrInterpreteur.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, Common.BusinessErrorResCompta.ImportReleveBancaire.FichierFormatIncorrect);
+                BrInterpreteur.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, Lanlavik.Compta.Common.BusinessErrorResCompta.ImportReleveBancaire.FichierFormatIncorrect);
             }
         }
 
@@ -425,7 +425,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             }
             else
             {
-                BrInterpreteur.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, Common.BusinessErrorResCompta.ImportReleveBancaire.FichierFormatIncorrect);
+                BrInterpreteur.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ImportFichierIncorrect, Lanlavik.Compta.Common.BusinessErrorResCompta.ImportReleveBancaire.FichierFormatIncorrect);
             }
         }
 

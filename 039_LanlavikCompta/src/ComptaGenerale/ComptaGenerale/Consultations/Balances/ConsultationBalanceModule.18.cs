@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 	/// </summary>
 	public partial class ConsultationBalanceModule : CFGIPItemAvecFiltreModule<ConsultationBalanceUI, ConsultationBalance.ConsultationBalanceUIView,
 		CriteresConsultationBalanceUI, ConsultationBalance.CriteresConsultationBalanceUIView>,
-        Common.Contextes.IContexteInitialiseur<ContexteInformationBal>, Periodes.PeriodesTravail.ISelectionPeriodeTravail, Transverses.Vues.IVueModule, LibrairiesTechniques.Notifications.INotificationModule, IConsultationBalanceModule, ICtrlCommentaire
+        Lanlavik.Compta.Common.Contextes.IContexteInitialiseur<ContexteInformationBal>, Periodes.PeriodesTravail.ISelectionPeriodeTravail, Transverses.Vues.IVueModule, LibrairiesTechniques.Notifications.INotificationModule, IConsultationBalanceModule, ICtrlCommentaire
     {
         #region Méthodes
         private void CreerFormatStateOngletGestion()

@@ -387,7 +387,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
         /// <summary>
         /// Treatment types whose reports cannot be deleted; EstSupprimable relies on this list.
         /// </summary>
-        public static List<Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType>
+        public static List<Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType>
             ObtenirListeTypeNonSupprimables()
         {
             var resultat = new List<EnumTreatmentType>

@@ -1181,7 +1181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules
                         , fournisseurFiltreEvolueCompta
                         , fournisseurDictionnaire
                         , dossier
-                        , Common.ApplicationHelper.ModeFonctionnement);
+                        , Lanlavik.Compta.Common.ApplicationHelper.ModeFonctionnement);
 
                     // Errors and warnings from the evaluation are always merged into the result.
                     // The boolean is only replaced when the evaluation succeeds, so a failed

@@ -623,7 +623,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// car il y a un problème de concurrence sur les opérations!
         /// </summary>
         /// <param name="entrepriseUIView"></param>
-        public void RecopieDonneesCoordonneesEnreprise(Common.Entreprises.EntrepriseUIView entrepriseUIView)
+        public void RecopieDonneesCoordonneesEnreprise(Lanlavik.Compta.Common.Entreprises.EntrepriseUIView entrepriseUIView)
         {
             // Identification is checked, but Coordonnees is dereferenced below without a check, so
             // callers must supply it.
@@ -693,7 +693,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// car il y a un problème de concurrence sur les opérations!
         /// </summary>
         /// <param name="entrepriseUIView"></param>
-        public void RecopieDonneesImmatriculation(Common.Entreprises.EntrepriseUIView entrepriseUIView)
+        public void RecopieDonneesImmatriculation(Lanlavik.Compta.Common.Entreprises.EntrepriseUIView entrepriseUIView)
         {
             // Immatriculation is read without a null check here. Callers must supply it whenever
             // the entreprise view is not null.
@@ -744,7 +744,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 		/// Recopie les champs coordonnées de l'entreprise sur l'établissement.
 		/// </summary>
 		/// <param name="entrepriseUIView">Une VueEntreprise</param>
-		public void RecopieDonneesCoordonneesEntreprise(Common.Entreprises.EntrepriseUIView entrepriseUIView)
+		public void RecopieDonneesCoordonneesEntreprise(Lanlavik.Compta.Common.Entreprises.EntrepriseUIView entrepriseUIView)
 		{
 			if (entrepriseUIView != null)
 			{

@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression
 			// even when saving reports violations.
 			Data.BusinessResult<TreatmentReport> brTreatmentReport = new Data.BusinessResult<TreatmentReport>
 																	{
-																		Value = Common.LibrairiesTechniques.RapportsTraitements.RapportTraitementHelper.Creer(Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.IdDomaine,
+																		Value = Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.RapportTraitementHelper.Creer(Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.IdDomaine,
 																																							  Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.CodeDossier,
 																																							  Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.CodeCollaborateur,
 																																							  ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.RapportTraitementSuppressionExercice.TitreRapport",
@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression
 																																																	   _exercice.DtDeb.ToString("d"),
 																																																	   _exercice.DtFin.ToString("d")),
 																																							  Environment.MachineName,
-																																							  Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EXERCICE_SUPPRESSION,
+																																							  Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.EXERCICE_SUPPRESSION,
 																																							  null)
 																	};
 
@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression
 			{
 				foreach (var brViolation in brSuppressionExercice.Violations)
 				{
-					Common.LibrairiesTechniques.RapportsTraitements.RapportTraitementHelper.CompleterCommentaireRapport(_treatmentReport, brViolation.Message);
+					Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.RapportTraitementHelper.CompleterCommentaireRapport(_treatmentReport, brViolation.Message);
 				}
 			}
 
@@ -119,7 +119,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression
 			// failed deletion still yields a finalized report.
 			TreatmentState treatmentState = brSuppressionExercice.IsSuccess ? TreatmentState.Success : TreatmentState.Error;
 
-			Common.LibrairiesTechniques.RapportsTraitements.RapportTraitementHelper.CompleterCommentaireRapport(_treatmentReport, ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.RapportTraitementSuppressionExercice.CorpsRapport",
+			Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.RapportTraitementHelper.CompleterCommentaireRapport(_treatmentReport, ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.RapportTraitementSuppressionExercice.CorpsRapport",
 																																																								 Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.CodeDossier,
 																																																								 brDossier.Value,
 																																																								 _exercice.DtDeb.ToString("d"),
@@ -127,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression
 																																																								 treatmentState.ToString()));
 			// The state is set after the body comment is added, and the update is sent to the
 			// service last so it carries both.
-			Common.LibrairiesTechniques.RapportsTraitements.RapportTraitementHelper.TerminerRapport(_treatmentReport, treatmentState);
+			Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.RapportTraitementHelper.TerminerRapport(_treatmentReport, treatmentState);
 			brRapportSuppressionExercice.Merge(ServiceProviderHelper<IRapportTraitementsService>.Instance.MettreAJourRapportTraitement(_treatmentReport));
 
 			return brRapportSuppressionExercice;

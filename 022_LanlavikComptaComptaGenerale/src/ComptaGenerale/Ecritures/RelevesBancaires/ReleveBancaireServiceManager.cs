@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                 // or the call throws.
                 streamParameters.InStream.Dispose();
 
-                Common.ServiceStreamingHelper.LibererServiceStreaming(Service);
+                Lanlavik.Compta.Common.ServiceStreamingHelper.LibererServiceStreaming(Service);
             }
         }
 

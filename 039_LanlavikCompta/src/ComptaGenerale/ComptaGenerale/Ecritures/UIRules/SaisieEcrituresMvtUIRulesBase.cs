@@ -970,7 +970,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 }
                 finally
                 {
-                    Common.ServiceStreamingHelper.LibererServiceStreaming(consultationMvtService);
+                    Lanlavik.Compta.Common.ServiceStreamingHelper.LibererServiceStreaming(consultationMvtService);
                 }
             }
 

@@ -5,7 +5,6 @@ using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 using Lanlavik;
-using Lanlavik.Common;
 
 
 namespace Lanlavik.CFGIP.Common

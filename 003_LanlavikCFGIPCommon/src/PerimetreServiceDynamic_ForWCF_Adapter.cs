@@ -6,7 +6,6 @@ using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 using Lanlavik;
-using Lanlavik.Common;
 
 
 namespace Lanlavik.CFGIP.Common

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.ServicesApplication;
 using Lanlavik.Progiciel.ServiceModel;
 
 

@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Domain;
-using Lanlavik.Progiciel.Data.Entities;
 using Lanlavik.ComponentModel;
 
 namespace Lanlavik.Compta

@@ -1,7 +1,5 @@
 using Lanlavik.Data;
-using Lanlavik.Data.Request;
 using Lanlavik.Windows;
-using Lanlavik.Progiciel.Entities;
 using Lanlavik.EInvoicing.Entities;
 using Lanlavik.EInvoicing.Entities.Plateforme;
 

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using Lanlavik.Data;
-using Lanlavik.Data.Transaction;
 using Lanlavik.Runtime.InteropServices.Serialization;
 using Lanlavik.Progiciel.Data;
 

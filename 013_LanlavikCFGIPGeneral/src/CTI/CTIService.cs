@@ -1,6 +1,5 @@
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Data;
-using Lanlavik.Data.MWC;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;

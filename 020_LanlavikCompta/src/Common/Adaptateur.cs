@@ -2,7 +2,6 @@ using Lanlavik.Data;
 using System.Data;                      // ADO .Net
 using System.Data.Common;               // ADO .Net
 using System.Data.SqlClient;            // ADO .Net
-using Lanlavik.Data.Adapters.ADOnet;
 using Lanlavik.ServiceModel;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Data.Internal;

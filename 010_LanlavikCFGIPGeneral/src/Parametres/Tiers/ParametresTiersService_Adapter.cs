@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
-using Lanlavik.Progiciel.Data.Base;
 using Lanlavik.Progiciel.Data.PostalAddress;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers

@@ -1,5 +1,4 @@
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires {
-    using Lanlavik.Data.MWC;
     using Lanlavik.CFGIP.Common;
     using Lanlavik.CFGIP.General.Parametres.Tiers.Convention;
     using Lanlavik.CFGIP.General.Parametres.Tiers;

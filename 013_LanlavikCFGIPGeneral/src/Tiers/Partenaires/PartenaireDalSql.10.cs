@@ -1,6 +1,5 @@
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Data;
-using Lanlavik.Data.MWC;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.CFGIP.Common.Rules;

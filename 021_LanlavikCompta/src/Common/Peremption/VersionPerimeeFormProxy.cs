@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.Common.Peremption
 {
     using Lanlavik.Data;
     using Lanlavik.Windows;
-    using Lanlavik.Progiciel.Common;
     
     
     /// <summary>

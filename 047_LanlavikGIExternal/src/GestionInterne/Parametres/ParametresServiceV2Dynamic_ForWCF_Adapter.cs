@@ -5,7 +5,6 @@ using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using System.ServiceModel;
 using Lanlavik.Data;
-using IGestionInterneServices;
 using Lanlavik.Progiciel.ServiceModel;
 
 namespace Lanlavik.GI.External.GestionInterne.Parametres

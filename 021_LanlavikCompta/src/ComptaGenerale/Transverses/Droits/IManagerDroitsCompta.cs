@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Menus;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits

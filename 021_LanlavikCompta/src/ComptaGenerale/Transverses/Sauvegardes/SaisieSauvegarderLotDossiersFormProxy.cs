@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 {
     using Lanlavik.Data;
     using Lanlavik.Windows;
-    using Lanlavik.Windows.MWC.Tables.Dtos;
     
     
     /// <summary>

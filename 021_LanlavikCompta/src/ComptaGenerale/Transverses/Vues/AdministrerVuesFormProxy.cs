@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 {
     using Lanlavik.Data;
     using Lanlavik.Windows;
-    using Lanlavik.Compta.ComptaGenerale.Transverses.Tables;
     
     
     /// <summary>

@@ -3,7 +3,6 @@ using System.IO;
 
 using Lanlavik.CFGIP.General.Parametres.Ged;
 using Lanlavik.Data;
-using Lanlavik.Data.Rules;
 using Lanlavik.ServiceModel;
 
 namespace Lanlavik.CFGIP.General.Tiers.GED

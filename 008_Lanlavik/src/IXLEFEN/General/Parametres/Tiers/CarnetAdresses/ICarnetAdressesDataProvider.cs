@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Lanlavik.Data;
-using Lanlavik.Progiciel.Data.DataAccess;
 using StrListOfValues = System.Collections.Generic.List<string>;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Rights;

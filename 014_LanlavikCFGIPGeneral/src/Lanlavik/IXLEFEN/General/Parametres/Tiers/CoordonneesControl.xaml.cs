@@ -1,11 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Progiciel.WPFToolkit;
-using Lanlavik.Windows.Prototype.IXLEFEN.Views;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Input;
 using Lanlavik.CFGIP.General.Parametres.Internet;
-using Lanlavik.Windows.Prototype.IXLEFEN;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers
 {

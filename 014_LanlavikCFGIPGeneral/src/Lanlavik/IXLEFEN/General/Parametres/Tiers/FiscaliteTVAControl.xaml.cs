@@ -2,14 +2,9 @@ using System;
 using System.Linq;
 using Lanlavik.Data;
 using Lanlavik.Rights;
-using Lanlavik.Windows.Prototype.IXLEFEN.Views;
-using Lanlavik.Windows.Prototype.IXLEFEN.Views.SaisieClient;
 using Lanlavik.Progiciel;
-using Lanlavik.Progiciel.WPFToolkit;
-using Lanlavik.Progiciel.Common.Entities;
 using static Lanlavik.CFGIP.General.Parametres.Tiers.Lookup.ConstantesNAFU;
 using Lanlavik.CFGIP.General.Parametres.Tiers.Lookup;
-using Lanlavik.Windows.Prototype.IXLEFEN;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers
 {

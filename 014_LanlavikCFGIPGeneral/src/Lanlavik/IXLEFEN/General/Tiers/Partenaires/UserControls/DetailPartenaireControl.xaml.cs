@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Prototype.IXLEFEN;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls

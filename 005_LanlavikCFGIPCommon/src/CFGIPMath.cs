@@ -18,19 +18,19 @@ namespace Lanlavik.CFGIP.Common
         {
             switch (typeArrondi)
             {
-                case TypeArrondi.DeuxDecimales:
+                case TypeArrondi.Centieme:
                     return Lanlavik.Math.Round(RoundKind.RoundDown, valeur, 2);
 
-                case TypeArrondi.UneDecimale:
+                case TypeArrondi.Dixieme:
                     return Lanlavik.Math.Round(RoundKind.RoundDown, valeur, 1);
 
                 case TypeArrondi.Unite:
                     return Lanlavik.Math.Round(RoundKind.RoundDown, valeur, 0);
 
-                case TypeArrondi.ALaDiziemeInferieureOuSuperieure:
+                case TypeArrondi.Dizaine:
                     return CalculeArrondiAValeur(valeur, 10);
 
-                case TypeArrondi.ALaCentaineInferieureOuSuperieure:
+                case TypeArrondi.Centaine:
                     return CalculeArrondiAValeur(valeur, 100);
 
                 default:
@@ -67,19 +67,19 @@ namespace Lanlavik.CFGIP.Common
         {
             switch (typeArrondi)
             {
-                case TypeArrondi.DeuxDecimales:
+                case TypeArrondi.Centieme:
                     return Lanlavik.Math.Round(RoundKind.RoundDown, valeur, 2);
 
-                case TypeArrondi.UneDecimale:
+                case TypeArrondi.Dixieme:
                     return Lanlavik.Math.Round(RoundKind.RoundDown, valeur, 1);
 
                 case TypeArrondi.Unite:
                     return Lanlavik.Math.Round(RoundKind.RoundDown, valeur, 0);
 
-                case TypeArrondi.ALaDiziemeInferieureOuSuperieure:
+                case TypeArrondi.Dizaine:
                     return CalculeArrondiAValeur(valeur, 10);
 
-                case TypeArrondi.ALaCentaineInferieureOuSuperieure:
+                case TypeArrondi.Centaine:
                     return CalculeArrondiAValeur(valeur, 100);
 
                 default:
@@ -115,10 +115,10 @@ namespace Lanlavik.CFGIP.Common
         {
             switch (typeArrondi)
             {
-                case TypeArrondi.DeuxDecimales:
+                case TypeArrondi.Centieme:
                     return Lanlavik.Math.Round(RoundKind.RoundUp, valeur, 2);
 
-                case TypeArrondi.UneDecimale:
+                case TypeArrondi.Dixieme:
                     return Lanlavik.Math.Round(RoundKind.RoundUp, valeur, 1);
 
                 case TypeArrondi.Unite:

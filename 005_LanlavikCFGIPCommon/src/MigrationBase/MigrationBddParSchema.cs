@@ -85,7 +85,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
         /// <param name="migrationBddService">Le service de migration de base de données</param>
         /// <param name="notifiable">Le notifiable de migration de base de données</param>
         public MigrationBddParSchema(string nomSchema, Common.Application application, Version versionMajeureCible, Version releaseCible, IExecuteMigration migrationBddService, NotifiableMigrationBdd notifiable)
-            : this(null, nomSchema, application, versionMajeureCible, releaseCible, migrationBddService, notifiable, TypeMigrationBdd.Complete)
+            : this(null, nomSchema, application, versionMajeureCible, releaseCible, migrationBddService, notifiable, TypeMigrationBdd.Complet)
         {
         }
 

@@ -23,7 +23,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
         /// <param name="migrationBddService">Le service de migration de base de données</param>
         /// <param name="notifiable">Le notifiable de migration de base de données</param>
         public MigrationBddParSchemaOneWay(string nomSchema, Common.Application application, Version versionMajeureCible, Version releaseCible, IExecuteMigration migrationBddService, NotifiableMigrationBdd notifiable)
-            : this(null, nomSchema, application, versionMajeureCible, releaseCible, migrationBddService, notifiable, TypeMigrationBdd.Complete)
+            : this(null, nomSchema, application, versionMajeureCible, releaseCible, migrationBddService, notifiable, TypeMigrationBdd.Complet)
         {
         }
         
@@ -38,7 +38,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
         /// <param name="migrationBddService">Le service de migration de base de données</param>
         /// <param name="notifiable">Le notifiable de migration de base de données</param>
         public MigrationBddParSchemaOneWay(string nomBaseLogiqueSql, string nomSchema, Common.Application application, Version versionMajeureCible, Version releaseCible, IExecuteMigration migrationBddService, NotifiableMigrationBdd notifiable)
-            : this(nomBaseLogiqueSql, nomSchema, application, versionMajeureCible, releaseCible, migrationBddService, notifiable, TypeMigrationBdd.Complete)
+            : this(nomBaseLogiqueSql, nomSchema, application, versionMajeureCible, releaseCible, migrationBddService, notifiable, TypeMigrationBdd.Complet)
         {
         }
 

@@ -9,7 +9,6 @@ namespace Lanlavik.Compta.Common.EmailsNotification
    using Lanlavik.Data.Internal;
    using System.Linq;
    using Lanlavik.CFGIP.General.Parametres.Internet;
-   using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Mails;
    using Lanlavik.Security;
    using Lanlavik.Compta.Common.EmailsNotification.EnvoyeursMailNotification;
    /// <summary>

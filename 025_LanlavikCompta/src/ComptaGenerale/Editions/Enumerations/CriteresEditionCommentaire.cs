@@ -1,0 +1,10 @@
+namespace Lanlavik.Compta.ComptaGenerale.Editions.Enumerations
+{
+    /// <summary>
+    /// Commentaires des écritures retenus par une édition.
+    /// </summary>
+    public enum CriteresEditionCommentaire
+    {
+        Tous
+    }
+}

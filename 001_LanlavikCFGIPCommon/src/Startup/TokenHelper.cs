@@ -2,7 +2,6 @@ using System.Security.Claims;
 using Lanlavik.Progiciel.Data.Domain;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel.Security;
-using Lanlavik.Progiciel.Security;
 using Lanlavik.Progiciel.Startup;
 using Lanlavik.Progiciel.Authentication;
 using Lanlavik.ComponentModel;

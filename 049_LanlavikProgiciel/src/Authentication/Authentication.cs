@@ -6,7 +6,6 @@ using Lanlavik.Progiciel.Data;
 using Lanlavik.Progiciel.Data.Authentication;
 using Lanlavik.Progiciel.Data.Domain;
 using Lanlavik.Progiciel.Domain;
-using Lanlavik.Progiciel.Security;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Startup;
 using Lanlavik.ServiceModel;

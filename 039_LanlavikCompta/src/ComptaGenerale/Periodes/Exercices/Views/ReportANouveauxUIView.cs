@@ -17,7 +17,6 @@ using Lanlavik.Compta.MoteurComptable;
 using Lanlavik.Compta.MoteurComptable.Analyses.Listes;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Progiciel.Security;
 using Lanlavik.Progiciel.Data.Licence;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;

@@ -452,5 +452,60 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <param name="ecritureId">Identifiant de l'écriture</param>
         /// <returns>L'écriture est-elle liée à une révision ?</returns>
         BusinessResult<bool> VerifierLienEcritureEnRevision(Guid dossierId, Guid periodeId, Guid ecritureId);
+
+        /// <summary>
+        /// Récupère un compte
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier</param>
+        /// <param name="exerciceId">Identifiant de l'exercice</param>
+        /// <param name="compteId">Identifiant du compte </param>
+        /// <param name="niveauContenuCompte">Le niveau de contenu du compte</param>
+        /// <returns>Le compte identifié par l'identifiant fourni</returns>
+        BusinessResult<Compte> DonnerCompte(Guid dossierId, Guid exerciceId, Guid compteId, NiveauContenuCompte niveauContenuCompte);
+
+        /// <summary>
+        /// Charge le compte à partir d'un numero de compte
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier</param>
+        /// <param name="exerciceId">Identifiant de l'exercice</param>
+        /// <param name="numeroCompte">Le numéro de compte</param>
+        /// <param name="niveauContenuCompte">Le contenu du compte</param>
+        /// <returns>Le compte</returns>
+        BusinessResult<Compte> ChargerCompte(Guid dossierId, Guid exerciceId, string numeroCompte, NiveauContenuCompte niveauContenuCompte);
+
+        /// <summary>
+        /// Récupère un compte par numéro
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier</param>
+        /// <param name="exerciceId">Identifiant de l'exercie</param>
+        /// <param name="numeroCompte">Le numéro de compte</param>
+        /// <param name="niveau">Le niveau de contenu du compte</param>
+        /// <param name="tailleNoCompte">La taille du numéro de compte</param>
+        /// <returns>Le Compte</returns>
+        BusinessResult<Compte> ChargerCreerCompteParNumero(Guid dossierId, Guid exerciceId, string numeroCompte, NiveauContenuCompte niveau, short tailleNoCompte);
+
+        /// <summary>
+        /// Récupère une écritures d'un exercice d'un dossier.
+        /// </summary>
+        /// <param name="dossierId">l'identifiant technique du dossier</param>
+        /// <param name="ecritureId">L'identifiant technique de l'écriture</param>
+        /// <param name="niveauContenuEcriture">Le niveau de l'écriture</param>
+        /// <param name="niveauContenuMouvement">Le niveau de l'écriture pour les mouvements</param>
+        BusinessResult<Ecriture> DonnerEcriture(Guid dossierId, Guid ecritureId, NiveauContenuEcriture niveauContenuEcriture, NiveauContenuMouvement niveauContenuMouvement);
+
+        /// <summary>
+        /// Récupère un Intervalle en fonction de son code
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier</param>
+        /// <param name="code">le code de l'intervalle</param>
+        /// <returns>Un intervalle</returns>
+        BusinessResult<IntervalleCompte> DonnerIntervalle(Guid dossierId, Int16 code);
+
+        /// <summary>
+        /// Charge les informations d'un dossier entreprise
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier</param>
+        /// <returns>Dossier trouve</returns>
+        BusinessResult<DossierEntreprise> DonnerDossierEntreprise(Guid dossierId);
     }
 }

@@ -91,5 +91,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <param name="dossierId">l'identifiant du dossier courant</param>
         /// <returns>la liste des modes de réglements d'un dossier </returns>
         BusinessResult<List<ModeReglementCO>> ChargerListeModeReglement(Guid dossierId);
+
+        /// <summary>
+        /// Charge un compte à partir de son numéro de compte (le cree s'il n'existe pas)
+        /// </summary>
+        /// <param name="dossierId">dossier courant</param>
+        /// <param name="exericeId">Id de l'exercice courant</param>
+        /// <param name="numeroCompte">le numero de compte à charger</param>
+        /// <param name="tailleNoCompte">taille du compte</param>
+        /// <returns>le compte correspondant au numero passé en parametres</returns>
+        BusinessResult<Compte> ChargerCreerCompte(Guid dossierId, Guid exericeId, string numeroCompte, short tailleNoCompte);
     }
 }

@@ -21,6 +21,7 @@ using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ComponentModel;
 using Lanlavik.CFGIP.General.Tiers;
+using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Domaine;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
@@ -243,5 +244,39 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// equals 1, and a failed read is cached as false.
         /// </summary>
         BusinessResult<bool> SupprimerLigneAZeroPourModele();
+
+        /// <summary>
+        /// Récupère un compte
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier</param>
+        /// <param name="exerciceId">Identifiant de l'exercice</param>
+        /// <param name="noCompte">Numero du compte</param>
+        /// <param name="niveauContenuCompte">Le niveau de contenu du compte</param>
+        /// <returns>Le compte identifié par le numéro fourni</returns>
+        BusinessResult<Compte> DonnerCompteParNumero(Guid dossierId, Guid exerciceId, string noCompte, NiveauContenuCompte niveauContenuCompte);
+
+        /// <summary>
+        /// Récupère le compte étalons
+        /// </summary>
+        /// <param name="compte">Le compte du dossier courant</param>
+        /// <param name="doitVerifierDroitCreation">Si c'est une écriture analytic on a pas de droit de modifier l'étalon</param>
+        /// <param name="tailleNumeroCompteDossier">Taille du numéro de compte du dossier courant</param>
+        /// <returns>Le compte étalon correspondant au compte fourni</returns>
+        BusinessResult<CompteEtalon> DonnerCompteEtalon(Compte compte, bool doitVerifierDroitCreation,
+                                                            int tailleNumeroCompteDossier);
+
+        /// <summary>
+        /// Charge la synthèse de la préférence collaborative de l'objet en valeur mémoire
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier courant</param>
+        /// <returns>Préférence stockée en valeur mémoire</returns>
+        BusinessResult<CO_PrefComptaCollaboratif> ChargerSynthesePreferenceCollaboratif(Guid dossierId);
+
+        /// <summary>
+        /// Méthode de récupération du mode de tenue comptable
+        /// </summary>
+        ///<param name="dossierId">identifiant du dossier</param>
+        ///<returns>le mode de tenue comptable</returns>
+        ModeTenueComptabilite? DonnerModeTenueComptabilite(Guid dossierId);
     }
 }

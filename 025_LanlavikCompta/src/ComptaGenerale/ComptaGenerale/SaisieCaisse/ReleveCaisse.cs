@@ -128,6 +128,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
         [DataMember]
         public ReleveCaisse ReleveCoffre { get; set; }
 
+        /// <summary> Coffre du relevé. </summary>
+        [DataMember]
+        public Coffre Coffre { get; set; }
+
         /// <summary> Commentaires du relevé. </summary>
         [DataMember]
         public ReleveCommentaire Commentaire { get; set; }

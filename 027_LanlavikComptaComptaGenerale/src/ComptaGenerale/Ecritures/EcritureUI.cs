@@ -12,6 +12,55 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     /// </summary>
     public class EcritureUI : IEcritureInfosSaisie, IEcritureInfosBase, IEcriture, IEcritureInfosComplementaire, IEcritureCommentaire
     {
+        #region Constantes
+
+        /// <summary>
+        /// Nom de la propriété ListeMouvement
+        /// </summary>
+        public const string ListeMouvementPropertyName = "ListeMouvement";
+
+        /// <summary>
+        /// Nom de la propriété InfosReleveBancaire
+        /// </summary>
+        public const string InfosReleveBancairePropertyName = "InfosReleveBancaire";
+
+        /// <summary>
+        /// Nom de la propriété JournalId
+        /// </summary>
+        public const string JournalIdPropertyName = "JournalId";
+
+        /// <summary>
+        /// Nom de la propriété CompteContrepartieId
+        /// </summary>
+        public const string CompteContrepartieIdPropertyName = "CompteContrepartieId";
+
+        /// <summary>
+        /// Nom de la propriété ProvenanceEcriture
+        /// </summary>
+        public const string ProvenanceEcriturePropertyName = "ProvenanceEcriture";
+
+        /// <summary>
+        /// Nom de la propriété ListeEcritureRecapTVA
+        /// </summary>
+        public const string ListeEcritureRecapTVAPropertyName = "ListeEcritureRecapTVA";
+
+        /// <summary>
+        /// Nom de la propriété MontantDebit
+        /// </summary>
+        public const string MontantDebitPropertyName = "MontantDebit";
+
+        /// <summary>
+        /// Nom de la propriété MontantCredit
+        /// </summary>
+        public const string MontantCreditPropertyName = "MontantCredit";
+
+        /// <summary>
+        /// Nom de la propriété DatePiece
+        /// </summary>
+        public const string DatePiecePropertyName = "DatePiece";
+
+        #endregion
+
         #region VAR
 
         /// <summary>

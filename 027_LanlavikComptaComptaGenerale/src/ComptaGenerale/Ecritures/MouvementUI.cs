@@ -14,6 +14,25 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     /// </summary>
     public class MouvementUI : IMouvement, IMvtInfosTVA, IMvtInfosComplementaire, IMvtInfosBase, IMvtInfosSaisie, IMvtInfosTVAMontant
     {
+        #region Constantes
+
+        /// <summary>
+        /// Nom de la propriété CompteId
+        /// </summary>
+        public const string CompteIdPropertyName = "CompteId";
+
+        /// <summary>
+        /// Nom de la propriété MontantCredit
+        /// </summary>
+        public const string MontantCreditPropertyName = "MontantCredit";
+
+        /// <summary>
+        /// Nom de la propriété MontantTVACredit
+        /// </summary>
+        public const string MontantTVACreditPropertyName = "MontantTVACredit";
+
+        #endregion
+
         #region VAR
 
         /// <summary>

@@ -143,7 +143,7 @@ namespace Lanlavik.CFGIP.General.Tiers {
                     e.NewEntity.Pays = Lanlavik.Progiciel.ServiceModel.ClientContext.Current.InstalledLicence.Country;
                     return;
                 }
-                e.NewEntity.Pays = Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.France.ToString();
+                e.NewEntity.Pays = Lanlavik.Data.EnumHelper.GetDataValue(Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.France);
             }
         }
 

@@ -265,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
             }
             else
             {
-                e.NewEntity.PaysCodeIso = TargetCountries.France.ToString();
+                e.NewEntity.PaysCodeIso = TargetCountries.France.GetDataValue();
             }
         }
 

@@ -144,11 +144,11 @@ void EstSiegeSocialProperty_Changed(object sender, UpdatablePropertyChangedEvent
             e.EntityView.Email = null;
             e.EntityView.SiteWeb = null;
             if(!e.EntityView.Adresse.IsEditing) e.EntityView.Adresse.BeginEdit();
-            e.EntityView.Adresse.Pays = Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.France.ToString();
+            e.EntityView.Adresse.Pays = Lanlavik.Data.EnumHelper.GetDataValue(Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.France);
             e.EntityView.Adresse.LibelleAdresse = null;
                   e.EntityView.Adresse.Complement = null;
             e.EntityView.Adresse.Departement = null;
-            e.EntityView.Adresse.CodePostal = Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.France.ToString();
+            e.EntityView.Adresse.CodePostal = Lanlavik.Data.EnumHelper.GetDataValue(Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.France);
             e.EntityView.Adresse.Commune = null;
             e.EntityView.Adresse.CodeInseeCommune = null;
             e.EntityView.Adresse.Departement = null;

@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
                 Lanlavik.Progiciel.Data.PostalAddress.TargetCountries country = Lanlavik.Compta.ComptaGenerale.Administrations.Licence.LicenceRules.DonneTargetCountriesDeLicence(master.CountryCode);
                 e.NewEntity.PaysCodeIso = country.ToString();
             } else {
-                e.NewEntity.PaysCodeIso = Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.France.ToString();
+                e.NewEntity.PaysCodeIso = Lanlavik.Data.EnumHelper.GetDataValue(Lanlavik.Progiciel.Data.PostalAddress.TargetCountries.France);
             }
         }
         

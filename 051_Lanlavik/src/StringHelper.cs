@@ -58,6 +58,16 @@ namespace Lanlavik
         }
 
         /// <summary>
+        /// Indique si <paramref name="value"/> contient au moins l'un des caractères
+        /// <paramref name="characters"/>.
+        /// </summary>
+        public static bool ContainsOneAtLeast(this string value, char[] characters)
+        {
+            if (value == null || characters == null) return false;
+            return value.IndexOfAny(characters) >= 0;
+        }
+
+        /// <summary>
         /// Compare deux chaînes sans tenir compte de la casse.
         /// </summary>
         public static bool EqualsIgnoreCase(string first, string second)

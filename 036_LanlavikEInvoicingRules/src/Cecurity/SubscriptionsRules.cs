@@ -47,7 +47,7 @@ namespace Lanlavik.EInvoicing.Rules.Cecurity
         {
             if (estlieElreNex)
             {
-                parametre.AccountingProvider = AccountingProvider.AccountingFriend;
+                parametre.AccountingProvider = AccountingProvider.ElreNex;
             }
         }
 

@@ -9,6 +9,6 @@ namespace Lanlavik.Notify
         /// <summary>
         /// Destinataire des notifications (peut être null).
         /// </summary>
-        INotifiable<T> Notifiable { get; set; }
+        INotifiable<T> Notifiable { get; }
     }
 }

@@ -17,6 +17,10 @@ namespace Lanlavik.EInvoicing.Entities.Cecurity.Subscription
         /// <summary>InvoiceSync</summary>
         [EnumValueDescription("InvoiceSync", 2)]
         InvoiceSync = 2,
+
+        /// <summary>ElreNex</summary>
+        [EnumValueDescription("ElreNex", 3)]
+        ElreNex = 3,
     }
 
     /// <summary>Types de connecteur</summary>

@@ -4,7 +4,6 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
   using System.Collections.Generic;
   using System.Xml.Serialization;
   using Lanlavik.Data;
-  using Lanlavik.Data.EventArgs;
   using Lanlavik.Progiciel.ServiceModel;
   using Lanlavik.ServiceModel;
   using Lanlavik.ServiceModel.Runtime.Proxies;

@@ -209,7 +209,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             }
             else
             {
-                entreprise.PlateformeInfosEntreprise.Achat.ConnecteurEFacture = AccountingProvider.NotAccountingProvider;
+                entreprise.PlateformeInfosEntreprise.Achat.ConnecteurEFacture = AccountingProvider.Aucun;
             }
             CurrentItem.PlateformeInfosEntreprise.EtatContexteInvoicing = EtatContexteInvoicing.AucuneAction;
         }
@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             {
                 // A successful link update detaches the e-invoice connector. Purchases are then no
                 // longer routed through invoice sync.
-                entreprise.PlateformeInfosEntreprise.Achat.ConnecteurEFacture = AccountingProvider.NotAccountingProvider;
+                entreprise.PlateformeInfosEntreprise.Achat.ConnecteurEFacture = AccountingProvider.Aucun;
             }
 
             return resultat;

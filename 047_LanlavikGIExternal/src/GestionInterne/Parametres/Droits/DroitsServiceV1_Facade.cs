@@ -3,7 +3,6 @@
 
 namespace Lanlavik.GI.External.GestionInterne.Parametres.Droits
 {
-	using global::IW.ServiceModel.MWC;
 	using global::System;
 	using global::System.Collections.Generic;
 	using global::System.ComponentModel;
@@ -11,9 +10,7 @@ namespace Lanlavik.GI.External.GestionInterne.Parametres.Droits
 	using global::System.Runtime.Serialization;
 	using global::System.ServiceModel;
 	using global::System.ServiceModel.Channels;
-	using global::Lanlavik.Base;
 	using global::Lanlavik.Data;
-	using global::Lanlavik.GI.External.Entities.V1.Parametres.Droits;
 	using global::Lanlavik.GI.External.GestionInterne.Parametres.Droits;
 	using global::Lanlavik.ServiceModel;
 	using global::Lanlavik.ServiceModel.Framework;

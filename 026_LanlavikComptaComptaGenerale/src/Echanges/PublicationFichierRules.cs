@@ -1054,7 +1054,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
             // Appel le service pour résupérer le client associé au dossier
             if (_clientV2DossierCourant == null)
             {
-                BusinessResult<ClientV2> brClient = _fournisseurCollaboratif.ChargerDonneesClient(dossier.Id, ContenuClientV1.Identification | ContenuClientV1.OutilsOutilsCollaboratifs);
+                BusinessResult<ClientV2> brClient = _fournisseurCollaboratif.ChargerDonneesClient(dossier.Id, ContenuClientV1.Identification | ContenuClientV1.OutilsCollaboratifs);
                 br.Merge(brClient);
                 _clientV2DossierCourant = brClient.Value;
             }

@@ -39,7 +39,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using LanlavikWPFToolkit.Controls.Viewer;
 using LanlavikWPFToolkit.Controls;
-using LanlavikWpfToolkitValueForDataGridBinding = LanlavikWPFToolkit.Controls.ValueForDataGridBinding;
 using Lanlavik.Compta.ComptaGenerale.Common.Solde;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Solde;
 

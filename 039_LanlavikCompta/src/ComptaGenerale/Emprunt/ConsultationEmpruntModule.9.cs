@@ -21,7 +21,6 @@ using Lanlavik.Windows.DialogBox;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Commands;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Tools;
 using Lanlavik.Data;
-using Carbonne = Lanlavik.Utilitaires.Carbonne;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.OngletsGeneriques;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt {

@@ -9,7 +9,6 @@ using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System;
 using System.Threading.Tasks;
-using CommandManager = Lanlavik.CommandManager;
 
 namespace Lanlavik.Compta.ComptaGenerale.Immobilisations
 {

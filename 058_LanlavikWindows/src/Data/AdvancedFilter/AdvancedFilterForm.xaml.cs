@@ -2,7 +2,6 @@ using Lanlavik.Windows.Controls.AdvancedFilter;
 using System.Linq;
 using System.Collections.Generic;
 using Data = Lanlavik.Data;
-using SDF = Lanlavik.Diversification;
 using System.Windows;
 using System.Reflection;
 using System.Windows.Markup;

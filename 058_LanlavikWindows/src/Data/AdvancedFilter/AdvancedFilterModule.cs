@@ -5,8 +5,6 @@ using Lanlavik.Data.Validation;
 using Lanlavik.Diversification;
 using Lanlavik.Windows.Controls.AdvancedFilter;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Qualite = Lanlavik.Diversification.Qualite;
-using SDF = Lanlavik.Diversification;
 using System;
 using System.Collections.Generic;
 using Lanlavik.Windows.Data.Internal;

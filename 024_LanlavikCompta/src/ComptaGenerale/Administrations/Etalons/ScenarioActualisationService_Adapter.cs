@@ -1,5 +1,4 @@
 using system = global::System;
-using csharpSec = Lanlavik.CSharp.Security;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework;
 

@@ -13,8 +13,6 @@ using Lanlavik.Base.Utils; // Pour EnumHelper
 using Lanlavik.Data; // Pour DataSourceXML et EnumDescriptionAttribute
 using System.Xml.Serialization; // Pour utiliser la sérialisation XML.
 using System.Windows;
-using FloLib = engine.OFE.FolderLib;
-using FSoLib = engine.OFE.FileLib;
 
 #endregion // Entêtes des using par défaut de l'Assembly Lanlavik.Compta.ComptaGenerale.ElreNex
 

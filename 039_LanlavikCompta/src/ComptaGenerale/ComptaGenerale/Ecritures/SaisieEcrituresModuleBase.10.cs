@@ -20,7 +20,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Reports;
 using Lanlavik.Data.Reports;
-using ISgRgVIEWCONTRACTS = Lanlavik.GestionReporting.Client.ViewContracts.ISgRgPrintViewService<Lanlavik.GestionReporting.IRsClWebResponse>;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
 using Lanlavik.Compta.Common;

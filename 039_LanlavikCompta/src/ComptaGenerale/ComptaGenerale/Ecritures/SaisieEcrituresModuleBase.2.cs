@@ -132,9 +132,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Validation;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Listes;
 using IMapping = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures.ClassesTechniques.IMapping;
-using FactoryException = Lanlavik.Convert.Exceptions.FactoryException;
-using ExportFileException = Lanlavik.Convert.Exceptions.ExportFileException;
-using CibleExportFileException = Lanlavik.Convert.Exceptions.CibleExportFileException;
 using Mapping = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures.ClassesTechniques.Mapping;
 using GI.Droits;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.OptionsComptabilisation;

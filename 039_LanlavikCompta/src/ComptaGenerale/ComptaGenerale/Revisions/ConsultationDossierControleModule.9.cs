@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using IW = Lanlavik.WpfFramework;
 using IPW = Lanlavik.Progiciel.Windows;
 using System.Xml.Serialization;
 using Lanlavik.Windows.Data;

@@ -6,8 +6,6 @@ using System.Text;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Media;
-using IT=Lanlavik.Translating;
-using ITxaml=Lanlavik.Translating.Xaml;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;

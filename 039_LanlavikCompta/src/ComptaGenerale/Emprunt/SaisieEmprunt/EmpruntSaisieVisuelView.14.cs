@@ -1,7 +1,6 @@
 using System;
 using System.Linq.Expressions;
 using System.Windows;
-using IWPF = Lanlavik.WPFToolkit;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

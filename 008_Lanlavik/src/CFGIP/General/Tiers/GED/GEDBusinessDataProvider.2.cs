@@ -1120,7 +1120,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                         {
                             // The access type is mapped to the remoting type. Any value other than
                             // Externe is sent as PersonneInterne.
-                            ParametrageRemotingServiceV2_20.EnregistrerRole(role.Code, role.Libelle, typeRole == RemotingTypeAcces.Externe ? Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.PersonneExterne : Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.PersonneInterne, out RemotingBusinessResult remotingBusinessResultR);
+                            ParametrageRemotingServiceV2_20.EnregistrerRole(role.Code, role.Libelle, typeRole == RemotingTypeAcces.Externe ? Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.Externe : Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.Interne, out RemotingBusinessResult remotingBusinessResultR);
                             remotingBusinessResultChargement.Merge(remotingBusinessResultR);
                             // Stops at the first role that fails. Roles already queued are still
                             // saved when the deferral is disposed.
@@ -1157,7 +1157,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                     {
                         foreach (Lanlavik.CFGIP.General.Parametres.Droits.Role role in listeFiltree)
                         {
-                            var type = typeRole == RemotingTypeAcces.Externe ? Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.PersonneExterne : Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.PersonneInterne;
+                            var type = typeRole == RemotingTypeAcces.Externe ? Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.Externe : Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.Interne;
                             ParametrageRemotingServiceV2_20.SupprimerRole(role.Code, type, out RemotingBusinessResult remotingBusinessResultR);
                             remotingBusinessResultChargement.Merge(remotingBusinessResultR);
                             if (!remotingBusinessResultChargement.IsSuccess)
@@ -1230,7 +1230,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                 }
                 // Sends the user with the flag set to false. The id must already be aligned with
                 // GED by the caller.
-                ParametrageRemotingServiceV2_20.EnregistrerUtilisateur(utilisateur.Id, false, utilisateur.Code, utilisateur.Email, utilisateur.MotDePasse, utilisateur.Nom, utilisateur.Prenom, typeUtilisateur == RemotingTypeAcces.Externe ? Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.PersonneExterne : Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.PersonneInterne, remotingTypeMotDePasse, out RemotingBusinessResult businessResult2);
+                ParametrageRemotingServiceV2_20.EnregistrerUtilisateur(utilisateur.Id, false, utilisateur.Code, utilisateur.Email, utilisateur.MotDePasse, utilisateur.Nom, utilisateur.Prenom, typeUtilisateur == RemotingTypeAcces.Externe ? Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.Externe : Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.Interne, remotingTypeMotDePasse, out RemotingBusinessResult businessResult2);
                 businessResult.Merge(businessResult2);
             }
             return businessResult;
@@ -1453,7 +1453,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                 }
                 if (businessResult.IsSuccess)
                 {
-                    BusinessResult<Dictionary<String, RemotingUtilisateur>> resultatUtilisateurGED = this.ObtenirUtilisateursV2_20(Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.PersonneInterne);
+                    BusinessResult<Dictionary<String, RemotingUtilisateur>> resultatUtilisateurGED = this.ObtenirUtilisateursV2_20(Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.Interne);
                     businessResult.Merge(resultatUtilisateurGED);
                     if (businessResult.IsSuccess && dossierClientGED.ListeUtilisateursAyantDroit != null)
                     {
@@ -1510,7 +1510,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                 {
                     return businessResult;
                 }
-                BusinessResult<Dictionary<String, RemotingUtilisateur>> resultatUtilisateurRemoting = this.ObtenirUtilisateursV2_20(Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.PersonneInterne);
+                BusinessResult<Dictionary<String, RemotingUtilisateur>> resultatUtilisateurRemoting = this.ObtenirUtilisateursV2_20(Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.Interne);
                 businessResult.Merge(resultatUtilisateurRemoting);
                 if (!resultatUtilisateurRemoting.IsSuccess)
                 {
@@ -1680,7 +1680,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
             }
             else if (listeUtilisateur.Count > 0)
             {
-                BusinessResult<Dictionary<String, RemotingUtilisateur>> resultatObtenirUtilisateur = this.ObtenirUtilisateursV2_20(typeAccesValeur == RemotingTypeAcces.Externe ? Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.PersonneExterne : Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.PersonneInterne);
+                BusinessResult<Dictionary<String, RemotingUtilisateur>> resultatObtenirUtilisateur = this.ObtenirUtilisateursV2_20(typeAccesValeur == RemotingTypeAcces.Externe ? Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.Externe : Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.Interne);
                 businessResult.Merge(resultatObtenirUtilisateur);
                 if (businessResult.IsSuccess)
                 {
@@ -1823,7 +1823,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
             }
             else
             {
-                var resultat = ParametrageRemotingServiceV2_20.ObtenirUtilisateurs(typeAccesValeur == RemotingTypeAcces.Externe ? Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.PersonneExterne : Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.PersonneInterne, out RemotingBusinessResult remotingBusinessResultObtenirUtilisateurs);
+                var resultat = ParametrageRemotingServiceV2_20.ObtenirUtilisateurs(typeAccesValeur == RemotingTypeAcces.Externe ? Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.Externe : Lanlavik.GED.Remoting.V2_20.RemotingTypeAcces.Interne, out RemotingBusinessResult remotingBusinessResultObtenirUtilisateurs);
                 businessResult.Merge(remotingBusinessResultObtenirUtilisateurs);
                 // A code unknown to GED leaves Value null with no error, so the caller has to
                 // treat null as "not found".

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 	using Lanlavik.CFGIP.Common;
 	using Lanlavik.CFGIP.General.Tiers;
 	using Lanlavik.CFGIP.General.Parametres.Tiers;
-	using IWQT = Lanlavik.Prototype.General.Tiers.Qt;
 
 	/// <summary>
 	/// Minimal set of parameters to initialise a dossier; every member is part of the data

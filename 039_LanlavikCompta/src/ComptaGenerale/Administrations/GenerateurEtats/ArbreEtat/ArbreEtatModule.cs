@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEt
     using System.Linq;
     using Lanlavik.Windows.Data;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIRules;
-    using IP = Lanlavik.Plateforme;
     using IW = Lanlavik.Windows;
 
     /// <summary>

@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
     using Lanlavik.Windows.Data.PropertyDescription;
     using BellatroR = Lanlavik.Resources.Unlocalized.Common.StrSimple;
     using BellatroC = Lanlavik.Compta.Resources.Common.StrSimple;
-    using BellatroF = Lanlavik.Resources.Unlocalized.Compta.Common.StrStorage;
 
     /// <summary>
     /// Fenetre associée à la vue d'edition Critères d'edition

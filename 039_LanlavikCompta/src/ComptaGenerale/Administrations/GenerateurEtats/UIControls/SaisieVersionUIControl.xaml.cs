@@ -1,4 +1,3 @@
-using IWP = Lanlavik.Prototype;
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Windows.UIControls;

@@ -12,8 +12,6 @@ using IW = Lanlavik.Windows;
 using IWC = Lanlavik.Windows.Controls;
 using IWData = Lanlavik.Windows.Data;
 using IP = Lanlavik.Progiciel;
-using IQ = Lanlavik.Questar;
-using IQC = Lanlavik.Questar.Controls;
 using CFGIP = Lanlavik.CFGIP;
 #endregion
 

@@ -20,7 +20,6 @@ using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Rights;
 
 using Microsoft.Windows.Controls;
-using LanlavikEntity = Lanlavik.Entity;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
 using Lanlavik.Compta.Entities.VariablesSageBase;

@@ -60,7 +60,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences
                     {
                         e.BusinessResult.AddError(() => e.EntityView.Valeur,
                         BusinessErrorKindsCompta.Common.DonneeIncorrecte,
-                        Resources.ResourcesManager.GetString(
+                        ApplicationResources.Instance.GetString(
                         "ComptaGenerale.TVAs.Preferences.TVAPrefForm.ErreurMontantNegatif"));
                     }
 
@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences
                         && jrr.Value.ClasseEcriture != ClasseEcriture.Normale)
                     {
                         e.BusinessResult.AddError(() => e.EntityView.Valeur, BusinessErrorKindsCompta.Common.DonneeIncorrecte,
-                        Resources.ResourcesManager.GetString("ComptaGenerale.TVAs.Preferences.TVAPrefForm.JournalFiscalMixte"));
+                        ApplicationResources.Instance.GetString("ComptaGenerale.TVAs.Preferences.TVAPrefForm.JournalFiscalMixte"));
                     }
 
                     break;

@@ -9,9 +9,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Controls;
 using Lanlavik.ComponentModel;
-using Fre = Lanlavik.Resources.Unlocalised.FrameworkMessages;
-using _Obj = GoldParser.IW.Generic.Objets;
-using _App = GoldParser.IW.Generic.Objets;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages

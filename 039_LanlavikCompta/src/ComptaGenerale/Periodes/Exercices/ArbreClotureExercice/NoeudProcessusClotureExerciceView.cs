@@ -6,7 +6,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Data= Lanlavik.Data;
-using Check = Lanlavik.Check;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Windows.Controls;
 

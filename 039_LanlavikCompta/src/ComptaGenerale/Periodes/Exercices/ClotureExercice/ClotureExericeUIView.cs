@@ -3,7 +3,6 @@ using Lanlavik.Windows.Data.Mapping;
 using Lanlavik.Windows.Data.Path;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Data = Lanlavik.Data;
-using Check = Lanlavik.Check;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Data.Validation.Errors;
 

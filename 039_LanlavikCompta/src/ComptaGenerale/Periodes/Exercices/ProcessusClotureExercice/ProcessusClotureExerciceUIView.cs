@@ -8,7 +8,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views;
 using Data = Lanlavik.Data;
-using Check = Lanlavik.Check;
 using Lanlavik.Data.Validation.Errors;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ProcessusClotureExercice

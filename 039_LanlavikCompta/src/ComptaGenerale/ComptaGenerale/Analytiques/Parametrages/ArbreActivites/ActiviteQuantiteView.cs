@@ -33,11 +33,7 @@ using Lanlavik.Compta.Plateforme.Accesseurs.Gabarits.Vues;
 using Lanlavik.Compta.Common.Entities;
 using GI.ExternalEntities.Comptabilite;
 using v10 = Lanlavik.Windows.Controls;
-using v20 = Lanlavik.Gateway.ManagedWindowsCE;
-using v30 = Lanlavik.Gateway.ManagedWindowsCE.Database;
 using v40 = Lanlavik.Windows.Themes;
-using OfflineAccounts = Lanlavik.Inscription.Client.Accesses.Accounts.OfflineAccounts;
-using LoginResult = Lanlavik.Inscription.Client.Accesses.Accounts.LoginResult;
 using Lanlavik.Windows.Data.LightMasterView.Configuration;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites

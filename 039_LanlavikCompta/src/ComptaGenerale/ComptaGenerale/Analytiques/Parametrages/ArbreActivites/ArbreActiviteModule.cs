@@ -32,8 +32,6 @@ using Lanlavik.Compta.Plateforme.Accesseurs.Gabarits.Vues;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views;
 using v10 = Lanlavik.Windows.Controls;
-using v20 = Lanlavik.Gateway.ManagedWindowsCE;
-using v30 = Lanlavik.Gateway.ManagedWindowsCE.Database;
 using v40 = Lanlavik.Windows.Themes;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 

@@ -34,8 +34,6 @@ using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Views;
 using GI.ExternalEntities.Comptabilite;
 using v10 = Lanlavik.Windows.Controls;
-using v20 = Lanlavik.Gateway.ManagedWindowsCE;
-using v30 = Lanlavik.Gateway.ManagedWindowsCE.Database;
 using v40 = Lanlavik.Windows.Themes;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites

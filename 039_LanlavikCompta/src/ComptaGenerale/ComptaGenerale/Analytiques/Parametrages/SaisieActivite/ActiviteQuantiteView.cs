@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 	using Lanlavik.Windows.Data.Service;
 	using Lanlavik.Windows.Data.Service.Client;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using GdApplication = Lanlavik.General.Client.Applications.GdApplication;
 	using System.CodeDom.Compiler;
 	using System.Windows;
 	using System.Windows.Controls;

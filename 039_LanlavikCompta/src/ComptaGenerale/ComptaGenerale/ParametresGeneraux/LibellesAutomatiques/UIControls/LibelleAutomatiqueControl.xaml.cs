@@ -10,7 +10,6 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General;
 using Lanlavik.CFGIP.General.Contracts;
 
-using MWC = Lanlavik.Remoting.Contracts;
 using Lanlavik.Windows.Extension;
 
 

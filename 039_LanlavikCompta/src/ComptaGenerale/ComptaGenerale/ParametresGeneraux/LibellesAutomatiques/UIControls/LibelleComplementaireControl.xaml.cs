@@ -7,7 +7,6 @@ using Lanlavik.CFGIP.General.Contracts;
 
 
 
-using MWC = Lanlavik.Remoting.Contracts;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.UIControls
 {

@@ -46,5 +46,14 @@ namespace Lanlavik
                 return false;
             }
         }
+
+        /// <summary>
+        /// Convertit le texte en entier ; null quand il est vide ou n'est pas un entier.
+        /// </summary>
+        public static int? ConvertStringToInt32(this string value)
+        {
+            int result;
+            return TryConvertToInt(value, out result) ? result : (int?)null;
+        }
     }
 }

@@ -2,6 +2,7 @@
 // the engine that lays out and prints the reports). The engine itself is not rebuilt: this file
 // holds only the members that the project calls, written from its callers.
 using System;
+using Lanlavik.Data;
 using System.IO;
 
 namespace Lanlavik.Reporting.Data.Behaviors.Request
@@ -14,6 +15,7 @@ namespace Lanlavik.Reporting.Data.Behaviors.Request
         public NeedBackgroundEventArgs(int imageIndex)
         {
             ImageIndex = imageIndex;
+            BusinessResult = new BusinessResult();
         }
 
         /// <summary>
@@ -30,5 +32,10 @@ namespace Lanlavik.Reporting.Data.Behaviors.Request
         /// Indique si une image suit celle-ci.
         /// </summary>
         public bool HasNextImage { get; set; }
+
+        /// <summary>
+        /// Erreurs rencontrées en répondant à la demande.
+        /// </summary>
+        public BusinessResult BusinessResult { get; private set; }
     }
 }

@@ -2,6 +2,7 @@
 // the engine that lays out and prints the reports). The engine itself is not rebuilt: this file
 // holds only the members that the project calls, written from its callers.
 using System;
+using Lanlavik.Data;
 using System.Collections.Generic;
 
 namespace Lanlavik.Reporting.Data.Behaviors.Request
@@ -14,11 +15,17 @@ namespace Lanlavik.Reporting.Data.Behaviors.Request
         public NeedUniqueFieldsDataEventArgs(IList<FieldData> fieldsData)
         {
             FieldsData = fieldsData;
+            BusinessResult = new BusinessResult();
         }
 
         /// <summary>
         /// Champs dont la valeur est à renseigner.
         /// </summary>
         public IList<FieldData> FieldsData { get; private set; }
+
+        /// <summary>
+        /// Erreurs rencontrées en répondant à la demande.
+        /// </summary>
+        public BusinessResult BusinessResult { get; private set; }
     }
 }

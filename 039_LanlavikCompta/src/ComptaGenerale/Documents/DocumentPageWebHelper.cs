@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Documents
             string titreModal = ApplicationResources.Instance.GetString("ComptaGenerale.Documents.DocumentBannette.TitreAttachement");
             // Every message from opening the page is merged, so the caller sees the form and any
             // violations together.
-            businessReult.MergeAll(objectContext.AfficherPageAvecInterop(AttachementDepuisBannetteUrl, parameters, titreModal));
+            businessReult.MergeAll(PageWebHelper.AfficherPageAvecInterop(objectContext, AttachementDepuisBannetteUrl, parameters, titreModal));
 
             return businessReult;
         }
@@ -137,7 +137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Documents
 
 
             string titreModal = ApplicationResources.Instance.GetString("ComptaGenerale.Documents.DocumentBannette.TitreConsultation");
-            var resultPageWeb = objectContext.AfficherPageAvecInterop(ConsultationBannetteUrl, parameters, titreModal);
+            var resultPageWeb = PageWebHelper.AfficherPageAvecInterop(objectContext, ConsultationBannetteUrl, parameters, titreModal);
             businessReult.Merge(resultPageWeb);
 
             // Handlers are hooked and the page is remembered only when opening succeeded with a

@@ -19,5 +19,11 @@ namespace Lanlavik.GC.External.Common
         /// </summary>
         [DataMember]
         public bool EstLicenceGCAuxiliaire { get; set; }
+
+        /// <summary>
+        /// Nombre d'entreprises facturables que la licence autorise.
+        /// </summary>
+        [DataMember]
+        public int VolumetrieEntreprise { get; set; }
     }
 }

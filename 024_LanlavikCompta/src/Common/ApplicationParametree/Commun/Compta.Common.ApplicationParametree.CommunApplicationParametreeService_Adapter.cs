@@ -427,7 +427,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun {
         /// <param name="estPourAdministration">indique que l'on souhaite récupérer les formules nécessaires pour l'administration.</param>
         /// <param name="utiliserVersionTest">indique que l'on utilise la version de test</param>
         /// <returns>Dictionnaire contenant la liste des éléments de formule regorupés par type</returns>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeCompletion, System.Collections.Generic.List<Lanlavik.Common.Annexe.Entities.ElementBrameRio>>> ObtenirListeCompletionFormule(Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeCompletion typeElementFormule, System.Collections.Generic.IEnumerable<System.Guid> listePerimetreId, System.Guid perimetreVersionId, bool estPourAdministration, bool utiliserVersionTest) {
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeCompletion, System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.ElementBrameRio>>> ObtenirListeCompletionFormule(Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeCompletion typeElementFormule, System.Collections.Generic.IEnumerable<System.Guid> listePerimetreId, System.Guid perimetreVersionId, bool estPourAdministration, bool utiliserVersionTest) {
             // The five arguments are forwarded unchanged and in declaration order. The grouping by
             // type is built by the service, and the resulting dictionary is returned as received.
             this.BeforeCall("ObtenirListeCompletionFormule");
@@ -435,7 +435,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun {
             try {
                 for (; (true); num = (num + 1)) {
                     try {
-                        Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeCompletion, System.Collections.Generic.List<Lanlavik.Common.Annexe.Entities.ElementBrameRio>>> retour = base.InnerInterface.ObtenirListeCompletionFormule(typeElementFormule, listePerimetreId, perimetreVersionId, estPourAdministration, utiliserVersionTest);
+                        Lanlavik.Data.BusinessResult<System.Collections.Generic.Dictionary<Lanlavik.Compta.Common.ApplicationParametree.Commun.EnumTypeCompletion, System.Collections.Generic.List<Lanlavik.Compta.Common.ApplicationParametree.Commun.ElementBrameRio>>> retour = base.InnerInterface.ObtenirListeCompletionFormule(typeElementFormule, listePerimetreId, perimetreVersionId, estPourAdministration, utiliserVersionTest);
                         return retour;
                     }
                     catch (System.Exception exc) {

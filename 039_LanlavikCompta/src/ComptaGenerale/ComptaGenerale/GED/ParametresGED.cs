@@ -1,6 +1,6 @@
 using System;
 using Lanlavik.Configuration;
-using Lanlavik.Configuration.PropertyValueProvider;
+using System.Configuration;
 using Lanlavik.Progiciel.Configuration;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED

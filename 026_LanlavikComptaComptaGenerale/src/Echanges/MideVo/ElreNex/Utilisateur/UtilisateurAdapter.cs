@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Utilisateur
         /// Returns null for a null record. The level is cast straight to the role enum, so a level
         /// with no matching role member passes through as an unnamed value.
         /// </summary>
-        public static Utilisateur ConvertirCollaborateurV1(GI.CollaborateurV1 collaborateurGI)
+        public static Utilisateur ConvertirCollaborateurV1(CollaborateurV1 collaborateurGI)
         {
             Utilisateur utilisateurElreNex = null;
             if (collaborateurGI != null)
@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Utilisateur
         /// Only the identification block is mapped, so site, group, sector and visibility stay
         /// unset; the role comes from the caller and defaults to office staff.
         /// </summary>
-        public static Utilisateur ConvertirUtilisateurCFGIP(CFGIP.Utilisateur utilisateurCFGIP, RoleUtilisateurElreNex roleUtilisateurElreNex = RoleUtilisateurElreNex.CollaborateurBureau)
+        public static Utilisateur ConvertirUtilisateurCFGIP(Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur utilisateurCFGIP, RoleUtilisateurElreNex roleUtilisateurElreNex = RoleUtilisateurElreNex.CollaborateurBureau)
         {
             Utilisateur utilisateurElreNex = null;
             // A user without identification data gives null, the same as a null user.
@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Utilisateur
         /// Same null-for-empty rule as the staff list; every converted user gets the one role
         /// passed in.
         /// </summary>
-        public static List<Utilisateur> ConvertirListeUtilisateurCFGIP(List<CFGIP.Utilisateur> listeUtilisateurCFGIP, RoleUtilisateurElreNex roleUtilisateurElreNex = RoleUtilisateurElreNex.CollaborateurBureau)
+        public static List<Utilisateur> ConvertirListeUtilisateurCFGIP(List<Lanlavik.CFGIP.General.Tiers.Utilisateurs.Utilisateur> listeUtilisateurCFGIP, RoleUtilisateurElreNex roleUtilisateurElreNex = RoleUtilisateurElreNex.CollaborateurBureau)
         {
             List<Utilisateur> listeCollaborateurElreNex = null;
             if (listeUtilisateurCFGIP != null && listeUtilisateurCFGIP.Any())

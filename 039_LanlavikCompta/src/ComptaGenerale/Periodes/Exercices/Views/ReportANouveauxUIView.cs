@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
          // The message is shown only when at least one complementary-class journal exists for the
          // dossier and exercise; a failed result or an empty list leaves the text empty.
          if (CheckBusinessResult(resultJournaux) && !resultJournaux.Value.IsNullOrEmpty())
-            JournalEcritureANComplementVVP = string.Format(CultureInfo.CurrentCulture, ApplicationResources.Instance.Strings.ComptaGenerale.Periodes.Exercices.ReportANouveauxUIControl.JournalEcritureANComplement);
+            JournalEcritureANComplementVVP = string.Format(CultureInfo.CurrentCulture, ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ReportANouveauxUIControl.JournalEcritureANComplement"));
          else
             JournalEcritureANComplementVVP = string.Empty;
       }
@@ -215,7 +215,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
                   {
                      // The error is attached to the "all accounts" flag, not to the list, so it
                      // shows on the option the user has to change.
-                     e.BusinessResult.AddError(() => e.EntityView.EstSelectionTousComptesAN, COBusinessErrorKinds.DonneeObligatoire, ApplicationResources.Instance.Strings.ComptaGenerale.Periodes.Exercices.ReportANouveauxUIControl.ErreurSelectionCompte);
+                     e.BusinessResult.AddError(() => e.EntityView.EstSelectionTousComptesAN, COBusinessErrorKinds.DonneeObligatoire, ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Exercices.ReportANouveauxUIControl.ErreurSelectionCompte"));
                   }
                }
             }

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using Lanlavik;
 using System.Xml.Serialization;
 using System.Dynamic;
-using IP = Lanlavik.Plateforme.CFGIP;
 
 
 

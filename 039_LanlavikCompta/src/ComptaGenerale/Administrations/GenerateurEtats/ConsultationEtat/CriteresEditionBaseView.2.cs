@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
     using Lanlavik.Compta.ComptaGenerale.Editions;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using BellatroR = Lanlavik.Resources.Unlocalized.Common.StrSimple;
     using BellatroC = Lanlavik.Compta.Resources.Common.StrSimple;
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using gio = GI.Common.Entities.Common;
 using CFGIP.Entities;
 using GI.Entities.Common;
 using System.Windows.Controls;

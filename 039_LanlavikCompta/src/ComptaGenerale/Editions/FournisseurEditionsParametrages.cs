@@ -1,5 +1,6 @@
 using Lanlavik.Data;
 using Lanlavik.Reporting.Data.ReportDescription.Graphic;
+using Lanlavik.Compta.ComptaGenerale.Editions.Preferences;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions
 {

@@ -1,7 +1,6 @@
 using System;
 using Lanlavik.CFGIP.General.Parametres.Tiers; using Lanlavik.CFGIP.General.Tiers; using IW = Lanlavik.CFGIP.General.Tiers; 
-using IWEnumerations=Lanlavik.Windows.Enumerations;
-using EO=Lanlavik.Entity.Object;using Lanlavik.Windows.Data.PropertyDescription;using Lanlavik.Windows.Data;using Lanlavik.Entity.Value.DynamicValues;
+using Lanlavik.Windows.Data.PropertyDescription;using Lanlavik.Windows.Data;
 
 using System.ServiceModel;namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntrepriseIndiv {
     using System;

@@ -20,7 +20,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     using Lanlavik.Data.Entities;
     using Lanlavik.Data.Entities.Definition;
     using Lanlavik.Diagnostics;
-    using Lanlavik.Entity;
     using Lanlavik.Rights;
     using Lanlavik.ServiceModel;
     using Lanlavik.Windows;

@@ -112,7 +112,7 @@ namespace Lanlavik.EInvoicing.UI
             get => PlateformeInfosEntreprise != null &&
                 PlateformeInfosEntreprise.PlateformeId switch
                 {
-                    Plateforme.Cecurity =>
+                    Plateforme.EFacture =>
                          !GuidHelper.IsNullOrEmpty(PlateformeInfosEntreprise.Achat?.Id) && !GuidHelper.IsNullOrEmpty(PlateformeInfosEntreprise.Vente?.Id),
 
                     Plateforme.InvoiceSync => false,
@@ -144,7 +144,7 @@ namespace Lanlavik.EInvoicing.UI
 
         private void PlateformeIdProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<PlateformeInfosEntreprise, PlateformeInfosEntrepriseView, Plateforme> e)
         {
-            if (e.ProposedValue == Plateforme.Cecurity)
+            if (e.ProposedValue == Plateforme.EFacture)
             {
                 if (this.EstModuleEfactureActif == false)
                 {
@@ -249,7 +249,7 @@ namespace Lanlavik.EInvoicing.UI
 
         private static void GererEfactureCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<PlateformeInfosEntrepriseUIView> e)
         {
-            if (e.EntityView.PlateformeInfosEntreprise.PlateformeId == Plateforme.Cecurity
+            if (e.EntityView.PlateformeInfosEntreprise.PlateformeId == Plateforme.EFacture
                 && !e.EntityView.AbonnementsCrees)
             {
                 var application = e.EntityView.DonnerApplication(ClientContext.Current.RadicalApplication);

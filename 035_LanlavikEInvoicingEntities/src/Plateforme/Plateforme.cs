@@ -16,7 +16,15 @@ namespace Lanlavik.EInvoicing.Entities.Plateforme
 
         /// <summary>Autre</summary>
         [EnumValueDescription("Autre", 2)]
-        Autre
+        Autre,
+
+        /// <summary>InvoiceSync</summary>
+        [EnumValueDescription("InvoiceSync", 3)]
+        InvoiceSync,
+
+        /// <summary>Téléverseur</summary>
+        [EnumValueDescription("TeleVerseur", 4)]
+        TeleVerseur
     }
 
     /// <summary>Méthodes d'extension sur l'<see cref="Plateforme"/></summary>

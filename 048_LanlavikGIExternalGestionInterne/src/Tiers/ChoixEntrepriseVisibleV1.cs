@@ -24,6 +24,30 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
     /// <summary>
     /// Tous dossiers.
     /// </summary>
-    TousDossier
+    TousDossier,
+    /// <summary>
+    /// Dossiers visibles pour les transferts poste/serveur.
+    /// </summary>
+    VisiblePDA,
+    /// <summary>
+    /// Entreprises en création.
+    /// </summary>
+    VoirEntrepriseEnCreation,
+    /// <summary>
+    /// Entreprises créées.
+    /// </summary>
+    VoirEntreprisesCreees,
+    /// <summary>
+    /// Entreprises en création et créées.
+    /// </summary>
+    VoirEntreprisesEnCreationEtCreees,
+    /// <summary>
+    /// Uniquement les entreprises en création.
+    /// </summary>
+    VoirUniquementEntreprisesEnCreation,
+    /// <summary>
+    /// Aucune entreprise.
+    /// </summary>
+    VoirVide
   }
 }

@@ -13,5 +13,13 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
 		/// Copie de dossier.
 		/// </summary>
 		Copie = 0x1,
+		/// <summary>
+		/// Dossier en cours.
+		/// </summary>
+		EnCours,
+		/// <summary>
+		/// Dossier transféré.
+		/// </summary>
+		Transfere,
 	}
 }

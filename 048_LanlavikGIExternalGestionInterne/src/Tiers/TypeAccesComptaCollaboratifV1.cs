@@ -12,6 +12,18 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
     /// <summary>
     /// Accès via Appli Windows.
     /// </summary>
-    Windows
+    Windows,
+    /// <summary>
+    /// Accès via le web.
+    /// </summary>
+    Web,
+    /// <summary>
+    /// Accès Explorer.
+    /// </summary>
+    Explorer,
+    /// <summary>
+    /// Accès Premium.
+    /// </summary>
+    Premium
   }
 }

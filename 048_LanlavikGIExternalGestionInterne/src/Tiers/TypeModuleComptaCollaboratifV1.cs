@@ -50,6 +50,34 @@ namespace Lanlavik.GI.External.GestionInterne.Tiers
     /// Module du plan analytique.
     /// </summary>
     [EnumValueDescription("ANALYTIQUE")]
-    Analytique
+    Analytique,
+    /// <summary>
+    /// Module de l'annexe de l'exercice.
+    /// </summary>
+    AnnexeExercice,
+    /// <summary>
+    /// Module de contrôle des factures.
+    /// </summary>
+    ControlFactMatch,
+    /// <summary>
+    /// Module de la DSN.
+    /// </summary>
+    DSN,
+    /// <summary>
+    /// Module des déclarations fiscales automatiques.
+    /// </summary>
+    DeclarationFiscalesAutomatiques,
+    /// <summary>
+    /// Module de la facturation électronique.
+    /// </summary>
+    FacturationElectronique,
+    /// <summary>
+    /// Module de la liasse fiscale.
+    /// </summary>
+    Liasse,
+    /// <summary>
+    /// Module du rapprochement bancaire.
+    /// </summary>
+    RapproBancaire
   }
 }

@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Entreprises
             // mobile access type. Clients with a null or empty module list are dropped. The result
             // is a new list and the input is not modified.
             var listeEntreprisesCollaboratif = listeClientCollaboratifV1.Where(c => !c.ListeModulesComptaCollaboratif.IsNullOrEmpty()
-                && c.ListeModulesComptaCollaboratif.Any(m => m.TypeAccesComptaCollaboratif == GestionInterne.Tiers.TypeAccesComptaCollaboratifV1.MobileDatawork && m.Actif)).ToList();
+                && c.ListeModulesComptaCollaboratif.Any(m => m.TypeAccesComptaCollaboratif == GestionInterne.Tiers.TypeAccesComptaCollaboratifV1.Mobile && m.Actif)).ToList();
             return listeEntreprisesCollaboratif;
         }
 

@@ -2052,8 +2052,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop
                             case  (Lanlavik.GI.External.GestionInterne.Tiers.GED.TypeMotDePasseGEDV1.Clair) :
                                 utilisateurGED.TypeMotDePasse = (Lanlavik.CFGIP.General.Tiers.GED.TypeMotDePasseGED.Clair);
                                 break;
-                            case  (Lanlavik.GI.External.GestionInterne.Tiers.GED.TypeMotDePasseGEDV1.Compta) :
-                                utilisateurGED.TypeMotDePasse = (Lanlavik.CFGIP.General.Tiers.GED.TypeMotDePasseGED.Compta);
+                            case  (Lanlavik.GI.External.GestionInterne.Tiers.GED.TypeMotDePasseGEDV1.Encode) :
+                                utilisateurGED.TypeMotDePasse = (Lanlavik.CFGIP.General.Tiers.GED.TypeMotDePasseGED.Encode);
                                 break;
                         }
 

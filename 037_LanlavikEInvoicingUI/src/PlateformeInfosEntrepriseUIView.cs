@@ -132,7 +132,7 @@ namespace Lanlavik.EInvoicing.UI
             {
                 if (e.EntityView.Achat?.AvecSynchronisationAutomatique == true)
                 {
-                    EtatContexteInvoicing = EtatContexteInvoicing.ChangementPlateformeSansRecupAutoDeFormulaires;
+                    EtatContexteInvoicing = EtatContexteInvoicing.ASupprimer;
                 }
                 
                 // On remet les valeurs à null dans EntityView. On n'appelle pas directement les rules car ils sont interne à l'assembly IP du coup pas accessible ici
@@ -156,7 +156,7 @@ namespace Lanlavik.EInvoicing.UI
 
         static void PlateformeInfosEntrepriseUIViewInstance_Validated(object sender, EntityInstancePropertyValidatedEventArgs<PlateformeInfosEntrepriseUI, PlateformeInfosEntrepriseUIView> e)
         {
-            if (e.EntityView.IsModifying && e.EntityView.EtatContexteInvoicing == EtatContexteInvoicing.ChangementVersRecupAutoDeFormulaires)
+            if (e.EntityView.IsModifying && e.EntityView.EtatContexteInvoicing == EtatContexteInvoicing.ACreer)
             {
                 if (DialogBox.Confirm(ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.ConfirmationDemande")) == MessageBoxResult.OK)
                 {
@@ -174,7 +174,7 @@ namespace Lanlavik.EInvoicing.UI
 
         static void PlateformeInfosEntrepriseUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<PlateformeInfosEntrepriseUI, PlateformeInfosEntrepriseUIView> e)
         {
-            e.EntityView.EtatContexteInvoicing = EtatContexteInvoicing.InitialisationLecture;
+            e.EntityView.EtatContexteInvoicing = EtatContexteInvoicing.NonModifie;
         }
 
         private void AvecSynchronisationAutomatiqueProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<PlateformeInfos, PlateformeInfosView, bool?> e)
@@ -199,11 +199,11 @@ namespace Lanlavik.EInvoicing.UI
         {
             if (e.CurrentValue != null)
             {
-                EtatContexteInvoicing = e.CurrentValue.GetValueOrDefault() ? EtatContexteInvoicing.ChangementVersRecupAutoDeFormulaires : EtatContexteInvoicing.ChangementPlateformeSansRecupAutoDeFormulaires;
+                EtatContexteInvoicing = e.CurrentValue.GetValueOrDefault() ? EtatContexteInvoicing.ACreer : EtatContexteInvoicing.ASupprimer;
             }
             else
             {
-                EtatContexteInvoicing = EtatContexteInvoicing.InitialisationLecture;
+                EtatContexteInvoicing = EtatContexteInvoicing.NonModifie;
             }
         }
 

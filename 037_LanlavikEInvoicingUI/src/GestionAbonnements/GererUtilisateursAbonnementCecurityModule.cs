@@ -125,7 +125,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements
                     }
 
                     //S'il s'agit de la création d'un nouvel utilisateur ET qu'on a bien un Customer
-                    if (infosRattachement.Action == TypeAction.CreerUtilisateur && !GuidHelper.IsNullOrEmpty(e.EntityView.GetCustomerId()))
+                    if (infosRattachement.Action == TypeAction.CreationEttAjout && !GuidHelper.IsNullOrEmpty(e.EntityView.GetCustomerId()))
                     {
                         var result = e.EntityView.CreerUtilisateurSurCustomer(infosRattachement);
                         //Si erreur lors de l'appel service ou pas de customer, on quitte

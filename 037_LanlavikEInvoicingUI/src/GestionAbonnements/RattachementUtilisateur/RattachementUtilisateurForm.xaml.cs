@@ -68,8 +68,8 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur
 
 		private void Module_ActionChanged(object sender, EventArgs e)
 		{
-			// Creation shows the "create and add" label; every other action shows "add".
-			if (Module.CurrentItem.Action == TypeAction.Creation)
+			// CreationEttAjout shows the "create and add" label; every other action shows "add".
+			if (Module.CurrentItem.Action == TypeAction.CreationEttAjout)
 			{
 				DialogButtonAjouter.Content = ApplicationResources.Instance.GetString("EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.CreerEtAjouter");
 			}

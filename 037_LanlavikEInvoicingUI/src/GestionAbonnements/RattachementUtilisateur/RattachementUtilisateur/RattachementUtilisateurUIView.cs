@@ -457,9 +457,9 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur.Ratt
                 {
                     e.EntityView.UserId = result.Value.Id;
                     e.EntityView.RessourceMessageUtilisateur = ApplicationResources.Instance.GetString("EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.UtilisateurTrouve");
-                    // Modification means attaching an existing account. The internal choice is
+                    // Ajout means attaching an existing account. The internal choice is
                     // then locked with Deny, because that question only applies to a new account.
-                    e.EntityView.Action = TypeAction.Modification;
+                    e.EntityView.Action = TypeAction.Ajout;
                     e.EntityView.EstUtilisateurInterneRightType = RightType.Hidden;
                     // For an account that was found, the internal flag no longer applies. Clearing
                     // it also clears the name fields through
@@ -476,7 +476,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements.RattachementUtilisateur.Ratt
                     e.EntityView.RessourceMessageUtilisateur = ApplicationResources.Instance.GetString("EInvoicing.GestionAbonnements.RattachementUtilisateur.RattachementUtilisateurForm.UtilisateurNonTrouve");
                     // The user must now state whether the new account is internal. The validation
                     // then requires that answer.
-                    e.EntityView.Action = TypeAction.Ajout;
+                    e.EntityView.Action = TypeAction.CreationEttAjout;
                     e.EntityView.EstUtilisateurInterneRightType = RightType.Update;
                 }
             }

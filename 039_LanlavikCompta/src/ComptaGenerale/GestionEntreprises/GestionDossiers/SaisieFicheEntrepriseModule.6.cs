@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // The invoice sync context is removed before the accounting portal link is updated and
             // created only after it. A link change can turn off automatic sync and reset the
             // state, so a create that ran first could run against a file that is being linked.
-            if (CurrentItem.PlateformeInfosEntreprise.EtatContexteInvoicing == EtatContexteInvoicing.EstActif)
+            if (CurrentItem.PlateformeInfosEntreprise.EtatContexteInvoicing == EtatContexteInvoicing.ASupprimer)
             {
                 SupprimerContextInvoiceSync(entreprise);
             }
@@ -64,9 +64,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             }
 
             // This reads the state again after the portal update, which may have set it to
-            // AucuneAction. In that case no context is created for a file that has just been
+            // NonModifie. In that case no context is created for a file that has just been
             // linked to the portal.
-            if (CurrentItem.PlateformeInfosEntreprise.EtatContexteInvoicing == EtatContexteInvoicing.EstInactif)
+            if (CurrentItem.PlateformeInfosEntreprise.EtatContexteInvoicing == EtatContexteInvoicing.ACreer)
             {
                 CreerContextInvoiceSync(entreprise);
             }
@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             }
             // The state is reset on success and on failure alike, so the same save never tries the
             // action a second time.
-            CurrentItem.PlateformeInfosEntreprise.EtatContexteInvoicing = EtatContexteInvoicing.AucuneAction;
+            CurrentItem.PlateformeInfosEntreprise.EtatContexteInvoicing = EtatContexteInvoicing.NonModifie;
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             {
                 entreprise.PlateformeInfosEntreprise.Achat.ConnecteurEFacture = AccountingProvider.Aucun;
             }
-            CurrentItem.PlateformeInfosEntreprise.EtatContexteInvoicing = EtatContexteInvoicing.AucuneAction;
+            CurrentItem.PlateformeInfosEntreprise.EtatContexteInvoicing = EtatContexteInvoicing.NonModifie;
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
                 CurrentItem.PlateformeInfosEntreprise.PlateformeInfosEntreprise.Achat.AvecSynchronisationAutomatique = false;
                 CurrentItem.PlateformeInfosEntreprise.PlateformeInfosEntreprise.Achat.EndEdit();
 
-                CurrentItem.PlateformeInfosEntreprise.EtatContexteInvoicing = EtatContexteInvoicing.AucuneAction;
+                CurrentItem.PlateformeInfosEntreprise.EtatContexteInvoicing = EtatContexteInvoicing.NonModifie;
             }
 
             // Mettre à jour l'état du dossier sur ElreNex

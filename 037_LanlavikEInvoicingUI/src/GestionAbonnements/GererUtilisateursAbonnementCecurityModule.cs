@@ -1,5 +1,4 @@
 using System;
-using System.Waiting;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.Data;

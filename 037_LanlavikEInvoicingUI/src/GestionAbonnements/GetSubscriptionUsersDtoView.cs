@@ -6,7 +6,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.EInvoicing.Entities.Cecurity.Subscription;
-using System.Waiting;
 using Lanlavik.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.EInvoicing.Contracts.Cecurity;

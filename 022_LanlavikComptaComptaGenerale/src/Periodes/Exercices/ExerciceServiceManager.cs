@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 {
     using System;
     using System.Collections.Generic;
-    using System.Data.Extended;
     using System.Linq;
     using System.Threading.Tasks;
     using Lanlavik;

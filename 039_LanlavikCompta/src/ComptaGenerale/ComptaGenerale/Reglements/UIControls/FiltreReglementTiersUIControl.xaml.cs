@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Windows.Controls;
-using System.Windows.Controls.DataVisualization.Charting;
 using Lanlavik.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIControls

@@ -1,5 +1,4 @@
 #region Usings
-using CFGIP.Common.UI;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;

@@ -2,8 +2,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.MWC;
 using Lanlavik.Notify;
 using Lanlavik.Progiciel.Data.Treatment;
-using Polenum;
-using PolenumMWC;
 using System;
 using System.Collections.Generic;
 using System.Linq;

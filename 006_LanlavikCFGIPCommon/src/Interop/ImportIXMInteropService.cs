@@ -5,7 +5,6 @@ using Lanlavik.Data.Transaction;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.Runtime.InteropServices;
 using Lanlavik.Runtime.InteropServices.Serialization;
-using Prorec.Enums;
 
 namespace Lanlavik.CFGIP.Common.Interop 
 {

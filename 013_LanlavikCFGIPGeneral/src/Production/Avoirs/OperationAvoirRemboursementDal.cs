@@ -1,4 +1,3 @@
-using Iceberg.Prototype.CFGIP;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.Data;

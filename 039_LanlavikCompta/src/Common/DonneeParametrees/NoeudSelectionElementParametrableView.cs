@@ -1,5 +1,3 @@
-using CFGIP.Common.Framework;
-using CFGIP.General.Framework;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Windows;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;

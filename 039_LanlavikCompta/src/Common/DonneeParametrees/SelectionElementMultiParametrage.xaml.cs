@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using CFGIP.General.Entities;
 
 namespace Lanlavik.Compta.Common.DonneeParametrees
 {

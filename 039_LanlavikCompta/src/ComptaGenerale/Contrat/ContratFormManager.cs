@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using Lanlavik.Compta.ComptaGenerale.Common;
     using Lanlavik.Compta.ComptaGenerale.Contrat.Preferences;
 
-    using GD.Application.RemotingContracts;
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
     using Lanlavik.Compta.ComptaGenerale.Contrat.DataProviders;

@@ -2,10 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 {
     #region using
 
-    using CFGIP.General.Client;
-    using GD.Application.RemotingContractsV2_01.Contexts;
-    using GD.Application.RemotingContractsV2_01.Dossiers;
-    using GD.Application.RemotingContractsV2_01.QuerySelectors;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.Common;
     using Lanlavik.Compta.ComptaGenerale.Common.Contrats;

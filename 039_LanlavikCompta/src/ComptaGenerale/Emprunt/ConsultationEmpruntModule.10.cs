@@ -13,8 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Parametres;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
-using CFG.GD.Services.Contracts.ExternalUse.Gestionnaire;
-using CFG.GD.Services.Contracts.ExternalUse.Interop;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Services;

@@ -24,8 +24,6 @@ using Lanlavik.Data.Totalization;
 using Lanlavik.Compta.ComptaGenerale.Common.GED;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.Common.Visa;
-using GeneralView.Common.Service;
-using GEDMetierEntites.Internal;
 using System.Windows;
 using System.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.BO;

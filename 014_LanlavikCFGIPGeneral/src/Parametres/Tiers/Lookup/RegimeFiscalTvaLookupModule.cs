@@ -16,7 +16,6 @@ using Lanlavik.Windows.Controls.Commands;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using CFGIP.LocationsModel.Entities;
 
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup

@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using FormsComptaGenerale.ComptaGenerale.Consultations.RapportTraitementsMAJ;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Actions.Contracts;

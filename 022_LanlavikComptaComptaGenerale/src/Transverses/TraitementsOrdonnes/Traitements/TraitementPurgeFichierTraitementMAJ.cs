@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Updater;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Service;
-using FormsComptaGenerale.ComptaGenerale.Consultations.RapportTraitementsMAJ;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitementsMAJ;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitements

@@ -1,4 +1,3 @@
-using FormsComptaGenerale.ComptaGenerale.Echanges.Plateforme.EchangesFichiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportTraitementsMAJ;

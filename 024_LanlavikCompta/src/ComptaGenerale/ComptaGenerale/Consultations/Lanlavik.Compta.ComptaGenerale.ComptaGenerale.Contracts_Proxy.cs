@@ -19,7 +19,6 @@ using System.Linq.Expressions;
 using Lanlavik.Compta.ComptaGenerale.Common.Rapprochements;
 using System.Timers;
 using Lanlavik.Compta.Common.Entities;
-using CFGIP.General.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.DettesEtCreances;
 

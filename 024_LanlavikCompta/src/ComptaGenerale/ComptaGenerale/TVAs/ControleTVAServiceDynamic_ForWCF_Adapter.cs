@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.Compta.Comptabilisation.Entities;
 using Lanlavik.Compta.Comptabilisation.Entities.Themes;
-using TimeRecorder;
 using System.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 

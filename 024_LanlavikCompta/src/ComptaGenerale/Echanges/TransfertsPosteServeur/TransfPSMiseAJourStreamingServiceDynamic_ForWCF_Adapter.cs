@@ -17,7 +17,6 @@ using Lanlavik.Data.Treatment.Event;
 using Lanlavik.Data.Parameters.Encoding;
 using Lanlavik.Security;
 using Lanlavik.Data.Treatment.Event.Listeners.AssemblyResolutions;
-using LANLAVIK.Diagnostics.Instrumentation;
 using Lanlavik.Data.Persistence.Service;
 using Lanlavik.Data.Persistence.Entity.Services;
 using Lanlavik.Data.Persistence.Entity.TransactionModel;

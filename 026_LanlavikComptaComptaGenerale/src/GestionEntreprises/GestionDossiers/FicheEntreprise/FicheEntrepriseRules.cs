@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 	using Lanlavik.CFGIP.General;
 	using Lanlavik.CFGIP.General.Parametres.Tiers;
 	using Lanlavik.CFGIP.General.Tiers;
-	using CSPTools.Common;
 	using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
 	using Lanlavik.Compta.Common;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;

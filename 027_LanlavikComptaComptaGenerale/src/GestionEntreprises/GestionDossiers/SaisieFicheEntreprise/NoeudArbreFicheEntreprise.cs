@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
-using IWVBPrototype.UIEntities.IdentiteDossier;
 using System.ComponentModel;
 using EInvoicing.UIEntities.ConfigInvoicePosting;
 using EInvoicing.UIEntities.InvoicePosting;
@@ -11,8 +10,6 @@ using EInvoicing.UIEntities.ConfigInvoicePosting.Account;
 using EInvoicing.UIEntities.ConfigInvoicePosting.AccountingRule;
 using EInvoicing.UIEntities.ConfigInvoicePosting.AnalyticRule;
 using System.Data;
-using CFGIP.General.UIEntities.ModeleDistributions;
-using CFGIP.General.UIEntities.TiersBasiques;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise
 {

@@ -1,4 +1,3 @@
-using GD.Application.Contracts.UIEntities;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;

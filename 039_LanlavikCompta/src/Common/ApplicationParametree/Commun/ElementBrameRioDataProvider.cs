@@ -18,7 +18,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
     using Lanlavik.Threading;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
-    using PriveVex.ApplicationParametree;
 
     /// <summary>
     /// Application-scoped provider: the completion cache, the loading worker and the highlighting

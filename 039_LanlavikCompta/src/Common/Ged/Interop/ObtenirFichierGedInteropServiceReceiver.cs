@@ -1,10 +1,6 @@
-using GD.Application.MessagingContractsV2.Eip;
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using GD.Application.RemotingContractsV2_01.Common;
-using GD.Application.RemotingContractsV2.Common;
-using GD.Core.RemotingContracts.Common;
 
 namespace Lanlavik.Compta.Common.Ged.Interop
 {

@@ -28,7 +28,6 @@ using Lanlavik.CFGIP.Common;
 using V2_20_Service = Lanlavik.Compta.ComptaGenerale.Administrations.V2_20.Revisions;
 using GeneraleContracts = Lanlavik.CFGIP.General.Contracts;
 using ServiceContext = Lanlavik.Progiciel.ServiceModel.ClientContext;
-using Progiciel.SharedServices.V2_20;
 using GeneraleGepi = Lanlavik.CFGIP.General.Gepi;
 using ComptaUIEntities = Lanlavik.Compta.ComptaGenerale.Administrations.UIEntities;
 using IStaM = Lanlavik.Compta.ComptaGenerale.Administrations.V2_20.Revisions;

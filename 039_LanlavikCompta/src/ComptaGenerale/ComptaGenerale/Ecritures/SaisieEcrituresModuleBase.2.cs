@@ -25,7 +25,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ReportsAchatVente.Lot.LotVen
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tiers.RelancesClients.SaisieRelances;
 using Lanlavik.Compta.ComptaGenerale.Common.VueMaitreDetailKanban;
 using Lanlavik.Windows.Lookups;
-using CFGIP.Common.Entities.Adresse;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Droits;

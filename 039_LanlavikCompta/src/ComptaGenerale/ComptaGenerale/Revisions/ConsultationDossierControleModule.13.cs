@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Input;
 
-using VelneRio.Compta;
 
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
@@ -29,7 +28,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Comment;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common;
-using VelneRio.Compta.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions

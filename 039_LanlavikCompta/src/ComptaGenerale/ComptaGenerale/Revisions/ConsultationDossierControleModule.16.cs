@@ -28,7 +28,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Administrations.Parametres.Vues;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle.Configuration;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.Configuration;
-using CFGIP.General.Entities;
 using Lanlavik.Windows.Controls.Helpers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Commandes;
 using Lanlavik.Compta.Documents;

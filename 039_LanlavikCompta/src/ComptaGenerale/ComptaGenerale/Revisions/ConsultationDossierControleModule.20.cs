@@ -29,7 +29,6 @@ using PropertyChanged;
 using Lanlavik.Compta.Generique.Constants.Weblink;
 using Lanlavik.Compta.Plateforme.Accesseurs;
 using Lanlavik.Compta.Generique.Constants.Attributs.Revisions.DossierControl;
-using CFGIP.General.Constants.Commun;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 {

@@ -9,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossie
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Traductions;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Gbs.Commun.ExceptionsManagement;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Traces.Interne;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -15,8 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.UI;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
-using CFGIP.General.Contrat.Journaux.Entities;
-using CFGIP.General.Contrat.Journaux.Requests;
 using System.Windows.Controls;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat

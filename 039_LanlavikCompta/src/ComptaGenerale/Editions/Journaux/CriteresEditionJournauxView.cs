@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Journaux
 	using System.Text.RegularExpressions;
 	using System.Windows;
 	using System.Windows.Controls;
-	using GD.Application.AppManager.Client;
 	using Lanlavik;
 	using Lanlavik.ComponentModel;
 	using Lanlavik.Compta.Common;

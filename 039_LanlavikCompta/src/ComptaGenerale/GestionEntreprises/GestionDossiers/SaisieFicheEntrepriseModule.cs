@@ -14,11 +14,8 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprise;
 
 using Lanlavik.Windows.Data.Internal.Builders;
 using Lanlavik.Windows.Navigation;
-using CFGIP.General.Entities;
 using CFGIP.General.Contracts;
 using Lanlavik.Compta.MoteurComptable.Entities;
-using CFGIP.General.UIEntities;
-using CFGIP.General.UI;
 using CFGIP.General.Rules;
 using Lanlavik.Compta.Plateforme.Accesseurs;
 

@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 {
     using Lanlavik.CFGIP.General.Parametres.Tiers;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views;
-    using IProduitLanlavik.ExceptionManagement;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Data;

@@ -9,7 +9,6 @@ using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Media;
 using Lanlavik.Windows.Shell;
-using RibbonControlsLibrary.Gallery;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

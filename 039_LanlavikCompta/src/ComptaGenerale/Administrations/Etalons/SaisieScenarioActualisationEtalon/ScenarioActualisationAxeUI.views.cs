@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon;
 
-using CFGIP.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Listes;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;

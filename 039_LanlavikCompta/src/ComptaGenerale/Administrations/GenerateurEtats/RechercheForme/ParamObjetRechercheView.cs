@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Lanlavik.Data;
 using Lanlavik.Data.Streaming;
-using GD.ApplicationGateway.Remotings;
 using Lanlavik;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -12,7 +12,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
 	using Lanlavik.Windows.Data.PropertyDescription;
 	using Lanlavik.Windows.Data.Provider;
 	using Lanlavik.Windows.ExtensionMethods;
-	using IWE.ExternalEntities.Workflow;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 	
 	public class BrancheConditionAffichageView : EntityViewBase<BrancheConditionAffichage>

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows;
-using CFGIP.Common.UI.SearchableDataGrid;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
@@ -26,9 +25,7 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data.Internal;
-using CFGIP.Common.Entities.Recherches;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
-using CFGIP.Common.Entities.PlanCategorieNiveau;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 {

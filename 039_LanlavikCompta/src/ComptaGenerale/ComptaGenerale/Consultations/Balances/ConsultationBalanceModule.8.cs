@@ -28,9 +28,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LibrairiesTechniques;
-using IPAIACCOM;
-using IWTrans.Trans;
-using IWCL;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Registres;
 

@@ -26,8 +26,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-using CFGIP.General.Entities;
-using CFGIP.General.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.VariablesLibelle.Enumerations;
 using Lanlavik.Compta.ComptaGeneraleEntities;

@@ -1,7 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Windows.Media;
-using GD.Application.Contracts.EntreeSortie.Requests;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Data.NonPersistedEntities;
 using Lanlavik.Data;

@@ -12,8 +12,6 @@ using Lanlavik.Progiciel.Backup;
 using Lanlavik.Progiciel.Startup;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Data.Backup;
-using Lanlavik.Backup;
-using Lanlavik.Defaults;
 using Lanlavik.ComponentModel;
 using Lanlavik.Platform;
 using Lanlavik.Data.Package;

@@ -3,7 +3,6 @@ using System;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.General;
 namespace Lanlavik.Compta.ComptaGenerale{
 namespace Emprunt{
 /// <summary>

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.General;
 namespace Lanlavik.Compta.ComptaGenerale{
 namespace Emprunt{
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 
-using Lanlavik.Prototype.CFGIP.Autocheck;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions

@@ -12,7 +12,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.ComponentModel;
-using Lanlavik.Contracts;
 using Lanlavik.Data;
 using Lanlavik.Data.Resources;
 using Lanlavik.ServiceModel;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using Lanlavik.Compta.Common;
-using Lanlavik.Base;
-using Lanlavik.Base.Extensions;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
@@ -24,8 +22,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Description;
 using Lanlavik.IO;
 using Lanlavik.Reflection;
-using Lanlavik.Text;
-using Lanlavik.Extensions;
 using Generic = System.Collections.Generic;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Compta.Comptabilise;

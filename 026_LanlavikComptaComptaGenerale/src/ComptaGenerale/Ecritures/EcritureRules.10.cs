@@ -19,11 +19,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revalorisations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tableaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TauxTVA;
 using Lanlavik.Data;
-using Lanlavik.Generic.Display;
-using Lanlavik.MoteurComptable.Controles;
-using Lanlavik.MoteurComptable.Controles.ControlsAction;
-using Lanlavik.MoteurComptable.Controles.ControlsDonnees;
-using Lanlavik.Ressources.Unlocalized;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
@@ -37,8 +32,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TauxTVA.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EquivalencesComptables.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Exercices;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Exercices.Enumerations;
-using Lanlavik.FormatsHelper;
-using Lanlavik.Res5;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

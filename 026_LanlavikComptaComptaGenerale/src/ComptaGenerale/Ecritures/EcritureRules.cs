@@ -22,7 +22,6 @@ using Lanlavik.Compta.MoteurComptableError.Ecritures;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
 using Lanlavik.Diagnostics.Tracing;
-using Lanlavik.Generation;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

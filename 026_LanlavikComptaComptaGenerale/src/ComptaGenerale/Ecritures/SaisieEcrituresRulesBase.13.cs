@@ -23,7 +23,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises.Enumeratio
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LiaisonsComptables.Modeles;
 using Lanlavik.CFGIP.General.Production.Devises;
-using Lanlavik.ExceptionCore;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Echeanciers.MoyensReglements;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

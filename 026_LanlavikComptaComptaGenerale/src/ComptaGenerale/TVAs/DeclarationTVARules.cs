@@ -30,8 +30,6 @@ using LayerDescription = Lanlavik.Progiciel.Deployment.Patch.LayerDescription;
 using Lanlavik.Data.Loading;
 using Lanlavik.Data.Repository;
 using Lanlavik.Exceptions;
-using Lanlavik.Security.Actions;
-using Lanlavik.Security.Common;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,5 +1,4 @@
 using System.Globalization;
-using Lanlavik.ApplicationServices;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;

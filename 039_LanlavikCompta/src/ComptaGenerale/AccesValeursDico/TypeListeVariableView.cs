@@ -7,8 +7,6 @@ using Lanlavik.Windows.Data.ComponentModel;
 using Lanlavik.Windows.Data.Behaviors;
 using Lanlavik.Windows.Data.Storage.Entities;
 using Lanlavik.Data;
-using Lanlavik.UI.Behaviors;
-using Lanlavik.UI.DynamicResources;
 
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 

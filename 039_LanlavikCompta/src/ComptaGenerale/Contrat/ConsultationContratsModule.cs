@@ -27,7 +27,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UI.Controls.Selecteurs;
 using Lanlavik.Data;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Data.BulkOperation;
-using Lanlavik.Reporting.Windows.ReportViewer;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Common.Controls;
 using Lanlavik.Windows.Controls.Message;

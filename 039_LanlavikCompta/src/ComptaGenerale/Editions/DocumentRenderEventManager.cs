@@ -27,7 +27,6 @@ using Lanlavik.Reporting.Data.Behaviors.Provide;
 using Lanlavik.Reporting.Data.Behaviors.Request;
 using Lanlavik.Reporting.Data.ReportDescription;
 using Lanlavik.Reporting.Data.ReportDescription.Graphic;
-using Lanlavik.Reporting.NativeInterop;
 using Lanlavik.Reporting.ReportDescription;
 using Lanlavik.Reporting.Rendering;
 using Lanlavik.Reporting.Rendering.NativeInterop;

@@ -24,7 +24,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics.Tracing;
 using Lanlavik.Rights;
-using Lanlavik.Reporting.Windows.Controls;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -10,7 +10,6 @@ using System.Windows.Data;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Rights;
-using Lanlavik.Reporting.NativeInterop;
 using Lanlavik.Reporting.Rendering.NativeInterop;
 using Lanlavik.Runtime.InteropServices;
 using Lanlavik.Windows.Controls;

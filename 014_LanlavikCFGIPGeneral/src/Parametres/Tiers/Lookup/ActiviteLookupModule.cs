@@ -9,7 +9,6 @@ using System.Collections;
 using System.Reflection;
 using System.CodeDom.Compiler;
 
-using Lanlavik.Common;
 using Lanlavik.Data;
 using Lanlavik.Data.Options;
 using Lanlavik.Data.DomainModel;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.CodeDom.Compiler;
 
-using Lanlavik.Common;
 using Lanlavik.Data;
 using Lanlavik.Data.Options;
 using Lanlavik.Data.DomainModel;

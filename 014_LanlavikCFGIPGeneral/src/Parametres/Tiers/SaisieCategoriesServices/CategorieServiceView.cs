@@ -5,7 +5,6 @@ using System;
 using System.Linq.Expressions;
 using System.CodeDom.Compiler;
 
-using Lanlavik.Common;
 using Lanlavik.Data;
 using Lanlavik.Data.Options;
 using Lanlavik.Data.DomainModel;

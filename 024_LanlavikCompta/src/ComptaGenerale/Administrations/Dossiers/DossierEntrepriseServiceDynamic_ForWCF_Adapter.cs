@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
 {
-	using Lanlavik.ComptaGenerale;
 	using Lanlavik.Data;
 	using Lanlavik.ServiceModel;
 	using Lanlavik.ServiceModel.Runtime.Proxies;

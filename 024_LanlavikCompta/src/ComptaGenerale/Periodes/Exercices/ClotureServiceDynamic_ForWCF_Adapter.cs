@@ -3,7 +3,6 @@ using System.ServiceModel;
 using System.Collections.Generic;
 
 using Lanlavik.Data;
-using Lanlavik.Remoting;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;

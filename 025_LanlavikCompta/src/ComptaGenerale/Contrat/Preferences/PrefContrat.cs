@@ -14,6 +14,8 @@ using Lanlavik.Base.Helpers; // Pour ParametreHelper et NumberHelper
 using Lanlavik.Data; // Pour DataSourceXML et EnumDescriptionAttribute
 using Lanlavik.Reporting;                        // Pour utiliser un document Word.
 using Lanlavik.Reporting.Option;
+using FloLib = engine.OFE.FolderLib;
+using FSoLib = engine.OFE.FileLib;
 
 #endregion
 

@@ -1,4 +1,3 @@
-using Lanlavik.AccountingFile.WebAPI.Domain;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.Commun;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptabilisation.Plages;

@@ -4,7 +4,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.General;
 
 #endregion
 

@@ -1,7 +1,6 @@
 #region Usings
 
 using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Enumerations;
-using Lanlavik.General;
 using System;
 
 #endregion

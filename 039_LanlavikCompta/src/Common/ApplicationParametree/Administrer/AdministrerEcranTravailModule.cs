@@ -14,7 +14,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.Manager;
-using Lanlavik.Models;
 using Lanlavik.Net;
 using Lanlavik.Security;
 using Lanlavik.ServiceModel;

@@ -14,9 +14,6 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Reporting;
 using Lanlavik.Reporting.Data;
 using Lanlavik.Windows.Documents;
-using Lanlavik.Reporting.MWC.MWC;
-using Lanlavik.Reporting.MWC.Data;
-using Lanlavik.Reporting.Rendering.MWC;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

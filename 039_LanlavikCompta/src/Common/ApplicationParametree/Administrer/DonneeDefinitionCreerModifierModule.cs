@@ -17,7 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.Remoting.Contract.V2_01.Implementor;
 using Lanlavik.Compta.ComptaGenerale.Common.Remoting.Proxy.V2_20;
 using Lanlavik.Compta.ComptaGenerale.Common.Remoting.Implementor.V2_20;
 using Lanlavik.Compta.ComptaGenerale.Common.Remoting.Proxy.V2_21;
-using Lanlavik.Remoting;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Remoting.Contract.V2_20;
 using Lanlavik.Windows.Data.Internal;
 

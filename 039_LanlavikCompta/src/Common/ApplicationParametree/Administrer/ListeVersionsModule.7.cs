@@ -31,7 +31,6 @@ using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows;
-using Lanlavik.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 

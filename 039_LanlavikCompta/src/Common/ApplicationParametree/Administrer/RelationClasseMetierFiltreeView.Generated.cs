@@ -8,7 +8,6 @@ using Lanlavik;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Rights;
-using Lanlavik.Reporting.Printing;
 using Lanlavik.Reporting.Rendering;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Commands;

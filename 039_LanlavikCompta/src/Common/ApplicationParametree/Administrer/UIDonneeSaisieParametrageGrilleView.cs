@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Reporting.Common;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

@@ -11,7 +11,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.UI;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Lookup

@@ -21,7 +21,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 	using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise.Lookup;
 	using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 	using Lanlavik.Data;
-	using Lanlavik.Globalization;
 	using Lanlavik.Progiciel.ServiceModel;
 	using Lanlavik.Rights;
 	using Lanlavik.ServiceModel;

@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.GED;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations;
 using Lanlavik.Compta.FormProxy;
-using Lanlavik.Gateway;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;
-using Lanlavik.Base;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;

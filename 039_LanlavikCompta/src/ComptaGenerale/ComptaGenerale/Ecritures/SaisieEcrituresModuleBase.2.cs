@@ -6,7 +6,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Convert;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Affectations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Affectations.Reglements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Entities;

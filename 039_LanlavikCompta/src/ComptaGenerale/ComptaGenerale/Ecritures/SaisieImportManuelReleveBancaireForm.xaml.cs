@@ -21,11 +21,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.IO;
     using System;
     using Entities;
-    using Lanlavik.Reporting.Rendering.Context;
-    using Lanlavik.Reporting.Rendering.Setup;
     using Lanlavik.Reporting.Data;
     using System.Collections.Generic;
-    using Lanlavik.Reporting.Data.ClientLibrary;
     using Lanlavik.Reporting.Rendering;
     using Lanlavik.Compta.Common;
     using Lanlavik.Progiciel.Treatment;

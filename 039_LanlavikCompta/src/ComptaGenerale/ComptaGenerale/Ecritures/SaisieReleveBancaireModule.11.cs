@@ -25,8 +25,6 @@ using Lanlavik.Compta.UI.Common.CommonData;
 using Lanlavik.Compta.UiEntities.Enumerations;
 using Lanlavik.Compta.UiEntities.Ecritures.Saisie;
 using Lanlavik.Data;
-using Lanlavik.FiltersAndSorts;
-using Lanlavik.GuidHelperExtension;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Rights;
 using Lanlavik.Runtime;

@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Lanlavik.ApplicationServices;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Client;
 using Lanlavik.Compta.Common.Enumerations;

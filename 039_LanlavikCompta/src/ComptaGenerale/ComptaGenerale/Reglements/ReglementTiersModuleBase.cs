@@ -42,7 +42,6 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.ComponentModel;
-using Lanlavik.Contracts.Resources;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Exceptions;

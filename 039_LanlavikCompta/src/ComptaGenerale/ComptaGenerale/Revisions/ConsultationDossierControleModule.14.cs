@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CSIPlus;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Administrations;
@@ -37,8 +36,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Plateforme;
 using Lanlavik.Compta.UIContracts.Common.Administrations;
 
-using Lanlavik.Framework.AvecFiltre.FiltreDossier;
-using Lanlavik.Framework.AvecFiltre.Generique.EntiteRechercheCodes;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Common.AvecFiltre;

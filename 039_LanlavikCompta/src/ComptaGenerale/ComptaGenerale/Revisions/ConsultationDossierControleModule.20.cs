@@ -21,7 +21,6 @@ using Lanlavik.Windows.Prototype.ModelView.Commands;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Common;
 using Lanlavik.Data;
 using Lanlavik.Reporting.Data;
 using Lanlavik.Windows;

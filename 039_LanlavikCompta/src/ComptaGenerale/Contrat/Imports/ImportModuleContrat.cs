@@ -17,7 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Preference;
 using Lanlavik.Windows;
-using Lanlavik.Collections;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Import;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.Imports

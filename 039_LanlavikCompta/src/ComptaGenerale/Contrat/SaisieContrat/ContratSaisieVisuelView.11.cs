@@ -18,7 +18,6 @@ using Lanlavik.Compta.MoteurComptable.Retraitements.GenerationEcritures;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Data.Totalization;
-using Lanlavik.Reporting.Core;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 

@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 #if IW5
 #else
-using Lanlavik.Remoting;
 #endif
 using Lanlavik.Windows.Presentation;
 using Lanlavik.Windows.UI.Export;

@@ -5,7 +5,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
-using Lanlavik.General;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Parameters;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
-using Lanlavik.Database.Common;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;

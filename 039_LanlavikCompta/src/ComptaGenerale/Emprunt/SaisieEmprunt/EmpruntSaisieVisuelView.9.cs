@@ -21,10 +21,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
     using Lanlavik.Compta.MoteurComptable.Emprunt;
     using Lanlavik.Compta.MoteurComptable.MoteurComptable;
     using Lanlavik.Compta.UIRules.CommonManager;
-    using Lanlavik.Framework.Helpers;
-    using Lanlavik.Framework.Jalnenor.Helpers;
-    using Lanlavik.Framework.Jalnenor.Interfaces;
-    using Lanlavik.IP.Resources;
     using Lanlavik.Windows.ControlPieces.Core;
     using Lanlavik.Windows.Controls.Visifire.Charts.DataItems;
     using Lanlavik.Windows.Controls.Visifire.Charts.DataItems.ChartLineSeriesTypes;

@@ -12,7 +12,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Rights;
-using Lanlavik.Wait;
 using Lanlavik.Data.Process;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices

@@ -14,6 +14,8 @@ using Lanlavik.ModeBureautique; // Pour PluginProductivitéPropriétéAttribute 
 using Lanlavik.Prototype;                        // Pour le prototype de liens entre les modules de LanlavikCompta.
 using Lanlavik.Reporting;                        // Pour utiliser un document Word.
 using Lanlavik.Reporting.Option;
+using FloLib = engine.OFE.FolderLib;
+using FSoLib = engine.OFE.FileLib;
 
 #endregion
 

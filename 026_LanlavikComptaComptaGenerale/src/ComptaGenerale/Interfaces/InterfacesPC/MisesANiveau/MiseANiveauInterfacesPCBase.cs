@@ -1,7 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
-using Lanlavik.Prototype;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.MisesANiveau
 {

@@ -1,16 +1,11 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Soldes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.ComptaGenerale.Rules.ComptaGenerale;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.ComptaGenerale.Rules.ComptaGenerale.Impression;
-using Lanlavik.ComptaGenerale.WebApiServer.Rules.Exploiter;
 using Lanlavik.Data;
 using Lanlavik.Data.Concepts;
-using Lanlavik.Framework.Localisation;
-using Lanlavik.Plateforme.Accesseurs.Cache;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 {

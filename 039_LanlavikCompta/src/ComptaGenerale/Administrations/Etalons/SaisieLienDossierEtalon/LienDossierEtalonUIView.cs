@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Empties.Errors;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

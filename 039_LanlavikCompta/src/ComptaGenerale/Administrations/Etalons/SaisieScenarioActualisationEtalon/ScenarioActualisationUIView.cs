@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIEntities.Previews;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
@@ -20,9 +19,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Windows;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Utilities;
-using Lanlavik.WPFToolkit.Controls.Navigation;
-using Lanlavik.WPFToolkit.Controls;
-using Lanlavik.Base;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon
 {

@@ -11,7 +11,6 @@ using Ionic.Zip;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
-using Lanlavik.UI;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using System;

@@ -15,8 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Compta.Client.ComptaGenerale.Modules.Consultations;
 using Lanlavik.Data;
-using Lanlavik.Ensemble;
-using Lanlavik.Presentation.Core.ViewModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 

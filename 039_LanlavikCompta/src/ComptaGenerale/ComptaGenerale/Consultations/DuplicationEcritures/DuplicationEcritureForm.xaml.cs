@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Windows.Data.Internal;
 
 using Lanlavik.Windows.Data.Validation;
-using Lanlavik.CFG.ControlsToolKit;
 using Lanlavik.Data;
 using Lanlavik.Data.Properties;
 using Lanlavik.Windows;

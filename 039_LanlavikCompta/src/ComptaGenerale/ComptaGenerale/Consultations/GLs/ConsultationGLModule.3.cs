@@ -67,7 +67,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common.Enumerations.TacheAdministrative;
 using Lanlavik.Data.ExtendedDataGrid;
 using Lanlavik.Data.FormatState;
-using Lanlavik.Reporting.Rendering.ReportDefinition;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Codes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Codes.DataProviders;
 using Lanlavik.Compta.ComptaGenerale.Common.QueryFilters.FiltresErreur;

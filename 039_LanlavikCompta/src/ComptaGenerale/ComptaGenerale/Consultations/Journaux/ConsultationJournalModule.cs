@@ -27,8 +27,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Constantes;
 using Lanlavik.Data;
-using Lanlavik.Gestion.External.Crossdomain;
-using Lanlavik.IwbCommon.Data;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

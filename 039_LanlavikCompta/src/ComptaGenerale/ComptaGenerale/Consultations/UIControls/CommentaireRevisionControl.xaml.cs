@@ -10,7 +10,6 @@ using System.Windows.Media.Animation;
 using System.Linq.Expressions;
 using Lanlavik.Compta.ft;
 using Lanlavik.Compta.ft.Windows.Data.DataGrid;
-using Lanlavik.Common;
 using Lanlavik.Data;
 using Lanlavik.Data.QueryFilter;
 using Lanlavik.Data.Mapping;

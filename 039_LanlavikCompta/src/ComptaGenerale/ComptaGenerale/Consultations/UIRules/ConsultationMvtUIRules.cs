@@ -22,7 +22,6 @@ using System.Windows;
 using System.Windows.Media;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Mouvements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
-using Lanlavik.Application.Configuration;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 
 #endregion

@@ -58,7 +58,6 @@ using Lanlavik.Compta.Contratsv200.Contracts.ContratsPublics.ContratAPublier.Sui
 using Lanlavik.Compta.Contratsv200.Contracts.ContratsPublics.MarcheAPublier.Suivi.v20010;
 using Lanlavik.Compta.Contratsv200.Contracts.ContratsPublics.MarcheAPublier.Suivi;
 using static Lanlavik.Compta.Client.Contracts.v604.BulletinsComptables.v60480.ListeBulletinComptableContracts;
-using Lanlavik.Reporting.Plugins.Reporting.Contrats.DonneesAsync;
 using Lanlavik.Windows.Dialogs.Builder.Components;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.OperationAVenir;
 using Lanlavik.Windows.Dialogs.Builder.Configuration;

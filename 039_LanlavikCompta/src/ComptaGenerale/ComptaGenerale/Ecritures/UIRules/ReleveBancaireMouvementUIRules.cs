@@ -8,7 +8,6 @@ using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Windows;
 using Lanlavik.Windows.PF;
 using Lanlavik.Data;
-using Lanlavik.Reporting.Windows.Common;
 using Lanlavik.Reporting.Windows;
 using Lanlavik.Windows.UIEntities;
 using GI.ExternalContracts;

@@ -2,8 +2,6 @@ using System;
 using Lanlavik;
 using Lanlavik.Data;
 using Lanlavik.Rights;
-using Lanlavik.Trace;
-using Lanlavik.Utilities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;

@@ -12,7 +12,6 @@ using Lanlavik.Rights;
 using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIContracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Devises;
-using Lanlavik.GD.Framework;
 using Lanlavik.Compta.Res.Unlocalized;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
 

@@ -5,8 +5,6 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Controls.Primitives;
 using IO = System.IO;
-using Lanlavik.Remoting;
-using Lanlavik.Remoting;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Converters;

@@ -11,8 +11,6 @@ using System.Windows.Ink;
 using System.Windows.Media.TextFormatting;
 using System.Windows.Controls.Primitives;
 using IO = System.IO;
-using Lanlavik.Remoting;
-using Lanlavik.Remoting;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Converters;
 using Lanlavik.Data.Common;

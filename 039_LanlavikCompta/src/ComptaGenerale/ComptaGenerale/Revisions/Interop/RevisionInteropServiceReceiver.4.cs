@@ -19,7 +19,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerat
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Framework;
 using Lanlavik.Runtime.InteropServices.Serialization;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations;
@@ -39,7 +38,6 @@ using System.Collections.Generic;
 using System.Text;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Library;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop
 {

@@ -10,7 +10,6 @@ using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
-using Lanlavik.GestionEntreprise.Common.Controls;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

@@ -2,7 +2,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules;
-using Lanlavik.Reporting.MiseEnPage.Entities;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.CaracteristiquesSauvegarde;
 using System;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using Lanlavik.Gateway.ManagedWindowsCE;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.Charts;
 using Lanlavik.Windows.Core.Reporting;

@@ -10,7 +10,6 @@ using Lanlavik.Windows.Dialogs;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.MasterView;
 using Lanlavik.Windows.Themes;
-using Lanlavik.Gateway.ManagedWindowsCE;
 using Lanlavik.Windows.Data.LightMasterView;
 using Lanlavik.Windows.Data.DefaultValues;
 using Lanlavik.Windows.Core.Reporting;

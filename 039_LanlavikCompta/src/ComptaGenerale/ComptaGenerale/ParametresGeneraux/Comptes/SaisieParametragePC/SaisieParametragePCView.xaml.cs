@@ -3,7 +3,6 @@ using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC;
 using Lanlavik.Compta.Framework.UI.Common;
 using Lanlavik.Compta.Rules;
-using Lanlavik.General.Client;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using PropertyDescription = Lanlavik.Windows.Data.PropertyDescription;

@@ -9,6 +9,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrab
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.IImportParametrable;
 using Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables;
 using Lanlavik.Data;
+using Lanlavik.Parametrage.ParametrageSaisieDossier;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables
 {

@@ -1,7 +1,11 @@
 namespace Lanlavik.Progiciel.ServiceModel
 {
     using System;
+    using System.IO;
 
+    using Lanlavik.Data;
+    using Lanlavik.Progiciel.Data.Licence;
+    using Lanlavik.Progiciel.Data.Licence.ActivationProcess;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Description;
 
@@ -13,6 +17,8 @@ namespace Lanlavik.Progiciel.ServiceModel
     {
         [ThreadStatic]
         private static ServiceContext _current;
+
+        private InstalledLicence _installedLicence;
 
         /// <summary>
         /// Contexte de l'opération en cours sur le thread courant
@@ -39,6 +45,33 @@ namespace Lanlavik.Progiciel.ServiceModel
         }
 
         /// <summary>
+        /// Licence installée du client appelant pour son domaine et son application ("IS-" suivi du radical),
+        /// lue une fois par contexte auprès du service des licences installées.
+        /// </summary>
+        /// <exception cref="CriticalProtectionException">Aucune licence lisible n'est installée pour l'appelant</exception>
+        public InstalledLicence InstalledLicence
+        {
+            get
+            {
+                if (_installedLicence == null)
+                {
+                    byte[] usedVolumes = null;
+                    BusinessResult br = null;
+                    InstalledLicence licence = InstalledLicenceProvider.GetLicence(ClientId, DomainId, "IS-" + RadicalApplicationName, LireFluxLicence, ref usedVolumes, ref br);
+                    if (licence == null || (br != null && !br.IsSuccess))
+                    {
+                        string message = br != null && br.HasViolations() ? br.AllViolations()[0].Message : string.Empty;
+                        throw new CriticalProtectionException(message);
+                    }
+                    licence.UsedVolumesData = usedVolumes;
+                    _installedLicence = licence;
+                }
+                return _installedLicence;
+            }
+            set { _installedLicence = value; }
+        }
+
+        /// <summary>
         /// Renseigne ce contexte à partir d'un contexte externe, le radical de l'application appelante compris
         /// </summary>
         /// <param name="externalContext">Contexte externe reçu</param>
@@ -50,6 +83,22 @@ namespace Lanlavik.Progiciel.ServiceModel
             {
                 RadicalApplicationName = contexteV1.RadicalApplication;
             }
+        }
+
+        private static Stream LireFluxLicence(string clientId, int domainId, string applicationName, out string dateOfLastUse, out DateTime systemDate, out bool updated, out byte[] usedVolumes, out BusinessResult br)
+        {
+            GetLicenceParameters parameters = new GetLicenceParameters();
+            parameters.ClientId = clientId;
+            parameters.DomainId = domainId;
+            parameters.ApplicationName = applicationName;
+
+            GetLicenceResponse response = ServiceProviderHelper<IInstalledLicenceService>.Instance.GetLicence(parameters);
+            dateOfLastUse = response.DateOfLastUse;
+            systemDate = response.SystemDate;
+            updated = response.Updated;
+            usedVolumes = response.UsedVolumes;
+            br = response.Br;
+            return response.Br.HasViolations() ? null : response.Stream;
         }
 
         /// <summary>
@@ -64,6 +113,11 @@ namespace Lanlavik.Progiciel.ServiceModel
             if (callerContext != null)
             {
                 _current.CopyFrom(callerContext);
+                ClientContext clientContext = callerContext as ClientContext;
+                if (clientContext != null)
+                {
+                    _current._installedLicence = clientContext.InstalledLicence;
+                }
             }
             return precedent;
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using Lanlavik.Data;
-using Lanlavik.Progiciel;
 using Lanlavik.Progiciel.Data.MasterInformations;
 
 namespace Lanlavik.ServiceModel.Configuration
@@ -31,7 +30,7 @@ namespace Lanlavik.ServiceModel.Configuration
         /// aucune si le fichier n'est pas installé.
         /// </summary>
         /// <param name="radicalApplication">Radical de l'application</param>
-        public static List<InstalledClientConfiguration> GetInstalledClientConfigurations(RadicalApplication radicalApplication)
+        public static List<InstalledClientConfiguration> GetInstalledClientConfigurations(string radicalApplication)
         {
             List<InstalledClientConfiguration> configurations = new List<InstalledClientConfiguration>();
             string fichier = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, radicalApplication + SetupConfigurationFileSuffix);

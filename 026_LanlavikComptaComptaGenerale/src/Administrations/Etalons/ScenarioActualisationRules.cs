@@ -1923,9 +1923,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // starts with an empty line.
             if (!treatmentReportA.Comment.IsNullOrEmpty())
             {
-                treatmentReportA.CompleterCommentaireRapport(Environment.NewLine);
+                RapportTraitementHelper.CompleterCommentaireRapport(treatmentReportA, Environment.NewLine);
             }
-            treatmentReportA.CompleterCommentaireRapport(treatmentReportB.DonnerCommentaireRapport());
+            RapportTraitementHelper.CompleterCommentaireRapport(treatmentReportA, RapportTraitementHelper.DonnerCommentaireRapport(treatmentReportB));
 
             // Error takes priority over any other state. Otherwise the result is always
             // Success, so a Warning or InProgress state on either report is not kept.
@@ -1955,10 +1955,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             {
                 if (!treatmentReport.Comment.IsNullOrEmpty())
                 {
-                    treatmentReport.CompleterCommentaireRapport(Environment.NewLine);
+                    RapportTraitementHelper.CompleterCommentaireRapport(treatmentReport, Environment.NewLine);
                 }
 
-                treatmentReport.CompleterCommentaireRapport(messageDebut);
+                RapportTraitementHelper.CompleterCommentaireRapport(treatmentReport, messageDebut);
             }
 
             if (brMessage.HasViolations())
@@ -1969,9 +1969,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 {
                     if (!treatmentReport.Comment.IsNullOrEmpty())
                     {
-                        treatmentReport.CompleterCommentaireRapport(Environment.NewLine);
+                        RapportTraitementHelper.CompleterCommentaireRapport(treatmentReport, Environment.NewLine);
                     }
-                    treatmentReport.CompleterCommentaireRapport(item.Message);
+                    RapportTraitementHelper.CompleterCommentaireRapport(treatmentReport, item.Message);
                 }
             }
 
@@ -2008,18 +2008,18 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             {
                 if (!treatmentReport.Comment.IsNullOrEmpty())
                 {
-                    treatmentReport.CompleterCommentaireRapport(Environment.NewLine);
+                    RapportTraitementHelper.CompleterCommentaireRapport(treatmentReport, Environment.NewLine);
                 }
 
-                treatmentReport.CompleterCommentaireRapport(ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.ScenarioActualisationExecution.RapportFinOk", codeScenarioActualisation));
+                RapportTraitementHelper.CompleterCommentaireRapport(treatmentReport, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.ScenarioActualisationExecution.RapportFinOk", codeScenarioActualisation));
             }
             else if (treatmentReport.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Error)
             {
                 if (!treatmentReport.Comment.IsNullOrEmpty())
                 {
-                    treatmentReport.CompleterCommentaireRapport(Environment.NewLine);
+                    RapportTraitementHelper.CompleterCommentaireRapport(treatmentReport, Environment.NewLine);
                 }
-                treatmentReport.CompleterCommentaireRapport(ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.ScenarioActualisationExecution.RapportFinKo", codeScenarioActualisation));
+                RapportTraitementHelper.CompleterCommentaireRapport(treatmentReport, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.ScenarioActualisationExecution.RapportFinKo", codeScenarioActualisation));
             }
 
             return treatmentReport;

@@ -32,6 +32,14 @@ namespace Lanlavik.Progiciel.Data.Domain
         }
 
         /// <summary>
+        /// Désigne le domaine d'une sauvegarde.
+        /// </summary>
+        public DomainFilter(Lanlavik.Progiciel.Data.Backup.BackupDescription description)
+            : this(description.RadicalApplication, description.BaseVersion, description.ClientIdentity, description.IdDomain, description.BaseLabel, description.VersionSqlServer)
+        {
+        }
+
+        /// <summary>
         /// Application.
         /// </summary>
         [DataMember]

@@ -43,6 +43,11 @@ namespace Lanlavik.Progiciel.Data.Licence
         /// <summary>
         /// Étudiant.
         /// </summary>
-        Student
+        Student,
+
+        /// <summary>
+        /// Back-office.
+        /// </summary>
+        BackOffice
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using Lanlavik.Data;
 
 namespace Lanlavik.Progiciel.Data.Treatment
 {
@@ -38,5 +39,13 @@ namespace Lanlavik.Progiciel.Data.Treatment
         public string VersionApplication { get; set; }
 
         public Collection<TreatmentReportInformation> TreatmentReportInformations { get; set; }
+
+        /// <summary>
+        /// Copie profonde du rapport.
+        /// </summary>
+        public TreatmentReport DeepCopy()
+        {
+            return CloneableManager.DeepCopy(this);
+        }
     }
 }

@@ -46,7 +46,7 @@ namespace Lanlavik.Progiciel.Deployment
 
                 if (tempExtractedPackage.Exists)
                 {
-                    if(!Lanlavik.IO.DirectoryHelper.Delete(tempExtractedPackage.FullName,doDeleteAttributes : true))
+                    if(!Lanlavik.IO.DirectoryHelper.Delete(tempExtractedPackage.FullName, true))
                     {
                         System.Threading.Thread.Sleep(1000);
                         tempExtractedPackage.Delete(recursive: true);

@@ -11,6 +11,7 @@ using Lanlavik.Configuration;
 using Lanlavik.Data;
 using Lanlavik.Data.Deployment;
 using LayerDescription = Lanlavik.Progiciel.Deployment.Patch.LayerDescription;
+using WindowsService = Lanlavik.Progiciel.Deployment.Patch.WindowsService;
 using Lanlavik.Data.Package;
 using Lanlavik.Deployment;
 using Lanlavik.Diagnostics;

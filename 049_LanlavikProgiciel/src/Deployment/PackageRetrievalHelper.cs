@@ -398,7 +398,7 @@ namespace Lanlavik.Progiciel.Deployment
             var executableName = string.Empty;
 
             // s'il s'agit d'un patch
-            if (packageDescription.Description.PackageDataType == Data.Deployment.SetupPackageType.PATCH)
+            if (packageDescription.Description.PackageDataType == Lanlavik.Data.Deployment.SetupPackageType.PATCH)
             {
                 executableName = GetPatchPackageExecutableName(packageFileName, executableName);
             }
@@ -567,7 +567,7 @@ namespace Lanlavik.Progiciel.Deployment
 
         private static string GetDownloadingText(SetupDescriptionInfo package)
         {
-            return package.Description.PackageDataType == Data.Deployment.SetupPackageType.PATCH
+            return package.Description.PackageDataType == Lanlavik.Data.Deployment.SetupPackageType.PATCH
                        ? Lanlavik.FrameworkResources.Instance.GetString("Windows.Deployment.Deployment.PatchDownloading")
                        : Lanlavik.FrameworkResources.Instance.GetString("Windows.Deployment.Deployment.SetupDownloading");
         }

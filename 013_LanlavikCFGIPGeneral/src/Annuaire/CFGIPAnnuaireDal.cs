@@ -339,7 +339,7 @@ namespace Lanlavik.CFGIP.General.Annuaire
 						string databaseName = string.Format(CultureInfo.CurrentCulture, "IS-{0}", radicalApplication);
 
 						// On cherche un serveur. Cad un domaine dont la base a le nom de la base (IS-CP) a
-						IEnumerable<DomainLocation> dataSources = SqlHelper.GetDataSources();
+						IEnumerable<string> dataSources = SqlHelper.GetDataSources();
 						IEnumerable<DomainLocation> applicationDomains = DomainSqlHelper.GetApplicationDomains(dataSources, databaseName, domaineId);
 						string providerClientId;
 						// Only a single matching application domain is trusted as the source. Zero

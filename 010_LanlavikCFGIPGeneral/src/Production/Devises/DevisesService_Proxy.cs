@@ -3,8 +3,6 @@ namespace Lanlavik.CFGIP.General.Production.Devises
     using System;
     using System.Collections.Generic;
     using Lanlavik.Data;
-    using BusinessReferenceInt32 = Lanlavik.Data.BusinessReference<System.Int32>;
-    using BusinessReferenceGuid = Lanlavik.Data.BusinessReference<System.Guid>;
 
 
     

@@ -4,7 +4,6 @@ using Lanlavik.CFGIP.General.Rules;
 using Lanlavik.CFGIP.General.Rules.Parametres.Tiers;
 using Lanlavik.Data;
 using Lanlavik.Data.AdvancedFilter;
-using Lanlavik.Data.GOL;
 using System;
 using System.Collections.Generic;
 

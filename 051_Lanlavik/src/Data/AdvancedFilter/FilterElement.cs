@@ -3,7 +3,7 @@ using System;
 namespace Lanlavik.Data.AdvancedFilter
 {
     /// <summary>
-    /// Élément d'un filtre avancé : une condition ou un groupe, joint au précédent par un opérateur.
+    /// Élément d'un filtre avancé : une condition ou un groupe, joint au suivant par son opérateur.
     /// </summary>
     [Serializable]
     public class FilterElement

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes
     using System.Linq;
 
     using EntityObjectDescription = Lanlavik.ComponentModel.IObjectDescription<ComptaGenerale.TVAs.Parametrages.TVADataProvider>;
-    using EntityLoadResult = Lanlavik.Data.EntityLoadResult;
     using BusinessResult = Lanlavik.Data.BusinessResult; 
     using BusinessResult_TVAEntity = Lanlavik.Data.BusinessResult<ComptaGenerale.TVAs.Parametrages.TVA>; 
     using BusinessResult_Decimal = Lanlavik.Data.BusinessResult<decimal?>; 

@@ -1,9 +1,0 @@
-namespace Lanlavik.Data.Reporting
-{
-    /// <summary>
-    /// Marque un état imprimable.
-    /// </summary>
-    public interface IReport
-    {
-    }
-}

@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel;
 using Lanlavik.Data;
-using Lanlavik.Data.DynamicProvider;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework;
 using Lanlavik.ServiceModel.Runtime;

@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat {
     using System.Security.AccessControl;
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Common.Visa;
-    using Lanlavik.Data.Criteria;
 
     /// <summary>
     /// Client proxy for IConsultationContratService. Every method has the same shape: BeforeCall,

@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat {
     using System.Security.AccessControl;
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Common.Visa;
-    using Lanlavik.Data.Criteria;
 
     /// <summary>
     /// Client proxy for IInfoClotureContratService over the single-channel caller. It has one

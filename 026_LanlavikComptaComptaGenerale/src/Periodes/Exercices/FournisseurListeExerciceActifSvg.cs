@@ -4,7 +4,6 @@ using System.IO;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
-using Lanlavik.Data.EntityData;
 using Lanlavik.IO;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.Data.Model;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 

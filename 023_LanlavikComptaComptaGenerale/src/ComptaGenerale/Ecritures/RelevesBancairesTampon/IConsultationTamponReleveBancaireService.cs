@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
-using Lanlavik.Data.Direct;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System;

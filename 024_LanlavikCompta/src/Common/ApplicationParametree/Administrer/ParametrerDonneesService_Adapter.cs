@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     using System;
     using System.Collections.Generic;
-    using Lanlavik.Data.Common;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel.Runtime.Proxies;

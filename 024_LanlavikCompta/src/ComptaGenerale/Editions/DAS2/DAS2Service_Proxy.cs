@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.DAS2
 	using System.ServiceModel;
 	
 	using Lanlavik.Data;
-	using Lanlavik.Data.Runtime;
 	using Lanlavik.ServiceModel;
 	using Lanlavik.ServiceModel.Framework;
 	using Lanlavik.ServiceModel.Runtime.Proxies;

@@ -124,7 +124,7 @@ namespace Lanlavik
         /// <summary>
         /// Remplace la dernière occurrence de <paramref name="oldValue"/> par <paramref name="newValue"/>.
         /// </summary>
-        public static string ReplaceLast(string value, string oldValue, string newValue)
+        public static string ReplaceLast(this string value, string oldValue, string newValue)
         {
             if (String.IsNullOrEmpty(value) || String.IsNullOrEmpty(oldValue)) return value;
 

@@ -6,5 +6,10 @@ namespace Lanlavik.Data
     public interface IPrimitiveViewInternal
     {
         object Value { get; }
+
+        /// <summary>
+        /// Entité qui porte la valeur.
+        /// </summary>
+        object Entity { get; }
     }
 }

@@ -723,7 +723,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                     // A member without a perimeter gets the perimeter of the current domain. This
                     // must happen before the existence check, because codes are looked up per
                     // perimeter.
-                    if (item.PerimetreId.IsNullOrEmpty())
+                    if (GuidHelper.IsNullOrEmpty(item.PerimetreId))
                     {
                         var brPerimetre = new Common.PerimetreService().LirePerimetreDomaine(Progiciel.ServiceModel.ServiceContext.Current.DomainId);
                         br.Merge(brPerimetre);
@@ -1103,7 +1103,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             tiers.Titre = reader.GetStringValue(DbDescription.CFGIP.VueTitre.LibelleListe);
             tiers.NomDenomination = reader.GetStringValue(DbDescription.CFGIP.VueEntrepriseDescription.Denomination);
             // Every row from this list is tagged with the same fixed role and is marked visible.
-            tiers.RoleTiers = EnumRoleTiers.CoopérateurWelvoza;
+            tiers.RoleTiers = EnumRoleTiers.Cooperateur;
             tiers.CodePostal = reader.GetStringValue(DbDescription.CFGIP.VueAdresse.CodePostal);
             tiers.Commune = reader.GetStringValue(DbDescription.CFGIP.VueAdresse.Commune);
             tiers.Commentaire = reader.GetStringValue(DbDescription.CFGIP.VueCooperateurCommentaire.Commentaire);
@@ -1278,7 +1278,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 tiers.NomDenomination = reader.GetStringValue(DbDescription.CFGIP.VuePersonnePhysiqueDescriptionV2.NomUsage);
             }
 
-            tiers.RoleTiers = EnumRoleTiers.CoopérateurWelvoza;
+            tiers.RoleTiers = EnumRoleTiers.Cooperateur;
             tiers.CodePostal = reader.GetStringValue(DbDescription.CFGIP.VueAdresse.CodePostal);
             tiers.Commune = reader.GetStringValue(DbDescription.CFGIP.VueAdresse.Commune);
             tiers.Commentaire = reader.GetStringValue(DbDescription.CFGIP.VueCooperateurCommentaire.Commentaire);

@@ -899,7 +899,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         internal static void RecodifierFournisseur(Guid idFournisseur, string nouveauCode, ConnectBase connexion, BusinessResult br)
         {
             // An empty id returns at once. Nothing is run, and br is left as received.
-            if (idFournisseur.IsNullOrEmpty())
+            if (GuidHelper.IsNullOrEmpty(idFournisseur))
                 return;
 
             using (CFGIPDataAccessSession cnxAndTran = new CFGIPDataAccessSession(connexion, br))

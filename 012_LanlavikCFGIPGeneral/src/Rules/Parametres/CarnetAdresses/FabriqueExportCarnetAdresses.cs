@@ -1,5 +1,6 @@
 using System;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses;
 
 namespace Lanlavik.CFGIP.General.Rules.Parametres.CarnetAdresses
 {

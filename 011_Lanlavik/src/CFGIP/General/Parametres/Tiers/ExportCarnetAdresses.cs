@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers
 {

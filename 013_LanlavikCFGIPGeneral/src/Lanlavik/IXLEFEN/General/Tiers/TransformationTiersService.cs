@@ -1,5 +1,3 @@
-using Lanlavik.Data.MWC;
-
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 

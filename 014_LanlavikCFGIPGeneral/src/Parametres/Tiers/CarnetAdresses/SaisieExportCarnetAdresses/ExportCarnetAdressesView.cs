@@ -89,10 +89,10 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses.SaisieExportCar
 		
 		/// <summary> The property that represents the TypeExport entity information in the TypeExport instance </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-		public static readonly EntityValueProperty<ExportCarnetAdresses, ExportCarnetAdressesView, Lanlavik.CFGIP.General.Parametres.Tiers.TypeExportCarnetAdresses> TypeExportProperty = new EntityValueProperty<ExportCarnetAdresses, ExportCarnetAdressesView, Lanlavik.CFGIP.General.Parametres.Tiers.TypeExportCarnetAdresses>("TypeExport");
+		public static readonly EntityValueProperty<ExportCarnetAdresses, ExportCarnetAdressesView, Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses.TypeExportCarnetAdresses> TypeExportProperty = new EntityValueProperty<ExportCarnetAdresses, ExportCarnetAdressesView, Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses.TypeExportCarnetAdresses>("TypeExport");
 
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-		public Lanlavik.CFGIP.General.Parametres.Tiers.TypeExportCarnetAdresses TypeExport
+		public Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses.TypeExportCarnetAdresses TypeExport
 		{
 			get { return GetValue(TypeExportProperty); }
 			set { SetValue(TypeExportProperty, value); }

@@ -14,5 +14,11 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
         /// </summary>
         [EnumValueDescription("CSV", "CSV")]
         CSV = 0,
+
+        /// <summary>
+        /// Outlook
+        /// </summary>
+        [EnumValueDescription("Outlook", "Outlook")]
+        Outlook,
     }
 }

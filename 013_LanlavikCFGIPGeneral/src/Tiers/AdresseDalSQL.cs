@@ -219,21 +219,21 @@ namespace Lanlavik.CFGIP.General.Tiers
         private static string GetSqlLireAdresse()
         {
             // The column list must cover every column read in ObtenirAdresseDepuisDataReader.
-            return SelectQueryHelper.CreateSelectQuery(CFGIP.Common.DbDescription.CFGIP.VueAdresse,
-                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.Id,
-                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.BoitePostale,
-                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.Cedex,
-                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.CodeInseeCommune,
-                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.CodePostal,
-                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.CodePostalBureauDistrib,
-                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.Commune,
-                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.CommuneBureauDistrib,
-                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.Complement,
-                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.DepartementId,
-                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.Adresse,
-                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.CountryId,
-                               CFGIP.Common.DbDescription.CFGIP.VueAdresse.Province) +
-                           WhereQueryHelper.CreateParamConditionWhereClause(CFGIP.Common.DbDescription.CFGIP.VueAdresse.DomaineId, CFGIP.Common.DbDescription.CFGIP.VueAdresse.Id);
+            return SelectQueryHelper.CreateSelectQuery(DbDescription.CFGIP.VueAdresse,
+                               DbDescription.CFGIP.VueAdresse.Id,
+                               DbDescription.CFGIP.VueAdresse.BoitePostale,
+                               DbDescription.CFGIP.VueAdresse.Cedex,
+                               DbDescription.CFGIP.VueAdresse.CodeInseeCommune,
+                               DbDescription.CFGIP.VueAdresse.CodePostal,
+                               DbDescription.CFGIP.VueAdresse.CodePostalBureauDistrib,
+                               DbDescription.CFGIP.VueAdresse.Commune,
+                               DbDescription.CFGIP.VueAdresse.CommuneBureauDistrib,
+                               DbDescription.CFGIP.VueAdresse.Complement,
+                               DbDescription.CFGIP.VueAdresse.DepartementId,
+                               DbDescription.CFGIP.VueAdresse.Adresse,
+                               DbDescription.CFGIP.VueAdresse.CountryId,
+                               DbDescription.CFGIP.VueAdresse.Province) +
+                           WhereQueryHelper.CreateParamConditionWhereClause(DbDescription.CFGIP.VueAdresse.DomaineId, DbDescription.CFGIP.VueAdresse.Id);
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.CFGIP.General.Parametres;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
+using Lanlavik.CFGIP.General.Parametres.Tiers.Convention;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.Progiciel.ServiceModel;

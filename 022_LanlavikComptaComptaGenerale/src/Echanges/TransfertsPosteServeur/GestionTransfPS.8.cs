@@ -59,7 +59,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
         private void MaJSuiviTraitementReception()
         {
             string traitement = string.Empty;
-            if (_parametreAction.TypeTransfert == TypeDossierTransfert.DossierOriginal)
+            if (_parametreAction.TypeTransfert == TypeDossierTransfert.Original)
             {
                 traitement = ApplicationResources.Instance.GetStringByLanguage(
                     "ComptaGenerale.Echanges.TransfertsPosteServeur.SuiviProcessus.ReceptionDossierOriginalSourceVersDestination",

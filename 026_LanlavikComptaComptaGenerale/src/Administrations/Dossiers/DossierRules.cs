@@ -115,7 +115,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
             var estDossierOriginal = true;
             if (dossier.EstEntreprise && dossier.DossierEntreprise != null)
             {
-                estDossierOriginal = dossier.DossierEntreprise.EtatDossierTransfPS == TypeDossierTransfert.DossierOriginal;
+                estDossierOriginal = dossier.DossierEntreprise.EtatDossierTransfPS == TypeDossierTransfert.Original;
             }
             return estDossierOriginal;
         }

@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// IAssociationEntrepriseService.
     /// </summary>
-    public class AssociationEntrepriseServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.IAssociationEntrepriseService>
+    public class AssociationEntrepriseServiceProxy : ServiceModel.ServiceProviderHelper<IAssociationEntrepriseService>
     {
     }
 }

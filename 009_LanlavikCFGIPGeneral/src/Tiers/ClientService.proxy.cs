@@ -21,7 +21,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// <summary>
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to IClientService.
     /// </summary>
-    public class ClientServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.IClientService>
+    public class ClientServiceProxy : ServiceModel.ServiceProviderHelper<IClientService>
     {
     }
 }

@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// ICollaborateurService.
     /// </summary>
-    public class CollaborateurServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.ICollaborateurService>
+    public class CollaborateurServiceProxy : ServiceModel.ServiceProviderHelper<ICollaborateurService>
     {
     }
 }

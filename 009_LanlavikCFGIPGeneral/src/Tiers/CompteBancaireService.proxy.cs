@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// ICompteBancaireService.
     /// </summary>
-    public class CompteBancaireServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.ICompteBancaireService>
+    public class CompteBancaireServiceProxy : ServiceModel.ServiceProviderHelper<ICompteBancaireService>
     {
     }
 }

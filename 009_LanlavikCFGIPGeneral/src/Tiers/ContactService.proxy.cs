@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// IContactService.
     /// </summary>
-    public class ContactServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.IContactService>
+    public class ContactServiceProxy : ServiceModel.ServiceProviderHelper<IContactService>
     {
     }
 }

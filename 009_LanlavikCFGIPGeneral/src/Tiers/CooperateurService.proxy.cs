@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// ICooperateurService.
     /// </summary>
-    public class CooperateurServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.ICooperateurService>
+    public class CooperateurServiceProxy : ServiceModel.ServiceProviderHelper<ICooperateurService>
     {
     }
 }

@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// IDistributeurService.
     /// </summary>
-    public class DistributeurServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.IDistributeurService>
+    public class DistributeurServiceProxy : ServiceModel.ServiceProviderHelper<IDistributeurService>
     {
     }
 }

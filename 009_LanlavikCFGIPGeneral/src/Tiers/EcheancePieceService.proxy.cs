@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// IEcheancePieceService.
     /// </summary>
-    public class EcheancePieceServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.IEcheancePieceService>
+    public class EcheancePieceServiceProxy : ServiceModel.ServiceProviderHelper<IEcheancePieceService>
     {
     }
 }

@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// IEtablissementService.
     /// </summary>
-    public class EtablissementServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.IEtablissementService>
+    public class EtablissementServiceProxy : ServiceModel.ServiceProviderHelper<IEtablissementService>
     {
     }
 }

@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// IFournisseurService.
     /// </summary>
-    public class FournisseurServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.IFournisseurService>
+    public class FournisseurServiceProxy : ServiceModel.ServiceProviderHelper<IFournisseurService>
     {
     }
 }

@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Bound to the streaming contract IMAJAdresseStreamingService, although the class name has no
     /// Streaming.
     /// </summary>
-    public class MAJAdresseServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.IMAJAdresseStreamingService>
+    public class MAJAdresseServiceProxy : ServiceModel.ServiceProviderHelper<IMAJAdresseStreamingService>
     {
     }
 }

@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// IPersonnePhysiqueService.
     /// </summary>
-    public class PersonnePhysiqueServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.IPersonnePhysiqueService>
+    public class PersonnePhysiqueServiceProxy : ServiceModel.ServiceProviderHelper<IPersonnePhysiqueService>
     {
     }
 }

@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to the photo
     /// streaming contract.
     /// </summary>
-    public class PhotoPersonnePhysiqueStreamingServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.IPhotoPersonnePhysiqueStreamingService>
+    public class PhotoPersonnePhysiqueStreamingServiceProxy : ServiceModel.ServiceProviderHelper<IPhotoPersonnePhysiqueStreamingService>
     {
     }
 }

@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// ISalarieService.
     /// </summary>
-    public class SalarieServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.ISalarieService>
+    public class SalarieServiceProxy : ServiceModel.ServiceProviderHelper<ISalarieService>
     {
     }
 }

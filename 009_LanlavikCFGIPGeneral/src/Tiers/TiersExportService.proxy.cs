@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// ITiersExportService.
     /// </summary>
-    public class TiersExportServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.ITiersExportService>
+    public class TiersExportServiceProxy : ServiceModel.ServiceProviderHelper<ITiersExportService>
     {
     }
 }

@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to the logo
     /// streaming contract.
     /// </summary>
-    public class TiersLogoStreamingServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.ITiersLogoStreamingService>
+    public class TiersLogoStreamingServiceProxy : ServiceModel.ServiceProviderHelper<ITiersLogoStreamingService>
     {
     }
 }

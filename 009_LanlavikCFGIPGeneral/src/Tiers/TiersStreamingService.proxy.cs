@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// ITiersStreamingService.
     /// </summary>
-    public class TiersStreamingServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.ITiersStreamingService>
+    public class TiersStreamingServiceProxy : ServiceModel.ServiceProviderHelper<ITiersStreamingService>
     {
     }
 }

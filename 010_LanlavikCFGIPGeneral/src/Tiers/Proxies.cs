@@ -1,23 +1,10 @@
 using System.ServiceModel;
 using System;
 using Lanlavik.ServiceModel;
-using Lanlavik.Data.MWC.Common;
-using Lanlavik.Data.MWC;
-using Lanlavik.Data.MWC.MDB;
 using Lanlavik.Data;
-using Lanlavik.Data.MWC.MDB.TableDependency;
-using Lanlavik.Data.MWC.ORM.Client;
-using Lanlavik.Data.MWC.ORM;
-using Lanlavik.Data.MWC.Common;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.Data.MWC.ORM.Client.Query;
-using Lanlavik.Data.MWC.ORM.Framework.Attributes;
-using Lanlavik.Data.Attributes;
-using Lanlavik.Data.MWC.ORM.Metier;
 using System.Runtime.CompilerServices;
-using Lanlavik.Data.MWC.ORM.Framework.Diagnostic;
-using Lanlavik.Data.MWC.ORM.Framework.Framework.DataTypes;
 using System.Threading.Tasks;
 using Lanlavik.CFGIP.General.Contracts;
 
@@ -448,27 +435,12 @@ namespace Lanlavik.CFGIP.General.Tiers
 	using System.ServiceModel;
 	using System;
 	using Lanlavik.ServiceModel;
-	using Lanlavik.Data.MWC.ORM.Framework.Diagnostic;
 	using System.Runtime.CompilerServices;
 	using Lanlavik.Data;
-	using Lanlavik.Data.MWC;
-	using Lanlavik.Data.MWC.MDB;
-	using Lanlavik.Data.MWC.Common;
-	using Lanlavik.Data.Attributes;
 	using Lanlavik.ServiceModel.Runtime;
-	using Lanlavik.Data.MWC.ORM.Metier;
-	using Lanlavik.Data.MWC.ORM;
-	using Lanlavik.Data.MWC.ORM.Client.Query;
-	using Lanlavik.Data.MWC.ORM.Framework.Framework.DataTypes;
 	using System.ServiceModel.Channels;
 	using Lanlavik.ServiceModel.Runtime.Proxies;
-	using Lanlavik.Data.MWC.Common;
-	using Lanlavik.Data.MWC.ORM.Client;
 	using System.Threading.Tasks;
-	using Lanlavik.Data.MWC.ORM.Framework.Framework;
-	using Lanlavik.Data.Attributes;
-	using Lanlavik.Data.MWC.MDB.TableDependency;
-	using Lanlavik.Data.MWC.ORM.Attributes;
 
 	/// <summary>
 	/// Exposes checkVatPortType by forwarding to InnerInterface, which is a

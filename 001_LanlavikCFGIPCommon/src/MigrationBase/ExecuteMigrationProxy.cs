@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Lanlavik.Data;
-using Lanlavik.Progiciel.Data.ParametrageBase;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.ServiceModel;
 

@@ -3,7 +3,6 @@ namespace Lanlavik.CFGIP.General.Tiers {
     using Lanlavik.CFGIP.Common.DbDescription;
     using DbDescription = Lanlavik.CFGIP.Common.DbDescription;
     using Lanlavik.CFGIP.Common.Rules;
-    using Lanlavik.CFGIP.General.Parametres.General;
     using Lanlavik.CFGIP.General.Parametres.Tiers;
     using Lanlavik.CFGIP.General.Rules.Tiers;
     using Lanlavik.Data;

@@ -8,7 +8,6 @@ namespace Lanlavik.CFGIP.General.Tiers
 	using System.Transactions;
 	using Lanlavik.ServiceModel;
 	using Lanlavik.Data;
-	using Lanlavik.Data.MWC;
 	using Lanlavik.Data.SqlClient;
 	using Lanlavik.CFGIP.Common;
 	using Lanlavik.CFGIP.Common.DbDescription;

@@ -2,7 +2,6 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Data;
-using Lanlavik.Data.ExceptionManage;
 using Lanlavik.Data.SqlClient;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using System;

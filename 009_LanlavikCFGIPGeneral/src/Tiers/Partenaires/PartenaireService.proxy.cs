@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// IPartenaireService.
     /// </summary>
-    public class PartenaireServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.Partenaires.IPartenaireService>
+    public class PartenaireServiceProxy : ServiceModel.ServiceProviderHelper<IPartenaireService>
     {
     }
 }

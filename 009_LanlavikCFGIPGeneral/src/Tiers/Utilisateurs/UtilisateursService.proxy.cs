@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// IUtilisateursService.
     /// </summary>
-    public class UtilisateursServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.Utilisateurs.IUtilisateursService>
+    public class UtilisateursServiceProxy : ServiceModel.ServiceProviderHelper<IUtilisateursService>
     {
     }
 }

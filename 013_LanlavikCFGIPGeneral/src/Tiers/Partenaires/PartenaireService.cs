@@ -5,7 +5,6 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System.Linq;
-using Lanlavik.Data.MWC;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.CFGIP.General.Parametres.Tiers.Convention;

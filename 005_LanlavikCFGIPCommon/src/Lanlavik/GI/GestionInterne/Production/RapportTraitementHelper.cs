@@ -3,7 +3,6 @@ using System.Text;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.CFGIP.Common.Rules;
-using Lanlavik.Data.DataManagement;
 
 namespace Lanlavik.GI.GestionInterne.Production
 {

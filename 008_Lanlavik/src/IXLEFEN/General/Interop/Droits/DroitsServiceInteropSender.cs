@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Data;
-using Lanlavik.Progiciel.Data.DataAccess;
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.CFGIP.General.Interop.Tiers;

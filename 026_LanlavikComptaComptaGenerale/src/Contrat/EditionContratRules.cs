@@ -1,6 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ModelesEcritures;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes;
+using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Interfaces;

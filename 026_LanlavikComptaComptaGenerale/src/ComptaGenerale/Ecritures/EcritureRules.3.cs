@@ -17,7 +17,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Options.E
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Tables;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.TablesTva;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Tiers.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes;
+using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.Tools;

@@ -1,6 +1,7 @@
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using System;
 using System.Collections.Generic;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ArreteEtValidationEcritures;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 {

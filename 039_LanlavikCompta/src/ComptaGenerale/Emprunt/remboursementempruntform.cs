@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes;
+using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Common.Visa;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders;

@@ -1,4 +1,4 @@
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes;
+using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System;

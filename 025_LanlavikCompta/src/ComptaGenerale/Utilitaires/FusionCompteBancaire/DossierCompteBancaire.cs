@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.FusionCompteBancaire
     using System.Runtime.Serialization;
     using Lanlavik.CFGIP.General.Parametres.Tiers;
     using Lanlavik.CFGIP.General.Tiers;
-    using Lanlavik.Compta.ComptaGenerale.Utilitaires.Enumerations;
     using Lanlavik.Data;
 
     #endregion

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.FusionCompteBancaire
     using System;
     using System.Diagnostics.CodeAnalysis;
     using System.Runtime.Serialization;
-    using Lanlavik.Compta.ComptaGenerale.Utilitaires.Enumerations;
     using Lanlavik.Data;
 
     #endregion

@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.FusionCompteBancaire
     using System.Diagnostics.CodeAnalysis;
     using System.Runtime.Serialization;
     using Lanlavik.CFGIP.General.Tiers;
-    using Lanlavik.Compta.ComptaGenerale.Utilitaires.Enumerations;
     using Lanlavik.Data;
 
     #endregion

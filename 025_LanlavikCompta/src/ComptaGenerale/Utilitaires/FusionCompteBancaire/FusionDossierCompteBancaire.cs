@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.FusionCompteBancaire
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.Runtime.Serialization;
-    using Lanlavik.Compta.ComptaGenerale.Utilitaires.Enumerations;
     using Lanlavik.Data;
 
     #endregion

@@ -10,6 +10,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrab
 using Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables;
 using Lanlavik.Data;
 using Lanlavik.Parametrage.ParametrageSaisieDossier;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables
 {

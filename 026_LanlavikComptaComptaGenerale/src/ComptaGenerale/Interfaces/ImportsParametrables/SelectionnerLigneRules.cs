@@ -11,6 +11,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrab
 using Lanlavik.Compta.Common;
 using Lanlavik.Exceptions;
 using Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.Comptes;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables
 {
@@ -531,7 +532,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 case TypeCompte.General:
                     compte.TypeCompte = TypeCompteV1.Generaux;
                     break;
-                case TypeCompte.Tiers:
+                case TypeCompte.Auxiliaire:
                     compte.TypeCompte = TypeCompteV1.Auxiliaires;
                     break;
                 case TypeCompte.AutresTiers:

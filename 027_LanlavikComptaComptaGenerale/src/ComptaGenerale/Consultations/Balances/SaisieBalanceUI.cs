@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes;
+using Lanlavik.Compta.ComptaGenerale.Periodes;
 using System;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances

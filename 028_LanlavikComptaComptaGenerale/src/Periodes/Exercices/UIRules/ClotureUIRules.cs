@@ -7,6 +7,7 @@ using System;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree;
 using Lanlavik.Rights;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ArreteEtValidationEcritures;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
 {

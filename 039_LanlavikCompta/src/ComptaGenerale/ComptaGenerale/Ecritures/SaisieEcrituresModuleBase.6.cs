@@ -61,7 +61,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ctxEc
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Ecritures_reportées;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RecupDonneesComptables;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes;
+using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules.TVARegul;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Modèle;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;

@@ -4,7 +4,7 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Compta.Common.Contexte;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes;
+using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views;
 using Lanlavik.Compta.Common.GestionContexte;
 using Lanlavik.Data;

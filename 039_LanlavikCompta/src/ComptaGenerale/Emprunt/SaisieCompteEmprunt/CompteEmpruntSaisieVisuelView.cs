@@ -15,7 +15,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.E
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametres;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes.Exercices;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Preference;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;

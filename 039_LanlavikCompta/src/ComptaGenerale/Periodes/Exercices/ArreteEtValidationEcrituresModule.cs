@@ -16,6 +16,7 @@ using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ArreteEtValidationEcritures;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 {

@@ -56,7 +56,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Data.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GrandLivres.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes;
+using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.ServiceModel;
 using MessageProxy=Lanlavik.Compta.ComptaGenerale.Common.Tools.MessageProxy;

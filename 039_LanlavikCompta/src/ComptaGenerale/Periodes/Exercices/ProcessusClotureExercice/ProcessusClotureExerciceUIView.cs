@@ -10,6 +10,7 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views;
 using Data = Lanlavik.Data;
 using Check = Lanlavik.Check;
 using Lanlavik.Data.Validation.Errors;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ArreteEtValidationEcritures;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ProcessusClotureExercice
 {

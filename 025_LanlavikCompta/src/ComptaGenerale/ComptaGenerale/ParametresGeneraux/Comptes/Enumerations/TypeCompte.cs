@@ -38,6 +38,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Compte fournisseur (correspondance des imports).
         /// </summary>
-        Fournisseur
+        Fournisseur,
+
+        /// <summary>
+        /// Compte d'autres tiers, ni client ni fournisseur (correspondance des imports).
+        /// </summary>
+        AutresTiers
     }
 }

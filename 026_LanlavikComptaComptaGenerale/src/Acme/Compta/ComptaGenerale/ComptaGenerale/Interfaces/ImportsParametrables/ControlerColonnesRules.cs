@@ -10,6 +10,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables
 {
@@ -811,7 +812,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         }
 
                         infoStructurees.CptCentralisateur = colonneValeurChamps.ResultatTraitement;
-                        infoStructurees.TypeCptCorrespondanceId = TypeCompte.Compte_1;
+                        infoStructurees.TypeCptCorrespondanceId = TypeCompte.Auxiliaire;
 
                         break;
                 }

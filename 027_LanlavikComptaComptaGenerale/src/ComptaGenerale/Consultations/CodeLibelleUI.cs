@@ -1,5 +1,4 @@
 using Lanlavik;
-using Lanlavik.Data.Model;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations

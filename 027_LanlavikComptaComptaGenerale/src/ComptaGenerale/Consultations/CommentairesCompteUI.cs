@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.Data.Model;
+using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 

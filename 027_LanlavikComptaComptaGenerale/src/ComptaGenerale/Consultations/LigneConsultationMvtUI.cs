@@ -1,7 +1,6 @@
 using Lanlavik;
 using System;
 using System.Collections.Generic;
-using Lanlavik.Data.Model;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Stocks;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
+using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.SelectionPeriodesTravail;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.UIRules
 {

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Enumerations;
 using Lanlavik.Data;
 using System;
 

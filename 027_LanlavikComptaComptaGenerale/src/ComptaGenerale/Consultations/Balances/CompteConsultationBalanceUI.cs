@@ -1,4 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
-using Lanlavik.Data.Model;
+using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance
 {
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
         /// <summary>
         /// Mode de calcul du solde à afficher sur les comptes
         /// </summary>
-        public TypeSolde TypeSolde { get; set; }
+        public Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations.TypeSolde TypeSolde { get; set; }
 
         /// <summary>
         /// Mode de calcul des mouvements à comptabiliser

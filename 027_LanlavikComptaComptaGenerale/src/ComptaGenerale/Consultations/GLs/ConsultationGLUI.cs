@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages;
-using Lanlavik.Data.Model;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Administrations.Exercices;
-
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
 {
 	/// <summary>

@@ -198,7 +198,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Listes
                 PeriodeId = periode.Id,
                 DateDebut = dateDebut,
                 DateFin = periode.DtFin,
-                TypePeriode = (periode.EstSituation ? EnumTypePeriode.Situation : EnumTypePeriode.PeriodeExercice),
+                TypePeriode = (periode.EstSituation ? EnumTypePeriode.Situation : EnumTypePeriode.Exercice),
                 Libelle = !string.IsNullOrWhiteSpace(periode.Libelle) ?
                           periode.Libelle :
                           ExerciceRules.ObtenirLibellePeriodeExercice(exoCodeAlpha),

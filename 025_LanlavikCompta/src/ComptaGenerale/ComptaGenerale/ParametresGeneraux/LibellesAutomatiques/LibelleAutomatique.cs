@@ -10,7 +10,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
     /// Libellé automatique : critères de reconnaissance d'une opération et alimentation de l'écriture.
     /// </summary>
     [DataContract]
-    public class LibelleAutomatique
+    public class LibelleAutomatique : ILibelleAutomatique
     {
         /// <summary> Identifiant. </summary>
         [DataMember]

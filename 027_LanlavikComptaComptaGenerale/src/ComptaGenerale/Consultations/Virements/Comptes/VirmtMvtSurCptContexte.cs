@@ -1,5 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Data.Model;
+using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes.Enumerations;

@@ -1,4 +1,3 @@
-using Lanlavik.Data.Model;
 using Lanlavik.Data;
 using System;
 

@@ -1,6 +1,5 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Preferences.Production;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;

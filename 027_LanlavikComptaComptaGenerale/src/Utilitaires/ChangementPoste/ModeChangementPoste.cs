@@ -15,5 +15,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste
         /// Mode de fonctionnement de la fenetre en mode recuperation
         /// </summary>
         Recuperation = 1,
+
+        /// <summary>
+        /// Mode de fonctionnement de la fenetre lors de l'initialisation d'un groupement comptable
+        /// </summary>
+        InitialisationGC,
     }
 }

@@ -4,7 +4,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Preferences
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using System.Collections.Generic;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
-    using CO_DataObject = Lanlavik.Compta.ComptaGenerale.Preferences.CO_PrefApplicationParametree;
+    using CO_DataObject = Lanlavik.Compta.Common.Entities.Common.ApplicationParametree.Preferences.CO_PrefApplicationParametree;
     using CO_TypeParametrage = Lanlavik.Compta.Common.ApplicationParametree.Preferences.TypeParametrageApplicationParametree;
     using CO_Service = IApplicationParametreePrefService;
     

@@ -14,7 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 		{
 		}
 		
-		public virtual Lanlavik.Data.BusinessResult EnregistrerPeriodesTravail(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodeTravail> listePeriodeTravail)
+		public virtual Lanlavik.Data.BusinessResult EnregistrerPeriodesTravail(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.PeriodeTravail> listePeriodeTravail)
 		{
 			// Calls through base. are non-virtual. An override of BeforeCall, OnExceptionCall or
 			// AfterCall in a subclass of this adapter is not used by these methods.
@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 			}
 		}
 		
-		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodeTravail>> ChargerListePeriodeTravail(System.Guid dossierId)
+		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.PeriodeTravail>> ChargerListePeriodeTravail(System.Guid dossierId)
 		{
 			base.BeforeCall("ChargerListePeriodeTravail");
 			int _compteur = 0;
@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 			}
 		}
 		
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodeTravail> ChargerPeriodeTravail(System.Guid idDossier, Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.TypePeriodeTravail typePeriodeTravail)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.PeriodeTravail> ChargerPeriodeTravail(System.Guid idDossier, Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.TypePeriodeTravail typePeriodeTravail)
 		{
 			base.BeforeCall("ChargerPeriodeTravail");
 			int _compteur = 0;

@@ -9,7 +9,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 	/// </summary>
 	public class PeriodesTravailService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.IPeriodesTravailService>, Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.IPeriodesTravailServiceDynamic_ForWCF
 	{
-		public virtual Lanlavik.Data.BusinessResult EnregistrerPeriodesTravail(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodeTravail> listePeriodeTravail)
+		public virtual Lanlavik.Data.BusinessResult EnregistrerPeriodesTravail(System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.PeriodeTravail> listePeriodeTravail)
 		{
 			// BeforeCall is outside the try. If it throws, AfterCall is skipped.
 			this.BeforeCall("EnregistrerPeriodesTravail");
@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 			}
 		}
 		
-		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodeTravail>> ChargerListePeriodeTravail(System.Guid dossierId)
+		public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.PeriodeTravail>> ChargerListePeriodeTravail(System.Guid dossierId)
 		{
 			this.BeforeCall("ChargerListePeriodeTravail");
 			int _compteur = 0;
@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail
 			}
 		}
 		
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodeTravail> ChargerPeriodeTravail(System.Guid idDossier, Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.TypePeriodeTravail typePeriodeTravail)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.PeriodeTravail> ChargerPeriodeTravail(System.Guid idDossier, Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.TypePeriodeTravail typePeriodeTravail)
 		{
 			this.BeforeCall("ChargerPeriodeTravail");
 			int _compteur = 0;

@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 		/// such as "ChargerAggregatPreferenceValeurContexte". The hook name stays the plain method
 		/// name for every overload.
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept)
 		{
 			// BeforeCall sits outside the try, so if it throws, AfterCall is not run.
 			this.BeforeCall("ChargerAggregatPreferenceValeur");
@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						// The cast is inside the try. A reply of another type raises
 						// InvalidCastException and goes through the same retry decision.
-						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture>>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerAggregatPreferenceValeurContexte", _param0, _param1);
+						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture>>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerAggregatPreferenceValeurContexte", _param0, _param1);
 					}
 					catch (System.Exception _ex)
 					{
@@ -65,7 +65,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 		/// Same as the two-argument overload, with idMasque added and sent to
 		/// "ChargerAggregatPreferenceValeurContexteMasque".
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque)
 		{
 			this.BeforeCall("ChargerAggregatPreferenceValeur");
 			int _compteur = 0;
@@ -80,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 						// The type is given explicitly because a null idMasque boxes to a null
 						// reference, which carries no runtime type.
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture>>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerAggregatPreferenceValeurContexteMasque", _param0, _param1, _param2);
+						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture>>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerAggregatPreferenceValeurContexteMasque", _param0, _param1, _param2);
 					}
 					catch (System.Exception _ex)
 					{
@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 		/// <summary>
 		/// Overload without contexte or idMasque, sent to "ChargerSynthesePreferenceValeur".
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture> ChargerSynthesePreferenceValeur(System.Guid idConcept)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture> ChargerSynthesePreferenceValeur(System.Guid idConcept)
 		{
 			this.BeforeCall("ChargerSynthesePreferenceValeur");
 			int _compteur = 0;
@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 					try
 					{
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerSynthesePreferenceValeur", _param0);
+						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerSynthesePreferenceValeur", _param0);
 					}
 					catch (System.Exception _ex)
 					{
@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 		/// <summary>
 		/// Overload without contexte, sent to "ChargerSynthesePreferenceValeurMasque".
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture> ChargerSynthesePreferenceValeur(System.Guid idConcept, System.Nullable<int> idMasque)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture> ChargerSynthesePreferenceValeur(System.Guid idConcept, System.Nullable<int> idMasque)
 		{
 			this.BeforeCall("ChargerSynthesePreferenceValeur");
 			int _compteur = 0;
@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 					{
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerSynthesePreferenceValeurMasque", _param0, _param1);
+						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerSynthesePreferenceValeurMasque", _param0, _param1);
 					}
 					catch (System.Exception _ex)
 					{
@@ -163,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 		/// <summary>
 		/// Overload without idMasque, sent to "ChargerSynthesePreferenceValeurContexte".
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept)
 		{
 			this.BeforeCall("ChargerSynthesePreferenceValeur");
 			int _compteur = 0;
@@ -175,7 +175,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 					{
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerSynthesePreferenceValeurContexte", _param0, _param1);
+						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerSynthesePreferenceValeurContexte", _param0, _param1);
 					}
 					catch (System.Exception _ex)
 					{
@@ -197,7 +197,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 		/// "ChargerSynthesePreferenceValeurContexteMasque". Parameter order is contexte, idConcept,
 		/// idMasque.
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque)
+		public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque)
 		{
 			this.BeforeCall("ChargerSynthesePreferenceValeur");
 			int _compteur = 0;
@@ -210,7 +210,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerSynthesePreferenceValeurContexteMasque", _param0, _param1, _param2);
+						return (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture>)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "ChargerSynthesePreferenceValeurContexteMasque", _param0, _param1, _param2);
 					}
 					catch (System.Exception _ex)
 					{
@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 		/// A save goes through the same retry loop as a load, so OnExceptionCall decides whether a
 		/// failed save is sent again.
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture entite)
+		public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture entite)
 		{
 			this.BeforeCall("EnregistrerPreferenceValeur");
 			int _compteur = 0;
@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 					{
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						return (Lanlavik.Data.BusinessResult)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "EnregistrerPreferenceValeur", _param0, _param1, _param2);
 					}
 					catch (System.Exception _ex)
@@ -265,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 		/// Variant with idMasque, sent to "EnregistrerPreferenceValeurMasque". entite comes last,
 		/// after idMasque.
 		/// </summary>
-		public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque, Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture entite)
+		public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque, Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture entite)
 		{
 			this.BeforeCall("EnregistrerPreferenceValeur");
 			int _compteur = 0;
@@ -278,7 +278,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Preferences
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param0 = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						Lanlavik.ServiceModel.SingleChannelCallParameter _param2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
-						Lanlavik.ServiceModel.SingleChannelCallParameter _param3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(Lanlavik.Compta.ComptaGenerale.Periodes.CO_PrefCloture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
+						Lanlavik.ServiceModel.SingleChannelCallParameter _param3 = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.CO_PrefCloture), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
 						return (Lanlavik.Data.BusinessResult)this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Periodes.Preferences.IPrefClotureService), "EnregistrerPreferenceValeurMasque", _param0, _param1, _param2, _param3);
 					}
 					catch (System.Exception _ex)

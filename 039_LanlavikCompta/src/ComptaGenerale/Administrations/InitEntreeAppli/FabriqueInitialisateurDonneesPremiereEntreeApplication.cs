@@ -167,14 +167,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.InitEntreeAppli
         /// <inheritdoc cref="IGestionnaireDonneesPremiereEntreeApplicationIndiv.LancerAssistantChangementDePoste"/>
         public Data.BusinessResult LancerAssistantChangementDePoste()
         {
-            ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI contexte = new ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI
+            Utilitaires.ChangementPoste.ContexteChangementPosteUI contexte = new Utilitaires.ChangementPoste.ContexteChangementPosteUI
             {
-                ModeChangementPoste = ComptaGenerale.Utilitaires.ChangementPoste.ModeChangementPoste.InitialisationGC
+                ModeChangementPoste = Utilitaires.ChangementPoste.ModeChangementPoste.InitialisationGC
             };
 
             // The wizard runs in InitialisationGC mode, and success is returned whatever the
             // wizard outcome.
-            Windows.UIFormProxy<ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPosteFormProxy>.Instance.LancerAssistant(contexte);
+            Windows.UIFormProxy<Utilitaires.ChangementPoste.AssistantChangementPosteFormProxy>.Instance.LancerAssistant(contexte);
 
             return new Data.BusinessResult();
         }

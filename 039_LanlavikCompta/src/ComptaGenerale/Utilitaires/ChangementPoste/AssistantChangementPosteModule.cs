@@ -42,7 +42,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste {
 				ContexteRecuperation = new ContexteRecuperationChangementPoste() {
 					ClefRecuperation = string.Empty,
 					ModeNouveauPoste =
-						contexte?.Parametre?.ModeChangementPoste is ModeChangementPoste.RecuperationChangementPoste
+						contexte?.Parametre?.ModeChangementPoste is ModeChangementPoste.Recuperation
 							? ModeNouveauPoste.SaisieManuelleClefTransfert
 							: ModeNouveauPoste.RecuperationViaClefChangementPoste
 				}
@@ -62,10 +62,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste {
 		/// </summary>
 		private void InitialiserPageManager(ContexteAssistantChangementPoste contexte) {
 			switch (contexte?.Parametre?.ModeChangementPoste) {
-				case ModeChangementPoste.PublicationChangementPoste:
+				case ModeChangementPoste.Publication:
 					CreerPagePourPulication();
 					break;
-				case ModeChangementPoste.RecuperationChangementPoste:
+				case ModeChangementPoste.Recuperation:
 					CreerPagePourRecuperation();
 					break;
 				default:
@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste {
 		}
 
 		private WizardStepId ObtenirStepDepuisChoixModeChangementPoste() {
-			return CurrentItem.UpdatingEntity.ModeChangementPoste is ModeChangementPoste.PublicationChangementPoste
+			return CurrentItem.UpdatingEntity.ModeChangementPoste is ModeChangementPoste.Publication
 					? AssistantChangementPostePages.PageGenererCodeTempoPI
 					: AssistantChangementPostePages.PageSaisieClefTransfert;
 		}
@@ -129,7 +129,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste {
 
 			try {
 				resultatTraitement.Merge(
-					CurrentItem.UpdatingEntity.ModeChangementPoste is ModeChangementPoste.PublicationChangementPoste
+					CurrentItem.UpdatingEntity.ModeChangementPoste is ModeChangementPoste.Publication
 						? FinaliserPublicationChangementPoste()
 						: FinaliserRecuperationChangementPoste());
 

@@ -5,14 +5,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantCh
 	/// properties; every accessor goes through the static descriptors declared below, so a renamed
 	/// entity member must be renamed in the descriptor string as well.
 	/// </summary>
-	public class ContexteChangementPosteUIView : Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUI>
+	public class ContexteChangementPosteUIView : Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI>
 	{
 		/// <summary>
 		/// Descriptor for the view instance itself, typed on the entity and this view so that
 		/// lookups and bindings can resolve the view from the entity.
 		/// </summary>
 		[global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUI, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView> ContexteChangementPosteUIViewInstance = new global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUI, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView>();
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView> ContexteChangementPosteUIViewInstance = new global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView>();
 		
 		/// <summary>
 		/// The string "ModeChangementPoste" is the member name the base class uses to read and
@@ -20,29 +20,29 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantCh
 		/// exactly.
 		/// </summary>
 		[global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUI, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ModeChangementPoste> ModeChangementPosteProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUI, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ModeChangementPoste>("ModeChangementPoste");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ModeChangementPoste> ModeChangementPosteProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ModeChangementPoste>("ModeChangementPoste");
 		
 		/// <summary>
 		/// Reference descriptor: the nested ContexteRecuperation entity is exposed through its own
 		/// view type rather than as the raw entity.
 		/// </summary>
 		[global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUI, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteRecuperationChangementPoste, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteRecuperationChangementPosteView> ContexteRecuperationProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUI, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteRecuperationChangementPoste, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteRecuperationChangementPosteView>("ContexteRecuperation");
+		public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ContexteRecuperationChangementPoste, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteRecuperationChangementPosteView> ContexteRecuperationProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ContexteRecuperationChangementPoste, global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteRecuperationChangementPosteView>("ContexteRecuperation");
 		
 		/// <summary>
 		/// Read and write through the base view so that change notification and binding go through
 		/// the descriptor rather than a field on this class.
 		/// </summary>
 		[global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ModeChangementPoste ModeChangementPoste
+		public global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ModeChangementPoste ModeChangementPoste
 		{
 			get
 			{
-				return base.GetValue<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ModeChangementPoste>(((global::Lanlavik.Windows.Data.PropertyDescription.IInputPropertyDescriptor<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ModeChangementPoste>)(global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView.ModeChangementPosteProperty)));
+				return base.GetValue<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ModeChangementPoste>(((global::Lanlavik.Windows.Data.PropertyDescription.IInputPropertyDescriptor<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ModeChangementPoste>)(global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView.ModeChangementPosteProperty)));
 			}
 			set
 			{
-				base.SetValue<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ModeChangementPoste>(((global::Lanlavik.Windows.Data.PropertyDescription.IInputPropertyDescriptor<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ModeChangementPoste>)(global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView.ModeChangementPosteProperty)), value);
+				base.SetValue<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ModeChangementPoste>(((global::Lanlavik.Windows.Data.PropertyDescription.IInputPropertyDescriptor<global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.ModeChangementPoste>)(global::Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPoste.ContexteChangementPosteUIView.ModeChangementPosteProperty)), value);
 			}
 		}
 		

@@ -58,10 +58,10 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumeratio
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement
 {
 	/// <summary>
-	/// View for the <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI"/> model.
+	/// View for the <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI"/> model.
 	/// </summary>
 	public class FiltreConsultationRapportTraitementUIView
-		: EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI>
+		: EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI>
 	{
 		#region Properties
 
@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
         /// entity reference property.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUIView> FiltreConsultationRapportTraitementUIViewInstance = new EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUIView>();  //EntityInstancePropertyGeneratedCode
+        public static readonly EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUIView> FiltreConsultationRapportTraitementUIViewInstance = new EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUIView>();  //EntityInstancePropertyGeneratedCode
         #endregion
 
         #region ViewModel Code Generated Properties
@@ -200,10 +200,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
         /// property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String> CodeDossierProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String>("CodeDossier");  //EntityValueProperty<T>GeneratedCode
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String> CodeDossierProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String>("CodeDossier");  //EntityValueProperty<T>GeneratedCode
         /// <summary>
         /// Provides property access to the
-        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI.CodeDossier view
+        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI.CodeDossier view
         /// entity property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
@@ -218,10 +218,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
         /// property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Guid> CollaborateurResponsableProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Guid>("CollaborateurResponsable");  //EntityValueProperty<T>GeneratedCode
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Guid> CollaborateurResponsableProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Guid>("CollaborateurResponsable");  //EntityValueProperty<T>GeneratedCode
         /// <summary>
         /// Provides property access to the
-        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI.CollaborateurResponsable view
+        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI.CollaborateurResponsable view
         /// entity property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
@@ -236,10 +236,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
         /// property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Nullable<System.DateTime>> DateDebutProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Nullable<System.DateTime>>("DateDebut");  //EntityValueProperty<T>GeneratedCode
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Nullable<System.DateTime>> DateDebutProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Nullable<System.DateTime>>("DateDebut");  //EntityValueProperty<T>GeneratedCode
         /// <summary>
         /// Provides property access to the
-        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI.DateDebut view
+        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI.DateDebut view
         /// entity property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
@@ -254,10 +254,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
         /// property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Nullable<System.DateTime>> DateFinProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Nullable<System.DateTime>>("DateFin");  //EntityValueProperty<T>GeneratedCode
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Nullable<System.DateTime>> DateFinProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Nullable<System.DateTime>>("DateFin");  //EntityValueProperty<T>GeneratedCode
         /// <summary>
         /// Provides property access to the
-        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI.DateFin view
+        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI.DateFin view
         /// entity property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
@@ -272,10 +272,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
         /// view property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Nullable<System.Boolean>> EstConsultationMultiDossierProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Nullable<System.Boolean>>("EstConsultationMultiDossier");  //EntityValueProperty<T>GeneratedCode
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Nullable<System.Boolean>> EstConsultationMultiDossierProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.Nullable<System.Boolean>>("EstConsultationMultiDossier");  //EntityValueProperty<T>GeneratedCode
         /// <summary>
         /// Provides property access to the
-        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI.EstConsultationMultiDossier
+        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI.EstConsultationMultiDossier
         /// view entity property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
@@ -290,10 +290,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
         /// property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String> ContenuDuRapportProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String>("ContenuDuRapport");  //EntityValueProperty<T>GeneratedCode
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String> ContenuDuRapportProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String>("ContenuDuRapport");  //EntityValueProperty<T>GeneratedCode
         /// <summary>
         /// Provides property access to the
-        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI.ContenuDuRapport view
+        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI.ContenuDuRapport view
         /// entity property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
@@ -308,10 +308,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
         /// view property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityListPrimitiveProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EtatTraitement> ListeEtatTraitementProperty = new EntityListPrimitiveProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EtatTraitement>("ListeEtatTraitement");  //EntityValueProperty<T>GeneratedCode
+        public static readonly EntityListPrimitiveProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EtatTraitement> ListeEtatTraitementProperty = new EntityListPrimitiveProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EtatTraitement>("ListeEtatTraitement");  //EntityValueProperty<T>GeneratedCode
         /// <summary>
         /// Provides property access to the
-        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI.ListeEtatTraitement
+        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI.ListeEtatTraitement
         /// view entity property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
@@ -326,10 +326,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
         /// property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String> GroupeProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String>("Groupe");  //EntityValueProperty<T>GeneratedCode
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String> GroupeProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String>("Groupe");  //EntityValueProperty<T>GeneratedCode
         /// <summary>
         /// Provides property access to the
-        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI.Groupe view
+        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI.Groupe view
         /// entity property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
@@ -344,10 +344,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
         /// property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String> SecteurProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String>("Secteur");  //EntityValueProperty<T>GeneratedCode
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String> SecteurProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String>("Secteur");  //EntityValueProperty<T>GeneratedCode
         /// <summary>
         /// Provides property access to the
-        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI.Secteur view
+        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI.Secteur view
         /// entity property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
@@ -362,10 +362,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
         /// property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String> SiteProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String>("Site");  //EntityValueProperty<T>GeneratedCode
+        public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String> SiteProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,System.String>("Site");  //EntityValueProperty<T>GeneratedCode
         /// <summary>
         /// Provides property access to the
-        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI.Site view
+        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI.Site view
         /// entity property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
@@ -380,10 +380,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
         /// view property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityListPrimitiveProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType> ListeTypeTraitementProperty = new EntityListPrimitiveProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType>("ListeTypeTraitement");  //EntityValueProperty<T>GeneratedCode
+        public static readonly EntityListPrimitiveProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType> ListeTypeTraitementProperty = new EntityListPrimitiveProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI,FiltreConsultationRapportTraitementUIView,Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType>("ListeTypeTraitement");  //EntityValueProperty<T>GeneratedCode
         /// <summary>
         /// Provides property access to the
-        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement.FiltreConsultationRapportTraitementUI.ListeTypeTraitement
+        /// Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.FiltreConsultationRapportTraitementUI.ListeTypeTraitement
         /// view entity property.
         /// </summary>
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]

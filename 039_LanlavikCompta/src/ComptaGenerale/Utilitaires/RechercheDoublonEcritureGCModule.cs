@@ -29,6 +29,7 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Progiciel.Data.Treatment;
+using Lanlavik.Compta.ComptaGenerale.Utilitaires.RechercheDoublonEcritureGC;
 using Lanlavik.Progiciel.Treatment;
 using Lanlavik.Progiciel.Windows.Controls.Treatment;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Orchestrations;

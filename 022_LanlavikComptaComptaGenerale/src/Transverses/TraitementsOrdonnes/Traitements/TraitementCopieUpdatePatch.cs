@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
 		{
 			get
 			{
-				return Transverses.TraitementsOrdonnes.ApplicationResources.Instance.GetString("ComptaGenerale.Transverses.TraitementsOrdonnes.LibelleTraitementCopieUpdatePatch");
+				return Lanlavik.ApplicationResources.Instance.GetString("ComptaGenerale.Transverses.TraitementsOrdonnes.LibelleTraitementCopieUpdatePatch");
 			}
 		}
 

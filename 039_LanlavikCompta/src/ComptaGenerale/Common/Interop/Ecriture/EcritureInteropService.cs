@@ -79,7 +79,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Ecriture
                 SoapFormater.DeserializeString(e.Arguments, out ecritureSuppInteropInterop);
                 if (ecritureSuppInteropInterop != null)
                 {
-                    Enumerations.ModuleAppelant moduleAppelant = EcritureRules.ModuleAppelantTransformation(ecritureSuppInteropInterop.Module);
+                    Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant moduleAppelant = EcritureRules.ModuleAppelantTransformation(ecritureSuppInteropInterop.Module);
                     result.Merge(ServiceProviderHelper<IEcritureService>.Instance.SupprimerEcriture(ecritureSuppInteropInterop.EntrepriseId,ecritureSuppInteropInterop.EcritureId, moduleAppelant));
                 }
             }
@@ -90,9 +90,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Ecriture
                 SoapFormater.DeserializeString(e.Arguments, out parametresSupprListeEcriModuleInterop);
                 if (parametresSupprListeEcriModuleInterop != null)
                 {
-                    Enumerations.ModuleAppelant moduleAppelant = EcritureRules.ModuleAppelantTransformation(parametresSupprListeEcriModuleInterop.ModuleAppelant);
+                    Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant moduleAppelant = EcritureRules.ModuleAppelantTransformation(parametresSupprListeEcriModuleInterop.ModuleAppelant);
 
-                    List<Enumerations.ClasseEcriture> listeClasse = new List<Enumerations.ClasseEcriture>();
+                    List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ClasseEcriture> listeClasse = new List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ClasseEcriture>();
                     // The journal class list is separated by ';' and empty entries are dropped.
                     // Example: "fi;;ly" gives Financiere and Lettree.
                     string[] parametreClasseJournal = parametresSupprListeEcriModuleInterop.LstClasseJournal.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
@@ -102,25 +102,25 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Ecriture
                         switch (code)
                         {
                             case "fi" :
-                                listeClasse.Add(Enumerations.ClasseEcriture.Fiscale);
+                                listeClasse.Add(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ClasseEcriture.Fiscale);
                                 break;
                             case "ge" :
-                                listeClasse.Add(Enumerations.ClasseEcriture.Normale);
+                                listeClasse.Add(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ClasseEcriture.Normale);
                                 break;
                             case "ly":
-                                listeClasse.Add(Enumerations.ClasseEcriture.Lettree);
+                                listeClasse.Add(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ClasseEcriture.Lettree);
                                 break;
                             // Any unrecognised code, including mismatched case, is mapped to
                             // Miroir rather than rejected.
                             default:
-                                listeClasse.Add(Enumerations.ClasseEcriture.Miroir);
+                                listeClasse.Add(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ClasseEcriture.Miroir);
                                 break;
                         }
                     }
 
                     // The numeric provenance is cast directly to the enum, so values outside the
                     // enum are not rejected here.
-                    result.Merge(ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.IEcritureService>.Instance.SupprimerListeEcritureModule(parametresSupprListeEcriModuleInterop.DossierId, parametresSupprListeEcriModuleInterop.DateFinPeriodeSuppression, null, parametresSupprListeEcriModuleInterop.EstPeriodeSuppressionSituation, new List<Enumerations.ProvenanceEcriture>() { (Enumerations.ProvenanceEcriture)parametresSupprListeEcriModuleInterop.ProvenanceEcriture }, moduleAppelant, listeClasse));
+                    result.Merge(ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.IEcritureService>.Instance.SupprimerListeEcritureModule(parametresSupprListeEcriModuleInterop.DossierId, parametresSupprListeEcriModuleInterop.DateFinPeriodeSuppression, null, parametresSupprListeEcriModuleInterop.EstPeriodeSuppressionSituation, new List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ProvenanceEcriture>() { (Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ProvenanceEcriture)parametresSupprListeEcriModuleInterop.ProvenanceEcriture }, moduleAppelant, listeClasse));
                 }
             }
             e.BusinessResult = result;
@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Ecriture
             // The entry is only checked and saved when conversion succeeded and produced a value.
             if (ecritureResult.IsSuccess && ecritureResult.Value != null)
             {
-                Enumerations.ModuleAppelant moduleAppelant = EcritureRules.ObtenirModuleAppelantInterop(ecritureResult.Value.EcritureInfosBase.ProvenanceEcriture);
+                Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant moduleAppelant = EcritureRules.ObtenirModuleAppelantInterop(ecritureResult.Value.EcritureInfosBase.ProvenanceEcriture);
                 result.Merge(rulesManager.ControlerEtMAJEcriture(ecritureResult.Value, fournisseurDonnees,
                     Context.InstanceFor(ContextDossierCourant.Description).TailleNumeroCompte, false, moduleAppelant));
 
@@ -184,16 +184,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.Ecriture
                 {
                     // The deposit level is only passed when the movement actually contains it.
                     // Otherwise null is passed.
-                    Enumerations.NiveauContenuMouvement? NiveauEcritureDepot = null;
-                    if(MouvementRules.EstNiveauPresentDansMouvement(ecritureResult.Value, Enumerations.NiveauContenuMouvement.Depot))
+                    Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.NiveauContenuMouvement? NiveauEcritureDepot = null;
+                    if(MouvementRules.EstNiveauPresentDansMouvement(ecritureResult.Value, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.NiveauContenuMouvement.Depot))
                     {
-                        NiveauEcritureDepot = Enumerations.NiveauContenuMouvement.Depot;
+                        NiveauEcritureDepot = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.NiveauContenuMouvement.Depot;
                     }
                     BusinessResult<DateTime> res = EcritureServiceManager.SauverEcriture(true, ecritureResult.Value, null, null, Context,
                                                                                          Context.InstanceFor(
                                                                                              ContextDossierCourant.
                                                                                                  Description).TailleNumeroCompte,
-                                                                                         rulesManager.EcritureRules, Enumerations.ModuleAppelant.Autre, NiveauEcritureDepot, null);
+                                                                                         rulesManager.EcritureRules, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.ModuleAppelant.Autre, NiveauEcritureDepot, null);
                     result.Merge(res);
                 }
             }

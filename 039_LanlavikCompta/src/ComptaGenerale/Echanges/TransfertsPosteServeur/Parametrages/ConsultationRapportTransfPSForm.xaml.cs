@@ -68,25 +68,25 @@ public partial class ConsultationRapportTransfPSForm : UIForm
         {
           case TypeRapportTransfPS.ModifStatut:
           {
-            this.Title = ComptaGenerale.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.ConsultationRapportTransfPSForm.TitreModifStatut",
+            this.Title = Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.ConsultationRapportTransfPSForm.TitreModifStatut",
                                                                                           CultureInfo.CurrentUICulture);
             break;
           }
           case TypeRapportTransfPS.ReceptionDossier:
           {
-            this.Title = ComptaGenerale.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.ConsultationRapportTransfPSForm.TitreReceptionDossier",
+            this.Title = Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.ConsultationRapportTransfPSForm.TitreReceptionDossier",
                                                                                           CultureInfo.CurrentUICulture);
             break;
           }
           case TypeRapportTransfPS.ReceptionMAJ:
           {
-            this.Title = ComptaGenerale.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.ConsultationRapportTransfPSForm.TitreReceptionMAJ",
+            this.Title = Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.ConsultationRapportTransfPSForm.TitreReceptionMAJ",
                                                                                           CultureInfo.CurrentUICulture);
             break;
           }
           case TypeRapportTransfPS.EnvoiMAJ:
           {
-            this.Title = ComptaGenerale.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.ConsultationRapportTransfPSForm.TitreEnvoiMAJ",
+            this.Title = Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.ConsultationRapportTransfPSForm.TitreEnvoiMAJ",
                                                                                           CultureInfo.CurrentUICulture);
             break;
           }
@@ -94,7 +94,7 @@ public partial class ConsultationRapportTransfPSForm : UIForm
           // title.
           default:
           {
-            this.Title = ComptaGenerale.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.ConsultationRapportTransfPSForm.TitreEnvoiDossier",
+            this.Title = Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.ConsultationRapportTransfPSForm.TitreEnvoiDossier",
                                                                                           CultureInfo.CurrentUICulture);
             break;
           }

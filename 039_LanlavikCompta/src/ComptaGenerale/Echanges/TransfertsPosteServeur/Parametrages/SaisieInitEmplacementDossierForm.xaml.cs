@@ -64,7 +64,7 @@ public partial class SaisieInitEmplacementDossierForm : UIForm
         if (string.IsNullOrWhiteSpace(busImportRapporTransfPRMResult.Value.UrlAccesServeurCentral))
         {
           DialogBox.Error(
-            ComptaGenerale.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.URLServeurCentralNonRenseigne",
+            Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.URLServeurCentralNonRenseigne",
                                                                              CultureInfo.CurrentUICulture));
           this.Close();
           return;
@@ -74,7 +74,7 @@ public partial class SaisieInitEmplacementDossierForm : UIForm
         // set-up cannot go on.
         if (busImportRapporTransfPRMResult.Value.TypePoste != TypePoste.Serveur && string.IsNullOrEmpty(busImportRapporTransfPRMResult.Value.NomPoste))
         {
-          DialogBox.Error(ComptaGenerale.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.ParametrageNomPoste",
+          DialogBox.Error(Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.ParametrageNomPoste",
                                                                                            CultureInfo.CurrentUICulture));
           this.Close();
           return;
@@ -122,7 +122,7 @@ public partial class SaisieInitEmplacementDossierForm : UIForm
           if (listeDossiersATransferer.IsEmpty())
           {
             DialogBox.Warning(
-              ComptaGenerale.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.AucunDossierOriginalTrouve", CultureInfo.CurrentUICulture));
+              Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.AucunDossierOriginalTrouve", CultureInfo.CurrentUICulture));
             // The record is keyed by Environment.MachineName, not by the configured station name.
             BusinessResult busResult = ServiceProviderHelper<ITransfertsPosteServeurService>.Instance.EnregistrerParamTransfPS(new TransfPSParam()
                                                                                                                                                       {
@@ -182,7 +182,7 @@ public partial class SaisieInitEmplacementDossierForm : UIForm
           (sender, e) =>
           {
             // On demande confirmation à l'utilisateur avant de réinitialiser les dossiers.
-            if (DialogBox.Confirm(ComptaGenerale.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Messages.ConfirmationInitEmplacement",
+            if (DialogBox.Confirm(Lanlavik.ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.Messages.ConfirmationInitEmplacement",
                                                                                                    CultureInfo.CurrentUICulture)) == System.Windows.MessageBoxResult.OK)
             {
               // User, station name and station type are read once and shared by every file in the

@@ -1,3 +1,4 @@
+using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using System;
 using System.Collections.Generic;

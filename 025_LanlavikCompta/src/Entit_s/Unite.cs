@@ -1,7 +1,7 @@
 using System.Runtime.Serialization;
 using Lanlavik.Data;
 
-namespace Entités
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entités
 {
     /// <summary>
     /// Objet métier Unité

@@ -10,7 +10,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
     /// <summary>
     /// Représente une vue sur une entité <see cref="FiltreCompteImportDossier"/>.
     /// </summary>
-    public class FiltreCompteImportDossierView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier>
+    public class FiltreCompteImportDossierView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier>
     {
         #region Static
 
@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// Permet d'accéder à l'instance d'entité.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView> FiltreCompteImportDossierViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView>();
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView> FiltreCompteImportDossierViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView>();
 
 
         private static void FiltreCompteImportDossierViewInstance_Validating(object sender, Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<FiltreCompteImportDossier, FiltreCompteImportDossierView> e)
@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 
         #region Domaine
         /// <summary>
-        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier.DomaineId"/> et de la modifier.
+        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier.DomaineId"/> et de la modifier.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<int> DomaineId
@@ -51,12 +51,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// Permet d'accéder à l'information sur la propriété <see cref="DomaineId"/>.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<int>> DomaineIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<int>>("DomaineId");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<int>> DomaineIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<int>>("DomaineId");
         #endregion
 
         #region DossierId
         /// <summary>
-        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier.DossierId"/> et de la modifier.
+        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier.DossierId"/> et de la modifier.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Guid DossierId
@@ -74,12 +74,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// Permet d'accéder à l'information sur la propriété <see cref="DossierId"/>.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Guid> DossierIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Guid>("DossierId");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Guid> DossierIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Guid>("DossierId");
         #endregion
 
         #region ExerciceId
         /// <summary>
-        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier.ExerciceId"/> et de la modifier.
+        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier.ExerciceId"/> et de la modifier.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Guid ExerciceId
@@ -97,12 +97,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// Permet d'accéder à l'information sur la propriété <see cref="ExerciceId"/>.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Guid> ExerciceIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Guid>("ExerciceId");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Guid> ExerciceIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Guid>("ExerciceId");
         #endregion
 
         #region CptDebut
         /// <summary>
-        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier.CptDebut"/> et de la modifier.
+        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier.CptDebut"/> et de la modifier.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public string CptDebut
@@ -120,12 +120,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// Permet d'accéder à l'information sur la propriété <see cref="CptDebut"/>.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, string> CptDebutProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, string>("CptDebut");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, string> CptDebutProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, string>("CptDebut");
         #endregion
 
         #region CptFin
         /// <summary>
-        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier.CptFin"/> et de la modifier.
+        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier.CptFin"/> et de la modifier.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public string CptFin
@@ -143,12 +143,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// Permet d'accéder à l'information sur la propriété <see cref="CptFin"/>.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, string> CptFinProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, string>("CptFin");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, string> CptFinProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, string>("CptFin");
         #endregion
 
         #region AvecCptGeneraux
         /// <summary>
-        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier.AvecCptGeneraux"/> et de la modifier.
+        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier.AvecCptGeneraux"/> et de la modifier.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<bool> AvecCptGeneraux
@@ -166,12 +166,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// Permet d'accéder à l'information sur la propriété <see cref="AvecCptGeneraux"/>.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<bool>> AvecCptGenerauxProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<bool>>("AvecCptGeneraux");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<bool>> AvecCptGenerauxProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<bool>>("AvecCptGeneraux");
         #endregion
 
         #region AvecCptAuxilliaires
         /// <summary>
-        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier.AvecCptAuxilliaires"/> et de la modifier.
+        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier.AvecCptAuxilliaires"/> et de la modifier.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<bool> AvecCptAuxilliaires
@@ -189,12 +189,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// Permet d'accéder à l'information sur la propriété <see cref="AvecCptAuxilliaires"/>.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<bool>> AvecCptAuxilliairesProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<bool>>("AvecCptAuxilliaires");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<bool>> AvecCptAuxilliairesProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<bool>>("AvecCptAuxilliaires");
         #endregion
 
         #region AvecCptCentralisateurs
         /// <summary>
-        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier.AvecCptCentralisateurs"/> et de la modifier.
+        /// Permet d'accéder à la valeur de l'entité <see cref="Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier.AvecCptCentralisateurs"/> et de la modifier.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<bool> AvecCptCentralisateurs
@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         /// Permet d'accéder à l'information sur la propriété <see cref="AvecCptCentralisateurs"/>.
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<bool>> AvecCptCentralisateursProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<bool>>("AvecCptCentralisateurs");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<bool>> AvecCptCentralisateursProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.FiltreCompteImportDossier, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieFiltreCompteImportDossier.FiltreCompteImportDossierView, System.Nullable<bool>>("AvecCptCentralisateurs");
         #endregion
 
         static FiltreCompteImportDossierView()

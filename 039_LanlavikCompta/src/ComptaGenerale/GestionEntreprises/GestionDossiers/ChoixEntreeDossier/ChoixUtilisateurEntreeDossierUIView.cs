@@ -14,15 +14,15 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 
         #region Auto-generated properties
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreeDossier.ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView> ChoixUtilisateurEntreeDossierUIViewInstance = new global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView>();
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView> ChoixUtilisateurEntreeDossierUIViewInstance = new global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView>();
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreeDossier.ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, global::Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreeDossier.TypeActionUtilisateurEntreeDossier> ChoixUtilisateurProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, global::Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreeDossier.TypeActionUtilisateurEntreeDossier>("ChoixUtilisateur");
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, global::Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.TypeActionUtilisateurEntreeDossier> ChoixUtilisateurProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, global::Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.TypeActionUtilisateurEntreeDossier>("ChoixUtilisateur");
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public global::Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreeDossier.TypeActionUtilisateurEntreeDossier ChoixUtilisateur
+        public global::Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.TypeActionUtilisateurEntreeDossier ChoixUtilisateur
         {
             get
             {
-                return this.GetValue<Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreeDossier.TypeActionUtilisateurEntreeDossier>(ChoixUtilisateurProperty);
+                return this.GetValue<Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.TypeActionUtilisateurEntreeDossier>(ChoixUtilisateurProperty);
             }
 
             set
@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         }
 
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreeDossier.ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, global::System.Nullable<System.Guid>> DossierSelectionneProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, global::System.Nullable<System.Guid>>("DossierSelectionne");
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, global::System.Nullable<System.Guid>> DossierSelectionneProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, global::System.Nullable<System.Guid>>("DossierSelectionne");
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public global::System.Nullable<System.Guid> DossierSelectionne
         {
@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         }
 
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreeDossier.ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, string> CodeDossierSelectionneProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, string>("CodeDossierSelectionne");
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, string> CodeDossierSelectionneProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, string>("CodeDossierSelectionne");
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public string CodeDossierSelectionne
         {
@@ -64,7 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         }
 
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreeDossier.ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, string> LibelleDossierSelectionneProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, string>("LibelleDossierSelectionne");
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, string> LibelleDossierSelectionneProperty = new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<ChoixUtilisateurEntreeDossierUI, ChoixUtilisateurEntreeDossierUIView, string>("LibelleDossierSelectionne");
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public string LibelleDossierSelectionne
         {

@@ -9,6 +9,7 @@ using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views;
 using Data = Lanlavik.Data;
 using Lanlavik.Data.Validation.Errors;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ArreteEtValidationEcritures;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ProcessusClotureExercice
 {

@@ -7,7 +7,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Data.Reflection;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 
 namespace Lanlavik.Compta.ComptaGenerale.Preferences

@@ -15,12 +15,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex
         /// for tracking the outcome.
         /// </summary>
         [OperationContract(IsOneWay = true)]
-        void EnvoyerParametrageDossierVersElreNex(int domaineId, Guid oneWayProcessId, ElreNexPublicationParam elreNexPublicationParam);
+        void EnvoyerParametrageDossierVersElreNex(int domaineId, Guid oneWayProcessId, Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.ElreNexPublicationParam elreNexPublicationParam);
 
         /// <summary>
         /// Same one-way shape as the folder publication, so no reply reaches the caller.
         /// </summary>
         [OperationContract(IsOneWay = true)]
-        void EnvoyerParametrageEtalonVersElreNex(int domaineId, Guid oneWayProcessId, ElreNexPublicationParam elreNexPublicationParam);
+        void EnvoyerParametrageEtalonVersElreNex(int domaineId, Guid oneWayProcessId, Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.ElreNexPublicationParam elreNexPublicationParam);
     }
 }

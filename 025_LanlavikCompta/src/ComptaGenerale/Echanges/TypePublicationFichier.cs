@@ -1,8 +1,6 @@
 using Lanlavik.Data;
 using Lanlavik.Reporting;
 using Lanlavik.Reporting.CommonBinding;
-using FloLib = engine.OFE.FolderLib;
-using FSoLib = engine.OFE.FileLib;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges
 {

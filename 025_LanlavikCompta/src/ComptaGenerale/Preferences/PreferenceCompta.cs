@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 
 using Lanlavik.Data;
-using Lanlavik.Common;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Preferences

@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             BusinessResult lBusinessResult;
             // The interval is derived from the filter dates and the exercises; failures come back
             // through lBusinessResult rather than as an exception.
-            Common.IntervalDate lIntervalleDate = ConsultationModuleRulesVisuel.DetermineDatesControleDesEcarts(ExerciceProvider, Filtre.DateDebut, Filtre.DateFin, this, out lBusinessResult);
+            Lanlavik.Compta.ComptaGenerale.Common.IntervalDate lIntervalleDate = ConsultationModuleRulesVisuel.DetermineDatesControleDesEcarts(ExerciceProvider, Filtre.DateDebut, Filtre.DateFin, this, out lBusinessResult);
 
             if (BusinessResultHelperCompta.IsSuccess(lBusinessResult))
             {

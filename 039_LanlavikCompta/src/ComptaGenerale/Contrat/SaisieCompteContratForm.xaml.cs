@@ -228,7 +228,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 			{
 				// Replaces br, so this check runs only once module creation succeeded and its
 				// result is the one shown.
-				br = ComptaGenerale.Common.EtalonRules.ObtenirValiditeEtalonDansBusinessResult(
+				br = Lanlavik.Compta.ComptaGenerale.Common.EtalonRules.ObtenirValiditeEtalonDansBusinessResult(
 					Module.InstanceFor<ContextDossierCourant>().EstDossierEtalon,
 					Module.InstanceFor<ContextDossierCourant>().EstEtalonEmpruntContratPresActif);
 			}

@@ -308,7 +308,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         BusinessResult<List<InterfaceParametrage>> ChargerListeInterfaceParListeId(IEnumerable<IdentifiantInterfaceParametrage> listeInterfaceParamId);
 
         [OperationContract]
-        BusinessResult<InterfaceParametrage> ChargerInterfaceParId(Guid interfaceParamId, int domaineId, Enumerations.NiveauContenuInterfaceParametrage niveauContenu);
+        BusinessResult<InterfaceParametrage> ChargerInterfaceParId(Guid interfaceParamId, int domaineId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.NiveauContenuInterfaceParametrage niveauContenu);
 
         [OperationContract]
         BusinessResult SupprimerInterfaceParametrage(int domaineId, Guid interfaceParametrageId);

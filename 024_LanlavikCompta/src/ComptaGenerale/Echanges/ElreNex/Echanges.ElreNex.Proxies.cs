@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex
 		{
 		}
 
-		public virtual void EnvoyerParametrageDossierVersElreNex(System.Int32 domaineId, System.Guid oneWayProcessId, ElreNexPublicationParam elreNexPublicationParam)
+		public virtual void EnvoyerParametrageDossierVersElreNex(System.Int32 domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.ElreNexPublicationParam elreNexPublicationParam)
 		{
 			// Runs outside the try, so if this hook throws, no remote call is made and AfterCall
 			// is skipped.
@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex
 		/// Same retry pattern as above; every retry resends the same oneWayProcessId and
 		/// parameters.
 		/// </summary>
-		public virtual void EnvoyerParametrageEtalonVersElreNex(System.Int32 domaineId, System.Guid oneWayProcessId, ElreNexPublicationParam elreNexPublicationParam)
+		public virtual void EnvoyerParametrageEtalonVersElreNex(System.Int32 domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.ElreNexPublicationParam elreNexPublicationParam)
 		{
 			this.BeforeCall ( "EnvoyerParametrageEtalonVersElreNex" );
 

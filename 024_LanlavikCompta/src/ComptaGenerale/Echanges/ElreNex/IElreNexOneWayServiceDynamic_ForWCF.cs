@@ -10,12 +10,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex
       /// the sending afterwards.
       /// </summary>
       [System.ServiceModel.OperationContractAttribute(IsOneWay = true)]
-      void EnvoyerParametrageDossierVersElreNex(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.ElreNexPublicationParam elreNexPublicationParam);
+      void EnvoyerParametrageDossierVersElreNex(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.ElreNexPublicationParam elreNexPublicationParam);
       /// <summary>
       /// This has the same one-way rule as the client file sending. It sends the reference settings
       /// rather than one client file's settings.
       /// </summary>
       [System.ServiceModel.OperationContractAttribute(IsOneWay = true)]
-      void EnvoyerParametrageEtalonVersElreNex(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.ElreNexPublicationParam elreNexPublicationParam);
+      void EnvoyerParametrageEtalonVersElreNex(int domaineId, System.Guid oneWayProcessId, Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.ElreNexPublicationParam elreNexPublicationParam);
    }
 }

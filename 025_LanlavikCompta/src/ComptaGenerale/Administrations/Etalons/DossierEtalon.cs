@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-using CFGIP.Common.Entities.Transverses.Common.Caching;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Configuration.Periodes;
 using Lanlavik.Data;
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using CFGIP.Common.Entities.Transverses.Common.Caching;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Configuration.Periodes;
 using Lanlavik.Data;
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 {

@@ -1,4 +1,3 @@
-using CFGIP.Common.Entities.Transverses.Common.Caching;
 using Lanlavik.Data;
 using System;
 using System.Runtime.Serialization;

@@ -34,7 +34,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesParametrageGE
         /// Liste des StatutVersion
         /// </summary>
         [DataMember]
-        public List<Enumerations.StatutVersion> ListeStatutVersion { get; set; }
+        public List<Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations.StatutVersion> ListeStatutVersion { get; set; }
 
         /// <summary>
         /// Liste des Etats

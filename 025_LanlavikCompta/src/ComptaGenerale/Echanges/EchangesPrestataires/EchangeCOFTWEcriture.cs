@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         /// Shared entry column definitions; fields without an existing column get a fresh
         /// DataColumn named by the constants below.
         /// </summary>
-        private readonly Constantes.EchangeEcriture echangeEcriture = new Constantes.EchangeEcriture();
+        private readonly Lanlavik.Compta.ComptaGenerale.Echanges.Constantes.EchangeEcriture echangeEcriture = new Lanlavik.Compta.ComptaGenerale.Echanges.Constantes.EchangeEcriture();
 
         private const string _possedeExtourne = "PossedeExtourne";
         private const string _flNonModifiable = "FlNonModifiable";

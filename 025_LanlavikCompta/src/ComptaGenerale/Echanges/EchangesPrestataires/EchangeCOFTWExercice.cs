@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         /// onto existing fiscal-year columns; the other fields get ad hoc columns named by the
         /// constants below.
         /// </summary>
-        private readonly Constantes.EchangeExercice exercice = new Constantes.EchangeExercice();
+        private readonly Lanlavik.Compta.ComptaGenerale.Echanges.Constantes.EchangeExercice exercice = new Lanlavik.Compta.ComptaGenerale.Echanges.Constantes.EchangeExercice();
 
         private const string _destructionEcriture = "DestructionEcriture";
         private const string _nbEcriture = "NbEcriture";

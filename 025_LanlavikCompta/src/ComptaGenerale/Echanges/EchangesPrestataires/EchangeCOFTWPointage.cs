@@ -11,11 +11,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         /// <label>
         /// Constantes des pointages
         /// </label>
-        private readonly Constantes.EchangePointage echangePointage = new Constantes.EchangePointage();
+        private readonly Lanlavik.Compta.ComptaGenerale.Echanges.Constantes.EchangePointage echangePointage = new Lanlavik.Compta.ComptaGenerale.Echanges.Constantes.EchangePointage();
         /// <label>
         /// Constantes des mouvements
         /// </label>
-        private readonly Constantes.EchangeMouvement echangeMvt = new Constantes.EchangeMouvement();
+        private readonly Lanlavik.Compta.ComptaGenerale.Echanges.Constantes.EchangeMouvement echangeMvt = new Lanlavik.Compta.ComptaGenerale.Echanges.Constantes.EchangeMouvement();
 
         #endregion
 

@@ -6,15 +6,10 @@ using System.Reflection;
 
 using System.ServiceModel; // Pour faire des services WCF
 
-using Lanlavik.Base.Exceptions; // Pour ICheckable, CheckException et CheckArgument
-using Lanlavik.Base.Extensions; // Pour les méthodes d'extension de CheckArgument
-using Lanlavik.Base.Helpers; // Pour ParametreHelper et NumberHelper
 using Lanlavik.Base.Utils; // Pour EnumHelper
 using Lanlavik.Data; // Pour DataSourceXML et EnumDescriptionAttribute
 using System.Xml.Serialization; // Pour utiliser la sérialisation XML.
 using System.Windows;
-using FloLib = engine.OFE.FolderLib;
-using FSoLib = engine.OFE.FileLib;
 
 #endregion // Entêtes des using par défaut de l'Assembly Lanlavik.Compta.ComptaGenerale.ElreNex
 

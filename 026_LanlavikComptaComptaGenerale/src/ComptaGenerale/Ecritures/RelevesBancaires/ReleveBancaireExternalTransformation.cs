@@ -372,7 +372,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             }
 
             // Every incoming line is marked as an excluding-VAT amount, whatever its TVA data.
-            result.DonnerMvtInfosTVA().TypeMouvementTVA = Enumerations.TypeMouvementTVA.Base;
+            result.DonnerMvtInfosTVA().TypeMouvementTVA = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.TypeMouvementTVA.Base;
 
             return result;
         }

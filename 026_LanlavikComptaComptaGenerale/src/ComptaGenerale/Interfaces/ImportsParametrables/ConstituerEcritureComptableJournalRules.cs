@@ -170,7 +170,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         public bool EstAlimenterRuptureDevise(InterfaceDossier interfaceDossier)
         {
             return interfaceDossier.InterfaceParametrage.ListeSegment.Any(
-            p => p.ListeColonne.Any(k => k.TypeCol.EnumColonne == Enumerations.EnumTypeColonne.Devise));
+            p => p.ListeColonne.Any(k => k.TypeCol.EnumColonne == Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.EnumTypeColonne.Devise));
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         ligne.EtatLigne = EtatLigne.Invalide;
                         ligne.ListeImportAnomalie.Add(
                             ImportDossierLigneAnomalieFactory.InitialiserImportDossierLigneAnomalie(ligne, AnomalieGravite.Bloquante,
-                            ControlerColonnesRules.ObtenirLibelleColonne(Enumerations.EnumTypeColonne.DatePiece, listeTypeColonne), DescriptionAnomalie.ControleCompriseExerciceComptable, string.Empty));
+                            ControlerColonnesRules.ObtenirLibelleColonne(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.EnumTypeColonne.DatePiece, listeTypeColonne), DescriptionAnomalie.ControleCompriseExerciceComptable, string.Empty));
                     }
                 }
             }
@@ -254,7 +254,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 ligne.EtatLigne = EtatLigne.Invalide;
                 ligne.ListeImportAnomalie.Add(
                 ImportDossierLigneAnomalieFactory.InitialiserImportDossierLigneAnomalie(ligne, AnomalieGravite.Bloquante,
-                ControlerColonnesRules.ObtenirLibelleColonne(Enumerations.EnumTypeColonne.DatePiece, listeTypeColonne),
+                ControlerColonnesRules.ObtenirLibelleColonne(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.EnumTypeColonne.DatePiece, listeTypeColonne),
                 DescriptionAnomalie.DateAnterieureDerniereCloture, string.Empty));
             }
 
@@ -279,7 +279,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 if (codeTvaRecherche == null)
                 {
                     CreerAnomalieTVA(ligne, AnomalieGravite.NonBloquante,
-                    ControlerColonnesRules.ObtenirLibelleColonne(Enumerations.EnumTypeColonne.CodeTva, listeTypeColonne),
+                    ControlerColonnesRules.ObtenirLibelleColonne(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.EnumTypeColonne.CodeTva, listeTypeColonne),
                     DescriptionAnomalie.CodeTvaAbsentDuPlan, EtatLigne.Avertissement);
                 }
                 else
@@ -291,7 +291,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         NormaliserTailleComptes(ligne.CptCorrespondance, tailleCompteDossier), StringComparison.Ordinal))
                     {
                         CreerAnomalieTVA(ligne, AnomalieGravite.NonBloquante,
-                        ControlerColonnesRules.ObtenirLibelleColonne(Enumerations.EnumTypeColonne.CodeTva, listeTypeColonne),
+                        ControlerColonnesRules.ObtenirLibelleColonne(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.EnumTypeColonne.CodeTva, listeTypeColonne),
                         DescriptionAnomalie.CodeTvaIncoherentAvecCompte, EtatLigne.Avertissement, ligne.CodeTvaCorrespondance);
                     }
                 }
@@ -572,7 +572,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             {
                 //on supprime le code tva. 
                 CreerAnomalieTVA(ligne, AnomalieGravite.NonBloquante,
-                ControlerColonnesRules.ObtenirLibelleColonne(Enumerations.EnumTypeColonne.CodeTva, listeTypeColonne),
+                ControlerColonnesRules.ObtenirLibelleColonne(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.EnumTypeColonne.CodeTva, listeTypeColonne),
                 DescriptionAnomalie.IncoherenceEntreCodeTvaEtCompte, EtatLigne.Avertissement, codeTVA);
             }
         }
@@ -678,7 +678,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                         {
                             ligne.ListeImportAnomalie.Add(
                             ImportDossierLigneAnomalieFactory.InitialiserImportDossierLigneAnomalie(ligne, AnomalieGravite.NonBloquante,
-                            ControlerColonnesRules.ObtenirLibelleColonne(Enumerations.EnumTypeColonne.CodeTva, listeTypeColonne),
+                            ControlerColonnesRules.ObtenirLibelleColonne(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.EnumTypeColonne.CodeTva, listeTypeColonne),
                             DescriptionAnomalie.CodeTvaIncoherentAvecCompte, EnumerableHelper.IsNullOrEmpty(ligne.CodeTvaCorrespondance) ? ligne.CodeTva : ligne.CodeTvaCorrespondance));
 
                             ligne.EtatLigne = EtatLigne.Avertissement;
@@ -904,20 +904,20 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 if (EnumerableHelper.IsNullOrEmpty(importLigne.CodeJnlCorrespondance))
                 {
                     importLigne.ListeImportAnomalie.Add(CreeAnomalieZoneObligatoire(importLigne,
-                    ControlerColonnesRules.ObtenirLibelleColonne(Enumerations.EnumTypeColonne.CodeJnl, listeTypeColonne)));
+                    ControlerColonnesRules.ObtenirLibelleColonne(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.EnumTypeColonne.CodeJnl, listeTypeColonne)));
                     importLigne.EtatLigne = EtatLigne.Invalide;
                 }
                 if (!importLigne.DatePiece.HasValue)
                 {
                     importLigne.ListeImportAnomalie.Add(CreeAnomalieZoneObligatoire(importLigne,
-                    ControlerColonnesRules.ObtenirLibelleColonne(Enumerations.EnumTypeColonne.DatePiece, listeTypeColonne)));
+                    ControlerColonnesRules.ObtenirLibelleColonne(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.EnumTypeColonne.DatePiece, listeTypeColonne)));
                     importLigne.EtatLigne = EtatLigne.Invalide;
                 }
                 // An empty account passes here; only null is rejected for journal lines.
                 if (importLigne.CptCorrespondance == null)
                 {
                     importLigne.ListeImportAnomalie.Add(CreeAnomalieZoneObligatoire(importLigne,
-                    ControlerColonnesRules.ObtenirLibelleColonne(Enumerations.EnumTypeColonne.Compte, listeTypeColonne)));
+                    ControlerColonnesRules.ObtenirLibelleColonne(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.EnumTypeColonne.Compte, listeTypeColonne)));
                     importLigne.EtatLigne = EtatLigne.Invalide;
                 }
             }
@@ -926,7 +926,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
                 if (EnumerableHelper.IsNullOrEmpty(importLigne.CptCorrespondance))
                 {
                     importLigne.ListeImportAnomalie.Add(CreeAnomalieZoneObligatoire(importLigne,
-                    ControlerColonnesRules.ObtenirLibelleColonne(Enumerations.EnumTypeColonne.Compte, listeTypeColonne)));
+                    ControlerColonnesRules.ObtenirLibelleColonne(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.EnumTypeColonne.Compte, listeTypeColonne)));
                     importLigne.EtatLigne = EtatLigne.Invalide;
                 }
             }

@@ -60,10 +60,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             {
                 correspondanceJournauxDossier.ValeurSortie = null;
                 correspondanceJournauxDossier.CptContrepartie = null;
-                correspondanceJournauxDossier.Rupture1Id = Enumerations.TypeRupture.Aucune;
-                correspondanceJournauxDossier.Rupture2Id = Enumerations.TypeRupture.Aucune;
-                correspondanceJournauxDossier.Rupture3Id = Enumerations.TypeRupture.Aucune;
-                correspondanceJournauxDossier.Rupture4Id = Enumerations.TypeRupture.Aucune;
+                correspondanceJournauxDossier.Rupture1Id = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Aucune;
+                correspondanceJournauxDossier.Rupture2Id = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Aucune;
+                correspondanceJournauxDossier.Rupture3Id = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Aucune;
+                correspondanceJournauxDossier.Rupture4Id = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Aucune;
             }
         }
 

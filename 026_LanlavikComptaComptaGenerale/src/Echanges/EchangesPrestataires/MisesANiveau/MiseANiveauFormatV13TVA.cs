@@ -178,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 estEnAjout = true;
             }
 
-            tvaCourante.ClasseTVA = (Enumerations.ClasseTVA)ligneTVA.Field<int>(_echangeTVA.ClasseTvaId.ColumnName);
+            tvaCourante.ClasseTVA = (Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.ClasseTVA)ligneTVA.Field<int>(_echangeTVA.ClasseTvaId.ColumnName);
             tvaCourante.DateDebut = ligneTVA.Field<DateTime?>(_echangeTVA.DtDeb.ColumnName);
             tvaCourante.DateFin = ligneTVA.Field<DateTime?>(_echangeTVA.DtFin.ColumnName);
             tvaCourante.EstProrata = ligneTVA.Field<bool>(_echangeTVA.EstProrata.ColumnName);
@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             // A missing value leaves the field untouched rather than forcing a default.
             if (fait.HasValue)
             {
-                tvaCourante.FaitGenerateurTVA = (Enumerations.FaitGenerateurTVA)fait.Value;
+                tvaCourante.FaitGenerateurTVA = (Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.FaitGenerateurTVA)fait.Value;
             }
             tvaCourante.Libelle = ligneTVA.Field<string>(_echangeTVA.Libelle.ColumnName);
 
@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             var typeCodeTVAAvantMiseANiveau = tvaCourante.TypeCodeTVA;
             // Read before the types are resolved, because the reset rule compares it with the type
             // held in the database, which is only overwritten further down.
-            var typeCodeTVAApresMiseANiveau = (Enumerations.TypeCodeTVA)ligneTVA.Field<int>(_echangeTVA.TypeCodeTVAId.ColumnName);
+            var typeCodeTVAApresMiseANiveau = (Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeCodeTVA)ligneTVA.Field<int>(_echangeTVA.TypeCodeTVAId.ColumnName);
 
             resultat.Merge(AlimenterTypeTauxTVA(tvaCourante, estEnAjout, listeTypeTaux, ligneTVA, typeCodeTVAAvantMiseANiveau, typeCodeTVAApresMiseANiveau));
             resultat.Merge(AlimenterTypeOperationTVA(tvaCourante, estEnAjout, listeTypeOperation, ligneTVA, typeCodeTVAAvantMiseANiveau, typeCodeTVAApresMiseANiveau));
@@ -224,7 +224,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             return resultat;
         }
 
-        private BusinessResult AlimenterTypeOperationTVA(TVA tvaCourante, bool estEnAjout, List<TypeOperationTVA> listeTypeOperation, IDataTransferContainerRow ligneTVACourante, Enumerations.TypeCodeTVA typeCodeTVADepart, Enumerations.TypeCodeTVA typeCodeTVADest)
+        private BusinessResult AlimenterTypeOperationTVA(TVA tvaCourante, bool estEnAjout, List<TypeOperationTVA> listeTypeOperation, IDataTransferContainerRow ligneTVACourante, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeCodeTVA typeCodeTVADepart, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeCodeTVA typeCodeTVADest)
         {
             BusinessResult resultat = new BusinessResult();
             var typeOperationTVACode = ligneTVACourante.Field<string>(_echangeTVA.TypeOperationTVACode.ColumnName);
@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             return resultat;
         }
 
-        private BusinessResult AlimenterTypeTauxTVA(TVA tvaCourante, bool estEnAjout, List<TypeTauxTVA> listeTypeTaux, IDataTransferContainerRow ligneTVACourante, Enumerations.TypeCodeTVA typeCodeTVADepart, Enumerations.TypeCodeTVA typeCodeTVADest)
+        private BusinessResult AlimenterTypeTauxTVA(TVA tvaCourante, bool estEnAjout, List<TypeTauxTVA> listeTypeTaux, IDataTransferContainerRow ligneTVACourante, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeCodeTVA typeCodeTVADepart, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeCodeTVA typeCodeTVADest)
         {
             BusinessResult resultat = new BusinessResult();
             var typeTauxTVACode = ligneTVACourante.Field<string>(_echangeTVA.TypeTauxTVACodeId.ColumnName);
@@ -303,7 +303,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
         /// <param name="estEnAjout">Indique si la tva a été créée</param>
         /// <param name="typeCodeTVADepart">Type code TVA de départ</param>
         /// <param name="typeCodeTVADest">Type vode TVA de destination</param>
-        private static void InitialiserTypeOperationTVA(TVA tvaCourante, bool estEnAjout, Enumerations.TypeCodeTVA typeCodeTVADepart, Enumerations.TypeCodeTVA typeCodeTVADest)
+        private static void InitialiserTypeOperationTVA(TVA tvaCourante, bool estEnAjout, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeCodeTVA typeCodeTVADepart, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeCodeTVA typeCodeTVADest)
         {
             if (EstTVAInitialisable(estEnAjout, typeCodeTVADepart, typeCodeTVADest))
             {
@@ -318,7 +318,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
         /// <param name="estEnAjout">Indique si la tva a été créée</param>
         /// <param name="typeCodeTVADepart">Type code TVA de départ</param>
         /// <param name="typeCodeTVADest">Type vode TVA de destination</param>
-        private static void InitialiserTypeTauxTVA(TVA tvaCourante, bool estEnAjout, Enumerations.TypeCodeTVA typeCodeTVADepart, Enumerations.TypeCodeTVA typeCodeTVADest)
+        private static void InitialiserTypeTauxTVA(TVA tvaCourante, bool estEnAjout, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeCodeTVA typeCodeTVADepart, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeCodeTVA typeCodeTVADest)
         {
             if (EstTVAInitialisable(estEnAjout, typeCodeTVADepart, typeCodeTVADest))
             {
@@ -331,7 +331,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
         /// keeping its type keeps the operation and rate types read from the database, even if the
         /// file gives none or an unknown one.
         /// </summary>
-        private static bool EstTVAInitialisable(bool estEnAjout, Enumerations.TypeCodeTVA typeCodeTVADepart, Enumerations.TypeCodeTVA typeCodeTVADest)
+        private static bool EstTVAInitialisable(bool estEnAjout, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeCodeTVA typeCodeTVADepart, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.TypeCodeTVA typeCodeTVADest)
         {
             // Example: an existing code whose type goes from one value to another gets blank
             // types; the same code with an unchanged type keeps its stored ones.

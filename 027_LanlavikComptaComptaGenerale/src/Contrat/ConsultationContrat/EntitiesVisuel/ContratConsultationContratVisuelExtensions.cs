@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
         /// <summary>
         /// With a null stamp nothing changes, including IsVisaPose, which keeps its former value.
         /// </summary>
-        public static void ValoriserVisaEntite(this ContratConsultationContratVisuel visuel, ComptaGenerale.Common.Visa.VisaEntite visaEntite, bool estVisaPose)
+        public static void ValoriserVisaEntite(this ContratConsultationContratVisuel visuel, Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaEntite visaEntite, bool estVisaPose)
         {
             if (visaEntite != null)
             {
@@ -184,9 +184,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
         /// <summary>
         /// The rebuilt stamp carries the contract id as its own Id.
         /// </summary>
-        public static ComptaGenerale.Common.Visa.VisaEntite ReconstruireVisaEntite(this ContratConsultationContratVisuel visuel)
+        public static Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaEntite ReconstruireVisaEntite(this ContratConsultationContratVisuel visuel)
         {
-            return new ComptaGenerale.Common.Visa.VisaEntite()
+            return new Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaEntite()
             {
                 CollaborateurPoseVisa = visuel.CollaborateurPoseVisa,
                 DatePoseVisa = visuel.DatePoseVisa,
@@ -200,7 +200,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
         /// Module-level stamp; its comment lands on the root's Commentaire, which
         /// ReconstruireVisaModule sends back.
         /// </summary>
-        public static void ValoriserVisaModule(this RacineConsultationContratVisuel visuel, ComptaGenerale.Common.Visa.VisaModule visaModule)
+        public static void ValoriserVisaModule(this RacineConsultationContratVisuel visuel, Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule visaModule)
         {
             if (visaModule != null)
             {

@@ -42,16 +42,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
         /// <summary>
         /// Same as the overload below, but the given comment replaces the one held on the root.
         /// </summary>
-        public static ComptaGenerale.Common.Visa.VisaModule ReconstruireVisaModule(this RacineConsultationContratVisuel racine,
+        public static Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule ReconstruireVisaModule(this RacineConsultationContratVisuel racine,
             string commentaire)
         {
             var visaModule = racine.ReconstruireVisaModule();
             visaModule.Commentaire = commentaire;
             return visaModule;
         }
-        public static ComptaGenerale.Common.Visa.VisaModule ReconstruireVisaModule(this RacineConsultationContratVisuel racine)
+        public static Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule ReconstruireVisaModule(this RacineConsultationContratVisuel racine)
         {
-            return new ComptaGenerale.Common.Visa.VisaModule
+            return new Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaModule
             {
                 CollaborateurPoseVisa = racine.CollaborateurPoseVisaModule,
                 CollaborateurRetraitVisa = racine.CollaborateurRetraitVisaModule,

@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.InitEntreeAppli
         {
             // AppelantGereFenetre is true because the caller keeps control of the window. The
             // returned result is always a success, whatever the wizard does.
-            Menus.CommandMenuManager.InitDossierFahCommand.Execute(new ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.ContexteAssistantInitDossier { AppelantGereFenetre = true });
+            Menus.CommandMenuManager.InitDossierFahCommand.Execute(new Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.ContexteAssistantInitDossier { AppelantGereFenetre = true });
 
             return new Data.BusinessResult();
         }
@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.InitEntreeAppli
 
             // The wizard runs in InitialisationGC mode, and success is returned whatever the
             // wizard outcome.
-            Windows.UIFormProxy<ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPosteFormProxy>.Instance.LancerAssistant(contexte);
+            Windows.UIFormProxy<Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPosteFormProxy>.Instance.LancerAssistant(contexte);
 
             return new Data.BusinessResult();
         }
@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.InitEntreeAppli
         {
             // This runs the same FAH folder initialisation command as the FAH manager, so both
             // modes share one wizard.
-            Menus.CommandMenuManager.InitDossierFahCommand.Execute(new ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.ContexteAssistantInitDossier { AppelantGereFenetre = true });
+            Menus.CommandMenuManager.InitDossierFahCommand.Execute(new Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.ContexteAssistantInitDossier { AppelantGereFenetre = true });
 
             return new Data.BusinessResult();
         }

@@ -110,7 +110,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         this.CheckBusinessResult(resultGetModele);
                         if (resultGetModele.IsSuccess && resultGetModele.Value != null)
                         {
-                            var rulesModele = Rules.EcritureRules.CalculerDateEcheanceModele( resultGetModele.Value, ecriture.DossierId);
+                            var rulesModele = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureRules.CalculerDateEcheanceModele( resultGetModele.Value, ecriture.DossierId);
                             if (rulesModele != null)
                             {
                                 paramDonneesAnnexesSaisie.InfosAnnexesModele = rulesModele;
@@ -118,13 +118,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         }
                     }
 
-                    ((Rules.EcritureRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase).ConfirmationTVATheoriqueDifferentEvent+= SaisieEcrituresRulesBaseConfirmationTVATheoriqueDifferentEvent;
-                    ((Rules.EcritureRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase).ConfirmationMvtHTSansEquivalentTVAEvent += this.SaisieEcrituresRulesBase_ConfirmationMvtHTSansEquivalentTVAEvent;
+                    ((Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase).ConfirmationTVATheoriqueDifferentEvent+= SaisieEcrituresRulesBaseConfirmationTVATheoriqueDifferentEvent;
+                    ((Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase).ConfirmationMvtHTSansEquivalentTVAEvent += this.SaisieEcrituresRulesBase_ConfirmationMvtHTSansEquivalentTVAEvent;
 
                     if (!avertissementPrevenirAuxModification)
                     {
-                        ((Rules.MouvementRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase.SaisieEcrituresMvtRulesBase).ConfirmationTvaNonValideEvent += SaisieEcrituresMvtRulesBase_ConfirmationTvaNonValideEvent;
-                        ((Rules.EcritureRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase).ConfirmationCodeTVAPresentEvent += SaisieEcrituresMvtRulesBase_ConfirmationTvaNonValideEvent;
+                        ((Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.MouvementRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase.SaisieEcrituresMvtRulesBase).ConfirmationTvaNonValideEvent += SaisieEcrituresMvtRulesBase_ConfirmationTvaNonValideEvent;
+                        ((Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase).ConfirmationCodeTVAPresentEvent += SaisieEcrituresMvtRulesBase_ConfirmationTvaNonValideEvent;
                     }
 
                     // The handlers let the rules ask the user for confirmation during the save.
@@ -158,10 +158,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     
                     finally
                     {
-                        ((Rules.EcritureRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase).ConfirmationTVATheoriqueDifferentEvent -= SaisieEcrituresRulesBaseConfirmationTVATheoriqueDifferentEvent;
-                        ((Rules.EcritureRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase).ConfirmationMvtHTSansEquivalentTVAEvent -= this.SaisieEcrituresRulesBase_ConfirmationMvtHTSansEquivalentTVAEvent;
-                        ((Rules.MouvementRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase.SaisieEcrituresMvtRulesBase).ConfirmationTvaNonValideEvent -= SaisieEcrituresMvtRulesBase_ConfirmationTvaNonValideEvent;
-                        ((Rules.EcritureRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase).ConfirmationCodeTVAPresentEvent -= SaisieEcrituresMvtRulesBase_ConfirmationTvaNonValideEvent;
+                        ((Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase).ConfirmationTVATheoriqueDifferentEvent -= SaisieEcrituresRulesBaseConfirmationTVATheoriqueDifferentEvent;
+                        ((Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase).ConfirmationMvtHTSansEquivalentTVAEvent -= this.SaisieEcrituresRulesBase_ConfirmationMvtHTSansEquivalentTVAEvent;
+                        ((Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.MouvementRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase.SaisieEcrituresMvtRulesBase).ConfirmationTvaNonValideEvent -= SaisieEcrituresMvtRulesBase_ConfirmationTvaNonValideEvent;
+                        ((Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureRules)this.EcritureStrategieBase.SaisieEcrituresRulesBase).ConfirmationCodeTVAPresentEvent -= SaisieEcrituresMvtRulesBase_ConfirmationTvaNonValideEvent;
                     }
 
                     if (resultatSauvegarde.IsSuccess)
@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         }
                         this.FournisseurDonneesEcriture.MettreAJourDonneesEnCacheLieeEcriture(ecriture, avertissementPrevenirAuxModification);
                         
-                        var resultEcriUI = Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules.EcritureUITransformation.EcritureVersEcritureUI(ecriture, FournisseurDonneesEcriture, (Rules.EcritureRules)EcritureStrategieBase.SaisieEcrituresRulesBase, EcritureStrategieBase.SaisieEcrituresUIRulesBase, this.ContexteSaisieCourant.ModeAffichage);
+                        var resultEcriUI = Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules.EcritureUITransformation.EcritureVersEcritureUI(ecriture, FournisseurDonneesEcriture, (Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureRules)EcritureStrategieBase.SaisieEcrituresRulesBase, EcritureStrategieBase.SaisieEcrituresUIRulesBase, this.ContexteSaisieCourant.ModeAffichage);
                         
                         result.Merge(resultEcriUI);
                         // The saved data is copied back into the screen entity only when the entry
@@ -216,7 +216,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         }
 
                         var dicListeMoveLette = new Dictionary<Guid, List<string>>();
-                        Rules.EcritureRules.AlimenterListeLibelleMvtACompleter(ecriture, dicListeMoveLette, FournisseurDonneesEcriture, alimenterListe: true, moduleAppelant: Enumerations.ModuleAppelant.SaisieEcritures);
+                        Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureRules.AlimenterListeLibelleMvtACompleter(ecriture, dicListeMoveLette, FournisseurDonneesEcriture, alimenterListe: true, moduleAppelant: Enumerations.ModuleAppelant.SaisieEcritures);
                         this.ControlerCaisseSuiteEnregistrement();
 
                         // Creating a fixed asset is offered only for new entries, only when asset
@@ -384,8 +384,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         
         protected Data.BusinessResult<Ecriture> RecupererEcritureOrigine()
         {
-            var niveauContenuEcriture = Rules.EcritureRules.DonnerNiveauContenuEcritureParDefaut();
-            var niveauContenuMouvement = Rules.MouvementRules.DonnerNiveauContenuMouvementParDefaut();
+            var niveauContenuEcriture = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureRules.DonnerNiveauContenuEcritureParDefaut();
+            var niveauContenuMouvement = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.MouvementRules.DonnerNiveauContenuMouvementParDefaut();
             
             // Reloads the stored entry at default detail levels, with the currency check applied.
             var resultat = this.InstanceFor<EcritureDataProvider>(Ecritures.EcritureDataProvider.Description).ChargerEcriture(this.CurrentItems.CurrentItem.DossierId, this.CurrentItems.CurrentItem.Id, niveauContenuEcriture, niveauContenuMouvement, TypeControleChargementEcriture.VerificationDevise);

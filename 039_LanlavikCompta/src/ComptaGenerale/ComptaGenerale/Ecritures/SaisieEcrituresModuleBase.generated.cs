@@ -57,9 +57,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <returns>True si la récapitulation TVA est affichée, false sinon</returns>
         [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentPosition))]
         [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + EcritureUIView.__JournalId)]
-        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(UIEntities.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.CurrentPosition))]
-        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(UIEntities.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.Count))]
-        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(UIEntities.EcritureUI.ListeEcritureRecapTVA) + "." + nameof(BindingListView<RecapTVAEcritureUI>.IsEmpty))]
+        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.CurrentPosition))]
+        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.Count))]
+        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeEcritureRecapTVA) + "." + nameof(BindingListView<RecapTVAEcritureUI>.IsEmpty))]
         public bool EstRecapTvaAAfficherCasSoldeAuto
         {
             // Shows the VAT recap in the automatic balancing case. It is false unless the VAT
@@ -620,9 +620,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// Droit vente d'immobilisation sur une écriture
         /// </summary>
         [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentPosition))]
-        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(UIEntities.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.CurrentPosition))]
-        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(UIEntities.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.CurrentItem) + "." + nameof(Entities.MouvementCompte.CompteId))]
-        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(UIEntities.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.CurrentItem) + "." + nameof(Entities.MouvementCompte.MontantCredit))]
+        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.CurrentPosition))]
+        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.CurrentItem) + "." + nameof(Entities.MouvementCompte.CompteId))]
+        [DependOn(nameof(CurrentItems) + "." + nameof(CurrentItems.CurrentItem) + "." + nameof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureUI.ListeMouvement) + "." + nameof(Entities.MouvementDiminue<Entities.MouvementCompte>.CurrentItem) + "." + nameof(Entities.MouvementCompte.MontantCredit))]
         public virtual Rights.RightType CessionImmoCommandRightType
         {
             get

@@ -46,7 +46,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
             // This window code selects the layout settings saved for this screen. It keeps them
             // apart from the other screens built on ReglementTiersModuleBase, so changing it would
             // stop the supplier payment screen from finding its existing settings.
-            return Constantes.CstVueCodeFenetre.ReglementFournisseur;
+            return Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Constantes.CstVueCodeFenetre.ReglementFournisseur;
         }
 
         #endregion

@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                                                    , IPerioBrancheManager<DossierControleBrancheUI>
                                                    , FiltresEvoluesCompta.IFournisseurUtilisateur
                                                    , IInfoBrancheConsultation
-                                                   , Consultations.IFournisseurCommentairesCompteUI 
+                                                   , Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.IFournisseurCommentairesCompteUI 
                                                    , LibrairiesTechniques.Notifications.INotificationModule
                                                    , Lanlavik.Compta.Common.Contextes.IContexteInitialiseur<ContexteInformationRevision>
         	                                       , Transverses.Vues.IVueModule

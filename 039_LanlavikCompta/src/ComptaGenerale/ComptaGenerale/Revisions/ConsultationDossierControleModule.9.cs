@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                                                             IPerioBrancheManager<DossierControleBrancheUI>,
                                                             FiltresEvoluesCompta.IFournisseurUtilisateur,
                                                             IInfoBrancheConsultation,
-                                                            Consultations.IFournisseurCommentairesCompteUI,
+                                                            Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.IFournisseurCommentairesCompteUI,
                                                             LibrairiesTechniques.Notifications.INotificationModule,
                                                             IContexteInitialiseur<ContexteInformationRevision>,
                                                             IVueModule

@@ -93,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preference
 
             // The copy-from-current-workstation button is only shown on the PDF format and display
             // quality sections, and only when a non-zero mask is set.
-            if (RubriqueCourante.Equals(Constantes.CstIdRubriquesPreference.RubriqueEditionsFormatPDF) || RubriqueCourante.Equals(Constantes.CstIdRubriquesPreference.RubriqueQualiteFormatAffichage))
+            if (RubriqueCourante.Equals(Lanlavik.Compta.ComptaGenerale.Preferences.Constantes.CstIdRubriquesPreference.RubriqueEditionsFormatPDF) || RubriqueCourante.Equals(Lanlavik.Compta.ComptaGenerale.Preferences.Constantes.CstIdRubriquesPreference.RubriqueQualiteFormatAffichage))
                 VisibiliteReprendrePreferencePosteCourant = RightTypeHelper.VisibilityToRightType(IdMasque.HasValue == true && IdMasque.Value != 0);
             else
                 VisibiliteReprendrePreferencePosteCourant = RightTypeHelper.VisibilityToRightType(false);

@@ -60,7 +60,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             EmpruntConsultationVisuel ligneEmpruntCourante = racine.Emprunts.First(e => Lanlavik.GuidHelper.IsEqual( e.Id, idEmprunt));
 
             // Interrogation du service sur les informations en mode consultationAvant : on recharge l'emprunt modifié et on met à jour la liste visuelle.
-            Emprunt.Emprunt emprunt = ServiceProviderHelper<IConsultationEmpruntService>.Instance.ChargerEmpruntPourConsultation(
+            Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt emprunt = ServiceProviderHelper<IConsultationEmpruntService>.Instance.ChargerEmpruntPourConsultation(
                 UIContextBase.DefaultContext.DossierId,
                 contexte.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).IdEtalonEmpruntContrat.GetValueOrDefault(),
                 contexte.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DomaineEtalonEmpruntContrat,
@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             br = new BusinessResult();
 
             // Valoriser la partie métier à partir des visuels
-            Emprunt.Emprunt emprunt = ConstruitEmpruntMetier(
+            Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt emprunt = ConstruitEmpruntMetier(
                 empruntVisuel);
 
             // Description and repayment criteria are copied onto the new business object; emprunt
@@ -440,11 +440,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <returns>
         /// Informations métier de l'emprunt.
         /// </returns>
-        public static Emprunt.Emprunt ConstruitEmpruntMetier(EmpruntConsultationVisuel empruntVisuel)
+        public static Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt ConstruitEmpruntMetier(EmpruntConsultationVisuel empruntVisuel)
         {
             // Only ids and modification dates are set here; the dates go back to the service with
             // the update, and the other parts are filled by the callers.
-            return new Emprunt.Emprunt()
+            return new Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt()
             {
                 Id = empruntVisuel.Id,
                 DomaineId = UIContextBase.DefaultContext.IdDomaine,
@@ -462,7 +462,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// </summary>
         /// <param name="emprunt">Emprunt métier à valoriser.</param>
         /// <param name="empruntVisuel">Informations visuelles de l'emprunt.</param>
-        private static void ValoriserEmpruntMetierParEmpruntVisuelDescription(ref Emprunt.Emprunt emprunt, EmpruntConsultationVisuel empruntVisuel)
+        private static void ValoriserEmpruntMetierParEmpruntVisuelDescription(ref Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt emprunt, EmpruntConsultationVisuel empruntVisuel)
         {
             // A new DescriptionEmprunt replaces any previous one, so every description field is
             // taken from the screen.
@@ -500,7 +500,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         public ObjetEmprunt ValoriserObjetMetierParEmpruntVisuelObjet(EmpruntConsultationVisuel empruntVisuel, out BusinessResult br)
         {
             // The default null tells the service to keep the stored purpose.
-            Emprunt.ObjetEmprunt objetMetier = null;
+            Lanlavik.Compta.ComptaGenerale.Emprunt.ObjetEmprunt objetMetier = null;
             br = null;
 
             // The screen's purpose object is sent only when an id is set and the provider returns

@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// </summary>
         private class EmpruntMetierAdapter : IEmpruntAdapter
         {
-            private Emprunt.Emprunt _objet;
+            private Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt _objet;
 
 
             /// <summary>
@@ -305,13 +305,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             object IEmpruntAdapter.Entity
             {
                 get { return this._objet; }
-                set { this._objet = (Emprunt.Emprunt)value; }
+                set { this._objet = (Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt)value; }
             }
 
             /// <summary>
             /// Emprunt
             /// </summary>
-            public Emprunt.Emprunt Emprunt
+            public Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt Emprunt
             {
                 get { return this._objet; }
             }

@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// </summary>
         /// <param name="tauxMetier"></param>
         /// <param name="tauxVisuel"></param>
-        private static void ValoriserTauxSimpleMetierAPartirTauxSimpleVisuel(ref Emprunt.TauxSimpleEmprunt tauxMetier, TauxSaisieVisuel tauxVisuel)
+        private static void ValoriserTauxSimpleMetierAPartirTauxSimpleVisuel(ref Lanlavik.Compta.ComptaGenerale.Emprunt.TauxSimpleEmprunt tauxMetier, TauxSaisieVisuel tauxVisuel)
         {
             // Creates the business entity and its accounting part when missing, so the caller can
             // pass a null or partly built one.
@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// </summary>
         /// <param name="deblocageMetier"></param>
         /// <param name="deblocageVisuel"></param>
-        private static void ValoriserDeblocageCapitalMetierAPartirDeblocageCapitalVisuel(ref Emprunt.DeblocageCapitalEmprunt deblocageMetier, DeblocageCapitalSaisieVisuel deblocageVisuel)
+        private static void ValoriserDeblocageCapitalMetierAPartirDeblocageCapitalVisuel(ref Lanlavik.Compta.ComptaGenerale.Emprunt.DeblocageCapitalEmprunt deblocageMetier, DeblocageCapitalSaisieVisuel deblocageVisuel)
         {
             if (deblocageMetier == null)
             {
@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// </summary>
         /// <param name="palierMetier"></param>
         /// <param name="palierVisuel"></param>
-        private static void ValoriserPalierMetierAPartirPalierVisuel(ref Emprunt.PalierEmprunt palierMetier, PalierSaisieVisuel palierVisuel)
+        private static void ValoriserPalierMetierAPartirPalierVisuel(ref Lanlavik.Compta.ComptaGenerale.Emprunt.PalierEmprunt palierMetier, PalierSaisieVisuel palierVisuel)
         {
             if (palierMetier == null)
             {
@@ -120,7 +120,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// </summary>
         /// <param name="tauxMetier"></param>
         /// <param name="tauxVisuel"></param>
-        private static void ValoriserTauxEtenduMetierAPartirTauxEtenduVisuel(ref Emprunt.TauxEtenduEmprunt tauxMetier, TauxEtenduSaisieVisuel tauxVisuel)
+        private static void ValoriserTauxEtenduMetierAPartirTauxEtenduVisuel(ref Lanlavik.Compta.ComptaGenerale.Emprunt.TauxEtenduEmprunt tauxMetier, TauxEtenduSaisieVisuel tauxVisuel)
         {
             if (tauxMetier == null)
             {
@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <param name="empruntMetier"></param>
         /// <param name="empruntVisuel"></param>
         /// <param name="sousEntites"></param>
-        public static void ValoriserEmpruntMetierAPartirEmpruntVisuel(Emprunt.Emprunt empruntMetier, EmpruntSaisieVisuel empruntVisuel, EnumCriteresEtendueEmprunt sousEntites)
+        public static void ValoriserEmpruntMetierAPartirEmpruntVisuel(Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier, EmpruntSaisieVisuel empruntVisuel, EnumCriteresEtendueEmprunt sousEntites)
         {
             // The business loan must exist. A null screen loan leaves it unchanged.
             if (empruntMetier == null)
@@ -540,7 +540,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// Remplit l'entite métier à partir des informations de la vue
         /// </summary>
         /// <remarks>Pour la pose et l'annulation de visa</remarks>
-        private static Emprunt.Emprunt ValoriserEntiteMetierAPartirEntiteVisuelPourVisa(Emprunt.Emprunt empruntMetier, EmpruntSaisieVisuel empruntVisuel)
+        private static Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt ValoriserEntiteMetierAPartirEntiteVisuelPourVisa(Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier, EmpruntSaisieVisuel empruntVisuel)
         {
             if (empruntVisuel == null)
             {
@@ -559,7 +559,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
 
             if (empruntMetier == null)
             {
-                empruntMetier = new Emprunt.Emprunt();
+                empruntMetier = new Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt();
             }
             empruntMetier.Id = empruntVisuel.Id;
             empruntMetier.DomaineId = UIContextBase<EntreeComptaUIContext>.DefaultContext.IdDomaine;
@@ -793,7 +793,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// </summary>
         /// <param name="palierVisuel"></param>
         /// <param name="palierMetier"></param>
-        private static void ValoriserPalierVisuelAPartirPalierMetier(PalierSaisieVisuel palierVisuel, Emprunt.PalierEmprunt palierMetier)
+        private static void ValoriserPalierVisuelAPartirPalierMetier(PalierSaisieVisuel palierVisuel, Lanlavik.Compta.ComptaGenerale.Emprunt.PalierEmprunt palierMetier)
         {
             if (palierVisuel == null)
             {
@@ -899,7 +899,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// </summary>
         /// <param name="empruntVisuel"></param>
         /// <param name="empruntMetier"></param>
-        private static void MiseAJourEmpruntVisuelAPartirEmpruntMetierApresEnregistrementEnBase(EmpruntSaisieVisuel empruntVisuel, Emprunt.Emprunt empruntMetier)
+        private static void MiseAJourEmpruntVisuelAPartirEmpruntMetierApresEnregistrementEnBase(EmpruntSaisieVisuel empruntVisuel, Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier)
         {
             // After a save, only the Id and the modification dates are taken from the service
             // result. The other screen fields are kept as entered.
@@ -925,7 +925,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <param name="sousEntites"></param>
         /// <param name="contexte"></param>
         /// <param name="br"></param>
-        protected static void ValoriserEmpruntVisuelAPartirEmpruntMetier(EmpruntSaisieVisuel empruntVisuel, Emprunt.Emprunt empruntMetier, Guid? idExercice, EnumCriteresEtendueEmprunt sousEntites, IObjectProvider contexte, out BusinessResult br)
+        protected static void ValoriserEmpruntVisuelAPartirEmpruntMetier(EmpruntSaisieVisuel empruntVisuel, Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier, Guid? idExercice, EnumCriteresEtendueEmprunt sousEntites, IObjectProvider contexte, out BusinessResult br)
         {
             br = null;
             if (empruntVisuel == null)
@@ -978,7 +978,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <param name="empruntVisuel"></param>
         /// <param name="empruntMetier"></param>
         /// <param name="sousEntites"></param>
-        private static void ValoriserEmpruntVisuelAPartirEmpruntMetierEcheancier(EmpruntSaisieVisuel empruntVisuel, Emprunt.Emprunt empruntMetier, EnumCriteresEtendueEmprunt sousEntites)
+        private static void ValoriserEmpruntVisuelAPartirEmpruntMetierEcheancier(EmpruntSaisieVisuel empruntVisuel, Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier, EnumCriteresEtendueEmprunt sousEntites)
         {
             if ((sousEntites & EnumCriteresEtendueEmprunt.Echeancier) == EnumCriteresEtendueEmprunt.Echeancier
                 && empruntMetier.Echeancier != null)
@@ -994,7 +994,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <param name="empruntVisuel"></param>
         /// <param name="empruntMetier"></param>
         /// <param name="sousEntites"></param>
-        private static void ValoriserEmpruntVisuelAPartirEmpruntMetierDescriptionEmprunt(EmpruntSaisieVisuel empruntVisuel, Emprunt.Emprunt empruntMetier, EnumCriteresEtendueEmprunt sousEntites)
+        private static void ValoriserEmpruntVisuelAPartirEmpruntMetierDescriptionEmprunt(EmpruntSaisieVisuel empruntVisuel, Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier, EnumCriteresEtendueEmprunt sousEntites)
         {
             if ((sousEntites & EnumCriteresEtendueEmprunt.DescriptionEmprunt) == EnumCriteresEtendueEmprunt.DescriptionEmprunt
                 && empruntMetier.Description != null)
@@ -1045,7 +1045,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <param name="sousEntites"></param>
         /// <param name="contexte"></param>
         /// <param name="br"></param>
-        private static void ValoriserEmpruntVisuelAPartirEmpruntMetierCriteresRemboursement(EmpruntSaisieVisuel empruntVisuel, Emprunt.Emprunt empruntMetier, Guid? idExercice, EnumCriteresEtendueEmprunt sousEntites, IObjectProvider contexte, BusinessResult br)
+        private static void ValoriserEmpruntVisuelAPartirEmpruntMetierCriteresRemboursement(EmpruntSaisieVisuel empruntVisuel, Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier, Guid? idExercice, EnumCriteresEtendueEmprunt sousEntites, IObjectProvider contexte, BusinessResult br)
         {
             if ((sousEntites & EnumCriteresEtendueEmprunt.CriteresRemboursement) == EnumCriteresEtendueEmprunt.CriteresRemboursement
                 && empruntMetier.CriteresRemboursement != null)
@@ -1104,7 +1104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <param name="empruntVisuel"></param>
         /// <param name="empruntMetier"></param>
         /// <param name="sousEntites"></param>
-        protected static void ValoriserEmpruntVisuelAPartirEmpruntMetierCriteresCalculEcheancier(EmpruntSaisieVisuel empruntVisuel, Emprunt.Emprunt empruntMetier, EnumCriteresEtendueEmprunt sousEntites)
+        protected static void ValoriserEmpruntVisuelAPartirEmpruntMetierCriteresCalculEcheancier(EmpruntSaisieVisuel empruntVisuel, Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier, EnumCriteresEtendueEmprunt sousEntites)
         {
             if ((sousEntites & EnumCriteresEtendueEmprunt.CriteresCalculEcheancier) == EnumCriteresEtendueEmprunt.CriteresCalculEcheancier
                 && empruntMetier.CriteresCalculEcheancier != null)
@@ -1459,7 +1459,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             // the user must enter are then cleared.
             EmpruntSaisieVisuel empruntVisuelParDefaut = new EmpruntSaisieVisuel();
 
-            Emprunt.Emprunt empruntMetierParDefaut;
+            Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetierParDefaut;
             CaracteristiquesEmpruntRules.InitialiserEmprunt(out empruntMetierParDefaut, contenuEmprunt);
 
             // The default loan's own financial year is used to read the account labels.
@@ -1514,7 +1514,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         {
             visaEmprunt = null;
             visaModule = null;
-            Emprunt.Emprunt emprunt;
+            Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt emprunt;
             // Loads the loan with every sub-part, together with the loan approval and the module
             // approval.
             ServiceProviderHelper<IEmpruntService>.Instance.ChargerEmpruntEtVisas(idEmprunt, dossierId, idExercice, EnumCriteresEtendueEmprunt.TousCriteres, out emprunt, out visaEmprunt, out visaModule, out br);
@@ -1541,7 +1541,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <param name="contexte"></param>
         /// <param name="br"></param>
         /// <returns></returns>
-        public EmpruntSaisieVisuel ValoriserEmpruntsEtVisas(Emprunt.Emprunt empruntMetier, Guid? idExercice, VisaEntite visaEmprunt, VisaModule visaModule, IObjectProvider contexte, out BusinessResult br)
+        public EmpruntSaisieVisuel ValoriserEmpruntsEtVisas(Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier, Guid? idExercice, VisaEntite visaEmprunt, VisaModule visaModule, IObjectProvider contexte, out BusinessResult br)
         {
             EmpruntSaisieVisuel empruntVisuel = new EmpruntSaisieVisuel();
 
@@ -1589,7 +1589,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             // the sorted order.
             EcheancierEmpruntRulesVisuel.TrierEcheancierVisuel(empruntVisuel.Echeancier);
 
-            Emprunt.Emprunt empruntMetier = new Emprunt.Emprunt();
+            Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier = new Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt();
             EnumCriteresEtendueEmprunt contenuEmprunt = EnumCriteresEtendueEmprunt.TousCriteres;
             // Each optional section in use adds its flags, together with CriteresCalculEcheancier,
             // so the conversion and the save include it.
@@ -1693,7 +1693,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <param name="contexte"></param>
         public static void ReCalculerEtRemplirEcheancier(EmpruntSaisieVisuel empruntVisuel, EmpruntSaisieVisuelView vueEmprunt, DateTime dateRecalcul, int numeroOrdre, IObjectProvider contexte)
         {
-            Emprunt.Emprunt empruntMetier = new Emprunt.Emprunt();
+            Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier = new Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt();
 
             // Copy of the schedule taken before the recalculation. The on-screen schedule is
             // emptied further down, and this copy keeps the old due dates and statuses so they can
@@ -1829,7 +1829,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <returns></returns>
         public static VisaEntite PoserVisa(EmpruntSaisieVisuel emprunt, Exercice exercicePose, out BusinessResult br)
         {
-            Emprunt.Emprunt empruntMetier = null;
+            Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier = null;
             VisaEntite visaEmpruntMetier = null;
             // Approvals are saved against the minimal loan built from the screen. They do not
             // depend on unsaved changes on screen.
@@ -1853,7 +1853,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <returns></returns>
         public static VisaEntite AnnulerVisa(EmpruntSaisieVisuel emprunt, Exercice exerciceAnnulationVisa, out BusinessResult br)
         {
-            Emprunt.Emprunt empruntMetier = null;
+            Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt empruntMetier = null;
             VisaEntite visaEmpruntMetier = null;
             empruntMetier = ValoriserEntiteMetierAPartirEntiteVisuelPourVisa(empruntMetier, emprunt);
             visaEmpruntMetier = ValoriserVisaAPartirEntiteVisuelPourAnnulationVisa(visaEmpruntMetier, emprunt, exerciceAnnulationVisa);
@@ -1896,11 +1896,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// <param name="emprunts"></param>
         /// <param name="comptes"></param>
         /// <param name="br"></param>
-        public static List<EmpruntPourListeVisuel> ObtenirEmpruntsPourListeVisuel(IEnumerable<Emprunt.Emprunt> emprunts, CompteEmpruntDataProvider comptes, out BusinessResult br)
+        public static List<EmpruntPourListeVisuel> ObtenirEmpruntsPourListeVisuel(IEnumerable<Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt> emprunts, CompteEmpruntDataProvider comptes, out BusinessResult br)
         {
             br = new BusinessResult();
             List<EmpruntPourListeVisuel> listeEmpPourListeVisu = new List<EmpruntPourListeVisuel>();
-            foreach (Emprunt.Emprunt emp in emprunts)
+            foreach (Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt emp in emprunts)
             {
                 // Every loan must have a description. At the first account lookup failure, the
                 // whole list is dropped and null is returned, with br holding that failure.
@@ -1923,7 +1923,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
         /// </summary>
         /// <param name="emprunt"></param>
         /// <param name="compteEmprunt"></param>
-        public static EmpruntPourListeVisuel ObtenirEmpruntPourListeVisuel(Emprunt.Emprunt emprunt, CompteEmprunt compteEmprunt)
+        public static EmpruntPourListeVisuel ObtenirEmpruntPourListeVisuel(Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt emprunt, CompteEmprunt compteEmprunt)
         {
             // Every loan must have a description and calculation criteria. A missing lender or
             // account shows as an empty string.

@@ -23,13 +23,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
         /// <summary>
         /// Id unique de la catégorie liée à un numéro d'enum
         /// </summary>
-        public Emprunt.EnumCategorieEmprunt Id
+        public Lanlavik.Compta.ComptaGenerale.Emprunt.EnumCategorieEmprunt Id
         {
 
             // Id is an enum value rather than a Guid, so each filter entry maps to one loan
             // category and two entries with the same value would stand for the same filter.
-            get { return GetValue<Emprunt.EnumCategorieEmprunt>(IdProperty); }
-            set { SetValue<Emprunt.EnumCategorieEmprunt>(IdProperty, value); }
+            get { return GetValue<Lanlavik.Compta.ComptaGenerale.Emprunt.EnumCategorieEmprunt>(IdProperty); }
+            set { SetValue<Lanlavik.Compta.ComptaGenerale.Emprunt.EnumCategorieEmprunt>(IdProperty, value); }
 
         }
 

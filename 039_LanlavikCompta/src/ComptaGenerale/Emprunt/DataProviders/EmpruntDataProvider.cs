@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders
     /// <summary>
     /// Classe EmpruntDataProvider
     /// </summary>
-    public class EmpruntDataProvider : QueryBusinessDataProviderBase<EmpruntDataProvider, Guid, Compta.ComptaGenerale.ComptaGenerale.Emprunt.Liste.Emprunt, ListeEmpruntParams>
+    public class EmpruntDataProvider : QueryBusinessDataProviderBase<EmpruntDataProvider, Guid, Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt, ListeEmpruntParams>
     {
         #region Constructors
 
@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders
         {
             // The cache is scoped per dossier. The equality handler decides when a cached list can
             // be reused for a new query.
-            Description.QueryCacheDescription = new QueryCacheDescription<Guid, Compta.ComptaGenerale.ComptaGenerale.Emprunt.Liste.Emprunt, ListeEmpruntParams>(ObjectScope.Context);
+            Description.QueryCacheDescription = new QueryCacheDescription<Guid, Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt, ListeEmpruntParams>(ObjectScope.Context);
             Description.QueryCacheDescription.AreEqualsEvent += QueryCacheDescription_AreEqualsEvent;
         }
 
@@ -53,9 +53,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders
         /// <summary>
         /// Fonction d'encapsulation du fetch du data provider
         /// </summary>
-        protected override BusinessResult<IEnumerable<Compta.ComptaGenerale.ComptaGenerale.Emprunt.Liste.Emprunt>> LoadEntities(ListeEmpruntParams query)
+        protected override BusinessResult<IEnumerable<Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt>> LoadEntities(ListeEmpruntParams query)
         {
-            BusinessResult<IEnumerable<Compta.ComptaGenerale.ComptaGenerale.Emprunt.Liste.Emprunt>> br = new BusinessResult<IEnumerable<Compta.ComptaGenerale.ComptaGenerale.Emprunt.Liste.Emprunt>>();
+            BusinessResult<IEnumerable<Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt>> br = new BusinessResult<IEnumerable<Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt>>();
             if (query == null)
             {
                 throw new ArgumentNullException("query");
@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders
                 query.StadeRemboursement = EnumStadeRemboursementEmprunt.Actif;
             }
             BusinessResult result;
-            IEnumerable<Compta.ComptaGenerale.ComptaGenerale.Emprunt.Liste.Emprunt> entities = ServiceProviderHelper<IEmpruntService>.Instance.ChargerListeEmpruntStadeRemboursement(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, query.StadeRemboursement.Value, out result);
+            IEnumerable<Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt> entities = ServiceProviderHelper<IEmpruntService>.Instance.ChargerListeEmpruntStadeRemboursement(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, query.StadeRemboursement.Value, out result);
             // Service errors are merged into the result, but the entities are still assigned
             // below.
             br.Merge(result);

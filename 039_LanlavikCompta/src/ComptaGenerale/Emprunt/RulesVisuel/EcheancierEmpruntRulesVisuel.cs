@@ -637,7 +637,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel
             {
                 if (echeanceMetier.ComplementsEcheances != null)
                 {
-                    Emprunt.ComplementsEcheanceEmprunt dsv = echeanceMetier.ComplementsEcheances;
+                    Lanlavik.Compta.ComptaGenerale.Emprunt.ComplementsEcheanceEmprunt dsv = echeanceMetier.ComplementsEcheances;
                     vueEcheance.Statut = dsv.Statut;
                     vueEcheance.DateEcheance = dsv.DateEcheance;
                 }

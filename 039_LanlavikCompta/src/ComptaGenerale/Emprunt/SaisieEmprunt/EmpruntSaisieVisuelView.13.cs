@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
 
             // The existing dates and the rate's index are passed so the rule can compare the
             // proposed date with its neighbours in the same list and with the start date.
-            Rules.TauxEmpruntRules.VerifierDate(e.ProposedValue, parent.DateRealisation, existants, indice, out violations);
+            Lanlavik.Compta.ComptaGenerale.Emprunt.TauxEmpruntRules.VerifierDate(e.ProposedValue, parent.DateRealisation, existants, indice, out violations);
             e.BusinessResult.Merge(violations);
         }
 
@@ -222,7 +222,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             if (!e.EntityView.Initialisation)
             {
                 global::Lanlavik.Data.BusinessResult violation;
-                Rules.TauxEmpruntRules.VerifierCompletudeTauxSimple(e.EntityView.Date, e.EntityView.Taux, out violation);
+                Lanlavik.Compta.ComptaGenerale.Emprunt.TauxEmpruntRules.VerifierCompletudeTauxSimple(e.EntityView.Date, e.EntityView.Taux, out violation);
                 if (global::Lanlavik.Data.BusinessResultHelperCompta.HasViolations(violation))
                 {
                     // A violation on an incomplete rate is attached to the Taux property so the
@@ -234,7 +234,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                     // A rate stays editable only when the rules allow it, given the last locked
                     // due date outside deferral and the frequency. Periodicite and Date must both
                     // have values at this point.
-                    if (Rules.EmpruntRules.VerifierTauxEmpruntModifiable(this.DateDerniereEcheanceVerrouilleeHorsReport, this.Periodicite.Value, e.EntityView.Date.Value))
+                    if (Lanlavik.Compta.ComptaGenerale.Emprunt.EmpruntRules.VerifierTauxEmpruntModifiable(this.DateDerniereEcheanceVerrouilleeHorsReport, this.Periodicite.Value, e.EntityView.Date.Value))
                     {
                         e.EntityView.EstTauxLectureSeule = global::Lanlavik.Rights.RightType.Update;
                     }
@@ -280,7 +280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 {
                     existants.Add(taux.Date);
                 }
-                Rules.TauxEmpruntRules.VerifierDate(e.ProposedValue, this.DateRealisation, existants, indice, out violations);
+                Lanlavik.Compta.ComptaGenerale.Emprunt.TauxEmpruntRules.VerifierDate(e.ProposedValue, this.DateRealisation, existants, indice, out violations);
                 e.BusinessResult.Merge(violations);
             }
         }
@@ -337,7 +337,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                     autrePalierPeriodes += this.Paliers[j].NombrePeriodesPalier;
                 }
             }
-            Rules.CaracteristiquesEmpruntRules.VerifierNombrePeriodesPalier(e.ProposedValue, this.NombrePeriodes, differe, autrePalierPeriodes, out violations);
+            Lanlavik.Compta.ComptaGenerale.Emprunt.CaracteristiquesEmpruntRules.VerifierNombrePeriodesPalier(e.ProposedValue, this.NombrePeriodes, differe, autrePalierPeriodes, out violations);
             e.BusinessResult.Merge(violations);
         }
 
@@ -400,7 +400,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             if (e.ProposedValue.HasValue)
             {
                 global::Lanlavik.Data.BusinessResult violations;
-                Lanlavik.Compta.ComptaGenerale.Emprunt.Rules.CaracteristiquesEmpruntRules.VerifierMontantPalierEmprunt(e.ProposedValue.Value, this.MontantEmprunte.Value, out violations);
+                Lanlavik.Compta.ComptaGenerale.Emprunt.CaracteristiquesEmpruntRules.VerifierMontantPalierEmprunt(e.ProposedValue.Value, this.MontantEmprunte.Value, out violations);
                 e.BusinessResult.EntitiesRef[e.EntityView.Entity].PropertiesRef[global::Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.PalierSaisieVisuelView.MontantProperty.Name].Violations.Merge(violations.AllViolations());
             }
         }

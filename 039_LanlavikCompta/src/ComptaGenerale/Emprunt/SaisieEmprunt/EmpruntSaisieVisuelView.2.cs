@@ -232,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 // Without a module there can be no module-level approval.
                 if (this.Module != null)
                 {
-                    VisaModule dernierVisaModule = (this.Module as Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.SaisieEmpruntModule).DernierVisaModule;
+                    VisaModule dernierVisaModule = (this.Module as Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmpruntModule).DernierVisaModule;
                     // A module-level approval counts when its reference date is on or after the
                     // realisation date. Equal dates count, and a missing module or approval counts
                     // as none.

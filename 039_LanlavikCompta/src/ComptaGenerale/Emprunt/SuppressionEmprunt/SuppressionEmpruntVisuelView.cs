@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SuppressionEmprunt
 
 			if (!e.CurrentValue.IsNullOrEmpty())
 			{
-				Emprunt.Emprunt emprunt = e.EntityView.Module.InstanceFor<EmpruntDataProvider>().KeyToEntity(e.CurrentValue);
+				Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt emprunt = e.EntityView.Module.InstanceFor<EmpruntDataProvider>().KeyToEntity(e.CurrentValue);
 				e.EntityView.InitialiserEmprunt(emprunt.Id, emprunt.ExerciceId, businessResult);
 			}
 			else
@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SuppressionEmprunt
 		private void InitialiserEmprunt(Guid empruntId, Guid idExercice, BusinessResult businessResult)
 		{
 			BusinessResult businessResultOperation;
-			Emprunt.Emprunt emprunt = ServiceProviderHelper<IEmpruntService>.Instance.ChargerEmprunt(empruntId, EntreeComptaUIContext.DefaultContext.DossierId, idExercice, EnumCriteresEtendueEmprunt.DescriptionEmprunt | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier, out businessResultOperation);
+			Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt emprunt = ServiceProviderHelper<IEmpruntService>.Instance.ChargerEmprunt(empruntId, EntreeComptaUIContext.DefaultContext.DossierId, idExercice, EnumCriteresEtendueEmprunt.DescriptionEmprunt | EnumCriteresEtendueEmprunt.CriteresCalculEcheancier, out businessResultOperation);
 			businessResult.Merge(businessResultOperation);
 
 			if (businessResult.IsSuccess)
@@ -147,7 +147,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SuppressionEmprunt
 			Refresh();
 		}
 
-		private void InitialiserCompteEmprunt(Emprunt.Emprunt emprunt, BusinessResult businessResult)
+		private void InitialiserCompteEmprunt(Lanlavik.Compta.ComptaGenerale.Emprunt.Emprunt emprunt, BusinessResult businessResult)
 		{
 			CompteEmprunt compteEmprunt = null;
 			string compte = null;
@@ -167,7 +167,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SuppressionEmprunt
 					List<Guid> compteNonTrouve = new List<Guid>();
 
 					//Récupération des libellés, non disponibles par la lecture
-					BusinessResult<Emprunt.ConsultationEmprunt.ConteneurCaracteristiqueCompteEmprunt> businessResultCaracteristiqueCompteEmprunt = ServiceProviderHelper<IConsultationEmpruntService>.Instance.CompleteCaracteristiquesCompteRadicalPlusProche(EntreeComptaUIContext.DefaultContext.DossierId, Module.InstanceFor<Compta.ComptaGenerale.ContextDossierCourant>().IdEtalonEmpruntContrat.GetValueOrDefault(), Module.InstanceFor<Compta.ComptaGenerale.ContextDossierCourant>().DomaineEtalonEmpruntContrat, Module.InstanceFor<Compta.ComptaGenerale.ContextDossierCourant>().TypeDossier, listeCompteEmprunt, compteNonTrouve, (int)Module.InstanceFor<Compta.ComptaGenerale.ContextDossierCourant>().TailleNumeroCompte);
+					BusinessResult<Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.ConteneurCaracteristiqueCompteEmprunt> businessResultCaracteristiqueCompteEmprunt = ServiceProviderHelper<IConsultationEmpruntService>.Instance.CompleteCaracteristiquesCompteRadicalPlusProche(EntreeComptaUIContext.DefaultContext.DossierId, Module.InstanceFor<Compta.ComptaGenerale.ContextDossierCourant>().IdEtalonEmpruntContrat.GetValueOrDefault(), Module.InstanceFor<Compta.ComptaGenerale.ContextDossierCourant>().DomaineEtalonEmpruntContrat, Module.InstanceFor<Compta.ComptaGenerale.ContextDossierCourant>().TypeDossier, listeCompteEmprunt, compteNonTrouve, (int)Module.InstanceFor<Compta.ComptaGenerale.ContextDossierCourant>().TailleNumeroCompte);
 					businessResult.Merge(businessResultCaracteristiqueCompteEmprunt);
 
 					if (businessResultCaracteristiqueCompteEmprunt.IsSuccessAndNotNull)

@@ -342,7 +342,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             // value.
             if (ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Composites.ModePartenaire))
             {
-                var resultat = Compta.ComptaGenerale.Administrations.Collaboratif.Dossiers.DossierCollaboratifRules.EstEnSaisieCollaboratif(new ComptaGenerale.GestionEntreprises.GestionDossiers.FournisseurDonneesEntrepriseClient(), EntreeComptaUIContext.DefaultContext.DossierId);
+                var resultat = Compta.ComptaGenerale.Administrations.Collaboratif.Dossiers.DossierCollaboratifRules.EstEnSaisieCollaboratif(new Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FournisseurDonneesEntrepriseClient(), EntreeComptaUIContext.DefaultContext.DossierId);
                 // resultat.Value is used without checking success, so the right follows whatever
                 // value a failed result carries.
                 FunctionManagerHelper.MiseAJourFonction(IdentifiantsFonctionnalites.Composites.ModifierExercice, resultat.Value);
@@ -535,7 +535,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         /// </summary>
         private void MettreAJourDroitAccesBannette()
         {
-            var prefDataProviderGenerale = this.ContexteInstance.InstanceFor<ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences.PrefGeneraleDataProvider>();
+            var prefDataProviderGenerale = this.ContexteInstance.InstanceFor<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences.PrefGeneraleDataProvider>();
             var prefProviderGenerale = prefDataProviderGenerale.ChargerSynthese(EntreeComptaUIContext.DefaultContext.DossierId);
             bool droit = false;
 

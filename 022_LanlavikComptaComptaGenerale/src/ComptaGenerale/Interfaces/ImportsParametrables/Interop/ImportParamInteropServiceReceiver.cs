@@ -1035,28 +1035,28 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             switch (ruptureId)
             {
                 case Collaboratif.Enumerations.TypeRupture.Vide:
-                    return Transformer(Enumerations.TypeRupture.Vide);
+                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Vide);
                 case Collaboratif.Enumerations.TypeRupture.Solde:
-                    return Transformer(Enumerations.TypeRupture.Solde);
+                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Solde);
                 case Collaboratif.Enumerations.TypeRupture.NumeroPiece:
-                    return Transformer(Enumerations.TypeRupture.NumeroPiece);
+                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.NumeroPiece);
                 case Collaboratif.Enumerations.TypeRupture.Numero:
-                    return Transformer(Enumerations.TypeRupture.Numero);
+                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Numero);
                 case Collaboratif.Enumerations.TypeRupture.Mouvement:
-                    return Transformer(Enumerations.TypeRupture.Mouvement);
+                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Mouvement);
                 case Collaboratif.Enumerations.TypeRupture.LibelleEcriture:
-                    return Transformer(Enumerations.TypeRupture.LibelleEcriture);
+                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.LibelleEcriture);
                 case Collaboratif.Enumerations.TypeRupture.DatePiece:
-                    return Transformer(Enumerations.TypeRupture.DatePiece);
+                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.DatePiece);
                 case Collaboratif.Enumerations.TypeRupture.CodeJournal:
-                    return Transformer(Enumerations.TypeRupture.CodeJournal);
+                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.CodeJournal);
                 case Collaboratif.Enumerations.TypeRupture.AnneeMoisPiece:
-                    return Transformer(Enumerations.TypeRupture.AnneeMoisPiece);
+                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.AnneeMoisPiece);
                 // NONE and any unlisted value both map to the empty break type.
                 case Collaboratif.Enumerations.TypeRupture.Aucune:
-                    return Transformer(Enumerations.TypeRupture.Vide);
+                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Vide);
                 default:
-                    return Transformer(Enumerations.TypeRupture.Vide);
+                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Vide);
             }
         }
 

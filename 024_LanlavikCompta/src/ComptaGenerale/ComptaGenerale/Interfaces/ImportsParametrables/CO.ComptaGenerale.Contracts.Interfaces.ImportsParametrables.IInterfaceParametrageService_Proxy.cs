@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             }
         }
 
-        public virtual Lanlavik.Data.BusinessResult<InterfaceParametrage> ChargerInterfaceParId(System.Guid interfaceParamId, int domaineId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations.NiveauContenuInterfaceParametrage niveauContenu)
+        public virtual Lanlavik.Data.BusinessResult<InterfaceParametrage> ChargerInterfaceParId(System.Guid interfaceParamId, int domaineId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.NiveauContenuInterfaceParametrage niveauContenu)
         {
             this.BeforeCall("ChargerInterfaceParId");
             int _iteratorForErrorHandling;

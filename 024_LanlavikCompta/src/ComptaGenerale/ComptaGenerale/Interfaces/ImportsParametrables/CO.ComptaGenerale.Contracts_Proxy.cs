@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		/// niveauContenu is sent with its enum type declared, so the service contract must use that
 		/// same enum.
 		/// </summary>
-		public virtual BusinessResult<InterfaceParametrage> ChargerInterfaceParId (Guid interfaceParamId, int domaineId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations.NiveauContenuInterfaceParametrage niveauContenu)
+		public virtual BusinessResult<InterfaceParametrage> ChargerInterfaceParId (Guid interfaceParamId, int domaineId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.NiveauContenuInterfaceParametrage niveauContenu)
 		{
 			base.BeforeCall ("ChargerInterfaceParId");
 			 try 
@@ -118,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 					try {
 						 SingleChannelCallParameter interfaceParamId_callParam = new SingleChannelCallParameter (interfaceParamId, typeof(Guid), SingleChannelCallParameterModifier.None);
 						 SingleChannelCallParameter domaineId_callParam = new SingleChannelCallParameter (domaineId, typeof(int), SingleChannelCallParameterModifier.None);
-						 SingleChannelCallParameter niveauContenu_callParam = new SingleChannelCallParameter (niveauContenu, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations.NiveauContenuInterfaceParametrage), SingleChannelCallParameterModifier.None);
+						 SingleChannelCallParameter niveauContenu_callParam = new SingleChannelCallParameter (niveauContenu, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.NiveauContenuInterfaceParametrage), SingleChannelCallParameterModifier.None);
 						 BusinessResult<InterfaceParametrage> callResult = (BusinessResult<InterfaceParametrage>) base.CallMethod (typeof(IInterfaceParametrageService), "ChargerInterfaceParId", interfaceParamId_callParam, domaineId_callParam, niveauContenu_callParam);
 						return callResult;
 					} catch (Exception __exceptionLocal)

@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 		/// <param name="domaineId">DomaineId</param>
 		/// <returns>InterfaceParametrage</returns>
 		[OperationContract]
-        BusinessResult<InterfaceParametrage> ChargerInterfaceParId(Guid interfaceParamId, int domaineId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations.NiveauContenuInterfaceParametrage niveauContenu);
+        BusinessResult<InterfaceParametrage> ChargerInterfaceParId(Guid interfaceParamId, int domaineId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.NiveauContenuInterfaceParametrage niveauContenu);
 
 		/// <summary>
 		/// Suppression de l'interface de production

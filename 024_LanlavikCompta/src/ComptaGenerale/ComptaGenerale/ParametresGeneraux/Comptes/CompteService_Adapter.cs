@@ -1396,7 +1396,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// filtre is the same object on every attempt. The short tailleNumeroCompte matches
         /// ChargerSaisieCompte.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieCompte>> ChargerListeSaisieCompte(Lanlavik.Compta.ComptaGenerale.Administrations.PlanComptable.FiltrePlanComptable filtre, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte niveauContenuCompte, bool chargerInfosEtalonEtTiers, short tailleNumeroCompte)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieCompte>> ChargerListeSaisieCompte(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.FiltrePlanComptable filtre, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte niveauContenuCompte, bool chargerInfosEtalonEtTiers, short tailleNumeroCompte)
         {
             this.BeforeCall("ChargerListeSaisieCompte");
             try

@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
     public class ISauvegardePrefService_Proxy
     : SingleChannelProxyBase
     , global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.ISauvegardePrefService
-    ,global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences.IPreferenceValeurTransfertsService<global::CO_PrefSvg>
+    ,global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences.IPreferenceValeurTransfertsService<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg>
     ,global::Lanlavik.Compta.ComptaGenerale.Preferences.IPreferenceComptaService<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.PrefSauvegarde>
     {
         /// <summary>
@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
         /// Loads the aggregate of values for one context and concept. The method is virtual, so a
         /// derived proxy can override it and still reuse the base behaviour.
         /// </summary>
-        public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::CO_PrefSvg>> ChargerAggregatPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept)
+        public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg>> ChargerAggregatPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept)
         {
             // Both overloads pass the same name here, so BeforeCall and AfterCall cannot tell
             // which overload was used.
@@ -52,7 +52,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
                         // The remote operation is "ChargerAggregatPreferenceValeurContexte", not
                         // the method name. Each overload maps to its own distinctly named
                         // operation, while the hooks still receive the shared client name.
-                        var result = (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::CO_PrefSvg>>)this.CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.ISauvegardePrefService), "ChargerAggregatPreferenceValeurContexte", param__contexte, param__idConcept);
+                        var result = (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg>>)this.CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.ISauvegardePrefService), "ChargerAggregatPreferenceValeurContexte", param__contexte, param__idConcept);
                         // The cast runs inside the try. A result of an unexpected type raises
                         // InvalidCastException, which goes to OnExceptionCall and may be retried
                         // like any other failure.
@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
             }
         }
 
-        public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::CO_PrefSvg>> ChargerAggregatPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, System.Nullable<System.Int32> idMasque)
+        public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg>> ChargerAggregatPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, System.Nullable<System.Int32> idMasque)
         {
             this.BeforeCall("ChargerAggregatPreferenceValeur");
             Int32 retryCount = 0;
@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
                         // "ChargerAggregatPreferenceValeurContexteMasque". Exchanging the
                         // operation strings between overloads would send an argument list the
                         // target operation does not take.
-                        var result = (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::CO_PrefSvg>>)this.CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.ISauvegardePrefService), "ChargerAggregatPreferenceValeurContexteMasque", param__contexte, param__idConcept, param__idMasque);
+                        var result = (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg>>)this.CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.ISauvegardePrefService), "ChargerAggregatPreferenceValeurContexteMasque", param__contexte, param__idConcept, param__idMasque);
                         return result;
                     }
                     catch (Exception exception)
@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
         /// Loads the summary value for a concept. The four overloads differ only in whether a
         /// context and a mask are supplied.
         /// </summary>
-        public virtual global::Lanlavik.Data.BusinessResult<global::CO_PrefSvg> ChargerSynthesePreferenceValeur(System.String idConcept)
+        public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg> ChargerSynthesePreferenceValeur(System.String idConcept)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             Int32 retryCount = 0;
@@ -149,7 +149,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
                         
                         // The one-argument overload has neither context nor mask. Its operation
                         // name is the bare method name.
-                        var result = (global::Lanlavik.Data.BusinessResult<global::CO_PrefSvg>)this.CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.ISauvegardePrefService), "ChargerSynthesePreferenceValeur", param__idConcept);
+                        var result = (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg>)this.CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.ISauvegardePrefService), "ChargerSynthesePreferenceValeur", param__idConcept);
                         return result;
                     }
                     catch (Exception exception)
@@ -172,7 +172,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
             }
         }
 
-        public virtual global::Lanlavik.Data.BusinessResult<global::CO_PrefSvg> ChargerSynthesePreferenceValeur(System.String idConcept, System.Nullable<System.Int32> idMasque)
+        public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg> ChargerSynthesePreferenceValeur(System.String idConcept, System.Nullable<System.Int32> idMasque)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             Int32 retryCount = 0;
@@ -187,7 +187,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
                         
                         // The mask without a context maps to
                         // "ChargerSynthesePreferenceValeurMasque".
-                        var result = (global::Lanlavik.Data.BusinessResult<global::CO_PrefSvg>)this.CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.ISauvegardePrefService), "ChargerSynthesePreferenceValeurMasque", param__idConcept, param__idMasque);
+                        var result = (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg>)this.CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.ISauvegardePrefService), "ChargerSynthesePreferenceValeurMasque", param__idConcept, param__idMasque);
                         return result;
                     }
                     catch (Exception exception)
@@ -210,7 +210,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
             }
         }
 
-        public virtual global::Lanlavik.Data.BusinessResult<global::CO_PrefSvg> ChargerSynthesePreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept)
+        public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg> ChargerSynthesePreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             Int32 retryCount = 0;
@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
                         
                         // The context without a mask maps to
                         // "ChargerSynthesePreferenceValeurContexte".
-                        var result = (global::Lanlavik.Data.BusinessResult<global::CO_PrefSvg>)this.CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.ISauvegardePrefService), "ChargerSynthesePreferenceValeurContexte", param__contexte, param__idConcept);
+                        var result = (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg>)this.CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.ISauvegardePrefService), "ChargerSynthesePreferenceValeurContexte", param__contexte, param__idConcept);
                         return result;
                     }
                     catch (Exception exception)
@@ -248,7 +248,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
             }
         }
 
-        public virtual global::Lanlavik.Data.BusinessResult<global::CO_PrefSvg> ChargerSynthesePreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, System.Nullable<System.Int32> idMasque)
+        public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg> ChargerSynthesePreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, System.Nullable<System.Int32> idMasque)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             Int32 retryCount = 0;
@@ -264,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
                         
                         // The context and mask together map to
                         // "ChargerSynthesePreferenceValeurContexteMasque".
-                        var result = (global::Lanlavik.Data.BusinessResult<global::CO_PrefSvg>)this.CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.ISauvegardePrefService), "ChargerSynthesePreferenceValeurContexteMasque", param__contexte, param__idConcept, param__idMasque);
+                        var result = (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg>)this.CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.ISauvegardePrefService), "ChargerSynthesePreferenceValeurContexteMasque", param__contexte, param__idConcept, param__idMasque);
                         return result;
                     }
                     catch (Exception exception)
@@ -291,7 +291,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
         /// Saves a value for a context and concept. Because the call sits inside the retry loop,
         /// the save can be sent more than once for a single call.
         /// </summary>
-        public virtual global::Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, global::CO_PrefSvg entite)
+        public virtual global::Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg entite)
         {
             this.BeforeCall("EnregistrerPreferenceValeur");
             Int32 retryCount = 0;
@@ -303,7 +303,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
                     {
                         var param__contexte = new SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), SingleChannelCallParameterModifier.None);
                         var param__idConcept = new SingleChannelCallParameter(idConcept, typeof(System.String), SingleChannelCallParameterModifier.None);
-                        var param__entite = new SingleChannelCallParameter(entite, typeof(global::CO_PrefSvg), SingleChannelCallParameterModifier.None);
+                        var param__entite = new SingleChannelCallParameter(entite, typeof(global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg), SingleChannelCallParameterModifier.None);
                         
                         // The non-generic BusinessResult carries a status only, with no saved
                         // value. Every retry sends the same entite instance again.
@@ -330,7 +330,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
             }
         }
 
-        public virtual global::Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, System.Nullable<System.Int32> idMasque, global::CO_PrefSvg entite)
+        public virtual global::Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, System.Nullable<System.Int32> idMasque, global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg entite)
         {
             this.BeforeCall("EnregistrerPreferenceValeur");
             Int32 retryCount = 0;
@@ -343,7 +343,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
                         var param__contexte = new SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), SingleChannelCallParameterModifier.None);
                         var param__idConcept = new SingleChannelCallParameter(idConcept, typeof(System.String), SingleChannelCallParameterModifier.None);
                         var param__idMasque = new SingleChannelCallParameter(idMasque, typeof(System.Nullable<System.Int32>), SingleChannelCallParameterModifier.None);
-                        var param__entite = new SingleChannelCallParameter(entite, typeof(global::CO_PrefSvg), SingleChannelCallParameterModifier.None);
+                        var param__entite = new SingleChannelCallParameter(entite, typeof(global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg), SingleChannelCallParameterModifier.None);
                         
                         // The arguments follow the method's order: contexte, idConcept, idMasque,
                         // entite. The mask variant of the save is the operation

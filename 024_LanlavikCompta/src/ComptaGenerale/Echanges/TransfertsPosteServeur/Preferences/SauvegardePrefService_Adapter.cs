@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
         /// <param name="contexte">Contexte de recherche.</param>
         /// <param name="idConcept">Concept.</param>
         /// <returns>Agrégat contenant les préférences de contexte le plus spécifique.</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CO_PrefSvg>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, string idConcept)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, string idConcept)
         {
             // BeforeCall and AfterCall receive only the method name, so both
             // ChargerAggregatPreferenceValeur overloads report under the same name. AfterCall runs
@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
             // Counts failed attempts so far. It is passed to OnExceptionCall before being raised,
             // so the first failure is seen with 0.
             int attemptsCount = 0;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CO_PrefSvg>> result;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg>> result;
             try {
                 // This loop is unbounded. It ends only on a return, or on a rethrow when
                 // OnExceptionCall returns false.
@@ -65,13 +65,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
         /// <param name="idConcept">Concept.</param>
         /// <param name="idMasque">masque.</param>
         /// <returns>Agrégat contenant les préférences de contexte le plus spécifique.</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CO_PrefSvg>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, string idConcept, System.Nullable<int> idMasque)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, string idConcept, System.Nullable<int> idMasque)
         {
             // This overload forwards idMasque as is, null included. A null idMasque is not routed
             // to the two-argument overload.
             this.BeforeCall("ChargerAggregatPreferenceValeur");
             int attemptsCount = 0;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CO_PrefSvg>> result;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg>> result;
             try {
                 for (
                 ; (true); 
@@ -100,13 +100,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
         /// </summary>
         /// <param name="idConcept">Concept.</param>
         /// <returns>valeur préférences de contexte le plus spécifique.</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CO_PrefSvg> ChargerSynthesePreferenceValeur(string idConcept)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg> ChargerSynthesePreferenceValeur(string idConcept)
         {
             // Same bracketing and retry loop. All four ChargerSynthesePreferenceValeur overloads
             // share this name in BeforeCall and AfterCall.
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             int attemptsCount = 0;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CO_PrefSvg> result;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg> result;
             try {
                 for (
                 ; (true); 
@@ -136,13 +136,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
         /// <param name="idConcept">Concept.</param>
         /// <param name="idMasque">masque.</param>
         /// <returns>valeur préférences de contexte le plus spécifique.</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CO_PrefSvg> ChargerSynthesePreferenceValeur(string idConcept, System.Nullable<int> idMasque)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg> ChargerSynthesePreferenceValeur(string idConcept, System.Nullable<int> idMasque)
         {
             // idMasque is forwarded as is, null included. The call does not fall back to the
             // single-argument overload.
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             int attemptsCount = 0;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CO_PrefSvg> result;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg> result;
             try {
                 for (
                 ; (true); 
@@ -172,12 +172,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
         /// <param name="contexte">Contexte de recherche.</param>
         /// <param name="idConcept">Concept.</param>
         /// <returns>valeur préférences de contexte le plus spécifique.</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CO_PrefSvg> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, string idConcept)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, string idConcept)
         {
             // Same retry loop, with the search context passed through unchanged.
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             int attemptsCount = 0;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CO_PrefSvg> result;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg> result;
             try {
                 for (
                 ; (true); 
@@ -208,12 +208,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
         /// <param name="idConcept">Concept.</param>
         /// <param name="idMasque">masque.</param>
         /// <returns>valeur préférences de contexte le plus spécifique.</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CO_PrefSvg> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, string idConcept, System.Nullable<int> idMasque)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, string idConcept, System.Nullable<int> idMasque)
         {
             // Same retry loop, with contexte, idConcept and idMasque all passed through unchanged.
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             int attemptsCount = 0;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CO_PrefSvg> result;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg> result;
             try {
                 for (
                 ; (true); 
@@ -244,7 +244,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
         /// <param name="idConcept">Préférence.</param>
         /// <param name="entite">Entité à enregistrer/modifier/supprimer.</param>
         /// <returns>Résultat.</returns>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, string idConcept, Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CO_PrefSvg entite)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, string idConcept, Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg entite)
         {
             // A retry calls EnregistrerPreferenceValeur on the inner interface again with the same
             // contexte, idConcept and entite. One public call can therefore reach the inner save
@@ -285,7 +285,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
         /// <param name="idMasque">masque</param>
         /// <param name="entite">Entité à enregistrer/modifier/supprimer.</param>
         /// <returns>Résultat.</returns>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, string idConcept, System.Nullable<int> idMasque, Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.CO_PrefSvg entite)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, string idConcept, System.Nullable<int> idMasque, Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefSvg entite)
         {
             // Same retry behaviour as the overload above. Both overloads report to BeforeCall and
             // AfterCall as "EnregistrerPreferenceValeur".

@@ -10,7 +10,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
 		{
 		}
 		
-		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::CO_PrefWebTransf>> ChargerAggregatPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefWebTransf>> ChargerAggregatPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept)
 		{
 			((global::Lanlavik.ServiceModel.Runtime.Proxies.ProxyBase<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.IWebTransfertPrefServiceDynamic_ForWCF>)(this)).BeforeCall("ChargerAggregatPreferenceValeur");
 			try
@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
 			}
 		}
 		
-		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::CO_PrefWebTransf>> ChargerAggregatPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, System.Nullable<System.Int32> idMasque)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefWebTransf>> ChargerAggregatPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, System.Nullable<System.Int32> idMasque)
 		{
 			((global::Lanlavik.ServiceModel.Runtime.Proxies.ProxyBase<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.IWebTransfertPrefServiceDynamic_ForWCF>)(this)).BeforeCall("ChargerAggregatPreferenceValeur");
 			try
@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
 			}
 		}
 		
-		public virtual global::Lanlavik.Data.BusinessResult<global::CO_PrefWebTransf> ChargerSynthesePreferenceValeur(System.String idConcept)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefWebTransf> ChargerSynthesePreferenceValeur(System.String idConcept)
 		{
 			((global::Lanlavik.ServiceModel.Runtime.Proxies.ProxyBase<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.IWebTransfertPrefServiceDynamic_ForWCF>)(this)).BeforeCall("ChargerSynthesePreferenceValeur");
 			try
@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
 			}
 		}
 		
-		public virtual global::Lanlavik.Data.BusinessResult<global::CO_PrefWebTransf> ChargerSynthesePreferenceValeur(System.String idConcept, System.Nullable<System.Int32> idMasque)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefWebTransf> ChargerSynthesePreferenceValeur(System.String idConcept, System.Nullable<System.Int32> idMasque)
 		{
 			((global::Lanlavik.ServiceModel.Runtime.Proxies.ProxyBase<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.IWebTransfertPrefServiceDynamic_ForWCF>)(this)).BeforeCall("ChargerSynthesePreferenceValeur");
 			try
@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
 			}
 		}
 		
-		public virtual global::Lanlavik.Data.BusinessResult<global::CO_PrefWebTransf> ChargerSynthesePreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefWebTransf> ChargerSynthesePreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept)
 		{
 			((global::Lanlavik.ServiceModel.Runtime.Proxies.ProxyBase<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.IWebTransfertPrefServiceDynamic_ForWCF>)(this)).BeforeCall("ChargerSynthesePreferenceValeur");
 			try
@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
 			}
 		}
 		
-		public virtual global::Lanlavik.Data.BusinessResult<global::CO_PrefWebTransf> ChargerSynthesePreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, System.Nullable<System.Int32> idMasque)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefWebTransf> ChargerSynthesePreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, System.Nullable<System.Int32> idMasque)
 		{
 			((global::Lanlavik.ServiceModel.Runtime.Proxies.ProxyBase<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.IWebTransfertPrefServiceDynamic_ForWCF>)(this)).BeforeCall("ChargerSynthesePreferenceValeur");
 			try
@@ -196,7 +196,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
 			}
 		}
 		
-		public virtual global::Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, global::CO_PrefWebTransf entite)
+		public virtual global::Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefWebTransf entite)
 		{
 			((global::Lanlavik.ServiceModel.Runtime.Proxies.ProxyBase<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.IWebTransfertPrefServiceDynamic_ForWCF>)(this)).BeforeCall("EnregistrerPreferenceValeur");
 			try
@@ -227,7 +227,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
 			}
 		}
 		
-		public virtual global::Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, System.Nullable<System.Int32> idMasque, global::CO_PrefWebTransf entite)
+		public virtual global::Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.String idConcept, System.Nullable<System.Int32> idMasque, global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.CO_PrefWebTransf entite)
 		{
 			((global::Lanlavik.ServiceModel.Runtime.Proxies.ProxyBase<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.IWebTransfertPrefServiceDynamic_ForWCF>)(this)).BeforeCall("EnregistrerPreferenceValeur");
 			try
@@ -289,7 +289,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Prefere
 			}
 		}
 		
-		public virtual global::Lanlavik.Data.BusinessResult<System.Collections.Generic.List<global::Lanlavik.Compta.ComptaGenerale.Preferences.PreferenceCompta<global::PrefWebTranfert>>> ChargerListePreferenceCompta(System.Guid idCategorie)
+		public virtual global::Lanlavik.Data.BusinessResult<System.Collections.Generic.List<global::Lanlavik.Compta.ComptaGenerale.Preferences.PreferenceCompta<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.PrefWebTranfert>>> ChargerListePreferenceCompta(System.Guid idCategorie)
 		{
 			((global::Lanlavik.ServiceModel.Runtime.Proxies.ProxyBase<global::Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences.IWebTransfertPrefServiceDynamic_ForWCF>)(this)).BeforeCall("ChargerListePreferenceCompta");
 			try

@@ -6,16 +6,8 @@ using System.Runtime.Serialization;
 
 using System.ServiceModel; // Pour faire des services WCF
 
-using Lanlavik.Base.Exceptions; // Pour ICheckable, CheckException et CheckArgument
-using Lanlavik.Base.Extensions; // Pour les méthodes d'extension de CheckArgument
-using Lanlavik.Base.Helpers; // Pour ParametreHelper et NumberHelper
 using Lanlavik.Data; // Pour DataSourceXML et EnumDescriptionAttribute
-using Lanlavik.ModeBureautique; // Pour PluginProductivitéPropriétéAttribute et procéder à des modifications sur les infolettres Word, Excel, PowerPoint ou PDF.
-using Lanlavik.Prototype;                        // Pour le prototype de liens entre les modules de LanlavikCompta.
 using Lanlavik.Reporting;                        // Pour utiliser un document Word.
-using Lanlavik.Reporting.Option;
-using FloLib = engine.OFE.FolderLib;
-using FSoLib = engine.OFE.FileLib;
 
 #endregion
 

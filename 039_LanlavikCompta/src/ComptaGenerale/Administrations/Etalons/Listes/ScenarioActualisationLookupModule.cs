@@ -82,16 +82,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.Listes
     /// Module de lookup des scénarios d'actualisation des étalons
     /// </summary>
     public class ScenarioActualisationLookupModule : 
-        UICustomLookupModule<ScenarioActualisationLookupModule, Listes.ScenarioActualisation, 
+        UICustomLookupModule<ScenarioActualisationLookupModule, Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisation, 
             SaisieScenarioActualisationEtalon.ScenarioActualisationView, EntityKey, ScenarioActualisationLookupParams>
     {
         /// <summary>
         /// Charge les entités.
         /// </summary>
         /// <returns></returns>
-        protected override IEnumerable<Listes.ScenarioActualisation> LoadEntities()
+        protected override IEnumerable<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisation> LoadEntities()
         {
-            BusinessResult<List<Listes.ScenarioActualisation>> result = new BusinessResult < List<Listes.ScenarioActualisation>>();
+            BusinessResult<List<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisation>> result = new BusinessResult < List<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisation>>();
             // Setup mode lists every scenario of the domain; otherwise only playable scenarios are
             // loaded, then filtered against the current folder.
             if (Params.Entity.EstModeParametrage)
@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.Listes
                 // reported by CheckBusinessResult below.
                 if (result.IsSuccess && result.Value != null)
                 {
-                    IEnumerable<Listes.ScenarioActualisation>  listeFiltree = ScenarioActualisationRules.FiltrerScenarioModeDossier(this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant, result.Value);
+                    IEnumerable<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisation>  listeFiltree = ScenarioActualisationRules.FiltrerScenarioModeDossier(this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant, result.Value);
                     result.Value = listeFiltree.ToList();
 
                 }
@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.Listes
             // bind it.
             if (result.Value == null)
             {
-                result.Value = new List<Listes.ScenarioActualisation>();
+                result.Value = new List<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisation>();
             }
             //On tri la liste par code
             if (!result.Value.IsEmpty())
@@ -139,10 +139,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.Listes
         /// </summary>
         /// <param name="key">Clé.</param>
         /// <returns></returns>
-        protected override Listes.ScenarioActualisation KeyToEntity(EntityKey key)
+        protected override Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisation KeyToEntity(EntityKey key)
         {
             
-            BusinessResult<Listes.ScenarioActualisation> result= new BusinessResult<Listes.ScenarioActualisation>();
+            BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisation> result= new BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisation>();
             // The key is resolved through the same setup or playable path as LoadEntities, so a
             // scenario not offered in the list is not resolved from its key either.
             if (Params.Entity.EstModeParametrage)
@@ -164,7 +164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.Listes
         /// </summary>
         /// <param name="entity">Entité.</param>
         /// <returns></returns>
-        protected override EntityKey EntityToKey(Listes.ScenarioActualisation entity)
+        protected override EntityKey EntityToKey(Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisation entity)
         {
             return EntityKey.Create(entity);
         }

@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules
         /// run before the branch takes a place in the chain. feuilleSelectionnee is read only for a
         /// worksheet, and it must not be null in that case.
         /// </summary>
-        public static ProgTrvBranche InitialiserBranche(String code, String libelle, Int32 utilisateurDomaineId, Guid utilisateurPerimetreId, Guid versionId, ProgTrvBrancheType typeCree, Administrations.UIEntities.FeuilleTravail feuilleSelectionnee)
+        public static ProgTrvBranche InitialiserBranche(String code, String libelle, Int32 utilisateurDomaineId, Guid utilisateurPerimetreId, Guid versionId, ProgTrvBrancheType typeCree, Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.FeuilleTravail feuilleSelectionnee)
         {
             // This single id is shared by the branch, its characteristics and its associated
             // worksheet, so all three point to the same record. IdFonctionnel is a different Guid,

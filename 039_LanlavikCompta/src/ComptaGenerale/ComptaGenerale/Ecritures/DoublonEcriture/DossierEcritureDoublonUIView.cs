@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.DoublonEcritur
         /// <para>This property has been automatically generated.</para>
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.FiltreDoublonEcritureView Filtre
+        public Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.DoublonEcriture.FiltreDoublonEcritureView Filtre
         {
             get
             {

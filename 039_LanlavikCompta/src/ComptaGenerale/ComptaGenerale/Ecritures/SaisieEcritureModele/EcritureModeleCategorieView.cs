@@ -8,30 +8,30 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
 	/// <summary>
 	/// Entity view source for entity 'EcritureModeleCategorie'.
 	/// </summary>
-	public class EcritureModeleCategorieView : EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModeleCategorie>
+	public class EcritureModeleCategorieView : EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModeleCategorie>
 	{
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModeleCategorie, EcritureModeleCategorieView> EcritureModeleCategorieViewInstance;
+		public static readonly EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModeleCategorie, EcritureModeleCategorieView> EcritureModeleCategorieViewInstance;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModeleCategorie, EcritureModeleCategorieView , System.Nullable<int>> IdDomaineProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModeleCategorie, EcritureModeleCategorieView , System.Nullable<int>> IdDomaineProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModeleCategorie, EcritureModeleCategorieView , System.Guid> IdDossierProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModeleCategorie, EcritureModeleCategorieView , System.Guid> IdDossierProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModeleCategorie, EcritureModeleCategorieView , System.Guid> IdProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModeleCategorie, EcritureModeleCategorieView , System.Guid> IdProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModeleCategorie, EcritureModeleCategorieView , string> LibelleProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModeleCategorie, EcritureModeleCategorieView , string> LibelleProperty;
 		
 		static EcritureModeleCategorieView()
 		{
-			EcritureModeleCategorieViewInstance = new EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModeleCategorie, EcritureModeleCategorieView >();
-			IdDomaineProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModeleCategorie, EcritureModeleCategorieView, System.Nullable<int>>("IdDomaine");
-			IdDossierProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModeleCategorie, EcritureModeleCategorieView, System.Guid>("IdDossier");
-			IdProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModeleCategorie, EcritureModeleCategorieView, System.Guid>("Id");
-			LibelleProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModeleCategorie, EcritureModeleCategorieView, string>("Libelle");
+			EcritureModeleCategorieViewInstance = new EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModeleCategorie, EcritureModeleCategorieView >();
+			IdDomaineProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModeleCategorie, EcritureModeleCategorieView, System.Nullable<int>>("IdDomaine");
+			IdDossierProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModeleCategorie, EcritureModeleCategorieView, System.Guid>("IdDossier");
+			IdProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModeleCategorie, EcritureModeleCategorieView, System.Guid>("Id");
+			LibelleProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModeleCategorie, EcritureModeleCategorieView, string>("Libelle");
 			LibelleProperty.MaxLength = 80;
 		}
 		

@@ -10,74 +10,74 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
 	/// <summary>
 	/// Entity view source for entity 'EcritureModele'.
 	/// </summary>
-	public class EcritureModeleView : EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele>
+	public class EcritureModeleView : EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele>
 	{
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView> EcritureModeleViewInstance;
+		public static readonly EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView> EcritureModeleViewInstance;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Guid> IdProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Guid> IdProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Guid> DossierIdProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Guid> DossierIdProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, string> JournalCodeProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, string> JournalCodeProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Nullable<decimal>> MontantCreditProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Nullable<decimal>> MontantCreditProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Nullable<decimal>> MontantDebitProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Nullable<decimal>> MontantDebitProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, string> LibelleProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, string> LibelleProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, string> NoPieceProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, string> NoPieceProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, string> CompteContrepartieCodeProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, string> CompteContrepartieCodeProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Nullable<System.DateTime>> DatePieceProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Nullable<System.DateTime>> DatePieceProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture>> MasqueSaisieEcritureProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture>> MasqueSaisieEcritureProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, string> NoFactureProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, string> NoFactureProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.TypeDocument>> TypeDocumentProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.TypeDocument>> TypeDocumentProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Nullable<int>> DomaineIdProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Nullable<int>> DomaineIdProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Guid> DescriptionIdProperty;
+		public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Guid> DescriptionIdProperty;
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-		public static readonly EntityListProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, MouvementModele, MouvementModeleView> ListeMouvementModeleProperty;
+		public static readonly EntityListProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, MouvementModele, MouvementModeleView> ListeMouvementModeleProperty;
 		
 		static EcritureModeleView()
 		{
-			EcritureModeleViewInstance = new EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView>();
-			IdProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Guid>("Id");
-			DossierIdProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Guid>("DossierId");
-			JournalCodeProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, string>("JournalCode");
-			MontantCreditProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Nullable<decimal>>("MontantCredit");
-			MontantDebitProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Nullable<decimal>>("MontantDebit");
-			LibelleProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, string>("Libelle");
-			NoPieceProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, string>("NoPiece");
-			CompteContrepartieCodeProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, string>("CompteContrepartieCode");
-			DatePieceProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Nullable<System.DateTime>>("DatePiece");
-			MasqueSaisieEcritureProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture>>("MasqueSaisieEcriture");
-			NoFactureProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, string>("NoFacture");
-			TypeDocumentProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.TypeDocument>>("TypeDocument");
-			DomaineIdProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Nullable<int>>("DomaineId");
-			DescriptionIdProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, System.Guid>("DescriptionId");
-			ListeMouvementModeleProperty = new EntityListProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele.EcritureModele, EcritureModeleView, MouvementModele, MouvementModeleView>("ListeMouvementModele");
+			EcritureModeleViewInstance = new EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView>();
+			IdProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Guid>("Id");
+			DossierIdProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Guid>("DossierId");
+			JournalCodeProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, string>("JournalCode");
+			MontantCreditProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Nullable<decimal>>("MontantCredit");
+			MontantDebitProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Nullable<decimal>>("MontantDebit");
+			LibelleProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, string>("Libelle");
+			NoPieceProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, string>("NoPiece");
+			CompteContrepartieCodeProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, string>("CompteContrepartieCode");
+			DatePieceProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Nullable<System.DateTime>>("DatePiece");
+			MasqueSaisieEcritureProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.MasqueSaisieEcriture>>("MasqueSaisieEcriture");
+			NoFactureProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, string>("NoFacture");
+			TypeDocumentProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.TypeDocument>>("TypeDocument");
+			DomaineIdProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Nullable<int>>("DomaineId");
+			DescriptionIdProperty = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, System.Guid>("DescriptionId");
+			ListeMouvementModeleProperty = new EntityListProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcritureModele, EcritureModeleView, MouvementModele, MouvementModeleView>("ListeMouvementModele");
 		}
 		
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]

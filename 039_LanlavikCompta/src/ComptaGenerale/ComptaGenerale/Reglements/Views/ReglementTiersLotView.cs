@@ -197,7 +197,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Views
                     if (CheckBusinessResult(vBRExercice) && vBRExercice.Value != null)
                     {
                         var vBRCompte =
-                            Module.InstanceFor<Comptes.CompteDataProvider>(Comptes.CompteDataProvider.Description).
+                            Module.InstanceFor<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.CompteDataProvider>(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.CompteDataProvider.Description).
                                 ChargerCompteParId(DossierId, vBRExercice.Value.Id, CompteReglementId);
 
                         if (CheckBusinessResult(vBRCompte) && vBRCompte.Value != null)

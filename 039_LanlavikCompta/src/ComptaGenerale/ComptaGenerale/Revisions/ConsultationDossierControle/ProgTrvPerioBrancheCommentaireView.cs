@@ -16,8 +16,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 	{
 		#region Properties
 
-		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.ProgTrvPerioBrancheCommentaire>.ViewValueProperty<ProgTrvPerioBrancheCommentaireView, string> InfobulleCommentaireProperty;
-		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.ProgTrvPerioBrancheCommentaire>.ViewValueProperty<ProgTrvPerioBrancheCommentaireView, string> TypePointEnSuspensStringProperty;
+		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ProgTrvPerioBrancheCommentaire>.ViewValueProperty<ProgTrvPerioBrancheCommentaireView, string> InfobulleCommentaireProperty;
+		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ProgTrvPerioBrancheCommentaire>.ViewValueProperty<ProgTrvPerioBrancheCommentaireView, string> TypePointEnSuspensStringProperty;
 
 		[GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
 		public static readonly EntityInstanceProperty<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView> ProgTrvPerioBrancheCommentaireViewInstance;

@@ -25,13 +25,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierT
     /// <summary>
     /// Report dossier de travail UI.
     /// </summary>
-    public class ReportDossierTravailUIView : EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravail.ReportDossierTravailUI>
+    public class ReportDossierTravailUIView : EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravailUI>
     {
         /// <summary>
         /// Represents the entity instance of the <see cref="ReportDossierTravailUIView"/> view.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravail.ReportDossierTravailUI, ReportDossierTravailUIView> ReportDossierTravailUIViewInstance = new EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravail.ReportDossierTravailUI, ReportDossierTravailUIView>();
+        public static readonly EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravailUI, ReportDossierTravailUIView> ReportDossierTravailUIViewInstance = new EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravailUI, ReportDossierTravailUIView>();
 
         /// <summary>
         /// Represents the value of the property <see cref="Key"/>.
@@ -81,8 +81,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierT
         public ReportDossierTravailUIView()
             : base()
         {
-            ReportDossierTravailUIViewInstance.SetDefaultValues += new EventHandler<EntityInstancePropertySetDefaultValuesEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravail.ReportDossierTravailUI, ReportDossierTravailUIView>>(ReportDossierTravailUIViewInstance_SetDefaultValues);
-            ReportDossierTravailUIViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravail.ReportDossierTravailUI, ReportDossierTravailUIView>>(ReportDossierTravailUIViewInstance_Validating);
+            ReportDossierTravailUIViewInstance.SetDefaultValues += new EventHandler<EntityInstancePropertySetDefaultValuesEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravailUI, ReportDossierTravailUIView>>(ReportDossierTravailUIViewInstance_SetDefaultValues);
+            ReportDossierTravailUIViewInstance.Validating += new EventHandler<EntityInstancePropertyValidatingEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravailUI, ReportDossierTravailUIView>>(ReportDossierTravailUIViewInstance_Validating);
             EstTousCommentaireBrancheProperty.Changed += new EventHandler<UpdatablePropertyChangedEventArgs<ReportDossierTravailUI, ReportDossierTravailUIView, bool?>>(EstTousCommentaireBrancheProperty_Changed);
             EstTousCommentaireCompteProperty.Changed += new EventHandler<UpdatablePropertyChangedEventArgs<ReportDossierTravailUI, ReportDossierTravailUIView, bool?>>(EstTousCommentaireCompteProperty_Changed);
             PeriodeReferenceIdProperty.Changing += new EventHandler<UpdatablePropertyChangingEventArgs<ReportDossierTravailUI, ReportDossierTravailUIView, Guid>>(PeriodeReferenceIdProperty_Changing);
@@ -217,7 +217,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierT
       e.Params.DossierId = EntreeComptaUIContext.DefaultContext.DossierId;
     }
 
-    private void ReportDossierTravailUIViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravail.ReportDossierTravailUI, ReportDossierTravailUIView> e)
+    private void ReportDossierTravailUIViewInstance_SetDefaultValues(object sender, EntityInstancePropertySetDefaultValuesEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravailUI, ReportDossierTravailUIView> e)
     {
       e.NewEntity.Key = Guid.NewGuid();
       e.NewEntity.EstCommentaireBrancheReportable = true;
@@ -259,7 +259,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierT
     /// <summary>
     /// Verifie que le report puisse se faire
     /// </summary>
-    private void ReportDossierTravailUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravail.ReportDossierTravailUI, ReportDossierTravailUIView> e)
+    private void ReportDossierTravailUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ReportDossierTravailUI, ReportDossierTravailUIView> e)
     {
       BusinessResult businessResult = ReportDossierTravailUIRules.VerificationCheckBoxReport(e.EntityView);
       e.BusinessResult.Merge(businessResult);

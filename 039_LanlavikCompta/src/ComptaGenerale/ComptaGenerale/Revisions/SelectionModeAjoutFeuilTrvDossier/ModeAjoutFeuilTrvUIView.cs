@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.SelectionModeA
     /// Entity View Class
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-    public class ModeAjoutFeuilTrvUIView : Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.SelectionModeAjoutFeuilTrvDossier.ModeAjoutFeuilTrvUI>
+    public class ModeAjoutFeuilTrvUIView : Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ModeAjoutFeuilTrvUI>
     {
         
         #region Properties Declaration
@@ -20,19 +20,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.SelectionModeA
         /// Field Declaration for ModeAjoutFeuilTrvUIView property
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.SelectionModeAjoutFeuilTrvDossier.ModeAjoutFeuilTrvUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.SelectionModeAjoutFeuilTrvDossier.ModeAjoutFeuilTrvUIView> ModeAjoutFeuilTrvUIViewInstance;
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ModeAjoutFeuilTrvUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.SelectionModeAjoutFeuilTrvDossier.ModeAjoutFeuilTrvUIView> ModeAjoutFeuilTrvUIViewInstance;
         
         /// <summary>
         /// Field Declaration for Key property
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.SelectionModeAjoutFeuilTrvDossier.ModeAjoutFeuilTrvUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.SelectionModeAjoutFeuilTrvDossier.ModeAjoutFeuilTrvUIView, System.Guid> KeyProperty;
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ModeAjoutFeuilTrvUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.SelectionModeAjoutFeuilTrvDossier.ModeAjoutFeuilTrvUIView, System.Guid> KeyProperty;
         
         /// <summary>
         /// Field Declaration for ModeAjoutFeuilTrv property
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.SelectionModeAjoutFeuilTrvDossier.ModeAjoutFeuilTrvUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.SelectionModeAjoutFeuilTrvDossier.ModeAjoutFeuilTrvUIView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.ModeAjoutFeuilTrv> ModeAjoutFeuilTrvProperty;
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ModeAjoutFeuilTrvUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.SelectionModeAjoutFeuilTrvDossier.ModeAjoutFeuilTrvUIView, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations.ModeAjoutFeuilTrv> ModeAjoutFeuilTrvProperty;
         
         /// <summary>
         /// Static constructor for the view.

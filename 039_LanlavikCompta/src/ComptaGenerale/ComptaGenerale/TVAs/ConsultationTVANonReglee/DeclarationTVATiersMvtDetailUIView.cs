@@ -486,12 +486,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
 
         #region InstanceProperty
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView> DeclarationTVATiersMvtDetailUIViewInstance;
+        public readonly static EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView> DeclarationTVATiersMvtDetailUIViewInstance;
 
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, string> CodeJournalProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, string> CodeJournalProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public string CodeJournal
         {
@@ -508,7 +508,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, string> CodeLettrageProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, string> CodeLettrageProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public string CodeLettrage
         {
@@ -525,7 +525,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Guid> CompteIdProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Guid> CompteIdProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Guid CompteId
         {
@@ -542,7 +542,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<System.DateTime>> DateFactureProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<System.DateTime>> DateFactureProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<System.DateTime> DateFacture
         {
@@ -559,7 +559,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<System.DateTime>> DatePieceProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<System.DateTime>> DatePieceProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<System.DateTime> DatePiece
         {
@@ -576,7 +576,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<System.DateTime>> DateValeurLettrageProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<System.DateTime>> DateValeurLettrageProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<System.DateTime> DateValeurLettrage
         {
@@ -593,7 +593,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Guid> DeclTVAIdProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Guid> DeclTVAIdProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Guid DeclTVAId
         {
@@ -610,7 +610,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Guid> DeclTVATiersDetailIdProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Guid> DeclTVATiersDetailIdProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Guid DeclTVATiersDetailId
         {
@@ -627,7 +627,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Guid> DeclTVATiersMvtIdProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Guid> DeclTVATiersMvtIdProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Guid DeclTVATiersMvtId
         {
@@ -644,7 +644,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Guid> DossierIdProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Guid> DossierIdProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Guid DossierId
         {
@@ -661,7 +661,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, string> LibelleMouvementProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, string> LibelleMouvementProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public string LibelleMouvement
         {
@@ -678,7 +678,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.ModeTraitementEncais>> ModeTraitementEncaisProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.ModeTraitementEncais>> ModeTraitementEncaisProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations.ModeTraitementEncais> ModeTraitementEncais
         {
@@ -695,7 +695,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantAutreCreditProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantAutreCreditProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<decimal> MontantAutreCredit
         {
@@ -712,7 +712,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantAutreDebitProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantAutreDebitProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<decimal> MontantAutreDebit
         {
@@ -729,7 +729,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantHTCreditProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantHTCreditProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<decimal> MontantHTCredit
         {
@@ -746,7 +746,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantHTDebitProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantHTDebitProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<decimal> MontantHTDebit
         {
@@ -763,7 +763,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantTTCCreditProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantTTCCreditProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<decimal> MontantTTCCredit
         {
@@ -780,7 +780,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantTTCDebitProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantTTCDebitProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<decimal> MontantTTCDebit
         {
@@ -797,7 +797,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantTVACreditProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantTVACreditProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<decimal> MontantTVACredit
         {
@@ -814,7 +814,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantTVADebitProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> MontantTVADebitProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<decimal> MontantTVADebit
         {
@@ -831,7 +831,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<System.Guid>> MouvementIdProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<System.Guid>> MouvementIdProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<System.Guid> MouvementId
         {
@@ -848,7 +848,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, string> NumeroPieceProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, string> NumeroPieceProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public string NumeroPiece
         {
@@ -865,7 +865,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> TauxTVAProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<decimal>> TauxTVAProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<decimal> TauxTVA
         {
@@ -882,7 +882,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<System.Guid>> TVAIdProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<System.Guid>> TVAIdProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<System.Guid> TVAId
         {
@@ -899,7 +899,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonR
         #endregion
         #region InputPropertyDescriptor
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<bool>> EstIgnoreProperty;
+        public readonly static EntityValueProperty<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVATiersMvtDetailUI, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ConsultationTVANonReglee.DeclarationTVATiersMvtDetailUIView, System.Nullable<bool>> EstIgnoreProperty;
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public System.Nullable<bool> EstIgnore
         {

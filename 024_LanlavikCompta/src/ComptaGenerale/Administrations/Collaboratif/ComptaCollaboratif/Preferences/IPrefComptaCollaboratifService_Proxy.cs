@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 		/// Charger l'aggregat des préférences valeurs de paramétrage de compta collaboratif.
 		/// </summary>
 		/// <returns>valeur de retour de la méthode proxy</returns>
-		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::CO_PrefComptaCollaboratif>> ChargerAggregatPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, global::System.Guid idConcept)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif>> ChargerAggregatPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, global::System.Guid idConcept)
 		{
 			// BeforeCall and AfterCall bracket the whole exchange, retries included, so each runs
 			// once per call and not once per attempt. Both overloads pass the same name here, so
@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 									// the array must follow its parameter order. The cast is
 									// inside the try, so a result of the wrong type also goes to
 									// the retry handler.
-									return (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::CO_PrefComptaCollaboratif>>)CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.IPrefComptaCollaboratifService), "ChargerAggregatPreferenceValeurContexte", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] { __contexte, __idConcept } );
+									return (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif>>)CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.IPrefComptaCollaboratifService), "ChargerAggregatPreferenceValeurContexte", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] { __contexte, __idConcept } );
 }
 				catch (global::System.Exception _ex)
 				{
@@ -63,7 +63,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 		/// Charger l'aggregat des préférences valeurs de paramétrage de compta collaboratif.
 		/// </summary>
 		/// <returns>valeur de retour de la méthode proxy</returns>
-		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::CO_PrefComptaCollaboratif>> ChargerAggregatPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, global::System.Guid idConcept, global::System.Nullable<global::System.Int32> idMasque)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif>> ChargerAggregatPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, global::System.Guid idConcept, global::System.Nullable<global::System.Int32> idMasque)
 		{
 			// Same as the two-argument overload, plus idMasque, sent under its own operation name.
 			BeforeCall("ChargerAggregatPreferenceValeur");
@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 									// The "ContexteMasque" suffix is what selects this overload on
 									// the service side. The public method name alone is shared and
 									// cannot.
-									return (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::CO_PrefComptaCollaboratif>>)CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.IPrefComptaCollaboratifService), "ChargerAggregatPreferenceValeurContexteMasque", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] { __contexte, __idConcept, __idMasque } );
+									return (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif>>)CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.IPrefComptaCollaboratifService), "ChargerAggregatPreferenceValeurContexteMasque", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] { __contexte, __idConcept, __idMasque } );
 }
 				catch (global::System.Exception _ex)
 				{
@@ -98,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 		/// Charger une synthèse de paramétrage de compta collaboratif.
 		/// </summary>
 		/// <returns>valeur de retour de la méthode proxy</returns>
-		public virtual global::Lanlavik.Data.BusinessResult<global::CO_PrefComptaCollaboratif> ChargerSynthesePreferenceValeur(global::System.Guid idConcept)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif> ChargerSynthesePreferenceValeur(global::System.Guid idConcept)
 		{
 			// The four ChargerSynthesePreferenceValeur overloads map to four operation names: no
 			// suffix, "Masque", "Contexte" and "ContexteMasque", depending on which of contexte
@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 					global::Lanlavik.ServiceModel.SingleChannelCallParameter __idConcept = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(global::System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 									// Here, and only for this overload, the operation name equals
 									// the method name.
-									return (global::Lanlavik.Data.BusinessResult<global::CO_PrefComptaCollaboratif>)CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.IPrefComptaCollaboratifService), "ChargerSynthesePreferenceValeur", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] { __idConcept } );
+									return (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif>)CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.IPrefComptaCollaboratifService), "ChargerSynthesePreferenceValeur", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] { __idConcept } );
 }
 				catch (global::System.Exception _ex)
 				{
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 		/// Charger une synthèse de paramétrage de compta collaboratif.
 		/// </summary>
 		/// <returns>valeur de retour de la méthode proxy</returns>
-		public virtual global::Lanlavik.Data.BusinessResult<global::CO_PrefComptaCollaboratif> ChargerSynthesePreferenceValeur(global::System.Guid idConcept, global::System.Nullable<global::System.Int32> idMasque)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif> ChargerSynthesePreferenceValeur(global::System.Guid idConcept, global::System.Nullable<global::System.Int32> idMasque)
 		{
 			BeforeCall("ChargerSynthesePreferenceValeur");
 			int __iteration = 0;
@@ -143,7 +143,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 									global::Lanlavik.ServiceModel.SingleChannelCallParameter __idMasque = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(global::System.Nullable<global::System.Int32>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 									// idConcept comes before idMasque, matching the "Masque"
 									// operation.
-									return (global::Lanlavik.Data.BusinessResult<global::CO_PrefComptaCollaboratif>)CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.IPrefComptaCollaboratifService), "ChargerSynthesePreferenceValeurMasque", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] { __idConcept, __idMasque } );
+									return (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif>)CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.IPrefComptaCollaboratifService), "ChargerSynthesePreferenceValeurMasque", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] { __idConcept, __idMasque } );
 }
 				catch (global::System.Exception _ex)
 				{
@@ -160,7 +160,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 		/// Charger une synthèse de paramétrage de compta collaboratif.
 		/// </summary>
 		/// <returns>valeur de retour de la méthode proxy</returns>
-		public virtual global::Lanlavik.Data.BusinessResult<global::CO_PrefComptaCollaboratif> ChargerSynthesePreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, global::System.Guid idConcept)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif> ChargerSynthesePreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, global::System.Guid idConcept)
 		{
 			BeforeCall("ChargerSynthesePreferenceValeur");
 			int __iteration = 0;
@@ -173,7 +173,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 									global::Lanlavik.ServiceModel.SingleChannelCallParameter __idConcept = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(global::System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 									// contexte is sent first, as in every "Contexte" operation of
 									// this class.
-									return (global::Lanlavik.Data.BusinessResult<global::CO_PrefComptaCollaboratif>)CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.IPrefComptaCollaboratifService), "ChargerSynthesePreferenceValeurContexte", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] { __contexte, __idConcept } );
+									return (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif>)CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.IPrefComptaCollaboratifService), "ChargerSynthesePreferenceValeurContexte", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] { __contexte, __idConcept } );
 }
 				catch (global::System.Exception _ex)
 				{
@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 		/// Charger une synthèse de paramétrage de compta collaboratif.
 		/// </summary>
 		/// <returns>valeur de retour de la méthode proxy</returns>
-		public virtual global::Lanlavik.Data.BusinessResult<global::CO_PrefComptaCollaboratif> ChargerSynthesePreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, global::System.Guid idConcept, global::System.Nullable<global::System.Int32> idMasque)
+		public virtual global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif> ChargerSynthesePreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, global::System.Guid idConcept, global::System.Nullable<global::System.Int32> idMasque)
 		{
 			BeforeCall("ChargerSynthesePreferenceValeur");
 			int __iteration = 0;
@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 									global::Lanlavik.ServiceModel.SingleChannelCallParameter __idConcept = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(global::System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 									global::Lanlavik.ServiceModel.SingleChannelCallParameter __idMasque = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(global::System.Nullable<global::System.Int32>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 									// Three parameters in the order contexte, idConcept, idMasque.
-									return (global::Lanlavik.Data.BusinessResult<global::CO_PrefComptaCollaboratif>)CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.IPrefComptaCollaboratifService), "ChargerSynthesePreferenceValeurContexteMasque", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] { __contexte, __idConcept, __idMasque } );
+									return (global::Lanlavik.Data.BusinessResult<global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif>)CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.IPrefComptaCollaboratifService), "ChargerSynthesePreferenceValeurContexteMasque", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] { __contexte, __idConcept, __idMasque } );
 }
 				catch (global::System.Exception _ex)
 				{
@@ -220,7 +220,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 		/// Enregistrer une valeur de préférence de compta collaboratif.
 		/// </summary>
 		/// <returns>valeur de retour de la méthode proxy</returns>
-		public virtual global::Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, global::System.Guid idConcept, global::CO_PrefComptaCollaboratif entite)
+		public virtual global::Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, global::System.Guid idConcept, global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif entite)
 		{
 			// Returns the untyped BusinessResult, so there is no payload to cast beyond the result
 			// itself.
@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 									global::Lanlavik.ServiceModel.SingleChannelCallParameter __idConcept = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(global::System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 									// entite is sent with its declared type, so a null entity
 									// still goes out typed.
-									global::Lanlavik.ServiceModel.SingleChannelCallParameter __entite = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(global::CO_PrefComptaCollaboratif), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+									global::Lanlavik.ServiceModel.SingleChannelCallParameter __entite = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 									return (global::Lanlavik.Data.BusinessResult)CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.IPrefComptaCollaboratifService), "EnregistrerPreferenceValeur", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] { __contexte, __idConcept, __entite } );
 }
 				catch (global::System.Exception _ex)
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 		/// Enregistrer une valeur de préférence de compta collaboratif.
 		/// </summary>
 		/// <returns>valeur de retour de la méthode proxy</returns>
-		public virtual global::Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, global::System.Guid idConcept, global::System.Nullable<global::System.Int32> idMasque, global::CO_PrefComptaCollaboratif entite)
+		public virtual global::Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, global::System.Guid idConcept, global::System.Nullable<global::System.Int32> idMasque, global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif entite)
 		{
 			// This overload passes idMasque before entite, unlike the public parameter order of
 			// the other overload, which has no mask.
@@ -267,7 +267,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
 					global::Lanlavik.ServiceModel.SingleChannelCallParameter __contexte = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(global::Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 									global::Lanlavik.ServiceModel.SingleChannelCallParameter __idConcept = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(global::System.Guid), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 									global::Lanlavik.ServiceModel.SingleChannelCallParameter __idMasque = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(global::System.Nullable<global::System.Int32>), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-									global::Lanlavik.ServiceModel.SingleChannelCallParameter __entite = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(global::CO_PrefComptaCollaboratif), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+									global::Lanlavik.ServiceModel.SingleChannelCallParameter __entite = new global::Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.CO_PrefComptaCollaboratif), global::Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 									// The array order contexte, idConcept, idMasque, entite must
 									// match the "Masque" save operation.
 									return (global::Lanlavik.Data.BusinessResult)CallMethod(typeof(global::Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences.IPrefComptaCollaboratifService), "EnregistrerPreferenceValeurMasque", new global::Lanlavik.ServiceModel.SingleChannelCallParameter[] { __contexte, __idConcept, __idMasque, __entite } );

@@ -15,40 +15,40 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
     /// again on the whole entry (Validating), so a value can pass its own field check and still be
     /// refused at validation.
     /// </summary>
-    public class ParamReleveBancaireCFONBAjoutLibView : global::Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib>
+    public class ParamReleveBancaireCFONBAjoutLibView : global::Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib>
     {
         // Static instance definition
 
 
         [global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView> ParamReleveBancaireCFONBAjoutLibViewInstance = 
-                new global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView>();
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView> ParamReleveBancaireCFONBAjoutLibViewInstance = 
+                new global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView>();
         
         // Property definitions
     
         [global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String> CodeOperationProperty = 
-                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String>("CodeOperation");
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String> CodeOperationProperty = 
+                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String>("CodeOperation");
         
         /// <summary>
         /// The bank code is a plain string here; its format rules live in
         /// VerifierCodeEtablissementParamReleveBancaireCFONBAjoutLib, not in this declaration.
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String> EtablissementAjoutProperty = 
-                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String>("EtablissementAjout");
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String> EtablissementAjoutProperty = 
+                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String>("EtablissementAjout");
         
         /// <summary>
         /// Id is never edited on screen; it is filled once by SetDefaultValues so that each new
         /// entry has its own key before it is saved.
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.Guid> IdProperty = 
-                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.Guid>("Id");
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.Guid> IdProperty = 
+                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.Guid>("Id");
         
         [global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String> LibellePersonnaliseProperty = 
-                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String>("LibellePersonnalise");
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String> LibellePersonnaliseProperty = 
+                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String>("LibellePersonnalise");
         
         // Constructors
         
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
         
         // Static event handlers
         
-        static void ParamReleveBancaireCFONBAjoutLibViewInstance_SetDefaultValues(object sender, global::Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertySetDefaultValuesEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView> e)
+        static void ParamReleveBancaireCFONBAjoutLibViewInstance_SetDefaultValues(object sender, global::Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertySetDefaultValuesEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView> e)
         {
                 // D0200 :
                 e.EntityView.Entity.Id = Guid.NewGuid();
@@ -86,7 +86,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
         /// completeness rule can tell whether the entered code matched a known operation type (an
         /// unknown code gives null or empty).
         /// </summary>
-        static void ParamReleveBancaireCFONBAjoutLibViewInstance_Validating(object sender, global::Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView> e)
+        static void ParamReleveBancaireCFONBAjoutLibViewInstance_Validating(object sender, global::Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView> e)
         {
                 // D0213 :
                 // Plus de doublon :
@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
         /// Rejects an operation code that is not in the list of operation types. The list is read
         /// again on every change, so an edit made elsewhere to the types is seen at once.
         /// </summary>
-        static void CodeOperationProperty_Changing(object sender, global::Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String> e)
+        static void CodeOperationProperty_Changing(object sender, global::Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String> e)
         {
             // D0213 :
             // Le code doit faire parti par de l'ensemble des codes.
@@ -125,7 +125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
         /// Unlike the operation code, an empty bank code is allowed by the rule and means the label
         /// applies to every bank.
         /// </summary>
-        static void EtablissementAjoutProperty_Changing(object sender, global::Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String> e)
+        static void EtablissementAjoutProperty_Changing(object sender, global::Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBAjoutLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBAjoutLibView, global::System.String> e)
         {
             // D0213 :
             // Le code établissement peut être vide.

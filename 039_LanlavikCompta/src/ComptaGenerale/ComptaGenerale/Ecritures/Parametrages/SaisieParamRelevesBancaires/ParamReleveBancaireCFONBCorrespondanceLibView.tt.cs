@@ -12,44 +12,44 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
     /// on the statement to the label kept in accounting, optionally for one bank. There is no
     /// operation code here, so it needs no lookup of operation types.
     /// </summary>
-    public class ParamReleveBancaireCFONBCorrespondanceLibView : global::Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLib>
+    public class ParamReleveBancaireCFONBCorrespondanceLibView : global::Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib>
     {
         // Static instance definition
 
 
         [global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView> ParamReleveBancaireCFONBCorrespondanceLibViewInstance = 
-                new global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView>();
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView> ParamReleveBancaireCFONBCorrespondanceLibViewInstance = 
+                new global::Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView>();
         
         // Property definitions
     
         [global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.String> EtablissementCorrespondanceProperty = 
-                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.String>("EtablissementCorrespondance");
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.String> EtablissementCorrespondanceProperty = 
+                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.String>("EtablissementCorrespondance");
         
         /// <summary>
         /// Id is set once, when defaults are applied to a new entry; there is no change handler for
         /// it.
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.Guid> IdProperty = 
-                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.Guid>("Id");
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.Guid> IdProperty = 
+                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.Guid>("Id");
         
         /// <summary>
         /// Origin label as read from the statement; it has no per-field check, so a blank value is
         /// caught only by the whole-entry validation.
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.String> LibOrigineCorrespondanceProperty = 
-                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.String>("LibOrigineCorrespondance");
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.String> LibOrigineCorrespondanceProperty = 
+                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.String>("LibOrigineCorrespondance");
         
         /// <summary>
         /// Label written in place of the origin label; like the origin label, it is checked only at
         /// validation.
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.String> LibRetenuCorrespondanceProperty = 
-                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.String>("LibRetenuCorrespondance");
+        public static readonly global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.String> LibRetenuCorrespondanceProperty = 
+                new global::Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.String>("LibRetenuCorrespondance");
         
         // Constructors
         
@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
         
         // Static event handlers
         
-        static void ParamReleveBancaireCFONBCorrespondanceLibViewInstance_SetDefaultValues(object sender, global::Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertySetDefaultValuesEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView> e)
+        static void ParamReleveBancaireCFONBCorrespondanceLibViewInstance_SetDefaultValues(object sender, global::Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertySetDefaultValuesEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView> e)
         {
                 // D0200 :
                 // initialisation de l'Id
@@ -88,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
         /// Unlike the extra-label view, only the entry itself is passed, because there is no
         /// derived value to check against.
         /// </summary>
-        static void ParamReleveBancaireCFONBCorrespondanceLibViewInstance_Validating(object sender, global::Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView> e)
+        static void ParamReleveBancaireCFONBCorrespondanceLibViewInstance_Validating(object sender, global::Lanlavik.Windows.Data.PropertyDescription.EntityInstancePropertyValidatingEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView> e)
         {
                 // D0213 :
                 // Plus de doublon :
@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
         /// An empty bank code is accepted and means the mapping applies to all banks; any other
         /// value goes to the rule method for its format check.
         /// </summary>
-        static void EtablissementCorrespondanceProperty_Changing(object sender, global::Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.String> e)
+        static void EtablissementCorrespondanceProperty_Changing(object sender, global::Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ParamReleveBancaireCFONBCorrespondanceLib, global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.SaisieParamRelevesBancaires.ParamReleveBancaireCFONBCorrespondanceLibView, global::System.String> e)
         {
             // D0213 :
             // Le code établissement peut être vide.

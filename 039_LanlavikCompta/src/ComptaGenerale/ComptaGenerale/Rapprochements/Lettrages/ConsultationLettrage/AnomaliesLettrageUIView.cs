@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         {
             AnomaliesLettrageUIViewInstance.Initialized += AnomaliesLettrageUIViewInstance_Initialized;
             AnomaliesLettrageUIViewInstance.Validating += AnomaliesLettrageUIViewInstance_Validating;
-			((UpdatablePropertyDescriptor<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages.ConsultationLettrage.MvtLettrageAuto, global::Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages.ConsultationLettrage.MvtLettrageAuto>, global::System.Boolean>)global::Lanlavik.Windows.Data.EntityViewBase<MvtLettrageAuto>.IsSelectedProperty).Changed += IsSelectedProperty_Changed;
+			((UpdatablePropertyDescriptor<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages.MvtLettrageAuto, global::Lanlavik.Windows.Data.EntityViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages.MvtLettrageAuto>, global::System.Boolean>)global::Lanlavik.Windows.Data.EntityViewBase<MvtLettrageAuto>.IsSelectedProperty).Changed += IsSelectedProperty_Changed;
 
         }
         private static void IsSelectedProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<MvtLettrageAuto, EntityViewBase<MvtLettrageAuto>, bool> e)

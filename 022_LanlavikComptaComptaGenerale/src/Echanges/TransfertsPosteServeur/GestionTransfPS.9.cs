@@ -205,7 +205,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 // In web-transfer receive or return, the current record must be a key in
                 // DossiersEtNrWebTransfert and _parametreAction must be a
                 // TransfPSParametreReception. Otherwise the indexer or the cast throws.
-                typeTransfert = EnumHelper.GetResourceString(((TransfPSParametreReception)_parametreAction).DossiersEtNrWebTransfert[codeDossierCourant].EtatDossier);
+                typeTransfert = EnumHelper.GetResourceString(((TransfPSParametreReception)_parametreAction).DossiersEtNrWebTransfert[codeDossierCourant].etatDossierWebTransfert);
             }
             else
             {

@@ -1481,7 +1481,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 {
                     foreach (InformationDossierWTView infoDossierWTView in this.ListeInformationDossierWT.SelectedItems)
                     {
-                        parametre.DossiersEtNrWebTransfert.Add(infoDossierWTView.Entity.CodeDossier, new InfosDossierWebTransfert { CodeDossier = infoDossierWTView.Entity.CodeDossier, IdentifiantFichierTransfert = infoDossierWTView.Entity.Nr, TailleFichierTransfert = infoDossierWTView.Entity.FileSize, etatDossierWebTransfert = infoDossierWTView.Entity.EtatDossier, NomCollaborateurDetenteur = infoDossierWTView.Entity.Destinataire, EtatDossier = infoDossierWTView.Entity.EtatDossier });
+                        parametre.DossiersEtNrWebTransfert.Add(infoDossierWTView.Entity.CodeDossier, new InfosDossierWebTransfert { CodeDossier = infoDossierWTView.Entity.CodeDossier, IdentifiantFichierTransfert = infoDossierWTView.Entity.Nr, TailleFichierTransfert = infoDossierWTView.Entity.FileSize, etatDossierWebTransfert = infoDossierWTView.Entity.EtatDossier, NomCollaborateurDetenteur = infoDossierWTView.Entity.Destinataire });
                     }
                 }
 

@@ -11,6 +11,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
     using System.ServiceModel;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;
+    using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.ConsultationMiseAJour;
     using GI_Extr = Lanlavik.GI.External.GestionInterne;
 
     /// <summary>

@@ -1,6 +1,5 @@
 using Lanlavik.Data;
 using Lanlavik.Reporting;
-using Lanlavik.Reporting.CommonBinding;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges
 {

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using Lanlavik.Compta.Common.DonneeParametrees;
-using Lanlavik.Compta.ComptaGenerale.Administrations.ConsultationPieces;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 namespace Lanlavik.Compta.ComptaGenerale.Editions
 {

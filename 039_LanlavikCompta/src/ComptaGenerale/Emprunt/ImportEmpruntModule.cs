@@ -3,6 +3,7 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.ImportEmprunt.EntitiesVisuel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 using Microsoft.Win32;
+using Lanlavik.Compta.ComptaGenerale.Emprunt.ImportEmprunt;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt

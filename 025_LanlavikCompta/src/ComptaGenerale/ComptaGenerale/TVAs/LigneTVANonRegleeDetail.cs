@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using Lanlavik.Data;
-using Lanlavik.Data.Ordering;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {

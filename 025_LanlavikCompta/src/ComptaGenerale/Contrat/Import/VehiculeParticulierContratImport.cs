@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 
 using Lanlavik.Compta.ComptaGenerale.Common.Imports;
-using Lanlavik.Compta.MoteurComptable.Externes;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.Import
 {

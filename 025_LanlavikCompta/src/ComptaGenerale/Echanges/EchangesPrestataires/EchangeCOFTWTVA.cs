@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         /// Code and Libelle come from these constants, while the other fields build their own
         /// columns from the names below.
         /// </summary>
-        private readonly Constantes.EchangeTVA tva = new Constantes.EchangeTVA();
+        private readonly Lanlavik.Compta.ComptaGenerale.Echanges.Constantes.EchangeTVA tva = new Lanlavik.Compta.ComptaGenerale.Echanges.Constantes.EchangeTVA();
 
         /// <summary>
         /// Column names for the fields with no shared constant; renaming one changes the column

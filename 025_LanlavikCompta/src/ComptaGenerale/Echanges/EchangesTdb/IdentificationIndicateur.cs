@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System;

@@ -2,7 +2,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 using System;
 using System.Runtime.Serialization;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesTdb
 {

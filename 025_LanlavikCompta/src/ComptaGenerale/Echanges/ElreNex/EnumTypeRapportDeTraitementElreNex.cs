@@ -6,7 +6,6 @@ using System.Reflection;
 
 using System.ServiceModel; // Pour faire des services WCF
 
-using Lanlavik.Base.Utils; // Pour EnumHelper
 using Lanlavik.Data; // Pour DataSourceXML et EnumDescriptionAttribute
 using System.Xml.Serialization; // Pour utiliser la sérialisation XML.
 using System.Windows;

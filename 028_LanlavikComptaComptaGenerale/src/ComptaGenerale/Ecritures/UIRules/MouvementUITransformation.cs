@@ -11,6 +11,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Data;
     using Lanlavik.IO;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieAffectationRgltLettrage;
 
     /// <summary>
     /// permet d'effectuer les transformations des entités Mouvement en entité IHM MouvementUI et inversement

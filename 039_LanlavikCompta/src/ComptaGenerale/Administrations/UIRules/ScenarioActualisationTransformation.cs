@@ -20,6 +20,7 @@ using Lanlavik.Windows.Data.Internal;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categories;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
 {

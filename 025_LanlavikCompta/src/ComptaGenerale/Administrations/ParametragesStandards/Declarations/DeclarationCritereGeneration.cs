@@ -1,5 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.DicoDonnees;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Data;
 using System;

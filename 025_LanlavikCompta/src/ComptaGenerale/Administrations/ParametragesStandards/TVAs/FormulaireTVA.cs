@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametres.Elements;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Data;
 using System;
@@ -127,7 +126,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         /// Type de Dossier
         /// </summary>
         [DataMember]
-        public TypeDossier? TypeDossier { get; set; }
+        public Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier? TypeDossier { get; set; }
 
         /// <summary>
         /// Code interne

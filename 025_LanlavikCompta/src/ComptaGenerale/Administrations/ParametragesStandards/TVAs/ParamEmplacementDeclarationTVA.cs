@@ -1,6 +1,5 @@
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using System.Runtime.Serialization;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametres.Elements;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs
 {

@@ -2,7 +2,6 @@ using System.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Echanges.GestionDocument;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
-using Lanlavik.Data.MWC.Common;
 using Lanlavik.ServiceModel.Streaming;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages

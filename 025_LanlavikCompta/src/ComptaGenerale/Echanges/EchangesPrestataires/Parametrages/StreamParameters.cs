@@ -1,7 +1,6 @@
 using System.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Compta.Common.Echanges.ExtractionIntegration;
-using Lanlavik.Data.MWC.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Enumerations;
 using Newtonsoft.Json;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine

@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Enumerations;
 using Newtonsoft.Json;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine

@@ -11,6 +11,7 @@ using Lanlavik.Windows.Rules;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SuppressionEcritures
 {

@@ -1,4 +1,3 @@
-using Lanlavik.Data.Prototype;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif
 {

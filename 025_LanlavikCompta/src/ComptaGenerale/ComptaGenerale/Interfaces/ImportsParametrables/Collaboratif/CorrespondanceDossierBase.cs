@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Lanlavik.Data.Prototype;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif

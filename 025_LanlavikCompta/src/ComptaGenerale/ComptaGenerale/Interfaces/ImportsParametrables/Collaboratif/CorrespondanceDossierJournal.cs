@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
-using Lanlavik.Data.Prototype;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif
 {

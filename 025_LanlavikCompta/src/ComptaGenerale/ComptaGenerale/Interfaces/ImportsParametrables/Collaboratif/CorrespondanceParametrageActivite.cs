@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Lanlavik.Data.Prototype;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif
 {

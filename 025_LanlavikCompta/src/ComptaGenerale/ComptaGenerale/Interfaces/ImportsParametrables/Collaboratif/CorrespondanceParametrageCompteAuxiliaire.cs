@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Lanlavik.Data.Prototype;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif
 {

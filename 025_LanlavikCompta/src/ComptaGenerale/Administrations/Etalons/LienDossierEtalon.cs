@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Configuration.Periodes;
 using Lanlavik.Data;
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel.Runtime.Proxies;
+using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

@@ -2,6 +2,7 @@ using System;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel.Runtime.Proxies;
+using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {

@@ -23,11 +23,8 @@ using Lanlavik.Compta.Plateforme.Services.Preferences;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
-using Lanlavik.Diagnostics.Scope;
 using Lanlavik.IO;
 using Lanlavik.ServiceModel;
-using Lanlavik.Utilities.Security;
-using Lanlavik.WebServices.Contracts;
 using Lanlavik.Windows.Tools.Messages;
 using System;
 using System.Collections.Generic;
@@ -205,7 +202,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 // In web-transfer receive or return, the current record must be a key in
                 // DossiersEtNrWebTransfert and _parametreAction must be a
                 // TransfPSParametreReception. Otherwise the indexer or the cast throws.
-                typeTransfert = EnumHelper.GetResourceString(((TransfPSParametreReception)_parametreAction).DossiersEtNrWebTransfert[codeDossierCourant].EtatDossier);
+                typeTransfert = EnumHelper.GetResourceString(((TransfPSParametreReception)_parametreAction).DossiersEtNrWebTransfert[codeDossierCourant].etatDossierWebTransfert);
             }
             else
             {

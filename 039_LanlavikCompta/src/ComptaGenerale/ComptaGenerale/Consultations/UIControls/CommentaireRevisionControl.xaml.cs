@@ -10,7 +10,6 @@ using System.Windows.Media.Animation;
 using System.Linq.Expressions;
 using Lanlavik.Compta.ft;
 using Lanlavik.Compta.ft.Windows.Data.DataGrid;
-using Lanlavik.Common;
 using Lanlavik.Data;
 using Lanlavik.Data.QueryFilter;
 using Lanlavik.Data.Mapping;
@@ -20,7 +19,6 @@ using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Rights;
 
 using Microsoft.Windows.Controls;
-using LanlavikEntity = Lanlavik.Entity;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
 using Lanlavik.Compta.Entities.VariablesSageBase;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using IW = Lanlavik.WpfFramework;
 using IPW = Lanlavik.Progiciel.Windows;
 using System.Xml.Serialization;
 using Lanlavik.Windows.Data;
@@ -45,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                                                             IPerioBrancheManager<DossierControleBrancheUI>,
                                                             FiltresEvoluesCompta.IFournisseurUtilisateur,
                                                             IInfoBrancheConsultation,
-                                                            Consultations.IFournisseurCommentairesCompteUI,
+                                                            Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.IFournisseurCommentairesCompteUI,
                                                             LibrairiesTechniques.Notifications.INotificationModule,
                                                             IContexteInitialiseur<ContexteInformationRevision>,
                                                             IVueModule

@@ -58,8 +58,16 @@ namespace Lanlavik.Data
         }
 
         /// <summary>
-        /// Reprend de l'objet source ce que la copie de ses valeurs ne suffit pas à reproduire.
+        /// Reprend de l'objet source ce que la copie de ses valeurs ne suffit pas à reproduire ; les types dérivés
+        /// y ajoutent leur part après celle de la base, qui refuse de modifier un objet figé.
         /// </summary>
-        protected abstract void Assign(T source);
+        protected virtual void Assign(T source)
+        {
+            if (source == null)
+            {
+                throw new ArgumentNullException("source");
+            }
+            CheckIsNotFrozen();
+        }
     }
 }

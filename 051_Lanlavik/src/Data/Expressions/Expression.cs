@@ -93,7 +93,7 @@ namespace Lanlavik.Data.Expressions
             PropertyDescriptor property = System.ComponentModel.TypeDescriptor.GetProperties(item)[name];
             if (property == null)
             {
-                throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Le type {0} n'a pas de propriété {1}.", item.GetType().FullName, name));
+                throw new MissingMemberException(string.Format(CultureInfo.InvariantCulture, "Le type {0} n'a pas de propriété {1}.", item.GetType().FullName, name));
             }
             return property.GetValue(item);
         }

@@ -55,7 +55,7 @@ namespace Lanlavik
         /// </summary>
         /// <param name="value">Guid à tester</param>
         /// <returns>True si le Guid est null ou vide</returns>
-        public static bool IsNullOrEmpty([ValidatedNotNull] Guid? value)
+        public static bool IsNullOrEmpty([ValidatedNotNull] this Guid? value)
         {
             // Nullable Equals compares the held value, so a Guid? holding Guid.Empty counts as
             // empty, just like null.
@@ -69,7 +69,7 @@ namespace Lanlavik
         /// </summary>
         /// <param name="value">Guid à tester</param>
         /// <returns>True si le Guid est vide</returns>
-        public static bool IsNullOrEmpty([ValidatedNotNull] Guid value)
+        public static bool IsNullOrEmpty([ValidatedNotNull] this Guid value)
         {
             // A non-nullable Guid is never null, so only Guid.Empty returns true.
             if (value.Equals(Guid.Empty))

@@ -58,6 +58,16 @@ namespace Lanlavik
         }
 
         /// <summary>
+        /// Indique si <paramref name="value"/> contient au moins l'un des caractères
+        /// <paramref name="characters"/>.
+        /// </summary>
+        public static bool ContainsOneAtLeast(this string value, char[] characters)
+        {
+            if (value == null || characters == null) return false;
+            return value.IndexOfAny(characters) >= 0;
+        }
+
+        /// <summary>
         /// Compare deux chaînes sans tenir compte de la casse.
         /// </summary>
         public static bool EqualsIgnoreCase(string first, string second)
@@ -124,7 +134,7 @@ namespace Lanlavik
         /// <summary>
         /// Remplace la dernière occurrence de <paramref name="oldValue"/> par <paramref name="newValue"/>.
         /// </summary>
-        public static string ReplaceLast(string value, string oldValue, string newValue)
+        public static string ReplaceLast(this string value, string oldValue, string newValue)
         {
             if (String.IsNullOrEmpty(value) || String.IsNullOrEmpty(oldValue)) return value;
 

@@ -538,11 +538,11 @@ namespace Lanlavik.CFGIP.General.Reglements
                 {
                     queryFiltreReglementD2 = new StringBuilder(WhereQueryHelper.AddParamConditionToWhereClause(queryFiltreReglementD2.ToString(), DbDescription.CFGIP.VueReglement.Numero));
                 }
-                if (filtre.ReglementEtBordereauFiltre == ReglementEtBordereauFiltre.ReglementNonRattacheBordereau)
+                if (filtre.ReglementEtBordereauFiltre == ReglementEtBordereauFiltre.SansBordereau)
                 {
                     queryFiltreReglementD2 = new StringBuilder(WhereQueryHelper.AddIsNullConditionToWhereClause(queryFiltreReglementD2.ToString(), DbDescription.CFGIP.VueReglement.BordereauId, Operateur.AND));
                 }
-                if (filtre.ReglementEtBordereauFiltre == ReglementEtBordereauFiltre.ReglementRattacheBordereau)
+                if (filtre.ReglementEtBordereauFiltre == ReglementEtBordereauFiltre.AvecBordereau)
                 {
                     queryFiltreReglementD2 = new StringBuilder(WhereQueryHelper.AddIsNotNullConditionToWhereClause(queryFiltreReglementD2.ToString(), DbDescription.CFGIP.VueReglement.BordereauId));
                 }
@@ -550,9 +550,9 @@ namespace Lanlavik.CFGIP.General.Reglements
                 {
                     queryFiltreReglementD2 = new StringBuilder(WhereQueryHelper.AddParamConditionToWhereClause(queryFiltreReglementD2.ToString(), DbDescription.CFGIP.VueReglement.LibelleTiersPayeur, SQLComparisonOperator.Like));
                 }
-                // NonPersonnalise adds no condition. Any other value compares EstComptabilise with
+                // Tous adds no condition. Any other value compares EstComptabilise with
                 // the value bound below.
-                if (filtre.ReglementEtatComptabilise != ReglementEtatComptabiliseFiltre.NonPersonnalise)
+                if (filtre.ReglementEtatComptabilise != ReglementEtatComptabiliseFiltre.Tous)
                 {
                     queryFiltreReglementD2 = new StringBuilder(WhereQueryHelper.AddParamConditionToWhereClause(queryFiltreReglementD2.ToString(), DbDescription.CFGIP.VueReglement.EstComptabilise));
                 }

@@ -19,7 +19,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
         /// Précision des prix unitaires
         /// </summary>
         [DataMember]
-        public int? PrecisionPu { get; set; }
+        public int PrecisionPu { get; set; }
 
         /// <summary>
         /// Symbole de la devise

@@ -129,7 +129,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			// on vérifie si le compte n'est pas utilisé dans les lignes liées au compte tutelle.
 			if (ApplicationHelper.EstInteropAutorise)
 			{
-				using (Interop.CompteInteropServiceSender compteInteropService = new Interop.CompteInteropServiceSender())
+				using (ParametresGeneraux.Interop.CompteInteropServiceSender compteInteropService = new ParametresGeneraux.Interop.CompteInteropServiceSender())
 				{
 					brIsAllowed = compteInteropService.AutoriserSuppressionCompte(compte.CompteInfosBase.Compte);
 				}
@@ -208,7 +208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 						BusinessResult<List<String>> resultatCpteModulesExternes = new BusinessResult<List<string>>();
 						if (ApplicationHelper.EstInteropAutorise)
 						{
-							using(Interop.CompteInteropServiceSender compteInteropService = new Interop.CompteInteropServiceSender())
+							using(ParametresGeneraux.Interop.CompteInteropServiceSender compteInteropService = new ParametresGeneraux.Interop.CompteInteropServiceSender())
 							{
 								resultatCpteModulesExternes = compteInteropService.DonnerComptesUtilises(exercice.Code);
 								resultat.Merge(resultatCpteModulesExternes);
@@ -315,7 +315,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			BusinessResult<bool> resultat = null;
 			if (ApplicationHelper.EstInteropAutorise)
 			{
-				using (Interop.CompteInteropServiceSender compteInteropService = new Interop.CompteInteropServiceSender())
+				using (ParametresGeneraux.Interop.CompteInteropServiceSender compteInteropService = new ParametresGeneraux.Interop.CompteInteropServiceSender())
 				{
 					resultat = compteInteropService.GCGIAutoriserSuppressionCompte(compte.CompteInfosBase.Compte);
 				}
@@ -394,7 +394,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 				// Appel du service supprimable selon le contexte gi : GI, GC, PC
 				if (ApplicationHelper.EstInteropAutorise)
 				{
-					using (Interop.CompteInteropServiceSender compteInteropService = new Interop.CompteInteropServiceSender())
+					using (ParametresGeneraux.Interop.CompteInteropServiceSender compteInteropService = new ParametresGeneraux.Interop.CompteInteropServiceSender())
 					{
 						foreach (string compte in listeComptes)
 						{
@@ -539,7 +539,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 						// success.
 						if (ApplicationHelper.EstInteropAutorise)
 						{
-							using (Interop.CompteInteropServiceSender compteInteropService = new Interop.CompteInteropServiceSender())
+							using (ParametresGeneraux.Interop.CompteInteropServiceSender compteInteropService = new ParametresGeneraux.Interop.CompteInteropServiceSender())
 							{
 								brResultTraitementDossier.Merge(compteInteropService.RetailleCpt(tailleCpt, brDossier.Value.Code, isDossierGCGI));
 							}

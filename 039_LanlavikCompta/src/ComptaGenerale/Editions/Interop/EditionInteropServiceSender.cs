@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Interop
 	/// <summary>
 	/// Classe d'envoi de service d'édition vers le monde natif.
 	/// </summary>
-	public class EditionInteropServiceSender : Common.Interop.CONativeObjectBase
+	public class EditionInteropServiceSender : Lanlavik.Compta.Common.Interop.CONativeObjectBase
 	{
 		#region Constructeur
 

@@ -14,7 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Interop
 	/// Serveur interop pour la gestion des modules applicatifs.
 	/// </summary>
 	/// <seealso cref="T:Lanlavik.Compta.Common.Interop.CONativeObjectBase" />
-	public class ModuleApplicatifInteropReceiver : Common.Interop.CONativeObjectBase
+	public class ModuleApplicatifInteropReceiver : Lanlavik.Compta.Common.Interop.CONativeObjectBase
 	{
 		#region Constantes
 

@@ -129,7 +129,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 codeExercice = result1.Value[0].Code;
                 codeExerciceSuivant = result1.Value.HasMoreOneElement() ? result1.Value[1].Code : result1.Value[0].Code;
 
-                result.Merge(new Interop.CompteInteropServiceSender().RecodifierListeCompte(codeExercice.Value, codeExerciceSuivant.Value, dictCompte));
+                result.Merge(new ParametresGeneraux.Interop.CompteInteropServiceSender().RecodifierListeCompte(codeExercice.Value, codeExerciceSuivant.Value, dictCompte));
             }
 
             return result;

@@ -5,7 +5,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Preferences
     /// <summary>
     /// Preferences des editions
     /// </summary>
-    public class PrefEditionRules : ComptaGenerale.Preferences.PreferenceRulesBase<TypeParametrageEdition>
+    public class PrefEditionRules : Lanlavik.Compta.ComptaGenerale.Preferences.PreferenceRulesBase<TypeParametrageEdition>
     {
         #region Constructeurs
         /// <summary>

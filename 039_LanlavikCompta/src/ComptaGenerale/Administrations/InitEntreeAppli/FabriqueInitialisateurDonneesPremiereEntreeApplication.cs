@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.InitEntreeAppli
         {
             // AppelantGereFenetre is true because the caller keeps control of the window. The
             // returned result is always a success, whatever the wizard does.
-            Menus.CommandMenuManager.InitDossierFahCommand.Execute(new ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.ContexteAssistantInitDossier { AppelantGereFenetre = true });
+            Menus.CommandMenuManager.InitDossierFahCommand.Execute(new Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.ContexteAssistantInitDossier { AppelantGereFenetre = true });
 
             return new Data.BusinessResult();
         }
@@ -167,14 +167,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.InitEntreeAppli
         /// <inheritdoc cref="IGestionnaireDonneesPremiereEntreeApplicationIndiv.LancerAssistantChangementDePoste"/>
         public Data.BusinessResult LancerAssistantChangementDePoste()
         {
-            Utilitaires.ChangementPoste.ContexteChangementPosteUI contexte = new Utilitaires.ChangementPoste.ContexteChangementPosteUI
+            ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI contexte = new ComptaGenerale.Utilitaires.ChangementPoste.ContexteChangementPosteUI
             {
-                ModeChangementPoste = Utilitaires.ChangementPoste.ModeChangementPoste.InitialisationGC
+                ModeChangementPoste = ComptaGenerale.Utilitaires.ChangementPoste.ModeChangementPoste.InitialisationGC
             };
 
             // The wizard runs in InitialisationGC mode, and success is returned whatever the
             // wizard outcome.
-            Windows.UIFormProxy<Utilitaires.ChangementPoste.AssistantChangementPosteFormProxy>.Instance.LancerAssistant(contexte);
+            Windows.UIFormProxy<Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPosteFormProxy>.Instance.LancerAssistant(contexte);
 
             return new Data.BusinessResult();
         }
@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.InitEntreeAppli
         {
             // This runs the same FAH folder initialisation command as the FAH manager, so both
             // modes share one wizard.
-            Menus.CommandMenuManager.InitDossierFahCommand.Execute(new ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.ContexteAssistantInitDossier { AppelantGereFenetre = true });
+            Menus.CommandMenuManager.InitDossierFahCommand.Execute(new Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.ContexteAssistantInitDossier { AppelantGereFenetre = true });
 
             return new Data.BusinessResult();
         }

@@ -6,7 +6,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Convert;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Affectations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Affectations.Reglements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Entities;
@@ -25,7 +24,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ReportsAchatVente.Lot.LotVen
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tiers.RelancesClients.SaisieRelances;
 using Lanlavik.Compta.ComptaGenerale.Common.VueMaitreDetailKanban;
 using Lanlavik.Windows.Lookups;
-using CFGIP.Common.Entities.Adresse;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Droits;
@@ -132,9 +130,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Validation;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Listes;
 using IMapping = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures.ClassesTechniques.IMapping;
-using FactoryException = Lanlavik.Convert.Exceptions.FactoryException;
-using ExportFileException = Lanlavik.Convert.Exceptions.ExportFileException;
-using CibleExportFileException = Lanlavik.Convert.Exceptions.CibleExportFileException;
 using Mapping = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures.ClassesTechniques.Mapping;
 using GI.Droits;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.OptionsComptabilisation;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Etats;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 {

@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Compta.CoreFonctionnel;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 {

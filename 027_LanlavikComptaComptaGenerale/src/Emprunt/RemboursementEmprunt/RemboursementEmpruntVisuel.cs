@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptabilisation;
 using System;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt

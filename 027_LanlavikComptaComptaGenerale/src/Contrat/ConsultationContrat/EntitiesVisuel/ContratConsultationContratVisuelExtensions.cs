@@ -7,7 +7,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
         /// <summary>
         /// Valorise le visuel à partir de l'entité métier.
         /// </summary>
-        public static void Valoriser(this ContratConsultationContratVisuel visuel, Entities.Contrat.Contrat metier)
+        public static void Valoriser(this ContratConsultationContratVisuel visuel, Lanlavik.Compta.ComptaGenerale.Contrat.Contrat metier)
         {
             // Copies only the modification stamps; description, schedule and analytics are loaded
             // by their own methods below.
@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
         /// Mirror of Valoriser; the two must list the same five stamps or a round trip through the
         /// screen loses one.
         /// </summary>
-        public static void ValoriserMetier(this ContratConsultationContratVisuel visuel, Entities.Contrat.Contrat metier)
+        public static void ValoriserMetier(this ContratConsultationContratVisuel visuel, Lanlavik.Compta.ComptaGenerale.Contrat.Contrat metier)
         {
             metier.DateModifDescription = visuel.DateModifDescription;
             metier.DateModifEcheancier = visuel.DateModifEcheancier;
@@ -40,7 +40,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
         /// </summary>
         public static void ValoriserDescription(
             this ContratConsultationContratVisuel visuel,
-            Entities.Contrat.DescriptionContrat metier,
+            Lanlavik.Compta.ComptaGenerale.Contrat.DescriptionContrat metier,
             Lanlavik.Compta.ComptaGenerale.Contrat.CompteContrat compte)
         {
             if (compte == null)
@@ -85,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
         /// </summary>
         public static void ValoriserMetierDescription(
             this ContratConsultationContratVisuel visuel,
-            Entities.Contrat.DescriptionContrat metier)
+            Lanlavik.Compta.ComptaGenerale.Contrat.DescriptionContrat metier)
         {
             metier.CompteFournisseur = visuel.CompteFournisseur;
             metier.CompteFournisseurId = visuel.CompteFournisseurId;
@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
         /// A null analytic block clears the assignments so a previous contract's values do not
         /// linger on the row.
         /// </summary>
-        public static void ValoriserAnalytiqueContrat(this ContratConsultationContratVisuel visuel, Entities.Contrat.AnalytiqueContrat metier)
+        public static void ValoriserAnalytiqueContrat(this ContratConsultationContratVisuel visuel, Lanlavik.Compta.ComptaGenerale.Contrat.AnalytiqueContrat metier)
         {
             if (metier != null)
             {
@@ -137,7 +137,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
         /// A null calculation leaves every amount as it was. Otherwise MontantLoyersExercice must
         /// have a value, since Value throws on null.
         /// </summary>
-        public static void ValoriserCalculContrat(this ContratConsultationContratVisuel visuel, Entities.Contrat.CalculContrat calculContrat)
+        public static void ValoriserCalculContrat(this ContratConsultationContratVisuel visuel, Lanlavik.Compta.ComptaGenerale.Contrat.CalculContrat calculContrat)
         {
             if (calculContrat != null)
             {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Common.EntitiesVisuel;
-using Lanlavik.Compta.ComptaGenerale.Contrat.Entities.Contrat.Caches;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel
 {
@@ -14,7 +13,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVis
         /// through the extension methods.
         /// </summary>
         public static ContratConsultationContratVisuel Creer(
-            Entities.Contrat.Contrat metier)
+            Lanlavik.Compta.ComptaGenerale.Contrat.Contrat metier)
         {
 
 

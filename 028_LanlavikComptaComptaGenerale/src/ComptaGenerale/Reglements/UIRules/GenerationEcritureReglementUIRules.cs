@@ -3,7 +3,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules;

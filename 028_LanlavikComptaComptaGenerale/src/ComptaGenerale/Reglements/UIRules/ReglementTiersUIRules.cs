@@ -11,13 +11,11 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.CFGIP.General.Reglements;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Preferences;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules
 {

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Supports;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using System;
 using System.Collections.Generic;

@@ -21,7 +21,6 @@ using Lanlavik.Windows.Prototype.ModelView.Commands;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDossierControle;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Common;
 using Lanlavik.Data;
 using Lanlavik.Reporting.Data;
 using Lanlavik.Windows;
@@ -29,7 +28,6 @@ using PropertyChanged;
 using Lanlavik.Compta.Generique.Constants.Weblink;
 using Lanlavik.Compta.Plateforme.Accesseurs;
 using Lanlavik.Compta.Generique.Constants.Attributs.Revisions.DossierControl;
-using CFGIP.General.Constants.Commun;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 {

@@ -8,8 +8,8 @@ using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views;
 using Data = Lanlavik.Data;
-using Check = Lanlavik.Check;
 using Lanlavik.Data.Validation.Errors;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ArreteEtValidationEcritures;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ProcessusClotureExercice
 {

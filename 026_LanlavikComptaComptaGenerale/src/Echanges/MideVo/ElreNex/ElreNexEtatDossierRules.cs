@@ -4,6 +4,7 @@ using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationParametrage;
 using Lanlavik.Data;
 using CO.Res.Echanges.MideVo.ElreNex;
+using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.PublicationParametrage;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationParametrage;
 using Lanlavik.Data;
+using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.PublicationParametrage;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex
 {

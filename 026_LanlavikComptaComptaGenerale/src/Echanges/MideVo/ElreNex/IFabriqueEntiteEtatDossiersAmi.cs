@@ -1,6 +1,7 @@
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationParametrage;
 using System;
 using System.Collections.Generic;
+using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.PublicationParametrage;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex
 {

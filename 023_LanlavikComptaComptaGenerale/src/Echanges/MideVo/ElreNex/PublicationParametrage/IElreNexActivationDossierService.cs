@@ -4,6 +4,7 @@ using Lanlavik.ServiceModel;
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.PublicationParametrage;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationParametrage
 {

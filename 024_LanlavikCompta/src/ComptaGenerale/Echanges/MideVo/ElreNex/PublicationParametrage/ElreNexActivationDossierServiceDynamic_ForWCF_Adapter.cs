@@ -5,6 +5,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationPara
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using System.Collections.Generic;
+    using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.PublicationParametrage;
 
     /// <summary>
     /// Le proxy utilisé pour appeler un service de type <b>WCF</b>.

@@ -4,6 +4,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationPara
     using Lanlavik.Data;
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using System.Collections.Generic;
+    using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.PublicationParametrage;
 
     /// <summary>
     /// Le 'stub' exposé à distance, et qui utilise le 'inner' (stub non distant).

@@ -6,6 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationPara
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using System;
     using System.Collections.Generic;
+    using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.PublicationParametrage;
 
     /// <summary>
     /// Le proxy utilisé pour appeler un service.

@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
     using System;
     using System.Runtime.Serialization;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes;
-    using Lanlavik.Compta.ComptaGenerale.Common.Entities.Auxiliaires;
 
     /// <summary>
     /// This is a customer credit at the cash register.

@@ -1,7 +1,6 @@
 using System;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.External.Collaboratif.Securite;
 using Lanlavik.Compta.External.Collaboratif.SSO;
 using Lanlavik.Data;
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif {
@@ -17,7 +16,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif {
         #endregion
 		#region Membres de ISecuriteSynchroService
 
-            public virtual Lanlavik.Data.BusinessResult ReceptionnerLicencesSecondairesSurCollaboratif(Lanlavik.Compta.External.Collaboratif.Securite.ParamEchangeLicences paramEchangeLicences)
+            public virtual Lanlavik.Data.BusinessResult ReceptionnerLicencesSecondairesSurCollaboratif(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.ParamEchangeLicences paramEchangeLicences)
             {
             base.BeforeCall("ReceptionnerLicencesSecondairesSurCollaboratif");
             int nbTentatives = 0;
@@ -25,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif {
             while(true)
             {
                 try{
-                    SingleChannelCallParameter paramEchangeLicencesParam = new SingleChannelCallParameter(paramEchangeLicences, typeof(Lanlavik.Compta.External.Collaboratif.Securite.ParamEchangeLicences), SingleChannelCallParameterModifier.None);
+                    SingleChannelCallParameter paramEchangeLicencesParam = new SingleChannelCallParameter(paramEchangeLicences, typeof(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.ParamEchangeLicences), SingleChannelCallParameterModifier.None);
                 	// A wrong result type surfaces as an InvalidCastException inside the try and
                 	// is offered to the retry policy like a call failure.
                 	return (Lanlavik.Data.BusinessResult)base.CallMethod(typeof(ISecuriteSynchroService),"ReceptionnerLicencesSecondairesSurCollaboratif", paramEchangeLicencesParam);                }

@@ -1,7 +1,6 @@
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework;
-using Lanlavik.Compta.External.Collaboratif.Securite;
 using Lanlavik.Compta.External.Collaboratif.SSO;
 using Lanlavik.Data;
 using System;
@@ -16,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
     {
 		#region ISecuriteSynchroService Membres
 
-        public virtual Lanlavik.Data.BusinessResult ReceptionnerLicencesSecondairesSurCollaboratif(Lanlavik.Compta.External.Collaboratif.Securite.ParamEchangeLicences paramEchangeLicences)
+        public virtual Lanlavik.Data.BusinessResult ReceptionnerLicencesSecondairesSurCollaboratif(Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.ParamEchangeLicences paramEchangeLicences)
         {
 			BeforeCall("ReceptionnerLicencesSecondairesSurCollaboratif");
 			int nbTentatives = 0;

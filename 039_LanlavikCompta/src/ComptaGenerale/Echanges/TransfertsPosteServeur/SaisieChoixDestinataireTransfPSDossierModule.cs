@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     // Usine uses the site code of the current user's collaborator, read from the
                     // collaborators service. If the read fails or returns nothing, the site stays
                     // empty, and validation will then reject it.
-                    BusinessResult<CollaborateurV1> resultCollab = BusinessResultHelper.CreateFrom(ServiceProvider.Instance.GetService<ICollaborateursServiceV1>().LireCollaborateur(ExternalServicesHelper.ExternalContextV1, EntreeComptaUIContext.DefaultContext.IdCollaborateur.Value), BusinessErrorKindsClient.Erreur);
+                    BusinessResult<CollaborateurV1> resultCollab = BusinessResultHelper.CreateFrom(ServiceProvider.Instance.GetService<ICollaborateursServiceV1>().LireCollaborateur(ExternalServicesHelper.ExternalContextV1, EntreeComptaUIContext.DefaultContext.IdCollaborateur.Value), COSimpleBusinessResultV2.Erreur);
                     if (CheckBusinessResult(resultCollab))
                     {
                         if (resultCollab.Value != null)

@@ -767,7 +767,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
         private bool InitialiserGroupeSiteSecteur()
         {
-            var brParametresClassificationV1 = BusinessResultHelper.CreateFrom(ServiceProvider.Instance.GetService<IParametresServiceV1>().LireParametresClassifications(ExternalServicesHelper.ExternalContextV1), BusinessErrorKindsClient.Erreur);
+            var brParametresClassificationV1 = BusinessResultHelper.CreateFrom(ServiceProvider.Instance.GetService<IParametresServiceV1>().LireParametresClassifications(ExternalServicesHelper.ExternalContextV1), COSimpleBusinessResultV2.Erreur);
 
             // A failed read leaves the group, site and sector accessibility at their default and
             // the labels null, and the failure makes the module critical.
@@ -816,7 +816,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
         {
             // IdCollaborateur.Value throws if the context has no collaborator id. This path
             // assumes a collaborator is always logged in.
-            var brCollaborateur = BusinessResultHelper.CreateFrom(ServiceProvider.Instance.GetService<ICollaborateursServiceV1>().LireCollaborateur(ExternalServicesHelper.ExternalContextV1, EntreeComptaUIContext.DefaultContext.IdCollaborateur.Value), BusinessErrorKindsClient.Erreur);
+            var brCollaborateur = BusinessResultHelper.CreateFrom(ServiceProvider.Instance.GetService<ICollaborateursServiceV1>().LireCollaborateur(ExternalServicesHelper.ExternalContextV1, EntreeComptaUIContext.DefaultContext.IdCollaborateur.Value), COSimpleBusinessResultV2.Erreur);
             var isSuccess = CheckBusinessResult(brCollaborateur);
             if (isSuccess)
             {
@@ -1940,7 +1940,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             //Si droit de réception complet + config ok, remplir le filtre à partir du site du collaborateur.
             if (ManagerDroitsCompta.Droit(IdentifiantsFonctionnalites.Transfert.WebTransfertReceptionSite))
             {
-                var brCollaborateur = BusinessResultHelper.CreateFrom(ServiceProvider.Instance.GetService<ICollaborateursServiceV1>().LireCollaborateur(ExternalServicesHelper.ExternalContextV1, EntreeComptaUIContext.DefaultContext.IdCollaborateur.Value), BusinessErrorKindsClient.Erreur);
+                var brCollaborateur = BusinessResultHelper.CreateFrom(ServiceProvider.Instance.GetService<ICollaborateursServiceV1>().LireCollaborateur(ExternalServicesHelper.ExternalContextV1, EntreeComptaUIContext.DefaultContext.IdCollaborateur.Value), COSimpleBusinessResultV2.Erreur);
                 isSuccess.Merge(brCollaborateur);
 
                 if (CheckBusinessResult(brCollaborateur) && brCollaborateur.Value != null)

@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Interop
 			try
 			{
 				var queryResult = ServiceProvider.Instance.GetService<IClientsServiceV1>().CalculNumeroAttestation(ExternalServicesHelper.ExternalContextV1, Windows.UIContextBase<EntreeComptaUIContext>.DefaultContext.IdEntreprise, param.DtFinExercice);
-				userResult.Merge(queryResult.CreateFrom(Lanlavik.Compta.External.Common.BusinessErrorKindsClient.Erreur));
+				userResult.Merge(queryResult.CreateFrom(Lanlavik.Compta.External.Common.COSimpleBusinessResultV2.Erreur));
 			}
 			catch (Exception exception)
 			{

@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
    /// </summary>
    public interface ISelectionnerLigneRules
    {
-      External.ImportsParametrables.CompteAControlerV1 CreerEntiteCompteAControler(ImportLigneInfoStructurees ligne);
+      External.ComptaGenerale.Interfaces.ImportsParametrables.CompteAControlerV1 CreerEntiteCompteAControler(ImportLigneInfoStructurees ligne);
       /// <summary>
       /// Turns raw lines into structured lines; estDecoupeRecuperee tells whether a previously
       /// saved split is reused.

@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
 			{
 				// Group, site and sector labels and visibility come from the client classification
 				// settings, which only exist in progiciel mode.
-				BusinessResult<ParametresClassificationsV1> r = BusinessResultHelper.CreateFrom<ParametresClassificationsV1>(ServiceProvider.Instance.GetService<IParametresServiceV1>().LireParametresClassifications(ExternalServicesHelper.ExternalContextV1), BusinessErrorKindsClient.Erreur);
+				BusinessResult<ParametresClassificationsV1> r = BusinessResultHelper.CreateFrom<ParametresClassificationsV1>(ServiceProvider.Instance.GetService<IParametresServiceV1>().LireParametresClassifications(ExternalServicesHelper.ExternalContextV1), COSimpleBusinessResultV2.Erreur);
 				e.EntityView.CheckBusinessResult(r);
 				if (r.IsSuccess)
 				{

@@ -1,4 +1,4 @@
-namespace Lanlavik.Compta.External
+namespace Lanlavik.Compta.External.ComptaGenerale.Ecritures.Parametrages
 {
     /// <summary>
     /// Provenance d'un relevé bancaire

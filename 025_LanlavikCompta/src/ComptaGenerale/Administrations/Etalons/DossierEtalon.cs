@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 
 using Lanlavik.CFGIP.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Configuration.Periodes;
 using Lanlavik.Data;
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 {

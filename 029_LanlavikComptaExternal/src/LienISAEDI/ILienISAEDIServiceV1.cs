@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.Compta.External.LienISAEDI.ConvertisseurVersion;
+using Lanlavik.Compta.External.LienISAEDI.Version2;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 

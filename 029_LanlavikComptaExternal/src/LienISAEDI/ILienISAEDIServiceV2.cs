@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.Data;
-using Lanlavik.Compta.External.LienISAEDI.ConvertisseurVersion;
 using Lanlavik.Compta.External.LienISAEDI.Version2;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;

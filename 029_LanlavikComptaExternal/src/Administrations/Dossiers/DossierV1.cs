@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using Lanlavik.Compta.External.Administrations.Etalons;
 
 namespace Lanlavik.Compta.External.Administrations.Dossiers
 {

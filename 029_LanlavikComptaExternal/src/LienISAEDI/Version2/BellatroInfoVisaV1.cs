@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace Lanlavik.Compta.External.LienISAEDI.ConvertisseurVersion
+namespace Lanlavik.Compta.External.LienISAEDI.Version2
 {
     /// <summary>
     /// Informations de visa d'un document EDI modifiées par le back-office

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 
-namespace Lanlavik.Compta.External.Administrations.Dossiers
+namespace Lanlavik.Compta.External.Administrations.Etalons
 {
     /// <summary>
     /// Lien d'un dossier avec un dossier étalon

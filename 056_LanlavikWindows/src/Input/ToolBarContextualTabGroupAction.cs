@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Markup;
+using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Input.Primitives;
 using Microsoft.Windows.Controls.Ribbon;
 

@@ -775,11 +775,12 @@ namespace Lanlavik.Windows.Data
         }
 
         /// <summary>
-        /// Teste si la commande Append est autorisée.
+        /// Teste si la commande Append est autorisée : le module n'est pas en lecture seule.
         /// </summary>
         protected virtual bool OnAppendCanExecute(object parameter)
         {
-            return UIModule != null;
+            IUIModuleInternal module = UIModule as IUIModuleInternal;
+            return module != null && !module.Options.Contains(UIModuleBaseOptions.ReadOnly);
         }
 
         /// <summary>
@@ -844,6 +845,11 @@ namespace Lanlavik.Windows.Data
         /// </summary>
         protected virtual bool OnDeleteCanExecute(object parameter)
         {
+            IUIModuleInternal module = UIModule as IUIModuleInternal;
+            if (module == null || module.Options.Contains(UIModuleBaseOptions.ReadOnly))
+            {
+                return false;
+            }
             IListViewInternal listView = GetListView(GetObjectHandled(parameter)) as IListViewInternal;
             return listView != null && (listView.CurrentItem != null || listView.SelectedItemsCount > 0);
         }

@@ -256,7 +256,7 @@ namespace Lanlavik.EInvoicing.UI
 
                 var parametresUtilisateur = new ParamCreationUtilisateurs { CreeUtilisateurCourant = true, CreeUtilisateurEntreprise = false };
 
-                if (application == Lanlavik.CFGIP.Common.Application.Gap)
+                if (application == Lanlavik.CFGIP.Common.Application.CalreLix)
                 {
                     using (ChoixCreationUtilisateursEFactureForm formDialogCreationUser = new ChoixCreationUtilisateursEFactureForm())
                     {
@@ -279,7 +279,7 @@ namespace Lanlavik.EInvoicing.UI
                     Status = ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.MessageSablierCreationCompteEfactureChargement")
                 };
 
-                sablierChargement.Start(WaitDialogMode.FullScreen, WaitOptions.None, string.Empty);
+                sablierChargement.Start(WaitDialogMode.Jauge, WaitOptions.None, string.Empty);
                 try
                 {
                     e.EntityView.CheckBusinessResult(e.EntityView.RecupererUtilisateursEtCreerCompteEFacture(parametresUtilisateur));
@@ -293,11 +293,11 @@ namespace Lanlavik.EInvoicing.UI
 
         private Lanlavik.CFGIP.Common.Application DonnerApplication(string radicalApplication)
         {
-            var application = Lanlavik.CFGIP.Common.Application.Gi;
+            var application = Lanlavik.CFGIP.Common.Application.Tortalia;
 
             if (radicalApplication == "GI")
             {
-                application = Lanlavik.CFGIP.Common.Application.Gap;
+                application = Lanlavik.CFGIP.Common.Application.CalreLix;
             }
 
             return application;
@@ -485,7 +485,7 @@ namespace Lanlavik.EInvoicing.UI
         /// Gets the PlateformeInfosEntreprise property descriptor.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<Lanlavik.EInvoicing.UIEntities.PlateformeInfosEntrepriseUI, Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseUIView, Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntreprise, Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntrepriseView> PlateformeInfosEntrepriseProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<Lanlavik.EInvoicing.UIEntities.PlateformeInfosEntrepriseUI, Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseUIView, Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntreprise, Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntrepriseView>(
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<Lanlavik.EInvoicing.UIEntities.PlateformeInfosEntrepriseUI, Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseUIView, Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntreprise, Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseView> PlateformeInfosEntrepriseProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityReferenceProperty<Lanlavik.EInvoicing.UIEntities.PlateformeInfosEntrepriseUI, Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseUIView, Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntreprise, Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseView>(
             "PlateformeInfosEntreprise"
             );
 
@@ -493,11 +493,11 @@ namespace Lanlavik.EInvoicing.UI
         /// Gets the value of the PlateformeInfosEntreprise field, or the default value if the property descriptor is not registered.
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.34.0.0")]
-        public Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntrepriseView PlateformeInfosEntreprise
+        public Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseView PlateformeInfosEntreprise
         {
             get
             {
-                return (Lanlavik.EInvoicing.Entities.Plateforme.PlateformeInfosEntrepriseView)base.GetValue(PlateformeInfosEntrepriseProperty);
+                return (Lanlavik.EInvoicing.UI.PlateformeInfosEntrepriseView)base.GetValue(PlateformeInfosEntrepriseProperty);
             }
         }
         #endregion

@@ -1,9 +1,7 @@
 using System;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.CFGIP.Toolbox.Entite;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Technical.Configuration;
 using System.Security;
 using Lanlavik.Data;
 

@@ -6,12 +6,10 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.Rules;
-using Lanlavik.CFGIP.General.Client.Tiers;
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Rules.Production.Reglements.SEPA;
 using Lanlavik.CFGIP.General.Tiers.UIRules;
-using Lanlavik.CFGIP.General.UIEntities;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
@@ -176,7 +174,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         [DependOn("EstDefaut")]
         public RightType DroitModifierEstDefaut
         {
-            get { return EstDefaut.HasValue && EstDefaut.Value ? RightType.ReadAndWrite :  RightType.ReadOnly; }
+            get { return EstDefaut.HasValue && EstDefaut.Value ? RightType.Update :  RightType.ReadOnly; }
         }
 
         public bool EstCloturee

@@ -5,10 +5,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 	using System.Linq.Expressions;
 	using Lanlavik;
 	using Lanlavik.CFGIP.Common;
-	using Lanlavik.CFGIP.Common.Consultation.UI;
-	using Lanlavik.CFGIP.Common.UI;
 	using Lanlavik.CFGIP.General.Parametres.Tiers;
-	using Lanlavik.CFGIP.General.UIContracts.Entities.Tiers;
 	using Lanlavik.Data;
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data;
@@ -99,7 +96,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 			{
 				if (e.EntityView.PerimetreIntegrationFiscale.Value != global::Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.Aucun)
 				{
-					if (DateHelper.IsGreaterThan(e.ProposedValue, e.EntityView.DateSortie, DateComparisonType.Day))
+					if (DateHelper.IsGreaterThan(e.ProposedValue, e.EntityView.DateSortie, DateComparisonType.DateOnly))
 					{
 						IntegrationFiscale entiteCourante = e.EntityView.Entity;
 						e.BusinessResult.AddError(() => entiteCourante.DateSortie, BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.IntegrationFiscaleView.ErreurDateSortieInferieureEntree");
@@ -114,7 +111,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 			{
 				if (e.EntityView.PerimetreIntegrationFiscale.Value != global::Lanlavik.CFGIP.General.Parametres.Tiers.PerimetreIntegrationFiscale.Aucun)
 				{
-					if (DateHelper.IsGreaterThan(e.EntityView.DateEntree, e.ProposedValue, DateComparisonType.Day))
+					if (DateHelper.IsGreaterThan(e.EntityView.DateEntree, e.ProposedValue, DateComparisonType.DateOnly))
 					{
 						IntegrationFiscale entiteCourante = e.EntityView.Entity;
 						e.BusinessResult.AddError(() => entiteCourante.DateSortie, BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.IntegrationFiscaleView.ErreurDateSortieInferieureEntree");
@@ -157,7 +154,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 						e.BusinessResult.AddError(() => entiteCourante.DateEntree, BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.IntegrationFiscaleView.ErreurDateEntreeObligatoire");
 					}
 					
-					else if (DateHelper.IsGreaterThan(e.EntityView.DateEntree, e.EntityView.DateSortie, DateComparisonType.Day))
+					else if (DateHelper.IsGreaterThan(e.EntityView.DateEntree, e.EntityView.DateSortie, DateComparisonType.DateOnly))
 					{
 						e.BusinessResult.AddError(() => entiteCourante.DateSortie, BusinessErrorKindsCFGIP.ErreurValidation, "CFGIP.General.Tiers.IntegrationFiscaleView.ErreurDateSortieInferieureEntree");
 					}

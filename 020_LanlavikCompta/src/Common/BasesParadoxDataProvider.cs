@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.ComponentModel;
-using Lanlavik.DatabaseResources;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Querying.SQL;
@@ -25,7 +24,7 @@ namespace Lanlavik.Compta.Common
         /// <summary>
         /// Shared scope, so every caller reads and clears the same cache.
         /// </summary>
-        private static BusinessDataProviderDescription<BasesParadoxDataProvider> _description = new BusinessDataProviderDescription<BasesParadoxDataProvider>(ObjectScope.Shared);
+        private static BusinessDataProviderDescription<BasesParadoxDataProvider> _description = new BusinessDataProviderDescription<BasesParadoxDataProvider>(ObjectScope.Application);
 
         public static BusinessDataProviderDescription<BasesParadoxDataProvider> Description
         {
@@ -36,7 +35,7 @@ namespace Lanlavik.Compta.Common
         /// Cache contenant la liste des bases paradox (communes et privees).
         /// Permet de ne pas recharger les bases une fois modifie a chaque rafraichissement
         /// </remarks>
-        private readonly CacheDescription<string, InfosBase> _cacheDescription = new CacheDescription<string, InfosBase>(ObjectScope.Shared);
+        private readonly CacheDescription<string, InfosBase> _cacheDescription = new CacheDescription<string, InfosBase>(ObjectScope.Application);
 
         private Cache<string, InfosBase> CacheListeBasesParadox
         {
@@ -86,7 +85,7 @@ namespace Lanlavik.Compta.Common
                         else if (infoBase.NomLogique.EndsWith(".CO"))
                             cache.Add(infoBase.Nom, infoBase);
                     }
-                    cache.State = CacheState.Filled;
+                    cache.State = CacheState.Loaded;
                 }
             }
             // Returned even when the read failed, so the caller can get an empty list and errors

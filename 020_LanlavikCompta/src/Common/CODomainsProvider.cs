@@ -9,7 +9,6 @@ using Lanlavik.Progiciel.Data.Domain;
 using Lanlavik.Progiciel.Startup;                            // Chargement par appel de méthode
 using Lanlavik.Compta.Common.LibrairiesTechniques.Metrics;
 using System.Security.Principal;
-using Lanlavik.CFGIP.Common.LogPerformance;
 using Lanlavik.Progiciel;
 using Lanlavik.ServiceModel;
 
@@ -25,7 +24,7 @@ namespace Lanlavik.Compta.Common
         /// <summary>
         /// Description du fournisseur de bases de données
         /// </summary>
-        public readonly static ObjectDescription<CODomainsProvider> Description = new ObjectDescription<CODomainsProvider>(ObjectScope.Shared);
+        public readonly static ObjectDescription<CODomainsProvider> Description = new ObjectDescription<CODomainsProvider>(ObjectScope.Application);
         #endregion
 
 

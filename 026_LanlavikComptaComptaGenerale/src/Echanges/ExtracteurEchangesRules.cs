@@ -71,13 +71,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
                     case TypeJournal.OperationCourante:
                         typeCorrespondance = "od";
                         break;
-                    case TypeJournal.JournalSituations:
+                    case TypeJournal.Situation:
                         typeCorrespondance = "st";
                         break;
                     case TypeJournal.OperationCouranteTreso:
                         typeCorrespondance = "tr";
                         break;
-                    case TypeJournal.JournalSimulation:
+                    case TypeJournal.Simulation:
                         typeCorrespondance = "si";
                         break;
                     case TypeJournal.AchatOperationTreso:
@@ -110,13 +110,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
 
             switch (classe)
             {
-                case ClasseEcriture.Financiere:
+                case ClasseEcriture.Fiscale:
                     classeCorrespondance = "fi";
                     break;
                 case ClasseEcriture.Analytique:
                     classeCorrespondance = "ly";
                     break;
-                case ClasseEcriture.Immo:
+                case ClasseEcriture.Mixte:
                     classeCorrespondance = "mi";
                     break;
                 case ClasseEcriture.Gestion:
@@ -139,13 +139,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
 
             switch (type)
             {
-                case TypeExtourne.Premier:
+                case TypeExtourne.PremierJourPeriode:
                     typeCorrespondance = "1e";
                     break;
-                case TypeExtourne.Deuxieme:
+                case TypeExtourne.DernierJourPeriode:
                     typeCorrespondance = "2e";
                     break;
-                case TypeExtourne.Decalee:
+                case TypeExtourne.DateSaisie:
                     typeCorrespondance = "de";
                     break;
             }

@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions
 {
@@ -466,8 +467,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
         {
             IterationRules.AlimenterValeur(ligneIteration, prefixeIteration + "NUMERO", compte.CompteInfosBase.Compte);
             IterationRules.AlimenterValeur(ligneIteration, prefixeIteration + "LIBELLE", compte.CompteInfosExercice.Libelle);
-            IterationParametresGenerauxRules.AlimenterCOMPTEDonneeExtraCompta(ligneIteration, TypeAutreDonneeCpt.Quantite1Type, "ECC_UNQT1", null, null, compte);
-            IterationParametresGenerauxRules.AlimenterCOMPTEDonneeExtraCompta(ligneIteration, TypeAutreDonneeCpt.Quantite1Type, "ECC_UNQT1", null, null, compte);
+            IterationParametresGenerauxRules.AlimenterCOMPTEDonneeExtraCompta(ligneIteration, TypeAutreDonneeCpt.Quantite1, "ECC_UNQT1", null, null, compte);
+            IterationParametresGenerauxRules.AlimenterCOMPTEDonneeExtraCompta(ligneIteration, TypeAutreDonneeCpt.Quantite1, "ECC_UNQT1", null, null, compte);
             IterationParametresGenerauxRules.AlimenterCOMPTECategorieCompte(ligneIteration, compte);
             // The code and découpe written to the row are those of the parent activity the search
             // started from, not of the account's own activity.

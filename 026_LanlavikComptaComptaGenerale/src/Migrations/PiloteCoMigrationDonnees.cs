@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations
     using Lanlavik.Compta.Moulinette;
     using Lanlavik.Data;
     using Lanlavik.Diagnostics;
-    using Lanlavik.Interop.CrossCutting;
     using System;
     using System.Collections.Generic;
     using System.Globalization;
@@ -233,7 +232,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations
         private void AfficherFenetreEtatAvancement(int nbEtapeTraitement, string codeDossierAAfficher)
         {
             this.FenetreEtatAvancement?.Start(
-                WaitDialogMode.ShowMarqueeProgressBar,
+                WaitDialogMode.Animate,
                 WaitOptions.None,
                 nbEtapeTraitement + 1, // + 1 pour la reconstruction de l'index de la BDD du dossier
                 ApplicationResources.Instance.GetString("ComptaGenerale.Common.Migration.TitreMiseAJourDonneesDossier", codeDossierAAfficher),

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Plateforme.Accesseurs;
-using Lanlavik.CFGIP.Common.Devises;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.CFGIP.General.Tiers;
@@ -15,8 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumera
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Saisie.Journal;
-using Lanlavik.Compta.ComptaGenerale.ServiceExterne.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
@@ -34,10 +31,10 @@ namespace Lanlavik.Compta.ComptaGenerale
     public class ContextDossierCourant : DescriptableObjectContextOwnerBase
     {
         /// <summary>
-        /// Declared with ObjectScope.Dossier, so one description serves the whole class and
+        /// Declared with ObjectScope.Context, so one description serves the whole class and
         /// instances are created per client file.
         /// </summary>
-        private static readonly ObjectDescription<ContextDossierCourant> _description = new ObjectDescription<ContextDossierCourant>(ObjectScope.Dossier);
+        private static readonly ObjectDescription<ContextDossierCourant> _description = new ObjectDescription<ContextDossierCourant>(ObjectScope.Context);
 
         /// <summary>
         /// Description de l'objet de données.
@@ -271,7 +268,7 @@ namespace Lanlavik.Compta.ComptaGenerale
                 {
                     // Only the first valid link with the loan/contract role is used. If several
                     // exist, the others are ignored.
-                    LienDossierEtalon lienDossierEtalon = DossierEtalonRules.DonnerListeLienDossierEtalonValide(this.DossierCourant.ListeLienDossierEtalon, RoleEtalon.EmpruntContrat).FirstOrDefault();
+                    LienDossierEtalon lienDossierEtalon = DossierEtalonRules.DonnerListeLienDossierEtalonValide(this.DossierCourant.ListeLienDossierEtalon, RoleEtalon.EmpruntsContrats).FirstOrDefault();
 
                     if (lienDossierEtalon != null)
                     {
@@ -294,7 +291,7 @@ namespace Lanlavik.Compta.ComptaGenerale
                 // link. A null result is not cached, so the lookup is repeated.
                 if (this._domaineEtalonEmpruntContrat == null && this.DossierCourant != null && !EnumerableHelper.IsNullOrEmpty(this.DossierCourant.ListeLienDossierEtalon))
                 {
-                    LienDossierEtalon lienDossierEtalon = DossierEtalonRules.DonnerListeLienDossierEtalonValide(this.DossierCourant.ListeLienDossierEtalon, RoleEtalon.EmpruntContrat).FirstOrDefault();
+                    LienDossierEtalon lienDossierEtalon = DossierEtalonRules.DonnerListeLienDossierEtalonValide(this.DossierCourant.ListeLienDossierEtalon, RoleEtalon.EmpruntsContrats).FirstOrDefault();
 
                     if (lienDossierEtalon != null)
                     {
@@ -476,7 +473,7 @@ namespace Lanlavik.Compta.ComptaGenerale
                     {
                         // The result is cached even when false, including when there is no current
                         // file. The value then stays for the life of this instance.
-                        this._estEtalonJournauxActifPres = DonnerEtalonRoleActifPresent(RoleEtalon.SaisieJournaux);
+                        this._estEtalonJournauxActifPres = DonnerEtalonRoleActifPresent(RoleEtalon.Journaux);
                     }
                     else
                     {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using Lanlavik.Backup;
 using Lanlavik.Data;
 using Lanlavik.Data.Backup;
 using Lanlavik.Data.Internal;
@@ -25,7 +24,7 @@ namespace Lanlavik.Progiciel.Backup
         /// <summary>
         /// Description global du composant.
         /// </summary>
-        public static readonly IObjectDescription<BackupController> Description = new ObjectDescription<BackupController>(ObjectScope.Instance);
+        public static readonly IObjectDescription<BackupController> Description = new ObjectDescription<BackupController>(ObjectScope.Private);
 
         #region Private member
 

@@ -7,7 +7,6 @@ namespace Lanlavik.Progiciel.Backup
     using System.Globalization;
     using System.IO;
     using System.Linq;
-    using Lanlavik.Backup;
     using Lanlavik.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Data.Backup;
@@ -32,7 +31,7 @@ namespace Lanlavik.Progiciel.Backup
         /// </summary>
         [SuppressMessage("Microsoft.Usage", "CA2211:NonConstantFieldsShouldNotBeVisible", Justification = "Reviewed.")]
         [SuppressMessage("Microsoft.Naming", "CA1721:PropertyNamesShouldNotMatchGetMethods", Justification = "As the same name.")]
-        public static readonly ObjectDescription<BackupDataProvider> Description = new ObjectDescription<BackupDataProvider>(ObjectScope.Singleton);
+        public static readonly ObjectDescription<BackupDataProvider> Description = new ObjectDescription<BackupDataProvider>(ObjectScope.Application);
         #endregion
 
         #region Properties

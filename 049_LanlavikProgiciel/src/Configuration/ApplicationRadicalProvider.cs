@@ -1,7 +1,6 @@
 using Lanlavik.ComponentModel;
 using Lanlavik.Diagnostics;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Settings;
 
 namespace Lanlavik.Progiciel.Configuration
 {
@@ -30,6 +29,6 @@ namespace Lanlavik.Progiciel.Configuration
 		/// <summary>
 		/// Description of ApplicationRadicalProvider.
 		/// </summary>
-		public static readonly ObjectDescription<ApplicationRadicalProvider> Description = new ObjectDescription<ApplicationRadicalProvider>(ObjectScope.Scoped);
+		public static readonly ObjectDescription<ApplicationRadicalProvider> Description = new ObjectDescription<ApplicationRadicalProvider>(ObjectScope.Context);
 	}
 }

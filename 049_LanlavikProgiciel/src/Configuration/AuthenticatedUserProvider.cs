@@ -2,7 +2,6 @@ using System;
 using Lanlavik.ComponentModel;
 using Lanlavik.Diagnostics;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Settings;
 
 namespace Lanlavik.Progiciel.Configuration
 {
@@ -31,6 +30,6 @@ namespace Lanlavik.Progiciel.Configuration
 		/// <summary>
 		/// Description of AuthenticatedUserProvider.
 		/// </summary>
-		public static readonly ObjectDescription<AuthenticatedUserProvider> Description = new ObjectDescription<AuthenticatedUserProvider>(ObjectScope.Scoped);
+		public static readonly ObjectDescription<AuthenticatedUserProvider> Description = new ObjectDescription<AuthenticatedUserProvider>(ObjectScope.Context);
 	}
 }

@@ -4,7 +4,6 @@ using System.Linq;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
-using Lanlavik.Settings;
 
 namespace Lanlavik.Progiciel.Configuration
 {
@@ -19,12 +18,12 @@ namespace Lanlavik.Progiciel.Configuration
 		/// <summary>
 		/// Description of ParameterDatabaseDataProvider.
 		/// </summary>
-		public static readonly BusinessDataProviderDescription<ParameterDomainDatabaseDataProvider> DefaultDescription = new BusinessDataProviderDescription<ParameterDomainDatabaseDataProvider>(ObjectScope.Singleton);
+		public static readonly BusinessDataProviderDescription<ParameterDomainDatabaseDataProvider> DefaultDescription = new BusinessDataProviderDescription<ParameterDomainDatabaseDataProvider>(ObjectScope.Application);
 
 		/// <summary>
 		/// Description of ParameterDatabaseDataProvider Cache.
 		/// </summary>
-		internal static readonly CacheDescription<string, ParameterDatabaseDto> DomainDatabaseCacheDescription = new CacheDescription<string, ParameterDatabaseDto>(ObjectScope.Singleton);
+		internal static readonly CacheDescription<string, ParameterDatabaseDto> DomainDatabaseCacheDescription = new CacheDescription<string, ParameterDatabaseDto>(ObjectScope.Application);
 
 		#endregion Description
 
@@ -69,7 +68,7 @@ namespace Lanlavik.Progiciel.Configuration
 						string.Format(CultureInfo.InvariantCulture,
 									  "ParameterDomainDatabaseDataProvider.InitializeCache : {0}",
 									  operationResult.GetAllViolationMessages()),
-						TraceLevel.Debug);
+						TraceLevel.Verbose);
 				}
 			}
 		}
@@ -122,7 +121,7 @@ namespace Lanlavik.Progiciel.Configuration
 						string.Format(CultureInfo.InvariantCulture,
 									  "ParameterDomainDatabaseDataProvider.SaveValuesToDatabase : {0}",
 									  operationResult.GetAllViolationMessages()),
-					TraceLevel.Debug);
+					TraceLevel.Verbose);
 			}
 		}
 

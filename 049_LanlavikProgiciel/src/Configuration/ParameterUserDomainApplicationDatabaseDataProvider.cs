@@ -1,6 +1,5 @@
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Settings;
 
 namespace Lanlavik.Progiciel.Configuration
 {
@@ -14,7 +13,7 @@ namespace Lanlavik.Progiciel.Configuration
 		/// <summary>
 		/// Description of ConfigurableDatabaseDataProvider.
 		/// </summary>
-		public static readonly BusinessDataProviderDescription<ParameterUserDomainApplicationDatabaseDataProvider> DefaultDescription = new BusinessDataProviderDescription<ParameterUserDomainApplicationDatabaseDataProvider>(ObjectScope.Singleton);
+		public static readonly BusinessDataProviderDescription<ParameterUserDomainApplicationDatabaseDataProvider> DefaultDescription = new BusinessDataProviderDescription<ParameterUserDomainApplicationDatabaseDataProvider>(ObjectScope.Application);
 
 		/// <summary>
 		/// Description of ApplicationRadicalProvider.

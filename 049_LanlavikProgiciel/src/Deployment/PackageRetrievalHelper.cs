@@ -12,6 +12,7 @@ namespace Lanlavik.Progiciel.Deployment
     using Lanlavik.IO;
 
     using Lanlavik.Data.Deployment;
+    using LayerDescription = Lanlavik.Progiciel.Deployment.Patch.LayerDescription;
 
     using Lanlavik.Diagnostics;
     using Lanlavik.Diagnostics.Tracing;
@@ -63,7 +64,7 @@ namespace Lanlavik.Progiciel.Deployment
             {
                 var maxProgress = 100;
                 var downloadingText = GetDownloadingText(packageDescription);
-                wait.Start(WaitDialogMode.ShowDialogInThreads, WaitOptions.None, maxProgress, downloadingText, string.Empty);
+                wait.Start(WaitDialogMode.Jauge, WaitOptions.None, maxProgress, downloadingText, string.Empty);
                 wait.Status = downloadingText;
                 wait.Progress(maxProgress);
                 setupFileName = GetLocalPackageName(packageDescription, packageDescription.FileLocationInfo.Address, outDirectoryPath);
@@ -108,7 +109,7 @@ namespace Lanlavik.Progiciel.Deployment
                     var stopwatch = new Stopwatch(); // define stop watch declaration here
 
                     var maxProgress = 100;
-                    wait.Start(WaitDialogMode.ShowDialogInThreads, WaitOptions.None, maxProgress, GetDownloadingText(packageDescription), string.Empty);
+                    wait.Start(WaitDialogMode.Jauge, WaitOptions.None, maxProgress, GetDownloadingText(packageDescription), string.Empty);
                     wait.Status = GetDownloadingText(packageDescription);
 
                     while (needRetry)
@@ -247,7 +248,7 @@ namespace Lanlavik.Progiciel.Deployment
                     var stopwatch = new Stopwatch(); // define stop watch declaration here
 
                     var maxProgress = 10;
-                    wait.Start(WaitDialogMode.ShowDialogInThreads, WaitOptions.None, maxProgress, GetDownloadingText(packageDescription), string.Empty);
+                    wait.Start(WaitDialogMode.Jauge, WaitOptions.None, maxProgress, GetDownloadingText(packageDescription), string.Empty);
                     wait.Status = GetDownloadingText(packageDescription);
 
                     while (needRetry)
@@ -462,9 +463,9 @@ namespace Lanlavik.Progiciel.Deployment
                             currentLayerStandardByNature.Patches.Min(patch => patch.MinRevision));
                     }
 
-                    var patchVersionString = (currentLayer ?? (Data.Deployment.LayerDescription)currentLayerStandardByNature).Version.ToString(3);
+                    var patchVersionString = (currentLayer ?? (LayerDescription)currentLayerStandardByNature).Version.ToString(3);
                     var patchApplicationString =
-                        (currentLayer ?? (Data.Deployment.LayerDescription)currentLayerStandardByNature).Application;
+                        (currentLayer ?? (LayerDescription)currentLayerStandardByNature).Application;
 
                     executableName = string.Format(
                         CultureInfo.InvariantCulture,

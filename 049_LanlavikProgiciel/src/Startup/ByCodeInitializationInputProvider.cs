@@ -6,12 +6,13 @@ namespace Lanlavik.Progiciel.Startup
     using Lanlavik.Progiciel.Data.Authentication;
     using Lanlavik.Progiciel.Data.Domain;
     using Lanlavik.Progiciel.Data.Licence;
+    using Lanlavik.Progiciel.Data.Licence.ActivationProcess;
 
     public class ByCodeInitializationInputProvider : SilentInitializationInputProviderBase, IInitializationInputProvider
     {
         public IByCodeInitializationInfoProvider ExternalInitializationInfoProvider;
         
-        public static ObjectDescription<ByCodeInitializationInputProvider> Description = new ObjectDescription<ByCodeInitializationInputProvider>(ObjectScope.Separated);
+        public static ObjectDescription<ByCodeInitializationInputProvider> Description = new ObjectDescription<ByCodeInitializationInputProvider>(ObjectScope.Private);
 
         public override DomainCreationResponse GetDomainCreationMode(out BusinessResult br)
         {

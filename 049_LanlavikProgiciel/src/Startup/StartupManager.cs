@@ -229,7 +229,7 @@ namespace Lanlavik.Progiciel.Startup
                     return Data.Domain.StartedResult.OkWithAuthentication;
                 }
 
-                StartupGeneralConfiguration startupInfo = null;
+                Data.Domain.StartupGeneralConfiguration startupInfo = null;
 
                 appInfo = ApplicationInfoProvider.ApplicationInfo;
                 ApplicationInfoProvider.SendParametersToNative(); // informe le natif des libellés permettant les finalisations de client
@@ -283,7 +283,7 @@ namespace Lanlavik.Progiciel.Startup
                         if (!string.Equals(notificationMode, "None", StringComparison.OrdinalIgnoreCase))
                         {
                             //Indentification des MAJ disponibles
-                            if (SetupProvider.CheckAndPrepareAvailableUpdates(ApplicationInfoProvider.ApplicationInfo, Deployment.UpdateKindFiltersV1.Applicative, out checkDeploymentBr))
+                            if (SetupProvider.CheckAndPrepareAvailableUpdates(ApplicationInfoProvider.ApplicationInfo, Lanlavik.Deployment.UpdateKindFiltersV1.Application, out checkDeploymentBr))
                             {
                                 // Restart so the prepared applicative updates can install.
                                 return Data.Domain.StartedResult.Restart;
@@ -334,7 +334,7 @@ namespace Lanlavik.Progiciel.Startup
                             // When the marker file names an application with the same radical as
                             // the running one, the original exception is rethrown. Only a
                             // different linked application becomes a message naming it.
-                            if (string.Equals(Lanlavik.Data.Deployment.LayerDescription.GetRadicalApp(appRef), Lanlavik.Data.Deployment.LayerDescription.GetRadicalApp(Lanlavik.ServiceModel.Configuration.ConfigDeployment.ApplicationInformations.ApplicationRadical), StringComparison.OrdinalIgnoreCase))
+                            if (string.Equals(Lanlavik.Progiciel.Deployment.Patch.LayerDescription.GetRadicalApp(appRef), Lanlavik.Progiciel.Deployment.Patch.LayerDescription.GetRadicalApp(Lanlavik.ServiceModel.Configuration.ConfigDeployment.ApplicationInformations.ApplicationRadical), StringComparison.OrdinalIgnoreCase))
                             {
                                 throw;
                             }
@@ -581,7 +581,7 @@ namespace Lanlavik.Progiciel.Startup
                     bool isClient = Lanlavik.ServiceModel.ServiceProvider.Instance.CurrentConfigurationType == Lanlavik.ServiceModel.Configuration.ConfigurationType.Reseau;
 
                     if (checkApp && SetupProvider.CheckAndPrepareAvailableUpdates(ApplicationInfoProvider.ApplicationInfo,
-                        isClient ? Deployment.UpdateKindFiltersV1.LocalServicesSetups : Deployment.UpdateKindFiltersV1.LocalSetups, out checkDeploymentBr))
+                        isClient ? Lanlavik.Deployment.UpdateKindFiltersV1.LocalServicesSetups : Lanlavik.Deployment.UpdateKindFiltersV1.LocalSetups, out checkDeploymentBr))
                     {
                         return Data.Domain.StartedResult.Restart;
                     }
@@ -728,7 +728,7 @@ namespace Lanlavik.Progiciel.Startup
         }
 
         //Mises à jour suite à l'appel du serveur
-        private static void InitializeAppInsightsLogFromServerConfiguration(StartupGeneralConfiguration startupConfiguration)
+        private static void InitializeAppInsightsLogFromServerConfiguration(Data.Domain.StartupGeneralConfiguration startupConfiguration)
         {
             // Both branches save the server's key, even an empty one, so the next launch starts
             // from the server's last choice. Only a non-empty key turns the trace listener on for
@@ -742,8 +742,8 @@ namespace Lanlavik.Progiciel.Startup
                 //Le 1er passage dans ce code a activé le Trace Listener
                 //Sauf que les tentatives de mesure de démarrage viennent avant
                 //Il faudra un deuxième passage supplémentaire
-                Diagnostics.Tracing.AppInsightsTraceListener.AppInsightsInstrumentationKey = startupConfiguration.ServerConfiguration.AppInsightsInstrumentationKey;
-                Diagnostics.Tracing.AppInsightsTraceListener.IsAppInsightsTraceLogEnabled = true;
+                Lanlavik.Diagnostics.Tracing.AppInsightsTraceListener.AppInsightsInstrumentationKey = startupConfiguration.ServerConfiguration.AppInsightsInstrumentationKey;
+                Lanlavik.Diagnostics.Tracing.AppInsightsTraceListener.IsAppInsightsTraceLogEnabled = true;
             }
             else
             {
@@ -844,7 +844,7 @@ namespace Lanlavik.Progiciel.Startup
             try
             {
                 uniqueWait = new Wait();
-                uniqueWait.Start(WaitDialogMode.Standard, WaitOptions.Default, 1, FrameworkResources.Instance.GetString("Startup.StartupManager.DomainCreationWaitTitle"), FrameworkResources.Instance.GetString("Startup.StartupManager.DomainCreationWaitStatus"));
+                uniqueWait.Start(WaitDialogMode.Jauge, WaitOptions.None, 1, FrameworkResources.Instance.GetString("Startup.StartupManager.DomainCreationWaitTitle"), FrameworkResources.Instance.GetString("Startup.StartupManager.DomainCreationWaitStatus"));
                 uniqueWait.Status = FrameworkResources.Instance.GetString("Startup.StartupManager.DomainCreationWaitStatus");
             }
             catch (ArgumentNullException)
@@ -1181,14 +1181,14 @@ namespace Lanlavik.Progiciel.Startup
         #region Méthodes privées
         private static void DoSuccessfulLoginTracing(Data.Domain.User authenticatedUser)
         {
-            var props = new Diagnostics.Tracing.TraceEventParameters();
+            var props = new Lanlavik.Diagnostics.Tracing.TraceEventParameters();
             if (authenticatedUser != null && authenticatedUser.ClientPassword != null)
             {
                 // Only "Yes" or "No" is recorded, never the password itself.
                 bool hasPwd = authenticatedUser.ClientPassword.Length > 0;
                 props.SetProperty("HasPassword", hasPwd ? "Yes" : "No");
             }
-            Diagnostics.Trace.TrackEvent("Tools.Login", props);
+            Lanlavik.Diagnostics.Trace.TrackEvent("Tools.Login", props);
         }
 
         private void ClearDomainInContext()

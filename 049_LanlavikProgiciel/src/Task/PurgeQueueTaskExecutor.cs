@@ -4,6 +4,7 @@ namespace Lanlavik.Progiciel.Task
 
     using Lanlavik.Data.Task;
     using Lanlavik.Diagnostics;
+    using Lanlavik.Progiciel.Domain;
     using Lanlavik.ServiceModel;
 
     internal class PurgeQueueTaskExecutor
@@ -22,7 +23,7 @@ namespace Lanlavik.Progiciel.Task
         {
             // Tracing stays off during the call unless the level is Debug, which keeps routine
             // purges out of the log.
-            Trace.IsEnabled = Trace.CurrentTraceLevel >= TraceLevel.Debug;
+            Trace.IsEnabled = Trace.CurrentTraceLevel >= TraceLevel.Verbose;
 
             try
             {

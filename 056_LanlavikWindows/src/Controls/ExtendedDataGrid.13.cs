@@ -4,8 +4,6 @@
 #define FORCE_V1_VIRT_BACKEND
 using Microsoft.Windows.Controls;
 using Lanlavik.Data;
-using Lanlavik.Client;
-using Lanlavik.Framework.Client;
 using Lanlavik.ServiceModel.Framework;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Graphics;
@@ -167,11 +165,11 @@ namespace Lanlavik.Windows.Controls
             {
                 if (count > 0)
                 {
-                    dataGrid.ActionsOnGroupsRightType = Lanlavik.Rights.RightType.ReadWrite;
+                    dataGrid.ActionsOnGroupsRightType = Lanlavik.Rights.RightType.Update;
                 }
                 else
                 {
-                    dataGrid.ActionsOnGroupsRightType = Lanlavik.Rights.RightType.NoAccess;
+                    dataGrid.ActionsOnGroupsRightType = Lanlavik.Rights.RightType.Hidden;
                 }
             }
         }
@@ -482,7 +480,7 @@ namespace Lanlavik.Windows.Controls
 
         void IComponentFunction.UpdatedVisualRights(RightType rightType)
         {
-            IsReadOnly = (rightType != RightType.ReadWrite);
+            IsReadOnly = (rightType != RightType.Update);
             if (InternalScrollViewer != null)
             {
                 FrameworkElement svContentElt = InternalScrollViewer.Content as FrameworkElement;
@@ -1164,7 +1162,7 @@ namespace Lanlavik.Windows.Controls
         {
             UIBusinessResultHelper.ShowViolations(br, false);
             Diagnostics.Trace.Write(
-                br.GetAllViolationMessages(), Diagnostics.TraceLevel.MsgError);
+                br.GetAllViolationMessages(), Diagnostics.TraceLevel.Error);
         }
 
         /// <summary>

@@ -29,7 +29,6 @@ using Lanlavik.Rights;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Windows.Themes;
 using Lanlavik.Windows.ValidationRules;
-using Lanlavik.Framework.Components;
 using Lanlavik.Windows.Media;
 using System.Windows.Threading;
 
@@ -1455,7 +1454,7 @@ namespace Lanlavik.Windows.Controls
                     }
                     else
                     {
-                        Trace.WriteLine("Impossible de d'assigner un index a la colonne car le cast est invalide, cela peut entrainer des dysfonctionnements dans les paramètres des colonnes", TraceLevel.Critical);
+                        Trace.WriteLine("Impossible de d'assigner un index a la colonne car le cast est invalide, cela peut entrainer des dysfonctionnements dans les paramètres des colonnes", TraceLevel.Error);
                     }
                 }
             }

@@ -16,11 +16,7 @@ using System.Windows.Threading;
 using Lanlavik.Data;
 using Lanlavik.Data.Checking;
 using Lanlavik.Data.Internal;
-using Lanlavik.Extensibility;
-using Lanlavik.Extensibility.Contract;
-using Lanlavik.Numerics;
 using Lanlavik.Resources;
-using Lanlavik.Resources.Extensions;
 using Lanlavik.ServiceModel;
 using Lanlavik.Tools;
 
@@ -960,7 +956,7 @@ namespace Lanlavik.Windows.Controls
 		{
 			// Only an explicit Read override right counts as non-writing.
 			RightType explicitRight = FunctionManager.GetOverrideRightType(this);
-			return (explicitRight != RightType.Read);
+			return (explicitRight != RightType.ReadOnly);
 		}
 
 		#endregion

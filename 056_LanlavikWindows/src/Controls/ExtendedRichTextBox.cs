@@ -11,7 +11,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using Lanlavik.Data;
-using Lanlavik.Properties;
 using Lanlavik.Rights;
 using Lanlavik.Reflection;
 using Lanlavik.Windows.Data.Internal;
@@ -83,7 +82,7 @@ namespace Lanlavik.Windows.Controls
 		/// Description de dependency property RightsOnActions.
 		/// </summary>
 		public static readonly DependencyProperty RightsOnActionsProperty = DependencyProperty.Register("RightsOnActions", typeof(RightType),
-			typeof(ExtendedRichTextBox), new PropertyMetadata(RightType.ReadWrite));
+			typeof(ExtendedRichTextBox), new PropertyMetadata(RightType.Update));
 		#endregion
 
 		#region Commandes de menus
@@ -421,11 +420,11 @@ namespace Lanlavik.Windows.Controls
 
 			if (IsEnabled && !IsReadOnly)
 			{
-				RightsOnActions = RightType.ReadWrite;
+				RightsOnActions = RightType.Update;
 			}
 			else
 			{
-				RightsOnActions = RightType.Disabled;
+				RightsOnActions = RightType.ReadOnly;
 			}
 		}
 
@@ -629,7 +628,7 @@ namespace Lanlavik.Windows.Controls
 			{
 				ApplyText();
 				BindingExpression expression = BindingOperations.GetBindingExpression(this, FormatedTextProperty);
-				if (expression != null && FunctionManager.GetOverrideRightType(this) == RightType.ReadWrite)
+				if (expression != null && FunctionManager.GetOverrideRightType(this) == RightType.Update)
 				{
 					if (Lanlavik.Windows.Data.BindingHelper.NeedUpdate(expression))
 					{

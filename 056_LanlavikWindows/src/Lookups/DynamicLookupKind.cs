@@ -4,7 +4,6 @@ using System.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Host.Internal;
-using Lanlavik.Extensions;
 using Lanlavik.Windows.Lookups.Managers;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Lookups.Descriptor;
@@ -45,7 +44,7 @@ namespace Lanlavik.Windows.Lookups
         /// Defaults to Global. Together with DataProviderType it selects the provider description,
         /// which is fetched again on every read of DataProviderDescription.
         /// </summary>
-        private ObjectScope _dataProviderScope = ObjectScope.Global;
+        private ObjectScope _dataProviderScope = ObjectScope.Application;
         public ObjectScope DataProviderScope 
         {
             get { return this._dataProviderScope; }

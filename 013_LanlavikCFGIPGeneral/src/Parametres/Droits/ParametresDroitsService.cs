@@ -4,15 +4,11 @@ using System.Collections.Generic;
 using System.Transactions;
 
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.General.Parametres.Applications;
-using Lanlavik.CFGIP.General.Parametres.Configuration;
 using Lanlavik.CFGIP.General.Parametres.Droits;
-using Lanlavik.CFGIP.General.RolesUtilisateurs;
 using Lanlavik.CFGIP.General.Rules.Parametres.Droits;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Data;
 using Lanlavik.Data.SqlClient;
-using Lanlavik.Entities.Common;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 

@@ -2,14 +2,11 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.Data;
 using Lanlavik.Data.MWC;
 using Lanlavik.Data.SqlClient;
-using Lanlavik.Prototype.CFGIP.Entities.Tiers;
 using Lanlavik.CFGIP.Common.DbDescription;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Parametres.Tiers.Rules;
 
-using Lanlavik.CFGIP.Common.Services;
 
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 {

@@ -1,8 +1,6 @@
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.Frame;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention;
-using Lanlavik.CFGIP.General.RuleElements;
 using Lanlavik.CFGIP.General.Rules;
 using Lanlavik.Data;
 using Lanlavik.Rights;
@@ -341,11 +339,11 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         // which fields can be edited.
         if (CurrentItems != null && CurrentItems.CurrentItem != null && CurrentItems.CurrentItem.IsAdding)
         {
-          return RightType.Modification;
+          return RightType.Update;
         }
         else
         {
-          return RightType.Initialization;
+          return RightType.None;
         }
       }
     }
@@ -361,11 +359,11 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         if (CurrentItems != null)
         {
           // An empty list gives Initialization, so entry is limited until at least one row exists.
-          return (CurrentItems.Count == 0) ? RightType.Initialization : RightType.Modification;
+          return (CurrentItems.Count == 0) ? RightType.None : RightType.Update;
         }
         else
         {
-          return RightType.Initialization;
+          return RightType.None;
         }
       }
     }

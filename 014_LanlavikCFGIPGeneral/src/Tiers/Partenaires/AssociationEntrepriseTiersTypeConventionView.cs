@@ -10,7 +10,6 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Rules;
-using Lanlavik.CFGIP.General.Host;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 
 
@@ -118,7 +117,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                             }
                         }
                         // Denomination soit Nom, soit Raison sociale
-                        if (partenaireResult.Value.TypeDenomination == TypeDenomination.PERSONNE_PHYSIQUE) {
+                        if (partenaireResult.Value.TypeDenomination == TypeDenomination.Particulier) {
 
                             if (!string.IsNullOrEmpty(resultat)) {
                                 resultat = resultat + " " + partenaireResult.Value.Nom + " " + partenaireResult.Value.Prenom;

@@ -1,5 +1,4 @@
 using Lanlavik.ComponentModel;
-using Lanlavik.ComponentModel.Design;
 using Lanlavik.ComponentModel.Internal;
 using System.Runtime.Versioning;
 
@@ -18,7 +17,7 @@ namespace Lanlavik.Compta.Common.Strategies
     /// </summary>
     public class StrategieDescription<TStrategie> : ObjectDescriptionBase<TStrategie> where TStrategie:StrategieBase, new()
     {
-        public StrategieDescription() : base(ObjectScope.ContextOwner)
+        public StrategieDescription() : base(ObjectScope.Context)
         {
         }
 

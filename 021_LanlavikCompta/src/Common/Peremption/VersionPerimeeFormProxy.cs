@@ -1,11 +1,8 @@
 namespace Lanlavik.Compta.Common.Peremption
 {
-    using Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl;
     using Lanlavik.Data;
-    using Lanlavik.Service;
     using Lanlavik.Windows;
     using Lanlavik.Progiciel.Common;
-    using Lanlavik.CFGIP.General.Peremption;
     
     
     /// <summary>

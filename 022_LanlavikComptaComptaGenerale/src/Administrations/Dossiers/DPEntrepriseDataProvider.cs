@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.CFGIP.General.Contracts;
-using Lanlavik.CFGIP.General.Enumerations;
 using Lanlavik.CFGIP.General.Production.Devises;
-using Lanlavik.CFGIP.General.Services;
-using Lanlavik.CFGIP.General.Services.Client;
 using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
@@ -13,7 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Res;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
 {
@@ -41,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
 
         #region Private - Parallele Full Cache
 
-        private static ParalleleFullCacheDescription<Guid, DPEntreprise, Guid> _paralleleFullCacheDescriptionDPEntreprise = new ParalleleFullCacheDescription<Guid, DPEntreprise, Guid>(ObjectScope.Instance, ChargerDPEntrepriseParalleleFullCache);
+        private static ParalleleFullCacheDescription<Guid, DPEntreprise, Guid> _paralleleFullCacheDescriptionDPEntreprise = new ParalleleFullCacheDescription<Guid, DPEntreprise, Guid>(ObjectScope.Private, ChargerDPEntrepriseParalleleFullCache);
 
         private ParalleleFullCache<Guid, DPEntreprise, Guid> _paralleleFullCacheDPEntreprise
         {
@@ -113,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
             BusinessResult<DPEntreprise> result = new BusinessResult<DPEntreprise>();
 
             //Si le cache n'a pas eu le temps d'être chargé correctement on va chercher à la volée
-            if (_paralleleFullCacheDPEntreprise.State == AsyncCacheState.Loading)
+            if (_paralleleFullCacheDPEntreprise.State == AsyncCacheState.InProgress)
             {
                 BusinessResult<DPEntreprise> serviceResult = ServiceProviderHelper<IDonneeParametreeDPEtContexteService>.Instance.ChargerDPEntreprise(dossierId);
 
@@ -142,7 +138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
 
                     // The state is forced to Loaded even if the background load has not finished.
                     // Later calls then read only from the cache.
-                    _paralleleFullCacheDPEntreprise.State = AsyncCacheState.Loaded;
+                    _paralleleFullCacheDPEntreprise.State = AsyncCacheState.Ready;
                 }
             }
             else
@@ -162,7 +158,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
         {
             // Loaded can also be set by ChargerDPEntreprise after a single direct load, not only
             // when the background load completes.
-            return _paralleleFullCacheDPEntreprise.State == AsyncCacheState.Loaded;
+            return _paralleleFullCacheDPEntreprise.State == AsyncCacheState.Ready;
         }
 
         #endregion

@@ -1,13 +1,9 @@
 using System;
-using Lanlavik.CFGIP.General.Enumerations;
 using Lanlavik.CFGIP.General.Production.Devises;
-using Lanlavik.CFGIP.General.Services.Client;
-using Lanlavik.CFGIP.General.Services;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Res;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
@@ -18,7 +14,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
     public class DeviseDataProvider : BusinessDataProviderBase, IFournisseurDonneesDevise
     {
         private static BusinessDataProviderDescription<DeviseDataProvider> _defaultDescription =
-            new BusinessDataProviderDescription<DeviseDataProvider>(ObjectScope.Instance);
+            new BusinessDataProviderDescription<DeviseDataProvider>(ObjectScope.Private);
         /// <summary>
         /// Description par défaut du fournisseur.
         /// </summary>

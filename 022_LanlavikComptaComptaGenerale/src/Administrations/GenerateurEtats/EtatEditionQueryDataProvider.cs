@@ -12,9 +12,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Prefere
 using Lanlavik.Compta.ComptaGenerale.Common.ServiceValeurBase.MiseEnCache;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Entities.Administrations;
-using Lanlavik.Compta.ComptaGenerale.Entities.Administrations.Transverses;
-using Lanlavik.Compta.ComptaGenerale.Entities.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
@@ -69,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 		{
 			// The query cache lives for the whole process, so every caller shares the loaded
 			// report lists.
-			Description.QueryCacheDescription = new QueryCacheDescription<EntityKey, Etat, EtatQuery>(ObjectScope.ProcessContext);
+			Description.QueryCacheDescription = new QueryCacheDescription<EntityKey, Etat, EtatQuery>(ObjectScope.Context);
             // Cache hits are decided by QueryCacheDescription_AreEqualsEvent, which ignores
             // DossierId, CodeCollaborateur and FiltrerDroitModule, so those are re-applied after
             // reading from the cache.
@@ -403,13 +400,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 		{
 			bool ok = true;
 			// Only these report types depend on a file option; all other types are always kept.
-			if (typeEtat == TypeEtat.GrandLivre || typeEtat == TypeEtat.Balance || typeEtat == TypeEtat.BalanceAge || typeEtat == TypeEtat.TableauCharges || typeEtat == TypeEtat.CerfaA4)
+			if (typeEtat == TypeEtat.GrandLivre || typeEtat == TypeEtat.Balance || typeEtat == TypeEtat.BalanceAgee || typeEtat == TypeEtat.TableauCharges || typeEtat == TypeEtat.CerfaA4)
 			{
 				// Vérifions si il y a une préférences par état d'activé pour le dossier.
 				var prefResponse = InstanceFor<PrefGeneraleDataProvider>(PrefGeneraleDataProvider.Description).ChargerSynthese(dossierId);
 
 				// When the preferences fail to load, or the option is unset, the report is hidden.
-				if (typeEtat == TypeEtat.GrandLivre || typeEtat == TypeEtat.Balance || typeEtat == TypeEtat.BalanceAge)
+				if (typeEtat == TypeEtat.GrandLivre || typeEtat == TypeEtat.Balance || typeEtat == TypeEtat.BalanceAgee)
 				{
 					// Suppresions des états de la gestion analytiques si la fonction est désactivé.
 					ok = prefResponse.IsSuccess && prefResponse.Value != null && prefResponse.Value.GestAnal.HasValue && prefResponse.Value.GestAnal.Value;

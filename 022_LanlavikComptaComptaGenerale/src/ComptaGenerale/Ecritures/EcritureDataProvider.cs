@@ -29,14 +29,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         : BusinessDataProviderBase
 	{
-		private static readonly BusinessDataProviderDescription<EcritureDataProvider> _description = new BusinessDataProviderDescription<EcritureDataProvider>(Lanlavik.ComponentModel.ObjectScope.Session);
+		private static readonly BusinessDataProviderDescription<EcritureDataProvider> _description = new BusinessDataProviderDescription<EcritureDataProvider>(Lanlavik.ComponentModel.ObjectScope.Context);
 		public static BusinessDataProviderDescription<EcritureDataProvider> Description { get { return _description; } }
 
 		#region Dependencies
 
 		private Cache<Guid, Ecriture> CacheEcriture { get { return this.InstanceFor(_ecritureCacheDescription); } }
 
-		private static readonly CacheDescription<Guid, Ecriture> _ecritureCacheDescription = new CacheDescription<Guid, Ecriture>(Lanlavik.ComponentModel.ObjectScope.Session);
+		private static readonly CacheDescription<Guid, Ecriture> _ecritureCacheDescription = new CacheDescription<Guid, Ecriture>(Lanlavik.ComponentModel.ObjectScope.Context);
 		#endregion
 
 		#region ChargerEcriture
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 Enumerations.NiveauContenuEcriture lNiveauContenuEcriture = EcritureRules.NiveauContenuEcritureManquant(lEcriture, niveauContenuEcriture);
                 Enumerations.NiveauContenuMouvement lNiveauContenuMouvement = 0;
 
-                if (niveauContenuEcriture.HasFlag(Enumerations.NiveauContenuEcriture.Mouvement) && lEcriture.ListeMouvement != null)
+                if (niveauContenuEcriture.HasFlag(Enumerations.NiveauContenuEcriture.Mouvements) && lEcriture.ListeMouvement != null)
                 {
                     lNiveauContenuMouvement = MouvementRules.NiveauContenuMvtManquant(lEcriture.ListeMouvement[0], niveauContenuMouvement);
                 }
@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 //Si le niveau contenu écriture est manquant mais que niveau contenu mouvement non null
                 if (lNiveauContenuEcriture == 0 && lNiveauContenuMouvement != 0)
                 {
-                    lNiveauContenuEcriture |=Enumerations.NiveauContenuEcriture.Mouvement;
+                    lNiveauContenuEcriture |=Enumerations.NiveauContenuEcriture.Mouvements;
                 }
 
                 if (lNiveauContenuEcriture != 0 || lNiveauContenuMouvement != 0)
@@ -200,7 +200,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             foreach (var ecriture in listeEcritureARenvoyer)
             {
-                if (niveauContenuEcriture.HasFlag(Enumerations.NiveauContenuEcriture.Mouvement) && niveauContenuMouvement.HasFlag(Enumerations.NiveauContenuMouvement.Montant))
+                if (niveauContenuEcriture.HasFlag(Enumerations.NiveauContenuEcriture.Mouvements) && niveauContenuMouvement.HasFlag(Enumerations.NiveauContenuMouvement.Montant))
                 {
                     if (typeControleChargement != TypeControleChargementEcriture.AucunControle)
                     {

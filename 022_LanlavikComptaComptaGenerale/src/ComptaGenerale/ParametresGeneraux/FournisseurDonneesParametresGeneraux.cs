@@ -9,26 +9,7 @@ using Lanlavik.IO;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Shared.ModifUtilisateurClient;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.PlanImport;
-using Lanlavik.Compta.ComptaGenerale.PrototypeDataProviders;
-using Lanlavik.Compta.ComptaGenerale.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.SpecificationsPrototype.Facultatifs.Facultatifs;
-using Lanlavik.Compta.ComptaGenerale.Journaux;
 using Lanlavik.Compta.Shared.RechercheProgressive;
-using Lanlavik.Compta.ComptaGenerale.Journaux.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Abonnements;
-using Lanlavik.Compta.ComptaGenerale.Prototype.PrototypeDossiers.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.ParametragesComptables;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Intervalles;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Overrides;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.ComptaGenerale.Etablissements;
-using Lanlavik.Compta.ComptaGenerale.ObjetsEcrit;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
-using Lanlavik.Compta.ComptaGenerale.FilesKeeperInitialisation;
-using Lanlavik.Compta.ComptaGenerale.Entities.Nomenclatures.Devises;
-using Lanlavik.Compta.ComptaGenerale.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Parametrages;
 using Lanlavik.Compta.Contracts.SharedParametresDossier.ModePaiement;
 using Lanlavik.Compta.Contracts.SharedParametresDossier.Pays;
 using Lanlavik.Compta.Ged.Facade.Import.Contracts;
@@ -37,11 +18,7 @@ using Lanlavik.Compta.Shared.ParametresNational.ModesPaiement;
 using Lanlavik.Compta.Shared.ParametresNational.Pays;
 using Lanlavik.Compta.Standard.Entities45;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Modules.AffectationsAutomatiques.Facultatifs.BilanFonction;
-using Lanlavik.Compta.ComptaGenerale.Res;
-using Lanlavik.ComponentModel.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.ComptaGenerale.SpecificationsPrototype.Generale;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
@@ -49,7 +26,6 @@ using Lanlavik.Compta.Etats2.Unlocalized.Domain.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
-using Lanlavik.Compta.ComptaGenerale.Contracts.NomenclatureOptions;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Plannings;
 using Lanlavik.Compta.Res.Unlocalized;
@@ -67,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux
         /// The scope given here decides how instances of this provider are shared, and the
         /// secondary providers below are reached through whichever instance that scope yields.
         /// </summary>
-        private static BusinessDataProviderDescription<FournisseurDonneesParametresGeneraux> _description = new BusinessDataProviderDescription<FournisseurDonneesParametresGeneraux>(Lanlavik.ComponentModel.ObjectScope.AppDomainWebFixed);
+        private static BusinessDataProviderDescription<FournisseurDonneesParametresGeneraux> _description = new BusinessDataProviderDescription<FournisseurDonneesParametresGeneraux>(Lanlavik.ComponentModel.ObjectScope.Application);
 
         /// <summary>
         /// Description du fournisseur de données

@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesExercices.Plans
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesExercices.Politiques;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Paye;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Tvas;
-using Lanlavik.Compta.ComptaGenerale.Commons.Tiers.Agrements;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
@@ -32,9 +31,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Rapports;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.RepartPostesTravail;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.WebTransfert;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.WebTransfert.WebTransfertService;
-using Lanlavik.Compta.ComptaGenerale.Emprunts.MouvementsContrats;
-using Lanlavik.Compta.ComptaGenerale.ReglesJuridiques.Contrats;
-using Lanlavik.Compta.ComptaGenerale.ReglesJuridiques.Representations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Avenants;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Avenants.Helpers;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes;
@@ -53,16 +49,12 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Tiers;
-using Lanlavik.Compta.ComptaGenerale.ComptesGeneraux;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages.Common;
-using Lanlavik.Compta.ComptaGenerale.GestionClient;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes.MoniteurSauvegardes;
 using Lanlavik.Compta.External;
 using Lanlavik.Data.BLC;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.TransfPSService;
-using Lanlavik.Compta.ComptaGenerale.GestionClient.AssistantsServices;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes.MoniteurSauvegardes.Client;
-using Lanlavik.Compta.ComptaGenerale.UtilGestion;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.ServiceModel.Description;
 using Lanlavik.Windows.Dialogs;
@@ -86,7 +78,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             }
             // Only the "other server" destination needs a server name. The other destinations pass
             // this check without one.
-            if (parametreAction.DestinationTransfert == DestinationTransfert.ServeurAutre && string.IsNullOrEmpty(parametreAction.NomServeurAutre))
+            if (parametreAction.DestinationTransfert == DestinationTransfert.AutreServeur && string.IsNullOrEmpty(parametreAction.NomServeurAutre))
             {
                 throw new ArgumentException("La destination du dossier doit être fourni et être compléte.", "parametreAction");
             }
@@ -101,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             // permission flag lets the send go ahead.
             if (PrefTransfPS != null
                 && PrefTransfPS.TypePoste.HasValue
-                && PrefTransfPS.TypePoste.Value == TypePoste.PosteTravail
+                && PrefTransfPS.TypePoste.Value == TypePoste.Poste
                 && PrefTransfPS.EnvoiDossiersAutorises.HasValue
                 && !PrefTransfPS.EnvoiDossiersAutorises.Value)
             {
@@ -126,7 +118,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
             ModeTransf modeTransfert = parametreAction.DestinationTransfert == DestinationTransfert.WebTransfert
                 ? ModeTransf.WebTransfert
-                : ModeTransf.PosteServeur;
+                : ModeTransf.TransfertPosteServeur;
 
             // The version check and the refresh of the shared settings happen only in
             // workstation-to-server mode, and only for a station that reaches the central server
@@ -136,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 && PrefTransfPS.TypePoste.HasValue
                 && PrefTransfPS.TypePoste.Value != TypePoste.ServeurCentral
                 && !string.IsNullOrWhiteSpace(PrefTransfPS.UrlAccesServeurCentral)
-                && modeTransfert == ModeTransf.PosteServeur)
+                && modeTransfert == ModeTransf.TransfertPosteServeur)
             {
                 BusinessResult coherenceVersion = TransfPSServiceProxy.VerifierCoherenceVersionServeurCentral(ClientContext.Current, PrefTransfPS, _contexte == null, true, true, TransfPSPrefRules.EstTransfertPatchSetupPosteTravailActif(PrefTransfPS));
                 resultat.Merge(coherenceVersion);
@@ -526,7 +518,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -551,7 +543,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -587,7 +579,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -612,7 +604,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 
@@ -637,7 +629,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             catch (Exception ex)
             {
                 FinEcritureRapport();
-                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.None);
+                Lanlavik.Diagnostics.Trace.Write(ex, Lanlavik.Diagnostics.TraceLevel.Error, Lanlavik.Diagnostics.ExceptionUserImpact.Silent);
             }
         }
 

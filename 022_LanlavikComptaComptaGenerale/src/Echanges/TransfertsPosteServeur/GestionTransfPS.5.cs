@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Collections.Generic;
 using Lanlavik.Compta.Administration.Rules.UtilisateurPreferenceRules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
@@ -10,8 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Collaborateurs;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.WebTransfert;
-using Lanlavik.Compta.ComptaGenerale.Edition.Events.Parametrage;
-using Lanlavik.Compta.ComptaGenerale.Virements;
 using Lanlavik.Compta.External.Echanges.TransfertsPosteServeur.WebTransfert;
 using Lanlavik.Compta.External.WebTransfertService;
 using Lanlavik.Data;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Resources;
 using System.Xml.Serialization;
-using Lanlavik.Collections.Generic;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
@@ -21,7 +20,6 @@ using Lanlavik.Compta.Framework;
 using Lanlavik.Compta.RessourcesPartagees;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
-using Lanlavik.Globalization;
 using Lanlavik.IO;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
@@ -608,7 +606,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur {
         // business error with the exception message instead.
         if (exception != null) {
           // Ajoute la trace du problème
-          Trace.Write(exception, TraceLevel.Verbose, ExceptionUserImpact.Masked);
+          Trace.Write(exception, TraceLevel.Verbose, ExceptionUserImpact.Silent);
 
           result.AddError(COBusinessErrorKinds.Echanges.TransfertsPosteServeur.ErreurAccesDestinationTransfert,
                           "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.ErreurDurantTransfert",

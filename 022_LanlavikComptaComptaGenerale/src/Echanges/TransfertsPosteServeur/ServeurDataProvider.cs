@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 {
-    using Lanlavik.Base;
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
@@ -12,7 +11,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
     using Lanlavik.ServiceModel;
     using System;
     using System.Collections.Generic;
-    using Lanlavik.Compta.ComptaGenerale.Rules;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 
     /// <summary>

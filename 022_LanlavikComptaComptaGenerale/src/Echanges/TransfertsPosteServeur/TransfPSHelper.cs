@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.ApplicationResources;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
@@ -21,7 +20,6 @@ using Lanlavik.Data.Validation;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Collections;
 using System.Globalization;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
@@ -423,7 +421,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
          // MajRapportTraitementPourDossierCourant has just stored in the dictionary. The merge
          // below is therefore skipped when both are the same instance, which the Equals test
          // detects.
-         brModifieEmplacement.AddWarning(Common.COBusinessErrorKinds.Echanges.TransfertsPosteServeur.ErreurModificationStatutDossier,
+         brModifieEmplacement.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.Echanges.TransfertsPosteServeur.ErreurModificationStatutDossier,
                                        "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.EmplacementDossierIncoherent", dossierCourant.Code);
 
          BusinessResult brRapportDossierExistant = null;
@@ -656,7 +654,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                // "folder not found" rather than with the service's own error.
                if (infoDossier.Value == null)
                {
-                  br.AddError(Common.COBusinessErrorKinds.DonneeIntrouvable, "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.DossierIntrouvable", rapportPourMiseAJourEmplacement.CodeDossier);
+                  br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIntrouvable, "ComptaGenerale.Echanges.TransfertsPosteServeur.Erreurs.DossierIntrouvable", rapportPourMiseAJourEmplacement.CodeDossier);
                }
                else
                {

@@ -1383,10 +1383,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             BusinessResult<bool> br = new BusinessResult<bool>();
             br.Value = true;
 
-            var lienDossierEtalonEmpruntContrat = DossierEtalonRules.DonnerListeLienDossierEtalonValide(Dossier.ListeLienDossierEtalon, RoleEtalon.EmpruntContrat).FirstOrDefault();
+            var lienDossierEtalonEmpruntContrat = DossierEtalonRules.DonnerListeLienDossierEtalonValide(Dossier.ListeLienDossierEtalon, RoleEtalon.EmpruntsContrats).FirstOrDefault();
             if ((lienDossierEtalonEmpruntContrat == null) || !lienDossierEtalonEmpruntContrat.DossierEtalonId.HasValue)
             {
-                br.AddError(Common.BusinessErrorKindsCompta.Cloture.ErreurEtalonEmpruntContrat, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurLienEtalonEmpruntsContrats");
+                br.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Cloture.ErreurEtalonEmpruntContrat, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurLienEtalonEmpruntsContrats");
             }
 
             var brPeriode = ServiceProviderHelper<IPeriodeService>.Instance.ChargerPeriodePourExercice(DossierId, ExerciceId);
@@ -1395,7 +1395,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 if (brPeriode.Value.EstSituation)
                 {
-                    br.AddError(Common.BusinessErrorKindsCompta.Cloture.ErreurEmprSituationOuverte, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurDateSituationPresente");
+                    br.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Cloture.ErreurEmprSituationOuverte, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurDateSituationPresente");
                     br.Value = false;
                 }
             }
@@ -1453,7 +1453,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                             brPossibleCloture.Merge(brModuleContrats);
                             if (brPossibleCloture.IsSuccess && !aVueModuleContrat)
                             {
-                                brPossibleCloture.AddError(Common.BusinessErrorKindsCompta.Cloture.ErreurVisaContratObligatoire, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurVisaContratObligatoire");
+                                brPossibleCloture.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Cloture.ErreurVisaContratObligatoire, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurVisaContratObligatoire");
                                 brPossibleCloture.Value = false;
                             }
                         }
@@ -1489,7 +1489,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                             brPossibleCloture.Merge(brModuleEmprunts);
                             if (brPossibleCloture.IsSuccess && !aVueModuleEmprunt)
                             {
-                                brPossibleCloture.AddError(Common.BusinessErrorKindsCompta.Cloture.ErreurVisaEmprObligatoire, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurVisaEmpruntObligatoire");
+                                brPossibleCloture.AddError(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Cloture.ErreurVisaEmprObligatoire, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ErreurVisaEmpruntObligatoire");
                                 brPossibleCloture.Value = false;
                             }
                         }
@@ -1737,7 +1737,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         /// <returns>Retourne un objet <see cref="BusinessResult"/>.</returns>
         protected BusinessResult GererException(Exception e)
         {
-            Trace.Write(e, TraceLevel.Silence, ExceptionUserImpact.ExceptionUserImpactUnknown);
+            Trace.Write(e, TraceLevel.Verbose, ExceptionUserImpact.Unknown);
             BusinessResult br = new BusinessResult();
 
             //  En cas d'exception dans ce bloc il faut rendre la main car on répercute une exception levée dans un bloc "finally".

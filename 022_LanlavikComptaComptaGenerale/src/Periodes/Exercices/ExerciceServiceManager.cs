@@ -20,7 +20,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     using Lanlavik.Compta.ComptaGenerale.Previsionnel.Interop;
     using Lanlavik.Compta.Stocks.Interop;
     using Lanlavik.ComponentModel;
-    using Lanlavik.ComponentModel.Interoperability;
     using Lanlavik.Data;
     using Lanlavik.GC.External.GestionCom;
     using Lanlavik.GI.External.GestionInterne.Tiers.Exercices;
@@ -687,7 +686,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 tachesEnCoursAFaire += 2;
             }
 
-            wait.Start(WaitDialogMode.DisplayDuring, WaitOptions.None, tachesEnCoursAFaire, null, ApplicationResources.Instance.GetString(RESX + ".MessageSuppression"));
+            wait.Start(WaitDialogMode.Jauge, WaitOptions.None, tachesEnCoursAFaire, null, ApplicationResources.Instance.GetString(RESX + ".MessageSuppression"));
 
             try
             {

@@ -20,6 +20,7 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Configuration;
 using Lanlavik.Data;
 using Lanlavik.Data.Deployment;
+using LayerDescription = Lanlavik.Progiciel.Deployment.Patch.LayerDescription;
 using Lanlavik.Data.Package;
 using Lanlavik.Diagnostics;
 using Lanlavik.IO;
@@ -132,7 +133,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Updater
             {
                 // Exceptions are traced and swallowed; the caller gets whatever was merged into
                 // retour before the throw, which may still report success.
-                Lanlavik.Diagnostics.Trace.Write(ApplicationResources.Instance.GetString("ComptaGenerale.Transverses.TraitementsOrdonnes.CopieParamEchouee", ex.Message), Lanlavik.Diagnostics.TraceLevel.Critical);
+                Lanlavik.Diagnostics.Trace.Write(ApplicationResources.Instance.GetString("ComptaGenerale.Transverses.TraitementsOrdonnes.CopieParamEchouee", ex.Message), Lanlavik.Diagnostics.TraceLevel.Error);
             }
             return retour;
         }

@@ -1,7 +1,6 @@
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.FusionCompteBancaire;
 using Lanlavik.Data;
-using Lanlavik.Globalization;
 using Lanlavik.ServiceModel;
 using System;
 using System.Collections.Generic;
@@ -15,9 +14,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 	{
 		#region Champs
 		private Cache<string, Vue> _cacheVueDefaut;
-		private static CacheDescription<string, Vue> _cacheDescription = new CacheDescription<string, Vue>(ObjectScope.Client);
+		private static CacheDescription<string, Vue> _cacheDescription = new CacheDescription<string, Vue>(ObjectScope.Application);
 		private static BusinessDataProviderDescription<VueDefautUtilisateurDataProvider> _description
-		  = new BusinessDataProviderDescription<VueDefautUtilisateurDataProvider>(ObjectScope.Client);
+		  = new BusinessDataProviderDescription<VueDefautUtilisateurDataProvider>(ObjectScope.Application);
 		#endregion 
 
 		#region Propriétés publiques

@@ -9,14 +9,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations;
-using Lanlavik.Compta.ComptaGenerale.ParametresCommuns;
-using Lanlavik.Compta.ComptaGenerale.Parametres;
-using Lanlavik.Compta.ComptaGenerale.PlansComptables;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Recherches;
-using Lanlavik.Compta.ComptaGenerale.Stocks.BilanStock.Commons;
-using Lanlavik.CFGIP.General.Entities.Administrations;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.Progiciel.Data.Treatment;
 

@@ -2,21 +2,10 @@ using System;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Exceptions.Periodes;
-using Lanlavik.Compta.ComptaGenerale.Recherches;
-using Lanlavik.Ea.Transversal.Common.EA000040_ExceptionsMarketingBase;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Exceptions;
-using Lanlavik.CFGIP.General.Entities.Administrations;
 using Lanlavik.Progiciel.Data;
-using Entites = Lanlavik.Compta.ComptaGenerale.Recherches.Entites;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Fournisseurs;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Clients;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Salaries;
-using Lanlavik.Compta.ComptaGenerale.Tiers.Autres;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Commons;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
-using Lanlavik.CFGIP.Framework.Encodage.Md5;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices

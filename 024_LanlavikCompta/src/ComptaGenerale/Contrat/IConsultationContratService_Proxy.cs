@@ -8,10 +8,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat {
     using System.Security.AccessControl;
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Common.Visa;
-    using Lanlavik.Compta.ComptaGenerale.Communs;
     using Lanlavik.Data.Criteria;
-    using Lanlavik.Immo.Communs;
-    using Lanlavik.Immo.Criteres;
 
     /// <summary>
     /// Client proxy for IConsultationContratService. Every method has the same shape: BeforeCall,

@@ -7,10 +7,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat {
     using System.Security.AccessControl;
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Common.Visa;
-    using Lanlavik.Compta.ComptaGenerale.Communs;
     using Lanlavik.Data.Criteria;
-    using Lanlavik.Immo.Communs;
-    using Lanlavik.Immo.Criteres;
 
     /// <summary>
     /// Client proxy for IInfoClotureContratService over the single-channel caller. It has one

@@ -1,12 +1,10 @@
 using System;
 using Lanlavik.Compta.ComptaGenerale.Contrat;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using System.ServiceModel;
 using System.Collections.Generic;
 using Lanlavik.Compta.Plateforme.Accesseurs;
-using Lanlavik.Plateforme.Compta.Systeme;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat

@@ -3,10 +3,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat {
     using Lanlavik.ServiceModel;
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Common.Visa;
-    using Lanlavik.Compta.ComptaGenerale.Communs;
     using Lanlavik.Data.Criteria;
-    using Lanlavik.Immo.Communs;
-    using Lanlavik.Immo.Criteres;
 
     ///<summary>
     ///This class is used as an adapter for WCF capabilities.

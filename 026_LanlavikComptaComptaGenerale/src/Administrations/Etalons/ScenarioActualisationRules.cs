@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // ControlerParametreCode below still runs, and it adds nothing in this case.
             if (scenarioActualisation.ListeParametreActualisationCode.Count == 0)
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunParametreSelection");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunParametreSelection");
             }
 
             // Parameter codes are checked against the existing parameters, whatever the result of
@@ -111,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // DonneeIncorrecte error.
             if (!estEtalon)
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.DossierIncorrect");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.DossierIncorrect");
             }
 
             return br;
@@ -130,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // passes because the trimmed text is not empty.
             if (code.IsNullOrEmpty() || code.Trim().IsNullOrEmpty())
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CodeObligatoire");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CodeObligatoire");
             }
 
             return br;
@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // clash, so when a scenario is edited, the caller must leave it out of the list.
             if (scenarios.Exists(s => string.Equals(s.Code, code)))
             {
-                br.AddError(Common.COBusinessErrorKinds.UniciteCode, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CodeUnique");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.UniciteCode, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CodeUnique");
             }
             return br;
         }
@@ -174,7 +174,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 !listeParametresActualisationExistant.IsNullOrEmpty() &&
                 !parametresActualisationCode.Where(item => !listeParametresActualisationExistant.Exists(elt => string.Equals(elt.Code, item))).IsNullOrEmpty())
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeIntrouvable, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.ParametreActualisationIntrouvable");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIntrouvable, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.ParametreActualisationIntrouvable");
             }
 
             return br;
@@ -204,14 +204,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             // bounds must be given together.
             if (compteDebut.IsNullOrEmpty() || compteDebut.Trim().IsNullOrEmpty() || compteFin.IsNullOrEmpty() || compteFin.Trim().IsNullOrEmpty())
             {
-                br.AddError(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CompteObligatoire");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.CompteObligatoire");
             }
             
             // The order comparison runs only when both bounds are present, so CompteRules never
             // receives an empty bound from here.
             if (br.IsSuccess && !ComptaGenerale.ParametresGeneraux.Comptes.CompteRules.EstCompteDebutInfCompteFin(compteDebut, compteFin))
             {
-                br.AddError(Common.COBusinessErrorKinds.ValeurDebutSuperieureValeurFin, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.IntervalleCompteKO");
+                br.AddError(Lanlavik.Compta.Common.COBusinessErrorKinds.ValeurDebutSuperieureValeurFin, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.IntervalleCompteKO");
             }
 
             return br;
@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeIntervalleCompte.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunIntervallePlanComptable");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunIntervallePlanComptable");
             }
             return br;
         }
@@ -253,7 +253,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeTVA.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunCodeTVA");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunCodeTVA");
             }
             return br;
         }
@@ -273,7 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeJournaux.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunJournal");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucunJournal");
             }
             return br;
         }
@@ -292,7 +292,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeRubrique.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneRubrique");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneRubrique");
             }
             return br;
         }
@@ -311,7 +311,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeCategorie.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneCategorie");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneCategorie");
             }
             return br;
         }
@@ -330,7 +330,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeQteAna.IsNullOrEmpty()) 
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneQuantiteAnalytique");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneQuantiteAnalytique");
             }
             return br;
         }
@@ -349,7 +349,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             if (!listeParametreActualisationCode.IsNullOrEmpty() &&
                 listeCodeActAna.IsNullOrEmpty())
             {
-                br.AddWarning(Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneActiviteAnalytique");
+                br.AddWarning(Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Administrations.Etalons.ScenarioActualisationErreurs.AucuneActiviteAnalytique");
             }
             return br;
         }
@@ -393,11 +393,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 // With links present but none matching this scenario's template, lienDossierEtalon
                 // is null and every tab stays allowed. When a link does match, a tab is allowed
                 // only if its role is in ListeRoleAssocies.
-                faireActualisationComptes = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.PlanComptable));
+                faireActualisationComptes = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.Comptes));
                 faireActualisationAnalytique = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.Analytique));
                 faireActualisationTVA = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.TVA));
-                faireActualisationJournal = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.Journal));
-                faireActualisationParametre = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.ParametreGeneraux));
+                faireActualisationJournal = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.Journaux));
+                faireActualisationParametre = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.ParametresGeneraux));
                 faireActualisationLibelle = (lienDossierEtalon == null || lienDossierEtalon.ListeRoleAssocies.Exists(item => item == Enumerations.RoleEtalon.MotCle));
                 // The cash-desk tab needs both the Caisse role (or no matching link) and an active
                 // "CAISSE" licence module.
@@ -1071,7 +1071,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         public static List<Enumerations.ModeExecutionScenario> DonnerListeModeExecutionAutomatique()
         {
             // A new list is built on each call, so callers may change it freely.
-            var listeMode = new List<Enumerations.ModeExecutionScenario>() { Enumerations.ModeExecutionScenario.Auto, Enumerations.ModeExecutionScenario.AutoPostNuit };
+            var listeMode = new List<Enumerations.ModeExecutionScenario>() { Enumerations.ModeExecutionScenario.Automatique, Enumerations.ModeExecutionScenario.AutoPostNuit };
             return listeMode;
         }
 
@@ -1194,153 +1194,153 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             PropertyInfo propertyCompteInfosCompl = typeof(ComptaGenerale.ParametresGeneraux.Comptes.Compte).GetProperty("CompteInfosCompl");
 
             //LIBELLE
-            _mapping.Add("Cpt.CptExo.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExercice, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExercice).GetProperty("Libelle"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Libelle });
+            _mapping.Add("Cpt.CptExo.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExercice, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExercice).GetProperty("Libelle"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Exercice });
 
             //CODE AlPHA
-            _mapping.Add("Cpt.CptExo.CodeAlpha", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosBase, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosBase).GetProperty("CodeAlpha"), RDG = "RDG_AD_ETL_ACT_SC075_101", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.CodeAlpha });
+            _mapping.Add("Cpt.CptExo.CodeAlpha", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosBase, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosBase).GetProperty("CodeAlpha"), RDG = "RDG_AD_ETL_ACT_SC075_101", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Base });
 
             //QUANTITE 1 - EST SAISIE
-            _mapping.Add("Cpt.Quantite1.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Quantite1.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //QUANTITE 1 - LIBELLE
-            _mapping.Add("Cpt.Quantite1.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Quantite1.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //QUANTITE 1 - UNITE
-            _mapping.Add("Cpt.Quantite1.Unite", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Unite"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Quantite1.Unite", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Unite"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //QUANTITE 2 - EST SAISIE
-            _mapping.Add("Cpt.Quantite2.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Quantite2.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //QUANTITE 2 - LIBELLE
-            _mapping.Add("Cpt.Quantite2.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Quantite2.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //QUANTITE 2 - UNITE
-            _mapping.Add("Cpt.Quantite2.Unite", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Unite"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Quantite2.Unite", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Unite"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //LIBELLE LIBRE - EST SAISIE
-            _mapping.Add("Cpt.Numero.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Numero, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Numero.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Numero, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //LIBELLE LIBRE - LIBELLE
-            _mapping.Add("Cpt.Numero.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Numero, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Numero.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Numero, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //DATE 1 - EST SAISIE
-            _mapping.Add("Cpt.Date1.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Date1.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //DATE 1 - LIBELLE
-            _mapping.Add("Cpt.Date1.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Date1.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date1, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //DATE 2 - EST SAISIE
-            _mapping.Add("Cpt.Date2.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Date2.EstSaisie", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("EstSaisie"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //DATE 2 - LIBELLE
-            _mapping.Add("Cpt.Date2.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Quantite1 });
+            _mapping.Add("Cpt.Date2.Libelle", new ScenarioActualisationMapping() { PropertyParent = propertyListeDonneeExtraCompta, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteDonneeExtraCompta).GetProperty("Libelle"), WhereTypeAutreDonneeCpt = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date2, Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.DonneeExtraCompta });
 
             //CATEGORIE
-            _mapping.Add("Cpt.Categorie", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("CategorieId"), RDG = "RDG_AD_ETL_ACT_SC075_180", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.CodeAlpha });
+            _mapping.Add("Cpt.Categorie", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("CategorieId"), RDG = "RDG_AD_ETL_ACT_SC075_180", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Compl });
 
             //PARAMETRE SAISIE - COMPTE ASSOCIE DEBIT
             PropertyInfo propertyParamSaisie = typeof(ComptaGenerale.ParametresGeneraux.Comptes.Compte).GetProperty("CompteParamSaisie");
             // The CompteParamSaisie parent is shared by every "Cpt.CptParamSaisie.*" key,
             // including the payment-term keys further down.
-            _mapping.Add("Cpt.CptParamSaisie.CptAssocieDebit", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteAssocieDebit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.CptAssocieDebit", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteAssocieDebit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - COMPTE ASSOCIE CREDIT
-            _mapping.Add("Cpt.CptParamSaisie.CptAssocieCredit", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteAssocieCredit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.CptAssocieCredit", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteAssocieCredit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - ARRET COLONNE TVA
-            _mapping.Add("Cpt.CptParamSaisie.EstArretColonneTVA", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("EstArretColonneTVA"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.EstArretColonneTVA", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("EstArretColonneTVA"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - CODE TVA DEFAUT
-            _mapping.Add("Cpt.CptParamSaisie.TVADefaut.Code", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("TVADefautId"), RDG = "RDG_AD_ETL_ACT_SC075_120", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.TVADefaut.Code", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("TVADefautId"), RDG = "RDG_AD_ETL_ACT_SC075_120", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - TYPE TAUX TVA DEFAUT
-            _mapping.Add("Cpt.CptParamSaisie.TypeTauxTVADefautCode", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("TypeTauxTVADefautCode"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.TypeTauxTVADefautCode", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("TypeTauxTVADefautCode"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - COLONNE TVA ACCESSIBLE
-            _mapping.Add("Cpt.CptParamSaisie.EstAccesColonneTva", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("EstAccesColonneTVA"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.EstAccesColonneTva", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("EstAccesColonneTVA"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - SENS SAISIE COMPTE
-            _mapping.Add("Cpt.CptParamSaisie.SensSaisieCpt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("SensSaisieCpt"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.SensSaisieCpt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("SensSaisieCpt"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - LIB MVT
-            _mapping.Add("Cpt.CptParamSaisie.LibMvt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("Libelle"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.LibMvt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("Libelle"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - EST ALIMENTATION AUTO LISTE LIB MVT
-            _mapping.Add("Cpt.CptParamSaisie.EstAlimentAutoListeLibMvt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("EstAlimentationAutoListeLibMvt"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.EstAlimentAutoListeLibMvt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("EstAlimentationAutoListeLibMvt"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - COMPTE LIBELLE MVT ETALON
-            _mapping.Add("Cpt.CptParamSaisie.CompteLibelleMvtEtalon", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteLibelleMouvement"), RDG = "RDG_AD_ETL_ACT_SC075_160", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.CompteLibelleMvtEtalon", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteLibelleMouvement"), RDG = "RDG_AD_ETL_ACT_SC075_160", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - COMPTE LIBELLE MVT
-            _mapping.Add("Cpt.CptParamSaisie.CompteLibelleMvtMvts", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteLibelleMouvement"), RDG = "RDG_AD_ETL_ACT_SC075_170", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.CompteLibelleMvtMvts", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("CompteLibelleMouvement"), RDG = "RDG_AD_ETL_ACT_SC075_170", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE AFFECTATION - REPART ANA
             PropertyInfo propertyListeParamSaisieAffectation = typeof(ComptaGenerale.ParametresGeneraux.Comptes.Compte).GetProperty("ListeParamSaisieAffectation");
             // The parent here is a list property of the account, not a single object. All four
             // "Cpt.CptParamAna.*" keys carry a business rule, so the generic copy never treats
             // this list as an object.
-            _mapping.Add("Cpt.CptParamAna.RepartAna", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("ListeLigneAffectationAnalytique"), RDG = "RDG_AD_ETL_ACT_SC075_125", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreAnalytique });
+            _mapping.Add("Cpt.CptParamAna.RepartAna", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("ListeLigneAffectationAnalytique"), RDG = "RDG_AD_ETL_ACT_SC075_125", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisieAffectation });
 
             //PARAMETRE AFFECTATION - AXE ACCESSIBLE
-            _mapping.Add("Cpt.CptParamAna.EstAxeAccessible", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("EstZoneVisible"), RDG = "RDG_AD_ETL_ACT_SC075_128", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreAnalytique });
+            _mapping.Add("Cpt.CptParamAna.EstAxeAccessible", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("EstZoneVisible"), RDG = "RDG_AD_ETL_ACT_SC075_128", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisieAffectation });
 
             //PARAMETRE AFFECTATION - ANALYTIQUE OBLIGATOIRE            
-            _mapping.Add("Cpt.CptParamAna.EstAnaObligatoire", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("EstAffectObligEnSaisie"), RDG = "RDG_AD_ETL_ACT_SC075_127", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreAnalytique });
+            _mapping.Add("Cpt.CptParamAna.EstAnaObligatoire", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("EstAffectObligEnSaisie"), RDG = "RDG_AD_ETL_ACT_SC075_127", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisieAffectation });
 
             //PARAMETRE AFFECTATION - ARRET COLONNE ANA
-            _mapping.Add("Cpt.CptParamAna.EstArretColonneAna", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("EstArretZoneSaisie"), RDG = "RDG_AD_ETL_ACT_SC075_126", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreAnalytique });
+            _mapping.Add("Cpt.CptParamAna.EstArretColonneAna", new ScenarioActualisationMapping() { PropertyParent = propertyListeParamSaisieAffectation, PropertyName = typeof(ComptaGenerale.Analytiques.ParamSaisieAffectation).GetProperty("EstArretZoneSaisie"), RDG = "RDG_AD_ETL_ACT_SC075_126", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisieAffectation });
 
             //EST STRUCTURE
-            _mapping.Add("Cpt.EstStructure", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("EstStructure"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.CodeAlpha });
+            _mapping.Add("Cpt.EstStructure", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("EstStructure"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Compl });
 
             // CompteInfosExerciceCompl carries the lettering flags. The centralisation flag and
             // the linked account, by contrast, are read from CompteInfosCompl.
             PropertyInfo propertyCompteInfosExerciceCompl = typeof(ComptaGenerale.ParametresGeneraux.Comptes.Compte).GetProperty("CompteInfosExerciceCompl");
 
             //LETTRABILITE - EST LETTRABLE
-            _mapping.Add("Cpt.CptExo.EstLettrable", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstLettrable"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Lettrable });
+            _mapping.Add("Cpt.CptExo.EstLettrable", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstLettrable"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ComplExercice });
 
             //LETTRABILITE - LETTRABLE AUTOMATIQUE
-            _mapping.Add("Cpt.CptExo.EstLettrEnAuto", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstLettrableAuto"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Lettrable });
+            _mapping.Add("Cpt.CptExo.EstLettrEnAuto", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstLettrableAuto"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ComplExercice });
 
             //LETTRABILITE - EST POINTABLE
-            _mapping.Add("Cpt.CptExo.EstPointable", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstPointable"), RDG = "RDG_AD_ETL_ACT_SC075_135", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Lettrable });
+            _mapping.Add("Cpt.CptExo.EstPointable", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstPointable"), RDG = "RDG_AD_ETL_ACT_SC075_135", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ComplExercice });
 
             //LETTRABILITE - ACCES ASSISTANT RAPPROCHEMENT
-            _mapping.Add("Cpt.CptExo.AccesAssistantRapprochement", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("AccesAssistantRapprochement"), RDG = "RDG_AD_ETL_ACT_SC075_135", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Lettrable });
+            _mapping.Add("Cpt.CptExo.AccesAssistantRapprochement", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("AccesAssistantRapprochement"), RDG = "RDG_AD_ETL_ACT_SC075_135", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ComplExercice });
 
             //LETTRABILITE - DETAIL AN NON LETTRES
-            _mapping.Add("Cpt.CptExo.EstDetailANNonLettres", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstDetailANNonLettres"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Lettrable });
+            _mapping.Add("Cpt.CptExo.EstDetailANNonLettres", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstDetailANNonLettres"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ComplExercice });
 
             //LETTRABILITE - EST CENTRALISATION
-            _mapping.Add("Cpt.EstCentralisationGL", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("EstCentralisationGL"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.CodeAlpha });
+            _mapping.Add("Cpt.EstCentralisationGL", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("EstCentralisationGL"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Compl });
 
             //LETTRABILITE - COMPTE LIE
-            _mapping.Add("Cpt.CptLie", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("CompteLieId"), RDG = "RDG_AD_ETL_ACT_SC075_140", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.CodeAlpha });
+            _mapping.Add("Cpt.CptLie", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosCompl).GetProperty("CompteLieId"), RDG = "RDG_AD_ETL_ACT_SC075_140", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Compl });
 
             //LETTRABILITE - EST TVA DEBIT
-            _mapping.Add("Cpt.CptExo.EstTVADebit", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstTVADebit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Lettrable });
+            _mapping.Add("Cpt.CptExo.EstTVADebit", new ScenarioActualisationMapping() { PropertyParent = propertyCompteInfosExerciceCompl, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteInfosExerciceCompl).GetProperty("EstTVADebit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ComplExercice });
 
             //PARAMETRE SAISIE - MODE DE REGLEMENT ASSOCIE.
-            _mapping.Add("Cpt.CptParamSaisie.ModeReglementId", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("ModeReglementId"), RDG = "RDG_AD_ETL_ACT_SC075_151", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.ModeReglementId", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("ModeReglementId"), RDG = "RDG_AD_ETL_ACT_SC075_151", Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - NOMBRE DE JOURS APRES LA DATE DE FACTURE.
-            _mapping.Add("Cpt.CptParamSaisie.DelaiApresDtFacture", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("DelaiApresDtFacture"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.DelaiApresDtFacture", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("DelaiApresDtFacture"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - UNITE NOMBRE DE JOURS APRES LA DATE DE FACTURE.
-            _mapping.Add("Cpt.CptParamSaisie.UniteDelaiApresDtFacture", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("UniteDelaiApresDtFactureId"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.UniteDelaiApresDtFacture", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("UniteDelaiApresDtFactureId"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - TYPE DELAI DE REGLEMENT
-            _mapping.Add("Cpt.CptParamSaisie.TypeDelaiRglt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("TypeDelaiRgltId"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.TypeDelaiRglt", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("TypeDelaiRgltId"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - NOMBRE DE JOURS APRES LA FIN DE DECADE
-            _mapping.Add("Cpt.CptParamSaisie.DelaiApresFinDecade", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("DelaiApresFinDecade"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.DelaiApresFinDecade", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("DelaiApresFinDecade"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //PARAMETRE SAISIE - UNITE DE NOMBRE DE JOURS APRES LA FIN DE DECADE
-            _mapping.Add("Cpt.CptParamSaisie.UniteDelaiApresFinDecade", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("UniteDelaiApresFinDecadeId"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParametreSaisie });
+            _mapping.Add("Cpt.CptParamSaisie.UniteDelaiApresFinDecade", new ScenarioActualisationMapping() { PropertyParent = propertyParamSaisie, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.CompteParamSaisie).GetProperty("UniteDelaiApresFinDecadeId"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.ParamSaisie });
 
             //LIBELLE COMPTE TRADUIT
-            _mapping.Add("Cpt.CptLibTraduit", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.Compte).GetProperty("ListeLibelleTraduit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.LibelleTraduit });
+            _mapping.Add("Cpt.CptLibTraduit", new ScenarioActualisationMapping() { PropertyParent = null, PropertyName = typeof(ComptaGenerale.ParametresGeneraux.Comptes.Compte).GetProperty("ListeLibelleTraduit"), Niveau = ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.LibellesTraduits });
         }
         #endregion
 
@@ -1896,7 +1896,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 StartDate = startDt,
                 EndDate = null,
                 Grouping = codeDossier,                
-                TreatmentState = Progiciel.Data.Treatment.TreatmentState.Processing,
+                TreatmentState = Progiciel.Data.Treatment.TreatmentState.InProgress,
                 TreatmentType = new Progiciel.Data.Treatment.TreatmentType() { Id = (short)Lanlavik.Data.EnumHelper.GetNumericValue(Common.LibrairiesTechniques.RapportsTraitements.Enumerations.EnumTreatmentType.ScenarioActualisation) },
                 VersionApplication = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString()
             };
@@ -1927,15 +1927,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
             }
             treatmentReportA.CompleterCommentaireRapport(treatmentReportB.DonnerCommentaireRapport());
 
-            // Aborted takes priority over any other state. Otherwise the result is always
-            // Finished, so a Completed or Processing state on either report is not kept.
-            if (treatmentReportA.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Aborted || treatmentReportB.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Aborted)
+            // Error takes priority over any other state. Otherwise the result is always
+            // Success, so a Warning or InProgress state on either report is not kept.
+            if (treatmentReportA.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Error || treatmentReportB.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Error)
             {
-                treatmentReportA.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Aborted;
+                treatmentReportA.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Error;
             }
             else
             {
-                treatmentReportA.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Finished;
+                treatmentReportA.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Success;
             }
 
             return treatmentReportA;
@@ -1975,20 +1975,20 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
                 }
             }
 
-            // The state order is: any blocking error gives Aborted, otherwise only warnings give
-            // Completed, otherwise Finished. The previous state of the report is always
+            // The state order is: any blocking error gives Error, otherwise only warnings give
+            // Warning, otherwise Success. The previous state of the report is always
             // overwritten.
             if (!brMessage.IsSuccess)
             {
-                treatmentReport.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Aborted;
+                treatmentReport.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Error;
             }
             else if (brMessage.HasViolations())
             {
-                treatmentReport.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Completed;
+                treatmentReport.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Warning;
             }
             else
             {
-                treatmentReport.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Finished;
+                treatmentReport.TreatmentState = Progiciel.Data.Treatment.TreatmentState.Success;
             }
 
             return treatmentReport;
@@ -2002,9 +2002,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
         /// <returns>Le rapport spécifié complété</returns>
         public static Progiciel.Data.Treatment.TreatmentReport CompleterRapportFin(Progiciel.Data.Treatment.TreatmentReport treatmentReport, string codeScenarioActualisation)
         {
-            // An end message is added only for the Finished and Aborted states. A Completed
-            // (warnings) or Processing report gets no closing line.
-            if (treatmentReport.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Finished)
+            // An end message is added only for the Success and Error states. A Warning
+            // or InProgress report gets no closing line.
+            if (treatmentReport.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Success)
             {
                 if (!treatmentReport.Comment.IsNullOrEmpty())
                 {
@@ -2013,7 +2013,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 
                 treatmentReport.CompleterCommentaireRapport(ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.ScenarioActualisationExecution.RapportFinOk", codeScenarioActualisation));
             }
-            else if (treatmentReport.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Aborted)
+            else if (treatmentReport.TreatmentState == Progiciel.Data.Treatment.TreatmentState.Error)
             {
                 if (!treatmentReport.Comment.IsNullOrEmpty())
                 {

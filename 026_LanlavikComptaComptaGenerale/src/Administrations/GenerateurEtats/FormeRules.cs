@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                         {
                             NumeroVersion = CstVersionForme,    // Ne sert a rien de faire une conversion de l'ancienVersion (identifiant numérique obssolète) 
                             LangueId = TransformeEnLangue(formeATransformer.Langue), 
-                            Statut = StatutVersion.Archive, 
+                            Statut = StatutVersion.Archivee, 
                             DateCreation = formeATransformer.DateModification, 
                             DateModification = formeATransformer.DateModification, 
                             Libelle = "V1 Migration",
@@ -265,7 +265,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                                                                 "IMPFR" /* Debug */, "IMSIM4" /* Debug */, "GLINFOT" /* Debug */, "GLINFOL" /* Debug */ };
             if (forme != null)
             {
-                utilisableUniquementApplication = forme.Propriete == TypePropriete.Standard
+                utilisableUniquementApplication = forme.Propriete == TypePropriete.IS
                     && listeFormeTrespecifique.Where(c => c.EqualsIgnoreCase(forme.Code)).Any();
             }
             return utilisableUniquementApplication;

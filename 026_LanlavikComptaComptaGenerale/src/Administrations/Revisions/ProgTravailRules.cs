@@ -469,12 +469,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
       {
         if (GuidHelper.IsEqual(perimetreId, perimetreProgrammeId) && GuidHelper.IsEqual(perimetreVersionId, perimetreProgrammeId))
         {
-          return RightType.ReadWrite;
+          return RightType.Update;
         }
 
         if (GuidHelper.IsEqual(perimetreId, perimetreVersionId) && origine == OrigineVersionProgTravail.Creation)
         {
-          return RightType.ReadWrite;
+          return RightType.Update;
         }
       }
 
@@ -595,7 +595,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
           if (version.Caracteristiques.Proprietes.DateFinCloture != null)
           {
             // Vérifie que la date de début de cloture est antérieure à la date de fin de clôture
-            if (version.Caracteristiques.Proprietes.DateDebutCloture.IsGreaterThan(version.Caracteristiques.Proprietes.DateFinCloture, DateComparisonType.Rounded))
+            if (version.Caracteristiques.Proprietes.DateDebutCloture.IsGreaterThan(version.Caracteristiques.Proprietes.DateFinCloture, DateComparisonType.DateOnly))
             {
               br.Violations.Add(
                                 BusinessErrorKindsCompta.Revisions.ErreurProgTravailDatesCloture,
@@ -860,7 +860,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     {
       // Development is absent from this list, so a version already in development can't be moved
       // to it again.
-      if (statutActuel.Equals(StatutVersionProgTravail.Test) || statutActuel.Equals(StatutVersionProgTravail.Production) || statutActuel.Equals(StatutVersionProgTravail.Diffuse))
+      if (statutActuel.Equals(StatutVersionProgTravail.Test) || statutActuel.Equals(StatutVersionProgTravail.EnProduction) || statutActuel.Equals(StatutVersionProgTravail.Diffuse))
       {
         return true;
       }
@@ -875,7 +875,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     /// <returns>Indique si l'on peut passer au statut test depuis le statut actuel.</returns>
     public static bool PeutPasserAuStatutEnTest(StatutVersionProgTravail statutActuel)
     {
-      if (statutActuel.Equals(StatutVersionProgTravail.Developpement) || statutActuel.Equals(StatutVersionProgTravail.Production) || statutActuel.Equals(StatutVersionProgTravail.Diffuse))
+      if (statutActuel.Equals(StatutVersionProgTravail.Developpement) || statutActuel.Equals(StatutVersionProgTravail.EnProduction) || statutActuel.Equals(StatutVersionProgTravail.Diffuse))
       {
         return true;
       }
@@ -948,7 +948,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
       // A version moving to test or production needs branches and at least one active cycle. Other
       // target statuses are never checked.
-      if (nouveauStatut == StatutVersionProgTravail.Production || nouveauStatut == StatutVersionProgTravail.Test)
+      if (nouveauStatut == StatutVersionProgTravail.EnProduction || nouveauStatut == StatutVersionProgTravail.Test)
       {
         if (listeBranche.IsNullOrEmpty())
         {
@@ -991,7 +991,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     public static RightType DroitSuppressionVersion(Guid perimetreId, Guid utilisateurCourantId)
     {
       // On retourne le droit en lecture seul si la version n'appartient pas à l'utilisateur. La suppression lui est interdite.
-      return GuidHelper.IsEqual(perimetreId, utilisateurCourantId) ? RightType.ReadWrite : RightType.ReadOnly;
+      return GuidHelper.IsEqual(perimetreId, utilisateurCourantId) ? RightType.Update : RightType.ReadOnly;
     }
 
     /// <summary>
@@ -1311,14 +1311,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
         // The version is also obsolete when no version is given, or when its closing end date
         // falls before the end of the period.
-        if ((versionProgTravail == null) || (versionProgTravail.Caracteristiques != null && versionProgTravail.Caracteristiques.Proprietes != null && versionProgTravail.Caracteristiques.Proprietes.DateFinCloture.HasValue && versionProgTravail.Caracteristiques.Proprietes.DateFinCloture.Value.Date.IsLessThan(periode.DtFin, DateComparisonType.Rounded)))
+        if ((versionProgTravail == null) || (versionProgTravail.Caracteristiques != null && versionProgTravail.Caracteristiques.Proprietes != null && versionProgTravail.Caracteristiques.Proprietes.DateFinCloture.HasValue && versionProgTravail.Caracteristiques.Proprietes.DateFinCloture.Value.Date.IsLessThan(periode.DtFin, DateComparisonType.DateOnly)))
         {
           return true;
         }
 
         // A test file accepts a version in test or in production. Any other file needs a version
         // in production.
-        if ((estdossierdeTest && !programme.ListeVersion.Exists(x => x.Statut == StatutVersionProgTravail.Test || x.Statut == StatutVersionProgTravail.Production)) || (!estdossierdeTest && !programme.ListeVersion.Exists(x => x.Statut == StatutVersionProgTravail.Production)))
+        if ((estdossierdeTest && !programme.ListeVersion.Exists(x => x.Statut == StatutVersionProgTravail.Test || x.Statut == StatutVersionProgTravail.EnProduction)) || (!estdossierdeTest && !programme.ListeVersion.Exists(x => x.Statut == StatutVersionProgTravail.EnProduction)))
         {
           return true;
         }
@@ -1409,14 +1409,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
             // A file never refreshed (no DtModification) accepts any version.
             if ((progTrvPerio.DtModification.HasValue && (x.DateModification.Year != progTrvPerio.DtModification.Value.Year || x.DateModification.Month != progTrvPerio.DtModification.Value.Month || x.DateModification.Day != progTrvPerio.DtModification.Value.Day || x.DateModification.Hour != progTrvPerio.DtModification.Value.Hour || x.DateModification.Minute != progTrvPerio.DtModification.Value.Minute || x.DateModification.Second != progTrvPerio.DtModification.Value.Second)) || !progTrvPerio.DtModification.HasValue)
             {
-              if (x.Statut == StatutVersionProgTravail.Production)
+              if (x.Statut == StatutVersionProgTravail.EnProduction)
               {
                 // Only a production version whose closing window contains the exercise end date
                 // qualifies. A missing bound is open on that side. The first match in list order
                 // wins.
-                if (!x.Caracteristiques.Proprietes.DateDebutCloture.HasValue || (x.Caracteristiques.Proprietes.DateDebutCloture.HasValue && exercicePeriodeP.DtFin.IsGreaterThanOrEqualTo(x.Caracteristiques.Proprietes.DateDebutCloture.Value, DateComparisonType.Rounded)))
+                if (!x.Caracteristiques.Proprietes.DateDebutCloture.HasValue || (x.Caracteristiques.Proprietes.DateDebutCloture.HasValue && exercicePeriodeP.DtFin.IsGreaterThanOrEqualTo(x.Caracteristiques.Proprietes.DateDebutCloture.Value, DateComparisonType.DateOnly)))
                 {
-                  return !x.Caracteristiques.Proprietes.DateFinCloture.HasValue || (x.Caracteristiques.Proprietes.DateFinCloture.HasValue && exercicePeriodeP.DtFin.IsLessThanOrEqualTo(x.Caracteristiques.Proprietes.DateFinCloture.Value, DateComparisonType.Rounded));
+                  return !x.Caracteristiques.Proprietes.DateFinCloture.HasValue || (x.Caracteristiques.Proprietes.DateFinCloture.HasValue && exercicePeriodeP.DtFin.IsLessThanOrEqualTo(x.Caracteristiques.Proprietes.DateFinCloture.Value, DateComparisonType.DateOnly));
                 }
               }
             }

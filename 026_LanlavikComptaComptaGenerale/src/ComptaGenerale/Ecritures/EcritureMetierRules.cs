@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 && appelant != ModuleAppelant.MIBPRC)
             {
 
-                BusinessResult<Compte> brCompte = fournisseur.DonnerCompte(mouvement.DossierId, mouvement.MvtInfosBase.ExerciceId, mouvement.MvtInfosBase.CompteId, NiveauContenuCompte.InfosBase);
+                BusinessResult<Compte> brCompte = fournisseur.DonnerCompte(mouvement.DossierId, mouvement.MvtInfosBase.ExerciceId, mouvement.MvtInfosBase.CompteId, NiveauContenuCompte.Base);
                 br.Merge(brCompte);
 
                 if (EstMouvementEcheanceAGenerer(mouvement, intervFournisseur, intervClient, brCompte))
@@ -412,7 +412,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             if (ecriture.EcritureInfosBase.DatePiece.HasValue)
                             {
                                 var listCorespondantPeriode = from per in brPeriodes.Value
-                                                              where per.DtFin.IsEqualTo(ecriture.EcritureInfosBase.DatePiece.Value, DateComparisonType.OnlyDatePart)
+                                                              where per.DtFin.IsEqualTo(ecriture.EcritureInfosBase.DatePiece.Value, DateComparisonType.DateOnly)
                                                               select per;
 
                                 // No situation ending on the piece date is an error, and so are

@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // ExerciceId and DossierId come from the target entry, not the template, so they
                 // must be set before the call; the code is resolved using tailleNoCompte and
                 // depuisEtalon.
-                BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte> businessResultCompte = fournisseurDonnees.DonnerCompteParCode(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, ecritureModele.CompteContrepartieCode, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.InfosBase, tailleNoCompte, depuisEtalon);
+                BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte> businessResultCompte = fournisseurDonnees.DonnerCompteParCode(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, ecritureModele.CompteContrepartieCode, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte.Base, tailleNoCompte, depuisEtalon);
                 bResult.Merge(businessResultCompte);
                 if (businessResultCompte.IsSuccess && businessResultCompte.Value != null)
                 {
@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 else
                 {
                     // compte ni correct ni crée (suite à un pb d'interface ou de droits)
-                    bResult.AddWarning(Common.BusinessErrorKindsCompta.Ecriture.ModeleEcriParamsIncorrects, "ComptaGenerale.Ecritures.ModelesEcritureErrors.CompteNecessaire", ecritureModele.CompteContrepartieCode);
+                    bResult.AddWarning(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ModeleEcriParamsIncorrects, "ComptaGenerale.Ecritures.ModelesEcritureErrors.CompteNecessaire", ecritureModele.CompteContrepartieCode);
                 }
             }
 
@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 else
                 {
                     // journal ni correct ni crée (erreur interne de création de journal ou de droits administrateur)
-                    bResult.AddWarning(Common.BusinessErrorKindsCompta.Ecriture.ModeleEcriParamsIncorrects, "ComptaGenerale.Ecritures.ModelesEcritureErrors.JournalNecessaire", ecritureModele.JournalCode);
+                    bResult.AddWarning(Lanlavik.Compta.Common.BusinessErrorKindsCompta.Ecriture.ModeleEcriParamsIncorrects, "ComptaGenerale.Ecritures.ModelesEcritureErrors.JournalNecessaire", ecritureModele.JournalCode);
                 }
             }
 

@@ -37,7 +37,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TauxTVA.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EquivalencesComptables.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Exercices;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Exercices.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Services.Ecritures.Masques;
 using Lanlavik.FormatsHelper;
 using Lanlavik.Res5;
 
@@ -149,7 +148,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 decFourchette = 1 / decFourchette;
             }
 
-            return Math.Abs(montant - montant2) <= decFourchette;
+            return System.Math.Abs(montant - montant2) <= decFourchette;
         }
 
         /// <summary>
@@ -193,7 +192,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
                         // The account is read with only its label content, which is the single
                         // field used here.
-                        BusinessResult<Compte> compteR = fournisseurDonnees.DonnerCompte(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, compteId, NiveauContenuCompte.Libelle);
+                        BusinessResult<Compte> compteR = fournisseurDonnees.DonnerCompte(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, compteId, NiveauContenuCompte.Exercice);
                         result.Merge(compteR);
                         // A failure to read the account is merged into the result, but Value stays
                         // unset rather than falling back to another mode.

@@ -3,9 +3,6 @@ using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ModelesSaisieEcriture;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Ecritures.ModelesSaisieEcriture;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.Entities;
 using Lanlavik.Compta.External.ComptaGenerale;
 using Lanlavik.Data;
@@ -331,7 +328,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     if (itemMvt.MvtInfosBase != null && itemMvt.MvtInfosSaisie != null && !string.IsNullOrWhiteSpace(itemMvt.MvtInfosSaisie.Libelle))
                     {
                         // on récupère le compte du mouvement depuis le fournisseur
-                        BusinessResult<Compte> resultatCompte = fournisseur.DonnerCompte(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, itemMvt.MvtInfosBase.CompteId, NiveauContenuCompte.InfosBase | NiveauContenuCompte.InfosSaisie);
+                        BusinessResult<Compte> resultatCompte = fournisseur.DonnerCompte(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, itemMvt.MvtInfosBase.CompteId, NiveauContenuCompte.Base | NiveauContenuCompte.InfosSaisie);
                         resultat.Merge(resultatCompte);
                         // Si on a bien récupéré le compte et que l'on a pas d'erreur
                         if (resultatCompte != null && resultatCompte.IsSuccess && resultatCompte.Value != null && resultatCompte.Value.CompteParamSaisie != null && resultatCompte.Value.CompteInfosBase != null
@@ -444,8 +441,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // extra-accounting data to differ. Reversing the order would classify accounting
             // changes as extra-accounting.
             if (!EstEcritureIdentique(ecritureOrigine, ecritureModifiee,
-                                    NiveauContenuEcriture.InfosBase | NiveauContenuEcriture.InfosComplementaire | NiveauContenuEcriture.InfosSaisie,
-                                    NiveauContenuMouvement.InfosBase | NiveauContenuMouvement.InfosTVA | NiveauContenuMouvement.InfosComplementaire,
+                                    NiveauContenuEcriture.Base | NiveauContenuEcriture.InfoComplementaire | NiveauContenuEcriture.Saisie,
+                                    NiveauContenuMouvement.InfoBase | NiveauContenuMouvement.InfoTVA | NiveauContenuMouvement.InfoComple,
                                     champsAExclure))
             {
                 // si les données comptables ont changé, la modification n'est pas uniquement extra-comptable
@@ -594,7 +591,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
             // Only the day part of the date is compared, so time-of-day differences are not
             // changes.
-            if (!DateHelper.IsEqualTo(ecriture.EcritureInfosBase.DatePiece, ecritureOrigine.EcritureInfosBase.DatePiece, DateComparisonType.Day))
+            if (!DateHelper.IsEqualTo(ecriture.EcritureInfosBase.DatePiece, ecritureOrigine.EcritureInfosBase.DatePiece, DateComparisonType.DateOnly))
             {
                 return true;
             }
@@ -655,7 +652,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 return true;
             }
 
-            if (!DateHelper.IsEqualTo(mouvement.MvtInfosBase.DatePiece, mouvementOrigine.MvtInfosBase.DatePiece, DateComparisonType.Day))
+            if (!DateHelper.IsEqualTo(mouvement.MvtInfosBase.DatePiece, mouvementOrigine.MvtInfosBase.DatePiece, DateComparisonType.DateOnly))
             {
                 return true;
             }
@@ -738,7 +735,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // InfosSaisie is also part of the accounting-level comparison in
             // EstEcriModifUniquementExtraComptable. It can therefore only differ in step two when
             // the excluded fields are involved.
-            return NiveauContenuEcriture.Commentaires | NiveauContenuEcriture.InfosSaisie | NiveauContenuEcriture.Analytique | NiveauContenuEcriture.DocumentsEvenements;
+            return NiveauContenuEcriture.Commentaire | NiveauContenuEcriture.Saisie | NiveauContenuEcriture.Analytique | NiveauContenuEcriture.AvecGED;
         }
 
         /// <summary>
@@ -747,7 +744,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <returns></returns>
         private static NiveauContenuMouvement DonnerNiveauContenuExtraComptableMouvement()
         {
-            return NiveauContenuMouvement.InfosSaisie | NiveauContenuMouvement.Analytique | NiveauContenuMouvement.Quantites;
+            return NiveauContenuMouvement.InfoSaisie | NiveauContenuMouvement.InfoAnalytique | NiveauContenuMouvement.Quantites;
         }
 
         /// <summary>
@@ -761,7 +758,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             bool estUniquementLienDocumentModifieDocument = false;
             // Les elements extra-comptables, hors documents et evenements de l'ecriture, doivent etre identiques
             if (EstEcritureIdentique(ecritureOrigine, ecritureModifiee,
-            DonnerNiveauContenuExtraComptableEcriture() & ~(NiveauContenuEcriture.DocumentsEvenements),
+            DonnerNiveauContenuExtraComptableEcriture() & ~(NiveauContenuEcriture.AvecGED),
             DonnerNiveauContenuExtraComptableMouvement(),
             ChampsAExclure.None))
             {
@@ -800,7 +797,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     break;
                 default:
                     // Every other origin maps to Neutre rather than None.
-                    moduleASouhaite = ModuleAppelant.Neutre;
+                    moduleASouhaite = ModuleAppelant.None;
                     break;
             }
 

@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             IFournisseurDonneesEcriture fournisseur)
         {
             BusinessResult res = new BusinessResult();
-            if (appelant == ModuleAppelant.Saisie)
+            if (appelant == ModuleAppelant.SaisieEcritures)
             {
                 IMouvement mvt = representationMouvement.DonnerMouvement();
                 IMvtInfosBase mvtInfos = representationMouvement.DonnerMvtInfosBase();
@@ -122,11 +122,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 var lstMvtsTiersEtFiscauxGestion = representationEcriture.DonnerListeMouvement().Where(m =>
                     m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Tiers ||
-                    m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Fiscal);
+                    m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Fiscale);
 
                 var lstMvtsGenEtFiscauxGestion = representationEcriture.DonnerListeMouvement().Where(m =>
-                    m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.General ||
-                    m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Fiscal);
+                    m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Normale ||
+                    m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Fiscale);
 
                 // The two Where queries are deferred, so each CalculerSoldeMouvements call
                 // enumerates DonnerListeMouvement again. The second sum is skipped once the first
@@ -157,7 +157,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // Any stops at the first match, so the lines are enumerated once or twice.
             if (!lstMvts.Any(m => m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Tiers))
             {
-                return lstMvts.Any(m => m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.General);
+                return lstMvts.Any(m => m.DonnerMvtInfosBase().ClasseEcriture == ClasseEcriture.Normale);
             }
 
             return true;
@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public static BusinessResult ControlerDateDansSituation(IRepresentationEcriture representationEcriture,
             DateTime? DatePiece, IFournisseurDonneesEcriture fournisseur)
         {
-            return ControlerDateDansSituation(representationEcriture, DatePiece, fournisseur, ModuleAppelant.Saisie);
+            return ControlerDateDansSituation(representationEcriture, DatePiece, fournisseur, ModuleAppelant.SaisieEcritures);
         }
 
         /// <summary>
@@ -636,7 +636,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     if (
                         (
                             //On vérifie si c'est bien une écriture d'an nouveau dans son orginie
-                            (ecriture.EcritureInfosBase.ProvenanceEcriture == ProvenanceEcriture.AN)
+                            (ecriture.EcritureInfosBase.ProvenanceEcriture == ProvenanceEcriture.EcritureANouveau)
                             //Si l'ancien journal n'était pas le journal d'an nouveau
                             && (journalOldResult.Value.TypeJournal != TypeJournal.AN)
                             //Si le nouveau journal sélectionné est bien le journal d'an nouveau

@@ -1644,7 +1644,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         if (businessResult.Value.Count > 0)
         {
           // si la liste retournée contient des éléments, le bon type de la variable résultat est un mouvement de base
-          result.Value = Enumerations.TypeMouvementTVA.DeBase;
+          result.Value = Enumerations.TypeMouvementTVA.Base;
         }
         else
         {
@@ -2720,7 +2720,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
       // example, -50 becomes 50, while 50 and 0 are untouched.
       if (echeance.Montant < 0 && inverserMtDCI)
       {
-        echeance.Montant = Math.Abs(echeance.Montant);
+        echeance.Montant = System.Math.Abs(echeance.Montant);
       }
 
       return echeance;
@@ -3001,7 +3001,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
         switch (typeMvt)
         {
-          case Enumerations.TypeMouvementTVA.DeBase:
+          case Enumerations.TypeMouvementTVA.Base:
             typeMouvementTVAV1 = Compta.External.ComptaGenerale.Ecritures.Enumerations.TypeMouvementTVAV1.DeBase;
             break;
           case Enumerations.TypeMouvementTVA.Exceptionnel:

@@ -273,7 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 br.Merge(brParametrageEcritures);
                 if (brParametrageEcritures.IsSuccess && brParametrageEcritures.Value != null)
                 {
-                    if (brParametrageEcritures.Value.TypeIncrementAutoNoPiece != TypeIncrementAutoNoPiece.SansIncrement)
+                    if (brParametrageEcritures.Value.TypeIncrementAutoNoPiece != TypeIncrementAutoNoPiece.Aucun)
                     {
                         var brNoPieceUtilisable = DonnerDernierNoPieceUtilisable(representationEcritureTest, representationEcriturePrecedente, fournisseur, true);
                         br.Merge(brNoPieceUtilisable);
@@ -295,7 +295,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 br.Value.EcritureInfosBase.PeriodeId = brPeriode.Value.Id;
             }
-            br.Value.EcritureInfosBase.ProvenanceEcriture = ProvenanceEcriture.Releve;
+            br.Value.EcritureInfosBase.ProvenanceEcriture = ProvenanceEcriture.ReleveBancaire;
             br.Value.EcritureInfosComplementaire.CollaCreation = codeColla;
             br.Value.EcritureInfosComplementaire.DateCreation = DateTime.Now;
             br.Value.EcritureInfosComplementaire.EstModifiable = true;
@@ -759,7 +759,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             var br = new BusinessResult<List<Ecritures.Mouvement>>();
             br.Value = new List<Ecritures.Mouvement>();
 
-            ClasseEcriture classEcri = ClasseEcriture.Aucune;
+            ClasseEcriture classEcri = ClasseEcriture.NonDefinie;
             var brJournal = fournisseur.DonnerJournal(ecritureGeneree.DossierId, ecritureGeneree.EcritureInfosBase.ExerciceId,
                 ecritureGeneree.EcritureInfosBase.JournalId);
             br.Merge(brJournal);

@@ -279,7 +279,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
 				//Le signe de la valeur final est la valeur a donner au mouvement
 				bool sensCredit = valeur >= 0;
-				valeur = Math.Abs(valeur);
+				valeur = System.Math.Abs(valeur);
 
 				// Si pas TVA assujetti ou que le compte n'a pas de TVA
 				if (EquivalenceTVA == null || estAssujettiTVA == false)
@@ -1095,7 +1095,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 			testOk &= critere.LibelleReconnaissance.IsNullOrEmpty() || TexteValidePourOperation(representation, critere, out libelleReconnu);
 													
 			// Verification du sens de l'ecriture
-			testOk &= (!critere.SensSaisie.HasValue || critere.SensSaisie.Value == TypeSoldeLibAuto.Indifferent || critere.SensSaisie.Value == DonnerSensSaisie(representation));
+			testOk &= (!critere.SensSaisie.HasValue || critere.SensSaisie.Value == TypeSoldeLibAuto.Neutre || critere.SensSaisie.Value == DonnerSensSaisie(representation));
 
 			decimal valeur;
 

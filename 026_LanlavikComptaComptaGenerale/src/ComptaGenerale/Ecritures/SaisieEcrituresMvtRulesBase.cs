@@ -283,7 +283,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             var result = new BusinessResult();
 
-            if (mvtInfosTVA.TypeMouvementTVA == TypeMouvementTVA.MvtStandardTVA && !tvaIdPropose.IsNullOrEmpty())
+            if (mvtInfosTVA.TypeMouvementTVA == TypeMouvementTVA.TVA && !tvaIdPropose.IsNullOrEmpty())
             {
                 BusinessResult<List<TVA>> resulTVACpt = MouvementRules.DonnerTVAsLieeAuCompte(mvt.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId, fournisseur);
                 result.Merge(resulTVACpt);
@@ -494,7 +494,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     if (tva.ListeTvaExo.Find(delegate(TVAExo t) { return t.CompteId.IsEqual(mvtInfosBase.CompteId) && t.ExerciceId.IsEqual(mvtInfosBase.ExerciceId); })
                         != null)
                     {
-                        mvtInfosTVA.TypeMouvementTVA = TypeMouvementTVA.MvtStandardTVA;
+                        mvtInfosTVA.TypeMouvementTVA = TypeMouvementTVA.TVA;
                         break;
                     }
                 }
@@ -502,7 +502,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 if (!mvtInfosTVA.TypeMouvementTVA.HasValue)
                 {
                     BusinessResult<Compte> resulCompte = fournisseur.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId,
-                                                                                         NiveauContenuCompte.CompteBase |
+                                                                                         NiveauContenuCompte.Base |
                                                                                          NiveauContenuCompte.CoherenceTVAIntervalleReferenceIntervalle);
                     result.Merge(resulCompte);
                     if (resulCompte.IsSuccess && resulCompte.Value != null)
@@ -666,7 +666,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (compteId.IsNullOrEmpty()) { return result; }
 
             BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(dossierId, exerciceId,
-                                                                            compteId, NiveauContenuCompte.CompteBase);
+                                                                            compteId, NiveauContenuCompte.Base);
             result.Merge(compteResult);
             if (result.IsSuccess && compteResult.Value != null)
             {
@@ -694,13 +694,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             }
             else
             {
-                resultRight.Value = RightType.Designed;
+                resultRight.Value = RightType.ReadOnly;
             }
 
             // Test permanence des données du mouvement
             if (!StringHelper.IsNullOrEmpty(numero))
             {
-                resultRight.Value = RightType.Display;
+                resultRight.Value = RightType.ReadOnly;
             }
             else if (!compteId.IsNullOrEmpty()) // Test permanence des données du compte uniquement si il y a un compte de saisie saisi
             {
@@ -710,7 +710,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 if (resultParamSaisie.IsSuccess && resultParamSaisie.Value != null)
                 {
                     // Charger les infos du compte
-                    BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.AutreDonneesCpt);
+                    BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.DonneeExtraCompta);
                     resultRight.Merge(resultCompte);
                     if (resultCompte.IsSuccess && resultCompte.Value != null && resultCompte.Value.ListeDonneeExtraCompta != null)
                     {
@@ -723,18 +723,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             if (resultParamSaisie.Value.AffichageNumero != ModePermanenceEcri.Saisissable && //Désigné
                                 compteDonneeExtraCompta != null && compteDonneeExtraCompta.EstSaisie)
                             {
-                                resultRight.Value = RightType.Display;
+                                resultRight.Value = RightType.ReadOnly;
                             }
                         }
                         else
                         {
                             // In the movement column a designated setting alone is enough to
                             // display the number.
-                            if (resultParamSaisie.Value.AffichageNumero == ModePermanenceEcri.Desigee ||
+                            if (resultParamSaisie.Value.AffichageNumero == ModePermanenceEcri.Non ||
                                 (resultParamSaisie.Value.AffichageNumero != ModePermanenceEcri.Saisissable && //Désigné
                                 compteDonneeExtraCompta != null && compteDonneeExtraCompta.EstSaisie))
                             {
-                                resultRight.Value = RightType.Display;
+                                resultRight.Value = RightType.ReadOnly;
                             }
                         }
                     }
@@ -757,13 +757,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             }
             else
             {
-                resultRight.Value = RightType.Designed;
+                resultRight.Value = RightType.ReadOnly;
             }
 
             // Test permanence des données du mouvement
             if (dateX.HasValue)
             {
-                resultRight.Value = RightType.Display;
+                resultRight.Value = RightType.ReadOnly;
             }
             else
             {
@@ -776,11 +776,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         // In the movement column a designated setting displays the date without
                         // loading the account.
-                        if (((dateMvt == TypeAutreDonneeCpt.Date1) && resultParamSaisie.Value.AffichageDate1 == ModePermanenceEcri.Desigee) ||       //Désigné
-                            ((dateMvt == TypeAutreDonneeCpt.Date2) && resultParamSaisie.Value.AffichageDate2 == ModePermanenceEcri.Desigee))        //Désigné                                                           
+                        if (((dateMvt == TypeAutreDonneeCpt.Date1) && resultParamSaisie.Value.AffichageDate1 == ModePermanenceEcri.Non) ||       //Désigné
+                            ((dateMvt == TypeAutreDonneeCpt.Date2) && resultParamSaisie.Value.AffichageDate2 == ModePermanenceEcri.Non))        //Désigné                                                           
                         {
                             // Pas besoin de plus amples vérifications on affiche le champ
-                            resultRight.Value = RightType.Display;
+                            resultRight.Value = RightType.ReadOnly;
                             return resultRight;
                         }
                     }
@@ -788,7 +788,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // Charger les infos du compte
                     if (!compteId.IsNullOrEmpty())
                     {
-                        BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.AutreDonneesCpt);
+                        BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.DonneeExtraCompta);
                         resultRight.Merge(resultCompte);
                         if (resultCompte.IsSuccess && resultCompte.Value != null && resultCompte.Value.ListeDonneeExtraCompta != null)
                         {
@@ -806,7 +806,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // A date is displayed only when its setting is not plain keyable and the account flags
             // that same date as keyed.
-            RightType retour = estDroitDonneeMvtColonne ? RightType.ReadOnly : RightType.Designed;
+            RightType retour = estDroitDonneeMvtColonne ? RightType.ReadOnly : RightType.ReadOnly;
             var compteDate1 = liste.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.Date1);
             var compteDate2 = liste.FirstOrDefault(d => d.TypeAutreDonneeCpt == TypeAutreDonneeCpt.Date2);
             if (((dateMvt == TypeAutreDonneeCpt.Date1) && param.AffichageDate1 != ModePermanenceEcri.Saisissable && //Désigné
@@ -814,7 +814,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     ((dateMvt == TypeAutreDonneeCpt.Date2) && param.AffichageDate2 != ModePermanenceEcri.Saisissable && //Désigné
                      compteDate2 != null && compteDate2.EstSaisie))
             {
-                retour = RightType.Display;
+                retour = RightType.ReadOnly;
             }
 
             return retour;
@@ -842,12 +842,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 TypeAutreDonneeCpt.Date1, date1, fournisseur);
             result.Merge(resultRightDate1);
 
-            if (resultRightDate1.IsSuccess && resultRightDate1.Value == RightType.Display)
+            if (resultRightDate1.IsSuccess && resultRightDate1.Value == RightType.ReadOnly)
             {
                 BusinessResult<RightType> resultRightDate2 = DonnerDroitAffichageDate(false, dossierId, exerciceId, compteId,
                     TypeAutreDonneeCpt.Date2, date2, fournisseur);
                 result.Merge(resultRightDate2);
-                if (resultRightDate2.IsSuccess && resultRightDate2.Value == RightType.Display)
+                if (resultRightDate2.IsSuccess && resultRightDate2.Value == RightType.ReadOnly)
                 {
                     if (date1.HasValue && date2.HasValue && DateHelper.IsGreaterThan(date1, date2))
                     {
@@ -871,13 +871,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             }
             else
             {
-                result.Value = RightType.Designed;
+                result.Value = RightType.ReadOnly;
             }
 
             // Test permanence des données du mouvement
             if (quantiteX.HasValue && quantiteX.Value != 0)
             {
-                result.Value = RightType.Display;
+                result.Value = RightType.ReadOnly;
             }
             else
             {
@@ -888,11 +888,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // This block reads the settings before checking that they loaded.
                 if (estDroitDonneeMvtColonne)
                 {
-                    if (((qteMvt == TypeAutreDonneeCpt.Quantite1) && resultParamSaisie.Value.AffichageQuantite1 == ModePermanenceEcri.Desigee) ||   //Désigné
-                        ((qteMvt == TypeAutreDonneeCpt.Quantite2) && resultParamSaisie.Value.AffichageQuantite2 == ModePermanenceEcri.Desigee))    //Désigné                                                           
+                    if (((qteMvt == TypeAutreDonneeCpt.Quantite1) && resultParamSaisie.Value.AffichageQuantite1 == ModePermanenceEcri.Non) ||   //Désigné
+                        ((qteMvt == TypeAutreDonneeCpt.Quantite2) && resultParamSaisie.Value.AffichageQuantite2 == ModePermanenceEcri.Non))    //Désigné                                                           
                     {
                         // Pas besoin de plus amples vérifications on affiche le champ
-                        result.Value = RightType.Display;
+                        result.Value = RightType.ReadOnly;
                         return result;
                     }
                 }
@@ -902,7 +902,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     // Charger les infos du compte
                     if (!compteId.IsNullOrEmpty())
                     {
-                        BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.AutreDonneesCpt);
+                        BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId.Value, NiveauContenuCompte.DonneeExtraCompta);
                         result.Merge(resultCompte);
                         if (resultCompte.IsSuccess && resultCompte.Value != null && resultCompte.Value.ListeDonneeExtraCompta != null)
                         {
@@ -917,7 +917,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public virtual RightType DonnerDroitQuantite(TypeAutreDonneeCpt qteMvt, bool estDroitDonneeMvtColonne,
             ParamSaisieEcritures param, List<CompteDonneeExtraCompta> liste)
         {
-            RightType retour = RightType.Designed;
+            RightType retour = RightType.ReadOnly;
             if (estDroitDonneeMvtColonne)
             {
                 // L'affichage de la donnée sera enlevé sur la position du curseur
@@ -932,7 +932,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     ((qteMvt == TypeAutreDonneeCpt.Quantite2) && param.AffichageQuantite2 != ModePermanenceEcri.Saisissable && //Désigné
                      compteQte2 != null && compteQte2.EstSaisie))
             {
-                retour = RightType.Display;
+                retour = RightType.ReadOnly;
             }
             return retour;
         }
@@ -941,18 +941,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             ClasseEcriture classe, IFournisseurDonneesSaisieEcriture fournisseur)
         {
             var result = new BusinessResult<RightType>();
-            result.Value = RightType.Designed; //Saisissable
+            result.Value = RightType.ReadOnly; //Saisissable
             // Reopening entries always keep the VAT column keyable without loading the account.
             if(classe != ClasseEcriture.Reouverture)
             {
                 BusinessResult<Compte> resulCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId,
-                    NiveauContenuCompte.CompteBase | NiveauContenuCompte.CoherenceTVAIntervalleReferenceIntervalle);
+                    NiveauContenuCompte.Base | NiveauContenuCompte.CoherenceTVAIntervalleReferenceIntervalle);
                 result.Merge(resulCompte);
                 if (resulCompte.IsSuccess && resulCompte.Value != null)
                 {
                     if (resulCompte.Value.CompteParamSaisie.EstAccesColonneTVA)
                     {
-                        result.Value = RightType.Display; //Designé
+                        result.Value = RightType.ReadOnly; //Designé
                     }
                     else
                     {
@@ -960,7 +960,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         result.Merge(resulIntervalle);
                         if (resulIntervalle.IsSuccess && resulIntervalle.Value != null && IntervalleRules.EstDansIntervalle(resulCompte.Value, resulIntervalle.Value))
                         {
-                            result.Value = RightType.Display; //Designé
+                            result.Value = RightType.ReadOnly; //Designé
                         }
                         else
                         {
@@ -974,7 +974,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                     if (tva.ListeTvaExo.Find(delegate(TVAExo t) { return t.CompteId.IsEqual(compteId); })
                                             != null)
                                     {
-                                        result.Value = RightType.Display; //Designé
+                                        result.Value = RightType.ReadOnly; //Designé
                                         break;
                                     }
                                 }
@@ -1059,7 +1059,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             IMvtInfosBase mvtInfosBase = representationMvt.DonnerMvtInfosBase();
 
             BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(mouvement.DossierId, mvtInfosBase.ExerciceId, mvtInfosBase.CompteId,
-                                                                           NiveauContenuCompte.Analytique);
+                                                                           NiveauContenuCompte.ParamSaisieAffectation);
 
             result.Merge(resultCompte);
             // Providers that cannot say whether analytic management is on are treated as managing
@@ -1125,7 +1125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (resultParamSaisie.IsSuccess && resultParamSaisie.Value != null &&
                 resultParamSaisie.Value.DatesEcheances)
             {
-                BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.CompteBase);
+                BusinessResult<Compte> resultCompte = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Base);
 
                 result.Merge(resultCompte);
                 if (resultCompte.IsSuccess && resultCompte.Value != null)

@@ -9,8 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.E
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Contracts.SaisieEcritures;
-using Lanlavik.Compta.ComptaGenerale.Contracts.SaisieEcritures.Displayers;
 using System;
 using System.Collections.Generic;
 
@@ -77,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         /// <param name="tva">Tva</param>
         public static bool TauxValideADateEcriture(TVA tva, DateTime? dateEcri)
         {
-            return dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.CompareAll);
+            return dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.DateAndTime);
         }
 
         /// <summary>
@@ -90,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             TypeTauxTVA typeTauxTvaResult = null;
             if (tva != null
                 && tva.TypeTauxTVA != null
-                && dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.CompareAll))
+                && dateEcri.IsBetweenDateNullable(tva.DateDebut, tva.DateFin, DateComparisonType.DateAndTime))
             {
                 typeTauxTvaResult = tva.TypeTauxTVA;
             }
@@ -721,7 +719,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (soldeTTCEcriture != 0)
             {
                 decimal montantTvaCalcAvecTTC = CalculTVARules.CalculerMontantTVADepuisMontantTTC(soldeTTCEcriture, soldeMontantHT, precisionMontant);
-                if (Math.Abs(montantTvaCalc - montantTvaCalcAvecTTC) <= DonnerEcartAutorise(precisionMontant))
+                if (System.Math.Abs(montantTvaCalc - montantTvaCalcAvecTTC) <= DonnerEcartAutorise(precisionMontant))
                 {
                     montantTvaCalc = montantTvaCalcAvecTTC;
                 }

@@ -38,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         public static Lanlavik.Data.BusinessResult ControlerModificationEcheanceEcritureGC(ProvenanceEcriture provenance)
         {
             var result = new Lanlavik.Data.BusinessResult();
-            if (provenance == ProvenanceEcriture.Gc)
+            if (provenance == ProvenanceEcriture.GC)
             {
                 result.AddError(BusinessErrorKindsCompta.Ecriture.CptGCModificationImpossible, "ComptaGenerale.Ecritures.EcrituresErrors.EcriGCModificationEcheanceImpossible");
             }
@@ -251,7 +251,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // Default VAT is applied only when both the entry-level right and the
                 // account-level display right are Modification. ReadOnly or Invisibilite on either
                 // side leaves the VAT as it is.
-                if (tvaResult.IsSuccess && (tvaResult.Value == Lanlavik.Rights.RightType.Modification) && droitAffCodeTvaResult.IsSuccess && (droitAffCodeTvaResult.Value == Lanlavik.Rights.RightType.Modification))
+                if (tvaResult.IsSuccess && (tvaResult.Value == Lanlavik.Rights.RightType.Update) && droitAffCodeTvaResult.IsSuccess && (droitAffCodeTvaResult.Value == Lanlavik.Rights.RightType.Update))
                 {
                     Lanlavik.Data.BusinessResult tvaComptaResult = this.InitialiserTVAMouvement(tvaId, representationEcriture, representationMouvement, fournisseur);
                     result.Merge(tvaComptaResult);
@@ -316,31 +316,31 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // Vérifier s'il y a des données extra compta
             if (representationMvt.DonnerMvtInfosSaisie().Quantite1.HasValue)
             {
-                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.ExtraCompta_Quantite1, fournisseur);
+                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.Quantite1, fournisseur);
                 result.Merge(autreDonneeResult);
             }
 
             if (representationMvt.DonnerMvtInfosSaisie().Quantite2.HasValue)
             {
-                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.ExtraCompta_Quantite2, fournisseur);
+                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.Quantite2, fournisseur);
                 result.Merge(autreDonneeResult);
             }
 
             if (representationMvt.DonnerMvtInfosSaisie().Date1.HasValue)
             {
-                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.ExtraCompta_Date1, fournisseur);
+                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.Date1, fournisseur);
                 result.Merge(autreDonneeResult);
             }
 
             if (representationMvt.DonnerMvtInfosSaisie().Date2.HasValue)
             {
-                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.ExtraCompta_Date2, fournisseur);
+                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.Date2, fournisseur);
                 result.Merge(autreDonneeResult);
             }
 
             if (!StringHelper.IsNullOrEmpty(representationMvt.DonnerMvtInfosSaisie().Numero))
             {
-                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.ExtraCompta_Numero, fournisseur);
+                Lanlavik.Data.BusinessResult autreDonneeResult = EffacerDonneesExtraCompta(representationMvt, TypeAutreDonneeCpt.Numero, fournisseur);
                 result.Merge(autreDonneeResult);
             }
 
@@ -365,19 +365,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             //on calcule le droit d'affichage
             switch (typeAutreDonnee)
             {
-                case TypeAutreDonneeCpt.ExtraCompta_Numero:
+                case TypeAutreDonneeCpt.Numero:
                     rightResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitsAffichageNumero(true, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, null, fournisseur);
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Date1:
+                case TypeAutreDonneeCpt.Date1:
                     rightResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitAffichageDate(true, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Date2:
+                case TypeAutreDonneeCpt.Date2:
                     rightResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitAffichageDate(true, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Quantite1:
+                case TypeAutreDonneeCpt.Quantite1:
                     rightResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitsAffichageQte(true, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Quantite2:
+                case TypeAutreDonneeCpt.Quantite2:
                     rightResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitsAffichageQte(true, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                     break;
                 default:
@@ -388,25 +388,25 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             // Two levels of rights are read. If the display right is not Modification, the value
             // is cleared straight away. If display is allowed, the entry right (first argument
             // false) must also be Modification, or the value is still cleared.
-            if ((rightResult != null) && rightResult.IsSuccess && (rightResult.Value == Lanlavik.Rights.RightType.Modification))
+            if ((rightResult != null) && rightResult.IsSuccess && (rightResult.Value == Lanlavik.Rights.RightType.Update))
             {
                 //on calcule le droit de saisie
                 Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> rightsResult = null;
                 switch (typeAutreDonnee)
                 {
-                    case TypeAutreDonneeCpt.ExtraCompta_Numero:
+                    case TypeAutreDonneeCpt.Numero:
                         rightsResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitsAffichageNumero(false, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, null, fournisseur);
                         break;
-                    case TypeAutreDonneeCpt.ExtraCompta_Date1:
+                    case TypeAutreDonneeCpt.Date1:
                         rightsResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitAffichageDate(false, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                         break;
-                    case TypeAutreDonneeCpt.ExtraCompta_Date2:
+                    case TypeAutreDonneeCpt.Date2:
                         rightsResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitAffichageDate(false, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                         break;
-                    case TypeAutreDonneeCpt.ExtraCompta_Quantite1:
+                    case TypeAutreDonneeCpt.Quantite1:
                         rightsResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitsAffichageQte(false, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                         break;
-                    case TypeAutreDonneeCpt.ExtraCompta_Quantite2:
+                    case TypeAutreDonneeCpt.Quantite2:
                         rightsResult = this.SaisieEcrituresMvtRulesBase.DonnerDroitsAffichageQte(false, representationMvt.DonnerMouvement().DossierId, mouvementInfos.ExerciceId, mouvementInfos.CompteId, typeAutreDonnee, null, fournisseur);
                         break;
                     default:
@@ -415,7 +415,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 result.Merge(rightsResult);
 
                 //suppression des données extra-compta si l'utilisateur n'a pas l'autorisation de les modifier.
-                if ((rightsResult == null) || !rightsResult.IsSuccess || (rightsResult.Value != Lanlavik.Rights.RightType.Modification))
+                if ((rightsResult == null) || !rightsResult.IsSuccess || (rightsResult.Value != Lanlavik.Rights.RightType.Update))
                 {
                     EffacerDonneesExtraCompta(representationMvt, typeAutreDonnee);
                 }
@@ -438,19 +438,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             //on efface la donnée
             switch (typeAutreDonnee)
             {
-                case TypeAutreDonneeCpt.ExtraCompta_Numero:
+                case TypeAutreDonneeCpt.Numero:
                     representationMvt.DonnerMvtInfosSaisie().Numero = null;
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Date1:
+                case TypeAutreDonneeCpt.Date1:
                     representationMvt.DonnerMvtInfosSaisie().Date1 = null;
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Date2:
+                case TypeAutreDonneeCpt.Date2:
                     representationMvt.DonnerMvtInfosSaisie().Date2 = null;
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Quantite1:
+                case TypeAutreDonneeCpt.Quantite1:
                     representationMvt.DonnerMvtInfosSaisie().Quantite1 = null;
                     break;
-                case TypeAutreDonneeCpt.ExtraCompta_Quantite2:
+                case TypeAutreDonneeCpt.Quantite2:
                     representationMvt.DonnerMvtInfosSaisie().Quantite2 = null;
                     break;
             }
@@ -638,7 +638,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             var result = new Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType>();
             // This starts as Invisibilite and is raised only by the rules below.
-            result.Value = Lanlavik.Rights.RightType.Invisibilite;
+            result.Value = Lanlavik.Rights.RightType.Hidden;
 
             //on lit les paramètres écritures
             Lanlavik.Data.BusinessResult<ParamSaisieEcritures> paramSaisieEcrituresResult = fournisseurDonnesEcriture.DonnerParamEcriture();
@@ -661,7 +661,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                         if (!dPEntrepriseResult.Value.TVA.AssujetissementId.HasValue)
                         {
                             //si pas d'assujettissement, on autorise la saisie du code TVA.
-                            result.Value = Lanlavik.Rights.RightType.Modification;
+                            result.Value = Lanlavik.Rights.RightType.Update;
                         }
                         else
                         {
@@ -669,14 +669,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                             if (typeAssuj != Lanlavik.CFGIP.General.Parametres.Tiers.InformationAssujetissement.NonAssujettie)
                             {
                                 //si entreprise assujettie, on autorise la saisie du code TVA.
-                                result.Value = Lanlavik.Rights.RightType.Modification;
+                                result.Value = Lanlavik.Rights.RightType.Update;
                             }
                         }
                     }
                     else
                     {
                         //si pas d'info sur le dpentreprise, on ne rend pas invisible le champ code TVA.
-                        result.Value = Lanlavik.Rights.RightType.Modification;
+                        result.Value = Lanlavik.Rights.RightType.Update;
                     }
                 }
             }
@@ -687,14 +687,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 {
                     if (!GuidHelper.IsNullOrEmpty(rep.DonnerMvtInfosTVA().TVAId))
                     {
-                        result.Value = Lanlavik.Rights.RightType.Modification;
+                        result.Value = Lanlavik.Rights.RightType.Update;
                         break;
                     }
                 }
             }
 
             //si la saisie de la TVA est possible, on la passe en lecture seule sur les journaux d'a-nouveau et d' Oda
-            if (result.Value == Lanlavik.Rights.RightType.Modification)
+            if (result.Value == Lanlavik.Rights.RightType.Update)
             {
                 IEcritureInfosBase ecriInfos = representation.DonnerEcritureInfosBase();
                 if (ecriInfos != null)

@@ -381,14 +381,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     }
                     else
                     {
-                        montantDebit = Math.Abs(solde);
+                        montantDebit = System.Math.Abs(solde);
                     }
 
                     SensMontant sens = EcritureRules.DonnerSensMouvement(montantDebit, montantCredit);
                     // The merged line carries the absolute balance and takes its side from the
                     // sign. If the line cannot be built, the group is left as it was and nothing
                     // is removed.
-                    var resultatMvtFusionne = this._ecritureRulesManager.InitialiserMouvement(this._ecritureEnCours, this._fournisseurDonneesEcriture, premierMvt.MvtInfosBase.CompteId, Math.Abs(solde), sens, true);
+                    var resultatMvtFusionne = this._ecritureRulesManager.InitialiserMouvement(this._ecritureEnCours, this._fournisseurDonneesEcriture, premierMvt.MvtInfosBase.CompteId, System.Math.Abs(solde), sens, true);
                     if (!resultatMvtFusionne.IsSuccess || resultatMvtFusionne.Value == null)
                     {
                         return;
@@ -1659,12 +1659,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 if (structCodeTaux.TVADebit.GetValueOrDefault() != 0)
                 {
-                    br.Merge(AjouterMouvement(ecriture, structCpt.Compte.Id, structCodeTaux, structCodeTaux.TVADebit.GetValueOrDefault(), SensMontant.DebitDevise));
+                    br.Merge(AjouterMouvement(ecriture, structCpt.Compte.Id, structCodeTaux, structCodeTaux.TVADebit.GetValueOrDefault(), SensMontant.Debit));
                 }
 
                 if (structCodeTaux.TVACredit.GetValueOrDefault() != 0)
                 {
-                    br.Merge(AjouterMouvement(ecriture, structCpt.Compte.Id, structCodeTaux, structCodeTaux.TVACredit.GetValueOrDefault(), SensMontant.CreditDevise));
+                    br.Merge(AjouterMouvement(ecriture, structCpt.Compte.Id, structCodeTaux, structCodeTaux.TVACredit.GetValueOrDefault(), SensMontant.Credit));
                 }
             }
         }
@@ -1681,7 +1681,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 
             if (br.IsSuccess && mvtNouveauResultat.Value != null)
             {
-                var compte = this._fournisseurDonneesEcriture.DonnerCompte(this._ecritureEnCours.DossierId, this._ecritureEnCours.EcritureInfosBase.ExerciceId, cptId, NiveauContenuCompte.InfosExercice);
+                var compte = this._fournisseurDonneesEcriture.DonnerCompte(this._ecritureEnCours.DossierId, this._ecritureEnCours.EcritureInfosBase.ExerciceId, cptId, NiveauContenuCompte.Exercice);
                 br.Merge(compte);
 
                 if (br.IsSuccess && compte.Value != null && compte.Value.CompteInfosExercice != null)

@@ -1,8 +1,5 @@
 using Lanlavik;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Security;
-using Lanlavik.CFGIP.General.Security.Object;
-using Lanlavik.CFGIP.General.Security.Session;
 using Lanlavik.Compta;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.DonneeParametrees;
@@ -29,6 +26,7 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.Data.Deployment;
+using LayerDescription = Lanlavik.Progiciel.Deployment.Patch.LayerDescription;
 using Lanlavik.Data.Loading;
 using Lanlavik.Data.Repository;
 using Lanlavik.Exceptions;
@@ -2920,11 +2918,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                                         SensMontant sens;
                                         if (mt > 0)
                                         {
-                                            sens = SensMontant.DEBIT;
+                                            sens = SensMontant.Debit;
                                         }
                                         else
                                         {
-                                            sens = SensMontant.CREDIT;
+                                            sens = SensMontant.Credit;
                                             mt = mt * -1;
                                         }
                             
@@ -2954,7 +2952,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                                                         {
                                                             // The rate is rounded to two decimals only for the
                                                             // label. The amount uses the currency's decimals.
-                                                            tauxTVA = Math.Round(Math.RoundKind.Standard, synth.TauxTVA.Value, 2);
+                                                            tauxTVA = Math.Round(Math.RoundKind.RoundOff, synth.TauxTVA.Value, 2);
                                                         }
                                                         // Truncate pour ne pas dépasser 30 caractères
                                                         String libelle = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVAForm.LibMouvementTVAODRegulTVA", tva.Code, tauxTVA, tva.Libelle);
@@ -3156,7 +3154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             BusinessResult busInfoRes = new BusinessResult();
 
             // Determiner le sens de l'écriture en focntion du type de mvt
-            SensMontant sens = SensMontant.DEBIT;
+            SensMontant sens = SensMontant.Debit;
             // The side depends only on the nature. A nature not listed here keeps DEBIT.
             switch (mvtOdTVA)
             {
@@ -3168,7 +3166,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 case EnumMouvementOdTVA.DERNIER_VERSEMENT:
                 case EnumMouvementOdTVA.EXCEDENTS_ACOMPTES:
                 case EnumMouvementOdTVA.MONTANT_TVA_COLLECTEE_BTOC:
-                    sens = SensMontant.CREDIT;
+                    sens = SensMontant.Credit;
                     break;
                 case EnumMouvementOdTVA.CREDIT_A_RECUPERER:
                 case EnumMouvementOdTVA.CREDIT_A_REMBOURSER:
@@ -3179,7 +3177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 case EnumMouvementOdTVA.CHARGE_ADAR:
                 case EnumMouvementOdTVA.TAXES_ASSIMILEES:
                 case EnumMouvementOdTVA.CREDIT_IMPUTE_SUR_ACOMPTES:
-                    sens = SensMontant.DEBIT;
+                    sens = SensMontant.Debit;
                     break;
                 
             }

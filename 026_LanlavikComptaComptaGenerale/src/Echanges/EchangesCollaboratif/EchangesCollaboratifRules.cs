@@ -23,7 +23,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data.Enumeration;
 using Lanlavik.GI.External.GestionInterne.Tiers;
-using Lanlavik.GI.External.GestionInterne.Tiers.ClassesUtiles;
 using Lanlavik.GI.External.GestionInterne.Tiers.Clients;
 using Lanlavik.GI.External.GestionInterne.Tiers.Collaborateurs;
 using Lanlavik.GI.External.GestionInterne.Tiers.Exercices;
@@ -1701,7 +1700,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                 // The trace names the calling side according to the direction: sending counts as
                 // coming from the accounting side, every other direction from the collaborative
                 // side.
-                AjouterTraceDoublonCompteBancaire(typeSynchro == TypeSynchro.Envoyer ? TypeAppelantEchange.ComptaGenerale.ToString() : TypeAppelantEchange.BellatroCollaboratif.ToString());
+                AjouterTraceDoublonCompteBancaire(typeSynchro == TypeSynchro.Envoi ? TypeAppelantEchange.ComptaGenerale.ToString() : TypeAppelantEchange.BellatroCollaboratif.ToString());
             }
 
             return br;
@@ -2032,7 +2031,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
             {
                 switch (typeSynchro)
                 {
-                    case TypeSynchro.Envoyer:
+                    case TypeSynchro.Envoi:
                         // Both directions are compared against the same "no send proposal" value.
                         // Any TypeSynchro other than Envoyer or Recevoir stays false.
                         if (brParam.Value.ModePropositionFermetureDossier != ModePropositionEchange.AucunePropositionSynchroEnvoi)
@@ -2040,7 +2039,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                             brVal.Value = true;
                         }
                         break;
-                    case TypeSynchro.Recevoir:
+                    case TypeSynchro.Reception:
                         if (brParam.Value.ModePropositionOuvertureDossier != ModePropositionEchange.AucunePropositionSynchroEnvoi)
                         {
                             brVal.Value = true;
@@ -2150,11 +2149,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                 {
                     // Compared to the day: a closing date later than the last synchronisation day
                     // triggers the closing.
-                    if (DateHelper.ComparesDates(brDernierExercice.Value.DtCloture.Value, contexte.DateDerniereSynchro.Value, DateComparisonType.AccuracyDay) > 0)
+                    if (DateHelper.ComparesDates(brDernierExercice.Value.DtCloture.Value, contexte.DateDerniereSynchro.Value, DateComparisonType.DateOnly) > 0)
                     {
                         brEstClotureADeclencher.Value = true;
                     }
-                    else if (DateHelper.ComparesDates(brDernierExercice.Value.DtCloture.Value, contexte.DateDerniereSynchro.Value, DateComparisonType.AccuracyDay) == 0)
+                    else if (DateHelper.ComparesDates(brDernierExercice.Value.DtCloture.Value, contexte.DateDerniereSynchro.Value, DateComparisonType.DateOnly) == 0)
                     {
                         // A closing on the same day as the synchronisation triggers only if the
                         // closing report ended at or after the synchronisation time, compared to
@@ -2165,7 +2164,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                         {
                             if (brRapportClot.Value.EndDate.HasValue)
                             {
-                                if (DateHelper.ComparesDates(brRapportClot.Value.EndDate.Value, contexte.DateDerniereSynchro.Value, DateComparisonType.FullAccuracy) >= 0)
+                                if (DateHelper.ComparesDates(brRapportClot.Value.EndDate.Value, contexte.DateDerniereSynchro.Value, DateComparisonType.DateAndTime) >= 0)
                                 {
                                     brEstClotureADeclencher.Value = true;
                                 }
@@ -2355,11 +2354,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
                 Guid? exerciceVise = default;
                 // The date is assigned to fiscal year 1 first and then to fiscal year 2, compared
                 // to the day. A date outside both, or with no matching id, blocks saving.
-                if (dateEnregistrement.IsGreaterThanOrEqualTo(definition.DateDebutExercice1, DateComparisonType.AccuracyDay) && dateEnregistrement.IsLessThanOrEqualTo(definition.DateFinExercice1, DateComparisonType.AccuracyDay))
+                if (dateEnregistrement.IsGreaterThanOrEqualTo(definition.DateDebutExercice1, DateComparisonType.DateOnly) && dateEnregistrement.IsLessThanOrEqualTo(definition.DateFinExercice1, DateComparisonType.DateOnly))
                 {
                     exerciceVise = definition.Exercice1Id;
                 }
-                else if (dateEnregistrement.IsGreaterThanOrEqualTo(definition.DateDebutExercice2, DateComparisonType.AccuracyDay) && dateEnregistrement.IsLessThanOrEqualTo(definition.DateFinExercice2, DateComparisonType.AccuracyDay))
+                else if (dateEnregistrement.IsGreaterThanOrEqualTo(definition.DateDebutExercice2, DateComparisonType.DateOnly) && dateEnregistrement.IsLessThanOrEqualTo(definition.DateFinExercice2, DateComparisonType.DateOnly))
                 {
                     exerciceVise = definition.Exercice2Id;
                 }

@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Migrat
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
-using Lanlavik.GestionFinanciereComptes;
 using Lanlavik.GI.External.GestionInterne.Tiers.Interlocuteurs;
 using System;
 using System.Collections.Generic;
@@ -899,7 +898,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents
                 Description = new EntrepriseDescription
                 {
                     EntrepriseId = identifiant,
-                    TypeEntreprise = Lanlavik.CFGIP.General.Parametres.Tiers.TypeDenomination.Rcs,
+                    TypeEntreprise = Lanlavik.CFGIP.General.Parametres.Tiers.TypeDenomination.Societe,
                     Nom = participation.Nom,
                     NomCommercial = participation.Nom,
                     AdresseSiegeSocial = ConvertirIParticipationEnAdresse(participation),

@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Licence;
-using Lanlavik.Res.Entities.Interfaces;
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -73,7 +72,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 				case EtapeProcessusCloture.EcrituresAffectationResultat:
 					estEtapeCandidate = paramContexteCloture.EstClotureExercice
 										&& preferences.AffResultat == true
-										&& typeEntreprise != TypeDenomination.PersonnePhysique;
+										&& typeEntreprise != TypeDenomination.Particulier;
 					break;
 
 				//Cloture exercice ou cloture provisoire
@@ -156,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 				case EtapeProcessusCloture.EcrituresAffectationResultat:
 					retour = paramCloture.EstReportAN && paramCloture.EstAffectationResultat
 						&& preferencesCloture.AffResultat == true
-						&& typeEntreprise != TypeDenomination.PersonnePhysique;
+						&& typeEntreprise != TypeDenomination.Particulier;
 					break;
 
 				case EtapeProcessusCloture.EcrituresPassageExtournes:
@@ -301,7 +300,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			if (paramCloture.EstReportAN && paramCloture.EstAffectationResultat)
 			{
 				if (preferencesCloture.AffResultat == true
-					&& typeEntreprise != TypeDenomination.PersonnePhysique)
+					&& typeEntreprise != TypeDenomination.Particulier)
 				{
 					mesEtapes |= EtapeProcessusCloture.EcrituresAffectationResultat;
 				}

@@ -22,7 +22,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
-using Lanlavik.Compta.ComptaGenerale.Transversales.Creations;
 using Lanlavik.Compta.External.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 
@@ -221,7 +220,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.TVAs
                                                              };
 
             // Récupération du dossier
-            var brDossier = COServiceExterneHelper.ChargerDossier(param, NiveauContenuDossier.DonneesBase);
+            var brDossier = COServiceExterneHelper.ChargerDossier(param, NiveauContenuDossier.Base);
             result.Merge(brDossier, COSimpleBusinessResultV2.Erreur);
           
             // Checks the file load itself rather than result, so an earlier merged error would not

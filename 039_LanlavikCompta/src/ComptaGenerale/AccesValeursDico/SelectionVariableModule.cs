@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
 					// Example: 0 and 10000 are rejected, while 1 and 9999 are accepted.
 					if (!((dicoUI.Indice >= 1) && (dicoUI.Indice <= 9999)))
 					{
-						e.BusinessResult.AddError(() => e.EntityView.Indice, Common.BusinessErrorKindsCompta.Common.DonneeObligatoire, "ComptaGenerale.AccesValeursDico.SelectionVariableForm.IndiceErreurIntervalle", 1, 9999);
+						e.BusinessResult.AddError(() => e.EntityView.Indice, Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.DonneeObligatoire, "ComptaGenerale.AccesValeursDico.SelectionVariableForm.IndiceErreurIntervalle", 1, 9999);
 					}
 				}
 			}
@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
 				RightType retour = RightType.Hidden;
 				if (AppartientDicoTableau())
 				{
-					retour = RightType.ReadWrite;
+					retour = RightType.Update;
 				}
 				else
 				{
@@ -221,7 +221,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
 				{
 					if (!CurrentItem.EstTableauCocher)
 					{
-						return RightType.ReadWrite;
+						return RightType.Update;
 					}
 					else
 					{
@@ -275,7 +275,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
 					{
 						// This looks the dictionary up again by code, so a code with no dictionary
 						// behind it would reach Structure on a null result.
-						retour = DictionnaireUIView.EstAssocieOuTableau(CurrentItem.DonneDictionnaire(CurrentItem.CodeDictionnaire)) ? RightType.ReadWrite : RightType.Hidden;
+						retour = DictionnaireUIView.EstAssocieOuTableau(CurrentItem.DonneDictionnaire(CurrentItem.CodeDictionnaire)) ? RightType.Update : RightType.Hidden;
 					}
 				}
 				return retour;

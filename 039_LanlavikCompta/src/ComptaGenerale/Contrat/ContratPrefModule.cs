@@ -9,8 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Contrat.Preferences;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Journaux.Archive;
-    using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Journaux;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 
     using Lanlavik.Windows;
@@ -18,7 +16,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Lookups;
     using Lanlavik.Windows.Lookups.LookupKinds;
-    using Lanlavik.Compta.ComptaGenerale.Ecritures.MoteurSaisie.Preferences;
     using Lanlavik.Windows.Lookups.Internal;
     using Lanlavik.Compta.ComptaGenerale.Common.Lookups;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;
@@ -196,11 +193,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
                 // management, or an extra-accounting journal when that option is on.
                 e.Params.Filtres.FiltrePersoLookup = jnl =>
                 {
-                    if (jnl.ClasseEcriture == ClasseEcriture.Comptable
+                    if (jnl.ClasseEcriture == ClasseEcriture.Normale
                         && (jnl.TypeJournal == TypeJournal.VenteMensuelle
                         || jnl.TypeJournal == TypeJournal.ACompterMensuel)
                         || (estGestion && jnl.ClasseEcriture == ClasseEcriture.Gestion)
-                        || (estExtraComptable && jnl.ClasseEcriture == ClasseEcriture.ExtraComptable))
+                        || (estExtraComptable && jnl.ClasseEcriture == ClasseEcriture.Extracomptable))
                     {
                         return true;
                     }
@@ -224,7 +221,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
             if (this.CurrentItems.CurrentItem != null
                 && this.CurrentItems.CurrentItem.EnumIdentifiant != PrefContrat.ContratCompteAlimFactSite)
             {
-                classe.Add(ClasseEcriture.Comptable);
+                classe.Add(ClasseEcriture.Normale);
             }
 
             return classe;

@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using GD.Application.RemotingContractsV2_01.Contexts;
     using GD.Application.RemotingContractsV2_01.Dossiers;
     using GD.Application.RemotingContractsV2_01.QuerySelectors;
-    using Lanlavik.Client.Proxies;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.Common;
     using Lanlavik.Compta.ComptaGenerale.Common.Contrats;
@@ -22,11 +21,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat;
     using Lanlavik.Compta.ComptaGenerale.Contrat.Services;
-    using Lanlavik.Compta.ComptaGenerale.Contrats.Conventions;
-    using Lanlavik.Compta.ComptaGenerale.Contrats.Conventions.DataProviders;
-    using Lanlavik.Compta.ComptaGenerale.Contrats.Quittancements;
-    using Lanlavik.Compta.ComptaGenerale.Contrats.Quittancements.Adaptateurs;
-    using Lanlavik.Compta.ComptaGenerale.Contrats.Quittancements.DataProviders;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Rules;
     using Lanlavik.ComponentModel;
@@ -152,7 +146,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         {
             get
             {
-                return EstModificationPossible ? RightType.WriteEnabled : RightType.Disabled;
+                return EstModificationPossible ? RightType.Update : RightType.ReadOnly;
             }
         }
 

@@ -13,19 +13,12 @@ using Lanlavik.Windows.Toolkit.Xceed.Wpf.Toolkit;
 using Lanlavik.Compta.Common;
 using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Proxy;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Core.Client;
-using Lanlavik.Core.DataManagement;
 using Lanlavik.Windows.Reporting;
 using Lanlavik.Windows.Reporting.Windows;
 using Lanlavik.Windows.Reporting.Data;
 using Lanlavik.Compta.ComptaGenerale.Contrat.PlanAmort;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat;
 using Lanlavik.Compta.Common.Transverses;
-using Lanlavik.Common.Reporting;
-using Lanlavik.CFGIP.General.Helpers;
 using Lanlavik.Compta.Common.Controls;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat
@@ -210,7 +203,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         /// </summary>
         internal void RafraichirTailleColonnesGrille(RightType calculerTVA)
         {
-            if (calculerTVA == RightType.Spécifique)
+            if (calculerTVA == RightType.Update)
             {
                 xDgcEcheancierMontantLoyer.Width = 82;
                 xDgcEcheancierMontantAssurance.Width = 65;

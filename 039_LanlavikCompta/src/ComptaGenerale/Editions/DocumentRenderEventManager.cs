@@ -716,7 +716,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                 {
                     // The table of contents line records whether the form's perimeter is standard
                     // or user-defined, along with the start page number at the end of the form.
-                    TypePropriete typeProprieteForme = VuePerimetresRules.EstPerimetreStandard(resultPerimetre.Value.TypePerimetre) ? TypePropriete.Standard : TypePropriete.Utilisateur;
+                    TypePropriete typeProprieteForme = VuePerimetresRules.EstPerimetreStandard(resultPerimetre.Value.TypePerimetre) ? TypePropriete.IS : TypePropriete.UT;
                     this._sommaire.MettreAJourLigneSommaire(this._fournisseurEditions.EtatFormes, this._indexFormeCourante, this._render.PrintSettings.StartPageNumber, this._parametresEdition.IdentForme.Code, this._parametresEdition.IdentForme.TypeForme, typeProprieteForme);
                 }
             }
@@ -1008,7 +1008,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
                         break;
                     }
 
-                case QualiteImpression.Normale:
+                case QualiteImpression.Normal:
                     {
                         render.RenderSettings.ShapeRenderType = ShapeRenderType.ManagedStatic;
                         break;
@@ -1076,7 +1076,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions
         {
             // This rewrite applies only to generation-only runs exported as XML. Other outputs
             // keep the report's own export description.
-            if (this._typeRenduGraphique == TypeRenduGraphique.GenérationSeule && this._parametresExportation is not null && this._parametresExportation.TypeExportation.Equals(TypeExportationEdition.Xml))
+            if (this._typeRenduGraphique == TypeRenduGraphique.GenérationSeule && this._parametresExportation is not null && this._parametresExportation.TypeExportation.Equals(TypeExportationEdition.XML))
             {
                 // An empty RootContext or "_" counts as not set and is replaced. Without an état
                 // it becomes the form code; with one it becomes the état code, "//" and the

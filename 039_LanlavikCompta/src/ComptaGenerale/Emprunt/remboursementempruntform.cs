@@ -6,7 +6,6 @@ using System.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes;
-using Lanlavik.Compta.ComptaGenerale.Commun;
 using Lanlavik.Compta.ComptaGenerale.Common.Visa;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders;
@@ -104,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 			List<EnumCategorieEmprunt> categories = new List<EnumCategorieEmprunt>();
 			categories.Add(EnumCategorieEmprunt.EmpruntClassique);
 			e.Params.Categories = categories;
-			e.Params.StadeRemboursement = EnumStadeRemboursementEmprunt.EnCours;
+			e.Params.StadeRemboursement = EnumStadeRemboursementEmprunt.Encours;
 		}
 
 		private void RemboursementEmpruntForm_Closed(object sender, EventArgs e)

@@ -7,11 +7,11 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.ModificationDomaineFichierREV;
 using Lanlavik.Data;
 using Ionic.Zip;
-using Lanlavik.Xml;
 using Microsoft.Win32;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
 {

@@ -10,8 +10,6 @@ namespace Lanlavik.Windows.Data.Internal
     using Lanlavik.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Data.Internal;
-    using Lanlavik.Diagnostics.CodeAnalysis;
-    using Lanlavik.Framework.Remoting.Server;
     using Lanlavik.Reflection;
     using Lanlavik.Windows.Data.Internal.Threading;
     using Lanlavik.Windows.Data.PropertyDescription;
@@ -684,7 +682,7 @@ namespace Lanlavik.Windows.Data.Internal
                 if (bindingExpressions != null && bindingExpressions.Length > 0)
                 {
                     DependencyObject focusedElement = BindingHelper.GetFocusComponent();
-                    IUpdatableBindingBehavior updatableBindingBehavior = Lanlavik.Windows.Data.Internal.BindingBehavior.GetBindingBehavior(focusedElement);
+                    IUpdatableBindingBehavior updatableBindingBehavior = Lanlavik.Windows.BindingBehavior.GetBindingBehavior(focusedElement);
                     if (updatableBindingBehavior != null)
                     {
                         updatableBindingBehavior.CancelOnBindingExpression(bindingExpressions, (IInputElement)focusedElement);

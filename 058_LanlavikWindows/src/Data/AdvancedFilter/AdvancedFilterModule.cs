@@ -1,5 +1,4 @@
 using Lanlavik.ComponentModel;
-using Lanlavik.Controls;
 using Lanlavik.Data;
 using Lanlavik.Data.AdvancedFilter;
 using Lanlavik.Data.Validation;
@@ -279,7 +278,7 @@ namespace Lanlavik.Windows.Data.AdvancedFilter
 
         #region Module description
 
-        public static readonly ObjectDescription<AdvancedFilterModule> Description = new ObjectDescription<AdvancedFilterModule>(ObjectScope.Permanent);
+        public static readonly ObjectDescription<AdvancedFilterModule> Description = new ObjectDescription<AdvancedFilterModule>(ObjectScope.Application);
 
         #endregion
 

@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.Common.Helpers;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Data;
 using Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses.SaisieCarnetAdresses;
@@ -16,7 +15,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Lanlavik.ComponentModel;
 using Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses;
-using Lanlavik.IP.ServiceModel;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
@@ -669,7 +667,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses
             get
             {
                 // Without parameters the copy option falls back to read-only.
-                return this.ParamsCarnetAdresses != null && this.ParamsCarnetAdresses.CopieVisible ? RightType.ReadWrite : RightType.ReadOnly;
+                return this.ParamsCarnetAdresses != null && this.ParamsCarnetAdresses.CopieVisible ? RightType.Update : RightType.ReadOnly;
             }
         }
         /// <summary>

@@ -5,12 +5,8 @@ using System.Windows;
 using Lanlavik.Windows.Data.Validation;
 using Lanlavik.Windows.Rights;
 using System.Windows.Controls;
-using Lanlavik.Wpf.Cfgip.Common.ReportExport;
-using Lanlavik.Wpf.Cfgip.Common;
-using Lanlavik.WPF.Common.Mvvm;
 using Lanlavik.Windows.DomainContainer;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.UI;
 using Lanlavik.CFGIP.General.Tiers;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieRecupInfosSiren

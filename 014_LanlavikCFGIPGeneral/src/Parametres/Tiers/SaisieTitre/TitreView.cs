@@ -10,12 +10,8 @@ using Lanlavik.Rights;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Windows.Controls;
 using System.Windows.Controls;
-using Lanlavik.Wpf.Cfgip.Common.ReportExport;
-using Lanlavik.Wpf.Cfgip.Common;
-using Lanlavik.WPF.Common.Mvvm;
 using Lanlavik.Windows.DomainContainer;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.UI;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTitre
 {

@@ -6,12 +6,8 @@ using System.Windows;
 using Lanlavik.Windows.Data.Validation;
 using Lanlavik.Windows.Rights;
 using System.Windows.Controls;
-using Lanlavik.Wpf.Cfgip.Common.ReportExport;
-using Lanlavik.Wpf.Cfgip.Common;
-using Lanlavik.WPF.Common.Mvvm;
 using Lanlavik.Windows.DomainContainer;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.UI;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention
 {

@@ -6,7 +6,6 @@ using System.Linq;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers.Lookup;
 using Lanlavik.ComponentModel;
-using Lanlavik.ComponentModel.Mvp;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
@@ -280,7 +279,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.Lookup
 			Params.Nom = string.Empty;
 			// The type filter is reset only when the user may change it. A type imposed with
 			// read-only rights survives a clear.
-			if (Params.TypePartenaireModifiableRightType == RightType.Write)
+			if (Params.TypePartenaireModifiableRightType == RightType.Update)
 			{
 				Params.TypePartenaire = null;
 			}
@@ -338,7 +337,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.Lookup
 						{
 							// A hidden partner is rejected only when hidden partners are not shown
 							// and the user has read-only rights on that option.
-							if (!Params.VoirPartenairesMasques.Value && Params.VoirPartenairesMasquesRightType == RightType.Read)
+							if (!Params.VoirPartenairesMasques.Value && Params.VoirPartenairesMasquesRightType == RightType.ReadOnly)
 							{
 								// On affiche un message d'erreur de lookup.
 								CheckBusinessError(BusinessErrorKinds.Lookup.LookupBase, "CFGIP.General.Tiers.Partenaires.PartenairesLookupModule.PartenaireNonUtilisable", text);
@@ -358,7 +357,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.Lookup
 						{
 							if (Params.TypePartenaire.HasValue)
 							{
-								if (Params.TypePartenaire.Value == TypePartenaire.CentreExploitation && Params.TypePartenaireModifiableRightType == RightType.Read)
+								if (Params.TypePartenaire.Value == TypePartenaire.CentreExploitation && Params.TypePartenaireModifiableRightType == RightType.ReadOnly)
 								{
 									// On affiche un message d'erreur de lookup.
 									CheckBusinessError(BusinessErrorKinds.Lookup.LookupBase, "CFGIP.General.Tiers.Partenaires.PartenairesLookupModule.PasPartenaireCEC", text);
@@ -379,7 +378,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires.Lookup
 						{
 							if (Params.TypePartenaire.HasValue)
 							{
-								if (Params.TypePartenaire.Value == TypePartenaire.CentreExploitation && Params.TypePartenaireModifiableRightType == RightType.Read)
+								if (Params.TypePartenaire.Value == TypePartenaire.CentreExploitation && Params.TypePartenaireModifiableRightType == RightType.ReadOnly)
 								{
 									if (Params.UtiliseVisaFiscal.HasValue)
 									{

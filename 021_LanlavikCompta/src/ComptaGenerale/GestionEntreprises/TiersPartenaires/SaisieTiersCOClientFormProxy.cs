@@ -1,13 +1,5 @@
 using System;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Entites.Tiers.Org;
-using Lanlavik.CFGIP.General.Entites.Adresses;
-using Lanlavik.CFGIP.General.UIEntites.Contacts;
-using Lanlavik.CFGIP.General.Entites.RIBs;
-using Lanlavik.CFGIP.General.UIEntites.Facturation;
-using Lanlavik.CFGIP.General.Enumerates.Tiersreglementclient;
-using Lanlavik.CFGIP.General.Parametres.Common;
-using Lanlavik.CFGIP.General.UIEntites.Tiers.Paiements;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 {
@@ -15,7 +7,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
     /// Represente un proxy INDIRECT sur la fiche SaisieTiersCOForm
     /// </summary>
     /// <remarks>Proxy généré à partir du fichier ! Chaque modification effectuée dans ce fichier sera ECRASEE lors de recompilations de</remarks>
-    [Lanlavik.ComponentModel.UIFormProxyOpenerCategoryAttribute(Lanlavik.ComponentModel.UIFormProxyOpenerCategory.UIFormProxyOpenerContexteRestrint, "A analyser. Exception has been thrown by the target of an invocation.")]
+    [Lanlavik.ComponentModel.UIFormProxyOpenerCategoryAttribute(Lanlavik.ComponentModel.UIFormProxyOpenerCategory.Ignored, "A analyser. Exception has been thrown by the target of an invocation.")]
     public class SaisieTiersCOClientFormProxy : global::Lanlavik.Windows.UIFormProxy<SaisieTiersCOClientFormProxy>
     {
         #region Constructeur

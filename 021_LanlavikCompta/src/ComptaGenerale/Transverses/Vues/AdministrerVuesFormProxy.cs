@@ -1,11 +1,8 @@
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 {
-    using Lanlavik.VisualStudio.CodeGenerator.UIFormProxy.CustomTools.Windows.UserControl;
     using Lanlavik.Data;
-    using Lanlavik.Service;
     using Lanlavik.Windows;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Tables;
-    using Lanlavik.Compta.ComptaGenerale.Shared.Commons.Table;
     
     
     /// <summary>

@@ -31,12 +31,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages
         /// </summary>
         public static BusinessDataProviderDescription<VersionProgTrvAssoProvider> Description => _description;
 
-        private static BusinessDataProviderDescription<VersionProgTrvAssoProvider> _description = new BusinessDataProviderDescription<VersionProgTrvAssoProvider>(ObjectScope.Transaction);
+        private static BusinessDataProviderDescription<VersionProgTrvAssoProvider> _description = new BusinessDataProviderDescription<VersionProgTrvAssoProvider>(ObjectScope.Context);
 
         /// <summary>
         /// Déclaration du cache 
         /// </summary>
-        private static CacheDescription<Guid, VersionPrgTrvAsso> VersionPrgTrvCacheDescription = new CacheDescription<Guid, VersionPrgTrvAsso>(ObjectScope.Transaction);
+        private static CacheDescription<Guid, VersionPrgTrvAsso> VersionPrgTrvCacheDescription = new CacheDescription<Guid, VersionPrgTrvAsso>(ObjectScope.Context);
 
         #endregion
 
@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages
         {
             BusinessResult<List<VersionPrgTrvAsso>> result = new BusinessResult<List<VersionPrgTrvAsso>>();
 
-            if (VersionPrgTrvCache.State != CacheState.IsFilled)
+            if (VersionPrgTrvCache.State != CacheState.Loaded)
             {
                 bool estDossierTest = false;
                 BusinessResult<Dossier> brDossier = InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(param.DossierId);
@@ -67,7 +67,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages
                 {
                     result.Value = brAssoEntier.Value;
                     VersionPrgTrvCache.Add(result.Value);
-                    VersionPrgTrvCache.State = CacheState.IsFilled;
+                    VersionPrgTrvCache.State = CacheState.Loaded;
                 }
             }
             else
@@ -117,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages
         {
             BusinessResult<VersionPrgTrvAsso> result = new BusinessResult<VersionPrgTrvAsso>();
 
-            if (VersionPrgTrvCache.State != CacheState.IsFilled)
+            if (VersionPrgTrvCache.State != CacheState.Loaded)
             {
                 BusinessResult<List<VersionPrgTrvAsso>> brVerPrgsAsso = ObtenirListeVersionProgTrvAsso(dateFinPeriode, param, utilisateurCourantPerimetreId);
 

@@ -4,9 +4,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Dates;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Interop;
-using Lanlavik.Compta.ComptaGenerale.Localisation.Consolidations.Interop;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Presentations.ContexteRechercheDonnees;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common;
@@ -82,7 +80,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
         /// Application-common-thread scope, so every caller resolving DefaultDescription gets the
         /// instance shared at that scope rather than a fresh provider.
         /// </summary>
-        private static BusinessDataProviderDescription<FournisseurDonneesParametrageTVA> _defaultDescription = new BusinessDataProviderDescription<FournisseurDonneesParametrageTVA>(ComponentModel.ObjectScope.ApplicationCommonThread);
+        private static BusinessDataProviderDescription<FournisseurDonneesParametrageTVA> _defaultDescription = new BusinessDataProviderDescription<FournisseurDonneesParametrageTVA>(ComponentModel.ObjectScope.Application);
         #endregion
         #region IFournisseurDonneesParametrageTVA Members
         public BusinessResult<Dossier> ChargerDossierCourant(Guid dossierId)
@@ -156,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
                         var resultatWSGC = Lanlavik.ServiceModel.ServiceProvider.Instance.GetService<ITVAServiceV1>().AutoriserSuppressionTVA(ExternalServicesHelper.ExternalContextV1, dossierResult.Value.DossierEntreprise.EntrepriseId, param, null);
                         // Web-service errors are mapped to the company error kind so they merge
                         // into the same result as the local errors.
-                        resultat.Merge(Data.BusinessResultHelper.CreateFrom(resultatWSGC, Common.BusinessErrorKindsCompta.Entreprise.EntrepriseErrorsBase));
+                        resultat.Merge(Data.BusinessResultHelper.CreateFrom(resultatWSGC, Lanlavik.Compta.Common.BusinessErrorKindsCompta.Entreprise.EntrepriseErrorsBase));
                         resultat.Value = resultatWSGC.Value;
                     }
                 }

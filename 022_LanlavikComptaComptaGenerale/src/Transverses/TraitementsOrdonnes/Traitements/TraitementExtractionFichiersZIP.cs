@@ -11,7 +11,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
     using Lanlavik.Diagnostics;
     using Lanlavik.IO;
     using Ionic.Zip;
-    using Lanlavik.IO.StreamManager;
     using IO = System.IO;
 
     /// <summary>
@@ -210,7 +209,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
                         catch (Exception e)
                         {
                             result = false;
-                            Trace.Write(e, TraceLevel.EntryPoint, ExceptionUserImpact.DataIntegrityImpaired);
+                            Trace.Write(e, TraceLevel.Verbose, ExceptionUserImpact.Unknown);
                         }
                     }
                 }

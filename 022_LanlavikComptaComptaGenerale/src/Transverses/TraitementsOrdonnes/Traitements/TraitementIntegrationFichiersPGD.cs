@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
-using Lanlavik.Compta.ComptaGenerale.Authentification.Construction.Extraction.Dataproviders;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
@@ -9,7 +8,6 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
 using Lanlavik.Data;
-using Lanlavik.MWC;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 

@@ -1,5 +1,4 @@
 using FormsComptaGenerale.ComptaGenerale.Echanges.Plateforme.EchangesFichiers;
-using Lanlavik.Common.Enumerations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportTraitementsMAJ;
@@ -90,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitem
             var listeSauvegardesEtalons = listeCodeEtalonsAScruterResult.Value.Keys.ToList();
 
             Wait wa = new Wait();
-            wa.Start(WaitDialogMode.ProgressBar, WaitOptions.None, listeSauvegardesEtalons.Count, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.EnvoiEtalonPlateforme.PublierEtalonsPlateformeForm.WaitTitleReception"), ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.EnvoiEtalonPlateforme.PublierEtalonsPlateformeForm.WaitTitleReception"));
+            wa.Start(WaitDialogMode.Jauge, WaitOptions.None, listeSauvegardesEtalons.Count, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.EnvoiEtalonPlateforme.PublierEtalonsPlateformeForm.WaitTitleReception"), ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.EnvoiEtalonPlateforme.PublierEtalonsPlateformeForm.WaitTitleReception"));
             try
             {
                 foreach (var codeEtalon in listeSauvegardesEtalons)

@@ -3,16 +3,12 @@ using System.ServiceModel;
 using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.Data.DynamicProvider;
-using Lanlavik.Plateforme.Common;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.Linq.Query.DataContainer;
-using Lanlavik.Linq.Query.DataContainer.Expressions;
 using GI.ExternalEntities;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Framework.CustomProxies;
 using Lanlavik.Compta.Common.Entities.Common.ApplicationParametree.Preferences;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Preferences

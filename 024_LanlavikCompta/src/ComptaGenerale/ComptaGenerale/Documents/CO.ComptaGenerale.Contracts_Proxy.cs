@@ -1,15 +1,12 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents
 {
-    using Lanlavik.Accesseurs.Plateforme.Server;
     using Lanlavik.Compta.Common.Entities;
-    using Lanlavik.Compta.ComptaGenerale.Entities.Documents;
     using Lanlavik.Compta.Gi.ExternalEntities;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using Lanlavik;
-    using Lanlavik.Base;
     using System;
     using System.Collections.Generic;
     using System.CodeDom.Compiler;

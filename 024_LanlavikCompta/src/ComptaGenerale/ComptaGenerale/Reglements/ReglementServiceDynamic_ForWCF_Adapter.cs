@@ -6,15 +6,12 @@ using System.ServiceModel.Channels;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.CFGIP.General.Batch;
-using Lanlavik.CFGIP.General.Batch.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EditionEcritures;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences;
-using Lanlavik.Compta.ComptaGenerale.ReleveEcritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements

@@ -3,15 +3,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
     using System;
     using System.ServiceModel;
     using Lanlavik.Compta.Common.Entities;
-    using Lanlavik.Compta.ComptaGenerale.Contracts;
-    using Lanlavik.Compta.ComptaGenerale.Entities.MagasinEcran.Caisse;
-    using Lanlavik.Base.TypesComplexes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.FichesPermanente;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.SaisieBrouillard;
     using Lanlavik.Data;
-    using Lanlavik.ExternalEntities.Entities;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime.Proxies;
 

@@ -1,39 +1,14 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Cumuls;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC;
-using Lanlavik.Compta.ComptaGenerale.Mouvements;
-using Lanlavik.Compta.ComptaGenerale.TVA;
-using Lanlavik.Compta.ComptaGenerale.Exports.Entities;
 using System;
 using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.Compta.Comptabilisation.Entities;
 using Lanlavik.Compta.Comptabilisation.Entities.Themes;
-using Lanlavik.ComptaGenerale.CommonLibrairie;
-using Lanlavik.ComptaGenerale.MvtCumulsService.Entities;
-using Lanlavik.ComptaGenerale.MvtCumulsService.Entities.Referentiels;
-using Lanlavik.GI.Services.ListeConso.Entities;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Fichier;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Verificateur;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.FactoryEntites;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Entities;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Export;
-using Lanlavik.GI.IP_ComptaConso.Entities.ListeConso;
-using Lanlavik.GI.IP_ComptaConso.Entities;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.ModelesDonnees;
-using Lanlavik.ComptaGenerale.MvtCumulsService.DataAccess.RessourcesMouvements;
-using Lanlavik.Compta.ComptaGenerale.Service.Tom900.Services;
-using Lanlavik.GI.IP_ComptaConso.OA.Requests;
-using Lanlavik.GI.IP_ComptaConso.Entities.PrestationsJournalieres;
 using TimeRecorder;
-using Lanlavik.GI.IP_ComptaConso.OA.BusinessAccess;
-using Lanlavik.Compta.ComptaGenerale.Exports.Entities;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Controleur;
 using System.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
-using Lanlavik.Compta.ComptaGenerale.TVA.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {
@@ -63,11 +38,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         /// <param name="declarationTva">déclaration d'une TVA</param>
         /// <returns>Business result de DeclarationTVA.</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA> ChargerClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA> ChargerClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva)
         {
             BeforeCall("ChargerClasseMetier");
             int retryCount = 0;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA> returnValue = default(Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA>);
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA> returnValue = default(Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA>);
             try
             {
                 for (;;)
@@ -100,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// <param name="declarationTva">Déclaration de TVA courante.</param>
         /// <param name="listeExpression">Liste des expressions à exécuter.</param>
         /// <returns>Liste des données avec pour clé de dictionnaire le nom de l'expression.</returns>
-        public virtual Lanlavik.Data.BusinessResult<List<KeyValuePair<string, object>>> ChargerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva, List<string> listeExpression)
+        public virtual Lanlavik.Data.BusinessResult<List<KeyValuePair<string, object>>> ChargerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva, List<string> listeExpression)
         {
             BeforeCall("ChargerDonneesClasseMetier");
             int retryCount = 0;
@@ -136,7 +111,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         /// <param name="declarationTva">déclaration d'une TVA</param>
         /// <returns>Business result.</returns>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva)
         {
             BeforeCall("EnregistrerClasseMetier");
             int retryCount = 0;
@@ -173,7 +148,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// <param name="declarationTva">Déclaration de TVA courante.</param>
         /// <param name="listeDonnees">liste d'expression avec la fonction de retour SetValue et les valeurs associées.</param>
         /// <returns>Business result concernant la sauvegarde des données.</returns>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva, List<KeyValuePair<string, object>> listeDonnees)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva, List<KeyValuePair<string, object>> listeDonnees)
         {
             BeforeCall("EnregistrerDonneesClasseMetier");
             int retryCount = 0;
@@ -209,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         /// <param name="declarationTva">déclaration d'une TVA </param>
         /// <returns>Business result.</returns>
-        public virtual Lanlavik.Data.BusinessResult SupprimerClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva)
+        public virtual Lanlavik.Data.BusinessResult SupprimerClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva)
         {
             BeforeCall("SupprimerClasseMetier");
             int retryCount = 0;

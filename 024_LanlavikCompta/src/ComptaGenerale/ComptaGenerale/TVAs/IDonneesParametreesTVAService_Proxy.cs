@@ -1,39 +1,14 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Cumuls;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC;
-using Lanlavik.Compta.ComptaGenerale.Mouvements;
-using Lanlavik.Compta.ComptaGenerale.TVA;
-using Lanlavik.Compta.ComptaGenerale.Exports.Entities;
 using System;
 using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.Compta.Comptabilisation.Entities;
 using Lanlavik.Compta.Comptabilisation.Entities.Themes;
-using Lanlavik.ComptaGenerale.CommonLibrairie;
-using Lanlavik.ComptaGenerale.MvtCumulsService.Entities;
-using Lanlavik.ComptaGenerale.MvtCumulsService.Entities.Referentiels;
-using Lanlavik.GI.Services.ListeConso.Entities;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Fichier;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Verificateur;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.FactoryEntites;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Entities;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Export;
-using Lanlavik.GI.IP_ComptaConso.Entities.ListeConso;
-using Lanlavik.GI.IP_ComptaConso.Entities;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.ModelesDonnees;
-using Lanlavik.ComptaGenerale.MvtCumulsService.DataAccess.RessourcesMouvements;
-using Lanlavik.Compta.ComptaGenerale.Service.Tom900.Services;
-using Lanlavik.GI.IP_ComptaConso.OA.Requests;
-using Lanlavik.GI.IP_ComptaConso.Entities.PrestationsJournalieres;
 using TimeRecorder;
-using Lanlavik.GI.IP_ComptaConso.OA.BusinessAccess;
-using Lanlavik.Compta.ComptaGenerale.Exports.Entities;
-using Lanlavik.Compta.ComptaGenerale.ExportFEC.Controleur;
 using System.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
-using Lanlavik.Compta.ComptaGenerale.TVA.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {
@@ -61,19 +36,19 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         /// <param name="declarationTva">déclaration d'une TVA</param>
         /// <returns>Business result de DeclarationTVA.</returns>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA> ChargerClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA> ChargerClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva)
         {
             BeforeCall("ChargerClasseMetier");
             int retryCount = 0;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA> returnValue = default(Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA>);
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA> returnValue = default(Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA>);
             try
             {
                 for (;;)
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                        returnValue = (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA>)CallMethod(typeof(IDonneesParametreesTVAService), "ChargerClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1 });
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        returnValue = (Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA>)CallMethod(typeof(IDonneesParametreesTVAService), "ChargerClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1 });
                         break;
                     }
                     catch (Exception ex)
@@ -99,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// <param name="declarationTva">Déclaration de TVA courante.</param>
         /// <param name="listeExpression">Liste des expressions à exécuter.</param>
         /// <returns>Liste des données avec pour clé de dictionnaire le nom de l'expression.</returns>
-        public virtual Lanlavik.Data.BusinessResult<List<KeyValuePair<string, object>>> ChargerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva, List<string> listeExpression)
+        public virtual Lanlavik.Data.BusinessResult<List<KeyValuePair<string, object>>> ChargerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva, List<string> listeExpression)
         {
             BeforeCall("ChargerDonneesClasseMetier");
             int retryCount = 0;
@@ -110,7 +85,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter p2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeExpression, typeof(List<string>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult<List<KeyValuePair<string, object>>>)CallMethod(typeof(IDonneesParametreesTVAService), "ChargerDonneesClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1, p2 });
                         break;
@@ -137,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         /// <param name="declarationTva">déclaration d'une TVA</param>
         /// <returns>Business result.</returns>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva)
         {
             BeforeCall("EnregistrerClasseMetier");
             int retryCount = 0;
@@ -148,7 +123,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult)CallMethod(typeof(IDonneesParametreesTVAService), "EnregistrerClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1 });
                         break;
                     }
@@ -175,7 +150,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// <param name="declarationTva">Déclaration de TVA courante.</param>
         /// <param name="listeDonnees">liste d'expression avec la fonction de retour SetValue et les valeurs associées.</param>
         /// <returns>Business result concernant la sauvegarde des données.</returns>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva, List<KeyValuePair<string, object>> listeDonnees)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerDonneesClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva, List<KeyValuePair<string, object>> listeDonnees)
         {
             BeforeCall("EnregistrerDonneesClasseMetier");
             int retryCount = 0;
@@ -186,7 +161,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         Lanlavik.ServiceModel.SingleChannelCallParameter p2 = new Lanlavik.ServiceModel.SingleChannelCallParameter(listeDonnees, typeof(List<KeyValuePair<string, object>>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult)CallMethod(typeof(IDonneesParametreesTVAService), "EnregistrerDonneesClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1, p2 });
                         break;
@@ -213,7 +188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         /// </summary>
         /// <param name="declarationTva">déclaration d'une TVA </param>
         /// <returns>Business result.</returns>
-        public virtual Lanlavik.Data.BusinessResult SupprimerClasseMetier(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA declarationTva)
+        public virtual Lanlavik.Data.BusinessResult SupprimerClasseMetier(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA declarationTva)
         {
             BeforeCall("SupprimerClasseMetier");
             int retryCount = 0;
@@ -224,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 {
                     try
                     {
-                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.TVA.Entities.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        Lanlavik.ServiceModel.SingleChannelCallParameter p1 = new Lanlavik.ServiceModel.SingleChannelCallParameter(declarationTva, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DeclarationTVA), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         returnValue = (Lanlavik.Data.BusinessResult)CallMethod(typeof(IDonneesParametreesTVAService), "SupprimerClasseMetier", new Lanlavik.ServiceModel.SingleChannelCallParameter[] { p1 });
                         break;
                     }

@@ -256,7 +256,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				// Formulas are requested only for data that is neither calculated nor virtual,
 				// plus every n-uple relation id present.
 				var listeFormuleInit = fournisseurValeur.FournisseurParametrage.ObtenirListeFormule(instanceClasseMetier.ClasseId, instanceClasseMetier.DonneesValorisees.Where(dv => !dv.EstCalculee && !dv.EstVirtuelle).Select(dv => dv.DonneeDefinitionId)
-					.Concat(instanceClasseMetier.InstanceRelationNuples.Select(n => n.Key)), EnumTypeFormule.Initialisation, dateAPrendreEnCompte.Value, fournisseurValeur.Contexte);
+					.Concat(instanceClasseMetier.InstanceRelationNuples.Select(n => n.Key)), EnumTypeFormule.InitialisationSaisie, dateAPrendreEnCompte.Value, fournisseurValeur.Contexte);
 				result.Merge(listeFormuleInit);
 
 				if (result.IsSuccess)
@@ -334,7 +334,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 				}
 				// Calculated data are left out because their value comes from calculation
 				// formulas, not initialisation.
-				BusinessResult<List<ParametrageDonnee>> listeFormule = fournisseur.FournisseurParametrage.ObtenirListeFormule(instanceClasseMetier.ClasseId, listeDonneeManquante.Where(ddpu => !ddpu.EstCalculee).Select(ddpu => ddpu.Id), EnumTypeFormule.Initialisation, dateAPrendreEnCompte.Value, fournisseur.Contexte);
+				BusinessResult<List<ParametrageDonnee>> listeFormule = fournisseur.FournisseurParametrage.ObtenirListeFormule(instanceClasseMetier.ClasseId, listeDonneeManquante.Where(ddpu => !ddpu.EstCalculee).Select(ddpu => ddpu.Id), EnumTypeFormule.InitialisationSaisie, dateAPrendreEnCompte.Value, fournisseur.Contexte);
 				result.Merge(listeFormule);
 				if (!result.IsSuccess)
 				{
@@ -1245,7 +1245,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			{
 				ComparateurInstance<T> comparateur = new ComparateurInstance<T>(critereTri.FormuleTri, obtentionInstanceClasseMetierPeriodeInstanceId, fournisseur);
 
-				if (critereTri.SensTri == EnumSensTri.Croissant)
+				if (critereTri.SensTri == EnumSensTri.Ascendant)
 				{
 					// The ordering is deferred, so the formulas run only when the caller
 					// enumerates the result, against the provider state at that moment.
@@ -1268,12 +1268,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			// ascending.
 			if (resultSensTri.Value == null)
 			{
-				resultSensTri.AddWarning(EnumBusinessErrorsApplicationParametree.ErreurSyntaxe, string.Format(string.Format(ApplicationParametreeRessources.ObtenirMessageParseur("CritereTriIncorrect"), resultSensTri.Value, EnumSensTri.Croissant)));
+				resultSensTri.AddWarning(EnumBusinessErrorsApplicationParametree.ErreurSyntaxe, string.Format(string.Format(ApplicationParametreeRessources.ObtenirMessageParseur("CritereTriIncorrect"), resultSensTri.Value, EnumSensTri.Ascendant)));
 			}
 			br.Merge(resultSensTri);
 
 			ComparateurInstance<T> comparateur = new ComparateurInstance<T>((critereDeTri as NoeudBinaire)?.FilsGauche, obtentionInstanceClasseMetierPeriodeInstanceId, fournisseur);
-			if (resultSensTri.Value == EnumSensTri.Croissant || resultSensTri.Value == null)
+			if (resultSensTri.Value == EnumSensTri.Ascendant || resultSensTri.Value == null)
 			{
 				// When premierCritere is false, the incoming value must already be an
 				// IOrderedEnumerable from a previous call, otherwise the cast throws.
@@ -1316,7 +1316,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 
 		private static BusinessResult<EnumSensTri?> EvaluerSensDuTri(Guid? instanceClasseMetierPeriodeInstanceOrigineId, Noeud critereDeTri, FournisseurValeursBase fournisseur)
 		{
-			BusinessResult<EnumSensTri?> br = new BusinessResult<EnumSensTri?> { Value = EnumSensTri.Croissant };
+			BusinessResult<EnumSensTri?> br = new BusinessResult<EnumSensTri?> { Value = EnumSensTri.Ascendant };
 			// Without a right child the direction stays ascending and no formula is evaluated.
 			// With one, instanceClasseMetierPeriodeInstanceOrigineId must have a value, or .Value
 			// throws.

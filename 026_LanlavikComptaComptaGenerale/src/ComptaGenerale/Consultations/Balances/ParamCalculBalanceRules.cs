@@ -244,7 +244,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
             DateTime grandeDateSafeSql = new DateTime(9999, 12, 31);
             // Comparison is by day, and each bound applies to one side only: a start date is never
             // raised by the upper bound, and an end date is never raised to 1753.
-            if ((estDateDebut && DateHelper.IsLessThan(dateAControler, petiteDateSafeSql, DateComparisonType.Day)) || (!estDateDebut && DateHelper.IsGreaterThan(dateAControler, grandeDateSafeSql, DateComparisonType.Day)))
+            if ((estDateDebut && DateHelper.IsLessThan(dateAControler, petiteDateSafeSql, DateComparisonType.DateOnly)) || (!estDateDebut && DateHelper.IsGreaterThan(dateAControler, grandeDateSafeSql, DateComparisonType.DateOnly)))
             {
                 // Out-of-range dates are replaced by the bound, not rejected, so the calculation
                 // runs over the widest range SQL allows.
@@ -268,22 +268,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 case PeriodeCalculBalance.P:
                     return parametreCalcul.Filtres.PeriodeP;
 
-                case PeriodeCalculBalance.Pplus1:
+                case PeriodeCalculBalance.PPlus1:
                     return parametreCalcul.Filtres.PeriodePPlus1;
 
-                case PeriodeCalculBalance.Pmoins1:
+                case PeriodeCalculBalance.PMoins1:
                     return parametreCalcul.Filtres.PeriodePMoins1;
 
-                case PeriodeCalculBalance.Pmoins2:
+                case PeriodeCalculBalance.PMoins2:
                     return parametreCalcul.Filtres.PeriodePMoins2;
 
-                case PeriodeCalculBalance.Pmoins3:
+                case PeriodeCalculBalance.PMoins3:
                     return parametreCalcul.Filtres.PeriodePMoins3;
 
-                case PeriodeCalculBalance.Pmoins4:
+                case PeriodeCalculBalance.PMoins4:
                     return parametreCalcul.Filtres.PeriodePMoins4;
 
-                case PeriodeCalculBalance.Pmoins5:
+                case PeriodeCalculBalance.PMoins5:
                     return parametreCalcul.Filtres.PeriodePMoins5;
 
                 default:

@@ -1760,7 +1760,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             }
 
             // Entry settings defaults. The near-account copy below can overwrite SensSaisieCpt.
-            nouveauCompte.CompteParamSaisie.SensSaisieCpt = SensSaisieCpt.Indifferent;
+            nouveauCompte.CompteParamSaisie.SensSaisieCpt = SensSaisieCpt.Aucun;
             nouveauCompte.CompteParamSaisie.EstAlimentationAutoListeLibMvt = true;
             var resultIntervalle78ou79 = InitialiserNouveauCompteIntervalle78ou79(nouveauCompte, intervalleCode78, intervalleCode79);
             retVal.Merge(resultIntervalle78ou79);
@@ -3104,10 +3104,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 // empty. Every other case is read-only.
                 if (exercice.EtatExerciceId == EtatExercice.Ouvert || (exercice.EtatExerciceId == EtatExercice.Annexe && string.IsNullOrWhiteSpace(libelleCompte)))
                 {
-                    return RightType.Obligatoire;
+                    return RightType.Update;
                 }
             }
-            return RightType.Consultation;
+            return RightType.ReadOnly;
         }
 
         /// <summary>
@@ -3280,7 +3280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                     tiersACompleter.Adresse = entreprise.Description.AdresseSiegeSocial;
                     // Named enterprises use their trade name. Other types use the person's last
                     // name.
-                    if (entreprise.Description.TypeEntreprise == TypeDenomination.Denomination)
+                    if (entreprise.Description.TypeEntreprise == TypeDenomination.Societe)
                     {
                         tiersACompleter.InfosIdentification.NomDenomination = entreprise.Description.Denomination;
                     }

@@ -2,7 +2,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Generaux;
 using Lanlavik.Compta.ComptaGenerale.Administrations.LiasseFiscale;
-using Lanlavik.Compta.ComptaGenerale.Dimensions;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using System;
@@ -149,7 +148,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 				{
 					// One active option whose role is present is enough. Other active options
 					// whose roles are missing do not block the scenario.
-					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.nro_COMPTE))
+					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.Comptes))
 					{
 						return true;
 					}
@@ -158,7 +157,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 				//harmonisation du journal de l'étalon : vérification qu'il y a bien un rôle JOURNAL défini pour que l'étalon soit capable de réaliser cette harmonisation
 				if (scenarioHarmonisation.EstActiverHarmoJournaux)
 				{
-					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.nro_JOURNAL))
+					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.Journaux))
 					{
 						return true;
 					}
@@ -167,7 +166,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 				//harmonisation du code TVA de l'étalon : vérification qu'il y a bien un rôle CODE_TVA défini pour que l'étalon soit capable de réaliser cette harmonisation
 				if (scenarioHarmonisation.EstActiverHarmoCodeTVA)
 				{
-					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.nro_CODE_TVA))
+					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.TVA))
 					{
 						return true;
 					}
@@ -178,7 +177,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 				{
 					// Activities and quantities share the ANALYTIQUE role, so either option is
 					// allowed by that single role.
-					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.nro_ANALYTIQUE))
+					if (lienDossierEtalonCourant.ListeRoleAssocies.Exists(ro => ro == RoleEtalon.Analytique))
 					{
 						return true;
 					}
@@ -201,12 +200,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
 			{
 				// Error kinds from both families count. The second family has no unique-index kind
 				// in this list.
-				if (violation.ErrorKind == Common.BusinessErrorKindsCompta.Common.SqlPrimaryKey
-							|| violation.ErrorKind == Common.BusinessErrorKindsCompta.Common.SqlForeignKey
-							|| violation.ErrorKind == Common.BusinessErrorKindsCompta.Common.SqlConstraint
-							|| violation.ErrorKind == Common.BusinessErrorKindsCompta.Common.SqlCustomError
-							|| violation.ErrorKind == Common.BusinessErrorKindsCompta.Common.SqlIndexUnique
-							|| violation.ErrorKind == Common.BusinessErrorKindsCompta.Common.SqlOther
+				if (violation.ErrorKind == Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.SqlPrimaryKey
+							|| violation.ErrorKind == Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.SqlForeignKey
+							|| violation.ErrorKind == Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.SqlConstraint
+							|| violation.ErrorKind == Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.SqlCustomError
+							|| violation.ErrorKind == Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.SqlIndexUnique
+							|| violation.ErrorKind == Lanlavik.Compta.Common.BusinessErrorKindsCompta.Common.SqlOther
 							|| violation.ErrorKind == CFGIP.Common.BusinessErrorKindsCFGIP.SqlPrimaryKey
 							|| violation.ErrorKind == CFGIP.Common.BusinessErrorKindsCFGIP.SqlForeignKey
 							|| violation.ErrorKind == CFGIP.Common.BusinessErrorKindsCFGIP.SqlConstraint

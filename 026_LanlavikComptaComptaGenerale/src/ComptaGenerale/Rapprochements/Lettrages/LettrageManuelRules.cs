@@ -19,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         /// <returns></returns>
         public static bool VerifierClasseEcritureMvtLettrage(ClasseEcriture classeEcriture)
         {
-            return classeEcriture == ClasseEcriture.Standard || classeEcriture == ClasseEcriture.BilanOuverture;
+            return classeEcriture == ClasseEcriture.Normale || classeEcriture == ClasseEcriture.AN;
         }
         /// <summary>
         /// Vérifie si le compte est GC et si la provenance de la pièce est GCGI.
@@ -153,7 +153,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
             lettrage.Lettrage.ListeMvt.Add(mvtLettrage);
             // The value date moves forward to the latest movement's day and never moves back,
             // since only the day part is compared.
-            if (mvtLettrage.DatePiece.HasValue && DateHelper.ComparesDates(lettrage.Lettrage.DateValeur, mvtLettrage.DatePiece, DateComparisonType.DayOnly) < 0)
+            if (mvtLettrage.DatePiece.HasValue && DateHelper.ComparesDates(lettrage.Lettrage.DateValeur, mvtLettrage.DatePiece, DateComparisonType.DateOnly) < 0)
             {
                 lettrage.Lettrage.DateValeur = mvtLettrage.DatePiece.Value;
             }

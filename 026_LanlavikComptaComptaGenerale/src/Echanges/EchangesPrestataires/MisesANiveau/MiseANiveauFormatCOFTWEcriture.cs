@@ -259,7 +259,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                                         else
                                         {
                                             ecritureCourante.Id = Guid.NewGuid();
-                                            typeModif = TypeModification.Ajout;
+                                            typeModif = TypeModification.Creation;
                                         }
                                         // The id column rejects a duplicate value, which happens
                                         // when two rows resolve to the same existing entry. That
@@ -331,7 +331,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                                                 }
                                                 else
                                                 {
-                                                    if (typeModif == TypeModification.Ajout)
+                                                    if (typeModif == TypeModification.Creation)
                                                     {
                                                         BusinessResult busResAjoutEcritureAutorise = ControleurEcritureRules.EstAjoutAutorise(Definition.EstVersionPrestataire,  Definition.DossierId, ecritureCourante, Fournisseur);
                                                         busResEcriture.Merge(busResAjoutEcritureAutorise);
@@ -1086,7 +1086,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             var listMvtAjout = new List<Mouvement>();
             var listMvtModif = new List<Mouvement>();
             var listMvtSuppr = new List<Guid>();
-            if (typeModif == TypeModification.Ajout || typeModif == TypeModification.Modification)
+            if (typeModif == TypeModification.Creation || typeModif == TypeModification.Modification)
             {
                 if (ecritureCourante.ListeMouvement.IsNullOrEmpty() == false)
                 {
@@ -1881,7 +1881,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     busResListQtes.Value.FirstOrDefault(
                         q =>
                             q.NumeroQuantite.HasValue &&
-                            q.NumeroQuantite.Value == NumeroQuantite.QuantiteUne);
+                            q.NumeroQuantite.Value == NumeroQuantite.v1);
 
                 if (quantite != null)
                 {
@@ -1979,7 +1979,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 
                 if (String.Equals(typeDocCOFTW, "ch", StringComparison.OrdinalIgnoreCase))
                 {
-                    return TypeDocument.Chèque;
+                    return TypeDocument.Cheque;
                 }
 
                 if (String.Equals(typeDocCOFTW, "en", StringComparison.OrdinalIgnoreCase))
@@ -2091,10 +2091,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
             switch (codeClasseEcri)
             {
                 case "fi":
-                    return ClasseEcriture.Financiere;
+                    return ClasseEcriture.Fiscale;
 
                 case "ge":
-                    return ClasseEcriture.Generale;
+                    return ClasseEcriture.Normale;
 
                 case "ly":
                     return ClasseEcriture.LettreALettre;
@@ -2117,7 +2117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
         {
             var bizRes = new BusinessResult<Guid>();
             // cas du journal A nouveaux
-            if (typeJournal == TypeJournal.ANouveau)
+            if (typeJournal == TypeJournal.AN)
             {
                 BusinessResult<List<Periode>> busResListPeriodes =
                     Fournisseur.DonnerListePeriodeSituation(Definition.DossierId, _exerciceCourantId);
@@ -2125,7 +2125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 if (busResListPeriodes.IsSuccess && busResListPeriodes.Value != null)
                 {
                     // on compare a la date de fin de la periode pour avoir toujours une seule période par date
-                    List<Periode> periodeList = busResListPeriodes.Value.FindAll(p => p.DtFin.IsEqualTo(dtEcriture, DateComparisonType.Day));
+                    List<Periode> periodeList = busResListPeriodes.Value.FindAll(p => p.DtFin.IsEqualTo(dtEcriture, DateComparisonType.DateOnly));
                     if (!periodeList.IsNullOrEmpty())
                     {
                         if (periodeList.Count == 1)

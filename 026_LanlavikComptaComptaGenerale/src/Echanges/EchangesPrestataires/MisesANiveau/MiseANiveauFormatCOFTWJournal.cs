@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 DateTime? dateCloturePourJournal;
                 BusinessResult<Journal> resultatCreationJournalExoOuvert = new BusinessResult<Journal>();
                 int compteurJournauxCrees = 0;
-                BusinessResult<bool> resultRoleJnlEtalon = Fournisseur.ExisteDossierEtalonPourRole(Definition.DossierId, RoleEtalon.EtalonListeJournaux);
+                BusinessResult<bool> resultRoleJnlEtalon = Fournisseur.ExisteDossierEtalonPourRole(Definition.DossierId, RoleEtalon.Journaux);
                 resultat.Merge(resultRoleJnlEtalon);
                 // A failed template check counts as no template.
                 var estEmployeurCorpsEtalon = resultRoleJnlEtalon.IsSuccess && resultRoleJnlEtalon.Value;
@@ -248,7 +248,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                             // Amortissement type when the file brings Achats, Vente or OD
                             // respectively; any other non-Saisie type from the file replaces the
                             // stored one.
-                            if (!((journal.TypeJournal == TypeJournal.Provisoire && typeJournal == TypeJournal.Achats) || (journal.TypeJournal == TypeJournal.Liquidation && typeJournal == TypeJournal.Vente) || (journal.TypeJournal == TypeJournal.Amortissement && typeJournal == TypeJournal.OD)))
+                            if (!((journal.TypeJournal == TypeJournal.Provisoire && typeJournal == TypeJournal.Achat) || (journal.TypeJournal == TypeJournal.Liquidation && typeJournal == TypeJournal.Vente) || (journal.TypeJournal == TypeJournal.Amortissement && typeJournal == TypeJournal.OD)))
                             {
                                 journal.TypeJournal = typeJournal;
                             }

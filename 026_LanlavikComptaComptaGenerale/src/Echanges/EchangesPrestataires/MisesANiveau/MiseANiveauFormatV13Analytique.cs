@@ -8,10 +8,10 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.Common.Echanges.Commun;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
-using Lanlavik.Globalization.Unlocalized;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau
 {

@@ -217,7 +217,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 			BusinessResult result = new BusinessResult();
 			Guid compteId;
 			// Ajout au conteneur
-			if (compte.CompteInfosBase.TypeCompte == TypeCompte.CompteAuxiliaire)
+			if (compte.CompteInfosBase.TypeCompte == TypeCompte.Auxiliaire)
 			{
 				IDataTransferContainerRow ligneCpt = conteneur.Find(_echangeCompte.NomTable, compte.CompteInfosBase.Compte);
 				EntiteCleCompte cleCompte = new EntiteCleCompte
@@ -286,7 +286,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 		{
 			BusinessResult<Compte> result = new BusinessResult<Compte>();
 			Compte compte = new Compte();
-			typeModif = TypeModification.Insere;
+			typeModif = TypeModification.Creation;
 			compte.DossierId = Definition.DossierId;
 
 			string noCompteExoLigne = ligneCptExo.Field<string>(_echangeCptExo.CompteNumero.ColumnName);
@@ -307,7 +307,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 				//Mettre à jour le compte d'entrée
 				if (resultDonnerCompte.IsSuccess && resultDonnerCompte.Value != null)
 				{
-					typeModif = TypeModification.Modifie;
+					typeModif = TypeModification.Modification;
 					compte.Id = resultDonnerCompte.Value.Id;
 				}
 				else
@@ -315,7 +315,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 					//Récupération du numéro de compte avant d'en calculer l'id et la clé
 					BusinessResult<string> numCompteRetailleResult;
 					//un compte auxiliaire est déjà retaillé
-					if (typeCompte == TypeCompte.CompteAuxiliaire)
+					if (typeCompte == TypeCompte.Auxiliaire)
 					{
 						// Auxiliary numbers are taken as they are. Only general accounts go
 						// through RetaillerNumeroCompteSiNecessaire before the duplicate check.
@@ -396,7 +396,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 			BusinessResult result = new BusinessResult();
 			// For an insertion compteBdd is null, so the existing values are read only in the
 			// Modifie case.
-			compte.CompteInfosBase = LigneCompteVersCompteInfosBase(ligneCompteAssocie, typeModif == TypeModification.Modifie ? compteBdd.CompteInfosBase.CodeAlpha : string.Empty);
+			compte.CompteInfosBase = LigneCompteVersCompteInfosBase(ligneCompteAssocie, typeModif == TypeModification.Modification ? compteBdd.CompteInfosBase.CodeAlpha : string.Empty);
 			BusinessResult<CompteInfosCompl> resultLigneCompte = LigneCompteVersCompteInfosCompl(ligneCompteAssocie, compte.CompteInfosBase.Compte);
 			result.Merge(resultLigneCompte);
 			if (resultLigneCompte.IsSuccess && resultLigneCompte.Value != null)
@@ -404,7 +404,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 				compte.CompteInfosCompl = resultLigneCompte.Value;
 			}
 			compte.CompteInfosExercice = LigneCptExoVersCptInfosExo(ligneCptExo);
-			compte.CompteInfosExerciceCompl = LigneCptExoVersCptInfosExoCompl(ligneCptExo, typeModif == TypeModification.Modifie ? compteBdd.CompteInfosExerciceCompl.DernierCodeLettrage : string.Empty);
+			compte.CompteInfosExerciceCompl = LigneCptExoVersCptInfosExoCompl(ligneCptExo, typeModif == TypeModification.Modification ? compteBdd.CompteInfosExerciceCompl.DernierCodeLettrage : string.Empty);
 			// Comments and free fields are looked up by the raw account number. Extra data and
 			// translated labels are child rows of the fiscal-year row and the account row
 			// respectively.
@@ -518,7 +518,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 			compteInfosBase.EstCompteGC = ligneCompte.Field<bool>(_echangeCompte.EstCptGC.ColumnName);
 			compteInfosBase.TypeCompte = EnumHelper.GetValueOfEnum<TypeCompte>(ligneCompte.Field<int>(_echangeCompte.TypeCptId.ColumnName));
 			//Mise à jour de la longueur du compte général
-			if (compteInfosBase.TypeCompte == TypeCompte.CompteAuxiliaire)
+			if (compteInfosBase.TypeCompte == TypeCompte.Auxiliaire)
 			{
 				compteInfosBase.Compte = ligneCompte.Field<string>(_echangeCompte.Compte.ColumnName);
 			}
@@ -889,12 +889,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
 					// from the dates in the definition (compared on the date only), the visa is
 					// treated as belonging to a non-modifiable fiscal year.
 					if (GuidHelper.IsEqual(resultDonnerExercice.Value.Id, Definition.Exercice1Id)
-						&& (!DateHelper.IsEqualTo(resultDonnerExercice.Value.DtDeb, Definition.DateDebutExercice1, DateComparisonType.ComparisonOnDate) || !DateHelper.IsEqualTo(resultDonnerExercice.Value.DtFin, Definition.DateFinExercice1, DateComparisonType.ComparisonOnDate)))
+						&& (!DateHelper.IsEqualTo(resultDonnerExercice.Value.DtDeb, Definition.DateDebutExercice1, DateComparisonType.DateOnly) || !DateHelper.IsEqualTo(resultDonnerExercice.Value.DtFin, Definition.DateFinExercice1, DateComparisonType.DateOnly)))
 					{
 						estExercicePeriodeModifiable = false;
 					}
 					if (GuidHelper.IsEqual(resultDonnerExercice.Value.Id, Definition.Exercice2Id)
-						&& (!DateHelper.IsEqualTo(resultDonnerExercice.Value.DtDeb, Definition.DateDebutExercice2, DateComparisonType.ComparisonOnDate) || !DateHelper.IsEqualTo(resultDonnerExercice.Value.DtFin, Definition.DateFinExercice2, DateComparisonType.ComparisonOnDate)))
+						&& (!DateHelper.IsEqualTo(resultDonnerExercice.Value.DtDeb, Definition.DateDebutExercice2, DateComparisonType.DateOnly) || !DateHelper.IsEqualTo(resultDonnerExercice.Value.DtFin, Definition.DateFinExercice2, DateComparisonType.DateOnly)))
 					{
 						estExercicePeriodeModifiable = false;
 					}

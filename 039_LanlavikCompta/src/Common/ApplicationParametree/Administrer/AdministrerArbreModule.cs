@@ -6,13 +6,9 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows;
-using Lanlavik.ApplicationParametree.Commun.Administrer.ParamBrancheSaisie;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.ComptaGenerale.Client.Commun;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Commun;
-using Lanlavik.Compta.ComptaGenerale.Client.ComptaGenerale.Commun;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.ComponentModel;
@@ -466,7 +462,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // Read-only in consultation mode, when no menu is loaded, or when the menu has no
                 // trees.
                 return (_estModeConsultation || CurrentItem == null || CurrentItem.ListeArbreAAfficher == null
-                    || CurrentItem.ListeArbreAAfficher.Count <= 0) ? RightType.ReadOnly : RightType.Write;
+                    || CurrentItem.ListeArbreAAfficher.Count <= 0) ? RightType.ReadOnly : RightType.Update;
             }
         }
 
@@ -517,11 +513,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     // The process is editable for trees in the exclusive-branch list when the
                     // detail is writable, or for a tree being added; it is read-only until that
                     // list has loaded.
-                    if ((DroitAccessibiliteDetail == RightType.Write
+                    if ((DroitAccessibiliteDetail == RightType.Update
                         && _listeArbreIdBrancheExclusive.Any(a => GuidHelper.IsEqual(a, CurrentItem.ListeArbreAAfficher.CurrentItem.ArbreId)))
                         || CurrentItem.ListeArbreAAfficher.CurrentItem.IsAdding)
                     {
-                        return RightType.Write;
+                        return RightType.Update;
                     }
                 }
                 return RightType.ReadOnly;
@@ -586,7 +582,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // EstControleCouverture.Value throws if the coverage-control flag is null on a
                 // tree of the active scope.
                 return _estModeConsultation || !EstPerimetreIdentiqueALarbre ||
-                    !CurrentItem.ListeArbreAAfficher.CurrentItem.EstControleCouverture.Value ? RightType.ReadOnly : RightType.Write;
+                    !CurrentItem.ListeArbreAAfficher.CurrentItem.EstControleCouverture.Value ? RightType.ReadOnly : RightType.Update;
             }
         }
 

@@ -6,16 +6,12 @@ using System.CodeDom.Compiler;
 using System.ComponentModel; 
 using Lanlavik.ComponentModel; 
 using Lanlavik.Reflection; 
-using Lanlavik.Validation;
 using Lanlavik.Data.QueryFilter;
 using Lanlavik.Windows.Patterns.Services;
 using Lanlavik.Data.Dynamic;
 using Lanlavik.Data;
-using Lanlavik.CFGIP.Client;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
-using Lanlavik.Serialization;
-using Lanlavik.Web.Rest;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using System.Linq;
 #endregion
@@ -41,9 +37,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         }
 
         //Description du DataProvider
-        public static readonly BusinessDataProviderDescription<ArborescenceClasseMetierDataProvider> DataProviderDescription = new BusinessDataProviderDescription<ArborescenceClasseMetierDataProvider>(Lanlavik.ComponentModel.ObjectScope.Global);
+        public static readonly BusinessDataProviderDescription<ArborescenceClasseMetierDataProvider> DataProviderDescription = new BusinessDataProviderDescription<ArborescenceClasseMetierDataProvider>(Lanlavik.ComponentModel.ObjectScope.Application);
 
-        private static CacheDescription<Guid, ArborescenceClasseMetier> _arborescenceClasseMetierCacheDescription = new CacheDescription<Guid, ArborescenceClasseMetier>(Lanlavik.ComponentModel.ObjectScope.Global);
+        private static CacheDescription<Guid, ArborescenceClasseMetier> _arborescenceClasseMetierCacheDescription = new CacheDescription<Guid, ArborescenceClasseMetier>(Lanlavik.ComponentModel.ObjectScope.Application);
 
         #region Vidage du cache
         /// <summary>
@@ -102,7 +98,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 result.Value.Add(arborescenceClasseCourant);
             }
             // The cache is set to read-only on every call, even after a failed fetch.
-            ArborescenceClasseMetierCache.State = CacheState.ReadOnly;
+            ArborescenceClasseMetierCache.State = CacheState.Loaded;
             return result;
         }
 

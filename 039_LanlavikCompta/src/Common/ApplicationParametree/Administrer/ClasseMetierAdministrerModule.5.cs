@@ -10,14 +10,12 @@ using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.ServiceModel;
-using Lanlavik.UI.WPF.Controls;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.GuidedTasks;
 using Lanlavik.Windows.Lookups;
-using ComptaGeneraleProperties = Lanlavik.Compta.ComptaGenerale.Res.Unlocalized.Properties;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Tasks.ServiceModel.Impl;
 using System.Collections.Generic;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
@@ -18,7 +17,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// Registered with a global scope.
         /// </summary>
-        public static readonly BusinessDataProviderDescription<ClasseMetierDataProvider> DataProviderDescription = new BusinessDataProviderDescription<ClasseMetierDataProvider>(Lanlavik.ComponentModel.ObjectScope.Global);
+        public static readonly BusinessDataProviderDescription<ClasseMetierDataProvider> DataProviderDescription = new BusinessDataProviderDescription<ClasseMetierDataProvider>(Lanlavik.ComponentModel.ObjectScope.Application);
 
         #region Methodes
 

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using System.Windows;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
@@ -11,7 +10,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// Droit de modification
         /// </summary>
-        public static readonly DependencyProperty DroitModificationDetailsDonneeDefinitionProperty = DependencyProperty.Register("DroitModificationDetailsDonneeDefinition", typeof(Lanlavik.Rights.RightType), typeof(DetailsDonneeDefinition), new UIPropertyMetadata(Lanlavik.Rights.RightType.Write));
+        public static readonly DependencyProperty DroitModificationDetailsDonneeDefinitionProperty = DependencyProperty.Register("DroitModificationDetailsDonneeDefinition", typeof(Lanlavik.Rights.RightType), typeof(DetailsDonneeDefinition), new UIPropertyMetadata(Lanlavik.Rights.RightType.Update));
 
         /// <summary>
         /// Constructeur

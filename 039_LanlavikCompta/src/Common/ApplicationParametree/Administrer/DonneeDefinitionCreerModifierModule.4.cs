@@ -1,4 +1,3 @@
-using Lanlavik.ApplicationResources;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
@@ -206,12 +205,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                     : string.Empty;
 
                 // Only Saisie, Notion and Zone keep their folder override type; every other type
-                // has it reset to Aucune.
+                // has it reset to NePasPermettre.
                 if (e.CurrentValue != EnumTypeDonnee.Saisie && e.CurrentValue != EnumTypeDonnee.Notion &&
                     e.CurrentValue != EnumTypeDonnee.Zone)
                 {
                     e.EntityView.SurchargeDonneeDefinition.CheckEditState();
-                    e.EntityView.SurchargeDonneeDefinition.TypeSurchargeDossier = EnumTypeSurchargeDossier.Aucune;
+                    e.EntityView.SurchargeDonneeDefinition.TypeSurchargeDossier = EnumTypeSurchargeDossier.NePasPermettre;
                 }
             }
             finally

@@ -11,7 +11,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data.PropertyDescription;
     using System.Windows.Controls;
-    using Lanlavik.ExternalContracts.ServiceModel.ActiveAuthentication;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
     /// <summary>
@@ -457,7 +456,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 {
                     var wait = new Wait();
                     wait.Start(
-                        WaitDialogMode.ShowStayOpen,
+                        WaitDialogMode.Jauge,
                         WaitOptions.None,
                         1,
                         ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.DonneeDefinitionCreerModifierForm.LibelleChargementEnCours"),

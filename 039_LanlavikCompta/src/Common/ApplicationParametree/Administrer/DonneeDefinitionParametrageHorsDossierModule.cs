@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using System.Linq;
     using System.Windows;
     using Lanlavik.ComponentModel;
-    using Lanlavik.ComponentModel.UI;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
@@ -266,7 +265,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // otherwise the default right is returned.
                 if (CurrentItems.CurrentItem != null && CurrentItems.CurrentItem.DonneeDefinition.SurchargeDonneeDefinition.DateFinSurchargeDomaine.HasValue)
                 {
-                    return RightType.Allowed;
+                    return RightType.Update;
                 }
                 return default(RightType);
             }
@@ -722,9 +721,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (CurrentItems.CurrentItem == null || !CurrentItems.CurrentItem.DonneeDefinition.EstMappee)
                 {
-                    return RightType.Protected;
+                    return RightType.ReadOnly;
                 }
-                return RightType.Allowed;
+                return RightType.Update;
             }
         }
 

@@ -7,7 +7,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Data.QueryFilter;
-using Lanlavik.Validation;
 using System;
 using System.Linq;
 #endregion
@@ -53,7 +52,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
         /// The cache description has global scope, so the cached lists outlive any one provider
         /// instance until ClearCache is called.
         /// </summary>
-        private static readonly CacheDescription<Guid, List<DonneeDefinitionSimple>> DefinitionSimplifieCacheDescription = new CacheDescription<Guid, List<DonneeDefinitionSimple>>(Lanlavik.ComponentModel.ObjectScope.Global);
+        private static readonly CacheDescription<Guid, List<DonneeDefinitionSimple>> DefinitionSimplifieCacheDescription = new CacheDescription<Guid, List<DonneeDefinitionSimple>>(Lanlavik.ComponentModel.ObjectScope.Application);
 
         #endregion
         /// <summary>

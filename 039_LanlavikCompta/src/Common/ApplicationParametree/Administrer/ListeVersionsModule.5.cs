@@ -368,7 +368,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                         // The wait count is one step per version, or two when dependent processes
                         // are computed first, so each ProgressOne below advances by exactly one
                         // step. For example, 3 versions with the calculation give 6 steps.
-                        wait.Start(WaitDialogMode.PopUp, WaitOptions.NoCount, listeVersionALivrer.Count() * (calculprocessusDependant ? 2 : 1));
+                        wait.Start(WaitDialogMode.Jauge, WaitOptions.None, listeVersionALivrer.Count() * (calculprocessusDependant ? 2 : 1));
                         try
                         {
                             foreach (var version in listeVersionALivrer)
@@ -410,7 +410,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// Retire une liste d'élément
         /// </summary>
-        private static void RemoveRange<TEntityView>(ListView<TEntityView> liste, IEnumerable<TEntityView> listeElement)
+        private static void RemoveRange<TEntityView>(ListView<TEntityView> liste, IEnumerable<TEntityView> listeElement) where TEntityView : OwnedEditableObjectBase
         {
             liste.UnselectAll();
             // The current selection is cleared first so that only the given elements get removed.
@@ -433,7 +433,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         /// <param name="liste">La collection dont on souhaite déselectionner les éléments concerné </param>
         /// <param name="predicat">Le prédicat permettant de </param>
-        private static void UnselectWhere<TEntityView>(ListView<TEntityView> liste, Func<TEntityView, Boolean> predicat)
+        private static void UnselectWhere<TEntityView>(ListView<TEntityView> liste, Func<TEntityView, Boolean> predicat) where TEntityView : OwnedEditableObjectBase
         {
             // Materialised with ToList so the list is not enumerated lazily while its selection is
             // being changed.
@@ -446,7 +446,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         /// <param name="liste">La collection dont on souhaite déselectionner les éléments concerné </param>
         /// <param name="listeElement">Liste des éléments à déselectionner</param>
-        private static void UnselectRange<TEntityView>(ListView<TEntityView> liste, IEnumerable<TEntityView> listeElement)
+        private static void UnselectRange<TEntityView>(ListView<TEntityView> liste, IEnumerable<TEntityView> listeElement) where TEntityView : OwnedEditableObjectBase
         {
             liste.UpdateSelection(new List<TEntityView>(), listeElement);
         }

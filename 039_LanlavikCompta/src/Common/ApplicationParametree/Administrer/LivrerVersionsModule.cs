@@ -11,6 +11,7 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
 using System.Reflection;
 using System.IO;
 using Lanlavik.ServiceModel;
@@ -275,7 +276,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 }
 
                 // calculer le nombre d'étapes en fonction des versions concernées
-                wait.Start(WaitDialogMode.WithoutCancellation, default(WaitOptions), nbEtapeProgression, null,
+                wait.Start(WaitDialogMode.Jauge, default(WaitOptions), nbEtapeProgression, null,
                     ApplicationResources.Instance.GetString("ApplicationParametree.Administrer.MessageVersion." + nomMessage));
 
                 // CALCUL DES DEPENDANCES

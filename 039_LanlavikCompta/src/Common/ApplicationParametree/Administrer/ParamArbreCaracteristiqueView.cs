@@ -3,11 +3,9 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Compta.Common.ApplicationParametree;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Plateforme.Client;
-using Lanlavik.Tasks.ServiceModel.Impl;
 using Lanlavik.Windows;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 

@@ -2,6 +2,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 {
 	using System;
 	using System.CodeDom.Compiler;
+	using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 	using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 	using Lanlavik.Rights;
 	using Lanlavik.Windows.Data;
@@ -284,8 +285,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 			get
 			{
 				return !GuidHelper.IsEqual(this.PerimetreId, ApplicationParametreeUIContext.DefaultContext.PerimetreIdActif)
-							? RightType.Consultation
-							: RightType.Total;
+							? RightType.ReadOnly
+							: RightType.Update;
 			}
 		}
 

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Controls;
 using Lanlavik;
-using Lanlavik.ApplicationContext.MessageProvider;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Rights;
@@ -212,7 +211,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (!IsAdding)
                     return RightType.Update;
-                return RightType.All;
+                return RightType.Update;
             }
         }
         /// <summary>

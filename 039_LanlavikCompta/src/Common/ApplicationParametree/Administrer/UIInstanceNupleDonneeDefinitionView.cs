@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
     using System;
     using Lanlavik.Data;
-    using Lanlavik.Entities;
     using Lanlavik.Rights;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
@@ -34,9 +33,9 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             {
                 if (!GuidHelper.IsEqual(Perimetre, Lanlavik.Windows.UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif))
                 {
-                    return RightType.Constrained;
+                    return RightType.ReadOnly;
                 }
-                return RightType.Authorized;
+                return RightType.Update;
             }
         }
 

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
     using System.Linq;
-    using Lanlavik.ApplicationResources;
     using Lanlavik.Data;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
@@ -201,7 +200,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 }
                 else
                 {
-                    return RightType.Reserved;
+                    return RightType.None;
                 }
             }
         }
@@ -329,7 +328,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         private static void TypeVersionProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<VersionParametrage, VersionParametrageView, EnumTypeVersion?> e)
         {
-            if (e.CurrentValue == EnumTypeVersion.Majeur)
+            if (e.CurrentValue == EnumTypeVersion.Majeure)
             {
                 e.EntityView.VersionMajeurId = null;
             }

@@ -17,7 +17,6 @@ namespace Lanlavik.Compta.Common.Ged.Interop
     using Lanlavik.Compta.ComptaGenerale.Contracts.ExernalContracts;
     using Lanlavik.Compta.Common.Interop;
     using Lanlavik.Compta.Entities.ExternalEntities;
-    using Lanlavik.Com.Interop;
     using Lanlavik.Compta.Common.Ged.DataProviders;
 
     /// <summary>
@@ -132,7 +131,7 @@ namespace Lanlavik.Compta.Common.Ged.Interop
                             // Declared here but also reused by the section code branch below,
                             // which shares the switch scope.
                             string cheminTemp = null;
-                            if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.GedV201)
+                            if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.V2_01)
                             {
                                 var documentGed = this.JalneNorBusinessDataProvider.ObtenirDocumentGedParIdV201(reference.Id.Value, obtenirFichierGedParametreInterop.CheminDossierTemp, out cheminTemp, brVersionGed);
                                 reference.CheminCompletFichier = cheminTemp;
@@ -152,7 +151,7 @@ namespace Lanlavik.Compta.Common.Ged.Interop
 
                         case EnumModeRecherche.CheminComplet:
 
-                            if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.GedV201)
+                            if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.V2_01)
                             {
                                 // The end-of-period date filter is passed only when
                                 // ActiverDateFiltreFinPeriode is set; otherwise null means no date
@@ -238,7 +237,7 @@ namespace Lanlavik.Compta.Common.Ged.Interop
                                     else
                                     {
                                         cheminTemp = null;
-                                        if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.GedV201)
+                                        if (versionGed.Value == CFGIP.General.Tiers.GED.VersionGed.V2_01)
                                         {
                                             // The stored document is looked up by file name and
                                             // extension split from CheminCompletGED; e.g.
@@ -287,7 +286,7 @@ namespace Lanlavik.Compta.Common.Ged.Interop
             if (reference.IsPlaquette)
             {
                 BusinessResult brDonnees;
-                ParamPlaquetteGedDonneesEdition paramPlaquetteGedDonneesEdition = this.ParamGedBusinessDataProvider.ObtenirDonneesParametragePlaquette(reference.CodePlaquetteOuEtat, reference.Origine, out brDonnees);
+                ParamGedDonneesPlaquette paramPlaquetteGedDonneesEdition = this.ParamGedBusinessDataProvider.ObtenirDonneesParametragePlaquette(reference.CodePlaquetteOuEtat, reference.Origine, out brDonnees);
                 br.Merge(brDonnees);
                 codeSection = paramPlaquetteGedDonneesEdition == null ? null : paramPlaquetteGedDonneesEdition.CodeSectionPdf;
             }

@@ -1,13 +1,11 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.CorporateFramework;
 using Lanlavik.Data;
 using Ionic.Zip;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Services;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.Ux.Services;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -69,7 +67,7 @@ namespace Lanlavik.Compta.Common.Interop.ApplicationParametree
 					Lanlavik.Wait waitDialog = new Lanlavik.Wait();
 					try
 					{
-						waitDialog.Start(WaitDialogMode.Half, WaitOptions.None, listefichierVersion.Count, null, ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.MessageVersion.AttenteIntegration"));
+						waitDialog.Start(WaitDialogMode.Jauge, WaitOptions.None, listefichierVersion.Count, null, ApplicationResources.Instance.GetString("//ApplicationParametree.Administrer.MessageVersion.AttenteIntegration"));
 
 						var importService = ServiceProviderHelper<IVersionParametrageStreamingService>.Instance;
 						try

@@ -18,6 +18,7 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 using System;
@@ -127,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 								"ComptaGenerale.Administrations.Etalons.MAJEtalonGroupeForm.RapportMAJ")
 								+ DossierCodeIdentifiantUIRules.CreerRapportMiseAjourEtalon(
 								CurrentItem.UpdatingEntity.ListeEntreprise)
-					}, RightType.Read, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.MAJEtalonGroupeForm.TitreRapportMAJ"));
+					}, RightType.ReadOnly, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Etalons.MAJEtalonGroupeForm.TitreRapportMAJ"));
 				}
 			}
 		}
@@ -254,7 +255,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 				if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.OffreBIGIntegree && ApplicationHelper.EstModeFAH)
 				{
 
-					return RightType.Read;
+					return RightType.ReadOnly;
 				}
 				return RightType.None;
 			}

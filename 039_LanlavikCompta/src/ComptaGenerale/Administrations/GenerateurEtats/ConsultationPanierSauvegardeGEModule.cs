@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         {
             // Transfer is hidden only while domain raising is checked; clearing that box shows
             // transfer again.
-            CurrentItem.TransfertProprieteRightType = CurrentItem.EstRemonterDomainesAutorises ? RightType.None : RightType.Visible;
+            CurrentItem.TransfertProprieteRightType = CurrentItem.EstRemonterDomainesAutorises ? RightType.None : RightType.Update;
             if (CurrentItem.TransfertProprieteRightType == RightType.None)
             {
                 // Setting the flag to false may raise the transfer change handler and re-enter
@@ -113,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 
             // Domain raising needs both an authorised domain and no transfer in progress; for
             // example, existeDomaineAutorise true and transfer checked gives None.
-            CurrentItem.RemonteDomaineRightType = _existeDomaineAutorise && !CurrentItem.EstTransfertPropriete ? RightType.Visible : RightType.None;
+            CurrentItem.RemonteDomaineRightType = _existeDomaineAutorise && !CurrentItem.EstTransfertPropriete ? RightType.Update : RightType.None;
             if (CurrentItem.RemonteDomaineRightType == RightType.None)
             {
                 // Forcing the hidden option to false keeps a value the user can no longer see or
@@ -168,7 +168,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             string chemin;
             // The current folder is passed as the starting point; the stored path only changes
             // when the dialog reports a confirmed choice, so cancelling keeps the previous folder.
-            if (Commun.OpenFolderDialogBox.Show(string.Empty, e.EntityView.CurrentItem.Repertoire, out chemin))
+            if (Lanlavik.Compta.Common.ApplicationParametree.Commun.OpenFolderDialogBox.Show(string.Empty, e.EntityView.CurrentItem.Repertoire, out chemin))
             {
                 e.EntityView.CurrentItem.Repertoire = chemin;
             } 

@@ -225,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 		private void ExtendedCheckBox_Checked(object sender, RoutedEventArgs e)
 		{
 			// Checking form migration grants write access for replacing migrated forms.
-			DroitRemplacerFormeMigrees = RightType.ReadWrite;
+			DroitRemplacerFormeMigrees = RightType.Update;
 		}
 		
 		private void ExtendedCheckBox_Unchecked(object sender, RoutedEventArgs e)
@@ -441,7 +441,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                                 {
                                     Code = csvReader.Fields[0],
                                     TypeEtat = TypeEtatRules.DonnerValeurEnumTypeEtat(csvReader.Fields[1].ToLowerInvariant()),
-                                    Propriete = csvReader.Fields[2].ToUpper(CultureInfo.CurrentCulture).Equals("IS") ? TypePropriete.Lanlavik : TypePropriete.Client
+                                    Propriete = csvReader.Fields[2].ToUpper(CultureInfo.CurrentCulture).Equals("IS") ? TypePropriete.IS : TypePropriete.UT
                                 };
                                 retourListeEtat.Value.Add(etat);
                             }

@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Editions.Exceptions;
 using Lanlavik.Progiciel.Windows;
@@ -25,8 +24,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Interop;
 using Lanlavik.Data.Formatters;
 using Lanlavik.Data.Treatments;
 using Lanlavik.CFGIP.Common.Rules;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
-using Lanlavik.CFGIP.Common.Client;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Runtime.InteropServices.Serialization;
 using Lanlavik.ServiceModel;
@@ -459,7 +456,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 								br.Value.Add(identifiant);
 								// Only an exact "IS", compared after uppercasing with the current
 								// culture, gives Lanlavik ownership; any other value means Client.
-								identifiant.Proprietef = ((reader.Fields[2].ToUpper(CultureInfo.CurrentCulture).Equals("IS")) ?  TypePropriete.Lanlavik : TypePropriete.Client);
+								identifiant.Proprietef = ((reader.Fields[2].ToUpper(CultureInfo.CurrentCulture).Equals("IS")) ?  TypePropriete.IS : TypePropriete.UT);
 							}
 							else
 							{

@@ -4,14 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 
-using Lanlavik.Business;
 using Lanlavik.CFGIP.Common;
-using Lanlavik.CFGIP.Common.Perimetres.Enumerations;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
@@ -27,9 +24,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Identifications;
-using Lanlavik.CFGIP.Common.Perimetres;
-using Lanlavik.CFGIP.Domaines;
-using Lanlavik.CFGIP.Domaines.Enumerations;
 using Lanlavik.Data.Reporting;
 
 #endregion

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIControls;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.DataContracts;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
@@ -57,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             // CurrentItem and CurrentEntity.
             this.Module.InitialiserModule(modeleAEnregistrer);
             ModeleSvgGE resultat = null;
-            if (this.ShowDialog(DialogHostButton.Save) == DialogResult.OK)
+            if (this.ShowDialog(DialogHostButton.OKCancel) == DialogResult.OK)
             {
                 // The version list is rebuilt from scratch from the checkboxes, so versions ticked
                 // in an earlier save do not carry over. If no box is ticked, the list is sent
@@ -66,19 +65,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
                 //On récupère uniquement les versions à sauvegarder et on les y ajoute.
                 if (this.Module.CurrentItem.EstVersionEnCoursSauvegardee)
                 {
-                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.VersionEnCours);
+                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.EnCours);
                 }
                 if (this.Module.CurrentItem.EstVersionEnProductionSauvegardee)
                 {
-                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.VersionEnProduction);
+                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.EnProduction);
                 }
                 if (this.Module.CurrentItem.EstVersionEnTestSauvegardee)
                 {
-                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.VersionEnTest);
+                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.EnTest);
                 }
                 if (this.Module.CurrentItem.EstVersionArchiveeSauvegardee)
                 {
-                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.VersionArchivee);
+                    this.Module.CurrentEntity.ListeStatutVersion.Add(StatutVersion.Archivee);
                 }
                 // This runs only after the button handler has accepted the save, so the existence
                 // check and the overwrite confirmation have already happened.
@@ -98,7 +97,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
         /// </summary>
         private void SauvegardeModeleGEForm_DialogButtonClick(object sender, DialogHostButtonClickEventArgs e)
         {           
-            if (e.Action == DialogHostFlags.Save)
+            if (e.Action == DialogHostFlags.OK)
             {
                 if (Module.CheckBusinessResult(DiffusionUIRules.EstModeleSauvegardeValide(Module.CurrentItem)))
                 {

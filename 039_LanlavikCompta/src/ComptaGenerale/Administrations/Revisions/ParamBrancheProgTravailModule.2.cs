@@ -3,18 +3,13 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 
-using Lanlavik.Apps.Common;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
-using Lanlavik.Compta.ComptaGenerale.Operations.Comptabilisations;
-using Lanlavik.Compta.ComptaGenerale.Taxonomies;
 using Lanlavik.Compta.Taxonomies.Common;
 using Lanlavik.Data;
-using Lanlavik.Framework.General.Modules.Parametres.TablesCodes;
-using Lanlavik.WPF;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;

@@ -12,7 +12,6 @@ using Lanlavik.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using ComptaGeneraleEntities = Lanlavik.Compta.ComptaGenerale.Administrations.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail;
-using CompaGeneraleRegles = Lanlavik.Compta.ComptaGenerale.Regles;
 using V1 = Lanlavik.Compta.ComptaGenerale.Administrations.V2_01.Revisions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules;
 using System.ComponentModel;
@@ -26,16 +25,12 @@ using ContextRules = Lanlavik.Compta.Common.Client.Rules;
 using Lanlavik.Compta.Common.Client;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.CFGIP.Common;
-using ComptaUI = Lanlavik.Compta.ComptaGenerale.UI;
 using V2_20_Service = Lanlavik.Compta.ComptaGenerale.Administrations.V2_20.Revisions;
 using GeneraleContracts = Lanlavik.CFGIP.General.Contracts;
 using ServiceContext = Lanlavik.Progiciel.ServiceModel.ClientContext;
 using Progiciel.SharedServices.V2_20;
 using GeneraleGepi = Lanlavik.CFGIP.General.Gepi;
-using Lanlavik.Compta.ComptaGenerale.AccesURI;
-using Lanlavik.CFGIP.General.Systeme.V2_20;
 using ComptaUIEntities = Lanlavik.Compta.ComptaGenerale.Administrations.UIEntities;
-using Lanlavik.CFGIP.General.Systeme.V1;
 using IStaM = Lanlavik.Compta.ComptaGenerale.Administrations.V2_20.Revisions;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions

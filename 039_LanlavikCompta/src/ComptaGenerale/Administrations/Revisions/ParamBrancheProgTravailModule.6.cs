@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamProgTravail;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Data;
-using Lanlavik.DiadocDynResources;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
@@ -269,7 +268,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
                         {
                             // Writing is given only when a branch is selected and the modification
                             // right on the current version passes. Every other case gives None.
-                            return RightType.Writing;
+                            return RightType.Update;
                         }
                         else
                         {

@@ -17,9 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop;
 using Lanlavik.Compta.ComptaGenerale.Common.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Common.Fenetres;
 using Lanlavik.Compta.ComptaGenerale.Common.Fenetres.UI;
-using Lanlavik.Compta.ComptaGenerale.Commun.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.EtatsDeSynthese;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Constantes;
 using Lanlavik.Data;
@@ -174,7 +171,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
         {
             if (!FormeEditionDataProvider.GetEntities().Value.Where(item => string.Equals(item.Code, e.ProposedValue) && item.Propriete == e.EntityView.TypePropriete && item.TypeForme == e.EntityView.TypeForme).HasElement())
             {
-                TypePropriete autreTypePropriete = e.EntityView.TypePropriete == TypePropriete.ProprieteClient ? TypePropriete.ProprieteLanlavik : TypePropriete.ProprieteClient;
+                TypePropriete autreTypePropriete = e.EntityView.TypePropriete == TypePropriete.UT ? TypePropriete.IS : TypePropriete.UT;
 
                 if(FormeEditionDataProvider.GetEntities().Value.Where(item => string.Equals(item.Code, e.ProposedValue) && item.Propriete == autreTypePropriete && item.TypeForme == e.EntityView.TypeForme).HasElement())
                 {
@@ -386,7 +383,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
                                              InstanceFor<PerimetreDataProvider>(PerimetreDataProvider.DefaultDescription).DonnerLibellePerimetre(item.ProgTrvPerimetreId).Value);
                     }
 
-                    UIFormProxy<CommentaireFormProxy>.Instance.ShowModalWithButtonOKActivatedAndTitle(new CommentaireVisuel { Commentaire = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Revisions.ParamFeuilTrvForm.SuppressionFeuilTrvImpossible", FeuilTrvRules.CreerMessageErreurSuppressionFeuil(listResult.Value, perimetres)) }, RightType.Read, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Revisions.ParamFeuilTrvForm.SuppressionImpossible"));
+                    UIFormProxy<CommentaireFormProxy>.Instance.ShowModalWithButtonOKActivatedAndTitle(new CommentaireVisuel { Commentaire = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Revisions.ParamFeuilTrvForm.SuppressionFeuilTrvImpossible", FeuilTrvRules.CreerMessageErreurSuppressionFeuil(listResult.Value, perimetres)) }, RightType.ReadOnly, ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Revisions.ParamFeuilTrvForm.SuppressionImpossible"));
                     e.Success = false;
                 }
                 else
@@ -763,7 +760,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
     private static void PasserVersionStatutEnCoursCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ParamFeuilTrvModule> e)
     {
-      e.EntityView.ChangerStatutVersionCourante(StatutVersionProgTravail.EnCours);
+      e.EntityView.ChangerStatutVersionCourante(StatutVersionProgTravail.Developpement);
     }
 
     [DependOn("CurrentItems.CurrentItem.ListeVersion.CurrentPosition")]
@@ -835,7 +832,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     
     private static void SelectionnerFormeEditionCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ParamFeuilTrvModule> e)
     {
-        e.CanExecute = (e.EntityView.VersionRightType == RightType.Write);
+        e.CanExecute = (e.EntityView.VersionRightType == RightType.Update);
     }
 
     private static void SelectionnerFormeEditionCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ParamFeuilTrvModule> e)
@@ -853,7 +850,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
     private static void RecodifierFeuilTrvIdFoncCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ParamFeuilTrvModule> e)
     {
-        e.CanExecute = (e.EntityView.DroitRecodifierFeuilTrvIdFonc == RightType.Write);
+        e.CanExecute = (e.EntityView.DroitRecodifierFeuilTrvIdFonc == RightType.Update);
     }
 
     private static void RecodifierFeuilTrvIdFoncCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<ParamFeuilTrvModule> e)
@@ -903,7 +900,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 
                 if (CheckBusinessResult(perimetreResult) && (perimetreResult.Value != null) && GuidHelper.IsEqual(perimetreResult.Value.Id, this.CurrentItems.CurrentItem.PerimetreId))
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
             }
 
@@ -1022,7 +1019,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     private void SelectionnerCriteresEdition()
     {
         BusinessResult<byte[]> criteres = ParamFeuilTrvUIRules.SelectionnerCriteresEdition(this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.InfoEdition.TypeEdition,
-          this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.InfoEdition.Criteres, this.VersionRightType == RightType.Read);
+          this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.InfoEdition.Criteres, this.VersionRightType == RightType.ReadOnly);
 
 
         CheckBusinessResult(criteres);
@@ -1355,11 +1352,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     {
       get
       {
-        RightType result = RightType.Read;
+        RightType result = RightType.ReadOnly;
         if (this.CurrentItems != null && !this.CurrentItems.IsEmpty && this.CurrentItems.CurrentItem != null 
           && FeuilTrvRules.EstFeuilleModifiableParUtilisateur(PerimetreUtilisateurId,this.CurrentItems.CurrentItem.PerimetreId))
         {
-          result = RightType.Write;
+          result = RightType.Update;
         }
         return result;
       }
@@ -1372,13 +1369,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     {
       get
       {
-        RightType result = RightType.Read;
+        RightType result = RightType.ReadOnly;
         // Version rights are checked against the version's perimeter and the version's own
         // VersionRightType. A current version is assumed whenever a current sheet exists.
         if (this.CurrentItems.CurrentItem != null && !this.CurrentItems.IsEmpty && FeuilTrvRules.EstFeuilleModifiableParUtilisateur(PerimetreUtilisateurId, this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.PerimetreId)
-          && this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.VersionRightType == RightType.Write)
+          && this.CurrentItems.CurrentItem.ListeVersion.CurrentItem.VersionRightType == RightType.Update)
         {
-          result = RightType.Write;
+          result = RightType.Update;
         }
 
         return result;

@@ -401,7 +401,7 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
     /// </summary>
     public RightType DroitLIdentification => this.CurrentItem.Programme.Infos is not null && !this.CurrentItem.Programme.Infos.PerimetreId.IsNullOrEmpty() 
                                              ? (UtilisateurPerimetreId.IsEqual(this.CurrentItem.Programme.Infos.PerimetreId))
-                                                   ? RightType.ReadWrite
+                                                   ? RightType.Update
                                                    : RightType.ReadOnly
                                              : RightType.ReadOnly;
 
@@ -571,7 +571,7 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
             var isVersionSupprimee = false;
             // The checks run in order: first the right to delete (based on the version's
             // perimeter), then the rule that the last remaining version can never be deleted.
-            if (ProgTravailRules.DroitSuppressionVersion(e.EntityView.CurrentItem.Programme.ListeVersion.CurrentItem.PerimetreId, e.EntityView.UtilisateurPerimetreId) != RightType.ReadWrite)
+            if (ProgTravailRules.DroitSuppressionVersion(e.EntityView.CurrentItem.Programme.ListeVersion.CurrentItem.PerimetreId, e.EntityView.UtilisateurPerimetreId) != RightType.Update)
             {
                 br.AddError<VersionProgTravailView>(() => e.EntityView.CurrentItem.Programme.ListeVersion.CurrentItem,
                                                     BusinessErrorKindsCompta.Revisions.ErreurProgTravailVersionSuppressionInterdite,
@@ -853,7 +853,7 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
                     if (brLstBr.IsSuccess && brLstBr.Value != null)
                     {
                         // verifie si passage au statut Test pas incompatible avec les états activées des cycles
-                        var brIncompatibilte = ProgTravailRules.VerifierEtatActivationCyclesCompatibleAvecPassageVersionAutreStatut(StatutVersionProgTravail.EnTest, brLstBr.Value);
+                        var brIncompatibilte = ProgTravailRules.VerifierEtatActivationCyclesCompatibleAvecPassageVersionAutreStatut(StatutVersionProgTravail.Test, brLstBr.Value);
                         e.EntityView.CheckBusinessResult(brIncompatibilte);
                         if (brIncompatibilte.IsSuccess)
                         {
@@ -869,11 +869,11 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
                                 Data.BusinessResult<DateTime> brSavListBr = ServiceProviderHelper<IParamProgTravailService>.Instance.EnregistrerListeBranche(brLstControle.Value, uVersion.DateModification.Value, uVersion.Id, uVersion.DomaineId.Value);
                                 if (e.EntityView.CheckBusinessResult(brSavListBr))
                                 {
-                                    var brJeton = ServiceProviderHelper<IParamProgTravailService>.Instance.ModifierStatutVersion(uVersion.Id, (Int32)uVersion.DomaineId, StatutVersionProgTravail.EnTest, dateHeureModif);
+                                    var brJeton = ServiceProviderHelper<IParamProgTravailService>.Instance.ModifierStatutVersion(uVersion.Id, (Int32)uVersion.DomaineId, StatutVersionProgTravail.Test, dateHeureModif);
                                     e.EntityView.CheckBusinessResult(brJeton);
                                     if (brJeton.IsSuccess)
                                     {
-                                        e.EntityView.CurrentItem.Programme.ListeVersion.CurrentItem.SetValueWithoutEdit(VersionProgTravailView.StatutProperty, StatutVersionProgTravail.EnTest);
+                                        e.EntityView.CurrentItem.Programme.ListeVersion.CurrentItem.SetValueWithoutEdit(VersionProgTravailView.StatutProperty, StatutVersionProgTravail.Test);
                                         e.EntityView.CurrentItem.Programme.ListeVersion.CurrentItem.SetValueWithoutEdit(VersionProgTravailView.DateModificationProperty, dateHeureModif);
                                     }
                                 }
@@ -975,7 +975,7 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
                                         // call, all with the same date.
                                         foreach (VersionProgTravail versionProg in br.Value)
                                         {
-                                            versionProg.Statut = StatutVersionProgTravail.Archive;
+                                            versionProg.Statut = StatutVersionProgTravail.ArchiveUtilisee;
                                         }
                                         DateTime dateHeureModif = DateTime.Now;
                                         e.EntityView.CurrentItem.Programme.ListeVersion.CurrentItem.SetValueWithoutEdit(
@@ -1327,7 +1327,7 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
         // The same rule as DroitModificationCaracteristiques decides whether the condition dialog
         // opens for editing or only for viewing.
         var droit = ProgTravailRules.DroitCaracteristiquesVersion(version.Statut, e.EntityView.UtilisateurPerimetreId, e.EntityView.CurrentEntity.Programme.Infos.PerimetreId, version.PerimetreId, version.Caracteristiques.Origine);
-        var readWrite = droit == RightType.ReadWrite;
+        var readWrite = droit == RightType.Update;
 
         var cDonnee = new ContexteSaisieFiltreEvolueCompta
         {
@@ -1473,7 +1473,7 @@ public class ParamProgTravailModule : UIItemModule<ProgTravailUI, ParamProgTrava
             if (CurrentItem == null || CurrentItem.Programme == null || CurrentItem.Programme.ListeVersion == null || CurrentItem.Programme.ListeVersion.Count == 0)
                 return RightType.ReadOnly;
             else
-                return RightType.ReadWrite;
+                return RightType.Update;
         }
     }
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Data;
-using Lanlavik.BusinessClient;
 using Lanlavik.Compta.ComptaGenerale.Common.Liste;
 using Lanlavik.ComponentModel;
 
@@ -24,7 +23,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Lookups
         {
             // A new description is built on each access; the provider instance comes from
             // InstanceFor with client scope.
-            get { return InstanceFor<TDataProvider>( new BusinessDataProviderDescription<TDataProvider>( ObjectScope.Client ) ); }
+            get { return InstanceFor<TDataProvider>( new BusinessDataProviderDescription<TDataProvider>( ObjectScope.Application ) ); }
         }
 
         #region Méthodes UICustomLookupModule

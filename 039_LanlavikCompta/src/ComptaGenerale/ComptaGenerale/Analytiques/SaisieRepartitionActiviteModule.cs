@@ -1,17 +1,12 @@
-using Lanlavik.ApplicationResources;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.SaisieRepartitionActivite;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Parametrages.Comptabilisation.DossierFonctionnel;
 using Lanlavik.Compta.Rules;
-using Lanlavik.ComponentModel.Composition;
-using Lanlavik.Context;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Data.Validation;
-using Lanlavik.DataServices;
 using Lanlavik.Progiciel.Services;
 using Lanlavik.Reflection;
 using Lanlavik.Rights;
@@ -20,7 +15,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Xaml.DataOrchestration;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -169,7 +163,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
             {
                 // Always Write whatever the axis; the DependOn attribute only makes bindings
                 // re-read it when the current item's axis changes.
-                return RightType.Write;
+                return RightType.Update;
             }
         }
 

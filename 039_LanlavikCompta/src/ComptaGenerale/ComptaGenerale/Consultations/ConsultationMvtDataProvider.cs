@@ -2,7 +2,6 @@ using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Lanlavik.CommonUI;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Common;
 using Lanlavik.ServiceModel;
 using Lanlavik.ComponentModel;
@@ -13,10 +12,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Common.Enumerations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Performances;
 using System.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.ComptaGeneraleInterrogativ.ComptaGeneraleInterrogativ.Consultations.Data;
 using System.Diagnostics;
 using System.Globalization;
-using Lanlavik.CommonUI.Data;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Common.ServiceModels;
 using Lanlavik.Compta.UtilitairesUI;
@@ -44,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         /// Global scope: one description shared by the whole application, matching the global scope
         /// of the entry cache.
         /// </summary>
-        private static BusinessDataProviderDescription<ConsultationMvtDataProvider> _description = new BusinessDataProviderDescription<ConsultationMvtDataProvider>(ObjectScope.Global);
+        private static BusinessDataProviderDescription<ConsultationMvtDataProvider> _description = new BusinessDataProviderDescription<ConsultationMvtDataProvider>(ObjectScope.Application);
 
         /// <summary>
         /// Le cache des écritures de mouvement
@@ -206,7 +203,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
         /// <summary>
         /// Le cache des écritures de mouvement
         /// </summary>
-        private static CacheDescription<Guid, EcritureConsultationMvtUI> _ecritureCacheDescription = new CacheDescription<Guid, EcritureConsultationMvtUI>(ObjectScope.Global);
+        private static CacheDescription<Guid, EcritureConsultationMvtUI> _ecritureCacheDescription = new CacheDescription<Guid, EcritureConsultationMvtUI>(ObjectScope.Application);
 
         #endregion
     }

@@ -1,15 +1,7 @@
-using Lanlavik.CFGIP.Common.DataInformationBlock;
-using Lanlavik.CFGIP.Common.Helpers;
-using Lanlavik.CFGIP.Common.Libellers;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.Common.Vues;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.Javascripting;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.Compta.ComptaGenerale.Traduction;
 using Lanlavik.Compta.MoteurComptable.Entities.Helpers;
-using Lanlavik.Controls.Columns.AreucaStyle;
 using Lanlavik.Data.Entities.Filters;
 using Lanlavik.Windows.Classic.Controls;
 using Lanlavik.Windows.Controls;

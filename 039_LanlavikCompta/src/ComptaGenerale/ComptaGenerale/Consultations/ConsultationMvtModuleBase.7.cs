@@ -1,6 +1,5 @@
 #region Usings
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
@@ -9,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.MontantsHTVentilationsAnalyt
 using Lanlavik.Compta.ComptaGenerale.Immobilisations.SaisieImmobilisationWeb;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
-using Lanlavik.Compta.ComptaGenerale.PeriodesTravail;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
@@ -503,7 +501,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			Wait attente = new Wait();
 			string titreAttente = ApplicationResources.Instance.GetString( "ComptaGenerale.ComptaGenerale.Consultations.ConsultationMvt.TitreAttenteChargement" );
 			// Three progress steps: one before the save check, one before the load, one after it.
-			attente.Start( WaitDialogMode.Regular, WaitOptions.None, 3, titreAttente, titreAttente );
+			attente.Start( WaitDialogMode.Jauge, WaitOptions.None, 3, titreAttente, titreAttente );
 			try
 			{
 				attente.ProgressOne();
@@ -629,7 +627,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			Wait.ShowWaitStatus();
 			Wait attente = new Wait();
 			string titreAttente = ApplicationResources.Instance.GetString( "ComptaGenerale.ComptaGenerale.Consultations.ConsultationMvt.TitreAttenteChargement" );
-			attente.Start( WaitDialogMode.Regular, WaitOptions.None, 2, titreAttente, titreAttente );
+			attente.Start( WaitDialogMode.Jauge, WaitOptions.None, 2, titreAttente, titreAttente );
 			try
 			{
 				// Unlike ChargerConsultation, the save prompt comes after the wait dialog has

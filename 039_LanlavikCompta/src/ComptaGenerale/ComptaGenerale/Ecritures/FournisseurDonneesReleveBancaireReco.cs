@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.CFGIP.General.Contracts.Adresses;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using System.Windows;
@@ -214,7 +213,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // Only the dossier header level is loaded, so detailed content is not present on the
             // returned Dossier.
-            BusinessResult<Dossier> dossierVide = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(dossierId, NiveauContenuDossier.EnTeteDossier);
+            BusinessResult<Dossier> dossierVide = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(dossierId, NiveauContenuDossier.Entete);
             return dossierVide;
         }
 

@@ -7,18 +7,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
   using System.Globalization;
   using System.Windows.Input;
   using Lanlavik;
-  using Lanlavik.Cfg.FrameworkIP;
-  using Lanlavik.Cfg.FrameworkIP.Client;
-  using Lanlavik.Cfg.FrameworkIP.Entities;
-  using Lanlavik.Cfg.FrameworkIP.Entities.Facturable;
-  using Lanlavik.Cfg.FrameworkIP.Specialized.Controls;
-  using Lanlavik.Cfg.FrameworkIP.UI.Contracts;
-  using Lanlavik.Cfg.FrameworkIP.UIContracts;
   using Lanlavik.Compta.ComptaGenerale;
-  using Lanlavik.Compta.ComptaGenerale.Generique;
   using Lanlavik.Compta.Accesseurs.Util;
   using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-  using Lanlavik.Compta.ComptaGenerale.Rules;
   using Lanlavik.Compta.Data.Definition.Ecritures;
   using Lanlavik.Compta.Data.Definition.Generique;
   using Lanlavik.Compta.Entities;
@@ -31,16 +22,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
   using Lanlavik.Compta.UIContracts.Emprunt;
   using Lanlavik.Compta.UIEntities;
   using Lanlavik.ComponentModel;
-  using Lanlavik.ComponentModel.Client;
   using Lanlavik.Data;
   using Lanlavik.Data.Client.Factories;
   using Lanlavik.Data.Client.Util;
-  using Lanlavik.Facturation.FolderEntriesGeneration.ApplicationEvents;
-  using Lanlavik.GI.ExternalEntities;
-  using Lanlavik.GI.ExternalEntities.Ecritures;
-  using Lanlavik.GI.ExternalEntities.Tiers;
   using Lanlavik.Rights;
-  using Lanlavik.Validation;
   using Lanlavik.Windows;
   using Lanlavik.Windows.Data;
   using Lanlavik.Windows.Data.Internal;
@@ -80,14 +65,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 
     /// <summary>Liste de propriétés de la vue "DroitGlobalSaisieRightType".</summary>
     public static readonly ViewValueProperty<SaisieEcrituresModuleBase, RightType> DroitGlobalSaisieProperty =
-      new ViewValueProperty<SaisieEcrituresModuleBase, RightType>("DroitGlobalSaisie", RightType.ReadWrite);
+      new ViewValueProperty<SaisieEcrituresModuleBase, RightType>("DroitGlobalSaisie", RightType.Update);
 
     /// <summary>Liste de propriétés de la vue "JournalMaitreId".</summary>
     public static readonly ViewValueProperty<SaisieEcrituresModuleBase, Guid> JournalMaitreIdProperty =
       new ViewValueProperty<SaisieEcrituresModuleBase, Guid>("JournalMaitreId");
 
     /// <summary>Description du cache des comptes des journaux SAC.</summary>
-    private static CacheDescription<EntityKey, BalanceCompte> CacheDescription = new CacheDescription<EntityKey, BalanceCompte>(ObjectScope.Module);
+    private static CacheDescription<EntityKey, BalanceCompte> CacheDescription = new CacheDescription<EntityKey, BalanceCompte>(ObjectScope.Context);
 
     /// <summary>Liste de propriétés de la vue "TitreForm".</summary>
     public static readonly ViewValueProperty<SaisieEcrituresModuleBase, String> TitreFormProperty =

@@ -43,30 +43,15 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglement
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Tva;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Tva.Modules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.RisquesFiscaux.RapportsDeControle.StepSaisieRapport.Typage;
-using Lanlavik.Compta.ComptaGenerale.Conteneurs;
-using Lanlavik.Compta.ComptaGenerale.Ecritures.FacturationPubliqueECollectivité;
-using Lanlavik.Compta.ComptaGenerale.Ecritures.Gestion_Des_Reglements.Selection_des_écritures.ReglementApiService;
-using Lanlavik.Compta.ComptaGenerale.EditionsBilanClient;
-using Lanlavik.Compta.ComptaGenerale.EditionsBilanClient.Entities;
-using Lanlavik.Compta.ComptaGenerale.EditionsBilanClient.Net;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations.SaisieImmobilisationWeb;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations.Strategies;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ComptaGenerale.ParametresGeneraux.InterdictionBilanFeature;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ParametresGeneraux;
-using Lanlavik.Compta.ComptaGenerale.Modules.Ecritures.Affacturage.La_PosteLib.Message;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.CoreFramework.Exceptions;
-using Lanlavik.CoreFramework.Logging;
-using Lanlavik.CoreFramework.MGO.Controles;
-using Lanlavik.CoreFramework.MGO.Numerotation;
-using Lanlavik.CoreFramework.Web.Securite.Parameters;
 using Lanlavik.Data;
-using Lanlavik.Global.Commun.Common.Contrats;
 using Lanlavik.Logging;
-using Lanlavik.Logging.Appenders;
-using Lanlavik.Realms;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
@@ -76,7 +61,6 @@ using Lanlavik.Windows.Forms;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Xml;
-using Lanlavik.Xml;
 using LanlavikGlobal.Compta.Contrats.Ecritures.Immobilisation;
 using LanlavikGlobal.Mondial.Immo.TypeSaisieAbonnementReference;
 using LanlavikGlobal.VisaJournaux.Common.Contracts;
@@ -241,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                                         object sender,
                                         EventArgs e)
         {
-            if (EnteteEcritureRightType == RightType.Write && JournalMaitreRightType == RightType.Write)
+            if (EnteteEcritureRightType == RightType.Update && JournalMaitreRightType == RightType.Update)
             {
                 PositionnerFocusJournalMaitre(this, new EventArgs());
             }

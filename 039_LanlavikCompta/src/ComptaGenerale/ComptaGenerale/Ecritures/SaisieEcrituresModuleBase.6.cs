@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Lanlavik.Application.Existentiels.Navigation.Client;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
@@ -25,19 +24,13 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ModèlesE
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.MasquesSaisieEcriture;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.Entities.SaisieEcritures;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.ServiceContracts;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Resources.MessageHandler;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
-using Lanlavik.UI;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.Actions;
@@ -50,10 +43,8 @@ using Constants = Lanlavik.Compta.Common.Constants;
 using Message = Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.MessageHandler.Message;
 using Project = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Project;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FireFinances.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.UIEntities.SaisieEcritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SauvegardesPartielles.WrongDonnee;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules.Réconciliations;
-using Lanlavik.Compta.ComptaGenerale.Serveur.Traitements.ReprotECR;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Controles.ControleDonnees;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.MessageHandler;
@@ -64,16 +55,11 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Contextes
 using Lanlavik.Compta.ComptaGenerale.Administrations.Autorisations.Droits;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionCommentaires;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Autorisations.Services;
-using Lanlavik.Compta.ComptaGenerale.Rapprochements.Bancaires;
 using Lanlavik.Windows.Reporting;
-using Lanlavik.Compta.ComptaGenerale.SaisieEcritures;
-using Lanlavik.Compta.ComptaGenerale.Reporting.Bases;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIEntities.ModelesEcritures;
-using Lanlavik.ThreadingTasks;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ctxEcriture;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Ecritures_reportées;
-using Lanlavik.Corporate.Existential.ECR.Client;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RecupDonneesComptables;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules.TVARegul;
@@ -297,11 +283,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (ContexteSaisieCourant.EnLectureSeule ||
                 ContexteSaisieCourant.ModeAffichage == ModeAffichageSaisieEcriture.Historique)
             {
-                DroitGlobalSaisie = RightType.View;
+                DroitGlobalSaisie = RightType.ReadOnly;
             }
 
             //Calcul du titre de la vue
-            BusinessResult<string> titreFormResult = EcritureStrategieBase.ObtenirTitreForm(Windows.UIContextBase<Common.EntreeComptaUIContext>.DefaultContext.DossierId, ContexteSaisieCourant);
+            BusinessResult<string> titreFormResult = EcritureStrategieBase.ObtenirTitreForm(Windows.UIContextBase<Lanlavik.Compta.Common.EntreeComptaUIContext>.DefaultContext.DossierId, ContexteSaisieCourant);
             CheckBusinessResult(titreFormResult);
             // On failure the previous title is kept. CheckBusinessResult has already reported the
             // error.
@@ -337,7 +323,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             if (CheckBusinessResult(resultDevise))
                 this.AffichageDeviseRightType = resultDevise.Value;
             else
-                this.AffichageDeviseRightType = RightType.Inaccessible;
+                this.AffichageDeviseRightType = RightType.Hidden;
         }
 
         /// <summary>
@@ -512,7 +498,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // The command runs only with Edit rights, a successful source update, a current entry,
             // and a successful pre-validation update.
-            if (e.EntityView.SolderEcritureCommandRightType == RightType.Edit
+            if (e.EntityView.SolderEcritureCommandRightType == RightType.Update
                 && BindingHelper.UpdateSourceFromFocusedElement()
                 && e.EntityView.CurrentItems != null && e.EntityView.CurrentItems.CurrentItem != null &&
                 e.EntityView.MajEcritureAvantValidationF11())
@@ -581,7 +567,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             // Unlike the balance command, this validation always passes false for the confirmation
             // box.
-            if (e.EntityView.ValiderEcritureCommandRightType == RightType.Edit)
+            if (e.EntityView.ValiderEcritureCommandRightType == RightType.Update)
             {
                 ValiderEcriture(e, false);
             }

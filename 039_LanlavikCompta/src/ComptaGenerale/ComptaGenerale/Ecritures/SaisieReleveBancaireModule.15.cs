@@ -11,7 +11,6 @@ using Microsoft.Win32;
 using Microsoft.Windows.Controls;
 
 using Lanlavik;
-using Lanlavik.CFGIP.General.Clients;
 using Lanlavik.CFGIP.General.Tiers;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
@@ -27,18 +26,14 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TauxTVA;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Robot.UIRulesDatasets;
-using Lanlavik.Compta.ComptaGenerale.Utils;
 using Lanlavik.Data.Internal;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Utils;
-using Lanlavik.Uxmain.Common;
 using Lanlavik.Windows.Utils;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Rules;
-using Lanlavik.Res.Unlocalized;
 
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;

@@ -17,16 +17,11 @@ using Lanlavik.Windows.Input;
 using System.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Dialogs;
-using Lanlavik.CFGIP.Bases;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.Infrastructure;
-using Lanlavik.CFGIP.General.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.CFGIP.General.DataProviders;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.CFGIP.General.Client.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Contrats;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
@@ -200,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 resultat = (nbLignesReconnues / nbLignesTraites) * NbEcritureGeneree;
             }
-            return Math.Round(Math.RoundKind.Standard, resultat, 1);
+            return Math.Round(Math.RoundKind.RoundOff, resultat, 1);
         }
 
         /// <summary>

@@ -21,7 +21,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 	using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 	using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Enumerations;
-	using Lanlavik.Compta.ComptaGenerale.UIEntities;
 	using Lanlavik.Data;
 	using Lanlavik.Progiciel.ServiceModel;
 	using Lanlavik.ServiceModel;
@@ -336,12 +335,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 				// the debit; otherwise the credit is used, and a missing credit gives 0.
 				if (currentItem.MontantDebit != null)
 				{
-					libelleAutomatique.SensSaisie = TypeSoldeLibAuto.Debit;
+					libelleAutomatique.SensSaisie = TypeSoldeLibAuto.Debiteur;
 					libelleAutomatique.MontantMini = currentItem.MontantDebit.GetValueOrDefault();
 				}
 				else
 				{
-					libelleAutomatique.SensSaisie = TypeSoldeLibAuto.Credit;
+					libelleAutomatique.SensSaisie = TypeSoldeLibAuto.Crediteur;
 					libelleAutomatique.MontantMini = currentItem.MontantCredit.GetValueOrDefault();
 				}
 

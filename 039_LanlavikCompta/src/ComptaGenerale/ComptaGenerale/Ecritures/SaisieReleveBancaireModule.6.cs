@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Lanlavik.ApplicationResources;
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
@@ -16,6 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.ServiceModel;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
+    using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Input;
 
     /// <summary>
@@ -162,13 +162,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             {
                 // Merging is allowed only with a multiple selection, a movement grid right other
                 // than NoReadWrite, and no read-only line in the selection.
-                if (CurrentItems.SelectionState == ListSelectionState.Multiple && this.GrilleEcritureMvtRightType != RightType.NoReadWrite && CurrentItems.SelectedItems.Where(rb => rb.IsReadOnly).Count() <= 0)
+                if (CurrentItems.SelectionState == ListSelectionState.Multiple && this.GrilleEcritureMvtRightType != RightType.None && CurrentItems.SelectedItems.Where(rb => rb.IsReadOnly).Count() <= 0)
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.NoReadWrite;
+                    return RightType.None;
                 }
             }
         }
@@ -467,11 +467,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 // are selected.
                 if (CurrentItems.CurrentItem == null || CurrentItems.SelectionState == ListSelectionState.Multiple)
                 {
-                    return RightType.NoReadWrite;
+                    return RightType.None;
                 }
                 else
                 {
-                    return RightType.ReadWrite;
+                    return RightType.Update;
                 }
             }
         }

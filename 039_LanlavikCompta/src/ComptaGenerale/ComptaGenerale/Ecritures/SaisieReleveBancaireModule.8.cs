@@ -19,8 +19,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ESignature;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Reporting;
-using Lanlavik.Compta.ComptaGenerale.Taux;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.Data.Metadata.Enums;
@@ -130,7 +128,7 @@ public partial class SaisieReleveBancaireModule : ReleveBancaireModuleBase, IFou
 					Wait.ShowWaitStatus();
 					foreach (EcritureUIView ecritureUIView in this.CurrentItems.SelectedItems) {
 						ecritureUIView.InfosReleveBancaire.BeginEdit();
-						ecritureUIView.InfosReleveBancaire.Etat = EtatOperationReleveBancaire.MiseADispoDansCollaboratif;
+						ecritureUIView.InfosReleveBancaire.Etat = EtatOperationReleveBancaire.DisponibleCollaboratif;
 						ecritureUIView.InfosReleveBancaire.DateDispoCollaboratif = DateTime.Now;
 						ecritureUIView.EndEdit();
 						// Lines are set read-only before the save, so they stay locked in the grid
@@ -180,7 +178,7 @@ public partial class SaisieReleveBancaireModule : ReleveBancaireModuleBase, IFou
 			if (e.EntityView.CurrentItems != null) {
 				Boolean test = false;
 				foreach (EcritureUIView ecritureUIView in e.EntityView.CurrentItems) {
-					if (ecritureUIView.InfosReleveBancaire.Etat == EtatOperationReleveBancaire.MiseADispoDansCollaboratif) {
+					if (ecritureUIView.InfosReleveBancaire.Etat == EtatOperationReleveBancaire.DisponibleCollaboratif) {
 						test = true;
 						break;
 						}
@@ -229,7 +227,7 @@ public partial class SaisieReleveBancaireModule : ReleveBancaireModuleBase, IFou
 			List<Guid> listeOperationsId = new List<Guid>();
 
 			foreach (EcritureUIView ecritureView in listeOperations) {
-				if (ecritureView.InfosReleveBancaire.Etat == EtatOperationReleveBancaire.MiseADispoDansCollaboratif) {
+				if (ecritureView.InfosReleveBancaire.Etat == EtatOperationReleveBancaire.DisponibleCollaboratif) {
 					listeOperationsId.Add(ecritureView.Id);
 				}
 			}

@@ -10,7 +10,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.Clients.Services;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences;
@@ -18,10 +17,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.GenerationRegleme
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
-using Lanlavik.Res.CO_ComptaGenerale;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations;
-using Lanlavik.Res.Unlocalized;
 using System.Windows;
 using Lanlavik.Windows.Host;
 

@@ -6,7 +6,6 @@ using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Builders;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux;
@@ -29,7 +28,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Views;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Listes;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
@@ -39,10 +37,7 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.Compta.ComptaGenerale.UTO;
 using Lanlavik.CFGIP.Common.Rules;
-using Lanlavik.CFGIP.General.Entities.Common;
-using Lanlavik.CFGIP.General.Extensions;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.CFGIP.General.Tiers;
@@ -258,8 +253,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 			e.Params.Filtres.DossierId = DossierId;
 			e.Params.Filtres.ExerciceId = DonnerExerciceFinMvtId(Filtres.DateFinMouvement.Value);
 			e.Params.Filtres.ListeClassesEcriture = new List<ClasseEcriture>();
-			e.Params.Filtres.ListeClassesEcriture.Add(ClasseEcriture.Generale);
-			e.Params.Filtres.ListeClassesEcriture.Add(ClasseEcriture.ANouveaux);
+			e.Params.Filtres.ListeClassesEcriture.Add(ClasseEcriture.Normale);
+			e.Params.Filtres.ListeClassesEcriture.Add(ClasseEcriture.AN);
 		}
 
 		private void ModeReglementLookupModuleFiltreReglementTiersView_Initialize(object sender, InitializeLookupModuleEventArgs<ModeReglementLookupParams> e)
@@ -1118,7 +1113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 
 			var busTiers = ServiceProviderHelper<ITiersService>.Instance.ObtenirListeTiersIdNumeroCompte(
 											e.EntityView.DossierId,
-											ApplicationHelper.ModeFonctionnement != Common.Enumerations.ModeFonctionnementApplication.Central,
+											ApplicationHelper.ModeFonctionnement != Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Central,
 											e.EntityView.CurrentItem.ListeEcheances.CurrentItem.Compte.CompteInfosBase.Compte,
 											ReglementTiersRules.DonnerCorrespondanceReglementTypeTiersVersEnumRoleTiers(e.EntityView.TypeTiersCible),
 											false);
@@ -1699,7 +1694,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 				var perimetreBase = business.Value.FirstOrDefault(per => per.DomaineId == DomaineRules.ObtenirDomaineLanlavik());
 
 				// Suivant le type de propriété, on retourne le périmètre approprié
-				retour.Value = typeProp == TypePropriete.Personnalisee ? perimetreBase : perimetreCourant;
+				retour.Value = typeProp == TypePropriete.UT ? perimetreBase : perimetreCourant;
 			}
 
 			return retour;

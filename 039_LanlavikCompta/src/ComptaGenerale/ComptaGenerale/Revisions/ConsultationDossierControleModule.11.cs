@@ -1,12 +1,9 @@
 using Lanlavik;
-using Lanlavik.Base;
-using Lanlavik.Client;
 using Lanlavik.Data;
 using Lanlavik.Data.IO;
 using Lanlavik.Windows;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.Common.UIEntities;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Entities;
@@ -18,25 +15,15 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Etats.Cribles.CriblesReport
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etats.Native;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etats.Native.AjouterColonne;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
-using Lanlavik.Compta.ComptaGenerale.ComptaGeneraleContracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Enum.HTML;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.RechercheCompteModuleManager;
-using Lanlavik.Compta.ComptaGenerale.Parametres;
-using Lanlavik.Compta.ComptaGenerale.Parametres.Utilisateurs;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.AnalysesPeriodiques;
 using Lanlavik.Compta.ComptaGenerale.Periodes.ExercicesLib;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
-using Lanlavik.Compta.ComptaGenerale.Regroupement;
-using Lanlavik.Compta.ComptaGenerale.Regroupement.Comptes;
-using Lanlavik.Compta.ComptaGenerale.Regroupement.SIGs;
-using Lanlavik.Compta.ComptaGenerale.Revisions;
-using Lanlavik.Compta.ComptaGenerale.Revisions.Comptable;
-using Lanlavik.Compta.ComptaGenerale.Revisions.IO;
-using Lanlavik.Compta.ComptaGenerale.TiersComptables;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.LibrairiesTechniques.CommandeTraitementDonneesManager;
 using Lanlavik.Compta.LibrairiesTechniques.CommandeTraitementDonneesManager.Commandes;
@@ -48,8 +35,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.IO;
 using Lanlavik.IO;
-using Lanlavik.MWC.ComponentModel;
-using Lanlavik.Reports;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.Commands;
@@ -552,7 +537,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions {
                 //  non exist
                 //    on considère la période 99 par défaut
                 if (dateFinConsultation.HasValue && dateDebutConsultation.HasValue) {
-                    periodeTravail = periodesTravailResult.Value.Find(p => DateHelper.IsGreaterThanOrEqualTo(p.DateFin.Value, dateFinConsultation.Value, DateComparisonType.Date) && DateHelper.IsLessThanOrEqualTo(p.DateDebut.Value, dateDebutConsultation.Value, DateComparisonType.Date));
+                    periodeTravail = periodesTravailResult.Value.Find(p => DateHelper.IsGreaterThanOrEqualTo(p.DateFin.Value, dateFinConsultation.Value, DateComparisonType.DateOnly) && DateHelper.IsLessThanOrEqualTo(p.DateDebut.Value, dateDebutConsultation.Value, DateComparisonType.DateOnly));
                 } else {
                     periodeTravail = periodesTravailResult.Value.Find(p => p.TypePeriodeTravail.Equals(Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.TypePeriodeTravail.PG));
                 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
-using Lanlavik.Compta.ComptaGenerale.UILib;
 using Lanlavik.Data;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Windows;
@@ -18,21 +17,17 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Interop.Interface;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop;
-using Lanlavik.Compta.ComptaGenerale.Interops;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Dictionnaire;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Windows.UILib;
-using Lanlavik.CFGIP.Common.Client.Services;
 using Lanlavik.Compta.ClientCommon;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.CFGIP.Common.UILib;
 using Lanlavik.Windows.Command.ThreadHelper;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Windows;
-using Lanlavik.Framework.Helpers;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 {

@@ -9,12 +9,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionFeuilTrvDos
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.EquipeComptaParam.Editions.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Plugins;
-using Lanlavik.Compta.ComptaGenerale.Rules;
 using Lanlavik.Compta.Entities;
 using Lanlavik.Data;
-using Lanlavik.Entities.Enumerations;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
@@ -83,7 +79,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             get
             {
-                RightType accessibilite = RightType.Read;
+                RightType accessibilite = RightType.ReadOnly;
                 if (CurrentItem != null)
                 {
                     // The code stays editable for a new sheet, or for a folder-specific sheet that
@@ -92,7 +88,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
                     if (CurrentItem.IdTechnique.IsEqual(Guid.Empty) ||
                         CurrentItem.EstSpecifiqueDossier.Value && !CurrentItem.IdFonctionnelFeuilTrv.HasValue)
                     {
-                        accessibilite = RightType.Write;
+                        accessibilite = RightType.Update;
                     }
                 }
                 return accessibilite;
@@ -103,11 +99,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             get
             {
-                RightType accessibilite = RightType.Read;
+                RightType accessibilite = RightType.ReadOnly;
                 // The sheet type can be chosen only at creation; once saved it is read-only.
                 if (CurrentItem != null && CurrentItem.IdTechnique.IsEqual(Guid.Empty))
                 {
-                    accessibilite = RightType.Write;
+                    accessibilite = RightType.Update;
                 }
                 return accessibilite;
             }

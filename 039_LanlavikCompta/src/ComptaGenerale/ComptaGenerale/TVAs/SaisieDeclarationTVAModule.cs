@@ -37,12 +37,10 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules.AutoImputTVA;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.NavetteTelephone;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Rules;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.LibrairiesTechniques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Preview.Listes;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Common;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Common.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
@@ -53,8 +51,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Menus;
-using Lanlavik.CFGIP.General.Entreprise;
-using Lanlavik.Compta.ComptaGenerale.ComptaGeneraleResources;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.General.DataAccess;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.General.UIRules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.IDG;
@@ -897,7 +893,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             {
                 // The two detail properties are inverse, so exactly one of the detail areas is
                 // shown at a time.
-                return this.EstDetailMontantsVisible ? RightType.Hidden : RightType.Full;
+                return this.EstDetailMontantsVisible ? RightType.Hidden : RightType.Update;
             }
         }
 
@@ -912,7 +908,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 if (this.CurrentItems.CurrentItem != null
                     && DeclarationTVARules.EstPossibleModifierDeclarationTVA(this.CurrentItems.CurrentItem.EtatDecl))
                 {
-                    return RightType.Full;
+                    return RightType.Update;
                 }
                 return RightType.ReadOnly;
             }
@@ -968,7 +964,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             get
             {
-                return !this.IsEditing ? RightType.Full : RightType.ReadOnly;
+                return !this.IsEditing ? RightType.Update : RightType.ReadOnly;
             }
         }
 
@@ -984,7 +980,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             get
             {
-                return ApplicationHelper.EstModeFAH ? RightType.ReadOnly : RightType.Full;
+                return ApplicationHelper.EstModeFAH ? RightType.ReadOnly : RightType.Update;
             }
         }
 

@@ -11,7 +11,6 @@ using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Data;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Translation;
 using Lanlavik.Data;
 
 using Lanlavik.Progiciel.Windows;
@@ -63,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 			InitializeModule();
             this.CreationSpecificButtons();
             // The handler is attached after the specific buttons are declared, so every click on
-            // them, including Other1, reaches it.
+            // them, including Custom1, reaches it.
             base.DialogButtonClick += new DialogHostButtonClickEventHandler(this.SaisieLigneTVANonRegleeForm_DialogButtonClick);
         }
                 
@@ -113,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 (
                     new DialogButtonDescription()
                     {
-                        Button = DialogHostFlags.Other1,
+                        Button = DialogHostFlags.Custom1,
                         Content = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.TVAs.SaisieLigneTVANonRegleeForm.SupprimerRepartition"),
                         IsCancel = false,
                         IsDefault = false,
@@ -130,7 +129,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
         {
             switch (e.Action)
             {
-                case DialogHostFlags.Other1:
+                case DialogHostFlags.Custom1:
                     // Yes is returned only when SupprimerRepartition succeeds, and No when it
                     // fails, so the caller can tell a deleted split from a failed deletion.
                     if (Module.SupprimerRepartition())

@@ -1,11 +1,8 @@
 using System;
-using Lanlavik.MWC.Managers;
-using Lanlavik.WPFToolkit;
 using Lanlavik.Windows.Commands;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.ComponentModel;
-using Lanlavik.Enumeration;
 using Lanlavik.Data.BusinessRules;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
@@ -15,7 +12,6 @@ using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Data.Totalization;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Client.ServiceProvider;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs

@@ -104,7 +104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.PaiementLoyer
 				e.Params.Echeances = viewRoot.ModuleSaisie.Adaptateur.ContratMetierCourant.Echeancier;
 				// Only unpaid instalments are offered, so an instalment that has already been paid
 				// cannot be selected again.
-				e.Params.FiltreStatut = EnumStatutEcheanceContrat.E_NON_PAYEEE;
+				e.Params.FiltreStatut = EnumStatutEcheanceContrat.NonComptabilise;
 				
 				FiltreExercice filtre = new FiltreExercice();
 				filtre.DossierId = EntreeComptaUIContext.DefaultContext.DossierId;
@@ -165,12 +165,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.PaiementLoyer
 		{
 			get
 			{
-				Rights.RightType rightType = Rights.RightType.Allowed;
+				Rights.RightType rightType = Rights.RightType.Update;
 				// The instalment list stays disabled until a contract is loaded, because the
 				// lookup draws its choices from the current contract's schedule.
 				if (this.Contrat == null)
 				{
-					rightType = Rights.RightType.Disabled;
+					rightType = Rights.RightType.ReadOnly;
 				}
 				return rightType;
 			}

@@ -1,9 +1,8 @@
 using System;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.Rules;
-using Lanlavik.Compta.ComptaGenerale.UI.ViewsImpl;
 using Lanlavik.Compta.MoteurComptable.Contrat;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
@@ -151,7 +150,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             // attached to a ContratSaisieVisuelView when it is validated.
             SaisieContratAdaptateur.Verifier(
                 e.EntityView.Contrat.DateRealisation,
-                e.EntityView.CalculerTVA == RightType.Enabled,
+                e.EntityView.CalculerTVA == RightType.Update,
                 e.EntityView.UpdatingEntity,
                 ref result);
         }
@@ -220,7 +219,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             // The proposed invoice date is checked against the contract's realisation date before
             // it is accepted.
             EcheanceContratRules.VerifierDateFacture(e.ProposedValue, EcheanceContratVisuelView.Contrat.DateRealisation, ref result);
-            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateFactureProperty);
+            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateFactureProperty.Name);
         }
 
         private static void DateFactureProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<EcheanceContratVisuel, EcheanceContratVisuelView, DateTime?> e)
@@ -261,7 +260,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 
             BusinessResult result = null;
             EcheanceContratRules.VerifierDateDebutPeriode(e.ProposedValue, EcheanceContratVisuelView.Contrat.DateRealisation, ref result);
-            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty);
+            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty.Name);
 
             // Vérifier les dates de fin de période si la date de début est correcte
             if (result.IsSuccess)
@@ -269,7 +268,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                 // The range check is reported at the Brisage level while a date is being typed,
                 // whereas Verifier reports the same check at the Alerte level.
                 EcheanceContratRules.VerifierDateDebutEtFinPeriode(e.ProposedValue, EcheanceContratVisuelView.DateFinPeriode, BusinessViolationLevel.Error, ref result);
-                e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty);
+                e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty.Name);
             }
         }
         #endregion DateDebutPeriodeModifiable
@@ -300,7 +299,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 
             BusinessResult result = null;
             EcheanceContratRules.VerifierDateFinPeriode(e.ProposedValue, EcheanceContratVisuelView.Contrat.DateRealisation, ref result);
-            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateFinPeriodeProperty);
+            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateFinPeriodeProperty.Name);
 
             // Vérifier les dates de début de période si la date de fin est correcte
             if (result.IsSuccess)
@@ -310,7 +309,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                 EcheanceContratRules.VerifierDateDebutEtFinPeriode(EcheanceContratVisuelView.DateDebutPeriode, e.ProposedValue, BusinessViolationLevel.Error, ref result);
                 // The range violation is attached to the start date, not to the end date being
                 // edited.
-                e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty);
+                e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, DateDebutPeriodeProperty.Name);
             }
         }
         #endregion DateFinPeriodeModifiable
@@ -338,7 +337,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             EcheanceContratVisuelView EcheanceContratVisuelView = e.EntityView;
             // VAT is recomputed from the rent and the extra services only when VAT is calculated
             // for this contract. Otherwise the amount already entered is kept.
-            if (EcheanceContratVisuelView.CalculerTVA == RightType.Enabled)
+            if (EcheanceContratVisuelView.CalculerTVA == RightType.Update)
             {
                 // Example: rent 100 and services 20 at a 20 % rate give 24 of VAT, rounded to the
                 // file's number of decimals.
@@ -355,7 +354,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 
             BusinessResult result = null;
             EcheanceContratRules.VerifierMontantLoyer(e.ProposedValue, ref result);
-            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantLoyerProperty);
+            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantLoyerProperty.Name);
 
         }
 
@@ -385,13 +384,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 
             BusinessResult result = null;
             EcheanceContratRules.VerifierMontantPrestationAnnexe(e.ProposedValue, ref result);
-            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantPrestationAnnexeProperty);
+            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantPrestationAnnexeProperty.Name);
 
         }
         private static void MontantPrestationAnnexeProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<EcheanceContratVisuel, EcheanceContratVisuelView, decimal> e)
         {
             EcheanceContratVisuelView EcheanceContratVisuelView = e.EntityView;
-            if (EcheanceContratVisuelView.CalculerTVA == RightType.Enabled)
+            if (EcheanceContratVisuelView.CalculerTVA == RightType.Update)
             {
                 // Same recalculation as for the rent, because the VAT base is the rent plus the
                 // extra services.
@@ -429,7 +428,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
         private void RafraichirMontantTotal()
         {
             BusinessResult result = null;
-            decimal montantTotal = EcheanceContratRules.CalculerMontantTotalEcheance(MontantLoyer, MontantPrestationAnnexe, CalculerTVA == RightType.Enabled, MontantTVA, MontantAssurance, result);
+            decimal montantTotal = EcheanceContratRules.CalculerMontantTotalEcheance(MontantLoyer, MontantPrestationAnnexe, CalculerTVA == RightType.Update, MontantTVA, MontantAssurance, result);
 
             if (result.HasViolations())
             {
@@ -450,7 +449,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 
             BusinessResult result = null;
             EcheanceContratRules.VerifierMontantAssurance(e.ProposedValue, ref result);
-            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantAssuranceProperty);
+            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantAssuranceProperty.Name);
         }
 
         #endregion MontantAssuranceModifiable
@@ -499,8 +498,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             {
                 BusinessResult result = null;
                 EcheanceContratRules.VerifierMontantTVA(
-                    e.ProposedValue, EcheanceContratVisuelView.CalculerTVA == RightType.Enabled, ref result);
-                e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantTVAProperty);
+                    e.ProposedValue, EcheanceContratVisuelView.CalculerTVA == RightType.Update, ref result);
+                e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, MontantTVAProperty.Name);
             }
         }
 
@@ -517,7 +516,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             // Whether a status change is allowed depends on both the current status and the
             // proposed one.
             EcheanceContratRules.TesterPossibleChangerStatutEcheance(e.ProposedValue, e.CurrentValue, ref result);
-            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, StatutEcheanceProperty);
+            e.BusinessResult.MergeViolations(result, EcheanceContratVisuelView, StatutEcheanceProperty.Name);
         }
 
         /// <summary>
@@ -536,7 +535,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                     case EnumStatutEcheanceContrat.EcritureAutomatique:
                         return "IconeEcritureAutomatique";
 
-                    case EnumStatutEcheanceContrat.Undefined:
+                    case EnumStatutEcheanceContrat.Aucun:
                     default:
                         return null;
                 }
@@ -559,7 +558,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
                     return ContratRules.CalculerTVA(Module.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).GereTVA,
                     !Contrat.TVANonRecuperable, Contrat.TypeBien);
                 }
-                return RightType.Disabled;
+                return RightType.ReadOnly;
             }
         }
 

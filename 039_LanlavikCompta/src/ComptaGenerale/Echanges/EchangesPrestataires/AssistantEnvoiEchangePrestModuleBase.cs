@@ -29,7 +29,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.ModulesComplementaires;
 using Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
@@ -417,7 +416,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             {
                 // La clôture client n'est pas déclenchée à la modification de l'exercice (elle n'est déclenchée qu'avant le traitement de l'envoi).
                 // Sauf cas spécifique : l'utilisateur a les droits de clôture et l'exercice est soumis à la loi de clôture (il peut appliquer la clôture pour éviter le report et des modification des écritures de l'exercice)
-                if (this.ClotureClientRightType != RightType.Allowed)
+                if (this.ClotureClientRightType != RightType.Update)
                 {
                     criteresExercices.EstDeclenchementClotureClientCoche = false;
                 }
@@ -444,7 +443,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             {
                 // La clôture client n'est pas déclenchée à la modification de l'exercice (elle n'est déclenchée qu'avant le traitement de l'envoi).
                 // Sauf cas spécifique : l'utilisateur a les droits de clôture et l'exercice est soumis à la loi de clôture (il peut appliquer la clôture pour éviter le report et des modification des écritures de l'exercice)
-                if (this.ClotureClientRightType != RightType.Allowed)
+                if (this.ClotureClientRightType != RightType.Update)
                 {
                     echangesPrestUI.CriteresExercice.EstDeclenchementClotureClientCoche = false;
                 }
@@ -486,7 +485,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                 // ON ne modifier pas les exercices sur un dossier qui n'est pas un client prestataire
                 if (!EchangeManagerBase.EstVersionPrestataire)
                 {
-                    typeAutorisation = RightType.NotAllowed;
+                    typeAutorisation = RightType.Hidden;
                 }
                 else if (this.CurrentItem != null && this.CurrentItem.UpdatingEntity != null && this.CurrentItem.CriteresExercice != null)
                 {
@@ -514,10 +513,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType typeAutorisation = RightType.NotAllowed;
+                RightType typeAutorisation = RightType.Hidden;
 
                 // Si l'utilisateur n'est pas autorisé à déclencher la clôture, on vérifie si l'utilisateur a le droit de cloturer l'exercice (droit complémentaire)
-                if (this.ClotureClientRightType == RightType.NotAllowed && CurrentItem != null && CurrentItem.CriteresExercice != null)
+                if (this.ClotureClientRightType == RightType.Hidden && CurrentItem != null && CurrentItem.CriteresExercice != null)
                 {
                     BusinessResult<bool> brEstExerciceActif = EnvoiEchangePrestUIRules.EstExerciceActif(CurrentItem.DossierId, CurrentItem.CriteresExercice.Exercice1Id, this);
                     if (this.CheckBusinessResult(brEstExerciceActif) && !brEstExerciceActif.Value)
@@ -537,7 +536,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             get
             {
                 // Ticking client closing locks this option. A null tick counts as not ticked.
-                RightType typeAutorisation = RightType.Allowed;
+                RightType typeAutorisation = RightType.Update;
 
                 if (this.CurrentItem != null && this.CurrentItem.CriteresExercice != null)
                 {
@@ -561,7 +560,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType typeAutorisation = RightType.Allowed;
+                RightType typeAutorisation = RightType.Update;
                 if (this.CurrentItem != null && this.CurrentItem.CriteresExercice != null)
                 {
                     if (this.CurrentItem.CriteresExercice.EstDeclenchementClotureClientCoche != null)
@@ -583,7 +582,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType typeAutorisation = RightType.NotAllowed;
+                RightType typeAutorisation = RightType.Hidden;
 
                 if (this.CurrentItem != null && this.CurrentItem.ModulesComplementaires != null)
                 {
@@ -607,7 +606,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType typeAutorisation = RightType.NotAllowed;
+                RightType typeAutorisation = RightType.Hidden;
 
                 if (this.CurrentItem != null && this.CurrentItem.ModulesComplementaires != null)
                 {
@@ -630,7 +629,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType typeAutorisation = RightType.NotAllowed;
+                RightType typeAutorisation = RightType.Hidden;
                 if (this.CurrentItem != null && this.CurrentItem.ModulesComplementaires != null)
                 {
                     if (this.CurrentItem.ModulesComplementaires.EstModuleImmoDisponible != null)
@@ -651,7 +650,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get
             {
-                RightType typeAutorisation = RightType.NotAllowed;
+                RightType typeAutorisation = RightType.Hidden;
                 if (this.CurrentItem != null && this.CurrentItem.ModulesComplementaires != null)
                 {
                     if (this.CurrentItem.ModulesComplementaires.EstModuleStockDisponible != null)
@@ -693,12 +692,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     }
                     else
                     {
-                        return RightType.Allowed;
+                        return RightType.Update;
                     }
                 }
                 else
                 {
-                    return RightType.Allowed;
+                    return RightType.Update;
                 }
               
             } 
@@ -718,12 +717,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     }
                     else
                     {
-                        return RightType.Allowed;
+                        return RightType.Update;
                     }
                 }
                 else
                 {
-                    return RightType.Allowed;
+                    return RightType.Update;
                 }
               
             } 
@@ -744,12 +743,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     }
                     else
                     {
-                        return RightType.Allowed;
+                        return RightType.Update;
                     }
                 }
                 else
                 {
-                    return RightType.Allowed;
+                    return RightType.Update;
                 }
             } 
         }
@@ -766,7 +765,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     {
                         if (CurrentItem.CriteresAvances.EstComptesTvaJournauxSelectionne == true)
                         {
-                            typeAutorisation = RightType.Allowed;
+                            typeAutorisation = RightType.Update;
                         }
                     }
                 }
@@ -779,7 +778,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         { 
             get 
             {
-                RightType typeAutorisation = RightType.NotAllowed;
+                RightType typeAutorisation = RightType.Hidden;
 
                 if (CurrentItem != null && CurrentItem.ModulesComplementaires != null)
                 {
@@ -795,7 +794,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                                 {
                                     if (CurrentItem.CriteresAvances.EstParametrageAnalytiqueSelectionne == true)
                                     {
-                                        typeAutorisation = RightType.Allowed;
+                                        typeAutorisation = RightType.Update;
                                     }
                                 }
                             }
@@ -821,7 +820,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                     {
                         if (CurrentItem.CriteresAvances.EstEcrituresSelectionne == true)
                         {
-                            typeAutorisation = RightType.Allowed;
+                            typeAutorisation = RightType.Update;
                         }
                     }
                 }
@@ -840,7 +839,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
                 // Code and label are locked for synchronisation or when there is no item.
                 if (CurrentItem != null && CurrentItem.TypeDestinationEchange != TypeDestinationEchange.Synchro)
                 {
-                    typeAutorisation = RightType.Allowed;
+                    typeAutorisation = RightType.Update;
                 }
 
                 return typeAutorisation;

@@ -3,15 +3,9 @@ using System.Windows.Controls;
 
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Resources;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
-using Lanlavik.Framework.Infrastructure;
 using Lanlavik.General;
-using Lanlavik.General.UI;
-using Lanlavik.Presence;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Parameters;

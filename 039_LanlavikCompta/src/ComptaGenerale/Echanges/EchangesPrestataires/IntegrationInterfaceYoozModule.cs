@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.ComptaGenerale.UI.Extensions;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.IntegrationInterfaceYooz;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Echange;
@@ -7,8 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.Common;
 
 using System.Collections.Generic;
-using Lanlavik.Basket;
-using Lanlavik.Presence;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Globalization;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
@@ -61,7 +60,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
             }
             // A missing right (null) is treated as a refusal, the same as any value other than
             // Allow.
-            if (fonctionRight.HasValue && fonctionRight.Value == RightType.Allow)
+            if (fonctionRight.HasValue && fonctionRight.Value == RightType.Update)
             {
                 LancerEchangePrestataire();
 			}

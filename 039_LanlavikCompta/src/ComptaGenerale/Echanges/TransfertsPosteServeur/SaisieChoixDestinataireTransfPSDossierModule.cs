@@ -3,7 +3,6 @@ using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Data;
-using Lanlavik.GI.External.Common;
 using Lanlavik.GI.External.GestionInterne.Tiers.Collaborateurs;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
@@ -99,7 +98,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
             if (CheckBusinessResult(result) && (result.Value != null) && (result.Value.ForcerDestinataire == true))
             {
-                AccessibiliteChoixDestinataire = RightType.Denied;
+                AccessibiliteChoixDestinataire = RightType.Hidden;
                 // Preference types Dossier and Collaborateur both show as a collaborator
                 // recipient. Every other type, including Usine, shows as a site.
                 e.NewEntity.TypeDestinataire = (result.Value.TypeDestinataire.Value == TypeDestinataireTransfert.Dossier || result.Value.TypeDestinataire.Value == TypeDestinataireTransfert.Collaborateur) ? TypeDestinataireTransfert.Collaborateur : TypeDestinataireTransfert.Site;
@@ -136,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             {
                 // Without an imposed recipient, the user may choose, starting on the collaborator
                 // type.
-                AccessibiliteChoixDestinataire = RightType.Granted;
+                AccessibiliteChoixDestinataire = RightType.Update;
                 e.NewEntity.TypeDestinataire = TypeDestinataireTransfert.Collaborateur;
             }
 

@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Input;
 
 using Lanlavik.CFGIP.Common.ConfigurationClient;
-using Lanlavik.CFGIP.External.RemotingContractsV2_20;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
@@ -533,9 +532,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 // authorisation or WebTransfert send rights in WebTransfert mode.
                 if (ListeInformationDossierLocal.SelectedItems.Count > 0 && ModeEnvoi.HasValue && (estTransfertPSEnvoi || estWebTransfertEnvoi))
                 {
-                    return RightType.Enabled;
+                    return RightType.Update;
                 }
-                return RightType.Disabled;
+                return RightType.ReadOnly;
             }
         }
 
@@ -556,9 +555,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 
                 if (estTransfertPSReception || estWebTransfertReception)
                 {
-                    return RightType.Enabled;
+                    return RightType.Update;
                 }
-                return RightType.Disabled;
+                return RightType.ReadOnly;
             }
         }
 
@@ -572,9 +571,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             {
                 if (ListeInformationDossierLocal.SelectedItems.Count > 0)
                 {
-                    return RightType.Enabled;
+                    return RightType.Update;
                 }
-                return RightType.Disabled;
+                return RightType.ReadOnly;
             }
         }
 
@@ -591,7 +590,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 {
                     return RightType.Hidden;
                 }
-                return RightType.Enabled;
+                return RightType.Update;
             }
         }
 
@@ -605,7 +604,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             {
                 if (UtiliserWT)
                 {
-                    return RightType.Disabled;
+                    return RightType.ReadOnly;
                 }
                 else
                 {
@@ -613,11 +612,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     // code is "D".
                     if (String.Equals(_modeReceptionGI, "D", StringComparison.Ordinal))
                     {
-                        return RightType.Enabled;
+                        return RightType.Update;
                     }
                     else
                     {
-                        return RightType.Disabled;
+                        return RightType.ReadOnly;
                     }
                 }
             }
@@ -775,9 +774,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             var isSuccess = brParametresClassificationV1.IsSuccess;
             if (CheckBusinessResult(brParametresClassificationV1))
             {
-                AccessibiliteGroupe = brParametresClassificationV1.Value.GroupeVisible ? RightType.Enabled : RightType.Hidden;
-                AccessibiliteSite = brParametresClassificationV1.Value.SiteVisible ? RightType.Enabled : RightType.Hidden;
-                AccessibiliteSecteur = brParametresClassificationV1.Value.SecteurVisible ? RightType.Enabled : RightType.Hidden;
+                AccessibiliteGroupe = brParametresClassificationV1.Value.GroupeVisible ? RightType.Update : RightType.Hidden;
+                AccessibiliteSite = brParametresClassificationV1.Value.SiteVisible ? RightType.Update : RightType.Hidden;
+                AccessibiliteSecteur = brParametresClassificationV1.Value.SecteurVisible ? RightType.Update : RightType.Hidden;
 
                 this.LibelleGroupe = brParametresClassificationV1.Value.GroupeLibelle;
                 this.LibelleSite = brParametresClassificationV1.Value.SiteLibelle;
@@ -1113,15 +1112,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                     //Depuis le serveur SVG
                     if (brPrefTransfPS.Value.LieuSvg.HasValue)
                     {
-                        if (brPrefTransfPS.Value.LieuSvg == TypeServeur.ServeurCourant || brPrefTransfPS.Value.LieuSvg == TypeServeur.ServeurCentral)
+                        if (brPrefTransfPS.Value.LieuSvg == TypeServeur.ServeurCourant || brPrefTransfPS.Value.LieuSvg == TypeServeur.Central)
                         {
                             destinationTransfert = DestinationTransfert.ServeurData;
                         }
                         else
                         {
-                            if (brPrefTransfPS.Value.LieuSvg == TypeServeur.ServeurAutre)
+                            if (brPrefTransfPS.Value.LieuSvg == TypeServeur.Autre)
                             {
-                                destinationTransfert = DestinationTransfert.ServeurAutre;
+                                destinationTransfert = DestinationTransfert.AutreServeur;
 
                                 if (!String.IsNullOrWhiteSpace(brPrefTransfPS.Value.NomServeurSvg))
                                 {
@@ -1429,7 +1428,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 {
                     if (brPrefTransfPos.Value.LieuSvg.HasValue)
                     {
-                        if (brPrefTransfPos.Value.LieuSvg == TypeServeur.ServeurAutre && !String.IsNullOrWhiteSpace(brPrefTransfPos.Value.NomServeurSvg))
+                        if (brPrefTransfPos.Value.LieuSvg == TypeServeur.Autre && !String.IsNullOrWhiteSpace(brPrefTransfPos.Value.NomServeurSvg))
                         {
                             nomServeurSource = brPrefTransfPos.Value.NomServeurSvg;
                         }

@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles
     private ExerciceDataProvider _exerciceDataProvider;
 
     public static readonly Lanlavik.Windows.Data.Internal.ViewBase<CriteresEditionSelectionComptes>.ViewValueProperty<CriteresEditionSelectionComptesView, Lanlavik.Rights.RightType> CptSelectionVisibiliteProperty
-            = new Lanlavik.Windows.Data.Internal.ViewBase<CriteresEditionSelectionComptes>.ViewValueProperty<CriteresEditionSelectionComptesView, Lanlavik.Rights.RightType>("CptSelectionVisibilite", Lanlavik.Rights.RightType.ReadWrite);
+            = new Lanlavik.Windows.Data.Internal.ViewBase<CriteresEditionSelectionComptes>.ViewValueProperty<CriteresEditionSelectionComptesView, Lanlavik.Rights.RightType>("CptSelectionVisibilite", Lanlavik.Rights.RightType.Update);
 
     public static readonly Lanlavik.Windows.Data.Internal.ViewBase<CriteresEditionSelectionComptes>.ViewValueProperty<CriteresEditionSelectionComptesView, bool?> RegroupementParCompteCentralisateurProperty
             = new Lanlavik.Windows.Data.Internal.ViewBase<CriteresEditionSelectionComptes>.ViewValueProperty<CriteresEditionSelectionComptesView, bool?>("RegroupementParCompteCentralisateur");
@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles
       }
       else
       {
-        e.EntityView.CptSelectionVisibilite = RightType.ReadWrite;
+        e.EntityView.CptSelectionVisibilite = RightType.Update;
       }
     }
 
@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles
       // With grouping on, lookups offer only summary accounts. The filter is read each time a
       // lookup is initialized, so a change to grouping applies to the next lookup that opens.
       if (RegroupementParCompteCentralisateur.HasValue && RegroupementParCompteCentralisateur.Value)
-        e.Params.FiltrePersoLookup = compte => compte.CompteInfosBase.TypeCompte == TypeCompte.CompteCentralisateur;
+        e.Params.FiltrePersoLookup = compte => compte.CompteInfosBase.TypeCompte == TypeCompte.Centralisateur;
 
     }
 

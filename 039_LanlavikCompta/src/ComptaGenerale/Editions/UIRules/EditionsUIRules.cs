@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Lanlavik.Compta.ComptaGenerale.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
@@ -226,7 +225,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
       switch (filtresEditionUI.ClasseEcriture)
       {
         case ClasseEcritureEtat.Comptabilite:
-          filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Comptabilite);
+          filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Normale);
           filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Synthese);
           break;
         case ClasseEcritureEtat.Gestion:
@@ -234,12 +233,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
           filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Synthese);
           break;
         case ClasseEcritureEtat.TouteEcriture:
-          filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Comptabilite);
+          filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Normale);
           filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Gestion);
           filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Synthese);
           break;
         default:
-          filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Comptabilite);
+          filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Normale);
           filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Synthese);
           break;
       }
@@ -247,7 +246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
       // Off-book management adds the Extra class on top of whichever set was chosen.
       if (filtresEditionUI.GestionExtraComptable)
       {
-        filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Extra);
+        filtresEdition.ListeClasseEcriture.Add(ClasseEcriture.Extracomptable);
       }
 
       return filtresEdition;
@@ -420,13 +419,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
     {
       switch (typeForme)
       {
-        case Enumerations.TypeForme.BALANCEANA:
+        case Enumerations.TypeForme.BalanceAnalytique:
           return ruptureTaille.BalanceAna;
-        case Enumerations.TypeForme.CPTEXPLOITATIONANA:
+        case Enumerations.TypeForme.CompteExploitationAnalytique:
           return ruptureTaille.CptExploitationAna;
-        case Enumerations.TypeForme.GLANA:
+        case Enumerations.TypeForme.GrandLivreAnalytique:
           return ruptureTaille.GLAna;
-        case Enumerations.TypeForme.BALANCE:
+        case Enumerations.TypeForme.Balance:
           return ruptureTaille.Balance;
         case Enumerations.TypeForme.BROUILLARD:
           return ruptureTaille.Brouillard;
@@ -434,13 +433,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
           return ruptureTaille.Contrat;
         case Enumerations.TypeForme.EMPRUNT:
           return ruptureTaille.Emprunt;
-        case Enumerations.TypeForme.ETATFINANCIER:
+        case Enumerations.TypeForme.EtatsFinanciers:
           return ruptureTaille.EtatFinancier;
-        case Enumerations.TypeForme.GL:
+        case Enumerations.TypeForme.GrandLivre:
           return ruptureTaille.GL;
         case Enumerations.TypeForme.IMMO:
           return ruptureTaille.Immo;
-        case Enumerations.TypeForme.JNL:
+        case Enumerations.TypeForme.Journal:
           return ruptureTaille.Jnl;
         case Enumerations.TypeForme.MSA:
           return ruptureTaille.CotisationMSA;
@@ -460,7 +459,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
           return ruptureTaille.Stocks;
         case Enumerations.TypeForme.STOCKVALORISES:
           return ruptureTaille.StocksValorises;
-        case Enumerations.TypeForme.SUIVITIERS:
+        case Enumerations.TypeForme.SuiviDesTiers:
           return ruptureTaille.SuiviTiers;
         case Enumerations.TypeForme.TVARECAPITULATIVE:
           return ruptureTaille.TVARecapitulative;
@@ -481,13 +480,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
     {
       switch (typeForme)
       {
-        case Enumerations.TypeForme.BALANCEANA:
+        case Enumerations.TypeForme.BalanceAnalytique:
           return ruptureTemps.BalanceAna;
-        case Enumerations.TypeForme.CPTEXPLOITATIONANA:
+        case Enumerations.TypeForme.CompteExploitationAnalytique:
           return ruptureTemps.CptExploitationAna;
-        case Enumerations.TypeForme.GLANA:
+        case Enumerations.TypeForme.GrandLivreAnalytique:
           return ruptureTemps.GLAna;
-        case Enumerations.TypeForme.BALANCE:
+        case Enumerations.TypeForme.Balance:
           return ruptureTemps.Balance;
         case Enumerations.TypeForme.BROUILLARD:
           return ruptureTemps.Brouillard;
@@ -495,13 +494,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
           return ruptureTemps.Contrat;
         case Enumerations.TypeForme.EMPRUNT:
           return ruptureTemps.Emprunt;
-        case Enumerations.TypeForme.ETATFINANCIER:
+        case Enumerations.TypeForme.EtatsFinanciers:
           return ruptureTemps.EtatFinancier;
-        case Enumerations.TypeForme.GL:
+        case Enumerations.TypeForme.GrandLivre:
           return ruptureTemps.GL;
         case Enumerations.TypeForme.IMMO:
           return ruptureTemps.Immo;
-        case Enumerations.TypeForme.JNL:
+        case Enumerations.TypeForme.Journal:
           return ruptureTemps.Jnl;
         case Enumerations.TypeForme.MSA:
           return ruptureTemps.CotisationMSA;
@@ -521,7 +520,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.UIRules
           return ruptureTemps.Stocks;
         case Enumerations.TypeForme.STOCKVALORISES:
           return ruptureTemps.StocksValorises;
-        case Enumerations.TypeForme.SUIVITIERS:
+        case Enumerations.TypeForme.SuiviDesTiers:
           return ruptureTemps.SuiviTiers;
         case Enumerations.TypeForme.TVARECAPITULATIVE:
           return ruptureTemps.TVARecapitulative;

@@ -1146,17 +1146,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                 empruntVisuel.MontantEmprunte = criteresCalculEcheancier.CriteresSimples.MontantEmprunte;
                 // DateTime.MinValue, compared on the date part only, stands for "not entered". In
                 // that case the screen date is left unchanged instead of showing that date.
-                if (!DateHelper.IsEqualTo(criteresCalculEcheancier.CriteresSimples.DateRealisation, DateTime.MinValue, DateComparisonType.Date))
+                if (!DateHelper.IsEqualTo(criteresCalculEcheancier.CriteresSimples.DateRealisation, DateTime.MinValue, DateComparisonType.DateOnly))
                 {
                     empruntVisuel.DateRealisation = (DateTime?)criteresCalculEcheancier.CriteresSimples.DateRealisation;
                 }
                 empruntVisuel.ModeAmortissement = criteresCalculEcheancier.CriteresSimples.ModeAmortissement;
                 empruntVisuel.Periodicite = (EnumPeriodiciteEmprunt?)criteresCalculEcheancier.CriteresSimples.PeriodiciteCapital;
-                if (!DateHelper.IsEqualTo(criteresCalculEcheancier.CriteresSimples.DatePremiereEcheanceCapital, DateTime.MinValue, DateComparisonType.Date))
+                if (!DateHelper.IsEqualTo(criteresCalculEcheancier.CriteresSimples.DatePremiereEcheanceCapital, DateTime.MinValue, DateComparisonType.DateOnly))
                 {
                     empruntVisuel.Date1ereEcheanceCapital = (DateTime?)criteresCalculEcheancier.CriteresSimples.DatePremiereEcheanceCapital;
                 }
-                if (!DateHelper.IsEqualTo(criteresCalculEcheancier.CriteresSimples.DatePremiereEcheanceInterets, DateTime.MinValue, DateComparisonType.Date))
+                if (!DateHelper.IsEqualTo(criteresCalculEcheancier.CriteresSimples.DatePremiereEcheanceInterets, DateTime.MinValue, DateComparisonType.DateOnly))
                 {
                     empruntVisuel.Date1ereEcheanceInterets = (DateTime?)criteresCalculEcheancier.CriteresSimples.DatePremiereEcheanceInterets;
                 }
@@ -1517,7 +1517,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             Emprunt.Emprunt emprunt;
             // Loads the loan with every sub-part, together with the loan approval and the module
             // approval.
-            ServiceProviderHelper<IEmpruntService>.Instance.ChargerEmpruntEtVisas(idEmprunt, dossierId, idExercice, EnumCriteresEtendueEmprunt.TousLesCriteres, out emprunt, out visaEmprunt, out visaModule, out br);
+            ServiceProviderHelper<IEmpruntService>.Instance.ChargerEmpruntEtVisas(idEmprunt, dossierId, idExercice, EnumCriteresEtendueEmprunt.TousCriteres, out emprunt, out visaEmprunt, out visaModule, out br);
             if (BusinessResultHelperCompta.HasViolations(br))
             {
                 return null;
@@ -1547,7 +1547,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
 
             // Every sub-part is converted so the form is complete. An account lookup failure stops
             // here with null.
-            ValoriserEmpruntVisuelAPartirEmpruntMetier(empruntVisuel, empruntMetier, idExercice, EnumCriteresEtendueEmprunt.TousLesCriteres, contexte, out br);
+            ValoriserEmpruntVisuelAPartirEmpruntMetier(empruntVisuel, empruntMetier, idExercice, EnumCriteresEtendueEmprunt.TousCriteres, contexte, out br);
             if (BusinessResultHelperCompta.HasViolations(br))
             {
                 return null;
@@ -1590,7 +1590,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
             EcheancierEmpruntRulesVisuel.TrierEcheancierVisuel(empruntVisuel.Echeancier);
 
             Emprunt.Emprunt empruntMetier = new Emprunt.Emprunt();
-            EnumCriteresEtendueEmprunt contenuEmprunt = EnumCriteresEtendueEmprunt.TousLesCriteres;
+            EnumCriteresEtendueEmprunt contenuEmprunt = EnumCriteresEtendueEmprunt.TousCriteres;
             // Each optional section in use adds its flags, together with CriteresCalculEcheancier,
             // so the conversion and the save include it.
             if (empruntVisuel.GestionAssurances)
@@ -1752,7 +1752,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
                 ValoriserEcheanceVisuelAPartirEcheanceMetier(echVisu, ech, EnumCriteresEtendueEmprunt.Echeancier | EnumCriteresEtendueEmprunt.EcheanceEmpruntComptable | EnumCriteresEtendueEmprunt.ComplementsEcheances);
 
                 // remet a leur place les dates et statuts des echeances modifies avant la date du recalcul
-                if (DateHelper.IsLessThan(ech.EcheanceComptable.DateOrigine, dateRecalcul, DateComparisonType.Date))
+                if (DateHelper.IsLessThan(ech.EcheanceComptable.DateOrigine, dateRecalcul, DateComparisonType.DateOnly))
                 {
                     EcheanceSaisieVisuel eVisu = listeEcheancierAvantRecalcul.Find((echAvant) => GuidHelper.IsEqual(echAvant.Id, idEcheanceTempo));
                     if (eVisu != null)

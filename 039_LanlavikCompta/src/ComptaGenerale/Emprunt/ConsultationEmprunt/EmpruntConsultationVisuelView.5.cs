@@ -4,7 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
 using System.Windows.Media;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Data;
@@ -12,7 +11,6 @@ using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.UILinks;
-using Lanlavik.Res;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
 {
@@ -40,7 +38,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
                 {
                     // No stamp means no tooltip; returning null rather than an empty string leaves
                     // the control without a tooltip.
-                    case EnumTypeVisa.None:
+                    case EnumTypeVisa.Aucun:
                         return null;
                     case EnumTypeVisa.Pose:
                         // The dates go through parameterless ToString, so they are formatted with

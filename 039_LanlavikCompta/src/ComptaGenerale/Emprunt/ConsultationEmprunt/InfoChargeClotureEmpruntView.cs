@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Media;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper.ViewModel;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
-using Lanlavik.Compta.ComptaGenerale.Module;
 using Lanlavik.Compta.MoteurComptable.Emprunt;
 using Lanlavik.Data;
 using Lanlavik.Exceptions;
@@ -192,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
             // The loan may leave the payment type for this charge unset. In that case the
             // calculation uses Normal, so the gap is always computed.
             if (!typePaiement.HasValue)
-                typePaiement = EnumTypePaiementEmprunt.Normal;
+                typePaiement = EnumTypePaiementEmprunt.FinPeriode;
 
             // Calcul du montant de la charge nette pour la charge courante
             MontantChgeNette = CalculEmpruntRules.CalculerChargeNette(typePaiement.Value, montantChargeDebut,
@@ -295,11 +293,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
                     // A loan realised before the period start already carries an opening charge
                     // from earlier periods, so it cannot be edited here. A loan realised on or
                     // after the start date stays editable.
-                    if (DateHelper.IsLessThan(Emprunt.DateRealisation, (Module as ConsultationEmpruntModule).FiltresGlobaux.DateDebut, DateComparisonType.Date))
+                    if (DateHelper.IsLessThan(Emprunt.DateRealisation, (Module as ConsultationEmpruntModule).FiltresGlobaux.DateDebut, DateComparisonType.DateOnly))
                         return RightType.ReadOnly;
-                    return RightType.Authorized;
+                    return RightType.Update;
                 }
-                return RightType.Authorized;
+                return RightType.Update;
             }
         }
         #region date et montant des echeances

@@ -1,7 +1,5 @@
-using Lanlavik.Compta.ComptaGenerale.AmortissementFinancier;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.EmprunterSurConsultation;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Visa;
 using Lanlavik.Compta.MoteurComptable.Emprunt;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Common.Rules.Validation;
@@ -28,10 +26,8 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows;
-using Lanlavik.Compta.ComptaGenerale.UI.Emprunt.SaisieEmprunt;
 using Lanlavik.Compta.ComptaGenerale.Common.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Common.Visa;
-using Lanlavik.Compta.ComptaGenerale.UIRules.Emprunt;
 using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using System.Windows.Controls;
@@ -39,7 +35,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
-using Lanlavik.Compta.ComptaGenerale.Visa.VisaModule;
 using Lanlavik.Compta.ComptaGenerale.Common;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
@@ -518,7 +513,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -534,7 +529,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -550,7 +545,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -566,7 +561,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -582,7 +577,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -598,7 +593,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -614,7 +609,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -700,7 +695,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -716,7 +711,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -768,13 +763,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 // A missing periodicity falls back to 1, and so does any value not listed below.
                 switch (Periodicite.Value)
                 {
-                    case EnumPeriodiciteEmprunt.ANNEE:
+                    case EnumPeriodiciteEmprunt.Annuel:
                         return 1;
-                    case EnumPeriodiciteEmprunt.SEMESTRE:
+                    case EnumPeriodiciteEmprunt.Semestriel:
                         return 3;
-                    case EnumPeriodiciteEmprunt.TRIMESTRE:
+                    case EnumPeriodiciteEmprunt.Trimestriel:
                         return 6;
-                    case EnumPeriodiciteEmprunt.MOIS:
+                    case EnumPeriodiciteEmprunt.Mensuel:
                         return 1;
                     default:
                         return 1;
@@ -815,7 +810,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             {
                 // Hidden keeps the field's layout space, unlike the column variant below, which
                 // uses Collapsed so the grid does not reserve the column.
-                return (TypeDiffere == EnumTypeDiffereEmprunt.TOTAL ? Visibility.Visible : Visibility.Hidden);
+                return (TypeDiffere == EnumTypeDiffereEmprunt.Total ? Visibility.Visible : Visibility.Hidden);
             }
         }
 
@@ -824,7 +819,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
         {
             get
             {
-                return (TypeDiffere == EnumTypeDiffereEmprunt.TOTAL ? Visibility.Visible : Visibility.Collapsed);
+                return (TypeDiffere == EnumTypeDiffereEmprunt.Total ? Visibility.Visible : Visibility.Collapsed);
             }
         }
 
@@ -944,7 +939,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
                 }
                 else
                 {
-                    return RightType.FullAccess;
+                    return RightType.Update;
                 }
             }
         }
@@ -958,7 +953,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             {
                 // The constant payment is shown only for the constant-instalment mode with at most
                 // one tier and one rate. A null collection also hides it.
-                return (Paliers != null && TauxInterets != null && ModeAmortissement == EnumModeAmortissementEmprunt.CONSTANTES_ECHEANCES_CONSTANTES
+                return (Paliers != null && TauxInterets != null && ModeAmortissement == EnumModeAmortissementEmprunt.Constant
                         && this.Paliers.Count < 2
                         && this.TauxInterets.Count < 2)
                             ? Visibility.Visible

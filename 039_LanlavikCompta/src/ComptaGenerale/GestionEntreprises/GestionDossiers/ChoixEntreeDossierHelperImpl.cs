@@ -76,7 +76,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         {
             Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> resultDossier =
                 Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService>.Instance.ChargerDossierParId(idDossier,
-                                                                                                                                                            Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.DossierLeger);
+                                                                                                                                                            Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.Minimal);
 
             if (resultDossier.IsSuccess)
             {
@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             {
                 Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> resultDossier =
                     Lanlavik.ServiceModel.ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService>.Instance.ChargerDossierParCode(codeDossier,
-                                                                                                                                                                 Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.DossierLeger,
+                                                                                                                                                                 Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.NiveauContenuDossier.Minimal,
                                                                                                                                                                  false);
 
                 // A successful load that finds no file is turned into the DossierInexistant error,
@@ -872,13 +872,13 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 
             if (result.IsSuccess && result.Value != null)
             {
-                Lanlavik.Compta.Menus.InfosDiversesMenu.Instance.EtatMiseAJour = (result.Value.Description != null) ? Lanlavik.Compta.Common.Enumerations.EtatMiseAJour.MaJToujoursDisponible :
-                                                                                                        Lanlavik.Compta.Common.Enumerations.EtatMiseAJour.MaJ;
+                Lanlavik.Compta.Menus.InfosDiversesMenu.Instance.EtatMiseAJour = (result.Value.Description != null) ? Lanlavik.Compta.Common.Enumerations.EtatMiseAJour.ContreVersionDisponible :
+                                                                                                        Lanlavik.Compta.Common.Enumerations.EtatMiseAJour.Aucune;
             }
             else
             {
                 // Par défaut, si le service renvoi Null, on considère que l'app est à jour :
-                Lanlavik.Compta.Menus.InfosDiversesMenu.Instance.EtatMiseAJour = Lanlavik.Compta.Common.Enumerations.EtatMiseAJour.AppAJour;
+                Lanlavik.Compta.Menus.InfosDiversesMenu.Instance.EtatMiseAJour = Lanlavik.Compta.Common.Enumerations.EtatMiseAJour.Aucune;
             }
 
         }

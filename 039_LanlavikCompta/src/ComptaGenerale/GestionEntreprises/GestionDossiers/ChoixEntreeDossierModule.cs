@@ -22,10 +22,8 @@ using IDossierService = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Progiciel.Windows.Controls;
 using Lanlavik.Windows.Prototype;
-using Lanlavik.CFGIP.General.Emetteur;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs.Filtres;
-using Lanlavik.GI.Entities;
 using Lanlavik.ServiceModel;
 using Lanlavik.Security;
 
@@ -156,14 +154,14 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             InstanceFor<ParametresTiersBusinessDataProvider>(ParametresTiersBusinessDataProvider.DefaultDescription).DemarrerPrechargementRegimeFiscal();
             InstanceFor<ParametresTiersBusinessDataProvider>(ParametresTiersBusinessDataProvider.DefaultDescription).DemarrerPrechargementCategorieRevenu();
 
-            var droit = new Droit { ApplicationId = Lanlavik.CFGIP.Common.Application.ComptaGenerale, FonctionnaliteCode = IdentifiantsFonctionnalites.Dossier.RemonterDossier, ModuleApplicatifCode = IdentifiantsFonctionnalites.ModuleApplicatifGeneral };
+            var droit = new Droit { ApplicationId = Lanlavik.CFGIP.Common.Application.Tortalia, FonctionnaliteCode = IdentifiantsFonctionnalites.Dossier.RemonterDossier, ModuleApplicatifCode = IdentifiantsFonctionnalites.ModuleApplicatifGeneral };
 
             // Rights are checked only when the button is still visible. If rights management is
             // off, the button keeps its visibility.
             if (VisibilityRemonterDossier == Visibility.Visible)
             {
                 BusinessResult brGestionDroitUtilisateur = null;
-                if (InstanceFor<DroitsDataProvider>(DroitsDataProvider.DefaultDescription).GestionDesDroitsActivee(Lanlavik.CFGIP.Common.Application.ComptaGenerale, out brGestionDroitUtilisateur))
+                if (InstanceFor<DroitsDataProvider>(DroitsDataProvider.DefaultDescription).GestionDesDroitsActivee(Lanlavik.CFGIP.Common.Application.Tortalia, out brGestionDroitUtilisateur))
                 {
                     bool isDroitLie = ServiceProviderHelper<IParametresDroitsService>.Instance.UtilisateurEstLieAuDroit(UIContextBase<EntreeComptaUIContext>.DefaultContext.CodeCollaborateur, droit, out brGestionDroitUtilisateur);
                     // on teste le droit uniquement s'il y a la gestion des droits au profit des collaborateurs, sinon le droit n'est pas affiché
@@ -748,7 +746,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             }
             else
             {
-                MessageTropDonneesRightType = RightType.Read;
+                MessageTropDonneesRightType = RightType.ReadOnly;
                 // on renvoie une liste vide pour ne pas afficher des dossiers d'un autre collaborateur
                 return new List<EntiteChoixEntreprise>();
             }
@@ -1033,7 +1031,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             {
                 if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.BaseGestionCommerciale)
                 {
-                    return RightType.Write;
+                    return RightType.Update;
                 }
                 else
                 {

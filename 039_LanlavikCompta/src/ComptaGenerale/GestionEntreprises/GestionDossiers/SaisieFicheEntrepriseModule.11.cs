@@ -14,10 +14,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
-    using Lanlavik.Compta.ComptaGenerale.Services.EnvoiCourriel;
-    using Lanlavik.Compta.ComptaGenerale.Services.Organisation;
-    using Lanlavik.Compta.ComptaGenerale.Services.Tiers.Dtos;
-    using Lanlavik.Compta.ComptaGenerale.Services.Transferts;
     using Lanlavik.Compta.ComptaGenerale.Transverses.AccesDossier;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
     using Lanlavik.Data;
@@ -25,26 +21,16 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     using Lanlavik.Data.Entities.Definition;
     using Lanlavik.Diagnostics;
     using Lanlavik.Entity;
-    using Lanlavik.EventHandlerExtensions;
-    using Lanlavik.Properties;
-    using Lanlavik.ProSuite.Entities;
     using Lanlavik.Rights;
     using Lanlavik.ServiceModel;
-    using Lanlavik.Text;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Controls;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Models.Transverses;
     using Lanlavik.CFGIP.General.Tiers;
     using Lanlavik.CFGIP.General.Parametres.Tiers;
-    using Lanlavik.CFGIP.General.UIEntities;
     using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationParametrage;
-    using Lanlavik.ComptaGenerale.Entities.Tiers.Dto;
-    using Lanlavik.CFGIP.General.Organisation;
-    using Lanlavik.CFGIP.General.Contracts.Client;
-    using Lanlavik.ComptaGenerale.Entities.Entreprises.Organisation;
     using Lanlavik.Compta.ComptaGenerale.Transverses;
     using Lanlavik.Data.Entity;
     using Lanlavik.Progiciel.Data.Licence;
@@ -52,7 +38,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     using Lanlavik.Progiciel.Windows.Controls;
     using Lanlavik.Reporting.Windows;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Dms;
-    using Lanlavik.Compta.ComptaGenerale.Services.ConnexionPartenaire;
 
     #endregion
 
@@ -171,12 +156,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // The billing-control flag is cleared on every recalculation of the right, whatever
             // the outcome.
             this._estControleFacturationAFaireCO = false;
-            RightType rightTypeEstDossierUtiliseCO = RightType.Inapplicable;
+            RightType rightTypeEstDossierUtiliseCO = RightType.None;
             // The field is editable only in the Live application without the licence flag. In
             // every other case it is Inapplicable, whatever its value.
             if (estTortaliaLive && !estLicenceLiveAuxiliaire)
             {
-                rightTypeEstDossierUtiliseCO = RightType.Write;
+                rightTypeEstDossierUtiliseCO = RightType.Update;
                 if (entrepriseUI.Comptabilite.EstDossierUtiliseComptabilite.HasValue)
                 {
                     // Once the record is marked as using the accounting application, the field
@@ -196,10 +181,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // Mirrors the CO method for the billing field. The same flag reset and the same rules
             // apply.
             this._estControleFacturationAFaireGC = false;
-            RightType rightTypeEstDossierUtiliseGC = RightType.Inapplicable;
+            RightType rightTypeEstDossierUtiliseGC = RightType.None;
             if (estTortaliaLive && !estLicenceLiveAuxiliaire)
             {
-                rightTypeEstDossierUtiliseGC = RightType.Write;
+                rightTypeEstDossierUtiliseGC = RightType.Update;
                 if (entrepriseUI.Comptabilite.EstDossierUtiliseFacturation.HasValue)
                 {
                     // A true value locks the field as read-only. False or null leaves it writable.
@@ -218,10 +203,10 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             var estModuleElreNexActif = DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.ElreNex);
             // A function right that is absent is treated as not Write, because GetValueOrDefault
             // is compared with Write.
-            var avecDroitElreNex = FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Dossier.DossierLieElreNex).GetValueOrDefault() == RightType.Write;
+            var avecDroitElreNex = FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Dossier.DossierLieElreNex).GetValueOrDefault() == RightType.Update;
             // Write requires both the ElreNex licence module and the Write function right.
             // Otherwise the field is read-only, never Inapplicable.
-            entrepriseUI.Comptabilite.DossierLieElreNexRightType = (estModuleElreNexActif && avecDroitElreNex) ? RightType.Write : RightType.ReadOnly;
+            entrepriseUI.Comptabilite.DossierLieElreNexRightType = (estModuleElreNexActif && avecDroitElreNex) ? RightType.Update : RightType.ReadOnly;
         }
 
         /// <summary>
@@ -384,7 +369,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             if (SavCodeForm.AskSavCode())
             {
                 // On déverrouille l'immatriculation, l'identification et le libellé
-                e.EntityView.MettreAJourAccessibiliteIdentification(e.EntityView.CurrentItem, RightType.Write, RightType.Write, RightType.Write);
+                e.EntityView.MettreAJourAccessibiliteIdentification(e.EntityView.CurrentItem, RightType.Update, RightType.Update, RightType.Update);
             }
         }
         #endregion

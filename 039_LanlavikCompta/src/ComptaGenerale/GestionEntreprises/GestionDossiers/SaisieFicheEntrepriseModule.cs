@@ -2,35 +2,24 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-using Lanlavik.Physiquegestion.Data;
-using Lanlavik.Plateforme.GestionDesEntreprises;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
-using Lanlavik.Plateforme;
-using Lanlavik.Service.Plateforme.Calendrier;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.Item;
 
-using Lanlavik.Administration.CommunicationElectronique.GestionCommunicationElectronique;
 using Microsoft.Win32;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise;
-using Lanlavik.Utils.Rapport.Excel;
-using Lanlavik.Compta.ComptaGenerale.Resources.Unlocalized;
 
 using Lanlavik.Windows.Data.Internal.Builders;
 using Lanlavik.Windows.Navigation;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 using CFGIP.General.Entities;
 using CFGIP.General.Contracts;
 using Lanlavik.Compta.MoteurComptable.Entities;
 using CFGIP.General.UIEntities;
 using CFGIP.General.UI;
-using Lanlavik.Compta.ComptaGenerale.UserControls;
 using CFGIP.General.Rules;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.Compta.Plateforme.Accesseurs;
 
 using EntrepriseUI = Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise.EntrepriseUI;

@@ -18,13 +18,11 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.SaisieT
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIRules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ParsageDocument;
 using Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.Graphics.Cng;
-using Lanlavik.CFGIP.Graphics.Controls;
 using Lanlavik.Data;
 using Lanlavik.Data.Messaging;
 using Lanlavik.Reporting.Windows;
@@ -37,30 +35,16 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 using GestionLicences = Lanlavik.CFGIP.Graphics.Cng.GestionLicences;
-using Lanlavik.CFGIP.Graphics.Cng.Contracts;
-using Lanlavik.CFGIP.Graphics.Contracts.Common.Core.Context;
-using Lanlavik.CFGIP.General.Parametres.Tiers.Contracts;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.CommunesOrganismes.Contracts;
-using Lanlavik.Common.Communications;
-using Lanlavik.CFGIP.Graphics.Communications;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Import;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Import.Rules;
-using Lanlavik.Common.Import;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Exploitation.Dossier;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires;
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
-using Lanlavik.CFGIP.Graphics.Common.Core.User.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Exploitation.Dossier.Contracts;
-using Lanlavik.CFGIP.General.Parametres.Contracts;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Contracts;
 using Lanlavik.Reporting;
 using Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail.Contracts;
-using Lanlavik.CFGIP.General.Parametres.Tiers.Chorus.BonsCommande;
-using Lanlavik.CFGIP.General.Enterprise.Fiches.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Modeles.Contracts;
-using Lanlavik.CFGIP.Common.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements.Contracts;
@@ -324,7 +308,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 RightType rightTypeZoneLibre1 = RightType.Hidden;
                 if (!String.IsNullOrEmpty(this.LibelleZoneLibre1))
                 {
-                    rightTypeZoneLibre1 = RightType.Normal;
+                    rightTypeZoneLibre1 = RightType.Update;
                 }
                 return rightTypeZoneLibre1;
             }
@@ -341,7 +325,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 RightType rightTypeZoneLibre2 = RightType.Hidden;
                 if (!String.IsNullOrEmpty(this.LibelleZoneLibre2))
                 {
-                    rightTypeZoneLibre2 = RightType.Normal;
+                    rightTypeZoneLibre2 = RightType.Update;
                 }
                 return rightTypeZoneLibre2;
             }
@@ -358,7 +342,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 RightType rightTypeZoneLibre3 = RightType.Hidden;
                 if (!String.IsNullOrEmpty(this.LibelleZoneLibre3))
                 {
-                    rightTypeZoneLibre3 = RightType.Normal;
+                    rightTypeZoneLibre3 = RightType.Update;
                 }
                 return rightTypeZoneLibre3;
             }
@@ -377,11 +361,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
             {
                 RightType rightTypeZoneLibre;
                 // The free-field group is visible as soon as one of the three fields has a label.
-                if (this.ZoneLibre1RightType == RightType.Normal ||
-                    this.ZoneLibre2RightType == RightType.Normal ||
-                    this.ZoneLibre3RightType == RightType.Normal)
+                if (this.ZoneLibre1RightType == RightType.Update ||
+                    this.ZoneLibre2RightType == RightType.Update ||
+                    this.ZoneLibre3RightType == RightType.Update)
                 {
-                    rightTypeZoneLibre = RightType.Normal;
+                    rightTypeZoneLibre = RightType.Update;
                 }
                 else
                 {
@@ -940,7 +924,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                         // the defaults.
                         if (Role != EnumRoleTiers.Salarie)
                         {
-                            this.CurrentItem.InfosIdentification.SetValueWithoutEdit(TiersIdentificationCOUIView.TypeDenominationProperty,TypeDenomination.Denomination);
+                            this.CurrentItem.InfosIdentification.SetValueWithoutEdit(TiersIdentificationCOUIView.TypeDenominationProperty,TypeDenomination.Societe);
                             this.CurrentItem.InfosEntreprise.SetValueWithoutEdit(TiersIdentificationEntrepriseCOUIView.DenominationProperty, contexte.Parametre.DenominationTiers);
                         }
                     }
@@ -1105,7 +1089,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 // Le tiers appartient au dossier courant donc on lui donne le droit de le modifier
                 if (GuidHelper.IsEqual(this.CurrentItem.PerimetreId, this.PerimetreDossierId))
                 {
-                    this.CurrentItem.DroitModificationTiers = RightType.Normal;   
+                    this.CurrentItem.DroitModificationTiers = RightType.Update;   
                 }
                 else // Le tiers n'appartient pas au dossier courant donc on ne peut pas le modifier
                 {
@@ -1224,7 +1208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
             // makes that choice read-only.
             if (tiersCOUI.RoleTiersId==EnumRoleTiers.Salarie)
             {
-                tiersCOUI.InfosIdentification.TypeDenomination = TypeDenomination.Patronymique;
+                tiersCOUI.InfosIdentification.TypeDenomination = TypeDenomination.Particulier;
             }
                                     
             // Le périmetre de l'utilisateur.

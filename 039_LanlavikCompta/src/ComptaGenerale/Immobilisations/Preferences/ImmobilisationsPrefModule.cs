@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.Preferences
         /// </summary>
         private RightType LectureSeulSiImmoDesactive()
         {
-            RightType rightType = RightType.FullPermissionRight;
+            RightType rightType = RightType.Update;
 
             // Loads the general preferences of the current folder on every call, so each folder
             // load reads fresh values.
@@ -74,7 +74,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.Preferences
                 // says.
                 if (!ApplicationHelper.TryIsEmployeeMachine() && !ModuleAccesImmobilisationsVersWebRules.EstActivable(brPrefGenerale.Value))
                 {
-                    rightType = RightType.ReadOnlyAllowedRight;
+                    rightType = RightType.ReadOnly;
                 }
             }
             else
@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.Preferences
 
             // Limits the lookup to miscellaneous-operations journals only.
             e.Params.Filtres.ListeTypesJournaux = new List<TypeJournal>();
-            e.Params.Filtres.ListeTypesJournaux.Add(TypeJournal.JournalOperationDiverses);
+            e.Params.Filtres.ListeTypesJournaux.Add(TypeJournal.OD);
 
             // Codes that do not match an existing journal are refused.
             e.Params.AutoriseSaisieInexistant = false;

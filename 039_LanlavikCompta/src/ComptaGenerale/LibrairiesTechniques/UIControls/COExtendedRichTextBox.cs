@@ -148,7 +148,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.UIControls
                 TypeVariable.Date,
                 TypeVariable.Indicateur,
                 TypeVariable.Entier,
-                TypeVariable.Booleen};
+                TypeVariable.Logique};
             DialogResult result = SelectionVariableFormProxy.Instance.ShowDialog(param);
 
             if (result == DialogResult.OK)
@@ -408,7 +408,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.UIControls
 
         private void ChargerModeSaisie()
         {
-            FunctionManager.SetOverrideRightType(this, RightType.Write);
+            FunctionManager.SetOverrideRightType(this, RightType.Update);
         }
 
         private void ChargerModeAffichage()

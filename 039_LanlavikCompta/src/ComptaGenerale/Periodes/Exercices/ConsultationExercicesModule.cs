@@ -48,8 +48,6 @@ using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Interop;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Visualisation;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
-using Lanlavik.Compta.ComptaGenerale.FondsCommuns.Utilitaires;
-using Lanlavik.ApplicationResources.Extensions;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
@@ -321,7 +319,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
             	// selected.
             	if (CurrentItems == null || CurrentItems.CurrentItem == null || !ExerciceRules.EstExerciceSupprime(CurrentItems.CurrentItem.Entity.Exercice))
 				{
-					return RightType.Full;
+					return RightType.Update;
 				}
 				return RightType.ReadOnly;
 			}
@@ -339,7 +337,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
                 // follows the monthly close rule.
                 if (DroitsRules.EstExport(ClientContext.Current.InstalledLicence.Country))
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 				return DroitAccessArreteMensuel;
 			}
@@ -356,7 +354,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 				if (CurrentItems.CurrentItem != null 
                     && CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Actif)
 				{
-					return RightType.Full;
+					return RightType.Update;
 				}
 
                 return RightType.ReadOnly;
@@ -374,7 +372,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 				if (CurrentItems.CurrentItem != null
 					&& CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Actif)
                 {
-					return RightType.Full;
+					return RightType.Update;
                 }
 
 				return RightType.ReadOnly;
@@ -415,7 +413,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					|| !ApplicationHelper.EstInteropAutorise
 					|| ModuleAccesImmobilisationsVersWebRules.EstActivable(PreferencesGenerale))
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 
 				if (CurrentItems.CurrentItem != null)
@@ -461,7 +459,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 						&& !DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Contrats))
 					|| (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel && ApplicationHelper.EstModeFAH))
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 
 				if (CurrentItems.CurrentItem != null)
@@ -484,7 +482,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 				if (!DroitsRules.EstModuleLicenceActif(ClientContext.Current.InstalledLicence.Modules, IdentifiantsModuleLicence.Stocks)
 					|| !ApplicationHelper.EstInteropAutorise)
 				{
-					return RightType.NoAccess;
+					return RightType.Hidden;
 				}
 
 				if (CurrentItems.CurrentItem != null)
@@ -509,7 +507,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 
@@ -526,7 +524,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 
@@ -543,7 +541,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 
@@ -560,7 +558,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 					return RightType.ReadOnly;
 				}
 
-				return RightType.NoAccess;
+				return RightType.Hidden;
 			}
 		}
 

@@ -4,14 +4,12 @@ using System.Text;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views;
 using System.Windows;
 
@@ -119,8 +117,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         /// </summary>
         public void InitialiserContexte(ContexteModificationExercice contexte)
         {
-            this.EstDateDebutModifiable = RightType.NoAccess;
-            this.EstDateFinModifiable = RightType.NoAccess;
+            this.EstDateDebutModifiable = RightType.Hidden;
+            this.EstDateFinModifiable = RightType.Hidden;
 
             this.MessageModificationDatesExoVisibility = Visibility.Collapsed;
             this.MessageModificationDatesExo = string.Empty;
@@ -132,7 +130,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 if (this.CurrentEntity != null)
                 {
                     // Vérification si les dates sont modifiables  
-                    BusinessResult<TypeInterdictionModifDateExo> br = ServiceProviderHelper<IExerciceService>.Instance.EstPossibleModifierDatesExercice(Common.EntreeComptaUIContext.DefaultContext.DossierId,
+                    BusinessResult<TypeInterdictionModifDateExo> br = ServiceProviderHelper<IExerciceService>.Instance.EstPossibleModifierDatesExercice(Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.DossierId,
                         this.CurrentEntity.ExerciceN.Id);
                     this.CheckBusinessResult(br);
 
@@ -182,7 +180,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             // Loads every fiscal year of the file because whether the start date can change
             // depends on the other years.
-            BusinessResult<List<Exercice>> br = this.ExerciceDataProvider.ChargerListeExercice(Common.EntreeComptaUIContext.DefaultContext.DossierId);
+            BusinessResult<List<Exercice>> br = this.ExerciceDataProvider.ChargerListeExercice(Lanlavik.Compta.Common.EntreeComptaUIContext.DefaultContext.DossierId);
 
             if (this.CheckBusinessResult(br) && br.Value != null)
             {
@@ -192,14 +190,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 // No right returned, or any right other than Full, leaves both dates locked.
                 if (droit != null && droit.HasValue)
                 {
-                    if (droit.Value.Equals(RightType.Full))
+                    if (droit.Value.Equals(RightType.Update))
                     {
                         // C'est bon, l'utilisateur peut modifier les dates
-                        if (ExerciceRules.EstDateDebutExerciceModifiable(this.CurrentEntity.ExerciceN, br.Value)) { this.EstDateDebutModifiable = RightType.Full; }
+                        if (ExerciceRules.EstDateDebutExerciceModifiable(this.CurrentEntity.ExerciceN, br.Value)) { this.EstDateDebutModifiable = RightType.Update; }
 
                         // With Full rights the end date is always editable, but the start date
                         // also needs ExerciceRules to allow it for this year against the list.
-                        this.EstDateFinModifiable = RightType.Full;
+                        this.EstDateFinModifiable = RightType.Update;
                     }
                 }
             }

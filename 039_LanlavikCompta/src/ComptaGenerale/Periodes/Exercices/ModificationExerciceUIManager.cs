@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
-using Ecritures = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 {
@@ -54,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 ExerciceRules.ObtenirDatePeriodeTransition(exerciceSansModification, exerciceAvecModification, out dateDebutPeriode, out dateFinPeriode);
 
                 // S'il n'y a pas d'écritures dans cet intervalle, pas de problème
-                BusinessResult<bool> resultatEcritures = ServiceProviderHelper<Ecritures.IEcritureService>.Instance
+                BusinessResult<bool> resultatEcritures = ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.IEcritureService>.Instance
                     .ExisteEcritureDansIntervalle(exerciceAvecModification.DossierId, dateDebutPeriode, dateFinPeriode);
                 resultatIntero.Merge(resultatEcritures);
 
@@ -65,7 +64,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
                     // The message depends on whether the year is shortened or extended, and the
                     // new end date is shown in it.
-                    if (DateHelper.IsLessThan(exerciceAvecModification.DtFin, exerciceSansModification.DtFin, DateComparisonType.Date))
+                    if (DateHelper.IsLessThan(exerciceAvecModification.DtFin, exerciceSansModification.DtFin, DateComparisonType.DateOnly))
                     {
                         message += "MsgConfirmationEcrDansTransitionC";
                     }
@@ -161,7 +160,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     // (il y a besoin d'un cache a jour)
                     if (exerciceAvecModification != null
                         && exerciceSuivant != null
-                        && !DateHelper.IsEqualTo(exerciceSansModification.DtFin, exerciceAvecModification.DtFin, DateComparisonType.Date))
+                        && !DateHelper.IsEqualTo(exerciceSansModification.DtFin, exerciceAvecModification.DtFin, DateComparisonType.DateOnly))
                     {
                         contexte.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).InvaliderCache();
                         retour.Merge(GEDHelper.CorrigerEmplacementGEFSuiteDeplacementEcritures(exerciceAvecModification.DossierId, exerciceAvecModification.Id, exerciceSuivant.Id));

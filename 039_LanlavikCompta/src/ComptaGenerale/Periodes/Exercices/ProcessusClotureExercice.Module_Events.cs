@@ -13,7 +13,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Lanlavik.CFGIP.General.Client;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
     using Lanlavik.ComponentModel;
@@ -85,7 +84,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 if (this.CurrentItem.AffectationResultatUI != null)
                 {
-                    this.CurrentItem.AffectationResultatUI.EstAccessibleAffectationResultatsVVP = Lanlavik.Rights.RightType.Modifiable;
+                    this.CurrentItem.AffectationResultatUI.EstAccessibleAffectationResultatsVVP = Lanlavik.Rights.RightType.Update;
                 }
             }
             else
@@ -95,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     // BeginEdit is called before writing so the changes go through the entity's
                     // edit cycle; the shown branch only does this when hiding.
                     this.CurrentItem.AffectationResultatUI.BeginEdit();
-                    this.CurrentItem.AffectationResultatUI.EstAccessibleAffectationResultatsVVP = Lanlavik.Rights.RightType.Invisible;
+                    this.CurrentItem.AffectationResultatUI.EstAccessibleAffectationResultatsVVP = Lanlavik.Rights.RightType.Hidden;
                     this.CurrentItem.AffectationResultatUI.EstAffectationResultat = false;
                 }
 
@@ -118,7 +117,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 if (this.CurrentItem.AffectationResultatUI != null)
                 {
                     this.CurrentItem.AffectationResultatUI.BeginEdit();
-                    this.CurrentItem.AffectationResultatUI.EstAccessibleAffectationResultatsVVP = Lanlavik.Rights.RightType.Invisible;
+                    this.CurrentItem.AffectationResultatUI.EstAccessibleAffectationResultatsVVP = Lanlavik.Rights.RightType.Hidden;
                     this.CurrentItem.AffectationResultatUI.EstAffectationResultat = false;
                 }
             }
@@ -217,10 +216,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             get 
             {
-                // A dossier without a type falls back to TypeDenomination.Sans.
+                // A dossier without a type falls back to TypeDenomination.Societe.
                 return (this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeEntreprise.HasValue ? 
                     this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeEntreprise.Value : 
-                    Lanlavik.CFGIP.General.Parametres.Tiers.TypeDenomination.Sans); 
+                    Lanlavik.CFGIP.General.Parametres.Tiers.TypeDenomination.Societe); 
             }
         }
         /// <summary>

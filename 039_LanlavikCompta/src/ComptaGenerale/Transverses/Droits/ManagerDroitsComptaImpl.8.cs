@@ -1,27 +1,9 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Client;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using CFGIPComposant = Lanlavik.CFGIP.General.Client.Commun.Composants;
 using CFGIPFermeture = Lanlavik.CFGIP.General.UIContracts.Fermeture;
-using Lanlavik.Compta.ComptaGenerale.Rules.TraitementEcrituresRecurrentes;
 using System.Data.Common;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
-using Lanlavik.CFGIP.General.UI.Commun;
-using Lanlavik.CFGIP.General.UIContracts.Commun;
-using Lanlavik.CFGIP.General.HabilitationClient;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
-using Lanlavik.Framework.Common.Errors;
-using Lanlavik.MWC.MainMenuBuilder;
-using Lanlavik.MWC.MainMenuBuilder.MainMenuConfig;
-using Lanlavik.MWC.MainMenuBuilder.MainMenuFunction;
-using Lanlavik.MWC.MVVM;
-using Lanlavik.MWC.MVVM.MainWindowConfiguration;
-using Lanlavik.MWC.MVVM.ProgressBar;
-using Lanlavik.Dictionnaire.Entities;
 using GI.Entities.ExternalEntities.Revenus;
-using Lanlavik.Entities;
 using Lanlavik.Compta.Irp.Fonctionnalites;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits

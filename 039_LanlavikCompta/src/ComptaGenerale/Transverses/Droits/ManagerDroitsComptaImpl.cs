@@ -1,16 +1,7 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Contracts.ParametresGestion;
-using Lanlavik.Compta.ComptaGenerale.Parametres;
-using Lanlavik.Compta.ComptaGenerale.Parametres.ConfigurationUtilisateur;
-using Lanlavik.Compta.ComptaGenerale.Parametres.TypesEcrituresPredefinies;
-using Lanlavik.Compta.ComptaGenerale.Plan.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ProfilsApplication;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.ServiceModel.Tarification;
 using Lanlavik.CFGIP.General.Rules;
-using Lanlavik.CFGIP.General.Rules.Stockage;
 using Lanlavik.ComponentModel;
 using Lanlavik.Progiciel;
 using Lanlavik.Progiciel.Data.Base;
@@ -108,7 +99,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 
             foreach (Lanlavik.CFGIP.General.Parametres.Droits.Fonctionnalite fonctionnalite in arbreFonctionnalites)
             {
-                bool droit = Lanlavik.Compta.ComptaGenerale.Rules.DroitsRules.DetermineDroitFonctionnalite(fonctionnalite, listeFonctionnalitesAvecDroitCorrespondantEnBase, droitFonctionnaliteParente, ClientContext.Current.InstalledLicence.Modules);
+                bool droit = Lanlavik.Compta.ComptaGenerale.Transverses.Droits.DroitsRules.DetermineDroitFonctionnalite(fonctionnalite, listeFonctionnalitesAvecDroitCorrespondantEnBase, droitFonctionnaliteParente, ClientContext.Current.InstalledLicence.Modules);
 
                 // Rights are written one by one during the walk, so a failure midway leaves
                 // earlier features updated and later ones at their previous value.
@@ -270,7 +261,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
                     var dossierResult = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParEntrepriseId
                     (
                         UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId, 
-                        NiveauContenuDossier.ENTREPRISE_ONLY
+                        NiveauContenuDossier.Entreprise
                     );
 
                     // The unbilled-company restrictions apply only when the load succeeded with a

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using Lanlavik.ApplicationResources;
 using Lanlavik.CFGIP.General.Parametres.Internet;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
@@ -366,7 +365,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
 		#region Données
 
 		/// <summary>Description par défaut du manager de la fenêtre d'envoi de mail</summary>
-		public static readonly ObjectDescription<EnvoiMailManager> DefaultDescription = new ObjectDescription<EnvoiMailManager>(ObjectScope.Active);
+		public static readonly ObjectDescription<EnvoiMailManager> DefaultDescription = new ObjectDescription<EnvoiMailManager>(ObjectScope.Context);
 		#endregion Données
 	}
 }

@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Initiali
 using Lanlavik.Compta.Res.Unlocalized;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
-using Lanlavik.Res;
 using Lanlavik.Windows.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste {
@@ -126,7 +125,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste {
 
 			string messageAttente = ApplicationResources.Instance.GetString("ComptaGenerale.Utilitaires.ChangementPoste.AssistantChangementPosteForm.TraitementEnCours");
 			Wait wait = new Wait();
-			wait.Start(WaitDialogMode.Spinning, WaitOptions.None, 1, messageAttente, messageAttente);
+			wait.Start(WaitDialogMode.Animate, WaitOptions.None, 1, messageAttente, messageAttente);
 
 			try {
 				resultatTraitement.Merge(

@@ -7,7 +7,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using Lanlavik.Data;
 using Lanlavik.Data.FacturX.Extended;
-using Lanlavik.Handlers.FacturX.Extended;
+using Enums = Lanlavik.Data.FacturX.Extended.Enums;
 
 namespace Lanlavik.Tools.IP.GC
 {
@@ -513,7 +513,7 @@ namespace Lanlavik.Tools.IP.GC
             {
                 switch (identifiantSchemaAdresseElectronique.Value)
                 {
-                    case Enums.IdentifiantSchemaAdresseElectronique.EmailAddress:
+                    case Enums.IdentifiantSchemaAdresseElectronique.Email:
                         return "EM";
                 }
                 throw new ArgumentOutOfRangeException(nameof(identifiantSchemaAdresseElectronique), identifiantSchemaAdresseElectronique, null);

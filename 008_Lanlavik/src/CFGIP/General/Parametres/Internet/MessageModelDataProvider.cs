@@ -1,11 +1,9 @@
-using Lanlavik.Core.Collections.Generic;
 using Lanlavik.CFGIP.General.Parametres.Internet;
 using Lanlavik.Data.Messaging;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Messaging;
 using Lanlavik.Platform;
-using Lanlavik.Runtime.Extension;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using System;
@@ -24,7 +22,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
     {
         public static BusinessDataProviderDescription<MessageModelDataProvider> DefaultDescription = new BusinessDataProviderDescription<MessageModelDataProvider>();
 
-        private static CacheDescription<Guid, MessageModel> _messageModelCacheDescription = new CacheDescription<Guid, MessageModel>(ObjectScope.ApplicationDomainWide);
+        private static CacheDescription<Guid, MessageModel> _messageModelCacheDescription = new CacheDescription<Guid, MessageModel>(ObjectScope.Application);
 
         private Cache<Guid, MessageModel> MessageModelCache
         {
@@ -36,7 +34,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
             var messageResult = new BusinessResult<List<MessageModel>>();
             // Loads only once; after a failed load the cache stays not loaded and the next call
             // tries again.
-            if (MessageModelCache.State != CacheState.EntirelyLoaded)
+            if (MessageModelCache.State != CacheState.Loaded)
             {
                 using (var streamingResult = ServiceProviderHelper<IParametresInternetStreamingService>.Instance.ChargerModelesMail())
                 {
@@ -45,7 +43,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
                     {
                         var listeMessageModels = (List<MessageModel>)new DataContractSerializer(typeof(List<MessageModel>)).ReadObject(streamingResult.Stream);
                         MessageModelCache.Add(listeMessageModels);
-                        MessageModelCache.State = CacheState.EntirelyLoaded;
+                        MessageModelCache.State = CacheState.Loaded;
                     }
                 }
             }

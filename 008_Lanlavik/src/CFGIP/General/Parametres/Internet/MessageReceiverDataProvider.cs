@@ -1,11 +1,9 @@
-using Lanlavik.Core.Collections.Generic;
 using Lanlavik.CFGIP.General.Parametres.Internet;
 using Lanlavik.Data.Messaging;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Messaging;
 using Lanlavik.Platform;
-using Lanlavik.Runtime.Extension;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using System;
@@ -21,7 +19,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
     {
         public static BusinessDataProviderDescription<MessageReceiverDataProvider> DefaultDescription = new BusinessDataProviderDescription<MessageReceiverDataProvider>();
 
-        private static CacheDescription<Guid, MessageUserBase> _messageUserBaseCacheDescription = new CacheDescription<Guid, MessageUserBase>(ObjectScope.ApplicationDomainWide);
+        private static CacheDescription<Guid, MessageUserBase> _messageUserBaseCacheDescription = new CacheDescription<Guid, MessageUserBase>(ObjectScope.Application);
 
         private Cache<Guid, MessageUserBase> MessageUserBaseCache
         {

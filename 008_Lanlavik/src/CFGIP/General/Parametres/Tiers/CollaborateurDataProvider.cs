@@ -17,15 +17,15 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <summary>
         /// Données sur le data provider
         /// </summary>
-        public static BusinessDataProviderDescription<CollaborateurDataProvider> Description = new BusinessDataProviderDescription<CollaborateurDataProvider>(ObjectScope.Instance);
+        public static BusinessDataProviderDescription<CollaborateurDataProvider> Description = new BusinessDataProviderDescription<CollaborateurDataProvider>(ObjectScope.Private);
         #endregion Constants
 
         #region Caches
         /// <summary>
         /// Collaborator cache keyed by identifier, one instance per provider instance
-        /// (ObjectScope.Instance).
+        /// (ObjectScope.Private).
         /// </summary>
-        static CacheDescription<Guid, Collaborateur> _collaborateurCacheDescription = new CacheDescription<Guid, Collaborateur>(ObjectScope.Instance);
+        static CacheDescription<Guid, Collaborateur> _collaborateurCacheDescription = new CacheDescription<Guid, Collaborateur>(ObjectScope.Private);
         Cache<Guid, Collaborateur> CollaborateurCache { get { return InstanceFor(_collaborateurCacheDescription); } }
         #endregion Caches
 
@@ -47,7 +47,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
                     // State becomes Full only after a successful read. A failed read leaves it
                     // Empty, so the next call asks the service again.
                     CollaborateurCache.Add(businessResult.Value);
-                    CollaborateurCache.State = CacheState.Full;
+                    CollaborateurCache.State = CacheState.Loaded;
                 }
             }
 

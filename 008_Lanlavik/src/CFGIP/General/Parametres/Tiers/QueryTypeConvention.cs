@@ -1,5 +1,3 @@
-using Lanlavik.CFGIP.General.Parametres.Presentation;
-using Lanlavik.Core.Collections.Generic;
 using Lanlavik.Data;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers

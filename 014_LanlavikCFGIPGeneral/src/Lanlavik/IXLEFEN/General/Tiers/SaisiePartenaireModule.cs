@@ -21,7 +21,6 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers.Lookup;
 using Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention;
 using Lanlavik.CFGIP.General.Tiers.Partenaires;
-using Lanlavik.CFGIP.General.Adresses;
 
 namespace Lanlavik.CFGIP.General.Tiers
 {
@@ -520,7 +519,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 var grid = e.Parameter as ExtendedDataGrid;
                 if (grid != null)
                 {
-                    e.CanExecute = e.EntityView.ExportRightType != RightType.Forbidden && grid.SelectedItems.Count > 0;
+                    e.CanExecute = e.EntityView.ExportRightType != RightType.Hidden && grid.SelectedItems.Count > 0;
                 }
             }
             else
@@ -547,7 +546,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 {
                     if (CurrentItems.Count != 0)
                     {
-                        return RightType.Authorized;
+                        return RightType.Update;
                     }
 
                     return RightType.ReadOnly;
@@ -561,7 +560,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         {
             get
             {
-                return RightType.Authorized;
+                return RightType.Update;
             }
         }
 
@@ -653,7 +652,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 
             if (partenaire != null)
             {
-                if (partenaire.TypeDenomination == TypeDenomination.Libre)
+                if (partenaire.TypeDenomination == TypeDenomination.Societe)
                 {
                     nom = partenaire.Denomination;
                 }

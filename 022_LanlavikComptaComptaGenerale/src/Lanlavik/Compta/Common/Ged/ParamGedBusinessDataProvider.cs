@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Data;
 using System.Globalization;
-using Lanlavik.ExceptionModel;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data.Exceptions;
-using Lanlavik.ExceptionModel.Resources;
 using Lanlavik.Data.DataProvider;
 using Lanlavik.Data.QueryFramework;
 using Lanlavik.Data.Internals.Batch;
@@ -29,7 +27,7 @@ namespace Lanlavik.Compta.Common.Ged
         /// One shared description at TopApplication scope, so InstanceFor resolves this provider
         /// from that scope.
         /// </summary>
-        private static BusinessDataProviderDescription<ParamGedBusinessDataProvider> _description = new BusinessDataProviderDescription<ParamGedBusinessDataProvider>(ObjectScope.TopApplication);
+        private static BusinessDataProviderDescription<ParamGedBusinessDataProvider> _description = new BusinessDataProviderDescription<ParamGedBusinessDataProvider>(ObjectScope.Application);
         public static BusinessDataProviderDescription<ParamGedBusinessDataProvider> Description
         {
             get { return _description; }

@@ -6,10 +6,8 @@ using srvSystem = Lanlavik.ServiceModel.Runtime.Proxies;
 using SM_Data = Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.Compta.ComptaGenerale.Accesseurs.BlocNote;
 using Lanlavik.Data;
 using System.Collections.Generic;
-using Lanlavik.Plateforme.Dossiers;
 using Lanlavik.Compta.Entities;
 using GI.DossierES.Papyrus.Ent;
 

@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.Data;
-using Lanlavik.Politique;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel.Security;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 {

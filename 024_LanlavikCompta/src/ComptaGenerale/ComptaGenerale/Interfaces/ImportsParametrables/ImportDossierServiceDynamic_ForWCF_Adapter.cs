@@ -3,14 +3,11 @@ using System.Collections.Generic;
 
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables;
-using Lanlavik.Compta.ComptaGenerale.Entities.Common.Dossier;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif;
 
-using Lanlavik.Ensemble.Entities;
 using Lanlavik.Exceptions;
 using Lanlavik.Data;
-using Lanlavik.Ensemble;
 using Lanlavik.Progiciel.Tortalia.ComptaServeur.ComptaServeur.Db.Standard;
 
 using Lanlavik.Compta.External.ComptaGenerale.ComptaGenerale.Interfaces.ImportCommun.Post.Parametrables;

@@ -1,14 +1,7 @@
-using Lanlavik.Compta.ComptaGenerale.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Exploitation;
-using Lanlavik.Compta.ComptaGenerale.References;
-using Lanlavik.Compta.ComptaGenerale.References.References;
-using Lanlavik.Compta.ComptaGenerale.Res.Unlocalized;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
-using Lanlavik.Persistence.GOL;
 using Lanlavik.Prototype;
-using Lanlavik.Rule.Exceptions;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.InterfacesPC.MisesANiveau
 {

@@ -324,16 +324,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
                 {
                     if (CurrentItem.EstBaseDedieeUI.Value)
                     {
-                        typeRDO = RightType.ConfigurationLevel;
+                        typeRDO = RightType.Update;
                     }
                     else
                     {
-                        typeRDO = RightType.Off;
+                        typeRDO = RightType.None;
                     }
                 }
                 else
                 {
-                    typeRDO = RightType.Off;
+                    typeRDO = RightType.None;
                 }
                 return typeRDO;
             }
@@ -718,7 +718,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
                     BusinessResult businessResult = ServiceProviderHelper<ISecuriteSynchroService>.Instance.SynchroniserCleSSODepuisComptaSurCollaboratif(Guid.NewGuid(), ClientContext.Current.AuthenticatedUser.Login);
                     if (!businessResult.IsSuccess)
                     {
-                        Diagnostics.Trace.WriteLine(businessResult.GetAllViolationMessages(), Diagnostics.TraceLevel.Info);
+                        Diagnostics.Trace.WriteLine(businessResult.GetAllViolationMessages(), Diagnostics.TraceLevel.Verbose);
                     }
                 }
             }
@@ -804,7 +804,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
                         if (result.Value.TypePoste.HasValue)
                         {
                             // A post type that is null or not the server post blocks modification.
-                            retourOk = result.Value.TypePoste.Value == Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypePoste.PosteServeur;
+                            retourOk = result.Value.TypePoste.Value == Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations.TypePoste.Serveur;
                         }
                         else
                         {

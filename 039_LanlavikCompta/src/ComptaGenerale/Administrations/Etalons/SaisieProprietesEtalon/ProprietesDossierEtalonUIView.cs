@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ClientManagers;
 using Lanlavik.Compta.Plateforme.ExternalEntities;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
@@ -242,8 +241,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (this.PerimetreDossier == TypePerimetre.Général)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -261,8 +260,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleComptes.Value || !this.PossedeRoleAnalytique.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -279,8 +278,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleComptes.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -297,8 +296,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleAnalytique.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -315,8 +314,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleComptes.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -333,8 +332,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleTVA.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -351,8 +350,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleJournaux.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 
@@ -369,8 +368,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisiePropriete
 			get
 			{
 				if (!this.PossedeRoleStocks.Value)
-					return RightType.Disabled;
-				return RightType.Normal;
+					return RightType.ReadOnly;
+				return RightType.Update;
 			}
 		}
 

@@ -1,13 +1,8 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationForme
 {
     using System;
-    using Lanlavik.CFGIP.Formation.Diagnostics;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ResX;
-    using Lanlavik.Compta.ComptaGenerale.UIContracts;
-    using Lanlavik.CompteDuree.OutilsTemp;
-    using Lanlavik.ExperienceUI.Services;
-    using Lanlavik.MWC.Client.Controls;
     using Lanlavik.Windows.Base;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.Presentation;

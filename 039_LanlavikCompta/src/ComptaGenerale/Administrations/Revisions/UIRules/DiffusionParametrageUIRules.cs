@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.Client;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
@@ -252,7 +251,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules
         foreach (VersionProgTravail version in prog.ListeVersion)
         {
           // On stocke toutes les branches Type Feuille situe sur ce programme pour ensuite rechercher slon le code fonctionnel la feuille correspondante
-          listeFeuilTrvBranche.AddRange(version.ListeBranches.FindAll(x => x.TypeBranche == ProgTrvBrancheType.BranchLeaveType));
+          listeFeuilTrvBranche.AddRange(version.ListeBranches.FindAll(x => x.TypeBranche == ProgTrvBrancheType.FeuilleTravail));
         }
       }
 
@@ -678,7 +677,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules
         EndDate = DateTime.Now,
         Title = ApplicationResources.Instance.GetString("ComptaGenerale.Administrations.Revisions.Diffusions." + (estSauvegarde ? "SauvegardeParametrageForm.TitreRapport" : "RestaurationParametrageForm.TitreRapport")),
         // Slection de l'tat du traitement suivant sil y a une erreur ou pas
-        TreatmentState = (messageErreur == null ? TreatmentState.EnCMCVDonne : TreatmentState.EnCMCVRapport),
+        TreatmentState = (messageErreur == null ? TreatmentState.Success : TreatmentState.Error),
         // Rcupration du nom de l'utilisateur
         UserCode = EntreeComptaUIContext.DefaultContext.CodeCollaborateur,
         // Construction du type de rapport slon l'action : Sauvegarde/Restauration
@@ -753,7 +752,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules
               if (branche != null)
               {
                 // si la proprit contient une feuille de travail associes on recherche a slectionner la feuille
-                if (branche.TypeBranche.Equals(ProgTrvBrancheType.BranchLeaveType) && listeFeuilleTravail != null && branche.CaracteristiquesBranche != null && branche.CaracteristiquesBranche.FeuilleTrvAssociee != null)
+                if (branche.TypeBranche.Equals(ProgTrvBrancheType.FeuilleTravail) && listeFeuilleTravail != null && branche.CaracteristiquesBranche != null && branche.CaracteristiquesBranche.FeuilleTrvAssociee != null)
                 {
                   FeuilleTravail feuilleTrvAssociee = listeFeuilleTravail.Find(f => f.IdFonctionnel.Equals(branche.CaracteristiquesBranche.FeuilleTrvAssociee.IdFonctionnelFeuilTrv));
                   if (feuilleTrvAssociee != null)

@@ -13,7 +13,6 @@ using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Lookups.LookupKinds;
 using System.Windows.Forms;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Rules.Historique;
 using Lanlavik.Compta.ComptaGenerale.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Context.Entrees;
 using Lanlavik.Windows.Data.Internal;
@@ -97,7 +96,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences
 			if (typeDonnee == TypeDonneePreference.LookupKind)
 			{
 				// Lookup preferences store an id, which matches the lookup kind returned above.
-				return DynamicDataType.DataLookupId;
+				return DynamicDataType.TypedEntity;
 			}
 			return base.ObtenirDataTypeDepuisTypeDonnee(typeDonnee);
 		}

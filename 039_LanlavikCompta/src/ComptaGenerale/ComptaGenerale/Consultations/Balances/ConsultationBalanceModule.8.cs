@@ -27,17 +27,9 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Compta.ComptaGenerale.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CO.Res;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LibrairiesTechniques;
-using Lanlavik.Models.ComptaGenerale.Common;
-using Lanlavik.Models.ComptaGenerale.ComptaGenerale;
-using Lanlavik.Models.ComptaGenerale.Reglements;
-using Lanlavik.CO.UIEntities;
 using IPAIACCOM;
 using IWTrans.Trans;
-using Lanlavik.WPF.Form.Intl;
-using Lanlavik.Compta.ComptaGenerale.CommandLines.Commands;
-using Lanlavik.Compta.ComptaGenerale.Communication.Cessions.Compte;
 using IWCL;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Registres;
@@ -366,7 +358,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 // parameters are built, and the rest are presumably advanced inside
                 // CalculerBalance.
                 waitDialog.Start(
-                    WaitDialogMode.Simple,
+                    WaitDialogMode.Message,
                     WaitOptions.None,
                     6,
                     waitMessage,

@@ -8,38 +8,21 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Dictionnaires.Communs.Plans.Displayers;
-using Lanlavik.Compta.ComptaGenerale.Dictionnaires.Plans;
-using Lanlavik.Compta.ComptaGenerale.Dictionnaires.Productions;
-using Lanlavik.Compta.ComptaGenerale.Dictionnaires.Transverses;
-using Lanlavik.CFGIP.Common.Dictionnaires.Entreprises;
-using Lanlavik.Compta.ComptaGenerale.Interfaces.BusinessData;
-using Lanlavik.Compta.ComptaGenerale.Interfaces.ViewAndViewData;
-using Lanlavik.Compta.ComptaGenerale.Productions;
-using Lanlavik.Compta.ComptaGenerale.Productions.Consultations;
-using Lanlavik.Compta.ComptaGenerale.Productions.Consultations.Commandes;
-using Lanlavik.Compta.ComptaGenerale.Releves;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.CriteresConsultationBalance;
 using Lanlavik.Compta.CFGIP.Common.Dictionnaires.Entreprises.Displayers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Donnees;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Constructeurs.Commandes;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Constructeurs;
-using Lanlavik.Compta.ComptaGenerale.CO.Contracts.BalanceStreaming;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.CodeDouble;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.ExceptionsPersonnalisees;
-using Lanlavik.Compta.ComptaGenerale.Utils;
-using Lanlavik.Compta.ComptaGenerale.Dictionnaires.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Constructeurs.Filtre;
-using Lanlavik.Compta.ComptaGenerale.Dictionnaires.Lettrages.Constructeurs;
 
 using IWBus = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Adaptateurs.ConsultationBalanceAdaptateur;
-using Lanlavik.Compta.ComptaGenerale.YellowTeam.Module;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.CriteresConsultationBalance.Calculs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.CriteresConsultationBalance.Calculs.RowSeter;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.Globalization;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 {

@@ -11,17 +11,14 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Session.Librairie.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Loi_1882.Data;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Session.Librairie.ExerciceBudgetaire;
 using System.Linq.Expressions;
-using Lanlavik.Common.ControlDataValidation;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using System.Windows;
-using Lanlavik.CFGIP.Common.Localization.ApplicationError;
 using Lanlavik.Compta.ComptaGenerale.Common.GED;
 
 
 
 using Lanlavik.Progiciel.Data;
-using Lanlavik.GenericData;
 
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Linq;
 using System.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.FrameworkTechniqueAnalytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIEntities;
@@ -14,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Modules.Saisie.Models;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Modules.Saisie.Transverses;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Modules.Saisie.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Modules.Saisie.Vues;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.PrestationsServices;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Stocks;
@@ -32,7 +30,6 @@ using Lanlavik.Windows.Services;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Windows.WPFToolkit.Extensions;
 using Lanlavik.Windows.WPFToolkit.Framework;
-using Lanlavik.Services;
 using IwControls = Lanlavik.Windows.WPFToolkit.Controls;
 using CstVueFiltreGL = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Constantes.CstVueFiltreGL;
 using CstVueCodeFenetre = Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Constantes.CstVueCodeFenetre;
@@ -42,10 +39,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIControls;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Services;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Consultations.GL;
-using Lanlavik.Compta.ComptaGenerale.Restitutions.SuiviDeSoldes.SuiviDeSolde.Enumations;
-using Lanlavik.Compta.ComptaGenerale.Parametrages;
 using Lanlavik.Windows.WPFToolkit.Controls;
-using Lanlavik.Compta.ComptaGenerale.Rules.Elements.Models;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Services;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls;
@@ -189,11 +183,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 {
                     if (ModeAffichageCourant == ModeAffichageGLAnalytique.Standard && ParamSaisieAffectationRules.EstAxeVisibleSurCompte(kvp.Key, Compte))
                     {
-                        FunctionManager.SetOverrideRightType(kvp.Value, RightType.FullAuthorization);
+                        FunctionManager.SetOverrideRightType(kvp.Value, RightType.Update);
                     }
                     else
                     {
-                        FunctionManager.SetOverrideRightType(kvp.Value, RightType.Disabled);
+                        FunctionManager.SetOverrideRightType(kvp.Value, RightType.ReadOnly);
                     }
                 }
             }

@@ -35,7 +35,6 @@ using Lanlavik.Windows.UI;
 using Lanlavik.Windows.DialogBoxPanels;
 using Lanlavik.Windows.Ribbon;
 using Lanlavik.Windows.ToolBar;
-using Lanlavik.Solution;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 {
@@ -724,7 +723,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 // The stock/supply filters are shown only when the user has the right and the
                 // parameters have been loaded.
                 Filtres.FiltresGrandLivre.FiltresGLAnalytique.FiltresStockApproVisibility =
-                    RightType.Visible;
+                    RightType.Update;
             }
             else
             {

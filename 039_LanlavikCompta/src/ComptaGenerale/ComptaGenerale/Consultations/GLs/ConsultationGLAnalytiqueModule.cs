@@ -10,7 +10,6 @@ using Microsoft.Windows.Controls;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data.ServiceProvider;
-using Lanlavik.Application.UI.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
@@ -32,8 +31,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Helpers;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Stocks;
-using Lanlavik.Compta.ComptaGenerale.Gestion.Dossiers.DataProvider;
-using Lanlavik.Compta.ComptaGenerale.Plan.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Consultations.GLs;
 
 

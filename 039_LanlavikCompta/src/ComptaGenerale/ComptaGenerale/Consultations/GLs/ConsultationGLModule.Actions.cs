@@ -20,9 +20,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.ComponentModel;
-using Lanlavik.CFGIP.Common.Entities.Settings.Configuration;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.General.Parameters;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
@@ -371,7 +369,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         {
             // TypeEcri is one of four codes, chosen by whether every entry class is selected and
             // whether analytics are included.
-            if (module.SelectionClasseEcriture == ClasseEcriture.ToutesEcritures)
+            if (module.SelectionClasseEcriture == ClasseEcriture.Toutes)
             {
                 if (module.InclusionAnalytique)
                     imprimerGrandLivreInterop.TypeEcri = "gy";

@@ -11,9 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
-using Lanlavik.Compta.ComptaGenerale.UIRules.Ecritures.Consultations;
-using Lanlavik.Compta.ComptaGenerale.UIRules.Ecritures.Consultations.ExportersExcel;
-using Lanlavik.Compta.ComptaGenerale.UIRules.Ecritures.Consultations.FormatState;
 using Lanlavik.Data;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Progiciel.Windows;
@@ -516,7 +513,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 contexteInformationGL.Parametre.EstCalculExtraComptable = InclusionAnalytique;
                 // Only the analytic-only entry class opens the related ledger in management mode;
                 // every other class opens it in fiscal mode.
-                if (SelectionClasseEcriture == ClasseEcriture.AnalytiqueSeule)
+                if (SelectionClasseEcriture == ClasseEcriture.Analytique)
                 {
                     contexteInformationGL.Parametre.ModeFiscalGestion = ModeFiscalGestion.Gestion;
                 }

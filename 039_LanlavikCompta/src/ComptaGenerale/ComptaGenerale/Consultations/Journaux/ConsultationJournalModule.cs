@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.CFGIP.UI.UIComponents;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.Tools;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
@@ -46,12 +45,9 @@ using Lanlavik.Compta.ComptaGenerale.Common.Ressources;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
-using Lanlavik.Compta.ComptaGenerale.Accesseurs.Dto;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Generique.MenusContraintesFonctionnalites.AccesseursDonnees;
-using Lanlavik.Compta.ComptaGenerale.Generique.MenusContraintesFonctionnalites.AccesseursDonnees.Filtres;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;using Lanlavik.Progiciel.Windows;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Windows.Extensions;
@@ -268,7 +264,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
                     BusinessResult<Journal> resultatCharg = JournalDataProvider.ChargerJournal(DossierId, _exerciceId, JournalId);
                     if (CheckBusinessResult(resultatCharg))
                     {
-                        if (resultatCharg.Value != null && resultatCharg.Value.TypeJournal == TypeJournal.ANouveau)
+                        if (resultatCharg.Value != null && resultatCharg.Value.TypeJournal == TypeJournal.AN)
                         {
                             return true;
                         }
@@ -545,7 +541,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
                     Journal jnlEnCOurs = e.EntityView.ObtenirJournalEnCours();
                     // An extra-comptable journal makes the balance include extra-comptable
                     // entries, so its totals cover this journal's lines.
-                    if (jnlEnCOurs != null && jnlEnCOurs.ClasseEcriture == ClasseEcriture.ExtraComptable)
+                    if (jnlEnCOurs != null && jnlEnCOurs.ClasseEcriture == ClasseEcriture.Extracomptable)
                     {
                         contexte.Parametre.EstInclusExtraComptable = true;
                     }
@@ -652,7 +648,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
                 {
                     // Extra-comptable turns on extra-comptable totals. Fiscale switches the fiscal
                     // mode to Gestion; otherwise MultiDossiers is kept.
-                    if (jnlEnCours.ClasseEcriture == ClasseEcriture.ExtraComptable)
+                    if (jnlEnCours.ClasseEcriture == ClasseEcriture.Extracomptable)
                     {
                         estCalculExtraComptable = true;
                     }
@@ -717,12 +713,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
             {
                 // Quantity is made read-only when analytic control is active, even if the grid is
                 // writable. Other rights pass through unchanged.
-                if (this.CurrentItem.ParamAffichage.DroitSaisieTableau == RightType.Writing)
+                if (this.CurrentItem.ParamAffichage.DroitSaisieTableau == RightType.Update)
                 {
                     if (EstControleAnalytiqueActif())
                     {
                         // Verrouiller l'accès à la colonne quantité
-                        return RightType.Readonly;
+                        return RightType.ReadOnly;
                     }
                 }
                 return this.CurrentItem.ParamAffichage.DroitSaisieTableau;

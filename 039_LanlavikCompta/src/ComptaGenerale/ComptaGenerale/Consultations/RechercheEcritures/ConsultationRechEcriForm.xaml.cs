@@ -6,8 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Restaurations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Types;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Gestionnaires.DAO;
-using Lanlavik.Compta.ComptaGenerale.Gestionnaires.DAO.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Parametres;
 using Lanlavik.Compta.Common;
@@ -241,7 +239,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheE
 			contexteRechEcri.ListeEmetteur = new List<ProvenanceEcriture>();
 			contexteRechEcri.ListeEmetteur.Add(ProvenanceEcriture.InteropModuleFac);
 			contexteRechEcri.ListeTypeEcriture = new List<ClasseEcriture>();
-			contexteRechEcri.ListeTypeEcriture.Add(ClasseEcriture.Reelle);
+			contexteRechEcri.ListeTypeEcriture.Add(ClasseEcriture.Normale);
 			contexteRechEcri.ListeTypeEcriture.Add(ClasseEcriture.HorsBilan);
 			// With this flag the filter is applied as soon as the window opens, so the Fac interop
 			// entries for the period show without any user action.
@@ -282,7 +280,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheE
 
 			// Portfolio mode gets the "Consultation_Url" help key; every other mode gets
 			// "Consultation_Url_Indiv".
-			if (Common.ApplicationHelper.ModeFonctionnement == Common.Enumerations.ModeFonctionnementApplication.Portefeuille)
+			if (Common.ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.Portefeuille)
 			{
 				adresseAide = AideEnLigneRules.ConstruireAdresseVersionnee("Consultation_Url");
 			}

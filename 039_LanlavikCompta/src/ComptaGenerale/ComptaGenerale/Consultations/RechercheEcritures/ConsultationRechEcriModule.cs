@@ -815,7 +815,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheE
             {
                 // Unlike the other lists, entry type defaults to general and settlement entries
                 // only, not to every value.
-                filtresConsultationMvtRechEcri.TypeEcriture.Add(ClasseEcriture.Generale); //Ecriture générale
+                filtresConsultationMvtRechEcri.TypeEcriture.Add(ClasseEcriture.Normale); //Ecriture générale
                 filtresConsultationMvtRechEcri.TypeEcriture.Add(ClasseEcriture.Reglement); //Ecriture de règlement
             }
 
@@ -1122,9 +1122,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheE
             {
                 // In modify mode with analytic control active, quantity is forced to read-only.
                 // Otherwise it follows the grid's input right.
-                if (CurrentItem.ParamAffichage.DroitSaisieTableau == Lanlavik.Rights.RightType.Modify && EstControleAnalytiqueActif())
+                if (CurrentItem.ParamAffichage.DroitSaisieTableau == Lanlavik.Rights.RightType.Update && EstControleAnalytiqueActif())
                 {
-                    return Lanlavik.Rights.RightType.View;
+                    return Lanlavik.Rights.RightType.ReadOnly;
                 }
                 else
                 {

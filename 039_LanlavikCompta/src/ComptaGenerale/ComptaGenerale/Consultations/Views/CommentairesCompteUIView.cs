@@ -19,8 +19,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
-using Lanlavik.Compta.ComptaGenerale.Brouillards;
-using Lanlavik.Compta.ComptaGenerale.Brouillards.Controls;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Pointage;
@@ -35,13 +33,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Transfert.ControlesAutomatiq
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
-using Lanlavik.Compta.ComptaGenerale.Suivi;
-using Lanlavik.Compta.ComptaGenerale.Suivi.Common;
-using Lanlavik.Compta.ComptaGenerale.Suivi.Controls;
-using Lanlavik.Compta.ComptaGenerale.Suivi.ModulesMenus;
-using Lanlavik.Compta.ComptaGenerale.Suivi.ModulesMenus.UIContracts;
-using Lanlavik.Compta.ComptaGenerale.Transfert.RapprochementAchats;
-using Lanlavik.Compta.ComptaGenerale.Transfert.RapprochementAchats.ModulesMenus;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Controls;
 using Lanlavik.Compta.Common.Enumerations;
@@ -407,7 +398,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
             if (nbItem > 1 && ListeCommentaire.CurrentItem.Commentaire.DroitSaisie != RightType.ReadOnly)
             {
                 int position = ListeCommentaire.CurrentItem.Commentaire.NoOrdre.Value;
-                if (Math.Abs(pas) == 1 && pas < nbItem && (pas > 0 ? position < nbItem : position > 1))
+                if (System.Math.Abs(pas) == 1 && pas < nbItem && (pas > 0 ? position < nbItem : position > 1))
                 {
 
                     CompteCommentairePeriodeView commentaire1 = ListeCommentaire.Where(commentaire => commentaire.Commentaire.NoOrdre == position + pas).FirstOrDefault();
@@ -602,7 +593,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
 
         private static void AjouterCommentaireCommandProperty_Execute( object sender, ViewCommandPropertyEventArgs<CommentairesCompteUIView> e)
         {
-            if(e.EntityView.DroitSaisieCptCommentaire == RightType.ReadWrite)
+            if(e.EntityView.DroitSaisieCptCommentaire == RightType.Update)
             {
                 e.EntityView.ListeCommentaire.Add();
             }
@@ -627,8 +618,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         private static void SupprimerCommentaireCommandProperty_Execute( object sender, ViewCommandPropertyEventArgs<CommentairesCompteUIView> e)
         {
             if (e.EntityView.ListeCommentaire.CurrentItem != null
-                && e.EntityView.ListeCommentaire.CurrentItem.Commentaire.DroitSaisie == RightType.ReadWrite
-                && e.EntityView.DroitSaisieCptCommentaire == RightType.ReadWrite)
+                && e.EntityView.ListeCommentaire.CurrentItem.Commentaire.DroitSaisie == RightType.Update
+                && e.EntityView.DroitSaisieCptCommentaire == RightType.Update)
             {
                 e.EntityView.ListeCommentaire.Remove(e.EntityView.ListeCommentaire.CurrentItem);
                 e.EntityView.ListeCommentaire.Refresh();
@@ -788,7 +779,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         {
             get
             {
-                RightType droitSaisieCommentaire = RightType.ReadWrite;
+                RightType droitSaisieCommentaire = RightType.Update;
                 BusinessResult<Periode> result;
                 /*On vérifie sur la période courante*/
 
@@ -883,7 +874,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         {
             get
             {
-                if (DroitSaisieCptCommentaire == RightType.ReadWrite)
+                if (DroitSaisieCptCommentaire == RightType.Update)
                 {
                     return Visibility.Visible;
                 }
@@ -908,7 +899,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
                 {
                     return RightType.ReadOnly;
                 }
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
         #endregion

@@ -13,7 +13,6 @@ using GuidHelper = Lanlavik.GuidHelper;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.CFGIP.General.Production.Devises;
@@ -158,7 +157,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
       {
         if (Quantite1.GetValueOrDefault() != 0)
         {
-          return Math.Abs((MontantDebit.GetValueOrDefault() - MontantCredit.GetValueOrDefault()) / Quantite1.GetValueOrDefault());
+          return System.Math.Abs((MontantDebit.GetValueOrDefault() - MontantCredit.GetValueOrDefault()) / Quantite1.GetValueOrDefault());
         }
         else
         {
@@ -179,7 +178,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
       {
         if (Quantite2.GetValueOrDefault() != 0)
         {
-          return Math.Abs((MontantDebit.GetValueOrDefault() - MontantCredit.GetValueOrDefault()) / Quantite2.GetValueOrDefault());
+          return System.Math.Abs((MontantDebit.GetValueOrDefault() - MontantCredit.GetValueOrDefault()) / Quantite2.GetValueOrDefault());
         }
         else
         {
@@ -401,7 +400,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
     /// <value>Le droit à la cellule Qualifiant mouvement.</value>
     public RightType DroitCelluleQualifiantMvt
     {
-      get { return RightType.Writing; }
+      get { return RightType.Update; }
     }
 
     private RightType DroitCompte(TypeAutreDonneeCpt typeAutreDonneeCpt)
@@ -412,7 +411,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
       }
       else
       {
-        return RightType.Display;
+        return RightType.ReadOnly;
       }
     }
 
@@ -428,11 +427,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
       {
         if (EstDonneeExtraComptableModifiable())
         {
-          return RightType.Writing;
+          return RightType.Update;
         }
         else
         {
-          return RightType.Display;
+          return RightType.ReadOnly;
         }
       }
     }

@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
             {
                 // -1 means the last change is strictly before today, with times ignored. A file
                 // already changed today, or dated later, skips the import.
-                if (DateHelper.ComparesDates(result.Value.Value, DateTime.Today.Date, DateComparisonType.WithoutTime) == -1)
+                if (DateHelper.ComparesDates(result.Value.Value, DateTime.Today.Date, DateComparisonType.DateOnly) == -1)
                 {
                     // On récupère le type du dossier
                     var resultType = ServiceProviderHelper<IDossierService>.Instance.LireEtatListeDossiers(new List<Guid> { dossierId });
@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                                     //on récupere le dossier en cours
                                     var resultDossier = ServiceProviderHelper<IDossierService>.Instance.ChargerDossierParId(
                                         dossierId,
-                                        NiveauContenuDossier.Synthetique);
+                                        NiveauContenuDossier.Synthese);
                                     // The file code is needed for both integration calls, so their
                                     // branch depends on this load.
                                     resultBool.Merge(resultDossier);
@@ -106,7 +106,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
                                     if (resultDossier.IsSuccess)
                                     {
                                         // Si le type de poste = Poste serveur
-                                        if (resultPreference.Value.TypePoste == TypePoste.PosteServeurCentral)
+                                        if (resultPreference.Value.TypePoste == TypePoste.ServeurCentral)
                                         {
                                             // On the central server post, statements are
                                             // integrated in place. Any other post type pulls them

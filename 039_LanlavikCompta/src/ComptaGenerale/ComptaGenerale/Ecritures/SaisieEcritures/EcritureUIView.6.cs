@@ -30,10 +30,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Strategies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Providers;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Proxies.ComptaGenerale.Ecritures.SaisieEcritures;
-using Lanlavik.Compta.ComptaGenerale.UICommon;
-using Lanlavik.Compta.ComptaGenerale.UIRules.UIRules;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.Compta.Ressources.Localized;
 using Lanlavik.Data;
 using Lanlavik.Windows;
@@ -43,7 +39,6 @@ using Lanlavik.Windows.Data.ViewFilters;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Vlt;
-using CFG= Lanlavik.Compta.ComptaGenerale.UIRules.ConstantesCFG;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures
 {
@@ -302,7 +297,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                     // recomputed either.
                     if (ecritureRecapTVA.MontantRecapTVA.HasValue)
                     {
-                        if (e.EntityView.SensContrepartie.Value == SensMontant.Debiteur)
+                        if (e.EntityView.SensContrepartie.Value == SensMontant.Debit)
                         {
                             // With a debit counter-account the recap amount is credit minus debit
                             // of the linked movement. For example, debit 0 and credit 120 give

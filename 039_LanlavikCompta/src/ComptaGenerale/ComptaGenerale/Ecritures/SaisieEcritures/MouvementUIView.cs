@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Tableaux;
-using Lanlavik.Compta.ComptaGenerale.Ecritures.SaisieEcritures.SSM;
 using System;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures {
@@ -7,11 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Lookups;
-    using Lanlavik.CFGIP.General.Contracts.Parameters.Reading;
-    using Lanlavik.CFGIP.General.Production.Parameters.Reading;
     using Lanlavik.Compta.CO.Common;
-    using Lanlavik.CFGIP.General.Production.Parameters.Referenced.profil;//gestion des profils utilisateurs -> Profil parameters
-    using Lanlavik.CFGIP.General.Entities.Common.profil;// gestion des profils utilisateur -> profil
     using System.Xml.Serialization;
     using System.Windows;
     using System.Windows.Controls;
@@ -20,27 +15,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
     using System.Resources;
     using System.Globalization;
     using Lanlavik.Compta.ComptaGenerale.Common.UIRules;
-    using Lanlavik.CFGIP.General.Entities.Transport.profil;
-    using Lanlavik.CFGIP.General.Entities.Transport;
-    using Lanlavik.CFGIP.General.Production.Developer.Parameters.Reading;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Administrations;
-    using Lanlavik.CFGIP.General.Entities.Common.UISitemap;
-    using Lanlavik.CFGIP.General.Entities.Transport.UISitemap;
-    using Lanlavik.CFGIP.General.Production.Developer.Parameters.Referenced.UISitemap;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Transports;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
     using System.Windows.Forms;
-    using Lanlavik.CFGIP.General.Entities.Transport.Util;
-    using Lanlavik.CFGIP.General.Entities.Transport.devise;
-    using Lanlavik.CFGIP.General.ServiceContracts.Parameters.Referenced.devise;
-    using Lanlavik.CFGIP.General.Entities.Common.devise;
     using Lanlavik.CFGIP.General.Production.Devises;
-    using Lanlavik.CFGIP.General.Production.Developer.Administrations.Devises;
-    using Lanlavik.CFGIP.General.Production.Parameters.Referenced.devise;
-    using Lanlavik.CFGIP.General.Production.Parameters.Referenced;
-    using Lanlavik.CFGIP.General.Frontier;
-    using Lanlavik.CFGIP.General.Entities.Transport.CommunSaisieControle;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 
@@ -494,7 +474,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         public Lanlavik.Rights.RightType MontantsTVAMvtCelluleRightType {
             get {
                 if (Module == null) {
-                    return Lanlavik.Rights.RightType.NoRight;
+                    return Lanlavik.Rights.RightType.None;
                 }
                 if (GuidHelper.IsNullOrEmpty(CompteId)) {
                     return CelluleAutreQueCompteRightType;
@@ -514,7 +494,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         [DependOn("Date1")]
         public Lanlavik.Rights.RightType Date1MvtCelluleRightType {
             get {
-                var result = Lanlavik.Rights.RightType.ReadWrite;
+                var result = Lanlavik.Rights.RightType.Update;
                 if (Module != null && !GuidHelper.IsNullOrEmpty(DossierId) && !GuidHelper.IsNullOrEmpty(ExerciceId) && !GuidHelper.IsNullOrEmpty(CompteId)) {
                     Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageDate(false, DossierId, ExerciceId, CompteId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date1, Date1);
                     CheckBusinessResult(bo);
@@ -533,7 +513,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         [DependOn("Date2")]
         public Lanlavik.Rights.RightType Date2MvtCelluleRightType {
             get {
-                var result = Lanlavik.Rights.RightType.ReadWrite;
+                var result = Lanlavik.Rights.RightType.Update;
                 if (Module != null && !GuidHelper.IsNullOrEmpty(DossierId) && !GuidHelper.IsNullOrEmpty(ExerciceId) && !GuidHelper.IsNullOrEmpty(CompteId)) {
                     Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageDate(false, DossierId, ExerciceId, CompteId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Date2, Date2);
                     CheckBusinessResult(bo);
@@ -552,9 +532,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         [DependOn("Quantite1")]
         public Lanlavik.Rights.RightType Quantite1MvtCelluleRightType {
             get {
-                var result = Lanlavik.Rights.RightType.ReadWrite;
+                var result = Lanlavik.Rights.RightType.Update;
                 if (Module != null && !GuidHelper.IsNullOrEmpty(DossierId) && !GuidHelper.IsNullOrEmpty(ExerciceId) && !GuidHelper.IsNullOrEmpty(CompteId)) {
-                    Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageQte(false, DossierId, ExerciceId, CompteId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Qte1, Quantite1);
+                    Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageQte(false, DossierId, ExerciceId, CompteId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite1, Quantite1);
                     CheckBusinessResult(bo);
                     result = bo.Value;
                 }
@@ -571,9 +551,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         [DependOn("Quantite2")]
         public Lanlavik.Rights.RightType Quantite2MvtCelluleRightType {
             get {
-                var result = Lanlavik.Rights.RightType.ReadWrite;
+                var result = Lanlavik.Rights.RightType.Update;
                 if (Module != null && !GuidHelper.IsNullOrEmpty(DossierId) && !GuidHelper.IsNullOrEmpty(ExerciceId) && !GuidHelper.IsNullOrEmpty(CompteId)) {
-                    Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageQte(false, DossierId, ExerciceId, CompteId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Qte2, Quantite2);
+                    Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageQte(false, DossierId, ExerciceId, CompteId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeAutreDonneeCpt.Quantite2, Quantite2);
                     CheckBusinessResult(bo);
                     result = bo.Value;
                 }
@@ -590,7 +570,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         [DependOn("Numero")]
         public Lanlavik.Rights.RightType NumeroMvtCelluleRightType {
             get {
-                var result = Lanlavik.Rights.RightType.ReadWrite;
+                var result = Lanlavik.Rights.RightType.Update;
                 if (Module != null && !GuidHelper.IsNullOrEmpty(DossierId) && !GuidHelper.IsNullOrEmpty(ExerciceId) && !GuidHelper.IsNullOrEmpty(CompteId)) {
                     Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsAffichageNumero(false,DossierId, ExerciceId, CompteId, Numero);
                     CheckBusinessResult(bo);
@@ -611,7 +591,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
                     CheckBusinessResult(bo);
                     return bo.Value;
                 } else {
-                    return Lanlavik.Rights.RightType.ReadWrite;
+                    return Lanlavik.Rights.RightType.Update;
                 }
             }
         }
@@ -622,7 +602,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         [DependOn("TVAId")]
         public Lanlavik.Rights.RightType TauxTVARightType {
             get {
-                Lanlavik.Rights.RightType result = Lanlavik.Rights.RightType.ReadWrite;
+                Lanlavik.Rights.RightType result = Lanlavik.Rights.RightType.Update;
                 if (Module != null) {
                     result = MouvementStrategieBase.DonnerDroitsAffichageTauxTVA(TVAId);
                 }
@@ -662,7 +642,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
         [DependOn("CompteId")]
         public Lanlavik.Rights.RightType CelluleActiviteAnalytiqueRightType {
             get {
-                var result = Lanlavik.Rights.RightType.ReadWrite;
+                var result = Lanlavik.Rights.RightType.Update;
                 if (!ListeAffectationAnalytique.IsNullOrEmpty()) {
                     Lanlavik.Data.BusinessResult<Lanlavik.Rights.RightType> bo = MouvementStrategieBase.DonnerDroitsCelluleActiviteAnalytique(DossierId, ExerciceId, CompteId, ListeAffectationAnalytique[0].AxeId);
                     if (CheckBusinessResult(bo)) {

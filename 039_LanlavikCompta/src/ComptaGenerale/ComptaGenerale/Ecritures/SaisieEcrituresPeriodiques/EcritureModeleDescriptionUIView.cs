@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
 			get
 			{
 				if ((EcritureModeleDescription != null)
-							&& (EcritureModeleDescription.Periodicite == PeriodiciteEcritureModele.NonPeriodique))
+							&& (EcritureModeleDescription.Periodicite == PeriodiciteEcritureModele.Aucune))
 				{
 					return Brushes.PaleGoldenrod;
 				}
@@ -91,14 +91,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
 			get
 			{
 				if ((EcritureModeleDescription != null)
-							&& (EcritureModeleDescription.Periodicite != PeriodiciteEcritureModele.NonPeriodique))
+							&& (EcritureModeleDescription.Periodicite != PeriodiciteEcritureModele.Aucune))
 				{
 					return RightType.Update;
 				}
 				
 				else
 				{
-					return RightType.Visualization;
+					return RightType.ReadOnly;
 				}
 			}
 			set

@@ -1,12 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.Services;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Remoting.ServiceModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIControls
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
-using Lanlavik.Compta.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
@@ -259,7 +258,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 		{
 			BusinessResult<bool> result = new BusinessResult<bool>();
 			result.Value = false;
-			BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.Analytique);
+			BusinessResult<Compte> compteResult = fournisseur.DonnerCompte(dossierId, exerciceId, compteId, NiveauContenuCompte.ParamSaisieAffectation);
 			result.Merge(compteResult);
 			// This tests the merged result, so any error already merged makes the answer false.
 			if (result.IsSuccess == true && compteResult.Value != null)

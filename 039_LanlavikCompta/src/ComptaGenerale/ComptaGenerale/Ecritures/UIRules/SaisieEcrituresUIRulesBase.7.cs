@@ -1,4 +1,3 @@
-using Lanlavik.Common.Client.Configurations.Resources;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RulesManager;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
@@ -8,9 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Respool.UI.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ReventilationMontantDetaille;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Calcul;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UI;
-using Lanlavik.Compta.ComptaGenerale.GestionSignatureElectronique.Common;
-using Lanlavik.Compta.ComptaGenerale.Tresorerie;
-using Lanlavik.Compta.ComptaGenerale.UI.ComptaGenerale.Ecritures.Touches;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;

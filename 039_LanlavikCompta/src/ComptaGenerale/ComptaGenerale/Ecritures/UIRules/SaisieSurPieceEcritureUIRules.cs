@@ -69,11 +69,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             {
                 if (brParamSaisieEcritures.Value.SaisieMontantContrepartie)
                 {
-                    result.Value = RightType.Write;
+                    result.Value = RightType.Update;
                 }
                 else
                 {
-                    result.Value = RightType.Read;
+                    result.Value = RightType.ReadOnly;
                 }
             }
             else
@@ -106,18 +106,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 // visible.
                 if (brParamSaisieEcritures.IsSuccess && brParamSaisieEcritures.Value != null && brMontantContrepartieColonne.IsSuccess)
                 {
-                    if (brMontantContrepartieColonne.Value == RightType.Read || brMontantContrepartieColonne.Value == RightType.Write)
+                    if (brMontantContrepartieColonne.Value == RightType.ReadOnly || brMontantContrepartieColonne.Value == RightType.Update)
                     {
                         // The account id is known to be non-empty here, so a writable column
                         // always gives a writable cell, and a read-only column gives a read-only
                         // cell.
-                        if (brMontantContrepartieColonne.Value == RightType.Write && !cptContrepartieId.IsNullOrEmpty())
+                        if (brMontantContrepartieColonne.Value == RightType.Update && !cptContrepartieId.IsNullOrEmpty())
                         {
-                            result.Value = RightType.Write;
+                            result.Value = RightType.Update;
                         }
                         else
                         {
-                            result.Value = RightType.Read;
+                            result.Value = RightType.ReadOnly;
                         }
                     }
                     else
@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                     }
                     else if (classe != mvt.DonnerMvtInfosBase().ClasseEcriture)
                     {
-                        result.Value = RightType.Write;
+                        result.Value = RightType.Update;
                     }
                 }
             }
@@ -274,7 +274,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
                 if (result.IsSuccess && !result.Value && estEcriEnModif && ecritureUI.ListeMouvement.Count == 1 && ecritureUI.ListeEcritureRecapTVA.IsEmpty())
                 {
                     TypeMouvementTVA? typeMvt = ecritureUI.ListeMouvement[0].TypeMouvementTVA;
-                    if (typeMvt == TypeMouvementTVA.HT && !ecritureUI.ListeMouvement[0].TVAId.IsNullOrEmpty())
+                    if (typeMvt == TypeMouvementTVA.Base && !ecritureUI.ListeMouvement[0].TVAId.IsNullOrEmpty())
                     {
                         result.Value = true;
                     }
@@ -370,7 +370,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 
                 // Read access is not enough. The offsetting amount must be editable for the recap
                 // to appear.
-                if (result.IsSuccess && brDroitMontantContrepartie.Value == RightType.Write)
+                if (result.IsSuccess && brDroitMontantContrepartie.Value == RightType.Update)
                 {
                     result.Value = true;
                 }
@@ -466,7 +466,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
             {
                 // Any type other than HT, including the TVA types, goes into the TVA list. A null
                 // type is left out of both lists.
-                if (mouvementUI.TypeMouvementTVA == TypeMouvementTVA.HT)
+                if (mouvementUI.TypeMouvementTVA == TypeMouvementTVA.Base)
                 {
                     result.Merge(ValoriserListeCodeTauxTva(mouvementUI, listeHT, fournisseurDonneesEcriture));
                 }

@@ -14,7 +14,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
   using Lanlavik.Windows.Data.PropertyDescription;
   using Lanlavik.ServiceModel;
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.Enumerations;
-  using Lanlavik.Compta.ComptaGenerale.Javelisation.Enumerations;
 
   /// <summary>
   /// Module de l'ecran de saisie des categorie caisse
@@ -66,15 +65,15 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
         // Sortie appears in none of them and is never saved.
         foreach (CategorieGeneraleCaisse categ in result.Value)
         {
-          if (categ.TypeDeCategorie == TypeCategorieCaisse.Depense)
+          if (categ.TypeCategorieCaisseId == TypeCategorieCaisse.Depense)
           {
             this.CurrentEntity.ListeCategorieDepense.Add(categ);
           }
-          if (categ.TypeDeCategorie == TypeCategorieCaisse.Apport)
+          if (categ.TypeCategorieCaisseId == TypeCategorieCaisse.Apport)
           {
             this.CurrentEntity.ListeCategorieApport.Add(categ);
           }
-          if (categ.TypeDeCategorie == TypeCategorieCaisse.Sortie)
+          if (categ.TypeCategorieCaisseId == TypeCategorieCaisse.Sortie)
           {
             this.CurrentEntity.ListeCategorieSortie.Add(categ);
           }

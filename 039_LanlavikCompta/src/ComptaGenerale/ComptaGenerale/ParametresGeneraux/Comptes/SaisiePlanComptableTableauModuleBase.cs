@@ -12,7 +12,6 @@ using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System.Reflection;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Plateforme.Communication;
 using Lanlavik.ServiceModel;
 using Lanlavik.Rights;
 using Lanlavik.Compta.Common;
@@ -94,7 +93,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         {
             // Edits are allowed only while the default fiscal year is open; any other state gives
             // read-only rights.
-            get { return InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).ExerciceParDefaut.EtatExerciceId == EtatExercice.Ouvert ? RightType.Update : RightType.Read; }
+            get { return InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).ExerciceParDefaut.EtatExerciceId == EtatExercice.Ouvert ? RightType.Update : RightType.ReadOnly; }
         }
 
         /// <summary>

@@ -5,9 +5,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.GraphView;
-using Lanlavik.GraphView.CancelStates;
-using Lanlavik.GraphView.Values;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
@@ -15,7 +12,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisa
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.SaisieScenarioHarmonisation;
 using Lanlavik.Windows.Host;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations
 {

@@ -17,8 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Constantes;
 using Lanlavik.Compta.Rules;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Module;
-using Lanlavik.ObjectInformation;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
@@ -689,7 +687,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
       foreach (var libelle in CurrentItems.GetFilteredCollection())
       {
         // Rows without full rights on the rule keep their comment option.
-        if (libelle.DroitLibelleAuto == RightType.Total)
+        if (libelle.DroitLibelleAuto == RightType.Update)
         {
           libelle.BeginEdit();
           libelle.AlimentationCommentaireEcri = nouvelleValeur;

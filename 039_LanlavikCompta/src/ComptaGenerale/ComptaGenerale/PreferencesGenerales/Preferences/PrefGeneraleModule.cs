@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
-using Lanlavik.Common.InfoOrigine.Enumerations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.Common.Enumerations;
@@ -43,7 +42,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Interop;
-using Lanlavik.ModuleHelpers;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
@@ -394,7 +392,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                                     && resultatJournaux.Value != null
                                     && resultatJournaux.Value.HasElement())
                                 {
-                                    e.EntityView.Accessibilite = RightType.Read;
+                                    e.EntityView.Accessibilite = RightType.ReadOnly;
                                     return;
                                 }
                             }
@@ -423,7 +421,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                                     && resultatJournaux.Value != null
                                     && resultatJournaux.Value.HasElement())
                                 {
-                                    e.EntityView.Accessibilite = RightType.Read;
+                                    e.EntityView.Accessibilite = RightType.ReadOnly;
                                     return;
                                 }
                             }
@@ -433,9 +431,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                 case TypeParametragePrefGenerale.PresenceCleAuth:
                     // The key-presence value is informational only, so it is read-only at all
                     // three levels.
-                    e.EntityView.Accessibilite = RightType.Read;
-                    e.EntityView.AccessibiliteMaitre = RightType.Read;
-                    e.EntityView.AccessibiliteStandard = RightType.Read;
+                    e.EntityView.Accessibilite = RightType.ReadOnly;
+                    e.EntityView.AccessibiliteMaitre = RightType.ReadOnly;
+                    e.EntityView.AccessibiliteStandard = RightType.ReadOnly;
                     break;
                 case TypeParametragePrefGenerale.ModifNouveauxModulesEnCours:
                     e.EntityView.Accessibilite = LectureSeulSiValeurOui(e.EntityView.ValeurEsclave.Valeur);
@@ -456,10 +454,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                 var booleenValeur = EnumBooleenHelper.BoolVersEnumBooleen(valeurPref as bool?);
                 if (booleenValeur == EnumBooleen.Non)
                 {
-                    return RightType.Read;
+                    return RightType.ReadOnly;
                 }
             }
-            return RightType.ReadWrite;
+            return RightType.Update;
         }
         private void ValeurAfficheeProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<PreferenceComptaValeur, PreferenceComptaValeurView, object> e)
         {
@@ -562,7 +560,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                         valeur.Valeur = true;
                         if (ApplicationHelper.TryIsEmployeeMachine() == false && preferenceDocEnLigne != null)
                         {
-                            preferenceDocEnLigne.Accessibilite = RightType.Read;
+                            preferenceDocEnLigne.Accessibilite = RightType.ReadOnly;
                         }
                         return;
                     }
@@ -574,7 +572,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                     {
                         valeurAEffacer.BeginEdit();
                         preferenceDocEnLigne.CancelEdit();
-                        preferenceDocEnLigne.Accessibilite = RightType.ReadWrite;
+                        preferenceDocEnLigne.Accessibilite = RightType.Update;
                     }
                 }
                 else
@@ -621,7 +619,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
                 // becomes read-only.
                 if (preferenceDocEnLigne.ValeurEsclave.Valeur as bool? == true)
                 {
-                    preferenceDocEnLigne.Accessibilite = RightType.Read;
+                    preferenceDocEnLigne.Accessibilite = RightType.ReadOnly;
                 }
             }
         }
@@ -754,11 +752,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Pre
             switch (typeDonnee)
             {
                 case TypeDonneePreference.QualiteImpressionEdition:
-                    return DynamicDataType.Int32;
+                    return DynamicDataType.Integer;
                 case TypeDonneePreference.FormatNombre:
-                    return DynamicDataType.Int32;
+                    return DynamicDataType.Integer;
                 case TypeDonneePreference.FormatLibelle:
-                    return DynamicDataType.Int32;
+                    return DynamicDataType.Integer;
                 case TypeDonneePreference.FormatSaisiePartielleQte:
                     return DynamicDataType.Decimal;
                 default:

@@ -1,12 +1,10 @@
 using System;
 using System.Windows.Input;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Data;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Rubriques;
 using Lanlavik.Compta.ComptaGenerale.Preferences.RubriquesConstructArbres;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.GD.Common;
 using Lanlavik.Progiciel.Tools.Windows.PropertyGrid;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
@@ -30,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Preferenc
             {
                 // Read-only access hides the node entirely, since the comparison is with WRITE and
                 // nothing else.
-                return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Lettrage.LettrageAutomatique) == RightType.WRITE;
+                return FunctionManagerHelper.GetFunctionRightType(IdentifiantsFonctionnalites.Lettrage.LettrageAutomatique) == RightType.Update;
             }
         }
 

@@ -5,9 +5,7 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Controls.Primitives;
 using IO = System.IO;
-using Lanlavik.Localization;
 using Lanlavik.Remoting;
-using Lanlavik.Remoting.Support;
 using Lanlavik.Remoting;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
@@ -16,15 +14,6 @@ using GD.Application.RemotingContracts;
 using Lanlavik.Data.Common;
 using CFGIP.General.Entities;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Framework;
-using Lanlavik.WPFToolkit;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Client.Properties;
-using Lanlavik.WPFVisifire.Charts;
 using Lanlavik.Compta.MoteurComptable.Entities;
 using Lanlavik.Compta.MoteurComptable.Contracts;
 using CO.Res.Unlocalized;
@@ -32,8 +21,6 @@ using Lanlavik.Windows.Prototype;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Plateforme.Accesseurs;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIControls
 {

@@ -1,22 +1,11 @@
 using System.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Entities;
-using Lanlavik.Compta.ComptaGenerale.Rules;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using gio = GI.Common.Entities.Common;
 using CFGIP.Entities;
 using GI.Entities.Common;
-using Lanlavik.WPFToolkit;
 using System.Windows.Controls;
-using Lanlavik.Framework;
-using Lanlavik.Compta.ComptaGenerale.Client;
 using Lanlavik.Windows;
 using Lanlavik.Windows;
-using Lanlavik.Framework;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Resources;
-using Lanlavik.Compta.ComptaGenerale.UIBusiness;
 using CFGIP.Services.Contracts.Entities;
 using System.Windows.Forms;
 using System.Windows.Media.Effects;
@@ -25,25 +14,19 @@ using System.Windows.Ink;
 using System.Windows.Media.TextFormatting;
 using System.Windows.Controls.Primitives;
 using IO = System.IO;
-using Lanlavik.Localization;
 using Lanlavik.Remoting;
-using Lanlavik.Remoting.Support;
 using Lanlavik.Remoting;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Converters;
 using GD.Application.RemotingContracts;
 using Lanlavik.Data.Common;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Framework;
-using Lanlavik.Compta.ComptaGenerale.Client.Properties;
-using Lanlavik.WPFVisifire.Charts;
 using Lanlavik.Compta.MoteurComptable.Entities;
 using Lanlavik.Compta.MoteurComptable.Contracts;
 using CO.Res.Unlocalized;
 using Lanlavik.Windows.Prototype;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Plateforme.Accesseurs;
-using Lanlavik.Compta.ComptaGenerale.UIContracts;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIControls
 {

@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.Editions.Views.Extensions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Views.Extensions;
-using Lanlavik.Compta.ComptaGenerale.Contracts.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionFeuilTrvDossier;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionFeuilTrvDossier {
@@ -419,7 +418,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.GestionFeuilTr
 		private static void TypeFeuilProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<DossierControleBrancheFeuilTrvUI, DossierControleBrancheFeuilTrvUIView, Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeFeuilTrv> e)
 		{
 			// Initialisation de l'action feuil trv
-			e.EntityView.ActionFeuilTrv = Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.FeuilTrvActionDefaut.AucuneAction;
+			e.EntityView.ActionFeuilTrv = Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.FeuilTrvActionDefaut.Aucune;
 		}
 	
 		/// <summary>

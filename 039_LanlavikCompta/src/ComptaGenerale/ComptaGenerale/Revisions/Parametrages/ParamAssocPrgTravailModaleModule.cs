@@ -10,7 +10,6 @@ using System.ServiceModel;
 using System.Text;
 
 using Lanlavik;
-using Lanlavik.Collections;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
@@ -881,7 +880,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {
                 if(EstPerioExoViseCloture && progTrvPerioAssocie != null) {
                     return RightType.ReadOnly;
                 }
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 
@@ -895,7 +894,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {
                 if(CurrentItem.EstContinuerAvecProgTrv.GetValueOrDefault() || EstPerioExoViseCloture) {
                     return RightType.ReadOnly;
                 }
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 
@@ -926,7 +925,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {
         [DependOn("CurrentItem.PeriodeId")]
         public RightType DroitRadioboutonAssocier {
             get {
-                RightType droit = RightType.ReadWrite;
+                RightType droit = RightType.Update;
                 // A closed period takes priority, and the supervised check is not called in that
                 // case.
                 if(EstPerioExoViseCloture) {
@@ -956,7 +955,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Parametrages {
                 if(EstPerioExoViseCloture || !PossedeProgTrvAssocieParDefaut && progTrvPerioAssocie == null) {
                     return RightType.ReadOnly;
                 }
-                return RightType.ReadWrite;
+                return RightType.Update;
             }
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Lanlavik.Business;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.Enumerations.Tiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
@@ -280,8 +279,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
                 , declarationTVASynthese.MontantTVANonRegleDebit
                 , declarationTVASynthese.MontantTVARecapPrecCredit
                 , declarationTVASynthese.MontantTVARecapPrecDebit)
-                ? RightType.Write
-                : RightType.Denied;
+                ? RightType.Update
+                : RightType.Hidden;
 
             return result;
         }

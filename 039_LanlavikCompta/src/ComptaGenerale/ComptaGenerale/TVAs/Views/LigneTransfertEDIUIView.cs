@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Threading;
-using Lanlavik.CFGIP.General.Contracts.Parameters;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Contracts;
@@ -14,12 +13,7 @@ using Lanlavik.Compta.Contracts.Parameters;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.ClotureDeclarationTVA;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.TransfertEDIs;
-using Lanlavik.Compta.ComptaGenerale.TransfertEDIs.MessageRefus;
-using Lanlavik.Compta.ComptaGenerale.TransfertEDIs.ReglementAcompte;
-using Lanlavik.Compta.ComptaGenerale.TransfertEDIs.TELD;
 using Lanlavik.Data;
-using Lanlavik.ExternalEntities.Finance;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Converters;
@@ -252,7 +246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 				// into account, and never on a VAT credit edition line.
 				if (EtatEnvoi == EtatEnvoiDeclarationTVA.PriseEnCompte && TypeLigne != TypeGeneration.EditionTvaCredit)
 				{
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 
 				return RightType.ReadOnly;
@@ -280,7 +274,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 
 				if (boolSSelectionAcompteNonAccessible)
 				{
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 				else
 				{
@@ -291,7 +285,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 					}
 					else
 					{
-						return RightType.Enabled;
+						return RightType.Update;
 					}
 
 
@@ -318,7 +312,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Views
 					TeletransmissionRules.EstPossibleModifierCompteBancaire(this.TypeLigne, this.MtAPayer, this.MtARembourser, this.EtatDeclaration, this.Id, declarationTVAView.Id)
 				)
 				{
-					return RightType.Enabled;
+					return RightType.Update;
 				}
 				else
 				{

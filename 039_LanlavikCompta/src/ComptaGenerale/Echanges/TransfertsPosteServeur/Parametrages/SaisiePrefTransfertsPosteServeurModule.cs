@@ -247,7 +247,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                     break;
                 case TypeDonneePreference.TypeDossier:
                 case TypeDonneePreference.TypeTravaux:
-                    dataType = DynamicDataType.Lookup;
+                    dataType = DynamicDataType.TypedEntity;
                     break;
                 case TypeDonneePreference.TypeSousRepertoire:
                 case TypeDonneePreference.ConditionSvg:
@@ -256,10 +256,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                 case TypeDonneePreference.ModeEnvoiTransfert:
                 case TypeDonneePreference.TypeServeur:
                 case TypeDonneePreference.TypeServeurCentralPoste:
-                    dataType = DynamicDataType.Enum;
+                    dataType = DynamicDataType.TypedEnum;
                     break;
                 case TypeDonneePreference.DictionnaireServeurTransfert:
-                    dataType = DynamicDataType.Lookup;
+                    dataType = DynamicDataType.TypedEntity;
                     break;
                 default:
                     dataType = base.ObtenirDataTypeDepuisTypeDonnee(typeDonnee);
@@ -294,7 +294,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                 this.InitialiserContexte();
                 // The mandatory box can be edited only by users who are denied the master level. A
                 // user allowed the master level gets it as Deny.
-                this.DroitCaseObligatoire = this.DroitNiveauMaitre == RightType.Allow ? RightType.Deny : RightType.Allow;
+                this.DroitCaseObligatoire = this.DroitNiveauMaitre == RightType.Update ? RightType.Hidden : RightType.Update;
                 this.MasquerValeurObligatoire = this.NiveauModifiable == TypeNiveauPreference.Esclave;
             }
 

@@ -17,7 +17,6 @@ using System.Windows;
 using Lanlavik.Compta.External.Echanges.TransfertsPosteServeur.WebTransfert;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.PreferenceRubric;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Rights;
@@ -27,7 +26,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Outils;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Windows.Input;
-using Lanlavik.Globalization;
 using Lanlavik.ServiceModel;
 using System.Windows.Forms;
 using System.Globalization;
@@ -244,7 +242,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
                 InitialiserContexte();
                 // The mandatory-box column is shown only when the master level is hidden, and the
                 // mandatory value is masked when the slave level is the editable one.
-                DroitCaseObligatoire = DroitNiveauMaitre == RightType.Hidden ? RightType.Authorized : RightType.Hidden;
+                DroitCaseObligatoire = DroitNiveauMaitre == RightType.Hidden ? RightType.Update : RightType.Hidden;
                 MasquerValeurObligatoire = NiveauModifiable == TypeNiveauPreference.Esclave;
             }
             // Export is offered only on the general web transfer rubric and once a non-zero mask

@@ -6,10 +6,8 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Common.Entreprises;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.GOL.Common.Data.Transaction;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Parametres;
-using Lanlavik.GOL.Common.Data.Persistence;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntrepriseIndiv
@@ -72,7 +70,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 			get
 			{
 				BusinessResult<string> lBRComplet = new BusinessResult<string>();
-				if (TypeDenomination == TypeDenomination.Personne)
+				if (TypeDenomination == TypeDenomination.Particulier)
 				{
 					if (PersonnePhysique != null && PersonnePhysique.Description != null)
 					{
@@ -96,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 			get
 			{
 				Adresse lAdresse = new Adresse();
-				if (TypeDenomination == TypeDenomination.Personne)
+				if (TypeDenomination == TypeDenomination.Particulier)
 				{
 					if (PersonnePhysique != null && PersonnePhysique.Description != null)
 					{

@@ -5,14 +5,12 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.RecodificationDossier.RecodificationDossier;
-using Lanlavik.ComponentModel.Composition;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.Contracts.AncresMetiers.Societes;
 
 #pragma warning disable CA2214
 

@@ -231,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             get
             {
-                return DateOuvertureProcedureCollective == null ? RightType.Modify : RightType.Protected;
+                return DateOuvertureProcedureCollective == null ? RightType.Update : RightType.ReadOnly;
             }
         }
 
@@ -286,7 +286,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// <param name="typeDenominationClient">Type de denomimation du client</param>
         public void MettreAJourLibellesSaisie(TypeDenomination? typeDenominationClient)
         {
-            if (typeDenominationClient == TypeDenomination.Moral)
+            if (typeDenominationClient == TypeDenomination.Societe)
             {
                 LibelleMotifCreation = ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.EntrepriseJuridiqueControl.MotifCreationSociete");
                 LibelleDateCreation = ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.EntrepriseJuridiqueControl.DateCreationSociete");

@@ -12,10 +12,7 @@ using IPInput = Lanlavik.Windows.Data.PropertyDescription.IInputPropertyDescript
 
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Comptabilites;
 using Lanlavik.Compta.ComptaGenerale.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.LignesEcritures;
-using Lanlavik.Compta.ComptaGenerale.Saisies;
 using Lanlavik.Compta.ComptaGenerale.Stocks;
 
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
@@ -90,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 		{
             get
             {
-                return StockRules.EstStockAccessible(ApplicationHelper.ModeFonctionnement, ApplicationHelper.EstModeFAH) ? RightType.Dynamic : RightType.Forbidden;
+                return StockRules.EstStockAccessible(ApplicationHelper.ModeFonctionnement, ApplicationHelper.EstModeFAH) ? RightType.Update : RightType.Hidden;
             }
         }
       
@@ -98,7 +95,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 		{
 			get
            {
-				return ReportValeurRules.EsRepriseValeurDicoAccessible(ApplicationHelper.ModeFonctionnement, ApplicationHelper.EstModeFAH) ? RightType.Dynamic : RightType.Forbidden;
+				return ReportValeurRules.EsRepriseValeurDicoAccessible(ApplicationHelper.ModeFonctionnement, ApplicationHelper.EstModeFAH) ? RightType.Update : RightType.Hidden;
 			} 
 		}
 

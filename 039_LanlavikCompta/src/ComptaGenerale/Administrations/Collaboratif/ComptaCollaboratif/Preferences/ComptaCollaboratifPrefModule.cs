@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage;
 using Lanlavik.Windows.Data.PropertyDescription;
@@ -10,8 +9,6 @@ using Lanlavik.Rights;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common;
 using Lanlavik.ComponentModel;
-using Lanlavik.NET.ComponentModel.ObjectInstances;
-using Lanlavik.Compta.ComptaGenerale.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;
 using Lanlavik.Windows.Lookups;
@@ -23,7 +20,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Data.DataManagers.Rulings;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-using Lanlavik.NET.Utils;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage.Internal;
@@ -57,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
             RightType accessibilite = RightType.ReadOnly;
             if (valeur == EnumBooleen.Oui)
             {
-                accessibilite = RightType.ReadWrite;
+                accessibilite = RightType.Update;
             }
 
             // The switch reads the row under edit from CurrentItems, not from the sender. The row
@@ -423,7 +419,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                     ModeUtilisation? mode = paramDependant.ValeurEsclave.Valeur as ModeUtilisation?;
                     // A null or non-ModeUtilisation value counts as Standard and gives ReadWrite.
                     // Any other mode gives ReadOnly.
-                    RightType accessibilite = mode == ModeUtilisation.Standard || mode == null ? RightType.ReadWrite : RightType.ReadOnly;
+                    RightType accessibilite = mode == ModeUtilisation.Standard || mode == null ? RightType.Update : RightType.ReadOnly;
                     preference.Accessibilite = accessibilite;
                 }
             }
@@ -443,7 +439,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                     ModeUtilisation? mode = paramDependant.ValeurMaitre.Valeur as ModeUtilisation?;
                     // Same rule as the slave level, but read from the dependent setting's master
                     // value.
-                    RightType accessibiliteMaitre = mode == ModeUtilisation.Standard || mode == null ? RightType.ReadWrite : RightType.ReadOnly;
+                    RightType accessibiliteMaitre = mode == ModeUtilisation.Standard || mode == null ? RightType.Update : RightType.ReadOnly;
                     preference.AccessibiliteMaitre = accessibiliteMaitre;
                 }
             }
@@ -462,7 +458,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                 {
                     ModeUtilisation? mode = paramDependant.ValeurStandard.Valeur as ModeUtilisation?;
                     // Same rule again, read from the standard value.
-                    RightType accessibiliteStandard = mode == ModeUtilisation.Standard || mode == null ? RightType.ReadWrite : RightType.ReadOnly;
+                    RightType accessibiliteStandard = mode == ModeUtilisation.Standard || mode == null ? RightType.Update : RightType.ReadOnly;
                     preference.AccessibiliteStandard = accessibiliteStandard;
                 }
             }
@@ -487,7 +483,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                     // becomes ReadWrite.
                     autorisationEcritureBanque = DonnerValeurAUtiliser(paramDependant.ValeurEsclave, paramDependant.ValeurMaitre, paramDependant.ValeurStandard) as bool?;
                     // Null or any non-bool value counts as not allowed and gives ReadOnly.
-                    preference.Accessibilite = (autorisationEcritureBanque.HasValue && autorisationEcritureBanque.Value) ? RightType.ReadWrite : RightType.ReadOnly;
+                    preference.Accessibilite = (autorisationEcritureBanque.HasValue && autorisationEcritureBanque.Value) ? RightType.Update : RightType.ReadOnly;
                 }
                 else
                 {
@@ -496,14 +492,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                         // The master level ignores the slave value and falls back only to
                         // standard.
                         autorisationEcritureBanque = DonnerValeurAUtiliser(null, paramDependant.ValeurMaitre, paramDependant.ValeurStandard) as bool?;
-                        preference.AccessibiliteMaitre = (autorisationEcritureBanque.HasValue && autorisationEcritureBanque.Value) ? RightType.ReadWrite : RightType.ReadOnly;
+                        preference.AccessibiliteMaitre = (autorisationEcritureBanque.HasValue && autorisationEcritureBanque.Value) ? RightType.Update : RightType.ReadOnly;
                     }
                     else
                     {
                         if (preference.AccessibiliteStandard != RightType.None)
                         {
                             autorisationEcritureBanque = DonnerValeurAUtiliser(null, null, paramDependant.ValeurStandard) as bool?;
-                            preference.AccessibiliteStandard = (autorisationEcritureBanque.HasValue && autorisationEcritureBanque.Value) ? RightType.ReadWrite : RightType.ReadOnly;
+                            preference.AccessibiliteStandard = (autorisationEcritureBanque.HasValue && autorisationEcritureBanque.Value) ? RightType.Update : RightType.ReadOnly;
                         }
 
                     }
@@ -566,7 +562,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                     {
                         // An exact match with the expected type opens the level. Any other valid
                         // type closes it.
-                        preference.Accessibilite = (typeCompte == typeCompteAutorisantSaisiePreference) ? RightType.ReadWrite : RightType.ReadOnly;
+                        preference.Accessibilite = (typeCompte == typeCompteAutorisantSaisiePreference) ? RightType.Update : RightType.ReadOnly;
                     }
                 }
                 else
@@ -577,7 +573,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                         TypeCompteCynebexFact typeCompte;
                         if (typeCompteAutoriseSaisiePieceCaisse != null && Enum.TryParse(typeCompteAutoriseSaisiePieceCaisse.ToString(), out typeCompte))
                         {
-                            preference.AccessibiliteMaitre = (typeCompte == typeCompteAutorisantSaisiePreference) ? RightType.ReadWrite : RightType.ReadOnly;
+                            preference.AccessibiliteMaitre = (typeCompte == typeCompteAutorisantSaisiePreference) ? RightType.Update : RightType.ReadOnly;
                         }
                     }
                     else
@@ -588,7 +584,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaColl
                             TypeCompteCynebexFact typeCompte;
                             if (typeCompteAutoriseSaisiePieceCaisse != null && Enum.TryParse(typeCompteAutoriseSaisiePieceCaisse.ToString(), out typeCompte))
                             {
-                                preference.AccessibiliteStandard = (typeCompte == typeCompteAutorisantSaisiePreference) ? RightType.ReadWrite : RightType.ReadOnly;
+                                preference.AccessibiliteStandard = (typeCompte == typeCompteAutorisantSaisiePreference) ? RightType.Update : RightType.ReadOnly;
                             }
                         }
                     }

@@ -1,4 +1,3 @@
-using Lanlavik.Base;
 using System;
 using System.CodeDom.Compiler;
 using System.Xml.Serialization;
@@ -10,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Version;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.PanierSVG;
 using Lanlavik.Windows.Data.Filtering;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.MultiVersion;
-using Lanlavik.Compta.ComptaGenerale.EnumerationsUi;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Administration.MultiVersion;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Administration;

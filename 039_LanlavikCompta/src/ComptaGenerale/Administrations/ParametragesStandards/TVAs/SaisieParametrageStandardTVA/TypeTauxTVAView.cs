@@ -2,9 +2,7 @@ using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Data;
-using Lanlavik.DescriptionModel;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
@@ -12,7 +10,6 @@ using Lanlavik.Windows.Rights;
 using System.Linq.Expressions;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.DataPointers;
@@ -116,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         /// </summary>
 		/// <value>Instance statique de l'objet <see cref="Lanlavik.Windows.Data.PropertyDescription.EntityListProperty{TEntity,TEntityView,TChildEntity,TChildEntityView}"/></value>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly EntityListProperty<TypeTauxTVA, TypeTauxTVAView, Lanlavik.Compta.ComptaGenerale.Entities.ValeurTauxTVA, Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA.ValeurTauxTVAView> ListeValeurTauxTVAProperty = new EntityListProperty<TypeTauxTVA, TypeTauxTVAView, Lanlavik.Compta.ComptaGenerale.Entities.ValeurTauxTVA, Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA.ValeurTauxTVAView>("ListeValeurTauxTVA");
+        public static readonly EntityListProperty<TypeTauxTVA, TypeTauxTVAView, Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ValeurTauxTVA, Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA.ValeurTauxTVAView> ListeValeurTauxTVAProperty = new EntityListProperty<TypeTauxTVA, TypeTauxTVAView, Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ValeurTauxTVA, Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA.ValeurTauxTVAView>("ListeValeurTauxTVA");
 
         #endregion Descripteur de propriété
 

@@ -1,7 +1,5 @@
 using System.CodeDom.Compiler;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
-using Lanlavik.DescriptionModel;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
@@ -9,7 +7,6 @@ using Lanlavik.Windows.Rights;
 using System.Linq.Expressions;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Lanlavik.Compta.ComptaGenerale.Entities;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.DataPointers;
@@ -58,7 +55,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         #region Descripteurs de propriété
 
         /// <summary>
-        /// Descripteur de propriété de l'objet Lanlavik.Compta.ComptaGenerale.Entities.ValeurTauxTVA embarqué par le EntityViewBase.
+        /// Descripteur de propriété de l'objet Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ValeurTauxTVA embarqué par le EntityViewBase.
         /// </summary>
 		/// <value>Instance statique de l'objet <see cref="Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty{TEntity,TEntityView}"/></value>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
@@ -100,7 +97,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         #region Propriétés
 
         /// <summary>
-        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Entities.ValeurTauxTVA.DateDebutOfficielle
+        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ValeurTauxTVA.DateDebutOfficielle
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public Nullable<DateTime> DateDebutOfficielle
@@ -116,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         }
 
         /// <summary>
-        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Entities.ValeurTauxTVA.DateFinOfficielle
+        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ValeurTauxTVA.DateFinOfficielle
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public Nullable<DateTime> DateFinOfficielle
@@ -132,7 +129,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         }
 
         /// <summary>
-        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Entities.ValeurTauxTVA.Taux
+        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ValeurTauxTVA.Taux
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public Nullable<decimal> Taux
@@ -148,7 +145,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         }
 
         /// <summary>
-        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Entities.ValeurTauxTVA.TypeTauxTVACode
+        /// Accesseur de lecture/écriture sur la propriété Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.ValeurTauxTVA.TypeTauxTVACode
         /// </summary>
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public string TypeTauxTVACode

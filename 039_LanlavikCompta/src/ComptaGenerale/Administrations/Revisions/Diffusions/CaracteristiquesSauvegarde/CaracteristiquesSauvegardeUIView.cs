@@ -14,9 +14,6 @@ using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.DataContract.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ContratsService;
-using Lanlavik.ComptaGenerale.Revision.BaseDeDossiers.Rules;
-using Lanlavik.ComptaGenerale.Revision.BaseDeDossiers.Entities;
-using Lanlavik.ComptaGenerale.Revision.ConnexionDossier.UIEntities;
 using System.Windows.Controls.Primitives;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Dossiers.UIRules;
 
@@ -250,10 +247,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.Ca
                 
                 if (TransfererProprieteDomaine.GetValueOrDefault())
                 {
-                    return Lanlavik.Rights.RightType.Write;
+                    return Lanlavik.Rights.RightType.Update;
                 }
 
-                return Lanlavik.Rights.RightType.Read;
+                return Lanlavik.Rights.RightType.ReadOnly;
             }
         }
 
@@ -265,10 +262,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.Ca
                 
                 if (EstRemonteeDomaineAutorise.GetValueOrDefault())
                 {
-                    return Lanlavik.Rights.RightType.Read;
+                    return Lanlavik.Rights.RightType.ReadOnly;
                 }
 
-                return Lanlavik.Rights.RightType.Write;
+                return Lanlavik.Rights.RightType.Update;
             }
         }
 
@@ -282,16 +279,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.Ca
                 {
                     if (TransfererProprieteDomaine.GetValueOrDefault())
                     {
-                        return Lanlavik.Rights.RightType.Read;
+                        return Lanlavik.Rights.RightType.ReadOnly;
                     }
                     else
                     {
-                        return Lanlavik.Rights.RightType.Write;
+                        return Lanlavik.Rights.RightType.Update;
                     }
                 }
                 else
                 {
-                    return Lanlavik.Rights.RightType.Read;
+                    return Lanlavik.Rights.RightType.ReadOnly;
                 }
                 
             }

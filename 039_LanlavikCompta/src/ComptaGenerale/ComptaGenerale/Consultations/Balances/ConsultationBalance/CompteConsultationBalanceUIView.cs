@@ -8,7 +8,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.Rights;
@@ -516,7 +516,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
 				}
 				else
 				{
-					return RightType.Writable;
+					return RightType.Update;
 				}
 			}
 		}
@@ -553,7 +553,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
                     Consultations.Views.CompteCommentairePeriodeView commentaire = null;
 
                     //Comptabilité centrale / site
-                    if (ApplicationHelper.ModeFonctionnement == Common.Enumerations.ModeFonctionnementApplication.ComptaSite)
+                    if (ApplicationHelper.ModeFonctionnement == Lanlavik.Compta.Common.Enumerations.ModeFonctionnementApplication.ComptaSite)
                     {
                         //Le premier commentaire visible dans la liste est obligatoire issu de la comptabilité centrale, 
                         //s'il est présent il sera affiché  

@@ -6,12 +6,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consul
 	using System.Drawing;
 	using System.Xml.Serialization;
 	using Lanlavik;
-	using Lanlavik.Core;
-	using Lanlavik.Cst;
 	using Lanlavik.Data;
 	using Lanlavik.Data.Metadata;
 	using Lanlavik.Reflection;
-	using Lanlavik.Xml;
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.Internal;
@@ -22,7 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consul
 	#pragma warning disable CSCPW1
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages;
 	#region User Custom using
-	using Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
+	using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 	#endregion
 
 	/// <summary>
@@ -92,9 +89,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consul
                 {
                     if (soldePointes < 0)
                     {
-                        return Math.Abs((decimal)soldePointes).ToStringMontantFormate() + " C";
+                        return System.Math.Abs((decimal)soldePointes).ToStringMontantFormate() + " C";
                     }
-                    return Math.Abs((decimal)soldePointes).ToStringMontantFormate() + " D";
+                    return System.Math.Abs((decimal)soldePointes).ToStringMontantFormate() + " D";
                 }
                 return string.Empty;
             }

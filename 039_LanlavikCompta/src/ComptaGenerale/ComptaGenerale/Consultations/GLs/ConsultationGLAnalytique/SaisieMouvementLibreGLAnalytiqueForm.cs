@@ -6,7 +6,6 @@ using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Compta.ComptaGenerale.Modes;
 using Lanlavik.Windows.Data.ItemsSource;
 using Lanlavik.Windows.Helper;
 
@@ -82,7 +81,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consul
 
             // Only a confirmed save (OK result) yields a line; cancel, no module or no current
             // item all fall through to null, so callers must treat null as "nothing entered".
-            if (this.ShowDialog(contexte, DialogHostButton.CancelSave) == Lanlavik.Windows.DialogResult.OK && Module != null && Module.CurrentItem != null)
+            if (this.ShowDialog(contexte, DialogHostButton.OKCancel) == Lanlavik.Windows.DialogResult.OK && Module != null && Module.CurrentItem != null)
             {
                 // Returns the entity being edited by the module's current item, not a copy made
                 // here, so later edits to it reach the caller's line.

@@ -8,12 +8,9 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favoris;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Rubrique;
 using Lanlavik.Windows.Data.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ModesReglement;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.Echeances;
 using Lanlavik.Compta.MoteurComptable.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ExerciceNormalise;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.CFGIP.General.Client;
-using Lanlavik.CFGIP.General.Parametres.Edi;
 using System.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieParametragePC

@@ -150,18 +150,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 {
                     string compte = Compte.CompteInfosBase.Compte;
 
-                    if (Compte.CompteInfosBase.TypeCompte != Enumerations.TypeCompte.CompteAuxiliaire && compte[(compte.Length - 1)] != '0')
+                    if (Compte.CompteInfosBase.TypeCompte != Enumerations.TypeCompte.Auxiliaire && compte[(compte.Length - 1)] != '0')
                     {
-                        return RightType.RW;
+                        return RightType.Update;
                     }
                     else
                     {
-                        return RightType.RWX;
+                        return RightType.Update;
                     }
                 }
                 else
                 {
-                    return RightType.RW;
+                    return RightType.Update;
                 }
             }
         }
@@ -173,11 +173,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 if (!EstTypeCompteModifiable.Value)
                 {
-                    return RightType.RW;
+                    return RightType.Update;
                 }
                 else
                 {
-                    return RightType.RWX;
+                    return RightType.Update;
                 }
             }
         }
@@ -206,18 +206,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 if (Compte.CompteInfosBase != null)
                 {
-                    if (Compte.CompteInfosBase.TypeCompte != Enumerations.TypeCompte.CompteAuxiliaire && (InfosEtalon == null || !InfosEtalon.EstAutoriseCreerSousCpt.HasValue || !InfosEtalon.EstAutoriseCreerSousCpt.Value))
+                    if (Compte.CompteInfosBase.TypeCompte != Enumerations.TypeCompte.Auxiliaire && (InfosEtalon == null || !InfosEtalon.EstAutoriseCreerSousCpt.HasValue || !InfosEtalon.EstAutoriseCreerSousCpt.Value))
                     {
-                        return RightType.RW;
+                        return RightType.Update;
                     }
                     else
                     {
-                        return RightType.RWX;
+                        return RightType.Update;
                     }
                 }
                 else
                 {
-                    return RightType.RW;
+                    return RightType.Update;
                 }
             }
         }

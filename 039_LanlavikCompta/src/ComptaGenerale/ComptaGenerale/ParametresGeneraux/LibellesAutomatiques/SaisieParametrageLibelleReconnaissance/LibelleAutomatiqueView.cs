@@ -7,17 +7,14 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rules;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.IL.Business.NumeroGenerator;
 using System.Windows;
 using Lanlavik.Compta.Common;
-using Lanlavik.GI.Common.Client;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.fachelp;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIRules.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGeneraleRessources.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageLibelleReconnaissanceAuto;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIRules.ParametresGeneraux.Journaux;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieParametrageLibelleReconnaissance
@@ -58,8 +55,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
             if (nombreDecimalesArrondiMontant > 0)
             {
-                MontantMiniProperty.IncrementStep = 1 / Math.Pow(10, nombreDecimalesArrondiMontant);
-                MontantMaxiProperty.IncrementStep = 1 / Math.Pow(10, nombreDecimalesArrondiMontant);
+                MontantMiniProperty.IncrementStep = 1 / System.Math.Pow(10, nombreDecimalesArrondiMontant);
+                MontantMaxiProperty.IncrementStep = 1 / System.Math.Pow(10, nombreDecimalesArrondiMontant);
             }
             else
             {
@@ -97,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 		{
             if (e.NewEntity.Id.IsNullOrEmpty())
                 e.NewEntity.Id = Guid.NewGuid();
-			e.NewEntity.SensSaisie = TypeSoldeLibAuto.TousMontants;
+			e.NewEntity.SensSaisie = TypeSoldeLibAuto.Neutre;
 			e.NewEntity.TypeLibelle = TypeLibelleAuto.Mouvement;
 		}
 
@@ -168,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 		{
 			get
 			{
-				return EstEtalon ? Rights.RightType.Disabled : Rights.RightType.Enabled;
+				return EstEtalon ? Rights.RightType.ReadOnly : Rights.RightType.Update;
 			}
 		}
 

@@ -3,13 +3,9 @@ using System.Windows.Controls;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 
-using Lanlavik.CFGIP.General.Client;
 using Lanlavik.CFGIP.General.Contracts;
 
-using Lanlavik.CO.ComptaGenerale.ComptaGenerale.Comptes;
-using Lanlavik.CO.ComptaGenerale.Contracts;
 
-using Lanlavik.CO.Common;
 
 using MWC = Lanlavik.Remoting.Contracts;
 

@@ -14,8 +14,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EcrituresUI;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EditionMassicot;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements;
-using Lanlavik.Compta.ComptaGenerale.Infrastructure.UIRules;
-using Lanlavik.Compta.ComptaGenerale.UIRules;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel.Streaming;
@@ -129,7 +127,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
                 }
 				else
 				{
-					return Lanlavik.Rights.RightType.Disabled;
+					return Lanlavik.Rights.RightType.ReadOnly;
 				}
             }
         }

@@ -17,11 +17,9 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.Rules.GestionDossiers.Pa
 using Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive;
 using Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive.Import;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.UI;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.CFGIP.General.Tiers.InitFluxSocial;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
 using Lanlavik.Diagnostics.Tracing;
@@ -31,7 +29,6 @@ using Lanlavik.Progiciel.Droits;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.SDI.Common;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
@@ -746,7 +743,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
                         // The token is compared by day. It stays valid through its expiry date and
                         // counts as expired from the next day. With no expiry date, the default
                         // date is used and the token counts as expired.
-                        if (DateHelper.ComparesDates(DateTime.Now, resultToken.Value.DatePeremption.GetValueOrDefault(), DateComparisonType.Day) > 0)
+                        if (DateHelper.ComparesDates(DateTime.Now, resultToken.Value.DatePeremption.GetValueOrDefault(), DateComparisonType.DateOnly) > 0)
                         {
                             e.EntityView.CheckBusinessError(() => e.EntityView.TokenPFI, BusinessErrorKindsCompta.Common.DonneeObligatoire, "ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.SaisieTokenControl.TokenPerime");
                         }
@@ -822,7 +819,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
                 string msgProgression = ApplicationResources.Instance.GetString("ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.AssistantInitialisationDossierFahForm.InitDossierTortaliaLive");
                 Wait wait = new Wait();
 
-                wait.Start(WaitDialogMode.WithProgressLine, WaitOptions.Default, 1, msgProgression, msgProgression);
+                wait.Start(WaitDialogMode.Jauge, WaitOptions.None, 1, msgProgression, msgProgression);
                 try
                 {
                     blResult.Merge(this.InitialiserDossier());

@@ -1,4 +1,3 @@
-using Lanlavik.CFGIP.General.Generique;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
@@ -6,7 +5,6 @@ using System;
 using System.CodeDom.Compiler;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Generation;
-using Lanlavik.Compta.ComptaGenerale.Divers;
 using Lanlavik.Windows.Controls;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,0 +1,13 @@
+namespace Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations
+{
+    /// <summary>
+    /// Type de dossier.
+    /// </summary>
+    public enum TypeDossier
+    {
+        Dossier,
+        Etude,
+        Facturation,
+        EtalonPropriete
+    }
+}

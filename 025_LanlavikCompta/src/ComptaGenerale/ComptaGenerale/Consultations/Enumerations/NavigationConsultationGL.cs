@@ -1,0 +1,21 @@
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations
+{
+    /// <summary>
+    /// Enumération NavigationConsultationGL (valeurs nommées par le code).
+    /// </summary>
+    public enum NavigationConsultationGL
+    {
+        EcrituresGlSuiv,
+        Previous,
+        Suivant,
+        Next,
+        Precedent,
+        CompteSuivant,
+        EcrituresGlPrec,
+        Fin,
+        SuivantConnu,
+        NextFalse,
+        PremierCompte,
+        PreviousFalse
+    }
+}

@@ -1,0 +1,10 @@
+namespace Lanlavik.Compta.ComptaGenerale.Emprunt
+{
+    /// <summary>
+    /// Enumération EnumTypeTauxEmprunt (valeurs nommées par le code).
+    /// </summary>
+    public enum EnumTypeTauxEmprunt
+    {
+        Fixe
+    }
+}

@@ -5,7 +5,7 @@ namespace Lanlavik.Windows.Data
     /// <summary>
     /// Partie interne d'une vue d'entité : la propriété de sélection.
     /// </summary>
-    internal interface IEntityViewBaseInternal : IEntityViewBase
+    internal interface IEntityViewBaseInternal : IEntityViewBase, ISelectableObject
     {
         /// <summary>
         /// Description de la propriété de sélection de la vue.

@@ -8,7 +8,7 @@ namespace Lanlavik.Windows.Data.Internal
     /// <summary>
     /// Partie interne d'un module d'interface graphique, utilisée par son manager et les formulaires.
     /// </summary>
-    internal interface IUIModuleInternal : IUIModule
+    internal interface IUIModuleInternal : IUIModule, IViewBaseInternal
     {
         /// <summary>
         /// Options du module.

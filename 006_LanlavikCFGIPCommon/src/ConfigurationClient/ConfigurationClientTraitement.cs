@@ -141,12 +141,12 @@ namespace Lanlavik.CFGIP.Common.ConfigurationClient
         public static void MiseAJourTitreApplication()
         {
             StringBuilder texteTitreApplication = new StringBuilder();
-            string appName = Application.Current.MasterInformations.ApplicationName;
+            string appName = Lanlavik.Progiciel.Windows.Application.Current.MasterInformations.ApplicationName;
             // Prendre le nom spécifique de l'appli pour IWCOFF.
-            if (ClientContext.Current.RadicalApplication == RadicalApplication.Iwcow.ToString() && Application.Current.MasterInformations.Tag >= 1 && Application.Current.MasterInformations.Tag < 100)
+            if (ClientContext.Current.RadicalApplication == RadicalApplication.Iwcow.ToString() && Lanlavik.Progiciel.Windows.Application.Current.MasterInformations.Tag >= 1 && Lanlavik.Progiciel.Windows.Application.Current.MasterInformations.Tag < 100)
             {
                 // Le Nom de l'appli ne fait pas partie des info fournit par le cfg mais on sait qu'il est stocké dans ce fichier
-                string pathIni = System.IO.Path.GetDirectoryName(Application.Current.InteropDllPath) + @"\cow.ini";
+                string pathIni = System.IO.Path.GetDirectoryName(Lanlavik.Progiciel.Windows.Application.Current.InteropDllPath) + @"\cow.ini";
                 if (File.Exists(pathIni))
                 {
                     IniDocument document = new IniDocument(pathIni);
@@ -165,7 +165,7 @@ namespace Lanlavik.CFGIP.Common.ConfigurationClient
             texteTitreApplication.Append(" ");
             // The vintage is written with the invariant culture so the title does not change with
             // regional settings. Example: "App 2024 - [Local]".
-            texteTitreApplication.Append(Convert.ToString(Application.Current.MasterInformations.Millesime, System.Globalization.CultureInfo.InvariantCulture));
+            texteTitreApplication.Append(Convert.ToString(Lanlavik.Progiciel.Windows.Application.Current.MasterInformations.Millesime, System.Globalization.CultureInfo.InvariantCulture));
             if (ClientContext.Current.RadicalApplication == RadicalApplication.Iwcow.ToString())
             {
                 texteTitreApplication.Append(" - ");
@@ -179,7 +179,7 @@ namespace Lanlavik.CFGIP.Common.ConfigurationClient
                 texteTitreApplication.Append(string.Format(System.Globalization.CultureInfo.CurrentCulture, " - [{0}]", LibelleConfigServiceCourant));
             }
 
-            Application.Current.MainWindow.Title = texteTitreApplication.ToString();
+            Lanlavik.Progiciel.Windows.Application.Current.MainWindow.Title = texteTitreApplication.ToString();
         }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace Lanlavik.CFGIP.Common.ConfigurationClient
             BusinessResult<String> cheminBasePdxCorrespondant = new BusinessResult<String>();
             cheminBasePdxCorrespondant.Value = String.Empty;
 
-            if (Application.Current.StartupManager != null)
+            if (Lanlavik.Progiciel.Windows.Application.Current.StartupManager != null)
             {
                 try
                 {
@@ -292,7 +292,7 @@ namespace Lanlavik.CFGIP.Common.ConfigurationClient
                     ServiceProvider servicePrv = new ServiceProvider(nomConfigurationCliente, typeConfiguration, ClientContext.Current.Clone());
                     try
                     {
-                        IEnumerable<DomainContextInformation> listeDomaines = servicePrv.GetService<IAuthenticationService>().GetDomainsList(null, Application.Current.StartupManager.ApplicationInfoProvider.ApplicationInfo, out resultGetDomains);
+                        IEnumerable<DomainContextInformation> listeDomaines = servicePrv.GetService<IAuthenticationService>().GetDomainsList(null, Lanlavik.Progiciel.Windows.Application.Current.StartupManager.ApplicationInfoProvider.ApplicationInfo, out resultGetDomains);
                         cheminBasePdxCorrespondant.Merge(resultGetDomains);
                         if (resultGetDomains.IsSuccess)
                         {
@@ -395,7 +395,7 @@ namespace Lanlavik.CFGIP.Common.ConfigurationClient
                 String password = SecureStringHelper.ConvertToString(ClientContext.Current.AuthenticatedUser.ClientPassword);
                 ConfigurationType typeConfigCourant = TypeConfigurationCourante;
 
-                if (Application.Current.LogOff())
+                if (Lanlavik.Progiciel.Windows.Application.Current.LogOff())
                 {
                     // The switch always goes to the other type: Local becomes Network, and
                     // anything else becomes Local.
@@ -430,7 +430,7 @@ namespace Lanlavik.CFGIP.Common.ConfigurationClient
                     {
                         // If the automatic reconnection fails, control goes back to the normal
                         // startup.
-                        Application.Current.Started();
+                        Lanlavik.Progiciel.Windows.Application.Current.Started();
                     }
                 }
             }
@@ -455,7 +455,7 @@ namespace Lanlavik.CFGIP.Common.ConfigurationClient
                 BusinessResult result;
                 // This uses the global provider, which ChargementConfiguration has already
                 // switched to the new configuration.
-                IEnumerable<DomainContextInformation> domainsInfo = ServiceProviderHelper<IAuthenticationService>.Instance.GetDomainsList(null, Application.Current.StartupManager.ApplicationInfoProvider.ApplicationInfo, out result);
+                IEnumerable<DomainContextInformation> domainsInfo = ServiceProviderHelper<IAuthenticationService>.Instance.GetDomainsList(null, Lanlavik.Progiciel.Windows.Application.Current.StartupManager.ApplicationInfoProvider.ApplicationInfo, out result);
                 if (result.IsSuccess)
                 {
                     int compteur = 0;
@@ -481,7 +481,7 @@ namespace Lanlavik.CFGIP.Common.ConfigurationClient
                     {
                         ConfigurationClientByCodeInfoProvider clientByCodeInfoProvider = new ConfigurationClientByCodeInfoProvider(domaine, libelleJeuDonneeTrouve, login, password);
 
-                        switch (Application.Current.BuildStartupManager(StartupMode.ByCodeMode, clientByCodeInfoProvider).Startup(out startupResult, out userInfo, ForcingMode.None))
+                        switch (Lanlavik.Progiciel.Windows.Application.Current.BuildStartupManager(StartupMode.ByCodeMode, clientByCodeInfoProvider).Startup(out startupResult, out userInfo, ForcingMode.None))
                         {
                             case StartedResult.FailedByUserDataError:
                                 reconnexionReussie = false;

@@ -229,7 +229,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
             BusinessResult businessResultGetConfig;
              // Any violation from reading the startup configuration is reported before the domain
              // list is used.
-             StartupGeneralConfiguration applicationConfig = Application.Current.StartupManager.DomainsProvider.GetStartupGeneralConfiguration(Application.Current.StartupManager.ApplicationInfoProvider.ApplicationInfo, out businessResultGetConfig);
+             StartupGeneralConfiguration applicationConfig = Lanlavik.Progiciel.Windows.Application.Current.StartupManager.DomainsProvider.GetStartupGeneralConfiguration(Lanlavik.Progiciel.Windows.Application.Current.StartupManager.ApplicationInfoProvider.ApplicationInfo, out businessResultGetConfig);
              CheckBusinessResult(businessResultGetConfig);
 
             //Les domaines présents dans la liste des domaines du startup ne sont pas forcément des domaines CFGIP (notiamment des domaines cross seasons). On vérifie donc qu'ils correspondent bien à des bases du module de migration.

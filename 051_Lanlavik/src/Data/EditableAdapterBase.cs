@@ -38,6 +38,19 @@ namespace Lanlavik.Data
         [NonSerialized]
         private int _businessResultSession;
 
+        /// <summary>
+        /// Gestionnaire des abonnements faibles aux changements de propriété, défini par l'application.
+        /// </summary>
+        public static Framework.PropertyChangedEventManager PropertyChangedEventManager { get; set; }
+
+        /// <summary>
+        /// Message de confirmation de la suppression de l'objet ; par défaut celui de toute suppression.
+        /// </summary>
+        public virtual string DeleteRequestMessage
+        {
+            get { return FrameworkResources.Instance.GetString("Main.ShowDeletingWarning"); }
+        }
+
         protected EditableAdapterBase()
         {
             _metaData = EditableAdapterMetaDataRepository.GetFor(GetType());

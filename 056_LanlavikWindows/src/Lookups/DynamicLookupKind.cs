@@ -3,13 +3,11 @@ using System.ComponentModel;
 using System.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Host.Internal;
 using Lanlavik.Windows.Lookups.Managers;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Lookups.Descriptor;
 using Lanlavik.Windows.Controls.Lookups.Internal;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.Controls.Internal.DynamicLookup;
 
 namespace Lanlavik.Windows.Lookups
 {

@@ -7,20 +7,11 @@ using Lanlavik.ComponentModel.Internal;
 using Lanlavik.Data;
 using Lanlavik.Security;
 using Lanlavik.ServiceModel;
-using Lanlavik.Windows.Configuration;
-using Lanlavik.Windows.ComponentModel.Messaging;
-using Lanlavik.Windows.ComponentModel.Messaging.Messages;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.Internal;
-using Lanlavik.Windows.Controls.Layout;
-using Lanlavik.Windows.Controls.Layout.Wizard;
-using Lanlavik.Windows.Controls.Layout.Wizard.Menu;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.Lookups.Recherche;
-using Lanlavik.Windows.Properties;
 using Microsoft.Win32;
-using Lanlavik.Windows.Lookups.LookupRenderModes;
 
 namespace Lanlavik.Windows.Lookups
 {

@@ -8,7 +8,6 @@ using Lanlavik.Windows.Lookups.Internal.Containers;
 using Lanlavik.Windows.Lookups.Descriptor;
 using Lanlavik.Windows.Lookups.Managers;
 using Lanlavik.Windows.Host;
-using Lanlavik.Windows.Host.Internal;
 using System.Windows.Data;
 using Microsoft.Windows.Controls;
 

@@ -10,7 +10,6 @@ using System.Windows;
 using System.Windows.Data;
 using Microsoft.Windows.Controls;
 using Lanlavik.Windows.Controls.Lookups.Internal;
-using Lanlavik.Windows.Data.Views;
 using System.Collections;
 using Lanlavik.Windows.Controls.Lookups;
 

@@ -1,8 +1,6 @@
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Controls.Interfaces;
-using Lanlavik.Windows.Controls.Lookups.Events;
 using Lanlavik.Windows.Controls.Lookups.Internal;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -11,13 +11,11 @@ using System.Windows.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Data.Rules;
 using Lanlavik.Windows.Lookups.Internal.Events;
 using Lanlavik.Windows.Lookups.Internal.Events.Providers;
 using Lanlavik.Windows.Lookups.Managers;
 using System.Globalization;
 using System.ComponentModel;
-using Lanlavik.Windows.Util;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Lookups.Internal;
@@ -30,7 +28,6 @@ using Lanlavik.Data.Query;
 using Lanlavik.Data.Query.Internal;
 using Lanlavik.Windows.Controls.Lookups.Internal;
 
-using Lanlavik.Windows.Controls.Helpers;
 
 namespace Lanlavik.Windows.Lookups
 {

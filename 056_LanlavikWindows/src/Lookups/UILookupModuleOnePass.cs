@@ -1,7 +1,6 @@
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Windows.Lookups.Expressions;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Controls;
 using System;
@@ -11,7 +10,6 @@ using System.Linq;
 using System.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Microsoft.Windows.Automation;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Windows.Lookups

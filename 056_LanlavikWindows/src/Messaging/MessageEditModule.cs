@@ -7,20 +7,16 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using Lanlavik.Data;
-using Lanlavik.Data.Expression;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.Messaging;
 using Lanlavik.Messaging;
-using Lanlavik.Data.Messaging.Composite;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Controls.HtmlEditor;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Rights;
-using Lanlavik.Data.Internal.Loggers;
 
 namespace Lanlavik.Windows.Messaging
 {

@@ -1,5 +1,4 @@
 using Lanlavik.Data.Messaging;
-using Lanlavik.Windows.Controls.HtmlEditor;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

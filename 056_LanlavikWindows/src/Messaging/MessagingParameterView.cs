@@ -6,7 +6,6 @@ using Lanlavik.Rights;
 using Lanlavik.Security;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Data.UIPartDescription;
 
 namespace Lanlavik.Windows.Messaging
 {

@@ -348,6 +348,32 @@ namespace Microsoft.Windows.Controls.Ribbon
 
     public class RibbonComboBox : Wr.RibbonComboBox, IRibbonControl
     {
+        public static readonly DependencyProperty CommandProperty = RibbonCommandBinder.RegisterCommand(typeof(RibbonComboBox));
+
+        public static readonly DependencyProperty CommandParameterProperty =
+            DependencyProperty.Register("CommandParameter", typeof(object), typeof(RibbonComboBox));
+
+        public static readonly DependencyProperty CommandTargetProperty =
+            DependencyProperty.Register("CommandTarget", typeof(IInputElement), typeof(RibbonComboBox));
+
+        /// <summary>Command of the combo box, which also gives it its label, images and tool tip.</summary>
+        public ICommand Command
+        {
+            get { return (ICommand)GetValue(CommandProperty); }
+            set { SetValue(CommandProperty, value); }
+        }
+
+        public object CommandParameter
+        {
+            get { return GetValue(CommandParameterProperty); }
+            set { SetValue(CommandParameterProperty, value); }
+        }
+
+        public IInputElement CommandTarget
+        {
+            get { return (IInputElement)GetValue(CommandTargetProperty); }
+            set { SetValue(CommandTargetProperty, value); }
+        }
     }
 
     public class RibbonComboBoxItem : ComboBoxItem, IRibbonControl

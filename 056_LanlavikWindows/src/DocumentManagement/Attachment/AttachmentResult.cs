@@ -7,14 +7,8 @@ using Lanlavik;
 using Lanlavik.Data;
 using Lanlavik.Reflection;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Application.Controls;
-using Lanlavik.Windows.Completion;
 using Lanlavik.Windows.Host;
-using Lanlavik.Windows.Resources;
 using IWBase = Lanlavik.Windows;
-using Lanlavik.Windows.DocumentManagement.Attachment.Internal;
-using Lanlavik.Windows.DocumentManagement.Exceptions;
-using Lanlavik.Windows.DocumentManagement.ScanService;
 
 namespace Lanlavik.Windows.DocumentManagement.Attachment
 {

@@ -1,4 +1,3 @@
-using Lanlavik.Data.Configuration;
 
 namespace Lanlavik.Windows.DocumentManagement.Pdf
 {

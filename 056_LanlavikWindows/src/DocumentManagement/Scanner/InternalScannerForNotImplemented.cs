@@ -1,5 +1,4 @@
 using Lanlavik.Data;
-using Lanlavik.Data.Globalization;
 using Lanlavik.Data.Internal;
 using Lanlavik.Resources;
 using System.Collections.Generic;

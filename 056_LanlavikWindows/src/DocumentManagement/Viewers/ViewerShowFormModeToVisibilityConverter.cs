@@ -22,13 +22,13 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
 			var mode = (ViewerShowFormMode)value;
 			switch (mode)
 			{
-				// None is the only mode that hides the control; Document and FullForm both show
+				// None is the only mode that hides the control; Show and ShowDialog both show
 				// it.
 				case ViewerShowFormMode.None:
 					visibility = Visibility.Collapsed;
 					break;
-				case ViewerShowFormMode.Document:
-				case ViewerShowFormMode.FullForm:
+				case ViewerShowFormMode.Show:
+				case ViewerShowFormMode.ShowDialog:
 					visibility = Visibility.Visible;
 					break;
 				// Undefined values throw instead of defaulting, so a new ViewerShowFormMode member

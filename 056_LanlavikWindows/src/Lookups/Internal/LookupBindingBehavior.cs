@@ -1,5 +1,4 @@
 using Lanlavik.Data;
-using Lanlavik.Windows.Controls.Lookups.Managers;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Lookups.Managers;
 using System;

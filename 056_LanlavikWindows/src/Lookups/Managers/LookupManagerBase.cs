@@ -11,8 +11,6 @@ using Lanlavik.Windows.Controls.Internal;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Lookups.Internal.Events;
-using Lanlavik.Windows.Lookups.Models.Internal;
-using Lanlavik.Windows.Lookups.Unity;
 
 namespace Lanlavik.Windows.Lookups.Managers
 {

@@ -10,7 +10,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Data.Query;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Controls.Containers;
 using Lanlavik.Windows.Controls.Lookups;
 using Lanlavik.Windows.Controls.Lookups.Internal;
 using Lanlavik.Windows.Data;

@@ -2,7 +2,6 @@ using Lanlavik.Transformer.Paml;
 using Lanlavik.Windows.Transformer.Paml;
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Windows.Native;
 using System.Xml;
 using System.Windows.Media;
 using Lanlavik.Transformer.Base;

@@ -5,8 +5,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Transformer.Paml;
 using System.Xml;
 using System.Windows;
-using Lanlavik.Windows.Controls.DataGridHelpers.Bindings;
-using Lanlavik.Windows.Controls.Behaviors;
 
 namespace Lanlavik.Windows.Transformer.Paml
 {

@@ -2,11 +2,8 @@ using Lanlavik.Transformer.Paml;
 using Lanlavik.Windows.Transformer.Paml;
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Windows.Native;
 using Lanlavik.Windows.Controls;
 using System.Xml;
-using Lanlavik.Windows.Controls.Behaviors;
-using Lanlavik.Windows.Controls.DataGridHelpers.Bindings;
 
 
 namespace Lanlavik.Windows.Transformer.Paml

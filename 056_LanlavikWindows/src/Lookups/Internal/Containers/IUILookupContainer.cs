@@ -4,7 +4,6 @@ namespace Lanlavik.Windows.Lookups.Internal.Containers
 
     using Lanlavik.Windows.Controls;
     using Lanlavik.Windows.Lookups.Managers;
-    using Lanlavik.Windows.Lookups.Managers.Internal;
 
     /// <summary>
 	/// Container for a Lookup

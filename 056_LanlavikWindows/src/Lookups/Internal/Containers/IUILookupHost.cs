@@ -2,7 +2,6 @@ namespace Lanlavik.Windows.Lookups.Internal.Containers
 {
     using System.Windows;
 
-    using Lanlavik.Windows.Lookups.Managers.Internal;
 
     /// <summary>
 	/// Host of a lookup

@@ -12,7 +12,6 @@ using System.Threading.Tasks;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Lookups.Adapters;
 using Lanlavik.Windows.Lookups.Managers;
 using Lanlavik.Windows.Media;
 using Lanlavik.Windows.Scaling;

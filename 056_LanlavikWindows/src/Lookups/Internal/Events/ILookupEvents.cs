@@ -5,7 +5,6 @@ using System.Linq;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Controls.Internal.CellProviders;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.Internal;
 using Lanlavik.Windows.Data;

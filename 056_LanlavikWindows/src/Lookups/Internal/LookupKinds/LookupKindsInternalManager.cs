@@ -11,7 +11,6 @@ using Lanlavik.Windows.Data.Internal;
 	using System.Windows;
 	using Lanlavik.Windows.Data.PropertyDescription;
 	using Lanlavik.Windows.Controls;
-	using Lanlavik.Windows.Data.Serialization;
 namespace Lanlavik.Windows.Lookups.Internal.LookupKinds
 {
 	public class AllKindsLoadingEventArgs : EventArgs

@@ -2,7 +2,6 @@
 using System;
 using System.Text;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Tabular;
 using Lanlavik.Data;
 using Lanlavik.Transformer.Paml.Designer.Model;
 

@@ -4,7 +4,6 @@ using System.Windows.Media;
 using System.Windows.Controls;
 using Lanlavik.Windows.Transformer.Paml.Designer;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.InteractivItems;
 
 namespace Lanlavik.Windows.Transformer.Paml.Designer
 {

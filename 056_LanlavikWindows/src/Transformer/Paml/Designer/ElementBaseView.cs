@@ -2,14 +2,12 @@ using Lanlavik.Data;
 using Lanlavik.Data.Expressions;
 using Lanlavik.Transformer.Paml.Designer.Model;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Controls.Management;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Descriptor;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.PluginManagement;
 using Microsoft.Windows.Controls;
 using System.ComponentModel;
 

@@ -6,14 +6,9 @@ using System.Windows.Controls;
 using System.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Transformer.Paml.Designer.Model;
-using Lanlavik.Windows.AppModel;
-using Lanlavik.Windows.AppModel.Common;
-using Lanlavik.Windows.InteractivItems;
 using Lanlavik.Windows.Themes;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Converters;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.SearchArea;
 
 namespace Lanlavik.Windows.Transformer.Paml.Designer
 {

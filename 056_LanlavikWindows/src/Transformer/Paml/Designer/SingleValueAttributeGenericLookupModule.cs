@@ -2,7 +2,6 @@ using Lanlavik.Windows.Data.Internal;
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;
-using Lanlavik.Windows.InteractivItems;
 using Lanlavik.Windows.Lookups;
 
 namespace Lanlavik.Windows.Transformer.Paml.Designer

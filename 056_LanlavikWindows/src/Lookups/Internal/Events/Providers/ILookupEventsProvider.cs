@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Controls.Internal.CellProviders;
 using Lanlavik.Windows.Controls;
 using System.Windows;
 

@@ -5,9 +5,6 @@ using Lanlavik.Data.AdvancedFilter;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls.AdvancedFilter;
 using System.Collections;
-using Lanlavik.Data.Base.Serialization;
-using Lanlavik.Windows.ViewModel;
-using Lanlavik.Windows.Serialization;
 using Lanlavik.Windows.Controls;
 
 namespace Lanlavik.Test.Windows.Controls.AdvancedFilter

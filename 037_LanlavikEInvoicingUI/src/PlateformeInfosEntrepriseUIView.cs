@@ -1,5 +1,4 @@
 #region Usings
-using CFGIP.Common.UI;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
@@ -112,7 +111,7 @@ namespace Lanlavik.EInvoicing.UI
             get => PlateformeInfosEntreprise != null &&
                 PlateformeInfosEntreprise.PlateformeId switch
                 {
-                    Plateforme.Cecurity =>
+                    Plateforme.EFacture =>
                          !GuidHelper.IsNullOrEmpty(PlateformeInfosEntreprise.Achat?.Id) && !GuidHelper.IsNullOrEmpty(PlateformeInfosEntreprise.Vente?.Id),
 
                     Plateforme.InvoiceSync => false,
@@ -132,7 +131,7 @@ namespace Lanlavik.EInvoicing.UI
             {
                 if (e.EntityView.Achat?.AvecSynchronisationAutomatique == true)
                 {
-                    EtatContexteInvoicing = EtatContexteInvoicing.ChangementPlateformeSansRecupAutoDeFormulaires;
+                    EtatContexteInvoicing = EtatContexteInvoicing.ASupprimer;
                 }
                 
                 // On remet les valeurs à null dans EntityView. On n'appelle pas directement les rules car ils sont interne à l'assembly IP du coup pas accessible ici
@@ -144,7 +143,7 @@ namespace Lanlavik.EInvoicing.UI
 
         private void PlateformeIdProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<PlateformeInfosEntreprise, PlateformeInfosEntrepriseView, Plateforme> e)
         {
-            if (e.ProposedValue == Plateforme.Cecurity)
+            if (e.ProposedValue == Plateforme.EFacture)
             {
                 if (this.EstModuleEfactureActif == false)
                 {
@@ -156,7 +155,7 @@ namespace Lanlavik.EInvoicing.UI
 
         static void PlateformeInfosEntrepriseUIViewInstance_Validated(object sender, EntityInstancePropertyValidatedEventArgs<PlateformeInfosEntrepriseUI, PlateformeInfosEntrepriseUIView> e)
         {
-            if (e.EntityView.IsModifying && e.EntityView.EtatContexteInvoicing == EtatContexteInvoicing.ChangementVersRecupAutoDeFormulaires)
+            if (e.EntityView.IsModifying && e.EntityView.EtatContexteInvoicing == EtatContexteInvoicing.ACreer)
             {
                 if (DialogBox.Confirm(ApplicationResources.Instance.GetString("CFGIP.General.Parametres.Tiers.SaisieFacturationElectroniqueControl.ConfirmationDemande")) == MessageBoxResult.OK)
                 {
@@ -174,7 +173,7 @@ namespace Lanlavik.EInvoicing.UI
 
         static void PlateformeInfosEntrepriseUIViewInstance_Initialized(object sender, EntityInstancePropertyInitializedEventArgs<PlateformeInfosEntrepriseUI, PlateformeInfosEntrepriseUIView> e)
         {
-            e.EntityView.EtatContexteInvoicing = EtatContexteInvoicing.InitialisationLecture;
+            e.EntityView.EtatContexteInvoicing = EtatContexteInvoicing.NonModifie;
         }
 
         private void AvecSynchronisationAutomatiqueProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<PlateformeInfos, PlateformeInfosView, bool?> e)
@@ -199,11 +198,11 @@ namespace Lanlavik.EInvoicing.UI
         {
             if (e.CurrentValue != null)
             {
-                EtatContexteInvoicing = e.CurrentValue.GetValueOrDefault() ? EtatContexteInvoicing.ChangementVersRecupAutoDeFormulaires : EtatContexteInvoicing.ChangementPlateformeSansRecupAutoDeFormulaires;
+                EtatContexteInvoicing = e.CurrentValue.GetValueOrDefault() ? EtatContexteInvoicing.ACreer : EtatContexteInvoicing.ASupprimer;
             }
             else
             {
-                EtatContexteInvoicing = EtatContexteInvoicing.InitialisationLecture;
+                EtatContexteInvoicing = EtatContexteInvoicing.NonModifie;
             }
         }
 
@@ -249,7 +248,7 @@ namespace Lanlavik.EInvoicing.UI
 
         private static void GererEfactureCommandProperty_Execute(object sender, ViewCommandExecutedEventArgs<PlateformeInfosEntrepriseUIView> e)
         {
-            if (e.EntityView.PlateformeInfosEntreprise.PlateformeId == Plateforme.Cecurity
+            if (e.EntityView.PlateformeInfosEntreprise.PlateformeId == Plateforme.EFacture
                 && !e.EntityView.AbonnementsCrees)
             {
                 var application = e.EntityView.DonnerApplication(ClientContext.Current.RadicalApplication);

@@ -6,8 +6,6 @@ using System.Text;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Media;
-using IT=Lanlavik.Translating;
-using ITxaml=Lanlavik.Translating.Xaml;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
@@ -217,11 +215,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
         public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, EnumTypeContrat> TypeContratProperty 
             = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, EnumTypeContrat>("TypeContrat");
 
-        public static readonly EntityListProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.DetailSynthese, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.DetailSyntheseView> DetailsSyntheseProperty 
-            = new EntityListProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.DetailSynthese, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.DetailSyntheseView>("DetailsSynthese");
+        public static readonly EntityListProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, Lanlavik.Compta.ComptaGenerale.Contrat.DetailSynthese, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats.DetailSyntheseView> DetailsSyntheseProperty 
+            = new EntityListProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, Lanlavik.Compta.ComptaGenerale.Contrat.DetailSynthese, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats.DetailSyntheseView>("DetailsSynthese");
 
-        public static readonly EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.CompteContrat, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.CompteContratView> CompteProperty 
-            = new EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.CompteContrat, CompteContratView>("Compte");
+        public static readonly EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, Lanlavik.Compta.ComptaGenerale.Contrat.CompteContrat, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats.CompteContratView> CompteProperty 
+            = new EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, Lanlavik.Compta.ComptaGenerale.Contrat.CompteContrat, CompteContratView>("Compte");
 
         public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, string> RadicalCodeProperty 
             = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, string>("RadicalCode");
@@ -552,8 +550,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
             get { return GetValue<CalculContratView>(CumulProperty); }
 		}
 
-        public static readonly EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.CalculContrat, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.CalculContratView> CumulProperty 
-            = new EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.CalculContrat, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.CalculContratView>("Cumul");
+        public static readonly EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, Lanlavik.Compta.ComptaGenerale.Contrat.CalculContrat, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats.CalculContratView> CumulProperty 
+            = new EntityReferenceProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, Lanlavik.Compta.ComptaGenerale.Contrat.CalculContrat, Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats.CalculContratView>("Cumul");
 
         public static readonly EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, Guid?> CompteIdProperty 
             = new EntityValueProperty<Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel.ContratConsultationContratVisuel, ContratConsultationContratVisuelView, Guid?>("CompteId");

@@ -51,7 +51,7 @@ namespace Lanlavik.Windows.Controls
             SubColumnsProperty.PreviewFilter += SubColumnsProperty_PreviewFilter;
         }
 
-        private static void SubColumnsProperty_PreviewFilter(object sender, PropertyDescription.PreviewFilterEventArgs<ColumnDatasView> e)
+        private static void SubColumnsProperty_PreviewFilter(object sender, Data.PropertyDescription.PreviewFilterEventArgs<ColumnDatasView> e)
         {
             // Sub columns that cannot be displayed, or whose right type is None, are left out of
             // the nested list.

@@ -1063,7 +1063,7 @@ namespace Lanlavik.Windows.Controls
             }
         }
 
-        protected override void OnCopyingRowClipboardContent(DataGridRowClipboardEventArgs args)
+        protected override void OnCopyingRowClipboardContent(System.Windows.Controls.DataGridRowClipboardEventArgs args)
         {
             if (!args.IsColumnHeadersRow)
             {
@@ -1101,7 +1101,7 @@ namespace Lanlavik.Windows.Controls
                         headerValue = edc.ClipboardHeaderContent;
                     }
 
-                    args.ClipboardRowContent.Add(new DataGridClipboardCellContent(args.Item, col, headerValue));
+                    args.ClipboardRowContent.Add(new System.Windows.Controls.DataGridClipboardCellContent(args.Item, col, headerValue));
                 }
             }
 

@@ -116,7 +116,7 @@ namespace Lanlavik.Windows.Controls
         /// <summary>
         /// Id
         /// </summary>
-        [Data.Key]
+        [Lanlavik.Data.Key]
         public Guid Id
         {
             get { return _id; }

@@ -123,12 +123,12 @@ namespace Lanlavik.Windows.Controls
 		#region SearchOperator
 
 		public static readonly DependencyProperty SearchOperatorProperty =
-			DependencyProperty.Register("SearchOperator", typeof(SearchOperatorType), typeof(SearchControl),
-			new UIPropertyMetadata((SearchOperatorType)OperatorProperty.DefaultMetadata.DefaultValue, SearchOperatorChanged));
+			DependencyProperty.Register("SearchOperator", typeof(OperatorType), typeof(SearchControl),
+			new UIPropertyMetadata((OperatorType)OperatorProperty.DefaultMetadata.DefaultValue, SearchOperatorChanged));
 
-		public SearchOperatorType SearchOperator
+		public OperatorType SearchOperator
 		{
-			get { return (SearchOperatorType)GetValue(SearchOperatorProperty); }
+			get { return (OperatorType)GetValue(SearchOperatorProperty); }
 			set { SetValue(SearchOperatorProperty, value); }
 		}
 

@@ -5,6 +5,7 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.AdvancedFilter;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.ComponentModel;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Controls.AdvancedFilter;
 using System.Collections.Generic;

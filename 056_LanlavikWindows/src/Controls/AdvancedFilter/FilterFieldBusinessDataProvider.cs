@@ -29,39 +29,39 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
         public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<FilterField, FilterFieldView> FilterFieldViewInstanceProperty
                     = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<FilterField, FilterFieldView>();
 
-        public static readonly PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> LabelProperty
-                    = new PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("Label");
+        public static readonly Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> LabelProperty
+                    = new Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("Label");
 
-        public static readonly PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> IdProperty
-                    = new PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("Id");
+        public static readonly Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> IdProperty
+                    = new Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("Id");
 
-        public static readonly PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, FieldType> FieldTypeProperty
-                    = new PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, FieldType>("FieldType");
+        public static readonly Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, FieldType> FieldTypeProperty
+                    = new Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, FieldType>("FieldType");
 
         /// <summary>
         /// Nullable, so a field may carry no criterion restriction.
         /// </summary>
-        public static readonly PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, Criterion?> AllowedCriteriaProperty
-                    = new PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, Criterion?>("AllowedCriteria");
+        public static readonly Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, Criterion?> AllowedCriteriaProperty
+                    = new Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, Criterion?>("AllowedCriteria");
 
 
-        public static readonly PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> LookupKindProperty
-                    = new PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("LookupKind");
+        public static readonly Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> LookupKindProperty
+                    = new Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("LookupKind");
 
-        public static readonly PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> PathProperty
-                    = new PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("Path");
+        public static readonly Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> PathProperty
+                    = new Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("Path");
 
-        public static readonly PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> ChapterProperty
-                    = new PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("Chapter");
+        public static readonly Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> ChapterProperty
+                    = new Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("Chapter");
 
         /// <summary>
         /// Defaults to false when the entity does not set it.
         /// </summary>
-        public static readonly PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, bool> IsComboFieldProperty 
-                    = new PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, bool>("IsComboField");
+        public static readonly Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, bool> IsComboFieldProperty 
+                    = new Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, bool>("IsComboField");
 
-        public static readonly PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> FormatValueProperty 
-                    = new PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("FormatValue");
+        public static readonly Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string> FormatValueProperty 
+                    = new Data.PropertyDescription.EntityValueProperty<FilterField, FilterFieldView, string>("FormatValue");
 
 
         /// <summary>

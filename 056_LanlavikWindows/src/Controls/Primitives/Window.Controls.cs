@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Lanlavik.Windows.Controls.Primitives; 
+using Lanlavik.Windows.Input;
 using System.Linq;
 
 namespace Lanlavik.Windows.Controls.Primitives

@@ -70,14 +70,29 @@ namespace Lanlavik.Windows.Data.Internal
         bool IsInValidate { get; }
 
         /// <summary>
+        /// Indique si la vue peut être enregistrée.
+        /// </summary>
+        bool IsRecordable { get; }
+
+        /// <summary>
         /// Indique si la vue ou ses vues enfants portent des violations de propriétés du niveau donné.
         /// </summary>
         bool HasPropertiesViolation(BusinessViolationLevel errorLevel);
 
         /// <summary>
+        /// Indique si une propriété de la vue (ou de ses vues enfants) porte une violation, quel qu'en soit le niveau.
+        /// </summary>
+        bool HasPropertiesViolation();
+
+        /// <summary>
         /// Indique si la vue ou ses vues enfants portent des violations du niveau donné.
         /// </summary>
         bool HasViolation(BusinessViolationLevel errorLevel);
+
+        /// <summary>
+        /// Indique si la vue (ou ses vues enfants) porte une violation, quel qu'en soit le niveau.
+        /// </summary>
+        bool HasViolation();
 
         /// <summary>
         /// Notifie le changement d'une propriété.

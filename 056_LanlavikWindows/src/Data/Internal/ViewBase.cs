@@ -2386,6 +2386,22 @@ namespace Lanlavik.Windows.Data.Internal
         }
 
         /// <summary>
+        /// Indique si une propriété de la vue porte une violation, d'erreur ou d'avertissement.
+        /// </summary>
+        public Boolean HasPropertiesViolation()
+        {
+            return HasPropertiesViolation(BusinessViolationLevel.Error) || HasPropertiesViolation(BusinessViolationLevel.Warning);
+        }
+
+        /// <summary>
+        /// Indique si la vue porte une violation, d'erreur ou d'avertissement.
+        /// </summary>
+        public Boolean HasViolation()
+        {
+            return HasViolation(BusinessViolationLevel.Error) || HasViolation(BusinessViolationLevel.Warning);
+        }
+
+        /// <summary>
         /// Gets whether the view has errors.
         /// </summary>
         /// <returns>true if the view has errors, otherwise false.</returns>

@@ -4,9 +4,9 @@ namespace Lanlavik.Windows.Controls.Lookups.Internal
 	using System.Globalization;
 	using System.Windows;
 	using System.Windows.Input;
-	using Data;
-	using Data.Query;
-	using Data.Query.Internal;
+	using Lanlavik.Data;
+	using Lanlavik.Data.Query;
+	using Lanlavik.Data.Query.Internal;
 	using Diagnostics;
 	using Windows.Lookups;
 	using Windows.Lookups.Internal;

@@ -1,4 +1,5 @@
 using System.Collections;
+using Lanlavik.Data.Totalization;
 
 namespace Lanlavik.Windows.Data
 {
@@ -21,5 +22,10 @@ namespace Lanlavik.Windows.Data
         /// Insère un nouvel élément dans la liste et le retourne.
         /// </summary>
         object Insert();
+
+        /// <summary>
+        /// Totaux de la liste.
+        /// </summary>
+        DataTotal DataTotal { get; }
     }
 }

@@ -10,7 +10,10 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
 using Lanlavik.Data;
+using Lanlavik.Data.FormatState;
+using FormatStateAppliedEventArgs = Lanlavik.Windows.Controls.FormatStateAppliedEventArgs;
 using Lanlavik.Windows.Data.Internal;
+using DelegateCommand = Lanlavik.Windows.Input.DelegateCommand;
 
 namespace Lanlavik.Windows.Data
 {
@@ -93,6 +96,18 @@ namespace Lanlavik.Windows.Data
         /// la gère.
         /// </summary>
         public static readonly RoutedUICommand GroupedTypingCommand = new RoutedUICommand("GroupedTyping", "GroupedTyping", typeof(UIModuleManager));
+
+        /// <summary>
+        /// Enregistrement de la mise en forme de l'interface donnée en paramètre : la mise en forme
+        /// courante est remise au module par l'événement SaveFormatState.
+        /// </summary>
+        public static readonly DelegateCommand SaveFormatStateCommand = new DelegateCommand("SaveFormatState", typeof(UIModuleManager), SaveFormatStateCommand_Executed);
+
+        /// <summary>
+        /// Chargement de la mise en forme de l'interface donnée en paramètre : le module la fournit
+        /// par l'événement LoadFormatState, puis elle est appliquée à l'interface.
+        /// </summary>
+        public static readonly DelegateCommand LoadFormatStateCommand = new DelegateCommand("LoadFormatState", typeof(UIModuleManager), LoadFormatStateCommand_Executed);
 
         #endregion
 
@@ -186,9 +201,69 @@ namespace Lanlavik.Windows.Data
         /// </summary>
         public event EventHandler<GetCommandBindingsEventArgs> NeedCommandBindings;
 
+        /// <summary>
+        /// Se produit au chargement de la mise en forme d'une interface : le module complète ou
+        /// modifie la mise en forme à appliquer. L'émetteur est l'interface.
+        /// </summary>
+        public event EventHandler<FormatStateEventArgs> LoadFormatState;
+
+        /// <summary>
+        /// Se produit à l'enregistrement de la mise en forme d'une interface : le module conserve la
+        /// mise en forme courante. L'émetteur est l'interface.
+        /// </summary>
+        public event EventHandler<FormatStateEventArgs> SaveFormatState;
+
+        /// <summary>
+        /// Se produit quand une mise en forme a été appliquée à un composant d'une interface du module.
+        /// </summary>
+        public event EventHandler<FormatStateAppliedEventArgs> FormatStateApplied;
+
         #endregion
 
         #region Méthodes statiques
+
+        private static void SaveFormatStateCommand_Executed(object parameter)
+        {
+            UIFormBase form = parameter as UIFormBase;
+            UIModuleManager manager = GetModuleManager(form);
+            if (manager == null || manager.SaveFormatState == null)
+            {
+                return;
+            }
+            MainFormatState current = form.FormatStateManager.GetFormatState();
+            SaveFormatStateEventArgs args = new SaveFormatStateEventArgs(current)
+            {
+                LastMainFormatState = UIFormatStateManager.GetAfterLoadFormatState(form)
+            };
+            current.HasChanged = args.IsModified;
+            manager.SaveFormatState(form, args);
+        }
+
+        private static void LoadFormatStateCommand_Executed(object parameter)
+        {
+            UIFormBase form = parameter as UIFormBase;
+            UIModuleManager manager = GetModuleManager(form);
+            if (manager == null)
+            {
+                return;
+            }
+            MainFormatState context = UIFormatStateManager.GetFormatStateContext(form);
+            MainFormatState loaded = context != null ? context.DeepCopy() : new MainFormatState
+            {
+                IdForm = UIFormatStateManager.GetId(form),
+                TechnicalVersion = UIFormatStateManager.GetVersion(form)
+            };
+            LoadFormatStateEventArgs args = new LoadFormatStateEventArgs { MainFormatState = loaded };
+            if (manager.LoadFormatState != null)
+            {
+                manager.LoadFormatState(form, args);
+            }
+            if (args.MainFormatState != null)
+            {
+                UIFormatStateManager.SetFormatStateContext(form, args.MainFormatState);
+                UIFormatStateManager.SetAfterLoadFormatState(form, args.MainFormatState.DeepCopy());
+            }
+        }
 
         /// <summary>
         /// Exécute l'action et affiche l'exception qu'elle lève ; retourne le résultat de l'action,
@@ -250,6 +325,22 @@ namespace Lanlavik.Windows.Data
             IUIModuleSource source = userInterface as IUIModuleSource;
             IUIModule module = source != null ? source.Module : userInterface.DataContext as IUIModule;
             return module == null ? null : module.Manager;
+        }
+
+        #endregion
+
+        #region Mise en forme
+
+        /// <summary>
+        /// Signale qu'une mise en forme a été appliquée à un composant d'une interface du module.
+        /// </summary>
+        internal void OnFormatStateApplied(FormatStateAppliedEventArgs e)
+        {
+            EventHandler<FormatStateAppliedEventArgs> handler = FormatStateApplied;
+            if (handler != null)
+            {
+                handler(this, e);
+            }
         }
 
         #endregion

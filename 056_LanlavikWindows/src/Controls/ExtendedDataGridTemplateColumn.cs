@@ -144,7 +144,7 @@ namespace Lanlavik.Windows.Controls
         }
 
         /// <summary>
-        /// La saisie d'une cellule de texte peut commencer.
+        /// La saisie d'une cellule de la colonne peut commencer.
         /// </summary>
         public bool AuthorizesBeginEdit()
         {

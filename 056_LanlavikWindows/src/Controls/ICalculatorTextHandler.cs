@@ -33,6 +33,6 @@ namespace Lanlavik.Windows.Controls
         /// <summary>
         /// Format d'affichage de la zone.
         /// </summary>
-        string FormatText { get; set; }
+        string FormatText { get; }
     }
 }

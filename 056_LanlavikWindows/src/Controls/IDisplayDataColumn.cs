@@ -3,15 +3,11 @@ using System.Windows;
 namespace Lanlavik.Windows.Controls
 {
     /// <summary>
-    /// Colonne d'un <see cref="DisplayDataItemsControl"/>.
+    /// Colonne d'un <see cref="DisplayDataItemsControl"/> : une colonne de grille étendue (son nom,
+    /// ses en-têtes...) qui décrit aussi son type.
     /// </summary>
-    public interface IDisplayDataColumn
+    public interface IDisplayDataColumn : IExtendedDataGridColumn
     {
-        /// <summary>
-        /// Nom de la colonne.
-        /// </summary>
-        string Name { get; set; }
-
         /// <summary>
         /// Prépare l'info-bulle décrivant le type de la colonne.
         /// </summary>

@@ -2,28 +2,15 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Controls;
-using Lanlavik.Windows.ComponentModel.Messaging;
-using Lanlavik.Windows.ComponentModel.Messaging.Messages;
-using Lanlavik.Windows.Bindings;
 using Lanlavik.Windows.Data;
 using System.Collections;
 using System.Windows;
 using Lanlavik.Data;
 using Lanlavik.Windows.Controls.Internal;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Presentation;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Configuration;
-using Lanlavik.Windows.Controls.Layout;
-using Lanlavik.Windows.Controls.Layout.Wizard;
-using Lanlavik.Windows.Controls.Layout.Wizard.Menu;
-using Lanlavik.Windows.Controls.Layout.Internal;
-using Lanlavik.Windows.Controls.Layout.Pager;
 using System.Windows.Threading;
-using Lanlavik.Windows.Controls.Expression;
 using Lanlavik.ComponentModel.Internal;
-using Lanlavik.Windows.Controls.ExtendedAutoCompleteTextBox;
-using Lanlavik.Data.Reflection;
 
 namespace Lanlavik.Windows.Lookups
 {

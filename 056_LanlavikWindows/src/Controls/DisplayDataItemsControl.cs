@@ -13,7 +13,6 @@ namespace Lanlavik.Windows.Controls
     using System.Windows.Media;
     using System.Windows.Threading;
     using Lanlavik.ComponentModel;
-    using Lanlavik.Windows.Automation.Peers;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Input;
     using Lanlavik.Windows.Media;
@@ -418,7 +417,7 @@ namespace Lanlavik.Windows.Controls
 
             // A double click counts only on an image and not on a BulletChrome under the pointer,
             // so clicks on the check bullet do not raise ImageDoubleClick.
-            if (e.MouseDevice.Target is System.Windows.Controls.Image && !(listView.InputHitTest(e.GetPosition(listView)) is BulletChrome))
+            if (e.MouseDevice.Target is System.Windows.Controls.Image && !(listView.InputHitTest(e.GetPosition(listView)) is Microsoft.Windows.Themes.BulletChrome))
             {
                 this.OnImageDoubleClick(EventArgs.Empty);
             }

@@ -1,5 +1,4 @@
 using Lanlavik.Data;
-using Lanlavik.Windows.Automation.Peers;
 using Lanlavik.Windows.Controls.Primitives;
 using Lanlavik.Windows.Data;
 using Microsoft.Windows.Controls;

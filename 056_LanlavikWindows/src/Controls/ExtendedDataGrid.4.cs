@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using Lanlavik.Windows.Automation.Peers;
 using Lanlavik.Windows.Controls.Primitives;
 using Lanlavik.Windows.Rights;
 using Microsoft.Windows.Controls;

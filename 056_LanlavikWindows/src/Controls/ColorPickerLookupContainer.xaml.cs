@@ -69,7 +69,7 @@ namespace Lanlavik.Windows.Controls
 
 		private bool CommitNewSelectedColor(InputEventArgs e)
 		{
-			EntityViewBase<Lookups.ValueEntity<Color>> choosen = FindColorView(e.OriginalSource);
+			EntityViewBase<Windows.Lookups.ValueEntity<Color>> choosen = FindColorView(e.OriginalSource);
 
 			if (choosen != null)
 			{
@@ -108,10 +108,10 @@ namespace Lanlavik.Windows.Controls
 			}
 		}
 
-		private static EntityViewBase<Lookups.ValueEntity<Color>> FindColorView(object source)
+		private static EntityViewBase<Windows.Lookups.ValueEntity<Color>> FindColorView(object source)
 		{
 			FrameworkElement fe = source as FrameworkElement;
-			var user = fe.DataContext as EntityViewBase<Lookups.ValueEntity<Color>>;
+			var user = fe.DataContext as EntityViewBase<Windows.Lookups.ValueEntity<Color>>;
 
 			while (fe != null && user == null)
 			{
@@ -119,7 +119,7 @@ namespace Lanlavik.Windows.Controls
 
 				if (fe != null)
 				{
-					user = fe.DataContext as EntityViewBase<Lookups.ValueEntity<Color>>;
+					user = fe.DataContext as EntityViewBase<Windows.Lookups.ValueEntity<Color>>;
 				}
 			}
 

@@ -1,7 +1,5 @@
 using System.Windows.Controls;
 using System.Windows.Input;
-using System.Windows.MWC.BindingCore;
-using System.Windows.MWC.Controls;
 
 namespace Lanlavik.Windows.Controls
 {

@@ -4,9 +4,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
     using Lanlavik.Compta.ComptaGenerale.Editions;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using BellatroR = Lanlavik.Resources.Unlocalized.Common.StrSimple;
     using BellatroC = Lanlavik.Compta.Resources.Common.StrSimple;
-    using BellatroF = Lanlavik.Resources.Unlocalized.Compta.Common.StrStorage;
 
     /// <summary>
     /// Fenetre associée à la vue d'edition Critères d'edition

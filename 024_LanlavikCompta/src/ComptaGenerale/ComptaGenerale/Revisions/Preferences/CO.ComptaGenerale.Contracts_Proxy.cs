@@ -1,11 +1,9 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
-    using Lanlavik.Data.Base.SrvBLToolkit;
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
     using System.Collections.Generic;
     using System.Collections;
-    using Lanlavik.ComptaGenerale.Accesseurs;
     using Lanlavik.ServiceModel;
 
     /// <summary>
@@ -30,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
         /// AfterCall get the shared name "ChargerAggregatPreferenceValeur". Overloads must keep
         /// distinct operation strings.
         /// </summary>
-        virtual public Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept) {
+        virtual public Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept) {
             this.BeforeCall("ChargerAggregatPreferenceValeur");
             // It is declared outside the loop so the count carries over from one attempt to the
             // next.
@@ -39,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
             Lanlavik.ServiceModel.SingleChannelCallParameter ____idConcept = null;
             // This is left unassigned on purpose. The compiler accepts the return because the loop
             // exits only through break after assignment, or through throw.
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision>> ____returnCallResult;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision>> ____returnCallResult;
             try {
                 // The loop sets no attempt limit of its own. It ends only when the call succeeds
                 // or OnExceptionCall returns false, so the whole retry cap lives in the base
@@ -58,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
                         ____idConcept = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         // Effectuer l'appel
-                        ____returnCallResult = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.IPrefRevisionService), 
+                        ____returnCallResult = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.IPrefRevisionService), 
                                 "ChargerAggregatPreferenceValeurContexte", 
                                 ____contexte, 
                                 ____idConcept)));
@@ -97,13 +95,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
         /// Its hooks still use the unsuffixed name, so logging based on that name does not tell the
         /// two overloads apart.
         /// </summary>
-        virtual public Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque) {
+        virtual public Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque) {
             this.BeforeCall("ChargerAggregatPreferenceValeur");
             int ____tentativeCount = 0;
             Lanlavik.ServiceModel.SingleChannelCallParameter ____contexte = null;
             Lanlavik.ServiceModel.SingleChannelCallParameter ____idConcept = null;
             Lanlavik.ServiceModel.SingleChannelCallParameter ____idMasque = null;
-            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision>> ____returnCallResult;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision>> ____returnCallResult;
             try {
                 while (true) {
                     try {
@@ -115,7 +113,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
                         ____idMasque = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         // Effectuer l'appel
-                        ____returnCallResult = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.IPrefRevisionService), 
+                        ____returnCallResult = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision>>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.IPrefRevisionService), 
                                 "ChargerAggregatPreferenceValeurContexteMasque", 
                                 ____contexte, 
                                 ____idConcept, 
@@ -142,11 +140,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
         /// This is the only overload with neither contexte nor idMasque. Its operation string
         /// matches the method name exactly, unlike the three overloads below.
         /// </summary>
-        virtual public Lanlavik.Data.BusinessResult<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision> ChargerSynthesePreferenceValeur(System.Guid idConcept) {
+        virtual public Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> ChargerSynthesePreferenceValeur(System.Guid idConcept) {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             int ____tentativeCount = 0;
             Lanlavik.ServiceModel.SingleChannelCallParameter ____idConcept = null;
-            Lanlavik.Data.BusinessResult<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision> ____returnCallResult;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> ____returnCallResult;
             try {
                 while (true) {
                     try {
@@ -154,7 +152,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
                         ____idConcept = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         // Effectuer l'appel
-                        ____returnCallResult = ((Lanlavik.Data.BusinessResult<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.IPrefRevisionService), 
+                        ____returnCallResult = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.IPrefRevisionService), 
                                 "ChargerSynthesePreferenceValeur", 
                                 ____idConcept)));
                         break;
@@ -179,12 +177,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
         /// This sends "ChargerSynthesePreferenceValeurMasque" with the concept id and a possibly
         /// null idMasque, and no context.
         /// </summary>
-        virtual public Lanlavik.Data.BusinessResult<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision> ChargerSynthesePreferenceValeur(System.Guid idConcept, System.Nullable<int> idMasque) {
+        virtual public Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> ChargerSynthesePreferenceValeur(System.Guid idConcept, System.Nullable<int> idMasque) {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             int ____tentativeCount = 0;
             Lanlavik.ServiceModel.SingleChannelCallParameter ____idConcept = null;
             Lanlavik.ServiceModel.SingleChannelCallParameter ____idMasque = null;
-            Lanlavik.Data.BusinessResult<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision> ____returnCallResult;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> ____returnCallResult;
             try {
                 while (true) {
                     try {
@@ -193,7 +191,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
                         ____idMasque = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         // Effectuer l'appel
-                        ____returnCallResult = ((Lanlavik.Data.BusinessResult<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.IPrefRevisionService), 
+                        ____returnCallResult = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.IPrefRevisionService), 
                                 "ChargerSynthesePreferenceValeurMasque", 
                                 ____idConcept, 
                                 ____idMasque)));
@@ -219,12 +217,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
         /// This sends "ChargerSynthesePreferenceValeurContexte". The wrappers must stay in the
         /// order contexte then idConcept.
         /// </summary>
-        virtual public Lanlavik.Data.BusinessResult<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept) {
+        virtual public Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept) {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             int ____tentativeCount = 0;
             Lanlavik.ServiceModel.SingleChannelCallParameter ____contexte = null;
             Lanlavik.ServiceModel.SingleChannelCallParameter ____idConcept = null;
-            Lanlavik.Data.BusinessResult<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision> ____returnCallResult;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> ____returnCallResult;
             try {
                 while (true) {
                     try {
@@ -233,7 +231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
                         ____idConcept = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         // Effectuer l'appel
-                        ____returnCallResult = ((Lanlavik.Data.BusinessResult<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.IPrefRevisionService), 
+                        ____returnCallResult = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.IPrefRevisionService), 
                                 "ChargerSynthesePreferenceValeurContexte", 
                                 ____contexte, 
                                 ____idConcept)));
@@ -259,13 +257,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
         /// This sends "ChargerSynthesePreferenceValeurContexteMasque" with three wrapped arguments
         /// in the order contexte, idConcept, idMasque.
         /// </summary>
-        virtual public Lanlavik.Data.BusinessResult<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque) {
+        virtual public Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque) {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             int ____tentativeCount = 0;
             Lanlavik.ServiceModel.SingleChannelCallParameter ____contexte = null;
             Lanlavik.ServiceModel.SingleChannelCallParameter ____idConcept = null;
             Lanlavik.ServiceModel.SingleChannelCallParameter ____idMasque = null;
-            Lanlavik.Data.BusinessResult<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision> ____returnCallResult;
+            Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> ____returnCallResult;
             try {
                 while (true) {
                     try {
@@ -275,7 +273,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
                         ____idMasque = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         // Effectuer l'appel
-                        ____returnCallResult = ((Lanlavik.Data.BusinessResult<Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.IPrefRevisionService), 
+                        ____returnCallResult = ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.IPrefRevisionService), 
                                 "ChargerSynthesePreferenceValeurContexteMasque", 
                                 ____contexte, 
                                 ____idConcept, 
@@ -303,7 +301,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
         /// already stored entite, the next attempt sends the same entite again. Whether that is
         /// allowed is decided only by OnExceptionCall.
         /// </summary>
-        virtual public Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision entite) {
+        virtual public Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision entite) {
             this.BeforeCall("EnregistrerPreferenceValeur");
             int ____tentativeCount = 0;
             Lanlavik.ServiceModel.SingleChannelCallParameter ____contexte = null;
@@ -318,7 +316,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
                         ____idConcept = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         // The same entite instance is wrapped again on every attempt. Changes made
                         // to it by the caller during a retry would be sent.
-                        ____entite = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        ____entite = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         // Effectuer l'appel
                         ____returnCallResult = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.IPrefRevisionService), 
@@ -349,7 +347,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
         /// idMasque, entite differs from the C# parameter list only in the name string, so do not
         /// reorder the wrappers.
         /// </summary>
-        virtual public Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque, Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision entite) {
+        virtual public Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision entite) {
             this.BeforeCall("EnregistrerPreferenceValeur");
             int ____tentativeCount = 0;
             Lanlavik.ServiceModel.SingleChannelCallParameter ____contexte = null;
@@ -364,7 +362,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
                         ____contexte = new Lanlavik.ServiceModel.SingleChannelCallParameter(contexte, typeof(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         ____idConcept = new Lanlavik.ServiceModel.SingleChannelCallParameter(idConcept, typeof(System.Guid), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
                         ____idMasque = new Lanlavik.ServiceModel.SingleChannelCallParameter(idMasque, typeof(System.Nullable<int>), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
-                        ____entite = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(Lanlavik.ComptaGenerale.Accesseurs.CO_PrefRevision), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
+                        ____entite = new Lanlavik.ServiceModel.SingleChannelCallParameter(entite, typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.None);
 
                         // Effectuer l'appel
                         ____returnCallResult = ((Lanlavik.Data.BusinessResult)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.IPrefRevisionService), 
@@ -431,12 +429,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences {
 }
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse {
-    using Lanlavik.Data.Base.SrvBLToolkit;
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages;
     using System.Collections;
-    using Lanlavik.ComptaGenerale.Accesseurs;
     using System.Collections.Generic;
     using Lanlavik.Compta.ComptaGenerale;
     using Lanlavik.Compta.ComptaGenerale.Preferences;

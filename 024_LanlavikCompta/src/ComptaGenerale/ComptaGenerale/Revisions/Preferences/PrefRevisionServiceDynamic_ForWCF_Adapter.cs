@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences
         {
         }
 
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.CO_PrefRevision>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept)
         {
             // This hook runs once per public call, before any attempt and outside the try, so if
             // it throws, AfterCall is skipped and the service is never called.
@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences
             int retryIteration = 0;
             try
             {
-                Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.CO_PrefRevision>> output;
+                Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision>> output;
                 // Each pass is one attempt with the same arguments. The loop ends only by
                 // returning a result or by rethrowing.
                 for (;;)
@@ -68,14 +68,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences
         /// idMasque is passed through as given, null included. This overload reports to the hooks
         /// under the same name as the one without idMasque, so the hooks cannot tell the two apart.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.CO_PrefRevision>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision>> ChargerAggregatPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque)
         {
             // Same hook, retry and cleanup pattern as the overload above.
             this.BeforeCall("ChargerAggregatPreferenceValeur");
             int retryIteration = 0;
             try
             {
-                Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.CO_PrefRevision>> output;
+                Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Preferences.AggregatPreferenceValeur<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision>> output;
                 for (;;)
                 {
                     try
@@ -103,13 +103,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences
         /// All four ChargerSynthesePreferenceValeur overloads report the same name to BeforeCall
         /// and AfterCall.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.CO_PrefRevision> ChargerSynthesePreferenceValeur(System.Guid idConcept)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> ChargerSynthesePreferenceValeur(System.Guid idConcept)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             int retryIteration = 0;
             try
             {
-                Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.CO_PrefRevision> output;
+                Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> output;
                 for (;;)
                 {
                     try
@@ -137,13 +137,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences
         /// Only the idMasque argument differs from the overload above. A null value is forwarded
         /// unchanged.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.CO_PrefRevision> ChargerSynthesePreferenceValeur(System.Guid idConcept, System.Nullable<int> idMasque)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> ChargerSynthesePreferenceValeur(System.Guid idConcept, System.Nullable<int> idMasque)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             int retryIteration = 0;
             try
             {
-                Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.CO_PrefRevision> output;
+                Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> output;
                 for (;;)
                 {
                     try
@@ -171,13 +171,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences
         /// The contexte argument is forwarded without being checked. Any rule on its content is
         /// left to the remote side.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.CO_PrefRevision> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             int retryIteration = 0;
             try
             {
-                Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.CO_PrefRevision> output;
+                Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> output;
                 for (;;)
                 {
                     try
@@ -201,13 +201,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences
             }
         }
 
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.CO_PrefRevision> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> ChargerSynthesePreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque)
         {
             this.BeforeCall("ChargerSynthesePreferenceValeur");
             int retryIteration = 0;
             try
             {
-                Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.CO_PrefRevision> output;
+                Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision> output;
                 for (;;)
                 {
                     try
@@ -235,7 +235,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences
         /// A retry sends the same contexte, idConcept and entite again. Nothing here detects
         /// whether an earlier failed attempt had already been applied.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.CO_PrefRevision entite)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision entite)
         {
             this.BeforeCall("EnregistrerPreferenceValeur");
             int retryIteration = 0;
@@ -269,7 +269,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences
         /// Same as the save above with idMasque added. Both save overloads report the same hook
         /// name.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities.Revisions.CO_PrefRevision entite)
+        public virtual Lanlavik.Data.BusinessResult EnregistrerPreferenceValeur(Lanlavik.Compta.ComptaGenerale.Preferences.ContextePreference contexte, System.Guid idConcept, System.Nullable<int> idMasque, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Preferences.CO_PrefRevision entite)
         {
             this.BeforeCall("EnregistrerPreferenceValeur");
             int retryIteration = 0;

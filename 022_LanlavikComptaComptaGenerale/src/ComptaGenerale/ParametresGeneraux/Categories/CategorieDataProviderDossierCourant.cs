@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.ComponentModel;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 

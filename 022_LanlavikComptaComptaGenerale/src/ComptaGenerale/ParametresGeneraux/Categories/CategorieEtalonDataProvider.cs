@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Lanlavik.ComponentModel;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Lanlavik.ComponentModel;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System.Linq;

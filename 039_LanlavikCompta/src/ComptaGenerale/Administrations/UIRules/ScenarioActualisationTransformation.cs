@@ -21,6 +21,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categories;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Rubriques;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules
 {

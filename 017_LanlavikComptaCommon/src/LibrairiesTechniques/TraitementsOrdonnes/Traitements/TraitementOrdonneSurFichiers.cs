@@ -7,7 +7,6 @@ using System.IO;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportTraitementsMAJ;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Progiciel.Lics;
 
 namespace Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements
 {

@@ -1,5 +1,4 @@
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Services;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Interface;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Editions.AccesValeursDico.Enumerations;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico

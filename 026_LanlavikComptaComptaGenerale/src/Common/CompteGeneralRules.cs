@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.Attributes;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 

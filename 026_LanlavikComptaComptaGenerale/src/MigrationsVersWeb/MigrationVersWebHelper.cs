@@ -2,7 +2,6 @@ using Lanlavik.Compta.FixedAssets.Domain.Import.AggregateRoot;
 using Lanlavik.Compta.FixedAssets.Domain.Import.Enums;
 using Lanlavik.Compta.FixedAssets.WebAPI.Domain.Requests.V1;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.FournisseurUrls;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 using Newtonsoft.Json;
 using System;

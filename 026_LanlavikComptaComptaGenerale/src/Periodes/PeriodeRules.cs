@@ -5,10 +5,8 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Modules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EditionsSaisies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes

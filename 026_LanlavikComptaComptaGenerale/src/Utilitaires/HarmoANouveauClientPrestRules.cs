@@ -2,7 +2,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Plans;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;

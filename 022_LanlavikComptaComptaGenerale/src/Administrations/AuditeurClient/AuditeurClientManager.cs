@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Services;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;

@@ -9,13 +9,11 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Common.ServiceValeurBase.MiseEnCache;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Hierarchique.Dossiers;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 

@@ -9,8 +9,6 @@ using Lanlavik.Compta.Logs;
 using Lanlavik.Compta.Logs.Gpi;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Interop;
-using Lanlavik.Compta.ComptaGenerale.Periodes.DroitPeriode.InjectionPlanComptable;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Data;
 

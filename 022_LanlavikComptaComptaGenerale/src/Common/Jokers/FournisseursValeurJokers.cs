@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Data.Properties;
 
 namespace Lanlavik.Compta.ComptaGenerale.Common.Jokers
 {

@@ -8,8 +8,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Helper;
 using IO = System.IO;
-using Lanlavik.Data.Json;
-using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ExceptionCustom;
 using Lanlavik.Progiciel.Data.Treatment;
 
 namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations

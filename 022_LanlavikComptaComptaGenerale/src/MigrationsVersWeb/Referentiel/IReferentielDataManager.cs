@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Periodes.Periodes;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ConfigHttp;
-using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.FournisseurUrls;
 using Lanlavik.Progiciel.Data.Licence;
 using System.Collections.Generic;
 

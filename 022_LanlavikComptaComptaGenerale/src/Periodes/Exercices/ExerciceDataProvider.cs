@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     using Lanlavik.Compta.ComptaGenerale.Common;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
     using Lanlavik.Data;
-    using Lanlavik.Data.Querying;
     using Lanlavik.ServiceModel;
     using Lanlavik.Diagnostics;    
 

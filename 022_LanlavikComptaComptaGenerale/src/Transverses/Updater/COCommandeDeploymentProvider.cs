@@ -6,10 +6,7 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
-using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.Enums;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Configuration;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme;
-using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.Flux;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Configuration;
 using Lanlavik.Data;
@@ -17,10 +14,8 @@ using Lanlavik.Progiciel.Deployment;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.Data;
-using Lanlavik.Progiciel.Data.Deployment;
 using System.Net.Http;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires;
-using Lanlavik.Compta.ComptaGenerale.Transverses.PlateformeIntermediation.Helpers;
 using Lanlavik.Compta.ComptaGenerale.Transverses.PlateformeIntermediation;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Updater

@@ -15,7 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumeration
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Config;
 using Lanlavik.ComponentModel;
 using Lanlavik.Configuration;
 using Lanlavik.Data;

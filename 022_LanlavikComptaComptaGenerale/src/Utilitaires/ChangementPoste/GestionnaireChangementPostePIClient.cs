@@ -1,11 +1,8 @@
-using Lanlavik.Compta.ComptaGenerale.Transverses.Configuration;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.DemanderCodeTempoPI;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.GestionCodeTempoPI;
-using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.Enums;
 using Lanlavik.Compta.ComptaGenerale.Transverses.PlateformeIntermediation;
-using Lanlavik.Compta.ComptaGenerale.Utilitaires.BasculesSite;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common.Enumerations;

@@ -3,12 +3,9 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using System;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
-using Lanlavik.Compta.ComptaGenerale.Periodes.Restreintes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Commons;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.DossiersTravail;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;

@@ -1,6 +1,5 @@
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Administrations.TiersCommerciaux;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Treatment;

@@ -22,7 +22,6 @@ using Lanlavik.Compta.ComptaGenerale.Editions.SuiviDesTiers;
 using Lanlavik.Compta.ComptaGenerale.Editions.TVAs;
 using Lanlavik.Data;
 using Lanlavik.Data.AdvancedFilter;
-using Lanlavik.Data.Linq;
 using Lanlavik.Diagnostics;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Lanlavik.Compta.ComptaGenerale.Editions.MontantEchu;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Echeances;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Data;

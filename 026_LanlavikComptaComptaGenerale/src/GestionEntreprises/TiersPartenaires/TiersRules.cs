@@ -11,8 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervall
 
 using Lanlavik.Compta.Common;
 using Lanlavik.CFGIP.General.Rules.Tiers;
-using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.Rapprochements;
-using System.Globalization;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 {

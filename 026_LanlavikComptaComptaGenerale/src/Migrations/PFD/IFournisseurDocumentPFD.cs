@@ -1,8 +1,6 @@
-using Lanlavik.Compta.ComptaGenerale.Common.Contexte;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Documents;
 using Lanlavik.Progiciel.Data.Documents.Entities;
-using Lanlavik.Progiciel.Data.Documents.Managers;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Migrations.PFD

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Authenticate.Api.WebApiClient.Settings;
-using Lanlavik.Compta.Authentication.Api.WebApiClient.Services;
 using Co.Authentication.Domain.Requests;
 using Co.Authentication.Domain.Responses;
 using Newtonsoft.Json;

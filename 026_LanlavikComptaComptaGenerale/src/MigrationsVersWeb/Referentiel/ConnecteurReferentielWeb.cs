@@ -9,8 +9,6 @@ using Lanlavik.Progiciel.Data.Licence;
 using System.Threading.Tasks;
 using Lanlavik.Data;
 using System;
-using Lanlavik.Compta.AccountingFile.WebAPI.Domain.Requests.V1;
-using System.Globalization;
 using Newtonsoft.Json;
 
 namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel

@@ -1,5 +1,3 @@
-using Lanlavik.Compta.AccountingFile.WebAPI.Client;
-using Lanlavik.Compta.AccountingFile.WebAPI.Client.Services;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.ConfigHttp;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Logger;
 using Lanlavik.Progiciel.Data.Licence;

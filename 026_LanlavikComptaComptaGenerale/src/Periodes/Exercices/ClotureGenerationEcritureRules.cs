@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.OptionsCreation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;

@@ -4,7 +4,6 @@ using Lanlavik.Data;
 
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Periodes.ModeleDonnees;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 {

@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Entities;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Situations;
 using Lanlavik.Compta.ComptaGenerale.Stocks;

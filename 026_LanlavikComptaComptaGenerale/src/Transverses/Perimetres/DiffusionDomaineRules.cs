@@ -1,12 +1,9 @@
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Administrations.DonneesCommunes;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes;
 using Lanlavik.Data;
-using Lanlavik.Data.MWC;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres
 {

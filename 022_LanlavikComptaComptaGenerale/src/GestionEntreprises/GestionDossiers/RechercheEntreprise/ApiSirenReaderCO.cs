@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.RechercheEntreprise.DTO;
 using Lanlavik.Data;
 using Lanlavik.Data.Query;
 using Lanlavik.Data.Query.Internal;

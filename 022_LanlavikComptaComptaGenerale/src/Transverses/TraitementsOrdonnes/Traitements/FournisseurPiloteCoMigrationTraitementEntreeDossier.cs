@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Actions.Contracts;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitementsMAJ;
@@ -15,7 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Updater;
 using Lanlavik.Configuration;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Service;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitements
 {

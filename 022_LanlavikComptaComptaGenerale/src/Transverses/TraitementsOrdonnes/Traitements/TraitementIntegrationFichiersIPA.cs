@@ -9,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesIpa;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesIpa.Decoupage;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitements
 {

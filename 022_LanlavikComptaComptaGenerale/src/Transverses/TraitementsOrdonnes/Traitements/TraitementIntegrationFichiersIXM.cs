@@ -8,7 +8,6 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Messaging;
-using Lanlavik.Data.Collections;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitements

@@ -4,7 +4,6 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.FichiersMigration;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 

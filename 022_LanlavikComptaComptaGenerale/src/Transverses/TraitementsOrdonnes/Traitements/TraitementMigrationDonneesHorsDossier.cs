@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Migrations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Updater;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Service;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;

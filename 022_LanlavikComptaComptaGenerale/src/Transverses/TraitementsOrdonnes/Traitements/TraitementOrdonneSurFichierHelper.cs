@@ -1,5 +1,4 @@
 using Lanlavik.GI.External.GestionInterne.Parametres;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Service;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportTraitementsMAJ;

@@ -4,7 +4,6 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitement
 using Lanlavik.Compta.ComptaGenerale.Transverses.Updater;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Service;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitementsMAJ;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitements

@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Updater;
 using Lanlavik.Configuration;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Service;
 using Lanlavik.Progiciel.ServiceModel;
 using System;
 

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
   using Lanlavik.ServiceModel;
   using Lanlavik.ServiceModel.Runtime.Proxies;
   using Lanlavik.ServiceModel.Streaming;
-  using Lanlavik.Windows.MicroKernel;
 
   /// <summary>
   /// Sends each call over a single channel and names the operation by interface type and method

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.Windows.MicroKernel;
 
     /// <summary>
     /// Implements IFiltreService&lt;FiltreDonneeDefinition&gt; in addition to IPreferencesService.

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
   using Lanlavik.ServiceModel;
   using Lanlavik.ServiceModel.Runtime.Proxies;
   using Lanlavik.ServiceModel.Streaming;
-  using Lanlavik.Windows.MicroKernel;
 
   /// <summary>
   /// Exposes IParametrerDonneesStreamingService to callers and forwards each call through the

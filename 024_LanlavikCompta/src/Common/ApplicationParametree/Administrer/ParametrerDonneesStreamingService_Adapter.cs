@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
   using Lanlavik.ServiceModel;
   using Lanlavik.ServiceModel.Runtime.Proxies;
   using Lanlavik.ServiceModel.Streaming;
-  using Lanlavik.Windows.MicroKernel;
 
   /// <summary>
   /// Implements the dynamic WCF contract by forwarding to the plain service interface. This is the

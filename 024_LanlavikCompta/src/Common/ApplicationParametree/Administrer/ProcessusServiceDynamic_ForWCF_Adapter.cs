@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
   using Lanlavik.Data;
   using Lanlavik.ServiceModel;
   using Lanlavik.ServiceModel.Runtime.Proxies;
-  using Lanlavik.Windows.MicroKernel;
 
   /// <summary>
   /// Exposes IProcessusService to callers and forwards every call through the dynamic WCF contract

@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
   using Lanlavik.Data;
   using Lanlavik.ServiceModel;
   using Lanlavik.ServiceModel.Runtime.Proxies;
-  using Lanlavik.Windows.MicroKernel;
 
   /// <summary>
   /// Implements the dynamic WCF contract by forwarding each call to the IProcessusService held by

@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 using System.Collections.Generic;
 using Lanlavik.Data;
-using Lanlavik.Data.DynamicProvider;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework;
 using Lanlavik.ServiceModel.Runtime;

@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
 {
 	using Lanlavik.Data;
-	using Lanlavik.Data.Entities;
 	using Lanlavik.ServiceModel;
 	using Lanlavik.ServiceModel.Runtime.Proxies;
 	using System;

@@ -5,7 +5,6 @@ using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
-using Lanlavik.Data.Entities.Framework;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using System.Collections.Generic;
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats

@@ -3,7 +3,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
 {
     using System;
-    using Lanlavik.Compta.ComptaGenerale.Common.Messages;
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using System.Collections.Generic;
     using Lanlavik.Compta.ComptaGenerale.Preferences;

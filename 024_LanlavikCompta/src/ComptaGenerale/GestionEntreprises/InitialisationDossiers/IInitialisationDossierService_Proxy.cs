@@ -14,15 +14,12 @@ using System.Windows.Forms;
 
 // Attention : avec le service des durées de vie, il faut passer par les caller et non plus en direct sur les proxy.
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers;
-using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.Data;
 using Lanlavik.Data;
 using Lanlavik.Progiciel;
-using Lanlavik.Progiciel.Data.Mail;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Description;
 using Lanlavik.ServiceModel.Security;
-using Lanlavik.Progiciel.Data.Security;
 using Lanlavik.Security.Cryptography;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 

@@ -18,7 +18,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel.Description;
 using Lanlavik.ServiceModel.Security;
-using Lanlavik.Progiciel.Data.Security;
 using Lanlavik.Progiciel;
 using Lanlavik.CFGIP.General;
 using Lanlavik.CFGIP.General.Parametres;

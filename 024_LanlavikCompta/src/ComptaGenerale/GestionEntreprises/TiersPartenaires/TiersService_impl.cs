@@ -3,15 +3,12 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
     using System;
     using System.ServiceModel;
     using Lanlavik.Data;
-    using Lanlavik.Data.Util.CallContext;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime;
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using Lanlavik.ServiceModel.Streaming;
     
     using System.Collections.Generic;
-    using GI.ExternalEntities.Annuaire;
-    using GI.ExternalEntities;
         using GP = Lanlavik.CFGIP.General.Parametres;
     using GG = Lanlavik.CFGIP.General;
     

@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.Utilitaires.CtrlCoherence;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion;
 using Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables;
-using Lanlavik.Data.Paging;
 
 ////////////////////////////////////////////////
 // Generation du contract

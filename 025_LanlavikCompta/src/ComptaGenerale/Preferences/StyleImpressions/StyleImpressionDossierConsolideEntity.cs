@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
-using Lanlavik.Compta.ComptaGenerale.Echanges.UpdateDossier.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Reporting.Data.ReportDescription.Graphic;

@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Data.Repositories.Criteria;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Etat
 {

@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.UIR
     using Lanlavik.CFGIP.General.Parametres.Tiers;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.UIRules;
     using Lanlavik.Data;
     using System;
     using System.Collections.Generic;

@@ -2,7 +2,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollabor
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Constantes;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Preferences
 {

@@ -8,8 +8,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 using System.Collections.Generic;
-using Lanlavik.Compta.Entities;
-using GI.DossierES.Papyrus.Ent;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.BlocNotes
 {

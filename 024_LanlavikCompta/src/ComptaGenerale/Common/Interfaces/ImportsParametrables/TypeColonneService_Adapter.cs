@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using Lanlavik.Compta.ComptaGenerale.Common.Interfaces.ImportsParametrables.AutomateImportExport;
 
 namespace Lanlavik.Compta.ComptaGenerale.Common.Interfaces.ImportsParametrables
 {

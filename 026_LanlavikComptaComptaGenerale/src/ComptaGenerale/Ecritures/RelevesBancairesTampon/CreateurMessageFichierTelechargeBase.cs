@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using JetBrains.Annotations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.Enumerations;
 using Lanlavik.Data;

@@ -6,7 +6,6 @@ using System.Windows;
 using System.IO;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Messages.Requete;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.Common;

@@ -6,6 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
     using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Common.Interfaces.ImportsParametrables;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations;
+    using TypeInterface = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeInterface;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Resources;
     using Lanlavik.Compta.ComptaGenerale.Echanges;
     using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesIpa;

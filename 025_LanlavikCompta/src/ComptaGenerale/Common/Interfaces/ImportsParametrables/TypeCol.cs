@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations;
+using TypeInterface = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeInterface;
 
 namespace Lanlavik.Compta.ComptaGenerale.Common.Interfaces.ImportsParametrables
 {

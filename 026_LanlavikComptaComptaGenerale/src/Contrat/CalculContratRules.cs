@@ -4,7 +4,6 @@ using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Contrat.Pref;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Preferences;
 using Lanlavik.Data;
 

@@ -8,7 +8,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.Contrat.Resources;
 using Lanlavik.Compta.MoteurComptable;
 using Lanlavik.Compta.MoteurComptable.Contrat;
 using Lanlavik.Compta.MoteurComptable.Immobilisation;

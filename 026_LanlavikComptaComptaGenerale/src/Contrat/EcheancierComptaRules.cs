@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Contrat.Interfaces;
 using Lanlavik.Compta.MoteurComptable.Contrat;
 using Lanlavik.Data;
 using System.Collections.Generic;

@@ -1,9 +1,7 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.ModelesEcritures;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Contrat.Interfaces;
 using Lanlavik.Compta.MoteurComptable.Contrat;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements
 {
     using Lanlavik.Compta.ComptaGenerale.Common;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Mouvements;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;

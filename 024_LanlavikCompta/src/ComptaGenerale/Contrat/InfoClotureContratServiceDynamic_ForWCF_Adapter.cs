@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat {
     using Lanlavik.ServiceModel;
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Common.Visa;
-    using Lanlavik.Data.Criteria;
 
     ///<summary>
     ///This class is used as an adapter for WCF capabilities.

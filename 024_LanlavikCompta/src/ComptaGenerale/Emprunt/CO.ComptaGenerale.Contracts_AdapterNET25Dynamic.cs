@@ -3,7 +3,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
 using System.Collections.Generic;
 using System;
-using Lanlavik.Compta.ComptaGenerale.Contrat.DataContract;
 using Data = Lanlavik.Data;
 using System.ServiceModel;
 

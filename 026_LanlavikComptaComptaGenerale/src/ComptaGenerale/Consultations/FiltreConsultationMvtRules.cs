@@ -1,11 +1,8 @@
 using Lanlavik.Compta.Common;
 
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.ExpertNets;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Common.Constantes;
-using Lanlavik.Compta.External.ComptaGenerale.Consultations.ExpertNets;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Constantes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;

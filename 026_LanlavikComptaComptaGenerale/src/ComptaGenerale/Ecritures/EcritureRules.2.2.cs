@@ -5,7 +5,6 @@ using Lanlavik;
 using Lanlavik.Data;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptabilite;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
@@ -15,12 +14,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.Plateforme.Accesseurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieLibre;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Saisie;
 using Lanlavik.Compta.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.FondsDems;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Recherche;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

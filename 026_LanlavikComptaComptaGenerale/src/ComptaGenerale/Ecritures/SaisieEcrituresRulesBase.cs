@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 
 
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Events;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Entities;
 
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 
@@ -16,16 +14,11 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.
 
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
-using Lanlavik.Data.Rules;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Contracts;
 
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Descriptifs;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Descriptifs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Exceptions;
 
 
 

@@ -14,7 +14,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
     using System.Linq;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
     using Lanlavik.Data;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Internal;
 
     /// <summary>
     /// Règles sur le TVA code.

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.Referentiels;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.ComponentModel;
@@ -8,7 +7,6 @@ using Lanlavik.ServiceModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Data.Transactionality;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 using Lanlavik.Compta.Common;
 

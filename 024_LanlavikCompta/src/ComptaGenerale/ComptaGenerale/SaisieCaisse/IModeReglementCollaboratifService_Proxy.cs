@@ -4,9 +4,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
     using System.ServiceModel;
     using Lanlavik.Compta.Common.Entities;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.FichesPermanente;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Parametrages;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.SaisieBrouillard;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime.Proxies;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Common.Constantes;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements

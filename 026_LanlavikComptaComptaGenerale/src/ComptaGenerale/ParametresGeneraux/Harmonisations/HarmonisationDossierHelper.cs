@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Generaux;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using System;

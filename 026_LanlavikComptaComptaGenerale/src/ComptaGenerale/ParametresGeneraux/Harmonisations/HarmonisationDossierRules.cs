@@ -1,7 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Generaux;
-using Lanlavik.Compta.ComptaGenerale.Administrations.LiasseFiscale;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using System;

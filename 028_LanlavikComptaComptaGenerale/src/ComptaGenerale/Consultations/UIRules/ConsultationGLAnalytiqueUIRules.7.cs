@@ -10,7 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.Stocks.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Resources;
 
 
 

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences 
     using System;
     using System.Collections.Generic;
     using System.ServiceModel;
-    using Lanlavik.Compta.Common.Preferences;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
 
     /// <summary>

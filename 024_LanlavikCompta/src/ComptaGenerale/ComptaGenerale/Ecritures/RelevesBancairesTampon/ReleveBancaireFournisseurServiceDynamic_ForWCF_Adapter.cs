@@ -5,8 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTa
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data;
-using Lanlavik.Progiciel.Data.Utils;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.MAJ_Donnees;
 using Lanlavik.Progiciel.Data.Treatment;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon

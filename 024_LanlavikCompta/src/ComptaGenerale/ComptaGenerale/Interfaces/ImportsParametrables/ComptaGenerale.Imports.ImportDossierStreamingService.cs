@@ -1,7 +1,6 @@
 #region Imports...
 using System.ServiceModel;
 using Lanlavik.Data;
-using Lanlavik.Progiciel.Data.Streaming;
 using Lanlavik.ServiceModel;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Entities;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
 

@@ -148,7 +148,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
                 {
                     // A single item is deep copied, so the caller may change the result without
                     // touching the source.
-                    preferenceValeurSynthese = preferenceValeurs[0].DeepCopy();
+                    preferenceValeurSynthese = CloneableManager.DeepCopy(preferenceValeurs[0]);
                 }
                 else
                 {
@@ -246,7 +246,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
             Guid effectif = idConcept;
             // The file's own id is used only in hierarchy mode when the current file is a
             // template; in every other case the concept id is used.
-            if (contexte.ModeFonctionnement == ModeFonctionnementPreference.Hierarchie
+            if (contexte.ModeFonctionnement == ModeFonctionnementPreference.Dossier
                 && contexte.EstDossierCourantEtalon)
             {
                 // le parent est le dossier étalon donc on prend le dossier comme agrégat.

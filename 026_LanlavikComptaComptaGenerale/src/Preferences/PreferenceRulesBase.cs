@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
         {
             // The flags are tested with a mask, so a combined level value creates every matching
             // holder.
-            if ((typeNiveauPreference & TypeNiveauPreference.MaitreEsclave) == TypeNiveauPreference.MaitreEsclave)
+            if ((typeNiveauPreference & TypeNiveauPreference.Esclave) == TypeNiveauPreference.Esclave)
             {
                 preferenceCompta.ValeurEsclave = new PreferenceComptaValeur();
             }
@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
 
                 if (preferenceValeurEsclave != null)
                 {
-                    typeNiveauPreference = TypeNiveauPreference.MaitreEsclave;
+                    typeNiveauPreference = TypeNiveauPreference.Esclave;
                 }
 
                 if (preferenceValeurMaitre != null)
@@ -112,7 +112,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
                                                                     propertyInfo.Name);
 
                     // On charge les informations de préférence esclave si demandé.
-                    if (EstNiveauPreferenceGere(typeNiveauPreference, TypeNiveauPreference.MaitreEsclave))
+                    if (EstNiveauPreferenceGere(typeNiveauPreference, TypeNiveauPreference.Esclave))
                     {
                         preferenceCompta.ValeurEsclave.Valeur = propertyInfo.GetValue(preferenceValeurEsclave, null);
                     }
@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences
                     {
                         // The local level has no required flag, so the flag property is left
                         // untouched.
-                        case TypeNiveauPreference.MaitreEsclave:
+                        case TypeNiveauPreference.Esclave:
                             valeur = preferenceCompta.ValeurEsclave.Valeur;
                             isObligatoire = null;
                             break;

@@ -15,7 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
         /// Le contexte de préférences permettant d'indiquer une conf transfert PS.
         /// </summary>
         protected static readonly ContextePreference Contexte = new ContextePreference {
-            ModeFonctionnement = ModeFonctionnementPreference.Metier, ContextePrefTransfPS = new ContextePreferenceTransfPS()
+            ModeFonctionnement = ModeFonctionnementPreference.Poste, ContextePrefTransfPS = new ContextePreferenceTransfPS()
         };
 
         /// <summary>

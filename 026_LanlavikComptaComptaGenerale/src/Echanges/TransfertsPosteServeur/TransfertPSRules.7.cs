@@ -9,8 +9,6 @@ using Lanlavik.Data;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Contracts;
-using Lanlavik.Compta.Contracts.Loader;
 using Lanlavik.Diagnostics;
 using Ionic.Zip;
 using Lanlavik.ServiceModel.Streaming;
@@ -137,10 +135,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                 installationUniquement.Value = false;
                 var dossierInfo = fournisseurDonneesTPS.DonnerInformationDossier(miseAJourAInstaller.CodeDossier);
                 br.Merge(dossierInfo);
-                // The file is only dropped into the folder when the folder is open (Ouvert). A
+                // The file is only dropped into the folder when the folder is the original (Original). A
                 // closed folder, a null info result or a failed lookup all fall back to storing
                 // the update through the service.
-                if (dossierInfo.IsSuccess && dossierInfo.Value != null && dossierInfo.Value.EtatDossier == TypeDossierTransfert.Ouvert)
+                if (dossierInfo.IsSuccess && dossierInfo.Value != null && dossierInfo.Value.EtatDossier == TypeDossierTransfert.Original)
                 {
                     var destinationCopieMaj = SecurePath.SecureCombine(new string[] { res.Value, miseAJourAInstaller.NomFichier });
                     File.Copy(cheminMaJRecu, destinationCopieMaj, true);

@@ -326,7 +326,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                             // added later, is written as Envoi.
                             var typeDossierV1 = infosdossier.Value switch
                             {
-                                Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Reception => TypeDossierTransfertV1.Reception,
+                                Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Original => TypeDossierTransfertV1.Reception,
                                 _ => TypeDossierTransfertV1.Envoi,
                             };
                             caracteristiquesV1.CodesDossiersAvecEtat.Add(infosdossier.Key, typeDossierV1);
@@ -374,8 +374,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
                             // Anything other than V1 Reception becomes Envoi.
                             var typeDossier = infosdossier.Value switch
                             {
-                                TypeDossierTransfertV1.Reception => Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Reception,
-                                _ => Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Envoi,
+                                TypeDossierTransfertV1.Reception => Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Original,
+                                _ => Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations.TypeDossierTransfert.Copie,
                             };
                             carac.CodesDossiersAvecEtat.Add(infosdossier.Key, typeDossier);
                         }

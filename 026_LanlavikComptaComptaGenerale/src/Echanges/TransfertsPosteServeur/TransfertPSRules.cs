@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Constantes;
 using System;
 using System.Collections.Generic;
 using System.Linq;

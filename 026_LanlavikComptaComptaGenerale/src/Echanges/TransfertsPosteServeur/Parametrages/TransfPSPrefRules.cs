@@ -155,13 +155,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Paramet
             object valeurNiveau = null;
             switch (niveauPreference)
             {
-                case TypeNiveauPreference.PreferenceValeurEsclave:
+                case TypeNiveauPreference.Esclave:
                     valeurNiveau = preference.ValeurEsclave.Valeur;
                     break;
-                case TypeNiveauPreference.PreferenceValeurMaitre:
+                case TypeNiveauPreference.Maitre:
                     valeurNiveau = preference.ValeurMaitre.Valeur;
                     break;
-                case TypeNiveauPreference.PreferenceValeurStandard:
+                case TypeNiveauPreference.Standard:
                     valeurNiveau = preference.ValeurStandard.Valeur;
                     break;
             }

@@ -63,9 +63,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.WebTran
         /// <returns>valeur de type chaine pour l'état d'envoi / réception du transfert.</returns>
         public static string ConvertionVersEtatEnvoiReception(TypeDossierTransfert typeDossierTransfert)
         {
-            // Envoi is written as "co" and everything else as "or". "td" is accepted when reading
+            // Copie is written as "co" and everything else as "or". "td" is accepted when reading
             // but never produced here.
-            if (typeDossierTransfert == TypeDossierTransfert.Envoi)
+            if (typeDossierTransfert == TypeDossierTransfert.Copie)
                 return valeurChaineModeEnvoiRecep[0];
             else
                 return valeurChaineModeEnvoiRecep[2];
@@ -88,12 +88,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.WebTran
             }
             else if (modeEnvoi.Equals(valeurChaineModeEnvoiRecep[0], StringComparison.OrdinalIgnoreCase))
             {
-                retour.Value = TypeDossierTransfert.Envoi;
+                retour.Value = TypeDossierTransfert.Copie;
             }
             else if (modeEnvoi.Equals(valeurChaineModeEnvoiRecep[1], StringComparison.OrdinalIgnoreCase) ||
                 modeEnvoi.Equals(valeurChaineModeEnvoiRecep[2], StringComparison.OrdinalIgnoreCase))
             {
-                retour.Value = TypeDossierTransfert.Reception;
+                retour.Value = TypeDossierTransfert.Original;
             }
             else
             {

@@ -1,4 +1,4 @@
-namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine
 {
    /// <summary>Contrats du service d'échanges de domaine avec ElreNex</summary>
    [System.ServiceModel.ServiceContractAttribute(Name = "IDomaineService")]
@@ -10,9 +10,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
       /// report id links the creation to a treatment report.
       /// </summary>
       [System.ServiceModel.OperationContractAttribute]
-      Lanlavik.Data.BusinessResult CreerDomaine(Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine.InfosDomaine infosDomaine, System.Guid rapportId);
+      Lanlavik.Data.BusinessResult CreerDomaine(Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine.InfosDomaine infosDomaine, System.Guid rapportId);
       /// <returns>Un objet de type BusinessResult avec un ElreNexInfosDomaine.</returns>
       [System.ServiceModel.OperationContractAttribute]
-      Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine.InfosDomaine> ObtenirInfosDomaine();
+      Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine.InfosDomaine> ObtenirInfosDomaine();
+      /// <summary>Active ou désactive le support PFD d'ElreNex.</summary>
+      [System.ServiceModel.OperationContractAttribute]
+      Lanlavik.Data.BusinessResult ActiverPfdDomaine(bool pfd);
    }
 }

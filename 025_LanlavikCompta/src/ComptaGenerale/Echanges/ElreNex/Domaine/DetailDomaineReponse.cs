@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine
 {
     public class DetailDomaineReponse
     {

@@ -4,7 +4,7 @@ using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Enumerations;
 using Newtonsoft.Json;
 
-namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine
 {
     /// <summary>
     /// Application-side view of a domain, with typed structure and licence values instead of raw
@@ -35,5 +35,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
         /// Flags whether the domain already exists at the partner.
         /// </summary>
         public bool EstDomaineCreeElreNex { get; set; }
+
+        /// <summary>
+        /// Indique si le support PFD est actif sur le domaine.
+        /// </summary>
+        public bool EstPfdActive { get; set; }
     }
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
 
-namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine
 {
     /// <summary>
     /// Reply listing domains under the lowercase "value" key.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
 
-namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine
 {
     public class InfosDomainePost : IElreNexDto
     {

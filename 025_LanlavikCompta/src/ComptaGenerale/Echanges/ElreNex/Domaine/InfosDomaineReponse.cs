@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 
-namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine
 {
     public class InfosDomaineReponse
     {
@@ -25,5 +25,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.Domaine
 
         [JsonProperty(PropertyName = "nature")]
         public string NatureEntite { get; set; }
+
+        /// <summary>
+        /// Support PFD du domaine : 1 s'il est actif.
+        /// </summary>
+        [JsonProperty(PropertyName = "pfd_active")]
+        public int? EstPfdActive { get; set; }
     }
 }

@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine
                     NomEntite = infosDomaineGet.ListeDetailDomaineReponse[0].InfosDomaine.NomEntite,
                     Siret = siret,
                     TypeStructure = ObtenirTypeStructureEnumeration(infosDomaineGet.ListeDetailDomaineReponse[0].InfosDomaine.TypeStructure),
-                    estPfdActive = infosDomaineGet.ListeDetailDomaineReponse[0].InfosDomaine.EstPfdActive == 1
+                    EstPfdActive = infosDomaineGet.ListeDetailDomaineReponse[0].InfosDomaine.EstPfdActive == 1
                 };
             }
 

@@ -256,10 +256,10 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Preferences {
         /// TypeParametrageApplicationParametree. The list is returned exactly as the service
         /// produced it.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Preferences.PreferenceCompta<global::Lanlavik.Compta.ComptaGenerale.ApplicationParametree.TypeParametrageApplicationParametree>>> ChargerListePreferenceCompta(System.Guid idCategorie) {
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Preferences.PreferenceCompta<global::Lanlavik.Compta.Common.ApplicationParametree.Preferences.TypeParametrageApplicationParametree>>> ChargerListePreferenceCompta(System.Guid idCategorie) {
             this.BeforeCall("ChargerListePreferenceCompta");
             int num = 0;
-            Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Preferences.PreferenceCompta<global::Lanlavik.Compta.ComptaGenerale.ApplicationParametree.TypeParametrageApplicationParametree>>> result;
+            Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.Preferences.PreferenceCompta<global::Lanlavik.Compta.Common.ApplicationParametree.Preferences.TypeParametrageApplicationParametree>>> result;
             try {
                 for (; ; ) {
                     try {

@@ -2,12 +2,10 @@ using System;
 using System.ServiceModel;
 using System.Collections.Generic;
 using Lanlavik.Data;
-using Lanlavik.Data.DynamicProvider;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using GI.ExternalEntities;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.Common.Entities.Common.ApplicationParametree.Preferences;
 

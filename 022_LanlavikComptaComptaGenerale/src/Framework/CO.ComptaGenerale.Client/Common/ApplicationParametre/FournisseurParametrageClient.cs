@@ -46,5 +46,29 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 			// Configuration still being edited is left out: only delivered data is loaded.
 			return ServiceProviderHelper<IParametrageService>.Instance.ObtenirListeDefinitionClasseDepuisListeTeteDeGrappe(listeClasseMetierId, profondeurChargement, contexte, false);
 		}
+
+		/// <inheritdoc />
+		protected override Data.BusinessResult<List<Guid>> ObtenirListeClasseMetierIdInternal(string perimetre, string codeClasse, ContextePourFormuleOuValeur contexte)
+		{
+			return ServiceProviderHelper<IParametrageService>.Instance.ObtenirListeClasseMetierId(perimetre, codeClasse, contexte);
+		}
+
+		/// <inheritdoc />
+		protected override Data.BusinessResult<Guid> ObtenirNupleEnfantIdInternal(Guid relationNupleId, ContextePourFormuleOuValeur contexte)
+		{
+			return ServiceProviderHelper<IParametrageService>.Instance.ObtenirNupleEnfantId(relationNupleId, contexte);
+		}
+
+		/// <inheritdoc />
+		protected override Data.BusinessResult<bool> VerifierExistenceParentObligatoireInternal(Guid classeMetierEnfantId, ContextePourFormuleOuValeur contexte)
+		{
+			return ServiceProviderHelper<IParametrageService>.Instance.VerifierExistenceParentObligatoire(classeMetierEnfantId, contexte);
+		}
+
+		/// <inheritdoc />
+		protected override Data.BusinessResult<Dictionary<Guid, ProcessusPourUtilisation>> ObtenirProcessusPourListeClasseInternal(IEnumerable<Guid> listeClasseMetierId, ContextePourFormuleOuValeur contexte)
+		{
+			return ServiceProviderHelper<IParametrageService>.Instance.ObtenirProcessusPourListeClasse(listeClasseMetierId, contexte);
+		}
 	}
 }

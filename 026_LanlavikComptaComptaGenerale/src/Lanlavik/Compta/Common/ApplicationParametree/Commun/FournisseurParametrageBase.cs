@@ -21,6 +21,16 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// </summary>
         private readonly Dictionary<Tuple<Guid, bool, Guid>, DefinitionClasse> _cacheDefinitionClasse = new Dictionary<Tuple<Guid, bool, Guid>, DefinitionClasse>();
 
+        /// <summary>
+        /// Identifiants de classes par version de périmètre, utilisation de la version de test, périmètre et code de la classe.
+        /// </summary>
+        private readonly Dictionary<Tuple<Guid, bool, string, string>, Guid?> _cacheClasseMetierId = new Dictionary<Tuple<Guid, bool, string, string>, Guid?>();
+
+        /// <summary>
+        /// Identifiants des n-uples enfants par version de périmètre, utilisation de la version de test et identifiant de relation.
+        /// </summary>
+        private readonly Dictionary<Tuple<Guid, bool, Guid>, Guid> _cacheNupleEnfantId = new Dictionary<Tuple<Guid, bool, Guid>, Guid>();
+
         #endregion Attributs
 
         #region Méthodes abstraites
@@ -34,6 +44,26 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// <returns>Les définitions chargées, à plat.</returns>
         protected abstract BusinessResult<List<DefinitionClasse>> ObtenirListeDefinitionClasseDepuisListeTeteDeGrappeInternal(IEnumerable<Guid> listeClasseMetierId, EnumProfondeurChargement profondeurChargement, ContextePourFormuleOuValeur contexte);
 
+        /// <summary>
+        /// Obtient les identifiants des classes d'un code dans un périmètre.
+        /// </summary>
+        protected abstract BusinessResult<List<Guid>> ObtenirListeClasseMetierIdInternal(string perimetre, string codeClasse, ContextePourFormuleOuValeur contexte);
+
+        /// <summary>
+        /// Obtient l'identifiant du n-uple enfant d'une relation de n-uple.
+        /// </summary>
+        protected abstract BusinessResult<Guid> ObtenirNupleEnfantIdInternal(Guid relationNupleId, ContextePourFormuleOuValeur contexte);
+
+        /// <summary>
+        /// Indique si la classe a une relation parente obligatoire.
+        /// </summary>
+        protected abstract BusinessResult<bool> VerifierExistenceParentObligatoireInternal(Guid classeMetierEnfantId, ContextePourFormuleOuValeur contexte);
+
+        /// <summary>
+        /// Obtient le processus de chacune des classes.
+        /// </summary>
+        protected abstract BusinessResult<Dictionary<Guid, ProcessusPourUtilisation>> ObtenirProcessusPourListeClasseInternal(IEnumerable<Guid> listeClasseMetierId, ContextePourFormuleOuValeur contexte);
+
         #endregion Méthodes abstraites
 
         #region Méthodes
@@ -46,6 +76,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             lock (_verrou)
             {
                 _cacheDefinitionClasse.Clear();
+                _cacheClasseMetierId.Clear();
+                _cacheNupleEnfantId.Clear();
             }
         }
 
@@ -106,6 +138,117 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         public BusinessResult<List<DefinitionClasse>> ObtenirListeDefinitionClasseAPlat(Guid classeMetierId, ContextePourFormuleOuValeur contexte)
         {
             return Charger(new List<Guid> { classeMetierId }, EnumProfondeurChargement.Tous, contexte);
+        }
+
+        /// <summary>
+        /// Obtient l'identifiant de la classe d'un élément paramétrable (périmètre et code) ; null pour une classe inconnue.
+        /// Le premier identifiant est retenu quand le code en désigne plusieurs.
+        /// </summary>
+        /// <param name="elementParametrable">Le périmètre et le code de la classe.</param>
+        /// <param name="contexte">Le contexte.</param>
+        /// <returns>L'identifiant de la classe.</returns>
+        public BusinessResult<Guid?> ObtenirClasseMetierId(ElementParametrable elementParametrable, ContextePourFormuleOuValeur contexte)
+        {
+            BusinessResult<Guid?> result = new BusinessResult<Guid?>();
+            if (elementParametrable == null)
+                return result;
+
+            Tuple<Guid, bool, string, string> cle = contexte == null
+                ? Tuple.Create(Guid.Empty, false, elementParametrable.SuffixePerimetre, elementParametrable.IdentifiantMetier)
+                : Tuple.Create(contexte.PerimetreVersionId, contexte.UtiliserVersionTest, elementParametrable.SuffixePerimetre, elementParametrable.IdentifiantMetier);
+
+            Guid? classeMetierId;
+            bool trouve;
+            lock (_verrou)
+            {
+                trouve = _cacheClasseMetierId.TryGetValue(cle, out classeMetierId);
+            }
+
+            if (!trouve)
+            {
+                BusinessResult<List<Guid>> resultListe = ObtenirListeClasseMetierIdInternal(elementParametrable.SuffixePerimetre, elementParametrable.IdentifiantMetier, contexte);
+                result.Merge(resultListe);
+                if (!result.IsSuccess)
+                    return result;
+
+                classeMetierId = resultListe.Value == null || resultListe.Value.Count == 0 ? (Guid?)null : resultListe.Value[0];
+                lock (_verrou)
+                {
+                    _cacheClasseMetierId[cle] = classeMetierId;
+                }
+            }
+
+            result.Value = classeMetierId;
+            return result;
+        }
+
+        /// <summary>
+        /// Obtient l'identifiant du n-uple enfant d'une relation de n-uple.
+        /// </summary>
+        /// <param name="relationNupleId">L'identifiant de la relation.</param>
+        /// <param name="contexte">Le contexte.</param>
+        /// <returns>L'identifiant du n-uple enfant.</returns>
+        public BusinessResult<Guid> ObtenirNupleEnfantId(Guid relationNupleId, ContextePourFormuleOuValeur contexte)
+        {
+            BusinessResult<Guid> result = new BusinessResult<Guid>();
+            Tuple<Guid, bool, Guid> cle = Cle(contexte, relationNupleId);
+
+            Guid nupleEnfantId;
+            bool trouve;
+            lock (_verrou)
+            {
+                trouve = _cacheNupleEnfantId.TryGetValue(cle, out nupleEnfantId);
+            }
+
+            if (!trouve)
+            {
+                BusinessResult<Guid> resultNuple = ObtenirNupleEnfantIdInternal(relationNupleId, contexte);
+                result.Merge(resultNuple);
+                if (!result.IsSuccess)
+                    return result;
+
+                nupleEnfantId = resultNuple.Value;
+                lock (_verrou)
+                {
+                    _cacheNupleEnfantId[cle] = nupleEnfantId;
+                }
+            }
+
+            result.Value = nupleEnfantId;
+            return result;
+        }
+
+        /// <summary>
+        /// Indique si la classe a une relation parente obligatoire.
+        /// </summary>
+        /// <param name="classeMetierEnfantId">L'identifiant de la classe.</param>
+        /// <param name="contexte">Le contexte.</param>
+        /// <returns>Vrai si un parent est obligatoire.</returns>
+        public BusinessResult<bool> VerifierExistenceParentObligatoire(Guid classeMetierEnfantId, ContextePourFormuleOuValeur contexte)
+        {
+            return VerifierExistenceParentObligatoireInternal(classeMetierEnfantId, contexte);
+        }
+
+        /// <summary>
+        /// Obtient le processus de la classe ; null si la classe n'est rattachée à aucun processus.
+        /// </summary>
+        /// <param name="classeMetierId">L'identifiant de la classe.</param>
+        /// <param name="contexte">Le contexte.</param>
+        /// <returns>Le processus.</returns>
+        public BusinessResult<ProcessusPourUtilisation> ObtenirProcessusPourClasse(Guid classeMetierId, ContextePourFormuleOuValeur contexte)
+        {
+            BusinessResult<ProcessusPourUtilisation> result = new BusinessResult<ProcessusPourUtilisation>();
+
+            BusinessResult<Dictionary<Guid, ProcessusPourUtilisation>> resultProcessus = ObtenirProcessusPourListeClasseInternal(new List<Guid> { classeMetierId }, contexte);
+            result.Merge(resultProcessus);
+            if (result.IsSuccess && resultProcessus.Value != null)
+            {
+                ProcessusPourUtilisation processus;
+                resultProcessus.Value.TryGetValue(classeMetierId, out processus);
+                result.Value = processus;
+            }
+
+            return result;
         }
 
         /// <summary>

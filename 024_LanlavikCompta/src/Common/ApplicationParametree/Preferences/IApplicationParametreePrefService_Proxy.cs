@@ -6,7 +6,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework;
 using Lanlavik.ServiceModel.Runtime;
 using Lanlavik.ServiceModel.Runtime.Proxies;
-using GI.ExternalEntities;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.Common.Entities.Common.ApplicationParametree.Preferences;
 

@@ -6,7 +6,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 
-namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categories
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques
 {
     /// <summary>
     /// DataProvider chargeant les catégories du dossier courant à la demande

@@ -4,7 +4,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 
-namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categories
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques
 {
     /// <summary>
     /// DataProvider chargeant les catégories de l'étalon de la base courante à la demande

@@ -1,6 +1,6 @@
 using System;
 
-namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categories
+namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques
 {
     /// <summary>
     /// Requête de chargement (mise en cache) des catégories d'un dossier.

@@ -20,7 +20,6 @@ using Lanlavik.Windows.Data.Internal;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Categories;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Rubriques;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.UIRules

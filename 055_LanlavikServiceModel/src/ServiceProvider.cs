@@ -47,7 +47,7 @@ namespace Lanlavik.ServiceModel
 		private readonly List<IServiceProviderManagementEvents> _managementEvents = new List<IServiceProviderManagementEvents>();
 		private readonly List<IDisposable> _channels = new List<IDisposable>();
 		private readonly Dictionary<string, DeploymentGroupConfig> _deploymentGroups = new Dictionary<string, DeploymentGroupConfig>(StringComparer.OrdinalIgnoreCase);
-		private long _numCall;
+		private int _numCall;
 		private bool _configurationLoaded;
 		private bool _disposed;
 

@@ -245,7 +245,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
                 Comment = "Début de la migration\r\n".ToCharArray(),
                 TreatmentType = new TreatmentType()
                 {
-                    Id = (short)EnumHelper.GetNumericValue<TypeTraitement>(TypeTraitement.Moulinette)
+                    Id = (short)EnumHelper.GetNumericValue<TypeTraitement>(TypeTraitement.MigrationBase)
                 }
             };
         }

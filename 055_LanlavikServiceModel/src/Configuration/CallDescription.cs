@@ -14,7 +14,7 @@ namespace Lanlavik.ServiceModel.Configuration
 		/// <param name="serviceName">Nom du contrat de service appelé</param>
 		/// <param name="methodName">Nom de l'opération appelée</param>
 		/// <param name="serviceEndpointInformation">Adresse appelée</param>
-		public CallDescription(long numCall, string serviceName, string methodName, ServiceEndpointInformation serviceEndpointInformation)
+		public CallDescription(int numCall, string serviceName, string methodName, ServiceEndpointInformation serviceEndpointInformation)
 		{
 			NumCall = numCall;
 			ServiceName = serviceName;
@@ -26,7 +26,7 @@ namespace Lanlavik.ServiceModel.Configuration
 		/// <summary>
 		/// Numéro de l'appel dans le fournisseur de services
 		/// </summary>
-		public long NumCall { get; private set; }
+		public int NumCall { get; private set; }
 
 		/// <summary>
 		/// Nom du contrat de service appelé

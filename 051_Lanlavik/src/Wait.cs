@@ -92,6 +92,18 @@ namespace Lanlavik
         }
 
         /// <summary>
+        /// Starts the specified wait, with an empty first status.
+        /// </summary>
+        /// <param name="displayMode">The display mode.</param>
+        /// <param name="options">The options.</param>
+        /// <param name="maximumStep">The maximum step.</param>
+        /// <param name="title">The title.</param>
+        public void Start( WaitDialogMode displayMode, WaitOptions options, int maximumStep, string title )
+        {
+            _innerWaitService.Start( displayMode, options, maximumStep, title, string.Empty );
+        }
+
+        /// <summary>
         /// Starts the specified wait.
         /// </summary>
         /// <param name="displayMode">The display mode.</param>

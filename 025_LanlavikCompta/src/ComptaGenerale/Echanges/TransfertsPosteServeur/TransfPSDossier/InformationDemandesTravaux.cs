@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.TransfPSDossier
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 {
     /// <summary>
     /// Demandes de travaux en attente sur un dossier, par lieu (poste, bureau, atelier).

@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
 
         private ParalleleFullCache<Guid, DPEntreprise, Guid> _paralleleFullCacheDPEntreprise
         {
-            get { return GetInstanceFor<ParalleleFullCache<Guid, DPEntreprise, Guid>>(_paralleleFullCacheDescriptionDPEntreprise); }
+            get { return InstanceFor<ParalleleFullCache<Guid, DPEntreprise, Guid>>(_paralleleFullCacheDescriptionDPEntreprise); }
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
             BusinessResult<string> result = new BusinessResult<string>();
             // The default currency comes from the shared currency provider. Its Id is the code
             // returned.
-            BusinessResult<Devise> deviseResult = GetInstanceFor<DevisesBusinessDataProvider>(DevisesBusinessDataProvider.DefaultDescription).LireDeviseParDefaut();
+            BusinessResult<Devise> deviseResult = InstanceFor<DevisesBusinessDataProvider>(DevisesBusinessDataProvider.DefaultDescription).LireDeviseParDefaut();
             result.Merge(deviseResult);
             // On failure or when no default currency exists, Value stays null while the violations
             // are still merged.
@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers
         {
             // The provider takes the currency code before the dossier id, the reverse of this
             // method's parameters.
-            return GetInstanceFor<DevisesBusinessDataProvider>(DevisesBusinessDataProvider.DefaultDescription).LireDeviseEntreprise(deviseId, dossierId);
+            return InstanceFor<DevisesBusinessDataProvider>(DevisesBusinessDataProvider.DefaultDescription).LireDeviseEntreprise(deviseId, dossierId);
         }
     }
 }

@@ -203,11 +203,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         {
             if (States.IsActive(InitialisationSuiteChangementExo))
             {
-                e.ListeEtat.Add(EtatEnCoursEcriture.SuiteChangementExo);
+                e.ListeEtat.Add(EtatEnCoursEcriture.ChangementExercice);
             }
             if (States.IsActive(AjoutMouvementAutoEnCours) && EstRecapTVAAAfficher)
             {
-                e.ListeEtat.Add(EtatEnCoursEcriture.TvaDirecteRecapAAfficher);
+                e.ListeEtat.Add(EtatEnCoursEcriture.AjoutMvtAutoRecapTVA);
             }
         }
 

@@ -1,7 +1,6 @@
 using Isaservice = Lanlavik.ServiceModel;
 using Isadata = Lanlavik.Data;
 using BellatroEnum = Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Isacom = Lanlavik.Compta.Common.Editions;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions
 {

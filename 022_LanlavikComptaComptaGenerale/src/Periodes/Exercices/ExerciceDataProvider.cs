@@ -214,6 +214,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         }
 
         /// <summary>
+        /// Charger un exercice du dossier à partir de son identifiant
+        /// </summary>
+        /// <param name="dossierId">Identifiant du dossier</param>
+        /// <param name="exerciceId">Identifiant de l'exercice à rechercher</param>
+        /// <returns>Exercice</returns>
+        public BusinessResult<Exercice> ChargerExerciceParId(Guid dossierId, Guid exerciceId)
+        {
+            return this.ChargerExercice(dossierId, exerciceId);
+        }
+
+        /// <summary>
         /// Méthode de Chargement d'un exercice à partir de son code spécifique
         /// </summary>
         /// <param name="dossierId">Identifiant du dossier</param>

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations;
 using TypeInterface = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeInterface;
+using TypeDonnee = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeDonnee;
 
 namespace Lanlavik.Compta.ComptaGenerale.Common.Interfaces.ImportsParametrables
 {

@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// <summary>
         /// L'entreprise sélectionnée
         /// </summary>
-        public Entreprise Entreprise { get; set; }
+        public Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Entreprise Entreprise { get; set; }
 
         /// <summary>
         /// Le type de fonctionnalité d'entreprise sélectionnée dans l'assistant Initialisation Dossiers (Établissement ou Exercice Social ou Groupe d'établissements)

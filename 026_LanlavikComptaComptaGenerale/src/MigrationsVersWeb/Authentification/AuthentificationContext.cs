@@ -1,0 +1,28 @@
+using Lanlavik.Progiciel.ServiceModel;
+using System;
+
+namespace Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Authentification
+{
+    /// <summary>
+    /// Contexte d'une connexion authentifiée aux services web : le contexte client de l'application et le dossier
+    /// comptable web visé, s'il est connu.
+    /// </summary>
+    public class AuthentificationContext
+    {
+        private readonly ClientContext _clientContext;
+
+        /// <summary>
+        /// Construit le contexte d'authentification d'un client pour un dossier comptable web.
+        /// </summary>
+        public AuthentificationContext(ClientContext clientContext, Guid? accountingFileId)
+        {
+            _clientContext = clientContext;
+            AccountingFileId = accountingFileId;
+        }
+
+        /// <summary>
+        /// Identifiant du dossier comptable web (null s'il n'est pas connu).
+        /// </summary>
+        public Guid? AccountingFileId { get; private set; }
+    }
+}

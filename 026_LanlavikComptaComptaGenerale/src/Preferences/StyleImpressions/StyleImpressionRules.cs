@@ -219,19 +219,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
           typeCadre = TypeCadre.Entete;
           break;
         case "principal":
-          typeCadre = TypeCadre.Principal;
+          typeCadre = TypeCadre.CadrePrincipal;
           break;
         case "comparatif1":
-          typeCadre = TypeCadre.Comparatif1;
+          typeCadre = TypeCadre.CadreComparatif1;
           break;
         case "comparatif2":
-          typeCadre = TypeCadre.Comparatif2;
+          typeCadre = TypeCadre.CadreComparatif2;
           break;
         case "hauttableau":
-          typeCadre = TypeCadre.HautTableau;
+          typeCadre = TypeCadre.HautDeTableau;
           break;
         case "bastableau":
-          typeCadre = TypeCadre.BasTableau;
+          typeCadre = TypeCadre.BasDeTableau;
           break;
         case "soustotal":
           typeCadre = TypeCadre.SousTotal;
@@ -243,19 +243,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
           typeCadre = TypeCadre.Interligne;
           break;
         case "BProjetes_titre":
-          typeCadre = TypeCadre.BudgetProjete_Titre;
+          typeCadre = TypeCadre.BProjeteTitre;
           break;
         case "BProjetes_interligne":
-          typeCadre = TypeCadre.BudgetProjete_Interligne;
+          typeCadre = TypeCadre.BProjeteInterligne;
           break;
         case "BProjetes_commentaires":
-          typeCadre = TypeCadre.BudgetProjete_Commentaires;
+          typeCadre = TypeCadre.BProjeteCommentaire;
           break;
         case "Plaquette_2011":
-          typeCadre = TypeCadre.Plaquette_2011;
+          typeCadre = TypeCadre.Plaquette2011;
           break;
         case "Plaquette_2011_colonne":
-          typeCadre = TypeCadre.Plaquette_2011_Colonne;
+          typeCadre = TypeCadre.Plaquette2011ColN;
           break;
         default:
           resultat.AddError(COBusinessErrorKinds.ErreurInattendue, ApplicationResources.Instance.GetString("Migration.UpgradeurDonnees1380.ErreurTypeCadre", nomCadre));

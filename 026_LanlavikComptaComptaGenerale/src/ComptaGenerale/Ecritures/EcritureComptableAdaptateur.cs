@@ -22,6 +22,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DataProviders;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.DataProviders;
 using Lanlavik.CFGIP.General.Reglements;
+using StatutReglementV1 = Lanlavik.Compta.External.ComptaGenerale.Consultations.GL.StatutReglementV1;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

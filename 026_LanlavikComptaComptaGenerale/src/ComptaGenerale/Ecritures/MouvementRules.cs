@@ -22,6 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
   using Lanlavik.Compta.External.ComptaGenerale.Ecritures.Collecte;
   using Lanlavik.Compta.External.ComptaGenerale.Ecritures.CollecteEcriture;
   using Lanlavik.Compta.External.ComptaGenerale.TVAs;
+  using StatutReglementV1 = Lanlavik.Compta.External.ComptaGenerale.Consultations.GL.StatutReglementV1;
   using Lanlavik.Data;
 
   /// <summary>Classe de règles concernant un mouvement</summary>

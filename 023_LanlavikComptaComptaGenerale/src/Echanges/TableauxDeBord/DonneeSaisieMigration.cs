@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TableauxDeBord
 {
     using System;
-    using Lanlavik.Compta.ComptaGenerale.Echanges.TableauxDeBord.CommonDALC;
     using System.Runtime.Serialization;
     using System.ServiceModel;
 

@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.CynebexCompta
 {
     using System;
-    using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.CommonDALC;
     using System.Collections.Generic;
     using System.Runtime.Serialization;
     using System.ServiceModel;

@@ -7,20 +7,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
   /// Définition commune des échanges avec les prestataires : le dossier, ses exercices et le contexte de l'échange.
   /// </summary>
   [DataContract(Namespace = "")]
-  public class DefinitionEchangePrestBase
+  public class DefinitionEchangePrestBase : DefinitionEchangeBase
   {
-    /// <summary>
-    /// Identifiant du dossier échangé.
-    /// </summary>
-    [DataMember]
-    public Guid DossierId { get; set; }
-
-    /// <summary>
-    /// Code du dossier échangé.
-    /// </summary>
-    [DataMember]
-    public string CodeDossier { get; set; }
-
     /// <summary>
     /// Périmètre du dossier.
     /// </summary>
@@ -28,28 +16,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
     public Guid PerimetreDossierId { get; set; }
 
     /// <summary>
-    /// Domaine du dossier.
-    /// </summary>
-    [DataMember]
-    public int DomaineId { get; set; }
-
-    /// <summary>
     /// Entreprise du dossier.
     /// </summary>
     [DataMember]
     public Guid? EntrepriseId { get; set; }
-
-    /// <summary>
-    /// Premier exercice échangé.
-    /// </summary>
-    [DataMember]
-    public Guid Exercice1Id { get; set; }
-
-    /// <summary>
-    /// Second exercice échangé, s'il y en a un.
-    /// </summary>
-    [DataMember]
-    public Guid? Exercice2Id { get; set; }
 
     /// <summary>
     /// Début de la période filtrée.
@@ -62,12 +32,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
     /// </summary>
     [DataMember]
     public DateTime? DateFinFiltre { get; set; }
-
-    /// <summary>
-    /// Longueur des numéros de compte du dossier.
-    /// </summary>
-    [DataMember]
-    public short TailleNumeroCompte { get; set; }
 
     /// <summary>
     /// Longueur des radicaux de tiers du dossier.
@@ -104,12 +68,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametra
     /// </summary>
     [DataMember]
     public bool EstEchangeAvecV1260 { get; set; }
-
-    /// <summary>
-    /// Le dossier est un dossier étalon.
-    /// </summary>
-    [DataMember]
-    public bool EstDossierEtalon { get; set; }
 
     /// <summary>
     /// Le dossier est un dossier de gestion commerciale.

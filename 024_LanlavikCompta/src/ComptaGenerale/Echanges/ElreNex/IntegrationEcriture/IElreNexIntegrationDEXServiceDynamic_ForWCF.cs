@@ -1,4 +1,4 @@
-namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.IntegrationEcriture
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcriture
 {
    /// <summary>Contrats du service d'intégration des écritures d'un DEX ElreNex</summary>
    [System.ServiceModel.ServiceContractAttribute(Name = "IElreNexIntegrationDEXService")]
@@ -10,6 +10,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.IntegrationEcriture
       /// where the service runs. The result type carries the integration outcome.
       /// </summary>
       [System.ServiceModel.OperationContractAttribute]
-      Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.IntegrationEcriture.ElreNexRetourIntegrationDEX> IntegrerFichierDEX(System.Guid idTraitementTransaction, Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier dossier, string cheminFichierDex);
+      Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcriture.ElreNexRetourIntegrationDEX> IntegrerFichierDEX(System.Guid idTraitementTransaction, Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier dossier, string cheminFichierDex);
    }
 }

@@ -1,4 +1,4 @@
-namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.IntegrationEcriture
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcriture
 {
    /// <summary>
    /// Contrats mettant à disposition des méthodes permettant d'échanger des entités et des objets entre cette application et ElreNex

@@ -2,7 +2,7 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Json;
 using Newtonsoft.Json;
 using System;
 
-namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.IntegrationEcriture
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcriture
 {
     /// <summary>
     /// Report of how the partner processed an exported batch of entries, read back from JSON.

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.IntegrationEcriture
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcriture
 {
     /// <summary>
     /// Response carrying the requested file as raw bytes.

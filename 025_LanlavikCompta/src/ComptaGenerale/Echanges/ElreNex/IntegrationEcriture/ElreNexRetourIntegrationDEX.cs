@@ -1,7 +1,7 @@
 using System;
 using Lanlavik.Progiciel.Data.Treatment;
 
-namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.IntegrationEcriture
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcriture
 {
     /// <summary>
     /// Internal result of an entry integration, not serialized to JSON here.

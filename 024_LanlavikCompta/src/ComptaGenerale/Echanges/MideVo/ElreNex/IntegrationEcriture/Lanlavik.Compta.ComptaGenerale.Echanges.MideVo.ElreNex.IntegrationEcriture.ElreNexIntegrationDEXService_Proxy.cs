@@ -10,7 +10,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcri
         /// Forwards to the local service in InnerInterface. On failure it retries for as long as
         /// OnExceptionCall allows.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.IntegrationEcriture.ElreNexRetourIntegrationDEX> IntegrerFichierDEX(System.Guid idTraitementTransaction, Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier dossier, string cheminFichierDex) {
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcriture.ElreNexRetourIntegrationDEX> IntegrerFichierDEX(System.Guid idTraitementTransaction, Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier dossier, string cheminFichierDex) {
             this.BeforeCall("IntegrerFichierDEX");
             try {
                 // Counts the failures already retried. The first failure is passed as 0, the
@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcri
         /// Sends the call over the single channel, naming the operation and passing its three
         /// arguments.
         /// </summary>
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.IntegrationEcriture.ElreNexRetourIntegrationDEX> IntegrerFichierDEX(System.Guid idTraitementTransaction, Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier dossier, string cheminFichierDex) {
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcriture.ElreNexRetourIntegrationDEX> IntegrerFichierDEX(System.Guid idTraitementTransaction, Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier dossier, string cheminFichierDex) {
             this.BeforeCall("IntegrerFichierDEX");
             try {
                 int compteur = 0;
@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcri
                         Lanlavik.ServiceModel.SingleChannelCallParameter cheminFichierDex_Parameter = new Lanlavik.ServiceModel.SingleChannelCallParameter(((object)(cheminFichierDex)), typeof(string), Lanlavik.ServiceModel.SingleChannelCallParameterModifier.In);
                         // The cast is inside the try block. A result of the wrong type therefore
                         // also goes through OnExceptionCall.
-                        return ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.IntegrationEcriture.ElreNexRetourIntegrationDEX>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcriture.IElreNexIntegrationDEXService), "IntegrerFichierDEX", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
+                        return ((Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcriture.ElreNexRetourIntegrationDEX>)(this.CallMethod(typeof(Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcriture.IElreNexIntegrationDEXService), "IntegrerFichierDEX", new Lanlavik.ServiceModel.SingleChannelCallParameter[] {
                                         idTraitementTransaction_Parameter,
                                         dossier_Parameter,
                                         cheminFichierDex_Parameter})));

@@ -5,7 +5,6 @@ using System.Runtime.Serialization.Json;
 using Lanlavik;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
 using Lanlavik.Compta.External.ComptaGenerale.Consultations.Balances;
-using Lanlavik.Compta.External.ComptaGenerale.Edition;
 using Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.External.Common;

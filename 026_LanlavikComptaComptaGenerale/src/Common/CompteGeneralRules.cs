@@ -1,3 +1,4 @@
+using Lanlavik.Compta.Common.Attributes;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 

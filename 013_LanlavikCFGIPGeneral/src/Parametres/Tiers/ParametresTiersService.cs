@@ -366,7 +366,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// <summary>
         /// Retourne la liste des NAFU.
         /// </summary>
-        public BusinessResult<List<Lanlavik.CFGIP.General.Tiers.NAFU>> LireListeNAFU()
+        public BusinessResult<List<NAFU>> LireListeNAFU()
         {
             return ParametresTiersDalSql.LireListeNAFU();
         }
@@ -376,7 +376,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
         /// Retourne le NAFU de code.
         /// </summary>
         /// <param name="code">Code du NAFU demandé</param>
-        public BusinessResult<Lanlavik.CFGIP.General.Tiers.NAFU> LireNAFU(string code)
+        public BusinessResult<NAFU> LireNAFU(string code)
         {
             return ParametresTiersDalSql.LireNAFU(code);
         }

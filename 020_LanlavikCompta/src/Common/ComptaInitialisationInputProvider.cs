@@ -6,7 +6,6 @@ using Lanlavik.Compta.Common.Configurations;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Data;
-using Lanlavik.Data.Licence;
 using Lanlavik.ComponentModel;
 using Lanlavik.Progiciel.Data.Domain;
 using Lanlavik.Progiciel.Licence;

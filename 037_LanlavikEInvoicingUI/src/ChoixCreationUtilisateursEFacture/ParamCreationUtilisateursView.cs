@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using Lanlavik.Data.ObjectModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription.Definitions;
 using Lanlavik.Windows.Data.PropertyDescription.ValueRules.Definitions;

@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.ComponentModel;
-using Lanlavik.Data.DashBoard;
 
 namespace Lanlavik.Progiciel.DashBoard
 {

@@ -9,7 +9,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Data.Validation;
 
 namespace Lanlavik.Compta.Common.Ged
 {

@@ -14,7 +14,6 @@ using Lanlavik.Windows.Host;
 using Lanlavik.Progiciel.Windows.DataBinding;
 using System;
 using Lanlavik.Windows.Controls.Web;
-using Lanlavik.Data.Converter;
 using Lanlavik.Security;
 
 namespace Lanlavik.Compta.ComptaGenerale.Common

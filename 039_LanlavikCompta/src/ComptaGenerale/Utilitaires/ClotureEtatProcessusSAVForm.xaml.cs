@@ -9,12 +9,10 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 
 using Lanlavik.Data;
 
-using Lanlavik.Data.Messages;
 using Lanlavik.Data.Process;
 
 using Lanlavik.Data.PropertyDescription;
 
-using Lanlavik.Data.Validation;
 
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Windows;

@@ -5,9 +5,7 @@ using System.ServiceModel.Description;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 #region Using Metadata
-using Lanlavik.Data.DataHelper;
 using Lanlavik.Data;
-using Lanlavik.Data.Attributes;
 #endregion
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 using CFG.CommunFrameworkGeneral. ComptePersonnel;

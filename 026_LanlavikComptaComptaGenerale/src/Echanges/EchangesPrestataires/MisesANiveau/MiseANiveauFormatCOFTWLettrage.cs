@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau.
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.IdFonctionnels;
 using Lanlavik.Data;
-using Lanlavik.Data.Helpers;
 using Lanlavik.Data.Transfer;
 using System;
 using System.Collections.Generic;

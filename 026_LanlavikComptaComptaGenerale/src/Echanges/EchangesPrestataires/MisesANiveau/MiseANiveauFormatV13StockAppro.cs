@@ -5,7 +5,6 @@ using System.Linq;
 
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
-using Lanlavik.Data.Transfer.Serialization;
 using Lanlavik.Compta.Common.Echanges.Commun;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;

@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.External.Common;
 using Lanlavik.Compta.External.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Data;
-using Lanlavik.Data.MWC;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using ComptaGenerale = Lanlavik.Compta.ComptaGenerale.ComptaGenerale;

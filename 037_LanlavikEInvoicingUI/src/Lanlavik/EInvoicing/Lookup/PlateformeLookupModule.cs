@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Lanlavik.Data;
-using Lanlavik.Data.Request;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.EInvoicing.Entities;

@@ -1,4 +1,3 @@
-using Lanlavik.Data.Context;
 using Lanlavik.Transformer.Paml.Designer.Model;
 using Lanlavik.Windows.MetaModel.Documentation;
 using Lanlavik.Windows.Transformer.Paml.Designer;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.Data.Context;
 using Lanlavik.Transformer.Paml.Designer.Model;
 using Lanlavik.Windows.MetaModel.Documentation;
 using Lanlavik.Windows.Transformer.Paml.Designer;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
-using Lanlavik.Data.EntityRules.Rng;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -4,7 +4,6 @@ using Lanlavik.Compta.Common.Client;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common.UIEntities;
 using Lanlavik.Data;
-using Lanlavik.Data.EntityRules.Rng;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using static Lanlavik.Math;

@@ -7,7 +7,6 @@ using Lanlavik.Data;
 
 using Lanlavik.Windows.Controls ;
 using Lanlavik.Windows;
-using Lanlavik.Data.Interfaces;
 using Lanlavik.Windows.Input;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Host;

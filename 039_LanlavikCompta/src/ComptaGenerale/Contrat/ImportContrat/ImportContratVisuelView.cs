@@ -3,7 +3,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.Imports;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Imports;
 using Lanlavik.Compta.ComptaGenerale.Contrat.ImportContrat.EntitiesVisuel;
 using Lanlavik.Data;
-using Lanlavik.Data.Collections.Generic;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

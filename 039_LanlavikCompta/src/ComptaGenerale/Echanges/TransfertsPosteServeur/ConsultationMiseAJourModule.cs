@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Consultatio
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Windows;
-using Lanlavik.Data.EndUserServices;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 {

@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
     using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
     using Lanlavik.Compta.MoteurComptable.Emprunt;
     using Lanlavik.Data;
-    using Lanlavik.Data.MWC;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using System;

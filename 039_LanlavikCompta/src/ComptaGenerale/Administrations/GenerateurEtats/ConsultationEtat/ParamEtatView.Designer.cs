@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIRules;
     using System;
     using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-    using Lanlavik.Data.LocalizationContent;
     using Lanlavik.Data;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.Internal;

@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat {
     using System;
-    using Lanlavik.Data.LocalizationContent;
     using Lanlavik.Data;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.Internal;

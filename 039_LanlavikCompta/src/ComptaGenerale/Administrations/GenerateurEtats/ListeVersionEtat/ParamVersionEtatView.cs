@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ListeVe
 {
 	using System.CodeDom.Compiler;
 
-	using Lanlavik.Data.UserErrorAttributes;
 
 	using Lanlavik.Windows.Controls;
 	using Lanlavik.Windows.Data;
@@ -19,7 +18,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ListeVe
 	using Lanlavik.Windows.Controls.ListView;
 	using Lanlavik.Windows.Lookups;
 
-	using Lanlavik.Data.Schemas;
 
 
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationForme;

@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Data;
-using Lanlavik.Data.DynamicLinq;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

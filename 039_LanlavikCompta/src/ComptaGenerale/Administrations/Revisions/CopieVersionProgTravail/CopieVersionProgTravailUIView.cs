@@ -1,7 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Linq.Expressions;
-using Lanlavik.Data.RemotingContractsV2;
 using Lanlavik.Windows.Data;
 using System.Windows.Controls;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationProgT
 {
     using System;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-    using Lanlavik.Data.Collections.Persistent;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using ActionDefaut = Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.FeuilTrvActionDefaut;

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationProgT
     using System.Collections.Generic;
     using Lanlavik.Data;
     using Lanlavik.Data.AdvancedFilter;
-    using Lanlavik.Data.Collections.Persistent;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using System.Linq.Expressions;
 using Lanlavik.ComponentModel;
-using Lanlavik.Data.RemotingContractsV2;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Windows.Data;
 using System.ComponentModel;

@@ -11,7 +11,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Dialogs;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.Data.Validation;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Rights;

@@ -18,11 +18,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.GenerationReg
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
     using Lanlavik.Data;
-    using Lanlavik.Data.Batches;
-    using Lanlavik.Data.Conversions;
-    using Lanlavik.Data.Exceptions;
-    using Lanlavik.Data.PropertyAccess;
-    using Lanlavik.Data.Proxies;
     using Lanlavik.Rights;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;

@@ -10,7 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.UIRules;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Layout;
 using Lanlavik.Windows.Data;
-using Lanlavik.Data.Reflection;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.Modales;
 using Lanlavik.Windows.Data.Commands.Arguments;

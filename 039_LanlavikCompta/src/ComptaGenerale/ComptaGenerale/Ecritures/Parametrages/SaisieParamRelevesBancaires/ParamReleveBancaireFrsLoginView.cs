@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
 {
 	using System;
 	using Lanlavik.Data;
-	using Lanlavik.Data.Linq;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.Internal;
 	using Lanlavik.Windows.Data.PropertyDescription;

@@ -3,6 +3,7 @@
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
+using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.ConsultationMiseAJour;
 using Lanlavik.Data;
 using Lanlavik.GI.External.GestionInterne.Tiers;
 using Lanlavik.ServiceModel;

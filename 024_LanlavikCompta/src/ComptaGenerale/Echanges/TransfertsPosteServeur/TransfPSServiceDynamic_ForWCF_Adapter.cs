@@ -11,6 +11,7 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
+using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.ConsultationMiseAJour;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.GI.External.GestionInterne.Tiers;

@@ -6,12 +6,18 @@ using Lanlavik.Data;
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
 {
     /// <summary>
-    /// Fournisseur des journaux et des comptes pour l'association compte bancaire / journal.
+    /// Fournisseur des journaux et des comptes pour le lien entre compte bancaire, compte et journal.
     /// </summary>
     public interface IFournisseurCompteBancaireCompteJournal
     {
+        /// <summary>
+        /// Journaux répondant au filtre.
+        /// </summary>
         BusinessResult<IEnumerable<Journal>> ObtenirListeJournauxFiltree(JournalQueryFilter journalFiltre);
 
+        /// <summary>
+        /// Comptes répondant au filtre.
+        /// </summary>
         BusinessResult<IEnumerable<Compte>> ChargerListeCompte(FiltreCompte filtreCompte);
     }
 }

@@ -17,6 +17,10 @@ namespace Lanlavik.Data.SqlClient
         private ConnectBase _connection;
         private bool _ownsConnection;
         private bool _openedConnection;
+        private DataAccessSessionBase _previous;
+
+        [ThreadStatic]
+        private static DataAccessSessionBase _current;
 
         /// <summary>
         /// Session sur la connexion de la classe dérivée, dans la transaction en cours ou une nouvelle.
@@ -47,6 +51,16 @@ namespace Lanlavik.Data.SqlClient
             _businessResult = businessResult ?? new BusinessResult();
             _connection = connection;
             _transactionScope = TransactionScopeHelper.GetNewTransactionScope(transactionScopeOption);
+            _previous = _current;
+            _current = this;
+        }
+
+        /// <summary>
+        /// Session ouverte la plus récente du thread (nulle hors de toute session).
+        /// </summary>
+        public static DataAccessSessionBase Current
+        {
+            get { return _current; }
         }
 
         /// <summary>
@@ -145,6 +159,11 @@ namespace Lanlavik.Data.SqlClient
             if (!disposing)
             {
                 return;
+            }
+
+            if (_current == this)
+            {
+                _current = _previous;
             }
 
             if (_connection != null)

@@ -1,4 +1,5 @@
 using Lanlavik.CFGIP.Common;
+using Lanlavik.CFGIP.Common.CafilContentCompat;
 using Lanlavik.CFGIP.General.AffectationEcheances;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Data;

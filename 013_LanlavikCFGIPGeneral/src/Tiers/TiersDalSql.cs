@@ -388,7 +388,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         private static string GetSqlObtenirTiersPourUnCompte(EnumRoleTiers roleExclus)
         {
             StringBuilder strBuilder = new StringBuilder();
-            if (roleExclus != EnumRoleTiers.CLIENT)
+            if (roleExclus != EnumRoleTiers.Client)
             {
                 CFGIPVueClientCompte commonDbVueClientCompte = DbDescription.CFGIP.VueClientCompte;
                 CFGIPVueClient commonDbVueClient = DbDescription.CFGIP.VueClient;
@@ -398,7 +398,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                     "SELECT {0} AS {1}, {2} AS {3} FROM {4}",
                     commonDbVueClientCompte.ClientTiersId.SqlName,
                     "TiersId",
-                    ((int)EnumRoleTiers.CLIENT),
+                    ((int)EnumRoleTiers.Client),
                     "TypeRole",
                     commonDbVueClientCompte.SqlName);
 
@@ -432,7 +432,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 strBuilder.AppendLine("AND (" + commonDbVueClient.PerimetreId.Name + " IN (SELECT Value FROM @ListePerimetreId))");
             }
 
-            if (roleExclus != EnumRoleTiers.FOURNISSEUR)
+            if (roleExclus != EnumRoleTiers.Fournisseur)
             {
                 // UNION is written only between blocks, never before the first one.
                 if (!string.IsNullOrWhiteSpace(strBuilder.ToString()))
@@ -448,7 +448,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                     "SELECT {0} AS {1}, {2} AS {3} FROM {4}",
                     commonDbVueFournisseurCompte.FournisseurTiersId.SqlName,
                     "TiersId",
-                    ((int)EnumRoleTiers.FOURNISSEUR),
+                    ((int)EnumRoleTiers.Fournisseur),
                     "TypeRole",
                     commonDbVueFournisseurCompte.SqlName);
 
@@ -480,7 +480,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 strBuilder.AppendLine("AND (" + commonDbVueFournisseur.PerimetreId.Name + " IN (SELECT Value FROM @ListePerimetreId))");
             }
 
-            if (roleExclus != EnumRoleTiers.COOPERATEUR)
+            if (roleExclus != EnumRoleTiers.Cooperateur)
             {
                 if (!string.IsNullOrWhiteSpace(strBuilder.ToString()))
                 {
@@ -495,7 +495,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                     "SELECT {0} AS {1}, {2} AS {3} FROM {4}",
                     commonDbVueCooperateurCompte.CooperateurTiersId.SqlName,
                     "TiersId",
-                    ((int)EnumRoleTiers.COOPERATEUR),
+                    ((int)EnumRoleTiers.Cooperateur),
                     "TypeRole",
                     commonDbVueCooperateurCompte.SqlName);
 
@@ -527,7 +527,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 strBuilder.AppendLine("AND (" + commonDbVueCooperateur.PerimetreId.Name + " IN (SELECT Value FROM @ListePerimetreId))");
             }
 
-            if (roleExclus != EnumRoleTiers.SALARIE)
+            if (roleExclus != EnumRoleTiers.Salarie)
             {
                 if (!string.IsNullOrWhiteSpace(strBuilder.ToString()))
                 {
@@ -542,7 +542,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                     "SELECT {0} AS {1}, {2} AS {3} FROM {4}",
                     commonDbVueSalarieCompte.SalariePersonnePhysiqueTiersId.SqlName,
                     "TiersId",
-                    ((int)EnumRoleTiers.SALARIE),
+                    ((int)EnumRoleTiers.Salarie),
                     "TypeRole",
                     commonDbVueSalarieCompte.SqlName);
 
@@ -583,7 +583,7 @@ namespace Lanlavik.CFGIP.General.Tiers
         /// </summary>
         private static void SetParamObtenirTiersPourUnCompte(DataAccessCommand command, int domaineId, string numeroCompte, EnumRoleTiers roleExclus, List<Guid> listePerimetreId)
         {
-            if (roleExclus != EnumRoleTiers.CLIENT)
+            if (roleExclus != EnumRoleTiers.Client)
             {
                 CFGIPVueClientCompte commonDbVueClientCompte = DbDescription.CFGIP.VueClientCompte;
 
@@ -591,7 +591,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 command.SetParam(commonDbVueClientCompte.NumeroCompte, numeroCompte);
             }
 
-            if (roleExclus != EnumRoleTiers.FOURNISSEUR)
+            if (roleExclus != EnumRoleTiers.Fournisseur)
             {
                 CFGIPVueFournisseurCompte vueFournisseurCompte = DbDescription.CFGIP.VueFournisseurCompte;
 
@@ -599,7 +599,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 command.SetParam(vueFournisseurCompte.NumeroCompte, numeroCompte);
             }
 
-            if (roleExclus != EnumRoleTiers.COOPERATEUR)
+            if (roleExclus != EnumRoleTiers.Cooperateur)
             {
                 CFGIPVueCooperateurCompte vueCooperateurCompte = DbDescription.CFGIP.VueCooperateurCompte;
 
@@ -607,7 +607,7 @@ namespace Lanlavik.CFGIP.General.Tiers
                 command.SetParam(vueCooperateurCompte.NumeroCompte, numeroCompte);
             }
 
-            if (roleExclus != EnumRoleTiers.SALARIE)
+            if (roleExclus != EnumRoleTiers.Salarie)
             {
                 CFGIPVueSalarieCompte vueSalarieCompte = DbDescription.CFGIP.VueSalarieCompte;
 
@@ -1180,22 +1180,22 @@ namespace Lanlavik.CFGIP.General.Tiers
             strBuilder.AppendLine(" CASE ");
             if (filtre.EstClient)
             {
-                strBuilder.AppendLine(" WHEN C." + DbDescription.CFGIP.VueClient.TiersId.Name + " IS NOT NULL THEN " + ((int)EnumRoleTiers.CLIENT).ToString(CultureInfo.InvariantCulture));
+                strBuilder.AppendLine(" WHEN C." + DbDescription.CFGIP.VueClient.TiersId.Name + " IS NOT NULL THEN " + ((int)EnumRoleTiers.Client).ToString(CultureInfo.InvariantCulture));
             }
 
             if (filtre.EstCooperateur)
             {
-                strBuilder.AppendLine(" WHEN CO." + DbDescription.CFGIP.VueCooperateur.TiersId.Name + " IS NOT NULL THEN " + ((int)EnumRoleTiers.COOPERATEUR).ToString(CultureInfo.InvariantCulture));
+                strBuilder.AppendLine(" WHEN CO." + DbDescription.CFGIP.VueCooperateur.TiersId.Name + " IS NOT NULL THEN " + ((int)EnumRoleTiers.Cooperateur).ToString(CultureInfo.InvariantCulture));
             }
 
             if (filtre.EstFournisseur)
             {
-                strBuilder.AppendLine(" WHEN F." + DbDescription.CFGIP.VueFournisseur.TiersId.Name + " IS NOT NULL THEN " + ((int)EnumRoleTiers.FOURNISSEUR).ToString(CultureInfo.InvariantCulture));
+                strBuilder.AppendLine(" WHEN F." + DbDescription.CFGIP.VueFournisseur.TiersId.Name + " IS NOT NULL THEN " + ((int)EnumRoleTiers.Fournisseur).ToString(CultureInfo.InvariantCulture));
             }
 
             if (filtre.EstSalarie)
             {
-                strBuilder.AppendLine(" WHEN S." + DbDescription.CFGIP.VueSalarie.PersonnePhysiqueTiersId.Name + " IS NOT NULL THEN " + ((int)EnumRoleTiers.SALARIE).ToString(CultureInfo.InvariantCulture));
+                strBuilder.AppendLine(" WHEN S." + DbDescription.CFGIP.VueSalarie.PersonnePhysiqueTiersId.Name + " IS NOT NULL THEN " + ((int)EnumRoleTiers.Salarie).ToString(CultureInfo.InvariantCulture));
             }
 
             // The role order in these CASE blocks decides which role wins when a tiers holds
@@ -1764,16 +1764,16 @@ namespace Lanlavik.CFGIP.General.Tiers
         {
             switch (roleTiers)
             {
-                case EnumRoleTiers.CLIENT:
+                case EnumRoleTiers.Client:
                     ConstruireClientDepuisDataReader(reader, conteneurSaisieTiers);
                     break;
-                case EnumRoleTiers.COOPERATEUR:
+                case EnumRoleTiers.Cooperateur:
                     ConstruireCooperateurDepuisDataReader(reader, conteneurSaisieTiers);
                     break;
-                case EnumRoleTiers.FOURNISSEUR:
+                case EnumRoleTiers.Fournisseur:
                     ConstruireFournisseurDepuisDataReader(reader, conteneurSaisieTiers);
                     break;
-                case EnumRoleTiers.SALARIE:
+                case EnumRoleTiers.Salarie:
                     ConstruireSalarieDepuisDataReader(reader, conteneurSaisieTiers);
                     break;
                 default:
@@ -1933,13 +1933,13 @@ namespace Lanlavik.CFGIP.General.Tiers
         {
             switch (roleTiers)
             {
-                case EnumRoleTiers.CLIENT:
+                case EnumRoleTiers.Client:
                     return conteneurSaisieTiers.Client == null ? Guid.Empty : conteneurSaisieTiers.Client.TiersId;
-                case EnumRoleTiers.COOPERATEUR:
+                case EnumRoleTiers.Cooperateur:
                     return conteneurSaisieTiers.Cooperateur == null ? Guid.Empty : conteneurSaisieTiers.Cooperateur.TiersId;
-                case EnumRoleTiers.FOURNISSEUR:
+                case EnumRoleTiers.Fournisseur:
                     return conteneurSaisieTiers.Fournisseur == null ? Guid.Empty : conteneurSaisieTiers.Fournisseur.TiersId;
-                case EnumRoleTiers.SALARIE:
+                case EnumRoleTiers.Salarie:
                     return conteneurSaisieTiers.Salarie == null ? Guid.Empty : conteneurSaisieTiers.Salarie.PersonnePhysiqueTiersId;
                 default:
                     return Guid.Empty;

@@ -1,5 +1,4 @@
 using Lanlavik.Data;
-using Lanlavik.Data.MWC;
 using Lanlavik.Notify;
 using Lanlavik.Progiciel.Data.Treatment;
 using System;

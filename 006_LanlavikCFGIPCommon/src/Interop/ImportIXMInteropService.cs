@@ -1,7 +1,6 @@
 using System;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Data.Transaction;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.Runtime.InteropServices;
 using Lanlavik.Runtime.InteropServices.Serialization;

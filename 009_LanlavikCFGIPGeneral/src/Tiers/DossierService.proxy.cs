@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// IDossierService.
     /// </summary>
-    public class DossierServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.IDossierService>
+    public class DossierServiceProxy : ServiceModel.ServiceProviderHelper<IDossierService>
     {
     }
 }

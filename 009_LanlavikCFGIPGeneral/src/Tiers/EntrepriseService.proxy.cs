@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to
     /// IEntrepriseService.
     /// </summary>
-    public class EntrepriseServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.IEntrepriseService>
+    public class EntrepriseServiceProxy : ServiceModel.ServiceProviderHelper<IEntrepriseService>
     {
     }
 }

@@ -3,7 +3,7 @@ namespace Lanlavik.CFGIP.General.Tiers
     /// <summary>
     /// Carries no members; all behaviour comes from ServiceProviderHelper, bound to ITiersService.
     /// </summary>
-    public class TiersServiceProxy : ServiceModel.ServiceProviderHelper<Tiers.ITiersService>
+    public class TiersServiceProxy : ServiceModel.ServiceProviderHelper<ITiersService>
     {
     }
 }

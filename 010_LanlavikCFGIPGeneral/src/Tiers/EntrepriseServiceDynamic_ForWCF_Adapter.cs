@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 	/// Presents the _ForWCF channel as IEntrepriseService; the endpoint name and WCF config file
 	/// are passed unchanged to ServiceProxyBase.
 	/// </summary>
-	public class EntrepriseServiceDynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<Contracts.IEntrepriseServiceDynamic_ForWCF>, Lanlavik.CFGIP.General.Tiers.IEntrepriseService
+	public class EntrepriseServiceDynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<IEntrepriseServiceDynamic_ForWCF>, Lanlavik.CFGIP.General.Tiers.IEntrepriseService
 	{		
 		public EntrepriseServiceDynamic_ForWCF_Adapter(string endpointConfigurationName, string wcfFileConfig, Lanlavik.ServiceModel.ClientContextBase context, Lanlavik.ServiceModel.ServiceProvider serviceProvider) : base(endpointConfigurationName, wcfFileConfig, context, serviceProvider)
 		{

@@ -4,7 +4,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 	/// Presents the _ForWCF channel as IEtablissementService; the endpoint name and WCF config file
 	/// are passed unchanged to ServiceProxyBase.
 	/// </summary>
-	public class EtablissementServiceDynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<Contracts.IEtablissementServiceDynamic_ForWCF>, Lanlavik.CFGIP.General.Tiers.IEtablissementService
+	public class EtablissementServiceDynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<IEtablissementServiceDynamic_ForWCF>, Lanlavik.CFGIP.General.Tiers.IEtablissementService
 	{		
 		public EtablissementServiceDynamic_ForWCF_Adapter(string endpointConfigurationName, string wcfFileConfig, Lanlavik.ServiceModel.ClientContextBase context, Lanlavik.ServiceModel.ServiceProvider serviceProvider) : base(endpointConfigurationName, wcfFileConfig, context, serviceProvider)
 		{

@@ -240,7 +240,7 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
 
             BusinessResult retour = new BusinessResult();
 
-            BusinessResult<Devise> resultatDevise = new BusinessResult<Devise>();
+            BusinessResult<Devises.Devise> resultatDevise = new BusinessResult<Devises.Devise>();
 
             if (unAvoir == null)
             {
@@ -287,7 +287,7 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
             return retour;
         }
 
-        private static BusinessResult ControlerAffectation(AffectationAvoir affectation, EcheancePiece echeance, Avoir avoir, Devise deviseAvoir)
+        private static BusinessResult ControlerAffectation(AffectationAvoir affectation, EcheancePiece echeance, Avoir avoir, Devises.Devise deviseAvoir)
         {
             BusinessResult retour = new BusinessResult();
 

@@ -1880,6 +1880,55 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
 
         #endregion
 
+        #region ChargerTypeFacturationElectroniqueClient
+
+        /// <summary>
+        /// Méthode chargée de lire le type de facturation électronique reçue pour un client
+        /// </summary>
+        /// <param name="domaineId">L'identifiant du domaine fonctionnel</param>
+        /// <param name="dossierId">L'identifiant du dossier</param>
+        /// <returns>Le type de facturation électronique du client (Neant sans description comptable)</returns>
+        internal static BusinessResult<int> ChargerTypeFacturationElectroniqueClient(int domaineId, Guid dossierId)
+        {
+            BusinessResult<int> retour = new BusinessResult<int>();
+            string sql = string.Format(CultureInfo.InvariantCulture,
+                    "SELECT  TOP (1) {0} FROM {1} where {2} = {3} AND {4} = {5} ORDER BY {6} DESC;",
+                    DbDescription.CFGIP.VueEntrepriseDescriptionInfosComptablesV2.TypeFacturationElectroniqueClientId.SqlName,
+                    DbDescription.CFGIP.VueEntrepriseDescriptionInfosComptablesV2.SqlName,
+                    DbDescription.CFGIP.VueEntrepriseDescriptionInfosComptablesV2.DomaineId.SqlName,
+                    DbDescription.CFGIP.VueEntrepriseDescriptionInfosComptablesV2.DomaineId.ParameterName,
+                    DbDescription.CFGIP.VueEntrepriseDescriptionInfosComptablesV2.EntrepriseDescriptionEntrepriseTiersId.SqlName,
+                    DbDescription.CFGIP.VueEntrepriseDescriptionInfosComptablesV2.EntrepriseDescriptionEntrepriseTiersId.ParameterName,
+                    DbDescription.CFGIP.VueEntrepriseDescriptionInfosComptablesV2.EntrepriseDescriptionADate.SqlName
+                );
+            using (CFGIPDataAccessSession session = new CFGIPDataAccessSession(retour))
+            {
+                using (var cmdSelect = session.CreateSqlCommand(sql))
+                {
+                    cmdSelect.SetParam(DbDescription.CFGIP.VueEntrepriseDescriptionInfosComptablesV2.DomaineId, domaineId);
+                    cmdSelect.SetParam(DbDescription.CFGIP.VueEntrepriseDescriptionInfosComptablesV2.EntrepriseDescriptionEntrepriseTiersId, dossierId);
+
+                    using (var reader = cmdSelect.ExecuteReader())
+                    {
+                        if (reader.Read())
+                        {
+                            retour.Value = reader.GetNullableValue<int>(DbDescription.CFGIP.VueEntrepriseDescriptionInfosComptablesV2.TypeFacturationElectroniqueClientId)
+                                ?? (int)TypeFacturationElectroniqueClient.Neant;
+                        }
+                    }
+                }
+
+                if (retour.IsSuccess)
+                {
+                    session.Complete();
+                }
+            }
+
+            return retour;
+        }
+
+        #endregion
+
         #region gestion des types conventions
 
         #region réccuperations des types conventions

@@ -554,6 +554,17 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
             return ParametresTiersDalSql.ChargerDossierEstLieElreNex(domaineId, dossierId);
         }
 
+        /// <summary>
+        /// Lit le type de facturation électronique reçue pour un client
+        /// </summary>
+        /// <param name="domaineId">L'identifiant du domaine fonctionnel</param>
+        /// <param name="dossierId">L'identifiant du dossier</param>
+        /// <returns>Le type de facturation électronique reçue pour un client</returns>
+        public BusinessResult<int> ChargerTypeFacturationElectroniqueClient(int domaineId, Guid dossierId)
+        {
+            return ParametresTiersDalSql.ChargerTypeFacturationElectroniqueClient(domaineId, dossierId);
+        }
+
         #region TypeConvention
         /// Suppression d’un type de convention
         /// <summary>

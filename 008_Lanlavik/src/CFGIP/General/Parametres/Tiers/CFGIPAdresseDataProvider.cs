@@ -8,7 +8,6 @@ using Lanlavik.Data.Query;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.Progiciel.Data.Licence;
 using Lanlavik.Progiciel.Data.PostalAddress;
-using Lanlavik.Progiciel.Entities;
 using Lanlavik.Progiciel.PostalAddress;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;

@@ -56,6 +56,21 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
 		/// Le mot de passe est encodé, il s'agit du mot de passe de l'utilisateur de GED
 		/// </summary>
 		Encode = 2,
+
+		/// <summary>
+		/// Le mot de passe reçu doit être décrypté avant l'enregistrement (valeur par défaut des modifications de mot de passe)
+		/// </summary>
+		DecryptageMobile,
+
+		/// <summary>
+		/// Le mot de passe est crypté, avec gestion de l'état actif (enregistrement des collaborateurs)
+		/// </summary>
+		CryptageAvecGestionActif,
+
+		/// <summary>
+		/// Le mot de passe est enregistré selon le mode ASOLOGUE (valeur par défaut de l'enregistrement des collaborateurs)
+		/// </summary>
+		ASOLOGUE,
 	}
 
 

@@ -3,6 +3,8 @@ namespace Lanlavik.Progiciel
     using Lanlavik.ServiceModel.Security;
     using Lanlavik.Progiciel.Authentication;
     using Lanlavik.Progiciel.Data.Authentication;
+    using Lanlavik.Progiciel.Data.Documents.PlatformAddress;
+    using Lanlavik.Progiciel.Data.Documents.ViewerAddress;
     using Lanlavik.Progiciel.Startup;
 
     /// <summary>

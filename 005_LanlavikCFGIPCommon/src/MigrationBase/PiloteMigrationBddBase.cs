@@ -40,7 +40,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
 		/// Constructeur par défaut
 		/// </summary>
 		protected PiloteMigrationBddBase(Guid identifiantTraitement)
-			: this(identifiantTraitement, TypeMigrationBdd.Tout)
+			: this(identifiantTraitement, TypeMigrationBdd.Complet)
 		{
 		}
 
@@ -181,7 +181,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
 			// The migration error state is reset before pre-treatments, on every execution.
 			this.DonnerExecuteMigration().ResetSetErreurMigration();
 
-			this.DonnerExecuteMigration().ExecutePrePostTraitements(PrePostTraitements.Pre,this.ObtientRadicauxApplications(PrePostTraitements.Pre),this.IdentifiantTraitement);
+			this.DonnerExecuteMigration().ExecutePrePostTraitements(PrePostTraitements.PreTraitement,this.ObtientRadicauxApplications(PrePostTraitements.PreTraitement),this.IdentifiantTraitement);
 		}
 
 		/// <summary>
@@ -190,7 +190,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
 		/// </summary>
 		protected override void ApresExecutionDerivee()
 		{
-			this.DonnerExecuteMigration().ExecutePrePostTraitements(PrePostTraitements.Post, this.ObtientRadicauxApplications(PrePostTraitements.Post), this.IdentifiantTraitement);
+			this.DonnerExecuteMigration().ExecutePrePostTraitements(PrePostTraitements.PostTraitement, this.ObtientRadicauxApplications(PrePostTraitements.PostTraitement), this.IdentifiantTraitement);
 		}
 
 		private IEnumerable<string> ObtientRadicauxApplications(PrePostTraitements typeTraitements)
@@ -199,7 +199,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
 			// Post-treatments follow that order, and pre-treatments run in reverse. For example,
 			// A, B, A gives Post A, B and Pre B, A.
 			var rslt = this.DonnerListeSchema().Select(s=>s.Application.GetDataValue()).Distinct().ToList();
-			if (typeTraitements==PrePostTraitements.Pre)
+			if (typeTraitements==PrePostTraitements.PreTraitement)
 				rslt.Reverse();
 			return rslt;
 		}

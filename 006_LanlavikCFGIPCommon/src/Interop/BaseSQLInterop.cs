@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using Lanlavik.ComponentModel;
 using Lanlavik.IO;
+using Lanlavik.Data.Client;
 using Lanlavik.ServiceModel;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.Rules;
@@ -18,6 +19,7 @@ using Lanlavik.Data.SqlClient;
 using Lanlavik.CFGIP.Common.MigrationBase;
 using Lanlavik.CFGIP.Common.StreamingSQL;
 using Lanlavik.Runtime.InteropServices.Serialization;
+using GC.GestCom.External.Contrats.Rules;
 
 using Lanlavik.Data.Backup;
 using Lanlavik.Progiciel.Backup;

@@ -29,7 +29,7 @@ namespace Lanlavik.CFGIP.Common.Interop
 				// the new entity holds.
 				if (!string.IsNullOrEmpty(e.Arguments))
 				{
-					SoapFormater.DeserializeString(e.Arguments, ref importArgs);
+					SoapFormater.DeserializeString(e.Arguments, out importArgs);
 				}
 
 				// Any other command falls through, leaving e.Result unset while still returning an

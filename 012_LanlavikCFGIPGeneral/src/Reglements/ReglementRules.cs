@@ -247,7 +247,7 @@ namespace Lanlavik.CFGIP.General.Reglements
 			else
 			{
 				// Controle du montant du règlement (nbr de décimales)
-				BusinessResult<Devise> brLectureDevise = reglementDataProvider.DonnerDevise(reglement.DeviseId);
+				BusinessResult<Production.Devises.Devise> brLectureDevise = reglementDataProvider.DonnerDevise(reglement.DeviseId);
 				result.Merge(brLectureDevise);
 
 				// This returns on any earlier error in the result, not only a currency read
@@ -383,7 +383,7 @@ namespace Lanlavik.CFGIP.General.Reglements
 			{
 				// The currency is read again only to show its symbol; a failed read still merges
 				// its error and the symbol is left null.
-				BusinessResult<Devise> brDevise = reglementDataProvider.DonnerDevise(reglement.DeviseId);
+				BusinessResult<Production.Devises.Devise> brDevise = reglementDataProvider.DonnerDevise(reglement.DeviseId);
 				result.Merge(brDevise);
 				result.AddError(
 					BusinessErrorKindsCFGIP.ReglementReglementNonEqulibre,
@@ -425,7 +425,7 @@ namespace Lanlavik.CFGIP.General.Reglements
 			}
 
 			// Controle du montant de l'affectation (nbr de décimales)
-			BusinessResult<Devise> brDevise = reglementDataProvider.DonnerDevise(reglement.DeviseId);
+			BusinessResult<Production.Devises.Devise> brDevise = reglementDataProvider.DonnerDevise(reglement.DeviseId);
 			result.Merge(brDevise);
 
 			if (brDevise.IsSuccess && brDevise.Value != null)

@@ -729,7 +729,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             BusinessResult retour = new BusinessResult();
             // The stream is read whatever the validity of the other parameters.
             byte[] buffer = Lanlavik.CFGIP.Common.ConversionHelper.ConvertitStreamEnTableau(parametre.InStream);
-            if (!parametre.IdTiers.IsNullOrEmpty() && parametre.TypeLogoTiers != TypeLogoTiers.Inconnu)
+            if (!parametre.IdTiers.IsNullOrEmpty() && parametre.TypeLogoTiers != TypeLogoTiers.None)
             {
                 using (CFGIPDataAccessSession session = new CFGIPDataAccessSession(retour))
                 {
@@ -811,7 +811,7 @@ namespace Lanlavik.CFGIP.General.Tiers
             BusinessResult retour = new BusinessResult();
             // Nothing is deleted for an empty id or an unknown logo type; the result stays
             // successful.
-            if (!idTiers.IsNullOrEmpty() && typeLogoTiers != TypeLogoTiers.Inconnu)
+            if (!idTiers.IsNullOrEmpty() && typeLogoTiers != TypeLogoTiers.None)
             {
                 using (CFGIPDataAccessSession session = new CFGIPDataAccessSession(retour))
                 {

@@ -11,7 +11,7 @@ namespace Lanlavik.Data
     /// </summary>
     public static class DataReaderHelper
     {
-        public static string GetStringValue(IDataRecord record, string fieldName)
+        public static string GetStringValue(this IDataRecord record, string fieldName)
         {
             object value = record[fieldName];
             if (value == null || value is DBNull)
@@ -26,7 +26,7 @@ namespace Lanlavik.Data
             return reader.GetStringValue(fieldName);
         }
 
-        public static Guid GetGuidValue(IDataRecord record, string fieldName)
+        public static Guid GetGuidValue(this IDataRecord record, string fieldName)
         {
             return GetValue<Guid>(record, fieldName);
         }
@@ -59,7 +59,7 @@ namespace Lanlavik.Data
             return ConvertValue<T>(value);
         }
 
-        public static T? GetNullableValue<T>(IDataRecord record, string fieldName) where T : struct
+        public static T? GetNullableValue<T>(this IDataRecord record, string fieldName) where T : struct
         {
             object value = record[fieldName];
             if (value == null || value is DBNull)

@@ -53,7 +53,7 @@ namespace Lanlavik.CFGIP.General.Production.AffectationsExtraComptables
             }
             else
             {
-                BusinessResult<Devise> resDevise = affectationDataProvider.DonnerDevise(affectation.DeviseId);
+                BusinessResult<Devises.Devise> resDevise = affectationDataProvider.DonnerDevise(affectation.DeviseId);
                 retour.Merge(resDevise);
                 // This tests the cumulated result, so an earlier error such as a missing id also
                 // stops validation at this point.

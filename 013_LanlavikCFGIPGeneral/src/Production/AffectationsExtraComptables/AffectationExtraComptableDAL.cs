@@ -139,7 +139,7 @@ namespace Lanlavik.CFGIP.General.Production.AffectationsExtraComptables
                             // this view only holds credit-note allocations.
                             businessResult.Value = new AffectationExtraComptable
                             {
-                                TypeAffectationId = TypeAffectationExtraComptable.AvoirExtraComptable,
+                                TypeAffectationId = TypeAffectationExtraComptable.Avoir,
                                 Date = DataReaderHelper.GetValue<DateTime>(dataAccessReaderResult, DbDescription.CFGIP.VueOperationAvoir.Date.Name),
                                 Montant = DataReaderHelper.GetValue<decimal>(dataAccessReaderResult, DbDescription.CFGIP.VueOperationAvoir.Montant.Name),
                                 PieceId = DataReaderHelper.GetGuidValue(dataAccessReaderResult, DbDescription.CFGIP.VueOperationAvoir.AvoirId.Name),
@@ -201,7 +201,7 @@ namespace Lanlavik.CFGIP.General.Production.AffectationsExtraComptables
                             // credit-note read.
                             businessResult.Value = new AffectationExtraComptable
                             {
-                                TypeAffectationId = TypeAffectationExtraComptable.EcheanceExtraComptable,
+                                TypeAffectationId = TypeAffectationExtraComptable.Echeance,
                                 Date = DataReaderHelper.GetValue<DateTime>(dataAccessReaderResult, DbDescription.CFGIP.VueAffectation.Date.Name),
                                 Montant = DataReaderHelper.GetValue<decimal>(dataAccessReaderResult, DbDescription.CFGIP.VueAffectation.Montant.Name),
                                 PieceId = DataReaderHelper.GetGuidValue(dataAccessReaderResult, DbDescription.CFGIP.VueAffectation.EcheancePieceId.Name),

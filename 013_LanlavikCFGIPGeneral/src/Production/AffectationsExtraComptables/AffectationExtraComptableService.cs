@@ -33,7 +33,7 @@ namespace Lanlavik.CFGIP.General.Production.AffectationsExtraComptables
                 }
                 switch (affectation.TypeAffectationId)
                 {
-                    case TypeAffectationExtraComptable.EcheanceExtraComptable:
+                    case TypeAffectationExtraComptable.Echeance:
                         {
                             BusinessResult<bool> businessResult2 = AffectationExtraComptableDAL.ExisteAffectationSurEcheance(affectation.Id);
                             businessResult.Merge(businessResult2);
@@ -73,7 +73,7 @@ namespace Lanlavik.CFGIP.General.Production.AffectationsExtraComptables
                             }
                             break;
                         }
-                    case TypeAffectationExtraComptable.AvoirExtraComptable:
+                    case TypeAffectationExtraComptable.Avoir:
                         {
                             BusinessResult<bool> businessResult2 = AffectationExtraComptableDAL.ExisteAffectationSurAvoir(affectation.Id);
                             businessResult.Merge(businessResult2);

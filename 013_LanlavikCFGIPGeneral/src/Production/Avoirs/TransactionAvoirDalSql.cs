@@ -356,8 +356,8 @@ namespace Lanlavik.CFGIP.General.Production.Avoirs
             }
             // The allocation type and operation type are the same for every row, so each is set
             // once as a shared parameter after the loop and not once per index.
-            command.SetParam(DbDescription.CFGIP.Affectation.TypeAffectationId.ParameterName, TypeAffectation.AvecPassageEcriture.GetDataValue());
-            command.SetParam(DbDescription.CFGIP.OperationAvoir.TypeOperationAvoirId.ParameterName, TypeOperationAvoir.Affectation.GetDataValue());
+            command.SetParam(DbDescription.CFGIP.Affectation.TypeAffectationId.ParameterName, TypeAffectation.Avoir.GetDataValue());
+            command.SetParam(DbDescription.CFGIP.OperationAvoir.TypeOperationAvoirId.ParameterName, TypeOperationAvoir.AffectationEcheance.GetDataValue());
             return stbTempTable;
         }
 

@@ -160,7 +160,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
 			// successful list.
 			switch (niveauContenuDevise)
 			{
-				case NiveauContenuDevise.DeviseTauxValidesDernier :
+				case NiveauContenuDevise.DernierTaux :
 					using (CFGIPDataAccessSession session = new CFGIPDataAccessSession(brRetour))
 					{
 						StringBuilder sqlSelect = new StringBuilder();
@@ -183,7 +183,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
 					}
 					break;
 
-				case NiveauContenuDevise.DeviseTauxDansIntervalleDateConversion:
+				case NiveauContenuDevise.TauxDansInterval:
 					using (CFGIPDataAccessSession session = new CFGIPDataAccessSession(brRetour))
 					{
 						StringBuilder sqlSelect = new StringBuilder();
@@ -1021,7 +1021,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
 			using (CFGIPDataAccessSession session = new CFGIPDataAccessSession(connexion, brRetour))
 			{
 				// Any type other than TauxConversionBancaire selects the tax rate column.
-				string sqlTypeTaux = typeTaux == TypeTauxConversion.TauxConversionBancaire ? "TauxBancaire" : "TauxFiscal";
+				string sqlTypeTaux = typeTaux == TypeTauxConversion.Bancaire ? "TauxBancaire" : "TauxFiscal";
 
 				// Returns the most recent rate dated on or before the reference date whose chosen
 				// rate column is not null. For example, with bank rates on 1 Jan, 1 Mar (bank rate

@@ -330,7 +330,7 @@ namespace Lanlavik.CFGIP.General.Production.Devises
             // the result is returned without an error being added for that case.
             BusinessResult result = new BusinessResult();
 
-            BusinessResult<List<Devise>> resultDevises = DevisesDalSql.LireListeDevise(NiveauContenuDevise.TauxBancaireFiscal,
+            BusinessResult<List<Devise>> resultDevises = DevisesDalSql.LireListeDevise(NiveauContenuDevise.TauxDansInterval,
                                                                                        dateDebut, dateFin);
             result.Merge(resultDevises);
 

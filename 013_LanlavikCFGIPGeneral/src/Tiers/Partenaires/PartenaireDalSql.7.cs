@@ -363,7 +363,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                     {
                         command.SetParam(
                             DbDesc.VuePartenaire.TypePartenaireId,
-                            EnumHelper.GetNumericValue(TypePartenaire.CabinetExpertiseComptable));
+                            EnumHelper.GetNumericValue(TypePartenaire.CEC));
                     }
 
                     using (DataAccessReaderResult resultCommande = command.ExecuteReader())

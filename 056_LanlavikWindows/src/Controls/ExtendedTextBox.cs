@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Windows;
@@ -6,6 +7,8 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Threading;
+using Lanlavik.Windows.Controls.Internal;
+using Lanlavik.Windows.Data;
 
 namespace Lanlavik.Windows.Controls
 {
@@ -14,7 +17,7 @@ namespace Lanlavik.Windows.Controls
     /// longueurs fixes des parties entière et décimale, mot de passe masqué, boutons de complément et
     /// de défilement, valeurs par défaut déduites du descripteur de la propriété liée.
     /// </summary>
-    public class ExtendedTextBox : TextBox, IExtendedTextBoxBase
+    public class ExtendedTextBox : TextBox, IExtendedTextBoxBase, IInternalElementValuesConfigurator
     {
         #region Dependency properties
 
@@ -22,73 +25,73 @@ namespace Lanlavik.Windows.Controls
         /// Identifie la propriété <see cref="TextType"/>.
         /// </summary>
         public static readonly DependencyProperty TextTypeProperty =
-            DependencyProperty.Register("TextType", typeof(TextType), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(TextType.Default));
+            DependencyProperty.Register("TextType", typeof(TextType), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(TextType.Default, null, CoerceConfigured("TextType")));
 
         /// <summary>
         /// Identifie la propriété <see cref="FormatText"/>.
         /// </summary>
         public static readonly DependencyProperty FormatTextProperty =
-            DependencyProperty.Register("FormatText", typeof(string), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(null));
+            DependencyProperty.Register("FormatText", typeof(string), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(null, null, CoerceConfigured("FormatText")));
 
         /// <summary>
         /// Identifie la propriété <see cref="InputFormatText"/>.
         /// </summary>
         public static readonly DependencyProperty InputFormatTextProperty =
-            DependencyProperty.Register("InputFormatText", typeof(string), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(null));
+            DependencyProperty.Register("InputFormatText", typeof(string), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(null, null, CoerceConfigured("InputFormatText")));
 
         /// <summary>
         /// Identifie la propriété <see cref="FormatProvider"/>.
         /// </summary>
         public static readonly DependencyProperty FormatProviderProperty =
-            DependencyProperty.Register("FormatProvider", typeof(IFormatProvider), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(null));
+            DependencyProperty.Register("FormatProvider", typeof(IFormatProvider), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(null, null, CoerceConfigured("FormatProvider")));
 
         /// <summary>
         /// Identifie la propriété <see cref="FixedDecimal"/>.
         /// </summary>
         public static readonly DependencyProperty FixedDecimalProperty =
-            DependencyProperty.Register("FixedDecimal", typeof(bool), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(false));
+            DependencyProperty.Register("FixedDecimal", typeof(bool), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(false, null, CoerceConfigured("FixedDecimal")));
 
         /// <summary>
         /// Identifie la propriété <see cref="FixedInteger"/>.
         /// </summary>
         public static readonly DependencyProperty FixedIntegerProperty =
-            DependencyProperty.Register("FixedInteger", typeof(bool), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(false));
+            DependencyProperty.Register("FixedInteger", typeof(bool), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(false, null, CoerceConfigured("FixedInteger")));
 
         /// <summary>
         /// Identifie la propriété <see cref="FilterChar"/>.
         /// </summary>
         public static readonly DependencyProperty FilterCharProperty =
-            DependencyProperty.Register("FilterChar", typeof(string), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(null));
+            DependencyProperty.Register("FilterChar", typeof(string), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(null, null, CoerceConfigured("FilterChar")));
 
         /// <summary>
         /// Identifie la propriété <see cref="FilterCharMode"/>.
         /// </summary>
         public static readonly DependencyProperty FilterCharModeProperty =
-            DependencyProperty.Register("FilterCharMode", typeof(FilterCharMode), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(FilterCharMode.Authorized));
+            DependencyProperty.Register("FilterCharMode", typeof(FilterCharMode), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(FilterCharMode.Authorized, null, CoerceConfigured("FilterCharMode")));
 
         /// <summary>
         /// Identifie la propriété <see cref="SpinButtonsStep"/>.
         /// </summary>
         public static readonly DependencyProperty SpinButtonsStepProperty =
-            DependencyProperty.Register("SpinButtonsStep", typeof(double), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(1d));
+            DependencyProperty.Register("SpinButtonsStep", typeof(double), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(1d, null, CoerceConfigured("SpinButtonsStep")));
 
         /// <summary>
         /// Identifie la propriété <see cref="SpinButtonsMinValue"/>.
         /// </summary>
         public static readonly DependencyProperty SpinButtonsMinValueProperty =
-            DependencyProperty.Register("SpinButtonsMinValue", typeof(object), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(null));
+            DependencyProperty.Register("SpinButtonsMinValue", typeof(object), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(null, null, CoerceConfigured("SpinButtonsMinValue")));
 
         /// <summary>
         /// Identifie la propriété <see cref="SpinButtonsMaxValue"/>.
         /// </summary>
         public static readonly DependencyProperty SpinButtonsMaxValueProperty =
-            DependencyProperty.Register("SpinButtonsMaxValue", typeof(object), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(null));
+            DependencyProperty.Register("SpinButtonsMaxValue", typeof(object), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(null, null, CoerceConfigured("SpinButtonsMaxValue")));
 
         /// <summary>
         /// Identifie la propriété <see cref="PasteOnlyNumericCharacters"/>.
         /// </summary>
         public static readonly DependencyProperty PasteOnlyNumericCharactersProperty =
-            DependencyProperty.Register("PasteOnlyNumericCharacters", typeof(bool), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(false));
+            DependencyProperty.Register("PasteOnlyNumericCharacters", typeof(bool), typeof(ExtendedTextBox), new FrameworkPropertyMetadata(false, null, CoerceConfigured("PasteOnlyNumericCharacters")));
 
         /// <summary>
         /// Identifie la propriété <see cref="Mask"/>.
@@ -148,11 +151,19 @@ namespace Lanlavik.Windows.Controls
 
         #region Constructors
 
+        static ExtendedTextBox()
+        {
+            MaxLengthProperty.OverrideMetadata(typeof(ExtendedTextBox), new FrameworkPropertyMetadata(0, null, CoerceConfigured("MaxLength")));
+            CharacterCasingProperty.OverrideMetadata(typeof(ExtendedTextBox), new FrameworkPropertyMetadata(CharacterCasing.Normal, null, CoerceConfigured("CharacterCasing")));
+        }
+
         /// <summary>
         /// Crée la zone de saisie.
         /// </summary>
         public ExtendedTextBox()
         {
+            _configuratorHelper = new InternalTextBoxValuesConfiguratorHelper(this);
+            DataContextChanged += OnDataContextChangedInternal;
             DataObject.AddPastingHandler(this, OnPasting);
         }
 
@@ -390,7 +401,37 @@ namespace Lanlavik.Windows.Controls
 
         #endregion
 
+        #region IInternalElementValuesConfigurator
+
+        DependencyProperty IInternalElementValuesConfigurator.BindinExpressionProperty
+        {
+            get { return PasswordChar != '\0' ? PasswordValueProperty : TextProperty; }
+        }
+
+        IEnumerable<DependencyProperty> IInternalElementValuesConfigurator.EvaluatedProperties
+        {
+            get { return _evaluatedProperties; }
+        }
+
+        bool IInternalElementValuesConfigurator.IsDefaultPropertiesInformed
+        {
+            get { return _isDefaultPropertiesInformed; }
+            set { _isDefaultPropertiesInformed = value; }
+        }
+
+        #endregion
+
         #region Methods
+
+        /// <summary>
+        /// Renseigne les valeurs par défaut (type, format, longueur...) à partir du descripteur de
+        /// la propriété liée ; différé à la fin du chargement si demandé.
+        /// </summary>
+        public void SetDefaultProperties(bool hasDelayedAssignment)
+        {
+            IInternalElementValuesConfigurator configurator = this;
+            _configuratorHelper.SetDefaultProperties(GetBindingExpression(configurator.BindinExpressionProperty), hasDelayedAssignment);
+        }
 
         /// <summary>
         /// Indique si le texte donné respecte le type, le filtre, la longueur et le format de la zone.
@@ -487,7 +528,7 @@ namespace Lanlavik.Windows.Controls
         /// </summary>
         protected internal virtual void Spin(int direction)
         {
-            if (IsReadOnly || (TextType != TextType.Decimal && TextType != TextType.Double && TextType != TextType.Integer))
+            if (IsReadOnly || !TextTypeHelper.IsNumber(TextType))
             {
                 return;
             }
@@ -723,6 +764,31 @@ namespace Lanlavik.Windows.Controls
             }
         }
 
+        private void OnDataContextChangedInternal(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            if (_isDefaultPropertiesInformed)
+            {
+                _configuratorHelper.OnDataContextChanged(e);
+            }
+        }
+
+        private static CoerceValueCallback CoerceConfigured(string propertyName)
+        {
+            return (d, baseValue) => CoerceConfiguredProperty(d, propertyName, baseValue);
+        }
+
+        private static object CoerceConfiguredProperty(DependencyObject d, string propertyName, object baseValue)
+        {
+            ExtendedTextBox textBox = (ExtendedTextBox)d;
+            // Appelé par le constructeur de base avant que l'assistant n'existe.
+            if (textBox._configuratorHelper == null)
+            {
+                return baseValue;
+            }
+            DependencyProperty property = Array.Find(_evaluatedProperties, p => p.Name == propertyName);
+            return textBox._configuratorHelper.CoerceProperty(property, baseValue);
+        }
+
         private static void OnMaskChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ExtendedTextBox textBox = (ExtendedTextBox)d;
@@ -744,6 +810,15 @@ namespace Lanlavik.Windows.Controls
 
         #region Instance variables
 
+        private static readonly DependencyProperty[] _evaluatedProperties =
+        {
+            TextTypeProperty, MaxLengthProperty, CharacterCasingProperty, FilterCharProperty, FilterCharModeProperty,
+            FormatTextProperty, FormatProviderProperty, InputFormatTextProperty, FixedDecimalProperty, FixedIntegerProperty,
+            SpinButtonsStepProperty, SpinButtonsMinValueProperty, SpinButtonsMaxValueProperty, PasteOnlyNumericCharactersProperty
+        };
+
+        private readonly InternalTextBoxValuesConfiguratorHelper _configuratorHelper;
+        private bool _isDefaultPropertiesInformed;
         private MaskedTextProvider _maskProvider;
         private DispatcherTimer _delayTimer;
 

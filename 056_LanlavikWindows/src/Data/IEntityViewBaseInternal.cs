@@ -1,0 +1,15 @@
+using Lanlavik.Windows.Data.PropertyDescription;
+
+namespace Lanlavik.Windows.Data
+{
+    /// <summary>
+    /// Partie interne d'une vue d'entité : la propriété de sélection.
+    /// </summary>
+    internal interface IEntityViewBaseInternal : IEntityViewBase, ISelectableObject
+    {
+        /// <summary>
+        /// Description de la propriété de sélection de la vue.
+        /// </summary>
+        IUpdatablePropertyDescriptorInternal<bool> IsSelectedProperty { get; }
+    }
+}

@@ -25,7 +25,7 @@ namespace Lanlavik.Windows
 				bool result = false;
 				// Casts to ExtendedDatePicker, so a plain DatePicker in the context throws
 				// InvalidCastException here.
-				DatePickerTextBox textBox = ((ExtendedDatePicker)fe).TextBox;
+				Microsoft.Windows.Controls.Primitives.DatePickerTextBox textBox = ((ExtendedDatePicker)fe).TextBox;
 				if (textBox != null)
 				{
 					// Focus goes to the text part so typing edits the date; returns false when the

@@ -144,7 +144,7 @@ namespace Lanlavik.Windows.Controls
         private void ExtendedDatePicker_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             ExtendedDatePicker datePicker = (ExtendedDatePicker)sender;
-            DatePickerTextBox dpTextBox = e.OriginalSource as DatePickerTextBox;
+            Microsoft.Windows.Controls.Primitives.DatePickerTextBox dpTextBox = e.OriginalSource as Microsoft.Windows.Controls.Primitives.DatePickerTextBox;
             if (dpTextBox != null)
             {
                 if (KeyboardHelper.IsNumericKeyPress(e) || 
@@ -236,7 +236,7 @@ namespace Lanlavik.Windows.Controls
         private void ExtendedDatePicker_PreviewCommandExecuted(object sender, RoutedEventArgs e)
         {
             // Is not in editon binding expression
-            DatePickerTextBox originalDpTextBox = e.OriginalSource as DatePickerTextBox;
+            Microsoft.Windows.Controls.Primitives.DatePickerTextBox originalDpTextBox = e.OriginalSource as Microsoft.Windows.Controls.Primitives.DatePickerTextBox;
             ExecutedRoutedEventArgs args = e as ExecutedRoutedEventArgs;
             if (originalDpTextBox != null && args != null)
             {
@@ -276,7 +276,7 @@ namespace Lanlavik.Windows.Controls
             Button dummy = null;
             if (IsCalendarMouseEventSourceCanChangeSelectedDate(e.OriginalSource as FrameworkElement, out dummy))
             {
-                Calendar calendarPreview = (Calendar)sender;
+                System.Windows.Controls.Calendar calendarPreview = (System.Windows.Controls.Calendar)sender;
                 // The calendar is hosted in the picker's popup, so the picker is reached through
                 // the popup's TemplatedParent.
                 Popup access = calendarPreview.Parent as Popup;
@@ -299,7 +299,7 @@ namespace Lanlavik.Windows.Controls
             if (IsCalendarMouseEventSourceCanChangeSelectedDate(e.OriginalSource as FrameworkElement, out validButton))
             {
                 //PopUp access to get the parent
-                Calendar calendarPreview = (Calendar)sender;
+                System.Windows.Controls.Calendar calendarPreview = (System.Windows.Controls.Calendar)sender;
                 Popup access = calendarPreview.Parent as Popup;
                 DatePicker dp = access.TemplatedParent as DatePicker;
                 if (this.EditOnBindingExpression(dp))

@@ -511,6 +511,14 @@ public class UIModuleBase<TRootModel, TModuleManager> :
         }
 
         /// <summary>
+        /// Gets the handlers repository of the module that owns this one; null for a module without owner.
+        /// </summary>
+        protected virtual IHandlersRepository ParentHandlersRepository
+        {
+            get { return null; }
+        }
+
+        /// <summary>
         /// If the ValidationScopeStable option is set to true, this method checks if the module can save.
         /// </summary>
         bool IUIModuleInternal.CheckValidationScope()

@@ -2,6 +2,7 @@
 using System;
 using System.Text;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Data;
 using Lanlavik.Transformer.Paml.Designer.Model;
 

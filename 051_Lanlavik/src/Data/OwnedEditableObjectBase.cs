@@ -633,6 +633,15 @@ namespace Lanlavik.Data
         internal abstract bool SetValuesInternal(object entity, bool isDeepCopy);
 
         /// <summary>
+        /// Mémento de l'état de l'objet, qui enchaîne celui de l'enfant donné : par défaut une copie
+        /// profonde de l'objet à sauvegarder, remise par <see cref="SetValuesInternal"/>.
+        /// </summary>
+        internal virtual Backup.ProgressiveMemento CreateProgressiveMementoInternal(Backup.ProgressiveMemento childMemento)
+        {
+            return new Backup.ProgressiveMemento(this, GetObjectToSave(), childMemento);
+        }
+
+        /// <summary>
         /// Objet à sauvegarder proposé par défaut.
         /// </summary>
         internal virtual object DefaultObjectToSave

@@ -839,6 +839,7 @@ namespace Lanlavik.Windows.Data.Internal
             ListPropertyDescriptor<TEntity, TEntityView, TPropertyListEntity, TPropertyListEntityView, TListEntityView> property,
             IList<TPropertyListEntity> value)
             where TEntityView : ViewBase<TEntity>
+            where TPropertyListEntityView : OwnedEditableObjectBase
         {
             WritePropertyEntity(property.Name, value);
         }

@@ -11,9 +11,14 @@ namespace Lanlavik.Windows.Controls
     /// <summary>
     /// Descriptions that name a LookupHelper. Subclasses fix the scope by overriding Scope.
     /// </summary>
-    public class LookupHelperDescription : Components.ObjectDescription<LookupHelper>
+    public class LookupHelperDescription : Components.Internal.ObjectDescriptionBase<LookupHelper>
     {
         public LookupHelperDescription(String name) : base(name) { }
+
+        protected override LookupHelper CreateInstance()
+        {
+            return new LookupHelper();
+        }
     }
 
     public class ApplicationLookupHelperDescription : LookupHelperDescription

@@ -1,3 +1,4 @@
+using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Windows.Lookups;

@@ -7,6 +7,7 @@ using Lanlavik.Data.Internal;
 using Lanlavik.Windows.Data;
 using Lanlavik.Data;
 using Lanlavik.ComponentModel;
+using Lanlavik.Windows.Lookups.Internal;
 
 namespace Lanlavik.Windows.Lookups
 {

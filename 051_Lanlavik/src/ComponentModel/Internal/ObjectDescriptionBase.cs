@@ -11,6 +11,7 @@ namespace Lanlavik.ComponentModel.Internal
         where TObject : class
     {
         private readonly ObjectScope _scope;
+        private readonly string _name;
         private IObjectDescription _translateDescription;
 
         protected ObjectDescriptionBase(ObjectScope scope)
@@ -19,9 +20,18 @@ namespace Lanlavik.ComponentModel.Internal
         }
 
         /// <summary>
+        /// Description nommée, de portée locale sauf si une classe dérivée en décide autrement.
+        /// </summary>
+        protected ObjectDescriptionBase(string name)
+            : this(ObjectScope.Local)
+        {
+            _name = name;
+        }
+
+        /// <summary>
         /// Portée de l'objet décrit.
         /// </summary>
-        public ObjectScope Scope
+        public virtual ObjectScope Scope
         {
             get { return _scope; }
         }
@@ -50,7 +60,7 @@ namespace Lanlavik.ComponentModel.Internal
 
         public virtual string Name
         {
-            get { return typeof(TObject).Name; }
+            get { return _name ?? typeof(TObject).Name; }
         }
 
         /// <summary>

@@ -1,14 +1,12 @@
 using Lanlavik.Data;
 using Lanlavik.Transformer.Paml;
 using Lanlavik.Transformer.Paml.Designer.Model;
-using Lanlavik.Windows.Base;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Media;
-using Lanlavik.Windows.Shell;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -13,6 +13,11 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
     /// <summary>
     /// Current Page
     /// </summary>
-    CurrentPage
+    CurrentPage,
+
+    /// <summary>
+    /// None
+    /// </summary>
+    None
   }
 }

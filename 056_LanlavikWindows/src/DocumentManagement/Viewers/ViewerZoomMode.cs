@@ -63,6 +63,11 @@ namespace Lanlavik.Windows.DocumentManagement.Viewers
         /// <summary>
         /// zoom with the bottom right of the page
         /// </summary>
-        BottomRight = 11
+        BottomRight = 11,
+
+        /// <summary>
+        /// no zoom
+        /// </summary>
+        None
     }
 }

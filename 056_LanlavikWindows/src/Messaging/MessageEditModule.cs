@@ -10,6 +10,7 @@ using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.Messaging;
 using Lanlavik.Messaging;
+using Lanlavik.Windows.Controls.HtmlEditor;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;

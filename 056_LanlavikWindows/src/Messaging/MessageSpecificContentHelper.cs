@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
+using Lanlavik.Windows.Controls.HtmlEditor;
 
 namespace Lanlavik.Windows.Messaging
 {

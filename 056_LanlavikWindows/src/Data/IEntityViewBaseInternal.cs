@@ -11,5 +11,10 @@ namespace Lanlavik.Windows.Data
         /// Description de la propriété de sélection de la vue.
         /// </summary>
         IUpdatablePropertyDescriptorInternal<bool> IsSelectedProperty { get; }
+
+        /// <summary>
+        /// Indique si la vue est sélectionnée (celle de la vue d'entité et de l'objet sélectionnable).
+        /// </summary>
+        new bool IsSelected { get; set; }
     }
 }

@@ -1053,7 +1053,7 @@ namespace Lanlavik.Windows.Data
                     if (this.GroupDescriptions.Count > 0)
                     {
                         List<CollectionViewGroup> modifiedIgroups;
-                        ExtendedListCollectionView.CheckItemGroup((object)innerListCollectionView, (IList)this.GroupDescriptions, (IList)this.Groups, out modifiedIgroups);
+                        ExtendedListCollectionView.CheckItemGroup((object)innerListCollectionView, this.GroupDescriptions, (IList)this.Groups, out modifiedIgroups);
                         foreach (var item in modifiedIgroups)
                         {
                             this.OnListViewGroupModified(item, innerListCollectionView);
@@ -1072,7 +1072,7 @@ namespace Lanlavik.Windows.Data
             IEntityCollection entityCollection = innerList as IEntityCollection;
             if (entityCollection != null)
             {
-                entityCollection.Owner = (object)this;
+                entityCollection.Owner = this;
             }
         }
 
@@ -1501,7 +1501,7 @@ namespace Lanlavik.Windows.Data
 
         internal void DeferItemSelectionWithIsManageSelectedItems(bool isActive)
         {
-            var e = new SelectedItemsWeakEventArgs<TEntityView>(this, isActive ? SelectedItemsAction.BeginDefferedItemSelection : SelectedItemsAction.EndDefferedItemSelection);
+            var e = new SelectedItemsWeakEventArgs<TEntityView>(this, isActive ? SelectedItemsAction.StartDeferingSet : SelectedItemsAction.StopDeferingSet);
             ListPropertyDescriptor.OnManageSelectedItems(this, e);
         }
 
@@ -2977,7 +2977,7 @@ namespace Lanlavik.Windows.Data
             {
                 InRefresh = true;
 
-                TraceData.Refresh_Begin(this);
+                Lanlavik.Windows.Data.Internal.TraceData.Refresh_Begin(this);
                 var h_RefreshBegins = _refreshBegins;
                 if (h_RefreshBegins != null)
                 {
@@ -3071,7 +3071,7 @@ namespace Lanlavik.Windows.Data
                 }
                 finally
                 {
-                    TraceData.Refresh_End(this);
+                    Lanlavik.Windows.Data.Internal.TraceData.Refresh_End(this);
                     this.InRefresh = false;
                 }
             }

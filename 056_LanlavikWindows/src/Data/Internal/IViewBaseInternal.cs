@@ -10,6 +10,36 @@ namespace Lanlavik.Windows.Data.Internal
     public interface IViewBaseInternal
     {
         /// <summary>
+        /// Entité présentée par la vue.
+        /// </summary>
+        object Entity { get; }
+
+        /// <summary>
+        /// Entité en cours d'édition.
+        /// </summary>
+        object UpdatingEntity { get; }
+
+        /// <summary>
+        /// Propriétaire de la vue (vue ou liste parente).
+        /// </summary>
+        OwnedBindableObjectBase Owner { get; }
+
+        /// <summary>
+        /// Nom de la propriété du propriétaire qui porte la vue.
+        /// </summary>
+        string OwnerPropertyName { get; }
+
+        /// <summary>
+        /// Indique si la vue est supprimée.
+        /// </summary>
+        bool IsDeleted { get; }
+
+        /// <summary>
+        /// Modifications de la vue en attente d'enregistrement.
+        /// </summary>
+        Lanlavik.Windows.Data.PropertyDescription.UpdatesPendingState UpdatesPendingState { get; }
+
+        /// <summary>
         /// Violations des propriétés de la vue, avec l'indication de leur affichage.
         /// </summary>
         PropertiesViolationCollection PropertiesViolations { get; }

@@ -338,6 +338,37 @@ namespace Lanlavik.Windows.Data.Internal
         }
         #endregion
 
+        #region Refresh Method on ListView
+
+        internal static void Refresh_Begin(object sender)
+        {
+            if (IsActive)
+            {
+                TraceHelper.AppendLine(new TraceParameter()
+                {
+                    Mode = TraceAppendLineMode.Begin,
+                    Sender = sender,
+                    CallName = "Refresh",
+                    CallType = CallType.Method
+                });
+            }
+        }
+
+        internal static void Refresh_End(object sender)
+        {
+            if (IsActive)
+            {
+                TraceHelper.AppendLine(new TraceParameter()
+                {
+                    Mode = TraceAppendLineMode.End,
+                    Sender = sender,
+                    CallName = "Refresh",
+                    CallType = CallType.Method
+                });
+            }
+        }
+        #endregion
+
         #region GetOwnerDescription Method
         private static string GetOwnerDescription(WeakEvent weakEvent)
         {

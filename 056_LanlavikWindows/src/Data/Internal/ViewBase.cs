@@ -32,7 +32,7 @@ namespace Lanlavik.Windows.Data.Internal
     /// <typeparam name="TEntity">The type of the view entity.</typeparam>
     public abstract class ViewBase<TEntity> : EditableAdapterBase<TEntity>, IViewBaseInternal, IViewBase<TEntity>,
         IBusinessResultContext, IBeginEditController, IPreviewEditForAddingObject, IRaisePropertyChangedObject,
-        IDataErrorInfo, IIsAliveProvider
+        IDataErrorInfo, IIsAliveProvider, IValidatableObject
         where TEntity : class
     {
         #region Protected classes
@@ -342,6 +342,30 @@ namespace Lanlavik.Windows.Data.Internal
                 DialogBox.WarningDispatched(validatable.EndEditWarningMessage);
             }
             #endregion Launch Warning on EndEdit
+        }
+
+        /// <summary>
+        /// Message shown at the end of the edition: the messages of the view's warning violations,
+        /// one per line; null when there is none.
+        /// </summary>
+        string IValidatableObject.EndEditWarningMessage
+        {
+            get
+            {
+                if (Violations == null)
+                {
+                    return null;
+                }
+                System.Text.StringBuilder message = new System.Text.StringBuilder();
+                foreach (BusinessViolation violation in Violations)
+                {
+                    if (violation.Level == BusinessViolationLevel.Warning)
+                    {
+                        Lanlavik.StringHelper.AppendMessage(message, violation.Message);
+                    }
+                }
+                return message.Length == 0 ? null : message.ToString();
+            }
         }
 
         #endregion EditableAdapterBase overrides
@@ -896,7 +920,7 @@ namespace Lanlavik.Windows.Data.Internal
                 TPropertyValue propertyValue = this.GetValue<TPropertyValue>(property);
                 if (propertyValue != null)
                 {
-                    IEditableObject propertyViewAsEditableObject = propertyValue as IEditableObject;
+                    Lanlavik.Data.IEditableObject propertyViewAsEditableObject = propertyValue as Lanlavik.Data.IEditableObject;
                     if (propertyViewAsEditableObject == null)
                     {
                         IListPrimitiveViewAdapterInternal lstPrimitiveView = propertyValue as IListPrimitiveViewAdapterInternal;
@@ -2063,13 +2087,13 @@ namespace Lanlavik.Windows.Data.Internal
 
                 if (!string.IsNullOrEmpty(text))
                 {
-                    StringHelper.AppendMessage(stringBuilder, text);
+                    Lanlavik.StringHelper.AppendMessage(stringBuilder, text);
                     stringBuilder.AppendLine();
                 }
 
                 if (!string.IsNullOrEmpty(errorViolations))
                 {
-                    StringHelper.AppendMessage(stringBuilder, errorViolations);
+                    Lanlavik.StringHelper.AppendMessage(stringBuilder, errorViolations);
                 }
 
                 string message = stringBuilder.ToString();
@@ -2175,7 +2199,7 @@ namespace Lanlavik.Windows.Data.Internal
                     string error = childViewBase.GetViolationNotManagedVisually(ref countMessage, maxMessage, ref countViolationError, ref countViolationWarning, ref hasManagedViolation);
                     if (!string.IsNullOrEmpty(error))
                     {
-                        StringHelper.AppendMessage(stringBuilder, error);
+                        Lanlavik.StringHelper.AppendMessage(stringBuilder, error);
                     }
                 }
                 else
@@ -2191,7 +2215,7 @@ namespace Lanlavik.Windows.Data.Internal
                                 string error = childViewBase.GetViolationNotManagedVisually(ref countMessage, maxMessage, ref countViolationError, ref countViolationWarning, ref hasManagedViolation);
                                 if (!string.IsNullOrEmpty(error))
                                 {
-                                    StringHelper.AppendMessage(stringBuilder, error);
+                                    Lanlavik.StringHelper.AppendMessage(stringBuilder, error);
                                 }
                             }
                         }
@@ -2207,7 +2231,7 @@ namespace Lanlavik.Windows.Data.Internal
             bool returnValue = false;
             if (countMessage < maxMessage)
             {
-                StringHelper.AppendMessage(stringBuilder, message);
+                Lanlavik.StringHelper.AppendMessage(stringBuilder, message);
                 countMessage += 1;
                 if (countMessage == maxMessage)
                 {
@@ -2499,7 +2523,7 @@ namespace Lanlavik.Windows.Data.Internal
                     value = childView.GetViolationsErrorMessage(ref countMessage, maxMessage);
                     if (!string.IsNullOrEmpty(value))
                     {
-                        StringHelper.AppendMessage(stringBuilder, value);
+                        Lanlavik.StringHelper.AppendMessage(stringBuilder, value);
                     }
                 }
                 else
@@ -2517,7 +2541,7 @@ namespace Lanlavik.Windows.Data.Internal
                                 value = childView.GetViolationsErrorMessage(ref countMessage, maxMessage);
                                 if (!string.IsNullOrEmpty(value))
                                 {
-                                    StringHelper.AppendMessage(stringBuilder, value);
+                                    Lanlavik.StringHelper.AppendMessage(stringBuilder, value);
                                 }
                             }
                         }
@@ -2574,7 +2598,7 @@ namespace Lanlavik.Windows.Data.Internal
                 StringBuilder stringBuilder = new StringBuilder();
                 foreach (BusinessViolation violation in Violations)
                 {
-                    StringHelper.AppendMessage(stringBuilder, violation.Message);
+                    Lanlavik.StringHelper.AppendMessage(stringBuilder, violation.Message);
                 }
 
                 return stringBuilder.ToString();
@@ -2594,7 +2618,7 @@ namespace Lanlavik.Windows.Data.Internal
                 StringBuilder stringBuilder = new StringBuilder();
                 foreach (BusinessViolation violation in PropertiesViolations[columnName])
                 {
-                    StringHelper.AppendMessage(stringBuilder, violation.Message);
+                    Lanlavik.StringHelper.AppendMessage(stringBuilder, violation.Message);
                 }
 
                 return stringBuilder.ToString();

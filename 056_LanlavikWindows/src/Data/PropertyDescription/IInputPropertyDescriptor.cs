@@ -4,13 +4,8 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     /// Descripteur d'une propriété de saisie d'une vue, typé par la valeur de la propriété.
     /// </summary>
     /// <typeparam name="TPropertyValue">Type de la valeur de la propriété.</typeparam>
-    public interface IInputPropertyDescriptor<TPropertyValue>
+    public interface IInputPropertyDescriptor<TPropertyValue> : Lanlavik.Data.PropertyDescription.IInputPropertyDescriptor
     {
-        /// <summary>
-        /// Nom de la propriété décrite.
-        /// </summary>
-        string Name { get; }
-
         /// <summary>
         /// Retourne la valeur de la propriété pour la vue donnée.
         /// </summary>

@@ -195,6 +195,14 @@ namespace Lanlavik.Windows
         }
 
         /// <summary>
+        /// Ouvre l'édition de la source des liaisons principales du contrôle ; vrai si elle est ouverte.
+        /// </summary>
+        protected bool EditOnBindingExpression(DependencyObject target)
+        {
+            return EditOnBindingExpression(GetInternalBindingExpressions(target), target as IInputElement);
+        }
+
+        /// <summary>
         /// Indique si la propriété est l'une des propriétés principales du contrôle.
         /// </summary>
         internal bool IsMainBindingProperty(DependencyProperty property)

@@ -236,5 +236,25 @@ namespace System
 
             return true;
         }
+
+        /// <summary>
+        /// Format des dates de la culture courante
+        /// </summary>
+        /// <returns>Format des dates de la culture courante</returns>
+        public static System.Globalization.DateTimeFormatInfo GetCurrentDateFormat()
+        {
+            return System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
+        }
+
+        /// <summary>
+        /// Indique si deux dates tombent le même jour (heures ignorées)
+        /// </summary>
+        /// <param name="a">Date a comparer</param>
+        /// <param name="b">Date a comparer</param>
+        /// <returns>True si même jour</returns>
+        public static bool AreShortDatesSame(DateTime a, DateTime b)
+        {
+            return a.Date == b.Date;
+        }
     }
 }

@@ -18,6 +18,10 @@ namespace Lanlavik.Windows.Controls
     using Lanlavik.Windows.Media;
     using Lanlavik.Windows.Themes;
     using Microsoft.Windows.Controls;
+    using Action = System.Action;
+    using DataGrid = Microsoft.Windows.Controls.DataGrid;
+    using DataGridColumn = Microsoft.Windows.Controls.DataGridColumn;
+    using DataGridSelectionMode = Microsoft.Windows.Controls.DataGridSelectionMode;
 
     /// <summary>
     /// Data grid that can also display its items as images through an internal list view.
@@ -101,7 +105,7 @@ namespace Lanlavik.Windows.Controls
             ExtendedDataGrid.ViewModeProperty.OverrideMetadata(ddictype, new FrameworkPropertyMetadata(ViewMode_Changed));
 
             //// changes the default selection mode for a listview
-            DataGrid.SelectionModeProperty.OverrideMetadata(ddictype, new FrameworkPropertyMetadata(DataGridSelectionMode.Extended));
+            DataGrid.SelectionModeProperty.OverrideMetadata(ddictype, new FrameworkPropertyMetadata(System.Windows.Controls.DataGridSelectionMode.Extended));
         }
 
         /// <summary>

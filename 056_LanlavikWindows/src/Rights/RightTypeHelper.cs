@@ -20,7 +20,7 @@ namespace Lanlavik.Windows.Rights
         /// Visible : <see cref="RightType.Update"/> ; sinon <see cref="RightType.Hidden"/>.
         /// </summary>
         /// <param name="visible">Indique si l'élément est visible.</param>
-        public static RightType VisibilityToRightType(bool visible)
+        public static RightType VisibilityToRightType(this bool visible)
         {
             return visible ? RightType.Update : RightType.Hidden;
         }

@@ -815,12 +815,12 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 // in every other case.
                 if (!string.IsNullOrEmpty(FilterFieldId))
                 {
-                    var field = Module.InstanceFor<FilterFieldBusinessDataProvider>(FilterFieldBusinessDataProvider.DefaultDescription).GetFilterFieldFromId(FilterFieldId);
-                    if (field != null)
+                    var @field = Module.InstanceFor<FilterFieldBusinessDataProvider>(FilterFieldBusinessDataProvider.DefaultDescription).GetFilterFieldFromId(FilterFieldId);
+                    if (@field != null)
                     {
-                        if ((field.LookupKind != null) && (Criterion != null))
+                        if ((@field.LookupKind != null) && (Criterion != null))
                         {
-                            return Module.InstanceFor<FilterLiteralExpressionAdapter>(FilterLiteralExpressionAdapter.Description).GetValuesLiteralExpression(field, Criterion, ValueLookup, ValueList);
+                            return Module.InstanceFor<FilterLiteralExpressionAdapter>(FilterLiteralExpressionAdapter.Description).GetValuesLiteralExpression(@field, Criterion, ValueLookup, ValueList);
                         }
                     }
                 }

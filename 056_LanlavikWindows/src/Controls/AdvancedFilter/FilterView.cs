@@ -83,9 +83,9 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                     // The label is rebuilt from the field definition every time it is read. It
                     // refreshes on the DependOn properties, including changes to the list count.
                     var helper = ((IObjectProvider)Module).InstanceFor<FilterLiteralExpressionAdapter>(FilterLiteralExpressionAdapter.Description);
-                    var field = ((IObjectProvider)Module).InstanceFor<FilterFieldBusinessDataProvider>(FilterFieldBusinessDataProvider.DefaultDescription).GetFilterFieldFromId(FilterFieldId);
+                    var @field = ((IObjectProvider)Module).InstanceFor<FilterFieldBusinessDataProvider>(FilterFieldBusinessDataProvider.DefaultDescription).GetFilterFieldFromId(FilterFieldId);
                    
-                    return helper.GetLiteralExpression(this, field);
+                    return helper.GetLiteralExpression(this, @field);
                 }
                 return null;
             }
@@ -100,13 +100,13 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
             {
                 if (!string.IsNullOrEmpty(this.FilterFieldId))
                 {
-                    var field = ((IObjectProvider)Module).InstanceFor<FilterFieldBusinessDataProvider>(FilterFieldBusinessDataProvider.DefaultDescription).GetFilterFieldFromId(FilterFieldId);
+                    var @field = ((IObjectProvider)Module).InstanceFor<FilterFieldBusinessDataProvider>(FilterFieldBusinessDataProvider.DefaultDescription).GetFilterFieldFromId(FilterFieldId);
                     // A tooltip is produced only for lookup fields that have a criterion set.
-                    if (field != null && field.LookupKind != null && this.Criterion.HasValue)
+                    if (@field != null && @field.LookupKind != null && this.Criterion.HasValue)
                     {
                         var helper = ((IObjectProvider)Module).InstanceFor<FilterLiteralExpressionAdapter>(FilterLiteralExpressionAdapter.Description);
 
-                        return helper.GetValuesLiteralExpression(field, Criterion.Value, ValueLookup, ValueList);
+                        return helper.GetValuesLiteralExpression(@field, Criterion.Value, ValueLookup, ValueList);
                     }
 
                 }
@@ -221,7 +221,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                             return RightType.Hidden;
                         }
                         // In and NotIn use the list editor, so the single string editor is hidden.
-                        if (this.Criterion == Criterion.In || this.Criterion == Criterion.NotIn)
+                        if (this.Criterion == Lanlavik.Data.AdvancedFilter.Criterion.In || this.Criterion == Lanlavik.Data.AdvancedFilter.Criterion.NotIn)
                         {
                             return RightType.Hidden;
                         }
@@ -229,13 +229,13 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                         {
                             var propertyRightType = RightType.Hidden;
 
-                            var field = ((IObjectProvider)Module).InstanceFor<FilterFieldBusinessDataProvider>(FilterFieldBusinessDataProvider.DefaultDescription).GetFilterFieldFromId(FilterFieldId);
-                            if (field != null)
+                            var @field = ((IObjectProvider)Module).InstanceFor<FilterFieldBusinessDataProvider>(FilterFieldBusinessDataProvider.DefaultDescription).GetFilterFieldFromId(FilterFieldId);
+                            if (@field != null)
                             {
                                 // The string editor is shown only for string fields whose lookup
                                 // editor is not Full. This is why the property also depends on
                                 // ValueLookupRightType.
-                                propertyRightType = (ValueLookupRightType != RightType.Update && field.FieldType == FieldType.String).VisibilityToRightType();
+                                propertyRightType = (ValueLookupRightType != RightType.Update && @field.FieldType == FieldType.String).VisibilityToRightType();
                             }
                             return propertyRightType;
                         }
@@ -307,7 +307,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 }
                 else
                 {
-                    if (this.Criterion == Criterion.Empty || this.Criterion == Criterion.NotEmpty)
+                    if (this.Criterion == Lanlavik.Data.AdvancedFilter.Criterion.Empty || this.Criterion == Lanlavik.Data.AdvancedFilter.Criterion.NotEmpty)
                     {
                         return RightType.Hidden;
                     }
@@ -330,7 +330,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 {
                     return RightType.Hidden;
                 }
-                else if (this.Criterion == Criterion.Empty || this.Criterion == Criterion.NotEmpty)
+                else if (this.Criterion == Lanlavik.Data.AdvancedFilter.Criterion.Empty || this.Criterion == Lanlavik.Data.AdvancedFilter.Criterion.NotEmpty)
                 {
                     return RightType.Hidden;
                 }
@@ -352,7 +352,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 {
                     return RightType.Hidden;
                 }
-                else if (this.Criterion == Criterion.Empty || this.Criterion == Criterion.NotEmpty)
+                else if (this.Criterion == Lanlavik.Data.AdvancedFilter.Criterion.Empty || this.Criterion == Lanlavik.Data.AdvancedFilter.Criterion.NotEmpty)
                 {
                     return RightType.Hidden;
                 }
@@ -378,7 +378,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 {
                     // Lookup fields use the single lookup editor except under the empty and list
                     // criteria. In and NotIn switch to ValueListRightType instead.
-                    if (this.Criterion == Criterion.Empty || this.Criterion == Criterion.NotEmpty || this.Criterion == Criterion.In || this.Criterion == Criterion.NotIn)
+                    if (this.Criterion == Lanlavik.Data.AdvancedFilter.Criterion.Empty || this.Criterion == Lanlavik.Data.AdvancedFilter.Criterion.NotEmpty || this.Criterion == Lanlavik.Data.AdvancedFilter.Criterion.In || this.Criterion == Lanlavik.Data.AdvancedFilter.Criterion.NotIn)
                     {
                         return RightType.Hidden;
                     }
@@ -401,7 +401,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 {
                     return RightType.Hidden;
                 }
-                else if (this.Criterion != Criterion.In && this.Criterion != Criterion.NotIn)
+                else if (this.Criterion != Lanlavik.Data.AdvancedFilter.Criterion.In && this.Criterion != Lanlavik.Data.AdvancedFilter.Criterion.NotIn)
                 {
                     return RightType.Hidden;
                 }
@@ -587,12 +587,12 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
         {
             if(e.ProposedValue != null)
             {
-                if (e.ProposedValue == Criterion.In || e.ProposedValue == Criterion.NotIn)
+                if (e.ProposedValue == Lanlavik.Data.AdvancedFilter.Criterion.In || e.ProposedValue == Lanlavik.Data.AdvancedFilter.Criterion.NotIn)
                 {
                     // Moving between In and NotIn keeps ValueList, and moving between other
                     // criteria keeps the single value. Only the first single-value editor that
                     // reports Full is cleared.
-                    if (e.CurrentValue != Criterion.In && e.CurrentValue != Criterion.NotIn)
+                    if (e.CurrentValue != Lanlavik.Data.AdvancedFilter.Criterion.In && e.CurrentValue != Lanlavik.Data.AdvancedFilter.Criterion.NotIn)
                     {
                         // These right types are read before the new criterion is applied, so they
                         // describe the editor visible under the old criterion.
@@ -630,7 +630,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
                 {
                     // A null current criterion is treated like a list criterion here, so any
                     // leftover list entries are dropped when the first real criterion is set.
-                    if (e.CurrentValue == null || e.CurrentValue == Criterion.In || e.CurrentValue == Criterion.NotIn)
+                    if (e.CurrentValue == null || e.CurrentValue == Lanlavik.Data.AdvancedFilter.Criterion.In || e.CurrentValue == Lanlavik.Data.AdvancedFilter.Criterion.NotIn)
                     {
                         if (e.EntityView.ValueList != null && e.EntityView.ValueList.Count > 0)
                         {

@@ -37,7 +37,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         ViewEvent<WeakEventArgs> tmp = this._previewFilterEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Tunnel,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 						"PreviewFilter"
 						);
         // Add receives a local by ref because the field may still be null here. The new instance
@@ -98,7 +98,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         ViewEvent<WeakEventArgs> tmp = _previewCurrentItemChangeEvent ??
           new ViewEvent<WeakEventArgs>( RoutingStrategy.Tunnel,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
             "PreviewCurrentItemChange" );
         WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
 
@@ -144,7 +144,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 				ViewEvent<WeakEventArgs> tmp = _currentItemChangeEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Bubble,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 						"CurrentItemChange" );
 				WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
 
@@ -186,7 +186,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         ViewEvent<WeakEventArgs> tmp = _previewAddItemEvent ??
           new ViewEvent<WeakEventArgs>( RoutingStrategy.Tunnel,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
               "PreviewAddItem"
           );
         WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
@@ -228,7 +228,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         ViewEvent<WeakEventArgs> tmp = _addItemEvent ??
           new ViewEvent<WeakEventArgs>( RoutingStrategy.Bubble,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 							"AddItem" );
         WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
 
@@ -269,7 +269,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         ViewEvent<WeakEventArgs> tmp = _previewInsertItemEvent ??
           new ViewEvent<WeakEventArgs>( RoutingStrategy.Tunnel,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
                 "PreviewInsertItem"
           );
         WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
@@ -312,7 +312,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 				ViewEvent<WeakEventArgs> tmp = _insertItemEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Bubble,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 								"InsertItem" );
 				WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
 
@@ -354,7 +354,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 				ViewEvent<WeakEventArgs> tmp = _previewDeleteItemsEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Tunnel,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 							"PreviewDeleteItems"
 				);
 				WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
@@ -397,7 +397,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 				ViewEvent<WeakEventArgs> tmp = _deleteItemsEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Bubble,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 								"DeleteItems" );
 				WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
 
@@ -438,7 +438,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 				ViewEvent<WeakEventArgs> tmp = _deleteRequestMessageEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Bubble,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 							"DeleteRequestMessage"
 						);
 				WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
@@ -480,7 +480,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 				ViewEvent<WeakEventArgs> tmp = _cancelRequestMessageEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Bubble,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 							"CancelRequestMessage"
 						);
 				WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
@@ -522,7 +522,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 				ViewEvent<WeakEventArgs> tmp = _sortDescriptionsChangedEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Bubble,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 						"SortDescriptionsChanged"
 					);
 				WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
@@ -568,7 +568,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 				ViewEvent<WeakEventArgs> tmp = _groupDescriptionsChangedEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Bubble,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 						"GroupDescriptionsChanged"
 					);
 				WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
@@ -614,7 +614,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 				ViewEvent<WeakEventArgs> tmp = _manageSelectedItemsEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Bubble,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 						"ManageSelectedItems"
 						);
 				WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
@@ -659,7 +659,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 				ViewEvent<WeakEventArgs> tmp = _createdEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Bubble,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 								"Created" );
 				WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
 
@@ -701,7 +701,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 				ViewEvent<WeakEventArgs> tmp = _itemChangingEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Bubble,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 						"ItemChanging" );
 				WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
 
@@ -747,7 +747,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 				ViewEvent<WeakEventArgs> tmp = _itemChangedEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Bubble,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 						"ItemChanged" );
 				WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
 
@@ -788,7 +788,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 				ViewEvent<WeakEventArgs> tmp = _itemsChangingEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Bubble,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 						"ItemsChanging" );
 				WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
 
@@ -834,7 +834,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 				ViewEvent<WeakEventArgs> tmp = _itemsChangedEvent ??
 					new ViewEvent<WeakEventArgs>( RoutingStrategy.Bubble,
 						TargetTypeViewEvent.EventStatic | TargetTypeViewEvent.InstanceView,
-						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, IPrimitiveEntity, IPrimitiveView, IListView> ),
+						typeof( ListPropertyDescriptor<DynamicEntity, DynamicView, PrimitiveEntity<object>, PrimitiveView<object>, IListView> ),
 						"ItemsChanged" );
 				WeakEventHelper.Add<ViewEvent<WeakEventArgs>, WeakEventArgs>( ref tmp, value );
 

@@ -85,6 +85,18 @@ namespace Microsoft.Windows.Controls
             set { base.SelectionMode = (Wpf.DataGridSelectionMode)value; }
         }
 
+        /// <summary>Ends the edition of the cell or row in the toolkit's editing unit.</summary>
+        public bool CommitEdit(DataGridEditingUnit editingUnit, bool exitEditingMode)
+        {
+            return base.CommitEdit((Wpf.DataGridEditingUnit)editingUnit, exitEditingMode);
+        }
+
+        /// <summary>Cancels the edition of the cell or row in the toolkit's editing unit.</summary>
+        public bool CancelEdit(DataGridEditingUnit editingUnit)
+        {
+            return base.CancelEdit((Wpf.DataGridEditingUnit)editingUnit);
+        }
+
         public new DataGridHeadersVisibility HeadersVisibility
         {
             get { return (DataGridHeadersVisibility)base.HeadersVisibility; }

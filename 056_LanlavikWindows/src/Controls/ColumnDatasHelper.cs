@@ -8,6 +8,7 @@ using Lanlavik.Windows.Rights;
 using System;
 using System.Windows.Data;
 using System.Windows.Threading;
+using Action = System.Action;
 
 namespace Lanlavik.Windows.Controls
 {

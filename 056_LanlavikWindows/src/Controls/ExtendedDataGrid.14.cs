@@ -29,6 +29,7 @@ using Lanlavik.Windows.IO;
 using System.Globalization;
 using IContextMenus = System.Windows.Input;
 using Lanlavik.MicrosoftAzure;
+using Action = System.Action;
 
 namespace Lanlavik.Windows.Controls
 {

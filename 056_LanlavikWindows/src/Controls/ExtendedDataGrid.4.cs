@@ -35,6 +35,7 @@ using DataGridSelectionMode = Microsoft.Windows.Controls.DataGridSelectionMode;
 using DataGridEditingUnit = Microsoft.Windows.Controls.DataGridEditingUnit;
 using DataGridRowDetailsEventArgs = Microsoft.Windows.Controls.DataGridRowDetailsEventArgs;
 using DataGridDetailsPresenter = Microsoft.Windows.Controls.Primitives.DataGridDetailsPresenter;
+using Action = System.Action;
 
 namespace Lanlavik.Windows.Controls
 {

@@ -31,6 +31,7 @@ namespace Lanlavik.Windows.Controls
     using IEditableObject = Lanlavik.Data.IEditableObject;
     using Thumb = System.Windows.Controls.Primitives.Thumb;
     using ToggleButton = System.Windows.Controls.Primitives.ToggleButton;
+    using Action = System.Action;
 
     /// <summary>
     /// Enhanced version of DataGrid control.

@@ -15,6 +15,7 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Rights;
 using Microsoft.Windows.Controls;
+using Action = System.Action;
 
 namespace Lanlavik.Windows.Controls
 {

@@ -39,6 +39,7 @@ using Lanlavik.Windows.Rights;
 using Lanlavik.Rights;
 
 using System.Windows.Interop;
+using Action = System.Action;
 
 namespace Lanlavik.Windows.Controls
 {

@@ -24,6 +24,7 @@ using Lanlavik.Windows.Input.Primitives;
 using Lanlavik.Exceptions;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
+using Action = System.Action;
 
 #endregion
 
@@ -630,11 +631,11 @@ namespace Lanlavik.Windows.Controls
             {
                 // The item being left must commit its pending edit; a ValidationViewException from
                 // EndEdit keeps the old selection in place.
-                if (treeView.SelectedItem is IEditableObject)
+                if (treeView.SelectedItem is Lanlavik.Data.IEditableObject)
                 {
                     try
                     {
-                        ((IEditableObject)treeView.SelectedItem).EndEdit();
+                        ((Lanlavik.Data.IEditableObject)treeView.SelectedItem).EndEdit();
                     }
                     catch (ValidationViewException)
                     {

@@ -15,6 +15,7 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
     using System.Windows;
     using System.Windows.Data;
     using System.Windows.Input;
+    using Action = System.Action;
 
     /// <summary>
     /// Control permettant de définir et saisir des requêtes Lanlavik

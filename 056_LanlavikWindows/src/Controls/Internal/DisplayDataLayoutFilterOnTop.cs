@@ -163,7 +163,7 @@ namespace Lanlavik.Windows.Controls.Internal
 		/// </summary>
 		public override void FilterResized()
 		{
-			FilterExpander.IsExpanded = FilterRow.Height.Value != DisplayDataLayoutBase.MinHeaderSize;
+			FilterExpander.IsExpanded = FilterRow.Height.Value != MinHeaderSize;
 		}
 
 		/// <summary>
@@ -172,7 +172,7 @@ namespace Lanlavik.Windows.Controls.Internal
 		/// </summary>
 		public override void SlaveResized()
 		{
-			MasterExpander.IsExpanded = MasterColumn.Width.Value != DisplayDataLayoutBase.MinHeaderSize;
+			MasterExpander.IsExpanded = MasterColumn.Width.Value != MinHeaderSize;
 		}
 
 		public override void OnSlaveVisibilityChanged(bool isHidden)

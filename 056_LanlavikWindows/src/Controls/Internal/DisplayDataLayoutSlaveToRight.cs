@@ -154,7 +154,7 @@ namespace Lanlavik.Windows.Controls.Internal
         /// </summary>
         public override void FilterResized()
         {
-            FilterExpander.IsExpanded = FilterRow.Height.Value != DisplayDataLayoutBase.MinHeaderSize;
+            FilterExpander.IsExpanded = FilterRow.Height.Value != MinHeaderSize;
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace Lanlavik.Windows.Controls.Internal
         /// </summary>
         public override void SlaveResized()
         {
-            MasterExpander.IsExpanded = MasterColumn.Width.Value != DisplayDataLayoutBase.MinHeaderSize;
+            MasterExpander.IsExpanded = MasterColumn.Width.Value != MinHeaderSize;
         }
 
         private void FilterExpander_Collapsed(object sender, RoutedEventArgs e)

@@ -35,6 +35,16 @@ namespace Lanlavik.Windows.Data.Internal
         bool IsDeleted { get; }
 
         /// <summary>
+        /// Indique si la vue a été validée.
+        /// </summary>
+        bool IsValidated { get; }
+
+        /// <summary>
+        /// Termine l'édition de la vue.
+        /// </summary>
+        void EndEdit();
+
+        /// <summary>
         /// Modifications de la vue en attente d'enregistrement.
         /// </summary>
         Lanlavik.Windows.Data.PropertyDescription.UpdatesPendingState UpdatesPendingState { get; }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Lanlavik.Data;
+using Lanlavik.Data.Totalization;
 
 namespace Lanlavik.Windows.Data
 {
@@ -15,6 +16,21 @@ namespace Lanlavik.Windows.Data
         /// Vue de collection sous-jacente.
         /// </summary>
         ExtendedListCollectionView InnerListCollectionView { get; }
+
+        /// <summary>
+        /// Indique si la liste a des totaux.
+        /// </summary>
+        bool HasDataTotal { get; }
+
+        /// <summary>
+        /// Indique si la liste a des totaux des éléments sélectionnés.
+        /// </summary>
+        bool HasDataTotalSelectedItems { get; }
+
+        /// <summary>
+        /// Totaux des éléments sélectionnés.
+        /// </summary>
+        ListViewSelectedItemsDataTotal DataTotalSelectedItems { get; }
 
         /// <summary>
         /// Indique si la liste est créée.

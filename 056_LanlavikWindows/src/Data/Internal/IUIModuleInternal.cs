@@ -16,6 +16,11 @@ namespace Lanlavik.Windows.Data.Internal
         ReadOnlyObservableCollection<UIModuleOption> Options { get; }
 
         /// <summary>
+        /// Indique si le module peut être enregistré (celui du module et de la vue).
+        /// </summary>
+        new bool IsRecordable { get; }
+
+        /// <summary>
         /// Se produit avant le changement de l'état critique du module.
         /// </summary>
         event EventHandler<CriticalStateEventArgs> IsCriticalStateChanging;

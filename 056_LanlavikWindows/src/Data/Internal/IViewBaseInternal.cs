@@ -7,7 +7,7 @@ namespace Lanlavik.Windows.Data.Internal
     /// Partie interne d'une vue : résultats métier, violations et état d'édition partagés avec le
     /// cadre de liaison de données.
     /// </summary>
-    public interface IViewBaseInternal
+    public interface IViewBaseInternal : IOwnedBindableObjectBase
     {
         /// <summary>
         /// Entité présentée par la vue.
@@ -18,16 +18,6 @@ namespace Lanlavik.Windows.Data.Internal
         /// Entité en cours d'édition.
         /// </summary>
         object UpdatingEntity { get; }
-
-        /// <summary>
-        /// Propriétaire de la vue (vue ou liste parente).
-        /// </summary>
-        OwnedBindableObjectBase Owner { get; }
-
-        /// <summary>
-        /// Nom de la propriété du propriétaire qui porte la vue.
-        /// </summary>
-        string OwnerPropertyName { get; }
 
         /// <summary>
         /// Indique si la vue est supprimée.

@@ -304,7 +304,7 @@ namespace Lanlavik.Windows.Data.Internal
                     {
                         Mode = TraceAppendLineMode.Begin,
                         Sender = sender,
-                        SenderDescriptionSup = FilterOwnerDescriptionSup(TraceHelper.ToShortTypeName(uIModuleManager.UIModule)),
+                        SenderDescriptionSup = FilterOwnerDescriptionSup(TraceHelper.ToShortTypeName(uIModuleManager.UIModule == null ? null : uIModuleManager.UIModule.GetType())),
                         CallName = eventName,
                         CallType = CallType.Event,
                         Comments = eventHandlers
@@ -327,7 +327,7 @@ namespace Lanlavik.Windows.Data.Internal
                 {
                     Mode = TraceAppendLineMode.End,
                     Sender = sender,
-                    SenderDescriptionSup = FilterOwnerDescriptionSup(TraceHelper.ToShortTypeName(uIModuleManager.UIModule)),
+                    SenderDescriptionSup = FilterOwnerDescriptionSup(TraceHelper.ToShortTypeName(uIModuleManager.UIModule == null ? null : uIModuleManager.UIModule.GetType())),
                     CallName = eventName,
                     CallType = CallType.Event,
                     Comments = eventHandlers

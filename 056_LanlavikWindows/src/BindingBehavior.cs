@@ -195,6 +195,14 @@ namespace Lanlavik.Windows
         }
 
         /// <summary>
+        /// Annule la saisie sur les liaisons principales du contrôle ; vrai si c'est fait.
+        /// </summary>
+        protected bool CancelOnBindingExpression(DependencyObject target)
+        {
+            return CancelOnBindingExpression(GetInternalBindingExpressions(target), target as IInputElement);
+        }
+
+        /// <summary>
         /// Ouvre l'édition de la source des liaisons principales du contrôle ; vrai si elle est ouverte.
         /// </summary>
         protected bool EditOnBindingExpression(DependencyObject target)

@@ -87,7 +87,7 @@ namespace Lanlavik.Windows.Controls
                 if (SelectedItem == null)
                     return false;
                  else if (SelectedItem == CollectionView.NewItemPlaceholder)
-                    return (Items as ICollectionView).Count == 1;
+                    return Items.Count == 1;
                 else
                 {
                     int selectedRow = ItemsFast.IndexOf(SelectedItem);
@@ -121,7 +121,7 @@ namespace Lanlavik.Windows.Controls
         {
             // With no selected item, the first item stands in, so a grid with rows still finds its
             // first editable column.
-            if (item == null && (Items as ICollectionView).Count > 0)
+            if (item == null && Items.Count > 0)
             {
                 item = Items[0];
             }
@@ -693,7 +693,7 @@ namespace Lanlavik.Windows.Controls
                         {
                             // When new rows can be added, the last real row sits one before the
                             // placeholder.
-                            int last = (CanUserAddRows) ? (Items as ICollectionView).Count - 2 : (Items as ICollectionView).Count - 1;
+                            int last = (CanUserAddRows) ? Items.Count - 2 : Items.Count - 1;
                             if (itemsIndex == last) //Last row
                             {
                                 e.Handled = true;
@@ -717,7 +717,7 @@ namespace Lanlavik.Windows.Controls
                         #region Right
                         if (!focusOnSelectedCheckBox && IsLastColumn)
                         {
-                            int last = (Items as ICollectionView).Count - 1;
+                            int last = Items.Count - 1;
                             //Ce cas ne devrait plus survenir depuis la gestion du NewPlaceHolder
                             if (Items[last] == CollectionView.NewItemPlaceholder)
                             {
@@ -921,7 +921,7 @@ namespace Lanlavik.Windows.Controls
                             // The PowerOfTwo cap is the larger of 200 and a tenth of the item
                             // count: 1500 items cap at 200, 5000 items cap at 500.
                             int percent = 200;
-                            int value = (Items as ICollectionView).Count / 10;
+                            int value = Items.Count / 10;
                             if (percent < value)
                                 percent = value;
 

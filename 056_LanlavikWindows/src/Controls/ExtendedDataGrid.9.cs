@@ -163,7 +163,7 @@ namespace Lanlavik.Windows.Controls
 
                 // A row that was ticked as multiple-selected is unticked when one of its cells
                 // starts editing.
-                if(this.GetIsMultipleSelectedRow(cell.RowOwner))
+                if(GetIsMultipleSelectedRow(cell.RowOwner))
                 {
                     RealSelectedItemsRemove(cell.RowDataItem);
                 }

@@ -10,7 +10,7 @@ namespace Lanlavik.Windows.Data
     /// Partie interne d'une liste de vues, utilisée par les grilles, les groupes et les collections
     /// d'entités.
     /// </summary>
-    internal interface IListViewInternal : IListView
+    internal interface IListViewInternal : IListView, INotifyPropertyChanged
     {
         /// <summary>
         /// Vue de collection sous-jacente.

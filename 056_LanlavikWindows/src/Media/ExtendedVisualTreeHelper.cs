@@ -33,7 +33,7 @@ namespace Lanlavik.Windows.Media
         /// <summary>
         /// Retourne le premier parent de <paramref name="element"/> du type <typeparamref name="T"/>, ou null.
         /// </summary>
-        public static T GetParentByType<T>(DependencyObject element) where T : DependencyObject
+        public static T GetParentByType<T>(this DependencyObject element) where T : DependencyObject
         {
             return GetParentByType(typeof(T), element) as T;
         }

@@ -30,6 +30,11 @@ namespace Lanlavik.Windows.Data.Internal
         bool IsValidated { get; }
 
         /// <summary>
+        /// Commence l'édition de la vue.
+        /// </summary>
+        void BeginEdit();
+
+        /// <summary>
         /// Termine l'édition de la vue.
         /// </summary>
         void EndEdit();

@@ -10,6 +10,7 @@ using System.Xml;
 
 using Lanlavik.AvalonEdit.Document;
 using Lanlavik.AvalonEdit.Highlighting;
+using Lanlavik.AvalonEdit.AddIn;
 using Lanlavik.AvalonEdit.Highlighting.Xshd;
 using Lanlavik.Windows.Controls.Internal;
 using Lanlavik.Windows.Data.Internal;

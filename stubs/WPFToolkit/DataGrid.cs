@@ -176,6 +176,12 @@ namespace Microsoft.Windows.Controls
 
         public new event EventHandler<DataGridColumnEventArgs> ColumnReordered;
 
+        /// <summary>Raised for each column the grid generates, in the toolkit's arguments.</summary>
+        public new event EventHandler<DataGridAutoGeneratingColumnEventArgs> AutoGeneratingColumn;
+
+        /// <summary>Raised when a row is prepared for display, in the toolkit's arguments.</summary>
+        public new event EventHandler<DataGridRowEventArgs> LoadingRow;
+
         public new DataGridColumn ColumnFromDisplayIndex(int displayIndex)
         {
             return base.ColumnFromDisplayIndex(displayIndex) as DataGridColumn;
@@ -344,6 +350,7 @@ namespace Microsoft.Windows.Controls
 
         protected virtual void OnAutoGeneratingColumn(DataGridAutoGeneratingColumnEventArgs e)
         {
+            AutoGeneratingColumn?.Invoke(this, e);
         }
 
         protected sealed override void OnCellEditEnding(Wpf.DataGridCellEditEndingEventArgs e)
@@ -407,6 +414,7 @@ namespace Microsoft.Windows.Controls
 
         protected virtual void OnLoadingRow(DataGridRowEventArgs e)
         {
+            LoadingRow?.Invoke(this, e);
         }
 
         protected sealed override void OnUnloadingRow(Wpf.DataGridRowEventArgs e)

@@ -7,6 +7,7 @@ using System.Windows.Data;
 using System.Windows.Markup;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal.Events;
 using Lanlavik.Windows.Lookups.Internal.Events.Providers;

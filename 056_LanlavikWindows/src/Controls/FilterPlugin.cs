@@ -382,7 +382,7 @@ namespace Lanlavik.Windows.Controls
                 }
                 else
                 {
-                    var externalLookupManager = lookup.Manager as Lookups.Managers.ExternalLookupManager;
+                    var externalLookupManager = lookup.Manager as Windows.Lookups.Managers.ExternalLookupManager;
                     if (externalLookupManager != null)
                     {
                         DataItemsControl.DataContext = externalLookupManager.Module;

@@ -560,7 +560,7 @@ namespace Lanlavik.Windows.Controls
         {
             if (asynchronous)
             {
-                Dispatcher.BeginInvoke(new Action(() => ApplyAutoCompletedValue(completedValue, selectionMode)), DispatcherPriority.Input);
+                Dispatcher.BeginInvoke(new System.Action(() => ApplyAutoCompletedValue(completedValue, selectionMode)), DispatcherPriority.Input);
             }
             else
             {

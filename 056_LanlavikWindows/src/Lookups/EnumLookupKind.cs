@@ -80,7 +80,7 @@ namespace Lanlavik.Windows.Lookups
         {
             // Form only when the descriptor is a FormDescriptor, which the manager sets for
             // multi-selection. Otherwise, including before any container exists, Popup.
-            get { return ControlDescriptor is FormDescriptor ? LookupUIMode.Form : LookupUIMode.Popup; }
+            get { return ControlDescriptor is FormDescriptor ? LookupUIMode.Form : LookupUIMode.ComboBox; }
         }
 
         #region EnumType

@@ -30,7 +30,7 @@ namespace Lanlavik.Windows.Lookups
                 {
                     // A FormDescriptor shows the lookup inline. Any other descriptor opens it in a
                     // separate window.
-                    mode = (ControlDescriptor is FormDescriptor ? LookupUIMode.Internal : LookupUIMode.External);
+                    mode = (ControlDescriptor is FormDescriptor ? LookupUIMode.Form : LookupUIMode.External);
                 }
                 else
                 {

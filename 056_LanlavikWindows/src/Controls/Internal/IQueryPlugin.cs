@@ -16,5 +16,10 @@ namespace Lanlavik.Windows.Controls.Internal
         /// Détache le greffon du contrôle.
         /// </summary>
         void DetachControl(UIElement control);
+
+        /// <summary>
+        /// Greffon qui travaille réellement pour le contrôle donné.
+        /// </summary>
+        IQueryPlugin GetRealPlugin(UIElement control);
     }
 }

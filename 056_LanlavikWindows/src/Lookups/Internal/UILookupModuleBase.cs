@@ -360,7 +360,7 @@ namespace Lanlavik.Windows.Lookups.Internal
                 }
                 _currentManager.Items = items;
                 _currentManager.ParamUsedForLastLoadItems = _currentManager.Params;
-                _currentManager.ItemsStatus = LookupLoadedItemsStatus.Loaded;
+                _currentManager.ItemsStatus = items.Count == 0 ? LookupLoadedItemsStatus.Empty : LookupLoadedItemsStatus.Full;
                 Refresh();
                 RefreshItemsFilter();
             }

@@ -7,8 +7,38 @@ namespace Lanlavik.Windows.Data.Internal
     /// Partie interne d'une vue : résultats métier, violations et état d'édition partagés avec le
     /// cadre de liaison de données.
     /// </summary>
-    public interface IViewBaseInternal
+    public interface IViewBaseInternal : IOwnedBindableObjectBase
     {
+        /// <summary>
+        /// Entité présentée par la vue.
+        /// </summary>
+        object Entity { get; }
+
+        /// <summary>
+        /// Entité en cours d'édition.
+        /// </summary>
+        object UpdatingEntity { get; }
+
+        /// <summary>
+        /// Indique si la vue est supprimée.
+        /// </summary>
+        bool IsDeleted { get; }
+
+        /// <summary>
+        /// Indique si la vue a été validée.
+        /// </summary>
+        bool IsValidated { get; }
+
+        /// <summary>
+        /// Termine l'édition de la vue.
+        /// </summary>
+        void EndEdit();
+
+        /// <summary>
+        /// Modifications de la vue en attente d'enregistrement.
+        /// </summary>
+        Lanlavik.Windows.Data.PropertyDescription.UpdatesPendingState UpdatesPendingState { get; }
+
         /// <summary>
         /// Violations des propriétés de la vue, avec l'indication de leur affichage.
         /// </summary>

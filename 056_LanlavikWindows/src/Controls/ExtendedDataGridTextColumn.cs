@@ -206,6 +206,9 @@ namespace Lanlavik.Windows.Controls
         /// <summary>Liaison du style de police des cellules.</summary>
         public BindingBase CellFontStyleBinding { get; set; }
 
+        /// <summary>Liaison de la graisse de police des cellules.</summary>
+        public BindingBase CellFontWeightBinding { get; set; }
+
         /// <summary>Liaison de l'alignement du texte des cellules.</summary>
         public BindingBase CellTextAlignementBinding { get; set; }
 
@@ -332,6 +335,7 @@ namespace Lanlavik.Windows.Controls
             SetCellBinding(element, isTextBox ? Control.FontFamilyProperty : TextBlock.FontFamilyProperty, CellFontFamilyBinding);
             SetCellBinding(element, isTextBox ? Control.FontSizeProperty : TextBlock.FontSizeProperty, CellFontSizeBinding);
             SetCellBinding(element, isTextBox ? Control.FontStyleProperty : TextBlock.FontStyleProperty, CellFontStyleBinding);
+            SetCellBinding(element, isTextBox ? Control.FontWeightProperty : TextBlock.FontWeightProperty, CellFontWeightBinding);
             SetCellBinding(element, isTextBox ? TextBox.TextAlignmentProperty : TextBlock.TextAlignmentProperty, CellTextAlignementBinding);
             SetCellBinding(element, isTextBox ? TextBox.TextDecorationsProperty : TextBlock.TextDecorationsProperty, CellTextDecorationsBinding);
         }

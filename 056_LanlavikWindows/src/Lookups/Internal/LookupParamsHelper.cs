@@ -89,7 +89,7 @@ namespace Lanlavik.Windows.Lookups.Internal
 
                     // Only view properties are saved by value. Other nested editable objects are
                     // backed up recursively and are not replaced.
-                    if (meta.TryGetInputPropertyDescriptor(pd.Name, out inputPropertyDescriptor) && inputPropertyDescriptor is IViewPropertyDescriptor)
+                    if (meta.TryGetInputPropertyDescriptor(pd.Name, out inputPropertyDescriptor) && inputPropertyDescriptor is IViewValueProperty)
                     {
                         if (_vvpDictionary.ContainsKey(pd))
                         {

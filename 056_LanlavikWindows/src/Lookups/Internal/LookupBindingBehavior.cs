@@ -291,7 +291,7 @@ namespace Lanlavik.Windows.Lookups.Internal
             else
             {
                 // Any other key is swallowed when editing the bound value is not allowed.
-                if (!EditOnBindingExpression(sender))
+                if (!EditOnBindingExpression(lookup))
                 {
                     e.Handled = true;
                 }

@@ -340,6 +340,14 @@ namespace Lanlavik.Windows.Lookups.Internal
 
         public void LoadItems(bool callInitialize)
         {
+            LoadItems(callInitialize, null);
+        }
+
+        /// <summary>
+        /// Charge les éléments du lookup : les entités données, ou à défaut celles que charge le module.
+        /// </summary>
+        public void LoadItems(bool callInitialize, IEnumerable<TEntity> entities)
+        {
             if (_currentManager == null || _isLoading)
             {
                 return;
@@ -351,7 +359,10 @@ namespace Lanlavik.Windows.Lookups.Internal
                 {
                     CallInitialize(InitializeTrigger.LoadEntities);
                 }
-                IEnumerable<TEntity> entities = LoadEntitiesInternal();
+                if (entities == null)
+                {
+                    entities = LoadEntitiesInternal();
+                }
                 List<TEntity> items = entities != null ? entities.ToList() : new List<TEntity>();
                 TEntity emptyEntity = EmptyEntity;
                 if (emptyEntity != null && IsNullable && !IsMultiSelection && !items.Contains(emptyEntity))
@@ -456,6 +467,30 @@ namespace Lanlavik.Windows.Lookups.Internal
         protected virtual void OnClosed()
         {
             ShowOnlySelectedItems = false;
+        }
+
+        /// <summary>
+        /// Aligne l'affichage de la liste sur la sélection en cours.
+        /// </summary>
+        protected virtual void SynchronizeSelection()
+        {
+            RefreshItemsFilter();
+        }
+
+        /// <summary>
+        /// Appelé avant la validation de la sélection : les retraits différés s'appliquent.
+        /// </summary>
+        protected virtual void OnCommiting()
+        {
+            FlushDeferredRemovedKeys();
+        }
+
+        /// <summary>
+        /// Appelé après la validation de la sélection.
+        /// </summary>
+        protected virtual void OnCommited()
+        {
+            _fastSelectedKeys = null;
         }
 
         #endregion
@@ -696,17 +731,17 @@ namespace Lanlavik.Windows.Lookups.Internal
 
         void ILookupModule.SynchronizeSelection()
         {
-            RefreshItemsFilter();
+            SynchronizeSelection();
         }
 
         void ILookupModule.OnCommiting()
         {
-            FlushDeferredRemovedKeys();
+            OnCommiting();
         }
 
         void ILookupModule.OnCommited()
         {
-            _fastSelectedKeys = null;
+            OnCommited();
         }
 
         void ILookupModule.OnInitialize(InitializeTrigger trigger, ref object param)

@@ -28,7 +28,7 @@ namespace Lanlavik.Data
         /// </summary>
         public event EventHandler AfterPrevious;
 
-        public event EventHandler CancelExecuted;
+        public event EventHandler<WizardFinishEventArgs> CancelExecuted;
 
         public event EventHandler<WizardFinishEventArgs> FinishExecuted;
 
@@ -180,10 +180,10 @@ namespace Lanlavik.Data
         /// </summary>
         public void Cancel(bool stop)
         {
-            EventHandler cancelExecuted = CancelExecuted;
+            EventHandler<WizardFinishEventArgs> cancelExecuted = CancelExecuted;
             if (cancelExecuted != null)
             {
-                cancelExecuted(this, EventArgs.Empty);
+                cancelExecuted(this, new WizardFinishEventArgs());
             }
             if (stop)
             {

@@ -257,7 +257,7 @@ namespace Lanlavik.Windows.Messaging
             // the fields are valid.
             if (res.IsSuccess)
             {
-                if (string.IsNullOrEmpty(CurrentItem.AccountPassword.ConvertToString()))
+                if (string.IsNullOrEmpty(SecureStringHelper.ConvertToString(CurrentItem.AccountPassword)))
                 {
                     CurrentItem.AuthenticationRequired = false;
                 }
@@ -290,7 +290,7 @@ namespace Lanlavik.Windows.Messaging
                 res.AddError(() => CurrentItem.UserName, 0, FrameworkResources.Instance.GetString("//Messaging.MessagingConfigurationWizardForm.UserNameMandatoryField"));
             }
 
-            if ((string.IsNullOrEmpty(CurrentItem.UserPassword.ConvertToString()) && CurrentItem.AuthenticationRequired))
+            if ((string.IsNullOrEmpty(SecureStringHelper.ConvertToString(CurrentItem.UserPassword)) && CurrentItem.AuthenticationRequired))
             {
                 res.AddError(() => CurrentItem.UserPassword, 0, FrameworkResources.Instance.GetString("//Messaging.MessagingConfigurationWizardForm.UserPasswordMandatoryField"));
             }

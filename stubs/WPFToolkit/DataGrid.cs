@@ -85,6 +85,18 @@ namespace Microsoft.Windows.Controls
             set { base.SelectionMode = (Wpf.DataGridSelectionMode)value; }
         }
 
+        /// <summary>Ends the edition of the cell or row in the toolkit's editing unit.</summary>
+        public bool CommitEdit(DataGridEditingUnit editingUnit, bool exitEditingMode)
+        {
+            return base.CommitEdit((Wpf.DataGridEditingUnit)editingUnit, exitEditingMode);
+        }
+
+        /// <summary>Cancels the edition of the cell or row in the toolkit's editing unit.</summary>
+        public bool CancelEdit(DataGridEditingUnit editingUnit)
+        {
+            return base.CancelEdit((Wpf.DataGridEditingUnit)editingUnit);
+        }
+
         public new DataGridHeadersVisibility HeadersVisibility
         {
             get { return (DataGridHeadersVisibility)base.HeadersVisibility; }
@@ -175,6 +187,12 @@ namespace Microsoft.Windows.Controls
         public new event EventHandler<DataGridColumnReorderingEventArgs> ColumnReordering;
 
         public new event EventHandler<DataGridColumnEventArgs> ColumnReordered;
+
+        /// <summary>Raised for each column the grid generates, in the toolkit's arguments.</summary>
+        public new event EventHandler<DataGridAutoGeneratingColumnEventArgs> AutoGeneratingColumn;
+
+        /// <summary>Raised when a row is prepared for display, in the toolkit's arguments.</summary>
+        public new event EventHandler<DataGridRowEventArgs> LoadingRow;
 
         public new DataGridColumn ColumnFromDisplayIndex(int displayIndex)
         {
@@ -344,6 +362,7 @@ namespace Microsoft.Windows.Controls
 
         protected virtual void OnAutoGeneratingColumn(DataGridAutoGeneratingColumnEventArgs e)
         {
+            AutoGeneratingColumn?.Invoke(this, e);
         }
 
         protected sealed override void OnCellEditEnding(Wpf.DataGridCellEditEndingEventArgs e)
@@ -407,6 +426,7 @@ namespace Microsoft.Windows.Controls
 
         protected virtual void OnLoadingRow(DataGridRowEventArgs e)
         {
+            LoadingRow?.Invoke(this, e);
         }
 
         protected sealed override void OnUnloadingRow(Wpf.DataGridRowEventArgs e)

@@ -307,10 +307,10 @@ namespace Lanlavik.Windows.Controls
                         // The source item is put into edit mode before the text changes, so the
                         // write-back goes through the bound item's edit cycle. Only the first
                         // binding is considered.
-                        var be = element.GetBindingExpressions().FirstOrDefault();
+                        var be = BindingHelper.GetBindingExpressions(element).FirstOrDefault();
                         if (be != null)
                         {
-                            iba = be.GetSourceItemView();
+                            iba = BindingHelper.GetSourceItemView(be);
                             if (iba != null)
                             {
                                 iba.BeginEdit();

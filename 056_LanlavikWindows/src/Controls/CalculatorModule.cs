@@ -748,13 +748,13 @@ namespace Lanlavik.Windows.Controls
 
             // Either '.' or ',' is accepted as the decimal separator regardless of culture.
             // NumberStyles.Any also allows group separators and currency symbols.
-            if (chain.Contains(StringHelper.DecimalSeparatorDot))
+            if (chain.Contains(Lanlavik.StringHelper.DecimalSeparatorDot))
             {
-                localNumberFormat.NumberDecimalSeparator = StringHelper.DecimalSeparatorDot.ToString();
+                localNumberFormat.NumberDecimalSeparator = Lanlavik.StringHelper.DecimalSeparatorDot.ToString();
             }
             else
             {
-                localNumberFormat.NumberDecimalSeparator = StringHelper.DecimalSeparatorComma.ToString();
+                localNumberFormat.NumberDecimalSeparator = Lanlavik.StringHelper.DecimalSeparatorComma.ToString();
             }
 
             var convert = decimal.Parse(chain, NumberStyles.Any, localNumberFormat);

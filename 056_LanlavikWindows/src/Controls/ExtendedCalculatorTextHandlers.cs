@@ -74,7 +74,7 @@ namespace Lanlavik.Windows.Controls
 
                     _caretPosition.InsertTextInRun(equation);
 					// Puts the caret at the end of the text.
-					_richTextBox.CaretIndex = _richTextBox.TextLength;
+					((IExtendedTextBoxBase)_richTextBox).CaretIndex = ((IExtendedTextBoxBase)_richTextBox).TextLength;
                 }
             }
         }

@@ -188,7 +188,7 @@ namespace Lanlavik.Windows.Media
 
         /// <summary>
         /// Retourne le composant réel de <paramref name="element"/> : le contrôle le plus externe dont il est une partie de
-        /// modèle, l'élément lui-même sinon. Pour un élément de contenu (<see cref="FrameworkContentElement"/>), part du
+        /// modèle ou un élément interne enregistré (<see cref="RealComponentManager"/>), l'élément lui-même sinon. Pour un élément de contenu (<see cref="FrameworkContentElement"/>), part du
         /// premier <see cref="FrameworkElement"/> qui le contient.
         /// </summary>
         public static FrameworkElement GetRealComponent(this IFrameworkInputElement element)
@@ -200,9 +200,15 @@ namespace Lanlavik.Windows.Media
             }
 
             FrameworkElement component = current as FrameworkElement;
-            while (component != null && component.TemplatedParent is FrameworkElement)
+            while (component != null)
             {
-                component = (FrameworkElement)component.TemplatedParent;
+                FrameworkElement owner = RealComponentManager.GetRealComponent(component) ?? component.TemplatedParent as FrameworkElement;
+                if (owner == null)
+                {
+                    break;
+                }
+
+                component = owner;
             }
 
             return component;

@@ -1,4 +1,5 @@
 using System.Windows;
+using Lanlavik.Data;
 
 namespace Lanlavik.Windows.Messaging
 {

@@ -185,7 +185,7 @@ namespace Lanlavik.Windows
                     {
                         BindingHelper.SetNeedUpdateTrue(bindingExpressionView);
                     }
-                    BindingHelper.CancelUpdateTarget(bindingExpressionView);
+                    BindingHelper.CancelUpdateTarget(new BindingExpression[] { bindingExpressionView });
                 }
             }
         }

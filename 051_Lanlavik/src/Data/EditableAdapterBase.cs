@@ -37,6 +37,8 @@ namespace Lanlavik.Data
         private bool _inLoadEntity;
         [NonSerialized]
         private int _businessResultSession;
+        [NonSerialized]
+        private BackupType? _backupType;
 
         /// <summary>
         /// Gestionnaire des abonnements faibles aux changements de propriété, défini par l'application.
@@ -577,9 +579,19 @@ namespace Lanlavik.Data
 
         #region Édition
 
+        /// <summary>
+        /// Sauvegarde des valeurs faite au début de l'édition : aucune avec <see cref="BackupType.None"/>,
+        /// sinon les valeurs d'origine des propriétés modifiées.
+        /// </summary>
+        internal BackupType? BackupTypeInternal
+        {
+            get { return _backupType; }
+            set { _backupType = value; }
+        }
+
         protected override void BeginEditInternal(EditState state)
         {
-            _snapshot = new Dictionary<PropertyInfo, object>();
+            _snapshot = _backupType == BackupType.None ? null : new Dictionary<PropertyInfo, object>();
             _changedProperties = null;
             base.BeginEditInternal(state);
         }
@@ -589,6 +601,39 @@ namespace Lanlavik.Data
             if (_snapshot != null && !_snapshot.ContainsKey(propertyInfo))
             {
                 _snapshot.Add(propertyInfo, oldValue);
+            }
+        }
+
+        /// <summary>
+        /// L'entité va être changée hors des écritures de propriétés : l'édition s'ouvre au besoin et
+        /// les valeurs actuelles de l'entité sont retenues, pour que l'annulation les rende.
+        /// </summary>
+        internal void InvalidUpdatingEntity()
+        {
+            if (!IsEditing)
+            {
+                try
+                {
+                    BeginEdit();
+                }
+                catch (IWWarningException)
+                {
+                    return;
+                }
+            }
+
+            object entity = _entity;
+            if (entity == null || _snapshot == null)
+            {
+                return;
+            }
+
+            foreach (PropertyInfo propertyInfo in _metaData.WrappedProperties.Values)
+            {
+                if (propertyInfo.CanRead && propertyInfo.CanWrite && propertyInfo.DeclaringType.IsInstanceOfType(entity))
+                {
+                    TakeSnapshot(propertyInfo, GetEntityValue(entity, propertyInfo));
+                }
             }
         }
 

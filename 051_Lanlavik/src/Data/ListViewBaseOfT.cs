@@ -24,6 +24,10 @@ namespace Lanlavik.Data
         private EditableAdapterFactory _adapterFactory;
         private List<object> _snapshot;
         private ListViewAddState _addingState = ListViewAddState.None;
+        private int _version;
+        private int _notifyCount;
+        private bool _isRemovingItem;
+        private bool _isRemovingNewItem;
 
         #region Entité
 
@@ -94,6 +98,40 @@ namespace Lanlavik.Data
         internal override object DefaultObjectToSave
         {
             get { return Entity; }
+        }
+
+        /// <summary>
+        /// Version de la liste d'entités : elle change à chaque modification faite par la liste.
+        /// </summary>
+        protected int Version
+        {
+            get { return _version; }
+        }
+
+        /// <summary>
+        /// Vrai pendant que la liste modifie elle-même sa liste d'entités : elle notifie alors ses
+        /// propres changements.
+        /// </summary>
+        protected bool IsNotify
+        {
+            get { return _notifyCount > 0; }
+        }
+
+        /// <summary>
+        /// Fait la modification donnée de la liste d'entités.
+        /// </summary>
+        private void ChangeEntities(Action change)
+        {
+            _notifyCount++;
+            try
+            {
+                change();
+            }
+            finally
+            {
+                _notifyCount--;
+                _version++;
+            }
         }
 
         #endregion
@@ -223,7 +261,8 @@ namespace Lanlavik.Data
                     return;
                 }
                 object oldView = this[index];
-                Entity[index] = GetAddedEntity(value);
+                object entity = GetAddedEntity(value);
+                ChangeEntities(() => Entity[index] = entity);
                 GetView(Entity[index]);
                 AfterRemove(oldView, index);
                 RaisePropertyChanged(ItemProperty);
@@ -419,7 +458,7 @@ namespace Lanlavik.Data
                 listIndex = Entity.Count;
             }
 
-            Entity.Insert(listIndex, entity);
+            ChangeEntities(() => Entity.Insert(listIndex, entity));
             view.SetOwner(this, OwnerPropertyName);
             MarkModifying();
 
@@ -444,6 +483,15 @@ namespace Lanlavik.Data
         {
             T view = (T)value;
             return AddView(view, GetAddedEntity(view), -1, ListViewAddState.Add);
+        }
+
+        /// <summary>
+        /// Ajoute la vue donnée à la fin, selon la nature d'ajout donnée ; rend sa position, ou -1 si
+        /// l'ajout est refusé.
+        /// </summary>
+        public int Add(T value, ListViewAddState addState)
+        {
+            return AddView(value, GetAddedEntity(value), -1, addState);
         }
 
         void ICollection<T>.Add(T item)
@@ -484,7 +532,7 @@ namespace Lanlavik.Data
             AddView(item, GetAddedEntity(item), index, ListViewAddState.Add);
         }
 
-        void IList.Insert(int index, object value)
+        public void Insert(int index, object value)
         {
             Insert(index, (T)value);
         }
@@ -563,23 +611,57 @@ namespace Lanlavik.Data
             RaisePropertyChanged(ItemProperty);
         }
 
+        /// <summary>
+        /// Vrai pendant la suppression d'une vue.
+        /// </summary>
+        public bool IsRemovingItem
+        {
+            get { return _isRemovingItem; }
+        }
+
+        /// <summary>
+        /// Vrai pendant la suppression d'une vue ajoutée et pas encore enregistrée.
+        /// </summary>
+        public bool IsRemovingNewItem
+        {
+            get { return _isRemovingNewItem; }
+        }
+
         public bool Remove(T item)
         {
             int index = IndexOf(item);
-            if (index < 0 || !BeforeRemove(item))
+            if (index < 0)
             {
                 return false;
             }
 
-            if (!IsEditing)
+            bool wasRemovingItem = _isRemovingItem;
+            bool wasRemovingNewItem = _isRemovingNewItem;
+            IUpdatableObject updatable = item as IUpdatableObject;
+            _isRemovingItem = true;
+            _isRemovingNewItem = updatable != null && (updatable.IsAdding || updatable.IsAdded);
+            try
             {
-                BeginEdit();
-            }
+                if (!BeforeRemove(item))
+                {
+                    return false;
+                }
 
-            Entity.RemoveAt(index);
-            MarkModifying();
-            AfterRemove(item, index);
-            return true;
+                if (!IsEditing)
+                {
+                    BeginEdit();
+                }
+
+                ChangeEntities(() => Entity.RemoveAt(index));
+                MarkModifying();
+                AfterRemove(item, index);
+                return true;
+            }
+            finally
+            {
+                _isRemovingItem = wasRemovingItem;
+                _isRemovingNewItem = wasRemovingNewItem;
+            }
         }
 
         public void Remove(object value)
@@ -607,7 +689,7 @@ namespace Lanlavik.Data
                 BeginEdit();
             }
 
-            Entity.Clear();
+            ChangeEntities(() => Entity.Clear());
             MarkModifying();
             AfterClear();
         }
@@ -655,11 +737,14 @@ namespace Lanlavik.Data
 
             if (changed)
             {
-                entities.Clear();
-                foreach (object entity in snapshot)
+                ChangeEntities(() =>
                 {
-                    entities.Add(entity);
-                }
+                    entities.Clear();
+                    foreach (object entity in snapshot)
+                    {
+                        entities.Add(entity);
+                    }
+                });
                 AfterRemplacementInnerList();
             }
         }
@@ -670,11 +755,14 @@ namespace Lanlavik.Data
         internal override bool SetValuesInternal(object entities, bool isDeepCopy)
         {
             IList list = Entity;
-            list.Clear();
-            foreach (object entity in (IEnumerable)entities)
+            ChangeEntities(() =>
             {
-                list.Add(isDeepCopy ? CloneableManager.DeepCopy(entity) : entity);
-            }
+                list.Clear();
+                foreach (object entity in (IEnumerable)entities)
+                {
+                    list.Add(isDeepCopy ? CloneableManager.DeepCopy(entity) : entity);
+                }
+            });
             AfterRemplacementInnerList();
             return true;
         }

@@ -30,6 +30,14 @@ namespace Lanlavik.Data
         }
 
         /// <summary>
+        /// Vrai quand l'objet a un propriétaire.
+        /// </summary>
+        public bool IsOwned
+        {
+            get { return _owner != null; }
+        }
+
+        /// <summary>
         /// Nom de la propriété du propriétaire qui porte l'objet.
         /// </summary>
         public string OwnerPropertyName

@@ -22,6 +22,8 @@ namespace Lanlavik.Data
         private bool _isDeleted;
         [NonSerialized]
         private bool _forceEndEditOnAdding;
+        [NonSerialized]
+        private bool _canViewIsRecordable = true;
 
         /// <summary>
         /// Vrai pendant l'édition de création de l'objet.
@@ -69,9 +71,19 @@ namespace Lanlavik.Data
             }
         }
 
+        /// <summary>
+        /// Faux pour une vue qui n'est pas à enregistrer elle-même (une ligne qui tient la place
+        /// d'un élément en création ailleurs) : elle n'est alors jamais enregistrable.
+        /// </summary>
+        public bool CanViewIsRecordable
+        {
+            get { return _canViewIsRecordable; }
+            set { _canViewIsRecordable = value; }
+        }
+
         public override bool IsRecordable
         {
-            get { return base.IsRecordable || (IsEditing && _isAdding && _forceEndEditOnAdding); }
+            get { return _canViewIsRecordable && (base.IsRecordable || (IsEditing && _isAdding && _forceEndEditOnAdding)); }
         }
 
         public override EditState EditState

@@ -32,7 +32,7 @@ namespace Lanlavik.Reflection
             _invoker = Expression.Lambda<Func<object, object[], object>>(body, target, arguments).Compile();
         }
 
-        public object Execute(object target, object[] arguments)
+        public object Execute(object target, params object[] arguments)
         {
             return _invoker(target, arguments ?? new object[0]);
         }

@@ -14,6 +14,7 @@ using System.Xml.Serialization;
 using System.IO;
 
 using Lanlavik.Windows.Data.Internal;
+using Lanlavik.Windows.Host;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Reflection;

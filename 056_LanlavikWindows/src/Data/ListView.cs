@@ -77,6 +77,7 @@ namespace Lanlavik.Windows.Data
         private bool _isNotifyCurrentChangedAutorized = true;
         internal bool InRefresh = false;
         private int _canRaiseProperty = 0;
+        private List<Tuple<object, object, string>> _deferredRaisePropertiesDuringAdding;
         private bool _inCurrentChanging = false;
         private bool _canNavigateOnError = false;
 
@@ -195,6 +196,11 @@ namespace Lanlavik.Windows.Data
         }
 
         #region Creation View
+
+        /// <summary>
+        /// Vrai pendant la création de la vue logique
+        /// </summary>
+        private bool CreatingView { get; set; }
 
         ICollectionView ICollectionViewFactory.CreateView()
         {
@@ -993,6 +999,8 @@ namespace Lanlavik.Windows.Data
 
         protected override void CancelEditIsExecutedOn(OwnedEditableObjectBase children)
         {
+            RaiseDeferredPropertiesDuringAdding(children, false);
+
             if (this._view != null)
             {
                 // A cancel nested inside another cancel keeps the outer row in
@@ -1039,6 +1047,8 @@ namespace Lanlavik.Windows.Data
 
         protected override void EndEditIsExecutedOn(OwnedEditableObjectBase children)
         {
+            RaiseDeferredPropertiesDuringAdding(children, true);
+
             // La liste logique est vide si pas d'item inséré
             if (this._view != null)
             {
@@ -1936,6 +1946,7 @@ namespace Lanlavik.Windows.Data
         /// <returns></returns>
         protected sealed override int BeforeInsert(int index)
         {
+            InsertingVisualIndex = index;
             int listIndex = base.BeforeInsert(index);
 
             // When a filter hides rows, the index is a position in the filtered view and is mapped
@@ -1948,6 +1959,11 @@ namespace Lanlavik.Windows.Data
 
             return listIndex;
         }
+
+        /// <summary>
+        /// Position dans la vue filtrée de l'insertion en cours
+        /// </summary>
+        private int InsertingVisualIndex { get; set; }
 
         public void AddDispatched()
         {
@@ -3867,6 +3883,54 @@ namespace Lanlavik.Windows.Data
 
                 string dependOnAnyItemsPath = propertyName.Insert(i, ListViewBase.DependOnAnyItems);
                 Owner.RaiseDependOnProperties(sender, child, dependOnAnyItemsPath);
+            }
+        }
+
+        /// <summary>
+        /// Retient, pendant un ajout, la notification à l'owner de l'élément courant ; elle est émise à la fin de l'édition de l'élément
+        /// </summary>
+        private void DeferRaisePropertyDuringAdding(object sender, object child, string propertyName, int separatorIndex)
+        {
+            string dependOnCurrentItemPath = propertyName.Insert(separatorIndex, ListViewBase.DependOnCurrentItem);
+            if (_deferredRaisePropertiesDuringAdding == null)
+            {
+                _deferredRaisePropertiesDuringAdding = new List<Tuple<object, object, string>>();
+            }
+
+            var deferred = Tuple.Create(sender, child, dependOnCurrentItemPath);
+            if (!_deferredRaisePropertiesDuringAdding.Contains(deferred))
+            {
+                _deferredRaisePropertiesDuringAdding.Add(deferred);
+            }
+        }
+
+        /// <summary>
+        /// Emet (ou oublie, si l'édition est annulée) les notifications retenues pendant l'ajout de l'élément donné
+        /// </summary>
+        private void RaiseDeferredPropertiesDuringAdding(object child, bool raise)
+        {
+            if (_deferredRaisePropertiesDuringAdding == null)
+            {
+                return;
+            }
+
+            var deferredList = _deferredRaisePropertiesDuringAdding.Where(deferred => object.Equals(deferred.Item2, child)).ToList();
+            foreach (var deferred in deferredList)
+            {
+                _deferredRaisePropertiesDuringAdding.Remove(deferred);
+            }
+
+            if (_deferredRaisePropertiesDuringAdding.Count == 0)
+            {
+                _deferredRaisePropertiesDuringAdding = null;
+            }
+
+            if (raise && Owner != null)
+            {
+                foreach (var deferred in deferredList)
+                {
+                    Owner.RaiseDependOnProperties(deferred.Item1, deferred.Item2, deferred.Item3);
+                }
             }
         }
 

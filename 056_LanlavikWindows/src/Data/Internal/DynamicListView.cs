@@ -53,7 +53,7 @@ namespace Lanlavik.Windows.Data.Internal
                 foreach (PropertyDescriptor pd in meta.AllPropertyDescriptors)
                 {
                     // The metadata set also holds the base-class members, so Values and Name from
-                    // DynamicEntity and Repository from DynamicView are skipped here, beyond the
+                    // DynamicEntity and BusinessName from DynamicView are skipped here, beyond the
                     // type filter shared with the first branch.
                     if (pd.ComponentType == typeof(DynamicEntity))
                     {
@@ -64,7 +64,7 @@ namespace Lanlavik.Windows.Data.Internal
                     }
                     else if (pd.ComponentType == typeof(DynamicView))
                     {
-                        if (pd.Name == nameof(DynamicView.Repository))
+                        if (pd.Name == nameof(DynamicView.BusinessName))
                         {
                             continue;
                         }

@@ -348,11 +348,11 @@ namespace Lanlavik.Windows.Data.Internal
             string partieDecimale = formatText.Split(StringHelper.DecimalSeparatorDot).Last();
 
             // retourne le nombre de décimales obligatoires : "000,00####" -> "00"
-            int minimum = StringFormatHelper.CountFormattingDigits(partieDecimale, '0');
+            int minimum = StringFormatHelper.CountFormattingDigits(partieDecimale, new char[] { '0' });
 
             // retourne tous les décimales
 
-            int maximum = StringFormatHelper.CountFormattingDigits(partieDecimale, '0', '#');
+            int maximum = StringFormatHelper.CountFormattingDigits(partieDecimale, new char[] { '0', '#' });
 
             string decimalPart = GetAPart(value, DecimalPart.Decimal);
             // Example: format "0.00##" gives minimum 2, maximum 4; "1,5" becomes "1,50" and

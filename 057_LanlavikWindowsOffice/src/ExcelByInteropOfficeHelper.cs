@@ -170,7 +170,7 @@ namespace Lanlavik.Windows.Office
             // be fetched again.
             row.Insert();
             row = worksheet.get_Range("A1").EntireRow;
-            ((Style)row.Style).HorizontalAlignment = XlHAlign.xlHAlignCenter;
+            ((Microsoft.Office.Interop.Excel.Style)row.Style).HorizontalAlignment = XlHAlign.xlHAlignCenter;
 
             var columns = datagrid.Columns.OrderBy(c => c.DisplayIndex);
 

@@ -244,6 +244,12 @@ namespace Microsoft.Windows.Controls
             ToolkitInternals.Call(this, "UpdateNewItemPlaceholder", isAddingNewItem);
         }
 
+        /// <summary>Adds a new item to the grid's items and puts its row in edit mode, as the new-item row does.</summary>
+        public void AddNewItem()
+        {
+            ToolkitInternals.Call(this, "AddNewItem");
+        }
+
         /// <summary>Selects or unselects every cell of the item's row.</summary>
         public void UpdateSelectionOfCellsInRow(object item, bool isSelected)
         {

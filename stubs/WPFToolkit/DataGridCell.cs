@@ -25,9 +25,11 @@ namespace Microsoft.Windows.Controls
             get { return ToolkitInternals.Get<object>(this, "RowDataItem"); }
         }
 
+        /// <summary>Column of the cell; the toolkit let it be set, WPF keeps that setter internal.</summary>
         public new DataGridColumn Column
         {
             get { return base.Column as DataGridColumn; }
+            set { typeof(System.Windows.Controls.DataGridCell).GetProperty("Column").SetValue(this, value, null); }
         }
 
         /// <summary>Element that edits the cell while it is in edit mode, else null.</summary>

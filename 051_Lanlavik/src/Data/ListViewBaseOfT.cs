@@ -12,7 +12,7 @@ namespace Lanlavik.Data
     /// de la liste au début de l'édition est gardé pour l'annuler.
     /// </summary>
     /// <typeparam name="T">Type des vues.</typeparam>
-    public abstract class ListViewBase<T> : OwnedEditableObjectBase, IList<T>, IList, IEditableAdapterBase, IListViewBaseInternal
+    public abstract class ListViewBase<T> : OwnedEditableObjectBase, IList<T>, IList, IEditableAdapterBase, IListViewBaseInternal, IListViewBase
         where T : OwnedEditableObjectBase
     {
         /// <summary>
@@ -457,6 +457,11 @@ namespace Lanlavik.Data
         public T Add()
         {
             return Insert(-1, ListViewAddState.Add);
+        }
+
+        object IListViewBase.Add()
+        {
+            return Add();
         }
 
         /// <summary>

@@ -9,6 +9,6 @@ namespace Lanlavik.Reflection
         /// Appelle la méthode sur <paramref name="target"/> (null pour une méthode statique) avec
         /// les arguments <paramref name="arguments"/>, et rend son résultat (null pour void).
         /// </summary>
-        object Execute(object target, object[] arguments);
+        object Execute(object target, params object[] arguments);
     }
 }

@@ -21,6 +21,12 @@ namespace Lanlavik.Windows.Controls
             DependencyProperty.Register("Foreground", typeof(Brush), typeof(CaptionItem), new PropertyMetadata(null));
 
         /// <summary>
+        /// DependencyProperty de la propriété <see cref="IsCaptionVisible"/>.
+        /// </summary>
+        public static readonly DependencyProperty IsCaptionVisibleProperty =
+            DependencyProperty.Register("IsCaptionVisible", typeof(bool), typeof(CaptionItem), new PropertyMetadata(true));
+
+        /// <summary>
         /// Icône de l'élément de légende.
         /// </summary>
         public ImageSource Icon
@@ -36,6 +42,15 @@ namespace Lanlavik.Windows.Controls
         {
             get { return (Brush)GetValue(ForegroundProperty); }
             set { SetValue(ForegroundProperty, value); }
+        }
+
+        /// <summary>
+        /// Indique si l'élément de légende est affiché.
+        /// </summary>
+        public bool IsCaptionVisible
+        {
+            get { return (bool)GetValue(IsCaptionVisibleProperty); }
+            set { SetValue(IsCaptionVisibleProperty, value); }
         }
     }
 }

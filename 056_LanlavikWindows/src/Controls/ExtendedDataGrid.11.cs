@@ -493,14 +493,14 @@ namespace Lanlavik.Windows.Controls
                         // Up, Left and Shift+Tab enter the details of the row above, because those
                         // details are drawn between that row and the current one.
                         if (SelectedIndex > 0)
-                            dataGridRow = this.GetRow(SelectedIndex - 1);
+                            dataGridRow = ExtendedDataGridUtils.GetRow(this, SelectedIndex - 1);
                     }
                     else if ((e.Key == Key.Down || e.Key == Key.Enter || e.Key == Key.Right) ||
                         (e.Key == Key.Tab))
                     {
                         // Down, Enter, Right and Tab enter the details of the current row, which
                         // are drawn just below it.
-                        dataGridRow = this.GetRow(SelectedItem);
+                        dataGridRow = ExtendedDataGridUtils.GetRow(this, SelectedItem);
                     }
                     if (dataGridRow != null && dataGridRow.DetailsPresenter!=null)
                     {

@@ -239,7 +239,7 @@ namespace Lanlavik.Windows.Controls
             for (int columnIdx = 0; columnIdx < datas[0].Count; columnIdx++)
             {
                 var item = datas[0][columnIdx];
-                if (!item.Column.IsColunmVisible()) continue;
+                if (!ExtendedDataGridUtils.IsColunmVisible(item.Column)) continue;
 
                 visibleCountColumnIndex++;
 
@@ -247,7 +247,7 @@ namespace Lanlavik.Windows.Controls
                 {
                     var overColumnTag = ((IExtendedDataGridColumn)item.Column).Name;
                     var overColumn = ((ExtendedDataGrid)item.Column.DataGridOwner).ColumnGroups.FindOverColumn(overColumnTag);
-                    if (overColumn != null && overColumn.IsDisplayed() && overColumn.Header != null)
+                    if (overColumn != null && OverColumnHelper.IsDisplayed(overColumn) && overColumn.Header != null)
                     {
                         if (String.Equals(overColumn.Header, groupingHeader))
                         {
@@ -324,7 +324,7 @@ namespace Lanlavik.Windows.Controls
                 for (int rowColIdx = 0; rowColIdx < rowCellList.Count; rowColIdx++)
                 {
                     DataGridClipboardCellContent item = rowCellList[rowColIdx];
-                    if (!item.Column.IsColunmVisible()) continue;
+                    if (!ExtendedDataGridUtils.IsColunmVisible(item.Column)) continue;
                     rowAsItemArray[visibleCellIndex] = item.Content;
                     visibleCellIndex++;
                 }
@@ -522,7 +522,7 @@ namespace Lanlavik.Windows.Controls
         internal void ExportAllDataGridDatas(Action<ExtendedDataGrid> exportAction)
         {
             // Pending cell edits must be committed first; if they cannot be, nothing is exported.
-            if (!this.TryEndEditOnExtendedDataGrid()) return;
+            if (!ExtendedDataGridUtils.TryEndEditOnExtendedDataGrid(this)) return;
 
             // On passe en SelectionMode = 1 (modifie le comportement de Ctrl+A) et on memorise l'élément sélectionné
             // ceci pour pouvoir dé-sélectionner toute les lignes, ceci évite des cases cochées à tord en sortie

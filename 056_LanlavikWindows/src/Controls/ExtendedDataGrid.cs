@@ -76,6 +76,11 @@ namespace Lanlavik.Windows.Controls {
         private const string BottomGridForDataGridHeaderNameInTemplate = "PART_HeaderGrid";
 
         /// <summary>
+        /// Message Win32 d'appui sur une touche.
+        /// </summary>
+        private const int WM_KEYDOWN = 0x0100;
+
+        /// <summary>
         /// Le scroller interne a DataGrid.
         /// </summary>
         private System.Windows.Controls.ScrollViewer _internalScrollViewer;

@@ -9,6 +9,7 @@ using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Windows.Data.Internal;
 using System.Collections.ObjectModel;
 
 namespace Lanlavik.Windows.Controls

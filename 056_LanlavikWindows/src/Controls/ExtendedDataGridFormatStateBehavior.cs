@@ -88,8 +88,8 @@ namespace Lanlavik.Windows.Controls
                     columnFormat.Order = column.DisplayIndex;
                     // Auto and Star widths are stored as 0, meaning "keep the sizing mode"; only
                     // fixed widths keep a pixel value.
-                    if (column.Width.UnitType == DataGridLengthUnitType.Auto
-                        || column.Width.UnitType == DataGridLengthUnitType.Star)
+                    if (((DataGridLength)column.Width).UnitType == DataGridLengthUnitType.Auto
+                        || ((DataGridLength)column.Width).UnitType == DataGridLengthUnitType.Star)
                     {
                         columnFormat.Width = 0;
                     }

@@ -428,7 +428,7 @@ namespace Lanlavik.Windows.Controls
 
 				if( parentGroup != null )
 				{
-					column = this.DataGridOwner.FindColumnFromGroupPropertyName(parentGroup.PropertyName) as IConvertedValueColumn;
+					column = ExtendedDataGridUtils.FindColumnFromGroupPropertyName(this.DataGridOwner, parentGroup.PropertyName) as IConvertedValueColumn;
 				}
 
 				collection.Initialize( this.DataGridOwner.ItemsSource as IListViewInternal, items, criterias, entity, column );

@@ -952,7 +952,7 @@ namespace Lanlavik.Windows.Controls
 		private bool AmIInWritingState()
 		{
 			// Only an explicit Read override right counts as non-writing.
-			RightType explicitRight = FunctionManager.GetOverrideRightType(this);
+			RightType? explicitRight = FunctionManager.GetOverrideRightType(this);
 			return (explicitRight != RightType.ReadOnly);
 		}
 

@@ -7,7 +7,7 @@ namespace Lanlavik.Windows.Controls
     {
         public NumericFilterParam()
         {
-            base.FieldType = Data.AdvancedFilter.FieldType.Decimal;
+            base.FieldType = Lanlavik.Data.AdvancedFilter.FieldType.Decimal;
         }
     }
 }

@@ -105,7 +105,7 @@ namespace Lanlavik.Windows.Controls
       // or several, or no current item, the suggestion is cleared.
       if (paths != null && paths.Length == 1 && items.CurrentItem != null)
       {
-        object value = items.CurrentItem.GetValueProperty(paths[0]);
+        object value = Lanlavik.Reflection.PropertyUtils.GetSourceValue(items.CurrentItem, paths[0]);
         // Text is fully selected only when the inner text box has focus, so typing replaces it;
         // otherwise nothing is selected.
         control.CallAutoCompletedValue(Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture)

@@ -9,7 +9,7 @@ namespace Lanlavik.Windows.Controls
     {
         public TimeFilterParam()
         {
-            base.FieldType = Data.AdvancedFilter.FieldType.Time;
+            base.FieldType = Lanlavik.Data.AdvancedFilter.FieldType.Time;
         }
     }
 }

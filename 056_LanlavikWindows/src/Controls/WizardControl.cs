@@ -594,7 +594,7 @@ namespace Lanlavik.Windows.Controls
         /// Identifies the Finished routed event.
         /// </summary>
         public static RoutedEvent FinishedEvent =
-            EventManager.RegisterRoutedEvent( "Finished", RoutingStrategy.Bubble, typeof( EventHandler<WizardFinishedRoutedEventArgs> ), typeof( WizardControl ) );
+            EventManager.RegisterRoutedEvent( "Finished", System.Windows.RoutingStrategy.Bubble, typeof( EventHandler<WizardFinishedRoutedEventArgs> ), typeof( WizardControl ) );
 
         public event EventHandler<WizardFinishedRoutedEventArgs> Finished;
 

@@ -305,7 +305,7 @@ namespace Lanlavik.Windows.Controls
             {
                 // An earlier step may have used the fallback resource caption, so that assignment
                 // is cleared before the page's own caption is applied.
-                this.ClearRessourceString( localDependencyProperty );
+                ResourceStringOperations.ClearRessourceString( this, localDependencyProperty );
                 this.SetBinding( localDependencyProperty, bindingBase );
                 return true;
             }
@@ -316,7 +316,7 @@ namespace Lanlavik.Windows.Controls
                 // A null value counts as absent. The caller then uses the framework caption.
                 if ( localValue != null )
                 {
-                    this.ClearRessourceString( localDependencyProperty );
+                    ResourceStringOperations.ClearRessourceString( this, localDependencyProperty );
                     this.SetValue( localDependencyProperty, localValue );
                     return true;
                 }

@@ -437,6 +437,19 @@ namespace Microsoft.Windows.Controls.Ribbon
     {
     }
 
+    /// <summary>Keys of the resources that a ribbon skin defines.</summary>
+    public static class RibbonSkinResources
+    {
+        private static readonly ComponentResourceKey _ribbonContextualTabSeparatorBrushKey =
+            new ComponentResourceKey(typeof(RibbonSkinResources), "RibbonContextualTabSeparatorBrush");
+
+        /// <summary>Key of the brush of the lines drawn between the contextual tab groups in the title bar.</summary>
+        public static ResourceKey RibbonContextualTabSeparatorBrushKey
+        {
+            get { return _ribbonContextualTabSeparatorBrushKey; }
+        }
+    }
+
     /// <summary>Chooses the style of the items of a split button's menu; the default style unless a derived selector says otherwise.</summary>
     public class SplitButtonMenuItemStyleSelector : StyleSelector
     {

@@ -86,6 +86,17 @@ namespace Lanlavik.Windows.Controls.AdvancedFilter
         }
 
         /// <summary>
+        /// Indique si l'élément est complet : sa condition nomme un champ et un critère, ou son groupe
+        /// est complet.
+        /// </summary>
+        public bool IsValid()
+        {
+            return Group != null
+                ? IsValidGroup(Group)
+                : Filter != null && !string.IsNullOrEmpty(Filter.FilterFieldId) && Filter.Criterion.HasValue;
+        }
+
+        /// <summary>
         /// Indique si le groupe de l'élément est complet : il a au moins une condition et chacune de
         /// ses conditions (ou de ses sous-groupes) nomme un champ et un critère.
         /// </summary>

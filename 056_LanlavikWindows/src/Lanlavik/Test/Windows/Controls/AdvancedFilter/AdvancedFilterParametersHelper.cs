@@ -82,13 +82,13 @@ namespace Lanlavik.Test.Windows.Controls.AdvancedFilter
                 // Each pending filter must have an entry under its Id in the dictionary, otherwise
                 // the indexer throws. The flag is cleared before assignment, so a filter is
                 // applied at most once.
-                if ( ( item.Filter != null ) && ( item.Filter.ToBeDefined ) )
+                if ( ( item.Filter != null ) && ( item.Filter.ToBeDefined == true ) )
                 {
                     item.Filter.ToBeDefined = false;
 
                     // Equality criteria take a list of keys. If the stored value is not a
                     // List<EntityKey>, the as cast yields null.
-                    if (item.Filter.Criterion == ValueCriteria.EqualsTo || item.Filter.Criterion == ValueCriteria.NotEqualsTo)
+                    if (item.Filter.Criterion == Criterion.Equal || item.Filter.Criterion == Criterion.NotEqual)
                     {
                         item.Filter.ValueList = dictionary[item.Filter.Id] as List<EntityKey>;
                     }
@@ -115,7 +115,7 @@ namespace Lanlavik.Test.Windows.Controls.AdvancedFilter
                     filtersParameters.AddRange(ExtractFilters(item.Group.Filters));
                 }
 
-                if (item.Filter!=null && item.Filter.ToBeDefined)
+                if (item.Filter!=null && item.Filter.ToBeDefined == true)
                 {
                     filtersParameters.Add(item.Filter);
                 }

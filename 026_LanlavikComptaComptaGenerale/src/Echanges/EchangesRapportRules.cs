@@ -11,7 +11,6 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumeratio
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Data.Exceptions;
 using Lanlavik.Progiciel.Data.Treatment;
 namespace Lanlavik.Compta.ComptaGenerale.Echanges
 {

@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables
 {
-    using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.Enumerations;
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.Common.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;

@@ -1,7 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Administrations.HorsEntreprise.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Parametrages.Entities;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
@@ -15,13 +13,10 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Interfaces;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Securite.SecurisationSSO.SecurisationSSOEncode;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Data.Enumeration;
 using Lanlavik.GI.External.GestionInterne.Tiers;
 using Lanlavik.GI.External.GestionInterne.Tiers.Clients;
 using Lanlavik.GI.External.GestionInterne.Tiers.Collaborateurs;
@@ -35,17 +30,14 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumeratio
 using Lanlavik.Compta.Common.Echanges.Commun;
 using C=Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.DefinitionFormatV13EchangePrest;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.DescriptionEchanges;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Echanges;
 using Lanlavik.Diagnostics;
 using Lanlavik.Diagnostics.Tracing;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.Progiciel.Common.Rules.Helpers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Securite.Mecaniques;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Lanlavik;
-using Lanlavik.ComptaGenerale.Echanges.EchangesCynebex;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
 

@@ -6,18 +6,6 @@ using System.Linq;
 using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesTdb.Descripteurs;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Capitalisation;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Declaration;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Ecriture;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.EcritureModele;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Fait;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Fiches;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Ipa;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ReleveBancaire;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ReglementTiers;
-using Lanlavik.Compta.ComptaGenerale.Echanges.Tables;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ReleveCaisse;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.DocumentsEnLigne;
 using Lanlavik.Data.Transfer;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.External.MideVo.InvoiceSync.Entities;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.ServiceModel;

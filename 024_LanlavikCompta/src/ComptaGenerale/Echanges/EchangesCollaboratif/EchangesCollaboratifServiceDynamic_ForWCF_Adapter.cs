@@ -9,25 +9,13 @@
 //------------------------------------------------------------------------------
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
 {
-    using Lanlavik.Data.Swift;
     
-    using Lanlavik.Data.ProgrammationPluriannuelleSer;
     
-    using Lanlavik.Data.ProgrammationPluriannuelCom;
     
-    using Lanlavik.Data.ProgrammationPluriannuelE;
     
-    using Lanlavik.Data.Messages.StatutErreurs;
     
-    using Lanlavik.Data.Messages;
     
-    using Lanlavik.Data.Fiscalite.Seconde;
     
-    using Lanlavik.Data.PlanComptableProfil;
-    using Lanlavik.Compta.Gestion.Echeancier.Contracts.Entity;
-    using Lanlavik.Compta.ComptaGeneraleServiceBase.Entities.Workflow;
-    using Lanlavik.Compta.ComptaGeneraleServiceBase.Entities.PlanDeClassement;
-    using Lanlavik.Data.Dentree;
 
 
     public class EchangesCollaboratifServiceDynamic_ForWCF_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.ServiceProxyBase<IEchangesCollaboratifServiceDynamic_ForWCF>, IEchangesCollaboratifService

@@ -1,7 +1,6 @@
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework;
-using Lanlavik.Compta.Echanges.EchangesCollaboratif.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Enumerations;
 using Lanlavik.Data;
 using System;

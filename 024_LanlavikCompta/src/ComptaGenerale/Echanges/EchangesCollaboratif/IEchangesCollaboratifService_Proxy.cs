@@ -9,23 +9,12 @@
 //------------------------------------------------------------------------------
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
 {
-    using Lanlavik.Data.Swift;
     
-    using Lanlavik.Data.ProgrammationPluriannuelleSer;
     
-    using Lanlavik.Data.ProgrammationPluriannuelCom;
     
-    using Lanlavik.Data.ProgrammationPluriannuelE;
     
-    using Lanlavik.Data.Messages;
     
-    using Lanlavik.Data.Fiscalite.Seconde;
     
-    using Lanlavik.Data.PlanComptableProfil;
-    using Lanlavik.Compta.Gestion.Echeancier.Contracts.Entity;
-    using Lanlavik.Compta.ComptaGeneraleServiceBase.Entities.Workflow;
-    using Lanlavik.Compta.ComptaGeneraleServiceBase.Entities.PlanDeClassement;
-    using Lanlavik.Data.Dentree;
 
 
     public class IEchangesCollaboratifService_Proxy : Lanlavik.ServiceModel.Runtime.Proxies.SingleChannelProxyBase, IEchangesCollaboratifService

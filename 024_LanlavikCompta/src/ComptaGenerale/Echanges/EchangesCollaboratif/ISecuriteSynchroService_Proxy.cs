@@ -1,7 +1,6 @@
 using System;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.External.Collaboratif.SSO;
 using Lanlavik.Data;
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif {
 	/// <summary>

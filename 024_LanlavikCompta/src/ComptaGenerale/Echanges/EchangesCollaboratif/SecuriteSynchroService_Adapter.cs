@@ -1,7 +1,6 @@
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Framework;
-using Lanlavik.Compta.External.Collaboratif.SSO;
 using Lanlavik.Data;
 using System;
 

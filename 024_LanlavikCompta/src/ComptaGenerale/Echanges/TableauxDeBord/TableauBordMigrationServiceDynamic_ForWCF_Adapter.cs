@@ -2,17 +2,10 @@ using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using System;
-using Lanlavik.Data.Parameters.Criteria;
 using Lanlavik.ComponentModel;
-using Lanlavik.Data.Metadata;
-using Lanlavik.Data.Querying;
 using Lanlavik.Data;
-using Lanlavik.Data.Parameters;
 using System.ServiceModel.Channels;
 using System.ServiceModel;
-using Lanlavik.Data.Persistence.Replication;
-using Lanlavik.Data.Persistence;
-using Lanlavik.Data.Persistence.Querying;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDeBord;
 

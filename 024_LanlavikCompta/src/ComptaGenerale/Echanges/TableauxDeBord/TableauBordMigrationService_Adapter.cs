@@ -5,15 +5,8 @@ using System.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;
-using Lanlavik.Data.Parameters;
-using Lanlavik.Data.Parameters.Criteria;
-using Lanlavik.Data.Metadata;
-using Lanlavik.Data.Querying;
-using Lanlavik.Data.Treatment.Event;
 using Lanlavik.ComponentModel;
-using Lanlavik.Data.Treatment;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.Data.Persistence.Replication;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDeBord;
 
 

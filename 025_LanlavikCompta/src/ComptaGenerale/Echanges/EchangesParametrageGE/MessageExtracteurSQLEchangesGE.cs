@@ -5,8 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesParametrageGE
     using System.Linq;
 
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.Cp.Common;
-    using Lanlavik.Compta.CpEtats;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion;
 

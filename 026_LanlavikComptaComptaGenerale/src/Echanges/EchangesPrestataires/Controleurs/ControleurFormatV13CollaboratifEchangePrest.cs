@@ -1,5 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ParametragesDetail;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.Format;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleurs

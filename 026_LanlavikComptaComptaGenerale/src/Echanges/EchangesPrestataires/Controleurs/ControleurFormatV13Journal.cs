@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
-using Lanlavik.Compta.ComptaGenerale.Echanges.ComptabilisationPM.Rules.Controleurs;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Data;

@@ -6,7 +6,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.Commun;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Compteurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Preferences;
@@ -14,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Data;
-using Lanlavik.Data.Numbering;
 using Lanlavik.Data.Transfer;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleurs

@@ -1,7 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages.Format;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ParametragesDetail;
 using Lanlavik.Data.Transfer;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Extracteurs

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Banques;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau
 {

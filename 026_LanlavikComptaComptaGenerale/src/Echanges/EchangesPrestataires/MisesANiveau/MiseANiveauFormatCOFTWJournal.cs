@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Constantes;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Utilitaires;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau

@@ -2,7 +2,6 @@ using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common.Echanges.Commun;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
-using Lanlavik.Compta.ComptaGenerale.Echanges.Checkers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Data;

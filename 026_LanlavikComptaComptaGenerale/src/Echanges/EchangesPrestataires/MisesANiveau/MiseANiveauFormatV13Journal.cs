@@ -6,12 +6,9 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Conceptuel;
-using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Nommage;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Conceptuel;
 using Lanlavik.Data;
 using Lanlavik.Data.Transfer;
 using Lanlavik.Compta.Common.Echanges.Commun;

@@ -2,11 +2,9 @@
 
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.Commun;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Echanges;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Common.Res;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Constantes;

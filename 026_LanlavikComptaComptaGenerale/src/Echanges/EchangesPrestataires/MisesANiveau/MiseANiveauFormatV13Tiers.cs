@@ -7,10 +7,7 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Echanges.MisesANiveau;
-using Lanlavik.Compta.ComptaGenerale.Echanges.MisesANiveau.Selections;
 using Lanlavik.Data;
-using Lanlavik.Data.Sql;
 using Lanlavik.Data.Transfer;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiveau

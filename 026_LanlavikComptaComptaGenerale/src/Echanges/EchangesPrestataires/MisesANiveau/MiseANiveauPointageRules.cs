@@ -1,9 +1,7 @@
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Provider;
 using System;
 using System.Collections.Generic;
-using Lanlavik.Compta.EmettreTableauDeBordProvider.Domain.DonneesAEmettre;
 using System.Runtime.CompilerServices;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.Iris;
 
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers;
 

@@ -1,6 +1,5 @@
 using System.IO;
 
-using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.Iris;
 
 using Lanlavik.Data;
 

@@ -3,7 +3,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.PlateformeIW;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.TortaliaLive

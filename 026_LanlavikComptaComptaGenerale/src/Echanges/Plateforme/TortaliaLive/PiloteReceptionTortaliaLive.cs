@@ -5,7 +5,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers;
-using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.PlateformeIW;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.TortaliaLive

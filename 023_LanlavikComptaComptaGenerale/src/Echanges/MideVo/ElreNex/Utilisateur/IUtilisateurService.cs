@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Common.Droits;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.Data.Treatment;

@@ -7,15 +7,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.Cy
 	using Lanlavik.ServiceModel.Runtime.Proxies;
 	using Lanlavik.ServiceModel;
 	using Lanlavik.Data;
-	using Lanlavik.Data.Parameters;
-	using Lanlavik.Data.Parameters.Criteria;
-	using Lanlavik.Data.Metadata;
-	using Lanlavik.Data.Querying;
-	using Lanlavik.Data.Treatment.Event;
 	using Lanlavik.ComponentModel;
-	using Lanlavik.Data.Treatment;
 	using Lanlavik.ServiceModel.Streaming;
-	using Lanlavik.Data.Persistence.Replication;
 	
     /// <summary>
 	/// Proxy class of service TransitionVersPlateforme facade

@@ -4,7 +4,6 @@ using System.Globalization;
 using Lanlavik.Compta.Common;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.ExpertNets;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
@@ -13,7 +12,6 @@ using Lanlavik.Compta.External.ComptaGenerale.Consultations.GL;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Data;
-using Lanlavik.Compta.External.ComptaGenerale.Consultations.ExpertNets;
 using Lanlavik.Compta.External.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures;

@@ -1,8 +1,6 @@
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.External.Common;
-using Lanlavik.Compta.External.ComptaGenerale.Exercices;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Regies.Enumerations;
 using Lanlavik;
 using System;
 using System.Collections.Generic;

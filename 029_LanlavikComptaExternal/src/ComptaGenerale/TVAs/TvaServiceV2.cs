@@ -17,6 +17,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
+using Parametrages = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;

@@ -56,7 +56,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
         private int ColonneChamp(string nomChamp)
         {
             int i;
-            if ((this._listeChampsTableBalance.TryGetValue(nomChamp, out i)) && (i != 1))
+            if ((this._listeChampsTableBalance.TryGetValue(nomChamp, out i)) && (i != -1))
             {
                 return i;
             }
@@ -176,7 +176,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                     TypeCompte monType;
                     // A null value would fail on the cast to short. A short that is not a defined
                     // TypeCompte value maps to NonDetermine.
-                    if (!((short)TableBalance[monChamp]).TryEnumParse<TypeCompte>(out monType))
+                    if (!EnumHelper.Parse<TypeCompte>((short)TableBalance[monChamp], out monType))
                     {
                         monType = TypeCompte.NonDetermine;
                     }
@@ -443,7 +443,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
                 if (ChampExiste(monChamp))
                 {
                     TypeSoldeAttendu monType;
-                    if (!((short)TableBalance[monChamp]).TryEnumParse<TypeSoldeAttendu>(out monType))
+                    if (!EnumHelper.Parse<TypeSoldeAttendu>((short)TableBalance[monChamp], out monType))
                     {
                         monType = TypeSoldeAttendu.NonDetermine;
                     }

@@ -83,7 +83,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Consultations.Balances
                     }
 
                     CompteService serviceCompte = new CompteService();
-                    BusinessResult<Compte> lectureCompte = serviceCompte.ChargerCompteParNumero(lectureDossier.Value.Id, paramCalcul.ExerciceId, numeroCompte, NiveauContenuCompte.Minimal);
+                    BusinessResult<Compte> lectureCompte = serviceCompte.ChargerCompteParNumero(lectureDossier.Value.Id, paramCalcul.ExerciceId, numeroCompte, NiveauContenuCompte.Base);
                     resultat.Merge(lectureCompte, COSimpleBusinessResultV2.Erreur);
                     if (lectureCompte.IsSuccess && (lectureCompte.Value != null))
                     {
@@ -241,7 +241,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.Consultations.Balances
                                                 ligneResultat = lectureResultat.LireLigneBalance();
                                             }
                                             //Chargement des comptes
-                                            BusinessResult<List<Compte>> lectureComptes = compteService.ChargerListeCompteParId(lectureDossier.Value.Id, lectureExercice.Value.Value, listeCompteId, NiveauContenuCompte.Standard);
+                                            BusinessResult<List<Compte>> lectureComptes = compteService.ChargerListeCompteParId(lectureDossier.Value.Id, lectureExercice.Value.Value, listeCompteId, NiveauContenuCompte.Base);
                                             //Modification des numero de comptes pour appliquer le resultat de la méthode GetFormateCompte via la lecture des comptes.
                                             foreach (SoldeCompteV1 soldeV1 in resultat.Value)
                                             {

@@ -2,7 +2,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Exports;
 using Lanlavik.Compta.External.Common;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

@@ -70,7 +70,7 @@ namespace Lanlavik
         /// <summary>
         /// Compare deux chaînes sans tenir compte de la casse.
         /// </summary>
-        public static bool EqualsIgnoreCase(string first, string second)
+        public static bool EqualsIgnoreCase(this string first, string second)
         {
             return String.Equals(first, second, StringComparison.OrdinalIgnoreCase);
         }

@@ -35,6 +35,7 @@ using Lanlavik.ComponentModel;
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
+using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.Data.Licence;
 using Lanlavik.Progiciel.ServiceModel;

@@ -1,4 +1,5 @@
 using Lanlavik.CFGIP.General.Tiers;
+using Entreprise = Lanlavik.CFGIP.General.Tiers.Entreprise;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Migrations;

@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
     /// <summary>
     /// Classe reserve à l'usage interne
     /// </summary>
-    internal partial class ChoixEntrepriseDataProviderBase : BusinessDataProviderBase, IChoixEntrepriseDataProvider
+    internal abstract partial class ChoixEntrepriseDataProviderBase : BusinessDataProviderBase, IChoixEntrepriseDataProvider
     {
         #region variables
         private static CacheDescription<Guid, EntiteChoixEntreprise> ChoixEntrepriseCacheDescription = new CacheDescription<Guid, EntiteChoixEntreprise>(ObjectScope.Application);
@@ -187,6 +187,14 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
         {
             return new BusinessResult();
         }
+        /// <summary>
+        /// Charge un enregistrement auprès du service propre au type de choix.
+        /// </summary>
+        protected abstract BusinessResult<EntiteChoixEntreprise> LireEntiteChoixEntrepriseService(Guid cle, DateTime dateEntreeAppli, Guid? idCollaborateurEntree, bool outrepasserLesDroits);
+        /// <summary>
+        /// Charge la liste des enregistrements auprès du service propre au type de choix.
+        /// </summary>
+        protected abstract BusinessResult<List<EntiteChoixEntreprise>> LireListeEntiteChoixEntrepriseService(ChoixEntrepriseFiltre choixEntrepriseFiltre, DateTime dateEntreeAppli, Guid? idCollaborateurEntree);
         public void ViderCacheEntreprise()
         {
             CacheChoixEntreprise.Clear();

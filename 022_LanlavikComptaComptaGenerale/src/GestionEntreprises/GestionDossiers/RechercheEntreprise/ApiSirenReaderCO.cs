@@ -2,6 +2,7 @@ using Lanlavik.Data;
 using Lanlavik.Data.Query;
 using Lanlavik.Data.Query.Internal;
 using Lanlavik.Progiciel.Data.PostalAddress;
+using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.RechercheEntreprise.DTO;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

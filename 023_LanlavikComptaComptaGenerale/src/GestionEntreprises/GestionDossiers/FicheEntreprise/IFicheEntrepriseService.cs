@@ -3,6 +3,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
     using Lanlavik.Compta.Common.Entreprises;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv;
     using Lanlavik.CFGIP.General.Tiers;
+    using Entreprise = Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Entreprise;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;
     using System;

@@ -222,7 +222,71 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Preferences
 
         [EnumValueDescription("ListeRadicalExcluCompta", 44)]
         [EnumMember]
-        ListeRadicalExcluCompta = 44
+        ListeRadicalExcluCompta = 44,
+
+        /// <summary>
+        /// Préférences dont les règles de préférence des contrats fixent l'accessibilité.
+        /// </summary>
+        [EnumMember]
+        PrefContrat_CumulParite_Origine,
+        [EnumMember]
+        PrefContrat_CumulParite_Devise,
+        [EnumMember]
+        PrefContrat_CumulParite_Caution,
+        [EnumMember]
+        PrefContrat_CumulParite_Revision,
+        [EnumMember]
+        PrefContrat_CumulRentabiliteDevise_Tx,
+        [EnumMember]
+        PrefContrat_CumulRentabiliteDevise_TotalTHT,
+        [EnumMember]
+        PrefContrat_CumulRentabiliteDevise_TotalTTC,
+        [EnumMember]
+        PrefContrat_CumulAmortissementDevise,
+        [EnumMember]
+        PrefContrat_SaisieSEQuantiteArrondieNbEcheances,
+        [EnumMember]
+        PrefContrat_SaisieSEQuantiteArrondieParPaliers,
+        [EnumMember]
+        PrefContrat_AffichercolonneDevise,
+        [EnumMember]
+        PrefContrat_AffichercolonnePariteOrigine,
+        [EnumMember]
+        PrefContrat_AppliquerAutomatiquementParite,
+        [EnumMember]
+        PrefContrat_RepercuterParite,
+        [EnumMember]
+        PrefContrat_AppliquerRevision,
+        [EnumMember]
+        PrefContrat_CumulRentabiliteDevise_CoefRevenu,
+        [EnumMember]
+        PrefContrat_CumulRentabiliteDevise_CoefRendement,
+        [EnumMember]
+        PrefContrat_CumulAmortissementDevise_Duree,
+        [EnumMember]
+        PrefContrat_CumulAmortissementDevise_Cumul,
+        [EnumMember]
+        PrefContrat_CumulAmortissementDevise_AnnuiteNette,
+        [EnumMember]
+        PrefContrat_RepartirCumulRedevbaseSurRedevFacture,
+        [EnumMember]
+        PrefContrat_EnregistrerDateDebutExecutionPourRevision,
+        [EnumMember]
+        PrefContrat_StockagePrecisionQuantiteSE,
+        [EnumMember]
+        PrefContrat_SaisieSaisirQuantiteManuellement,
+        [EnumMember]
+        PrefContrat_RepercuterTxQteFactureSurSE,
+        [EnumMember]
+        PrefContrat_SaisieDevLibelle_Devise,
+        [EnumMember]
+        PrefContrat_SaisieDevLibelle_Origine,
+        [EnumMember]
+        PrefContrat_SaisieDevLibelle_NatureContrat,
+        [EnumMember]
+        PrefContrat_SaisieDevLibelle_Exploitation,
+        [EnumMember]
+        PrefContrat_SaisieDevLibelle_Article
     }
     #endregion
 }

@@ -224,5 +224,87 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Preferences {
         [global::Lanlavik.Data.EnumValueDescriptionAttribute("", 41)]
         [EnumMemberAttribute()]
         ChoixListeGere = 48,
+
+        /// <summary>
+        /// Préférences dont les règles de préférence des emprunts fixent l'accessibilité.
+        /// </summary>
+        [EnumMemberAttribute()]
+        ModifieExerciceCreationClos,
+        [EnumMemberAttribute()]
+        ModifieExerciceMoulinetteClos,
+        [EnumMemberAttribute()]
+        SupprimeExerciceCreationClos,
+        [EnumMemberAttribute()]
+        ModifieEmpruntVise,
+        [EnumMemberAttribute()]
+        SupprimeEmpruntVise,
+        [EnumMemberAttribute()]
+        ModifieTauxEcheanceVerrouillee,
+        [EnumMemberAttribute()]
+        ModifieEcheancierEcheanceVerrouillee,
+        [EnumMemberAttribute()]
+        ModifieDescriptionExerciceClos,
+        [EnumMemberAttribute()]
+        ModifieCompteExerciceClos,
+        [EnumMemberAttribute()]
+        ModifieDeblocageExerciceClos,
+        [EnumMemberAttribute()]
+        SupprimeDeblocageExerciceClos,
+        [EnumMemberAttribute()]
+        SupprimeExerciceMoulinetteClos,
+        [EnumMemberAttribute()]
+        GenereEcrNouveauCapital,
+        [EnumMemberAttribute()]
+        GenereEcrNouveauInterets,
+        [EnumMemberAttribute()]
+        GenereEcrNouveauAssurances,
+        [EnumMemberAttribute()]
+        GenereEcrNouveauAutresFrais,
+        [EnumMemberAttribute()]
+        GenereEcrReglementCapital,
+        [EnumMemberAttribute()]
+        GenereEcrReglementInterets,
+        [EnumMemberAttribute()]
+        GenereEcrReglementAssurances,
+        [EnumMemberAttribute()]
+        GenereEcrReglementAutresFrais,
+        [EnumMemberAttribute()]
+        ModifieAccptEcrNouveauCapitalHorsReport,
+        [EnumMemberAttribute()]
+        ModifieAccptEcrNouveauInteretsHorsReport,
+        [EnumMemberAttribute()]
+        ModifieAccptEcrNouveauAssurancesHorsReport,
+        [EnumMemberAttribute()]
+        ModifieAccptEcrNouveauAutresFraisHorsReport,
+        [EnumMemberAttribute()]
+        ModifieAccptEcrReglementCapitalHorsReport,
+        [EnumMemberAttribute()]
+        ModifieAccptEcrReglementInteretsHorsReport,
+        [EnumMemberAttribute()]
+        ModifieAccptEcrReglementAssurancesHorsReport,
+        [EnumMemberAttribute()]
+        ModifieAccptEcrReglementAutresFraisHorsReport,
+        [EnumMemberAttribute()]
+        GenereEcrDeblocageCapital,
+        [EnumMemberAttribute()]
+        ModifieAccptEcrDeblocageCapitalHorsReport,
+        [EnumMemberAttribute()]
+        GenereEcrRemboursementAnticipe,
+        [EnumMemberAttribute()]
+        ModifieAccptEcrRemboursementAnticipeHorsReport,
+        [EnumMemberAttribute()]
+        GenereEcrInteretsCourus,
+        [EnumMemberAttribute()]
+        ModifieAccptEcrInteretsCourusHorsReport,
+        [EnumMemberAttribute()]
+        GenereEcrChargesConstateesAvance,
+        [EnumMemberAttribute()]
+        ModifieAccptEcrChargesConstateesAvanceHorsReport,
+        [EnumMemberAttribute()]
+        JournalEcrNouveau,
+        [EnumMemberAttribute()]
+        JournalEcrReglement,
+        [EnumMemberAttribute()]
+        JournalEcrDeblocage
     }
 }

@@ -6,6 +6,7 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntr
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
+using Entreprise = Lanlavik.CFGIP.General.Tiers.Entreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
 using Lanlavik.Data;
 

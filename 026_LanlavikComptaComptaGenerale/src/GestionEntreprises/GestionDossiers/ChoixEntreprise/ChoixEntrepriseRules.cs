@@ -3,6 +3,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Choi
 	using System;
 
 	using Lanlavik.CFGIP.General.Tiers;
+	using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
 	using Lanlavik.Data;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 	using Lanlavik.Compta.External.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise;

@@ -4,11 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Media;
 using System.ComponentModel;
-using EInvoicing.UIEntities.ConfigInvoicePosting;
-using EInvoicing.UIEntities.InvoicePosting;
-using EInvoicing.UIEntities.ConfigInvoicePosting.Account;
-using EInvoicing.UIEntities.ConfigInvoicePosting.AccountingRule;
-using EInvoicing.UIEntities.ConfigInvoicePosting.AnalyticRule;
 using System.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise

@@ -103,7 +103,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// <param name="typeLicenceGC">TYpe de la licence GC de l'user</param>
         /// <param name="distributeur">Nom du distributeur.</param>
         /// <returns>Le paramètre du contenu du mail pour l'initialisation de dossiers.</returns>
-        public static ParamContenuMailInitialisationDossier ConstruireParamContenuMailInitialisationDossier(Entreprise entreprise, bool estFacturationCO, bool estFacturationGC, string typeLicenceGC, Distributeur distributeur)
+        public static ParamContenuMailInitialisationDossier ConstruireParamContenuMailInitialisationDossier(Entreprise entreprise, bool estFacturationCO, bool estFacturationGC, string typeLicenceGC, Lanlavik.CFGIP.General.Tiers.Distributeur distributeur)
         {
             var paramContenuMail = new ParamContenuMailInitialisationDossier();
             // Domain, client and provider ids come from the current client context, so this must

@@ -135,7 +135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
 
             // Checks are ordered: inactive year first, then missing program, then module and
             // branch stamps; only the first failing reason is reported.
-            if (!etatExercice.Equals(EtatExercice.Actif))
+            if (!etatExercice.Equals(EtatExercice.Ouvert))
             {
                 resultat.AddError(COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Periodes.Exercices.Erreurs.ExerciceNonActif");
             }

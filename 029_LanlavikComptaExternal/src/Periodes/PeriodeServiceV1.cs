@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.External.Periodes
 					periodeV1.EtatPeriode = EtatPeriodeV1.Ouverte;
 					break;
 
-				case COCommonEtatPeriode.EtatPeriode.Cloturee:
+				case COCommonEtatPeriode.EtatPeriode.Close:
 					periodeV1.EtatPeriode = EtatPeriodeV1.Cloturee;
 					break;
 			}

@@ -809,7 +809,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     if (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationCloture) || this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureProvisoire))    // Clo ou CloProv , on n'est pas en FinalisationReouvertureExercice
                     {
                         EtapeProcessusCloture	etape = EtapeProcessusCloture.Aucun;
-                        EtatExercice	etatExercice = EtatExercice.EnCours;
+                        EtatExercice	etatExercice = EtatExercice.Ouvert;
 
                         bool	estClotureProvisoire = false;
                         if( this.EtapesAFaire.HasFlag( EtapeProcessusCloture.FinalisationCloture))

@@ -167,7 +167,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             BusinessResult<List<Exercice>> businessResultList = this.ChargerListeExercice(new FiltreExercice
             {
                 DossierId = dossierId,
-                EtatExercice = FiltreEtatExercice.EnCours
+                EtatExercice = FiltreEtatExercice.Ouvert
             });
             businessResult.Merge(businessResultList);
             if (businessResult.IsSuccess)
@@ -328,7 +328,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 // This keeps the years in the EnCours state and takes the one with the latest end
                 // date. With none, Value stays null and the result is still a success.
-                var businessResultValue = businessResultList.Value.FindAll(p => p.EtatExerciceId == EtatExercice.EnCours).OrderByDescending(p => p.DtFin).ToList();
+                var businessResultValue = businessResultList.Value.FindAll(p => p.EtatExerciceId == EtatExercice.Ouvert).OrderByDescending(p => p.DtFin).ToList();
                 if (businessResultValue.HasElement())
                 {
                     businessResult.Value = businessResultValue[0];
@@ -415,7 +415,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             if (businessResult.IsSuccess)
             {
                 // This takes the year in the EnCours state with the earliest end date.
-                var businessResultValue = businessResultList.Value.FindAll(p => p.EtatExerciceId == EtatExercice.EnCours).OrderBy(p => p.DtFin).ToList();
+                var businessResultValue = businessResultList.Value.FindAll(p => p.EtatExerciceId == EtatExercice.Ouvert).OrderBy(p => p.DtFin).ToList();
                 if (businessResultValue.HasElement())
                 {
                     businessResult.Value = businessResultValue[0];
@@ -442,7 +442,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 // This removes archived years in place, then sorts by code, so the result is
                 // ordered by code and not by date.
-                businessResult.Value.RemoveAll(e => e.EtatExerciceId == EtatExercice.Archive);
+                businessResult.Value.RemoveAll(e => e.EtatExerciceId == EtatExercice.SvgArchive);
                 businessResult.Value.Sort(TrierParCodeExercice);
             }
             return businessResult;
@@ -663,7 +663,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 // Among the years that are not closed or archived, this takes the earliest one
                 // that starts on or after the start date of the reference year.
                 var listeExercicesOuverts = businessResultListeExercice.Value.FindAll(e => !ExerciceRules.EstExerciceClosOuArchive(e));
-                businessResult.Value = listeExercicesOuverts.Where(e => DateHelper.IsGreaterThanOrEqualTo(e.DtDeb, exerciceDepart.DtDeb, DateComparisonType.DateOnly)).WhereMin(e => e.DtDeb);
+                businessResult.Value = listeExercicesOuverts.Where(e => DateHelper.IsGreaterThanOrEqualTo(e.DtDeb, exerciceDepart.DtDeb, DateComparisonType.DateOnly)).WhereMin(e => e.DtDeb).FirstOrDefault();
             }
 
             return businessResult;
@@ -702,19 +702,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
                 if (businessResult.IsSuccess)
                 {
-                    dictionary[TypeExercice.NPlus1] = resultExerciceSuivant.Value;
+                    dictionary[TypeExercice.Nplus1] = resultExerciceSuivant.Value;
 
                     var resultExercicePrecedent = ObtenirExercicePrecedent(filtre, exerciceNId);
                     businessResult.Merge(resultExercicePrecedent);
 
                     if (businessResult.IsSuccess && resultExercicePrecedent.Value != null)
                     {
-                        dictionary[TypeExercice.NMoins1] = resultExercicePrecedent.Value;
+                        dictionary[TypeExercice.Nmoins1] = resultExercicePrecedent.Value;
                         var resultExercicePrecedent2 = ObtenirExercicePrecedent(filtre, resultExercicePrecedent.Value.Id);
                         businessResult.Merge(resultExercicePrecedent2);
                         if (businessResult.IsSuccess && resultExercicePrecedent2.Value != null)
                         {
-                            dictionary[TypeExercice.NMoins2] = resultExercicePrecedent2.Value;
+                            dictionary[TypeExercice.Nmoins2] = resultExercicePrecedent2.Value;
                         }
                     }
                 }

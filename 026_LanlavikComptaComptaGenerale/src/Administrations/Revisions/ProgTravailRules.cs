@@ -1338,7 +1338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     public static bool EstConditionRechercheVersion(Periode periode, Periode exercicePeriodeP, ProgTrvPerio progTrvPerio, ProgTravailDomaine progTravailDomaine)
     {
       // contraintes de sélection de la version
-      if (periode.EtatPeriodeId == EtatPeriode.Ouverte && exercicePeriodeP.EtatPeriodeId != EtatPeriode.Cloture && !PossedeCycleSupervise(progTrvPerio.ListeBranche))
+      if (periode.EtatPeriodeId == EtatPeriode.Ouverte && exercicePeriodeP.EtatPeriodeId != EtatPeriode.Close && !PossedeCycleSupervise(progTrvPerio.ListeBranche))
       {
         if (progTravailDomaine != null && progTravailDomaine.ListeVersion.Count > 0)
         {
@@ -1397,7 +1397,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     {
       // Nothing is refreshed for a closed period, or for one whose visa is closed. A null result
       // means "no refresh".
-      if (periode.EtatPeriodeId != EtatPeriode.Cloture)
+      if (periode.EtatPeriodeId != EtatPeriode.Close)
       {
         if (periode.PerioVisa == null || (periode.PerioVisa != null && periode.PerioVisa.EtatVisaId != EtatVisa.Cloture))
         {

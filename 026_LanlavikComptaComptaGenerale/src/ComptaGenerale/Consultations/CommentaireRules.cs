@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			if (periode != null)
 			{
 				// A closed period, or a period whose own visa is validated, blocks editing.
-				if (periode.EtatPeriodeId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatPeriode.Cloturee || 
+				if (periode.EtatPeriodeId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatPeriode.Close || 
 					(periode.PerioVisa != null && periode.PerioVisa.EtatVisaId == EtatVisa.Validee))
 				{
 					return false;
@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			if (periodeExercice != null)
 			{
 				// A closed fiscal-year period blocks editing even when the current period is open.
-				if (periodeExercice.EtatPeriodeId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatPeriode.Cloturee)
+				if (periodeExercice.EtatPeriodeId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatPeriode.Close)
 				{
 					return false;
 				}

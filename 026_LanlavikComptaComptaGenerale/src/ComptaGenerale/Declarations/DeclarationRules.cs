@@ -469,7 +469,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Declarations
         {
             // An active fiscal year always qualifies; otherwise only the date part of its end is
             // compared, strictly after the limit.
-            return exercice.EtatExerciceId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Actif ||
+            return exercice.EtatExerciceId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Ouvert ||
                     DateHelper.IsGreaterThan(exercice.DtFin, DateLimiteExerciceClos, DateComparisonType.DateOnly);
         }
 

@@ -591,7 +591,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                     {
                         BusinessResult<Periode> periodeR = fournisseur.DonnerPeriode(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, ecriture.EcritureInfosBase.PeriodeId);
                         result.Merge(periodeR);
-                        if (periodeR.IsSuccess && periodeR.Value != null && periodeR.Value.EstSituation && periodeR.Value.EtatPeriodeId == EtatPeriode.Ouvert)
+                        if (periodeR.IsSuccess && periodeR.Value != null && periodeR.Value.EstSituation && periodeR.Value.EtatPeriodeId == EtatPeriode.Ouverte)
                         {
                             result.Value.Add(ecriture.EcritureInfosBase.PeriodeId);
                         }

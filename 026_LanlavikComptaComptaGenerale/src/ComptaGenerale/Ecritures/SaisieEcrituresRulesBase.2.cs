@@ -873,7 +873,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
         // match.
         foreach (Periode periode in periodesSituation.Value)
         {
-          if (periode.EstSituation && periode.EtatPeriodeId == EtatPeriode.Ouvert && periode.ModeAlimentationSituId == ModeAlimentationSituation.Manuel)
+          if (periode.EstSituation && periode.EtatPeriodeId == EtatPeriode.Ouverte && periode.ModeAlimentationSituId == ModeAlimentationSituation.Manuel)
           {
             trouve = true;
             break;

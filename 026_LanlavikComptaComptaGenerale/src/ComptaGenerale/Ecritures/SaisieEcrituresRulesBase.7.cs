@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
                 result.Merge(perRes);
 
                 // on teste si la période est clôturée
-                if (perRes.IsSuccess && perRes.Value != null && perRes.Value.EtatPeriodeId == EtatPeriode.Cloturee)
+                if (perRes.IsSuccess && perRes.Value != null && perRes.Value.EtatPeriodeId == EtatPeriode.Close)
                 {
                     result.AddError(BusinessErrorKindsCompta.Journaux.ErreurJnlSituationSansSituation, "ComptaGenerale.Ecritures.EcrituresErrors.EcritureSituModifImpossible");
                 }

@@ -431,7 +431,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
         {
             // An archived exercise, a closed period, or a period visa in Vise state blocks
             // reassigning versions; a period with no visa does not block it.
-            return periodeSelectionnee.EtatPeriodeId != Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatPeriode.Fermee && (periodeSelectionnee.PerioVisa == null || periodeSelectionnee.PerioVisa.EtatVisaId != EtatVisa.Vise) && exercice.EstSvgArchive != true;
+            return periodeSelectionnee.EtatPeriodeId != Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatPeriode.Close && (periodeSelectionnee.PerioVisa == null || periodeSelectionnee.PerioVisa.EtatVisaId != EtatVisa.Vise) && exercice.EstSvgArchive != true;
         }
 
         /// <summary>

@@ -226,7 +226,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieCaisse
             // every year.
             br.Value = listeExos.FirstOrDefault(exo => releveCaisse.DateReleve.Value.IsBetween(exo.DtDeb, exo.DtFin));
 
-            if (br.Value == null || br.Value.EtatExerciceId != EtatExercice.EnCours)
+            if (br.Value == null || br.Value.EtatExerciceId != EtatExercice.Ouvert)
             {
                 if (contexteAppel == ContexteAppel.Decomptabilisation)
                 {

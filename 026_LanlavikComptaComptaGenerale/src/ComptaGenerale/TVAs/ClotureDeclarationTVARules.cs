@@ -104,7 +104,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                         // Recherche l'exercice N-1 cloturé
                         Exercice exerciceNMoins1Clos =
                             listeExercice.Where(
-                                e => e.DtFin.IsEqualTo(exerciceN.DtDeb.AddDays(-1)) && e.EtatExerciceId == EtatExercice.Cloture).
+                                e => e.DtFin.IsEqualTo(exerciceN.DtDeb.AddDays(-1)) && e.EtatExerciceId == EtatExercice.Clos).
                                 FirstOrDefault();
 
                         // Recherche la déclaration TVA correspondant à la date d'édition la plus récente

@@ -667,7 +667,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                 Exercice exerciceN = listeExercice.OrderBy(e => e.DtDeb).Last();
 
                 //Si il existe un exercice antérieur ouvert, elle prend pour valeur sa date de début, sinon la date de début de l'exercice en cours.
-                Exercice exerciceNMoins1 = listeExercice.Where(e => e.DtFin.IsEqualTo(exerciceN.DtDeb.AddDays(-1)) && e.EtatExerciceId == EtatExercice.OUVERT).FirstOrDefault();
+                Exercice exerciceNMoins1 = listeExercice.Where(e => e.DtFin.IsEqualTo(exerciceN.DtDeb.AddDays(-1)) && e.EtatExerciceId == EtatExercice.Ouvert).FirstOrDefault();
                 if (exerciceNMoins1 != null)
                 {
                     dateDebutRecherche = exerciceNMoins1.DtDeb;
@@ -1217,7 +1217,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
             // At least one open financial year is required. First() throws on none. The range runs
             // from the first open start to the last open end, so gaps between open years are
             // accepted.
-            List<Exercice> exercicesOuverts = listeExercices.Where(ex => ex.EtatExerciceId == EtatExercice.OUVERT).OrderBy(ex => ex.DtDeb).ToList();
+            List<Exercice> exercicesOuverts = listeExercices.Where(ex => ex.EtatExerciceId == EtatExercice.Ouvert).OrderBy(ex => ex.DtDeb).ToList();
 
             // Vérifier date de la déclaration est compris dans la période entre la date de debut du premir exercice et la date de fin du dernier exercice
             DateTime dateExerciceOuvertMinimum = exercicesOuverts.First().DtDeb;

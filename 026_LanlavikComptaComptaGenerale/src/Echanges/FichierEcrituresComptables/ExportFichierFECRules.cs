@@ -35,7 +35,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables
                     COBusinessErrorKinds.DonneeIncorrecte,
                     $"{ExportFichierFECMessage.ERREURSEXPORTFECRESX}.DateFinExerciceClos");
             }
-            else if (exercice.EtatExerciceId != EtatExercice.Clos && exercice.EtatExerciceId != EtatExercice.Actif)
+            else if (exercice.EtatExerciceId != EtatExercice.Clos && exercice.EtatExerciceId != EtatExercice.Ouvert)
             {
                 resultat.AddError(COBusinessErrorKinds.DonneeIncorrecte,
                     $"{ExportFichierFECMessage.ERREURSEXPORTFECRESX}.ExerciceClosOuActif");

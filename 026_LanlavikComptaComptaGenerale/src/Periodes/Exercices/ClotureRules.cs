@@ -223,14 +223,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			else
 			{
 				//traitement des immos
-				if (typesCloture.HasFlag(TypeCloture.Immobilisations) && exerciceCloture.EtatImmoId == EtatExercice.EnCours
+				if (typesCloture.HasFlag(TypeCloture.Immobilisations) && exerciceCloture.EtatImmoId == EtatExercice.Ouvert
 					&& !typesCloture.HasFlag(TypeCloture.Provisoire))
 				{
 					mesEtapes |= EtapeProcessusCloture.EcrituresTraitementImmos;
 				}
 
 				//traitement des stocks
-				if (typesCloture.HasFlag(TypeCloture.Stocks) && exerciceCloture.EtatStockId == EtatExercice.EnCours
+				if (typesCloture.HasFlag(TypeCloture.Stocks) && exerciceCloture.EtatStockId == EtatExercice.Ouvert
 					&& !typesCloture.HasFlag(TypeCloture.Provisoire))
 				{
 					mesEtapes |= EtapeProcessusCloture.EcrituresTraitementStocks;
@@ -241,8 +241,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 				{
 					// Loans are processed when either the loan year or the contract year is still
 					// in progress.
-					if ((exerciceCloture.EtatEmpruntId == EtatExercice.EnCours ||
-						exerciceCloture.EtatContratId == EtatExercice.EnCours) && !typesCloture.HasFlag(TypeCloture.Provisoire))
+					if ((exerciceCloture.EtatEmpruntId == EtatExercice.Ouvert ||
+						exerciceCloture.EtatContratId == EtatExercice.Ouvert) && !typesCloture.HasFlag(TypeCloture.Provisoire))
 					{
 						mesEtapes |= EtapeProcessusCloture.EcrituresTraitementEmprunts;
 					}
@@ -738,7 +738,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
 				// A previous year that is still EnCours blocks the closing. A year with no
 				// previous year passes this check.
-				if (exercicePrecedent != null && exercicePrecedent.EtatExerciceId == EtatExercice.EnCours)
+				if (exercicePrecedent != null && exercicePrecedent.EtatExerciceId == EtatExercice.Ouvert)
 				{
 					result.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Periodes.Exercices.ErreursCloture.ExercicePrecedentActif");
 				}

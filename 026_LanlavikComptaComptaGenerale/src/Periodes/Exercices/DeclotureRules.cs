@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // Contrôle qu'il n'y ait pas deux exercices actifs.
             if (result.IsSuccess)
             {
-                if (listeExercices.Count(exo => exo.EtatExerciceId == EtatExercice.Actif) > 1)
+                if (listeExercices.Count(exo => exo.EtatExerciceId == EtatExercice.Ouvert) > 1)
                 {
                     result.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Periodes.Exercices.ErreursCloture.DeclotureDeuxExercicesActif");
                 }
@@ -53,7 +53,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             if (result.IsSuccess)
             {
                 // Ordered by start date, so this is the earliest active fiscal year.
-                Exercice exercicePremierActif = listeExercices.OrderBy(exo => exo.DtDeb).FirstOrDefault(exo => exo.EtatExerciceId == EtatExercice.Actif);
+                Exercice exercicePremierActif = listeExercices.OrderBy(exo => exo.DtDeb).FirstOrDefault(exo => exo.EtatExerciceId == EtatExercice.Ouvert);
                 if (exercicePremierActif != null && exercicePremierActif.EstClosProvisoire)
                 {
                     result.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Periodes.Exercices.ErreursCloture.DecloturePremierExerciceActifEtCloProvisoire");

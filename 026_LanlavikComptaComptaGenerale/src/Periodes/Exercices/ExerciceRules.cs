@@ -1022,7 +1022,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 DossierId = exercice.DossierId,
                 DtFin = exercice.DtFin,
                 EstSituation = false,
-                EtatPeriodeId = EtatPeriode.Ouvert,
+                EtatPeriodeId = EtatPeriode.Ouverte,
                 ExerciceId = exercice.Id,
                 Id = Guid.NewGuid(),
                 Libelle = ObtenirLibellePeriodeExercice(exercice.CodeAlpha),
@@ -1322,22 +1322,22 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // that is not open is reported as such even if other blocks also apply.
             if (exerciceModifie.EtatExerciceId != EtatExercice.Ouvert)
             {
-                typeExo = TypeInterdictionModifDateExo.ExoNonOuvert;
+                typeExo = TypeInterdictionModifDateExo.ExerciceClos;
             }
             else if ((exerciceModifie.EtatContratId != EtatExercice.Ouvert && EmpruntRules.EstEmpruntContratAccessible(modeFonctionnement, estModeFAH))
                 || (exerciceModifie.EtatEmpruntId != EtatExercice.Ouvert && EmpruntRules.EstEmpruntContratAccessible(modeFonctionnement, estModeFAH))
                 || (exerciceModifie.EtatImmoId != EtatExercice.Ouvert && ImmobilisationRules.EstImmoAccessible(modeFonctionnement, estModeFAH))
                 || (exerciceModifie.EtatStockId != EtatExercice.Ouvert && StockRules.EstStockAccessible(modeFonctionnement, estModeFAH)))
             {
-                typeExo = TypeInterdictionModifDateExo.DonneesRelieeExercice;
+                typeExo = TypeInterdictionModifDateExo.ModuleClos;
             }
             else if (exerciceModifie.EstClosProvisoire)
             {
-                typeExo = TypeInterdictionModifDateExo.ExoProvisoireClos;
+                typeExo = TypeInterdictionModifDateExo.ClotureProvisoire;
             }
             else
             {
-                typeExo = TypeInterdictionModifDateExo.OK;
+                typeExo = TypeInterdictionModifDateExo.Aucun;
             }
 
             return typeExo;

@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.External.LienISAEDI.Fabriques
                     {
                         listeExoOuverts.Add(exo);
                     }
-                    else if (exo.EtatExerciceId == EtatExercice.Cloture)
+                    else if (exo.EtatExerciceId == EtatExercice.Clos)
                     {
                         listeExoFermes.Add(exo);
                     }

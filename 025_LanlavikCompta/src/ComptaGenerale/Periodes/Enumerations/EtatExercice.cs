@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// Exercice en cours
         /// </summary>
         [EnumValueDescription("Actif", (uint)0)]
-        Actif = 0,
+        Ouvert = 0,
 
         /// <summary>
         /// Exercice clos
@@ -25,5 +25,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// </summary>
         [EnumValueDescription("Supprime", (uint)2)]
         Supprime = 2,
+
+        /// <summary>
+        /// Exercice archivé
+        /// </summary>
+        SvgArchive,
     }
 }

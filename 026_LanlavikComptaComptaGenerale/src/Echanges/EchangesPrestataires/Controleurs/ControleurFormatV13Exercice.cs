@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
                     if (situation.ModeAlimentationSituId.Value == ModeAlimentationSituation.AuMomentDuCalcul)
                     {
                         //Cas avec 2  Situation calcule en cours dans le dossier.
-                        if (situation.EtatPeriodeId == EtatPeriode.Ouvert)
+                        if (situation.EtatPeriodeId == EtatPeriode.Ouverte)
                         {
                             isValid = ValiderPresenceUniqueSituationCalculeOuverte(situation, collectionSituationCalculTheorique);
                         }
@@ -126,7 +126,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Controleu
             // Every entry has a feed mode set, because the list starts with calculation-time
             // situations and only receives calculation-time ones.
             return (listeSituationCalculeTheorique.FirstOrDefault(sit => sit.ModeAlimentationSituId.Value == ModeAlimentationSituation.AuMomentDuCalcul
-                                                                      && sit.EtatPeriodeId == EtatPeriode.Ouvert
+                                                                      && sit.EtatPeriodeId == EtatPeriode.Ouverte
                                                                       && !GuidHelper.IsEqual(sit.FonctionnelId, situation.FonctionnelId)) == null);
         }
 

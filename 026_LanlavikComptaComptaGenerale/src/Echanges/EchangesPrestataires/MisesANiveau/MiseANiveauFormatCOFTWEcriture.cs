@@ -2135,7 +2135,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                         else
                         {
                             // cas ou il y a plusieurs jours de situation a compter les ecritures  de la dernière situation sur la période
-                            Periode perSit = periodeList.FirstOrDefault(p => p.EtatPeriodeId == EtatPeriode.Ouvert);
+                            Periode perSit = periodeList.FirstOrDefault(p => p.EtatPeriodeId == EtatPeriode.Ouverte);
                             if (perSit != null)
                             {
                                 bizRes.Value = perSit.Id;
@@ -2191,7 +2191,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                     if (bizRes.IsSuccess && busResExerciceCourant.Value != null &&
                         busResExerciceCourant.Value.Id.IsNullOrEmpty() == false)
                     {
-                        if (busResExerciceCourant.Value.EtatExerciceId == EtatExercice.EnCours)
+                        if (busResExerciceCourant.Value.EtatExerciceId == EtatExercice.Ouvert)
                         {
                             _exerciceCourantId = busResExerciceCourant.Value.Id;
                         }
@@ -2238,7 +2238,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                         bizRes.Merge(busResExerciceCourant);
                         if (bizRes.IsSuccess && busResExerciceCourant.Value != null &&
                             busResExerciceCourant.Value.Id.IsNullOrEmpty() == false &&
-                            busResExerciceCourant.Value.EtatExerciceId == EtatExercice.EnCours)
+                            busResExerciceCourant.Value.EtatExerciceId == EtatExercice.Ouvert)
                         {
                             if (_exerciceCourantId.IsNullOrEmpty())
                             {

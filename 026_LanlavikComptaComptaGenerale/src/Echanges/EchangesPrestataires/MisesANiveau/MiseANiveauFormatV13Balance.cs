@@ -68,7 +68,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.MisesANiv
                 {
                     // A null feed mode compares as the enum's default value.
                     if (calPeriode.Value.ModeAlimentationSituId.GetValueOrDefault() == ModeAlimentationSituation.OUVERTURE
-                        || calPeriode.Value.EtatPeriodeId == Periodes.Enumerations.EtatPeriode.OUVERTE)
+                        || calPeriode.Value.EtatPeriodeId == Periodes.Enumerations.EtatPeriode.Ouverte)
                     {
                         aAjouter = true;
                     }

@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents.Mi
                     // Takes the first Actif element in list order, so "oldest" holds only if the
                     // list runs from oldest to newest. First throws InvalidOperationException when
                     // no fiscal year is active.
-                    _exerciceActifLePlusAncien = Exercices.First(e => e.EtatExerciceId == EtatExercice.Actif);
+                    _exerciceActifLePlusAncien = Exercices.First(e => e.EtatExerciceId == EtatExercice.Ouvert);
                 }
                 return _exerciceActifLePlusAncien;
             }

@@ -382,7 +382,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules
                     {
                         // Allocations on an entry from a closed fiscal year are never made
                         // editable.
-                        ligneMvtUIClonne.InfosMvtStockAppro.EstModifiable = !(exerciceMvt.EtatExerciceId == Periodes.Enumerations.EtatExercice.Cloture);
+                        ligneMvtUIClonne.InfosMvtStockAppro.EstModifiable = !(exerciceMvt.EtatExerciceId == Periodes.Enumerations.EtatExercice.Clos);
                     }
                     // Add throws ArgumentException if this clone is already a key.
                     activiteRegroupementMvtUI.Add(ligneMvtUIClonne, ligneAffectationAnalytiqueCalcul.ActiviteId != null ? dicoActivite[ligneAffectationAnalytiqueCalcul.ActiviteId.Value] : null);

@@ -119,7 +119,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
                 result.Value = false;
                 result.AddError(BusinessErrorKindsCompta.TVA.ExportVersLaLiasseImpossible, TVAErrorsCodes.ExportVersLaLiasseImpossible);
             }
-            else if (exercice.EtatExerciceId != Periodes.Enumerations.EtatExercice.Actif)
+            else if (exercice.EtatExerciceId != Periodes.Enumerations.EtatExercice.Ouvert)
             {
                 result.Value = false;
                 result.AddError(BusinessErrorKindsCompta.TVA.ExerciceDoitEtreActif, TVAErrorsCodes.ExerciceDoitEtreActif);
@@ -136,7 +136,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UIRules
         public static bool EstPossibleSaisirInfoCompl(Exercice exercice)
         {
             // Any state other than active, including open, blocks entry.
-            if (exercice.EtatExerciceId != Periodes.Enumerations.EtatExercice.Actif)
+            if (exercice.EtatExerciceId != Periodes.Enumerations.EtatExercice.Ouvert)
             {
                 return false;
             }

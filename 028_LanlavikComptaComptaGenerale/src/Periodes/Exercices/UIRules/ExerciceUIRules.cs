@@ -60,7 +60,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
             // With no fiscal year, it is writable.
             if (exercice != null)
             {
-                if (exercice.EtatImmoId.Equals(EtatExercice.OUVERT))
+                if (exercice.EtatImmoId.Equals(EtatExercice.Ouvert))
                 {
                     return RightType.ReadOnly;
                 }
@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
         {
             if (exercice != null)
             {
-                if (exercice.EtatEmpruntId.Equals(EtatExercice.OUVERT))
+                if (exercice.EtatEmpruntId.Equals(EtatExercice.Ouvert))
                 {
                     return RightType.ReadOnly;
                 }
@@ -94,7 +94,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
         {
             if (exercice != null)
             {
-                if (exercice.EtatStockId.Equals(EtatExercice.OUVERT))
+                if (exercice.EtatStockId.Equals(EtatExercice.Ouvert))
                 {
                     return RightType.ReadOnly;
                 }
@@ -150,7 +150,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules
             {
                 // A fiscal year that is not open is replaced by the first open one, and when there
                 // is none, ExerciceId stays unset.
-                if (exercice.EtatExerciceId != EtatExercice.OUVERT)
+                if (exercice.EtatExerciceId != EtatExercice.Ouvert)
                 {
                     var premierExerciceOuvert = ExerciceRules.ObtenirPremierExerciceOuvert(listeExercices);
                     if (premierExerciceOuvert != null)

@@ -254,7 +254,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 
                     // A closed period loads read-only; any other state leaves the comments
                     // editable.
-                    if (resultPeriodeChargee.Value.EtatPeriodeId == EtatPeriode.Cloturee)
+                    if (resultPeriodeChargee.Value.EtatPeriodeId == EtatPeriode.Close)
                     {
                         CurrentEntity.EstModifiable = false;
                     }

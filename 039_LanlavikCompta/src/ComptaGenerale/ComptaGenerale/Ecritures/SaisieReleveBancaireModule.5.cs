@@ -91,7 +91,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
             BusinessResult<Exercice> brExercice = e.EntityView.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerExercice(EntreeComptaUIContext.DefaultContext.IdEntreprise, e.EntityView.ExerciceId);
             // The command is disabled only when the fiscal year loads without error and is closed.
             // A failed load or a null fiscal year leaves the command enabled.
-            if (e.EntityView.CheckBusinessResult(brExercice) && brExercice.Value != null && brExercice.Value.EtatExerciceId == EtatExercice.Cloture)
+            if (e.EntityView.CheckBusinessResult(brExercice) && brExercice.Value != null && brExercice.Value.EtatExerciceId == EtatExercice.Clos)
             {
                 e.CanExecute = false;
                 return;

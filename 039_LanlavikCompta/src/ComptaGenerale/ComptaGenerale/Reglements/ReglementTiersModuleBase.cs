@@ -766,7 +766,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 					// Generation is refused unless that year exists and is EnCours.
 					if (businessExo.IsSuccess)
 					{
-						if (busExercice.Value == null || busExercice.Value.EtatExerciceId != EtatExercice.EnCours)
+						if (busExercice.Value == null || busExercice.Value.EtatExerciceId != EtatExercice.Ouvert)
 						{
 							businessExo.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.ComptaGenerale.Reglements.ReglementTiersErrors.ExerciceNonActif");
 						}

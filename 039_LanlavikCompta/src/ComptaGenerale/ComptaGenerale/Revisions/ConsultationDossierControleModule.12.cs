@@ -445,7 +445,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
             // they keep the previous period's values.
             if (CheckBusinessResult(brPeriode) && brPeriode.Value != null)
             {
-                ContextePerioBrancheManager.EstPeriodeCloturee = brPeriode.Value.EtatPeriodeId == EtatPeriode.Cloturee;
+                ContextePerioBrancheManager.EstPeriodeCloturee = brPeriode.Value.EtatPeriodeId == EtatPeriode.Close;
                 ContextePerioBrancheManager.EstPeriodeVisee = PeriodeRules.EstPeriodeVise(brPeriode.Value);
             }
         }

@@ -361,7 +361,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
                     // state records the same error as a date that falls in no year.
                     if (listeExos.Count == 0 || !listeExos.Any(e => Object.Equals(e, brExo.Value)))
                     {
-                        if (brExo.Value.EtatExerciceId == EtatExercice.Actif)
+                        if (brExo.Value.EtatExerciceId == EtatExercice.Ouvert)
                         {
                             listeExos.Add(brExo.Value);
                         }

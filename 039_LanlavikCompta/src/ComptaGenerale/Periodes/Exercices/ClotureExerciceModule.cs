@@ -346,7 +346,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 					// Reads index 0 before any count check, so the list must hold at least one
 					// exercise when this runs.
 					currentConsultationExercice = CurrentItem.ListeConsultationExercice[cpt];
-					if (EtatExercice.Actif.Equals(currentConsultationExercice.Entity.Exercice.EtatExerciceId))
+					if (EtatExercice.Ouvert.Equals(currentConsultationExercice.Entity.Exercice.EtatExerciceId))
 					{
 						trouve = true;
 					}
@@ -381,7 +381,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
             // With more than one active exercise a next one already exists, so creation is forced
             // off without querying the service.
-            List<ConsultationExercice> listeConsultationExercicesActifs = CurrentEntity.ListeConsultationExercice.FindAll(l => l.Exercice.EtatExerciceId.Equals(EtatExercice.Actif));
+            List<ConsultationExercice> listeConsultationExercicesActifs = CurrentEntity.ListeConsultationExercice.FindAll(l => l.Exercice.EtatExerciceId.Equals(EtatExercice.Ouvert));
 			if ((listeConsultationExercicesActifs != null) && (listeConsultationExercicesActifs.Count > 1))
 			{
 				paramContexteClotureView.UpdatingEntity.EstCreationNouvelExcercice = false;
@@ -450,7 +450,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			paramContexteClotureView.UpdatingEntity.EstArreteMensuel = true;
 			paramContexteClotureView.UpdatingEntity.EstValidationDefinitiveEcriture = true;
 
-            List<ConsultationExercice> listeConsultationExercicesActifs = CurrentEntity.ListeConsultationExercice.FindAll(l => l.Exercice.EtatExerciceId.Equals(EtatExercice.Actif));
+            List<ConsultationExercice> listeConsultationExercicesActifs = CurrentEntity.ListeConsultationExercice.FindAll(l => l.Exercice.EtatExerciceId.Equals(EtatExercice.Ouvert));
 			if ((listeConsultationExercicesActifs != null) && (listeConsultationExercicesActifs.Count > 1))
 			{
 				paramContexteClotureView.UpdatingEntity.EstCreationNouvelExcercice = false;
@@ -931,7 +931,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 					&& CurrentItem.ParamContexteCloture.EstSelectionnableEstCreationNouvelExercice)
 				{
 					// Stays disabled when a following active exercise already exists.
-					List<ConsultationExercice> listeConsultationExercicesActifs = CurrentEntity.ListeConsultationExercice.FindAll(l => l.Exercice.EtatExerciceId.Equals(EtatExercice.Actif));
+					List<ConsultationExercice> listeConsultationExercicesActifs = CurrentEntity.ListeConsultationExercice.FindAll(l => l.Exercice.EtatExerciceId.Equals(EtatExercice.Ouvert));
 					if ((listeConsultationExercicesActifs != null) && (listeConsultationExercicesActifs.Count > 1))
 					{
 						return RightType.Update;
@@ -976,7 +976,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 			// exercise in any other state can never be processed from here.
 			e.CanExecute = e.EntityView.CurrentItem != null
 				&& e.EntityView.CurrentItem.ListeConsultationExercice.CurrentItem != null
-				&& e.EntityView.CurrentItem.ListeConsultationExercice.CurrentItem.Exercice.EtatExerciceId == EtatExercice.Actif;
+				&& e.EntityView.CurrentItem.ListeConsultationExercice.CurrentItem.Exercice.EtatExerciceId == EtatExercice.Ouvert;
 			if (e.CanExecute)
 			{
 				var clotureSelection = e.EntityView.UpdatingEntity.CurrentItem.ParamContexteCloture;

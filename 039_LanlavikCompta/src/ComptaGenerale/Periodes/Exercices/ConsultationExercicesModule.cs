@@ -352,7 +352,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 			get
 			{
 				if (CurrentItems.CurrentItem != null 
-                    && CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Actif)
+                    && CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Ouvert)
 				{
 					return RightType.Update;
 				}
@@ -370,7 +370,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 			get
             {
 				if (CurrentItems.CurrentItem != null
-					&& CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Actif)
+					&& CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Ouvert)
                 {
 					return RightType.Update;
                 }
@@ -742,7 +742,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 		private static void ViserExerciceCommandProperty_CanExecute(object sender, ViewCommandCanExecuteEventArgs<ConsultationExercicesModule> e) {
 			// Stamping is offered only on an active year.
 			if (e.EntityView.CurrentItems.CurrentItem != null
-				&& e.EntityView.CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Actif)
+				&& e.EntityView.CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Ouvert)
 			{
 				e.CanExecute = true;
 				return;
@@ -858,11 +858,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices {
 		{
 			if (
 				e.EntityView.CurrentItems.CurrentItem != null
-				&& e.EntityView.CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Actif
+				&& e.EntityView.CurrentItems.CurrentItem.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Ouvert
 				)
 			{
 				// On en peut lancer la commande de réportement que si il y a plus d'un exercice
-				if (e.EntityView.CurrentItems.Count(exo => exo.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Actif) > 1)
+				if (e.EntityView.CurrentItems.Count(exo => exo.Exercice.EtatExerciceId == Periodes.Enumerations.EtatExercice.Ouvert) > 1)
 				{
 					List<Exercice> listeExercices = e.EntityView.CurrentItems.Select(exo => exo.Exercice.Entity).ToList();
 

@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         // The next year is created after the later open year, and only when the
                         // earlier one is now marked closed, so a cancelled closing never adds a
                         // third open year.
-                        if (resultat.IsSuccess && resultatExercice.Value != null && resultatExercice.Value.EtatExerciceId == Periodes.Enumerations.EtatExercice.Cloture)
+                        if (resultat.IsSuccess && resultatExercice.Value != null && resultatExercice.Value.EtatExerciceId == Periodes.Enumerations.EtatExercice.Clos)
                         {
                             resultat.Merge(CreerExercice(ListeExerciceOuvert[1]));
                         }

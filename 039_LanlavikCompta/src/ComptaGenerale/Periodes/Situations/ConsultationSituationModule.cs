@@ -368,10 +368,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations
             {
                 // The state is changed on the loaded copy, the cache is invalidated, then the copy
                 // is saved. The grid row is updated even if the save reports an error.
-                result.Value.EtatPeriodeId = EtatPeriode.Cloeturee;
+                result.Value.EtatPeriodeId = EtatPeriode.Close;
                 e.EntityView.FournisseurPeriodes.InvaliderCachePeriode();
                 e.EntityView.CheckBusinessResult(ServiceModel.ServiceProviderHelper<IPeriodeService>.Instance.EnregistrerPeriode(result.Value));
-                situation.SetValueWithoutEdit(SituationUIView.EtatPeriodeProperty, EtatPeriode.Cloeturee);
+                situation.SetValueWithoutEdit(SituationUIView.EtatPeriodeProperty, EtatPeriode.Close);
 
                 // Closing a calculated situation hides the menu situation date. Closing an
                 // associated one leaves it as is.
@@ -622,7 +622,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations
                                 // Reopening needs the row to be closed and its end date to fall in
                                 // an exercise whose state is Ouvert or Ferme. Any other exercise
                                 // state, no exercise found, or no end date gives false.
-                                return CurrentItems.CurrentItem.EtatPeriode == EtatPeriode.Cloeturee &&
+                                return CurrentItems.CurrentItem.EtatPeriode == EtatPeriode.Close &&
                                        (exercice.Value.EtatExerciceId == EtatExercice.Ouvert ||
                                         exercice.Value.EtatExerciceId == EtatExercice.Ferme);
                             }

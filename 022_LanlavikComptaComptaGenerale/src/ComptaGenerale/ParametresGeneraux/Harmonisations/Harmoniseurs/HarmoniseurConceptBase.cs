@@ -87,7 +87,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
                     CodeAlpha = exercice.CodeAlpha,
                     DtDebut = exercice.DtDeb,
                     DtFin = exercice.DtFin,
-                    EstClos = exercice.EtatExerciceId == EtatExercice.Cloture,
+                    EstClos = exercice.EtatExerciceId == EtatExercice.Clos,
                 };
 
                 foreach (TCorrespondance correspondance in this.ResultatHarmonisation.ListeCorrespondanceTraitees)

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             {
                 // Closed years are sorted by end date, latest first, so index 0 is year N-1 and
                 // index 1 is year N-2.
-                var listeExercicesCydes = listeExercice.Where(e => e.EtatExerciceId == EtatExercice.Cloture).OrderByDescending(e => e.DtFin).ToList();
+                var listeExercicesCydes = listeExercice.Where(e => e.EtatExerciceId == EtatExercice.Clos).OrderByDescending(e => e.DtFin).ToList();
 
                 // Ajout de l'exercice N1 si besoin
                 if (scenario.EstGenererBalanceSituationN1 && listeExercicesCydes.Count >= 1)
@@ -410,7 +410,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
         {
             // Only closed years need the analytic harmonisation, and only when account or activity
             // harmonisation is on and at least one activity exists.
-            if (exercice.EtatExerciceId == EtatExercice.Cloture)
+            if (exercice.EtatExerciceId == EtatExercice.Clos)
             {
                 if (harmo.EstActiverHarmoComptes || harmo.EstActiverHarmoActivitesAna)
                 {

@@ -789,7 +789,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
                     {
                         if (result.Value != null)
                         {
-                            if (result.Value.EtatPeriodeId == EtatPeriode.Cloture || (result.Value.PerioVisa != null && result.Value.PerioVisa.EtatVisaId == EtatVisa.Issue))
+                            if (result.Value.EtatPeriodeId == EtatPeriode.Close || (result.Value.PerioVisa != null && result.Value.PerioVisa.EtatVisaId == EtatVisa.Issue))
                             {
                                 droitSaisieCommentaire = RightType.ReadOnly;
                             }
@@ -806,7 +806,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
                 result = Module.InstanceFor<PeriodeDataProvider>(PeriodeDataProvider.Description).ChargerPeriodeExerciceHorsSituation(EntreeComptaUIContext.GetContext(Module).DossierId, ExerciceId);
                 if (CheckBusinessResult(result) && result.Value != null)
                 {
-                    if (result.Value.EtatPeriodeId == EtatPeriode.Cloture)
+                    if (result.Value.EtatPeriodeId == EtatPeriode.Close)
                     {
                         droitSaisieCommentaire = RightType.ReadOnly;
                     }

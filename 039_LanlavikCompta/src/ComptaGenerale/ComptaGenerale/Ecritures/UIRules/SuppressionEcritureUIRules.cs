@@ -284,7 +284,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 				
 				if (exerciceRes.IsSuccess && exerciceRes.Value != null)
 				{
-					if(exerciceRes.Value.EtatExerciceId != EtatExercice.Actif)
+					if(exerciceRes.Value.EtatExerciceId != EtatExercice.Ouvert)
 					{
 						result.AddError(BusinessErrorKindsCompta.Common.DateHorsExercices,
 						                "ComptaGenerale.ComptaGenerale.Ecritures.SuppressionEcrituresErrors.DatesExerciceActif");

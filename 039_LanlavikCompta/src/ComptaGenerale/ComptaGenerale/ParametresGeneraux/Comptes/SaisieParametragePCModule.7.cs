@@ -532,7 +532,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 // Only exercices in the Actif state are kept. A failed load or an empty result
                 // gives an empty list, so no cache entry is removed or loaded per exercice.
-                resultListeExercice.Value = resultListeExercice.Value.FindAll(p => p.EtatExerciceId == EtatExercice.Actif);
+                resultListeExercice.Value = resultListeExercice.Value.FindAll(p => p.EtatExerciceId == EtatExercice.Ouvert);
                 foreach (Exercice exercice in resultListeExercice.Value)
                 {
                     listeIdExerciceActif.Add(exercice.Id);

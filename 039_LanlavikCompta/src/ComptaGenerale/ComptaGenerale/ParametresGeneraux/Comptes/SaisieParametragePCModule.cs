@@ -531,7 +531,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 // Creation is allowed when the state flags include EnCours or the exercice is
                 // provisionally closed. Exercice must be set before this is read, otherwise the
                 // getter throws; CreationCompteAccessible depends on it too.
-                return this.Exercice.EtatExerciceId.HasFlag( EtatExercice.EnCours )
+                return this.Exercice.EtatExerciceId.HasFlag( EtatExercice.Ouvert )
                     || Exercice.EstClosProvisoire;
             }
         }

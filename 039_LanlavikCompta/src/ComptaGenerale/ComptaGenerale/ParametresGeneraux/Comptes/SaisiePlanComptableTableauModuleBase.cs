@@ -298,7 +298,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 
             // The last flag tells the service whether the default fiscal year is closed.
             BusinessResult resultat =
-            ServiceProviderHelper<ICompteService>.Instance.EnregistrerListeSaisieCompte(DonnerNiveauContenuCompte(), listeSaisieCompte, Equals(Exercice.EtatExerciceId, EtatExercice.Cloture), Filtres.ExerciceId);
+            ServiceProviderHelper<ICompteService>.Instance.EnregistrerListeSaisieCompte(DonnerNiveauContenuCompte(), listeSaisieCompte, Equals(Exercice.EtatExerciceId, EtatExercice.Clos), Filtres.ExerciceId);
 
             // The cache is only refreshed once the write has succeeded, so a failed save leaves
             // the cache as it was.

@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules
             var result = new BusinessResult();
             // The error is raised only for an active year that is provisionally closed; a null
             // year, or a year in any other state, passes.
-            if (exercice is not null && exercice.EtatExerciceId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Actif && exercice.EstClosProvisoire)
+            if (exercice is not null && exercice.EtatExerciceId == Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Ouvert && exercice.EstClosProvisoire)
             {
                 // Unlike the other checks there is no default branch, so an unknown date type
                 // returns success even for a provisionally closed year.

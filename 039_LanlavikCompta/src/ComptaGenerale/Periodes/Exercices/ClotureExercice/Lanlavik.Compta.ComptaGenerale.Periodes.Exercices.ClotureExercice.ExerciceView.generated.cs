@@ -186,7 +186,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ClotureExercice
         {
             get 
             {                
-                if (this.EtatImmoId.Equals(Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Cloture))
+                if (this.EtatImmoId.Equals(Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Clos))
                     return true;
                 else
                     return false;
@@ -200,7 +200,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ClotureExercice
         {
             get 
             {
-                if (this.EtatEmpruntId.Equals(Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Cloture))
+                if (this.EtatEmpruntId.Equals(Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Clos))
                     return true;
                 else
                     return false;
@@ -214,7 +214,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ClotureExercice
         {
             get 
             {
-                if (this.EtatStockId.Equals(Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Cloture))
+                if (this.EtatStockId.Equals(Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Clos))
                     return true;
                 else
                     return false;

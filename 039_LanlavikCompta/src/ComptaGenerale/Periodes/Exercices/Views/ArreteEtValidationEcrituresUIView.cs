@@ -208,7 +208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
                 e.BusinessResult.Merge(brExerciceParDate);
                 if (e.BusinessResult.IsSuccess && (brExerciceParDate != null))
                 {
-                    if (brExerciceParDate.Value == null || brExerciceParDate.Value.EtatExerciceId != Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.EnCours)
+                    if (brExerciceParDate.Value == null || brExerciceParDate.Value.EtatExerciceId != Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations.EtatExercice.Ouvert)
                     {
                         e.BusinessResult.AddError(() => this.DateFin, Lanlavik.Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, Lanlavik.Compta.Common.ExerciceCodes.DatesDansExerciceErronees);
                     }

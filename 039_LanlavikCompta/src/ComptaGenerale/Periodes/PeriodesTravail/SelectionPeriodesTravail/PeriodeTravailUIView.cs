@@ -132,7 +132,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.SelectionPerio
 			{
 				if (resultato.Value != null)
 				{
-					if (resultato.Value.EtatExerciceId == EtatExercice.EnCours)
+					if (resultato.Value.EtatExerciceId == EtatExercice.Ouvert)
 					{
 						resultato.Merge(PeriodeTravailRules.ControlerDateExoArchive(date, EstDateDebut, resultato.Value));
 					}

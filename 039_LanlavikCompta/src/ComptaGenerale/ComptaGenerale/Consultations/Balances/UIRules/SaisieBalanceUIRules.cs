@@ -350,7 +350,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.U
                 result.Value.InfoSituation.DateFin = periodeParIdResult.Value.DtFin;
                 // The situation is read-only when its period is closed, when it is fed from
                 // entries, or when it is a harmonisation.
-                result.Value.EstLectureSeule = periodeParIdResult.Value.EtatPeriodeId.Equals(EtatPeriode.Cloturee) || periodeParIdResult.Value.ModeAlimentationSituId.Equals(ModeAlimentationSituation.Ecritures) || periodeParIdResult.Value.EstHarmonisation;
+                result.Value.EstLectureSeule = periodeParIdResult.Value.EtatPeriodeId.Equals(EtatPeriode.Close) || periodeParIdResult.Value.ModeAlimentationSituId.Equals(ModeAlimentationSituation.Ecritures) || periodeParIdResult.Value.EstHarmonisation;
                 result.Value.PeriodeId = periodeParIdResult.Value.Id;
                 if (periodeParIdResult.Value.ModeAlimentationSituId.Equals(ModeAlimentationSituation.GestionAmortissements))
                 {

@@ -632,7 +632,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportSituati
                             }
                             else
                             {
-                                situation.EtatPeriodeId = EtatPeriode.Closed;
+                                situation.EtatPeriodeId = EtatPeriode.Close;
                                 situation.ModeAlimentationSituId = ModeAlimentationSituation.BalanceSituation;
                                 listeBalance = new List<Balance>();
                                 BusinessResult<Dictionary<string, Guid>> brDicoCompteBalance = ObtenirDicoCompteBalance(dossier, situationBrute.ListeLigneBalance, exercice, objectContext);

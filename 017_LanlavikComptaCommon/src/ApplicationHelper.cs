@@ -9,9 +9,7 @@ using Lanlavik.Data;
 using Lanlavik.IO;
 using Lanlavik.Progiciel.Configuration;
 using Lanlavik.Progiciel.Data;
-using Lanlavik.Progiciel.Lics;
 using Lanlavik.Progiciel.Licence.InternalProtection;
-using Lanlavik.Progiciel.Services;
 using Lanlavik.Progiciel.ServiceModel;
 using InstalledLicenceBase = Lanlavik.Progiciel.Data.Licence.InstalledLicenceBase;
 

@@ -25,32 +25,32 @@ namespace Lanlavik.Compta.Common
                 switch (licence.ClientKind)
                 {
                     case ClientKind.Cea:
-                        return ModeFonctionnementApplication.Cea;
+                        return ModeFonctionnementApplication.Prestataire;
                     // A distributor licence is in Provider mode only when it carries a provider
                     // licence and the application name is "IS-CP" in any case; otherwise it is a
                     // plain Client.
                     case ClientKind.DistributorClientGp:
                         if (licence.ProviderLicence != null && string.Equals(licence.ApplicationName, "IS-CP", System.StringComparison.OrdinalIgnoreCase))
                         {
-                            return ModeFonctionnementApplication.Provider;
+                            return ModeFonctionnementApplication.Partenaire;
                         }
 
-                        return ModeFonctionnementApplication.Client;
+                        return ModeFonctionnementApplication.Individuel;
                     case ClientKind.Customer:
                     // Customer and Simulation licences for "IS-CP" run in Cea mode, the same as a
                     // Cea client kind; any other application name runs as Client.
                     case ClientKind.Simulation:
                         if (string.Equals(licence.ApplicationName, "IS-CP", System.StringComparison.OrdinalIgnoreCase))
                         {
-                            return ModeFonctionnementApplication.Cea;
+                            return ModeFonctionnementApplication.Prestataire;
                         }
-                        return ModeFonctionnementApplication.Client;
+                        return ModeFonctionnementApplication.Individuel;
                     default:
                         break;
                 }
             }
 
-            return ModeFonctionnementApplication.Indetermine;
+            return ModeFonctionnementApplication.NonDefini;
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.Common
         public static bool EstConfigurationFAHOuPartenaire(bool estModeFAH, ModeFonctionnementApplication modeFonctionnement)
         {
             // Provider mode counts as opening to partners even when the configuration is not FAH.
-            return (modeFonctionnement.Equals(ModeFonctionnementApplication.Provider)) || estModeFAH;
+            return (modeFonctionnement.Equals(ModeFonctionnementApplication.Partenaire)) || estModeFAH;
         }
 
         /// <summary>
@@ -113,18 +113,18 @@ namespace Lanlavik.Compta.Common
             // first one wins.
             if (RuntimeEnvironmentHelper.IsProductionEnvironment)
             {
-                return EnvironnementExecution.Production;
+                return EnvironnementExecution.Prod;
             }
             else if (RuntimeEnvironmentHelper.IsPreProductionEnvironment)
             {
-                return EnvironnementExecution.PreProduction;
+                return EnvironnementExecution.PreProd;
             }
             else if (RuntimeEnvironmentHelper.IsTestEnvironment)
             {
                 return EnvironnementExecution.Test;
             }
 
-            return EnvironnementExecution.Indetermine;
+            return EnvironnementExecution.NonDefini;
         }
     }
 }

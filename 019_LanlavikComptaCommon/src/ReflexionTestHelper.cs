@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Lanlavik.Data;
 using Lanlavik.Diagnostics;
 
 namespace Lanlavik.Compta.Common

@@ -23,6 +23,16 @@ namespace Lanlavik.Compta.Common.Enumerations
         /// <summary>
         /// Le mode est un mode Partenaire
         /// </summary>
-        Partenaire = 3
+        Partenaire = 3,
+
+        /// <summary>
+        /// Le mode est un mode AF
+        /// </summary>
+        AF,
+
+        /// <summary>
+        /// Le mode est un mode Gestion commerciale
+        /// </summary>
+        GC
     }
 }

@@ -22,6 +22,8 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.TaskOrOneWayProcess
         ImportRelevesBancairesSycomoreReleves = 9,
         PublicationParametrageVersElreNex = 10,
         MigrationGEF = 11,
-        IntegrationParametrages = 12
+        IntegrationParametrages = 12,
+        TransfertDossiersVersElreNex,
+        SuppresionExercicesClos
     }
 }

@@ -94,9 +94,9 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.DataContainer
             {
                 resultatComparaison.AddError(COBusinessErrorKinds.DonneeIncorrecte, ApplicationResources.Instance.GetString("Common.LibrairiesTechniques.DataContainer.DataContainerComparer.Extension"));
             }
-            else if (!extension1.Substring(1).Equals(EnumExtensionFichier.Conteneur1.ToString(), StringComparison.InvariantCultureIgnoreCase))
+            else if (!extension1.Substring(1).Equals(EnumExtensionFichier.IFS.ToString(), StringComparison.InvariantCultureIgnoreCase))
             {
-                if (!extension1.Substring(1).Equals(EnumExtensionFichier.Conteneur2.ToString(), StringComparison.InvariantCultureIgnoreCase))
+                if (!extension1.Substring(1).Equals(EnumExtensionFichier.SVI.ToString(), StringComparison.InvariantCultureIgnoreCase))
                 {
                     resultatComparaison.AddError(COBusinessErrorKinds.DonneeIncorrecte, ApplicationResources.Instance.GetString("Common.LibrairiesTechniques.DataContainer.DataContainerComparer.Extension"));
                 }

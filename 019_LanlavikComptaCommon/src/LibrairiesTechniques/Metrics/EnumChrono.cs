@@ -16,6 +16,7 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.Metrics
       Aucun,
       Premier,
       Deuxieme,
-      Troisieme
+      Troisieme,
+      Methode
    }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.Data.Process;
 

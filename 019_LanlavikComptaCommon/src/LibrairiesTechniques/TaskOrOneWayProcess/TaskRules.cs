@@ -43,16 +43,16 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.TaskOrOneWayProcess
             // A duplicate id in this table would throw when the type is first used.
             _mappintgTaskIdProcessBusinessType = new Dictionary<Guid, ProcessBusinessType>();
 
-            _mappintgTaskIdProcessBusinessType.Add(TACHE_IMPORTERRELEVEBANCAIRELOCAL, ProcessBusinessType.ImportReleveBancaireLocal);
-            _mappintgTaskIdProcessBusinessType.Add(TACHE_IMPORTERRELEVEBANCAIRECEDRICOM, ProcessBusinessType.ImportReleveBancaireCedricom);
-            _mappintgTaskIdProcessBusinessType.Add(TACHE_IMPORTRELEVEBANCAIRESYCOMORERELEVES, ProcessBusinessType.SycomoreReleveBancaire);
-            _mappintgTaskIdProcessBusinessType.Add(TACHE_IMPORTERRELEVEBANCAIREJEDECLARE, ProcessBusinessType.ImportReleveBancaireJeDeclare);
-            _mappintgTaskIdProcessBusinessType.Add(TACHE_IMPORTERRELEVEBANCAIREPLATEFORME, ProcessBusinessType.ImportReleveBancairePlateforme);
-            _mappintgTaskIdProcessBusinessType.Add(TACHE_DEMANDERELEVESBANCAIRESDOSSIER, ProcessBusinessType.DemandeReleveBancaire);
-            _mappintgTaskIdProcessBusinessType.Add(TACHE_RECONNAISSANCEAUTOMATIQUE2, ProcessBusinessType.ReconnaissanceAutomatique);
-            _mappintgTaskIdProcessBusinessType.Add(TACHE_PUBLICATIONFICHIERSPLATEFORME, ProcessBusinessType.PublicationFichierPlateforme);
-            _mappintgTaskIdProcessBusinessType.Add(TACHE_SYNCHROCOLLABORATIF, ProcessBusinessType.SynchronisationCollaboratif);
-            _mappintgTaskIdProcessBusinessType.Add(TACHE_PUBLICATIONPARAMETRAGEELRENEX, ProcessBusinessType.PublicationParametrageElreNex);
+            _mappintgTaskIdProcessBusinessType.Add(TACHE_IMPORTERRELEVEBANCAIRELOCAL, ProcessBusinessType.ImportRelevesBancairesLocal);
+            _mappintgTaskIdProcessBusinessType.Add(TACHE_IMPORTERRELEVEBANCAIRECEDRICOM, ProcessBusinessType.ImportRelevesBancairesSycomore);
+            _mappintgTaskIdProcessBusinessType.Add(TACHE_IMPORTRELEVEBANCAIRESYCOMORERELEVES, ProcessBusinessType.ImportRelevesBancairesSycomoreReleves);
+            _mappintgTaskIdProcessBusinessType.Add(TACHE_IMPORTERRELEVEBANCAIREJEDECLARE, ProcessBusinessType.ImportRelevesBancairesJeDeclare);
+            _mappintgTaskIdProcessBusinessType.Add(TACHE_IMPORTERRELEVEBANCAIREPLATEFORME, ProcessBusinessType.ImportRelevesBancairesPlateforme);
+            _mappintgTaskIdProcessBusinessType.Add(TACHE_DEMANDERELEVESBANCAIRESDOSSIER, ProcessBusinessType.DemandeRelevesBancairesDossier);
+            _mappintgTaskIdProcessBusinessType.Add(TACHE_RECONNAISSANCEAUTOMATIQUE2, ProcessBusinessType.ReconnaissanceAutomatique2);
+            _mappintgTaskIdProcessBusinessType.Add(TACHE_PUBLICATIONFICHIERSPLATEFORME, ProcessBusinessType.PublicationFichiers);
+            _mappintgTaskIdProcessBusinessType.Add(TACHE_SYNCHROCOLLABORATIF, ProcessBusinessType.SynchroCollaboratif);
+            _mappintgTaskIdProcessBusinessType.Add(TACHE_PUBLICATIONPARAMETRAGEELRENEX, ProcessBusinessType.PublicationParametrageVersElreNex);
             _mappintgTaskIdProcessBusinessType.Add(TACHE_MIGRATIONGEF, ProcessBusinessType.MigrationGEF);
             _mappintgTaskIdProcessBusinessType.Add(TACHE_INTEGRATIONPARAMETRAGES, ProcessBusinessType.IntegrationParametrages);
             _mappintgTaskIdProcessBusinessType.Add(TACHE_TRANSFERTFACTURESVERSELRENEX, ProcessBusinessType.TransfertDossiersVersElreNex);

@@ -96,21 +96,21 @@ namespace Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traite
                     switch (comportementEnCasErreur)
                     {
                         // ignorer cette erreur :
-                        case TypeComportementEnErreur.Ignorer:
+                        case TypeComportementEnErreur.ContinuerAutresTraitements:
                             // on doit faire un notify next pour ne pas stopper la boucle des taches
                             Notifiable.OnNext(NotificationCourante);
 
-                            // Ignorer still calls OnNext: the step's errors are merged as warnings
+                            // ContinuerAutresTraitements still calls OnNext: the step's errors are merged as warnings
                             // and the main gauge still advances.
                             break;
 
-                        case TypeComportementEnErreur.Stopper:
-                        case TypeComportementEnErreur.Retry:
+                        case TypeComportementEnErreur.ArreterAutresTraitements:
+                        case TypeComportementEnErreur.SortirApplication:
                         default:
-                            // Stopper merges errors as warnings, while Retry and unknown values
+                            // ArreterAutresTraitements merges errors as warnings, while SortirApplication and unknown values
                             // keep their original level; all of them cancel later non-mandatory
                             // steps.
-                            Notifiable.OnError(NotificationCourante, comportementEnCasErreur == TypeComportementEnErreur.Stopper);
+                            Notifiable.OnError(NotificationCourante, comportementEnCasErreur == TypeComportementEnErreur.ArreterAutresTraitements);
                             break;
                     }
                 }

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Xml;
 using System.Diagnostics;
 using System.Globalization;
+using Lanlavik.Data;
 
 namespace Lanlavik.Compta.Common.LibrairiesTechniques.DiagnosticService
 {

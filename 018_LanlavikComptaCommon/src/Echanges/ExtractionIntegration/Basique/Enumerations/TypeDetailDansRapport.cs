@@ -15,5 +15,8 @@ namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique.Enumerat
         Aucun           = 1 << 0,
         Compteur        = 1 << 1,
         LibelleDetail   = 1 << 2,
+        ElementsTraites = 1 << 3,
+        Limite          = 1 << 4,
+        ResultatIntegration = 1 << 5,
     }
 }

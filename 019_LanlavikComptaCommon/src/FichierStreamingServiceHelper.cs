@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.Common
         }
 
         /// <summary>
-        /// Each module has a fixed file name. FusionTW and TimeWatch share "COFTW.BELLATRO", so within
+        /// Each module has a fixed file name. EchangesCOFTW and EchangesDemat share "COFTW.BELLATRO", so within
         /// one processing folder they point to the same file.
         /// </summary>
         public static string DonnerNomFichier(TypeModule moduleAppelant)
@@ -51,37 +51,37 @@ namespace Lanlavik.Compta.Common
             string extension = string.Empty;
             switch (moduleAppelant)
             {
-                case TypeModule.DataTransfert:
+                case TypeModule.EchangesPrestataires:
                     nomFichier = "DataTransfer.tds";
                     break;
-                case TypeModule.FusionTW:
+                case TypeModule.EchangesCOFTW:
                     nomFichier = "COFTW.BELLATRO";
                     break;
-                case TypeModule.TimeWatch:
+                case TypeModule.EchangesDemat:
                     nomFichier = "COFTW.BELLATRO";
                     break;
-                case TypeModule.Profi:
+                case TypeModule.EchangesBramerio:
                     nomFichier = "Bramerio.SVI";
                     break;
-                case TypeModule.Paie:
+                case TypeModule.EchangesCynebex:
                     nomFichier = "Cynebex.isnt";
                     break;
-                case TypeModule.FichierRequete:
+                case TypeModule.EchangesCOFTWRejet:
                     nomFichier = "REJET";
                     break;
-                case TypeModule.FichierRequeteEtCoordonnees:
+                case TypeModule.InterfacesPC:
                     nomFichier = "PC.csv";
                     break;
-                case TypeModule.ExportScenario:
+                case TypeModule.Sauvegarde:
                     nomFichier = "SVGSQL.SVI";
                     break;
-                case TypeModule.Integration:
+                case TypeModule.DiffusionScenarioStd:
                     nomFichier = "SvgScenarioStd.tds";
                     break;
-                case TypeModule.EdibaseReleve:
+                case TypeModule.MultiReleve:
                     nomFichier = "MultiReleve";
                     break;
-                case TypeModule.ExportationBasique:
+                case TypeModule.EchangeBasique:
                     nomFichier = "EchangeBasique.tds";
                     break;
                 default:

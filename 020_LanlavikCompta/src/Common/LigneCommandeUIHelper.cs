@@ -14,7 +14,7 @@ namespace Lanlavik.Compta.Common
 
             // Command-line actions resolved by LigneCommandeHelper take precedence; the batch
             // checks below run only when it reports no action.
-            if (typeActionLigneCommande == TypeActionLigneCommande.AucuneAction)
+            if (typeActionLigneCommande == TypeActionLigneCommande.Inconnue)
             {
                 typeActionLigneCommande = DonneTypeActionDemandeeTraitementLot();
             }
@@ -41,38 +41,38 @@ namespace Lanlavik.Compta.Common
             else
             if (!string.IsNullOrEmpty(LigneCommandeParametres.Default.Batch.MoulinetteAuto))
             {
-                typeActionLigneCommande = TypeActionLigneCommande.Moulinette;
+                typeActionLigneCommande = TypeActionLigneCommande.MoulinetteAuto;
             }
             else
             if (LigneCommandeParametres.Default.Batch.SauvegardeAuto == true)
             {
-                typeActionLigneCommande = TypeActionLigneCommande.SauvegardeDossierAutomatique;
+                typeActionLigneCommande = TypeActionLigneCommande.SauvegardeAuto;
             }
             else
             if (!string.IsNullOrEmpty(LigneCommandeParametres.Default.Batch.Tache))
             {
-                typeActionLigneCommande = TypeActionLigneCommande.LancerTache;
+                typeActionLigneCommande = TypeActionLigneCommande.Tache;
             }
             else
             if (!string.IsNullOrEmpty(Lanlavik.CommandLineHelper.GetValueFlag(CstLigneCommandeTraitementLot.SAUVEGARDEAUTOMATIQUE, string.Empty)))
             {
-                typeActionLigneCommande = TypeActionLigneCommande.SauvegardeDossierAutomatiqueAvecLibelleArborescence;
+                typeActionLigneCommande = TypeActionLigneCommande.SauvegardeLotDossiers;
             }
             else
             if (!string.IsNullOrEmpty(Lanlavik.CommandLineHelper.GetValueFlag(CstLigneCommandeTraitementLot.MIGRATIONGEF, string.Empty)))
             {
-                typeActionLigneCommande = TypeActionLigneCommande.MigrationGescom;
+                typeActionLigneCommande = TypeActionLigneCommande.MigrationGEF;
             }
             else
             if (!string.IsNullOrEmpty(Lanlavik.CommandLineHelper.GetValueFlag(CstLigneCommandeTraitementLot.STAT, string.Empty)))
             {
-                typeActionLigneCommande = TypeActionLigneCommande.ComptageUtilisationApplications;
+                typeActionLigneCommande = TypeActionLigneCommande.ExportStatsEcritures;
             }
             else
             {
                 // Returned when no batch option is present, which lets the caller carry on with an
                 // interactive start.
-                typeActionLigneCommande = TypeActionLigneCommande.AucuneAction;
+                typeActionLigneCommande = TypeActionLigneCommande.Inconnue;
             }
 
             return typeActionLigneCommande;

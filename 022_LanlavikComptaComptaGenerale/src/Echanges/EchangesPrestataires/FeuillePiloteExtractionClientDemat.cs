@@ -39,6 +39,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         /// This overrides EchangesPrest, so the processing is identified as a Demat module rather
         /// than an EchangesPrest one.
         /// </summary>
-        protected override TypeModule TypeModule => TypeModule.Demat;
+        protected override TypeModule TypeModule => TypeModule.EchangesDemat;
     }
 }

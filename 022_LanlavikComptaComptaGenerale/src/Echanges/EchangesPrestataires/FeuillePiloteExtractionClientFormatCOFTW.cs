@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         /// <summary>
         /// Type de traitement effectué
         /// </summary>
-        protected override TypeModule TypeModule => TypeModule.EchangesPrest;
+        protected override TypeModule TypeModule => TypeModule.EchangesPrestataires;
 
         /// <summary>
         /// Subclasses replace only this property, and the Demat subclass also replaces TypeModule.

@@ -34,7 +34,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		/// </summary>
 		protected override TypeModule TypeModule
 		{
-			get { return TypeModule.Demat; }
+			get { return TypeModule.EchangesDemat; }
 		}
 	}
 }

@@ -29,7 +29,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 
         protected override TypeModule TypeModule
         {
-            get { return TypeModule.EditionCOFTW; }
+            get { return TypeModule.EchangesCOFTW; }
         }
 
         /// <summary>

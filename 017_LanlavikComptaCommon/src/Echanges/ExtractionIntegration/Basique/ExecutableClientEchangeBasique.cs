@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique
 
         }
 
-        protected override TypeModule TypeModule { get { return TypeModule.CompMgt; } }
+        protected override TypeModule TypeModule { get { return TypeModule.EchangeBasique; } }
 
         /// <summary>
         /// In async mode the service configuration of the main singleton is copied in first, before

@@ -6,6 +6,7 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Executable;
 using Lanlavik.Notify;
 using Lanlavik.ServiceModel;
+using Lanlavik.ServiceModel.Configuration;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.CFGIP.Common;
 

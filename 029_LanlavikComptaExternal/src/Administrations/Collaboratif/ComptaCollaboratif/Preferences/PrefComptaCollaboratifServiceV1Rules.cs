@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.External.Administrations.Collaboratif.ComptaCollaborat
 
             // This is a two-way choice with no null. Every mode other than Collaboratif, including
             // any future one, is reported as Comptable.
-            preferenceV1.ModeUtilisation = preference.ModeUtilisationId == Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.ModeUtilisation.Collaboratif ? CO_V1.Enumerations.ModeUtilisationV1.Collaboratif : CO_V1.Enumerations.ModeUtilisationV1.Comptable;
+            preferenceV1.ModeUtilisation = preference.ModeUtilisationId == Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.ComptaCollaboratif.Enumerations.ModeUtilisation.ModeCollaboratifSimple ? CO_V1.Enumerations.ModeUtilisationV1.Collaboratif : CO_V1.Enumerations.ModeUtilisationV1.Comptable;
             preferenceV1.EstTypeControleCaisseObligatoire = preference.EstTypeControleCaisseObligatoire;
 
             // Only the amounts excluding and including tax are translated. Any other value gives

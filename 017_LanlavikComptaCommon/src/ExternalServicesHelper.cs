@@ -1,3 +1,4 @@
+using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 
 
@@ -21,6 +22,16 @@ namespace Lanlavik.Compta.Common
                 ClientContext.Current.CopyToExternalContext(externalContext);
                 return externalContext;
             }
+        }
+
+        /// <summary>
+        /// Ajoute au résultat externe les violations d'un autre résultat externe
+        /// </summary>
+        /// <param name="resultat">Résultat qui reçoit les violations</param>
+        /// <param name="resultatAFusionner">Résultat dont les violations sont ajoutées (ignoré s'il est nul)</param>
+        public static void MergeSimpleBusinessResultV2(SimpleBusinessResultV2 resultat, SimpleBusinessResultV2 resultatAFusionner)
+        {
+            resultat.Merge(resultatAFusionner);
         }
     }
 }

@@ -11,6 +11,8 @@ namespace Lanlavik.Compta.Common.EmailsNotification
    using Lanlavik.CFGIP.General.Parametres.Internet;
    using Lanlavik.Security;
    using Lanlavik.Compta.Common.EmailsNotification.EnvoyeursMailNotification;
+   using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Mails;
+   using TypeFormatCorpsEmail = Lanlavik.Compta.Common.EmailsNotification.EnvoyeursMailNotification.TypeFormatCorpsEmail;
    /// <summary>
    /// Cette classe représente une classe d'envoi d'email via SMTP.
    /// </summary>
@@ -113,11 +115,11 @@ namespace Lanlavik.Compta.Common.EmailsNotification
          // the whole send.
          if (destinataires.Any())
          {
-            businessResult.Merge(MailHelper.VerifierDestinataires(destinataires));
+            businessResult.Merge(EnvoyeursMailNotification.EnvoyeurMailNotificationSMTP.MailHelper.VerifierDestinataires(destinataires));
 
             if (businessResult.IsSuccess)
             {
-               MailBuilder mailBuilder = MailHelper.ObtenirMailBuilder(sujet, corps, EMail, destinataires, piecesJointes, format);
+               MailBuilder mailBuilder = EnvoyeursMailNotification.EnvoyeurMailNotificationSMTP.MailHelper.ObtenirMailBuilder(sujet, corps, EMail, destinataires, piecesJointes, format);
                businessResult.Merge(EnvoyerMail_Execute(mailBuilder.Create()));
             }
          }

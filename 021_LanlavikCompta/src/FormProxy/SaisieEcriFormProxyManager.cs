@@ -16,8 +16,8 @@ namespace Lanlavik.Compta.FormProxy
         {
             ContexteSaisieEcriture contexte = new ContexteSaisieEcriture();
             // Display mode is set once, before the switch, so every screen opened below receives
-            // ParMasques.
-            contexte.ModeAffichage = ModeAffichageSaisieEcriture.ParMasques;
+            // SaisieClassique.
+            contexte.ModeAffichage = ModeAffichageSaisieEcriture.SaisieClassique;
             // A mask value with no case here opens no screen and raises no error.
             switch (masqueSaisieEcriture)
             {

@@ -15,6 +15,7 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Rights;
 using Microsoft.Windows.Controls;
+using Action = System.Action;
 
 namespace Lanlavik.Windows.Controls
 {
@@ -162,7 +163,7 @@ namespace Lanlavik.Windows.Controls
 
                 // A row that was ticked as multiple-selected is unticked when one of its cells
                 // starts editing.
-                if(this.GetIsMultipleSelectedRow(cell.RowOwner))
+                if(GetIsMultipleSelectedRow(cell.RowOwner))
                 {
                     RealSelectedItemsRemove(cell.RowDataItem);
                 }

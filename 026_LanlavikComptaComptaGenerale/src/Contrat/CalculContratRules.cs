@@ -437,7 +437,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 					EnumTypeBienContrat.Immobilisation,
 					EnumTypeBienContrat.Individualisation,
 					EnumTypeBienContrat.Personne,
-					EnumTypeBienContrat.Vehicule,
+					EnumTypeBienContrat.VU,
 					EnumTypeBienContrat.Station
 				}
 			};

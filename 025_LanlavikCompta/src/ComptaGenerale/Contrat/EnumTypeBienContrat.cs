@@ -17,10 +17,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         InstallationsMateriels = 0, 
 
         [EnumValueDescription("Vehicule", "1")]
-        Vehicule = 1,
+        VU = 1,
 
         [EnumValueDescription("VehiculePart", "2")]
-        VehiculeParticulier = 2,
+        VP = 2,
 
         /// <summary>
         /// The resource entry must be spelled Contruction, exactly as this key is written.

@@ -13,13 +13,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
         /// The values 0 to 2 match the order of the three charge kinds managed on a contract.
         /// </summary>
         [EnumValueDescription("Loyers", 0)]
-        Loyers = 0, 
+        EstLoyer = 0, 
 
         [EnumValueDescription("Assurances", 1)]
-        Assurances = 1,
+        EstAssurance = 1,
 
         [EnumValueDescription("PrestationsAnnexes", 2)]
-        PrestationsAnnexes = 2
+        EstPrestation = 2
     }
     #endregion
 }

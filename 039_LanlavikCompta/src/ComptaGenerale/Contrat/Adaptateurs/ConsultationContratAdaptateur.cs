@@ -2246,17 +2246,17 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
             // closing amounts come from the root's lines for that contract.
             switch (ligneClotureVisuel.NatureCharge)
             {
-                case EnumTypeChargeContrat.Loyer:
+                case EnumTypeChargeContrat.EstLoyer:
                     infoClotureContrat.MontantChgeCADebutLoyer = ligneClotureVisuel.MontantChgeCADebut;
                     infoClotureContrat.MontantChgeAPDebutLoyer = ligneClotureVisuel.MontantChgeAPDebut;
                     break;
 
-                case EnumTypeChargeContrat.Assurance:
+                case EnumTypeChargeContrat.EstAssurance:
                     infoClotureContrat.MontantChgeCADebutAss = ligneClotureVisuel.MontantChgeCADebut;
                     infoClotureContrat.MontantChgeAPDebutAss = ligneClotureVisuel.MontantChgeAPDebut;
                     break;
 
-                case EnumTypeChargeContrat.Prestation:
+                case EnumTypeChargeContrat.EstPrestation:
                     infoClotureContrat.MontantChgeCADebutPrest = ligneClotureVisuel.MontantChgeCADebut;
                     infoClotureContrat.MontantChgeAPDebutPrest = ligneClotureVisuel.MontantChgeAPDebut;
                     break;
@@ -2391,7 +2391,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
             {
                 switch (ligneCloture.NatureCharge)
                 {
-                    case EnumTypeChargeContrat.Loyer:
+                    case EnumTypeChargeContrat.EstLoyer:
                         metier.MontantChgeCADebutLoyer = ligneCloture.MontantChgeCADebut;
                         metier.MontantChgeAPDebutLoyer = ligneCloture.MontantChgeAPDebut;
                         metier.MontantLoyer = ligneCloture.MontantLoyersPeriode;
@@ -2403,7 +2403,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
                         metier.MontantChgeComptableLoyer = ligneCloture.MontantChargesComptabilite;
                         metier.MontantEcartLoyer = ligneCloture.MontantEcart;
                         break;
-                    case EnumTypeChargeContrat.Assurance:
+                    case EnumTypeChargeContrat.EstAssurance:
                         metier.MontantChgeCADebutAss = ligneCloture.MontantChgeCADebut;
                         metier.MontantChgeAPDebutAss = ligneCloture.MontantChgeAPDebut;
                         metier.MontantAss = ligneCloture.MontantLoyersPeriode;
@@ -2414,7 +2414,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
                         metier.MontantChgeComptableAss = ligneCloture.MontantChargesComptabilite;
                         metier.MontantEcartAss = ligneCloture.MontantEcart;
                         break;
-                    case EnumTypeChargeContrat.Prestation:
+                    case EnumTypeChargeContrat.EstPrestation:
                         metier.MontantChgeCADebutPrest = ligneCloture.MontantChgeCADebut;
                         metier.MontantChgeAPDebutPrest = ligneCloture.MontantChgeAPDebut;
                         metier.MontantPrest = ligneCloture.MontantLoyersPeriode;

@@ -162,11 +162,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
                                     indiceTypeBien = 4;
                                     break;
 
-                                case EnumTypeBienContrat.Vehicule:
+                                case EnumTypeBienContrat.VU:
                                     indiceTypeBien = 5;
                                     break;
 
-                                case EnumTypeBienContrat.VehiculeParticulier:
+                                case EnumTypeBienContrat.VP:
                                     indiceTypeBien = 6;
                                     break;
 
@@ -306,7 +306,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
                 
                 // Uses the non-short-circuit &. Both sides are plain booleans with no side
                 // effects, so the result is the same as with &&.
-                if (contrat.Description.TypeBienContrat == EnumTypeBienContrat.VehiculeParticulier
+                if (contrat.Description.TypeBienContrat == EnumTypeBienContrat.VP
                     & PlafonnementDeductLoyers == true)
                 {
                     BusinessResult brVP = new BusinessResult();
@@ -459,7 +459,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.Interop
                 //on appelle le service afin de déterminer les contrats concernés par le DEI
                 FiltresConsultationContrat filtres = CalculContratRules.ConstruireFiltre(exercice.DtDeb, exercice.DtFin, false);
                 //on retire les contrats de type VP
-                filtres.TypesDeBienDesContrats.Remove(EnumTypeBienContrat.VehiculeParticulier);
+                filtres.TypesDeBienDesContrats.Remove(EnumTypeBienContrat.VP);
 
                 // on limite la date de fin du filtre à la date de fin de mesure
                 if (DateHelper.IsGreaterThan(filtres.DateFin, container.DateFinMesure, DateComparisonType.DateOnly))

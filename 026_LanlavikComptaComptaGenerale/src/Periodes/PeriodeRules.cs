@@ -156,11 +156,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                     ProgTrvPerioBranche brancheNonViseValidee = null;
                     if (programmeAssocie.ListeBranche != null)
                     {
-                        // A branch fails when it has no stamps at all or none of type Validation
+                        // A branch fails when it has no stamps at all or none of type VisaSuperviseur
                         // in state Vise; one such branch is enough to refuse. A null branch list
                         // passes.
                         brancheNonViseValidee =
-                            programmeAssocie.ListeBranche.Find(branche => (branche.ListeVisa == null || !branche.ListeVisa.HasElement()) || ((branche.ListeVisa.Find(visa => (visa.TypeVisa.Equals(TypeVisa.Validation)) && (visa.EtatVisa.Equals(EtatVisa.Vise))) == null)));
+                            programmeAssocie.ListeBranche.Find(branche => (branche.ListeVisa == null || !branche.ListeVisa.HasElement()) || ((branche.ListeVisa.Find(visa => (visa.TypeVisa.Equals(TypeVisa.VisaSuperviseur)) && (visa.EtatVisa.Equals(EtatVisa.Vise))) == null)));
                     }
 
                     if (brancheNonViseValidee != null)
@@ -182,7 +182,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
         {
             PerioVisa visaAEnregistrer = new PerioVisa
             {
-                EtatVisaId = estVise ? EtatVisa.Vise : EtatVisa.Retire,
+                EtatVisaId = estVise ? EtatVisa.Vise : EtatVisa.NonVise,
                 DossierId = visaExistant.DossierId,
                 PeriodeId = visaExistant.PeriodeId
             };
@@ -267,9 +267,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
             // year's dates.
             if (dateDebutConsultation.HasValue && dateFinConsultation.HasValue)
             {
-                if (dateDebutConsultation.IsBetweenDateNullable(exercice.DtDeb.Date, exercice.DtFin.Date))
+                if (dateDebutConsultation.IsBetweenDateNullable(exercice.DtDeb.Date, exercice.DtFin.Date, DateComparisonType.DateOnly))
                 {
-                    if (dateFinConsultation.IsBetweenDateNullable(exercice.DtDeb.Date, exercice.DtFin.Date))
+                    if (dateFinConsultation.IsBetweenDateNullable(exercice.DtDeb.Date, exercice.DtFin.Date, DateComparisonType.DateOnly))
                     {
                         return false;
                     }

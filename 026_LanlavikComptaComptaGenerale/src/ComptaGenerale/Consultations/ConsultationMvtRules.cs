@@ -107,7 +107,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			// date becomes the duplication date.
 			foreach (var periode in listePeriode)
 			{
-				if (periode.EstSituation && periode.EtatPeriodeId == EtatPeriode.NonVisee)
+				if (periode.EstSituation && periode.EtatPeriodeId == EtatPeriode.Ouverte)
 				{
 					if (periode.ModeAlimentationSituId == ModeAlimentationSituation.Automatique)
 					{
@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 		public static bool EstDateDuplicationDsExerciceActif(List<Exercice> listeExerciceActif, DateTime dateDeReference)
 		{
 			bool estDateDsExerciceActif = true;
-			if (!listeExerciceActif.EstDansListeExercice(dateDeReference))
+			if (!ExerciceRules.EstDansListeExercice(listeExerciceActif, dateDeReference))
 			{
 				estDateDsExerciceActif = false;
 			}
@@ -208,7 +208,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			// balances, with every account whatever its movements.
 			filtreConsultationMvt.FiltresGrandLivre.TypeEcriture = new List<ClasseEcriture>
 			{
-				ClasseEcriture.EcritureComptable,
+				ClasseEcriture.Normale,
 				ClasseEcriture.AN,
 			};
 
@@ -239,7 +239,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 			{
 				// Only the first earlier working period is used; with none, or with no end date,
 				// DateFinPMoins1 stays unset.
-				var periodeTravail = listePeriodeTravail.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.Anterieure);
+				var periodeTravail = listePeriodeTravail.Find(p => p.TypePeriodeTravail == TypePeriodeTravail.PMoins1);
 				if (periodeTravail != null)
 				{
 					if (periodeTravail.DateFin.HasValue)
@@ -271,7 +271,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 				// stepped with AddMonths still reaches the final month. For example, 15 Jan to 10
 				// Mar gives three entries, each clipped to the bounds by
 				// ObtenirDatesMoisAvecLimites.
-				DateTime dernierJourMois = dateFin.DonnerDernierJourMois();
+				DateTime dernierJourMois = DateRules.DonnerDernierJourMois(dateFin);
 				//Mois de la date de debut
 				for (DateTime mois = dateDebut; mois.IsLessThanOrEqualTo(dernierJourMois, DateComparisonType.DateOnly); mois = mois.AddMonths(1))
 				{

@@ -361,7 +361,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         public static RightType DroitModificationParametrageJournaux(Periode periode)
         {
             // With no current period the settings are read-only, same as for a closed period.
-            return (periode == null || periode.EtatPeriodeId == EtatPeriode.PeriodeCloturee) ? RightType.ReadOnly : RightType.Update;
+            return (periode == null || periode.EtatPeriodeId == EtatPeriode.Close) ? RightType.ReadOnly : RightType.Update;
         }
 
         /// <summary>
@@ -374,8 +374,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
             // In a closed period the label may still be edited only while it is blank, so a
             // missing label can be filled once. A null period throws here, unlike
             // DroitModificationParametrageJournaux.
-            if (periode.EtatPeriodeId.Equals(EtatPeriode.PeriodeOuverte) ||
-                periode.EtatPeriodeId.Equals(EtatPeriode.PeriodeCloturee) && string.IsNullOrWhiteSpace(libelleJournal))
+            if (periode.EtatPeriodeId.Equals(EtatPeriode.Ouverte) ||
+                periode.EtatPeriodeId.Equals(EtatPeriode.Close) && string.IsNullOrWhiteSpace(libelleJournal))
             {
                 return RightType.Update;
             }
@@ -420,7 +420,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journ
         private static bool EstExerciceModifiable(Periode periode)
         {
             // A null period counts as not modifiable.
-            return periode != null && periode.EtatPeriodeId != EtatPeriode.PeriodeCloturee;
+            return periode != null && periode.EtatPeriodeId != EtatPeriode.Close;
         }
 
         /// <summary>

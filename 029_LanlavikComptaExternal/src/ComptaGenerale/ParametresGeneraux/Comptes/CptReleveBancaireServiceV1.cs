@@ -9,7 +9,7 @@ using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using ComptaGenerale = Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
-using Internal = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.Enumerations;
+using Interne = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.Enumerations;
 
 namespace Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.Comptes
 {
@@ -122,25 +122,25 @@ namespace Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.Comptes
         // mapping.
         switch (item.ProvenanceReleveBancaire)
         {
-          case Internal.ProvenanceReleveBancaire.Manuel:
+          case Interne.ProvenanceReleveBancaire.Manuel:
             transformItem.ProvenanceReleveBancaire = External.ProvenanceReleveBancaireV1.Manuel;
             break;                                  
-          case Internal.ProvenanceReleveBancaire.Banque:
+          case Interne.ProvenanceReleveBancaire.Banque:
             transformItem.ProvenanceReleveBancaire = External.ProvenanceReleveBancaireV1.Banque;
             break;                                  
-          case Internal.ProvenanceReleveBancaire.Cfonb:
+          case Interne.ProvenanceReleveBancaire.Cfonb:
             transformItem.ProvenanceReleveBancaire = External.ProvenanceReleveBancaireV1.Cfonb;
             break;                                  
-          case Internal.ProvenanceReleveBancaire.Ofx:
+          case Interne.ProvenanceReleveBancaire.Ofx:
             transformItem.ProvenanceReleveBancaire = External.ProvenanceReleveBancaireV1.Ofx;
             break;                                  
-          case Internal.ProvenanceReleveBancaire.AtootCerfrance:
+          case Interne.ProvenanceReleveBancaire.AtootCerfrance:
             transformItem.ProvenanceReleveBancaire = External.ProvenanceReleveBancaireV1.AtootCerfrance;
             break;                                  
-          case Internal.ProvenanceReleveBancaire.TraitementAutomatique:
+          case Interne.ProvenanceReleveBancaire.TraitementAutomatique:
             transformItem.ProvenanceReleveBancaire = External.ProvenanceReleveBancaireV1.TraitementAutomatique;
             break;                                  
-          case Internal.ProvenanceReleveBancaire.JournaliereCho:
+          case Interne.ProvenanceReleveBancaire.JournaliereCho:
             transformItem.ProvenanceReleveBancaire = External.ProvenanceReleveBancaireV1.JournaliereCho;
             break;
         }
@@ -173,25 +173,25 @@ namespace Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.Comptes
       switch (cptReleveBancaireV1.ProvenanceReleveBancaire)
       {
         case External.ProvenanceReleveBancaireV1.Manuel:
-          result.ProvenanceReleveBancaire = Internal.ProvenanceReleveBancaire.Manuel;
+          result.ProvenanceReleveBancaire = Interne.ProvenanceReleveBancaire.Manuel;
           break;
         case External.ProvenanceReleveBancaireV1.Banque:
-          result.ProvenanceReleveBancaire = Internal.ProvenanceReleveBancaire.Banque;
+          result.ProvenanceReleveBancaire = Interne.ProvenanceReleveBancaire.Banque;
           break;                                 
         case External.ProvenanceReleveBancaireV1.Cfonb:
-          result.ProvenanceReleveBancaire = Internal.ProvenanceReleveBancaire.Cfonb;
+          result.ProvenanceReleveBancaire = Interne.ProvenanceReleveBancaire.Cfonb;
           break;                                 
         case External.ProvenanceReleveBancaireV1.Ofx:
-          result.ProvenanceReleveBancaire = Internal.ProvenanceReleveBancaire.Ofx;
+          result.ProvenanceReleveBancaire = Interne.ProvenanceReleveBancaire.Ofx;
           break;                                 
         case External.ProvenanceReleveBancaireV1.AtootCerfrance:
-          result.ProvenanceReleveBancaire = Internal.ProvenanceReleveBancaire.AtootCerfrance;
+          result.ProvenanceReleveBancaire = Interne.ProvenanceReleveBancaire.AtootCerfrance;
           break;                                 
         case External.ProvenanceReleveBancaireV1.TraitementAutomatique:
-          result.ProvenanceReleveBancaire = Internal.ProvenanceReleveBancaire.TraitementAutomatique;
+          result.ProvenanceReleveBancaire = Interne.ProvenanceReleveBancaire.TraitementAutomatique;
           break;                                 
         case External.ProvenanceReleveBancaireV1.JournaliereCho:
-          result.ProvenanceReleveBancaire = Internal.ProvenanceReleveBancaire.JournaliereCho;
+          result.ProvenanceReleveBancaire = Interne.ProvenanceReleveBancaire.JournaliereCho;
           break;
       }
 

@@ -59,7 +59,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages
                 List<EtatExercice> listeEtatExercice = new List<EtatExercice>();
                 if (exerciceResult.Value.EstClosProvisoire)
                 {
-                    listeEtatExercice.Add(EtatExercice.Actif);
+                    listeEtatExercice.Add(EtatExercice.Ouvert);
                 }
                 else
                 {

@@ -1,3 +1,4 @@
+using Lanlavik.Compta.ComptaGenerale.Echanges.Ami.Utilisateur;
 using Lanlavik.Progiciel.Data.Domain;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.ServiceModel;

@@ -1,5 +1,6 @@
 using System;
 using System.ServiceModel;
+using Lanlavik.Compta.ComptaGenerale.Echanges.Ami.Utilisateur;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.ServiceModel;
 

@@ -78,8 +78,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.InvoiceSync.Integration
                 }
             }
 
-            // The value Aucun counts as missing, the same as null.
-            if (dto.PDPOrigine == null || CFGIP.General.Parametres.Tiers.TypeFacturationElectroniqueClient.Aucun.Equals(dto.PDPOrigine))
+            // The value Neant counts as missing, the same as null.
+            if (dto.PDPOrigine == null || CFGIP.General.Parametres.Tiers.TypeFacturationElectroniqueClient.Neant.Equals(dto.PDPOrigine))
             {
                 Obligatoire(br, nameof(dto.PDPOrigine));
             }

@@ -130,6 +130,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges
         /// <summary>
         /// Accesseur sur le dossier courant
         /// </summary>
-        Dossier DossierCourant { get; }
+        Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier DossierCourant { get; }
     }
 }

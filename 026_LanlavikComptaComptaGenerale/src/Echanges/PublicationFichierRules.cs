@@ -31,6 +31,7 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumeration
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
 using Lanlavik.GI.External.GestionInterne.Tiers.Clients;
 using Lanlavik.GI.External.GestionInterne.Tiers;
+using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges
 {

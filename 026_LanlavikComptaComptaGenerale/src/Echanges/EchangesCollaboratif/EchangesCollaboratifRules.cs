@@ -2049,7 +2049,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif
         /// <param name="fournisseur">Le fournisseur.</param>
         /// <param name="dossier">Le dossier.</param>
         /// <returns>Vrai si c'est possible</returns>
-        public static BusinessResult<bool> EstPossiblePublierFichierECRSurBaseCollaborative(IFournisseurEchangesCollaboratif fournisseur, Dossier dossier)
+        public static BusinessResult<bool> EstPossiblePublierFichierECRSurBaseCollaborative(IFournisseurEchangesCollaboratif fournisseur, Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier dossier)
         {
             // The result starts at false. Each step overwrites the value, so the last check that
             // runs decides the outcome.

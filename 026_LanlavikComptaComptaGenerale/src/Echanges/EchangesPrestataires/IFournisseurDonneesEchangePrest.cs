@@ -40,6 +40,8 @@ using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.ArbreActivites;
+using Activite = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Activite;
+using Devise = Lanlavik.CFGIP.General.Production.Devises.Devise;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 {

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers {
 		/// il n'y a probablement que l'envoi de fichier qui doit utiliser cette variable
 		/// </summary>
 		protected string _codeDossier;
-		protected Administrations.Dossiers.Dossier _dossier;
+		protected Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier _dossier;
 		protected string _repertoireFichier;
 		protected string _nomFichier;
 		protected Treatment.TreatmentReport _rapportDeTraitement;

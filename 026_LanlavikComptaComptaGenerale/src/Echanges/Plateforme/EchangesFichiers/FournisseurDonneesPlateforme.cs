@@ -24,8 +24,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers
         /// <summary>
         /// A file can be looked up by code or by id.
         /// </summary>
-        BusinessResult<Administrations.Dossiers.Dossier> DonnerDossier(string codeDossier);
-        BusinessResult<Administrations.Dossiers.Dossier> DonnerDossier(Guid dossierId);
+        BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> DonnerDossier(string codeDossier);
+        BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> DonnerDossier(Guid dossierId);
         BusinessResult<Perimetre> DonnerPerimetreDossier(Guid dossierId);
         BusinessResult<Perimetre> DonnerPerimetre(Guid perimetreId);
         /// <summary>

@@ -39,6 +39,7 @@ using Lanlavik.Windows.Rights;
 using Lanlavik.Rights;
 
 using System.Windows.Interop;
+using Action = System.Action;
 
 namespace Lanlavik.Windows.Controls
 {
@@ -951,7 +952,7 @@ namespace Lanlavik.Windows.Controls
 		private bool AmIInWritingState()
 		{
 			// Only an explicit Read override right counts as non-writing.
-			RightType explicitRight = FunctionManager.GetOverrideRightType(this);
+			RightType? explicitRight = FunctionManager.GetOverrideRightType(this);
 			return (explicitRight != RightType.ReadOnly);
 		}
 

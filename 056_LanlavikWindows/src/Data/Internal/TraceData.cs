@@ -304,7 +304,7 @@ namespace Lanlavik.Windows.Data.Internal
                     {
                         Mode = TraceAppendLineMode.Begin,
                         Sender = sender,
-                        SenderDescriptionSup = FilterOwnerDescriptionSup(TraceHelper.ToShortTypeName(uIModuleManager.UIModule)),
+                        SenderDescriptionSup = FilterOwnerDescriptionSup(TraceHelper.ToShortTypeName(uIModuleManager.UIModule == null ? null : uIModuleManager.UIModule.GetType())),
                         CallName = eventName,
                         CallType = CallType.Event,
                         Comments = eventHandlers
@@ -327,13 +327,44 @@ namespace Lanlavik.Windows.Data.Internal
                 {
                     Mode = TraceAppendLineMode.End,
                     Sender = sender,
-                    SenderDescriptionSup = FilterOwnerDescriptionSup(TraceHelper.ToShortTypeName(uIModuleManager.UIModule)),
+                    SenderDescriptionSup = FilterOwnerDescriptionSup(TraceHelper.ToShortTypeName(uIModuleManager.UIModule == null ? null : uIModuleManager.UIModule.GetType())),
                     CallName = eventName,
                     CallType = CallType.Event,
                     Comments = eventHandlers
                 };
 
                 TraceHelper.AppendLine(traceParameter);
+            }
+        }
+        #endregion
+
+        #region Refresh Method on ListView
+
+        internal static void Refresh_Begin(object sender)
+        {
+            if (IsActive)
+            {
+                TraceHelper.AppendLine(new TraceParameter()
+                {
+                    Mode = TraceAppendLineMode.Begin,
+                    Sender = sender,
+                    CallName = "Refresh",
+                    CallType = CallType.Method
+                });
+            }
+        }
+
+        internal static void Refresh_End(object sender)
+        {
+            if (IsActive)
+            {
+                TraceHelper.AppendLine(new TraceParameter()
+                {
+                    Mode = TraceAppendLineMode.End,
+                    Sender = sender,
+                    CallName = "Refresh",
+                    CallType = CallType.Method
+                });
             }
         }
         #endregion

@@ -33,5 +33,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex
 		{
 			get { return TypeModule.EchangesCynebex; }
 		}
+
+		/// <summary>
+		/// Envoi par le service des échanges Cynebex.
+		/// </summary>
+		protected override Func<ContexteSQLVersFichierEchangeCynebex, Guid, object> ObtenirMethodeTraitement()
+		{
+			return Lanlavik.ServiceModel.ServiceProviderHelper<IEchangeCynebexService>.Instance.EnvoiEchangeCynebex;
+		}
 	}
 }

@@ -37,5 +37,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         protected override MethodeExtractionStreamingCOFTW MethodeStreaming => new MethodeExtractionStreamingCOFTWConsolidation(ServiceProviderHelper<IExtractionIntegrationStreamingService>.Instance);
 
 
+        /// <summary>
+        /// Envoi par le service des échanges prestataires (consolidation), sans streaming.
+        /// </summary>
+        protected override Func<ContexteSQLVersFichierFormatCOFTWEchangePrest, Guid, Lanlavik.Data.BusinessResult<ParametreRetourEchangePrest>> Methode => ServiceProviderHelper<IEchangePrestService>.Instance.EnvoyerEchangePrestataireConsolidation;
     }
 }

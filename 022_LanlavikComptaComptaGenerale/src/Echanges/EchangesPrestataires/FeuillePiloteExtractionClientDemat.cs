@@ -40,5 +40,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         /// than an EchangesPrest one.
         /// </summary>
         protected override TypeModule TypeModule => TypeModule.EchangesDemat;
+
+        /// <summary>
+        /// Envoi par le service des échanges prestataires (dématérialisation), sans streaming.
+        /// </summary>
+        protected override Func<ContexteSQLVersFichierFormatCOFTWEchangePrest, Guid, Lanlavik.Data.BusinessResult<ParametreRetourEchangePrest>> Methode => ServiceProviderHelper<IEchangePrestService>.Instance.EnvoyerEchangePrestataireDemat;
     }
 }

@@ -48,5 +48,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         protected override MethodeExtractionStreamingCOFTW MethodeStreaming => new MethodeExtractionStreamingCOFTW(ServiceProviderHelper<IExtractionIntegrationStreamingService>.Instance);
 
 
+        /// <summary>
+        /// Envoi par le service des échanges prestataires (format COFTW), sans streaming.
+        /// </summary>
+        protected override Func<ContexteSQLVersFichierFormatCOFTWEchangePrest, Guid, Lanlavik.Data.BusinessResult<ParametreRetourEchangePrest>> Methode => ServiceProviderHelper<IEchangePrestService>.Instance.EnvoyerEchangePrestataireFormatCOFTW;
     }
 }

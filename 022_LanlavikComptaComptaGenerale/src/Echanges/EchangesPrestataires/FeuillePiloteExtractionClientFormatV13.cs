@@ -41,5 +41,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get { return new MethodeExtractionStreamingEP13(ServiceProviderHelper<IExtractionIntegrationStreamingService>.Instance); }
         }
+
+        /// <summary>
+        /// Envoi par le service des échanges prestataires (format V13), sans streaming.
+        /// </summary>
+        protected override Func<ContexteSQLVersFichierFormatV13EchangePrest, Guid, Lanlavik.Data.BusinessResult<ParametreRetourEchangePrest>> Methode => ServiceProviderHelper<IEchangePrestService>.Instance.EnvoyerEchangePrestataireFormatV13;
     }
 }

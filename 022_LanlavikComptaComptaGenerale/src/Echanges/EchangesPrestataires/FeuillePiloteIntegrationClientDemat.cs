@@ -36,5 +36,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			get { return TypeModule.EchangesDemat; }
 		}
+
+        /// <summary>
+        /// Réception par le service des échanges prestataires (dématérialisation), sans streaming.
+        /// </summary>
+        protected override Func<ContexteFichierFormatCOFTWVersSQLEchangePrest, Guid, Lanlavik.Data.BusinessResult<ParametreRetourEchangePrestCOFTW>> Methode => ServiceProviderHelper<IEchangePrestService>.Instance.RecevoirEchangePrestataireDemat;
 	}
 }

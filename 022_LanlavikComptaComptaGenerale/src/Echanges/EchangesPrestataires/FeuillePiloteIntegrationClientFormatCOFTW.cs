@@ -40,5 +40,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get { return new MethodeIntegrationStreamingCOFTW(ServiceProviderHelper<IExtractionIntegrationStreamingService>.Instance); }
         }
+
+        /// <summary>
+        /// Réception par le service des échanges prestataires (format COFTW), sans streaming.
+        /// </summary>
+        protected override Func<ContexteFichierFormatCOFTWVersSQLEchangePrest, Guid, Lanlavik.Data.BusinessResult<ParametreRetourEchangePrestCOFTW>> Methode => ServiceProviderHelper<IEchangePrestService>.Instance.RecevoirEchangePrestataireFormatCOFTW;
     }
 }

@@ -39,5 +39,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             get { return new MethodeIntegrationStreamingEP13(ServiceProviderHelper<IExtractionIntegrationStreamingService>.Instance); }
         }
+
+        /// <summary>
+        /// Réception par le service des échanges prestataires (format V13), sans streaming.
+        /// </summary>
+        protected override Func<ContexteFichierFormatV13VersSQLEchangePrest, Guid, Lanlavik.Data.BusinessResult<ParametreRetourEchangePrest>> Methode => ServiceProviderHelper<IEchangePrestService>.Instance.RecevoirEchangePrestataireFormatV13;
     }
 }

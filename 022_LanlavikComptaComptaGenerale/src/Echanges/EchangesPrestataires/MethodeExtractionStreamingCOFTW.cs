@@ -26,5 +26,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			_service = service;
 		}
+
+		/// <summary>
+		/// Extraction en streaming au format COFTW.
+		/// </summary>
+		public override System.Func<ParametresExtractionStreamingCOFTW, RetourExtractionStreamingCOFTW> Methode => _service.ExtractionEchangePrestataireCOFTW;
 	}
 }

@@ -16,5 +16,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		public MethodeExtractionStreamingCOFTWConsolidation(IExtractionIntegrationStreamingService service)
 			: base(service)
 		{ }
+
+		/// <summary>
+		/// Extraction en streaming au format COFTW (consolidation).
+		/// </summary>
+		public override System.Func<ParametresExtractionStreamingCOFTW, RetourExtractionStreamingCOFTW> Methode => _service.ExtractionEchangePrestataireCOFTWConsolidation;
 	}
 }

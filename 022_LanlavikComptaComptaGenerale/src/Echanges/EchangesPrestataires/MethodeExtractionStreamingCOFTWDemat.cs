@@ -16,5 +16,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		public MethodeExtractionStreamingCOFTWDemat(IExtractionIntegrationStreamingService service)
 			: base(service)
 		{ }
+
+		/// <summary>
+		/// Extraction en streaming au format COFTW (dématérialisation).
+		/// </summary>
+		public override System.Func<ParametresExtractionStreamingCOFTW, RetourExtractionStreamingCOFTW> Methode => _service.ExtractionEchangePrestataireCOFTWDemat;
 	}
 }

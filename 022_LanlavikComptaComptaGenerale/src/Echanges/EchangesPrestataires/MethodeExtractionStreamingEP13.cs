@@ -25,5 +25,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		{
 			_service = service;
 		}
+
+		/// <summary>
+		/// Extraction en streaming au format V13.
+		/// </summary>
+		public override System.Func<ParametresExtractionStreamingEP13, RetourExtractionStreamingEP> Methode => _service.ExtractionEchangePrestataireV13;
 	}
 }

@@ -21,5 +21,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             _service = service;
         }
+
+        /// <summary>
+        /// Intégration en streaming au format COFTW.
+        /// </summary>
+        public override System.Func<ParametresIntegrationStreamingCOFTW, RetourIntegrationStreamingCOFTW> Methode => _service.IntegrationEchangePrestataireCOFTW;
     }
 }

@@ -12,5 +12,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 		public MethodeIntegrationStreamingCOFTWDemat(IExtractionIntegrationStreamingService service)
 			: base(service)
 		{ }
+
+		/// <summary>
+		/// Intégration en streaming au format COFTW (dématérialisation).
+		/// </summary>
+		public override System.Func<ParametresIntegrationStreamingCOFTW, RetourIntegrationStreamingCOFTW> Methode => _service.IntegrationEchangePrestataireCOFTWDemat;
 	}
 }

@@ -22,5 +22,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
         {
             _service = service;
         }
+
+        /// <summary>
+        /// Intégration en streaming au format V13.
+        /// </summary>
+        public override System.Func<ParametresIntegrationStreamingEP13, RetourIntegrationStreamingEP> Methode => _service.IntegrationEchangePrestataireV13;
     }
 }

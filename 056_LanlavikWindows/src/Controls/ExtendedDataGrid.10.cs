@@ -215,7 +215,7 @@ namespace Lanlavik.Windows.Controls
             return InternalColumns.LastVisibleDisplayIndex;
         }
 
-        private bool GetIsCellReadWrite(object item, int columnIndex)
+        internal bool GetIsCellReadWrite(object item, int columnIndex)
         {
             var column = ColumnFromDisplayIndex(columnIndex);
             if (IsColumnTabStop(column))

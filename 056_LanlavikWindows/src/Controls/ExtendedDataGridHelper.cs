@@ -651,6 +651,119 @@ namespace Lanlavik.Windows.Controls
 
 		#endregion
 
+		#region Cell navigation
+		/// <summary>
+		/// Copies into the current cell the value of the cell above it (same column, previous row),
+		/// then makes the cell below the current one. Nothing is done on the first row or on a
+		/// column without binding path.
+		/// </summary>
+		public static void RecopierCelluleAuDessusEtDeplacerCelluleEnDessous(ExtendedDataGrid dataGrid)
+		{
+			Requires.NotNull(dataGrid, "dataGrid");
+
+			Microsoft.Windows.Controls.DataGridCellInfo currentCell = dataGrid.CurrentCell;
+			DataGridColumn column = currentCell.Column;
+			int index = dataGrid.Items.IndexOf(currentCell.Item);
+			if (column == null || index <= 0 || column.IsReadOnly)
+			{
+				return;
+			}
+
+			string path = column.GetBindingPath();
+			object itemAbove = dataGrid.Items[index - 1];
+			if (string.IsNullOrEmpty(path) || itemAbove == CollectionView.NewItemPlaceholder)
+			{
+				return;
+			}
+
+			// The edit of the cell is left first, so the copied value is not overwritten by it.
+			dataGrid.CommitEdit(Microsoft.Windows.Controls.DataGridEditingUnit.Cell, true);
+			Lanlavik.Reflection.PropertyUtils.SetValueProperty(currentCell.Item, path, Lanlavik.Reflection.PropertyUtils.GetSourceValue(itemAbove, path));
+
+			if (index + 1 < dataGrid.Items.Count)
+			{
+				object itemBelow = dataGrid.Items[index + 1];
+				dataGrid.ScrollIntoView(itemBelow, column);
+				dataGrid.CurrentCell = new Microsoft.Windows.Controls.DataGridCellInfo(itemBelow, column);
+				dataGrid.SelectedItem = itemBelow;
+			}
+		}
+
+		/// <summary>
+		/// Makes <paramref name="item"/> the current row of <paramref name="dataGrid"/> and puts in edit
+		/// mode its cell in the current column (else in its first editable column).
+		/// </summary>
+		public static void MettreFocusCelluleEnModification<T>(T item, ExtendedDataGrid dataGrid)
+		{
+			Requires.NotNull(dataGrid, "dataGrid");
+			if (item == null)
+			{
+				return;
+			}
+
+			DataGridColumn column = dataGrid.CurrentCell.Column;
+			if (column == null || column.Visibility != Visibility.Visible)
+			{
+				int columnIndex = dataGrid.GetFirstTabColumnIndexFromItem(item);
+				column = columnIndex >= 0 && columnIndex < dataGrid.Columns.Count ? dataGrid.ColumnFromDisplayIndex(columnIndex) : null;
+			}
+			if (column == null)
+			{
+				return;
+			}
+
+			FocusCell(dataGrid, item, column, true);
+		}
+
+		/// <summary>
+		/// Makes current the first editable cell of the first row of <paramref name="dataGrid"/>, and
+		/// puts it in edit mode when <paramref name="beginEdit"/> is true.
+		/// </summary>
+		/// <returns>true when a cell is selected, false when no row has an editable cell, null when
+		/// the grid is read-only (nothing is changed).</returns>
+		public static bool? SelectionnerPremiereCelluleEditable(this ExtendedDataGrid dataGrid, bool beginEdit = true)
+		{
+			Requires.NotNull(dataGrid, "dataGrid");
+			if (dataGrid.IsReadOnly)
+			{
+				return null;
+			}
+
+			foreach (object item in dataGrid.Items)
+			{
+				if (item == CollectionView.NewItemPlaceholder)
+				{
+					continue;
+				}
+				for (int columnIndex = 0; columnIndex < dataGrid.Columns.Count; columnIndex++)
+				{
+					if (dataGrid.GetIsCellReadWrite(item, columnIndex))
+					{
+						FocusCell(dataGrid, item, dataGrid.ColumnFromDisplayIndex(columnIndex), beginEdit);
+						return true;
+					}
+				}
+			}
+			return false;
+		}
+
+		private static void FocusCell(ExtendedDataGrid dataGrid, object item, DataGridColumn column, bool beginEdit)
+		{
+			dataGrid.ScrollIntoView(item, column);
+			dataGrid.SelectedItem = item;
+			dataGrid.CurrentCell = new Microsoft.Windows.Controls.DataGridCellInfo(item, column);
+			DataGridCell cell = dataGrid.TryFindCell(item, column);
+			if (cell != null)
+			{
+				cell.Focus();
+				if (beginEdit)
+				{
+					dataGrid.BeginEdit();
+				}
+			}
+		}
+		#endregion
+
 		#region UI callbacks
 		/// <summary>
 		/// Only a column IsReadOnly value that differs from the grid's makes the grid re-coerce its

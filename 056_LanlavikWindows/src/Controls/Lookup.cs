@@ -193,6 +193,10 @@ namespace Lanlavik.Windows.Controls
             DependencyProperty.Register("SelectedKeys", typeof(IList), typeof(Lookup),
                 new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnSelectedKeysChanged));
 
+        /// <summary>Identifie la propriété SelectionMode (sélection simple ou multiple ; Auto : multiple quand SelectedKeys est lié).</summary>
+        public static readonly DependencyProperty SelectionModeProperty =
+            DependencyProperty.Register("SelectionMode", typeof(LookupSelectionMode), typeof(Lookup), new FrameworkPropertyMetadata(LookupSelectionMode.Auto));
+
         /// <summary>Identifie la propriété SelectedText (texte affiché de la sélection).</summary>
         public static readonly DependencyProperty SelectedTextProperty =
             DependencyProperty.Register("SelectedText", typeof(string), typeof(Lookup), new FrameworkPropertyMetadata(string.Empty, OnSelectedTextChanged));
@@ -349,6 +353,12 @@ namespace Lanlavik.Windows.Controls
         {
             get { return (IList)GetValue(SelectedKeysProperty); }
             set { SetValue(SelectedKeysProperty, value); }
+        }
+
+        public LookupSelectionMode SelectionMode
+        {
+            get { return (LookupSelectionMode)GetValue(SelectionModeProperty); }
+            set { SetValue(SelectionModeProperty, value); }
         }
 
         public string SelectedText
@@ -517,7 +527,7 @@ namespace Lanlavik.Windows.Controls
         /// </summary>
         private bool IsMultiSelection
         {
-            get { return LookupHelper.IsRealSelectionModeIsExtended(BindingOperations.GetBinding(this, SelectedKeysProperty), LookupSelectionMode.Auto); }
+            get { return LookupHelper.IsRealSelectionModeIsExtended(BindingOperations.GetBinding(this, SelectedKeysProperty), SelectionMode); }
         }
 
         #endregion

@@ -435,6 +435,14 @@ namespace Microsoft.Windows.Controls.Ribbon
 
     public class RibbonTitlePanel : Wr.Primitives.RibbonTitlePanel
     {
+        /// <summary>The ribbon's skins define the separator brush of the contextual tab groups; without a skin
+        /// at the application level, the panel carries the system's one.</summary>
+        public RibbonTitlePanel()
+        {
+            var key = RibbonSkinResources.RibbonContextualTabSeparatorBrushKey;
+            if (Application.Current == null || !Application.Current.Resources.Contains(key))
+                Resources[key] = SystemColors.ControlDarkBrush;
+        }
     }
 
     /// <summary>Keys of the resources that a ribbon skin defines.</summary>

@@ -35,6 +35,7 @@ using Lanlavik.ComponentModel;
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
+using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.Data.Licence;
 using Lanlavik.Progiciel.ServiceModel;
@@ -808,7 +809,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     if (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationCloture) || this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureProvisoire))    // Clo ou CloProv , on n'est pas en FinalisationReouvertureExercice
                     {
                         EtapeProcessusCloture	etape = EtapeProcessusCloture.Aucun;
-                        EtatExercice	etatExercice = EtatExercice.EnCours;
+                        EtatExercice	etatExercice = EtatExercice.Ouvert;
 
                         bool	estClotureProvisoire = false;
                         if( this.EtapesAFaire.HasFlag( EtapeProcessusCloture.FinalisationCloture))

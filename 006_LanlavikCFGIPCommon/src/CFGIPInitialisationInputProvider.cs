@@ -94,7 +94,7 @@ namespace Lanlavik.CFGIP.Common
         {
             br = new BusinessResult();
 
-			MasterInformations mi = UIApplication.Current.MasterInformations;
+			MasterInformations mi = Lanlavik.Progiciel.Windows.Application.Current.MasterInformations;
 
 			// The export table is added for the country code before any domain decision, on every
 			// call.
@@ -140,7 +140,7 @@ namespace Lanlavik.CFGIP.Common
 			else
 			{
 				BusinessResult br1;
-                StartupGeneralConfiguration sgc = UIApplication.Current.StartupManager.DomainsProvider.GetStartupGeneralConfiguration(UIApplication.Current.StartupManager.ApplicationInfoProvider.ApplicationInfo, out br1);
+                StartupGeneralConfiguration sgc = Lanlavik.Progiciel.Windows.Application.Current.StartupManager.DomainsProvider.GetStartupGeneralConfiguration(Lanlavik.Progiciel.Windows.Application.Current.StartupManager.ApplicationInfoProvider.ApplicationInfo, out br1);
 
 
                 br.Merge(br1);

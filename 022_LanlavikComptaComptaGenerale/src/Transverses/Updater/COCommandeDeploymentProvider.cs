@@ -11,6 +11,7 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumeratio
 using Lanlavik.Configuration;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Deployment;
+using Lanlavik.Data.Deployment;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.Data;

@@ -12,7 +12,7 @@ using Lanlavik.Progiciel.Data.DashBoard;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Services.Management;
-using Lanlavik.Progiciel.Data.FrameworkBusinessErrorKinds;
+using static Lanlavik.Progiciel.Data.FrameworkBusinessErrorKinds;
 
 namespace Lanlavik.Progiciel.DashBoard
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Configuration;
 using Lanlavik.Progiciel.Data.Domain;
@@ -13,7 +14,7 @@ namespace Lanlavik.Progiciel.Startup
     /// serveur, demandés au service d'authentification. La liste des domaines est gardée en cache jusqu'à son
     /// invalidation.
     /// </summary>
-    public class DomainsProvider : IDomainsProvider
+    public class DomainsProvider : DescriptableObjectContextOwnerBase, IDomainsProvider
     {
         private IEnumerable<DomainContextInformation> _domainsCache;
         private string _domainsCacheClientId;

@@ -7,6 +7,7 @@ using Lanlavik.Progiciel.Data.Authentication;
 using Lanlavik.Progiciel.Data.Domain;
 using Lanlavik.Progiciel.Startup;
 using Lanlavik.Windows;
+using Lanlavik.Windows.Host;
 
 namespace Lanlavik.Progiciel.Windows.Startup.Providers
 {
@@ -42,7 +43,7 @@ namespace Lanlavik.Progiciel.Windows.Startup.Providers
                 case DialogResult.Custom2:
                     return DomainCreationResponse.Restoration;
                 default:
-                    br.AddError(Lanlavik.Progiciel.Data.FrameworkBusinessErrorKinds.DomainRef.StartupCanceled);
+                    br.AddError(Lanlavik.Progiciel.Data.FrameworkBusinessErrorKinds.DomainRef.StartupCanceled, "Startup.UIInitializationInputProvider.StartupCanceled");
                     return DomainCreationResponse.Cancel;
             }
         }
@@ -61,7 +62,7 @@ namespace Lanlavik.Progiciel.Windows.Startup.Providers
             dialog.CheckFileExists = true;
             if (dialog.ShowDialog() != true)
             {
-                br.AddError(Lanlavik.Progiciel.Data.FrameworkBusinessErrorKinds.DomainRef.StartupCanceled);
+                br.AddError(Lanlavik.Progiciel.Data.FrameworkBusinessErrorKinds.DomainRef.StartupCanceled, "Startup.UIInitializationInputProvider.StartupCanceled");
                 return null;
             }
 
@@ -101,7 +102,7 @@ namespace Lanlavik.Progiciel.Windows.Startup.Providers
             int index = Array.IndexOf(results, DialogBox.Confirm("Startup.UIInitializationInputProvider.SqlServerInstance", buttons, DialogResult.Custom1));
             if (index < 0 || index >= instances.Count)
             {
-                br.AddError(Lanlavik.Progiciel.Data.FrameworkBusinessErrorKinds.DomainRef.StartupCanceled);
+                br.AddError(Lanlavik.Progiciel.Data.FrameworkBusinessErrorKinds.DomainRef.StartupCanceled, "Startup.UIInitializationInputProvider.StartupCanceled");
                 return null;
             }
 

@@ -1,0 +1,92 @@
+using System;
+using System.Windows;
+using System.Windows.Threading;
+using Lanlavik.Windows.Controls.Web;
+
+namespace Lanlavik.Progiciel.Windows.Host
+{
+    /// <summary>
+    /// Formulaire qui héberge une page web de l'application et dialogue avec elle : commandes envoyées à la page
+    /// (<see cref="ExecuteToWebWorld(string)"/>) et commandes reçues de la page (<see cref="ExecuteToManagedWorld"/>).
+    /// </summary>
+    public class WebInteropForm : UIForm
+    {
+        private readonly LanlavikAppWebInteropControl _webControl;
+
+        /// <summary>
+        /// Formulaire vide, dont le contrôle web charge la page demandée.
+        /// </summary>
+        public WebInteropForm()
+        {
+            _webControl = new LanlavikAppWebInteropControl();
+            _webControl.ExecuteToManagedWorld += WebControl_ExecuteToManagedWorld;
+            Content = _webControl;
+            _webControl.Loaded += WebControl_Loaded;
+            _webControl.Unloaded += WebControl_Unloaded;
+        }
+
+        /// <summary>
+        /// Commande reçue de la page web.
+        /// </summary>
+        public event EventHandler<ExecuteToManagedWorldEventArgs> ExecuteToManagedWorld;
+
+        /// <summary>
+        /// Choisit, pour chaque fenêtre surgissante demandée par la page, si elle s'ouvre dans le navigateur
+        /// du poste (true) ou dans l'application (false) ; sans prédicat, elles s'ouvrent toutes dans le navigateur.
+        /// </summary>
+        public Func<PopupOpeningEventArgs, bool> OpenPopupInBrowserPredicate { get; set; }
+
+        /// <summary>
+        /// Envoie une commande sans argument à la page web ; retourne sa réponse.
+        /// </summary>
+        public string ExecuteToWebWorld(string command)
+        {
+            return ExecuteToWebWorld(command, new string[0]);
+        }
+
+        /// <summary>
+        /// Envoie une commande et ses arguments à la page web ; retourne sa réponse.
+        /// </summary>
+        public string ExecuteToWebWorld(string command, string[] args)
+        {
+            return _webControl.ExecuteToWebWorld(command, args);
+        }
+
+        private void WebControl_ExecuteToManagedWorld(object sender, ExecuteToManagedWorldEventArgs e)
+        {
+            ExecuteToManagedWorld?.Invoke(this, e);
+        }
+
+        /// <summary>
+        /// Le choix des fenêtres surgissantes est branché après le démarrage du moteur (qui les envoie toutes au
+        /// navigateur), pour passer après lui.
+        /// </summary>
+        private void WebControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                if (_webControl.WebEngine != null)
+                {
+                    _webControl.WebEngine.PopupOpening -= WebEngine_PopupOpening;
+                    _webControl.WebEngine.PopupOpening += WebEngine_PopupOpening;
+                }
+            }), DispatcherPriority.Loaded);
+        }
+
+        private void WebControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (_webControl.WebEngine != null)
+            {
+                _webControl.WebEngine.PopupOpening -= WebEngine_PopupOpening;
+            }
+        }
+
+        private void WebEngine_PopupOpening(object sender, PopupOpeningEventArgs e)
+        {
+            if (OpenPopupInBrowserPredicate != null)
+            {
+                e.IsPopupInExternalBrowser = OpenPopupInBrowserPredicate(e);
+            }
+        }
+    }
+}

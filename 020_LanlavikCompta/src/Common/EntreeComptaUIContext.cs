@@ -180,7 +180,7 @@ namespace Lanlavik.Compta.Common
             get
             {
                 // SI CO.Comptable, on ne gère pas la notion d'utilisateurs externe
-                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.CO_Comptable)
+                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel)
                 {
                     return false;
                 }
@@ -264,10 +264,10 @@ namespace Lanlavik.Compta.Common
 
         private void ValoriserInfosCollaborateur()
         {
-            // In CO_Multi the collaborator is read at most once, keyed on the agricultural field
+            // In Prestataire mode the collaborator is read at most once, keyed on the agricultural field
             // being null. If the read fails, all three rights are set to false. Nothing is loaded
             // without a collaborator id.
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.CO_Multi)
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Prestataire)
             { 
                 if (_collaGereSpecificiteAgricole == null && !GuidHelper.IsNullOrEmpty(IdCollaborateur))
                 {
@@ -287,7 +287,7 @@ namespace Lanlavik.Compta.Common
                     }
                 }
             }
-            else if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.CO_Mono)
+            else if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel)
             {
                 _collaGereSpecificiteAgricole = false;
                 _collaGereRevision = false;

@@ -47,7 +47,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         {
             // The cache key is the version id, which goes to the service along with the authorised
             // perimeters and the active perimeter.
-            return ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeClasseMetier(UIContext<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContext<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, key);
+            return ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeClasseMetier(UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, key);
         }
 
         /// <summary>

@@ -54,7 +54,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 				try
 				{
 					BusinessResult<int> businessResultNombreEnregistrements =
-						ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirNombreDonneeDefinition(filtre, UIContext<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContext<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+						ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirNombreDonneeDefinition(filtre, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
 
 					businessResult.Merge(businessResultNombreEnregistrements);
 					// When the count call fails, the method returns with an empty list and the
@@ -95,7 +95,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 					{
 						//Obtention des éléments par paquet
 						businessResultDonnees =
-							ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeDefinitionParPage(filtre, UIContext<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, donneeDefinitionIdDernier, GeneralesRules.NombreElementParPaquet, UIContext<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+							ServiceProviderHelper<IParametrerDonneesService>.Instance.ObtenirListeDonneeDefinitionParPage(filtre, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, donneeDefinitionIdDernier, GeneralesRules.NombreElementParPaquet, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
 
 						// Errors from each page are merged. An empty page ends the loop, so a
 						// count that shrinks while loading cannot make it loop forever.

@@ -6,7 +6,6 @@ using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Data.QueryFilter;
 using System;
 using System.Linq;
 #endregion
@@ -76,11 +75,11 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
                 // Any type other than ClasseMetier is sent to the tuple service.
                 if (typeLookup == EnumTypeElement.ClasseMetier)
                 {
-                    resultServiceListeDonnenDef = ServiceProviderHelper<IValorisationService>.Instance.ObtenirListeDonneeDefinitionSimplePourClasseMetierId(classeOuNupleId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                    resultServiceListeDonnenDef = ServiceProviderHelper<IValorisationService>.Instance.ObtenirListeDonneeDefinitionSimplePourClasseMetierId(classeOuNupleId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                 }
                 else
                 {
-                    resultServiceListeDonnenDef = ServiceProviderHelper<IValorisationService>.Instance.ObtenirListeDonneeDefinitionSimplePourNupleId(classeOuNupleId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif);
+                    resultServiceListeDonnenDef = ServiceProviderHelper<IValorisationService>.Instance.ObtenirListeDonneeDefinitionSimplePourNupleId(classeOuNupleId, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null);
                 }
                 result.Merge(resultServiceListeDonnenDef);
                 if (result.IsSuccess)

@@ -81,7 +81,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 BusinessResult r;
                 // The full tree for the CFGIP application is requested with no criteria;
                 // violations come back through r.
-                IEnumerable<Fonctionnalite> donnees = ServiceProviderHelper<IParametresDroitsService>.Instance.LireArbreFonctionnalites(Lanlavik.CFGIP.Common.Application.CFGIP, Lanlavik.CFGIP.General.Parametres.Droits.CriteresEtendueFonctionnalite.AucunCritere, out r);
+                IEnumerable<Fonctionnalite> donnees = ServiceProviderHelper<IParametresDroitsService>.Instance.LireArbreFonctionnalites(Lanlavik.CFGIP.Common.Application.CFGIP, Lanlavik.CFGIP.General.Parametres.Droits.CriteresEtendueFonctionnalite.EntiteFonctionnalite, out r);
                 businessResult.Merge(r);
 
                 if (businessResult.IsSuccess)

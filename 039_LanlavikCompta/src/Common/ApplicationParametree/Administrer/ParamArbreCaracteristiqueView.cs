@@ -196,7 +196,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
                 // Compiles the display condition as a Logique formula, against the authorised
                 // perimeters and the active perimeter of the default UI context. This is skipped
                 // when validation has already failed or there is no formula.
-                businessResult.Merge(DonneeFormuleView.CompilerFormule(e.EntityView.ConditionAffichageFormule, EnumTypeDonnee.Logique, false, null, null, UIContext<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContext<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null, true, false));
+                businessResult.Merge(DonneeFormuleView.CompilerFormule(e.EntityView.ConditionAffichageFormule, EnumTypeDonnee.Logique, false, null, null, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.ListePerimetreIdAutorise, UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif, null, true, false));
             }
 
             // The result goes through the formula view's CheckBusinessResult even when the compile
@@ -219,7 +219,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             // Every new node gets a fresh identifier and is attached to the active perimeter of
             // the current context.
             e.NewEntity.Id = Guid.NewGuid();
-            e.NewEntity.PerimetreId = UIContext<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif;
+            e.NewEntity.PerimetreId = UIContextBase<ApplicationParametreeUIContext>.DefaultContext.PerimetreIdActif;
             // Starts from an empty formula object, so the display-condition block always has an
             // instance to edit.
             e.NewEntity.ConditionAffichageFormule = new DonneeFormule();

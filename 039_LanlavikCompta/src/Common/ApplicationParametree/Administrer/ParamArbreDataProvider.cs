@@ -4,12 +4,10 @@ using System;
 using System.Collections.Generic;
 using System.CodeDom.Compiler;
 using Lanlavik.ComponentModel; 
-using Lanlavik.Data.QueryFilter;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Windows;
 using Lanlavik.ServiceModel;
-using Lanlavik.Windows.Patterns.Services;
 #endregion
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer 

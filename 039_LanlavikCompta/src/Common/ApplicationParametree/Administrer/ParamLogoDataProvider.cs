@@ -7,7 +7,6 @@ using Lanlavik.ComponentModel;
 using ServiceModel = System.ServiceModel;
 using System.Linq;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Windows.Forms;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

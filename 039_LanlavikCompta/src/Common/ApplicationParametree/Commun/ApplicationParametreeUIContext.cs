@@ -114,7 +114,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                     Id = DossierId,
                     Libelle = "Perimètre dossier",
                     Suffixe = ApplicationResources.Instance.GetString("ApplicationParametree.Commun.MessageGeneraux.LibellePerimetreDossier").Trim(),
-                    TypePerimetre = EnumPerimetre.Dossier
+                    TypePerimetre = EnumPerimetre.CodeDossier
                 };
             }
 
@@ -126,7 +126,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
             // brListeVersion.Value is read without checking br, so a failed call that returns no
             // list throws here.
-            VersionParametrage versionActive = brListeVersion.Value.FirstOrDefault(v => v.Statut == EnumStatutVersion.Active);
+            VersionParametrage versionActive = brListeVersion.Value.FirstOrDefault(v => v.Statut == EnumStatutVersion.EnCours);
 
             // When no version is active, the code reuses the header with the "version en cours"
             // label for this scope, or creates a hidden one, and then adds a new active version
@@ -169,7 +169,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                             Id = Guid.NewGuid(),
                             EnteteVersionParametrageId = enteteId,
                             PerimetreId = PerimetreActif.Id,
-                            Statut = EnumStatutVersion.Active
+                            Statut = EnumStatutVersion.EnCours
                         };
 
                         br.Merge(ServiceProviderHelper<ICommunApplicationParametreeService>.Instance.AjouterVersion(versionActive));
@@ -523,7 +523,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
             // Value stays false unless the new context is built and accepted by TryChange.
             BusinessResult<bool> br = new BusinessResult<bool>();
 
-            BusinessResult<Entreprise> brEntreprise = ServiceProviderHelper<IEntrepriseService>.Instance.LireEntreprise(EntreeComptaUIContext.DefaultContext.IdEntreprise);
+            BusinessResult<Entreprise> brEntreprise = ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IEntrepriseService>.Instance.LireEntreprise(EntreeComptaUIContext.DefaultContext.IdEntreprise);
             br.Merge(brEntreprise);
 
             if (br.IsSuccess)
@@ -531,7 +531,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
                 // A missing company, description or accounting information counts as neither a
                 // test file nor an agricultural file.
                 bool estDossierDeTest = brEntreprise.Value?.Description?.InformationsComptables?.EstDossierDeTest ?? false;
-                bool estDossierAgricole = brEntreprise.Value?.Description?.InformationsComptables?.TypeDossierId == TypeDossier.Agricole;
+                bool estDossierAgricole = brEntreprise.Value?.Description?.InformationsComptables?.TypeDossierId == Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier.Agricole;
 
                 #region Renseigner les context Etalons
                 var listeDossierEtalonIds = new List<Guid>();
@@ -540,8 +540,8 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 
                 if (!GuidHelper.IsNullOrEmpty(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId))
                 {
-                    ObjectContext objectProvider = new ObjectContext();
-                    BusinessResult<Dossier> brDossier = objectProvider.InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId);
+                    ObjectContext objectProvider = new ObjectContext(null);
+                    BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> brDossier = objectProvider.InstanceFor<DossierDataProvider>(DossierDataProvider.Description).ChargerDossierCourant(UIContextBase<EntreeComptaUIContext>.DefaultContext.DossierId);
                     br.Merge(brDossier);
                     if (br.IsSuccess && brDossier.Value != null)
                     {

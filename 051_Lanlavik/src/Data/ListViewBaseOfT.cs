@@ -13,7 +13,7 @@ namespace Lanlavik.Data
     /// </summary>
     /// <typeparam name="T">Type des vues.</typeparam>
     public abstract class ListViewBase<T> : OwnedEditableObjectBase, IList<T>, IList, IEditableAdapterBase, IListViewBaseInternal, IListViewBase
-        where T : OwnedEditableObjectBase
+        where T : class
     {
         /// <summary>
         /// Nom de la notification du changement des éléments.
@@ -459,7 +459,7 @@ namespace Lanlavik.Data
             }
 
             ChangeEntities(() => Entity.Insert(listIndex, entity));
-            view.SetOwner(this, OwnerPropertyName);
+            ((OwnedEditableObjectBase)(object)view).SetOwner(this, OwnerPropertyName);
             MarkModifying();
 
             ListViewAddState previousState = _addingState;

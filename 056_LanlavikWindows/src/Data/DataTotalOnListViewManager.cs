@@ -19,7 +19,7 @@ namespace Lanlavik.Windows.Data
     /// Permet gérer les dataTotal encapsulés dans une ListView
     /// </summary>
     /// <typeparam name="TEntityView">Type des vues de la liste</typeparam>
-    internal class DataTotalOnListViewManager<TEntityView> where TEntityView : OwnedEditableObjectBase
+    internal class DataTotalOnListViewManager<TEntityView> where TEntityView : class
     {
         #region DataTotalDataPropertyStrategy
 

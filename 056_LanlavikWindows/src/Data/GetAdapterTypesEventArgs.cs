@@ -9,6 +9,7 @@ namespace Lanlavik.Windows.Data
     public class GetAdapterTypesEventArgs : EventArgs
     {
         private readonly List<Type> _adapterTypes = new List<Type>();
+        private readonly Dictionary<Type, Type> _adaptedAdapterPairTypes = new Dictionary<Type, Type>();
 
         /// <summary>
         /// Types d'adaptateurs à inscrire.
@@ -16,6 +17,14 @@ namespace Lanlavik.Windows.Data
         public List<Type> AdapterTypes
         {
             get { return _adapterTypes; }
+        }
+
+        /// <summary>
+        /// Types d'adaptateurs à inscrire pour un type d'entité donné (clé : type de l'entité, valeur : type de l'adaptateur).
+        /// </summary>
+        public Dictionary<Type, Type> AdaptedAdapterPairTypes
+        {
+            get { return _adaptedAdapterPairTypes; }
         }
     }
 }

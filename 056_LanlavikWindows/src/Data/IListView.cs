@@ -6,7 +6,7 @@ namespace Lanlavik.Windows.Data
     /// <summary>
     /// Liste de vues, vue sans le type de ses éléments.
     /// </summary>
-    public interface IListView
+    public interface IListView : IEnumerable
     {
         /// <summary>
         /// Nombre d'éléments de la liste.

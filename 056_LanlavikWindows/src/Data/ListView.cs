@@ -27,7 +27,7 @@ namespace Lanlavik.Windows.Data
     /// </summary>
     /// <typeparam name="TEntityView">La base de vues métier éditable</typeparam>
     public abstract class ListView<TEntityView> : ListViewBase<TEntityView>, IListViewInternal, IListView, IUIModuleSource, ICollectionViewFactory, INotifyCollectionChanged, INotifyGroupedCollectionChanged, IDataTotalNotificationsListener, ITypeMetaDataProvider, ISelectableListInternal, ISelectableList, IFilteredColumnSource, IVisibleItemPathSource
-        where TEntityView : OwnedEditableObjectBase
+        where TEntityView : class
     {
         /// <summary>
         /// Vue logique sous-jacente
@@ -1152,7 +1152,7 @@ namespace Lanlavik.Windows.Data
                 _canRaiseProperty++;
                 try
                 {
-                    ((OwnedEditableObjectBase)CurrentItem).Refresh();
+                    ((OwnedEditableObjectBase)(object)CurrentItem).Refresh();
                 }
                 finally
                 {

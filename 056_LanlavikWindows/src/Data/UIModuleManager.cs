@@ -141,6 +141,10 @@ namespace Lanlavik.Windows.Data
                     {
                         adapter.AdapterFactory.RegisterAdapterType(adapterType);
                     }
+                    foreach (KeyValuePair<Type, Type> pair in e.AdaptedAdapterPairTypes)
+                    {
+                        adapter.AdapterFactory.RegisterAdapterType(pair.Key, pair.Value);
+                    }
                 }
             }
         }

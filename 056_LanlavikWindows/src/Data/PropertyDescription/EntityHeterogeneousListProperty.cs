@@ -19,7 +19,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         where TEntity : class
         where TEntityView : ViewBase<TEntity>
         where TPropertyListEntity : class
-        where TPropertyListEntityView : OwnedEditableObjectBase, IViewBase<TPropertyListEntity>
+        where TPropertyListEntityView : class, IViewBase<TPropertyListEntity>
     {
 
         /// <summary>

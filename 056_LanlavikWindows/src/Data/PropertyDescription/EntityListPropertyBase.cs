@@ -26,7 +26,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         where TEntity : class
         where TEntityView : ViewBase<TEntity>
         where TPropertyListEntity : class
-        where TPropertyListEntityView : OwnedEditableObjectBase, IViewBase<TPropertyListEntity>
+        where TPropertyListEntityView : class, IViewBase<TPropertyListEntity>
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="EntityListPropertyBase{TEntity, TEntityView, TPropertyListEntity, TPropertyListEntityView, TListView}" /> class.

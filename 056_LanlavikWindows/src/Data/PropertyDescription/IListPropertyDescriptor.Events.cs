@@ -8,7 +8,7 @@ using Lanlavik.Data;
 namespace Lanlavik.Windows.Data.PropertyDescription
 {
     // préview AddItem
-    public class PreviewAddItemEventArgs<TEntityView> : ListPreviewAddItemEventArgsBase<TEntityView> where TEntityView : OwnedEditableObjectBase
+    public class PreviewAddItemEventArgs<TEntityView> : ListPreviewAddItemEventArgsBase<TEntityView> where TEntityView : class
     {
         internal PreviewAddItemEventArgs(IListPropertyDescriptor<TEntityView> property,
                                 ListView<TEntityView> listView, TEntityView newItem) :
@@ -18,7 +18,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     }
 
     // AddItem
-    public class AddItemEventArgs<TEntityView> : ListAddItemEventArgsBase<TEntityView> where TEntityView : OwnedEditableObjectBase
+    public class AddItemEventArgs<TEntityView> : ListAddItemEventArgsBase<TEntityView> where TEntityView : class
     {
         internal AddItemEventArgs(IListPropertyDescriptor<TEntityView> property,
                                 ListView<TEntityView> listView, TEntityView newItem, int index) :
@@ -28,7 +28,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     }
 
     // preview remove items
-    public class PreviewDeleteItemsEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : OwnedEditableObjectBase
+    public class PreviewDeleteItemsEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : class
     {
         private readonly ReadOnlyCollection<TEntityView> _deleteItems;
 
@@ -54,7 +54,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     }
 
     // remove items
-    public class DeleteItemsEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : OwnedEditableObjectBase
+    public class DeleteItemsEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : class
     {
         #region fields
 
@@ -82,7 +82,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     }
 
     // preview current item
-    public class PreviewCurrentItemChangeEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : OwnedEditableObjectBase
+    public class PreviewCurrentItemChangeEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : class
     {
         #region fields
 
@@ -110,7 +110,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     }
 
     // current item
-    public class CurrentItemChangeEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : OwnedEditableObjectBase
+    public class CurrentItemChangeEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : class
     {
         #region fields
 
@@ -141,7 +141,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     }
 
     // preview filter
-    public class PreviewFilterEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : OwnedEditableObjectBase
+    public class PreviewFilterEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : class
     {
         #region fields
 
@@ -189,7 +189,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
         #endregion public properties
     }
 
-    internal class SelectedItemsWeakEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : OwnedEditableObjectBase
+    internal class SelectedItemsWeakEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : class
     {
         #region fields
         private readonly TEntityView _view;
@@ -233,7 +233,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
 
 
     // demande de message de supression
-    public class DeleteRequestMessageEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : OwnedEditableObjectBase
+    public class DeleteRequestMessageEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : class
     {
         #region fields
 
@@ -272,7 +272,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     }
 
     // demande de message de annulation
-    public class CancelRequestMessageEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : OwnedEditableObjectBase
+    public class CancelRequestMessageEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : class
     {
         #region fields
 

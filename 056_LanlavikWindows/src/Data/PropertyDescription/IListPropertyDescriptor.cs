@@ -13,7 +13,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     ///   List PropertyDescriptor Interface for manipulate a property
     /// </summary>
     /// <typeparam name="TPropertyListEntityView">Type of object in the list</typeparam>
-    public interface IListPropertyDescriptor<TPropertyListEntityView> : IInputPropertyDescriptor where TPropertyListEntityView : OwnedEditableObjectBase
+    public interface IListPropertyDescriptor<TPropertyListEntityView> : IInputPropertyDescriptor where TPropertyListEntityView : class
     {
         #region properties
 

@@ -13,7 +13,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     /// </summary>
     /// <typeparam name = "TPropertyListEntityView">Type of object in the list</typeparam>
     internal interface IListPropertyDescriptorInternal<TPropertyListEntityView> : IListPropertyDescriptor<TPropertyListEntityView>,
-                                                                                  IInputPropertyDescriptor, IReadOnlyPropertyDescriptorInternal where TPropertyListEntityView : OwnedEditableObjectBase
+                                                                                  IInputPropertyDescriptor, IReadOnlyPropertyDescriptorInternal where TPropertyListEntityView : class
     {
         #region Methods
         /// <summary>

@@ -7,7 +7,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     /// Carries the item added to a list property and its position; both are fixed when the event is
     /// raised and read-only afterwards.
     /// </summary>
-    public class ListAddItemEventArgsBase<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : Lanlavik.Data.OwnedEditableObjectBase
+    public class ListAddItemEventArgsBase<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : class
     {
 
         private readonly int _index;

@@ -26,7 +26,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     public abstract class ListPropertyDescriptor<TEntity, TEntityView, TPropertyListEntity, TPropertyListEntityView, TListEntityView> : ReadOnlyPropertyDescriptor<TEntity, TEntityView, TListEntityView>, IPropertyDescriptorTypeProvider, IListPropertyDescriptor<TPropertyListEntityView>, IListPropertyDescriptorInternal<TPropertyListEntityView>
         where TEntity : class
         where TEntityView : ViewBase<TEntity>
-        where TPropertyListEntityView : OwnedEditableObjectBase
+        where TPropertyListEntityView : class
     {
 
         /// <summary>

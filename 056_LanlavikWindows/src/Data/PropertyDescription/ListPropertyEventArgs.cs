@@ -6,7 +6,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     /// Base args naming the list property and its list view; the parameterless constructor leaves
     /// both null for subclasses.
     /// </summary>
-    public class ListPropertyEventArgs<TEntityView> : WeakEventArgs where TEntityView : Lanlavik.Data.OwnedEditableObjectBase
+    public class ListPropertyEventArgs<TEntityView> : WeakEventArgs where TEntityView : class
     {
         private readonly IListPropertyDescriptor<TEntityView> _property;
         private ListView<TEntityView> _listView;

@@ -7,7 +7,7 @@ namespace Lanlavik.Windows.Data.PropertyDescription
     /// <summary>
     /// Wraps a standard collection change with the list property and view it came from.
     /// </summary>
-    public class NotifyCollectionChangedEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : Lanlavik.Data.OwnedEditableObjectBase
+    public class NotifyCollectionChangedEventArgs<TEntityView> : ListPropertyEventArgs<TEntityView> where TEntityView : class
     {
         private readonly NotifyCollectionChangedEventArgs _notifyCollectionChangedEventArgs;
 

@@ -3,7 +3,7 @@ using System;
 namespace Lanlavik.Windows.Data.PropertyDescription
 {
 
-    public class PreviewInsertItemEventArgs<TEntityView> : ListPreviewAddItemEventArgsBase<TEntityView> where TEntityView : Lanlavik.Data.OwnedEditableObjectBase
+    public class PreviewInsertItemEventArgs<TEntityView> : ListPreviewAddItemEventArgsBase<TEntityView> where TEntityView : class
     {
 
         /// <summary>

@@ -355,7 +355,7 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
                 return;
             }
 
-            ((IEditableObject)previousSibling).BeginEdit();
+            ((Lanlavik.Data.IEditableObject)previousSibling).BeginEdit();
             ((IElementBaseView)previousSibling).OrderNum++;
             BeginEdit();
             OrderNum--;
@@ -383,7 +383,7 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
             }
 
 
-            ((IEditableObject)nextSibling).BeginEdit();
+            ((Lanlavik.Data.IEditableObject)nextSibling).BeginEdit();
             ((IElementBaseView)nextSibling).OrderNum--;
             BeginEdit();
             OrderNum++;

@@ -281,6 +281,11 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
         /// </summary>
         /// <param name="dataValueId">The data value id.</param>
         void CleanValue(string dataValueId);
+
+        /// <summary>
+        /// Commence l'édition de l'élément.
+        /// </summary>
+        void BeginEdit();
         #endregion methods
 
         #region events

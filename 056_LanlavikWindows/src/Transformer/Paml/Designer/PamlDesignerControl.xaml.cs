@@ -566,7 +566,7 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
             if (_highlightControlDispatcherOperation != null)
                 _highlightControlDispatcherOperation.Abort();
 
-            _highlightControlDispatcherOperation = Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.Loaded, new Action(() =>
+            _highlightControlDispatcherOperation = Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.Loaded, new System.Action(() =>
             {
                 HighlightControl(element);
                 _highlightControlDispatcherOperation = null;
@@ -960,7 +960,7 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
 
             // Loaded priority defers the highlight until after pending layout and binding work,
             // when the preview's visual tree reflects the new selection.
-            _highlightControlDispatcherOperation = Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.Loaded, new Action(() =>
+            _highlightControlDispatcherOperation = Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.Loaded, new System.Action(() =>
             {
                 HighlightControl(currentElement);
                 _highlightControlDispatcherOperation = null;
@@ -1036,7 +1036,7 @@ namespace Lanlavik.Windows.Transformer.Paml.Designer
             var searchedNameResult = pamlPath[1].Split('_').Last();
 
             var itemCount = 0;
-            foreach (var child in element.VisualChildren.Where(currElement => string.Equals(currElement.Name, searchedName, StringComparison.OrdinalIgnoreCase)))
+            foreach (IElementBaseView child in element.VisualChildren.Where(currElement => string.Equals(((IElementBaseView)currElement).Name, searchedName, StringComparison.OrdinalIgnoreCase)))
             {
                 if (string.Equals(itemCount.ToString(CultureInfo.InvariantCulture), searchedNameResult, StringComparison.OrdinalIgnoreCase))
                 {

@@ -1,4 +1,5 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
+using static Lanlavik.Compta.Common.ApplicationParametree.Commun.PamlDescription;
 using Lanlavik.Data;
 using Lanlavik.Transformer.Paml.Designer.Model;
 using Lanlavik.Windows;

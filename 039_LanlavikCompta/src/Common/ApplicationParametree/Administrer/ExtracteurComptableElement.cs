@@ -1,8 +1,7 @@
 using System.Text;
 using System.Windows;
 using Lanlavik.Transformer.Paml.Designer.Model;
-using Lanlavik.Windows.MetaModel.Documentation;
-using Lanlavik.Data.Context;
+using static Lanlavik.Compta.Common.ApplicationParametree.Commun.PamlDescription;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -1,4 +1,5 @@
 using Lanlavik.Transformer.Paml.Designer.Model;
+using static Lanlavik.Compta.Common.ApplicationParametree.Commun.PamlDescription;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

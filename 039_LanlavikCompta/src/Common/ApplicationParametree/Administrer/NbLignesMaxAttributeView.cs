@@ -2,10 +2,8 @@ using System.Text;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Transformer.Paml.Designer.Model;
-using Lanlavik.Windows.MetaModel.Documentation;
 using Lanlavik.Data;
 using Lanlavik.Windows.Transformer.Paml.Designer;
-using Lanlavik.Windows.Transformer.Paml.Designer.PropertyDescription;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

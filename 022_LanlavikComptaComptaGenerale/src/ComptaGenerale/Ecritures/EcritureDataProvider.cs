@@ -5,17 +5,8 @@ using System.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.Entities;
-using Lanlavik.Compta.Rules;
-using GI.External.Contracts.Data;
-using GC.External.Entities;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.R2.Common.Rules.Ecritures;
-using Lanlavik.Compta.R2.Common.Rules.ParamGeneraux.ParamImputations;
-using Lanlavik.Compta.R2.Common.Entities.ParametresGeneraux.ParamImputations;
-using Lanlavik.Compta.CO.Common.Adapters.Ecritures;
-using Lanlavik.Compta.R2.Common.Contracts.Utilitaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

@@ -6,11 +6,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Data;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.R2.Common.Rules.ParamGeneraux.ParamComptes;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.R2.Common.Contracts.Utilitaires;
-using Lanlavik.Compta.R2.Common.Contracts.Analytique.Parametrage;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

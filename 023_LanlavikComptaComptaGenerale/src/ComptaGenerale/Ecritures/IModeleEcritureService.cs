@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Plateforme.Modeles.DBDescriptions;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

@@ -19,8 +19,6 @@ using Lanlavik.Compta.External.ComptaGenerale.Ecritures;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.DataProviders;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.DataProviders;
 using Lanlavik.CFGIP.General.Reglements;
 using StatutReglementV1 = Lanlavik.Compta.External.ComptaGenerale.Consultations.GL.StatutReglementV1;
 

@@ -3,35 +3,16 @@ using System.Collections.Generic;
 using System.Text;
 using System.Transactions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Rapprochements;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.ComptesAutomatiques;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EquivalencesComptables;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Exercices;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Masques;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.MoisSaisie;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.TablesAnalytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Pieces;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Pieces.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PiecesRapprochees;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revalorisations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tableaux;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TauxTVA;
 using Lanlavik.Data;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.MoisSaisie.ChargementMois;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PlanTVA;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TauxTVA.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EquivalencesComptables.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Exercices;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Exercices.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Axes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Documents;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ComptesGeneraux.ParametresGeneraux.ExtractionsReglementaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
@@ -12,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Data;
 using Lanlavik;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ComptesGeneraux.Comptes;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

@@ -1,9 +1,7 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ModelesSaisieEcriture;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-using Lanlavik.Compta.Entities;
 using Lanlavik.Compta.External.ComptaGenerale;
 using Lanlavik.Data;
 using System;

@@ -4,20 +4,13 @@ using System.Data;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ExercicesComptables;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Mouvements;
 using Lanlavik.Compta.External.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.External.ComptaGenerale.Ecritures.CollecteEcriture;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes.Plans;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Data;
-using Lanlavik.Compta.General.Rules;
-using Lanlavik.Compta.General.Res.DossierGI;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.CFGIP.General.Production.Devises;
-using Lanlavik.Compta.MoteurComptable.Rules;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

@@ -2,25 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Codifications;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.NombresDecimaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ContraintesSaisie;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ContraintesSaisie.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Devises.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Options;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Options.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Tables;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.TablesTva;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Tiers.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
-using Lanlavik.Compta.Tools;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

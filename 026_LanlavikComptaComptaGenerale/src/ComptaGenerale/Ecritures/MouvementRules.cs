@@ -8,18 +8,13 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
   using Lanlavik.Compta.Common;
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
-  using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Entities;
-  using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametres.FichierPP111;
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-  using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Devises;
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
-  using Lanlavik.Compta.Constantes;
   using Lanlavik.Compta.External.ComptaGenerale.Analytiques;
   using Lanlavik.Compta.External.ComptaGenerale.Ecritures;
-  using Lanlavik.Compta.External.ComptaGenerale.Ecritures.Collecte;
   using Lanlavik.Compta.External.ComptaGenerale.Ecritures.CollecteEcriture;
   using Lanlavik.Compta.External.ComptaGenerale.TVAs;
   using StatutReglementV1 = Lanlavik.Compta.External.ComptaGenerale.Consultations.GL.StatutReglementV1;

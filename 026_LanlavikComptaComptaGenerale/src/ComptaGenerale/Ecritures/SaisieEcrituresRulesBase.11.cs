@@ -1,7 +1,6 @@
 using Lanlavik;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Entities.Util;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;

@@ -3,8 +3,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EtatsEcritures;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Pointage;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
@@ -19,11 +17,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Rights;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LiaisonsComptables.Modeles;
 using Lanlavik.CFGIP.General.Production.Devises;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Echeanciers.MoyensReglements;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

@@ -3,13 +3,7 @@ using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
 using Lanlavik.Compta.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Plans;
-using Lanlavik.Compta.ComptaGenerale.Administrations.ModelesEcriture;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Administrations.Journaux;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Plans.PlanAnalytique;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Plans.PlanAnalytique.RepartitionAnalytique;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PartenairesEChanges;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

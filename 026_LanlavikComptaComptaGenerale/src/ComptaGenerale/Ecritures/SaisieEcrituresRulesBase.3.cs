@@ -5,27 +5,11 @@ using Lanlavik.Data;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Dossier;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Exercices;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Facturation;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Facturation.Validation;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Echeancier;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.MoteurComptable.Entities;
-using Lanlavik.Compta.MoteurComptable.Rules;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Tva;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Facturation.Validation.Erreurs;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ComptaAnalytique;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ComptaAnalytique.Contracts;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptabilite;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ChargesReportees;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.AssistantEcriture;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ComptaAnalytique.Erreurs;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Mouvements;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

@@ -1,30 +1,17 @@
 using System;
 
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.ConceptsEcritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 
-using Lanlavik.Compta.MoteurComptable.Entity;
 using Lanlavik.Data;
 using Lanlavik.Rights;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Concepts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ParametresControleData.ParamFolio;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ParametresControleData.ControleOperationSaisieEcriture;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Analytiques.ControleAnalytiqueEtalon;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ModelesEcritures;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Exercices.Transformation;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Exercices.Transformation.EventArgs;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Analytiques.ControleAnalytiqueEtalon.Concepts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Passfact;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ModelesAffectations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.BalisesAffectationsAnalytiques;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

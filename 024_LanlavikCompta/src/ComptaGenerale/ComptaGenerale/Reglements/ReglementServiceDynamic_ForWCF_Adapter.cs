@@ -6,7 +6,6 @@ using System.ServiceModel.Channels;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EditionEcritures;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;

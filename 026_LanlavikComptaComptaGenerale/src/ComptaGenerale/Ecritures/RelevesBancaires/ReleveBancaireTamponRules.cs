@@ -13,10 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.Enume
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.Constantes;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrages.ParametrageExercice;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Img;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.LibellesEcriture;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrages.Entities;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
 

@@ -2,24 +2,16 @@ using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Common;
 using Lanlavik.ServiceModel;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Common.UIFormulaire.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Common.Enumerations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Performances;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Common.ServiceModels;
-using Lanlavik.Compta.UtilitairesUI;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Common.UIFormulaire;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.CommonUIEntities.IEntities;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.ValueObjects;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations

@@ -1,16 +1,10 @@
 using System;
 using System.Windows;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.CommentaireCompte;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Engagements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Restaurations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LettrAutomatique.Batch;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LettrAutomatique.Rapprochement;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PointageEcritures.ReleveDetaille;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.CFGIP.Common.Modules;
@@ -18,15 +12,11 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common.Transverses;
 
-using Lanlavik.Compta.ComptaGenerale.Transverses.Parametres;
 using Lanlavik.Data;
 using Lanlavik.Data.FormatState;
-using Lanlavik.Windows.Core;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Input;
-using Lanlavik.Data.Filter;
-using Lanlavik.Compta.OutilsTransverses.BusinessRules;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 {

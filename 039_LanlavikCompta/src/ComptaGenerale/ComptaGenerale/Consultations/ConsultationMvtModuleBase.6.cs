@@ -35,7 +35,6 @@ using Lanlavik.Windows.Controls.Web;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Logs;
 using Lanlavik.Data.Internal;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations

@@ -4,9 +4,7 @@ using System.Linq;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Common.Bases;
 using Lanlavik.Compta.ComptaGenerale.Common.GED;
-using Lanlavik.Compta.ComptaGenerale.Common.Resources;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
@@ -18,22 +16,17 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Elements;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.Contracts;
 using Lanlavik.Data;
 using Lanlavik.Data.Totalization;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Payloads;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Forms;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.Common.Converters;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 {

@@ -1,11 +1,9 @@
 using System;
 
-using Lanlavik.Windows.Helpers;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.GoToFonctionnalite;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations
 {

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Doublon;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Data;
 using System.Windows.Input;

@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Sessions;
 using Lanlavik.Compta.FormProxy;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;

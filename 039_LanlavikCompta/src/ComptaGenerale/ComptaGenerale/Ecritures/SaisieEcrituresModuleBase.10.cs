@@ -15,24 +15,12 @@ using Lanlavik.Messaging;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Framework;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Reports;
-using Lanlavik.Data.Reports;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Plansdecomptes.RechercheCompte;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Equilibres.Gestion;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Divers.RecapTVA;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.Tresorerie.Transverses.Constantes;
-using Lanlavik.Compta.Tresorerie.Transverses;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tablescomptes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Divers.TablesVentilation;
-using Lanlavik.Windows.Reports.DataSource;
-using Lanlavik.Windows.Elements;
 using System.Linq.Expressions;
 
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
@@ -40,7 +28,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 
 #endregion

@@ -16,8 +16,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieImputationAuto;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieSurPiece;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;

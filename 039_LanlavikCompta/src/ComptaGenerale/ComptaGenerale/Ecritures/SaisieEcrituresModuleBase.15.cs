@@ -3,8 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieSurPieceAvecStockage;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieSurPieceSansStockage;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
@@ -25,7 +23,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RechercheEcritures;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
-    using Lanlavik.Compta.ComptaGenerale.Transverses.EI.Gi.Impl;
     using Lanlavik.Windows.Input;
 
     /// <summary>

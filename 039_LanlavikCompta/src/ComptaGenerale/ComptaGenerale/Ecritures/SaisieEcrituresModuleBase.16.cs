@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

@@ -8,31 +8,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
   using System.Windows.Input;
   using Lanlavik;
   using Lanlavik.Compta.ComptaGenerale;
-  using Lanlavik.Compta.Accesseurs.Util;
   using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-  using Lanlavik.Compta.Data.Definition.Ecritures;
-  using Lanlavik.Compta.Data.Definition.Generique;
-  using Lanlavik.Compta.Entities;
-  using Lanlavik.Compta.Entities.Ecritures;
-  using Lanlavik.Compta.Entities.Emprunt;
-  using Lanlavik.Compta.Entities.ModeleEcriture;
-  using Lanlavik.Compta.Entities.Tiers;
-  using Lanlavik.Compta.Exceptions;
   using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-  using Lanlavik.Compta.UIContracts.Emprunt;
-  using Lanlavik.Compta.UIEntities;
   using Lanlavik.ComponentModel;
   using Lanlavik.Data;
-  using Lanlavik.Data.Client.Factories;
-  using Lanlavik.Data.Client.Util;
   using Lanlavik.Rights;
   using Lanlavik.Windows;
   using Lanlavik.Windows.Data;
   using Lanlavik.Windows.Data.Internal;
   using Lanlavik.Windows.Data.PropertyDescription;
   using Lanlavik.Windows.Input;
-  using Lanlavik.Windows.Interop;
-  using Lanlavik.Windows.Navigation;
 
   #endregion
   /// <summary>

@@ -12,16 +12,9 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Windows.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Libelles;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Resources;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures.AutomatismeModeleOD;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Moteurs.MoteurComptable;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Moteurs.MoteurComptable.Rules;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies.Base;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

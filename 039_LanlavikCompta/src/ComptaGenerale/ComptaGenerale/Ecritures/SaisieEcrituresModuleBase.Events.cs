@@ -8,31 +8,21 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.CloturesMensuelles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.MoteurComptable;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Vues;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Periodes;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-    using Lanlavik.Compta.ComptaGenerale.Transverses.Behaviors;
-    using Lanlavik.Compta.ComptaGenerale.Transverses.DonneesMission;
-    using Lanlavik.Compta.Entities;
     using Lanlavik.ComponentModel;
     using Lanlavik.Data;
-    using Lanlavik.Data.Queryable;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.Internal;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Data.UI;
-    using Lanlavik.Windows.WPF.Controls;
 
     public abstract partial class SaisieEcrituresModuleBase
     {

@@ -9,7 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -37,7 +36,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -146,7 +144,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -198,7 +195,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -258,7 +254,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -305,7 +300,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -369,7 +363,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -408,7 +401,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -448,7 +440,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -495,7 +486,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -559,7 +549,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -602,7 +591,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -659,7 +647,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -732,7 +719,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -770,7 +756,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -808,7 +793,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -846,7 +830,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -892,7 +875,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -943,7 +925,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
@@ -1039,7 +1020,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Controles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;

@@ -1,5 +1,4 @@
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Windows.Data.Attributes;
 using Lanlavik.Windows.Input;
 using System;
 using System.Windows;

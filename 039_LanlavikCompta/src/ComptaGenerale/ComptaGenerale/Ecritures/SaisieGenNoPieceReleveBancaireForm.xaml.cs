@@ -1,6 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Events;
     using Lanlavik.Compta.Common;
     using Lanlavik.ComponentModel;
     using Lanlavik.Data;

@@ -32,11 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using System.Globalization;
 
     using Lanlavik.Progiciel.Windows;
-    using Lanlavik.Progiciel.Windows.Controls.Treatment;
     using Lanlavik.Windows.Controls;
-    using Lanlavik.Windows.Data.Base;
-    using Lanlavik.Windows.Helpers;
-    using Lanlavik.Windows.Internal;
     using Lanlavik.Windows.Lookups.Internal;
     using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
 

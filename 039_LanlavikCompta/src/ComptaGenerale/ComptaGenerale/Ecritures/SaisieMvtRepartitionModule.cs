@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieMvtRepartition;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RouleauDeSaisie;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;

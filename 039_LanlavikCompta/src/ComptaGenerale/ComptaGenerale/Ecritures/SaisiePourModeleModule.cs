@@ -12,9 +12,7 @@ using Lanlavik.Rights;
 using Lanlavik.Reporting;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ventilations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tiers;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 {

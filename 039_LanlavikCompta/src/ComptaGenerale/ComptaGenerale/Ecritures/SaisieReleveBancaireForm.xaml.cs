@@ -5,7 +5,6 @@ using Microsoft.Windows.Controls;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Controls;
 using Lanlavik.Compta.Common.Transverses;
-using Lanlavik.Compta.ComptaGenerale.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Calculs;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Calculs.AccessoiresMouvements;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Calculs.Strategies;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.EcheanciersMouvement;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
@@ -18,17 +14,12 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesA
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
-using LanlavikData.RemotingContracts.EntitySet;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Enumerable;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Proxy;
-using Lanlavik.Windows.Data.UIService;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.Mvvm;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

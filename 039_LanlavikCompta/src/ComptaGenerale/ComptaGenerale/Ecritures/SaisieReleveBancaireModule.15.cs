@@ -15,14 +15,10 @@ using Lanlavik.CFGIP.General.Tiers;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Transformations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UITypes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TauxTVA;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
@@ -31,14 +27,9 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Utils;
-using Lanlavik.Windows.Utils;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Rules;
 
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Services;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Transformations;
 using Args = Lanlavik.Compta.ComptaGenerale.Common.UIFunctionArgLibrary;
 
 

@@ -10,7 +10,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 	using Lanlavik.CFGIP.General.Tiers;
 	using Lanlavik.Compta.Common;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-	using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Entreprises;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures;
@@ -20,7 +19,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-	using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Enumerations;
 	using Lanlavik.Data;
 	using Lanlavik.Progiciel.ServiceModel;
 	using Lanlavik.ServiceModel;
@@ -30,7 +28,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
 	using Lanlavik.Windows.Data.Internal;
 	using Lanlavik.Windows.Data.PropertyDescription;
 	using Lanlavik.Windows.Input;
-	using GI.Compta.Gadget.ServiceModel.Services;
 
 	/// <summary>
 	/// Un module de saisie de relevé bancaire qui sert d'intermédiaire entre la vue et le

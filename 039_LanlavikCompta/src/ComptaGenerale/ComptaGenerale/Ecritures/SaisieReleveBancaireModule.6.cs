@@ -10,7 +10,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using Lanlavik.Data;
-    using Lanlavik.Data.MWC;
     using Lanlavik.Rights;
     using Lanlavik.ServiceModel;
     using Lanlavik.Windows;

@@ -7,8 +7,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Data.Internal;
-using Lanlavik.Progiciel.Configurator;
-using Lanlavik.Progiciel.PowerSearch;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

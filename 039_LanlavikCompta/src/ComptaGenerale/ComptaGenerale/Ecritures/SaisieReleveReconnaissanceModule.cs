@@ -20,9 +20,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures.Proxys;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures.Reconnaissance.Proxys;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures.Reconciliation;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures

@@ -2,15 +2,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Soldes {
     using System;
     using System.Collections.Generic;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-    using Lanlavik.Compta.AccesValeurs;
     using Lanlavik.Compta.Common.ApplicationParametree;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
     using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Utilitaires;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrages.Codes.CompteGeneral;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrages.Codes.CompteGeneral.Systeme;
-    using Lanlavik.Compta.Entities;
     using Lanlavik.Data;
     using Lanlavik.Data.Framework;
     using Lanlavik.ServiceModel;

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDeBord;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDeBord.Enumerations;
 using System.Collections.Generic;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDeBord {
@@ -7,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDe
     using System.ServiceModel;
     using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDeBord;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TableauxDeBord.Enumerations;
     using Lanlavik.Data;
 
     /// <summary>

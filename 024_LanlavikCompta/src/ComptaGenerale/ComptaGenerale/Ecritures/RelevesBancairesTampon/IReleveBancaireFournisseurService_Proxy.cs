@@ -10,7 +10,6 @@ using Lanlavik.ServiceModel.Framework;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Referentiels.Fournisseurs;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon
 {

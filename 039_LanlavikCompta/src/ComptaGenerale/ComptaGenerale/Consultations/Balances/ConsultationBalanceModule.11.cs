@@ -19,7 +19,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.Compta.UIEntities;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Progiciel;
 using Lanlavik.Data;

@@ -16,7 +16,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
     using Lanlavik.Data;
     using Lanlavik.Windows;
-    using Database;
     using LibrairiesTechniques.Notifications;
     using Periodes.PeriodesTravail;
     using System;

@@ -4,7 +4,6 @@ using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Accessors;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Windows;

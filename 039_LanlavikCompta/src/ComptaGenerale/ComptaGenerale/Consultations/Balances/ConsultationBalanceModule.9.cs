@@ -4,22 +4,11 @@ using System.ComponentModel;
 using System.Windows;
 
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.CriteresConsultationBalance;
-using Lanlavik.Compta.CFGIP.Common.Dictionnaires.Entreprises.Displayers;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Donnees;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Constructeurs.Commandes;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Constructeurs;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.CodeDouble;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.ExceptionsPersonnalisees;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Constructeurs.Filtre;
 
 using IWBus = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Adaptateurs.ConsultationBalanceAdaptateur;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.CriteresConsultationBalance.Calculs;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.CriteresConsultationBalance.Calculs.RowSeter;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;

@@ -1,15 +1,8 @@
 using System;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Common.Localization;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes.Actions.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Provider;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.EcrituresComptables;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Session.Librairie.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Loi_1882.Data;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Session.Librairie.ExerciceBudgetaire;
 using System.Linq.Expressions;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

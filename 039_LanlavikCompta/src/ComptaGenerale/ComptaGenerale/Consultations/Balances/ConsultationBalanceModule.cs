@@ -1,21 +1,7 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Droits;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Droits;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Parametres;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.BalancesAChMrG;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance.Calculateurs;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Partage;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Echanges.ImportExportDonnees;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Impressions.Etats;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LotsDocumentsDossier;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Manipulations.ManipDossier.OuvertureCloture;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Manipulations.ManipDossier.Renumerotation;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Transactions.RechercheRapprochement;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Permissions.Plateforme;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Rapprochements.AgregationMO;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Rapprochements.ConsultationRapprochement;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Rapprochements.DocumentsGED;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
@@ -29,10 +15,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Windows;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.MenusContextuels;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.OrdresPaiement;
-using Lanlavik.Data.ViewModel;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.OD;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances
 {

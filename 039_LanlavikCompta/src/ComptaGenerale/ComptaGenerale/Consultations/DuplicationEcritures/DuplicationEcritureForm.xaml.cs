@@ -1,9 +1,7 @@
 using System;
 using Lanlavik.Windows.Data.Internal;
 
-using Lanlavik.Windows.Data.Validation;
 using Lanlavik.Data;
-using Lanlavik.Data.Properties;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Controls;

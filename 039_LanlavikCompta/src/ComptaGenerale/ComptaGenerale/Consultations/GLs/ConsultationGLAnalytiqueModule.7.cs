@@ -31,10 +31,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.UI;
-using Lanlavik.Windows.DialogBoxPanels;
-using Lanlavik.Windows.Ribbon;
-using Lanlavik.Windows.ToolBar;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 {

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Bases.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;

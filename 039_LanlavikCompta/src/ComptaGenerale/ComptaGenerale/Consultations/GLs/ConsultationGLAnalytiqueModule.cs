@@ -9,14 +9,12 @@ using Lanlavik.Windows.Data.Internal;
 using Microsoft.Windows.Controls;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Rights;
-using Lanlavik.Windows.Data.ServiceProvider;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGL.Enumeration;
-using Lanlavik.Compta.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIControls;
@@ -25,13 +23,9 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Exercices;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Helpers;
 
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Stocks;
-using Lanlavik.Compta.ComptaGenerale.Consultations.GLs;
 
 
 

@@ -4,9 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consultati
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Sequence.Views;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Stocks.MC.Constante;
-using Lanlavik.Compta.ComptaGenerale.ParametresGeneraux.MC.ComptaGenerale.ParametresGeneraux.Tiers.Enumerations;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -12,7 +12,6 @@ using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common.Transverses;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Progiciel.Windows.AccesseursCommun;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Themes;
 using Microsoft.Windows.Controls;

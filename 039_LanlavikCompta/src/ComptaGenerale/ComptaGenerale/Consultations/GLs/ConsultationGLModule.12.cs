@@ -26,7 +26,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Data.PropertyDescription;
 
-using Lanlavik.Reporting.Windows;
 using Lanlavik.Windows.Controls;
 
 using Lanlavik.CFGIP.General.Production.Devises;

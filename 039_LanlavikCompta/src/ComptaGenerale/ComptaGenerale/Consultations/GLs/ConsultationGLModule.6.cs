@@ -19,7 +19,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Collections;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;

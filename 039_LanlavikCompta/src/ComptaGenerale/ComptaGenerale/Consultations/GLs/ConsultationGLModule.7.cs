@@ -3,11 +3,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
     using System.Linq;
     using Data;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes.UIRules;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Internal.GLs;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Mouvements.UIRules;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
@@ -15,7 +12,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Windows.Types;
     using Lanlavik.ServiceModel;
     using Wait = Lanlavik.Wait;
     using ConsultationGLUIView = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGL.ConsultationGLUIView;

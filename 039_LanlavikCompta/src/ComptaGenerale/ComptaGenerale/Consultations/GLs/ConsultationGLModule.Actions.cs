@@ -5,11 +5,9 @@ using System.Linq;
 using System.Windows;
 
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Interop;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;

@@ -12,7 +12,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Constantes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGL;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Rules.Statuts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
@@ -21,16 +20,12 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
-using Lanlavik.Compta.Modules;
 using Lanlavik.Data;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Localization;
-using Lanlavik.Windows.Print;
-using Lanlavik.Windows.View;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
 {

@@ -2,7 +2,6 @@ using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGL;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
-using Lanlavik.Compta.ComptaGenerale.Periodes.EntityProvider;
 using Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;

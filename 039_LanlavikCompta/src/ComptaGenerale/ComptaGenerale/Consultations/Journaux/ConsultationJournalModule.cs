@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Enume
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UI;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations;
@@ -32,14 +31,11 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Expressions;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.Validation;
 
 using Microsoft.Win32;
-using Lanlavik.Compta.ComptaGenerale.Common.Ressources;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
@@ -48,8 +44,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;using Lanlavik.Progiciel.Windows;
 using Lanlavik.Data.FormatState;
-using Lanlavik.Windows.Extensions;
-using Lanlavik.Windows.Threading;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Journaux
 {

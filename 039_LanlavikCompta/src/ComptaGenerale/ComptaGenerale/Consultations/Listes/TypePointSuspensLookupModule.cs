@@ -4,8 +4,6 @@ using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements.ConsultationRapportTraitement;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Suspens.ConsultationEcrituresEnSuspens.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Suspens.SuspensEnANomalieSansAucuneEcriture.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

@@ -2,17 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Restaurations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Types;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Parametres;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.Transverses;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Core.Contracts;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 

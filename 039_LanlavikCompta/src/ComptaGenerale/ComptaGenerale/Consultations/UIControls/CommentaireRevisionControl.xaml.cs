@@ -8,11 +8,7 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 
 using System.Linq.Expressions;
-using Lanlavik.Compta.ft;
-using Lanlavik.Compta.ft.Windows.Data.DataGrid;
 using Lanlavik.Data;
-using Lanlavik.Data.QueryFilter;
-using Lanlavik.Data.Mapping;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Input;
@@ -21,9 +17,7 @@ using Lanlavik.Windows.Rights;
 using Microsoft.Windows.Controls;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
-using Lanlavik.Compta.Entities.VariablesSageBase;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
-using Lanlavik.Compta.InterfacesCtMetierCommun;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls {
     /// <summary>

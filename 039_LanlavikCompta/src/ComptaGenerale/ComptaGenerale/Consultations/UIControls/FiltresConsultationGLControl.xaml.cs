@@ -2,14 +2,12 @@ using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.Consultations.Entities;
 using Lanlavik.Compta.Plateforme;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Compta.Plateforme.Accesseurs;
 
 using Lanlavik.Compta.ComptaGenerale.Consultations;
-using Lanlavik.Compta.ComptaGenerale.Consultations.UIControls;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIControls
 {

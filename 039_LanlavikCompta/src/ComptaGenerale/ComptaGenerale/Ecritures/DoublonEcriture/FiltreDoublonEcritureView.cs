@@ -22,7 +22,6 @@ using Lanlavik.Windows.Data;
 
 using Lanlavik.Windows.Data.PropertyDescription;
 
-using Lanlavik.Windows.Framework;
 
 
 

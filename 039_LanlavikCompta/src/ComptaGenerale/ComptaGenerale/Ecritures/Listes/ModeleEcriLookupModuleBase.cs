@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Generales;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Listes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
@@ -12,7 +11,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Periodes.Dates;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes
 {

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.Compta.Library.Commun;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.Query;
 using Lanlavik.Data.Query.Internal;
-using Lanlavik.Data.Internal.Expressions;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 

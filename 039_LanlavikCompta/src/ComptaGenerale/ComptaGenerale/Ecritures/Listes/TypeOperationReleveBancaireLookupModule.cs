@@ -8,7 +8,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Lookups;
 using System.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Messages;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes
 {

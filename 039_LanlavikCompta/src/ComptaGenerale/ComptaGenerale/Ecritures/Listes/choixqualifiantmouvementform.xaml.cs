@@ -5,7 +5,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.ComponentModel;
-using Lanlavik.Windows.UIActions;
 using Lanlavik.Progiciel.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Listes

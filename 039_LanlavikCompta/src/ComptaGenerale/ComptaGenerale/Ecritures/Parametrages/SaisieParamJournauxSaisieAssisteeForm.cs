@@ -1,14 +1,10 @@
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using System.Windows;
-using Lanlavik.Compta.Common.Client;
 using Lanlavik.Windows.Data;
 using System.Windows.Controls;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Data.XmlForWpf;
-using Lanlavik.Progiciel.Contract;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Progiciel.Entities;
 using Lanlavik.Compta.Common.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages

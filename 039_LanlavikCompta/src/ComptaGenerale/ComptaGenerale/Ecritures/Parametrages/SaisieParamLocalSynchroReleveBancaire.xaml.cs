@@ -12,7 +12,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages
     using Lanlavik.Windows;
     using Lanlavik.Windows.Controls;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Navigation;
 
     /// <summary>
     /// Interaction logic for SaisieParamLocalSynchroReleveBancaireForm.xaml

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Report.Common;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences

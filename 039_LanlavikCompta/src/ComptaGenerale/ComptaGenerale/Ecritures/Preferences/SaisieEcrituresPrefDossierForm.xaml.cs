@@ -19,10 +19,8 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Lookups.LookupKinds;
-using Lanlavik.Windows.Data.Internal.Shared;
 using System.Text;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Forms.DataGrid;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences
 {

@@ -17,7 +17,6 @@ using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations;
 using Lanlavik.Windows.Lookups.LookupKinds;
 using System;
-using Lanlavik.Windows.Forms;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Preferences

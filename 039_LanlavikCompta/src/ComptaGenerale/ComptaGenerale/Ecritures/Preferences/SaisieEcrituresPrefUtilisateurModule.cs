@@ -14,7 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.Common.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele;
 using Lanlavik.Compta.ComptaGenerale;

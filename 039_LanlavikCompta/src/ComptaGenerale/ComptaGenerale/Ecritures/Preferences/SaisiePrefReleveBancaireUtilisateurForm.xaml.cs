@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences.Parametrage.Actions;
 using Lanlavik.Compta.ComptaGenerale.DBDescription.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Data;

@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Structures;
 using System.Collections.Generic;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences.Parametrage.Actions;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
     using System.Collections.Generic;
     using System.CodeDom.Compiler;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Entities.Converters;
     using Lanlavik.Windows.Lookups;
 
     public class CompteBancaireReleveBancaireView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires.CompteBancaireReleveBancaire>

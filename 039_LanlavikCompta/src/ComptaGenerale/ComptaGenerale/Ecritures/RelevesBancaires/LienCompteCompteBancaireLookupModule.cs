@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
 {
     using System.CodeDom.Compiler;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Entities.Converters;
     using Lanlavik.Windows.Lookups;
     using System.Collections.Generic;
 

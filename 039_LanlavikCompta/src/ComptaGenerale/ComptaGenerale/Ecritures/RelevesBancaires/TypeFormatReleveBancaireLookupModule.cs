@@ -2,9 +2,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancair
 {
     using System.Collections.Generic;
     using System.Linq;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Base;
     using Lanlavik.Windows.Lookups;
-    using Lanlavik.Windows.Properties;
 
     /// <summary>
     /// Paramètres du lookup TypeFormatReleveBancaire.

@@ -1,9 +1,7 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires
 {
     using System.Collections.Generic;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Base;
     using Lanlavik.Windows.Lookups;
-    using Lanlavik.Windows.Properties;
 
     /// <summary>
     /// Paramètres du lookup TypeOperation.

@@ -1,6 +1,5 @@
 using System;
 
-using Lanlavik.Compta.ComptaGenerale.Common.Entities;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

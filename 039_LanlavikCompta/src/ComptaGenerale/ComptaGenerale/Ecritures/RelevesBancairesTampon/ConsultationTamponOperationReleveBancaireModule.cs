@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using Lanlavik.Compta.ComptaGenerale.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.ConsultationTamponOperationReleveBancaire;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

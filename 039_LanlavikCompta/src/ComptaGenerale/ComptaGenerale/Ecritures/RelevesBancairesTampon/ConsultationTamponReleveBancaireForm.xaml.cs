@@ -3,15 +3,12 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls.Primitives;
 
-using Lanlavik.Compta.ComptaGenerale.Common.Entities;
-using Lanlavik.Compta.ComptaGenerale.Common.UIContracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon.ConsultationTamponReleveBancaire;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Host;
-using Lanlavik.Windows.UIContracts.Security;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancairesTampon
 {

@@ -1,19 +1,16 @@
 using System;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.PropertyRules;
 
 using System.Windows.Controls;
 
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Referentiels.Enumerations;
 using Lanlavik.Data;
 using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using System.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcheanceMouvement
 {
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Referentiels;
 
     /// <summary>
     /// Vue affichant une instance de <see cref="EcheanceMouvementUI"/>

@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.BusinessRules;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritureModele;

@@ -4,22 +4,16 @@ using System.Text;
 using System.Windows;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Data.Collections;
-using Lanlavik.Data.Entities;
-using Lanlavik.Data.Location;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Data.Totalization;
 using Lanlavik.Resources;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.EditingProperty;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.SortFilter;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.Internal;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures

@@ -12,9 +12,7 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Windows;
 using System.Windows;
 using System.Windows.Media;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules.Stategies;
 using System.Windows.Threading;
-using Lanlavik.Compta.EntityBase;
 // Patch SALSA : 19153
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures

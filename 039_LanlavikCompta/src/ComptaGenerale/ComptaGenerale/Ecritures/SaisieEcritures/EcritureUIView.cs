@@ -4,18 +4,12 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Xml.Serialization;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.CoreFunctionalEntities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GUI.Audit;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Query;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Plugins.Producers.Comptes;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Editors;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures
 {

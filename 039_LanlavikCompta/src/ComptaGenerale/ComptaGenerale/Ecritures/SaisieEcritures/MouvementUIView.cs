@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Administrations.Tableaux;
 using System;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcritures {
@@ -6,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Lookups;
-    using Lanlavik.Compta.CO.Common;
     using System.Xml.Serialization;
     using System.Windows;
     using System.Windows.Controls;
@@ -14,10 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieEcriture
     using System.Windows.Media.Animation;
     using System.Resources;
     using System.Globalization;
-    using Lanlavik.Compta.ComptaGenerale.Common.UIRules;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Administrations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Transports;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
     using System.Windows.Forms;
     using Lanlavik.CFGIP.General.Production.Devises;

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieImportMa
 
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.Edition;
     using Lanlavik.Windows.Data.PropertyDescription;
 
     public partial class ImportManuelReleveBancaireUIView : EntityViewBase<ImportManuelReleveBancaireUI>

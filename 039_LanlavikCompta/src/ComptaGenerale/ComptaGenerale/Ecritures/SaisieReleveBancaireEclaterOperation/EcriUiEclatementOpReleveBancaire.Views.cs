@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.SaisieReleveBa
 
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.Edition;
     using System.CodeDom.Compiler;
     using Lanlavik.Windows.Data.PropertyDescription;
 

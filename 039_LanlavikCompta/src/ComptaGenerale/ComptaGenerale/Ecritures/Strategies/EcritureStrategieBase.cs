@@ -6,7 +6,6 @@ using System.Windows.Media;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.Strategies;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.BonsAPayers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
@@ -26,9 +25,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.VariablesLibelle.Enumerations;
-using Lanlavik.Compta.ComptaGeneraleEntities;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
 {

@@ -15,7 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RelevesBancaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Plan;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
 {

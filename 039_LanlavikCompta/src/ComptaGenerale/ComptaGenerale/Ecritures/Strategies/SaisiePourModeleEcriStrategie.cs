@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Lanlavik.Compta.Common.Strategies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Exceptions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 using Lanlavik.Data;
 

@@ -1,7 +1,6 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Strategies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Exceptions;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies
 {

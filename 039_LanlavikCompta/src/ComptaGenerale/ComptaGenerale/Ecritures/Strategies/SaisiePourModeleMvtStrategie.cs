@@ -1,9 +1,6 @@
 using Lanlavik.Compta.Common.Strategies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Ecritures;
-using Lanlavik.Compta.Data.Data;
-using Lanlavik.Compta.UI.Controls;
-using Lanlavik.Compta.UIC.AideSaisie.Entities;
 using static Lanlavik.Compta.Common.Listes.ListesTableUI;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies

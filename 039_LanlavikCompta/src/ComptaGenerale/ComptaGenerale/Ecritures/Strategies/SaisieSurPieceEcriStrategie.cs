@@ -6,8 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
-using Lanlavik.Compta.CFGIP.General.Accessors;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ParametresComptaGenerale.Contracts.Accessors;
 using Data = Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Strategies

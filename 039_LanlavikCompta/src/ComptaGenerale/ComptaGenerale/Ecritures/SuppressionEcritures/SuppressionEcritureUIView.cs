@@ -7,7 +7,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Windows.Rules;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;

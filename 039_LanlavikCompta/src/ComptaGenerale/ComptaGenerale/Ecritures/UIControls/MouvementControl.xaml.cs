@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Input;
 
-using Lanlavik.Compta.ComptaGenerale.Common.Groupages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Common.Entities;
 using Lanlavik.Data;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;

@@ -3,7 +3,6 @@ using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.GestionFocus;
 using Lanlavik.Rights;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Enumerations;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules

@@ -6,17 +6,9 @@ using System.Windows.Controls;
 using Lanlavik.Compta.Common.Entities;
 
 using Lanlavik.Windows;
-using Lanlavik.Windows.PF;
 using Lanlavik.Data;
-using Lanlavik.Reporting.Windows;
-using Lanlavik.Windows.UIEntities;
-using GI.ExternalContracts;
-using GI.ExternalEntities;
-using Lanlavik.Windows.Converters;
 using Lanlavik.Windows;
 using Lanlavik.Reporting;
-using Lanlavik.Data.Common;
-using Lanlavik.Compta.Resources.Unlocalized;
 
 using IPReporting = Lanlavik.Reporting; 
 #endregion

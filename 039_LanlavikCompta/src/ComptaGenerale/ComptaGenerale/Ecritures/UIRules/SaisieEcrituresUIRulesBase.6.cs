@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Clotures.Periodiques.CumulTVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
 using Lanlavik.Data;
 

@@ -1,12 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.RulesManager;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.RCE.UI;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Respool.Events;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Respool.UI.Entities;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ReventilationMontantDetaille;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Calcul;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.UI;
 using Lanlavik.Data;
 using System;
 using System.Collections.Generic;

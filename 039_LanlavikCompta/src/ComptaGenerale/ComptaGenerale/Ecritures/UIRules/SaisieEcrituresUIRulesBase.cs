@@ -5,15 +5,9 @@ using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.Plateforme.PlateformeCommon.Dossier.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Repartitions;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametres.Compagnies;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.SectionAAnalytique;
 using System.Windows.Media;
-using Lanlavik.Compta.Plateforme.PlateformeCommon.Params.ParamsCompte.Centralisateurs;
-using Lanlavik.Compta.Plateforme.PlateformeCommon.CompagnieCommune.Compagnies;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules
 {

@@ -4,15 +4,10 @@ using System.Linq;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVA.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
-using Lanlavik.Compta.MoteurComptable.Entities.Modeles;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using System.Windows;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIContracts;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Devises;
-using Lanlavik.Compta.Res.Unlocalized;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.UIRules

@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIControls;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Host;
 using Lanlavik.Reporting;
-using Lanlavik.Reporting.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 

@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages.ConsultationRapprochement;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UI;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Data;

@@ -10,9 +10,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
     using Lanlavik.Data;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.Entity;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Data.Validation;
     using Lanlavik.Rights;
     using System.Linq;
 

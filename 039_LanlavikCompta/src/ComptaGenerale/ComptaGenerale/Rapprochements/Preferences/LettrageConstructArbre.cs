@@ -2,10 +2,7 @@ using System;
 using System.Windows.Input;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Preferences.Rubriques;
-using Lanlavik.Compta.ComptaGenerale.Preferences.RubriquesConstructArbres;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.Progiciel.Tools.Windows.PropertyGrid;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Compta.Plateforme.Accesseurs.Accesseur;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIControls
 {

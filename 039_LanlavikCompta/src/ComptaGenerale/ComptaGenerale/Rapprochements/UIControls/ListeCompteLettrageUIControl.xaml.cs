@@ -5,8 +5,6 @@ using System.Windows.Data;
 using System.Windows.Media.Animation;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.ExportUtils;
-using Lanlavik.Compta.Plateforme.Accesseurs.Accesseur;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIControls
 {

@@ -9,7 +9,6 @@ using Lanlavik.Data;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Contracts.BusinessDataProviders;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.Windows;
 

@@ -6,8 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules
     using System.Collections.Generic;
     using Lanlavik;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.Common.Client;
-    using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Comptes;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Contracts.BusinessDataProviders;
 using Lanlavik.Compta.Common;
 using System.Data;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;

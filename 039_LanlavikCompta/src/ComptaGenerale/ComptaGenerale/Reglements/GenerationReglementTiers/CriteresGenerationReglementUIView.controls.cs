@@ -11,9 +11,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.GenerationReg
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Paiements;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIFacades;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
@@ -22,7 +20,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.GenerationReg
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Lookups;
-    using Lanlavik.Windows.Lookups.ProxyLookups;
     /// <summary>Represents a view of the <see cref="CriteresGenerationReglementUIView"/> entity.</summary>
     public partial class CriteresGenerationReglementUIView : EntityViewBase<CriteresGenerationReglementUI>
     {

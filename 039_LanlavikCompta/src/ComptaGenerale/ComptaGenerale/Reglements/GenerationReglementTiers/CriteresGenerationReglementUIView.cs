@@ -14,22 +14,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.GenerationReg
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Autres;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Paiements;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIFacades;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
     using Lanlavik.Data;
-    using Lanlavik.Data.PropertyAccess;
-    using Lanlavik.Data.Proxies;
     using Lanlavik.Rights;
     using Lanlavik.ServiceModel;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Lookups;
-    using Lanlavik.Windows.Lookups.ProxyLookups;
 
     /// <summary>
     /// Vue de l'entité CriteresGenerationReglementUI

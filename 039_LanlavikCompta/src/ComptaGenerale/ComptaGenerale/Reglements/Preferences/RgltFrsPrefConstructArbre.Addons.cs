@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Uis.ReglementFournisseurs;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Data;
 using Lanlavik.Windows;

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using GI.Entities.Common;
 using System.Windows.Controls;
 using Lanlavik.Windows;
 using Lanlavik.Windows;
@@ -12,11 +11,7 @@ using System.Windows.Media.TextFormatting;
 using System.Windows.Controls.Primitives;
 using IO = System.IO;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Converters;
-using Lanlavik.Data.Common;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Compta.MoteurComptable.Entities;
-using Lanlavik.Compta.MoteurComptable.Contracts;
 using CO.Res.Unlocalized;
 using Lanlavik.Windows.Prototype;
 using Lanlavik.ServiceModel;

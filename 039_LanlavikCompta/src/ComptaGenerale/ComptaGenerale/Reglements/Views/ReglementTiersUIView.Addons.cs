@@ -1,13 +1,10 @@
 using System.ComponentModel.Design;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Services;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.UIRules;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Controls.Framework;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Uis.ReglementFournisseurs;
 using System.Collections.Specialized;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Preferences;
 

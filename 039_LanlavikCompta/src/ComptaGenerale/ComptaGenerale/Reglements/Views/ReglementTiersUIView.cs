@@ -1,7 +1,6 @@
 using System.CodeDom.Compiler;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Uis.ReglementFournisseurs;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements.Views
 {

@@ -6,8 +6,6 @@ using System.Windows.Documents;
 using System.Windows.Forms;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ExercicesComptables;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.ExercicesComptables.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Balance;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
@@ -19,12 +17,10 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.ConsultationBalance;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Interop;
-using Lanlavik.Compta.UIRules.ComptaGenerale.Consultations.Balances.Interop;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Administrations.Revisions;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Adaptateurs
 {

@@ -21,7 +21,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.E
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.Utilitaires;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.UIRules

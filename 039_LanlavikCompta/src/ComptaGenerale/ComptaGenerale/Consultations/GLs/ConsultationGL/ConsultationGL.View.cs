@@ -7,13 +7,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.Consul
 	using System.Xml.Serialization;
 	using Lanlavik;
 	using Lanlavik.Data;
-	using Lanlavik.Data.Metadata;
 	using Lanlavik.Reflection;
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.Internal;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Windows.PropertyDescriptor;
 	using Lanlavik.Windows.Prototype;
 	using Lanlavik.Rights;
 	#pragma warning disable CSCPW1

@@ -1,21 +1,13 @@
 using System;
 using System.Windows;
-using Lanlavik.Compta.BaseContracts;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.OperationsDiverses.Comptabilisations.Views;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages;
-using Lanlavik.Windows.Data.ItemsSource;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Helper;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Selections;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Selections.Views;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages.Views;
 using Lanlavik.Windows.Host;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGLAnalytique;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGLAnalytique.Views;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGL

@@ -1,13 +1,10 @@
 using System.Windows;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGLAnalytique.Views;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Host;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Common.Entities;
-using Lanlavik.Windows.Data.ItemsSource;
-using Lanlavik.Windows.Helper;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs.ConsultationGLAnalytique
 {

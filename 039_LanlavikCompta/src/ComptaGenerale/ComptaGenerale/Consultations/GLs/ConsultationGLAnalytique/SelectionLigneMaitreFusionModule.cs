@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Progiciel.Windows.Updates;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;

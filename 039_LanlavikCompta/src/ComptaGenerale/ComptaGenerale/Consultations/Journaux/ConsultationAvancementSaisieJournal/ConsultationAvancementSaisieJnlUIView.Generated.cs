@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Markup;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Data.Validation;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows;

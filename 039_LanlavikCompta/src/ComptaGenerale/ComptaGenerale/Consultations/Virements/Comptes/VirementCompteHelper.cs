@@ -5,16 +5,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Journaux;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.PlanComptable.Dimensions;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.PlanComptable.Dimensions.AxesSection;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Repartitions.RubriquesRepartitions;
-    using Lanlavik.Compta.ComptaGenerale.Common.Clients.Cfgip.Multicomptes.SituationsComptables;
     using Lanlavik.Compta.ComptaGenerale.Periodes;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;
-    using Lanlavik.Windows.Data.LookupDescription;
     using System;
     using System.Collections.Generic;
 

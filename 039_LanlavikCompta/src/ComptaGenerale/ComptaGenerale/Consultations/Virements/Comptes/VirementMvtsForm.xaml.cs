@@ -2,8 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
 {
     using Lanlavik.Compta.ComptaGenerale.Common;
     using Lanlavik.Compta.Common.Contextes;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SaisieGuidee.Contextes;
-    using Lanlavik.Compta.ComptaGenerale.Common.UI.UIFormProxyObject.Virements;
     using Lanlavik.Data;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;

@@ -17,7 +17,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Attributts;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages; 
 	using Lanlavik.Compta.ComptaGenerale.Periodes;
@@ -33,14 +32,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
     using System.Text;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Gestion;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Preferences;
     using Entities;
-    using UIEntities;
     using ApplicationResources = Lanlavik.ApplicationResources;
     using ParametresGeneraux.Comptes.Views;
     using ParametresGeneraux.Journaux.Listes;

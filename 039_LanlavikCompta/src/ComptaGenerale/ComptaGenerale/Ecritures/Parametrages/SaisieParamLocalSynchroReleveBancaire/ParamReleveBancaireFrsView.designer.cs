@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.S
 	using System;
     using System.CodeDom.Compiler;
     using Lanlavik.Data;
-    using Lanlavik.Data.Validation;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     

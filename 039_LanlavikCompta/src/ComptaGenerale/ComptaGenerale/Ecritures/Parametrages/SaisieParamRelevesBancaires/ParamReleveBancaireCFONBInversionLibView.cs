@@ -5,11 +5,8 @@ using System.CodeDom;
 using System.CodeDom.Compiler;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Windows.Business;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Resources.Constantes;
-using Lanlavik.Windows.UIFramework;
 
 
 #endregion

@@ -4,11 +4,8 @@ using System;
 using System.CodeDom;
 using System.CodeDom.Compiler;
 using Lanlavik.Data;
-using Lanlavik.Windows.Business;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Resources.Constantes;
-using Lanlavik.Windows.UIFramework;
 
 
 #endregion

@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
 	using System.Windows.Markup;
 	using Lanlavik.Compta.Common;
 	using Lanlavik.Data;
-	using Lanlavik.Data.AggregateValidation;
 	using Lanlavik.Data.PropertyDescription;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;

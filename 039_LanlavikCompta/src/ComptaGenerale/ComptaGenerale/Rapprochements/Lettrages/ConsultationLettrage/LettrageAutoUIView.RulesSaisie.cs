@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
 {
 	using System;
 	using Lanlavik.Data;
-	using Lanlavik.Data.AggregateValidation;
 	using Lanlavik.Data.PropertyDescription;
 	using Lanlavik.Rights;
 	using Lanlavik.Windows.Data;

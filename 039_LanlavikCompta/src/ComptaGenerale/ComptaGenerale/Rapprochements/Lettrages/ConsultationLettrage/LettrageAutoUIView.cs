@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.UIRules;
 using Lanlavik.Data;
-using Lanlavik.Data.AggregateValidation;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Rights;
 using Lanlavik.Windows;

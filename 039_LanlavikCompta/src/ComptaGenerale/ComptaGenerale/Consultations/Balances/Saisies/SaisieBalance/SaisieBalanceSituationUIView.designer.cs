@@ -7,11 +7,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
 	using Lanlavik.Compta.Common;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Windows.Data.Formatters;
-	using Lanlavik.Windows.Windows.Controls;
 	using Lanlavik.Windows.Host;
-	using Lanlavik.Windows.Security;
-	using Lanlavik.Windows.Security.Protections;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Xml.Serialization;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Windows.Core;
 using System.Linq.Expressions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.ComptaGenerale.Periodes;

@@ -1,6 +1,5 @@
 using System;
 
-using Lanlavik.Compta.Identification;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 

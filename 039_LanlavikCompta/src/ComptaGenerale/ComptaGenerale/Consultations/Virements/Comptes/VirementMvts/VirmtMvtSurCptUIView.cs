@@ -1,8 +1,5 @@
 using System;
-using Lanlavik.Compta.Identification;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.UINode;
-using Lanlavik.Windows.Data.ComponentModel;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes.VirementMvts

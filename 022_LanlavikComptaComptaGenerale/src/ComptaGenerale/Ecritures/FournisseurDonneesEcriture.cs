@@ -23,6 +23,7 @@ using Lanlavik.ComponentModel;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
+using Activite = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages.Activite;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Domaine;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Devises;

@@ -131,7 +131,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
             var confirmation = string.Empty;
             switch (CurrentItem.ModeEpuration)
             {
-                case ModeEpurationReleveBancaire.OperationsEntreDates:
+                case ModeEpurationReleveBancaire.ValideesEntreDates:
                     confirmation = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.SaisieReleveBancaireEpurationForm.ConfirmOperationsEntreDates", CompteNumero, CurrentItem.DateDebut.Value.ToShortDateString(), CurrentItem.DateFin.Value.ToShortDateString());
                     // Only this mode switches the filter to already purged operations; every other
                     // mode keeps the NonEpurees default set above the switch.
@@ -139,18 +139,18 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
                     filtre.DateDebut = CurrentItem.DateDebut;
                     filtre.DateFin = CurrentItem.DateFin;
                     break;
-                case ModeEpurationReleveBancaire.OperationsTotale:
+                case ModeEpurationReleveBancaire.TotaleEntreDates:
                     confirmation = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.SaisieReleveBancaireEpurationForm.ConfirmOperationsTotale", CompteNumero, CurrentItem.DateDebut.Value.ToShortDateString(), CurrentItem.DateFin.Value.ToShortDateString());
                     filtre.DateDebut = CurrentItem.DateDebut;
                     filtre.DateFin = CurrentItem.DateFin;
                     break;
-                case ModeEpurationReleveBancaire.OperationsExercicesClos:
+                case ModeEpurationReleveBancaire.ExercicesClos:
                     confirmation = ApplicationResources.Instance.GetString("ComptaGenerale.ComptaGenerale.Ecritures.SaisieReleveBancaireEpurationForm.ConfirmOperationsExoClos", CompteNumero);
                     // Closed fiscal years are selected by this flag passed to the service, not by
                     // dates, so DateDebut and DateFin stay null in the filter.
                     operationsClotureDefinitive = true;
                     break;
-                case ModeEpurationReleveBancaire.OperationsDateAnterieure:
+                case ModeEpurationReleveBancaire.DateAnterieure:
                     // DateAnterieure.Value throws when the date is empty; the Validating handler
                     // adds an error for that case in this mode, so the save is expected to run
                     // only once a date is set.
@@ -183,7 +183,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures {
         private void EpurationReleveBancaireUIViewInstance_Validating(object sender, EntityInstancePropertyValidatingEventArgs<EpurationReleveBancaireUI, EpurationReleveBancaireUIView> e) {
             // A date is required only in the earlier-date mode; the other modes ignore
             // DateAnterieure.
-            if (e.EntityView.ModeEpuration == ModeEpurationReleveBancaire.OperationsDateAnterieure)
+            if (e.EntityView.ModeEpuration == ModeEpurationReleveBancaire.DateAnterieure)
             {
                 if (!e.EntityView.DateAnterieure.HasValue)
                 {

@@ -15,9 +15,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.
         /// counts.
         /// </summary>
         [System.ServiceModel.OperationContractAttribute()]
-        Lanlavik.Data.BusinessResult<int> VerifierEtVirerMouvements(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.ParamVirement paramVirement);
+        Lanlavik.Data.BusinessResult<int> VerifierEtVirerMouvements(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes.ParamVirement paramVirement);
         [System.ServiceModel.OperationContractAttribute()]
-        Lanlavik.Data.BusinessResult<int> VerifVrmtMvtsParOD(System.Guid dossierId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.VirmtMvtSurCptOD virementOD, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Mouvement mvtAVirer, System.Collections.Generic.Dictionary<System.Guid, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Journal> dicoJournal, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Ecriture ecriture);
+        Lanlavik.Data.BusinessResult<int> VerifVrmtMvtsParOD(System.Guid dossierId, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Virements.Comptes.VirmtMvtSurCptOD virementOD, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Mouvement mvtAVirer, System.Collections.Generic.Dictionary<System.Guid, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Journal> dicoJournal, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Ecriture ecriture);
         /// <summary>
         /// estClasseEcriUnique is an out parameter, so WCF returns it alongside the BusinessResult
         /// and the caller must supply a variable for it.

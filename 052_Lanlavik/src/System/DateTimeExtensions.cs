@@ -108,7 +108,7 @@ namespace System
         /// <param name="maximumDate">MaximumDate</param>
         /// <param name="typeComparaison">type de comparaison: Jour, Mois, Annee, Date (dd/MM/yyyy)</param>
         /// <returns>True if between</returns>
-        public static bool IsBetweenDateNullable(this DateTime? date, DateTime? minimumDate, DateTime? maximumDate, DateComparisonType typeComparaison)
+        public static bool IsBetweenDateNullable(this DateTime? date, DateTime? minimumDate, DateTime? maximumDate, DateComparisonType typeComparaison = DateComparisonType.DateAndTime)
         {
             bool result = false;
 

@@ -1753,7 +1753,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         /// <returns></returns>
         public static TypeReportValeur DonnerTousTypeReportValeur()
         {
-            return TypeReportValeur.TransfertFinal | TypeReportValeur.HarmonisationAucune | TypeReportValeur.HarmonisationInformatif | TypeReportValeur.HarmonisationJal | TypeReportValeur.HarmonisationTresorerie;
+            return TypeReportValeur.Parametrage | TypeReportValeur.ValeursQtesAnalytiqueReportN1 | TypeReportValeur.RepartitionActiviteReportN1 | TypeReportValeur.DicoExtraComptable | TypeReportValeur.Stocks;
         }
 
         /// <summary>
@@ -1833,13 +1833,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             if (filtreEtatExercice != null)
             {
                 // The conditions are ORed together, so a year matches when any one of them holds.
-                // The ClosProvisoire filter looks only at the flag, not at the state.
+                // The ClosEtProvisoire filter looks only at the flag, not at the state.
                 if ((etatExercice == EtatExercice.Ouvert && filtreEtatExercice == FiltreEtatExercice.Ouvert)
-                    || (etatExercice == EtatExercice.Clos && filtreEtatExercice == FiltreEtatExercice.ClosDefinitif)
-                    || (estClosProvisoire && filtreEtatExercice == FiltreEtatExercice.ClosProvisoire)
+                    || (etatExercice == EtatExercice.Clos && filtreEtatExercice == FiltreEtatExercice.Clos)
+                    || (estClosProvisoire && filtreEtatExercice == FiltreEtatExercice.ClosEtProvisoire)
                     || (etatExercice != EtatExercice.SvgArchive && filtreEtatExercice == FiltreEtatExercice.NonArchive)
-                    || (etatExercice == EtatExercice.Clos && etatExercice != EtatExercice.SvgArchive && filtreEtatExercice == FiltreEtatExercice.Clos)
-                    || (etatExercice == EtatExercice.SvgArchive && filtreEtatExercice == FiltreEtatExercice.ClosArchive))
+                    || (etatExercice == EtatExercice.Clos && etatExercice != EtatExercice.SvgArchive && filtreEtatExercice == FiltreEtatExercice.ClosNonArchive)
+                    || (etatExercice == EtatExercice.SvgArchive && filtreEtatExercice == FiltreEtatExercice.Archive))
                 {
                     return true;
                 }

@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations
             {
                 // Only one active situation filled by calculation may exist; inactive or
                 // other-mode situations do not block a new one.
-                bool existeSituationCalcul = listePeriode.Exists(x => x.EstSituation && x.ModeAlimentationSituId == ModeAlimentationSituation.Calcul && x.EtatPeriodeId == EtatPeriode.Actif);
+                bool existeSituationCalcul = listePeriode.Exists(x => x.EstSituation && x.ModeAlimentationSituId == ModeAlimentationSituation.Calcul && x.EtatPeriodeId == EtatPeriode.Ouverte);
                 if (existeSituationCalcul)
                 {
                     result.AddError(COBusinessErrorKinds.DonneeIncorrecte, "ComptaGenerale.Periodes.Situations.SaisiePeriodeDeSituationForm.MessagePeriodeCalculExistante");
@@ -75,7 +75,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations
         {
             // New random Ids for both the period and its functional Id, always active and never
             // harmonisation.
-            return CreerSituation(Guid.NewGuid(), exerciceId, dossierId, libelle, dateFin, commentaire, modeAlimentation, Guid.NewGuid(), EtatPeriode.Actif);
+            return CreerSituation(Guid.NewGuid(), exerciceId, dossierId, libelle, dateFin, commentaire, modeAlimentation, Guid.NewGuid(), EtatPeriode.Ouverte);
         }
 
 
@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations
             string libelle = ApplicationResources.Instance.GetString("ComptaGenerale.Periodes.Situations.Situations.LibelleSituationHarmonisation", exercice.DtFin.ToShortDateString());
 
             // Created inactive, filled by entries, ending on the year's last day, with no comment.
-            return CreerSituation(Guid.NewGuid(), exercice.Id, exercice.DossierId, libelle, exercice.DtFin, null, ModeAlimentationSituation.Ecritures, idHarmonisation, EtatPeriode.Inactif, true);
+            return CreerSituation(Guid.NewGuid(), exercice.Id, exercice.DossierId, libelle, exercice.DtFin, null, ModeAlimentationSituation.Ecritures, idHarmonisation, EtatPeriode.Close, true);
         }
 
         public static Guid ObtenirFonctionnelIdSituationHarmonisation(DateTime dateFinExercice)

@@ -30,5 +30,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations
         /// Exercice archivé
         /// </summary>
         SvgArchive,
+
+        /// <summary>
+        /// Exercice annexe
+        /// </summary>
+        Annexe,
     }
 }

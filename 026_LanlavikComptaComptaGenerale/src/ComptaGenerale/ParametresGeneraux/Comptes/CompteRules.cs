@@ -2092,7 +2092,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             BusinessResult<List<Compte>> retVal = new BusinessResult<List<Compte>>();
             retVal.Value = new List<Compte>();
 
-            if (!numeroCompte.IsNullOrWhiteSpace())
+            if (!string.IsNullOrWhiteSpace(numeroCompte))
             {
                 //Recherche du numéro de compte mais en ignorant les positions de fin à 0
                 Match match = Regex.Match(numeroCompte, @"([A-Z0-9]*?)([0]*)$", RegexOptions.None, Constants.RegexDefaultMatchTimeout);
@@ -3310,7 +3310,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 tiersACompleter.Coordonnees = personne.Coordonnees;
                 tiersACompleter.InfosIdentification = new SaisieCompteInfosTiersIdentification();
                 // The usage name wins. Birth name is the fallback when it is missing or blank.
-                if (personne.Description == null || personne.Description.NomUsage.IsNullOrWhiteSpace())
+                if (personne.Description == null || string.IsNullOrWhiteSpace(personne.Description.NomUsage))
                 {
                     tiersACompleter.InfosIdentification.NomDenomination = personne.NomNaissance;
                 }

@@ -1,17 +1,18 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs
 {
     /// <summary>
-    /// Retour du contrôle d'un paramétrage standard de TVA.
+    /// Codes de retour du contrôle d'un code TVA (valeurs courtes échangées avec le contrôle de TVA appelant).
     /// </summary>
-    public enum RetourCtrlTVA
+    public static class RetourCtrlTVA
     {
-        ErrClasseTVA,
-        ErrCreationCodeImpossible,
-        CreationOkSurEtalon,
-        CtrlOkSurDossier,
-        CtrlOkSurEtalon,
-        CtrlOkSurEtalonSansDossier,
-        ErrDependDossier,
-        ErrDependEtalon
+        public const short CtrlOkSurDossier = 0;
+        public const short CtrlOkSurEtalon = 1;
+        public const short CtrlOkSurEtalonSansDossier = 2;
+        public const short CreationOkSurEtalon = 3;
+        public const short ErrClasseTVA = 4;
+        // 5 : paramètres du dossier manquants (TVARules.RetourCtrlTvaParamDossierManquant).
+        public const short ErrDependDossier = 6;
+        public const short ErrDependEtalon = 7;
+        public const short ErrCreationCodeImpossible = 8;
     }
 }

@@ -25,5 +25,41 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations
         /// </summary>
         [EnumValueDescription("RecargoDeEquivalencia", 2)]
         RecargoDeEquivalencia = 2,
+
+        /// <summary>
+        /// Aucune classe de TVA (filtre sans classe)
+        /// </summary>
+        [EnumValueDescription("Aucune", 3)]
+        Aucune = 3,
+
+        /// <summary>
+        /// Classe de TVA valable en recettes et en dépenses
+        /// </summary>
+        [EnumValueDescription("Toute", 4)]
+        Toute = 4,
+
+        /// <summary>
+        /// Classe de TVA des recettes
+        /// </summary>
+        [EnumValueDescription("Recettes", 5)]
+        Recettes = 5,
+
+        /// <summary>
+        /// Classe de TVA des dépenses
+        /// </summary>
+        [EnumValueDescription("Depenses", 6)]
+        Depenses = 6,
+
+        /// <summary>
+        /// Classe de TVA sur immobilisations
+        /// </summary>
+        [EnumValueDescription("TVAImmobilisation", 7)]
+        TVAImmobilisation = 7,
+
+        /// <summary>
+        /// Classe de TVA non calculée
+        /// </summary>
+        [EnumValueDescription("PasCalcule", 8)]
+        PasCalcule = 8,
     }
 }

@@ -4,7 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.Data.AdvancedFilter;
-using Lanlavik.Data.Generic;
 using System;
 using System.Collections.Generic;
 using ApplicationParametreCommon = Lanlavik.Compta.Common.ApplicationParametree;

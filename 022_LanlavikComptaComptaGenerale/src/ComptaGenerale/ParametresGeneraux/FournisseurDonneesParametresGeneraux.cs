@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
-using Lanlavik.Compta.Shared.MandatClient;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using System;
@@ -7,28 +6,15 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.IO;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.Shared.ModifUtilisateurClient;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.Shared.RechercheProgressive;
-using Lanlavik.Compta.Contracts.SharedParametresDossier.ModePaiement;
-using Lanlavik.Compta.Contracts.SharedParametresDossier.Pays;
-using Lanlavik.Compta.Ged.Facade.Import.Contracts;
-using Lanlavik.Compta.Shared.ParametresDossier.PostgresSql;
-using Lanlavik.Compta.Shared.ParametresNational.ModesPaiement;
-using Lanlavik.Compta.Shared.ParametresNational.Pays;
-using Lanlavik.Compta.Standard.Entities45;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Modules.AffectationsAutomatiques.Facultatifs.BilanFonction;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
-using Lanlavik.Compta.Etats2.Unlocalized.Domain.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Periodes.Plannings;
-using Lanlavik.Compta.Res.Unlocalized;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux
 {

@@ -1,15 +1,10 @@
 using Lanlavik;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Res.Analytique.Analytiques;
-using Lanlavik.Compta.Res.BaseObjects.Analytiques;
-using Lanlavik.Compta.Res.Unlocalized.ComptaGenerale.Search;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations;
 using CO.Res.Unlocalized.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Collectifs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.Res.Unlocalized.ComptaGenerale.Comptabilisation;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Compta.Common.Contexte;
 using Lanlavik.Compta.Common.DonneeParametrees;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dossiers.Entities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.EDIs.Interop;
 using System;

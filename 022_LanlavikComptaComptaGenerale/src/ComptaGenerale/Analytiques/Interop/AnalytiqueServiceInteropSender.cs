@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Rubriques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmonisations.Interop;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Data;
-using Lanlavik.Data.Interop;
 using Lanlavik.Runtime.InteropServices;
 using Lanlavik.Runtime.InteropServices.Serialization;
 

@@ -21,7 +21,6 @@ using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
-using Lanlavik.Progiciel.Data.Groups;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.Treatment;
 using Lanlavik.Progiciel.ServiceModel;

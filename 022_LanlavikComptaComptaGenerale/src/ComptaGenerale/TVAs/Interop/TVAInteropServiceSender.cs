@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interop;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Interop

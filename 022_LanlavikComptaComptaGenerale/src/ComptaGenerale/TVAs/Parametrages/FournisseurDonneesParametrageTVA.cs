@@ -1,7 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interop;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Dates;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Interop;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;

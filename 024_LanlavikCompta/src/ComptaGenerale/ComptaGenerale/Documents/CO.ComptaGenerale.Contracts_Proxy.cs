@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents
 {
     using Lanlavik.Compta.Common.Entities;
-    using Lanlavik.Compta.Gi.ExternalEntities;
     using Lanlavik.Data;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime;

@@ -15,7 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 #endregion
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Criteres;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 {

@@ -1,10 +1,7 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Preferences;
 using System;
 using System.Collections.Generic;
 using Lanlavik.Data;
-using Lanlavik.Compta.Comptabilisation.Entities;
-using Lanlavik.Compta.Comptabilisation.Entities.Themes;
 using System.ServiceModel;
 using Lanlavik.ServiceModel.Runtime;
 

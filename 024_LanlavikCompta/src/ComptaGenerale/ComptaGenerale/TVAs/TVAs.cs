@@ -4,8 +4,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Data;
 using System.ServiceModel;
 using System.Security.Permissions;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Comptes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametrages.Restrictions;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs
 {

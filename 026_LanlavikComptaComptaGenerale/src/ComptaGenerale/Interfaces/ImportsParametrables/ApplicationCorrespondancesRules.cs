@@ -9,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrab
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.IImportParametrable;
 using Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables;
 using Lanlavik.Data;
-using Lanlavik.Parametrage.ParametrageSaisieDossier;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables

@@ -12,6 +12,7 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Exceptions;
 using Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
+using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables
 {

@@ -1,16 +1,8 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.ComptaGenerale.Common.Metier.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.Common.Metier.Parametrages.PlanModeles.TableauDynamiques.ClasseMappees.Definition;
 using Lanlavik.Compta.ComptaGenerale.Common.Metier.Parametrages.PlanModeles.TableauDynamiques.ClasseMappees.Definition.Fonctions;
-using Lanlavik.Compta.ComptaGenerale.Common.Metier.Parametrages.Sur;
-using Lanlavik.Compta.ComptaGenerale.Common.Metier.Parametrages.Tableaux;
-using Lanlavik.Compta.ComptaGenerale.Common.Metier.Parametrages.Tableaux.Definition;
-using Lanlavik.Compta.ComptaGenerale.Common.Metier.Parametrages.Tableaux.Definition.ColonneCalculees;
-using Lanlavik.Compta.ComptaGenerale.Common.Metier.Parametrages.Tableaux.Definition.Dimensions;
-using Lanlavik.Compta.ComptaGenerale.Common.Metier.Parametrages.Tableaux.Definition.LignesCalculees;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Periodes;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
 using Lanlavik.ServiceModel;

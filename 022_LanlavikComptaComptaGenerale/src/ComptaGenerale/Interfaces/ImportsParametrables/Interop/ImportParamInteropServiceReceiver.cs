@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
     using Lanlavik.Compta.ComptaGenerale.Common.Interfaces.ImportsParametrables;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations;
     using TypeInterface = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeInterface;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Resources;
     using Lanlavik.Compta.ComptaGenerale.Echanges;
     using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesIpa;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Repertoires;
@@ -25,6 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
     using System.Globalization;
     using System.IO;
     using System.Linq;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 
     /// <summary>
     /// Receveur du service interop du composant Import param.

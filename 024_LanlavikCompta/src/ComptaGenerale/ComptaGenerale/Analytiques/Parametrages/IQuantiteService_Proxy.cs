@@ -9,7 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
     using Lanlavik.ServiceModel.Runtime.Proxies;
     using Lanlavik.Data;
     using Lanlavik.Data;
-    using GI.ExternalEntities;
     using Lanlavik.Compta.ComptaGenerale;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 

@@ -4,15 +4,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
     using System.ServiceModel;
     using System.Collections.Generic;
     using Lanlavik.Data;
-    using Lanlavik.Data.DataConverter;
-    using Lanlavik.Data.Data;
-    using Lanlavik.Data.AccessObject;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.Collaboratif;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif;
     using Lanlavik.ServiceModel;
     using Lanlavik.ServiceModel.Runtime.Proxies;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.Collaboratif.Enumerations;
     /// <summary>
     /// Each member wraps one operation of IInterfaceDossierService in the same shape: BeforeCall,
     /// then a retry loop around CallMethod, then AfterCall in a finally block. Members are virtual,

@@ -8,11 +8,8 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrab
 
 using Lanlavik.Exceptions;
 using Lanlavik.Data;
-using Lanlavik.Progiciel.Tortalia.ComptaServeur.ComptaServeur.Db.Standard;
 
-using Lanlavik.Compta.External.ComptaGenerale.ComptaGenerale.Interfaces.ImportCommun.Post.Parametrables;
 using Lanlavik.Compta.External.ComptaGenerale.Interfaces.ImportsParametrables;
-using Lanlavik.Compta.External.ComptaGenerale.Entities.ImportCommun.Post.Parametrables;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables
 {

@@ -4,7 +4,6 @@ using System.ServiceModel;
 using System.ServiceModel.Description;
 
 using Lanlavik.Data;
-using Lanlavik.Data.Repositories;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Runtime.Proxies;
 using Lanlavik.ServiceModel.Framework;

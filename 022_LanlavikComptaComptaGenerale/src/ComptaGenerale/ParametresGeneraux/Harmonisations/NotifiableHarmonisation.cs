@@ -154,7 +154,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Harmo
             }
         }
 
-        public override void OnProgress(int percentage, EtatTraitement etat, string detail)
+        public override void OnProgress(int percentage, Lanlavik.Executable.Enumeration.EtatTraitement etat, string detail)
         {
         }
 

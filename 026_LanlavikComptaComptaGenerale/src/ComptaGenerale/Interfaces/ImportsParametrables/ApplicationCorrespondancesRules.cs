@@ -1374,7 +1374,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
         }
 
         /// <inheritdoc/>
-        public bool EstDecoupeRecuperee(InterfaceParametrage interfaceParametrage)
+        public bool EstDecoupeRecuperee(Collaboratif.InterfaceParametrage interfaceParametrage)
         {
             var estDecoupeRecupere = false;
             foreach (var segment in interfaceParametrage.ListeSegment)

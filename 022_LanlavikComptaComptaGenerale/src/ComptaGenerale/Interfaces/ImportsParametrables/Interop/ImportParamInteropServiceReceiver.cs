@@ -25,6 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
     using System.IO;
     using System.Linq;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
+    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
 
     /// <summary>
     /// Receveur du service interop du composant Import param.
@@ -1024,41 +1025,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
             }
 
             return result;
-        }
-
-        /// <summary>
-        /// Transformer la rupture au format chaîne de caractère.
-        /// </summary>
-        /// <param name="ruptureId">Id de la rupture.</param>
-        /// <returns>Type de rupture au format chaîne de caractère.</returns>
-        private static string Transformer(Collaboratif.Enumerations.TypeRupture ruptureId)
-        {
-            switch (ruptureId)
-            {
-                case Collaboratif.Enumerations.TypeRupture.Vide:
-                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Vide);
-                case Collaboratif.Enumerations.TypeRupture.Solde:
-                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Solde);
-                case Collaboratif.Enumerations.TypeRupture.NumeroPiece:
-                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.NumeroPiece);
-                case Collaboratif.Enumerations.TypeRupture.Numero:
-                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Numero);
-                case Collaboratif.Enumerations.TypeRupture.Mouvement:
-                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Mouvement);
-                case Collaboratif.Enumerations.TypeRupture.LibelleEcriture:
-                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.LibelleEcriture);
-                case Collaboratif.Enumerations.TypeRupture.DatePiece:
-                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.DatePiece);
-                case Collaboratif.Enumerations.TypeRupture.CodeJournal:
-                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.CodeJournal);
-                case Collaboratif.Enumerations.TypeRupture.AnneeMoisPiece:
-                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.AnneeMoisPiece);
-                // NONE and any unlisted value both map to the empty break type.
-                case Collaboratif.Enumerations.TypeRupture.Aucune:
-                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Vide);
-                default:
-                    return Transformer(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations.TypeRupture.Vide);
-            }
         }
 
         /// <summary>

@@ -19,6 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif;
+	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParametrables.Collaboratif.Enumerations;
 	
     
     public class InterfaceParametrageService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<IInterfaceParametrageService>, IInterfaceParametrageServiceDynamic_ForWCF

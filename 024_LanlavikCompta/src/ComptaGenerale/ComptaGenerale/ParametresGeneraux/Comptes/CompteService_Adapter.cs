@@ -12,7 +12,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
     /// </summary>
     public class CompteService_Adapter : Lanlavik.ServiceModel.Runtime.Proxies.StandardServiceStubBase<ICompteService>, ICompteServiceDynamic_ForWCF
     {
-        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Tiers.SaisieCompteInfosTiers> ChargerCompteInfosTiers(System.Guid tiersId, Lanlavik.CFGIP.General.Parametres.Tiers.EnumRoleTiers roleTiers)
+        public virtual Lanlavik.Data.BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.SaisieCompteInfosTiers> ChargerCompteInfosTiers(System.Guid tiersId, Lanlavik.CFGIP.General.Parametres.Tiers.EnumRoleTiers roleTiers)
         {
             // BeforeCall sits outside the try. If it throws, neither the service nor AfterCall is
             // reached. Once it returns, AfterCall runs exactly once for the whole call, however
@@ -335,7 +335,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 this.AfterCall("ChargerCompteParCodeTva");
             }
         }
-        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte>> ChargerListeCompte(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LibrairiesTechniques.Filtres.FiltreCompte filtreCompte)
+        public virtual Lanlavik.Data.BusinessResult<System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte>> ChargerListeCompte(Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.FiltreCompte filtreCompte)
         {
             this.BeforeCall("ChargerListeCompte");
             try
@@ -455,7 +455,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// The shorter overload of ChargerListeCompteParPage. It sends no limitePagination, and the
         /// hook name is the same as for the longer one.
         /// </summary>
-        public virtual Lanlavik.Data.PaginatedBusinessResult<System.Nullable<System.Guid>, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte>> ChargerListeCompteParPage(System.Nullable<System.Guid> firstKey, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LibrairiesTechniques.Filtres.FiltreCompte filtreCompte, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte niveauContenuCompte)
+        public virtual Lanlavik.Data.PaginatedBusinessResult<System.Nullable<System.Guid>, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte>> ChargerListeCompteParPage(System.Nullable<System.Guid> firstKey, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.FiltreCompte filtreCompte, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte niveauContenuCompte)
         {
             this.BeforeCall("ChargerListeCompteParPage");
             try
@@ -488,7 +488,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// limitePagination, so hooks see both as one operation. firstKey is forwarded unchanged,
         /// null included.
         /// </summary>
-        public virtual Lanlavik.Data.PaginatedBusinessResult<System.Nullable<System.Guid>, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte>> ChargerListeCompteParPage(System.Nullable<System.Guid> firstKey, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LibrairiesTechniques.Filtres.FiltreCompte filtreCompte, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte niveauContenuCompte, int limitePagination)
+        public virtual Lanlavik.Data.PaginatedBusinessResult<System.Nullable<System.Guid>, System.Collections.Generic.List<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte>> ChargerListeCompteParPage(System.Nullable<System.Guid> firstKey, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.FiltreCompte filtreCompte, Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.NiveauContenuCompte niveauContenuCompte, int limitePagination)
         {
             this.BeforeCall("ChargerListeCompteParPage");
             try

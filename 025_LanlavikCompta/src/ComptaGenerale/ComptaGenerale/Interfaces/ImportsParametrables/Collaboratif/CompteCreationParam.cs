@@ -32,6 +32,6 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interfaces.ImportsParame
     /// Type du compte à créer
     /// </summary>
     [DataMember]
-    public TypeCompteCreation TypeDeCompte { get; set; }
+    public Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations.TypeCompte TypeDeCompte { get; set; }
   }
 }

@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.Immobilisation;
 using Lanlavik.Compta.MoteurComptable.Common;
-using Lanlavik.Compta.MoteurComptable.Immobilisation.Calcul.Amortissement;
 using Lanlavik.Data;
 using System;
 using Lanlavik.Compta.Common;

@@ -17,7 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Editions.Analytiques;
-using Lanlavik.Compta.Moteur.Editions.Objets;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions
 {

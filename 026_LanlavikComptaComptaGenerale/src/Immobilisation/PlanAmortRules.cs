@@ -6,7 +6,6 @@ using Lanlavik.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Compta.MoteurComptable.Common.Rules.Immobilisation;
 
 namespace Lanlavik.Compta.ComptaGenerale.Immobilisation
 {

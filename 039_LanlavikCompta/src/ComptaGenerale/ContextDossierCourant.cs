@@ -8,7 +8,6 @@ using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Paramgeneraux;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
@@ -571,7 +570,7 @@ namespace Lanlavik.Compta.ComptaGenerale
         /// <summary>
         /// Récupérer le dossier comptable courant
         /// </summary>
-        public Dossier DossierCourant
+        public Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier DossierCourant
         {
             get
             {
@@ -789,11 +788,11 @@ namespace Lanlavik.Compta.ComptaGenerale
         /// <summary>
         /// Donne le type de dossier en majuscules.
         /// </summary>
-        private static string DonnerStringTypeDossier(TypeDossier? type)
+        private static string DonnerStringTypeDossier(Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier? type)
         {
             // A null type falls back to the enum's default value, so a type string is always
             // produced.
-            return (type ?? default(TypeDossier)).ToString().ToUpper(CultureInfo.CurrentCulture);
+            return (type ?? default(Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier)).ToString().ToUpper(CultureInfo.CurrentCulture);
         }
 
         string _typeDossier;

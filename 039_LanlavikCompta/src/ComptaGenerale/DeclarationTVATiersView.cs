@@ -5,9 +5,6 @@ using System.CodeDom.Compiler;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 
-using Lanlavik.Compta.Primitives.Entities;
-using Lanlavik.Compta.Applications.Entities;
-using Lanlavik.Compta.Referentiel.Entities;
 
 namespace Lanlavik.Compta.ComptaGenerale
 {

@@ -10,7 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises;
-using Lanlavik.Compta.Core;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

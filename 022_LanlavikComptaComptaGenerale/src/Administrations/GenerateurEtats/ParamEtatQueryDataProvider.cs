@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumeration
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises;
-using Lanlavik.Compta.Core;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

@@ -1,11 +1,8 @@
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.Compta.CFGIP.CFGIP.General.GestionOLAP.ParamDossier;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Compta.CompilationService;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Compta.Logs;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using System;

@@ -5,8 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.Interop;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges.GestionDocument;
-using Lanlavik.Compta.Logs;
-using Lanlavik.Compta.Logs.Gpi;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Common;

@@ -10,9 +10,7 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumeratio
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GEF.Classifier;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
-using Lanlavik.Compta.ComptaGenerale.Immobilisations.Commons;
 using Lanlavik.Compta.ComptaGenerale.Migrations.GEF;
 using Lanlavik.Compta.ComptaGenerale.Migrations.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb;

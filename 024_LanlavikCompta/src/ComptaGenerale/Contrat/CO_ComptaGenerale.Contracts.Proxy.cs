@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Utilisateur;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.TransfertFactures;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.TransfertEcritures.Entite;
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
 namespace Lanlavik.Compta.ComptaGenerale.Contrat
 {

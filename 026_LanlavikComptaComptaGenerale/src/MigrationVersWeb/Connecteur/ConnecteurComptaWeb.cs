@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.MigrationVersWeb.Connecteur
 {
     using Lanlavik.Compta.Common;
     using Lanlavik.Data;
-    using Lanlavik.Data.ExportImpexp;
     using Newtonsoft.Json;
     using System;
     using System.Collections.Generic;

@@ -6,7 +6,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.UIRules;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Interne.Controlleur;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Stocks.Enumerations;

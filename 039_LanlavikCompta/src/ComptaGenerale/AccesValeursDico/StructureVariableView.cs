@@ -3,10 +3,7 @@ using System.Xml.Serialization;
 
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Behaviors;
-using Lanlavik.Windows.Data.Storage.Entities;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
-using Lanlavik.Windows.Data.ComponentModel;
 
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations;
 

@@ -3,9 +3,6 @@ using System.Xml.Serialization;
 
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.ComponentModel;
-using Lanlavik.Windows.Data.Behaviors;
-using Lanlavik.Windows.Data.Storage.Entities;
 using Lanlavik.Data;
 
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;

@@ -4,9 +4,6 @@ using System.Xml.Serialization;
 
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.ComponentModel;
-using Lanlavik.Windows.Data.Behaviors;
-using Lanlavik.Windows.Data.Storage.Entities;
 
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 

@@ -3,16 +3,11 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
     using System;
     using System.Collections.Generic;
     using System.CodeDom.Compiler;
-    using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.GeneratedCode;
     using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.UIContracts;
     using Lanlavik.Data;
-    using Lanlavik.Data.DataModel;
-    using Lanlavik.Windows.BindingEngine;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Rights;
-    using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Properties;
     
     
     public class VariableDicoFiltreView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.VariableDicoFiltre>

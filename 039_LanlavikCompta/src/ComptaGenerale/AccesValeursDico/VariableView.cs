@@ -6,15 +6,10 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico
     using System.Globalization;
     using Lanlavik.ComponentModel;
     using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.GeneratedCode;
-    using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.UIContracts;
     using Lanlavik.Data;
-    using Lanlavik.Data.DataModel;
-    using Lanlavik.Windows.BindingEngine;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Rights;
-    using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Properties;
     
     
     public class VariableView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Variable>

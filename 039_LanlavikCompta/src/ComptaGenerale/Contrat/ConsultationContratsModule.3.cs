@@ -12,25 +12,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using Lanlavik.Compta.ComptaGenerale;
     using Lanlavik.Compta.ComptaGenerale.Common;
     using Lanlavik.Compta.ComptaGenerale.Common.EntitiesVisuel;
-    using Lanlavik.Compta.ComptaGenerale.Common.Files;
     using Lanlavik.Compta.ComptaGenerale.Common.Fenetres;
     using Lanlavik.Compta.ComptaGenerale.Common.RulesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Common.Visa;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptabilisations.ModelesComptabilisationsFenetreFiltre.RulesVisuel.CalculsFiltres;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Collectifs;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Fonctionnalites.Compte;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Tiers;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.TotauxGeneraux;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EcaGlobale.EcartsUI.VuesUI.Ecarts;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats;
     using Lanlavik.Compta.ComptaGenerale.Contrat.DataProviders;
-    using Lanlavik.Compta.ComptaGenerale.Contrat.ExtensionsVisuel.Helpers;
-    using Lanlavik.Compta.ComptaGenerale.Contrat.ExtensionsVisuel.RulesVisuel;
-    using Lanlavik.Compta.ComptaGenerale.Contrat.ExtensionsVisuel.VuesUI;
-    using Lanlavik.Compta.ComptaGenerale.Contrat.FichesContrats;
     using Lanlavik.Compta.ComptaGenerale.Contrat.PassageEcritures.EntitiesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Contrat.Preference;
     using Lanlavik.Compta.ComptaGenerale.Periodes;
@@ -38,7 +27,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using Lanlavik.Compta.ComptaGenerale.Preferences;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
     using Lanlavik.Compta.Menus;
-    using Lanlavik.Compta.Menus.Aide;
     using Lanlavik.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Rights;
@@ -47,9 +35,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using Lanlavik.Windows.Commands;
     using Lanlavik.Windows.Controls;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.LexicTheme;
-    using Lanlavik.Windows.Notifications;
-    using Lanlavik.Windows.Reporting;
 
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 

@@ -10,26 +10,15 @@ using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Exceptions;
 using Lanlavik.Windows.Data;
-using Lanlavik.Data.CopyAgent;
-using Lanlavik.Data.AttributeExtensions.RightsExtensions;
 using Lanlavik.Compta.Common;
 using P = Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Data.FormatState;
-using Lanlavik.Windows.UIContracts;
-using Lanlavik.Compta.LibrairiesTechniques.UIContracts;
-using Lanlavik.Compta.LibrairiesTechniques.ReportUI.Fonctions;
-using Lanlavik.Windows.CommonSearchCreator.EntryControl;
-using Lanlavik.Compta.ComptaGenerale.Common.UIContracts.Contrat;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.Common.UIContracts.Visa;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs;
-using Lanlavik.Compta.ComptaGenerale.Contrat.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats;
 using Lanlavik.Compta.ComptaGenerale.Common.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrat.EntitiesVisuel;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Cursors;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContratXaml;
 
 #endregion
 

@@ -11,7 +11,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
     using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
     using Lanlavik.Data;
-    using Lanlavik.Windows.DialogBox;
+    using static Lanlavik.Windows.DialogBox;
 
     /// <content>
     /// Cette partie concerne la définition des commandes

@@ -1,6 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Contrat
 {
-    using Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
+    using static Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
     using Lanlavik.Compta.ComptaGenerale.Preferences;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
     using Lanlavik.Rights;

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat
 
     using Lanlavik.Data;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Compta.Rules.Tools;
     using Lanlavik.Compta.ComptaGenerale.Common;
     using Lanlavik.Compta.ComptaGenerale.Contrat.Preferences;
 

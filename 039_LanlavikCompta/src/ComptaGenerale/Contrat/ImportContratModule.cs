@@ -9,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.Contrat.ImportContrat.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Contrat.ImportContrat;
 using System.Windows.Input;
 using Microsoft.Win32;
-using Lanlavik.Windows.Interface;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat
 {

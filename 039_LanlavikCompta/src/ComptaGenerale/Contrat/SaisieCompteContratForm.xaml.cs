@@ -10,17 +10,13 @@ using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Extended;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Controls;
 using ComptaGenerale = Lanlavik.Compta.ComptaGenerale;
 using ComptaGeneraleUi = Lanlavik.Compta.ComptaGenerale.Contrat;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.Contrat.Resources;
-using Lanlavik.Windows.Common;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Preference;
-using Lanlavik.Windows.Download;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Windows.Data.Internal;
 

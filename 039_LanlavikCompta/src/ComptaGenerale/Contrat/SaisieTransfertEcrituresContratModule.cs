@@ -17,7 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.Contrat.Interop;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Preference;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Dialogs;
 using Lanlavik.Windows.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat

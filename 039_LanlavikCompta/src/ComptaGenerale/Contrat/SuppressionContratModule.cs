@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Contrat.Contracts;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SuppressionContrat;
 using Lanlavik.ServiceModel;

@@ -5,7 +5,6 @@ using System.Windows;
 using Lanlavik.CFGIP.Common.Modules;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Views;
-using Lanlavik.Compta.ComptaGenerale.Editions.Rules;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
@@ -13,7 +12,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Notification;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions

@@ -4,8 +4,6 @@ using Lanlavik.Exceptions;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Analytiques;
-using Lanlavik.Compta.ComptaGenerale.Editions.Analytiques.Balance;
-using Lanlavik.Compta.ComptaGenerale.Editions.Analytiques.CompteExploitation;
 using Lanlavik.Compta.ComptaGenerale.Editions.EtatsFinanciers;
 using Lanlavik.Compta.ComptaGenerale.Editions.Balances;
 using Lanlavik.Compta.ComptaGenerale.Editions.Reglements;

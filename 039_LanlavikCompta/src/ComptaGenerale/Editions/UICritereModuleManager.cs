@@ -5,7 +5,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Compta.ComptaGenerale.Editions.SuiviDesTiers;
-using Lanlavik.Compta.ComptaGenerale.Editions.Analytiques.Balance;
 using Lanlavik.Compta.ComptaGenerale.Editions.Analytiques;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions

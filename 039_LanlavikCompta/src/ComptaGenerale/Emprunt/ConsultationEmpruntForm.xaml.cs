@@ -13,7 +13,7 @@ using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.DialogBox;
+using static Lanlavik.Windows.DialogBox;
 using cons = Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt

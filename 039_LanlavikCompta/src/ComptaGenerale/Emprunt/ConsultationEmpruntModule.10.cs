@@ -4,19 +4,14 @@ using System.Windows;
 using System.ComponentModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Services;
 
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Data;
 using Lanlavik.Windows;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Parametres;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Services;
-using Lanlavik.Compta.Commun.Administration.Services.Diagnostics;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {

@@ -19,7 +19,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 	using Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs;
 	using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
-	using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.Outils;
 	using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;

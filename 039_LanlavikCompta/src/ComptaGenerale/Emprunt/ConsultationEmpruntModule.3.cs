@@ -7,15 +7,8 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Rules;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Entities;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Entities.MWC.Utility;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Data.MWC.NetworkTypeControlingNamespace.NetworkAccess;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.EntitiesUpdate;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.EmpruntCommun.EntitiesUpdate;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Commandes;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {

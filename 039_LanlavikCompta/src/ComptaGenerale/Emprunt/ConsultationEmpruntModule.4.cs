@@ -7,35 +7,16 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.RuleManager;
 using Lanlavik.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.Entities;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
-using Lanlavik.Compta.LibrairiesTechniques;
-using Lanlavik.Compta.LibrairiesTechniques.Helpers;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Internal;
-using Lanlavik.Windows.Text;
-using Lanlavik.Windows.UIBase.Helpers;
-using Lanlavik.Windows.UIControls;
-using Lanlavik.Windows.UIServices.Navigation.NavigationCriteria;
 using System.Windows.Xps.Packaging;
 using Lanlavik.Data;
 using System.Windows.Forms;
-using Lanlavik.Data.EntityAdapter;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel.Validations;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.Utilitaires;
-using Lanlavik.Compta.Validations;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.Ecrans.EcheanceDepenseEmprunt.Entities;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.Collections;
 using System.Diagnostics.CodeAnalysis;
-using Lanlavik.Compta.Documents;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.Entities.EmpruntOperationCloture;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel.EmpruntOperationCloture;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.Ecrans.EmpruntOperationCloture;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {

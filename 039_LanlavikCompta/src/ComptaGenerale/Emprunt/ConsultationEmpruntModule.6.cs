@@ -9,21 +9,13 @@ using Lanlavik.Compta.Common.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Common.Fenetres;
-using Lanlavik.Compta.ComptaGenerale.Common.Helpers.Bindings;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
-using Lanlavik.Compta.ComptaGenerale.Common.ListeDocumentation;
-using Lanlavik.Compta.ComptaGenerale.Common.Modules;
-using Lanlavik.Compta.ComptaGenerale.Common.Modules.Interface;
-using Lanlavik.Compta.ComptaGenerale.Common.StateMachines.StateMachineModule;
 using Lanlavik.Compta.ComptaGenerale.Common.Visa;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Modifications;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Saisies;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Tools;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Transverse;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
@@ -39,8 +31,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using LanlavikWPFToolkit.Controls.Viewer;
 using LanlavikWPFToolkit.Controls;
-using Lanlavik.Compta.ComptaGenerale.Common.Solde;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Solde;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {

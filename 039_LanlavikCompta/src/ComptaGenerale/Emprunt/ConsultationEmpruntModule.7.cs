@@ -5,9 +5,7 @@ using System.Windows.Input;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs.Entities;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.ImportationComptaAssuranceVie;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Interop;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Preference;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
@@ -15,18 +13,11 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Data.Validation;
 using Lanlavik.Exceptions;
 using Lanlavik.Rights;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Resources;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Prints;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Prints.Rules;
-using Lanlavik.Data.JetItems;
 using Lanlavik.Resources;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Data.ComptaGenerale;
-using Lanlavik.Data.DataReferences;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt

@@ -10,18 +10,14 @@ using System.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.CatalogAccessors;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EmpruntControls;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Windows.DialogBox;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Commands;
+using static Lanlavik.Windows.DialogBox;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Tools;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.OngletsGeneriques;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt {
 

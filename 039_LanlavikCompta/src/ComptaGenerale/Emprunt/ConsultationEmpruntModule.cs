@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
-using Lanlavik.Data.Utilities;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Prototype;
 using Lanlavik.Compta.Common;
@@ -11,12 +10,9 @@ using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.Common.Tools;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Exercices;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.AccesData.DataProviders;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.AccesData.DataProviders;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
@@ -25,9 +21,7 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Forms;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.AccesData.Prompts;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {

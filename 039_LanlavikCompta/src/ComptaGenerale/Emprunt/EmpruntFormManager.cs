@@ -5,14 +5,11 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Windows;
 using Lanlavik.Data;
-using Lanlavik.Windows.DialogBox;
+using static Lanlavik.Windows.DialogBox;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-using Lanlavik.Windows.DialogBox.OrientationVisuelle;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Emprunt;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieRemboursementEmprunt;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tiers.Views;
 using Lanlavik.Compta.Common;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt

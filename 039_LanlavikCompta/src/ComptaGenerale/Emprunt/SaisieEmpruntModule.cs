@@ -9,7 +9,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Echeancier;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Rules;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
@@ -26,7 +25,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.Common.Visa;
 using System.Windows;
 using System.Windows.Input;
-using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.BO;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations;
@@ -35,10 +33,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Rules;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Echeancier.BO;
-using Lanlavik.Compta.MoteurComptable.Emprunt.Echeancier;
-using Lanlavik.Compta.MoteurComptable.Emprunt.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Preference;
 
 #endregion

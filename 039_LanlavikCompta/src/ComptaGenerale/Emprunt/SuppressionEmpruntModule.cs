@@ -4,7 +4,6 @@ using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Rules;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -15,7 +15,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.Lookups;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Preference;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RemboursementEmprunt;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Vues;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.MoteurComptable.Emprunt;
@@ -27,9 +26,7 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Lib.Echeancier;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Module.RemboursementEmprunt;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Preferences;
 using Lanlavik.Progiciel.Windows.Host;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Input;

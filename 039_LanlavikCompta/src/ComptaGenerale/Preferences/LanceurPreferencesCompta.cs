@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Preference;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Preference;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Preferences;
 using Lanlavik.Progiciel.Windows.Host;
 using Lanlavik.Windows.Input;
 using System.Windows;

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
-using Lanlavik.Windows.Behaviors;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.ToolKit;
 
 namespace Lanlavik.Compta.ComptaGenerale.Preferences
 {

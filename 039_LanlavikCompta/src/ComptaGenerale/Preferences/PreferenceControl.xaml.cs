@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions;
 using Lanlavik.Compta.ComptaGenerale.Common.UIControls;
 #endregion

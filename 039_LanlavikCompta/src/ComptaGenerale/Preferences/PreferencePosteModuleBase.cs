@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Forms;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Preferences;

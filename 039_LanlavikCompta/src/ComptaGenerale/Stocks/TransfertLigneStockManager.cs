@@ -18,7 +18,6 @@ using System.Windows;
 using System.Text;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Compta.ComptaGenerale.Stocks.Interop;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Ecritures;
 using System;
 using Lanlavik.Compta.ComptaGenerale.Stocks.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Stocks.Parametrages;

@@ -23,9 +23,7 @@ using Lanlavik.Windows.Data;
 
 using Lanlavik.Windows.Data.PropertyDescription;
 
-using Lanlavik.Windows.Data.Services;
 
-using Lanlavik.Windows.Dialog;
 
 using Lanlavik.Windows.Host;
 

@@ -6,7 +6,6 @@ using Lanlavik.Data;
 
 using Lanlavik.Data.Process;
 
-using Lanlavik.Data.Validation;
 
 using Lanlavik.ServiceModel;
 
@@ -18,9 +17,7 @@ using Lanlavik.Windows.Data.Internal;
 
 using Lanlavik.Windows.Data.PropertyDescription;
 
-using Lanlavik.Windows.Data.Services;
 
-using Lanlavik.Windows.Dialog;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 

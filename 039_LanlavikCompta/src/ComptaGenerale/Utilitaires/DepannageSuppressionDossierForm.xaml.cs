@@ -12,7 +12,6 @@ using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Helper;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.MigrationsVersWeb.Referentiel;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Progiciel.Client;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.ServiceModel;

@@ -21,13 +21,11 @@ using Lanlavik.Progiciel.Windows.Controls.Treatment;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Attributes;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.Lookups.Mapping;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Utilitaires

@@ -32,7 +32,6 @@ using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.RechercheDoublonEcritureGC;
 using Lanlavik.Progiciel.Treatment;
 using Lanlavik.Progiciel.Windows.Controls.Treatment;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Orchestrations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Utilitaires
 {

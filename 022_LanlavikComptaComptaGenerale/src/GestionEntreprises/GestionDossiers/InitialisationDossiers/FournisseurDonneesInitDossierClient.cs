@@ -4,7 +4,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
-using Lanlavik.Compta.Comptabilites.SituationPeriodique;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.CFGIP.General.Tiers;
 using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;

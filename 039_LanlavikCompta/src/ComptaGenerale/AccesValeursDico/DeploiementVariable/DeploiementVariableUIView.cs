@@ -8,13 +8,13 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable
     public class DeploiementVariableUIView : EntityViewBase<DeploiementVariableUI>
     {
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView> DeploiementVariableUIViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView>();
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView> DeploiementVariableUIViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView>();
 
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView, System.Nullable<int>> ColonneProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView, System.Nullable<int>>("Colonne");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView, System.Nullable<int>> ColonneProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView, System.Nullable<int>>("Colonne");
 
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
-        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView, System.Nullable<int>> LigneProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView, System.Nullable<int>>("Ligne");
+        public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView, System.Nullable<int>> LigneProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView, System.Nullable<int>>("Ligne");
 
         #region Constructeur
 
@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable
         /// </summary>
         /// <param name="sender">Expéditeur</param>
         /// <param name="e">Evenement qui survient lors du changement de <see cref="ColonneProperty"/></param>
-        private static void ColonneProperty_Changing(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView, System.Nullable<int>> e)
+        private static void ColonneProperty_Changing(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView, System.Nullable<int>> e)
         {
             if (e.ProposedValue < 1 || e.ProposedValue > 9999)
             {
@@ -49,7 +49,7 @@ namespace Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable
         /// </summary>
         /// <param name="sender">Expéditeur</param>
         /// <param name="e">Evenement qui survient lors du changement de <see cref="LigneProperty"/></param>
-        private static void LigneProperty_Changing(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView, System.Nullable<int>> e)
+        private static void LigneProperty_Changing(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs<Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariableUI, Lanlavik.Compta.ComptaGenerale.AccesValeursDico.DeploiementVariable.DeploiementVariableUIView, System.Nullable<int>> e)
         {
             if (e.ProposedValue < 1 || e.ProposedValue > 9999)
             {

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Lanlavik.Data;
-using Lanlavik.Data.Filter;
-using Lanlavik.Data.Compilers.QueryDefinition.Listing;
 using Lanlavik.Reporting;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

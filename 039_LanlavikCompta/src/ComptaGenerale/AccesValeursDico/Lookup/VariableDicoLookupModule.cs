@@ -4,8 +4,6 @@ using System.Linq;
 using System.Text;
 
 using Lanlavik.Data;
-using Lanlavik.Data.Filter;
-using Lanlavik.Data.Compilers.QueryDefinition.Listing;
 using Lanlavik.Reporting;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

@@ -21,7 +21,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Data.Collections;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif
 {

@@ -1,14 +1,11 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 {
     using System;
-    using Lanlavik.Windows.Controls.VirtualList;
-    using Lanlavik.Windows.Component;
     using Lanlavik.Windows.Host;
     using Lanlavik.ComponentModel;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Data.AdvancedFilter;
-    using Lanlavik.Progiciel.Prototype;
     using Lanlavik.Progiciel.Windows;
     using Lanlavik.Data;
     /// <summary>

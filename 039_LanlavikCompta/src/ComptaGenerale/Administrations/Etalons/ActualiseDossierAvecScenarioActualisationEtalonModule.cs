@@ -6,7 +6,6 @@ using System;
 using System.ComponentModel;
 
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -3,7 +3,6 @@
 using System;
 
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;

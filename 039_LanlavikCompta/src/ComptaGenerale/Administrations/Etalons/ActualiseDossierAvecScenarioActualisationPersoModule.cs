@@ -12,7 +12,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEnt
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.UIPropertyDescription;
 using Lanlavik.Windows.Lookups;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,12 +4,9 @@ using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Windows.Services;
 using Lanlavik.Windows.Host;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.Common;
-using Lanlavik.Windows.Controls.Interaction;
-using Lanlavik.Data.Enumeration;
 
 #pragma warning disable 1591 // Fichier généré, nommage non contrôlé
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons

@@ -31,11 +31,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
     using Lanlavik.Compta.ComptaGenerale.Common.Interop;
     using Lanlavik.Windows.Input;
     using Lanlavik.ServiceModel;
-    using Lanlavik.Compta.ComptaGenerale.Transverses.Editions.EditionAvancement;
-    using Lanlavik.Compta.ComptaGenerale.Transverses.Editions.EditionModelesRapport;
     using Lanlavik.CFGIP.Common;
     using Lanlavik.Compta.ComptaGenerale.Administrations;
-    using Lanlavik.Compta.ComptaGenerale.Transverses.Editions;
 
     /// <summary>
     /// Classe module des liens dossiers pour les etalons'

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Administrations.Dossiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIRules;
@@ -8,7 +7,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Compta.UIRules.EntitiesMapping;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieProprietesEtalon;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons

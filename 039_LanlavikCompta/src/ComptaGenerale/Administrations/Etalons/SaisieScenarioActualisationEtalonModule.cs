@@ -4,7 +4,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIRules;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Data.Rules;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

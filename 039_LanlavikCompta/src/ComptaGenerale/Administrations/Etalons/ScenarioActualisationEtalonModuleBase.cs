@@ -10,7 +10,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.Listes;
-	using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.RemoteEntities;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.UIRules;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages;
@@ -25,7 +24,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons
 	using Lanlavik.Rights;
 	using Lanlavik.ServiceModel;
 	using Lanlavik.Windows;
-	using Lanlavik.Windows.Application;
 	using Lanlavik.Windows.Controls;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.Internal;

@@ -1,4 +1,3 @@
-using Lanlavik.Reporting.Designing.Behaviors;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 {

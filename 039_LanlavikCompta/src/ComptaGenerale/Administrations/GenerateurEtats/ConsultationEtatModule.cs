@@ -16,7 +16,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Listes;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Listes.Views;
-    using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.PortletTableauDeBord;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIRules;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
@@ -33,7 +32,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
     using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Constantes;
-    using Lanlavik.Compta.Services.Streaming.Administrations.GenerateurEtats;
     using Lanlavik.CFGIP.Common;
     using Lanlavik.Data;
     using Lanlavik.Data.AdvancedFilter;

@@ -4,7 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Dialog;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 {

@@ -12,7 +12,6 @@ using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesParametrageFusionDossier;
 using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Basique;
 using Lanlavik.Progiciel.ServiceModel;
 using System.Windows;

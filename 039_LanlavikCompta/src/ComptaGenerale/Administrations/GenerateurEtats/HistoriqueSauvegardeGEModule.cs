@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Constantes;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.Progiciel.Data.Treatment;
-using Lanlavik.Progiciel.Data.Treatments;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Treatment;
 using Lanlavik.Progiciel.Windows.Controls.Treatment;
@@ -25,7 +24,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using System.Reflection;
 using System.Runtime.Serialization;
-using Lanlavik.Progiciel.Treatment.Factory;
 using Lanlavik.ComponentModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats

@@ -13,11 +13,8 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consultatio
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ListeVersionEtat;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationForme;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.SauvegardeGeEntete.LesListbox;
 using System.Data;
 using System.Data.Common;
-using Lanlavik.Data.Common;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationForme.IdemSansLogiqueConsult;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 {

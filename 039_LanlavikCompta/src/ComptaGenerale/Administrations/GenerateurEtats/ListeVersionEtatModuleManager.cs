@@ -3,11 +3,9 @@ using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
-using Lanlavik.Data.Configurations;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
-using Lanlavik.Windows.ContextUI;
 using Lanlavik.Windows.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats

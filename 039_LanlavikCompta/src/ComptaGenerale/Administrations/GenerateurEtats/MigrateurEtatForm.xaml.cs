@@ -8,8 +8,6 @@ using System.Windows.Controls.Primitives;
 using Lanlavik.ServiceModel;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Interop;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Services;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Services.Interop;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.Common;
@@ -25,8 +23,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Host;
-using Lanlavik.Windows.Host.Attachments;
-using Lanlavik.Compta.ComptaGenerale.Editions.Rules;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 {

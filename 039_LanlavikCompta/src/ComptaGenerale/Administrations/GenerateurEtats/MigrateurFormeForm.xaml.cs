@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Editions.Exceptions;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Progiciel.Windows.Controls.Treatment;
 using Lanlavik.Windows;
@@ -21,8 +20,6 @@ using Lanlavik.Progiciel.Data.Treatment;
 using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Interop;
-using Lanlavik.Data.Formatters;
-using Lanlavik.Data.Treatments;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Runtime.InteropServices.Serialization;
@@ -30,7 +27,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Input;
 
 using Lanlavik.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Port;
 using System.Globalization;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats

@@ -5,14 +5,10 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using System.ComponentModel.Composition;
-using Lanlavik.Progiciel.Data.Macros.Variables;
-using Lanlavik.Compta.ComptaGenerale.Editions.Exceptions;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Editions;
-using Lanlavik.Windows.Display;
-using Lanlavik.Progiciel.Windows.Controls.Treatment;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 

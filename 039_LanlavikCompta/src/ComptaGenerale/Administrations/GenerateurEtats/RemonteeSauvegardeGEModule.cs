@@ -23,7 +23,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Host;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Windows.Resources;
     using System.Windows.Forms;
     using System.IO;
     using Lanlavik.Rights;

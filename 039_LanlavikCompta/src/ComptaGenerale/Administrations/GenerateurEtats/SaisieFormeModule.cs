@@ -6,7 +6,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Tools;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Lookups;
@@ -19,11 +18,8 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
-using Lanlavik.Windows.DocApplicable.MainView;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationForme;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIHelpers;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationMajRapide;
 using Lanlavik.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats

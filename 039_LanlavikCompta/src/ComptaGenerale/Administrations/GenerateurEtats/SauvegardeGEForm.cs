@@ -2,8 +2,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Dialog;
-using Lanlavik.Windows.GlobalStates;
 using Lanlavik.Windows.Input;
 using System.Windows;
 

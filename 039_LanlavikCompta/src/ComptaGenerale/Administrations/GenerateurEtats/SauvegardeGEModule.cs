@@ -12,10 +12,8 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumeration
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.XTCI;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues;
 using Lanlavik.Data;
-using Lanlavik.Data.Provider.Reporting;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
@@ -23,8 +21,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Identifications;
-using Lanlavik.Data.Reporting;
 
 #endregion
 

@@ -12,8 +12,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.ModeleSvg;
 using Lanlavik.Windows.Host;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
-using Lanlavik.Windows.Controls.Interfaces;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UICompTreeViewItems;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 {

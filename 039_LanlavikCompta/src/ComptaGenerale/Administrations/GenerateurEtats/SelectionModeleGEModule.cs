@@ -1,8 +1,6 @@
 using System.ComponentModel.Composition;
 
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.DefaultActionBehaviors;
-using Lanlavik.Progiciel.Windows.Infrastructure;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.ModeleSvg;
 using System.Collections.Generic;

@@ -6,12 +6,10 @@ using Lanlavik.Compta.ComptaGenerale.Preferences.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Preferences.UIRules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Data;
-using Lanlavik.Data.Extensions;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
@@ -21,7 +19,6 @@ using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Compta.Common.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
-using Lanlavik.Progiciel.UIRules;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Preferences
 {

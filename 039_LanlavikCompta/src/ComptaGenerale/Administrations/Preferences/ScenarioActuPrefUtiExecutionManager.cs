@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Preferences.UIRules;
 using Lanlavik.Data;
-using Lanlavik.Progiciel.Data.Treatment.Manager;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Treatment;
 using Lanlavik.ServiceModel;

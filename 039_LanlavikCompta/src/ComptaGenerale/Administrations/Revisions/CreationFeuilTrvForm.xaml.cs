@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationFeuilTrv;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Permissions;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 {

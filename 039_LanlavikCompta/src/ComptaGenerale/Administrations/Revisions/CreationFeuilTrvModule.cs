@@ -9,7 +9,6 @@ using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Permissions;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 {

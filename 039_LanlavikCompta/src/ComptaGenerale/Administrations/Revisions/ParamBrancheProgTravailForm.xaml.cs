@@ -1,16 +1,12 @@
 #region Using Directives
 using System;
 using Lanlavik.ComponentModel;
-using Lanlavik.Data.Binding;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.UIInterface;
 
 using Lanlavik.Compta;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Windows.Extensions;
-using Lanlavik.Windows.Controls.Input;
 using System.Windows;
 #endregion Using Directives
 

@@ -8,12 +8,10 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
-using Lanlavik.Compta.Taxonomies.Common;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Input.InputGestures;
 
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions

@@ -15,7 +15,6 @@ using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
 using Lanlavik.Compta.ComptaGenerale.Common.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.AdministrationsRevisions;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 {

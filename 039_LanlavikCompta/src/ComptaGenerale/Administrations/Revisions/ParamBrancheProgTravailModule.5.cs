@@ -22,7 +22,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 using Lanlavik.Compta.Common;
 using GeneraleSharedClient = Lanlavik.CFGIP.General.Client;
 using ContextRules = Lanlavik.Compta.Common.Client.Rules;
-using Lanlavik.Compta.Common.Client;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.CFGIP.Common;
 using V2_20_Service = Lanlavik.Compta.ComptaGenerale.Administrations.V2_20.Revisions;

@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     using Lanlavik.Compta.ComptaGenerale.Administrations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
-    using Lanlavik.Compta.GeneralConstantes;
     using Lanlavik.Data;
     using Lanlavik.Data.AdvancedFilter;
     using Lanlavik.Rights;
@@ -17,8 +16,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Input;
-    using Lanlavik.Windows.Navigation;
-    using Lanlavik.Windows.Resources;
 
     /// <content>Programme de travail : branche : module.</content>
     public partial class ParamBrancheProgTravailModule : UIListModule<ProgTrvBranche, ProgTrvBrancheView>, IContexteInitialiseur<ContexteParamBrancheProgTrv>, IFournisseurFiltreEvolueCompta, IFournisseurDictionnaire, IArbreDeBranche

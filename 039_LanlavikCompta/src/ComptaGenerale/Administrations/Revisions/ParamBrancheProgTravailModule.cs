@@ -4,32 +4,17 @@ using System.Windows;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.AccesValeursDico;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Comptabilite.DictionnairesComptabilite;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Comptabilite.Plans;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Parametrages.SuperviserParutions;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Parametrages.SuperviserParutions.HmPrgDossiers;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Consultations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Listes;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParametragesBureau;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamCaracDossiers;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Services;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
-using Lanlavik.Compta.UIEntities.ComptaGenerale.Administrations.Dossiers.Comptabilite.Plans;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Forms;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.Presentation;
 using Lanlavik.Windows.Prototype;
 using static Lanlavik.Compta.UIEntities.ComptaGenerale.Administrations.Dossiers.Comptabilite.Plans.PlanComptableLookupModule;
-using Lanlavik.Compta.UIEntities.ComptaGenerale.Administrations.Revisions;
-using Lanlavik.Compta.UIEntities.ComptaGenerale.Administrations.Dossiers.Comptabilite.DictionnairesComptabilite;
-using Lanlavik.Data.DataFilters;
-using Lanlavik.Data.Tools;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions
 {

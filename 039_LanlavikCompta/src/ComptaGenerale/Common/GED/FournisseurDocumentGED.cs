@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Common.LocalSettingsRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.GED;
 using Lanlavik.ComponentModel;

@@ -55,7 +55,6 @@ using Lanlavik.Compta.ComptaGenerale.AccesValeursDico.Lookup;
 using Lanlavik.GI.External.Streaming;
 using Lanlavik.Progiciel.Data.PostalAddress;
 using Lanlavik.Progiciel.PostalAddress;
-using Lanlavik.Progiciel.Windows.Controls.PostalAddress;
 using Lanlavik.Runtime.InteropServices.Serialization;
 using Lanlavik.Platform;
 

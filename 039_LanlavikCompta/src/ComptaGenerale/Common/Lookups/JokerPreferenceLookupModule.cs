@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Compta.Res;
 using Lanlavik.Compta.ComptaGenerale.Common.Fenetres;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Common.DataProviders;

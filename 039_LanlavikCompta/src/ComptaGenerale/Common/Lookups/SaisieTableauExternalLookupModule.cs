@@ -4,8 +4,6 @@ using Lanlavik.Windows.Lookups;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Common.Fenetres;
-using Lanlavik.Compta.Res;
-using Lanlavik.Compta.Windows.Fenetres;
 
 namespace Lanlavik.Compta.ComptaGenerale.Common.Lookups
 {

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Compta.ComptaGenerale.Common.Lookups;
-using Lanlavik.Compta.Res;
 using Lanlavik.Windows;
 using System.Windows.Input;
 using Lanlavik.Windows.Data;

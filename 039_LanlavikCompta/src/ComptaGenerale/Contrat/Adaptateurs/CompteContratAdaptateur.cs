@@ -5,8 +5,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Contrat.DataProviders;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat;
-using Lanlavik.Compta.ComptaGenerale.Contrat.Services;
-using Lanlavik.Compta.ComptaGenerale.Contrat.EntitiesMetier;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;

@@ -23,7 +23,6 @@ using IW = Lanlavik.Windows;
 using SC = Lanlavik.Compta.MoteurComptable.Contrat;
 using SI = Lanlavik.Compta.MoteurComptable.Immobilisation;
 using ComptaGenerale = Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Journaux;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs
 {

@@ -3,7 +3,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.ComponentModel;
 using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
-using Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats.CalculCharges;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.ConsultationContrats
 {

@@ -15,7 +15,6 @@ using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.Common;
 using Lanlavik.Data;
-using Lanlavik.Data.MultiCulture;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

@@ -7,7 +7,6 @@ using Lanlavik.Data.Internal;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
 using Lanlavik.ServiceModel;
-using Lanlavik.Progiciel.Presentation;
 using Lanlavik.Compta.ComptaGenerale.Common.Imports.Classes;
 using Lanlavik.Compta.ComptaGenerale.Common.Imports;
 using Lanlavik.Compta.ComptaGenerale.Common;

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Windows.UIContract;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows;
 using Lanlavik.ComponentModel;

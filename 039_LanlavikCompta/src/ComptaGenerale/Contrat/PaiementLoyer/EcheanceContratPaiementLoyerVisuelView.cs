@@ -5,7 +5,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.Contrat.PaiementLoyer.EntitiesVisuel;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.NombreDeciamle;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.PaiementLoyer
 {

@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat;
-using Lanlavik.Compta.MoteurComptable.Contrat.MRContrat;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.ComptaGenerale.Common;

@@ -17,22 +17,18 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Intervalles;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes.Rules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes.Views;
 using Lanlavik.Compta.ComptaGenerale.Contrat;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Lookups;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Preference;
 using Lanlavik.Compta.ComptaGenerale.Contrat.RulesVisuel;
-using Lanlavik.Compta.ComptaGenerale.Contrat.WPF.Properties;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
-using Lanlavik.Data.PropertyDescription.ExtensionsMethods;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Windows.Resources;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieCompteContrat
 {

@@ -9,8 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Immobilisations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.MoteurComptable.Contrat;
-using Lanlavik.Compta.MoteurComptable.LettrageTVACollecte;
-using Lanlavik.Compta.MoteurComptable.LettrageTVARegularisationCollecte;
 using Lanlavik.Data;
 using Lanlavik.Reflection;
 using Lanlavik.Rights;

@@ -4,7 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.MWC.RemotingContracts;
 using Lanlavik.Windows;
 using Lanlavik.Compta.MoteurComptable.Contrat;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
@@ -12,9 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 #if IW5
 #else
 #endif
-using Lanlavik.Windows.Presentation;
-using Lanlavik.Windows.UI.Export;
-using Lanlavik.Windows.UI;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 {

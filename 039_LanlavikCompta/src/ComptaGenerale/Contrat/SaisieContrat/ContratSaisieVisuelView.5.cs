@@ -16,13 +16,11 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.UIElements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Listes.Views;
-using Lanlavik.Windows.Shell;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Lookups;
 using Lanlavik.Compta.ComptaGenerale.Common.Liste.EntitiesVisuel;
@@ -35,8 +33,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.Liste;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Windows.UIElements;
-using Lanlavik.Data.RuleModel;
 
 #endregion
 

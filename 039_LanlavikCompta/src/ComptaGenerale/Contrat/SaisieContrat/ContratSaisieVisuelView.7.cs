@@ -16,10 +16,8 @@ using Lanlavik.Compta.MoteurComptable.Contrat;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel;
-using Lanlavik.Compta.ComptaGenerale.Contrat.ModuleSaisieContrat;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
-using Lanlavik.Compta.ComptaGenerale.Common.EntitiesUIToEntities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
 {

@@ -1,9 +1,7 @@
 using System;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Marshalling;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Localization;
 using Lanlavik.Rights;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
@@ -12,7 +10,6 @@ using Lanlavik.Reporting.Data;
 using Lanlavik.Compta.ComptaGenerale.Contrat;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel;
-using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.UI;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using System.Windows.Controls;

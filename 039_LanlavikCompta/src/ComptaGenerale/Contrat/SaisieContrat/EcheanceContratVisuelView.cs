@@ -2,7 +2,6 @@ using System;
 using static Lanlavik.Compta.ComptaGenerale.ComptaViewHelper;
 using Lanlavik.Compta.ComptaGenerale.Contrat.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.EntitiesVisuel;
-using Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat.Rules;
 using Lanlavik.Compta.MoteurComptable.Contrat;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;

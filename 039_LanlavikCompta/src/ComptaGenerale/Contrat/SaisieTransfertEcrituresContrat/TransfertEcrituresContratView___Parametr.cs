@@ -17,7 +17,7 @@ using Lanlavik.Data;
 using Lanlavik.Data.Internal;
 using Lanlavik.Exceptions;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.DialogBox;
+using static Lanlavik.Windows.DialogBox;
 using Lanlavik.Windows.Themes;
 using Journaux = Lanlavik.Compta.Common.BusinessErrorKindsCompta.Journaux;
 

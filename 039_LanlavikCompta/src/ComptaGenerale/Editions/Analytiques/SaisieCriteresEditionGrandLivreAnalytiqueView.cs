@@ -1,15 +1,8 @@
 using System;
-using Lanlavik.Compta.ComptaGenerale.Editions.Descriptions;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.Editions.CallbackEditionLancer;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Views;
-using Lanlavik.Compta.ComptaGenerale.Editions.SelectionIntervallesJournaux;
-using Lanlavik.Compta.ComptaGenerale.Editions.SelectionIntervallesDates;
-using Lanlavik.Compta.ComptaGenerale.Editions.SelectionDates;
-using Lanlavik.Compta.ComptaGenerale.Editions.SelectionDatesEtOptions;
-using Lanlavik.Compta.ComptaGenerale.Editions.SelectionListeComptes;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles;
 using Lanlavik.Compta.ComptaGenerale.Editions.SelectionActivites;

@@ -1,5 +1,4 @@
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Helpers;
 using Lanlavik.Windows.Input;
 using IW = Lanlavik.Windows;
 using System.Windows;

@@ -20,9 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.Journaux
 	using Lanlavik.Data;
 	using Lanlavik.Rights;
 	using Lanlavik.Windows;
-	using Lanlavik.Windows.Data.Bindings;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Windows.Graphics;
 
 #line default
 #line hidden

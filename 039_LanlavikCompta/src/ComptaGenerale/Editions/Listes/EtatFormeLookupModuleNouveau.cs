@@ -6,7 +6,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.CFGIP.General;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Selection;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.Listes
 {

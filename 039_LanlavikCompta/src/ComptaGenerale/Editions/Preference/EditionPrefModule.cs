@@ -18,7 +18,6 @@ using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Lookups.LookupKinds;
 using Lanlavik.Windows.Rights;
-using Lanlavik.Windows.Validation.Model.Internal;
 using System;
 using System.Linq;
 

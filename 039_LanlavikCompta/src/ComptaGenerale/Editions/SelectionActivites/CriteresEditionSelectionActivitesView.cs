@@ -14,7 +14,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Analytiques;
-using Lanlavik.Compta.ComptaGenerale.Editions.Analytiques.CompteExploitation;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.SelectionActivites
 {

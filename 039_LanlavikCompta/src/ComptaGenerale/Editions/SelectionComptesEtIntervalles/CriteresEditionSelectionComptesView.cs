@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.SelectionComptesEtIntervalles
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
   using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views;
   using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-  using Lanlavik.Compta.ComptaGenerale.Editions.FiltresEdition;
   using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
   using Lanlavik.ComponentModel;
   using Lanlavik.Windows.Data;

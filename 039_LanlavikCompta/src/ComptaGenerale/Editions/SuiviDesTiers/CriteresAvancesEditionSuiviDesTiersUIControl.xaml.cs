@@ -2,17 +2,14 @@ using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-using Lanlavik.Compta.ComptaGenerale.Administrations.ConfigurationGenerale;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Editions.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.SuiviDesTiers;
 using Lanlavik.Compta.ComptaGenerale.Editions.UIControls;
 using Lanlavik.Compta.ComptaGenerale.Editions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Editions.Views;
 using Lanlavik.Data;
-using Lanlavik.Windows.Applications;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.SuiviDesTiers
 {

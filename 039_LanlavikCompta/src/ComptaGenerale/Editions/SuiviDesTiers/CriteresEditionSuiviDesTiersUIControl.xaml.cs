@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-using Lanlavik.Compta.ComptaGenerale.Administrations.ConfigurationGenerale;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
@@ -11,15 +10,12 @@ using Lanlavik.Compta.ComptaGenerale.Editions.UIControls;
 using Lanlavik.Compta.ComptaGenerale.Editions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Editions.Views;
 using Lanlavik.Data;
-using Lanlavik.Windows.Applications;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Compta.ComptaGenerale.Editions.Constantes;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.SuiviDesTiers;
 using Lanlavik.Windows.Controls.Primitives;
-using Lanlavik.Compta.ComptaGenerale.Editions.SuiviDesTiers.Views;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.SuiviDesTiers
 {

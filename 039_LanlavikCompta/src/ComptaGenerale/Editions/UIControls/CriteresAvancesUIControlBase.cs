@@ -10,15 +10,8 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 using Lanlavik.Compta.Common.DonneeParametrees;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Compta.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Specificites;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Editions.ExportEDI;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GestionEditions;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GE_Controle;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GestionSessionModule;
 using Lanlavik.CFGIP.General.Production.Devises;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Management;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
 using System.Diagnostics.CodeAnalysis;
 

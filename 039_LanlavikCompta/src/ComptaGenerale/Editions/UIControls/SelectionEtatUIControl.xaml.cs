@@ -14,7 +14,6 @@ using Lanlavik.Windows.Lookups;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Listes;
 using Lanlavik.Compta.ComptaGenerale.Editions.Views;
-using Lanlavik.Windows.Controls.Classes;
 using System.Windows.Controls;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.UIControls

@@ -3,7 +3,6 @@
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Proprietes.Editions;
 
 #endregion
 namespace Lanlavik.Compta.ComptaGenerale.Editions.Views

@@ -1,12 +1,10 @@
 #region Using directives
 
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Administrations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Proprietes.Editions;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
 using Lanlavik.Rights;
 

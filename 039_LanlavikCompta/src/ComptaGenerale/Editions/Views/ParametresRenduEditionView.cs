@@ -1,14 +1,11 @@
 #region Using directives
 
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Administrations;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Proprietes.Editions;
 using Lanlavik.Rights;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurPlanComptable.Entities;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.Common.Visa;
-using Lanlavik.Compta.ComptaGenerale.Common.Visa.VisaEntiteFilters;
 using Lanlavik.Compta.ComptaGenerale.Common.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ClotureEmprunt;

@@ -2,20 +2,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs
 {
     using Commun;
     using ComptaGenerale;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Cumul;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Logique;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using DataProviders;
     using Lanlavik;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.ComptaGenerale.Emprunt.ComptabilisationCharge;
     using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
-    using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.Filtres;
     using Lanlavik.Compta.ComptaGenerale.Common;
     using Lanlavik.Compta.ComptaGenerale.Common.CumulMouvement.Interop;
     using Lanlavik.Compta.ComptaGenerale.Common.Visa;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Dates;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;

@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.Visa;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Liste;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Preference;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Rules;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;

@@ -8,8 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Windows.Data.PropertyDescription.Attributes;
-	using Lanlavik.Windows.Data.Rules;
 	using Lanlavik.Compta.MoteurComptable.Emprunt;
 
 	/// <summary>

@@ -18,7 +18,6 @@ using System.Windows.Media;
 using Lanlavik.Compta.ComptaGenerale;
 using System.Windows.Documents;
 using Lanlavik.Data.Internal;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Adapters;
 using Lanlavik.Compta.Common;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt

@@ -10,7 +10,6 @@ using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.UILinks;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt
 {

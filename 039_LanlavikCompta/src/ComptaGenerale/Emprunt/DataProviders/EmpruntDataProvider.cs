@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Emprunt.Liste;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Liste;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.DataProviders;
-using Lanlavik.Compta.ComptaGenerale.Common.DataProviders.Spec;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

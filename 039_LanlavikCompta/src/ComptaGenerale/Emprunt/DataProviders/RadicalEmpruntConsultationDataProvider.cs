@@ -3,7 +3,6 @@ using System.Linq;
 
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.Common.DataProviders.Spec;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt.EntitiesVisuel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

@@ -4,7 +4,6 @@ using System.Linq;
 
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.Common.DataProviders.Spec;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

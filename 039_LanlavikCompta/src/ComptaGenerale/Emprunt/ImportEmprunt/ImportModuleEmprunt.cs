@@ -10,7 +10,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.Import;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Preference;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Data;
 using Lanlavik.Compta.MoteurComptable.Emprunt;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
@@ -21,7 +20,6 @@ using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale;
-using Lanlavik.Compta.Data.Queries;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.ImportEmprunt
 {

@@ -1,7 +1,6 @@
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Compta.ComptaGenerale.Common.CumulMouvement.Interop;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ecriture;
-using Lanlavik.Compta.ComptaGenerale.Common.Interop.JournalVerificationEntite;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.ConsultationEmprunt;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders;

@@ -4,7 +4,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Common.Methods;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieCompteEmprunt;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Entities;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Adaptateurs;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.EnrichissementAutomatique;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Data;

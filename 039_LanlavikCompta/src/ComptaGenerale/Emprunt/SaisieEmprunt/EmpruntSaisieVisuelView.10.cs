@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Windows.Data.Plugins.Ged;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Data;
@@ -7,9 +6,6 @@ using Lanlavik.Compta.MoteurComptable.Emprunt;
 using Lanlavik.Compta.Common;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Plugins.Ged.Metadata;
-using Lanlavik.Data.Metadata.DataModels;
-using Lanlavik.Compta.ComptaGenerale.Common.Entities.Ged;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
 

@@ -4,8 +4,6 @@ using System.Windows;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.EntityView;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Rules;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;

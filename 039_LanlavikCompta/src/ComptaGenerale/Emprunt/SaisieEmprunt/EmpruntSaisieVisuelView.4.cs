@@ -1,9 +1,7 @@
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
-using Lanlavik.Compta.ComptaGenerale.Common.Interop.Printing;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
-using Lanlavik.Windows.Client;
 using Lanlavik.Windows.Data;
 using System.Windows;
 

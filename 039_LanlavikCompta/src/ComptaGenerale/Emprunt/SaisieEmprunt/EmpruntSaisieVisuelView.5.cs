@@ -2,35 +2,22 @@ using System;
 using System.Windows;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.EntitiesVisuel;
-using Lanlavik.Compta.ComptaGenerale.Common.Factory;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.Common.Lookups;
-using Lanlavik.Compta.ComptaGenerale.Common.Lookups.VisuelMemoire;
-using Lanlavik.Compta.ComptaGenerale.Common.UI;
-using Lanlavik.Compta.ComptaGenerale.Common.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.LookupsVisuel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Views;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.EcrituresSaisies;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LookupsVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.IHM;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Lookups;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Behaviors;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Factory;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
 using Lanlavik.Compta.MoteurComptable.Emprunt;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Behaviors;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.ActionCommands;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.Message;
 
 namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
 {

@@ -10,14 +10,9 @@ using System.Windows.Ink;
 using Lanlavik.Data;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Extensibility;
-using Lanlavik.Windows.Extensibility.ExecutionHost;
-using Lanlavik.Windows.Localization;
-using Lanlavik.Compta.ComptaGenerale.Common.Workflow;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders;
-using Lanlavik.Data.AccessModels;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
 

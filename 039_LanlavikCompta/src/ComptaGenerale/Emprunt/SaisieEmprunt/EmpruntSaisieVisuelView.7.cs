@@ -13,7 +13,6 @@ using Lanlavik.Compta.ComptaGenerale.Emprunt.Lookups;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.Sequence.EntitiesVisuel;
 using System.Linq.Expressions;
 using Lanlavik.Data.PropertyDescription;
 

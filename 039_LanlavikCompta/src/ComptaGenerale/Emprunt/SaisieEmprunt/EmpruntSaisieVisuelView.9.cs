@@ -6,32 +6,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
     using System.Xml.Serialization;
-    using Lanlavik.Compta.ComptaGenerale.Common.Accesseurs;
-    using Lanlavik.Compta.ComptaGenerale.Common.Contracts;
-    using Lanlavik.Compta.ComptaGenerale.Common.Contracts.Ged;
     using Lanlavik.Compta.ComptaGenerale.Common.Interop.Ged;
     using Lanlavik.Compta.ComptaGenerale.Emprunt;
-    using Lanlavik.Compta.ComptaGenerale.Emprunt.Entities;
-    using Lanlavik.Compta.ComptaGenerale.Emprunt.EntitiesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Emprunt.RulesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.EntitiesVisuel;
     using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt.Interfaces;
-    using Lanlavik.Compta.Entities.ComptaGenerale;
-    using Lanlavik.Compta.MoteurComptable.ComptaGenerale;
     using Lanlavik.Compta.MoteurComptable.Emprunt;
-    using Lanlavik.Compta.MoteurComptable.MoteurComptable;
-    using Lanlavik.Compta.UIRules.CommonManager;
-    using Lanlavik.Windows.ControlPieces.Core;
-    using Lanlavik.Windows.Controls.Visifire.Charts.DataItems;
-    using Lanlavik.Windows.Controls.Visifire.Charts.DataItems.ChartLineSeriesTypes;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.ComponentBinder;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Interfaces;
-    using Lanlavik.Windows.Interfaces.Input;
-    using Lanlavik.Windows.ModelView;
-    using Lanlavik.Windows.Rules;
-    using Lanlavik.Windows.Rules.Toolbar;
 
     public partial class EmpruntSaisieVisuelView : EntityViewBase<EmpruntSaisieVisuel>, IGedInterop, IEmpruntVisaExercice
     {

@@ -5,7 +5,6 @@ using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Liste;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieModal;
 using Lanlavik.Compta.Common;
 using Lanlavik.ComponentModel;
 using Lanlavik.ServiceModel;

@@ -9,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using System.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.Liste;
 using Lanlavik.Compta.ComptaGenerale.Emprunt.DataProviders;
-using Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieModal;
 using Lanlavik.Compta.Common;
 using Lanlavik.ComponentModel;
 using Lanlavik.ServiceModel;

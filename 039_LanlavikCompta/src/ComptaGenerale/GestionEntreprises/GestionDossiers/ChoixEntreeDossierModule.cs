@@ -17,13 +17,11 @@ using Lanlavik.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise;
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.Rights;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Utils;
 using IDossierService = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Progiciel.Windows.Controls;
 using Lanlavik.Windows.Prototype;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs.Filtres;
 using Lanlavik.ServiceModel;
 using Lanlavik.Security;
 

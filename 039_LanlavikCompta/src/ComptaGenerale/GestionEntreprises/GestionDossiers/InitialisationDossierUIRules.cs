@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Initiali
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.RetourFournisseurDonneesInitDossier.DemandeDepuisGI;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ExternalContracts;

@@ -17,7 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEnt
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.Compta.PublicApi.Administrations.Dossiers;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

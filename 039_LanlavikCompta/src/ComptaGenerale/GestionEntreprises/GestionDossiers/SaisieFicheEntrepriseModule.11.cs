@@ -10,15 +10,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     using System.Windows.Media;
 
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.ComptaGenerale.Echanges.ServicesWeb;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
-    using Lanlavik.Compta.ComptaGenerale.Transverses.AccesDossier;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
     using Lanlavik.Data;
-    using Lanlavik.Data.Entities;
-    using Lanlavik.Data.Entities.Definition;
     using Lanlavik.Diagnostics;
     using Lanlavik.Rights;
     using Lanlavik.ServiceModel;
@@ -31,12 +27,9 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     using Lanlavik.CFGIP.General.Parametres.Tiers;
     using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationParametrage;
     using Lanlavik.Compta.ComptaGenerale.Transverses;
-    using Lanlavik.Data.Entity;
     using Lanlavik.Progiciel.Data.Licence;
     using Lanlavik.Progiciel.ServiceModel;
     using Lanlavik.Progiciel.Windows.Controls;
-    using Lanlavik.Reporting.Windows;
-    using Lanlavik.Compta.ComptaGenerale.Transverses.Dms;
 
     #endregion
 

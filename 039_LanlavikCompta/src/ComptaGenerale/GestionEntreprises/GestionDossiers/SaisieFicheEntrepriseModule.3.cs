@@ -3,11 +3,9 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFic
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.ServiceModel.Client.Remoting;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Windows.Controls.LayoutControls;
 using Lanlavik.Windows.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers

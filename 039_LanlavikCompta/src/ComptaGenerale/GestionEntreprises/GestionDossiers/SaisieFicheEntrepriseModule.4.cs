@@ -1,18 +1,10 @@
 using System;
 using System.Windows;
-using Lanlavik.Windows.Navigation;
 
 using Lanlavik.Windows.Data.PropertyDescription;
 
 using Lanlavik.Data;
-using Lanlavik.Windows.Framework;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Binding;
-using Lanlavik.Windows.Data.ChangeTracking;
-using Lanlavik.Windows.Data.DependencyInjection;
-using Lanlavik.Windows.Advanced.DependencyInjection;
-using Lanlavik.Windows.Advanced.Data;
-using Lanlavik.Windows.Context;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;

@@ -8,10 +8,8 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFic
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise.ControleSiretEFacture;
-using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.Transverses.Annuaire;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.Compta.Facture.EFacture.Client;
 using Lanlavik.Data;
 using Lanlavik.EInvoicing.UIEntities;
 using Lanlavik.Rights;

@@ -7,15 +7,11 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Data.Item;
 
 using Microsoft.Win32;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise;
 
-using Lanlavik.Windows.Data.Internal.Builders;
-using Lanlavik.Windows.Navigation;
 using CFGIP.General.Contracts;
-using Lanlavik.Compta.MoteurComptable.Entities;
 using CFGIP.General.Rules;
 using Lanlavik.Compta.Plateforme.Accesseurs;
 

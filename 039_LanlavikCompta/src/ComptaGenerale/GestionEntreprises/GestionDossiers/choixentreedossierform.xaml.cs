@@ -18,7 +18,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.UIControls;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes;
 using Lanlavik.Compta.Menus;
 using Lanlavik.Data;
-using Lanlavik.Data.Domain;
 using Lanlavik.Diagnostics;
 using Lanlavik.Progiciel.Data.Domain;
 using Lanlavik.Progiciel.Windows;
@@ -26,7 +25,7 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.DialogBox;
+using static Lanlavik.Windows.DialogBox;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 

@@ -8,7 +8,6 @@ using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Parametres;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
@@ -22,10 +21,8 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.CFGIP.Graphics.Cng;
 using Lanlavik.Data;
 using Lanlavik.Data.Messaging;
-using Lanlavik.Reporting.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
@@ -35,19 +32,12 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 using GestionLicences = Lanlavik.CFGIP.Graphics.Cng.GestionLicences;
-using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.CommunesOrganismes.Contracts;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Import;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Import.Rules;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires;
 using Lanlavik.CFGIP.General.Contracts;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
-using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires.Contracts;
 using Lanlavik.Reporting;
-using Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail.Contracts;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Modeles.Contracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Reglements.Contracts;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 {

@@ -5,8 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
 	using Lanlavik.Windows.Data; 
 	using Lanlavik.Data;
 	using System.Windows;
-	using Lanlavik.Windows.Controls.Association;
-	using Lanlavik.Windows.Controls.Data;
 	
 	public class TiersInfosListeView : Lanlavik.Windows.Data.EntityViewBase<Lanlavik.CFGIP.General.Tiers.TiersInfosListe> 
 	{ 

@@ -9,9 +9,7 @@ using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Messaging;
 using System.CodeDom.Compiler;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Parametres.ParametreDossier;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Listes;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Transverses.Modules;
 
 namespace Lanlavik.Compta.ComptaGenerale.Immobilisations.TransfertEcrituresImmobilisationsWeb {
     public class ParamTransfertEcrituresImmobilisationsWebView : EntityViewBase<ParamTransfertEcrituresImmobilisationsWeb> {

@@ -14,7 +14,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Rights;
-using Lanlavik.Windows.Controls.DataGrids;
 using Microsoft.Windows.Controls;
 
 namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Listes

@@ -1,8 +1,6 @@
 using System;
 using System.Windows;
 using Lanlavik.CFGIP.Common.Modules;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Tools;
-using Lanlavik.Compta.ComptaGenerale.Common.Properties;
 using Lanlavik.Compta.ComptaGenerale.Common.Tools;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;

@@ -4,7 +4,6 @@ using System.Windows.Threading;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Windows.Threading;
 
 namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications
 {

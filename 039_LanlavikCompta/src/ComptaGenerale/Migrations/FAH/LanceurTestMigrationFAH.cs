@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.External.Migrations.FAH;
 using Lanlavik.Compta.External.Common;
 using Lanlavik.Data;
 using Lanlavik.Windows;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.AssemblyRegistration;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -9,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
 using Lanlavik.Compta.ComptaGenerale.Migrations.GEF;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
-using Lanlavik.Progiciel.Windows.Controls.Treatment;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

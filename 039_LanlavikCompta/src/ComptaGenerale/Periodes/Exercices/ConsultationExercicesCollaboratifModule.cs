@@ -8,7 +8,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Input;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 

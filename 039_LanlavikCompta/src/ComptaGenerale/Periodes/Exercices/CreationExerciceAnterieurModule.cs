@@ -3,15 +3,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     using System;
     using Lanlavik.Compta.Common.Contextes;
     using Lanlavik.Compta.Common.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Secteurs.Secteurs;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Secteurs.Services;
-    using Lanlavik.Compta.ComptaGenerale.Periodes.DocksPeriodes;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.CreationExerciceAnterieur;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules;
-    using Lanlavik.Compta.ComptaGenerale.Periodes.Financements;
-    using Lanlavik.Compta.ComptaGenerale.Periodes.Interop.Periodes;
-    using Lanlavik.Compta.ComptaGenerale.Periodes.RegroupementJournalsFin;
-    using Lanlavik.Compta.Plateforme.Ressources;
     using Lanlavik.Data;
     using Lanlavik.Data.PropertyDescription;
     using Lanlavik.Diagnostics;

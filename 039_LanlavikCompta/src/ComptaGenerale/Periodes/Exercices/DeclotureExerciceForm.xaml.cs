@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 {
     using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;
-    using Lanlavik.Compta.Plateforme.Ressources;
     using Lanlavik.Progiciel.Windows;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;

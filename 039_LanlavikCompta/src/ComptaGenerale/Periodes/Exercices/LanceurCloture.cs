@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
     using Lanlavik.Compta.Common.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.DeclotureExercice;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Interop;
-    using Lanlavik.Compta.Plateforme.Exceptions;
     using Lanlavik.Data;
     using Lanlavik.Diagnostics;
     using Lanlavik.Windows;

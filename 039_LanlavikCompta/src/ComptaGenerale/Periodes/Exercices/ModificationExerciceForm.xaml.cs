@@ -1,14 +1,11 @@
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ModificationExercice;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.UIRules;
-using Lanlavik.Compta.Plateforme.Ressources;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Licence;
-using Lanlavik.Progiciel.Windows.Forms;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.ViewModel;
 using System;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices

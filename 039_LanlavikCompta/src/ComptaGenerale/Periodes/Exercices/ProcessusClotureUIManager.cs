@@ -11,7 +11,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
 using Lanlavik.Compta.ComptaGenerale.Periodes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Processus;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Interop;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.Menus;

@@ -1,20 +1,13 @@
 using System.Collections.Generic;
 using Lanlavik.ServiceModel;
-using Lanlavik.Windows.Gui.Commands;
-using Lanlavik.Windows.Gui.Internal.Commands;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Data.Input;
 using Lanlavik.Windows.Media;
-using Lanlavik.Windows.UCWidgets;
-using Lanlavik.Progiciel.Contracts.Common.Contracts;
-using Lanlavik.Progiciel.Contracts.Common.Service;
 using System.Windows.Media;
 
 
 using Lanlavik.Data;
-using Lanlavik.Data.Serializer;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Windows.Themes;
 using Lanlavik.ComponentModel;
@@ -23,14 +16,10 @@ using System.Windows;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Windows;
 
-using Lanlavik.Progiciel.Windows.UCWidgets;
-using Lanlavik.Progiciel.Contracts.Common;
-using Lanlavik.Progiciel.Contracts.Common.Controls;
 using Lanlavik.Windows.Host;
 using Lanlavik.Runtime.InteropServices;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Menus;
-using Lanlavik.Windows.UIContracts;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Situations;

@@ -4,7 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Situations.SaisiePeriodeDeSituatio
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Localization;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations
 {

@@ -1,9 +1,7 @@
 using System;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeurV2.Presenters;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Preferences.Resources.Standards;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Rights;

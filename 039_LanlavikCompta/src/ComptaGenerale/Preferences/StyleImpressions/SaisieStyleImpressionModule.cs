@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions.SaisieStyleImpression;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Listes;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.UI;
 using Lanlavik.Data;
 using Lanlavik.Reporting.Data;
 using Lanlavik.Windows;
@@ -15,7 +14,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.Patterns;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Compta.ComptaGenerale.Administrations.UIContracts.Parametres.Droits;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.UIContracts;
 using Lanlavik.Compta.Common;
 
-using Lanlavik.Compta.Utilitaires.Dossiers.Contracts.Navigation;
 using Lanlavik.GI.External.GestionInterne.Parametres.Droits;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;

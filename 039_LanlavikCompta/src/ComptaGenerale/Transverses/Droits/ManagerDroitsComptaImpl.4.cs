@@ -1,14 +1,10 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Administrations.DossierGC;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Administrations.RegroupementDonnees;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Droits.Rules;
-using Lanlavik.Compta.ComptaGenerale.Transverses.IntegrationsFonctionnelle;
 using Lanlavik.Compta.ComptaGenerale.Transverses.PlateformeIntermediation;
 using Lanlavik.Compta.Menus;
 using Lanlavik.ComponentModel;

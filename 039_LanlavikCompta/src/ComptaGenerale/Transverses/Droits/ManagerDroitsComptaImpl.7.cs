@@ -14,14 +14,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
     using Lanlavik.Compta.ComptaGenerale.Transverses.Droits.Interop;
     using Lanlavik.Data;
     using Lanlavik.GI.External.GestionInterne.Parametres.Droits;
-    using Lanlavik.Progiciel.Backup.BackupFunctions;
     using Lanlavik.Progiciel.Configuration;
     using Lanlavik.Progiciel.Licence;
     using Lanlavik.Progiciel.ServiceModel;
     using Lanlavik.Rights;
     using Lanlavik.ServiceModel;
     using Lanlavik.Windows;
-    using Lanlavik.Windows.DialogBox;
+    using static Lanlavik.Windows.DialogBox;
     using IdentifiantsFonctionnalites = Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
 
     /// <summary>

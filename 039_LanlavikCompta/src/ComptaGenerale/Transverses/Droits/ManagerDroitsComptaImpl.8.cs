@@ -1,10 +1,8 @@
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.Client;
 using CFGIPComposant = Lanlavik.CFGIP.General.Client.Commun.Composants;
 using CFGIPFermeture = Lanlavik.CFGIP.General.UIContracts.Fermeture;
 using System.Data.Common;
 using GI.Entities.ExternalEntities.Revenus;
-using Lanlavik.Compta.Irp.Fonctionnalites;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
 {

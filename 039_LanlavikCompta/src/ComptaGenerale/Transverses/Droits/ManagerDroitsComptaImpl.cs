@@ -4,8 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.CFGIP.General.Rules;
 using Lanlavik.ComponentModel;
 using Lanlavik.Progiciel;
-using Lanlavik.Progiciel.Data.Base;
-using Lanlavik.Progiciel.Data.Folders;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

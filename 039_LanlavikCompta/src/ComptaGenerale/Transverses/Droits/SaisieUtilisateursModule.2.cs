@@ -11,7 +11,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Utilisateurs;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
-using Lanlavik.Data.Resources;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;

@@ -3,11 +3,8 @@ using System.Windows.Controls;
 using Lanlavik.Compta.Common;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.TypedMetaData;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Reporting.Windows;
-using Lanlavik.Compta.Accessor;
 using Lanlavik.ServiceModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres

@@ -10,11 +10,8 @@ using Lanlavik.Windows.Input;
 using CO.Res.Unlocalized;
 using Lanlavik.Compta.Common;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.Client;
-using Lanlavik.Compta.Accessor;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Reporting.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres
 {

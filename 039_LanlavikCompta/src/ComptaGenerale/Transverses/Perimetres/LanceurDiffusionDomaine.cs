@@ -2,7 +2,6 @@ using System;
 using CO.Res.Unlocalized;
 using Lanlavik.Compta.Common;
 using Lanlavik.CFGIP.Common.Rules;
-using Lanlavik.Compta.Client;
 using Lanlavik.Windows;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Perimetres;
 using Lanlavik.Windows.Input;

@@ -11,10 +11,7 @@ using Lanlavik.Windows.Input;
 using CO.Res.Unlocalized;
 using System.Windows.Forms;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.Accessor;
-using Lanlavik.Compta.Client;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Reporting.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes
 {

@@ -9,7 +9,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.Deployment;
 using Lanlavik.Diagnostics;
 using Lanlavik.Progiciel.Deployment;
-using Lanlavik.Progiciel.Windows.Deployment;
 using Lanlavik.Deployment;
 using Lanlavik.GC.External.Common;
 using Lanlavik.ServiceModel;

@@ -1,5 +1,4 @@
 using Lanlavik.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.UIEntitiesVisuel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 {

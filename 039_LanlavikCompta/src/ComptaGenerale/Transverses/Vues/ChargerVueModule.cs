@@ -15,14 +15,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Input;
     using Lanlavik.ServiceModel;
-    using Lanlavik.Compta.ComptaGeneraleRules.Vue;
     using System.Xml.Serialization;
     using Lanlavik.Compta.ComptaGenerale.Common;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.DataProvider;
     using Lanlavik.Windows.Data.Internal;
-    using Lanlavik.Windows.Input.Internal;
-    using Lanlavik.Windows.ApplicationServices;
     using Lanlavik.Progiciel.ServiceModel;
 
     /// <summary>

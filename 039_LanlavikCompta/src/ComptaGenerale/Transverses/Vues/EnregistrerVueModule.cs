@@ -18,7 +18,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.ObjectsToPrint;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 {

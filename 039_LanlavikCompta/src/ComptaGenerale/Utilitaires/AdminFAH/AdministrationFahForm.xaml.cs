@@ -9,7 +9,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.Sauvegarde;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.ApplicationParametree;
 using Lanlavik.Progiciel;
-using Lanlavik.Windows.Reporting;
 using Lanlavik.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.AdminFAH

@@ -2,7 +2,6 @@ using System.Linq.Expressions;
 using System.Windows;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
-using Lanlavik.Compta.Res.Unlocalized;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;

@@ -2,7 +2,6 @@ using System;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Contextes;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH;
-using Lanlavik.Compta.Res.Unlocalized;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
 using Lanlavik.Windows.Data;

@@ -3,20 +3,16 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq.Expressions;
 using Lanlavik.Compta.Common;
 
-using Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion.Resources;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Data.Modes;
 using System.Windows;
 using Res = Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion.Resources.DefusionDossierGCForm;
 using System.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Windows.Globalization;
-using Lanlavik.Progiciel.Globalization;
 using Lanlavik.Compta.Common.LibrairiesTechniques;
 using Lanlavik.Diagnostics;
 

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Utilitaires.Contracts;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion.DefusionDossierGC;
 using Lanlavik.Data;
 using Lanlavik.Windows;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Specialized;
 using System.Linq;
-using Lanlavik.Compta.Res.Unlocalized.Uis;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

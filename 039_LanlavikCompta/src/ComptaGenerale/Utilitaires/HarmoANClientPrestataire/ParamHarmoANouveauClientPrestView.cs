@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.HarmoANClientPrestataire
 {
     using System;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Filters;
     using Lanlavik.Data;
     using Lanlavik.Rights;
     using Lanlavik.Windows.Data;

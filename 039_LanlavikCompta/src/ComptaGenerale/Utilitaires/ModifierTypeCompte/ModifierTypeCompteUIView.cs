@@ -2,11 +2,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.ModifierTypeCompte
 {
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Filters;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Views;
     using Lanlavik.Data;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.DataInstruction.Extensions;
     using System;
 
     /// <summary>

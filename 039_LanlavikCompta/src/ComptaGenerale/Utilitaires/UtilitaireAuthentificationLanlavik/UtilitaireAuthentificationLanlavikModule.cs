@@ -2,7 +2,6 @@ using System;
 using System.Text.Json;
 using GI.ExternalEntities;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Utilitaires.UtilitaireAuthentificationLanlavik.UtilitaireAuthentificationLanlavikUI;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Security;
@@ -12,7 +11,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Utilities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.UtilitaireAuthentificationLanlavik
 {

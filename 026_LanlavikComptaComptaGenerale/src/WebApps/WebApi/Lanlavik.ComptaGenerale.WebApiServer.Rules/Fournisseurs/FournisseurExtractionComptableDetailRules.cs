@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Data;
-using Lanlavik.Data.Concepts;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Exploiter
 {

@@ -9,7 +9,6 @@ using System.Windows.Threading;
 
 using Microsoft.Win32;
 
-using Lanlavik.Compta.ComptaGenerale.Administrations.UIContracts;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIRules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
@@ -37,9 +36,7 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Data.ModuleManager;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.View;
 using Lanlavik.Windows.Input;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrages

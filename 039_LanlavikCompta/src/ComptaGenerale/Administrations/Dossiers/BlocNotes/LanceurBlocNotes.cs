@@ -10,7 +10,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Interop;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.BlocNotes
 {

@@ -4,9 +4,7 @@ using System.Linq;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon;
 using Lanlavik.Data;
-using Lanlavik.Windows.Data.PropertyDescription.EntityPropertyGenerator;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Windows.Lookups.EntityPropertyGenerator;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.Listes
 {

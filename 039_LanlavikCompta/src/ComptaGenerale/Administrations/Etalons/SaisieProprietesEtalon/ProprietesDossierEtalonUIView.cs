@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.Plateforme.ExternalEntities;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Rights;

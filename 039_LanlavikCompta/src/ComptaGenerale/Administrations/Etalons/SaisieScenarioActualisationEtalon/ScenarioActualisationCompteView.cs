@@ -2,9 +2,7 @@ using System;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Listes;
 using Lanlavik.Data;
-using Lanlavik.Windows.Data.PropertyDescription.EntityPropertyGenerator;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Windows.Lookups.EntityPropertyGenerator;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon
 {

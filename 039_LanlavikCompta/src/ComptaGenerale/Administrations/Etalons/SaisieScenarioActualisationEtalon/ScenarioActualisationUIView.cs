@@ -6,19 +6,15 @@ using System.Windows;
 using System.Windows.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.ComptaGenerale.Administrations.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.Administrations.UIEntities.Previews;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Favoris.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.CompteGeneral;
 using Lanlavik.Data;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows;
 using Lanlavik.Rights;
-using Lanlavik.Windows.Utilities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Administrations.IProviders;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Data;

@@ -3,7 +3,6 @@ using System.Windows;
 using IW = Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioActualisationEtalon;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieActualisationEtalon.IHM;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.UIControls
 {

@@ -1,5 +1,4 @@
 using Lanlavik.Windows;
-using Lanlavik.Windows.Client;
 using Lanlavik.Windows.Data;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat

@@ -9,7 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
     using System.Windows.Data;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
     using Lanlavik.Data;
-    using Lanlavik.Data.LocalizationContent;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 
     /// <summary>

@@ -6,11 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Editions;
     using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-    using Lanlavik.Windows.Base;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.Presentation;
-    using Lanlavik.Windows.Data.Runtime.QueryManager;
-    using Lanlavik.Windows.Data.Validation;
     
     /// <summary>
     /// Describes an view of FiltreParamForme. Read Primitive properties are fully implemented as read/write for convenience.

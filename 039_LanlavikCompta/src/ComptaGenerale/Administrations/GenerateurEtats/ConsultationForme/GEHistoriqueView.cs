@@ -2,13 +2,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
 {
     using System;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ResX;
-    using Lanlavik.Windows.Base;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.Presentation;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Data.Runtime.QueryManager;
-    using Lanlavik.Windows.Data.Validation;
     
     /// <summary>
     /// Describes an view of GEHistorique. Read Primitive properties are fully implemented as read/write for convenience.

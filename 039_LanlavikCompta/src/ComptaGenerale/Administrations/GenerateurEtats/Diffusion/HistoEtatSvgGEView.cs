@@ -3,7 +3,6 @@ using Lanlavik.CFGIP.Common;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Components;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion
 {

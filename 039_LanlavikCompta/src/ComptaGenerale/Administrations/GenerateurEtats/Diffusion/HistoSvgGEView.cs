@@ -2,8 +2,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using System;
 using System.Collections.Generic;
-using Lanlavik.Windows.Application.Unity;
-using Lanlavik.Windows.UI.Controls;
 using System.ComponentModel.Design;
 using System.Windows.Forms.Design;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.Enumerations;

@@ -1,7 +1,5 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion {
-    using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Avertissements;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Resources;
     using Lanlavik.Rights;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.Internal;

@@ -9,13 +9,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ListeVe
 
 	using Lanlavik.Windows.Controls;
 	using Lanlavik.Windows.Data;
-	using Lanlavik.Windows.Data.Descriptor;
-	using Lanlavik.Windows.Data.Constraint;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Windows.Collections.Generic;
-	using Lanlavik.Windows.Controls.Menu;
 	using Lanlavik.Windows.Input;
-	using Lanlavik.Windows.Controls.ListView;
 	using Lanlavik.Windows.Lookups;
 
 

@@ -17,7 +17,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Listes
 	using Lanlavik.Windows.Data.Internal;
 
 	using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-	using Lanlavik.Compta.ComptaGenerale.Editions.Rules;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Listes.Views;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIRules;
 

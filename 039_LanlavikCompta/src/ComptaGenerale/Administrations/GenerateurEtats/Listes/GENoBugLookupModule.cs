@@ -4,7 +4,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.Data.ActionDescription;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Data;
 

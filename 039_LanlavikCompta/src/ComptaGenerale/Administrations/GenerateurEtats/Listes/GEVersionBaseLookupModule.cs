@@ -6,7 +6,6 @@ using Lanlavik;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Windows.Data.ActionDescription;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Listes

@@ -6,7 +6,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.ActionDescription;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Listes

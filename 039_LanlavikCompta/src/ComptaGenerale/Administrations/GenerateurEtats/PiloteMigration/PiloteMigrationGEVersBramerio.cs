@@ -8,7 +8,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.PiloteM
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
     using Lanlavik.Compta.Common.ApplicationParametree.Exploiter;
-    using Lanlavik.Compta.ComptaGenerale.Common.Administrations.GenerateurEtats.PiloteMigration;
     using Lanlavik.Compta.ComptaGenerale.Echanges.Interop;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
     using Lanlavik.Data;

@@ -3,12 +3,10 @@ using System.ComponentModel.DataAnnotations;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Lanlavik.Data;
-using Lanlavik.Data.Streaming;
 using Lanlavik;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Data.Validation;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.RechercheForme 
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
-using Lanlavik.Data.Streaming;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;

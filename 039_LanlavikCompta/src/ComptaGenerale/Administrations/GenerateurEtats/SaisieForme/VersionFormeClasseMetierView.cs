@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Controls;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Data;
 using Lanlavik.Rights;

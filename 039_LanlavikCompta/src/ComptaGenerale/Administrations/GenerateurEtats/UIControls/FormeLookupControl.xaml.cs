@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 
 using Lanlavik.Windows.Input;
 using Microsoft.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIEntities;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIControls
 {

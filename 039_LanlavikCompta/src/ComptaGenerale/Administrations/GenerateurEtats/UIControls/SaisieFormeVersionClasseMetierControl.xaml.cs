@@ -1,10 +1,6 @@
 using System.Windows.Controls;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Entities;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Forms;
-using Lanlavik.Windows.Binding;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.BULL;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIControls
 {

@@ -1,14 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.BULL;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.DAL;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Common.UIControls;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Validation;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.UIControls
 {

@@ -3,25 +3,13 @@ using System.Data.SqlTypes;
 using System.Windows;
 using System.Windows.Forms;
 using Lanlavik.Data;
-using Lanlavik.Data.DataAccess;
-using Lanlavik.Data.EntityCollection;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Attatch;
-using Lanlavik.Windows.Base.Advertising;
-using Lanlavik.Windows.Base.Converter;
-using Lanlavik.Windows.Base.Logging;
-using Lanlavik.Windows.Base.Logging.Base;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Base;
-using Lanlavik.Windows.Data.Controls;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Windows.Framework;
-using Lanlavik.Windows.Framework.EntityViewModel;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Prototype;
-using Lanlavik.Windows.CultureFramework;
 using System.Runtime.CompilerServices;
 
 /* Import liés au lookup mère référencé dans les méthodes LookupXXX_Initialize */

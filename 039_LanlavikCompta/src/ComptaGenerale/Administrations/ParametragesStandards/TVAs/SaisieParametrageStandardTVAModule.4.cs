@@ -4,15 +4,10 @@ using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Columns;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Mvp;
 using Lanlavik.Windows.Controls;
 using LanlavikDataEntities = Lanlavik.Data.Entities;
-using Lanlavik.Data.Entities;
-using Lanlavik.Windows.DataProviders;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA;
-using Lanlavik.Data.Rules;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.ServiceModel;
 

@@ -1,7 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Rules;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CopieVersionFeuilTrv

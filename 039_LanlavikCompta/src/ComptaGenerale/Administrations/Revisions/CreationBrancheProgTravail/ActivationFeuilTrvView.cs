@@ -1,5 +1,4 @@
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.Common.Client;
 using System;
 using Lanlavik.Windows.Data.PropertyDescription;
 

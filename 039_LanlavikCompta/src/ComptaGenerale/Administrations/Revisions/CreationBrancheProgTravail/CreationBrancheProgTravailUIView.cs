@@ -6,19 +6,13 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Controls.Primitives;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Forms;
-using Lanlavik.Windows.Forms.Primitives;
 
 using Lanlavik.Compta.ComptaGenerale.Administrations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Controls.Prototype;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Prototype;
-using Lanlavik.Windows.Resources.CodeGeneration.GridViewSorting;
-using Lanlavik.Windows.Resources.Controls;
-using Lanlavik.Windows.Resources.GridViewSorting;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationBrancheProgTravail
 {

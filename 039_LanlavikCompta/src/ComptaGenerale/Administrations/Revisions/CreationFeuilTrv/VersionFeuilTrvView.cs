@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Compta.Common.Client;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -3,9 +3,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationProgT
     using System;
     using System.CodeDom.Compiler;
 
-    using Lanlavik.Compta.ComptaGenerale.Administrations.Businesses;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.Administrations.ModeFiche;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
 

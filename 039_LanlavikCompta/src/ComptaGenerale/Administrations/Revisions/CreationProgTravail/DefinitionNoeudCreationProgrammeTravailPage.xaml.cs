@@ -1,9 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationProgTravail.Rules;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationProgTravail.Views;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ModelisationProcessus;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Data.AdvancedFilter;
 using Lanlavik.Windows.Data;

@@ -3,24 +3,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.CreationProgT
 	using System;
 	using System.Collections.Generic;
 	using System.Collections;
-	using Lanlavik.Compta.CO.Rules;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Comptabilisations;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ConnecteurERP;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Exercices;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LoiFiscales;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.LoiFiscales.Tva;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametrageImports;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametrageImports.Exports;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametrageImports.Imports;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametrageImports.Imports.ProvisoirePourModifieVersDefinitif;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Petitions.ConsultationRevisions;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Petitions.ConsultationStocks;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
 	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Stocks;
-	using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TransmissionEntreCabinets;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
 	

@@ -19,10 +19,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions
     using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.RestaurationParametrage;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules;
     using Lanlavik.Compta.Common;
-    using Lanlavik.Compta.Transverse.Common;
-    using Lanlavik.Compta.Transverse.Common.Gl;
     using Lanlavik.Data;
-    using Lanlavik.Data.BusinessRuleValidation;
     using Lanlavik.Data.Internal;
     using Lanlavik.Progiciel.Data.Treatment;
     using Lanlavik.Progiciel.ServiceModel;

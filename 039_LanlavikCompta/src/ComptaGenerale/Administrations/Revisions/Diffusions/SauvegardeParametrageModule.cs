@@ -22,7 +22,6 @@ using Lanlavik.Windows.Input;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.Exploitations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.SauvegardeParametrage;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
@@ -32,10 +31,7 @@ using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Progiciel;
-using Lanlavik.Progiciel.Service;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Progiciel.Windows.Input;
-using Lanlavik.Progiciel.Windows.WizardFeatures;
 using Ionic.Zip;
 using Lanlavik.Progiciel.Treatment;
 

@@ -3,12 +3,8 @@ using System.Windows;
 using System.Windows.Media;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Dynamics;
-using Lanlavik.Windows.Varia;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Controls.Gadgets;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Extensions;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 
 

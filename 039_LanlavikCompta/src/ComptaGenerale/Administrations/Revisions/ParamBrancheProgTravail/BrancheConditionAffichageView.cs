@@ -1,17 +1,11 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail
 {
 	using System;
-	using Lanlavik.Compta.ComptaGenerale.Administrations.Referentiels;
 	using Lanlavik.Data;
 	using Lanlavik.Data.AdvancedFilter;
-	using Lanlavik.Data.Attributes;
-	using Lanlavik.Data.EventEngine;
-	using Lanlavik.Data.SafeCollections;
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Windows.Data.Provider;
-	using Lanlavik.Windows.ExtensionMethods;
 	using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 	
 	public class BrancheConditionAffichageView : EntityViewBase<BrancheConditionAffichage>

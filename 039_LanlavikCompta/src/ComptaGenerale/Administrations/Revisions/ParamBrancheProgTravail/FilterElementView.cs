@@ -3,14 +3,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
 	using System;
 	using Lanlavik.Data;
 	using Lanlavik.Data.AdvancedFilter;
-	using Lanlavik.Data.Attributes;
-	using Lanlavik.Data.EventEngine;
-	using Lanlavik.Data.SafeCollections;
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Windows.Data.Provider;
-	using Lanlavik.Windows.ExtensionMethods;
 	
 	public class FilterElementView : EntityViewBase<FilterElement>
 	{

@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
     using System;
     using System.CodeDom.Compiler;
     using Lanlavik.Data;
-    using Lanlavik.Data.Aggregator;
     using Lanlavik.Data.AdvancedFilter;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;

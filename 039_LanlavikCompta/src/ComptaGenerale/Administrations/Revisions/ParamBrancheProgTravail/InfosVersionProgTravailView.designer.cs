@@ -3,7 +3,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
     using Lanlavik.Data;
-    using Lanlavik.Data.Aggregator;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;

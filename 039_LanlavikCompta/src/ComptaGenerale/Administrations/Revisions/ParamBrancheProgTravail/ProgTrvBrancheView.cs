@@ -14,7 +14,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheP
     using Lanlavik.Rights;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Data.Validation;
     using Lanlavik.Windows.Themes;
 
     /// <summary>

@@ -1,6 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail;
 using System.CodeDom.Compiler;
-using Lanlavik.Progiciel.Metier.Administration;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

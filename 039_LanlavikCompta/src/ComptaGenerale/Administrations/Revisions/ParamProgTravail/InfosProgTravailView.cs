@@ -5,8 +5,6 @@ using System.Windows;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Presentation;
-using Lanlavik.Windows.Extensions;
 using IW = Lanlavik.Windows;
 using IWC = Lanlavik.Windows.Controls;
 using IWData = Lanlavik.Windows.Data;

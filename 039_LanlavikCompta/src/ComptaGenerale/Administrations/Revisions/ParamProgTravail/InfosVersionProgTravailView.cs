@@ -6,8 +6,6 @@ using System.Collections;
 using Lanlavik.ComponentModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Presentation;
-using Lanlavik.Windows.Extensions;
 using IW = Lanlavik.Windows;
 using IWC = Lanlavik.Windows.Controls;
 using IWData = Lanlavik.Windows.Data;

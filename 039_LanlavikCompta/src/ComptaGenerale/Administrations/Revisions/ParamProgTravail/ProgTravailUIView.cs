@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.Diagnostics;
-using Lanlavik.Windows.Data.View;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System.Runtime.CompilerServices;
 using System.CodeDom.Compiler;

@@ -1,7 +1,6 @@
 using System;
 using Lanlavik.Diagnostics;
 using System.ComponentModel;
-using Lanlavik.Windows.Data.View;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System.Runtime.CompilerServices;
 using Lanlavik.ComponentModel;

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Media;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail;
-using Lanlavik.Compta.ComptaGenerale.Administrations.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;

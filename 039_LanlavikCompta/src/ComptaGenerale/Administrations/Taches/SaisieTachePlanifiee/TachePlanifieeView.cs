@@ -6,16 +6,13 @@ using System.Text;
 using Lanlavik;
 using Lanlavik.Data;
 using Lanlavik.Data.Task;
-using Lanlavik.Data.Core;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TaskOrOneWayProcess;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Contracts;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.TransfertFactures;
     #endregion
 

@@ -14,7 +14,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Compta.Common.Interop.SauvegardeEntreprise;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Transactions;
 using Lanlavik.Compta.Common.Echanges.Commun;
 using Lanlavik.Compta.Common.Echanges.ExtractionIntegration.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;

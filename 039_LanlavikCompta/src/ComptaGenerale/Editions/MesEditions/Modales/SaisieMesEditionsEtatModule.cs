@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Listes;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
-using Lanlavik.Compta.ComptaGenerale.Editions.AnalysePostMiseAJour.Listes;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Editions.Listes;
 using Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.Listes;

@@ -2,9 +2,6 @@ using System;
 
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Converters;
-using Lanlavik.Windows.Data.Monitoring;
-using Lanlavik.Windows.Data.Validation;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 
 namespace Lanlavik.Compta.ComptaGenerale.Editions.MoteurImpression.CompositionEtatForme

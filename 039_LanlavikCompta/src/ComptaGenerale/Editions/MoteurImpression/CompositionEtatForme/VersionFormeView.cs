@@ -3,9 +3,6 @@ using System.Collections.Generic;
 
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Converters;
-using Lanlavik.Windows.Data.Monitoring;
-using Lanlavik.Windows.Data.Validation;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
 using Lanlavik.Compta.ComptaGenerale.Common;
 

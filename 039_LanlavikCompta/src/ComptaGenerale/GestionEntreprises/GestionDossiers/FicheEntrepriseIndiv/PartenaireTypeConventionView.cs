@@ -1,15 +1,9 @@
 using System;
-using Lanlavik.Windows.Prototype.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.UIRules;
-using Lanlavik.Windows.Routing;
 using Lanlavik.Compta;
-using Lanlavik.Compta.UIEntities;
-using Lanlavik.Compta.UIRules;
 using Lanlavik.CFGIP.General.Parametres;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.Windows.Annotations;
 using Lanlavik.CFGIP.General.Tiers.Partenaires;
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntrepriseIndiv
 {

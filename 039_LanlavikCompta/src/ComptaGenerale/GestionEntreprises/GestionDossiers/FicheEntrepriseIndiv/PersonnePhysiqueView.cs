@@ -1,11 +1,8 @@
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
-using Lanlavik.Data.DB.DatabaseCommands;
-using Lanlavik.Data.DB.DatabaseQueries;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Specifications;
 using System;
 using System.CodeDom.Compiler;
 

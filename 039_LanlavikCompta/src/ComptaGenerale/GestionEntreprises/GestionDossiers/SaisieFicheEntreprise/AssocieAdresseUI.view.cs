@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
-using Lanlavik.Progiciel.Data.Resources;
 using Lanlavik.Windows;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Progiciel.Windows.Configuration;

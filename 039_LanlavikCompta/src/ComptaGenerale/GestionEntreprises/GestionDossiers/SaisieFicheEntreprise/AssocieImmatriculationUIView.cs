@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 {
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
     using Lanlavik.Data;
-    using Lanlavik.Reporting.Windows;
     using Lanlavik.Windows.Data;
     using PropertyDescription = Lanlavik.Windows.Data.PropertyDescription;
     using System;

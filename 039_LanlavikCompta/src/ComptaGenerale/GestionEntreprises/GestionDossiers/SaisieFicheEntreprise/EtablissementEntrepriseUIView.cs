@@ -13,7 +13,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 	using Lanlavik.Windows.Data.Internal;
 	using Lanlavik.Windows.Data.PropertyDescription;
 	using Lanlavik.Windows.Rights;
-	using Lanlavik.Windows.Security;
 	using System;
 	using System.Collections.Generic;
 	using Lanlavik.CFGIP.General.Parametres.Tiers;

@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 
 using Lanlavik;
-using Lanlavik.AvalonEdit.Controls;
 using Lanlavik.CFGIP.Common.StreamingSQL;
 using Lanlavik.CFGIP.General.Parametres;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
@@ -11,16 +10,12 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.UIEntities;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers;
-using Lanlavik.Compta.UIEntities;
 using Lanlavik.Data;
 using Lanlavik.Reporting;
-using Lanlavik.Reporting.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.UIProvider;
-using Lanlavik.Windows.UIPersistence;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise
 {

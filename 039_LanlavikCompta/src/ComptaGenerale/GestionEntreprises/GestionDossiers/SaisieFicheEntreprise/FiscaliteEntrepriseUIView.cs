@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using System.Globalization;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.Common.Client;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 using Lanlavik.Data;

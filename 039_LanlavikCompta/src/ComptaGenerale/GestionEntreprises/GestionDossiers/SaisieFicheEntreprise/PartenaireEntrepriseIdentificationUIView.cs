@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.UIEntities;
-using Lanlavik.Windows.Application;
 using Lanlavik.Windows.Data;
 using System;
 using System.CodeDom.Compiler;

@@ -6,11 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
     
     using Lanlavik.Data;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.Views;
-    using Lanlavik.Windows.Data.Commands;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Data.DataSources;
-    using Lanlavik.Windows.Prototype.Views;
     
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
 

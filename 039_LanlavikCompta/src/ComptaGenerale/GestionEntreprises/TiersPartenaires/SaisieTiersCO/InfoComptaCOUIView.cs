@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using System.Windows.Media;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
-using Lanlavik.Data.NonPersistedEntities;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;

@@ -1,10 +1,7 @@
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.InitialisationDossiers.InitialisationDossierFAH.ConsultationPiecesManquantes;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.AssemblyRegistration;
-using Lanlavik.Windows.Data.InteractionObjects;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System.CodeDom.Compiler;
 

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Periodes.Comptabilisation.EcrituresACloturer;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 using Lanlavik.Windows.Data;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;

@@ -1,6 +1,4 @@
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Mapping;
-using Lanlavik.Windows.Data.Path;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Data;

@@ -1,10 +1,7 @@
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Mapping;
-using Lanlavik.Windows.Data.Path;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Data = Lanlavik.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Data.Validation.Errors;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ClotureExercice
 {

@@ -2,8 +2,6 @@ using System.CodeDom.Compiler;
 using System.Linq.Expressions;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.PropertyDescription.ValueConverters;
-using Lanlavik.Windows.Data.PropertyDescription.Customization;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ConsultationExercicesCollaboratif
 {

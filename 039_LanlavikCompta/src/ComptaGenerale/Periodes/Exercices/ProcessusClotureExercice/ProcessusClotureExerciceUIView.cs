@@ -1,14 +1,11 @@
 using System;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Mapping;
-using Lanlavik.Windows.Data.Path;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views;
 using Data = Lanlavik.Data;
-using Lanlavik.Data.Validation.Errors;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ArreteEtValidationEcritures;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ProcessusClotureExercice

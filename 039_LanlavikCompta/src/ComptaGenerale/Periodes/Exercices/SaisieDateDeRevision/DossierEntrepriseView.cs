@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.PropertyDescription.ValueConverters;
-using Lanlavik.Windows.Data.PropertyDescription.Customization;
 
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.SaisieDateDeRevision
 {

@@ -8,11 +8,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
     using System.Linq;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Bordereaux;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.DevisesConvertibles;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
-    using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Plans.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.UIRules;
     using System.Linq.Expressions;
     using Lanlavik.Data;
@@ -22,7 +19,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
     using Lanlavik.Compta.Common;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
-    using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Filters;
     using Lanlavik.Rights;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux.Views;
     using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ArreteEtValidationEcritures;

@@ -1,8 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.PropertyDescription.Rules;
-using Lanlavik.Windows.Data.Modeling;
 using Lanlavik.Windows.Data;
 namespace Lanlavik.Compta.ComptaGenerale.Periodes.PeriodesTravail.SelectionPeriodesTravail
 {

@@ -22,7 +22,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Situations.SaisiePeriodeDeSitu
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Data;
     using Lanlavik.ComponentModel;
-    using Lanlavik.Windows.UI;
     using Lanlavik.Compta.Common;
     
     

@@ -1,7 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Preferences.Gestion.StyleImpression.SaisieStyleImpression;
 using Lanlavik.Data;
 using Lanlavik.Reporting.Data.ReportDescription.Graphic;
 using LineStyle = Lanlavik.Windows.Media.LineStyle;

@@ -4,7 +4,6 @@ using System.Linq;
 
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Interop;
-using Lanlavik.Compta.Common.Preferences;
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.Windows;
 using System.ServiceModel;
@@ -12,16 +11,10 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.Windows.Administration.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Droits.Managers;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.SelectionDossier.Modeles;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.Compta.ComptaGenerale.Transverses.SelectionDossier;
-using Lanlavik.Compta.Transverses.Droits;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Enumerations;
-using Lanlavik.Compta.Transverses.Droits.DataProviders;
 using Lanlavik.Progiciel.ServiceModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits.Interop

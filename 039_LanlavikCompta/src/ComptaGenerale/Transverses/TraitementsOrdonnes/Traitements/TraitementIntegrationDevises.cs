@@ -8,7 +8,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using System.IO;
-using Lanlavik.Compta.ComptaGenerale.Echanges.PosteServeur.Rules;
 using Lanlavik.CFGIP.General.Production.Devises.UIRules;
 
 namespace Lanlavik.Compta.ComptaGenerale.Transverses.TraitementsOrdonnes.Traitements

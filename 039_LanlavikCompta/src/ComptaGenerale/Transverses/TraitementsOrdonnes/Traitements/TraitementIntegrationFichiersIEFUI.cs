@@ -1,12 +1,8 @@
-using Lanlavik.Data.Orm;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Domains;
 using Lanlavik.Data;
-using Lanlavik.Compta.ComptaGenerale.Common.Traitements.IntegrationFichiers.Parsers;
-using Lanlavik.Progiciel.Archive.Entities;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Compta.Common.Attributes;
 

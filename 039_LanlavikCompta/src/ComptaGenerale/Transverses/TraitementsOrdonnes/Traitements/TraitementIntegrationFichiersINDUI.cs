@@ -1,18 +1,12 @@
 using System;
 
 using Lanlavik.Data;
-using Lanlavik.Data.Orm;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common.ApplicationParametree;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Common.Traitements.IntegrationFichiers.Parsers;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Concretes.ApplicationParametree;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Domains;
-using Lanlavik.Compta.ComptaGenerale.Transverses.SavQualificationCompta;
-using Lanlavik.Progiciel.Archive.Entities;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.Treatment;
 using Lanlavik.Progiciel.Windows.Controls.Treatment;

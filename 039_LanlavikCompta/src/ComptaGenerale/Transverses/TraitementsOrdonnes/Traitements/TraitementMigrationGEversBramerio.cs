@@ -4,7 +4,6 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Enumerations;
 using Lanlavik.IO;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TraitementsOrdonnes.Traitements;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.MoulinetteMigration.ImportExportMoulinetteMigrationGE;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.PiloteMigration;
 using Lanlavik.Compta.Common;

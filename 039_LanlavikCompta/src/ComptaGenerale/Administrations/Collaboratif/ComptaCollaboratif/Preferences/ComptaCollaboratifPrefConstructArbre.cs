@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
+using static Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;

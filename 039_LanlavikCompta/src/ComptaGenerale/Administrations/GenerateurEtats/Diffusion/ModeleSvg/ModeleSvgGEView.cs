@@ -5,15 +5,7 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Version;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.PanierSVG;
-using Lanlavik.Windows.Data.Filtering;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.MultiVersion;
 using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Administration.MultiVersion;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Administration;
-using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Exploitation;
-using Lanlavik.Compta.NsaCommon.Enumerations;
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.ModeleSvg 
 {
 	/// <summary>

@@ -1,12 +1,8 @@
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusion.ModeleSvg
 {
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
-    using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ResX;
-    using Lanlavik.Windows.Base;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.Presentation;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Data.Validation;
     
     /// <summary>
     /// Describes an view of PanierSvgGE. Read Primitive properties are fully implemented as read/write for convenience.

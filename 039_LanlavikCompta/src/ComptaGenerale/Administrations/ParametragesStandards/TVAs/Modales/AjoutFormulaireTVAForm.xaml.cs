@@ -10,7 +10,6 @@ using System.Xaml;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs;
 using Lanlavik.Data;
 using Lanlavik.Windows.Host;
-using Lanlavik.Windows.Data.Validation;
 using System.Linq.Expressions;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.Modales

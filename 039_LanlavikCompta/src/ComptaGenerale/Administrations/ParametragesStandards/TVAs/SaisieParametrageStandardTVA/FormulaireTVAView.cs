@@ -6,20 +6,15 @@ using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Dialog;
 using Lanlavik.Windows.Rights;
 
 
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Mises.Views;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Views;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Infrastructures.Adaptors;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.Views;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA
 {  

@@ -12,9 +12,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.DataPointers;
-using Lanlavik.Windows.Dialogues;
-using Lanlavik.Windows.Validation;
 using Lanlavik.Compta.Common;
 
 

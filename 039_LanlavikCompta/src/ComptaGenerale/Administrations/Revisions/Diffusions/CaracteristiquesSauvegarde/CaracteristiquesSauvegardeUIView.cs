@@ -11,10 +11,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Data;
 using Lanlavik.Rights;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.DataContract.UIEntities;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ContratsService;
 using System.Windows.Controls.Primitives;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Dossiers.UIRules;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.CaracteristiquesSauvegarde
 {

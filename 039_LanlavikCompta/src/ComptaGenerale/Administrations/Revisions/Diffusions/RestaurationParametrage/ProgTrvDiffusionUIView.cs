@@ -6,13 +6,8 @@ using System.Reflection;
 
 
 using Lanlavik.Windows;
-using Lanlavik.Windows.Utilities;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.PropertyOperators;
-using Lanlavik.Windows.UI;
-using Lanlavik.Windows.UnitOfWork;
-using Lanlavik.Windows.ServiceModel;
 
 using  Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.Diffusions.RestaurationParametrage;
 using  Lanlavik.Windows.Controls;

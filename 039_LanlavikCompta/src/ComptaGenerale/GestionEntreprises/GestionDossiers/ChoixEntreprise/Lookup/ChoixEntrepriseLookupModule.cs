@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.CFGIP.General.Tiers;
-using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise.ChoixEntrepriseForm;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

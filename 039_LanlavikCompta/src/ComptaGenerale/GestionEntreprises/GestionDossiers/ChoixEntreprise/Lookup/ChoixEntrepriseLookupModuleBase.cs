@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.Common;
-using Lanlavik.Compta.ComptaGenerale.Common.UI.Composants;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Data;

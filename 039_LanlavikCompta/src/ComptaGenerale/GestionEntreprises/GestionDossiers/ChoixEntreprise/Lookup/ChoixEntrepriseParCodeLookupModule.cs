@@ -1,5 +1,4 @@
 using System;
-using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise.ChoixEntrepriseForm;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;

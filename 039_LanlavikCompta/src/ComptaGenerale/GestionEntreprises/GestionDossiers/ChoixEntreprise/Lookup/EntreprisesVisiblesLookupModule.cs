@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Globalization;
-using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise.ChoixEntrepriseForm;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Windows;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Media;
 using Lanlavik.CFGIP.Common.Http;
-using Lanlavik.CFGIP.General.Entities.Tiers;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Rules.Tiers;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.RechercheEntreprise;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Framework;
 using Lanlavik.Windows.Controls;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 

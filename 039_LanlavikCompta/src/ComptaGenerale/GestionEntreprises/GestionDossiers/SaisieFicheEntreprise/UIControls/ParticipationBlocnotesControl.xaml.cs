@@ -3,11 +3,9 @@ using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Controls.Utils;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Rights;
 
-using Lanlavik.Compta.Common.Client;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise.UIControls
 {

@@ -9,7 +9,6 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
     using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossierFAH;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Data.Serialization;
     using Lanlavik.Windows.Input;
 
     /// <summary>

@@ -4,12 +4,9 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using System;
 using System.CodeDom.Compiler;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Generation;
 using Lanlavik.Windows.Controls;
 using System.Windows;
 using System.Windows.Controls;
-using Lanlavik.Windows.DataAnnotations;
-using Lanlavik.Windows.DataAnnotations.Builders;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH.AssistantInitialisationDossierFah
 {

@@ -245,7 +245,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // When nothing but the recreation step is left and the process is not finalized, the
             // finalization step matching the closing kind is re-added so the exercise still gets
             // its final state.
-            if (this.EtapesAFaire == EtapeProcessusCloture.Aucun || this.EtapesAFaire == EtapeProcessusCloture.RecreationExerciceSuppression)
+            if (this.EtapesAFaire == EtapeProcessusCloture.None || this.EtapesAFaire == EtapeProcessusCloture.RecreationExerciceDeclotureN2)
             {
                 if (!ClotureEtatProcessusRules.EstProcessusFinalise(etatProcessus))
                 {
@@ -255,16 +255,16 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     }
                     else
                     {
-                        EtapesAFaire |= EtapeProcessusCloture.FinalisationCloture;
+                        EtapesAFaire |= EtapeProcessusCloture.FinalisationClotureExercice;
                     }
                 }
             }
 
 
             // ReSharper disable once ConditionIsAlwaysTrueOrFalse
-            if (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationCloture) && ExerciceCloture.EtatExerciceId == EtatExercice.Termine)
+            if (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureExercice) && ExerciceCloture.EtatExerciceId == EtatExercice.Termine)
             {
-                this.EtapesTerminees |= EtapeProcessusCloture.FinalisationCloture;
+                this.EtapesTerminees |= EtapeProcessusCloture.FinalisationClotureExercice;
             }
             // ReSharper disable once ConditionIsAlwaysTrueOrFalse
             else if(this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureProvisoire) && ExerciceCloture.EstClosProvisoire)
@@ -278,12 +278,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
             // The recreation step is kept only while the saved file of the deleted exercise is
             // still on disk; otherwise it is dropped.
-            if (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.RecreationExerciceSuppression))
+            if (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.RecreationExerciceDeclotureN2))
             {
                 // ReSharper disable once ConditionIsAlwaysTrueOrFalse
                 if (!this.DoitLancerRecreationExerciceSuiteDeclotureN2())
                 {
-                    this.EtapesAFaire &= ~EtapeProcessusCloture.RecreationExerciceSuppression;
+                    this.EtapesAFaire &= ~EtapeProcessusCloture.RecreationExerciceDeclotureN2;
                 }
             }
         }
@@ -311,7 +311,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
             if (DoitLancerRecreationExerciceSuiteDeclotureN2())
             {
-                EtapesAFaire |= EtapeProcessusCloture.RecreationExerciceSuppression;
+                EtapesAFaire |= EtapeProcessusCloture.RecreationExerciceDeclotureN2;
             }
         }
 
@@ -346,7 +346,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
             if (DoitLancerRecreationExerciceSuiteDeclotureN2())
             {
-                EtapesAFaire |= EtapeProcessusCloture.RecreationExerciceSuppression;
+                EtapesAFaire |= EtapeProcessusCloture.RecreationExerciceDeclotureN2;
             }
         }
         #endregion
@@ -466,7 +466,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         protected virtual BusinessResult<bool> VerifierEstPossibleLancerCloture()
         {
             BusinessResult<bool> br = new BusinessResult<bool>();
-            if (EtapesAFaire == EtapeProcessusCloture.Aucun)
+            if (EtapesAFaire == EtapeProcessusCloture.None)
             {
                 br.AddError(COBusinessErrorKinds.DonneeIncorrecte, RESX + ".AucunTraitementSelectionne");
             }
@@ -474,7 +474,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             #region JIRA-BUG-CO-4467
             // When the recreation step is planned, this check adds an error in the base class; a
             // subclass must override it for the closing to go on.
-            if(EtapesAFaire.HasFlag(EtapeProcessusCloture.RecreationExerciceSuppression))
+            if(EtapesAFaire.HasFlag(EtapeProcessusCloture.RecreationExerciceDeclotureN2))
             {
                 br.Merge(EstPossibleLancerRecreationExerciceSuiteDeclotureN2());
             }
@@ -483,7 +483,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
             // A process whose finalization is already done is accepted at once, skipping the
             // remaining checks, so that a resume can end it.
-            if (this.EtapesTerminees.HasFlag(EtapeProcessusCloture.FinalisationCloture) || this.EtapesTerminees.HasFlag(EtapeProcessusCloture.FinalisationClotureProvisoire))
+            if (this.EtapesTerminees.HasFlag(EtapeProcessusCloture.FinalisationClotureExercice) || this.EtapesTerminees.HasFlag(EtapeProcessusCloture.FinalisationClotureProvisoire))
             {
                 br.Value = true;
                 return br;
@@ -491,7 +491,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
             // Creating the next exercise needs its definition in
             // ClotureParamComplement.ExerciceN1; without it CreerExerciceN1 would fail later.
-            if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.CreationExerciceN1) && (this.ClotureParam.ClotureParamComplement == null || this.ClotureParam.ClotureParamComplement.ExerciceN1 == null))
+            if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.CreationExercice) && (this.ClotureParam.ClotureParamComplement == null || this.ClotureParam.ClotureParamComplement.ExerciceN1 == null))
             {
                 br.AddError(COBusinessErrorKinds.DonneeIntrouvable, RESX + ".ExerciceN1NonRenseigne");
             }
@@ -500,7 +500,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // end of this block.
             using (ClotureInteropServiceSender clotureInteropServiceSender = new ClotureInteropServiceSender(Context))
             {
-                if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.CessionsReformesDemain) && ApplicationHelper.EstInteropAutorise)
+                if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.Immobilisations) && ApplicationHelper.EstInteropAutorise)
                 {
                     BusinessResult<CO_PrefGenerale> brPrefCoGen = Context.InstanceFor<PrefGeneraleDataProvider>(PrefGeneraleDataProvider.Description).ChargerSynthese(DossierId);
                     br.Merge(brPrefCoGen);
@@ -514,7 +514,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     }
                 }
 
-                if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.CloturePhysiquesStocks) && ApplicationHelper.EstInteropAutorise)
+                if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.Stocks) && ApplicationHelper.EstInteropAutorise)
                 {
 
                     // The stock situation date must be sent before the stock check so the check
@@ -528,14 +528,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     }
                 }
 
-                if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.AvertissementEmpruntsContrats))
+                if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.EmpruntsContrats))
                 {
                     var brVerifClotureEmprunt = EstPossibleClotureEmpruntContrat();
                     br.Merge(brVerifClotureEmprunt);
                 }
             }
 
-            if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.ArreteMensuel))
+            if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.ArreterMensuel))
             {
                 if (br.IsSuccess)
                 {
@@ -543,7 +543,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 }
             }
 
-            if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationCloture))
+            if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureExercice))
             {
                 // The GCGI authorization is asked here only when the closing was not started from
                 // a GC context, which carries its own authorization.
@@ -553,7 +553,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 }
             }
 
-            if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.GenerationFichierFEC))
+            if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.EditionCloture))
             {
                 br.Merge(this.EstPossibleLancerGenerationFichierFEC());
             }
@@ -754,7 +754,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             if (typeReportValeur.HasFlag(TypeReportValeur.InformationsJuridiques))
             {
                 // On a un mode "Avant Clo" ou "Après Clo" qui va nous éviter de faire un raffinement inutile
-                ModeReportInfosJuridiques modeReport = ((this.EtapesAFaire.HasFlag(EtapeProcessusCloture.CreationExerciceN1) || this.EtapesTerminees.HasFlag(EtapeProcessusCloture.CreationExerciceN1)) ? ModeReportInfosJuridiques.Apres : ModeReportInfosJuridiques.Avant);
+                ModeReportInfosJuridiques modeReport = ((this.EtapesAFaire.HasFlag(EtapeProcessusCloture.CreationExercice) || this.EtapesTerminees.HasFlag(EtapeProcessusCloture.CreationExercice)) ? ModeReportInfosJuridiques.Apres : ModeReportInfosJuridiques.Avant);
                 br.Merge(ServiceProviderHelper<IExerciceService>.Instance.ReporterValeurInfosJuridiquesNVersNPlus1(this.DossierId, this.ExerciceId, modeReport));
             }
 
@@ -806,15 +806,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             {
                 if (!ClotureEtatProcessusRules.EstEnErreur(clotureEtatProcessus))
                 {
-                    if (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationCloture) || this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureProvisoire))    // Clo ou CloProv , on n'est pas en FinalisationReouvertureExercice
+                    if (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureExercice) || this.EtapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureProvisoire))    // Clo ou CloProv , on n'est pas en FinalisationReouvertureExercice
                     {
-                        EtapeProcessusCloture	etape = EtapeProcessusCloture.Aucun;
+                        EtapeProcessusCloture	etape = EtapeProcessusCloture.None;
                         EtatExercice	etatExercice = EtatExercice.Ouvert;
 
                         bool	estClotureProvisoire = false;
-                        if( this.EtapesAFaire.HasFlag( EtapeProcessusCloture.FinalisationCloture))
+                        if( this.EtapesAFaire.HasFlag( EtapeProcessusCloture.FinalisationClotureExercice))
                         {
-                            etape = EtapeProcessusCloture.FinalisationCloture;
+                            etape = EtapeProcessusCloture.FinalisationClotureExercice;
                             // A definitive closing moves the exercise to Termine; a provisional
                             // closing keeps its current state and only sets the provisional flag.
                             etatExercice = EtatExercice.Termine;	//	Soit on clôture
@@ -844,13 +844,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                         ClotureEtatProcessusRules.MergeBusinessResult(clotureEtatProcessus, br, true);
 
                         // Export FEC si on est à la dernière étape
-                        if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.GenerationFichierFEC) && !clotureEtatProcessus.EtapesTerminees.HasFlag(EtapeProcessusCloture.GenerationFichierFEC))
+                        if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.EditionCloture) && !clotureEtatProcessus.EtapesTerminees.HasFlag(EtapeProcessusCloture.EditionCloture))
                         {
                             br.Merge(this.GenerationFichierFEC(clotureEtatProcessus));
                         }
 
                         // Recréation exercice supprimé si on est à la dernière étape
-                        if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.RecreationExerciceSuppression))
+                        if (br.IsSuccess && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.RecreationExerciceDeclotureN2))
                         {
                             br.Merge(this.RecreerExerciceSuiteDeclotureN2(clotureEtatProcessus));
                         }
@@ -963,34 +963,34 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             ClotureEtatProcessus status = DonnerEtatProcessus();
 
             //Le traitement GI-GC doit être lancé avant validation exercice clos par le client pour le signalement de l'exercice comme SitexCa
-            if (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.CessionsReformesDemain) && !status.EtapesTerminees.HasFlag(EtapeProcessusCloture.CessionsReformesDemain))
+            if (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.Immobilisations) && !status.EtapesTerminees.HasFlag(EtapeProcessusCloture.Immobilisations))
             {
-                this.ExecuterTraitementInterop(status, EtapeProcessusCloture.CessionsReformesDemain);
+                this.ExecuterTraitementInterop(status, EtapeProcessusCloture.Immobilisations);
             }
 
-            if (status.Etat != WorkStateProcessus.Cancelled && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.CloturePhysiquesStocks) && !status.EtapesTerminees.HasFlag(EtapeProcessusCloture.CloturePhysiquesStocks))
+            if (status.Etat != WorkStateProcessus.Cancelled && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.Stocks) && !status.EtapesTerminees.HasFlag(EtapeProcessusCloture.Stocks))
             {
-                this.ExecuterTraitementInterop(status, EtapeProcessusCloture.CloturePhysiquesStocks);
+                this.ExecuterTraitementInterop(status, EtapeProcessusCloture.Stocks);
             }
 
-            if (status.Etat != WorkStateProcessus.Cancelled && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.SuppComptesNonUtilises) && !status.EtapesTerminees.HasFlag(EtapeProcessusCloture.SuppComptesNonUtilises))
+            if (status.Etat != WorkStateProcessus.Cancelled && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.SuppressionComptesNonUtilises) && !status.EtapesTerminees.HasFlag(EtapeProcessusCloture.SuppressionComptesNonUtilises))
             {
-                this.ExecuterTraitementInterop(status, EtapeProcessusCloture.SuppComptesNonUtilises);
+                this.ExecuterTraitementInterop(status, EtapeProcessusCloture.SuppressionComptesNonUtilises);
             }
 
-            if (status.Etat != WorkStateProcessus.Cancelled && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.SuppActivitesNonUtilisees) && !status.EtapesTerminees.HasFlag(EtapeProcessusCloture.SuppActivitesNonUtilisees))
+            if (status.Etat != WorkStateProcessus.Cancelled && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.SuppressionActivitesNonUtilisees) && !status.EtapesTerminees.HasFlag(EtapeProcessusCloture.SuppressionActivitesNonUtilisees))
             {
-                this.ExecuterTraitementInterop(status, EtapeProcessusCloture.SuppActivitesNonUtilisees);
+                this.ExecuterTraitementInterop(status, EtapeProcessusCloture.SuppressionActivitesNonUtilisees);
             }
 
-            if (status.Etat != WorkStateProcessus.Cancelled && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.CreationExerciceN1) && !status.EtapesTerminees.HasFlag(EtapeProcessusCloture.CreationExerciceN1))
+            if (status.Etat != WorkStateProcessus.Cancelled && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.CreationExercice) && !status.EtapesTerminees.HasFlag(EtapeProcessusCloture.CreationExercice))
             {
-                this.ExecuterTraitementInterop(status, EtapeProcessusCloture.CreationExerciceN1);
+                this.ExecuterTraitementInterop(status, EtapeProcessusCloture.CreationExercice);
             }
 
-            if (status.Etat != WorkStateProcessus.Cancelled && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.ReportValeursExerciceN1) && !status.EtapesTerminees.HasFlag(EtapeProcessusCloture.ReportValeursExerciceN1))
+            if (status.Etat != WorkStateProcessus.Cancelled && this.EtapesAFaire.HasFlag(EtapeProcessusCloture.ReportValeurs) && !status.EtapesTerminees.HasFlag(EtapeProcessusCloture.ReportValeurs))
             {
-                this.ExecuterTraitementInterop(status, EtapeProcessusCloture.ReportValeursExerciceN1);
+                this.ExecuterTraitementInterop(status, EtapeProcessusCloture.ReportValeurs);
             }
 
             if (status.Etat != WorkStateProcessus.Cancelled)
@@ -1012,14 +1012,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
             // Creating or recreating an exercise changes VAT settings, so the VAT cache is
             // cleared.
-            if (EtapesAFaire.HasFlag(EtapeProcessusCloture.CreationExerciceN1) || EtapesAFaire.HasFlag(EtapeProcessusCloture.RecreationExerciceSuppression))
+            if (EtapesAFaire.HasFlag(EtapeProcessusCloture.CreationExercice) || EtapesAFaire.HasFlag(EtapeProcessusCloture.RecreationExerciceDeclotureN2))
             {
                 this.Context.InstanceFor<TVADataProvider>(TVADataProvider.Description).Clear();
             }
 
             #region Cache Journal
             bool lancerGenerationEcritures = ClotureRules.ContientEtapeGenerationEcritures(EtapesAFaire);
-            if (EtapesAFaire.HasFlag(EtapeProcessusCloture.ArreteMensuel) || lancerGenerationEcritures)
+            if (EtapesAFaire.HasFlag(EtapeProcessusCloture.ArreterMensuel) || lancerGenerationEcritures)
             {
                 this.Context.InstanceFor<JournalDataProvider>(JournalDataProvider.Description).RechargerrListeJournalAsync(DossierId, this.ExerciceCloture.Id);
                 if (this.ExerciceN1 != null)
@@ -1029,7 +1029,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             }
             #endregion
             #region Cache Comptes
-            if (EtapesAFaire.HasFlag(EtapeProcessusCloture.SuppComptesNonUtilises))
+            if (EtapesAFaire.HasFlag(EtapeProcessusCloture.SuppressionComptesNonUtilises))
             {
                 this.Context.InstanceFor<CompteDataProvider>(CompteDataProvider.Description).RechargerListeCompteAsync(DossierId, this.ExerciceCloture.Id);
                 // The next exercise's accounts are reloaded once only; when entries are generated,
@@ -1047,7 +1047,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             }
             #endregion
             #region Cache Activités
-            if (EtapesAFaire.HasFlag(EtapeProcessusCloture.SuppActivitesNonUtilisees))
+            if (EtapesAFaire.HasFlag(EtapeProcessusCloture.SuppressionActivitesNonUtilisees))
             {
               this.Context.InstanceFor<ActiviteDataProvider>(ActiviteDataProvider.Description).RechargerListeActiviteAsync(null, DossierId, this.ExerciceCloture.Id);
               if (this.ExerciceN1 != null)
@@ -1076,27 +1076,27 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 // Execution du traitement spécifique
                 switch (etapeInterop)
                 {
-                    case EtapeProcessusCloture.CessionsReformesDemain:
+                    case EtapeProcessusCloture.Immobilisations:
                         br.Merge(this.CloturerImmos());
                         break;
 
-                    case EtapeProcessusCloture.CloturePhysiquesStocks:
+                    case EtapeProcessusCloture.Stocks:
                         br.Merge(this.CloturerStocks());
                         break;
 
-                    case EtapeProcessusCloture.CreationExerciceN1:
+                    case EtapeProcessusCloture.CreationExercice:
                         br.Merge(this.CreerExerciceN1());
                         break;
 
-                    case EtapeProcessusCloture.ReportValeursExerciceN1:
+                    case EtapeProcessusCloture.ReportValeurs:
                         br.Merge(this.ReporterValeursN1());
                         break;
 
-                    case EtapeProcessusCloture.SuppActivitesNonUtilisees:
+                    case EtapeProcessusCloture.SuppressionActivitesNonUtilisees:
                         br.Merge(this.SupprimerActivitesNonUtilisees());
                         break;
 
-                    case EtapeProcessusCloture.SuppComptesNonUtilises:
+                    case EtapeProcessusCloture.SuppressionComptesNonUtilises:
                         br.Merge(this.SupprimerComptesNonUtilises());
                         break;
                 }
@@ -1169,7 +1169,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                                 ReporterDonneesExtraComptable = typeReportValeur.HasFlag(TypeReportValeur.InformationsJuridiques),
                                 ReporterStocks = typeReportValeur.HasFlag(TypeReportValeur.CapitalStatutaire),
                                 CoCloVecCloture = this.TypesCloture.HasFlag(TypeCloture.Recurrente),
-                                CoCloVecCreationExo = (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.CreationExerciceN1) || this.EtapesTerminees.HasFlag(EtapeProcessusCloture.CreationExerciceN1))
+                                CoCloVecCreationExo = (this.EtapesAFaire.HasFlag(EtapeProcessusCloture.CreationExercice) || this.EtapesTerminees.HasFlag(EtapeProcessusCloture.CreationExercice))
                             }));
                         }
                     }
@@ -1344,7 +1344,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             BusinessResult br = new BusinessResult();
 
-            etatProcessus.EtapeEnCours = EtapeProcessusCloture.GenerationFichierFEC;
+            etatProcessus.EtapeEnCours = EtapeProcessusCloture.EditionCloture;
             br.Merge(ServiceProviderHelper<IClotureService>.Instance.MettreAJourEtatProcessus(etatProcessus));
             this.OnProgressChanged(etatProcessus);
 
@@ -1547,7 +1547,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             var br = new BusinessResult();
             try
             {
-                status.EtapeEnCours = EtapeProcessusCloture.RecreationExerciceSuppression;
+                status.EtapeEnCours = EtapeProcessusCloture.RecreationExerciceDeclotureN2;
                 this.OnProgressChanged(status);
 
                 string datedebut, datefin;
@@ -1565,7 +1565,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 BusinessResult brRecreationExercice = this.RecreerExerciceSuiteDeclotureN2Internal(id);
                 if (!brRecreationExercice.IsSuccess)
                 {
-                    status.EtapesEnWarning |= EtapeProcessusCloture.RecreationExerciceSuppression;
+                    status.EtapesEnWarning |= EtapeProcessusCloture.RecreationExerciceDeclotureN2;
 
                     // Mise en violation de résultat de traitement
                     foreach (var violation in brRecreationExercice.Violations)
@@ -1579,7 +1579,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 {
                     if (trtReport.TreatmentState == TreatmentState.Warning || trtReport.TreatmentState == TreatmentState.Error)
                     {
-                        status.EtapesEnWarning |= EtapeProcessusCloture.RecreationExerciceSuppression;
+                        status.EtapesEnWarning |= EtapeProcessusCloture.RecreationExerciceDeclotureN2;
 
                         br.AddWarning(COBusinessErrorKinds.ErreurInattendue, $"{RESX}.ErreurRecreationExerciceSupprime");
                     }
@@ -1587,7 +1587,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             }
             catch (Exception ex)
             {
-                status.EtapesEnWarning |= EtapeProcessusCloture.RecreationExerciceSuppression;
+                status.EtapesEnWarning |= EtapeProcessusCloture.RecreationExerciceDeclotureN2;
                 br.AddWarning(COBusinessErrorKinds.ErreurInattendue, $"{RESX}.ExceptionRecreationExerciceSupprime", ex.Message);
             }
             finally

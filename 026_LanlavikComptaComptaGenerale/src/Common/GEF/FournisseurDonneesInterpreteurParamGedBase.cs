@@ -25,7 +25,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.GEF
         /// <summary>
         /// Dossier en cours de traitement
         /// </summary>
-        protected Dossier _dossier;
+        protected Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier _dossier;
 
         /// <summary>
         /// L'entreprise associée au dossier

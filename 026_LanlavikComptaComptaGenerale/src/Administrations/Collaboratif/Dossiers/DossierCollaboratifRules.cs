@@ -22,7 +22,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Dossiers
         /// </summary>
         /// <param name="dossier">dossier</param>
         /// <returns>dossierCollaboratif</returns>
-        public static DossierCollaboratif ConvertirDossierEnDossierCollaboratif(Dossier dossier)
+        public static DossierCollaboratif ConvertirDossierEnDossierCollaboratif(Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier dossier)
         {
             // DossierParam is dereferenced without a check, so it must be loaded before
             // conversion.

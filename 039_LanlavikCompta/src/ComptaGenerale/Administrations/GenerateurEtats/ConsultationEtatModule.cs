@@ -13,6 +13,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
     using Lanlavik.Compta.ComptaGenerale.Administrations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ArbreEtat;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat;
+    using EtatFormeView = Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.EtatFormeView;
+    using ParamCaracteristiqueEtatView = Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamCaracteristiqueEtatView;
+    using ParamVersionEtatView = Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.ConsultationEtat.ParamVersionEtatView;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Listes;
     using Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Listes.Views;

@@ -4,6 +4,7 @@ using System.Linq;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamProgTravail;
+using ProgTrvBrancheView = Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail.ProgTrvBrancheView;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.UIRules;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta;
 using Lanlavik.Data;

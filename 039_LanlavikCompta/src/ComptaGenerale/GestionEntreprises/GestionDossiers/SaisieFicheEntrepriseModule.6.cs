@@ -45,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // set.
             var resultat = new BusinessResult();
 
-            Entreprise entreprise = EntrepriseTransformationHelper.ConvertitEntrepriseUIVersEntreprise(CurrentEntity, _etablissement, _mentionsLegales);
+            Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Entreprise entreprise = EntrepriseTransformationHelper.ConvertitEntrepriseUIVersEntreprise(CurrentEntity, _etablissement, _mentionsLegales);
 
             // The invoice sync context is removed before the accounting portal link is updated and
             // created only after it. A link change can turn off automatic sync and reset the
@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// <summary>
         /// Création du contexte fournisseur IS
         /// </summary>
-        private void CreerContextInvoiceSync(Entreprise entreprise)
+        private void CreerContextInvoiceSync(Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Entreprise entreprise)
         {
             BusinessResult<TreatmentReport> resultatIS = ServiceProviderHelper<IActivateurService>.Instance.Initialiser(EntreeComptaUIContext.DefaultContext.DossierId, CurrentItem.Immatriculation.Siret, CurrentItem.PlateformeInfosEntreprise.PlateformeInfosEntreprise.Achat.IdentifiantConnexion, CurrentItem.PlateformeInfosEntreprise.PlateformeInfosEntreprise.PlateformeId.ToString());
 
@@ -187,7 +187,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// <summary>
         /// Supprimer le contexte fournisseur IS
         /// </summary>
-        private void SupprimerContextInvoiceSync(Entreprise entreprise)
+        private void SupprimerContextInvoiceSync(Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Entreprise entreprise)
         {
             BusinessResult resultatDesactiver = ServiceProviderHelper<IActivateurService>.Instance.Desactiver(EntreeComptaUIContext.DefaultContext.DossierId,
          CurrentItem.PlateformeInfosEntreprise.PlateformeInfosEntreprise.Achat.IdentifiantConnexion);
@@ -229,7 +229,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// Mettre à jour l'état du dossier sur ElreNex.
         /// </summary>
         /// <param name="entreprise">L'entreprise.</param>
-        private BusinessResult<ElreNexEtatDossiersRetour> MettreAJourEtatDossierElreNex(Entreprise entreprise)
+        private BusinessResult<ElreNexEtatDossiersRetour> MettreAJourEtatDossierElreNex(Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Entreprise entreprise)
         {
             // Si le dossier est lié avec ElreNex et que la synchro automatique est activée, il faut la désactiver.
             if (CurrentItem.PlateformeInfosEntreprise.PlateformeInfosEntreprise.Achat?.AvecSynchronisationAutomatique == true &&
@@ -387,7 +387,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// Déclenche la création des bons de commandes pour chaque entreprise facturée.
         /// </summary>
         /// <param name="entreprise">L'entreprise.</param>
-        private BusinessResult EnregistrerFacturation(Entreprise entreprise)
+        private BusinessResult EnregistrerFacturation(Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Entreprise entreprise)
         {
             BusinessResult resultat = new BusinessResult();
 

@@ -167,7 +167,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
         /// <summary>
         /// Propriété permettant de positionner le focus sur la première textbox de la page.
         /// </summary>
-        public Action PositionnerFocusSurCodeMetier { get; set; }
+        public System.Action PositionnerFocusSurCodeMetier { get; set; }
 
         #endregion
 
@@ -176,7 +176,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
         /// <summary>
         /// Dossier courant.
         /// </summary>
-        public Dossier Dossier
+        public Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier Dossier
         {
             get
             {
@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
                 if( this._dossier == null ||
                     !this._dossier.Id.Equals( this.DossierId ) )
                 { // Lecture du dossier courant.
-                    BusinessResult<Dossier> resultatChargementDossier = this.dossierProvider.ChargerDossierCourant( DossierId );
+                    BusinessResult<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> resultatChargementDossier = this.dossierProvider.ChargerDossierCourant( DossierId );
                     if( this.CheckBusinessResult( resultatChargementDossier ) )
                     {
                         this._dossier = resultatChargementDossier.Value;
@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.TiersPartenaires
             }
         }
 
-        Dossier _dossier = null;
+        Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier _dossier = null;
 
         #endregion Accès aux informations
 

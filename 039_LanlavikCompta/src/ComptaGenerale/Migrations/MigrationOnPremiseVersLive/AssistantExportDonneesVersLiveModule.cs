@@ -37,7 +37,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Migrations.MigrationOnPremiseVersLive
         /// Static, so it is shared by every instance and by TexteDossierSelectionne; it stays null
         /// if listing the files failed or returned no value.
         /// </summary>
-        public static List<Dossier> ListeDossierEnBase { get; set; }
+        public static List<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier> ListeDossierEnBase { get; set; }
 
         /// <summary>
         /// Decides whether the prerequisites page is added in front of the introduction page.

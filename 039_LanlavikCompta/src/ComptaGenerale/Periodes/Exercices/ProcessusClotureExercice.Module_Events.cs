@@ -414,7 +414,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 this.EtapeProcessusSelectionne = e.NewValue.Etape;
                 // The balance check runs each time this step is entered, so the allocation option
                 // is hidden when the check fails or the accounts are balanced.
-                if (this.EtapeProcessusSelectionne == EtapeProcessusCloture.AffectationDeResultat)
+                if (this.EtapeProcessusSelectionne == EtapeProcessusCloture.AffectationResultats)
                 {
                     this.VerifierSoldesComptesResultat();
                 }
@@ -503,19 +503,19 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 case EtapeProcessusCloture.ReportValeurs:
                     EntityView = this.CurrentItem.ReportValeursUI;
                     break;
-                case EtapeProcessusCloture.EcritureValidation:
+                case EtapeProcessusCloture.ValiderEcritures:
                     EntityView = this.CurrentItem.ArreteEtValidationEcrituresUI;
                     break;
-                case EtapeProcessusCloture.ReportANouveaux:
+                case EtapeProcessusCloture.GenererANouveaux:
                     EntityView = this.CurrentItem.ReportANouveauxUI;
                     break;
-                case EtapeProcessusCloture.AffectationDeResultat:
+                case EtapeProcessusCloture.AffectationResultats:
                     EntityView = this.CurrentItem.AffectationResultatUI;
                     break;
-                case EtapeProcessusCloture.GenerationExtournes:
+                case EtapeProcessusCloture.GenererExtournes:
                     EntityView = this.CurrentItem.GenererExtournesUI;
                     break;
-                case EtapeProcessusCloture.HistoAmortImmo:
+                case EtapeProcessusCloture.Immobilisations:
                     EntityView = this.CurrentItem.ClotureImmosUI;
                     break;
             }

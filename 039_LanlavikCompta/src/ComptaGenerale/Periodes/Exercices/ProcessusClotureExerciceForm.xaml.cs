@@ -128,31 +128,31 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
 
                 switch (collecProcesCloExo.Etape)
                 {
-                    case EtapeProcessusCloture.GestionExcercice:
+                    case EtapeProcessusCloture.CreationExercice:
                         aeButton.UrlAnchor = ApplicationResources.Instance.GetString("AideEnLigne.Cloture_Signet_Exercice");
                         break;
 
-                    case EtapeProcessusCloture.Report:
+                    case EtapeProcessusCloture.ReportValeurs:
 
                         aeButton.UrlAnchor = ApplicationResources.Instance.GetString("AideEnLigne.Cloture_Signet_report");
                         break;
 
-                    case EtapeProcessusCloture.AffectationResultat:
+                    case EtapeProcessusCloture.AffectationResultats:
 
                         aeButton.UrlAnchor = ApplicationResources.Instance.GetString("AideEnLigne.Cloture_Signet_Affectation");
                         break;
 
-                    case EtapeProcessusCloture.AN:
+                    case EtapeProcessusCloture.GenererANouveaux:
 
                         aeButton.UrlAnchor = ApplicationResources.Instance.GetString("AideEnLigne.Cloture_Signet_A-nouveaux");
                         break;
 
-                    case EtapeProcessusCloture.Extournes:
+                    case EtapeProcessusCloture.GenererExtournes:
 
                         aeButton.UrlAnchor = ApplicationResources.Instance.GetString("AideEnLigne.Cloture_Signet_Extournes");
                         break;
 
-                    case EtapeProcessusCloture.Immos:
+                    case EtapeProcessusCloture.Immobilisations:
 
                         aeButton.UrlAnchor = ApplicationResources.Instance.GetString("AideEnLigne.Cloture_Signet_Immos");
                         break;

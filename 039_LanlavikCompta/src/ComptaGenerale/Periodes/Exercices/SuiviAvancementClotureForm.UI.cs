@@ -287,12 +287,12 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         {
             // The report area stays hidden until Finish shows it.
             xRapport.Visibility = Visibility.Collapsed;
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.TraitementImmobilisations))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.Immobilisations))
             {
                 xLigneImmos.Visibility = Visibility.Collapsed;
             }
 
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.TraitementStocks))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.Stocks))
             {
                 xLigneStocks.Visibility = Visibility.Collapsed;
             }
@@ -307,64 +307,64 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 xLigneReportValeurs.Visibility = Visibility.Collapsed;
             }
 
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.AnnulationClotureProvisoire))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.AnnulerClotureProvisoire))
             {
                 xLigneAnnulerClotureProvisoire.Visibility = Visibility.Collapsed;
             }
 
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.ArreteDesJournaux))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.ArreterMensuel))
             {
                 xLigneArreteJournaux.Visibility = Visibility.Collapsed;
             }
 
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.ValidationEcritures))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.ValiderEcritures))
             {
                 xLigneValidationEcritures.Visibility = Visibility.Collapsed;
             }
 
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.ANouveaux))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.GenererANouveaux))
             {
                 xLigneANouveaux.Visibility = Visibility.Collapsed;
             }
 
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.AffectationResultat))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.AffectationResultats))
             {
                 xLigneAffectationResultat.Visibility = Visibility.Collapsed;
             }
 
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.EcrituresExtournes))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.GenererExtournes))
             {
                 xLigneEcrituresExtournes.Visibility = Visibility.Collapsed;
             }
 
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.TraitementEmpruntsContrats))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.EmpruntsContrats))
             {
                 xLigneEmpruntsContrats.Visibility = Visibility.Collapsed;
             }
 
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.SupprComptesNonUtilises))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.SuppressionComptesNonUtilises))
             {
                 xLigneSupprCptNonUtilises.Visibility = Visibility.Collapsed;
             }
 
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.SupprActiNonUtilisees))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.SuppressionActivitesNonUtilisees))
             {
                 xLigneSupprActiNonUtilisees.Visibility = Visibility.Collapsed;
             }
 
             // Full and provisional finalisation share a single row, so the row is hidden only when
             // neither flag is requested.
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.Finalisation) && !etapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationCloturePro))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureExercice) && !etapesAFaire.HasFlag(EtapeProcessusCloture.FinalisationClotureProvisoire))
             {
                 xLigneFinalisation.Visibility = Visibility.Collapsed;
             }
 
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.RecreationExoDeclotureN2))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.RecreationExerciceDeclotureN2))
             {
                 xLigneRecreationExoDeclotureN2.Visibility = Visibility.Collapsed;
             }
 
-            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.GenerationFichierFec))
+            if (!etapesAFaire.HasFlag(EtapeProcessusCloture.EditionCloture))
             {
                 xLigneGenerationFichierFec.Visibility = Visibility.Collapsed;
             }
@@ -389,61 +389,61 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     textBlock = xTxtReportValeurs;
                     break;
 
-                case EtapeProcessusCloture.AnnulationClotureProvisoire:
+                case EtapeProcessusCloture.AnnulerClotureProvisoire:
                     textBlock = xTxtAnnulerClotureProvisoire;
                     break;
 
-                case EtapeProcessusCloture.ArreteDesJournaux:
+                case EtapeProcessusCloture.ArreterMensuel:
                     textBlock = xTxtArreteJournaux;
                     break;
 
-                case EtapeProcessusCloture.ValidationEcritures:
+                case EtapeProcessusCloture.ValiderEcritures:
                     textBlock = xTxtValidationEcritures;
                     break;
 
-                case EtapeProcessusCloture.ANouveaux:
+                case EtapeProcessusCloture.GenererANouveaux:
                     textBlock = xTxtANouveaux;
                     break;
 
-                case EtapeProcessusCloture.AffectationResultat:
+                case EtapeProcessusCloture.AffectationResultats:
                     textBlock = xTxtAffectationResultat;
                     break;
 
-                case EtapeProcessusCloture.EcrituresExtournes:
+                case EtapeProcessusCloture.GenererExtournes:
                     textBlock = xTxtEcrituresExtournes;
                     break;
 
-                case EtapeProcessusCloture.TraitementImmobilisations:
+                case EtapeProcessusCloture.Immobilisations:
                     textBlock = xTxtImmos;
                     break;
 
-                case EtapeProcessusCloture.TraitementEmpruntsContrats:
+                case EtapeProcessusCloture.EmpruntsContrats:
                     textBlock = xTxtEmpruntsContrats;
                     break;
 
-                case EtapeProcessusCloture.TraitementStocks:
+                case EtapeProcessusCloture.Stocks:
                     textBlock = xTxtStocks;
                     break;
 
-                case EtapeProcessusCloture.SupprComptesNonUtilises:
+                case EtapeProcessusCloture.SuppressionComptesNonUtilises:
                     textBlock = xTxtSupprCptNonUtilises;
                     break;
 
-                case EtapeProcessusCloture.SupprActiNonUtilisees:
+                case EtapeProcessusCloture.SuppressionActivitesNonUtilisees:
                     textBlock = xTxtSupprActiNonUtilisees;
                     break;
 
                 // Both finalisation kinds highlight the same label.
-                case EtapeProcessusCloture.Finalisation:
-                case EtapeProcessusCloture.FinalisationCloturePro:
+                case EtapeProcessusCloture.FinalisationClotureExercice:
+                case EtapeProcessusCloture.FinalisationClotureProvisoire:
                     textBlock = xTxtFinalisation;
                     break;
 
-                case EtapeProcessusCloture.RecreationExoDeclotureN2:
+                case EtapeProcessusCloture.RecreationExerciceDeclotureN2:
                     textBlock = xTxtRecreationExoDeclotureN2;
                     break;
 
-                case EtapeProcessusCloture.GenerationFichierFec:
+                case EtapeProcessusCloture.EditionCloture:
                     textBlock = xTxtGenerationFichierFec;
                     break;
             }
@@ -472,60 +472,60 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                     imageErreur = xIconEchecReportValeurs;
                     break;
 
-                case EtapeProcessusCloture.AnnulationClotureProvisoire:
+                case EtapeProcessusCloture.AnnulerClotureProvisoire:
                     imageErreur = xIconEchecAnnulerClotureProvisoire;
                     break;
 
-                case EtapeProcessusCloture.ArreteDesJournaux:
+                case EtapeProcessusCloture.ArreterMensuel:
                     imageErreur = xIconEchecArreteJournaux;
                     break;
 
-                case EtapeProcessusCloture.ValidationEcritures:
+                case EtapeProcessusCloture.ValiderEcritures:
                     imageErreur = xIconEchecValidationEcritures;
                     break;
 
-                case EtapeProcessusCloture.ANouveaux:
+                case EtapeProcessusCloture.GenererANouveaux:
                     imageErreur = xIconEchecANouveaux;
                     break;
 
-                case EtapeProcessusCloture.AffectationResultat:
+                case EtapeProcessusCloture.AffectationResultats:
                     imageErreur = xIconEchecAffectationResultat;
                     break;
 
-                case EtapeProcessusCloture.EcrituresExtournes:
+                case EtapeProcessusCloture.GenererExtournes:
                     imageErreur = xIconEchecEcrituresExtournes;
                     break;
 
-                case EtapeProcessusCloture.TraitementImmobilisations:
+                case EtapeProcessusCloture.Immobilisations:
                     imageErreur = xIconEchecImmos;
                     break;
 
-                case EtapeProcessusCloture.TraitementEmpruntsContrats:
+                case EtapeProcessusCloture.EmpruntsContrats:
                     imageErreur = xIconEchecEmpruntsContrats;
                     break;
 
-                case EtapeProcessusCloture.TraitementStocks:
+                case EtapeProcessusCloture.Stocks:
                     imageErreur = xIconEchecStocks;
                     break;
 
-                case EtapeProcessusCloture.SupprComptesNonUtilises:
+                case EtapeProcessusCloture.SuppressionComptesNonUtilises:
                     imageErreur = xIconEchecSupprCptNonUtilises;
                     break;
 
-                case EtapeProcessusCloture.SupprActiNonUtilisees:
+                case EtapeProcessusCloture.SuppressionActivitesNonUtilisees:
                     imageErreur = xIconEchecSupprActiNonUtilisees;
                     break;
 
-                case EtapeProcessusCloture.Finalisation:
-                case EtapeProcessusCloture.FinalisationCloturePro:
+                case EtapeProcessusCloture.FinalisationClotureExercice:
+                case EtapeProcessusCloture.FinalisationClotureProvisoire:
                     imageErreur = xIconEchecFinalisation;
                     break;
 
-                case EtapeProcessusCloture.RecreationExoDeclotureN2:
+                case EtapeProcessusCloture.RecreationExerciceDeclotureN2:
                     imageErreur = xIconEchecRecreationExoDeclotureN2;
                     break;
 
-                case EtapeProcessusCloture.GenerationFichierFec:
+                case EtapeProcessusCloture.EditionCloture:
                     imageErreur = xIconEchecGenerationFichierFec;
                     break;
             }
@@ -546,15 +546,15 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
             // Each finished step gets its icon and normal-weight label. Events can repeat, so the
             // same step can be processed several times; setting the same values again changes
             // nothing.
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.TraitementImmobilisations))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.Immobilisations))
             {
-                SetFinishedIcon(xIconValideImmos, xIconAvertissementImmos, etapesEnWarning.HasFlag(EtapeProcessusCloture.TraitementImmobilisations));
+                SetFinishedIcon(xIconValideImmos, xIconAvertissementImmos, etapesEnWarning.HasFlag(EtapeProcessusCloture.Immobilisations));
                 SetFinishedText(xTxtImmos);
             }
 
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.TraitementStocks))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.Stocks))
             {
-                SetFinishedIcon(xIconValideStocks, xIconAvertissementStocks, etapesEnWarning.HasFlag(EtapeProcessusCloture.TraitementStocks));
+                SetFinishedIcon(xIconValideStocks, xIconAvertissementStocks, etapesEnWarning.HasFlag(EtapeProcessusCloture.Stocks));
                 SetFinishedText(xTxtStocks);
             }
 
@@ -570,67 +570,67 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 SetFinishedText(xTxtReportValeurs);
             }
 
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.AnnulationClotureProvisoire))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.AnnulerClotureProvisoire))
             {
-                SetFinishedIcon(xIconValideAnnulerClotureProvisoire, xIconAvertissementAnnulerClotureProvisoire, etapesEnWarning.HasFlag(EtapeProcessusCloture.AnnulationClotureProvisoire));
+                SetFinishedIcon(xIconValideAnnulerClotureProvisoire, xIconAvertissementAnnulerClotureProvisoire, etapesEnWarning.HasFlag(EtapeProcessusCloture.AnnulerClotureProvisoire));
                 SetFinishedText(xTxtAnnulerClotureProvisoire);
                 // Once the provisional closing has been cancelled, the provisional-closing menu
                 // item is hidden.
                 InfosDiversesMenu.Instance.VisibiliteClotureProv = Visibility.Collapsed;
             }
 
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.ArreteDesJournaux))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.ArreterMensuel))
             {
-                SetFinishedIcon(xIconValideArreteJournaux, xIconAvertissementArreteJournaux, etapesEnWarning.HasFlag(EtapeProcessusCloture.ArreteDesJournaux));
+                SetFinishedIcon(xIconValideArreteJournaux, xIconAvertissementArreteJournaux, etapesEnWarning.HasFlag(EtapeProcessusCloture.ArreterMensuel));
                 SetFinishedText(xTxtArreteJournaux);
             }
 
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.ValidationEcritures))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.ValiderEcritures))
             {
-                SetFinishedIcon(xIconValideValidationEcritures, xIconAvertissementValidationEcritures, etapesEnWarning.HasFlag(EtapeProcessusCloture.ValidationEcritures));
+                SetFinishedIcon(xIconValideValidationEcritures, xIconAvertissementValidationEcritures, etapesEnWarning.HasFlag(EtapeProcessusCloture.ValiderEcritures));
                 SetFinishedText(xTxtValidationEcritures);
             }
 
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.ANouveaux))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.GenererANouveaux))
             {
-                SetFinishedIcon(xIconValideANouveaux, xIconAvertissementANouveaux, etapesEnWarning.HasFlag(EtapeProcessusCloture.ANouveaux));
+                SetFinishedIcon(xIconValideANouveaux, xIconAvertissementANouveaux, etapesEnWarning.HasFlag(EtapeProcessusCloture.GenererANouveaux));
                 SetFinishedText(xTxtANouveaux);
             }
 
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.AffectationResultat))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.AffectationResultats))
             {
-                SetFinishedIcon(xIconValideAffectationResultat, xIconAvertissementAffectationResultat, etapesEnWarning.HasFlag(EtapeProcessusCloture.AffectationResultat));
+                SetFinishedIcon(xIconValideAffectationResultat, xIconAvertissementAffectationResultat, etapesEnWarning.HasFlag(EtapeProcessusCloture.AffectationResultats));
                 SetFinishedText(xTxtAffectationResultat);
             }
 
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.EcrituresExtournes))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.GenererExtournes))
             {
-                SetFinishedIcon(xIconValideEcrituresExtournes, xIconAvertissementEcrituresExtournes, etapesEnWarning.HasFlag(EtapeProcessusCloture.EcrituresExtournes));
+                SetFinishedIcon(xIconValideEcrituresExtournes, xIconAvertissementEcrituresExtournes, etapesEnWarning.HasFlag(EtapeProcessusCloture.GenererExtournes));
                 SetFinishedText(xTxtEcrituresExtournes);
             }
 
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.TraitementEmpruntsContrats))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.EmpruntsContrats))
             {
-                SetFinishedIcon(xIconValideEmpruntsContrats, xIconAvertissementEmpruntsContrats, etapesEnWarning.HasFlag(EtapeProcessusCloture.TraitementEmpruntsContrats));
+                SetFinishedIcon(xIconValideEmpruntsContrats, xIconAvertissementEmpruntsContrats, etapesEnWarning.HasFlag(EtapeProcessusCloture.EmpruntsContrats));
                 SetFinishedText(xTxtEmpruntsContrats);
             }
 
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.SupprComptesNonUtilises))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.SuppressionComptesNonUtilises))
             {
-                SetFinishedIcon(xIconValideSupprCptNonUtilises, xIconAvertissementSupprCptNonUtilises, etapesEnWarning.HasFlag(EtapeProcessusCloture.SupprComptesNonUtilises));
+                SetFinishedIcon(xIconValideSupprCptNonUtilises, xIconAvertissementSupprCptNonUtilises, etapesEnWarning.HasFlag(EtapeProcessusCloture.SuppressionComptesNonUtilises));
                 SetFinishedText(xTxtSupprCptNonUtilises);
             }
 
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.SupprActiNonUtilisees))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.SuppressionActivitesNonUtilisees))
             {
-                SetFinishedIcon(xIconValideSupprActiNonUtilisees, xIconAvertissementSupprActiNonUtilisees, etapesEnWarning.HasFlag(EtapeProcessusCloture.SupprActiNonUtilisees));
+                SetFinishedIcon(xIconValideSupprActiNonUtilisees, xIconAvertissementSupprActiNonUtilisees, etapesEnWarning.HasFlag(EtapeProcessusCloture.SuppressionActivitesNonUtilisees));
                 SetFinishedText(xTxtSupprActiNonUtilisees);
             }
 
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.Finalisation) || etapesTerminees.HasFlag(EtapeProcessusCloture.FinalisationCloturePro))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.FinalisationClotureExercice) || etapesTerminees.HasFlag(EtapeProcessusCloture.FinalisationClotureProvisoire))
             {
                 // A warning on either finalisation kind puts the warning icon on the shared row.
-                SetFinishedIcon(xIconValideFinalisation, xIconAvertissementFinalisation, etapesEnWarning.HasFlag(EtapeProcessusCloture.Finalisation) || etapesEnWarning.HasFlag(EtapeProcessusCloture.FinalisationCloturePro));
+                SetFinishedIcon(xIconValideFinalisation, xIconAvertissementFinalisation, etapesEnWarning.HasFlag(EtapeProcessusCloture.FinalisationClotureExercice) || etapesEnWarning.HasFlag(EtapeProcessusCloture.FinalisationClotureProvisoire));
                 SetFinishedText(xTxtFinalisation);
                 // The menu item is first hidden for any finalisation. It is then shown again only
                 // when the provisional finalisation is among the finished steps, so the last
@@ -638,21 +638,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
                 InfosDiversesMenu.Instance.VisibiliteClotureProv = Visibility.Collapsed;
 
                 // Si Finalisation complète on rétablit l'item de menu de clôture provisoire
-                if (etapesTerminees.HasFlag(EtapeProcessusCloture.FinalisationCloturePro))
+                if (etapesTerminees.HasFlag(EtapeProcessusCloture.FinalisationClotureProvisoire))
                 {
                     InfosDiversesMenu.Instance.VisibiliteClotureProv = Visibility.Visible;
                 }
             }
 
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.RecreationExoDeclotureN2))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.RecreationExerciceDeclotureN2))
             {
-                SetFinishedIcon(xIconValideRecreationExoDeclotureN2, xIconAvertissementRecreationExoDeclotureN2, etapesEnWarning.HasFlag(EtapeProcessusCloture.RecreationExoDeclotureN2));
+                SetFinishedIcon(xIconValideRecreationExoDeclotureN2, xIconAvertissementRecreationExoDeclotureN2, etapesEnWarning.HasFlag(EtapeProcessusCloture.RecreationExerciceDeclotureN2));
                 SetFinishedText(xTxtRecreationExoDeclotureN2);
             }
 
-            if (etapesTerminees.HasFlag(EtapeProcessusCloture.GenerationFichierFec))
+            if (etapesTerminees.HasFlag(EtapeProcessusCloture.EditionCloture))
             {
-                SetFinishedIcon(xIconValideGenerationFichierFec, xIconAvertissementGenerationFichierFec, etapesEnWarning.HasFlag(EtapeProcessusCloture.GenerationFichierFec));
+                SetFinishedIcon(xIconValideGenerationFichierFec, xIconAvertissementGenerationFichierFec, etapesEnWarning.HasFlag(EtapeProcessusCloture.EditionCloture));
                 SetFinishedText(xTxtGenerationFichierFec);
             }
         }

@@ -304,7 +304,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Interop
                     // A minimal context with only the file and the year-close flag is enough for
                     // this check.
                     var paramCloture = new ParamContexteCloture { DossierId = parametreCloture.DossierId, EstClotureExercice = true };
-                    parametreCloture.EstAffectationResultat = ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.AffectationResultat, paramCloture, infosAffectationResultat.Value, typeEntreprise);
+                    parametreCloture.EstAffectationResultat = ClotureRules.EstEtapeCandidateProcessCloture(EtapeProcessusCloture.AffectationResultats, paramCloture, infosAffectationResultat.Value, typeEntreprise);
                 }
             }
 

@@ -313,7 +313,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Utilitaires.Defusion
         /// directory and imports only the files found in it. Results of the two imports are not
         /// merged.
         /// </summary>
-        private static BusinessResult DefusionnerImmosEtStocks(Dossier dossier, string repertoireTemporaire, string fichierEchangePrest)
+        private static BusinessResult DefusionnerImmosEtStocks(Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier dossier, string repertoireTemporaire, string fichierEchangePrest)
         {
             var businessResult = new BusinessResult();
             var isConserveImmos = true;

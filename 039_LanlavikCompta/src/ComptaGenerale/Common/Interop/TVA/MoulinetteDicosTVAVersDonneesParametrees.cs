@@ -1282,7 +1282,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common.Interop.TVA
 			return String.Equals(ObjetContext.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).TypeDossier, TypeDossier.Agricole.ToString().ToUpper(CultureInfo.CurrentCulture));
 		}
 
-		private BusinessResult<Compte> DonneCompteParCompteComptable(Guid dossierId, Guid exerciceId, string compteComptable)
+		private BusinessResult<Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes.Compte> DonneCompteParCompteComptable(Guid dossierId, Guid exerciceId, string compteComptable)
 		{
 			return ObjetContext.InstanceFor<CompteDataProvider>(CompteDataProvider.Description).ChargerCompteParNumero(dossierId, exerciceId, compteComptable);
 		}

@@ -425,7 +425,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// <summary>
         /// Type de dossier
         /// </summary>
-        public TypeDossier? TypeDossierId { get; set; }
+        public Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier? TypeDossierId { get; set; }
 
         /// <summary>
         /// Code exercice 1

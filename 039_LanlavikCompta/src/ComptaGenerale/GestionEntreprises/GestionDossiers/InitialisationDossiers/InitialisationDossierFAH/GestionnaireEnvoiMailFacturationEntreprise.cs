@@ -66,7 +66,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// <summary>
         /// Récuperer les paramètres pour construire le mail d'initialisation d'un dossier
         /// </summary>
-        private static BusinessResult<ParamContenuMailInitialisationDossier> ObtenirParamContenuMailInitialisationDossier(Entreprise entreprise, Boolean estDemandeFacturationCO, Boolean estDemandeFacturationGC, Distributeur distributeur)
+        private static BusinessResult<ParamContenuMailInitialisationDossier> ObtenirParamContenuMailInitialisationDossier(Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Entreprise entreprise, Boolean estDemandeFacturationCO, Boolean estDemandeFacturationGC, Distributeur distributeur)
         {
             BusinessResult<ParamContenuMailInitialisationDossier> businessResult = new BusinessResult<ParamContenuMailInitialisationDossier>();
             String activiteGC = String.Empty;
@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// Envoi du mail de facturation
         /// </summary>
         /// <param name="entreprise">entreprise</param>
-        public static BusinessResult EnvoyerMailFacturation(Entreprise entreprise, Boolean estDemandeFacturationCO, Boolean estDemandeFacturationGC, Distributeur distributeur)
+        public static BusinessResult EnvoyerMailFacturation(Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Entreprise entreprise, Boolean estDemandeFacturationCO, Boolean estDemandeFacturationGC, Distributeur distributeur)
         {
             var businessResult = ObtenirParamContenuMailInitialisationDossier(entreprise, estDemandeFacturationCO, estDemandeFacturationGC, distributeur);
 

@@ -8,12 +8,10 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntr
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Client;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.Distributeur;
-using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.EntrepriseParSociete;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntrepriseIndiv;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.FicheEntrepriseIndiv.Client;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers;
-using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.Client;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossierFAH;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFicheEntreprise;
 using Lanlavik.Compta.ComptaGenerale.Transverses;
@@ -24,7 +22,6 @@ using Lanlavik.EInvoicing.Entities.Plateforme;
 using Lanlavik.EInvoicing.UI;
 using Lanlavik.EInvoicing.UIEntities;
 using Lanlavik.GC.External.Common;
-using Lanlavik.Progiciel.Client.Licence;
 using Lanlavik.Progiciel.Data.Licence;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.ServiceModel;
@@ -48,7 +45,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
             // set.
             var resultat = new BusinessResult();
 
-            Entreprise entreprise = EntrepriseTransformationHelper.ConvertitEntrepriseUIVersEntreprise(CurrentEntity, _etablissement, _mentionsLegales);
+            Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Entreprise entreprise = EntrepriseTransformationHelper.ConvertitEntrepriseUIVersEntreprise(CurrentEntity, _etablissement, _mentionsLegales);
 
             // The invoice sync context is removed before the accounting portal link is updated and
             // created only after it. A link change can turn off automatic sync and reset the
@@ -165,7 +162,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// <summary>
         /// Création du contexte fournisseur IS
         /// </summary>
-        private void CreerContextInvoiceSync(Entreprise entreprise)
+        private void CreerContextInvoiceSync(Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Entreprise entreprise)
         {
             BusinessResult<TreatmentReport> resultatIS = ServiceProviderHelper<IActivateurService>.Instance.Initialiser(EntreeComptaUIContext.DefaultContext.DossierId, CurrentItem.Immatriculation.Siret, CurrentItem.PlateformeInfosEntreprise.PlateformeInfosEntreprise.Achat.IdentifiantConnexion, CurrentItem.PlateformeInfosEntreprise.PlateformeInfosEntreprise.PlateformeId.ToString());
 
@@ -190,7 +187,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// <summary>
         /// Supprimer le contexte fournisseur IS
         /// </summary>
-        private void SupprimerContextInvoiceSync(Entreprise entreprise)
+        private void SupprimerContextInvoiceSync(Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Entreprise entreprise)
         {
             BusinessResult resultatDesactiver = ServiceProviderHelper<IActivateurService>.Instance.Desactiver(EntreeComptaUIContext.DefaultContext.DossierId,
          CurrentItem.PlateformeInfosEntreprise.PlateformeInfosEntreprise.Achat.IdentifiantConnexion);
@@ -232,7 +229,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// Mettre à jour l'état du dossier sur ElreNex.
         /// </summary>
         /// <param name="entreprise">L'entreprise.</param>
-        private BusinessResult<ElreNexEtatDossiersRetour> MettreAJourEtatDossierElreNex(Entreprise entreprise)
+        private BusinessResult<ElreNexEtatDossiersRetour> MettreAJourEtatDossierElreNex(Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Entreprise entreprise)
         {
             // Si le dossier est lié avec ElreNex et que la synchro automatique est activée, il faut la désactiver.
             if (CurrentItem.PlateformeInfosEntreprise.PlateformeInfosEntreprise.Achat?.AvecSynchronisationAutomatique == true &&
@@ -390,7 +387,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
         /// Déclenche la création des bons de commandes pour chaque entreprise facturée.
         /// </summary>
         /// <param name="entreprise">L'entreprise.</param>
-        private BusinessResult EnregistrerFacturation(Entreprise entreprise)
+        private BusinessResult EnregistrerFacturation(Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.FicheEntrepriseIndiv.Entreprise entreprise)
         {
             BusinessResult resultat = new BusinessResult();
 

@@ -6,20 +6,15 @@ using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Dialog;
 using Lanlavik.Windows.Rights;
 
 
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Mises.Views;
 using Lanlavik.Compta.ComptaGenerale.Editions;
 using Lanlavik.Compta.ComptaGenerale.Editions.Views;
 using Lanlavik.Compta.ComptaGenerale.Editions.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Infrastructures.Adaptors;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Entities;
 using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.UIRules;
-using Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.Views;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.TVAs.SaisieParametrageStandardTVA
 {  
@@ -63,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, decimal?> SeuilPourRemboursementProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, decimal?>("SeuilPourRemboursement");
 		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, string> TypeEditionEtatProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, string>("TypeEditionEtat");
 		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, string> TypeEditionEtatAcompteProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, string>("TypeEditionEtatAcompte");
-		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, TypeDossier?> TypeDossierProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, TypeDossier?>("TypeDossier");
+		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier?> TypeDossierProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier?>("TypeDossier");
 		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, string> CodeInterneProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, string>("CodeInterne");
 		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, string> CodeInterneRembtProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, string>("CodeInterneRembt");
 		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, string> CodeInterneRembtAcompteProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, string>("CodeInterneRembtAcompte");
@@ -456,7 +451,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 			set { SetValue(TypeEditionEtatAcompteProperty, value); }
 		}
 
-		public TypeDossier? TypeDossier
+		public Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier? TypeDossier
 		{
 			get { return GetValue(TypeDossierProperty); }
 			set { SetValue(TypeDossierProperty, value); }

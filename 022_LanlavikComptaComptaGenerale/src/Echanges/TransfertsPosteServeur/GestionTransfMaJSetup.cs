@@ -4,19 +4,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Echanges.PlanDeSecours;
-using Lanlavik.Compta.ComptaGenerale.Echanges.PlanDeSecours.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Echanges.PlanDeSecours.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsCompta;
-using Lanlavik.Compta.ComptaGenerale.Echanges.MiseAJourSqlCollab;
-using Lanlavik.Compta.ComptaGenerale.Echanges.MiseAJourSqlCollab.Enumerations;
-using Lanlavik.Compta.CoReferentiel.Rules;
-using Lanlavik.Compta.Rules.Base;
-using Lanlavik.Compta.Rules.Client;
-using Lanlavik.Compta.TransfertPosteServeur.Shared.Client;
-using Lanlavik.Compta.TransfertPosteServeur.Shared.Client.Metadata;
-using Lanlavik.Compta.TransfertPosteServeur.Shared.Server;
-using Lanlavik.Compta.TransfertPosteServeur.Shared.Server.Metadata;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Description;
@@ -24,11 +11,7 @@ using Lanlavik.IO;
 using Lanlavik.Reflection;
 using Generic = System.Collections.Generic;
 using Lanlavik.ServiceModel.Streaming;
-using Lanlavik.Compta.Comptabilise;
-using Lanlavik.Compta.Echanges.ExportComptabilise;
-using Lanlavik.Data.Extensions;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Entities;
 
 #pragma warning disable 1591
 

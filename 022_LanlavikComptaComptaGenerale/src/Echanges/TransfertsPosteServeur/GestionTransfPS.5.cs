@@ -1,18 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Compta.Administration.Rules.UtilisateurPreferenceRules;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Collaborateurs;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.WebTransfert;
 using Lanlavik.Compta.External.Echanges.TransfertsPosteServeur.WebTransfert;
 using Lanlavik.Compta.External.WebTransfertService;
 using Lanlavik.Data;
-using Lanlavik.Data.Import;
 using Lanlavik.Data.Internal;
 using Lanlavik.Diagnostics;
 using Lanlavik.GI.External.GestionInterne.Tiers;
@@ -22,6 +19,7 @@ using Lanlavik.Compta.ComptaGenerale.Production;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur;
+using Dossier = Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.Dossier;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 {

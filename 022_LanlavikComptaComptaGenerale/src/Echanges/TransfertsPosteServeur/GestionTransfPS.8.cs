@@ -6,15 +6,10 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Administrations.Habilitations;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.ArgumentsDesEvenements;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Compression;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Moniteurs;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Tables;
 
 using Lanlavik.Data;
 

@@ -5,27 +5,16 @@ using Lanlavik.Compta.ComptaGenerale;
 using Lanlavik.Compta.ComptaGenerale.Entities.Echanges.TransfertsPosteServeur.OperationsOuMouvements;
 using Lanlavik.Compta.ComptaGenerale.Echanges;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Constantes;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Contrats;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.DataContracts;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Compta.Plateforme.Accesseurs;
-using Lanlavik.Compta.Plateforme.Contracts;
-using Lanlavik.Compta.Plateforme.DataProviders.Directory.Collaborateurs;
-using Lanlavik.Compta.Plateforme.Entities.Collaborators;
-using Lanlavik.Compta.Plateforme.Entities.Companies;
-using Lanlavik.Compta.Plateforme.Rules.Companies;
-using Lanlavik.Compta.Plateforme.Services;
-using Lanlavik.Compta.Plateforme.Services.Preferences;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Diagnostics;
 using Lanlavik.IO;
 using Lanlavik.ServiceModel;
-using Lanlavik.Windows.Tools.Messages;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -223,6 +212,30 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
             texteFichierLogGenere = string.Format(CultureInfo.CurrentCulture, CstCTransfertPosteServeur.contenuFichier, texteFichierLogGenere, CstCTransfertPosteServeur.separateurTabulation, typeTransfert);
             resultat.Value = texteFichierLogGenere;
             return resultat;
+        }
+
+        /// <summary>
+        /// Déterminer le sujet de l'email du rapport : le titre de l'action de transfert en cours
+        /// (sauvegarde, envoi ou réception, d'un ou de plusieurs dossiers).
+        /// </summary>
+        /// <returns>Sujet de l'email</returns>
+        protected override string DeterminerSujetEMail()
+        {
+            bool plusieursDossiers = _parametreAction != null && _parametreAction.CodesDossiers != null && _parametreAction.CodesDossiers.Count > 1;
+            string cleTitre;
+            if (_parametreAction is TransfPSParametreReception)
+            {
+                cleTitre = plusieursDossiers ? "TitreReceptionMultiple" : "TitreReceptionSimple";
+            }
+            else if (_parametreAction != null && _parametreAction.TypeTransfert == TypeDossierTransfert.Sauvegarde)
+            {
+                cleTitre = "TitreSauvegardeDossiers";
+            }
+            else
+            {
+                cleTitre = plusieursDossiers ? "TitreEnvoiMultiple" : "TitreEnvoiSimple";
+            }
+            return ApplicationResources.Instance.GetStringByLanguage("ComptaGenerale.Echanges.TransfertsPosteServeur.MoniteurTransfPSForm." + cleTitre, CultureInfo.CurrentUICulture);
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ using Lanlavik.Compta.Common.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Moniteurs;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Rules;
+using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Production;
 using Lanlavik.Compta.External.Echanges.TransfertsPosteServeur.WebTransfert;
 using Lanlavik.Compta.External.WebTransfertService;

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
     using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements;
     using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-    using Lanlavik.Compta.ComptaGenerale.Echanges.Toutes;
     using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Moniteurs;
     using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
@@ -18,8 +17,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
     using Lanlavik.IO;
     using Lanlavik.Progiciel.Data.Treatment;
     using Lanlavik.Progiciel.ServiceModel;
-    using Lanlavik.Progiciel.Tools;
-    using Lanlavik.Progiciel.Tracability.Contract.Enums;
     using Lanlavik.ServiceModel;
     using System;
     using System.Collections.Generic;

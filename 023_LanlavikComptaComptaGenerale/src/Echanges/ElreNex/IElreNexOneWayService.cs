@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.Echanges.Ami.Utilisateur;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.ServiceModel;
 

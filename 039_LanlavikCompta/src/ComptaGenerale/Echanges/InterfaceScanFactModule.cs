@@ -17,7 +17,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Constantes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Interop;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Manager;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;

@@ -12,7 +12,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Windows.Contextes;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.PreferencesGenerales.Preferences;

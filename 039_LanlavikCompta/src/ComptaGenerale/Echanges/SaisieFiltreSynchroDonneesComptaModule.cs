@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Binding;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif;
 using Lanlavik.Windows;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
@@ -12,7 +11,6 @@ using Lanlavik;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
-using Lanlavik.Windows.Data.BusinessDecorations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCollaboratif.Enumerations;
 

@@ -16,7 +16,6 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges {
     using Lanlavik.Compta.Common.Controls;
     using Lanlavik.Compta.Common.Entities;
     using Lanlavik.Data;
-    using Lanlavik.Data.Bindings;
     using Lanlavik.Progiciel.Windows;
     using Lanlavik.Windows.Data;
 

@@ -1,5 +1,4 @@
 using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex;
-using Lanlavik.Compta.ComptaGenerale.Echanges.Ami.Utilisateur;
 using System;
 using Lanlavik.Data;
 using System.Collections.Generic;

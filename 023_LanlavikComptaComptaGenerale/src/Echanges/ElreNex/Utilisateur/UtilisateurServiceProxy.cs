@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Echanges.Ami.Utilisateur;
 using Lanlavik.Progiciel.Data.Domain;
 using Lanlavik.ServiceModel;
 using System.ServiceModel;

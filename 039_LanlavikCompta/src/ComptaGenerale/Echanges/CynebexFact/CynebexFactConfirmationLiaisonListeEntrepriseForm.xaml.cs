@@ -1,11 +1,9 @@
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Liste;
-using Lanlavik.Compta.ComptaGenerale.Echanges.Resources;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Progiciel.Windows.Controls;
-using Lanlavik.Progiciel.Windows.Lookups;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

@@ -1,6 +1,5 @@
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Echanges.Resources;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

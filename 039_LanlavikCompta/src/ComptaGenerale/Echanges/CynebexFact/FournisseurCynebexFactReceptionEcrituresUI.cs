@@ -1,7 +1,6 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Echanges.Resources;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.ServiceModel;

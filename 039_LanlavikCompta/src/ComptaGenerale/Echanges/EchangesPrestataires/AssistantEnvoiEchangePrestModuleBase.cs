@@ -15,7 +15,6 @@ using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumeratio
 using Lanlavik.Compta.Common.Transverses;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Etalons;
-using Lanlavik.Compta.ComptaGenerale.Common.Echanges.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop.Echange;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Journaux;
@@ -52,10 +51,6 @@ using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Windows.Themes;
-using Lanlavik.Compta.ComptaGenerale.Common.Echanges.Plateforme;
-using Lanlavik.Data.Validation;
-using Lanlavik.Windows.Messages;
-using Lanlavik.Windows.Validation;
 using System.Reflection;
 using System.Runtime.Serialization;
 using DialogResult=System.Windows.Forms.DialogResult;

@@ -5,21 +5,15 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Data;
-using Lanlavik.Data.Ioc;
 using Lanlavik.Rights;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Outils;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Documents.Printing;
 using IW = Lanlavik.Windows;
-using Lanlavik.Windows.Internal;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Internal;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Langues;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 {

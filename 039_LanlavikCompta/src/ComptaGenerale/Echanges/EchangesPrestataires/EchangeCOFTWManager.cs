@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.ReceptionECR;
 using Lanlavik.Data;
 using TypeStockageFichierRejet = Lanlavik.Compta.ComptaGenerale.Echanges.Enumerations.TypeStockageFichierRejet;
 

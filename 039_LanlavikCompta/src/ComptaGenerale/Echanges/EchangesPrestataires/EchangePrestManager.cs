@@ -4,7 +4,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.UIRules;
 using Lanlavik.Compta.Common.LibrairiesTechniques.RapportsTraitements.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Integration;
 using Lanlavik.Compta.Common.Echanges;
 using Lanlavik.Data;
 using Lanlavik.Windows;

@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Parameters;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires
 {

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Patterns;
 
 using System;
 using System.Globalization;

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Remoting.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Esprits;
-using Lanlavik.Windows.Rules;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires

@@ -1,4 +1,3 @@
-using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Properties;
 using Lanlavik.Configuration;
 using Lanlavik.Progiciel.Configuration;
 using System.Configuration;

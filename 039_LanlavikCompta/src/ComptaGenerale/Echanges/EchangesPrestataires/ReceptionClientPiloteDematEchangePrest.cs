@@ -8,7 +8,6 @@ using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Echanges.Commun;
 using Lanlavik.Compta.Common.Echanges.ExtractionIntegration;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Echanges.DossierEtUtilisateur;
 using Lanlavik.Compta.ComptaGenerale.Echanges.GestionDocument;
 
 using Lanlavik.Notify;

@@ -18,13 +18,11 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.ServiceClient;
 using Lanlavik.Compta.Common.LibrairiesTechniques.TaskOrOneWayProcess;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Progiciel.Windows.Controls;
 using Lanlavik.Progiciel.Windows.Controls.Treatment;
-using Lanlavik.Windows.Controls.Toasts;
 using Lanlavik.Windows.Lookups;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex

@@ -3,7 +3,6 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
-using Lanlavik.Compta.ComptaGenerale.Transverses.LibrairiesTechniques;
 using Lanlavik.Compta.ComptaGenerale.Echanges.FichierEcrituresComptables.UIRules;
 using Lanlavik.Data;
 using Lanlavik.Windows;

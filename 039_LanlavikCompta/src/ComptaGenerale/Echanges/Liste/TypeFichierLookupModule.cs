@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Lanlavik.ApplicationRuntime;
 using Lanlavik.Compta.ComptaGenerale.Echanges;
-using Lanlavik.Compta.ComptaGenerale.Echanges.Resources;
 using Lanlavik.Data;
 using Lanlavik.Windows.Lookups;
 

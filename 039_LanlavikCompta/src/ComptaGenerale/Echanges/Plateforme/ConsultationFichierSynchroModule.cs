@@ -7,7 +7,6 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.ConsultationFichier;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers;
 using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.EchangesFichiers.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.Echanges.Plateforme.Receptionner;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Vues.Constantes;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
-using Lanlavik.Progiciel.Reporting;
 using Lanlavik.Progiciel.Windows.Controls;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;

@@ -8,7 +8,6 @@ using System.Diagnostics;
 using System.Windows.Navigation;
 using Lanlavik.Compta.ComptaGenerale.Common;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
-using Lanlavik.Progiciel.Reporting;
 using Lanlavik.Progiciel.Windows.Controls;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;

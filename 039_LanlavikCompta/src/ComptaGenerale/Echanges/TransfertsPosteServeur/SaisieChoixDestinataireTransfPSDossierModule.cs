@@ -12,7 +12,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.External.Common;
-using Lanlavik.Windows.Presentation;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur
 {

@@ -20,10 +20,7 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Themes;
 using Lanlavik.Progiciel.ServiceModel;
-using Lanlavik.Progiciel.Windows.ServiceModel;
 using Lanlavik.ServiceModel;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Accesseurs;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.WS;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur {
     /// <summary>

@@ -18,12 +18,10 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumeration
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Listes;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Rules;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.TransfPSDossier;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.WebTransfert;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.ChoixEntreprise;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Commun;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Sauvegardes;
 using Lanlavik.Compta.External.Common;

@@ -6,8 +6,6 @@ using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Data.Localization;
-using Lanlavik.Data.Validation;
 using Lanlavik.Reporting;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

@@ -1,5 +1,4 @@
 using Lanlavik.Data;
-using Lanlavik.Data.Validation;
 using Lanlavik.Reporting;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

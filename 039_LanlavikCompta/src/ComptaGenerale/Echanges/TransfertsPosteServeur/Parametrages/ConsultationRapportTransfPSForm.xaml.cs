@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Rules;
 using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Progiciel.ServiceModel;
@@ -13,7 +12,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Style;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages
 {

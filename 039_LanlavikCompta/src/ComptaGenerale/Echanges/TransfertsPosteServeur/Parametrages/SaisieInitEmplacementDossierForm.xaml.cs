@@ -10,11 +10,7 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Enumerations;
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.Data;
-using Lanlavik.Data.BusinesResultRoutedData;
-using Lanlavik.Data.ExceptionHandling;
 using Lanlavik.Data.PropertyDescription;
-using Lanlavik.Data.Reporting;
-using Lanlavik.Data.Reporting.Properties;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.ServiceModel;
@@ -23,11 +19,7 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.GridFiltering;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Style;
-using Lanlavik.Windows.Theme;
-using Lanlavik.Windows.WPFToolkit.Manipulators;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages
 {

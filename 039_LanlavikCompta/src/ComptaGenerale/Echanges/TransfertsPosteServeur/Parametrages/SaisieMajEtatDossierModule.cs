@@ -10,7 +10,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Report;
 using Lanlavik.Windows.Input;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;

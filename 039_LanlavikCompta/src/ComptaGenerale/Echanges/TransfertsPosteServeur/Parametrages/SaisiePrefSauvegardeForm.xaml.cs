@@ -9,8 +9,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Input;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Report;
-using Lanlavik.Windows.Data.Storage;
 using Lanlavik.ServiceModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Parametrages

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Edit;
 using Lanlavik.Windows.Data;
 
 #endregion

@@ -23,7 +23,6 @@ using Lanlavik.Windows.Rights;
 using Lanlavik.Compta.ComptaGenerale.Preferences.Parametrage;
 using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Preferences;
-using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Outils;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
 using Lanlavik.Windows.Input;
 using Lanlavik.ServiceModel;

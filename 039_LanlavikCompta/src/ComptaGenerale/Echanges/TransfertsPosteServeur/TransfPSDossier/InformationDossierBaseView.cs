@@ -6,7 +6,7 @@ using System.CodeDom.Compiler;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using static Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.TransfPSUIRules;
+using static Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.TransfPSDossier.TransfPSUIRules;
 
 namespace Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.TransfPSDossier
 {

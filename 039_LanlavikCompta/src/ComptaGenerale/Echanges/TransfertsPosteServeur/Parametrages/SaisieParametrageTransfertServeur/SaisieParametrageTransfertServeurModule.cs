@@ -5,7 +5,6 @@ using Lanlavik.Compta.ComptaGenerale.Echanges.TransfertsPosteServeur.Preferences
 using Lanlavik.Compta.ComptaGenerale.Preferences;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Data.DesignTime.Attributes.PropertyDescription;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;

@@ -1,7 +1,6 @@
 using Lanlavik.Windows;
 using Lanlavik.Windows.Commands;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Windows.Validations.Services.Managers;
 using Lanlavik.Data;
 using Lanlavik.EInvoicing.UIEntities;
 using Lanlavik.EInvoicing.UI.ChoixCreationUtilisateursEFacture;

@@ -1,5 +1,4 @@
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Binding;
 using Lanlavik.EInvoicing.UI.ChoixCreationUtilisateursEFacture;
 using Lanlavik.EInvoicing.UIEntities;
 

@@ -1,5 +1,4 @@
 using Lanlavik.CFGIP.Common.Lookup;
-using Lanlavik.Data.Request;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows;

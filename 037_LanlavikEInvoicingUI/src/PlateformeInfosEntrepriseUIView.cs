@@ -4,8 +4,6 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 using Lanlavik.Data;
-using Lanlavik.Data.EntityView;
-using Lanlavik.Data.Resources;
 using Lanlavik.EInvoicing.Contracts;
 using Lanlavik.EInvoicing.Contracts.Cecurity;
 using Lanlavik.EInvoicing.Entities.Cecurity;

@@ -18,6 +18,21 @@ namespace Lanlavik.CFGIP.Common.Updater
 		/// <summary>
 		/// Mode Test, avec arrêt à la dernière étape des mises à jour pour voir s'il n'y pas d'erreur remontées
 		/// </summary>
-		Test
+		Test,
+
+		/// <summary>
+		/// Mode interactif : l'utilisateur accepte ou refuse chaque mise à jour.
+		/// </summary>
+		Interactif,
+
+		/// <summary>
+		/// Mode automatique : les mises à jour automatiques sont passées sans question, les autres sont proposées à l'utilisateur.
+		/// </summary>
+		Automatique,
+
+		/// <summary>
+		/// Mode paramétrage : toutes les mises à jour sont passées sans question.
+		/// </summary>
+		ParamonsDTB
 	}
 }

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using Lanlavik.ComponentModel;
 using Lanlavik.IO;
-using Lanlavik.Data.Client;
 using Lanlavik.ServiceModel;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.CFGIP.Common.Rules;

@@ -64,6 +64,16 @@ namespace Lanlavik.CFGIP.Common.Lookup
         }
 
         /// <summary>
+        /// Texte affiché pour une valeur : son libellé.
+        /// </summary>
+        /// <param name="view">Vue de l'entité lookup.</param>
+        /// <returns>Libellé de la valeur.</returns>
+        protected override string ViewToText(Lanlavik.Windows.Data.EntityViewBase<EnumEntity> view)
+        {
+            return view.Entity.Libelle;
+        }
+
+        /// <summary>
         /// Charge les instances d'entités lookup correspondantes à un set d'éléments à lié.
         /// </summary>
         /// <returns>Ensemble d'instances d'entité nouvellement chargées.</returns>

@@ -7,7 +7,6 @@ using Lanlavik.CFGIP.Common.MigrationBase.SaisieMigrationDeBases;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
 using System.Windows;
-using Lanlavik.Windows.Data.Validation.BusinessRules;
 using Lanlavik.Windows.Input;
 using Lanlavik.Data;
 using Lanlavik.CFGIP.Common.Rules;
@@ -24,7 +23,6 @@ using Lanlavik.Progiciel.Windows.Core.Commands;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using Lanlavik.Progiciel.Startup;
-using Lanlavik.Windows.Data.Validation;
 
 namespace Lanlavik.CFGIP.Common.MigrationBase
 {

@@ -7,7 +7,6 @@ using Lanlavik.Windows.Input;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System.Globalization;
-using Lanlavik.Windows.Presentation;
 
 namespace Lanlavik.CFGIP.Common.Modules
 {

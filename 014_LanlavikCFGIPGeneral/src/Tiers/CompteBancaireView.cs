@@ -16,7 +16,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.ViewManager;
 using System.CodeDom.Compiler;
 
 

@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Common;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.CFGIP.General.Tiers

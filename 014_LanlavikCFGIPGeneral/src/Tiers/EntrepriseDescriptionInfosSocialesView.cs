@@ -1,7 +1,6 @@
 using System.CodeDom.Compiler;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Common;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.CFGIP.General.Tiers

@@ -6,7 +6,6 @@ using System.Windows.Controls.Primitives;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Annotations;
 using Lanlavik.Windows.Data.PropertyDescription;
 
 namespace Lanlavik.CFGIP.General.Tiers

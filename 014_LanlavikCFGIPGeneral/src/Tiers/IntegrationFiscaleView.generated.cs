@@ -9,10 +9,7 @@ namespace Lanlavik.CFGIP.General.Tiers
 	using Lanlavik.Data;
 	using Lanlavik.Windows;
 	using Lanlavik.Windows.Data;
-	using Lanlavik.Windows.Data.Access;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Windows.Views;
-	using ValueAdjusters = global::Lanlavik.Windows.Data.PropertyDescription.ValueAdjusters;
 	
 	public class IntegrationFiscaleView : EntityViewBase<IntegrationFiscale>
 	{

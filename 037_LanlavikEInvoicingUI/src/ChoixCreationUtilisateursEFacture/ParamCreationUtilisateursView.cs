@@ -1,8 +1,6 @@
 using System;
 using System.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.PropertyDescription.Definitions;
-using Lanlavik.Windows.Data.PropertyDescription.ValueRules.Definitions;
 using Lanlavik.EInvoicing.Rules;
 using Lanlavik.EInvoicing.UIEntities;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.EInvoicing.Entities.Cecurity.Subscription;
-using Lanlavik.Windows.UI.Test;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
 

@@ -12,9 +12,7 @@ using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Lookups;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Validation;
 using Lanlavik.Windows.Messaging;
 using Lanlavik.Windows.Rights;
 

@@ -10,11 +10,8 @@
 // ******************************************************************************
 using Lanlavik.ComponentModel.Internal;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.ActiveLinq;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Converters;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Input.Converters;
 using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Automation;
@@ -24,7 +21,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using System.Runtime.CompilerServices;
 using System.Windows.Shell;
-using Lanlavik.Windows.Validations;
 
 namespace Lanlavik.CFGIP.General.Parametres.Droits
 {

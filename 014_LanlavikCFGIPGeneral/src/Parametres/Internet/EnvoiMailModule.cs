@@ -70,7 +70,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         /// Permet d'envoyer un mail
         ///</summary>
         public BusinessResult<Message> EnvoyerMail(EnvoiMailUI envoiMailUI,
-                                                   SendMode sendMode = SendMode.SendOrSave)
+                                                   SendMode sendMode = SendMode.MessagingAccount)
         {
             var message = new Message(new Sender());
             
@@ -245,7 +245,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Internet
         /// <param name="receiversSelectMode">Mode d'affichage de l'envoi du mail, par défaut: affichage destinataire classqique</param>
         /// <param name="libelleDestinataire">Le libellé du destinataire passé en paramètre si nécessaire</param>
         private BusinessResult<Message> EnvoyerMailAvecVisuel(Message message, UIMessageManager manager, SendMode sendMode,
-                                                              bool isMailReply, ReceiversSelectMode receiversSelectMode = ReceiversSelectMode.Default, 
+                                                              bool isMailReply, ReceiversSelectMode receiversSelectMode = ReceiversSelectMode.Standard, 
                                                               string libelleDestinataire=null)
         {
             var resultat = new BusinessResult<Message>();

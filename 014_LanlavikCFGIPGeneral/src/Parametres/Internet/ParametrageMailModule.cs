@@ -14,7 +14,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Messaging;
-using Lanlavik.Progiciel.DataModel;
 using Lanlavik.CFGIP.General.Tiers.Utilisateurs;
 
 #endregion

@@ -4,7 +4,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Windows.Validation;
 using System.Linq;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;

@@ -5,7 +5,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System.Xml.Serialization;
-using Lanlavik.Windows.DataProvider.Internal;
 
 namespace Lanlavik.CFGIP.General.Sms.SaisieParametrageAllMySms
 {

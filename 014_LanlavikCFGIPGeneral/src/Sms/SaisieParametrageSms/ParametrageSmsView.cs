@@ -5,7 +5,6 @@ using System.CodeDom.Compiler;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.DataProvider.Internal;
 
 namespace Lanlavik.CFGIP.General.Sms.SaisieParametrageSms
 {

@@ -9,7 +9,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Rules;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 
 

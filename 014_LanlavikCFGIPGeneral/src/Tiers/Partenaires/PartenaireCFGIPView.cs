@@ -13,7 +13,6 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
     using Lanlavik.CFGIP.Common;
     using System.Windows.Controls;
     using Lanlavik.ServiceModel;
-    using Lanlavik.Data.Parameters;
 
     /// <summary>
     /// Represents a view of <see cref="PartenaireCFGIP"/>

@@ -2,7 +2,7 @@ using System;
 
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 {
-	public partial class PartenaireTypeConventionView
+	public partial class PartenaireTypeConventionView : global::Lanlavik.Windows.Data.EntityViewBase<PartenaireTypeConvention>
 	{
 		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<PartenaireTypeConvention, PartenaireTypeConventionView> PartenaireTypeConventionViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<PartenaireTypeConvention, PartenaireTypeConventionView>();
 		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<PartenaireTypeConvention, PartenaireTypeConventionView, System.Guid> TypeConventionIdProperty = new Lanlavik.Windows.Data.PropertyDescription.EntityValueProperty<PartenaireTypeConvention, PartenaireTypeConventionView, System.Guid>("TypeConventionId");

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 {
-	public partial class PartenaireUIView
+	public partial class PartenaireUIView : global::Lanlavik.Windows.Data.EntityViewBase<PartenaireUI>
 	{
 		static PartenaireUIView()
 		{

@@ -20,7 +20,6 @@ using Lanlavik.Rights;
 using Lanlavik.Progiciel.Domain;
 using Lanlavik.Progiciel.ServiceModel;
 using RightType = Lanlavik.Rights.RightType;
-using Lanlavik.Windows.Threading;
 
 namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs
 {

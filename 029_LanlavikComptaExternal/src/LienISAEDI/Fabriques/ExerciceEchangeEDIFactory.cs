@@ -9,7 +9,6 @@ using Lanlavik.Compta.External.LienISAEDI.Rules;
 using Lanlavik.Compta.External.LienISAEDI.Version2;
 using Lanlavik.Compta.External.LienISAEDI.Versions;
 using Lanlavik.Data;
-using Lanlavik.Data.SQLEnhancement;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using Lanlavik.Compta.ComptaGenerale.Transverses.LienISAEDI;

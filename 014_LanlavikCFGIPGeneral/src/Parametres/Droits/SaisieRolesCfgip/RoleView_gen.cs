@@ -11,11 +11,8 @@
 using Lanlavik.ComponentModel.Internal;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.ActiveLinq;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Converters;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Input.Converters;
 using System;
 using System.Linq.Expressions;
 using System.Text;
@@ -27,7 +24,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using System.Runtime.CompilerServices;
 using System.Windows.Shell;
-using Lanlavik.Windows.Validations;
 
 namespace Lanlavik.CFGIP.General.Parametres.Droits.SaisieRolesCfgip
 {

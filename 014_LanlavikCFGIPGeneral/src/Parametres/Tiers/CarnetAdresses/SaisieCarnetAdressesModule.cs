@@ -4,7 +4,6 @@ using Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses.SaisieCarnetAdresse
 using Lanlavik.Rights;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Contracts;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;

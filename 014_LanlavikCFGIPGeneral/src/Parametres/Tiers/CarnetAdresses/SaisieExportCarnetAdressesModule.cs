@@ -10,7 +10,6 @@ using Lanlavik.CFGIP.General.Parametres.Tiers.CarnetAdresses.SaisieExportCarnetA
 using Lanlavik.CFGIP.General.Rules.Parametres.CarnetAdresses;
 using Lanlavik.Data;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Customization;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -10,18 +10,11 @@ using System.Reflection;
 using System.CodeDom.Compiler;
 
 using Lanlavik.Data;
-using Lanlavik.Data.Options;
-using Lanlavik.Data.DomainModel;
-using Lanlavik.Data.DomainModel.Customize;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Attributes;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.PropertyDescription.Filter;
-using Lanlavik.Windows.Data.PropertyDescription.Filter.Internal;
-using Lanlavik.Windows.Data.PropertyDescription.Internal;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.ComponentModel.Internal;
 

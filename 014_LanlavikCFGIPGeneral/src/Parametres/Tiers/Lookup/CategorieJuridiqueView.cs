@@ -7,18 +7,11 @@ using System.Linq.Expressions;
 using System.CodeDom.Compiler;
 
 using Lanlavik.Data;
-using Lanlavik.Data.Options;
-using Lanlavik.Data.DomainModel;
-using Lanlavik.Data.DomainModel.Customize;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Attributes;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.PropertyDescription.Filter;
-using Lanlavik.Windows.Data.PropertyDescription.Filter.Internal;
-using Lanlavik.Windows.Data.PropertyDescription.Internal;
 using Lanlavik.ComponentModel.Internal;
 
 using Lanlavik.CFGIP.Common;

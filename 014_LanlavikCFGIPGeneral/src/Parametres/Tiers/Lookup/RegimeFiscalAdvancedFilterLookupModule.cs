@@ -10,8 +10,6 @@ using Lanlavik.Windows.Lookups.Internal;
 using System.Windows;
 using System.Windows.Markup;
 using Lanlavik.Exceptions;
-using Lanlavik.Data.Rules;
-using Lanlavik.Windows.Controls.Commands;
 using Lanlavik.Security;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.CFGIP.General.Rules.Parametres.Tiers;

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Windows.ComponentModel.UIFactory;
 using Lanlavik.Windows.Data;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
-using Lanlavik.Windows.SmartDescriptors.MasterTemplateProviders;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
 {

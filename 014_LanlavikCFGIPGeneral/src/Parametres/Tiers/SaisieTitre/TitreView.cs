@@ -5,12 +5,10 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Data;
 using System.Windows;
-using Lanlavik.Windows.Data.Validation;
 using Lanlavik.Rights;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Windows.Controls;
 using System.Windows.Controls;
-using Lanlavik.Windows.DomainContainer;
 using Lanlavik.CFGIP.Common;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTitre

@@ -3,10 +3,8 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Data;
 using System.Windows;
-using Lanlavik.Windows.Data.Validation;
 using Lanlavik.Windows.Rights;
 using System.Windows.Controls;
-using Lanlavik.Windows.DomainContainer;
 using Lanlavik.CFGIP.Common;
 
 namespace Lanlavik.CFGIP.General.Parametres.Tiers.SaisieTypeConvention

@@ -5,7 +5,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
-using Lanlavik.Data.Binding;
 
 namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 {

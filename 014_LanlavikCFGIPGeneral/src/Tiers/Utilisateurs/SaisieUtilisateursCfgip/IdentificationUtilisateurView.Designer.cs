@@ -4,7 +4,6 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
     using System.Resources;
     using System.Windows.Markup;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Resources;
     
     /// <summary>
     /// Encapsule les propriétés visuelles d'une IdentificationUtilisateur

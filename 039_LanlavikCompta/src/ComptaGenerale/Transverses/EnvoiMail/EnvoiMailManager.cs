@@ -234,7 +234,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.EnvoiMail
 				destinataire.Id = Guid.NewGuid();
 			}
 
-			BusinessResult<Message> result2 = base.EnvoyerMail(Mail, SendMode.Manual);
+			BusinessResult<Message> result2 = base.EnvoyerMail(Mail, SendMode.Custom);
 			result.Merge(result2);
 			
 			if( result2.IsSuccess )

@@ -5,6 +5,7 @@ using System.Linq;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Query;
+using Lanlavik.Data.Query.Internal;
 using Lanlavik.Progiciel.Data;
 using Lanlavik.Progiciel.Data.Licence;
 using Lanlavik.Progiciel.Data.PostalAddress;

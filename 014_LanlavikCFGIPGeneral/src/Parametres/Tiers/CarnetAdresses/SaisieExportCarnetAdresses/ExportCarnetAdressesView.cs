@@ -5,9 +5,7 @@ using System.CodeDom.Compiler;
 using Lanlavik.CFGIP.Common;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.QueryModel;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Customization;
 
 #endregion
 

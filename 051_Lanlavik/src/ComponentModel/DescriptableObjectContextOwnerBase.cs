@@ -49,6 +49,15 @@ namespace Lanlavik.ComponentModel
         }
 
         /// <summary>
+        /// Objet de type <typeparamref name="TDescriptableObject"/>, décrit par la description que son type publie.
+        /// </summary>
+        public TDescriptableObject InstanceFor<TDescriptableObject>()
+            where TDescriptableObject : class
+        {
+            return Context.InstanceFor(ObjectProviderExtensions.DescriptionOf<TDescriptableObject>());
+        }
+
+        /// <summary>
         /// Fait résoudre <paramref name="refDescription"/> par <paramref name="bindedDescription"/>.
         /// </summary>
         public void TranslateFor(IObjectDescription refDescription, IObjectDescription bindedDescription)

@@ -638,6 +638,15 @@ public class UIModuleBase<TRootModel, TModuleManager> :
         }
 
         /// <summary>
+        /// provides an instance of the requested object, by the description that its type publishes
+        /// </summary>
+        /// <typeparam name="T">class type</typeparam>
+        public T InstanceFor<T>() where T : class
+        {
+            return ((IObjectProviderOwner)this).Context.InstanceFor(ObjectProviderExtensions.DescriptionOf<T>());
+        }
+
+        /// <summary>
         /// Do the translation between objects, a pre association between a key and an object to return (this mechanism is only for one item only reference)
         /// </summary>
         /// <param name="refDescription">description of request object</param>

@@ -5,7 +5,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Parametres;
 using Lanlavik.Progiciel.Data.Domain;
 using Lanlavik.Compta.Common.Interop;
 using Lanlavik.Progiciel.Data;

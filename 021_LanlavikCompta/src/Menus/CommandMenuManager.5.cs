@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Input;
 using Lanlavik.Compta.Common;
-using Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
-using Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Modules;
+using static Lanlavik.Compta.Common.IdentifiantsFonctionnalites;
+using static Lanlavik.Compta.Common.IdentifiantsFonctionnalites.Modules;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Input;

@@ -1,10 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Input;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.AnalysesVerrou;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Parametrages;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Vega;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Utilitaires.Documents;
 using Lanlavik.Compta.ComptaGenerale.Contrat;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Enumerations;
@@ -17,19 +14,14 @@ using Lanlavik.Compta.Common.Ged;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Outils;
 using Lanlavik.Compta.ComptaGenerale.Emprunt;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ImportsDonnees;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Utilitaires.Chargements;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.ReleveBancaires;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.PlanificationComptable.PlanificationComptablesEnMemoire;
-using Lanlavik.Windows.DialogBox;
+using static Lanlavik.Windows.DialogBox;
 using System.Resources;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTraitements;
 using Lanlavik.Compta.ComptaGenerale.Utilitaires.ChangementPoste;
-using Lanlavik.Compta.ComptaGenerale.Utilitaires.TachesPlanifiees;
 
 namespace Lanlavik.Compta.Menus
 {

@@ -10,7 +10,6 @@ using Lanlavik.Configuration;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Progiciel.Windows.Controls;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.UIMenusManager;
 
 using System.Windows.Input;
 

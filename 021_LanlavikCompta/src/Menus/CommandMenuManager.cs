@@ -9,9 +9,6 @@ using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers;
 using Lanlavik.Configuration;
-using Lanlavik.Compta.CFGIP.General.UIEntities;
-using Lanlavik.Compta.CFGIP.General.Entities;
-using Lanlavik.Compta.CFGIP.UIContracts;
 
 namespace Lanlavik.Compta.Menus
 {

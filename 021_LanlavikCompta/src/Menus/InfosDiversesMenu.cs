@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.Enumerations;
-using Lanlavik.Compta.Entities;
-using Lanlavik.Compta.Rules;
 using Lanlavik.Configuration;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Configuration;

@@ -1,6 +1,5 @@
 using Lanlavik.Compta.Common.Enumerations;
 using Lanlavik.Data;
-using Lanlavik.Progiciel.Troubleshooting;
 using System.Collections.Generic;
 
 namespace Lanlavik.Compta.Common.Chat

@@ -1,7 +1,6 @@
 using System;
 using Lanlavik.Windows.Data;
 using System.Windows.Annotations;
-using Lanlavik.Windows.Data.PropertyDescription.Helper;
 using System.CodeDom.Compiler;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System.CodeDom.Compiler;
-using Lanlavik.Windows.Data.PropertyDescription.Helper;
 using Lanlavik.Windows.Data.Internal;
 using System.Windows.Annotations;
 using System.Windows.Markup;

@@ -4,7 +4,6 @@ using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Compta.Common;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Data.Entities;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using System.ComponentModel;

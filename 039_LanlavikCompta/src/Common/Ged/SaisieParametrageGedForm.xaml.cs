@@ -9,10 +9,7 @@ using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.ComponentModel;
-using Lanlavik.Windows.Automation;
 
-using Lanlavik.Compta.IW;
-using Lanlavik.Compta.UIEntities;
 
 
 namespace Lanlavik.Compta.Common.Ged

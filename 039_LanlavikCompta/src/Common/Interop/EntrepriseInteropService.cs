@@ -29,7 +29,6 @@ using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.ServiceModel;
 using System.Globalization;
 using Lanlavik.Compta.ComptaGenerale.Common.Interop;
-using Lanlavik.Compta.ComptaGenerale.Common.Context;
 using Lanlavik.Runtime.InteropServices.Serialization;
 using System.Threading;
 

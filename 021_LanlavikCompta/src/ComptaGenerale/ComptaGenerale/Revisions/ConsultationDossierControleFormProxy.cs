@@ -3,19 +3,14 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions
 #region Using Directives
 
 
-    using Lanlavik.Compta.WindowsHelper;
     using Lanlavik.Windows;
-    using Lanlavik.Windows.UI.EntitiesContracts;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements;
-    using Lanlavik.Compta.ComptaGenerale.Administrations.Sollicitations;
     using Lanlavik.Data;
     using Lanlavik.Compta.ComptaGenerale.Administrations;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Documents;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs;
     using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions;
-    using Lanlavik.Compta.WindowsHelper.OTMailHelper;
-    using Lanlavik.Compta.WindowsHelper.OTMailHelper.Enumerations;
     using Lanlavik.Compta.ComptaGenerale.Administrations.Revisions;
 #endregion
 

@@ -1,10 +1,8 @@
 using System;
 using Lanlavik.Windows;
 using Lanlavik.Data;
-using Lanlavik.Windows.AcceleratorsAndMenus;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.DialogBoxSupport.Host;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Host;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;

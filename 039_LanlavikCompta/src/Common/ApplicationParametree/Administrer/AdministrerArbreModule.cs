@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Commun;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
@@ -18,12 +17,9 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Framework.Data;
-using Lanlavik.Windows.Framework.Forms;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
-using LanlavikData.Services;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

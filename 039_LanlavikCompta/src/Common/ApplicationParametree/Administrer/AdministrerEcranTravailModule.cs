@@ -13,7 +13,6 @@ using System.Xml.Schema;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Internal;
-using Lanlavik.Data.Manager;
 using Lanlavik.Net;
 using Lanlavik.Security;
 using Lanlavik.ServiceModel;

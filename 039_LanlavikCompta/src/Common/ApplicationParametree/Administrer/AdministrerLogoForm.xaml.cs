@@ -7,7 +7,6 @@ using Lanlavik;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.CscServices.NotificationContracts;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Rights;

@@ -7,7 +7,6 @@ using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 using Lanlavik.Data;
-using Lanlavik.Data.Metas;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
@@ -19,9 +18,6 @@ using Lanlavik.Windows.Input;
 using System.IO;
 using SysWin = System.Windows;
 using SysDraw = System.Drawing;
-using Lanlavik.Compta.ApplicationParametree.DataAccessLayer;
-using Lanlavik.Data.Access;
-using Lanlavik.Compta.CscServices.NotificationContracts;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

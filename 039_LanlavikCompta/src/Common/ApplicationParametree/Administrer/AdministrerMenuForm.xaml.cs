@@ -12,7 +12,6 @@ using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Host;
  using Lanlavik.Windows.Controls;
- using Lanlavik.Compta.CscServices.NotificationContracts;
  using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

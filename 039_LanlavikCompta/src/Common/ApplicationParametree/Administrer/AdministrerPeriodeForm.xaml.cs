@@ -1,7 +1,6 @@
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Entities.ApplicationParametree;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;

@@ -9,7 +9,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 	using Lanlavik.ComponentModel;
 	using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
 	using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
-	using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Extensions;
 	using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 	using Lanlavik.Data;
 	using Lanlavik.Rights;

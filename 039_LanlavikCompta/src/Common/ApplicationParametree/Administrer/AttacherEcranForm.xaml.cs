@@ -5,13 +5,10 @@ using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.EntityDescription;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Data.Internal.Conditions;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.ReportingUI.Controls;
 using System;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

@@ -14,8 +14,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
-using Lanlavik.Windows.Services;
-using Lanlavik.Windows.Shell;
 using Lanlavik.ServiceModel;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
   public partial class CategorieLookupModule : UICustomLookupModule<CategorieLookupModule,CategorieSimplifie,System.Guid,ParamLookupCategorie>
   {
     #region Fields
-    Action _commandeGestionCategorie;
+    System.Action _commandeGestionCategorie;
     #endregion
     
     #region Public static fields

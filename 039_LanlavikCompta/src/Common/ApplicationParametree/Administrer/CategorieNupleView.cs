@@ -7,8 +7,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System.CodeDom.Compiler;
 using System.Windows;
-using Lanlavik.Compta.UI.Entities;
-using Lanlavik.Compta.Accesseurs;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using System.Text.RegularExpressions;
 using System.Diagnostics.CodeAnalysis;

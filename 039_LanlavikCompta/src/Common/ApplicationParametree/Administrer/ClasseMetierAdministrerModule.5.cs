@@ -14,7 +14,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.GuidedTasks;
 using Lanlavik.Windows.Lookups;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

@@ -7,7 +7,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Controls.WPF.XamDocumenTree;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Controls.DataGrid;

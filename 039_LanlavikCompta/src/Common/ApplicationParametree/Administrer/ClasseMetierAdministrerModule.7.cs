@@ -13,7 +13,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Reporting;
 using Lanlavik.Reporting.Data;
-using Lanlavik.Windows.Documents;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -31,7 +31,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Set on every LoadEntities call from the parameters, so the manager button runs whichever
         /// action the last load saw.
         /// </summary>
-        private Action _commandeGestionClasseMetier;
+        private System.Action _commandeGestionClasseMetier;
 
         /// <summary>
         /// Cette méthode renvoie le classeMetier correspondant à la clé.

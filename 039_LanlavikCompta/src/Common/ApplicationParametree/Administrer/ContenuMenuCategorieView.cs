@@ -2,8 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Compta.Accesseurs;
-using Lanlavik.Compta.UI.Entities;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using System.Linq.Expressions;
 using Lanlavik.Windows;

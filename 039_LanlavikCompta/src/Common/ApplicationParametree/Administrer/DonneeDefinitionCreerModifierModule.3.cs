@@ -5,7 +5,6 @@ using System.Windows;
 
 using Lanlavik;
 using Lanlavik.Data;
-using Lanlavik.Data.BusinessRuleConcreteImplementation;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;

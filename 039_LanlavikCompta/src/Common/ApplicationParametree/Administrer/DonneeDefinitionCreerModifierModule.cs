@@ -10,14 +10,7 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Lookups;
 using System.ComponentModel;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Windows.Internal;
 using System.Windows.Controls;
-using Lanlavik.Compta.ComptaGenerale.Common.Remoting.Contract.V2_20;
-using Lanlavik.Compta.ComptaGenerale.Common.Remoting.Contract.V2_01.Implementor;
-using Lanlavik.Compta.ComptaGenerale.Common.Remoting.Proxy.V2_20;
-using Lanlavik.Compta.ComptaGenerale.Common.Remoting.Implementor.V2_20;
-using Lanlavik.Compta.ComptaGenerale.Common.Remoting.Proxy.V2_21;
-using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Remoting.Contract.V2_20;
 using Lanlavik.Windows.Data.Internal;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

@@ -17,7 +17,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Data.PropertyDescription.Internal;
     using Lanlavik.Windows.Host;
     using Lanlavik.Windows.Input;
     using Lanlavik.Windows.Lookups;

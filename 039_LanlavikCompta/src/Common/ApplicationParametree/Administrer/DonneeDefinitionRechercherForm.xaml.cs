@@ -1,6 +1,5 @@
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Prototype.Extensions;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -1,7 +1,6 @@
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Prototype.Extensions;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

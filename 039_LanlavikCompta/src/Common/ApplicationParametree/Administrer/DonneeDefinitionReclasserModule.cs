@@ -6,7 +6,6 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using System.Linq;
-using Lanlavik.Windows.Data.Actions;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;

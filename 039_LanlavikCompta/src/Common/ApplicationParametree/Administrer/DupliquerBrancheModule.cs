@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             new ViewBase<ParamBranche>.ViewCommandProperty<DupliquerBrancheModule>("AnnulerCommand", AnnulerCommandProperty_Execute);
         #endregion
 
-        private Action _retourSurValidation;
+        private System.Action _retourSurValidation;
         private Guid _menuIdCible;
         private bool _testUiFormProxy = false;
 

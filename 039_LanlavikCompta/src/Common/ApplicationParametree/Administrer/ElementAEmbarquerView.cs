@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     using System.CodeDom.Compiler;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.PropertyBag;
     using Lanlavik.Windows.Data.PropertyDescription;
 
 

@@ -26,7 +26,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// When null, the "Administrer" button is hidden; see CommandeAdministrerCommand.
         /// </summary>
-        private Action _commandeAdministrerCommand = null;
+        private System.Action _commandeAdministrerCommand = null;
 
         #region Méthodes
 
@@ -100,7 +100,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
 		/// Obtient ou définit la commande (Retourner) associée au bouton "Administrer"
 		/// </summary>
-		public Action CommandeAdministrerCommand
+		public System.Action CommandeAdministrerCommand
         {
             get => _commandeAdministrerCommand;
             set

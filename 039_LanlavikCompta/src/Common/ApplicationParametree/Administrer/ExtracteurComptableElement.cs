@@ -1,8 +1,6 @@
 using System.Text;
 using System.Windows;
 using Lanlavik.Transformer.Paml.Designer.Model;
-using Lanlavik.Windows.MetaModel.Documentation;
-using Lanlavik.Data.Context;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Lanlavik.Transformer.Paml.Designer.Model;
-using Lanlavik.Windows.MetaModel.Documentation;
 using Lanlavik.Windows.Transformer.Paml.Designer;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

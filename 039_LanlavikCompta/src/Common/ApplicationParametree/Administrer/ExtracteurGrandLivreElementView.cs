@@ -1,5 +1,4 @@
 using Lanlavik.Transformer.Paml.Designer.Model;
-using Lanlavik.Windows.MetaModel.Documentation;
 using Lanlavik.Windows.Transformer.Paml.Designer;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

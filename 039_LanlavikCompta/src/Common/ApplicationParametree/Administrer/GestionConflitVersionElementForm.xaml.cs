@@ -2,7 +2,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
-using Lanlavik.Windows.Rules;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -4,7 +4,6 @@ using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Filters;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree;

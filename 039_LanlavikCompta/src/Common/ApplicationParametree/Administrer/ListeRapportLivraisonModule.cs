@@ -1,8 +1,6 @@
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
-using Lanlavik.Data.DataAnnotations;
-using Lanlavik.Data.Filtering;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Diagnostics;
 using Lanlavik.Progiciel.Data.Treatment;
@@ -170,7 +168,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 			this.LancerRenseignerCurrentItemsAsync();
 		}
 
-		public Action<Action> DispatchedAction { get; set; }
+		public Action<System.Action> DispatchedAction { get; set; }
 
 		public void LancerRenseignerCurrentItemsAsync()
 		{

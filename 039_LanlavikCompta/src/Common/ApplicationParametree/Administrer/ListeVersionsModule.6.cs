@@ -15,7 +15,6 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.Common.LibrairiesTechniques;
 using Lanlavik.Security;
 using System.Text;
-using Lanlavik.Windows.Print;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -22,7 +22,6 @@ using System.Windows.Threading;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.View;
 using Lanlavik.Data;
 using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;

@@ -14,7 +14,6 @@ using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications;
-using Lanlavik.Compta.ComptaGenerale.Transverses.Commun;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
 using Lanlavik.Progiciel.ServiceModel;
@@ -53,7 +52,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     /// <summary>
     /// Action pour le rafraichissement du rapport en cours d'un module
     /// </summary>
-    public Action RafraichirRapport { get; set; }
+    public System.Action RafraichirRapport { get; set; }
 
     /// <summary>
     /// Contiens l'information indiquant si le perimètre actif est un perimètre de type Standard

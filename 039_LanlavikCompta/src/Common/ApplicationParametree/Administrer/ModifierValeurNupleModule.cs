@@ -72,7 +72,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
             _donneeCle = new Dictionary<Guid, String>();
         }
 
-        public Action ActionSuiteAjout
+        public System.Action ActionSuiteAjout
         {
             get; set;
         }

@@ -1,10 +1,8 @@
 using Lanlavik.Data;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
-using Lanlavik.Windows.ContractsWrappers;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.ComponentModel;
-using Lanlavik.Compta.Common.Client;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -3,9 +3,6 @@ using System.Windows.Controls;
 
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Esb;
-using Lanlavik.Windows.Forms;
-using Lanlavik.Windows.Navigation;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 using Lanlavik.Windows.Controls;

@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// Refreshed from the parameters on each LoadEntities call; the manager command reads it.
         /// </summary>
-        private Action _commandeAjouter;
+        private System.Action _commandeAjouter;
         /// <summary>
         /// Cette méthode renvoie le nuple correspondant à la clé.
         /// </summary>

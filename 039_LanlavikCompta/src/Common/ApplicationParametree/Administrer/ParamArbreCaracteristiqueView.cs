@@ -5,7 +5,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Compta.Common.ApplicationParametree;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Plateforme.Client;
 using Lanlavik.Windows;
 using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 

@@ -2,7 +2,6 @@ using Lanlavik.ComponentModel;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Cop;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
@@ -25,7 +24,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// One shared provider for all instances, used only for perimeter display text.
         /// </summary>
         private static readonly IObjectProvider _objectProvider = new ObjectContext(null);
-        private Action _commandeAjouter;
+        private System.Action _commandeAjouter;
         #endregion Attributs
 
         #region Méthode Protected

@@ -5,10 +5,8 @@ using Lanlavik.Compta.Common.ApplicationParametree.Administrer;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Ancestry;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Reflection;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -7,7 +7,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Data.PropertyDescription.Validation;
 
     /// <summary>
     /// Classe qui étend <see cref="T:Lanlavik.Windows.Data.EntityViewBase"/>.

@@ -2,7 +2,6 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Data;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.Theme.Commands;
 using System.Collections.Generic;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

@@ -1,6 +1,5 @@
 using Lanlavik.CFGIP.General.Parametres.Droits;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Theme.Commands;
 using System;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

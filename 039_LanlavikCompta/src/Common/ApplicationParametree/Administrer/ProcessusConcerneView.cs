@@ -12,10 +12,7 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Windows.Rights;
 using Lanlavik.Windows;
 using Lanlavik.ComponentModel;
-using Lanlavik.Windows.Data.QueryFilter;
 using Lanlavik.Data;
-using Lanlavik.Windows.Patterns.Document;
-using Lanlavik.Windows.Patterns.Services;
 
 #endregion
 

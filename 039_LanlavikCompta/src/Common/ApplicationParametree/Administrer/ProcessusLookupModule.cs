@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// Set on each load. The manager command and the button visibility both read it.
         /// </summary>
-        private Action _commandeBoutonAjouter;
+        private System.Action _commandeBoutonAjouter;
 
         /// <summary>
         /// Cette méthode renvoie le processus correspondant à la clé.

@@ -8,7 +8,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Host;
-using Lanlavik.Windows.UIServices;
 using System.Linq;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;

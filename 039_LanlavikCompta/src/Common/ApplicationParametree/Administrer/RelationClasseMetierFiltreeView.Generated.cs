@@ -11,11 +11,8 @@ using Lanlavik.Rights;
 using Lanlavik.Reporting.Rendering;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Commands;
-using Lanlavik.Windows.Commands.Managers;
-using Lanlavik.Windows.Commands.Providers;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Presentation;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer

@@ -6,7 +6,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Rights;
 using Lanlavik;
 using Lanlavik.Data;
-using Lanlavik.Progiciel.Graphics;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

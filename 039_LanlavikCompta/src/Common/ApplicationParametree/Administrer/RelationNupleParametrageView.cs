@@ -5,8 +5,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.PropertyDescription.Internal;
-using Lanlavik.Windows.Data.State;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -3,7 +3,6 @@ using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.DynamicStyle;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Input;
 

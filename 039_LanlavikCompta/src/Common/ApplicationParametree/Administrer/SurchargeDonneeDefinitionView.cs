@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.UIEntities.Data;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer{

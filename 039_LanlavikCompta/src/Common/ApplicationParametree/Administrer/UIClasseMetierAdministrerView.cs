@@ -5,9 +5,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
     using System.CodeDom.Compiler;
 
-    using Lanlavik.Windows.Common;
-    using Lanlavik.Windows.Common.Attributes;
-    using Lanlavik.Windows.Common.Layouts;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.PropertyDescription;
 

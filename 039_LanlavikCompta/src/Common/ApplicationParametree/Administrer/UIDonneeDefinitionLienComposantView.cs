@@ -4,7 +4,6 @@ using System;
 using Lanlavik.Windows;
 using Lanlavik.Data;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Accessors;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Diagnostics;
 using GI.ExternalEntities.Entities;

@@ -15,7 +15,6 @@ using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Host;
-using Lanlavik.Windows.Internal;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {

@@ -1,11 +1,7 @@
 using System.CodeDom.Compiler;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
-using Lanlavik.Windows.Data.PropertyAccessor;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.Data.Validation;
-using Lanlavik.Windows.Data.View;
-using Lanlavik.Windows.Prototype.Data;
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     /// <summary>View associée à UIInstanceNuplePlanComptable</summary>
     /// <remarks>Ce code a été généré automatiquement par le développeur de chgts techniques. </remarks>

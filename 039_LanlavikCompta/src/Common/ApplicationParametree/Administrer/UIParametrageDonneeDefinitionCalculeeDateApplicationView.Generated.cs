@@ -6,7 +6,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using System.Windows.Markup;
     using Lanlavik.Rights;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.MessageHelper;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Data.Internal;
     

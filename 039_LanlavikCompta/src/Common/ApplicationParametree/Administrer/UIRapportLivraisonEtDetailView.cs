@@ -2,7 +2,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
     using System.CodeDom.Compiler;
     using Lanlavik.Data;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.PropertyBag;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
     using Lanlavik.Progiciel.Data.Treatment;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Lanlavik.Windows.Controls;
-using Lanlavik.Windows.Transformers.DataComponent;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 

@@ -9,7 +9,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using System.Windows.Controls;
     using Lanlavik.Progiciel.Windows;
     using Lanlavik.Windows;
-    using Lanlavik.Windows.Application;
     using Lanlavik.Windows.Controls;
     using Lanlavik.Windows.ExtendedPrimitives.Controls;
     using Lanlavik.Reporting.Rendering;

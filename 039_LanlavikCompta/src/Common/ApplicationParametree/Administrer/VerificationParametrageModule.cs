@@ -9,7 +9,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.DialogBoxSupport;
 using Lanlavik.Windows.Host;
 using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Input;
@@ -56,7 +55,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         }
 
         /// <summary> Gets or sets the action ImprimerDataGrid. </summary>
-        public Action ImprimerDataGrid { get; set; }
+        public System.Action ImprimerDataGrid { get; set; }
 
         /// <summary>
         /// Commande permettant d'imprimer le rapport.

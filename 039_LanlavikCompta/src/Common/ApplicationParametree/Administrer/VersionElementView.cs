@@ -4,6 +4,7 @@ using Lanlavik.Data;
 using Lanlavik.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.Internal;
+using Lanlavik.Windows.Data.PropertyDescription;
 using System;
 using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;

@@ -4,7 +4,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 	using Lanlavik.Data;
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Windows.Data.Validation;
 	using System;
 	using System.CodeDom.Compiler;
 	using System.Linq.Expressions;

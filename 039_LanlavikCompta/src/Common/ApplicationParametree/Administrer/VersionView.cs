@@ -1,6 +1,5 @@
 using System;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-using Lanlavik.Compta.Common.Client;
 using Lanlavik.Compta.Common.Entities;
 using Lanlavik.Compta.Common.UIEntities;
 using Lanlavik.Data;

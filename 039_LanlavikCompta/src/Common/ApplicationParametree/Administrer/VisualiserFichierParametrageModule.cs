@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     /// </summary>
     public partial class VisualiserFichierParametrageModule : UIItemModule<UIConteneurPackage, UIConteneurPackageView>
     {
-        private Action _onValidate;
+        private System.Action _onValidate;
         private string _nomFichier;
         private List<PackageElement> _listePackageElement;
 

@@ -1,4 +1,4 @@
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.IHM;
+using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.FormatState;
 using Lanlavik.Progiciel.Windows;

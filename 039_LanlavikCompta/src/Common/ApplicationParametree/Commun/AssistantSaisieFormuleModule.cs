@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Common.ApplicationParametree.Commun.IHM;
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
@@ -7,7 +6,6 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Prototype;
-using Lanlavik.Windows.Prototype.Controls;
 using System;
 using System.Windows;
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun

@@ -18,14 +18,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
     using Lanlavik.AvalonEdit.CodeCompletion;
     using Lanlavik.AvalonEdit.Document;
     using Lanlavik.AvalonEdit.Highlighting;
-    using Lanlavik.AvalonEdit.Search;
     using Lanlavik.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Rights;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Rights;
     using Lanlavik.Windows.Themes;
-    using Lanlavik.Windows.UIContext;
 
     /// <summary>
     /// Classe de gestion de l'éditeur de CO

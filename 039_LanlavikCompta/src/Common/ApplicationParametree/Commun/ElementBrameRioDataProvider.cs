@@ -10,7 +10,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
     using System.Xml;
     using Lanlavik.AvalonEdit.Highlighting;
     using Lanlavik.AvalonEdit.Highlighting.Xshd;
-    using Lanlavik.Compta.Common.ApplicationParametree.Commun.Parseur;
     using Lanlavik.ComponentModel;
     using Lanlavik.Data;
     using Lanlavik.Data.Internal;

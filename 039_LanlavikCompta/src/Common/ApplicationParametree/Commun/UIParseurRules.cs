@@ -1,4 +1,3 @@
-using Lanlavik.Compta.Parseur.Rules;
 using Lanlavik.Data;
 using System.Linq.Expressions;
 

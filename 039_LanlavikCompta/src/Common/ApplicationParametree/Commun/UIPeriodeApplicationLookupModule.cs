@@ -4,7 +4,6 @@ using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Lookups.Internal;
-using Lanlavik.Windows.Window;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,7 +22,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
         /// </summary>
         List<UIPeriodeApplication> _listePeriode;
 
-        Action _methodeSurBouton;
+        System.Action _methodeSurBouton;
 
         /// <summary>
         /// Maps a date to the period containing it: the last period, in start order, whose start is

@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.Common.Ged.DataProviders
     using System.Collections.Generic;
     using Lanlavik.Data;
     using Lanlavik.ComponentModel;
-    using Lanlavik.Compta.Entities;
     using Lanlavik.ExternalContracts;
 
     /// <summary>

@@ -7,12 +7,10 @@ namespace Lanlavik.Compta.Common.Ged.Interop
     using System.IO;
     using Lanlavik.Data;
     using Lanlavik.ComponentModel;
-    using Lanlavik.Compta.Entities;
     using Lanlavik.Compta.Common;
     using Lanlavik.Data.Internal;
     using Lanlavik.Compta.ComptaGenerale.Contracts.ExernalContracts;
     using Lanlavik.Compta.Common.Interop;
-    using Lanlavik.Compta.Entities.ExternalEntities;
     using Lanlavik.Compta.Common.Ged.DataProviders;
 
     /// <summary>

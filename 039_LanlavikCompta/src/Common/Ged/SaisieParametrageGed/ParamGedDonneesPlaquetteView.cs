@@ -9,7 +9,6 @@ using Lanlavik.Data;
 using Lanlavik.Windows.Data; 
 using Lanlavik.Windows.Data.Internal; 
 using Lanlavik.Windows.Data.PropertyDescription; 
-using Lanlavik.Windows.Data.Validation;
 
 namespace Lanlavik.Compta.Common.Ged.SaisieParametrageGed
 { 

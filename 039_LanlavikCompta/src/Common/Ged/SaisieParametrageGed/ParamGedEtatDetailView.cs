@@ -4,23 +4,14 @@ namespace Lanlavik.Compta.Common.Ged.SaisieParametrageGed
 	
 	using Lanlavik.Windows.Data;
 	using Lanlavik.Windows.Data.PropertyDescription;
-	using Lanlavik.Windows.Data.Controls;
 	using Lanlavik.Windows.Data.Internal;
 	using Lanlavik.Compta.Common;
-	using Lanlavik.Windows.Licensing;
 	using Lanlavik.Windows.Controls;
 	using System.Windows.Controls.Primitives;
 	using Lanlavik.Data;
 	using Lanlavik.Windows;
 	using System.Linq.Expressions;
 	
-	using Lanlavik.Windows.Extensions;
-	using Lanlavik.Windows.Framework;
-	using Lanlavik.Windows.ExternalContracts;
-	using Lanlavik.Windows.Framework.ViewInterfaces;
-	using Lanlavik.Windows.Extensions.ServiceContracts;
-	using Lanlavik.Windows.Framework.Controls;
-	using Lanlavik.Windows.Framework.PropertyDescription;
 	
 	public class ParamGedEtatDetailView : EntityViewBase<ParamGedEtatDetail>
 	{

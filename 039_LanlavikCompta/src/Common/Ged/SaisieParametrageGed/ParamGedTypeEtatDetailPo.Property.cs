@@ -14,10 +14,8 @@ namespace Lanlavik.Compta.Common.Ged.SaisieParametrageGed
     using Lanlavik.Windows;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Controls;
-    using Lanlavik.Windows.Data.Controls.DataGrid;
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Controls.Primitives;
-    using Lanlavik.Windows.Views;
     
     
     // ----------------------------------------------------------------------

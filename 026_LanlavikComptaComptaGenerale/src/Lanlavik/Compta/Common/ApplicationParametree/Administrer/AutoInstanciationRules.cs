@@ -5,7 +5,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using System.Linq;
     using Lanlavik;
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-    using Lanlavik.Compta.Res.Unlocalized;
     using Lanlavik.Data;
 
     /// <summary>

@@ -1,7 +1,6 @@
 namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 {
     using Lanlavik.Compta.Common.ApplicationParametree.Commun;
-    using Lanlavik.Compta.Res.Unlocalized;
     using Lanlavik.Data;
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.Compta.Common.Client;
 using Lanlavik.Data;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun

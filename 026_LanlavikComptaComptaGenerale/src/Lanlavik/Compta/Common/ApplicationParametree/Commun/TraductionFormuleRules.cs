@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using static System.IO.Path;
-using Lanlavik.Data.Queryable;
 using Lanlavik.Compta.ComptaGenerale;
 
 namespace Lanlavik.Compta.Common.ApplicationParametree.Commun

@@ -1,6 +1,5 @@
 using Lanlavik.Compta.Common.Contexte;
 using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.DossierPermanents;
-using Lanlavik.Compta.MoteurComptable.DonneesParametreesBase.TypeOuClasseComptable;
 using Lanlavik.Data;
 using Lanlavik.Compta.Common.ApplicationParametree;
 using Lanlavik.Compta.Common.ApplicationParametree.Commun;

@@ -1191,6 +1191,47 @@ namespace Lanlavik.Windows.Data
             }
         }
 
+        /// <summary>
+        /// Suppression des items sélectionnés de la vue (à défaut de sélection, de l'item courant)
+        /// </summary>
+        public void RemoveSelectedItems()
+        {
+            // As in Clear: the delete events are raised once for all the removed rows, and one
+            // row gives a Remove event while several give a single Reset.
+            IList<TEntityView> itemsToDelete = GetSelectedItems();
+            if (itemsToDelete.Count == 0)
+            {
+                return;
+            }
+
+            this._isRemovingMultipleItems = true;
+            this._needNotifyRemoveItem = itemsToDelete.Count == 1;
+
+            try
+            {
+                if (OnPreviewDeleteItems(itemsToDelete))
+                {
+                    foreach (TEntityView item in itemsToDelete)
+                    {
+                        this.Remove(item);
+                    }
+
+                    OnDeleteItems(itemsToDelete);
+
+                    if (!_needNotifyRemoveItem)
+                    {
+                        OnCollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+                    }
+                }
+            }
+            finally
+            {
+                TransformAddItemToDeletedObject();
+                _isRemovingMultipleItems = false;
+                _needNotifyRemoveItem = true;
+            }
+        }
+
         internal bool IsRemovalDefferedInternal
         {
             get

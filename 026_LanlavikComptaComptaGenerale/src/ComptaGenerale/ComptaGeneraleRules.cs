@@ -1,4 +1,5 @@
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations;
+using System;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale;
 

@@ -144,7 +144,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques
 
 			// A line is rejected only when it has neither a proration nor a percentage; either one
 			// alone is enough to pass.
-			if (ligneAffectation.QteAnalytiqueId.IsNullOrEmpty() && ligneAffectation.Pourcentage.IsNullOrEmpty())
+			if (ligneAffectation.QteAnalytiqueId.IsNullOrEmpty() && ligneAffectation.Pourcentage == null)
 			{
 				result.AddError(BusinessErrorKindsCompta.Analytique.Repartition.RepartitionAnalytiqueNonValide, BusinessErrorResCompta.Analytique.Repartition.RepartitionAnalytiqueNonValide);
 			}

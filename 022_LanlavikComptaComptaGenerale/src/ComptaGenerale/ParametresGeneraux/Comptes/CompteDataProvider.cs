@@ -11,6 +11,7 @@ using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Creations;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
+using Lanlavik.ComponentModel;
 
 namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Comptes
 {
@@ -1044,11 +1045,11 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			result.Merge(compteRes);
 
 			// The account from the cache may lack its entry labels. Only in that case is it
-			// reloaded from the server at the Saisie content level.
+			// reloaded from the server at the ParamSaisie content level.
 			if (result.IsSuccess && compteRes.Value != null && compteRes.Value.CompteParamSaisie != null &&
 				compteRes.Value.CompteParamSaisie.ListeCompteLibelleMouvement == null)
 			{
-				BusinessResult<Compte> compteRes2 = Lanlavik.ServiceModel.ServiceProviderHelper<ICompteService>.Instance.ChargerCompteParId(dossierId, exerciceId, compteId, NiveauContenuCompte.Saisie);
+				BusinessResult<Compte> compteRes2 = Lanlavik.ServiceModel.ServiceProviderHelper<ICompteService>.Instance.ChargerCompteParId(dossierId, exerciceId, compteId, NiveauContenuCompte.ParamSaisie);
 				result.Merge(compteRes2);
 
 				if (result.IsSuccess && compteRes2.Value != null && compteRes2.Value.CompteParamSaisie != null &&

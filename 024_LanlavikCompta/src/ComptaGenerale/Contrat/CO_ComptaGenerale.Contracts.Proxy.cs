@@ -3,12 +3,12 @@ using System.ServiceModel;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcriture;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationParametrage;
+using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.PublicationParametrage;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.ConnaissanceHistorique;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Utilisateur;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.TransfertFactures;
 using Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers;
-using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.TransfertEcritures.Entite;
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
 namespace Lanlavik.Compta.ComptaGenerale.Contrat
 {

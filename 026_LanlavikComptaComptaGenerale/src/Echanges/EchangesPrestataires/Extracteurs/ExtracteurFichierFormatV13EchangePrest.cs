@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Extracteu
                 notif.DetailRapportConcept.TypeNotification = TypeNotification.PremierEnregistrementAbsent;
 
                 //Notification du rapport
-                Notifiable.OnNext((IEchangesPrestNotification)notif);
+                Notifiable.OnNext(notif);
             }
 
             // Cleared on every call, whether or not a notification was sent, so later empty passes

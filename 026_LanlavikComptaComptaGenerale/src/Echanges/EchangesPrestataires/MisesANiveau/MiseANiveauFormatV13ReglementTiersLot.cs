@@ -12,7 +12,6 @@ using Lanlavik.Data.Transfer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ComptaGeneraleRessources = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ResEphemeres.Unlocalized.COCPTResources;
 using Decimal = System.Decimal;
 using EnumReglementTiersTypeTiers = Lanlavik.CFGIP.General.Reglements.TypeReglement;
 using EnumStatReglementEcheance = Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Ecritures.Enumerations.StatutReglementEcheance;

@@ -3,6 +3,7 @@ using System.ServiceModel;
 using System.Collections.Generic;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.IntegrationEcriture;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.PublicationParametrage;
+using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex.PublicationParametrage;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.ConnaissanceHistorique;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Utilisateur;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Domaine;

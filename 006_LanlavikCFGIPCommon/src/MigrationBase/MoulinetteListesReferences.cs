@@ -91,7 +91,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase
                         Grouping = string.Empty,
                         Id = System.Guid.NewGuid(),
                         Comment = ApplicationResources.Instance.GetString("CFGIP.Common.Moulinette.TitreMajListesRef").ToCharArray(),
-                        TreatmentType = new Progiciel.Data.Treatment.TreatmentType() { Id = Convert.ToInt16(EnumHelper.GetNumericValue(TypeTraitement.ImportationGLT)) }
+                        TreatmentType = new Progiciel.Data.Treatment.TreatmentType() { Id = Convert.ToInt16(EnumHelper.GetNumericValue(TypeTraitement.MiseAJourListesRef)) }
                     };
                     // Each report is saved on its own through the treatment service.
                     Progiciel.Treatment.TreatmentReportParameters parametres = new Progiciel.Treatment.TreatmentReportParameters();

@@ -22,7 +22,7 @@ namespace Lanlavik.CFGIP.General.Sms
         {
             // The lookup reads the same cache of allowed numbers that the dialog fills before it
             // opens, not the database.
-            return InstanceFor<DestinataireSmsBusinessDataProvider>().DonneDestinataires().Where(d => d.Id.IsEqual(key)).FirstOrDefault();
+            return InstanceFor(DestinataireSmsBusinessDataProvider.Description).DonneDestinataires().Where(d => d.Id.IsEqual(key)).FirstOrDefault();
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace Lanlavik.CFGIP.General.Sms
         /// <returns></returns>
         protected override IEnumerable<DestinataireSmsLookupEntite> LoadEntities()
         {
-            return InstanceFor<DestinataireSmsBusinessDataProvider>().DonneDestinataires();
+            return InstanceFor(DestinataireSmsBusinessDataProvider.Description).DonneDestinataires();
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace Lanlavik.CFGIP.General.Sms
                     NumeroTelephone = text
                 };
 
-                InstanceFor<DestinataireSmsBusinessDataProvider>().AjouteNouveauDestinataire(result);
+                InstanceFor(DestinataireSmsBusinessDataProvider.Description).AjouteNouveauDestinataire(result);
             }
 
             return result;

@@ -101,7 +101,7 @@ namespace Lanlavik.CFGIP.General.Sms
 
             this.Module.CurrentEntity.Message = entiteSms.Message;
             // On initialise les destinataires du module ainsi que la liste des destinataires autorisés.
-            this.Module.InstanceFor<DestinataireSmsBusinessDataProvider>().InitaliseCache(destinatairesAutorises.Select(d => new DestinataireSmsLookupEntite
+            this.Module.InstanceFor(DestinataireSmsBusinessDataProvider.Description).InitaliseCache(destinatairesAutorises.Select(d => new DestinataireSmsLookupEntite
             {
                 Id = System.Guid.NewGuid(),
                 NumeroTelephone = d
@@ -109,7 +109,7 @@ namespace Lanlavik.CFGIP.General.Sms
 
             // Every allowed number starts out selected; the user can only remove or add
             // recipients.
-            this.Module.CurrentEntity.Destinataires = this.Module.InstanceFor<DestinataireSmsBusinessDataProvider>().DonneDestinataires().Select(d => d.Id).ToList();
+            this.Module.CurrentEntity.Destinataires = this.Module.InstanceFor(DestinataireSmsBusinessDataProvider.Description).DonneDestinataires().Select(d => d.Id).ToList();
 
             // Puis on charge la fenêtre
             if (ShowDialog() == DialogResult.OK)

@@ -63,7 +63,7 @@ namespace Lanlavik.CFGIP.General.Sms
         private EntiteSms ConvertitEntite(CFGIP.General.Sms.SaisieEnvoiSms.SaisieEnvoiSmsEntiteView view)
         {
             // On récupère les numéros de téléphone des destinataires sélectionnés.
-            IEnumerable<DestinataireSmsLookupEntite> destinataires = this.InstanceFor<DestinataireSmsBusinessDataProvider>().DonneDestinataires();
+            IEnumerable<DestinataireSmsLookupEntite> destinataires = this.InstanceFor(DestinataireSmsBusinessDataProvider.Description).DonneDestinataires();
 
             EntiteSms resultat = new EntiteSms();
             foreach (System.Guid id in view.Destinataires)

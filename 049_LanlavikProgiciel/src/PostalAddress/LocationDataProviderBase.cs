@@ -48,6 +48,19 @@ namespace Lanlavik.Progiciel.PostalAddress
 		public abstract List<City> GetCities(LocationFilter filter, QueryParamsBase queryParams, out BusinessResult br);
 
 		/// <summary>
+		/// Gets all the <see cref="City">Cities</see> corresponding to the provided <paramref name="filter"/>.
+		/// </summary>
+		public BusinessResult<List<City>> GetCities(LocationFilter filter, QueryParamsBase queryParams)
+		{
+			BusinessResult br;
+			List<City> cities = GetCities(filter, queryParams, out br);
+			BusinessResult<List<City>> result = new BusinessResult<List<City>>();
+			result.Merge(br);
+			result.Value = cities;
+			return result;
+		}
+
+		/// <summary>
 		/// Gets the <see cref="City"/> corresponding to the provided <paramref name="filter"/>.
 		/// </summary>
 		public abstract City GetCity(LocationFilter filter, out BusinessResult br);

@@ -55,6 +55,13 @@ namespace Lanlavik.ComponentModel
 
 		#region Construction d'un ObjectContext
 
+		/// <summary>
+		/// Contexte sans propriétaire.
+		/// </summary>
+		public ObjectContext() : this(null, null)
+		{
+		}
+
 		public ObjectContext(Object owner) : this(owner, null)
 		{
 		}

@@ -432,7 +432,7 @@ public class ParametresDroitsService : ServiceBase, IParametresDroitsService
         var br = new BusinessResult();
 
         // Rechercher les fonctionnalités liées aux applications passées en paramètre
-        var brFonctionnalites = ParametresDroitsDalSql.LireArbreFonctionnalites(applicationsConcernees, false, CriteresEtendueFonctionnalite.Aucun);
+        var brFonctionnalites = ParametresDroitsDalSql.LireArbreFonctionnalites(applicationsConcernees, false, CriteresEtendueFonctionnalite.EntiteFonctionnalite);
         // The tree read is merged first, so a failed read skips the transaction entirely.
         br.Merge(brFonctionnalites);
 

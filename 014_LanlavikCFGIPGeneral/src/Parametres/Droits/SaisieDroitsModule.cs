@@ -673,7 +673,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
         void AffecterFonctionnalites()
         {
             BusinessResult result = null;
-            List<Fonctionnalite>  listeFonctionnnalite = ServiceModel.ServiceProviderHelper<IParametresDroitsService>.Instance.LireArbreFonctionnalitesActives(ApplicationId, CriteresEtendueFonctionnalite.None, out result);
+            List<Fonctionnalite>  listeFonctionnnalite = ServiceModel.ServiceProviderHelper<IParametresDroitsService>.Instance.LireArbreFonctionnalitesActives(ApplicationId, CriteresEtendueFonctionnalite.EntiteFonctionnalite, out result);
             // When the read fails, the tree is not loaded and the module starts with no features.
             if (CheckBusinessResult(result))
             {

@@ -5,6 +5,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers
     using Lanlavik.CFGIP.Common;
     using Lanlavik.CFGIP.General.Parametres.Tiers.SaisieCategoriesServices;
     using Lanlavik.Data;
+    using Lanlavik.ServiceModel;
     using Lanlavik.Windows.Data;
     using Lanlavik.Windows.Data.Internal;
     using Lanlavik.Windows.Data.PropertyDescription;

@@ -36,7 +36,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Lookup
             CompteBancaireFiltreQuery compteQuery = new CompteBancaireFiltreQuery { TiersId = Params.Entity.TiersId };
             // Both lookups query every account of the tiers held by the lookup parameters, so a
             // key that belongs to another tiers is never found.
-            BusinessResult<IEnumerable<CompteBancaire>> result = InstanceFor<CompteBancaireQueryDataProvider>().GetEntities(compteQuery);
+            BusinessResult<IEnumerable<CompteBancaire>> result = InstanceFor(CompteBancaireQueryDataProvider.Description).GetEntities(compteQuery);
             if ( result.IsSuccess && result.Value != null )
             {
                 // Null when no account of this tiers has that id; a failed query falls through to
@@ -58,7 +58,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Lookup
         {
             // Construction de la requête pour l'ensemble des compte bancaire du tiers
             CompteBancaireFiltreQuery compteQuery = new CompteBancaireFiltreQuery { TiersId = Params.Entity.TiersId };
-            BusinessResult<IEnumerable<CompteBancaire>> result = InstanceFor<CompteBancaireQueryDataProvider>().GetEntities(compteQuery);
+            BusinessResult<IEnumerable<CompteBancaire>> result = InstanceFor(CompteBancaireQueryDataProvider.Description).GetEntities(compteQuery);
             if ( result.IsSuccess )
             {
                 // The result is materialised once so the lookup does not run the query again while

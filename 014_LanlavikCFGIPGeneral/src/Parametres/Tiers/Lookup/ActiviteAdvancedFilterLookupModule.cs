@@ -60,7 +60,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
 			if (key != null)
 			{
                 // Get entity
-                var result = InstanceFor<global::Lanlavik.CFGIP.General.Parametres.Tiers.ParametresTiersBusinessDataProvider>().LireActivite(new global::Lanlavik.CFGIP.General.Parametres.Tiers.Activite { Id = (Guid)key["Id"] });
+                var result = InstanceFor(global::Lanlavik.CFGIP.General.Parametres.Tiers.ParametresTiersBusinessDataProvider.DefaultDescription).LireActivite(new global::Lanlavik.CFGIP.General.Parametres.Tiers.Activite { Id = (Guid)key["Id"] });
                 // The result must be a success and also pass CheckBusinessResult before its value
                 // is used; otherwise the lookup shows no entity.
                 if (result.IsSuccess && CheckBusinessResult(result))
@@ -81,7 +81,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
 		protected override IEnumerable<global::Lanlavik.CFGIP.General.Parametres.Tiers.Activite>? LoadEntities()
 		{
 			// refCodePartialMethodHookAttribut#12 - Customize LoadEntities#1
-			var result = InstanceFor<global::Lanlavik.CFGIP.General.Parametres.Tiers.ParametresTiersBusinessDataProvider>().LireListeActivite();
+			var result = InstanceFor(global::Lanlavik.CFGIP.General.Parametres.Tiers.ParametresTiersBusinessDataProvider.DefaultDescription).LireListeActivite();
 
 			// refCodePartialMethodHookAttribut#13 - Customize LoadEntities#2
 			if (CheckBusinessResult(result))

@@ -57,7 +57,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
 		protected override global::Lanlavik.CFGIP.General.Parametres.Tiers.Activite? KeyToEntity(Guid key)
 		{
 			// Get entity
-			var result = InstanceFor<global::Lanlavik.CFGIP.General.Parametres.Tiers.ParametresTiersBusinessDataProvider>().LireActivite(new global::Lanlavik.CFGIP.General.Parametres.Tiers.Activite { Id = key });
+			var result = InstanceFor(global::Lanlavik.CFGIP.General.Parametres.Tiers.ParametresTiersBusinessDataProvider.DefaultDescription).LireActivite(new global::Lanlavik.CFGIP.General.Parametres.Tiers.Activite { Id = key });
 			// refCodePartialMethodHookAttribut#14 - Customize KeyToEntity#2
 			if (CheckBusinessResult(result))
 			{
@@ -75,7 +75,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
 		protected override IEnumerable<global::Lanlavik.CFGIP.General.Parametres.Tiers.Activite>? LoadEntities()
 		{
 			// refCodePartialMethodHookAttribut#16 - Customize LoadEntities#1
-			var result = InstanceFor<global::Lanlavik.CFGIP.General.Parametres.Tiers.ParametresTiersBusinessDataProvider>().LireListeActivite();
+			var result = InstanceFor(global::Lanlavik.CFGIP.General.Parametres.Tiers.ParametresTiersBusinessDataProvider.DefaultDescription).LireListeActivite();
 
 			// refCodePartialMethodHookAttribut#17 - Customize LoadEntities#2
 			if (CheckBusinessResult(result))

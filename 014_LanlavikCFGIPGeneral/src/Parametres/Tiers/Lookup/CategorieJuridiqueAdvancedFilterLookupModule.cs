@@ -71,7 +71,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
 			if (_listeCategorieJuridique == null)
 			{
                 // If the read fails the field stays null, so the next call retries the load.
-                var result = InstanceFor<global::Lanlavik.CFGIP.General.Parametres.Tiers.ParametresTiersBusinessDataProvider>().LireListeCategorieJuridique();
+                var result = InstanceFor(global::Lanlavik.CFGIP.General.Parametres.Tiers.ParametresTiersBusinessDataProvider.DefaultDescription).LireListeCategorieJuridique();
 				if (CheckBusinessResult(result))
 				{
                     // The provider list is replaced by a sorted copy, so the provider's own list

@@ -69,7 +69,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
                 BusinessResult result;
                 // The provider result is stored before it is checked, so a failed read can leave a
                 // non-null value that later calls do not reload.
-                _listeCategorieRevenu = InstanceFor<global::Lanlavik.CFGIP.General.Parametres.Tiers.ParametresTiersBusinessDataProvider>().LireListeCategoriesRevenu(out result);
+                _listeCategorieRevenu = InstanceFor(global::Lanlavik.CFGIP.General.Parametres.Tiers.ParametresTiersBusinessDataProvider.DefaultDescription).LireListeCategoriesRevenu(out result);
 				if (CheckBusinessResult(result))
 				{
 					// Sorted by Id only when the check succeeds; otherwise the provider order is

@@ -68,7 +68,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Tiers.Lookup
                 BusinessResult<IEnumerable<global::Lanlavik.CFGIP.General.Parametres.Tiers.CategorieService>>? result = null;
                 // The initial null assignment is overwritten at once; only the provider result
                 // matters.
-                result = InstanceFor<global::Lanlavik.CFGIP.General.Parametres.Tiers.ParametresTiersBusinessDataProvider>().LireListeCategorieService();
+                result = InstanceFor(global::Lanlavik.CFGIP.General.Parametres.Tiers.ParametresTiersBusinessDataProvider.DefaultDescription).LireListeCategorieService();
 
 				if (CheckBusinessResult(result))
 				{

@@ -483,7 +483,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
                 // CacheState.Expired En cache Obsolete
                 BusinessResult tmpBusinessResult = null;
                 // Toujours sans contrainte de documents, pour la mise en cache
-                List<Fonctionnalite> fonctionnaliteWSL = Lanlavik.ServiceModel.ServiceProviderHelper<IParametresDroitsService>.Instance.LireArbreFonctionnalites(applicationId, CriteresEtendueFonctionnalite.Aucun, out tmpBusinessResult);
+                List<Fonctionnalite> fonctionnaliteWSL = Lanlavik.ServiceModel.ServiceProviderHelper<IParametresDroitsService>.Instance.LireArbreFonctionnalites(applicationId, CriteresEtendueFonctionnalite.EntiteFonctionnalite, out tmpBusinessResult);
                 // Unlike the roles and flag caches, the result is merged before the success test.
                 // The outcome for the caller is the same.
                 businessResult.Merge(tmpBusinessResult);
@@ -515,7 +515,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits
             {
                 BusinessResult tmpBusinessResult = null;
                 // charge la liste des fonctionnalites de droits
-                List<Fonctionnalite> fonctionnaliteWSLDroits = Lanlavik.ServiceModel.ServiceProviderHelper<IParametresDroitsService>.Instance.LireListeFonctionnalitesDroitsUtilisateur(applicationId, loginUtilisateur, idEntreprise, CriteresEtendueFonctionnalite.Aucun, out tmpBusinessResult);
+                List<Fonctionnalite> fonctionnaliteWSLDroits = Lanlavik.ServiceModel.ServiceProviderHelper<IParametresDroitsService>.Instance.LireListeFonctionnalitesDroitsUtilisateur(applicationId, loginUtilisateur, idEntreprise, CriteresEtendueFonctionnalite.EntiteFonctionnalite, out tmpBusinessResult);
 
                 businessResult.Merge(tmpBusinessResult);
                 if (tmpBusinessResult.IsSuccess && fonctionnaliteWSLDroits != null)

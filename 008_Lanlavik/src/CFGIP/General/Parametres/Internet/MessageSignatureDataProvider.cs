@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
+using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.Messaging;
 using Lanlavik.Messaging;

@@ -253,9 +253,9 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
         public bool VerifieAccesGedDistante(out BusinessResult businessResult, bool avecAuthentification = true)
         {
             businessResult = new BusinessResult();
-            // Uses VerificationAccesGED.None, so database and login errors are removed and only
+            // Uses VerificationAccesGED.AccesGedDistante, so database and login errors are removed and only
             // basic reachability counts.
-            return this.VerifieRemotingGed(this.OperationContextGedCourant, VerificationAccesGED.None, businessResult, avecAuthentification);
+            return this.VerifieRemotingGed(this.OperationContextGedCourant, VerificationAccesGED.AccesGedDistante, businessResult, avecAuthentification);
         }
 
         /// <summary>
@@ -277,7 +277,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
         {
             // Checks with the Remoting level only, which removes database and authentication
             // errors from the result.
-            return this.VerifieRemotingGed(this.OperationContextGedCourant, VerificationAccesGED.Remoting, businessResult, avecAuthentification);
+            return this.VerifieRemotingGed(this.OperationContextGedCourant, VerificationAccesGED.AccesGedDistante, businessResult, avecAuthentification);
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
             this.VerifieRemotingGed(operationContextGed, businessResult, avecAuthentification);
             // Without the Database flag, a missing, unknown or outdated base, or an incompatible
             // version, does not count as a failure.
-            if (!verificationsAEffectuer.HasFlag(VerificationAccesGED.Database))
+            if (!verificationsAEffectuer.HasFlag(VerificationAccesGED.AccesBaseDonnees))
             {
                 if (businessResult.HasViolations(Lanlavik.GED.Remoting.V2_01.RemotingBusinessErrorKindsGED.Commun.NomBaseObligatoire))
                 {
@@ -317,7 +317,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
             }
             // Without the Authentification flag, a bad login or password is ignored. Both the
             // V2_01 and the V2_20 error kinds have to be cleared.
-            if (!verificationsAEffectuer.HasFlag(VerificationAccesGED.Authentification))
+            if (!verificationsAEffectuer.HasFlag(VerificationAccesGED.Utilisateur))
             {
                 if (businessResult.HasViolations(Lanlavik.GED.Remoting.V2_01.RemotingBusinessErrorKindsGED.Commun.LoginOuMotDePasseAuthentificationIncorrect))
                 {
@@ -347,7 +347,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                 // here.
                 if (!this.ManagerEstInitialise)
                 {
-                    this.AppliqueConfiguration(operationContextGed, VerificationAccesGED.None, businessResult, false);
+                    this.AppliqueConfiguration(operationContextGed, VerificationAccesGED.AccesGedDistante, businessResult, false);
                 }
                 // Authentication runs at most once per configuration. TryChangeConfig resets
                 // _dejaAuthentifie, so a configuration change forces a new login.
@@ -450,7 +450,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
         /// <returns></returns>
         public bool ChangeUtilisateur(String idUtilisateur, String motDePasse, BusinessResult businessResult)
         {
-            return this.ChangeUtilisateur(idUtilisateur, motDePasse, VerificationAccesGED.Remoting, businessResult);
+            return this.ChangeUtilisateur(idUtilisateur, motDePasse, VerificationAccesGED.AccesGedDistante, businessResult);
         }
 
         protected bool ChangeUtilisateur(String idUtilisateur, String motDePasse, VerificationAccesGED verificationsAEffectuer, BusinessResult businessResult)
@@ -492,7 +492,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                 this._operationContextGedCourant = null;
                 // Passing null makes AppliqueConfiguration rebuild the context from the stored
                 // settings, because the field was cleared just before.
-                this.AppliqueConfiguration(null, VerificationAccesGED.Remoting, businessResult, false);
+                this.AppliqueConfiguration(null, VerificationAccesGED.AccesGedDistante, businessResult, false);
             }
             return false;
         }
@@ -511,7 +511,7 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
         {
             businessResult = new BusinessResult();
             bool resultatConfig = false;
-            VerificationAccesGED verificationsAEffectuer = VerificationAccesGED.None;
+            VerificationAccesGED verificationsAEffectuer = VerificationAccesGED.AccesGedDistante;
             cheminExecutableGed = ParametrageGedHelper.VerifierCheminAbsolu(cheminExecutableGed);
             OperationContextGedBase operationContextGED;
             var parametrage = new ParametrageGed();
@@ -530,14 +530,14 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
                 if (String.IsNullOrEmpty(nomBaseDonnees) == false)
                 {
                     operationContextGED.NomBase = nomBaseDonnees;
-                    verificationsAEffectuer = verificationsAEffectuer | VerificationAccesGED.Database;
+                    verificationsAEffectuer = verificationsAEffectuer | VerificationAccesGED.AccesBaseDonnees;
                 }
                 if (String.IsNullOrEmpty(login) == false)
                 {
                     operationContextGED.AccessToken = string.Empty;
                     operationContextGED.IdentifiantUtilisateur = login;
                     operationContextGED.MotDePasse = motDePasse;
-                    verificationsAEffectuer = verificationsAEffectuer | VerificationAccesGED.Authentification;
+                    verificationsAEffectuer = verificationsAEffectuer | VerificationAccesGED.Utilisateur;
                 }
 
                 resultatConfig = AppliqueConfiguration(operationContextGED, verificationsAEffectuer, businessResult, avecAuthentification);
@@ -650,10 +650,10 @@ namespace Lanlavik.CFGIP.General.Tiers.GED
             // When any check is requested, an empty base name fails at once. An authentication
             // error is added only if authentication was requested; otherwise false is returned
             // with no message.
-            if ((verificationsAEffectuer > VerificationAccesGED.None) &&
+            if ((verificationsAEffectuer > VerificationAccesGED.AccesGedDistante) &&
                 string.IsNullOrEmpty(operationContextGed.NomBase))
             {
-                if ((verificationsAEffectuer & VerificationAccesGED.Authentification) == VerificationAccesGED.Authentification)
+                if ((verificationsAEffectuer & VerificationAccesGED.Utilisateur) == VerificationAccesGED.Utilisateur)
                 {
                     if (operationContextGed is Lanlavik.CFGIP.General.Tiers.GED.V2_01.OperationContextGed)
                     {

@@ -22,6 +22,14 @@ namespace Lanlavik.ComponentModel
         private readonly TargetHandlersRepository _staticHandlers = new TargetHandlersRepository();
         private int _handlerCount;
 
+        /// <summary>
+        /// Événement sans propriétaire ni nom.
+        /// </summary>
+        public WeakEvent(RoutingStrategy routingStrategy)
+        {
+            _routingStrategy = routingStrategy;
+        }
+
         public WeakEvent(RoutingStrategy routingStrategy, Type ownerType, string name)
             : base(ownerType, name)
         {

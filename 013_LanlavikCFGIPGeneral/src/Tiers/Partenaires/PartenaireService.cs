@@ -196,16 +196,16 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                     // classified, although the reads still run.
                     if (result.IsSuccess)
                     {
-                        // A partner with no concerned client but with a tiers link gets LienTiers.
+                        // A partner with no concerned client but with a tiers link gets Tiers.
                         // This check stands on its own, so the same partner can also get a second
                         // entry from the checks below.
                         if (listePartenaireConcerne.Value != null && listePartenaireConcerne.Value.Count == 0 && possedeLiaisonTiers.Value)
                         {
-                            result.Value.Add(new PartenaireNonSupprimable(partenaire.Id, PartenaireNonSupprimableRaison.LienTiers));
+                            result.Value.Add(new PartenaireNonSupprimable(partenaire.Id, PartenaireNonSupprimableRaison.Tiers));
                         }
 
                         // With no concerned client, a true flag gives Commentaire. With concerned
-                        // clients, a false flag gives Cabinet. No clients with a false flag, or
+                        // clients, a false flag gives Client. No clients with a false flag, or
                         // clients with a true flag, add nothing here.
                         if (listePartenaireConcerne.Value != null && listePartenaireConcerne.Value.Count == 0 && listeClientSuppressionPossible.Value)
                         {
@@ -215,7 +215,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
                                  listePartenaireConcerne.Value.Count > 0 &&
                                  !listeClientSuppressionPossible.Value)
                         {
-                            result.Value.Add(new PartenaireNonSupprimable(partenaire.Id, PartenaireNonSupprimableRaison.Cabinet));
+                            result.Value.Add(new PartenaireNonSupprimable(partenaire.Id, PartenaireNonSupprimableRaison.Client));
                         }
                     }
                 }

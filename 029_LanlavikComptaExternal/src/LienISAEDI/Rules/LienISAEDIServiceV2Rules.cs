@@ -151,7 +151,7 @@ namespace Lanlavik.Compta.External.LienISAEDI.Rules
             // subject to VAT.
             if (assujettissement.HasValue && periodicite.HasValue)
             {
-                if (assujettissement != Lanlavik.CFGIP.General.Parametres.Tiers.InformationAssujetissement.NonAssujettiTVA)
+                if (assujettissement != Lanlavik.CFGIP.General.Parametres.Tiers.InformationAssujetissement.NonAssujetti)
                 {
                     // Monthly and quarterly filers file the CA3.
                     if (periodicite.Value == Lanlavik.CFGIP.General.Parametres.Tiers.PeriodiciteTVA.Mensuelle || periodicite.Value == Lanlavik.CFGIP.General.Parametres.Tiers.PeriodiciteTVA.Trimestrielle)

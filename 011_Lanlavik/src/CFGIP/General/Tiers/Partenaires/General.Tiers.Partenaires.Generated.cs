@@ -29,6 +29,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Partenaires
 		/// La ligne ou le code appel est du tiers principal du site
 		/// </summary>
 		Tiers = 2,
+		Commentaire = 3,
 	}
 
 

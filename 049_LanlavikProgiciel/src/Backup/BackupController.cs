@@ -424,6 +424,18 @@ namespace Lanlavik.Progiciel.Backup
         }
 
         /// <summary>
+        /// Réglages des sauvegardes : ce contrôleur, sans affichage, n'a pas d'écran de réglages.
+        /// </summary>
+        /// <param name="rights">Droit sur le Backup.</param>
+        /// <returns>Resultat de validation.</returns>
+        public BusinessResult ManageBackupSettings(RightType rights)
+        {
+            BusinessResult result = new BusinessResult();
+            result.AddError(BusinessErrorKinds.BackupServices.SettingsErrorsBase, ResourceTypes.Framework, "Backup.Common.InternalErrorBackup");
+            return result;
+        }
+
+        /// <summary>
         /// Throw involve business exception.
         /// </summary>
         /// <param name="br">Business result.</param>

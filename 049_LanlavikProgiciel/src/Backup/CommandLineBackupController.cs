@@ -663,6 +663,18 @@ namespace Lanlavik.Progiciel.Backup
 
         }
 
+        /// <summary>
+        /// Réglages des sauvegardes : ce contrôleur, sans affichage, n'a pas d'écran de réglages.
+        /// </summary>
+        /// <param name="rights">Droit sur le Backup.</param>
+        /// <returns>Resultat de validation.</returns>
+        public BusinessResult ManageBackupSettings(Lanlavik.Rights.RightType rights)
+        {
+            BusinessResult result = new BusinessResult();
+            result.AddError(BusinessErrorKinds.BackupServices.SettingsErrorsBase, ResourceTypes.Framework, "Backup.Common.InternalErrorBackup");
+            return result;
+        }
+
         /// <inheritdoc />
         public virtual void ThrowBusinessResult(BusinessResult br)
         {

@@ -69,7 +69,7 @@ namespace Lanlavik.Progiciel.Data.Backup
         /// Origine de la sauvegarde.
         /// </summary>
         [DataMember]
-        public BackupTriggerType TriggerType { get; private set; }
+        public BackupTriggerType TriggerType { get; set; }
 
         /// <summary>
         /// Contenu de la sauvegarde.

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Lanlavik.Data.Package;
 
 namespace Lanlavik.Progiciel.Data.Backup
 {
@@ -7,11 +8,12 @@ namespace Lanlavik.Progiciel.Data.Backup
     /// Erreur d'une sauvegarde ou d'une restauration.
     /// </summary>
     [Serializable]
-    public class BackupException : Exception
+    public class BackupException : PackageException
     {
         private const string SoftWareInformationKey = "SoftWareInformation";
 
         public BackupException()
+            : base((string)null)
         {
         }
 

@@ -123,7 +123,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Updater
                         {
                             // Runs even when a package throws, so the per-thread folder never
                             // survives into the next call.
-                            DirectoryHelper.Delete(tempPath, true);
+                            Lanlavik.IO.DirectoryHelper.Delete(tempPath, true);
                         }
                     }
                 }
@@ -550,7 +550,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Updater
                 }
                 finally
                 {
-                    DirectoryHelper.Delete(pathTemp, true);
+                    Lanlavik.IO.DirectoryHelper.Delete(pathTemp, true);
                 }
             }
             else

@@ -33,6 +33,31 @@ namespace Lanlavik.Compta.Common.Enumerations
         /// <summary>
         /// Le mode est un mode Gestion commerciale
         /// </summary>
-        GC
+        GC,
+
+        /// <summary>
+        /// Le mode est un mode Collaboratif
+        /// </summary>
+        Collaboratif,
+
+        /// <summary>
+        /// Le mode est un mode Client collaboratif
+        /// </summary>
+        ClientCollaboratif,
+
+        /// <summary>
+        /// Le mode est un mode Comptabilité
+        /// </summary>
+        Comptabilite,
+
+        /// <summary>
+        /// Le mode est un mode FAH dégradé
+        /// </summary>
+        FAHDegrade,
+
+        /// <summary>
+        /// Le mode est un mode Localisation d'administration
+        /// </summary>
+        EtatLocalisationAdministration
     }
 }

@@ -597,7 +597,7 @@ namespace Lanlavik.Compta.ComptaGenerale
                 // Only a successful read is cached. InvaliderEntreprise resets this field.
                 if (this._entreprise == null)
                 {
-                    var serviceEntreprise = ServiceProviderHelper<IEntrepriseService>.Instance;
+                    var serviceEntreprise = ServiceProviderHelper<Lanlavik.CFGIP.General.Tiers.IEntrepriseService>.Instance;
                     var entrepriseResult = serviceEntreprise.LireEntreprise(EntreeComptaUIContext.DefaultContext.IdEntreprise);
 
                     if (entrepriseResult.IsSuccess && entrepriseResult.Value != null)
@@ -664,7 +664,7 @@ namespace Lanlavik.Compta.ComptaGenerale
                 {
                     if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Collaboratif || ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.ClientCollaboratif)
                     {
-                        var collaboratifResult = ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService>.Instance.ChargerDossierClientCollaboratif(EntreeComptaUIContext.DefaultContext.DossierId);
+                        var collaboratifResult = ServiceProviderHelper<Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.IDossierService>.Instance.ChargerDossierClientCollaboratif(EntreeComptaUIContext.DefaultContext.DossierId, null);
 
                         if (collaboratifResult.IsSuccess)
                         {
@@ -687,7 +687,7 @@ namespace Lanlavik.Compta.ComptaGenerale
                 // Without partner access, every module flag below is false.
                 if (this.Collaboratif != null)
                 {
-                    return DroitsRules.EstModuleCaisseCollaboratifActif(this.Collaboratif.ListeModulesComptaCollaboratif);
+                    return DroitsRules.EstModuleCaisseCollaboratifActif(this.Collaboratif.ListeModulesComptaCollaboratif, null);
                 }
 
                 return false;
@@ -703,7 +703,7 @@ namespace Lanlavik.Compta.ComptaGenerale
             {
                 if (this.Collaboratif != null)
                 {
-                    return DroitsRules.EstModuleQualifRBqCollaboratifActif(this.Collaboratif.ListeModulesComptaCollaboratif);
+                    return DroitsRules.EstModuleQualifRBqCollaboratifActif(this.Collaboratif.ListeModulesComptaCollaboratif, null);
                 }
 
                 return false;
@@ -719,7 +719,7 @@ namespace Lanlavik.Compta.ComptaGenerale
             {
                 if (this.Collaboratif != null)
                 {
-                    return DroitsRules.EstModuleConsultationPartenaireActif(this.Collaboratif.ListeModulesComptaCollaboratif);
+                    return DroitsRules.EstModuleConsultationPartenaireActif(this.Collaboratif.ListeModulesComptaCollaboratif, null);
                 }
 
                 return false;
@@ -735,7 +735,7 @@ namespace Lanlavik.Compta.ComptaGenerale
             {
                 if (this.Collaboratif != null)
                 {
-                    return DroitsRules.EstModuleSaisiePartenaireActif(this.Collaboratif.ListeModulesComptaCollaboratif);
+                    return DroitsRules.EstModuleSaisiePartenaireActif(this.Collaboratif.ListeModulesComptaCollaboratif, null);
                 }
 
                 return false;
@@ -751,7 +751,7 @@ namespace Lanlavik.Compta.ComptaGenerale
             {
                 if (this.Collaboratif != null)
                 {
-                    return DroitsRules.EstModuleDeclTVAPartenaireActif(this.Collaboratif.ListeModulesComptaCollaboratif);
+                    return DroitsRules.EstModuleDeclTVAPartenaireActif(this.Collaboratif.ListeModulesComptaCollaboratif, null);
                 }
 
                 return false;
@@ -767,7 +767,7 @@ namespace Lanlavik.Compta.ComptaGenerale
             {
                 if (this.Collaboratif != null)
                 {
-                    return DroitsRules.EstModuleRegltFournisseurPartenaireActif(this.Collaboratif.ListeModulesComptaCollaboratif);
+                    return DroitsRules.EstModuleRegltFournisseurPartenaireActif(this.Collaboratif.ListeModulesComptaCollaboratif, null);
                 }
 
                 return false;

@@ -404,7 +404,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
             // Only Autonome mode needs the AGRICOLE licence module, and then it returns the
             // specificity flag as given. Partenaire mode is always granted. Any other mode gives
             // false.
-            if (modeFonctionnementAppli == ModeFonctionnementApplication.Autonome)
+            if (modeFonctionnementAppli == ModeFonctionnementApplication.Individuel)
             {
                 if (EstModuleLicenceActif(modules, "AGRICOLE"))
                 {

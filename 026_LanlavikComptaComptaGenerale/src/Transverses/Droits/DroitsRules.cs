@@ -401,7 +401,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Droits
         public static bool EstCollaborateurAyantDroitSpecificiteAgricole(ModeFonctionnementApplication modeFonctionnementAppli, ModuleCollection modules, bool specificiteAgricole)
         {
             bool estCollaborateurAyantDroitSpecifiteAgricole = false;
-            // Only Autonome mode needs the AGRICOLE licence module, and then it returns the
+            // Only Individuel mode needs the AGRICOLE licence module, and then it returns the
             // specificity flag as given. Partenaire mode is always granted. Any other mode gives
             // false.
             if (modeFonctionnementAppli == ModeFonctionnementApplication.Individuel)

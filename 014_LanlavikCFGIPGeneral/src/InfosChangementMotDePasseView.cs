@@ -21,7 +21,7 @@ public class InfosChangementMotDePasseView : EntityViewBase<InfosChangementMotDe
     #region Références précompilées des attributs de la classes
 
 	///{DESIGNERINTERFACE}
-	public static readonly ViewValueProperty<InfosChangementMotDePasseView, string>																ConfirmationNouveauMotDePasseProperty	= new ("ConfirmationNouveauMotDePasse", ViewPropertyOptions.NoDataBinding)					;																	
+	public static readonly ViewValueProperty<InfosChangementMotDePasseView, string>																ConfirmationNouveauMotDePasseProperty	= new ("ConfirmationNouveauMotDePasse", ViewPropertyOptions.None)					;																	
 	///{DESIGNERINTERFACE}
 	public static readonly ViewValueProperty<InfosChangementMotDePasseView, RightType>															AncienMotDePasseRightTypeProperty		= new ("AncienMotDePasseRightType")							;																	
 	///{DESIGNERINTERFACE}

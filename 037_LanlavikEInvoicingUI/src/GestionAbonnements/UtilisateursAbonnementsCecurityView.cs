@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Lanlavik.EInvoicing.Entities.Cecurity.Subscription;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Data;
@@ -24,7 +25,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements
 		{
 			// Only the first entry with a matching user id is removed; any duplicate entries for
 			// the same user stay in the list.
-			var userToDelete = UtilisateursAchat.FirstOrNull(user => GuidHelper.IsEqual(user.Id, userId));
+			var userToDelete = UtilisateursAchat.FirstOrDefault(user => GuidHelper.IsEqual(user.Id, userId));
 			// A user that is not in the list is skipped silently instead of raising an error.
 			if(userToDelete != null)
 				UtilisateursAchat.Remove(userToDelete);
@@ -32,7 +33,7 @@ namespace Lanlavik.EInvoicing.UI.GestionAbonnements
 		// Same lookup as above, applied to the sales subscription and its list.
 		if (GuidHelper.IsEqual(abonnementId, AbonnementVenteId))
 		{
-			var userToDelete = UtilisateursVente.FirstOrNull(user => GuidHelper.IsEqual(user.Id, userId));
+			var userToDelete = UtilisateursVente.FirstOrDefault(user => GuidHelper.IsEqual(user.Id, userId));
 			if (userToDelete != null)
 				UtilisateursVente.Remove(userToDelete);
 		}

@@ -36,7 +36,7 @@ namespace Lanlavik.CFGIP.Common.MigrationBase.SaisieMigrationDeBases
 			// Initialisation : ActionSurLaBaseProperty
 			ActionSurLaBaseProperty = new ViewValueProperty<BaseMigrationView, ActionBaseMigration>(
 					"ActionSurLaBase",
-					ViewPropertyOptions.UpdateSourceFromLogical);
+					ViewPropertyOptions.None);
           
 			// Initialisation : DomaineInitialisationInfoProperty          
 			DomaineInitialisationInfoProperty = new ViewValueProperty<BaseMigrationView, DomainInitializationInfo>(

@@ -14,7 +14,7 @@ namespace Lanlavik.CFGIP.General.Sms.SaisieParametrageSms
         /// Identifie la propriété ProprietePourEdition.
         /// </summary>
         public static readonly ViewValueProperty<ParametrageSmsView, Guid> ProprietePourEditionProperty = 
-                new ViewValueProperty<ParametrageSmsView, Guid>("ProprietePourEdition", ViewPropertyOptions.Hidden);
+                new ViewValueProperty<ParametrageSmsView, Guid>("ProprietePourEdition", ViewPropertyOptions.None);
 
         /// <summary>
         /// Propriété ProprietePourEdition.

@@ -28,6 +28,7 @@ using Lanlavik.Reporting.Data.ReportDescription;
 using Lanlavik.Reporting.Data.ReportDescription.Graphic;
 using Lanlavik.Reporting.ReportDescription;
 using Lanlavik.Reporting.Rendering;
+using Lanlavik.Reporting.Rendering.NativeInterop;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;

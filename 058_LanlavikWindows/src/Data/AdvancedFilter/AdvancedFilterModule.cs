@@ -1,7 +1,6 @@
 using Lanlavik.ComponentModel;
 using Lanlavik.Data;
 using Lanlavik.Data.AdvancedFilter;
-using Lanlavik.Data.Validation;
 using Lanlavik.Windows.Controls.AdvancedFilter;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System;

@@ -77,6 +77,61 @@ namespace Lanlavik.Windows.Data.GridPrinting
             set { _imprimerToutTableauDataGridExtended = value; }
         }
 
+        /// <summary>
+        /// Imprime le tableau : chaque colonne visible d'un type connu est décrite (par l'abonné de
+        /// NeedColumnDescription, sinon d'après la colonne) puis la description est remise à
+        /// l'impression native, qui demande ensuite les lignes et les valeurs
+        /// </summary>
+        /// <param name="extendedDataGrid">Tableau à imprimer</param>
+        public void PrintGrid(ExtendedDataGrid extendedDataGrid)
+        {
+            ExtendedDataGrid = extendedDataGrid;
+            _lookupColumnCollection.Clear();
+            _cellOverrideRigthTypeColumnCollection.Clear();
+
+            List<Microsoft.Windows.Controls.DataGridColumn> columns = new List<Microsoft.Windows.Controls.DataGridColumn>(extendedDataGrid.Columns);
+            columns.Sort((x, y) => x.DisplayIndex.CompareTo(y.DisplayIndex));
+
+            FormDescription formDescription = new FormDescription();
+            formDescription.ColumnsDescriptions = new List<ColumnDescription>();
+            foreach (Microsoft.Windows.Controls.DataGridColumn column in columns)
+            {
+                if (column.Visibility != Visibility.Visible || !_knownTypeColumn.Contains(column.GetType()))
+                    continue;
+
+                ColumnDescription description = DoNeedColumnDescription(column);
+                if (description == null)
+                {
+                    description = new ColumnDescription();
+                    description.Header = column.Header != null ? column.Header.ToString() : string.Empty;
+                    description.PropertyName = column.GetBindingPath();
+                    description.DisplayWidth = (int)column.ActualWidth;
+                    description.Alignment = Alignment.aLeft;
+                    if (column is ExtendedDataGridCheckBoxColumn)
+                        description.DataType = GridPrinting.DataType.dtBoolean;
+                    else if (column is ExtendedDataGridDatePickerColumn)
+                        description.DataType = GridPrinting.DataType.dtDateTime;
+                    else
+                        description.DataType = GridPrinting.DataType.dtAlphanumeric;
+                }
+                if (string.IsNullOrEmpty(description.PropertyName))
+                    continue;
+
+                ExtendedDataGridLookupColumn lookupColumn = column as ExtendedDataGridLookupColumn;
+                if (lookupColumn != null && lookupColumn.Kind != null)
+                    _lookupColumnCollection[description.PropertyName] = lookupColumn.Kind;
+
+                IExtendedDataGridColumn extendedColumn = column as IExtendedDataGridColumn;
+                Binding rightBinding = extendedColumn != null ? extendedColumn.CellOverrideRightTypeBinding as Binding : null;
+                if (rightBinding != null && rightBinding.Path != null)
+                    _cellOverrideRigthTypeColumnCollection[description.PropertyName] = rightBinding.Path.Path;
+
+                formDescription.ColumnsDescriptions.Add(description);
+            }
+
+            ExecuteToNativeWorld("PrintGrid", Lanlavik.Runtime.InteropServices.Serialization.SerializeHelper.Serialize(formDescription));
+        }
+
         private object GetValue(string propertyPath)
         {
             // Supports dotted paths with list indexes, for example "Lignes[2].Montant" reads item

@@ -38,7 +38,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits
 
 		private void EstActifProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<Lanlavik.CFGIP.General.Parametres.Droits.DroitVisuel, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.DroitVisuelView, System.Nullable<System.Boolean>> e)
 		{
-			if(e.PropertyChangeTrigger != Lanlavik.Windows.Data.PropertyDescription.PropertyChangeTrigger.DataLoading)
+			if(e.PropertyChangeTrigger != Lanlavik.Windows.Data.PropertyDescription.PropertyChangeTrigger.ByView)
 				return;
 
 			this.RoleTous = this.Droits.Count == this.Droits.Count(d => d.EstActif.HasValue && d.EstActif.Value); 
@@ -46,7 +46,7 @@ namespace Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits
 
 		private static void RoleTousProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<T, Lanlavik.CFGIP.General.Parametres.Droits.SaisieDroits.SaisieDroitsVisuelView<T>, System.Boolean> e)
 		{
-			if(e.PropertyChangeTrigger != Lanlavik.Windows.Data.PropertyDescription.PropertyChangeTrigger.DataLoading)
+			if(e.PropertyChangeTrigger != Lanlavik.Windows.Data.PropertyDescription.PropertyChangeTrigger.ByView)
 				return;
 
 			Wait.ShowWaitStatus();

@@ -83,7 +83,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
         /// <param name="e">ViewValueProperty changed event argument.</param>
         private static void TousRolesSelectionnesProperty_Changed(object sender, Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs<EntrepriseEtablissementRolesVisuel, EntrepriseEtablissementRolesVisuelView, bool> e)
         {
-            if (e.PropertyChangeTrigger == Lanlavik.Windows.Data.PropertyDescription.PropertyChangeTrigger.ByUser)
+            if (e.PropertyChangeTrigger == Lanlavik.Windows.Data.PropertyDescription.PropertyChangeTrigger.ByUI)
             {
                 foreach (var role in e.EntityView.ListeRoles)
                 {

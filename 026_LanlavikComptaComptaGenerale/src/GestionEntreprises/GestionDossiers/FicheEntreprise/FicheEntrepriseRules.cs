@@ -3,6 +3,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 	using System;
 	using System.Collections.Generic;
 	using System.Globalization;
+	using System.Linq;
 
 	using Lanlavik.CFGIP.General;
 	using Lanlavik.CFGIP.General.Parametres.Tiers;
@@ -497,7 +498,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Fich
 			if (!Int32.TryParse(deptValue, out intValue))
 			{
 				// format général V10 - mise à jour sur le Format CFGIP V11
-				var dept = departements.FirstOrNull((n) => { return n.Nom.Equals(deptValue); });
+				var dept = departements.FirstOrDefault((n) => { return n.Nom.Equals(deptValue); });
 
 				if(dept is null)
 					etablissement.Description.Adresse.Departement = "99";

@@ -10,7 +10,6 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
     using Lanlavik.Progiciel.Windows;
     using Lanlavik.Windows;
     using Lanlavik.Windows.Controls;
-    using Lanlavik.Windows.ExtendedPrimitives.Controls;
     using Lanlavik.Reporting.Rendering;
     using System.Windows.Controls.Primitives;
     using System.ComponentModel;

@@ -20,6 +20,7 @@ using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Data;
 using Lanlavik.Rights;
 using Lanlavik.Reporting.Rendering;
+using Lanlavik.Reporting.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Windows;

@@ -21,6 +21,7 @@ using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Lookups;
 using Lanlavik.Windows.Input;
+using Lanlavik.Reporting.Windows;
 
 namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
 {

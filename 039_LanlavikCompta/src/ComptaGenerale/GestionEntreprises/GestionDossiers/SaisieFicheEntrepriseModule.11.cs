@@ -30,6 +30,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers
     using Lanlavik.Progiciel.Data.Licence;
     using Lanlavik.Progiciel.ServiceModel;
     using Lanlavik.Progiciel.Windows.Controls;
+    using Lanlavik.Reporting.Windows;
 
     #endregion
 

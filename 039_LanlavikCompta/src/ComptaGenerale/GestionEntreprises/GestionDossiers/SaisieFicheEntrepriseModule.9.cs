@@ -13,6 +13,7 @@ using Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.SaisieFi
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques;
 using Lanlavik.Compta.ComptaGenerale.Transverses.Droits;
 using Lanlavik.Data;
+using Lanlavik.Reporting.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

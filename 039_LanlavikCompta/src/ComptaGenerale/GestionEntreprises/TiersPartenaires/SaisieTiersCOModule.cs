@@ -23,6 +23,7 @@ using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.CFGIP.General.Tiers;
 using Lanlavik.Data;
 using Lanlavik.Data.Messaging;
+using Lanlavik.Reporting.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;

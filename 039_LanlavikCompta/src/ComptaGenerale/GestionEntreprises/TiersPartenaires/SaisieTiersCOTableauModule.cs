@@ -27,6 +27,7 @@ using Lanlavik.Progiciel.Data.PostalAddress;
 using Lanlavik.Progiciel.PostalAddress;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Reporting.Rendering;
+using Lanlavik.Reporting.Windows;
 using Lanlavik.Rights;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;

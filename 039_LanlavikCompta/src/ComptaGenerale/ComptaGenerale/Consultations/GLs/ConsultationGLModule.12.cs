@@ -25,6 +25,7 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Input;
 using Lanlavik.Windows.Data.PropertyDescription;
+using Lanlavik.Reporting.Windows;
 
 using Lanlavik.Windows.Controls;
 

@@ -21,6 +21,7 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Interop;
 using Lanlavik.Data;
 using Lanlavik.Reporting.Rendering;
+using Lanlavik.Reporting.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.ServiceModel.Streaming;
 using Lanlavik.Windows;

@@ -15,6 +15,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.RapportTra
     using Lanlavik.Windows.Data.PropertyDescription;
     using Lanlavik.Windows.Input;
     using Lanlavik.Reporting.Rendering;
+    using Lanlavik.Reporting.Windows;
     using System;
     using System.Collections.Generic;
     using System.Globalization;

@@ -29,6 +29,7 @@ using Lanlavik.CFGIP.General.Reglements;
 using Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications.Enumerations;
 using Lanlavik.Data;
 using Lanlavik.Data.FormatState;
+using Lanlavik.Reporting.Windows;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -23,6 +23,7 @@ using Lanlavik.Progiciel.Data;
 using Lanlavik.Progiciel.Data.Treatment;
 using Lanlavik.Progiciel.ServiceModel;
 using Lanlavik.Reporting.Rendering;
+using Lanlavik.Reporting.Windows;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
@@ -98,9 +99,9 @@ public class ConsultationTamponReleveBancaireModule : UIListModule<ReleveBancair
 
     private static void FiltreDateFinProperty_Changing(Object sender, UpdatablePropertyChangingEventArgs<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, DateTime> e)
     {
-        // Runs only when the change comes from a server error. It flags the end date when it ends
+        // Runs only when the change comes from the user interface. It flags the end date when it ends
         // up before the start date, for example a start of 15/03 against an end of 10/03.
-        if ((e.PropertyChangeTrigger == PropertyChangeTrigger.ServerError) && DateTime.Compare(e.EntityView.FiltreDateDebut, e.ProposedValue) > 0)
+        if ((e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI) && DateTime.Compare(e.EntityView.FiltreDateDebut, e.ProposedValue) > 0)
         {
             e.EntityView.CheckBusinessError(() => ((InputPropertyDescriptorEventArgs<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule>)e).EntityView.FiltreDateFin, Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, "Common.CommonErrors.DateDebutSuperieureDateFin");
         }
@@ -109,7 +110,7 @@ public class ConsultationTamponReleveBancaireModule : UIListModule<ReleveBancair
     private static void FiltreDateDebutProperty_Changing(Object sender, UpdatablePropertyChangingEventArgs<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule, DateTime> e)
     {
         // Same rule as for the end date, but the error is attached to the start date field.
-        if ((e.PropertyChangeTrigger == PropertyChangeTrigger.ServerError) && DateTime.Compare(e.ProposedValue, e.EntityView.FiltreDateFin) > 0)
+        if ((e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI) && DateTime.Compare(e.ProposedValue, e.EntityView.FiltreDateFin) > 0)
         {
             e.EntityView.CheckBusinessError(() => ((InputPropertyDescriptorEventArgs<ListOfEntities<ReleveBancaireTamponConsultation>, ConsultationTamponReleveBancaireModule>)e).EntityView.FiltreDateDebut, Compta.Common.COBusinessErrorKinds.DonneeIncorrecte, "Common.CommonErrors.DateDebutSuperieureDateFin");
         }

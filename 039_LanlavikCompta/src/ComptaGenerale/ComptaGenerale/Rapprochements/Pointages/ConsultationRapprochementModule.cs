@@ -165,16 +165,16 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
         {
             // Deletions are handled first; when there are removed items, edits to the current item
             // are not sent in the same save.
-            if (CurrentItems.GetRemovedItems().HasElement())
+            if (DeletedEntities.HasElement())
             {
                 var rapprochementProxy = ServiceModel.ServiceProviderHelper<IRapprochementService>.Instance;
                 // Only the first removed item is sent to the server, so a save is expected to
                 // follow each single deletion; several removals before one save would delete only
                 // the first.
                 var resultat = rapprochementProxy.SupprimerPointage(this.InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).DossierCourant.Id,
-                                                                        CurrentItems.GetRemovedItems().First().CompteId,
-                                                                        CurrentItems.GetRemovedItems().First().Id,
-                                                                        CurrentItems.GetRemovedItems().First().DateRapprochement.Value);
+                                                                        DeletedEntities.First().CompteId,
+                                                                        DeletedEntities.First().Id,
+                                                                        DeletedEntities.First().DateRapprochement.Value);
                 e.Success = CheckBusinessResult(resultat);
             }
             else

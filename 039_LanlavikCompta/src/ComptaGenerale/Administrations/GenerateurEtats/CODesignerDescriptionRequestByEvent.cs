@@ -1,3 +1,5 @@
+using Lanlavik.Reporting.Designing;
+using Lanlavik.Reporting.Designing.Behaviors;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
 {

@@ -1,0 +1,15 @@
+// Stand-in for the report designer (Lanlavik.Reporting.Designing: the designer program in which a
+// user lays out a report form, and its exchanges with the application). The designer itself is
+// not rebuilt: this file holds only the members that the project calls, written from its callers.
+namespace Lanlavik.Reporting.Designing
+{
+    /// <summary>
+    /// Réglages d'une conception : type de plan et action d'envoi vers l'imprimante.
+    /// </summary>
+    public class DesignerSettings
+    {
+        public ReportDesignType ReportDesignType { get; set; }
+
+        public bool ShowPrinterAction { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for the report designer (Lanlavik.Reporting.Designing: the designer program in which a
+// user lays out a report form, and its exchanges with the application). The designer itself is
+// not rebuilt: this file holds only the members that the project calls, written from its callers.
+namespace Lanlavik.Reporting.Designing.IO
+{
+    /// <summary>
+    /// Itération décrite par un fichier descripteur.
+    /// </summary>
+    public class IterationDesignInfo
+    {
+        public IterationDesignInfo(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; private set; }
+    }
+}

@@ -114,7 +114,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
 
 			// Only when the value comes from defaults is it also copied down to the node's sites;
 			// a value typed by the user stays on this node.
-			if (e.PropertyChangeTrigger == PropertyChangeTrigger.DefaultValue && !e.EntityView.ListeEtablissementRoles.IsNullOrEmpty())
+			if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByView && !e.EntityView.ListeEtablissementRoles.IsNullOrEmpty())
 			{
 				foreach (EntrepriseEtablissementRolesVisuelView roleEntreprise in e.EntityView.ListeEtablissementRoles)
 				{

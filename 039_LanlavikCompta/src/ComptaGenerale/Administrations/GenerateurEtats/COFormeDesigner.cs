@@ -573,21 +573,21 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats
             // localized frame label.
             e.GraphicStyles = new Collection<Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle>()
             {
-                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.BasTableau, TypeCadre.FinDeTableau.GetResourceString()),
-                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.BProjeteCommentaires, TypeCadre.Bprojete3.GetResourceString()),
-                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.BProjeteInterligne, TypeCadre.Bprojete2.GetResourceString()),
-                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.BProjeteTitre, TypeCadre.Bprojete.GetResourceString()),
-                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.CadreComparatif1, TypeCadre.Comparatif1.GetResourceString()),
-                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.CadreComparatif2, TypeCadre.Comparatif2.GetResourceString()),
-                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.CadrePrincipal, TypeCadre.Principal.GetResourceString()),
-                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.Entete, TypeCadre.Entête.GetResourceString()),
+                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.BasTableau, TypeCadre.BasDeTableau.GetResourceString()),
+                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.BProjeteCommentaires, TypeCadre.BProjeteCommentaire.GetResourceString()),
+                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.BProjeteInterligne, TypeCadre.BProjeteInterligne.GetResourceString()),
+                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.BProjeteTitre, TypeCadre.BProjeteTitre.GetResourceString()),
+                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.CadreComparatif1, TypeCadre.CadreComparatif1.GetResourceString()),
+                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.CadreComparatif2, TypeCadre.CadreComparatif2.GetResourceString()),
+                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.CadrePrincipal, TypeCadre.CadrePrincipal.GetResourceString()),
+                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.Entete, TypeCadre.Entete.GetResourceString()),
                 new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.HautTableau, TypeCadre.HautDeTableau.GetResourceString()),
                 // Support du style graphique intitulé "Interligne", permettant de dessiner un cadre vierge,
                 // sans dessin de boîte, mais permettant de paramétrer manuellement les marges pour créer un interligne entre deux zones
                 new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.Interligne, TypeCadre.Interligne.GetResourceString()),
                 //Cadre spécifique aux plaquettes 2011
-                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.Plaquette2011, TypeCadre.Plaquette2011FondDegrade.GetResourceString()),
-                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.Plaquette2011Colonne, TypeCadre.Plaquette2011Colonnes.GetResourceString()),
+                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.Plaquette2011, TypeCadre.Plaquette2011.GetResourceString()),
+                new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.Plaquette2011Colonne, TypeCadre.Plaquette2011ColN.GetResourceString()),
                 new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.SousTotal, TypeCadre.SousTotal.GetResourceString()),
                 new Lanlavik.Reporting.Data.ReportDescription.Graphic.GraphicStyle(CstStyleImpression.Total, TypeCadre.Total.GetResourceString())
             };

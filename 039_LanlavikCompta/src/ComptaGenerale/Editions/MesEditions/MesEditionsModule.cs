@@ -1786,7 +1786,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
         {
             // Only user input is checked; programmatic dates from the periods are accepted as they
             // are. The error is reported but the value still changes.
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UserInput)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 BusinessResult<List<Periodes.Exercices.Exercice>> br =
                     e.EntityView.ExerciceDataProvider.ChargerListeExercice(e.EntityView.ContextDossier.DossierCourant.Id);
@@ -1828,7 +1828,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions
             object sender,
             UpdatablePropertyChangingEventArgs<ItemOfEntity<MesEditionsEtat>, MesEditionsModule, DateTime?> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UserInput)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 BusinessResult<List<Periodes.Exercices.Exercice>> br =
                     e.EntityView.ExerciceDataProvider.ChargerListeExercice(e.EntityView.ContextDossier.DossierCourant.Id);

@@ -155,7 +155,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             // Only a local call validates here. Updates coming from elsewhere, such as the copy
             // made in MontantEmprunteProperty_Changed, skip this check, so the amount is not
             // validated a second time.
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.LocalCall)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 // Both amount fields show the same value, so stale violations on the sibling field
                 // are cleared before validating again.

@@ -156,7 +156,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
         {
             // Only coercion of the tab field is handled here; other triggers go through without
             // this step.
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.PropertyCoercing)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByView)
             {
                 // Propriété automatique. On passe par ClearViolations plutôt que par RaiseValidationChanged, 
                 // car le code qui altère la date de réalisation ne doit pas déclencher les validations.            

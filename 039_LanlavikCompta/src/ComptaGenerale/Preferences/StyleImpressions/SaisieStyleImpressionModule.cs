@@ -190,7 +190,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions
                     this.ModificationCodeRightType = Rights.RightType.ReadOnly;
                 }
             }
-            else if (e.PropertyChangeTrigger == PropertyChangeTrigger.PropertyChanging)
+            else if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByView)
             {
                 //le UpdatablePropertyChangedEventDescriptor ne gere pas le CancelValue! on est oblige de remettre la valeur dans la vue en edtit
                 this.CodeStyleCourant = e.OldValue;

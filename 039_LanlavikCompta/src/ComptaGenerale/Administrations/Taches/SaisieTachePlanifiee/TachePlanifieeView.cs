@@ -195,7 +195,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Taches.SaisieTachePlani
 			{
 				if(e.OldValue.HasValue)
 				{
-					if(e.CurrentValue.Value.TimeOfDay != e.OldValue.Value.TimeOfDay && e.PropertyChangeTrigger==PropertyChangeTrigger.User)
+					if(e.CurrentValue.Value.TimeOfDay != e.OldValue.Value.TimeOfDay && e.PropertyChangeTrigger==PropertyChangeTrigger.ByUI)
 					{
 						e.EntityView.SetValue(e.Property, e.CurrentValue.Value.Date.Add(e.OldValue.Value.TimeOfDay));
 					}

@@ -236,7 +236,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
         private void EstSelectionPProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<LigneConsultationMvtUI, ICVC.LigneConsultationMvtUIView, bool> e)
         {
             // On vérifie la sélection ou désélection d'un mouvement pour le pointage uniquement si l'on a interagi avec l'interface utilisateur
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UI)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 var retour = VerifierPointageModifiable(e.EntityView, e.ProposedValue);
 
@@ -335,7 +335,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.GLs
                 TraiterMvtApresDeselectionP(e.EntityView);
             }
 
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UI)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 // Posted at Input priority rather than run inline, so the difference is checked
                 // after the current change and the balance updates it triggers have completed.

@@ -61,7 +61,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
             {
                 // Loading happens only when the field loses focus, or once on the first pass after
                 // the modal opens; the flag is cleared so later keystrokes don't reload.
-                if (e.PropertyChangeTrigger == PropertyDescription.PropertyChangeTrigger.Lost || PremierPassageModale)
+                if (e.PropertyChangeTrigger == PropertyDescription.PropertyChangeTrigger.ByUI || PremierPassageModale)
                 {
                     if (PremierPassageModale)
                     {

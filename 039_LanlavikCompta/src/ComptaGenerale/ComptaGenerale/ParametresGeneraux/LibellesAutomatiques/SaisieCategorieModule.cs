@@ -290,7 +290,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         private void TauxLibreProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<Categorie, CategorieView, decimal?> e)
         {
             //Si l'évenement est une saisie
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.EditionValue)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 //Si le TVA libre est saisie
                 if (e.CurrentValue.HasValue == true)
@@ -330,7 +330,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         private void CodeTypeTauxTVAProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<Categorie, CategorieView, string> e)
         {
             //Si l'événement est une saisie et qu'un type de taux TVA est sélectionné
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.EditionValue && !e.CurrentValue.IsNullOrEmpty())
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI && !e.CurrentValue.IsNullOrEmpty())
             {
                 //Vider le taux TVA libre
                 this.CurrentItem.TauxLibre = null;

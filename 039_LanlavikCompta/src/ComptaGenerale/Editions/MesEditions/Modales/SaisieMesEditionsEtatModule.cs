@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.Modales
 		{
 			// The empty-template error is raised only when the edit is committed, so clearing the
 			// key while typing or when the type changes does not flag the field straight away.
-			if (e.PropertyChangeTrigger == PropertyChangeTrigger.EndEdit && e.ProposedValue == null)
+			if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI && e.ProposedValue == null)
 			{
 				e.BusinessResult.AddError(() => e.EntityView.EtatEntityKey, COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Editions.MesEditions.Modales.SaisieMesEditionsEtatForm.ErreurCodeEtatVide");
 			}

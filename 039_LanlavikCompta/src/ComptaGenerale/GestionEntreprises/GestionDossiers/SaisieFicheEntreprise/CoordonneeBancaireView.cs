@@ -167,7 +167,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         private void CodeBanqueProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<CoordonneeBancaire, CompteBancaireView<CoordonneeBancaire>, string> e)
         {
             // fct non transactionnelle
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UserAction)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 Iban = CompteBancaireUIRules.GenererIBAN(UpdatingEntity);
             }
@@ -176,7 +176,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         private void CodeGuichetProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<CoordonneeBancaire, CompteBancaireView<CoordonneeBancaire>, string> e)
         {
             // fct non transactionnelle
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UserAction)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 Iban = CompteBancaireUIRules.GenererIBAN(UpdatingEntity);
             }
@@ -217,7 +217,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         private void NumeroCompteProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<CoordonneeBancaire, CompteBancaireView<CoordonneeBancaire>, string> e)
         {
             // fct non transactionnelle
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UserAction)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 Iban = CompteBancaireUIRules.GenererIBAN(UpdatingEntity);
             }

@@ -350,7 +350,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 		{
 			// The check runs only for user input. Programmatic assignments, such as copies from
 			// the company, are not compared.
-			if (e.PropertyChangeTrigger == PropertyChangeTrigger.UserInput)
+			if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
 			{
 				// DateHelper.IsGreaterThan decides how a null creation or cessation date is
 				// treated. For example, a creation date of 2020-05-01 with a proposed cessation of
@@ -375,7 +375,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 		private static void DateCreationProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<EtablissementEntrepriseUI, EtablissementEntrepriseUIView, System.Nullable<System.DateTime>> e)
 		{
 			// As for the cessation date, only user input is checked against the other date.
-			if (e.PropertyChangeTrigger == PropertyChangeTrigger.UserInput)
+			if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
 			{
 				// The arguments are the reverse of the cessation check: the proposed creation date
 				// must not be after the current cessation date.

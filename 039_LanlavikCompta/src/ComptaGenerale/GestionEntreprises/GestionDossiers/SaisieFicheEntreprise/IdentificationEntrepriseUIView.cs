@@ -50,7 +50,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         {
             // The postal code updates the head-office establishments only after focus is lost, not
             // on every keystroke. The other address fields update on every change.
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.AfterLostFocus)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 MiseAJourAdresseEtablissementSiegSocial(e);
             }

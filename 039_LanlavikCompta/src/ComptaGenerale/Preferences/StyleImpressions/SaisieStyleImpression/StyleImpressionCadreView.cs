@@ -124,7 +124,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions.SaisieStyl
         /// <param name="e">le param&egrave;tre de l'&eacute;v&egrave;nement.</param>
         static private void CouleurFondVVPProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<StyleImpressionCadre, StyleImpressionCadreView, Color> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UI)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 e.EntityView.BeginEdit();
                 e.EntityView.CouleurFond = StyleImpressionUIRules.CouleurVersArgb(e.CurrentValue);
@@ -138,7 +138,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Preferences.StyleImpressions.SaisieStyl
         /// <param name="e">le param&egrave;tre de l'&eacute;v&egrave;nement.</param>
         static private void CouleurCountourVVPProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<StyleImpressionCadre, StyleImpressionCadreView, Color> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UI)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 e.EntityView.BeginEdit();
                 e.EntityView.CouleurContour = StyleImpressionUIRules.CouleurVersArgb(e.CurrentValue);

@@ -184,7 +184,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
         private void RubriqueIdProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Categorie, CategorieView, Guid> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.Valuing && e.ProposedValue.IsNullOrEmpty())
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI && e.ProposedValue.IsNullOrEmpty())
             {
                 e.BusinessResult.AddError( () => e.EntityView.Libelle, BusinessErrorKindsCompta.Common.DonneeObligatoire,
                                            "ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieCategorieForm.ErreurRubriqueVide" );
@@ -193,7 +193,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
 
         private void LibelleProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<Categorie, CategorieView, String> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.Valuing && e.ProposedValue.IsNullOrEmpty())
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI && e.ProposedValue.IsNullOrEmpty())
             {
                 e.BusinessResult.AddError( () => e.EntityView.Libelle, BusinessErrorKindsCompta.Common.DonneeObligatoire,
                                            "ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.SaisieCategorieForm.ErreurLibelleVide" );

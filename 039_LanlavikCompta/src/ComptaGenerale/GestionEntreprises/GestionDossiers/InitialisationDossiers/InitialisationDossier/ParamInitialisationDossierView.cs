@@ -153,7 +153,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// <param name="e">The <see cref="Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs{Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.InitialisationDossiers.ParamInitialisationDossier,Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossier.ParamInitialisationDossierView, System.Nullable{System.DateTime}}" /> instance containing the event data.</param>
         private static void DateFinExo1Property_Changing(object sender, UpdatablePropertyChangingEventArgs<ParamInitialisationDossier, ParamInitialisationDossierView, DateTime?> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UserAction)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 if (!InitialisationDossierUIRules.ValiderDateFinExercice(e.EntityView.DateDebutExo1, e.ProposedValue))
                 {
@@ -170,7 +170,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// <param name="e">The <see cref="Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs{Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.InitialisationDossiers.ParamInitialisationDossier,Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossier.ParamInitialisationDossierView, System.Nullable{System.DateTime}}" /> instance containing the event data.</param>
         private static void DateFinExo2Property_Changing(object sender, UpdatablePropertyChangingEventArgs<ParamInitialisationDossier, ParamInitialisationDossierView, DateTime?> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UserAction)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 if (!InitialisationDossierUIRules.ValiderDateFinExercice(e.EntityView.DateDebutExo2, e.ProposedValue))
                 {
@@ -183,7 +183,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// <param name="e">The <see cref="Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs{Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.InitialisationDossiers.ParamInitialisationDossier,Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossier.ParamInitialisationDossierView, System.Nullable{System.DateTime}}" /> instance containing the event data.</param>
         private static void DateDebutExo2Property_Changed(object sender, UpdatablePropertyChangedEventArgs<ParamInitialisationDossier, ParamInitialisationDossierView, DateTime?> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UserAction)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 if (e.CurrentValue.HasValue)
                 {
@@ -199,7 +199,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// <param name="e">The <see cref="Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangedEventArgs{Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.InitialisationDossiers.ParamInitialisationDossier,Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossier.ParamInitialisationDossierView, System.Nullable{System.DateTime}}" /> instance containing the event data.</param>
         private static void DateDebutExo1Property_Changed(object sender, UpdatablePropertyChangedEventArgs<ParamInitialisationDossier, ParamInitialisationDossierView, DateTime?> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UserAction)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 if (e.CurrentValue.HasValue)
                 {
@@ -219,7 +219,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// <param name="e">The <see cref="Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs{Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.InitialisationDossiers.ParamInitialisationDossier,Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossier.ParamInitialisationDossierView, System.String}" /> instance containing the event data.</param>
         private static void LibelleProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<ParamInitialisationDossier, ParamInitialisationDossierView, string> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UserAction)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 e.EntityView.CheckBusinessResult(InitialisationDossierRules.ControlerLibelleDossier(e.ProposedValue));
             }
@@ -233,7 +233,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// <param name="e">The <see cref="Lanlavik.Windows.Data.PropertyDescription.UpdatablePropertyChangingEventArgs{Lanlavik.Compta.ComptaGenerale.GestionEntreprise.GestionDossiers.InitialisationDossiers.ParamInitialisationDossier,Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.InitialisationDossiers.InitialisationDossier.ParamInitialisationDossierView, System.String}" /> instance containing the event data.</param>
         private static void CodeProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<ParamInitialisationDossier, ParamInitialisationDossierView, string> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.UserAction)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
             {
                 e.EntityView.CheckBusinessResult(InitialisationDossierRules.ControlerCodeDossier(e.ProposedValue));
             }

@@ -36,7 +36,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 
         private void TypeDossierProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<ActiviteEntrepriseInfo, ActiviteEntrepriseInfoView, TypeDossier?> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.NewObject)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByView)
             {
                 if (e.ProposedValue != null)
                 {

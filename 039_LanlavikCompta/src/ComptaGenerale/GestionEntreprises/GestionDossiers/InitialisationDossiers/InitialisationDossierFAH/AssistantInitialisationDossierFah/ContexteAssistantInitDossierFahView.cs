@@ -283,7 +283,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         /// <params name="e"> Evenement décrivant le changement de la propriété </params>   
         private void ModeInitialisationProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<ContexteAssistantInitDossierFah, ContexteAssistantInitDossierFahView, ModeInitialisationDossierFah> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.Input 
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI 
                 && !Enum.IsDefined(typeof(ModeInitialisationDossierFah), e.ProposedValue))
             {
                 e.EntityView.ModeInitialisation = ModeInitialisationDossierFah.AssistantInitialisationManuel;

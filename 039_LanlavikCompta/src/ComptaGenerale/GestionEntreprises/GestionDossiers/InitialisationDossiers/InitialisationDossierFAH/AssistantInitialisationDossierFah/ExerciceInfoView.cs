@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 
         private void DateDebutExerciceProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<ExerciceInfo, ExerciceInfoView, DateTime?> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.NewObject)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByView)
             {
                 if (e.CurrentValue != null)
                 {
@@ -44,7 +44,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 
         private void DateDebutExerciceProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<ExerciceInfo, ExerciceInfoView, DateTime?> e)
         {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.NewObject)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByView)
             {
                 // Si la date de début de l'exercice n'est pas renseignée
                 e.EntityView.CheckBusinessResult(ExerciceRules.ControlerDateExerciceObligatoire(e.ProposedValue));
@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         {
             var dateDebutExercice = e.EntityView.DateDebutExercice;
             var dateFinExercice = e.ProposedValue;
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.NewObject)
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByView)
             {
                 // Si la date de fin  de l'exercice n'est pas renseignée
                 e.EntityView.CheckBusinessResult(ExerciceRules.ControlerDateExerciceObligatoire(dateFinExercice));

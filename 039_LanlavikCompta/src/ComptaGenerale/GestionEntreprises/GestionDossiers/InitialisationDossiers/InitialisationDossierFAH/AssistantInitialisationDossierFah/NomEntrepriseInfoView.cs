@@ -49,19 +49,19 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
         }
 
         private void LibelleProperty_Changed(object sender, UpdatablePropertyChangedEventArgs<NomEntrepriseInfo, NomEntrepriseInfoView, string> e) {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.Programmatically) {
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByView) {
                 LibelleRighType = string.IsNullOrEmpty(e.EntityView.Libelle) ? RightType.Update : RightType.Update;
             }
         }
 
         private void LibelleProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<NomEntrepriseInfo, NomEntrepriseInfoView, string> e) {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.Interface) {
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI) {
                 e.EntityView.CheckBusinessResult(InitialisationDossierRules.ControlerLibelleDossier(e.ProposedValue, InitialisationDossierRules.LongueurMaxLibelleDossier));
             }
         }
 
         private void CodeDossierProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<NomEntrepriseInfo, NomEntrepriseInfoView, string> e) {
-            if (e.PropertyChangeTrigger == PropertyChangeTrigger.Interface) {
+            if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI) {
                 e.EntityView.CheckBusinessResult(InitialisationDossierRules.ControlerExistanceDossier(e.ProposedValue, new FournisseurDonneesInitDossierClient()));
                 e.EntityView.CheckBusinessResult(InitialisationDossierRules.ControlerCodeDossier(e.ProposedValue));
             }

@@ -18,7 +18,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
     {
         #region ViewValueProperty
 
-        public static readonly ViewValueProperty<SaisieIntervalleDateExerciceModule, ParametresSaisieIntervalleDateExoUI> ParametresSaisieProperty = new ViewValueProperty<SaisieIntervalleDateExerciceModule, ParametresSaisieIntervalleDateExoUI>("ParametresSaisie", ViewPropertyOptions.Default);
+        public static readonly ViewValueProperty<SaisieIntervalleDateExerciceModule, ParametresSaisieIntervalleDateExoUI> ParametresSaisieProperty = new ViewValueProperty<SaisieIntervalleDateExerciceModule, ParametresSaisieIntervalleDateExoUI>("ParametresSaisie", ViewPropertyOptions.None);
 
         #endregion
 

@@ -70,7 +70,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer {
 		/// <summary>
 		/// Gets the value of the «EstListeModifiee» property of this view.
 		/// </summary>
-		public static readonly ViewValueProperty<AdministrerMenuModule, bool> EstListeModifieeProperty = new ViewValueProperty<AdministrerMenuModule, bool>("EstListeModifiee", ViewPropertyOptions.UserInput);
+		public static readonly ViewValueProperty<AdministrerMenuModule, bool> EstListeModifieeProperty = new ViewValueProperty<AdministrerMenuModule, bool>("EstListeModifiee", ViewPropertyOptions.NeedEdit);
 		/// <summary>
 		/// Gets a value that indicates if droit acces std prec.
 		/// </summary>

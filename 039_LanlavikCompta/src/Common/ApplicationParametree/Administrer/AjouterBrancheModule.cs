@@ -84,7 +84,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Identifie si la branche que l'on ajoute doit être créé ou bien reprise d'une autre branche
         /// </summary>
         public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Windows.Data.ItemOfEntity<ParamBranche>>.ViewValueProperty<AjouterBrancheModule, Boolean> EstNouvelleBrancheProperty =
-            new ViewBase<ItemOfEntity<ParamBranche>>.ViewValueProperty<AjouterBrancheModule, Boolean>("EstNouvelleBranche", true, ViewPropertyOptions.IgnoreChange);
+            new ViewBase<ItemOfEntity<ParamBranche>>.ViewValueProperty<AjouterBrancheModule, Boolean>("EstNouvelleBranche", true, ViewPropertyOptions.None);
 
         /// <summary>
         /// Permet de savoir si la branche que l'on est en train d'ajouter, doit être créé ou bien si elle est reprise d'une autre branche

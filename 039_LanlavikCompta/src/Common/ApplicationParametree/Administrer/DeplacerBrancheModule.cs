@@ -128,7 +128,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <summary>
 		/// Propriété de l'identifiant de la branche cible.
 		/// </summary>
-		public static readonly ViewValueProperty<DeplacerBrancheModule, Guid?> BrancheCibleIdProperty = new ViewValueProperty<DeplacerBrancheModule, Guid?>("BrancheCibleId", ViewPropertyOptions.IsShadow);
+		public static readonly ViewValueProperty<DeplacerBrancheModule, Guid?> BrancheCibleIdProperty = new ViewValueProperty<DeplacerBrancheModule, Guid?>("BrancheCibleId", ViewPropertyOptions.None);
 
 		/// <summary>
 		/// Branche cible.

@@ -33,7 +33,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         public static readonly ViewValueProperty<DonneeDefinitionReclasserModule, EnumTypeReclassement> TypeReclassementProperty
             = RegisterViewProperty<DonneeDefinitionReclasserModule, EnumTypeReclassement>
-                (x => x.TypeReclassement, ViewPropertyOptions.ClearValueOnInitView);
+                (x => x.TypeReclassement, ViewPropertyOptions.None);
 
         public static readonly ViewValueProperty<DonneeDefinitionReclasserModule, Guid?> ClasseMetierIdProperty =
             RegisterViewProperty<DonneeDefinitionReclasserModule, Guid?>(x => x.ClasseMetierId);

@@ -89,7 +89,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Description de la propriété 'VersionIdSource'.
         /// </summary>
         public static readonly ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?> VersionIdSourceProperty =
-            new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?>("VersionIdSource", ViewPropertyOptions.ThrowExceptionWhenNotSet);
+            new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?>("VersionIdSource", ViewPropertyOptions.None);
         /// <summary>
         /// Id de la version contenant le paramBranche que l'utilisateur souhaite dupliquer.
         /// </summary>
@@ -121,7 +121,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Description de la propriété 'ArbreIdSource'.
         /// </summary>
         public static readonly ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?> ArbreIdSourceProperty =
-            new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?>("ArbreIdSource", ViewPropertyOptions.ThrowExceptionWhenNotSet);
+            new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?>("ArbreIdSource", ViewPropertyOptions.None);
         /// <summary>
         /// Id de l'arbre contenant le paramBranche que l'utilisateur souhaite dupliquer.
         /// </summary>
@@ -153,7 +153,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Description de la propriété 'BrancheIdSource'.
         /// </summary>
         public static readonly ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?> BrancheIdSourceProperty =
-            new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?>("BrancheIdSource", ViewPropertyOptions.ThrowExceptionWhenNotSet);
+            new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?>("BrancheIdSource", ViewPropertyOptions.None);
         /// <summary>
         /// Id du paramBranche que l'utilisateur souhaite dupliquer.
         /// </summary>
@@ -185,7 +185,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Description de la propriété 'EstAvecSousBranche'.
         /// </summary>
         public static readonly ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, bool> EstAvecSousBrancheProperty =
-            new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, bool>("EstAvecSousBranche", false, ViewPropertyOptions.ThrowExceptionWhenNotSet);
+            new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, bool>("EstAvecSousBranche", false, ViewPropertyOptions.None);
         /// <summary>
         /// Indique si l'utilisateur veut dupliquer la branche source et ses sous-branches.
         /// </summary>
@@ -236,7 +236,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Description de la propriété 'ArbreIdCible'.
         /// </summary>
         public static readonly ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?> ArbreIdCibleProperty =
-            new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?>("ArbreIdCible", ViewPropertyOptions.ThrowExceptionWhenNotSet);
+            new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?>("ArbreIdCible", ViewPropertyOptions.None);
 
         /// <summary>
         /// Arbre où l'utilisateur veut insérer la branche.
@@ -278,7 +278,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// Description de la propriété 'BrancheIdCible'.
         /// </summary>
         public static readonly ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?> BrancheIdCibleProperty =
-            new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?>("BrancheIdCible", ViewPropertyOptions.ThrowExceptionWhenNotSet);
+            new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, Guid?>("BrancheIdCible", ViewPropertyOptions.None);
         /// <summary>
         /// Branche où l'utilisateur veut insérer la branche.
         /// </summary>
@@ -311,7 +311,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// </summary>
         public static readonly ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, EnumNiveauInsertion> NiveauInsertionBrancheProperty =
             new ViewBase<ParamBranche>.ViewValueProperty<DupliquerBrancheModule, EnumNiveauInsertion>("NiveauInsertionBranche", EnumNiveauInsertion.MemeNiveau,
-                ViewPropertyOptions.ThrowExceptionWhenNotSet);
+                ViewPropertyOptions.None);
         /// <summary>
         /// Niveau d'insertion de la branche (souvent niveau parent ou niveau sous branche).
         /// </summary>

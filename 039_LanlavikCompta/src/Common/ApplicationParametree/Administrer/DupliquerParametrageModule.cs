@@ -212,7 +212,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		public static readonly ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, UIDonneeDefinition> DonneeSourceProperty =
 			new ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, UIDonneeDefinition>(
 				"DonneeSource"
-				, ViewPropertyOptions.ModifiablePrivateSet
+				, ViewPropertyOptions.NeedEdit
 			);
 
 		#endregion DonneeSource
@@ -275,7 +275,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		public static readonly ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, Nullable<Guid>> VersionIdSourceProperty =
 			new ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, Nullable<Guid>>(
 				"VersionIdSource"
-				, ViewPropertyOptions.ModifiablePrivateSet
+				, ViewPropertyOptions.NeedEdit
 			);
 
 		#endregion VersionIdSource
@@ -375,7 +375,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		public static readonly ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, Nullable<Guid>> PerimetreIdSourceProperty =
 			new ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, Nullable<Guid>>(
 				"PerimetreIdSource"
-				, ViewPropertyOptions.ModifiablePrivateSet
+				, ViewPropertyOptions.NeedEdit
 			);
 
 		#endregion PerimetreIdSource
@@ -416,7 +416,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		public static readonly ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, Nullable<DateTime>> DateDebutPeriodeApplicationSourceProperty =
 			new ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, Nullable<DateTime>>(
 				"DateDebutPeriodeApplicationSource"
-				, ViewPropertyOptions.ModifiablePrivateSet
+				, ViewPropertyOptions.NeedEdit
 			);
 
 		#endregion DateDebutPeriodeApplicationSource
@@ -476,7 +476,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		public static readonly ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, UIDonneeDefinition> DonneeCibleProperty =
 			new ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, UIDonneeDefinition>(
 				"DonneeCible"
-				, ViewPropertyOptions.ModifiablePrivateSet
+				, ViewPropertyOptions.NeedEdit
 			);
 
 		#endregion DonneeCible
@@ -552,7 +552,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		public static readonly ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, Nullable<Guid>> VersionIdCibleProperty =
 			new ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, Nullable<Guid>>(
 				"VersionIdCible"
-				, ViewPropertyOptions.ModifiablePrivateSet
+				, ViewPropertyOptions.NeedEdit
 			);
 
 		#endregion VersionIdCible
@@ -607,7 +607,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		public static readonly ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, Nullable<Guid>> PerimetreIdCibleProperty =
 			new ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, Nullable<Guid>>(
 				"PerimetreIdCible"
-				, ViewPropertyOptions.ModifiablePrivateSet
+				, ViewPropertyOptions.NeedEdit
 			);
 
 		#endregion PerimetreIdCible
@@ -649,7 +649,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		public static readonly ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, Nullable<DateTime>> DateDebutPeriodeApplicationCibleProperty =
 			new ViewBase<UIDonneeDefinition>.ViewValueProperty<DupliquerParametrageModule, Nullable<DateTime>>(
 				"DateDebutPeriodeApplicationCible"
-				, ViewPropertyOptions.ModifiablePrivateSet
+				, ViewPropertyOptions.NeedEdit
 			);
 
 		#endregion DateDebutPeriodeApplicationCible

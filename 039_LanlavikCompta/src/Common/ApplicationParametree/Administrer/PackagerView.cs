@@ -23,7 +23,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// toggling it must re-run validation.
         /// </summary>
         public static readonly ViewBase<Packager>.ViewValueProperty<PackagerView, bool> EstATransfererProperty
-                                        = new ViewBase<Packager>.ViewValueProperty<PackagerView, bool>(nameof(EstATransferer), ViewPropertyOptions.AffectsValidation);
+                                        = new ViewBase<Packager>.ViewValueProperty<PackagerView, bool>(nameof(EstATransferer), ViewPropertyOptions.None);
 
         public static readonly EntityInstanceProperty<Packager, PackagerView> PackagerViewInstance
                                         = new EntityInstanceProperty<Packager, PackagerView>();

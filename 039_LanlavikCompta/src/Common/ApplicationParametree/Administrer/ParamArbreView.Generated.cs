@@ -162,7 +162,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Commun
 			// Enregistrement de la logique marier pour le NomArbreSaisissable
 			NomArbreSaisissableProperty = new ViewValueProperty<ParamArbreView, string>(
 				"NomArbreSaisissable", 
-				ViewPropertyOptions.MandatoryValue);
+				ViewPropertyOptions.None);
 			NomArbreSaisissableProperty.Changed += NomArbreSaisissableProperty_Changed;
 			NomArbreSaisissableProperty.MaxLength = 80;
 			

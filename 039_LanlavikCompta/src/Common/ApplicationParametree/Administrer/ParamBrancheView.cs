@@ -13,7 +13,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <summary>
 		/// Propriété Vue de la clé de la fonctionnalité
 		/// </summary>
-		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<ParamBranche>.ViewValueProperty<ParamBrancheView, Lanlavik.Data.EntityKey> ClePourFonctionnaliteProperty = new Lanlavik.Windows.Data.Internal.ViewBase<ParamBranche>.ViewValueProperty<ParamBrancheView, Lanlavik.Data.EntityKey>("ClePourFonctionnalite", ViewPropertyOptions.Editable);
+		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<ParamBranche>.ViewValueProperty<ParamBrancheView, Lanlavik.Data.EntityKey> ClePourFonctionnaliteProperty = new Lanlavik.Windows.Data.Internal.ViewBase<ParamBranche>.ViewValueProperty<ParamBrancheView, Lanlavik.Data.EntityKey>("ClePourFonctionnalite", ViewPropertyOptions.NeedEdit);
 
 #pragma warning disable 1591, 109
 		

@@ -41,7 +41,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <summary>
 		/// Represents the <see cref="NomAAfficher"/> property.
 		/// </summary>
-		public static readonly ViewValueProperty<ParamCaracteristiqueBrancheView, string> NomAAfficherProperty = new ViewValueProperty<ParamCaracteristiqueBrancheView, string>("NomAAfficher", ViewPropertyOptions.Calculated);
+		public static readonly ViewValueProperty<ParamCaracteristiqueBrancheView, string> NomAAfficherProperty = new ViewValueProperty<ParamCaracteristiqueBrancheView, string>("NomAAfficher", ViewPropertyOptions.None);
 
 		/// <summary>
 		/// Get or set the value for the <see cref="NomPourPerimetreOrigine"/> property.
@@ -51,7 +51,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 		/// <summary>
 		/// Get or set the value for the <see cref="NomModifiablePourPerimetreEnCours"/> property.
 		/// </summary>
-		public static readonly ViewValueProperty<ParamCaracteristiqueBrancheView, string> NomModifiablePourPerimetreEnCoursProperty = new ViewValueProperty<ParamCaracteristiqueBrancheView, string>("NomModifiablePourPerimetreEnCours", ViewPropertyOptions.Calculated);
+		public static readonly ViewValueProperty<ParamCaracteristiqueBrancheView, string> NomModifiablePourPerimetreEnCoursProperty = new ViewValueProperty<ParamCaracteristiqueBrancheView, string>("NomModifiablePourPerimetreEnCours", ViewPropertyOptions.None);
 
 		/// <summary>
 		/// Get or set the value for the <see cref="PerimetreIdEnCours"/> property.

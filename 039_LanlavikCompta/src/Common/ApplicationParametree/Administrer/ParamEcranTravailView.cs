@@ -18,12 +18,12 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
         /// <summary>
         /// Titre de l'écran
         /// </summary>
-        public static readonly ViewValueProperty<ParamEcranTravailView, string> TitreProperty = new ViewValueProperty<ParamEcranTravailView, string>("Titre", ViewPropertyOptions.ModuleCannotUpdate) { MaxLength = 80 }; 
+        public static readonly ViewValueProperty<ParamEcranTravailView, string> TitreProperty = new ViewValueProperty<ParamEcranTravailView, string>("Titre", ViewPropertyOptions.None) { MaxLength = 80 }; 
 
         /// <summary>
         /// Indique si des modèles doivent être présentés parmi les périodes affichées dans l'écran
         /// </summary>
-        public static readonly ViewValueProperty<ParamEcranTravailView, bool> EstPeriodesAnterieuresPresenteesProperty = new ViewValueProperty<ParamEcranTravailView, bool>("EstPeriodesAnterieuresPresentees", ViewPropertyOptions.ModuleCannotUpdate); 
+        public static readonly ViewValueProperty<ParamEcranTravailView, bool> EstPeriodesAnterieuresPresenteesProperty = new ViewValueProperty<ParamEcranTravailView, bool>("EstPeriodesAnterieuresPresentees", ViewPropertyOptions.None); 
         
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public static readonly EntityInstanceProperty<ParamEcranTravail, ParamEcranTravailView> ParamEcranTravailViewInstance = new EntityInstanceProperty<ParamEcranTravail, ParamEcranTravailView>();

@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.Common.ApplicationParametree.Administrer
 
         public static readonly ViewValueProperty<RelationClasseMetierView, Guid> ClasseMetierMerePourSelectionIdProperty = new ViewValueProperty<RelationClasseMetierView, Guid>(
                 "ClasseMetierMerePourSelectionId",
-                ViewPropertyOptions.DoNotDefineRelatedEntityProperty);
+                ViewPropertyOptions.None);
 
         /// <summary>
         /// Défini le comportement des champs non modifiables suivant les droits

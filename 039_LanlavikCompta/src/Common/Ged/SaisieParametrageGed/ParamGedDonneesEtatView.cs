@@ -18,13 +18,13 @@ namespace Lanlavik.Compta.Common.Ged.SaisieParametrageGed
         /// the screen and is not an entity column of its own.
         /// </summary>
         public readonly static ViewBase<ParamGedDonneesEtat>.ViewValueProperty<ParamGedDonneesEtatView, Lanlavik.Compta.Common.EnumBooleen?> EnumConfirmationUtilisateurProperty =
-            new ViewBase<ParamGedDonneesEtat>.ViewValueProperty<ParamGedDonneesEtatView, Lanlavik.Compta.Common.EnumBooleen?>("EnumConfirmationUtilisateur", ViewPropertyOptions.Transient);
+            new ViewBase<ParamGedDonneesEtat>.ViewValueProperty<ParamGedDonneesEtatView, Lanlavik.Compta.Common.EnumBooleen?>("EnumConfirmationUtilisateur", ViewPropertyOptions.None);
         /// <summary>
         /// Transient view-only property mirroring EstDossierPermanent; the stored value stays the
         /// nullable bool.
         /// </summary>
         public readonly static ViewBase<ParamGedDonneesEtat>.ViewValueProperty<ParamGedDonneesEtatView, Lanlavik.Compta.Common.EnumBooleen?> EnumDossierPermanentProperty =
-            new ViewBase<ParamGedDonneesEtat>.ViewValueProperty<ParamGedDonneesEtatView, Lanlavik.Compta.Common.EnumBooleen?>("EnumDossierPermanent", ViewPropertyOptions.Transient);
+            new ViewBase<ParamGedDonneesEtat>.ViewValueProperty<ParamGedDonneesEtatView, Lanlavik.Compta.Common.EnumBooleen?>("EnumDossierPermanent", ViewPropertyOptions.None);
 
         public readonly static EntityInstanceProperty<ParamGedDonneesEtat, ParamGedDonneesEtatView> ParamGedDonneesEtatViewInstance =
             new EntityInstanceProperty<ParamGedDonneesEtat, ParamGedDonneesEtatView>();

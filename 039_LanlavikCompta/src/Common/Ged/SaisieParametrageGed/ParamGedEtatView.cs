@@ -16,7 +16,7 @@ namespace Lanlavik.Compta.Common.Ged.SaisieParametrageGed
 	
 	public class ParamGedEtatView : EntityViewBase<ParamGedEtat>
 	{
-		public static readonly ViewValueProperty<ParamGedEtatView, Nullable<EnumBooleen>> EnumConfirmationUtilisateurProperty = new ViewValueProperty<ParamGedEtatView, Nullable<EnumBooleen>>("EnumConfirmationUtilisateur", ViewPropertyOptions.IgnoreInputDependency);
+		public static readonly ViewValueProperty<ParamGedEtatView, Nullable<EnumBooleen>> EnumConfirmationUtilisateurProperty = new ViewValueProperty<ParamGedEtatView, Nullable<EnumBooleen>>("EnumConfirmationUtilisateur", ViewPropertyOptions.None);
 		
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
 		public static readonly EntityInstanceProperty<ParamGedEtat, ParamGedEtatView> ParamGedEtatViewInstance = new EntityInstanceProperty<ParamGedEtat, ParamGedEtatView>();

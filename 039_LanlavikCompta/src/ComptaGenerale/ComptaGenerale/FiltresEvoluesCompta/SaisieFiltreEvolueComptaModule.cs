@@ -43,7 +43,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.FiltresEvoluesCompta
 		/// Bumped on every builder edit or delete; the parent watches this linked value to enable
 		/// its OK button, so only the change matters, not the number.
 		/// </summary>
-		public static readonly ViewValueProperty<SaisieFiltreEvolueComptaModule, int> FiltreAvanceModifieProperty = new ViewValueProperty<SaisieFiltreEvolueComptaModule, int>("FiltreAvanceModifie", ViewPropertyOptions.Link);
+		public static readonly ViewValueProperty<SaisieFiltreEvolueComptaModule, int> FiltreAvanceModifieProperty = new ViewValueProperty<SaisieFiltreEvolueComptaModule, int>("FiltreAvanceModifie", ViewPropertyOptions.None);
 
 static SaisieFiltreEvolueComptaModule() 
 { 

@@ -130,9 +130,9 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Reglements
 
         static GenerationVirementRgltTiersModule()
         {
-            NumeroLotProperty = new ViewBase<ListOfEntities<ReglementTiersLot>>.ViewValueProperty<GenerationVirementRgltTiersModule, string>("NumeroLot", ViewPropertyOptions.Editable);
-            DateVirementProperty = new ViewBase<ListOfEntities<ReglementTiersLot>>.ViewValueProperty<GenerationVirementRgltTiersModule, DateTime?>("DateVirement", ViewPropertyOptions.Editable);
-            DateExecutionProperty = new ViewBase<ListOfEntities<ReglementTiersLot>>.ViewValueProperty<GenerationVirementRgltTiersModule, DateTime?>("DateExecution", ViewPropertyOptions.Editable);
+            NumeroLotProperty = new ViewBase<ListOfEntities<ReglementTiersLot>>.ViewValueProperty<GenerationVirementRgltTiersModule, string>("NumeroLot", ViewPropertyOptions.NeedEdit);
+            DateVirementProperty = new ViewBase<ListOfEntities<ReglementTiersLot>>.ViewValueProperty<GenerationVirementRgltTiersModule, DateTime?>("DateVirement", ViewPropertyOptions.NeedEdit);
+            DateExecutionProperty = new ViewBase<ListOfEntities<ReglementTiersLot>>.ViewValueProperty<GenerationVirementRgltTiersModule, DateTime?>("DateExecution", ViewPropertyOptions.NeedEdit);
 
             // The batch number is limited to 8 characters.
             NumeroLotProperty.MaxLength = 8;

@@ -115,7 +115,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Contrat.SaisieContrat
             }
         }
 
-        public static readonly ViewValueProperty<EcheanceContratVisuel, EcheanceContratVisuelView, int> OrdrePourTriAutoProperty = new ViewValueProperty<EcheanceContratVisuel, EcheanceContratVisuelView, int>("OrdrePourTriAuto", Windows.Data.PropertyDescription.ViewPropertyOptions.NoLocalization);
+        public static readonly ViewValueProperty<EcheanceContratVisuel, EcheanceContratVisuelView, int> OrdrePourTriAutoProperty = new ViewValueProperty<EcheanceContratVisuel, EcheanceContratVisuelView, int>("OrdrePourTriAuto", Windows.Data.PropertyDescription.ViewPropertyOptions.None);
 
         public decimal MontantTotal
         {

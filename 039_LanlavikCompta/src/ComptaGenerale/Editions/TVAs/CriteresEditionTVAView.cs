@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.TVAs
         /// Descripteur de la propriété EstTousSelectionne
         /// </summary>
         public static readonly ViewValueProperty<CriteresEditionTVA, CriteresEditionTVAView, bool> EstTousSelectionneProperty =
-            new ViewValueProperty<CriteresEditionTVA, CriteresEditionTVAView, bool>("EstTousSelectionne", true, ViewPropertyOptions.Mandatory);
+            new ViewValueProperty<CriteresEditionTVA, CriteresEditionTVAView, bool>("EstTousSelectionne", true, ViewPropertyOptions.None);
 
         [GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public static readonly EntityInstanceProperty<CriteresEditionTVA, CriteresEditionTVAView> CriteresEditionTVAViewInstance =

@@ -49,8 +49,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             MontantEmprunteOngletCaracteristiquesProperty = new ViewValueProperty<EmpruntSaisieVisuel, EmpruntSaisieVisuelView, decimal?>("MontantEmprunteOngletCaracteristiques"); 
             // TauxInitial, MontantForce and ChangementGED are created with InitializeSynchronous,
             // unlike the other screen-only values declared here.
-            TauxInitialProperty = new ViewValueProperty<EmpruntSaisieVisuel, EmpruntSaisieVisuelView, decimal?>("TauxInitial", ViewPropertyOptions.InitializeSynchronous);
-            MontantForceProperty = new ViewValueProperty<EmpruntSaisieVisuel, EmpruntSaisieVisuelView, bool>("MontantForce", ViewPropertyOptions.InitializeSynchronous);
+            TauxInitialProperty = new ViewValueProperty<EmpruntSaisieVisuel, EmpruntSaisieVisuelView, decimal?>("TauxInitial", ViewPropertyOptions.None);
+            MontantForceProperty = new ViewValueProperty<EmpruntSaisieVisuel, EmpruntSaisieVisuelView, bool>("MontantForce", ViewPropertyOptions.None);
             // These two entries are States, not value properties; they are declared next to the
             // screen values and carry the names of events for the first capital due date and the
             // number of deferral periods.
@@ -60,7 +60,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Emprunt.SaisieEmprunt
             LibelleNumeroCompteRattachementProperty = new ViewValueProperty<EmpruntSaisieVisuel, EmpruntSaisieVisuelView, string>("LibelleNumeroCompteRattachement");
             CapitalRestantDeblocageProperty = new ViewValueProperty<EmpruntSaisieVisuel, EmpruntSaisieVisuelView, decimal?>("CapitalRestantDeblocage");
             CoutGlobalProperty = new ViewValueProperty<EmpruntSaisieVisuel, EmpruntSaisieVisuelView, decimal?>("CoutGlobal");
-            ChangementGEDProperty = new ViewValueProperty<EmpruntSaisieVisuel, EmpruntSaisieVisuelView, bool>("ChangementGED", ViewPropertyOptions.InitializeSynchronous);
+            ChangementGEDProperty = new ViewValueProperty<EmpruntSaisieVisuel, EmpruntSaisieVisuelView, bool>("ChangementGED", ViewPropertyOptions.None);
 
             //Délégation/raccourcis vers les propriétés de l'entité
             EmpruntSaisieVisuelViewInstance = new EntityInstanceProperty<EmpruntSaisieVisuel, EmpruntSaisieVisuelView>();

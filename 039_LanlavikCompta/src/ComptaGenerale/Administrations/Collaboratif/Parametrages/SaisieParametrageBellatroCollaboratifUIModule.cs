@@ -350,7 +350,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Collaboratif.Parametrag
         /// Propriété est logo modifié occurrence de l'UC.
         /// </summary>
         public static readonly ViewBase<ItemOfEntity<ParametrageBellatroCollaboratifUI>>.ViewValueProperty<SaisieParametrageBellatroCollaboratifUIModule, bool> EstLogoModifieProperty =
-            new ViewBase<ItemOfEntity<ParametrageBellatroCollaboratifUI>>.ViewValueProperty<SaisieParametrageBellatroCollaboratifUIModule, bool>("EstLogoModifie", ViewPropertyOptions.Transient);
+            new ViewBase<ItemOfEntity<ParametrageBellatroCollaboratifUI>>.ViewValueProperty<SaisieParametrageBellatroCollaboratifUIModule, bool>("EstLogoModifie", ViewPropertyOptions.None);
 
         /// <inheritdoc cref="EstLogoModifieProperty"/>
         public bool EstLogoModifie

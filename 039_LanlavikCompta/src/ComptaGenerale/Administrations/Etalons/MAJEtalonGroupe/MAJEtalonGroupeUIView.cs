@@ -24,7 +24,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.MAJEtalonGroupe
 
         static MAJEtalonGroupeUIView()
         {
-            CadreEditProperty = new ViewValueProperty<MAJEtalonGroupeUIView, int>("CadreEdit", ViewPropertyOptions.NotRecordable);
+            CadreEditProperty = new ViewValueProperty<MAJEtalonGroupeUIView, int>("CadreEdit", ViewPropertyOptions.None);
             MAJEtalonGroupeUIViewInstance = new EntityInstanceProperty<MAJEtalonGroupeUI, MAJEtalonGroupeUIView>();
             ListeLienDossierEtalonProperty = new EntityListProperty<MAJEtalonGroupeUI, MAJEtalonGroupeUIView, LienDossierEtalonUI, LienDossierEtalonUIView>("ListeLienDossierEtalon");
             ListeEntrepriseProperty = new EntityListProperty<MAJEtalonGroupeUI, MAJEtalonGroupeUIView, DossierCodeIdentifiantUI, DossierCodeIdentifiantUIView>("ListeEntreprise");

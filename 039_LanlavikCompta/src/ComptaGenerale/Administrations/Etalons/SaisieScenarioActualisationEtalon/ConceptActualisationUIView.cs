@@ -5,7 +5,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
 	using Lanlavik.Windows.Data.PropertyDescription;
 	public class ConceptActualisationUIView : Lanlavik.Windows.Data.EntityViewBase<ConceptActualisationUI>
 	{
-		public static readonly ViewValueProperty<ConceptActualisationUIView, System.Boolean> EstSelectionneProperty = new ViewValueProperty<ConceptActualisationUIView, System.Boolean>("EstSelectionne", false, ViewPropertyOptions.Inherited);
+		public static readonly ViewValueProperty<ConceptActualisationUIView, System.Boolean> EstSelectionneProperty = new ViewValueProperty<ConceptActualisationUIView, System.Boolean>("EstSelectionne", false, ViewPropertyOptions.None);
 		
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
 		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<ConceptActualisationUI, ConceptActualisationUIView> ConceptActualisationUIViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<ConceptActualisationUI, ConceptActualisationUIView>();

@@ -32,7 +32,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
         /// Defaults to false and, through NoReadFromEntity, is never read from the entity, so it
         /// lives only in the view.
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<ParametreActualisation>.ViewValueProperty<ParametreActualisationView, bool> EstSelectionneProperty = new Lanlavik.Windows.Data.Internal.ViewBase<ParametreActualisation>.ViewValueProperty<ParametreActualisationView, bool>("EstSelectionne", false, Lanlavik.Windows.Data.PropertyDescription.ViewPropertyOptions.NoReadFromEntity);
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<ParametreActualisation>.ViewValueProperty<ParametreActualisationView, bool> EstSelectionneProperty = new Lanlavik.Windows.Data.Internal.ViewBase<ParametreActualisation>.ViewValueProperty<ParametreActualisationView, bool>("EstSelectionne", false, Lanlavik.Windows.Data.PropertyDescription.ViewPropertyOptions.None);
 
         public bool EstSelectionne
         {

@@ -109,7 +109,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
 		/// <summary>
 		/// The EstSelectionne property.
 		/// </summary>
-		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCategorieUI>.ViewValueProperty<ScenarioActualisationCategorieUIView, bool> EstSelectionneProperty = new Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCategorieUI>.ViewValueProperty<ScenarioActualisationCategorieUIView, bool>("EstSelectionne", false, ViewPropertyOptions.DoesNotSerialize);
+		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCategorieUI>.ViewValueProperty<ScenarioActualisationCategorieUIView, bool> EstSelectionneProperty = new Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.ScenarioActualisationCategorieUI>.ViewValueProperty<ScenarioActualisationCategorieUIView, bool>("EstSelectionne", false, ViewPropertyOptions.None);
 
 		#endregion [Fields].
 

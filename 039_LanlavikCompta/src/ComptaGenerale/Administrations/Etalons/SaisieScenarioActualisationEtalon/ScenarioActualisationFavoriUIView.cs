@@ -5,7 +5,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Etalons.SaisieScenarioA
 	using Lanlavik.Windows.Data.PropertyDescription;
 	public class ScenarioActualisationFavoriUIView : Lanlavik.Windows.Data.EntityViewBase<ScenarioActualisationFavoriUI>
 	{
-		public static readonly ViewValueProperty<ScenarioActualisationFavoriUIView, System.Boolean> EstSelectionneProperty = new ViewValueProperty<ScenarioActualisationFavoriUIView, System.Boolean>("EstSelectionne", false, ViewPropertyOptions.Inherited);
+		public static readonly ViewValueProperty<ScenarioActualisationFavoriUIView, System.Boolean> EstSelectionneProperty = new ViewValueProperty<ScenarioActualisationFavoriUIView, System.Boolean>("EstSelectionne", false, ViewPropertyOptions.None);
 		
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
 		public static readonly Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<ScenarioActualisationFavoriUI, ScenarioActualisationFavoriUIView> ScenarioActualisationFavoriUIViewInstance = new Lanlavik.Windows.Data.PropertyDescription.EntityInstanceProperty<ScenarioActualisationFavoriUI, ScenarioActualisationFavoriUIView>();

@@ -37,13 +37,13 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
 		/// The seven recipient boxes are view-only values; they are saved only through
 		/// ListeDestinataire, which is synced from them during validation.
 		/// </summary>
-		public static readonly ViewValueProperty<EtatFormeView, bool> EstDestinataireClientProperty = new ViewValueProperty<EtatFormeView, bool>("EstDestinataireClient", ViewPropertyOptions.InDataGridRowHeaderOnly);
-		public static readonly ViewValueProperty<EtatFormeView, bool> EstDestinataireBanqueProperty = new ViewValueProperty<EtatFormeView, bool>("EstDestinataireBanque", ViewPropertyOptions.InDataGridRowHeaderOnly);
-		public static readonly ViewValueProperty<EtatFormeView, bool> EstDestinataireGreffeProperty = new ViewValueProperty<EtatFormeView, bool>("EstDestinataireGreffe", ViewPropertyOptions.InDataGridRowHeaderOnly);
-		public static readonly ViewValueProperty<EtatFormeView, bool> EstDestinataireOGAProperty = new ViewValueProperty<EtatFormeView, bool>("EstDestinataireOGA", ViewPropertyOptions.InDataGridRowHeaderOnly);
-		public static readonly ViewValueProperty<EtatFormeView, bool> EstDestinataireAutreProperty = new ViewValueProperty<EtatFormeView, bool>("EstDestinataireAutre", ViewPropertyOptions.InDataGridRowHeaderOnly);
-		public static readonly ViewValueProperty<EtatFormeView, bool> EstDestinataireInterneProperty = new ViewValueProperty<EtatFormeView, bool>("EstDestinataireInterne", ViewPropertyOptions.InDataGridRowHeaderOnly);
-		public static readonly ViewValueProperty<EtatFormeView, bool> EstDestinataireAdministrationProperty = new ViewValueProperty<EtatFormeView, bool>("EstDestinataireAdministration", ViewPropertyOptions.InDataGridRowHeaderOnly);
+		public static readonly ViewValueProperty<EtatFormeView, bool> EstDestinataireClientProperty = new ViewValueProperty<EtatFormeView, bool>("EstDestinataireClient", ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<EtatFormeView, bool> EstDestinataireBanqueProperty = new ViewValueProperty<EtatFormeView, bool>("EstDestinataireBanque", ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<EtatFormeView, bool> EstDestinataireGreffeProperty = new ViewValueProperty<EtatFormeView, bool>("EstDestinataireGreffe", ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<EtatFormeView, bool> EstDestinataireOGAProperty = new ViewValueProperty<EtatFormeView, bool>("EstDestinataireOGA", ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<EtatFormeView, bool> EstDestinataireAutreProperty = new ViewValueProperty<EtatFormeView, bool>("EstDestinataireAutre", ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<EtatFormeView, bool> EstDestinataireInterneProperty = new ViewValueProperty<EtatFormeView, bool>("EstDestinataireInterne", ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<EtatFormeView, bool> EstDestinataireAdministrationProperty = new ViewValueProperty<EtatFormeView, bool>("EstDestinataireAdministration", ViewPropertyOptions.None);
 
 		public bool EstDestinataireClient
 		{
@@ -108,7 +108,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Consult
 		#endregion
 
 		public static readonly ViewValueProperty<EtatFormeView, IdentifiantForme> IdentifiantEtatFormeProperty = new ViewValueProperty<EtatFormeView, IdentifiantForme>(
-		"IdentifiantEtatForme", ViewPropertyOptions.InDataGridRowHeaderOnly);
+		"IdentifiantEtatForme", ViewPropertyOptions.None);
 
 		public IdentifiantForme IdentifiantEtatForme
 		{

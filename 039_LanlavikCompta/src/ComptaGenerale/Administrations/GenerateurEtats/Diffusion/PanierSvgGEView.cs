@@ -16,52 +16,52 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusi
         /// <summary>
         /// The constant which describes the <see cref="Repertoire"/> property.
         /// </summary>
-        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, string> RepertoireProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, string>("Repertoire", ViewPropertyOptions.MandatoryForCommand);
+        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, string> RepertoireProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, string>("Repertoire", ViewPropertyOptions.None);
         
         /// <summary>
         /// The constant which describes the <see cref="EstTransfertPropriete"/> property.
         /// </summary>
-        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool> EstTransfertProprieteProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool>("EstTransfertPropriete", ViewPropertyOptions.MandatoryForCommand);
+        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool> EstTransfertProprieteProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool>("EstTransfertPropriete", ViewPropertyOptions.None);
         
         /// <summary>
         /// The constant which describes the <see cref="DomaineTransfertPropriete"/> property.
         /// </summary>
-        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, System.Nullable<int>> DomaineTransfertProprieteProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, System.Nullable<int>>("DomaineTransfertPropriete", ViewPropertyOptions.MandatoryForCommand);
+        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, System.Nullable<int>> DomaineTransfertProprieteProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, System.Nullable<int>>("DomaineTransfertPropriete", ViewPropertyOptions.None);
         
         /// <summary>
         /// The constant which describes the <see cref="EstRemonterDomainesAutorises"/> property.
         /// </summary>
-        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool> EstRemonterDomainesAutorisesProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool>("EstRemonterDomainesAutorises", ViewPropertyOptions.MandatoryForCommand);
+        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool> EstRemonterDomainesAutorisesProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool>("EstRemonterDomainesAutorises", ViewPropertyOptions.None);
         
         /// <summary>
         /// The constant which describes the <see cref="EstVersionEnCoursSauvegardee"/> property.
         /// </summary>
-        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool> EstVersionEnCoursSauvegardeeProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool>("EstVersionEnCoursSauvegardee", ViewPropertyOptions.MandatoryForCommand);
+        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool> EstVersionEnCoursSauvegardeeProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool>("EstVersionEnCoursSauvegardee", ViewPropertyOptions.None);
         
         /// <summary>
         /// The constant which describes the <see cref="EstVersionEnTestSauvegardee"/> property.
         /// </summary>
-        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool> EstVersionEnTestSauvegardeeProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool>("EstVersionEnTestSauvegardee", ViewPropertyOptions.MandatoryForCommand);
+        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool> EstVersionEnTestSauvegardeeProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool>("EstVersionEnTestSauvegardee", ViewPropertyOptions.None);
         
         /// <summary>
         /// The constant which describes the <see cref="EstVersionEnProductionSauvegardee"/> property.
         /// </summary>
-        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool> EstVersionEnProductionSauvegardeeProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool>("EstVersionEnProductionSauvegardee", ViewPropertyOptions.MandatoryForCommand);
+        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool> EstVersionEnProductionSauvegardeeProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool>("EstVersionEnProductionSauvegardee", ViewPropertyOptions.None);
         
         /// <summary>
         /// The constant which describes the <see cref="EstVersionArchiveeSauvegardee"/> property.
         /// </summary>
-        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool> EstVersionArchiveeSauvegardeeProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool>("EstVersionArchiveeSauvegardee", ViewPropertyOptions.MandatoryForCommand);
+        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool> EstVersionArchiveeSauvegardeeProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, bool>("EstVersionArchiveeSauvegardee", ViewPropertyOptions.None);
         
         /// <summary>
         /// The constant which describes the <see cref="TransfertProprieteRightType"/> property.
         /// </summary>
-        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, RightType> TransfertProprieteRightTypeProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, RightType>("TransfertProprieteRightType", ViewPropertyOptions.MandatoryForCommand);
+        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, RightType> TransfertProprieteRightTypeProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, RightType>("TransfertProprieteRightType", ViewPropertyOptions.None);
         
         /// <summary>
         /// The constant which describes the <see cref="RemonteDomaineRightType"/> property.
         /// </summary>
-        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, RightType> RemonteDomaineRightTypeProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, RightType>("RemonteDomaineRightType", ViewPropertyOptions.MandatoryForCommand);
+        public static readonly ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, RightType> RemonteDomaineRightTypeProperty = new ViewBase<PanierSvgGE>.ViewValueProperty<PanierSvgGEView, RightType>("RemonteDomaineRightType", ViewPropertyOptions.None);
         
         // CodeDomGenerator
         /// <summary>

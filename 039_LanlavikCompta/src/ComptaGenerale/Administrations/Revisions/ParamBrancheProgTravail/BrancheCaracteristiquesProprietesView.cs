@@ -10,7 +10,7 @@ using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 
 namespace Lanlavik.Compta.ComptaGenerale.Administrations.Revisions.ParamBrancheProgTravail{
 	public class BrancheCaracteristiquesProprietesView : Lanlavik.Windows.Data.EntityViewBase<BrancheCaracteristiquesProprietes >{
-		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<BrancheCaracteristiquesProprietes>.ViewValueProperty<BrancheCaracteristiquesProprietesView, System.Windows.Media.Color> CouleurSelectionneeProperty = new Lanlavik.Windows.Data.Internal.ViewBase<BrancheCaracteristiquesProprietes>.ViewValueProperty<BrancheCaracteristiquesProprietesView, System.Windows.Media.Color>("CouleurSelectionnee", ViewPropertyOptions.TransientValue);
+		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<BrancheCaracteristiquesProprietes>.ViewValueProperty<BrancheCaracteristiquesProprietesView, System.Windows.Media.Color> CouleurSelectionneeProperty = new Lanlavik.Windows.Data.Internal.ViewBase<BrancheCaracteristiquesProprietes>.ViewValueProperty<BrancheCaracteristiquesProprietesView, System.Windows.Media.Color>("CouleurSelectionnee", ViewPropertyOptions.None);
 		[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
 		public static readonly EntityInstanceProperty<BrancheCaracteristiquesProprietes , BrancheCaracteristiquesProprietesView> BrancheCaracteristiquesProprietesViewInstance = new EntityInstanceProperty<BrancheCaracteristiquesProprietes , BrancheCaracteristiquesProprietesView>();
 		[System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]

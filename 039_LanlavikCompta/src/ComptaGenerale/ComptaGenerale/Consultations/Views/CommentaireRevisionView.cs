@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
         /// </summary>
         static CommentaireRevisionView()
         {
-            TypePointEnSuspensStringProperty = new ViewValueProperty<CommentaireRevisionView, string>("TypePointEnSuspensString", ViewPropertyOptions.NotTracked);
+            TypePointEnSuspensStringProperty = new ViewValueProperty<CommentaireRevisionView, string>("TypePointEnSuspensString", ViewPropertyOptions.None);
             DroitSaisieColonneProperty = new ViewValueProperty<CommentaireRevisionView, RightType>("DroitSaisieColonne");
             CommentaireRevisionViewInstance = new EntityInstanceProperty<CommentaireRevision, CommentaireRevisionView>();
             CodeColaborateurProperty = new EntityValueProperty<CommentaireRevision, CommentaireRevisionView, string>("CodeColaborateur");

@@ -405,7 +405,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
     /// This property is used to determine if the alert has been raising or not.
     /// </summary>
     public static readonly ViewValueProperty<FiltreConsultationMvtView, int> NbModifPeriodeTravailProperty =
-      new ViewValueProperty<FiltreConsultationMvtView, int>("NbModifPeriodeTravail", ViewPropertyOptions.StoreOnView);
+      new ViewValueProperty<FiltreConsultationMvtView, int>("NbModifPeriodeTravail", ViewPropertyOptions.None);
 
     /// <summary>
     /// Gets the view's NbModifPeriodeTravail property.

@@ -518,7 +518,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Views
     /// <summary>
     /// Représente la propriété QuantiteSaisie.
     /// </summary>
-    public static readonly ViewValueProperty<LigneConsultationMvtUIView, Nullable<Decimal>> QuantiteSaisieProperty = new ViewValueProperty<LigneConsultationMvtUIView, Nullable<Decimal>>("QuantiteSaisie", ViewPropertyOptions.Editable);
+    public static readonly ViewValueProperty<LigneConsultationMvtUIView, Nullable<Decimal>> QuantiteSaisieProperty = new ViewValueProperty<LigneConsultationMvtUIView, Nullable<Decimal>>("QuantiteSaisie", ViewPropertyOptions.NeedEdit);
 
     /// <summary>
     /// Représente la propriété PUSaisie.

@@ -441,7 +441,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 			new ViewValueProperty<DossierControleBrancheUIView, RightType?>("DroitSupervision");
 
 			CompteurPourMiseEnEditProperty =
-			new ViewValueProperty<DossierControleBrancheUIView, int>("CompteurPourMiseEnEdit", ViewPropertyOptions.NonPersistent);
+			new ViewValueProperty<DossierControleBrancheUIView, int>("CompteurPourMiseEnEdit", ViewPropertyOptions.None);
 
 
 			DossierControleBrancheUIViewInstance = new EntityInstanceProperty<DossierControleBrancheUI, DossierControleBrancheUIView>();

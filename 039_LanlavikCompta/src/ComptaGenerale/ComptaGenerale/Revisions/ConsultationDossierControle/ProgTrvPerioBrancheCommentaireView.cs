@@ -73,7 +73,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Revisions.ConsultationDo
 		static ProgTrvPerioBrancheCommentaireView()
 		{
 			InfobulleCommentaireProperty = new Lanlavik.Windows.Data.Internal.ViewBase<ProgTrvPerioBrancheCommentaire>.ViewValueProperty<ProgTrvPerioBrancheCommentaireView, string>("InfobulleCommentaire");
-			TypePointEnSuspensStringProperty = new Lanlavik.Windows.Data.Internal.ViewBase<ProgTrvPerioBrancheCommentaire>.ViewValueProperty<ProgTrvPerioBrancheCommentaireView, string>("TypePointEnSuspensString", ViewPropertyOptions.KeepBase);
+			TypePointEnSuspensStringProperty = new Lanlavik.Windows.Data.Internal.ViewBase<ProgTrvPerioBrancheCommentaire>.ViewValueProperty<ProgTrvPerioBrancheCommentaireView, string>("TypePointEnSuspensString", ViewPropertyOptions.None);
 
 			ProgTrvPerioBrancheCommentaireViewInstance = new EntityInstanceProperty<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView>();
 			DomaineIdProperty = new EntityValueProperty<ProgTrvPerioBrancheCommentaire, ProgTrvPerioBrancheCommentaireView, int?>("DomaineId");

@@ -69,11 +69,11 @@ namespace Lanlavik.Compta.ComptaGenerale.Editions.MesEditions.Views
         /// <summary>
         /// Propriete ChapitreId
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<MesEditionsEtat>.ViewValueProperty<MesEditionsEtatView, Guid> ChapitreIdProperty = new Lanlavik.Windows.Data.Internal.ViewBase<MesEditionsEtat>.ViewValueProperty<MesEditionsEtatView, Guid>("ChapitreId", ViewPropertyOptions.NotTracked);
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<MesEditionsEtat>.ViewValueProperty<MesEditionsEtatView, Guid> ChapitreIdProperty = new Lanlavik.Windows.Data.Internal.ViewBase<MesEditionsEtat>.ViewValueProperty<MesEditionsEtatView, Guid>("ChapitreId", ViewPropertyOptions.None);
         /// <summary>
         /// Propriete EtatEntityKey
         /// </summary>
-        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<MesEditionsEtat>.ViewValueProperty<MesEditionsEtatView, Lanlavik.Data.EntityKey> EtatEntityKeyProperty = new Lanlavik.Windows.Data.Internal.ViewBase<MesEditionsEtat>.ViewValueProperty<MesEditionsEtatView, Lanlavik.Data.EntityKey>("EtatEntityKey", ViewPropertyOptions.NotTracked);
+        public static readonly Lanlavik.Windows.Data.Internal.ViewBase<MesEditionsEtat>.ViewValueProperty<MesEditionsEtatView, Lanlavik.Data.EntityKey> EtatEntityKeyProperty = new Lanlavik.Windows.Data.Internal.ViewBase<MesEditionsEtat>.ViewValueProperty<MesEditionsEtatView, Lanlavik.Data.EntityKey>("EtatEntityKey", ViewPropertyOptions.None);
         /// <summary>
         /// Propriete GEEtat
         /// </summary>

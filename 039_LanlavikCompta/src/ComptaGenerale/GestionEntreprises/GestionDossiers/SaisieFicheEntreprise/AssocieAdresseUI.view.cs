@@ -19,35 +19,35 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
         #region " Properties "
 
-        public static readonly ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string> IdCodePostalProperty = new ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string>("IdCodePostal", String.Empty, ViewPropertyOptions.NotTracked);
+        public static readonly ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string> IdCodePostalProperty = new ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string>("IdCodePostal", String.Empty, ViewPropertyOptions.None);
         public string IdCodePostal
         {
             get { return GetValue<string>(IdCodePostalProperty); }
             set { SetValue(IdCodePostalProperty, value); }
         }
 
-        public static readonly ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string> IdVilleProperty = new ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string>("IdVille", String.Empty, ViewPropertyOptions.NotTracked);
+        public static readonly ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string> IdVilleProperty = new ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string>("IdVille", String.Empty, ViewPropertyOptions.None);
         public string IdVille
         {
             get { return GetValue<string>(IdVilleProperty); }
             set { SetValue(IdVilleProperty, value); }
         }
 
-        public static readonly ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string> ComplementIdVilleProperty = new ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string>("ComplementIdVille", String.Empty, ViewPropertyOptions.NotTracked);
+        public static readonly ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string> ComplementIdVilleProperty = new ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string>("ComplementIdVille", String.Empty, ViewPropertyOptions.None);
         public string ComplementIdVille
         {
             get { return GetValue<string>(ComplementIdVilleProperty); }
             set { SetValue(ComplementIdVilleProperty, value); }
         }
 
-        public static readonly ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string> ComplementIdCodePostalProperty = new ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string>("ComplementIdCodePostal", String.Empty, ViewPropertyOptions.NotTracked);
+        public static readonly ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string> ComplementIdCodePostalProperty = new ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string>("ComplementIdCodePostal", String.Empty, ViewPropertyOptions.None);
         public string ComplementIdCodePostal
         {
             get { return GetValue<string>(ComplementIdCodePostalProperty); }
             set { SetValue(ComplementIdCodePostalProperty, value); }
         }
 
-        public static readonly ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string> ProvinceIdProperty = new ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string>("ProvinceId", String.Empty, ViewPropertyOptions.NotTracked);
+        public static readonly ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string> ProvinceIdProperty = new ViewValueProperty<AssocieAdresseUI, AssocieAdresseUIView, string>("ProvinceId", String.Empty, ViewPropertyOptions.None);
         public string ProvinceId
         {
             get { return GetValue<string>(ProvinceIdProperty); }

@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
 
         #region EstActive
 
-        public static readonly ViewValueProperty<CoordonneeBancaireView, bool> EstActiveProperty = new ViewValueProperty<CoordonneeBancaireView, bool>("EstActive", true, ViewPropertyOptions.BlockBinding);
+        public static readonly ViewValueProperty<CoordonneeBancaireView, bool> EstActiveProperty = new ViewValueProperty<CoordonneeBancaireView, bool>("EstActive", true, ViewPropertyOptions.None);
 
         public bool EstActive
         {

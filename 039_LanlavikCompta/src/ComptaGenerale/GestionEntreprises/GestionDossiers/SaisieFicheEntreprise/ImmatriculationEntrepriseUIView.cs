@@ -114,11 +114,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// <summary>
         /// Siret
         /// </summary>
-        public static readonly ViewValueProperty<ImmatriculationEntrepriseUIView, string> SiretProperty = new ViewValueProperty<ImmatriculationEntrepriseUIView, string>("Siret", ViewPropertyOptions.Initializable);
+        public static readonly ViewValueProperty<ImmatriculationEntrepriseUIView, string> SiretProperty = new ViewValueProperty<ImmatriculationEntrepriseUIView, string>("Siret", ViewPropertyOptions.None);
         /// <summary>
         /// NrTVADebut
         /// </summary>
-        public static readonly ViewValueProperty<ImmatriculationEntrepriseUIView, string> NrTVADebutProperty = new ViewValueProperty<ImmatriculationEntrepriseUIView, string>("NrTVADebut", ViewPropertyOptions.Initializable);
+        public static readonly ViewValueProperty<ImmatriculationEntrepriseUIView, string> NrTVADebutProperty = new ViewValueProperty<ImmatriculationEntrepriseUIView, string>("NrTVADebut", ViewPropertyOptions.None);
         /// <summary>
         /// NrTVAFin
         /// </summary>
@@ -130,15 +130,15 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         /// <summary>
         /// RCSIdentificationJuridique
         /// </summary>
-        public static readonly ViewValueProperty<ImmatriculationEntrepriseUIView, string> RCSIdentificationJuridiqueProperty = new ViewValueProperty<ImmatriculationEntrepriseUIView, string>("RCSIdentificationJuridique", ViewPropertyOptions.Initializable);
+        public static readonly ViewValueProperty<ImmatriculationEntrepriseUIView, string> RCSIdentificationJuridiqueProperty = new ViewValueProperty<ImmatriculationEntrepriseUIView, string>("RCSIdentificationJuridique", ViewPropertyOptions.None);
         /// <summary>
         /// RCSVilleId
         /// </summary>
-        public static readonly ViewValueProperty<ImmatriculationEntrepriseUIView, string> RCSVilleIdProperty = new ViewValueProperty<ImmatriculationEntrepriseUIView, string>("RCSVilleId", ViewPropertyOptions.Initializable);
+        public static readonly ViewValueProperty<ImmatriculationEntrepriseUIView, string> RCSVilleIdProperty = new ViewValueProperty<ImmatriculationEntrepriseUIView, string>("RCSVilleId", ViewPropertyOptions.None);
         /// <summary>
         /// RMVilleId
         /// </summary>
-        public static readonly ViewValueProperty<ImmatriculationEntrepriseUIView, string> RMVilleIdProperty = new ViewValueProperty<ImmatriculationEntrepriseUIView, string>("RMVilleId", ViewPropertyOptions.Initializable);
+        public static readonly ViewValueProperty<ImmatriculationEntrepriseUIView, string> RMVilleIdProperty = new ViewValueProperty<ImmatriculationEntrepriseUIView, string>("RMVilleId", ViewPropertyOptions.None);
 
 
         #endregion ViewPropertyDescription

@@ -136,11 +136,11 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Sais
         ///    Initialise des variables statiques.
         /// </summary>
         static ParticipationAdresseUIView() {
-            IdCodePostalProperty = new ViewValueProperty<ParticipationAdresseUI, ParticipationAdresseUIView, string>("IdCodePostal", string.Empty, ViewPropertyOptions.NotDesigned);
-            IdVilleProperty = new ViewValueProperty<ParticipationAdresseUI, ParticipationAdresseUIView, string>("IdVille", string.Empty, ViewPropertyOptions.NotDesigned);
-            ComplementIdVilleProperty = new ViewValueProperty<ParticipationAdresseUI, ParticipationAdresseUIView, string>("ComplementIdVille", string.Empty, ViewPropertyOptions.NotDesigned);
-            ComplementIdCodePostalProperty = new ViewValueProperty<ParticipationAdresseUI, ParticipationAdresseUIView, string>("ComplementIdCodePostal", string.Empty, ViewPropertyOptions.NotDesigned);
-            ProvinceIdProperty = new ViewValueProperty<ParticipationAdresseUI, ParticipationAdresseUIView, string>("ProvinceId", string.Empty, ViewPropertyOptions.NotDesigned);
+            IdCodePostalProperty = new ViewValueProperty<ParticipationAdresseUI, ParticipationAdresseUIView, string>("IdCodePostal", string.Empty, ViewPropertyOptions.None);
+            IdVilleProperty = new ViewValueProperty<ParticipationAdresseUI, ParticipationAdresseUIView, string>("IdVille", string.Empty, ViewPropertyOptions.None);
+            ComplementIdVilleProperty = new ViewValueProperty<ParticipationAdresseUI, ParticipationAdresseUIView, string>("ComplementIdVille", string.Empty, ViewPropertyOptions.None);
+            ComplementIdCodePostalProperty = new ViewValueProperty<ParticipationAdresseUI, ParticipationAdresseUIView, string>("ComplementIdCodePostal", string.Empty, ViewPropertyOptions.None);
+            ProvinceIdProperty = new ViewValueProperty<ParticipationAdresseUI, ParticipationAdresseUIView, string>("ProvinceId", string.Empty, ViewPropertyOptions.None);
             ParticipationAdresseUIViewInstance = new EntityInstanceProperty<ParticipationAdresseUI, ParticipationAdresseUIView>();
             IdProperty = new EntityValueProperty<ParticipationAdresseUI, ParticipationAdresseUIView, global::System.Guid>("Id");
             AdresseSiegeSocialIdProperty = new EntityValueProperty<ParticipationAdresseUI, ParticipationAdresseUIView, global::System.Guid>("AdresseSiegeSocialId");

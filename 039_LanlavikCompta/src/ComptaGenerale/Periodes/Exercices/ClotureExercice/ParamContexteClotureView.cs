@@ -22,14 +22,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ClotureExercice
 		/// The selectable flags belong to the view only and are kept out of required-field checks,
 		/// so a false flag never blocks validation.
 		/// </summary>
-		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableClotureProvisoireProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableClotureProvisoire", ViewPropertyOptions.ExcludedFromRequired);
-		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableClotureExerciceProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableClotureExercice", ViewPropertyOptions.ExcludedFromRequired);
-		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableEstCreationNouvelExerciceProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableEstCreationNouvelExercice", ViewPropertyOptions.ExcludedFromRequired);
-		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableClotureImmosProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableClotureImmos", ViewPropertyOptions.ExcludedFromRequired);
-		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableClotureEmpruntsProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableClotureEmprunts", ViewPropertyOptions.ExcludedFromRequired);
-		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableClotureStocksProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableClotureStocks", ViewPropertyOptions.ExcludedFromRequired);
-		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableArreteMensuelProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableArreteMensuel", ViewPropertyOptions.ExcludedFromRequired);
-		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableValidationDefinitiveProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableValidationDefinitive", ViewPropertyOptions.ExcludedFromRequired);
+		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableClotureProvisoireProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableClotureProvisoire", ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableClotureExerciceProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableClotureExercice", ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableEstCreationNouvelExerciceProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableEstCreationNouvelExercice", ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableClotureImmosProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableClotureImmos", ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableClotureEmpruntsProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableClotureEmprunts", ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableClotureStocksProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableClotureStocks", ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableArreteMensuelProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableArreteMensuel", ViewPropertyOptions.None);
+		public static readonly ViewValueProperty<ParamContexteClotureView, bool> EstSelectionnableValidationDefinitiveProperty = new ViewValueProperty<ParamContexteClotureView, bool>("EstSelectionnableValidationDefinitive", ViewPropertyOptions.None);
 		/// <summary>
 		/// Cache for PreferencesGenerale; stays null until the first successful load.
 		/// </summary>

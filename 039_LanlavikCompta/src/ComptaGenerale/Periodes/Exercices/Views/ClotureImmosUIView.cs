@@ -211,7 +211,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
 		
 		static ClotureImmosUIView()
 		{
-			EstEcartRecupereProperty =  new Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ClotureImmosUI>.ViewValueProperty<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views.ClotureImmosUIView, bool>("EstEcartRecupere", Lanlavik.Windows.Data.PropertyDescription.ViewPropertyOptions.NotSavable);
+			EstEcartRecupereProperty =  new Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ClotureImmosUI>.ViewValueProperty<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views.ClotureImmosUIView, bool>("EstEcartRecupere", Lanlavik.Windows.Data.PropertyDescription.ViewPropertyOptions.None);
 			OuvrirControleEcartCommandProperty =  new Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ClotureImmosUI>.ViewCommandProperty<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views.ClotureImmosUIView>("OuvrirControleEcartCommand", OuvrirControleEcartCommandProperty_Execute);
 			RecalculerSoldesCommandProperty =  new Lanlavik.Windows.Data.Internal.ViewBase<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.ClotureImmosUI>.ViewCommandProperty<Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views.ClotureImmosUIView>("RecalculerSoldesCommand", RecalculerSoldesCommandProperty_Execute);
 			#region Field initializations

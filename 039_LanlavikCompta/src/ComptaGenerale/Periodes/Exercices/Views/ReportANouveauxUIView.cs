@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Views
          LibelleJournalANVVPProperty = new ViewBase<ReportANouveauxUI>.ViewValueProperty<ReportANouveauxUIView, string>("LibelleJournalANVVP");
          // Defaults to true, so no account selection is needed at first; AffectsValidation makes a
          // change to this flag run the account check again.
-         EstSelectionTousComptesANProperty = new ViewBase<ReportANouveauxUI>.ViewValueProperty<ReportANouveauxUIView, bool>("EstSelectionTousComptesAN", true, ViewPropertyOptions.AffectsValidation);
+         EstSelectionTousComptesANProperty = new ViewBase<ReportANouveauxUI>.ViewValueProperty<ReportANouveauxUIView, bool>("EstSelectionTousComptesAN", true, ViewPropertyOptions.None);
          ReportANouveauxUIViewInstance = new EntityInstanceProperty<ReportANouveauxUI, ReportANouveauxUIView>();
          DossierIdProperty = new EntityValueProperty<ReportANouveauxUI, ReportANouveauxUIView, Guid>("DossierId");
          ExerciceIdProperty = new EntityValueProperty<ReportANouveauxUI, ReportANouveauxUIView, Guid>("ExerciceId");

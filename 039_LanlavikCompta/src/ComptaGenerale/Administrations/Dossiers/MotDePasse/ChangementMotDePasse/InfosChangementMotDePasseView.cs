@@ -20,7 +20,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Dossiers.MotDePasse.Cha
         /// <summary>
         /// Declared Serializable, unlike AncienMotDePasseRightType and GestionMotPasseFort.
         /// </summary>
-        public static readonly ViewBase<InfosChangementMotDePasse>.ViewValueProperty<InfosChangementMotDePasseView, string> ConfirmationNouveauMotDePasseProperty = new ViewBase<InfosChangementMotDePasse>.ViewValueProperty<InfosChangementMotDePasseView, string>("ConfirmationNouveauMotDePasse", ViewPropertyOptions.Serializable);
+        public static readonly ViewBase<InfosChangementMotDePasse>.ViewValueProperty<InfosChangementMotDePasseView, string> ConfirmationNouveauMotDePasseProperty = new ViewBase<InfosChangementMotDePasse>.ViewValueProperty<InfosChangementMotDePasseView, string>("ConfirmationNouveauMotDePasse", ViewPropertyOptions.None);
 
         /// <summary>
         /// This is not set on deserialization, because the Initialized handler returns early in

@@ -21,7 +21,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusi
 		///this.EstVersionEnCoursSauvegardee
 		///</example>
 		public static readonly ViewBase<ModeleSvgGE>.ViewValueProperty<ModeleSvgGEView, bool> EstVersionEnCoursSauvegardeeProperty =
-			new ViewValueProperty<ModeleSvgGEView, bool>("EstVersionEnCoursSauvegardee", ViewPropertyOptions.NotInEntity);
+			new ViewValueProperty<ModeleSvgGEView, bool>("EstVersionEnCoursSauvegardee", ViewPropertyOptions.None);
 
 		/// <summary>
 		/// EstVersionEnTestSauvegardee
@@ -30,7 +30,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusi
 		///this.EstVersionEnTestSauvegardee
 		///</example>
 		public static readonly ViewBase<ModeleSvgGE>.ViewValueProperty<ModeleSvgGEView, bool> EstVersionEnTestSauvegardeeProperty =
-			new ViewValueProperty<ModeleSvgGEView, bool>("EstVersionEnTestSauvegardee", ViewPropertyOptions.NotInEntity);
+			new ViewValueProperty<ModeleSvgGEView, bool>("EstVersionEnTestSauvegardee", ViewPropertyOptions.None);
 
 		/// <summary>
 		/// EstVersionEnProductionSauvegardee
@@ -39,7 +39,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusi
 		///this.EstVersionEnProductionSauvegardee
 		///</example>
 		public static readonly ViewBase<ModeleSvgGE>.ViewValueProperty<ModeleSvgGEView, bool> EstVersionEnProductionSauvegardeeProperty =
-			new ViewValueProperty<ModeleSvgGEView, bool>("EstVersionEnProductionSauvegardee", ViewPropertyOptions.NotInEntity);
+			new ViewValueProperty<ModeleSvgGEView, bool>("EstVersionEnProductionSauvegardee", ViewPropertyOptions.None);
 
 		/// <summary>
 		/// EstVersionArchiveeSauvegardee
@@ -48,7 +48,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.GenerateurEtats.Diffusi
 		///this.EstVersionArchiveeSauvegardee
 		///</example>
 		public static readonly ViewBase<ModeleSvgGE>.ViewValueProperty<ModeleSvgGEView, bool> EstVersionArchiveeSauvegardeeProperty =
-			new ViewValueProperty<ModeleSvgGEView, bool>("EstVersionArchiveeSauvegardee", ViewPropertyOptions.NotInEntity);
+			new ViewValueProperty<ModeleSvgGEView, bool>("EstVersionArchiveeSauvegardee", ViewPropertyOptions.None);
 			/// <summary>
 		/// EstVersionEnCoursSauvegardee
 		/// </summary>

@@ -29,14 +29,14 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		/// The report names and keys are view-only values kept out of binding. Only
 		/// FormulaireTVAViewInstance_Initialized and the key handlers fill them.
 		/// </summary>
-		public static readonly ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, string> LibelleNomEtatPrincipalProperty = new ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, string>("LibelleNomEtatPrincipal", ViewPropertyOptions.NonBindable);
-		public static readonly ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, string> LibelleNomEtatAcompteProperty = new ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, string>("LibelleNomEtatAcompte", ViewPropertyOptions.NonBindable);
+		public static readonly ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, string> LibelleNomEtatPrincipalProperty = new ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, string>("LibelleNomEtatPrincipal", ViewPropertyOptions.None);
+		public static readonly ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, string> LibelleNomEtatAcompteProperty = new ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, string>("LibelleNomEtatAcompte", ViewPropertyOptions.None);
 		/// <summary>
 		/// The key is composed of code, property and report type, and it is split back into
 		/// CodeEtat, ProprieteEtat and TypeEditionEtat when it changes.
 		/// </summary>
-		public static readonly ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, EntityKey> EtatEntityKeyProperty = new ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, EntityKey>("EtatEntityKey", ViewPropertyOptions.NonBindable);
-		public static readonly ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, EntityKey> EtatAcompteEntityKeyProperty = new ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, EntityKey>("EtatAcompteEntityKey", ViewPropertyOptions.NonBindable);
+		public static readonly ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, EntityKey> EtatEntityKeyProperty = new ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, EntityKey>("EtatEntityKey", ViewPropertyOptions.None);
+		public static readonly ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, EntityKey> EtatAcompteEntityKeyProperty = new ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, EntityKey>("EtatAcompteEntityKey", ViewPropertyOptions.None);
 		public static readonly ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, string> CodeFormulaireProperty = new ViewBase<FormulaireTVA>.ViewValueProperty<FormulaireTVAView, string>("CodeFormulaire");
 
 		public static readonly EntityInstanceProperty<FormulaireTVA, FormulaireTVAView> FormulaireTVAViewInstance = new EntityInstanceProperty<FormulaireTVA, FormulaireTVAView>();

@@ -139,7 +139,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.C
         public static readonly ViewValueProperty<CriteresConsultationBalanceUIView, int> NbModifPeriodeTravailProperty
             = new ViewValueProperty<CriteresConsultationBalanceUIView, int>(
                 "NbModifPeriodeTravail",
-                ViewPropertyOptions.TrackChanges);
+                ViewPropertyOptions.NeedEdit);
 
         /// <summary>
         /// Contient la liste des périodes de travail parcourues lors de la demande.

@@ -77,7 +77,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
         /// </summary>
         static CategorieGeneraleCaisseView()
         {
-            EstParDefautProperty = new ViewBase<CategorieGeneraleCaisse>.ViewValueProperty<CategorieGeneraleCaisseView, EnumBooleen>("EstParDefaut", ViewPropertyOptions.NotMapped);
+            EstParDefautProperty = new ViewBase<CategorieGeneraleCaisse>.ViewValueProperty<CategorieGeneraleCaisseView, EnumBooleen>("EstParDefaut", ViewPropertyOptions.None);
             CategorieGeneraleCaisseViewInstance = new EntityInstanceProperty<CategorieGeneraleCaisse, CategorieGeneraleCaisseView>();
             IdProperty = new EntityValueProperty<CategorieGeneraleCaisse, CategorieGeneraleCaisseView, Guid>("Id");
             DossierIdProperty = new EntityValueProperty<CategorieGeneraleCaisse, CategorieGeneraleCaisseView, Guid>("DossierId");

@@ -170,7 +170,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caiss
 			}
 		}
 		
-		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>.ViewValueProperty<ModeReglementCaisseView, string> DeviseAAfficherProperty = new Lanlavik.Windows.Data.Internal.ViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>.ViewValueProperty<ModeReglementCaisseView, string>("DeviseAAfficher", Lanlavik.Windows.Data.PropertyDescription.ViewPropertyOptions.AsSecondaryProperty);
+		public static readonly Lanlavik.Windows.Data.Internal.ViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>.ViewValueProperty<ModeReglementCaisseView, string> DeviseAAfficherProperty = new Lanlavik.Windows.Data.Internal.ViewBase<global::Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Caisse.ModeReglementCaisse>.ViewValueProperty<ModeReglementCaisseView, string>("DeviseAAfficher", Lanlavik.Windows.Data.PropertyDescription.ViewPropertyOptions.None);
 
 		/// <summary>
 		/// Gets or sets the value of <see cref="DeviseAAfficher"/>.

@@ -1202,7 +1202,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Clé pour la propriété <see cref="VoirTousLesComptes"/>
         /// </summary>
-        public static readonly ViewBase<UILookupModuleEntity<Compte, CompteLookupParams>>.ViewValueProperty<CompteLookupModuleBase<TSelf, TKey>, bool> VoirTousLesComptesProperty = new ViewBase<UILookupModuleEntity<Compte, CompteLookupParams>>.ViewValueProperty<CompteLookupModuleBase<TSelf, TKey>, bool>("VoirTousLesComptes", false, ViewPropertyOptions.Updatable);
+        public static readonly ViewBase<UILookupModuleEntity<Compte, CompteLookupParams>>.ViewValueProperty<CompteLookupModuleBase<TSelf, TKey>, bool> VoirTousLesComptesProperty = new ViewBase<UILookupModuleEntity<Compte, CompteLookupParams>>.ViewValueProperty<CompteLookupModuleBase<TSelf, TKey>, bool>("VoirTousLesComptes", false, ViewPropertyOptions.NeedEdit);
 
         /// <summary>
         /// true si l'on souhaite afficher tous les comptes
@@ -1231,7 +1231,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
         /// <summary>
         /// Clé pour la propriété <see cref="VoirTousLesComptesEtalon"/>
         /// </summary>
-        public static readonly ViewBase<UILookupModuleEntity<Compte, CompteLookupParams>>.ViewValueProperty<CompteLookupModuleBase<TSelf, TKey>, bool> VoirTousLesComptesEtalonProperty = new ViewBase<UILookupModuleEntity<Compte, CompteLookupParams>>.ViewValueProperty<CompteLookupModuleBase<TSelf, TKey>, bool>("VoirTousLesComptesEtalon", false, ViewPropertyOptions.Updatable);
+        public static readonly ViewBase<UILookupModuleEntity<Compte, CompteLookupParams>>.ViewValueProperty<CompteLookupModuleBase<TSelf, TKey>, bool> VoirTousLesComptesEtalonProperty = new ViewBase<UILookupModuleEntity<Compte, CompteLookupParams>>.ViewValueProperty<CompteLookupModuleBase<TSelf, TKey>, bool>("VoirTousLesComptesEtalon", false, ViewPropertyOptions.NeedEdit);
 
         /// <summary>
         /// true si l'on souhaite afficher tous les comptes de l'étalon

@@ -27,7 +27,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
                 /// <summary>
                 /// Permet d'indiquer si le compte pourra accéder à la saisie, ou pas d'utilisation de TVA ou si il ne pourra pas accéder à la saisie.
                 /// </summary>
-                public static readonly ViewValueProperty<CompteParamSaisieView, bool?> PasArretColonneTVAProperty = new ViewValueProperty<CompteParamSaisieView, bool?>(nameof(PasArretColonneTVA), ViewPropertyOptions.OneWay); //Valeurs de PasArretColonneTVA : true = "Pas d'utilisation de TVA" false = "Non accès à la saisie"
+                public static readonly ViewValueProperty<CompteParamSaisieView, bool?> PasArretColonneTVAProperty = new ViewValueProperty<CompteParamSaisieView, bool?>(nameof(PasArretColonneTVA), ViewPropertyOptions.None); //Valeurs de PasArretColonneTVA : true = "Pas d'utilisation de TVA" false = "Non accès à la saisie"
 
                 /// <summary>
                 /// Propriété d'instance de la vue.

@@ -28,7 +28,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
         /// <summary>
         ///  Charger le Delettrage avec une liste de compte à Délettrer
         /// </summary>
-        public static readonly ViewValueProperty<DelettrageUIView, bool> EstAffecteListeCompteProperty = new ViewValueProperty<DelettrageUIView, bool>(@"EstAffecteListeCompte", ViewPropertyOptions.SupportsBeginEdit);
+        public static readonly ViewValueProperty<DelettrageUIView, bool> EstAffecteListeCompteProperty = new ViewValueProperty<DelettrageUIView, bool>(@"EstAffecteListeCompte", ViewPropertyOptions.NeedEdit);
         
         /// <summary>
         ///  Savoir si une opérration de délettrage est en cours

@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Lettrages
 {
 	public partial class LettrageAutoUIView
 	{
-		public static readonly ViewValueProperty<LettrageAutoUIView, bool> EstAffecteListeCompteProperty = new ViewValueProperty<LettrageAutoUIView, bool>(nameof(EstAffecteListeCompte), ViewPropertyOptions.IgnoreChanges);
+		public static readonly ViewValueProperty<LettrageAutoUIView, bool> EstAffecteListeCompteProperty = new ViewValueProperty<LettrageAutoUIView, bool>(nameof(EstAffecteListeCompte), ViewPropertyOptions.None);
 		public static readonly ViewValueProperty<LettrageAutoUIView, bool> EstConfirmationLettrageEnCoursProperty = new ViewValueProperty<LettrageAutoUIView, bool>(nameof(EstConfirmationLettrageEnCours));
 		public static readonly ViewValueProperty<LettrageAutoUIView, bool> EstLettrageAutomatiqueEnCoursProperty = new ViewValueProperty<LettrageAutoUIView, bool>(nameof(EstLettrageAutomatiqueEnCours));
 

@@ -243,7 +243,7 @@ namespace Lanlavik.Compta.ComptaGenerale.GestionEntreprises.GestionDossiers.Init
 
         #region Property Code For View
 
-        public static readonly ViewValueProperty<ParamInitialisationDossierView, Guid> DossierBaseIdProperty = new ViewValueProperty<ParamInitialisationDossierView, Guid>("DossierBaseId", ViewPropertyOptions.Updatable);
+        public static readonly ViewValueProperty<ParamInitialisationDossierView, Guid> DossierBaseIdProperty = new ViewValueProperty<ParamInitialisationDossierView, Guid>("DossierBaseId", ViewPropertyOptions.NeedEdit);
         #region EntityViewClassProperties
         [System.CodeDom.Compiler.GeneratedCode("Lanlavik.Build.Core.CodeGeneration.EntityViewCodeDomGenerator", "12.33.0.0")]
         public static readonly EntityInstanceProperty<ParamInitialisationDossier, ParamInitialisationDossierView> ParamInitialisationDossierViewInstance = new EntityInstanceProperty<ParamInitialisationDossier, ParamInitialisationDossierView>();

@@ -26,8 +26,8 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Consultations.Balances.S
         public static readonly ViewValueProperty<SaisieBalanceUIView, RightType> DroitSaisieProperty = new ViewValueProperty<SaisieBalanceUIView, RightType>("DroitSaisie");
         public static readonly ViewValueProperty<SaisieBalanceUIView, Visibility> EstQuantitesVisiblesProperty = new ViewValueProperty<SaisieBalanceUIView, Visibility>("EstQuantitesVisibles");
         public static readonly ViewValueProperty<SaisieBalanceUIView, string> SoldeProperty = new ViewValueProperty<SaisieBalanceUIView, string>("Solde");
-        public static readonly ViewValueProperty<SaisieBalanceUIView, decimal> TotalCreditProperty = new ViewValueProperty<SaisieBalanceUIView, decimal>("TotalCredit", ViewPropertyOptions.ReadOnly);
-        public static readonly ViewValueProperty<SaisieBalanceUIView, decimal> TotalDebitProperty = new ViewValueProperty<SaisieBalanceUIView, decimal>("TotalDebit", ViewPropertyOptions.ReadOnly);
+        public static readonly ViewValueProperty<SaisieBalanceUIView, decimal> TotalCreditProperty = new ViewValueProperty<SaisieBalanceUIView, decimal>("TotalCredit", ViewPropertyOptions.None);
+        public static readonly ViewValueProperty<SaisieBalanceUIView, decimal> TotalDebitProperty = new ViewValueProperty<SaisieBalanceUIView, decimal>("TotalDebit", ViewPropertyOptions.None);
         public static readonly ViewValueProperty<SaisieBalanceUIView, string> CommentaireResumeProperty = new ViewValueProperty<SaisieBalanceUIView, string>("CommentaireResume");
         #region Initialisation
         static SaisieBalanceUIView()

@@ -430,7 +430,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Rapprochements.Pointages
         {
             // Pasting into the spreadsheet is delegated to the shared module command with the same
             // sender.
-            UIModuleManager.PasteInExcelCommand.Execute(sender);
+            UIModuleManager.PasteInExcelCommand.Execute(sender, null);
         }
 
         /// <summary>

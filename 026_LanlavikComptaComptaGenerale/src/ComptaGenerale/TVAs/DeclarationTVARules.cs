@@ -22,6 +22,7 @@ using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;
 using Lanlavik.Data.Deployment;
 using LayerDescription = Lanlavik.Progiciel.Deployment.Patch.LayerDescription;
+using TypeDossier = Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeDossier;
 using Lanlavik.Exceptions;
 using System;
 using System.Collections.Generic;

@@ -30,10 +30,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
                  _description = new BusinessDataProviderDescription<AxeDataProvider>();
              }
              {
-                 _paralleleQueryCacheDescriptionAxe = new ParalleleQueryCacheDescription<EntityKey, Axe, AxeQueryCache>(CachedObject.Properties.Scope, ChargerListeAxeParalleleQueryCache);
+                 _paralleleQueryCacheDescriptionAxe = new ParalleleQueryCacheDescription<EntityKey, Axe, AxeQueryCache>(Lanlavik.ComponentModel.ObjectScope.Application, ChargerListeAxeParalleleQueryCache);
              }
              {
-                 _paralleleQueryCacheDescriptionAxeEtalon = new ParalleleQueryCacheDescription<EntityKey, Axe, AxeEtalonQueryCache>(CachedObject.Properties.Scope, ChargerListeAxeEtalon);
+                 _paralleleQueryCacheDescriptionAxeEtalon = new ParalleleQueryCacheDescription<EntityKey, Axe, AxeEtalonQueryCache>(Lanlavik.ComponentModel.ObjectScope.Application, ChargerListeAxeEtalon);
              }
 
              // Without these handlers the caches could not tell when a new query matches one

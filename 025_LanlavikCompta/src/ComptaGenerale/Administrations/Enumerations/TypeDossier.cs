@@ -8,6 +8,8 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations
         Dossier,
         Etude,
         Facturation,
-        EtalonPropriete
+        EtalonPropriete,
+        DIRECT_REEL_NORMAL,
+        DIRECT_REEL_SIMPLIF
     }
 }

@@ -126,7 +126,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
         /// Type de Dossier
         /// </summary>
         [DataMember]
-        public Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier? TypeDossier { get; set; }
+        public Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeDossier? TypeDossier { get; set; }
 
         /// <summary>
         /// Code interne

@@ -58,7 +58,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, decimal?> SeuilPourRemboursementProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, decimal?>("SeuilPourRemboursement");
 		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, string> TypeEditionEtatProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, string>("TypeEditionEtat");
 		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, string> TypeEditionEtatAcompteProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, string>("TypeEditionEtatAcompte");
-		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier?> TypeDossierProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier?>("TypeDossier");
+		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeDossier?> TypeDossierProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeDossier?>("TypeDossier");
 		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, string> CodeInterneProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, string>("CodeInterne");
 		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, string> CodeInterneRembtProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, string>("CodeInterneRembt");
 		public static readonly EntityValueProperty<FormulaireTVA, FormulaireTVAView, string> CodeInterneRembtAcompteProperty = new EntityValueProperty<FormulaireTVA, FormulaireTVAView, string>("CodeInterneRembtAcompte");
@@ -451,7 +451,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Administrations.ParametragesStandards.T
 			set { SetValue(TypeEditionEtatAcompteProperty, value); }
 		}
 
-		public Lanlavik.CFGIP.General.Parametres.Tiers.TypeDossier? TypeDossier
+		public Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations.TypeDossier? TypeDossier
 		{
 			get { return GetValue(TypeDossierProperty); }
 			set { SetValue(TypeDossierProperty, value); }

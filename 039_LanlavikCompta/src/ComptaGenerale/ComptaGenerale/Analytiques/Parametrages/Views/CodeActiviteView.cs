@@ -17,7 +17,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
         /// </summary>
         static CodeActiviteView()
         {
-            CodeFusionProperty = new ViewValueProperty<CodeActiviteView, string>("CodeFusion", ViewPropertyOptions.Editable);
+            CodeFusionProperty = new ViewValueProperty<CodeActiviteView, string>("CodeFusion", ViewPropertyOptions.NeedEdit);
             CodeFusionProperty.MaxLength = CodeActiviteRules.DonnerTailleMax(true);
             CodeFusionProperty.CharacterCasing = CharacterCasing.Upper;
             // Upper casing is applied to typed text, so lower-case letters are accepted as their

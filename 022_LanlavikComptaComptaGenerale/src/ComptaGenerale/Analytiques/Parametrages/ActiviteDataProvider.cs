@@ -359,7 +359,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
           int pos = lst.FindIndex( e => GuidHelper.IsEqual( e.Id, activite.Id ) && GuidHelper.IsEqual( e.ExerciceId, activite.ExerciceId ) && GuidHelper.IsEqual( e.DossierId, activite.DossierId ) );
 
           if ( pos >= 0 )
-            activite.DeepCopy( lst[ pos ] );
+            CloneableManager.DeepCopy( activite, lst[ pos ] );
           else
             lst.Add( activite );
 
@@ -405,7 +405,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
             int pos = lst.FindIndex( e => GuidHelper.IsEqual( e.Id, activite.Id ) && GuidHelper.IsEqual( e.ExerciceId, activite.ExerciceId ) && GuidHelper.IsEqual( e.DossierId, activite.DossierId ) );
 
             if ( pos >= 0 )
-              activite.DeepCopy( lst[ pos ] );
+              CloneableManager.DeepCopy( activite, lst[ pos ] );
             else
               lst.Add( activite );
           }
@@ -539,7 +539,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
       {
         // Nous devons créer l'activité depuis l'étalon car elle n'est pas trouvée dans le dossier courant
         var resultCreation =
-          ServiceProviderHelper<IActiviteService>.Instance.CreerActiviteDepuisEtalonParCode( dossierId, exerciceId, codeActivite, null );
+          ServiceProviderHelper<IActiviteService>.Instance.CreerActiviteDepuisEtalonParCode( dossierId, exerciceId, codeActivite, null, null );
         resultat.Merge( resultCreation );
         if ( resultCreation.IsSuccess )
         {
@@ -553,7 +553,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
           }
           // Synchronizes the client caches with what the server created before reading it back, so
           // the reload below sees the new activity.
-          resultat.Merge( ResultatCreationCacheManager.Synchroniser( this, dossierId, exerciceId, resultCreation.Value, ProvenanceCreation.CreationActiviteDepuisEtalonParCode ) );
+          resultat.Merge( ResultatCreationCacheManager.Synchroniser( this, dossierId, exerciceId, resultCreation.Value, ProvenanceCreation.Activite ) );
           // Replaces the result, so errors merged earlier, including those from the
           // synchronization, are dropped.
           resultat = ChargerActiviteParId( dossierId, exerciceId, resultCreation.Value.IdResultat.Value );
@@ -568,7 +568,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
 
     public ArbreActivite DonnerArbreActivite( Guid dossierId, Guid exerciceId, Guid axeAnalytiqueId )
     {
-      ArbreActivite arbre = ArbreActiviteRules.InitialiserArbre();
+      ArbreActivite arbre = ArbreActiviteRules.InitialiserArbre( null );
 
       // The domain is null because only the axis filters the list; on failure the empty tree from
       // InitialiserArbre is returned.

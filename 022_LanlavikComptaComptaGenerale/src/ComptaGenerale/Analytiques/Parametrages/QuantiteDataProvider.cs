@@ -372,7 +372,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Parametrages
                     }
 
                     // Ajout au cache
-                    resultat.Merge(ResultatCreationCacheManager.Synchroniser(this, dossierId, exerciceId, businessResult.Value, ProvenanceCreation.Etalon));
+                    resultat.Merge(ResultatCreationCacheManager.Synchroniser(this, dossierId, exerciceId, businessResult.Value, ProvenanceCreation.Quantite));
                     // Replaces the result, so errors merged during creation and synchronisation
                     // are not carried into the returned result.
                     resultat = ChargerQuantiteParId(dossierId, exerciceId, businessResult.Value.IdResultat.Value);

@@ -1009,7 +1009,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 					compteRes.Merge(exerciceA);
 					if (compteRes.IsSuccess && !exerciceA.Value.IsNullOrEmpty())
 					{
-						compteRes.Merge(ResultatCreationCacheManager.Synchroniser(this, dossierId, exerciceA.Value, serverResult.Value, ProvenanceCreation.Etalon));
+						compteRes.Merge(ResultatCreationCacheManager.Synchroniser(this, dossierId, exerciceA.Value, serverResult.Value, ProvenanceCreation.Compte));
 						if (compteRes.IsSuccess)
 						{
 							//chargement du compte car il est potentiellement modifié par Synchroniser

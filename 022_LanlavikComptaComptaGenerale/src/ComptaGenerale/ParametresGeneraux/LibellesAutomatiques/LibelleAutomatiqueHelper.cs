@@ -102,7 +102,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         /// <param name="dossierId">Identifiant du dossier.</param>
         /// <param name="estTriCroissantOrdreEtalon">trie les étalon par ordre croissant</param>
         /// <returns>La liste des libellés automatiques sous un objet business.</returns>
-        private static BusinessResult<List<LibelleAutomatique>> ChargerListeLibelleAutomatiqueEtalon(Guid dossierId, Boolean estTriCroissantOrdreEtalon, ContexteLibelleAuto contexteChargement)
+        public static BusinessResult<List<LibelleAutomatique>> ChargerListeLibelleAutomatiqueEtalon(Guid dossierId, Boolean estTriCroissantOrdreEtalon, ContexteLibelleAuto contexteChargement)
         {
             // Returns a result with a null Value when loading the links fails or no link
             // qualifies, so callers must test Value for null.

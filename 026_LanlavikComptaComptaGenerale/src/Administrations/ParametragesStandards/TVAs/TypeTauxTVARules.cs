@@ -2,6 +2,7 @@
 using Lanlavik.Compta.Common;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.TVAs.Parametrages;
 using Lanlavik.Data;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 #endregion

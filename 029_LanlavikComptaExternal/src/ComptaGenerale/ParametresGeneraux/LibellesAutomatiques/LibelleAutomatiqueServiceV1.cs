@@ -62,7 +62,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.LibellesAut
 
 			if (ret.IsSuccess && chargementDossierResult.Value != null)
 			{
-				var chargementLibelleAutomatiqueEtalonResult = Compta.ComptaGenerale.Ecritures.RelevesBancairesTampon.FournisseurDonneesReleveBancaireReconnaissance
+				var chargementLibelleAutomatiqueEtalonResult = LibelleAutomatiqueHelper
 					.ChargerListeLibelleAutomatiqueEtalon(paramLibelleReleveBancaireV1.DossierId.Value, false, ContexteLibelleAuto.Dossier);
 				ret.Merge(chargementLibelleAutomatiqueEtalonResult, COSimpleBusinessResultV2.Erreur);
 

@@ -420,7 +420,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.LibellesAut
                     return Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.ZoneLibelleCompl.EcheanceSolde;
 
                 case ZoneLibelleComplV1.Referenciel:
-                    return Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.ZoneLibelleCompl.Reference;
+                    return Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.ZoneLibelleCompl.Referenciel;
 
                 case ZoneLibelleComplV1.LibTotalisation:
                     return Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.ZoneLibelleCompl.LibTotalisation;
@@ -453,7 +453,7 @@ namespace Lanlavik.Compta.External.ComptaGenerale.ParametresGeneraux.LibellesAut
                 case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.ZoneLibelleCompl.EcheanceSolde:
                     return ZoneLibelleComplV1.EcheanceSolde;
 
-                case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.ZoneLibelleCompl.Reference:
+                case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.ZoneLibelleCompl.Referenciel:
                     return ZoneLibelleComplV1.Referenciel;
 
                 case Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations.ZoneLibelleCompl.LibTotalisation:

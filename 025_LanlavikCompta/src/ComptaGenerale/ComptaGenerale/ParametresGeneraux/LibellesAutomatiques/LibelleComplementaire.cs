@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 using Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.LibellesAutomatiques.Enumerations;
 
@@ -9,6 +10,22 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
     [DataContract]
     public class LibelleComplementaire
     {
+        /// <summary> Identifiant du libellé complémentaire. </summary>
+        [DataMember]
+        public Guid Id { get; set; }
+
+        /// <summary> Identifiant du dossier. </summary>
+        [DataMember]
+        public Guid DossierId { get; set; }
+
+        /// <summary> Identifiant du libellé automatique parent. </summary>
+        [DataMember]
+        public Guid LibelleAutomatiqueId { get; set; }
+
+        /// <summary> Numéro d'ordre. </summary>
+        [DataMember]
+        public int NoOrdre { get; set; }
+
         /// <summary> Libellé à reconnaître. </summary>
         [DataMember]
         public string LibelleReconnaissance { get; set; }
@@ -32,6 +49,10 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
         /// <summary> Libellé du mouvement. </summary>
         [DataMember]
         public string LibelleMouvement { get; set; }
+
+        /// <summary> Numéro du mouvement. </summary>
+        [DataMember]
+        public string NumeroMouvement { get; set; }
 
         /// <summary> Code du compte. </summary>
         [DataMember]

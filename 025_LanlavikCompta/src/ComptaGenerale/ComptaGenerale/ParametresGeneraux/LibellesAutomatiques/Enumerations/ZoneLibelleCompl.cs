@@ -6,6 +6,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
     public enum ZoneLibelleCompl
     {
         Reference,
+        Referenciel,
         Montant,
         CompteImputation,
         EcheanceSolde,

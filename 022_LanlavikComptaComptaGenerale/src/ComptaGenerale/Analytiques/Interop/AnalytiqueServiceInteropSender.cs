@@ -123,7 +123,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Analytiques.Interop
             BusinessResult<List<CorrespondanceActivites>> resultat = new BusinessResult<List<CorrespondanceActivites>>();
             // Works on a deep copy, so the ListeExerciceTraites lists cleared and refilled below
             // belong to the copy and the caller's resultatHarmonisation is left as it was.
-            ResultatHarmonisation<CorrespondanceActivites> resultatHarmonisationClone = resultatHarmonisation.DeepCopy();
+            ResultatHarmonisation<CorrespondanceActivites> resultatHarmonisationClone = CloneableManager.DeepCopy(resultatHarmonisation);
 
             // #76161 On commence par envoyer à Delphi la derniere activité modifiée afin de propager les changements dans les autres tables 
             resultat.Merge(new AnalytiqueServiceInteropSender().DupliquerActiviteVersDelphi());

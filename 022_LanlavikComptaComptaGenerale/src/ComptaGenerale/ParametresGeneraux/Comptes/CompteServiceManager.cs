@@ -182,7 +182,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			{
 				return resultat;
 			}
-			BusinessResult<List<Exercice>> brListeExercice = contexte.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerListeExercice(new FiltreExercice { DossierId = dossierId, EtatExercice = Periodes.Enumerations.FiltreEtatExercice.Pas_cloture_definitif });
+			BusinessResult<List<Exercice>> brListeExercice = contexte.InstanceFor<ExerciceDataProvider>(ExerciceDataProvider.Description).ChargerListeExercice(new FiltreExercice { DossierId = dossierId, EtatExercice = Periodes.Enumerations.FiltreEtatExercice.Ouvert });
 			resultat.Merge(brListeExercice);
 			if (resultat.IsSuccess && brListeExercice.Value != null && brListeExercice.Value.Count > 0)
 			{
@@ -467,7 +467,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 			string titreRapport = ApplicationResources.Instance.GetString("ComptaGenerale.Utilitaires.RetaillerComptes.ReportTitle");
 			int nbEltATraiter = listeIdDossier.Count;
 
-			resultat.Value = PreparerRapportTraitement(titreRapport, EnumTreatmentType.ChangementTailleComptes);
+			resultat.Value = PreparerRapportTraitement(titreRapport, EnumTreatmentType.ModificationLongueurCompte);
 			Wait saisieAttente = PreparerWaitRetailleComptes(titreRapport, nbEltATraiter);
 			try
 			{
@@ -664,7 +664,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Compt
 				                                 ClientContext.Current.AuthenticatedUser.Login,
 				                                 titre,
 				                                 Environment.MachineName,
-				                                 typeTraitement);
+				                                 typeTraitement, null);
 		}
 
 		/// <summary>

@@ -134,7 +134,7 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.ParametresGeneraux.Libel
             }
 
             // Only the first entry line is used, and First() throws if ListeMouvement is empty.
-            var resultCompte = fournisseurDonnees.DonnerCompte(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, ecriture.ListeMouvement.First().MvtInfosBase.CompteId, Comptes.Enumerations.NiveauContenuCompte.Minimal);
+            var resultCompte = fournisseurDonnees.DonnerCompte(ecriture.DossierId, ecriture.EcritureInfosBase.ExerciceId, ecriture.ListeMouvement.First().MvtInfosBase.CompteId, Comptes.Enumerations.NiveauContenuCompte.Base);
             resultLibelleAuto.Merge(resultCompte);
             // This error is added only when earlier steps succeeded, so a failed journal lookup
             // does not also produce an unknown-account error.

@@ -44,9 +44,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
             // singleton's configuration; without that the service call could use a different
             // configuration than the UI thread.
             ServiceModel.ServiceProvider.Instance.ChangeConfigWithCurrentConfigOfMainSingleton();
-            // Periods are loaded at the medium content level; every lookup in this class reads
+            // Periods are loaded with their visa; every lookup in this class reads
             // from this single cached list, keyed by file identifier.
-            return ServiceModel.ServiceProviderHelper<IPeriodeService>.Instance.ChargerListePeriodeDossier(e.Parameter, NiveauContenuPeriode.Moyen);
+            return ServiceModel.ServiceProviderHelper<IPeriodeService>.Instance.ChargerListePeriodeDossier(e.Parameter, NiveauContenuPeriode.InfoVisa);
         }
         #endregion
 
@@ -175,7 +175,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes
                     // The first match in list order wins; if several open, calculated interim
                     // statements exist, only the first is returned and Value stays null when none
                     // matches.
-                    if (pd.EstSituation && pd.EtatPeriodeId == EtatPeriode.Ouverture
+                    if (pd.EstSituation && pd.EtatPeriodeId == EtatPeriode.Ouverte
                         && pd.ModeAlimentationSituId == ComptaGenerale.Ecritures.Enumerations.ModeAlimentationSituation.Calcul)
                     {
                         br.Value = pd;

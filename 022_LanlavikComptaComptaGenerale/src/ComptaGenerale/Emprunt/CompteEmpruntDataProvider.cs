@@ -62,12 +62,12 @@ namespace Lanlavik.Compta.ComptaGenerale.ComptaGenerale.Emprunt
             {
                 var respCpte = new BusinessResult();
                 var listCptEmprunt = ServiceProviderHelper<ICompteEmpruntService>.Instance.ChargerListeCompteEmpruntComplet(
-                    critereEtendue: EnumCriteresEtendueCompteEmprunt.CompteEtCaracteristiqueCompte,
-                    dossierId: dossierId,
-                    etalonId: etalonId,
+                    criteresEtendue: EnumCriteresEtendueCompteEmprunt.CompteEtCaracteristiqueCompte,
+                    idTiersEntreprise: dossierId,
+                    idEtalon: etalonId,
                     domaineEtalonId: domaineEtalonId,
-                    typeDossier: typeDossier,
-                    tailleNumeroCompte: tailleNumeroCompte,
+                    typeDossierCode: typeDossier,
+                    tailleCompte: tailleNumeroCompte,
                     businessResult: out respCpte);
                 br.Merge(respCpte);
                 // On failure the state stays Invalidated, so the next call tries again; the

@@ -165,7 +165,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Listes
 
             // Focus is deferred to Loaded priority so it runs after the newly selected tab content
             // has been laid out. Focusing immediately could target a control not yet shown.
-            Dispatcher.CurrentDispatcher.BeginInvoke((Action)(() =>
+            Dispatcher.CurrentDispatcher.BeginInvoke((System.Action)(() =>
             {
                 if (seachControl != null)
                     seachControl.Focus();
@@ -239,7 +239,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Listes
         #endregion
 
         /// <see cref="UILookupContainerBase.CloseAndCommitLookup"/>
-        protected override bool CloseAndCommitLookup(bool canClose = true)
+        protected internal override bool CloseAndCommitLookup(bool canClose = true)
         {
             // The flag guards against re-entry: if the base commit triggers this override again,
             // for example through the Ok command, the inner call skips all the work and just

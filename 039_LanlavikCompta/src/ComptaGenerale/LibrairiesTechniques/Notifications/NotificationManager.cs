@@ -92,7 +92,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications
 
         public void AjouterMessageAEnvoyer(TypeMessageNotification typeMessage)
         {
-            AjouterMessageAEnvoyer(typeMessage, TypeUrgenceMessageNotification.Standard);
+            AjouterMessageAEnvoyer(typeMessage, TypeUrgenceMessageNotification.None);
         }
 
         public void AjouterMessageAEnvoyer(TypeMessageNotification typeMessage, TypeUrgenceMessageNotification typeUrgenceMessage)
@@ -152,7 +152,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications
             {
                 // Urgent messages skip the queue and are scheduled at once; standard ones wait for
                 // TraiterMessages.
-                if (messageRecu.TypeUrgence == TypeUrgenceMessageNotification.Urgent)
+                if (messageRecu.TypeUrgence == TypeUrgenceMessageNotification.Immediat)
                 {
                     TraiterMessageUrgent(messageRecu);
                 }
@@ -203,7 +203,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Notifications
 
         public void TraiterMessageUrgent(MessageNotificationEventArgs messageRecuUrgent)
         {
-            if (messageRecuUrgent.TypeUrgence == TypeUrgenceMessageNotification.Urgent)
+            if (messageRecuUrgent.TypeUrgence == TypeUrgenceMessageNotification.Immediat)
             {
                 if (OnDemandeTraiterMessagesRecusEvent != null)
                 {

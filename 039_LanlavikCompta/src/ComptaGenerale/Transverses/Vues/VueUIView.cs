@@ -237,7 +237,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 		/// </summary>
 		private static void CodeProperty_Changing(object sender, UpdatablePropertyChangingEventArgs<VueUI, VueUIView, string> e)
 		{
-			if (e.PropertyChangeTrigger == PropertyChangeTrigger.User && string.IsNullOrWhiteSpace(e.ProposedValue))
+			if (e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI && string.IsNullOrWhiteSpace(e.ProposedValue))
 			{
 				e.EntityView.CheckBusinessError(() => e.EntityView.Code, COBusinessErrorKinds.DonneeObligatoire, "ComptaGenerale.Transverses.Vues.EnregistrerVueForm.CodeVide");
 			}

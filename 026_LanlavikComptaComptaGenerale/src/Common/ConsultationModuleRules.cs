@@ -473,7 +473,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
         {
             // Closed fiscal years are left out, so a situation date that falls in a closed year
             // falls back to the default bounds.
-            var exercicesOuverts = exercices.Where(e => e.EtatExerciceId != EtatExercice.Fermé).OrderBy(e => e.DtDeb);
+            var exercicesOuverts = exercices.Where(e => e.EtatExerciceId != EtatExercice.Clos).OrderBy(e => e.DtDeb);
             if (dateSituation != null)
             {
                 Exercice exerciceSituation = ExerciceRules.ObtenirExercice(exercicesOuverts, dateSituation.Value);
@@ -521,7 +521,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
             {
                 return exercices
                     .Select(exe => exe)
-                    .FirstOrDefault(exe => exe.VerifierIntervalIdentique(dateDebutFiltre, dateFinFiltre));
+                    .FirstOrDefault(exe => ExerciceRules.VerifierIntervalIdentique(exe, dateDebutFiltre, dateFinFiltre));
             }
         }
 
@@ -734,7 +734,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Common
             }
             
             // periodeExercice is dereferenced only when the current visa is a module visa.
-            if (enumTypeVisaCourant == EnumTypeVisa.VisaModule && periodeExercice.EstPeriodeVise())
+            if (enumTypeVisaCourant == EnumTypeVisa.VisaModule && PeriodeRules.EstPeriodeVise(periodeExercice))
             {
                 // On ne peut pas sélectionner le filtre : que le visa du module 
                 br.Violations.Add(BusinessErrorKindsCompta.Common.DeposeVisaModuleAvecExerciceViseInterdit, BusinessViolationLevel.Error, ConsultationModuleCodes.DeposeVisaModuleImpossibleExerciceVise);

@@ -19,6 +19,16 @@ namespace System
         /// 12.3456785 becomes 12.34568.
         /// </summary>
         public static readonly int NBDECIMALESDEFAUTPOURCENTAGE = 5;
+        /// <summary>
+        /// Default precision for amounts when no decimal count is passed. For example, 12.345
+        /// becomes 12.34.
+        /// </summary>
+        public static readonly int NBDECIMALESDEFAUTMONTANT = 2;
+
+        public static decimal ArrondirMontant(this decimal montant)
+        {
+            return ArrondirMontant(montant, NBDECIMALESDEFAUTMONTANT);
+        }
 
         public static decimal ArrondirMontant(this decimal montant, int nombreDecimales)
         {

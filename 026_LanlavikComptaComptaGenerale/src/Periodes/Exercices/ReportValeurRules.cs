@@ -9,9 +9,9 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices
         /// </summary>
         public static bool EsRepriseValeurDicoAccessible(ModeFonctionnementApplication modeFonctionnement, bool estModeFAH)
         {
-            // Access is refused only in Solo mode when the FAH flag is set; every other
+            // Access is refused only in individual mode when the FAH flag is set; every other
             // combination allows it.
-            return !(object.Equals(modeFonctionnement, ModeFonctionnementApplication.Solo) && estModeFAH);
+            return !(object.Equals(modeFonctionnement, ModeFonctionnementApplication.Individuel) && estModeFAH);
         }
     }
 }

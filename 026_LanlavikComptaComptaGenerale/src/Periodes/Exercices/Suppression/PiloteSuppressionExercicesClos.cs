@@ -262,7 +262,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Periodes.Exercices.Suppression
                         // 1.2.1.3 - ECRIT DANS LE RAPPORT DE SUPPRESSION
                         businessResult.Merge(_gestionnaireRapportExercice
                             .AlimenterRapport(exerciceSup, codeDossier, libelleDossier,
-                                TreatmentState.Success));
+                                TreatmentState.Success, null));
 
                         businessResult.Merge(_gestionnaireRapportExercice.CloturerRapport(TreatmentState.Success));
 

@@ -181,7 +181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules
                     _notificationManager                      = new NotificationManager();
                     _notificationManager.TypesMessageAEcouter = TypesMessageAEcouter;
 
-                    if(_notificationManager.TypesMessageAEcouter != TypeMessageNotification.Aucun)
+                    if(_notificationManager.TypesMessageAEcouter != TypeMessageNotification.None)
                     {
                         _notificationManager.OnDemandeTraiterMessagesRecusEvent += NotificationManager_OnDemandeTraiterMessagesRecusEvent;
                     }

@@ -187,7 +187,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules
 
                     // With Aucun, no handler is attached, so received messages never trigger a
                     // refresh.
-                    if (this._notificationManager.TypesMessageAEcouter != TypeMessageNotification.Aucun)
+                    if (this._notificationManager.TypesMessageAEcouter != TypeMessageNotification.None)
                     {
                         this._notificationManager.OnDemandeTraiterMessagesRecusEvent += this.NotificationManager_OnDemandeTraiterMessagesRecusEvent;
                     }

@@ -348,7 +348,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
         {
             get
             {
-                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.NoyauCollaboratif)
+                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Collaboratif)
                 {
                     return EditionRightType;
                 }
@@ -367,7 +367,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
         {
             get
             {
-                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.NoyauCollaboratif)
+                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Collaboratif)
                 {
                     return RightType.ReadOnly;
                 }
@@ -487,7 +487,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
                     saveDialog.Title = ApplicationResources.Instance.GetString("ComptaGenerale.Transverses.Vues.AdministrerVuesForm.TitreExportVue");
                     saveDialog.FileName = ApplicationResources.Instance.GetString("ComptaGenerale.Transverses.Vues.AdministrerVuesForm.NomFichier");
 
-                    if (saveDialog.ShowDialog() == DialogResult.OK)
+                    if (saveDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         // The chosen folder is kept as the default for the next export or import,
                         // even if writing the file later fails.
@@ -565,7 +565,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 
             TransfertVue transfert = null;
 
-            if (openDialog.ShowDialog() == DialogResult.OK)
+            if (openDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 e.EntityView.CheckBusinessResult(VueUIRules.DefinirRepertoireDefaut(openDialog.FileName));
 
@@ -669,7 +669,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
                     }
                     break;
                 case MessageBoxResult.No:
-                    ((IEditableObject)Manager.UIModule).CancelEdit();
+                    ((Lanlavik.Data.IEditableObject)Manager.UIModule).CancelEdit();
                     break;
             }
 

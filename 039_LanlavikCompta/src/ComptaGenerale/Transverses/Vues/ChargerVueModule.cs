@@ -261,7 +261,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 
             // Solo mode shows the collaborative column and the folder default column, and hides
             // the collaborative default column.
-            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Solo)
+            if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel)
             {
                 this.ColonneCollaboratifRightType = RightType.ReadOnly;
                 this.EstDefautRightType = RightType.ReadOnly;
@@ -271,7 +271,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
             {
                 // In Poste mode the collaborative column is shown only when a collaborator id is
                 // set; in any other non-Solo mode it is hidden.
-                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Poste
+                if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.ClientCollaboratif
                     && UIContextBase<EntreeComptaUIContext>.DefaultContext.IdCollaborateur != null)
                 {
                     this.ColonneCollaboratifRightType = RightType.ReadOnly;
@@ -284,7 +284,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 
             // Outside Solo mode the folder default column is hidden and the collaborative default
             // column is shown, the reverse of the Solo settings above.
-            if (ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Solo)
+            if (ApplicationHelper.ModeFonctionnement != ModeFonctionnementApplication.Individuel)
             {
                 this.EstDefautRightType = RightType.Hidden;
                 this.EstDefautCollaboratifRightType = RightType.ReadOnly;
@@ -439,7 +439,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
                         Vue vueaenregistrer = resultatRecherche.Value[0];
                         // In Solo mode the template default is stored in one flag and otherwise in
                         // the collaborative flag, so each mode keeps its own template default.
-                        if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Solo) vueaenregistrer.EstDefautEtalon = true;
+                        if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel) vueaenregistrer.EstDefautEtalon = true;
                         else vueaenregistrer.EstDefautEtalonCollaboratif = true;
 
                         if (e.EntityView.CheckBusinessResult(ServiceProviderHelper<IVueService>.Instance.EnregistrerVue(vueaenregistrer)))

@@ -338,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
       // Collaborative views are possible only in mono mode, and only on the etalon file or for a
       // user with an IdCollaborateur. In every other case the flag is forced to false along with
       // the right.
-      if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Mono)
+      if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel)
       {
         if (this.ContexteDossier.EstDossierEtalon || Lanlavik.Windows.UIContextBase<EntreeComptaUIContext>.DefaultContext.IdCollaborateur.HasValue)
         {
@@ -508,7 +508,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
       {
         if (e.ProposedValue.HasValue && e.ProposedValue.Value == false)
         {
-          if (e.CurrentValue == true && e.PropertyChangeTrigger == PropertyChangeTrigger.Edit)
+          if (e.CurrentValue == true && e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
           {
             Lanlavik.Windows.DialogBox.ShowMessage("ComptaGenerale.Transverses.Vues.EnregistrerVueForm.VueDefautCollaboratifStandard", MessageBoxButton.OK);
             e.CancelValue = true;
@@ -530,7 +530,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
       {
         if (e.ProposedValue.HasValue && e.ProposedValue.Value == false)
         {
-          if (e.CurrentValue == true && e.PropertyChangeTrigger == PropertyChangeTrigger.Edit)
+          if (e.CurrentValue == true && e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
           {
             Lanlavik.Windows.DialogBox.ShowMessage("ComptaGenerale.Transverses.Vues.EnregistrerVueForm.VueDefautCollaboratifStandard", MessageBoxButton.OK);
             e.CancelValue = true;
@@ -551,7 +551,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
       {
         if (e.ProposedValue.HasValue && e.ProposedValue.Value == false)
         {
-          if (e.CurrentValue == true && e.PropertyChangeTrigger == PropertyChangeTrigger.Edit)
+          if (e.CurrentValue == true && e.PropertyChangeTrigger == PropertyChangeTrigger.ByUI)
           {
             Lanlavik.Windows.DialogBox.ShowMessage("ComptaGenerale.Transverses.Vues.EnregistrerVueForm.VueDefautStandard", MessageBoxButton.OK);
             e.CancelValue = true;

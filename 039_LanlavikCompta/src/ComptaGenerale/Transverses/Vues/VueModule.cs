@@ -438,7 +438,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 
                     // The manager's current item is moved on every rebuild so bound ribbon fields
                     // show the view now in use.
-                    base.Manager.MoveCurrentTo(_vueEnCours.VueVersVueUI());
+                    base.Manager.MoveCurrentTo(VueUITransformation.VueVersVueUI(_vueEnCours));
                 }
 
                 return _vueEnCours;
@@ -917,7 +917,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
             if (vue != null)
             {
                 IdVueLookupRuban = vue.Id;
-                base.Manager.MoveCurrentTo(_vueEnCours.VueVersVueUI());
+                base.Manager.MoveCurrentTo(VueUITransformation.VueVersVueUI(_vueEnCours));
             }
 
             if (EstAvecSvgVisuel)
@@ -1188,7 +1188,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
 
             // Basculer la vue chargée à celle qui vient d'être enregistrée
             _vueEnCours = vueSvg;
-            base.Manager.MoveCurrentTo(_vueEnCours.VueVersVueUI());
+            base.Manager.MoveCurrentTo(VueUITransformation.VueVersVueUI(_vueEnCours));
 
             if (ContexteDossier.EstDossierEtalon)
             {

@@ -90,7 +90,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues.DataProvider
                     // ValoriserCaractereDefautVues.
                     if (InstanceFor<ContextDossierCourant>(ContextDossierCourant.Description).EstDossierEtalon)
                     {
-                        if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Classique)
+                        if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel)
                         {
                             // The cast throws if EstDefautEtalon holds no value, so template views
                             // must carry it for the classic mode.
@@ -129,7 +129,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues.DataProvider
                     // all are false.
                     foreach (var vueUI in CacheVueUI.Values.ToList().Where(v => string.Equals(v.CodeFenetre, codeFenetre)))
                     {
-                        if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Classique)
+                        if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel)
                         {
                             // Classic mode writes EstDefaut and collaborative modes write
                             // EstDefautCollaboratif, so each mode keeps its own default.
@@ -235,10 +235,10 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues.DataProvider
                 // parent-template views. Any other mode returns nothing.
                 switch (ApplicationHelper.ModeFonctionnement)
                 {
-                    case ModeFonctionnementApplication.Classique:
+                    case ModeFonctionnementApplication.Individuel:
                         listeVues.AddRange(CacheVueUI.Values.Where(v => (String.Equals(v.CodeFenetre, filtreVue.CodeFenetre) && (String.Equals(v.LoginCreateur, filtreVue.LoginUtilisateur) || v.EstCommune || listeIdEtalon.Contains(v.DossierId)))));
                         break;
-                    case ModeFonctionnementApplication.CollaboratifEtalon:
+                    case ModeFonctionnementApplication.ClientCollaboratif:
                         listeVues.AddRange(CacheVueUI.Values.Where(v => (String.Equals(v.CodeFenetre, filtreVue.CodeFenetre) && (String.Equals(v.LoginCreateur, filtreVue.LoginUtilisateur) || (v.EstCollaboratif && (v.EstCommune || listeIdEtalon.Contains(v.DossierId)))))));
                         break;
                     case ModeFonctionnementApplication.Collaboratif:

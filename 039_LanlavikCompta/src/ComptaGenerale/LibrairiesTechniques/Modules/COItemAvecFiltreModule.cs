@@ -11,6 +11,7 @@ using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Data;
+using Lanlavik.Windows.Data.Internal;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Input;
 
@@ -180,7 +181,7 @@ namespace Lanlavik.Compta.ComptaGenerale.LibrairiesTechniques.Modules
                     _notificationManager                      = new NotificationManager();
                     _notificationManager.TypesMessageAEcouter = TypesMessageAEcouter;
 
-                    if(_notificationManager.TypesMessageAEcouter != TypeMessageNotification.Aucun)
+                    if(_notificationManager.TypesMessageAEcouter != TypeMessageNotification.None)
                     {
                         _notificationManager.OnDemandeTraiterMessagesRecusEvent += NotificationManager_OnDemandeTraiterMessagesRecusEvent;
                     }

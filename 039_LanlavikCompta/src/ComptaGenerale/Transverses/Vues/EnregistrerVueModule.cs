@@ -338,7 +338,7 @@ namespace Lanlavik.Compta.ComptaGenerale.Transverses.Vues
       // Collaborative views are possible only in mono mode, and only on the etalon file or for a
       // user with an IdCollaborateur. In every other case the flag is forced to false along with
       // the right.
-      if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Mono)
+      if (ApplicationHelper.ModeFonctionnement == ModeFonctionnementApplication.Individuel)
       {
         if (this.ContexteDossier.EstDossierEtalon || Lanlavik.Windows.UIContextBase<EntreeComptaUIContext>.DefaultContext.IdCollaborateur.HasValue)
         {

@@ -73,7 +73,7 @@ public abstract class DossierAccesseurBase : AccesseurBase
         byte[] secret, 
         Dictionary<string, string> parametresUri = null,
         Dictionary<string, string> headers = null
-        ) => ExecuteRequest(HttpMethod.Delete, uri, dossierPlateforme, callerId, secret, parametresUri, headers);
+        ) => ExecuteRequest(HttpMethod.Delete, uri, dossierPlateforme, callerId, secret, parametresUri: parametresUri, headers: headers);
 
     /// <summary>
     /// Exécute un appel HTTP qui ne retourne pas de contenu.
@@ -276,7 +276,7 @@ public abstract class DossierAccesseurBase : AccesseurBase
         {
             br.Value = true;
             var dossierAccesseur = new DossierAccesseur(_contexteAccesseur);
-            br.Merge(dossierAccesseur.EnregistrerDossier(dossierPlateforme, userCredentials: null));
+            br.Merge(dossierAccesseur.EnregistrerDossier(dossierPlateforme));
 
             if (br.IsSuccess)
             {

@@ -150,7 +150,7 @@ namespace Lanlavik.Compta.Plateforme.Accesseurs.Transverses
         /// non-empty body adds at least one error, except a bad request whose JSON deserializes to
         /// null.
         /// </summary>
-        internal static bool AnalyseErreurDepuisStream(Stream stream, BusinessResult brToFill, bool isBadRequest)
+        internal static bool AnalyseErreurDepuisStream(Stream stream, BusinessResult brToFill, bool isBadRequest = false)
         {
             // The body is decoded as Latin-1 unless a byte order mark says otherwise, because
             // detectEncodingFromByteOrderMarks is true.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lanlavik.Compta.Common;
+using Lanlavik.Compta.ComptaGenerale.Echanges.ElreNex;
 using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Harmonisation;
 using Lanlavik.Compta.ComptaGenerale.Periodes.Exercices;
 using Lanlavik.Data;

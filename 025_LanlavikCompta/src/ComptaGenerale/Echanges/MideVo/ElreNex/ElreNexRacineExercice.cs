@@ -1,0 +1,42 @@
+using System;
+using Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex.Harmonisation;
+using Lanlavik.Compta.ComptaGenerale.Periodes.Enumerations;
+
+namespace Lanlavik.Compta.ComptaGenerale.Echanges.MideVo.ElreNex
+{
+    /// <summary>
+    /// Exercice complet envoyé à ElreNex.
+    /// </summary>
+    public class ElreNexRacineExercice : IElreNexDto
+    {
+        /// <summary>
+        /// Identifiant du dossier.
+        /// </summary>
+        public Guid DossierId { get; set; }
+
+        /// <summary>
+        /// Identifiant de l'exercice.
+        /// </summary>
+        public Guid ExerciceId { get; set; }
+
+        /// <summary>
+        /// Date de début de l'exercice.
+        /// </summary>
+        public DateTime DateDebut { get; set; }
+
+        /// <summary>
+        /// Date de fin de l'exercice.
+        /// </summary>
+        public DateTime DateFin { get; set; }
+
+        /// <summary>
+        /// Etat de l'exercice.
+        /// </summary>
+        public EtatExercice EtatExercice { get; set; }
+
+        /// <summary>
+        /// Scénarios d'harmonisation joués sur le dossier.
+        /// </summary>
+        public ScenarioDto[] ListeScenario { get; set; }
+    }
+}

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lanlavik.ApplicationRuntime;
 using Lanlavik.Compta.ComptaGenerale.Echanges;
 using Lanlavik.Data;
 using Lanlavik.Windows.Lookups;

@@ -1,3 +1,4 @@
+using Lanlavik.Compta.ComptaGenerale.Administrations.Enumerations;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using System;

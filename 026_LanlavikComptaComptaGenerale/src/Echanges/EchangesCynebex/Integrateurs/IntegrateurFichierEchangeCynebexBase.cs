@@ -2,6 +2,7 @@
 
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesCynebex.Parametrages;
 using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires;
+using Lanlavik.Compta.ComptaGenerale.Echanges.EchangesPrestataires.Parametrages;
 using Lanlavik.Data.Transfer;
 using System.Collections.Generic;
 using System.IO;

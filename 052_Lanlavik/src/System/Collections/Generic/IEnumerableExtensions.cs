@@ -280,6 +280,35 @@ namespace System.Collections.Generic
         }
 
         /// <summary>
+        /// Returns the first element carrying the greatest selected value. An empty source throws.
+        /// </summary>
+        public static TSource WhereMax<TSource, TProperty>(this IEnumerable<TSource> source, Func<TSource, TProperty> selecteur)
+        {
+            var retour = source.Select(s => Tuple.Create(s, selecteur(s))).ToList();
+            var maxValue = retour.Max(t => t.Item2);
+            return retour.Where(s => object.Equals(s.Item2, maxValue)).Select(t => t.Item1).First();
+        }
+
+        /// <summary>
+        /// Returns the first element matching the predicate, or null when none does.
+        /// </summary>
+        public static T FirstOrNull<T>(this IEnumerable<T> source, Func<T, bool> predicate) where T : class
+        {
+            if (source == null)
+            {
+                throw new ArgumentNullException("source");
+            }
+            foreach (T element in source)
+            {
+                if (predicate(element))
+                {
+                    return element;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Depth-first pre-order search: a parent is tested before its children. Without a
         /// predicate it returns the first root element only.
         /// </summary>

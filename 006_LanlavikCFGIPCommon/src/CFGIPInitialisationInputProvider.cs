@@ -11,7 +11,6 @@ using Lanlavik.Progiciel.Data.Authentication;
 using Lanlavik.Progiciel.Startup;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Progiciel.Windows.Configuration;
-using Lanlavik.Progiciel.Windows.Data;
 using Lanlavik.Progiciel.Windows.Startup.Providers;
 using Lanlavik.Progiciel.Data.Domain;
 using Lanlavik.ServiceModel;

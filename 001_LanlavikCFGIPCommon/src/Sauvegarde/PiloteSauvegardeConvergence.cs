@@ -7,7 +7,6 @@ using Lanlavik.ServiceModel;
 using Lanlavik.CFGIP.Common.Rules;
 using Lanlavik.Progiciel;
 using Lanlavik.Progiciel.Data.Backup;
-using Lanlavik.Progiciel.Data.Domain.Mapping;
 using Lanlavik.Progiciel.Backup;
 using Lanlavik.Progiciel.Startup;
 using Lanlavik.Progiciel.Windows;

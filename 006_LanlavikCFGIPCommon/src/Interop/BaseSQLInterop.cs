@@ -18,7 +18,6 @@ using Lanlavik.Data.SqlClient;
 using Lanlavik.CFGIP.Common.MigrationBase;
 using Lanlavik.CFGIP.Common.StreamingSQL;
 using Lanlavik.Runtime.InteropServices.Serialization;
-using GC.GestCom.External.Contrats.Rules;
 
 using Lanlavik.Data.Backup;
 using Lanlavik.Progiciel.Backup;

@@ -4,7 +4,6 @@ using System.Linq;
 using Lanlavik.Data;
 using Lanlavik.Windows.Host;
 using Lanlavik.Progiciel.Windows;
-using Lanlavik.Progiciel.Windows.Deployment;
 using Lanlavik.Progiciel.Deployment;
 using Lanlavik.Data.Deployment;
 

@@ -12,8 +12,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
 using ParametrageAllMySmsView = Lanlavik.CFGIP.General.Sms.SaisieParametrageAllMySms.ParametrageAllMySmsView;
-using Lanlavik.Windows.DataProvider;
-using Lanlavik.Windows.DataProvider.Internal;
 using Lanlavik.Windows.Input;
 using System.Windows.Threading;
 

@@ -3,8 +3,6 @@ using Lanlavik.CFGIP.General.Sms;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.DataProvider;
-using Lanlavik.Windows.DataProvider.Internal;
 
 namespace Lanlavik.CFGIP.General.Sms
 {

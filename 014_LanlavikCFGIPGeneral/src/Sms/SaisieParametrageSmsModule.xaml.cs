@@ -8,9 +8,7 @@ using Lanlavik.ServiceModel;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
 using Lanlavik.Windows.Data.PropertyDescription;
-using Lanlavik.Windows.DataProvider.Internal;
 using SaisieParametrageSmsView = Lanlavik.CFGIP.General.Sms.SaisieParametrageSms.ParametrageSmsView;
-using Lanlavik.Windows.DataProvider;
 using Lanlavik.Windows.Input;
 using System.Diagnostics;
 

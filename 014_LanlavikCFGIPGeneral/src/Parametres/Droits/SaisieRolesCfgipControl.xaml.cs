@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Lanlavik.Windows;
-using Lanlavik.Windows.Aspects.Attributes.Localization;
-using Lanlavik.Windows.Contracts;
 using Lanlavik.Windows.Controls;
 
 namespace Lanlavik.CFGIP.General.Parametres.Droits

@@ -2,8 +2,6 @@ using System;
 using Lanlavik.EInvoicing.UIEntities.GestionAbonnements.RattachementUtilisateur;
 using Lanlavik.Windows;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.UI.Test;
-using Lanlavik.Windows.Unity;
 using Lanlavik.Progiciel.Windows;
 using Lanlavik.Windows.Data.PropertyDescription;
 using Lanlavik.Windows.Host;

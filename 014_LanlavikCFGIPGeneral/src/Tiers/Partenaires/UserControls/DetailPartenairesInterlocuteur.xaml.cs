@@ -9,7 +9,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.CFGIP.General.Parametres.Tiers;
 using Lanlavik.Rights;
-using CFGIP.General;
 using System.Windows.Threading;
 
 namespace Lanlavik.CFGIP.General.Tiers.Partenaires.UserControls

@@ -10,7 +10,6 @@ using Lanlavik.Windows;
 using Lanlavik.Windows.Controls;
 using Lanlavik.Windows.Converter;
 using Lanlavik.Windows.Data;
-using Lanlavik.Windows.Data.Base;
 
     /// <summary>
     /// Logique d'interaction pour OngletAffectationRolesUtilisateurControl.xaml

@@ -10,13 +10,9 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip
     using Lanlavik.Windows;
     using Lanlavik.Windows.Input;
 
-    using Lanlavik.Windows.Controls.Chartset.Axes;
-    using Lanlavik.Windows.Controls.Chartset.Series;
     using Lanlavik.Windows.Converter;
     using Lanlavik.Windows.Data;
-    using Lanlavik.Windows.Data.Base;
     using Lanlavik.Windows.Data.PropertyDescription;
-    using Lanlavik.Windows.Data.PropertyDescription.BooleanProperty;
     using System.Globalization;
     using Lanlavik.CFGIP.General.Parametres.Droits;
 

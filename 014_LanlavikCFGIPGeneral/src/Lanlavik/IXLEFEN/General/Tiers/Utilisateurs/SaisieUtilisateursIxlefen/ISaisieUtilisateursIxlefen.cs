@@ -1,5 +1,5 @@
 using System.ServiceModel;
-using Lanlavik.CFGIP.General.Entities.Tiers;
+using Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursCfgip;
 using Lanlavik.Data;
 using Lanlavik.ServiceModel;
 using Lanlavik.Windows.Data;
@@ -9,7 +9,7 @@ namespace Lanlavik.CFGIP.General.Tiers.Utilisateurs.SaisieUtilisateursIxlefen
     /// <summary>
     /// Contrat du module SaisieUtilisateursIxlefen
     /// </summary>
-    [XmlSerializer]
+    [XmlSerializerFormat]
     public interface ISaisieUtilisateursIXLEFEN
     {
         /// <summary>
